@@ -1,0 +1,13 @@
+using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Model.CICE;
+using AlteTra.Model.Enumerations;
+
+namespace AlteTra.Desktop.Forms.CICE.Tools
+{
+    /// <summary>
+    /// Selection grid with no behaviour of its own beyond PaieGrilleSelection.
+    /// </summary>
+    class CICEEtablissementGrille : PaieGrilleSelection
+    {
+    }
+}

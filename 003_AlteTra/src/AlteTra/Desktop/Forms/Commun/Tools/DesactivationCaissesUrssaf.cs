@@ -1,0 +1,7 @@
+namespace AlteTra.Desktop.Forms.Commun.Tools
+{
+    partial class DesactivationCaissesUrssaf
+    {
+
+    }
+}

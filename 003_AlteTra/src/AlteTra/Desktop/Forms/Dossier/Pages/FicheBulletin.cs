@@ -1,0 +1,52 @@
+using System.ComponentModel;
+using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Forms.Tools.Controls;
+
+
+namespace AlteTra.Desktop.Forms.Dossier.Pages
+{
+    /// <summary>
+    /// Fiche d'un bulletin.
+    /// </summary>
+    class FicheBulletin : FicheForm
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        #region Constructeurs
+
+        /// <summary>
+        /// Parameterless constructor for the designer only. It chains to the owner constructor with
+        /// null.
+        /// </summary>
+        private FicheBulletin()
+            : this(null) { }
+
+        /// <summary>
+        /// TitreFiche is set after InitializeComponent, so the localized resource title replaces
+        /// the designer Text "FicheBulletin".
+        /// </summary>
+        public FicheBulletin(PaieForm owner)
+            : base(owner)
+        {
+            InitializeComponent();
+            this.TitreFiche = Dossier.FicheBulletin_TitreFenetre;
+        }
+        #endregion
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Text = "FicheBulletin";
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using AR = AlteTra.GenerationCOPLAT.Main.Reconnaissance; // Raccourci vers Main.Reconnaissance;
+namespace AlteTra.GenerationCOPLAT.Donnees {
+    /// <summary>
+    /// NonDefini comes first, so a default-initialised value means the empty-declaration status has
+    /// not been determined yet.
+    /// </summary>
+    public enum StatutNeant { NonDefini, DeclarationNonNeant, DeclarationNeant }
+    public delegate bool OperationsPossibles(DUCSComposite composite,
+                                             TypeOperationComposite operation);
+    public enum TypeOperationComposite : short { Sauve}
+}

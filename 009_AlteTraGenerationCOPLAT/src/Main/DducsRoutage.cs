@@ -1,0 +1,28 @@
+using System;
+
+namespace AlteTra.GenerationCOPLAT.Main
+{
+	#region Enumération DucsTypeEnvoi
+	public enum DucsTypeEnvoi : short
+	{
+		Essai=0,
+		Reel=1
+	}
+	#endregion Enumération DducsTypeEnvoi
+	#region Enumération MessageDducs
+	/// <summary>
+	/// Type de message
+	/// </summary>
+	public enum MessageDucsCahier : short
+	{
+		//Non initialisé
+		Indefini,//0
+		/// <summary>
+		/// These values are used in CompareTo checks and switch statements, so their order matters.
+		/// </summary>
+		Urssaf,//1
+		Assedic,//2
+		Retraite//3
+	}
+	#endregion Enumération MessageDducs
+}

@@ -1,0 +1,36 @@
+using System;
+
+namespace Components.Declaratif.Dsij.SehHelper
+{
+    /// <summary>Type de fichier d'un <see cref="IjssDocument"/>.</summary>
+    public enum IjssDocType
+    {
+        /// <summary>BMP.</summary>
+        BMP,
+        /// <summary>DAT.</summary>
+        DAT,
+        /// <summary>DOC.</summary>
+        DOC,
+        /// <summary>GIF.</summary>
+        GIF,
+        /// <summary>JPG.</summary>
+        JPG,
+        /// <summary>PNG.</summary>
+        PNG,
+        /// <summary>TXT.</summary>
+        TXT,
+        /// <summary>XML.</summary>
+        XML,
+        /// <summary>PDF.</summary>
+        PDF
+    }
+
+    /// <summary>Type d'entrée d'un <see cref="IjssDocument"/>.</summary>
+    public enum IjssEntryType
+    {
+        /// <summary>PieceJointe.</summary>
+        PieceJointe,
+        /// <summary>Declaration.</summary>
+        Declaration
+    }
+}

@@ -1,0 +1,12 @@
+using CalneLia.Core.Model.Common;
+
+namespace CalneLia.Core.Billing
+{
+    public interface IBilling
+    {
+        /// <summary>
+        /// Returns the event log used for billing.
+        /// </summary>
+        EventLog GetBillingEventLog();
+    }
+}

@@ -1,0 +1,10 @@
+using CalneLia.Core.Log;
+using CalneLia.Core.Services;
+
+namespace CalneLia.Core.CloudConnector
+{
+    public interface IPayloadInjectorFactory
+    {
+        IPayloadInjector Create( ILogger logger, string name, IPayloadFormat payloadFormat, ICloudConnectorConfig config);
+    }
+}

@@ -1,0 +1,14 @@
+using CalneLia.Core.Services;
+
+namespace CalneLia.Core.Exceptions.CloudConnectorService
+{
+    /// <summary>
+    /// Passes only the message to the base, so Error is always None.
+    /// </summary>
+    public class CloudConnectorServiceActivationException : CloudConnectorServiceException
+    {
+        public CloudConnectorServiceActivationException(string message) : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using CalneLia.Core.Services;
+
+namespace CalneLia.Core.Exceptions.CloudConnectorService
+{
+    /// <summary>
+    /// Passes only the message to the base, so Error is always None.
+    /// </summary>
+    public class CloudConnectorServiceActivationSirenConflictException : CloudConnectorServiceException
+    {
+        public CloudConnectorServiceActivationSirenConflictException(string message) : base(message)
+        {
+
+        }
+    }
+}

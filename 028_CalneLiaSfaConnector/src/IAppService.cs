@@ -1,0 +1,10 @@
+namespace CalneLia.SfaConnector
+{
+    internal interface IAppService
+    {
+        /// <summary>
+        /// Takes a process id.
+        /// </summary>
+        void ActivateApp(int pid);
+    }
+}

@@ -1,0 +1,90 @@
+using NPOI.SS.UserModel;
+
+namespace Sage.Components.ExcelWrapper
+{
+    /// <summary>
+    /// Wraps one NPOI cell at a fixed row and column, creating the row and cell on first access so
+    /// reads and writes never see null.
+    /// </summary>
+    internal sealed class ExcelCell
+    {
+        private ICell _cell;
+        private readonly ExcelStyle _style;
+        private readonly ISheet _workSheet;
+        private readonly IWorkbook _workBook;
+
+        public ExcelCell(IWorkbook workbook, ISheet worksheet, int row, int column)
+        {
+            _workBook = workbook;
+            _style = new ExcelStyle();
+            _workSheet = worksheet;
+
+            Row = row;
+            Column = column;
+
+            InitializeCell(row, column);
+        }
+
+        private void InitializeCell(int row, int column)
+        {
+            // Get-or-create keeps existing content; creating unconditionally would replace a row
+            // that already holds cells.
+            var rowDetails = _workSheet.GetRow(row) ?? _workSheet.CreateRow(row);
+            _cell = rowDetails.GetCell(column) ?? rowDetails.CreateCell(column);
+        }
+
+        public int Row { get; set; }
+        public int Column { get; set; }
+
+        public bool IsHidden
+        {
+            get { return _cell.Row.ZeroHeight; }
+        }
+
+        public string Value
+        {
+            get
+            {
+                try
+                {
+                    // Re-resolves the cell each read because Row and Column are settable and may
+                    // have moved since construction.
+                    InitializeCell(Row, Column);
+
+                    if (_cell.CellType == CellType.Formula || _cell.CellType == CellType.String)
+                        return _cell.StringCellValue;
+                    if (_cell.CellType == CellType.Boolean)
+                        return _cell.BooleanCellValue.ToString();
+                    if (_cell.CellType == CellType.Numeric)
+                        return _cell.NumericCellValue.ToString();
+
+                    // Blank and error cells read as empty text, the same result as any exception
+                    // caught below.
+                    return string.Empty;
+                }
+                catch
+                {
+                    return string.Empty;
+                }
+            }
+        }
+
+        public short IndexStyle { get; set; }
+
+        public void WriteCellValue(string value, short indexStyle)
+        {
+            InitializeCell(Row, Column);
+
+            // The index must already exist in the workbook's style table, as returned by
+            // WorkBook.AddStyleToWorkBook.
+            _cell.CellStyle = _workBook.GetCellStyleAt(indexStyle);
+            _cell.SetCellValue(value);
+        }
+
+        public void WriteCellValue(string value)
+        {
+            // Uses IndexStyle, which defaults to 0, the workbook's first cell style, unless set.
+            WriteCellValue(value, IndexStyle);
+        }
+    }
+}

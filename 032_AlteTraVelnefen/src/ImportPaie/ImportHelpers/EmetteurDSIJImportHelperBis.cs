@@ -1,0 +1,23 @@
+using AlteTra.Model.Configurateurs;
+using AlteTra.Model.Declarations;
+using AlteTra.Model.ImportPaie;
+using AlteTra.Model.Reference;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta;
+using AlteTra.Model.Main;
+using AlteTra.Util;
+using Valdera.Kernel.DateTime;
+using AlteTra.Velnefen.Util;
+
+namespace AlteTra.Velnefen.ImportPaie.ImportHelpers {
+    /// <summary>
+    /// Issuer import fixed to the DSIJ declaration type; all behaviour comes from the base class.
+    /// </summary>
+    internal class EmetteurDSIJImportHelperBis : EmetteurDeclarationImportHelperBis {
+
+        public EmetteurDSIJImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager) 
+            : base(TypeDeclarationEnum.DSIJ, elementsParent, mainManager) {
+        }
+    }
+
+}

@@ -1,0 +1,61 @@
+namespace AlteTra.CalculsDADSU.Main
+{
+    /// <summary>
+    /// Version de la norme DADSU sur une année
+    /// </summary>
+    public enum VersionDADSU_Cahier : short
+    {
+        /// <summary>
+        /// v08r10 Année 2007
+        /// </summary>
+        V08R10 = 0,
+        /// <summary>
+        /// v01x06 Année 2008
+        /// </summary>
+        V01X06 = 1,
+        /// <summary>
+        /// v01x07 Année 2009
+        /// </summary>
+        V01X07 = 2,
+        /// <summary>
+        /// v01x08 Année 2010
+        /// </summary>
+        V01X08 = 3,
+        /// <summary>
+        /// v01x09 Année 2011
+        /// </summary>
+        V01X09 = 4,
+        /// <summary>
+        /// v01x10 Année 2012
+        /// </summary>
+        V01X10 = 5,
+        /// <summary>
+        /// v01x11 Année 2013
+        /// </summary>
+        V01X11 = 6,
+        /// <summary>
+        /// v01x12 Année 2014
+        /// </summary>
+        V01X12 = 7,
+        /// <summary>
+        /// v01x13 Année 2015
+        /// </summary>
+        V01X13 = 8,
+        /// <summary>
+        /// v01x14 Année 2016
+        /// </summary>
+        V01X14 = 9,
+        /// <summary>
+        /// v01x15 Année 2017
+        /// </summary>
+        V01X15 = 10,
+        /// <summary>
+        /// v01x16 Année 2018
+        /// </summary>
+        V01X16 = 11,
+        /// <summary>
+        /// v01x17 Année 2019
+        /// </summary>
+        V01X17 = 12
+    }
+}

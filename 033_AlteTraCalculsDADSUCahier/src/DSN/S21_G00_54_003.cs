@@ -1,0 +1,28 @@
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main.DSN;
+using System;
+
+namespace AlteTra.CalculsDADSU.Cahier.DSN
+{
+    [Serializable]
+    public class S21_G00_54_003 : SxxDonnee
+    {
+        public S21_G00_54_003(SxxGroupe parent, System.Xml.XmlElement element) :
+          base(parent, element)
+        {
+        }
+
+        /// <summary>
+        /// Copies the new value onto the enclosing S21.G00.54 block; with no such ancestor it is
+        /// ignored.
+        /// </summary>
+        public override void OnValeurChanged(RubriqueDonnee rubrique, String oldValeur, String newValeur)
+        {
+            RubriqueGroupe blocRef = rubrique.FindAncetre("S21.G00.54");
+            if (blocRef != null)
+            {
+                blocRef.MemoriseValeur(rubrique);
+            }
+        }
+    }
+}

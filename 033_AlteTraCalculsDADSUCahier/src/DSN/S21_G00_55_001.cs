@@ -1,0 +1,29 @@
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
+using System;
+
+namespace AlteTra.CalculsDADSU.Cahier.DSN
+{
+    [Serializable]
+    public class S21_G00_55_001 : SxxDonnee
+    {
+        public S21_G00_55_001(SxxGroupe parent, System.Xml.XmlElement element) :
+          base(parent, element)
+        {
+        }
+
+        /// <summary>
+        /// Stores the entered value on the enclosing S21.G00.55 block; outside one, nothing is
+        /// stored.
+        /// </summary>
+        public override void OnValeurChanged(RubriqueDonnee rubrique, String oldValeur, String newValeur)
+        {
+            RubriqueGroupe blocRef = rubrique.FindAncetre("S21.G00.55");
+            if (blocRef != null)
+            {
+                blocRef.MemoriseValeur(rubrique);
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using AlteTra.CalculsDADSU.Donnees;
+using System;
+using System.Xml;
+
+namespace AlteTra.CalculsDADSU.Cahier.DSN 
+{
+	[Serializable]
+	public class S21_G00_60_002 : SxxDonnee 
+	{
+		#region Constructors
+		public S21_G00_60_002(SxxGroupe parent, XmlElement element)
+			: base(parent, element)
+		{
+		}
+		#endregion
+
+		#region Overrides
+		/// <summary>
+		/// Stores the value on the enclosing S21.G00.60 group; nothing is stored when the field has
+		/// no such ancestor.
+		/// </summary>
+		public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
+        {
+            RubriqueGroupe ancetre = rubrique.FindAncetre("S21.G00.60");
+            if (ancetre != null)
+                ancetre.MemoriseValeur(rubrique);
+        }
+		#endregion
+	}
+}

@@ -1,0 +1,31 @@
+using System.Xml;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
+
+namespace AlteTra.CalculsDADSU.Cahier.DSN
+{
+	/// <summary>
+	/// GROUPE COMPOSANT BASE ASSUJETTIE
+	/// </summary>
+	[System.Serializable()]
+	public class S21_G00_79 : SxxGroupe
+	{
+		#region Constructeur
+		public S21_G00_79(SxxGroupe parent, XmlElement element) : base(parent, element) { }
+		#endregion
+		#region Surcharges
+
+		/// <summary>
+		/// Registers each composant group with the DSN instead of creating a separate record.
+		/// </summary>
+		internal override void CreationFiche(DADSUBase dadsu, RubriqueGroupe groupe)
+		{
+			(dadsu as DSNBase).AddComposantBaseAssujettie(groupe);
+		}
+
+		#endregion
+
+
+	}
+}

@@ -1,0 +1,3 @@
+namespace AlteTra.CalculsDADSU.Cahier
+{
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Xml;
+
+using AlteTra.CalculsDADSU;
+using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Fiches;
+using AlteTra.CalculsDADSU.Resultats;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+    /// <summary>
+    /// Plain data field with no rules beyond those of the base class.
+    /// </summary>
+    [Serializable]
+    public class S10_G01_00_007 : SxxDonnee
+    {
+        public S10_G01_00_007(SxxGroupe parent, XmlElement element)
+            : base(parent, element)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Xml;
+
+using AlteTra.CalculsDADSU.Donnees;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// Address complement line; the rules come from the base class.
+	/// </summary>
+	[Serializable]
+	public class S20_G01_00_009_001 : SxxDonneeAdresseComplement
+	{
+        public S20_G01_00_009_001(SxxGroupe parent, XmlElement element) : base(parent,element) 
+        {}
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Xml;
+
+using AlteTra.CalculsDADSU.Donnees;
+
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// Country code of the address; checked by the base class.
+	/// </summary>
+	[Serializable]
+	public class S20_G01_00_009_013 : SxxDonneeAdresseCodePays
+	{
+        public S20_G01_00_009_013(SxxGroupe parent, XmlElement element) : base(parent, element) { }
+	}
+}

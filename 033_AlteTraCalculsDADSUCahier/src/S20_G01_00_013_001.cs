@@ -1,0 +1,16 @@
+using System;
+using System.Xml;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// No control is added; only the base class rules apply.
+	/// </summary>
+	[Serializable]
+	public class S20_G01_00_013_001 : SxxDonnee
+	{
+        public S20_G01_00_013_001(SxxGroupe parent, XmlElement element) : base(parent,element)
+        {
+        }
+	}
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Xml;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Fiches;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// c35 / CCH22_9120/CCH79_9120 Temps à 80% - Congé parental d'éducation
+	/// </summary>
+	[Serializable]
+	public class S40_G10_10_025_011 : SxxDonnee
+	{
+		#region Constructeur
+
+        public S40_G10_10_025_011(SxxGroupe parent, XmlElement element)
+			: base(parent, element)
+		{
+			// This is the detail field for position 111.
+			Controles.Add(new CCH11(this));
+        }
+
+		#endregion
+
+	    #region Controles
+
+        [Serializable]
+		private class CCH11 : SxxControleDonnee
+        {
+			internal CCH11(SxxDonnee rubrique) : base(rubrique)
+			{
+			}
+
+			internal override ControleGenerique TypeControle
+			{
+				get { return ControleGenerique.CCH; }
+			}
+
+			internal override int Gravite
+			{
+				get { return 1; }
+			}
+
+			protected override int Indice
+			{
+				get { return 1; }
+			}
+
+            protected override bool Validation(string valeur, ref  RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
+            {
+                FSalariePeriodeActivite fSalariePeriode = rubrique.Dadsu.FindSalariePeriodeActivite(rubrique);
+                // The field is expected only when a civil servant's position is "111". A missing
+                // activity period makes bPresant false.
+                bool bPresant = (fSalariePeriode != null
+                                 && fSalariePeriode.PositionStatutaire == "111"
+                                 && fSalariePeriode.EstFonctionnaire(message, SxxBase.InitRubriquesFiltrees(rubrique), action));
+				// Filled without a 111 civil servant fails, and empty with one fails as well. Both
+				// cases raise the same error.
+				if (String.IsNullOrEmpty(valeur) == bPresant)
+                {
+                    rubriqueErreur = CreateRubriqueErreur(rubrique);
+                    return false;
+                }
+
+                return true;
+            }
+        }
+
+        #endregion
+    }
+}

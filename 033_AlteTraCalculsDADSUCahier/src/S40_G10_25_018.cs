@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Xml;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Fiches;
+using AlteTra.CalculsDADSU.Main;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	[System.Serializable]
+	public class S40_G10_25_018 : SxxDonnee
+	{
+		// Categorie : Affectation
+
+		public S40_G10_25_018(SxxGroupe parent, XmlElement element) : base(parent, element)
+		{
+			//aucun controle
+		}
+
+		/// <summary>
+		/// Mandatory exactly when an activity period exists and the employee is a civil servant.
+		/// S40_G10_25_019_001 reads it.
+		/// </summary>
+		protected override bool EstObligatoireConditionnel(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action, bool pourEclatement)
+		{
+			FSalariePeriodeActivite periodeActivite = rubrique.Dadsu.FindSalariePeriodeActivite(rubrique);
+
+			return periodeActivite != null && periodeActivite.EstFonctionnaire(message, rubriquesFiltrees, action);
+		}
+	}
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using System.Xml.XPath;
+
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Fiches;
+using AlteTra.CalculsDADSU.Main;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// Field S40.G30.02.001. It has one control, which forbids the same value twice under one
+	/// employee.
+	/// </summary>
+	[Serializable]
+	public class S40_G30_02_001 : SxxDonnee
+	{
+		public S40_G30_02_001(SxxGroupe parent, XmlElement element) : base(parent, element)
+        {
+			Controles.Add(new CCH11(this));
+        }
+        
+
+		#region Classe pour le Controle 
+
+		[Serializable]
+		private class CCH11 : SxxControleDonnee
+		{
+			internal CCH11(SxxDonnee rubrique) : base(rubrique) { }
+
+			internal override ControleGenerique TypeControle { get { return ControleGenerique.CCH; } }
+
+			internal override int Gravite { get { return 1; } }
+			protected override int Indice { get { return 1; } }
+
+			protected override bool Validation( string valeur
+											  , ref RubriqueErreur rubriqueErreur
+											  , RubriqueBase rubrique
+											  , MessageDADSU_Cahier message
+											  , Action action
+											  , bool pourEclatement)
+			{
+				if (!string.IsNullOrEmpty(valeur))
+				{
+					// The search scope is the enclosing S40.G01.00 group. Without it, the value is
+					// accepted.
+					RubriqueGroupe fSalarie = rubrique.FindAncetre("S40.G01.00");
+					if (fSalarie != null)
+					{
+						SxxRubriques rubriquesPrioritaires = InitRubriquesFiltrees(rubrique);
+						List<SxxRubrique> valeurTypeVersements = fSalarie.FindGroupesDescendantsContenantValeur("S40.G30.02"
+																												 , "S40.G30.02.001"
+																												 , valeur
+																												 , message
+																												 , rubriquesPrioritaires
+																												 , action);
+						// The result includes this entry, so only a count greater than 1 is a
+						// duplicate.
+						if (valeurTypeVersements.Count > 1)
+						{
+							rubriqueErreur = CreateRubriqueErreur(rubrique);
+							return DONNEE_INVALIDE;
+						}
+					}
+				}
+				return DONNEE_VALIDE;
+			}
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Xml;
+using AlteTra.CalculsDADSU.Donnees;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+   /// <summary>
+   /// Item with no specific check; only the checks inherited from SxxDonnee apply.
+   /// </summary>
+   [Serializable]
+   public class S40_G40_00_056_001 : SxxDonnee
+   {
+      public S40_G40_00_056_001(SxxGroupe parent, XmlElement element)
+         : base(parent, element)
+      {
+      }
+   }
+}

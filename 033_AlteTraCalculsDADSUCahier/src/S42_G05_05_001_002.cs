@@ -1,0 +1,16 @@
+using System.Xml;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	[System.Serializable]
+	public class S42_G05_05_001_002 : SxxDonnee
+	{
+        #region Constructeurs
+
+		public S42_G05_05_001_002(SxxGroupe parent, XmlElement element) : base(parent, element)
+		{
+		}
+
+		#endregion Constructeurs
+	}
+}

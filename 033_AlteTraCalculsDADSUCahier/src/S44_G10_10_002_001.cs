@@ -1,0 +1,17 @@
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+using SxxBase = AlteTra.CalculsDADSU.Cahier.SxxBase;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// Plain data item with no conditions or controls of its own.
+	/// </summary>
+	[System.Serializable]
+	public class S44_G10_10_002_001 : SxxDonnee
+	{
+		public S44_G10_10_002_001(SxxGroupe parent, System.Xml.XmlElement element) : base(parent, element)
+		{
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// Plain data item with no conditions or controls.
+	/// </summary>
+	[System.Serializable]
+	public class S45_G01_00_004 : SxxDonnee
+	{
+		public S45_G01_00_004(SxxGroupe parent, System.Xml.XmlElement element) : base(parent, element)
+		{
+		}
+	}
+}

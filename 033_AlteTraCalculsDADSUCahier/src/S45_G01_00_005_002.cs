@@ -1,0 +1,16 @@
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// Plain data item with no conditions or controls of its own.
+	/// </summary>
+	[System.Serializable]
+	public class S45_G01_00_005_002 : SxxDonnee
+	{
+		public S45_G01_00_005_002(SxxGroupe parent, System.Xml.XmlElement element) : base(parent, element)
+		{
+		}
+	}
+}

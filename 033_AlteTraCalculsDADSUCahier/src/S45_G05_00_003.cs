@@ -1,0 +1,29 @@
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// Quota value, stored on the contract group whenever it changes.
+	/// </summary>
+	[System.Serializable]
+	public class S45_G05_00_003 : SxxDonnee
+	{
+		public S45_G05_00_003(SxxGroupe parent, System.Xml.XmlElement element) : base(parent, element)
+		{
+		}
+
+		/// <summary>
+		/// Has no effect when no S45.G05.00 ancestor is found.
+		/// </summary>
+		public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
+		{
+			RubriqueGroupe contrat = rubrique.FindAncetre("S45.G05.00");
+			if (contrat != null)
+			{
+				contrat.MemoriseValeur(rubrique);
+			}
+
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Xml;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+    /// <summary>
+    /// Rubrique S45.G05.15.005.001 : Montant des cotisations déductibles des revenus d'activité salariée.
+    /// </summary>
+    [Serializable]
+    public class S45_G05_15_005_001 : SxxDonnee
+    {
+        #region Construction
+
+        /// <summary>
+        /// Constructeur.
+        /// </summary>
+        /// <param name="parent">Objet parent.</param>
+        /// <param name="element">XmlElement contenant la déclaration de l'objet.</param>
+        public S45_G05_15_005_001(SxxGroupe parent, XmlElement element) : base(parent, element) { }
+        #endregion
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Xml;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+    /// <summary>
+    /// Rubrique S45.G10.05.002 : DC rétablis à partir du 1er janvier 2010.
+    /// </summary>
+    [Serializable]
+    public class S45_G10_05_002 : SxxDonnee
+    {
+        #region Construction
+
+        /// <summary>
+        /// Constructeur.
+        /// </summary>
+        /// <param name="parent">Objet parent.</param>
+        /// <param name="element">XmlElement contenant la déclaration de l'objet.</param>
+        public S45_G10_05_002(SxxGroupe parent, XmlElement element) : base(parent, element) { }
+        #endregion
+    }
+}

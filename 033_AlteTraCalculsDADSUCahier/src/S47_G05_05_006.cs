@@ -1,0 +1,24 @@
+using System;
+using System.Xml;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+    /// <summary>
+    /// Rubrique S47.G05.05.006 : Montant du salaire de base de la période postérieure.
+    /// </summary>
+    [Serializable]
+    public class S47_G05_05_006 : SxxDonnee
+    {
+        #region Construction
+
+        /// <summary>
+        /// Constructeur.
+        /// </summary>
+        /// <param name="parent">Objet parent.</param>
+        /// <param name="element">XmlElement contenant la déclaration de l'objet.</param>
+        public S47_G05_05_006(SxxGroupe parent, XmlElement element) : base(parent, element) { }
+        #endregion
+    }
+}

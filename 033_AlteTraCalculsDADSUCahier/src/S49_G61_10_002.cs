@@ -1,0 +1,23 @@
+using System.Xml;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Fiches;
+using AlteTra.CalculsDADSU.Main;
+using System;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// Field with no conditional rule and no control of its own; base behaviour only.
+	/// </summary>
+	[Serializable()]
+	public class S49_G61_10_002
+		: SxxDonnee
+	{
+		public S49_G61_10_002(SxxGroupe parent
+			, XmlElement element
+		)
+			: base(parent, element)
+		{
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+    /// <summary>
+    /// TOT01_TOT017_A0.
+    /// </summary>
+    [Serializable]
+    public class S65_G47_00_004_001 : SxxDonnee
+    {
+        /// <summary>
+        /// Instanciation de S65_G47_00_004_001.
+        /// </summary>
+        /// <param name="parent">Le groupe parent dans l'arbre des rubriques.</param>
+        /// <param name="element">L'élément dans le document xml construit à partir du fichier XML.</param>
+        public S65_G47_00_004_001(SxxGroupe parent, System.Xml.XmlElement element)
+            : base(parent, element)
+        {
+        }
+    }
+}

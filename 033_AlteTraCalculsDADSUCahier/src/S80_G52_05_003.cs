@@ -1,0 +1,15 @@
+using System;
+
+using SxxAction = AlteTra.CalculsDADSU.Cahier.SxxBase.Action;
+
+namespace AlteTra.CalculsDADSU.Cahier
+{
+	/// <summary>
+	/// Plain field with no extra rule beyond the base class.
+	/// </summary>
+	[Serializable]
+	public class S80_G52_05_003 : SxxDonnee
+	{
+		public S80_G52_05_003(SxxGroupe parent, System.Xml.XmlElement element) : base(parent, element) { }
+	}
+}

@@ -1,0 +1,37 @@
+using AlteTra.Model.Main;
+using Valdera.Kernel.Core;
+using UBK = Valdera.Kernel;
+using UBC = Valdera.Kernel.Core;
+using UBE = Valdera.Kernel.Expressions;
+using US = Valdera.Security.Model;
+using UBCST = Valdera.Kernel.Core.StringTransform;
+
+
+using SPM = AlteTra.Model;
+using SPC = AlteTra.Model.Common;
+
+namespace AlteTra.Model.Bulletins
+{
+	/// <summary>
+	/// Shared base that gives each Cst class access to the payslip package model.
+	/// </summary>
+	public class CstBulletins : Main.CstClasse
+	{
+
+		protected static SPM.Bulletins.BulletinsManagerModel PaquetModel
+		{
+			get
+			{
+				// Any failure while reaching the model instance is swallowed and turned into null,
+				// so callers only have to check for null.
+				try
+				{
+					return SPM.Main.PaieModel.Instance.BulletinsModel;
+				}
+				catch {
+					return null;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using Valdera.Kernel.Meta;
+using Valdera.Script;
+using System.ComponentModel;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Collections;
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+
+namespace AlteTra.Model.Bulletins
+{
+	/// <summary>
+	/// Profile copied onto one payslip; IdBulletin ties it to that payslip.
+	/// </summary>
+	public interface IBulletinProfil : IProfil, IPaieTransactable, UbiTransactable, UbiPropertyContainer, UbiBindable, UbiClassInstance, Valdera.Kernel.Core.UbiScriptable, IUbiInstanceIdHolder
+	{
+		Guid IdBulletin
+		{
+			get;
+			set;
+		}
+
+		[Browsable(false)]
+		IBulletin Bulletin
+		{
+			get;
+			set;
+		}
+	}
+}

@@ -1,0 +1,87 @@
+using System;
+using AlteTra.Model.Main;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Expressions;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Model.DeclarationDADSU.Edition
+{
+    /// <summary>
+    /// Classe générée depuis le modèle de la class AlteTra.Model.FicheCtrlMtPaieSalarieRubriqueTotal
+    /// </summary>
+    public abstract class FicheCtrlMtPaieSalarieRubriqueTotalModel : PaieSerializableObject.Factory
+    {
+        #region Constructeur(s)
+
+        private void ConstructorUserCode()
+        {
+        }
+
+        protected FicheCtrlMtPaieSalarieRubriqueTotalModel( string name, Type type ) : base( name, type )
+        {
+        }
+
+        #endregion Constructeur(s)
+
+        #region Collections
+
+        /// <summary>
+        /// Retourne une collection du type AlteTra.Model.DeclarationDADSU.Edition.ICtrlMtPaieRubriqueTotal.
+        /// </summary>
+        public UbiList<ICtrlMtPaieRubriqueTotal> NewCollection()
+        {
+            // The cast holds because the override below always builds an
+            // UbiList<ICtrlMtPaieRubriqueTotal>.
+            return (UbiList<ICtrlMtPaieRubriqueTotal>)base.NewCollection();
+        }
+
+        public override UbiCollection NewCollection( object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly )
+        {
+            // The element type is ICtrlMtPaieRubriqueTotal, while the registration key names
+            // IFicheCtrlMtPaieSalarieRubriqueTotal.
+            return new UbiList<ICtrlMtPaieRubriqueTotal>( this, contents, sortExpressions, sortBits, restrictingValues, readOnly );
+        }
+
+        #endregion Collections
+
+        #region Implémentations
+
+        protected override string GetDefaultRegistrationKey()
+        {
+            // Key used when the factory is registered. Changing it changes how the total rows are
+            // looked up.
+            return "AlteTra.Model.DeclarationDADSU.Edition.IFicheCtrlMtPaieSalarieRubriqueTotal";
+        }
+
+        #region Par défaut
+
+        /// <summary>
+        /// Not implemented. 
+        /// Should not be called by the model layer.
+        /// </summary>
+        /// <exception cref="UbiException">Invalid call on model layer</exception>
+        public override UbiSerializableObject CreateObject( object parent )
+        {
+            // Not implemented. 
+            // Should not be called by the model layer.
+            return this.CreateObject( parent, null );
+        }
+
+        /// <summary>
+        /// Not implemented. 
+        /// Should not be called by the model layer.
+        /// </summary>
+        /// <exception cref="UbiException">Invalid call on model layer</exception>
+        public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager )
+        {
+            // Should not be called by the model layer.
+            throw new UbiException( "Invalid call on model layer" );
+        }
+
+        #endregion Par défaut
+
+        #endregion Implémentations
+
+    }
+}

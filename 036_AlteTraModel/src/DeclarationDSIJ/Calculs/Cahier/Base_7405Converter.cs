@@ -1,0 +1,14 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
+{
+    internal class Base_7405Converter : DonneeStringConverter
+    {
+        public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
+        {
+            return (Base_7405)Convert.ToString(value);
+        }
+    }
+}

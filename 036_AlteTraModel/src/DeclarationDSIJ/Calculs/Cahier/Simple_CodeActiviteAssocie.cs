@@ -1,0 +1,15 @@
+using System;
+
+namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
+{
+    /// <summary>
+    /// Reuses the associated-role code rules unchanged.
+    /// </summary>
+    [Obsolete]
+    internal class Simple_CodeActiviteAssocie : Simple_CodeRoleObjetAssocie
+    {
+        public Simple_CodeActiviteAssocie(string nom, Donnee.TesteValeurDelegate testeValeur) : base(nom, testeValeur)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
+{
+    /// <summary>
+    /// Reuses the professional attribute rules unchanged.
+    /// </summary>
+    [Obsolete]
+    internal class Simple_CodeConvention : Simple_AttributProfessionnel
+    {
+        public Simple_CodeConvention(string nom, Donnee.TesteValeurDelegate testeValeur) : base(nom, testeValeur)
+        {
+        }
+    }
+}

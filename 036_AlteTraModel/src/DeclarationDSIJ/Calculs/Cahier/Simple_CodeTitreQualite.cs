@@ -1,0 +1,15 @@
+using System;
+
+namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
+{
+    /// <summary>
+    /// Reuses the title conversions and rules unchanged.
+    /// </summary>
+    [Obsolete]
+    internal class Simple_CodeTitreQualite : Simple_TitreQualite
+    {
+        public Simple_CodeTitreQualite(string nom, Donnee.TesteValeurDelegate testeValeur) : base(nom, testeValeur)
+        {
+        }
+    }
+}

@@ -1,0 +1,61 @@
+namespace AlteTra.Model.DeclarationDSN
+{
+    using System;
+    using System.Resources;
+    using Valdera.Kernel;
+    using Valdera.Kernel.Collections;
+    using Valdera.Kernel.Core;
+    using Valdera.Kernel.Meta;
+    using Valdera.Kernel.Expressions;
+    using Valdera.Kernel.Security;
+    using Valdera.Kernel.DateTime;
+    
+    /// <summary>
+    /// Contract-end declaration group with no extra property, mapping the DSNGroupeDeclaration base
+    /// to its own table.
+    /// </summary>
+    [Serializable()]
+    public abstract class DSNGroupeFinContratModel : AlteTra.Model.DeclarationDSN.DSNGroupeDeclarationModel
+    {
+        
+        protected DSNGroupeFinContratModel(UbiBaseWorld world, Type type, string name) : 
+                base(world, type, name, "DSNGroupeFinContrat")
+        {
+            // Table name kept identical to the entity name passed to the base.
+            this.TableName = "DSNGroupeFinContrat";
+            this.CanHaveFactoryPatcher = false;
+            this.ConstructorUserCode();
+        }
+
+        /// <summary>
+        /// The typed cast is valid because the override below returns a UbiList of
+        /// IDSNGroupeFinContrat.
+        /// </summary>
+        new public Valdera.Kernel.Collections.UbiList<IDSNGroupeFinContrat> NewCollection()
+        {
+            return ((Valdera.Kernel.Collections.UbiList<IDSNGroupeFinContrat>)(base.NewCollection()));
+        }
+        
+        public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
+        {
+            return new Valdera.Kernel.Collections.UbiList<IDSNGroupeFinContrat>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+        }
+        
+        /// <summary>
+        /// Registration key equals the full interface name.
+        /// </summary>
+        protected override string GetDefaultRegistrationKey()
+        {
+            return "AlteTra.Model.DeclarationDSN.IDSNGroupeFinContrat";
+        }
+        
+        public override System.Resources.ResourceManager GetResourceManager()
+        {
+            return global::AlteTra.Model.DeclarationDSN.DeclarationDSNBaseStrings.ResourceManager;
+        }
+        
+        private void ConstructorUserCode()
+        {
+        }
+    }
+}

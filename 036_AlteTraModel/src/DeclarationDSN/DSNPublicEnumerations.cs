@@ -1,0 +1,408 @@
+namespace AlteTra.Model.DeclarationDSN
+{
+    using System.Diagnostics.CodeAnalysis;
+
+    using AlteTra.Model.Dossier;
+    using AlteTra.Model.Main;
+    using Sage.Shared.Core;
+
+    /// <summary>
+    /// Version de la norme DSN.
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum VersionDSN : short
+    {
+        /// <summary>
+        /// Phase 1 version 1.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        PHASE1V1 = 0,
+
+        /// <summary>
+        /// P02V01.
+        /// </summary>
+        [EnumMemberPosition(1)]
+        P02V01 = 1,
+
+        /// <summary>
+        /// P03V01.
+        /// </summary>
+        [EnumMemberPosition(2)]
+        P03V01 = 2,
+
+        /// <summary>
+        /// P18V01.
+        /// </summary>
+        [EnumMemberPosition(3)]
+        P18V01 = 3,
+
+        /// <summary>
+        /// P19V01.
+        /// </summary>
+        [EnumMemberPosition(4)]
+        P19V01 = 4,
+
+        /// <summary>
+        /// P20V01.
+        /// </summary>
+        [EnumMemberPosition(5)]
+        P20V01 = 5,
+
+        /// <summary>
+        /// P21V01.
+        /// </summary>
+        [EnumMemberPosition(6)]
+        P21V01 = 6,
+
+        /// <summary>
+        /// P22V01.
+        /// </summary>
+        [EnumMemberPosition(7)]
+        P22V01 = 7,
+
+        /// <summary>
+        /// P23V01.
+        /// </summary>
+        [EnumMemberPosition(8)]
+        P23V01 = 8,
+
+        /// <summary>
+        /// P24V01.
+        /// </summary>
+        [EnumMemberPosition(9)]
+        P24V01 = 9,
+
+        /// <summary>
+        /// P25V01.
+        /// </summary>
+        [EnumMemberPosition(10)]
+        P25V01 = 10,
+
+        /// <summary>
+        /// P26V01.
+        /// </summary>
+        [EnumMemberPosition(11)]
+        P26V01 = 11
+    }
+
+    /// <summary>
+    /// Version PASRAU.
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembersAttribute(true)]
+    public enum VersionPASRAU : short
+    {
+        /// <summary>
+        /// P18V01.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        P18V01 = 0,
+
+        /// <summary>
+        /// P20V01.
+        /// </summary>
+        [EnumMemberPosition(1)]
+        P20V01 = 1,
+
+        /// <summary>
+        /// P20V02.
+        /// </summary>
+        [EnumMemberPosition(2)]
+        [SuppressMessage("Microsoft.Naming", "CA1704:IdentifiersShouldBeSpelledCorrectly", MessageId = "V02", Justification = "Reviewed. Suppression is OK here.")]
+        P20V02 = 2,
+
+        /// <summary>
+        /// P21V01.
+        /// </summary>
+        [EnumMemberPosition(3)]
+        P21V01 = 3,
+
+        /// <summary>
+        /// P23V01.
+        /// </summary>
+        [EnumMemberPosition(4)]
+        P23V01 = 4,
+
+        /// <summary>
+        /// P24V01.
+        /// </summary>
+        [EnumMemberPosition(5)]
+        P24V01 = 5,
+
+        /// <summary>
+        /// P25V01.
+        /// </summary>
+        [EnumMemberPosition(6)]
+        P25V01 = 6,
+
+        /// <summary>
+        /// P26V01.
+        /// </summary>
+        [EnumMemberPosition(7)]
+        P26V01 = 7
+    }
+
+    /// <summary>
+    /// Statut de déclaration d'un établissement.
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum TypeDeclarationDSNEtablissement : short
+    {
+        /// <summary>
+        /// Déclaration normale.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        Normal = 0,
+
+        /// <summary>
+        /// Déclaration de néant.
+        /// </summary>
+        [EnumMemberPosition(1)]
+        Neant = 1,
+
+        /// <summary>
+        /// L'établissement n'a pas de DSN à émettre.
+        /// </summary>
+        [EnumMemberPosition(2)]
+        NePasDeclarer = 2,
+
+        /// <summary>
+        /// Déclaration normale PASRAU.
+        /// </summary>
+        [EnumMemberPosition(3)]
+        NormalPASRAU = 3,
+
+        /// <summary>
+        /// Déclaration de néant PASRAU.
+        /// </summary>
+        [EnumMemberPosition(4)]
+        NeantPASRAU = 4
+    }
+
+    /// <summary>
+    /// Régime de déclaration DSN.
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum RegimeDeclarationDSN : short
+    {
+        /// <summary>
+        /// Régime Géneral URSSAF.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        General = 0,
+
+        /// <summary>
+        /// Régime Agricole MSA.
+        /// </summary>
+        [EnumMemberPosition(1)]
+        Agricole = 1
+    }
+
+    /// <summary>
+    /// Statut de la déclaration DSN.
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum StatutDSN : short
+    {
+        /// <summary>
+        /// DSN en cours.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        EnCours = 0,
+
+        /// <summary>
+        /// DSN envoyée.
+        /// </summary>
+        [EnumMemberPosition(1)]
+        Envoyee = 1
+    }
+
+    /// <summary>
+    /// Type de la déclaration DSN.
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum TypeDeclarationDSN : short
+    {
+        /// <summary>
+        /// Déclaration normale.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        Normale = 1,
+
+        /// <summary>
+        /// Déclaration de néant.
+        /// </summary>
+        [EnumMemberPosition(1)]
+        Neant = 2,
+
+        /// <summary>
+        /// Déclaration annulée mais remplacée.
+        /// </summary>
+        [EnumMemberPosition(2)]
+        AnnuleRemplace = 3,
+
+        /// <summary>
+        /// Déclaration annulée sans remplacement.
+        /// </summary>
+        [EnumMemberPosition(3)]
+        Annule = 4,
+
+        /// <summary>
+        /// Déclaration annulée mais remplacée par une déclaration de néant.
+        /// </summary>
+        [EnumMemberPosition(4)]
+        AnnuleRemplaceNeant = 5,
+    }
+
+    /// <summary>
+    /// Type paiement DSN.
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum TypePaiementDSN : short
+    {
+        /// <summary>
+        /// indemnité maladie
+        /// </summary>
+        [EnumMemberPosition(0)]
+        IndemniteMaladie = 0,
+
+        /// <summary>
+        /// Paiement ASP
+        /// </summary>
+        [EnumMemberPosition(1)]
+        PaiementASP = 1
+    }
+
+    /// <summary>
+    /// Statut du groupe d'actions dans la DSN.
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum StatutGroupeDSN : short
+    {
+        /// <summary>
+        /// Non renseigné.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        Inconnu = 0,
+
+        /// <summary>
+        /// Généré par la paie.
+        /// </summary>
+        [EnumMemberPosition(1)]
+        GenerePaie = 1,
+
+        /// <summary>
+        /// Généré par la paie mais exclu de la DSN.
+        /// </summary>
+        [EnumMemberPosition(2)]
+        GenerePaieExclu = 2,
+
+        /// <summary>
+        /// Saisi par l'utilisateur.
+        /// </summary>
+        [EnumMemberPosition(3)]
+        SaisiUtilisateur = 3,
+
+        /// <summary>
+        /// Vide pour saisie par l'utilisateur.
+        /// </summary>
+        [EnumMemberPosition(4)]
+        VidePourSaisie = 4
+    }
+
+    /// <summary>
+    /// Type Action dans DSN.
+    /// </summary>
+    [EnumSqlType(typeof(byte), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum TypeActionnariatDSN : byte
+    {
+        /// <summary>
+        /// Action.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        Action = 1,
+
+        /// <summary>
+        /// Option.
+        /// </summary>
+        [EnumMemberPosition(1)]
+        Option = 2,
+
+        /// <summary>
+        /// BonSouscripton.
+        /// </summary>
+        [EnumMemberPosition(2)]
+        BonSouscription = 3,
+        
+        /// <summary>
+        /// Aucun.
+        /// </summary>
+        [EnumMemberPosition(3)]
+        Aucun = 0
+    }
+
+    /// <summary>
+    /// Provenance du contact déclaré.
+    /// </summary>
+    [EnumSqlType(typeof(byte), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum ProvenanceContactDeclareDSN : byte
+    {
+        /// <summary>
+        /// Aucun.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        Aucun = 0,
+
+        /// <summary>
+        /// Etablissement.
+        /// </summary>
+        [EnumMemberPosition(1)]
+        Etablissement = 1,
+
+        /// <summary>
+        /// Tiers payant.
+        /// </summary>
+        [EnumMemberPosition(2)]
+        TiersPayant = 2,
+
+        /// <summary>
+        /// Contact Déclaration.
+        /// </summary>
+        [EnumMemberPosition(3)]
+        ContactDeclaration = 3,
+
+        /// <summary>
+        /// Autre conact de declaration CRM.
+        /// </summary>
+        [EnumMemberPosition(4)]
+        AutreContactDeclareCRM = 4
+    }
+
+    /// <summary>
+    /// Trie de l'état des versements.
+    /// </summary>
+    [EnumOrderedMembers(true)]
+    public enum TrieEtatVersement : short
+    {
+        /// <summary>
+        /// Par établissement.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        Etablissement = 0,
+
+        /// <summary>
+        /// Par organisme.
+        /// </summary>
+        [EnumMemberPosition(1)]
+        Organisme = 1
+    }
+}

@@ -1,0 +1,306 @@
+using Sage.Shared.Core;
+
+namespace AlteTra.Model.DeclarationDSN
+{
+    #region Enumérations
+
+    /// <summary>
+    /// Enumeration des natures de declaration DSN
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum NatureDSN : short
+    {
+        /// <summary>
+        ///Aucun
+        /// </summary>
+        [EnumMemberPosition(0)]
+        Aucun = 0,
+
+        /// <summary>
+        ///Mensuelle
+        /// </summary>
+        [EnumMemberPosition(1)]
+        DSNMensuelle = 1,
+        /// <summary>
+        ///Motif Amorçage
+        /// </summary>
+        [EnumMemberPosition(8)]
+        SignalAmorcage = 8,
+        /// <summary>
+        ///Fin de contrat
+        /// </summary>
+        [EnumMemberPosition(2)]
+        FinContrat = 2,
+        /// <summary>
+        ///Chomage
+        /// </summary>
+        [EnumMemberPosition(3)]
+        Chomage = 3,
+        /// <summary>
+        ///Arret de travail
+        /// </summary>
+        [EnumMemberPosition(4)]
+        ArretTravail = 4,
+        /// <summary>
+        ///Reprise d'arret de travail
+        /// </summary>
+        [EnumMemberPosition(5)]
+        RepriseArretTravail = 5,
+        /// <summary>
+        ///Reprise d'historique
+        /// </summary>
+        [EnumMemberPosition(6)]
+        RepriseHistorique = 6,
+        /// <summary>
+        ///Fin de contrat unique
+        /// </summary>
+        [EnumMemberPosition(7)]
+        FinContratUnique = 7
+    }
+
+    /// <summary>
+    /// Enumeration des natures PASRAU
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum NaturePASRAU : short
+    {
+        /// <summary>
+        ///PASRAUMensuelle
+        /// </summary>
+        [EnumMemberPosition(0)]
+        PASRAUMensuelle = 1,
+
+        /// <summary>
+        ///PASRAUTransitoire
+        /// </summary>
+        [EnumMemberPosition(1)]
+        PASRAUTransitoire = 0
+    }
+
+    /// <summary>
+    /// Nature des évènements amorçage des éléments de DADS-U
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum NatureAmorcageDonneesDSN : short
+    {
+        /// <summary>
+        ///Embauche effective
+        /// </summary>
+        [EnumMemberPosition(0)]
+        EmbaucheEffective = 1,
+
+        /// <summary>
+        ///Embauche suite à mutation
+        /// </summary>
+        [EnumMemberPosition(1)]
+        EmbaucheSuiteMutation = 2,
+
+        /// <summary>
+        ///Fin de dispense d'affiliation
+        /// </summary>
+        [EnumMemberPosition(2)]
+        FinDispenseAffiliation = 3,
+
+        /// <summary>
+        ///Changement de paramètre de contrat de travail
+        /// </summary>
+        [EnumMemberPosition(3)]
+        ChangementParametreContrat = 4,
+
+        /// <summary>
+        ///Transmission par le nouvel employeur d'un nouveau contrat dans la succession d'un CDD d'usage
+        /// </summary>
+        [EnumMemberPosition(4)]
+        TransmissionNouveauContrat = 5,
+
+        /// <summary>
+        ///Appel du taux PAS
+        /// </summary>
+        [EnumMemberPosition(5)]
+        AppelTauxPAS = 6,
+
+        /// <summary>
+        ///ChangementTiersLogiciel
+        /// </summary>
+        [EnumMemberPosition(6)]
+        ChangementTiersLogiciel = 7
+    }
+
+    /// <summary>
+    /// Motif des arrêts de travail, pour DADS-U
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum MotifArretTravailDSN : short
+    {
+        /// <summary>
+        ///Maladie
+        /// </summary>
+        [EnumMemberPosition(0)]
+        Maladie = 1,
+
+        /// <summary>
+        ///Maternité
+        /// </summary>
+        [EnumMemberPosition(1)]
+        Maternite = 2,
+
+        /// <summary>
+        ///Paternité
+        /// </summary>
+        [EnumMemberPosition(2)]
+        Paternite = 3,
+
+        /// <summary>
+        ///Accident de trajet
+        /// </summary>
+        [EnumMemberPosition(3)]
+        AccidentTrajet = 4,
+
+        /// <summary>
+        ///Maladie professionnelle
+        /// </summary>
+        [EnumMemberPosition(4)]
+        MaladieProfessionnelle = 5,
+
+        /// <summary>
+        ///Accident du travail
+        /// </summary>
+        [EnumMemberPosition(5)]
+        AccidentTravail = 6,
+
+        /// <summary>
+        ///Enceinte
+        /// </summary>
+        [EnumMemberPosition(6)]
+        Enceinte = 7,
+
+        /// <summary>
+        ///Temps partiel thérapeutique
+        /// </summary>
+        [EnumMemberPosition(7)]
+        TempsPartielTherapeutique = 8,
+
+        /// <summary>
+        ///Adoption
+        /// </summary>
+        [EnumMemberPosition(8)]
+        Adoption = 9,
+
+        /// <summary>
+        ///Congé suite maladie en service
+        /// </summary>
+        [EnumMemberPosition(9)]
+        CongeSuiteMaladieService = 10,
+
+        /// <summary>
+        ///Congé maladie de guerre
+        /// </summary>
+        [EnumMemberPosition(10)]
+        CongeMaladieGuerre = 11,
+
+        /// <summary>
+        ///Congé longue durée
+        /// </summary>
+        [EnumMemberPosition(11)]
+        CongeLongueDuree = 12,
+
+        /// <summary>
+        ///Congé longue maladie
+        /// </summary>
+        [EnumMemberPosition(12)]
+        CongeLongueMaladie = 13,
+
+        /// <summary>
+        ///Congé d'invalidité temporaire
+        /// </summary>
+        [EnumMemberPosition(13)]
+        CongeInvaliditeTemporaire = 14,
+
+        /// <summary>
+        ///Temps partiel Th. Maladie (usage Elu)
+        /// </summary>
+        [EnumMemberPosition(14)]
+        TempsPartielThMaladie = 15,
+
+        /// <summary>
+        ///Temps partiel Th Accident du travail (Elu)
+        /// </summary>
+        [EnumMemberPosition(15)]
+        TempsPartielThAccidentTravail = 16,
+
+        /// <summary>
+        ///Temps partiel Th Accident de trajet  (Elu)
+        /// </summary>
+        [EnumMemberPosition(16)]
+        TempsPartielThAccidentTrajet = 17,
+
+        /// <summary>
+        ///Temps partiel Th Maladie Professionnelle (usage Elu)
+        /// </summary>
+        [EnumMemberPosition(17)]
+        TempsPartielThMaladieProfessionnelle = 18,
+
+        /// <summary>
+        ///Décès enfant
+        /// </summary>
+        [EnumMemberPosition(18)]
+        DeuilEnfant = 19
+    }
+
+    /// <summary>
+    /// Représente les périodicités possibles d'une DSN
+    /// </summary>
+    [EnumSqlType(typeof(string), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings), StringLength = 0)]
+    [EnumOrderedMembers(true)]
+    public enum PeriodiciteDSN
+    {
+        /// <code>Mensuelle</code>
+        [EnumMemberPosition(0)]
+        [EnumMemberSqlValue("Mensuelle")]
+        Mensuel,
+
+        /// <code>Trimestrielle</code>
+        [EnumMemberPosition(1)]
+        [EnumMemberSqlValue("Trimestrielle")]
+        Trimestriel,
+
+        /// <code>Semestrielle</code>
+        [EnumMemberPosition(2)]
+        [EnumMemberSqlValue("Semestrielle")]
+        Semestriel,
+
+        /// <code>Annuelle</code>
+        [EnumMemberPosition(3)]
+        [EnumMemberSqlValue("Annuelle")]
+        Annuel
+    }
+
+    /// <summary>
+    /// Représente les codes de contexte possibles pour un salarié options DSN
+    /// </summary>
+    [EnumSqlType(typeof(string), ResourceManagerHolder = typeof(DeclarationDSNBaseStrings), StringLength = 2)]
+    [EnumOrderedMembers(true)]
+    public enum OptionCodeContexte
+    {
+        /// <code>01</code>
+        [EnumMemberPosition(0)]
+        [EnumMemberSqlValue("01")]
+        GroupeAttribution,
+
+        /// <code>02</code>
+        [EnumMemberPosition(1)]
+        [EnumMemberSqlValue("02")]
+        GroupeLeveeOption,
+
+        /// <code>03</code>
+        [EnumMemberPosition(2)]
+        [EnumMemberSqlValue("03")]
+        Aucun
+    }
+
+    #endregion Enumérations
+}

@@ -1,0 +1,26 @@
+using Valdera.Kernel;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DAL;
+using Valdera.Kernel.DAL.Zip;
+using Valdera.Kernel.DataType;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Exceptions;
+using Valdera.Kernel.Message;
+
+namespace AlteTra.Model.Declarations
+{
+	/// <summary>
+	/// Contract for a manager that saves client data and reports problems through the error
+	/// container.
+	/// </summary>
+	public interface IBaseManager
+	{
+		/// <summary>
+		/// The container is passed by reference so the implementation can add to it or replace it;
+		/// asyncProgress is a progress value for asynchronous runs.
+		/// </summary>
+		void EnregistrementClient(ref UbiErrorContainer errorContainer, byte asyncProgress);
+
+	}
+}

@@ -1,0 +1,14 @@
+using System.Resources;
+
+using Valdera.Kernel.Plug;
+
+namespace AlteTra.Model.ImportPaie
+{
+    /// <summary>
+    /// Adds nothing to its base, so text lookups in this namespace resolve through
+    /// ImportPaieBaseStrings.
+    /// </summary>
+    public sealed class ImportPaieStrings : ImportPaieBaseStrings
+    {
+    }
+}

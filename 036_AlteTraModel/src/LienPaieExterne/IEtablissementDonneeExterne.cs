@@ -1,0 +1,20 @@
+using System;
+using AlteTra.Model.MetaPaie;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Model.LienPaieExterne
+{
+	/// <summary>
+	/// External data value owned by one establishment.
+	/// </summary>
+	public interface IEtablissementDonneeExterne : AlteTra.Model.LienPaieExterne.IDonneeExterne, AlteTra.Model.Main.IPaieTransactable, Valdera.Kernel.Meta.UbiTransactable, Valdera.Kernel.Meta.UbiPropertyContainer, Valdera.Kernel.Meta.UbiBindable, Valdera.Kernel.Meta.UbiClassInstance, Valdera.Kernel.Core.UbiScriptable, Valdera.Kernel.Meta.IUbiInstanceIdHolder
+	{
+		System.Guid IdEtablissement
+		{
+			get;
+			set;
+		}
+	}
+}

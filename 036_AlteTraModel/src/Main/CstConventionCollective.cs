@@ -1,0 +1,12 @@
+using AlteTra.Model.InfosGlobales;
+
+namespace AlteTra.Model.Main
+{
+    /// <summary>
+    /// Exposes no field names; only the model lookup is defined.
+    /// </summary>
+    public sealed class CstConventionCollective : CstInfosGlobales
+    {
+        static ConventionCollectiveModel _entiteModel { get { return PaquetModel == null ? null : PaquetModel.ConventionCollectiveModel; } }
+    }
+}

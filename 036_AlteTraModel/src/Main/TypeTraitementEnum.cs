@@ -1,0 +1,45 @@
+using Sage.Shared.Core;
+
+namespace AlteTra.Model.Main
+{
+    /// <summary>
+    /// Indique depuis quel module est appelé le process Calcul Bulletin.
+    /// </summary>
+    public enum TypeTraitementEnum
+    {
+        /// <summary>
+        /// Valeur par défaut.
+        /// </summary>
+        Normal,
+
+        /// <summary>
+        /// En transfert vers Sage Ciel.
+        /// </summary>
+        EnTransfert,
+
+        /// <summary>
+        /// En calcul bulletin.
+        /// </summary>
+        EnCalculBulletin,
+
+        /// <summary>
+        /// Called during verification.
+        /// </summary>
+        EnVerification,
+
+        /// <summary>
+        /// Called during payroll import.
+        /// </summary>
+        ImportPaie,
+
+        /// <summary>
+        /// Called during Ciel data takeover.
+        /// </summary>
+        EnRepriseCiel,
+
+        /// <summary>
+        /// Anonymisation
+        /// </summary>
+        Anonymisation,
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using Sage.Shared.Core;
+
+namespace AlteTra.Model.Outils
+{
+    /// <summary>
+    /// Les valeurs numériques persistées ne suivent pas l'ordre d'affichage. DernierJourMoisSuivant
+    /// vaut 3 mais s'affiche en deuxième position. Ne jamais renuméroter.
+    /// </summary>
+    [EnumSqlType(typeof(Int16), ResourceManagerHolder = typeof(OutilsBaseStrings))]
+    [EnumOrderedMembers]
+    public enum PeriodiciteMensuelleEnum : short
+    {
+        [EnumMemberPosition(0)]
+        Dernier = 0,
+        [EnumMemberPosition(1)]
+        DernierJourMoisSuivant = 3,
+        [EnumMemberPosition(2)]
+        JourFixe = 1,
+        [EnumMemberPosition(3)]
+        JourFixeMoisSuivant = 2,
+    }
+}

@@ -1,0 +1,70 @@
+using Valdera.Kernel.Meta;
+using AlteTra.Model.Main;
+
+namespace AlteTra.Model.PlanPaie
+{
+    /// <summary>
+    /// Classe qui assoie un ensemble de constantes au modèle d'une entité.
+    /// </summary>
+    public sealed class CstElementProfilVariable : CstPlanPaie
+    {
+        #region EntiteModel
+
+        public static ElementProfilVariableModel EntiteModel
+        {
+            // Public so the factory and table name below can be exposed.
+            get { return PaquetModel?.ElementProfilVariableModel; }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// The cast selects the domain name of the model; it is null without a model.
+        /// </summary>
+        public static string InstanceName => ((UbiDomain)EntiteModel)?.Name;
+
+        #region Associations
+
+        #region IdProfil
+
+        internal static string IdProfil
+        {
+            // Field name of the profile id; no filter builder is provided for it here.
+            get { return EntiteModel?.IdProfilProperty.Name; }
+        }
+
+        #endregion
+
+        #region IdVariable
+
+        internal static string IdVariable
+        {
+            // Field name of the variable id.
+            get { return EntiteModel?.IdVariableProperty.Name; }
+        }
+
+        /// <summary>
+        /// Construit une expression de type IdVariable == id
+        /// </summary>
+        /// <returns>L'expression construite.</returns>
+        public static string ScriptEgalIdVariable(System.Guid id)
+        {
+            // Equality filter on the variable id.
+            return ScriptEgalGuid(IdVariable, id);
+        }
+
+        #endregion
+
+        #endregion
+
+        /// <summary>
+        /// Null when the pay-plan model is unavailable.
+        /// </summary>
+        public static string TableName => EntiteModel?.TableName;
+
+        /// <summary>
+        /// The model itself serves as the object factory.
+        /// </summary>
+        public static UbiBaseObject.Factory Factory => EntiteModel;
+    }
+}

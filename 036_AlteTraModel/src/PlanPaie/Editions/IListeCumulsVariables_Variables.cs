@@ -1,0 +1,21 @@
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Script.Interfaces;
+using Valdera.Kernel.Collections;
+
+namespace AlteTra.Model.PlanPaie.Editions
+{
+	/// <summary> IListeCumulsVariables_Variables </summary>
+	public interface IListeCumulsVariables_Variables
+	{
+		#region Code
+		/// <summary> Code property </summary>
+		string Code { get; set; }
+		#endregion
+		#region Libelle
+		/// <summary> Libelle property </summary>		
+		string Libelle { get; set; }
+		#endregion
+	}
+}

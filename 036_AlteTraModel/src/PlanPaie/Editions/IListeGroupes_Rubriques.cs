@@ -1,0 +1,25 @@
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Script.Interfaces;
+using Valdera.Kernel.Collections;
+
+namespace AlteTra.Model.PlanPaie.Editions
+{
+	/// <summary> ListeGroupes_Rubriques </summary>
+	public interface IListeGroupes_Rubriques
+	{
+		#region Ordre
+		/// <summary> Ordre property </summary>
+		int Ordre { get; set; }
+		#endregion
+		#region Libelle
+		/// <summary> Libelle property </summary>		
+		string Libelle { get; set; }
+		#endregion
+		#region Code
+		/// <summary> Code property </summary>
+		string Code { get; set; }
+		#endregion
+	}
+}

@@ -1,0 +1,48 @@
+namespace AlteTra.Model.PlanPaie
+{
+	using Sage.Shared.Core;
+
+
+
+
+
+
+	/// <summary>
+	/// Enumeration ElementEnum.
+	/// </summary>
+	[EnumSqlType(typeof(short), ResourceManagerHolder=typeof(PlanPaieBaseStrings))]
+	[EnumOrderedMembers(true)]
+	public enum ElementEnum : short
+	{
+		/// <summary>
+		/// Base
+		/// </summary>
+		[EnumMemberPosition(0)]
+		Base = 0,
+
+		/// <summary>
+		/// Taux salarial
+		/// </summary>
+		[EnumMemberPosition(1)]
+		TauxSalarial = 1,
+
+		/// <summary>
+		/// Montant salarial
+		/// </summary>
+		[EnumMemberPosition(2)]
+		MontantSalarial = 2,
+
+		/// <summary>
+		/// Taux patronal
+		/// </summary>
+		[EnumMemberPosition(3)]
+		TauxPatronal = 3,
+
+		/// <summary>
+		/// Montant patronal
+		/// </summary>
+		[EnumMemberPosition(4)]
+		MontantPatronal = 4,
+
+	}
+}

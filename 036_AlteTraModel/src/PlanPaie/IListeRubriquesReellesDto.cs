@@ -1,0 +1,14 @@
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta.Remoting;
+
+namespace AlteTra.Model.PlanPaie
+{
+    /// <summary>
+    /// Wraps the list of actual pay item values passed between tiers.
+    /// </summary>
+    public interface IListeRubriquesReellesDto
+    {
+        UbiList<IRubriqueReelleDto> Liste { get; }
+    }
+}

@@ -1,0 +1,78 @@
+using System;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Expressions;
+
+using Valdera.Kernel.Core.UbiBoolean;
+using AlteTra.Model.Main;
+using Valdera.Kernel.Core.UbiInteger;
+using Valdera.Kernel.Core.UbiString;
+using Valdera.Kernel.Core.UbiDecimal;
+using Valdera.Kernel.Core.UbiDate;
+using Valdera.Kernel.Core.UbiTime;
+using Valdera.Kernel.Core.UbiDateTime;
+using Valdera.Kernel.Core.UbiBinary;
+using Valdera.Kernel.Core.UbiMemo;
+using Valdera.Kernel.Core.UbiBlob;
+using Valdera.Kernel.Core.UbiGuid;
+using Valdera.Kernel.Domains.UbiCharEnum;
+using Valdera.Kernel.Domains.UbiInt16Enum;
+using Valdera.Kernel.Domains.UbiInt32Enum;
+using Valdera.Kernel.Domains.UbiInt64Enum;
+using Valdera.Kernel.Domains.UbiCSharpEnum;
+using Valdera.Kernel.Reflection;
+using System.Resources;
+
+namespace AlteTra.Model.PlanPaie {
+
+	/// <summary>
+	/// Metadata for a named script module on table "ModuleScript", with create, delete and update
+	/// services.
+	/// </summary>
+	[Serializable]
+	public abstract class ModuleScriptModel : PaieTransactableModel {
+
+		public readonly UbiProperty NomProperty;
+		public readonly UbiProperty ScriptProperty;
+		public readonly UbiProperty TypeScriptProperty;
+
+		protected ModuleScriptModel (UbiBaseWorld world, Type type, string name) : base(world, type, name, "ModuleScript") {
+			// Nom is the only primary key component, limited to 100 characters and compared
+			// case-insensitively.
+			NomProperty = new UbiProperty(this, "Nom", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Ci, UbiString.Domain.CharConstraintEnum.NoConstraint), UbiProperty.Flags.PrimaryKeyComponent | UbiProperty.Flags.IsRequired);
+			ScriptProperty = new UbiProperty(this, "Script", UbiMemo.Domain.Make(true));
+			TypeScriptProperty = new UbiProperty(this, "TypeScript", UbiCSharpEnum.Domain.MakeDomain(typeof(TypeScriptEnum), false), UbiProperty.Flags.IsRequired);
+
+			IsEntity = true;
+			HasCreateService = true;
+			HasDeleteService = true;
+			HasUpdateService = true;
+			// Nom is also the unique secondary key, so module names must differ other than by
+			// case.
+			MakeSecondaryKey(new UbiProperty[]{NomProperty}, true);
+			TableName = "ModuleScript";
+			CanHaveFactoryPatcher = true;
+			// Runs after all settings so that user code can adjust a complete model.
+			this.ConstructorUserCode();
+		}
+
+		public new UbiList<IModuleScript> NewCollection() {
+			return (UbiList<IModuleScript>)base.NewCollection();
+		}
+
+		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
+			return new UbiList<IModuleScript>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+		}
+
+		protected override string GetDefaultRegistrationKey () {
+			return "AlteTra.Model.PlanPaie.IModuleScript";
+		}
+
+		public override ResourceManager GetResourceManager () {
+			return PlanPaieBaseStrings.ResourceManager;
+		}
+
+		private void ConstructorUserCode() {
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using Sage.Shared.Core;
+
+namespace AlteTra.Model.PlanPaie
+{
+	/// <summary>
+	/// Type de période sur lequel porte une recherche par date
+	/// </summary>
+	[EnumSqlType(typeof(Byte), ResourceManagerHolder = typeof(PlanPaieBaseStrings))]
+	[EnumOrderedMembers(true)]
+	public enum RechercheDate : byte
+	{
+        /// <summary>
+        /// Période de cumul
+        /// </summary>
+        [EnumMemberPositionAttribute(0)]
+        PeriodeCumul = 0,
+
+        /// <summary>
+        /// Période de travail
+        /// </summary>
+        [EnumMemberPositionAttribute(1)]
+        PeriodeTravail = 1
+	}
+}

@@ -1,0 +1,9 @@
+namespace AlteTra.Model.ProcessusPlanPaie
+{
+    /// <summary>
+    /// Chaînes gérées.
+    /// </summary>
+    public sealed class ProcessusPlanPaieStrings : ProcessusPlanPaieBaseStrings
+    {
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.ComponentModel;
+using AlteTra.Model.Bulletins;
+using AlteTra.Model.Crack;
+using AlteTra.Model.Global;
+using AlteTra.Model.Main;
+using AlteTra.Model.Outils;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Model.Salaries;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Meta;
+using Ubiquis.Tools;
+
+namespace AlteTra.Model.Salaries
+{
+	/// <summary>
+	/// A bank attached to one employee. IdSalarie is the key behind the hidden Salarie property, so
+	/// set both together.
+	/// </summary>
+	public interface ISalarieBanque : IBanque
+	{
+		Guid IdSalarie { get; set; }
+
+		[Browsable(false)]
+		ISalarie Salarie { get; set; }
+	}
+}

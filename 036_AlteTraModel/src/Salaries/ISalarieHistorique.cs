@@ -1,0 +1,22 @@
+using System.ComponentModel;
+using AlteTra.Model.Bulletins;
+using AlteTra.Model.Crack;
+using AlteTra.Model.Global;
+using AlteTra.Model.Main;
+using AlteTra.Model.Outils;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Model.Salaries;
+using Valdera.Kernel.Meta;
+using Ubiquis.Tools;
+
+namespace AlteTra.Model.Salaries
+{
+	/// <summary>
+	/// Employee history entry, tied to its employee through the hidden Salarie property.
+	/// </summary>
+	public interface ISalarieHistorique : IHistorique
+	{
+		[Browsable(false)]
+		ISalarie Salarie { get; set; }
+	}
+}

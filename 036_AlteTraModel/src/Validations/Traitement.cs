@@ -1,0 +1,28 @@
+using Sage.Shared.Core;
+
+namespace AlteTra.Model.Validations
+{
+    /// <summary>
+    /// Traitement.
+    /// </summary>
+    [EnumSqlType(typeof(short), ResourceManagerHolder = typeof(ValidationsBaseStrings))]
+    [EnumOrderedMembers(true)]
+    public enum Traitement:short
+    {
+        /// <summary>
+        /// Values are stored as a short, so existing numbers must stay fixed; EnvoiDUCS is 3
+        /// through implicit numbering after 0.
+        /// </summary>
+        [EnumMemberPosition(0)]
+        EditionBulletin=0,
+        [EnumMemberPosition(1)]
+        CreationDossier,
+        /// <summary>
+        /// Position sets the display order apart from the stored value.
+        /// </summary>
+        [EnumMemberPosition(2)]
+        CreationSalarie,
+        [EnumMemberPosition(3)]
+        EnvoiDUCS,
+    }
+}

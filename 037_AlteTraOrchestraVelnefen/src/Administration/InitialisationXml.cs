@@ -1,0 +1,44 @@
+#region Using directives
+using System.IO;
+using System.Reflection;
+using System.Xml;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta;
+using AlteTra.Model.Main;
+using AlteTra.Orchestra.Model.Administration;
+
+#endregion
+
+namespace AlteTra.Orchestra.Velnefen.Administration
+{
+    internal static class InitialisationXml
+    {
+        #region Chargement du parametrage Orchestra
+        /// <summary>
+        /// Imports every file in the resource folder in one transaction. Only the last file's error
+        /// container is kept, and it replaces the caller's reference only locally.
+        /// </summary>
+        internal static void ChargeDonneesXml(TypeApplication application, IPaieMainManager paieMainManager, UbiErrorContainer errorContainer)
+        {
+            // Création d'un contexte transactionnel
+            using (UbiTransactionScope transaction = new UbiTransactionScope((UbiMainManager)paieMainManager))
+            {
+                // Récupération du chemin de l'assembly pour situer le dossier contenant
+                // les fichiers XML à charger
+                string strAssemblyLocation = 
+                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + @"\Resources\";
+
+                // The path is relative to the process's current directory; strAssemblyLocation is
+                // not used.
+                foreach (string filename in Directory.GetFiles("Administration\\Resources"))
+                {
+                    XmlDocument xmlDocument = new XmlDocument();
+                    xmlDocument.Load(filename);
+                    errorContainer = ((UbiMainManager)paieMainManager).ExportManager.ImportXmlDocument(xmlDocument, null, true, true, true);
+                }
+                transaction.Commit();
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace AlteTra.Orchestra.Model.Autorisations { 
+	using Valdera.Kernel; 
+	using Valdera.Kernel.Meta; 
+		
+	public abstract partial class DroitModel { 
+      /// <summary>
+      /// Empty constructor hook for the hand-written part.
+      /// </summary>
+      private void ConstructorUserCode() {} 
+   } 
+}

@@ -1,0 +1,19 @@
+using Ubiquis.Ajax;
+using Valdera.Kernel.Meta;
+using Ubiquis.LiforaTechnique;
+
+namespace AlteTra.Orchestra.Model.Validations
+{
+    /// <summary>
+    /// Gestionnaire des Orchestra Validations
+    /// </summary>
+    public interface IValidationsManager : UbiManager
+    {
+        /// <summary>
+        /// Obtient le Propriétaire Orchestra
+        /// </summary>
+        AlteTra.Orchestra.Model.Main.IPaieOrchestraMainManager MainManager { get; }
+
+
+    }
+}

@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Valdera.Kernel.Meta;
+using AlteTra.Model.DeclarationDSN;
+using Valdera.Kernel.DataBinding;
+using System.Collections;
+
+namespace AlteTra.Report.BindingObjects
+{
+    /// <summary>
+    /// Manager spécifique d'un BO spécifique
+    /// </summary>
+    public class CotisationEtablissementBindingManager : PaieDataBindingManager
+    {
+
+  
+
+        /// <summary>
+        /// Permet d'instancier un BindingObject avec le transactable passé en argument
+        /// </summary>
+        /// <param name="transactable">transactable associé au nouveau BindingObject instancié</param>
+        /// <returns>le BindingObject instancié</returns>
+        public override UbiDataBindingObject NewBindingObject(UbiTransactable transactable)
+        {
+            // Wraps a record the caller supplies; nothing new is created.
+            CotisationEtablissementBindingObject result = new CotisationEtablissementBindingObject();
+            result.SetBusinessObject(transactable);
+            return result;
+        }
+
+        
+        /// <summary>
+        /// Retourne le type du BindingObject
+        /// Ne pas supprimer : utilisé par les classes de base
+        /// </summary>
+        public override Type DataBindingObjectType
+        {
+            // The base manager uses this type to identify the wrapper it handles.
+            get { return typeof(CotisationEtablissementBindingObject); }
+        }
+
+        /// <summary>
+        /// Méthode retournant une instance à partir de ses clefs primaires
+        /// </summary>
+        /// <param name="keys">
+        /// Clés identifiant le transactable recherché
+        /// Contient un ensemble de couples propriétés / valeurs
+        /// </param>
+        /// <returns>Le transactable correspondant aux keys</returns>
+        public override UbiTransactable SelectObject(IDictionary keys)
+        {
+            // Si l'identifiant technique n'est pas dans les clés, on retourne null
+            if (!keys.Contains("InstanceId")) { return null; }
+
+            // On recherche l'objet
+            Guid instanceId = (Guid)keys["InstanceId"];
+            // Must match CotisationEtablissementBindingObject.SelectObject, which runs the same
+            // lookup.
+            return PaieMainManager.DeclarationDSNManager.GetCotisationEtablissement(instanceId);
+        }
+
+
+
+        /// <summary>
+        /// Charge une liste de tous les objets "En ligne" (non marqués supprimés)
+        /// 
+        /// Attention : retourne une liste de BO typée. Conçu pour la liaison objet vers les DataObject (NE PAS SUPPRIMER)
+        /// </summary>
+        /// <returns>liste de tous les objets "En ligne" (non marqués supprimés)</returns>
+        [DataObjectMethod(DataObjectMethodType.Select, true)]
+        public new List<CotisationEtablissementBindingObject> SelectObjects()
+        {
+            // The base returns UbiDataBindingObject items; each cast assumes they all came from
+            // NewBindingObject and throws otherwise.
+            return base.SelectObjects().ConvertAll<CotisationEtablissementBindingObject>(delegate(UbiDataBindingObject item) { return (CotisationEtablissementBindingObject)item; });
+        }
+
+        /// <summary>
+        /// Sélectionne un objet à partir des clés passées en argument
+        /// 
+        /// Attention : retourne une liste de BO typée. Conçu pour la liaison objet vers les DataObject (NE PAS SUPPRIMER)
+        /// </summary>
+        /// <param name="keys">Collection de couples propriétés / valeurs à tester</param>
+        /// <returns>Le BO dont les propriétés passées en argument correspondent aux valeurs indiquées </returns>
+        [DataObjectMethod(DataObjectMethodType.Select, true)]
+        public new CotisationEtablissementBindingObject Select(IDictionary keys)
+        {
+            // A null result passes through; a wrapper of another type throws InvalidCastException.
+            return (CotisationEtablissementBindingObject)base.Select(keys);
+        }
+
+
+    }
+}

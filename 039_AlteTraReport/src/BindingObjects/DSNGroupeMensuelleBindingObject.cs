@@ -1,0 +1,98 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using System.Windows.Forms;
+using AlteTra.Model;
+using AlteTra.Model.Absences;
+using AlteTra.Model.Bulletins;
+using AlteTra.Model.ConfigurationProduit;
+using AlteTra.Model.Constantes;
+using AlteTra.Model.Dictionnaire;
+using AlteTra.Model.Evenements;
+using AlteTra.Model.Evolutions;
+using AlteTra.Model.Exceptions;
+using AlteTra.Model.Interimaires;
+using AlteTra.Model.NonEncoreIntegre;
+using AlteTra.Model.Rubriques;
+using AlteTra.Report.Model;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DataBinding;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.ObjectRelational;
+using Valdera.Kernel.Qrl;
+using System.Collections.Generic;
+using Valdera.Kernel.Domains.UbiCSharpEnum;
+using Valdera.Kernel.Collections;
+using AlteTra.Model.DeclarationDSN;
+using AlteTra.Model.DeclarationDADSU;
+using iTextSharp.text;
+using iTextSharp.text.pdf;
+using Valdera.Kernel.Imports;
+using AlteTra.Model.UEmploi;
+
+namespace AlteTra.Report.BindingObjects
+{
+    /// <summary>
+    ///Classe fonctionnelle / métier gérant : DSNGroupeMensuelle
+    ///</summary>
+    [Serializable]
+    [UbiDataBindingManagerType(typeof (DSNGroupeMensuelleBindingManager))]
+    [UbiDataBindingFactoryName("IDSNGroupeMensuelle")]
+    public sealed class DSNGroupeMensuelleBindingObject : DSNGroupeDeclarationBindingObject
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+		public DSNGroupeMensuelleBindingObject()
+            : base()
+        {
+        }
+        
+        #region UbiDataBindingProperties
+                
+        public IDSNGroupeMensuelle DSNGroupeMensuelleInstance
+        {
+            get
+            {
+                // Null when the attached record is not a monthly group.
+                return Transactable as IDSNGroupeMensuelle;
+            }
+        }
+        #endregion
+        
+        /// <summary>
+        /// Implémentation methode SelectObject.
+        /// </summary>
+        public override UbiTransactable SelectObject(IDictionary keys)
+        {
+            if ((keys.Contains("InstanceId") == false))
+            {
+                return null;
+            }
+            System.Guid instanceId = ((System.Guid)(keys["InstanceId"]));
+            // Looks up only the monthly kind.
+            return PaieMainManager.DeclarationDSNManager.GetDSNGroupeMensuelleByPK(instanceId);
+        }
+
+        /// <summary>
+        /// Implémentation de methode IsPrimaryKeyInValues.
+        /// </summary>
+        public override bool IsPrimaryKeyInValues(IDictionary values)
+        {
+            // A missing key gives false. A value that is not a Guid throws.
+            return ((values.Contains("InstanceId") == true) 
+                        && (((System.Guid)(values["InstanceId"])) == InstanceId));
+        }
+        
+        /// <summary>
+        /// Implémentation de la méthode CreateObject
+        /// </summary>
+		public override UbiTransactable CreateObject()
+        {
+            // New records made through this wrapper are monthly groups.
+            return PaieMainManager.DeclarationDSNManager.CreateDSNGroupeMensuelle();
+        }
+    }
+}

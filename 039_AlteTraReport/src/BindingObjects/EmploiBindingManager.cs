@@ -1,0 +1,99 @@
+namespace AlteTra.Report.BindingObjects
+{
+
+	#region using directives
+
+	using System;
+	using System.Collections;
+	using System.Collections.Generic;
+	using System.ComponentModel;
+	using AlteTra.Model;
+	using AlteTra.Model.Main;
+	using AlteTra.Model.InfosGlobales;
+	using Valdera.Kernel.Collections;
+	using Valdera.Kernel.DataBinding;
+	using Valdera.Kernel.Meta;
+	using Valdera.Kernel.Query;
+	using Valdera.Kernel.Query.Tokens;
+	using Valdera.Kernel.Query.Schema;
+	using Valdera.Kernel.Log;
+	using Valdera.Kernel.Utility;
+	using Valdera.Kernel.Utility.IoC;
+	using Valdera.Kernel.Utility.IoC.Configuration;
+
+	#endregion
+
+	/// <summary>
+	/// Manager for jobs, producing EmploiBindingObject wrappers around IEmploi business objects.
+	/// </summary>
+	public class EmploiBindingManager : PaieDataBindingManager
+	{
+		#region PaieDataBindingManager members
+
+		/// <summary>
+		/// Creates a new Data Binding Object.
+		/// </summary>
+		/// <returns>New Data Binding Object</returns>
+		public override UbiDataBindingObject NewBindingObject(UbiTransactable transactable)
+        {
+            UbiDataBindingObject bindingInstance = new EmploiBindingObject();
+            bindingInstance.SetBusinessObject(transactable);
+            return bindingInstance;
+        }
+
+
+		/// <summary>
+		/// Returns the data binding object associated to the current manager.
+		/// </summary>
+		/// <value>The type of the data binding object.</value>
+		public override Type DataBindingObjectType
+		{
+			get { return typeof(EmploiBindingObject); }
+		}
+
+		/// <summary>
+		/// Select the business object corresponding to the specified keys.
+		/// </summary>
+		/// <param name="keys">The primary_key(s).</param>
+		public override UbiTransactable SelectObject(IDictionary keys)
+		{
+			// Without an "InstanceId" key no lookup runs and null is returned.
+			if (!keys.Contains("InstanceId"))
+			{
+				return null;
+			}
+
+			// Throws InvalidCastException if the value is not a boxed Guid.
+			Guid id = (Guid)keys["InstanceId"];
+		    return PaieMainManager.InfosGlobalesManager.GetEmploiByPK(id);
+		}
+
+		/// <summary>
+		/// Selects the Data Binding Objects.
+		/// </summary>
+		/// <returns>The Data Binding Objects.</returns>
+		[DataObjectMethod(DataObjectMethodType.Select, true)]
+		public new List<EmploiBindingObject> SelectObjects()
+		{
+			// Hides the base method; each item must be an EmploiBindingObject or the cast throws.
+			return base.SelectObjects().ConvertAll(item => (EmploiBindingObject)item);
+		}
+
+
+		/// <summary>
+		/// Selects the Data Binding Object corresponding to the specified keys.
+		/// </summary>
+		/// <param name="keys">
+		///     Dictionary used to retrieve the specified business object. 
+		/// </param>		
+		/// <returns>A Data Binding Object</returns>
+		[DataObjectMethod(DataObjectMethodType.Select, true)]
+		public EmploiBindingObject Select(IDictionary keys)
+		{
+			// A null result passes through; another binding type throws InvalidCastException.
+			return (EmploiBindingObject)base.Select(keys);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,118 @@
+namespace AlteTra.Report.BindingObjects
+{
+    #region using directives
+
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using AlteTra.Report.Common;
+    using AlteTra.Model;
+    using AlteTra.Model.InfosGlobales;
+    using AlteTra.Model.Main;
+    using Valdera.Kernel.DataBinding;
+    using Valdera.Kernel.Domains;
+    using Valdera.Kernel.Exceptions;
+    using Valdera.Kernel.Meta;
+    using Valdera.Kernel.Utility;
+
+    #endregion
+    #region MotifRuptureContrat bindingObject
+
+    /// <summary>
+    /// Binds a contract-termination reason. Getters return an empty string with no instance, while
+    /// setters throw NullReferenceException without one.
+    /// </summary>
+    [UbiDataBindingManagerType(typeof(MotifRuptureContratBindingManager))]
+    [UbiDataBindingFactoryName("IMotifRuptureContrat")]
+    [Serializable]
+    public sealed class MotifRuptureContratBindingObject : PaieDataBindingObject
+    {
+        #region Constructor
+
+        public MotifRuptureContratBindingObject()
+        {
+        }
+
+        #endregion
+
+        #region Transactable
+
+        public IMotifRuptureContrat MotifRuptureContratInstance
+        {
+            get { return Transactable as IMotifRuptureContrat; }
+        }
+        #endregion
+
+        #region properties
+
+        public string Code
+        {
+            // An absent instance and a null code both read as an empty string.
+            get { return MotifRuptureContratInstance?.Code ?? ""; }
+            set { MotifRuptureContratInstance.Code = value; }
+        }
+
+        public string Libelle
+        {
+            get { return MotifRuptureContratInstance?.Libelle ?? ""; }
+            set { MotifRuptureContratInstance.Libelle = value; }
+        }
+
+
+        #endregion properties
+
+        #region One to One
+
+        #endregion
+
+        #region One to Many
+
+        #endregion
+
+        #region Many to Many
+
+        #endregion
+
+        #region One way links
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Select the business object corresponding to the specified keys.
+        /// </summary>
+        /// <param name="keys">The primary_key(s).</param>
+        public override UbiTransactable SelectObject(IDictionary keys)
+        {
+            // Returns null without an "InstanceId" key; a non-Guid value throws on the cast.
+            if (!keys.Contains("InstanceId"))
+            {
+                return null;
+            }
+
+            Guid id = (Guid)keys["InstanceId"];
+            return PaieMainManager.InfosGlobalesManager.GetMotifRuptureContratByPK(id);
+        }
+
+        /// <summary>
+        /// Determines whether the specified primary_key is in the values.
+        /// </summary>
+        /// <param name="values">The values.</param> 
+        public override bool IsPrimaryKeyInValues(IDictionary values)
+        {
+            // A missing key gives false; a non-Guid value throws InvalidCastException.
+            return values.Contains("InstanceId") && ((Guid)values["InstanceId"]) == InstanceId;
+        }
+
+        public override UbiTransactable CreateObject()
+        {
+            // Creates the object through the global-information service without attaching it to
+            // this wrapper.
+            return PaieMainManager.InfosGlobalesManager.CreateMotifRuptureContrat();
+        }
+
+		#endregion
+	}
+	#endregion MotifRuptureContrat bindingObject
+}

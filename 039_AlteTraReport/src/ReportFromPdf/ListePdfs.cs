@@ -1,0 +1,28 @@
+using System;
+using System.Reflection;
+using System.IO;
+using Microsoft.Reporting.WinForms;
+
+namespace AlteTra.Report.ReportFromPdf
+{
+    internal static class ListePdfs
+    {
+        #region méthodes de battleFrame
+        /// <summary>
+        /// Methode reccueraut un stream d'apres le nom d'un PDF dans une dll
+        /// </summary>
+        /// <param name="name"></param>
+        /// <returns></returns>
+        internal static Stream GetPdfStream(String name)
+        {
+            // The name must be the full manifest resource name of a resource embedded in this
+            // assembly. An unknown name gives null, not an exception, and the caller must dispose
+            // the stream it gets back.
+            return Assembly.GetExecutingAssembly().GetManifestResourceStream(name);
+        }
+
+
+        #endregion
+
+    }
+}

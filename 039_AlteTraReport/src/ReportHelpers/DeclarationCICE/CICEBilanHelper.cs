@@ -1,0 +1,10 @@
+using Microsoft.Reporting.WinForms;
+using AlteTra.Model.DeclarationCICE;
+using AlteTra.Model.DeclarationCICE.Rapport;
+using AlteTra.Model.DeclarationCICE.Message;
+using AlteTra.Report.ReportHelpers.Main;
+using AlteTra.Model.Main;
+
+namespace AlteTra.Report.ReportHelpers.DeclarationCICE
+{
+}

@@ -1,0 +1,91 @@
+using Microsoft.Reporting.WinForms;
+using AlteTra.Model.Main;
+using AlteTra.Model.Salaries;
+using AlteTra.Model.Salaries.Editions;
+using AlteTra.Report.BindingObjects;
+using AlteTra.Report.ReportDesign;
+using AlteTra.Report.ReportHelpers.Main;
+using System;
+using System.Collections.Generic;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Net;
+using Encoding = System.Text.Encoding;
+
+namespace AlteTra.Report.ReportHelpers.Salaries
+{
+    /// <summary>
+    /// Lists reduced-hours (RTT) leave balances, with the same DTO, data source and zero-total
+    /// filter as the compensatory-rest list.
+    /// </summary>
+    internal class EditionListeSalariesRTT : Edition
+    {
+        #region Variables privées
+
+        private readonly List<ListeSalariesCPBindingDto> _listSalariesEdition;
+
+        #endregion
+
+        #region Constructeur
+
+        internal EditionListeSalariesRTT(IPaieMainManager mainManager, Boolean enTeteNonVisible)
+            : base(ListeRapports.EditionSalarieRTTNomRapport, "ESP")
+        {
+            _mainManager = mainManager;
+
+            var parametre = new List<ReportParameter>();
+
+            foreach (ReportParameterInfo param in Report.GetParameters())
+            {
+                String nomPrmSociete = mainManager.DossierManager.Societe.EtablissementPrincipal.RaisonSociale;
+                if (param.Name == "Report_Parameter_LibelleSociete")
+                {
+                    parametre.Add(new ReportParameter(param.Name, nomPrmSociete));
+                }
+                if (param.Name == "Report_Parameter_EnTeteNonVisible")
+                {
+                    parametre.Add(new ReportParameter(param.Name, enTeteNonVisible.ToString()));
+                }
+
+                if (param.Name == "Report_Parameter_FiltreSalarie")
+                {
+                    IFiltreSalaries filtre = mainManager.SalariesManager.GetFiltreSalariesActif();
+                    if (filtre != null && filtre.Actif)
+                    {
+                        parametre.Add(new ReportParameter(param.Name, filtre.GetDescriptif().Replace("&nbsp;", " ")));
+                    }
+                    else
+                    {
+                        parametre.Add(new ReportParameter(param.Name, ""));
+                    }
+                }
+            }
+
+            Report.SetParameters(parametre);
+
+            _listSalariesEdition = new List<ListeSalariesCPBindingDto>();
+
+            UbiList<ISalarie> listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.ListeSalariesRTT,
+                                                                                           PaieOutils.DebutAnneePaie(mainManager), PaieOutils.FinMoisPaie(mainManager));
+
+            foreach (ISalarie salarie in listeSalaries)
+            {
+                var editionCP = (IListeSalariesCP)PaieModel.Instance.SalariesEditionsModel.ListeSalariesCPModel.CreateObject(this);
+
+                salarie.InitialiseEditionRTT(editionCP);
+                var editionBulletinBindingDto = new ListeSalariesCPBindingDto(editionCP);
+
+                // Leaves out employees whose acquired N plus N-1 sums to zero.
+                if ((editionCP.AcquisN1 + editionCP.AcquisN) != 0)
+                {
+                    _listSalariesEdition.Add(editionBulletinBindingDto);
+                }
+            }
+
+            Report.DataSources.Add(new ReportDataSource(ListeRapports.EditionSalarieCP_DS,
+                                                        _listSalariesEdition));
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,12 @@
+namespace AlteTra.Service.ControlDsn.Data
+{
+    public enum ServiceDsnControl
+    {
+        Authorization,
+        Post,
+        Blob,
+        Result,
+        UnZip,
+        Zip,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Sage.Shared.MetaModel
+{
+  /// <summary>
+  /// Domain whose values are collections of ElementDomain values.
+  /// </summary>
+  public interface IMetaCollectionDomain : IMetaDomain
+  {
+    IMetaDomain ElementDomain { get; }
+  }
+}

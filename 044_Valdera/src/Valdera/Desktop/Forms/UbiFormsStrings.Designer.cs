@@ -1,0 +1,9 @@
+namespace Valdera.Desktop.Forms
+{
+    public sealed class UbiFormsStrings : UbiFormsStringsBase
+    {
+        public UbiFormsStrings()
+        {
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using Valdera.Kernel.Core;
+using System;
+using System.Collections;
+
+namespace Valdera.Kernel.Collections
+{
+  /// <summary>
+  /// Stack that checks the owning thread on each call. Count is read without a check.
+  /// </summary>
+  public class UbiStack : ISbfCollectionThreadSafe
+  {
+    private readonly Stack _stack;
+
+    public UbiStack()
+    {
+      this.SyncRoot = (object)this;
+      this._stack = new Stack();
+      this.OwnerThreadId = UbiCurrentThread.ThreadId;
+    }
+
+    public UbiStack(object syncRoot)
+    {
+      // Sets SyncRoot twice, because only the last assignment takes effect.
+      this.SyncRoot = (object)this;
+      this._stack = new Stack();
+      this.OwnerThreadId = UbiCurrentThread.ThreadId;
+      this.SyncRoot = syncRoot;
+    }
+
+    private UbiStack(Stack stack)
+    {
+      this.SyncRoot = (object)this;
+      this._stack = (Stack)stack.Clone();
+      this.OwnerThreadId = UbiCurrentThread.ThreadId;
+    }
+
+    public UbiStack Clone()
+    {
+      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      return new UbiStack(this._stack);
+    }
+
+    public void Push(object obj)
+    {
+      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      this._stack.Push(obj);
+    }
+
+    public object Pop()
+    {
+      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      return this._stack.Pop();
+    }
+
+    public object Peek()
+    {
+      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      return this._stack.Peek();
+    }
+
+    public void Clear()
+    {
+      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      this._stack.Clear();
+    }
+
+    public int Count => this._stack.Count;
+
+    /// <summary>
+    /// Returns a 1-based position counted from the top, or -1 if not found. An element that is null
+    /// throws from Equals.
+    /// </summary>
+    public int IndexOf(object obj)
+    {
+      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      int num1 = -1;
+      int num2 = 0;
+      foreach (object obj1 in this._stack)
+      {
+        ++num2;
+        if (obj1.Equals(obj))
+        {
+          num1 = num2;
+          break;
+        }
+      }
+      return num1;
+    }
+
+    public object this[int i]
+    {
+      get
+      {
+        SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+        // ToArray lists the top first, so index 0 here is the bottom of the stack and Count-1 is
+        // the top.
+        return this._stack.ToArray()[this._stack.Count - (i + 1)];
+      }
+    }
+
+    public object SyncRoot { get; }
+
+    public long OwnerThreadId { get; }
+
+    public bool? MultiThreadAccessChecking { get; set; }
+  }
+}

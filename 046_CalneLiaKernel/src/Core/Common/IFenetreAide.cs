@@ -1,0 +1,7 @@
+namespace CalneLia.Kernel.Core.Common
+{
+    public interface IFenetreAide
+    {
+        void Cr();
+    }
+}

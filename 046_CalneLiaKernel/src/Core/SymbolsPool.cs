@@ -1,0 +1,70 @@
+namespace CalneLia.Kernel.Core
+{
+    /// <summary>
+    /// Values repeat between groups of symbols, such as aucun and droite both being 0, so a value
+    /// alone does not identify a symbol.
+    /// </summary>
+    public enum SymbolsPool
+    {
+       annuel  = 3,
+       aucun  = 0,
+       /// <summary>
+       /// Operators and type symbols use negatives from -30001 down; keep new ones distinct.
+       /// </summary>
+       barre  = -30016,
+       bas  = 4,
+       booleen  = -30008,
+       centimes  = 1,
+       cotisation  = 2,
+       diff  = -30014,
+       div  = -30004,
+       droite  = 0,
+       dureeM1  = -30024,
+       ecriture  = 2,
+       egal  = -30013,
+       etc  = -30029,
+       etcom  = -30017,
+       eurocents  = 3,
+       euros  = 4,
+       francs  = 2,
+       gauche  = 1,
+       haut  = 1,
+       indDossier  = 3,
+       indEtablissement  = 4,
+       indGlobal  = 1,
+       indLocal  = 2,
+       inf  = -30011,
+       infegal  = -30009,
+       jamais  = 2,
+       lecture  = 1,
+       libre  = 3,
+       match  = -30028,
+       max  = -30020,
+       mensuel  = 1,
+       min  = -30019,
+       moins  = -30002,
+       monnaie  = -30021,
+       monnaieDureeM1  = -30025,
+       mult  = -30003,
+       negated  = -30026,
+       nonNul  = 3,
+       not  = -30015,
+       plus  = -30001,
+       pourcent  = -30018,
+       puissance  = -30031,
+       sup  = -30012,
+       supegal  = -30010,
+       tchaine  = -30007,
+       tcouleur  = -30033,
+       tdate  = -30022,
+       tduree  = -30023,
+       tentier  = -30005,
+       theureminute  = -30032,
+       timage  = -30030,
+       tobjet  = -30027,
+       toujours  = 1,
+       treel  = -30006,
+       trimestriel  = 2,
+       tguid  = -30034,
+    }
+}

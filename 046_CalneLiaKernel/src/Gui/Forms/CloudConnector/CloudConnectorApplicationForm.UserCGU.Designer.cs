@@ -1,0 +1,7 @@
+namespace CalneLia.Kernel.Gui.Forms.CloudConnector
+{
+    partial class CloudConnectorApplicationForm
+    {
+
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using Sage.EdiPostFront.ComModels;
+
+namespace Sage.EdiPostFront
+{
+    public static class Log
+    {
+        public delegate void ErrorEventHandler(string message);
+        public delegate void WebErrorEventHandler(System.Net.WebException e);
+
+        /// <summary>
+        /// The empty default handlers mean the event is never null, even with no subscribers.
+        /// </summary>
+        public static event ErrorEventHandler onError = (message) => { };
+        public static event WebErrorEventHandler onWebError = (e) => { };
+
+        public static void Error(string message)
+        {
+            onError?.Invoke(message);
+        }
+        /// <summary>
+        /// Web errors go to the web event with their response attached; everything else is reported
+        /// as the full ToString text.
+        /// </summary>
+        public static void Error(Exception e)
+        {
+            var webEx = e as System.Net.WebException;
+            if(webEx != null)
+            {
+                onWebError?.Invoke(webEx);
+            }
+            else
+            {
+                Error(e.ToString());
+            }
+        }
+    }
+}

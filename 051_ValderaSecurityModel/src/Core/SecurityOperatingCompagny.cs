@@ -1,0 +1,15 @@
+namespace Valdera.Security.Model.Core {
+using System;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Resources;
+
+    /// <summary>
+    /// définit l'interface de la classe SecurityOperatingCompagny
+    /// </summary>
+    public interface SecurityOperatingCompagny {
+
+        // Attributes :
+
+        String Code { get; set;}
+    }
+}

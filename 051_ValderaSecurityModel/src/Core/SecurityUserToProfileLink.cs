@@ -1,0 +1,97 @@
+namespace Valdera.Security.Model.Core {
+	using System ;
+	using System.ComponentModel ;
+	using System.Diagnostics.CodeAnalysis ;
+
+	using Valdera.Kernel ;
+	using Valdera.Kernel.Meta ;
+
+	using Valdera.Security.Model.Main ;
+
+	/// <summary>
+	/// <p>
+	/// This is the interface defining the SecurityUserToProfileLink class.
+	/// The implementation of this interface is automatically generated
+	/// in the file SecurityModelManager.generated.cs by the Universe Model Editor,
+	/// using the templates SecurityModelManager.cs.vm and SecurityModelManager.cs.base.vm.
+	/// You should not modify the implementation class.
+	/// Instead you should place your code in the file SecurityModelManager.custom.cs.
+	/// The easiest way to generate the custom stub for a proxy class is to ctrl-double-click
+	/// the class name in the Universe Model Editor's UBM Browser.
+	/// </p>
+	/// <p>
+	/// If you need to manipulate the class from a Java client program,
+	/// you should do this through a bean proxy class automatically
+	/// generated from the class JavaBeanTemplate.java.vm found in
+	/// the Universe Model Editor's "templates" subdirectory.
+	/// </p>
+	///
+	/// </summary>
+
+	//the SuppressMessage attribute is based on reflection, we need to suppress the
+	//"missing serialization methods" errors on idispatchable objects
+	[SuppressMessageAttribute("Microsoft.Usage", "CA2240:ImplementISerializableCorrectly")]
+	public interface SecurityUserToProfileLink : ISecuritySecurityTransactable {
+
+		/// <summary>
+		/// <p>
+		/// Gets or sets the UserInstanceId property value.
+		/// </p>
+		/// <p>
+		/// UserInstanceId
+		/// </p>
+		/// </summary>
+
+		System.Guid UserInstanceId { get; set; }
+
+		/// <summary>
+		/// <p>
+		/// Gets or sets the ProfileInstanceId property value.
+		/// </p>
+		/// <p>
+		/// ProfileInstanceId
+		/// </p>
+		/// </summary>
+
+		System.Guid ProfileInstanceId { get; set; }
+
+		/// <summary>
+		/// <p>
+		/// Gets or sets the SecurableContextSourceId property value.
+		/// </p>
+		/// <p>
+		/// SecurableContextSourceInstanceId
+		/// </p>
+		/// </summary>
+
+		System.Guid SecurableContextSourceId { get; set; }
+		#region methodsOfClass
+		/// <summary>
+		/// <p>
+		/// Gets or sets the LinkToUser related object by its InstanceId.
+		/// </p>
+		/// </summary>
+
+		[Browsable(false)]
+		SecurityUser LinkToUser { get; }
+
+		/// <summary>
+		/// <p>
+		/// Gets or sets the LinkToProfile related object by its InstanceId.
+		/// </p>
+		/// </summary>
+
+		[Browsable(false)]
+		SecurityProfile LinkToProfile { get; }
+
+		/// <summary>
+		/// <p>
+		/// Gets or sets the SecurableContext related object by its InstanceId.
+		/// </p>
+		/// </summary>
+
+		[Browsable(false)]
+		SecuritySecurableContextSource SecurableContext { get; set; }
+		#endregion
+	}
+}
