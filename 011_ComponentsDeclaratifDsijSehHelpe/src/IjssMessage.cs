@@ -120,8 +120,8 @@ namespace Components.Declaratif.Dsij.SehHelper
                 stream.Close();
                 File.Delete (tempZip);
             }
-            // The header is looked up as "SEH.xml", while WriteZip names the entry "SEH.Xml";
-            // these match only on a case-insensitive file system.
+            // The header is looked up as "SEH.xml", the name WriteZip gives the entry, so it
+            // matches on a case-sensitive file system too.
             if (!File.Exists (Path.Combine (this._path, "SEH.xml")))
             {
                 throw new Exception (Properties.Resources.ERROR_SEH_NOTFOUND);
@@ -178,7 +178,7 @@ namespace Components.Declaratif.Dsij.SehHelper
             try
             {
                 zipStream.SetComment ("EdiIjssMessage");
-                ZipEntry entry = new ZipEntry ("SEH.Xml");
+                ZipEntry entry = new ZipEntry ("SEH.xml");
                 zipStream.PutNextEntry (entry);
                 // This writer is never closed, because closing it would close the zip stream.
                 // Disposing of the XmlSerializer's output flushes it before CloseEntry.

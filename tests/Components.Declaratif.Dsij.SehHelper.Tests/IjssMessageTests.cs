@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using Components.Declaratif.Dsij.SehHelper;
+using Xunit;
+
+namespace Components.Declaratif.Dsij.SehHelper.Tests
+{
+    public class IjssMessageTests
+    {
+        [Fact]
+        public void WriteZipThenReadZip_GivesBackHeaderAndDocuments()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string decl = Path.Combine(dir, "src.xml");
+            File.WriteAllText(decl, "<dsij>1</dsij>");
+            IjssMessage m = new IjssMessage(dir);
+            m.Siret = "12345678900011";
+            m.RaisonSociale = "ACME";
+            m.Documents.Declaration = new IjssDocument("decl.xml", decl, IjssDocType.XML);
+            m.Documents.Add(new IjssDocument("pj.txt", decl, IjssDocType.TXT));
+            string zip = Path.Combine(dir, "msg.b64");
+            m.WriteZip(zip);
+
+            IjssMessage r = new IjssMessage(Path.Combine(dir, "out"));
+            r.ReadZip(zip);
+
+            Assert.Equal("12345678900011", r.Siret);
+            Assert.Equal("ACME", r.RaisonSociale);
+            Assert.Equal(2, r.Documents.Count);
+            Assert.Equal("decl.xml", r.Documents.Declaration.DocId);
+            Assert.Equal(IjssDocType.TXT, r.Documents["pj.txt"].FileType);
+            Assert.Equal("<dsij>1</dsij>", File.ReadAllText(r.Documents.Declaration.SrcPathFile));
+        }
+
+        [Fact]
+        public void WriteZip_WithoutDeclaration_Throws()
+        {
+            IjssMessage m = new IjssMessage(Path.GetTempPath());
+            Exception e = Assert.Throws<Exception>(() => m.WriteZip(new MemoryStream()));
+            Assert.Contains("aucun fichier de déclaration", e.Message);
+        }
+    }
+}
