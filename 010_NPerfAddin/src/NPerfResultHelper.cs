@@ -106,7 +106,7 @@ namespace NPerfAddin
                 }
                 
                 // Written into the current working directory and overwritten on every run.
-                using (System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(Directory.GetCurrentDirectory() + @"\PerfPublisher.xml", System.Text.Encoding.UTF8))
+                using (System.Xml.XmlTextWriter writer = new System.Xml.XmlTextWriter(Path.Combine(Directory.GetCurrentDirectory(), "PerfPublisher.xml"), System.Text.Encoding.UTF8))
                 {
                     writer.Formatting = System.Xml.Formatting.Indented;
                     serializer.Serialize(writer, report);

@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 
 using NUnit.Core;
-using NUnit.Core.Filters;
 
 
 namespace NPerfAddin

@@ -35,7 +35,7 @@ namespace NPerfAddin
                     long f = 0;
                     // The return value is ignored; if the call fails, the frequency stays 0 and
                     // later divisions give infinity or NaN.
-                    QueryPerformanceFrequency(ref f);
+                    f = System.Diagnostics.Stopwatch.Frequency; // QueryPerformanceFrequency on Windows; kernel32 is absent under Mono
                     _frequency = f;
                 }
                 return _frequency.Value;
@@ -47,7 +47,7 @@ namespace NPerfAddin
             get
             {
                 long ticks = 0;
-                QueryPerformanceCounter(ref ticks);
+                ticks = System.Diagnostics.Stopwatch.GetTimestamp(); // QueryPerformanceCounter on Windows
                 return ticks;
             }
         }

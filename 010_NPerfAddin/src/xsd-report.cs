@@ -641,3 +641,177 @@ public class result {
         }
     }
 }
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/report", IsNullable=false)]
+public class end {
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+public enum testExecuted {
+    
+    yes,
+    
+    no,
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+public enum targetThreaded {
+    
+    @true,
+    
+    @false,
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/report", IsNullable=false)]
+public class success {
+    private successPassed passedField;
+
+    private string stateField;
+
+    private successHasTimedOut hasTimedOutField;
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public successPassed passed {
+        get {
+            return this.passedField;
+        }
+        set {
+            this.passedField = value;
+        }
+    }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string state {
+        get {
+            return this.stateField;
+        }
+        set {
+            this.stateField = value;
+        }
+    }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public successHasTimedOut hasTimedOut {
+        get {
+            return this.hasTimedOutField;
+        }
+        set {
+            this.hasTimedOutField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+public enum successPassed {
+    
+    yes,
+    
+    no,
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+public enum successHasTimedOut {
+    
+    @true,
+    
+    @false,
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/report", IsNullable=false)]
+public class compiletime {
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/report", IsNullable=false)]
+public class executiontime {
+    private string unitField;
+
+    private string mesureField;
+
+    private executiontimeIsRelevant isRelevantField;
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string unit {
+        get {
+            return this.unitField;
+        }
+        set {
+            this.unitField = value;
+        }
+    }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string mesure {
+        get {
+            return this.mesureField;
+        }
+        set {
+            this.mesureField = value;
+        }
+    }
+
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public executiontimeIsRelevant isRelevant {
+        get {
+            return this.isRelevantField;
+        }
+        set {
+            this.isRelevantField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+public enum executiontimeIsRelevant {
+    
+    @true,
+    
+    @false,
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/report", IsNullable=false)]
+public class performance {
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.17929")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/report")]
+[System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/report", IsNullable=false)]
+public class log {
+}
