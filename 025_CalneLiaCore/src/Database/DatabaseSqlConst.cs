@@ -67,7 +67,6 @@ namespace CalneLia.Core.Database
         /// without an underscore.
         /// </summary>
         public const string GiInstanceNameLANVAFEN = "LANVAFEN";
-        public const string GiInstanceNameLANVAFEN = "LANVAFEN";
         public const string GiInstanceNameA_DEFINIR = "A_DEFINIR";
 
         public const string GiFileNameGiBak = "GI.bak";

@@ -1,4 +1,4 @@
-using CalneLia.Core.CloudConnector.Model;
+using IntegrationReport = CalneLia.Core.CloudConnector.Model.IntegrationReport;
 
 namespace CalneLia.Core.Services
 {

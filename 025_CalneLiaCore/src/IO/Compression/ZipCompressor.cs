@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.IO.Compression;
 using System.Text.RegularExpressions;
 using CalneLia.Core.Log;
 

@@ -24,7 +24,7 @@ namespace CalneLia.Core.Model.Injector
         /// </summary>
         /// <param name="context">Context d'exécution de l'evénement</param>
         /// <returns>Resultat du pré traitement</returns>
-        CloudConnector.Model.IntegrationReport.IntegrationResult.Event.AbstractEventExecuteResult PreProcess(TContext context);
+        Core.CloudConnector.Model.IntegrationReport.IntegrationResult.Event.AbstractEventExecuteResult PreProcess(TContext context);
 
         /// <summary>
         /// Traitement de l'évenement.

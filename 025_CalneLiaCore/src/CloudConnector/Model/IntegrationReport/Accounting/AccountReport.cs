@@ -4,7 +4,6 @@ using CalneLia.Core.CloudConnector.Model.IntegrationReport.IntegrationResult.Acc
 using CalneLia.Core.Log;
 using System.Collections.Generic;
 using System.Text;
-using static CalneLia.Core.CloudConnector.Model.IntegrationReport.IntegrationResult.UpdateEvent;
 
 namespace CalneLia.Core.CloudConnector.Model.IntegrationReport.Accounting
 {

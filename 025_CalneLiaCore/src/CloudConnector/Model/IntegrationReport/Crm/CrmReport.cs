@@ -6,7 +6,6 @@ using CalneLia.Core.Log;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using static CalneLia.Core.CloudConnector.Model.IntegrationReport.IntegrationResult.UpdateEvent;
 
 namespace CalneLia.Core.CloudConnector.Model.IntegrationReport.Crm
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using CalneLia.Core.Model.Interfaces;
 
 namespace CalneLia.Core.CloudConnector.Model.IntegrationReport.Accounting.SharedAccounting
 {

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System.Xml.Serialization;
 using CalneLia.Core.CloudConnector.Model.IntegrationReport.Accounting;
-using CalneLia.Core.Model.Interfaces;
 
 
 namespace CalneLia.Core.CloudConnector.Model.IntegrationReport.Accounting.SharedAccounting

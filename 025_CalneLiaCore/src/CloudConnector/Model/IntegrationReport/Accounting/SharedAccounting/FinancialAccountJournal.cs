@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using CalneLia.Core.Model.Interfaces;
 
 namespace CalneLia.Core.CloudConnector.Model.IntegrationReport.Accounting.SharedAccounting
 {

@@ -1,5 +1,4 @@
 using CalneLia.Core.Helpers;
-using CalneLia.Core.Model.Interfaces;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

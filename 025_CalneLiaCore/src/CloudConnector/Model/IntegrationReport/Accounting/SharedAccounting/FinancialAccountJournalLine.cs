@@ -1,4 +1,3 @@
-using CalneLia.Core.Model.Interfaces;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;

@@ -1,6 +1,5 @@
 using System;
 using Newtonsoft.Json;
-using CalneLia.Core.Model.Interfaces;
 
 namespace CalneLia.Core.CloudConnector.Model.IntegrationReport.Accounting.SharedAccounting
 {
