@@ -71,6 +71,44 @@ namespace AlteTra.MutualisationProtocol
 	}
 
 	/// <summary>
+	/// The calling payroll application's identity (name, version, product id, serial number),
+	/// passed over COM with each declaration request.
+	/// </summary>
+	[ComVisible(true)]
+	[ClassInterface(ClassInterfaceType.AutoDual)]
+	[Serializable]
+	public class ApplicationInfo
+	{
+		#region Properties
+		private string _name;
+		private string _version;
+		private string _productId;
+		private string _serialNumber;
+
+		public string Name
+		{
+			get { return _name; }
+			set { _name = value; }
+		}
+		public string Version
+		{
+			get { return _version; }
+			set { _version = value; }
+		}
+		public string ProductId
+		{
+			get { return _productId; }
+			set { _productId = value; }
+		}
+		public string SerialNumber
+		{
+			get { return _serialNumber; }
+			set { _serialNumber = value; }
+		}
+		#endregion
+	}
+
+	/// <summary>
 	/// Values are implicit from position (Unknown 0, Ciel 1, SageFrance 2), so append new members
 	/// only.
 	/// </summary>
@@ -78,7 +116,8 @@ namespace AlteTra.MutualisationProtocol
 	{
 		Unknown,
 		Ciel,
-		SageFrance
+		SageFrance,
+		SageON
 	}
 
 	/// <summary>

@@ -86,5 +86,17 @@ namespace Sage.Components.ExcelWrapper
             // Uses IndexStyle, which defaults to 0, the workbook's first cell style, unless set.
             WriteCellValue(value, IndexStyle);
         }
+
+        public void WriteCellComment(string value)
+        {
+            InitializeCell(Row, Column);
+
+            // The comment box spans three columns and three rows from the cell; an existing
+            // drawing is reused so earlier comments on the sheet are kept.
+            var drawing = _workSheet.DrawingPatriarch ?? _workSheet.CreateDrawingPatriarch();
+            var comment = drawing.CreateCellComment(drawing.CreateAnchor(0, 0, 0, 0, Column, Row, Column + 3, Row + 3));
+            comment.String = _workBook.GetCreationHelper().CreateRichTextString(value);
+            _cell.CellComment = comment;
+        }
     }
 }

@@ -151,7 +151,7 @@ namespace Sage.Components.ExcelWrapper
             var sheet = _workBook.GetSheet(sheetName);
 
             if (sheet != null)
-                _workBook.Remove(sheet);
+                _workBook.RemoveSheetAt(_workBook.GetSheetIndex(sheet));
 
             // The name is compared after removal, so deleting the current sheet moves to the first
             // sheet.
@@ -164,7 +164,7 @@ namespace Sage.Components.ExcelWrapper
             var sheet = _workBook.GetSheetAt(index);
 
             if (sheet != null)
-                _workBook.Remove(sheet);
+                _workBook.RemoveSheetAt(_workBook.GetSheetIndex(sheet));
 
             if (sheet?.SheetName == _workSheet.SheetName)
                 SetActiveSheet(0);
@@ -323,7 +323,7 @@ namespace Sage.Components.ExcelWrapper
                         else if (iCell.CellType == CellType.Numeric)
                         {
                             if (DateUtil.IsCellDateFormatted(iCell))
-                                dataRow[j] = iCell.DateCellValue.ToString("dd/MM/yyyy");
+                                dataRow[j] = iCell.DateCellValue.Value.ToString("dd/MM/yyyy");
                             else
                                 dataRow[j] = iCell.NumericCellValue.ToString();
                         }

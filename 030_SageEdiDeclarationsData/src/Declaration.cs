@@ -13,7 +13,7 @@ namespace Sage.Edi.Declarations.Data
         public String DeclarationLocation { set; get; }
         public Logiciel Logiciel { set; get; }
         public EntrepriseDeclare EntrepriseDeclare { set; get; }
-        public Emetteur DeclarationEmetteur { set; get; }
+        public Common.Emetteur DeclarationEmetteur { set; get; }
         public String IdEnvoi { set; get; }
         /// <summary>
         /// DateTime defaults to DateTime.MinValue when the JSON holds no value.

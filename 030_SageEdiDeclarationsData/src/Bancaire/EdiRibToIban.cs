@@ -17,7 +17,7 @@ namespace Sage.Edi.Declarations.Data.Bancaire
 
         public string DeclarationLocation { get; set; }
 
-        public Emetteur DeclarationEmetteur { get; set; }
+        public Common.Emetteur DeclarationEmetteur { get; set; }
 
         public string IdEnvoi { get; set; }
 

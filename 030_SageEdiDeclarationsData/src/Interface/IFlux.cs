@@ -15,7 +15,7 @@ namespace Sage.Edi.Declarations.Data.Interface
         /// <summary>
         /// Emetteur
         /// </summary>
-        Emetteur DeclarationEmetteur { get; set; }
+        Common.Emetteur DeclarationEmetteur { get; set; }
 
         /// <summary>
         /// Utilisateur
