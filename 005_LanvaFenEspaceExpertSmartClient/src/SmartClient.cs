@@ -225,7 +225,7 @@ namespace LanvaFen.EspaceExpert.SmartClient
             // version installée du smartclient
             else
             {
-                string pathInstalled = Application.StartupPath + "\\MireVan.exe";
+                string pathInstalled = Application.StartupPath + "/MireVan.exe";
 
                 // Code commun à l'exe SmartClient et à l'App du Dock (PopUp dossier)
                 GlobalContext.RepertoireSite = Site;
@@ -296,7 +296,7 @@ namespace LanvaFen.EspaceExpert.SmartClient
             InitializeSite("CONFIGURATION");
 
             //Emplacement Source depuis lequelle récupérer les .dll
-            dirSrc = new DirectoryInfo(Site + "\\bin\\EspaceExpert\\Assembly");
+            dirSrc = new DirectoryInfo(Site + "/bin/EspaceExpert/Assembly");
 
             //Verif si connecte espaceExpert
             if (!Connecte() || !dirSrc.Exists)
@@ -316,7 +316,7 @@ namespace LanvaFen.EspaceExpert.SmartClient
                     Application.DoEvents();
 
                     // Core.stp on the site turns on the content comparison in UpdateEspaceExpert.
-                    if (File.Exists(Site + "\\bin\\EspaceExpert\\Assembly" + "\\Core.stp"))
+                    if (File.Exists(Site + "/bin/EspaceExpert/Assembly" + "/Core.stp"))
                     {
                         withCoreStp = true;
                     }
@@ -358,8 +358,8 @@ namespace LanvaFen.EspaceExpert.SmartClient
             //Si le fichier de personnalisation Core.stp est identique alors on ne met pas a jour!
             if (withCoreStp)
             {
-                System.IO.FileInfo fiSmart = new System.IO.FileInfo(Application.StartupPath + "\\Core.stp");
-                System.IO.FileInfo fiEE = new System.IO.FileInfo(Site + "\\bin\\EspaceExpert\\Assembly" + "\\Core.stp");
+                System.IO.FileInfo fiSmart = new System.IO.FileInfo(Application.StartupPath + "/Core.stp");
+                System.IO.FileInfo fiEE = new System.IO.FileInfo(Site + "/bin/EspaceExpert/Assembly" + "/Core.stp");
                 if (fiSmart.Exists && fiEE.Exists)
                 {
                     string texteSmart = null;
@@ -474,8 +474,8 @@ namespace LanvaFen.EspaceExpert.SmartClient
                 //On verifie que tous nos fichier sont disponibles en écriture
                 foreach (string sele in arrayFileDiffFileInfoSrc)
                 {
-                    FileInfo fi1 = new FileInfo(Site + "\\bin\\EspaceExpert\\Assembly" + "\\" + sele);
-                    FileInfo fi2 = new FileInfo(Application.StartupPath + "\\" + sele);
+                    FileInfo fi1 = new FileInfo(Site + "/bin/EspaceExpert/Assembly" + "/" + sele);
+                    FileInfo fi2 = new FileInfo(Application.StartupPath + "/" + sele);
                     // Any difference in modification time, older or newer, counts as needing a
                     // copy. The copy loop below uses the same rule.
                     if (fi1.LastWriteTime != fi2.LastWriteTime)
@@ -498,7 +498,7 @@ namespace LanvaFen.EspaceExpert.SmartClient
                 {
                     string AssemblyTempFolder = "";
                     DirectoryInfo di = null;
-                    AssemblyTempFolder = Site + "\\bin\\EspaceExpert\\Assembly";
+                    AssemblyTempFolder = Site + "/bin/EspaceExpert/Assembly";
                     if (Directory.Exists(AssemblyTempFolder))
                     {
                         di = new DirectoryInfo(AssemblyTempFolder);
@@ -522,20 +522,20 @@ namespace LanvaFen.EspaceExpert.SmartClient
                                 {
                                     if ((fsi.Attributes & FileAttributes.Directory) == FileAttributes.Directory)
                                     {
-                                        string tempFolder = Application.StartupPath + "\\" + fsi.Name.ToLower();
+                                        string tempFolder = Application.StartupPath + "/" + fsi.Name.ToLower();
                                         DirectoryInfo dirSource = new DirectoryInfo(fsi.FullName);
                                         DirectoryInfo dirDest = new DirectoryInfo(tempFolder);
                                         RecursiveCopy(dirSource, dirDest);
                                     }
                                     else
                                     {
-                                        FileInfo fi2 = new FileInfo(Application.StartupPath + "\\" + fsi.Name);
+                                        FileInfo fi2 = new FileInfo(Application.StartupPath + "/" + fsi.Name);
                                         if (!fi2.Exists || fsi.LastWriteTime != fi2.LastWriteTime)
                                         {
                                             // The destination name is lowercased. A lowercased
                                             // source path still resolves on a case-insensitive
                                             // file system.
-                                            System.IO.File.Copy(fsi.FullName.ToLower(), Application.StartupPath + "\\" + fsi.Name.ToLower(), true);
+                                            System.IO.File.Copy(fsi.FullName, Application.StartupPath + "/" + fsi.Name.ToLower(), true);
                                         }
                                     }
                                 }
@@ -632,7 +632,7 @@ namespace LanvaFen.EspaceExpert.SmartClient
 
         private static bool IsTheFrameworkUpToDate()
         {
-            string path = Path.Combine(Site, "bin", "espaceExpert", "assembly", "mirevan.exe");
+            string path = Path.Combine(Site, "bin", "EspaceExpert", "Assembly", "mirevan.exe");
             string cachedPath = Path.Combine(Path.GetTempPath(), "mirevan.exe");
             if (!File.Exists(path))
                 throw new InstallationException();
