@@ -24,13 +24,15 @@ namespace Components.Declaratif.Dsij.SehHelper.Tests
 
             IjssMessage r = new IjssMessage(Path.Combine(dir, "out"));
             r.ReadZip(zip);
+            string contenu = File.ReadAllText(r.Documents.Declaration.SrcPathFile);
+            Directory.Delete(dir, true);
 
             Assert.Equal("12345678900011", r.Siret);
             Assert.Equal("ACME", r.RaisonSociale);
             Assert.Equal(2, r.Documents.Count);
             Assert.Equal("decl.xml", r.Documents.Declaration.DocId);
             Assert.Equal(IjssDocType.TXT, r.Documents["pj.txt"].FileType);
-            Assert.Equal("<dsij>1</dsij>", File.ReadAllText(r.Documents.Declaration.SrcPathFile));
+            Assert.Equal("<dsij>1</dsij>", contenu);
         }
 
         [Fact]

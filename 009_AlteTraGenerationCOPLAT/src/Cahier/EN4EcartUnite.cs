@@ -10,7 +10,7 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // The effectives qualifier is filled only for Assedic. For any other type it is
             // emptied, so the field is written blank.
-            if (Contexte.Message == MessageDUCS_Cahier.Assedic)
+            if (contexte.Message == MessageDUCS_Cahier.Assedic)
             {
                 this.ListeProprietes[(int)EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur = DUCSCst.EN4_EcartQualifiantEffectif;
             }

@@ -84,10 +84,10 @@ namespace AlteTra.GenerationCOPLAT.Cahier
             Contexte = contexte;
             Statut = statut;
             this.CodeEnregistrement = codeEnregistrement;
-            // Records built for generation or for a blocked declaration count as ready to write;
-            // otherwise they stay uninitialised until Initialise reads a line of the expected
-            // length, and Sauve writes nothing for them.
-            EstInitialiser = (Contexte.TypeOperation == TypeOperationDUCS.Generation || Contexte.TypeOperation == TypeOperationDUCS.Bloquee);
+            // Records built by translation, for generation or for a blocked declaration count as
+            // ready to write; otherwise they stay uninitialised until Initialise reads a line of
+            // the expected length, and Sauve writes nothing for them.
+            EstInitialiser = (Contexte.TypeOperation == TypeOperationDUCS.Traduction || Contexte.TypeOperation == TypeOperationDUCS.Generation || Contexte.TypeOperation == TypeOperationDUCS.Bloquee);
             ListeProprietes = new ListeChamps();
             // Field 0 is always the 3-character record code at position 0, so every subclass field
             // starts after it and ids 0 stay reserved for the code.

@@ -54,6 +54,6 @@ namespace AlteTra.GenerationCOPLAT.Cahier {
         Formatage_Alpha, Formatage_numerique,Formatage_Taux
     }
     public enum TypeOperationDUCS :short {
-        Traduction, Chargement, Generation
+        Traduction, Chargement, Generation, Bloquee
     }
 }

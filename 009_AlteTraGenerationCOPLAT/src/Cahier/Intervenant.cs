@@ -90,6 +90,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         /// </summary>
         string NumeroReference4 { get; set; }
 
+        string Remplissage1 { get; set; }
+
     }//interface
 
     /// <summary>

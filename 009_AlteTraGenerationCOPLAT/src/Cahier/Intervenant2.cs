@@ -2,33 +2,6 @@ using System;
 
 namespace AlteTra.GenerationCOPLAT.Cahier
 {
-    public interface IIntervenant2
-    {
-        [AttributeChampsLigneCOPLAT]
-        string ServiceCollaborateur { get; set; }
-
-        [AttributeChampsLigneCOPLAT]
-        string NumeroTelephone { get; set; }
-
-        [AttributeChampsLigneCOPLAT]
-        string NumeroFax { get; set; }
-
-        [AttributeChampsLigneCOPLAT]
-        string NumeroReference1 { get; set; }
-
-        [AttributeChampsLigneCOPLAT]
-        string NumeroReference2 { get; set; }
-
-        [AttributeChampsLigneCOPLAT]
-        string NumeroReference3 { get; set; }
-
-        [AttributeChampsLigneCOPLAT]
-        string NumeroReference4 { get; set; }
-
-        [AttributeChampsLigneCOPLAT]
-        string Remplissage1 { get; set; }
-    }
-
     /// <summary>
     /// Field widths 3 + 35 + 25 + 25 + 4 × 35 + 27 give a 255-character line; the field ids from
     /// EnregDUCSCst are also used as list indexes by the properties, so they must match the order

@@ -2,12 +2,6 @@ using System;
 
 namespace AlteTra.GenerationCOPLAT.Cahier
 {
-    public interface IIntervenant3
-    {
-        [AttributeChampsLigneCOPLAT]
-        string AdresseMelIntervenant { get; set; }
-    }
-
     public class Intervenant3 : EnregBase, IIntervenant3
     {
         #region Implementation of IIntervenant3

@@ -1,4 +1,3 @@
-using AR = AlteTra.GenerationCOPLAT.Main.Reconnaissance;  // Raccourci vers Main.Reconnaissance;
 using SD = System.Diagnostics;
 
 namespace AlteTra.GenerationCOPLAT.Donnees {

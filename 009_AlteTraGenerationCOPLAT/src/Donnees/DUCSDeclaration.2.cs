@@ -1,4 +1,3 @@
-using AR = AlteTra.GenerationCOPLAT.Main.Reconnaissance; // Raccourci vers Main.Reconnaissance;
 namespace AlteTra.GenerationCOPLAT.Donnees {
     /// <summary>
     /// NonDefini comes first, so a default-initialised value means the empty-declaration status has

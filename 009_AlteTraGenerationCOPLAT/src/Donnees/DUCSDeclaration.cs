@@ -238,7 +238,7 @@ namespace AlteTra.GenerationCOPLAT.Donnees
 
                 // Gap records are dropped only for Urssaf or Retraite messages when the operation
                 // is not a plain declaration. In all other cases they are built.
-                if (declarationParent.Contexte.TypeOperation != TypeOperation.Declaration)
+                if (declarationParent.Contexte.TypeOperation != TypeOperationDUCS.Traduction)
                 {
                     if (declarationParent.Contexte.Message == MessageDUCS_Cahier.Urssaf || declarationParent.Contexte.Message == MessageDUCS_Cahier.Retraite)
                     {

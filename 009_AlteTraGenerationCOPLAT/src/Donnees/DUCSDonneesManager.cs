@@ -14,12 +14,12 @@ namespace AlteTra.GenerationCOPLAT.Donnees
     /// </summary>
     public class DUCSDonneesManager
     {
-        private Declarations _listeDeclarations;
+        private DUCSComposite _listeDeclarations;
 
         /// <summary>
         /// Accés à la liste des déclarations
         /// </summary>
-        public Declarations ListeDeclarations
+        public DUCSComposite ListeDeclarations
         {
             get { return _listeDeclarations; }
             set { _listeDeclarations = value; }
@@ -37,7 +37,7 @@ namespace AlteTra.GenerationCOPLAT.Donnees
             // Only translation is ever allowed; any other operation returns false. Within
             // translation, each rule below can only veto one record kind, and everything else
             // falls through to true.
-            if (operation == TypeOperationComposite.OperationTraduction)
+            if (operation == TypeOperationComposite.Sauve)
             {
                 // Sauf pour certaines, les classes Assedic n'existent que dans le cas des déclarations Assedic 
                 // Inversement, les classes spécifiques Cegetel n'existent que dans le cas des déclarations Cegetel
@@ -117,7 +117,7 @@ namespace AlteTra.GenerationCOPLAT.Donnees
         {
             // The delegate must be attached here so the declaration list applies the translation
             // rules above.
-            ListeDeclarations = new Declarations();
+            ListeDeclarations = new DUCSComposite(null, null);
             ListeDeclarations.DelegateOperationsPossibles = _operationsPossibles;
         }
         #region Fonctions appelés par le main
@@ -335,16 +335,16 @@ namespace AlteTra.GenerationCOPLAT.Donnees
         }
 
         // Extrait un composite représentant un fichier DUCS, à partir d'un StreamReader posé sur le fichier
-        internal Declarations ChargeFluxCoplatDUCS(StreamReader readerCoplat)
+        internal DUCSComposite ChargeFluxCoplatDUCS(StreamReader readerCoplat)
         {
             // With a null reader, nothing is read and null is returned.
             String ligneCoplat = String.Empty;
-            Declarations donneesLu = null;
+            DUCSComposite donneesLu = null;
             DUCSDeclaration maDeclaration = null;
 
             if (readerCoplat != null)
             {
-                donneesLu = new Declarations();
+                donneesLu = new DUCSComposite(null, null);
                 do
                 {
                     ligneCoplat = readerCoplat.ReadLine();

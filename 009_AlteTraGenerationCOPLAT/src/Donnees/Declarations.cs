@@ -8,7 +8,7 @@ namespace AlteTra.GenerationCOPLAT.Donnees
     /// Classe permettant de stocker et de faciliter l'acces aux données contenues dans le fichier 
     /// et devant être stockées dans la base de données
     /// </summary>
-    public class Declarations : DUCSComposite
+    public class Declarations : DucsComposite
     {
         #region Constructeur
         /// <summary>

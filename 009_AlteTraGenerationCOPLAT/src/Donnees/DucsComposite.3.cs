@@ -14,7 +14,7 @@ namespace AlteTra.GenerationCOPLAT.Donnees
         /// and its whole subtree. Children receive the parent's filter only at construction, so
         /// setting it on a parent later does not reach existing children.
         /// </summary>
-        public OperationsPossibles DelegateOperationsPossibles { get; set; }
+        public DucsOperationsPossibles DelegateOperationsPossibles { get; set; }
 
         /// <summary>
         /// L'enregistrement correspondant au noeud de l'arbre.

@@ -7,10 +7,10 @@ namespace AlteTra.GenerationCOPLAT.Donnees
     /// Reading context shared by every record of a declaration; the DucsDeclaration constructor
     /// sets Declaration to itself.
     /// </summary>
-    public sealed class DucsContexte : EnregContexte
+    public sealed class DucsContexte : DUCSContexte
     {
-        public MessageDucsCahier Message { get; set; }
-        public DucsDeclaration Declaration { get; set; }
+        public new MessageDucsCahier Message { get { return (MessageDucsCahier)base.Message; } set { base.Message = (MessageDUCS_Cahier)value; } }
+        public new DucsDeclaration Declaration { get; set; }
         /// <summary>
         /// The operation type is passed to the base record context.
         /// </summary>

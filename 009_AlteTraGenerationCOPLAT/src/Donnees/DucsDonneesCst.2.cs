@@ -9,6 +9,7 @@ namespace AlteTra.GenerationCOPLAT.Donnees
 	{
 		Sauve,
 	}
+	public delegate bool DucsOperationsPossibles(DucsComposite composite, DucsTypeOperationComposite operation);
 	#endregion Enumeration DccsTypeOperationComposite
 	#region Enumeration DucsStatutNeant
 	public enum DucsStatutNeant : int

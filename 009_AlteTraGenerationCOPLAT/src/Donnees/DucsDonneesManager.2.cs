@@ -115,7 +115,7 @@ namespace AlteTra.GenerationCOPLAT.Donnees
 			ListeDeclarations = new Declarations();
 			// The declaration list calls back into this filter before saving each composite, so
 			// the rules apply to every export path.
-			ListeDeclarations.DelegateOperationsPossibles = new OperationsPossibles(OperationsPossibles);
+			ListeDeclarations.DelegateOperationsPossibles = new DucsOperationsPossibles(OperationsPossibles);
 		}
 		#endregion Constructeur 
 

@@ -1,4 +1,3 @@
-using AR = AlteTra.GenerationCOPLAT.Main.Reconnaissance;
 
 namespace AlteTra.GenerationCOPLAT.Main {
     /// <summary>

@@ -73,7 +73,7 @@ namespace AlteTra.GenerationCOPLAT.SourceTxt
         /// </summary>
         /// <param name="coplatReader">Flux COPLAT</param>
         /// <returns>Liste des déclarations</returns>
-        public Declarations GetListeDeclarations(StreamReader coplatReader)
+        public DUCSComposite GetListeDeclarations(StreamReader coplatReader)
         {
             // A fresh manager is used each time, so reading back never touches the generated Ducs.
             DUCSDonneesManager MyUcsDonneesManager = new DUCSDonneesManager();

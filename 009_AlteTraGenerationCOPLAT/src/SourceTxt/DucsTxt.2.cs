@@ -1422,7 +1422,7 @@ namespace AlteTra.GenerationCOPLAT.SourceTxt
         else
         {
           nvelledeclaration.GeneralitesDeclaration.ChangeProprieteUtilisee(
-            EnregPropriete.PROPRIETE_SEQUENCE.EFFECTIF_MOYEN_ENTREPRISE_DECLARANTE,
+            EnregDUCSCst.InfoGeneDecl_EffectifMoyenEntrepriseDeclarante,
             TypeStatutEnregPropriete.Statut_NonUtilise);
         }
         // (uniquement URSSAF) S080- N509  26867 Periode2
