@@ -26,7 +26,7 @@ namespace Valdera.Kernel.Core
         private UbiLock _localSyncObject;
         private ISbfAppFabricLockable _distributedSyncObject;
         private bool _localLockAcquired;
-        private DateTime? _localCriticalSectionStart;
+        private System.DateTime? _localCriticalSectionStart;
         private static SbfLockerMonitorService _monitorService;
         private static Boolean _monitorServiceInitialized;
 
@@ -552,7 +552,7 @@ namespace Valdera.Kernel.Core
         {
             private Object _distributedLockHandle;
             private ISbfAppFabricLockable _distributedSyncObject;
-            private DateTime? _distributedCriticalSectionStart;
+            private System.DateTime? _distributedCriticalSectionStart;
             private UbiLock _localSyncObject;
             private SbfLocker _locker;
 

@@ -136,7 +136,7 @@ namespace Valdera.Kernel.Core
     {
         public string Message{get; set;}
         public string StackTrace { get; set; }
-        public DateTime DateLock { get; set; }
+        public System.DateTime DateLock { get; set; }
         /// <summary>
         /// LoggedLevel only increases; once it is 2 the item is not logged again until it is
         /// removed.

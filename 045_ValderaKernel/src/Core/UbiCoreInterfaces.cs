@@ -91,35 +91,6 @@ namespace Valdera.Kernel.Core
         void SetNextNode(UbiLinkedNode node);
     }
 
-    public interface UbiLogger
-    {
-        /// <summary>
-        /// Progress uses both a current step and an overall total: cur of max, and curTotal of
-        /// maxTotal.
-        /// </summary>
-        void Advert(Int64 eventId, String text, Int32 cur, Int32 max, Int32 curTotal, Int32 maxTotal);
-        void LogExceptionHeader(Int64 eventId, Exception e);
-        void LogException(Int64 eventId, Exception e);
-        void Log(Int64 eventId, UbiLog.SeverityEnum severity, String evt, String detail);
-        void DataLog(Int64 eventId, Boolean addPrefix, String message);
-        /// <summary>
-        /// Returns the filter used for this logger's messages.
-        /// </summary>
-        UbiLoggerFilter GetFilter();
-        UbiLogger GetSubLogger();
-    }
-
-    public interface UbiLoggerFilter
-    {
-        /// <summary>
-        /// Three overloads let the filter act on an event with detail, on a plain message or on an
-        /// exception.
-        /// </summary>
-        Boolean shouldFilter(String evt, String detail);
-        Boolean shouldFilter(String msg);
-        Boolean shouldFilter(Exception e);
-    }
-
     public interface UbiStringItem
     {
         String Id { get; }

@@ -885,7 +885,7 @@ namespace Valdera.Kernel.Core
 
 				switch (op.Code)
 				{
-					case UbiFormula.MINUS:
+					case UbiOperator.Minus:
 						return Box(-x);
 					default:
 						throw UbiCore.InternalError("Invalid op: " + op);
@@ -906,16 +906,16 @@ namespace Valdera.Kernel.Core
 
 				switch (op.Code)
 				{
-					case UbiFormula.PLUS:
+					case UbiOperator.Plus:
 						return Box(x1 + x2);
 		           
-					case UbiFormula.MINUS:
+					case UbiOperator.Minus:
 						return Box(x1 - x2);
 		           
-					case UbiFormula.MUL:
+					case UbiOperator.Multiply:
 						return Box(x1 * x2);
 		           
-					case UbiFormula.DIVIDE:
+					case UbiOperator.Divide:
 						return Box(x1 / x2);
 		           
 					default:

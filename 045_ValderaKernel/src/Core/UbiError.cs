@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Resources;
 
 namespace Valdera.Kernel.Core
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Valdera.Kernel.Util;
 using Valdera.Kernel.Core.Log4Net;
 using Valdera.Kernel.Diagnostics;
-using Valdera.Kernel.Meta.Configuration;
 
 namespace Valdera.Kernel.Core
 {

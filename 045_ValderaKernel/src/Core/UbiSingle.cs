@@ -215,7 +215,7 @@ namespace Valdera.Kernel.Core
                 switch (op.Code)
                 {
                     // Only negation is supported as a unary operator.
-                    case UbiOperator.CodeSub: return Box(-v);
+                    case UbiOperator.Minus: return Box(-v);
                     default:
                         throw UbiCore.InternalError("Invalid op: " + op);
                 }
@@ -229,12 +229,12 @@ namespace Valdera.Kernel.Core
                 float v2 = Unbox(val2);
                 switch (op.Code)
                 {
-                    case UbiOperator.CodeAdd: return Box(v1 + v2);
-                    case UbiOperator.CodeSub: return Box(v1 - v2);
-                    case UbiOperator.CodeMul: return Box(v1 * v2);
+                    case UbiOperator.Plus: return Box(v1 + v2);
+                    case UbiOperator.Minus: return Box(v1 - v2);
+                    case UbiOperator.Multiply: return Box(v1 * v2);
                     // Float division by zero gives infinity or NaN, not an exception. SqlSafe
                     // later clamps these on reads.
-                    case UbiOperator.CodeDiv: return Box(v1 / v2);
+                    case UbiOperator.Divide: return Box(v1 / v2);
                     default:
                         throw UbiCore.InternalError("Invalid op: " + op);
                 }

@@ -3,11 +3,9 @@ using System.Reflection;
 using System.Collections;
 using System.Collections.Generic;
 
-using Sage.Shared.Log;
 using Sage.Common.Syndication;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Metadata;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 namespace Valdera.Kernel.DataBinding {

@@ -5,7 +5,6 @@ using System.Reflection;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Log;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Meta.Marker;
 using System.ComponentModel;

@@ -12,7 +12,6 @@ using System.Web.UI.Design;
 using System.Reflection;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DataBinding.DBDesigner;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;

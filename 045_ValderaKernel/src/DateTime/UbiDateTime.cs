@@ -305,7 +305,7 @@ namespace Valdera.Kernel.DateTime
 		public sealed class Domain : UbiGenericDomain<UbiDuration>
 		{
 			internal Domain ()
-				: base (UbiDomRef.Duration, typeof(UbiDuration), typeof(UbiDuration).FullName, true)
+				: base ((byte)Category.Duration, typeof(UbiDuration), typeof(UbiDuration).FullName, true)
 			{
 			}
 

@@ -513,7 +513,7 @@ namespace Valdera.Kernel.DateTime
     public class Domain : UbiGenericDomain<UbiTimestamp>
     {
       internal Domain(bool isNullable)
-          : base(UbiType.DateTime, typeof(UbiTimestamp), null, isNullable)
+          : base((byte)Category.DateTime, typeof(UbiTimestamp), null, isNullable)
       {
       }
 

@@ -6,9 +6,7 @@ using System.Net.Sockets;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Globalisation;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Utilities;
 
 namespace Valdera.Kernel.Diagnostics
 {

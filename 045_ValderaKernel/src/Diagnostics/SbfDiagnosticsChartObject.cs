@@ -1,8 +1,6 @@
 using System;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Globalisation;
-using Valdera.Kernel.Utilities;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
 

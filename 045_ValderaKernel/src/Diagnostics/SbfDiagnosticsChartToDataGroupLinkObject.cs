@@ -1,10 +1,7 @@
 using System;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Globalisation;
-using Valdera.Kernel.Utilities;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Exceptions;
 
 namespace Valdera.Kernel.Diagnostics
 {

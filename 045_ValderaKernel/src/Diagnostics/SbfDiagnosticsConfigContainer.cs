@@ -1,4 +1,4 @@
-using Valdera.Kernel.Core.UbiConfiguration;
+using static Valdera.Kernel.Core.UbiConfiguration;
 using Valdera.Kernel.Core;
 using Sage.Common.Tools.Configuration;
 

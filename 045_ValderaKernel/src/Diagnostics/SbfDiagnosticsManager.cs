@@ -4,13 +4,9 @@ using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Util;
-using Valdera.Kernel.Instance;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Persistence;
-using Valdera.Kernel.Integration.XStream;
 using Microsoft.SqlServer.Management.Smo;
 using Microsoft.SqlServer.Management.Common;
-using Valdera.Kernel.Pending;
   using Valdera.Kernel.Diagnostics;
 
 

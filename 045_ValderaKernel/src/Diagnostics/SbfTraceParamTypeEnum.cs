@@ -1,5 +1,4 @@
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Metrics;
 
 namespace Valdera.Kernel.Diagnostics
 {

@@ -4,7 +4,6 @@ using System.Threading;
 
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Instance;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Util;
 

@@ -19,7 +19,7 @@ namespace Valdera.Kernel.Diagnostics
 		private IntPtr _hProcess;
 		private IntPtr _hThread;
 		private long _startTicks;
-		private DateTime _originTime;
+		private System.DateTime _originTime;
 		private ulong _startProcessTime;
 		private ulong _startThreadTime;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Sql;
-using Valdera.Util;
 using Valdera.Kernel.Collections;
 
 namespace Valdera.Kernel.Expressions

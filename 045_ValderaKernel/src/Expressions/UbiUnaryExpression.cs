@@ -88,14 +88,14 @@ namespace Valdera.Kernel.Expressions
             // operand surfaces even when the operator turns out to be invalid.
             object            arg   = Arg.GetValue(context, thisObj);
             switch (Operator.Code) {
-                case UbiOperatorIndex.Plus:  return arg;
+                case UbiOperator.Plus:  return arg;
                 // Negation is delegated to the domain so that each numeric type applies its own
                 // rule. Plus needs no conversion because the result domain is the operand's
                 // domain.
-                case UbiOperatorIndex.Minus: return _domain.EvalUnary(Operator, arg);
+                case UbiOperator.Minus: return _domain.EvalUnary(Operator, arg);
                 // Not always produces a boxed boolean, matching the DefaultDomain chosen in
                 // CalcDomain.
-                case UbiOperatorIndex.Not:   return UbiBoolean.Box(!UbiBoolean.Unbox(arg));
+                case UbiOperator.Not:   return UbiBoolean.Box(!UbiBoolean.Unbox(arg));
             }
        
             throw UbiCore.InternalError("Invalid op: " + Operator);
@@ -123,11 +123,11 @@ namespace Valdera.Kernel.Expressions
             }
 
             switch (Operator.Code) {
-                case UbiOperatorIndex.Plus:  return arg;
+                case UbiOperator.Plus:  return arg;
                 // The operand is parenthesised so that negating a compound expression keeps its
                 // meaning; for example, a-b becomes -(a-b) and not -a-b.
-                case UbiOperatorIndex.Minus: return "-(" + arg + ")";
-                case UbiOperatorIndex.Not:   return "NOT (" + arg + ")";
+                case UbiOperator.Minus: return "-(" + arg + ")";
+                case UbiOperator.Not:   return "NOT (" + arg + ")";
             }
 
             throw UbiCore.InternalError("Invalid op: " + Operator);
@@ -146,12 +146,12 @@ namespace Valdera.Kernel.Expressions
         {
             var    argType    = Arg.Domain.TypeCode;
             switch (Operator.Code) {
-                case UbiOperatorIndex.Plus:  
-                case UbiOperatorIndex.Minus: 
+                case UbiOperator.Plus:  
+                case UbiOperator.Minus: 
                     CheckNumeric(Arg, argType); 
                     return Arg.Domain;
 
-				case UbiOperatorIndex.Not:   
+				case UbiOperator.Not:   
                     CheckBoolean(Arg, argType); 
                     return UbiBoolean.DefaultDomain;
 

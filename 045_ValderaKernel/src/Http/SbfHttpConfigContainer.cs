@@ -2,7 +2,7 @@ using System;
 using System.Web;
 using Sage.Common.Tools.Configuration;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiConfiguration;
+using static Valdera.Kernel.Core.UbiConfiguration;
 
 namespace Valdera.Kernel.Http
 {

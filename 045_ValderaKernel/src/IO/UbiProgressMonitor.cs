@@ -3,7 +3,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Language;
 using Valdera.Kernel.DataBinding;
 
 

@@ -1,19 +1,12 @@
 using System;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.ObjectBinding;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Language;
-using Valdera.Kernel.LibraryHelpers;
 using Valdera.Kernel.Remoting;
-using Valdera.Kernel.Scripting;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Reflection;
 using Valdera.Kernel.DataBinding;
-using Sage.Shared.Delegates;
-using Sage.Collection;
-using Sage.Collection.Generic;
 
 
 namespace Valdera.Kernel.Meta

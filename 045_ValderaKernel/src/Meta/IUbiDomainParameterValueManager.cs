@@ -1,6 +1,5 @@
 using System;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Singletons;
 using Valdera.Kernel.Sql;
 
 namespace Valdera.Kernel.Meta

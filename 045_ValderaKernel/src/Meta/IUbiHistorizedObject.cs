@@ -4,14 +4,10 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Language;
-using Valdera.Kernel.LibraryHelpers;
-using Valdera.Kernel.Scripting;
 using Valdera.Kernel.Security;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Remoting;
 
-using Sage.Shared.Delegates;
 using Sage.Common.Services;
 using Valdera.Kernel.DateTime;
 using System.Windows.Forms ;

@@ -3,10 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Scripting;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.Language;
 
 
 namespace Valdera.Kernel.Meta

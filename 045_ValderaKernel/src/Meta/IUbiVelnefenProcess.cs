@@ -1,13 +1,10 @@
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Reflection;
 using System.Reflection.Emit;
-using Valdera.Kernel.Language;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Scripting;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Configuration.Services;
 
 
 namespace Valdera.Kernel.Meta

@@ -12,18 +12,9 @@ using Sage.Common.Tools.Services;
 
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Export;
-using Valdera.Kernel.Export.Data;
-using Valdera.Kernel.Iam;
-using Valdera.Kernel.Import;
-using Valdera.Kernel.Import.Data;
-using Valdera.Kernel.Query;
-using Valdera.Kernel.Script;
 using Valdera.Kernel.Services;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.Strategies;
 using Valdera.Kernel.Threading;
-using Valdera.Kernel.Workflow;
 
 namespace Valdera.Kernel.Meta
 {

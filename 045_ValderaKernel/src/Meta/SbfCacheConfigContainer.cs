@@ -7,7 +7,7 @@ using System.Security;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiConfiguration;
+using static Valdera.Kernel.Core.UbiConfiguration;
 using Valdera.Kernel.Diagnostics;
 using Valdera.Kernel.Quantities;
 

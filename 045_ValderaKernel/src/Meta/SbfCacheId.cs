@@ -9,7 +9,6 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Reflection;
 using Valdera.Kernel.Remoting;
-using Valdera.Kernel.Statistics;
 
 namespace Valdera.Kernel.Meta
 {

@@ -1,11 +1,5 @@
-using Ubiquis.Shared.Log.Internal;
 using System;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Errors;
-using Valdera.Kernel.Expressions.Translators.Evaluators;
-using Valdera.Kernel.Resources;
-using Valdera.Kernel.Log;
-using Valdera.Kernel.Times;
 using Valdera.Kernel.Expressions;
 
 namespace Valdera.Kernel.Meta

@@ -6,7 +6,6 @@ using System.Security.Principal;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Meta.Security;
 using Valdera.Kernel.Sql;
 
 namespace Valdera.Kernel.Meta

@@ -1,10 +1,7 @@
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Interfaces;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Security;
-using Valdera.Kernel.Start;
-using Valdera.Kernel.Configuration.Services;
 
 
 namespace Valdera.Kernel.Meta

@@ -14,9 +14,7 @@ using System;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Log.AppLogs;
 using Valdera.Kernel.Meta.Marker;
-using Valdera.Kernel.Proc;
 using Valdera.Kernel.Remoting;
 using Valdera.Proxy.Main;
 

@@ -12,7 +12,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.ObjectLogging;
 using Valdera.Kernel.Remoting;
 using Valdera.Kernel.VFile;
 

@@ -22,7 +22,6 @@ using Valdera.Kernel.Expressions;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Remoting;
-using Valdera.Kernel.Remoting.Http;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Sql.Drivers;
 

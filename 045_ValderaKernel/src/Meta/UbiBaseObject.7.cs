@@ -11,7 +11,6 @@ using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta.Marker;
 using Valdera.Kernel.Remoting;
 using Valdera.Kernel.Meta.Information;
-using Valdera.Kernel.Core.Guards;
 
 namespace Valdera.Kernel.Meta
 {

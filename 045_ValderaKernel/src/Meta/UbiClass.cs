@@ -16,7 +16,6 @@ using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Globalization;
 using Valdera.Kernel.Reflection;
 using Valdera.Kernel.Remoting;
-using Valdera.Kernel.Statistics;
 
 namespace Valdera.Kernel.Meta
 {
@@ -101,7 +100,7 @@ namespace Valdera.Kernel.Meta
       /// replaces this one in the type map.
       /// </summary>
       protected internal UbiClass(UbiBaseWorld world, System.Type tp, string name)
-         : base(UbiMetaKind.META_USERCLASS, tp)
+         : base((byte)Category.Class, tp)
       {
          _world = world;
          _name = name;
@@ -124,7 +123,7 @@ namespace Valdera.Kernel.Meta
 
       // Must not be used ! just to record invalid class found by server
       internal UbiClass(string name, System.Type type)
-         : base(UbiMetaKind.META_USERCLASS, type)
+         : base((byte)Category.Class, type)
       {
          _name = name;
          _statisticsItemName = "UbiClass(" + _name + ")";

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
 
-using Valdera.Kernel.Log;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Diagnostics;
 using Valdera.Kernel.Meta.AppFabric;
@@ -930,7 +929,7 @@ namespace Valdera.Kernel.Meta
         }
 
         private object _currentDistributedInfoVersion = null;
-        private DateTime _lastReadDistributedInfoDateTime = DateTime.MinValue;
+        private System.DateTime _lastReadDistributedInfoDateTime = System.DateTime.MinValue;
 
         private void WriteDistributedInfo(DistributedInfo info)
         {

@@ -7,7 +7,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Sbf;
 using Sage.Shared.MetaModel;
 using System.ComponentModel;
 using System.Xml;

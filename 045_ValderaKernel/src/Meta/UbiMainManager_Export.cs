@@ -7,12 +7,10 @@ using Valdera.Kernel.Expressions;
 using Valdera.Kernel.IO;
 using Valdera.Kernel.Sql;
 
-using Valdera.Kernel.Configuration.Services;
 using Sage.Shared.MetaModel;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Security;
-using Valdera.Kernel.Resources;
 using System.Windows.Forms;
 using Valdera.Kernel;
 

@@ -14,12 +14,10 @@ using System.Web.UI.Design;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Exec;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Reflection;
 using Valdera.Kernel.Security;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.Types;
 using Valdera.Kernel.Xml;
 
 namespace Valdera.Kernel.Meta {

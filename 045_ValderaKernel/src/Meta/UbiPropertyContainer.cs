@@ -3,7 +3,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.DataBinding;
-using Sage.Collection;
 
 namespace Valdera.Kernel.Meta
 {

@@ -1,7 +1,6 @@
 using System;
 using Sage.Common.Tools.Configuration;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Net;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 using System.Diagnostics;

@@ -4,13 +4,9 @@ using System.Net;
 using System.Threading;
 using Sage.Common.Tools;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Data.Database.Db;
-using Valdera.Kernel.Data.Database.Db.Provider;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Proxy.Observers;
-using Valdera.Kernel.Proxy.Query;
 
 namespace Valdera.Kernel.Remoting;
 

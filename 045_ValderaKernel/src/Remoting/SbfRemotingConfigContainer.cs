@@ -1,6 +1,6 @@
 using Valdera.Kernel.Core;
 using Sage.Common.Tools.Configuration;
-using Valdera.Kernel.Core.UbiConfiguration;
+using static Valdera.Kernel.Core.UbiConfiguration;
 
 namespace Valdera.Kernel.Remoting
 {

@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using Sage.Common.Tools.Base;
 
 using Valdera.Kernel.Core;
+using Sage.Shared.Core;
 
 namespace Valdera.Kernel.Remoting
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using Valdera.Kernel.Net;
 
 namespace Valdera.Kernel.Security
 {

@@ -1,5 +1,5 @@
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiConfiguration;
+using static Valdera.Kernel.Core.UbiConfiguration;
 using Valdera.Kernel.Meta;
 using Sage.Common.Tools.Configuration;
 

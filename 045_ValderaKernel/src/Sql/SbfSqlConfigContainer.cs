@@ -1,6 +1,5 @@
 using System.Security;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiReminder;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
 

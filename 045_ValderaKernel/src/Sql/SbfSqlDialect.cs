@@ -11,7 +11,6 @@ using System.Text;
 using System.Xml;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.Config;
 using Valdera.Kernel.Diagnostics;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;

@@ -11,7 +11,7 @@ namespace Valdera.Kernel.Sql
     using Valdera.Kernel.DateTime;
     using Valdera.Kernel.Sql.Drivers;
     using Valdera.Kernel.Sql.Drivers.Interface;
-    using Valdera.Kernel.Core.UbiDecimal;
+    using static Valdera.Kernel.Core.UbiDecimal;
     public class UbiMySqlDialect : UbiSqlDialect
     {
         static UbiMySqlDialect _instance;

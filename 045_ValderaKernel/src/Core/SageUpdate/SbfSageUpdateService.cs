@@ -14,7 +14,7 @@ namespace Valdera.Kernel.Core.SageUpdate
     private string _downloadFolder = SctConfiguration.GetStringValue(UbiConfigurationKeys.SageUpdateDownloadFolder, null);
     private string _serviceURI = SctConfiguration.GetStringValue(UbiConfigurationKeys.SageUpdateServiceURI, @"https://update.vendor.example/au/services/UpdateService");
 
-    private DateTime _feedsOffsetDateTime = AutoUpdateClient.DEFAULT_DATE;
+    private System.DateTime _feedsOffsetDateTime = AutoUpdateClient.DEFAULT_DATE;
 
     private AutoUpdateClient _updateClient;
     private SbfSageUpdateSoftware[] _availableUpdates;
@@ -40,7 +40,7 @@ namespace Valdera.Kernel.Core.SageUpdate
 
     #region " Public members "
 
-    public DateTime FeedsOffsetDateTime
+    public System.DateTime FeedsOffsetDateTime
     {
       get => _feedsOffsetDateTime;
       set => _feedsOffsetDateTime = value;

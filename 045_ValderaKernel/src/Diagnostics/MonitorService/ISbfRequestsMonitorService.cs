@@ -1,6 +1,5 @@
 using Valdera.Kernel.Services;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Unicode;
 using Valdera.Kernel.Core;
 
 namespace Valdera.Kernel.Diagnostics.MonitorService

@@ -11,6 +11,6 @@ namespace Valdera.Kernel.Diagnostics.MonitorService
         {
             Start = DateTime.Now;
         }
-        public DateTime Start { get; }
+        public System.DateTime Start { get; }
     }
 }

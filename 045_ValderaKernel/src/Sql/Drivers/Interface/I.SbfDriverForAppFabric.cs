@@ -68,12 +68,12 @@ namespace Valdera.Kernel.Sql.Drivers.Interface
 		/// <summary>
 		/// Null when no heartbeat has been recorded.
 		/// </summary>
-		DateTime? GetCacheLastHeartbeatUTCDateTime(UbiCache cache);
-		DateTime? GetServerLastHeartbeatUTCDateTime();
-		DateTime? GetServerLastHeartbeatUTCDateTime(long serverId);
+		System.DateTime? GetCacheLastHeartbeatUTCDateTime(UbiCache cache);
+		System.DateTime? GetServerLastHeartbeatUTCDateTime();
+		System.DateTime? GetServerLastHeartbeatUTCDateTime(long serverId);
         /// <summary>
         /// Keyed by server id.
         /// </summary>
-        IDictionary<long, DateTime> GetAllLastHeartbeatUTCDateTime();
+        IDictionary<long, System.DateTime> GetAllLastHeartbeatUTCDateTime();
     }
 }

@@ -1,7 +1,6 @@
 using Sage.Common.Tools.Plugins;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.MetaModel.UbiClassMap;
 using Valdera.Proxy.Main;
 
 namespace Valdera.Kernel.Sql.Drivers.Interface
