@@ -4,8 +4,6 @@ using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Fiches;
-using AlteTra.CalculsDADSU.Const;
-using AlteTra.CalculsDADSU.Acces;
 using AlteTra.CalculsDADSU;
 
 namespace AlteTra.CalculsDADSU.Cahier

@@ -195,7 +195,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         {
             // An empty value passes. A value that is present is checked only when the DADSU asks
             // for SIRET control.
-            bool valide = !(!string.IsNullOrEmpty(valeur) && rubrique.Dadsu.ControleSiretDemande() && !valeur.VerifyFrenchSIRET());
+            bool valide = !(!string.IsNullOrEmpty(valeur) && rubrique.Dadsu.ControleSiretDemande() && !UbiString.VerifyFrenchSIRET(valeur));
             if (!valide)
             {
                 rubriqueErreur = CreateRubriqueErreur(rubrique, DADSUMessages.SIRETInvalide);

@@ -52,7 +52,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 					RubriqueGroupe rGrpS40_G01_00 = rubrique.FindAncetre("S40.G01.00");
 					if (rGrpS40_G01_00 != null)
 					{
-						string natureS40_005 = rGrpS40_G01_00.FindValeurDonneeDescendant_AsString("S40.G10.10.002.001", message, rubrique, action);
+						string natureS40_005 = rGrpS40_G01_00.FindValeurDonneeDescendant_AsString("S40.G10.10.002.001", message, SxxBase.InitRubriquesFiltrees(rubrique), action);
 						if (natureS40_005 == "21")
 						{
 							rubriqueErreur = CreateRubriqueErreur(rubrique);
@@ -83,7 +83,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 					RubriqueGroupe rGrpS40_G01_00 = rubrique.FindAncetre("S40.G01.00");
 					if (rGrpS40_G01_00 != null)
 					{
-						string natureS40_005 = rGrpS40_G01_00.FindValeurDonneeDescendant_AsString("S40.G10.10.002.002", message, rubrique, action);
+						string natureS40_005 = rGrpS40_G01_00.FindValeurDonneeDescendant_AsString("S40.G10.10.002.002", message, SxxBase.InitRubriquesFiltrees(rubrique), action);
 						if ((natureS40_005 != "401") 
 							&& (natureS40_005 != "403")
 							&& (natureS40_005 != "404")

@@ -301,7 +301,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                         {
                             // This collects every S49.G61.10 group under the contract whose
                             // S49.G61.10.001 is "40" or "41".
-                            List<RubriqueBase> lRubriquesGR = contratTravail.FindGroupesDescendantsContenantValeurs(
+                            List<RubriqueGroupe> lRubriquesGR = contratTravail.FindGroupesDescendantsContenantValeurs(
                                 "S49.G61.10",
                                 "S49.G61.10.001",
                                 new string[] { "40", "41" },

@@ -57,7 +57,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 
                             // Before V01X05, a S40.G10.05 sub-value of "07" or "37" excludes the
                             // group. From V01X05 on, only "07" excludes it.
-                            if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V01X05)
+                            if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) < 2010)
                             {
                                 if (spaGR.ExistsGroupeDescendantContenantValeurs(
                                    "S40.G10.05",
@@ -68,7 +68,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                                     return false;
                                 }
                             }
-                            else if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X05 &&
+                            else if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2010 &&
                                 spaGR.ExistsGroupeDescendantContenantValeurs(
                                "S40.G10.05",
                                "S40.G10.05.011.002",

@@ -5,7 +5,6 @@ using AlteTra.CalculsDADSU;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
-using AlteTra.CalculsDADSU.Resultats;
 
 namespace AlteTra.CalculsDADSU.Cahier
 {

@@ -260,7 +260,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 DateTime? dateValeur = DADSUDateHelper.StringToNullableDateTime(valeur);
                 // Only for monthly periodicity: the end date must fall in the same calendar year
                 // as the attachment start date.
-                if (dateValeur.HasValue && rubrique.Dadsu.Periodicite == FPeriode.EnumPeriodicite.Mensuelle)
+                if (dateValeur.HasValue && rubrique.Dadsu.Periodicite == PeriodiciteDADSU_Cahier.Mensuelle)
                 {
                     FDeclaration fDeclaration = rubrique.Dadsu.FindDeclaration(rubrique);
                     if (fDeclaration != null)

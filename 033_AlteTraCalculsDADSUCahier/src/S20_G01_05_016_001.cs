@@ -1,6 +1,5 @@
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.Services;
 using System;
 using System.Xml;
 

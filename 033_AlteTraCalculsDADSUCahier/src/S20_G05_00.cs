@@ -31,7 +31,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 
             // When the action is Controler, the group is always treated as present. Other actions
             // may leave it out when the head-office NIC equals the filing NIC.
-            if (action != Action.Controler)
+            if (action != Action.Controle)
             {
                 FDeclaration declaration = rubrique.Dadsu.FindDeclaration(rubrique);
                 if (declaration != null)

@@ -219,7 +219,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, Main.MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Applies to V01X06 and earlier only. Later versions are handled by CCH14.
-                if (rubrique.Dadsu.Version > DADSUVersion.V01X06)
+                if (rubrique.Dadsu.Version > VersionDADSU_Cahier.V01X06)
                 {
                     // Contrôles concernant la DADS-U uniquement
                     return true;
@@ -316,7 +316,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, Main.MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Applies only to versions after V01X06.
-                if (rubrique.Dadsu.Version <= DADSUVersion.V01X06)
+                if (rubrique.Dadsu.Version <= VersionDADSU_Cahier.V01X06)
                 {
                     // Contrôles concernant la DSN uniquement
                     return true;

@@ -24,14 +24,14 @@ namespace AlteTra.CalculsDADSU.Cahier
         {
             // Up to V2018, the plain "2600" and "2610" codes are in the list. From V2019 they give
             // way to the A/B variants, and "410A" is added.
-            if (version <= Main.VersionDADSU_Cahier.V2018)
+            if (DADSUVersion.GetAnneeDADSUByCahierVersion(version) <= 2018)
                 return valeur == "1130" || valeur == "1140" || valeur == "1150" || valeur == "1151" || valeur == "1999" || valeur == "1998" ||
                     valeur == "1997" || valeur == "1330" || valeur == "2110" || valeur == "2120" || valeur == "2121" || valeur == "2125" || valeur == "2130" ||
                     valeur == "2131" || valeur == "2132" || valeur == "2220" || valeur == "2230" || valeur == "2240" || valeur == "2300" || valeur == "2320" ||
                     valeur == "2400" || valeur == "2410" || valeur == "2500" || valeur == "2510" || valeur == "2600" || valeur == "270A" || valeur == "270B" ||
                     valeur == "2310" || valeur == "2330" || valeur == "2610" || valeur == "310A" || valeur == "310B" || valeur == "310C" || valeur == "320A" ||
                     valeur == "320B" || valeur == "320C" || valeur == "330A";
-            else if (version <= Main.VersionDADSU_Cahier.V2019)
+            else if (DADSUVersion.GetAnneeDADSUByCahierVersion(version) <= 2019)
                 return valeur == "1130" || valeur == "1140" || valeur == "1150" || valeur == "1151" || valeur == "1999" || valeur == "1998" ||
                     valeur == "1997" || valeur == "1330" || valeur == "2110" || valeur == "2120" || valeur == "2121" || valeur == "2125" || valeur == "2130" ||
                     valeur == "2131" || valeur == "2132" || valeur == "2220" || valeur == "2230" || valeur == "2240" || valeur == "2300" || valeur == "2320" ||
@@ -60,7 +60,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 bool pourEclatement)
             {
                 // Declarations before V2017 skip this control entirely.
-                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V2017)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) < 2017)
                     return true;
                 // Hospital-staff codes never trigger the error, whatever the other fields hold.
                 if (EstPersonnelMedicauxHospitalier(valeur, rubrique.Dadsu.Version))
@@ -68,7 +68,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 // Before V2019, test stays true, so every non-hospital code goes on to the group
                 // lookup.
                 bool test = true;
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V2019)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2019)
                     test = rubrique.FindValeurDonneeSoeur_AsString("S40.G10.10.002.002", message, SxxBase.InitRubriquesFiltrees(rubrique), action) == "053";
                 if (test)
                 {
@@ -78,7 +78,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                     {
                         // The group to look for depends on the version: S42.G05.05 from V2019 on,
                         // S42.G05.06 before.
-                        if (salariePeriodeActivite.Groupe.ExistsGroupeDescendant(rubrique.Dadsu.Version >= VersionDADSU_Cahier.V2019 ? "S42.G05.05" : "S42.G05.06", message, SxxBase.InitRubriquesFiltrees(rubrique), action))
+                        if (salariePeriodeActivite.Groupe.ExistsGroupeDescendant(DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2019 ? "S42.G05.05" : "S42.G05.06", message, SxxBase.InitRubriquesFiltrees(rubrique), action))
                         {
                             rubriqueErreur = CreateRubriqueErreur(rubrique);
                             return false;

@@ -26,7 +26,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 bool pourEclatement)
             {
                 // From V2017 the control always passes.
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V2017)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2017)
                     return true;
                 // A filled value always passes. An empty one fails only when the sibling code is
                 // "21".

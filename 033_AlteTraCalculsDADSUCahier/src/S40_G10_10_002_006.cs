@@ -32,7 +32,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 // Before V2017, "90" fails only when all three hold: the service activity type is
                 // outside 401/403/404/405, the S40.G01.00 ancestor exists, and it holds an
                 // S43.G05.05 group with "01".
-                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V2017)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) < 2017)
                 {
                     // Rubrique 4002e : '90' si le type d’activité de service est différent de '401', '403', '404' ou '405' (données non pertinentes du logiciel précédent : type d’activité 2) ;
                     if (valeur == "90")

@@ -32,7 +32,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             {
                 // Before V2017, an empty value fails when the S40.G01.00 ancestor holds an
                 // S43.G05.05 group with "01".
-                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V2017)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) < 2017)
                 {
                     if (string.IsNullOrEmpty(valeur))
                     {

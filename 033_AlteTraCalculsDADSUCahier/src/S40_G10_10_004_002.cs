@@ -29,7 +29,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action,
                 bool pourEclatement)
             {
-                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V2017)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) < 2017)
                 {
                     if (string.IsNullOrEmpty(valeur) && rubrique.FindValeurDonneeSoeur_AsString("S40.G10.10.002.001", message, SxxBase.InitRubriquesFiltrees(rubrique), action) == "21")
                     {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Constants;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Fiches;
 

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.Constants;
 using AlteTra.CalculsDADSU.Fiches;
 
 namespace AlteTra.CalculsDADSU.Cahier

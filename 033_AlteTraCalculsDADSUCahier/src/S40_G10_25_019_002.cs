@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.CPS;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
 
@@ -161,7 +160,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                                                SxxBase.Action action,
                                                bool pourEclatement)
             {
-                if (rubrique.Dadsu.Version >= VersionDADSU.V1_1_18)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2023)
                 {
                     return true;
                 }

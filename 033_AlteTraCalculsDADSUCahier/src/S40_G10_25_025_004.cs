@@ -59,7 +59,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                         // the other statuses under code 21.
                         if (codeStatutJuridique == "401" || codeStatutJuridique == "403" || codeStatutJuridique == "404" || codeStatutJuridique == "405")
                         {
-                            if (rubrique.Dadsu.Version >= VersionDADSU.V1_1_19)
+                            if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2024)
                             {
                                 // The ranges are compared as ordinal strings, so this is only
                                 // correct for three-character values. For example, "1050" lies
@@ -86,7 +86,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                                 }
                             }
                         }
-                        else if (rubrique.Dadsu.Version >= VersionDADSU.V1_1_19)
+                        else if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2024)
                         {
                             // Other statuses from V1_1_19 on: 101-107, 114, 201-204, 206-210,
                             // 212-216, 222, 223 and 230. Note that 205 and 211 are excluded.
@@ -154,7 +154,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 // Looked up before the version branch, but only the pre-V1_1_19 path uses it.
                 FSalariePeriodeActivite periodeActivite = rubrique.Dadsu.FindSalariePeriodeActivite(rubrique);
 
-                if (rubrique.Dadsu.Version >= VersionDADSU.V1_1_19)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2024)
                 {
                     string codeEmployeur = rubrique.FindValeurDonneeSoeur_AsString("S40.G10.25.002.001", message, SxxBase.InitRubriquesFiltrees(rubrique), action);
                     if (!String.IsNullOrEmpty(codeEmployeur))

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.CPS;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
 

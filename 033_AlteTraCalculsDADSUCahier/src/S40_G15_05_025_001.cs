@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Main;
-using SxxBase = AlteTra.CalculsDADSU.Donnees.RubriqueBase;
+using SxxBase = AlteTra.CalculsDADSU.Cahier.SxxBase;
 
 namespace AlteTra.CalculsDADSU.Cahier
 {
@@ -34,7 +34,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Passage hors zone 32
@@ -75,7 +75,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Zone 32
@@ -102,9 +102,9 @@ namespace AlteTra.CalculsDADSU.Cahier
         /// every other message type returns false.
         /// </summary>
         protected override bool EstObligatoireConditionnel(
-            SxxBase rubrique,
+            RubriqueBase rubrique,
             MessageDADSU_Cahier message,
-            List<SxxBase> rubriquesFiltrees, RubriqueBase.Action action, bool pourEclatement)
+            List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action, bool pourEclatement)
         {
             // Rubrique obligatoire sur l'attestation employeur
             return (message == MessageDADSU_Cahier.AttestationEmployeur);
@@ -125,7 +125,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Nombre d'heures normales de travail hebdomadaire.
@@ -172,7 +172,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Nombre d'heures normales de travail hebdomadaire.
@@ -201,7 +201,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // From V03B06 onward this comparison is switched off and the check always passes.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
-using SxxBase = AlteTra.CalculsDADSU.Donnees.RubriqueBase;
+using SxxBase = AlteTra.CalculsDADSU.Cahier.SxxBase;
 using RubriqueErreur = AlteTra.CalculsDADSU.Donnees.RubriqueErreur;
 using AlteTra.CalculsDADSU.Fiches;
 
@@ -32,7 +32,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // An empty value passes, as do the seven listed codes.
@@ -67,7 +67,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // 23/25/27/29/31/33 : Uniquement si Statut juridique/Grade = 21 Stagiaire
@@ -94,7 +94,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // 23/25/27/29/31/33/50/90 : Uniquement si Statut juridique/Grade = 23
@@ -125,7 +125,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // 90 Chef d'établissement 
@@ -168,7 +168,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Différent de emplois à temps partiel pour raisons personnelles : rejet sauf si All
@@ -199,7 +199,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Différent de emplois à temps partiel pour raisons personnelles : rejet sauf si All
@@ -231,9 +231,9 @@ namespace AlteTra.CalculsDADSU.Cahier
         /// optional.
         /// </summary>
         protected override bool EstObligatoireConditionnel(
-            SxxBase rubrique,
+            RubriqueBase rubrique,
             MessageDADSU_Cahier message,
-            List<SxxBase> rubriquesFiltrees, RubriqueBase.Action action, bool pourEclatement)
+            List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action, bool pourEclatement)
         {
             // Uniquement si rubrique "Nature de l'emploi" = 23 Stagiaires, 25xx ou 27xx ou 29xx ou 31xx ou 33xx Agents non permanents de la fonction publique, 50 : IRCANTEC
             string natureEmploi = rubrique.FindValeurDonneeSoeur_AsString("S40.G15.10.013.001", message, rubriquesFiltrees, action);
@@ -261,7 +261,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Supérieur à 11x400h soit 4400H
@@ -288,9 +288,9 @@ namespace AlteTra.CalculsDADSU.Cahier
         }
 
         protected override bool EstObligatoireConditionnel(
-            SxxBase rubrique,
+            RubriqueBase rubrique,
             MessageDADSU_Cahier message,
-            List<SxxBase> rubriquesFiltrees, RubriqueBase.Action action, bool pourEclatement)
+            List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action, bool pourEclatement)
         {
             // Uniquement si rubrique "Nature de l'emploi" = 23 Stagiaires, 25xx ou 27xx ou 29xx ou 31xx ou 33xx Agents non permanents de la fonction publique, 50 : IRCANTEC
             string natureEmploi = rubrique.FindValeurDonneeSoeur_AsString("S40.G15.10.013.001", message, rubriquesFiltrees, action);
@@ -314,7 +314,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Nombre d'heures normales de travail hebdomadaire supérieur ou égal à 28h 30 rubrique 040.15.25.004 (selon contrôle à la date de mutation)
@@ -357,7 +357,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 int nbHRef = 28;
@@ -452,7 +452,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Nombre d'heures normales de travail hebdomadaire supérieur au nombre d'heures soumises à retenues rubrique 040.15.25.002

@@ -1,6 +1,6 @@
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
-using SxxBase = AlteTra.CalculsDADSU.Donnees.RubriqueBase;
+using SxxBase = AlteTra.CalculsDADSU.Cahier.SxxBase;
 using RubriqueErreur = AlteTra.CalculsDADSU.Donnees.RubriqueErreur;
 
 namespace AlteTra.CalculsDADSU.Cahier
@@ -37,7 +37,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(
                 string valeur,
                 ref RubriqueErreur rubriqueErreur,
-                SxxBase rubrique,
+                RubriqueBase rubrique,
                 MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // VALEUR Soumis à la CSG et CRDS sur les salaires pour les revenus de remplacement exonérés de cotisations d’assurance maladie

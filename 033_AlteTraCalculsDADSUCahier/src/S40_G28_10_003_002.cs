@@ -146,7 +146,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             /// </summary>
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
-                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V01X04)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) < 2009)
                 {
                     return true;
                 }

@@ -118,8 +118,8 @@ namespace AlteTra.CalculsDADSU.Cahier
 				if (fSalarie == null)
 					return DONNEE_VALIDE;
 
-				SxxRubriques rubriquesPrioritaires = InitRubriquesFiltrees(rubrique);
-				List<SxxRubrique> valeurNumeroDucs = fSalarie.FindGroupesDescendantsContenantValeur("S40.G28.15"
+				List<RubriqueBase> rubriquesPrioritaires = InitRubriquesFiltrees(rubrique);
+				List<RubriqueGroupe> valeurNumeroDucs = fSalarie.FindGroupesDescendantsContenantValeur("S40.G28.15"
 																						  , "S40.G28.15.001"
 																						  , valeur
 																						  , message
@@ -630,7 +630,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 					RubriqueGroupe fSalarieQatreTrois = rubrique.FindAncetre("S40.G01.00");
 					if (fSalarieQatreTrois != null)
 					{
-						List<SxxRubrique> travailleursTemporaires = fSalarieQatreTrois.FindGroupesDescendantsContenantValeur("S40.G28.15"
+						List<RubriqueGroupe> travailleursTemporaires = fSalarieQatreTrois.FindGroupesDescendantsContenantValeur("S40.G28.15"
 																														   , "S40.G28.15.001"
 																														   , (valeur == "203" ? "204" : "203")
 																														   , message

@@ -47,8 +47,8 @@ namespace AlteTra.CalculsDADSU.Cahier
 					RubriqueGroupe fSalarie = rubrique.FindAncetre("S40.G01.00");
 					if (fSalarie != null)
 					{
-						SxxRubriques rubriquesPrioritaires = InitRubriquesFiltrees(rubrique);
-						List<SxxRubrique> valeurNaturesEmploi = fSalarie.FindGroupesDescendantsContenantValeur("S40.G28.20"
+						List<RubriqueBase> rubriquesPrioritaires = InitRubriquesFiltrees(rubrique);
+						List<RubriqueGroupe> valeurNaturesEmploi = fSalarie.FindGroupesDescendantsContenantValeur("S40.G28.20"
 																										   , "S40.G28.20.001"
 																										   , valeur
 																										   , message

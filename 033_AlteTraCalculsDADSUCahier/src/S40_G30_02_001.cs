@@ -48,8 +48,8 @@ namespace AlteTra.CalculsDADSU.Cahier
 					RubriqueGroupe fSalarie = rubrique.FindAncetre("S40.G01.00");
 					if (fSalarie != null)
 					{
-						SxxRubriques rubriquesPrioritaires = InitRubriquesFiltrees(rubrique);
-						List<SxxRubrique> valeurTypeVersements = fSalarie.FindGroupesDescendantsContenantValeur("S40.G30.02"
+						List<RubriqueBase> rubriquesPrioritaires = InitRubriquesFiltrees(rubrique);
+						List<RubriqueGroupe> valeurTypeVersements = fSalarie.FindGroupesDescendantsContenantValeur("S40.G30.02"
 																												 , "S40.G30.02.001"
 																												 , valeur
 																												 , message

@@ -69,7 +69,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, Action action, bool pourEclatement)
 			{
 				// From the 2018 version onwards this control no longer applies.
-				if (rubrique.Dadsu.Version >= enumVersionDADSU.Version2018)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2018)
 					return true;
 
 				if (valeur == "01")
@@ -141,7 +141,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, Action action, bool pourEclatement)
 			{
 				// From the 2018 version onwards this control no longer applies.
-				if (rubrique.Dadsu.Version >= enumVersionDADSU.Version2018)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2018)
 					return true;
 
                 if (valeur == "02")

@@ -1,7 +1,6 @@
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
 
-using Global = AlteTra.CalculsDADSU.Main.Global;
 using SxxBase = AlteTra.CalculsDADSU.Cahier.SxxBase;
 
 namespace AlteTra.CalculsDADSU.Cahier
@@ -35,7 +34,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			{
 				if (valeur == "60" || valeur == "70")
 				{
-					if (rubrique.Dadsu.Periodicite != PeriodiciteDADSU_Cahier.Normale1Mois && rubrique.Dadsu.Periodicite != PeriodiciteDADSU_Cahier.Trimestrielle)
+					if (rubrique.Dadsu.Periodicite != PeriodiciteDADSU_Cahier.Mensuelle && rubrique.Dadsu.Periodicite != PeriodiciteDADSU_Cahier.Trimestrielle)
 					{
 						rubriqueErreur = this.CreateRubriqueErreur(rubrique);
 						return false;

@@ -19,7 +19,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 		/// Required only when the activity period's population code is 13, 40 or 43; with no
 		/// activity period found, the group is not required.
 		/// </summary>
-		protected override bool EstObligatoireConditionnelBis(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, Action action, bool pourEclatement)
+		protected override bool EstObligatoireConditionnel(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, Action action, bool pourEclatement)
     {
 			// NF V10
 			// S48.G10.02 = 

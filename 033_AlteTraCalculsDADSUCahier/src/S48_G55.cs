@@ -55,11 +55,11 @@ namespace AlteTra.CalculsDADSU.Cahier
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
 				// Déplacement pour la DADS 2016
-				if (rubrique.Dadsu.Version >= AncreDADSU.Version2016)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2016)
 					return true;
 				// Fin Déplacement pour la DADS 2016
 			
-				if (rubrique.Dadsu.Version <= AncreDADSU.Version2009)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2009)
 					return true;
 
 				if (valeur != "90" && rubrique.FindAncetre("S48.G55.00") != null)
@@ -103,10 +103,10 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
-				if (rubrique.Dadsu.Version <= AncreDADSU.Version2009)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2009)
 					return true;
 
-				if (rubrique.Dadsu.Version >= AncreDADSU.Version2011)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2011)
 				{
 					if (valeur != "90" && valeur != "60")
 					{
@@ -160,7 +160,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
-				if (rubrique.Dadsu.Version <= AncreDADSU.Version2009)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2009)
 					return true;
 
 				if (valeur != "90")
@@ -204,11 +204,11 @@ namespace AlteTra.CalculsDADSU.Cahier
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
 				// Déplacement pour la DADS 2016
-				if (rubrique.Dadsu.Version >= AncreDADSU.Version2016)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2016)
 					return true;
 				// Fin Déplacement pour la DADS 2016
 				
-				if (rubrique.Dadsu.Version <= AncreDADSU.Version2009)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2009)
 					return true;
 
 				if (valeur != "10" && rubrique.FindAncetre("S48.G55.00") != null)
@@ -249,7 +249,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			SxxBase.Action action, bool pourEclatement)
 		{
 			var typeEvenement = rubrique.FindValeurDonneeSoeur_AsString("S48.G55.05.001", message, rubriquesFiltrees, action);
-			if (rubrique.Dadsu.Version <= AncreDADSU.Version2011)
+			if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2011)
 			{
 				return (typeEvenement == "01"
 					|| typeEvenement == "02"
@@ -304,10 +304,10 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
-				if (rubrique.Dadsu.Version <= AncreDADSU.Version2009)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2009)
 				{
 					// Si AED déclaré version 2009, la date d'évènement doit être antérieure à la date de fin du contrat
-					DateTime? dateEvenement = valeur.StringToNullableDateTime();
+					DateTime? dateEvenement = DADSUDateHelper.StringToNullableDateTime(valeur);
 					if (dateEvenement != null)
 					{
 						var aed = rubrique.FindAncetre("S48.G55.00");
@@ -327,7 +327,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 				}
 				else
 				{
-					DateTime? dateEvenement = valeur.StringToNullableDateTime();
+					DateTime? dateEvenement = DADSUDateHelper.StringToNullableDateTime(valeur);
 					if (dateEvenement != null)
 					{
 						// Si Type Evenement est "MAD" ou "SJU"
@@ -380,7 +380,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
-				DateTime? dateEvenement = valeur.StringToNullableDateTime();
+				DateTime? dateEvenement = DADSUDateHelper.StringToNullableDateTime(valeur);
 				if (dateEvenement != null)
 				{
 					RubriqueGroupe aed = rubrique.FindAncetre("S48.G55.00");
@@ -448,7 +448,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
-				DateTime? dateEvenement = valeur.StringToNullableDateTime();
+				DateTime? dateEvenement = DADSUDateHelper.StringToNullableDateTime(valeur);
 				if (dateEvenement != null)
 				{
 					RubriqueGroupe aed = rubrique.FindAncetre("S48.G55.00");
@@ -494,10 +494,10 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
-				if (rubrique.Dadsu.Version <= AncreDADSU.Version2009)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2009)
 					return true;
 
-				DateTime? dateEvenement = valeur.StringToNullableDateTime();
+				DateTime? dateEvenement = DADSUDateHelper.StringToNullableDateTime(valeur);
 				if (dateEvenement != null)
 				{
 					var typeEvenement = rubrique.FindValeurDonneeSoeur_AsString("S48.G55.05.001", message, InitRubriquesFiltrees(rubrique), action);
@@ -551,7 +551,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			SxxBase.Action action, bool pourEclatement)
 		{
 			var typeEvenement = rubrique.FindValeurDonneeSoeur_AsString("S48.G55.05.001", message, rubriquesFiltrees, action);
-			if (rubrique.Dadsu.Version <= AncreDADSU.Version2011)
+			if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2011)
 			{
 				return (typeEvenement == "01"
 					|| typeEvenement == "02"
@@ -605,10 +605,10 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
-				if (rubrique.Dadsu.Version <= AncreDADSU.Version2009)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2009)
 				{
 					// Si AED déclaré version 2009, la date d'évènement doit être antérieure à la date de fin du contrat
-					DateTime? dateEvenement = valeur.StringToNullableDateTime();
+					DateTime? dateEvenement = DADSUDateHelper.StringToNullableDateTime(valeur);
 					if (dateEvenement != null)
 					{
 						var aed = rubrique.FindAncetre("S48.G55.00");
@@ -628,7 +628,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 				}
 				else
 				{
-					DateTime? dateEvenement = valeur.StringToNullableDateTime();
+					DateTime? dateEvenement = DADSUDateHelper.StringToNullableDateTime(valeur);
 					if (dateEvenement != null)
 					{
 						// Si Type Evenement est "MAD" ou "SJU"
@@ -676,7 +676,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
-				DateTime? dateEvenement = valeur.StringToNullableDateTime();
+				DateTime? dateEvenement = DADSUDateHelper.StringToNullableDateTime(valeur);
 				if (dateEvenement != null)
 				{
 					RubriqueGroupe aed = rubrique.FindAncetre("S48.G55.00");
@@ -741,7 +741,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
 				// La date de fin doit être supérieure à la date de début
-				DateTime? dateEvenement = valeur.StringToNullableDateTime();
+				DateTime? dateEvenement = DADSUDateHelper.StringToNullableDateTime(valeur);
 				if (dateEvenement != null)
 				{
 					DateTime? dateDebut = rubrique.FindValeurDonneeSoeur_AsDateTime("S48.G55.05.002.001", message, InitRubriquesFiltrees(rubrique), action);
@@ -782,7 +782,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
-				if (rubrique.Dadsu.Version <= AncreDADSU.Version2009)
+				if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2009)
 					return true;
 
 				var typeEvenement = rubrique.FindValeurDonneeSoeur_AsString("S48.G55.05.001", message, InitRubriquesFiltrees(rubrique), action);
@@ -794,7 +794,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 						var dateFinAED = aed.FindValeurDonneeDescendant_AsDateTime("S48.G55.00.002.002", message, InitRubriquesFiltrees(rubrique), action);
 						if (dateFinAED != null)
 						{
-							var dateFin = valeur.StringToNullableDateTime();
+							var dateFin = DADSUDateHelper.StringToNullableDateTime(valeur);
 							if (dateFin != dateFinAED)
 							{
 								var evenements = aed.FindGroupesDescendants("S48.G55.05", message, InitRubriquesFiltrees(rubrique), action);
@@ -874,7 +874,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 				MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
 				// La date d'entrée doit être supérieure ou égale à la date de début du contrat
-				DateTime? dateRecrutement = valeur.StringToNullableDateTime();
+				DateTime? dateRecrutement = DADSUDateHelper.StringToNullableDateTime(valeur);
 				if (dateRecrutement != null)
 				{
 					RubriqueGroupe aed = rubrique.FindAncetre("S48.G55.00");

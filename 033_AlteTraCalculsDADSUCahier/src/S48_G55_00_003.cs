@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
-using AlteTra.CalculsDADSU.Help;
 using AlteTra.CalculsDADSU.Main;
 
 namespace AlteTra.CalculsDADSU.Cahier
@@ -52,7 +51,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             /// </summary>
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
-                var thisDebIndemnisationAssedic = valeur.StringToNullableDateTime();
+                var thisDebIndemnisationAssedic = DADSUDateHelper.StringToNullableDateTime(valeur);
                 if (thisDebIndemnisationAssedic != null)
                 {
                     // D.Pos 11
@@ -108,10 +107,10 @@ namespace AlteTra.CalculsDADSU.Cahier
             /// </summary>
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X02)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2007)
                 {
                     // D.Pos 11
-                    DateTime? thisDebIndemnisationAssedic = valeur.StringToNullableDateTime();
+                    DateTime? thisDebIndemnisationAssedic = DADSUDateHelper.StringToNullableDateTime(valeur);
                     if (thisDebIndemnisationAssedic != null)
                     {
                         DateTime? dFinDroit1 = rubrique.FindValeurDonneeSoeur_AsDateTime(
@@ -132,7 +131,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 }
                 else //Version.V01X01
                 {
-                    var thisDebIndemnisationAssedic = valeur.StringToNullableDateTime();
+                    var thisDebIndemnisationAssedic = DADSUDateHelper.StringToNullableDateTime(valeur);
                     if (thisDebIndemnisationAssedic != null)
                     {
                         // D.Pos 11
@@ -187,7 +186,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                     || motifRuptureAED == "108";
             }
             
-            if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X03)
+            if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2008)
             {
                 return motifRuptureAED == "11" || motifRuptureAED == "12" || motifRuptureAED == "14"
                     || motifRuptureAED == "15" || motifRuptureAED == "20" || motifRuptureAED == "25"

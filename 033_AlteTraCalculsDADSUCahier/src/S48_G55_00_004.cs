@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
-using AlteTra.CalculsDADSU.Help;
 using AlteTra.CalculsDADSU.Main;
 
 namespace AlteTra.CalculsDADSU.Cahier
@@ -44,7 +43,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
-                var thisDebIndemnisationAssedic = valeur.StringToNullableDateTime();
+                var thisDebIndemnisationAssedic = DADSUDateHelper.StringToNullableDateTime(valeur);
 
                 if (thisDebIndemnisationAssedic != null)
                 {
@@ -80,7 +79,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
-                var thisDebIndemnisationAssedic = valeur.StringToNullableDateTime();
+                var thisDebIndemnisationAssedic = DADSUDateHelper.StringToNullableDateTime(valeur);
                 if (thisDebIndemnisationAssedic != null)
                 {
                     // D.Pos 11
@@ -135,7 +134,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 
             }
 
-            if (rubrique.Dadsu.Version <= VersionDADSU_Cahier.V01X01)
+            if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2006)
             {
                 // Only three reason codes make the field mandatory up to V01X01.
                 return motifRuptureAED == "11" || motifRuptureAED == "12" || motifRuptureAED == "14";

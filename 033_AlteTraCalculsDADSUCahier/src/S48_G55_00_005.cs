@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
-using AlteTra.CalculsDADSU.Help;
 using AlteTra.CalculsDADSU.Main;
 
 namespace AlteTra.CalculsDADSU.Cahier
@@ -47,7 +46,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // D.Pos 11
-                var dDebutVersionnement = valeur.StringToNullableDateTime();
+                var dDebutVersionnement = DADSUDateHelper.StringToNullableDateTime(valeur);
 
                 if (dDebutVersionnement != null)
                 {
@@ -86,13 +85,13 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // D.Pos 11
-                if (rubrique.Dadsu.Version <= VersionDADSU_Cahier.V01X01)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2006)
                     return true;
 
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X04)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2009)
                     return true;
 
-                var dDebutVersionnement = valeur.StringToNullableDateTime();
+                var dDebutVersionnement = DADSUDateHelper.StringToNullableDateTime(valeur);
                 if (dDebutVersionnement != null)
                 {
                     FSalarie salarie = rubrique.Dadsu.FindSalarie(rubrique);
@@ -104,7 +103,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                         if (periodeActivite != null)
                         {
                             // Comparer avec la date de fin
-                            DateTime? dateFin = periodeActivite.DateFin.StringToNullableDateTime();
+                            DateTime? dateFin = DADSUDateHelper.StringToNullableDateTime(periodeActivite.DateFin);
                             // An end date that cannot be read skips the comparison. Equal dates
                             // pass.
                             if (dateFin != null && dDebutVersionnement > dateFin)

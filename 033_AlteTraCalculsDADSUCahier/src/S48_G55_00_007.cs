@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Help;
 using AlteTra.CalculsDADSU.Main;
 
 namespace AlteTra.CalculsDADSU.Cahier
@@ -46,10 +45,10 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // D.Pos 11
-                if (rubrique.Dadsu.Version <= VersionDADSU_Cahier.V01X01)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2006)
                     return true;
 
-                decimal? montantNet = valeur.StringToNullableDecimal();
+                decimal? montantNet = DADSUDecimalHelper.StringToNullableDecimal(valeur);
                 if (montantNet == null || montantNet == 0)
                 {
                     // Fails only when the enclosing S40.G01.00 holds an S40.G28.15 group with

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
-using AlteTra.CalculsDADSU.Help;
 using AlteTra.CalculsDADSU.Main;
 
 namespace AlteTra.CalculsDADSU.Cahier
@@ -32,7 +31,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         {
             // Mandatory only before V01X05 and only for reason code "26". From V01X05 on it is
             // never mandatory through this rule.
-            if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V01X05)
+            if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) < 2010)
             {
                 var salarie = rubrique.Dadsu.FindSalarie(rubrique);
                 return salarie != null && salarie.AEDMotifRuptureContratTravail == "26";

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Help;
 using AlteTra.CalculsDADSU.Main;
 
 namespace AlteTra.CalculsDADSU.Cahier

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
-using AlteTra.CalculsDADSU.Help;
 using AlteTra.CalculsDADSU.Main;
 
 namespace AlteTra.CalculsDADSU.Cahier
@@ -72,10 +71,10 @@ namespace AlteTra.CalculsDADSU.Cahier
             /// </summary>
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X02)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) >= 2007)
                 {
                     // D.Pos 11
-                    var thisDebIndemnisationAssedic = valeur.StringToNullableDateTime();
+                    var thisDebIndemnisationAssedic = DADSUDateHelper.StringToNullableDateTime(valeur);
                     if (thisDebIndemnisationAssedic != null)
                     {
                         DateTime? dDebDroit = rubrique.FindValeurDonneeSoeur_AsDateTime("S48.G55.00.002.001", message, InitRubriquesFiltrees(rubrique), action);

@@ -1,5 +1,4 @@
 using System.Xml;
-using AlteTra.CalculsDADSU.Constantes;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Main;
@@ -223,7 +222,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 
                 // The comparison relies on norm versions being ordered, so every norm before 2012
                 // takes this path.
-                if (rubrique.Dadsu.Version < NorDADSU.NORME2012)
+                if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) < 2012)
                 {
                     // Only start values 30 and 40 are tested; any other value, including empty,
                     // passes.

@@ -18,7 +18,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 		/// <summary>
 		/// Condition de départ
 		/// </summary>
-		protected override bool EstObligatoireConditionnelBis(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, Action action, bool pourEclatement)
+		protected override bool EstObligatoireConditionnel(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, Action action, bool pourEclatement)
 		{
       // Only evaluated for control and sending. Every other action treats the block as not
       // required.

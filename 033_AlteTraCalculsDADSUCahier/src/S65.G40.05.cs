@@ -34,7 +34,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             if ( message == MessageDADSU_Cahier.Complete
               || message == MessageDADSU_Cahier.TDS )
             {
-                if ( rubrique.Dadsu.Periodicite == TypePeriodeDADSU_Cahier.Trimestrielle )
+                if ( rubrique.Dadsu.Periodicite == PeriodiciteDADSU_Cahier.Trimestrielle )
                 {
                     // Recherche de la date du dernier vendredi de l'année de fin de période de paie
                     DateTime? dernierVendredi = null;
@@ -110,7 +110,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             if ( message == MessageDADSU_Cahier.Complete
               || message == MessageDADSU_Cahier.TDS )
             {
-                if ( rubrique.Dadsu.Periodicite == TypePeriodeDADSU_Cahier.Trimestrielle )
+                if ( rubrique.Dadsu.Periodicite == PeriodiciteDADSU_Cahier.Trimestrielle )
                 {
                     RubriqueGroupe S40_G01_00 = FindActiviteDernierVendredi( rubrique
                                                                            , message

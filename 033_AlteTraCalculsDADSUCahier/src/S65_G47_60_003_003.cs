@@ -1,6 +1,7 @@
 namespace AlteTra.CalculsDADSU.Cahier
 {
     using Main;
+    using Donnees;
 
     /// <summary>
     /// Label item of the affiliation body; it has no value control, only the shared mandatory rule.

@@ -35,7 +35,7 @@ namespace AlteTra.CalculsDADSU.Cahier
              Action action, bool pourEclatement)
         {
             // Versions up to and including V11_2011 keep the group unconditionally.
-            if (rubrique.Dadsu.Version <= TypeVersionDADSU.V11_2011)
+            if (DADSUVersion.GetAnneeDADSUByCahierVersion(rubrique.Dadsu.Version) <= 2011)
             {
                 return true;
             }

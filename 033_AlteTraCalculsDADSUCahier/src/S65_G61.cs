@@ -14,7 +14,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 		public S65_G61_05(SxxGroupe parent, XmlElement element)
 			: base(parent, element) { }
 
-		protected override bool EstDansMessageConditionnelBis(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, Action action, bool pourEclatement)
+		protected override bool EstDansMessageConditionnel(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, Action action, bool pourEclatement)
 		{
 			// Condition de présence du S65.G61.05 dans le S65
 			// Si sur cet etablissement, on trouve au moins 1 nature '061' ou '062' 

@@ -153,7 +153,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{
 				// From V08R09 the value "999" is exempt, so several establishments may carry it.
-				if (rubrique.Dadsu.Version >= VersionDADSU.V08R09 && valeur == "999")
+				if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V08R09 && valeur == "999")
 				{
 					return true;
 				}

@@ -2,7 +2,6 @@ using System;
 
 using SxxAction = AlteTra.CalculsDADSU.Cahier.SxxBase.Action;
 
-using SxxControle = AlteTra.CalculsDADSU.Cahier.SxxBase.Controle;
 
 namespace AlteTra.CalculsDADSU.Cahier
 {

@@ -6,7 +6,6 @@ using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
 using SxxAction = AlteTra.CalculsDADSU.Cahier.SxxBase.Action;
 
-using SxxControle = AlteTra.CalculsDADSU.Cahier.SxxBase.Controle;
 
 namespace AlteTra.CalculsDADSU.Cahier
 {

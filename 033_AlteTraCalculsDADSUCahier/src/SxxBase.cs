@@ -1889,7 +1889,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             {
                 element.SetAttribute("NbDecimales", NbDecimales.Value.ToString());
             }
-            if (_typeNumerique != Main.TypeNumeriqueEnum.Aucun)
+            if (_typeNumerique != Main.TypeNumeriqueEnum.None)
             {
                 element.SetAttribute("TypeNumerique", _typeNumerique.ToString());
             }

@@ -11,6 +11,9 @@ namespace AlteTra.CalculsDADSU.Cahier
   [Serializable]
   internal abstract class SxxControleDonnee : SxxControle
   {
+    /// <summary>Valeurs retournées par Validation.</summary>
+    protected const Boolean DONNEE_VALIDE = true, DONNEE_INVALIDE = false;
+
     /// <summary>
     /// Validation d'une rubrique.
     /// </summary>
@@ -436,7 +439,7 @@ namespace AlteTra.CalculsDADSU.Cahier
     /// <param name="messageErreur">Message d'erreur.</param>
     internal RubriqueErreur CreateRubriqueErreur(RubriqueBase rubrique, String messageErreur)
     {
-      return new RubriqueErreur(rubrique, CodeControle, CodeErreur, NatureErreur.ErreurBloquante, messageErreur);
+      return new RubriqueErreur(rubrique, CodeControle, CodeErreur, NatureErreur.Erreur, messageErreur);
     }
 
     /// <summary>

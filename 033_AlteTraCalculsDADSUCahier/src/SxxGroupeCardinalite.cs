@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using AlteTra.CalculsDADSU.Main;
 using System.Xml;
 
 namespace AlteTra.CalculsDADSU.Cahier

@@ -136,6 +136,10 @@ namespace AlteTra.CalculsDADSU.Cahier
     [Serializable]
     public class ListeSxxRubriqueNature : Dictionary<string, SxxRubriqueNature>
     {
+        public ListeSxxRubriqueNature() { }
+        public ListeSxxRubriqueNature(TypeListeRubriqueNature typeListe) { TypeListe = typeListe; }
+        public TypeListeRubriqueNature? TypeListe { get; }
+
         private void _addRubriqueNature(XmlElement element)
         {
             var motif = new SxxRubriqueNature(element);

@@ -41,7 +41,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 		/// être un statut cadre.
 		/// </summary>
 		[Serializable]
-		class SIM_11 : SxxDonnee.SxxControleDonnee
+		class SIM_11 : SxxControleDonnee
 		{
 			private string _codes81AControler = "092";
 			private string _codesApecitaAControler = "01";
@@ -122,7 +122,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 								// raises the warning.
 								if (codeNatureCotisation == null || !_codesApecitaAControler.Contains(codeNatureCotisation))
 								{
-									rubriqueErreur = CreateRubriqueErreur(rubrique, NatureErreur.SIM, "Avertissement métier : Attention, vous avez déclaré une cotisation individuelle APECITA, le statut catégoriel du salarié doit être un statut cadre.");
+									rubriqueErreur = CreateRubriqueErreur(rubrique, NatureErreur.Avertissement, "Avertissement métier : Attention, vous avez déclaré une cotisation individuelle APECITA, le statut catégoriel du salarié doit être un statut cadre.");
 									return false;
 								}
 							}
@@ -161,7 +161,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 		/// controle de controle
 		/// </summary>
 		[Serializable]
-		class CCH11 : SxxDonnee.SxxControleDonnee
+		class CCH11 : SxxControleDonnee
 		{
 			internal CCH11(SxxDonnee rubrique)
 				: base(rubrique)
@@ -176,7 +176,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 				// From version R17R_2021_1 on, this field must stay empty when the parent
 				// contribution has nature code "059". Any non-empty value there is reported with
 				// the default error of CreateRubriqueErreur.
-				if (rubrique.Dsn.VersionDSN >= VersionDSN.R17R_2021_1 && !string.IsNullOrEmpty(valeur) && rubrique.Parent.CodeNature == "059")
+				if (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P21V01 && !string.IsNullOrEmpty(valeur) && rubrique.Parent.CodeNature == "059")
 				{
 					rubriqueErreur = CreateRubriqueErreur(rubrique);
 					return false;
@@ -236,7 +236,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 			//	Avantage vieillesse
 			//	"Cotisations prises en charge par le régime
 			//	Cotisations régime RCI"
-			if (rubrique.Dsn.VersionDSN >= VersionDSN.R17R_2021_1)
+			if (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P21V01)
 			{
 				return rubrique?.Parent?.CodeNature == "059" // CNBF
 					|| rubrique?.Parent?.CodeNature == "063" // Avantage vieillesse
@@ -312,7 +312,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 		/// Avertissement : Attention, les périodes de rattachement des cotisations établissement ne sont pas comprises dans la même année (S21.G00.82).
 		/// </summary>
 		[Serializable]
-		class SIM_11 : SxxDonnee.SxxControleDonnee
+		class SIM_11 : SxxControleDonnee
 		{
 			internal SIM_11(SxxDonnee rubrique)
 				: base(rubrique)
@@ -329,7 +329,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 
 				// The same-year check only applies from version R19R_2022_1 on. Older declarations
 				// are never warned.
-				if (rubrique.Dsn.VersionDSN >= VersionDSN.R19R_2022_1)
+				if (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P22V01)
 				{ 
 					// Récupération des dates de rattachement
 					var rubriquesFiltrees = InitRubriquesFiltrees(rubrique);
@@ -343,7 +343,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 						// Comparaison des années
 						if (dateDebutRattachement.Value.Year != dateFinRattachement.Value.Year)
 						{
-							rubriqueErreur = CreateRubriqueErreur(rubrique, NatureErreur.SIM, "Avertissement métier : Attention, les périodes de rattachement des cotisations établissement ne sont pas comprises dans la même année (S21.G00.82).");
+							rubriqueErreur = CreateRubriqueErreur(rubrique, NatureErreur.Avertissement, "Avertissement métier : Attention, les périodes de rattachement des cotisations établissement ne sont pas comprises dans la même année (S21.G00.82).");
 							return false;
 						}
 					}

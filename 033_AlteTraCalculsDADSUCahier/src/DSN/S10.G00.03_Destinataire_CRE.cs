@@ -1,5 +1,4 @@
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.FluxEnvoi;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.Fiches.DSN;

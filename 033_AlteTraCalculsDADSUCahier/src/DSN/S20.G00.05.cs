@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
-using AlteTra.CalculsDADSU.FluxEnvoi;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
 

@@ -5,7 +5,6 @@ using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
-using static AlteTra.CalculsDADSU.Cahier.DSN.SxxControleEnum;
 using static AlteTra.CalculsDADSU.Donnees.DADSUEnums;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
@@ -54,7 +53,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             #region propriétés
 
             internal override ControleGenerique TypeControle { get { return ControleGenerique.SIM; } }
-            internal override Int32 Gravite { get { return (Int32)NatureErreur.SIM_WA; } }
+            internal override Int32 Gravite { get { return (Int32)NatureErreur.Avertissement; } }
             protected override Int32 Indice { get { return 2; } }
             #endregion
 
@@ -128,7 +127,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                             || (!remunerationNonPlafonnee.HasValue && assietteBrutDeplafonnee.HasValue)
                                             || (remunerationNonPlafonnee.HasValue && !assietteBrutDeplafonnee.HasValue))
                                         {
-                                            rubriqueErreur = CreateRubriqueErreur(rubrique, NatureErreur.SIM_WA, "Avertissement métier : Vérifiez l'assiette brute déplafonnée, elle est supérieure à la rémunération non plafonnée.");
+                                            rubriqueErreur = CreateRubriqueErreur(rubrique, NatureErreur.Avertissement, "Avertissement métier : Vérifiez l'assiette brute déplafonnée, elle est supérieure à la rémunération non plafonnée.");
                                             return false;
                                         }
                                     }
@@ -190,7 +189,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             #region propriétés
 
             internal override ControleGenerique TypeControle { get { return ControleGenerique.SIM; } }
-            internal override Int32 Gravite { get { return (Int32)NatureErreur.SIM_WA; } }
+            internal override Int32 Gravite { get { return (Int32)NatureErreur.Avertissement; } }
             protected override Int32 Indice { get { return 2; } }
             #endregion
 
@@ -253,7 +252,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                 // base of 800 with no code 03 base still warns.
                                 if (!assujettiPlafonnee || !assujettiDeplafonnee)
                                 {
-                                    rubriqueErreur = CreateRubriqueErreur(rubrique, NatureErreur.SIM_WA, "Avertissement métier : Attention vous avez déclaré une rémunération brute (S21.G00.51.013 = 001) > 0 sans déclarer de montant d’assiette pour les bases assujetties (S21.G00.78.001) des énumérés suivants : 02 -  Assiette brute plafonnée et/ou 03 - Assiette brute déplafonnée.");
+                                    rubriqueErreur = CreateRubriqueErreur(rubrique, NatureErreur.Avertissement, "Avertissement métier : Attention vous avez déclaré une rémunération brute (S21.G00.51.013 = 001) > 0 sans déclarer de montant d’assiette pour les bases assujetties (S21.G00.78.001) des énumérés suivants : 02 -  Assiette brute plafonnée et/ou 03 - Assiette brute déplafonnée.");
                                     return false;
                                 }
                             }

@@ -4,7 +4,6 @@ using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main.DSN;
-using static AlteTra.CalculsDADSU.Cahier.DSN.SxxControleEnum;
 using static AlteTra.CalculsDADSU.Donnees.DADSUEnums;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN

@@ -59,7 +59,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
                 if (!string.IsNullOrEmpty(valeur))
                 {
-                    string date = rubrique.FindValeurDonneeSoeur_AsString("S21.G00.62.001", message, AlteTra.CalculsDADSU.Main.SxxBase.InitRubriquesFiltrees(rubrique), action);
+                    string date = rubrique.FindValeurDonneeSoeur_AsString("S21.G00.62.001", message, SxxBase.InitRubriquesFiltrees(rubrique), action);
                     // Repeats the outer emptiness check, so this test only adds the date
                     // comparison.
                     if (!string.IsNullOrEmpty(valeur)
@@ -170,7 +170,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 RubriqueGroupe groupe40 = rubrique.FindAncetre("S21.G00.40");
                 if (groupe40 != null)
                 {
-                    string date = groupe40.FindValeurDonneeDescendant_AsString("S21.G00.40.001", message, AlteTra.CalculsDADSU.Main.SxxBase.InitRubriquesFiltrees(rubrique), action);
+                    string date = groupe40.FindValeurDonneeDescendant_AsString("S21.G00.40.001", message, SxxBase.InitRubriquesFiltrees(rubrique), action);
                     if (!string.IsNullOrEmpty(date)
                         && DADSUDateHelper.CompareStringDateTime(valeur, date) < 0)
                     {

@@ -129,7 +129,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                                Action action, bool pourEclatement)
             {
                 if (string.IsNullOrEmpty(valeur)
-                    && _existeCaisse(rubrique, message, AlteTra.CalculsDADSU.Main.SxxBase.InitRubriquesFiltrees(rubrique), action, pourEclatement))
+                    && _existeCaisse(rubrique, message, SxxBase.InitRubriquesFiltrees(rubrique), action, pourEclatement))
                 {
                         rubriqueErreur = CreateRubriqueErreur(rubrique);
                         return false;
@@ -172,7 +172,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
                 if (string.IsNullOrEmpty(valeur))
                 {
-                    if (_existeIndemniteCP(rubrique, message, AlteTra.CalculsDADSU.Main.SxxBase.InitRubriquesFiltrees(rubrique), action, pourEclatement))
+                    if (_existeIndemniteCP(rubrique, message, SxxBase.InitRubriquesFiltrees(rubrique), action, pourEclatement))
                     {
                         rubriqueErreur = CreateRubriqueErreur(rubrique);
                         return false;
@@ -180,7 +180,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 }
                 else
                 {
-                    if (!_existeIndemniteCP(rubrique, message, AlteTra.CalculsDADSU.Main.SxxBase.InitRubriquesFiltrees(rubrique), action, pourEclatement))
+                    if (!_existeIndemniteCP(rubrique, message, SxxBase.InitRubriquesFiltrees(rubrique), action, pourEclatement))
                     {
                         rubriqueErreur = CreateRubriqueErreur(rubrique);
                         return false;

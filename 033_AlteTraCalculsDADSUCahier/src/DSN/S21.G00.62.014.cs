@@ -9,7 +9,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
     [System.Serializable]
     public class S21_G00_62_014 : SxxDonnee
     {
-        public S21_G00_62_014(Main.SxxGroupe parent, System.Xml.XmlElement element)
+        public S21_G00_62_014(SxxGroupe parent, System.Xml.XmlElement element)
             : base(parent, element)
         {
         }

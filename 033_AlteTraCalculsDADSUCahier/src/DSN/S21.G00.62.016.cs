@@ -9,7 +9,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
     [System.Serializable]
     public class S21_G00_62_016 : SxxDonnee
     {
-        public S21_G00_62_016(Main.SxxGroupe parent, System.Xml.XmlElement element)
+        public S21_G00_62_016(SxxGroupe parent, System.Xml.XmlElement element)
             : base(parent, element)
         {
         }

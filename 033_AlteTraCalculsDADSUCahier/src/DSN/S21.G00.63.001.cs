@@ -239,7 +239,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                         }
                         else if (valeur == _preavisNonEffectue)
                         {
-                            var rubriquesFiltrees = AlteTra.CalculsDADSU.Main.SxxBase.InitRubriquesFiltrees(rubrique);
+                            var rubriquesFiltrees = SxxBase.InitRubriquesFiltrees(rubrique);
                             var groupeFinContrat= rubrique.FindAncetre("S21.G00.30");
                             // The warning needs an individual group 30 with no indemnity type
                             // "023"; without group 30 the check passes.

@@ -4,6 +4,7 @@ using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 using Valdera.Kernel.Core.Helper;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
@@ -27,7 +28,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         {
             // Mandatory only outside version 2019.0.X.1 and only when S21.G00.40.007 is exactly
             // "03". Any other code, or an empty one, leaves the field optional.
-            if (rubrique.Dsn.VersionDSN != VersionDSN.V2019_0_X_1 &&
+            if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.P19V01 &&
                 String.Compare(rubrique.FindValeurDonneeSoeur_AsString("S21.G00.40.007", message, rubriquesFiltrees, action), "03") == 0)
                 return true;
 
@@ -59,7 +60,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 // The SIRET format check from the base class runs only for version 2019.0.X.1. For
                 // every other version any value is accepted here, and format checking is left to
                 // CCH13.
-                if (rubrique.Dsn.VersionDSN == VersionDSN.V2019_0_X_1)
+                if (rubrique.Dsn.VersionDSN == VersionDSN_Cahier.P19V01)
                     return base.Validation(valeur, ref rubriqueErreur, rubrique, message, action, pourEclatement);
                 return true;
             }
@@ -129,7 +130,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                                MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // As with the mandatory rule above, version 2019.0.X.1 skips this check entirely.
-                if (rubrique.Dsn.VersionDSN != VersionDSN.V2019_0_X_1)
+                if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.P19V01)
                 {
                     List<RubriqueBase> rubriquesFiltrees = InitRubriquesFiltrees(rubrique);
 
@@ -182,7 +183,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
                 // Skipped when empty, for version 2019.0.X.1, and for the IRC, IP and TDS
                 // messages.
-                if (!String.IsNullOrEmpty(valeur) && rubrique.Dsn.VersionDSN != VersionDSN.V2019_0_X_1 &&
+                if (!String.IsNullOrEmpty(valeur) && rubrique.Dsn.VersionDSN != VersionDSN_Cahier.P19V01 &&
                     message != MessageDADSU_Cahier.IRC && message != MessageDADSU_Cahier.IP && message != MessageDADSU_Cahier.TDS)
                 {
                     var contrat = rubrique.Dsn.FindContrat(rubrique);
@@ -355,7 +356,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                     var contrat = rubrique.Dsn.FindContrat(rubrique);
 
                     // S21.G00.40.007 != (04) Apprentis
-                    if (rubrique.Dsn.VersionDSN > VersionDSN.V2019_0_X_1)
+                    if (rubrique.Dsn.VersionDSN > VersionDSN_Cahier.P19V01)
                     {
                         if (String.Compare(contrat.Nature, "04") != 0)
                         {
@@ -447,7 +448,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                     // Information nature and a business-warning message, not as a blocking error.
                     if (typeContrat == null || !_codesNatureContratAControler.Contains(typeContrat))
                     {
-                            rubriqueErreur = CreateRubriqueErreur(rubrique, NatureErreur.Information, "Avertissement métier : Attention, vous avez déclaré un motif de recours pour le salarié, son contrat doit être égal à un CDD ou un contrat de mission.");
+                            rubriqueErreur = CreateRubriqueErreur(rubrique, NatureErreur.Avertissement, "Avertissement métier : Attention, vous avez déclaré un motif de recours pour le salarié, son contrat doit être égal à un CDD ou un contrat de mission.");
                             return false;
                     }
                 }
@@ -475,7 +476,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                              MessageDADSU_Cahier message)
         {
             // A partir de la version 19.1, la liste des codes peut changer en fonction du SIRET
-            if (rubrique.Dsn.VersionDSN >= VersionDSN.V2019_1_0_0)
+            if (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P19V01)
                 return true;
 
             return base._valideListe(valeur, ref rubriqueErreur, rubrique, message);

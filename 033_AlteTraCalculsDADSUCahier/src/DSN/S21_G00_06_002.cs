@@ -5,7 +5,6 @@ using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
-using AlteTra.CalculsDADSU.Outils;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
 {

@@ -5,7 +5,6 @@ using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Outils;
-using AlteTra.CalculsDADSU.Donnees.Exceptions;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 
 using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
 {

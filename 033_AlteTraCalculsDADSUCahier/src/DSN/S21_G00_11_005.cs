@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Donnees.Exceptions;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Outils;

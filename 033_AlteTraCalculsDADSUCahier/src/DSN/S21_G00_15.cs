@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
-using AlteTra.CalculsDADSU.FichesBase;
 using AlteTra.CalculsDADSU.Main.DSN;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN

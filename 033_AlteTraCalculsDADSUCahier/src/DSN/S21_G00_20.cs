@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using AlteTra.CalculsDADSU.Fiches.DSN;
-using AlteTra.CalculsDADSU.FichesBase;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.Donnees;
 

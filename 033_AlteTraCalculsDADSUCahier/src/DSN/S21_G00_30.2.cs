@@ -670,7 +670,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         /// </summary>
         internal static bool IsAucunSalarieSelectionne(string valeurRubrique, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action)
         {
-            if (!string.IsNullOrEmpty(valeurRubrique) && rubrique.Dsn.VersionDSN >= VersionDSNEnum.P21)
+            if (!string.IsNullOrEmpty(valeurRubrique) && rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P21V01)
             {
                 List<RubriqueBase> rubriquesFiltrees = SxxBase.InitRubriquesFiltrees(rubrique);
                 string nom = rubrique.FindValeurDonneeSoeur_AsString("S21.G00.30.002", message, rubriquesFiltrees, action);

@@ -234,7 +234,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                     {
                                         rubriqueErreur = CreateRubriqueErreur(
                                             rubrique,
-                                            NatureErreur.Warning,
+                                            NatureErreur.Avertissement,
                                             "Avertissement métier : " + messageEmpecheur);
                                         // Returning false together with a Warning flags the value
                                         // but reports it as a warning rather than a blocking

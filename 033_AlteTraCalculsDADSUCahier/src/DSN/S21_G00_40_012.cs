@@ -175,7 +175,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                 var messageEmpecheur = "La modalité d’exercice du temps de travail doit être égale à « 10 – temps plein ».";
                                 rubriqueErreur = CreateRubriqueErreur(
                                     rubrique,
-                                    NatureErreur.Warning,
+                                    NatureErreur.Avertissement,
                                     "Avertissement métier : " + messageEmpecheur);
                                 return false;
                             }
@@ -264,7 +264,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 
                                             rubriqueErreur = CreateRubriqueErreur(
                                              rubrique,
-                                             NatureErreur.Warning,
+                                             NatureErreur.Avertissement,
                                              "Avertissement métier : " + messageEmpecheur);
                                             return false;
                                         }

@@ -45,7 +45,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         {
             if (action == SxxBase.Action.Controle || action == SxxBase.Action.Envoi)
             {
-                var montant = Main.DADSUDecimalHelper.StringToNullableDecimal((rubrique as RubriqueDonnee).Valeur);
+                var montant = DADSUDecimalHelper.StringToNullableDecimal((rubrique as RubriqueDonnee).Valeur);
                 if (montant == null || montant == 0)
                 {
                     var type = rubrique.FindValeurDonneeSoeur_AsString("S21.G00.51.011", message, rubriquesFiltrees, action);

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.Outils;
+using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.Outils;
 
@@ -174,7 +174,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 // pour les valeurs 001 à 004, il doit exister un bloc 50 avec la même valeur
                 if ((String.IsNullOrEmpty(valeur) == false) &&
                      (Convert.ToInt32(valeur) < 26) &&
-                     (rubrique.Dsn.VersionDSN == VersionDSN.Version2020))
+                     (rubrique.Dsn.VersionDSN == VersionDSN_Cahier.P20V01))
                 {
                     IEnumerable<RubriqueDonnee> donnees = rubrique.FindDonneesCousines("S21.G00.50", message, SxxBase.InitRubriquesFiltrees(rubrique), action);
                     foreach (RubriqueDonnee item in donnees)
@@ -218,7 +218,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             protected override Boolean Validation(String valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, Boolean pourEclatement)
             {
                 // Pour le 014 et 031, il faut tester la présence d'une prime 031 et 014
-                if (rubrique.Dsn.VersionDSN != VersionDSN.Version2020)
+                if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.P20V01)
                 {
                     if ((valeur == "014") || (valeur == "031"))
                     {
@@ -271,7 +271,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 if ((valeur == "009") || (valeur == "010"))
                 {
                     string valRecherche = valeur == "009" ? "010" : "009";
-                    if (rubrique.Dsn.VersionDSN == VersionDSN.Version2020)
+                    if (rubrique.Dsn.VersionDSN == VersionDSN_Cahier.P20V01)
                     {
                         IEnumerable<RubriqueDonnee> donnees = rubrique.FindDonneesCousines("S21.G00.50", message, SxxBase.InitRubriquesFiltrees(rubrique), action);
                         foreach (RubriqueDonnee item in donnees)
@@ -323,7 +323,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
                 // valeur 001, Parent=S21.G00.51
                 // si le nod du contrat existe, Parent=S21.G00.40     : le code motif est 043
-                if (rubrique.Dsn.VersionDSN != VersionDSN.Version2020)
+                if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.P20V01)
                 {
                     if (valeur == "001")
                     {
@@ -374,7 +374,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
                 // valeur 003 ou 004, Parent=S21.G00.51
                 // si le bloc contrat existe : le code motif est 038
-                if (rubrique.Dsn.VersionDSN != VersionDSN.Version2020)
+                if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.P20V01)
                 {
                     if ((valeur == "003") || (valeur == "004"))
                     {
@@ -425,7 +425,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
                 // valeurs 005 ou 006, Parent=S21.G00.51
                 // si le bloc contrat existe : le code motif est 039
-                if (rubrique.Dsn.VersionDSN != VersionDSN.Version2020)
+                if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.P20V01)
                 {
                     if ((valeur == "005") || (valeur == "006"))
                     {
@@ -479,11 +479,11 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 // si le bloc contrat existe : le code motif doit etre compris entre 011 & 25 / 082 & 098
                 //si contrat.PositionOccurence = 1 :le code motif est 011 ou 012 ou 014 ou 015 ou 020 ou 025 ou 082 ou 086 ou 087 ou 089 ou 091 ou 092 ou 093 ou 098
                 //si contrat.PositionOccurence != 1 : le code motif est 011 ou 012 ou 014 ou 015 ou 020 ou 025  ou 026 ou 082 ou 086 ou 087 ou 089 ou 091 ou 092 ou 093 ou 098
-                if (rubrique.Dsn.VersionDSN != VersionDSN.Version2020)
+                if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.P20V01)
                 {
                     // Relies on the order of the VersionDSN enum values: every version declared
                     // after Version2023_1 uses the stricter list.
-                    bool bPhase3Plus = rubrique.Dsn.VersionDSN >= VersionDSN.Version2023_1;
+                    bool bPhase3Plus = rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P23V01;
                     if ((String.Compare(valeur, "007") == 0) || (String.Compare(valeur, "008") == 0) || (String.Compare(valeur, "009") == 0) ||  (String.Compare(valeur, "010") == 0))
                     {
                         FDSNPrime primeActuelle = rubrique.Dsn.FindPrime(rubrique);
@@ -546,7 +546,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
                 // valeur 016, Parent=S21.G00.51
                 // le bloc contrat est obligatoire si le bloc existe : le code motif est 081 ou 084 ou 097
-                if (rubrique.Dsn.VersionDSN != VersionDSN.Version2020)
+                if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.P20V01)
                 {
                     if (String.Compare(valeur, "016") == 0)
                     {
@@ -598,7 +598,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
                 // valeur 032, Parent=S21.G00.51
                 // le bloc contrat est obligatoire si le bloc existe : le code motif est 033 ou 091 ou 092
-                if (rubrique.Dsn.VersionDSN != VersionDSN.Version2020)
+                if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.P20V01)
                 {
                     if (String.Compare(valeur, "032") == 0)
                     {
@@ -653,7 +653,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             /// </summary>
             protected override Boolean Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, Boolean pourEclatement)
             {
-                if ((String.IsNullOrEmpty(valeur) == false) && (rubrique.Dsn.VersionDSN >= VersionDSN.Version2019))
+                if ((String.IsNullOrEmpty(valeur) == false) && (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P19V01))
                 {
                     if (((message == MessageDADSU_Cahier.TDS) || (message == MessageDADSU_Cahier.Complete)))
                     {
@@ -739,7 +739,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             /// </summary>
             protected override Boolean Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, Boolean pourEclatement)
             {
-                if ((String.IsNullOrEmpty(valeur) == false) && (rubrique.Dsn.VersionDSN >= VersionDSN.Version2019))
+                if ((String.IsNullOrEmpty(valeur) == false) && (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P19V01))
                 {
                     if (((message == MessageDADSU_Cahier.TDS) || (message == MessageDADSU_Cahier.Complete)))
                     {

@@ -3,8 +3,6 @@ using System.Xml;
 
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.Outils;
-using AlteTra.CalculsDADSU.Fichiers.Paie;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
 {

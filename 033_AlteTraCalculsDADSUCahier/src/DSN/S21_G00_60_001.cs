@@ -1,5 +1,6 @@
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Fiches.DSN;
 using System;
 using System.Collections.Generic;
 using System.Xml;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
 {
@@ -161,7 +162,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // Avant la Phase 3, on n'effectue pas ce contrôle
-                if ((short)rubrique.Dsn.VersionDSN < (short)VersionDSN.Phase3) return true;
+                if ((short)rubrique.Dsn.VersionDSN < (short)VersionDSN_Cahier.P03V01) return true;
 
                 // Unlike the other checks, this one has no guard on an empty value, so an empty
                 // valeur still reaches the comparison when the period date is present.

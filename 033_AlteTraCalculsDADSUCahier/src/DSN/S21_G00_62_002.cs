@@ -205,7 +205,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                         if (!string.IsNullOrEmpty(natureContrat))
                         {
                             // En Phase 2, on utilise les sous-ensembles p1, sinon les sous-ensembles p2
-                            string prefixeVersionDSN = ((short)rubrique.Dsn.VersionDSN == (short)VersionDSN.Phase2) ? "p1_" : "p2_";
+                            string prefixeVersionDSN = ((short)rubrique.Dsn.VersionDSN == (short)VersionDSN_Cahier.P02V01) ? "p1_" : "p2_";
 
                             // Keys combine a phase prefix with the reason code. For example,
                             // reason 031 in Phase 3 gives the key "p2_031", whose allowed natures
@@ -293,7 +293,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
                 // En Phase 2, on n'effectue pas ce contrôle
-                if ((short)rubrique.Dsn.VersionDSN != (short)VersionDSN.Phase2)
+                if ((short)rubrique.Dsn.VersionDSN != (short)VersionDSN_Cahier.P02V01)
                 {
                     // Only the exact codes "999" and "998" are tested; any other reason passes
                     // this control.
@@ -375,7 +375,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 if (!string.IsNullOrEmpty(valeur))
                 {
                     // On effectue le contrôle uniquement pour la DADS-U Fichier DSN (TDS) à partir de la V1 et seulement pour les DADSU normales
-                    if ((short)rubrique.Dsn.VersionDSN >= (short)VersionDSN.Phase3
+                    if ((short)rubrique.Dsn.VersionDSN >= (short)VersionDSN_Cahier.P03V01
                         && message == MessageDADSU_Cahier.TDS
                         && (rubrique.Dsn.TypeDeclaration == TypeDeclarationDADSU_Cahier.Normale))
                     {
@@ -474,7 +474,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 if (!string.IsNullOrEmpty(valeur))
                 {
                     // On effectue le contrôle uniquement pour la DADS-U Fichier DSN (TDS) à partir de la V1 et uniquement pour les DADSU normales
-                    if ((short)rubrique.Dsn.VersionDSN >= (short)VersionDSN.Phase3
+                    if ((short)rubrique.Dsn.VersionDSN >= (short)VersionDSN_Cahier.P03V01
                         && message == MessageDADSU_Cahier.TDS
                         && (rubrique.Dsn.TypeDeclaration == TypeDeclarationDADSU_Cahier.Normale))
                     {

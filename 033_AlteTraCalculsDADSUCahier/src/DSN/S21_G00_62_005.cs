@@ -50,7 +50,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 "S21.G00.62.002", message, rubriquesFiltrees, action);
 
             //Si la valeur du code motif est dans la liste, on retourne true, sinon false
-            string prefixeVersionDSN = ((short)rubrique.Dsn.VersionDSN == (short)VersionDSN.Phase2) ? "p1" : "p2";
+            string prefixeVersionDSN = ((short)rubrique.Dsn.VersionDSN == (short)VersionDSN_Cahier.P02V01) ? "p1" : "p2";
             // Phase 2 uses the "p1" list and every other version uses "p2". For example, reason
             // 086 makes the item mandatory outside Phase 2 only.
             if (_CodeMotifObligatoires[prefixeVersionDSN].Contains(valeurMotifRecommencer))

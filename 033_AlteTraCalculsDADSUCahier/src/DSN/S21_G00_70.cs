@@ -189,7 +189,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
             // Ce champ existe depuis la V02x62
-            if (rubrique.Dsn.VersionDSN >= VersionDSN.Version_2022)
+            if (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P22V01)
             {
                 RubriqueGroupe unGroupe = rubrique.FindAncetre(XmlElements.S21_G00_70);
                 unGroupe?.MemoriseValeur(rubrique);
@@ -216,7 +216,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
             // Ce champ existe depuis la V02x62
-            if (rubrique.Dsn.VersionDSN >= VersionDSN.Version_2022)
+            if (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P22V01)
             {
                 RubriqueGroupe unGroupe = rubrique.FindAncetre(XmlElements.S21_G00_70);
                 unGroupe?.MemoriseValeur(rubrique);

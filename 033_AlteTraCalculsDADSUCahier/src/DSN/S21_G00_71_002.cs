@@ -277,7 +277,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                         // The error is raised with nature Erreur_DSN but worded as
                                         // a warning; returning false reports it.
                                         rubriqueErreur = CreateRubriqueErreur(rubrique,
-                                                                              NatureErreur.Erreur_DSN,
+                                                                              NatureErreur.Erreur,
                                                                               "Avertissement métier : Attention, vous n'avez pas déclaré de montant individuel de cotisation Retraite (S21.G00.81.001/S21.G00.81.004).");
                                         return false;
                                     }

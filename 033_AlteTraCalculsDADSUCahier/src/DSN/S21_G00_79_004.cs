@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
 {
@@ -22,7 +23,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 		/// </summary>
 		internal override bool ForceMontantZeroNonVide(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, Action action)
 		{
-			if (rubrique.Dsn.VersionDSN >= VersionDSN.V2018)
+			if (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.P18V01)
 			{
 				string codeCompo = rubrique.FindValeurDonneeSoeur_AsString("S21.G00.79.001", message, rubriquesFiltrees, action);
 				if (codeCompo == "23"/* CP CoA - CONGES PAYES ACTIVITE POSTERIEURE AU DEBUT DU MOIS CIVIL SUIVANT*/

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Cahier;
-using AlteTra.CalculsDADSU.Cahier.SxxBase;
+using static AlteTra.CalculsDADSU.Cahier.SxxBase;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
 using Action = AlteTra.CalculsDADSU.Cahier.SxxBase.Action;

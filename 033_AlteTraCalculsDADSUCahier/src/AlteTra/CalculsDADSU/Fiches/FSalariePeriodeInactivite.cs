@@ -1,6 +1,6 @@
 using System;
 using AlteTra.CalculsDADSU.Cahier;
-using AlteTra.CalculsDADSU.Cahier.SxxBase;
+using static AlteTra.CalculsDADSU.Cahier.SxxBase;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
 using System.Collections.Generic;

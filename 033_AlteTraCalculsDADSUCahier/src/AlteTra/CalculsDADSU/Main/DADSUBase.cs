@@ -56,6 +56,13 @@ namespace AlteTra.CalculsDADSU.Main
 
 		public VersionDADSU_Cahier Version { get; set; }
 
+		/// <summary>
+		/// La norme de la déclaration vaut pour une année antérieure à 2005, 2006 ou 2007 (année de GetAnneeDADSUByCahierVersion).
+		/// </summary>
+		public bool IsVersionAvant2005 => DADSUVersion.GetAnneeDADSUByCahierVersion(Version) < 2005;
+		public bool IsVersionAvant2006 => DADSUVersion.GetAnneeDADSUByCahierVersion(Version) < 2006;
+		public bool IsVersionAvant2007 => DADSUVersion.GetAnneeDADSUByCahierVersion(Version) < 2007;
+
 		public string MotifDepot { get; set; }
 
 		public string SirenEmetteur { get; internal set; }

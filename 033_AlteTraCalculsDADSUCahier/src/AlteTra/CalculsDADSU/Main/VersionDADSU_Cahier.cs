@@ -6,6 +6,17 @@ namespace AlteTra.CalculsDADSU.Main
     public enum VersionDADSU_Cahier : short
     {
         /// <summary>
+        /// Normes VxxRyy antérieures à V08R10, citées par les règles
+        /// </summary>
+        V01R01 = -8,
+        V01R03 = -7,
+        V01R04 = -6,
+        V02R01 = -5,
+        V03R00 = -4,
+        V05R00 = -3,
+        V06R00 = -2,
+        V08R09 = -1,
+        /// <summary>
         /// v08r10 Année 2007
         /// </summary>
         V08R10 = 0,

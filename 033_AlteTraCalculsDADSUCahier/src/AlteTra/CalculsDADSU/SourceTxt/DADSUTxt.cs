@@ -287,7 +287,7 @@ namespace AlteTra.CalculsDADSU.SourceTxt
         /// <param name="finPeriode">fin periode (generique ou ruborique)</param>
         private void _addObjet(ref int indiceTxt, SxxGroupe noeud, RubriqueGroupeTxt parent, DateTime? debutPeriode, DateTime? finPeriode)
         {
-            RubriqueGroupeTxt groupe = new RubriqueGroupeTxt(this, parent, noeud, debutPeriode, finPeriode);
+            RubriqueGroupeTxt groupe = new RubriqueGroupeTxt(this, parent, noeud, debutPeriode, finPeriode, null);
 
             if (parent == null)
             {

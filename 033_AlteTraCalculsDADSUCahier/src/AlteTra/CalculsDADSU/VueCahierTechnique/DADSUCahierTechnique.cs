@@ -41,5 +41,15 @@ namespace AlteTra.CalculsDADSU.VueCahierTechnique
                 return TypeDeclarationDADSU_Cahier.Aucun;
             }
         }
+
+        /// <summary>
+        /// Non géré : la vue du Cahier Technique ne porte ni déclaration ni période ni données.
+        /// </summary>
+        public override MessageDADSU_Cahier MessageInitial => MessageDADSU_Cahier.Aucun;
+        public override DateTime DebutPeriode => DateTime.MinValue;
+        public override DateTime FinPeriode => DateTime.MaxValue;
+        protected override void GenereNoeudsDADSU(SxxGroupe noeud) { }
+        protected override void ChargerDonnees(MessageDADSU_Cahier message) { }
+        public override void SauvegarderDonnees(MessageDADSU_Cahier message) { }
     }
 }

@@ -1,5 +1,5 @@
 using System;
-using AlteTra.CalculsDADSU.Cahier.SxxBase;
+using static AlteTra.CalculsDADSU.Cahier.SxxBase;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.Fiches.DSN;

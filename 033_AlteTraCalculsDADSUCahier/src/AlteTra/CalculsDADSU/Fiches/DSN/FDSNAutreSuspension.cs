@@ -1,7 +1,7 @@
 using System;
 
 using AlteTra.CalculsDADSU.Cahier;
-using AlteTra.CalculsDADSU.Cahier.SxxBase;
+using static AlteTra.CalculsDADSU.Cahier.SxxBase;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.Donnees;

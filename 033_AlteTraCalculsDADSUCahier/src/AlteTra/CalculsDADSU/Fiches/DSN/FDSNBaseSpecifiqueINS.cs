@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using AlteTra.CalculsDADSU.Cahier.SxxBase;
+using static AlteTra.CalculsDADSU.Cahier.SxxBase;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main.DSN;
 

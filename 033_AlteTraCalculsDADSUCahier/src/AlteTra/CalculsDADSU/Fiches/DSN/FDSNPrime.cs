@@ -15,7 +15,7 @@ namespace AlteTra.CalculsDADSU.Fiches.DSN
             {
                 //On vérifie bien qu'il s'agit d'un import DSN01P3 (donc via un FDSNPaie) pour éviter un
                 //rattachement à tort dans le cas d'un import DSN01P4
-                if ((short)Dsn.VersionDSN == (short)VersionDsn.DSN01P03)
+                if ((short)Dsn.VersionDSN == (short)VersionDSN_Cahier.P03V01)
                 {
                     if (this.Paie != null)
                         return this.Paie.Contrat;

@@ -1,7 +1,6 @@
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
-using AlteTra.CalculsDADSU.Fiches.Outils;
 using AlteTra.Outils;
 using System;
 using System.Collections.Generic;
@@ -234,9 +233,10 @@ namespace AlteTra.CalculsDADSU.Main.DSN
         /// Public-sector codes are left out of the lists for versions before DSN05; every other
         /// line is always loaded.
         /// </summary>
+        private static readonly VersionDSN_Cahier? DSN05 = null; // norme absente de VersionDSN_Cahier
         public override bool CodeTableACharger(SxxLigneTable ligne)
         {
-            if ((ligne.EstFonctionPublique) && (VersionDSN < VersionDSN_Cahier.DSN05))
+            if ((ligne.EstFonctionPublique) && (VersionDSN < DSN05))
                 return false;
 
             return true;

@@ -1,3 +1,4 @@
+using System;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
@@ -50,5 +51,15 @@ namespace AlteTra.CalculsDADSU.VueCahierTechnique.DSN
                 return PeriodiciteDADSU_Cahier.Annuelle;
             }
         }
+
+        /// <summary>
+        /// Non géré : la vue du Cahier Technique ne porte ni déclaration ni période ni données.
+        /// </summary>
+        public override MessageDADSU_Cahier MessageInitial => MessageDADSU_Cahier.Aucun;
+        public override DateTime DebutPeriode => DateTime.MinValue;
+        public override DateTime FinPeriode => DateTime.MaxValue;
+        protected override void GenereNoeudsDADSU(SxxGroupe noeud) { }
+        protected override void ChargerDonnees(MessageDADSU_Cahier message) { }
+        public override void SauvegarderDonnees(MessageDADSU_Cahier message) { }
     }
 }
