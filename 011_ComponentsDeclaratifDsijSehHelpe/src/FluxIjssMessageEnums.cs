@@ -22,7 +22,11 @@ namespace Components.Declaratif.Dsij.SehHelper
         /// <summary>XML.</summary>
         XML,
         /// <summary>PDF.</summary>
-        PDF
+        PDF,
+        /// <summary>Fichier XML du message standard (la déclaration).</summary>
+        StandardMessageXmlFile,
+        /// <summary>Autre fichier (pièce jointe).</summary>
+        OtherFile
     }
 
     /// <summary>Type d'entrée d'un <see cref="IjssDocument"/>.</summary>

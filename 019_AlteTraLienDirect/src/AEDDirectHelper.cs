@@ -121,5 +121,14 @@ namespace AlteTra.LienDirect
 
             return ret;
         }
+
+        /// <summary>
+        /// Sends one employer certificate in the EDIAEDSAGE envelope, which names the sending
+        /// application; no batch information is given.
+        /// </summary>
+        public static string EnvoiFluxDirect(string dadsu, string encodingName, string message, string version, string mode, string type, string siretDeclarant, string raisonSocialeDeclarant, DateTime debutPeriode, DateTime finPeriode, string currentVersionDS, string nomApplication, InfosProduitDirectDeclaration infosProduit, bool test, ref bool transfertOK)
+        {
+            return AEDMultipleHelper.EnvoiFluxDirect(dadsu, encodingName, message, version, mode, type, siretDeclarant, raisonSocialeDeclarant, debutPeriode, finPeriode, null, null, null, null, null, null, currentVersionDS, nomApplication, infosProduit, test, ref transfertOK);
+        }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 
 namespace AlteTra.LienDirect
 {
@@ -68,6 +70,24 @@ namespace AlteTra.LienDirect
         }
 
         /// <summary>
+        /// Type registered under the ProgID. Where the runtime has no COM activation (Mono), the
+        /// class marked with that ProgId is looked for in the assembly named after the ProgID's
+        /// namespace, installed beside the program.
+        /// </summary>
+        private static Type _getTypeFromProgID(string progId)
+        {
+            try
+            {
+                return Type.GetTypeFromProgID(progId);
+            }
+            catch (NotImplementedException)
+            {
+                var asm = Assembly.Load(progId.Substring(0, progId.LastIndexOf('.')));
+                return asm.GetTypes().FirstOrDefault(t => t.GetCustomAttributes(typeof(ProgIdAttribute), false).Cast<ProgIdAttribute>().Any(a => a.Value == progId));
+            }
+        }
+
+        /// <summary>
         /// Builds the application, portal, declaration and declarant objects once; PostDeclaration
         /// reuses them, so this must run first.
         /// </summary>
@@ -77,7 +97,7 @@ namespace AlteTra.LienDirect
 
             try
             {
-                var eamtype = Type.GetTypeFromProgID(_eaiAdaptorManager_TypeName);
+                var eamtype = _getTypeFromProgID(_eaiAdaptorManager_TypeName);
                 eam = Activator.CreateInstance(eamtype);
             }
             catch (Exception exc)
@@ -139,7 +159,18 @@ namespace AlteTra.LienDirect
 
         public string PostDeclaration(TypeMarqueDirectEnum marque, string flux)
         {
+            bool transfertOK;
+            return PostDeclaration(marque, flux, out transfertOK);
+        }
+
+        /// <summary>
+        /// transfertOK is true only when the client answered with the id (a Guid) of the declaration
+        /// it took.
+        /// </summary>
+        public string PostDeclaration(TypeMarqueDirectEnum marque, string flux, out bool transfertOK)
+        {
             string ret;
+            transfertOK = false;
             try
             {
                 bool methodOk;
@@ -155,6 +186,8 @@ namespace AlteTra.LienDirect
                 else
                 {
                     ret = r;
+                    Guid id;
+                    transfertOK = Guid.TryParse(r, out id);
                 }
 
             }

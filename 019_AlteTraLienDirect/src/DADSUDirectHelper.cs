@@ -25,5 +25,25 @@ namespace AlteTra.LienDirect
 
             return ret;
         }
+
+        /// <summary>
+        /// Sends a DADS-U flux in the EDIDADSUSAGE envelope (Recipient "ALL") as an EdiDads
+        /// declaration; no batch information is given.
+        /// </summary>
+        public static string EnvoiFluxDirect_V4(string dadsu, string encodingName, string message, string version, string mode, string type, string siretDeclarant, string raisonSocialeDeclarant, System.DateTime debutPeriode, System.DateTime finPeriode, string currentVersionDS, string nomApplication, InfosProduitDirectDeclaration infosProduit, bool test, ref bool transfertOK)
+        {
+            try
+            {
+                using (var appelDirect = new AppelDirect(infosProduit, debutPeriode, finPeriode, DeclarationTypeEnum.EdiDads, test, string.Format("DADS-U nature : {0}", message), siretDeclarant, raisonSocialeDeclarant))
+                {
+                    var xml = AEDMultipleHelper.Formate(dadsu, siretDeclarant, raisonSocialeDeclarant, debutPeriode, finPeriode, version, message, mode, type, AEDMultipleHelper.TypeN4DSEnum.DADSU, null, null, null, null, null, null, currentVersionDS, nomApplication);
+                    return appelDirect.PostDeclaration(infosProduit.Marque, xml, out transfertOK);
+                }
+            }
+            catch (System.Exception exc)
+            {
+                return exc.Message;
+            }
+        }
     }
 }

@@ -21,7 +21,8 @@ namespace AlteTra.LienDirect
         EdiRibToIban,
         EdiDadsInscription,
         EdiPaiement,
-        EdiAttestationEmployeur
+        EdiAttestationEmployeur,
+        EdiDsn
     }
 
     /// <summary>
@@ -30,6 +31,8 @@ namespace AlteTra.LienDirect
     public enum TypeMarqueDirectEnum
     {
         ObreVio,
-        Ciel
+        Ciel,
+        Sage,
+        Autre
     }
 }
