@@ -168,7 +168,7 @@ namespace Sage.EdiPostFront
             }
         }
 
-        private static void Invoke(Window window, Action action)
+        private static void Invoke(WebBrowserWindow window, Action action)
         {
             if (!window.Dispatcher.CheckAccess())
                 window.Dispatcher.Invoke(action);

@@ -1,7 +1,6 @@
 using Sage.EdiPostFront.ComModels;
 using Sage.EdiPostFront.Configs.Model;
 using Sage.EdiPostFront.Core;
-using Sage.EdiPostFront.Exceptions;
 using Sage.EdiPostFront.OAuthProviders.Contracts;
 using System;
 using System.Collections.Generic;

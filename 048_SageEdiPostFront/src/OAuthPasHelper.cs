@@ -1,4 +1,3 @@
-using Sage.EdiPostFront.ComModel;
 using Sage.EdiPostFront.ComModels;
 using Sage.EdiPostFront.ComModels.Pas.PasRequest;
 using Sage.EdiPostFront.ComModels.Pas.PasResultCrm;

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using Sage.CloudID.OAuthClient.Exceptions;
-using Sage.CloudID.OAuthClient.Interfaces;
 using Sage.EdiPostFront.Configs.Model;
 using Sage.Edi.Declarations.Data.Interface;
 using Sage.Edi.Declarations.Data.Common;

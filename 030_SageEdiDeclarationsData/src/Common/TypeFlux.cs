@@ -20,6 +20,7 @@ namespace Sage.Edi.Declarations.Data.Common
         EdiDsn = 18,
         EdiIR = 21,
         EdiPart = 22,
+        Pas = 23, FPOC = 24,
         /// <summary>
         /// 255 is the byte maximum, so no higher value fits.
         /// </summary>

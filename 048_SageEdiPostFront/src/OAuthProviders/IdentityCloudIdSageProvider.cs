@@ -241,7 +241,7 @@ namespace Sage.EdiPostFront.OAuthProviders
             DateTime validTo = OpenIdHelper
                 .GetValidToFromAccessToken(accessToken)
                 .GetValueOrDefault();
-            var token = new Token(accessToken: accessToken.ToSecureString(), expiry: new Expiry(validTo));
+            var token = new Token(rawToken: accessToken.ToSecureString(), expiry: new Expiry(validTo));
 
             var userInfo = await GetUserInfoAsync(token);
             return userInfo.Claims;

@@ -175,7 +175,7 @@ namespace Sage.EdiPostFront.OAuthProviders.Helpers
         /// Runs the action on the window's UI thread, marshalling the call if the current thread
         /// does not own it.
         /// </summary>
-        public static void Invoke(Window window, Action action)
+        public static void Invoke(DispatcherObject window, Action action)
         {
             if (!window.Dispatcher.CheckAccess())
             {

@@ -17,7 +17,7 @@ namespace Sage.EdiPostFront.OAuthProviders.Helpers
         /// <summary>
         /// Throws KeyNotFoundException for an environment that has no domain entry.
         /// </summary>
-        public static string GetCloudIdDomain(IdentityEnvironment environment)
+        public static string GetCloudIdDomain(this IdentityEnvironment environment)
         {
             return CloudIdEnvironmentDomain[environment];
         }

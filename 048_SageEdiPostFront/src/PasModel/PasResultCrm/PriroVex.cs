@@ -13,10 +13,7 @@ using IdentityModel.OidcClient.Results;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Sage.CloudID.OAuthClient;
-using Sage.CloudID.OAuthClient.Interfaces;
 using Sage.CloudID.OAuthClient.WPF;
-using Sage.Edi.Declarations.Data.DataModel.Pas;
-using Sage.Edi.Declarations.Data.Repository.Pas;
 using Sage.EdiPostFront.ComModels.Pas;
 using Sage.EdiPostFront.ComModels.Pas.PasRequest;
 using Sage.EdiPostFront.ComModels.Pas.PasResultCrm;
@@ -25,9 +22,9 @@ using Sage.EdiPostFront.OAuthProviders.Contracts;
 using Sage.EdiPostFront.OAuthProviders.Helpers;
 using Sage.EdiPostFront.PasModels;
 using Sage.EdiPostFront.PasModels.PasRequest;
-using Sage.EdiPostFront.PasModels.PasResultCrm;
 using Auth0.OidcClient;
 using IdentityModel.OidcClient.Browser;
+using UserInfoResult = IdentityModel.OidcClient.Results.UserInfoResult;
 
 namespace Sage.EdiPostFront.PasModel.PasResultCrm
 {
