@@ -5,8 +5,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Util;
 using Valdera.Kernel.Meta;
-using Microsoft.SqlServer.Management.Smo;
-using Microsoft.SqlServer.Management.Common;
   using Valdera.Kernel.Diagnostics;
 
 

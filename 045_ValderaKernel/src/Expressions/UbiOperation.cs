@@ -13,3 +13,20 @@ namespace Valdera.Kernel.Expressions
 		bool ApplyTo(UbiOperationTarget exp, UbiOperationParameter parameter);
 	}
 }
+
+namespace Valdera.Kernel.Expressions
+{
+	/// <summary>
+	/// What an operation is applied to (an expression).
+	/// </summary>
+	public interface UbiOperationTarget
+	{
+	}
+
+	/// <summary>
+	/// The input given to an operation as it walks the expressions.
+	/// </summary>
+	public interface UbiOperationParameter
+	{
+	}
+}

@@ -1572,9 +1572,9 @@ namespace Valdera.Kernel.Sql
 			String tableName,
 			TableSchema schema,
 			IList<UbiProperty> columnsToCreate, 
-			IDictionary<ColumnSchema, UbiSqlConnection.ColumnFullDefinition> columnsToUpdate,
+			IDictionary<ColumnSchema, SbfSqlSchemaUpgrader.ColumnFullDefinition> columnsToUpdate,
 			IList<ColumnSchema> columnsToDelete, 
-			IList<UbiSqlConnection.ColumnFullDefinition> outOfDateNullable,
+			IList<SbfSqlSchemaUpgrader.ColumnFullDefinition> outOfDateNullable,
 			IList<UbiIndex> indicesToCreate, 
 			IList<IndexSchema> indicesToUpdate,
 			IList<IndexSchema> indicesToDelete

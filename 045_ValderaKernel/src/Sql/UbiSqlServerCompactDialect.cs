@@ -164,7 +164,7 @@ namespace Valdera.Kernel.Sql
                         // The raw-value domain is accepted at exactly 4000, the cap from
                         // GetStringTypeString, whatever its StorageSize is. A MaxLength of 0 or
                         // less means unknown and is not treated as a mismatch.
-                        if ((propDomain == UbiVariant.RawValueDomain) && (dataColumn.MaxLength == 4000)) return true;
+                        if ((propDomain is UbiVariant.RawValueDomain) && (dataColumn.MaxLength == 4000)) return true;
                         if (dataColumn.MaxLength != propDomain.StorageSize && dataColumn.MaxLength > 0)
                             return false;
                     }

@@ -748,12 +748,12 @@ SELECT sysobjects.name
 		}
 
 		internal override void VerifyTable(UbiCache cache, UbiBaseObject.Factory factory, string tableName, TableSchema tableSchema, IList<UbiProperty> columnsToCreate, 
-			IDictionary<ColumnSchema, UbiSqlConnection.ColumnFullDefinition> columnsToUpdate, IList<ColumnSchema> columnsToDelete, IList<UbiSqlConnection.ColumnFullDefinition> outOfDateNullable, 
+			IDictionary<ColumnSchema, SbfSqlSchemaUpgrader.ColumnFullDefinition> columnsToUpdate, IList<ColumnSchema> columnsToDelete, IList<SbfSqlSchemaUpgrader.ColumnFullDefinition> outOfDateNullable, 
 			IList<UbiIndex> indicesToCreate, IList<IndexSchema> indicesToUpdate, IList<IndexSchema> indicesToDelete)
 		{
 			// On supprime les indices afférents aux colonnes qui sont devenues nullables (à cause de MSSql)
 			// parce que MSSql les considère comme inutiles !!
-			foreach(UbiSqlConnection.ColumnFullDefinition cd in outOfDateNullable)
+			foreach(SbfSqlSchemaUpgrader.ColumnFullDefinition cd in outOfDateNullable)
 			{
 				if(cd.Column == null || cd.Property == null)
 					continue;
