@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-using LanvaFen.Win32;
 
 namespace CalneLia.Kernel.Core.Gui.Forms
 {

@@ -1,4 +1,3 @@
-using CalneLia.Kernel.Core.Gui.Combo;
 using CalneLia.Kernel.Core.Gui.Forms.Grid;
 using CalneLia.Kernel.Core.Gui.LanvaFen.Gui;
 using CalneLia.Kernel.Core.Gui.LanvaFen.Gui.Combo;

@@ -8,7 +8,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
     /// Menu entry that keeps the bare label in ObjectName while its display text carries many
     /// trailing spaces.
     /// </summary>
-    public class SplitLabelMenuItem : ToolStripMenuItem
+    public class SplitLabelMenuItem : ToolStripMenuItem, IRendererControl
     {
         // Constant
         private const string PADDING = "                                                                                                                                                                                                                                               ";

@@ -6,7 +6,6 @@ using System.Drawing.Design;
 using System.Collections;
 using System.ComponentModel.Design;
 
-using CalneLia.Kernel.Core.Gui.Dialogs;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using System.IO;

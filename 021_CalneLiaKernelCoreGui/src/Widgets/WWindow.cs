@@ -15,7 +15,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
     /// minimise, routes window timers to events, and lets callers close it without raising the
     /// closing and closed events.
     /// </summary>
-    public class WWindow : WindowEx, IWindow
+    public class WWindow : WindowEx, IWindow, IControl
     {
         private WLocation location2;
         private FormWindowState stateToRestore;
@@ -763,7 +763,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
             }
         }
 
-        ControlCollection IControl.Controls
+        Control.ControlCollection IControl.Controls
         {
             get
             {

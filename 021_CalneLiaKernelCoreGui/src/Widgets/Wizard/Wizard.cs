@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CalneLia.Kernel.Core.Gui.Forms;
-using CalneLia.Kernel.Core.Gui.Forms.Design;
 using CalneLia.Kernel.Core.Gui.Widgets;
 
 namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard

@@ -1,0 +1,4 @@
+namespace CalneLia.Kernel.Core.Gui.Forms
+{
+    public delegate void ExpandStateChangingEventHandler(object sender, ExpandStateChangingEventArgs e);
+}

@@ -1,0 +1,7 @@
+namespace CalneLia.Kernel.Core.Gui.Forms
+{
+    public interface IGradientLabelRenderer : IGradientRenderer
+    {
+        void DrawLabel(GradientLabelRenderEventArgs e);
+    }
+}

@@ -1,0 +1,7 @@
+namespace CalneLia.Kernel.Core.Gui.Forms
+{
+    public interface IPanelExRenderer : IRenderer
+    {
+        void DrawPanelExBackground(PanelExRenderEventArgs e);
+    }
+}

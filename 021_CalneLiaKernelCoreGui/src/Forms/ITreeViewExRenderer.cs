@@ -1,0 +1,7 @@
+namespace CalneLia.Kernel.Core.Gui.Forms
+{
+    public interface ITreeViewExRenderer : IRenderer
+    {
+        void InitTreeView(TreeViewEx treeView);
+    }
+}

@@ -1,0 +1,84 @@
+// Stand-in for the WebView2 core (Microsoft.Web.WebView2.Core): records the page address and the host
+// objects exposed to scripts; no page is rendered.
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Microsoft.Web.WebView2.Core
+{
+    public class CoreWebView2
+    {
+        private readonly Dictionary<string, object> hostObjects = new Dictionary<string, object>();
+
+        internal CoreWebView2(CoreWebView2Environment environment)
+        {
+            Environment = environment;
+        }
+
+        public CoreWebView2Environment Environment { get; private set; }
+        public string Source { get; private set; }
+
+        public void Navigate(string uri)
+        {
+            Source = uri;
+        }
+
+        public void AddHostObjectToScript(string name, object rawObject)
+        {
+            hostObjects[name] = rawObject;
+        }
+
+        public void RemoveHostObjectFromScript(string name)
+        {
+            hostObjects.Remove(name);
+        }
+    }
+
+    public class CoreWebView2Environment
+    {
+        private CoreWebView2Environment(string browserExecutableFolder, string userDataFolder, CoreWebView2EnvironmentOptions options)
+        {
+            BrowserExecutableFolder = browserExecutableFolder;
+            UserDataFolder = userDataFolder;
+            Options = options;
+        }
+
+        public string BrowserExecutableFolder { get; private set; }
+        public string UserDataFolder { get; private set; }
+        public CoreWebView2EnvironmentOptions Options { get; private set; }
+
+        public static Task<CoreWebView2Environment> CreateAsync(string browserExecutableFolder = null, string userDataFolder = null, CoreWebView2EnvironmentOptions options = null)
+        {
+            return Task.FromResult(new CoreWebView2Environment(browserExecutableFolder, userDataFolder, options));
+        }
+    }
+
+    public class CoreWebView2EnvironmentOptions
+    {
+        public CoreWebView2EnvironmentOptions(string additionalBrowserArguments = null, string language = null, string targetCompatibleBrowserVersion = null, bool allowSingleSignOnUsingOSPrimaryAccount = false, IEnumerable<object> customSchemeRegistrations = null)
+        {
+            AdditionalBrowserArguments = additionalBrowserArguments;
+            Language = language;
+            TargetCompatibleBrowserVersion = targetCompatibleBrowserVersion;
+            AllowSingleSignOnUsingOSPrimaryAccount = allowSingleSignOnUsingOSPrimaryAccount;
+        }
+
+        public string AdditionalBrowserArguments { get; set; }
+        public string Language { get; set; }
+        public string TargetCompatibleBrowserVersion { get; set; }
+        public bool AllowSingleSignOnUsingOSPrimaryAccount { get; set; }
+    }
+
+    public class CoreWebView2NavigationStartingEventArgs : EventArgs
+    {
+        public CoreWebView2NavigationStartingEventArgs(string uri) { Uri = uri; }
+        public string Uri { get; private set; }
+        public bool Cancel { get; set; }
+    }
+
+    public class CoreWebView2InitializationCompletedEventArgs : EventArgs
+    {
+        public bool IsSuccess { get { return true; } }
+        public Exception InitializationException { get { return null; } }
+    }
+}
