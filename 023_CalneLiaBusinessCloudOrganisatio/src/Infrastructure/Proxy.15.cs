@@ -1,4 +1,3 @@
-using System = global::System;
 using NSwag = global::CalneLia.BusinessCloud.Common.NSwag;
 
 namespace CalneLia.BusinessCloud.Organisation.Infrastructure

@@ -2,8 +2,6 @@ namespace CalneLia.BusinessCloud.Organisation.Infrastructure
 {
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
-    using CalneLia.BusinessCloud.Common.Infrastructure;
-    using CalneLia.BusinessCloud.Common.Infrastructure.ExternalApi;
     using CalneLia.Core;
     using System = global::System;
     using TheAttributes = global::System.ComponentModel.DataAnnotations;

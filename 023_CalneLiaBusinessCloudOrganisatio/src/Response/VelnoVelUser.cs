@@ -124,7 +124,7 @@ namespace CalneLia.BusinessCloud.Organisation.Response
                 UpdatedAt = user.UpdatedAt,
                 UpdatedBy = user.UpdatedBy,
                 UserSettings = user.UserSettings.Select(UserSetting.From).ToArray(),
-                UserAuth = user.UserAuths.Select(UserAuth.From).ToArray()
+                UserAuth = user.UserAuths.Select(Models.UserAuth.From).ToArray()
             };
         }
 
