@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 
-namespace CalneLia.Core.Converter
+namespace CalneLia
 {
     /// <summary>
     /// Labels of enum values, read from the registered resources under "EnumType_Value_Label".
+    /// In the root namespace, so that every CalneLia namespace sees it before its usings.
     /// </summary>
     public static class EnumExtensions
     {
