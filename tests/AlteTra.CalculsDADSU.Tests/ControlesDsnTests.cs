@@ -1,0 +1,81 @@
+using System.IO;
+using System.Text;
+using System.Xml;
+using AlteTra.CalculsDADSU.Cahier;
+using AlteTra.CalculsDADSU.Cahier.DSN;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
+using AlteTra.CalculsDADSU.SourceTxt.DSN;
+using Xunit;
+
+public class ControlesDsnTests
+{
+    // Le cahier technique (ressources XML) n'est pas dans le dépôt : le test décrit les rubriques lues.
+    class DsnLue : DSNTxt
+    {
+        public DsnLue(string texte) : base(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(texte)))) { }
+        public RubriqueGroupe Lire(SxxGroupe racine) { GenereNoeudsDADSU(racine); ChargerDonnees(MessageInitial); return (RubriqueGroupe)ListeRubriquesGenerees_Arbre[0]; }
+    }
+
+    class Saisie : RubriqueDonnee
+    {
+        public Saisie(RubriqueGroupe parent, SxxBase rubrique, string valeur) : base(parent, rubrique) { Valeur = valeur; }
+    }
+
+    static XmlElement Rubrique(string numero, string type, string usage = "F")
+    {
+        var doc = new XmlDocument();
+        var e = doc.CreateElement("Rubrique");
+        doc.AppendChild(doc.CreateElement("DSN")).AppendChild(e);
+        e.SetAttribute("Numero", numero);
+        e.SetAttribute("TypeRubrique", type);
+        e.SetAttribute("Usage", usage);
+        return e;
+    }
+
+    [Fact]
+    public void LitUneDsnTexteEtLanceSesControles()
+    {
+        var dsn = new DsnLue("S21.G00.06.001,'732829320'\r\nS21.G00.06.002,'00015'\r\nS10.G00.00.006,'P25V01'\r\n");
+        var entreprise = new S21_G00_06(null, Rubrique("S21.G00.06", "G"));
+        new SxxDonnee(entreprise, Rubrique("S21.G00.06.001", "D", "O"));
+        new SxxDonnee(entreprise, Rubrique("S21.G00.06.002", "D"));
+
+        var groupe = dsn.Lire(entreprise);
+        var resultat = dsn.Valider(null, null, dsn.MessageInitial, false, false);
+
+        Assert.Equal(VersionDSN_Cahier.P25V01, dsn.VersionDSN);
+        Assert.Equal("732829320", dsn.FindDonneeDescendant_ImportV08R10(groupe, "S21.G00.06.001", dsn.MessageInitial, null, SxxBase.Action.Controle).Valeur);
+        Assert.Equal(0, resultat.NbErreurs);
+    }
+
+    [Fact]
+    public void UneRubriqueObligatoireVideEstSignalee()
+    {
+        var dsn = new DsnLue("");
+        var entreprise = new S21_G00_06(null, Rubrique("S21.G00.06", "G"));
+        var siren = new SxxDonnee(entreprise, Rubrique("S21.G00.06.001", "D", "O"));
+        var groupe = new RubriqueGroupe(dsn, null, entreprise, null, null);
+        var donnee = new Saisie(groupe, siren, "");
+
+        Assert.Equal(1, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
+        Assert.Equal("La rubrique S21.G00.06.001 () est obligatoire.", donnee.MessageErreur);
+    }
+
+    [Fact]
+    public void UnSirenEmetteurDontLaCleEstFausseEstRefuse()
+    {
+        var dsn = new DsnLue("");
+        var emetteur = new S10_G00_01(null, Rubrique("S10.G00.01", "G"));
+        var format = Rubrique("S10.G00.01.001", "D");
+        format.SetAttribute("LongueurMin", "9");
+        format.SetAttribute("LongueurMax", "9");
+        var siren = new S10_G00_01_001(emetteur, format);
+        var groupe = new RubriqueGroupe(dsn, null, emetteur, null, null);
+        var donnee = new Saisie(groupe, siren, "732829321");
+
+        Assert.Equal(1, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
+        Assert.Equal("SirenInvalide", donnee.CodeErreur);
+    }
+}
