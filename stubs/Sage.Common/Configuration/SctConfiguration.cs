@@ -1,12 +1,12 @@
 // Stands in for the Sage.Common library (Sage.Common.Tools.Configuration), which can't be had:
 // the settings are the appSettings of the running program's .config file.
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Security.Cryptography;
-using System.Text;
 
 namespace Sage.Common.Tools.Configuration
 {
@@ -16,10 +16,20 @@ namespace Sage.Common.Tools.Configuration
     /// </summary>
     public static class SctConfiguration
     {
-        private static readonly object _lock = new object();
+        /// <summary>
+        /// The values set by this process, null for a removed key: they hold even where the
+        /// appSettings are not reloaded after a save.
+        /// </summary>
+        private static readonly Dictionary<string, string> _setValues = new Dictionary<string, string>();
 
         public static string GetStringValue(string key, string defValue = null)
         {
+            lock (_setValues)
+            {
+                string value;
+                if (_setValues.TryGetValue(key, out value))
+                    return value ?? defValue;
+            }
             return ConfigurationManager.AppSettings[key] ?? defValue;
         }
 
@@ -61,8 +71,9 @@ namespace Sage.Common.Tools.Configuration
         /// </summary>
         public static void SetStringValue(string key, string value)
         {
-            lock (_lock)
+            lock (_setValues)
             {
+                _setValues[key] = value;
                 System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                 KeyValueConfigurationCollection settings = config.AppSettings.Settings;
                 settings.Remove(key);
