@@ -227,7 +227,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         protected override bool EstObligatoireConditionnel(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action, bool pourEclatement)
         {
             // Champ obligatoire si version de la norme = 1.0 et sauf message complet
-            return (rubrique.Dsn.VersionDSN == VersionDSN.V01S00 && message != MessageDADSU_Cahier.Complete);
+            return (rubrique.Dsn.VersionDSN == VersionDSN_Cahier.PHASE1V1 && message != MessageDADSU_Cahier.Complete);
         }
 
         internal override string NumeroControlePourErreur_RubriqueObligatoire
@@ -243,7 +243,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             bool res = base.Validation(valeur, ref rubriqueErreur, controlesGeneriques, gravites, rubrique, message); 
 
             // contrôle complémentaire pour un contrôle en message complet DSN 1.0 : vide obligatoire
-            if (res && (rubrique.Dsn.VersionDSN == VersionDSN.V01S00) && message == MessageDADSU_Cahier.Complete)
+            if (res && (rubrique.Dsn.VersionDSN == VersionDSN_Cahier.PHASE1V1) && message == MessageDADSU_Cahier.Complete)
                 res = string.IsNullOrEmpty(valeur);
             return res;
         }

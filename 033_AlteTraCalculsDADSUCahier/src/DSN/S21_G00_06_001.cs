@@ -3,6 +3,7 @@ using System.Xml;
 
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
 {
@@ -61,7 +62,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             /// </summary>
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
 			{                        
-				if (rubrique.Dsn.VersionDSN == DSNVersion.Norme01) {
+				if (rubrique.Dsn.VersionDSN == VersionDSN_Cahier.PHASE1V1) {
 					if (!string.IsNullOrEmpty(valeur))
                         if (valeur.StartsWith("1") || valeur.StartsWith("2")) {
                             rubriqueErreur = CreateRubriqueErreur(rubrique);

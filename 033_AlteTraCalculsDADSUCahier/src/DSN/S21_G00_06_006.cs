@@ -5,6 +5,7 @@ using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Outils;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
@@ -26,7 +27,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         /// </summary>
         protected override bool EstObligatoireConditionnel(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action, bool pourEclatement)
         {
-            return (rubrique.Dsn.VersionDSN != DSNVersion.Norme01) && (message == MessageDADSU_Cahier.Complete) && base.EstObligatoireConditionnel(rubrique, message, rubriquesFiltrees, action, pourEclatement);
+            return (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.PHASE1V1) && (message == MessageDADSU_Cahier.Complete) && base.EstObligatoireConditionnel(rubrique, message, rubriquesFiltrees, action, pourEclatement);
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Xml;
 
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
 {
@@ -35,7 +36,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         /// </summary>
         internal override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, List<ControleGenerique> controlesGeneriques, List<int> gravites, RubriqueBase rubrique, MessageDADSU_Cahier message)
 		{
-			if (rubrique.Dsn.VersionDSN != DSNVersion.Norme01)
+			if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.PHASE1V1)
 				_cch12 = true;
  
 			return base.Validation(valeur, ref rubriqueErreur, controlesGeneriques, gravites, rubrique, message);

@@ -4,6 +4,7 @@ using System.Xml;
 
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
 {
@@ -40,7 +41,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         /// </summary>
         protected override Boolean EstObligatoireConditionnel(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action, bool pourEclatement)
         {
-            if (rubrique.Dsn.VersionDSN > DSNVersion.Norme01)
+            if (rubrique.Dsn.VersionDSN > VersionDSN_Cahier.PHASE1V1)
                 return message == MessageDADSU_Cahier.CaissesCongesIntemperiesBTP;
             else
                 return base.EstObligatoireConditionnel(rubrique, message, rubriquesFiltrees, action, pourEclatement);
@@ -109,7 +110,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             /// </summary>
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
-                if (rubrique.Dsn.VersionDSN != DSNVersion.Norme01)
+                if (rubrique.Dsn.VersionDSN != VersionDSN_Cahier.PHASE1V1)
                     if (string.Compare(valeur, NIR_INVALIDE1) == 0 || string.Compare(valeur, NIR_INVALIDE2) == 0)
                     {
                         rubriqueErreur = CreateRubriqueErreur(rubrique);

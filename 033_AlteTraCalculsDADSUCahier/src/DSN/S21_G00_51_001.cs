@@ -2,6 +2,7 @@
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Outils;
 using System;
 using System.Collections.Generic;
@@ -93,7 +94,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         }
         // Version 0 uses the gross (005) or net (007) amount as the trigger and takes the contract
         // from the enclosing S21.G00.40 ancestor. Later versions use module type and amount.
-        if (rubrique.Dsn.VersionDSN == EnumVersionDSN.Version0)
+        if (rubrique.Dsn.VersionDSN == VersionDSN_Cahier.PHASE1V1)
         {
           //S21.G00.51.005 Brut
           decimal? d = rubrique.FindValeurDonneeSoeur_AsDecimal("S21.G00.51.005", message, rubriquesFiltrees, action);

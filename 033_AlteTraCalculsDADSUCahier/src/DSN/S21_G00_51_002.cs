@@ -2,6 +2,7 @@
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Outils;
 using System;
 using System.Collections.Generic;
@@ -201,7 +202,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
           List<RubriqueBase> rubriquesFiltrees = InitRubriquesFiltrees(rubrique);
           bool bTestCoherence = false;
           RubriqueGroupe groupeS21G0040 = null;
-          if (rubrique.Dsn.VersionDSN == EnumVersionDSN.Version0)
+          if (rubrique.Dsn.VersionDSN == VersionDSN_Cahier.PHASE1V1)
           {
             // S21.G00.51.005 Brut
             decimal? d = rubrique.FindValeurDonneeSoeur_AsDecimal("S21.G00.51.005", message, rubriquesFiltrees, action);

@@ -56,7 +56,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         {
             // The limit is inclusive: 31 passes and 31.5 fails.
             int nombreJoursMax = 31;
-            if (!String.IsNullOrEmpty(valeurRubrique) && (rubrique.Dsn.VersionDSN >= VersionDSN.V01))
+            if (!String.IsNullOrEmpty(valeurRubrique) && (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.PHASE1V1))
             {
                 if ((message == MessageDADSU_Cahier.TDS) || (message == MessageDADSU_Cahier.Complete))
                 {
@@ -297,7 +297,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             protected override bool Validation(String valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
                 MessageDADSU_Cahier message, Action action, bool pourEclatement)
             {
-                if (!String.IsNullOrEmpty(valeur) && (rubrique.Dsn.VersionDSN >= VersionDSN.V01)
+                if (!String.IsNullOrEmpty(valeur) && (rubrique.Dsn.VersionDSN >= VersionDSN_Cahier.PHASE1V1)
                     && (message == MessageDADSU_Cahier.Complete)
                     && (rubrique.Dsn.TypeDeclaration == TypeDeclarationDADSU_Cahier.Normale))
                 {

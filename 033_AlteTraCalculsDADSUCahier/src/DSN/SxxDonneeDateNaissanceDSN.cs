@@ -1,5 +1,6 @@
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN
 {
@@ -161,7 +162,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 
                             // V01S00 tolerates 99 in the NIR year (unknown year); later versions
                             // require an exact match.
-                            if (rubrique.Dsn.VersionDSN == VersionDSN.V01S00)
+                            if (rubrique.Dsn.VersionDSN == VersionDSN_Cahier.PHASE1V1)
                             {
                                 // S2.v01.02.05
                                 if (yearNIR != 99 && yearNIR != year)

@@ -8,7 +8,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
     /// </summary>
     internal static class VersionDSN
     {
-        public static readonly VersionDSN_Cahier? V01S00 = null, V04S01 = null;
+        public static readonly VersionDSN_Cahier? V04S01 = null;
     }
 
     /// <summary>
