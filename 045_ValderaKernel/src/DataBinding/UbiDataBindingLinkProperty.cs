@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Collections;
 using System.Collections.Generic;
 
-using Sage.Common.Syndication;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

@@ -46,12 +46,30 @@ namespace Valdera.Kernel.Diagnostics
 			}
 		}
 
+		public void Push()
+		{
+			Push(null);
+		}
+
+		public void WriteHeader(int maxLevel)
+		{
+		}
+
+		public void Flush()
+		{
+		}
+
+		public void FlushData(int maxLevel, SbfTraceMonitorInfo info)
+		{
+			FlushData(info.Level, info.SectionCategory, info.SectionName, info.SectionArgs, info.SectionResult, info.EllapseTime);
+		}
+
 		private System.Text.StringBuilder _getCurrentBuilder()
 		{
 			return _outputBuilder.Peek();
 		}
 
-		public void FlushData(int level, string category, string methodName, object[] argVals, object retValue, UbiSystemTimer timer)
+		public void FlushData(int level, string category, string methodName, object[] argVals, object retValue, double ellapseTime)
 		{
 			System.Text.StringBuilder sb = _getCurrentBuilder();
 
@@ -87,7 +105,7 @@ namespace Valdera.Kernel.Diagnostics
 			for (; i < level; i++)
 				strOut += _sep;
 
-			strOut += _sep + Valdera.Kernel.Core.UbiDouble.Round(timer.EllapseTime, 2);
+			strOut += _sep + Valdera.Kernel.Core.UbiDouble.Round(ellapseTime, 2);
 
 			i = 0;
 			for (; i < (15 - level); i++)

@@ -28,7 +28,7 @@ namespace Valdera.Kernel.Expressions
 		/// <summary>
 		/// A null object yields null rather than an error; any other non-element type throws.
 		/// </summary>
-		public override object GetValue(SbfQueryContext queryContext, object thisObj)
+		protected internal override object GetValue(SbfContext context, object thisObj)
 		{
 			if (thisObj == null) 
                 return null;
@@ -40,7 +40,7 @@ namespace Valdera.Kernel.Expressions
 			return elm.GetAttribute(_elmName);
 		}
 
-		public override void SetValue(SbfContext context, object thisObj, object val) 
+		protected internal override void SetValue(SbfContext context, object thisObj, object val) 
 		{
 			// Read-only expression: assignment always throws.
 			throw new UbiException("invalid call to assign");

@@ -8,7 +8,6 @@ using Valdera.Kernel.Security;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Remoting;
 
-using Sage.Common.Services;
 using Valdera.Kernel.DateTime;
 using System.Windows.Forms ;
 

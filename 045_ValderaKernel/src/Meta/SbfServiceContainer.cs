@@ -1,7 +1,6 @@
 using Sage.Common.Tools.Configuration;
 using Sage.Common.Tools.Log;
 using Sage.Common.Tools.Plugins;
-using Sage.Common.Tools.Service;
 using Sage.Common.Tools.Services;
 using System.Collections.Generic;
 using System.Data.Common;

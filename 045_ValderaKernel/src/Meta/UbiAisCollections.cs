@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Sage.Common.Collections;
 using Sage.Shared.MetaModel;
 using Valdera.Kernel.Core;
 

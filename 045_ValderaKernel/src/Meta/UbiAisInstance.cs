@@ -1,4 +1,3 @@
-using Sage.Common.Collections;
 using Sage.Shared.MetaModel;
 
 namespace Valdera.Kernel.Meta

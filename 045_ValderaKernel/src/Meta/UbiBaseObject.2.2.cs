@@ -111,6 +111,16 @@ partial class UbiBaseObject
 			return Relay.GetProxies( elementFactory, suchThat, sortedBy, distinctOn );
 		}
 
+		internal override UbiCollection CollectionPropertyValue( SbfContext context, UbiProperty collectionProperty,
+			string suchThat, string distinctOn, string sortedBy, int maximumRows, int startRowIndex )
+		{
+			if ( maximumRows >= 0 || startRowIndex > 0 )
+			{
+				throw new UbiException( "Paging is not supported on proxies" );
+			}
+			return CollectionPropertyValue( context, collectionProperty, suchThat, distinctOn, sortedBy );
+		}
+
 		internal override object GetPropertyValue( SbfContext context, UbiProperty property )
 		{
 			return GetDirectPropertyValue( context, property );

@@ -1361,6 +1361,40 @@ namespace Valdera.Kernel.Meta
       private object _primaryKeyValue;
 
       private object _localKey;
+
+      internal override bool IsDeleted => TransactionState == StateEnum.Deleted;
+
+      /// <summary>
+      /// A stored value is read from the slot. A computed value is reused while its reference
+      /// is still valid, and otherwise evaluated again (and kept when the query allows it).
+      /// </summary>
+      internal override object GetPropertyValue(SbfContext context, UbiProperty property)
+      {
+        if (property.ExpressionStr == null)
+          return ReadBasicValue(property);
+        object raw = ReadRawValue(property);
+        if (raw == _NULL_OBJECT)
+          return null;
+        if (raw is UbiObjectReference reference && reference.IsValid)
+          return reference.TargetContext?.Instance;
+        if (raw is UbiCollectionReference collectionReference)
+        {
+          UbiCollection collection = collectionReference.GetCollection(true);
+          if (collection != null)
+            return collection;
+        }
+        return ReadPropertyValueFromDatabase(context, property);
+      }
+
+      protected override void WritePropertyValue(SbfContext context, UbiProperty property, object newValue)
+      {
+        WriteRawValue(context, property, newValue ?? _NULL_OBJECT);
+      }
+
+      internal override void CopyContextValues(AbstractContext sourceContext)
+      {
+        Values = UbiArray.Clone(((VelnefenContextClass)sourceContext).Values);
+      }
     }
     #endregion VelnefenContextClass
   }

@@ -105,17 +105,17 @@ namespace Valdera.Kernel.Money
 
 
 			/// <inheritdoc />
-			public override string GetSqlTypeString(UbiSqlDialect dialect)
+			public override string GetSqlTypeString(SbfSqlDialect dialect)
 			{
 				return _decimalDomain.GetSqlTypeString(dialect);
 			}
-			internal override Object ConvertSqlValue(UbiSqlDialect dialect, Object obj)
+			internal override Object ConvertSqlValue(SbfSqlDialect dialect, Object obj)
 			{
 				return _decimalDomain.ConvertSqlValue(dialect, obj);
 			}
 
 			/// <inheritdoc />
-			public override object GetSqlValue(UbiCache cache, Valdera.Kernel.Sql.UbiSqlDialect dialect, Valdera.Kernel.Sql.UbiSqlResultSet rs, int colIndex)
+			public override object GetSqlValue(UbiCache cache, Valdera.Kernel.Sql.SbfSqlDialect dialect, Valdera.Kernel.Sql.UbiSqlResultSet rs, int colIndex)
 			{
 				return _decimalDomain.GetSqlValue(cache, dialect, rs, colIndex);
 			}
@@ -138,18 +138,18 @@ namespace Valdera.Kernel.Money
 			}
 
 			/// <inheritdoc />
-			public override string FormatSqlValue(UbiSqlDialect dialect, object val)
+			public override string FormatSqlValue(SbfSqlDialect dialect, object val)
 			{
 				return _decimalDomain.FormatSqlValue(dialect, val);
 			}
 
 			/// <inheritdoc />
-			public override void FillDbParameter(UbiSqlDialect dialect, System.Data.IDbDataParameter parameter)
+			public override void FillDbParameter(SbfSqlDialect dialect, System.Data.IDbDataParameter parameter)
 			{
 				_decimalDomain.FillDbParameter(dialect, parameter);
 			}
 
-			internal override void PutSqlValue(UbiSqlDialect dialect, Object val, System.Data.IDbDataParameter parameter)
+			internal override void PutSqlValue(SbfSqlDialect dialect, Object val, System.Data.IDbDataParameter parameter)
 			{
 				_decimalDomain.PutSqlValue(dialect, val, parameter); 
 			}

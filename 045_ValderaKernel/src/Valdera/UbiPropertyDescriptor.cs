@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Data.OleDb;
 using System.ComponentModel;
-using Sage.Common.Mail;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Sql;
 

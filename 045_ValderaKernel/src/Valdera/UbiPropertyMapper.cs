@@ -1,7 +1,6 @@
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Data.OleDb;
-using Sage.Common.Mail;
 using Valdera.Kernel.Core;
 
 namespace Valdera

@@ -5,7 +5,6 @@ using System;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Data.OleDb;
-using Sage.Common.Mail;
 
 namespace Valdera {
 	namespace Kernel {

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Data.OleDb;
-using Sage.Common.Mail;
 using System.Xml.Serialization;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta.AppFabric;

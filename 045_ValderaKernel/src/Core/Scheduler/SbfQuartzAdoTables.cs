@@ -35,6 +35,11 @@ namespace Valdera.Kernel.Core.Scheduler
         new SimPropTriggersFactory(world);
         new TriggersFactory(world);
       }
+
+      public override UbiBaseObject NewInstance(UbiMainManager mainMng)
+      {
+        throw new UbiException("Invalid call !!!");
+      }
     }
 
     #region Factory

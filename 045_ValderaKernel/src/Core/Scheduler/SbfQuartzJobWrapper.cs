@@ -17,7 +17,7 @@ namespace Valdera.Kernel.Core.Scheduler
       /// Executes the task.
       /// </summary>
       /// <param name="context">Current context.</param>
-      public void Execute(IJobExecutionContext context)
+      public System.Threading.Tasks.Task Execute(IJobExecutionContext context)
       {
          // Registered before the task object exists so that the trigger listener sees the type as
          // running from this point; the finally block always unregisters it, even when the task
@@ -44,6 +44,7 @@ namespace Valdera.Kernel.Core.Scheduler
          {
             SbfTaskScheduler.TaskOver<TaskType>();
          }
+         return System.Threading.Tasks.Task.CompletedTask;
       }
 
       /// <summary>

@@ -80,8 +80,9 @@ namespace Valdera.Kernel.Core.Scheduler
          /// <param name="trigger">Trigger concerned.</param>
          /// <param name="context">The job execution context.</param>
          /// <param name="triggerInstructionCode">Some instructions.</param>
-         public void TriggerComplete(ITrigger trigger, IJobExecutionContext context, SchedulerInstruction triggerInstructionCode)
+         public System.Threading.Tasks.Task TriggerComplete(ITrigger trigger, IJobExecutionContext context, SchedulerInstruction triggerInstructionCode, System.Threading.CancellationToken cancellationToken = default)
          {
+            return System.Threading.Tasks.Task.CompletedTask;
          }
 
          /// <summary>
@@ -89,16 +90,18 @@ namespace Valdera.Kernel.Core.Scheduler
          /// </summary>
          /// <param name="trigger">Trigger concerned.</param>
          /// <param name="context">The job execution context.</param>
-         public void TriggerFired(ITrigger trigger, IJobExecutionContext context)
+         public System.Threading.Tasks.Task TriggerFired(ITrigger trigger, IJobExecutionContext context, System.Threading.CancellationToken cancellationToken = default)
          {
+            return System.Threading.Tasks.Task.CompletedTask;
          }
 
          /// <summary>
          /// Called when a trigger misfire, i.e. when the scheduler task thread is too busy to handle the scheduler's job.
          /// </summary>
          /// <param name="trigger">Trigger concerned.</param>
-         public void TriggerMisfired(ITrigger trigger)
+         public System.Threading.Tasks.Task TriggerMisfired(ITrigger trigger, System.Threading.CancellationToken cancellationToken = default)
          {
+            return System.Threading.Tasks.Task.CompletedTask;
          }
 
          /// <summary>
@@ -107,7 +110,7 @@ namespace Valdera.Kernel.Core.Scheduler
          /// <param name="trigger">Trigger concerned.</param>
          /// <param name="context">The job execution context.</param>
          /// <returns>True if doing a veto.</returns>
-         public bool VetoJobExecution(ITrigger trigger, IJobExecutionContext context)
+         public System.Threading.Tasks.Task<bool> VetoJobExecution(ITrigger trigger, IJobExecutionContext context, System.Threading.CancellationToken cancellationToken = default)
          {
             // Every trigger built through SbfTaskTrigger.Build stores this flag; a trigger created
             // any other way would fail this cast or lookup.
@@ -125,12 +128,12 @@ namespace Valdera.Kernel.Core.Scheduler
                   if (IsTypeRunning(theTaskType))
                   {
                      UbiLog.Info(LoggerName, "Task vetoed", "Exclusive task '" + theTaskType.FullName + "' was vetoed because is already running");
-                     return true;
+                     return System.Threading.Tasks.Task.FromResult(true);
                   }
                }
             }
 
-            return false;
+            return System.Threading.Tasks.Task.FromResult(false);
          }
       }
 

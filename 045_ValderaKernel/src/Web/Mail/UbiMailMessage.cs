@@ -12,6 +12,7 @@ namespace Valdera.Kernel.Web.Mail
     using Limilabs.Mail;
     using Limilabs.Mail.Headers;
     using Limilabs.Mail.MIME;
+    using MailAddress = Limilabs.Mail.Headers.MailAddress;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Core;
 
