@@ -74,6 +74,14 @@ namespace Sage.Common.Tools.Threading
             }
         }
 
+        /// <summary>
+        /// Runs the thread in a single-threaded apartment (for COM objects); call it before Start.
+        /// </summary>
+        public void SetSTAApartmentState()
+        {
+            _thread.SetApartmentState(ApartmentState.STA);
+        }
+
         public void Start()
         {
             lock (_runningThreads)
