@@ -171,7 +171,7 @@ namespace Valdera.Kernel.Core
         private void AcquireLocalLock()
         {
             if (GetMonitorService() != null || SbfCoreConfigContainer.LogLocks || !String.IsNullOrEmpty(this.UserLockId))
-                this._localCriticalSectionStart = DateTime.UtcNow;
+                this._localCriticalSectionStart = System.DateTime.UtcNow;
 
             string name = "";
             if (_localSyncObject != null)
@@ -231,7 +231,7 @@ namespace Valdera.Kernel.Core
                 {
                     // When the monitor service exists, the start time is always set above, so
                     // Value cannot be null here.
-                    Double lockTimeInMilliseconds = (DateTime.UtcNow - this._localCriticalSectionStart.Value).TotalMilliseconds;
+                    Double lockTimeInMilliseconds = (System.DateTime.UtcNow - this._localCriticalSectionStart.Value).TotalMilliseconds;
                     GetMonitorService().LocalLock.AddStep(lockTimeInMilliseconds);
                     if (this._localLockAcquired)
                         GetMonitorService().SuccessfullLocalLock.AddStep(lockTimeInMilliseconds);
@@ -254,9 +254,9 @@ namespace Valdera.Kernel.Core
             }
             else
             {
-                DateTime? lockRequestCriticalSectionStartTime = null;
+                System.DateTime? lockRequestCriticalSectionStartTime = null;
                 if (GetMonitorService() != null)
-                    lockRequestCriticalSectionStartTime = DateTime.UtcNow;
+                    lockRequestCriticalSectionStartTime = System.DateTime.UtcNow;
                 Exception unlockException = null;
                 try
                 {
@@ -310,7 +310,7 @@ namespace Valdera.Kernel.Core
                     // so it includes the wait to enter.
                     if (this._localCriticalSectionStart != null)
                     {
-                        DateTime lockReleaseTime = DateTime.UtcNow;
+                        System.DateTime lockReleaseTime = System.DateTime.UtcNow;
                         Double criticalSectionDurationInMilliseconds = (lockReleaseTime - this._localCriticalSectionStart.Value).TotalMilliseconds;
                         if (GetMonitorService() != null)
                         {
@@ -602,7 +602,7 @@ namespace Valdera.Kernel.Core
 
                 // Do nothing if the monitoring is not activated
                 if (SbfLocker.GetMonitorService() != null || SbfCoreConfigContainer.LogLocks || appFabricLocker != null)
-                    this._distributedCriticalSectionStart = DateTime.UtcNow;
+                    this._distributedCriticalSectionStart = System.DateTime.UtcNow;
 
                 // Acquire an intent first
                 Exception intentException = null;
@@ -653,7 +653,7 @@ namespace Valdera.Kernel.Core
 
                     if (SbfLocker.GetMonitorService() != null)
                     {
-                        DateTime lockEndTime = DateTime.UtcNow;
+                        System.DateTime lockEndTime = System.DateTime.UtcNow;
                         Double lockRequestDurationInMilliseconds = (lockEndTime - this._distributedCriticalSectionStart.Value).TotalMilliseconds;
                         SbfLocker.GetMonitorService().DistributedLock.AddStep(lockRequestDurationInMilliseconds);
                         if (unlockException == null)
@@ -688,9 +688,9 @@ namespace Valdera.Kernel.Core
                 if (this._distributedLockHandle == null)
                     return;
 
-                DateTime? unlockBeginTime = null;
+                System.DateTime? unlockBeginTime = null;
                 if (SbfLocker.GetMonitorService() != null)
-                    unlockBeginTime = DateTime.UtcNow;
+                    unlockBeginTime = System.DateTime.UtcNow;
 
                 Exception unlockException = null;
                 try
@@ -710,7 +710,7 @@ namespace Valdera.Kernel.Core
                     // Do nothing if the monitor is not installed
                     if (this._distributedCriticalSectionStart != null)
                     {
-                        DateTime lockEndTime = DateTime.UtcNow;
+                        System.DateTime lockEndTime = System.DateTime.UtcNow;
                         Double criticalSectionDurationInMilliseconds = (lockEndTime - this._distributedCriticalSectionStart.Value).TotalMilliseconds;
 
                         if (SbfLocker.GetMonitorService() != null)

@@ -46,7 +46,7 @@ namespace Valdera.Kernel.Core
             Guid id = Guid.NewGuid();
             SbfLogLockItem item = new SbfLogLockItem();
             item.Message = message;
-            item.DateLock = DateTime.Now;
+            item.DateLock = System.DateTime.Now;
             item.LoggedLevel = 0;
             try
             {
@@ -78,7 +78,7 @@ namespace Valdera.Kernel.Core
             // The removal is logged only for items the monitor already reported as long, so short
             // locks write nothing.
             if (item.LoggedLevel == 0) return;
-            DateTime DateNow = DateTime.Now;
+            System.DateTime DateNow = System.DateTime.Now;
 
             UbiLog.Info("SbfLocktime", "", "GuidLock:" + id + ";RemoveLock;" + item.Message +
                     ";CountLocks:" + DictionaryLock.Count +
@@ -91,7 +91,7 @@ namespace Valdera.Kernel.Core
             // The loop checks its own thread, so it ends only with the process.
             while (_threadLog.IsAlive)
             {
-                DateTime DateNow = DateTime.Now;
+                System.DateTime DateNow = System.DateTime.Now;
                 var lockDetected = from x in DictionaryLock
                                    where (DateNow - x.Value.DateLock).TotalMilliseconds >
                                     SbfCoreConfigContainer.LogLockerTimeThresholdInMilliSecond
@@ -118,7 +118,7 @@ namespace Valdera.Kernel.Core
                     {
                         UbiLog.Info("SbfLocktime", "", "GuidLock:" + item.Key + ";Reminder;" + item.Value.Message +
                             ";CountLocks:" + DictionaryLock.Count +
-                            ";totalTime:" + (DateTime.Now - item.Value.DateLock).TotalMilliseconds +
+                            ";totalTime:" + (System.DateTime.Now - item.Value.DateLock).TotalMilliseconds +
                             ";DateLock:" + item.Value.DateLock);
 
                         item.Value.LoggedLevel = 2;

@@ -32,7 +32,7 @@ namespace Valdera.Kernel.Core
         public UbiException(Exception inner, string message) : base(message, inner)
         {
             if (inner is OutOfMemoryException)
-                _outOfMemoryMillis = (DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond;
+                _outOfMemoryMillis = (System.DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond;
         }
 
         internal UbiException(Exception inner, UbiError.ExtendedMessage message)
@@ -262,7 +262,7 @@ namespace Valdera.Kernel.Core
             // True when the last recorded out-of-memory lies within slackMillis of now, in either
             // direction; it is also true right after startup while the recorded time is still zero
             // only if slackMillis exceeds the current epoch milliseconds.
-            return Math.Abs((DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond - _outOfMemoryMillis) < slackMillis;
+            return Math.Abs((System.DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond - _outOfMemoryMillis) < slackMillis;
         }
 
         public static string GetStackTrace()

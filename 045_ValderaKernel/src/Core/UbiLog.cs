@@ -654,7 +654,7 @@ namespace Valdera.Kernel.Core
             // dropping the top bits of the ticks. The server id shifted by 8 fills the bits above
             // the low byte, and the low 8 bits hold a counter that wraps every 256 calls. If the
             // server id is 64 or more, its bits overlap the tick bits.
-            long ticks = DateTime.Now.Ticks;
+            long ticks = System.DateTime.Now.Ticks;
 
             // retenue: 1 bit pour le shifting de dates
 

@@ -33,7 +33,7 @@ namespace Valdera.Kernel.Diagnostics
                 // The first aggregate tick comes no sooner than one minute after start, because
                 // the baselines below are taken only after this wait.
                 Kernel.Core.UbiCore.Sleep(60 * 1000); // Init wait ...
-                DateTime dt = DateTime.Now;
+                System.DateTime dt = System.DateTime.Now;
                 _last1MnUpdate = dt.Minute;
                 // Minute / 5 gives the five-minute slot within the hour, 0 to 11; for example
                 // 14:37 is slot 7, and a change of slot triggers the 5Mn update.
@@ -48,7 +48,7 @@ namespace Valdera.Kernel.Diagnostics
                         // loops below enumerate the list.
                         lock (_basePerfMonitorRegistry)
                         {
-                            DateTime dt56 = DateTime.Now;
+                            System.DateTime dt56 = System.DateTime.Now;
                             // Each period fires when its calendar field changes rather than after
                             // an elapsed interval, so a tick lands on the boundary within about
                             // five seconds of polling.

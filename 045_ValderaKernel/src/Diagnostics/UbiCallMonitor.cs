@@ -109,7 +109,7 @@ namespace Valdera.Kernel.Diagnostics
 			/// </summary>
 			public void Enter()
 			{
-				_enterTicks = DateTime.Now.Ticks;
+				_enterTicks = System.DateTime.Now.Ticks;
 			}
 
 			/// <summary>
@@ -118,7 +118,7 @@ namespace Valdera.Kernel.Diagnostics
 			public void Leave()
 			{
 				_count++;
-				_ticks += DateTime.Now.Ticks - _enterTicks;
+				_ticks += System.DateTime.Now.Ticks - _enterTicks;
 			}
 
 			public string Name

@@ -911,7 +911,7 @@ namespace Valdera.Kernel.Diagnostics
     /// </summary>
     public void UpdateTime()
     {
-      DateTime dtNow = DateTime.Now;
+      System.DateTime dtNow = System.DateTime.Now;
 
       // Time is in milliseconds since local midnight. For example, 01:02:03.004 gives 3723004. A
       // section that spans midnight gets a negative duration.

@@ -84,7 +84,7 @@ QueryPerformanceFrequency(out fr);
 			// Also captures DateTime.Now so EllapseTime2 gives a coarser wall-clock cross-check of
 			// EllapseTime.
 			QueryPerformanceCounter(out _startTicks);
-			_originTime = DateTime.Now;
+			_originTime = System.DateTime.Now;
 		}
 
 		public void StartProcessTime()
@@ -119,7 +119,7 @@ QueryPerformanceCounter(out endTicks);
 			// Ticks divided by frequency gives seconds, times 1000 gives ms; 3,000,000 ticks at 10
 			// MHz gives 300 ms.
 			EllapseTime = (endTicks / _frequence) * 1000; // ms
-			EllapseTime2 = (DateTime.Now - _originTime).TotalMilliseconds;
+			EllapseTime2 = (System.DateTime.Now - _originTime).TotalMilliseconds;
 		}
 
 		public void StopProcessTime()

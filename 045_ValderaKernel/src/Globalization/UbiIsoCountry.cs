@@ -82,8 +82,8 @@ namespace Valdera.Kernel.Globalization
                 UbiFile.SaveText(fileName, s);
             }
 
-            DateTime local = File.GetLastWriteTimeUtc(fileName);
-            TimeSpan span = DateTime.UtcNow - local;
+            System.DateTime local = File.GetLastWriteTimeUtc(fileName);
+            TimeSpan span = System.DateTime.UtcNow - local;
             // Refreshes only when the cached file is older than the configured number of days, and
             // only UbiException is caught.
             if (span.Days > SbfDiagnosticsConfigContainer.MaxDays) 

@@ -966,7 +966,7 @@ namespace Valdera.Kernel.Meta
                     this.WriteDistributedVersionInfo(version);
                 }
 
-                _lastReadDistributedInfoDateTime = DateTime.UtcNow;
+                _lastReadDistributedInfoDateTime = System.DateTime.UtcNow;
                 return result;
             }
             else
@@ -976,7 +976,7 @@ namespace Valdera.Kernel.Meta
                     return new DistributedInfo(this);
                 }
 
-                _lastReadDistributedInfoDateTime = DateTime.UtcNow;
+                _lastReadDistributedInfoDateTime = System.DateTime.UtcNow;
 
                 var result = SbfAppFabricHelper.Driver.GetIfNewer<DistributedInfo>(
                     SbfAppFabricHelper.Driver.GetRegionName(Cache, SbfAppFabricObjectTypeEnum.ClassMap),
@@ -1455,7 +1455,7 @@ namespace Valdera.Kernel.Meta
 
         private bool WasRecentlySynchronizedWithDistributedCache()
         {
-            double millis = (DateTime.UtcNow - _lastReadDistributedInfoDateTime).TotalMilliseconds;
+            double millis = (System.DateTime.UtcNow - _lastReadDistributedInfoDateTime).TotalMilliseconds;
             return millis < SbfAppFabricHelper.Driver.ClassMapResynchronizationPeriodInMillis;
         }
 

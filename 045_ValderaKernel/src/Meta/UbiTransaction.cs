@@ -369,19 +369,19 @@ namespace Valdera.Kernel.Meta
             }
 
             SbfSqlMonitorService sqlMonitor = null;
-            DateTime? startTime = null;
+            System.DateTime? startTime = null;
             if (SbfCacheConfigContainer.MonitorSqlRequests)
             {
                 sqlMonitor = SbfServiceContainer.Instance.GetService<SbfSqlMonitorService>();
                 if (sqlMonitor != null)
                 {
-                    startTime = DateTime.UtcNow;
+                    startTime = System.DateTime.UtcNow;
                 }
             }
             _sqlCnx.ExecuteNonQuery(sql);
             if (sqlMonitor != null)
             {
-                sqlMonitor.Batch.AddStep(startTime.Value, DateTime.UtcNow);
+                sqlMonitor.Batch.AddStep(startTime.Value, System.DateTime.UtcNow);
             }
 
             // The counters and dirty flags are touched only after ExecuteNonQuery has returned. A
@@ -416,13 +416,13 @@ namespace Valdera.Kernel.Meta
 
             var ctx = velnefenInstance.VelnefenContext;
             SbfSqlMonitorService sqlMonitor = null;
-            DateTime? startTime = null;
+            System.DateTime? startTime = null;
             if (SbfCacheConfigContainer.MonitorSqlRequests)
             {
                 sqlMonitor = SbfServiceContainer.Instance.GetService<SbfSqlMonitorService>();
                 if (sqlMonitor != null)
                 {
-                    startTime = DateTime.Now;
+                    startTime = System.DateTime.Now;
                 }
             }
             bool addedBatch = false;
@@ -464,7 +464,7 @@ namespace Valdera.Kernel.Meta
                     }
                     if (!addedBatch && sqlMonitor != null)
                     {
-                        sqlMonitor.Insert.AddStep(startTime.Value, DateTime.Now);
+                        sqlMonitor.Insert.AddStep(startTime.Value, System.DateTime.Now);
                     }
                     break;
                 case UbiBaseObject.StateEnum.Updated:
@@ -495,7 +495,7 @@ namespace Valdera.Kernel.Meta
                     }
                     if (!addedBatch && sqlMonitor != null)
                     {
-                        sqlMonitor.Update.AddStep(startTime.Value, DateTime.Now);
+                        sqlMonitor.Update.AddStep(startTime.Value, System.DateTime.Now);
                     }
                     break;
                 case UbiBaseObject.StateEnum.Deleted:
@@ -540,7 +540,7 @@ namespace Valdera.Kernel.Meta
                     }
                     if (!addedBatch && sqlMonitor != null)
                     {
-                        sqlMonitor.Delete.AddStep(startTime.Value, DateTime.Now);
+                        sqlMonitor.Delete.AddStep(startTime.Value, System.DateTime.Now);
                     }
                     break;
                 // The cases after default still match as usual. Forgotten objects, meaning rows

@@ -23,7 +23,7 @@ namespace Valdera.Kernel.Security
             _login = login;
             // Milliseconds since 1970-01-01 built from local time ticks (621355968000000000 ticks
             // is the 1970 epoch), so both sides must share a clock and time zone.
-            _gmtMillis = (DateTime.Now.Ticks- 621355968000000000)/10000;
+            _gmtMillis = (System.DateTime.Now.Ticks- 621355968000000000)/10000;
             // The seed increments without locking, so two threads may get the same value; it is
             // part of the hash input and not unique across processes.
             _seed = ++_lastSeed;
@@ -39,7 +39,7 @@ namespace Valdera.Kernel.Security
         {
             // The window is measured against the moment Verify runs; with slackMillis 30000, a
             // token made 31 seconds earlier is refused.
-            long delta = Math.Abs(_gmtMillis - (DateTime.Now.Ticks-621355968000000000)/10000);
+            long delta = Math.Abs(_gmtMillis - (System.DateTime.Now.Ticks-621355968000000000)/10000);
             if (delta > slackMillis)
             {
                 throw new UbiException("time verification failed: check time and timezone");

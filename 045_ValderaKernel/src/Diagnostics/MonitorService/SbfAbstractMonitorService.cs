@@ -106,7 +106,7 @@ namespace Valdera.Kernel.Diagnostics.MonitorService
                 return;
             // Elapsed time uses local DateTime.Now, so a clock change during the section skews the
             // recorded milliseconds.
-            item.AddStep(count, (DateTime.Now - ck.Start).TotalMilliseconds);
+            item.AddStep(count, (System.DateTime.Now - ck.Start).TotalMilliseconds);
         }
 
         public void EndMonitorSection(SbfMonitorCk ck, string statisticsItemName, int count)
@@ -119,7 +119,7 @@ namespace Valdera.Kernel.Diagnostics.MonitorService
             var item = GetStatisticsItemByName(statisticsItemName);
             if (item==null)
                 return;
-            item.AddStep(count, (DateTime.Now - ck.Start).TotalMilliseconds);
+            item.AddStep(count, (System.DateTime.Now - ck.Start).TotalMilliseconds);
         }
     }
 }

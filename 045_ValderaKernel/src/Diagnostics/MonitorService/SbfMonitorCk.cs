@@ -9,7 +9,7 @@ namespace Valdera.Kernel.Diagnostics.MonitorService
     {
         public SbfMonitorCk()
         {
-            Start = DateTime.Now;
+            Start = System.DateTime.Now;
         }
         public System.DateTime Start { get; }
     }

@@ -68,6 +68,8 @@ namespace Valdera.Kernel.Sql.Drivers
 		public ISbfDriverForSData SData { get; private set; }
 		public ISbfDriverForAppFabric AppFabric { get; private set; }
 		public ISbfDriverForSqlServerCE SqlServerCE { get; private set; }
+		public ISbfDriverForMySql MySql { get; private set; }
+		public ISbfDriverForAccess Access { get; private set; }
 
 		#endregion
 
@@ -116,6 +118,16 @@ namespace Valdera.Kernel.Sql.Drivers
 				{
 					this.AppFabric = (ISbfDriverForAppFabric)driver;
 					UbiLog.Debug("SQL_PLUGINS : AppFabric driver is loaded from plug-in : " + assemblyName);
+				}
+				if (driver is ISbfDriverForMySql)
+				{
+					this.MySql = (ISbfDriverForMySql)driver;
+					UbiLog.Debug("SQL_PLUGINS : MySql driver is loaded from plug-in : " + assemblyName);
+				}
+				if (driver is ISbfDriverForAccess)
+				{
+					this.Access = (ISbfDriverForAccess)driver;
+					UbiLog.Debug("SQL_PLUGINS : Access driver is loaded from plug-in : " + assemblyName);
 				}
 			}
 		}
