@@ -1,0 +1,19 @@
+namespace CalneLia.Kernel.Core.CoalaType;
+
+/// <summary>
+/// Character codes of the Coala language, in the 1252 code page.
+/// </summary>
+public static class CoalaCharacter
+{
+	public const int Lf = 10;
+	public const int Cr = 13;
+	public const int Space = 32;
+	public const int NumberSign = 35;
+	public const int OpenParen = 40;
+	public const int CloseParen = 41;
+
+	public static int AsciiValue(char c)
+	{
+		return System.Text.Encoding.GetEncoding(1252).GetBytes(new[] { c })[0];
+	}
+}

@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using CalneLia.Kernel.Core.CoalaType;
+
+namespace CalneLia.Kernel.Core.IO;
+
+/// <summary>
+/// A file or folder name of the Coala language. Names are written with backslashes, as on
+/// Windows; the file system is reached with the separator of the running system.
+/// </summary>
+public class CoalaFilename
+{
+
+	private readonly string name;
+
+	/// <summary>
+	/// The separator the names are written with.
+	/// </summary>
+	public static char Separator()
+	{
+		return '\\';
+	}
+
+	public CoalaFilename(string aName)
+	{
+		name = aName ?? string.Empty;
+	}
+
+	/// <summary>
+	/// The name as given.
+	/// </summary>
+	public string AsString()
+	{
+		return name;
+	}
+
+	public override string ToString()
+	{
+		return name;
+	}
+
+	/// <summary>
+	/// The name with the separators of the running system.
+	/// </summary>
+	public string SystemPath
+	{
+		get { return Path.DirectorySeparatorChar == '\\' ? name : name.Replace('\\', Path.DirectorySeparatorChar); }
+	}
+
+	/// <summary>
+	/// The name of an entry inside this folder.
+	/// </summary>
+	public CoalaFilename Construct_(string aName)
+	{
+		if (name.Length == 0)
+			return new CoalaFilename(aName);
+		return new CoalaFilename(name.TrimEnd('\\', '/') + Separator() + aName.TrimStart('\\', '/'));
+	}
+
+	/// <summary>
+	/// A stream reading the file.
+	/// </summary>
+	public CoalaExternalStream _ReadStream()
+	{
+		return new CoalaExternalStream(SystemPath, FileMode.Open, FileAccess.Read);
+	}
+
+	/// <summary>
+	/// A stream writing the file anew.
+	/// </summary>
+	public CoalaExternalStream _WriteStream()
+	{
+		return new CoalaExternalStream(SystemPath, FileMode.Create, FileAccess.Write);
+	}
+
+	public bool Exists()
+	{
+		return File.Exists(SystemPath) || Directory.Exists(SystemPath);
+	}
+
+	public bool IsDirectory()
+	{
+		return Directory.Exists(SystemPath);
+	}
+
+	/// <summary>
+	/// Creation time in seconds since 1 January 1970, as the licence checks store dates.
+	/// </summary>
+	public int CreationDate()
+	{
+		DateTime created = IsDirectory() ? Directory.GetCreationTime(SystemPath) : File.GetCreationTime(SystemPath);
+		return (int)(created - new DateTime(1970, 1, 1)).TotalSeconds;
+	}
+
+	/// <summary>
+	/// The value of key in section of this ini file; defaultValue when the file, section or key is
+	/// missing.
+	/// </summary>
+	public string ReadKey_section_default_(string key, string section, string defaultValue)
+	{
+		return IniFile.Read(SystemPath, section, key) ?? defaultValue;
+	}
+
+	/// <summary>
+	/// The value of key in section of this ini file, or an empty string.
+	/// </summary>
+	public string ReadKey_section_(string key, string section)
+	{
+		return ReadKey_section_default_(key, section, string.Empty);
+	}
+
+	public void WriteKey_section_value_(string key, string section, string value)
+	{
+		IniFile.Write(SystemPath, section, key, value);
+	}
+}

@@ -1,0 +1,53 @@
+using System.Windows.Forms;
+
+namespace CalneLia.Kernel.Gui.Dialog
+{
+    /// <summary>
+    /// The standard message boxes of Coala.
+    /// </summary>
+    public static class CoalaCommonDialog
+    {
+        private const string DefaultTitle = "Coala";
+
+        public static void MessageInfo_(string message, string title = null, IWin32Window owner = null)
+        {
+            Show(message, title, owner, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        public static void MessageExclam_(string message, string title = null, IWin32Window owner = null)
+        {
+            Show(message, title, owner, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        }
+
+        public static void MessageWarning_(string message, string title = null, IWin32Window owner = null)
+        {
+            Show(message, title, owner, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public static void MessageStop_(string message, string title = null, IWin32Window owner = null)
+        {
+            Show(message, title, owner, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+        }
+
+        /// <summary>
+        /// True when the user answers Yes; defaultYes makes Yes the default button.
+        /// </summary>
+        public static bool ChoiceYesNo_(string message, string title = null, bool defaultYes = true)
+        {
+            return MessageBox.Show(message, title ?? DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question,
+                defaultYes ? MessageBoxDefaultButton.Button1 : MessageBoxDefaultButton.Button2) == DialogResult.Yes;
+        }
+
+        public static DialogResult ChoiceYesNoCancel(string message, string title = null)
+        {
+            return MessageBox.Show(message, title ?? DefaultTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+        }
+
+        public static DialogResult Show(string message, string title, IWin32Window owner, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return owner == null
+                ? MessageBox.Show(message, title ?? DefaultTitle, buttons, icon)
+                : MessageBox.Show(owner, message, title ?? DefaultTitle, buttons, icon);
+        }
+    }
+}
