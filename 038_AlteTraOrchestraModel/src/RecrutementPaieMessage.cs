@@ -32,17 +32,17 @@ namespace AlteTra.Orchestra.Model.Exploitation {
       this.CodeEmetteurProperty.SetIsResult();
       this.ObjetProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Objet", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
       this.TexteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Texte", Valdera.Kernel.Core.UbiMemo.Domain.Make(true));
-      this.DateEnvoiProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateEnvoi", Sage.Ubiquis.Kernel.DateTime.UbiDate.DefaultDomain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.DateLectureProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateLecture", Sage.Ubiquis.Kernel.DateTime.UbiDate.DefaultDomain);
-      this.DateTraitementProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateTraitement", Sage.Ubiquis.Kernel.DateTime.UbiDate.DefaultDomain);
-      this.StatutProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Statut", Sage.Ubiquis.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeStatutEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.IdProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Id", Sage.Ubiquis.Kernel.Core.UbiInteger.Int64Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.TypeDestinataireProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeDestinataire", "TypeDestinataire", Sage.Ubiquis.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeDestinataireMsg), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.DateEnvoiProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateEnvoi", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.DateLectureProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateLecture", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
+      this.DateTraitementProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateTraitement", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
+      this.StatutProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Statut", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeStatutEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.IdProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Id", Valdera.Kernel.Core.UbiInteger.Int64Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.TypeDestinataireProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeDestinataire", "TypeDestinataire", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeDestinataireMsg), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
       this.IdEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdEmetteur", Valdera.Kernel.Core.UbiGuid.DefaultDomain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
       this.IntituleEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IntituleEmetteur", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((Valdera.Kernel.Meta.UbiProperty.Flags)(259L)));
       this.IntituleEmetteurProperty.SetIsResult();
       this.TelephoneEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TelephoneEmetteur", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-      this.TypeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Type", Sage.Ubiquis.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeMessageEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.TypeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Type", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeMessageEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
       // Emetteur is resolved through IUtilisateur.IdxPrimaryKey using IdEmetteur, so it depends on
       // IdEmetteurProperty being assigned first.
       this.EmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Emetteur", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "IUtilisateur.IdxPrimaryKey(IdEmetteur)", ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));

@@ -7,7 +7,6 @@ using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.SbfXml;
 using Sage.Components.Tenant.Model.Main;
  
 namespace Sage.Components.Tenant.Model.Application

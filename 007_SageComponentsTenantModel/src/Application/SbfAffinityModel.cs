@@ -2,16 +2,11 @@ using System;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Holotype;
-using Valdera.Kernel.Integrity;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Resources;
 using Valdera.Kernel.Globalization;
-using Valdera.Kernel.Content;
-using Valdera.Kernel.FractalContent;
 using Sage.Components.Tenant.Model.Main;
 
 namespace Sage.Components.Tenant.Model.Application

@@ -2,16 +2,11 @@ using System;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Holotype;
-using Valdera.Kernel.Integrity;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Resources;
 using Valdera.Kernel.Globalization;
-using Valdera.Kernel.Content;
-using Valdera.Kernel.FractalContent;
 using Valdera.Kernel.DateTime;
 using Sage.Components.Tenant.Model.Main;
 
@@ -38,6 +33,7 @@ namespace Sage.Components.Tenant.Model.Application
 		public readonly UbiProperty ProxyPortProperty;
 		public readonly UbiProperty AffinityLinksProperty;
 		public readonly UbiProperty TrackingLinksProperty;
+		public readonly UbiProperty LastAppfabricHeartBeatProperty;
 		public readonly UbiIndex NameIdxIndex;
 		/// <summary>
 		/// Properties must be created before the index that lists them, and ConstructorUserCode
@@ -86,6 +82,9 @@ namespace Sage.Components.Tenant.Model.Application
 
 			// TrackingLinksProperty
 			TrackingLinksProperty = new UbiProperty(this, "TrackingLinks", UbiCollection.DefaultDomain, "ISbfTracking.ByHost(InstanceId,*)", UbiProperty.Flags.ForeignKey);
+
+			// Appfabric heartbeat timestamp
+			LastAppfabricHeartBeatProperty = new UbiProperty(this, "LastAppfabricHeartBeat", UbiTimestamp.DefaultDomain);
 
 			// Host identification (by name)
 			NameIdxIndex = new UbiIndex(this, "NameIdx", new UbiProperty[] { NameProperty }, true, true, "", true);

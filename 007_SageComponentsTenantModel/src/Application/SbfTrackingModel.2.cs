@@ -6,7 +6,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.SbfXml;
 
 
 

@@ -1,7 +1,6 @@
 using System.Resources;
 using Sage.Shared.Core;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.SbfXml;
 using Valdera.Kernel.Sql;
 using System.Security;
 

@@ -5,7 +5,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.SbfXml;
 using Sage.Components.Tenant.Model.Cache;
 using Sage.Components.Tenant.Model.Application;
 

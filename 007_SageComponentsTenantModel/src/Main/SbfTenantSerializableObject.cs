@@ -6,7 +6,6 @@ using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.SbfXml;
 
 namespace Sage.Components.Tenant.Model.Main
 {

@@ -2,7 +2,6 @@ using System;
 
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.EntityConstraints;
 using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Main;

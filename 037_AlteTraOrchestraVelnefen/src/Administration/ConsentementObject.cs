@@ -4,11 +4,8 @@ using System.Data.OleDb;
 
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.EntityConstraints;
-using Valdera.Kernel.Serialization;
 using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.Administration;
-using AlteTra.Orchestra.Velnefen.Main.FeatureToggle;
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Velnefen.Main;
 

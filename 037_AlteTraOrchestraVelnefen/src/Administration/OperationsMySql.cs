@@ -8,7 +8,6 @@ using AlteTra.Orchestra.Velnefen.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.Sql.Meta;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Configuration;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using AlteTra.Velnefen.Main;
-using AlteTra.HelperSystem.Model.Ds;
 using AlteTra.Orchestra.Model.Administration;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.IO;

@@ -1,11 +1,9 @@
 using System;
 using System.Reflection;
 using System.Xml;
-using AlteTra.Velnefen.ImportPaie.FlatFileImport.MainImportHelper;
 using AlteTra.Orchestra.Velnefen.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.EntityConstraints;
 using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;

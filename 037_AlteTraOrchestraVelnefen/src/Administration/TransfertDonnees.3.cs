@@ -8,16 +8,13 @@ using System.Xml.Serialization;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Administration;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Velnefen.DeclarationDUCS;
 using AlteTra.Velnefen.PlanPaie;
 using AlteTra.CalculsDADSU;
 using System.Data.SqlServerCe;
 using AlteTra.Velnefen.Main;
-using AlteTra.Orchestra.Model.Bareme;
 using AlteTra.Model.DeclarationDUCS;
-using AlteTra.Velnefen.Administration;
 
 #endregion
 

@@ -1,13 +1,7 @@
 using System.Collections.Generic;
-using AlteTra.Velnefen.Historisation;
 using AlteTra.Velnefen.Main;
-using AlteTra.DADSU;
-using AlteTra.Main;
-using AlteTra.Model.Historisation;
 using AlteTra.Model.Main;
-using AlteTra.Model.Parametrage.ParametrageDossierService.QreserveMO;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Salarie;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Orchestra.Velnefen.Administration

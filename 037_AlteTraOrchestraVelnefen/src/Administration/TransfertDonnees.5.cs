@@ -5,11 +5,8 @@ using AlteTra.Velnefen.Main;
 using AlteTra.CalculsDADSU;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Orchestra.Velnefen.GestionCloture;
 using AlteTra.Orchestra.Model.Administration;
-using Ubiquis.Business;
 using Valdera.Kernel.Meta;
-using AlteTra.Model.Main.Plan;
 
 namespace AlteTra.Orchestra.Velnefen.Administration
 {

@@ -3,7 +3,6 @@ namespace AlteTra.Orchestra.Velnefen.Administration
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using System.Data.SqlServerCe;
-    using AlteTra.Velnefen.Administration;
     using AlteTra.Velnefen.Main;
     using AlteTra.Model.InfosGlobales;
     using AlteTra.Model.DeclarationDADSU;
@@ -12,16 +11,9 @@ namespace AlteTra.Orchestra.Velnefen.Administration
     using AlteTra.Model.Main;
     using AlteTra.Model.Outils;
     using AlteTra.Model.PlanPaie;
-    using AlteTra.Model.Profils;
-    using AlteTra.Model.Profils.Outils;
-    using AlteTra.BizProcess.Bulletin;
-    using AlteTra.ObjectQueryLanguage;
     using AlteTra.Orchestra.Model.Administration;
     using Valdera.Kernel.Collections;
-    using Valdera.Kernel.Logging;
-    using AlteTra.Model.Main.Audit;
     using Valdera.Kernel.Meta;
-    using Valdera.Kernel.Patterns;
     using AlteTra.Velnefen;
 
     /// <summary>

@@ -2,21 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using AlteTra.Velnefen.Main;
-using AlteTra.Model.Administration;
-using AlteTra.Model.Application;
-using AlteTra.Model.CalculPaie;
-using AlteTra.Model.Dao;
-using AlteTra.Model.Exceptions;
-using AlteTra.Model.InfosDossier;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
-using AlteTra.Model.Rubriques;
-using AlteTra.Model.TypeCategorie.Rubrique;
-using Ubiquis.Business;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Persistence;
-using AlteTra.Model.InfosFonctionnelles;
-using AlteTra.Model.Transfert;
 
 namespace AlteTra.Orchestra.Velnefen.Administration
 {

@@ -4,22 +4,13 @@ using System.Windows;
 using Valdera.Kernel.Meta;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
-using AlteTra.Model.Paiements.Objet;
 using AlteTra.Model.Paiements;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.PlanPaie.Objet;
 using AlteTra.Orchestra.Velnefen.Main;
-using AlteTra.Orchestra.Model.Paiements.Objet;
-using AlteTra.Orchestra.Model.Paiements;
-using AlteTra.Orchestra.Model.PlanPaie;
-using AlteTra.Orchestra.Model.PlanPaie.Objet;
 using AlteTra.Model;
-using AlteTra.Exports.Paiements;
-using Valdera.Kernel.Exceptions;
 using AlteTra.CalculsDADSU;
 using System.Xml.Schema;
 using AlteTra.Velnefen;
-using Ubiquis.Utils;
 using System.Xml.XPath;
 
 

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
-using AlteTra.Orchestra.Model.Transfert;
 using AlteTra.Velnefen.Main;
-using AlteTra.Model.Autorisations;
 using AlteTra.Model.DeclarationDUCS;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Meta.DBModel;
 using TypeProfil = AlteTra.Model.PlanPaie.TypeProfilEnum;
 
 namespace AlteTra.Orchestra.Velnefen.Administration

@@ -4,7 +4,6 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
 	using System.Collections.Generic;
 
-	using AlteTra.Velnefen.Strategies;
 	using AlteTra.Model.InfosGlobales;
 	using AlteTra.Model.Main;
 	using AlteTra.Model.PlanPaie;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using AlteTra.Velnefen.InfosGlobales;
 using AlteTra.Velnefen.Main;
-using AlteTra.Velnefen.Standard;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
 

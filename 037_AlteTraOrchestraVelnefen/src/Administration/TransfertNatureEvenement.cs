@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using AlteTra.Velnefen.Main;
-using AlteTra.Velnefen.Plannings;
-using AlteTra.Velnefen.Standard;
 using AlteTra.Model.Main;
 using AlteTra.Model.Plannings;
 

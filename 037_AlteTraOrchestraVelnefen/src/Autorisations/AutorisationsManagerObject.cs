@@ -1,6 +1,5 @@
 using AlteTra.Orchestra.Velnefen.Main;
 using AlteTra.Orchestra.Model.Autorisations;
-using AlteTra.Orchestra.Model.Autorisations.Critere.Constructeur;
 using AlteTra.Orchestra.Model.Main;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;

@@ -2,27 +2,15 @@ using System;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Tools;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Meta.ObjectDependencySort;
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.IsisCiel;
 			using AlteTra.Model.Dossier;
-			using AlteTra.Model.Expert;
-			using AlteTra.Model.DossierParametres;
 			using AlteTra.Model.Main;
 			using AlteTra.Model.Parametres;
 			using AlteTra.Velnefen.Main;
 			using AlteTra.Orchestra.Velnefen.Main;
-			using AlteTra.Orchestra.Model.Security;
-			using AlteTra.Orchestra.Model.ObjetsMetiers;
-			using AlteTra.Orchestra.Model.Support;
-			using AlteTra.Orchestra.Model.Param;
-			using AlteTra.Orchestra.Model.Parametrages;
-			using AlteTra.Composite;
-			using AlteTra.Bulletin;
-			using Sage.Components.Tenant.Model.Tenant;
 
 namespace AlteTra.Orchestra.Velnefen.IsisCiel
 {

@@ -9,17 +9,14 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Remoting;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Log;
 using Valdera.Proxy.Main;
 
 using Sage.Components.Tenant.Model.Cache;
 using AlteTra.Model.Main;
 using AlteTra.Model.Parametres;
-using AlteTra.Orchestra.Velnefen.Exploitation;
 using AlteTra.Orchestra.Velnefen.IsisCiel;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Autorisations;
-using AlteTra.Orchestra.Model.Velnefen;
 using AlteTra.Orchestra.Model.Exploitation;
 using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.Main;

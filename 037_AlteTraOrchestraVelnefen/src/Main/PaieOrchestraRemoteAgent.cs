@@ -12,10 +12,7 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Utils;
 using Valdera.Kernel.Remoting;
-using AlteTra.CalculsDADSU.Interfaces.Main;
-using AlteTra.Orchestra.Model.MultidetecteurXref;
 
 namespace AlteTra.Orchestra.Velnefen.Main
 {

@@ -1,4 +1,3 @@
-using AlteTra.HelperSystem.Model.Ds;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
 

@@ -5,7 +5,6 @@ using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Model.Modelisation;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.DBMS;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Orchestra.Velnefen.Modelisation

@@ -1,7 +1,5 @@
-using Sage.Components.Tenant.Model.Administration.Directory;
 using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.Main;
-using Valdera.Kernel.DataType;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Orchestra.Model.Administration

@@ -3,45 +3,20 @@ using System.Resources;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Classes;
-using Valdera.Kernel.Lib;
-using Valdera.Kernel.Injector;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Objects;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Serialization;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Db;
 
 using AlteTra.Model;
 using AlteTra.Model.Main;
-using AlteTra.Model.Employee;
-using AlteTra.Model.Client;
-using AlteTra.Model.Fiche2050;
-using AlteTra.Model.Payroll;
-using AlteTra.Model.Absence;
-using AlteTra.Model.Compta;
-using AlteTra.Model.DSN;
-using AlteTra.Model.EDI;
-using AlteTra.Model.GeneratedDocuments;
-using AlteTra.Model.Saisie;
 using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Model.IsisCiel;
-using AlteTra.Orchestra.Model.Sib;
 using AlteTra.Orchestra.Model.Administration;
-using AlteTra.Orchestra.Model.HabilitationProm;
-using AlteTra.Orchestra.Model.Notifications;
 using Sage.Common.Tools;
 using Sage.Components.Tenant.Model.Application;
-using Sage.Components.Tenant.Model.Optimisation;
-using Sage.Components.Tenant.Model.Fiscal;
-using Sage.Shared.Core.Facades;
-using Sage.Shared.Core.Facades.Flux;
-using Sage.Shared.Core.Facades.MaxiRef.Exploitation;
-using Sage.Shared.Core.Facades.MaxiRef.Parametrage;
 
 namespace AlteTra.Orchestra.Model.Administration
 {

@@ -2,9 +2,7 @@ using System;
 using AlteTra.Model.Parametres;
 using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.Main;
-using AlteTra.Orchestra.Model.Old;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.DataType;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Orchestra.Model.Administration

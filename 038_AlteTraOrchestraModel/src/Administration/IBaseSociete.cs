@@ -1,13 +1,11 @@
 using System;
 using System.ComponentModel;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Primitives;
 using Valdera.Kernel.Collections;
 using System.Web;
 using Valdera.Kernel.DateTime;
 using AlteTra.Orchestra.Model.IsisCiel;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Environment;
 
 namespace AlteTra.Orchestra.Model.Administration
 {

@@ -3,7 +3,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
 using Sage.Common.Business;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Primitives;
 using Valdera.Kernel.Core;
 
 namespace AlteTra.Orchestra.Model.Administration

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Valdera.Kernel.Primitives;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.IsisCiel;

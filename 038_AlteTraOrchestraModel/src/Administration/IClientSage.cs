@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Primitives;
 using Valdera.Kernel.Collections;
 using AlteTra.Orchestra.Model.IsisCiel;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Primitives;
 using Valdera.Kernel.Collections;
 
 namespace AlteTra.Orchestra.Model.Administration

@@ -2,7 +2,6 @@ using AlteTra.Orchestra.Model.Main;
 using System;
 using System.Resources;
 
-using AlteTra.Generated.Administration;
 
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;

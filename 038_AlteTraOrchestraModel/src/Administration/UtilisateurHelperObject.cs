@@ -1,10 +1,8 @@
 using AlteTra.Orchestra.Model.Main;
-using AlteTra.Generated.Parametres;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Parametres;
 using Sage.Common.Tools.Helpers;
-using AlteTra.Orchestra.Model.Internationalization;
 
 namespace AlteTra.Orchestra.Model.Administration
 {

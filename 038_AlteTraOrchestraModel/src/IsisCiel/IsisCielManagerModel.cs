@@ -1,18 +1,14 @@
 namespace AlteTra.Orchestra.Model.IsisCiel {
 	using System;
 	using Valdera.Kernel;
-	using Valdera.Kernel.Annotation;
 	using Valdera.Kernel.Collections;
 	using Valdera.Kernel.Core;
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Expressions;
-	using Valdera.Kernel.Logging;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Meta.Information;
 	using Valdera.Kernel.Sql;
-	using Valdera.Kernel.Tenant;
 	using Valdera.Kernel.Threading;
-	using Valdera.Kernel.Validation;
 	using AlteTra.Orchestra.Model.Main;
 	using System;
 	using Valdera.Kernel;

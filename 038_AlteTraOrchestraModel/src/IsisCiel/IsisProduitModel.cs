@@ -5,22 +5,14 @@ using System.Data.SqlTypes;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.CSharp;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Expressions.Contexts;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Serialization;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.Sql.Tracing;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.I18n;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
-using Valdera.Kernel.Serialization.Formatters;
-using Valdera.Kernel.Meta.Introspection.UmlLike;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using Valdera.Kernel.Domains;
 using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.Main;
-using AlteTra.Orchestra.Model.MetaData.GenericTypes;
 using Valdera.Kernel.Meta.Information;
 
 namespace AlteTra.Orchestra.Model.IsisCiel

@@ -39,11 +39,11 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
       // with the same domain, so a change to one should be made to both.
       this.CodeClientProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeClient", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.AsciiWithSpace, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
       // IDProduit uses the Int64 domain while the month counts and NbSalariesActifs use Int32.
-      this.IDProduitProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IDProduit", Sage.Ubiquis.Kernel.Core.UbiInteger.Int64Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.TypeAbonnementProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeAbonnement", Sage.Ubiquis.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.IsisCiel.TypeAbonnementEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.DateEcheanceProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateEcheance", Sage.Ubiquis.Kernel.DateTime.UbiDate.DefaultDomain);
-      this.DatePremierePaieProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DatePremierePaie", Sage.Ubiquis.Kernel.DateTime.UbiDate.DefaultDomain);
-      this.NbSalariesActifsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NbSalariesActifs", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.IDProduitProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IDProduit", Valdera.Kernel.Core.UbiInteger.Int64Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.TypeAbonnementProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeAbonnement", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.IsisCiel.TypeAbonnementEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.DateEcheanceProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateEcheance", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
+      this.DatePremierePaieProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DatePremierePaie", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
+      this.NbSalariesActifsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NbSalariesActifs", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
       // RaisonSociale and PeriodeEnCours share a 100-character domain compared with accents, built
       // with the extra arguments false and true.
       this.RaisonSocialeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "RaisonSociale", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
@@ -51,26 +51,26 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
       // January to December of the current year, then January to March of the following year.
       // Fifteen Int32 properties are declared, one per month, and a new month needs its own field,
       // constructor line and property name.
-      this.OctobrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "OctobrePrecedente", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.NovembrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NovembrePrecedente", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.DecembrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DecembrePrecedente", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.JanvierProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Janvier", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.FevrierProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Fevrier", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.MarsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Mars", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.AvrilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Avril", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.MaiProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Mai", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.JuinProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Juin", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.JuilletProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Juillet", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.AoutProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Aout", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.SeptembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Septembre", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.OctobreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Octobre", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.NovembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Novembre", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.DecembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Decembre", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.JanvierSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "JanvierSuivante", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.FevrierSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "FevrierSuivante", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.MarsSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "MarsSuivante", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.OctobrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "OctobrePrecedente", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.NovembrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NovembrePrecedente", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.DecembrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DecembrePrecedente", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.JanvierProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Janvier", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.FevrierProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Fevrier", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.MarsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Mars", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.AvrilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Avril", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.MaiProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Mai", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.JuinProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Juin", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.JuilletProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Juillet", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.AoutProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Aout", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.SeptembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Septembre", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.OctobreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Octobre", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.NovembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Novembre", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.DecembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Decembre", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.JanvierSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "JanvierSuivante", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.FevrierSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "FevrierSuivante", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.MarsSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "MarsSuivante", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
       this.PeriodeEnCoursProperty = new Valdera.Kernel.Meta.UbiProperty(this, "PeriodeEnCours", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-      this.QuantiteIsisProperty = new Valdera.Kernel.Meta.UbiProperty(this, "QuantiteIsis", Sage.Ubiquis.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.QuantiteIsisProperty = new Valdera.Kernel.Meta.UbiProperty(this, "QuantiteIsis", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
       // Runs after every property has been assigned, so code placed in ConstructorUserCode can
       // read any property field.
       this.ConstructorUserCode();
@@ -123,10 +123,10 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
     /// </summary>
     protected MigrationProduitDtoModel(string name, System.Type type) : 
         base(name, type) {
-      this.IDProduitProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IDProduit", Sage.Ubiquis.Kernel.Core.UbiInteger.Int64Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.IDProduitProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IDProduit", Valdera.Kernel.Core.UbiInteger.Int64Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
       this.CodeClientProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeClient", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.AsciiWithSpace, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
       this.RaisonSocialeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "RaisonSociale", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-      this.DateCreationProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateCreation", Sage.Ubiquis.Kernel.DateTime.UbiDate.DefaultDomain);
+      this.DateCreationProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateCreation", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
       this.ControleurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Controleur", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
       this.RapportInterneProperty = new Valdera.Kernel.Meta.UbiProperty(this, "RapportInterne", Valdera.Kernel.Core.UbiMemo.Domain.Make(true));
       this.ConstructorUserCode();

@@ -1,6 +1,5 @@
 using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.Main;
-using AlteTra.Orchestra.Model.Pge;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Orchestra.Model.Main

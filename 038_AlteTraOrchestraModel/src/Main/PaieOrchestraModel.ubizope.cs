@@ -1,7 +1,5 @@
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Cs;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.External;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 
@@ -15,9 +13,7 @@ using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.MasterData;
 using AlteTra.Orchestra.Model.Modelisation;
 
-using Ubiquis.Model.Kernel;
 using Sage.Components.Tenant.Model.Main;
-using Sage.Components.Tenant.Model.Autorisations;
 
 namespace AlteTra.Orchestra.Model.Main
 {

@@ -7,7 +7,7 @@ namespace AlteTra.Orchestra.Model.Main
 {
    public abstract class PaieOrchestraThread : UbiThread
    {
-      private readonly Ubiquis.Kernel.Globalization.UbiLocale _locale;
+      private readonly Valdera.Kernel.Globalization.UbiLocale _locale;
       private readonly bool _withLog;
 
       public abstract string Traitement();

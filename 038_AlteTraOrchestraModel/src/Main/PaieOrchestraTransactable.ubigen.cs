@@ -1,8 +1,6 @@
 using System;
 
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.DataAccess;
-using Valdera.Kernel.Cs;
 using Valdera.Kernel.Core;
 
 namespace AlteTra.Orchestra.Model.Main

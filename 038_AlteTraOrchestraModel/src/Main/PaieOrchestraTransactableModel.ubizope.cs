@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Cs;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Orchestra.Model.Main

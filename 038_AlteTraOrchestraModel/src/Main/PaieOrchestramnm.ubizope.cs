@@ -1,9 +1,7 @@
 using System;
 
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Cs;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DataAccess;
 
 namespace AlteTra.Orchestra.Model.Main
 {

@@ -1,4 +1,3 @@
-using Valdera.Kernel.Resources;
 using Sage.Shared.Core;
 
 namespace AlteTra.Orchestra.Model.Modelisation

@@ -1,5 +1,4 @@
 using Sage.Shared.Core;
-using Valdera.Kernel.Resources;
 
 namespace AlteTra.Orchestra.Model.Traitements
 {

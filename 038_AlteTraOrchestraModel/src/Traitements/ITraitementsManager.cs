@@ -1,9 +1,6 @@
-using Ubiquis.Ajax;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Ubiquis.LiforaTechnique;
-using Ubiquis.Services;
 
 namespace AlteTra.Orchestra.Model.Traitements
 {

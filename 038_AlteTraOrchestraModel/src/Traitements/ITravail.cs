@@ -1,13 +1,8 @@
 using System;
 using Valdera.Kernel.Meta;
-using Ubiquis.BusinessEntity;
 using Valdera.Kernel.Core;
 using System.ComponentModel;
-using Ubiquis.LiforaTechnique;
-using Ubiquis.Services;
 using Valdera.Kernel.Collections;
-using Ubiquis.Ajax;
-using Ubiquis.Database;
 
 namespace AlteTra.Orchestra.Model.Traitements
 {

@@ -1,6 +1,4 @@
-using Ubiquis.Ajax;
 using Valdera.Kernel.Meta;
-using Ubiquis.LiforaTechnique;
 
 namespace AlteTra.Orchestra.Model.Validations
 {

@@ -8,37 +8,18 @@ using System.Xml;
 using System.Xml.Serialization;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using AlteTra.Model.Administration;
 using AlteTra.Orchestra.Model.Administration;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
 
 // Cr‚ation d'1 alias pour regrouper les const et les m‚thodes
 using Message = AlteTra.Velnefen.Main.Resources.PaieLocalizableResources.Generale;
-using AlteTra.Orchestra.Model.Common.Properties;
 using AlteTra.Model.Main;
-using AlteTra.Velnefen.Declarations.CalculDADSU.Main;
-using Valdera.Kernel.Enums;
 using Valdera.Kernel.Threading;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Velnefen.PlanPaie.Profils;
-using AlteTra.Velnefen.PlanPaie.Variables;
-using AlteTra.Model.HelperSystem;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Declarations.FichierDUCS;
 using AlteTra.Model.InfosGlobales;
-using AlteTra.Model.PlanPaie.Rubriques;
-using AlteTra.Model.PlanPaie.Variables;
-using AlteTra.Model.PlanPaie.Profils;
-using AlteTra.Model.Administration.Parametrage;
-using AlteTra.Model.PlanPaie.Grilles;
 using AlteTra.Velnefen.PlanPaie;
-using AlteTra.Velnefen.Administration;
-using AlteTra.CalculsDADSU.Velnefen.Administration.CalculsDadsu;
-using AlteTra.Velnefen.HelperSystem;
-using AlteTra.Velnefen.Runtime;
-using Ubiquis.IO.Serialization;
 using Sage.Common.Tools.Configuration;
 
 namespace AlteTra.Orchestra.Velnefen.Administration.Transfert

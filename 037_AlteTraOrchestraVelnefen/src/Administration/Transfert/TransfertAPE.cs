@@ -1,6 +1,5 @@
 using AlteTra.Velnefen.Main;
 using System.Collections.Generic;
-using AlteTra.Model.Administration;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Meta;

@@ -1,18 +1,11 @@
 using System.Collections.Generic;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Enums;
-using Valdera.Kernel.Exceptions;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
-using AlteTra.Velnefen.Declarations.CalculDADSU.Main;
-using AlteTra.CalculsDADSU.Velnefen.Administration.CalculsDadsu;
 using AlteTra.Model.Declarations;
-using Valdera.Kernel.Utils;
-using AlteTra.Velnefen.PlanPaie.Rubriques;
 
 // Cr‚ation d'1 alias pour regrouper les constantes et les m‚thodes
 using Message = AlteTra.Velnefen.Main.Resources.PaieLocalizableResources.Generale;
-using AlteTra.Velnefen.Global;
 using AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Orchestra.Velnefen.Administration.Transfert

@@ -4,9 +4,7 @@ using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Orchestra.Velnefen.Administration.Transfert;
-using AlteTra.Orchestra.Model.Resources;
 
-using Valdera.Kernel.ServiceModel.Requests;
 
 namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 {

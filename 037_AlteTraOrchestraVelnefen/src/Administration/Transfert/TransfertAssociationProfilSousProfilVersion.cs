@@ -1,8 +1,6 @@
-using AlteTra.Model.Administration.Tenant;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Orchestra.Model.Main;
-using AlteTra.Orchestra.Model.ServerConfig;
 using System.Collections.Generic;
 using AlteTra.Velnefen.Main;
 

@@ -1,9 +1,7 @@
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.InfosGlobales;
-using AlteTra.Model.Administration.Tenant;
 using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Main;
-using AlteTra.Orchestra.Model.ServerConfig;
 using System.Collections.Generic;
 
 namespace AlteTra.Orchestra.Velnefen.Administration.Transfert

@@ -3,10 +3,8 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 	using System.Collections.Generic;
 	using Valdera.Kernel.Core;
 	using Valdera.Kernel.Meta;
-	using Ubiquis.SData.Core;
 	using AlteTra.Velnefen.Main;
 	using AlteTra.Model.Main;
-	using AlteTra.Model.Planning;
     using AlteTra.Model.InfosGlobales;
 	using AlteTra.Orchestra.Model;
 	using AlteTra.Orchestra.Model.Administration;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using AlteTra.Velnefen.Common;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;

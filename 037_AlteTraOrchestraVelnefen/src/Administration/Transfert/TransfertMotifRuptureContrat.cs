@@ -1,4 +1,3 @@
-using AlteTra.Velnefen.Common;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
 

@@ -7,19 +7,13 @@ using AlteTra.Model.Main;
 using Sage.Common.Tools;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Signaling;
 using Valdera.Kernel.Threading;
-using AlteTra.CalculsDADSU.Patch;
-using AlteTra.HelperSystem.Model.DsnProvider.Enums;
-using AlteTra.HelperSystem.Model.Ds;
-using AlteTra.HelperSystem.Model.Ds.Outils;
 using AlteTra.Model.Outils;
 using AlteTra.Orchestra.Model.Administration;
 using System.Security.Cryptography;
 using System.Xml;
 
 
-using AlteTra.Model.Administration;
 
 namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 {

@@ -4,7 +4,6 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Model.Outils;
-using AlteTra.HelperSystem.Model.DsnProvider.Enums;
 using Sage.Common.Tools;
 
 namespace AlteTra.Orchestra.Velnefen.Administration.Transfert

@@ -3,7 +3,6 @@ using AlteTra.Velnefen.Main;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
-using AlteTra.CalculsDADSU.Patch;
 
 namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 {

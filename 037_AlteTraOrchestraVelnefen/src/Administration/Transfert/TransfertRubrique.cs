@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
-using Sage.Ubiquis.Kernel.Meta;
+using Valdera.Kernel.Meta;
 
 namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 {

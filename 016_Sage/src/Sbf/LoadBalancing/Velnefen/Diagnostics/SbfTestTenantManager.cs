@@ -4,7 +4,6 @@ using System.Web;
 using Sage.Components.Tenant.Velnefen.Main;
 using Sage.Components.Tenant.Model.Main;
 using Sage.Shared.Supervision.Core;
-using Sage.Shared.Supervision.Data;
 using Sage.Shared.Supervision.Utils;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Diagnostics;

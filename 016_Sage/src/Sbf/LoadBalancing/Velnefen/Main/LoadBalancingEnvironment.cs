@@ -2,7 +2,6 @@ using Sage.Common.Tools.Configuration;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Node;
 using Valdera.Kernel.Proxy;
 
 namespace Sbf.LoadBalancing.Velnefen.Main

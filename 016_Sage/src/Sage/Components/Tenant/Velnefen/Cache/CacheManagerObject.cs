@@ -3,7 +3,6 @@ using Sage.Components.Tenant.Velnefen.Main;
 using Sage.Components.Tenant.Model.Cache;
 using Sage.Components.Tenant.Model.Main;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Configuration;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Services;

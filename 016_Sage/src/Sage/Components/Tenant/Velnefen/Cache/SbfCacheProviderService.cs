@@ -14,7 +14,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Http;
 using Valdera.Kernel.Services;
-using Tools.DbReplication;
 
 namespace Sage.Components.Tenant.Velnefen.Cache
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Security;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Connection;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.Implementation;
 using Valdera.Kernel.Sql;
 
 using Sage.Components.Tenant.Model.Cache;

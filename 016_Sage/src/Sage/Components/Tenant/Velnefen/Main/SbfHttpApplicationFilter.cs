@@ -13,7 +13,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Http;
 using Valdera.Kernel.Services;
-using Valdera.Security.Model.User;
 using Sage.Components.Tenant.Model.Main;
 
 namespace Sage.Components.Tenant.Velnefen.Main

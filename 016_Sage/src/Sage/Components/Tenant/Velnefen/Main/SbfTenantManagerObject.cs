@@ -2,8 +2,6 @@ using System;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Services;
-using Valdera.Kernel.Stream;
-using Valdera.Kernel.Stream.Meta;
 
 using Sage.Components.Tenant.Model;
 using Sage.Components.Tenant.Model.Main;

@@ -2,8 +2,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Services;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.Sql.Facilities;
-using Valdera.Kernel.Sql.Meta;
 
 using Sage.Components.Tenant.Velnefen.Application;
 using Sage.Components.Tenant.Velnefen.Cache;
