@@ -585,6 +585,7 @@ namespace Valdera.Kernel.Meta
       }
 
       internal bool DeletedByCascade { get; set; }
+      internal SbfBulkDeleteInfos BulkDeleteAction { get; set; }
       internal UbiLockManager.Lock Lock { get; set; }
 
       internal object GetLocalKey(SbfContext context)

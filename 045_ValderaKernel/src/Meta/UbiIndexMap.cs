@@ -215,8 +215,8 @@ namespace Valdera.Kernel.Meta
                 // Less-than operators want the greatest match, which is the last element of the
                 // ascending slice. The others want the first.
                 Int32 idx;
-                if (op == UbiBaseObject.PositionEnum_LessThan 
-                    || op == UbiBaseObject.PositionEnum_LessOrEqual)
+                if (op == UbiBaseObject.PositionEnum.LessThan 
+                    || op == UbiBaseObject.PositionEnum.LessOrEqual)
                 {
                     idx = LastIndex;
                 }
@@ -438,19 +438,19 @@ namespace Valdera.Kernel.Meta
             bool inclusiveLowerBound = false;
             switch (op)
             {
-                case UbiBaseObject.PositionEnum_Equal:
+                case UbiBaseObject.PositionEnum.Equal:
                     inclusiveLowerBound = true;
                     break;
-                case UbiBaseObject.PositionEnum_GreaterOrEqual:
+                case UbiBaseObject.PositionEnum.GreaterOrEqual:
                     inclusiveLowerBound = true;
                     break;
-                case UbiBaseObject.PositionEnum_GreaterThan:
+                case UbiBaseObject.PositionEnum.GreaterThan:
                     inclusiveLowerBound = true;
                     break;
-                case UbiBaseObject.PositionEnum_LessOrEqual:
+                case UbiBaseObject.PositionEnum.LessOrEqual:
                     inclusiveLowerBound = false;
                     break;
-                case UbiBaseObject.PositionEnum_LessThan:
+                case UbiBaseObject.PositionEnum.LessThan:
                     inclusiveLowerBound = false;
                     break;
             }
@@ -536,7 +536,7 @@ namespace Valdera.Kernel.Meta
             // the 50th key is the bound. The 50th row will reappear as the first row of the next
             // segment.
             if ((initialResultCount == sqlResultRowCount)
-                        && (resultCol.LastElement != null) && (op != UbiBaseObject.PositionEnum_Equal))
+                        && (resultCol.LastElement != null) && (op != UbiBaseObject.PositionEnum.Equal))
             {
                 bound = returnMarkers ? 
                     ((SbfMarker) resultCol.LastElement).Values
@@ -555,7 +555,7 @@ namespace Valdera.Kernel.Meta
             }
             object[] lo_value, hi_value;
             // Equal lookups cover exactly [firstKey, lastKey].
-            if (op == UbiBaseObject.PositionEnum_Equal)
+            if (op == UbiBaseObject.PositionEnum.Equal)
             {
                 lo_value = firstKey;
                 hi_value = lastKey;
@@ -1097,13 +1097,13 @@ namespace Valdera.Kernel.Meta
         {
             switch(op)
             {
-                case UbiBaseObject.PositionEnum_Equal:
+                case UbiBaseObject.PositionEnum.Equal:
                     return UseDbSort()
-                        ? UbiBaseObject.PositionEnum_GreaterOrEqual : op;
-                case UbiBaseObject.PositionEnum_GreaterThan:
-                    return UbiBaseObject.PositionEnum_GreaterOrEqual;
-                case UbiBaseObject.PositionEnum_LessThan:
-                    return UbiBaseObject.PositionEnum_LessOrEqual;
+                        ? UbiBaseObject.PositionEnum.GreaterOrEqual : op;
+                case UbiBaseObject.PositionEnum.GreaterThan:
+                    return UbiBaseObject.PositionEnum.GreaterOrEqual;
+                case UbiBaseObject.PositionEnum.LessThan:
+                    return UbiBaseObject.PositionEnum.LessOrEqual;
                 default:
                     return op;
             }
@@ -1169,9 +1169,9 @@ namespace Valdera.Kernel.Meta
                     }
                     if (!fixCount)
                     {
-                        if (op == UbiBaseObject.PositionEnum_Equal
-                            || op == UbiBaseObject.PositionEnum_GreaterThan
-                            || op == UbiBaseObject.PositionEnum_LessThan)
+                        if (op == UbiBaseObject.PositionEnum.Equal
+                            || op == UbiBaseObject.PositionEnum.GreaterThan
+                            || op == UbiBaseObject.PositionEnum.LessThan)
                         {
                             // A fully specified key: count the rows equal to it so the fetch
                             // returns all duplicates plus one more row. The extra row gives the
@@ -1179,7 +1179,7 @@ namespace Valdera.Kernel.Meta
                             if (fixedFirstKey == lastKey)
                             {
                                 var marker = UbiIndex.GetSqlPositionPredicate(_classMap.Cache, null,
-                                    _index.Properties, dialect, lastKey, UbiBaseObject.PositionEnum_Equal);
+                                    _index.Properties, dialect, lastKey, UbiBaseObject.PositionEnum.Equal);
                                 maxCount = QueryCount(cnx, query.MainFactory, marker);
                                 maxCount++;   
                                 // at least one object for subsequent Lookups
@@ -1224,9 +1224,9 @@ namespace Valdera.Kernel.Meta
 
                     // Order follows the original op, not the loosened op2. Less-than scans are
                     // descending, so the LIMIT keeps the rows nearest the key.
-                    bool ascendingOrder = op == UbiBaseObject.PositionEnum_GreaterOrEqual
-                        || op == UbiBaseObject.PositionEnum_GreaterThan
-                        || op == UbiBaseObject.PositionEnum_Equal;
+                    bool ascendingOrder = op == UbiBaseObject.PositionEnum.GreaterOrEqual
+                        || op == UbiBaseObject.PositionEnum.GreaterThan
+                        || op == UbiBaseObject.PositionEnum.Equal;
 
                     query = query.SetSqlOrderByClause(
                            _index.GetSqlColumnNames(dialect, ascendingOrder ? "ASC" : "DESC"));
@@ -1620,13 +1620,13 @@ namespace Valdera.Kernel.Meta
                         UbiCore.Assert(firstKey == lastKey);
                         switch (op)
                         {
-                            case UbiBaseObject.PositionEnum_Equal:
+                            case UbiBaseObject.PositionEnum.Equal:
                                 return new CacheResult(colRef, col, i, i, true); // the index is not necessarily unique
-                            case UbiBaseObject.PositionEnum_LessOrEqual:
+                            case UbiBaseObject.PositionEnum.LessOrEqual:
                                 return new CacheResult(colRef, col, 0, i, true);
-                            case UbiBaseObject.PositionEnum_GreaterOrEqual:
+                            case UbiBaseObject.PositionEnum.GreaterOrEqual:
                                 return new CacheResult(colRef, col, i, col.Count - 1, true);
-                            case UbiBaseObject.PositionEnum_LessThan:
+                            case UbiBaseObject.PositionEnum.LessThan:
                                 if (i > 0)
                                 {
                                     return new CacheResult(colRef, col, 0, i - 1, true);
@@ -1652,7 +1652,7 @@ namespace Valdera.Kernel.Meta
                                     }
                                 }
                                 break;
-                            case UbiBaseObject.PositionEnum_GreaterThan:
+                            case UbiBaseObject.PositionEnum.GreaterThan:
                                 if (i < col.Count - 1)
                                 {
                                     return new CacheResult(colRef, col, i + 1, col.Count - 1, true);
@@ -1679,7 +1679,7 @@ namespace Valdera.Kernel.Meta
                         Int32 j = -(i + 1);
                         switch (op)
                         {
-                            case UbiBaseObject.PositionEnum_Equal:
+                            case UbiBaseObject.PositionEnum.Equal:
                                 {
                                     // Partial key: the equal-range may begin in an earlier
                                     // segment. It can be answered only if every segment from the
@@ -1783,15 +1783,15 @@ namespace Valdera.Kernel.Meta
                                 // as empty.
                                 return new CacheResult(true);
 
-                            case UbiBaseObject.PositionEnum_LessOrEqual:
-                            case UbiBaseObject.PositionEnum_LessThan:
+                            case UbiBaseObject.PositionEnum.LessOrEqual:
+                            case UbiBaseObject.PositionEnum.LessThan:
                                 {
                                     if (firstKey != lastKey)
                                     {
                                         Int32 i0 = LookupFirstKey(col, firstKey);
                                         if (i0 < j)
                                         {
-                                            if (op == UbiBaseObject.PositionEnum_LessOrEqual)
+                                            if (op == UbiBaseObject.PositionEnum.LessOrEqual)
                                             {
                                                 return new CacheResult(colRef, col, 0, j - 1, true);
                                             }
@@ -1824,10 +1824,10 @@ namespace Valdera.Kernel.Meta
                                 }
                                 break;
 
-                            case UbiBaseObject.PositionEnum_GreaterOrEqual:
-                            case UbiBaseObject.PositionEnum_GreaterThan:
+                            case UbiBaseObject.PositionEnum.GreaterOrEqual:
+                            case UbiBaseObject.PositionEnum.GreaterThan:
                                 {
-                                    if (firstKey != lastKey && op == UbiBaseObject.PositionEnum_GreaterOrEqual)
+                                    if (firstKey != lastKey && op == UbiBaseObject.PositionEnum.GreaterOrEqual)
                                     {
                                         Int32 i0 = LookupFirstKey(col, firstKey);
                                         if (i0 < j)
@@ -1881,8 +1881,8 @@ namespace Valdera.Kernel.Meta
         /// for the supremum of the index.
         /// It also trims the trailing characters of the string values of the key.
         /// </summary>
-        /// <param name="op">Op is among PositionEnum_Equal, PositionEnum_GreaterOrEqual,
-        /// PositionEnum_GreaterThan, PositionEnum_LessOrEqual and PositionEnum_LessThan.
+        /// <param name="op">Op is among PositionEnum.Equal, PositionEnum.GreaterOrEqual,
+        /// PositionEnum.GreaterThan, PositionEnum.LessOrEqual and PositionEnum.LessThan.
         /// Op is not checked for validity into this method.</param>
         /// <param name="values">The input values for the key.</param>
         private object[] FixValues(Int32 op, object[] values)
@@ -1896,15 +1896,15 @@ namespace Valdera.Kernel.Meta
             {
                 switch (op)
                 {
-                    case UbiBaseObject.PositionEnum_LessOrEqual:
-                    case UbiBaseObject.PositionEnum_LessThan:
+                    case UbiBaseObject.PositionEnum.LessOrEqual:
+                    case UbiBaseObject.PositionEnum.LessThan:
                         {
                             // lessOrEqual/lessThan ==> must check from supremum when values is null
                             fixedValues = _highestValues;
                             break;
                         }
-                    case UbiBaseObject.PositionEnum_GreaterOrEqual:
-                    case UbiBaseObject.PositionEnum_GreaterThan:
+                    case UbiBaseObject.PositionEnum.GreaterOrEqual:
+                    case UbiBaseObject.PositionEnum.GreaterThan:
                         {
                             fixedValues = _lowestValues;
                             break;
@@ -1954,8 +1954,8 @@ namespace Valdera.Kernel.Meta
         /// </summary>
         private UbiCollection NewBuilder(UbiBaseObject.Factory factory, Int32 op)
         {
-            Int32 sortBit = (op == UbiBaseObject.PositionEnum_LessOrEqual
-                || op == UbiBaseObject.PositionEnum_LessThan) ? -1 : 0;
+            Int32 sortBit = (op == UbiBaseObject.PositionEnum.LessOrEqual
+                || op == UbiBaseObject.PositionEnum.LessThan) ? -1 : 0;
             return UbiCollection.ForDomain(factory, _index.Expressions, sortBit);
         }
 
@@ -1969,7 +1969,7 @@ namespace Valdera.Kernel.Meta
 
             if (result.Resolved && result.Collection != null)
             {
-                if (op == UbiBaseObject.PositionEnum_Equal)
+                if (op == UbiBaseObject.PositionEnum.Equal)
                 {
                     // checkBounds is true only when no query was made. A segment starting above
                     // firstKey cannot prove completeness, so null tells the caller to query.
@@ -1989,7 +1989,7 @@ namespace Valdera.Kernel.Meta
                 Int32 lastIndex = result.LastIndex;
                 if (max >= 0)
                 {
-                    if (op == UbiBaseObject.PositionEnum_LessOrEqual || op == UbiBaseObject.PositionEnum_LessThan)
+                    if (op == UbiBaseObject.PositionEnum.LessOrEqual || op == UbiBaseObject.PositionEnum.LessThan)
                     {
                         // Example: slice 0..9 with max 3 gives 7..9, the three elements nearest
                         // the key.
@@ -2014,9 +2014,9 @@ namespace Valdera.Kernel.Meta
                     }
                 }
             }
-            object[] targetKey = op == UbiBaseObject.PositionEnum_Equal ? lastKey : null;
-            Int32 collectionSortBit = (op == UbiBaseObject.PositionEnum_LessOrEqual
-                        || op == UbiBaseObject.PositionEnum_LessThan) ? -1 : 0;
+            object[] targetKey = op == UbiBaseObject.PositionEnum.Equal ? lastKey : null;
+            Int32 collectionSortBit = (op == UbiBaseObject.PositionEnum.LessOrEqual
+                        || op == UbiBaseObject.PositionEnum.LessThan) ? -1 : 0;
             if (collectionSortBit == -1)
             {
                 col.Reverse();
@@ -2212,13 +2212,13 @@ namespace Valdera.Kernel.Meta
 
         private UbiBaseObject.PositionEnum GetPositionEnum(Int32 op)
         {
-            return op == UbiBaseObject.PositionEnum_GreaterOrEqual
+            return op == UbiBaseObject.PositionEnum.GreaterOrEqual
                         ? UbiBaseObject.PositionEnum.GreaterOrEqual
-                        : op == UbiBaseObject.PositionEnum_GreaterThan
+                        : op == UbiBaseObject.PositionEnum.GreaterThan
                             ? UbiBaseObject.PositionEnum.GreaterThan
-                            : op == UbiBaseObject.PositionEnum_LessOrEqual
+                            : op == UbiBaseObject.PositionEnum.LessOrEqual
                                   ? UbiBaseObject.PositionEnum.LessOrEqual
-                                  : op == UbiBaseObject.PositionEnum_LessThan
+                                  : op == UbiBaseObject.PositionEnum.LessThan
                                         ? UbiBaseObject.PositionEnum.LessThan
                                         : UbiBaseObject.PositionEnum.Equal;
         }
@@ -2264,8 +2264,8 @@ namespace Valdera.Kernel.Meta
                             {
                                 chosen = obj;
                             }
-                            else if (op == UbiBaseObject.PositionEnum_LessOrEqual
-                                     || op == UbiBaseObject.PositionEnum_LessThan)
+                            else if (op == UbiBaseObject.PositionEnum.LessOrEqual
+                                     || op == UbiBaseObject.PositionEnum.LessThan)
                             {
                                 if (_index.CompareObjects(obj,
                                                                chosen) > 0)
@@ -2273,8 +2273,8 @@ namespace Valdera.Kernel.Meta
                                     chosen = obj;
                                 }
                             }
-                            else if (op == UbiBaseObject.PositionEnum_GreaterOrEqual
-                                     || op == UbiBaseObject.PositionEnum_GreaterThan)
+                            else if (op == UbiBaseObject.PositionEnum.GreaterOrEqual
+                                     || op == UbiBaseObject.PositionEnum.GreaterThan)
                             {
                                 if (_index.CompareObjects(obj,
                                                                chosen) < 0)
@@ -2341,9 +2341,9 @@ namespace Valdera.Kernel.Meta
                     }
                 } // for(classes)
 
-                object[] TraceObject = (op == UbiBaseObject.PositionEnum_Equal ? values : null);
-                Int32 collectionSortBit = (op == UbiBaseObject.PositionEnum_LessOrEqual
-                            || op == UbiBaseObject.PositionEnum_LessThan) ? -1 : 0;
+                object[] TraceObject = (op == UbiBaseObject.PositionEnum.Equal ? values : null);
+                Int32 collectionSortBit = (op == UbiBaseObject.PositionEnum.LessOrEqual
+                            || op == UbiBaseObject.PositionEnum.LessThan) ? -1 : 0;
                 chosen.SetIndexInfo(_originalIndex, _index.Expressions, collectionSortBit, TraceObject);
                 chosen.SortAgain();
                 if (isMarkerResolver)
@@ -2949,7 +2949,7 @@ namespace Valdera.Kernel.Meta
             context.QueryContext.SetUseDistributedCache(this._classMap.Cache.UseDistributedCache);
 
             UbiCollection rawCollection = this.VelnefenLookupObjectsFromCache(context,
-                                              _index.UseAscendingSortOrder ? UbiBaseObject.PositionEnum_Equal : UbiBaseObject.PositionEnum_LessOrEqual);
+                                              _index.UseAscendingSortOrder ? UbiBaseObject.PositionEnum.Equal : UbiBaseObject.PositionEnum.LessOrEqual);
 
             if (bypassHistoryManagement)
             {

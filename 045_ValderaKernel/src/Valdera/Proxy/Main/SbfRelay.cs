@@ -26,6 +26,7 @@ using Valdera.Kernel.Proxy.Observers;
 using Valdera.Kernel.Remoting;
 using Valdera.Kernel.Services;
 using Valdera.Kernel.Threading;
+using SbfServiceContainer = Valdera.Kernel.Meta.SbfServiceContainer;
 
 namespace Valdera.Proxy.Main
 {
