@@ -1163,6 +1163,11 @@ namespace Valdera.Kernel.Meta
                 get { return I; }
             }
 
+            public static implicit operator int(PositionEnum position)
+            {
+                return position.I;
+            }
+
             public static readonly PositionEnum
                 LessThan = new PositionEnum(3);
 
