@@ -47,6 +47,14 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
         /// </summary>
         public int ToolTipDuration { get; set; }
 
+        /// <summary>
+        /// True while a Shift key is held down.
+        /// </summary>
+        public bool ShiftDown()
+        {
+            return (Control.ModifierKeys & Keys.Shift) != 0;
+        }
+
         public void AddWindow(IWindow window)
         {
             if (!Windows.Contains(window))
