@@ -42,7 +42,7 @@ namespace Valdera.Kernel.Core
 		[Serializable]
 		public sealed class Domain : UbiDomain
 		{
-			internal Domain(bool isNullable) : base((byte)Category.Boolean, isNullable ? typeof(bool?) : typeof(bool), null, isNullable)
+			internal Domain(bool isNullable) : base(UbiType.Boolean, isNullable ? typeof(bool?) : typeof(bool), null, isNullable)
 			{
 			}
 

@@ -130,7 +130,7 @@ namespace Valdera.Kernel.Core
 		public sealed class Domain : UbiDomain
 		{
 			private Domain(int precision, int scale, bool isNullable, string scaleParameterName)
-				: base((byte)Category.Decimal, isNullable ? typeof(decimal?) : typeof(decimal), MakeKey(typeof(decimal), isNullable, precision + "," + scale + (scaleParameterName != null ? "," + scaleParameterName : "")), isNullable)
+				: base(UbiType.Decimal, isNullable ? typeof(decimal?) : typeof(decimal), MakeKey(typeof(decimal), isNullable, precision + "," + scale + (scaleParameterName != null ? "," + scaleParameterName : "")), isNullable)
 			{
 				Precision = precision;
 				Scale = scale;

@@ -266,7 +266,7 @@ namespace Valdera.Kernel.Core
             }
 
             internal Domain(Type type, bool stronglyTyped, UbiDomain sqlType, string key, bool isNullable)
-                : base((byte)Category.Enum, type, key, isNullable)
+                : base(UbiType.Value, type, key, isNullable)
             {
                 _stronglyTyped = stronglyTyped;
                 _intsToValues = _stronglyTyped ? new UbiHashtable() : null;

@@ -208,7 +208,7 @@ namespace Valdera.Kernel.Core
 			private readonly Type _baseType;
 
 			protected internal Domain(Type baseType, long minValue, long maxValue, bool isNullable, string extra)
-				: base((byte)Category.Integer, isNullable ? typeof(Nullable<>).MakeGenericType(baseType) : baseType,
+				: base(UbiType.Integer, isNullable ? typeof(Nullable<>).MakeGenericType(baseType) : baseType,
 					MakeKey(baseType, isNullable, IsStandard(baseType, minValue, maxValue) && extra == null ? null : extra ?? (minValue + ".." + maxValue)), isNullable)
 			{
 				_baseType = baseType;

@@ -409,7 +409,7 @@ namespace Valdera.Kernel.Core
 			}
 
 			protected internal Domain(string name, int maxLength, CmpEnum cmp, CharConstraintEnum charConstraint, bool isPassword, bool isNullable, bool isUnicode)
-				: base((byte)Category.String, typeof(string), MakeKey(typeof(string), isNullable, MakeExtra(name, maxLength, cmp, charConstraint, isPassword, isUnicode)), isNullable)
+				: base(UbiType.String, typeof(string), MakeKey(typeof(string), isNullable, MakeExtra(name, maxLength, cmp, charConstraint, isPassword, isUnicode)), isNullable)
 			{
 				MaxLength = maxLength;
 				Cmp = cmp;

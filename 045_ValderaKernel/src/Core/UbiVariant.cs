@@ -102,7 +102,7 @@ namespace Valdera.Kernel.Core
 		public sealed class Domain : UbiDomain
 		{
 			private Domain(UbiClass factory, UbiProperty valueProperty, UbiProperty domainProperty)
-				: base((byte)Category.Unknown, typeof(UbiVariant), MakeKey(typeof(UbiVariant), true, null), true)
+				: base(UbiType.Variant, typeof(UbiVariant), MakeKey(typeof(UbiVariant), true, null), true)
 			{
 				ValueProperty = valueProperty;
 				DomainProperty = domainProperty;

@@ -509,7 +509,7 @@ namespace Valdera.Kernel.DateTime
 		[Serializable]
 		public sealed class Domain : UbiGenericDomain<UbiDate>
 		{
-			internal Domain() : base((byte)Category.Date, typeof(UbiDate), typeof(UbiDate).FullName, true) {}
+			internal Domain() : base(UbiType.Date, typeof(UbiDate), typeof(UbiDate).FullName, true) {}
 
 			/// <summary>Compare two values of this type.  Compare for equality first, then
 			/// put nulls at the start (of an ordered list), i.e. compare null < non-null.</summary>

@@ -305,7 +305,7 @@ namespace Valdera.Kernel.DateTime
 		public sealed class Domain : UbiGenericDomain<UbiDuration>
 		{
 			internal Domain ()
-				: base ((byte)Category.Duration, typeof(UbiDuration), typeof(UbiDuration).FullName, true)
+				: base (UbiType.Duration, typeof(UbiDuration), typeof(UbiDuration).FullName, true)
 			{
 			}
 

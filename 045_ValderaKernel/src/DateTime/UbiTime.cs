@@ -220,7 +220,7 @@ namespace Valdera.Kernel.DateTime
 		public sealed class Domain : UbiGenericDomain<UbiTime>
 		{
 			internal Domain ()
-				: base ((byte)Category.Time, typeof(UbiTime), typeof(UbiTime).FullName, true)
+				: base (UbiType.Time, typeof(UbiTime), typeof(UbiTime).FullName, true)
 			{
 			}
 

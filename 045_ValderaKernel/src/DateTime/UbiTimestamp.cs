@@ -513,7 +513,7 @@ namespace Valdera.Kernel.DateTime
     public class Domain : UbiGenericDomain<UbiTimestamp>
     {
       internal Domain(bool isNullable)
-          : base((byte)Category.DateTime, typeof(UbiTimestamp), null, isNullable)
+          : base(UbiType.Timestamp, typeof(UbiTimestamp), null, isNullable)
       {
       }
 

@@ -32,7 +32,7 @@ namespace Valdera.Kernel.Domains
 
 			#region Public overriden properties
 			public Domain(Type type) : this(type, true) { }
-			public Domain(Type type, bool isNullable) : base((byte)Category.Unknown, type, null, isNullable)
+			public Domain(Type type, bool isNullable) : base(UbiType.CSharpObject, type, null, isNullable)
 			{
 				string name = type.FullName;
 				// Name is the part after the last '.', so a nested type keeps its "Outer+Inner"
@@ -40,7 +40,7 @@ namespace Valdera.Kernel.Domains
 				_name = name.Substring(name.LastIndexOf('.') + 1);
 			}
 
-			public Domain(Type type, string name) : base((byte)Category.Unknown, type, name, true)
+			public Domain(Type type, string name) : base(UbiType.CSharpObject, type, name, true)
 			{
 				_name = name;
 			}

@@ -100,7 +100,7 @@ namespace Valdera.Kernel.Meta
       /// replaces this one in the type map.
       /// </summary>
       protected internal UbiClass(UbiBaseWorld world, System.Type tp, string name)
-         : base((byte)Category.Class, tp)
+         : base(UbiType.UbiObject, tp)
       {
          _world = world;
          _name = name;
@@ -123,7 +123,7 @@ namespace Valdera.Kernel.Meta
 
       // Must not be used ! just to record invalid class found by server
       internal UbiClass(string name, System.Type type)
-         : base((byte)Category.Class, type)
+         : base(UbiType.UbiObject, type)
       {
          _name = name;
          _statisticsItemName = "UbiClass(" + _name + ")";

@@ -56,13 +56,9 @@ public abstract class UbiDomain : UbiMetaObject, ISerializable
   // Implementation
   // - -------------------------------------------------------------------------------- -
 
-  /// <summary>
-  /// Type codes of the domains: expressions compare and combine only operands of one code.
-  /// </summary>
   public enum Category : byte
   {
-    Invalid = 1, Class = 2, CollectionDomain = 3, String = 4, Boolean = 5, Integer = 6, Real = 7, Decimal = 8,
-    Enum = 9, Date = 10, DateTime = 11, Time = 12, Duration = 13, Xml = 18, Map = 19, Unknown = 20, Guid = 23
+    CollectionDomain = UbiType.Collection
   }
 
   protected internal UbiDomain (byte typeCode, Type type) : this(typeCode, type, null, true)

@@ -1465,13 +1465,13 @@ namespace Valdera.Kernel.Meta
             int v = index.ComparePartialKeys(index.GetObjectKeyValues(context, trObj), keyValues);
             switch (position.Operator)
             {
-                case UbiBaseObject.PositionEnum.OperatorEnum.GreaterThanOrEqual: return (v < 0 || obj != null && index.CompareObjects(trObj, obj) >= 0) ? obj : trObj;
-                case UbiBaseObject.PositionEnum.OperatorEnum.GreaterThan: return (v <= 0 || obj != null && index.CompareObjects(trObj, obj) >= 0) ? obj : trObj;
-                case UbiBaseObject.PositionEnum.OperatorEnum.LessThan: return (v >= 0 || obj != null && index.CompareObjects(trObj, obj) <= 0) ? obj : trObj;
-                case UbiBaseObject.PositionEnum.OperatorEnum.LessThanOrEqual: return (v > 0 || obj != null && index.CompareObjects(trObj, obj) <= 0) ? obj : trObj;
+                case Expressions.UbiOperator.GreaterOrEqual: return (v < 0 || obj != null && index.CompareObjects(trObj, obj) >= 0) ? obj : trObj;
+                case Expressions.UbiOperator.GreaterThan: return (v <= 0 || obj != null && index.CompareObjects(trObj, obj) >= 0) ? obj : trObj;
+                case Expressions.UbiOperator.LessThan: return (v >= 0 || obj != null && index.CompareObjects(trObj, obj) <= 0) ? obj : trObj;
+                case Expressions.UbiOperator.LessOrEqual: return (v > 0 || obj != null && index.CompareObjects(trObj, obj) <= 0) ? obj : trObj;
                 // For Equal, a pending object replaces obj only when its partial key matches
                 // exactly.
-                case UbiBaseObject.PositionEnum.OperatorEnum.Equal: return (v != 0) ? obj : trObj;
+                case Expressions.UbiOperator.Equal: return (v != 0) ? obj : trObj;
                 default: throw new UbiException("bad position: " + position);
             }
         }
@@ -1511,7 +1511,7 @@ namespace Valdera.Kernel.Meta
                     {
                         return null;
                     }
-                    if (obj != null && position.Operator == UbiBaseObject.PositionEnum.OperatorEnum.Equal)
+                    if (obj != null && position.Operator == Expressions.UbiOperator.Equal)
                     {
                         return obj;
                     }
@@ -1522,7 +1522,7 @@ namespace Valdera.Kernel.Meta
                     if (MayFilter(trObj))
                     {
                         obj = Filter(context, index, position, keyValues, trObj, obj);
-                        if (obj != null && position.Operator == UbiBaseObject.PositionEnum.OperatorEnum.Equal)
+                        if (obj != null && position.Operator == Expressions.UbiOperator.Equal)
                             return obj;
                     }
                 }

@@ -330,7 +330,7 @@ namespace Valdera.Kernel.Sql
                         else
                             Domain = UbiMemo.Domain.Make(IsNullable.Value);
                         break;
-                    case UbiType.UpperString:
+                    case UbiType.StringUnicode:
                         Domain = UbiString.Domain.Make(MaxLength.Value,
                             UbiString.Domain.CmpEnum.CmpUpper, UbiString.Domain.CharConstraintEnum.None, false, IsNullable.Value, true);
                         break;
@@ -352,7 +352,7 @@ namespace Valdera.Kernel.Sql
                     case UbiType.Timestamp:
                         Domain = IsNullable.Value ? UbiTimestamp.DefaultDomain : UbiTimestamp.NotNullableDomain;
                         break;
-                    case UbiType.RealNumber:
+                    case UbiType.Real:
                         // The nullable and default domains are chosen the other way round from the
                         // other types here.
                         if (UbiType.IsTypeDouble(DataType))
