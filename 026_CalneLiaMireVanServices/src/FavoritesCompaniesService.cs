@@ -1,7 +1,7 @@
 using CalneLia.MireVan.Services.Models;
 using CalneLia.MireVan.Services.Repositories;
 using CalneLia.MireVan.Services.Serializers;
-using CalneLia.SystemWrapper.IO;
+using System.IO.Abstractions;
 using System.Collections.Generic;
 
 namespace CalneLia.MireVan.Services

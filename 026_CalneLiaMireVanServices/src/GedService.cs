@@ -16,7 +16,7 @@ using CalneLia.MireVan.Services.Security;
 using CalneLia.Kernel.Core;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Model.Site;
-using CalneLia.SystemWrapper.IO;
+using System.IO.Abstractions;
 using AccountingService = CalneLia.MireVan.Services.Security.AccountingService;
 using FileAttributes = System.IO.FileAttributes;
 using PayrollService = CalneLia.MireVan.Services.Security.PayrollService;

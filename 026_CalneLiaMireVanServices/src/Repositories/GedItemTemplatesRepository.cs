@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using CalneLia.MireVan.Services.Models.Ged;
-using CalneLia.SystemWrapper.IO;
+using System.IO.Abstractions;
 
 namespace CalneLia.MireVan.Services.Repositories
 {

@@ -1,6 +1,6 @@
 using CalneLia.MireVan.Services.Models;
 using CalneLia.MireVan.Services.Serializers;
-using CalneLia.SystemWrapper.IO;
+using System.IO.Abstractions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
 using CalneLia.MireVan.Services.Models;
-using CalneLia.SystemWrapper.IO;
+using System.IO.Abstractions;
 
 namespace CalneLia.MireVan.Services.Serializers
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using CalneLia.Core.Data;
 
 
 namespace CalneLia.MireVan.Services.Models.Extraction

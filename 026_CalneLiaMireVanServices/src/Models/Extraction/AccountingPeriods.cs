@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Xml.Serialization;
-using CalneLia.Core.Data;
 
 namespace CalneLia.MireVan.Services.Models.Extraction
 {

@@ -1,5 +1,4 @@
 using System;
-using CalneLia.Core.Data;
 using CalneLia.MireVan.Services.Models.Extraction;
 
 namespace CalneLia.MireVan.Services.Models.Extraction
@@ -9,7 +8,6 @@ namespace CalneLia.MireVan.Services.Models.Extraction
     //Publique ==> hérite d'Account ==> hérite de Chainable
 
 
-    public enum ThirdPartyType { Customer, Supplier, Salaried, Other }
     /// <summary>
     /// A third-party account whose type comes from the prefix of its collective account.
     /// </summary>
