@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 using CalneLia.Core.CloudId;
-using CalneLia.Kernel.DataLayer.Poco;
 using CalneLia.Kernel.Model.Site;
 
 namespace CalneLia.Kernel.Business

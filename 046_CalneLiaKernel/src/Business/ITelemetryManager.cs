@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CalneLia.Kernel.Business.Impl.Telemetrie;
 using CalneLia.Kernel.Gui.Forms.Telemetrie;
 
 namespace CalneLia.Kernel.Business

@@ -1,4 +1,3 @@
-using CalneLia.Kernel.DataLayer.Poco.PracticeManagement;
 using System.Collections.Generic;
 
 namespace CalneLia.Kernel.DataLayer

@@ -1,7 +1,6 @@
 using CalneLia.Core.Model.Common;
 using System.Drawing;
 using System.Windows.Forms;
-using EditeurGOO;
 using CalneLia.Kernel.CoalaScript.Type;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;

@@ -1,8 +1,6 @@
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.Core.RegularExpressions;
-using CalneLia.Kernel.Parsers;
 using System;
 
 namespace CalneLia.Kernel.CoalaScript.Type

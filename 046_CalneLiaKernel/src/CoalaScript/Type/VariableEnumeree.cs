@@ -6,20 +6,12 @@ using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.DatabaseSos;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.Core.SymbolsTree;
 using CalneLia.Kernel.Core.Xml;
-using CalneLia.Kernel.Gui.Core;
 using CalneLia.Kernel.Gui.Editors;
-using CalneLia.Kernel.Gui.Widgets;
 using CalneLia.Kernel.Model.Common;
 using CalneLia.Kernel.Model.Compta;
 using CalneLia.Kernel.Model.Site;
-using CalneLia.Kernel.Model.UI;
-using CalneLia.Kernel.Model.Xls;
 using CalneLia.Kernel.Resources;
-using CalneLia.Kernel.Scripts;
-using CalneLia.Kernel.Services;
-using CalneLia.Kernel.Wrappers;
 
 #pragma warning disable CA1510
 #pragma warning disable CA1512

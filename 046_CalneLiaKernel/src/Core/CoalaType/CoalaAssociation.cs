@@ -1,8 +1,6 @@
 using System;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.Core.Oracle;
-using CalneLia.Tools.Debug;
 
 namespace CalneLia.Kernel.Core.CoalaType
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.Diagnostic.Exceptions;
 
 namespace CalneLia.Kernel.Core.Common;
 

@@ -5,8 +5,6 @@ namespace CalneLia.Kernel.Core.Common
     using System.IO;
     using System.Threading;
     using System.Threading.Tasks;
-    using CalneLia.Compliance.DocumentSigning;
-    using CalneLia.Compliance.DocumentSigning.Models;
     using CalneLia.Core.Log;
     using CalneLia.Core.Services.Auth;
 

@@ -2,7 +2,6 @@ using System.IO;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.DataLayer.Poco;
 
 namespace CalneLia.Kernel.DataLayer.Impl
 {

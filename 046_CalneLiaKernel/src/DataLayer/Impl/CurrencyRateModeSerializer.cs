@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CalneLia.Kernel.DataLayer.Poco;
 
 namespace CalneLia.Kernel.DataLayer.Impl
 {

@@ -4,8 +4,6 @@ namespace CalneLia.Kernel.DataLayer.Impl
     using System.Data;
     using System.Data.SqlClient;
 
-    using CalneLia.Kernel.DataLayer.Poco.PracticeManagement;
-    using CalneLia.Kernel.DataLayer.Services;
 
     /// <summary>
     /// Each call opens and disposes its own connection, so no state is shared between calls.

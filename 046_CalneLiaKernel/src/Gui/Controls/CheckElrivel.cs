@@ -1,8 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using CalneLia.Kernel.CoalaScript.Generator;
-using CalneLia.Kernel.CoalaScript.Generator.Mit;
-using CalneLia.Kernel.CoalaScript.Interpreter;
 using CalneLia.Kernel.CoalaScript.Type;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;

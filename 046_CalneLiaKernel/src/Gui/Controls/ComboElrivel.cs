@@ -2,14 +2,11 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using CalneLia.Kernel.CoalaScript.Generator;
-using CalneLia.Kernel.CoalaScript.Generator.Mit;
 using CalneLia.Kernel.CoalaScript.Type;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Gui.Dialog;
-using CalneLia.Kernel.Gui.Widgets;
 using CalneLia.Kernel.Model.Common;
 
 namespace CalneLia.Kernel.Gui.Controls

@@ -1,10 +1,8 @@
-using CalneLia.Kernel.Core.Component;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.Gui.Forms;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.Core.IO.Component;
 using CalneLia.Kernel.Gui.Editors;
 using System;
 using System.Windows.Forms;

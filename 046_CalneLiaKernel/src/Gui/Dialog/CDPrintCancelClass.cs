@@ -4,7 +4,6 @@ using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Gui.Forms;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.Core.IO.Component;
 using CalneLia.Kernel.Gui.Editors;
 using Drawing = System.Drawing;
 using Rect = CalneLia.Kernel.Core.CoalaType.CoalaRectangle;

@@ -4,7 +4,6 @@ using CalneLia.Kernel.Database.Sos;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Gui.Forms.Accounting;
 using CalneLia.Kernel.Gui.Forms.Administration;
-using CalneLia.Kernel.Gui.Forms.Company;
 using CalneLia.Kernel.Gui.Forms.Invoicing;
 using CalneLia.Core.Model.Accounting;
 using CalneLia.Kernel.Model.Dossier;

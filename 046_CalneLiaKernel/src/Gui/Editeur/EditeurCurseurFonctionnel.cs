@@ -1,7 +1,6 @@
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.Core.Lang;
 using CalneLia.Kernel.Gui.Editors;
 using CalneLia.Kernel.Gui.Forms;
 using CalneLia.Kernel.Model;

@@ -4,14 +4,10 @@ using CalneLia.Kernel.Core.IO;
 using CalneLia.Kernel.Gui.Dialog;
 using CalneLia.Kernel.Gui.Forms;
 using CalneLia.Kernel.Gui.Editors;
-using XmlConvertOld;
 using CalneLia.Kernel.Model;
 using CalneLia.Kernel.Model.Dossier;
-using Sage.Expert.Locker.Contract;
-using CalneLia.Kernel.Core.Lang;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Database;
-using CalneLia.Kernel.Model.DataSource;
 using CalneLia.Kernel.Database.Sos;
 using CalneLia.Kernel.Gui;
 

@@ -3,7 +3,6 @@ using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.Gui.Widgets;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Model.Site;
 

@@ -5,7 +5,6 @@ using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Core.IO;
 using CalneLia.Kernel.Database.Sos;
-using CalneLia.Kernel.Model.Desktop;
 using CalneLia.Kernel.Model.Site;
 using CoalaType = CalneLia.Kernel.Core.CoalaType;
 

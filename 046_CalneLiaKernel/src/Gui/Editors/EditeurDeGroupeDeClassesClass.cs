@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using CalneLia.CoalaScript.Compiler;
 using CalneLia.Kernel;
-using CalneLia.Kernel.Extensions;
-using LanvaFen.Web.SData;
-using LanvaFen.Gui.Widgets;
 using CalneLia.Resources;
 
 namespace CalneLia.Kernel.Gui.Editors

@@ -4,7 +4,6 @@ using CalneLia.Kernel.CoalaScript;
 using CalneLia.Kernel.CoalaScript.Type;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.Gui.Widgets;
-using CalneLia.Kernel.Gui.Widgets;
 using CalneLia.Kernel.Model.Common;
 using CalneLia.Kernel.Model.Site;
 using System;

@@ -1,7 +1,5 @@
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.Core.Library;
-using CalneLia.Kernel.Core.Services;
 using System;
 using System.Drawing;
 using System.IO;

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using CalneLia.Core.Exceptions.DocumentsService;
 using CalneLia.Core.Model.Common;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.Common.ErrorHelper;
@@ -15,7 +14,6 @@ using CalneLia.Kernel.Core.IO;
 using CalneLia.Kernel.Core.Validators;
 using CalneLia.Kernel.Gui.Dialog;
 using CalneLia.Kernel.Model.Site;
-using EditeurGOO;
 
 namespace CalneLia.Kernel.Gui.Editors
 {

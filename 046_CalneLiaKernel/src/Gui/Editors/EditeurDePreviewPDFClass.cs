@@ -1,4 +1,3 @@
-using EditeurGOO;
 using System;
 
 namespace CalneLia.Kernel.Gui.Editors

@@ -6,7 +6,6 @@ using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.Gui.Forms;
 using CalneLia.Kernel.Core.Gui.Widgets;
-using CalneLia.Kernel.Gui.Widgets;
 using CalneLia.Kernel.Model.Accounting;
 using CalneLia.Kernel.Model.Common;
 using CalneLia.Kernel.Model.Site;

@@ -8,7 +8,6 @@ using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Core.IO;
 using CalneLia.Kernel.Gui.Dialog;
 using CalneLia.Kernel.Gui.Editeur;
-using CalneLia.Kernel.Gui.Widgets;
 using CalneLia.Kernel.Model.Site;
 
 namespace CalneLia.Kernel.Gui.Editors;

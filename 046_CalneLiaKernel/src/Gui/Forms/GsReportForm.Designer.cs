@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using CalneLia.Kernel.Core.Gui.Widgets;
-using CalneLia.Kernel.Gui.Widgets;
 using CalneLia.Kernel.Gui.Forms;
 using CalneLia.Core.Log;
 

@@ -1,4 +1,3 @@
-using CalneLia.Kernel.DataLayer.Poco;
 using System;
 
 namespace CalneLia.Kernel.Gui.Forms

@@ -5,7 +5,6 @@ using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Database.Sos;
 using CalneLia.Kernel.Model.Common;
 using CalneLia.Kernel.Model.Commun;
-using Sage.Expert.Kernel.Import.SmartCool;
 
 namespace CalneLia.Kernel.Model.Accounting
 {

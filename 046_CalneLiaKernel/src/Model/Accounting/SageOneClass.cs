@@ -1,5 +1,4 @@
 using CalneLia.Kernel.Model.Common;
-using CalneLia.Kernel.Parameters;
 
 namespace CalneLia.Kernel.Model.Accounting
 {

@@ -1,10 +1,5 @@
 using System.Collections.Generic;
-using Compta;
-using Sage.ES.SageOneIntegration.Domain.Entities;
-using Sage.ES.SageOneIntegration.Domain.Interfaces.Enums;
-using Sage.ES.SageOneIntegration.Domain.Interfaces.Services;
 using System.Linq;
-using Sage.ES.SageOneIntegration.Domain.Interfaces.Entities;
 using System;
 namespace CalneLia.Kernel.Model.Accounting
 {

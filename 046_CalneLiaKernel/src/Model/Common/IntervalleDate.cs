@@ -3,11 +3,8 @@ using CalneLia.Kernel.CoalaScript;
 using CalneLia.Kernel.CoalaScript.Type;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.DatabaseSos;
-using CalneLia.Kernel.Core.EasyLib;
-using CalneLia.Kernel.Core.FileSYS;
 using CalneLia.Kernel.Core.IO;
 using CalneLia.Kernel.Database.Sos;
-using CalneLia.Kernel.Core.Math;
 using CalneLia.Kernel.Database;
 
 namespace CalneLia.Kernel.Model.Common {

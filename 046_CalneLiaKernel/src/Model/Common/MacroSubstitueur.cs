@@ -1,4 +1,3 @@
-using Sage.Expert.Kernel.Interpreteur;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.IO;

@@ -9,11 +9,8 @@ namespace CalneLia.Kernel.Model.Common
     using CalneLia.Kernel.Core.CoalaType;
     using CalneLia.Kernel.Core.Gui.Widgets;
     using CalneLia.Kernel.Core.IO;
-    using CalneLia.Kernel.Core.Internationalization;
-    using CalneLia.Kernel.Core.Services;
     using CalneLia.Kernel.Database.Sos;
 
-    using Sage.Expert.Kernel.Interpreteur;
 
     #region INTERFACE
     public partial class ObjetGOO : ObjectEs , IObjectGoo {

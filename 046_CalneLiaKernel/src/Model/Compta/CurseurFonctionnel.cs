@@ -1,6 +1,5 @@
 using System;
 
-using CalneLia.Core.Common;
 using CalneLia.Kernel.CoalaScript;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Gui.Forms;

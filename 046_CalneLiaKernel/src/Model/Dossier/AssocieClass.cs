@@ -1,15 +1,8 @@
 using CalneLia.Kernel.Model.Site;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Database.Sos;
-using CalneLia.Kernel.Core.Compilation;
-using CalneLia.Core.Base;
-using CalneLia.Core.Help;
-using CalneLia.CoalaScript.Compiler.Contract;
 using CalneLia.CoalaScript;
-using CalneLia.CoalaScript.Element;
-using CalneLia.SystemWrapper.CoalaScript;
 using CalneLia.CoalaScript.Compiler;
-using CalneLia.SystemWrapper.CompilerServicesWrapper;
 using CalneLia.Core;
 
 namespace CalneLia.Kernel.Model.Dossier

@@ -2,7 +2,6 @@ using CalneLia.Kernel.CoalaScript.Type;
 using CalneLia.Kernel.Core;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Model.Common;
-using CalneLia.Kernel.Model.Contract;
 
 namespace CalneLia.Kernel.Model.Immobilization
 {

@@ -3,7 +3,6 @@ using CalneLia.Kernel.Core;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Model.Accounting;
-using CalneLia.Kernel.Model.Analytique;
 using CalneLia.Kernel.Model.Common;
 
 namespace CalneLia.Kernel.Model.Immobilization

@@ -1,17 +1,9 @@
-using CalneLia.Kernel.Core.Service.Contract;
 using CalneLia.Kernel.Model.Common;
 using CalneLia.Kernel.Resources;
 using System;
 using CalneLia.Kernel.CoalaScript.Type;
 using CalneLia.Kernel.Core;
-using CalneLia.Kernel.Core.CoalaObject;
-using CalneLia.Kernel.Core.CoalaObject.Managers;
 using CalneLia.Kernel.Core.CoalaType;
-using CalneLia.Kernel.Core.Connectivity;
-using CalneLia.Kernel.Core.Systeme;
-using CalneLia.Kernel.Core.JIT;
-using CalneLia.Kernel.CoalaScript.Authorization;
-using CalneLia.Kernel.Core.Service;
 
 namespace CalneLia.Kernel.Model.Immobilization
 {

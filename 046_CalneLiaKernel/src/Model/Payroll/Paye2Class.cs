@@ -7,7 +7,6 @@ namespace CalneLia.Kernel.Model.Payroll
     using CalneLia.Kernel.Database.Sos;
     using CalneLia.Kernel.Model.Common;
     using CalneLia.Kernel.Model.Site;
-    using Sage.Expert.Kernel.Import.SmartCool;
 
     public sealed class Paye2Class : Modele2Class
     {

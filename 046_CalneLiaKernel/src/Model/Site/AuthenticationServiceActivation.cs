@@ -3,7 +3,6 @@ using CalneLia.Kernel.CoalaScript;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Gui.Forms.Administration;
 using CalneLia.Kernel.Model.Common;
-using SiteCoala;
 
 namespace CalneLia.Kernel.Model.Site
 {

@@ -1,14 +1,11 @@
 using System;
 using System.IO;
 using Newtonsoft.Json.Linq;
-using CalneLia.BillingCore.Database;
-using CalneLia.BillingCore.FileCopier;
 using CalneLia.Core.Log;
 using CalneLia.Exceptions;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.CoalaScript;
-using CalneLia.Kernel.Database.Access;
 using CalneLia.Kernel.Database.Sql;
 using CalneLia.Kernel.DataLayer;
 using CalneLia.Kernel.DataLayer.Impl;

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using CalneLia.CoalaScript;
 using CalneLia.CoalaScript.Compiler;
-using CalneLia.CoalaScript.Compiler.Contract;
 using CalneLia.CoalaScript.Compiler.Serializer;
 using CalneLia.Kernel.Core.Common;
 using Project = CalneLia.CoalaScript.Project;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CalneLia.Kernel.DataLayer.Poco;
 
 namespace CalneLia.Kernel.Core.Gui.SwitchLocalisation
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using CalneLia.Kernel.Core.Gui.Widgets;
-using CalneLia.Kernel.DataLayer.Poco;
 using CalneLia.Kernel.Gui.Dialog;
 using Action = System.Action;
 

@@ -2,7 +2,6 @@ using CalneLia.Core.Model.CloudConnector;
 using CalneLia.Kernel.Core;
 using CalneLia.Kernel.Core.Gui.Forms;
 using CalneLia.Kernel.Core.Gui.Widgets;
-using CalneLia.Kernel.Gui.Editors.EditeurGOO;
 using CalneLia.Kernel.Gui.Forms.CloudConnector;
 using System;
 using System.ComponentModel;

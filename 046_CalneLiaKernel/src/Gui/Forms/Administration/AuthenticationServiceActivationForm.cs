@@ -10,7 +10,6 @@ using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Core.Gui.Forms;
 using CalneLia.Kernel.Model.Site;
 using CalneLia.Kernel.Gui.Dialog;
-using CalneLia.Kernel.Gui.Editors.EditeurGOO;
 using System.Data;
 using CalneLia.Core.Model.Contact;
 using CalneLia.Kernel.Model.Site.SiteCoala;

@@ -4,7 +4,6 @@ using CalneLia.Core.Model.Contact;
 using CalneLia.Core.Services;
 using CalneLia.Kernel.Business;
 using CalneLia.Kernel.Core.Gui;
-using CalneLia.Kernel.Gui.Forms.CloudConnector.Activation;
 using System;
 using System.Linq;
 using System.Resources;

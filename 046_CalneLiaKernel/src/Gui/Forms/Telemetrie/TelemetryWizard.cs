@@ -1,5 +1,4 @@
 using CalneLia.Kernel.Business;
-using CalneLia.Kernel.Business.Impl.Telemetrie;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Core.Gui.Widgets.Wizard;
 using CalneLia.Kernel.Gui.Dialog;

@@ -1,5 +1,4 @@
 using CalneLia.Kernel.Business;
-using CalneLia.Kernel.Business.Impl.Telemetrie;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

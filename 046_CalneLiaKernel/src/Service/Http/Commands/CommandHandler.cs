@@ -1,4 +1,3 @@
-using LanvaFen.Web.SData.Web.Serialization;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

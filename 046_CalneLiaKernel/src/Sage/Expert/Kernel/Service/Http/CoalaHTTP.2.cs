@@ -4,37 +4,17 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Reflection;
-using CalneLia.CoalaNaze;
 using CalneLia.Kernel;
 using CalneLia.Kernel.Core;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
-using CalneLia.Kernel.Core.Html;
 using CalneLia.Kernel.Core.IO;
 using CalneLia.Kernel.Core.Net;
-using CalneLia.Kernel.Core.RessourcesSystemInit;
-using CalneLia.Kernel.Core.Version;
-using CalneLia.Kernel.Instruction;
 using CalneLia.Kernel.Model;
-using CalneLia.Kernel.Model.Cmp;
 using CalneLia.Kernel.Model.Common;
-using CalneLia.Kernel.Model.Cmp._100;
-using CalneLia.Kernel.Model.Cmp.Releve;
-using CalneLia.Kernel.Model.Cmp.Synchro;
-using CalneLia.Kernel.Model.Cmp.Facturation._100;
-using CalneLia.Kernel.Model.Cmp.Facturation._100.EditionLiasse;
-using CalneLia.Kernel.Model.Net;
-using CalneLia.Kernel.Model.Pai;
 using CalneLia.Kernel.Model.Site;
-using CalneLia.Kernel.Service.PaieExterne;
-using CalneLia.Kernel.Service.Ebics3;
-using CalneLia.Tools.Xml._Outils;
-using CalneLia.Kernel.Core.Web.Services;
 using CalneLia.Kernel.Service;
-using CalneLia.Kernel.Core.Measure;
-using CalneLia.Kernel.Model.Common.ObjetDBMetier;
 using M=System.Text.RegularExpressions;
-using CalneLia.Kernel.Model.Facturation;
 
 namespace Sage.Expert.Kernel.Service.Http
 {

@@ -12,18 +12,12 @@ using CalneLia.Kernel.Core;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.IO;
-using CalneLia.Kernel.Core.Logging;
 using CalneLia.Kernel.Gui.Editors;
 using CalneLia.Kernel.Model.Accounting;
 using CalneLia.Kernel.Model.Common;
 using CalneLia.Kernel.Model.Dossier;
 using CalneLia.Kernel.Model.Site;
-using CalneLia.Kernel.Service.Dossiers;
 using CalneLia.Kernel.Service.Http.Commands;
-using CalneLia.Kernel.Service.SData;
-using CalneLia.SystemWrapper;
-using CalneLia.SystemWrapper.Core;
-using CalneLia.Tools.Telemetry;
 using LanvaFen.Tools;
 
 namespace Sage.Expert.Kernel.Service.Http

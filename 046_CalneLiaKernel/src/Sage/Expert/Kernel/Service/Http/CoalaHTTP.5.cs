@@ -16,7 +16,6 @@ using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.Xml;
 using System.Text;
-using CalneLia.Tools.Telemetry;
 using CoalaDate = System.Int32;
 
 namespace Sage.Expert.Kernel.Service.Http

@@ -1,6 +1,4 @@
 using Newtonsoft.Json;
-using CalneLia.Compliance.DocumentSigning;
-using CalneLia.Kernel.Core.Services;
 using System;
 using System.Linq;
 using System.Net;
@@ -14,7 +12,7 @@ namespace Sage.Expert.Kernel.Service.Http
 {
     public sealed partial class CoalaHTTP
     {
-        private static Accountant.Kernel.Service.Http.Commands.CommandHandlerProcessor _commandHandlerProcessor;
+        private static CalneLia.Kernel.Service.Http.Commands.CommandHandlerProcessor _commandHandlerProcessor;
 
         private CoalaHTTP()
         {
@@ -34,7 +32,7 @@ namespace Sage.Expert.Kernel.Service.Http
             InitializeListener();
         }
 
-        public static void RegisterCommandHandlerProcessor(Accountant.Kernel.Service.Http.Commands.CommandHandlerProcessor customCommandHandlers)
+        public static void RegisterCommandHandlerProcessor(CalneLia.Kernel.Service.Http.Commands.CommandHandlerProcessor customCommandHandlers)
         {
             _commandHandlerProcessor = customCommandHandlers;
         }
@@ -85,11 +83,11 @@ namespace Sage.Expert.Kernel.Service.Http
                 }
                 catch
                 {
-                    Accountant.Kernel.Core.Common.ErrorHelper.SignalerErreurGrave("InitializeListener : Impossible de modifier Expect100Continue");
+                    CalneLia.Kernel.Core.Common.ErrorHelper.SignalerErreurGrave("InitializeListener : Impossible de modifier Expect100Continue");
                 }
 
                 // portNumber peut être égal à int.MinValue (-2147483648) : port illégal car inférieur à 0
-                int portNumber = Accountant.Kernel.Model.Common.ServeurOLECoala.serveurOLECoalaClass._DefaultPortHTTP() == int.MinValue ? 0 : Accountant.Kernel.Model.Common.ServeurOLECoala.serveurOLECoalaClass._DefaultPortHTTP();
+                int portNumber = CalneLia.Kernel.Model.Common.ServeurOLECoala.serveurOLECoalaClass._DefaultPortHTTP() == int.MinValue ? 0 : CalneLia.Kernel.Model.Common.ServeurOLECoala.serveurOLECoalaClass._DefaultPortHTTP();
                 listener = new TcpListener(new System.Net.IPAddress(new byte[] { 127, 0, 0, 1 }), portNumber);
 
                 listener.Start();
@@ -123,7 +121,7 @@ namespace Sage.Expert.Kernel.Service.Http
             }
             catch
             {
-                Accountant.Kernel.Core.Common.ErrorHelper.SignalerErreurGrave("Impossible de démarrer le serveur HTTP");
+                CalneLia.Kernel.Core.Common.ErrorHelper.SignalerErreurGrave("Impossible de démarrer le serveur HTTP");
             }
         }
 
@@ -297,7 +295,7 @@ namespace Sage.Expert.Kernel.Service.Http
                         catch (Exception ex)
                         {
                             reponse = Message500();
-                            Accountant.Kernel.Core.Common.ErrorHelper.SignalerException(ex, true);
+                            CalneLia.Kernel.Core.Common.ErrorHelper.SignalerException(ex, true);
                         }
 
                         if (networkStream.DataAvailable)

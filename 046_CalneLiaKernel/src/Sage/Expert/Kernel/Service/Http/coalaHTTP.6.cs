@@ -7,26 +7,17 @@ using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.Xml;
 using CalneLia.Kernel.Core.IO;
 using CalneLia.Kernel.Model.Payroll;
-using CalneLia.Kernel.Model.CommonXml;
-using CalneLia.Kernel.Model.Sage200;
 using CalneLia.Kernel.CoalaScript;
 using CalneLia.Kernel.CoalaScript.Type;
-using CalneLia.Kernel.Core.CoalaXml;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Model.Site;
 using CalneLia.Kernel.Model.Dossier;
-using CalneLia.Kernel.Model.Sel;
 using CalneLia.Kernel.Model.Common;
 using CalneLia.CoalaScript;
 using System.Linq;
 using System.Xml;
 using Newtonsoft.Json;
-using Sage.ES.SageOneIntegration.Domain.Interfaces;
-using Sage.ES.SageOneIntegration.Domain;
-using Sage.ES.SageOneIntegration.OAuth;
 using CalneLia.Kernel.Core;
-using OAuth2.Models;
-using CalneLia.Kernel.Core.Store.DB;
 
 namespace Sage.Expert.Kernel.Service.Http
 {
