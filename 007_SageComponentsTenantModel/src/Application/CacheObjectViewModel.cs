@@ -26,7 +26,7 @@ namespace Sage.Components.Tenant.Model.Application
 		protected CacheObjectViewModel(string name, System.Type type) : base(name, type)
 		{
 			// Key of object in cache
-			KeyProperty = new UbiProperty(this, "Key", UbiString.Domain.Make(0, UbiString.Domain.CmpEnum.Unrestricted, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
+			KeyProperty = new UbiProperty(this, "Key", UbiString.Domain.Make(0, UbiString.Domain.CmpEnum.CmpDefault, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
 
 			// occurrences in cache
 			CountProperty = new UbiProperty(this, "Count", UbiInteger.Int32Domain, UbiProperty.Flags.Mandatory);

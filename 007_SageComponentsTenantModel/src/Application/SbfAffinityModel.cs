@@ -36,10 +36,10 @@ namespace Sage.Components.Tenant.Model.Application
 			TargetHostInstanceIdProperty = new UbiProperty(this, "TargetHostInstanceId", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 
 			// Link to ISbfHost via PK
-			LinkToHostProperty = new UbiProperty(this, "LinkToHost", new Valdera.Kernel.Meta.UbiDomainThunk("Sage.Components.Tenant.Model.Application.ISbfHost"), "ISbfHost.IdxPrimaryKey(TargetHostInstanceId)", UbiProperty.Flags.Mandatory | UbiProperty.Flags.Indirection);
+			LinkToHostProperty = new UbiProperty(this, "LinkToHost", new Valdera.Kernel.Meta.UbiDomainThunk("Sage.Components.Tenant.Model.Application.ISbfHost"), "ISbfHost.IdxPrimaryKey(TargetHostInstanceId)", UbiProperty.Flags.Mandatory | UbiProperty.Flags.Mandatory | UbiProperty.Flags.ReadOnly);
 
 			// Link to ISbfEntity via PK
-			LinkToEntityProperty = new UbiProperty(this, "LinkToEntity", new Valdera.Kernel.Meta.UbiDomainThunk("Sage.Components.Tenant.Model.Application.ISbfEntity"), "ISbfEntity.IdxPrimaryKey(SourceEntityInstanceId)", UbiProperty.Flags.Mandatory | UbiProperty.Flags.Indirection);
+			LinkToEntityProperty = new UbiProperty(this, "LinkToEntity", new Valdera.Kernel.Meta.UbiDomainThunk("Sage.Components.Tenant.Model.Application.ISbfEntity"), "ISbfEntity.IdxPrimaryKey(SourceEntityInstanceId)", UbiProperty.Flags.Mandatory | UbiProperty.Flags.Mandatory | UbiProperty.Flags.ReadOnly);
 
 			// Key from host to entity
 			ByHostIndex = new UbiIndex(this, "ByHost", new UbiProperty[] { TargetHostInstanceIdProperty, SourceEntityInstanceIdProperty }, true, true, "", true);

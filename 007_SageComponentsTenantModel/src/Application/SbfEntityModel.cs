@@ -28,13 +28,13 @@ namespace Sage.Components.Tenant.Model.Application
 		protected SbfEntityModel(UbiBaseWorld world, System.Type type, string name) : base(world, type, name, "SbfEntity")
 		{
 			// Entity name
-			NameProperty = new UbiProperty(this, "Name", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Unrestricted, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
+			NameProperty = new UbiProperty(this, "Name", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.CmpDefault, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
 
 			// Links to Hosts that this entity is affine to
-			AffinityLinksProperty = new UbiProperty(this, "AffinityLinks", UbiCollection.DefaultDomain, "ISbfAffinity.ByEntity(InstanceId,*)", UbiProperty.Flags.ForeignKey);
+			AffinityLinksProperty = new UbiProperty(this, "AffinityLinks", UbiCollection.DefaultDomain, "ISbfAffinity.ByEntity(InstanceId,*)", UbiProperty.Flags.Vital);
 
 			// TrackingLinksProperty
-			TrackingLinksProperty = new UbiProperty(this, "TrackingLinks", UbiCollection.DefaultDomain, "ISbfTracking.ByEntity(InstanceId,*)", UbiProperty.Flags.ForeignKey);
+			TrackingLinksProperty = new UbiProperty(this, "TrackingLinks", UbiCollection.DefaultDomain, "ISbfTracking.ByEntity(InstanceId,*)", UbiProperty.Flags.Vital);
 
 			// Entity name key
 			NameIdxIndex = new UbiIndex(this, "NameIdx", new UbiProperty[] { NameProperty }, true, true, "", true);

@@ -42,13 +42,13 @@ namespace Sage.Components.Tenant.Model.Application
 		protected SbfHostModel(UbiBaseWorld world, System.Type type, string name) : base(world, type, name, "SbfHost")
 		{
 			// Host name
-			NameProperty = new UbiProperty(this, "Name", UbiString.Domain.Make(128, UbiString.Domain.CmpEnum.Unrestricted, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory | UbiProperty.Flags.Expression);
+			NameProperty = new UbiProperty(this, "Name", UbiString.Domain.Make(128, UbiString.Domain.CmpEnum.CmpDefault, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
 
 			// Public Http interface base address (external apps access)
-			BaseUrlProperty = new UbiProperty(this, "BaseUrl", UbiString.Domain.Make(128, UbiString.Domain.CmpEnum.Unrestricted, UbiString.Domain.CharConstraintEnum.None, false, true));
+			BaseUrlProperty = new UbiProperty(this, "BaseUrl", UbiString.Domain.Make(128, UbiString.Domain.CmpEnum.CmpDefault, UbiString.Domain.CharConstraintEnum.None, false, true));
 
 			// Folder for resources local to this Host instance
-			BaseFolderProperty = new UbiProperty(this, "BaseFolder", UbiString.Domain.Make(128, UbiString.Domain.CmpEnum.Unrestricted, UbiString.Domain.CharConstraintEnum.None, false, true));
+			BaseFolderProperty = new UbiProperty(this, "BaseFolder", UbiString.Domain.Make(128, UbiString.Domain.CmpEnum.CmpDefault, UbiString.Domain.CharConstraintEnum.None, false, true));
 
 			// Is this service host enabled? (can it be used as a target for new sessions?)
 			IsEnabledProperty = new UbiProperty(this, "IsEnabled", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
@@ -57,10 +57,10 @@ namespace Sage.Components.Tenant.Model.Application
 			IsUpProperty = new UbiProperty(this, "IsUp", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
 
 			// IP of this host
-			IPProperty = new UbiProperty(this, "IP", UbiString.Domain.Make(64, UbiString.Domain.CmpEnum.Unrestricted, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
+			IPProperty = new UbiProperty(this, "IP", UbiString.Domain.Make(64, UbiString.Domain.CmpEnum.CmpDefault, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
 
 			// DNS name of this host
-			DnsNameProperty = new UbiProperty(this, "DnsName", UbiString.Domain.Make(128, UbiString.Domain.CmpEnum.Unrestricted, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
+			DnsNameProperty = new UbiProperty(this, "DnsName", UbiString.Domain.Make(128, UbiString.Domain.CmpEnum.CmpDefault, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
 
 			// Host's start time
 			StartTimeProperty = new UbiProperty(this, "StartTime", UbiTimestamp.DefaultDomain);
@@ -78,10 +78,10 @@ namespace Sage.Components.Tenant.Model.Application
 			ProxyPortProperty = new UbiProperty(this, "ProxyPort", "ProxyPort", ((UbiInteger.Domain)UbiInteger.Int32Domain).BoundedBy(0, int.MaxValue), UbiProperty.Flags.Mandatory);
 
 			// Links to Entities affined to this host
-			AffinityLinksProperty = new UbiProperty(this, "AffinityLinks", UbiCollection.DefaultDomain, "ISbfAffinity.ByHost(InstanceId,*)", UbiProperty.Flags.ForeignKey);
+			AffinityLinksProperty = new UbiProperty(this, "AffinityLinks", UbiCollection.DefaultDomain, "ISbfAffinity.ByHost(InstanceId,*)", UbiProperty.Flags.Vital);
 
 			// TrackingLinksProperty
-			TrackingLinksProperty = new UbiProperty(this, "TrackingLinks", UbiCollection.DefaultDomain, "ISbfTracking.ByHost(InstanceId,*)", UbiProperty.Flags.ForeignKey);
+			TrackingLinksProperty = new UbiProperty(this, "TrackingLinks", UbiCollection.DefaultDomain, "ISbfTracking.ByHost(InstanceId,*)", UbiProperty.Flags.Vital);
 
 			// Appfabric heartbeat timestamp
 			LastAppfabricHeartBeatProperty = new UbiProperty(this, "LastAppfabricHeartBeat", UbiTimestamp.DefaultDomain);

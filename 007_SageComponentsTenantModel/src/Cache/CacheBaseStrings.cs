@@ -47,6 +47,8 @@ namespace Sage.Components.Tenant.Model.Cache
 		/// Values are persisted, so existing numbers must not change.
 		/// </summary>
 		[EnumMemberPosition(3)]
-		Auto = 3
+		Auto = 3,
+		[EnumMemberPosition(4)]
+		Undefined = 4
 	}
 }

@@ -116,46 +116,46 @@ namespace Sage.Components.Tenant.Model.Cache
             : base(world, type, name, "SbfDbLocation")
         {
 			RatioProperty = new UbiProperty(this, "Ratio", UbiInteger.Int32Domain
-						, UbiProperty.Flags.Non_Null);
+						, UbiProperty.Flags.Mandatory);
 
 			// Nullable string of up to 255 characters with binary comparison, unlike the non-null
 			// columns around it.
-			BaseNameProperty = new UbiProperty(this, "BaseName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Binary, UbiString.Domain.CharConstraintEnum.Both, false, true));
+			BaseNameProperty = new UbiProperty(this, "BaseName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CmpRaw, UbiString.Domain.CharConstraintEnum.None, false, true));
 			IdServerLocationProperty = new UbiProperty(this, "IdServerLocation", UbiGuid.DefaultDomain
-						, UbiProperty.Flags.Non_Null);
+						, UbiProperty.Flags.Mandatory);
 
-			WorldNamesProperty = new UbiProperty(this, "WorldNames", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Binary, UbiString.Domain.CharConstraintEnum.Both, false, true));
+			WorldNamesProperty = new UbiProperty(this, "WorldNames", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CmpRaw, UbiString.Domain.CharConstraintEnum.None, false, true));
 			EnabledProperty = new UbiProperty(this, "Enabled", UbiBoolean.DefaultDomain
-						, UbiProperty.Flags.Non_Null);
+						, UbiProperty.Flags.Mandatory);
 
 			TotalSizeProperty = new UbiProperty(this, "TotalSize", UbiInteger.Int32Domain
-						, UbiProperty.Flags.Non_Null);
+						, UbiProperty.Flags.Mandatory);
 
 			IncrSizeProperty = new UbiProperty(this, "IncrSize", UbiInteger.Int32Domain
-						, UbiProperty.Flags.Non_Null);
+						, UbiProperty.Flags.Mandatory);
 
 			// Cached result property whose value is an element of the LocationType enum.
 			TypeProperty = new UbiProperty(this, "Type", UbiCSharpEnum.Domain.MakeDomain(typeof(LocationType), false)
-                        , UbiProperty.Flags.Property_Cached 
-						| UbiProperty.Flags.Non_Null);
+                        , UbiProperty.Flags.Volatile 
+						| UbiProperty.Flags.Mandatory);
 			TypeProperty.SetIsResult();
 
 			// Passes the external name separately, unlike the other properties; stored as a
 			// non-null boolean.
 			MultiCacheProperty = new UbiProperty(this, "MultiCache", "MultiCache", UbiBoolean.DefaultDomain
-						, UbiProperty.Flags.Non_Null);
+						, UbiProperty.Flags.Mandatory);
 
 			// New rows default to true, so rows that never set it count as multi-cache.
 			MultiCacheProperty.DefaultValue = true;
 
 			// Byte domain, so values run from 0 to 255.
 			PadProperty = new UbiProperty(this, "Pad", UbiInteger.ByteDomain
-						, UbiProperty.Flags.Non_Null);
+						, UbiProperty.Flags.Mandatory);
 
 			// Navigates to the server location whose primary key equals IdServerLocation; a
 			// non-null link, so the referenced server row must exist.
 			ServerLocationProperty = new UbiProperty(this, "ServerLocation", UbiBaseObject.DefaultDomain,
-                                "ISbfDbServerLocation.IdxPrimaryKey(IdServerLocation)", UbiProperty.Flags.Non_Null);
+                                "ISbfDbServerLocation.IdxPrimaryKey(IdServerLocation)", UbiProperty.Flags.Mandatory);
 
 			// Child cache locations, found by looking up this row's InstanceId in the
 			// IdxDbLocationId index of SbfDbCacheLocation.
@@ -251,46 +251,46 @@ namespace Sage.Components.Tenant.Model.Cache
         protected SbfDbCacheLocationModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "SbfDbCacheLocation")
         {
-			CacheNameProperty = new UbiProperty(this, "CacheName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Binary, UbiString.Domain.CharConstraintEnum.Both)
-						, UbiProperty.Flags.Non_Null);
+			CacheNameProperty = new UbiProperty(this, "CacheName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CmpRaw, UbiString.Domain.CharConstraintEnum.None)
+						, UbiProperty.Flags.Mandatory);
 
 			IdDbLocationProperty = new UbiProperty(this, "IdDbLocation", UbiGuid.DefaultDomain
-						, UbiProperty.Flags.Non_Null);
+						, UbiProperty.Flags.Mandatory);
 
-			DbNameProperty = new UbiProperty(this, "DbName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Binary, UbiString.Domain.CharConstraintEnum.Both)
-						, UbiProperty.Flags.Non_Null);
+			DbNameProperty = new UbiProperty(this, "DbName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CmpRaw, UbiString.Domain.CharConstraintEnum.None)
+						, UbiProperty.Flags.Mandatory);
 
 			// Schema name is the only nullable string column here.
-			SchemaNameProperty = new UbiProperty(this, "SchemaName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Binary, UbiString.Domain.CharConstraintEnum.Both, false, true));
-			WorldNameProperty = new UbiProperty(this, "WorldName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Binary, UbiString.Domain.CharConstraintEnum.Both)
-						, UbiProperty.Flags.Non_Null);
+			SchemaNameProperty = new UbiProperty(this, "SchemaName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CmpRaw, UbiString.Domain.CharConstraintEnum.None, false, true));
+			WorldNameProperty = new UbiProperty(this, "WorldName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CmpRaw, UbiString.Domain.CharConstraintEnum.None)
+						, UbiProperty.Flags.Mandatory);
 
-			WorldVersionProperty = new UbiProperty(this, "WorldVersion", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Binary, UbiString.Domain.CharConstraintEnum.Both)
-						, UbiProperty.Flags.Non_Null);
+			WorldVersionProperty = new UbiProperty(this, "WorldVersion", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CmpRaw, UbiString.Domain.CharConstraintEnum.None)
+						, UbiProperty.Flags.Mandatory);
 
 			// Cached non-null result of type SbfCacheId.
 			CacheIdProperty = new UbiProperty(this, "CacheId", UbiDomain.ForType(typeof(SbfCacheId))
-                        , UbiProperty.Flags.Property_Cached 
-						| UbiProperty.Flags.Non_Null);
+                        , UbiProperty.Flags.Volatile 
+						| UbiProperty.Flags.Mandatory);
 			CacheIdProperty.SetIsResult();
 
 			CacheInstantiatedProperty = new UbiProperty(this, "CacheInstantiated", UbiBoolean.DefaultDomain
-                        , UbiProperty.Flags.Property_Cached 
-						| UbiProperty.Flags.Non_Null);
+                        , UbiProperty.Flags.Volatile 
+						| UbiProperty.Flags.Mandatory);
 			CacheInstantiatedProperty.SetIsResult();
 
 			// Cached result with no Non_Null flag, so it may be empty until set.
 			CacheWorldProperty = new UbiProperty(this, "CacheWorld", UbiDomain.ForType(typeof(UbiBaseWorld))
-                        , UbiProperty.Flags.Property_Cached );
+                        , UbiProperty.Flags.Volatile );
 			CacheWorldProperty.SetIsResult();
 
 			ConnectionInfoProperty = new UbiProperty(this, "ConnectionInfo", UbiDomain.ForType(typeof(Valdera.Kernel.Sql.SbfSqlConnectionInfo))
-                        , UbiProperty.Flags.Property_Cached );
+                        , UbiProperty.Flags.Volatile );
 			ConnectionInfoProperty.SetIsResult();
 
 			// Non-null link to the parent location through IdDbLocation.
 			DbLocationProperty = new UbiProperty(this, "DbLocation", UbiBaseObject.DefaultDomain,
-                                "ISbfDbLocation.IdxPrimaryKey(IdDbLocation)", UbiProperty.Flags.Non_Null);
+                                "ISbfDbLocation.IdxPrimaryKey(IdDbLocation)", UbiProperty.Flags.Mandatory);
 
 			// Non-unique index on IdDbLocation; the parent's CacheLocations collection is read
 			// through it.

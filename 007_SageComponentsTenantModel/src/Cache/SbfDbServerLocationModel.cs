@@ -47,13 +47,13 @@ namespace Sage.Components.Tenant.Model.Cache
 		protected SbfDbServerLocationModel( UbiBaseWorld world, Type type, string name ):base(world, type, name, "SbfDbServerLocation")
 		{
 			// Owned properties
-			RatioProperty = new UbiProperty( this, "Ratio", UbiInteger.Int32Domain, UbiProperty.Flags.OWNED );
+			RatioProperty = new UbiProperty( this, "Ratio", UbiInteger.Int32Domain, UbiProperty.Flags.None );
 			// Dialect, Login and Password share the same numeric flag value and are all marked as
 			// results, unlike the plain OWNED properties; change them together.
 			DialectProperty = new UbiProperty( this, "Dialect", UbiDomain.ForType( typeof( SbfSqlDialect )), (UbiProperty.Flags)259 );
 			DialectProperty.SetIsResult();
 			// Logins compare case-insensitively and are limited to 255 characters.
-			LoginProperty = new UbiProperty( this, "Login", UbiString.Domain.Make( 255, UbiString.Domain.CmpEnum.CASE_INSENSITIVE ), (UbiProperty.Flags)259 );
+			LoginProperty = new UbiProperty( this, "Login", UbiString.Domain.Make( 255, UbiString.Domain.CmpEnum.CmpUpper , UbiString.Domain.CharConstraintEnum.None ), (UbiProperty.Flags)259 );
 			LoginProperty.SetIsResult();
 			// The password's domain is SecureString, so the value is never held as a plain string
 			// in the model.
@@ -61,13 +61,13 @@ namespace Sage.Components.Tenant.Model.Cache
 			PasswordProperty.SetIsResult();
 			// Server names compare case-insensitively, so two names that differ only in case count
 			// as the same server.
-			ServerNameProperty = new UbiProperty( this, "ServerName", UbiString.Domain.Make( 255, UbiString.Domain.CmpEnum.CASE_INSENSITIVE ), UbiProperty.Flags.OWNED );
+			ServerNameProperty = new UbiProperty( this, "ServerName", UbiString.Domain.Make( 255, UbiString.Domain.CmpEnum.CmpUpper , UbiString.Domain.CharConstraintEnum.None ), UbiProperty.Flags.None );
 			// The second argument is false here, as in every other enum domain built in this
 			// model.
-			ServerTypeProperty = new UbiProperty( this, "ServerType", UbiCSharpEnum.Domain.MakeDomain( typeof( DialectType ), false ), UbiProperty.Flags.OWNED );
-			EnabledProperty = new UbiProperty( this, "Enabled", UbiBoolean.DefaultDomain, UbiProperty.Flags.OWNED );
+			ServerTypeProperty = new UbiProperty( this, "ServerType", UbiCSharpEnum.Domain.MakeDomain( typeof( DialectType ), false ), UbiProperty.Flags.None );
+			EnabledProperty = new UbiProperty( this, "Enabled", UbiBoolean.DefaultDomain, UbiProperty.Flags.None );
 			// Unlike ISbfDbLocation.TotalSize, this total is documented in gigabytes.
-			TotalSizeProperty = new UbiProperty( this, "TotalSize", UbiInteger.Int32Domain, UbiProperty.Flags.OWNED );
+			TotalSizeProperty = new UbiProperty( this, "TotalSize", UbiInteger.Int32Domain, UbiProperty.Flags.None );
 			// collection properties
 			DbLocationsProperty = new UbiProperty( this, "DbLocations", UbiCollection.DefaultDomain, "ISbfDbLocation.IdxServerLocation(InstanceId)" );
 

@@ -6,7 +6,7 @@ namespace Sage.Components.Tenant.Model.Main
     /// Transactional object exposing the tenant's main manager through the UbiTransactable
     /// contract.
     /// </summary>
-    public interface ISbfTenantTransactable : UbiTransactable
+    public interface ISbfTenantTransactable : UbiTransactable, IUbiInstanceIdHolder
     {     
         // Manager
 

@@ -13,9 +13,58 @@ namespace Valdera.Kernel.Meta
   /// the data layer initialization event, and the services that keep the relays and main
   /// managers.
   /// </summary>
-  public class SbfCacheContainer
+  public abstract class SbfCacheContainer
   {
     public const string DEFAULT_CACHENAME = "Default";
+
+    /// <summary>
+    /// The dialect of the container's database, by default or by name.
+    /// </summary>
+    public abstract SbfSqlDialect GetDialect();
+
+    public abstract SbfSqlDialect GetDialect(string dialectName);
+
+    /// <summary>
+    /// The world whose objects this container keeps.
+    /// </summary>
+    public abstract UbiBaseWorld GetWorld();
+
+    /// <summary>
+    /// Builds the cache and the main manager of the container's world and registers the manager.
+    /// </summary>
+    protected abstract void InitVelnefenDataLayer(ISbfMainManagerProviderService mainManagerProviderService);
+
+    /// <summary>
+    /// True when the tenant placement tables have a cache of their own.
+    /// </summary>
+    public bool TenantIndependantCache { get; protected set; }
+
+    /// <summary>
+    /// Where the container keeps its objects: the configured layer unless the container sets its own.
+    /// </summary>
+    public UbiBaseObject.LayerEnum DataAccessLayer { get; protected set; } = SbfCacheConfigContainer.DataAccessLayer;
+
+    /// <summary>
+    /// The main manager built by the data layer initialization.
+    /// </summary>
+    public SbfBaseMainManager BaseMainManager { get; protected set; }
+
+    /// <summary>
+    /// The connection to the configured database through the container's dialect.
+    /// </summary>
+    public SbfSqlConnectionInfo BuildConnectionInfo()
+    {
+      return new SbfSqlConnectionInfo(GetDialect(), UbiCache.DatabaseUrl, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, UbiCache.DatabaseSchema, "");
+    }
+
+    /// <summary>
+    /// Initializes the data layer, then raises DataLayerInit.
+    /// </summary>
+    public void InitDataLayer()
+    {
+      InitVelnefenDataLayer(SbfServiceContainer.Instance.GetService<ISbfMainManagerProviderService>());
+      DataLayerInit?.Invoke(this, Valdera.Kernel.Core.SbfGuidFactory.NewGuid());
+    }
 
     public delegate void DataLayerInitDelegate(SbfCacheContainer container, Guid id);
 

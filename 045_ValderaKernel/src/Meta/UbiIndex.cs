@@ -119,7 +119,7 @@ namespace Valdera.Kernel.Meta
 
         #region manipulation
 
-        public UbiBaseObject GetFirstThat(UbiBaseObject mainManager, object[] suchThatValues)
+        public UbiBaseObject GetFirstThat(UbiBaseObject mainManager, params object[] suchThatValues)
         {
             // optimize for velnefen
             if (SbfCacheConfigContainer.UseOptimizedGetFirstThat && mainManager.Layer == UbiBaseObject.LayerEnum.Velnefen)

@@ -25,7 +25,7 @@ namespace Sbf.LoadBalancing.Velnefen.Diagnostics
 			if ( sender == null ) { return; }
 
 			// Starts as OK; every failing step below overwrites the status and returns early.
-			sender.Status       = enumStatus.sOk;
+			sender.Status       = enumStatus.Ok;
 			sender.Errormessage = "";
 			try {
 				// instantiate the cache container this will create the cache for this node
@@ -34,7 +34,7 @@ namespace Sbf.LoadBalancing.Velnefen.Diagnostics
 				var mainManager = (SbfBaseMainManager) Valdera.Kernel.Diagnostics.SbfIsAliveHelper.GetCacheContainer().BaseMainManager;
 
 				if ( mainManager == null ) {
-					sender.Status       = enumStatus.sError;
+					sender.Status       = enumStatus.Error;
 					sender.Errormessage = sender.Name + ":BaseMainManager is not initialized!";
 					return;
 				}
@@ -42,13 +42,13 @@ namespace Sbf.LoadBalancing.Velnefen.Diagnostics
 				var appFilter = SbfHttpApplicationFilter.Instance;
 
 				if ( appFilter == null ) {
-					sender.Status       = enumStatus.sError;
+					sender.Status       = enumStatus.Error;
 					sender.Errormessage = sender.Name + ":SbfHttpApplicationFilter is not initialized, tenant module may have not start correctly";
 					return;
 				}
 
 				if ( !appFilter.IsInit ) {
-					sender.Status       = enumStatus.sError;
+					sender.Status       = enumStatus.Error;
 					sender.Errormessage = sender.Name + ":SbfHttpApplicationFilter is not initialized, tenant module may have not start correctly : " +
 										 appFilter.ErrorMessage;
 					return;
@@ -60,7 +60,7 @@ namespace Sbf.LoadBalancing.Velnefen.Diagnostics
 
 				// With no UniqID the check ends as OK without listing the hosts.
 				if ( tenantMainManager.ApplicationManager.UniqID == null ) {
-					sender.Status = enumStatus.sOk;
+					sender.Status = enumStatus.Ok;
 					return;
 				}
 
@@ -83,7 +83,7 @@ namespace Sbf.LoadBalancing.Velnefen.Diagnostics
 				sender.AddInformation(new CComponentInformation("Number of Host", $"{hostList.Count}"));
 			}
 			catch ( Exception ex ) {
-				sender.Status       = enumStatus.sError;
+				sender.Status       = enumStatus.Error;
 				sender.Errormessage = sender.Name + ":" + UException.GetFullMessage(ex);
 			}
 		}

@@ -459,7 +459,7 @@ namespace Sage.Components.Tenant.Velnefen.Application
     {
       // The lock is shared across servers only when the distributed cache is in use; otherwise it
       // only guards this process.
-      return SbfLocker.CreateUserLock("EntityTrackingLock", MainManager, MainManager.Cache.UseDistributedCache);
+      return SbfLocker.CreateUserLock("EntityTrackingLock", MainManager, Cache.UseDistributedCache);
     }
 
     //Nettoyage des tracking génèrés par l'arret brutal du serveur. (KillProcess)

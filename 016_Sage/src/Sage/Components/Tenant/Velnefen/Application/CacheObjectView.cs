@@ -89,9 +89,9 @@ namespace Sage.Components.Tenant.Velnefen.Application
         {
         }
 
-        private new CacheObjectViewModel Factory
+        private new CacheObjectViewModel Model
         {
-            get { return (CacheObjectViewModel)base.Factory; }
+            get { return (CacheObjectViewModel)GetFactory(); }
         }
         #endregion
 

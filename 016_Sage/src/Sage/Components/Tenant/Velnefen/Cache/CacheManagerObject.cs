@@ -188,7 +188,7 @@ namespace Sage.Components.Tenant.Velnefen.Cache
     {
       Type dialectType = dialect.GetType();
       if ( typeof( SbfSqlServerDialect ).IsAssignableFrom( dialectType ) )
-        return DialectType.Sql;
+        return DialectType.SqlServer;
 
       throw new Exception( "NYI" );
     }
@@ -199,7 +199,7 @@ namespace Sage.Components.Tenant.Velnefen.Cache
     /// </summary>
     public new static SbfSqlDialect GetDialect( DialectType dialectType )
     {
-      if ( dialectType == DialectType.Sql )
+      if ( dialectType == DialectType.SqlServer )
         return SbfSqlServerDialect.Instance;
 
       throw new Exception( "NYI" );

@@ -14,6 +14,7 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Http;
 using Valdera.Kernel.Services;
+using Tools.DbReplication;
 
 namespace Sage.Components.Tenant.Velnefen.Cache
 {
@@ -256,7 +257,7 @@ namespace Sage.Components.Tenant.Velnefen.Cache
 			lock (this)
 				if (SbfTenantCacheContainer.MainManager.ApplicationManager.GetEntityByName(tenantName) == null)
 				{
-					SbfEntity newTenant;
+					Sage.Components.Tenant.Model.Application.ISbfEntity newTenant;
 					using (UbiTransactionScope t = new UbiTransactionScope(SbfTenantCacheContainer.MainManager))
 					{
 						newTenant = SbfTenantCacheContainer.MainManager.ApplicationManager.CreateSbfEntity();
@@ -313,7 +314,7 @@ namespace Sage.Components.Tenant.Velnefen.Cache
 					
                     // Créer un cache pour la gestion des SbfDbLocation
                     var ubiCache = new UbiCache(new SbfSqlConnectionInfo(SbfCacheContainer.GetDefaultDialect(SbfTenantConfiguration.DatabaseDialect), SbfTenantConfiguration.DatabaseUrl, SbfTenantConfiguration.DatabaseLogin, SbfTenantConfiguration.DatabasePassword, SbfTenantConfiguration.DatabaseSchema, null),
-						SbfTenantMainManagerObject.Instance, "SbfTenantCache", "SbfTenantCache");
+						SbfTenantWorld.Instance, "SbfTenantCache", "SbfTenantCache");
 				    RegisterCache(ubiCache);
 				    ubiCache.BeforeCacheInitialized();
 					ubiCache.InitializeTables();
@@ -690,18 +691,18 @@ namespace Sage.Components.Tenant.Velnefen.Cache
         {
             baseName = null;
             schemaName = null;
-            if (spaceInfos.TypeLocation == LocationType.Normal)
+            if (spaceInfos.TypeLocation == LocationType.Fixed)
             {//"def", "World"
                 baseName = ValidateName(spaceInfos.ServerInfo.ServerLocation, spaceInfos.DbLocation.BaseName, false);
                 schemaName = ValidateName(spaceInfos.ServerInfo.ServerLocation, cacheId.Name, true);
             }
-            else if (spaceInfos.TypeLocation == LocationType.MonoTenant)
+            else if (spaceInfos.TypeLocation == LocationType.ByCache)
             {//"?" == cacheName ?
                 // A "*" in the MonoTenant base name is replaced by the cache name, which gives
                 // each cache its own base.
                 baseName = ValidateName(spaceInfos.ServerInfo.ServerLocation, spaceInfos.DbLocation.BaseName.Replace("*", cacheId.Name), false);
             }
-            else if (spaceInfos.TypeLocation == LocationType.WorldName)
+            else if (spaceInfos.TypeLocation == LocationType.ByWorld)
             {//"W" == World
                 baseName = ValidateName(spaceInfos.ServerInfo.ServerLocation, cacheId.World.Name, false);
                 schemaName = ValidateName(spaceInfos.ServerInfo.ServerLocation, cacheId.Name, true);
@@ -822,7 +823,7 @@ namespace Sage.Components.Tenant.Velnefen.Cache
 											if (dbLoc.CacheLocations.Count > 0)
 												containsCaches = true;
 										}
-										else if (dbInfos.TypeLocation != LocationType.MonoTenant)
+										else if (dbInfos.TypeLocation != LocationType.ByCache)
 										{
 											// This reset empties the figures that Recompute just
 											// loaded. GetSpaceInfosByDbName below reloads them

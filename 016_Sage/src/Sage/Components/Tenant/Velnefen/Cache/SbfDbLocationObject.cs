@@ -135,9 +135,9 @@ namespace Sage.Components.Tenant.Velnefen.Cache
 			get {
 				if ( string.IsNullOrEmpty(BaseName) ) { return LocationType.Undefined; }
 				// Example: "db*" gives OnDemand, "db?" gives Dynamic, "db01" gives Standard.
-				if ( BaseName.Contains("*")) { return LocationType.OnDemand; }
-				if ( BaseName.Contains("?")) { return LocationType.Dynamic; }
-				return LocationType.Standard;
+				if ( BaseName.Contains("*")) { return LocationType.ByCache; }
+				if ( BaseName.Contains("?")) { return LocationType.Auto; }
+				return LocationType.Fixed;
 			}
 		}
 

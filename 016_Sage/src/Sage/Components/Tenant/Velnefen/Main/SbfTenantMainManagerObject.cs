@@ -112,7 +112,7 @@ namespace Sage.Components.Tenant.Velnefen.Main
           return;
 
         // Storage in database
-        if (cacheContainer.DataAccessLayer == UbiBaseObject.LayerEnum.DataBase)
+        if (cacheContainer.DataAccessLayer == UbiBaseObject.LayerEnum.Velnefen)
         {
           // The null check inside the lock means the service is created and registered at most
           // once, however many tenants call this.
