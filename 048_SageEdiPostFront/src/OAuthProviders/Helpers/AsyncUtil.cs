@@ -79,7 +79,34 @@ namespace Sage.EdiPostFront.OAuthProviders.Helpers
         }
 
         /// <summary>
-        /// Gives the thread a WPF dispatcher loop so awaits inside the function resume on this same
+        /// The loop of an STA thread made by StartSTATaskInvoke: it runs what is posted to it, in order, until
+        /// Complete. It stands where the WPF dispatcher loop stood, which Mono's WindowsBase doesn't run.
+        /// </summary>
+        private sealed class StaSynchronizationContext : SynchronizationContext
+        {
+            private readonly System.Collections.Concurrent.BlockingCollection<Tuple<SendOrPostCallback, object>> _queue = new System.Collections.Concurrent.BlockingCollection<Tuple<SendOrPostCallback, object>>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _queue.Add(Tuple.Create(d, state));
+            }
+
+            public void Complete()
+            {
+                _queue.CompleteAdding();
+            }
+
+            public void Run()
+            {
+                foreach (var item in _queue.GetConsumingEnumerable())
+                {
+                    item.Item1(item.Item2);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gives the thread a dispatcher loop so awaits inside the function resume on this same
         /// STA thread. The loop is shut down once the function finishes.
         /// </summary>
         public static Task StartSTATaskInvoke(Func<Task> function)
@@ -87,7 +114,9 @@ namespace Sage.EdiPostFront.OAuthProviders.Helpers
             var tcs = new TaskCompletionSource<object>();
             var thread = new Thread(() =>
             {
-                var _ = Dispatcher.CurrentDispatcher.InvokeAsync(async () =>
+                var context = new StaSynchronizationContext();
+                SynchronizationContext.SetSynchronizationContext(context);
+                context.Post(async _ =>
                 {
                     try
                     {
@@ -98,11 +127,11 @@ namespace Sage.EdiPostFront.OAuthProviders.Helpers
                     {
                         tcs.SetException(e);
                     }
-                    Dispatcher.CurrentDispatcher.BeginInvokeShutdown(DispatcherPriority.Normal);
-                });
-                // Blocks until the shutdown queued above; without it, continuations on this thread
+                    context.Complete();
+                }, null);
+                // Blocks until the completion queued above; without it, continuations on this thread
                 // would never run.
-                Dispatcher.Run();
+                context.Run();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -113,7 +142,9 @@ namespace Sage.EdiPostFront.OAuthProviders.Helpers
             var tcs = new TaskCompletionSource<TResult>();
             var thread = new Thread(() =>
             {
-                var _ = Dispatcher.CurrentDispatcher.InvokeAsync(async () =>
+                var context = new StaSynchronizationContext();
+                SynchronizationContext.SetSynchronizationContext(context);
+                context.Post(async _ =>
                 {
                     try
                     {
@@ -124,9 +155,9 @@ namespace Sage.EdiPostFront.OAuthProviders.Helpers
                     {
                         tcs.SetException(e);
                     }
-                    Dispatcher.CurrentDispatcher.BeginInvokeShutdown(DispatcherPriority.Normal);
-                });
-                Dispatcher.Run();
+                    context.Complete();
+                }, null);
+                context.Run();
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
