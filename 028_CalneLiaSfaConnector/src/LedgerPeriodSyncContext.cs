@@ -51,7 +51,7 @@ namespace CalneLia.SfaConnector
 
         private void InitializeMapForSales(IAccountingPeriod accountingPeriod)
         {
-            var sales = accountingPeriod.GetLinesByJournalType(AccountingJournalType.Sales);
+            var sales = accountingPeriod.GetLinesByJournalType(AccountingJournalType.Sale);
             if (sales != null)
             {
                 foreach (var line in sales)

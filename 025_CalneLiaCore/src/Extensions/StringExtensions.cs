@@ -8,7 +8,7 @@ namespace CalneLia.Core.Extensions
         /// <summary>
         /// Returns true for an empty array and stops at the first non-empty entry.
         /// </summary>
-        public static bool IsAllNullOrEmpty(this string[] strings)
+        public static bool IsAllNullOrEmpty(params string[] strings)
         {
             foreach (var str in strings)
             {

@@ -59,7 +59,7 @@ namespace CalneLia.SfaConnector.Forms
 
         private List<string> GetFolderGroupsList()
         {
-            return coalaService.GetFolderGroups(allowCreation: true);
+            return coalaService.GetFolderGroups(excludeInactiveFolderGroup: true);
         }
 
         private bool ValidateForm()

@@ -1,4 +1,3 @@
-using CalneLia.BusinessCloud.Erm.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

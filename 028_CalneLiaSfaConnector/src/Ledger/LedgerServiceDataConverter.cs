@@ -148,8 +148,8 @@ namespace CalneLia.SfaConnector.Ledger
                 JournalCode = entryItem.LedgerEntry.Transaction.Type.Code,
                 Attachment = geJournalType switch
                 {
-                    AccountingJournalType.Sales => $"{activeUrl}/page/sales-invoice/{entryItem.LedgerEntry.Transaction.Id}?bid={context.BusinessId}&tid={context.TenantId}",
-                    AccountingJournalType.Purchases => $"{activeUrl}/page/simplified-purchase-invoice/{entryItem.LedgerEntry.Transaction.Id}?bid={context.BusinessId}&tid={context.TenantId}",
+                    AccountingJournalType.Sale => $"{activeUrl}/page/sales-invoice/{entryItem.LedgerEntry.Transaction.Id}?bid={context.BusinessId}&tid={context.TenantId}",
+                    AccountingJournalType.Purchase => $"{activeUrl}/page/simplified-purchase-invoice/{entryItem.LedgerEntry.Transaction.Id}?bid={context.BusinessId}&tid={context.TenantId}",
                     _ => null,
                 }
             };
@@ -377,16 +377,16 @@ namespace CalneLia.SfaConnector.Ledger
             // falls back to General, so it never throws and never yields a link.
             return ledgerCategory switch
             {
-                "Financial" => AccountingJournalType.Financial,
-                "Carryforward" => AccountingJournalType.BalanceCarryforward,
-                "General" => AccountingJournalType.General,
-                "Purchases" => AccountingJournalType.Purchases,
-                "PurchaseInvoice" => AccountingJournalType.Purchases,
-                "PurchasesInvoice" => AccountingJournalType.Purchases,
-                "SalesInvoice" => AccountingJournalType.Sales,
-                "Sales" => AccountingJournalType.Sales,
-                "SaleInvoice" => AccountingJournalType.Sales,
-                _ => AccountingJournalType.General
+                "Financial" => AccountingJournalType.Cash,
+                "Carryforward" => AccountingJournalType.NewPeriod,
+                "General" => AccountingJournalType.Miscellaneous,
+                "Purchases" => AccountingJournalType.Purchase,
+                "PurchaseInvoice" => AccountingJournalType.Purchase,
+                "PurchasesInvoice" => AccountingJournalType.Purchase,
+                "SalesInvoice" => AccountingJournalType.Sale,
+                "Sales" => AccountingJournalType.Sale,
+                "SaleInvoice" => AccountingJournalType.Sale,
+                _ => AccountingJournalType.Miscellaneous
             };
         }
     }

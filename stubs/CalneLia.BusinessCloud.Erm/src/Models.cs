@@ -141,10 +141,4 @@ namespace CalneLia.BusinessCloud.Erm.Models
         public string Name { get; set; }
     }
 
-    /// <summary>An address locale of the service; its name is the country code it serves.</summary>
-    public class AddressLocale
-    {
-        public Guid Id { get; set; }
-        public string Name { get; set; }
-    }
 }

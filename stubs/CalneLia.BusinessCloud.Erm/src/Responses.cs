@@ -6,6 +6,13 @@ using CalneLia.BusinessCloud.Erm.Models;
 
 namespace CalneLia.BusinessCloud.Erm.Responses
 {
+    /// <summary>An address locale of the service; its name is the country code it serves.</summary>
+    public class AddressLocale
+    {
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+    }
+
     public class CreateClientResponse
     {
         public Guid Id { get; set; }
@@ -102,6 +109,8 @@ namespace CalneLia.BusinessCloud.Erm.Responses
 
 namespace CalneLia.BusinessCloud.Erm.Responses.Extensions
 {
+    using CalneLia.BusinessCloud.Erm.Responses;
+
     public static class AddressLocaleExtensions
     {
         /// <summary>The locale of a country code, else the French one, else none.</summary>

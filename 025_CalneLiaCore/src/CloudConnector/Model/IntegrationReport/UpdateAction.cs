@@ -7,6 +7,7 @@ namespace CalneLia.Core.CloudConnector.Model.IntegrationReport
     {
         Add = 0,
         Update = 1,
-        Delete = 2
+        Delete = 2,
+        Upsert = 3
     }
 }

@@ -32,7 +32,7 @@ namespace CalneLia.SfaConnector.Migration.Folder.Extensions
 		/// Reverse lookup by id; an unmatched id gives a default pair whose null key becomes
 		/// "unknown".
 		/// </summary>
-		public static string GetAddressTypeName(string id)
+		public static string GetAddressTypeName(this string id)
 		{
 			return NameToAddressType.SingleOrDefault(x => x.Value == id).Key ?? "unknown";
 		}
@@ -41,7 +41,7 @@ namespace CalneLia.SfaConnector.Migration.Folder.Extensions
 		/// Unknown names fall back to the "Siège social" type instead of failing; a null name
 		/// throws from TryGetValue.
 		/// </summary>
-		public static string GetAddressTypeIdFromName(string name)
+		public static string GetAddressTypeIdFromName(this string name)
 		{
 			if (!NameToAddressType.TryGetValue(name, out var id))
 			{
@@ -57,7 +57,7 @@ namespace CalneLia.SfaConnector.Migration.Folder.Extensions
 			{ "Personal", "d2d6348d-c87d-6442-e3e4-689425051867" },
 		};
 
-		public static string GetEmailTypeTypeName(string id)
+		public static string GetEmailTypeTypeName(this string id)
 		{
 			return NameToEmailType.SingleOrDefault(x => x.Value == id).Key ?? "unknown";
 		}
@@ -65,7 +65,7 @@ namespace CalneLia.SfaConnector.Migration.Folder.Extensions
 		/// <summary>
 		/// Unknown names fall back to the "Personal" e-mail type.
 		/// </summary>
-		public static string GetEmailTypeIdFromName(string name)
+		public static string GetEmailTypeIdFromName(this string name)
 		{
 			if (!NameToEmailType.TryGetValue(name, out var id))
 			{
@@ -82,7 +82,7 @@ namespace CalneLia.SfaConnector.Migration.Folder.Extensions
 			{ "Professionnel", "218dddb0-8aea-3feb-17cc-1363bf7de8a0" },
 		};
 
-		public static string GetNumberTypeName(string id)
+		public static string GetNumberTypeName(this string id)
 		{
 			return NameToNumberType.SingleOrDefault(x => x.Value == id).Key ?? "unknown";
 		}
@@ -90,7 +90,7 @@ namespace CalneLia.SfaConnector.Migration.Folder.Extensions
 		/// <summary>
 		/// Unknown names fall back to the "Professionnel" number type.
 		/// </summary>
-		public static string GetNumberTypeIdFromName(string name)
+		public static string GetNumberTypeIdFromName(this string name)
 		{
 			if (!NameToNumberType.TryGetValue(name, out var id))
 			{
@@ -110,7 +110,7 @@ namespace CalneLia.SfaConnector.Migration.Folder.Extensions
 		/// Unlike the other lookups there is no fallback type: an unknown name gives an empty
 		/// string, which callers must check.
 		/// </summary>
-		public static string AdditionalRegistrationNumbersTypeIdFromName(string name)
+		public static string AdditionalRegistrationNumbersTypeIdFromName(this string name)
 		{
 			if (!AdditionalRegistrationNumbersTypeId.TryGetValue(name, out var typeId))
 			{
