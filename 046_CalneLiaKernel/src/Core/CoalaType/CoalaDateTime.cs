@@ -67,4 +67,39 @@ public class CoalaDateTime
 	{
 		stream.NextPutAll_(PrintHeureMinute(minutes));
 	}
+
+	/// <summary>
+	/// Writes the date as dd/mm/yy on the stream.
+	/// </summary>
+	public static void PrintJourMoisAn(int coalaDate, CoalaStream stream)
+	{
+		stream.NextPutAll_(CoalaDate2Date(coalaDate).ToString("dd/MM/yy"));
+	}
+
+	/// <summary>
+	/// The date as dd/mm/yyyy.
+	/// </summary>
+	public static string PrintJourMoisAnnee(int coalaDate)
+	{
+		return CoalaDate2Date(coalaDate).ToString("dd/MM/yyyy");
+	}
+
+	/// <summary>
+	/// Writes a time given in seconds since midnight as hh:mm:ss.
+	/// </summary>
+	public static void PrintHeureMinuteSeconde(int secondes, CoalaStream stream)
+	{
+		stream.NextPutAll_(GarnirChaineAvecHeureMinuteSeconde_heure_("hh:mm:ss", secondes));
+	}
+
+	/// <summary>
+	/// The format with hh, mm and ss replaced by the hours, minutes and seconds of a time given in
+	/// seconds since midnight.
+	/// </summary>
+	public static string GarnirChaineAvecHeureMinuteSeconde_heure_(string format, int secondes)
+	{
+		return format.Replace("hh", (secondes / 3600).ToString("00"))
+			.Replace("mm", (secondes / 60 % 60).ToString("00"))
+			.Replace("ss", (secondes % 60).ToString("00"));
+	}
 }

@@ -115,7 +115,7 @@ public sealed class CoalaStamp : Coala
 		int num = CoalaDateTime.Aujourdhui();
 		int heure = DateHelper.SecondesDuJour();
 		string format = "hh:mm:ss";
-		CoalaDateTime.GarnirChaineAvecHeureMinuteSeconde_heure_(format, heure);
+		format = CoalaDateTime.GarnirChaineAvecHeureMinuteSeconde_heure_(format, heure);
 		string aString = (string)_keywords.At_(i);
 		// Written as: keyword, date, time, user, then the terminator.
 		s.NextPutAll_(aString);

@@ -87,7 +87,26 @@ public static class CoalaString
 			result.Append(IsDigit(c) ? (char)('A' + (c - '0')) : c);
 		return result.ToString();
 	}
+	/// <summary>
+	/// Position, from 1, of the first occurrence of the part at or after start; 0 when absent.
+	/// </summary>
+	public static int IndexOfSubCollection_startingAt_(string aString, string part, int start)
+	{
+		if (start < 1 || start > aString.Length + 1)
+			return 0;
+		return aString.IndexOf(part, start - 1, System.StringComparison.Ordinal) + 1;
+	}
+
+	/// <summary>
+	/// The string with the characters from start to stop (from 1, stop included) replaced; a
+	/// stop of start - 1 inserts before start.
+	/// </summary>
+	public static string CopyReplaceFromTo(string aString, int start, int stop, string replacement)
+	{
+		return aString.Substring(0, start - 1) + replacement + aString.Substring(stop);
+	}
 }
+
 
 /// <summary>
 /// Class object of the Coala strings.

@@ -9,20 +9,24 @@ using System.Collections.Generic;
 public class ValueStack
 {
 	/// <summary>
-	/// Codes of the Coala value types.
+	/// A value with the code of its Coala type, as a formula returns it; the codes are the
+	/// constants below, which the generated code compares with.
 	/// </summary>
-	public enum TypeVal
+	public struct TypeVal
 	{
-		Nil = 0,
-		IntegerGOO = -30005,
-		RealGOO = -30006,
-		StringGOO = -30007,
-		BooleanGOO = -30008,
-		ObjetGOO = -30009,
-		CoalaCollection = -30010,
-		MoneyGOO = -30021,
-		DateGOO = -30022,
-		TimeGOO = -30032
+		public const int Nil = 0;
+		public const int IntegerGOO = -30005;
+		public const int RealGOO = -30006;
+		public const int StringGOO = -30007;
+		public const int BooleanGOO = -30008;
+		public const int ObjetGOO = -30027;
+		public const int CoalaCollection = -30027;
+		public const int MoneyGOO = -30021;
+		public const int DateGOO = -30022;
+		public const int TimeGOO = -30032;
+
+		public int Type;
+		public object Value;
 	}
 
 	private readonly List<object> values = new List<object>();
@@ -34,15 +38,15 @@ public class ValueStack
 		get { return values.Count; }
 	}
 
+	public bool IsEmpty()
+	{
+		return values.Count == 0;
+	}
+
 	public void Push(object value, int type)
 	{
 		values.Add(value);
 		types.Add(type);
-	}
-
-	public void Push(object value, TypeVal type)
-	{
-		Push(value, (int)type);
 	}
 
 	public void PushString(string value)

@@ -191,7 +191,7 @@ namespace CalneLia.Kernel.Core.Common
             if (TmpPath == GetBaseTmpPath())
             {
                 // Recupérer le login de l'utilisateur pour créer un répértoire temporaire
-                Collaborateur user = SiteCoala.siteCoalaClass?._CollaborateurConnecte();
+                Collaborateur user = SiteCoala.siteCoalaClass._CollaborateurConnecte();
                 if (user != null)
                 {
                     TmpPath = Path.Combine(TmpPath, user.Nom);

@@ -19,6 +19,17 @@ public class CoalaExternalStream : CoalaStream
 	}
 
 	/// <summary>
+	/// Opens the file in one of the Modes: read, write (emptied), append or readwrite (created
+	/// when missing).
+	/// </summary>
+	public CoalaExternalStream(string path, int mode)
+		: this(path,
+			mode == (int)Modes.read ? FileMode.Open : mode == (int)Modes.write ? FileMode.Create : FileMode.OpenOrCreate,
+			mode == (int)Modes.read ? FileAccess.Read : mode == (int)Modes.readwrite ? FileAccess.ReadWrite : FileAccess.Write)
+	{
+	}
+
+	/// <summary>
 	/// Lines are written as they are given, without converting their ends.
 	/// </summary>
 	public void LineEndTransparent()

@@ -113,4 +113,22 @@ public class CoalaFilename
 	{
 		IniFile.Write(SystemPath, section, key, value);
 	}
+
+	/// <summary>
+	/// Creates the folders above the file.
+	/// </summary>
+	public void MakeFathers()
+	{
+		string parent = Path.GetDirectoryName(SystemPath);
+		if (!string.IsNullOrEmpty(parent))
+			Directory.CreateDirectory(parent);
+	}
+
+	/// <summary>
+	/// The text of the file, empty when it does not exist.
+	/// </summary>
+	public string ContentsOfEntireFile()
+	{
+		return File.Exists(SystemPath) ? File.ReadAllText(SystemPath, System.Text.Encoding.GetEncoding(1252)) : string.Empty;
+	}
 }

@@ -14,4 +14,9 @@ public class CoalaWriteStreamClass : CoalaClass
 		}
 		return new CoalaWriteStream();
 	}
+
+	public override object NewInstance()
+	{
+		return new CoalaWriteStream();
+	}
 }

@@ -1,0 +1,37 @@
+using CalneLia.Kernel.Core.Common;
+
+namespace CalneLia.Kernel.Database.Sos
+{
+    /// <summary>
+    /// A cluster of the store: the file, named after the object that owns it, the objects of a
+    /// dossier or an exercice are saved in.
+    /// </summary>
+    public class ClusterEs : Coala
+    {
+        public static ClusterEsClass clusterEsClass = new ClusterEsClass();
+
+        public ClusterEs()
+        {
+        }
+
+        public ClusterEs(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; set; }
+
+        public override CoalaClass ThisClass
+        {
+            get { return clusterEsClass; }
+        }
+    }
+
+    public sealed class ClusterEsClass : CoalaClass
+    {
+        public override object NewInstance()
+        {
+            return new ClusterEs();
+        }
+    }
+}
