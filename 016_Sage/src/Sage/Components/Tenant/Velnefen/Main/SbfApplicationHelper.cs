@@ -7,6 +7,7 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Http;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Services;
+using SbfServiceContainer = Valdera.Kernel.Meta.SbfServiceContainer;
 using Valdera.Kernel.Sql;
 using Sage.Components.Tenant.Model.Application;
 using Sage.Components.Tenant.Model.Main;

@@ -1,6 +1,7 @@
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Services;
+using SbfServiceContainer = Valdera.Kernel.Meta.SbfServiceContainer;
 using Sage.Components.Tenant.Model.Main;
 
 namespace Sage.Components.Tenant.Velnefen.Main

@@ -7,6 +7,7 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Services;
+using SbfServiceContainer = Valdera.Kernel.Meta.SbfServiceContainer;
 using Sage.Components.Tenant.Velnefen.Cache;
 using Sage.Components.Tenant.Velnefen.Application;
 # endregion

@@ -2,6 +2,7 @@ using System;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Services;
+using SbfServiceContainer = Valdera.Kernel.Meta.SbfServiceContainer;
 
 using Sage.Components.Tenant.Model;
 using Sage.Components.Tenant.Model.Main;

@@ -4,6 +4,7 @@ using Valdera.Kernel.Meta;
 using Sage.Components.Tenant.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Services;
+using SbfServiceContainer = Valdera.Kernel.Meta.SbfServiceContainer;
 using Valdera.Kernel.Collections;
 #endregion Using
 
