@@ -5,25 +5,13 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Exception;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Indexing;
-using Valdera.Kernel.Integrity;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Observer;
-using Valdera.Kernel.Query;
-using Valdera.Kernel.Rule;
-using Valdera.Kernel.Script;
-using Valdera.Kernel.Security.Acl;
-using Valdera.Kernel.Security.Authentication;
 using Valdera.Script;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
-using Sage.Shared.ValueType;
 using Sage.Common.Tools;
 using Valdera.Kernel.Service;
-using AlteTra.Model.Refcodes;
-using AlteTra.HelperSystem.Model.Ds;
 
 namespace AlteTra.Model
 {

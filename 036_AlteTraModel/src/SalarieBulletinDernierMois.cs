@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Valdera.Kernel.Query;
 using AlteTra.Model.Salaries;
 
 /// <summary>

@@ -10,8 +10,6 @@ namespace AlteTra.Model.Bulletins
     using Valdera.Kernel;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Meta;
-    using Valdera.Script.Eval;
-    using Valdera.Script.SageIntegration;
     
     
     /// <summary>

@@ -3,8 +3,6 @@ namespace AlteTra.Model.Bulletins
 	using System;
 
 	using AlteTra.Model.PlanPaie;
-	using AlteTra.Model.PreAffectations;
-	using AlteTra.TempRules;
 	using AlteTra.Model.Main;
 
 	/// <summary>

@@ -3,22 +3,15 @@ namespace AlteTra.Model.Bulletins {
     using System.Resources;
     using Valdera.Kernel;
     using Valdera.Kernel.Meta;
-    using Valdera.Kernel.Descriptors;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Expressions;
     using Valdera.Kernel.Core;
-    using Valdera.Kernel.Core.UbiString;
-    using Valdera.Kernel.Core.UbiVariant;
-    using Valdera.Kernel.Core.UbiUINT64;
-    using Valdera.Kernel.Core.BooleanProperties;
-    using Valdera.Kernel.Core.Throwables;
-    using Valdera.Kernel.Core.Reflection;
+    using static Valdera.Kernel.Core.UbiString;
+    using static Valdera.Kernel.Core.UbiVariant;
     using Valdera.Kernel.DateTime;
     using Valdera.Script;
     using Valdera.Kernel.Services;
     using Valdera.Security.Model;
-    using Valdera.Kernel.Rules;
-    using Valdera.Kernel.Schema;
     using AlteTra.Model.Main;
     using AlteTra.Model.PlanPaie;
     

@@ -8,9 +8,6 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Tracing;
-using Valdera.Kernel.Indexes;
-using Valdera.Kernel.Exceptions;
 namespace AlteTra.Model.Bulletins
 {
   //

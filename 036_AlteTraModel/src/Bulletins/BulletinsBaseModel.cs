@@ -6,13 +6,11 @@ namespace AlteTra.Model.Bulletins
   using Valdera.Kernel;
   using Valdera.Kernel.Meta;
   using Valdera.Kernel.Domains;
-  using Valdera.Kernel.Core.UbiEnum;
+  using static Valdera.Kernel.Core.UbiEnum;
   using Valdera.Kernel.Collections;
   using Valdera.Kernel.Expressions;
   using Valdera.Kernel.Services;
-  using Valdera.Kernel.Transactions;
   using Valdera.Script;
-  using Valdera.Script.Types;
   using System.Resources;
   
 

@@ -5,11 +5,9 @@ using UBC = Valdera.Kernel.Core;
 using UBE = Valdera.Kernel.Expressions;
 using UBM = Valdera.Kernel.Meta;
 
-using UBCST = Valdera.Kernel.Core.StringTransform;
 using US = Valdera.Security.Model;
 
 using SPM = AlteTra.Model;
-using SPC = AlteTra.Model.Common;
 using SPMP = AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Model.Bulletins

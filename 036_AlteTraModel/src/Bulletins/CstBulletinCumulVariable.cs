@@ -4,11 +4,9 @@ using UBK = Valdera.Kernel;
 using UBC = Valdera.Kernel.Core;
 using UBE = Valdera.Kernel.Expressions;
 
-using UBCST = Valdera.Kernel.Core.StringTransform;
 using US = Valdera.Security.Model;
 
 using SPM = AlteTra.Model;
-using SPC = AlteTra.Model.Common;
 using SPMP = AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Model.Bulletins

@@ -4,11 +4,9 @@ using UBK = Valdera.Kernel;
 using UBC = Valdera.Kernel.Core;
 using UBE = Valdera.Kernel.Expressions;
 using US = Valdera.Security.Model;
-using UBCST = Valdera.Kernel.Core.StringTransform;
 
 
 using SPM = AlteTra.Model;
-using SPC = AlteTra.Model.Common;
 
 namespace AlteTra.Model.Bulletins
 {

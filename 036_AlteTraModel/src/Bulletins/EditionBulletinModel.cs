@@ -4,14 +4,9 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Reports;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Bulletins.Cloturable;
-using AlteTra.Model.LG2009.DADSU;
-using AlteTra.Model.Outils.Enregistrables.LG200910.DADS_U;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Outils.Reglements;
 using AlteTra.Model.Plannings;
 
 namespace AlteTra.Model.Bulletins

@@ -1,10 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data.Common;
-using AlteTra.Model.Applicatif.Main;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Edition;
-using AlteTra.Model.Generique;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Plannings;
@@ -14,7 +11,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Sage.Common.Tools.Extensions;
 
 namespace AlteTra.Model.Bulletins
 {

@@ -6,23 +6,15 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data.Common;
 #region using Valdera
-using Ubiquis.TraceSystem;
-using Ubiquis.GenericAppServices;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
-using Ubiquis.Data.Meta;
 #endregion
 using AlteTra.Model.Salaries;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Edition;
 using AlteTra.Model.Main;
-using Valdera.Kernel.Math;
 using Valdera.Script;
-using Valdera.Kernel.Meta.DynamicCompile;
-using AlteTra.Model.Paie;
 using AlteTra.Model.Plannings;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Apprentissage;
 
 namespace AlteTra.Model.Bulletins
 {

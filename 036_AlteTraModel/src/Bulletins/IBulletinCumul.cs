@@ -6,9 +6,7 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Caracteristiques;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Modeles;
 
 namespace AlteTra.Model.Bulletins
 {

@@ -6,7 +6,6 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Modeles;
 using AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Model.Bulletins

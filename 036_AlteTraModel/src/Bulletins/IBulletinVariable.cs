@@ -6,7 +6,6 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Modeles;
 
 namespace AlteTra.Model.Bulletins
 {

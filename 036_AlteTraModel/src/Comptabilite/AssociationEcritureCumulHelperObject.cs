@@ -7,8 +7,6 @@ namespace AlteTra.Model.Comptabilite
     using Valdera.Kernel;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Meta;
-    using Valdera.Script.Eval;
-    using Valdera.Script.SageIntegration;
     
     
     /// <summary>

@@ -5,7 +5,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Formatters;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Domains;
 

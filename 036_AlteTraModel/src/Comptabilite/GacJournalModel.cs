@@ -6,7 +6,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Formatters;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.Main;
 

@@ -3,7 +3,6 @@ namespace AlteTra.Model.Comptabilite
 	using AlteTra.Model.Comptabilite.Editions;
 	using AlteTra.Model.Dossier;
 	using AlteTra.Model.Main;
-	using AlteTra.Model.Mise_A_Jours;
 
 	/// <summary>
 	/// HelperObject de la classe GenerationEcriture

@@ -40,12 +40,12 @@ namespace AlteTra.Model.Comptabilite
 		/// Propriété de navigation: IEcriture
 		/// </summary>		
 		[Browsable(false)]
-		IEcriture Ecriture { get; }
+		IEcriture Ecriture { get; set; }
 
 		/// <summary>
 		/// Propriété de navigation: ICumul
 		/// </summary>		
 		[Browsable(false)]
-		ICumul Cumul { get; }
+		ICumul Cumul { get; set; }
 	}
 }

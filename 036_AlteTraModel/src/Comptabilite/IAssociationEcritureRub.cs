@@ -45,12 +45,12 @@ namespace AlteTra.Model.Comptabilite
 		/// Propriété de navigation: IEcriture
 		/// </summary>		
 		[Browsable(false)]
-		IEcriture Ecriture { get; }
+		IEcriture Ecriture { get; set; }
 
 		/// <summary>
 		/// Propriété de navigation: IRubrique
 		/// </summary>		
 		[Browsable(false)]
-		IRubrique Rubrique { get; }
+		IRubrique Rubrique { get; set; }
 	}
 }

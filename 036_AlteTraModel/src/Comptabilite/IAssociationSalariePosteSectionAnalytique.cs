@@ -31,12 +31,12 @@ namespace AlteTra.Model.Comptabilite
 		/// Propriété de navigation: ISectionAnalytique
 		/// </summary>		
 		[Browsable(false)]
-		ISectionAnalytique SectionAnalytique { get; }
+		ISectionAnalytique SectionAnalytique { get; set; }
 
 		/// <summary>
 		/// Propriété de navigation: ISalariePoste
 		/// </summary>		
 		[Browsable(false)]
-		ISalariePoste SalariePoste { get; }
+		ISalariePoste SalariePoste { get; set; }
 	}
 }

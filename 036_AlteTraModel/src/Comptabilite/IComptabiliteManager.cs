@@ -1,9 +1,7 @@
 using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.DataType;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Extended;
 using Valdera.Kernel.Core;
 using System.Xml;
 

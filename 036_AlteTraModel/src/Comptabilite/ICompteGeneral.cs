@@ -2,7 +2,6 @@ using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DataType;
 
 using AlteTra.Model.Main;
 

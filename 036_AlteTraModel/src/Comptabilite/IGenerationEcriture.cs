@@ -2,9 +2,7 @@ using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DataType;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Extended;
 
 using AlteTra.Model.Main;
 using AlteTra.Model.Comptabilite.Editions;

@@ -2,10 +2,8 @@ using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DataType;
 using Valdera.Kernel.DateTime;
 
-using AlteTra.Model.Constantes;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.Comptabilite

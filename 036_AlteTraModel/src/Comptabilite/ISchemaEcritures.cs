@@ -2,13 +2,8 @@ using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DataType;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Script.Core;
-using Valdera.Kernel.Extended;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Constantes;
 
 namespace AlteTra.Model.Comptabilite
 {

@@ -3,7 +3,6 @@ namespace AlteTra.Model.Comptabilite
     using System;
     using Valdera.Kernel.Meta;
     using Valdera.Kernel.Domains;
-    using Ubiquis.Toolkit.Drawing;
     using AlteTra.Model.PlanPaie;
     using Valdera.Kernel.Core;
     using System.Resources;
@@ -11,7 +10,6 @@ namespace AlteTra.Model.Comptabilite
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Expressions;
     using AlteTra.Model.Main;
-    using AlteTra.Model.Application;
 
 
     #region Class

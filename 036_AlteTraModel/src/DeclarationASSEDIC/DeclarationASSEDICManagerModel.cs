@@ -1,5 +1,4 @@
 using System;
-using Sage.Ubiquis.Kernel.Type;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Domains;

@@ -5,14 +5,10 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Methods;
-using Valdera.Kernel.Transactions;
 using Valdera.Security.Model;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Numerics;
 using AlteTra.Model.DeclarationCICE;
-using AlteTra.Model.DeclarationCICE.Events;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.DeclarationCICE

@@ -4,13 +4,11 @@ namespace AlteTra.Model.DeclarationDADSU
 	using Valdera.Kernel;
 	using Valdera.Kernel.Core;
 	using Valdera.Kernel.DateTime;
-	using Valdera.Kernel.Db;
 	using Valdera.Kernel.Domains;
 	using Valdera.Kernel.Expressions;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Util;
 	using Valdera.Kernel.Collections;
-	using AlteTra.Model.Constants;
 	using AlteTra.Model.Outils;
 	using AlteTra.Model.Main;
 

@@ -14,15 +14,8 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Query;
 using Valdera.Kernel.Domains;
 using System.Resources;
-using Ubiquis.Links.Database.Meta;
-using Ubiquis.Links.Database.DbEngine;
-using AlteTra.Model.HelperSystem.Model.Ds;
-using AlteTra.Model.HelperSystem.Model.Ds.Controllers;
-using AlteTra.Model.HelperSystem.Engine.Ds;
-using AlteTra.Model.HelperSystem.Engine;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.DeclarationDADSU

@@ -3,29 +3,19 @@ using System.Linq;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Services;
-using Valdera.Kernel.Announcers;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Core.Meta;
-using Valdera.Kernel.Core.UbiDate;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Declative;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Queries;
-using Valdera.Kernel.Announcers.PropertyDescriptors;
-using Valdera.Kernel.Attributes;
-using Valdera.Kernel.Core.UbiBoolean;
-using Valdera.Kernel.UserMessages;
+using static Valdera.Kernel.Core.UbiBoolean;
 using Valdera.Security;
-using Valdera.Kernel.Core.UbiGuid;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiGuid;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
-using Valdera.Kernel.Core.UbiInteger;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Core.UbiInteger;
 
 using AlteTra.Model.Main;
-using Valdera.Kernel.Domains.UbiTime;
-using Valdera.Kernel.UserResults;
 
 namespace AlteTra.Model.DeclarationDADSU
 {

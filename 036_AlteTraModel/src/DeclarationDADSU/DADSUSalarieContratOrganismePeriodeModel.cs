@@ -1,16 +1,11 @@
 using System;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Optim;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Analytics;
 using AlteTra.Model.Main;
-using Valdera.Kernel.Messages;
-using Valdera.Kernel.Thesaurus;
-using AlteTra.Model.Security;
 using AlteTra.Model.Plannings;
 using System.Resources;
 

@@ -4,27 +4,14 @@ namespace AlteTra.Model.DeclarationDADSU
     using System.Resources;
     using System.Windows;
     using Valdera.Kernel;
-    using Valdera.Kernel.Assertion;
-    using Valdera.Kernel.Attributes;
     using Valdera.Kernel.Collections;
-    using Valdera.Kernel.Composite;
-    using Valdera.Kernel.Coordinator;
     using Valdera.Kernel.Core;
-    using Valdera.Kernel.Core.Licence;
     using Valdera.Kernel.DateTime;
     using Valdera.Kernel.Domains;
     using Valdera.Kernel.Expressions;
-    using Valdera.Kernel.Expressions.UbiCSharpOperators;
-    using Valdera.Kernel.Expressions.UbiCSharpOperators.UbiStringOperators;
-    using Valdera.Kernel.Expressions.Utilities;
-    using Valdera.Kernel.Interfaces;
     using Valdera.Kernel.Meta;
-    using Valdera.Kernel.Core.UbiString ;
-    using Valdera.Kernel.Methods;
+    using static Valdera.Kernel.Core.UbiString ;
     using Valdera.Kernel.Util;
-    using Valdera.Kernel.View;
-    using Valdera.Kernel.Attributes.Meta;
-    using Valdera.Kernel.Meta.Attributes;
     using AlteTra.Model.Main;
 
     /// <summary>

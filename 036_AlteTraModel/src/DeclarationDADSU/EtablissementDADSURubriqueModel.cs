@@ -4,9 +4,6 @@ namespace AlteTra.Model.DeclarationDADSU
   using System.Data.SqlClient;
   using System.Linq.Expressions;
   using System.Resources;
-  using Ubiquis.Model.UbiBase;
-  using UbiBaseModels = Ubiquis.Model.UbiBase;
-  using AlteTra.HelperSystem.Model.System;
   using AlteTra.Model.DeclarationDADSU;
   using AlteTra.Model.Main;
   using Valdera.Kernel;
@@ -14,10 +11,6 @@ namespace AlteTra.Model.DeclarationDADSU
   using Valdera.Kernel.Core;
   using Valdera.Kernel.Expressions;
   using Valdera.Kernel.Meta;
-  using Valdera.Kernel.Transactions;
-  using AlteTra.Model.Application;
-  using XXmlRapport = AlteTra.Model.XML.Rapport;
-  using AlteTra.Model.CST;
   using Valdera.Script;
   /// <summary>
   /// Heading values attached to one establishment declaration record, mirroring the employee

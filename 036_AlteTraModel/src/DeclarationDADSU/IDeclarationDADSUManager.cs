@@ -2,7 +2,7 @@ using AlteTra.Model.DeclarationDADSU.Edition;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Salaries;
 using System;
 using System.Collections.Generic;

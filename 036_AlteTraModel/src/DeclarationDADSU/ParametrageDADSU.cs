@@ -6,40 +6,19 @@ using System.Linq;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.BinaryHandling;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Expressions.Aggregation;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Utils;
-using Valdera.Kernel.Logging;
-using Valdera.Kernel.Json;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Persistence;
 using Valdera.Security;
 
-using AlteTra.Model.Core;
-using AlteTra.Model.CalculUtils;
 using AlteTra.Model.Main;
-using AlteTra.Model.Calcul;
-using AlteTra.Model.Formules;
-using AlteTra.Model.HelperSystem;
-using AlteTra.Model.HelperSystem.Ds;
-using AlteTra.Model.Utils;
-using AlteTra.Model.Utils.ModelInfo;
-using AlteTra.Model.Utils.CoherenceProperty;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Rubriques;
 
-using AlteTra.Model.Rapport;
-using AlteTra.Model.Resultats.Rapports;
 
-using AlteTra.PlanningPaie;
 using AlteTra.CalculsDADSU;
 using AlteTra.GenerationCOPLAT;
-using AlteTra.Model.Cloture;
-using AlteTra.Model.Resultats;
 
 #endregion
 

@@ -4,14 +4,12 @@ namespace AlteTra.Model.DeclarationDADSU
 	using Valdera.Kernel;
 	using Valdera.Kernel.Core;
 	using Valdera.Kernel.DateTime;
-	using Valdera.Kernel.Db;
 	using Valdera.Kernel.Domains;
 	using Valdera.Kernel.Expressions;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Util;
 	using Valdera.Kernel.Collections;
 	using AlteTra.Model.Main;
-	using AlteTra.Model.Constants;
 
 	/// <summary>
 	/// Salarié d'une déclaration sociale nominative. Représente un ensemble de données calculées pour chaque règles et enregistrées dans la base d'un dossier

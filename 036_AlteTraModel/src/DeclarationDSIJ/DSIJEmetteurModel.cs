@@ -4,8 +4,8 @@ namespace AlteTra.Model.DeclarationDSIJ
 	using System.Resources;
 	using Valdera.Kernel;
 	using Valdera.Kernel.Collections;
-	using Valdera.Kernel.Core.UbiGuid;
-	using Valdera.Kernel.Core.UbiString;
+	using static Valdera.Kernel.Core.UbiGuid;
+	using static Valdera.Kernel.Core.UbiString;
 	using Valdera.Kernel.Expressions;
 	using Valdera.Kernel.Meta;
 	using Valdera.Script;

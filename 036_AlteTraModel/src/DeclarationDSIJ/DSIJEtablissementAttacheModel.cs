@@ -2,7 +2,7 @@ using System;
 using System.Resources;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Script;

@@ -6,8 +6,6 @@ namespace AlteTra.Model.DeclarationDSIJ
     using Valdera.Kernel;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Meta;
-    using Valdera.Script.Eval;
-    using Valdera.Script.SageIntegration;
     
     
     /// <summary>

@@ -7,11 +7,8 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Database;
 
-using Sage.Ubiquis.Persistence;
 using AlteTra.Model.Main;
-using AlteTra.Data;
 
 namespace AlteTra.Model.DeclarationDSIJ
 {

@@ -3,16 +3,12 @@ using System.CodeDom.Compiler;
 using System.Resources;
 using Valdera;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Database.SQL;
-using Valdera.Kernel.Database.SQL.Syntax;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
-using DomainHelper = Sage.Ubiquis.Kernel.Domains.DomainHelper;
-using Culture = Ubiquis.Culture;
 
 namespace AlteTra.Model.DeclarationDSIJ
 {

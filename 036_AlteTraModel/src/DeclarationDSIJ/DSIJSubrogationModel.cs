@@ -3,15 +3,13 @@ using System.Xml.Serialization;
 using Valdera.Kernel.Core.Helper;
 using System.Resources;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.Domain;
-using AlteTra.Model.Main.MetaClass;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiString;
 
 namespace AlteTra.Model.DeclarationDSIJ
 {

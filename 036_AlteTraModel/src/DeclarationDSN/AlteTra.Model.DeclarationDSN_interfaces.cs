@@ -5,35 +5,18 @@ namespace AlteTra.Model.DeclarationDSN
     using System.Reflection;
     using System.Xml.Serialization;
     using Microsoft.SqlServer.Server;
-    using Ubiquis.Core;
-    using Ubiquis.Meta;
     using Valdera.Kernel.Meta;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Core;
     using Valdera.Kernel.DateTime;
     using Valdera.Script;
     using Valdera.Security;
-    using Ubiquis.Shared.Validation;
-    using Ubiquis.Shared.Base;
-    using Ubiquis.Serialization;
-    using Valdera.Script.Model;
     using System.ComponentModel.Design;
-    using Ubiquis.CodeGen.Runtime.Core;
-    using Sage.Shared.Core.Domain;
     using Valdera.Security.Model;
     using AlteTra.Model.Main;
-	using AlteTra.ORS;
-	using AlteTra.Kernel.Common;
-	using AlteTra.Kernel.Common.Constantes;
-	using AlteTra.Kernel.Common.Partage;
-	using AlteTra.Modele.Kernel.Nomenclature;
-	using AlteTra.Goz;
 	using AlteTra.Model.Dossier;
-	using AlteTra.Model.Dossier.AderMens;
 	using AlteTra.Model.LienPaieExterne;
-	using AlteTra.Goz.AderMens;
 	using AlteTra.Model.DeclarationDADSU;
-	using AlteTra.Model.Salarie;
 	using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 
 

@@ -1,21 +1,13 @@
 using System;
 
-using Valdera.Kernel.Arrays;
-using Valdera.Kernel.Bizlogic;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Dynamic;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Expressions.Functions;
-using Valdera.Kernel.Exports;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.Fingerprint;
 using Valdera.Kernel.Meta.Information;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.Variables;
 
-using AlteTra.Model.CalculPaie;
 
 using System.Resources;
 

@@ -3,21 +3,12 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.Reflection;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Expressions.Core;
-using Valdera.Kernel.Expressions.Sql;
-using Valdera.Kernel.Facilities;
-using Valdera.Kernel.Integration;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Pipeline.Core;
-using Valdera.Kernel.Script;
 using Valdera.Security.Model;
-using AlteTra.Model.PaieDatasets;
 using AlteTra.Model.DeclarationDSN;
-using Valdera.Kernel.Script.Util;
 namespace AlteTra.Model.DeclarationDSN
 {
 	#region User code block (attributs et loadFromQuery : userCodeClasse)

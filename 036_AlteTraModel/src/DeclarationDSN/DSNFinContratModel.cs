@@ -1,12 +1,7 @@
 using System;
 
-using Valdera.Kernel.Errors;
-using Valdera.Kernel.Aspects;
-using Valdera.Kernel.Annotations;
 using Valdera.Kernel;
 
-using AlteTra.Model.CalculsDADSU.Calcul;
-using AlteTra.Model.State;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;

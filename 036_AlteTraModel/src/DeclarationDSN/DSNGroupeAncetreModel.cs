@@ -9,22 +9,15 @@ using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Core.UbiString;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
-using Valdera.Kernel.Vars;
-using Valdera.Kernel.Core.UbiGuid;
+using static Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Core.UbiGuid;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Sql.Expressions;
-using Valdera.Kernel.Sql.Builder;
-using Valdera.Kernel.Core.UbiInteger;
-using Valdera.Kernel.Virtual;
+using static Valdera.Kernel.Core.UbiInteger;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Core.UbiBoolean;
-using Valdera.Kernel.Core.UbiDecimal;
+using static Valdera.Kernel.Core.UbiBoolean;
+using static Valdera.Kernel.Core.UbiDecimal;
 //Building & Synchronisation
-using AlteTra.Core.Synchronization.Entity;
-using AlteTra.Core.Synchronization.Server;
-using AlteTra.Core.Synchronization.User;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Main;
 

@@ -12,18 +12,12 @@ namespace AlteTra.Model.DeclarationDSN
 	using Valdera.Kernel.Meta.Information;
 	using Valdera.Kernel.Reflection;
 	using Valdera.Kernel.Sql;
-	using Valdera.Kernel.Sql.Builders;
 	using Valdera.Kernel.Sql.Drivers;
-	using Valdera.Kernel.Sql.Expressions;
-	using Valdera.Kernel.Sql.Providers;
-	using Valdera.Kernel.Sql.Queries;
 	
 // 'using' directives from Model.uml
 using System; using System.Data; using System.Text; using System.Collections; using System.Globalization;
 using AlteTra.Model.Main; using Sage.Shared.Model.Services; using AlteTra.Model.SingletonsService;
-using Sage.Shared.Model.Ds; using Sage.Shared.Model.Enums;
 // Sub-namespace directives
-using ITransactionModified=AlteTra.Model.Main.ITransactionModified;
 
 /*
 					Attention

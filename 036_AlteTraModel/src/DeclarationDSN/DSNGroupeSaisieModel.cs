@@ -4,10 +4,8 @@ using System.Resources;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Main;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.Stock;
 using Valdera.Script;
 
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Valdera.Script.Output;
 using System.IO;
 using System.Data.SqlClient;
 using Sage.Common.Tools;

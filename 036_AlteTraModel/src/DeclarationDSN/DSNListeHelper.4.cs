@@ -5,18 +5,12 @@ using System.Linq.Expressions;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
-using AlteTra.Declaration;
-using AlteTra.HelperSystem.Helpers;
-using AlteTra.Model.ControlesCoherence;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.DeclarationDSN.Numerotation.FakeObjects;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.DeclarationDSN.ControlesCoherenceDSN.CDSN.Calendrier;
-using System.Data.Ubiquis.MetaModel;
 
 namespace AlteTra.Model.DeclarationDSN
 {

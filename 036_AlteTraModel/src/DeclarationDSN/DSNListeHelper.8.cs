@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Sage.Common.Collections;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Main;

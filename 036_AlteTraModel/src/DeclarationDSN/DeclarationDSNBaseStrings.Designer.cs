@@ -12,7 +12,7 @@ namespace AlteTra.Model.DeclarationDSN {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class DeclarationDSNBaseStrings {
+    public partial class DeclarationDSNBaseStrings {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

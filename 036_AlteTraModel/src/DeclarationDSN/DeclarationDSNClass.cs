@@ -56,7 +56,19 @@ namespace AlteTra.Model.DeclarationDSN
         ///Fin de contrat unique
         /// </summary>
         [EnumMemberPosition(7)]
-        FinContratUnique = 7
+        FinContratUnique = 7,
+        /// <summary>
+        ///Noms repris par l'application : DSN et dsnMens pour la mensuelle, OBFinContrat pour la
+        ///fin de contrat, AmorcageDonneesVariables pour l'amorçage
+        /// </summary>
+        [EnumMemberPosition(1)]
+        DSN = DSNMensuelle,
+        [EnumMemberPosition(1)]
+        dsnMens = DSNMensuelle,
+        [EnumMemberPosition(2)]
+        OBFinContrat = FinContrat,
+        [EnumMemberPosition(8)]
+        AmorcageDonneesVariables = SignalAmorcage
     }
 
     /// <summary>

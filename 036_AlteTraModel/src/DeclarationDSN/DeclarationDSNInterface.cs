@@ -1,5 +1,4 @@
 using System;
-using AlteTra.Model.CoreHelpers;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.InfosGlobales;
@@ -7,8 +6,6 @@ using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.FileService.FileManager;
-using Valdera.Kernel.DependencyInjection;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.PlanPaie;

@@ -1,7 +1,5 @@
 #region Namespaces
 
-using Sage.Kernel.Contracts;
-using Sage.Kernel.Model;
 
 #endregion
 

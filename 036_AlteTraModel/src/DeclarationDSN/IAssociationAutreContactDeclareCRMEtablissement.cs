@@ -5,9 +5,8 @@ using System.Xml.Serialization;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
-using Ubiquis.Core.Interfaces;
 using Valdera.Kernel.Meta;
-using Ubiquis.Schema;
+using Valdera.Schema;
 
 namespace AlteTra.Model.DeclarationDSN
 {

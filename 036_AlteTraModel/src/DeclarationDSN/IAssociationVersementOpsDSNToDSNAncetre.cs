@@ -3,9 +3,8 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 using AlteTra.Model.Main;
-using Ubiquis.Core.Interfaces;
 using Valdera.Kernel.Meta;
-using Ubiquis.Schema;
+using Valdera.Schema;
 
 namespace AlteTra.Model.DeclarationDSN
 {

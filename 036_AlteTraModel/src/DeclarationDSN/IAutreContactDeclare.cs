@@ -4,9 +4,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Main;
-using Ubiquis.Core.Interfaces;
 using Valdera.Kernel.Meta;
-using Ubiquis.Schema;
+using Valdera.Schema;
 
 namespace AlteTra.Model.DeclarationDSN
 {

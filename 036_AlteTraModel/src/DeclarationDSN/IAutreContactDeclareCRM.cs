@@ -6,10 +6,9 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Core.AccessRules;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
-using Ubiquis.Schema;
+using Valdera.Schema;
 
 namespace AlteTra.Model.DeclarationDSN
 {

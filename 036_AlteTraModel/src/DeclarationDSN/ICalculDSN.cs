@@ -1,13 +1,12 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Main;
-using Ubiquis.Core.Interfaces;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
-using Ubiquis.Schema;
+using Valdera.Schema;
 
 namespace AlteTra.Model.DeclarationDSN
 {

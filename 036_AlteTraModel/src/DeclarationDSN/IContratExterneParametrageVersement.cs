@@ -5,9 +5,8 @@ using System.Xml.Serialization;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Main;
-using Ubiquis.Core.Interfaces;
 using Valdera.Kernel.Meta;
-using Ubiquis.Schema;
+using Valdera.Schema;
 
 namespace AlteTra.Model.DeclarationDSN
 {

@@ -5,10 +5,9 @@ using System.Xml.Serialization;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Main;
-using Ubiquis.Core.Interfaces;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
-using Ubiquis.Schema;
+using Valdera.Schema;
 
 namespace AlteTra.Model.DeclarationDSN
 {

@@ -5,7 +5,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
-using AlteTra.Model.Common;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 

@@ -6,11 +6,8 @@ using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Main;
-using Valdera.Kernel.Stock;
 using Valdera.Kernel.DateTime;
 
-using AlteTra.Model.Common;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 

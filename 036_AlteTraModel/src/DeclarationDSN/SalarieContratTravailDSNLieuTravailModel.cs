@@ -1,18 +1,11 @@
 using System;
 using System.Resources;
 using Valdera.Kernel.Security;
-using AlteTra.Tools;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Paiements;
-using AlteTra.Model.Variables;
-using AlteTra.Model.Absences;
-using AlteTra.Model.Rubriques;
-using AlteTra.Model.OLAP;
-using AlteTra.Model.GenerationConges;
-using Sage.Ubiquis.Tools;
 
 namespace AlteTra.Model.DeclarationDSN {
 	[Serializable]

@@ -4,7 +4,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Logical;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.DeclarationDSN;
 using Valdera.Script;

@@ -1,16 +1,11 @@
 using System;
 using System.Data.Odbc;
 using System.Data.SqlClient;
-using Sage.Common.Syracuse.Settings;
-using Sage.Environment;
-using Ubiquis.Console;
-using Ubiquis.DBMS;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Optimization;
 using Valdera.Script;
 using Valdera.Security.Model;
 using AlteTra.Model.Main;

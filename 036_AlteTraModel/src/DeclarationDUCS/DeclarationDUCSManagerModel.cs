@@ -5,19 +5,9 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Management;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.SqlQuery;
-using Valdera.Kernel.Utilities;
 using AlteTra.Model.Main;
 using AlteTra.Model.DeclarationDUCS;
-using Valdera.Kernel.Management.Database.SqlDom;
-using Valdera.Kernel.Management.Database.Schema;
-using DbColumn = Valdera.Kernel.Management.Database.Schema.Column;
-using DbTable = Valdera.Kernel.Management.Database.Schema.Table;
-using SqlAlter = Valdera.Kernel.Management.Database.SqlDom.Alter;
-using SqlCreate = Valdera.Kernel.Management.Database.SqlDom.Create;
-using Valdera.Kernel.Management.Database;
 
 
 namespace AlteTra.Model.DeclarationDUCS

@@ -7,16 +7,12 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.EnumRegisters;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
 
 using AlteTra.CalculsDADSU;
-using AlteTra.HelperSystem.Model.Ds;
 using AlteTra.GenerationCOPLAT;
-using AlteTra.CalculsDADSU.SgCalcIDSSI;
-using AlteTra.CalculsDADSU.SgCalcIDSSI.DUE;
 
 namespace AlteTra.Model.DeclarationDUE
 {

@@ -1,11 +1,8 @@
 using AlteTra.Model.Declarations;
-using AlteTra.Model.DeclarationsDADSU;
 using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using AlteTra.Model.Plan;
-using AlteTra.Model.PlanExt;
 
 namespace AlteTra.Model.DeclarationMSA
 {

@@ -1,5 +1,4 @@
 using System;
-using AlteTra.Model.DeclarationsDADSU;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;

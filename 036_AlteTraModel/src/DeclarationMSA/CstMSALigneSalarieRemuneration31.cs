@@ -1,6 +1,5 @@
 using System;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.DeclarationsDADSU;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Domains;

@@ -1,5 +1,4 @@
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DecisionDemon;
 
 using Sage.Shared.Core;
 

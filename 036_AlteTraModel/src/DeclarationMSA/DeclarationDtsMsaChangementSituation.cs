@@ -1,7 +1,5 @@
 using System;
 using AlteTra.Model.Main;
-using AlteTra.Model.Service;
-using Sage.Shared.Model.Service.Main;
 
 namespace AlteTra.Model.DeclarationMSA
 {

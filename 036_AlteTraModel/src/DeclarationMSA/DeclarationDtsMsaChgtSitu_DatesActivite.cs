@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using AlteTra.Model.Main;
-using AlteTra.Model.Service;
-using Sage.Shared.Model.Service.Main;
 
 namespace AlteTra.Model.DeclarationMSA
 {

@@ -1,5 +1,4 @@
 using System;
-using AlteTra.HelperSystem.Commun;
 
 namespace AlteTra.Model.DeclarationMSA
 {

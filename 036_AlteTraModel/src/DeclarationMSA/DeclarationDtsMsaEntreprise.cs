@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Sage.Shared.Core.Exceptions;
-using AlteTra.HelperSystem.Commun;
 
 namespace AlteTra.Model.DeclarationMSA
 {

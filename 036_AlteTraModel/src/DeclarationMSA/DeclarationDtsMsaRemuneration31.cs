@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Meta;
-using Sage.Common.Kernel.Metier;
 
 namespace AlteTra.Model.DeclarationMSA
 {

@@ -1,6 +1,5 @@
 using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
-using Ubiquis.Protocols.Ds;
 using System;
 using System.Collections.Generic;
 

@@ -1,22 +1,12 @@
 using System;
 using AlteTra.Model.Main;
 using AlteTra.Model.Script;
-using AlteTra.Model.Script.GeneratedBO;
-using Ubiquis.Expressions;
 using Valdera.Kernel;
-using Valdera.Kernel.Aggregates;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Patching;
-using Valdera.Kernel.Query;
-using Valdera.Kernel.Store;
-using Valdera.Kernel.Store.Shared;
-using Valdera.Kernel.Transactions;
 using Valdera.Security;
-using Valdera.Security.Expressions;
 
 namespace AlteTra.Model.DeclarationMSA
 {

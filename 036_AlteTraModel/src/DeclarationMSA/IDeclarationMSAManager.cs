@@ -3,12 +3,11 @@ using System.Collections.Generic;
 
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.DecisionDemon;
 using Valdera.Kernel.Collections;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.Main.PaieOutils.AffichageProgression;
+using static AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils.AffichageProgression;
 
 namespace AlteTra.Model.DeclarationMSA
 {

@@ -6,19 +6,9 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Store;
-using Valdera.Kernel.Store.Shared;
-using Valdera.Kernel.Transactions;
-using Valdera.Kernel.Aggregates;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Patching;
-using Ubiquis.Expressions;
-using Valdera.Kernel.Query;
 using Valdera.Security;
 using System.Resources;
-using Valdera.Security.Expressions;
 using AlteTra.Model.Script;
-using AlteTra.Model.Script.GeneratedBO;
 
 namespace AlteTra.Model.DeclarationMSA
 {

@@ -7,7 +7,6 @@ namespace AlteTra.Model.DeclarationMSA
     using Valdera.Kernel.DateTime;
     using Valdera.Kernel.Expressions;
     using Valdera.Kernel.Meta;
-    using Valdera.Script.Core;
     using AlteTra.Model;
 		
 	#region Class: LigneMSARemunerationSalaires1Model

@@ -1,10 +1,8 @@
-using AlteTra.Model.DeclarationsDADSU;
 using AlteTra.Model.Main;
 using System;
 using System.Linq;
 using System.Resources;
 using Valdera.Kernel;
-using Valdera.Kernel.Assertion;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;

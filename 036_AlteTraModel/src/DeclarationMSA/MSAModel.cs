@@ -1,18 +1,13 @@
 using System;
 using System.Resources;
-using AlteTra.Declarations.Common;
-using AlteTra.Model.DSN;
 using AlteTra.Model.Main;
-using Sage.Shared.Persistence;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Factories;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Specifications;
 
 
 namespace AlteTra.Model.DeclarationMSA

@@ -7,15 +7,7 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Security.Model;
 using AlteTra.Model.Main;
-using AlteTra.HelperSystem.Model.Ds;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Chorusdsn;
-using AlteTra.Model.Preparation;
-using AlteTra.Model.Historique;
-using AlteTra.Server.CalculsDADSU;
-using AlteTra.Resources;
-using AlteTra.Server.CalculsLiasseFiscale;
-using AlteTra.Model.ReportServices;
 using Valdera.Script;
 
 namespace AlteTra.Model.DeclarationMSA

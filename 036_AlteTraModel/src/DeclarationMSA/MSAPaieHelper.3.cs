@@ -1,16 +1,10 @@
 using System;
 using System.Collections.Generic;
-using AlteTra.Model.Absences;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
-using AlteTra.Model.Declarations.RegimesDecl;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Paies;
-using AlteTra.Model.Regulation;
-using AlteTra.Model.Regulation.Metadata;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Variables;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Script;

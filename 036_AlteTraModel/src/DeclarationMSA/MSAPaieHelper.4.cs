@@ -5,7 +5,7 @@ using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;

@@ -4,21 +4,15 @@ using System.Collections.Generic;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Main;
-using Valdera.Kernel.Core.Event;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.DeclarationDtsMsa;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using Valdera.Kernel.Meta;
-using Paie.GenerationCOPLAT;
-using AlteTra.Model.DeclarationMSA.CalculsDADSU;
-using Sage.Shared.Business.SystemTools;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Planning;
 
 namespace AlteTra.Model.DeclarationMSA
 {

@@ -1,34 +1,22 @@
 using AlteTra.CalculsDADSU;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.VueCahierTechnique;
-using AlteTra.Common.Tools;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
-using AlteTra.Model.DeclarationDD;
 using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
 using System;
 using System.Collections.Generic;
-using Ubiquis.Common.Tools;
-using Ubiquis.Global.Framework.security;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Helpers;
-using Valdera.Kernel.Language;
-using Valdera.Kernel.Logs;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Query;
-using Valdera.Kernel.Query.Compare;
-using Valdera.Kernel.Query.Criterion;
-using Valdera.Kernel.Query.Projections;
-using Valdera.Kernel.Stats;
 using Valdera.Security.Model.Main;
 
 namespace AlteTra.Model.DeclarationMSA

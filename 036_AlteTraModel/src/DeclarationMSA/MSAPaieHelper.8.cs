@@ -2,17 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 
-using AlteTra.Model.CompositionSalaire;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.DimensionDevUser;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Evenements;
 using AlteTra.Model.Main;
-using AlteTra.Model.Rubriques;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.ServiceGestionAdministratifs;
-using AlteTra.Model.Structures;
-using AlteTra.Model.Unites;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Core;

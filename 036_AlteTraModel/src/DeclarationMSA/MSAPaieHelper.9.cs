@@ -7,7 +7,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Dossier;
 using System.Collections.Generic;
-using AlteTra.Model.RefModel;
 
 namespace AlteTra.Model.DeclarationMSA
 {

@@ -10,18 +10,10 @@ using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Specifications;
-using Valdera.Kernel.Utilities;
 using Valdera.Security.Model;
-using Ubiquis.Data.UbiSql;
 using AlteTra.Model.Main;
 using AlteTra.Model.Bulletins;
 
-using AlteTra.Model.Reintegrations;
-using AlteTra.Model.Preparation;
-using AlteTra.Resources;
-using AlteTra.Server.CalculsMSA;
-using Ubiquis.Configuration;
 using System.Xml.Serialization;
 using AlteTra.Model.DeclarationMSA;
 

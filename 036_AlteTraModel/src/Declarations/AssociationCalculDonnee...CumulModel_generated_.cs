@@ -7,7 +7,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Expressions.Operators;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.Declarations

@@ -1,6 +1,5 @@
 using Valdera.Kernel;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Assertion;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.DateTime;

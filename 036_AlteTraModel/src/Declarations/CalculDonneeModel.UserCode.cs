@@ -1,16 +1,11 @@
 using System .Resources;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.ObjetCommun;
-using AlteTra.Model.Specialisation;
 using Valdera.Kernel;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Core;

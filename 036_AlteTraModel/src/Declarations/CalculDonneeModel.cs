@@ -2,7 +2,6 @@ using System;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Expressions;
 
 using Valdera.Kernel.Meta;

@@ -3,24 +3,12 @@ using System.Resources;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.DesignByContract;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Modeling.Containers;
-using Valdera.Kernel.Modeling.MetaModel.Containers;
-using Valdera.Kernel.Modeling.Models;
-using Valdera.Kernel.Modeling.Models.StandardModels;
-using AlteTra.Model.DataStorage;
-using AlteTra.Model.Infrastructure;
 using AlteTra.Model.Main;
-using AlteTra.Model.ModelingSupport;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Abstractions.Protections;
-using AlteTra.Model.Abstractions.Plannings;
-using AlteTra.Model.Abstractions.PlanPaies;
-using AlteTra.Model.Abstractions.Infrastructures;
 
 namespace AlteTra.Model.Declarations
 {

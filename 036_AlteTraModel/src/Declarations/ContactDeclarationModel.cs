@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Scripting;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

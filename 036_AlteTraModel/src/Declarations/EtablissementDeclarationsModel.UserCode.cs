@@ -1,15 +1,11 @@
 using Valdera.Kernel;
-using Ubiquis.Runtime.Kernel.Core;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Core;

@@ -1,13 +1,10 @@
 using System;
 using System.ComponentModel;
 using Valdera.Kernel;
-using Valdera.Kernel.Script;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.Default;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 

@@ -1,12 +1,7 @@
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DAL;
-using Valdera.Kernel.DAL.Zip;
-using Valdera.Kernel.DataType;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Message;
 
 namespace AlteTra.Model.Declarations
 {

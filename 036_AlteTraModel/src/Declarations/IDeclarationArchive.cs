@@ -2,16 +2,9 @@ using System.ComponentModel;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DAL.Zip;
-using Valdera.Kernel.DataType;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Message;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Default;
-using AlteTra.Model.Default.Calculs;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Exceptions;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 

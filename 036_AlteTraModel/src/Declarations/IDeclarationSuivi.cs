@@ -1,16 +1,12 @@
 using System;
 using Valdera.Kernel;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Script;
 using Valdera.Kernel.Collections;
-using AlteTra.Model.Default;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Salaries;
 using Valdera.Security;
-using Valdera.Security.Model.NT;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.Declarations

@@ -6,7 +6,6 @@ namespace AlteTra.Model.Declarations
     using Valdera.Kernel.Meta;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Core;
-    using Valdera.Kernel.DataSources;
     using Valdera.Script;
     
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Scripting;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

@@ -1,5 +1,4 @@
 using System;
-using System.Scripting;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
@@ -11,7 +10,6 @@ using Valdera.Kernel.Expressions;
 using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Identites;
 
 namespace AlteTra.Model.Dossier
 {

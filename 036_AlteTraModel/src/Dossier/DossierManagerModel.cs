@@ -7,7 +7,6 @@ using Valdera.Kernel.Sql;
 using Valdera.Kernel;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta.Information;
-using Valdera.Kernel.Framework;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.Dossier

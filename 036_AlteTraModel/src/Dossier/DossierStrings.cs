@@ -2,19 +2,12 @@ using System.Resources;
 using Valdera.Kernel;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Meta.Information;
-using Valdera.Kernel.Commands;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Framework;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Collections;
-using AlteTra.Model.Commands;
-using AlteTra.Model.Dsn.Commands;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Protocol;
-using Ubiquis.Web.MetaData;
-using Ubiquis.Web.MetaData.Attributes;
 using AlteTra.Model.Dossier;
 namespace AlteTra.Model.Dossier
 {

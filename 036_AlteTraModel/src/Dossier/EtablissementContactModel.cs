@@ -5,7 +5,6 @@ using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Framework;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Meta.Information;
 using Valdera.Kernel.Sql;

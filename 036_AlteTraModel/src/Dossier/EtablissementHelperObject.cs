@@ -9,8 +9,6 @@ namespace AlteTra.Model.Dossier
     using Valdera.Kernel;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Meta;
-    using Valdera.Script.Eval;
-    using Valdera.Script.SageIntegration;
     
     
     /// <summary>

@@ -13,9 +13,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
 using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.DSN;
-using AlteTra.Helpers.Model.Ds.DSN.Mesures;
-using AlteTra.Model.Historisation;
 using AlteTra.CalculsDADSU;
 
 namespace AlteTra.Model.Dossier

@@ -3,15 +3,9 @@ using Valdera.Script.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Resources;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.DateTimeTZ;
-using Valdera.Kernel.DomainSets;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Queries;
-using Valdera.Kernel.Extensions;
-using Ubiquis.ResourceManagers;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Domains;
 

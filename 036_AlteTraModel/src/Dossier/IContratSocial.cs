@@ -4,7 +4,6 @@ namespace AlteTra.Model.Dossier
     using AlteTra.Model.Main;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.DateTime;
-    using Valdera.Kernel.Localize;
     using System;
     using System.ComponentModel;
 

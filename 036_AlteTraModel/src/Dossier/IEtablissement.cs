@@ -9,15 +9,12 @@ namespace AlteTra.Model.Dossier
     using AlteTra.Model.InfosGlobales;
     using AlteTra.Model.LienPaieExterne;
     using AlteTra.Model.Main;
-    using AlteTra.Model.Message;
     using AlteTra.Model.Outils;
     using AlteTra.Model.PlanPaie;
     using Valdera.Kernel;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.DateTime;
-    using Valdera.Kernel.Error;
     using Valdera.Kernel.Meta;
-    using Valdera.Kernel.Utils;
 
     public partial interface IEtablissement : IPaieTransactable, ISiretProvider
     {

@@ -6,7 +6,6 @@ using AlteTra.Model.DeclarationDUCS;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
-using AlteTra.Model.Message;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;

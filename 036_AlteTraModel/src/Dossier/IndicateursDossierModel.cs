@@ -2,11 +2,6 @@ using System;
 using Valdera.Kernel.Meta;	
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Resources;
-using Ubiquis.ResourceManagers;
-using Valdera.Kernel.DomainSets;
-using Valdera.Kernel.Queries;
-using Valdera.Security.Codes;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.Dossier

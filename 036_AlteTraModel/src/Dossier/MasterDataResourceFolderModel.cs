@@ -9,8 +9,6 @@ using Valdera.Kernel.Collections ;
 using Valdera.Kernel.Core ;
 using Valdera.Kernel.DateTime ;
 using Valdera.Kernel.Meta ;
-using Valdera.Kernel.Iterators ;
-using Valdera.Kernel.Persistent.Cache ;
 using Valdera.Security.Model ;
 
 using AlteTra.Model ;

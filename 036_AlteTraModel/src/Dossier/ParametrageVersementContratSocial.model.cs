@@ -3,27 +3,15 @@ using Valdera.Kernel;
 using Valdera.Kernel.Meta;
 using Valdera.Security.Model;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Convert;
-using Valdera.Kernel.Script;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Types;
 using Valdera.Script;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Exceptions;
 using System.Resources;
 using Sage.Common.Tools;
 using AlteTra.Model.Main;
-using AlteTra.Model.Dossier.Flags;
-using AlteTra.Model.Main.Exceptions;
-using AlteTra.Model.Main.IndividuVirtualizations;
-using AlteTra.Model.Rubriques;
-using AlteTra.Model.Main.PaieGlobal;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Dossier.TablesDeReference;
-using AlteTra.Model.Dossier.Paie;
-using AlteTra.Model.Dossier.Droits;
-using AlteTra.Model.Dossier.VirtualizationQueries;
 
 namespace AlteTra.Model.Dossier {
   /// <summary>

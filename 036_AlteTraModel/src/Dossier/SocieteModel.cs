@@ -16,9 +16,7 @@ namespace AlteTra.Model.Dossier
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Core;
 	using Valdera.Kernel.Sql;
-	using Valdera.Kernel.Exceptions;
 	using Valdera.Kernel.Expressions;
-	using Valdera.Kernel.Expressions.Utils;
 	using Valdera.Kernel.Meta.Information;
 
 	using Valdera.Security.Model;
@@ -27,16 +25,8 @@ namespace AlteTra.Model.Dossier
 	using Sage.Common.Tools;
 	using AlteTra.Model.Main;
 	using AlteTra.Model.PlanPaie;
-	using AlteTra.Model.PlanPaie.Collection;
-	using AlteTra.Model.PlanPaie.Enum;
-	using AlteTra.Model.PlanPaie.Table;
-	using AlteTra.Model.PlanPaie.Virtual;
-	using AlteTra.Model.BulletinSalaire;
-	using AlteTra.Model.Historiques;
-	using AlteTra.Model.Locking;
 	using AlteTra.CalculsDADSU;
 	using AlteTra.GenerationCOPLAT;
-	using AlteTra.Model.SystemDs;
 
 	using AlteTra.Model.DeclarationDSN;
 

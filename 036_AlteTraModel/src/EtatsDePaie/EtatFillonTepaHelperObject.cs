@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
-using AlteTra.Model.BusinessModel;
 using AlteTra.Model.Salaries;
 
 using Valdera.Kernel;

@@ -3,7 +3,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Persistence;
 using Valdera.Kernel.DateTime;
 namespace AlteTra.Model.EtatsDePaie
 {

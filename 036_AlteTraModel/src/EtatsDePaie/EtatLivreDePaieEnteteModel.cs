@@ -3,14 +3,11 @@ using System.Collections.Generic;
 
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiMath;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Referentiels;
-using AlteTra.Model.Params;
 
 using CmpEnum = Valdera.Kernel.Core.UbiString.Domain.CmpEnum;
 using CharConstraintEnum = Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum;

@@ -4,7 +4,7 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
-using AlteTra.Model.Main.PaieSerializableObject;
+using static AlteTra.Model.Main.PaieSerializableObject;
 using AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Model.EtatsDePaie

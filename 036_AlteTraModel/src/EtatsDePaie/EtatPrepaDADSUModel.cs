@@ -3,23 +3,11 @@ using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 
-using AlteTra.Model.Referentiels;
 using AlteTra.Model.Main;
-using AlteTra.BulletinsPaie;
-using Valdera.Kernel.Core.UbiMath;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
-using AlteTra.Prestations.Mutuelle;
-using AlteTra.Model.Params;
-using AlteTra.Model.ModelObject;
-using Valdera.Kernel.Operators;
 using Valdera.Kernel.Collections;
-using AlteTra.Model.Settings;
-using AlteTra.Model.Services.Impl;
 using AlteTra.Model.Helper;
-using AlteTra.Model.Xml.Variables;
-using AlteTra.Kernel.Reclassements;
-using Valdera.Kernel.Trace;
 using Valdera.Script;
 
 namespace AlteTra.Model.EtatsDePaie

@@ -4,9 +4,9 @@ namespace AlteTra.Model.ImportPaie
 	using System.Resources;
 	using Valdera.Kernel;
 	using Valdera.Kernel.Collections;
-	using Valdera.Kernel.Core.UbiDecimal;
-	using Valdera.Kernel.Core.UbiGuid;
-	using Valdera.Kernel.Core.UbiString;
+	using static Valdera.Kernel.Core.UbiDecimal;
+	using static Valdera.Kernel.Core.UbiGuid;
+	using static Valdera.Kernel.Core.UbiString;
 	using Valdera.Kernel.Domains;
 	using Valdera.Kernel.Expressions;
 	using Valdera.Kernel.Meta;

@@ -1,12 +1,9 @@
 using System;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Composites;
-using Valdera.Kernel.Core.CodeTable;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Ubiquis.QueryEngine;
 using Valdera.Kernel.Core;
 using System.Resources;
 using AlteTra.Model.PlanPaie;

@@ -1,21 +1,13 @@
 using System;
 using System.Resources;
-using Ubiquis.Core;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
-using Ubiquis.Meta;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Meta;
-using Sage.Shared.Core.Errors;
-using Err = AlteTra.Model.PaieException;
-using Valdera.Kernel.Core.Enum;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Language;
 using AlteTra.Model;
 using AlteTra.Model.Main;
-using Valdera.Kernel.Meta.Goldies;
-using AlteTra.Model.DAL;
 
 
 namespace AlteTra.Model.ImportPaie

@@ -6,19 +6,11 @@ using UCK = Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using UKE = Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Query;
-using UKQ = Valdera.Kernel.Query;
-using Valdera.Kernel.Spaces;
-using UKS = Valdera.Kernel.Spaces;
 using Valdera.Kernel.Domains;
 using UKD = Valdera.Kernel.Domains;
 using Valdera.Kernel.DateTime;
 using UKDT = Valdera.Kernel.DateTime;
-using AlteTra.Ubiquis.Kernel.Core;
-using AlteTra.Ubiquis.Kernel.Main;
-using Valdera.Kernel.Metas;
 using AlteTra.Model.Main;
-using Sage.Shared.Model.Preferences;
 using AlteTra.Model.Dossier;
 
 namespace AlteTra.Model.ImportPaie

@@ -4,7 +4,7 @@ using Valdera.Kernel.Core.Helper;
 using System.Resources;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;

@@ -1,5 +1,4 @@
 using System;
-using AlteTra.Model.DeclarationOPSIA;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

@@ -5,7 +5,7 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 
 namespace AlteTra.Model.ImportPaie
 {

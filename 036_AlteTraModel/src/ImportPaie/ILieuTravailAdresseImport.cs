@@ -2,17 +2,12 @@ using System.Xml.Serialization;
 
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.XmlSerializers;
 using Valdera.Kernel.Collections;
 using Valdera.Script;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
-using Sage.ModelShared.Meta;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model;
-using AlteTra.Model.CalculsDADSU;
-using AlteTra.Model.GenerationCOPLAT;
-using AlteTra.Model.Main.Parametrage;
 
 namespace AlteTra.Model.ImportPaie
 {	

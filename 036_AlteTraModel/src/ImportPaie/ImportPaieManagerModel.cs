@@ -2,7 +2,6 @@ using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Script;
-using Valdera.Kernel.OqlAction;
 
 namespace AlteTra.Model.ImportPaie
 {

@@ -1,6 +1,5 @@
 using System.Resources;
 
-using Valdera.Kernel.Plug;
 
 namespace AlteTra.Model.ImportPaie
 {

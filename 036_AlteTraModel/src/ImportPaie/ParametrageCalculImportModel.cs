@@ -8,7 +8,7 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiString;
 using AlteTra.Model.Declarations;
 
 namespace AlteTra.Model.ImportPaie

@@ -3,15 +3,9 @@ using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Core.Attributes;
-using Valdera.Kernel.Core.UbiString;
-using Valdera.Kernel.Core.XlExpressions;
-using Valdera.Kernel.Core.XlFunctions;
-using Valdera.Kernel.Vars;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Script;
-using Valdera.Script.Exec;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Collections;
 using AlteTra.Model.PlanPaie;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Resources;
 using Valdera.Kernel;
-using Valdera.Script.Model.Metalanguage;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;

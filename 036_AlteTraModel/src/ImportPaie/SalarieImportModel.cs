@@ -3,8 +3,6 @@ using System.CodeDom.Compiler;
 using System.Resources;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Database.SQL;
-using Valdera.Kernel.Database.SQL.Syntax;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
@@ -12,11 +10,8 @@ using Valdera.Kernel.Meta;
 using AlteTra.Model;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
-using Valdera.Kernel.Core.UbiString;
-using Valdera.Kernel.Database.SQL.Import;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera;
-using DomainHelper = Sage.Ubiquis.Kernel.Domains.DomainHelper;
-using Culture = Ubiquis.Culture;
 
 namespace AlteTra.Model.ImportPaie
 {

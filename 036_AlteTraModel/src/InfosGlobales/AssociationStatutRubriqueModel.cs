@@ -1,8 +1,6 @@
 using System;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Contract;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.BaseClasses;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Script;

@@ -1,15 +1,11 @@
 using System;
 using System.Resources;
-using Valdera.Kernel.Executable;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Scripting;
-using Valdera.Kernel.Transactions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Xml;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Foundation;
 using Valdera.Kernel.Domains;
 using AlteTra.Model.Main;
 using CmpEnum = Valdera.Kernel.Core.UbiString.Domain.CmpEnum;

@@ -1,7 +1,6 @@
 using AlteTra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Resource;
 
 namespace AlteTra.Model.InfosGlobales
 {

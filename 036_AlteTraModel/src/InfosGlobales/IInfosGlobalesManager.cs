@@ -4,7 +4,6 @@ using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Resource;
 
 namespace AlteTra.Model.InfosGlobales
 {

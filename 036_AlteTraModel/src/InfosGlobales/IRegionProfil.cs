@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using AlteTra.Model.MetaPaie;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

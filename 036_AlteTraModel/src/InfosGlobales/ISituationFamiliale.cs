@@ -1,4 +1,3 @@
-using AlteTra.Model.MetaPaie;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

@@ -3,31 +3,13 @@ namespace AlteTra.Model.InfosGlobales
 	using Valdera.Kernel.Core;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Collections;
-	using Valdera.Kernel.DataServices;
 	using Valdera.Kernel.Expressions;
-	using Valdera.Kernel.Transactions;
 	using Valdera.Kernel.Types;
-	using Valdera.Kernel.SpecificTypes;
-	using Valdera.Kernel.Query;
 
 	using Valdera.Kernel.DateTime;
-	using Valdera.Kernel.Domains.Dates;
-	using Valdera.Kernel.SpecificTypes.Classes;
 
-		using Crypto = Valdera.Kernel.SpecificTypes.Crypto;
-		using Encodage = Valdera.Kernel.SpecificTypes.Encodage;
-		using EnumByDomainPartner = Valdera.Kernel.Meta.EnumByDomainPartner;
-		using HelperClipboard = Valdera.Kernel.SpecificTypes.HelperClipboard;
-		using HelperImportExport = Valdera.Kernel.SpecificTypes.HelperImportExport;
-		using JustificationTypes = Valdera.Kernel.SpecificTypes.JustificationTypes;
-		using TypeConverter = Valdera.Kernel.Types.TypeConverter;
-		using USpecificTypes = Valdera.Kernel.SpecificTypes;
 	using System;
 	using AlteTra.Model.Main;
-	using AlteTra.Model.BackOffice;
-	using AlteTra.Model.Rubriques;
-	using AlteTra.Model.EntiteFonctionnelle;
-	using AlteTra.Model.EntityGenerics;
 
 	/// <summary>
 	/// Auto-generated class.

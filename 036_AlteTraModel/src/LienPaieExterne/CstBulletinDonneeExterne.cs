@@ -1,6 +1,5 @@
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.UserIntf;
 
 namespace AlteTra.Model.LienPaieExterne
 {

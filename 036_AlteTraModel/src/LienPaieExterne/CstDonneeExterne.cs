@@ -1,6 +1,5 @@
 using Valdera.Kernel.Collections;
 using AlteTra.Model.Main;
-using Valdera.Kernel.UserIntf;
 
 namespace AlteTra.Model.LienPaieExterne
 {

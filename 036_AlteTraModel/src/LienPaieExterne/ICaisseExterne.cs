@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.MetaPaie;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

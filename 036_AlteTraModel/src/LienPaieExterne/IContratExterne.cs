@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDUCS;
-using AlteTra.Model.MetaPaie;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Collections;

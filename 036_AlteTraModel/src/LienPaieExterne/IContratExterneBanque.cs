@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using AlteTra.Model.MetaPaie;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;

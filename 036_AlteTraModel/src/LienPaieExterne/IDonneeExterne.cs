@@ -1,5 +1,4 @@
 using System;
-using AlteTra.Model.MetaPaie;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

@@ -6,15 +6,10 @@ namespace AlteTra.Model.LienPaieExterne
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Collections;
-    using Valdera.Kernel.Log;
 	
 using AlteTra.Model.Main;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Bulletin;
-using AlteTra.Model.Constantes;
-using AlteTra.Model.Variables;
-using AlteTra.Model.Contrats;
 
 		/// <summary>
 		/// Manager for records imported from the outside payroll source; every entity here is read,

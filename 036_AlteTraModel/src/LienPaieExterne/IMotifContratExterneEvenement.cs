@@ -7,14 +7,9 @@ namespace AlteTra.Model.LienPaieExterne
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Collections;
-    using Valdera.Kernel.Log;
 using AlteTra.Model.Main;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Bulletin;
-using AlteTra.Model.Constantes;
-using AlteTra.Model.Variables;
-using AlteTra.Model.Contrats;
 
 /// <summary>
 /// Stored as a short in SQL, with display names resolved through LienPaieExterneBaseStrings.

@@ -8,14 +8,9 @@ namespace AlteTra.Model.LienPaieExterne
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Collections;
-    using Valdera.Kernel.Log;
 using AlteTra.Model.Main;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Bulletin;
-using AlteTra.Model.Constantes;
-using AlteTra.Model.Variables;
-using AlteTra.Model.Contrats;
 
 		/// <summary>
 		/// An external contract attached to an employee, which also supplies a SIRET through

@@ -7,7 +7,6 @@ namespace AlteTra.Model.LienPaieExterne
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Collections;
-    using Valdera.Kernel.Log;
 using AlteTra.Model.Main;
 
 		/// <summary>

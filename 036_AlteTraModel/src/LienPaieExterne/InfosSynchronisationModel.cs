@@ -4,7 +4,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.Common;
 using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
 

@@ -1,25 +1,7 @@
 #region Directives
 
 using Sage.Common.Tools;
-using Sage.Common.Tools.Process;
-using AlteTra.HelperSystem.Model.Ds;
-using AlteTra.Model.BaseConstants.Paie;
-using AlteTra.Model.BaseConstants.Social;
-using AlteTra.Model.Collection;
-using AlteTra.Model.CommonPaie;
-using AlteTra.Model.Common.Cumul;
-using AlteTra.Model.Cotisation;
-using AlteTra.Model.DossierPaie;
-using AlteTra.Model.LibraryDsn;
 using AlteTra.Model.Main;
-using AlteTra.Model.Paiement;
-using AlteTra.Model.Resources;
-using AlteTra.Model.Rubrique;
-using AlteTra.Model.Salarie;
-using AlteTra.Model.Social;
-using AlteTra.Model.Societe;
-using AlteTra.Model.StockageCodeAccesAEL;
-using AlteTra.Tools;
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
@@ -27,18 +9,12 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
 using System.Resources;
-using Ubiquis.Commande;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.External;
-using Valdera.Kernel.External.Generator;
 using Valdera.Kernel.Meta;
-using Ubiquis.Resource;
 using Valdera.Script;
-using Valdera.Script.Builtins;
-using Ubiquis.Tools;
 using static AlteTra.HelperSystem.Model.Ds.ElementParamDSN;
 using static AlteTra.Model.CommonPaie.VariablesModel;
 #endregion

@@ -6,14 +6,9 @@ namespace AlteTra.Model.LienPaieExterne
 	using Valdera.Kernel.Core;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Collections;
-	using Valdera.Kernel.Events;
 	using Valdera.Kernel.Expressions;
-	using Valdera.Kernel.Rules;
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Domains;
-	using Valdera.Kernel.Utils;
-	using Valdera.Kernel.Regional;
-	using Valdera.Kernel.Resources;
 	using System.Resources;
 
 	#endregion

@@ -2,8 +2,6 @@ using AlteTra.Model.Bulletins;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.PlanPaie;
 using System;
-using AlteTra.Model.RD;
-using AlteTra.Model.Paiement;
 
 namespace AlteTra.Model.Main
 {   

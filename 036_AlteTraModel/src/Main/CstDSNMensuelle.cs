@@ -3,7 +3,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.EtatsModulables;
 using AlteTra.Model.DeclarationDSN;
 
 namespace AlteTra.Model.Main

@@ -311,6 +311,14 @@ namespace AlteTra.Model.Main
         {
             get;
         }
+        AlteTra.Model.DeclarationDSIJ.IDeclarationDSIJManager DeclarationDSIJManager
+        {
+            get;
+        }
+        AlteTra.Model.ImportPaie.IImportPaieManager ImportPaieManager
+        {
+            get;
+        }
         
     }
 }

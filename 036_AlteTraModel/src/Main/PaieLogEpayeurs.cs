@@ -1,7 +1,6 @@
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Storage;
 
 namespace AlteTra.Model.Main
 {

@@ -8,14 +8,12 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Microsoft.Win32;
-using Sage.Common.Refresher;
 using Sage.Common.Tools.Configuration;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
-using AlteTra.Model.LiaisonCabinet;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
@@ -23,14 +21,9 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Core.Helper;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.RefreshAsk;
-using Valdera.Kernel.RefreshAsk.Manager;
 using Valdera.Kernel.Threading;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.DeclarationMSA.ChangementBase;
 using AlteTra.Model.DeclarationMSA;
-using AlteTra.Model.Metier.SessionPaie;
-using Valdera.Kernel.Core.Threading;
 
 namespace AlteTra.Model.Main
 {

@@ -3,25 +3,16 @@ namespace AlteTra.Model.Main
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using AlteTra.Model.Optimisation;
-    using AlteTra.Model.RessourceProvider;
-    using AlteTra.Model.Exceptions;
     using Valdera.Kernel.Sql;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Meta;
     using Valdera.Kernel.DateTime;
-    using Valdera.Kernel.SbfCommonObjects;
-    using Valdera.Kernel.Rules;
     using Valdera.Kernel.Core;
-    using AlteTra.Model.Caches;
-    using Rolimns;
     using AlteTra.Model.DeclarationDSN;
     using AlteTra.Model.DeclarationDADSU;
     using AlteTra.Model.Dossier;
-    using AlteTra.Model.DeclarationDADSU.XmlExport;
     using AlteTra.Model.Salaries;
     using AlteTra.Model.Outils;
-    using AlteTra.Model.Absences;
     using AlteTra.Model.InfosGlobales;
 
     public static partial class PaieQueriesHelper

@@ -3,7 +3,6 @@ namespace AlteTra.Model.Main {
     using AlteTra.Model.Dossier;
     using AlteTra.Model.Declarations;
     using AlteTra.Model.DeclarationDADSU;
-    using AlteTra.Model.DeclarationDEB;
     using AlteTra.Model.DeclarationDSN;
     using AlteTra.Model.InfosGlobales;
     using AlteTra.Model.LienPaieExterne;
@@ -12,12 +11,9 @@ namespace AlteTra.Model.Main {
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Core;
     using Valdera.Kernel.DateTime;
-    using Valdera.Kernel.FileTR;
     using Valdera.Kernel.Meta;
     using Valdera.Kernel.Security;
     using Valdera.Kernel.Sql;
-    using Valdera.Kernel.String;
-    using Valdera.Kernel.Tools;
     public static partial class PaieQueriesHelper {
 
         #region LienPaieExterne.CaisseExterne (Caisse Externe)

@@ -2,7 +2,6 @@ using AlteTra.Model.Outils;
 using Sage.Shared.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Ubiquis.Scripting;
 
 namespace AlteTra.Model.Main
 {

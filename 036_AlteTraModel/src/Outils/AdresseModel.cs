@@ -1,27 +1,20 @@
 using System;
 using System.Collections.Generic;
 
-using Ubiquis.Reflection;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.IO;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Meta.Information;
-using Valdera.Kernel.Pipers;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.UndoRedo;
-using Valdera.Kernel.Serialization;
-using Valdera.Kernel.Lifecycle;
 using Valdera.Kernel.Sql;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Tools;
 using AlteTra.Model.Outils;
 using System.Resources;
 using AlteTra.Model.InfosGlobales;
 using Valdera.Kernel.Domains;
-using AlteTra.Model.Tiers;
 
 namespace AlteTra.Model.Outils
 {

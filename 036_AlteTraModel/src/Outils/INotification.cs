@@ -1,7 +1,6 @@
 using System;
 using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
-using Ubiquis.Scripting;
 
 namespace AlteTra.Model.Outils
 {

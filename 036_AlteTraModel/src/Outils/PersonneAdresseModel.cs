@@ -3,18 +3,9 @@ namespace AlteTra.Model.Outils
     using Valdera.Kernel;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Core;
-    using Valdera.Kernel.Core.Anomalies;
-    using Valdera.Kernel.Core.Exceptions;
     using Valdera.Kernel.Expressions;
     using Valdera.Kernel.Meta;
-    using Valdera.Kernel.Meta.Decision;
     using Valdera.Kernel.Meta.Information;
-    using Valdera.Kernel.Meta.Optimize;
-    using Valdera.Kernel.Meta.Patch;
-    using Valdera.Kernel.Meta.Persistence;
-    using Valdera.Kernel.Meta.Plug;
-    using Valdera.Kernel.Meta.Plug.Producer;
-    using Valdera.Kernel.Meta.Query.Awake;
     using Valdera.Kernel.Security;
     using Valdera.Kernel.Sql;
     using Valdera.Script;

@@ -1,7 +1,6 @@
 namespace AlteTra.Model.Outils
 {
 	using AlteTra.Model.Main;
-	using AlteTra.Tools.HelperObjects;
 	
 	/// <summary>
 	/// HelperObject de la classe Personne

@@ -1,20 +1,14 @@
 using System;
 
-using Ubiquis.Reflection;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.IO;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Meta.Information;
-using Valdera.Kernel.Pipers;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.UndoRedo;
-using Valdera.Kernel.Serialization;
-using Valdera.Kernel.Lifecycle;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Tools;
 using AlteTra.Model.Outils;
 using System.Resources;
 using Valdera.Kernel.Domains;

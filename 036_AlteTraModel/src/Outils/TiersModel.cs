@@ -1,6 +1,5 @@
 using System;
 
-using Ubiquis.Reflection;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
@@ -8,27 +7,16 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.IO;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Meta.Information;
-using Valdera.Kernel.Pipers;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.UndoRedo;
-using Valdera.Kernel.Serialization;
-using Valdera.Kernel.Lifecycle;
 
 
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Tools;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Controls;
 using System.Resources;
 using AlteTra.Model.Parametres;
 using AlteTra.CalculsDADSU;
 using System.Xml.Serialization;
-using AlteTra.Common.Xml;
-using AlteTra.Common;
-using AlteTra.Common.Tools;
-using AlteTra.Interfaces.SPM;
-using AlteTra.Model.Sql;
 
 namespace AlteTra.Model.Outils
 {

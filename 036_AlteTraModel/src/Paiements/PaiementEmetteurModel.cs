@@ -1,4 +1,3 @@
-using AlteTra.Model.Exceptions;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using Valdera.Kernel;

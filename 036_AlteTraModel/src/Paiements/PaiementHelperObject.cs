@@ -1,4 +1,3 @@
-using AlteTra.Model.Clients;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 

@@ -1,4 +1,3 @@
-using AlteTra.Model.Exceptions;
 using AlteTra.Model.Main;
 using Valdera.Kernel;
 using Valdera.Kernel.Meta;

@@ -2,8 +2,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.DateTime.Meta;
-using Valdera.Kernel.Trans;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.PlanPaie

@@ -6,18 +6,9 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Soap;
-using Valdera.Kernel.Logging;
 using Valdera.Script;
-using Sage.Ubiquis.Script.Patchers.Core;
 using Sage.Shared;
 using Sage.Shared.Core;
-using Sage.Shared.Services;
-using Sage.Shared.Command;
-using Sage.Shared.Services.Report;
-using Sage.Shared.Services.Model;
-using Ubiquis.Processing;
-using Ubiquis.Planning.Core;
 using System.Resources;
 
 using AlteTra.Model.Main;

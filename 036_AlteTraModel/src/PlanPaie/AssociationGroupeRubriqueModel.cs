@@ -7,7 +7,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
 using AlteTra.Model.Main;
-using AlteTra.I18N;
 using Valdera.Script;
 using System.Resources;
 

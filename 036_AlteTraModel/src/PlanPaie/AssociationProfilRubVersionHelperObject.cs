@@ -1,7 +1,6 @@
 namespace AlteTra.Model.PlanPaie
 {
 	using AlteTra.Model.Main;
-	using AlteTra.Tools.HelperObjects;
 	
 	/// <summary>
 	/// Helper de la classe AssociationProfilrubVersion

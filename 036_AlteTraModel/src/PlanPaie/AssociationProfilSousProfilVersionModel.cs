@@ -6,8 +6,6 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Patterns;
-using Valdera.Kernel.Rule;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.PlanPaie

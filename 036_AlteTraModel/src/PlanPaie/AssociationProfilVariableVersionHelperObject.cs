@@ -1,6 +1,4 @@
 using AlteTra.Model.Main;
-using AlteTra.Model.OutilsPaie;
-using Ubiquis.Module.TransactableModel;
 
 namespace AlteTra.Model.PlanPaie
 {

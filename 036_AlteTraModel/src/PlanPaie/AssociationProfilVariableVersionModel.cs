@@ -7,7 +7,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Reflection;
-using Ubiquis.ComponentModel.Meta;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.PlanPaie

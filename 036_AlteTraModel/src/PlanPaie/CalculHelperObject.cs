@@ -1,6 +1,4 @@
 using AlteTra.Model.Main;
-using Sage.Shared.BO.DB;
-using Ubiquis.Module.TransactableModel;
 
 namespace AlteTra.Model.PlanPaie
 {

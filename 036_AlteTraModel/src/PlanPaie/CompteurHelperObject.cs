@@ -1,7 +1,6 @@
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel;
-using Valdera.Kernel.Exceptions;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Bulletins;

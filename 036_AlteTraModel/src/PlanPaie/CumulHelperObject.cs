@@ -4,7 +4,6 @@ namespace AlteTra.Model.PlanPaie
 
 	using AlteTra.Model.Dossier;
 	using AlteTra.Model.Main;
-    using AlteTra.Model.PlanPaie.Aides;
     using AlteTra.Model.PlanPaie.Editions;
 	using AlteTra.Model.Bulletins;
 

@@ -4,7 +4,6 @@ using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.BusinessModel;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie.Editions;
 using AlteTra.Model.Bulletins;

@@ -1,7 +1,6 @@
 using System;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.BusinessModel;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Meta;

@@ -1,11 +1,8 @@
 using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Values;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.DateTime.Meta;
-using Valdera.Kernel.Trans;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.PlanPaie

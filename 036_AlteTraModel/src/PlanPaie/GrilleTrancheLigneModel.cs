@@ -7,14 +7,8 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
 
-using Valdera.Security.Meta;
-using Valdera.Kernel.ObjectSpace;
 
-using Sage.Common.Tools.Resources;
-using Sage.Common.Tools.Meta;
 using AlteTra.Model.Main;
-using AlteTra.Model.PlanPaie.Services;
-using AlteTra.Tools.Framework;
 
 namespace AlteTra.Model.PlanPaie
 {

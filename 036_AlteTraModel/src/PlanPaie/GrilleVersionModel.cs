@@ -5,20 +5,12 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Collections.Events;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.InternalEvents;
-using Valdera.Kernel.Transactions;
 using Valdera.Script;
 using Valdera.Security.Model;
-using Valdera.Kernel.Archiving;
 using AlteTra.Model.Main;
-using AlteTra.Model.System;
 
 
-using AlteTra.Model.Main.Syracuse;
-using AlteTra.Model.Main.Syracuse.Core;
-using AlteTra.Model.Main.Syracuse.Compilation;
 using AlteTra.CalculsDADSU;
 using AlteTra.GenerationCOPLAT;
 namespace AlteTra.Model.PlanPaie

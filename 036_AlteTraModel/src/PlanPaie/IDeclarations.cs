@@ -3,22 +3,13 @@ namespace AlteTra.Model.PlanPaie
   using System;
   using System.ComponentModel;
 
-  using AlteTra.Model.Common;
-  using AlteTra.Model.Common.Editions;
   using AlteTra.Model.Declarations;
   using AlteTra.Model.Main;
-  using AlteTra.Shared.Paie.Dto;
 
-  using Ubiquis.Business.Expressions;
-  using Ubiquis.Data.Query;
   using Valdera.Kernel.Collections;
-  using Valdera.Kernel.Configuration.Sql;
   using Valdera.Kernel.Core;
   using Valdera.Kernel.DateTime;
   using Valdera.Kernel.Meta;
-  using Valdera.Kernel.Methods;
-  using Valdera.Kernel.Schema;
-  using Valdera.Kernel.Schema.Common;
   using Valdera.Kernel.Sql;
 
   using SEM = AlteTra.Model.PlanPaie.Editions;

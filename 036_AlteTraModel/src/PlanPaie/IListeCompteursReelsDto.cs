@@ -1,6 +1,5 @@
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Meta.Remoting;
 
 namespace AlteTra.Model.PlanPaie
 {

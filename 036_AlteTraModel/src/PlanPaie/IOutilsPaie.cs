@@ -2,16 +2,12 @@ namespace AlteTra.Model.PlanPaie
 {
   using System;
 
-  using AlteTra.Model.Common;
   using AlteTra.Model.Main;
-  using AlteTra.Shared.Paie.Dto;
 
   using Valdera.Kernel.Collections;
   using Valdera.Kernel.Core;
   using Valdera.Kernel.DateTime;
   using Valdera.Kernel.Meta;
-  using Valdera.Kernel.Schema;
-  using Valdera.Kernel.Schema.Common;
 
   /// <summary>
   /// Interface d'un élément réel (rubrique ou variable) du bulletin.

@@ -5,12 +5,9 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie.Editions;
-using AlteTra.Model.PlanPaie.Statistiques;
-using AlteTra.Model.Utils;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Ubiquis.Str;
 
 namespace AlteTra.Model.PlanPaie
 {

@@ -1,7 +1,5 @@
 using System;
 using AlteTra.Model.PlanPaie.Editions;
-using AlteTra.Model.PlanPaie.Rubriques;
-using AlteTra.Model.Standard;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

@@ -2,7 +2,6 @@ using System;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
-using Ubiquis.Str;
 
 namespace AlteTra.Model.PlanPaie
 {

@@ -7,7 +7,6 @@ using AlteTra.Model.DeclarationDUCS;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie.Editions;
-using AlteTra.Model.Standard;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;

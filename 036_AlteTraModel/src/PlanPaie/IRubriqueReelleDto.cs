@@ -1,20 +1,11 @@
 using System;
-using AlteTra.Model.Controls;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Main;
-using AlteTra.Model.ParametresEntreprise;
 using AlteTra.Model.PlanPaie.Editions;
-using AlteTra.Model.PlanPaie.Qf;
-using AlteTra.Model.Security;
-using AlteTra.Model.Services;
-using AlteTra.Model.Services.Mappers;
-using AlteTra.Model.Services.PlanPaieService;
-using AlteTra.Model.Services.PlanPaieService.Dto;
 using Sage.Shared.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.PlanPaie

@@ -2,11 +2,9 @@ using System;
 using System.ComponentModel;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Main;
-using AlteTra.Model.Services.PlanPaieService;
 using Sage.Shared.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.PlanPaie

@@ -4,7 +4,6 @@ using AlteTra.Model.Main;
 using Sage.Shared.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.PlanPaie

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using AlteTra.Model.Main;
 using Sage.Shared.Core;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.PlanPaie

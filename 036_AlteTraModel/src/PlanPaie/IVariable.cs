@@ -1,32 +1,13 @@
 using System;
 using System.ComponentModel;
-using AlteTra.Model.Controls;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.DictionnaireDonnees;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.ParametresGenerauxPaie;
-using AlteTra.Model.ModelCustom.StringsCustom;
-using AlteTra.Model.ParametresEntreprise;
 using AlteTra.Model.PlanPaie.Editions;
-using AlteTra.Model.PlanPaie.EmbauchePrevisionnel;
-using AlteTra.Model.PlanPaie.Qf;
-using AlteTra.Model.RectificatifPaie;
-using AlteTra.Model.RepriseHisto;
-using AlteTra.Model.Security;
-using AlteTra.Model.Services;
-using AlteTra.Model.Services.Mappers;
-using AlteTra.Model.Services.PlanPaieService;
-using AlteTra.Model.Services.PlanPaieService.Dto;
-using AlteTra.Model.Services.RepriseHistoService;
-using AlteTra.Model.WizardsModel;
 using Sage.Shared.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.Situations;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Parameters;
 
 namespace AlteTra.Model.PlanPaie
 {

@@ -1,9 +1,7 @@
 using System;
-using AlteTra.Model.Security;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.PlanPaie

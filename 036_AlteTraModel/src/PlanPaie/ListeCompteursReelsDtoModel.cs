@@ -7,18 +7,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 
-using AlteTra.TableauxSocial;
-using AlteTra.WorkFlows;
-using AlteTra.BulletinPaie;
-using AlteTra.Echanges;
-using AlteTra.Aboutissants;
-using AlteTra.Helpers;
-using AlteTra.Domaines;
-using AlteTra.Paiement;
-using AlteTra.Paie;
-using AlteTra.Absences;
-using AlteTra.ThreadFramework;
-using AlteTra.Plan;
 
 using AlteTra.Model.Main;
 

@@ -6,9 +6,7 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Text;
 using Valdera.Kernel.Security;
-using Valdera.Kernel.Support;
 using AlteTra.Model.Main;
 namespace AlteTra.Model.PlanPaie
 {

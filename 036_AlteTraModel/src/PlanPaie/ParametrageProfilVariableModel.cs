@@ -7,9 +7,6 @@ namespace AlteTra.Model.PlanPaie {
     using Valdera.Kernel.Domains;
     using Valdera.Kernel.Expressions;
     using Valdera.Kernel.Collections;
-    using Ubiquis.ObjectModel;
-    using Ubiquis.ObjectModel.Meta;
-    using Ubiquis.ObjectModel.Modelling;
     using AlteTra.Model.Main;
     
     

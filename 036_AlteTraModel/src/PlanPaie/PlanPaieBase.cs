@@ -1,7 +1,6 @@
 using System;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Compiler;
 namespace AlteTra.Model.PlanPaie
 {
 	/// <summary>

@@ -1,12 +1,8 @@
 using System;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Components;
 using Valdera.Kernel.Meta;
-using AlteTra.Dtos.PlanPaie;
 using AlteTra.Model.Main;
-using AlteTra.Model.Materiel;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.VueParis;
 
 namespace AlteTra.Model.PlanPaie
 {

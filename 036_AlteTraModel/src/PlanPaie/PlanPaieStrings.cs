@@ -1,4 +1,3 @@
-using AlteTra.CommonTools;
 using System.Resources;
 
 namespace AlteTra.Model.PlanPaie

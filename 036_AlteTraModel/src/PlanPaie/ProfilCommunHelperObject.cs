@@ -1,7 +1,4 @@
 using AlteTra.Model.Main;
-using Sage.Shared.BO.DB;
-using Sage.Shared.Common;
-using Ubiquis.Module.TransactableModel;
 
 namespace AlteTra.Model.PlanPaie
 {

@@ -8,7 +8,6 @@ namespace AlteTra.Model.PlanPaie
     using Valdera.Kernel.Expressions;
     using Valdera.Kernel.Meta;
     using Valdera.Script;
-    using Valdera.Script.Annotations;
 
     /// <summary>
     /// Classe abstraite de base pour UbiProfilCommun métamodèle.

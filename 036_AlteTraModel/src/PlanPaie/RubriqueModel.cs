@@ -7,7 +7,6 @@ using System.Resources;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.CrossDomain;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;

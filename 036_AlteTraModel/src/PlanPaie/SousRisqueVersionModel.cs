@@ -5,19 +5,13 @@ namespace AlteTra.Model.PlanPaie
     using System;
     using Valdera.Kernel;
     using Valdera.Kernel.Core;
-    using Valdera.Kernel.Database;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Expressions;
     using Valdera.Kernel.Meta;
     using Valdera.Security.Model;
     using Valdera.Script;
-    using Valdera.Script.Commands;
-    using Valdera.Script.Runtime;
     using AlteTra.Model;
     using AlteTra.Model.Main;
-    using AlteTra.Model.External;
-    using AlteTra.Model.Preparatoires;
-    using AlteTra.Model.Dsn.MessagesDsn;
 
     /// <summary>
     /// Metadata for one dated version of a sub-risk. A version links a sub-risk, its risk and the

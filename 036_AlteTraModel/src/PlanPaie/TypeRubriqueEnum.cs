@@ -1,5 +1,4 @@
 using System;
-using AlteTra.Model.Controls;
 using Sage.Shared.Core;
 
 namespace AlteTra.Model.PlanPaie

@@ -1,7 +1,6 @@
 using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.StringTable;
 using Valdera.Kernel.Collections;
 using Sage.Shared.Core;
 

@@ -5,7 +5,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Base;
 using Valdera.Script;
 
 namespace AlteTra.Model.PlanPaie {

@@ -8,18 +8,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.DateTime;
 
-using AlteTra.TableauxSocial;
-using AlteTra.WorkFlows;
-using AlteTra.BulletinPaie;
-using AlteTra.Echanges;
-using AlteTra.Aboutissants;
-using AlteTra.Helpers;
-using AlteTra.Domaines;
-using AlteTra.Paiement;
-using AlteTra.Paie;
-using AlteTra.Absences;
-using AlteTra.ThreadFramework;
-using AlteTra.Plan;
 
 using AlteTra.Model.Main;
 

@@ -1,7 +1,6 @@
 using Valdera.Kernel.Core.Tag;
 using System;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DataAccess;
 using Valdera.Kernel.Expressions;
 using AlteTra.Model.Main;
 

@@ -4,12 +4,10 @@ namespace AlteTra.Model.Plannings
     using AlteTra.Model;
     using AlteTra.Model.Main;
     using AlteTra.Model.Plannings;
-    using AlteTra.Model.Plannings.Import;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Core;
     using Valdera.Kernel.DateTime;
     using Valdera.Kernel.Meta;
-    using Valdera.Kernel.Properties;
     using AlteTra.Model.Outils;
     using Valdera.Kernel.Expressions;
 

@@ -8,12 +8,10 @@ using AlteTra.Model.DeclarationDSN;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.Collections;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Script;
-using Valdera.Script.Translator.Java;
 
 namespace AlteTra.Model.Plannings
 {

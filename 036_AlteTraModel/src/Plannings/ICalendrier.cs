@@ -3,7 +3,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Script.Interfaces;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.Plannings

@@ -9,17 +9,9 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Query;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Arithmetics;
-using Valdera.Kernel.Server.Database;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Server.Application;
-using Valdera.Kernel.Character;
-using Valdera.Kernel.Array;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Main;
-using AlteTra.Model.Helpers;
 
 namespace AlteTra.Model.RepriseCiel
 {

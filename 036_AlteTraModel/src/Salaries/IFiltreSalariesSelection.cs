@@ -1,17 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using AlteTra.Model.Calculs;
-using AlteTra.Services.Commun;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Crack;
-using AlteTra.Model.Global;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
-using Ubiquis.Tools;
-using AlteTra.Model.Salaries.Enums;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.DateTime;
 

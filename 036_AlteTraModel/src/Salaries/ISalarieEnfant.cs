@@ -1,12 +1,10 @@
 using System;
 using System.ComponentModel;
-using AlteTra.Model.Calculs;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Ubiquis.Tools;
 
 namespace AlteTra.Model.Salaries
 {

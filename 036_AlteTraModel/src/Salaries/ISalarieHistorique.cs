@@ -1,13 +1,10 @@
 using System.ComponentModel;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Crack;
-using AlteTra.Model.Global;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Meta;
-using Ubiquis.Tools;
 
 namespace AlteTra.Model.Salaries
 {

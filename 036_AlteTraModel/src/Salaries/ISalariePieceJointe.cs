@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using AlteTra.Model.Crack;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.Salaries

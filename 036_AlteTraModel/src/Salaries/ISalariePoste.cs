@@ -12,7 +12,7 @@ using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
 using AlteTra.Model.Comptabilite;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationCICE;
 using System.Collections;
 using AlteTra.Model.Outils;

@@ -7,10 +7,6 @@ using AlteTra.Model.Bulletins;
 using AlteTra.Model.Main;
 using AlteTra.Model.Parametres;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.EtatsLiasses;
-using AlteTra.Model.Parametres.Memo;
-using AlteTra.Model.Moteurs.ProcessusCalcul;
-using AlteTra.Model.Salaries.SalariePosteDadsuD2Interne;
 
 namespace AlteTra.Model.Salaries
 {

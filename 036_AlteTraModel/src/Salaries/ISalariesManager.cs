@@ -4,18 +4,15 @@ using System.Collections.Generic;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Persistence;
 using Valdera.Kernel.Core;
 
 using Sage.Shared.Core;
 using AlteTra.Model.Salaries.Editions;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.Main;
-using AlteTra.Model.Absences;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Parametres;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.EtatsLiasses;
 
 namespace AlteTra.Model.Salaries
 {

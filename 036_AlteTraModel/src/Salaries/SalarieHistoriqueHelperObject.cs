@@ -6,8 +6,6 @@ namespace AlteTra.Model.Salaries
     using Valdera.Kernel;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Meta;
-    using Valdera.Script.Eval;
-    using Valdera.Script.SageIntegration;
     
     
     /// <summary>

@@ -9,7 +9,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Process;
 
 namespace AlteTra.Model.Salaries
 {

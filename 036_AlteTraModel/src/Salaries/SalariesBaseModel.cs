@@ -5,19 +5,14 @@ using System.Resources;
 using System.Collections.Generic;
 
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Code;
 using Valdera.Kernel;
-using Valdera.Kernel.Components;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Indexing;
-using Valdera.Kernel.Interactive;
 using Valdera.Kernel.Meta.Information;
 using Valdera.Kernel.Security;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Messaging;
 
 using AlteTra.Model.Outils;
 using AlteTra.Model.Main;

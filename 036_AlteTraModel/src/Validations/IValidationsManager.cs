@@ -1,12 +1,8 @@
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
-using AlteTra.Model.Common;
-using Valdera.Kernel.Persistence;
 using Valdera.Kernel.Core;
 
-using AlteTra.Model.Main.RestonsPayer;
 using AlteTra.Model.Parametres;
-using AlteTra.Model.EtatsLiasses;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;

@@ -1,6 +1,5 @@
 using System;
 using Sage.Common.Tools;
-using Sage.Ubiquis.Kernel.Type;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

@@ -6,22 +6,8 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.AcquisSalariales;
-using AlteTra.Model.Parametrages;
-using AlteTra.Model.Structures;
-using AlteTra.Model.Organismes;
-using AlteTra.Model.TraitementPaie;
-using AlteTra.Model.Transactions;
-using AlteTra.Model.Commissions;
-using AlteTra.Model.Etablissements;
-using AlteTra.Model.Entreprise;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.ParamTransactions;
-using AlteTra.Model.Fichiers;
-using AlteTra.Model.Organisations;
 using System.Resources;
-using AlteTra.Model.Deduction;
-using Sage.Ubiquis.Kernel.Type;
 
 namespace AlteTra.Model.Validations
 {

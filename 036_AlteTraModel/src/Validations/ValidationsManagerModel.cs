@@ -1,7 +1,6 @@
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Sage.Ubiquis.Kernel.Type;
 using AlteTra.Model.Main;
 using System;
 

@@ -1,20 +1,16 @@
 //Model Manager
 
 using Valdera.Kernel; 
-using Valdera.Kernel.Core.PowerTypes; 
 using Valdera.Kernel.Meta;
 using System;
 using UC = Valdera.Kernel.Core;
 using UM = Valdera.Kernel.Meta;
 using US = Valdera.Security.Model;
-using UP = Valdera.Kernel.Persistence;
 using System.Runtime.CompilerServices;
 
 using UBK = Valdera.Kernel;
-using UBT = Valdera.Kernel.Core.PowerTypes;
 using UBM = Valdera.Kernel.Meta;
 using UBS = Valdera.Security.Model;
-using UBP = Valdera.Kernel.Persistence;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.Comptabilite.Editions

@@ -1,7 +1,5 @@
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Extended;
-using Valdera.Kernel.DataType;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Core;
 

@@ -1,7 +1,6 @@
 using System;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DataType;
 
 namespace AlteTra.Model.Comptabilite.Editions
 {

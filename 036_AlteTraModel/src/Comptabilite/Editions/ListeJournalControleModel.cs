@@ -6,7 +6,6 @@ using Valdera.Kernel.Expressions;
 using System;
 using UC = Valdera.Kernel.Core;
 using UBK = Valdera.Kernel;
-using D = Valdera.Kernel.Core.UbiInt32.Domain;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Main;
 

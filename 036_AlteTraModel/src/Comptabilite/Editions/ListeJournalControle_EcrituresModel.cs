@@ -10,12 +10,9 @@ using AlteTra.Model.Main;
 //@begin USE_NAMESPACE@
 using UM = Valdera.Kernel.Meta;
 using UK = Valdera.Kernel;
-using UD = Valdera.Kernel.Core.DynamicMembers;
-using UBD = Valdera.Kernel.Core.DynamicMembers;
 using UBC = Valdera.Kernel.Core;
 using US = Valdera.Security.Model;
 using UBS = Valdera.Security.Model;
-using D = Valdera.Kernel.Core.UbiInt32.Domain;
 using Valdera.Kernel.Core;
 namespace AlteTra.Model.Comptabilite.Editions {
 //@end@

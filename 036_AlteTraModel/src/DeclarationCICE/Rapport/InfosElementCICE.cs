@@ -1,4 +1,3 @@
-using AlteTra.HelperSystem.Model.Ds.DeclarationCICE;
 using static AlteTra.Model.DeclarationCICE.Rapport.RapportCICEHelper.InfosElementsCICE;
 
 namespace AlteTra.Model.DeclarationCICE.Rapport

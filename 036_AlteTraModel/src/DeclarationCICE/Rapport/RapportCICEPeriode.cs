@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Meta;
-using AlteTra.Model.DADSU.Rapport.Cumul;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.DateTime;
 

@@ -1,15 +1,11 @@
 using System;
 using Valdera.Kernel;
-using Valdera.Kernel.Attributes;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiString;
-using Valdera.Kernel.Core.UbiDate;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Control;
-using Valdera.Kernel.Events;
 using Valdera.Kernel.Collections;
-using AlteTra.Model.Main.PaieSerializableObject;
+using static AlteTra.Model.Main.PaieSerializableObject;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.DeclarationDADSU.Edition

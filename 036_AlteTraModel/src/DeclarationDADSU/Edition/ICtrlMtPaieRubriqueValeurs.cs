@@ -1,4 +1,4 @@
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 
 namespace AlteTra.Model.DeclarationDADSU.Edition
 {

@@ -6,13 +6,9 @@ using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.ElementParametrable;
-using AlteTra.Model.ElementParametrable.Cache;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Sirh.Outils;
 using Sage.Shared.Core;
-using Ubiquis.Core.Diagnostics;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.DeclarationDADSU.Edition

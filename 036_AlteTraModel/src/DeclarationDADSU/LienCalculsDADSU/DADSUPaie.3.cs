@@ -3,29 +3,21 @@ using System.Collections.Generic;
 using Sage.Common.Tools;
 using Sage.Common.Tools.Configuration;
 using AlteTra.CalculsDADSU.Cahier;
-using AlteTra.CalculsDADSU.Common.Via;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Donnees.Variables;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.GenerationCOPLAT.Plat;
-using AlteTra.Model.ComposantPaie;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Historique;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Data;
 using Valdera.Kernel.DateTime;
 using Valdera.Security.Model;
-using ProtocoleChargementHelper = AlteTra.Model.Main.ProtocoleChargementHelper;
-using ProtocoleSauvegardeHelper = AlteTra.Model.Main.ProtocoleSauvegardeHelper;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

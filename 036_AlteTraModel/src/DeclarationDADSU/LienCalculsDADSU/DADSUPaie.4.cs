@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;

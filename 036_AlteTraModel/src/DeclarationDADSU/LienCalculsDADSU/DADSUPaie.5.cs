@@ -5,29 +5,19 @@ using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.Outils;
-using AlteTra.CalculsDADSU.ParametresDADSU;
-using AlteTra.Model.Absence;
-using AlteTra.CalculsDADSU.Personnes;
-using AlteTra.CalculsDADSU.Service;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Deduction;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Variables;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.TypeWrapper;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using System.Linq;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Exports;
-using AlteTra.Model.Bulletins.Prepare;
 
 #endregion
 

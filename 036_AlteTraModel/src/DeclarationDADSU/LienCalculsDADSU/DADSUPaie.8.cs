@@ -4,21 +4,14 @@ using System.Diagnostics.CodeAnalysis;
 using AlteTra.CalculsDADSU;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Exceptions;
 using AlteTra.CalculsDADSU.Fiches;
-using AlteTra.CalculsDADSU.Formules;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Formules;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using Sage.Shared.Core;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.SqlDom;
-using Valdera.Kernel.Meta.UbiMethods;
-using Valdera.Kernel.Meta.UbiTypes;
-using Valdera.Script.Meta;
 using _XmlSerializer = System.Xml.Serialization.XmlSerializer;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU

@@ -4,14 +4,9 @@ using AlteTra.CalculsDADSU;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.Resources;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.Model.DeclarationDADSU.RegleMetier;
 using AlteTra.Model.Main;
-using AlteTra.Model.SCM;
 using Valdera.Kernel.Core;
-using Valdera.Script.Model;
-using AlteTra.Resources;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

@@ -1,40 +1,27 @@
 using System;
 using System.Collections.Generic;
 using AlteTra.CalculsDADSU;
-using AlteTraTools;
 using AlteTra.Model.Main;
-using AlteTra.Model.Configuration;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Outils;
 
-using AlteTra.Model.Main.PaieConfig;
 using Sage.Common.Tools;
 
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Commun;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.CalculsDADSU.Cahier;
-using AlteTra.Model.Main.PaieReference;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.LienPaieExterne;
-using AlteTra.CalculsDADSU.Utils;
 
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Database.Query;
 
 using DADSUPaieHelper = AlteTra.Model.Declarations.DeclarationsHelper.DADSUHelper;
-using AlteTra.CalculsDADSU.Cahier.Glue;
-using AlteTra.HelperSystem.Model.Ds.NET.DSNStructure;
-using AlteTra.Model.Salaries.Donnees;
-using AlteTra.Model.Main.PaieReference.PaieValeurs;
-using AlteTra.Model.Dossier.Donnees;
-using AlteTra.CalculsDADSU.Cahier.Sauvegarde;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

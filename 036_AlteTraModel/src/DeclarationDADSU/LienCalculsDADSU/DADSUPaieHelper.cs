@@ -14,7 +14,6 @@ using AlteTra.Model.Declarations;
 using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
-using AlteTra.Model.LienPaieExterne.LienCalculsCaisse;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using System;
@@ -24,7 +23,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Diagnostics;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.PersistentObject;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

@@ -6,7 +6,6 @@ using AlteTra.CalculsDADSU.SourceTxt;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.EtablissementsHelper;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;

@@ -1,25 +1,15 @@
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.Other;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.Specifics.Fillon;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.Specifics.FineFillon;
-using AlteTra.Model.DeclarationsPaie;
-using AlteTra.Model.Formulaire;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.Periodicite;
-using AlteTra.Model.RuntimeContext;
+using static AlteTra.Model.Main.PaieOutils;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Resources;
-using Valdera.Kernel.Security.Enums;
 using System;
 using System.Collections.Generic;
-using Valdera.Kernel.Log;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

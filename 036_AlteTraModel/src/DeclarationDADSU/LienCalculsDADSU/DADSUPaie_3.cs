@@ -2,15 +2,7 @@ using System;
 using System.Collections.Generic;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Conversion;
-using Valdera.Kernel.Core.Serialization;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.Executions;
-using AlteTra.Model.Main.Objets;
-using AlteTra.Model.Main.Objets_Executions;
-using AlteTra.Model.Salaries.Contrats;
-using AlteTra.Model.Parametrage;
-using AlteTra.Model.Salaries.Electeurs;
 using AlteTra.Model.Paiements;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.CalculsDADSU.Cahier;
@@ -18,8 +10,6 @@ using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
 using System.Runtime.InteropServices;
 using Cellule = System.String;
-using CategoriePeriodeActivite = AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueDonneePaie.CategoriePeriodeActiviteEnum;
-using NatureCongeAbsenceRedressement = AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueDonneePaie.NatureCongeAbsenceRedressementEnum;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

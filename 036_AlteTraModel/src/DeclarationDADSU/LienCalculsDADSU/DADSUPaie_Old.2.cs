@@ -15,11 +15,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
     using AlteTra.Model.DeclarationDADSU;
     using AlteTra.Model.LienPaieExterne;
     using AlteTra.Model.Salaries;
-    using AlteTra.Model.SalariesPeriodePaie;
     using AlteTra.Model.Dossier;
     using AlteTra.Model.Declarations;
-    using AlteTra.Model.DeclarationDADSU.Main;
-    using Valdera.Kernel.Utilities;
 
     using DADSUPaieHelper = AlteTra.CalculsDADSU.Main.DADSUPaieHelper;
     

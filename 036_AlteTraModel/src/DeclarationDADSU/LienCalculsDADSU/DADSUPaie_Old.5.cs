@@ -1,21 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Sage.Common.UbiMath;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.Constants;
 using AlteTra.GenerationCOPLAT;
-using AlteTra.Model.DeclarationDADSU.Primitif.DADSUU;
-using AlteTra.Model.DeclarationDADSU.DADSUExt;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using AlteTra.Outils;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.DeclarationDADSU.Primitif;
-using AlteTra.Model.DeclarationsSociales.Primitif.DADSUDS;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

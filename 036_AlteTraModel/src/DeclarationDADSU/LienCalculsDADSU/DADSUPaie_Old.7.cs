@@ -8,12 +8,8 @@ using AlteTra.CalculsDADSU;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.Model.Exceptions;
-using AlteTra.Model.IntervenantsExternes;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Tables;
-using AlteTra.Model.Tables.Clients;
 using AlteTra.GenerationCOPLAT;
 using static AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaieHelper;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using AlteTra.CalculsDADSU.Rubriques;
 using AlteTra.Model;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Model.Main;
@@ -14,21 +13,9 @@ using AlteTra.Model.DeclarationDADSU;
 using AlteTra.CalculsDADSU.Cahier;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Messages;
 using AlteTra.CalculsDADSU.SourceTxt;
-using DADSUV1X = AlteTra.CalculsDADSU.V1X.DADSUV1X;
-using AlteTra.CalculsDADSU.Maths;
-using AlteTra.CalculsDADSU.V1X.Cahier;
-using AlteTra.CalculsDADSU.V1X.V01R04;
-using AlteTra.CalculsDADSU.V1X.V01R09;
-using AlteTra.CalculsDADSU.V1X.V01R09.V02R01;
-using AlteTra.CalculsDADSU.V1X.V02R01;
 using TypeDeclarationDADSU = AlteTra.Model.Declarations.TypeDeclarationDADSU;
 using UbiDate = Valdera.Kernel.DateTime.UbiDate;
-using AlteTra.Model.DeclarationDirectoryWalk;
-using AlteTra.Model.Paies;
-using AlteTra.Model.Ressources;
-using Valdera.Kernel.Log4NetBase;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

@@ -1,19 +1,17 @@
 using System;
 using System.Collections.Generic;
-using Sage.Common.Tools.Logging;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Salaries;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Cahier;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Sage.Common.Tools.Enum;
 using Valdera.Kernel.Collections;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU

@@ -1,20 +1,11 @@
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Specifics.Mapping;
 using AlteTra.Model.Main;
-using AlteTra.Model.Schema;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Mapping;
-using Valdera.Kernel.Meta.Schemas;
-using Valdera.Kernel.Resources;
 using Valdera.Kernel.Xml;
-using Valdera.Security.Model.Manager;
-using Valdera.Security.Schema;
-using Valdera.Security.Schema.SecuriteDonnees;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Valdera.Kernel.Security.Enums;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

@@ -13,7 +13,7 @@ using Valdera.Kernel.Meta;
 using System.IO;
 using System.Text;
 using System.Xml.Serialization;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 namespace AlteTra.Model.DeclarationDSIJ.Calculs
 {
     [Serializable]

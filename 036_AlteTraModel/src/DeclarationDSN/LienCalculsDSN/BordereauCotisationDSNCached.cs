@@ -2,12 +2,10 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Expressions.Properties;
 
 using AlteTra.Model.Dossier;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.LienPaieExterne;
-using AlteTra.Model.CalculPaie;
 using AlteTra.Model;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN

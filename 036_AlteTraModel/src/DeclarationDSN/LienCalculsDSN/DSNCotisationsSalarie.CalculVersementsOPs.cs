@@ -9,7 +9,6 @@ using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Log;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Salaries;

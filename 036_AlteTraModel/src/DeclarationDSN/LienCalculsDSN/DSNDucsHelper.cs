@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaieHelper;
+using static AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaieHelper;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 using AlteTra.Model.DeclarationDUCS;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.CalculsDADSU.Main.DSN;
@@ -19,7 +19,6 @@ using System.IO;
 using System.Xml;
 using AlteTra.CalculsDADSU.Cahier;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.DataManager;
 using AlteTra.CalculsDADSU;
 using Valdera.Kernel.Collections;
 

@@ -8,7 +8,7 @@ using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;

@@ -1,21 +1,10 @@
 using System.Collections.Generic; 
 
 
-using AlteTra.DataModel;
 using AlteTra.CalculsDADSU;
 using AlteTra.CalculsDADSU.Main.DSN;
 
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
-using DbParam = AlteTra.CalculsDADSU.Main.DSN.DSNBase.DbParam;
-using AlteTra.Model.QueryManager.DSN;
-using AlteTra.OutilDSN.Model;
-using Sage.Shared.Core.Service;
-using Ubiquis.ProductContext;
-using AlteTra.DADS; 
-using AlteTra.Model.QueryManager.PeriodesPaie;
-using AlteTra.Model.QueryManager;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Blocs;
-using Ubiquis.BRULIB;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 {

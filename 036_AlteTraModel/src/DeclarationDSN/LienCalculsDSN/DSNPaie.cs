@@ -12,7 +12,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
     using AlteTra.Model;
     using AlteTra.Model.Declarations;
-    using AlteTra.Model.Declarations.DeclarationsHelper;
+    using static AlteTra.Model.Declarations.DeclarationsHelper;
     using AlteTra.Model.Dossier;
     using AlteTra.Model.Main;
     using AlteTra.Model.Outils;
@@ -21,17 +21,11 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
 
     using AlteTra.CalculsDADSU.Cahier;
-    using AlteTra.CalculsDADSU.GroupingDSN;
     using AlteTra.CalculsDADSU.Main.DSN;
-    using AlteTra.GenerationCOPLAT.COPLATHelper;
     using AlteTra.Model.DeclarationDADSU;
-    using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaieHelper;
+    using static AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaieHelper;
     using AlteTra.Model.DeclarationDUCS;
-    using AlteTra.Model.DeclarationDUCS.Manager;
     using AlteTra.Model.LienPaieExterne;
-    using Sage.Shared.Core.Interfaces.TableauDeBord;
-    using AlteTra.HelperSystem.Model.Ds.Constante;
-	using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Helper;
 
     /// <summary>
     /// Moteur de la DSN. Objet central de calcul et de génération de la DSN.

@@ -4,11 +4,8 @@ using System.Linq;
 using Sage.Common.Tools;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.DonneesAbstraites;
-using AlteTra.CalculsDADSU.ExpressionAstMapping;
-using AlteTra.CalculsDADSU.ObjetsPaieADSU;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
@@ -19,7 +16,6 @@ using AlteTra.Model.Salaries;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN

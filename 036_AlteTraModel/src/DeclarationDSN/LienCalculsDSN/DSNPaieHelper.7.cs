@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AlteTra.Helper.Ds.DeclarationDSN;
-using AlteTra.Helper.Ds.Outils.Helpers;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
-using AlteTra.Model.Outils.Helpers;
 using AlteTra.Model.Salaries;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;

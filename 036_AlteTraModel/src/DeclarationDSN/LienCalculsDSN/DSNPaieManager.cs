@@ -1,23 +1,10 @@
 using System;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNCalculatrice;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.DsnConstructionUtils.DsnConstructionHelpers;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.Securite;
-using AlteTra.Shared.Core;
+using static AlteTra.Model.Main.PaieOutils;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Main;
-using Ubiquis.Securite.Model;
 using Valdera.Script;
-using AlteTra.Shared.Loggers;
-using Sage.Shared.Ressources;
-using AlteTra.Model.PaieEssential;
-using AlteTra.Model.Main.Dsn;
-using AlteTra.Model.Paie.HelperSystem.DataSets.DsnPaiePhase2;
-using AlteTra.Model.DeclarationDSN.Objets;
-using AlteTra.CalculsDADSU.Main.ImportCalculsDsnVariable;
 using AlteTra.Model.DeclarationDSN;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN

@@ -2,29 +2,11 @@ using AlteTra.CalculsDADSU.Main;
 
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main.DSN;
-using AlteTra.CalculsDADSU.Main.NSU_CINE;
-using AlteTra.CalculsDADSU.Main.DADSU;
 using static AlteTra.CalculsDADSU.Main.DADSUBase;
-using AlteTra.Services;
-using Ubiquis.Tools.Time;
-using Sage.Common.Tools.Help;
-using AlteTra.CalculsDADSU.Main.HTTPS;
-using AlteTra.CalculsDADSU.Main.Abstraite;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
-using AlteTra.CalculsDADSU.XMLSerializers;
-using AlteTra.CalculsDADSU.Properties;
-using AlteTra.Model.ParamCash;
 using AlteTra.CalculsDADSU.Fiches;
 using System.Windows.Forms;
-using AlteTra.CalculsDADSU.Main.HTTPS.Erreurs;
 using static AlteTra.CalculsDADSU.Main.HTTPS.Erreurs.CodesErreursDSN;
-using AlteTra.CalculsDADSU.Main.Mutuelle;
-using AlteTra.CalculsDADSU.Main.Chorus;
-using AlteTra.CalculsDADSU.Main.HelperKernel;
-using AlteTra.CalculsDADSU.Main.Manager;
-using AlteTra.CalculsDADSU.Main.Archive;
-using AlteTra.CalculsDADSU.Main.DSN.Archive;
-using AlteTra.CalculsDADSU.Main.COPLAT;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 {

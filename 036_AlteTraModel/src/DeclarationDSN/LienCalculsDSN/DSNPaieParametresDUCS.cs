@@ -1,7 +1,7 @@
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;

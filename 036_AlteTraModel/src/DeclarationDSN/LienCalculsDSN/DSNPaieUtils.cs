@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
-using AlteTra.CalculsDADSU.Fiches.DADSU;
-using Sage.CA.DPAE.ComPaie;
 using AlteTra.CalculsDADSU.Fiches.DSN;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.InfoSocietes;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
-using Sage.Shared.Core.Donnees.Configurations;
 
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;

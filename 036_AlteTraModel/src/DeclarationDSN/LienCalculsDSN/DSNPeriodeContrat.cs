@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using AlteTra.Model.HelperSystem.Model.Ds;
 
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN

@@ -1,5 +1,4 @@
 using AlteTra.CalculsDADSU;
-using AlteTra.Model.Enums;
 using AlteTra.Model.Main;
 using System;
 using System.Collections.Generic;

@@ -1,28 +1,17 @@
-using Sage.CA.CBP.FireStar.DLL.Axencyal;
 using AlteTra.Model.LienPaieExterne;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Dossier;
-using Valdera.Kernel.Meta.Resources;
 using AlteTra.Model.Main;
-using AlteTra.Model.Etablissements;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Declarations;
-using Valdera.Kernel.Meta.BusinessService;
-using AlteTra.Model.RaminoDT;
 using System.Security.Cryptography;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using AlteTra.HelperSystem.Model;
-using Valdera.Kernel.Meta.Modelisation;
-using Valdera.Kernel.Meta.Serialisation;
-using Valdera.Script.Resources;
 using Sage.Common.Tools;
-using Sage.Common.Tools.Resources;
-using Valdera.Kernel.Meta.Modelisation.Impl;
-using Sage.Shared.Core.Ioc;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 {

@@ -1,13 +1,12 @@
 using System;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
 using AlteTra.CalculsDADSU;
-using AlteTra.Model.ComplementaireIntrant;
 
 namespace AlteTra.Model.DeclarationDUCS.Editions
 {

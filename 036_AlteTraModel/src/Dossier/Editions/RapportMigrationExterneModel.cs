@@ -9,7 +9,6 @@ using Valdera.Kernel.Sql;
 using Valdera.Kernel.Expressions;
 using Valdera.Script;
 using AlteTra.Model.Main;
-using AlteTra.Model.Messages;
 
 namespace AlteTra.Model.Dossier.Editions
 {

@@ -5,19 +5,13 @@ namespace AlteTra.Model.PlanPaie.Editions
     using System;
     using Valdera.Kernel;
     using Valdera.Kernel.Core;
-    using Valdera.Kernel.Database;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Expressions;
     using Valdera.Kernel.Meta;
     using Valdera.Security.Model;
     using Valdera.Script;
-    using Valdera.Script.Commands;
-    using Valdera.Script.Runtime;
     using AlteTra.Model;
     using AlteTra.Model.Main;
-    using AlteTra.Model.External;
-    using AlteTra.Model.Preparatoires;
-    using AlteTra.Model.Dsn.MessagesDsn;
 
     /// <summary>
     /// Manager model for the report list factories. Subclasses fill in each sub-factory model

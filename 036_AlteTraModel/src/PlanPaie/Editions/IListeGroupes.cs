@@ -1,7 +1,6 @@
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Script.Interfaces;
 using Valdera.Kernel.Collections;
 
 namespace AlteTra.Model.PlanPaie.Editions

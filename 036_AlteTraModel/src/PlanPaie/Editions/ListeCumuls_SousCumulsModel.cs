@@ -7,7 +7,6 @@ namespace AlteTra.Model.PlanPaie.Editions
 	using Valdera.Kernel.Collections;
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Meta;
-	using Valdera.Kernel.Properties;
 	using Valdera.Kernel.Domains;
 	
 	/// <summary>

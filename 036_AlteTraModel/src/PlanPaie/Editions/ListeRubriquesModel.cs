@@ -1,6 +1,6 @@
 using System;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Collections;

@@ -1,17 +1,13 @@
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Persistence;
 using Valdera.Kernel.Core;
 using Valdera.Script;
 
 using Sage.Shared.Core;
-using Sage.Shared.Commun;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.Editions;
 using AlteTra.Model.Parametres;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Absences;
 
 namespace AlteTra.Model.Salaries.Editions
 {

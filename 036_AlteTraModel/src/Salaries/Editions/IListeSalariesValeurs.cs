@@ -1,7 +1,6 @@
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Persistence;
 using Valdera.Kernel.Core;
 using Valdera.Script;
 

@@ -1,8 +1,6 @@
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.GroupesPaie;
-using AlteTra.Model.Dossier.DadsU;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier

@@ -1,6 +1,5 @@
 using System;
 using AlteTra.CalculsDADSU.Cahier;
-using AlteTra.Model.CalculPaie;
 using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
 

@@ -8,7 +8,6 @@ using AlteTra.Model.Main;
 using System.Collections.Generic;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Outils;
-using AlteTra.CalculsDADSU.Exceptions;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 {

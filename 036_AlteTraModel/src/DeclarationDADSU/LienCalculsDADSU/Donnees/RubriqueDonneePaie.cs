@@ -5,21 +5,14 @@ using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.Main;
-using AlteTra.Main.Cotisations.Cag5;
 using AlteTra.Model;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.DA;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Fiches;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
-using AlteTra.Model.None71;
-using AlteTra.Model.None71.Generic;
-using AlteTra.Model.NoneDSI;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
@@ -29,13 +22,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Common.Query;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Ubiquis.Persistence.Impl;
-using Ubiquis.Sql;
-using Ubiquis.Utils.ExpressionEvaluator;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 {

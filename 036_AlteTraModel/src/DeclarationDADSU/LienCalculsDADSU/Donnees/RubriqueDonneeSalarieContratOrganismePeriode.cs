@@ -1,7 +1,6 @@
 using System;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.Evaluateur;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;

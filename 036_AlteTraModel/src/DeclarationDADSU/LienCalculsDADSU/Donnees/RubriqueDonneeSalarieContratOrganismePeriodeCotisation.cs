@@ -1,10 +1,7 @@
 using System;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.Evaluateur;
-using AlteTra.Model.Historique;
 using AlteTra.Model.Main;
-using AlteTra.Model.Paie;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;

@@ -2,7 +2,6 @@ using System;
 using Valdera.Kernel.DateTime;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Exceptions;
 using AlteTra.Model.Main;
 using AlteTra.CalculsDADSU.Fiches;
 

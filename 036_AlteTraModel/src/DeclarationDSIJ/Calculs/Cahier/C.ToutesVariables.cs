@@ -5,7 +5,6 @@ using System.Xml.Schema;
 using System.Xml;
 using System.ComponentModel;
 using AlteTra.Model.Main;
-using AlteTra.Metier;
 using System.Text.RegularExpressions;
 
 namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {

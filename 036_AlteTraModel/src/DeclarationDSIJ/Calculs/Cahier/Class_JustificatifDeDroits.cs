@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.UbiString;
+using static Valdera.Kernel.Core.UbiString;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;

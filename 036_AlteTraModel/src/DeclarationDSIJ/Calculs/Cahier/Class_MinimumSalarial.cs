@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using AlteTra.CalculsDADSU;
-using AlteTra.Model.Declarations.DataManager;
-using AlteTra.Model.Donnees.Etablissements;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.Salaries;
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Valdera.Kernel.Core;
 
-using AlteTra.Model.EltPaie;
 
 
 namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier

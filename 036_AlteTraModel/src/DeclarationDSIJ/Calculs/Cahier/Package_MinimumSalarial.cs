@@ -6,7 +6,6 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
     using System.Xml.Serialization;
     using System.Collections.Generic;
 
-	using Valdera.Kernel.IO.Files;
 
     #endregion
 

@@ -1,28 +1,18 @@
 using System;
 using System.Collections;
 using System.Resources;
-using Ubiquis.Core;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
-using Ubiquis.Meta;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Meta;
-using Sage.Shared.Core.Errors;
-using Err = AlteTra.Model.PaieException;
-using Valdera.Kernel.Core.Enum;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Expressions;
-using Valdera.Kernel.Language;
 using AlteTra.Model;
 using AlteTra.Model.Main;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Donnees;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
-using AlteTra.Model.Donnees.DXConges;
 using System.Windows.Forms;
-using AlteTra.Model.Employeurs;
-using AlteTra.Model.Main.Goldies.Helpers;
-using AlteTra.Model.DAL;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 
 
 namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees

@@ -4,9 +4,8 @@ using Valdera.Kernel;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.DeclarationsDSIJ;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 
 namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 {

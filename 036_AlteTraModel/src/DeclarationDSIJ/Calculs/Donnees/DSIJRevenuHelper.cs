@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;

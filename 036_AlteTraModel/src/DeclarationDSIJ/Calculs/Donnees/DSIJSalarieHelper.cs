@@ -7,7 +7,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 	using AlteTra.Model.Salaries;
 	using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
 	using Valdera.Kernel.DateTime;
-	using AlteTra.Model.Declarations.DeclarationsHelper;
+	using static AlteTra.Model.Declarations.DeclarationsHelper;
 
 	[Serializable]
 	internal class DSIJSalarieHelper : DSIJHelper

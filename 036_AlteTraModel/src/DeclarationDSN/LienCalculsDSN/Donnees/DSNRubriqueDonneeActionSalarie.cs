@@ -3,7 +3,6 @@ using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.Model.Main;
 using AlteTra.Model.Declarations;
-using AlteTra.CalculsDADSU.Donnees.Impl;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees

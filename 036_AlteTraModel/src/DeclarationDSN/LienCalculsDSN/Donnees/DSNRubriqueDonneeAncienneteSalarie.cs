@@ -6,11 +6,8 @@ using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.PaieMoteurIntegration;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.Observations;
-using AlteTra.Model.Observations.GenerationAlertes;
 using AlteTra.Model.Declarations;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees

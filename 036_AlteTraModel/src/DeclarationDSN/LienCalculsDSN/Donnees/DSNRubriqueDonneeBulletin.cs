@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Cahier.DSN;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Encoder.DSN;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.Model.Constantes;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
 using AlteTra.Model.InfosGlobales;
@@ -14,7 +12,6 @@ using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Query;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 {

@@ -1,18 +1,13 @@
 using System;
-using Sage.DA;
 using AlteTra;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.Model.Contrats;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Enums;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
-using AlteTra.Model.Rubriques;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.DateTime;
-using Ubiquis.Tools;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 {

@@ -1,14 +1,12 @@
 using Valdera.Kernel.Core;
 using AlteTra.Model.Main;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Cahier.Regularisations;
 using AlteTra.CalculsDADSU.Donnees;
 using System;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.Declarations;
 using System.Globalization;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier.Regularisations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Salaries;
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees

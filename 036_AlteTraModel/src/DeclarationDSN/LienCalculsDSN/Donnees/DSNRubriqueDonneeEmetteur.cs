@@ -1,7 +1,6 @@
 using Valdera.Kernel.Core;
 using AlteTra.Model.Main;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Cahier.Regularisations;
 using AlteTra.CalculsDADSU.Donnees;
 using System;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
@@ -9,8 +8,6 @@ using Valdera.Kernel.DateTime;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Outils;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier.Regularisations;
-using AlteTra.Model.Declarations.Common;
 using AlteTra.Model.Dossier;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees

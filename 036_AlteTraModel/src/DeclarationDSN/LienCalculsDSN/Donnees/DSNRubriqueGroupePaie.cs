@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.VueCahierTechnique.Cahier;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;

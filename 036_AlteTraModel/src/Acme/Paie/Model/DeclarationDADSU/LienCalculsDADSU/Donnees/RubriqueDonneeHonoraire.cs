@@ -1,9 +1,9 @@
 using System;
-using Acme.Paie.CalculsDADSU.Cahier;
-using Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
-using Acme.Paie.Model.Main;
+using AlteTra.CalculsDADSU.Cahier;
+using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
+using AlteTra.Model.Main;
 
-namespace Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
+namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 {
 	///<summary>
 	///	Type
@@ -29,7 +29,7 @@ namespace Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 		public const string Champ_Indemnites = "Honoraire_Indemnites";
 		public const string Champ_Remunerations = "Honoraire_Remunerations";
 
-		public RubriqueDonneeHonoraire(Acme.Paie.CalculsDADSU.Donnees.RubriqueGroupe parent, SxxBase rubriqueCahierTechnique, DADSURubriqueCached rubriqueCached)
+		public RubriqueDonneeHonoraire(AlteTra.CalculsDADSU.Donnees.RubriqueGroupe parent, SxxBase rubriqueCahierTechnique, DADSURubriqueCached rubriqueCached)
 			: base(parent, rubriqueCahierTechnique, rubriqueCached)
 		{
 			(Dadsu as DADSUPaie).CorrespondancesHonoraireDADSUPaie.TryGetValue(Numero, out _nomDonneePaie);

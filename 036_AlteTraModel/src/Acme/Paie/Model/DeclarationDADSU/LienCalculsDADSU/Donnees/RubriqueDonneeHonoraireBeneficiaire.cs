@@ -1,10 +1,10 @@
 using System;
-using Acme.Paie.CalculsDADSU.Cahier;
-using Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
-using Acme.Paie.Model.Main;
-using Acme.Paie.Model.Outils;
+using AlteTra.CalculsDADSU.Cahier;
+using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
+using AlteTra.Model.Main;
+using AlteTra.Model.Outils;
 
-namespace Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
+namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 {
 	///<summary>
 	///	Type
@@ -33,7 +33,7 @@ namespace Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 		public const string Champ_CodeRetenueSource = "HonoraireBeneficiaire_CodeRetenueSource";
 		public const string Champ_TVADroitsAuteurs = "HonoraireBeneficiaire_TVADroitsAuteurs";
 
-		public RubriqueDonneeHonoraireBeneficiaire(Acme.Paie.CalculsDADSU.Donnees.RubriqueGroupe parent, SxxBase rubriqueCahierTechnique, DADSURubriqueCached rubriqueCached)
+		public RubriqueDonneeHonoraireBeneficiaire(AlteTra.CalculsDADSU.Donnees.RubriqueGroupe parent, SxxBase rubriqueCahierTechnique, DADSURubriqueCached rubriqueCached)
 			: base(parent, rubriqueCahierTechnique, rubriqueCached)
 		{
 			(Dadsu as DADSUPaie).CorrespondancesHonoraireBeneficiaireDADSUPaie.TryGetValue(Numero, out _nomDonneePaie);

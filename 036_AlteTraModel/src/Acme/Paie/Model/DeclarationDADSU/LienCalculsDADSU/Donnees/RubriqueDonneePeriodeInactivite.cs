@@ -1,11 +1,11 @@
 using System;
-using Acme.Paie.CalculsDADSU.Cahier;
-using Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
-using Acme.Paie.Model.Main;
-using Acme.Paie.Model.Outils;
-using Acme.Paie.Model.Plannings;
+using AlteTra.CalculsDADSU.Cahier;
+using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
+using AlteTra.Model.Main;
+using AlteTra.Model.Outils;
+using AlteTra.Model.Plannings;
 
-namespace Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
+namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 {
 	///<summary>
 	///	Type
@@ -38,7 +38,7 @@ namespace Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 		/// The lookup is keyed on the item number, so two items sharing a number would map to the
 		/// same payroll field.
 		/// </summary>
-		public RubriqueDonneePeriodeInactivite(Acme.Paie.CalculsDADSU.Donnees.RubriqueGroupe parent, SxxBase rubriqueCahierTechnique, DADSURubriqueCached rubriqueCached)
+		public RubriqueDonneePeriodeInactivite(AlteTra.CalculsDADSU.Donnees.RubriqueGroupe parent, SxxBase rubriqueCahierTechnique, DADSURubriqueCached rubriqueCached)
 			: base(parent, rubriqueCahierTechnique, rubriqueCached)
 		{
 			(Dadsu as DADSUPaie).CorrespondancesPeriodeInactiviteDADSUPaie.TryGetValue(Numero, out _nomDonneePaie);

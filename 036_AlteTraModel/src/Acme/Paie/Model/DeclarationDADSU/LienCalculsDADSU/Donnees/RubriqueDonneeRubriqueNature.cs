@@ -1,10 +1,9 @@
 using System;
-using Acme.Paie.CalculsDADSU.Cahier;
-using Acme.Paie.Model.Main;
-using RubriqueDonneeBase = Acme.Paie.CalculsDADSU.Donnees.RubriqueDonnee;
-using RubriqueGroupe = Acme.Paie.CalculsDADSU.Donnees.RubriqueGroupe;
+using AlteTra.CalculsDADSU.Cahier;
+using AlteTra.Model.Main;
+using RubriqueGroupe = AlteTra.CalculsDADSU.Donnees.RubriqueGroupe;
 
-namespace Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
+namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 {
 	///<summary>
 	///	Type

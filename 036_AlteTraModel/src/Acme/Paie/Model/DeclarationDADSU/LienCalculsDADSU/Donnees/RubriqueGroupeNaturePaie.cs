@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Acme.Paie.CalculsDADSU.Cahier;
-using Acme.Paie.CalculsDADSU.Donnees;
-using Acme.Paie.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Cahier;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
 
-namespace Acme.Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
+namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 {
 	///<summary>
 	///	Type

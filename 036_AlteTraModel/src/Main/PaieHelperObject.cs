@@ -1,0 +1,91 @@
+using System;
+
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+
+namespace AlteTra.Model.Main
+{
+    /// <summary>
+    /// Generated class for helper object AlteTra.Model.Main.PaieModel.HelperObject .
+	/// <para></para>
+    /// </summary>
+    public abstract class PaieHelperObject
+    {
+        /// <summary>
+        /// Constructor !
+        /// </summary>
+        protected PaieHelperObject(IPaieTransactable transactable)
+        {
+            // The transactable is stored once and exposed read-only, so a helper stays bound to
+            // the object it was built for.
+            Transactable = transactable;
+        }
+
+        /// <summary>
+        /// Transactable of helper object
+        /// </summary>
+        public IPaieTransactable Transactable { get; }
+
+        /// <summary>
+        /// Main manager of the transactable.
+        /// </summary>
+        public IPaieMainManager MainManager
+        {
+            get { return Transactable.MainManager; }
+        }
+
+        /// <summary>
+        /// Met en majuscule et supprime les accents
+        /// </summary>
+        public static string GetAliasUnique(string alias)
+        {
+            return PaieOutils.MajusculesSansAccents(alias);
+        }
+
+        /// <summary>
+        /// Getter and setter delegate pairs, one per supported value type, so helpers can read and
+        /// write a value without knowing the owning object's concrete type.
+        /// </summary>
+        public delegate bool BooleanGetterDelegate ();
+        public delegate void BooleanSetterDelegate (bool valToSet);
+        public delegate byte[] ByteArrayGetterDelegate ();
+        public delegate void ByteArraySetterDelegate (byte[] valToSet);
+        public delegate decimal DecimalGetterDelegate ();
+        public delegate void DecimalSetterDelegate (decimal valToSet);
+        public delegate double DoubleGetterDelegate ();
+        public delegate void DoubleSetterDelegate (double valToSet);
+        /// <summary>
+        /// Enum values go through the base Enum type, so a setter receives a boxed value of any
+        /// enum and must check its type itself.
+        /// </summary>
+        public delegate Enum EnumGetterDelegate ();
+        public delegate void EnumSetterDelegate (Enum valToSet);
+        public delegate Guid GuidGetterDelegate ();
+        public delegate void GuidSetterDelegate (Guid valToSet);
+        public delegate int Int32GetterDelegate ();
+        public delegate void Int32SetterDelegate (int valToSet);
+        public delegate Int64 Int64GetterDelegate ();
+        public delegate void Int64SetterDelegate (Int64 valToSet);
+        /// <summary>
+        /// Nullable variants are separate delegates because a null value cannot be carried by the
+        /// non-nullable signatures above.
+        /// </summary>
+        public delegate decimal? NullableDecimalGetterDelegate ();
+        public delegate void NullableDecimalSetterDelegate (decimal? valToSet);
+        public delegate double? NullableDoubleGetterDelegate ();
+        public delegate void NullableDoubleSetterDelegate (double? valToSet);
+        public delegate Guid? NullableGuidGetterDelegate ();
+        public delegate void NullableGuidSetterDelegate (Guid? valToSet);
+        public delegate int? NullableInt32GetterDelegate ();
+        public delegate void NullableInt32SetterDelegate (int? valToSet);
+        public delegate Int64? NullableInt64GetterDelegate ();
+        public delegate void NullableInt64SetterDelegate (Int64? valToSet);
+        public delegate String StringGetterDelegate ();
+        public delegate void StringSetterDelegate (String valToSet);
+        public delegate UbiDate UbiDateGetterDelegate ();
+        public delegate void UbiDateSetterDelegate (UbiDate valToSet);
+        public delegate UbiVariant UbiVariantGetterDelegate ();
+        public delegate void UbiVariantSetterDelegate (UbiVariant valToSet);
+    }
+}
