@@ -71,7 +71,7 @@ namespace CalneLia.Connectors.Activators
         {
             if (options != null)
             {
-                var option = options.FirstOrDefault(o => o.Key == ApplicationOptionsKeysEnum.PeriodsCount);
+                var option = options.FirstOrDefault(o => o.Key == ApplicationOptionsKeysEnum.periodsCount);
                 int periodsCount;
                 // The value must be a string holding an integer; a boxed int or unparsable text
                 // falls back to PeriodsCount.

@@ -30,7 +30,7 @@ namespace CalneLia.Connectors.Activators
             {
                 new ApplicationOption
                 {
-                    Key = ApplicationOptionsKeysEnum.NumberOfPeriodsKey,
+                    Key = ApplicationOptionsKeysEnum.periodsCount,
                     Value = PeriodsCount,
                 },
             });

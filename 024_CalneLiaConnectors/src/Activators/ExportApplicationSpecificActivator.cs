@@ -30,7 +30,7 @@ namespace CalneLia.Connectors.Activators
             {
                 new ApplicationOption()
                 {
-                    Key = ApplicationOptionsKeysEnum.PeriodsCount,
+                    Key = ApplicationOptionsKeysEnum.periodsCount,
                     Value = PeriodsCount,
                 },
             });

@@ -104,7 +104,7 @@ namespace CalneLia.Connectors.Activators
                 }
                 catch
                 {
-                    CoalaCommonDialog.MessageExclam_(string.Format(Resources.Resources.InvoicingActivatedEventFailed, ApplicationName), null, null);
+                    CoalaCommonDialog.MessageExclam_(string.Format(Resources.InvoicingActivatedEventFailed, ApplicationName), null, null);
                 }
             }
             else if (contextName == ContextNameSql)
@@ -142,11 +142,11 @@ namespace CalneLia.Connectors.Activators
                 }
                 catch (NotSupportedException)
                 {
-                    CoalaCommonDialog.MessageExclam_(string.Format(Resources.Resources.InvoicingActivatedEventFailedAccessDatabase, ApplicationName), null, null);
+                    CoalaCommonDialog.MessageExclam_(string.Format(Resources.InvoicingActivatedEventFailedAccessDatabase, ApplicationName), null, null);
                 }
                 catch (Exception)
                 {
-                    CoalaCommonDialog.MessageExclam_(string.Format(Resources.Resources.InvoicingActivatedEventFailed, ApplicationName), null, null);
+                    CoalaCommonDialog.MessageExclam_(string.Format(Resources.InvoicingActivatedEventFailed, ApplicationName), null, null);
                 }
             }
         }
@@ -180,7 +180,7 @@ namespace CalneLia.Connectors.Activators
                 }
                 catch (Exception)
                 {
-                    CoalaCommonDialog.MessageExclam_(string.Format(Resources.Resources.InvoicingPostActivatedEventFailed, ApplicationName), null, null);
+                    CoalaCommonDialog.MessageExclam_(string.Format(Resources.InvoicingPostActivatedEventFailed, ApplicationName), null, null);
                 }
             }
         }
