@@ -501,8 +501,19 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
         #region Preference
 
+        /// <summary>
+        /// The preference of that key; a key starting with "+" is looked for among the preferences
+        /// already loaded.
+        /// </summary>
         public IPreference GetPreferenceByKey(string key)
         {
+            if (key != null && key.StartsWith("+"))
+            {
+                foreach (IPreference preference in GetAllPreferences())
+                    if (preference.Key == key.Substring(1))
+                        return preference;
+                return null;
+            }
             return (IPreference)GetInstanceFromIndex(Model.PreferenceModel.IdxByKeyIndex, key);
         }
 
