@@ -1,26 +1,18 @@
 namespace AlteTra.Velnefen.Bulletins;
 
 using Main;
-using helpers;
 
-using UbiCalc.Formula;
 
-using Common.Tools;
 
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Helper;
 using Valdera.Kernel.Meta;
 
 using Model.Bulletins;
-using Model.Common;
 using Model.Dossier;
 using Model.Main;
 using Model.Outils;
 using Model.PlanPaie;
-using Model.PlanPaie.CausesSortiePaie;
-using Model.PlanPaie.RechercheVariables;
-using Model.Exceptions;
 using Model.Salaries;
 
 public sealed partial class BulletinObject : PaieObject, IBulletin

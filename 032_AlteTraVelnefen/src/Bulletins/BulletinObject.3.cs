@@ -1,13 +1,9 @@
 using System;
 using System.Linq;
-using Sage.Common.Syracuse.Dto.DataContracts;
 using AlteTra.Velnefen.Main;
 using AlteTra.Velnefen.Salaries;
 using AlteTra.Velnefen.Validations;
-using AlteTra.Common.Export.Infrastructure;
-using AlteTra.Common.Main.Extensions;
 using AlteTra.GenerationCOPLAT.Main;
-using AlteTra.Model.Activites.Plafonnements;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
@@ -15,10 +11,7 @@ using AlteTra.Model.Salaries;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Outils;
 using AlteTra.CalculsDADSU;
-using AlteTra.CalculsDADSU.Constantes;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Variables;
-using AlteTra.Orchestra.State.Services;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Velnefen.Bulletins

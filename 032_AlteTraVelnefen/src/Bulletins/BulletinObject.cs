@@ -4,11 +4,9 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using AlteTra.Velnefen.GestionConges;
 using AlteTra.Velnefen.Main;
 using AlteTra.Velnefen.PlanPaie;
 using AlteTra.Velnefen.Salaries;
-using AlteTra.Velnefen.Temporalities;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Dossier;
@@ -16,7 +14,6 @@ using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Calculs.CalculsEtatsGeneres;
 
 namespace AlteTra.Velnefen.Bulletins
 {

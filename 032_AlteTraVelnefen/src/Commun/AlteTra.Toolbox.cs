@@ -9,7 +9,7 @@ using AlteTra.CalculsDADSU.VueCahierTechnique;
 using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Meta;
 

@@ -1,14 +1,12 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using AlteTra.Velnefen.Administration;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Main;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Sage.Common.Tools.Configuration;
 using Valdera.Kernel.Meta;
-using AlteTra.Orchestra.Model.Plateforme;
 
 namespace AlteTra.Velnefen.Commun
 {

@@ -2,12 +2,9 @@ using System;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Utils;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.Pattern;
 using AlteTra.Model.Comptabilite;
-using Valdera.Kernel.Language;
 
 namespace AlteTra.Velnefen.Comptabilite {
   /// <summary>

@@ -6,20 +6,11 @@ using Valdera.Kernel.Meta;
 using Valdera.Script;
 using Valdera.Security.Model;
 
-using Sage.Common.Tools.Collections;
-using AlteTra.Services.Exports.RetroMapping;
 using AlteTra.Velnefen;
 using AlteTra.Velnefen.Main;
-using AlteTra.Model.Common;
-using AlteTra.Model.Common.Dsn.RetroTransfertDsnConstantes;
 using AlteTra.Model.Comptabilite;
-using AlteTra.Model.Common.Dsn.ControlDsn;
-using AlteTra.Model.Common.Dsn.RetroTransfertDsnParser.Entities;
 using AlteTra.Model.Main;
 using AlteTra.Model.Parametres;
-using AlteTra.Model.Services;
-using AlteTra.Model.Services.Import;
-using AlteTra.Model.Services.Import.MotorImport;
 using Valdera.Kernel.Collections;
 using AlteTra.GenerationCOPLAT;
 

@@ -3,8 +3,6 @@ using System.Text;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.Norm;
-using Valdera.Kernel.Syntax;
 using Valdera.Kernel.Core;
 
 namespace AlteTra.Velnefen.DBHelpers

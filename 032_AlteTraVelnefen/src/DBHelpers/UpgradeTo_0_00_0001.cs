@@ -2,11 +2,8 @@ using System;
 using System.Text;
 using AlteTra.Velnefen.DBHelpers;
 using AlteTra.Model.Parametres;
-using AlteTra.Model.Criteria;
-using AlteTra.Velnefen.Parameters;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Signature;
 using System.Security.Policy;
 using Valdera.Kernel.Core;
 

@@ -1,15 +1,11 @@
 using System;
 using System.Security.Permissions;
 using AlteTra.Velnefen.Declarations;
-using AlteTra.Velnefen.DS;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.DS;
 using AlteTra.Model.Main;
-using AlteTra.Model.Orchestra;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Ubiquis.Orchestra.Kernel.Meta;
 using ModelPaie = AlteTra.Model.Main.PaieModel;
 
 namespace AlteTra.Velnefen.DeclarationCICE

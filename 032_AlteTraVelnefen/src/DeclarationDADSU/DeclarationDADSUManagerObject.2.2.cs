@@ -6,11 +6,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
     using System;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Core;
-    using Valdera.Kernel.Factory;
     using Valdera.Kernel.Meta;
-    using Valdera.Kernel.OQLHelper;
-    using Valdera.Security.Model.Security;
-    using Valdera.Security.Model.SecurityEnum;
     using AlteTra.Model.DeclarationDADSU;
     using AlteTra.Velnefen.Main;
     using AlteTra.Model.Declarations;

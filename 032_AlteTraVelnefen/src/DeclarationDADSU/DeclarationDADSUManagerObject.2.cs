@@ -6,28 +6,17 @@ using System.Runtime.InteropServices;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Script;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.DateTime;
 
 using Valdera.Security.Model;
 
 using AlteTra.Velnefen.Main;
-using AlteTra.Kernel;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.Import;
-using AlteTra.Model.Main.Sql;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.BullGeneric;
-using AlteTra.Model.BullGeneric.BullGenericFlux;
-using AlteTra.HelperSystem.Fichiers;
+using static AlteTra.Model.Main.PaieOutils;
 
-using AlteTra.Model.GestionDroits;
 
-using AlteTra.Model.PaieMaison;
 
-using AlteTra.Model.OpenAuth;
 
 using AlteTra.Model.Salaries;
 
@@ -35,22 +24,13 @@ using AlteTra.Model.Paiements;
 
 using AlteTra.Model.DeclarationDADSU;
 
-using AlteTra.Model.Calculs.Batch;
 
-using AlteTra.COMPTABiLISATION;
 
-using Sage.Common.Security;
 
-using AlteTra.Model.Main.Documents;
 
 using AlteTra.CalculsDADSU;
-using AlteTra.HelperSystem.Model.Ds;
-using AlteTra.Velnefen.Salaries.SalarieDADSUPart;
 using AlteTra.HelperSystem;
-using AlteTra.DADSU.Import;
-using AlteTra.Model.Main.Documents.Print;
 
-using Valdera.Script.Ast;
 
 #pragma warning disable 1591
 namespace AlteTra.Velnefen.DeclarationDADSU

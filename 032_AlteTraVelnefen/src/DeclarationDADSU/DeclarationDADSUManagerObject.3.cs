@@ -1,8 +1,6 @@
 using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Configuration;
-using Valdera.Kernel.Timing;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Velnefen.Main;
 

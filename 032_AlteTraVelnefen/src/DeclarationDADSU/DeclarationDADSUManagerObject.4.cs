@@ -6,24 +6,18 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
-using Valdera.Script.Core;
-using Valdera.Script.Components;
 using AlteTra.Velnefen.Main;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.Model.Convention;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.Paiement;
+using static AlteTra.Model.Main.PaieOutils;
 using System.Text;
 using AlteTra.HelperSystem.Model;
-using AlteTra.Orchestra.Administration;
 using AlteTra.Orchestra.Model.Administration;
-using AlteTra.HelperSystem.Model.DarwinSociete;
 
 namespace AlteTra.Velnefen.DeclarationDADSU
 {

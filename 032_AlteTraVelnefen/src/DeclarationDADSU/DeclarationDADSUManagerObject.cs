@@ -3,37 +3,19 @@ using System;
 using System.Collections.Generic;
 using Sage.Common.Tools;
 using AlteTra.Velnefen.Main;
-using AlteTra.Velnefen.Tools;
 using AlteTra.CalculsDADSU;
-using AlteTra.CalculsDADSU.AccesDonnees;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.GenerationDADSU;
-using AlteTra.HelperSystem.Model.Ds;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.Edition;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Actualisation;
-using AlteTra.Model.DeclarationDADSU.LienParametrage;
-using AlteTra.Model.DeclarationDADSU.Validation;
-using AlteTra.Model.Declarations.Dsn;
-using AlteTra.Model.Declarations.Dsn.Item;
-using AlteTra.Model.Declarations.Dsn.Regle;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.EtablissementComptable;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.Main.Security;
-using AlteTra.Model.Orchestra;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Salaries;
-using AlteTra.Utils;
-using Ubiquis.Core.Security;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Ubiquis.Proxies.Security;
 using Valdera.Script;
-using Valdera.Security.Model.Identification;
-using Ubiquis.Tools.Proxies.Security;
 using UbiTran = Valdera.Kernel.Core.UbiTranslator;
 #endregion
 namespace AlteTra.Velnefen.DeclarationDADSU
@@ -77,16 +59,6 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
         #region Properties
 
-        /// <summary>
-        /// Data Access to the model of the current object.
-        /// </summary>
-        private DeclarationDADSUManagerModel Model
-        {
-            get
-            {
-                return (DeclarationDADSUManagerModel)ModelInstance;
-            }
-        }
 
         public IEditionManager EditionManager
         {

@@ -1,4 +1,3 @@
-using Sage.Common.Syracuse.Enumerations;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
@@ -11,28 +10,13 @@ using AlteTra.Velnefen.Main;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Domain;
-using Valdera.Kernel.Linq;
 using Valdera.Kernel.Meta;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Remoting;
 using System.Security.Principal;
-using Syracuse.EncryptionService;
-using Sage.Ubiquis.Kernel;
-using AlteTra.Model.Caisse;
-using AlteTra.Model.Dossier.Salaries;
-using AlteTra.Model.Dossier.Caisse;
-using AlteTra.Model.Caisse.MutuelleSante;
-using Valdera.Kernel.Distant;
-using Sage.Data.Kernel.Query.Fields;
-using Sage.Common.Syracuse.Utils;
 using Newtonsoft.Json;
-using AlteTra.Model.Outils.Exceptions;
-using AlteTra.Model.DeclarationDADSU.Exceptions;
-using AlteTra.Model.Dossier.Establishment;
-using AlteTra.Model.DeclarationDSF;
 
 namespace AlteTra.Velnefen.DeclarationDADSU
 {

@@ -1,31 +1,14 @@
 using Sage.Common.Tools;
-using AlteTra.Velnefen.StatutsDsp;
-using AlteTra.GenerationCOPLAT.COPLAT40.TableTest;
 using AlteTra.Model.Dossier;
-using AlteTra.Resources;
-using AlteTra.Service.DossierEntreprise;
-using AlteTra.CalculsDADSU.ModelAccesDonnees.DonneeBilan;
-using AlteTra.CalculsDADSU.ModelAccesDonnees.DonneeSalarieAyantDroit;
-using AlteTra.CalculsDADSU.ModelAccesDonnees.DonneeSaisieAttestationRetraiteRC;
-using AlteTra.DataAccess.Bulletins;
-using AlteTra.DataAccess.Schema;
 using AlteTra.HelperSystem;
-using AlteTra.IHM.Common;
-using AlteTra.Model.Bulletin;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.Establishment;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
-using AlteTra.Model.Rubrique;
-using AlteTra.Model.Salarie;
-using AlteTra.Model.ServiceExterne.ControlDSN;
 using AlteTra.Service.ControlDsn;
-using AlteTra.Service.Protocole;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using AlteTra.Velnefen.Main;
-using AlteTra.Model.GraceThd;
 
 namespace AlteTra.Velnefen.DeclarationDADSU
 {

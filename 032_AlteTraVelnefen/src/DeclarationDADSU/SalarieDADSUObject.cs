@@ -7,8 +7,6 @@ using AlteTra.Model;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDUCS;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Evenements;
-using AlteTra.Model.Absences;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
@@ -18,12 +16,8 @@ using AlteTra.Model.Plannings;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.DAO.UbiSearch;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Script;
 using AlteTra.CalculsDADSU.VueCahierTechnique;
-using AlteTra.Model.Main.Commande.Enum;
-using AlteTra.Model.Generation;
 
 namespace AlteTra.Velnefen.DeclarationDADSU
 {

@@ -1,7 +1,6 @@
 using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using Ubiquis.Mda;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.DeclarationDSIJ;
 

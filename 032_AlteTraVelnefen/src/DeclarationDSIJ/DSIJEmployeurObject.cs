@@ -5,9 +5,6 @@ using System;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Script;
-using Ubiquis.Orchestra.Meta;
-using Ubiquis.Orchestra.Script;
 using Valdera;
 
 using AlteTra.Velnefen.Main;

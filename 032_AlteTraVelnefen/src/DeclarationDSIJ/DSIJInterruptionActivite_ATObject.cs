@@ -2,7 +2,6 @@ using System;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.DeclarationDSIJ;
 using AlteTra.Model.Main;
-using Valdera.Kernel.Construction;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;

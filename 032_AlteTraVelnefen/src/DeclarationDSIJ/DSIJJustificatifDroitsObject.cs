@@ -3,7 +3,6 @@ using AlteTra.Velnefen.Main;
 using AlteTra.Model.DeclarationDSIJ;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
-using AlteTra.Model.ModeleCalcul;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 

@@ -1,16 +1,11 @@
 using System;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.File;
 using Valdera.Kernel.Meta;
-using Ubiquis.Core;
-using Ubiquis.DataModel.SqlClientManager;
 using AlteTra.Model.DeclarationDSIJ;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen;
 using AlteTra.Velnefen.DeclarationDSIJ;
 using AlteTra.Velnefen.Main;
-using AlteTra.Model.Schemas;
-using AlteTra.Model.Déclarations;
 using AlteTra.Model.Declarations;
 
 namespace AlteTra.Velnefen.DeclarationDSIJ

@@ -2,7 +2,6 @@ using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Ubiquis.Mda;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.DeclarationDSIJ;
 

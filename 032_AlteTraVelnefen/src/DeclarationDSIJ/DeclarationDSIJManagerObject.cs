@@ -8,23 +8,13 @@ using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Salaries;
 using AlteTra.Model.Salaries;
-using AlteTra.Velnefen.Parametrages;
-using AlteTra.Model.Parametrages;
-using AlteTra.Velnefen.Stockages;
-using AlteTra.Model.Stockages;
-using AlteTra.Velnefen.Gestion;
-using AlteTra.Model.Gestion;
 using AlteTra.Velnefen.Dossier;
 using AlteTra.Model.Dossier;
 using AlteTra.Velnefen.Declarations;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Calculs;
-using AlteTra.Model.Historiques;
-using AlteTra.Velnefen.Historiques;
 using AlteTra.Velnefen.DeclarationDSIJ;
 using AlteTra.Model.DeclarationDSIJ;
 using AlteTra.Model.DeclarationDSIJ.Calculs;
-using AlteTra.Model.Calculs.Contextes;
 
 namespace AlteTra.Velnefen.DeclarationDSIJ
 {

@@ -1,7 +1,6 @@
 using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using Ubiquis.Mda;
 using AlteTra.Velnefen.Declarations;
 using AlteTra.Model.DeclarationDSIJ;
 

@@ -1,4 +1,3 @@
-using Valdera.Kernel.Construction;
 using Valdera.Kernel.Meta;
 using System;
 using AlteTra.Velnefen.Declarations;

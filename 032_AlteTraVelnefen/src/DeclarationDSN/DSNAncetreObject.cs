@@ -7,7 +7,6 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Meta;
 using Valdera.Security.Model;
-using Valdera.Security.Model.Sql;
 
 using AlteTra.Model.Main;
 using AlteTra.Model.Dossier;

@@ -5,10 +5,9 @@ namespace AlteTra.Velnefen.DeclarationDSN
     using AlteTra.Velnefen.Main;
     using AlteTra.Model.Declarations;
     using AlteTra.Model.DeclarationDSN;
-    using AlteTra.Model.DeclarationDSN.Help;
     using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
     using AlteTra.Model.Main;
-    using AlteTra.Model.Main.PaieOutils;
+    using static AlteTra.Model.Main.PaieOutils;
     using AlteTra.Model.Outils;
     using System;
     using System.Collections.Generic;

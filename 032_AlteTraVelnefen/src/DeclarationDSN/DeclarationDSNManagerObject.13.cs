@@ -8,47 +8,33 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 
-using Ubiquis.TableauSqlWeb.Utilitaire.Outils.ExtensionMethods;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.ToolsPeered;
 
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
-using AlteTra.Model.Services.Obg;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.Salarie;
 using PaieOutils = AlteTra.Model.Main.PaieOutils;
 using zdossier = AlteTra.Model.Dossier.zdossier;
 using DocumentAttache = AlteTra.Model.Dossier.DocumentAttache;
 
 using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
-using AlteTra.Model.DossierTemporel;
-using AlteTra.Model.Paiement;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Evenements;
 
-using AlteTra.Orchestra.Model.Security;
-using AlteTra.CalculsDADSU.Main.Common;
 using AlteTra.CalculsDADSU.Main.DSN;
-using AlteTra.CalculsDADSU.Main.DSN.Base;
 
 using AlteTra.HelperSystem.Model;
-using AlteTra.Model.Main.TypeObjets;
-using AlteTra.HelperSystem.Model.Ds;
-using AlteTra.HelperSystem.Model.Ds.Command;
 using AlteTra.Service.ControlDsn;
 using AlteTra.Service.ControlDsn.Data;
 using CorrespondancesEvenements = AlteTra.Model.Evenements.zCorrespondancesEvenements;
 using OrigineEvenement = AlteTra.Model.Evenements.OrigineEvenement;
 using Constantes = AlteTra.Model.Evenements.Constantes;
-using AlteTra.Model.ExportBIP;
 
 namespace AlteTra.Velnefen.DeclarationDSN
 {

@@ -4,27 +4,18 @@ using System.Linq;
 using System.Text;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using Valdera.Kernel.Meta;
 using AlteTra.Velnefen.Main;
-using AlteTra.Model.Customization.DateLiquidation;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.DDS;
-using AlteTra.Model.DADSU;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.HelperSystem;
 using AlteTra.Model.Main;
-using Valdera.Kernel.Core.Query;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Query;
 using AlteTra.Model.Salaries;
 using AlteTra.Service.ControlDsn;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.DeclarationDSN.Cumuls;
-using AlteTra.Model.DeclarationDSN.Helpers.Cache;
-using AlteTra.Model.DeclarationDSN.Oss;
 using UbiUser = Valdera.Security.Model.User;
 
 namespace AlteTra.Velnefen.DeclarationDSN

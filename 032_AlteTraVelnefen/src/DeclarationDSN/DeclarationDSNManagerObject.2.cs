@@ -2,68 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Sage.Horus.SAM.OF;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieDB;
-using AlteTra.Model.Main.PaieDB.EtablissementEntity;
-using AlteTra.VelneFen.Exceptions;
 using AlteTra.Velnefen.Main;
-using AlteTra.Model.Common;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.Specific;
-using AlteTra.Model.DSN;
-using AlteTra.Model.DSN.Model;
-using AlteTra.Model.DSN.Model.Concepts;
-using AlteTra.Model.DSN.Model.Etablissements;
-using AlteTra.Model.DSN.Model.Individus;
-using AlteTra.Model.DSN.Model.RelationEmployeur;
-using AlteTra.Model.ActControl;
-using AlteTra.Model.Main.Interval;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.Resources;
-using Sage.Common.FrameworkType;
-using Sage.Common.Log;
-using Sage.Common.Resources;
+using static AlteTra.Model.Main.PaieOutils;
 using Sage.Common.Tools;
-using AlteTra.Model.Main.PaieDB.SalarieEntity;
-using AlteTra.Model.Main.PaieDB.StructureEtablissementEntity;
-using AlteTra.Model.Main.PaieDB.AgreementEntity;
-using AlteTra.Model.Parameters.Resources;
-using AlteTra.Model.RendererModel;
-using AlteTra.Model.TemplateCommun;
-using AlteTra.Service.ControlDSN;
-using AlteTra.Services.XML;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Core.Log;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using AlteTra.VelneFen.GedObjetCommun;
-using Valdera.Kernel.Persistence.Clauses;
-using Valdera.Kernel.Persistence.Runtime;
-using Valdera.Kernel.Persistence.Clauses.Expression;
-using AlteTra.Model.Parameters.Synchronisation;
-using AlteTra.Utils.Commun.Log;
-using AlteTra.Model.Parameters.Socle;
-using AlteTra.Utils.Commun.Log_Wrappers;
-using Valdera.Kernel.Scripter;
 using Valdera.Script;
-using AlteTra.Model.Parameters.PreferencesEnvironnement;
-using Valdera.Kernel.DateTime.Clauses;
-using AlteTra.Model.Main.PaieOutils.HelperImpression;
-using AlteTra.Service.Formule.ParameterModel;
-using AlteTra.Service.Formule;
-using Valdera.Kernel.Persistence.Cursor;
-using AlteTra.HelperSystem.Model.Exceptions;
-using AlteTra.Model.DSN.Model.Individus.Adresses;
-using AlteTra.Model.Main.PaieOutils.HelperImpression.InformationsBulletinPaie;
-using AlteTra.Model.Main.PaieOutils.Editique;
-using AlteTra.Model.Main.PaieDB.ContratTravailEntity;
-using AlteTra.Model.Main.PaieDB.CategorieEtablissementEntity;
 using Valdera.Security.Model;
-using AlteTra.Model.Main.PaieDB.ElementEntity;
-using AlteTra.HelperSystem.Model.Ds;
-using AlteTra.Model.Main.PaieDB.PlanningAbsenceEntity;
-using AlteTra.VelneFen.MDSN;
 
 
 namespace AlteTra.Velnefen.DeclarationDSN
@@ -74,13 +22,6 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	    #region Properties -----------------------------------------------------------
 	    #region Model
 
-	    /// <summary>
-	    /// Hides the base Model with a typed view. The cast throws InvalidCastException if the base
-	    /// model is of any other type.
-	    /// </summary>
-	    new DeclarationDSNManagerModel Model {
-			get { return (DeclarationDSNManagerModel)base.Model; }
-		}
 
 		#endregion
 

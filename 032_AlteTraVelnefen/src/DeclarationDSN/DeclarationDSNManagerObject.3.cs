@@ -4,41 +4,22 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Remoting.Messaging;
 
-using Ubiquis.Model;
 using Valdera.Script;
 using Valdera.Kernel;
-using Valdera.Kernel.Data;
-using Valdera.Kernel.Model;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Model.Data;
-using Valdera.Kernel.Model.Data.Flow;
-using Valdera.Kernel.Model.Data.Filter;
 
-using Sage.Ubiquis.Kernel;
 using AlteTra.Model;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.Main.PaieOutils.AffichageProgression;
-using AlteTra.Model.Main.LigneBulletin;
-using AlteTra.Model.Main.ChargeEtablissement;
-using AlteTra.Model.Main.Referentiel.Params;
-using AlteTra.Model.Main.AffectationBulletin.ChampLibre;
+using static AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils.AffichageProgression;
 
-using AlteTra.Model.DeclarationsDsn;
-using AlteTra.Model.DeclarationSociale;
-using AlteTra.Model.DeclarationSociale.CalculDSN;
-using AlteTra.Model.DeclarationSociale.CalculDSN.Entite;
 
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 
 using AlteTra.Velnefen.Main;
-using AlteTra.Model.Common;
-using AlteTra.Model.Common.EditiqueParamDSN;
-using AlteTra.Model.Common.EditiqueParamDSN.BLEditiqueParam;
-using AlteTra.Model.Common.Export.BLDSN;
 #endregion
 namespace AlteTra.Velnefen.DeclarationDSN
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Execution;
 using AlteTra.Model.Main;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
@@ -19,17 +18,6 @@ namespace AlteTra.Velnefen.DeclarationDSN
     {
         #region Members
         
-        /// <summary>
-        /// The typed view of LModel gives access to the DSN sub-models and collection properties.
-        /// The cast throws if the base model is of another type.
-        /// </summary>
-        private DeclarationDSNManagerModel Model 
-        { 
-            get 
-            { 
-                return (DeclarationDSNManagerModel)LModel; 
-            } 
-        }        
 
         /// <summary>
         /// This follows the same completion pattern as the End methods below. The delegate type

@@ -1,7 +1,6 @@
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.DeclarationDSN;
 using System;
-using Valdera.Kernel.VelneFen;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

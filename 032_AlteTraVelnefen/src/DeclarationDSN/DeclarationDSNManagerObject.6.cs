@@ -1,22 +1,10 @@
 using System;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.String;
-using Valdera.Kernel.HelperSystem;
-using Valdera.Kernel.Verification;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Verification.Check;
 using AlteTra.Model;
-using AlteTra.Model.Absence;
-using AlteTra.Model.BulletinDepartSalarie;
-using AlteTra.Model.BulletinSaisieLibre;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.Params;
-using AlteTra.Model.Rubrique;
-using AlteTra.Velnefen.Main.Params;
 using AlteTra.Velnefen.Main;
-using AlteTra.Velnefen.Model.Salarie;
-using Ubiquis.Log;
 
 
 namespace AlteTra.Velnefen.DeclarationDSN

@@ -1,37 +1,16 @@
 using System;
 using AlteTra.Velnefen.Main;
-using AlteTra.Model.Bareme;
-using AlteTra.Model.Bareme.SP;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Noyau;
-using AlteTra.Model.Organismes;
-using AlteTra.Model.Salarie;
-using AlteTra.ServicePaie;
-using AlteTra.Model.Paie;
-using AlteTra.Model.SP;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.Process;
-using AlteTra.Model.Enum;
 using Valdera.Kernel.Types;
 using AlteTra.Model.Main;
-using Valdera.Kernel.Tools;
 
 using Valdera.Kernel.Core;
-using AlteTra.Model.PreviSalaire;
-using Valdera.Script.Core;
 
-using AlteTra.Model.HSP;
-using Valdera.Kernel.Query.SQL;
-using AlteTra.Model.DeclarationsSociales;
-using AlteTra.Model.SortieFMP;
 
-using AlteTra.Model.EmployeeSelfService;
-using AlteTra.Model.Noyau.Services;
 using System.Transactions;
 using AlteTra.GenerationCOPLAT;
-using AlteTra.Model.Main.Entities;
 using AlteTra.Model.DeclarationDSN;
 
 namespace AlteTra.Velnefen.DeclarationDSN

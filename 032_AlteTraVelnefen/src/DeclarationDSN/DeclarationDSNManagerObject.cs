@@ -2,41 +2,17 @@ using System;
 using System.Collections.Generic;
 
 using AlteTra.Velnefen.Salaries;
-using AlteTra.GenerationDSN.Model;
-using AlteTra.GenerationDSN.Controller;
-using AlteTra.GenerationDSN.Controller.Genererators;
-using AlteTra.GenerationDSN.Controller.Utils;
-using AlteTra.Model.Common;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.DADSU;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.DeclarationDSN.PROVREN;
-using AlteTra.Model.DeclarationDSN.Replaceables;
-using AlteTra.Model.DeclarationDSN.Emetteurs;
-using AlteTra.Model.HelperSystem;
 using AlteTra.Model.Main;
 using AlteTra.Service.ControlDsn;
-using AlteTra.HelperSystem.Model.Ds;
-using AlteTra.Model.Main.CalendrierEvenements;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.Main.PaieOutils.AffichageProgression;
+using static AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils.AffichageProgression;
 using AlteTra.Model.Salaries;
-using Sage.COPLAT.Model;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Db.Model;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Service;
-using Valdera.Kernel.Tools;
-using Valdera.Kernel.Db;
-using Valdera.Kernel.Db.Meta;
 using Valdera.Kernel.Sql;
-using Valdera.Kernel.Model;
-using Valdera.Kernel.Db.Toolset;
-using Valdera.Script.ModelV8;
-using Ubiquis.Common.Tools.ManagerDePlanificationAbstractionNamespace;
-using Ubiquis.Common.Tools.ManagerDeServiceStandardWCFAbstractionNamespace;
-using Ubiquis.Common.Tools.ManagerDeRechercheAbstractionNamespace;
-using Ubiquis.Describable;
 
 namespace AlteTra.Velnefen.DeclarationDSN
 {
@@ -52,7 +28,6 @@ namespace AlteTra.Velnefen.DeclarationDSN
 
 		#endregion Sous-managers ---------------------------------
 
-		private DeclarationDSNManagerModel Model { get { return (DeclarationDSNManagerModel)_model; } }
 
         /// <summary>
         /// This is the key of the organism parameter that carries the last-month detail. It is

@@ -5,36 +5,35 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 
-using AlteTra.Velnefen.DeclarationDUCS.Editions;
 
 namespace AlteTra.Velnefen.DeclarationDUCS
 {
 	/// <summary>
 	/// Represents the velnefen of the advanced manager object.
 	/// </summary>
-	public sealed partial class DeclarationDUCSManagerObject : Paie.Velnefen.Main.PaieManagerObject, Paie.Model.DeclarationDUCS.IDeclarationDUCSManager
+	public sealed partial class DeclarationDUCSManagerObject : AlteTra.Velnefen.Main.PaieManagerObject, AlteTra.Model.DeclarationDUCS.IDeclarationDUCSManager
 	{
         #region IDeclarationDUCSManager Members
 
         /// <summary>
         /// Permet de récupérer tous les SuffixeRubriqueDUCS
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.ISuffixeRubriqueDUCS> GetSuffixeRubriqueDUCSs(string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeRubriqueDUCS> GetSuffixeRubriqueDUCSs(string suchThat, string distinctOn, string sortedBy)
         {
             // The suchThat, distinctOn and sortedBy strings are passed unchanged to the base
             // query, so their syntax is the one GetAllInstances expects.
-            return (UbiList<Paie.Model.DeclarationDUCS.ISuffixeRubriqueDUCS>)base.GetAllInstances(Model.ColSuffixeRubriqueDUCSProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeRubriqueDUCS>)base.GetAllInstances(Model.ColSuffixeRubriqueDUCSProperty, suchThat, distinctOn, sortedBy);
         }
 
 
         /// <summary>
         /// Permet de récupérer tous les SuffixeRubriqueDUCS
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.ISuffixeRubriqueDUCS> GetSuffixeRubriqueDUCSs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeRubriqueDUCS> GetSuffixeRubriqueDUCSs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
         {
             // This overload runs the same query inside the given query context instead of the
             // default one.
-            return (UbiList<Paie.Model.DeclarationDUCS.ISuffixeRubriqueDUCS>)base.GetAllInstances(queryContext, Model.ColSuffixeRubriqueDUCSProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeRubriqueDUCS>)base.GetAllInstances(queryContext, Model.ColSuffixeRubriqueDUCSProperty, suchThat, distinctOn, sortedBy);
         }
 
 
@@ -64,9 +63,9 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// </summary>
         /// <param name="instanceId">Guid de l(établissement DUCS à récupérer.</param>
         /// <returns>L'établissement DUCS si trouvé, <c>null</c> sinon.</returns>
-        public Paie.Model.DeclarationDUCS.IEtablissementDUCS GetEtablissementDUCSByPK(Guid instanceId)
+        public AlteTra.Model.DeclarationDUCS.IEtablissementDUCS GetEtablissementDUCSByPK(Guid instanceId)
         {
-            return (Paie.Model.DeclarationDUCS.IEtablissementDUCS)GetInstanceFromPK(Model.EtablissementDUCSModel, instanceId);
+            return (AlteTra.Model.DeclarationDUCS.IEtablissementDUCS)GetInstanceFromPK(Model.EtablissementDUCSModel, instanceId);
         }
 
         /// <summary>
@@ -74,48 +73,48 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// </summary>
         /// <param name="idEtablissementDeclarations">Guid de l'établissement de l'EtablissementDUCS à récupérer.</param>
         /// <returns>L'établissement DUCS du guid passé, <c>null</c> sinon.</returns>
-        public Paie.Model.DeclarationDUCS.IEtablissementDUCS GetEtablissementDUCSBySK(Guid idEtablissementDeclarations)
+        public AlteTra.Model.DeclarationDUCS.IEtablissementDUCS GetEtablissementDUCSBySK(Guid idEtablissementDeclarations)
         {
             // The secondary key is the Guid of the declaring establishment, not the
             // EtablissementDUCS primary key. Passing the primary key here will not find the
             // instance.
-            return (Paie.Model.DeclarationDUCS.IEtablissementDUCS)GetInstanceFromIndex(Model.EtablissementDUCSModel.SecondaryKey, idEtablissementDeclarations);
+            return (AlteTra.Model.DeclarationDUCS.IEtablissementDUCS)GetInstanceFromIndex(Model.EtablissementDUCSModel.SecondaryKey, idEtablissementDeclarations);
         }
 
         /// <summary>
         /// Permet de récupérer toutes les EtablissementDUCSs.
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.IEtablissementDUCS> GetAllEtablissementDUCSs()
+        public UbiList<AlteTra.Model.DeclarationDUCS.IEtablissementDUCS> GetAllEtablissementDUCSs()
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IEtablissementDUCS>)base.GetAllInstances(Model.ColEtablissementDUCSProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IEtablissementDUCS>)base.GetAllInstances(Model.ColEtablissementDUCSProperty);
         }
 
         /// <summary>
         /// Permet de récupérer toutes les EtablissementDUCSs.
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.IEtablissementDUCS> GetAllEtablissementDUCSs(SbfQueryContext queryContext)
+        public UbiList<AlteTra.Model.DeclarationDUCS.IEtablissementDUCS> GetAllEtablissementDUCSs(SbfQueryContext queryContext)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IEtablissementDUCS>)base.GetAllInstances(queryContext, Model.ColEtablissementDUCSProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IEtablissementDUCS>)base.GetAllInstances(queryContext, Model.ColEtablissementDUCSProperty);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="EtablissementDUCS"/>.
         /// </summary>
         /// <returns>Une liste des établissements DUCS.</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.IEtablissementDUCS> GetEtablissementDUCSs(string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.IEtablissementDUCS> GetEtablissementDUCSs(string suchThat, string distinctOn, string sortedBy)
         {
             // The list returned is cast to the typed UbiList, so the collection property must hold
             // EtablissementDUCS instances.
-            return (UbiList<Paie.Model.DeclarationDUCS.IEtablissementDUCS>)base.GetAllInstances(Model.ColEtablissementDUCSProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IEtablissementDUCS>)base.GetAllInstances(Model.ColEtablissementDUCSProperty, suchThat, distinctOn, sortedBy);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="EtablissementDUCS"/>.
         /// </summary>
         /// <returns>Une liste des établissements DUCS.</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.IEtablissementDUCS> GetEtablissementDUCSs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.IEtablissementDUCS> GetEtablissementDUCSs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IEtablissementDUCS>)base.GetAllInstances(queryContext, Model.ColEtablissementDUCSProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IEtablissementDUCS>)base.GetAllInstances(queryContext, Model.ColEtablissementDUCSProperty, suchThat, distinctOn, sortedBy);
         }
 
         /// <summary>
@@ -137,15 +136,15 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         #region IDeclarationDUCSManager Members
 
         /// <summary>
-        /// Gets a suspended instance of ISuchly Paie.Model.DeclarationDUCS.ParametrageDUCSRedacteur 
+        /// Gets a suspended instance of ISuchly AlteTra.Model.DeclarationDUCS.ParametrageDUCSRedacteur 
         /// </summary>
-        public Paie.Model.DeclarationDUCS.IParametrageDUCSRedacteur ParametrageDUCSRedacteur
+        public AlteTra.Model.DeclarationDUCS.IParametrageDUCSRedacteur ParametrageDUCSRedacteur
         {
             get
             {
                 // The instance is cached in _parametrageDUCSRedacteur through the ref argument, so
                 // repeated reads share one object until ReleaseMemory clears the field.
-                return GetSingleton<Paie.Velnefen.DeclarationDUCS.ParametrageDUCSRedacteurObject>(ref _parametrageDUCSRedacteur, Model.ColParametrageDUCSRedacteurProperty);
+                return GetSingleton<AlteTra.Velnefen.DeclarationDUCS.ParametrageDUCSRedacteurObject>(ref _parametrageDUCSRedacteur, Model.ColParametrageDUCSRedacteurProperty);
             }
         }
 
@@ -157,17 +156,17 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// <summary>
         /// Permet de récupérer tous les CodeDUCSChangementValeur
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur> GetAllCodeDUCSChangementValeurs()
+        public UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur> GetAllCodeDUCSChangementValeurs()
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur>)base.GetAllInstances(Model.ColCodeDUCSChangementValeurProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur>)base.GetAllInstances(Model.ColCodeDUCSChangementValeurProperty);
         }
 
         /// <summary>
         /// Permet de récupérer tous les CodeDUCSChangementValeur
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur> GetAllCodeDUCSChangementValeurs(SbfQueryContext queryContext)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur> GetAllCodeDUCSChangementValeurs(SbfQueryContext queryContext)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur>)base.GetAllInstances(queryContext, Model.ColCodeDUCSChangementValeurProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur>)base.GetAllInstances(queryContext, Model.ColCodeDUCSChangementValeurProperty);
         }
 
         /// <summary>
@@ -175,27 +174,27 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// </summary>
         /// <param name="instanceId">Guid du codeDUCSChangementValeur à récupérer.</param>
         /// <returns>Le CodeDUCSChangementValeur si retrouvée <c>null</c> sinon.</returns>
-        public Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur GetCodeDUCSChangementValeur(Guid instanceId)
+        public AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur GetCodeDUCSChangementValeur(Guid instanceId)
         {
-            return (Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur)GetInstanceFromPK(Model.CodeDUCSChangementValeurModel, instanceId);
+            return (AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur)GetInstanceFromPK(Model.CodeDUCSChangementValeurModel, instanceId);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="CodeDUCSChangementValeur"/>.
         /// </summary>
         /// <returns>Les CodeDUCSChangementValeur</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur> GetCodeDUCSChangementValeurs(string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur> GetCodeDUCSChangementValeurs(string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur>)base.GetAllInstances(Model.ColCodeDUCSChangementValeurProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur>)base.GetAllInstances(Model.ColCodeDUCSChangementValeurProperty, suchThat, distinctOn, sortedBy);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="CodeDUCSChangementValeur"/>.
         /// </summary>
         /// <returns>Les CodeDUCSChangementValeur.</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur> GetCodeDUCSChangementValeurs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur> GetCodeDUCSChangementValeurs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur>)base.GetAllInstances(queryContext, Model.ColCodeDUCSChangementValeurProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur>)base.GetAllInstances(queryContext, Model.ColCodeDUCSChangementValeurProperty, suchThat, distinctOn, sortedBy);
         }
 
 
@@ -205,12 +204,12 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// <param name="idCodeDUCS">Guid du code DUCS.</param>
         /// <param name="date">Date du changement de valeur.</param>
         /// <returns>Le CodeDUCSChangementValeur.</returns>
-        public Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur GetCodeDUCSChangementValeurBySK(Guid idCodeDUCS, UbiDate date)
+        public AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur GetCodeDUCSChangementValeurBySK(Guid idCodeDUCS, UbiDate date)
         {
             // The key values must be given in the order the secondary key index defines them: the
             // code's Guid first, then the date. The lookup needs the exact date of the value
             // change, not a date inside its period.
-            return (Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur)GetInstanceFromIndex(Model.CodeDUCSChangementValeurModel.SecondaryKey, idCodeDUCS, date);
+            return (AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur)GetInstanceFromIndex(Model.CodeDUCSChangementValeurModel.SecondaryKey, idCodeDUCS, date);
         }
 
         #endregion IDeclarationDUCSManager
@@ -221,17 +220,17 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// <summary>
         /// Permet de récupérer tous les groupes.
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS> GetAllGroupeOrganismesDUCSs()
+        public UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS> GetAllGroupeOrganismesDUCSs()
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS>)base.GetAllInstances(Model.ColGroupeOrganismesDUCSProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS>)base.GetAllInstances(Model.ColGroupeOrganismesDUCSProperty);
         }
 
         /// <summary>
         /// Permet de récupérer tous les groupes.
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS> GetAllGroupeOrganismesDUCSs(SbfQueryContext queryContext)
+        public UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS> GetAllGroupeOrganismesDUCSs(SbfQueryContext queryContext)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS>)base.GetAllInstances(queryContext, Model.ColGroupeOrganismesDUCSProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS>)base.GetAllInstances(queryContext, Model.ColGroupeOrganismesDUCSProperty);
         }
 
         /// <summary>
@@ -239,27 +238,27 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// </summary>
         /// <param name="instanceId">Guid du groupe à récupérer.</param>
         /// <returns>Le groupe, si recupéré.</returns>
-        public Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS GetGroupeOrganismesDUCSByPK(Guid instanceId)
+        public AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS GetGroupeOrganismesDUCSByPK(Guid instanceId)
         {
-            return (Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS)GetInstanceFromPK(Model.GroupeOrganismesDUCSModel, instanceId);
+            return (AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS)GetInstanceFromPK(Model.GroupeOrganismesDUCSModel, instanceId);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="GroupeOrganismesDUCS"/>.
         /// </summary>
         /// <returns>Les Groupes</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS> GetGroupeOrganismesDUCSs(string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS> GetGroupeOrganismesDUCSs(string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS>)base.GetAllInstances(Model.ColGroupeOrganismesDUCSProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS>)base.GetAllInstances(Model.ColGroupeOrganismesDUCSProperty, suchThat, distinctOn, sortedBy);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="GroupeOrganismesDUCS"/>.
         /// </summary>
         /// <returns>Les Groupes.</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS> GetGroupeOrganismesDUCSs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS> GetGroupeOrganismesDUCSs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS>)base.GetAllInstances(queryContext, Model.ColGroupeOrganismesDUCSProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS>)base.GetAllInstances(queryContext, Model.ColGroupeOrganismesDUCSProperty, suchThat, distinctOn, sortedBy);
         }
 
         /// <summary>
@@ -280,11 +279,11 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// <summary>
         /// Permet de récupérer un GroupeOrganismesDUCS avec sa clef secondaire.
         /// </summary>		
-        public Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS GetGroupeOrganismesDUCSBySK(string code)
+        public AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS GetGroupeOrganismesDUCSBySK(string code)
         {
             // The secondary key of a group is its code string, so the lookup needs the exact code
             // value.
-            return (Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS)GetInstanceFromIndex(Model.GroupeOrganismesDUCSModel.SecondaryKey, code);
+            return (AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS)GetInstanceFromIndex(Model.GroupeOrganismesDUCSModel.SecondaryKey, code);
         }
         #endregion IDeclarationDUCSManager
 
@@ -294,17 +293,17 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// <summary>
         /// Permet de récupérer tous les groupes DUCS Banques.
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque> GetAllGroupeOrganismesDUCSBanques()
+        public UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque> GetAllGroupeOrganismesDUCSBanques()
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque>)base.GetAllInstances(Model.ColGroupeOrganismesDUCSBanqueProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque>)base.GetAllInstances(Model.ColGroupeOrganismesDUCSBanqueProperty);
         }
 
         /// <summary>
         /// Permet de récupérer tous les groupes DUCS Banques.
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque> GetAllGroupeOrganismesDUCSBanques(SbfQueryContext queryContext)
+        public UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque> GetAllGroupeOrganismesDUCSBanques(SbfQueryContext queryContext)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque>)base.GetAllInstances(queryContext, Model.ColGroupeOrganismesDUCSBanqueProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque>)base.GetAllInstances(queryContext, Model.ColGroupeOrganismesDUCSBanqueProperty);
         }
 
         /// <summary>
@@ -312,39 +311,39 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// </summary>
         /// <param name="instanceId">Guid du groupe DUCS Banque à récupérer.</param>
         /// <returns>Le groupe DUCS Banque, si recupéré.</returns>
-        public Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque GetGroupeOrganismesDUCSBanque(Guid instanceId)
+        public AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque GetGroupeOrganismesDUCSBanque(Guid instanceId)
         {
-            return (Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque)GetInstanceFromPK(Model.GroupeOrganismesDUCSBanqueModel, instanceId);
+            return (AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque)GetInstanceFromPK(Model.GroupeOrganismesDUCSBanqueModel, instanceId);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="GroupeOrganismesDUCSBanque"/>.
         /// </summary>
         /// <returns>Les Groupes DUCS Banque</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque> GetGroupeOrganismesDUCSBanques(string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque> GetGroupeOrganismesDUCSBanques(string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque>)base.GetAllInstances(Model.ColGroupeOrganismesDUCSBanqueProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque>)base.GetAllInstances(Model.ColGroupeOrganismesDUCSBanqueProperty, suchThat, distinctOn, sortedBy);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="GroupeOrganismesDUCSBanque"/>.
         /// </summary>
         /// <returns>Les Groupes DUCS Banque.</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque> GetGroupeOrganismesDUCSBanques(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque> GetGroupeOrganismesDUCSBanques(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque>)base.GetAllInstances(queryContext, Model.ColGroupeOrganismesDUCSBanqueProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque>)base.GetAllInstances(queryContext, Model.ColGroupeOrganismesDUCSBanqueProperty, suchThat, distinctOn, sortedBy);
         }
 
         /// <summary>
-        /// Gets a suspended instance of ISuchly Paie.Model.DeclarationDUCS.GroupeOrganismesDUCSBanque by index GroupeOrganismesDUCSIndex.
+        /// Gets a suspended instance of ISuchly AlteTra.Model.DeclarationDUCS.GroupeOrganismesDUCSBanque by index GroupeOrganismesDUCSIndex.
         /// </summary>
         /// <param name="idGroupeOrganismesDUCS"> : idGroupeOrganismesDUCS</param>
-        /// <returns>Instance of ISuchly Paie.Model.DeclarationDUCS.GroupeOrganismesDUCSBanque</returns>
-        public Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque GetByGroupeOrganismesDUCS(Guid idGroupeOrganismesDUCS)
+        /// <returns>Instance of ISuchly AlteTra.Model.DeclarationDUCS.GroupeOrganismesDUCSBanque</returns>
+        public AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque GetByGroupeOrganismesDUCS(Guid idGroupeOrganismesDUCS)
         {
             // The lookup goes through the GroupeOrganismesDUCS index rather than the secondary
             // key, so it finds the bank link from the group's Guid.
-            return (Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque)GetInstanceFromIndex(Model.GroupeOrganismesDUCSBanqueModel.IdxGroupeOrganismesDUCSIndex, idGroupeOrganismesDUCS);
+            return (AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque)GetInstanceFromIndex(Model.GroupeOrganismesDUCSBanqueModel.IdxGroupeOrganismesDUCSIndex, idGroupeOrganismesDUCS);
         }
         #endregion IDeclarationDUCSManager
 
@@ -353,17 +352,17 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// <summary>
         /// Permet de récupérer tous les retraite changement de valeur
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur> GetAllCodeDUCSRetraiteChangementValeurs()
+        public UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur> GetAllCodeDUCSRetraiteChangementValeurs()
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur>)base.GetAllInstances(Model.ColCodeDUCSRetraiteChangementValeurProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur>)base.GetAllInstances(Model.ColCodeDUCSRetraiteChangementValeurProperty);
         }
 
         /// <summary>
         /// Permet de récupérer tous les retraite changement de valeur
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur> GetAllCodeDUCSRetraiteChangementValeurs(SbfQueryContext queryContext)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur> GetAllCodeDUCSRetraiteChangementValeurs(SbfQueryContext queryContext)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur>)base.GetAllInstances(queryContext, Model.ColCodeDUCSRetraiteChangementValeurProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur>)base.GetAllInstances(queryContext, Model.ColCodeDUCSRetraiteChangementValeurProperty);
         }
 
         
@@ -372,27 +371,27 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// </summary>
         /// <param name="instanceId">Guid du retraite changement valeur à récupérer.</param>
         /// <returns>Le retraite changement de valeur.</returns>
-        public Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur GetCodeDUCSRetraiteChangementValeur(Guid instanceId)
+        public AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur GetCodeDUCSRetraiteChangementValeur(Guid instanceId)
         {
-            return (Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur)GetInstanceFromPK(Model.CodeDUCSRetraiteChangementValeurModel, instanceId);
+            return (AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur)GetInstanceFromPK(Model.CodeDUCSRetraiteChangementValeurModel, instanceId);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="CodeDUCSRetraiteChangementValeur"/>.
         /// </summary>
         /// <returns>Les retraites change valeurs.</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur> GetCodeDUCSRetraiteChangementValeurs(string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur> GetCodeDUCSRetraiteChangementValeurs(string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur>)base.GetAllInstances(Model.ColCodeDUCSRetraiteChangementValeurProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur>)base.GetAllInstances(Model.ColCodeDUCSRetraiteChangementValeurProperty, suchThat, distinctOn, sortedBy);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="CodeDUCSRetraiteChangementValeur"/>.
         /// </summary>
         /// <returns>Les retraites changement valeurs.</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur> GetCodeDUCSRetraiteChangementValeurs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur> GetCodeDUCSRetraiteChangementValeurs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur>)base.GetAllInstances(queryContext, Model.ColCodeDUCSRetraiteChangementValeurProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur>)base.GetAllInstances(queryContext, Model.ColCodeDUCSRetraiteChangementValeurProperty, suchThat, distinctOn, sortedBy);
         }
 
         /// <summary>
@@ -401,11 +400,11 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// <param name="codeDUCS">Code DUCS.</param>
         /// <param name="date">Date du changement de valeur.</param>
         /// <returns>Le CodeDUCSRetraiteChangementValeur.</returns>
-        public Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur GetCodeDUCSRetraiteChangementValeurBySK(string codeDUCS, UbiDate date)
+        public AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur GetCodeDUCSRetraiteChangementValeurBySK(string codeDUCS, UbiDate date)
         {
             // The secondary key here combines the code text with the exact change date, in that
             // order. It does not use a Guid, unlike the CodeDUCSChangementValeur lookup.
-            return (Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur)GetInstanceFromIndex(Model.CodeDUCSRetraiteChangementValeurModel.SecondaryKey, codeDUCS, date);
+            return (AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur)GetInstanceFromIndex(Model.CodeDUCSRetraiteChangementValeurModel.SecondaryKey, codeDUCS, date);
         }
 
         #endregion IDeclarationDUCSManager
@@ -415,54 +414,54 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         /// <summary>
         /// Permet de récupérer un suffixeBulletinRubriqueDUCS avec sa clef primaire.
         /// </summary>
-        public Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS GetSuffixeBulletinRubriqueDUCSByPK(Guid instanceId)
+        public AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS GetSuffixeBulletinRubriqueDUCSByPK(Guid instanceId)
         {
-            return (Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS)GetInstanceFromPK(Model.SuffixeBulletinRubriqueDUCSModel, instanceId);
+            return (AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS)GetInstanceFromPK(Model.SuffixeBulletinRubriqueDUCSModel, instanceId);
         }
 
         /// <summary>
         /// Permet de récupérer un suffixeBulletinRubriqueDUCS avec sa clef secondaire.
         /// </summary>
-        public Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS GetSuffixeBulletinRubriqueDUCSBySK(Guid idBulletinRubrique)
+        public AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS GetSuffixeBulletinRubriqueDUCSBySK(Guid idBulletinRubrique)
         {
             // The lookup is keyed by the payslip heading's Guid, not by the suffix's own primary
             // key.
-            return (Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS)GetInstanceFromIndex(Model.SuffixeBulletinRubriqueDUCSModel.SecondaryKey, idBulletinRubrique);
+            return (AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS)GetInstanceFromIndex(Model.SuffixeBulletinRubriqueDUCSModel.SecondaryKey, idBulletinRubrique);
         }
 
 
         /// <summary>
         /// Permet de récupérer tous les suffixeBulletinRubriqueDUCSs.
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS> GetAllSuffixeBulletinRubriqueDUCSs()
+        public UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS> GetAllSuffixeBulletinRubriqueDUCSs()
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS>)base.GetAllInstances(Model.ColSuffixeBulletinRubriqueDUCSProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS>)base.GetAllInstances(Model.ColSuffixeBulletinRubriqueDUCSProperty);
         }
 
         /// <summary>
         /// Permet de récupérer tous les suffixeBulletinRubriqueDUCSs.
         /// </summary>		
-        public UbiList<Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS> GetAllSuffixeBulletinRubriqueDUCSs(SbfQueryContext queryContext)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS> GetAllSuffixeBulletinRubriqueDUCSs(SbfQueryContext queryContext)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS>)base.GetAllInstances(queryContext, Model.ColSuffixeBulletinRubriqueDUCSProperty);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS>)base.GetAllInstances(queryContext, Model.ColSuffixeBulletinRubriqueDUCSProperty);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="SuffixeBulletinRubriqueDUCS"/>.
         /// </summary>
         /// <returns>Les suffixeBulletinRubriqueDUCSs</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS> GetSuffixeBulletinRubriqueDUCSs(string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS> GetSuffixeBulletinRubriqueDUCSs(string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS>)base.GetAllInstances(Model.ColSuffixeBulletinRubriqueDUCSProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS>)base.GetAllInstances(Model.ColSuffixeBulletinRubriqueDUCSProperty, suchThat, distinctOn, sortedBy);
         }
 
         /// <summary>
         /// Permet de récupérer les instances de classe <see cref="SuffixeBulletinRubriqueDUCS"/>.
         /// </summary>
         /// <returns>Les suffixeBulletinRubriqueDUCSs.</returns>
-        public UbiList<Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS> GetSuffixeBulletinRubriqueDUCSs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+        public UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS> GetSuffixeBulletinRubriqueDUCSs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
         {
-            return (UbiList<Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS>)base.GetAllInstances(queryContext, Model.ColSuffixeBulletinRubriqueDUCSProperty, suchThat, distinctOn, sortedBy);
+            return (UbiList<AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS>)base.GetAllInstances(queryContext, Model.ColSuffixeBulletinRubriqueDUCSProperty, suchThat, distinctOn, sortedBy);
         }
 
         #endregion IDeclarationDUCSManager
@@ -470,165 +469,165 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         #region IDeclarationDUCSManager Members
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.DUCS.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.DUCS.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.IDUCS CreateDUCS()
+        public AlteTra.Model.DeclarationDUCS.IDUCS CreateDUCS()
         {
             // The instance comes from the model's factory, so every field starts with the defaults
             // that model defines.
-            return (Paie.Model.DeclarationDUCS.IDUCS)CreateInstance(Model.DUCSModel);
+            return (AlteTra.Model.DeclarationDUCS.IDUCS)CreateInstance(Model.DUCSModel);
         }
 
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.CodeDUCS.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.CodeDUCS.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.ICodeDUCS CreateCodeDUCS()
+        public AlteTra.Model.DeclarationDUCS.ICodeDUCS CreateCodeDUCS()
         {
-            return (Paie.Model.DeclarationDUCS.ICodeDUCS)CreateInstance(Model.CodeDUCSModel);
+            return (AlteTra.Model.DeclarationDUCS.ICodeDUCS)CreateInstance(Model.CodeDUCSModel);
         }
 
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.AssociationOrganismeRubrique.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.AssociationOrganismeRubrique.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.IAssociationOrganismeRubrique CreateAssociationOrganismeRubrique()
+        public AlteTra.Model.DeclarationDUCS.IAssociationOrganismeRubrique CreateAssociationOrganismeRubrique()
         {
-            return (Paie.Model.DeclarationDUCS.IAssociationOrganismeRubrique)CreateInstance(Model.AssociationOrganismeRubriqueModel);
+            return (AlteTra.Model.DeclarationDUCS.IAssociationOrganismeRubrique)CreateInstance(Model.AssociationOrganismeRubriqueModel);
         }
 
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.OrganismeDUCS.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.OrganismeDUCS.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.IOrganismeDUCS CreateOrganismeDUCS()
+        public AlteTra.Model.DeclarationDUCS.IOrganismeDUCS CreateOrganismeDUCS()
         {
-            return (Paie.Model.DeclarationDUCS.IOrganismeDUCS)CreateInstance(Model.OrganismeDUCSModel);
+            return (AlteTra.Model.DeclarationDUCS.IOrganismeDUCS)CreateInstance(Model.OrganismeDUCSModel);
         }
 
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.FormatCodeDUCS.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.FormatCodeDUCS.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.IFormatCodeDUCS CreateFormatCodeDUCS()
+        public AlteTra.Model.DeclarationDUCS.IFormatCodeDUCS CreateFormatCodeDUCS()
         {
-            return (Paie.Model.DeclarationDUCS.IFormatCodeDUCS)CreateInstance(Model.FormatCodeDUCSModel);
+            return (AlteTra.Model.DeclarationDUCS.IFormatCodeDUCS)CreateInstance(Model.FormatCodeDUCSModel);
         }
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.SuffixeFormatCodeDUCS.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.SuffixeFormatCodeDUCS.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.ISuffixeFormatCodeDUCS CreateSuffixeFormatCodeDUCS()
+        public AlteTra.Model.DeclarationDUCS.ISuffixeFormatCodeDUCS CreateSuffixeFormatCodeDUCS()
         {
-            return (Paie.Model.DeclarationDUCS.ISuffixeFormatCodeDUCS)CreateInstance(Model.SuffixeFormatCodeDUCSModel);
+            return (AlteTra.Model.DeclarationDUCS.ISuffixeFormatCodeDUCS)CreateInstance(Model.SuffixeFormatCodeDUCSModel);
         }
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.SuffixeRubriqueDUCS.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.SuffixeRubriqueDUCS.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.ISuffixeRubriqueDUCS CreateSuffixeRubriqueDUCS()
+        public AlteTra.Model.DeclarationDUCS.ISuffixeRubriqueDUCS CreateSuffixeRubriqueDUCS()
         {
-            return (Paie.Model.DeclarationDUCS.ISuffixeRubriqueDUCS)CreateInstance(Model.SuffixeRubriqueDUCSModel);
+            return (AlteTra.Model.DeclarationDUCS.ISuffixeRubriqueDUCS)CreateInstance(Model.SuffixeRubriqueDUCSModel);
         }
 
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.EtablissementDUCS.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.EtablissementDUCS.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.IEtablissementDUCS CreateEtablissementDUCS()
+        public AlteTra.Model.DeclarationDUCS.IEtablissementDUCS CreateEtablissementDUCS()
         {
-            return (Paie.Model.DeclarationDUCS.IEtablissementDUCS)CreateInstance(Model.EtablissementDUCSModel);
+            return (AlteTra.Model.DeclarationDUCS.IEtablissementDUCS)CreateInstance(Model.EtablissementDUCSModel);
         }
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.ParametrageDUCSRedacteur.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.ParametrageDUCSRedacteur.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.IParametrageDUCSRedacteur CreateParametrageDUCSRedacteur()
+        public AlteTra.Model.DeclarationDUCS.IParametrageDUCSRedacteur CreateParametrageDUCSRedacteur()
         {
-            return (Paie.Model.DeclarationDUCS.IParametrageDUCSRedacteur)CreateInstance(Model.ParametrageDUCSRedacteurModel);
+            return (AlteTra.Model.DeclarationDUCS.IParametrageDUCSRedacteur)CreateInstance(Model.ParametrageDUCSRedacteurModel);
         }
 
         
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.CodeDUCSChangementValeur.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.CodeDUCSChangementValeur.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur CreateCodeDUCSChangementValeur()
+        public AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur CreateCodeDUCSChangementValeur()
         {
-            return (Paie.Model.DeclarationDUCS.ICodeDUCSChangementValeur)CreateInstance(Model.CodeDUCSChangementValeurModel);
+            return (AlteTra.Model.DeclarationDUCS.ICodeDUCSChangementValeur)CreateInstance(Model.CodeDUCSChangementValeurModel);
         }
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.GroupeOrganismesDUCS.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.GroupeOrganismesDUCS.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS CreateGroupeOrganismesDUCS()
+        public AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS CreateGroupeOrganismesDUCS()
         {
-            return (Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCS)CreateInstance(Model.GroupeOrganismesDUCSModel);
+            return (AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCS)CreateInstance(Model.GroupeOrganismesDUCSModel);
         }
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.GroupeOrganismesDUCSBanque.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.GroupeOrganismesDUCSBanque.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque CreateGroupeOrganismesDUCSBanque()
+        public AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque CreateGroupeOrganismesDUCSBanque()
         {
-            return (Paie.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque)CreateInstance(Model.GroupeOrganismesDUCSBanqueModel);
+            return (AlteTra.Model.DeclarationDUCS.IGroupeOrganismesDUCSBanque)CreateInstance(Model.GroupeOrganismesDUCSBanqueModel);
         }
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.CodeDUCSRetraiteChangementValeur.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.CodeDUCSRetraiteChangementValeur.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur CreateCodeDUCSRetraiteChangementValeur()
+        public AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur CreateCodeDUCSRetraiteChangementValeur()
         {
-            return (Paie.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur)CreateInstance(Model.CodeDUCSRetraiteChangementValeurModel);
+            return (AlteTra.Model.DeclarationDUCS.ICodeDUCSRetraiteChangementValeur)CreateInstance(Model.CodeDUCSRetraiteChangementValeurModel);
         }
 
         /// <summary>
-        /// Permet de créer une instance de la classe Paie.Model.DeclarationDUCS.SuffixeBulletinRubriqueDUCS.
+        /// Permet de créer une instance de la classe AlteTra.Model.DeclarationDUCS.SuffixeBulletinRubriqueDUCS.
         /// </summary>
         /// <remarks>
         /// Un constructeur spécial peut être défini par le développeur pour init une instance avec des paramètres.
         /// </remarks>
-        public Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS CreateSuffixeBulletinRubriqueDUCS()
+        public AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS CreateSuffixeBulletinRubriqueDUCS()
         {
-            return (Paie.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS)CreateInstance(Model.SuffixeBulletinRubriqueDUCSModel);
+            return (AlteTra.Model.DeclarationDUCS.ISuffixeBulletinRubriqueDUCS)CreateInstance(Model.SuffixeBulletinRubriqueDUCSModel);
         }
 
         /// <summary>
@@ -650,13 +649,13 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 		/// <summary>
 		/// Gets the data factory.
 		/// </summary>
-        private new Paie.Model.DeclarationDUCS.DeclarationDUCSManagerModel Model
+        private new AlteTra.Model.DeclarationDUCS.DeclarationDUCSManagerModel Model
 		{
 			get
 			{
                 // The factory is cast again on every access. If GetFactory returned another model
                 // type, each use of Model would throw an InvalidCastException.
-                return (Paie.Model.DeclarationDUCS.DeclarationDUCSManagerModel)GetFactory();
+                return (AlteTra.Model.DeclarationDUCS.DeclarationDUCSManagerModel)GetFactory();
 			}
 		}
 		#endregion Properties

@@ -4,27 +4,16 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 	using System.Collections.Generic;
 	using System.Configuration.Provider;
 	using System.Linq;
-	using Sage.Common.Legacy.Tools;
-	using AlteTra.GenerationCOPLAT.BORDEREAUX;
 	using AlteTra.GenerationCOPLAT.Cahier;
 	using AlteTra.GenerationCOPLAT.Donnees;
-	using AlteTra.GenerationCOPLAT.Enregistrements.BMS;
-	using AlteTra.GenerationCOPLAT.Officiels;
-	using AlteTra.Model.Constantes;
 	using AlteTra.Model.DeclarationDUCS;
 	using AlteTra.Model.Main;
 	using AlteTra.Model.Outils;
-	using AlteTra.Model.Rubriques;
-	using Ubiquis.CommonTools;
-	using Ubiquis.CommonTools.Indicators;
 	using Valdera.Kernel.Collections;
-	using Valdera.Kernel.CommandExecution;
 	using Valdera.Kernel.Core;
 	using Valdera.Kernel.DateTime;
-	using Valdera.Kernel.Managers.MessagePackage;
 	using Valdera.Kernel.Meta;
 	using Valdera.Script;
-	using Valdera.Script.Assembler;
 	/// <summary>
 	/// DeclarationDUCSManagerObject
 	/// </summary>

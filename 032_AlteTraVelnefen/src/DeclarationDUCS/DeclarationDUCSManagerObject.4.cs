@@ -7,7 +7,7 @@ using AlteTra.GenerationCOPLAT.Donnees;
 using AlteTra.GenerationCOPLAT.Main;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDUCS;
-using AlteTra.Model.DeclarationDUCS.DUCSHelper;
+using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;

@@ -9,7 +9,6 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 
     using Newtonsoft.Json;
 
-    using AlteTra.Velnefen.CalculsDADSU;
     using AlteTra.Velnefen.Main;
     using AlteTra.GenerationCOPLAT;
     using AlteTra.GenerationCOPLAT.Cahier;
@@ -17,15 +16,11 @@ namespace AlteTra.Velnefen.DeclarationDUCS
     using AlteTra.GenerationCOPLAT.Main;
     using AlteTra.Model;
     using AlteTra.Model.Dossier;
-    using AlteTra.Model.CalculsPaies;
     using AlteTra.Model.DeclarationDUCS;
-    using AlteTra.Model.DeclarationDUCS.DUCSHelper;
-    using AlteTra.Model.DsnBase.Messages.Declarations.R21.ActiviteHelper;
-    using AlteTra.Model.Orchestra;
+    using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
     using Valdera.Kernel.Core;
     using Valdera.Kernel.DateTime;
     using Valdera.Kernel.Meta;
-    using Valdera.Kernel.Type;
 
     /// <summary>
     /// Description du DeclarationDUCSManager.

@@ -1,7 +1,6 @@
-using AlteTra.Velnefen.DeclarationDUCS.Editions;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.DeclarationDUCS;
-using AlteTra.Model.DeclarationDUCS.DUCSHelper;
+using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 using AlteTra.Model.DeclarationDUCS.Editions;
 using AlteTra.Model.Dossier;
 using System;

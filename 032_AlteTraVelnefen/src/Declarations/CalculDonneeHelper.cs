@@ -10,7 +10,7 @@ using AlteTra.Model.Main;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.LienPaieExterne;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Outils;

@@ -1,19 +1,13 @@
 using System;
 
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Compare;
-using Valdera.Kernel.Helper;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Resources;
 using Valdera.Kernel.DateTime;
-using Valdera.Script.Value;
-using Valdera.Script.Instruction.Collections;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Stock;
 using AlteTra.Model.Declarations;
 
 using SageIs=AlteTra.Model.ParamInterSociete;

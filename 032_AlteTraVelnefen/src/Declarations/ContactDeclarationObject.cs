@@ -1,23 +1,11 @@
 using System;
 using AlteTra.Model.Declarations;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.DataAccess;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Collections.List;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Extensions;
-using Valdera.Kernel.Language;
 using AlteTra.Model;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Main;
-using Valdera.Kernel.Behaviors.DatesPeriod;
-using Valdera.Kernel.Behaviors.UbiClipboardTransfer;
-using Valdera.Kernel.Behaviors.Colorable;
-using Valdera.Kernel.Behaviors.Tagged;
-using Valdera.Kernel.Behaviors.BusinessEntity;
-using Valdera.Kernel.Behaviors.SequencedItem;
-using Valdera.Kernel.Behaviors.Versionable;
-using Valdera.Kernel.Behaviors.EnumLike;
 
 using AlteTra.Model.Dossier;
 using AlteTra.Velnefen.Outils;

@@ -15,13 +15,7 @@ using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.Model.DeclarationODSN;
-using AlteTra.Model.DeclarationsSociales;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.CotisationsSociales;
-using AlteTra.Model.Declarations.CotisationsSociales.Anciennes;
-using AlteTra.Model.Declarations.DecDADS;
-using AlteTra.Model.Declarations.Fillon;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using static AlteTra.Model.Main.PaieOutils.AffichageProgression;
@@ -32,12 +26,10 @@ using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.ImportPaie.ImportHelpers;
 using AlteTra.Velnefen.Main;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Configuration;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Remoting;
-using AlteTra.Model.Moteur.Stocks;
 
 namespace AlteTra.Velnefen.Declarations {
     /// <summary>

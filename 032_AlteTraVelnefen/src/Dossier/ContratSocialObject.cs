@@ -4,20 +4,12 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
-using Ubiquis.Lexic.Core;
 using AlteTra.Velnefen.Main;
-using AlteTra.Velnefen.Bundles;
-using AlteTra.Velnefen.Parametrage;
 using AlteTra.GenerationCOPLAT;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DefinitionValeur;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
-using AlteTra.Model.Questionnaire;
 using AlteTra.Model.Salaries;
-using AlteTra.HelperSystem.Model.Ds;
-using AlteTra.Model.Orchestra.Common;
-using AlteTra.Model.Paies;
 using AlteTra.CalculsDADSU;
 
 namespace AlteTra.Velnefen.Dossier

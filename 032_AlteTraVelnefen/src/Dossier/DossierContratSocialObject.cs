@@ -1,6 +1,4 @@
-using AlteTra.Velnefen.Dossier.Main;
 using AlteTra.Velnefen.Main;
-using AlteTra.Model.Cloture;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;

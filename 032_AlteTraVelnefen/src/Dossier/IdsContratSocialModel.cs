@@ -1,4 +1,3 @@
-using AlteTra.Model.Assimilations;
 using AlteTra.Model.Dossier;
 using System;
 using System.Collections.Generic;

@@ -1,28 +1,12 @@
 using System;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.DataConversion;
-using Valdera.Kernel.DataConversion.ConversionHelpers;
-using Valdera.Kernel.DataConversion.Transformers;
-using Valdera.Kernel.Mapping;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Logging;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Query;
 using Valdera.Kernel.Reflection;
-using Valdera.Kernel.Resources;
-using Valdera.Kernel.ObjectSpaces;
 using Valdera.Kernel.Security;
-using Valdera.Kernel.Client;
-using Valdera.Kernel.Versionning;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.DataObject;
-using Valdera.Kernel.DataObject.Data;
-using Valdera.Kernel.DataObject.Descriptors;
 using AlteTra.Model.Main;
 
-using Valdera.Kernel.Wild;
-using Valdera.Security.Model.Identification;
 
 using AlteTra.Model.EtatsDePaie;
 using AlteTra.Velnefen.Main;

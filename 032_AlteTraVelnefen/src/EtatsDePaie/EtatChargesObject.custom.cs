@@ -10,16 +10,12 @@ using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Core;
-using Valdera.Security.Model.Identification;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.DeclarationDUCS;
-using AlteTra.Model.DeclarationDUCS.DUCSObject;
 using AlteTra.GenerationCOPLAT.Main;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using AlteTra.Model.DeclarationCNTTOUS;
-using AlteTra.Model.DeclarationCNTTOUS.CNTTOUSObject;
 using AlteTra.Model.Outils;
 using System.Linq;
 

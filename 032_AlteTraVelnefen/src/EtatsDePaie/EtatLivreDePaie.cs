@@ -1,6 +1,5 @@
 using System;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Filter;
 using Valdera.Kernel.Domains;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Main;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Valdera.Kernel.Data;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.EtatsDePaie;

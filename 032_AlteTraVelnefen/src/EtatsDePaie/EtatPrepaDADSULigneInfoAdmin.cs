@@ -1,5 +1,4 @@
 using System;
-using Valdera.Kernel.Data;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.EtatsDePaie;

@@ -1,17 +1,12 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Data;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exception;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Script;
-using Valdera.Kernel.Setup;
 using AlteTra.Model.Main;
 using AlteTra.Model.ImportPaie;
 using AlteTra.Model.DeclarationDSIJ;
 using AlteTra.Velnefen.ImportPaie.ImportHelpers;
-using Valdera.Kernel.Reports;
 
 namespace AlteTra.Velnefen.ImportPaie
 {

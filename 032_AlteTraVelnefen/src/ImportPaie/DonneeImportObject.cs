@@ -13,7 +13,6 @@ using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.ReferentielPaie;
 using AlteTra.Model.LienPaieExterne;
 
 namespace AlteTra.Velnefen.ImportPaie

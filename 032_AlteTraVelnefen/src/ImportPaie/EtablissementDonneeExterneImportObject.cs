@@ -10,7 +10,6 @@ namespace AlteTra.Velnefen.ImportPaie
 	
 	using AlteTra.Model.Main;
 	using AlteTra.Model.Dossier;
-	using AlteTra.Model.Variables;
 
 	using AlteTra.Model.DeclarationDADSU;
 	using AlteTra.Model.ImportPaie;

@@ -3,7 +3,6 @@ using AlteTra.Model.Declarations;
 using AlteTra.Model.Main;
 using AlteTra.Model.ImportPaie;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Construction;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 

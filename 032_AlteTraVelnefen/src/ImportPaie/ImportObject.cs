@@ -3,7 +3,6 @@ using AlteTra.Model.Main;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Log;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Security;
 

@@ -5,11 +5,9 @@ using System.Xml.Serialization;
 using AlteTra.Model.ImportPaie;
 using AlteTra.Model.Main;
 //Si vous ajouter des usings, merci de les rajouter en copier-coller
-using Valdera.Kernel.Velnefen.BzUtils;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
-using AlteTra.Velnefen.ClotureLot;
 using AlteTra.Velnefen.ImportPaie.ImportHelpers;
 namespace AlteTra.Velnefen.ImportPaie
 {

@@ -5,8 +5,6 @@ using System;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Persistence;
-using Valdera.Kernel.Managers;
 using Valdera.Kernel.Meta;
 using Model = AlteTra.Model;
 

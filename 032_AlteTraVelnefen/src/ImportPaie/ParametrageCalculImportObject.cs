@@ -1,18 +1,13 @@
 using System;
-using Ubiquis.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.File;
 using Valdera.Kernel.Meta;
-using Ubiquis.DataModel.SqlClientManager;
 using AlteTra.Model.ImportPaie;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen;
-using AlteTra.Model.Schemas;
 using AlteTra.Velnefen.Main;
 using AlteTra.Velnefen.ImportPaie.ImportHelpers;
 using System.Collections.Generic;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Requetes;
 using AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Velnefen.ImportPaie

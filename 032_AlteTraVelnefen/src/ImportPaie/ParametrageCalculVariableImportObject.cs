@@ -1,14 +1,10 @@
 using System;
-using Ubiquis.Core;
-using Ubiquis.DataModel.SqlClientManager;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.File;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.ImportPaie;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.ImportPaie.ImportHelpers;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Schemas;
 using AlteTra.Model.Declarations;
 using AlteTra.Velnefen.ImportPaie;
 

@@ -1,11 +1,9 @@
 using System;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Import;
 using AlteTra.Model.ImportPaie;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
-using Valdera.Kernel.Construction;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;

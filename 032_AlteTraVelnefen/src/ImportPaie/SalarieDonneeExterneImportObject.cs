@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using Valdera.Kernel.Log;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.Salaries;
@@ -8,14 +7,10 @@ using AlteTra.Model.ImportPaie;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Exceptions;
 using AlteTra.Model.Outils;
 using AlteTra.Velnefen.Salaries;
 using AlteTra.Model.Parametres;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Velnefen.Utils;
-using AlteTra.Velnefen.Alimentation;
-using AlteTra.Velnefen.PointagesJournalier;
 
 namespace AlteTra.Velnefen.ImportPaie
 {

@@ -3,20 +3,13 @@
  */
 namespace AlteTra.Velnefen.ImportPaie
 {
-    using AlteTra.Model.ImportPaie.AdmImportPaie.Builder;
     using AlteTra.Model.ImportPaie;
     
     using AlteTra.Model.Main;
     using AlteTra.Model.PlanPaie;
     using AlteTra.Velnefen.ImportPaie.ImportHelpers;
-    using AlteTra.Entities.ImportPaie;
-    using AlteTra.Entities.Main;
     using Valdera.Kernel.Meta;
     using Valdera.Kernel.Core;
-    using Valdera.Kernel.SysM.Velnefen;
-    using Valdera.Kernel.Doms.Persistence;
-    using Valdera.Kernel.Doms.Metadata;
-    using Valdera.Kernel.Doms.Engine;
     using Valdera.Kernel.IO;
     using Valdera.Script;
     using System;

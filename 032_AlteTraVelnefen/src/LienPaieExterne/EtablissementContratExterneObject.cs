@@ -1,14 +1,11 @@
 using System;
 using System.Data.Common;
 
-using Ubiquis.Metier;
-using Ubiquis.Data;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 
-using AlteTra.Kernel;
 
 using AlteTra.Model.Main;
 using AlteTra.Model.LienPaieExterne;

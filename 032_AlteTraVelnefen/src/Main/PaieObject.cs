@@ -15,11 +15,9 @@ namespace AlteTra.Velnefen.Main {
 
     using AlteTra.Model.Main;
     using Sage.Common.Tools;
-    using AlteTra.Model.Outils.Attributes;
     using AlteTra.Model.PlanPaie;
     using AlteTra.Model.Outils;
     using AlteTra.Model.Bulletins;
-    using AlteTra.Velnefen.Outils.Attributes;
     using AlteTra.Velnefen.PlanPaie;
     using AlteTra.Model.SageServicePaie;
     using AlteTra.Velnefen.Bulletins;

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using Valdera.Proxy.Main;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Parsing;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Remoting;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.DeclarationDADSU;
 using Valdera.Kernel.Core;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
@@ -14,15 +13,12 @@ using Valdera.Kernel.DateTime;
 using AlteTra.Model.Dossier;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Model.Salaries;
-using Valdera.Proxy.Data;
-using AlteTra.Model.DeclarationDADSU.AttestationEmployeurDADSU;
 using AlteTra.Model.DeclarationDADSU.Edition;
 using AlteTra.Model.Validations;
 using AlteTra.Model.Paiements;
 using AlteTra.Model.EtatsDePaie;
 using AlteTra.Model.DeclarationDUCS;
-using AlteTra.Model.DeclarationDUCS.DUCSHelper;
-using AlteTra.Model.DeclarationDADSU.Edition.EtatPrepaDADSUs;
+using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 
 namespace AlteTra.Velnefen.Main
 {

@@ -8,12 +8,9 @@ namespace AlteTra.Velnefen.Main
     using Valdera.Kernel.Meta;
     using Valdera.Kernel.Remoting;
     using Valdera.Proxy.Main;
-    using AlteTra.Expert.ModelsDispatcher;
     using AlteTra.Model.Bulletins;
     using AlteTra.Model.Dossier;
     using AlteTra.Model.Declarations;
-    using AlteTra.DTO.Services.Import;
-    using AlteTra.DTO.Services.Export;
     using AlteTra.Model.Salaries;
     using AlteTra.Model.Main;
     using AlteTra.Model.PlanPaie;

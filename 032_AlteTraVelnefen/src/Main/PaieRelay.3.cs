@@ -1,22 +1,9 @@
 using System;
 using System.Collections.Generic;
-using AlteTra.Model.Build;
-using AlteTra.Model.Common.DataSets;
-using AlteTra.Model.DADSU;
-using AlteTra.Model.Dto;
 using AlteTra.Model.Main;
-using AlteTra.Model.Paie;
-using AlteTra.Services;
-using AlteTra.Services.Requetes;
-using AlteTra.Tools;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Reporting;
 using Valdera.Kernel.Security;
-using Valdera.Kernel.Trace;
-using Valdera.Kernel.Transaction;
-using Valdera.Kernel.Tree;
 using Valdera.Proxy.Main;
 
 namespace AlteTra.Velnefen.Main

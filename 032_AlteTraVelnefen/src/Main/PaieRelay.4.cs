@@ -1,8 +1,6 @@
 using System;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.CrossRuntime;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exception;
 using Valdera.Kernel.Remoting;
 using Valdera.Proxy.Main;
 using AlteTra.Model.PlanPaie;

@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
-using AlteTra.Model.Core;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Remoting;
 using Valdera.Proxy.Main;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Facade;
 using AlteTra.Model.Salaries;
-using Sage.Common.Tools.Compression;
 using Valdera.Security.Model;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationMSA;

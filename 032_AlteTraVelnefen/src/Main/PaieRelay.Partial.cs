@@ -1,25 +1,18 @@
 using System;
 using System.Collections.Generic;
-using Ubiquis.Bag.Main;
-using Ubiquis.Core.Main;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Remoting;
 using Valdera.Proxy.Main;
-using Ubiquis.Runtime;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.DeclarationMSA;
-using AlteTra.Model.Main.MasseSalariale;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.Main.PaieOutils.AffichageProgression;
-using AlteTra.Model.Saisie;
-using AlteTra.Model.Saisie.ChampLibre;
-using AlteTra.Model.Staff;
+using static AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils.AffichageProgression;
 
 namespace AlteTra.Velnefen.Main
 {

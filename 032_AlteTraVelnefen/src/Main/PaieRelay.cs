@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Valdera.Kernel.Console;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Remoting;
@@ -15,9 +14,7 @@ using Valdera.Kernel.Sql;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Xml;
 using System.Security.Cryptography.X509Certificates;
-using AlteTra.Model.Salaries.Utilities;
 using Valdera.Kernel.Security;
-using AlteTra.Model.Utilities;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Remoting;
 using AlteTra.Model.Dossier;

@@ -11,7 +11,7 @@ namespace AlteTra.Velnefen.Main
 	using AlteTra.Model.LienPaieExterne;
 	using AlteTra.Model.Script;
 	using AlteTra.Model.Declarations;
-	using AlteTra.Model.Declarations.DeclarationsHelper;
+	using static AlteTra.Model.Declarations.DeclarationsHelper;
 	using AlteTra.Model.Dossier;
 
 	public sealed partial class PaieRemoteAgent : SbfRemoteAgent, AlteTra.Model.Main.IPaieRemoteService

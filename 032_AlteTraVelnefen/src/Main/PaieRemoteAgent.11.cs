@@ -4,17 +4,13 @@ using System.Collections.Generic;
 using Valdera.Kernel.Diagnostics;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Remoting;
-using Valdera.Kernel.DataType;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Math;
 using AlteTra.Model.Main;
 using Valdera.Security.Model;
 
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Organisation;
-using AlteTra.Model.Absences;
 
 namespace AlteTra.Velnefen.Main
 {

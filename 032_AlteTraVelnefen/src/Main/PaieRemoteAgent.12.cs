@@ -8,9 +8,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Remoting.Sync;
-using AlteTra.Model.Attachments;
-using AlteTra.Model.GenerationCOPLAT.Exports;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Salaries;
@@ -18,7 +15,6 @@ using AlteTra.Model.DeclarationDSN;
 using Newtonsoft.Json;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationMSA;
-using AlteTra.Model.Paie2012;
 
 
 namespace AlteTra.Velnefen.Main

@@ -4,14 +4,11 @@ namespace AlteTra.Velnefen.Main
   using System.Collections.Generic;
 
   using AlteTra.CalculsDADSU.Main;
-  using AlteTra.Model.AttributionsPublication;
   using AlteTra.Model.Comptabilite;
   using AlteTra.Model.DeclarationDADSU;
   using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
-  using AlteTra.Model.InventairesPaie;
   using AlteTra.Model.Main;
-  using AlteTra.Model.Main.PaieOutils;
-  using AlteTra.Model.Paie;
+  using static AlteTra.Model.Main.PaieOutils;
   using AlteTra.Model.PlanPaie;
   using Valdera.Kernel.Collections;
   using Valdera.Kernel.Core;
@@ -19,8 +16,6 @@ namespace AlteTra.Velnefen.Main
   using Valdera.Kernel.Meta;
   using Valdera.Kernel.Remoting;
   using Valdera.Kernel.Sql;
-  using Ubiquis.Ox3Net.Model;
-  using Valdera.Script.Model;
   using Valdera.Security.Model;
 
   /// <summary>

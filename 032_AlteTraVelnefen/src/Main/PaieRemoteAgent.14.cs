@@ -1,17 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Sage.Common.Tools.Advanced.CustomExportBmb;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Paiements;
-using Valdera.Kernel.DataAccess;
 using Valdera.Kernel.Remoting;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Security.Model;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.DeclarationDADSU.Edition;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
@@ -19,7 +17,7 @@ using AlteTra.Model.Salaries;
 using AlteTra.Model.Validations;
 using AlteTra.Model.EtatsDePaie;
 using AlteTra.Model.DeclarationDUCS;
-using AlteTra.Model.DeclarationDUCS.DUCSHelper;
+using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 
 namespace AlteTra.Velnefen.Main
 {

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Paie.ParDossier;
-using AlteTra.Model.Resultats;
-using AlteTra.Orchestra.Model.SagaPaie.Tables;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Remoting;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Service.ControlDsn;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 

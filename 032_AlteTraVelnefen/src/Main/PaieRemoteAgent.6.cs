@@ -4,22 +4,17 @@ using System.Collections.Generic;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Log;
-using Valdera.Kernel.Persistance;
 using Valdera.Kernel.Remoting;
 using Valdera.Kernel.Util;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 
-using AlteTra.Model.Baremes;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Main;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.ParametrageHelper;
 
 namespace AlteTra.Velnefen.Main
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Log;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Remoting;
-using Valdera.Kernel.Security.Client;
 
 namespace AlteTra.Velnefen.Main
 {

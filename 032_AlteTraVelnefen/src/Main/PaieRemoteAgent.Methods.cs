@@ -5,9 +5,9 @@ namespace AlteTra.Velnefen.Main
 
     using AlteTra.Model.Dossier;
     using AlteTra.Model.Main;
-    using AlteTra.Model.Main.PaieOutils.AffichageProgression;
+    using static AlteTra.Model.Main.PaieOutils.AffichageProgression;
     using AlteTra.Model.DeclarationMSA;
-    using AlteTra.Model.Main.PaieOutils;
+    using static AlteTra.Model.Main.PaieOutils;
     using AlteTra.Model.DeclarationCICE;
     using AlteTra.Model.DeclarationDSN;
     using AlteTra.Model.DeclarationCICE.Rapport;

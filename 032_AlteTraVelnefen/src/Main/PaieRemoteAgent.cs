@@ -8,11 +8,8 @@ using AlteTra.Model.PlanPaie;
 using AlteTra.Model.PlanPaie.Editions;
 
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Interfaces;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Remoting;
-using Valdera.Kernel.Sessions;
-using Valdera.Kernel.Transactions;
 
 namespace AlteTra.Velnefen.Main
 {

@@ -6,35 +6,17 @@ using AlteTra.Orchestra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Globalization;
 using Valdera.Kernel.Remoting;
-using Valdera.Kernel.Persistence;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
 using Xml = System.Xml;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.Declarations.ConstantesDRA;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Tiers;
-using AlteTra.Model.Declarations.RAT;
-using AlteTra.Model.Declarations.DeclarationsHelper;
-using AlteTra.Model.Declarations.Enums;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.CommonHelpers;
-using AlteTra.Model.Rest;
 using AlteTra.GenerationCOPLAT;
-using AlteTra.Model.Facturation;
-using AlteTra.Common.Tools;
-using AlteTra.Model.Facturation.Helper;
-using AlteTra.HelperSystem.Model.Ds;
-using AlteTra.Export.Model;
-using AlteTra.Script.Helper;
-using AlteTra.Model.AnalyseActivite;
-using AlteTra.Model.ClotureCollective;
-using AlteTra.Model.PlanPaie.SaisieRemuneration.ParametresBonus;
-using AlteTra.Model.Declarations.OEETHelper;
 using EntityObject = AlteTra.Common.Tools.EntityObject;
-using AlteTra.Model.Entrees;
 
 namespace AlteTra.Velnefen.Main
 {

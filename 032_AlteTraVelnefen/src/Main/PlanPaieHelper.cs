@@ -2,7 +2,6 @@ namespace AlteTra.Velnefen.Main
 {
     using System;
     using System.Linq;
-    using AlteTra.HelperSystem.Model.Ds;
     using AlteTra.Model;
     using AlteTra.Model.Bulletins;
     using AlteTra.Model.Main;

@@ -9,7 +9,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Script;
 
-using AlteTra.Velnefen.IHM.ServeurPaie;
 
 using VelnefenTools = AlteTra.Velnefen.Tools;
 using VelnefenModel = AlteTra.Velnefen.Main;

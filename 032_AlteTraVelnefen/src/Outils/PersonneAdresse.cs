@@ -6,7 +6,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using Valdera.Script;
 
-using AlteTra.Velnefen.IHM.ServeurPaie;
 
 using VelnefenModel = AlteTra.Velnefen.Main;
 

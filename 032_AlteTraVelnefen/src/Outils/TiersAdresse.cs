@@ -3,7 +3,6 @@ using System;
 using Valdera.Kernel.Meta;
 using Valdera.Script;
 
-using AlteTra.Velnefen.IHM.ServeurPaie;
 
 using VelnefenModel = AlteTra.Velnefen.Main;
 

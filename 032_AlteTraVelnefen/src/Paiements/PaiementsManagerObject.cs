@@ -2,18 +2,13 @@ using System;
 using System.IO;
 using System.Security.Permissions;
 using System.Collections.Generic;
-using TwoDecGeneration;
 
 
 
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Model;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Type;
 using Valdera.Kernel.Collections;
-using Valdera.Script.Utils;
-using Valdera.Kernel.Db;
 
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
@@ -23,11 +18,8 @@ using AlteTra.Model.Bulletins;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DsnModel;
-using AlteTra.Model.Declarations.ExportsModel;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Outils;
-using AlteTra.GenerationCOPLAT.MetaModel;
 using Periode = AlteTra.Model.Declarations.DeclarationsHelper.Periode;
 
 namespace AlteTra.Velnefen.Paiements

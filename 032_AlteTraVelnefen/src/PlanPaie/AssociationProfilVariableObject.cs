@@ -11,7 +11,6 @@ namespace AlteTra.Velnefen.PlanPaie
     using AlteTra.Model;
     using AlteTra.Model.Main;
     using AlteTra.Model.PlanPaie;
-    using AlteTra.Model.ComposantFichier;
 
 	using Valdera.Security.Model;
 

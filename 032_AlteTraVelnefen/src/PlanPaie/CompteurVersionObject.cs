@@ -1,8 +1,6 @@
 using System;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Testing.Asserts;
-using Valdera.Kernel.Validation;
 using Valdera.Script;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;

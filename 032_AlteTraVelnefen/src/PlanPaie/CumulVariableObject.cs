@@ -7,8 +7,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Parametres;
-using AlteTra.Model.Societes;
-using AlteTra.Model.Personnes;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model;
 using AlteTra.Velnefen.Main;

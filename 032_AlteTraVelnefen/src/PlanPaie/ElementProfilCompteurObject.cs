@@ -1,34 +1,11 @@
 using System;
-using Sage.Numeric;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Log;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Utilities;
 using AlteTra.Velnefen.Main;
-using AlteTra.Commun.Exceptions;
 using AlteTra.Model.Main;
-using AlteTra.BatchResult;
-using AlteTra.Model.AssemblageResultat;
-using AlteTra.Model.Dsn.DsnDesc;
-using AlteTra.Model.Helpers.HelperObject;
-using AlteTra.Model.Helpers.HelperInfos;
-using AlteTra.ServiceLink.Constantes;
-using AlteTra.Commun.Enums.FichierPaie;
-using AlteTra.ServiceLink.Profile;
-using AlteTra.Commun.Helpers.Dsn;
-using AlteTra.Commun.Batch;
-using AlteTra.Model.PlanPaie.Trigger;
-using AlteTra.Commun.Enums;
-using AlteTra.Model.QueryAccessor;
-using AlteTra.Model.Query;
-using AlteTra.Velnefen.Main.HelperImpl;
-using AlteTra.Model.Main.Exception;
-using AlteTra.Model.VerificationSysteme;
-using AlteTra.HelperSystem.Kernel;
 
 namespace AlteTra.Velnefen.PlanPaie
 {

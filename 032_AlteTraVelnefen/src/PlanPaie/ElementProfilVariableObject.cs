@@ -1,6 +1,5 @@
 using System;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Constants;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Diagnostics;

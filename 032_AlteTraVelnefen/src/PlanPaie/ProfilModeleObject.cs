@@ -2,7 +2,6 @@ using System;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.PlanPaie.Editions;
-using AlteTra.Model.PlanPaie.Executions;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;

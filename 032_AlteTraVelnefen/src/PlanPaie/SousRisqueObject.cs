@@ -9,7 +9,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.SystemHelpers;
 
 namespace AlteTra.Velnefen.PlanPaie
 {

@@ -4,7 +4,6 @@ using AlteTra.Model.PlanPaie;
 using AlteTra.Velnefen.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.SystemHelpers;
 
 namespace AlteTra.Velnefen.PlanPaie
 {

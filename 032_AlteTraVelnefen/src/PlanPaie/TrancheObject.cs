@@ -1,8 +1,6 @@
 using System;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Constants;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Currency;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Diagnostics;
 using Valdera.Kernel.Meta;

@@ -7,12 +7,10 @@ namespace AlteTra.Velnefen.PlanPaie
     using Sage.Common.Tools;
     using AlteTra.Velnefen.Main;
     using AlteTra.Model.Declarations;
-    using AlteTra.Model.General;
     using AlteTra.Model.Main;
     using AlteTra.Model.Parametres;
     using AlteTra.Model.PlanPaie;
     using AlteTra.Model.PlanPaie.Editions;
-    using AlteTra.Model.Profil;
     using AlteTra.Model.Script;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Core;

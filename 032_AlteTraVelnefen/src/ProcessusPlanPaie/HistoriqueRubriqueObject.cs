@@ -1,11 +1,8 @@
 using System;
-using Valdera.Kernel.Compatibility;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Log;
 using Valdera.Kernel.Meta;
 using Valdera.Security.Model;
-using Valdera.Kernel.Reporting;
 
 using Valdera.Kernel;
 
@@ -13,9 +10,7 @@ using Valdera.Script;
 
 using AlteTra.Model;
 using AlteTra.Velnefen.Main;
-using AlteTra.Velnefen.AccesibiliteDesFacades;
 using AlteTra.Model.Main;
-using AlteTra.HelperSystem.Model.Ds;
 using AlteTra.Model.ProcessusPlanPaie;
 
 namespace AlteTra.Velnefen.ProcessusPlanPaie

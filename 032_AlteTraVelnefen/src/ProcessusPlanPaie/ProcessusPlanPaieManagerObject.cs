@@ -1,13 +1,9 @@
 using System;
-using Valdera.Kernel.Compatibility;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Date;
-using Valdera.Kernel.Log;
 using Valdera.Kernel.Meta;
 using Valdera.Security.Model;
 using System.Xml.Serialization;
-using Valdera.Kernel.Reporting;
 using Valdera.Kernel;
 
 
@@ -15,9 +11,7 @@ using Valdera.Script;
 
 using AlteTra.Model;
 using AlteTra.Velnefen.Main;
-using AlteTra.Velnefen.AccesibiliteDesFacades;
 using AlteTra.Model.Main;
-using AlteTra.HelperSystem.Model.Ds;
 using AlteTra.Model.ProcessusPlanPaie;
 
 namespace AlteTra.Velnefen.ProcessusPlanPaie

@@ -4,8 +4,6 @@ using System.Reflection;
 using System.Xml;
 using System.Globalization;
 using AlteTra.Velnefen.Main;
-using AlteTra.Velnefen.Paie;
-using AlteTra.HelperSystem.Services.ControlSI;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;

@@ -5,7 +5,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Security.Model;
 using Valdera.Kernel.Collections;
-using AlteTra.Model.Administration.Constantes;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;

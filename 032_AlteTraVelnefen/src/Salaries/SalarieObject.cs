@@ -7,7 +7,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
-using AlteTra.Model.Administration.Constantes;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Salaries.Editions;
 using AlteTra.Model.Outils;

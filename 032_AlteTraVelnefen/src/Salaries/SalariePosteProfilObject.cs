@@ -2,11 +2,8 @@ using System;
 using Valdera.Kernel.DateTime;
 
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Query;
 using Valdera.Kernel.Core;
 
-using Valdera.Security.Core;
-using Valdera.Security.Core.Service;
 
 
 using AlteTra.Model;

@@ -4,7 +4,6 @@ using AlteTra.Model.Outils;
 using AlteTra.Model.Tracking;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Domains;
-using AlteTra.Model.Base.DeclarationDADSU;
 
 namespace AlteTra.Velnefen.Tracking
 {

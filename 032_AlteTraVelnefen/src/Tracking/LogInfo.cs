@@ -8,7 +8,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Core;
-using AlteTra.Model.Consultation.Tracking.Domain;
 
 namespace AlteTra.Velnefen.Tracking
 {

@@ -5,7 +5,6 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
 	using AlteTra.Model.Main;
 	using Valdera.Kernel;
 	using Valdera.Kernel.Core;
-	using Valdera.Kernel.Util.Collections;
 
     /// <summary>
     /// Methodes communes à tous les format PNM

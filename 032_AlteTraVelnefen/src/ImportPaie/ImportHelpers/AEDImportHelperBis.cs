@@ -14,7 +14,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 	/// <summary>
 	/// Helper de l'import d'un AED
 	/// </summary>
-	internal class AEDImportHelperBis : DonneeImportHelperBis
+	internal partial class AEDImportHelperBis : DonneeImportHelperBis
 	{
 		/// <summary>
 		/// Date de debut

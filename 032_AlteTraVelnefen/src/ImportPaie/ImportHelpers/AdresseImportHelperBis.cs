@@ -1,4 +1,3 @@
-using Valdera.Kernel.Contracts;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
@@ -8,7 +7,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// <summary>
     /// Base pour les classes helper pour l'import d'une adresse d'un objet <see cref="IPaieTransactable"/>
     /// </summary>
-    internal abstract class AdresseImportHelperBis : DonneeImportHelperBis
+    internal abstract partial class AdresseImportHelperBis : DonneeImportHelperBis
     {
         /// <summary>
         /// Constructeur par défaut

@@ -1,5 +1,4 @@
 using AlteTra.Model.DeclarationDADSU;
-using Valdera.Kernel.Contracts;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Main;
@@ -11,7 +10,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// <summary>
     /// Classe helper pour l'import d'un cumul DADSU d'un bulletin.
     /// </summary>
-    internal class BulletinCumulDADSUImportHelperBis : DonneeImportHelperBis
+    internal partial class BulletinCumulDADSUImportHelperBis : DonneeImportHelperBis
     {
         /// <summary>
         /// Read from the import element on every access, not cached.

@@ -1,4 +1,3 @@
-using Valdera.Kernel.Contracts;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.Main;
@@ -9,7 +8,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// <summary>
     /// Classe helper pour l'import d'une variable d'un bulletin
     /// </summary>
-    internal class BulletinVariableImportHelperBis : DonneeImportHelperBis
+    internal partial class BulletinVariableImportHelperBis : DonneeImportHelperBis
     {
         /// <summary>
         /// Read from "CodeVariable" on every access. It is an alias that GetPKVariable resolves to

@@ -1,4 +1,3 @@
-using Valdera.Kernel.Contracts;
 using Valdera.Kernel.Core;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
@@ -11,7 +10,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// Classe helper pour l'import d'une adresse d'un objet <see cref="ICaisseExterne"/>.
     /// Attention : ce helper n'est pas censé exister car l'adresse d'une caisse n'est pas une vraie adresse.
     /// </summary>
-    internal class CaisseAdresseImportHelperBis : AdresseImportHelperBis
+    internal partial class CaisseAdresseImportHelperBis : AdresseImportHelperBis
     {
         /// <summary>
         /// Constructeur par défaut

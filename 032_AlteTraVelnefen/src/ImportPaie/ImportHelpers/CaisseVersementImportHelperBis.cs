@@ -13,7 +13,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// recorded by code during the transfer and resolved later by
     /// AffecteParamVersementEtablissements.
     /// </summary>
-    internal class CaisseVersementImportHelperBis : ParametrageVersementImportHelperBis
+    internal partial class CaisseVersementImportHelperBis : ParametrageVersementImportHelperBis
     {              
         #region Constructeurs
 

@@ -12,7 +12,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// Import helper for a contract event. It is identified by its date and code, and its "Valeurs"
     /// children are transferred after the event itself.
     /// </summary>
-    internal class ContratExterneEvenementImportHelperBis : DonneeImportHelperBis
+    internal partial class ContratExterneEvenementImportHelperBis : DonneeImportHelperBis
     {
         #region Champs privés
 

@@ -8,7 +8,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// Import helper for the values attached to an event. An event holds at most one values object,
     /// plus its DSN slices.
     /// </summary>
-    internal class ContratExterneValeurImportHelperBis : DonneeImportHelperBis
+    internal partial class ContratExterneValeurImportHelperBis : DonneeImportHelperBis
     {
         #region Champs privés
 

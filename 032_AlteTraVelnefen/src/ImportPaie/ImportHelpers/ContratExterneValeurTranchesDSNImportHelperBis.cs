@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using AlteTra.Model.Main;
-using AlteTra.Model.Contrats;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Entreprise;
 using AlteTra.Model.DeclarationDSN;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;

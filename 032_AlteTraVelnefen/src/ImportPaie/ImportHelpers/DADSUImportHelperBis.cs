@@ -5,7 +5,7 @@ using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
-    internal class DADSUImportHelperBis : DonneeImportHelperBis
+    internal partial class DADSUImportHelperBis : DonneeImportHelperBis
     {
         public DADSUImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager) : base(elementsParent, mainManager)
         {

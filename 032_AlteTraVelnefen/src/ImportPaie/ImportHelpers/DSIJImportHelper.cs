@@ -1,9 +1,7 @@
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Domain;
 using Valdera.Kernel.Meta;
 
 using AlteTra.Model.ImportPaie;
-using AlteTra.Model.JournalPaieMensuel;
 
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {

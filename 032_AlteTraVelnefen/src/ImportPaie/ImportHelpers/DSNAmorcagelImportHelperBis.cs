@@ -2,14 +2,10 @@ using System;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.Entreprise;
-using AlteTra.Model.Entreprises;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Variables;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Types.Mappings;
 
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {

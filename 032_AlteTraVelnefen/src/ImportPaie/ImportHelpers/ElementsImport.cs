@@ -2,16 +2,12 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
 	using System.Collections.Generic;
 	using AlteTra.Model.Main;
-	using AlteTra.Model.Main.Service;
 	using AlteTra.Model.LienPaieExterne;
-	using AlteTra.Model.Rubriques;
 	using AlteTra.Model.PlanPaie;
 	using AlteTra.Model.Salaries;
 	using AlteTra.Model.Dossier;
-	using Ubiquis.Velnefen;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Util;
-	using Valdera.Kernel.Util.Collections;
 
 	
 	/// <summary>

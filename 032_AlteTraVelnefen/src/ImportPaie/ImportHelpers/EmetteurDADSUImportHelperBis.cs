@@ -6,7 +6,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// <summary>
     /// Emitter helper fixed to the DADS declaration type.
     /// </summary>
-    internal class EmetteurDADSUImportHelperBis : EmetteurDeclarationImportHelperBis
+    internal partial class EmetteurDADSUImportHelperBis : EmetteurDeclarationImportHelperBis
     {
         public EmetteurDADSUImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
             : base(TypeDeclarationEnum.DADS, elementsParent, mainManager)

@@ -1,13 +1,9 @@
-using AlteTra.Model.Configurateurs;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.ImportPaie;
-using AlteTra.Model.Reference;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Main;
-using AlteTra.Util;
 using Valdera.Kernel.DateTime;
-using AlteTra.Velnefen.Util;
 
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers {
     /// <summary>

@@ -9,7 +9,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// Address of a declaration sender. It is created or found only under an ITiersDeclarant
     /// parent, otherwise nothing is transferred.
     /// </summary>
-    internal class EmetteurDeclarationAdresseImportHelperBis : AdresseImportHelperBis
+    internal partial class EmetteurDeclarationAdresseImportHelperBis : AdresseImportHelperBis
     {
         #region Constructeurs
 

@@ -10,7 +10,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// Contact for declarations, attached either to an establishment, chosen by declaration type,
     /// or to a sender.
     /// </summary>
-    internal class EmetteurDeclarationContactImportHelperBis : DonneeImportHelperBis
+    internal partial class EmetteurDeclarationContactImportHelperBis : DonneeImportHelperBis
     {
         #region Champs privés
 

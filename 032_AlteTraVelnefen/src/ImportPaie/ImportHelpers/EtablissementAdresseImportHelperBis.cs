@@ -8,7 +8,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// Establishment address. Unlike the sender version, creation does not check the parent type
     /// and uses parent.InstanceId directly.
     /// </summary>
-    internal class EtablissementAdresseImportHelperBis : AdresseImportHelperBis
+    internal partial class EtablissementAdresseImportHelperBis : AdresseImportHelperBis
     {
         #region Constructeur
 

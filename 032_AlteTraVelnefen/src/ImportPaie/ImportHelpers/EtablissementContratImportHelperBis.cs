@@ -8,7 +8,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// Contract import under an establishment. All behaviour comes from
     /// ContratExterneImportHelperBis.
     /// </summary>
-    internal class EtablissementContratImportHelperBis : ContratExterneImportHelperBis
+    internal partial class EtablissementContratImportHelperBis : ContratExterneImportHelperBis
     {
         #region Constructeurs
 

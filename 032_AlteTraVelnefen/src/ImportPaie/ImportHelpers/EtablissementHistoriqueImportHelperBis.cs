@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using AlteTra.Velnefen.Dossier;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Financier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Plannings;
-using AlteTra.Model.Rib;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 

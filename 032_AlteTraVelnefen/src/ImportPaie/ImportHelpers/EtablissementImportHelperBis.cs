@@ -4,7 +4,7 @@ using System.Linq;
 using AlteTra.CalculsDADSU.VueCahierTechnique;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaieHelper;
+using static AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaieHelper;
 using AlteTra.Model.DeclarationDUCS;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;

@@ -15,7 +15,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// DSN or MSA associations, or the fixed establishment data list) are stored; any other name
     /// creates and finds nothing.
     /// </summary>
-    internal class EtablissementVariableImportHelperBis : DonneeImportHelperBis
+    internal partial class EtablissementVariableImportHelperBis : DonneeImportHelperBis
     {
         private string _nom
         {

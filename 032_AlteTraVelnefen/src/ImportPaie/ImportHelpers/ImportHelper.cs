@@ -5,22 +5,17 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 	using System.IO;
 	using System.Xml;
 	using AlteTra.Model.Main;
-	using AlteTra.Model.Main.Service;
 	using AlteTra.Model.Dossier;
 	using AlteTra.Model.PlanPaie;
 	using AlteTra.Model.Declarations;
 	using AlteTra.Model.Salaries;
 	using AlteTra.Model.LienPaieExterne;
 	using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
-	using AlteTra.Model.BulletinsSalaires;
 	using AlteTra.Model.Outils;
 	using AlteTra.Orchestra.Model.Administration;
-	using Ubiquis.Velnefen;
 	using Valdera.Kernel;
 	using Valdera.Kernel.Core;
 	using Valdera.Kernel.Util;
-	using Valdera.Kernel.Mapping;
-	using Valdera.Kernel.Util.Collections;
 
 	/// <summary>
 	/// Méthodes utilitaires de class de paie

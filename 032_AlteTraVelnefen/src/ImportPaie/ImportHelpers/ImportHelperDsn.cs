@@ -9,7 +9,6 @@ using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Edition;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Collections;
@@ -17,237 +16,31 @@ using Valdera.Kernel.Collections;
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
   #region SalarieContratTravailDSNLieuTravailResidenceImportHelper
-  internal class SalarieContratTravailDSNLieuTravailAdresseImportHelperBis : AdresseImportHelperBis
+  internal partial class SalarieContratTravailDSNLieuTravailAdresseImportHelperBis : AdresseImportHelperBis
   {
-    public SalarieContratTravailDSNLieuTravailAdresseImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
-      : base(elementsParent, mainManager)
-    {}
-
-    protected override bool VerifiePrimaryKey()
-    {
-      return true;
-    }
-
-    protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
-    {
-      var adresse = MainManager.OutilsManager.CreateTiersAdresse();
-      // The address is tied to its owner through the parent's instance id, so the parent must
-      // implement IUbiInstanceIdHolder or the cast throws.
-      adresse.IdTiers = ((IUbiInstanceIdHolder)parent).InstanceId;
-      return adresse;
-    }
-
-    protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
-    {
-      ISalarieContratTravailDSNLieuTravail lieuTravail = parent as ISalarieContratTravailDSNLieuTravail;
-      if (lieuTravail == null)
-        return null;
-      return lieuTravail.Adresse;
-    }
   }
   #endregion
 
   #region SalarieContratTravailDSNLieuTravailImportHelper
-  internal class SalarieContratTravailDSNLieuTravailImportHelperBis : DonneeImportHelperBis
+  internal partial class SalarieContratTravailDSNLieuTravailImportHelperBis : DonneeImportHelperBis
   {
-    private string _siren { get { return FindValueAsString("SIREN"); } }
-    private string _nic { get { return FindValueAsString("NIC"); } }
-    public SalarieContratTravailDSNLieuTravailImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager, int indiceContrat)
-      : base(elementsParent, mainManager)
-    {
-      _indiceContrat = indiceContrat;
-    }
-      
-    /// <summary>
-    /// Retourne le nombre d'adresses importées. 0 ou 1
-    /// </summary>
-    /// <returns></returns>
-    public int GetAdresseCount()
-    {
-      return _adresse != null ? 1 : 0;
-    }
-
-    protected override bool VerifiePrimaryKey()
-    {
-      return true;
-    }
-
-    private string _getCodeLieuTravail(string codeSalarie, int indiceContrat)
-    {
-      bool b_IndiceTrouve = false;
-      while (!b_IndiceTrouve)
-      {
-        // Probes "<code>_<indice>" upward until no existing work location uses that code, so the
-        // code returned is unused at the moment of the lookup. Example: if "S01_1" and "S01_2"
-        // already exist and the contract index is 1, the result is "S01_3". One lookup is made per
-        // candidate, so the cost grows with the number of taken codes.
-        string codeEtDate = codeSalarie + "_" + indiceContrat;
-        UbiList<ISalarieContratTravailDSNLieuTravail> listeLieuxTravail = MainManager.DeclarationDSNManager.GetSalarieContratTravailDSNLieuTravails(
-          CstLieuTravailSalarieContratTravailDSN.ScriptEgalCode(codeEtDate), null, null);
-        if (listeLieuxTravail?.Count > 0)
-          indiceContrat++;
-        else
-          b_IndiceTrouve = true;
-      }
-      return codeSalarie + "_" + indiceContrat;
-    }
-
-    protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
-    {
-      ISalarieContratTravailDSN salarieContrat = parent as ISalarieContratTravailDSN;
-      // A parent that is not a contract yields a null employee code, which still probes codes of
-      // the form "_<indice>". The later assignment to IdLieuTravail then fails on the null parent.
-      string codeLieuTravail = _getCodeLieuTravail(salarieContrat?.SalarieDADSU?.CodeSalarie, _indiceContrat);
-      ISalarieContratTravailDSNLieuTravail lieuTravail = MainManager.DeclarationDSNManager.CreateSalarieContratTravailDSNLieuTravail();
-      lieuTravail.Code = codeLieuTravail;
-      // Links the contract to the new location by instance id, so the contract points at it before
-      // the location is filled and saved.
-      salarieContrat.IdLieuTravail = lieuTravail.InstanceId;
-      return lieuTravail;
-    }
-
-    protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
-    {
-      ISalarieContratTravailDSN salarieContrat = parent as ISalarieContratTravailDSN;
-      return salarieContrat.SalarieContratTravailDSNLieuTravail;
-    }
-
-    protected override void RemplitPaieObject()
-    {
-      ISalarieContratTravailDSNLieuTravail lieuTravail = (ISalarieContratTravailDSNLieuTravail)Transactable;
-
-      lieuTravail.RaisonSociale = SetString("RaisonSociale", lieuTravail.RaisonSociale);
-      // The identifiers are stored three ways. If both are empty, everything is cleared. If both
-      // have valid lengths, they go into Siren/Nic and the raw copies are cleared. Otherwise the
-      // raw values are kept in the "Stocke" fields and Siret is cleared, so malformed identifiers
-      // are kept without being set as the official ones.
-      if (String.IsNullOrEmpty(_siren) && String.IsNullOrEmpty(_nic))
-      {
-        lieuTravail.Siret = null;
-        lieuTravail.SirenStocke = null;
-        lieuTravail.NicStocke = null;
-      }
-      else if (PaieOutils.IsSirenLengthValid(_siren)
-               && PaieOutils.IsNicLengthValid(_nic))
-      {
-        lieuTravail.Siren = SetString("SIREN", lieuTravail.Siren);
-        lieuTravail.Nic = SetString("NIC", lieuTravail.Nic);
-        lieuTravail.SirenStocke = null;
-        lieuTravail.NicStocke = null;
-      }
-      else
-      {
-        lieuTravail.SirenStocke = SetString("SIREN", lieuTravail.SirenStocke);
-        lieuTravail.NicStocke = SetString("NIC", lieuTravail.NicStocke);
-        lieuTravail.Siret = null;
-      }
-      lieuTravail.IdAPE = SetApe("CodeAPE", lieuTravail.Ape, true);
-    }
-
-    protected override bool EstSousObjet(ElementsImport elements)
-    {
-      // Only an "Adresse" child is taken as a sub-object here; any other child name is left to the
-      // base class. A second "Adresse" replaces the first, which is why GetAdresseCount is only
-      // ever 0 or 1.
-      if (elements.Name == "Adresse")
-        _adresse = elements;
-      else
-        return false;
-      return true;
-    }
-
-    protected override void TransfertSousObjets()
-    {
-      // The address helper is created only when an address was present, and it is disposed after
-      // transfer.
-      if (_adresse != null)
-        using (var importationHelper = new SalarieContratTravailDSNLieuTravailAdresseImportHelperBis(_adresse, MainManager))
-        {
-          importationHelper.TransfertPaie(Transactable);
-        }
-    }
   }
   #endregion
 
   #region AdresseImportHelper
-  internal abstract class AdresseImportHelperBis : DonneeImportHelperBis
+  internal abstract partial class AdresseImportHelperBis : DonneeImportHelperBis
   {
-    public AdresseImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
-      : base(elementsParent, mainManager)
-    {}
-
-    protected override void RemplitPaieObject()
-    {
-      IAdresse adresse = (IAdresse)Transactable;
-
-      adresse.NumeroVoie = SetString("NumeroVoie", adresse.NumeroVoie);
-      adresse.Complement = SetString("Complement", adresse.Complement);
-      adresse.CodePostal = SetString("CodePostal", adresse.CodePostal);
-      adresse.Ville = SetString("Ville", adresse.Ville);
-      adresse.BureauDistributeur = SetString("BureauDistributeur", adresse.BureauDistributeur);
-      adresse.IdPays = SetPays("CodePays", adresse.Pays, true);
-      adresse.CodeHexacle = SetString("CodeHexacle", adresse.CodeHexacle);
-      adresse.CodeInseeCommune = SetString("CodeInseeCommune", adresse.CodeInseeCommune);
-      adresse.Email = SetString("Email", adresse.Email);
-      adresse.CodeDistributionEtranger = SetString("CodeDistributionEtranger", adresse.CodeDistributionEtranger);
-    }
   }
   #endregion
 
   #region BulletinCumulDADSUImportHelper
-  internal class BulletinCumulDADSUImportHelperBis : DonneeImportHelperBis
+  internal partial class BulletinCumulDADSUImportHelperBis : DonneeImportHelperBis
   {
-    private string _codeCumul { get { return FindValueAsString("CodeCumul"); } }
-
-    public BulletinCumulDADSUImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
-      : base(elementsParent, mainManager)
-    {}
-
-    protected override bool VerifiePrimaryKey()
-    {
-      // Only a non-empty code is required; an unknown cumul code is accepted and is created in
-      // RemplitPaieObject.
-      return !string.IsNullOrEmpty(_codeCumul);
-      // Pas de test sur l'existence du cumul 
-
-    }
-
-    protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
-    {
-      IBulletinCumulDADSUExterne bulletinCumulDADSUExterne = MainManager.LienPaieExterneManager.CreateBulletinCumulDADSUExterne();
-      // Nature and code are set at creation. TrouvePaieObject always returns null, so each import
-      // adds a new line and never updates an existing one.
-      bulletinCumulDADSUExterne.Nature = SetString("Nature", bulletinCumulDADSUExterne.Nature);
-      bulletinCumulDADSUExterne.IdBulletin = ((IUbiInstanceIdHolder)parent).InstanceId; ;
-      bulletinCumulDADSUExterne.Code = _codeCumul;
-      return bulletinCumulDADSUExterne;
-    }
-
-    protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
-    {
-      return null;
-    }
-
-    protected override void RemplitPaieObject()
-    {
-      // Makes sure a cumul definition with this code exists before the value is stored, creating
-      // it as a Cumul calculation when it is missing.
-      ICalculDADSU cumul = MainManager.DeclarationDADSUManager.GetCalculDADSUBySK(_codeCumul);
-      if (cumul == null)
-      {
-        cumul = MainManager.DeclarationDADSUManager.CreateCalculDADSU();
-        cumul.Code = _codeCumul;
-        cumul.TypeCalcul = TypeCalculDonnee.Cumul;
-      }
-      IBulletinCumulDADSUExterne bulletinCumulDADSUExterne = (IBulletinCumulDADSUExterne)Transactable;
-      // The value is always stored as a decimal variant, whatever type the cumul has.
-      bulletinCumulDADSUExterne.Valeur = new UbiVariant((UbiMainManager)MainManager, (int) TypeInformation.Decimal, FindValueAsDecimal("Valeur"));
-    }
   }
   #endregion
 
   #region BulletinRubriqueImportHelper
-  internal class BulletinRubriqueImportHelperBis : DonneeImportHelperBis
+  internal partial class BulletinRubriqueImportHelperBis : DonneeImportHelperBis
   {
     private string _codeRubrique { get { return FindValueAsString("CodeRubrique"); } }
 
@@ -355,129 +148,17 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
   #endregion
 
   #region BulletinVariableImportHelper
-  internal class BulletinVariableImportHelperBis : DonneeImportHelperBis
+  internal partial class BulletinVariableImportHelperBis : DonneeImportHelperBis
   {
-    private string _aliasVariable { get { return FindValueAsString("CodeVariable"); } }
-
-    public BulletinVariableImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
-      : base(elementsParent, mainManager)
-    {}
-
-    protected override bool VerifiePrimaryKey()
-    {
-      // An alias that does not resolve to a variable rejects the line. This lets CreatePaieObject
-      // dereference pkVariable.
-      return ImportHelper.GetPKVariable(_aliasVariable, MainManager).HasValue;
-    }
-
-    protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
-    {
-      Guid? pkVariable = ImportHelper.GetPKVariable(_aliasVariable, MainManager);
-      IBulletinVariable bulletinvariable = MainManager.BulletinsManager.CreateBulletinVariable();
-      bulletinvariable.IdBulletin = ((IUbiInstanceIdHolder)parent).InstanceId;
-      bulletinvariable.IdVariable = pkVariable.Value;
-      return bulletinvariable;
-    }
-
-    protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
-    {
-      return null;
-    }
-
-    protected override void RemplitPaieObject()
-    {
-      IBulletinVariable bulletinvariable = (IBulletinVariable)Transactable;
-      // The value is always wrapped as a decimal variant.
-      bulletinvariable.Valeur = new UbiVariant((UbiMainManager)MainManager, (int)TypeInformation.Decimal, FindValueAsDecimal("Valeur"));
-      bulletinvariable.DateDebutRattachement = SetDate("DateDebutPeriodeRattachement", bulletinvariable.DateDebutRattachement);
-      bulletinvariable.DateFinRattachement = SetDate("DateFinPeriodeRattachement", bulletinvariable.DateFinRattachement);
-    }
   }
   #endregion
   #region CaisseAdresseImportHelper
-  internal class CaisseAdresseImportHelperBis : AdresseImportHelperBis
+  internal partial class CaisseAdresseImportHelperBis : AdresseImportHelperBis
   {
-    public CaisseAdresseImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
-      : base(elementsParent, mainManager)
-    {}
-
-    protected override bool VerifiePrimaryKey()
-    {
-      return true;
-    }
-
-    protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
-    {
-      var adresse = MainManager.OutilsManager.CreateTiersAdresse();
-      adresse.IdTiers = ((IUbiInstanceIdHolder)parent).InstanceId;
-      return adresse;
-    }
-
-    protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
-    {
-      // A parent that is not a fund has no existing address, which forces a creation.
-      ICaisseExterne caisse = parent as ICaisseExterne;
-      if (caisse == null)
-        return null;
-      return caisse.Adresse;
-    }
   }
   #endregion
   
-  internal abstract class ParametrageVersementImportHelperBis : DonneeImportHelperBis
+  internal abstract partial class ParametrageVersementImportHelperBis : DonneeImportHelperBis
   {
-    /// <summary>
-    /// Never null: a missing population code reads as an empty string.
-    /// </summary>
-    protected string CodePopulation { get { return FindValueAsString(CodePopulationKey) ?? String.Empty; } }
-
-    protected ParametrageVersementImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
-      : base(elementsParent, mainManager)
-    {}
-
-    protected override void RemplitPaieObject()
-    {
-      IParametrageVersement parametrage = (IParametrageVersement) Transactable;
-
-      //Code population
-      string codePopulation;
-      SetValueAsString(CodePopulationKey, out codePopulation);
-      // Empty or missing text codes are stored as empty strings, not null.
-      parametrage.CodePopulation = !string.IsNullOrEmpty(codePopulation) ? codePopulation : string.Empty;
-
-      //Type population
-      string typePopulation;
-      SetValueAsString(TypePopulationKey, out typePopulation);
-      parametrage.TypePopulation = !string.IsNullOrEmpty(typePopulation) ? typePopulation : string.Empty;
-
-      // A missing periodicity gives null. Otherwise the DADSU value is converted to the model
-      // enum.
-      parametrage.Periodicite = FindValueAsEnum(PeriodiciteKey) == null
-                                ? new Nullable<PeriodiciteEnum>()
-                                : DADSUEnumToPeriodiciteEnum((PeriodiciteDADSU)SetEnum(PeriodiciteKey, default(PeriodiciteEnum)));
-
-      bool valeur;
-      int? valeurInt;
-
-      // Flags that are not present are stored as null, which keeps "not given" distinct from
-      // false.
-      parametrage.DetailEtablissements = SetValueAsBool(DetailEtablissementsKey, out valeur) ? valeur : new Nullable<bool>();
-      parametrage.DetailMensuel = SetValueAsBool(DetailMensuelKey, out valeur) ? valeur : new Nullable<bool>();
-
-      //Etablissement payeur
-      string codeEtablissementPayeur = SetString(CodeEtablissementPayeurKey, string.Empty);
-      // A non-empty paying-establishment code links the establishment; an empty one removes any
-      // link.
-      if (!string.IsNullOrEmpty(codeEtablissementPayeur))
-        AddEtablissementPayeur(codeEtablissementPayeur);
-      else
-        parametrage.IdEtablissementPayeur = null;
-      
-      // The day is narrowed to byte; a missing day gives null.
-      parametrage.JourPaiement = SetValueAsInt(JourPaiementKey, out valeurInt) ? (byte?)valeurInt : new Nullable<byte>();
-      parametrage.MoisPaiement = FindValueAsEnum(MoisPaiementKey) == null
-                                ? new Nullable<MoisPaiementEnum>()
-                                : (MoisPaiementEnum)(int)SetEnum(MoisPaiementKey, default(MoisPaiementEnum));
-    }
   }
 }

@@ -10,7 +10,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// Links a calculation setting to a pay item. Rows whose item code does not resolve to an
     /// existing pay item are rejected by the key check.
     /// </summary>
-    internal class ParametrageCalculRubriqueImportHelperBis : DonneeImportHelperBis
+    internal partial class ParametrageCalculRubriqueImportHelperBis : DonneeImportHelperBis
     {
         private string _codeRubrique
         {

@@ -10,7 +10,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// Links a calculation setting to a variable. This mirrors the pay-item version without
     /// Element, ZeroSignificatif or GroupePaie.
     /// </summary>
-    internal class ParametrageCalculVariableImportHelperBis : DonneeImportHelperBis
+    internal partial class ParametrageCalculVariableImportHelperBis : DonneeImportHelperBis
     {
         private string _codeVariable
         {

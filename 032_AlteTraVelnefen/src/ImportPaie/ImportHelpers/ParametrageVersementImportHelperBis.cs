@@ -1,6 +1,5 @@
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
-using Valdera.Kernel.Contracts;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
@@ -14,7 +13,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// <remarks>
     /// Il s'agit d'une classe "non concrète" car elle est sous typée par CaisseImportHelper
     /// </remarks>
-    internal abstract class ParametrageVersementImportHelperBis : DonneeImportHelperBis
+    internal abstract partial class ParametrageVersementImportHelperBis : DonneeImportHelperBis
     {
         protected string CodePopulation
         {

@@ -13,7 +13,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// Imports employee absence periods into the employee's DADSU data. Each absence is identified
     /// by its start and end dates.
     /// </summary>
-    internal class SalarieAbsenceImportHelperBis : DonneeImportHelperBis
+    internal partial class SalarieAbsenceImportHelperBis : DonneeImportHelperBis
     {
         private UbiDate _dateDebut
         {

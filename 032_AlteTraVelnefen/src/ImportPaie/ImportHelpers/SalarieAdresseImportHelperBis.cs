@@ -8,7 +8,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// An employee's address is never created here; the existing address object of the employee is
     /// updated.
     /// </summary>
-    internal class SalarieAdresseImportHelperBis : AdresseImportHelperBis
+    internal partial class SalarieAdresseImportHelperBis : AdresseImportHelperBis
     {
         public SalarieAdresseImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
             : base(elementsParent, mainManager)

@@ -12,7 +12,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers;
 /// Status changes are keyed by date plus the DADSU or MSA reason. The whole job happens in
 /// TrouvePaieObject, which finds the change or builds a new one.
 /// </summary>
-internal class SalarieChangementSituationImportHelperBis : DonneeImportHelperBis
+internal partial class SalarieChangementSituationImportHelperBis : DonneeImportHelperBis
 {
 	private UbiDate _dateChangement => FindValueAsDate("DateChangement");
 

@@ -13,7 +13,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers;
 /// <summary>
 /// Contract import reuses the external-contract helper. Only the purge is specific to employees.
 /// </summary>
-internal class SalarieContratImportHelperBis : ContratExterneImportHelperBis
+internal partial class SalarieContratImportHelperBis : ContratExterneImportHelperBis
 {
 	public SalarieContratImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager, DADSUCahierTechnique dadsuCahierTechnique)
 		: base(elementsParent, mainManager, dadsuCahierTechnique)

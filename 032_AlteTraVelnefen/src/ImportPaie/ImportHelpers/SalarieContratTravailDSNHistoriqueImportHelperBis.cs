@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
-using Sage.Common.Syracuse;
 using AlteTra.Velnefen.DeclarationDSN;
-using AlteTra.Velnefen.DeclarationDSN.CIP;
 using AlteTra.Velnefen.Main;
 using AlteTra.Velnefen.Outils;
 using AlteTra.Velnefen.Salaries;
-using AlteTra.Velnefen.Variables;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Main;
-using AlteTra.Model.Common;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
@@ -19,7 +15,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Script;
 using AlteTra.Model.Outils;
 using System.Configuration.Provider;
-using AlteTra.Velnefen.Nir;
 
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {

@@ -1,4 +1,3 @@
-using Valdera.Kernel.Contracts;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
@@ -9,7 +8,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// <summary>
     /// Classe helper pour l'import d'une adresse d'un objet <see cref="IPaieTransactable"/>
     /// </summary>
-    internal class SalarieContratTravailDSNLieuTravailAdresseImportHelperBis : AdresseImportHelperBis
+    internal partial class SalarieContratTravailDSNLieuTravailAdresseImportHelperBis : AdresseImportHelperBis
     {
         /// <summary>
         /// Constructeur par défaut

@@ -9,7 +9,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// <summary>
     /// Helper d'import/export pour la classe <see cref="ISalarieContratTravailDSNLieuTravail"/>
     /// </summary>
-    internal class SalarieContratTravailDSNLieuTravailImportHelperBis : DonneeImportHelperBis
+    internal partial class SalarieContratTravailDSNLieuTravailImportHelperBis : DonneeImportHelperBis
     {
         #region Fields
         /// <summary>

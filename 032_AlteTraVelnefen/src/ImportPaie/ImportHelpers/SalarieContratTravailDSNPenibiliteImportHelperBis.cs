@@ -1,23 +1,18 @@
 using System.Collections.Generic;
-using Sage.Common.Syracuse;
 using AlteTra.Velnefen.DeclarationDSN;
-using AlteTra.Velnefen.DeclarationDSN.CIP;
 using AlteTra.Velnefen.Main;
 using AlteTra.Velnefen.Outils;
 using AlteTra.Velnefen.Salaries;
-using AlteTra.Velnefen.Variables;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Main;
-using AlteTra.Model.Common;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Script;
 using AlteTra.Model.Outils;
 using System.Configuration.Provider;
-using AlteTra.Velnefen.Nir;
 
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {

@@ -11,7 +11,6 @@ using Valdera.Kernel.DateTime;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
-using AlteTra.Velnefen.Nir;
 using AlteTra.Velnefen.Salaries;
 
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers

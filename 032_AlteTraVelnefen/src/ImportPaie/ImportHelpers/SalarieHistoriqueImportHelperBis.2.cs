@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using AlteTra.Velnefen.Salaries;
-using AlteTra.Model.Common;
-using AlteTra.Model.Const;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieLock;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Salaries.Const;
 using AlteTra.Model.PlanPaie;
-using Valdera.Kernel.App;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
@@ -24,46 +19,11 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// previous value and the date it changed, applied to whichever of the employee, the position
     /// or the position parameters holds that field as history.
     /// </summary>
-    class SalarieHistoriqueImportHelperBis : DonneeImportHelperBis
+    partial class SalarieHistoriqueImportHelperBis : DonneeImportHelperBis
     {
         public const string TagAncienneValeur = "ANCIENNEVALEUR";
         public const string TagDateChangement = "DATECHANGEMENT";
         public const string TagDateFinValidite = "DATEFINVALIDITE";
-
-        private string _nomLu
-        {
-            get
-            {
-                return FindValueAsString("Nom");
-            }
-        }
-
-        private string _nomPaie
-        {
-            get
-            {
-                string _nom = _nomLu;
-
-                // Maps imported field names to the payroll property names; any name not listed is
-                // used as read, so it must already match a history property to be found.
-                switch (_nom)
-                {
-                    case "Etablissement":
-                    case "CodeEtablissement":
-                        return CstSalariePoste.IdEtablissement;
-                    case "CodeStatutConventionnel":
-                        return CstSalariePoste.IdStatutConventionnel;
-                    case "CodeConventionCollective":
-                        return CstSalariePosteParametres.IdConventionCollectiveStockee;
-                    case "CodeContrat":
-                        return CstSalariePoste.IdContrat;
-                    case "DateFinContrat":
-                        return CstSalariePoste.DateFinContrat;                                                                                                
-                    default:
-                        return _nom;
-                }
-            }
-        }
 
         /// <summary>
         /// Resolves the imported previous value to what the history stores: an identifier for the
@@ -106,114 +66,6 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
             valeurPaie = _valeur;
             return true;
-        }
-
-        private UbiDate _dateChangement
-        {
-            get
-            {
-                return FindValueAsDate(TagDateChangement);
-            }
-        }
-
-        /// <summary>
-        /// A history entry ends the day before the change takes effect. Example: a change dated
-        /// 2024-03-01 with no explicit end gives an end of validity of 2024-02-29.
-        /// </summary>
-        private UbiDate _dateFinValidite
-        {
-            get
-            {
-                UbiDate _dateFin = FindValueAsDate(TagDateFinValidite);
-                if (_dateFin != null)
-                {
-                    return _dateFin;
-                }
-                else
-                {
-                    if (_dateChangement != null)
-                    {
-                        return _dateChangement.AddDays(-1);
-                    }
-                    else
-                    {
-                        return null;
-                    }
-                }
-            }
-        }
-
-        public SalarieHistoriqueImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
-            : base(elementsParent, mainManager)
-        {
-        }
-
-        /// <summary>
-        /// Both the name and an end date, given or derived from the change date, are needed, since
-        /// the end date identifies the history entry to update.
-        /// </summary>
-        protected override bool VerifiePrimaryKey()
-        {
-            if (string.IsNullOrEmpty(_nomLu) || _dateFinValidite == null)
-            {
-                return false;
-            }
-            return true;
-        }
-
-        /// <summary>
-        /// History entries are only created through MiseAJourHistorique in TrouvePaieObject, so
-        /// nothing is created here.
-        /// </summary>
-        protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
-        {
-            return null;
-        }
-
-        protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
-        {
-            SalarieObject salarie = parent as SalarieObject;
-            object valeur;
-            if (!_getValeurPaie(salarie, out valeur))
-            {
-                return null;
-            }
-            IHistorique historique = null;
-            // Soit le champs est un champ de l'entité principale (car salarie admin)
-            UbiProperty prop = salarie.EstHistorique(_nomPaie);
-            // The employee is checked first, then the position, then its parameters; the first
-            // that declares the field as history receives the entry. If none does, null is
-            // returned and nothing is recorded.
-            if (prop != null)
-            {
-                historique = salarie.MiseAJourHistorique(prop, valeur, _dateFinValidite);
-            }
-            else
-            {
-                SalariePosteObject salariePoste = salarie.SalariePoste as SalariePosteObject;
-                // Soit le champs est un champ de l'entité salariePoste
-                prop = salariePoste.EstHistorique(_nomPaie);
-                if (prop != null)
-                {
-                    historique = salariePoste.MiseAJourHistorique(prop, valeur, _dateFinValidite);
-                }
-                else 
-                {
-                    SalariePosteParametresObject salariePosteParametres = salariePoste.SalariePosteParametres as SalariePosteParametresObject;
-                    // Soit le champs est un champ de l'entité salariePosteParametres
-                    prop = salariePosteParametres.EstHistorique(_nomPaie);
-                    if (prop != null)
-                    {
-                        historique = salariePosteParametres.MiseAJourHistorique(prop, valeur, _dateFinValidite);
-                    }
-                }
-            }
-
-            return historique;
-        }
-
-        protected override void RemplitPaieObject()
-        {
         }
 
         /// <summary>

@@ -1,11 +1,8 @@
-using AlteTra.Velnefen.Common;
 using AlteTra.Velnefen.DeclarationCICE;
 using AlteTra.Velnefen.InfosGlobales;
 using AlteTra.Velnefen.Main;
 using AlteTra.Velnefen.Outils;
 using AlteTra.Velnefen.Salaries;
-using AlteTra.Common;
-using AlteTra.Common.Log;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
@@ -22,7 +19,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// <summary>
     /// Helper d'import pour la donnée PaieSalarieHistoriqueT.
     /// </summary>
-    internal class SalarieHistoriqueImportHelperBis : DonneeImportHelperBis
+    internal partial class SalarieHistoriqueImportHelperBis : DonneeImportHelperBis
     {
         #region PropertiesAndMethods
         /// <summary>

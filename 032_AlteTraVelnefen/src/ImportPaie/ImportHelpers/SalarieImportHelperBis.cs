@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Sage.Common.Tools;
 using AlteTra.CalculsDADSU.VueCahierTechnique;
-using AlteTra.Model.Contrats;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;

@@ -1,5 +1,3 @@
-using AlteTra.Common;
-using AlteTra.Common.Log;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
@@ -11,7 +9,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// <summary>
     /// Helper d'import pour la donnée SalarieLieuTravailAdresseT.
     /// </summary>
-    internal class SalarieLieuTravailAdresseImportHelperBis : AdresseImportHelperBis
+    internal partial class SalarieLieuTravailAdresseImportHelperBis : AdresseImportHelperBis
     {
         #region Methodes
 

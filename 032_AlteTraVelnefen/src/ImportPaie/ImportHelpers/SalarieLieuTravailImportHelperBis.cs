@@ -1,8 +1,6 @@
 using AlteTra.Velnefen.Dossier;
 using AlteTra.Velnefen.Main;
 using AlteTra.Velnefen.Salaries;
-using AlteTra.Common;
-using AlteTra.Common.Log;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
@@ -16,7 +14,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// <summary>
     /// Helper d'import pour la donnée SalariePosteLieuTravailT.
     /// </summary>
-    internal class SalarieLieuTravailImportHelperBis : DonneeImportHelperBis
+    internal partial class SalarieLieuTravailImportHelperBis : DonneeImportHelperBis
     {
         #region PropertiesAndMethods
         private string _siren

@@ -17,7 +17,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 	/// <summary>
 	/// Classe utilitaire d'import d'une variable de salarié.
 	/// </summary>
-	internal class SalarieVariableImportHelperBis : DonneeImportHelperBis
+	internal partial class SalarieVariableImportHelperBis : DonneeImportHelperBis
 	{
 		/// <summary>
 		/// Nom du subordonné de la donnée

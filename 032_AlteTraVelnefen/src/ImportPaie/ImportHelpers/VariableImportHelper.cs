@@ -1,12 +1,8 @@
-using AlteTra.Model.Import;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.ImportPaie;
-using AlteTra.Model.Absences;
-using AlteTra.Velnefen.Utilitaire;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.DateTime;
-using AlteTra.Velnefen.Absences;
 using AlteTra.Velnefen.DeclarationDADSU;
 using AlteTra.Velnefen.Salaries;
 

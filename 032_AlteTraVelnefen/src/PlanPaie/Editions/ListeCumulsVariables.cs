@@ -1,9 +1,7 @@
 using System;
 
-using Ubiquis.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
-using Sage.Common.Collections;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie.Editions;
 using AlteTra.Model.PlanPaie;

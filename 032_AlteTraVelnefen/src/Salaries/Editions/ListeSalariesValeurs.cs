@@ -1,19 +1,14 @@
 using System;
-using Valdera.Kernel.Compatibility;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Log;
 using Valdera.Kernel.Meta;
 using Valdera.Security.Model;
-using Valdera.Kernel.Reporting;
 
 using Valdera.Script;
 
 using AlteTra.Model;
 using AlteTra.Velnefen.Main;
-using AlteTra.Velnefen.AccesibiliteDesFacades;
 using AlteTra.Model.Main;
-using AlteTra.HelperSystem.Model.Ds;
 using AlteTra.Model.Salaries.Editions;
 
 namespace AlteTra.Velnefen.Salaries.Editions
