@@ -19,7 +19,7 @@ namespace AlteTra.Model.DeclarationDSIJ
     /// Classe d'ingénierie ParametrageDSIJEmployeur
     /// </summary>
     [System.Serializable]
-    public abstract class ParametrageDSIJEmployeurModel : Paie.Model.Declarations.ParametrageDeclarationEtablissementModel
+    public abstract class ParametrageDSIJEmployeurModel : AlteTra.Model.Declarations.ParametrageDeclarationEtablissementModel
     {
         /// <summary>
         /// Empty hook run at the end of the constructor.

@@ -23,17 +23,17 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 		/// <summary>
 		/// Permet d'ajouter une occurence d'élément de groupe.
 		/// </summary>
-		private List<Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie> _remetsGroupesManuels(
+		private List<AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie> _remetsGroupesManuels(
 			DADSUGroupeCached groupeCached,
 			SourceDADSU_Cahier sourceInitiale,
 			SxxGroupe noeud,
-			Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie parent,
+			AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie parent,
 			Guid? idObjetPaie,
 			DateTime? debutPeriode, DateTime? finPeriode,
 			string cle,
 			bool dernierePeriodeActivite, ListDADSURubriquesCached rubriquesCachedActualisation)
 		{
-			List<Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie> listeGroupes = new List<Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie>();
+			List<AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie> listeGroupes = new List<Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie>();
 			// Ajout du groupe n° 1 sur le tableau des rubriques du groupe
 			ListDADSURubriquesCached rubriquesCachedCourants = rubriquesCachedActualisation;
 			// Lookup key: group number, parent instance (null when there is no parent) and payroll
@@ -75,7 +75,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 			DADSUGroupeCached groupeCached,
 			SourceDADSU_Cahier sourceInitiale,
 			SxxGroupe noeud,
-			Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie parent,
+			AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie parent,
 			Guid? idObjetPaie,
 			DateTime? debutPeriode, DateTime? finPeriode,
 			bool dernierePeriodeActivite, ListDADSURubriquesCached rubriquesCachedActualisation)
@@ -847,7 +847,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 			DADSUGroupeCached groupeCached,
 			SourceDADSU_Cahier sourceInitiale,
 			SxxGroupe noeud,
-			Paie.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie parent,
+			AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueGroupePaie parent,
 			Guid? idObjetPaie,
 			DateTime? debutPeriode,
 			DateTime? finPeriode,
@@ -861,7 +861,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 			ICalculDADSU calculs = GetCalculDADSUByCodeInvariable("S40.G28.10.002");
 			if (calculs != null)
 			{
-				List<ElementCalculDonnee> listeElementsRubriquesPeriodique = new List<Paie.Model.Declarations.DeclarationsHelper.ElementCalculDonnee>();
+				List<ElementCalculDonnee> listeElementsRubriquesPeriodique = new List<AlteTra.Model.Declarations.DeclarationsHelper.ElementCalculDonnee>();
 				foreach (ElementCalculDonnee e in calculs.GetListeElementsRubriques())
 				{
 					IRubrique rubriqueP = e.AssociationCalculDonneeRubrique.Rubrique;

@@ -1,0 +1,44 @@
+using System;
+using System.Resources;
+using AlteTra.Model.Main;
+using AlteTra.Model.Outils;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Expressions;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Model.Dossier
+{
+    /// <summary>
+    /// Modèle de IEtablissementAdresse, stocké dans la table EtablissementAdresse.
+    /// </summary>
+    [Serializable]
+    public abstract class EtablissementAdresseModel : AdresseModel
+    {
+        protected EtablissementAdresseModel(UbiBaseWorld world, Type type, string name)
+            : base(world, type, name, "EtablissementAdresse")
+        {
+            this.TableName = "EtablissementAdresse";
+            this.CanHaveFactoryPatcher = false;
+        }
+
+        public UbiList<IEtablissementAdresse> NewCollection()
+        {
+            return (UbiList<IEtablissementAdresse>)base.NewCollection();
+        }
+
+        public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
+        {
+            return new UbiList<IEtablissementAdresse>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+        }
+
+        protected override string GetDefaultRegistrationKey()
+        {
+            return "AlteTra.Model.Dossier.IEtablissementAdresse";
+        }
+
+        public override ResourceManager GetResourceManager()
+        {
+            return DossierBaseStrings.ResourceManager;
+        }
+    }
+}

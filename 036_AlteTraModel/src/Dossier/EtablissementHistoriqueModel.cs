@@ -1,0 +1,44 @@
+using System;
+using System.Resources;
+using AlteTra.Model.Main;
+using AlteTra.Model.Outils;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Expressions;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Model.Dossier
+{
+    /// <summary>
+    /// Modèle de IEtablissementHistorique, stocké dans la table EtablissementHistorique.
+    /// </summary>
+    [Serializable]
+    public abstract class EtablissementHistoriqueModel : HistoriqueModel
+    {
+        protected EtablissementHistoriqueModel(UbiBaseWorld world, Type type, string name)
+            : base(world, type, name, "EtablissementHistorique")
+        {
+            this.TableName = "EtablissementHistorique";
+            this.CanHaveFactoryPatcher = false;
+        }
+
+        public UbiList<IEtablissementHistorique> NewCollection()
+        {
+            return (UbiList<IEtablissementHistorique>)base.NewCollection();
+        }
+
+        public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
+        {
+            return new UbiList<IEtablissementHistorique>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+        }
+
+        protected override string GetDefaultRegistrationKey()
+        {
+            return "AlteTra.Model.Dossier.IEtablissementHistorique";
+        }
+
+        public override ResourceManager GetResourceManager()
+        {
+            return DossierBaseStrings.ResourceManager;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Resources;
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Expressions;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Model.Dossier
+{
+    /// <summary>
+    /// Modèle de IEtablissementProfil, stocké dans la table EtablissementProfil.
+    /// </summary>
+    [Serializable]
+    public abstract class EtablissementProfilModel : ProfilModel
+    {
+        protected EtablissementProfilModel(UbiBaseWorld world, Type type, string name)
+            : base(world, type, name, "EtablissementProfil")
+        {
+            this.TableName = "EtablissementProfil";
+            this.CanHaveFactoryPatcher = false;
+        }
+
+        public UbiList<IEtablissementProfil> NewCollection()
+        {
+            return (UbiList<IEtablissementProfil>)base.NewCollection();
+        }
+
+        public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
+        {
+            return new UbiList<IEtablissementProfil>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+        }
+
+        protected override string GetDefaultRegistrationKey()
+        {
+            return "AlteTra.Model.Dossier.IEtablissementProfil";
+        }
+
+        public override ResourceManager GetResourceManager()
+        {
+            return DossierBaseStrings.ResourceManager;
+        }
+    }
+}

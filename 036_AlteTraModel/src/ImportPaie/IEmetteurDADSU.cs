@@ -1,0 +1,9 @@
+namespace AlteTra.Model.ImportPaie
+{
+    /// <summary>
+    /// Émetteur DADS-U importé (table EmetteurDADSU).
+    /// </summary>
+    public interface IEmetteurDADSU : IDonneeImport
+    {
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Resources;
+using AlteTra.Model.Main;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Expressions;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Model.InfosGlobales
+{
+    /// <summary>
+    /// Modèle de IAssociationConventionStatut, stocké dans la table AssociationConventionStatut.
+    /// </summary>
+    [Serializable]
+    public abstract class AssociationConventionStatutModel : PaieTransactableModel
+    {
+        protected AssociationConventionStatutModel(UbiBaseWorld world, Type type, string name)
+            : base(world, type, name, "AssociationConventionStatut")
+        {
+            this.TableName = "AssociationConventionStatut";
+            this.CanHaveFactoryPatcher = false;
+        }
+
+        public UbiList<IAssociationConventionStatut> NewCollection()
+        {
+            return (UbiList<IAssociationConventionStatut>)base.NewCollection();
+        }
+
+        public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
+        {
+            return new UbiList<IAssociationConventionStatut>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+        }
+
+        protected override string GetDefaultRegistrationKey()
+        {
+            return "AlteTra.Model.InfosGlobales.IAssociationConventionStatut";
+        }
+
+        public override ResourceManager GetResourceManager()
+        {
+            return InfosGlobalesBaseStrings.ResourceManager;
+        }
+    }
+}

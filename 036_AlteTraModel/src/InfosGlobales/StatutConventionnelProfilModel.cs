@@ -1,0 +1,44 @@
+using System;
+using System.Resources;
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Expressions;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Model.InfosGlobales
+{
+    /// <summary>
+    /// Modèle de IStatutConventionnelProfil, stocké dans la table StatutConventionnelProfil.
+    /// </summary>
+    [Serializable]
+    public abstract class StatutConventionnelProfilModel : ProfilModel
+    {
+        protected StatutConventionnelProfilModel(UbiBaseWorld world, Type type, string name)
+            : base(world, type, name, "StatutConventionnelProfil")
+        {
+            this.TableName = "StatutConventionnelProfil";
+            this.CanHaveFactoryPatcher = false;
+        }
+
+        public UbiList<IStatutConventionnelProfil> NewCollection()
+        {
+            return (UbiList<IStatutConventionnelProfil>)base.NewCollection();
+        }
+
+        public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
+        {
+            return new UbiList<IStatutConventionnelProfil>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+        }
+
+        protected override string GetDefaultRegistrationKey()
+        {
+            return "AlteTra.Model.InfosGlobales.IStatutConventionnelProfil";
+        }
+
+        public override ResourceManager GetResourceManager()
+        {
+            return InfosGlobalesBaseStrings.ResourceManager;
+        }
+    }
+}
