@@ -81,6 +81,84 @@ namespace CalneLia.SfaConnector.Forms
         /// <summary>Asks the user what a new folder needs beyond the cloud client; null when cancelled.</summary>
         ClientCreation AskForAdditionalData();
     }
+    public enum SfaActivationWizardPage
+    {
+        PrerequisitesPage,
+        MigrationPage,
+        MigrationCompletePage
+    }
+
+    public interface ISfaActivationView
+    {
+        event Action<SfaActivationWizardPage> LoadPage;
+
+        event CancelEventHandler BeforeNext;
+
+        event EventHandler Next;
+
+        event CancelEventHandler BeforeFinish;
+
+        event EventHandler Finish;
+
+        event EventHandler RunPreMigrationChecks;
+
+        SfaActivationWizardPage GetCurrentWizardPage();
+
+        void SetCurrentWizardPage(SfaActivationWizardPage page);
+
+        void SetNextButtonEnabled(bool enabled);
+
+        void StartTrackingMigrationProgress();
+
+        void EnableFinish(bool provisionResult, bool hydrationResult);
+
+        void EnableExit();
+
+        bool ConfirmFinish();
+
+        void NotifyUnableToRestoreContext();
+
+        void Close();
+    }
+
+    public enum SfaRegistrationWizardPage
+    {
+        BusinessPage,
+        ConfigurationPage,
+        InformationPage
+    }
+
+    public interface ISfaRegistrationView
+    {
+        event Action<SfaRegistrationWizardPage> LoadPage;
+
+        event Kernel.Core.Gui.Events.CancelEventHandler<SfaValidatePageCancelEventArgs<SfaRegistrationWizardPage>> ValidatePage;
+
+        event EventHandler Finish;
+
+        SfaRegistrationWizardPage GetCurrentWizardPage();
+
+        void SetPracticesModel(List<PracticeInfo> practices);
+
+        PracticeInfo GetPracticeModel();
+
+        void SetPracticeModelValidationResult(ValidationResult validationResult, bool showErrors);
+
+        void SetProfilesList(List<string> profiles);
+
+        void SetFolderGroupsList(List<string> folderGroups);
+
+        void SetConfigurationModel(SfaParameters model);
+
+        SfaParameters GetConfigurationModel();
+
+        void SetConfigurationModelValidationResult(ValidationResult validationResult, bool showErrors);
+
+        void SetUserModel(Core.Model.Contact.ICollaboratorRole collaborator);
+
+        string GetResourceError(SfaRegistrationWizard.OwnerMatchingError error);
+    }
+
 }
 
 namespace CalneLia.Kernel.Core.Gui.Events

@@ -55,7 +55,8 @@ namespace CalneLia.SfaConnector.Migration
 
     internal class MigrationProgressContainer<T> : IMigrationProgressTracker<T>, IMigrationProgressResolver<T>
     {
-        private readonly ConcurrentDictionary<T, MigrationProgress> progresses = new ConcurrentDictionary<T, MigrationProgress>();
+        // Shared by every container, as the tracker and the resolver are registered as two instances.
+        private static readonly ConcurrentDictionary<T, MigrationProgress> progresses = new ConcurrentDictionary<T, MigrationProgress>();
 
         public void Reset()
         {
@@ -126,9 +127,13 @@ namespace CalneLia.SfaConnector.Migration
 
     internal class ProvisionProgressContainer : IProvisionProgressTracker, IProvisionProgressResolver
     {
-        public ProvisionState State { get; private set; }
+        // Shared by every container, as the tracker and the resolver are registered as two instances.
+        private static ProvisionState state;
+        private static string errorCode;
 
-        public string ErrorCode { get; private set; }
+        public ProvisionState State { get => state; private set => state = value; }
+
+        public string ErrorCode { get => errorCode; private set => errorCode = value; }
 
         public void Reset()
         {
