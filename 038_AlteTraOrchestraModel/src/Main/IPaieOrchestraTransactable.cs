@@ -8,7 +8,7 @@ namespace AlteTra.Orchestra.Model.Main
     /// Base for the orchestra entities. Each one exposes its main manager and keeps its own date
     /// fields.
     /// </summary>
-    public interface IPaieOrchestraTransactable : UbiTransactable
+    public interface IPaieOrchestraTransactable : UbiTransactable, IUbiInstanceIdHolder
     {
         IPaieOrchestraMainManager MainManager { get; }
 
