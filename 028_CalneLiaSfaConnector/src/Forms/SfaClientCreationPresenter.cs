@@ -70,7 +70,7 @@ namespace CalneLia.SfaConnector.Forms
         {
             // The group named "DOSSIERS INACTIFS" is never offered. The match is exact and
             // case-sensitive.
-            var folderGroups = SiteCoala._LeSite().GroupesDossiers
+            var folderGroups = SiteCoala.siteCoalaClass._LeSite().GroupesDossiers
                                     .ToList()
                                     .Where(g => g.Nom != "DOSSIERS INACTIFS")
                                     .Select(g => new FolderGroupInfo(g.Nom, g.Repertoire))
