@@ -11,6 +11,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
     public interface IWindow
     {
         Hashtable Properties { get; }
+        WManager Manager { get; }
         bool IsDisposed { get; }
         void Open();
         void OpenDialog();

@@ -11,7 +11,7 @@ using CalneLia.Kernel.Gui.Editors;
 using CalneLia.Kernel.Model.Common;
 using CalneLia.Kernel.Model.Compta;
 using CalneLia.Kernel.Model.Site;
-using CalneLia.Kernel.Resources;
+using static CalneLia.Kernel.Resources;
 
 #pragma warning disable CA1510
 #pragma warning disable CA1512

@@ -12,6 +12,14 @@ public static class CoalaCharacter
 	public const int OpenParen = 40;
 	public const int CloseParen = 41;
 
+	/// <summary>
+	/// The 1252 code of a character given by its code.
+	/// </summary>
+	public static int AsciiValue(int c)
+	{
+		return AsciiValue((char)c);
+	}
+
 	public static int AsciiValue(char c)
 	{
 		return System.Text.Encoding.GetEncoding(1252).GetBytes(new[] { c })[0];

@@ -134,6 +134,21 @@ public class CoalaCollection : ArrayList
 	{
 		return new CoalaCollection(this);
 	}
+
+	/// <summary>
+	/// Removes the element when present: "==" looks for that very object, otherwise an equal one.
+	/// </summary>
+	public void RemoveIfPresent_eq_(object value, string comparaison)
+	{
+		for (int i = 0; i < Count; i++)
+		{
+			if (comparaison == "==" ? ReferenceEquals(this[i], value) : Equals(this[i], value))
+			{
+				RemoveAt(i);
+				return;
+			}
+		}
+	}
 }
 
 /// <summary>

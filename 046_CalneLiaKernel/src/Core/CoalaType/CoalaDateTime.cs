@@ -102,4 +102,21 @@ public class CoalaDateTime
 			.Replace("mm", (secondes / 60 % 60).ToString("00"))
 			.Replace("ss", (secondes % 60).ToString("00"));
 	}
+
+	/// <summary>
+	/// The last day of the month of the date.
+	/// </summary>
+	public static int DernierJourDuMois_(int coalaDate)
+	{
+		DateTime d = CoalaDate2Date(coalaDate);
+		return Date2CoalaDate(new DateTime(d.Year, d.Month, DateTime.DaysInMonth(d.Year, d.Month)));
+	}
+
+	/// <summary>
+	/// The date moved by a number of months, kept in the month when its day is past the end.
+	/// </summary>
+	public static int DecalerNbMois(int coalaDate, int nbMois)
+	{
+		return Date2CoalaDate(CoalaDate2Date(coalaDate).AddMonths(nbMois));
+	}
 }

@@ -5,7 +5,9 @@ using System.Collections;
 using CalneLia.Kernel.Core.Common;
 
 /// <summary>
-/// Dictionary of the Coala language: a hash table whose At_ answers null for a missing key.
+/// Dictionary of the Coala language: a hash table whose At_ answers null for a missing key. Each
+/// entry is kept as a CoalaAssociation, which may carry the Coala type of its value and may be
+/// changed in place once asked for with AssociationAt.
 /// </summary>
 [Serializable]
 public class CoalaDictionary : Hashtable
@@ -19,6 +21,108 @@ public class CoalaDictionary : Hashtable
 	public CoalaDictionary(int capacity)
 		: base(capacity)
 	{
+	}
+
+	public override object this[object key]
+	{
+		get { return (base[key] as CoalaAssociation)?.Value; }
+		set
+		{
+			if (base[key] is CoalaAssociation association)
+				association.Value = value;
+			else
+				base[key] = new CoalaAssociation(key, value);
+		}
+	}
+
+	public override void Add(object key, object value)
+	{
+		base.Add(key, new CoalaAssociation(key, value));
+	}
+
+	public override ICollection Values
+	{
+		get
+		{
+			ArrayList values = new ArrayList(Count);
+			foreach (CoalaAssociation association in base.Values)
+				values.Add(association.Value);
+			return values;
+		}
+	}
+
+	public override IDictionaryEnumerator GetEnumerator()
+	{
+		Hashtable entries = new Hashtable(Count);
+		foreach (object key in Keys)
+			entries[key] = ((CoalaAssociation)base[key]).Value;
+		return entries.GetEnumerator();
+	}
+
+	/// <summary>
+	/// Adds the association as the entry of its key.
+	/// </summary>
+	public void Add(CoalaAssociation association)
+	{
+		base[association.key] = association;
+	}
+
+	/// <summary>
+	/// The association of the key, null when absent; changing its value changes the entry.
+	/// </summary>
+	public CoalaAssociation AssociationAt(object key)
+	{
+		return base[key] as CoalaAssociation;
+	}
+
+	/// <summary>
+	/// The entries, as associations.
+	/// </summary>
+	public System.Collections.Generic.List<CoalaAssociation> CoalaAssociations
+	{
+		get
+		{
+			System.Collections.Generic.List<CoalaAssociation> list = new System.Collections.Generic.List<CoalaAssociation>(Count);
+			foreach (CoalaAssociation association in base.Values)
+				list.Add(association);
+			return list;
+		}
+	}
+
+	/// <summary>
+	/// Sets the value with its Coala type.
+	/// </summary>
+	public void At_put_coalaType_(object key, object value, int type)
+	{
+		this[key] = value;
+		AssociationAt(key).SetCoalaType_(type);
+	}
+
+	/// <summary>
+	/// The value as an int; int.MinValue when absent or not an int.
+	/// </summary>
+	public int AtInt_(object key)
+	{
+		return this[key] is int i ? i : int.MinValue;
+	}
+
+	/// <summary>
+	/// The value, or the default when the key is absent.
+	/// </summary>
+	public object At_ifAbsent_(object key, object defaultValue)
+	{
+		return ContainsKey(key) ? this[key] : defaultValue;
+	}
+
+	/// <summary>
+	/// A new dictionary with the same entries, their associations copied.
+	/// </summary>
+	public CoalaDictionary Copie(object unObjet)
+	{
+		CoalaDictionary copie = new CoalaDictionary(Count);
+		foreach (CoalaAssociation association in CoalaAssociations)
+			copie.Add(new CoalaAssociation(association.key, association.Value, association.associationType));
+		return copie;
 	}
 
 	public object At_(object key)

@@ -38,6 +38,33 @@ public static class CoalaDouble
 		return value.ToString("0.##########", FrenchFormat);
 	}
 
+	/// <summary>
+	/// Writes the amount: format 2 in francs, with no decimals; otherwise as money.
+	/// </summary>
+	public static void PrintMoneyOn_format_(double value, CalneLia.Kernel.Core.IO.CoalaStream stream, int format)
+	{
+		stream.NextPutAll_(format == 2 ? value.ToString("#,##0", FrenchFormat) : PrintMoney(value));
+	}
+
+	/// <summary>
+	/// Writes the number with a dot as decimal separator.
+	/// </summary>
+	public static void DotPrintOn_(double value, CalneLia.Kernel.Core.IO.CoalaStream stream)
+	{
+		stream.NextPutAll_(value.ToString("0.##########", CultureInfo.InvariantCulture));
+	}
+
+	/// <summary>
+	/// The number of a text with a dot or a comma as decimal separator; Nil when it is none.
+	/// </summary>
+	public static double Parse(string text)
+	{
+		double d;
+		if (text != null && double.TryParse(text.Replace(" ", string.Empty).Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out d))
+			return d;
+		return Nil;
+	}
+
 	private static NumberFormatInfo CreateFrenchFormat()
 	{
 		var format = (NumberFormatInfo)NumberFormatInfo.InvariantInfo.Clone();

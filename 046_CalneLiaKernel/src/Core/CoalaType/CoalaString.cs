@@ -105,6 +105,127 @@ public static class CoalaString
 	{
 		return aString.Substring(0, start - 1) + replacement + aString.Substring(stop);
 	}
+
+	/// <summary>
+	/// True when the text matches the pattern, whatever the case: * stands for any characters
+	/// and # for one.
+	/// </summary>
+	public static bool Match(string pattern, string aString)
+	{
+		if (pattern == null || aString == null)
+			return false;
+		string regex = "^" + System.Text.RegularExpressions.Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\#", ".").Replace("\\?", ".") + "$";
+		return System.Text.RegularExpressions.Regex.IsMatch(aString, regex, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+	}
+
+	/// <summary>
+	/// Match of the language, where ? also stands for one character.
+	/// </summary>
+	public static bool MatchGOO_(string pattern, string aString)
+	{
+		return Match(pattern, aString);
+	}
+
+	/// <summary>
+	/// The date of a text d/m/y (a two-digit year is in 1901-2000 above 50, else in 2000s);
+	/// int.MinValue when it is none.
+	/// </summary>
+	public static int AsDateGOO(string aString)
+	{
+		if (aString == null)
+			return int.MinValue;
+		string[] parts = aString.Trim().Split('/', '-', '.');
+		int jour, mois, an;
+		if (parts.Length != 3 || !int.TryParse(parts[0], out jour) || !int.TryParse(parts[1], out mois) || !int.TryParse(parts[2], out an))
+			return int.MinValue;
+		if (parts[2].Length <= 2)
+			an += an > 50 ? 1900 : 2000;
+		if (mois < 1 || mois > 12 || jour < 1 || an < 1901 || jour > DateTime.DaysInMonth(an, mois))
+			return int.MinValue;
+		return CoalaDateTime.Date2CoalaDate(new DateTime(an, mois, jour));
+	}
+
+	/// <summary>
+	/// The lines of the text.
+	/// </summary>
+	public static CoalaCollection AsList(string aString)
+	{
+		CoalaCollection lst = new CoalaCollection();
+		foreach (string line in aString.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None))
+			lst.Add(line);
+		return lst;
+	}
+
+	/// <summary>
+	/// The parts of the text between the occurrences of the character.
+	/// </summary>
+	public static CoalaCollection TokensBasedOn_(string aString, int aChar)
+	{
+		CoalaCollection lst = new CoalaCollection();
+		foreach (string token in aString.Split((char)aChar))
+			lst.Add(token);
+		return lst;
+	}
+
+	public static bool NeContientQueDesSeparateurs(string aString)
+	{
+		foreach (char c in aString)
+		{
+			if (!IsSeparator(c))
+				return false;
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// The text without its separators.
+	/// </summary>
+	public static string SupprimerLesSeparateurs(string aString)
+	{
+		StringBuilder sb = new StringBuilder(aString.Length);
+		foreach (char c in aString)
+		{
+			if (!IsSeparator(c))
+				sb.Append(c);
+		}
+		return sb.ToString();
+	}
+
+	/// <summary>
+	/// True for a path given from a drive or a root.
+	/// </summary>
+	public static bool IsPathRooted(string aString)
+	{
+		return aString.StartsWith("\\") || aString.StartsWith("/") || (aString.Length >= 2 && aString[1] == ':');
+	}
+
+	/// <summary>
+	/// True for an exercice code of 8 digits whose two last pairs are the closing month and
+	/// year.
+	/// </summary>
+	public static bool EstNomExerciceValide(string codeExercice)
+	{
+		int mois;
+		if (codeExercice == null || codeExercice.Length != 8)
+			return false;
+		foreach (char c in codeExercice)
+		{
+			if (!char.IsDigit(c))
+				return false;
+		}
+		mois = int.Parse(codeExercice.Substring(4, 2));
+		return mois >= 1 && mois <= 12;
+	}
+
+	/// <summary>
+	/// True when the exercice of the first code closes at or before the one of the second.
+	/// </summary>
+	public static bool InfOuEgDateExo_(string codeExercice, string autreCode)
+	{
+		string fin1 = codeExercice.Substring(6, 2) + codeExercice.Substring(4, 2);
+		string fin2 = autreCode.Substring(6, 2) + autreCode.Substring(4, 2);
+		return string.CompareOrdinal(fin1, fin2) <= 0;
+	}
 }
 
 

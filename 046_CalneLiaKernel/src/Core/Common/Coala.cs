@@ -30,6 +30,26 @@ public abstract class Coala
 	/// The class object of this object's class.
 	/// </summary>
 	public abstract CoalaClass ThisClass { get; }
+
+	/// <summary>
+	/// Sets the object to its first state; a new instance gets it from its class.
+	/// </summary>
+	public virtual void Initialize()
+	{
+	}
+
+	/// <summary>
+	/// Equality of the language (=): the same object.
+	/// </summary>
+	public virtual bool _Equ(Coala other)
+	{
+		return ReferenceEquals(this, other);
+	}
+
+	public bool _NotEqu(Coala other)
+	{
+		return !_Equ(other);
+	}
 }
 
 /// <summary>

@@ -19,4 +19,12 @@ public abstract class CoalaClass
 		string name = GetType().Name;
 		return name.EndsWith("Class") ? name.Substring(0, name.Length - 5) : name;
 	}
+
+	/// <summary>
+	/// The name of the class, as shown to the user.
+	/// </summary>
+	public virtual string _Name()
+	{
+		return _NomClasseCoala();
+	}
 }

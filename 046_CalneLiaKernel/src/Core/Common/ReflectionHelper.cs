@@ -185,7 +185,7 @@ public static class ReflectionHelper
         return (T)o;
     }
 
-    public static object Perform(object obj, string methodName, object[] arguments)
+    public static object Perform(object obj, string methodName, params object[] arguments)
     {
         var context = obj as string;
         if (context != null)

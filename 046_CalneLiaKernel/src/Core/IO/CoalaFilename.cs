@@ -131,4 +131,12 @@ public class CoalaFilename
 	{
 		return File.Exists(SystemPath) ? File.ReadAllText(SystemPath, System.Text.Encoding.GetEncoding(1252)) : string.Empty;
 	}
+
+	/// <summary>
+	/// Size of the file in bytes, 0 when it does not exist.
+	/// </summary>
+	public int FileSize()
+	{
+		return File.Exists(SystemPath) ? (int)new FileInfo(SystemPath).Length : 0;
+	}
 }

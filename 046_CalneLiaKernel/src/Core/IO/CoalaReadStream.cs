@@ -22,4 +22,12 @@ public class CoalaReadStream : CoalaStream
 	{
 		return encodingAscii.GetString(((MemoryStream)s).ToArray());
 	}
+
+	/// <summary>
+	/// A reader over the text left in the stream.
+	/// </summary>
+	public System.IO.StringReader getStringReader()
+	{
+		return new System.IO.StringReader(UpToEnd());
+	}
 }

@@ -93,7 +93,7 @@ namespace CalneLia.Kernel.Model.Common
 		{
 			variables.AtPut(varName, aString);
 			CoalaAssociation asso = variables.AssociationAt(varName);
-			if (asso != null) asso.SetCoalaType_(CoalaType.CoalaType.avStringP);
+			if (asso != null) asso.SetCoalaType_(ObjectConstantes.STEXT);
 		}
 
 		/// <summary>
@@ -105,7 +105,7 @@ namespace CalneLia.Kernel.Model.Common
 			CoalaCollection varNames = Litteral_SetArg_to__1;
 			string varName = null;
 			if (indArg <= 10) varName = (string)varNames.At_(indArg); else varName = "$" + indArg;
-			variables.At_put_coalaType_(varName, aString, CoalaType.CoalaType.avStringP);
+			variables.At_put_coalaType_(varName, aString, ObjectConstantes.STEXT);
 		}
 
 		/// <summary>

@@ -10,6 +10,7 @@ namespace CalneLia.Kernel.Model.Common
     using CalneLia.Kernel.Core.Gui.Widgets;
     using CalneLia.Kernel.Core.IO;
     using CalneLia.Kernel.Database.Sos;
+    using Sage.Expert.Kernel.Interpreteur;
 
 
     #region INTERFACE

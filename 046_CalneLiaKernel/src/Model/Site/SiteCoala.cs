@@ -1,4 +1,8 @@
+using CalneLia.Kernel.CoalaScript;
+using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
+using CalneLia.Kernel.Database.Sos;
+using CalneLia.Kernel.Model.Accounting;
 
 namespace CalneLia.Kernel.Model.Site
 {
@@ -18,6 +22,71 @@ namespace CalneLia.Kernel.Model.Site
         /// </summary>
         public string Repertoire { get; private set; }
 
+        private readonly CoalaDictionary classes = new CoalaDictionary();
+        private readonly CoalaCollection collaborateurs = new CoalaCollection();
+        private readonly CoalaCollection profils = new CoalaCollection();
+
+        /// <summary>
+        /// The store of the site.
+        /// </summary>
+        public DatabaseEs Database { get; } = new DatabaseEs();
+
+        /// <summary>
+        /// What the licence key allows.
+        /// </summary>
+        public GestionDesDroits GestionDesDroits { get; } = new GestionDesDroits();
+
+        /// <summary>
+        /// The billing entities (practices) of the site.
+        /// </summary>
+        public CoalaCollection Cabinets { get; } = new CoalaCollection();
+
+        /// <summary>
+        /// True for a site of the EVTEDOR edition.
+        /// </summary>
+        public bool EVTEDOR { get; set; }
+
+        public bool EstEVTEDOR()
+        {
+            return EVTEDOR;
+        }
+
+        /// <summary>
+        /// The class of that name, null when the site has none.
+        /// </summary>
+        public GroupeDeClasses ClasseDeNom_(string nomClasse)
+        {
+            return classes.At_(nomClasse) as GroupeDeClasses;
+        }
+
+        public void AjouterClasse_(GroupeDeClasses groupe)
+        {
+            classes.AtPut(groupe.Nom, groupe);
+        }
+
+        public CoalaCollection ListeCollaborateurs()
+        {
+            return collaborateurs;
+        }
+
+        /// <summary>
+        /// The collaborator of that name, null when none.
+        /// </summary>
+        public Collaborateur CollaborateurDeNom_(string nom)
+        {
+            foreach (Collaborateur c in collaborateurs)
+            {
+                if (c.Nom == nom)
+                    return c;
+            }
+            return null;
+        }
+
+        public CoalaCollection Profils()
+        {
+            return profils;
+        }
+
         /// <summary>
         /// The class side of SiteCoala: the site in use and who is signed in.
         /// </summary>
@@ -25,6 +94,16 @@ namespace CalneLia.Kernel.Model.Site
         {
             private static SiteCoala leSite;
             private static Collaborateur collaborateurConnecte;
+
+            /// <summary>
+            /// The link to the online accounting service, null when not set up.
+            /// </summary>
+            public static SageOne SageOne;
+
+            /// <summary>
+            /// True while the shared accounting is being published.
+            /// </summary>
+            public static bool SharedAccountingServiceRun;
 
             /// <summary>
             /// The site of coala.ini, opened on first use.

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+
+namespace CalneLia.Kernel.Database.Sos
+{
+    /// <summary>
+    /// The store of a site: the state of each cluster ("local", "distant" when it is kept on
+    /// another machine, "locke" while another user holds it) and the root object of each
+    /// cluster name.
+    /// </summary>
+    public class DatabaseEs
+    {
+        private readonly Dictionary<string, string> etats = new Dictionary<string, string>();
+        private readonly Dictionary<string, ReferenceEs> racines = new Dictionary<string, ReferenceEs>();
+
+        /// <summary>
+        /// The state of a cluster, "local" when none was set.
+        /// </summary>
+        public string EtatCluster_(string nomCluster)
+        {
+            string etat;
+            return etats.TryGetValue(nomCluster, out etat) ? etat : "local";
+        }
+
+        public void EtatCluster_put_(string nomCluster, string etat)
+        {
+            etats[nomCluster] = etat;
+        }
+
+        /// <summary>
+        /// The reference to the root object of a cluster, made empty on first use.
+        /// </summary>
+        public ReferenceEs RootReferenceFor_(string nomCluster)
+        {
+            ReferenceEs reference;
+            if (!racines.TryGetValue(nomCluster, out reference))
+            {
+                reference = new ReferenceEs();
+                racines[nomCluster] = reference;
+            }
+            return reference;
+        }
+
+        public void RootFor_put_(string nomCluster, object racine)
+        {
+            racines[nomCluster] = new ReferenceEs(racine);
+        }
+    }
+}

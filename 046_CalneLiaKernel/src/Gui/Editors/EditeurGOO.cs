@@ -1,0 +1,43 @@
+using CalneLia.Kernel.Core.CoalaType;
+using CalneLia.Kernel.Core.Common;
+
+namespace CalneLia.Kernel.Gui.Editors;
+
+/// <summary>
+/// An editor of Coala objects: the object it was opened on, the one selected in it, and the
+/// date its values are shown at.
+/// </summary>
+public class EditeurGOO : Editor
+{
+    public static EditeurGOOClass editeurGOOClass = new EditeurGOOClass();
+
+    private object selection;
+
+    public override CoalaClass ThisClass
+    {
+        get { return editeurGOOClass; }
+    }
+
+    /// <summary>
+    /// The object the editor was opened on.
+    /// </summary>
+    public object ObjetRoot { get; set; }
+
+    /// <summary>
+    /// The date the values are shown at, today when the editor opens.
+    /// </summary>
+    public int DateCourante { get; set; } = CoalaDateTime.Aujourdhui();
+
+    /// <summary>
+    /// The selected object, the root one while nothing else is selected.
+    /// </summary>
+    public object ObjetGetSelection()
+    {
+        return selection ?? ObjetRoot;
+    }
+
+    public void ObjetSetSelection_(object unObjet)
+    {
+        selection = unObjet;
+    }
+}

@@ -1,0 +1,27 @@
+using CalneLia.Kernel.Core.CoalaType;
+using CalneLia.Kernel.Core.Common;
+
+namespace CalneLia.Kernel.Model.Common
+{
+    /// <summary>
+    /// An object of a script class of the site: its values are in Valeurs, and "classe" names
+    /// its class.
+    /// </summary>
+    public class ObjetLangageGOO : ObjetGOO
+    {
+        public static ObjetLangageGOOClass objetLangageGOOClass = new ObjetLangageGOOClass();
+
+        public override CoalaClass ThisClass
+        {
+            get { return objetLangageGOOClass; }
+        }
+
+        /// <summary>
+        /// Gives the object an empty set of values.
+        /// </summary>
+        public void InitValeurs()
+        {
+            Valeurs = new CoalaDictionary();
+        }
+    }
+}
