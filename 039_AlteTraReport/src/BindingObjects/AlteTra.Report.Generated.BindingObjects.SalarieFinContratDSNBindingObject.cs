@@ -13,8 +13,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.DataAccess;
-using Valdera.Kernel.DataAccess.Query;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 

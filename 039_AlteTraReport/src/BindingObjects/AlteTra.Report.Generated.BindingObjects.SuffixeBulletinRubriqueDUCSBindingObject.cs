@@ -13,24 +13,18 @@ using AlteTra.Model.Bulletins;
 
 
 using AlteTra.Model.DeclarationDUCS;
-using AlteTra.Model.DeclarationDeductionFiscale;
-using AlteTra.Model.DeclarationDoETH;
 
 
 
 
-using AlteTra.Model.Mandatory;
 
 
-using AlteTra.Model.Rubriques;
 
 
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.DataAccess;
-using Valdera.Kernel.DataAccess.Query;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 

@@ -7,58 +7,21 @@ using System.Data;
 using System.Collections.Generic;
 
 
-using AlteTra.Constants;
-using AlteTra.Model.Agrc;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Clients;
-using AlteTra.Model.Commun;
-using AlteTra.Model.Compta;
-using AlteTra.Model.Competences;
-using AlteTra.Model.DeclarationCSF;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDUCS;
-using AlteTra.Model.DeclarationDeductionFiscale;
-using AlteTra.Model.DeclarationDoETH;
-using AlteTra.Model.DeclarationGTA;
-using AlteTra.Model.Documents;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Environments;
-using AlteTra.Model.Formations;
-using AlteTra.Model.Guso;
-using AlteTra.Model.Guso.ROL;
-using AlteTra.Model.Guso.Rubriques;
-using AlteTra.Model.Guso.RUN;
-using AlteTra.Model.Historisation;
-using AlteTra.Model.Histds;
-using AlteTra.Model.Immeubles;
-using AlteTra.Model.Importation;
-using AlteTra.Model.Mandatory;
-using AlteTra.Model.Organismes;
-using AlteTra.Model.Paiement;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.PlanPaie.Assiettes;
-using AlteTra.Model.Rubriques;
-using AlteTra.Model.Saisies;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Securite;
-using AlteTra.Model.Suivi;
-using AlteTra.Model.TableOrigine;
-using AlteTra.Model.Transfert;
-using AlteTra.Model.UCM;
-using AlteTra.Model.Visas;
 
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.DataAccess;
-using Valdera.Kernel.DataAccess.Query;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 
-using Valdera.Kernel.BusinessRules;
-using Valdera.Kernel.BusinessRules.Impl;
 
 
 

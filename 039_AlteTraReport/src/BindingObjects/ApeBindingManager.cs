@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Collections;
-using Valdera.Kernel.Query;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using AlteTra.Model;

@@ -5,15 +5,9 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Query;
-using Ubiquis.Business.Reflexive;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Common;
 using AlteTra.Model.InfosGlobales;
-using AlteTra.Model.BulletinSalaire;
-using AlteTra.Model.LienParFormule;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Param;
 
 namespace AlteTra.Report.BindingObjects
 {

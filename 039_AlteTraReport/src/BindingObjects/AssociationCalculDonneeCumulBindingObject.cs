@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
-using AlteTra.Business.Declarations;
 using AlteTra.Model;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.PlanPaie;

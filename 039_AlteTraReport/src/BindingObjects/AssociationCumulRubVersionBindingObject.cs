@@ -5,14 +5,9 @@ using System.Collections.Generic;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Utils;
 using Valdera.Kernel.Domains;
 
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Rubriques;
-using AlteTra.Model.Utils;
-using AlteTra.Model.ParametrageCalcul;
-using AlteTra.Model.Referentiel;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -5,7 +5,6 @@ using AlteTra.Model.PlanPaie;
 using AlteTra.Model;
 
 using Valdera.Kernel;
-using Valdera.Kernel.Main;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Collections;
 

@@ -2,19 +2,10 @@ using System;
 using System.Collections;
 using System.Linq;
 using AlteTra.Model;
-using AlteTra.Model.BulletinSalaire;
-using AlteTra.Model.Dal.Main;
-using AlteTra.Model.Exceptions;
 using AlteTra.Model.Main;
-using AlteTra.Model.Parametrage;
-using AlteTra.Model.Parametrage.StandardisationEditions;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.XmlVirtualTag;
-using Valdera.Kernel.VelnefenExpressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.CommonTools;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Main;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -5,9 +5,7 @@ using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
-using AlteTra.Velnefen.PaieService;
 using AjoutEnum = AlteTra.Model.PlanPaie.AjoutEnum;
 
 namespace AlteTra.Report.BindingObjects

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Source;
 using AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Report.BindingObjects

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Valdera.Kernel.PersistentManagement;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using AlteTra.Report.BindingObjects;

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Domains.DataFormatters;
 using AlteTra.CalculsDADSU;
 
 namespace AlteTra.Report.BindingObjects

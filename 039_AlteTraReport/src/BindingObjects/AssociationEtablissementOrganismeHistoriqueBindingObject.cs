@@ -6,8 +6,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.DocumentGeneration;
-using Valdera.Kernel.ExceptionManagement;
 using Valdera.Kernel.Meta;
 
 using AlteTra.Model.Dossier;

@@ -3,9 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Valdera.Kernel;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
-using AlteTra.Velnefen.PaieService;
 using TypeProfilEnum = AlteTra.Model.PlanPaie.TypeProfilEnum;
 
 namespace AlteTra.Report.BindingObjects

@@ -7,12 +7,9 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.DbFramework;
 
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Velnefen.Manager;
-using AlteTra.Velnefen.Manager.Interface;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -8,7 +8,6 @@ using Valdera.Kernel;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Model.Comptabilite;
-using AlteTra.Model.Exceptions;
 using Sage.Common.Tools;
 
 namespace AlteTra.Report.BindingObjects

@@ -7,7 +7,6 @@ using Valdera.Kernel;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Model.Comptabilite;
-using AlteTra.Model.Exceptions;
 using Sage.Common.Tools;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using AlteTra.Model.Style;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;

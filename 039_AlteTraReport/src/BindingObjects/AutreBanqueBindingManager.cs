@@ -6,7 +6,7 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Velnefen.DeclarationDSN;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using Valdera.Kernel.DateTime;
 
 

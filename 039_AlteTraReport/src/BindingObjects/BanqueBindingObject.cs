@@ -1,11 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Valdera.Kernel.CSharpEnumerator;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Enums;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.DeclarationDSN;

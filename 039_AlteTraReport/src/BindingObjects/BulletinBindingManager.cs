@@ -10,8 +10,6 @@ using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Salaries;
 using AlteTra.Velnefen.Bulletins;
-using AlteTra.Velnefen.Context;
-using AlteTra.Report.Utilitaires;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -6,13 +6,10 @@ namespace AlteTra.Report.BindingObjects
     using global::System.Diagnostics;
     using global::System.Diagnostics.CodeAnalysis;
     using AlteTra.Model.Bulletins;
-    using AlteTra.Model.Entreprises;
     using AlteTra.Model.LienPaieExterne;
     using AlteTra.Model.Main;
     using AlteTra.Model.Outils;
-    using AlteTra.Model.RH.Plannings;
     using AlteTra.Model.Salaries;
-    using AlteTra.Model.Services;
     using Valdera.Kernel.DataBinding;
     using Valdera.Kernel.DateTime;
     using Valdera.Kernel.Domains;

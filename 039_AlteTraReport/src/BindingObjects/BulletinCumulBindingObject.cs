@@ -5,7 +5,6 @@ using Valdera.Kernel.DataBinding;
 using AlteTra.Model.Bulletins;
 using Valdera.Kernel.Meta;
 using System.Collections;
-using AlteTra.Model.Profils;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Report.BindingObjects

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using Valdera.Kernel.Core.Resources;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.DataBinding;

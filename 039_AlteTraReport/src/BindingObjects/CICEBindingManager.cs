@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Collections;
 using System.Collections.Generic;
-using AlteTra.VelneFen.Manager;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using AlteTra.Velnefen.BusinessMapping.BusinessLink;
-using AlteTra.VelneFen.Manager;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationDADSU;

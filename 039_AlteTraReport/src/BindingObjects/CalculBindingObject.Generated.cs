@@ -9,16 +9,14 @@ namespace AlteTra.Report.BindingObjects
 	using Valdera.Kernel.DataBinding;
 	using Valdera.Kernel.Domains;
 	using Valdera.Kernel.Core;
-	using Valdera.Kernel.Excel;
 	using Valdera.Kernel.Collections;
-	using Valdera.Kernel.Domains.UbiCSharpEnum;
-	using Valdera.Kernel.Domains.UbiCSharpEnum;
-	using Valdera.Kernel.Domains.UbiCSharpEnum;
-	using Valdera.Kernel.Domains.UbiCSharpEnum;
-	using Valdera.Kernel.Domains.UbiCSharpEnum;
-	using Valdera.Kernel.Domains.UbiCSharpEnum;
+	using static Valdera.Kernel.Domains.UbiCSharpEnum;
+	using static Valdera.Kernel.Domains.UbiCSharpEnum;
+	using static Valdera.Kernel.Domains.UbiCSharpEnum;
+	using static Valdera.Kernel.Domains.UbiCSharpEnum;
+	using static Valdera.Kernel.Domains.UbiCSharpEnum;
+	using static Valdera.Kernel.Domains.UbiCSharpEnum;
 	using Valdera.Kernel.DataBinding;
-	using Valdera.Kernel.Client.Security;
 
 /// <summary>
 /// Abstract: a calcul is always bound through a concrete subtype picked by

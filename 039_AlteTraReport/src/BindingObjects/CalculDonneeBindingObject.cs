@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Linq;
 using AlteTra.Model;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationCICE;

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Valdera.Kernel.PersistentManagement;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Declarations;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -1,4 +1,3 @@
-using Valdera.Kernel.CSharpEnumerator;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;

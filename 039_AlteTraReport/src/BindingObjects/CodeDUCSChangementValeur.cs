@@ -8,7 +8,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 
-using AlteTra.Report.BindingObjects.Resources;
 using AlteTra.Model.DeclarationDUCS;
 
 namespace AlteTra.Report.BindingObjects

@@ -2,17 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using AlteTra.Model.Associations;
-using AlteTra.Model.Declaration;
-using AlteTra.Model.Declaration.Algorithme;
-using AlteTra.Model.DesignPattern.Message;
 using AlteTra.Model.DeclarationDSN;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Dossier;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Collections;
 using AlteTra.Model;
-using AlteTra.Shared;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -7,7 +7,6 @@ using AlteTra.Model.Main;
 using AlteTra.Model.Comptabilite;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Domains.DataFormatters;
 using AlteTra.CalculsDADSU;
 
 namespace AlteTra.Report.BindingObjects

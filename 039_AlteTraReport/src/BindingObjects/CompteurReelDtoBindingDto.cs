@@ -5,22 +5,10 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
 using AlteTra.Model;
-using AlteTra.Model.Calendrier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Constantes;
-using AlteTra.Model.Convention;
 
-using AlteTra.Model.DateFin;
-using AlteTra.Model.DateFin.Data;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.PlanPaie.PlanCumul;
-using AlteTra.Model.PlanPaie.PlanCumul.Data;
-using AlteTra.Model.PlanPaie.PlanRemuneration.Data;
-using AlteTra.Model.PlanPaie.PlanVariable;
-using AlteTra.Model.PlanPaie.PlanVariable.Data;
-using AlteTra.Model.RubriquesBulletin;
-using AlteTra.Model.Services;
 using AlteTra.Model.Salaries;
 
 namespace AlteTra.Report.BindingObjects

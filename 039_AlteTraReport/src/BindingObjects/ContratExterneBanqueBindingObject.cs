@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Valdera.Kernel.CSharpEnumerator;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Valdera.Kernel.CSharpEnumerator;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Enums;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.LienPaieExterne;
 

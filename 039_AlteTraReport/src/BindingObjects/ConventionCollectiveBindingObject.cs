@@ -5,16 +5,13 @@ namespace AlteTra.Report.BindingObjects
     using System;
     using System.Collections;
     using System.Collections.Generic;
-    using AlteTra.Report.Common;
     using AlteTra.Model;
     using AlteTra.Model.InfosGlobales;
     using AlteTra.Model.Main;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.DataBinding;
     using Valdera.Kernel.Domains;
-    using Valdera.Kernel.Exceptions;
     using Valdera.Kernel.Meta;
-    using Valdera.Kernel.Utility;
 
     #endregion
     #region ConventionCollective bindingObject

@@ -2,12 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Collections;
 using System.Collections.Generic;
-using Valdera.Kernel.Data;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Query;
-using Valdera.Kernel.Query.Linq;
 
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.DeclarationDSN;

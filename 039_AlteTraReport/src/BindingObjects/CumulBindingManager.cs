@@ -11,7 +11,6 @@ using AlteTra.Model.Comptabilite;
 using AlteTra.Model.Declarations;
 
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Parametrage;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Parametrage;
 
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Comptabilite;

@@ -7,8 +7,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.EntityManager;
-using Valdera.Kernel.Transverse;
 
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDSIJ;

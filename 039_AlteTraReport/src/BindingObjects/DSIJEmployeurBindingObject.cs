@@ -6,8 +6,6 @@ using AlteTra.Model.DeclarationDADSU;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
-using AlteTra.Model.ReferentielsPaie.Conges;
-using AlteTra.Model.Exceptions.Collections;
 using Valdera.Kernel.Diagnostics;
 
 namespace AlteTra.Report.BindingObjects

@@ -9,7 +9,6 @@ namespace AlteTra.Report.BindingObjects
 	using Valdera.Kernel;
 	using Valdera.Kernel.DataBinding;
 	using Valdera.Kernel.Collections;
-	using Valdera.Kernel.Criteria;
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Meta;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using AlteTra.Model.DeclarationDSIJ;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.Attributes;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Report.BindingObjects

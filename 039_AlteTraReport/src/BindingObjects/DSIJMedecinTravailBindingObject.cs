@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Model.DeclarationDSIJ;
-using Valdera.Kernel.Meta.Attributes;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -3,15 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using AlteTra.Model;
 using Valdera.Kernel;
-using Valdera.Kernel.Criteria;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Log;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Transactions;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
-using Ubiquis.Query;
 using AlteTra.Model.DeclarationDSIJ;
 
 namespace AlteTra.Report.BindingObjects

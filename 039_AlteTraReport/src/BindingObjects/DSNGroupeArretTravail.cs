@@ -11,20 +11,14 @@ using System.Collections;
 using System.Collections.Generic;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Util;
-using Valdera.Kernel.CustomAttributes;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.CheckConstraints;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.RelationalMapping;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Persistence;
 //BEGIN_GENERATION_FOR_Csharp_USING
 using System.ComponentModel;
-using Valdera.Kernel.Criterias;
-using Valdera.Kernel.Query;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using AlteTra.Model.DeclarationDSN;
 //END_GENERATION_FOR_Csharp_USING
 #endregion

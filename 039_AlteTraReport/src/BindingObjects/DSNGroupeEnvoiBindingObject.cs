@@ -5,32 +5,17 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows.Forms;
 using AlteTra.Model;
-using AlteTra.Model.Absences;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.ConfigurationProduit;
-using AlteTra.Model.Constantes;
-using AlteTra.Model.Dictionnaire;
-using AlteTra.Model.Evenements;
-using AlteTra.Model.Evolutions;
-using AlteTra.Model.Exceptions;
-using AlteTra.Model.Interimaires;
-using AlteTra.Model.NonEncoreIntegre;
-using AlteTra.Model.Rubriques;
-using AlteTra.Report.Model;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.ObjectRelational;
-using Valdera.Kernel.Qrl;
 using System.Collections.Generic;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDADSU;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using Valdera.Kernel.Imports;
-using AlteTra.Model.UEmploi;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -4,12 +4,10 @@ using System.Collections.Generic; // List
 
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.DataProvider;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;
 
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.DeclarationDADSU.Paiement;
 using AlteTra.Model.DeclarationDSN;
 
 namespace AlteTra.Report.BindingObjects

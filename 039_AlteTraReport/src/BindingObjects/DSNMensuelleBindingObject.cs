@@ -8,7 +8,7 @@ using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Report.BindingObjects

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Database;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Linq;
-using AlteTra.Common;
 using AlteTra.Model.DeclarationDUE;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
@@ -14,7 +13,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.QueryModel;
 
 namespace AlteTra.Report.BindingObjects
 {

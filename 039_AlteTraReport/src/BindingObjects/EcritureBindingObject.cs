@@ -6,7 +6,6 @@ using AlteTra.Model.Comptabilite;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Domains.DataFormatters;
 using AlteTra.CalculsDADSU;
 
 namespace AlteTra.Report.BindingObjects

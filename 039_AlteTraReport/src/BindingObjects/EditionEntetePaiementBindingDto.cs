@@ -1,6 +1,5 @@
 using System;
 
-using Valdera.Kernel.Utils;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.DataBinding;

@@ -1,4 +1,3 @@
-using Valdera.Kernel.Utils;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.DataBinding;

@@ -9,16 +9,10 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.File;
 using Valdera.Kernel.DateTime;
-using AlteTra.Common.Core;
 using AlteTra.Model.PlanPaie;
-using Valdera.Kernel.DataAccess;
 
-using AlteTra.Common;
 using System.ComponentModel.DataAnnotations;
-using AlteTra.Common.FrameWork;
 
 namespace AlteTra.Report.BindingObjects {
 #region ElementProfilRubBindingObject Class

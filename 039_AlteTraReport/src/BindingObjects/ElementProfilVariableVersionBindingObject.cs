@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Security.Permissions;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Common;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;

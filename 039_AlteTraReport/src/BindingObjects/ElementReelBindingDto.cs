@@ -2,7 +2,6 @@ using System;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
-using AlteTra.Model.Common;
 
 
 namespace AlteTra.Report.BindingObjects

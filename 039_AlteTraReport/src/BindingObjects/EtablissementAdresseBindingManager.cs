@@ -6,7 +6,6 @@ using AlteTra.Model.Dossier;
 using Valdera.Kernel.DataBinding;
 using System.Collections;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Organigramme;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -9,10 +9,6 @@ using System.Collections;
 using Valdera.Kernel;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Organigramme;
-using AlteTra.Model.DADS;
-using AlteTra.Model.DSN;
-using AlteTra.Model.CRE;
 using AlteTra.Model.DeclarationDSN;
 
 namespace AlteTra.Report.BindingObjects

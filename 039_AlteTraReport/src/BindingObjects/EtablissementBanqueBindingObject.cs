@@ -4,7 +4,6 @@ using AlteTra.Model.Dossier;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
 using System.Collections;
-using AlteTra.Model.Organigramme;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -2,54 +2,23 @@ namespace AlteTra.Report.BindingObjects
 {
 	using System;
 	
-	using AlteTra.Business;
-	using AlteTra.Business.LienPaieExterne;
-	using AlteTra.Business.Declarations;
 	using AlteTra.Model;
 	using AlteTra.Model.DeclarationDADSU;
 	using AlteTra.Model.DeclarationASSEDIC;
 	using AlteTra.Model.DeclarationDSN;
-	using AlteTra.Model.DeclarationDSN.CollectionTotaux;
 	using AlteTra.Model.Declarations;
 	using AlteTra.Model.Dossier;
-	using AlteTra.Model.Dossier.Transients;
 	using AlteTra.Model.LienPaieExterne;
-	using AlteTra.Model.Paie;
-	using AlteTra.Model.Paie.Editique;
-	using AlteTra.Model.Tables.Regroupements;
 	using AlteTra.Model.InfosGlobales;
-	using AlteTra.Model.InfosGlobales.ISO;
-	using AlteTra.Model.Simulations;
-	using AlteTra.Model.Salarie.Transients;
-	using AlteTra.PaieCommon.LibelleCourrier;
-	using AlteTra.PaieCommon.LibelleReleve;
 	using AlteTra.Velnefen;
-	using AlteTra.Velnefen.DADSU;
-    using AlteTra.Velnefen.DSN;
-	using AlteTra.Velnefen.Editions;
-	using AlteTra.Velnefen.Migration;
-	using AlteTra.Velnefen.Paie;
-	using AlteTra.Velnefen.Salarie;
-	using AlteTra.Velnefen.SalarieRetraite.Transients;
-	using AlteTra.Velnefen.Securite;
-	using AlteTra.Velnefen.Tables;
-	using AlteTra.Velnefen.Tables.Recherche;
 	using AlteTra.Orchestra.Model;
-	using Ubiquis.Paie.Model.InfosGlobales;
 	using System.Collections;
-	using AlteTra.Framework;
 	
 	using Valdera.Kernel;
 	using Valdera.Kernel.Collections;
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Domains;
-	using Valdera.Kernel.RuleBinding;
-	using Valdera.Kernel.RuleEngine;
-	using Valdera.Kernel.RuleEngine.Clipper;
-	using Valdera.Kernel.Data;
-	using Valdera.Kernel.Data.SQL;
 	using Valdera.Kernel.Meta;
-	using Valdera.Kernel.NumberInterval;
 	using Valdera.Kernel.DataBinding;
 	
 	/// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Model.Dossier;
-using Valdera.Kernel.Meta.Fields;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 
 using AlteTra.Model.EtatsDePaie;
 

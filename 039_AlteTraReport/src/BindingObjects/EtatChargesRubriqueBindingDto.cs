@@ -2,7 +2,6 @@ using System;
 
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.DecimalType;
 
 using AlteTra.Model.EtatsDePaie;
 using AlteTra.Model.Main;

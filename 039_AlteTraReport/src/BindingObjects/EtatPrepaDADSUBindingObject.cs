@@ -2,7 +2,6 @@ using System;
 using AlteTra.Model.EtatsDePaie;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.Attributes;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Report.BindingObjects

@@ -10,9 +10,7 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Orchestra;
 using AlteTra.Model.Comptabilite;
-using AlteTra.Model.Exceptions;
 using Sage.Common.Tools;
 
 namespace AlteTra.Report.BindingObjects

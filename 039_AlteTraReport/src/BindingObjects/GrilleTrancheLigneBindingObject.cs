@@ -8,7 +8,6 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Algo.Process;
 using AlteTra.Model.PlanPaie;
 
 using System.ComponentModel;

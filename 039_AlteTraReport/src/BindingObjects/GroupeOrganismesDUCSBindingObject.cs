@@ -9,30 +9,15 @@ using Valdera.Kernel.Collections;using System;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using AlteTra.Model;
-using AlteTra.Model.GestionLegislative;
-using Valdera.Kernel.Datasources;
 using System.Collections;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.ConvCollective;
-using AlteTra.Model.Dossier.Populations;
 using Valdera.Kernel.Domains;
 using System.ComponentModel;
-using AlteTra.Model.GestionLegislative.ClassFamilies;
 using System.Collections.Generic;
-using AlteTra.Model.Params;
-using Valdera.Kernel.Queries;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Types;
-using Valdera.Kernel.Datasources.ClassFamilies;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
-using Valdera.Kernel.Queries.Material.Impl;
-using Valdera.Kernel.Domains.ClassFamilies;
-using Valdera.Kernel.Datasources.FamilyRules;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using System.Diagnostics.CodeAnalysis;
-using Valdera.Kernel.DataBinding.Rules;
-using Valdera.Kernel.Core.Impl;
-using Valdera.Kernel.Domains.Rules;
-using Valdera.Kernel.Collections.Impl;
 
 
 	/// <summary>

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using AlteTra.Model.DeclarationDADSU;
-using Valdera.Kernel.Core.I18N;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;

@@ -12,13 +12,6 @@ namespace AlteTra.Report.BindingObjects
 	using Valdera.Kernel.Collections;
 	using Valdera.Kernel.DataBinding;
 	using Valdera.Kernel.Meta;
-	using Valdera.Kernel.Query;
-	using Valdera.Kernel.Query.Tokens;
-	using Valdera.Kernel.Query.Schema;
-	using Valdera.Kernel.Log;
-	using Valdera.Kernel.Utility;
-	using Valdera.Kernel.Utility.IoC;
-	using Valdera.Kernel.Utility.IoC.Configuration;
 
 	#endregion
 

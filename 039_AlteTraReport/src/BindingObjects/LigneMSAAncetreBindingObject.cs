@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using AlteTra.Common;
 using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Core;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.SqlClient;
-using AlteTra.Common;
 using AlteTra.Model.DeclarationMSA;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;

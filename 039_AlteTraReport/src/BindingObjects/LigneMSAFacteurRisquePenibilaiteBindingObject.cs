@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
 using System.Collections;
-using Valdera.Kernel.Exceptions;
 using System.ComponentModel;
 using AlteTra.Model.DeclarationMSA;
 

@@ -4,10 +4,8 @@ using Valdera.Kernel.DateTime;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
-using Valdera.Kernel.DataAccess.TransactionManagement;
 using PaieReportResources = AlteTra.Report.Properties.Resources;
 using AlteTra.Model.Salaries.Editions;
-using Valdera.Kernel.DataBinding.Dto;
 
 namespace AlteTra.Report.BindingObjects
 {

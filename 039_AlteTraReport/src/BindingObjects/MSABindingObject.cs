@@ -6,7 +6,7 @@ using System.Diagnostics.Contracts;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Report.BindingObjects

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Manager.Query;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Report.BindingObjects

@@ -6,7 +6,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Manage.QBF;
 using Valdera.Kernel.Core;
 
 using AlteTra.Model.LienPaieExterne;

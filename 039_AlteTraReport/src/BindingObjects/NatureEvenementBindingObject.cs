@@ -1,15 +1,9 @@
 using System;
 using System.Collections;
 using System.Linq;
-using AlteTra.Model.Exceptions;
 using AlteTra.Model.Main;
-using AlteTra.Model.Parametrage;
-using AlteTra.Model.Parametrage.StandardisationEditions;
 using AlteTra.Model.Plannings;
-using AlteTra.Model.XmlVirtualTag;
-using Valdera.Kernel.VelnefenExpressions;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.CommonTools;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Model.DeclarationDADSU;
 

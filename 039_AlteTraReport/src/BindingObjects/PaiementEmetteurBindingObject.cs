@@ -7,17 +7,10 @@ using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Impex;
-using Valdera.Kernel.Language;
-using Valdera.Kernel.Logging;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Process;
-using Valdera.Kernel.String;
 
 using AlteTra.Model.Paiements;
 
-using AlteTra.Model.Impex;
 
 using AlteTra.Model.Dossier;
 

@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using AlteTra.Model.DeclarationDADSU;
-using Valdera.Kernel.Core.I18N;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;

@@ -1,32 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Valdera.Kernel.BizEngine;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.DataBinding.PropertyRules;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.ObjectQueryData;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Bulletin;
-using AlteTra.Model.LivreDePaie;
-using AlteTra.Model.MonetiqueMetier;
-using AlteTra.Model.Bordereau;
-using AlteTra.Model.Personnel;
-using AlteTra.Report.BindingObjects.PropertyRules;
-using AlteTra.Model.ImportExport;
-using AlteTra.Model.HistoriqueDePaie;
-using AlteTra.Model.Cumuls;
-using AlteTra.Model.Gtt;
-using AlteTra.Model.Parametrage;
-using AlteTra.Model.LivreDePaie.LdpEcart;
-using AlteTra.Model.Rubriques;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.Formation;
-using AlteTra.Model.TransfertComptaPaie;
-using AlteTra.Model.Business;
-using AlteTra.Model.Velnefen;
 using AlteTra.Model.DeclarationDSN;
 
 

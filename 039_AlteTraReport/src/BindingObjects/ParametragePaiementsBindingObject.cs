@@ -7,23 +7,14 @@ using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Impex;
-using Valdera.Kernel.Language;
-using Valdera.Kernel.Logging;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Process;
-using Valdera.Kernel.String;
 
 using AlteTra.Model.Paiements;
 
 using AlteTra.Model;
 
-using AlteTra.Model.EcartsNets;
 
-using AlteTra.Model.Systeme;
 
-using AlteTra.Model.Etablissements;
 
 namespace AlteTra.Report.BindingObjects
 {

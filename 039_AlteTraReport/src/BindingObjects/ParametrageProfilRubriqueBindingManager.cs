@@ -4,15 +4,11 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using AlteTra.Model;
 using Valdera.Kernel;
-using Valdera.Kernel.Criteria;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Log;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Transactions;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
-using Ubiquis.Query;
 using AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Report.BindingObjects

@@ -1,17 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using AlteTra.Model.Referentiel;
 using Valdera.Kernel.DataBinding;
-using AlteTra.Model.DossierSalarie.ModesReglement;
-using AlteTra.Model.CommonMetier;
 using Valdera.Kernel.Meta;
 using System.ComponentModel;
 using Valdera.Kernel.Collections;
-using AlteTra.Model.DossierSalarie;
-using AlteTra.Model.DossierSalarie.Contrat;
-using AlteTra.Report.ReportHelpers.Salarie;
-using Valdera.Kernel.UbiFile;
 
 namespace AlteTra.Report.BindingObjects
 {

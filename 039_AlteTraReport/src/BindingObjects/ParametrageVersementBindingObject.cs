@@ -9,7 +9,7 @@ namespace AlteTra.Report.BindingObjects
 
     using Valdera.Kernel.Core;
     using Valdera.Kernel.DataBinding;
-    using Valdera.Kernel.Domains.UbiCSharpEnum;
+    using static Valdera.Kernel.Domains.UbiCSharpEnum;
     using Valdera.Kernel.Meta;
 
     /// <summary>

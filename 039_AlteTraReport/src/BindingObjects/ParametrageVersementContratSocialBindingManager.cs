@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using AlteTra.Model.Paie;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using System.ComponentModel;

@@ -6,12 +6,10 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;
 using AlteTra.Model;
-using AlteTra.Model.Common;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.TypesObjets;
 using AlteTra.Model.Outils;
 using AlteTra.Model.DeclarationDUCS;
 

@@ -9,7 +9,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Domains;
 
 using AlteTra.Model.Outils;
-using AlteTra.Model.ParametrageCalcul;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -8,7 +8,6 @@ using AlteTra.Model.Outils;
 using AlteTra.Model.Paiements;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
-using AlteTra.Report.ModelObjectManagers;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;

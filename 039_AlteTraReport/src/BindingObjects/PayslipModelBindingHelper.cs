@@ -1,12 +1,10 @@
 using System;
 using AlteTra.Model;
 using AlteTra.Model.Main;
-using AlteTra.Model.Orchestra;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Service;
-using Valdera.Kernel.Service.PersistencyServices;
 using Valdera.Kernel.DataBinding;
 
 namespace AlteTra.Report.BindingObjects

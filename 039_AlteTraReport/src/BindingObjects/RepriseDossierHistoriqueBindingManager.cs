@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Valdera.Kernel.Core;
 using System.Collections;
-using Valdera.Kernel.PlatformServices.cache;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.UbiRepository;
-using Valdera.Kernel.Clipboards.AttributesClipboards;
-using Valdera.Kernel.Domains.UbiDomainOperator;
 using AlteTra.Model.RepriseCiel;
 using PaieReportResources = AlteTra.Report.Properties.Resources;
 

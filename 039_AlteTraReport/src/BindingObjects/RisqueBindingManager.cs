@@ -10,7 +10,6 @@ using Valdera.Kernel.Service;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Parametres;
-using Ubiquis.Common.Data;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -1,7 +1,6 @@
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;
-using AlteTra.Model.Meta;
 using AlteTra.Model.Main;
 using AlteTra.Model.Validations;
 

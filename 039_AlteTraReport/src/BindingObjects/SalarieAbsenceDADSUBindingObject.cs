@@ -6,7 +6,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.LocalizedStrings;
 using AlteTra.Model;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Plannings;

@@ -8,7 +8,7 @@ namespace AlteTra.Report.BindingObjects
 
     using Valdera.Kernel.DataBinding;
     using Valdera.Kernel.DateTime;
-    using Valdera.Kernel.Domains.UbiCSharpEnum;
+    using static Valdera.Kernel.Domains.UbiCSharpEnum;
     using Valdera.Kernel.Meta;
 
     /// <summary>

@@ -8,7 +8,6 @@ using AlteTra.Model.Salaries;
 
 
 
-using AlteTra.Report.UserInterface;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;

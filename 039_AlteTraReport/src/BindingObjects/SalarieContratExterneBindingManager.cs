@@ -7,7 +7,6 @@ using System.ComponentModel;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Model;
 
 using AlteTra.Model.Main;
 using AlteTra.Model.LienPaieExterne;

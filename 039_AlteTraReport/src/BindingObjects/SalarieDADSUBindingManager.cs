@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Valdera.Kernel;
-using Valdera.Kernel.Exception;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Collections;

@@ -7,21 +7,12 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 
-using AlteTra.Model.BaseCalcul;
-using AlteTra.Model.CalculPaie;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDUCS;
-using AlteTra.Model.DeclarationINSEE;
-using AlteTra.Model.Dictionnaire;
-using AlteTra.Model.Edition;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.ReportingSocial;
 using AlteTra.Model.Salaries;
-using AlteTra.Model.Saisie;
-using AlteTra.Model.Sessions;
-using AlteTra.Model.Titres;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Ubiquis.Utility;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using AlteTra.Model.Orchestra.Meta;
 
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;

@@ -6,7 +6,6 @@ using System.Collections;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.DataBinding;
-using AlteTra.Model.Meta;
 using Valdera.Kernel.Domains;
 using AlteTra.Model.Main;
 using AlteTra.Model.Validations;

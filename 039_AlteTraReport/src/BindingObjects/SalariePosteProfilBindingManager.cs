@@ -5,7 +5,6 @@ using System.Data;
 using System.Collections;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.DataBinding;
-using AlteTra.Model.Meta;
 using Valdera.Kernel.Domains;
 using AlteTra.Model.Main;
 using AlteTra.Model.Validations;

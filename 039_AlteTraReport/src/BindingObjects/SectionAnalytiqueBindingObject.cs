@@ -13,8 +13,6 @@ using Valdera.Kernel.DataBinding;
 using AlteTra.Model.Main;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.Comptabilite;
-using AlteTra.Model.Exceptions;
-using AlteTra.Model.Orchestra;
 using Sage.Common.Tools;
 using AlteTra.Model.Salaries;
 

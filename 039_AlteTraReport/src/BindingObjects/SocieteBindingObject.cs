@@ -1,7 +1,5 @@
 using System;
 
-using Valdera.Kernel.Model;
-using Valdera.Kernel.AttributeDefinition;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.DataBinding;

@@ -9,9 +9,7 @@ using Valdera.Kernel;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Model.Main;
-using AlteTra.Model.AccidentsDuTravail.SousRisquesVersions;
 using Sage.Common.Tools;
-using AlteTra.Model.AccidentsDuTravail.SousRisquesVersions.Editions;
 
 
 namespace AlteTra.Report.BindingObjects

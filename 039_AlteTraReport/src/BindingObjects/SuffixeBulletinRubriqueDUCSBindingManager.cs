@@ -4,16 +4,13 @@ using System.Linq;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.HelpGenerator;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Main;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Outils;
-using AlteTra.Model.Common;
 using AlteTra.Model.Bulletins;
-using AlteTra.Common;
 
 namespace AlteTra.Report.BindingObjects
 {

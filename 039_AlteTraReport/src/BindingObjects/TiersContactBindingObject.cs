@@ -5,10 +5,8 @@ using System.Collections.Generic;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Utils;
 
 using AlteTra.Model.Outils;
-using AlteTra.Model.Utils;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -9,12 +9,8 @@ using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Dao;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Filters;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Security;
-using Ubiquis.kernel.Settings;
 
 
 namespace AlteTra.Report.BindingObjects

@@ -9,18 +9,10 @@ using AlteTra.Model.PlanPaie;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Dao;
-using Valdera.Kernel.Data;
-using Valdera.Kernel.Dictionary;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Filters;
-using Valdera.Kernel.FluentFilters;
 using Valdera.Kernel.IO;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Security;
-using Ubiquis.kernel.Settings;
-using Valdera.Kernel.Transactional;
 using Valdera.Kernel.DataBinding;
 
 

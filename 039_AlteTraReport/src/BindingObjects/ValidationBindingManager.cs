@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Collections;
 using Valdera.Kernel.DataBinding;
-using AlteTra.Model.Meta;
 using Valdera.Kernel.Domains;
 using AlteTra.Model.Main;
 using AlteTra.Model.Validations;

@@ -3,17 +3,10 @@ using System.Collections.Generic;
 
 using AlteTra.Model.PlanPaie;
 
-using Valdera.Kernel.Domains.UbiDomainOperator;
-using Valdera.Kernel.Meta.UbiService;
-using Valdera.Kernel.Meta.UbiRepository;
 
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.DataAccess.TransactionManagement.UbiTransactionManager;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.PlatformServices.cache;
-using Valdera.Kernel.Dependency;
-using Valdera.Kernel.Domains.UbiDomain;
 using Valdera.Kernel.Domains;
 using PaieReportResources = AlteTra.Report.Properties.Resources;
 

@@ -3,7 +3,6 @@ using AlteTra.Model.Bulletins;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Salaries.Editions;
-using AlteTra.Model.WorkFlow;
 using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;

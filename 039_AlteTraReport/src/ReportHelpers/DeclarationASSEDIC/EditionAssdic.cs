@@ -4,12 +4,9 @@ using AlteTra.Model;
 using AlteTra.Model.DeclarationASSEDIC;
 using AlteTra.Model.Main;
 using AlteTra.Report.BindingObjects;
-using AlteTra.Report.BindingObjects.DeclarationASSEDIC;
-using AlteTra.Report.DataProvider;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
-using AlteTra.Resources;
-using Sage.Ubiquis.Kernel.Meta;
+using Valdera.Kernel.Meta;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationASSEDIC
 {

@@ -1,7 +1,6 @@
 using Microsoft.Reporting.WinForms;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
-using AlteTra.Model.DeclarationCICE.Message;
 using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Model.Main;
 

@@ -10,7 +10,6 @@ using System.Globalization;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Outils;
 using AlteTra.Model;
-using AlteTra.Model.Donnees;
 using System.Windows.Forms;
 using exc = AlteTra.Model.Exceptions;
 using InfosLogicielPaie = AlteTra.Model.Main.PaieOutils.InfosLogicielPaie;

@@ -1,24 +1,17 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
-using Sage.Ubiquis.Kernel.Rights.Objects.Extensions;
-using AlteTra.Manager.DeclarationCICE;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationASSEDIC;
 using AlteTra.Model.DeclarationCICE;
-using AlteTra.Model.DeclarationCICE.RCU;
 using AlteTra.Model.DeclarationCICE.Rapport;
-using AlteTra.Model.Etablissements;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Orchestra.Model;
 using AlteTra.Report.BindingObjects;
-using AlteTra.Report.BindingObjects.DeclarationASSEDIC;
-using AlteTra.Report.DataProvider;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.DeclarationASSEDIC;
 using AlteTra.Report.ReportHelpers.Main;
-using Sage.Ubiquis.Kernel.CustomPropertiesNS;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationCICE
 {

@@ -1,6 +1,6 @@
 using System;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
+using static AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.Outils;
 

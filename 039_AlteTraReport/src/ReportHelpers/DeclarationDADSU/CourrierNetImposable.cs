@@ -3,7 +3,7 @@ using Microsoft.Reporting.WinForms;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
 

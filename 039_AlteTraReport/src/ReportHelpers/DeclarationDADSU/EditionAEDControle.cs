@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using AlteTra.Model.DeclarationDADSU.Edition;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
 using Microsoft.Reporting.WinForms;
@@ -10,8 +10,7 @@ using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
-using AlteTra.Report.ReportHelpers.Main.DataSet;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 {

@@ -1,6 +1,6 @@
 using Microsoft.Reporting.WinForms;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using System.Collections.Generic;
 using AlteTra.Model.Outils;
 

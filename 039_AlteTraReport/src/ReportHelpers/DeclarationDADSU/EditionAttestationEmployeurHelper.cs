@@ -1,13 +1,11 @@
 using System.Collections.Generic;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Main;
 using AlteTra.Model;
 using AlteTra.Report;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Report.Statistiques;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Velnefen;
-using AlteTra.Model.DeclarationDocuments.BulPaie;
 using AlteTra.Model.DeclarationDADSU.Edition;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDADSU

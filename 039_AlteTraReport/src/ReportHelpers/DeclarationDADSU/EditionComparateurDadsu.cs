@@ -8,19 +8,17 @@ using AlteTra.Model.DeclarationDADSU.Edition;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.VueCahierTechnique;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaie;
-using AlteTra.Model.DeclarationDADSU.Maintenance;
+using static AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaie;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
 using AlteTra.CalculsDADSU.Main;
-using Valdera.Kernel.Common;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 {

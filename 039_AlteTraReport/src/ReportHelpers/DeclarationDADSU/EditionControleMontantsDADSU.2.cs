@@ -10,10 +10,10 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
     using AlteTra.Model.DeclarationDADSU.Edition;
     using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
     using AlteTra.Model.Main;
-    using AlteTra.Model.Main.PaieOutils;
+    using static AlteTra.Model.Main.PaieOutils;
     using AlteTra.Report.ReportHelpers.Main;
     using AlteTra.Report.ReportDesign;
-    using Sage.Ubiquis.Kernel.Domains;
+    using Valdera.Kernel.Domains;
 
     /// <summary>
     /// Builds the amounts control report for a DADS-U declaration. Each requested amount category

@@ -7,7 +7,7 @@ using AlteTra.Model.Main;
 using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
-using Sage.Ubiquis.Kernel.Domains;
+using Valdera.Kernel.Domains;
 using System.Collections.Generic;
 using System;
 

@@ -1,4 +1,4 @@
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Main;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDADSU;

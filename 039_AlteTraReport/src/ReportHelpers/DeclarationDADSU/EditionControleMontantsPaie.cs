@@ -5,7 +5,7 @@ using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.Edition;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
 using Valdera.Kernel.Core;

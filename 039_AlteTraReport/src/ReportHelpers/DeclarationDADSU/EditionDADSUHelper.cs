@@ -4,7 +4,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
     using AlteTra.Model.DeclarationDADSU;
     using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
     using AlteTra.Model.Main;
-    using AlteTra.Model.Main.PaieOutils;
+    using static AlteTra.Model.Main.PaieOutils;
     using System;
     using System.IO;
 

@@ -15,7 +15,7 @@ using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaie;
+using static AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaie;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

@@ -3,7 +3,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
     using Microsoft.Reporting.WinForms;
     using AlteTra.Model.DeclarationDADSU;
     using AlteTra.Model.Main;
-    using AlteTra.Model.Main.PaieOutils;
+    using static AlteTra.Model.Main.PaieOutils;
 
     /// <summary>
     /// Cette classe permet de regrouper les méthodes d'édition des états de la fiche des dadsu

@@ -7,12 +7,10 @@ using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Model.DeclarationDADSU.Edition;
-using AlteTra.Model.TableDossier;
 using Sage.Common.Tools;
 using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.Model.Donnees;
 using InfosLogicielPaie = AlteTra.Model.Main.PaieOutils.InfosLogicielPaie;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDADSU

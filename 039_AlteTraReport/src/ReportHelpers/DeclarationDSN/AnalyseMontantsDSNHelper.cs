@@ -12,19 +12,14 @@ using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
-using AlteTra.Model.DeclarationDSN.NOEMIE;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.Paie;
-using AlteTra.Report.ResourcesApplication;
+using static AlteTra.Model.Main.PaieOutils;
 using Microsoft.Reporting.WinForms;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
-using AlteTra.Report.ReportHelpers.RapportsPourPeriode;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Exceptions;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {

@@ -10,7 +10,7 @@ using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaie;
+using static AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaie;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;

@@ -4,15 +4,14 @@ using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Outils;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
-using SageUbiAll.Paie.Model.DeclarationDSN;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN

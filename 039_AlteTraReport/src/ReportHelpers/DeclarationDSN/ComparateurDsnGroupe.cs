@@ -1,6 +1,5 @@
 using AlteTra.Model.Main;
 using AlteTra.Report.BindingObjects;
-using AlteTra.Report.ReportHelpers.Dsn;
 using System.Collections.Generic;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN

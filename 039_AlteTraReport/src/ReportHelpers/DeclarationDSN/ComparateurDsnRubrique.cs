@@ -1,4 +1,4 @@
-using AlteTra.CalculsDADSU.Cahier.SxxBase;
+using static AlteTra.CalculsDADSU.Cahier.SxxBase;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {

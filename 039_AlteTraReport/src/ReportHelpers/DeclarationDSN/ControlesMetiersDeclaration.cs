@@ -1,5 +1,4 @@
 using AlteTra.CalculsDADSU;
-using AlteTra.CalculsDADSU.Controle;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN.Edition;

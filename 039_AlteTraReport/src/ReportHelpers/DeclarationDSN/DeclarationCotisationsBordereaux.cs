@@ -1,9 +1,7 @@
-using Ubiquis.DataLayer;
-using AlteTra.Model.DeclarationDADSUBordereau.Properties;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {

@@ -8,29 +8,19 @@ using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
-using AlteTra.Model.DeclarationDADSU.Cache;
-using AlteTra.CalculsDADSU.Cahier.DSNCache;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
-using AlteTra.Report.Strings;
 using Microsoft.Reporting.WinForms;
-using AlteTra.Model.BulletinsEtVariables;
-using AlteTra.Model.Helpers;
-using AlteTra.Model.DeclarationDADSU.EditionDADSU;
 using Sage.Components.ExcelWrapper;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using AlteTra.Velnefen.PaieBase;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Velnefen.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN.Edition;
-using AlteTra.Model.DeclarationDSN.Enums;
-using AlteTra.Report.ReportHelpers.DeclarationDSN.Modeles.MontantsDUCS;
-using AlteTra.Orchestra.Model.Common;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using AlteTra.Report.ReportHelpers.Main;
 

@@ -16,7 +16,7 @@ using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Cahier;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {

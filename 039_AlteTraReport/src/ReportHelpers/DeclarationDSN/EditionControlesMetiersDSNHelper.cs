@@ -4,7 +4,7 @@ using Microsoft.Reporting.WinForms;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Report.ReportHelpers.Main;
 using static AlteTra.Model.DeclarationDSN.Edition.ControlesMetiersDSNParametres;
 

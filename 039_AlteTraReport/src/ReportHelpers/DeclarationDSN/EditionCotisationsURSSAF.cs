@@ -15,7 +15,7 @@ using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Report.ReportDesign;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {

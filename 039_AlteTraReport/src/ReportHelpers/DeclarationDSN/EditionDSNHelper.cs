@@ -4,7 +4,7 @@ using System.IO;
 using Microsoft.Reporting.WinForms;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using AlteTra.Report.ReportHelpers.Main;
 

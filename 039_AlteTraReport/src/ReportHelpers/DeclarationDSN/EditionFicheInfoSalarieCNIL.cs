@@ -12,7 +12,6 @@ using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.CommonTypes;
 using AlteTra.Model;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;

@@ -7,10 +7,10 @@ using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Salaries;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
@@ -20,7 +20,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Query;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {

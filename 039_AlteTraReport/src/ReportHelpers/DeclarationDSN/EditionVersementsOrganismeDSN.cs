@@ -13,19 +13,13 @@ using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
-using AlteTra.CalculsDADSU.Rapports;
 
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
-using AlteTra.Model.DeclarationDADSU.PeriodePaieInterface;
-using AlteTra.Model.DeclarationDADSU.TableauDeBord;
 
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.Edition;
-using AlteTra.Model.DeclarationDSN.Etablissement;
-using AlteTra.Model.DeclarationDSN.FractionDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
-using AlteTra.Model.DeclarationDSN.PeriodePaie;
 
 using AlteTra.Model.Dossier;
 
@@ -34,8 +28,8 @@ using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaie;
+using static AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaie;
 using Valdera.Kernel.Core;
 
 using AlteTra.Model.Declarations;
@@ -44,8 +38,6 @@ using AlteTra.Model.Declarations;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 
 
-using AlteTra.Model.Bulletin;
-using AlteTra.Report.ReportHelpers.Bulletin;
 
 
 using Sage.Common.Tools;

@@ -6,9 +6,8 @@ using Microsoft.Reporting.WinForms;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using Valdera.Kernel.Core;
-using AlteTra.Report.SD;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN

@@ -4,7 +4,7 @@ using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaie;
+using static AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaie;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Report.ReportDesign;

@@ -8,27 +8,19 @@ using AlteTra.CalculsDADSU;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
-using AlteTra.Model.Accesseurs.SalarieMouvementAccesseur;
 using AlteTra.Model.Bulletins;
-using AlteTra.Model.Common;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
-using AlteTra.Model.DeclarationDeSalaire;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaie;
+using static AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaie;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Enums;
 using AlteTra.Model.Main;
-using AlteTra.Model.Paie;
 using AlteTra.Model.Salaries;
-using AlteTra.Report.Filters.DSN;
-using AlteTra.Report.Helpers;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Ubiquis.Report.ReportFilter;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Report.ReportHelpers.Main;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN

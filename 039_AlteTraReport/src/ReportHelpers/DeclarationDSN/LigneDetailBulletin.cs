@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 
-using Valdera.Kernel.Contracts;
 using Valdera.Kernel.DateTime;
 
 using AlteTra.Model;
-using AlteTra.Model.Common;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {

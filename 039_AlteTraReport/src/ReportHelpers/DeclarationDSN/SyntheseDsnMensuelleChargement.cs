@@ -8,14 +8,13 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
     using AlteTra.CalculsDADSU.Fiches.DSN;
     using AlteTra.CalculsDADSU.Main.DSN;
     using AlteTra.Model.Declarations;
-    using AlteTra.Model.Declarations.DeclarationsHelper;
+    using static AlteTra.Model.Declarations.DeclarationsHelper;
     using AlteTra.Model.DeclarationDSN;
     using AlteTra.Model.DeclarationDSN.Edition;
-    using AlteTra.Model.DeclarationDSN.Json;
     using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
     using AlteTra.Model.Dossier;
     using AlteTra.Model.Main;
-    using AlteTra.Model.Main.PaieOutils;
+    using static AlteTra.Model.Main.PaieOutils;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Core;
     using Valdera.Kernel.DateTime;

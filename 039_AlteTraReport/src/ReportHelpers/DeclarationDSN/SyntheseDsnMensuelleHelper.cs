@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {

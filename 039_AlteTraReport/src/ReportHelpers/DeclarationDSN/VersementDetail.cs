@@ -4,8 +4,6 @@ using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.RubriquePaie;
-using AlteTra.Report.ReportHelpers.Bulletin;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN

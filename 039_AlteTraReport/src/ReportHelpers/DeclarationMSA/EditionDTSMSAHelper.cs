@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 using AlteTra.Model.DeclarationMSA;
 using AlteTra.Report.ReportHelpers.Main;
-using AlteTra.Model.Main.PaieOutils;
+using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationMSA

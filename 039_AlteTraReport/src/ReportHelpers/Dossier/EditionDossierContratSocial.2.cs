@@ -3,14 +3,10 @@ using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using Valdera.Kernel.Collections;
 
-using Valdera.Kernel.Helpers;
-using Valdera.Kernel.Output;
 using AlteTra.Model.Main;
 using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Report.ReportDesign;
-using AlteTra.Report.Design;
-using AlteTra.Velnefen.ContratSocial;
 
 namespace AlteTra.Report.ReportHelpers.Dossier
 {

@@ -1,19 +1,11 @@
 using System;
 using System.Collections.Generic;
-using AlteTra.Model.Bulletin;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Exceptions;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.Requests;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
 using Microsoft.Reporting.WinForms;
-using AlteTra.Velnefen.FichePaieAffichage;
-using AlteTra.Report.ModelReportHelpers.Velnefen;
-using AlteTra.Model.EDTS;
-using AlteTra.Model.Main.Reporting.Filters;
 using AlteTra.Report.BindingObjects;
-using AlteTra.Model.Services;
 
 namespace AlteTra.Report.ReportHelpers.Dossier
 {

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 using Microsoft.Reporting.WinForms;
 
-using Valdera.Kernel.Helpers;
-using Valdera.Kernel.Output;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Help;
 
 using AlteTra.Model.Main;
 using AlteTra.Model.Dossier.Editions;
@@ -16,7 +13,6 @@ using AlteTra.Model.Dossier;
 using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Report.ReportDesign;
-using AlteTra.Report.Design;
 
 using DossierDtos = AlteTra.Model.Main.PaieDtos.Dossier;
 using AlteTra.Report.ReportHelpers.Salaries;

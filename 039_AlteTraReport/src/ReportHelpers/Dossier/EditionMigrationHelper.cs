@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Valdera.Kernel.Output;
 using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Model.Main;
 

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using AlteTra.Model.Main;
-using AlteTra.Report.Design;
 using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Report.ReportDesign;
 
-using Valdera.Kernel.Output;
 
 
 namespace AlteTra.Report.ReportHelpers.Dossier

@@ -1,4 +1,3 @@
-using Valdera.Kernel.Output;
 using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Model.Main;
 

@@ -2,7 +2,6 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.SalariePoste;
 using AlteTra.Model.Salaries;
 using AlteTra.Report.BindingObjects;
 using System;

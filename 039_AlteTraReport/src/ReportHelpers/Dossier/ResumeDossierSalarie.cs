@@ -1,7 +1,6 @@
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Model.SalariePoste;
 using AlteTra.Model.Salaries;
 using AlteTra.Report.BindingObjects;
 using System;

@@ -1,12 +1,11 @@
 using System;
 using System.Linq;
-using Sage.Common.Resources;
 using AlteTra.Model.EtatsDePaie;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Model.Main;
 using Microsoft.Reporting.WinForms;
-using AlteTra.Model.DeclarationDUCS.DUCSHelper;
+using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Report.ReportHelpers.EtatsDePaie

@@ -1,10 +1,9 @@
 #region
 
 using Microsoft.Reporting.WinForms;
-using AlteTra.Model.DeclarationDUCS.DUCSHelper;
+using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 using AlteTra.Model.EtatsDePaie;
 using AlteTra.Model.Main;
-using AlteTra.Model.Requetes;
 using AlteTra.Model.Salaries;
 using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportDesign;

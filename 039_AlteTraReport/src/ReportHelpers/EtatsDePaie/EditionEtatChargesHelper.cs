@@ -1,4 +1,4 @@
-using AlteTra.Model.DeclarationDUCS.DUCSHelper;
+using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 using AlteTra.Model.EtatsDePaie;
 using AlteTra.Model.Main;
 

@@ -6,7 +6,6 @@ using AlteTra.Model.Salaries;
 using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
-using AlteTra.Report.ReportViewer;
 using Microsoft.Reporting.WinForms;
 
 namespace AlteTra.Report.ReportHelpers.EtatsDePaie

@@ -5,7 +5,6 @@ using AlteTra.Model.Main;
 using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
-using AlteTra.Report.ReportViewer;
 using AlteTra.Model.Salaries;
 using Microsoft.Reporting.WinForms;
 

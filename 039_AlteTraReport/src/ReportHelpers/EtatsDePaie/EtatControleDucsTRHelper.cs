@@ -1,6 +1,6 @@
 using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
-using AlteTra.Model.DeclarationDUCS.DUCSHelper;
+using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 
 namespace AlteTra.Report.ReportHelpers.EtatsDePaie
 {

@@ -1,11 +1,5 @@
-using Sage.Common.Resources;
 using AlteTra.Model.EtatsDePaie;
-using AlteTra.Model.DeclarationDUCS.DUCSHelper;
-using AlteTra.Model.Referentiel.Etablissement;
-using AlteTra.Model.Referentiel.Organisme;
-using AlteTra.Model.Referentiel.Rubriques;
-using AlteTra.Model.Referentiel.Salarie;
-using AlteTra.Model.Referentiel.Salarie.Contrat;
+using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
 using AlteTra.Model.Main;

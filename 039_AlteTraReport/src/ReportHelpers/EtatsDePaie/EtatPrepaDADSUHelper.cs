@@ -1,17 +1,10 @@
-using Sage.Common.Resources;
 using AlteTra.Model.EtatsDePaie;
-using AlteTra.Model.Referentiel.Etablissement;
-using AlteTra.Model.Referentiel.Organisme;
-using AlteTra.Model.Referentiel.Rubriques;
-using AlteTra.Model.Referentiel.Salarie;
-using AlteTra.Model.Referentiel.Salarie.Contrat;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.Main;
 using Microsoft.Reporting.WinForms;
-using AlteTra.Model.DeclarationCRE.CalculCOS;
-using AlteTra.Model.DeclarationDUCS.DUCSHelper;
+using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 
 namespace AlteTra.Report.ReportHelpers.EtatsDePaie
 {

@@ -5,11 +5,8 @@ using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 
 using AlteTra.Model.Main;
-using AlteTra.Report.Edition;
-using AlteTra.Report.Printing;
 using AlteTra.Report.Properties;
 
-using Valdera.Kernel.Application;
 using Valdera.Kernel.DateTime;
 using AlteTra.Orchestra.Model;
 

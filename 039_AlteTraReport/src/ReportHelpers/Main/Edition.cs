@@ -473,8 +473,8 @@ namespace AlteTra.Report.ReportHelpers.Main
             _marque = marque;
             // Payslip layouts skip subreport loading and parameter setup here, so callers of those
             // layouts must do both themselves.
-            if (nomReport == Paie.Report.ReportDesign.ListeRapports.Bulletin_CheminRapport || nomReport == Paie.Report.ReportDesign.ListeRapports.BulletinClarifieReportPath ||
-                nomReport == Paie.Report.ReportDesign.ListeRapports.BulletinClarifiePasReportPath || nomReport == Paie.Report.ReportDesign.ListeRapports.BulletinClarifiePasLogoReportPath)
+            if (nomReport == AlteTra.Report.ReportDesign.ListeRapports.Bulletin_CheminRapport || nomReport == AlteTra.Report.ReportDesign.ListeRapports.BulletinClarifieReportPath ||
+                nomReport == AlteTra.Report.ReportDesign.ListeRapports.BulletinClarifiePasReportPath || nomReport == AlteTra.Report.ReportDesign.ListeRapports.BulletinClarifiePasLogoReportPath)
             {
                 _editionBulletin = true;
             }
@@ -494,7 +494,7 @@ namespace AlteTra.Report.ReportHelpers.Main
 
             // The definition must be loaded before ChargeSousRapports and AffecteParametres, since
             // both read it.
-            Report.LoadReportDefinition(Paie.Report.ReportDesign.ListeRapports.GetReportDefinition(nomReport));
+            Report.LoadReportDefinition(AlteTra.Report.ReportDesign.ListeRapports.GetReportDefinition(nomReport));
 
             if (!_editionBulletin)
             {

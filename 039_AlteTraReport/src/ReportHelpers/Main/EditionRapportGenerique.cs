@@ -13,7 +13,7 @@ namespace AlteTra.Report.ReportHelpers.Main
     internal class EditionRapportGenerique : Edition
     {
         internal EditionRapportGenerique(string titre, string libelleSociete, List<string> messages)
-            : base(Paie.Report.ReportDesign.ListeRapports.EditionRapportGeneriqueNomRapport, "ESP")
+            : base(AlteTra.Report.ReportDesign.ListeRapports.EditionRapportGeneriqueNomRapport, "ESP")
         {
             var enTetes = new List<EnteteRapportGenerique>();
 
@@ -29,8 +29,8 @@ namespace AlteTra.Report.ReportHelpers.Main
 
             // The data source names must match those declared in the RDLC, otherwise the report
             // has no data to bind.
-            Report.DataSources.Add(new ReportDataSource(Paie.Report.ReportDesign.ListeRapports.EditionRapportGeneriqueEnTete_DS, enTetes));
-            Report.DataSources.Add(new ReportDataSource(Paie.Report.ReportDesign.ListeRapports.EditionRapportGeneriqueLigne_DS, lignes));
+            Report.DataSources.Add(new ReportDataSource(AlteTra.Report.ReportDesign.ListeRapports.EditionRapportGeneriqueEnTete_DS, enTetes));
+            Report.DataSources.Add(new ReportDataSource(AlteTra.Report.ReportDesign.ListeRapports.EditionRapportGeneriqueLigne_DS, lignes));
         }
     }
 

@@ -4,12 +4,10 @@ using System.Linq;
 using Microsoft.Reporting.WinForms;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Outils.String;
 using AlteTra.Model.Paiements;
 using AlteTra.Model.Salaries;
 using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportDesign;
-using AlteTra.Report.ReportDesign.ReportFromPdf;
 using AlteTra.Report.ReportHelpers.Main;
 
 using Valdera.Kernel.Collections;

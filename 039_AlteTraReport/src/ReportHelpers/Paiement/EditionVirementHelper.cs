@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 
 using AlteTra.Model.Main;
-using AlteTra.Model.Outils.FileSystem;
-using AlteTra.Model.Outils.String;
 using AlteTra.Model.Paiements;
 using AlteTra.Model.Salaries;
 using AlteTra.Report.BindingObjects;
-using AlteTra.Report.ReportDesign.ReportFromPdf;
 using AlteTra.Report.ReportHelpers.Main;
 
 using Valdera.Kernel.Core;

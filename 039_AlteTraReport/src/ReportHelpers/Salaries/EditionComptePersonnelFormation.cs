@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Reporting.WinForms;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.PaieDtos.Salaries.Editions;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Salaries.Editions;
 using AlteTra.Report.BindingObjects;

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Net;
 using Encoding = System.Text.Encoding;
 
 namespace AlteTra.Report.ReportHelpers.Salaries

@@ -1,11 +1,7 @@
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using Microsoft.Reporting.WinForms;
-using AlteTra.Model.Main.ExtensionMethod;
 using AlteTra.Report.BindingObjects;
-using AlteTra.Report.BindingObjects.Main;
-using AlteTra.Report.Helpers;
-using AlteTra.Report.ReportDesign.Util.Langues;
 using AlteTra.Report.ReportHelpers.Main;
 using Valdera.Kernel.Meta;
 using AlteTra.Report.ReportDesign;

@@ -1,7 +1,5 @@
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
-using AlteTra.Report.BindingObjects.Salaries;
-using AlteTra.Report.Helpers;
 using AlteTra.Report.ReportHelpers.Main;
 using Valdera.Kernel.Meta;
 

@@ -1,8 +1,6 @@
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
-using AlteTra.Report.BindingObjects.Salaries;
-using AlteTra.Report.Helpers;
 using AlteTra.Report.ReportHelpers.Main;
 using Valdera.Kernel.Meta;
 

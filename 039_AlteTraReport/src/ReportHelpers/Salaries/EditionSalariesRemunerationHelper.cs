@@ -1,13 +1,9 @@
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Report.BindingObjects;
-using AlteTra.Report.BindingObjects.Main;
-using AlteTra.Report.Helpers;
 using AlteTra.Report.ReportHelpers.Main;
 using Valdera.Kernel.Meta;
 using Microsoft.Reporting.WinForms;
-using AlteTra.Model.Main.ExtensionMethod;
-using AlteTra.Report.ReportDesign.Util.Langues;
 using AlteTra.Model.Outils;
 using System;
 

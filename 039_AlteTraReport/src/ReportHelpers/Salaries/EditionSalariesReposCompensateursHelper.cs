@@ -1,15 +1,10 @@
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.ExtensionMethod;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
-using AlteTra.Report.BindingObjects.Main;
-using AlteTra.Report.Helpers;
-using AlteTra.Report.ReportDesign.Util.Langues;
 using AlteTra.Report.ReportHelpers.Main;
 using Valdera.Kernel.Meta;
 using Microsoft.Reporting.WinForms;
-using AlteTra.Report.BindingObjects.Salaries;
 
 
 namespace AlteTra.Report.ReportHelpers.Salaries

@@ -1,6 +1,5 @@
 using Microsoft.Reporting.WinForms;
 using AlteTra.Model.Main;
-using AlteTra.Model.Main.ExtensionMethod;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Paiements;
 using AlteTra.Model.PlanPaie;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using AlteTra.Interface.Methodes;
 using System.Xml.Serialization;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Interface.Variables;
 
 namespace AlteTra.Model.DeclarationDSN.Edition
 {
