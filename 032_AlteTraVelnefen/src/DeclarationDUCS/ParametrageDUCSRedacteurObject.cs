@@ -1,0 +1,49 @@
+using AlteTra.Model.DeclarationDUCS;
+using AlteTra.Model.Declarations;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.Main;
+using AlteTra.Velnefen.Main;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Velnefen.DeclarationDUCS
+{
+	[Serializable()]
+	public sealed partial class ParametrageDUCSRedacteurObject : gObject, IParametrageDUCSRedacteur
+	{
+		[Serializable()]
+		public new sealed partial class Factory : ParametrageDUCSRedacteurModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(ParametrageDUCSRedacteurObject), "IParametrageDUCSRedacteur")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new ParametrageDUCSRedacteurObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : gObject.Factory.FactoryContext
+			{
+				internal FactoryContext(ParametrageDUCSRedacteurModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private ParametrageDUCSRedacteurObject(ParametrageDUCSRedacteurModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+
+		private new ParametrageDUCSRedacteurModel Model
+		{
+			get { return (ParametrageDUCSRedacteurModel) this.GetFactory(); }
+		}
+	}
+}

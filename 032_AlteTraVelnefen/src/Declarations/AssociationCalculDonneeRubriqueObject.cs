@@ -1,0 +1,169 @@
+using AlteTra.Model.Declarations;
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Velnefen.Main;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel;
+
+namespace AlteTra.Velnefen.Declarations
+{
+	[Serializable()]
+	public sealed partial class AssociationCalculDonneeRubriqueObject : AlteTra.Velnefen.Main.PaieObject, IAssociationCalculDonneeRubrique
+	{
+		[Serializable()]
+		public new sealed partial class Factory : AssociationCalculDonneeRubriqueModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(AssociationCalculDonneeRubriqueObject), "IAssociationCalculDonneeRubrique")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new AssociationCalculDonneeRubriqueObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Main.PaieObject.Factory.FactoryContext
+			{
+				internal FactoryContext(AssociationCalculDonneeRubriqueModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private AssociationCalculDonneeRubriqueObject(AssociationCalculDonneeRubriqueModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+		public Guid IdCalculDonnee
+		{
+			get { return this.GuidPropertyValue(this.Model.IdCalculDonneeProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdCalculDonneeProperty, value); }
+		}
+
+		public Guid IdRubrique
+		{
+			get { return this.GuidPropertyValue(this.Model.IdRubriqueProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdRubriqueProperty, value); }
+		}
+
+		public AjoutEnum Sens
+		{
+			get { return (AjoutEnum) this.EnumPropertyValue(this.Model.SensProperty); }
+			set { this.SetEnumPropertyValue(this.Model.SensProperty, value); }
+		}
+
+		public TypeElementCalculDonneeEnum Element
+		{
+			get { return (TypeElementCalculDonneeEnum) this.EnumPropertyValue(this.Model.ElementProperty); }
+			set { this.SetEnumPropertyValue(this.Model.ElementProperty, value); }
+		}
+
+		public string Nature
+		{
+			get { return this.StringPropertyValue(this.Model.NatureProperty); }
+			set { this.SetStringPropertyValue(this.Model.NatureProperty, value); }
+		}
+
+		public bool Desactive
+		{
+			get { return this.BooleanPropertyValue(this.Model.DesactiveProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.DesactiveProperty, value); }
+		}
+
+		public string Unite
+		{
+			get { return this.StringPropertyValue(this.Model.UniteProperty); }
+			set { this.SetStringPropertyValue(this.Model.UniteProperty, value); }
+		}
+
+		public string NatureParentPaie
+		{
+			get { return this.StringPropertyValue(this.Model.NatureParentPaieProperty); }
+			set { this.SetStringPropertyValue(this.Model.NatureParentPaieProperty, value); }
+		}
+
+		public string NatureParentSaisie
+		{
+			get { return this.StringPropertyValue(this.Model.NatureParentSaisieProperty); }
+			set { this.SetStringPropertyValue(this.Model.NatureParentSaisieProperty, value); }
+		}
+
+		public string NatureParent
+		{
+			get { return this.StringPropertyValue(this.Model.NatureParentProperty); }
+			set { this.SetStringPropertyValue(this.Model.NatureParentProperty, value); }
+		}
+
+		public string NatureParentDefaut
+		{
+			get { return this.StringPropertyValue(this.Model.NatureParentDefautProperty); }
+		}
+
+		public OrigineNatureParent NatureParentOrigine
+		{
+			get { return (OrigineNatureParent) this.EnumPropertyValue(this.Model.NatureParentOrigineProperty); }
+		}
+
+		public UbiDate DateDebutValidite
+		{
+			get { return this.DatePropertyValue(this.Model.DateDebutValiditeProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateDebutValiditeProperty, value); }
+		}
+
+		public UbiDate DateFinValidite
+		{
+			get { return this.DatePropertyValue(this.Model.DateFinValiditeProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateFinValiditeProperty, value); }
+		}
+
+		public bool ZeroSignificatif
+		{
+			get { return this.BooleanPropertyValue(this.Model.ZeroSignificatifProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.ZeroSignificatifProperty, value); }
+		}
+
+		public string GroupePaie
+		{
+			get { return this.StringPropertyValue(this.Model.GroupePaieProperty); }
+			set { this.SetStringPropertyValue(this.Model.GroupePaieProperty, value); }
+		}
+
+		public string GroupeSaisie
+		{
+			get { return this.StringPropertyValue(this.Model.GroupeSaisieProperty); }
+			set { this.SetStringPropertyValue(this.Model.GroupeSaisieProperty, value); }
+		}
+
+		public OrigineGroupe OrigineGroupeDonnee
+		{
+			get { return (OrigineGroupe) this.EnumPropertyValue(this.Model.OrigineGroupeDonneeProperty); }
+		}
+
+		public string Groupe
+		{
+			get { return this.StringPropertyValue(this.Model.GroupeProperty); }
+			set { this.SetStringPropertyValue(this.Model.GroupeProperty, value); }
+		}
+
+		public ICalculDonnee CalculDonnee
+		{
+			get { return (ICalculDonnee) this.GetPropertyValue(this.Model.CalculDonneeProperty); }
+		}
+
+		public IRubrique Rubrique
+		{
+			get { return (IRubrique) this.GetPropertyValue(this.Model.RubriqueProperty); }
+		}
+
+		private new AssociationCalculDonneeRubriqueModel Model
+		{
+			get { return (AssociationCalculDonneeRubriqueModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,174 @@
+using AlteTra.Model.Declarations;
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Model.Salaries;
+using AlteTra.Velnefen.Main;
+using System.Collections.Generic;
+using System.Collections;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel;
+
+namespace AlteTra.Velnefen.Declarations
+{
+	[Serializable()]
+	public abstract partial class CalculDonneeObject : AlteTra.Velnefen.Main.PaieObject, ICalculDonnee
+	{
+		[Serializable()]
+		public new class Factory : CalculDonneeModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(CalculDonneeObject))
+			{
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				throw new UbiException("Can't create an instance of abstract class 'CalculDonneeObject'");
+			}
+
+			public abstract new class FactoryContext : AlteTra.Velnefen.Main.PaieObject.Factory.FactoryContext
+			{
+				protected FactoryContext(CalculDonneeModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		protected CalculDonneeObject(CalculDonneeModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+		public string Code
+		{
+			get { return this.StringPropertyValue(this.Model.CodeProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeProperty, value); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(this.Model.LibelleProperty); }
+			set { this.SetStringPropertyValue(this.Model.LibelleProperty, value); }
+		}
+
+		public string Formule
+		{
+			get { return this.StringPropertyValue(this.Model.FormuleProperty); }
+			set { this.SetStringPropertyValue(this.Model.FormuleProperty, value); }
+		}
+
+		public TypeCalculDonnee TypeCalcul
+		{
+			get { return (TypeCalculDonnee) this.EnumPropertyValue(this.Model.TypeCalculProperty); }
+			set { this.SetEnumPropertyValue(this.Model.TypeCalculProperty, value); }
+		}
+
+		public string ZoneCalculee
+		{
+			get { return this.StringPropertyValue(this.Model.ZoneCalculeeProperty); }
+			set { this.SetStringPropertyValue(this.Model.ZoneCalculeeProperty, value); }
+		}
+
+		public string DonneeExterne
+		{
+			get { return this.StringPropertyValue(this.Model.DonneeExterneProperty); }
+			set { this.SetStringPropertyValue(this.Model.DonneeExterneProperty, value); }
+		}
+
+		public UbiList<IAssociationCalculDonneeRubrique> AssociationsCalculDonneeRubrique
+		{
+			get { return (UbiList<IAssociationCalculDonneeRubrique>) this.CollectionPropertyValue(this.Model.AssociationsCalculDonneeRubriqueProperty); }
+		}
+
+		public UbiList<ICumul> CumulsAdditionnes
+		{
+			get { return (UbiList<ICumul>) this.GetIndirectCollection(this.Model.AssociationsCalculDonneeCumulProperty); }
+		}
+
+		public UbiList<IAssociationCalculDonneeCumul> AssociationsCalculDonneeCumul
+		{
+			get { return (UbiList<IAssociationCalculDonneeCumul>) this.CollectionPropertyValue(this.Model.AssociationsCalculDonneeCumulProperty); }
+		}
+
+		public IAssociationCalculDonneeCumul GetFromAssociationsCalculDonneeCumul(Guid idCumul)
+		{
+			return (IAssociationCalculDonneeCumul) ((AlteTra.Model.Declarations.AssociationCalculDonneeCumulModel)World.DeclarationsModel.AssociationCalculDonneeCumulModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumul);
+		}
+
+		public UbiList<IAssociationCalculDonneeVariable> AssociationsCalculDonneeVariable
+		{
+			get { return (UbiList<IAssociationCalculDonneeVariable>) this.CollectionPropertyValue(this.Model.AssociationsCalculDonneeVariableProperty); }
+		}
+
+		public IAssociationCalculDonneeCumulVariable AddCumulsVariables(ICumulVariable cumulVariable)
+		{
+			IAssociationCalculDonneeCumulVariable association = this.MainManager.DeclarationsManager.CreateAssociationCalculDonneeCumulVariable();
+			association.IdCalculDonnee = this.InstanceId;
+			association.IdCumulVariable = cumulVariable.InstanceId;
+			return association;
+		}
+
+		public UbiList<ICumulVariable> CumulsVariables
+		{
+			get { return (UbiList<ICumulVariable>) this.GetIndirectCollection(this.Model.AssociationsCalculDonneeCumulVariableProperty); }
+		}
+
+		public UbiList<IAssociationCalculDonneeCumulVariable> AssociationsCalculDonneeCumulVariable
+		{
+			get { return (UbiList<IAssociationCalculDonneeCumulVariable>) this.CollectionPropertyValue(this.Model.AssociationsCalculDonneeCumulVariableProperty); }
+		}
+
+		public IAssociationCalculDonneeCumulVariable GetFromAssociationsCalculDonneeCumulVariable(Guid idCumulVariable)
+		{
+			return (IAssociationCalculDonneeCumulVariable) ((AlteTra.Model.Declarations.AssociationCalculDonneeCumulVariableModel)World.DeclarationsModel.AssociationCalculDonneeCumulVariableModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumulVariable);
+		}
+
+		public UbiList<ICalculDonnee> SousCalculsDonnees
+		{
+			get { return (UbiList<ICalculDonnee>) this.GetIndirectCollection(this.Model.AssociationsCalculDonneeCumulProperty); }
+		}
+
+		public UbiList<IAssociationCalculDonneeSousCalculDonnee> AssociationsCalculDonneeSousCalculDonnee
+		{
+			get { return (UbiList<IAssociationCalculDonneeSousCalculDonnee>) this.CollectionPropertyValue(this.Model.AssociationsCalculDonneeSousCalculDonneeProperty); }
+		}
+
+		public IAssociationCalculDonneeSousCalculDonnee GetFromAssociationsCalculDonneeSousCalculDonnee(Guid idSousCalculDonnee)
+		{
+			return (IAssociationCalculDonneeSousCalculDonnee) ((AlteTra.Model.Declarations.AssociationCalculDonneeSousCalculDonneeModel)World.DeclarationsModel.AssociationCalculDonneeSousCalculDonneeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idSousCalculDonnee);
+		}
+
+		public UbiList<ICalculDonneeRegularisation> CalculsDonneesRegularisation
+		{
+			get { return (UbiList<ICalculDonneeRegularisation>) this.CollectionPropertyValue(this.Model.CalculsDonneesRegularisationProperty); }
+		}
+
+		public ICalculDonneeRegularisation GetFromCalculsDonneesRegularisation(UbiDate periodeRegularisation)
+		{
+			return (ICalculDonneeRegularisation) ((AlteTra.Model.Declarations.CalculDonneeRegularisationModel)World.DeclarationsModel.CalculDonneeRegularisationModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, periodeRegularisation);
+		}
+
+		public UbiList<ICalculDonnee> CalculsDonnees
+		{
+			get { return (UbiList<ICalculDonnee>) this.GetIndirectCollection(this.Model.AssociationsCalculDonneeCumulProperty); }
+		}
+
+		public UbiList<IAssociationCalculDonneeSousCalculDonnee> AssociationsSousCalculDonneeCalculDonnee
+		{
+			get { return (UbiList<IAssociationCalculDonneeSousCalculDonnee>) this.CollectionPropertyValue(this.Model.AssociationsSousCalculDonneeCalculDonneeProperty); }
+		}
+
+		public IAssociationCalculDonneeSousCalculDonnee GetFromAssociationsSousCalculDonneeCalculDonnee(Guid idCalculDonnee)
+		{
+			return (IAssociationCalculDonneeSousCalculDonnee) ((AlteTra.Model.Declarations.AssociationCalculDonneeSousCalculDonneeModel)World.DeclarationsModel.AssociationCalculDonneeSousCalculDonneeModel).ByCalculDonneeIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idCalculDonnee);
+		}
+
+		private new CalculDonneeModel Model
+		{
+			get { return (CalculDonneeModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,371 @@
+using AlteTra.Model.DeclarationASSEDIC;
+using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.DeclarationDSN;
+using AlteTra.Model.Declarations;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.InfosGlobales;
+using AlteTra.Model.LienPaieExterne;
+using AlteTra.Model.Main;
+using AlteTra.Model.Outils;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Velnefen.Main;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel;
+
+namespace AlteTra.Velnefen.Dossier
+{
+	[Serializable()]
+	public sealed partial class EtablissementObject : AlteTra.Velnefen.Main.PaieObject, IEtablissement
+	{
+		[Serializable()]
+		public new sealed partial class Factory : EtablissementModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(EtablissementObject), "IEtablissement")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new EtablissementObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Main.PaieObject.Factory.FactoryContext
+			{
+				internal FactoryContext(EtablissementModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private EtablissementObject(EtablissementModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+		public string Code
+		{
+			get { return this.StringPropertyValue(this.Model.CodeProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeProperty, value); }
+		}
+
+		public string RaisonSociale
+		{
+			get { return this.StringPropertyValue(this.Model.RaisonSocialeProperty); }
+			set { this.SetStringPropertyValue(this.Model.RaisonSocialeProperty, value); }
+		}
+
+		public string FormeJuridique
+		{
+			get { return this.StringPropertyValue(this.Model.FormeJuridiqueProperty); }
+			set { this.SetStringPropertyValue(this.Model.FormeJuridiqueProperty, value); }
+		}
+
+		public string Activite
+		{
+			get { return this.StringPropertyValue(this.Model.ActiviteProperty); }
+			set { this.SetStringPropertyValue(this.Model.ActiviteProperty, value); }
+		}
+
+		public string CodeRegion
+		{
+			get { return this.StringPropertyValue(this.Model.CodeRegionProperty); }
+		}
+
+		public string CodeAPE
+		{
+			get { return this.StringPropertyValue(this.Model.CodeAPEProperty); }
+		}
+
+		public string PrenomEmployeur
+		{
+			get { return this.StringPropertyValue(this.Model.PrenomEmployeurProperty); }
+			set { this.SetStringPropertyValue(this.Model.PrenomEmployeurProperty, value); }
+		}
+
+		public bool SoumisTaxeSalaires
+		{
+			get { return this.BooleanPropertyValue(this.Model.SoumisTaxeSalairesProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.SoumisTaxeSalairesProperty, value); }
+		}
+
+		public TypePersonneEnum TypePersonne
+		{
+			get { return (TypePersonneEnum) this.EnumPropertyValue(this.Model.TypePersonneProperty); }
+			set { this.SetEnumPropertyValue(this.Model.TypePersonneProperty, value); }
+		}
+
+		public Guid? IdAPE
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdAPEProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdAPEProperty, value); }
+		}
+
+		public Guid? IdBanquePrincipale
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdBanquePrincipaleProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdBanquePrincipaleProperty, value); }
+		}
+
+		public Guid? IdRegion
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdRegionProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdRegionProperty, value); }
+		}
+
+		public Guid? IdPremierTauxAT
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdPremierTauxATProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdPremierTauxATProperty, value); }
+		}
+
+		public Guid? IdAffiliationSecuriteSociale
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdAffiliationSecuriteSocialeProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdAffiliationSecuriteSocialeProperty, value); }
+		}
+
+		public Guid? IdContratParticulier
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdContratParticulierProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdContratParticulierProperty, value); }
+		}
+
+		public bool EstEtablissementPrincipal
+		{
+			get { return this.BooleanPropertyValue(this.Model.EstEtablissementPrincipalProperty); }
+		}
+
+		public FormatSEPA NormeSEPA
+		{
+			get { return (FormatSEPA) this.EnumPropertyValue(this.Model.NormeSEPAProperty); }
+			set { this.SetEnumPropertyValue(this.Model.NormeSEPAProperty, value); }
+		}
+
+		public bool CvaeActif
+		{
+			get { return this.BooleanPropertyValue(this.Model.CvaeActifProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.CvaeActifProperty, value); }
+		}
+
+		public UbiDate DateFinValiditeMessageChangementTypeDsn
+		{
+			get { return this.DatePropertyValue(this.Model.DateFinValiditeMessageChangementTypeDsnProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateFinValiditeMessageChangementTypeDsnProperty, value); }
+		}
+
+		public IRegion Region
+		{
+			get { return (IRegion) this.GetPropertyValue(this.Model.RegionProperty); }
+			set { this.SetPropertyValue(this.Model.RegionProperty, value); }
+		}
+
+		public IEtablissementProfil EtablissementProfil
+		{
+			get { return (IEtablissementProfil) this.GetPropertyValue(this.Model.EtablissementProfilProperty); }
+			set { this.SetPropertyValue(this.Model.EtablissementProfilProperty, value); }
+		}
+
+		public IApe Ape
+		{
+			get { return (IApe) this.GetPropertyValue(this.Model.ApeProperty); }
+			set { this.SetPropertyValue(this.Model.ApeProperty, value); }
+		}
+
+		public UbiList<IEtablissementBanque> Banques
+		{
+			get { return (UbiList<IEtablissementBanque>) this.CollectionPropertyValue(this.Model.BanquesProperty); }
+		}
+
+		public IEtablissementBanque GetFromBanques(Guid instanceId)
+		{
+			return (IEtablissementBanque) ((AlteTra.Model.Dossier.EtablissementBanqueModel)World.DossierModel.EtablissementBanqueModel).IdxEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+		}
+
+		public UbiList<IEtablissementTauxAT> TauxAT
+		{
+			get { return (UbiList<IEtablissementTauxAT>) this.CollectionPropertyValue(this.Model.TauxATProperty); }
+		}
+
+		public IEtablissementAdresse Adresse
+		{
+			get { return (IEtablissementAdresse) this.GetPropertyValue(this.Model.AdresseProperty); }
+			set { this.SetPropertyValue(this.Model.AdresseProperty, value); }
+		}
+
+		public IAssociationEtablissementOrganisme AddOrganismes(IOrganisme organisme)
+		{
+			IAssociationEtablissementOrganisme association = this.MainManager.DossierManager.CreateAssociationEtablissementOrganisme();
+			association.IdEtablissement = this.InstanceId;
+			association.IdOrganisme = organisme.InstanceId;
+			return association;
+		}
+
+		public UbiList<IOrganisme> Organismes
+		{
+			get { return (UbiList<IOrganisme>) this.GetIndirectCollection(this.Model.AssociationsEtablissementOrganismeProperty); }
+		}
+
+		public UbiList<IAssociationEtablissementOrganisme> AssociationsEtablissementOrganisme
+		{
+			get { return (UbiList<IAssociationEtablissementOrganisme>) this.CollectionPropertyValue(this.Model.AssociationsEtablissementOrganismeProperty); }
+		}
+
+		public IAssociationEtablissementOrganisme GetFromAssociationsEtablissementOrganisme(Guid idOrganisme)
+		{
+			return (IAssociationEtablissementOrganisme) ((AlteTra.Model.Dossier.AssociationEtablissementOrganismeModel)World.DossierModel.AssociationEtablissementOrganismeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idOrganisme);
+		}
+
+		public IEtablissementAssedic EtablissementAssedic
+		{
+			get { return (IEtablissementAssedic) this.GetPropertyValue(this.Model.EtablissementAssedicProperty); }
+			set { this.SetPropertyValue(this.Model.EtablissementAssedicProperty, value); }
+		}
+
+		public IEtablissementBanque EtablissementBanquePrincipale
+		{
+			get { return (IEtablissementBanque) this.GetPropertyValue(this.Model.EtablissementBanquePrincipaleProperty); }
+			set { this.SetPropertyValue(this.Model.EtablissementBanquePrincipaleProperty, value); }
+		}
+
+		public IEtablissementTauxAT PremierTauxAT
+		{
+			get { return (IEtablissementTauxAT) this.GetPropertyValue(this.Model.PremierTauxATProperty); }
+			set { this.SetPropertyValue(this.Model.PremierTauxATProperty, value); }
+		}
+
+		public IAssociationEtablissementOrganisme AffiliationSecuriteSociale
+		{
+			get { return (IAssociationEtablissementOrganisme) this.GetPropertyValue(this.Model.AffiliationSecuriteSocialeProperty); }
+			set { this.SetPropertyValue(this.Model.AffiliationSecuriteSocialeProperty, value); }
+		}
+
+		public IEtablissementParametres EtablissementParametres
+		{
+			get { return (IEtablissementParametres) this.GetPropertyValue(this.Model.EtablissementParametresProperty); }
+			set { this.SetPropertyValue(this.Model.EtablissementParametresProperty, value); }
+		}
+
+		public UbiList<IEtablissementContact> EtablissementContacts
+		{
+			get { return (UbiList<IEtablissementContact>) this.CollectionPropertyValue(this.Model.EtablissementContactsProperty); }
+		}
+
+		public IEtablissementContact GetFromEtablissementContacts(Guid instanceId)
+		{
+			return (IEtablissementContact) ((AlteTra.Model.Dossier.EtablissementContactModel)World.DossierModel.EtablissementContactModel).IdxEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+		}
+
+		public IContratParticulier ContratParticulier
+		{
+			get { return (IContratParticulier) this.GetPropertyValue(this.Model.ContratParticulierProperty); }
+			set { this.SetPropertyValue(this.Model.ContratParticulierProperty, value); }
+		}
+
+		public IEtablissementDeclarations EtablissementDeclarations
+		{
+			get { return (IEtablissementDeclarations) this.GetPropertyValue(this.Model.EtablissementDeclarationsProperty); }
+			set { this.SetPropertyValue(this.Model.EtablissementDeclarationsProperty, value); }
+		}
+
+		public IEtablissementDADSU EtablissementDADSU
+		{
+			get { return (IEtablissementDADSU) this.GetPropertyValue(this.Model.EtablissementDADSUProperty); }
+			set { this.SetPropertyValue(this.Model.EtablissementDADSUProperty, value); }
+		}
+
+		public UbiList<IEtablissementContratExterne> EtablissementContratsExternes
+		{
+			get { return (UbiList<IEtablissementContratExterne>) this.CollectionPropertyValue(this.Model.EtablissementContratsExternesProperty); }
+		}
+
+		public UbiList<IEtablissementHistorique> EtablissementHistoriques
+		{
+			get { return (UbiList<IEtablissementHistorique>) this.CollectionPropertyValue(this.Model.EtablissementHistoriquesProperty); }
+		}
+
+		public UbiList<IComplementOETH> ComplementsOETH
+		{
+			get { return (UbiList<IComplementOETH>) this.CollectionPropertyValue(this.Model.ComplementsOETHProperty); }
+		}
+
+		public UbiList<ICotisationEtablissementDSN> CotisationEtablissementDSN
+		{
+			get { return (UbiList<ICotisationEtablissementDSN>) this.CollectionPropertyValue(this.Model.CotisationEtablissementDSNProperty); }
+		}
+
+		public UbiList<IParametrageVersementContratSocial> ParametragesVersementContratSocial
+		{
+			get { return (UbiList<IParametrageVersementContratSocial>) this.CollectionPropertyValue(this.Model.ParametragesVersementContratSocialProperty); }
+		}
+
+		public UbiList<ICotisationEtablissement> CotisationsEtablissement
+		{
+			get { return (UbiList<ICotisationEtablissement>) this.CollectionPropertyValue(this.Model.CotisationsEtablissementProperty); }
+		}
+
+		public UbiList<IAssociationEtablissementOrganismeHistorique> AssociationEtablissementOrganismeHistorique
+		{
+			get { return (UbiList<IAssociationEtablissementOrganismeHistorique>) this.CollectionPropertyValue(this.Model.AssociationEtablissementOrganismeHistoriqueProperty); }
+		}
+
+		public UbiList<IAssociationAutreContactDeclareCRMEtablissement> AssociationAutreContactDeclareCRMEtablissement
+		{
+			get { return (UbiList<IAssociationAutreContactDeclareCRMEtablissement>) this.CollectionPropertyValue(this.Model.AssociationAutreContactDeclareCRMEtablissementProperty); }
+		}
+
+		public IAssociationAutreContactDeclareCRMEtablissement GetFromAssociationAutreContactDeclareCRMEtablissement(Guid sourceAutreContactDeclareCRMInstanceId)
+		{
+			return (IAssociationAutreContactDeclareCRMEtablissement) ((AlteTra.Model.DeclarationDSN.AssociationAutreContactDeclareCRMEtablissementModel)World.DeclarationDSNModel.AssociationAutreContactDeclareCRMEtablissementModel).ByEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, sourceAutreContactDeclareCRMInstanceId);
+		}
+
+		public UbiList<IAssociationContactDeclarationEtablissement> AssociationContactDeclarationEtablissement
+		{
+			get { return (UbiList<IAssociationContactDeclarationEtablissement>) this.CollectionPropertyValue(this.Model.AssociationContactDeclarationEtablissementProperty); }
+		}
+
+		public IAssociationContactDeclarationEtablissement GetFromAssociationContactDeclarationEtablissement(Guid sourceContactDeclarationInstanceId)
+		{
+			return (IAssociationContactDeclarationEtablissement) ((AlteTra.Model.Declarations.AssociationContactDeclarationEtablissementModel)World.DeclarationsModel.AssociationContactDeclarationEtablissementModel).ByEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, sourceContactDeclarationInstanceId);
+		}
+
+		public string Siret
+		{
+			get { return this.StringPropertyValue(this.Model.SiretProperty); }
+			set { this.SetStringPropertyValue(this.Model.SiretProperty, value); }
+		}
+
+		public string Siren
+		{
+			get { return this.StringPropertyValue(this.Model.SirenProperty); }
+			set { this.SetStringPropertyValue(this.Model.SirenProperty, value); }
+		}
+
+		public string Nic
+		{
+			get { return this.StringPropertyValue(this.Model.NicProperty); }
+			set { this.SetStringPropertyValue(this.Model.NicProperty, value); }
+		}
+
+		public string SirenStocke
+		{
+			get { return this.StringPropertyValue(this.Model.SirenStockeProperty); }
+			set { this.SetStringPropertyValue(this.Model.SirenStockeProperty, value); }
+		}
+
+		public string NicStocke
+		{
+			get { return this.StringPropertyValue(this.Model.NicStockeProperty); }
+			set { this.SetStringPropertyValue(this.Model.NicStockeProperty, value); }
+		}
+
+		private new EtablissementModel Model
+		{
+			get { return (EtablissementModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using AlteTra.Model.Dossier;
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Velnefen.Main;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel;
+
+namespace AlteTra.Velnefen.Dossier
+{
+	[Serializable()]
+	public sealed partial class EtablissementProfilObject : ProfilObject, IEtablissementProfil
+	{
+		[Serializable()]
+		public new sealed partial class Factory : EtablissementProfilModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(EtablissementProfilObject), "IEtablissementProfil")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new EtablissementProfilObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : ProfilObject.Factory.FactoryContext
+			{
+				internal FactoryContext(EtablissementProfilModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private EtablissementProfilObject(EtablissementProfilModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+
+		private new EtablissementProfilModel Model
+		{
+			get { return (EtablissementProfilModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using AlteTra.Model.Dossier;
+using AlteTra.Model.Main;
+using AlteTra.Model.Outils;
+using AlteTra.Velnefen.Main;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Velnefen.Dossier
+{
+	[Serializable()]
+	public sealed partial class OrganismeBanqueObject : BanqueObject, IOrganismeBanque
+	{
+		[Serializable()]
+		public new sealed partial class Factory : OrganismeBanqueModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(OrganismeBanqueObject), "IOrganismeBanque")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new OrganismeBanqueObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : BanqueObject.Factory.FactoryContext
+			{
+				internal FactoryContext(OrganismeBanqueModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private OrganismeBanqueObject(OrganismeBanqueModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+
+		private new OrganismeBanqueModel Model
+		{
+			get { return (OrganismeBanqueModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using AlteTra.Model.InfosGlobales;
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Velnefen.Main;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Velnefen.InfosGlobales
+{
+	[Serializable()]
+	public sealed partial class ConventionCollectiveProfilObject : ProfilObject, IConventionCollectiveProfil
+	{
+		[Serializable()]
+		public new sealed partial class Factory : ConventionCollectiveProfilModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(ConventionCollectiveProfilObject), "IConventionCollectiveProfil")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new ConventionCollectiveProfilObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : ProfilObject.Factory.FactoryContext
+			{
+				internal FactoryContext(ConventionCollectiveProfilModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private ConventionCollectiveProfilObject(ConventionCollectiveProfilModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+
+		private new ConventionCollectiveProfilModel Model
+		{
+			get { return (ConventionCollectiveProfilModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,47 @@
+using AlteTra.Model.InfosGlobales;
+using AlteTra.Model.Main;
+using AlteTra.Velnefen.Main;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Velnefen.InfosGlobales
+{
+	[Serializable()]
+	public sealed partial class RegionProfilObject : ProfilObject, IRegionProfil
+	{
+		[Serializable()]
+		public new sealed partial class Factory : RegionProfilModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(RegionProfilObject), "IRegionProfil")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new RegionProfilObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : ProfilObject.Factory.FactoryContext
+			{
+				internal FactoryContext(RegionProfilModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private RegionProfilObject(RegionProfilModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+
+		private new RegionProfilModel Model
+		{
+			get { return (RegionProfilModel) this.GetFactory(); }
+		}
+	}
+}

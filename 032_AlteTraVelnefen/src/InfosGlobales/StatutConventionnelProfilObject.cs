@@ -1,0 +1,47 @@
+using AlteTra.Model.InfosGlobales;
+using AlteTra.Model.Main;
+using AlteTra.Velnefen.Main;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Velnefen.InfosGlobales
+{
+	[Serializable()]
+	public sealed partial class StatutConventionnelProfilObject : ProfilObject, IStatutConventionnelProfil
+	{
+		[Serializable()]
+		public new sealed partial class Factory : StatutConventionnelProfilModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(StatutConventionnelProfilObject), "IStatutConventionnelProfil")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new StatutConventionnelProfilObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : ProfilObject.Factory.FactoryContext
+			{
+				internal FactoryContext(StatutConventionnelProfilModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private StatutConventionnelProfilObject(StatutConventionnelProfilModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+
+		private new StatutConventionnelProfilModel Model
+		{
+			get { return (StatutConventionnelProfilModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,88 @@
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Velnefen.Main;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Velnefen.PlanPaie
+{
+	[Serializable()]
+	public sealed partial class AssociationCumulVariableVersionObject : AlteTra.Velnefen.Main.PaieObject, IAssociationCumulVariableVersion
+	{
+		[Serializable()]
+		public new sealed partial class Factory : AssociationCumulVariableVersionModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(AssociationCumulVariableVersionObject), "IAssociationCumulVariableVersion")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new AssociationCumulVariableVersionObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Main.PaieObject.Factory.FactoryContext
+			{
+				internal FactoryContext(AssociationCumulVariableVersionModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private AssociationCumulVariableVersionObject(AssociationCumulVariableVersionModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+		public IAssociationCumulVariable AssociationCumulVariable
+		{
+			get { return (IAssociationCumulVariable) this.GetPropertyValue(this.Model.AssociationCumulVariableProperty); }
+			set { this.SetPropertyValue(this.Model.AssociationCumulVariableProperty, value); }
+		}
+
+		public System.Guid IdAssociationCumulVariable
+		{
+			get { return this.GuidPropertyValue(this.Model.IdAssociationCumulVariableProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdAssociationCumulVariableProperty, value); }
+		}
+
+		public System.Guid IdMiseAJourPlanPaieDebut
+		{
+			get { return this.GuidPropertyValue(this.Model.IdMiseAJourPlanPaieDebutProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdMiseAJourPlanPaieDebutProperty, value); }
+		}
+
+		public System.Nullable<System.Guid> IdMiseAJourPlanPaieFin
+		{
+			get { return (System.Nullable<System.Guid>) this.GetPropertyValue(this.Model.IdMiseAJourPlanPaieFinProperty); }
+			set { this.SetPropertyValue(this.Model.IdMiseAJourPlanPaieFinProperty, value); }
+		}
+
+		public AjoutEnum Sens
+		{
+			get { return (AjoutEnum) this.EnumPropertyValue(this.Model.SensProperty); }
+			set { this.SetEnumPropertyValue(this.Model.SensProperty, value); }
+		}
+
+		public IMiseAJourPlanPaie MiseAJourPlanPaieDebut
+		{
+			get { return (IMiseAJourPlanPaie) this.GetPropertyValue(this.Model.MiseAJourPlanPaieDebutProperty); }
+			set { this.SetPropertyValue(this.Model.MiseAJourPlanPaieDebutProperty, value); }
+		}
+
+		public IMiseAJourPlanPaie MiseAJourPlanPaieFin
+		{
+			get { return (IMiseAJourPlanPaie) this.GetPropertyValue(this.Model.MiseAJourPlanPaieFinProperty); }
+			set { this.SetPropertyValue(this.Model.MiseAJourPlanPaieFinProperty, value); }
+		}
+
+		private new AssociationCumulVariableVersionModel Model
+		{
+			get { return (AssociationCumulVariableVersionModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,569 @@
+using AlteTra.Model.Bulletins;
+using AlteTra.Model.Comptabilite;
+using AlteTra.Model.DeclarationDUCS;
+using AlteTra.Model.Declarations;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.InfosGlobales;
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie.Editions;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Velnefen.Main;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Velnefen.PlanPaie
+{
+	[Serializable()]
+	public sealed partial class RubriqueObject : AlteTra.Velnefen.Main.PaieObject, IRubrique
+	{
+		[Serializable()]
+		public new sealed partial class Factory : RubriqueModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(RubriqueObject), "IRubrique")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new RubriqueObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Main.PaieObject.Factory.FactoryContext
+			{
+				internal FactoryContext(RubriqueModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private RubriqueObject(RubriqueModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+		public string Code
+		{
+			get { return this.StringPropertyValue(this.Model.CodeProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeProperty, value); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(this.Model.LibelleProperty); }
+			set { this.SetStringPropertyValue(this.Model.LibelleProperty, value); }
+		}
+
+		public long Ordre
+		{
+			get { return this.LongPropertyValue(this.Model.OrdreProperty); }
+			set { this.SetLongPropertyValue(this.Model.OrdreProperty, value); }
+		}
+
+		public string Base
+		{
+			get { return this.StringPropertyValue(this.Model.BaseProperty); }
+			set { this.SetStringPropertyValue(this.Model.BaseProperty, value); }
+		}
+
+		public string TauxSalarial
+		{
+			get { return this.StringPropertyValue(this.Model.TauxSalarialProperty); }
+			set { this.SetStringPropertyValue(this.Model.TauxSalarialProperty, value); }
+		}
+
+		public string MontantSalarial
+		{
+			get { return this.StringPropertyValue(this.Model.MontantSalarialProperty); }
+			set { this.SetStringPropertyValue(this.Model.MontantSalarialProperty, value); }
+		}
+
+		public string TauxPatronal
+		{
+			get { return this.StringPropertyValue(this.Model.TauxPatronalProperty); }
+			set { this.SetStringPropertyValue(this.Model.TauxPatronalProperty, value); }
+		}
+
+		public string MontantPatronal
+		{
+			get { return this.StringPropertyValue(this.Model.MontantPatronalProperty); }
+			set { this.SetStringPropertyValue(this.Model.MontantPatronalProperty, value); }
+		}
+
+		public SensEnum Sens
+		{
+			get { return (SensEnum) this.EnumPropertyValue(this.Model.SensProperty); }
+			set { this.SetEnumPropertyValue(this.Model.SensProperty, value); }
+		}
+
+		public ModeCalculEnum ModeCalcul
+		{
+			get { return (ModeCalculEnum) this.EnumPropertyValue(this.Model.ModeCalculProperty); }
+			set { this.SetEnumPropertyValue(this.Model.ModeCalculProperty, value); }
+		}
+
+		public MoisEnum MoisInitialisation
+		{
+			get { return (MoisEnum) this.EnumPropertyValue(this.Model.MoisInitialisationProperty); }
+			set { this.SetEnumPropertyValue(this.Model.MoisInitialisationProperty, value); }
+		}
+
+		public bool Active
+		{
+			get { return this.BooleanPropertyValue(this.Model.ActiveProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.ActiveProperty, value); }
+		}
+
+		public TypeRubriqueEnum TypeRubrique
+		{
+			get { return (TypeRubriqueEnum) this.EnumPropertyValue(this.Model.TypeRubriqueProperty); }
+			set { this.SetEnumPropertyValue(this.Model.TypeRubriqueProperty, value); }
+		}
+
+		public UbiDate DateRegularisation
+		{
+			get { return this.DatePropertyValue(this.Model.DateRegularisationProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateRegularisationProperty, value); }
+		}
+
+		public string ConditionApplication
+		{
+			get { return this.StringPropertyValue(this.Model.ConditionApplicationProperty); }
+			set { this.SetStringPropertyValue(this.Model.ConditionApplicationProperty, value); }
+		}
+
+		public string CodeTranche
+		{
+			get { return this.StringPropertyValue(this.Model.CodeTrancheProperty); }
+		}
+
+		public string CodeAssiette
+		{
+			get { return this.StringPropertyValue(this.Model.CodeAssietteProperty); }
+		}
+
+		public MoisEnum MoisRegularisation
+		{
+			get { return (MoisEnum) this.EnumPropertyValue(this.Model.MoisRegularisationProperty); }
+			set { this.SetEnumPropertyValue(this.Model.MoisRegularisationProperty, value); }
+		}
+
+		public MoisEnum MoisActivation
+		{
+			get { return (MoisEnum) this.EnumPropertyValue(this.Model.MoisActivationProperty); }
+			set { this.SetEnumPropertyValue(this.Model.MoisActivationProperty, value); }
+		}
+
+		public string ConditionAffectation
+		{
+			get { return this.StringPropertyValue(this.Model.ConditionAffectationProperty); }
+			set { this.SetStringPropertyValue(this.Model.ConditionAffectationProperty, value); }
+		}
+
+		public bool FrontSaisieElements
+		{
+			get { return this.BooleanPropertyValue(this.Model.FrontSaisieElementsProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.FrontSaisieElementsProperty, value); }
+		}
+
+		public bool FrontActivee
+		{
+			get { return this.BooleanPropertyValue(this.Model.FrontActiveeProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.FrontActiveeProperty, value); }
+		}
+
+		public Guid? IdAssiette
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdAssietteProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdAssietteProperty, value); }
+		}
+
+		public Guid? IdTranche
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdTrancheProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdTrancheProperty, value); }
+		}
+
+		public string CodeDUCS
+		{
+			get { return this.StringPropertyValue(this.Model.CodeDUCSProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeDUCSProperty, value); }
+		}
+
+		public TypeOrganismeEnum? TypeOrganisme
+		{
+			get { return (TypeOrganismeEnum?) this.EnumPropertyValue(this.Model.TypeOrganismeProperty); }
+			set { this.SetEnumPropertyValue(this.Model.TypeOrganismeProperty, value); }
+		}
+
+		public Guid? IdOrganisme
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdOrganismeProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdOrganismeProperty, value); }
+		}
+
+		public IRubriqueVersion VersionEnCours
+		{
+			get { return (IRubriqueVersion) this.GetPropertyValue(this.Model.VersionEnCoursProperty); }
+			set { this.SetPropertyValue(this.Model.VersionEnCoursProperty, value); }
+		}
+
+		public bool ExclueGarantieNetAPayer
+		{
+			get { return this.BooleanPropertyValue(this.Model.ExclueGarantieNetAPayerProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.ExclueGarantieNetAPayerProperty, value); }
+		}
+
+		public bool FrontFavori
+		{
+			get { return this.BooleanPropertyValue(this.Model.FrontFavoriProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.FrontFavoriProperty, value); }
+		}
+
+		public bool ReinitialisationSortieDuSalarie
+		{
+			get { return this.BooleanPropertyValue(this.Model.ReinitialisationSortieDuSalarieProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.ReinitialisationSortieDuSalarieProperty, value); }
+		}
+
+		public string LibelleCodeDUCS
+		{
+			get { return this.StringPropertyValue(this.Model.LibelleCodeDUCSProperty); }
+			set { this.SetStringPropertyValue(this.Model.LibelleCodeDUCSProperty, value); }
+		}
+
+		public string Aide
+		{
+			get { return this.StringPropertyValue(this.Model.AideProperty); }
+			set { this.SetStringPropertyValue(this.Model.AideProperty, value); }
+		}
+
+		public Guid? IdCodeDUCS
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdCodeDUCSProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdCodeDUCSProperty, value); }
+		}
+
+		public string LibelleCourt
+		{
+			get { return this.StringPropertyValue(this.Model.LibelleCourtProperty); }
+			set { this.SetStringPropertyValue(this.Model.LibelleCourtProperty, value); }
+		}
+
+		public string CodeInseeCommune
+		{
+			get { return this.StringPropertyValue(this.Model.CodeInseeCommuneProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeInseeCommuneProperty, value); }
+		}
+
+		public string QualifiantLigneCotisationDUCS
+		{
+			get { return this.StringPropertyValue(this.Model.QualifiantLigneCotisationDUCSProperty); }
+			set { this.SetStringPropertyValue(this.Model.QualifiantLigneCotisationDUCSProperty, value); }
+		}
+
+		public string QualifiantAGFFAPEC
+		{
+			get { return this.StringPropertyValue(this.Model.QualifiantAGFFAPECProperty); }
+			set { this.SetStringPropertyValue(this.Model.QualifiantAGFFAPECProperty, value); }
+		}
+
+		public string CodeAssietteDUCS
+		{
+			get { return this.StringPropertyValue(this.Model.CodeAssietteDUCSProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeAssietteDUCSProperty, value); }
+		}
+
+		public string QualifiantAssietteDUCS
+		{
+			get { return this.StringPropertyValue(this.Model.QualifiantAssietteDUCSProperty); }
+			set { this.SetStringPropertyValue(this.Model.QualifiantAssietteDUCSProperty, value); }
+		}
+
+		public string CodePopulationNormeDUCS
+		{
+			get { return this.StringPropertyValue(this.Model.CodePopulationNormeDUCSProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodePopulationNormeDUCSProperty, value); }
+		}
+
+		public string CodeConditionSpecialeCotisationDUCS
+		{
+			get { return this.StringPropertyValue(this.Model.CodeConditionSpecialeCotisationDUCSProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeConditionSpecialeCotisationDUCSProperty, value); }
+		}
+
+		public PeriodiciteEnum Periodicite
+		{
+			get { return (PeriodiciteEnum) this.EnumPropertyValue(this.Model.PeriodiciteProperty); }
+			set { this.SetEnumPropertyValue(this.Model.PeriodiciteProperty, value); }
+		}
+
+		public VersementEnum Versement
+		{
+			get { return (VersementEnum) this.EnumPropertyValue(this.Model.VersementProperty); }
+			set { this.SetEnumPropertyValue(this.Model.VersementProperty, value); }
+		}
+
+		public Guid? IdSousRisque
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdSousRisqueProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdSousRisqueProperty, value); }
+		}
+
+		public ISousRisque SousRisque
+		{
+			get { return (ISousRisque) this.GetPropertyValue(this.Model.SousRisqueProperty); }
+			set { this.SetPropertyValue(this.Model.SousRisqueProperty, value); }
+		}
+
+		public bool EstFiscal
+		{
+			get { return this.BooleanPropertyValue(this.Model.EstFiscalProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.EstFiscalProperty, value); }
+		}
+
+		public bool ForceAffichage
+		{
+			get { return this.BooleanPropertyValue(this.Model.ForceAffichageProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.ForceAffichageProperty, value); }
+		}
+
+		public bool VersementTransport
+		{
+			get { return this.BooleanPropertyValue(this.Model.VersementTransportProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.VersementTransportProperty, value); }
+		}
+
+		public String LibelleAssistant
+		{
+			get { return this.StringPropertyValue(this.Model.LibelleAssistantProperty); }
+			set { this.SetStringPropertyValue(this.Model.LibelleAssistantProperty, value); }
+		}
+
+		public TypeModeleEnum? TypeModele
+		{
+			get { return (TypeModeleEnum?) this.EnumPropertyValue(this.Model.TypeModeleProperty); }
+			set { this.SetEnumPropertyValue(this.Model.TypeModeleProperty, value); }
+		}
+
+		public String AideAssistant
+		{
+			get { return this.StringPropertyValue(this.Model.AideAssistantProperty); }
+			set { this.SetStringPropertyValue(this.Model.AideAssistantProperty, value); }
+		}
+
+		public bool IsFromWizard
+		{
+			get { return this.BooleanPropertyValue(this.Model.IsFromWizardProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.IsFromWizardProperty, value); }
+		}
+
+		public Guid? IdRubriqueModele
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdRubriqueModeleProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdRubriqueModeleProperty, value); }
+		}
+
+		public ITranche Tranche
+		{
+			get { return (ITranche) this.GetPropertyValue(this.Model.TrancheProperty); }
+			set { this.SetPropertyValue(this.Model.TrancheProperty, value); }
+		}
+
+		public IVariable Assiette
+		{
+			get { return (IVariable) this.GetPropertyValue(this.Model.AssietteProperty); }
+			set { this.SetPropertyValue(this.Model.AssietteProperty, value); }
+		}
+
+		public IOrganisme Organisme
+		{
+			get { return (IOrganisme) this.GetPropertyValue(this.Model.OrganismeProperty); }
+			set { this.SetPropertyValue(this.Model.OrganismeProperty, value); }
+		}
+
+		public UbiList<IRubriqueVersion> Versions
+		{
+			get { return (UbiList<IRubriqueVersion>) this.CollectionPropertyValue(this.Model.VersionsProperty); }
+		}
+
+		public IRubriqueVersion GetFromVersions(Guid idMiseAJourPlanPaie)
+		{
+			return (IRubriqueVersion) ((AlteTra.Model.PlanPaie.RubriqueVersionModel)World.PlanPaieModel.RubriqueVersionModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idMiseAJourPlanPaie);
+		}
+
+		public ISuffixeRubriqueDUCS SuffixeRubriqueDUCS
+		{
+			get { return (ISuffixeRubriqueDUCS) this.GetPropertyValue(this.Model.SuffixeRubriqueDUCSProperty); }
+			set { this.SetPropertyValue(this.Model.SuffixeRubriqueDUCSProperty, value); }
+		}
+
+		public ICodeDUCS CodeDUCSEdi
+		{
+			get { return (ICodeDUCS) this.GetPropertyValue(this.Model.CodeDUCSEdiProperty); }
+			set { this.SetPropertyValue(this.Model.CodeDUCSEdiProperty, value); }
+		}
+
+		public IRubrique RubriqueModele
+		{
+			get { return (IRubrique) this.GetPropertyValue(this.Model.RubriqueModeleProperty); }
+			set { this.SetPropertyValue(this.Model.RubriqueModeleProperty, value); }
+		}
+
+		public UbiList<IProfil> Profils
+		{
+			get { return (UbiList<IProfil>) this.GetIndirectCollection(this.Model.AssociationsProfilRubProperty); }
+		}
+
+		public UbiList<IAssociationProfilRub> AssociationsProfilRub
+		{
+			get { return (UbiList<IAssociationProfilRub>) this.CollectionPropertyValue(this.Model.AssociationsProfilRubProperty); }
+		}
+
+		public IAssociationProfilRub GetFromAssociationsProfilRub(Guid idProfil)
+		{
+			return (IAssociationProfilRub) ((AlteTra.Model.PlanPaie.AssociationProfilRubModel)World.PlanPaieModel.AssociationProfilRubModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idProfil);
+		}
+
+		public UbiList<IProfil> ProfilsModificateurs
+		{
+			get { return (UbiList<IProfil>) this.GetIndirectCollection(this.Model.AssociationsProfilRubProperty); }
+		}
+
+		public UbiList<IElementProfilRub> ElementsProfilRub
+		{
+			get { return (UbiList<IElementProfilRub>) this.CollectionPropertyValue(this.Model.ElementsProfilRubProperty); }
+		}
+
+		public IElementProfilRub GetFromElementsProfilRub(Guid idProfil)
+		{
+			return (IElementProfilRub) ((AlteTra.Model.PlanPaie.ElementProfilRubModel)World.PlanPaieModel.ElementProfilRubModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idProfil);
+		}
+
+		public UbiList<ICumul> Cumuls
+		{
+			get { return (UbiList<ICumul>) this.GetIndirectCollection(this.Model.AssociationsCumulRubProperty); }
+		}
+
+		public UbiList<IAssociationCumulRub> AssociationsCumulRub
+		{
+			get { return (UbiList<IAssociationCumulRub>) this.CollectionPropertyValue(this.Model.AssociationsCumulRubProperty); }
+		}
+
+		public IAssociationCumulRub GetFromAssociationsCumulRub(Guid idCumul)
+		{
+			return (IAssociationCumulRub) ((AlteTra.Model.PlanPaie.AssociationCumulRubModel)World.PlanPaieModel.AssociationCumulRubModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumul);
+		}
+
+		public UbiList<IEcriture> Ecritures
+		{
+			get { return (UbiList<IEcriture>) this.GetIndirectCollection(this.Model.AssociationsEcritureRubProperty); }
+		}
+
+		public UbiList<IAssociationEcritureRub> AssociationsEcritureRub
+		{
+			get { return (UbiList<IAssociationEcritureRub>) this.CollectionPropertyValue(this.Model.AssociationsEcritureRubProperty); }
+		}
+
+		public IAssociationEcritureRub GetFromAssociationsEcritureRub(Guid idEcriture)
+		{
+			return (IAssociationEcritureRub) ((AlteTra.Model.Comptabilite.AssociationEcritureRubModel)World.ComptabiliteModel.AssociationEcritureRubModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idEcriture);
+		}
+
+		public IAssociationStatutRubrique AddStatutsConventionnels(IStatutConventionnel statutConventionnel)
+		{
+			IAssociationStatutRubrique association = this.MainManager.InfosGlobalesManager.CreateAssociationStatutRubrique();
+			association.IdRubrique = this.InstanceId;
+			association.IdStatutConventionnel = statutConventionnel.InstanceId;
+			return association;
+		}
+
+		public UbiList<IStatutConventionnel> StatutsConventionnels
+		{
+			get { return (UbiList<IStatutConventionnel>) this.GetIndirectCollection(this.Model.AssociationsStatutRubriqueProperty); }
+		}
+
+		public UbiList<IAssociationStatutRubrique> AssociationsStatutRubrique
+		{
+			get { return (UbiList<IAssociationStatutRubrique>) this.CollectionPropertyValue(this.Model.AssociationsStatutRubriqueProperty); }
+		}
+
+		public IAssociationStatutRubrique GetFromAssociationsStatutRubrique(Guid idStatutConventionnel)
+		{
+			return (IAssociationStatutRubrique) ((AlteTra.Model.InfosGlobales.AssociationStatutRubriqueModel)World.InfosGlobalesModel.AssociationStatutRubriqueModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idStatutConventionnel);
+		}
+
+		public UbiList<IAssociationGroupeRubrique> AssociationsGroupeRubrique
+		{
+			get { return (UbiList<IAssociationGroupeRubrique>) this.CollectionPropertyValue(this.Model.AssociationsGroupeRubriqueProperty); }
+		}
+
+		public IAssociationGroupeRubrique GetFromAssociationsGroupeRubrique(Guid idGroupeVariable)
+		{
+			return (IAssociationGroupeRubrique) ((AlteTra.Model.PlanPaie.AssociationGroupeRubriqueModel)World.PlanPaieModel.AssociationGroupeRubriqueModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupeVariable);
+		}
+
+		public UbiList<IAssociationCalculDonneeRubrique> AssociationsCalculDonneeRubrique
+		{
+			get { return (UbiList<IAssociationCalculDonneeRubrique>) this.CollectionPropertyValue(this.Model.AssociationsCalculDonneeRubriqueProperty); }
+		}
+
+		public IAssociationOrganismeRubrique AddOrganismes(IOrganisme organisme)
+		{
+			IAssociationOrganismeRubrique association = this.MainManager.DeclarationDUCSManager.CreateAssociationOrganismeRubrique();
+			association.IdRubrique = this.InstanceId;
+			association.IdOrganisme = organisme.InstanceId;
+			return association;
+		}
+
+		public UbiList<IOrganisme> Organismes
+		{
+			get { return (UbiList<IOrganisme>) this.GetIndirectCollection(this.Model.AssociationsOrganismeRubriqueProperty); }
+		}
+
+		public UbiList<IAssociationOrganismeRubrique> AssociationsOrganismeRubrique
+		{
+			get { return (UbiList<IAssociationOrganismeRubrique>) this.CollectionPropertyValue(this.Model.AssociationsOrganismeRubriqueProperty); }
+		}
+
+		public IAssociationOrganismeRubrique GetFromAssociationsOrganismeRubrique(Guid idOrganisme)
+		{
+			return (IAssociationOrganismeRubrique) ((AlteTra.Model.DeclarationDUCS.AssociationOrganismeRubriqueModel)World.DeclarationDUCSModel.AssociationOrganismeRubriqueModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idOrganisme);
+		}
+
+		public IAssociationDossierContratSocialRubrique AddDossierContratsSociaux(IDossierContratSocial dossierContratSocial)
+		{
+			IAssociationDossierContratSocialRubrique association = this.MainManager.DossierManager.CreateAssociationDossierContratSocialRubrique();
+			association.IdRubrique = this.InstanceId;
+			association.IdDossierContratSocial = dossierContratSocial.InstanceId;
+			return association;
+		}
+
+		public UbiList<IDossierContratSocial> DossierContratsSociaux
+		{
+			get { return (UbiList<IDossierContratSocial>) this.GetIndirectCollection(this.Model.AssociationsDossierContratSocialRubriqueProperty); }
+		}
+
+		public UbiList<IAssociationDossierContratSocialRubrique> AssociationsDossierContratSocialRubrique
+		{
+			get { return (UbiList<IAssociationDossierContratSocialRubrique>) this.CollectionPropertyValue(this.Model.AssociationsDossierContratSocialRubriqueProperty); }
+		}
+
+		public IAssociationDossierContratSocialRubrique GetFromAssociationsDossierContratSocialRubrique(Guid idDossierContratSocial)
+		{
+			return (IAssociationDossierContratSocialRubrique) ((AlteTra.Model.Dossier.AssociationDossierContratSocialRubriqueModel)World.DossierModel.AssociationDossierContratSocialRubriqueModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDossierContratSocial);
+		}
+
+		public UbiList<IAssociationCalculDonneeRubriqueRegularisation> Links
+		{
+			get { return (UbiList<IAssociationCalculDonneeRubriqueRegularisation>) this.CollectionPropertyValue(this.Model.LinksProperty); }
+		}
+
+		private new RubriqueModel Model
+		{
+			get { return (RubriqueModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,69 @@
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Velnefen.Main;
+using Sage.Shared.Core;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Velnefen.PlanPaie
+{
+	[Serializable()]
+	public sealed partial class ThemeVariableObject : AlteTra.Velnefen.Main.PaieObject, IThemeVariable
+	{
+		[Serializable()]
+		public new sealed partial class Factory : ThemeVariableModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(ThemeVariableObject), "IThemeVariable")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new ThemeVariableObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Main.PaieObject.Factory.FactoryContext
+			{
+				internal FactoryContext(ThemeVariableModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private ThemeVariableObject(ThemeVariableModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+		public String Code
+		{
+			get { return this.StringPropertyValue(this.Model.CodeProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeProperty, value); }
+		}
+
+		public String Libelle
+		{
+			get { return this.StringPropertyValue(this.Model.LibelleProperty); }
+			set { this.SetStringPropertyValue(this.Model.LibelleProperty, value); }
+		}
+
+		public UbiList<IAssociationThemeGroupe> AssociationsThemeGroupe
+		{
+			get { return (UbiList<IAssociationThemeGroupe>) this.CollectionPropertyValue(this.Model.AssociationsThemeGroupeProperty); }
+		}
+
+		public IAssociationThemeGroupe GetFromAssociationsThemeGroupe(Guid idGroupeVariable)
+		{
+			return (IAssociationThemeGroupe) ((AlteTra.Model.PlanPaie.AssociationThemeGroupeModel)World.PlanPaieModel.AssociationThemeGroupeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupeVariable);
+		}
+
+		private new ThemeVariableModel Model
+		{
+			get { return (ThemeVariableModel) this.GetFactory(); }
+		}
+	}
+}
