@@ -7,6 +7,10 @@ namespace AlteTra.Report.ReportFromPdf
 {
     internal static class ListePdfs
     {
+        internal const string DSIJ_CheminS3201 = "AlteTra.Report.ReportFromPdf.DSIJ.S3201.pdf";
+        internal const string DSIJ_CheminS3202 = "AlteTra.Report.ReportFromPdf.DSIJ.S3202.pdf";
+        internal const string DSIJ_CheminS6202 = "AlteTra.Report.ReportFromPdf.DSIJ.S6202.pdf";
+
         #region méthodes de battleFrame
         /// <summary>
         /// Methode reccueraut un stream d'apres le nom d'un PDF dans une dll

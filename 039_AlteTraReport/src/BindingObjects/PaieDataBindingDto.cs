@@ -1,0 +1,15 @@
+using Valdera.Kernel.DataBinding;
+using AlteTra.Model.Main;
+
+namespace AlteTra.Report.BindingObjects
+{
+	/// <summary>
+	/// Base for the report DTOs. It only hands the model object to the kernel base.
+	/// </summary>
+	public abstract class PaieDataBindingDto : UbiDataBindingDTO
+	{
+		protected PaieDataBindingDto(PaieSerializableObject modelDto) : base(modelDto)
+		{
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using System.ComponentModel;
+using Valdera.Kernel.DataBinding;
+using Valdera.Kernel.Meta;
+using AlteTra.Model.Main;
+
+namespace AlteTra.Report.BindingObjects
+{
+	/// <summary>
+	/// Base for the report binding managers: the main manager is the one given through SetMainManager.
+	/// </summary>
+	public abstract class PaieDataBindingManager : UbiDataBindingManager
+	{
+		private UbiMainManager _mainManager;
+
+		protected PaieDataBindingManager() {}
+
+		public void SetMainManager(UbiMainManager mainManager)
+		{
+			_mainManager = mainManager;
+		}
+
+		public override UbiMainManager MainManager {
+			get { return _mainManager; }
+		}
+
+		public string GetParameter(string key)
+		{
+			return null;
+		}
+
+		[Browsable(false)]
+		public IPaieMainManager PaieMainManager {
+			get { return (IPaieMainManager)MainManager; }
+		}
+	}
+}
