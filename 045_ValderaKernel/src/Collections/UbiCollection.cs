@@ -2011,7 +2011,7 @@ namespace Valdera.Kernel.Collections
         {
             for (int i = 0; i < _restrictingValues.Length; ++i)
             {
-                _sortExpressions[i].SetValue(null, element, _restrictingValues[i]);
+                _sortExpressions[i].SetValue((SbfContext)null, element, _restrictingValues[i]);
             }
         }
 
@@ -3428,7 +3428,7 @@ namespace Valdera.Kernel.Collections
 				values2 = new object[_sortExpressions.Length];
 				Array.Copy(values, 0, values2, 0, values.Length);
 				
-				if (position.Operator == SbfComparisonOperator.Equals) 
+				if (position.Operator == UbiOperator.Equal) 
 				{
 					
 					posLeft = LookupKey(context, values2);
@@ -3441,7 +3441,7 @@ namespace Valdera.Kernel.Collections
 					if (posLeft == posRight)
 						posRight = posLeft - 1;
 				} 
-				else if (position.Operator == SbfComparisonOperator.LessThan) 
+				else if (position.Operator == UbiOperator.LessThan) 
 				{
 					posRight = LookupKey(context, values3);
 					posRight = -(posRight + 1);
@@ -3450,7 +3450,7 @@ namespace Valdera.Kernel.Collections
 					else
 						posLeft = 0;
 				} 
-				else if (position.Operator == SbfComparisonOperator.LessThanOrEqualTo) 
+				else if (position.Operator == UbiOperator.LessOrEqual) 
 				{
 					posRight = LookupKey(context, values2);
 					posRight = -(posRight + 1);
@@ -3459,7 +3459,7 @@ namespace Valdera.Kernel.Collections
 					else
 						posLeft = 0;
 				} 
-				else if (position.Operator == SbfComparisonOperator.GreaterThan) 
+				else if (position.Operator == UbiOperator.GreaterThan) 
 				{
 					posLeft = LookupKey(context, values2);
 					posLeft = -(posLeft + 1);
@@ -3468,7 +3468,7 @@ namespace Valdera.Kernel.Collections
 					else
 						posRight = _count;
 				} 
-				else if (position.Operator == SbfComparisonOperator.GreaterThanOrEqualTo) 
+				else if (position.Operator == UbiOperator.GreaterOrEqual) 
 				{
 					posLeft = LookupKey(context, values3);
 					posLeft = -(posLeft + 1);

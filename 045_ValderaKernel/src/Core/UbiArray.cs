@@ -45,6 +45,18 @@ namespace Valdera.Kernel.Core
 			return sb.Append(']').ToString();
 		}
 
+		/// <summary>
+		/// beg + items from start, joined by sep + end; count -1 runs to the end.
+		/// </summary>
+		public static string Format(object[] array, string beg, string sep, string end, int start = 0, int count = -1)
+		{
+			StringBuilder sb = new StringBuilder(beg);
+			int stop = count < 0 ? array.Length : start + count;
+			for (int i = start; i < stop; i++)
+				sb.Append(i > start ? sep : "").Append(array[i]);
+			return sb.Append(end).ToString();
+		}
+
 		public static bool AreValuesEqual(object[] a1, object[] a2)
 		{
 			if (a1 == a2)

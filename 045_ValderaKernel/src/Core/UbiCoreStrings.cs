@@ -10,6 +10,11 @@ namespace Valdera.Kernel.Core
 			return string.Format(UbiCoreStringsBase.NumberMustBeGreaterThanOrEqual, minValue);
 		}
 
+		internal static new string UbiExceptionClientSideMessage(string message)
+		{
+			return string.Format(UbiCoreStringsBase.UbiExceptionClientSideMessage, message);
+		}
+
 		internal static new string NumberMustBeLowerThanOrEqual(object maxValue)
 		{
 			return string.Format(UbiCoreStringsBase.NumberMustBeLowerThanOrEqual, maxValue);

@@ -61,6 +61,14 @@ namespace Valdera.Kernel.Core
 			}
 		}
 
+		/// <summary>
+		/// Parses the invariant form at pos, after spaces, and moves pos past it.
+		/// </summary>
+		public static decimal ParseCanonical(string s, UbiParsePosition pos)
+		{
+			return ParseCanonical(UbiString.ParseNumber(s, pos));
+		}
+
 		public static string ToCanonicalString(decimal val)
 		{
 			return val.ToString(CultureInfo.InvariantCulture);
@@ -80,8 +88,10 @@ namespace Valdera.Kernel.Core
 		/// <summary>
 		/// Formats with the given number of decimals and the kernel's separators.
 		/// </summary>
-		public static string Format(decimal val, int prec)
+		public static string Format(decimal val, int prec, string unit = null)
 		{
+			if (unit != null)
+				return Format(val, prec) + " " + unit;
 			NumberFormatInfo nfi = (NumberFormatInfo)CultureInfo.InvariantCulture.NumberFormat.Clone();
 			nfi.NumberDecimalSeparator = UbiCoreStringsBase.DecimalSeparator;
 			nfi.NumberGroupSeparator = UbiCoreStringsBase.ThousandsSeparator;
@@ -116,14 +126,24 @@ namespace Valdera.Kernel.Core
 		}
 
 		/// <summary>
-		/// True when the value fits in precision digits with at most scale decimals.
+		/// Checks a typed value against precision and scale: a UbiException for text that is no
+		/// number or has too many integer digits; otherwise the text, rounded to scale when it
+		/// has more decimals.
 		/// </summary>
-		public static bool CheckDecimalFormat(decimal val, int precision, int scale)
+		public static string CheckDecimalFormat(string value, int precision, int scale)
 		{
-			if (Round(val, scale) != val)
-				return false;
-			decimal max = GetPowerOf10(precision - scale);
-			return Math.Abs(val) < max;
+			if (string.IsNullOrEmpty(value))
+				return value;
+			decimal val;
+			if (!decimal.TryParse(UbiReal.Canonicalize(value), NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out val))
+				throw new UbiException(UbiCoreStringsBase.InvalidNumberFormat);
+			if (Math.Abs(decimal.Truncate(val)) >= GetPowerOf10(precision - scale))
+				throw new UbiException(UbiCoreStringsBase.InvalidPrecision);
+			if (Round(val, scale) == val)
+				return value;
+			NumberFormatInfo nfi = (NumberFormatInfo)CultureInfo.InvariantCulture.NumberFormat.Clone();
+			nfi.NumberDecimalSeparator = UbiCoreStringsBase.DecimalSeparator;
+			return Round(val, scale).ToString("F" + scale, nfi);
 		}
 
 		[Serializable]
@@ -164,6 +184,17 @@ namespace Valdera.Kernel.Core
 			/// Name of the domain parameter giving the number of decimals values are rounded to.
 			/// </summary>
 			public string ScaleParameterName { get; }
+
+			/// <summary>
+			/// The scale of values of this instance: the domain parameter's value when the domain names one.
+			/// </summary>
+			public int GetScaleToUse(UbiTransactable instance)
+			{
+				UbiMainManager mainManager = (instance as UbiBaseObject)?.MainManager;
+				if (ScaleParameterName == null || mainManager == null)
+					return Scale;
+				return mainManager.DomainParameterValueManager.GetDomainParameterValue(ScaleParameterName);
+			}
 
 			public override UbiDomain MakeNullable()
 			{

@@ -267,7 +267,7 @@ namespace Valdera.Kernel.Core
 		/// The format result.
 		/// </returns>
 
-		public static string Format(double val, int prec, string unit)
+		public static string Format(double val, int prec, string unit = null)
 		{
 			StringBuilder sb = new StringBuilder("");
 			// NaN is returned through double.ToString, which uses the current culture and never

@@ -81,6 +81,17 @@ namespace Valdera.Kernel.Core
 		}
 
 		/// <summary>
+		/// As below, to a boxed int; false when the value does not fit an int.
+		/// </summary>
+		public static bool TryConvert(object val, out object result)
+		{
+			long l;
+			bool ok = TryConvert(val, out l) && l >= int.MinValue && l <= int.MaxValue;
+			result = ok ? Box((int)l) : null;
+			return ok;
+		}
+
+		/// <summary>
 		/// Converts any integral value, or a string holding one, to a long.
 		/// </summary>
 		public static bool TryConvert(object val, out long result)

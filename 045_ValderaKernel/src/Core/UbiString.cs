@@ -19,11 +19,6 @@ namespace Valdera.Kernel.Core
 
 		public static readonly Domain DefaultDomain = Domain.Make(255, true);
 
-		/// <summary>
-		/// Domain of a database string column of unknown length (schema reading).
-		/// </summary>
-		public static readonly Domain DBDOMAIN = Domain.Make(4000, true);
-
 		//=============================================================================...
 		// Parsing, from a position that moves past what was read.
 
@@ -58,12 +53,12 @@ namespace Valdera.Kernel.Core
 		/// <summary>
 		/// Reads an identifier (letters, digits, '_' and '.') after spaces.
 		/// </summary>
-		public static string ParseWord(string s, UbiParsePosition pos)
+		public static string ParseWord(string s, UbiParsePosition pos, char[] extraChars = null)
 		{
 			ParseSpaces(s, pos);
 			int start = pos.Index;
 			int i = start;
-			while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '.'))
+			while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '.' || (extraChars != null && System.Array.IndexOf(extraChars, s[i]) >= 0)))
 				i++;
 			pos.Index = i;
 			return s.Substring(start, i - start);
@@ -244,6 +239,14 @@ namespace Valdera.Kernel.Core
 		public static string Truncate(string s, int maxLength)
 		{
 			return s.Length > maxLength ? s.Substring(0, maxLength) : s;
+		}
+
+		/// <summary>
+		/// The first maxLength characters, followed by "..." when cut and addEllipsis; null stays null.
+		/// </summary>
+		public static string Truncate(this string s, int maxLength, bool addEllipsis)
+		{
+			return s == null || s.Length <= maxLength ? s : s.Substring(0, maxLength) + (addEllipsis ? "..." : "");
 		}
 
 		public static string Trim(string s)
@@ -541,6 +544,39 @@ namespace Valdera.Kernel.Core
 					default:
 						return string.Compare(s1, s2, StringComparison.CurrentCulture);
 				}
+			}
+
+			private CompareOptions GetCompareOptions(CmpEnum cmp)
+			{
+				switch (cmp == CmpEnum.CmpDefault ? Cmp : cmp)
+				{
+					case CmpEnum.CmpUpper:
+						return CompareOptions.OrdinalIgnoreCase;
+					case CmpEnum.Cmp_CIAI:
+						return CompareOptions.IgnoreCase | CompareOptions.IgnoreNonSpace;
+					case CmpEnum.CmpRaw:
+						return CompareOptions.Ordinal;
+					default:
+						return CompareOptions.None;
+				}
+			}
+
+			/// <summary>
+			/// StartsWith, EndsWith and Contains with the given comparison mode (CmpDefault: this domain's); a null string never matches.
+			/// </summary>
+			public bool StartsWith(string s, string value, CmpEnum cmp)
+			{
+				return s != null && value != null && CultureInfo.InvariantCulture.CompareInfo.IsPrefix(s, value, GetCompareOptions(cmp));
+			}
+
+			public bool EndsWith(string s, string value, CmpEnum cmp)
+			{
+				return s != null && value != null && CultureInfo.InvariantCulture.CompareInfo.IsSuffix(s, value, GetCompareOptions(cmp));
+			}
+
+			public bool Contains(string s, string value, CmpEnum cmp)
+			{
+				return s != null && value != null && CultureInfo.InvariantCulture.CompareInfo.IndexOf(s, value, GetCompareOptions(cmp)) >= 0;
 			}
 
 			public override object EvalBinary(UbiOperator op, object val1, object val2)

@@ -39,6 +39,14 @@ namespace Valdera.Kernel.Core
 		public int AsInt32 => Convert.ToInt32(Value, CultureInfo.InvariantCulture);
 
 		/// <summary>
+		/// A variant of the same descriptor with the value parsed from typed text; parse errors go to errors.
+		/// </summary>
+		public UbiVariant NewVariantFromEditValue(string editValue, UbiErrorContainer errors)
+		{
+			return new UbiVariant(DomainDescriptor, DomainDescriptor.EditParse(null, null, editValue, errors));
+		}
+
+		/// <summary>
 		/// A text starting with "=" is a script, when the main manager allows scripts in variants.
 		/// </summary>
 		public static bool ConsiderAsScript(UbiMainManager mainManager, object value)

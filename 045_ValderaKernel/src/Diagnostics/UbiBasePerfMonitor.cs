@@ -141,7 +141,9 @@ namespace Valdera.Kernel.Diagnostics
             Update5Mn = 2,
             Update60Mn = 4,
             Update1440Mn = 8,
-            All = Update1Mn | Update5Mn | Update60Mn | Update1440Mn
+            All = Update1Mn | Update5Mn | Update60Mn | Update1440Mn,
+            Tally = 16, // above the period bits: selects no aggregation period
+            Average = 32
         }
 
         /// <summary>

@@ -128,18 +128,85 @@ namespace Valdera.Kernel.Expressions
 	}
 
 	/// <summary>
-	/// A term naming a table of the query by its factory.
+	/// A column of another table of the query, named Factory.Property; it has a value only in SQL.
 	/// </summary>
-	public abstract class SbfSqlTableAliasExpression : UbiExpression
+	public class SbfSqlTableAliasExpression : UbiExpression
 	{
-		public abstract UbiBaseObject.Factory Factory { get; }
+		public SbfSqlTableAliasExpression(UbiBaseObject.Factory factory, UbiProperty property)
+		{
+			Factory = factory;
+			Property = property;
+		}
+
+		public UbiBaseObject.Factory Factory { get; }
+
+		public UbiProperty Property { get; }
+
+		public override UbiDomain Domain => Property.Domain;
+
+		public override UbiDomain ThisDomain => Factory;
+
+		protected internal override object GetValue(SbfContext context, object thisObj)
+		{
+			throw new UbiException("cannot evaluate outside SQL: " + Format(false));
+		}
+
+		public override string Format(bool exact)
+		{
+			return Factory.Name + "." + Property.Name;
+		}
+
+		public override string ToSql(SbfSqlEvaluator sqlEvaluator)
+		{
+			return sqlEvaluator.CnxInfo.Dialect.BracketName(sqlEvaluator.GetSqlName(Property));
+		}
 	}
 
 	/// <summary>
-	/// A condition on the elements of a collection property (Target).
+	/// Target.Where(Condition): true when an element of the collection Target satisfies
+	/// Condition; in SQL, the condition on the joined table of Target.
 	/// </summary>
-	public abstract class SbfWhereExpression : UbiExpression
+	public class SbfWhereExpression : UbiExpression
 	{
-		public abstract UbiExpression Target { get; }
+		public SbfWhereExpression(UbiExpression target, UbiExpression condition)
+		{
+			Target = target;
+			Condition = condition;
+		}
+
+		public UbiExpression Target { get; }
+
+		public UbiExpression Condition { get; }
+
+		public override UbiDomain Domain => UbiBoolean.DefaultDomain;
+
+		public override UbiDomain ThisDomain => Target.ThisDomain;
+
+		internal override IEnumerable<UbiExpression> GetSubExpressions()
+		{
+			yield return Target;
+			yield return Condition;
+		}
+
+		protected internal override object GetValue(SbfContext context, object thisObj)
+		{
+			if (Target.GetValue(context, thisObj) is System.Collections.IEnumerable elements)
+			{
+				foreach (object element in elements)
+					if (true.Equals(Condition.GetValue(context, element)))
+						return UbiBoolean.True;
+			}
+			return UbiBoolean.False;
+		}
+
+		public override string Format(bool exact)
+		{
+			return Target.Format(exact) + ".Where(" + Condition.Format(exact) + ")";
+		}
+
+		public override string ToSql(SbfSqlEvaluator sqlEvaluator)
+		{
+			return Condition.ToSql(sqlEvaluator);
+		}
 	}
 }

@@ -186,7 +186,7 @@ namespace Valdera.Kernel.Expressions {
 		///<param name="end">the end string</param>
 		///<returns>a formated string</returns>
 		protected internal static String FormatArray(UbiExpression[] args,
-				bool exact, String beg, String sep, String end)
+				bool exact, String beg = "(", String sep = ", ", String end = ")")
 		{
 			// A null array formats as an empty string, without the begin and end strings.
 			if(args == null){

@@ -550,7 +550,7 @@ namespace Valdera.Kernel.Expressions {
 		private UbiExpression _parseStatementBlock(UbiCompilationContext compileContext, string s, UbiParsePosition pos) {
 			// The scope is popped in finally, so variables declared in a block never leak out,
 			// even when parsing throws.
-			compileContext.PushScope(isReturnLast: false);
+			compileContext.PushScope(isMethod: false);
 			try {
 				UbiString.ParseMandatory(s, "{", pos);
 				UbiArrayList l = new UbiArrayList();
@@ -627,7 +627,7 @@ namespace Valdera.Kernel.Expressions {
 
 		private UbiExpression _parseForeachStatement(UbiCompilationContext compileContext, string s, UbiParsePosition pos) {
 			// The loop variable lives in its own scope and is removed when the statement ends.
-			compileContext.PushScope(isReturnLast: false);
+			compileContext.PushScope(isMethod: false);
 			try {
 				string name = UbiString.ParseWord(s, pos);
 				UbiString.ParseMandatory(s, ":", pos);
@@ -879,7 +879,7 @@ namespace Valdera.Kernel.Expressions {
 			// Special case for C# enums
 			UbiCSharpEnum.Domain enumDomain = domain as UbiCSharpEnum.Domain;
 			if (enumDomain != null)
-				return new UbiCSharpEnumExpression(target, fieldName, enumDomain);
+				return new UbiConstantExpression(enumDomain, Enum.Parse(Nullable.GetUnderlyingType(enumDomain.Type) ?? enumDomain.Type, fieldName));
 
 			// Look for Java fields named Xyz and for C# properties named Xyz
 			string cFieldName = UbiString.Capitalize(fieldName);
@@ -1013,7 +1013,7 @@ namespace Valdera.Kernel.Expressions {
 		}
 
 		public UbiExpression ParseExpression(UbiCompilationContext compileContext, string s, UbiParsePosition pos) {
-			UbiParsePosition pos2 = pos ?? new UbiParsePosition(startIndex: 0);
+			UbiParsePosition pos2 = pos ?? new UbiParsePosition(0);
 			try {
 				UbiExpression expression = this._parseExpression(compileContext, s, pos2);
 				UbiString.ParseSpaces(s, pos2);

@@ -85,7 +85,7 @@ namespace Valdera.Kernel.Expressions
 			// As a statement the call's result is discarded and the void value returned, so it
 			// does not end an enclosing loop.
 			if (_isStatement)
-				return VoidValue;
+				return UbiStatement.VoidValue;
 			return result;
 		}
 		

@@ -170,9 +170,9 @@ namespace Valdera.Kernel.IO
 		{
 			if (_fileInfo.Exists)
 			{
-				Shell32.Shell shell = new Shell32.ShellClass();
-				Shell32.Folder doc = shell.NameSpace(_fileInfo.DirectoryName);
-				Shell32.FolderItem i = doc.ParseName(_fileInfo.Name);
+				dynamic shell = Activator.CreateInstance(Type.GetTypeFromProgID("Shell.Application", true)); // Shell32 COM, late-bound
+				dynamic doc = shell.NameSpace(_fileInfo.DirectoryName);
+				dynamic i = doc.ParseName(_fileInfo.Name);
 
 				_properties = new Dictionary<int, string>();
 				string val = string.Empty;

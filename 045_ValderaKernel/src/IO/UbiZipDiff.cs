@@ -43,7 +43,7 @@ namespace Valdera.Kernel.IO
         {
             // Entry names are read and written with code page 850; both sides must agree or names
             // get garbled.
-            ZipConstants.DefaultCodePage = 850;
+            ZipStrings.CodePage = 850;
         }
 
         static UbiZipDiff()

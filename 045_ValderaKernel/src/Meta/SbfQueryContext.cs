@@ -85,7 +85,7 @@ namespace Valdera.Kernel.Meta
 
 
         public SbfQueryContext(UbiMainManager mainManager)
-            : this(mainManager, null)
+            : this(mainManager, (UbiBaseObject.Factory)null)
         {
         }
 
@@ -1086,7 +1086,8 @@ namespace Valdera.Kernel.Meta
         {
             Cache,
             Database,
-            Auto
+            Auto,
+            Object = Cache // older name: the objects in memory
         }
 
         public enum QueryModeEnum
@@ -1094,7 +1095,9 @@ namespace Valdera.Kernel.Meta
             Select,
             Delete,
             Insert,
-            Update
+            Update,
+            Query = Select, // older names
+            Purge = Delete
         }
     }
 }

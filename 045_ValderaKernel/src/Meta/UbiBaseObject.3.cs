@@ -857,7 +857,7 @@ namespace Valdera.Kernel.Meta
       {
         // Each modified object in the builder's mapping context is persisted one by one; the
         // return value is always null.
-        foreach (IUbiInterface modified in builder.MappingContext.ModifiedObjects)
+        foreach (object modified in builder.MappingContext.ModifiedObjects)
         {
           UbiBaseObject obj = (UbiBaseObject)modified;
           SbfSqlDriversManager.Instance.Azure.Persist(this, obj);
@@ -1371,7 +1371,7 @@ namespace Valdera.Kernel.Meta
       internal override object GetPropertyValue(SbfContext context, UbiProperty property)
       {
         if (property.ExpressionStr == null)
-          return ReadBasicValue(property);
+          return ReadRawValue(property) == LoadOnDemandMarker ? PropertyValue(context, property, GetValueSkipOptionsEnum.None) : ReadBasicValue(property);
         object raw = ReadRawValue(property);
         if (raw == _NULL_OBJECT)
           return null;

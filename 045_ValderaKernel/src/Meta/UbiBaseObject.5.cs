@@ -645,7 +645,7 @@ partial class UbiBaseObject
 						object defaultValue;
 						if ( seqProp.BelongsToPrimaryKey )
 						{
-							defaultValue = this.GetDomainDefaultValueForPK( seqProp.RawDomain );
+							defaultValue = GetDomainDefaultValueForPK( seqProp.RawDomain );
 						}
 						else
 						{
@@ -971,6 +971,142 @@ partial class UbiBaseObject
 				}
 				UbiLog.Info( SbfCoreConfigContainer.DistributedCache, "InstancePatch", log );
 			}
+		}
+
+		/// <summary>
+		/// Writes the value straight into this context (no edit clone), so every reader sees it at
+		/// once, and marks the context dirty. With queue, and a transaction scope open, the value is
+		/// also set through the scope, so the scope's commit writes it.
+		/// </summary>
+		internal void ModifyProperty( UbiProperty prop, object val, bool queue )
+		{
+			WriteBasicValue( prop, val );
+			MarkDirty();
+			if ( queue && IsInTransaction )
+			{
+				using ( SbfContext context = SbfContext.FromMainManager( DefaultMainManager ) )
+				{
+					SetPropertyValue( context, prop, val );
+				}
+			}
+		}
+
+		/// <summary>
+		/// The stored properties whose value differs from the instance this one was cloned from,
+		/// by ValueOffset; all of them when there is no such instance. Computed properties, values
+		/// never loaded, and columns the dialect skips are left out.
+		/// </summary>
+		internal System.Collections.BitArray GetModifiedPropertiesIndices( UbiTransactionScope scope, SbfSqlDialect dialect )
+		{
+			var result = new System.Collections.BitArray( Factory.Properties.Length, false );
+			UbiBaseObject original = ClonedFrom;
+			foreach ( UbiProperty prop in Factory.Properties )
+			{
+				if ( prop.ExpressionStr != null || ( dialect != null && SkipColumn( Cache, prop, dialect ) ) )
+				{
+					continue;
+				}
+				if ( ReadRawValue( prop ) == LoadOnDemandMarker )
+				{
+					continue;
+				}
+				if ( original != null
+					&& original.Context.ReadRawValue( prop ) != LoadOnDemandMarker
+					&& prop.RawDomain.AreValuesEqual( ReadBasicValue( prop ), original.Context.ReadBasicValue( prop ) ) )
+				{
+					continue;
+				}
+				result.Set( prop.ValueOffset, true );
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Reconciles an edit clone with the cached instance (SyncCheckUpdateCollision). False when
+		/// that added an error, i.e. the same property was changed here and by another transaction,
+		/// or the instance was deleted meanwhile.
+		/// </summary>
+		internal bool CheckConflicts( SbfContext context, UbiErrorContainer errors )
+		{
+			UbiBaseObject currentInCache = CurrentInCache;
+			if ( ClonedFrom == null || currentInCache == null || currentInCache == Instance )
+			{
+				return true;
+			}
+			int errorCount = errors.GetErrorCount( UbiError.SeverityEnum.Error );
+			SyncCheckUpdateCollision( context, errors );
+			return errors.GetErrorCount( UbiError.SeverityEnum.Error ) == errorCount;
+		}
+
+		/// <summary>
+		/// Reads the column of a load-on-demand property for this instance, by primary key.
+		/// </summary>
+		internal object ReadLoadOnDemandPropertyValueFromDataBase( SbfContext context, UbiProperty prop )
+		{
+			SbfSqlDialect dialect = Cache.ConnectionInfo.Dialect;
+			object[] pk = Factory.PrimaryKey.GetObjectKeyValues( context, Instance );
+			SbfSqlParametrizedStatement where = UbiIndex.GetSqlPositionPredicate( Cache, null, Factory.PrimaryKey.Properties, dialect, pk, UbiOperator.Equal );
+			var sql = new System.Text.StringBuilder( "SELECT " );
+			prop.AppendSqlColumnName( dialect, null, false, sql );
+			sql.Append( " FROM " ).Append( Cache.GetTableName( Factory, true ) ).Append( " WHERE " ).Append( where.Text );
+			using ( UbiSqlConnection cnx = Cache.AllocDbConnection() )
+			using ( IDbCommand cmd = where.CreateCommand( cnx, sql.ToString() ) )
+			using ( UbiSqlResultSet rs = cnx.ExecuteQuery( cmd ) )
+			{
+				return rs.MoveNext() ? prop.GetSqlValue( Cache, dialect, rs, 0 ) : null;
+			}
+		}
+
+		/// <summary>
+		/// The value of a key property that counts as "no key": the domain default, or the default
+		/// of its value type (0, empty guid) when the domain is nullable.
+		/// </summary>
+		internal static object GetDomainDefaultValueForPK( UbiDomain domain )
+		{
+			object value = domain.DefaultValue;
+			if ( value == null && domain.Type.IsValueType )
+			{
+				value = Activator.CreateInstance( Nullable.GetUnderlyingType( domain.Type ) ?? domain.Type );
+			}
+			return value;
+		}
+
+		/// <summary>
+		/// The value of a property; a stored value not loaded yet is read from the database (kept
+		/// in this context) unless skip says SkipLoadOnDemand, then the marker is returned.
+		/// </summary>
+		internal object PropertyValue( SbfContext context, UbiProperty prop, GetValueSkipOptionsEnum skip )
+		{
+			if ( prop.ExpressionStr == null && ReadRawValue( prop ) == LoadOnDemandMarker )
+			{
+				if ( ( skip & GetValueSkipOptionsEnum.SkipLoadOnDemand ) != 0 )
+				{
+					return LoadOnDemandMarker;
+				}
+				WriteBasicValue( prop, ReadLoadOnDemandPropertyValueFromDataBase( context, prop ) );
+			}
+			return GetPropertyValue( context, prop );
+		}
+
+		/// <summary>
+		/// A new instance starts with the default of each stored property.
+		/// </summary>
+		internal void WritePropertyDefaultValue( UbiProperty property )
+		{
+			if ( property.ExpressionStr == null )
+			{
+				WriteBasicValue( property, property.DefaultValue ?? property.RawDomain.GetDefaultValue( Instance ) );
+			}
+		}
+
+		/// <summary>
+		/// The version of the distributed cache item this instance was last read from: its tick.
+		/// </summary>
+		internal long DataCacheItemVersion { get; private set; }
+
+		internal void SetDataCacheItemVersion()
+		{
+			DataCacheItemVersion = TransactionTick;
 		}
 
 		internal static readonly object LoadOnDemandMarker = new object();

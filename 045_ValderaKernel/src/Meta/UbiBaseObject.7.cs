@@ -66,7 +66,7 @@ namespace Valdera.Kernel.Meta
 
 				// Identity properties are set from the same array before the index is built, so
 				// identity and primary-key columns always match.
-				SetIdentityProperties(props);
+				base.SetIdentityProperties(props);
 
 				_primaryKey = new UbiIndex(this, name,	props, true, false, nativeId);
 				_primaryKey.SetIsPrimaryKey(true);
@@ -79,7 +79,7 @@ namespace Valdera.Kernel.Meta
 			/// <param name="name">The name.</param>
 			/// <param name="props">The props.</param>
 			/// <returns></returns>
-			protected UbiIndex MakePrimaryKey(string name, UbiProperty[] props)
+			protected UbiIndex MakePrimaryKey(string name, params UbiProperty[] props)
 			{
 				return MakePrimaryKey(name, props, "");
 			}
@@ -613,6 +613,15 @@ namespace Valdera.Kernel.Meta
 			/// </summary>
 			/// <param name="index">The index.</param>
 			/// <returns>UbiProperty</returns>
+			/// <summary>
+			/// The stored (non computed) properties, in declaration order: the values an instance
+			/// carries in the distributed cache.
+			/// </summary>
+			internal UbiProperty[] PropertiesToSerializeInDistributedCache
+			{
+				get { return Array.FindAll(Properties, p => p.ExpressionStr == null); }
+			}
+
 			public UbiProperty GetPropertyByIndex(int index)
 			{
 				foreach (UbiProperty prop in Properties)
@@ -1120,7 +1129,7 @@ namespace Valdera.Kernel.Meta
 			// concrete subclass with the same index and values, which is why the builder was
 			// created with a per-factory dictionary.
 			if (factory.IsAbstract) {
-				foreach (var sub in factory.GetAllSubclasses()) {
+				foreach (UbiBaseObject.Factory sub in factory.GetAllSubclasses()) {
 					if (!sub.IsAbstract) {
 						Init(mainManager, sub, index, indexValues);
 					}

@@ -157,7 +157,7 @@ namespace Valdera.Kernel.Meta
 			{
 				throw new UbiException("Invalid call : use this method only when using InstanceIds as PK");
 			}
-			if (GetFactory().PrimaryKey.EvalObject(cache.MainManager, instanceId) != null)
+			if (GetFactory().PrimaryKey.EvalObject(cache.RootObject, new object[] { instanceId }) != null)
 			{
 				throw new UbiException("This instanceId is already in use !!!");
 			}

@@ -421,7 +421,7 @@ namespace Valdera.Kernel.Meta
 
             if (!VelnefenSupportsHistorization)
             {
-                container.AddError(null, null, World.ErrorMessageProvider.HistorizationIsDisabled);
+                container.AddError(null, (string)null, World.ErrorMessageProvider.HistorizationIsDisabled);
                 return container;
             }
 

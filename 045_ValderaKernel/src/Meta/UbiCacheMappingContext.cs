@@ -300,7 +300,7 @@ namespace Valdera.Kernel.Meta {
 					UbiClassMap.DistributedVersionInfo info;
 					info = ckm.ReadDistributedVersionInfo(t);
 					if (info==null) {
-						errors.AddError(null, null, "Not all the versions are available in the distributed cache (at least version "+ckm.Factory.Name+"."+t+" is missing)");
+						errors.AddError(null, (string)null, "Not all the versions are available in the distributed cache (at least version "+ckm.Factory.Name+"."+t+" is missing)");
 						return;
 					}
 					infosToCheck[t] = info;
@@ -310,7 +310,7 @@ namespace Valdera.Kernel.Meta {
 				// check if all the infos are ok
 				foreach(UbiClassMap.DistributedVersionInfo info in infosToCheck.Values) {
 					if (!info.LoadItems()) {
-						errors.AddError(null, null, "Could not synchronize version '"+ckm.Factory.Name+"."+info+"' with the distributed cache ... infos are missing");
+						errors.AddError(null, (string)null, "Could not synchronize version '"+ckm.Factory.Name+"."+info+"' with the distributed cache ... infos are missing");
 						return;
 					}
 				}
@@ -349,11 +349,11 @@ namespace Valdera.Kernel.Meta {
 						UbiClassMap.DistributedVersionInfo.InfoItem item;
 						item = info[pkValues];
 						if (item!=null) {
-							if (item.ModificationType==UbiClassMap.DistributedVersionInfo.InfoItem.ModificationTypeEnum.New) {
+							if (item.ModificationType==UbiClassMap.DistributedVersionInfo.InfoItem.ModificationTypeEnum.Creation) {
 								if (obj.VelnefenContext.TransactionState==UbiBaseObject.StateEnum.Created
 									||
 									obj.VelnefenContext.TransactionState==UbiBaseObject.StateEnum.Inserted) {
-									errors.AddError(obj, null, "An instance with the same PK has already been created by another server");
+									errors.AddError(obj, (string)null, "An instance with the same PK has already been created by another server");
 								}
 							} else if (item.ModificationType==UbiClassMap.DistributedVersionInfo.InfoItem.ModificationTypeEnum.Update) {
 								UbiTransactionScope currentScope = this.Builder.SourceContext.Scope;
@@ -370,7 +370,7 @@ namespace Valdera.Kernel.Meta {
 									}
 								}
 							} else if (item.ModificationType==UbiClassMap.DistributedVersionInfo.InfoItem.ModificationTypeEnum.Deletion) {
-								errors.AddError(obj, null, "This instance has been deleted by another server");
+								errors.AddError(obj, (string)null, "This instance has been deleted by another server");
 							}
 						}
 					}
@@ -399,7 +399,7 @@ namespace Valdera.Kernel.Meta {
 							coln = qctx.Query();
 						}
 						if (coln.Count==0) {
-							errors.AddError(obj, null, "The instance has been updated on another server but could not be refreshed from the database");
+							errors.AddError(obj, (string)null, "The instance has been updated on another server but could not be refreshed from the database");
 						} else {
 							UbiBaseObject obj2 = (UbiBaseObject)coln[0];
 							foreach (UbiProperty up in updatedProperties) {

@@ -135,7 +135,7 @@ namespace Valdera.Kernel.Meta
 			// The cost is the element count plus one, so an empty collection still costs 1.
 			_cost = collection.Count + 1; // weighted with size of container
 			_fromVelnefenObject = fromVelnefenObject;
-			EltClassMap = fromVelnefenObject.VelnefenContext.Cache.GetClassMap(collection.ElementDomain);
+			EltClassMap = fromVelnefenObject.VelnefenContext.Cache.GetClassMap((UbiBaseObject.Factory)collection.ElementDomain);
 			EltTransactionTick = EltClassMap.TransactionTick;
 			_fromTransactionTick = fromTick;
 			
@@ -166,7 +166,7 @@ namespace Valdera.Kernel.Meta
 		{
 			UbiCore.Assert(coln.IsReadOnly);
 			_cost = coln.Count + 1; // weighted with size of container
-			EltClassMap = cache.GetClassMap(coln.ElementDomain);
+			EltClassMap = cache.GetClassMap((UbiBaseObject.Factory)coln.ElementDomain);
 			EltTransactionTick = EltClassMap.TransactionTick;
 			_fromTransactionTick = EltTransactionTick;
 			QueryKey = queryKey;
@@ -183,7 +183,7 @@ namespace Valdera.Kernel.Meta
 		internal UbiCollectionReference(UbiCache cache, UbiCollection coln, UbiIndex index, object[] lowBound, object[] highBound)
 		{
 			_cost = coln.Count + 1;
-			EltClassMap = cache.GetClassMap(coln.ElementDomain);
+			EltClassMap = cache.GetClassMap((UbiBaseObject.Factory)coln.ElementDomain);
 			EltTransactionTick = EltClassMap.TransactionTick;
 			_fromTransactionTick = EltTransactionTick;
 			_index = index;

@@ -29,6 +29,12 @@ public abstract class UbiDomain : UbiMetaObject, ISerializable
 
   private static Hashtable _domains = new Hashtable();
 
+  // Older names of the UbiType codes, used by the Access and SQL Server Compact dialects.
+  public const byte DB_TYPE_Guid = UbiType.Guid, DB_TYPE_Int32 = UbiType.Integer, DB_TYPE_Double = UbiType.Real, DB_TYPE_Timestamp = UbiType.Timestamp,
+    DB_TYPE_Boolean = UbiType.Boolean, DB_TYPE_Raw = UbiType.ByteArray, DB_TYPE_CharVarying = UbiType.String;
+  public const byte CodeString = UbiType.String, CodeShort = UbiType.Integer, CodeText = UbiType.Memo, CodeDecimal = UbiType.Real,
+    CodeGuid = UbiType.Guid, CodeDateTime = UbiType.Timestamp, CodeBinary = UbiType.ByteArray;
+
   private readonly byte _typeCode;
   private readonly Type _type;
   private readonly bool _isBindable;

@@ -5,6 +5,7 @@ using System.IO;
 using System.Xml;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
+using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Diagnostics;
 using MonitorService = Valdera.Kernel.Diagnostics.MonitorService.SbfMonitorCk;
 using Valdera.Kernel.Meta.Marker;
@@ -331,7 +332,7 @@ namespace Valdera.Kernel.Meta
             _patchObjects = UbiCollection.ForDomain(_index.DeclaringClass, _index.Expressions, 0);
             _patchObjects.MultiThreadAccessChecking = false;
             _syncRoot.Name = "IndexMap(" + _classMap.Cache.Name + "." + _classMap.Factory.Name + "." + index.Name + ")";
-            _syncRoot.LockLevel = UbiLockLevel.IndexMap;
+            _syncRoot.LockLevel = 2;
             // Markers are only used when they are enabled in the configuration and no index
             // property is volatile, since a marker carries key values that must stay valid.
             if (!SbfCacheConfigContainer.UseInternalMarkers)
@@ -438,19 +439,19 @@ namespace Valdera.Kernel.Meta
             bool inclusiveLowerBound = false;
             switch (op)
             {
-                case UbiBaseObject.PositionEnum.Equal:
+                case UbiOperator.Equal:
                     inclusiveLowerBound = true;
                     break;
-                case UbiBaseObject.PositionEnum.GreaterOrEqual:
+                case UbiOperator.GreaterOrEqual:
                     inclusiveLowerBound = true;
                     break;
-                case UbiBaseObject.PositionEnum.GreaterThan:
+                case UbiOperator.GreaterThan:
                     inclusiveLowerBound = true;
                     break;
-                case UbiBaseObject.PositionEnum.LessOrEqual:
+                case UbiOperator.LessOrEqual:
                     inclusiveLowerBound = false;
                     break;
-                case UbiBaseObject.PositionEnum.LessThan:
+                case UbiOperator.LessThan:
                     inclusiveLowerBound = false;
                     break;
             }
@@ -1097,12 +1098,12 @@ namespace Valdera.Kernel.Meta
         {
             switch(op)
             {
-                case UbiBaseObject.PositionEnum.Equal:
+                case UbiOperator.Equal:
                     return UseDbSort()
                         ? UbiBaseObject.PositionEnum.GreaterOrEqual : op;
-                case UbiBaseObject.PositionEnum.GreaterThan:
+                case UbiOperator.GreaterThan:
                     return UbiBaseObject.PositionEnum.GreaterOrEqual;
-                case UbiBaseObject.PositionEnum.LessThan:
+                case UbiOperator.LessThan:
                     return UbiBaseObject.PositionEnum.LessOrEqual;
                 default:
                     return op;
@@ -1252,13 +1253,13 @@ namespace Valdera.Kernel.Meta
                 {
                     if (this.OriginalIndex != null)
                     {
-                        SbfCacheMonitorService.Instance.EndMonitorSection(statisticsQuery, this.OriginalIndex.StatisticsItemNameDb, Valdera.MonitorService.SbfAggregatingStrategy.Occurrence);
+                        SbfCacheMonitorService.Instance.EndMonitorSection(statisticsQuery, this.OriginalIndex.StatisticsItemNameDb, 1);
                     }
                     else
                     {
-                        SbfCacheMonitorService.Instance.EndMonitorSection(statisticsQuery, this.Index.StatisticsItemNameDb, Valdera.MonitorService.SbfAggregatingStrategy.Occurrence);
+                        SbfCacheMonitorService.Instance.EndMonitorSection(statisticsQuery, this.Index.StatisticsItemNameDb, 1);
                     }
-                    SbfCacheMonitorService.Instance.EndMonitorSection(statisticsQuery, SbfCacheMonitorService.Instance.IndexDbResolution, Valdera.MonitorService.SbfAggregatingStrategy.Occurrence);
+                    SbfCacheMonitorService.Instance.EndMonitorSection(statisticsQuery, SbfCacheMonitorService.Instance.IndexDbResolution, 1);
                 }
             }
         }
@@ -1620,13 +1621,13 @@ namespace Valdera.Kernel.Meta
                         UbiCore.Assert(firstKey == lastKey);
                         switch (op)
                         {
-                            case UbiBaseObject.PositionEnum.Equal:
+                            case UbiOperator.Equal:
                                 return new CacheResult(colRef, col, i, i, true); // the index is not necessarily unique
-                            case UbiBaseObject.PositionEnum.LessOrEqual:
+                            case UbiOperator.LessOrEqual:
                                 return new CacheResult(colRef, col, 0, i, true);
-                            case UbiBaseObject.PositionEnum.GreaterOrEqual:
+                            case UbiOperator.GreaterOrEqual:
                                 return new CacheResult(colRef, col, i, col.Count - 1, true);
-                            case UbiBaseObject.PositionEnum.LessThan:
+                            case UbiOperator.LessThan:
                                 if (i > 0)
                                 {
                                     return new CacheResult(colRef, col, 0, i - 1, true);
@@ -1652,7 +1653,7 @@ namespace Valdera.Kernel.Meta
                                     }
                                 }
                                 break;
-                            case UbiBaseObject.PositionEnum.GreaterThan:
+                            case UbiOperator.GreaterThan:
                                 if (i < col.Count - 1)
                                 {
                                     return new CacheResult(colRef, col, i + 1, col.Count - 1, true);
@@ -1679,7 +1680,7 @@ namespace Valdera.Kernel.Meta
                         Int32 j = -(i + 1);
                         switch (op)
                         {
-                            case UbiBaseObject.PositionEnum.Equal:
+                            case UbiOperator.Equal:
                                 {
                                     // Partial key: the equal-range may begin in an earlier
                                     // segment. It can be answered only if every segment from the
@@ -1783,8 +1784,8 @@ namespace Valdera.Kernel.Meta
                                 // as empty.
                                 return new CacheResult(true);
 
-                            case UbiBaseObject.PositionEnum.LessOrEqual:
-                            case UbiBaseObject.PositionEnum.LessThan:
+                            case UbiOperator.LessOrEqual:
+                            case UbiOperator.LessThan:
                                 {
                                     if (firstKey != lastKey)
                                     {
@@ -1824,8 +1825,8 @@ namespace Valdera.Kernel.Meta
                                 }
                                 break;
 
-                            case UbiBaseObject.PositionEnum.GreaterOrEqual:
-                            case UbiBaseObject.PositionEnum.GreaterThan:
+                            case UbiOperator.GreaterOrEqual:
+                            case UbiOperator.GreaterThan:
                                 {
                                     if (firstKey != lastKey && op == UbiBaseObject.PositionEnum.GreaterOrEqual)
                                     {
@@ -1896,15 +1897,15 @@ namespace Valdera.Kernel.Meta
             {
                 switch (op)
                 {
-                    case UbiBaseObject.PositionEnum.LessOrEqual:
-                    case UbiBaseObject.PositionEnum.LessThan:
+                    case UbiOperator.LessOrEqual:
+                    case UbiOperator.LessThan:
                         {
                             // lessOrEqual/lessThan ==> must check from supremum when values is null
                             fixedValues = _highestValues;
                             break;
                         }
-                    case UbiBaseObject.PositionEnum.GreaterOrEqual:
-                    case UbiBaseObject.PositionEnum.GreaterThan:
+                    case UbiOperator.GreaterOrEqual:
+                    case UbiOperator.GreaterThan:
                         {
                             fixedValues = _lowestValues;
                             break;

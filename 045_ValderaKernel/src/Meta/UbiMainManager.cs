@@ -16,6 +16,7 @@ namespace Valdera.Kernel.Meta
         /// </summary>
         IUbiMappingContext CreateMappingContext(UbiObjectBuilder builder, Boolean trackModified);
         IUbiExportManager ExportManager { get; }
+        UbiCache Cache { get; }
         /// <summary>
         /// Returns the main manager as the requested derived type.
         /// </summary>

@@ -163,7 +163,7 @@ namespace Valdera.Kernel.Meta {
 			_processTable.SetReadOnly();
 			// WARNING: do NOT change the order of the two following lines
 			base.CacheInitialized ();
-			UbiEnumerator procEnum = _processTable.Values.GetEnumerator();
+			System.Collections.IEnumerator procEnum = _processTable.Values.GetEnumerator();
 			while (procEnum.MoveNext()) {
                 IUbiVelnefenProcess proc = (IUbiVelnefenProcess)procEnum.Current;
 				proc.CacheInitialized();
@@ -296,7 +296,7 @@ namespace Valdera.Kernel.Meta {
 			}
 		}
 
-		protected UbiBaseObject GetInstanceFromPK(UbiBaseObject.Factory factory, Object[] pkValues) {
+		protected UbiBaseObject GetInstanceFromPK(UbiBaseObject.Factory factory, params Object[] pkValues) {
 			UbiCore.Assert(factory != null);
 			return GetInstanceFromIndex(factory.PrimaryKey, pkValues);
 		}
@@ -304,7 +304,7 @@ namespace Valdera.Kernel.Meta {
 		/// <summary>
 		/// UbiManager.GetInstanceFromIndex
 		/// </summary>
-		protected UbiBaseObject GetInstanceFromIndex(UbiIndex uniqueIndex, Object[] indexValues) {
+		protected UbiBaseObject GetInstanceFromIndex(UbiIndex uniqueIndex, params Object[] indexValues) {
 			// Requires a unique index and at least one key value. The lookup is rooted at the main
 			// manager.
 			UbiCore.Assert(uniqueIndex != null && uniqueIndex.IsUnique);

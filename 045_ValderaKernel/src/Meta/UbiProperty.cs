@@ -817,7 +817,7 @@ namespace Valdera.Kernel.Meta {
                 // Without an instance the assignment uses a parameter, Test for WHERE-style checks
                 // and Set for updates.
                 if (velnefenInstance == null) {
-                    sbuf.Append(GetSqlParameterString(dialect, forTest ? UbiSqlConnection.ParameterUsageEnum.Test : UbiSqlConnection.ParameterUsageEnum.Set));
+                    sbuf.Append(GetSqlParameterString(dialect, forTest ? UbiSqlConnection.ParameterUsageEnum.Compare : UbiSqlConnection.ParameterUsageEnum.Set));
                 }
                 else {
                     sbuf.Append(FormatSqlValue(dialect, velnefenInstance.GetPropertyValue(queryContext.Context, this)));

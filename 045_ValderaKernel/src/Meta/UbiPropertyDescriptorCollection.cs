@@ -4,6 +4,9 @@ namespace Valdera.Kernel.Meta {
   using System.Diagnostics.CodeAnalysis;
 
   public class UbiPropertyDescriptorCollection : PropertyDescriptorCollection {
+    public UbiPropertyDescriptorCollection()
+      : base(null) { }
+
     public UbiPropertyDescriptorCollection(PropertyDescriptor[] properties)
       : base(properties) { }
 
@@ -29,7 +32,7 @@ namespace Valdera.Kernel.Meta {
         if (childClass is UbiBaseObject.Factory) {
           // A throwaway instance is created only so GetProperties can list instance-dependent
           // properties.
-          instance = ((UbiBaseObject.Factory)childClass).NewInstance(null);
+          instance = ((UbiBaseObject.Factory)childClass).NewInstance((UbiMainManager)null);
         }
 
         PropertyDescriptorCollection childProps = childClass.GetProperties(instance);

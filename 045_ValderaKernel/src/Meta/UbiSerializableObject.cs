@@ -344,7 +344,7 @@ namespace Valdera.Kernel.Meta
 				{
 					// Non-string values go through convert, format and parse, so the stored value
 					// has the same form as one parsed from text in this domain.
-					value = domain.ParseValue(domain.FormatValue(domain.ConvertValue(MainManager, valueToSet)));
+					value = domain.ParseValue(domain.FormatValue(domain.ConvertValue((UbiTransactable)MainManager, valueToSet)));
 				}
 			}
 		}

@@ -131,7 +131,7 @@ namespace Valdera.Kernel.Meta
         internal UbiTransaction(UbiMainManager rootObj)
           : base(rootObj, true)
         {
-            UbiBaseObject focus = rootObj;
+            UbiBaseObject focus = (UbiBaseObject)rootObj;
             focus.AssertVelnefenLayer();
             _cache = focus.VelnefenContext.Cache;
             _lockOwner = this;
@@ -1164,7 +1164,7 @@ namespace Valdera.Kernel.Meta
                 {
                     obj = GetCacheMappingContext().Clone(context, obj);
                 }
-                UbiBaseObject focus = obj;
+                UbiBaseObject focus = (UbiBaseObject)obj;
                 focus.AssertVelnefenLayer();
                 var prevState = focus.VelnefenContext.TransactionState;
 
@@ -1381,7 +1381,7 @@ namespace Valdera.Kernel.Meta
         {
             var lockManager = _cache.LockManager;
             if (lockManager == null) return;
-            UbiBaseObject velnefenInstance = obj;
+            UbiBaseObject velnefenInstance = (UbiBaseObject)obj;
             velnefenInstance.AssertVelnefenLayer();
             UbiBaseObject.Factory factory = velnefenInstance.GetFactory();
 

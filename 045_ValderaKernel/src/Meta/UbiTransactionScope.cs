@@ -5,6 +5,7 @@ namespace Valdera.Kernel.Meta
     using System.Text;
     using System.Runtime.Serialization;
 
+    using Valdera.Kernel.Collections;
     using Valdera.Kernel.Core;
     using Valdera.Kernel.DateTime;
     using Valdera.Kernel.Remoting;

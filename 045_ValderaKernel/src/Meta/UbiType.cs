@@ -434,5 +434,8 @@ namespace Valdera.Kernel.Meta
 			else
 				throw new Valdera.Kernel.Core.UbiException("Could not determine the UbiType of type '" + type.FullName);
 		}	
+
+		// Older names of the codes above, used by the older SQL dialects.
+		public const byte IMAGE = ByteArray, TEXT = Memo, GUID = Guid, INTEGER = Integer, TIMESTAMP = Timestamp, FLOAT = Real, BOOLEAN = Boolean, BIGSTRING = String, MEMO = Memo;
 	}
 }

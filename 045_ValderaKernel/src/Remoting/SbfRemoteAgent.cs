@@ -923,7 +923,7 @@ namespace Valdera.Kernel.Remoting
 						var datas = new UbiRemoteData[trans.Builder.MappingContext.ModifiedObjects.Count];
 						var i = 0;
 						datas[i++] = GetRemoteData(proxyObject);
-						foreach (var obj in trans.Builder.MappingContext.ModifiedObjects)
+						foreach (UbiBaseObject obj in trans.Builder.MappingContext.ModifiedObjects)
 						{
 							if (obj == proxyObject)
 							{
@@ -993,7 +993,7 @@ namespace Valdera.Kernel.Remoting
             {
                 using (var context = SbfContext.FromScope(scope))
                 {
-                    velnefenInstance = (UbiBaseObject)scope.Builder.MappingContext.Clone(context, velnefenInstance, true);
+                    velnefenInstance = (UbiBaseObject)((UbiCacheMappingContext)scope.Builder.MappingContext).Clone(context, velnefenInstance, true);
                 }
 
                 velnefenInstance.VelnefenContext.SetRemoteData(this, data);
@@ -1204,7 +1204,7 @@ namespace Valdera.Kernel.Remoting
 		{
 			if (!String.IsNullOrEmpty(suchThat)) collection = collection.SuchThat(suchThat);
 			if (!String.IsNullOrEmpty(distinctOn)) collection = collection.DistinctOn(distinctOn);
-			if (!String.IsNullOrEmpty(sortedBy)) collection = collection.SortedBy(sortedBy);
+			if (!String.IsNullOrEmpty(sortedBy)) collection = (UbiCollection)collection.SortedBy(sortedBy);
 		}
 
 		/// <summary>

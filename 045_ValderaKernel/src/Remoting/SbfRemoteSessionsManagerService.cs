@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using Sage.Common.Tools.Services;
 using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta;
 
 namespace Valdera.Kernel.Remoting;
 

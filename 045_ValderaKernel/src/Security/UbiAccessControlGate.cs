@@ -1,4 +1,5 @@
 using System;
+using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
 
 namespace Valdera.Kernel.Security

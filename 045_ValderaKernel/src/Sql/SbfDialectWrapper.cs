@@ -57,7 +57,7 @@ namespace Valdera.Kernel.Sql
 		{
 			// The Azure dialect comes from the shared driver manager instead of being constructed
 			// here, so dialectName is not passed to it.
-			dialect = SbfSqlDriversManager.Instance.Azure.GetDialect();
+			dialect = (SbfSqlDialect)SbfSqlDriversManager.Instance.Azure.GetDialect();
 		}
 		else
 		{

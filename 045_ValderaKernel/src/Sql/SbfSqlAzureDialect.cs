@@ -309,7 +309,7 @@ namespace Valdera.Kernel.Sql {
 				}
 			} finally {
 				if( dbCnx != cnx ) {//<> if is the temp cnx
-					dbCnx.Dispose();
+					((IDisposable)dbCnx).Dispose();
 				}
 			}
 		}
@@ -404,7 +404,7 @@ namespace Valdera.Kernel.Sql {
 					// Only the temporary connection is disposed. The caller's connection stays
 					// open.
 					if( dialectCnx != cnx ) {//<> if is the temp cnx
-						dialectCnx.Dispose();
+						((IDisposable)dialectCnx).Dispose();
 					}
 				}
 			}

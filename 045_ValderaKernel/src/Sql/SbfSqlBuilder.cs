@@ -31,6 +31,19 @@ namespace Valdera.Kernel.Sql
 
 		internal static bool UseParametrizedQueries => SbfCacheConfigContainer.SqlUseParametrizedQueries;
 
+		/// <summary>
+		/// Values of the database engine settings.
+		/// </summary>
+		internal static class EngineDatabaseValues
+		{
+			/// <summary>
+			/// A login that, like an empty one, asks for Windows authentication (setting
+			/// "Sql.PocketAccessingLogin"; none by default).
+			/// </summary>
+			internal static readonly string PocketAccessingLogin =
+				Sage.Common.Tools.Configuration.SctConfiguration.GetStringValue("Sql.PocketAccessingLogin", null);
+		}
+
 		private sealed class QueryInfos : IDisposable
 		{
 			internal readonly List<UbiCompositionExpression> JoinExprs = new List<UbiCompositionExpression>();
@@ -2589,7 +2602,7 @@ namespace Valdera.Kernel.Sql
 				return;
 			if (sqlFilter == null)
 			{
-				sqlFilter = SbfSqlParametrizedStatement.Create(cache.MainManager);
+				sqlFilter = SbfSqlParametrizedStatement.Create(cache.RootObject);
 			}
 
 			SbfSqlDialect dialect = cache.ConnectionInfo.Dialect;
@@ -2866,7 +2879,7 @@ namespace Valdera.Kernel.Sql
 			string[] avalues = new string[vals.Length];
 
 			string fullPrefix = null;
-			SbfSqlParametrizedStatement sqlFilter = pFilter == null ? SbfSqlParametrizedStatement.Create(cache.MainManager) : pFilter.Clone();
+			SbfSqlParametrizedStatement sqlFilter = pFilter == null ? SbfSqlParametrizedStatement.Create(cache.RootObject) : pFilter.Clone();
 
 			if (tableAlias != null)
 				fullPrefix = tableAlias + ".";

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Valdera.Kernel.Core;
-using static Valdera.Kernel.Domains.UbiCSharpEnum;
+using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;
 
 namespace Valdera.Kernel.Sql

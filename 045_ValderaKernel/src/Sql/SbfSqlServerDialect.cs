@@ -1044,78 +1044,78 @@ namespace Valdera.Kernel.Sql
                             if (typeId == 34) //type of image
                             {
                                 columnSchema.DataType = typeof(byte[]);
-                                columnSchema.SetDomain(UbiBytes.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.ByteArray);
                             }
                             else if (typeId == 35) //type of ntext
                             {
                                 columnSchema.DataType = typeof(string);
-                                columnSchema.SetDomain(UbiText.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.Memo);
                             }
                             else if (typeId == 36) //type of uniqueidentifier
                             {
                                 columnSchema.DataType = typeof(Guid);
-                                columnSchema.SetDomain(UbiGuid.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.Guid);
                             }
                             else if (typeId == 48) //type of tinyit
                             {
                                 columnSchema.DataType = typeof(byte);
-                                columnSchema.SetDomain(UbiByte.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.Integer);
                             }
                             else if (typeId == 52) //type of smallit
                             {
                                 columnSchema.DataType = typeof(short);
-                                columnSchema.SetDomain(UbiSmallInt.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.Integer);
                             }
                             else if (typeId == 56) //type of int
                             {
                                 columnSchema.DataType = typeof(int);
-                                columnSchema.SetDomain(UbiInt.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.Integer);
                             }
                             else if (typeId == 61) //type of datetime
                             {
                                 columnSchema.DataType = typeof(System.DateTime);
-                                columnSchema.SetDomain(UbiDate.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.Timestamp);
                             }
                             else if (typeId == 62 || typeId == 59) //type of float, real
                             {
                                 columnSchema.DataType = typeof(double);
                                 columnSchema.DecimalPrecision = cr.GetInt(6);
                                 columnSchema.DecimalScale = cr.GetInt(7);
-                                columnSchema.SetDomain(UbiDouble.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.Real);
                             }
                             else if (typeId == 104) //type of bit
                             {
                                 columnSchema.DataType = typeof(bool);
-                                columnSchema.SetDomain(UbiBool.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.Boolean);
                             }
                             else if (typeId == 106 || typeId == 108) //type of decimal,numeric
                             {
                                 columnSchema.DataType = typeof(decimal);
                                 columnSchema.DecimalPrecision = cr.GetInt(6);
                                 columnSchema.DecimalScale = cr.GetInt(7);
-                                columnSchema.SetDomain(UbiDecimal.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.Real);
                             }
                             else if (typeId == 127) //type of bigint
                             {
                                 columnSchema.DataType = typeof(long);
-                                columnSchema.SetDomain(UbiLong.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.Integer);
                             }
                             else if (typeId == 165) //type of varbinary
                             {
                                 columnSchema.DataType = typeof(byte[]);
-                                columnSchema.SetDomain(UbiBytes.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.ByteArray);
                             }
                             else if (typeId == 167) //type of varchar
                             {
                                 columnSchema.DataType = typeof(string);
                                 columnSchema.MaxLength = cr.GetInt(5);
-                                columnSchema.SetDomain(UbiAscii.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.String);
                             }
                             else if (typeId == 175) //type of char
                             {
                                 columnSchema.DataType = typeof(string);
                                 columnSchema.MaxLength = cr.GetInt(5);
-                                columnSchema.SetDomain(UbiAscii.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.String);
                             }
                             else if (typeId == 231) //type of nvarchar
                             {
@@ -1126,11 +1126,11 @@ namespace Valdera.Kernel.Sql
                                 // length check.
                                 if (columnSchema.MaxLength == -1)
                                 {
-                                    columnSchema.SetDomain(UbiAscii.DBDOMAIN);
+                                    columnSchema.SetDomain(UbiType.String);
                                 }
                                 else
                                 {
-                                    columnSchema.SetDomain(UbiString.DBDOMAIN);
+                                    columnSchema.SetDomain(UbiType.String);
                                     // For bounded nvarchar the syscolumns length is in bytes at
                                     // two bytes per character, so 200 bytes becomes 100
                                     // characters; -1 (max) is kept as it is.
@@ -1141,7 +1141,7 @@ namespace Valdera.Kernel.Sql
                             {
                                 columnSchema.DataType = typeof(string);
                                 columnSchema.MaxLength = -1;
-                                columnSchema.SetDomain(UbiXml.DBDOMAIN);
+                                columnSchema.SetDomain(UbiType.XmlDocument);
                             }
                             else
                             {

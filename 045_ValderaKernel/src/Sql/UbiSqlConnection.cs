@@ -1192,7 +1192,7 @@ namespace Valdera.Kernel.Sql
         public UbiIterator SelectSorted(UbiCache cache, UbiBaseObject.Factory factory, SbfSqlParametrizedStatement sqlCondition)
         {
             if (sqlCondition == null)
-                sqlCondition = SbfSqlParametrizedStatement.Create(cache.MainManager);
+                sqlCondition = SbfSqlParametrizedStatement.Create(cache.RootObject);
             
             using (SbfContext context = SbfContext.FromMainManager(cache.MainManager))
             {

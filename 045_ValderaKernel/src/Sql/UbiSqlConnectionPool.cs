@@ -66,6 +66,32 @@ namespace Valdera.Kernel.Sql
             }
         }
 
+        /// <summary>
+        /// Closes the free connections kept for these connection settings.
+        /// </summary>
+        public void CloseAllConnections(SbfSqlConnectionInfo connectionInfo)
+        {
+            Stack<UbiSqlConnection> stack;
+            lock (_free)
+            {
+                if (!_free.TryGetValue(connectionInfo.PoolKey, out stack))
+                    return;
+                _free.Remove(connectionInfo.PoolKey);
+            }
+            foreach (UbiSqlConnection cnx in stack)
+                cnx.Close();
+        }
+
+        /// <summary>
+        /// Set once a world asks for dirty-object tracking (UbiCache start).
+        /// </summary>
+        public bool DirtyObjectsManagement { get; private set; }
+
+        public void InitDirtyObjectsManagement()
+        {
+            DirtyObjectsManagement = true;
+        }
+
         internal void IncrementSelectCount() => Interlocked.Increment(ref _selectCount);
         internal void IncrementInsertCount() => Interlocked.Increment(ref _insertCount);
         internal void IncrementUpdateCount() => Interlocked.Increment(ref _updateCount);

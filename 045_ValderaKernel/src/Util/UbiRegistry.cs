@@ -277,6 +277,15 @@ namespace Valdera.Kernel.Util
                                       : SubKeyNames(Registry.CurrentUser,  @"Software\ODBC\ODBC.INI\ODBC Data Sources");
         }
 
+        /// <summary>
+        /// The driver of each data source, in the order of GetOdbcDataSourceNames.
+        /// </summary>
+        public static string[] GetOdbcDataSourceTypes(bool isSystemDataSource)
+        {
+            return isSystemDataSource ? SubKeyValues(Registry.LocalMachine, @"Software\ODBC\ODBC.INI\ODBC Data Sources")
+                                      : SubKeyValues(Registry.CurrentUser,  @"Software\ODBC\ODBC.INI\ODBC Data Sources");
+        }
+
 		// Specific Valdera Points
 
 		public static bool ProxyEnabled

@@ -1,6 +1,4 @@
 using System.Xml;
-using Valdera.Kernel.Domains;
-using Valdera.Kernel.Meta;
 
 namespace Valdera.Kernel.Xml
 {
@@ -9,11 +7,6 @@ namespace Valdera.Kernel.Xml
 	/// </summary>
 	public static class UbiXml
 	{
-		/// <summary>
-		/// Domain of an XML database column.
-		/// </summary>
-		public static readonly UbiDomain DBDOMAIN = UbiXmlDocument.DefaultDomain;
-
 		/// <summary>
 		/// The document of the text; null text gives null.
 		/// </summary>

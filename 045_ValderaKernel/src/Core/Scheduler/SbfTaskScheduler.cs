@@ -197,9 +197,9 @@ namespace Valdera.Kernel.Core.Scheduler
       {
          InitIfNeeded();
          List<System.Type> result = new List<System.Type>();
-         foreach (JobKey key in _quartzScheduler.GetJobKeys(GroupMatcher<JobKey>.AnyGroup()))
+         foreach (JobKey key in _quartzScheduler.GetJobKeys(GroupMatcher<JobKey>.AnyGroup()).GetAwaiter().GetResult())
          {
-            var jobDetail = _quartzScheduler.GetJobDetail(key);
+            var jobDetail = _quartzScheduler.GetJobDetail(key).GetAwaiter().GetResult();
             result.Add(jobDetail.JobType);
          }
          return result.ToArray();
@@ -209,7 +209,7 @@ namespace Valdera.Kernel.Core.Scheduler
       {
          InitIfNeeded();
          List<string> result = new List<string>();
-         foreach (JobKey key in _quartzScheduler.GetJobKeys(GroupMatcher<JobKey>.AnyGroup()))
+         foreach (JobKey key in _quartzScheduler.GetJobKeys(GroupMatcher<JobKey>.AnyGroup()).GetAwaiter().GetResult())
          {
             result.Add(key.Name);
          }
@@ -292,7 +292,7 @@ namespace Valdera.Kernel.Core.Scheduler
             IJobDetail jobDetail = jobBuilder.Build();
             ITrigger realTrigger = trigger.Build();
             // Throws, wrapped below, when a job with this TaskId already exists.
-            _quartzScheduler.ScheduleJob(jobDetail, realTrigger);
+            _quartzScheduler.ScheduleJob(jobDetail, realTrigger).GetAwaiter().GetResult();
 
             UbiLog.Info(LoggerName, "Register", "Task '" + taskType.FullName + "' was successfully registered");
          }
@@ -337,7 +337,7 @@ namespace Valdera.Kernel.Core.Scheduler
          else
          {
             // Only the trigger is replaced; the job and its job data map stay as they were.
-            _quartzScheduler.RescheduleJob(triggerKey, trigger.Build());
+            _quartzScheduler.RescheduleJob(triggerKey, trigger.Build()).GetAwaiter().GetResult();
             UbiLog.Info(LoggerName, "Reschedule", "Task '" + typeof(TaskType).FullName + "' was successfully rescheduled");
          }
       }
@@ -400,7 +400,7 @@ namespace Valdera.Kernel.Core.Scheduler
          else
          {
             // Quartz also deletes a durable-less job once its last trigger is removed.
-            bool result = _quartzScheduler.UnscheduleJob(triggerKey);
+            bool result = _quartzScheduler.UnscheduleJob(triggerKey).GetAwaiter().GetResult();
             UbiLog.Info(LoggerName, "Unregister", "Task '" + taskId + "' was successfully unregistered, result = " + result);
             return result;
          }
@@ -448,7 +448,7 @@ namespace Valdera.Kernel.Core.Scheduler
       public static void Pause()
       {
          InitIfNeeded();
-         _quartzScheduler.PauseAll();
+         _quartzScheduler.PauseAll().GetAwaiter().GetResult();
          UbiLog.Info(LoggerName, "Pause", "The scheduler has been paused");
       }
 
@@ -469,7 +469,7 @@ namespace Valdera.Kernel.Core.Scheduler
       public static void Resume()
       {
          InitIfNeeded();
-         _quartzScheduler.ResumeAll();
+         _quartzScheduler.ResumeAll().GetAwaiter().GetResult();
          UbiLog.Info(LoggerName, "Resume", "The scheduler has been resumed");
       }
 
@@ -513,7 +513,7 @@ namespace Valdera.Kernel.Core.Scheduler
          {
             // Fires once outside the normal schedule; the trigger listener still vetoes it for an
             // exclusive task that is running.
-            _quartzScheduler.TriggerJob(jobKey);
+            _quartzScheduler.TriggerJob(jobKey).GetAwaiter().GetResult();
             UbiLog.Info(LoggerName, "StartNow", "Task '" + taskKey + "' was successfully registered for immediate launch");
          }
       }
@@ -573,11 +573,11 @@ namespace Valdera.Kernel.Core.Scheduler
             try
             {
                _quartzFactory = new StdSchedulerFactory(collection);
-               _quartzScheduler = _quartzFactory.GetScheduler();
+               _quartzScheduler = _quartzFactory.GetScheduler().GetAwaiter().GetResult();
                // The listener is attached before Start so that it sees every firing, including the
                // first one.
                _quartzScheduler.ListenerManager.AddTriggerListener(new TriggerListener());
-               _quartzScheduler.Start();
+               _quartzScheduler.Start().GetAwaiter().GetResult();
                UbiLog.Info(LoggerName, "INIT", logText);
             }
             catch (System.Exception exc)
@@ -599,7 +599,7 @@ namespace Valdera.Kernel.Core.Scheduler
       {
          // The first trigger with a matching name is returned from any group, so equal names in
          // two groups can't be told apart.
-         foreach (TriggerKey key in _quartzScheduler.GetTriggerKeys(GroupMatcher<TriggerKey>.AnyGroup()))
+         foreach (TriggerKey key in _quartzScheduler.GetTriggerKeys(GroupMatcher<TriggerKey>.AnyGroup()).GetAwaiter().GetResult())
          {
             if (key.Name == taskName)
             {
@@ -616,7 +616,7 @@ namespace Valdera.Kernel.Core.Scheduler
       /// <returns>The internal key.</returns>
       private static JobKey GetQuartzJobKey(string taskName)
       {
-         foreach (JobKey key in _quartzScheduler.GetJobKeys(GroupMatcher<JobKey>.AnyGroup()))
+         foreach (JobKey key in _quartzScheduler.GetJobKeys(GroupMatcher<JobKey>.AnyGroup()).GetAwaiter().GetResult())
          {
             if (key.Name == taskName)
             {

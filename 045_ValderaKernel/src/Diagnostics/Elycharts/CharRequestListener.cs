@@ -75,7 +75,7 @@ namespace Valdera.Kernel.Diagnostics.Elycharts
          }
          else
          {
-            charts = _diagMng.GetAllDiagnosticsCharts();
+            charts = (UbiList<SbfDiagnosticsChartObject>)_diagMng.GetAllDiagnosticsCharts();
             if (!string.IsNullOrEmpty(request.QueryString["graph"]))
             {
                // Quotes are doubled because the name is placed inside a quoted literal of the

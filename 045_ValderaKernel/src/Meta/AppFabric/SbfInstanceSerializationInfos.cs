@@ -21,7 +21,7 @@ namespace Valdera.Kernel.Meta.AppFabric
 		/// </summary>
 		static SbfInstanceSerializationInfos()
 		{
-			if (UbiCache.MonitorAppFabricRequests)
+			if (SbfCacheConfigContainer.MonitorAppFabricRequests)
 				_appFabricMonitorService =
 					(SbfAppFabricMonitorService)SbfCacheContainer.ServiceContainer.GetService<ISbfAppFabricMonitorService>();
 			else
@@ -92,7 +92,8 @@ namespace Valdera.Kernel.Meta.AppFabric
 				// instead of the marker.
 				if (val == UbiBaseObject.VelnefenContextClass.LoadOnDemandMarker)
 				{
-					val = instance.GetPropertyValue(queryContext, prop);
+					using (SbfContext context = SbfContext.FromQueryContext(queryContext))
+						val = instance.GetPropertyValue(context, prop);
 				}
 
 				object remoteVal = prop.RawDomain.ToRemote(val);

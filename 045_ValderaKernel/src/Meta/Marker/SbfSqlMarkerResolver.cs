@@ -473,7 +473,7 @@ namespace Valdera.Kernel.Meta.Marker
 
 			// Bit i of _sortBits set means descending on property i, so the predicate uses <=;
 			// otherwise >=. This selects rows from the marker's position onward in sort order.
-			for (int i = 0; i < compareOps.Length; i++) compareOps[i] = (_sortBits & ((int)1 << i))==0 ? (int)UbiBinaryOp.GreaterThanOrEqual : (int)UbiBinaryOp.LessThanOrEqual;
+			for (int i = 0; i < compareOps.Length; i++) compareOps[i] = (_sortBits & ((int)1 << i))==0 ? UbiOperator.GreaterOrEqual : UbiOperator.LessOrEqual;
 
 			// Add the where clause that corresponds to the position (filtered by the _query.SqlWhereClause)
 			SbfSqlParametrizedStatement positionPredicate = UbiIndex.GetSqlPositionPredicate(_cache, query.SqlWhereClauseWithParam, _properties, _dialect, marker.Values, compareOps, rInfos.SqlTableAlias);

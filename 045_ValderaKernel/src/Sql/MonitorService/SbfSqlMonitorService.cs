@@ -14,7 +14,7 @@ namespace Valdera.Kernel.Sql.MonitorService
 		static SbfSqlMonitorService()
 		{
 			// To permit service registration
-			SbfServiceContainer container = SbfServiceContainer.Instance;
+			var container = SbfServiceContainer.Instance;
 			Instance = container.GetService<SbfSqlMonitorService>();
 		}
 		/// <summary>

@@ -27,6 +27,8 @@ namespace Valdera.Kernel.Meta.AppFabric.MonitorService
       RegisterStatisticsItem(UnlockAttempts = new SbfStatisticsItem("Unlock (total)"));
       RegisterStatisticsItem(SuccessfullUnlock = new SbfStatisticsItem("Unlock (success)"));
       RegisterStatisticsItem(FailedUnlock = new SbfStatisticsItem("Unlock (failed)"));
+      RegisterStatisticsItem(SerializationInstance = new SbfStatisticsItem("Serialization (instance)"));
+      RegisterStatisticsItem(DeserializationInstance = new SbfStatisticsItem("Deserialization (instance)"));
       SuccessfullGet.Parent = Get;
       FailedGet.Parent = Get;
       SuccessfullGetIfNewer.Parent = GetIfNewer;
@@ -75,6 +77,10 @@ namespace Valdera.Kernel.Meta.AppFabric.MonitorService
     public SbfStatisticsItem SuccessfullUnlock { get; }
 
     public SbfStatisticsItem FailedUnlock { get; }
+
+    public SbfStatisticsItem SerializationInstance { get; }
+
+    public SbfStatisticsItem DeserializationInstance { get; }
 
     protected override bool IsEnabled => SbfCacheConfigContainer.MonitorAppFabricRequests;
   }

@@ -355,12 +355,12 @@ namespace Valdera.Proxy.Main
             }
             catch (UbiException e)
             {
-                errorContainer.AddError((UbiPropertyContainer)(e.ExtraData as UbiBaseObject ?? PrimaryObject), null, UbiException.GetFullMessage(e));
+                errorContainer.AddError((UbiPropertyContainer)(e.ExtraData as UbiBaseObject ?? PrimaryObject), (string)null, UbiException.GetFullMessage(e));
                 return null;
             }
             catch (Exception e)
             {
-                errorContainer.AddError((UbiPropertyContainer)PrimaryObject, null, UbiException.GetFullMessage(e));
+                errorContainer.AddError((UbiPropertyContainer)PrimaryObject, (string)null, UbiException.GetFullMessage(e));
                 return null;
             }
 

@@ -1,0 +1,46 @@
+using System;
+
+namespace Valdera.Kernel.Core
+{
+	/// <summary>
+	/// Memory figures of the process and of the machine, and a full garbage collection.
+	/// </summary>
+	public static class UbiMemory
+	{
+		/// <summary>
+		/// Bytes currently allocated in the managed heap.
+		/// </summary>
+		public static long UsedMemory
+		{
+			get { return GC.GetTotalMemory(false); }
+		}
+
+		/// <summary>
+		/// Bytes of physical memory of the machine, or 0 when the system does not tell.
+		/// </summary>
+		public static ulong TotalPhysicalMemory
+		{
+			get
+			{
+				try
+				{
+					return new Microsoft.VisualBasic.Devices.ComputerInfo().TotalPhysicalMemory;
+				}
+				catch (Exception)
+				{
+					return 0;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Collects, runs the pending finalizers, and collects what they released.
+		/// </summary>
+		public static void Collect()
+		{
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
+			GC.Collect();
+		}
+	}
+}
