@@ -16,7 +16,7 @@ namespace AlteTra.Model.DeclarationDSN
 	
 // 'using' directives from Model.uml
 using System; using System.Data; using System.Text; using System.Collections; using System.Globalization;
-using AlteTra.Model.Dossier; using AlteTra.Model.Main; using Sage.Shared.Model.Services; using AlteTra.Model.SingletonsService;
+using AlteTra.Model.Dossier; using AlteTra.Model.Main; 
 // Sub-namespace directives
 using IEtablissement=AlteTra.Model.Dossier.IEtablissement;
 

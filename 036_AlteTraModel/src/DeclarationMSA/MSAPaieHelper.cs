@@ -9,7 +9,6 @@ using System.Linq;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.InfosGlobales;
-using DADSU = AlteTra.Model.Declaration.DADSU;
 using AlteTra.Model.Dossier;
 using Valdera.Security.Model.Core;
 using AlteTra.Model.DeclarationDADSU;

@@ -15,8 +15,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Script;
-using static AlteTra.HelperSystem.Model.Ds.ElementParamDSN;
-using static AlteTra.Model.CommonPaie.VariablesModel;
 #endregion
 
 namespace AlteTra.Model.LienPaieExterne

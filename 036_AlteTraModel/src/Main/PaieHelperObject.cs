@@ -36,6 +36,14 @@ namespace AlteTra.Model.Main
         }
 
         /// <summary>
+        /// Type du profil auquel l'entité se rattache ; aucun par défaut.
+        /// </summary>
+        protected virtual AlteTra.Model.PlanPaie.TypeProfilEnum? GetTypeProfil()
+        {
+            return null;
+        }
+
+        /// <summary>
         /// Met en majuscule et supprime les accents
         /// </summary>
         public static string GetAliasUnique(string alias)

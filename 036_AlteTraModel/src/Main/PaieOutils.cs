@@ -30,7 +30,7 @@ namespace AlteTra.Model.Main
 	/// <summary>
 	/// Classe static qui contient quelques outils relatifs à Paie.
 	/// </summary>
-	public static class PaieOutils
+	public static partial class PaieOutils
 	{
 		public const string MarqueESP = "ESP";
 		public const string MarqueCiel = "CIEL";

@@ -47,7 +47,7 @@ namespace AlteTra.Model.PlanPaie
     /// <summary>
     /// Nature du cumul
     /// </summary>
-    [Donnees(DefaultValue = NatureCumul.Mensuels)]
+    [Donnees(DefaultValue = NatureCumul.Bulletin)]
     NatureCumul NatureCumul { get; set; }
 
     /// <summary>
@@ -335,7 +335,7 @@ namespace AlteTra.Model.PlanPaie
     /// <summary>
     /// Nature du cumul
     /// </summary>
-    [Donnees(DefaultValue = NatureCumul.Mensuels)]
+    [Donnees(DefaultValue = NatureCumul.Bulletin)]
     NatureCumul NatureCumul { get; set; }
 
     /// <summary>
@@ -1205,7 +1205,7 @@ namespace AlteTra.Model.PlanPaie
     /// dans le cas où on a plsuieurs tranches
     /// indéfinies sur xOut.
     /// </summary>
-    [Donnees(DefaultValue = TypeOperateurEnum.Equal)]
+    [Donnees(DefaultValue = TypeOperateurEnum.Egal)]
     TypeOperateurEnum OperateurHorizontal { get; set; }
 
     /// <summary>
@@ -1213,7 +1213,7 @@ namespace AlteTra.Model.PlanPaie
     /// dans le cas où on a plsuieurs tranches
     /// indéfinies sur yOut.
     /// </summary>
-    [Donnees(DefaultValue = TypeOperateurEnum.Equal)]
+    [Donnees(DefaultValue = TypeOperateurEnum.Egal)]
     TypeOperateurEnum OperateurVertical { get; set; }
 
     /// <summary>
@@ -1385,7 +1385,7 @@ namespace AlteTra.Model.PlanPaie
     /// <summary>
     /// Opérateur
     /// </summary>
-    [Donnees(DefaultValue = TypeOperateurEnum.Equal)]
+    [Donnees(DefaultValue = TypeOperateurEnum.Egal)]
     TypeOperateurEnum Operateur { get; set; }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Model.DeclarationCICE.Rapport

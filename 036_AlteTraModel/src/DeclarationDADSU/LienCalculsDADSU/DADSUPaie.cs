@@ -21,7 +21,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Collections;
 
-using DADSUPaieHelper = AlteTra.Model.Declarations.DeclarationsHelper.DADSUHelper;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

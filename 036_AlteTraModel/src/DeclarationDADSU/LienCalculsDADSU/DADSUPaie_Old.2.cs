@@ -18,7 +18,6 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
     using AlteTra.Model.Dossier;
     using AlteTra.Model.Declarations;
 
-    using DADSUPaieHelper = AlteTra.CalculsDADSU.Main.DADSUPaieHelper;
     
 
     public partial class DADSUPaie_Old : AlteTra.CalculsDADSU.Main.DADSUBase

@@ -14,7 +14,6 @@ using AlteTra.CalculsDADSU.Cahier;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using AlteTra.CalculsDADSU.SourceTxt;
-using TypeDeclarationDADSU = AlteTra.Model.Declarations.TypeDeclarationDADSU;
 using UbiDate = Valdera.Kernel.DateTime.UbiDate;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Sage.Common.Tools;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
+using static AlteTra.CalculsDADSU.Donnees.RubriqueGroupe;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.HelperSystem;

@@ -16,7 +16,6 @@ using Valdera.Kernel.DateTime;
 using AlteTra.Model.Main;
 using System.Xml.Linq;
 using AlteTra.Model.Salaries;
-using static AlteTra.CalculsDADSU.Main.DSN.JoinCalculsDSN;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 {

@@ -19,7 +19,6 @@ using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 using System.Runtime.ExceptionServices;
 using System.Security.Principal;
 using Valdera.Kernel.DateTime;
-using static AlteTra.CalculsDADSU.Declaration.DSN.DSNHelper;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main.DSN;
+using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;

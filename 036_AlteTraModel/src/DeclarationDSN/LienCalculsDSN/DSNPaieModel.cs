@@ -6,7 +6,6 @@ using static AlteTra.CalculsDADSU.Main.DADSUBase;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
 using System.Windows.Forms;
-using static AlteTra.CalculsDADSU.Main.HTTPS.Erreurs.CodesErreursDSN;
 
 namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 {

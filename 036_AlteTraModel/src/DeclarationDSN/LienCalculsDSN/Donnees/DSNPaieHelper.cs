@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Donnees;
+using Cahier = AlteTra.CalculsDADSU.Cahier;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 

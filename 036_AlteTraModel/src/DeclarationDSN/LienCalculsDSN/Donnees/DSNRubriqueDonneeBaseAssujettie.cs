@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
+using Cahier = AlteTra.CalculsDADSU.Cahier;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Main;
