@@ -8,7 +8,7 @@ using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.CoalaType;
 
 using CalneLia.Kernel.Model.Site;
-using CalneLia.Kernel.Model.Site.SiteCoala;
+using static CalneLia.Kernel.Model.Site.SiteCoala;
 using CalneLia.Kernel.Model.Common;
 using CalneLia.Kernel.Model.Dossier;
 

@@ -205,3 +205,34 @@ namespace CalneLia.MireVan.Services.Models.Extraction
 
     }
 }
+
+namespace CalneLia.MireVan.Services.Models.Extraction
+{
+    /// <summary>
+    /// The extraction state of one revision of a company: where the revision is, its state, and the cycles
+    /// extracted from it that are to be reintegrated.
+    /// </summary>
+    public class ExtractionCyclesOneRevisionState
+    {
+        public string PathRevision { get; set; }
+
+        public ApplicationState State { get; set; }
+
+        public List<CycleExtractible> CyclesToReintegrate { get; set; } = new List<CycleExtractible>();
+    }
+
+    /// <summary>
+    /// A company as shown in the extraction grid: which of its applications are ticked for extraction.
+    /// </summary>
+    public class CompanyExtraction
+    {
+        public bool ApplicationCompanyDatasPermanent { get; set; }
+        public bool ApplicationPayroll { get; set; }
+        public bool ApplicationAccounting { get; set; }
+        public bool ApplicationImmobilization { get; set; }
+        public bool ApplicationTimeBudget { get; set; }
+        public bool ApplicationAdvice { get; set; }
+        public bool ApplicationRevision { get; set; }
+        public bool ApplicationAnalyticalAccounting { get; set; }
+    }
+}
