@@ -79,7 +79,7 @@ namespace CalneLia.Kernel.DataLayer.Impl
             Logger?.Debug("ReStartServer");
 
             string uri = $"{ServerUrl}/sdata/server/coalahttp/$service/restart";
-            HttpResult ret = HttpClient.PostData(uri, string.Empty);
+            HttpResult ret = HttpClient.PostData(uri, string.Empty, MimeType.Text);
             if (ret.Status != HttpResultStatus.OK)
             {
                 Logger?.Error("RestartServer", ret.Exception);
@@ -242,7 +242,7 @@ namespace CalneLia.Kernel.DataLayer.Impl
             Logger?.Debug("ReloadGroupFolders");
 
             string uri = $"{ServerUrl}/sdata/server/coalahttp/$service/reloadgroupfolders";
-            HttpResult ret = HttpClient.PostData(uri, string.Empty);
+            HttpResult ret = HttpClient.PostData(uri, string.Empty, MimeType.Text);
             if (ret.Status != HttpResultStatus.OK)
             {
                 Logger?.Error("ReloadGroupFolders", ret.Exception);

@@ -11,6 +11,8 @@ using CalneLia.Kernel.DataLayer;
 using CalneLia.Kernel.DataLayer.Impl;
 using CalneLia.Kernel.Business.Impl;
 using CalneLia.Kernel.Model.Common;
+using CalneLia.BillingCore.Database;
+using CalneLia.BillingCore.FileCopier;
 
 namespace CalneLia.Kernel.Model.Site
 {

@@ -13,7 +13,11 @@ using Sage.Expert.Kernel.Import.Compta;
 using CalneLia.Kernel.Model.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using CalneLia.BillingCore.Database;
+using CalneLia.BillingCore.Database.Factures;
 using Dossier = CalneLia.Kernel.Model.Dossier.Dossier;
+using Journal = CalneLia.Kernel.Model.Accounting.Journal;
+using LigneComptable = CalneLia.Kernel.Model.Accounting.LigneComptable;
 
 namespace Sage.Expert.Kernel.Service.Http
 {
