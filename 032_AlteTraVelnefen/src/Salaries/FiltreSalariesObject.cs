@@ -1,0 +1,92 @@
+using AlteTra.Model.Main;
+using AlteTra.Model.Salaries;
+using AlteTra.Velnefen.Main;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Velnefen.Salaries
+{
+	[Serializable()]
+	public sealed partial class FiltreSalariesObject : AlteTra.Velnefen.Main.PaieObject, IFiltreSalaries
+	{
+		[Serializable()]
+		public new sealed partial class Factory : FiltreSalariesModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(FiltreSalariesObject), "IFiltreSalaries")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new FiltreSalariesObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Main.PaieObject.Factory.FactoryContext
+			{
+				internal FactoryContext(FiltreSalariesModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private FiltreSalariesObject(FiltreSalariesModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+		public bool Actif
+		{
+			get { return this.BooleanPropertyValue(this.Model.ActifProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.ActifProperty, value); }
+		}
+
+		public bool TousEtablissements
+		{
+			get { return this.BooleanPropertyValue(this.Model.TousEtablissementsProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.TousEtablissementsProperty, value); }
+		}
+
+		public bool TousDepartements
+		{
+			get { return this.BooleanPropertyValue(this.Model.TousDepartementsProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.TousDepartementsProperty, value); }
+		}
+
+		public bool TousServices
+		{
+			get { return this.BooleanPropertyValue(this.Model.TousServicesProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.TousServicesProperty, value); }
+		}
+
+		public bool TousStatuts
+		{
+			get { return this.BooleanPropertyValue(this.Model.TousStatutsProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.TousStatutsProperty, value); }
+		}
+
+		public bool TousSalaries
+		{
+			get { return this.BooleanPropertyValue(this.Model.TousSalariesProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.TousSalariesProperty, value); }
+		}
+
+		public string Code
+		{
+			get { return this.StringPropertyValue(this.Model.CodeProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeProperty, value); }
+		}
+
+		public UbiList<IFiltreSalariesSelection> FiltreSalariesSelections
+		{
+			get { return (UbiList<IFiltreSalariesSelection>) this.CollectionPropertyValue(this.Model.FiltreSalariesSelectionsProperty); }
+		}
+
+		private new FiltreSalariesModel Model
+		{
+			get { return (FiltreSalariesModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,644 @@
+using AlteTra.Model.Bulletins;
+using AlteTra.Model.Comptabilite;
+using AlteTra.Model.DeclarationCICE;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.InfosGlobales;
+using AlteTra.Model.Main;
+using AlteTra.Model.Outils;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Model.Plannings;
+using AlteTra.Model.Salaries;
+using AlteTra.Velnefen.Main;
+using System.Collections.Generic;
+using System.Collections;
+using System.ComponentModel;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
+
+namespace AlteTra.Velnefen.Salaries
+{
+	[Serializable()]
+	public sealed partial class SalariePosteObject : AlteTra.Velnefen.Main.PaieObject, ISalariePoste
+	{
+		[Serializable()]
+		public new sealed partial class Factory : SalariePosteModel
+		{
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(SalariePosteObject), "ISalariePoste")
+			{
+				this.Context = new FactoryContext(this);
+			}
+
+			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+			{
+				return new SalariePosteObject(this, mainManager);
+			}
+
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Main.PaieObject.Factory.FactoryContext
+			{
+				internal FactoryContext(SalariePosteModel model) : base(model)
+				{
+				}
+			}
+		}
+
+		private SalariePosteObject(SalariePosteModel model, Valdera.Kernel.Meta.UbiMainManager mainManager) : base(model, mainManager)
+		{
+		}
+
+		public String CodeEtablissement
+		{
+			get { return this.StringPropertyValue(this.Model.CodeEtablissementProperty); }
+		}
+
+		public TypeSalaireEnum TypeSalaire
+		{
+			get { return (TypeSalaireEnum) this.EnumPropertyValue(this.Model.TypeSalaireProperty); }
+			set { this.SetEnumPropertyValue(this.Model.TypeSalaireProperty, value); }
+		}
+
+		public UbiDate DateEntree
+		{
+			get { return this.DatePropertyValue(this.Model.DateEntreeProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateEntreeProperty, value); }
+		}
+
+		public UbiDate DateSortie
+		{
+			get { return this.DatePropertyValue(this.Model.DateSortieProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateSortieProperty, value); }
+		}
+
+		public String CodeContrat
+		{
+			get { return this.StringPropertyValue(this.Model.CodeContratProperty); }
+		}
+
+		public UbiDate DateAnciennete
+		{
+			get { return this.DatePropertyValue(this.Model.DateAncienneteProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateAncienneteProperty, value); }
+		}
+
+		public UbiList<ISalarieCompteurPeriodesDto> CompteurPeriodes
+		{
+			get { return (UbiList<ISalarieCompteurPeriodesDto>) this.CollectionPropertyValue(this.Model.CompteurPeriodesProperty); }
+		}
+
+		public UbiDate DateFinContrat
+		{
+			get { return this.DatePropertyValue(this.Model.DateFinContratProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateFinContratProperty, value); }
+		}
+
+		public UbiDate DateDebutPeriodeProfessionnalisation
+		{
+			get { return this.DatePropertyValue(this.Model.DateDebutPeriodeProfessionnalisationProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateDebutPeriodeProfessionnalisationProperty, value); }
+		}
+
+		public UbiDate DateFinPeriodeProfessionnalisation
+		{
+			get { return this.DatePropertyValue(this.Model.DateFinPeriodeProfessionnalisationProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateFinPeriodeProfessionnalisationProperty, value); }
+		}
+
+		public UbiDate DateFinPeriodeEssai
+		{
+			get { return this.DatePropertyValue(this.Model.DateFinPeriodeEssaiProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateFinPeriodeEssaiProperty, value); }
+		}
+
+		public Guid IdEtablissementTauxAT
+		{
+			get { return this.GuidPropertyValue(this.Model.IdEtablissementTauxATProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdEtablissementTauxATProperty, value); }
+		}
+
+		public String CodeContratParticulier
+		{
+			get { return this.StringPropertyValue(this.Model.CodeContratParticulierProperty); }
+		}
+
+		public String CodeMotifRuptureContrat
+		{
+			get { return this.StringPropertyValue(this.Model.CodeMotifRuptureContratProperty); }
+		}
+
+		public String CodeStatutConventionnel
+		{
+			get { return this.StringPropertyValue(this.Model.CodeStatutConventionnelProperty); }
+		}
+
+		public IEditionBulletin EditionBulletinEnCours
+		{
+			get { return (IEditionBulletin) this.GetPropertyValue(this.Model.EditionBulletinEnCoursProperty); }
+		}
+
+		public Boolean BulletinParMail
+		{
+			get { return this.BooleanPropertyValue(this.Model.BulletinParMailProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.BulletinParMailProperty, value); }
+		}
+
+		public decimal SalaireMensuel
+		{
+			get { return this.DecimalPropertyValue(this.Model.SalaireMensuelProperty); }
+			set { this.SetDecimalPropertyValue(this.Model.SalaireMensuelProperty, value); }
+		}
+
+		public decimal TauxHoraire
+		{
+			get { return this.DecimalPropertyValue(this.Model.TauxHoraireProperty); }
+			set { this.SetDecimalPropertyValue(this.Model.TauxHoraireProperty, value); }
+		}
+
+		public TypeForfaitAnnuelEnum TypeForfaitAnnuel
+		{
+			get { return (TypeForfaitAnnuelEnum) this.EnumPropertyValue(this.Model.TypeForfaitAnnuelProperty); }
+			set { this.SetEnumPropertyValue(this.Model.TypeForfaitAnnuelProperty, value); }
+		}
+
+		public Int32 ValeurForfaitAnnuel
+		{
+			get { return this.IntPropertyValue(this.Model.ValeurForfaitAnnuelProperty); }
+			set { this.SetIntPropertyValue(this.Model.ValeurForfaitAnnuelProperty, value); }
+		}
+
+		public Guid? IdBulletinEnCours
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdBulletinEnCoursProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdBulletinEnCoursProperty, value); }
+		}
+
+		public Guid? IdContrat
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdContratProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdContratProperty, value); }
+		}
+
+		public Guid IdEtablissement
+		{
+			get { return this.GuidPropertyValue(this.Model.IdEtablissementProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdEtablissementProperty, value); }
+		}
+
+		public Guid? IdMotifRuptureContrat
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdMotifRuptureContratProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdMotifRuptureContratProperty, value); }
+		}
+
+		public Guid IdStatutConventionnel
+		{
+			get { return this.GuidPropertyValue(this.Model.IdStatutConventionnelProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdStatutConventionnelProperty, value); }
+		}
+
+		public Guid? IdContratParticulier
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdContratParticulierProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdContratParticulierProperty, value); }
+		}
+
+		public Guid IdSalarie
+		{
+			get { return this.GuidPropertyValue(this.Model.IdSalarieProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdSalarieProperty, value); }
+		}
+
+		public Guid? IdLieuTravail
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdLieuTravailProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdLieuTravailProperty, value); }
+		}
+
+		public String CodeSalarie
+		{
+			get { return this.StringPropertyValue(this.Model.CodeSalarieProperty); }
+		}
+
+		public String CodeConventionCollective
+		{
+			get { return this.StringPropertyValue(this.Model.CodeConventionCollectiveProperty); }
+		}
+
+		public decimal RepriseCPAcquisNMoinsUn
+		{
+			get { return this.DecimalPropertyValue(this.Model.RepriseCPAcquisNMoinsUnProperty); }
+			set { this.SetDecimalPropertyValue(this.Model.RepriseCPAcquisNMoinsUnProperty, value); }
+		}
+
+		public decimal RepriseCPBrutNMoinsUn
+		{
+			get { return this.DecimalPropertyValue(this.Model.RepriseCPBrutNMoinsUnProperty); }
+			set { this.SetDecimalPropertyValue(this.Model.RepriseCPBrutNMoinsUnProperty, value); }
+		}
+
+		public decimal RepriseCPPrisNMoinsUn
+		{
+			get { return this.DecimalPropertyValue(this.Model.RepriseCPPrisNMoinsUnProperty); }
+			set { this.SetDecimalPropertyValue(this.Model.RepriseCPPrisNMoinsUnProperty, value); }
+		}
+
+		public decimal RepriseCPAcquisN
+		{
+			get { return this.DecimalPropertyValue(this.Model.RepriseCPAcquisNProperty); }
+			set { this.SetDecimalPropertyValue(this.Model.RepriseCPAcquisNProperty, value); }
+		}
+
+		public decimal RepriseCPBrutN
+		{
+			get { return this.DecimalPropertyValue(this.Model.RepriseCPBrutNProperty); }
+			set { this.SetDecimalPropertyValue(this.Model.RepriseCPBrutNProperty, value); }
+		}
+
+		public decimal RepriseCPPrisN
+		{
+			get { return this.DecimalPropertyValue(this.Model.RepriseCPPrisNProperty); }
+			set { this.SetDecimalPropertyValue(this.Model.RepriseCPPrisNProperty, value); }
+		}
+
+		public String Emploi
+		{
+			get { return this.StringPropertyValue(this.Model.EmploiProperty); }
+			set { this.SetStringPropertyValue(this.Model.EmploiProperty, value); }
+		}
+
+		public String Qualification
+		{
+			get { return this.StringPropertyValue(this.Model.QualificationProperty); }
+			set { this.SetStringPropertyValue(this.Model.QualificationProperty, value); }
+		}
+
+		public Boolean EnSommeil
+		{
+			get { return this.BooleanPropertyValue(this.Model.EnSommeilProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.EnSommeilProperty, value); }
+		}
+
+		public decimal DureePeriodeEssai
+		{
+			get { return this.DecimalPropertyValue(this.Model.DureePeriodeEssaiProperty); }
+		}
+
+		public decimal DureeTravailMensuelle
+		{
+			get { return this.DecimalPropertyValue(this.Model.DureeTravailMensuelleProperty); }
+		}
+
+		public UbiDate DatePremiereEntree
+		{
+			get { return this.DatePropertyValue(this.Model.DatePremiereEntreeProperty); }
+		}
+
+		public String CodeCompteAuxiliaire
+		{
+			get { return this.StringPropertyValue(this.Model.CodeCompteAuxiliaireProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeCompteAuxiliaireProperty, value); }
+		}
+
+		public String CodeCompteAnalytique
+		{
+			get { return this.StringPropertyValue(this.Model.CodeCompteAnalytiqueProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeCompteAnalytiqueProperty, value); }
+		}
+
+		public Guid? IdPremierBulletin
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdPremierBulletinProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdPremierBulletinProperty, value); }
+		}
+
+		public Boolean IndemniteCPMensuelle
+		{
+			get { return this.BooleanPropertyValue(this.Model.IndemniteCPMensuelleProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.IndemniteCPMensuelleProperty, value); }
+		}
+
+		public String CodeMotifRupture
+		{
+			get { return this.StringPropertyValue(this.Model.CodeMotifRuptureProperty); }
+			set { this.SetStringPropertyValue(this.Model.CodeMotifRuptureProperty, value); }
+		}
+
+		public UbiDate VisiteMedicaleDerniereDate
+		{
+			get { return this.DatePropertyValue(this.Model.VisiteMedicaleDerniereDateProperty); }
+			set { this.SetDatePropertyValue(this.Model.VisiteMedicaleDerniereDateProperty, value); }
+		}
+
+		public UbiDate VisiteMedicaleProchaineDate
+		{
+			get { return this.DatePropertyValue(this.Model.VisiteMedicaleProchaineDateProperty); }
+			set { this.SetDatePropertyValue(this.Model.VisiteMedicaleProchaineDateProperty, value); }
+		}
+
+		public TypeAptitudeEnum Aptitude
+		{
+			get { return (TypeAptitudeEnum) this.EnumPropertyValue(this.Model.AptitudeProperty); }
+			set { this.SetEnumPropertyValue(this.Model.AptitudeProperty, value); }
+		}
+
+		public UbiDate EntretienProfessionnelDate
+		{
+			get { return this.DatePropertyValue(this.Model.EntretienProfessionnelDateProperty); }
+			set { this.SetDatePropertyValue(this.Model.EntretienProfessionnelDateProperty, value); }
+		}
+
+		public String EntretienProfessionnelCommentaire
+		{
+			get { return this.StringPropertyValue(this.Model.EntretienProfessionnelCommentaireProperty); }
+			set { this.SetStringPropertyValue(this.Model.EntretienProfessionnelCommentaireProperty, value); }
+		}
+
+		public Guid? IdDepartement
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdDepartementProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdDepartementProperty, value); }
+		}
+
+		public Guid? IdService
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdServiceProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdServiceProperty, value); }
+		}
+
+		public String CodeDepartement
+		{
+			get { return this.StringPropertyValue(this.Model.CodeDepartementProperty); }
+		}
+
+		public String CodeService
+		{
+			get { return this.StringPropertyValue(this.Model.CodeServiceProperty); }
+		}
+
+		public Boolean ReportRepartitionAnalytique
+		{
+			get { return this.BooleanPropertyValue(this.Model.ReportRepartitionAnalytiqueProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.ReportRepartitionAnalytiqueProperty, value); }
+		}
+
+		public String EnSommeilMotif
+		{
+			get { return this.StringPropertyValue(this.Model.EnSommeilMotifProperty); }
+			set { this.SetStringPropertyValue(this.Model.EnSommeilMotifProperty, value); }
+		}
+
+		public UbiDate DSNDateDebutSommeil
+		{
+			get { return this.DatePropertyValue(this.Model.DSNDateDebutSommeilProperty); }
+			set { this.SetDatePropertyValue(this.Model.DSNDateDebutSommeilProperty, value); }
+		}
+
+		public UbiDate DSNDateFinSommeil
+		{
+			get { return this.DatePropertyValue(this.Model.DSNDateFinSommeilProperty); }
+			set { this.SetDatePropertyValue(this.Model.DSNDateFinSommeilProperty, value); }
+		}
+
+		public Guid IdCategorie
+		{
+			get { return this.GuidPropertyValue(this.Model.IdCategorieProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdCategorieProperty, value); }
+		}
+
+		public String CodeCategorie
+		{
+			get { return this.StringPropertyValue(this.Model.CodeCategorieProperty); }
+		}
+
+		public String NumeroContrat
+		{
+			get { return this.StringPropertyValue(this.Model.NumeroContratProperty); }
+			set { this.SetStringPropertyValue(this.Model.NumeroContratProperty, value); }
+		}
+
+		public Boolean RenumereEnGrille
+		{
+			get { return this.BooleanPropertyValue(this.Model.RenumereEnGrilleProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.RenumereEnGrilleProperty, value); }
+		}
+
+		public Boolean ApplicationCircuitDerogatoire
+		{
+			get { return this.BooleanPropertyValue(this.Model.ApplicationCircuitDerogatoireProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.ApplicationCircuitDerogatoireProperty, value); }
+		}
+
+		public decimal TauxPrelevement
+		{
+			get { return this.DecimalPropertyValue(this.Model.TauxPrelevementProperty); }
+			set { this.SetDecimalPropertyValue(this.Model.TauxPrelevementProperty, value); }
+		}
+
+		public String IdentifiantTaux
+		{
+			get { return this.StringPropertyValue(this.Model.IdentifiantTauxProperty); }
+			set { this.SetStringPropertyValue(this.Model.IdentifiantTauxProperty, value); }
+		}
+
+		public UbiDate DateValidite
+		{
+			get { return this.DatePropertyValue(this.Model.DateValiditeProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateValiditeProperty, value); }
+		}
+
+		public UbiDate DateLectureCRM
+		{
+			get { return this.DatePropertyValue(this.Model.DateLectureCRMProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateLectureCRMProperty, value); }
+		}
+
+		public Boolean RemunereAuSMIC
+		{
+			get { return this.BooleanPropertyValue(this.Model.RemunereAuSMICProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.RemunereAuSMICProperty, value); }
+		}
+
+		public Boolean EstExcluPAS
+		{
+			get { return this.BooleanPropertyValue(this.Model.EstExcluPASProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.EstExcluPASProperty, value); }
+		}
+
+		public Boolean EstExcluDADSU
+		{
+			get { return this.BooleanPropertyValue(this.Model.EstExcluDADSUProperty); }
+			set { this.SetBooleanPropertyValue(this.Model.EstExcluDADSUProperty, value); }
+		}
+
+		public UbiList<IBulletin> Bulletins
+		{
+			get { return (UbiList<IBulletin>) this.CollectionPropertyValue(this.Model.BulletinsProperty); }
+		}
+
+		public IEtablissement Etablissement
+		{
+			get { return (IEtablissement) this.GetPropertyValue(this.Model.EtablissementProperty); }
+			set { this.SetPropertyValue(this.Model.EtablissementProperty, value); }
+		}
+
+		public IBulletin BulletinEnCours
+		{
+			get { return (IBulletin) this.GetPropertyValue(this.Model.BulletinEnCoursProperty); }
+			set { this.SetPropertyValue(this.Model.BulletinEnCoursProperty, value); }
+		}
+
+		public ISalariePosteProfil SalariePosteProfil
+		{
+			get { return (ISalariePosteProfil) this.GetPropertyValue(this.Model.SalariePosteProfilProperty); }
+			set { this.SetPropertyValue(this.Model.SalariePosteProfilProperty, value); }
+		}
+
+		public IContrat Contrat
+		{
+			get { return (IContrat) this.GetPropertyValue(this.Model.ContratProperty); }
+			set { this.SetPropertyValue(this.Model.ContratProperty, value); }
+		}
+
+		public IContratParticulier ContratParticulier
+		{
+			get { return (IContratParticulier) this.GetPropertyValue(this.Model.ContratParticulierProperty); }
+			set { this.SetPropertyValue(this.Model.ContratParticulierProperty, value); }
+		}
+
+		public IMotifRuptureContrat MotifRuptureContrat
+		{
+			get { return (IMotifRuptureContrat) this.GetPropertyValue(this.Model.MotifRuptureContratProperty); }
+			set { this.SetPropertyValue(this.Model.MotifRuptureContratProperty, value); }
+		}
+
+		public IStatutConventionnel StatutConventionnel
+		{
+			get { return (IStatutConventionnel) this.GetPropertyValue(this.Model.StatutConventionnelProperty); }
+			set { this.SetPropertyValue(this.Model.StatutConventionnelProperty, value); }
+		}
+
+		public UbiList<IEvenement> Evenements
+		{
+			get { return (UbiList<IEvenement>) this.CollectionPropertyValue(this.Model.EvenementsProperty); }
+		}
+
+		public IEvenement GetFromEvenements(Guid instanceId)
+		{
+			return (IEvenement) ((AlteTra.Model.Plannings.EvenementModel)World.PlanningsModel.EvenementModel).IdxSalarieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+		}
+
+		public ILieuTravail LieuTravail
+		{
+			get { return (ILieuTravail) this.GetPropertyValue(this.Model.LieuTravailProperty); }
+			set { this.SetPropertyValue(this.Model.LieuTravailProperty, value); }
+		}
+
+		public IEtablissementTauxAT EtablissementTauxAT
+		{
+			get { return (IEtablissementTauxAT) this.GetPropertyValue(this.Model.EtablissementTauxATProperty); }
+			set { this.SetPropertyValue(this.Model.EtablissementTauxATProperty, value); }
+		}
+
+		public ISalariePosteParametres SalariePosteParametres
+		{
+			get { return (ISalariePosteParametres) this.GetPropertyValue(this.Model.SalariePosteParametresProperty); }
+			set { this.SetPropertyValue(this.Model.SalariePosteParametresProperty, value); }
+		}
+
+		public UbiList<ISalariePosteHistorique> SalariePosteHistoriques
+		{
+			get { return (UbiList<ISalariePosteHistorique>) this.CollectionPropertyValue(this.Model.SalariePosteHistoriquesProperty); }
+		}
+
+		public IBulletin PremierBulletin
+		{
+			get { return (IBulletin) this.GetPropertyValue(this.Model.PremierBulletinProperty); }
+			set { this.SetPropertyValue(this.Model.PremierBulletinProperty, value); }
+		}
+
+		public IAssociationSalariePosteOrganisme AddOrganismes(IOrganisme organisme)
+		{
+			IAssociationSalariePosteOrganisme association = this.MainManager.SalariesManager.CreateAssociationSalariePosteOrganisme();
+			association.IdSalariePoste = this.InstanceId;
+			association.IdOrganisme = organisme.InstanceId;
+			return association;
+		}
+
+		public UbiList<IOrganisme> Organismes
+		{
+			get { return (UbiList<IOrganisme>) this.GetIndirectCollection(this.Model.AssociationsSalariePosteOrganismeProperty); }
+		}
+
+		public UbiList<IAssociationSalariePosteOrganisme> AssociationsSalariePosteOrganisme
+		{
+			get { return (UbiList<IAssociationSalariePosteOrganisme>) this.CollectionPropertyValue(this.Model.AssociationsSalariePosteOrganismeProperty); }
+		}
+
+		public IAssociationSalariePosteOrganisme GetFromAssociationsSalariePosteOrganisme(Guid idOrganisme)
+		{
+			return (IAssociationSalariePosteOrganisme) ((AlteTra.Model.Salaries.AssociationSalariePosteOrganismeModel)World.SalariesModel.AssociationSalariePosteOrganismeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idOrganisme);
+		}
+
+		public IDepartement Departement
+		{
+			get { return (IDepartement) this.GetPropertyValue(this.Model.DepartementProperty); }
+			set { this.SetPropertyValue(this.Model.DepartementProperty, value); }
+		}
+
+		public IService Service
+		{
+			get { return (IService) this.GetPropertyValue(this.Model.ServiceProperty); }
+			set { this.SetPropertyValue(this.Model.ServiceProperty, value); }
+		}
+
+		public UbiList<ISalariePosteContratSocial> SalariePosteContratsSociaux
+		{
+			get { return (UbiList<ISalariePosteContratSocial>) this.CollectionPropertyValue(this.Model.SalariePosteContratsSociauxProperty); }
+		}
+
+		public ISalariePosteContratSocial GetFromSalariePosteContratsSociaux(Guid instanceId)
+		{
+			return (ISalariePosteContratSocial) ((AlteTra.Model.Salaries.SalariePosteContratSocialModel)World.SalariesModel.SalariePosteContratSocialModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+		}
+
+		public ISalariePosteCICE SalariePosteCICE
+		{
+			get { return (ISalariePosteCICE) this.GetPropertyValue(this.Model.SalariePosteCICEProperty); }
+			set { this.SetPropertyValue(this.Model.SalariePosteCICEProperty, value); }
+		}
+
+		public UbiList<ISalariePosteHistorique> SalariePosteHistoriqueEtablissement
+		{
+			get { return (UbiList<ISalariePosteHistorique>) this.CollectionPropertyValue(this.Model.SalariePosteHistoriqueEtablissementProperty); }
+		}
+
+		public ICategorie Categorie
+		{
+			get { return (ICategorie) this.GetPropertyValue(this.Model.CategorieProperty); }
+			set { this.SetPropertyValue(this.Model.CategorieProperty, value); }
+		}
+
+		public ISalarie Salarie
+		{
+			get { return (ISalarie) this.GetPropertyValue(this.Model.SalarieProperty); }
+			set { this.SetPropertyValue(this.Model.SalarieProperty, value); }
+		}
+
+		public UbiList<IAssociationSalariePosteSectionAnalytique> AssociationSalariePosteSectionAnalytiques
+		{
+			get { return (UbiList<IAssociationSalariePosteSectionAnalytique>) this.CollectionPropertyValue(this.Model.AssociationSalariePosteSectionAnalytiquesProperty); }
+		}
+
+		public IAssociationSalariePosteSectionAnalytique GetFromAssociationSalariePosteSectionAnalytiques(Guid idSectionAnalytique)
+		{
+			return (IAssociationSalariePosteSectionAnalytique) ((AlteTra.Model.Comptabilite.AssociationSalariePosteSectionAnalytiqueModel)World.ComptabiliteModel.AssociationSalariePosteSectionAnalytiqueModel).BySalariePosteIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idSectionAnalytique);
+		}
+
+		private new SalariePosteModel Model
+		{
+			get { return (SalariePosteModel) this.GetFactory(); }
+		}
+	}
+}

@@ -1,0 +1,649 @@
+using AlteTra.Model.Bulletins;
+using AlteTra.Model.Main;
+using AlteTra.Model.Parametres;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Model.Salaries.Editions;
+using AlteTra.Model.Salaries;
+using AlteTra.Velnefen.Main;
+using Sage.Shared.Core;
+using System.Collections.Generic;
+using System;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Sql;
+
+namespace AlteTra.Velnefen.Salaries
+{
+	[Serializable]
+	public sealed partial class SalariesManagerObject : PaieManagerObject, ISalariesManager
+	{
+		[Serializable]
+		public new sealed class Factory : SalariesManagerModel
+		{
+			public Factory(PaieModel model)
+				: base(model, typeof(SalariesManagerObject), "SalariesManager", "SalariesManager")
+			{
+			}
+
+			protected override void InitSubFactories()
+			{
+				SalarieModel = new SalarieObject.Factory(WorldObject);
+				SalariePosteModel = new SalariePosteObject.Factory(WorldObject);
+				SalariePosteProfilModel = new SalariePosteProfilObject.Factory(WorldObject);
+				SalarieEnfantModel = new SalarieEnfantObject.Factory(WorldObject);
+				SalarieBanqueModel = new SalarieBanqueObject.Factory(WorldObject);
+				SalariePieceJointeModel = new SalariePieceJointeObject.Factory(WorldObject);
+				SalariePosteParametresModel = new SalariePosteParametresObject.Factory(WorldObject);
+				SalarieHistoriqueModel = new SalarieHistoriqueObject.Factory(WorldObject);
+				SalariePosteHistoriqueModel = new SalariePosteHistoriqueObject.Factory(WorldObject);
+				SalarieAdresseHistoriqueModel = new SalarieAdresseHistoriqueObject.Factory(WorldObject);
+				AssociationSalariePosteOrganismeModel = new AssociationSalariePosteOrganismeObject.Factory(WorldObject);
+				SalariePosteParametresHistoriqueModel = new SalariePosteParametresHistoriqueObject.Factory(WorldObject);
+				FiltreSalariesModel = new FiltreSalariesObject.Factory(WorldObject);
+				FiltreSalariesSelectionModel = new FiltreSalariesSelectionObject.Factory(WorldObject);
+				SalariePosteContratSocialModel = new SalariePosteContratSocialObject.Factory(WorldObject);
+				SalariePosteContratSocialHistoriqueModel = new SalariePosteContratSocialHistoriqueObject.Factory(WorldObject);
+			}
+
+			public override UbiBaseObject NewInstance(UbiMainManager mainManager)
+			{
+				return new SalariesManagerObject(this, mainManager);
+			}
+		}
+
+		private SalariesManagerObject(SalariesManagerModel model, UbiMainManager mainManager)
+			: base(model, mainManager)
+		{
+		}
+
+		private new SalariesManagerModel Model
+		{
+			get { return (SalariesManagerModel)GetFactory(); }
+		}
+
+		public ISalariePosteProfil GetSalariePosteProfilBySK(Guid idSalariePoste)
+		{
+			return (ISalariePosteProfil)GetInstanceFromIndex(Model.SalariePosteProfilModel.SecondaryKey, idSalariePoste);
+		}
+
+		public ISalarie GetSalarieByPK(Guid instanceId)
+		{
+			return (ISalarie)GetInstanceFromPK(Model.SalarieModel, instanceId);
+		}
+
+		public ISalarie GetSalarieBySK(string code)
+		{
+			return (ISalarie)GetInstanceFromIndex(Model.SalarieModel.SecondaryKey, code);
+		}
+
+		public UbiList<ISalarie> GetAllSalaries()
+		{
+			return (UbiList<ISalarie>)GetAllInstances(Model.ColSalarieProperty);
+		}
+
+		public UbiList<ISalarie> GetAllSalaries(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalarie>)GetAllInstances(queryContext, Model.ColSalarieProperty);
+		}
+
+		public UbiList<ISalarie> GetSalaries(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalarie>)GetAllInstances(Model.ColSalarieProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalarie> GetSalaries(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalarie>)GetAllInstances(queryContext, Model.ColSalarieProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public bool DeleteSalarie(ISalarie salarie, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salarie != null);
+
+			return Delete(salarie, errorContainer);
+		}
+
+		public ISalariePoste GetSalariePosteByPK(Guid instanceId)
+		{
+			return (ISalariePoste)GetInstanceFromPK(Model.SalariePosteModel, instanceId);
+		}
+
+		public ISalariePoste GetSalariePosteBySK(Guid idSalarie)
+		{
+			return (ISalariePoste)GetInstanceFromIndex(Model.SalariePosteModel.SecondaryKey, idSalarie);
+		}
+
+		public UbiList<ISalariePoste> GetAllSalariePostes()
+		{
+			return (UbiList<ISalariePoste>)GetAllInstances(Model.ColSalariePosteProperty);
+		}
+
+		public UbiList<ISalariePoste> GetAllSalariePostes(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalariePoste>)GetAllInstances(queryContext, Model.ColSalariePosteProperty);
+		}
+
+		public UbiList<ISalariePoste> GetSalariePostes(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePoste>)GetAllInstances(Model.ColSalariePosteProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalariePoste> GetSalariePostes(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePoste>)GetAllInstances(queryContext, Model.ColSalariePosteProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public bool DeleteSalariePoste(ISalariePoste salariePoste, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salariePoste != null);
+
+			return Delete(salariePoste, errorContainer);
+		}
+
+		public ISalariePosteProfil GetSalariePosteProfilByPK(Guid instanceId)
+		{
+			return (ISalariePosteProfil)GetInstanceFromPK(Model.SalariePosteProfilModel, instanceId);
+		}
+
+		public UbiList<ISalariePosteProfil> GetAllSalariePosteProfils()
+		{
+			return (UbiList<ISalariePosteProfil>)GetAllInstances(Model.ColSalariePosteProfilProperty);
+		}
+
+		public UbiList<ISalariePosteProfil> GetAllSalariePosteProfils(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalariePosteProfil>)GetAllInstances(queryContext, Model.ColSalariePosteProfilProperty);
+		}
+
+		public UbiList<ISalariePosteProfil> GetSalariePosteProfils(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteProfil>)GetAllInstances(Model.ColSalariePosteProfilProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalariePosteProfil> GetSalariePosteProfils(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteProfil>)GetAllInstances(queryContext, Model.ColSalariePosteProfilProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public bool DeleteSalariePosteProfil(ISalariePosteProfil salariePosteProfil, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salariePosteProfil != null);
+
+			return Delete(salariePosteProfil, errorContainer);
+		}
+
+		public ISalarieEnfant GetSalarieEnfantByPK(Guid instanceId)
+		{
+			return (ISalarieEnfant)GetInstanceFromPK(Model.SalarieEnfantModel, instanceId);
+		}
+
+		public ISalarieEnfant GetSalarieEnfantBySK(Guid idSalarie, Guid instanceId)
+		{
+			return (ISalarieEnfant)GetInstanceFromIndex(Model.SalarieEnfantModel.SecondaryKey, idSalarie, instanceId);
+		}
+
+		public UbiList<ISalarieEnfant> GetAllSalarieEnfants()
+		{
+			return (UbiList<ISalarieEnfant>)GetAllInstances(Model.ColSalarieEnfantProperty);
+		}
+
+		public UbiList<ISalarieEnfant> GetAllSalarieEnfants(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalarieEnfant>)GetAllInstances(queryContext, Model.ColSalarieEnfantProperty);
+		}
+
+		public UbiList<ISalarieEnfant> GetSalarieEnfants(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalarieEnfant>)GetAllInstances(Model.ColSalarieEnfantProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalarieEnfant> GetSalarieEnfants(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalarieEnfant>)GetAllInstances(queryContext, Model.ColSalarieEnfantProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public bool DeleteSalarieEnfant(ISalarieEnfant salarieEnfant, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salarieEnfant != null);
+
+			return Delete(salarieEnfant, errorContainer);
+		}
+
+		public ISalarieBanque GetSalarieBanqueByPK(Guid instanceId)
+		{
+			return (ISalarieBanque)GetInstanceFromPK(Model.SalarieBanqueModel, instanceId);
+		}
+
+		public UbiList<ISalarieBanque> GetAllSalarieBanques()
+		{
+			return (UbiList<ISalarieBanque>)GetAllInstances(Model.ColSalarieBanqueProperty);
+		}
+
+		public UbiList<ISalarieBanque> GetAllSalarieBanques(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalarieBanque>)GetAllInstances(queryContext, Model.ColSalarieBanqueProperty);
+		}
+
+		public UbiList<ISalarieBanque> GetSalarieBanques(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalarieBanque>)GetAllInstances(Model.ColSalarieBanqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalarieBanque> GetSalarieBanques(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalarieBanque>)GetAllInstances(queryContext, Model.ColSalarieBanqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public bool DeleteSalarieBanque(ISalarieBanque salarieBanque, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salarieBanque != null);
+
+			return Delete(salarieBanque, errorContainer);
+		}
+
+		public UbiList<ISalariePieceJointe> GetAllSalariePieceJointes()
+		{
+			return (UbiList<ISalariePieceJointe>)GetAllInstances(Model.ColSalariePieceJointeProperty);
+		}
+
+		public UbiList<ISalariePieceJointe> GetAllSalariePieceJointes(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalariePieceJointe>)GetAllInstances(queryContext, Model.ColSalariePieceJointeProperty);
+		}
+
+		public UbiList<ISalariePieceJointe> GetSalariePieceJointes(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePieceJointe>)GetAllInstances(Model.ColSalariePieceJointeProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalariePieceJointe> GetSalariePieceJointes(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePieceJointe>)GetAllInstances(queryContext, Model.ColSalariePieceJointeProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public bool DeleteSalariePieceJointe(ISalariePieceJointe salariePieceJointe, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salariePieceJointe != null);
+
+			return Delete(salariePieceJointe, errorContainer);
+		}
+
+		public ISalariePieceJointe GetSalariePieceJointeByPK(Guid instanceId)
+		{
+			return (ISalariePieceJointe)GetInstanceFromPK(Model.SalariePieceJointeModel, instanceId);
+		}
+
+		public ISalariePieceJointe GetSalariePieceJointeBySK(Guid idSalarie, TypePieceJointeEnum typePiece, long id)
+		{
+			return (ISalariePieceJointe)GetInstanceFromIndex(Model.SalariePieceJointeModel.SecondaryKey, idSalarie, typePiece, id);
+		}
+
+		public UbiList<ISalariePosteParametres> GetAllSalariePosteParametres()
+		{
+			return (UbiList<ISalariePosteParametres>)GetAllInstances(Model.ColSalariePosteParametresProperty);
+		}
+
+		public UbiList<ISalariePosteParametres> GetAllSalariePosteParametres(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalariePosteParametres>)GetAllInstances(queryContext, Model.ColSalariePosteParametresProperty);
+		}
+
+		public UbiList<ISalariePosteParametres> GetSalariePosteParametres(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteParametres>)GetAllInstances(Model.ColSalariePosteParametresProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalariePosteParametres> GetSalariePosteParametres(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteParametres>)GetAllInstances(queryContext, Model.ColSalariePosteParametresProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public bool DeleteSalariePosteParametres(ISalariePosteParametres salariePosteParametres, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salariePosteParametres != null);
+
+			return Delete(salariePosteParametres, errorContainer);
+		}
+
+		public ISalarieHistorique GetSalarieHistoriqueByPK(Guid instanceId)
+		{
+			return (ISalarieHistorique)GetInstanceFromPK(Model.SalarieHistoriqueModel, instanceId);
+		}
+
+		public ISalarieHistorique GetSalarieHistoriqueBySK(Guid idObjetPaie, String nomPropriete, UbiDate dateFinValidite)
+		{
+			return (ISalarieHistorique)GetInstanceFromIndex(Model.SalarieHistoriqueModel.SecondaryKey, idObjetPaie, nomPropriete, dateFinValidite);
+		}
+
+		public UbiList<ISalarieHistorique> GetAllSalarieHistoriques()
+		{
+			return (UbiList<ISalarieHistorique>)GetAllInstances(Model.ColSalarieHistoriqueProperty);
+		}
+
+		public UbiList<ISalarieHistorique> GetAllSalarieHistoriques(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalarieHistorique>)GetAllInstances(queryContext, Model.ColSalarieHistoriqueProperty);
+		}
+
+		public UbiList<ISalarieHistorique> GetSalarieHistoriques(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalarieHistorique>)GetAllInstances(Model.ColSalarieHistoriqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalarieHistorique> GetSalarieHistoriques(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalarieHistorique>)GetAllInstances(queryContext, Model.ColSalarieHistoriqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public bool DeleteSalarieHistorique(ISalarieHistorique salarieHistorique, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salarieHistorique != null);
+
+			return Delete(salarieHistorique, errorContainer);
+		}
+
+		public ISalariePosteHistorique GetSalariePosteHistoriqueByPK(Guid instanceId)
+		{
+			return (ISalariePosteHistorique)GetInstanceFromPK(Model.SalariePosteHistoriqueModel, instanceId);
+		}
+
+		public ISalariePosteHistorique GetSalariePosteHistoriqueBySK(Guid idObjetPaie, String nomPropriete, UbiDate dateFinValidite)
+		{
+			return (ISalariePosteHistorique)GetInstanceFromIndex(Model.SalariePosteHistoriqueModel.SecondaryKey, idObjetPaie, nomPropriete, dateFinValidite);
+		}
+
+		public UbiList<ISalariePosteHistorique> GetAllSalariePosteHistoriques()
+		{
+			return (UbiList<ISalariePosteHistorique>)GetAllInstances(Model.ColSalariePosteHistoriqueProperty);
+		}
+
+		public UbiList<ISalariePosteHistorique> GetAllSalariePosteHistoriques(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalariePosteHistorique>)GetAllInstances(queryContext, Model.ColSalariePosteHistoriqueProperty);
+		}
+
+		public UbiList<ISalariePosteHistorique> GetSalariePosteHistoriques(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteHistorique>)GetAllInstances(Model.ColSalariePosteHistoriqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalariePosteHistorique> GetSalariePosteHistoriques(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteHistorique>)GetAllInstances(queryContext, Model.ColSalariePosteHistoriqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public bool DeleteSalariePosteHistorique(ISalariePosteHistorique salariePosteHistorique, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salariePosteHistorique != null);
+
+			return Delete(salariePosteHistorique, errorContainer);
+		}
+
+		public UbiList<ISalarieAdresseHistorique> GetAllSalarieAdresseHistoriques()
+		{
+			return (UbiList<ISalarieAdresseHistorique>)GetAllInstances(Model.ColSalarieAdresseHistoriqueProperty);
+		}
+
+		public UbiList<ISalarieAdresseHistorique> GetAllSalarieAdresseHistoriques(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalarieAdresseHistorique>)GetAllInstances(queryContext, Model.ColSalarieAdresseHistoriqueProperty);
+		}
+
+		public ISalarieAdresseHistorique GetSalarieAdresseHistoriqueByPK(Guid instanceId)
+		{
+			return (ISalarieAdresseHistorique)GetInstanceFromPK(Model.SalarieAdresseHistoriqueModel, instanceId);
+		}
+
+		public UbiList<ISalarieAdresseHistorique> GetSalarieAdresseHistoriques(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalarieAdresseHistorique>)GetAllInstances(Model.ColSalarieAdresseHistoriqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalarieAdresseHistorique> GetSalarieAdresseHistoriques(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalarieAdresseHistorique>)GetAllInstances(queryContext, Model.ColSalarieAdresseHistoriqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public bool DeleteSalarieAdresseHistorique(ISalarieAdresseHistorique salarieAdresseHistorique, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salarieAdresseHistorique != null);
+
+			return Delete(salarieAdresseHistorique, errorContainer);
+		}
+
+		public ISalarieAdresseHistorique GetSalarieAdresseHistoriqueBySK(Guid idObjetPaie, String nomPropriete, UbiDate dateFinValidite)
+		{
+			return (ISalarieAdresseHistorique)GetInstanceFromIndex(Model.SalarieAdresseHistoriqueModel.SecondaryKey, idObjetPaie, nomPropriete, dateFinValidite);
+		}
+
+		public UbiList<ISalariePosteParametresHistorique> GetAllSalariePosteParametresHistoriques()
+		{
+			return (UbiList<ISalariePosteParametresHistorique>)GetAllInstances(Model.ColSalariePosteParametresHistoriqueProperty);
+		}
+
+		public UbiList<ISalariePosteParametresHistorique> GetAllSalariePosteParametresHistoriques(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalariePosteParametresHistorique>)GetAllInstances(queryContext, Model.ColSalariePosteParametresHistoriqueProperty);
+		}
+
+		public ISalariePosteParametresHistorique GetSalariePosteParametresHistoriqueByPK(Guid instanceId)
+		{
+			return (ISalariePosteParametresHistorique)GetInstanceFromPK(Model.SalariePosteParametresHistoriqueModel, instanceId);
+		}
+
+		public UbiList<ISalariePosteParametresHistorique> GetSalariePosteParametresHistoriques(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteParametresHistorique>)GetAllInstances(Model.ColSalariePosteParametresHistoriqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalariePosteParametresHistorique> GetSalariePosteParametresHistoriques(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteParametresHistorique>)GetAllInstances(queryContext, Model.ColSalariePosteParametresHistoriqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public ISalariePosteParametresHistorique GetSalariePosteParametresHistoriqueBySK(Guid idObjetPaie, String nomPropriete, UbiDate dateFinValidite)
+		{
+			return (ISalariePosteParametresHistorique)GetInstanceFromIndex(Model.SalariePosteParametresHistoriqueModel.SecondaryKey, idObjetPaie, nomPropriete, dateFinValidite);
+		}
+
+		public UbiList<IFiltreSalaries> GetAllFiltresSalaries()
+		{
+			return (UbiList<IFiltreSalaries>)GetAllInstances(Model.ColFiltreSalariesProperty);
+		}
+
+		public UbiList<IFiltreSalaries> GetAllFiltresSalaries(SbfQueryContext queryContext)
+		{
+			return (UbiList<IFiltreSalaries>)GetAllInstances(queryContext, Model.ColFiltreSalariesProperty);
+		}
+
+		public IFiltreSalaries GetFiltreSalariesByPK(Guid instanceId)
+		{
+			return (IFiltreSalaries)GetInstanceFromPK(Model.FiltreSalariesModel, instanceId);
+		}
+
+		public UbiList<IFiltreSalaries> GetFiltresSalaries(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<IFiltreSalaries>)GetAllInstances(Model.ColFiltreSalariesProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<IFiltreSalaries> GetFiltresSalaries(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<IFiltreSalaries>)GetAllInstances(queryContext, Model.ColFiltreSalariesProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public IFiltreSalaries GetFiltreSalariesBySK(string code)
+		{
+			return (IFiltreSalaries)GetInstanceFromIndex(Model.FiltreSalariesModel.SecondaryKey, code);
+		}
+
+		public UbiList<IFiltreSalariesSelection> GetAllFiltreSalariesSelections()
+		{
+			return (UbiList<IFiltreSalariesSelection>)GetAllInstances(Model.ColFiltreSalariesSelectionProperty);
+		}
+
+		public UbiList<IFiltreSalariesSelection> GetAllFiltreSalariesSelections(SbfQueryContext queryContext)
+		{
+			return (UbiList<IFiltreSalariesSelection>)GetAllInstances(queryContext, Model.ColFiltreSalariesSelectionProperty);
+		}
+
+		public IFiltreSalariesSelection GetFiltreSalariesSelectionByPK(Guid instanceId)
+		{
+			return (IFiltreSalariesSelection)GetInstanceFromPK(Model.FiltreSalariesSelectionModel, instanceId);
+		}
+
+		public UbiList<IFiltreSalariesSelection> GetFiltreSalariesSelections(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<IFiltreSalariesSelection>)GetAllInstances(Model.ColFiltreSalariesSelectionProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<IFiltreSalariesSelection> GetFiltreSalariesSelections(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<IFiltreSalariesSelection>)GetAllInstances(queryContext, Model.ColFiltreSalariesSelectionProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public IFiltreSalariesSelection GetFiltreSalariesSelectionBySK(Guid idFiltreSalaries, FiltreSalariesSelectionEnum typeCritere, Guid idCritere)
+		{
+			return (IFiltreSalariesSelection)GetInstanceFromIndex(Model.FiltreSalariesSelectionModel.SecondaryKey, idFiltreSalaries, typeCritere, idCritere);
+		}
+
+		public UbiList<ISalariePosteContratSocial> GetAllSalariePosteContratSocials()
+		{
+			return (UbiList<ISalariePosteContratSocial>)GetAllInstances(Model.ColSalariePosteContratSocialProperty);
+		}
+
+		public UbiList<ISalariePosteContratSocial> GetAllSalariePosteContratSocials(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalariePosteContratSocial>)GetAllInstances(queryContext, Model.ColSalariePosteContratSocialProperty);
+		}
+
+		public UbiList<ISalariePosteContratSocial> GetSalariePosteContratSocials(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteContratSocial>)GetAllInstances(Model.ColSalariePosteContratSocialProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalariePosteContratSocial> GetSalariePosteContratSocials(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteContratSocial>)GetAllInstances(queryContext, Model.ColSalariePosteContratSocialProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalariePosteContratSocialHistorique> GetAllSalariePosteContratSocialHistoriques()
+		{
+			return (UbiList<ISalariePosteContratSocialHistorique>)GetAllInstances(Model.ColSalariePosteContratSocialHistoriqueProperty);
+		}
+
+		public UbiList<ISalariePosteContratSocialHistorique> GetAllSalariePosteContratSocialHistoriques(SbfQueryContext queryContext)
+		{
+			return (UbiList<ISalariePosteContratSocialHistorique>)GetAllInstances(queryContext, Model.ColSalariePosteContratSocialHistoriqueProperty);
+		}
+
+		public ISalariePosteContratSocialHistorique GetSalariePosteContratSocialHistoriqueByPK(Guid instanceId)
+		{
+			return (ISalariePosteContratSocialHistorique)GetInstanceFromPK(Model.SalariePosteContratSocialHistoriqueModel, instanceId);
+		}
+
+		public UbiList<ISalariePosteContratSocialHistorique> GetSalariePosteContratSocialHistoriques(string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteContratSocialHistorique>)GetAllInstances(Model.ColSalariePosteContratSocialHistoriqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public UbiList<ISalariePosteContratSocialHistorique> GetSalariePosteContratSocialHistoriques(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy)
+		{
+			return (UbiList<ISalariePosteContratSocialHistorique>)GetAllInstances(queryContext, Model.ColSalariePosteContratSocialHistoriqueProperty, suchThat, distinctOn, sortedBy);
+		}
+
+		public ISalariePosteContratSocialHistorique GetSalariePosteContratSocialHistoriqueBySK(Guid idObjetPaie, String nomPropriete, UbiDate dateFinValidite)
+		{
+			return (ISalariePosteContratSocialHistorique)GetInstanceFromIndex(Model.SalariePosteContratSocialHistoriqueModel.SecondaryKey, idObjetPaie, nomPropriete, dateFinValidite);
+		}
+
+		public bool DeleteSalariePosteContratSocialHistorique(ISalariePosteContratSocialHistorique salariePosteContratSocialHistorique, UbiErrorContainer errorContainer)
+		{
+			UbiCore.Assert(salariePosteContratSocialHistorique != null);
+
+			return Delete(salariePosteContratSocialHistorique, errorContainer);
+		}
+
+		public ISalarie CreateSalarie()
+		{
+			return (ISalarie)CreateInstance(Model.SalarieModel);
+		}
+
+		public ISalariePoste CreateSalariePoste()
+		{
+			return (ISalariePoste)CreateInstance(Model.SalariePosteModel);
+		}
+
+		public ISalariePosteProfil CreateSalariePosteProfil()
+		{
+			return (ISalariePosteProfil)CreateInstance(Model.SalariePosteProfilModel);
+		}
+
+		public ISalarieEnfant CreateSalarieEnfant()
+		{
+			return (ISalarieEnfant)CreateInstance(Model.SalarieEnfantModel);
+		}
+
+		public ISalarieBanque CreateSalarieBanque()
+		{
+			return (ISalarieBanque)CreateInstance(Model.SalarieBanqueModel);
+		}
+
+		public ISalariePieceJointe CreateSalariePieceJointe()
+		{
+			return (ISalariePieceJointe)CreateInstance(Model.SalariePieceJointeModel);
+		}
+
+		public ISalariePosteParametres CreateSalariePosteParametres()
+		{
+			return (ISalariePosteParametres)CreateInstance(Model.SalariePosteParametresModel);
+		}
+
+		public ISalarieHistorique CreateSalarieHistorique()
+		{
+			return (ISalarieHistorique)CreateInstance(Model.SalarieHistoriqueModel);
+		}
+
+		public ISalariePosteHistorique CreateSalariePosteHistorique()
+		{
+			return (ISalariePosteHistorique)CreateInstance(Model.SalariePosteHistoriqueModel);
+		}
+
+		public ISalarieAdresseHistorique CreateSalarieAdresseHistorique()
+		{
+			return (ISalarieAdresseHistorique)CreateInstance(Model.SalarieAdresseHistoriqueModel);
+		}
+
+		public IAssociationSalariePosteOrganisme CreateAssociationSalariePosteOrganisme()
+		{
+			return (IAssociationSalariePosteOrganisme)CreateInstance(Model.AssociationSalariePosteOrganismeModel);
+		}
+
+		public ISalariePosteParametresHistorique CreateSalariePosteParametresHistorique()
+		{
+			return (ISalariePosteParametresHistorique)CreateInstance(Model.SalariePosteParametresHistoriqueModel);
+		}
+
+		public IFiltreSalaries CreateFiltreSalaries()
+		{
+			return (IFiltreSalaries)CreateInstance(Model.FiltreSalariesModel);
+		}
+
+		public IFiltreSalariesSelection CreateFiltreSalariesSelection()
+		{
+			return (IFiltreSalariesSelection)CreateInstance(Model.FiltreSalariesSelectionModel);
+		}
+
+		public ISalariePosteContratSocial CreateSalariePosteContratSocial()
+		{
+			return (ISalariePosteContratSocial)CreateInstance(Model.SalariePosteContratSocialModel);
+		}
+
+		public ISalariePosteContratSocialHistorique CreateSalariePosteContratSocialHistorique()
+		{
+			return (ISalariePosteContratSocialHistorique)CreateInstance(Model.SalariePosteContratSocialHistoriqueModel);
+		}
+
+	}
+}
