@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationCICE
 {
 	[Serializable()]
-	public sealed partial class SalariePosteCICEHistoriqueObject : HistoriqueObject, ISalariePosteCICEHistorique
+	public sealed partial class SalariePosteCICEHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, ISalariePosteCICEHistorique
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalariePosteCICEHistoriqueModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 				return new SalariePosteCICEHistoriqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : HistoriqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.HistoriqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalariePosteCICEHistoriqueModel model) : base(model)
 				{

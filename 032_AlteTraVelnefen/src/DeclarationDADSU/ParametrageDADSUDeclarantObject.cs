@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDADSU
 {
 	[Serializable()]
-	public sealed partial class ParametrageDADSUDeclarantObject : ParametrageDeclarationEtablissementObject, IParametrageDADSUDeclarant
+	public sealed partial class ParametrageDADSUDeclarantObject : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject, IParametrageDADSUDeclarant
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ParametrageDADSUDeclarantModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 				return new ParametrageDADSUDeclarantObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ParametrageDeclarationEtablissementObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ParametrageDADSUDeclarantModel model) : base(model)
 				{

@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDADSU
 {
 	[Serializable()]
-	public sealed partial class ParametrageDADSUEmetteurObject : ParametrageDeclarationEtablissementObject, IParametrageDADSUEmetteur
+	public sealed partial class ParametrageDADSUEmetteurObject : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject, IParametrageDADSUEmetteur
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ParametrageDADSUEmetteurModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 				return new ParametrageDADSUEmetteurObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ParametrageDeclarationEtablissementObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ParametrageDADSUEmetteurModel model) : base(model)
 				{

@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDADSU
 {
 	[Serializable()]
-	public sealed partial class ParametrageDADSUResultatObject : ParametrageDeclarationEtablissementObject, IParametrageDADSUResultat
+	public sealed partial class ParametrageDADSUResultatObject : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject, IParametrageDADSUResultat
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ParametrageDADSUResultatModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 				return new ParametrageDADSUResultatObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ParametrageDeclarationEtablissementObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ParametrageDADSUResultatModel model) : base(model)
 				{

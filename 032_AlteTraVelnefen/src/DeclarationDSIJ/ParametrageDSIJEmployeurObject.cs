@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDSIJ
 {
 	[Serializable()]
-	public sealed partial class ParametrageDSIJEmployeurObject : ParametrageDeclarationEtablissementObject, IParametrageDSIJEmployeur
+	public sealed partial class ParametrageDSIJEmployeurObject : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject, IParametrageDSIJEmployeur
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ParametrageDSIJEmployeurModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
 				return new ParametrageDSIJEmployeurObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ParametrageDeclarationEtablissementObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ParametrageDSIJEmployeurModel model) : base(model)
 				{

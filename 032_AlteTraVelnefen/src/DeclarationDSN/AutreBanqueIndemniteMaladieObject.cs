@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class AutreBanqueIndemniteMaladieObject : BanqueObject, IAutreBanqueIndemniteMaladie
+	public sealed partial class AutreBanqueIndemniteMaladieObject : AlteTra.Velnefen.Outils.BanqueObject, IAutreBanqueIndemniteMaladie
 	{
 		[Serializable()]
 		public new sealed partial class Factory : AutreBanqueIndemniteMaladieModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new AutreBanqueIndemniteMaladieObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : BanqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.BanqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(AutreBanqueIndemniteMaladieModel model) : base(model)
 				{

@@ -16,7 +16,7 @@ using static AlteTra.Model.Declarations.DeclarationsHelper;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class CalculDSNObject : CalculDonneeObject, ICalculDSN
+	public sealed partial class CalculDSNObject : AlteTra.Velnefen.Declarations.CalculDonneeObject, ICalculDSN
 	{
 		[Serializable()]
 		public new sealed partial class Factory : CalculDSNModel
@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new CalculDSNObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : CalculDonneeObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Declarations.CalculDonneeObject.Factory.FactoryContext
 			{
 				internal FactoryContext(CalculDSNModel model) : base(model)
 				{

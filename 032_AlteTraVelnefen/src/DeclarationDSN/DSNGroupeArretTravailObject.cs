@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class DSNGroupeArretTravailObject : DSNGroupeDeclarationObject, IDSNGroupeArretTravail
+	public sealed partial class DSNGroupeArretTravailObject : AlteTra.Velnefen.DeclarationDSN.DSNGroupeDeclarationObject, IDSNGroupeArretTravail
 	{
 		[Serializable()]
 		public new sealed partial class Factory : DSNGroupeArretTravailModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new DSNGroupeArretTravailObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : DSNGroupeDeclarationObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationDSN.DSNGroupeDeclarationObject.Factory.FactoryContext
 			{
 				internal FactoryContext(DSNGroupeArretTravailModel model) : base(model)
 				{

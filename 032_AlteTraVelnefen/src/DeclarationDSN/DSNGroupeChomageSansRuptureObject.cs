@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class DSNGroupeChomageSansRuptureObject : DSNGroupeDeclarationObject, IDSNGroupeChomageSansRupture
+	public sealed partial class DSNGroupeChomageSansRuptureObject : AlteTra.Velnefen.DeclarationDSN.DSNGroupeDeclarationObject, IDSNGroupeChomageSansRupture
 	{
 		[Serializable()]
 		public new sealed partial class Factory : DSNGroupeChomageSansRuptureModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new DSNGroupeChomageSansRuptureObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : DSNGroupeDeclarationObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationDSN.DSNGroupeDeclarationObject.Factory.FactoryContext
 			{
 				internal FactoryContext(DSNGroupeChomageSansRuptureModel model) : base(model)
 				{

@@ -22,7 +22,7 @@ using Valdera.Security;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public abstract partial class DSNGroupeDeclarationObject : DSNGroupeAncetreObject, IDSNGroupeDeclaration
+	public abstract partial class DSNGroupeDeclarationObject : AlteTra.Velnefen.DeclarationDSN.DSNGroupeAncetreObject, IDSNGroupeDeclaration
 	{
 		[Serializable()]
 		public new class Factory : DSNGroupeDeclarationModel
@@ -36,7 +36,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				throw new UbiException("Can't create an instance of abstract class 'DSNGroupeDeclarationObject'");
 			}
 
-			public abstract new class FactoryContext : DSNGroupeAncetreObject.Factory.FactoryContext
+			public abstract new class FactoryContext : AlteTra.Velnefen.DeclarationDSN.DSNGroupeAncetreObject.Factory.FactoryContext
 			{
 				protected FactoryContext(DSNGroupeDeclarationModel model) : base(model)
 				{

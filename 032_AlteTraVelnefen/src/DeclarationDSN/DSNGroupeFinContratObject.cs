@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class DSNGroupeFinContratObject : DSNGroupeDeclarationObject, IDSNGroupeFinContrat
+	public sealed partial class DSNGroupeFinContratObject : AlteTra.Velnefen.DeclarationDSN.DSNGroupeDeclarationObject, IDSNGroupeFinContrat
 	{
 		[Serializable()]
 		public new sealed partial class Factory : DSNGroupeFinContratModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new DSNGroupeFinContratObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : DSNGroupeDeclarationObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationDSN.DSNGroupeDeclarationObject.Factory.FactoryContext
 			{
 				internal FactoryContext(DSNGroupeFinContratModel model) : base(model)
 				{

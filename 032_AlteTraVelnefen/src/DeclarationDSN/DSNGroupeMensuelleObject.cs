@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class DSNGroupeMensuelleObject : DSNGroupeDeclarationObject, IDSNGroupeMensuelle
+	public sealed partial class DSNGroupeMensuelleObject : AlteTra.Velnefen.DeclarationDSN.DSNGroupeDeclarationObject, IDSNGroupeMensuelle
 	{
 		[Serializable()]
 		public new sealed partial class Factory : DSNGroupeMensuelleModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new DSNGroupeMensuelleObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : DSNGroupeDeclarationObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationDSN.DSNGroupeDeclarationObject.Factory.FactoryContext
 			{
 				internal FactoryContext(DSNGroupeMensuelleModel model) : base(model)
 				{

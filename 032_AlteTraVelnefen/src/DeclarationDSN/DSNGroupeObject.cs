@@ -22,7 +22,7 @@ using Valdera.Security;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class DSNGroupeObject : DSNGroupeAncetreObject, IDSNGroupe
+	public sealed partial class DSNGroupeObject : AlteTra.Velnefen.DeclarationDSN.DSNGroupeAncetreObject, IDSNGroupe
 	{
 		[Serializable()]
 		public new sealed partial class Factory : DSNGroupeModel
@@ -37,7 +37,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new DSNGroupeObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : DSNGroupeAncetreObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationDSN.DSNGroupeAncetreObject.Factory.FactoryContext
 			{
 				internal FactoryContext(DSNGroupeModel model) : base(model)
 				{

@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class ParametrageDSNEmetteurObject : ParametrageDeclarationEtablissementObject, IParametrageDSNEmetteur
+	public sealed partial class ParametrageDSNEmetteurObject : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject, IParametrageDSNEmetteur
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ParametrageDSNEmetteurModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new ParametrageDSNEmetteurObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ParametrageDeclarationEtablissementObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ParametrageDSNEmetteurModel model) : base(model)
 				{

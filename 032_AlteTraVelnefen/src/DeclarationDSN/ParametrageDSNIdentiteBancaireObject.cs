@@ -16,7 +16,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class ParametrageDSNIdentiteBancaireObject : ParametrageDeclarationEtablissementObject, IParametrageDSNIdentiteBancaire
+	public sealed partial class ParametrageDSNIdentiteBancaireObject : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject, IParametrageDSNIdentiteBancaire
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ParametrageDSNIdentiteBancaireModel
@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new ParametrageDSNIdentiteBancaireObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ParametrageDeclarationEtablissementObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ParametrageDSNIdentiteBancaireModel model) : base(model)
 				{

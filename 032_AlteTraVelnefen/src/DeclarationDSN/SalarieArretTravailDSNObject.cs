@@ -16,7 +16,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class SalarieArretTravailDSNObject : SalarieEvenementDSNObject, ISalarieArretTravailDSN
+	public sealed partial class SalarieArretTravailDSNObject : AlteTra.Velnefen.DeclarationDSN.SalarieEvenementDSNObject, ISalarieArretTravailDSN
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalarieArretTravailDSNModel
@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new SalarieArretTravailDSNObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : SalarieEvenementDSNObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationDSN.SalarieEvenementDSNObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalarieArretTravailDSNModel model) : base(model)
 				{

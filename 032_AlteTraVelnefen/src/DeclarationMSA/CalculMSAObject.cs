@@ -13,7 +13,7 @@ using static AlteTra.Model.Declarations.DeclarationsHelper;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class CalculMSAObject : CalculDonneeObject, ICalculMSA
+	public sealed partial class CalculMSAObject : AlteTra.Velnefen.Declarations.CalculDonneeObject, ICalculMSA
 	{
 		[Serializable()]
 		public new sealed partial class Factory : CalculMSAModel
@@ -28,7 +28,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new CalculMSAObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : CalculDonneeObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Declarations.CalculDonneeObject.Factory.FactoryContext
 			{
 				internal FactoryContext(CalculMSAModel model) : base(model)
 				{

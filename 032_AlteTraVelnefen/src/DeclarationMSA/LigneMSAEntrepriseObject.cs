@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class LigneMSAEntrepriseObject : LigneMSAAncetreObject, ILigneMSAEntreprise
+	public sealed partial class LigneMSAEntrepriseObject : AlteTra.Velnefen.DeclarationMSA.LigneMSAAncetreObject, ILigneMSAEntreprise
 	{
 		[Serializable()]
 		public new sealed partial class Factory : LigneMSAEntrepriseModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new LigneMSAEntrepriseObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : LigneMSAAncetreObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationMSA.LigneMSAAncetreObject.Factory.FactoryContext
 			{
 				internal FactoryContext(LigneMSAEntrepriseModel model) : base(model)
 				{

@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class LigneMSAEtablissementObject : LigneMSAAncetreObject, ILigneMSAEtablissement
+	public sealed partial class LigneMSAEtablissementObject : AlteTra.Velnefen.DeclarationMSA.LigneMSAAncetreObject, ILigneMSAEtablissement
 	{
 		[Serializable()]
 		public new sealed partial class Factory : LigneMSAEtablissementModel
@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new LigneMSAEtablissementObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : LigneMSAAncetreObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationMSA.LigneMSAAncetreObject.Factory.FactoryContext
 			{
 				internal FactoryContext(LigneMSAEtablissementModel model) : base(model)
 				{

@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class LigneMSAFacteurRisquePenibiliteObject : LigneMSASalarieObject, ILigneMSAFacteurRisquePenibilite
+	public sealed partial class LigneMSAFacteurRisquePenibiliteObject : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject, ILigneMSAFacteurRisquePenibilite
 	{
 		[Serializable()]
 		public new sealed partial class Factory : LigneMSAFacteurRisquePenibiliteModel
@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new LigneMSAFacteurRisquePenibiliteObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : LigneMSASalarieObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject.Factory.FactoryContext
 			{
 				internal FactoryContext(LigneMSAFacteurRisquePenibiliteModel model) : base(model)
 				{

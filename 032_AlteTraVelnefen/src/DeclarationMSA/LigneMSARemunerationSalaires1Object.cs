@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class LigneMSARemunerationSalaires1Object : LigneMSASalarieObject, ILigneMSARemunerationSalaires1
+	public sealed partial class LigneMSARemunerationSalaires1Object : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject, ILigneMSARemunerationSalaires1
 	{
 		[Serializable()]
 		public new sealed partial class Factory : LigneMSARemunerationSalaires1Model
@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new LigneMSARemunerationSalaires1Object(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : LigneMSASalarieObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject.Factory.FactoryContext
 			{
 				internal FactoryContext(LigneMSARemunerationSalaires1Model model) : base(model)
 				{

@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class LigneMSARemunerationSalaires2Object : LigneMSASalarieObject, ILigneMSARemunerationSalaires2
+	public sealed partial class LigneMSARemunerationSalaires2Object : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject, ILigneMSARemunerationSalaires2
 	{
 		[Serializable()]
 		public new sealed partial class Factory : LigneMSARemunerationSalaires2Model
@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new LigneMSARemunerationSalaires2Object(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : LigneMSASalarieObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject.Factory.FactoryContext
 			{
 				internal FactoryContext(LigneMSARemunerationSalaires2Model model) : base(model)
 				{

@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public abstract partial class LigneMSASalarieObject : LigneMSAAncetreObject, ILigneMSASalarie
+	public abstract partial class LigneMSASalarieObject : AlteTra.Velnefen.DeclarationMSA.LigneMSAAncetreObject, ILigneMSASalarie
 	{
 		[Serializable()]
 		public new class Factory : LigneMSASalarieModel
@@ -24,7 +24,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				throw new UbiException("Can't create an instance of abstract class 'LigneMSASalarieObject'");
 			}
 
-			public abstract new class FactoryContext : LigneMSAAncetreObject.Factory.FactoryContext
+			public abstract new class FactoryContext : AlteTra.Velnefen.DeclarationMSA.LigneMSAAncetreObject.Factory.FactoryContext
 			{
 				protected FactoryContext(LigneMSASalarieModel model) : base(model)
 				{

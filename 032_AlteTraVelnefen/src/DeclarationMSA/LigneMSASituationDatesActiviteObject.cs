@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class LigneMSASituationDatesActiviteObject : LigneMSASalarieObject, ILigneMSASituationDatesActivite
+	public sealed partial class LigneMSASituationDatesActiviteObject : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject, ILigneMSASituationDatesActivite
 	{
 		[Serializable()]
 		public new sealed partial class Factory : LigneMSASituationDatesActiviteModel
@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new LigneMSASituationDatesActiviteObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : LigneMSASalarieObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject.Factory.FactoryContext
 			{
 				internal FactoryContext(LigneMSASituationDatesActiviteModel model) : base(model)
 				{

@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class LigneMSASituationEltsComplementairesObject : LigneMSASalarieObject, ILigneMSASituationEltsComplementaires
+	public sealed partial class LigneMSASituationEltsComplementairesObject : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject, ILigneMSASituationEltsComplementaires
 	{
 		[Serializable()]
 		public new sealed partial class Factory : LigneMSASituationEltsComplementairesModel
@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new LigneMSASituationEltsComplementairesObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : LigneMSASalarieObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject.Factory.FactoryContext
 			{
 				internal FactoryContext(LigneMSASituationEltsComplementairesModel model) : base(model)
 				{

@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class LigneMSASituationEltsContratObject : LigneMSASalarieObject, ILigneMSASituationEltsContrat
+	public sealed partial class LigneMSASituationEltsContratObject : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject, ILigneMSASituationEltsContrat
 	{
 		[Serializable()]
 		public new sealed partial class Factory : LigneMSASituationEltsContratModel
@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new LigneMSASituationEltsContratObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : LigneMSASalarieObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject.Factory.FactoryContext
 			{
 				internal FactoryContext(LigneMSASituationEltsContratModel model) : base(model)
 				{

@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class LigneMSASituationSuspensionContratObject : LigneMSASalarieObject, ILigneMSASituationSuspensionContrat
+	public sealed partial class LigneMSASituationSuspensionContratObject : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject, ILigneMSASituationSuspensionContrat
 	{
 		[Serializable()]
 		public new sealed partial class Factory : LigneMSASituationSuspensionContratModel
@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new LigneMSASituationSuspensionContratObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : LigneMSASalarieObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.DeclarationMSA.LigneMSASalarieObject.Factory.FactoryContext
 			{
 				internal FactoryContext(LigneMSASituationSuspensionContratModel model) : base(model)
 				{

@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationMSA
 {
 	[Serializable()]
-	public sealed partial class ParametrageMSAEmetteurObject : ParametrageDeclarationEtablissementObject, IParametrageMSAEmetteur
+	public sealed partial class ParametrageMSAEmetteurObject : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject, IParametrageMSAEmetteur
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ParametrageMSAEmetteurModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 				return new ParametrageMSAEmetteurObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ParametrageDeclarationEtablissementObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ParametrageMSAEmetteurModel model) : base(model)
 				{

@@ -13,7 +13,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Declarations
 {
 	[Serializable()]
-	public sealed partial class TiersDeclarantObject : TiersObject, ITiersDeclarant
+	public sealed partial class TiersDeclarantObject : AlteTra.Velnefen.Outils.TiersObject, ITiersDeclarant
 	{
 		[Serializable()]
 		public new sealed partial class Factory : TiersDeclarantModel
@@ -28,7 +28,7 @@ namespace AlteTra.Velnefen.Declarations
 				return new TiersDeclarantObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : TiersObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.TiersObject.Factory.FactoryContext
 			{
 				internal FactoryContext(TiersDeclarantModel model) : base(model)
 				{

@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class EtablissementAdresseHistoriqueObject : HistoriqueObject, IEtablissementAdresseHistorique
+	public sealed partial class EtablissementAdresseHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, IEtablissementAdresseHistorique
 	{
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementAdresseHistoriqueModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new EtablissementAdresseHistoriqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : HistoriqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.HistoriqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(EtablissementAdresseHistoriqueModel model) : base(model)
 				{

@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class EtablissementAdresseObject : AdresseObject, IEtablissementAdresse
+	public sealed partial class EtablissementAdresseObject : AlteTra.Velnefen.Outils.AdresseObject, IEtablissementAdresse
 	{
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementAdresseModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new EtablissementAdresseObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : AdresseObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.AdresseObject.Factory.FactoryContext
 			{
 				internal FactoryContext(EtablissementAdresseModel model) : base(model)
 				{

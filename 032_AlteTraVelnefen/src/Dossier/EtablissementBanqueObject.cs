@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class EtablissementBanqueObject : BanqueObject, IEtablissementBanque
+	public sealed partial class EtablissementBanqueObject : AlteTra.Velnefen.Outils.BanqueObject, IEtablissementBanque
 	{
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementBanqueModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new EtablissementBanqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : BanqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.BanqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(EtablissementBanqueModel model) : base(model)
 				{

@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class EtablissementHistoriqueObject : HistoriqueObject, IEtablissementHistorique
+	public sealed partial class EtablissementHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, IEtablissementHistorique
 	{
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementHistoriqueModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new EtablissementHistoriqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : HistoriqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.HistoriqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(EtablissementHistoriqueModel model) : base(model)
 				{

@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class EtablissementParametresHistoriqueObject : HistoriqueObject, IEtablissementParametresHistorique
+	public sealed partial class EtablissementParametresHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, IEtablissementParametresHistorique
 	{
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementParametresHistoriqueModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new EtablissementParametresHistoriqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : HistoriqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.HistoriqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(EtablissementParametresHistoriqueModel model) : base(model)
 				{

@@ -13,7 +13,7 @@ using Valdera.Kernel;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class EtablissementProfilObject : ProfilObject, IEtablissementProfil
+	public sealed partial class EtablissementProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, IEtablissementProfil
 	{
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementProfilModel
@@ -28,7 +28,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new EtablissementProfilObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ProfilObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.PlanPaie.ProfilObject.Factory.FactoryContext
 			{
 				internal FactoryContext(EtablissementProfilModel model) : base(model)
 				{

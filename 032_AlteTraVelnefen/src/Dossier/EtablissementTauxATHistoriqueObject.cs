@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class EtablissementTauxATHistoriqueObject : HistoriqueObject, IEtablissementTauxATHistorique
+	public sealed partial class EtablissementTauxATHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, IEtablissementTauxATHistorique
 	{
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementTauxATHistoriqueModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new EtablissementTauxATHistoriqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : HistoriqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.HistoriqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(EtablissementTauxATHistoriqueModel model) : base(model)
 				{

@@ -13,7 +13,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class LieuTravailObject : TiersObject, ILieuTravail
+	public sealed partial class LieuTravailObject : AlteTra.Velnefen.Outils.TiersObject, ILieuTravail
 	{
 		[Serializable()]
 		public new sealed partial class Factory : LieuTravailModel
@@ -28,7 +28,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new LieuTravailObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : TiersObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.TiersObject.Factory.FactoryContext
 			{
 				internal FactoryContext(LieuTravailModel model) : base(model)
 				{

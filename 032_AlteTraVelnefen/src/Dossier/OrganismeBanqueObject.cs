@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class OrganismeBanqueObject : BanqueObject, IOrganismeBanque
+	public sealed partial class OrganismeBanqueObject : AlteTra.Velnefen.Outils.BanqueObject, IOrganismeBanque
 	{
 		[Serializable()]
 		public new sealed partial class Factory : OrganismeBanqueModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new OrganismeBanqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : BanqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.BanqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(OrganismeBanqueModel model) : base(model)
 				{

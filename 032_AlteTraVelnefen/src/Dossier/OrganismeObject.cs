@@ -21,7 +21,7 @@ using Valdera.Kernel;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class OrganismeObject : TiersObject, IOrganisme
+	public sealed partial class OrganismeObject : AlteTra.Velnefen.Outils.TiersObject, IOrganisme
 	{
 		[Serializable()]
 		public new sealed partial class Factory : OrganismeModel
@@ -36,7 +36,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new OrganismeObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : TiersObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.TiersObject.Factory.FactoryContext
 			{
 				internal FactoryContext(OrganismeModel model) : base(model)
 				{

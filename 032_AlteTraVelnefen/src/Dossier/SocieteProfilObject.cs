@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Dossier
 {
 	[Serializable()]
-	public sealed partial class SocieteProfilObject : ProfilObject, ISocieteProfil
+	public sealed partial class SocieteProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, ISocieteProfil
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SocieteProfilModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.Dossier
 				return new SocieteProfilObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ProfilObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.PlanPaie.ProfilObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SocieteProfilModel model) : base(model)
 				{

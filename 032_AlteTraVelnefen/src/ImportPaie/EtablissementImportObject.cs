@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.ImportPaie
 {
 	[Serializable()]
-	public sealed partial class EtablissementImportObject : DonneeImportObject, IEtablissementImport
+	public sealed partial class EtablissementImportObject : AlteTra.Velnefen.ImportPaie.DonneeImportObject, IEtablissementImport
 	{
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementImportModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.ImportPaie
 				return new EtablissementImportObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : DonneeImportObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.ImportPaie.DonneeImportObject.Factory.FactoryContext
 			{
 				internal FactoryContext(EtablissementImportModel model) : base(model)
 				{

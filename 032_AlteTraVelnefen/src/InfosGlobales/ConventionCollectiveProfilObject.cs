@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.InfosGlobales
 {
 	[Serializable()]
-	public sealed partial class ConventionCollectiveProfilObject : ProfilObject, IConventionCollectiveProfil
+	public sealed partial class ConventionCollectiveProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, IConventionCollectiveProfil
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ConventionCollectiveProfilModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.InfosGlobales
 				return new ConventionCollectiveProfilObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ProfilObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.PlanPaie.ProfilObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ConventionCollectiveProfilModel model) : base(model)
 				{

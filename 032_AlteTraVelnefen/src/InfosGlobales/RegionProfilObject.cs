@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.InfosGlobales
 {
 	[Serializable()]
-	public sealed partial class RegionProfilObject : ProfilObject, IRegionProfil
+	public sealed partial class RegionProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, IRegionProfil
 	{
 		[Serializable()]
 		public new sealed partial class Factory : RegionProfilModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.InfosGlobales
 				return new RegionProfilObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ProfilObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.PlanPaie.ProfilObject.Factory.FactoryContext
 			{
 				internal FactoryContext(RegionProfilModel model) : base(model)
 				{

@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.InfosGlobales
 {
 	[Serializable()]
-	public sealed partial class StatutConventionnelProfilObject : ProfilObject, IStatutConventionnelProfil
+	public sealed partial class StatutConventionnelProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, IStatutConventionnelProfil
 	{
 		[Serializable()]
 		public new sealed partial class Factory : StatutConventionnelProfilModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.InfosGlobales
 				return new StatutConventionnelProfilObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ProfilObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.PlanPaie.ProfilObject.Factory.FactoryContext
 			{
 				internal FactoryContext(StatutConventionnelProfilModel model) : base(model)
 				{

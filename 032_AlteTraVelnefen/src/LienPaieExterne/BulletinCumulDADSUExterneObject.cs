@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.LienPaieExterne
 {
 	[Serializable()]
-	public sealed partial class BulletinCumulDADSUExterneObject : BulletinDonneeExterneObject, IBulletinCumulDADSUExterne
+	public sealed partial class BulletinCumulDADSUExterneObject : AlteTra.Velnefen.LienPaieExterne.BulletinDonneeExterneObject, IBulletinCumulDADSUExterne
 	{
 		[Serializable()]
 		public new sealed partial class Factory : BulletinCumulDADSUExterneModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 				return new BulletinCumulDADSUExterneObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : BulletinDonneeExterneObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.LienPaieExterne.BulletinDonneeExterneObject.Factory.FactoryContext
 			{
 				internal FactoryContext(BulletinCumulDADSUExterneModel model) : base(model)
 				{

@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.LienPaieExterne
 {
 	[Serializable()]
-	public sealed partial class BulletinCumulDSIJExterneObject : BulletinDonneeExterneObject, IBulletinCumulDSIJExterne
+	public sealed partial class BulletinCumulDSIJExterneObject : AlteTra.Velnefen.LienPaieExterne.BulletinDonneeExterneObject, IBulletinCumulDSIJExterne
 	{
 		[Serializable()]
 		public new sealed partial class Factory : BulletinCumulDSIJExterneModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 				return new BulletinCumulDSIJExterneObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : BulletinDonneeExterneObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.LienPaieExterne.BulletinDonneeExterneObject.Factory.FactoryContext
 			{
 				internal FactoryContext(BulletinCumulDSIJExterneModel model) : base(model)
 				{

@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.LienPaieExterne
 {
 	[Serializable()]
-	public abstract partial class BulletinDonneeExterneObject : DonneeExterneObject, IBulletinDonneeExterne
+	public abstract partial class BulletinDonneeExterneObject : AlteTra.Velnefen.LienPaieExterne.DonneeExterneObject, IBulletinDonneeExterne
 	{
 		[Serializable()]
 		public new class Factory : BulletinDonneeExterneModel
@@ -24,7 +24,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 				throw new UbiException("Can't create an instance of abstract class 'BulletinDonneeExterneObject'");
 			}
 
-			public abstract new class FactoryContext : DonneeExterneObject.Factory.FactoryContext
+			public abstract new class FactoryContext : AlteTra.Velnefen.LienPaieExterne.DonneeExterneObject.Factory.FactoryContext
 			{
 				protected FactoryContext(BulletinDonneeExterneModel model) : base(model)
 				{

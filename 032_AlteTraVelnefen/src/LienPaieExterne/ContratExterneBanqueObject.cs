@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.LienPaieExterne
 {
 	[Serializable()]
-	public sealed partial class ContratExterneBanqueObject : BanqueObject, IContratExterneBanque
+	public sealed partial class ContratExterneBanqueObject : AlteTra.Velnefen.Outils.BanqueObject, IContratExterneBanque
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ContratExterneBanqueModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 				return new ContratExterneBanqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : BanqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.BanqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ContratExterneBanqueModel model) : base(model)
 				{

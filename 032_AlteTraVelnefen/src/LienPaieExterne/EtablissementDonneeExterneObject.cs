@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.LienPaieExterne
 {
 	[Serializable()]
-	public sealed partial class EtablissementDonneeExterneObject : DonneeExterneObject, IEtablissementDonneeExterne
+	public sealed partial class EtablissementDonneeExterneObject : AlteTra.Velnefen.LienPaieExterne.DonneeExterneObject, IEtablissementDonneeExterne
 	{
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementDonneeExterneModel
@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 				return new EtablissementDonneeExterneObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : DonneeExterneObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.LienPaieExterne.DonneeExterneObject.Factory.FactoryContext
 			{
 				internal FactoryContext(EtablissementDonneeExterneModel model) : base(model)
 				{

@@ -14,7 +14,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.LienPaieExterne
 {
 	[Serializable()]
-	public sealed partial class SalarieContratExterneObject : ContratExterneObject, ISalarieContratExterne
+	public sealed partial class SalarieContratExterneObject : AlteTra.Velnefen.LienPaieExterne.ContratExterneObject, ISalarieContratExterne
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalarieContratExterneModel
@@ -29,7 +29,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 				return new SalarieContratExterneObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ContratExterneObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.LienPaieExterne.ContratExterneObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalarieContratExterneModel model) : base(model)
 				{

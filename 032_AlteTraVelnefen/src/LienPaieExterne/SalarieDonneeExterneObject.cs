@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.LienPaieExterne
 {
 	[Serializable()]
-	public sealed partial class SalarieDonneeExterneObject : DonneeExterneObject, ISalarieDonneeExterne
+	public sealed partial class SalarieDonneeExterneObject : AlteTra.Velnefen.LienPaieExterne.DonneeExterneObject, ISalarieDonneeExterne
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalarieDonneeExterneModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 				return new SalarieDonneeExterneObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : DonneeExterneObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.LienPaieExterne.DonneeExterneObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalarieDonneeExterneModel model) : base(model)
 				{

@@ -11,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Outils
 {
 	[Serializable()]
-	public sealed partial class TiersContactObject : PersonneObject, ITiersContact
+	public sealed partial class TiersContactObject : AlteTra.Velnefen.Outils.PersonneObject, ITiersContact
 	{
 		[Serializable()]
 		public new sealed partial class Factory : TiersContactModel
@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.Outils
 				return new TiersContactObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : PersonneObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.PersonneObject.Factory.FactoryContext
 			{
 				internal FactoryContext(TiersContactModel model) : base(model)
 				{

@@ -10,7 +10,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.PlanPaie
 {
 	[Serializable()]
-	public sealed partial class ProfilCommunObject : ProfilObject, IProfilCommun
+	public sealed partial class ProfilCommunObject : AlteTra.Velnefen.PlanPaie.ProfilObject, IProfilCommun
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ProfilCommunModel
@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.PlanPaie
 				return new ProfilCommunObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ProfilObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.PlanPaie.ProfilObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ProfilCommunModel model) : base(model)
 				{

@@ -14,7 +14,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Salaries
 {
 	[Serializable()]
-	public sealed partial class SalarieAdresseHistoriqueObject : HistoriqueObject, ISalarieAdresseHistorique
+	public sealed partial class SalarieAdresseHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, ISalarieAdresseHistorique
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalarieAdresseHistoriqueModel
@@ -29,7 +29,7 @@ namespace AlteTra.Velnefen.Salaries
 				return new SalarieAdresseHistoriqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : HistoriqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.HistoriqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalarieAdresseHistoriqueModel model) : base(model)
 				{

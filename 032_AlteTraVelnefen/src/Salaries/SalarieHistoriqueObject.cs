@@ -14,7 +14,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Salaries
 {
 	[Serializable()]
-	public sealed partial class SalarieHistoriqueObject : HistoriqueObject, ISalarieHistorique
+	public sealed partial class SalarieHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, ISalarieHistorique
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalarieHistoriqueModel
@@ -29,7 +29,7 @@ namespace AlteTra.Velnefen.Salaries
 				return new SalarieHistoriqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : HistoriqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.HistoriqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalarieHistoriqueModel model) : base(model)
 				{

@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Salaries
 {
 	[Serializable()]
-	public sealed partial class SalariePosteContratSocialHistoriqueObject : HistoriqueObject, ISalariePosteContratSocialHistorique
+	public sealed partial class SalariePosteContratSocialHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, ISalariePosteContratSocialHistorique
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalariePosteContratSocialHistoriqueModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Salaries
 				return new SalariePosteContratSocialHistoriqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : HistoriqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.HistoriqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalariePosteContratSocialHistoriqueModel model) : base(model)
 				{

@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Salaries
 {
 	[Serializable()]
-	public sealed partial class SalariePosteContratSocialObject : ContratSocialObject, ISalariePosteContratSocial
+	public sealed partial class SalariePosteContratSocialObject : AlteTra.Velnefen.Dossier.ContratSocialObject, ISalariePosteContratSocial
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalariePosteContratSocialModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Salaries
 				return new SalariePosteContratSocialObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ContratSocialObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Dossier.ContratSocialObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalariePosteContratSocialModel model) : base(model)
 				{

@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Salaries
 {
 	[Serializable()]
-	public sealed partial class SalariePosteHistoriqueObject : HistoriqueObject, ISalariePosteHistorique
+	public sealed partial class SalariePosteHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, ISalariePosteHistorique
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalariePosteHistoriqueModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Salaries
 				return new SalariePosteHistoriqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : HistoriqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.HistoriqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalariePosteHistoriqueModel model) : base(model)
 				{

@@ -16,7 +16,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Salaries
 {
 	[Serializable()]
-	public sealed partial class SalariePosteParametresHistoriqueObject : HistoriqueObject, ISalariePosteParametresHistorique
+	public sealed partial class SalariePosteParametresHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, ISalariePosteParametresHistorique
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalariePosteParametresHistoriqueModel
@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.Salaries
 				return new SalariePosteParametresHistoriqueObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : HistoriqueObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.HistoriqueObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalariePosteParametresHistoriqueModel model) : base(model)
 				{

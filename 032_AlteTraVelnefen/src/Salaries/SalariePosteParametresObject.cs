@@ -12,7 +12,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.Salaries
 {
 	[Serializable()]
-	public sealed partial class SalariePosteParametresObject : ParametresObject, ISalariePosteParametres
+	public sealed partial class SalariePosteParametresObject : AlteTra.Velnefen.Outils.ParametresObject, ISalariePosteParametres
 	{
 		[Serializable()]
 		public new sealed partial class Factory : SalariePosteParametresModel
@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Salaries
 				return new SalariePosteParametresObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : ParametresObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Outils.ParametresObject.Factory.FactoryContext
 			{
 				internal FactoryContext(SalariePosteParametresModel model) : base(model)
 				{
