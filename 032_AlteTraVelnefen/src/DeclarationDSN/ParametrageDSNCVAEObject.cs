@@ -16,7 +16,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDSN
 {
 	[Serializable()]
-	public sealed partial class ParametrageDSNCVAEObject : gObject, IParametrageDSNCVAE
+	public sealed partial class ParametrageDSNCVAEObject : AlteTra.Velnefen.Main.PaieObject, IParametrageDSNCVAE
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ParametrageDSNCVAEModel
@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 				return new ParametrageDSNCVAEObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : gObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Main.PaieObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ParametrageDSNCVAEModel model) : base(model)
 				{

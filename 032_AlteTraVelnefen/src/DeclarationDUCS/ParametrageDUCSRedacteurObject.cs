@@ -1,9 +1,7 @@
 using AlteTra.Model.DeclarationDUCS;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
-using System.ComponentModel;
 using System;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
@@ -13,7 +11,7 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.DeclarationDUCS
 {
 	[Serializable()]
-	public sealed partial class ParametrageDUCSRedacteurObject : gObject, IParametrageDUCSRedacteur
+	public sealed partial class ParametrageDUCSRedacteurObject : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject, IParametrageDUCSRedacteur
 	{
 		[Serializable()]
 		public new sealed partial class Factory : ParametrageDUCSRedacteurModel
@@ -28,7 +26,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 				return new ParametrageDUCSRedacteurObject(this, mainManager);
 			}
 
-			public new sealed partial class FactoryContext : gObject.Factory.FactoryContext
+			public new sealed partial class FactoryContext : AlteTra.Velnefen.Declarations.ParametrageDeclarationEtablissementObject.Factory.FactoryContext
 			{
 				internal FactoryContext(ParametrageDUCSRedacteurModel model) : base(model)
 				{
