@@ -617,6 +617,11 @@ namespace Valdera.Kernel.Meta
 			/// The stored (non computed) properties, in declaration order: the values an instance
 			/// carries in the distributed cache.
 			/// </summary>
+			/// <summary>
+			/// For a flat table, the number of element column groups each row holds (read by UbiSqlFlatIterator).
+			/// </summary>
+			public int FlatCount { get; protected set; } = 1;
+
 			internal UbiProperty[] PropertiesToSerializeInDistributedCache
 			{
 				get { return Array.FindAll(Properties, p => p.ExpressionStr == null); }

@@ -34,7 +34,8 @@ namespace Valdera.Kernel.Sql
         {
             NotSet,
             SqlServer,
-            SqlServerCE
+            SqlServerCE,
+            MySql
         }
 
 

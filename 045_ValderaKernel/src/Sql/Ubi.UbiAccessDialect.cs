@@ -261,7 +261,7 @@ namespace Valdera.Kernel.Sql
         
         private sealed class AccessDbSchema : DbSchema
         {
-        	internal override void InitFromDb(UbiSqlConnection cnx, string filter)
+        	internal override void InitFromDb(UbiSqlConnection cnx, string dbSchemaName, string filter)
 	        {
 	            var msCnx = (OleDbConnection)cnx.Connection;
 	            
@@ -444,7 +444,7 @@ namespace Valdera.Kernel.Sql
         
         #region Connection
         
-        protected internal override void ParseDatabaseUrl(string databaseUrl, SbfSqlConnectionInfo connectionInfo)
+        public override void ParseDatabaseUrl(string databaseUrl, SbfSqlConnectionInfo connectionInfo)
         {
             // Dialect url is : Provider=xxxx; Data Source=c:\chemin\nom.mdb
             string[] items = databaseUrl.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);

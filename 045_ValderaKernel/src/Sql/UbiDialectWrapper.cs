@@ -50,7 +50,7 @@ namespace Valdera.Kernel.Sql
       else if (dialectStr.Equals("sqlserver2005", StringComparison.InvariantCultureIgnoreCase)) retVal = new UbiSqlServer2005Dialect(dialectName, false);
       else if (dialectStr.Equals("mysql", StringComparison.InvariantCultureIgnoreCase)) retVal = new UbiMySqlDialect(dialectName);
       else if (dialectStr.Equals("oracle", StringComparison.InvariantCultureIgnoreCase)) retVal = new UbiOracleDialect(dialectName);
-      else if (dialectStr.Equals("azure", StringComparison.InvariantCultureIgnoreCase)) retVal = SbfSqlDriversManager.Instance.Azure.GetDialect();
+      else if (dialectStr.Equals("azure", StringComparison.InvariantCultureIgnoreCase)) retVal = (UbiSqlDialect)SbfSqlDriversManager.Instance.Azure.GetDialect();
       else throw new UbiException("Invalid dialect : " + dialectStr);
       // Azure is the one flavour not constructed here: it comes from the shared
       // SbfSqlDriversManager, so dialectName is not passed to it and several wrappers may end up

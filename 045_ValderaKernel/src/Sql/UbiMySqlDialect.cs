@@ -5,6 +5,7 @@ namespace Valdera.Kernel.Sql
     using System.Data;
     using System.Text;
     using System.Threading;
+    using Sage.Common.Tools.Base;
     using Valdera.Kernel.Core;
     using Valdera.Kernel.Diagnostics;
     using Valdera.Kernel.Meta;
@@ -52,17 +53,17 @@ namespace Valdera.Kernel.Sql
             }
         }
 
-        protected override UbiSqlDialect.StringComparisonTypeEnum GetStringComparisonType()
+        internal override UbiSqlDialect.StringComparisonTypeEnum GetStringComparisonType()
         {
             return StringComparisonTypeEnum.MySql;
         }
 
-        protected override string GetPrefixForUrl()
+        internal override string GetPrefixForUrl()
         {
             return "MySqlClient";
         }
 
-        protected override string GetArgsForUrl()
+        internal override string GetArgsForUrl()
         {
             string id = StandaloneServer.Id;
 
@@ -281,7 +282,7 @@ namespace Valdera.Kernel.Sql
 
             if (dataType == propType)
             {
-                if (UbiCache.ExtFixColumns)
+                if (SbfCacheConfigContainer.ExtFixColumns)
                 {
                     if (dataType == typeof(string)
                         && propType == typeof(string))
@@ -357,7 +358,7 @@ namespace Valdera.Kernel.Sql
             sqlCmd += BracketName(dbName) + " DEFAULT CHARACTER SET latin1 COLLATE latin1_general_ci";
 
             UbiLog.Info(Method, "Creating the database '" + dbName + "'");
-            UbiSqlConnection cnxRoot = new UbiSqlConnection(new SbfSqlConnectionInfo(this, urlAdmin, adminLogin, adminPwd, null));
+            UbiSqlConnection cnxRoot = new UbiSqlConnection(new SbfSqlConnectionInfo(this, urlAdmin, adminLogin, adminPwd.ConvertToSecureString(), null));
             try
             {
                 cnxRoot.ExecuteNonQuery(sqlCmd);
@@ -377,7 +378,7 @@ namespace Valdera.Kernel.Sql
             }
 
             UbiLog.Info(Method, "Defining user grants");
-            cnxRoot = new UbiSqlConnection(new SbfSqlConnectionInfo(this, urlAdmin, adminLogin, adminPwd, null));
+            cnxRoot = new UbiSqlConnection(new SbfSqlConnectionInfo(this, urlAdmin, adminLogin, adminPwd.ConvertToSecureString(), null));
             try
             {
                 sqlCmd = "GRANT ALL ON " + BracketName(dbName) + ".* TO '" + _escapeLiteral(Login)
@@ -407,7 +408,7 @@ namespace Valdera.Kernel.Sql
             get { return SbfSqlDriversManager.Instance.MySql; }
         }
 
-        protected internal override void ParseDatabaseUrl(string databaseUrl, SbfSqlConnectionInfo connectionInfo)
+        public override void ParseDatabaseUrl(string databaseUrl, SbfSqlConnectionInfo connectionInfo)
         {
             string[] dbUrlParamaters = databaseUrl.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string dbUrlParamater in dbUrlParamaters)
@@ -510,7 +511,7 @@ namespace Valdera.Kernel.Sql
                 string baseDir = _getBaseDir();
                 string args = "--pipe --socket=" + Id
                     + " --user=" + UbiCache.DatabaseLogin
-                    + " --password=" + UbiCache.DatabasePassword + " --silent shutdown"
+                    + " --password=" + UbiCache.DatabasePassword.ConvertToUnsecureString() + " --silent shutdown"
                     ;
                 new UbiProcess
                    {
@@ -599,7 +600,7 @@ namespace Valdera.Kernel.Sql
 
         sealed class MySqlDbSchema : DbSchema
         {
-            internal override void InitFromDb(UbiSqlConnection cnx, string filter)
+            internal override void InitFromDb(UbiSqlConnection cnx, string dbSchemaName, string filter)
             {
                 //  Here we cannot rely on the DataTable returned by connection.GetSchema(...) because its 
                 //  implementation makes it need a listing (select) permission on at least one mysql system 

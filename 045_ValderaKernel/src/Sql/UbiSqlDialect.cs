@@ -24,14 +24,14 @@ namespace Valdera.Kernel.Sql
     /// <summary>
 	/// Description du gestionnaire de différents dialectes SQL.
     /// </summary>
-    public abstract class UbiSqlDialect : UbiObject, ISbfDialect
+    public abstract class UbiSqlDialect : SbfSqlDialect
 	{
         // Marker for commands that are not to be executed directly as SQL : will call method ExecuteSpecialCommand instead
         internal const string SpecialCommandMarkerPrefix = "##SPECIAL";
 
-		protected internal abstract DbSchema CreateEmptyDatabaseSchema();
+		protected internal abstract override DbSchema CreateEmptyDatabaseSchema();
 		
-		public abstract ISbfDriver Driver {get;}
+		public abstract override ISbfDriver Driver {get;}
 
         /// <summary>
         /// The comparison type is stored per thread. The compatibility check in the constructor
@@ -51,14 +51,14 @@ namespace Valdera.Kernel.Sql
             }
         }
 
-		internal virtual void ReleaseConnections(System.Collections.Generic.IEnumerable<UbiSqlConnection> connections)
+		internal override void ReleaseConnections(System.Collections.Generic.IEnumerable<UbiSqlConnection> connections)
 		{
 			// Closes every connection passed in. One that throws stops the rest from being closed.
 			foreach (UbiSqlConnection cnx in connections)
 				cnx.Close();
 		}
 
-		public virtual String BooleanTypeString
+		public override String BooleanTypeString
 		{
 			get
 			{
@@ -66,14 +66,14 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual bool GetBooleanValue(UbiSqlResultSet rs, int colIndex)
+		public override bool GetBooleanValue(UbiSqlResultSet rs, int colIndex)
 		{
 			// Booleans are stored as SMALLINT, so any non-zero value reads as true.
 			short val = rs.GetShort(colIndex);
 			return (val != 0);
 		}
 
-		public virtual string FormatBoolean(object val)
+		public override string FormatBoolean(object val)
 		{
 			// Only a value equal to UbiBoolean.True yields "1". Null and every other value,
 			// including a plain true bool if it does not equal UbiBoolean.True, yield "0".
@@ -84,7 +84,7 @@ namespace Valdera.Kernel.Sql
 		/// Accepts "1", "0" and "true"/"false" in any case. Anything else throws. What counts as
 		/// null depends on IsNullValue, which a dialect may override.
 		/// </summary>
-		public virtual bool? ParseBoolean(String str) 
+		public override bool? ParseBoolean(String str) 
 		{
 			if (IsNullValue(str)) return null;
 			else if (str == "1") return true;
@@ -94,12 +94,12 @@ namespace Valdera.Kernel.Sql
 			else throw new UbiException("Invalid boolean value: " + str);
 		}
 
-		public virtual void FillBooleanParameter(IDbDataParameter parameter)
+		public override void FillBooleanParameter(IDbDataParameter parameter)
 		{
             parameter.DbType = DbType.Boolean;
 		}
 		
-		public virtual void PutBoolean(object val, IDbDataParameter parameter)
+		public override void PutBoolean(object val, IDbDataParameter parameter)
 		{
 			if (val == null) 
 				parameter.Value = (object)DBNull.Value;
@@ -107,7 +107,7 @@ namespace Valdera.Kernel.Sql
 				parameter.Value = val;
 		}
 		
-		public virtual String GuidTypeString 
+		public override String GuidTypeString 
 		{
 			get
 			{
@@ -212,17 +212,17 @@ namespace Valdera.Kernel.Sql
 			bytes[ 6 ] = v;
        } 
 
-		public virtual Guid ToDbGuid(Guid guid)
+		public override Guid ToDbGuid(Guid guid)
 		{	
 			return guid;			
 		}
 		
-		public virtual Guid FromDbGuid(Guid dbGuid)
+		public override Guid FromDbGuid(Guid dbGuid)
 		{
 			return dbGuid;
 		}
 		
-		public virtual Guid GetGuidValue(UbiSqlResultSet rs, int colIndex)
+		public override Guid GetGuidValue(UbiSqlResultSet rs, int colIndex)
 		{
 			return FromDbGuid(rs.GetGuid(colIndex));
 		}
@@ -231,7 +231,7 @@ namespace Valdera.Kernel.Sql
 		/// Unboxing anything that is not a boxed Guid, null included, throws. The catch turns every
 		/// such case into null.
 		/// </summary>
-		internal virtual object ConvertGuidValue(object obj)
+		internal override object ConvertGuidValue(object obj)
 		{
 			try
 			{
@@ -247,7 +247,7 @@ namespace Valdera.Kernel.Sql
 		/// A non-null argument that is not a Guid throws InvalidCastException. The text goes
 		/// through ToDbGuid, so a dialect that overrides it changes the literal as well.
 		/// </summary>
-		public virtual String FormatGuid(object guid)
+		public override String FormatGuid(object guid)
 		{
 			if (guid == null) 
 				return "NULL";
@@ -259,13 +259,13 @@ namespace Valdera.Kernel.Sql
 				return "'" + ToDbGuid((Guid) guid).ToString() + "'";
 		}
 		
-		public virtual void FillGuidParameter(IDbDataParameter parameter) 
+		public override void FillGuidParameter(IDbDataParameter parameter) 
 		{
 			parameter.DbType = DbType.Guid;
 			parameter.Size = 16;
 		}	
 
-		public virtual void PutGuid(object guid, IDbDataParameter parameter) 
+		public override void PutGuid(object guid, IDbDataParameter parameter) 
 		{
 			if (guid == null) 
 			{
@@ -279,7 +279,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 
-		public virtual string ByteTypeString
+		public override string ByteTypeString
 		{
 			get
 			{
@@ -287,7 +287,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual string ShortTypeString
+		public override string ShortTypeString
 		{
 			get
 			{
@@ -295,7 +295,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual string IntegerTypeString
+		public override string IntegerTypeString
 		{
 			get
 			{
@@ -303,7 +303,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual string LongTypeString
+		public override string LongTypeString
 		{
 			get
 			{
@@ -311,28 +311,28 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual short GetShort(UbiSqlResultSet rs, int index) 
+		public override short GetShort(UbiSqlResultSet rs, int index) 
 		{
 			return rs.GetShort(index);
 		}
 		
-		public virtual byte GetByte(UbiSqlResultSet rs, int index) 
+		public override byte GetByte(UbiSqlResultSet rs, int index) 
 		{
 			return rs.GetByte(index);
 		}
 
         [Obsolete("use GetByte instead")]
-        public virtual sbyte GetSByte(UbiSqlResultSet rs, int index)
+        public override sbyte GetSByte(UbiSqlResultSet rs, int index)
          {
             return rs.GetSByte(index);
          }
 
-		public virtual int GetInt(UbiSqlResultSet rs, int index) 
+		public override int GetInt(UbiSqlResultSet rs, int index) 
 		{
 			return rs.GetInt(index);
 		}
 		
-		public virtual long GetLong(UbiSqlResultSet rs, int index) 
+		public override long GetLong(UbiSqlResultSet rs, int index) 
 		{
 			return rs.GetLong(index);
 		}
@@ -348,7 +348,7 @@ namespace Valdera.Kernel.Sql
 			parameter.DbType = DbType.Int64;
 		}
 
-        protected internal virtual void FillStringParameter(IDbDataParameter parameter, UbiString.Domain domain)
+        protected internal override void FillStringParameter(IDbDataParameter parameter, UbiString.Domain domain)
         {
             parameter.DbType = DbType.String;
             // The parameter size comes from the domain's maximum length.
@@ -386,22 +386,22 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 
-		public virtual String GetStringTypeString(int maxLength) 
+		public override String GetStringTypeString(int maxLength) 
 		{
 			return "VARCHAR(" + maxLength + ")";
 		}
 
-		public virtual string GetString(UbiSqlResultSet rs, int colIndex) 
+		public override string GetString(UbiSqlResultSet rs, int colIndex) 
 		{
 			return rs.GetString(colIndex);
 		}
 		
-		public virtual String FormatString(String val) 
+		public override String FormatString(String val) 
 		{
 			return val == null ? "NULL" : "'" + UbiString.SqlEscape(val) + "'";
 		}
 
-		public virtual void PutString(String val, IDbDataParameter parameter) 
+		public override void PutString(String val, IDbDataParameter parameter) 
 		{
 			if (val == null) 
 				parameter.Value = (object)DBNull.Value;
@@ -409,12 +409,12 @@ namespace Valdera.Kernel.Sql
 				parameter.Value = (object)val;
 		}
 		
-		public virtual String GetRealTypeString(Type javaType) 
+		public override String GetRealTypeString(Type javaType) 
 		{
 			return "DOUBLE";
 		}
 
-		public virtual double GetDouble(UbiSqlResultSet rs, int colIndex) 
+		public override double GetDouble(UbiSqlResultSet rs, int colIndex) 
 		{
 			return rs.GetDouble(colIndex);
 		}
@@ -424,17 +424,17 @@ namespace Valdera.Kernel.Sql
 			return rs.GetFloat(colIndex);
 		}
 
-		public virtual String GetDecimalTypeString(int precision, int scale) 
+		public override String GetDecimalTypeString(int precision, int scale) 
 		{
 			return "DECIMAL(" + precision + "," + scale + ")";
 		}
 
-		public virtual decimal GetDecimal(UbiSqlResultSet rs, int colIndex) 
+		public override decimal GetDecimal(UbiSqlResultSet rs, int colIndex) 
 		{
 			return rs.GetDecimal(colIndex);
 		}
 		
-		public virtual String DateTypeString 
+		public override String DateTypeString 
 		{
 			get
 			{
@@ -448,7 +448,7 @@ namespace Valdera.Kernel.Sql
 		/// </summary>
 		private static readonly UbiDate NullDate = new UbiDate(1901, 2, 3);
 		
-		public virtual object IndexNullString 
+		public override object IndexNullString 
 		{
 			get 
 			{
@@ -457,7 +457,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual object IndexNullDate 
+		public override object IndexNullDate 
 		{
 			get 
 			{
@@ -465,14 +465,14 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual UbiDate GetDate(UbiSqlResultSet rs, int colIndex) 
+		public override UbiDate GetDate(UbiSqlResultSet rs, int colIndex) 
 		{
 			System.DateTime date = rs.GetDateTime(colIndex);
 			// The reader's null sentinel comes back as a null UbiDate rather than a real date.
 			return (date == UbiTimestamp.DateTimeNull) ? null : new UbiDate(date);
 		}
 		
-		public virtual string FormatDate(UbiDate date) 
+		public override string FormatDate(UbiDate date) 
 		{
 			if (date == (UbiDate)null)
 				return "NULL";
@@ -480,12 +480,12 @@ namespace Valdera.Kernel.Sql
 				return "'" + date.SqlFormat("-") + "'";
 		}
 
-		public virtual void FillDateParameter(IDbDataParameter parameter) 
+		public override void FillDateParameter(IDbDataParameter parameter) 
 		{
 			parameter.DbType = DbType.DateTime;
 		}
 
-		public virtual void PutDate(UbiDate val, IDbDataParameter parameter) 
+		public override void PutDate(UbiDate val, IDbDataParameter parameter) 
 		{
 			if (val == (UbiDate)null) 
 				parameter.Value = (object)DBNull.Value;
@@ -493,7 +493,7 @@ namespace Valdera.Kernel.Sql
 				parameter.Value = val.ToDateTime();
 		}
 
-		public virtual string FormatDuration(UbiDuration duration)
+		public override string FormatDuration(UbiDuration duration)
 		{
 			if (duration == (UbiDuration)null) 
 				return "NULL";
@@ -501,7 +501,7 @@ namespace Valdera.Kernel.Sql
 				return "" + duration.Millis;
 		}
 		
-		public virtual UbiDuration GetDuration(UbiSqlResultSet rs, int colIndex) 
+		public override UbiDuration GetDuration(UbiSqlResultSet rs, int colIndex) 
 		{
 			long val = rs.GetLong(colIndex);
 			// The stored number is always read back as milliseconds, matching FormatDuration and
@@ -509,7 +509,7 @@ namespace Valdera.Kernel.Sql
 			return new UbiDuration(val, UbiDuration.UnitEnum.Millisecond);
 		}
 		
-		public virtual void PutDuration(UbiDuration val, IDbDataParameter parameter) 
+		public override void PutDuration(UbiDuration val, IDbDataParameter parameter) 
 		{
 			if (val == (UbiDuration)null)
 				parameter.Value = (object)DBNull.Value;
@@ -517,7 +517,7 @@ namespace Valdera.Kernel.Sql
 				parameter.Value = val.Millis;
 		}
 		
-		public virtual string ByteArrayTypeString 
+		public override string ByteArrayTypeString 
 		{
 			get 
 			{
@@ -525,12 +525,12 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual byte[] GetBytesValue(UbiSqlResultSet rs, int colIndex)
+		public override byte[] GetBytesValue(UbiSqlResultSet rs, int colIndex)
 		{
 			return rs.GetBytes(colIndex);
 		}
 		
-		public virtual string FormatBytes(byte[] bytes) 
+		public override string FormatBytes(byte[] bytes) 
 		{
 			// An empty array gives an empty quoted string instead of hexadecimal text. Longer
 			// arrays are written as hexadecimal by UbiByteArray.AsHex.
@@ -542,12 +542,12 @@ namespace Valdera.Kernel.Sql
 				return UbiByteArray.AsHex(bytes);
 		}
 		
-		public virtual void FillBytesParameter(IDbDataParameter parameter) 
+		public override void FillBytesParameter(IDbDataParameter parameter) 
 		{
 			parameter.DbType = DbType.Binary;
 		}
 	
-		public virtual void PutBytes(byte[] val, IDbDataParameter parameter) 
+		public override void PutBytes(byte[] val, IDbDataParameter parameter) 
 		{
 			if (val == null) 
 				parameter.Value = (object)DBNull.Value;
@@ -555,7 +555,7 @@ namespace Valdera.Kernel.Sql
 				parameter.Value = (object)FormatBytes(val);
 		}
 		
-		public virtual bool NeedsTimestampGmtConversion 
+		public override bool NeedsTimestampGmtConversion 
 		{
 			get 
 			{
@@ -563,7 +563,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual bool NeedsTimestampGmtFormatting 
+		public override bool NeedsTimestampGmtFormatting 
 		{
 			get 
 			{
@@ -571,7 +571,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual String TimestampTypeString 
+		public override String TimestampTypeString 
 		{
 			get
 			{
@@ -594,7 +594,7 @@ namespace Valdera.Kernel.Sql
 			return new UbiTimestamp(date);
 		}
 
-		protected virtual String TimestampFormat 
+		internal override String TimestampFormat 
 		{
 			get 
 			{
@@ -602,7 +602,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 
-		public virtual string FormatTimestamp(UbiTimestamp val)
+		public override string FormatTimestamp(UbiTimestamp val)
 		{
 			if (val == (UbiTimestamp)null) 
 				return "NULL";
@@ -611,7 +611,7 @@ namespace Valdera.Kernel.Sql
 				return "'" + val.Format(TimestampFormat, System.Globalization.CultureInfo.InvariantCulture, NeedsTimestampGmtFormatting) + "'";
 		}
 		
-		public virtual void PutTimestamp(UbiTimestamp val, IDbDataParameter parameter) 
+		public override void PutTimestamp(UbiTimestamp val, IDbDataParameter parameter) 
 		{
 			if (val == (UbiTimestamp)null) 
 				parameter.Value = (object)DBNull.Value;
@@ -634,12 +634,12 @@ namespace Valdera.Kernel.Sql
 			return new UbiTime(val);
 		}
 		
-		public virtual void FillTimeParameter(IDbDataParameter parameter) 
+		public override void FillTimeParameter(IDbDataParameter parameter) 
 		{
 			parameter.DbType = DbType.Int64;
 		}
 		
-		public virtual void PutTime(UbiTime time, IDbDataParameter parameter) 
+		public override void PutTime(UbiTime time, IDbDataParameter parameter) 
 		{
 			if (time == (UbiTime)null) 
 				parameter.Value = (object)DBNull.Value;
@@ -647,7 +647,7 @@ namespace Valdera.Kernel.Sql
 				parameter.Value = time.ToTimeSpan().TotalMilliseconds;
 		}
 
-		public virtual String XmlTypeString
+		public override String XmlTypeString
 		{
 			get
 			{
@@ -656,19 +656,19 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual XmlDocument GetXmlDocument(UbiSqlResultSet rs, int index)
+		public override XmlDocument GetXmlDocument(UbiSqlResultSet rs, int index)
 		{
 			return rs.GetXmlDocument(index);
 		}
 		
-		public virtual void FillXmlDocumentParameter(IDbDataParameter parameter) 
+		public override void FillXmlDocumentParameter(IDbDataParameter parameter) 
 		{
 			// A size of -1 means no length limit for the XML parameter.
 			parameter.Size = -1;
 			parameter.DbType = DbType.Xml;
 		}
 
-		public virtual void PutXmlDocument(XmlDocument document, IDbDataParameter parameter) 
+		public override void PutXmlDocument(XmlDocument document, IDbDataParameter parameter) 
 		{
 			if (document == null) 
 				parameter.Value = (object)DBNull.Value;
@@ -676,7 +676,7 @@ namespace Valdera.Kernel.Sql
 				parameter.Value = (object) FormatXmlDocument(document, false);
 		}	
 		
-		public virtual String FormatXmlDocument(object document) 
+		public override String FormatXmlDocument(object document) 
 		{
 			return FormatXmlDocument(document, true);
 		}
@@ -716,12 +716,12 @@ namespace Valdera.Kernel.Sql
 		/// <summary>
 		/// Is the current "dialect" extended to a system table
 		/// </summary>
-		public virtual bool IsSystemTable(string tablename) 
+		public override bool IsSystemTable(string tablename) 
 		{
 			return false ;
 		}
 		
-		protected internal virtual int ReadFrameworkMetaVersionFromDb(UbiCache cache, UbiSqlConnection connection)
+		protected internal override int ReadFrameworkMetaVersionFromDb(UbiCache cache, UbiSqlConnection connection)
 		{
 			string table = cache.GetTableName(cache.World.InformationManagerFactory.InformationFactory, HasExtraColumns());
 			// Only the first row is read. An empty table gives 0, meaning no version.
@@ -735,7 +735,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		protected internal virtual int ReadVelnefenMetaVersionFromDb(UbiCache cache, UbiSqlConnection connection)
+		protected internal override int ReadVelnefenMetaVersionFromDb(UbiCache cache, UbiSqlConnection connection)
 		{
 			// -1 is returned when no version row exists at all.
 			int version = -1;
@@ -763,7 +763,7 @@ namespace Valdera.Kernel.Sql
 			return version;
 		}
 		
-		protected internal virtual Exception TestConnection(UbiSqlConnection connection) 
+		protected internal override Exception TestConnection(UbiSqlConnection connection) 
 		{
 			return null;
 		}
@@ -793,10 +793,10 @@ namespace Valdera.Kernel.Sql
 			return exception ;
 		}
 		
-		internal virtual void ExecuteSpecialCommand(UbiSqlConnection connection, string specialCommand)
+		internal override void ExecuteSpecialCommand(UbiSqlConnection connection, string specialCommand)
 		{}
 		
-		protected virtual string SingleLineCommentMark
+		internal override string SingleLineCommentMark
 		{
 			get
 			{
@@ -822,6 +822,7 @@ namespace Valdera.Kernel.Sql
 			return result.ToString();
 		}
 		
+#if UBISQLDIALECT_SCHEMA_COPY // older copy of SbfSqlDialect.StringComparisonTypeEnum (the base class one is used)
 		protected internal enum StringComparisonTypeEnum
 		{
 			NotSet = 0,
@@ -829,8 +830,9 @@ namespace Valdera.Kernel.Sql
 			SqlServerCE = 2,
 			MySql = 3
 		}
+#endif
 		
-		protected virtual StringComparisonTypeEnum GetStringComparisonType()
+		internal override StringComparisonTypeEnum GetStringComparisonType()
 		{
 			return StringComparisonTypeEnum.SqlServer;
 		}
@@ -840,7 +842,7 @@ namespace Valdera.Kernel.Sql
 		/// derived override runs before the derived constructor body and must not rely on the
 		/// derived class's own fields.
 		/// </summary>
-		protected internal UbiSqlDialect(String name)
+		protected internal UbiSqlDialect(String name) : base(name)
 		{			
 			SbfSqlDriversManager driversManager = SbfSqlDriversManager.Instance;
 			
@@ -922,7 +924,7 @@ namespace Valdera.Kernel.Sql
 			return result;
 		}
 		
-		public virtual string[] GetTableNames(UbiSqlConnection cnx)
+		public override string[] GetTableNames(UbiSqlConnection cnx)
 		{
 			throw new UbiException("NIY") ;
 		}
@@ -995,6 +997,7 @@ namespace Valdera.Kernel.Sql
 			return dbSchema;
 		}
 
+#if UBISQLDIALECT_SCHEMA_COPY // older copy of the schema classes of SbfSqlDialect.DbSchema.cs (the base class): left out, the base ones are used
 		//=====================================================
 		// DbSchema
 		//=====================================================
@@ -1561,12 +1564,13 @@ namespace Valdera.Kernel.Sql
 				return ret;
 			}
 		}
+#endif
 
 		//=====================================================
 		// VerifyTable
 		//=====================================================
 		
-		internal virtual void VerifyTable(
+		internal override void VerifyTable(
 			UbiCache cache, 
 			UbiBaseObject.Factory factory,
 			String tableName,
@@ -1585,7 +1589,7 @@ namespace Valdera.Kernel.Sql
 		// AddSqlCommand... methods
 		//=====================================================
 
-		internal virtual void AddSqlCommandUpdateIndex(String tableName, IndexSchema sqlIndex, UbiIndex index, UbiCache cache, IList<string> sqlCommands) 
+		internal override void AddSqlCommandUpdateIndex(String tableName, IndexSchema sqlIndex, UbiIndex index, UbiCache cache, IList<string> sqlCommands) 
 		{
 			// An index already dropped while its table was updated is not dropped again. The drop
 			// always precedes the create.
@@ -1593,24 +1597,24 @@ namespace Valdera.Kernel.Sql
 			sqlCommands.Add(index.GetSqlCreateString(this, cache));
 		}
 
-		internal virtual void AddSqlCommandDropIndex(string tableName, IndexSchema sqlIndex, IList<string> sqlCommands)
+		internal override void AddSqlCommandDropIndex(string tableName, IndexSchema sqlIndex, IList<string> sqlCommands)
 		{
 			sqlCommands.Add("DROP INDEX " + BracketName(sqlIndex.Name));
 		}
 
-		internal virtual void AddSqlCommandDropPrimaryKey(string tableName, IndexSchema existingPK, IList<string> sqlCommands)
+		internal override void AddSqlCommandDropPrimaryKey(string tableName, IndexSchema existingPK, IList<string> sqlCommands)
 		{
 			// The constraint name is built from the table name, e.g. table Customer gives
 			// [PK_Customer]. The existing key's own name is not used.
 			sqlCommands.Add("ALTER TABLE " + BracketName(tableName) + " DROP CONSTRAINT " + BracketName("PK_" + tableName));
 		}
 		
-		internal virtual void AddSqlCommandCreatePrimaryKey(UbiCache cache, string tableName, UbiBaseObject.Factory factory, IList<string> sqlCommands)
+		internal override void AddSqlCommandCreatePrimaryKey(UbiCache cache, string tableName, UbiBaseObject.Factory factory, IList<string> sqlCommands)
 		{
 			sqlCommands.Add("ALTER TABLE " + BracketName(tableName) + " ADD " + factory.SqlGetPrimaryKeyConstraint(this, cache));
 		}
 		
-		internal virtual void AddSqlCommandUpdatePrimaryKey(UbiCache cache, String tableName, UbiBaseObject.Factory factory, IndexSchema existingPK, IList<String> sqlCommands)
+		internal override void AddSqlCommandUpdatePrimaryKey(UbiCache cache, String tableName, UbiBaseObject.Factory factory, IndexSchema existingPK, IList<String> sqlCommands)
 		{
 			// A key already dropped during the table update is skipped, so it is never dropped
 			// twice.
@@ -1618,14 +1622,14 @@ namespace Valdera.Kernel.Sql
 			AddSqlCommandCreatePrimaryKey(cache, tableName, factory, sqlCommands);
 		}
 
-		internal virtual void AddSqlCommandAddColumn(string tableName, UbiProperty property, IList<string> sqlCommands)
+		internal override void AddSqlCommandAddColumn(string tableName, UbiProperty property, IList<string> sqlCommands)
 		{
 			string columnName = BracketName(property.ColumnName);
 			sqlCommands.Add("ALTER TABLE " + BracketName(tableName) + " ADD " + columnName 
 			                	+ " " + property.RawDomain.GetSqlTypeString(this));
 		}
 
-		internal virtual void AddSqlCommandChangeColumnType(string tableName, UbiProperty property, 
+		internal override void AddSqlCommandChangeColumnType(string tableName, UbiProperty property, 
 		                                                    ColumnSchema currentColumnSchema, IList<string> sqlCommands)
 		{
 			UbiDomain newDomain = property.RawDomain;
@@ -1634,7 +1638,7 @@ namespace Valdera.Kernel.Sql
 			sqlCommands.Add(statement);
 		}
 		
-		internal virtual void AddSqlCommandRemoveColumn(string tableName, ColumnSchema column, IList<string> sqlCommands) 
+		internal override void AddSqlCommandRemoveColumn(string tableName, ColumnSchema column, IList<string> sqlCommands) 
 		{
 			sqlCommands.Add("ALTER TABLE " + BracketName(tableName) + " DROP COLUMN " + BracketName(column.Name));
 		}
@@ -1649,7 +1653,7 @@ namespace Valdera.Kernel.Sql
 				AddSqlCommandSetColumnAsNullable(tableName, property, currentColumnSchema, sqlCommands);
 		}
 
-		protected virtual void AddSqlCommandUpdateNullValues(string tableName, UbiProperty property, IList<string> sqlCommands)
+		internal override void AddSqlCommandUpdateNullValues(string tableName, UbiProperty property, IList<string> sqlCommands)
 		{
 			// The property's own default wins. The domain default is used only when it is null.
 			object defaultValue = property.DefaultValue;
@@ -1661,22 +1665,22 @@ namespace Valdera.Kernel.Sql
 			                + " WHERE " + BracketName(property.ColumnName) + " is NULL");
 		}
 
-		internal virtual void AddSqlCommandSetColumnAsNullable(string tableName, UbiProperty property, 
+		internal override void AddSqlCommandSetColumnAsNullable(string tableName, UbiProperty property, 
 		                                                       ColumnSchema existingColumn, IList<string> sqlCommands)
 		{
 		}
 
-		internal virtual void AddSqlCommandSetColumnAsNotNullable(string tableName, UbiProperty property, 
+		internal override void AddSqlCommandSetColumnAsNotNullable(string tableName, UbiProperty property, 
 		                                                          ColumnSchema existingColumn, IList<string> sqlCommands)
 		{
 		}
 
-		internal virtual void AddSqlCommandDeleteDefaultValue(string tableName, UbiProperty property, 
+		internal override void AddSqlCommandDeleteDefaultValue(string tableName, UbiProperty property, 
 		                                                      ColumnSchema existingColumn, IList<string> sqlCommands)
 		{
 		}
 
-		protected internal virtual bool SupportAlterColumn
+		protected internal override bool SupportAlterColumn
 		{
 			get {return true;}
 		}
@@ -1707,7 +1711,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 
-		internal virtual bool HandlesDefaultValues 
+		internal override bool HandlesDefaultValues 
 		{
 			get 
 			{
@@ -1715,7 +1719,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 		
-		public virtual bool HandlesIndices 
+		public override bool HandlesIndices 
 		{
 			get 
 			{
@@ -1740,14 +1744,14 @@ namespace Valdera.Kernel.Sql
 		/// <summary>
 		/// Called for each new connection. It does nothing unless a dialect needs session setup.
 		/// </summary>
-		public virtual void InitConnection(UbiSqlConnection cnx) {}
+		public override void InitConnection(UbiSqlConnection cnx) {}
 		
-		public virtual string DriverName
+		public override string DriverName
 		{
 			get { return "com.ms.jdbc.odbc.JdbcOdbcDriver"; }
 		}
 
-		public virtual String BracketName(String name) 
+		public override String BracketName(String name) 
 		{
 			// A single name is bracketed whole. A dotted name is bracketed per part, e.g.
 			// "dbo.Customer" gives "[dbo].[Customer]".
@@ -1758,12 +1762,12 @@ namespace Valdera.Kernel.Sql
 
 		/// <remarks>The names could be prepended with database name or server name etc. depending on
 		/// the database name</remarks>
-		public virtual string FullTableName(string name)
+		public override string FullTableName(string name)
 		{
 			return name;
 		}
 
-		public virtual bool SupportsTimeoutSettings 
+		public override bool SupportsTimeoutSettings 
 		{
 			get 
 			{
@@ -1772,17 +1776,17 @@ namespace Valdera.Kernel.Sql
 		}
 
 
-		public virtual bool HasExtraColumns() 
+		public override bool HasExtraColumns() 
 		{
 			return false;
 		}
 
-		public virtual bool AllowsUniqueIndex() 
+		public override bool AllowsUniqueIndex() 
 		{
 			return true;
 		}
 
-		public virtual string CountString
+		public override string CountString
 		{
 			get
 			{
@@ -1793,7 +1797,7 @@ namespace Valdera.Kernel.Sql
 		/**
 		 * This property tells weither or not this Sgbd accepts SQL triggers that will be called from othe applications/drivers
 		 */
-		public virtual bool AllowsExternalTriggers
+		public override bool AllowsExternalTriggers
 		{
 			get
 			{
@@ -1805,7 +1809,7 @@ namespace Valdera.Kernel.Sql
 		 * Is the query string to be returned at the beginning or at the end of the final query string.
 		 */
 
-		protected internal virtual string GetSelectLimitClause(long limit)
+		protected internal override string GetSelectLimitClause(long limit)
 		{
 			return "";
 		}
@@ -1838,7 +1842,7 @@ namespace Valdera.Kernel.Sql
 			return "FROM " + String.Join(", ", subTableNames);
 		}
 			
-		internal virtual string GetSqlSchemaColumnClause(string tableName)
+		internal override string GetSqlSchemaColumnClause(string tableName)
 		{
 			// Single quotes in the table name are doubled so the name stays one SQL literal.
 			string escapedTableName = tableName == null ? null : tableName.Replace("'", "''");
@@ -1850,13 +1854,13 @@ namespace Valdera.Kernel.Sql
 			return null;
 		}
 
-		public virtual string GetParameterString(Int32 offset, UbiDomain domain, UbiSqlConnection.ParameterUsageEnum usage)
+		public override string GetParameterString(Int32 offset, UbiDomain domain, UbiSqlConnection.ParameterUsageEnum usage)
 		{
 			// Parameters are numbered by offset, e.g. offset 3 gives "@P3".
 			return "@P" + offset;
 		}
 
-		public virtual String TextTypeString 
+		public override String TextTypeString 
 		{
 			get
 			{
@@ -1864,7 +1868,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 
-		public virtual String MemoTypeString 
+		public override String MemoTypeString 
 		{
 			get
 			{
@@ -1873,7 +1877,7 @@ namespace Valdera.Kernel.Sql
 		}
 
 
-        public virtual string GetSqlName(string name)
+        public override string GetSqlName(string name)
         {
             return name;
         }
@@ -1887,12 +1891,12 @@ namespace Valdera.Kernel.Sql
 		}
 		
 		
-		public virtual bool IsNullValue(object val)
+		public override bool IsNullValue(object val)
 		{
 			return (val == null) ;
 		}
 
-		protected internal virtual bool ForceNullableFlag(UbiProperty property) 
+		protected internal override bool ForceNullableFlag(UbiProperty property) 
 		{
 			return false;
 		}
@@ -1903,7 +1907,7 @@ namespace Valdera.Kernel.Sql
 		/// propType : property
 		/// forceFix : compare the table in the database and the propDomains. and return false if the type or size change.
 		/// </summary>
-		protected internal virtual bool VerifyColumnType(ColumnSchema dataColumn, UbiDomain propDomain, bool forceFix)
+		protected internal override bool VerifyColumnType(ColumnSchema dataColumn, UbiDomain propDomain, bool forceFix)
 		{
 			// Returns true when the column can hold the property as it is. Exact type matches are
 			// compared on length and decimal settings only when column fixing is enabled or
@@ -1925,7 +1929,7 @@ namespace Valdera.Kernel.Sql
 			if (type == propType) 
 			{
 				
-				if (UbiCache.ExtFixColumns || forceFix)
+				if (SbfCacheConfigContainer.ExtFixColumns || forceFix)
 				{
 					int? scale, precision;
 					
@@ -1987,22 +1991,22 @@ namespace Valdera.Kernel.Sql
 		{
 		}
 
-        public virtual void CreateTable(UbiSqlConnection cnx, string tableName)
+        public override void CreateTable(UbiSqlConnection cnx, string tableName)
         {
             throw new UbiException("NIY");
         }
         
-        public virtual IEnumerable Query(UbiSqlConnection cnx, UbiBaseObject.Factory factory)
+        public override IEnumerable Query(UbiSqlConnection cnx, UbiBaseObject.Factory factory)
         {
             throw new UbiException("NIY");
         }
 
-		protected internal virtual bool SupportEscalatedPrivileged 
+		protected internal override bool SupportEscalatedPrivileged 
 		{
 		    get {return false;} 
 		}
 
-		public virtual bool SupportNullableAttribute 
+		public override bool SupportNullableAttribute 
 		{
 			get
 			{
@@ -2010,7 +2014,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 
-        public virtual bool SupportDbSort
+        public override bool SupportDbSort
         {
             get
             {
@@ -2020,33 +2024,33 @@ namespace Valdera.Kernel.Sql
 
         #region Connection strings builder methods
 
-        protected virtual string GetPrefixForUrl()
+        internal override string GetPrefixForUrl()
         {
             return null;
         }
 
-        protected virtual string GetArgsForUrl()
+        internal override string GetArgsForUrl()
         {
             return null;
         }
 
-        public virtual string GetUrl(string serverName, string databaseName)
+        public override string GetUrl(string serverName, string databaseName)
         {
             // A null prefix or null arguments are written as empty text by string.Format, e.g.
             // ":server=S; database=D; ".
             return string.Format("{0}:server={1}; database={2}; {3}", GetPrefixForUrl(), serverName, databaseName, GetArgsForUrl());
         }
 
-        protected internal virtual void ParseDatabaseUrl(string databaseUrl, SbfSqlConnectionInfo connectionInfo)
+        public override void ParseDatabaseUrl(string databaseUrl, SbfSqlConnectionInfo connectionInfo)
         {
         }
 
-		public virtual System.Configuration.ConnectionStringSettings BuildConnectionStringSettings(string name, SbfSqlConnectionInfo connectionInfo)
+		public override System.Configuration.ConnectionStringSettings BuildConnectionStringSettings(string name, SbfSqlConnectionInfo connectionInfo)
 		{
 			return null;
 		}
 
-		public virtual string Url
+		public override string Url
 		{
 			get
 			{
@@ -2054,7 +2058,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 
-        public virtual string Login
+        public override string Login
         {
             get
             {
@@ -2066,11 +2070,12 @@ namespace Valdera.Kernel.Sql
         {
             get
             {
-                return UbiCache.DatabasePassword;
+                return Sage.Common.Tools.Base.SecureStringExtensions.ConvertToUnsecureString(UbiCache.DatabasePassword);
             }
         }
         #endregion
 
+#if UBISQLDIALECT_SCHEMA_COPY // older copy of SbfSqlDialect.StringFunctionEnum (the base class one is used)
         [Serializable]
         public enum StringFunctionEnum
         {
@@ -2080,9 +2085,10 @@ namespace Valdera.Kernel.Sql
 			Length = 4,
 			Substring = 5
 		}
+#endif
 		
         //not the same function names in SQL server...
-        public virtual string GetStringFunction(StringFunctionEnum func)
+        public override string GetStringFunction(StringFunctionEnum func)
 		{
 			// Maps to the function names used by SQL Server. Dialects with other names override
 			// this. Unknown values throw.

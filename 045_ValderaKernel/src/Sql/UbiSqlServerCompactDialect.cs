@@ -25,7 +25,7 @@ namespace Valdera.Kernel.Sql
         {
         }
 
-        protected override UbiSqlDialect.StringComparisonTypeEnum GetStringComparisonType()
+        internal override UbiSqlDialect.StringComparisonTypeEnum GetStringComparisonType()
         {
             return StringComparisonTypeEnum.SqlServerCE;
         }
@@ -136,7 +136,7 @@ namespace Valdera.Kernel.Sql
 
         /// <summary>
         /// Returns true when an existing column can hold the property's domain. With forceFix off,
-        /// matching types are enough; length and scale are checked only when UbiCache.ExtFixColumns
+        /// matching types are enough; length and scale are checked only when SbfCacheConfigContainer.ExtFixColumns
         /// is set.
         /// </summary>
         protected internal override bool VerifyColumnType(ColumnSchema dataColumn, UbiDomain propDomain, bool forceFix)
@@ -156,7 +156,7 @@ namespace Valdera.Kernel.Sql
             if (dataDbType == propDomainType)
             {
                 // Also verify length and scale if needed
-                if (UbiCache.ExtFixColumns)
+                if (SbfCacheConfigContainer.ExtFixColumns)
                 {
                     if (dataDbType == typeof(string)
                          && propDomainType == typeof(string))
@@ -252,7 +252,7 @@ namespace Valdera.Kernel.Sql
             return dir;
         }
 
-        protected override string GetPrefixForUrl()
+        internal override string GetPrefixForUrl()
         {
             return "SqlCompact";
         }
@@ -283,7 +283,7 @@ namespace Valdera.Kernel.Sql
         /// "prefix:" on the key, and stops there. Segments without exactly one '=' are skipped, so
         /// a path that contains '=' is ignored. If no key matches, DbName stays unchanged.
         /// </summary>
-        protected internal override void ParseDatabaseUrl(string databaseUrl, SbfSqlConnectionInfo connectionInfo)
+        public override void ParseDatabaseUrl(string databaseUrl, SbfSqlConnectionInfo connectionInfo)
         {
             string[] parts = databaseUrl.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string part in parts)
@@ -377,7 +377,7 @@ namespace Valdera.Kernel.Sql
             /// columns query is ordered by table, so a new TableSchema is started only when the
             /// table name changes. A table that showed up again later would be added a second time.
             /// </summary>
-            internal override void InitFromDb(UbiSqlConnection cnx, string filter)
+            internal override void InitFromDb(UbiSqlConnection cnx, string dbSchemaName, string filter)
             {
                 string currentDbName = cnx.Connection.Database;
 

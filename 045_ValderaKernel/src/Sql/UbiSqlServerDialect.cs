@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Xml;
 
+using Sage.Common.Tools.Base;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Sql;
@@ -50,7 +51,7 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 
-		protected override string GetPrefixForUrl()
+		internal override string GetPrefixForUrl()
 		{
 			return "SqlClient";
 		}
@@ -108,7 +109,7 @@ namespace Valdera.Kernel.Sql
 
 		sealed class SqlServerDbSchema : DbSchema
 		{
-			internal override void InitFromDb(UbiSqlConnection cnx, string filter)
+			internal override void InitFromDb(UbiSqlConnection cnx, string dbSchemaName, string filter)
 			{
 				Dictionary<int, SqlServerTableSchema> tableById = new Dictionary<int, SqlServerTableSchema>();
 				Dictionary<int, string> defaultConstraintById = new Dictionary<int, string>();
@@ -639,7 +640,7 @@ SELECT sysobjects.name
 			get {return PersistTimestampAsUTC;}
 		}
 
-		protected override string TimestampFormat
+		internal override string TimestampFormat
 		{
 			get	
 			{
@@ -692,7 +693,7 @@ SELECT sysobjects.name
 			{
 				// Length, precision and scale are compared only when ExtFixColumns is set;
 				// otherwise a matching CLR type is enough.
-				if(UbiCache.ExtFixColumns)
+				if(SbfCacheConfigContainer.ExtFixColumns)
 				{
 					if(sqlType == typeof(string) && objType == typeof(string))
 					{
@@ -918,11 +919,11 @@ SELECT sysobjects.name
 				{
 					UbiLog.Warning("CACHE", "Create Database failed, give one more try with escalated privileged");
 					ISbfCacheEventService cacheEvtSvc = SbfCacheContainer.ServiceContainer.GetService<ISbfCacheEventService>();
-					string escalatedLogin, escalatedPassword;
+					string escalatedLogin; System.Security.SecureString escalatedPassword;
 					cacheEvtSvc.NeedPrivilegedDbCredentials(out escalatedLogin, out escalatedPassword);
 					try
 					{
-						return _createDataBase(serverName, dbName, escalatedLogin, escalatedPassword, errorIfExists);
+						return _createDataBase(serverName, dbName, escalatedLogin, escalatedPassword.ConvertToUnsecureString(), errorIfExists);
 					}
 					catch (Exception)
 					{
@@ -950,7 +951,7 @@ SELECT sysobjects.name
 			UbiLog.Info(logEvt, "Creating the database '" + dbName + "'");
 			
 			UbiSqlConnection connection = new UbiSqlConnection(new SbfSqlConnectionInfo(this, connectionUrlForMaster, 
-				adminLogin, adminPwd, null));
+				adminLogin, adminPwd.ConvertToSecureString(), null));
 			#region Creation of the database
 			try
 			{
@@ -980,7 +981,7 @@ SELECT sysobjects.name
 			// A new connection is opened for each step because the one before was closed in its
 			// finally block.
 			connection = new UbiSqlConnection(new SbfSqlConnectionInfo(this, connectionUrlForMaster, 
-				adminLogin, adminPwd, null));
+				adminLogin, adminPwd.ConvertToSecureString(), null));
 
 			#region Creation of the user
 			try
@@ -1003,7 +1004,7 @@ SELECT sysobjects.name
 			// Granting access and the role must run in the new database itself, hence the URL with
 			// the new database name and not master.
 			connection = new UbiSqlConnection(new SbfSqlConnectionInfo(this, connectionUrlForDb, 
-				adminLogin, adminPwd, null));
+				adminLogin, adminPwd.ConvertToSecureString(), null));
 			#region Grants on the user
 			SqlCommand acccessCommand = new SqlCommand("sp_grantdbaccess", (SqlConnection)connection.Connection);
 			acccessCommand.CommandType = CommandType.StoredProcedure;
@@ -1028,7 +1029,7 @@ SELECT sysobjects.name
 
 			#region Roles for the user
 			connection = new UbiSqlConnection(new SbfSqlConnectionInfo(this, connectionUrlForDb, 
-				adminLogin, adminPwd, null));
+				adminLogin, adminPwd.ConvertToSecureString(), null));
 			SqlCommand addRoleToMbrCommand = new SqlCommand("sp_addrolemember", (SqlConnection)connection.Connection);
 			addRoleToMbrCommand.CommandType = CommandType.StoredProcedure;
 			SqlParameterCollection addRoleToMbrParams = addRoleToMbrCommand.Parameters;
@@ -1082,7 +1083,7 @@ SELECT sysobjects.name
             string schemaName = cnx.ConnectionInfo.SchemaName;
             if (!string.IsNullOrEmpty(schemaName))
             {
-                cnx.ExecuteSchema(string.Format(@"CREATE SCHEMA {0} AUTHORIZATION dbo", EscapeSqlIdentifier(schemaName)));
+                cnx.ExecuteNonQuery(string.Format(@"CREATE SCHEMA {0} AUTHORIZATION dbo", EscapeSqlIdentifier(schemaName)));
             }
         }
         
@@ -1091,7 +1092,7 @@ SELECT sysobjects.name
 			return string.Equals(tablename, "sysdiagrams", StringComparison.InvariantCultureIgnoreCase);
 		}
 
-        protected internal override void ParseDatabaseUrl(string databaseUrl, SbfSqlConnectionInfo connectionInfo)
+        public override void ParseDatabaseUrl(string databaseUrl, SbfSqlConnectionInfo connectionInfo)
         {
             string[] parts = databaseUrl.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string part in parts)

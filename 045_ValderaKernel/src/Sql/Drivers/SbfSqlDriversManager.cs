@@ -70,6 +70,7 @@ namespace Valdera.Kernel.Sql.Drivers
 		public ISbfDriverForSqlServerCE SqlServerCE { get; private set; }
 		public ISbfDriverForMySql MySql { get; private set; }
 		public ISbfDriverForAccess Access { get; private set; }
+		public ISbfDriverForOracle Oracle { get; private set; }
 
 		#endregion
 
@@ -128,6 +129,11 @@ namespace Valdera.Kernel.Sql.Drivers
 				{
 					this.Access = (ISbfDriverForAccess)driver;
 					UbiLog.Debug("SQL_PLUGINS : Access driver is loaded from plug-in : " + assemblyName);
+				}
+				if (driver is ISbfDriverForOracle)
+				{
+					this.Oracle = (ISbfDriverForOracle)driver;
+					UbiLog.Debug("SQL_PLUGINS : Oracle driver is loaded from plug-in : " + assemblyName);
 				}
 			}
 		}
