@@ -13,7 +13,7 @@ namespace CalneLia.Kernel.CoalaScript
     {
         public static ClasseClass classeClass = new ClasseClass();
 
-        private readonly CoalaCollection pages = new CoalaCollection();
+        private readonly System.Collections.Generic.List<Feuille> pages = new System.Collections.Generic.List<Feuille>();
         private Tiroir variablesClasse;
 
         public override CoalaClass ThisClass
@@ -32,9 +32,17 @@ namespace CalneLia.Kernel.CoalaScript
         /// <summary>
         /// The pages of the class, a Feuille each.
         /// </summary>
-        public CoalaCollection Pages()
+        public System.Collections.Generic.List<Feuille> Pages()
         {
             return pages;
+        }
+
+        /// <summary>
+        /// The rubric of that name of the class.
+        /// </summary>
+        public Rubrique FonctionDeNom_(string nomRub)
+        {
+            return Groupe?.FonctionDeNom_(nomRub);
         }
 
         public Tiroir TrouverVariableDeNom_(string nomVariable)

@@ -18,6 +18,21 @@ namespace CalneLia.Kernel.CoalaScript
 
         public ObjetGOO Objet { get; set; }
 
+        private readonly CalneLia.Kernel.Core.CoalaType.CoalaDictionary objets = new CalneLia.Kernel.Core.CoalaType.CoalaDictionary();
+
+        /// <summary>
+        /// The objects the scripts reach by the number of their symbol.
+        /// </summary>
+        public void ObjetsAt_put_(int symbole, object objet)
+        {
+            objets.AtPut(symbole, objet);
+        }
+
+        public object ObjetsAt_(int symbole)
+        {
+            return objets.At_(symbole);
+        }
+
         public int DateCourante { get; set; }
 
         /// <summary>

@@ -14,6 +14,11 @@ namespace CalneLia.Kernel.CoalaScript
         {
             get { return documentCompositeClass; }
         }
+
+        /// <summary>
+        /// The pages of the document.
+        /// </summary>
+        public System.Collections.Generic.List<ObjetLangageGOO> Pages { get; } = new System.Collections.Generic.List<ObjetLangageGOO>();
     }
 
     public class DocumentCompositeClass : ObjetLangageGOOClass

@@ -14,6 +14,18 @@ namespace CalneLia.Kernel.CoalaScript
         {
             get { return feuilleClass; }
         }
+
+        public override string Nom { get; set; }
+
+        /// <summary>
+        /// File of the background of the sheet.
+        /// </summary>
+        public string FicFond { get; set; }
+
+        /// <summary>
+        /// File of the variable parts of the sheet.
+        /// </summary>
+        public string FicVar { get; set; }
     }
 
     public class FeuilleClass : ObjetLangageGOOClass

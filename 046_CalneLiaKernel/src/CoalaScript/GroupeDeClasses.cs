@@ -30,7 +30,7 @@ namespace CalneLia.Kernel.CoalaScript
             get { return groupeDeClassesClass; }
         }
 
-        public string Nom { get; set; }
+        public override string Nom { get; set; }
 
         /// <summary>
         /// The versions of script of the class, a Classe each.

@@ -18,7 +18,7 @@ namespace CalneLia.Kernel.CoalaScript
             get { return rubriqueClass; }
         }
 
-        public string Nom { get; set; }
+        public override string Nom { get; set; }
 
         public FormuleGOO Formule { get; set; }
 

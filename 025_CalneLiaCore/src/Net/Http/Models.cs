@@ -50,6 +50,8 @@ namespace CalneLia.Core.Net.Http
         /// </summary>
         Success,
 
+        OK = Success,
+
         /// <summary>
         /// échec de traitement
         /// </summary>

@@ -27,7 +27,7 @@ namespace CalneLia.Kernel.CoalaScript.Type
             get { return tiroirClass; }
         }
 
-        public string Nom
+        public override string Nom
         {
             get { return nom; }
             set { nom = value; }
@@ -38,6 +38,11 @@ namespace CalneLia.Kernel.CoalaScript.Type
             get { return commentaire; }
             set { commentaire = value; }
         }
+
+        /// <summary>
+        /// Name of the class of the objects the declaration holds.
+        /// </summary>
+        public string ClasseElement { get; set; }
 
         public string Bulle
         {

@@ -119,4 +119,43 @@ public class CoalaDateTime
 	{
 		return Date2CoalaDate(CoalaDate2Date(coalaDate).AddMonths(nbMois));
 	}
+
+	public static int FromDayMonthYear(int jour, int mois, int annee)
+	{
+		return Date2CoalaDate(new DateTime(annee, mois, jour));
+	}
+
+	public static int Annee(int coalaDate)
+	{
+		return CoalaDate2Date(coalaDate).Year;
+	}
+
+	public static int Mois_(int coalaDate)
+	{
+		return CoalaDate2Date(coalaDate).Month;
+	}
+
+	public static int Jour_(int coalaDate)
+	{
+		return CoalaDate2Date(coalaDate).Day;
+	}
+
+	/// <summary>
+	/// The last day of the quarter of the date.
+	/// </summary>
+	public static int DernierJourDuTrimestre_(int coalaDate)
+	{
+		DateTime d = CoalaDate2Date(coalaDate);
+		int mois = (d.Month - 1) / 3 * 3 + 3;
+		return Date2CoalaDate(new DateTime(d.Year, mois, DateTime.DaysInMonth(d.Year, mois)));
+	}
+
+	/// <summary>
+	/// The date written in a format where AAAA, MM and JJ stand for the year, month and day.
+	/// </summary>
+	public static string PrintStringFormat(int coalaDate, string format)
+	{
+		DateTime d = CoalaDate2Date(coalaDate);
+		return format.Replace("AAAA", d.Year.ToString("0000")).Replace("MM", d.Month.ToString("00")).Replace("JJ", d.Day.ToString("00"));
+	}
 }

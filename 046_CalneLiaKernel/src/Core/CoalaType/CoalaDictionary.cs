@@ -23,11 +23,18 @@ public class CoalaDictionary : Hashtable
 	{
 	}
 
+	/// <summary>
+	/// Count of the changes made to the dictionaries, which tells whether values read earlier
+	/// may have changed.
+	/// </summary>
+	public static int WhatTimeIsIt;
+
 	public override object this[object key]
 	{
 		get { return (base[key] as CoalaAssociation)?.Value; }
 		set
 		{
+			WhatTimeIsIt++;
 			if (base[key] is CoalaAssociation association)
 				association.Value = value;
 			else

@@ -17,7 +17,7 @@ public static class CoalaString
 		return new CoalaReadStream(aString);
 	}
 
-	public static CoalaWriteStream WriteStreamOn(string aString)
+	public static CoalaWriteStream WriteStreamOn(this string aString)
 	{
 		var stream = new CoalaWriteStream();
 		if (!string.IsNullOrEmpty(aString))
@@ -110,12 +110,21 @@ public static class CoalaString
 	/// True when the text matches the pattern, whatever the case: * stands for any characters
 	/// and # for one.
 	/// </summary>
-	public static bool Match(string pattern, string aString)
+	public static bool Match(this string pattern, string aString)
 	{
 		if (pattern == null || aString == null)
 			return false;
 		string regex = "^" + System.Text.RegularExpressions.Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\#", ".").Replace("\\?", ".") + "$";
 		return System.Text.RegularExpressions.Regex.IsMatch(aString, regex, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+	}
+
+	/// <summary>
+	/// Writes the first parts of the path, up to the given count of them, with their separators.
+	/// </summary>
+	public static void DebutCheminEnTirant_sur_(this string path, int nbParties, CoalaStream ws)
+	{
+		string[] parties = path.Split('\\');
+		ws.NextPutAll_(string.Join("\\", parties, 0, Math.Min(nbParties, parties.Length)));
 	}
 
 	/// <summary>

@@ -39,7 +39,7 @@ namespace CalneLia.Kernel.Core.CoalaType
         /// <summary>
         /// Retourne le nombre de secondes écoulées depuis minuit pour la date donnée.
         /// </summary>
-        public static int SecondesDuJour(DateTime date)
+        public static int SecondesDuJour(this DateTime date)
         {
             // Range 0 to 86399; 13:45:30 gives (13*60+45)*60+30 = 49530.
             return (date.Hour * 60 + date.Minute) * 60 + date.Second;

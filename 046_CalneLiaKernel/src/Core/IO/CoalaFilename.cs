@@ -75,12 +75,12 @@ public class CoalaFilename
 
 	public bool Exists()
 	{
-		return File.Exists(SystemPath) || Directory.Exists(SystemPath);
+		return File.Exists(SystemPath) || System.IO.Directory.Exists(SystemPath);
 	}
 
 	public bool IsDirectory()
 	{
-		return Directory.Exists(SystemPath);
+		return System.IO.Directory.Exists(SystemPath);
 	}
 
 	/// <summary>
@@ -88,7 +88,7 @@ public class CoalaFilename
 	/// </summary>
 	public int CreationDate()
 	{
-		DateTime created = IsDirectory() ? Directory.GetCreationTime(SystemPath) : File.GetCreationTime(SystemPath);
+		DateTime created = IsDirectory() ? System.IO.Directory.GetCreationTime(SystemPath) : File.GetCreationTime(SystemPath);
 		return (int)(created - new DateTime(1970, 1, 1)).TotalSeconds;
 	}
 
@@ -121,7 +121,7 @@ public class CoalaFilename
 	{
 		string parent = Path.GetDirectoryName(SystemPath);
 		if (!string.IsNullOrEmpty(parent))
-			Directory.CreateDirectory(parent);
+			System.IO.Directory.CreateDirectory(parent);
 	}
 
 	/// <summary>
@@ -138,5 +138,23 @@ public class CoalaFilename
 	public int FileSize()
 	{
 		return File.Exists(SystemPath) ? (int)new FileInfo(SystemPath).Length : 0;
+	}
+
+	/// <summary>
+	/// The name of the file without its folder.
+	/// </summary>
+	public string BaseName()
+	{
+		int i = name.LastIndexOfAny(new[] { '\\', '/' });
+		return i < 0 ? name : name.Substring(i + 1);
+	}
+
+	/// <summary>
+	/// The folder of the file.
+	/// </summary>
+	public CoalaFilename Directory()
+	{
+		int i = name.LastIndexOfAny(new[] { '\\', '/' });
+		return new CoalaFilename(i < 0 ? string.Empty : name.Substring(0, i));
 	}
 }

@@ -21,6 +21,15 @@ namespace CalneLia.Kernel.Database.Sos
 
         public string Name { get; set; }
 
+        /// <summary>
+        /// True when the objects of the cluster may be written here: it is neither kept on
+        /// another machine nor held by another user.
+        /// </summary>
+        public bool BeWritable()
+        {
+            return CalneLia.Kernel.Model.Site.SiteCoala.siteCoalaClass._LeSite().Database.EtatCluster_(Name) == "local";
+        }
+
         public override CoalaClass ThisClass
         {
             get { return clusterEsClass; }

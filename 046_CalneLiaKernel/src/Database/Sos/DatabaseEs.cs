@@ -9,6 +9,11 @@ namespace CalneLia.Kernel.Database.Sos
     /// </summary>
     public class DatabaseEs
     {
+        /// <summary>
+        /// True when the machine works on its own copy of the store, away from the site.
+        /// </summary>
+        public bool IsLocal { get; set; }
+
         private readonly Dictionary<string, string> etats = new Dictionary<string, string>();
         private readonly Dictionary<string, ReferenceEs> racines = new Dictionary<string, ReferenceEs>();
 

@@ -81,6 +81,13 @@ namespace CalneLia.Kernel.Database.Sos
         }
 
         /// <summary>
+        /// Replaces the references read by the objects they stand for.
+        /// </summary>
+        public virtual void Link_(ISosSerializer sos)
+        {
+        }
+
+        /// <summary>
         /// Marks for saving the objects this one holds.
         /// </summary>
         public virtual void PropagerMarquage_(ISosSerializer sos)

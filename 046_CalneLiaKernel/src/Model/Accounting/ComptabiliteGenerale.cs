@@ -1,3 +1,4 @@
+using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Model.Common;
 
@@ -10,9 +11,42 @@ namespace CalneLia.Kernel.Model.Accounting
     {
         public static ComptabiliteGeneraleClass comptabiliteGeneraleClass = new ComptabiliteGeneraleClass();
 
+        private readonly CoalaCollection exercices = new CoalaCollection();
+        private Dossier.Dossier dossier;
+
         public override CoalaClass ThisClass
         {
             get { return comptabiliteGeneraleClass; }
+        }
+
+        public override Dossier.Dossier _Dossier
+        {
+            get { return dossier; }
+            set { dossier = value; }
+        }
+
+        public CoalaCollection Exercices
+        {
+            get { return exercices; }
+        }
+
+        public void AjouterExercice_(ExerciceComptable exercice)
+        {
+            exercice.ComptabiliteGenerale = this;
+            exercices.Add(exercice);
+        }
+
+        /// <summary>
+        /// The exercice the date falls in; null when none.
+        /// </summary>
+        public ExerciceComptable ExerciceAu_(int date)
+        {
+            foreach (ExerciceComptable e in exercices)
+            {
+                if (e.DateDebutExercice <= date && date <= e.DateFinExercice)
+                    return e;
+            }
+            return null;
         }
     }
 

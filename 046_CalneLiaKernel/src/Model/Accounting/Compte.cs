@@ -46,6 +46,38 @@ namespace CalneLia.Kernel.Model.Accounting
         public Compte Collectif { get; set; }
 
         /// <summary>
+        /// The exercice of the chart the account is in.
+        /// </summary>
+        public ExerciceComptable Exercice { get; set; }
+
+        public ExerciceComptable Comptabilite()
+        {
+            return Exercice;
+        }
+
+        /// <summary>
+        /// Dates up to which the account is locked: none when int.MinValue.
+        /// </summary>
+        public int DateVerrouillage { get; set; } = int.MinValue;
+
+        public bool EstVerrouilleAu_(int date)
+        {
+            return DateVerrouillage != int.MinValue && date <= DateVerrouillage;
+        }
+
+        private int derniereLettre;
+
+        /// <summary>
+        /// The next lettering code of the account.
+        /// </summary>
+        public int ProchaineLettre()
+        {
+            derniereLettre++;
+            Touch();
+            return derniereLettre;
+        }
+
+        /// <summary>
         /// The number of the account: its code.
         /// </summary>
         public string Numero()

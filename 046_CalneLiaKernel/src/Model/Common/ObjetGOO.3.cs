@@ -18,6 +18,19 @@ namespace CalneLia.Kernel.Model.Common
         }
 
         /// <summary>
+        /// Prints the object in a PDF file at the date; false when it cannot be printed.
+        /// </summary>
+        public virtual bool GeneratePdfIn_au_(CoalaFilename aFilename, int dte)
+        {
+            return false;
+        }
+
+        public bool GeneratePdf(CoalaFilename aFilename, int dte)
+        {
+            return GeneratePdfIn_au_(aFilename, dte);
+        }
+
+        /// <summary>
         /// Primitive lireCsv: takes the read stream from the stack and gives back the next field
         /// of its line, the fields being separated by ';' and maybe quoted with '"'.
         /// </summary>
@@ -48,6 +61,34 @@ namespace CalneLia.Kernel.Model.Common
                 champ.Append((char)c);
             }
             stack.PushString(champ.ToString());
+        }
+
+        /// <summary>
+        /// Primitive decoder: takes from the stack the class name, the content type and the text
+        /// (pushed in reverse) and gives back the object the JSON text describes: an object of
+        /// that class whose values are the properties of the text; nil for no text.
+        /// </summary>
+        public void Prim_Decoder(ValueStack stack, int nbArguments, int date)
+        {
+            string classe = (string)stack.Pop();
+            string typeContenu = (string)stack.Pop();
+            string texte = (string)stack.Pop();
+            if (string.IsNullOrEmpty(texte))
+            {
+                stack.PushObject(null);
+                return;
+            }
+            if (typeContenu != "application/json")
+                throw new System.NotSupportedException("Type de contenu non décodé : " + typeContenu);
+            ObjetLangageGOO objet = new ObjetLangageGOO();
+            objet.InitValeurs();
+            objet.Valeurs["classe"] = classe;
+            foreach (Newtonsoft.Json.Linq.JProperty p in Newtonsoft.Json.Linq.JObject.Parse(texte).Properties())
+            {
+                Newtonsoft.Json.Linq.JValue v = p.Value as Newtonsoft.Json.Linq.JValue;
+                objet.Valeurs[p.Name] = v == null ? p.Value.ToString() : v.Value is long l ? (object)(int)l : v.Value is bool b ? (object)(b ? 1 : 0) : v.Value;
+            }
+            stack.PushObject(objet);
         }
 
         /// <summary>

@@ -11,6 +11,14 @@ namespace CalneLia.Kernel.Model.Common
     {
         public static ObjetLangageGOOClass objetLangageGOOClass = new ObjetLangageGOOClass();
 
+        protected CoalaDictionary valeurs;
+
+        public override CoalaDictionary Valeurs
+        {
+            get { return valeurs; }
+            set { valeurs = value; }
+        }
+
         public override CoalaClass ThisClass
         {
             get { return objetLangageGOOClass; }

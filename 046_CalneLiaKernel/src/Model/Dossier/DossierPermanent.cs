@@ -14,6 +14,11 @@ namespace CalneLia.Kernel.Model.Dossier
         {
             get { return dossierPermanentClass; }
         }
+
+        /// <summary>
+        /// The reports of the permanent file.
+        /// </summary>
+        public CalneLia.Kernel.Core.CoalaType.CoalaCollection Etats { get; } = new CalneLia.Kernel.Core.CoalaType.CoalaCollection();
     }
 
     public class DossierPermanentClass : ObjetLangageGOOClass

@@ -14,6 +14,11 @@ namespace CalneLia.Kernel.Model.Payroll
         {
             get { return bulletin2Class; }
         }
+
+        /// <summary>
+        /// The lines of the payslip.
+        /// </summary>
+        public CalneLia.Kernel.Core.CoalaType.CoalaCollection Lignes { get; } = new CalneLia.Kernel.Core.CoalaType.CoalaCollection();
     }
 
     public class Bulletin2Class : ObjetLangageGOOClass

@@ -1,3 +1,4 @@
+using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Model.Common;
 
@@ -13,6 +14,29 @@ namespace CalneLia.Kernel.Model.Payroll
         public override CoalaClass ThisClass
         {
             get { return paye2Class; }
+        }
+
+        private readonly CoalaCollection etats = new CoalaCollection();
+
+        /// <summary>
+        /// The employees of the payroll.
+        /// </summary>
+        public System.Collections.Generic.List<Salarie2> Salaries { get; } = new System.Collections.Generic.List<Salarie2>();
+
+        /// <summary>
+        /// The reports of the payroll.
+        /// </summary>
+        public CoalaCollection Etats()
+        {
+            return etats;
+        }
+
+        /// <summary>
+        /// The employee of that id, null when none.
+        /// </summary>
+        public Salarie2 SalarieIdentifiePar_(int ident)
+        {
+            return Salaries.Find(s => s.Ident == ident);
         }
     }
 

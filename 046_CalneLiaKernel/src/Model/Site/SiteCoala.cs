@@ -82,6 +82,24 @@ namespace CalneLia.Kernel.Model.Site
             return null;
         }
 
+        /// <summary>
+        /// The dossiers of the site.
+        /// </summary>
+        public CoalaCollection Dossiers { get; } = new CoalaCollection();
+
+        /// <summary>
+        /// The dossier of that name, null when none.
+        /// </summary>
+        public Dossier.Dossier DossierDeNom_(string nom)
+        {
+            foreach (Dossier.Dossier d in Dossiers)
+            {
+                if (d.Nom == nom)
+                    return d;
+            }
+            return null;
+        }
+
         public CoalaCollection Profils()
         {
             return profils;
@@ -104,6 +122,21 @@ namespace CalneLia.Kernel.Model.Site
             /// True while the shared accounting is being published.
             /// </summary>
             public static bool SharedAccountingServiceRun;
+
+            private static GestionnaireCoalaHttp gestionnaireCoalaHttp;
+
+            /// <summary>
+            /// The link to the local Coala HTTP service, made on first use.
+            /// </summary>
+            public static GestionnaireCoalaHttp GestionnaireCoalaHttp
+            {
+                get
+                {
+                    if (gestionnaireCoalaHttp == null)
+                        gestionnaireCoalaHttp = new GestionnaireCoalaHttp(new CalneLia.Kernel.DataLayer.Impl.CoalaHttpService());
+                    return gestionnaireCoalaHttp;
+                }
+            }
 
             /// <summary>
             /// The site of coala.ini, opened on first use.

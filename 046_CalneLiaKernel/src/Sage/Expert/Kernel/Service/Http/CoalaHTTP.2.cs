@@ -363,7 +363,7 @@ namespace Sage.Expert.Kernel.Service.Http
 				string nomDossier = m.Groups[1].Value;
 				string nomEtat = m.Groups[2].Value;
 				DateTime date = req.Date;
-				retour = GenererPdfEtatPaye2(nomDossier, nomEtat, date);
+				retour = GenererPdfEtatPaye2(nomDossier, nomEtat, CoalaDateTime.Date2CoalaDate(date));
 			}
 			else if ((m = Regex.Match(req.Url, "^/sdata/coala/collaborateurs\\('([^']*)'\\)/dossiers$")).Success)
 			{

@@ -6,8 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using log4net;
 using CalneLia.Core;
-using CalneLia.CoalaScript;
-using CalneLia.CoalaScript.Compiler;
 using CalneLia.Kernel.Core;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
@@ -18,6 +16,7 @@ using CalneLia.Kernel.Model.Common;
 using CalneLia.Kernel.Model.Dossier;
 using CalneLia.Kernel.Model.Site;
 using CalneLia.Kernel.Service.Http.Commands;
+using CalneLia.Kernel.Service.SData;
 using LanvaFen.Tools;
 
 namespace Sage.Expert.Kernel.Service.Http

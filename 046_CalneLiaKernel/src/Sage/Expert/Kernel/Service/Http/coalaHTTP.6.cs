@@ -13,7 +13,6 @@ using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Model.Site;
 using CalneLia.Kernel.Model.Dossier;
 using CalneLia.Kernel.Model.Common;
-using CalneLia.CoalaScript;
 using System.Linq;
 using System.Xml;
 using Newtonsoft.Json;
