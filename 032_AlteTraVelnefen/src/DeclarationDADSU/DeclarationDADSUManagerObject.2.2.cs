@@ -1,6 +1,5 @@
 namespace AlteTra.Velnefen.DeclarationDADSU
 {
-    using Objects = AlteTra.Model.DeclarationDADSU.Objects;
     using System.Collections.Generic;
     using System.Linq;
     using System;

@@ -16,7 +16,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Script;
-using UbiTran = Valdera.Kernel.Core.UbiTranslator;
 #endregion
 namespace AlteTra.Velnefen.DeclarationDADSU
 {

@@ -12,7 +12,6 @@ using AlteTra.Model.DeclarationDSN;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
-using COD=AlteTra.Model.Outils.UbiConstant;
 
 namespace AlteTra.Velnefen.DeclarationDADSU
 {

@@ -8,6 +8,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
   using Valdera.Kernel.Meta;
   using Valdera.Kernel.Core;
   using AlteTra.Model.Main;
+  using static AlteTra.Model.Main.PaieOutils;
   using AlteTra.Model.Declarations;
   using AlteTra.Model.DeclarationDSN;
   using AlteTra.Model.Outils;

@@ -20,8 +20,6 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using PaieOutils = AlteTra.Model.Main.PaieOutils;
-using zdossier = AlteTra.Model.Dossier.zdossier;
-using DocumentAttache = AlteTra.Model.Dossier.DocumentAttache;
 
 using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
@@ -32,9 +30,6 @@ using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.HelperSystem.Model;
 using AlteTra.Service.ControlDsn;
 using AlteTra.Service.ControlDsn.Data;
-using CorrespondancesEvenements = AlteTra.Model.Evenements.zCorrespondancesEvenements;
-using OrigineEvenement = AlteTra.Model.Evenements.OrigineEvenement;
-using Constantes = AlteTra.Model.Evenements.Constantes;
 
 namespace AlteTra.Velnefen.DeclarationDSN
 {

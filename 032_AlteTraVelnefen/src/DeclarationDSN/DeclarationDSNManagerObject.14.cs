@@ -16,7 +16,6 @@ using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
 using AlteTra.Service.ControlDsn;
 using Valdera.Kernel.DateTime;
-using UbiUser = Valdera.Security.Model.User;
 
 namespace AlteTra.Velnefen.DeclarationDSN
 {

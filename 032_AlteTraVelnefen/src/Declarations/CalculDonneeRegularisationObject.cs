@@ -10,7 +10,6 @@ using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Declarations;
 
-using SageIs=AlteTra.Model.ParamInterSociete;
 
 namespace AlteTra.Velnefen.Declarations {
 	/// <summary>

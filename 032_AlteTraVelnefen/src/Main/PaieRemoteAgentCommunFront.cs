@@ -16,7 +16,6 @@ using AlteTra.Model.Bulletins;
 using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Declarations;
 using AlteTra.GenerationCOPLAT;
-using EntityObject = AlteTra.Common.Tools.EntityObject;
 
 namespace AlteTra.Velnefen.Main
 {

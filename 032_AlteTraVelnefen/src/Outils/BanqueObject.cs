@@ -10,9 +10,7 @@ using Valdera.Kernel.Meta;
 using Valdera.Script;
 
 
-using VelnefenTools = AlteTra.Velnefen.Tools;
 using VelnefenModel = AlteTra.Velnefen.Main;
-using VelnefenParametres = AlteTra.Velnefen.Parametres;
 
 using Model = AlteTra.Model;
 using ModelTools = AlteTra.Model.Main;

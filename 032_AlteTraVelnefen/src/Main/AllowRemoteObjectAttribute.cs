@@ -1,0 +1,13 @@
+using System;
+
+namespace AlteTra.Velnefen.Main
+{
+	/// <summary>
+	/// Marque un paramètre d'une méthode de l'agent distant qui peut recevoir une valeur d'objet
+	/// distant (code du contrat, code de la rubrique).
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Parameter)]
+	public sealed class AllowRemoteObjectAttribute : Attribute
+	{
+	}
+}
