@@ -956,6 +956,14 @@ namespace Valdera.Kernel.Sql
 			throw new UbiException("This operation is not available for this dialect.");
 		}
 
+		/// <summary>
+		/// The base class form (password as SecureString) goes to the form above.
+		/// </summary>
+		public override string CreateDataBase(String serverName, String dbName, String adminLogin, System.Security.SecureString adminPwd, bool errorIfExists)
+		{
+			return CreateDataBase(serverName, dbName, adminLogin, Sage.Common.Tools.Base.SecureStringExtensions.ConvertToUnsecureString(adminPwd), errorIfExists);
+		}
+
         /// <summary>
         /// Create a new database by copying a file without any sanity checks
         /// </summary>
