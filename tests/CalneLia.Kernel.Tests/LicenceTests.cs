@@ -32,7 +32,16 @@ namespace CalneLia.Kernel.Tests
         }
     }
 
-    public class LicenceTests : IClassFixture<SiteFixture>
+    /// <summary>
+    /// The tests that read coala.ini share it, one after the other.
+    /// </summary>
+    [CollectionDefinition("coala.ini")]
+    public class SiteCollection : ICollectionFixture<SiteFixture>
+    {
+    }
+
+    [Collection("coala.ini")]
+    public class LicenceTests
     {
         private readonly SiteFixture site;
 
