@@ -11,6 +11,7 @@ using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
+using AlteTra.Model.ImportPaie;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;

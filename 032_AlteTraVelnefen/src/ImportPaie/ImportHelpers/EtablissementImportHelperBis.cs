@@ -11,6 +11,7 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
+using AlteTra.Model.ImportPaie;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 

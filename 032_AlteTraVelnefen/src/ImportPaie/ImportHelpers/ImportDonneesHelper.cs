@@ -11,6 +11,7 @@ using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
+using AlteTra.Model.ImportPaie;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

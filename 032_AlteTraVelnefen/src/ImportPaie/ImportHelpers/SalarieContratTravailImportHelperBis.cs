@@ -11,6 +11,7 @@ using Valdera.Kernel.DateTime;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
+using AlteTra.Model.ImportPaie;
 using AlteTra.Velnefen.Salaries;
 
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers

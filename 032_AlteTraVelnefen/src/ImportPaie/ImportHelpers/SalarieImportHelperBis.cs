@@ -14,6 +14,7 @@ using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
+using AlteTra.Model.ImportPaie;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 
