@@ -206,6 +206,7 @@ namespace Valdera.Kernel.DataBinding
             Update = 1,
             ReadOnly = 2,
             AutoEdit = 3,
+            View = ReadOnly, Browsing = ReadOnly, BrowseMode = ReadOnly, Browse = ReadOnly, Edit = Update, EditUpdate = Update, AddNew = Insert, AddMode = Insert, EditInsert = Insert, New = Insert, EditAuto = AutoEdit, NoData = 4, Copy = 5,
         }
 
         protected virtual UbiIndex GetIndexToUse(UbiExpression[] sortExpressions)

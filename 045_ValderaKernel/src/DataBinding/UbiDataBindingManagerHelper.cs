@@ -9,6 +9,8 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Valdera.Winforms")]
+
 namespace Valdera.Kernel.DataBinding
 {
     /// <summary>
@@ -58,7 +60,11 @@ namespace Valdera.Kernel.DataBinding
         /// </summary>
         internal static UbiDataSourceFieldSchema GetPropertyDescriptorFromType(UbiDataBindingManager manager, string propertyPath)
         {
-            Type type = manager.DataBindingObjectType;
+            return GetPropertyDescriptorFromType(manager, manager.DataBindingObjectType, propertyPath);
+        }
+
+        internal static UbiDataSourceFieldSchema GetPropertyDescriptorFromType(UbiDataBindingManager manager, Type type, string propertyPath)
+        {
             PropertyDescriptor desc = null;
             foreach (string name in propertyPath.Split('.'))
             {
@@ -68,7 +74,7 @@ namespace Valdera.Kernel.DataBinding
                 type = desc.PropertyType;
             }
             UbiProperty prop = null;
-            if (propertyPath.IndexOf('.') < 0 && manager.MainManager != null && manager.DataBindingObjectFactory != null)
+            if (propertyPath.IndexOf('.') < 0 && manager != null && manager.MainManager != null && manager.DataBindingObjectFactory != null)
                 prop = manager.DataBindingObjectFactory.GetPropertyByName(propertyPath);
             return new UbiDataSourceFieldSchema(desc, prop, null);
         }
