@@ -14,7 +14,7 @@ namespace Valdera.Winforms.Binding
 	{
 		String BoundField { get; }
 
-		Binding FieldBinding { get; }
+		System.Windows.Forms.Binding FieldBinding { get; }
 
 		UbiBindingSource BindingSource { get; }
 

@@ -8,11 +8,8 @@ using Valdera.Kernel;
 using Valdera.Winforms.Binding;
 using Valdera.Winforms.Controls.Validators;
 using Valdera.Kernel.Domains.Validators;
-using Valdera.Winforms.Controls.Validators.Editors;
-using Valdera.Winforms.Controls.Editors;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.ServiceModel;
 
 namespace Valdera.Winforms.Controls
 {

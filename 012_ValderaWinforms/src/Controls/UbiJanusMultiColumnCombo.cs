@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using Janus.Windows.GridEX.EditControls;
 using System.Windows.Forms;
-using Valdera.Kernel.DataDescriptors;
 using Valdera.Winforms.Binding;
 using System.ComponentModel;
 using Janus.Windows.GridEX;
 using System.Drawing.Design;
-using Valdera.Winforms.Data;
 using System.Collections;
-using Ubiquis.Contracts.Data;
 using Valdera.Kernel.Domains.Validators;
 
 namespace Valdera.Winforms.Controls

@@ -36,7 +36,7 @@ namespace Valdera.Winforms.Controls
 		public delegate UbiEnumDataSource FilterEnumDataSourceDelegate(UbiEnumDataSource enumDataSource);	
 		#endregion
 
-		private Binding _fieldBinding = null;
+		private System.Windows.Forms.Binding _fieldBinding = null;
 		private UbiBindingSource _bindingSource = null;
 		private UbiGenericDataSourceFieldHelper _fieldDescriptor = null;
 
@@ -51,7 +51,7 @@ namespace Valdera.Winforms.Controls
 		}
 
 		[Browsable(false)]
-		public Binding FieldBinding
+		public System.Windows.Forms.Binding FieldBinding
 		{
 			get
 			{

@@ -19,7 +19,7 @@ namespace Valdera.Winforms.Controls
 	/// </summary>
 	public class UbiLabel: Label, IBoundControl, IUbiControl
 	{
-		private Binding _fieldBinding = null;
+		private System.Windows.Forms.Binding _fieldBinding = null;
 		private UbiBindingSource _bindingSource = null;
 		private UbiGenericDataSourceFieldHelper _fieldDescriptor = null;
 
@@ -112,7 +112,7 @@ namespace Valdera.Winforms.Controls
 		}
 
 		[Browsable(false)]
-		public Binding FieldBinding
+		public System.Windows.Forms.Binding FieldBinding
 		{
 			get
 			{

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Valdera.Winforms.Binding;
-using Valdera.Kernel.DataDescriptors;
 using Valdera.Kernel.Domains.Validators;
 
 namespace Valdera.Winforms.Controls

@@ -1,7 +1,6 @@
 using ToolTip = System.Windows.Forms.ToolTip;
 using Valdera.Kernel;
 using System.Windows.Forms;
-using Valdera.Winforms.Controls.Editors;
 
 namespace Valdera.Winforms.Controls
 {

@@ -92,13 +92,13 @@ namespace Valdera.Winforms.Controls {
             switch (buttonAction) {
                 case UIAction.Submit:
                     // Submit and Cancel are only usable while a record is being added or edited.
-                    buttonEnabled = (dataSource.EditMode == Valdera.Kernel.DataBinding.UbiDataBindingManager.EditMode.AddMode || dataSource.EditMode == Valdera.Kernel.DataBinding.UbiDataBindingManager.EditMode.EditMode);
+                    buttonEnabled = (dataSource.EditMode == Valdera.Kernel.DataBinding.UbiDataBindingManager.EditMode.AddMode || dataSource.EditMode == Valdera.Kernel.DataBinding.UbiDataBindingManager.EditMode.Edit);
                     break;
                 case UIAction.SubmitAndQuit:
                     buttonEnabled = true;
                     break;
                 case UIAction.Cancel:
-                    buttonEnabled = (dataSource.EditMode == Valdera.Kernel.DataBinding.UbiDataBindingManager.EditMode.AddMode || dataSource.EditMode == Valdera.Kernel.DataBinding.UbiDataBindingManager.EditMode.EditMode);
+                    buttonEnabled = (dataSource.EditMode == Valdera.Kernel.DataBinding.UbiDataBindingManager.EditMode.AddMode || dataSource.EditMode == Valdera.Kernel.DataBinding.UbiDataBindingManager.EditMode.Edit);
                     break;
                 case UIAction.CancelAndQuit:
                     buttonEnabled = true;
@@ -179,7 +179,7 @@ namespace Valdera.Winforms.Controls {
             bool controlEnabled = control.Enabled;
             switch (editMode) {
                 // Mode Edition
-                case Valdera.Kernel.DataBinding.UbiDataBindingManager.EditMode.EditMode:
+                case Valdera.Kernel.DataBinding.UbiDataBindingManager.EditMode.Edit:
                     controlEnabled = true;
                     break;
                 // Mode Ajout

@@ -20,7 +20,7 @@ namespace Valdera.Winforms.Controls.Validators
 		/// The type is created with Activator and cast to IUbiValidationSummaryForm and Form, so it
 		/// has to implement both.
 		/// </summary>
-		public Type SummaryFormType = typeof(UbiValidationSummary);
+		public Type SummaryFormType = typeof(UbiValidationSummaryForm);
 
 		#region GetObjectLabel
 		public delegate string GetObjectLabelDelegate(UbiPropertyContainer obj);
