@@ -100,6 +100,16 @@ namespace CalneLia.Kernel.Model.Site
             return null;
         }
 
+        private CalneLia.Core.Services.ISiteService siteService;
+
+        /// <summary>
+        /// The record of the site.
+        /// </summary>
+        public CalneLia.Core.Services.ISiteService SiteService
+        {
+            get { return siteService ?? (siteService = new CalneLia.Kernel.DataLayer.Impl.SiteService(Repertoire)); }
+        }
+
         public CoalaCollection Profils()
         {
             return profils;

@@ -1,0 +1,13 @@
+namespace CalneLia.Kernel.Core.Json
+{
+    /// <summary>
+    /// JSON null.
+    /// </summary>
+    public class JSONNull : JSONAbstract
+    {
+        public override bool IsNull()
+        {
+            return true;
+        }
+    }
+}
