@@ -1648,6 +1648,7 @@ namespace Valdera.Kernel.Meta {
             System = 0x0000000000000800,
             RestrictedModel = 0x0000000000001000,
             CollectionCannotBeNull = 0x0000000000004000,
+            PrimaryKey = 0x8000, IsStored = 0x10000, Calculated = 0x20000, Link = 0x40000, SqlNotNull = 0x80000, Nonnull = 0x100000, UIRestricted = 0x200000, FilterBound = 0x400000, UniqueFormat = 0x800000, IsInvisible = 0x1000000,
         }
     }
 }

@@ -2,19 +2,11 @@ namespace Valdera.Security.Model.Core {
 using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
-using Valdera.Kernel.AccessControl;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.ComponentModel;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Date;
-using Valdera.Kernel.Error;
 using Valdera.Kernel.IO;
-using Valdera.Kernel.IO.ExportToFile;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Security;
-using Valdera.Kernel.Transaction;
-using Valdera.Kernel.Txn;
-using Valdera.Kernel.XML;
 using Valdera.Security.Model.Main;
 
    /// <summary>

@@ -90,7 +90,7 @@ namespace Valdera.Security.Model.Core
 
         protected override string GetDefaultRegistrationKey()
         {
-            return "Ubiquis.Security.Model.Core.SecurityAccessRight";
+            return "Valdera.Security.Model.Core.SecurityAccessRight";
         }
 
         public override System.Resources.ResourceManager GetResourceManager()

@@ -11,12 +11,8 @@ namespace Valdera.Security.Model.Core
    using Valdera.Kernel;
    using Valdera.Kernel.Core;
    using Valdera.Kernel.Collections;
-   using Valdera.Kernel.Exceptions;
-   using Valdera.Kernel.ObjectModel;
    using Valdera.Kernel.Meta;
-   using Valdera.Kernel.Transactions;
    using Valdera.Kernel.Expressions;
-   using Valdera.Kernel.Visitors;
 
    #endregion
    

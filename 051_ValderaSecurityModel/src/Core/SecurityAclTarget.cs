@@ -3,16 +3,9 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.ComponentModel;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Date;
-using Valdera.Kernel.Error;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Transaction;
 using Valdera.Kernel.IO;
-using Valdera.Kernel.IO.ExportToFile;
-using Valdera.Kernel.Txn;
-using Valdera.Kernel.XML;
 using Valdera.Security.Model.Main;
 
    /// <summary>

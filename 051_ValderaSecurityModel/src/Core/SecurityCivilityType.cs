@@ -1,7 +1,6 @@
 namespace Valdera.Security.Model.Core {
 using Valdera.Kernel.Core;
 using System;
-using Valdera.Kernel.Resources;
 using Sage.Shared.Core;
 
     /// <summary>

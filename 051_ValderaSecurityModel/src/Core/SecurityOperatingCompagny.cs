@@ -1,7 +1,6 @@
 namespace Valdera.Security.Model.Core {
 using System;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Resources;
 
     /// <summary>
     /// définit l'interface de la classe SecurityOperatingCompagny

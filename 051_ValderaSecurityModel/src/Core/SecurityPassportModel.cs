@@ -118,7 +118,7 @@ namespace Valdera.Security.Model.Core
             ThemeProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)this, "Theme", Valdera.Kernel.Core.UbiString.Domain.Make(100, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, (Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum)0), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
             // The target class and the lookup are given only as strings. Renaming SecurityUser,
             // its namespace or its ByPassportId member is not caught at compile time.
-            UserProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)this, "User", (Valdera.Kernel.Meta.UbiDomain)new UbiDomainThunk("Ubiquis.Security.Model.Core.SecurityUser"), "SecurityUser.ByPassportId(InstanceId)", (Valdera.Kernel.Meta.UbiProperty.Flags)257L);
+            UserProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)this, "User", (Valdera.Kernel.Meta.UbiDomain)new UbiDomainThunk("Valdera.Security.Model.Core.SecurityUser"), "SecurityUser.ByPassportId(InstanceId)", (Valdera.Kernel.Meta.UbiProperty.Flags)257L);
             // The three indexes differ only in the fourth argument, which is true for ByEmail
             // alone.
             ByEmailIndex = new UbiIndex(this, "ByEmail", new Valdera.Kernel.Meta.UbiProperty[1] {
@@ -161,7 +161,7 @@ namespace Valdera.Security.Model.Core
         {
             // Literal string: renaming or moving the SecurityPassport class does not update this
             // key.
-            return "Ubiquis.Security.Model.Core.SecurityPassport";
+            return "Valdera.Security.Model.Core.SecurityPassport";
         }
 
         public override System.Resources.ResourceManager GetResourceManager()

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Resources;
 
 using Valdera.Kernel;
-using Valdera.Kernel.Application;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
@@ -16,9 +15,7 @@ using Valdera.Security.Model.Main;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using UbiProp = Valdera.Kernel.Meta.UbiProperty;
-using UbiCstStr = Valdera.Kernel.ResourceManagers.SystemBaseStrings;
 using DomThunk = Valdera.Kernel.Meta.UbiDomainThunk;
-using UbiUtl = Valdera.Kernel.Core.UbiUtility;
 #endregion
 
 namespace Valdera.Security.Model.Core
@@ -134,11 +131,11 @@ namespace Valdera.Security.Model.Core
 			// Role side named by string through a thunk and looked up by RoleId; the text must
 			// match the registered property name, and SqlNotNull makes the reference required.
 			LinkToRoleProperty = new UbiProp(
-				this, "LinkToRole", new DomThunk("Ubiquis.Security.Model.Core.SecurityRole"), "SecurityRole.IdxPrimaryKey(RoleId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
+				this, "LinkToRole", new DomThunk("Valdera.Security.Model.Core.SecurityRole"), "SecurityRole.IdxPrimaryKey(RoleId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
 			// Profile side looked up through SecurityProfile's primary key by ProfileId; also
 			// required in storage.
 			LinkToProfileProperty = new UbiProp(
-				this, "LinkToProfile", new DomThunk("Ubiquis.Security.Model.Core.SecurityProfile"), "SecurityProfile.IdxPrimaryKey(ProfileId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
+				this, "LinkToProfile", new DomThunk("Valdera.Security.Model.Core.SecurityProfile"), "SecurityProfile.IdxPrimaryKey(ProfileId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
 			
 			
 			// ByRole orders by RoleId then ProfileId, so all profiles using one role are adjacent.
@@ -209,7 +206,7 @@ namespace Valdera.Security.Model.Core
 		protected override String GetDefaultRegistrationKey()
 		{
 			// Full type name used as the initial registration key for this class.
-			return "Ubiquis.Security.Model.Core.SecurityProfileToRoleLink";
+			return "Valdera.Security.Model.Core.SecurityProfileToRoleLink";
 		}
 
 		/// <summary>Explicitly overridded. Gets the <c>ResourceManager</c> for this <c>UbiMetaClass</c>.</summary>

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Resources;
 
 using Valdera.Kernel;
-using Valdera.Kernel.Application;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
@@ -16,9 +15,7 @@ using Valdera.Security.Model.Main;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using UbiProp = Valdera.Kernel.Meta.UbiProperty;
-using UbiCstStr = Valdera.Kernel.ResourceManagers.SystemBaseStrings;
 using DomThunk = Valdera.Kernel.Meta.UbiDomainThunk;
-using UbiUtl = Valdera.Kernel.Core.UbiUtility;
 #endregion
 
 namespace Valdera.Security.Model.Core
@@ -135,11 +132,11 @@ namespace Valdera.Security.Model.Core
 			// lookup text must keep naming AccessRightId as registered above, and SqlNotNull makes
 			// the reference required.
 			LinkToAccessRightProperty = new UbiProp(
-				this, "LinkToAccessRight", new DomThunk("Ubiquis.Security.Model.Core.SecurityAccessRight"), "SecurityAccessRight.IdxPrimaryKey(AccessRightId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
+				this, "LinkToAccessRight", new DomThunk("Valdera.Security.Model.Core.SecurityAccessRight"), "SecurityAccessRight.IdxPrimaryKey(AccessRightId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
 			// Role side of the link, looked up through SecurityRole's primary key by RoleId; also
 			// required in storage.
 			LinkToRoleProperty = new UbiProp(
-				this, "LinkToRole", new DomThunk("Ubiquis.Security.Model.Core.SecurityRole"), "SecurityRole.IdxPrimaryKey(RoleId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
+				this, "LinkToRole", new DomThunk("Valdera.Security.Model.Core.SecurityRole"), "SecurityRole.IdxPrimaryKey(RoleId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
 			
 			
 			// ByAccessRight orders by AccessRightId then RoleId, so all roles holding one right
@@ -214,7 +211,7 @@ namespace Valdera.Security.Model.Core
 		{
 			// Full type name used as the initial registration key; it is what this class is
 			// registered under.
-			return "Ubiquis.Security.Model.Core.SecurityRoleToAccessRightLink";
+			return "Valdera.Security.Model.Core.SecurityRoleToAccessRightLink";
 		}
 
 		/// <summary>Explicitly overridded. Gets the <c>ResourceManager</c> for this <c>UbiMetaClass</c>.</summary>

@@ -56,7 +56,7 @@ namespace Valdera.Security.Model.Core
 		{
 			// Registration key is the full type name, which thunks elsewhere use to resolve this
 			// model.
-			return "Ubiquis.Security.Model.Core.SecuritySecurableContextSource";
+			return "Valdera.Security.Model.Core.SecuritySecurableContextSource";
 		}
 
 		public override ResourceManager GetResourceManager()

@@ -6,6 +6,7 @@ namespace Valdera.Security.Model.Core {
 
 	using Valdera.Kernel ;
 	using Valdera.Kernel.Collections ;
+	using Valdera.Kernel.Core ;
 	using Valdera.Kernel.Meta ;
 	using Valdera.Kernel.Security ;
 

@@ -6,15 +6,9 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Query;
-using UbiCharacterRestriction = Valdera.Kernel.Domains.UbiCharacterRestriction;
 using UbiDomainThunk = Valdera.Kernel.Meta.UbiDomainThunk;
-using UbiDomainThunkIterator = Valdera.Kernel.Meta.UbiDomainThunkIterator;
 using UbiExpression = Valdera.Kernel.Expressions.UbiExpression;
-using UbiObjectList = Valdera.Kernel.Domains.UbiObjectList;
 using UbiPropertyThunk = Valdera.Kernel.Meta.UbiPropertyThunk;
-using UbiPropertyThunkIterator = Valdera.Kernel.Meta.UbiPropertyThunkIterator;
-using UbiStringList = Valdera.Kernel.Domains.UbiStringList;
 
 namespace Valdera.Security.Model.Core
 {
@@ -109,7 +103,7 @@ namespace Valdera.Security.Model.Core
 			LinksToRolesProperty = new UbiProperty(this, "LinksToRoles", UbiCollection.DefaultDomain, "SecurityUserToRoleLink.IdxSecondaryKey(InstanceId,*)", UbiProperty.Flags.Calculated);
 			// Resolves to the parent user through ParentID; the domain is a thunk since the type
 			// can refer to itself only by name here.
-			ParentProperty = new UbiProperty(this, "Parent", new UbiDomainThunk("Ubiquis.Security.Model.Core.SecurityUser"), "SecurityUser.IdxPrimaryKey(ParentID)", UbiProperty.Flags.PrimaryKey);
+			ParentProperty = new UbiProperty(this, "Parent", new UbiDomainThunk("Valdera.Security.Model.Core.SecurityUser"), "SecurityUser.IdxPrimaryKey(ParentID)", UbiProperty.Flags.PrimaryKey);
 			// Inverse of Parent: users whose ParentID equals this user's id, read through
 			// ParentIdx below.
 			ChildsUserProperty = new UbiProperty(this, "ChildsUser", UbiCollection.DefaultDomain, "SecurityUser.ParentIdx(InstanceId)");
@@ -117,7 +111,7 @@ namespace Valdera.Security.Model.Core
 			SettingsProperty = new UbiProperty(this, "Settings", UbiCollection.DefaultDomain, "SecuritySetting.IdxInstanceIdUser(InstanceId)");
 			// Profile links have a three-part secondary key, so two wildcards follow the user id.
 			LinksToProfilesProperty = new UbiProperty(this, "LinksToProfiles", UbiCollection.DefaultDomain, "SecurityUserToProfileLink.IdxSecondaryKey(InstanceId,*,*)", UbiProperty.Flags.Calculated);
-			PassportProperty = new UbiProperty(this, "Passport", new UbiDomainThunk("Ubiquis.Security.Model.Core.SecurityPassport"), "SecurityPassport.IdxPrimaryKey(PassportId)", UbiProperty.Flags.PrimaryKey | UbiProperty.Flags.IsStored);
+			PassportProperty = new UbiProperty(this, "Passport", new UbiDomainThunk("Valdera.Security.Model.Core.SecurityPassport"), "SecurityPassport.IdxPrimaryKey(PassportId)", UbiProperty.Flags.PrimaryKey | UbiProperty.Flags.IsStored);
 			// Plain object domain rather than a thunk, so this navigation is not typed as a
 			// profile.
 			ProfileProperty = new UbiProperty(this, "Profile", UbiBaseObject.DefaultDomain, "SecurityProfile.IdxPrimaryKey(ProfileId)");
@@ -140,7 +134,7 @@ namespace Valdera.Security.Model.Core
 
 		public UbiList<SecurityUser> NewCollection()
 		{
-			return (UbiList<SecurityUser>)base.NewCollection();
+			return (UbiList<SecurityUser>)(UbiCollection)base.NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
@@ -150,7 +144,7 @@ namespace Valdera.Security.Model.Core
 
 		protected override string GetDefaultRegistrationKey()
 		{
-			return "Ubiquis.Security.Model.Core.SecurityUser";
+			return "Valdera.Security.Model.Core.SecurityUser";
 		}
 
 		public override ResourceManager GetResourceManager()

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Resources;
 
 using Valdera.Kernel;
-using Valdera.Kernel.Application;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Domains;
@@ -16,9 +15,7 @@ using Valdera.Security.Model.Main;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using UbiProp = Valdera.Kernel.Meta.UbiProperty;
-using UbiCstStr = Valdera.Kernel.ResourceManagers.SystemBaseStrings;
 using DomThunk = Valdera.Kernel.Meta.UbiDomainThunk;
-using UbiUtl = Valdera.Kernel.Core.UbiUtility;
 #endregion
 
 namespace Valdera.Security.Model.Core
@@ -130,11 +127,11 @@ namespace Valdera.Security.Model.Core
 			// "SecurityRole.IdxPrimaryKey(RoleId)" has to keep naming RoleId exactly as registered
 			// above, and SqlNotNull makes the role reference required in storage.
 			LinkToRoleProperty = new UbiProp(
-				this, "LinkToRole", new DomThunk("Ubiquis.Security.Model.Core.SecurityRole"), "SecurityRole.IdxPrimaryKey(RoleId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
+				this, "LinkToRole", new DomThunk("Valdera.Security.Model.Core.SecurityRole"), "SecurityRole.IdxPrimaryKey(RoleId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
 			// Same pattern for the user side: UserId is looked up through SecurityUser's primary
 			// key, and a link row cannot be stored without a user.
 			LinkToUserProperty = new UbiProp(
-				this, "LinkToUser", new DomThunk("Ubiquis.Security.Model.Core.SecurityUser"), "SecurityUser.IdxPrimaryKey(UserId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
+				this, "LinkToUser", new DomThunk("Valdera.Security.Model.Core.SecurityUser"), "SecurityUser.IdxPrimaryKey(UserId)", UbiProp.Flags.Link | UbiProp.Flags.SqlNotNull);
 			
 			
 			// ByRole keys on RoleId first and UserId second, so all users of one role are
@@ -206,7 +203,7 @@ namespace Valdera.Security.Model.Core
 		{
 			// Registration key matching the full type name of the link class; changing it changes
 			// how the class is keyed in the registration store.
-			return "Ubiquis.Security.Model.Core.SecurityUserToRoleLink";
+			return "Valdera.Security.Model.Core.SecurityUserToRoleLink";
 		}
 
 		/// <summary>Explicitly overridded. Gets the <c>ResourceManager</c> for this <c>UbiMetaClass</c>.</summary>

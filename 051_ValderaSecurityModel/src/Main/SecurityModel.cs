@@ -6,15 +6,8 @@ using Valdera.Kernel.Meta;
 using Valdera.Security.Model.Core;
 using UbiCSharpEnum = Valdera.Kernel.Domains.UbiCSharpEnum;
 using UbiDomain = Valdera.Kernel.Meta.UbiDomain;
-using UbiIntegerRange = Valdera.Kernel.Domains.UbiIntegerRange;
-using UbiObjectList = Valdera.Kernel.Domains.UbiObjectList;
-using UbiPartialObjectDomain = Valdera.Kernel.Domains.UbiPartialObjectDomain;
 using UbiPermission = Valdera.Kernel.Security.UbiPermission;
-using UbiRegex = Valdera.Kernel.Domains.UbiRegex;
-using UbiRemotingExtensionLoader = Valdera.Kernel.Remoting.UbiRemotingExtensionLoader;
 using UbiString = Valdera.Kernel.Core.UbiString;
-using UbiToken = Valdera.Kernel.Domains.UbiToken;
-using UbiUri = Valdera.Kernel.Core.UbiUri;
 
 namespace Valdera.Security.Model.Main
 {
@@ -43,8 +36,8 @@ namespace Valdera.Security.Model.Main
 			// their domain.
 			AddDomain(UbiCSharpEnum.Domain.MakeDomain(typeof(SecurityAuditEventType), false));
 			AddDomain(UbiCSharpEnum.Domain.MakeDomain(typeof(SecurityCivilityType), false));
-			AddImportedPackage("Ubiquis.Security.Model.Main");
-			AddImportedPackage("Ubiquis.Security.Model.Core");
+			AddImportedPackage("Valdera.Security.Model.Main");
+			AddImportedPackage("Valdera.Security.Model.Core");
 			// Scope mode and sub-object creation are switched on for every world built from this
 			// model.
 			AutoCreateSubObjects = true;
