@@ -29,7 +29,7 @@ namespace Valdera.Kernel.Core {
             public static Domain Make(bool isNullable, UbiProperty mimeTypeProperty) {
                 if (mimeTypeProperty != null)
                     return new Domain(isNullable, mimeTypeProperty);
-                return Find(MakeKey(typeof(byte[]), isNullable, null)) as Domain ?? new Domain(isNullable, null);
+                return Lookup(MakeKey(typeof(byte[]), isNullable, null)) as Domain ?? new Domain(isNullable, null);
             }
 
             public UbiProperty MimeTypeProperty {

@@ -173,7 +173,7 @@ namespace Valdera.Kernel.Core
 			public static Domain Make(int precision, int scale, bool isNullable, string scaleParameterName)
 			{
 				string key = MakeKey(typeof(decimal), isNullable, precision + "," + scale + (scaleParameterName != null ? "," + scaleParameterName : ""));
-				return Find(key) as Domain ?? new Domain(precision, scale, isNullable, scaleParameterName);
+				return Lookup(key) as Domain ?? new Domain(precision, scale, isNullable, scaleParameterName);
 			}
 
 			public int Precision { get; }

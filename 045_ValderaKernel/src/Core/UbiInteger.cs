@@ -242,7 +242,7 @@ namespace Valdera.Kernel.Core
 				minValue = Math.Max(minValue, Convert.ToInt64(baseType.GetField("MinValue").GetValue(null)));
 				maxValue = Math.Min(maxValue, Convert.ToInt64(baseType.GetField("MaxValue").GetValue(null)));
 				string key = MakeKey(baseType, isNullable, IsStandard(baseType, minValue, maxValue) ? null : minValue + ".." + maxValue);
-				Domain found = Find(key) as Domain;
+				Domain found = Lookup(key) as Domain;
 				if (found != null)
 					return found;
 				if (baseType == typeof(int))

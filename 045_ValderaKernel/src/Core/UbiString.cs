@@ -591,7 +591,7 @@ namespace Valdera.Kernel.Core
 			public static Domain Make(int maxLength, CmpEnum cmp, CharConstraintEnum charConstraint, bool isPassword, bool isNullable, bool isUnicode)
 			{
 				string key = MakeKey(typeof(string), isNullable, MakeExtra(null, maxLength, cmp, charConstraint, isPassword, isUnicode));
-				return Find(key) as Domain ?? new Domain(null, maxLength, cmp, charConstraint, isPassword, isNullable, isUnicode);
+				return Lookup(key) as Domain ?? new Domain(null, maxLength, cmp, charConstraint, isPassword, isNullable, isUnicode);
 			}
 
 			public int MaxLength { get; }
@@ -747,7 +747,7 @@ namespace Valdera.Kernel.Core
 
 			public static Domain Make(bool isNullable)
 			{
-				return Find(MakeKey(typeof(string), isNullable, "Memo," + int.MaxValue + "," + CmpEnum.CmpDefault + "," + CharConstraintEnum.None)) as Domain ?? new Domain(isNullable);
+				return Lookup(MakeKey(typeof(string), isNullable, "Memo," + int.MaxValue + "," + CmpEnum.CmpDefault + "," + CharConstraintEnum.None)) as Domain ?? new Domain(isNullable);
 			}
 
 			public override UbiDomain MakeNullable()

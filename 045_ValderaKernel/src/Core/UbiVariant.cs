@@ -98,7 +98,7 @@ namespace Valdera.Kernel.Core
 
 			public static RawValueDomain Make(int maxLength)
 			{
-				return Find(MakeKey(typeof(string), true, "RawValue," + maxLength + "," + CmpEnum.CmpRaw + "," + CharConstraintEnum.None)) as RawValueDomain ?? new RawValueDomain(maxLength);
+				return Lookup(MakeKey(typeof(string), true, "RawValue," + maxLength + "," + CmpEnum.CmpRaw + "," + CharConstraintEnum.None)) as RawValueDomain ?? new RawValueDomain(maxLength);
 			}
 		}
 

@@ -1,0 +1,17 @@
+using Valdera.Kernel.Expressions;
+using Xunit;
+
+namespace Valdera.Kernel.Tests
+{
+    public class ExpressionTests
+    {
+        [Fact]
+        public void CompilesAndEvaluatesAnExpression()
+        {
+            var compiler = new UbiJavaExpressionCompiler();
+            UbiExpression expression = compiler.ParseExpression(new UbiCompilationContext(), "2 + 3 * 4", null);
+
+            Assert.Equal(14, System.Convert.ToInt32(expression.GetValue(new UbiEvaluationContext(), null)));
+        }
+    }
+}
