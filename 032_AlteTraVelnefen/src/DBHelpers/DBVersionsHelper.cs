@@ -18,7 +18,6 @@ namespace AlteTra.Velnefen.DBHelpers
             List<VersionUpgrade> retour = new List<VersionUpgrade>();
 
             retour.Add(new UpgradeTo_0_00_0001());
-            retour.Add(new UpgradeTo_2_00_0006());
 
             retour.Sort();
             return retour;

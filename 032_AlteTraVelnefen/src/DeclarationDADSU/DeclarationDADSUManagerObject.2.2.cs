@@ -282,7 +282,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             }
         }
 
-        partial void ConstructorUserCode()
+        private void ConstructorUserCode()
         {
         }
        

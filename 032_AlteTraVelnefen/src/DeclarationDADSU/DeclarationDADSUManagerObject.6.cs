@@ -130,6 +130,51 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             get { return (AlteTra.Velnefen.DeclarationDADSU.ParametrageDADSUDeclarantObject.Factory)base.ParametrageDADSUDeclarantModel; }
             private set { base.ParametrageDADSUDeclarantModel = value; }
          }
+         protected override void InitSubFactories()
+         {
+            DADSUModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUObject.Factory(WorldObject);
+            DADSURubriqueModel = new AlteTra.Velnefen.DeclarationDADSU.DADSURubriqueObject.Factory(WorldObject);
+            SalarieDADSURubriqueModel = new AlteTra.Velnefen.DeclarationDADSU.SalarieDADSURubriqueObject.Factory(WorldObject);
+            EtablissementDADSURubriqueModel = new AlteTra.Velnefen.DeclarationDADSU.EtablissementDADSURubriqueObject.Factory(WorldObject);
+            CalculDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.CalculDADSUObject.Factory(WorldObject);
+            SalarieDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.SalarieDADSUObject.Factory(WorldObject);
+            EtablissementDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.EtablissementDADSUObject.Factory(WorldObject);
+            DADSUSalariePeriodeInactiviteModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUSalariePeriodeInactiviteObject.Factory(WorldObject);
+            SalarieChangementSituationDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.SalarieChangementSituationDADSUObject.Factory(WorldObject);
+            BeneficiaireDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.BeneficiaireDADSUObject.Factory(WorldObject);
+            DADSUSalarieModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUSalarieObject.Factory(WorldObject);
+            DADSUSalariePeriodeActiviteModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUSalariePeriodeActiviteObject.Factory(WorldObject);
+            DADSUEtablissementModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUEtablissementObject.Factory(WorldObject);
+            SalarieAbsenceDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.SalarieAbsenceDADSUObject.Factory(WorldObject);
+            ObjetPaieDADSURubriqueModel = new AlteTra.Velnefen.DeclarationDADSU.ObjetPaieDADSURubriqueObject.Factory(WorldObject);
+            DADSUSalarieContratOrganismeModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUSalarieContratOrganismeObject.Factory(WorldObject);
+            DADSUSalarieContratOrganismePeriodeModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUSalarieContratOrganismePeriodeObject.Factory(WorldObject);
+            ParametrageDADSUEmetteurModel = new AlteTra.Velnefen.DeclarationDADSU.ParametrageDADSUEmetteurObject.Factory(WorldObject);
+            ParametrageDADSUDeclarantModel = new AlteTra.Velnefen.DeclarationDADSU.ParametrageDADSUDeclarantObject.Factory(WorldObject);
+            ParametrageDADSUResultatModel = new AlteTra.Velnefen.DeclarationDADSU.ParametrageDADSUResultatObject.Factory(WorldObject);
+            HonoraireValeurDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.HonoraireValeurDADSUObject.Factory(WorldObject);
+            DADSUHonoraireDeclareModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUHonoraireDeclareObject.Factory(WorldObject);
+            IdentifiantEnvoiDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.IdentifiantEnvoiDADSUObject.Factory(WorldObject);
+            MotifChangementSituationDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.MotifChangementSituationDADSUObject.Factory(WorldObject);
+            MotifAbsenceDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.MotifAbsenceDADSUObject.Factory(WorldObject);
+            HonoraireDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.HonoraireDADSUObject.Factory(WorldObject);
+            DADSUHonoraireModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUHonoraireObject.Factory(WorldObject);
+            DADSUGroupeModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUGroupeObject.Factory(WorldObject);
+            SalariePeriodeActiviteModel = new AlteTra.Velnefen.DeclarationDADSU.SalariePeriodeActiviteObject.Factory(WorldObject);
+            DADSURubriqueSaisieModel = new AlteTra.Velnefen.DeclarationDADSU.DADSURubriqueSaisieObject.Factory(WorldObject);
+            DADSUGroupeSaisieModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUGroupeSaisieObject.Factory(WorldObject);
+            DADSUTypeGroupeSaisieModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUTypeGroupeSaisieObject.Factory(WorldObject);
+            SalariePeriodeInactiviteModel = new AlteTra.Velnefen.DeclarationDADSU.SalariePeriodeInactiviteObject.Factory(WorldObject);
+         }
+
+         public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+         {
+            return new DeclarationDADSUManagerObject((AlteTra.Model.DeclarationDADSU.DeclarationDADSUManagerModel)this, mainManager);
+         }
+
+         private void ConstructorUserCode()
+         {
+         }
       }
 
       #endregion

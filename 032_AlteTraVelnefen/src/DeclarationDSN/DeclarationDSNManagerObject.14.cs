@@ -51,6 +51,78 @@ namespace AlteTra.Velnefen.DeclarationDSN
             public new SalarieEvenementDSNObject.Factory SalarieEvenementDSNModel { get { return (SalarieEvenementDSNObject.Factory)base.SalarieEvenementDSNModel; } private set { base.SalarieEvenementDSNModel = value; } }
             public new SalarieArretTravailDSNObject.Factory SalarieArretTravailDSNModel { get { return (SalarieArretTravailDSNObject.Factory)base.SalarieArretTravailDSNModel; } private set { base.SalarieArretTravailDSNModel = value; } }
             public new SalarieContratTravailDSNObject.Factory SalarieContratTravailDSNModel { get { return (SalarieContratTravailDSNObject.Factory)base.SalarieContratTravailDSNModel; } private set { base.SalarieContratTravailDSNModel = value; } }
+            protected override void InitSubFactories()
+            {
+               DSNAncetreModel = new DSNAncetreObject.Factory(WorldObject);
+               DSNRubriqueModel = new DSNRubriqueObject.Factory(WorldObject);
+               DSNGroupeModel = new DSNGroupeObject.Factory(WorldObject);
+               CalculDSNModel = new CalculDSNObject.Factory(WorldObject);
+               DSNGroupeAncetreModel = new DSNGroupeAncetreObject.Factory(WorldObject);
+               DSNGroupeEnvoiModel = new DSNGroupeEnvoiObject.Factory(WorldObject);
+               DSNGroupeEtablissementModel = new DSNGroupeEtablissementObject.Factory(WorldObject);
+               DSNGroupeSalarieModel = new DSNGroupeSalarieObject.Factory(WorldObject);
+               DSNGroupeDeclarationModel = new DSNGroupeDeclarationObject.Factory(WorldObject);
+               DSNGroupeMensuelleModel = new DSNGroupeMensuelleObject.Factory(WorldObject);
+               DSNGroupeArretTravailModel = new DSNGroupeArretTravailObject.Factory(WorldObject);
+               DSNGroupeFinContratModel = new DSNGroupeFinContratObject.Factory(WorldObject);
+               DSNGroupeChomageSansRuptureModel = new DSNGroupeChomageSansRuptureObject.Factory(WorldObject);
+               AssociationDSNGroupeDeclarationDSNGroupeSalarieModel = new AssociationDSNGroupeDeclarationDSNGroupeSalarieObject.Factory(WorldObject);
+               SalarieEvenementDSNModel = new SalarieEvenementDSNObject.Factory(WorldObject);
+               SalarieArretTravailDSNModel = new SalarieArretTravailDSNObject.Factory(WorldObject);
+               SalarieContratTravailDSNModel = new SalarieContratTravailDSNObject.Factory(WorldObject);
+               DSNGroupeSalarieContratTravailModel = new AlteTra.Velnefen.DeclarationDSN.DSNGroupeSalarieContratTravailObject.Factory(WorldObject);
+               SalarieFinContratDSNModel = new AlteTra.Velnefen.DeclarationDSN.SalarieFinContratDSNObject.Factory(WorldObject);
+               DSNMensuelleModel = new AlteTra.Velnefen.DeclarationDSN.DSNMensuelleObject.Factory(WorldObject);
+               DSNSignalementAncetreModel = new AlteTra.Velnefen.DeclarationDSN.DSNSignalementAncetreObject.Factory(WorldObject);
+               DSNArretTravailModel = new AlteTra.Velnefen.DeclarationDSN.DSNArretTravailObject.Factory(WorldObject);
+               DSNFinContratModel = new AlteTra.Velnefen.DeclarationDSN.DSNFinContratObject.Factory(WorldObject);
+               DSNChomageSansRuptureModel = new AlteTra.Velnefen.DeclarationDSN.DSNChomageSansRuptureObject.Factory(WorldObject);
+               SalarieChomageSansRuptureDSNModel = new AlteTra.Velnefen.DeclarationDSN.SalarieChomageSansRuptureDSNObject.Factory(WorldObject);
+               DSNGroupeSalarieAbsenceModel = new AlteTra.Velnefen.DeclarationDSN.DSNGroupeSalarieAbsenceObject.Factory(WorldObject);
+               ParametrageDSNEmetteurModel = new AlteTra.Velnefen.DeclarationDSN.ParametrageDSNEmetteurObject.Factory(WorldObject);
+               ParametrageDSNIdentiteBancaireModel = new AlteTra.Velnefen.DeclarationDSN.ParametrageDSNIdentiteBancaireObject.Factory(WorldObject);
+               AutreBanqueIndemniteMaladieModel = new AlteTra.Velnefen.DeclarationDSN.AutreBanqueIndemniteMaladieObject.Factory(WorldObject);
+               ParametrageDSNContactDeclareModel = new AlteTra.Velnefen.DeclarationDSN.ParametrageDSNContactDeclareObject.Factory(WorldObject);
+               AutreContactDeclareModel = new AlteTra.Velnefen.DeclarationDSN.AutreContactDeclareObject.Factory(WorldObject);
+               SalarieContratTravailDSNHistoriqueModel = new AlteTra.Velnefen.DeclarationDSN.SalarieContratTravailDSNHistoriqueObject.Factory(WorldObject);
+               IdentifiantEnvoiModel = new AlteTra.Velnefen.DeclarationDSN.IdentifiantEnvoiObject.Factory(WorldObject);
+               SalarieContratTravailDSNPenibiliteModel = new AlteTra.Velnefen.DeclarationDSN.SalarieContratTravailDSNPenibiliteObject.Factory(WorldObject);
+               ParametrageVersementModel = new AlteTra.Velnefen.DeclarationDSN.ParametrageVersementObject.Factory(WorldObject);
+               CaisseExterneParametrageVersementModel = new AlteTra.Velnefen.DeclarationDSN.CaisseExterneParametrageVersementObject.Factory(WorldObject);
+               ContratExterneParametrageVersementModel = new AlteTra.Velnefen.DeclarationDSN.ContratExterneParametrageVersementObject.Factory(WorldObject);
+               VersementOpsDSNModel = new AlteTra.Velnefen.DeclarationDSN.VersementOpsDSNObject.Factory(WorldObject);
+               AssociationVersementOpsDSNToDSNAncetreModel = new AlteTra.Velnefen.DeclarationDSN.AssociationVersementOpsDSNToDSNAncetreObject.Factory(WorldObject);
+               CotisationEtablissementDSNModel = new AlteTra.Velnefen.DeclarationDSN.CotisationEtablissementDSNObject.Factory(WorldObject);
+               ParametrageDSNCVAEModel = new AlteTra.Velnefen.DeclarationDSN.ParametrageDSNCVAEObject.Factory(WorldObject);
+               RapportControleDsnModel = new AlteTra.Velnefen.DeclarationDSN.RapportControleDsnObject.Factory(WorldObject);
+               CotisationEtablissementModel = new AlteTra.Velnefen.DeclarationDSN.CotisationEtablissementObject.Factory(WorldObject);
+               SalarieActionsDSNModel = new AlteTra.Velnefen.DeclarationDSN.SalarieActionsDSNObject.Factory(WorldObject);
+               SalarieOptionsDSNModel = new AlteTra.Velnefen.DeclarationDSN.SalarieOptionsDSNObject.Factory(WorldObject);
+               SalarieBonsSouscriptionDSNModel = new AlteTra.Velnefen.DeclarationDSN.SalarieBonsSouscriptionDSNObject.Factory(WorldObject);
+               SalarieContratTravailDSNLieuTravailModel = new AlteTra.Velnefen.DeclarationDSN.SalarieContratTravailDSNLieuTravailObject.Factory(WorldObject);
+               DSNGroupeBeneficiaireModel = new AlteTra.Velnefen.DeclarationDSN.DSNGroupeBeneficiaireObject.Factory(WorldObject);
+               DSNSelectionHonoraireModel = new AlteTra.Velnefen.DeclarationDSN.DSNSelectionHonoraireObject.Factory(WorldObject);
+               AutreContactDeclareCRMModel = new AlteTra.Velnefen.DeclarationDSN.AutreContactDeclareCRMObject.Factory(WorldObject);
+               AssociationAutreContactDeclareCRMEtablissementModel = new AlteTra.Velnefen.DeclarationDSN.AssociationAutreContactDeclareCRMEtablissementObject.Factory(WorldObject);
+               SalarieAmorcageDonneesVariablesDSNModel = new AlteTra.Velnefen.DeclarationDSN.SalarieAmorcageDonneesVariablesDSNObject.Factory(WorldObject);
+               DSNAmorcageDonneesVariablesModel = new AlteTra.Velnefen.DeclarationDSN.DSNAmorcageDonneesVariablesObject.Factory(WorldObject);
+               DSNGroupeAmorcageDonneesModel = new AlteTra.Velnefen.DeclarationDSN.DSNGroupeAmorcageDonneesObject.Factory(WorldObject);
+               ParametrageDSNIdentiteBancaireSpecifiqueModel = new AlteTra.Velnefen.DeclarationDSN.ParametrageDSNIdentiteBancaireSpecifiqueObject.Factory(WorldObject);
+               AutreBanqueDSNModel = new AlteTra.Velnefen.DeclarationDSN.AutreBanqueDSNObject.Factory(WorldObject);
+               ComplementOETHModel = new AlteTra.Velnefen.DeclarationDSN.ComplementOETHObject.Factory(WorldObject);
+               DSNGroupeSaisieModel = new AlteTra.Velnefen.DeclarationDSN.DSNGroupeSaisieObject.Factory(WorldObject);
+               DSNRubriqueSaisieModel = new AlteTra.Velnefen.DeclarationDSN.DSNRubriqueSaisieObject.Factory(WorldObject);
+               DSNTypeGroupeSaisieModel = new AlteTra.Velnefen.DeclarationDSN.DSNTypeGroupeSaisieObject.Factory(WorldObject);
+            }
+
+            public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
+            {
+               return new DeclarationDSNManagerObject((DeclarationDSNManagerModel)this, mainManager);
+            }
+
+            private void ConstructorUserCode()
+            {
+            }
         }
         #endregion
 

@@ -16,7 +16,6 @@ using Valdera.Security.Model;
 
 namespace AlteTra.Velnefen.DeclarationDSN
 {
-	[Serializable]
 	public sealed partial class DeclarationDSNManagerObject : PaieManagerObject, IDeclarationDSNManager 
 	{
 	    #region Properties -----------------------------------------------------------

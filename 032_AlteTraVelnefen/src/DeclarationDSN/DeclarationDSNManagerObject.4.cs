@@ -12,7 +12,6 @@ namespace AlteTra.Velnefen.DeclarationDSN
 {
     #region DeclarationDSNManagerObject
 
-    [Serializable]
     public sealed partial class DeclarationDSNManagerObject : PaieManagerObject, 
         IDeclarationDSNManager
     {
