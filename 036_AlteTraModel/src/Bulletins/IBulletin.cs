@@ -32,6 +32,7 @@ namespace AlteTra.Model.Bulletins
     /// </summary>
     public interface IBulletin : IPaieTransactable
     {
+        BulletinHelperObject Helper { get; }
         #region Propriétés NUpdatable
         UbiDate DateDebut { get; set; }
         UbiDate DateFin { get; set; }

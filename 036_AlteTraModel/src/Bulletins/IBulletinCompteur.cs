@@ -23,6 +23,7 @@ namespace AlteTra.Model.Bulletins
     /// </summary>
     public interface IBulletinCompteur : IPaieTransactable
     {
+        BulletinCompteurHelperObject Helper { get; }
         string CodeCompteur{get;}
         decimal ValeurAcquiseSupplementaire { get; set; }
         decimal ValeurAcquise { get; set; }

@@ -15,6 +15,7 @@ namespace AlteTra.Model.Bulletins
 	/// </summary>
 	public interface IBulletinCumul : IPaieTransactable, UbiTransactable, UbiPropertyContainer, UbiBindable, UbiClassInstance, Valdera.Kernel.Core.UbiScriptable, IUbiInstanceIdHolder
 	{
+		BulletinCumulHelperObject Helper { get; }
 		string CodeCumul
 		{
 			get;

@@ -16,6 +16,7 @@ namespace AlteTra.Model.Bulletins
 	/// </summary>
 	public interface IBulletinCumulVariable : IPaieTransactable, UbiTransactable, UbiPropertyContainer, UbiBindable, UbiClassInstance, Valdera.Kernel.Core.UbiScriptable, IUbiInstanceIdHolder
 	{
+		BulletinCumulVariableHelperObject Helper { get; }
 		string CodeCumulVariable
 		{
 			get;

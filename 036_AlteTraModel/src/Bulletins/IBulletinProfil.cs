@@ -14,6 +14,7 @@ namespace AlteTra.Model.Bulletins
 	/// </summary>
 	public interface IBulletinProfil : IProfil, IPaieTransactable, UbiTransactable, UbiPropertyContainer, UbiBindable, UbiClassInstance, Valdera.Kernel.Core.UbiScriptable, IUbiInstanceIdHolder
 	{
+		BulletinProfilHelperObject Helper { get; }
 		Guid IdBulletin
 		{
 			get;

@@ -16,6 +16,7 @@ namespace AlteTra.Model.Bulletins
 	/// </summary>
 	public interface IBulletinRubrique : IPaieTransactable, UbiTransactable, UbiPropertyContainer, UbiBindable, UbiClassInstance, Valdera.Kernel.Core.UbiScriptable, IUbiInstanceIdHolder
 	{
+		BulletinRubriqueHelperObject Helper { get; }
 		string CodeRubrique
 		{
 			get;

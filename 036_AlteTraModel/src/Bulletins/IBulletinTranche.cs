@@ -14,6 +14,7 @@ namespace AlteTra.Model.Bulletins
 	/// </summary>
 	public interface IBulletinTranche : IPaieTransactable, UbiTransactable, UbiPropertyContainer, UbiBindable, UbiClassInstance, Valdera.Kernel.Core.UbiScriptable, IUbiInstanceIdHolder
 	{
+		BulletinTrancheHelperObject Helper { get; }
 		string CodeTranche
 		{
 			get;

@@ -14,6 +14,7 @@ namespace AlteTra.Model.Bulletins
 	/// </summary>
 	public interface IBulletinVariable : IPaieTransactable, UbiTransactable, UbiPropertyContainer, UbiBindable, UbiClassInstance, Valdera.Kernel.Core.UbiScriptable, IUbiInstanceIdHolder
 	{
+		BulletinVariableHelperObject Helper { get; }
 		string CodeVariable
 		{
 			get;

@@ -11,6 +11,7 @@ namespace AlteTra.Model.Dossier
 
     public partial interface IEtablissementParametres : IParametres, ILogHistoryValueProvider
     {
+        EtablissementParametresHelperObject Helper { get; }
         /// <summary>
         /// Foreign key to the owning establishment. The settings also provide history values
         /// through ILogHistoryValueProvider.

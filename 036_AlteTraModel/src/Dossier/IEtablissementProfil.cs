@@ -8,6 +8,7 @@ namespace AlteTra.Model.Dossier
 
     public partial interface IEtablissementProfil : IProfil
     {
+        EtablissementProfilHelperObject Helper { get; }
         /// <summary>
         /// Foreign key to the establishment that owns this profile.
         /// </summary>

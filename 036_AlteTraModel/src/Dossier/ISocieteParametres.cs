@@ -10,6 +10,7 @@ namespace AlteTra.Model.Dossier
     /// </summary>
     public interface ISocieteParametres : IParametres
     {
+        SocieteParametresHelperObject Helper { get; }
         Guid IdSociete { get; set; }
 
         //Autres références

@@ -13,7 +13,7 @@ namespace AlteTra.Model.Main
 	/// Base contract for payroll records: adds origin, Sage flag, audit dates and per-date history
 	/// access on top of UbiTransactable.
 	/// </summary>
-	public interface IPaieTransactable : UbiTransactable
+	public interface IPaieTransactable : UbiTransactable, IUbiInstanceIdHolder
 	{
         #region BSP Field : Origine ( Valid formula)
 

@@ -22,6 +22,7 @@ namespace AlteTra.Model.PlanPaie
 	/// </summary>
 	public interface ICompteur : IPaieTransactable, IEntiteVersions
 	{
+		CompteurHelperObject Helper { get; }
 		#region Getter
 
 		#region L'identifiant de l'instance de l'objet "ICompteur"

@@ -19,6 +19,7 @@ namespace AlteTra.Model.PlanPaie
 	/// </summary>
 	public interface IProfil : IPaieTransactable
 	{
+	   ProfilHelperObject Helper { get; }
 	   TypeProfilEnum TypeProfil
 	   {
 	      get;

@@ -12,6 +12,7 @@ namespace AlteTra.Model.PlanPaie
 	/// </summary>
 	public interface IProfilModele : IProfil
 	{
+		ProfilModeleHelperObject Helper { get; }
 		/// <summary>
 		/// Stored as an expression string; ValidateCompleteExpressions checks the expressions of
 		/// the model.

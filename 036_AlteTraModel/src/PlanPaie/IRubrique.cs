@@ -20,6 +20,7 @@ namespace AlteTra.Model.PlanPaie
 	/// </summary>
 	public interface IRubrique : IPaieTransactable, IEntiteVersions
 	{
+		RubriqueHelperObject Helper { get; }
 		string Code { get; set; }
 		
 		string Libelle { get; set; }

@@ -16,6 +16,7 @@ namespace AlteTra.Model.PlanPaie
     /// </summary>
     public interface IVariable : ICalcul, IEntiteVersions, IPaieTransactable
     {
+        VariableHelperObject Helper { get; }
         DeclenchementCalculEnum DeclenchementCalcul { get; set; }
         /// <summary>
         /// Profile level the variable belongs to; see TypeProfilEnum, whose stored numbers differ

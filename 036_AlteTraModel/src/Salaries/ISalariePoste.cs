@@ -21,6 +21,7 @@ namespace AlteTra.Model.Salaries
 {
     public interface ISalariePoste : IPaieTransactable
     {
+        SalariePosteHelperObject Helper { get; }
         String CodeEtablissement { get; }
         TypeSalaireEnum TypeSalaire { get; set; }
         UbiDate DateEntree { get; set; }

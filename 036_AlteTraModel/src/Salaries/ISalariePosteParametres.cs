@@ -15,6 +15,7 @@ namespace AlteTra.Model.Salaries
     /// </summary>
     public interface ISalariePosteParametres : IParametres, IPaieTransactable, ILogHistoryValueProvider
     {
+        SalariePosteParametresHelperObject Helper { get; }
         Guid IdSalariePoste { get; set; }
 
         [Browsable(false)]

@@ -14,6 +14,7 @@ namespace AlteTra.Model.Salaries
 {
 	public interface ISalariePosteProfil : IProfil
 	{
+		SalariePosteProfilHelperObject Helper { get; }
 		/// <summary>
 		/// Holds the identifier of the position that the SalariePoste reference points to.
 		/// </summary>
