@@ -12,6 +12,7 @@ using AlteTra.Model.DeclarationDSN;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
+using AlteTra.Velnefen.Main;
 
 namespace AlteTra.Velnefen.DeclarationDADSU
 {

@@ -3,6 +3,7 @@ using AlteTra.Model.DeclarationDSIJ;
 using AlteTra.Velnefen.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
+using AlteTra.Model.Main;
 
 namespace AlteTra.Velnefen.DeclarationDSIJ
 {

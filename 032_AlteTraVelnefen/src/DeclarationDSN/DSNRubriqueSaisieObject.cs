@@ -5,7 +5,6 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
-using Microsoft.SqlServer.Server;
 using System.ComponentModel.Design;
 using System.ComponentModel;
 using System.Reflection;

@@ -8,6 +8,7 @@ using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
+using AlteTra.Velnefen.Main;
 
 namespace AlteTra.Velnefen.DeclarationDSN
 {

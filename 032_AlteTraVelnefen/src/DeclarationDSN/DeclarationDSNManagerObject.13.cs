@@ -30,6 +30,7 @@ using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.HelperSystem.Model;
 using AlteTra.Service.ControlDsn;
 using AlteTra.Service.ControlDsn.Data;
+using static AlteTra.Model.Main.PaieOutils;
 
 namespace AlteTra.Velnefen.DeclarationDSN
 {

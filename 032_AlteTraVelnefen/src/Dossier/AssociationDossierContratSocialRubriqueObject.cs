@@ -55,9 +55,9 @@ namespace AlteTra.Velnefen.Dossier
 			set { this.SetGuidPropertyValue(this.Model.IdRubriqueProperty, value); }
 		}
 
-		public PlanPaie.IRubrique Rubrique
+		public AlteTra.Model.PlanPaie.IRubrique Rubrique
 		{
-			get { return (PlanPaie.IRubrique) this.GetPropertyValue(this.Model.RubriqueProperty); }
+			get { return (AlteTra.Model.PlanPaie.IRubrique) this.GetPropertyValue(this.Model.RubriqueProperty); }
 		}
 
 		private new AssociationDossierContratSocialRubriqueModel Model

@@ -1,7 +1,6 @@
 using AlteTra.Model.EtatsDePaie;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
-using Main;
 using System.Collections.Generic;
 using System;
 using Valdera.Kernel.Collections;

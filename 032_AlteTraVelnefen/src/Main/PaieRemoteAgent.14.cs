@@ -18,6 +18,7 @@ using AlteTra.Model.Validations;
 using AlteTra.Model.EtatsDePaie;
 using AlteTra.Model.DeclarationDUCS;
 using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
+using Valdera.Kernel.Collections;
 
 namespace AlteTra.Velnefen.Main
 {

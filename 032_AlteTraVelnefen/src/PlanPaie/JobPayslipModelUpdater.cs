@@ -11,7 +11,7 @@ namespace AlteTra.Velnefen.PlanPaie
     /// <summary>
     /// Objet metier du processus de mise á jour du modele de bulletin.
     /// </summary>
-    [UbiVelnefenProcess(Kernel.Types.UbiVelnefenProcessType.Job)]
+    [UbiVelnefenProcess(UbiVelnefenProcessType.Job)]
     public class JobPayslipModelUpdaterObject : IJobPayslipModelUpdater
     {
         /// <summary>

@@ -6,6 +6,7 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
+using AlteTra.Model.Main;
 
 namespace AlteTra.Velnefen.PlanPaie.Editions
 {
