@@ -160,11 +160,6 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             HonoraireDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.HonoraireDADSUObject.Factory(WorldObject);
             DADSUHonoraireModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUHonoraireObject.Factory(WorldObject);
             DADSUGroupeModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUGroupeObject.Factory(WorldObject);
-            SalariePeriodeActiviteModel = new AlteTra.Velnefen.DeclarationDADSU.SalariePeriodeActiviteObject.Factory(WorldObject);
-            DADSURubriqueSaisieModel = new AlteTra.Velnefen.DeclarationDADSU.DADSURubriqueSaisieObject.Factory(WorldObject);
-            DADSUGroupeSaisieModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUGroupeSaisieObject.Factory(WorldObject);
-            DADSUTypeGroupeSaisieModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUTypeGroupeSaisieObject.Factory(WorldObject);
-            SalariePeriodeInactiviteModel = new AlteTra.Velnefen.DeclarationDADSU.SalariePeriodeInactiviteObject.Factory(WorldObject);
          }
 
          public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)

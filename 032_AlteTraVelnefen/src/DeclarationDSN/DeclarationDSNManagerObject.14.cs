@@ -110,9 +110,6 @@ namespace AlteTra.Velnefen.DeclarationDSN
                ParametrageDSNIdentiteBancaireSpecifiqueModel = new AlteTra.Velnefen.DeclarationDSN.ParametrageDSNIdentiteBancaireSpecifiqueObject.Factory(WorldObject);
                AutreBanqueDSNModel = new AlteTra.Velnefen.DeclarationDSN.AutreBanqueDSNObject.Factory(WorldObject);
                ComplementOETHModel = new AlteTra.Velnefen.DeclarationDSN.ComplementOETHObject.Factory(WorldObject);
-               DSNGroupeSaisieModel = new AlteTra.Velnefen.DeclarationDSN.DSNGroupeSaisieObject.Factory(WorldObject);
-               DSNRubriqueSaisieModel = new AlteTra.Velnefen.DeclarationDSN.DSNRubriqueSaisieObject.Factory(WorldObject);
-               DSNTypeGroupeSaisieModel = new AlteTra.Velnefen.DeclarationDSN.DSNTypeGroupeSaisieObject.Factory(WorldObject);
             }
 
             public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)

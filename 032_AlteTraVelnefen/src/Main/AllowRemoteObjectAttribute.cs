@@ -9,5 +9,18 @@ namespace AlteTra.Velnefen.Main
 	[AttributeUsage(AttributeTargets.Parameter)]
 	public sealed class AllowRemoteObjectAttribute : Attribute
 	{
+		public AllowRemoteObjectAttribute()
+		{
+		}
+
+		/// <summary>
+		/// Pour la méthode nommée seulement.
+		/// </summary>
+		public AllowRemoteObjectAttribute(string methodName)
+		{
+			MethodName = methodName;
+		}
+
+		public string MethodName { get; private set; }
 	}
 }

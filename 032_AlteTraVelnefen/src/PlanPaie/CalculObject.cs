@@ -63,6 +63,12 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public string LibelleCourt
 		{
+			get { return LibelleCourtImplementation; }
+			set { LibelleCourtImplementation = value; }
+		}
+
+		protected virtual string LibelleCourtImplementation
+		{
 			get { return this.StringPropertyValue(this.Model.LibelleCourtProperty); }
 			set { this.SetStringPropertyValue(this.Model.LibelleCourtProperty, value); }
 		}

@@ -15,6 +15,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// </remarks>
     internal abstract partial class ParametrageVersementImportHelperBis : DonneeImportHelperBis
     {
+        protected abstract void AddEtablissementPayeur(string codeEtablissementPayeur);
+
         protected string CodePopulation
         {
             // Never null: a missing code gives an empty string, which is also what lookups by
