@@ -43,7 +43,7 @@ namespace Valdera.Script.Blocks
         /// </summary>
         public void Compile(DefinitionBlockCompiler compiler)
         {
-            MonitorService.SbfMonitorCk monitor = SbfScriptMonitorService.Instance.StartMonitorSection();
+            Valdera.Kernel.Diagnostics.MonitorService.SbfMonitorCk monitor = SbfScriptMonitorService.Instance.StartMonitorSection();
 
             ScriptPerfMonitor.Initialize();
 

@@ -11,6 +11,7 @@ namespace Valdera.Script.Compiler
     {
         None = 0x0,
         SafeDivideByZero = 0x1,
-        SafeDereference = 0x2
+        SafeDereference = 0x2,
+        Default = None
     }
 }

@@ -1,19 +1,11 @@
 using System;
 
-using Sage.Valdera.Compiler;
 
 using Valdera.Script.Compiler;
 using Valdera.Script.Helpers;
 
 namespace Valdera.Script.Expressions
 {
-    /// <summary>
-    /// Delegate for converting a value to another.
-    /// </summary>
-    /// <param name="value">The value to convert.</param>
-    /// <returns>Converted value.</returns>
-    internal delegate object UnaryEvalDelegate(object value);
-
     /// <summary>
     /// Represents a type conversion expression.
     /// </summary>

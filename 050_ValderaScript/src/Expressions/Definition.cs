@@ -1,4 +1,3 @@
-using Sage.Valdera.Compiler;
 
 using Valdera.Script.Helpers;
 

@@ -1,6 +1,5 @@
 using System;
 
-using Sage.Valdera.Compiler;
 
 using Valdera.Script.Compiler;
 using Valdera.Script.Helpers;

@@ -1,7 +1,6 @@
 using System;
 
 using Sage.Common.Tools.Configuration;
-using Sage.Valdera.Compiler;
 
 using Valdera.Script.Compiler;
 using Valdera.Script.Helpers;

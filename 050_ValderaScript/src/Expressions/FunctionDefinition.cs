@@ -1,6 +1,5 @@
 using System;
 
-using Sage.Valdera.Compiler;
 
 using Valdera.Script.Compiler;
 using Valdera.Script.Helpers;
@@ -24,7 +23,7 @@ namespace Valdera.Script.Expressions
             // parameters as a function.
             MemberDefinition = new MemberDefinition(name, parseNode.FirstToken.Begin, parseNode.Token.End,
                                                     (parameters.Length > 0) ? MemberDefinition.MemberType.Function
-                                                                            : MemberDefinition.MemberType.Variable);
+                                                                            : MemberDefinition.MemberType.Alias);
             IsConstant = isConstant;
         }
 

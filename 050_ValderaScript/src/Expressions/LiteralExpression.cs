@@ -1,5 +1,3 @@
-using Sage.Valdera.Compiler;
-using Sage.Valdera.Compiler.Tokens;
 
 using Valdera.Script.Compiler;
 using Valdera.Script.Parser;

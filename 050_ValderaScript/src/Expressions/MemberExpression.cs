@@ -1,4 +1,3 @@
-using Sage.Valdera.Compiler;
 
 using Valdera.Script.Compiler;
 using Valdera.Script.Helpers;
@@ -6,13 +5,6 @@ using Valdera.Script.Parser;
 
 namespace Valdera.Script.Expressions
 {
-    /// <summary>
-    /// Delegate for getting the value of a member of an object.
-    /// </summary>
-    /// <param name="target">Target object. Can be null for static members.</param>
-    /// <returns></returns>
-    internal delegate object MemberEvalDelegate(object target);
-
     /// <summary>
     /// Delegate for setting the value of a member of an object.
     /// </summary>

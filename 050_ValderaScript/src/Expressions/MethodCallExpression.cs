@@ -1,7 +1,6 @@
 using System;
 
 using Sage.Common.Tools.Configuration;
-using Sage.Valdera.Compiler;
 
 using Valdera.Script.Compiler;
 using Valdera.Script.Helpers;
@@ -9,14 +8,6 @@ using Valdera.Script.Parser;
 
 namespace Valdera.Script.Expressions
 {
-    /// <summary>
-    /// Delegate for calling a method on a target object.
-    /// </summary>
-    /// <param name="target">Target object. Can be null for static methods.</param>
-    /// <param name="args">Method arguments.</param>
-    /// <returns></returns>
-    internal delegate object MethodEvalDelegate(object target, object[] args);
-
     /// <summary>
     /// Represents a method call expression.
     /// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 
-using Sage.Valdera.Compiler;
 
 using Valdera.Script.Compiler;
 using Valdera.Script.Parser;

@@ -30,7 +30,7 @@ namespace Valdera.Script.Expressions
                 else
                     result = objA.CompareTo(objB);
                 if (result != 0)
-                    return c.Direction == SortDirection.Desc ? -result : result;
+                    return c.Direction == SortDirection.Descending ? -result : result;
             }
             return 0;
         }

@@ -69,7 +69,7 @@ namespace Valdera.Script.Parser
     internal sealed class SignatureGroup
     {
         internal readonly Signature[] Signatures;
-        internal SignatureGroup(Signature[] signatures) { Signatures = signatures; }
+        internal SignatureGroup(params Signature[] signatures) { Signatures = signatures; }
     }
 
     /// <summary>

@@ -44,7 +44,7 @@ namespace Valdera.Script.Parser
                     global::System.Threading.Monitor.Enter(InternalSyncObject);
                     try {
                         if ((_resourceManager == null)) {
-                            global::System.Resources.ResourceManager tempResourceManager = new global::System.Resources.ResourceManager("Ubiquis.Script.Parser.ParserStrings", typeof(ParserStrings).Assembly);
+                            global::System.Resources.ResourceManager tempResourceManager = new global::System.Resources.ResourceManager("Valdera.Script.Parser.ParserStrings", typeof(ParserStrings).Assembly);
                             _ = global::System.Threading.Interlocked.Exchange(ref _resourceManager, tempResourceManager);
                         }
                     }
