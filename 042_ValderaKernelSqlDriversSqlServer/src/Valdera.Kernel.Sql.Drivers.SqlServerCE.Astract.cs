@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
+using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
 using Sage.Common.Tools.Plugins;
 using Valdera.Kernel.Core;
@@ -77,7 +78,7 @@ public virtual IDbConnection CreateConnection(string connectionString)
         public string GetConnectionString(SbfSqlConnectionInfo connectionInfo)
         {
             string connectionString = "Data Source='" + connectionInfo.DbName +
-                                      "'; password='" + connectionInfo.Password + ";";
+                                      "'; password='" + connectionInfo.Password.ConvertToUnsecureString() + "';";
             return AppendConnectionStringWithDefaultConfiguration(connectionString);
         }
 
