@@ -1,8 +1,9 @@
 // Stands in for Supervizor: it opens the company the connector hands over in its argument file
-// ("-l <language> -p <file>") and records the opening in supervizor.log beside the program.
+// ("-l <language> -p <file>") and records the opening in supervizor.log beside the argument file.
 using System;
+using System.Collections.Generic;
 using System.IO;
-using Newtonsoft.Json.Linq;
+using System.Web.Script.Serialization;
 
 namespace Supervizor
 {
@@ -17,16 +18,17 @@ namespace Supervizor
                 return 1;
             }
 
-            var arguments = JObject.Parse(File.ReadAllText(argsFile));
-            var backupFile = (string)arguments["backupFile"];
+            var arguments = new JavaScriptSerializer().Deserialize<Dictionary<string, string>>(File.ReadAllText(argsFile));
+            arguments.TryGetValue("backupFile", out var backupFile);
             if (backupFile != null && !File.Exists(backupFile))
             {
                 Console.Error.WriteLine($"Erreur : sauvegarde {backupFile} introuvable");
                 return 2;
             }
 
-            var line = $"{DateTime.Now:s} langue={ValueOf(args, "-l")} dossier={arguments["companyCode"]} siret={arguments["companySiret"]} exercice={arguments["exercice"]} port={arguments["expertPort"]} sauvegarde={backupFile}";
-            File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "supervizor.log"), line + Environment.NewLine);
+            string Arg(string name) => arguments.TryGetValue(name, out var value) ? value : null;
+            var line = $"{DateTime.Now:s} langue={ValueOf(args, "-l")} dossier={Arg("companyCode")} siret={Arg("companySiret")} exercice={Arg("exercice")} port={Arg("expertPort")} sauvegarde={backupFile}";
+            File.AppendAllText(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(argsFile)), "supervizor.log"), line + Environment.NewLine);
             Console.WriteLine(line);
             return 0;
         }

@@ -30,6 +30,7 @@ namespace CalneLia.Kernel.Core.Common
         /// </summary>
         public static string GetShortPathName(string path)
         {
+            if (Path.DirectorySeparatorChar == '/') return path; // no 8.3 names (nor kernel32) outside Windows
             StringBuilder shortPathName = new StringBuilder(256);
             GetShortPathName(path, shortPathName, shortPathName.Capacity);
             return shortPathName.ToString();
