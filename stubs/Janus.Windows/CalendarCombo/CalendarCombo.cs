@@ -52,7 +52,6 @@ namespace Janus.Windows.CalendarCombo
         public string TodayButtonText { get; set; } = "Today";
         public EditStyle EditStyle { get; set; }
         public MaskedValidation MaskedValidation { get; set; }
-        public TextBox TextBox { get { return this; } }
         public bool ShowUpDown { get; set; }
 
         public DateTime MinDate

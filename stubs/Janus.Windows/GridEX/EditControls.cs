@@ -68,9 +68,6 @@ namespace Janus.Windows.GridEX.EditControls
         public new BorderStyle BorderStyle { get; set; }
         public ThemedArea ControlThemedAreas { get; set; }
 
-        /// <summary>The text box that edits the value (this control).</summary>
-        public TextBox TextBox { get { return this; } }
-
         public TextAlignment TextAlignment
         {
             get { return _textAlignment; }
@@ -81,7 +78,6 @@ namespace Janus.Windows.GridEX.EditControls
             }
         }
 
-        protected override Control CreateDropDownContent() { return null; }
     }
 
     public class EditBox : EditBase
@@ -296,7 +292,7 @@ namespace Janus.Windows.GridEX.EditControls
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
-            if (_settingText || !Focused) return;
+            if (_settingText || !ContainsFocus) return;
             if (Text.Length == 0) { Value = null; return; }
             foreach (GridEXRow r in DropDownList.GetDataRows())
             {
