@@ -26,6 +26,7 @@ namespace Valdera.Kernel.DataBinding {
     /// </summary>
     [Serializable]
     public abstract class UbiDataBindingObject : IEnumerable, IDataSourceViewSchema {
+        public const string KeyInstanceId = "InstanceId";
         #region Ctor
 
         public UbiDataBindingObject() 
@@ -45,7 +46,7 @@ namespace Valdera.Kernel.DataBinding {
         {
             // dummy
             // on doit avoir un objet sur lequel faire DataBinding
-            yield return this;
+            return new object[] { this }.GetEnumerator();
         }
 
         #endregion
