@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
@@ -15,8 +16,7 @@ namespace AlteTra.Report.BindingObjects
     {
         #region Constructors
         /// <summary>
-        /// Generated manager, so changes here are lost on regeneration; unlike the other managers
-        /// it adds no typed SelectObjects or Select.
+        /// Generated manager, so changes here are lost on regeneration.
         /// </summary>
         public AssociationCumulSousCumulVersionBindingManager()
         {
@@ -46,5 +46,13 @@ namespace AlteTra.Report.BindingObjects
             Guid instanceId = (Guid)keys["InstanceId"];
             return PaieMainManager.PlanPaieManager.GetAssociationCumulSousCumulVersionByPK(instanceId);
         }
+
+        /// <inheritdoc/>
+        [DataObjectMethod(DataObjectMethodType.Select, true)]
+        public List<AssociationCumulSousCumulVersionBindingObject> SelectObjects() => base.SelectObjects().ConvertAll(item => (AssociationCumulSousCumulVersionBindingObject)item);
+
+        /// <inheritdoc/>
+        [DataObjectMethod(DataObjectMethodType.Select, true)]
+        public new AssociationCumulSousCumulVersionBindingObject Select(IDictionary keys) => (AssociationCumulSousCumulVersionBindingObject)base.Select(keys);
     }
 }

@@ -42,7 +42,7 @@ namespace AlteTra.Report.BindingObjects
                 return null;
 
             Guid instanceId = (Guid)keys["InstanceId"];
-            return AlteTra.Report.PaieMainManager.DeclarationsManager.GetContactDeclaration(instanceId);
+            return PaieMainManager.DeclarationsManager.GetContactDeclaration(instanceId);
         }
 
         /// <summary>

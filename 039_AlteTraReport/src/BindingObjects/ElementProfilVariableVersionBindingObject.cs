@@ -244,7 +244,7 @@ namespace AlteTra.Report.BindingObjects
             System.Guid id = (System.Guid)keys[@"InstanceId"];
             // The cast throws InvalidCastException if InstanceId holds anything other than a Guid,
             // for example its string form.
-            return AlteTra.Report.PaieMainManager.PlanPaieManager.GetElementProfilVariableVersionByPK(id);
+            return PaieMainManager.PlanPaieManager.GetElementProfilVariableVersionByPK(id);
 
         }
         
@@ -260,7 +260,7 @@ namespace AlteTra.Report.BindingObjects
 
         public override UbiTransactable CreateObject()
         {
-            return AlteTra.Report.PaieMainManager.PlanPaieManager.CreateElementProfilVariableVersion();
+            return PaieMainManager.PlanPaieManager.CreateElementProfilVariableVersion();
         }
 
     }
@@ -300,7 +300,7 @@ namespace AlteTra.Report.BindingObjects
 
             // Lecture de l'instance du metier
             System.Guid id = (System.Guid)keys[@"InstanceId"];
-            return AlteTra.Report.PaieMainManager.PlanPaieManager.GetElementProfilVariableVersionByPK(id);
+            return PaieMainManager.PlanPaieManager.GetElementProfilVariableVersionByPK(id);
 
         }
 

@@ -285,7 +285,7 @@ namespace AlteTra.Report.BindingObjects
 				return null;
 
 			Guid instanceId = (Guid)keys["InstanceId"];
-			return AlteTra.Report.PaieMainManager.DeclarationsManager.GetEtablissementDeclarations(instanceId);
+			return PaieMainManager.DeclarationsManager.GetEtablissementDeclarations(instanceId);
 		}
 
 		/// <summary>

@@ -215,7 +215,7 @@ namespace AlteTra.Report.BindingObjects
 
             // Lecture de l'instance du metier
             System.Guid id = (System.Guid)keys[@"InstanceId"];
-            return AlteTra.Report.PaieMainManager.PlanPaieManager.GetGrilleVersionByPK(id);
+            return PaieMainManager.PlanPaieManager.GetGrilleVersionByPK(id);
 
         }
         
@@ -228,7 +228,7 @@ namespace AlteTra.Report.BindingObjects
 
         public override UbiTransactable CreateObject()
         {
-            return AlteTra.Report.PaieMainManager.PlanPaieManager.CreateGrilleVersion();
+            return PaieMainManager.PlanPaieManager.CreateGrilleVersion();
         }
 
     }
@@ -265,7 +265,7 @@ namespace AlteTra.Report.BindingObjects
 
             // Lecture de l'instance du metier
             System.Guid id = (System.Guid)keys[@"InstanceId"];
-            return AlteTra.Report.PaieMainManager.PlanPaieManager.GetGrilleVersionByPK(id);
+            return PaieMainManager.PlanPaieManager.GetGrilleVersionByPK(id);
 
         }
 

@@ -10,6 +10,8 @@ namespace AlteTra.Report.BindingObjects
 	/// </summary>
 	public abstract class PaieDataBindingManager : UbiDataBindingManager
 	{
+		public const string KeyInstanceId = UbiDataBindingObject.KeyInstanceId;
+
 		private UbiMainManager _mainManager;
 
 		protected PaieDataBindingManager() {}

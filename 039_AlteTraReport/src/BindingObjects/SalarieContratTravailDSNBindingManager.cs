@@ -39,7 +39,7 @@ namespace AlteTra.Report.BindingObjects
             if (!keys.Contains("InstanceId")) return null;
 
             Guid InstanceId = (Guid)keys["InstanceId"];
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNByPK(InstanceId);
+            return PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNByPK(InstanceId);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, true)]

@@ -380,7 +380,7 @@ namespace AlteTra.Report.BindingObjects
             if (!keys.Contains("InstanceId")) return null;
 
             Guid InstanceId = (Guid)keys["InstanceId"];
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNByPK(InstanceId);
+            return PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNByPK(InstanceId);
         }
 
         public override bool IsPrimaryKeyInValues(IDictionary values)
@@ -391,7 +391,7 @@ namespace AlteTra.Report.BindingObjects
 
         public override UbiTransactable CreateObject()
         {
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.CreateSalarieContratTravailDSN();
+            return PaieMainManager.DeclarationDSNManager.CreateSalarieContratTravailDSN();
         }
     }
 }

@@ -38,7 +38,7 @@ namespace AlteTra.Report.BindingObjects
             if (!keys.Contains("InstanceId")) return null;
 
             Guid InstanceId = (Guid)keys["InstanceId"];
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNHistoriqueByPK(InstanceId);
+            return PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNHistoriqueByPK(InstanceId);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, true)]

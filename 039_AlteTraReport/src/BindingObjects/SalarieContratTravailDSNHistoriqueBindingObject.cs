@@ -70,7 +70,7 @@ namespace AlteTra.Report.BindingObjects
             if (!keys.Contains("InstanceId")) return null;
         
             Guid InstanceId = (Guid)keys["InstanceId"];
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNHistoriqueByPK(InstanceId);
+            return PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNHistoriqueByPK(InstanceId);
         }
 
         public override bool IsPrimaryKeyInValues(IDictionary values)
@@ -80,7 +80,7 @@ namespace AlteTra.Report.BindingObjects
 
         public override UbiTransactable CreateObject()
         {
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.CreateSalarieContratTravailDSNHistorique();
+            return PaieMainManager.DeclarationDSNManager.CreateSalarieContratTravailDSNHistorique();
         }
     }
 }

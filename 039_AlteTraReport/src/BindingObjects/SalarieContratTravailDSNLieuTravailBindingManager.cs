@@ -38,7 +38,7 @@ namespace AlteTra.Report.BindingObjects
             if (!keys.Contains("InstanceId")) return null;
 
             Guid InstanceId = (Guid)keys["InstanceId"];
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNLieuTravail(InstanceId);
+            return PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNLieuTravail(InstanceId);
         }
 
         [DataObjectMethod(DataObjectMethodType.Select, true)]

@@ -88,7 +88,7 @@ namespace AlteTra.Report.BindingObjects
             Guid InstanceId = (Guid)keys["InstanceId"];
             // Looks the workplace up by key, through a manager call named without the ByPK suffix
             // used by the sibling types.
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNLieuTravail(InstanceId);
+            return PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNLieuTravail(InstanceId);
         }
 
         public override bool IsPrimaryKeyInValues(IDictionary values)
@@ -98,7 +98,7 @@ namespace AlteTra.Report.BindingObjects
 
         public override UbiTransactable CreateObject()
         {
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.CreateSalarieContratTravailDSNLieuTravail();
+            return PaieMainManager.DeclarationDSNManager.CreateSalarieContratTravailDSNLieuTravail();
         }
     }
 }

@@ -113,7 +113,7 @@ namespace AlteTra.Report.BindingObjects
             if (!keys.Contains("InstanceId")) return null;
         
             Guid InstanceId = (Guid)keys["InstanceId"];
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNPenibiliteByPK(InstanceId);
+            return PaieMainManager.DeclarationDSNManager.GetSalarieContratTravailDSNPenibiliteByPK(InstanceId);
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace AlteTra.Report.BindingObjects
 
         public override UbiTransactable CreateObject()
         {
-            return AlteTra.Report.PaieMainManager.DeclarationDSNManager.CreateSalarieContratTravailDSNPenibilite();
+            return PaieMainManager.DeclarationDSNManager.CreateSalarieContratTravailDSNPenibilite();
         }
     }
 }

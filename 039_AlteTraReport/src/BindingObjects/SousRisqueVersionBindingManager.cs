@@ -11,8 +11,7 @@ using AlteTra.Model.PlanPaie;
 namespace AlteTra.Report.BindingObjects
 {
     /// <summary>
-    /// Manager that wraps and looks up ISousRisqueVersion records. It declares no typed
-    /// SelectObjects or Select methods, unlike the other managers.
+    /// Manager that wraps and looks up ISousRisqueVersion records.
     /// </summary>
     public class SousRisqueVersionBindingManager : PaieDataBindingManager
     {
@@ -42,6 +41,24 @@ namespace AlteTra.Report.BindingObjects
 
             Guid instanceId = (Guid)keys[KeyInstanceId];
             return PaieMainManager.PlanPaieManager.GetSousRisqueVersion(instanceId);
+        }
+
+        [System.ComponentModel.DataObjectMethodAttribute(System.ComponentModel.DataObjectMethodType.Select, true)]
+        public List<SousRisqueVersionBindingObject> SelectObjects()
+        {
+            // Each item from the base list is cast, so the base must only yield
+            // SousRisqueVersionBindingObject instances, which NewBindingObject guarantees.
+            return base.SelectObjects().ConvertAll<SousRisqueVersionBindingObject>(delegate(UbiDataBindingObject item)
+            {
+                return (SousRisqueVersionBindingObject)item;
+            });
+        }
+
+        [System.ComponentModel.DataObjectMethodAttribute(System.ComponentModel.DataObjectMethodType.Select, true)]
+        public SousRisqueVersionBindingObject Select(IDictionary keys)
+        {
+            // The cast passes a null result through unchanged.
+            return (SousRisqueVersionBindingObject) base.Select(keys);
         }
     }
 }

@@ -31,7 +31,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 // A cancelled build gives null and no PDF.
                 if (!edition.Cancelled)
                 {
-                    var returnValue = edition.PrintToPdf(null);
+                    var returnValue = edition.PrintToPdf();
                     // Progress may be cancelled while the PDF prints; the result is then
                     // discarded.
                     return AffichageProgression.Progression_GetCancelled(asyncProgress) ? null : returnValue;

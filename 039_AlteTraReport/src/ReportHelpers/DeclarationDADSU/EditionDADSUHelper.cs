@@ -116,7 +116,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 {
                     // Null is passed where Edition passes the main manager, so this PDF is
                     // rendered without one.
-                    byte[] reportInfo = objEdition.PrintToPdf(null);
+                    byte[] reportInfo = objEdition.PrintToPdf();
                     // Cancellation is checked again after rendering because the user can cancel
                     // through the progress bar while the PDF is produced; a cancelled run then
                     // returns null, not a partial document.

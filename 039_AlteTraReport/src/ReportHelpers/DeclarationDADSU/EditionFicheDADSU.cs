@@ -632,12 +632,12 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 
 		private Font GetFontBlanc()
 		{
-			return FontFactory.GetFont("Helvetica", 8, new Color(255, 255, 255));
+			return FontFactory.GetFont("Helvetica", 8, new BaseColor(255, 255, 255));
 		}
 
 		private Font GetFontNoir()
 		{
-			return FontFactory.GetFont("Helvetica", 8, new Color(0, 0, 0));
+			return FontFactory.GetFont("Helvetica", 8, new BaseColor(0, 0, 0));
 		}
 
 		private void AddCell(PdfPTable table, string texte, bool titre, bool derniereLigne, bool derniereColonne, bool montant)
@@ -647,7 +647,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 			if (titre)
 			{
 				cell = new PdfPCell(new Phrase(texte, this.GetFontBlanc()));
-				cell.BackgroundColor = new Color(GetCouleurTheme);
+				cell.BackgroundColor = new BaseColor(GetCouleurTheme);
 				cell.HorizontalAlignment = Element.ALIGN_CENTER;
 				cell.VerticalAlignment = Element.ALIGN_MIDDLE;
 				cell.MinimumHeight = 14;
@@ -672,7 +672,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 
 			cell.UseVariableBorders = true;
 			cell.Border = Rectangle.LEFT_BORDER;
-			cell.BorderColor = new Color(GetCouleurTheme);
+			cell.BorderColor = new BaseColor(GetCouleurTheme);
 			cell.BorderWidth = 0.75f;
 
 			if (derniereColonne)
@@ -736,9 +736,9 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 			doc.SetMargins(28, 28, 40, 28);
 			PdfWriter writer = PdfWriter.GetInstance(doc, fs);
 
-			Phrase header = new Phrase(titre, FontFactory.GetFont("Helvetica", 10, new Color(255, 255, 255)));
+			Phrase header = new Phrase(titre, FontFactory.GetFont("Helvetica", 10, new BaseColor(255, 255, 255)));
 			HeaderFooter hfheader = new HeaderFooter(header, false);
-			hfheader.BackgroundColor = new Color(GetCouleurTheme);
+			hfheader.BackgroundColor = new BaseColor(GetCouleurTheme);
 			hfheader.Border = 0;
 			hfheader.Alignment = Element.ALIGN_CENTER;
 			doc.Header = hfheader;
@@ -750,7 +750,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 			hffooter.UseVariableBorders = true;
 			hffooter.BorderWidth = 0.75f;
 			hffooter.Border = Rectangle.TOP_BORDER;
-			hffooter.BorderColor=new Color(GetCouleurTheme);
+			hffooter.BorderColor=new BaseColor(GetCouleurTheme);
 			doc.Footer = hffooter;
 
 			return doc;

@@ -594,12 +594,12 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
         private iTextSharp.text.Font GetFontBlanc()
         {
-            return iTextSharp.text.FontFactory.GetFont("Helvetica", 8, new iTextSharp.text.Color(System.Drawing.Color.White));
+            return iTextSharp.text.FontFactory.GetFont("Helvetica", 8, new iTextSharp.text.BaseColor(System.Drawing.Color.White));
         }
 
         private iTextSharp.text.Font GetFontNoir()
         {
-            return iTextSharp.text.FontFactory.GetFont("Helvetica", 8, new iTextSharp.text.Color(System.Drawing.Color.Black));
+            return iTextSharp.text.FontFactory.GetFont("Helvetica", 8, new iTextSharp.text.BaseColor(System.Drawing.Color.Black));
         }
 
         private void AddCell(iTextSharp.text.pdf.PdfPTable table, string texte, bool titre, bool derniereLigne, bool derniereColonne, bool montant)
@@ -608,7 +608,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             if (titre)
             {
                 cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(texte, GetFontBlanc()));
-                cell.BackgroundColor = new iTextSharp.text.Color(GetCouleurTheme);
+                cell.BackgroundColor = new iTextSharp.text.BaseColor(GetCouleurTheme);
                 cell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 cell.MinimumHeight = 14;
@@ -639,7 +639,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             cell.PaddingRight = 2;
             cell.UseVariableBorders = true;
             cell.Border = iTextSharp.text.Rectangle.LEFT_BORDER;
-            cell.BorderColor = new iTextSharp.text.Color(GetCouleurTheme);
+            cell.BorderColor = new iTextSharp.text.BaseColor(GetCouleurTheme);
             cell.BorderWidth = 0.75f;
             if (derniereColonne)
             {
@@ -728,9 +728,9 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
 
             // On remplit le titre du document
-            iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(titre, iTextSharp.text.FontFactory.GetFont("Helvetica", 10, new iTextSharp.text.Color(System.Drawing.Color.White)));
+            iTextSharp.text.Phrase phrase = new iTextSharp.text.Phrase(titre, iTextSharp.text.FontFactory.GetFont("Helvetica", 10, new iTextSharp.text.BaseColor(System.Drawing.Color.White)));
             iTextSharp.text.HeaderFooter header = new iTextSharp.text.HeaderFooter(phrase, false);
-            header.BackgroundColor = new iTextSharp.text.Color(GetCouleurTheme);
+            header.BackgroundColor = new iTextSharp.text.BaseColor(GetCouleurTheme);
             header.Border = 0;
             header.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
             doc.Header = header;
@@ -743,7 +743,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             header2.UseVariableBorders = true;
             header2.BorderWidth = 0.75f;
             header2.Border = iTextSharp.text.Rectangle.TOP_BORDER;
-            header2.BorderColor = new iTextSharp.text.Color(GetCouleurTheme);
+            header2.BorderColor = new iTextSharp.text.BaseColor(GetCouleurTheme);
             doc.Footer = header2;
 
             return doc;

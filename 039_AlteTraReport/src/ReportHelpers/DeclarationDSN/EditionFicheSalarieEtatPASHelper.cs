@@ -64,7 +64,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 // declarations; in that case PrintToPdf is skipped entirely.
                 if (!edition.Cancelled)
                 {
-                    byte[] result = edition.PrintToPdf(null);
+                    byte[] result = edition.PrintToPdf();
 
                     // The cancel flag is checked again after PrintToPdf because the user can
                     // cancel while the PDF is being rendered; a result produced after cancellation

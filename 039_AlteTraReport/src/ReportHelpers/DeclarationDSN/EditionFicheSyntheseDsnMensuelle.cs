@@ -563,13 +563,13 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         private iTextSharp.text.Font GetFontBlanc()
         {
             //Font Blanc
-            return iTextSharp.text.FontFactory.GetFont("Helvetica", 8f, new Color(255, 255, 255));
+            return iTextSharp.text.FontFactory.GetFont("Helvetica", 8f, new BaseColor(255, 255, 255));
         }
 
         private iTextSharp.text.Font GetFontNoir()
         {
             //Font noir
-            return iTextSharp.text.FontFactory.GetFont("Helvetica", 8f, new Color(0, 0, 0));
+            return iTextSharp.text.FontFactory.GetFont("Helvetica", 8f, new BaseColor(0, 0, 0));
         }
 
         /// <summary>
@@ -586,7 +586,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             if (titre)
             {
                 cell = new iTextSharp.text.pdf.PdfPCell(new iTextSharp.text.Phrase(texte, GetFontBlanc()));
-                cell.BackgroundColor = new Color(GetCouleurTheme);
+                cell.BackgroundColor = new BaseColor(GetCouleurTheme);
                 cell.HorizontalAlignment = iTextSharp.text.Element.ALIGN_CENTER;
                 cell.VerticalAlignment = iTextSharp.text.Element.ALIGN_MIDDLE;
                 cell.MinimumHeight = 14f;
@@ -614,7 +614,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             cell.PaddingRight = 2f;
             cell.UseVariableBorders = true;
             cell.Border = iTextSharp.text.Rectangle.LEFT_BORDER;
-            cell.BorderColor = new Color(GetCouleurTheme);
+            cell.BorderColor = new BaseColor(GetCouleurTheme);
             cell.BorderWidth = 0.75f;
             if (derniereLigne)
             {
@@ -725,10 +725,10 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             doc.SetMargins(28f, 28f, 40f, 28f);
             iTextSharp.text.pdf.PdfWriter writer = iTextSharp.text.pdf.PdfWriter.GetInstance(doc, fs);
             //Create header
-            Phrase phrase = new Phrase(titre, FontFactory.GetFont("Helvetica", 10f, new Color(255, 255, 255)));
+            Phrase phrase = new Phrase(titre, FontFactory.GetFont("Helvetica", 10f, new BaseColor(255, 255, 255)));
             // false means the header carries no page number.
             HeaderFooter header = new HeaderFooter(phrase, false);
-            header.BackgroundColor = new Color(GetCouleurTheme);
+            header.BackgroundColor = new BaseColor(GetCouleurTheme);
             header.Border = 0;
             header.Alignment = iTextSharp.text.Element.ALIGN_CENTER;
             doc.Header = header;
@@ -739,7 +739,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             footer.UseVariableBorders = true;
             footer.BorderWidth = 0.75f;
             footer.Border = iTextSharp.text.Rectangle.TOP_BORDER;
-            footer.BorderColor = new Color(GetCouleurTheme);
+            footer.BorderColor = new BaseColor(GetCouleurTheme);
             doc.Footer = footer;
             // The header and footer are set before the document is opened, so they are already in
             // place on the first page.

@@ -14,7 +14,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
         private static byte[] GetEditionExternePdf(IPaieMainManager mainManager)
         {
             EditionMigrationExterne.mainManager = mainManager;
-            return new EditionMigrationExterne(mainManager).PrintToPdf(null);
+            return new EditionMigrationExterne(mainManager).PrintToPdf();
         }
 
         private static byte[] GetEditionExterneExcel(IPaieMainManager mainManager)

@@ -11,7 +11,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
     {
         private static byte[] GetEditionPdf(IPaieMainManager mainManager)
         {
-            return new EditionListeOrganismes(mainManager).PrintToPdf(null);
+            return new EditionListeOrganismes(mainManager).PrintToPdf();
         }
 
         public static byte[] Edition(IPaieMainManager mainManager)

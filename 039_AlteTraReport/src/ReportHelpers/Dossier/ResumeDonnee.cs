@@ -18,32 +18,32 @@ namespace AlteTra.Report.ReportHelpers.Dossier
 
         #endregion
 
-        public ResumeDonnee(string libelle, Enum valeur, string unite) :
+        public ResumeDonnee(string libelle, Enum valeur, string unite = null) :
             this(libelle, PaieUbiquisHelper.GetLabelFromEnum(valeur), unite)
         { }
 
         /// <summary>
         /// A null date gives a null value, not "Aucune" or an empty string.
         /// </summary>
-        public ResumeDonnee(string libelle, UbiDate valeur, string unite) :
+        public ResumeDonnee(string libelle, UbiDate valeur, string unite = null) :
             this(libelle, valeur?.ToLocalizedString(), unite)
         { }
 
         /// <summary>
         /// Uses the current culture's short date format; null stays null.
         /// </summary>
-        public ResumeDonnee(string libelle, DateTime? valeur, string unite) :
+        public ResumeDonnee(string libelle, DateTime? valeur, string unite = null) :
             this(libelle, valeur?.ToShortDateString(), unite)
         { }
 
         /// <summary>
         /// Converted with the current culture, so the decimal separator follows the locale.
         /// </summary>
-        public ResumeDonnee(string libelle, Decimal valeur, string unite) :
+        public ResumeDonnee(string libelle, Decimal valeur, string unite = null) :
             this(libelle, Convert.ToString(valeur), unite)
         { }
 
-        public ResumeDonnee(string libelle, string valeur, string unite)
+        public ResumeDonnee(string libelle, string valeur, string unite = null)
         {
             this.Libelle = libelle;
             this.Valeur = valeur;

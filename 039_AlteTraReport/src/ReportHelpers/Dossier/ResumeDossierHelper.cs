@@ -14,7 +14,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
             if (mainManager.DossierManager.Societe == null || mainManager.DossierManager.Societe.EtablissementPrincipal == null)
                 return null;
 
-            return new EditionDossierDetaillee(mainManager).PrintToPdf(null);
+            return new EditionDossierDetaillee(mainManager).PrintToPdf();
         }
 
         /// <summary>
@@ -25,7 +25,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
             if (mainManager.DossierManager.Societe == null || mainManager.DossierManager.Societe.EtablissementPrincipal == null)
                 return null;
 
-            return new EditionDossierResume(mainManager).PrintToPdf(null);
+            return new EditionDossierResume(mainManager).PrintToPdf();
         }
     }
 }

@@ -119,7 +119,7 @@ namespace AlteTra.Report.ReportHelpers.Main
         /// Rendering runs inside the telemetry and usage-log scopes so both record the PDF render,
         /// including when Render throws.
         /// </summary>
-        private byte[] PrintToPdf()
+        public byte[] PrintToPdf()
         {
             var extension = "PDF";
             var deviceInfo = _deviceInfoPdf;

@@ -16,7 +16,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
         private static byte[] GetEditionPdf(IPaieMainManager mainManager, bool specifiques)
         {
             var editionPdf = new ReportHelpers.PlanPaie.EditionProfilHelper(mainManager, specifiques);
-            return editionPdf.PrintToPdf(null);
+            return editionPdf.PrintToPdf();
         }
 
         #endregion

@@ -18,7 +18,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
         {
             var editionPdf = new EditionListeRubrique(mainManager, specifiques);
 
-            return editionPdf.PrintToPdf(null);
+            return editionPdf.PrintToPdf();
         }
 
         #endregion

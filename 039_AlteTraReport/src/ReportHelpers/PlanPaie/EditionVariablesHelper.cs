@@ -17,7 +17,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
         {
             var editionPdf = new EditionListeVariable(mainManager, specifiques);
 
-            return editionPdf.PrintToPdf(null);
+            return editionPdf.PrintToPdf();
         }
 
         #endregion

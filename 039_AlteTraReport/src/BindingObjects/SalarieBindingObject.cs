@@ -1,0 +1,67 @@
+using System;
+using System.Collections;
+using Valdera.Kernel.DataBinding;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using AlteTra.Model.Salaries;
+
+namespace AlteTra.Report.BindingObjects
+{
+    /// <summary>
+    /// Binding object of an employee (ISalarie).
+    /// </summary>
+    [UbiDataBindingManagerType(typeof(SalarieBindingManager)), UbiDataBindingFactoryName("ISalarie"), Serializable]
+    public sealed class SalarieBindingObject : PersonneBindingObject
+    {
+        public ISalarie SalarieInstance { get { return Transactable as ISalarie; } }
+
+        public string Label => $"{Code} - {Nom} {Prenom}";
+
+        public string NoSS
+        {
+            get { return SalarieInstance?.NoSS ?? ""; }
+            set { SalarieInstance.NoSS = value; }
+        }
+
+        public DateTime? DateNaissance
+        {
+            get { return SalarieInstance == null ? null : UbiDate.ToNullableDateTime(SalarieInstance.DateNaissance); }
+            set { SalarieInstance.DateNaissance = UbiDate.FromNullableDateTime(value); }
+        }
+
+        public UbiDataBindingLinkProperty<SalariePosteBindingObject> SalariePoste => Lien<SalariePosteBindingObject>(SalarieInstance?.SalariePoste);
+
+        public UbiDataBindingLinkProperty<PaysBindingObject> PaysNationalite => Lien<PaysBindingObject>(SalarieInstance?.PaysNationalite);
+
+        public UbiDataBindingLinkProperty<PaysBindingObject> PaysNaissance => Lien<PaysBindingObject>(SalarieInstance?.PaysNaissance);
+
+        public UbiDataBindingLinkProperty<SalarieBanqueBindingObject> SalarieBanquePrincipale => Lien<SalarieBanqueBindingObject>(SalarieInstance?.SalarieBanquePrincipale);
+
+        /// <summary>
+        /// Read-only link holding the object, or nothing when it is missing.
+        /// </summary>
+        private static UbiDataBindingLinkProperty<T> Lien<T>(object item) where T : UbiDataBindingObject, new()
+        {
+            UbiDataBindingLinkProperty<T> linkList = new UbiDataBindingLinkProperty<T>();
+            if (item != null)
+            {
+                T bindingObject = new T();
+                bindingObject.SetBusinessObject((UbiTransactable) item);
+                linkList.Add(bindingObject);
+            }
+            return linkList;
+        }
+
+        public override UbiTransactable CreateObject() =>
+            PaieMainManager.SalariesManager.CreateSalarie();
+
+        public override UbiTransactable SelectObject(IDictionary keys)
+        {
+            if (!keys.Contains("InstanceId"))
+            {
+                return null;
+            }
+            return PaieMainManager.SalariesManager.GetSalarieByPK((Guid) keys["InstanceId"]);
+        }
+    }
+}
