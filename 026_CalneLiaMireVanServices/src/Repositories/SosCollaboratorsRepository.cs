@@ -42,7 +42,7 @@ namespace CalneLia.MireVan.Services.Repositories
         public List<Collaborator> GetAll()
         {
             // Each call re-reads the site's collaborator list; nothing is cached.
-            var collaborators = Site.siteCoalaClass._LeSite().ListeCollaborateurs().ToList();
+            var collaborators = Site.siteCoalaClass._LeSite().ListeCollaborateurs().Cast<Kernel.Model.Site.Collaborateur>().ToList();
             return Mapper.Map(collaborators);
         }
 
