@@ -52,7 +52,7 @@ namespace CalneLia.Connectors.Activators
             {
                 new ApplicationOption
                 {
-                    Key = ApplicationOptionsKeysEnum.UpdatedataFileKey,
+                    Key = ApplicationOptionsKeysEnum.updateDataFile,
                     Value = achete && CoalaManager.Instance.GetSqlServerManager().IsUsed(),
                 },
             });

@@ -13,7 +13,7 @@ namespace CalneLia.Core.CloudConnector
     /// Lower-case member names, presumably because they are used as option keys by name. Renaming a
     /// member changes that key.
     /// </summary>
-    public enum ApplicationOptionsKeysEnum { sqlVersion, periodsCount }
+    public enum ApplicationOptionsKeysEnum { sqlVersion, periodsCount, updateDataFile }
 
     public interface IEntityContext : IContext
     {
