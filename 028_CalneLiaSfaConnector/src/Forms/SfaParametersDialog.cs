@@ -3,6 +3,7 @@ using CalneLia.Kernel.Core.Gui;
 using CalneLia.Kernel.Core.Gui.Events;
 using CalneLia.Kernel.Core.Gui.Forms;
 using CalneLia.Kernel.Core.Gui.Widgets;
+using CalneLia.Kernel.Core.Gui.LanvaFen.Gui.Combo;
 using CalneLia.Resources;
 using CalneLia.SfaConnector.Models;
 using System;
