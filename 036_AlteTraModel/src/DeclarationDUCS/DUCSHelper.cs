@@ -1317,13 +1317,13 @@ namespace AlteTra.Model.DeclarationDUCS
         public static DucsDeclaration ChargeDeclarationDUCSExistante(IDUCS ducs)
         {
             DucsDeclaration declaration = null;
-            Declarations declarationActive = null;
+            GenerationCOPLAT.Donnees.Declarations declarationActive = null;
             if (ducs.FichierDeclaration != null)
             {
                 using (StreamReader reader = new StreamReader(new MemoryStream(ducs.FichierDeclaration)))
                 {
                     DucsDonneesManager manager = new DucsDonneesManager();
-                    declarationActive = (manager.ChargeFluxCoplat(reader) as Declarations);
+                    declarationActive = (manager.ChargeFluxCoplat(reader) as GenerationCOPLAT.Donnees.Declarations);
                     reader.Close();
                 }
                 if (declarationActive != null)
