@@ -130,98 +130,98 @@ namespace AlteTra.Model.Bulletins
             #region Properties Initialize
 
             DateDebutProperty = new BLO.UbiProperty(this, "DateDebut", DATE.UbiDate.DefaultDomain,
-                BLO.UbiProperty.Flags.MustBeChecked + BLO.UbiProperty.Flags.MustBeDone);
+                BLO.UbiProperty.Flags.MustBeChecked | BLO.UbiProperty.Flags.MustBeDone);
             DateFinProperty = new BLO.UbiProperty(this, "DateFin", DATE.UbiDate.DefaultDomain,
-                BLO.UbiProperty.Flags.MustBeChecked + BLO.UbiProperty.Flags.MustBeDone);
+                BLO.UbiProperty.Flags.MustBeChecked | BLO.UbiProperty.Flags.MustBeDone);
             NumeroProperty = new BLO.UbiProperty(this, "Numero", XINT.Int32Domain,
-                BLO.UbiProperty.Flags.MustBeChecked + BLO.UbiProperty.Flags.MustBeDone);
+                BLO.UbiProperty.Flags.MustBeChecked | BLO.UbiProperty.Flags.MustBeDone);
             StatutInterneProperty = new BLO.UbiProperty(this, "StatutInterne", XENUM.Domain.MakeDomain(typeof(StatutBulletinEnum), false),
-                BLO.UbiProperty.Flags.MustBeChecked + BLO.UbiProperty.Flags.MustBeDone);
+                BLO.UbiProperty.Flags.MustBeChecked | BLO.UbiProperty.Flags.MustBeDone);
             PassationComptableFaiteProperty = new BLO.UbiProperty(this, "PassationComptableFaite", XBOOLEAN.DefaultDomain,
                 BLO.UbiProperty.Flags.MustBeChecked);
             // Amounts use 20 digits with 5 decimals under the DecimalMontant domain, whereas hours
             // and leave balances use 10 digits with 2 decimals.
             BrutProperty = new BLO.UbiProperty(this, "Brut", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.MustBeChecked);
             // Marked as a result, so the value is stored read-only output of the calculation
             // rather than user input.
             BrutProperty.SetIsResult();
             NetAPayerProperty = new BLO.UbiProperty(this, "NetAPayer", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.MustBeChecked);
             NetAPayerProperty.SetIsResult();
             EditionPdfProperty = new BLO.UbiProperty(this, "EditionPdf", XARRAY.Domain.Make(true));
             EditionPdfProperty.SetIsResult();
             HeuresTravailleesProperty = new BLO.UbiProperty(this, "HeuresTravaillees", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.MustBeChecked);
             HeuresTravailleesProperty.SetIsResult();
             HeuresSupplementairesProperty = new BLO.UbiProperty(this, "HeuresSupplementaires", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.MustBeChecked);
             HeuresSupplementairesProperty.SetIsResult();
             ValideSageProperty = new BLO.UbiProperty(this, "ValideSage", XBOOLEAN.DefaultDomain, BLO.UbiProperty.Flags.MustBeChecked);
             ValideExpertProperty = new BLO.UbiProperty(this, "ValideExpert", XBOOLEAN.DefaultDomain, BLO.UbiProperty.Flags.MustBeChecked);
-            StatutValidationProperty = new BLO.UbiProperty(this, "StatutValidation", XSTRING.Domain.Make(100, XSTRING.Domain.CmpEnum.NoCmp, XSTRING.Domain.CharConstraintEnum.NoConstraint), BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored);
+            StatutValidationProperty = new BLO.UbiProperty(this, "StatutValidation", XSTRING.Domain.Make(100, XSTRING.Domain.CmpEnum.NoCmp, XSTRING.Domain.CharConstraintEnum.NoConstraint), BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored);
             StatutValidationProperty.SetIsResult();
             DatePaiementProperty = new BLO.UbiProperty(this, "DatePaiement", DATE.UbiDate.DefaultDomain, BLO.UbiProperty.Flags.MustBeChecked);
             IdSalariePosteProperty = new BLO.UbiProperty(this, "IdSalariePoste", XGUID.DefaultDomain, BLO.UbiProperty.Flags.MustBeChecked);
             CodeProperty = new BLO.UbiProperty(this, "Code", XSTRING.Domain.Make(50, false), BLO.UbiProperty.Flags.MustBeChecked);
             DateLegaleCalculProperty = new BLO.UbiProperty(this, "DateLegaleCalcul", DATE.UbiDate.DefaultDomain,
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             DateLegaleCalculProperty.SetIsResult();
             BulletinSuivantProperty = new BLO.UbiProperty(this, "BulletinSuivant", new BLO.UbiDomainThunk("AlteTra.Model.Bulletins.IBulletin"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             BulletinSuivantProperty.SetIsResult();
             BulletinPrecedentProperty = new BLO.UbiProperty(this, "BulletinPrecedent", new BLO.UbiDomainThunk("AlteTra.Model.Bulletins.IBulletin"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             BulletinPrecedentProperty.SetIsResult();
             TypeProperty = new BLO.UbiProperty(this, "Type", XENUM.Domain.MakeDomain(typeof(TypeBulletinEnum), false),
                 BLO.UbiProperty.Flags.MustBeChecked);
             CalculDecalageDesactivePourFiltreProperty = new BLO.UbiProperty(this, "CalculDecalageDesactivePourFiltre", XBOOLEAN.DefaultDomain,
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             CalculDecalageDesactivePourFiltreProperty.SetIsResult();
             CPAcquisAnneePrecedenteProperty = new BLO.UbiProperty(this, "CPAcquisAnneePrecedente", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             CPAcquisAnneePrecedenteProperty.SetIsResult();
             CPPrisAnneePrecedenteProperty = new BLO.UbiProperty(this, "CPPrisAnneePrecedente", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             CPPrisAnneePrecedenteProperty.SetIsResult();
             CPResteAnneePrecedenteProperty = new BLO.UbiProperty(this, "CPResteAnneePrecedente", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             CPResteAnneePrecedenteProperty.SetIsResult();
             CPAcquisAnneeEnCoursProperty = new BLO.UbiProperty(this, "CPAcquisAnneeEnCours", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             CPAcquisAnneeEnCoursProperty.SetIsResult();
             CPPrisAnneeEnCoursProperty = new BLO.UbiProperty(this, "CPPrisAnneeEnCours", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             CPPrisAnneeEnCoursProperty.SetIsResult();
             CPResteAnneeEnCoursProperty = new BLO.UbiProperty(this, "CPResteAnneeEnCours", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             CPResteAnneeEnCoursProperty.SetIsResult();
             ChargesSalarialesProperty = new BLO.UbiProperty(this, "ChargesSalariales", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             ChargesSalarialesProperty.SetIsResult();
             ChargesPatronalesProperty = new BLO.UbiProperty(this, "ChargesPatronales", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             ChargesPatronalesProperty.SetIsResult();
             NetImposableProperty = new BLO.UbiProperty(this, "NetImposable", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             NetImposableProperty.SetIsResult();
             BrutAnnuelProperty = new BLO.UbiProperty(this, "BrutAnnuel", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             BrutAnnuelProperty.SetIsResult();
             NetAPayerAnnuelProperty = new BLO.UbiProperty(this, "NetAPayerAnnuel", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             NetAPayerAnnuelProperty.SetIsResult();
             ChargesPatronalesAnnuellesProperty = new BLO.UbiProperty(this, "ChargesPatronalesAnnuelles", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             ChargesPatronalesAnnuellesProperty.SetIsResult();
             ChargesSalarialesAnnuellesProperty = new BLO.UbiProperty(this, "ChargesSalarialesAnnuelles", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             ChargesSalarialesAnnuellesProperty.SetIsResult();
             NetImposableAnnuelProperty = new BLO.UbiProperty(this, "NetImposableAnnuel", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             NetImposableAnnuelProperty.SetIsResult();
             PlafondSecuProperty = new BLO.UbiProperty(this, "PlafondSecu", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             PlafondSecuProperty.SetIsResult();
             // The stored printed payment date has no flags, while DatePaiementImprimee below is
             // read-only; the version 28 migration copies this stored value into DatePaiement.
@@ -229,11 +229,11 @@ namespace AlteTra.Model.Bulletins
             DatePaiementImprimeeProperty = new BLO.UbiProperty(this, "DatePaiementImprimee", DATE.UbiDate.DefaultDomain, BLO.UbiProperty.Flags.ReadOnly);
             DatePaiementImprimeeProperty.SetIsResult();
             DateImpressionProperty = new BLO.UbiProperty(this, "DateImpression", DATE.UbiDate.DefaultDomain);
-            IncompletProperty = new BLO.UbiProperty(this, "Incomplet", XBOOLEAN.DefaultDomain, BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.MustBeChecked);
+            IncompletProperty = new BLO.UbiProperty(this, "Incomplet", XBOOLEAN.DefaultDomain, BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.MustBeChecked);
             IncompletProperty.SetIsResult();
-            MessageIncompletProperty = new BLO.UbiProperty(this, "MessageIncomplet", XSTRING.Domain.Make(100, XSTRING.Domain.CmpEnum.NoCmp, XSTRING.Domain.CharConstraintEnum.NoConstraint), BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored);
+            MessageIncompletProperty = new BLO.UbiProperty(this, "MessageIncomplet", XSTRING.Domain.Make(100, XSTRING.Domain.CmpEnum.NoCmp, XSTRING.Domain.CharConstraintEnum.NoConstraint), BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored);
             MessageIncompletProperty.SetIsResult();
-            MessageIncompletHtmlProperty = new BLO.UbiProperty(this, "MessageIncompletHtml", XSTRING.Domain.Make(100, XSTRING.Domain.CmpEnum.NoCmp, XSTRING.Domain.CharConstraintEnum.NoConstraint), BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored);
+            MessageIncompletHtmlProperty = new BLO.UbiProperty(this, "MessageIncompletHtml", XSTRING.Domain.Make(100, XSTRING.Domain.CmpEnum.NoCmp, XSTRING.Domain.CharConstraintEnum.NoConstraint), BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored);
             MessageIncompletHtmlProperty.SetIsResult();
             DatePremierCalculProperty = new BLO.UbiProperty(this, "DatePremierCalcul", DATE.UbiDate.DefaultDomain);
             DateCalculProperty = new BLO.UbiProperty(this, "DateCalcul", DATE.UbiDate.DefaultDomain);
@@ -241,13 +241,13 @@ namespace AlteTra.Model.Bulletins
             DatePremiereValidationProperty = new BLO.UbiProperty(this, "DatePremiereValidation", DATE.UbiDate.DefaultDomain);
             DateValidationProperty = new BLO.UbiProperty(this, "DateValidation", DATE.UbiDate.DefaultDomain);
             RTTAcquisAnneeEnCoursProperty = new BLO.UbiProperty(this, "RTTAcquisAnneeEnCours", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             RTTAcquisAnneeEnCoursProperty.SetIsResult();
             RTTPrisAnneeEnCoursProperty = new BLO.UbiProperty(this, "RTTPrisAnneeEnCours", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             RTTPrisAnneeEnCoursProperty.SetIsResult();
             RTTResteAnneeEnCoursProperty = new BLO.UbiProperty(this, "RTTResteAnneeEnCours", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             RTTResteAnneeEnCoursProperty.SetIsResult();
             DS_DateValiditeProperty = new BLO.UbiProperty(this, "DS_DateValidite", DATE.UbiDate.DefaultDomain);
             StatsTempsDernierCalculProperty = new BLO.UbiProperty(this, "StatsTempsDernierCalcul", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"), BLO.UbiProperty.Flags.MustBeChecked);
@@ -260,35 +260,35 @@ namespace AlteTra.Model.Bulletins
             DateDeclarationProperty = new BLO.UbiProperty(this, "DateDeclaration", DATE.UbiDate.DefaultDomain);
             DateDeclarationPaieProperty = new BLO.UbiProperty(this, "DateDeclarationPaie", DATE.UbiDate.DefaultDomain);
             RCAcquisAnneeEnCoursProperty = new BLO.UbiProperty(this, "RCAcquisAnneeEnCours", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.MustBeChecked);
             RCAcquisAnneeEnCoursProperty.SetIsResult();
             RCPrisAnneeEnCoursProperty = new BLO.UbiProperty(this, "RCPrisAnneeEnCours", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.MustBeChecked);
             RCPrisAnneeEnCoursProperty.SetIsResult();
             RCResteAnneeEnCoursProperty = new BLO.UbiProperty(this, "RCResteAnneeEnCours", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.MustBeChecked);
             RCResteAnneeEnCoursProperty.SetIsResult();
             DateReferenceCalculProperty = new BLO.UbiProperty(this, "DateReferenceCalcul", DATE.UbiDate.DefaultDomain,
-                BLO.UbiProperty.Flags.MustBeChecked + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly);
+                BLO.UbiProperty.Flags.MustBeChecked | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly);
             DateReferenceCalculProperty.SetIsResult();
             CongesAnterieursAcquisProperty = new BLO.UbiProperty(this, "CongesAnterieursAcquis", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             CongesAnterieursAcquisProperty.SetIsResult();
             CongesAnterieursPrisProperty = new BLO.UbiProperty(this, "CongesAnterieursPris", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             CongesAnterieursPrisProperty.SetIsResult();
             CongesAnterieursResteProperty = new BLO.UbiProperty(this, "CongesAnterieursReste", XDECIMAL.Domain.Make(10, 2, false),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             CongesAnterieursResteProperty.SetIsResult();
             CotisationPeriodeEnCoursProperty = new BLO.UbiProperty(this, "CotisationPeriodeEnCours", XBOOLEAN.DefaultDomain,
                 BLO.UbiProperty.Flags.MustBeChecked);
-            EstExcluPASProperty = new BLO.UbiProperty(this, "EstExcluPAS", XBOOLEAN.DefaultDomain, BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.MustBeChecked);
+            EstExcluPASProperty = new BLO.UbiProperty(this, "EstExcluPAS", XBOOLEAN.DefaultDomain, BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.MustBeChecked);
             EstExcluPASProperty.SetIsResult();
             NetAPayerAvantImpotProperty = new BLO.UbiProperty(this, "NetAPayerAvantImpot", XDECIMAL.Domain.Make(20, 5, false, "DecimalMontant"),
-                BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             NetAPayerAvantImpotProperty.SetIsResult();
             NetAPayerAvantImpotSouhaiteProperty = new BLO.UbiProperty(this, "NetAPayerAvantImpotSouhaite", XBOOLEAN.DefaultDomain,
-                BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.ReadOnly + BLO.UbiProperty.Flags.MustBeChecked);
+                BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.ReadOnly | BLO.UbiProperty.Flags.MustBeChecked);
             NetAPayerAvantImpotSouhaiteProperty.SetIsResult();
             BulletinRubriquesProperty = new BLO.UbiProperty(this, "BulletinRubriques", COLL.UbiCollection.DefaultDomain,
                           "IBulletinRubrique.IdxSecondaryKey(InstanceId,*,*,*)", BLO.UbiProperty.Flags.Composite);
@@ -302,13 +302,13 @@ namespace AlteTra.Model.Bulletins
             // InstanceId, while the lists above are collections keyed by InstanceId plus further
             // key parts.
             BulletinProfilProperty = new BLO.UbiProperty(this, "BulletinProfil", new BLO.UbiDomainThunk("AlteTra.Model.Bulletins.IBulletinProfil"),
-                          "IBulletinProfil.IdxBulletin(InstanceId)", BLO.UbiProperty.Flags.Composite + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                          "IBulletinProfil.IdxBulletin(InstanceId)", BLO.UbiProperty.Flags.Composite | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             BulletinTranchesProperty = new BLO.UbiProperty(this, "BulletinTranches", COLL.UbiCollection.DefaultDomain,
                           "IBulletinTranche.IdxSecondaryKey(InstanceId,*)", BLO.UbiProperty.Flags.Composite);
             BulletinCumulVariablesProperty = new BLO.UbiProperty(this, "BulletinCumulVariables", COLL.UbiCollection.DefaultDomain,
                           "IBulletinCumulVariable.IdxSecondaryKey(InstanceId,*)", BLO.UbiProperty.Flags.Composite);
             BulletinParametresProperty = new BLO.UbiProperty(this, "BulletinParametres", new BLO.UbiDomainThunk("AlteTra.Model.Bulletins.IBulletinParametres"),
-                          "IBulletinParametres.IdxBulletin(InstanceId)", BLO.UbiProperty.Flags.Composite + BLO.UbiProperty.Flags.Stored + BLO.UbiProperty.Flags.MustBeChecked);
+                          "IBulletinParametres.IdxBulletin(InstanceId)", BLO.UbiProperty.Flags.Composite | BLO.UbiProperty.Flags.Stored | BLO.UbiProperty.Flags.MustBeChecked);
             BulletinCumulsDSIJExternesProperty = new BLO.UbiProperty(this, "BulletinCumulsDSIJExternes", COLL.UbiCollection.DefaultDomain,
                           "IBulletinCumulDSIJExterne.IdxSecondaryKey(InstanceId,*)", BLO.UbiProperty.Flags.Composite);
             BulletinCumulsDADSUExternesProperty = new BLO.UbiProperty(this, "BulletinCumulsDADSUExternes", COLL.UbiCollection.DefaultDomain,

@@ -7,6 +7,7 @@ using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Main;
+using Valdera.Kernel.Domains;
 
 namespace AlteTra.Model.DeclarationCICE
 {

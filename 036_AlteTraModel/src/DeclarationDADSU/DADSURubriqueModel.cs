@@ -16,6 +16,7 @@ using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using static Valdera.Kernel.Core.UbiInteger;
 
 using AlteTra.Model.Main;
+using Valdera.Kernel.Domains;
 
 namespace AlteTra.Model.DeclarationDADSU
 {

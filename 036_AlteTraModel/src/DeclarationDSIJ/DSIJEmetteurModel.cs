@@ -9,6 +9,7 @@ namespace AlteTra.Model.DeclarationDSIJ
 	using Valdera.Kernel.Expressions;
 	using Valdera.Kernel.Meta;
 	using Valdera.Script;
+	using Valdera.Kernel.Core;
 	
 	/// <summary>
 	/// Base definition for the DSIJEmetteur class.

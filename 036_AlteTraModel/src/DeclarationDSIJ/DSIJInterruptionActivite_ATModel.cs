@@ -11,6 +11,7 @@ namespace AlteTra.Model.DeclarationDSIJ
 	using Valdera.Kernel.Expressions;
 	using Valdera.Kernel.Meta;
 	using Valdera.Script;
+	using Valdera.Kernel.Core;
 
 	/// <summary>
 	/// Base definition for the DSIJInterruptionActivite_AT class.

@@ -21,6 +21,7 @@ using static Valdera.Kernel.Core.UbiDecimal;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Main;
+using Valdera.Kernel.Core;
 
 namespace AlteTra.Model.DeclarationDSN {
 	/// <summary>

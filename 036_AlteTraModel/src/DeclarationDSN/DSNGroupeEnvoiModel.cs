@@ -20,6 +20,7 @@ using static Valdera.Kernel.Core.UbiDecimal;
 //Building & Synchronisation
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Main;
+using Valdera.Kernel.Core;
 
 namespace AlteTra.Model.DeclarationDSN {
 	/// <summary>

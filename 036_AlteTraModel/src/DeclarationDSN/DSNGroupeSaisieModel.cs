@@ -10,6 +10,7 @@ using Valdera.Script;
 
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 using AlteTra.Model.Main;
+using Kernel = Valdera.Kernel;
 
 namespace AlteTra.Model.DeclarationDSN
 {

@@ -7,6 +7,7 @@ using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
 using AlteTra.Model.Main;
+using Kernel = Valdera.Kernel;
 
 
 namespace AlteTra.Model.DeclarationDSN

@@ -10,6 +10,7 @@ using Valdera.Kernel.DateTime;
 
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
+using Kernel = Valdera.Kernel;
 
 
 namespace AlteTra.Model.DeclarationDSN

@@ -85,150 +85,150 @@ namespace AlteTra.Model.DeclarationMSA
 			// The start and end of the period are the only date fields, and both the current and
 			// the initial pairs are mandatory, so a line cannot be stored without all four dates.
 			DateDebutPeriodeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "DateDebutPeriode", 
-								  domainRef: UbiDate.DefaultDomain, 
+								  domain: UbiDate.DefaultDomain, 
 								  flags: UbiProperty.Flags.Mandatory );
 			DateFinPeriodeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "DateFinPeriode", 
-								  domainRef: UbiDate.DefaultDomain, 
+								  domain: UbiDate.DefaultDomain, 
 								  flags: UbiProperty.Flags.Mandatory );
 			// Every "Top" flag is held as a string of up to 100 characters, not as a boolean, and
 			// is compared byte by byte, so "O" and "o" count as different values.
 			TopNeutralisationPlafondProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TopNeutralisationPlafond", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			// Day and hour counts are nullable 32-bit integers, so an empty value is kept apart
 			// from a zero count; hours are whole numbers and a fractional hour cannot be stored.
 			NbJoursTravaillesPeriodeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "NbJoursTravaillesPeriode", 
-								  domainRef: UbiInteger.Int32Domain.MakeNullable() );
+								  domain: UbiInteger.Int32Domain.MakeNullable() );
 			NbHeuresPeriodeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "NbHeuresPeriode", 
-								  domainRef: UbiInteger.Int32Domain.MakeNullable() );
+								  domain: UbiInteger.Int32Domain.MakeNullable() );
 			// The five calculation elements each come as a type, a value and a label; slots 1 to 5
 			// follow the same layout and must be changed together.
 			TypeElementCalcul1Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TypeElementCalcul1", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			// Amounts use the shared "DecimalMontant" domain: 20 digits with 5 after the point,
 			// which leaves 15 before it, so 123456789012345.12345 fits and one more integer digit
 			// does not.
 			ValeurElementCalcul1Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "ValeurElementCalcul1", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
 									"DecimalMontant"));
 			TypeElementCalcul2Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TypeElementCalcul2", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			ValeurElementCalcul2Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "ValeurElementCalcul2", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
 									"DecimalMontant"));
 			TypeElementCalcul3Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TypeElementCalcul3", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			ValeurElementCalcul3Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "ValeurElementCalcul3", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
 									"DecimalMontant"));
 			TypeElementCalcul4Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TypeElementCalcul4", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			ValeurElementCalcul4Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "ValeurElementCalcul4", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
 									"DecimalMontant"));
 			TypeElementCalcul5Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TypeElementCalcul5", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			ValeurElementCalcul5Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "ValeurElementCalcul5", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
 									"DecimalMontant"));
 			TopFillonBonifieProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TopFillonBonifie", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			TopSuspensionExonerationProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TopSuspensionExoneration", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			// The minimum-wage amount shares the amount domain with the calculation values, so it
 			// keeps five decimals, for example 11.65000.
 			MontantSMICProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "MontantSMIC", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
@@ -236,121 +236,121 @@ namespace AlteTra.Model.DeclarationMSA
 			// The management unit is free text up to 100 characters with no character restriction;
 			// any format rule has to be applied outside this model.
 			UniteGestionMSAProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "UniteGestionMSA", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			LibelleElementCalcul1Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "LibelleElementCalcul1", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			LibelleElementCalcul2Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "LibelleElementCalcul2", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			LibelleElementCalcul3Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "LibelleElementCalcul3", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			LibelleElementCalcul4Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "LibelleElementCalcul4", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			LibelleElementCalcul5Property = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "LibelleElementCalcul5", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			// Each field from here on has an "Initial" or "Initiale" partner that keeps the value
 			// as first declared, so the current field can be edited while the first value stays
 			// available for comparison.
 			DateDebutPeriodeInitialeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "DateDebutPeriodeInitiale", 
-								  domainRef: UbiDate.DefaultDomain, 
+								  domain: UbiDate.DefaultDomain, 
 								  flags: UbiProperty.Flags.Mandatory );
 			DateFinPeriodeInitialeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "DateFinPeriodeInitiale", 
-								  domainRef: UbiDate.DefaultDomain, 
+								  domain: UbiDate.DefaultDomain, 
 								  flags: UbiProperty.Flags.Mandatory );
 			LibelleElementCalcul1InitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "LibelleElementCalcul1Initial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			LibelleElementCalcul2InitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "LibelleElementCalcul2Initial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			LibelleElementCalcul3InitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "LibelleElementCalcul3Initial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			LibelleElementCalcul4InitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "LibelleElementCalcul4Initial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			LibelleElementCalcul5InitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "LibelleElementCalcul5Initial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			MontantSMICInitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "MontantSMICInitial", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
@@ -358,130 +358,130 @@ namespace AlteTra.Model.DeclarationMSA
 			// The initial hour and day counts are nullable like the current ones, so a line
 			// declared with no count keeps that empty state.
 			NbHeuresPeriodeInitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "NbHeuresPeriodeInitial", 
-								  domainRef: UbiInteger.Int32Domain.MakeNullable() );
+								  domain: UbiInteger.Int32Domain.MakeNullable() );
 			NbJoursTravaillesPeriodeInitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "NbJoursTravaillesPeriodeInitial", 
-								  domainRef: UbiInteger.Int32Domain.MakeNullable() );
+								  domain: UbiInteger.Int32Domain.MakeNullable() );
 			TopFillonBonifieInitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TopFillonBonifieInitial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			TopNeutralisationPlafondInitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TopNeutralisationPlafondInitial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			TopSuspensionExonerationInitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TopSuspensionExonerationInitial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			TypeElementCalcul1InitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TypeElementCalcul1Initial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			TypeElementCalcul2InitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TypeElementCalcul2Initial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			TypeElementCalcul3InitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TypeElementCalcul3Initial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			TypeElementCalcul4InitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TypeElementCalcul4Initial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			TypeElementCalcul5InitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "TypeElementCalcul5Initial", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			UniteGestionMSAInitialeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "UniteGestionMSAInitiale", 
-								  domainRef: UbiString.Domain.Make(
-									length: 100,
+								  domain: UbiString.Domain.Make(
+									maxLength: 100,
 									cmp: UbiString.Domain.CmpEnum.Bytes,
 									charConstraint: UbiString.Domain.CharConstraintEnum.None,
-									containsWildCards: false,
-									quoteDelimFlag: true));
+									isPassword: false,
+									isNullable: true));
 			ValeurElementCalcul1InitialeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "ValeurElementCalcul1Initiale", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
 									"DecimalMontant"));
 			ValeurElementCalcul2InitialeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "ValeurElementCalcul2Initiale", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
 									"DecimalMontant"));
 			ValeurElementCalcul3InitialeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "ValeurElementCalcul3Initiale", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
 									"DecimalMontant"));
 			ValeurElementCalcul4InitialeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "ValeurElementCalcul4Initiale", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
 									"DecimalMontant"));
 			ValeurElementCalcul5InitialeProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "ValeurElementCalcul5Initiale", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
@@ -489,9 +489,9 @@ namespace AlteTra.Model.DeclarationMSA
 			// The exemption percentage is stored in the amount domain rather than a percentage
 			// domain, so it has five decimals and the model sets no 0 to 100 bound.
 			PourcExoTOProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "PourcExoTO", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
@@ -499,9 +499,9 @@ namespace AlteTra.Model.DeclarationMSA
 			// The spelling "PourExoTOInitial" differs from "PourcExoTO"; the name string is the
 			// stored column name, so it must stay exactly as written.
 			PourExoTOInitialProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "PourExoTOInitial", 
-								  domainRef: UbiDecimal.Domain.Make(
+								  domain: UbiDecimal.Domain.Make(
 									20,
 									5,
 									true,
@@ -509,9 +509,9 @@ namespace AlteTra.Model.DeclarationMSA
 			// The order number is the only mandatory non-nullable integer and keys the line, so
 			// each line must have one; this model does not check that it is unique.
 			NumeroOrdreProperty = 
-						new UbiProperty(classRef: this, 
+						new UbiProperty(clas: this, 
 								  name: "NumeroOrdre", 
-								  domainRef: UbiInteger.Int32Domain, 
+								  domain: UbiInteger.Int32Domain, 
 								  flags: UbiProperty.Flags.Mandatory );
 			// The storage table carries the same name as the model name passed to the base
 			// constructor; keep the two aligned when renaming.
@@ -550,7 +550,7 @@ namespace AlteTra.Model.DeclarationMSA
             // Every collection of this model is created here, typed to the line interface, so
             // sorting, restriction and read-only state are passed through unchanged to the list.
             return new UbiList<ILigneMSARemunerationSalaires1>(
-                                              domRef: this,
+                                              eltDomain: this,
                                               contents: contents,
                                               sortExpressions: sortExpressions,
                                               sortBits: sortBits,

@@ -113,7 +113,7 @@ namespace AlteTra.Model.Main
         /// Joins the pieces with no separator; callers must include Et or Ou among the members
         /// themselves.
         /// </summary>
-        public static string ScriptConcatene(string[] membres)
+        public static string ScriptConcatene(params string[] membres)
         {
             var membresConcatenes = "";
             foreach (string membre in membres)

@@ -33,26 +33,26 @@ namespace AlteTra.Model.Outils
 		/// </summary>
 		protected AdresseModel(UbiBaseWorld world, Type type, string name, string externalName) : base(world, type,name,externalName) 
 		{
-			AdresseProperty = new UbiProperty(this,"Adresse",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			ComplementProperty = new UbiProperty(this,"Complement",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			CodePostalProperty = new UbiProperty(this,"CodePostal",Domain.String.Domain.Make(10,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			VilleProperty = new UbiProperty(this,"Ville",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			CodePaysProperty = new UbiProperty(this,"CodePays",Domain.String.Domain.Make(40,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true),258); CodePaysProperty.SetIsResult(); 
-			Telephone1Property = new UbiProperty(this,"Telephone1",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			Telephone2Property = new UbiProperty(this,"Telephone2",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			FaxProperty = new UbiProperty(this,"Fax",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			EmailProperty = new UbiProperty(this,"Email",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			SiteInternetProperty = new UbiProperty(this,"SiteInternet",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			BureauDistributeurProperty = new UbiProperty(this,"BureauDistributeur",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			CodeHexacleProperty = new UbiProperty(this,"CodeHexacle",Domain.String.Domain.Make(10,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			CodeInseeCommuneProperty = new UbiProperty(this,"CodeInseeCommune",Domain.String.Domain.Make(5,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			NumeroProperty = new UbiProperty(this,"Numero",Domain.String.Domain.Make(4,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
+			AdresseProperty = new UbiProperty(this,"Adresse",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			ComplementProperty = new UbiProperty(this,"Complement",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			CodePostalProperty = new UbiProperty(this,"CodePostal",UbiString.Domain.Make(10,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			VilleProperty = new UbiProperty(this,"Ville",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			CodePaysProperty = new UbiProperty(this,"CodePays",UbiString.Domain.Make(40,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true),258); CodePaysProperty.SetIsResult(); 
+			Telephone1Property = new UbiProperty(this,"Telephone1",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			Telephone2Property = new UbiProperty(this,"Telephone2",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			FaxProperty = new UbiProperty(this,"Fax",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			EmailProperty = new UbiProperty(this,"Email",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			SiteInternetProperty = new UbiProperty(this,"SiteInternet",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			BureauDistributeurProperty = new UbiProperty(this,"BureauDistributeur",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			CodeHexacleProperty = new UbiProperty(this,"CodeHexacle",UbiString.Domain.Make(10,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			CodeInseeCommuneProperty = new UbiProperty(this,"CodeInseeCommune",UbiString.Domain.Make(5,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			NumeroProperty = new UbiProperty(this,"Numero",UbiString.Domain.Make(4,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
 			// BisTer is an enum; the value BisTerEnum.Aucun means "no suffix" in the migration
 			// below.
 			BisTerProperty = new UbiProperty(this,"BisTer",UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.Outils.BisTerEnum), false),1);
 			IdPaysProperty = new UbiProperty(this,"IdPays",Domain.Guid.NullableDomain);
-			NumeroVoieProperty = new UbiProperty(this,"NumeroVoie",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			CodeDistributionEtrangerProperty = new UbiProperty(this,"CodeDistributionEtranger",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
+			NumeroVoieProperty = new UbiProperty(this,"NumeroVoie",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			CodeDistributionEtrangerProperty = new UbiProperty(this,"CodeDistributionEtranger",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
 			// Pays is looked up by IdPays through the primary key index of IPays.
 			PaysProperty = new UbiProperty(this,"Pays",new UbiDomainThunk("AlteTra.Model.InfosGlobales.IPays"),"IPays.IdxPrimaryKey(IdPays)",256);
 			// IdPays refers to the InstanceId of an IPaieTransactable, which ties the stored Guid

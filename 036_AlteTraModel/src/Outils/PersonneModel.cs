@@ -31,10 +31,10 @@ namespace AlteTra.Model.Outils
 		/// </summary>
 		protected PersonneModel(UbiBaseWorld world, Type type, string name, string externalName) : base(world, type,name,externalName) 
 		{
-			CodeProperty = new UbiProperty(this,"Code",Domain.String.Domain.Make(40,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User),129);
+			CodeProperty = new UbiProperty(this,"Code",UbiString.Domain.Make(40,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User),129);
 			// Nom is created with no extra flags, unlike Prenom.
-			NomProperty = new UbiProperty(this,"Nom",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User),1);
-			PrenomProperty = new UbiProperty(this,"Prenom",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
+			NomProperty = new UbiProperty(this,"Nom",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User),1);
+			PrenomProperty = new UbiProperty(this,"Prenom",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
 			CiviliteProperty = new UbiProperty(this,"Civilite",UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.Outils.CiviliteEnum), false),1);
 			// Sexe is marked as a result and is not registered for data protection, while Civilite
 			// is.

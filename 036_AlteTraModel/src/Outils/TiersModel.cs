@@ -38,18 +38,18 @@ namespace AlteTra.Model.Outils
 		{
 			// Code is limited to 40 characters and, unlike the other strings here, passes no extra
 			// flags to Make.
-			CodeProperty = new UbiProperty(this,"Code",Domain.String.Domain.Make(40,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User),129);
-			RaisonSocialeProperty = new UbiProperty(this,"RaisonSociale",Domain.String.Domain.Make(100,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			SiretProperty = new UbiProperty(this,"Siret",Domain.String.Domain.Make(14,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
+			CodeProperty = new UbiProperty(this,"Code",UbiString.Domain.Make(40,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User),129);
+			RaisonSocialeProperty = new UbiProperty(this,"RaisonSociale",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			SiretProperty = new UbiProperty(this,"Siret",UbiString.Domain.Make(14,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
 			// Siren holds at most 9 characters and Nic at most 5; both are marked as results with
 			// SetIsResult.
-			SirenProperty = new UbiProperty(this,"Siren",Domain.String.Domain.Make(9,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true),2); SirenProperty.SetIsResult(); 
-			NicProperty = new UbiProperty(this,"Nic",Domain.String.Domain.Make(5,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true),2); NicProperty.SetIsResult(); 
+			SirenProperty = new UbiProperty(this,"Siren",UbiString.Domain.Make(9,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true),2); SirenProperty.SetIsResult(); 
+			NicProperty = new UbiProperty(this,"Nic",UbiString.Domain.Make(5,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true),2); NicProperty.SetIsResult(); 
 			// SirenStocke is the only one of the four identifier fields here not marked as a
 			// result, while NicStocke is.
-			SirenStockeProperty = new UbiProperty(this,"SirenStocke",Domain.String.Domain.Make(9,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true));
-			NicStockeProperty = new UbiProperty(this,"NicStocke",Domain.String.Domain.Make(5,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true)); NicStockeProperty.SetIsResult(); 
-			CodeInseeCommuneProperty = new UbiProperty(this,"CodeInseeCommune",Domain.String.Domain.Make(5,UbiReflection.CmpEnum.SameAsDbEngine,UbiReflection.CharConstraintEnum.User,false,true)); CodeInseeCommuneProperty.SetIsResult(); 
+			SirenStockeProperty = new UbiProperty(this,"SirenStocke",UbiString.Domain.Make(9,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
+			NicStockeProperty = new UbiProperty(this,"NicStocke",UbiString.Domain.Make(5,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true)); NicStockeProperty.SetIsResult(); 
+			CodeInseeCommuneProperty = new UbiProperty(this,"CodeInseeCommune",UbiString.Domain.Make(5,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true)); CodeInseeCommuneProperty.SetIsResult(); 
 			// Adresse is resolved through the ITiersAdresse index IdxTiers keyed on this record's
 			// InstanceId; the domain is a thunk naming the interface, so the address model is
 			// looked up by that name.

@@ -13,6 +13,8 @@ using static Valdera.Kernel.Core.UbiGuid;
 using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using Valdera.Kernel.Reflection;
 using System.Resources;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Domains;
 
 namespace AlteTra.Model.PlanPaie {
 

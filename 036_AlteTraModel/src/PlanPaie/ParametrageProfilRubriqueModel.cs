@@ -6,6 +6,7 @@ using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 using Valdera.Script;
+using Valdera.Kernel.Domains;
 
 namespace AlteTra.Model.PlanPaie;
 
