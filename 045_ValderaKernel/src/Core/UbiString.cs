@@ -58,7 +58,7 @@ namespace Valdera.Kernel.Core
 			ParseSpaces(s, pos);
 			int start = pos.Index;
 			int i = start;
-			while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '.' || (extraChars != null && System.Array.IndexOf(extraChars, s[i]) >= 0)))
+			while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || (extraChars != null && System.Array.IndexOf(extraChars, s[i]) >= 0)))
 				i++;
 			pos.Index = i;
 			return s.Substring(start, i - start);

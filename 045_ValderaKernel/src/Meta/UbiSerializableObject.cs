@@ -421,6 +421,8 @@ namespace Valdera.Kernel.Meta
 
 		#region Factory Member Functions
 
+		private static readonly UbiHashtable _factories = new UbiHashtable();
+
 		/// <summary>
 		/// Registered under its name like any factory, so lookups by that name return a factory
 		/// that only throws when asked to create.
@@ -673,8 +675,6 @@ namespace Valdera.Kernel.Meta
 
 		}
 		#endregion
-
-		private static readonly UbiHashtable _factories = new UbiHashtable();
 
 		/// <summary>
 		/// The mapping of string to object
