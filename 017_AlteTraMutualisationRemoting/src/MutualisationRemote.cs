@@ -118,7 +118,8 @@ namespace AlteTra.MutualisationRemoting
                         Hashtable ht = new Hashtable();
                         ht.Add("port", port);
                         ht.Add("name", port.ToString()); // pour éviter une exception lors de l'ouverture de plusieurs DS sur un même poste avec des ports différents
-                        BinaryServerFormatterSinkProvider binaryProvider = new BinaryServerFormatterSinkProvider(ht, null);
+                        // The channel's properties hold no formatter property (Mono refuses them where .NET ignores them).
+                        BinaryServerFormatterSinkProvider binaryProvider = new BinaryServerFormatterSinkProvider();
                         binaryProvider.TypeFilterLevel = TypeFilterLevel.Full;
                         _tsc = new TcpServerChannel(ht, binaryProvider);
                     }
@@ -153,7 +154,7 @@ namespace AlteTra.MutualisationRemoting
                 string hostName = string.Empty;
                 try
                 {
-                    hostName = UbiConfiguration.GetStringValue(Key_IP_LocalHost);
+                    hostName = UbiConfiguration.GetStringValue(Key_IP_LocalHost, null);
                 }
                 catch
                 {
@@ -234,7 +235,7 @@ namespace AlteTra.MutualisationRemoting
 
         private static string _getConfigName(string cheminDS)
         {
-            return cheminDS + "\\" + MutualisationAgentHelper.NomApplication;
+            return System.IO.Path.Combine(cheminDS, MutualisationAgentHelper.NomApplication);
         }
 
         /// <summary>

@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Security;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using System.Runtime.InteropServices;
 
@@ -188,7 +190,7 @@ namespace MutualisationCOM
 		/// </summary>
 		private static void _startDesktopApplication(Guid idSynchro, string cheminUNCPaie, string cheminUNCDossier, string marque, string options, AlteTra.MutualisationProtocol.TypeDeclaration typeDeclaration)
 		{
-			string appChemin = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + MutualisationAgentHelper.NomApplication;
+			string appChemin = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), MutualisationAgentHelper.NomApplication);
 
 			Process process = new Process();
 			try
@@ -287,7 +289,8 @@ namespace MutualisationCOM
 				{
 					// Only the folder path is passed as UNC; cheminUNCPaie is used just to launch
 					// the application.
-					return _agent.TicketSynchronisation(idSynchro, nomDossier, cheminUNCDossier, serveur, login, motPasse, SSPI, marque, options, dateDerniereSynchro, dateAppel, typeDeclaration);
+					return _agent.TicketSynchronisation(idSynchro, nomDossier, cheminUNCDossier, serveur, login, SSPI, marque, options, dateDerniereSynchro, dateAppel, (TypeDeclaration_V2)typeDeclaration,
+						motPasse == null ? null : ProtectedData.Protect(Encoding.Unicode.GetBytes(motPasse), null, DataProtectionScope.CurrentUser), null);
 				}
 				else return Guid.Empty;
 			}
@@ -364,7 +367,7 @@ namespace MutualisationCOM
 				return DateTime.MinValue;
 			}
 
-			return _agent.DerniereDateMetierEnvoyee(idSynchro, typeDeclaration);
+			return _agent.DerniereDateMetierEnvoyee(idSynchro, (TypeDeclaration_V2)typeDeclaration);
 		}
 
 #pragma warning disable 0108
@@ -383,7 +386,7 @@ namespace MutualisationCOM
 				UbiLog.Error("COM", "L'application Déclarations Sociales n'est pas lancée.");
 				return;
 			}
-			_agent.GenererDSIJs(idSynchro, marque, fluxPopulation, cheminFluxDSIJs, welviRixDeclarationInfos, welviRixPortalInfos, welviRixApplicationInfos);
+			_agent.GenererDeclaration(idSynchro, TypeDeclaration_V2.DSIJ, marque, fluxPopulation, cheminFluxDSIJs, welviRixDeclarationInfos, welviRixPortalInfos, welviRixApplicationInfos);
 		}
 
 #pragma warning disable 0108
@@ -402,7 +405,7 @@ namespace MutualisationCOM
 				UbiLog.Error("COM", "L'application Déclarations Sociales n'est pas lancée.");
 				return;
 			}
-			_agent.GenererDADSU(idSynchro, marque, fluxPopulation, cheminFluxDADSU, welviRixDeclarationInfos, welviRixPortalInfos, welviRixApplicationInfos);
+			_agent.GenererDeclaration(idSynchro, TypeDeclaration_V2.DADSU, marque, fluxPopulation, cheminFluxDADSU, welviRixDeclarationInfos, welviRixPortalInfos, welviRixApplicationInfos);
 		}
 
 #pragma warning disable 0108
@@ -421,7 +424,7 @@ namespace MutualisationCOM
 				UbiLog.Error("COM", "L'application Déclarations Sociales n'est pas lancée.");
 				return;
 			}
-			_agent.GenererAttestationsEmployeurs(idSynchro, marque, fluxPopulation, cheminFluxAE, welviRixDeclarationInfos, welviRixPortalInfos, welviRixApplicationInfos);
+			_agent.GenererDeclaration(idSynchro, TypeDeclaration_V2.AttestationEmployeur, marque, fluxPopulation, cheminFluxAE, welviRixDeclarationInfos, welviRixPortalInfos, welviRixApplicationInfos);
 		}
 
 #pragma warning disable 0108

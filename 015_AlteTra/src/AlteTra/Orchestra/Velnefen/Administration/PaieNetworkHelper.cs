@@ -242,6 +242,12 @@ namespace AlteTra.Orchestra.Velnefen.Administration
             }
 
             string root = Path.GetPathRoot(chemin);
+            // Only a network drive has a UNC name (under Mono there is none, and no mpr.dll to ask).
+            if (new DriveInfo(root).DriveType != DriveType.Network)
+            {
+                UNCName = null;
+                return false;
+            }
             StringBuilder builder = new StringBuilder(260);
             int size = 260;
             // WNetGetConnection expects a drive name like "Z:", so the backslash is removed from
