@@ -599,7 +599,7 @@ namespace AlteTra.Report.BindingObjects
 
 				// The factory delegate lets the bound list create a new fraction already linked to
 				// this first fraction.
-				links = new UbiDataBindingLinkProperty<DSNMensuelleBindingObject>(newDataBindingObject: NewDSNAutresFractions);
+				links = new UbiDataBindingLinkProperty<DSNMensuelleBindingObject>(NewDSNAutresFractions);
 
 				// Null when no instance is bound or the model has no list; the property then
 				// returns an empty link set, not null.
@@ -648,7 +648,7 @@ namespace AlteTra.Report.BindingObjects
 
 				// This is a single-valued link exposed as a collection: it holds at most one
 				// element, or none if no first fraction exists.
-				links = new UbiDataBindingLinkProperty<DSNMensuelleBindingObject>(newDataBindingObject: NewDSNPremiereFraction);
+				links = new UbiDataBindingLinkProperty<DSNMensuelleBindingObject>(NewDSNPremiereFraction);
 
 				IDSNMensuelle obj = DSNMensuelleInstance?.DSNPremiereFraction ?? null;
 

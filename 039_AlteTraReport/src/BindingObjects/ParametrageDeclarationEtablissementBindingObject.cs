@@ -104,7 +104,7 @@ namespace AlteTra.Report.BindingObjects
             get => 
                 ((this.ParametrageDeclarationEtablissementInstance != null) && this.ParametrageDeclarationEtablissementInstance.UI_PrendreEtablissementFixe);
             set => 
-                (this.ParametrageDeclarationEtablissementInstance.UI_PrendreEtablissementFixe = value);
+                this.ParametrageDeclarationEtablissementInstance.UI_PrendreEtablissementFixe = value;
         }
 
         public bool PrendreEtablissementPrincipal
@@ -112,7 +112,7 @@ namespace AlteTra.Report.BindingObjects
             get => 
                 ((this.ParametrageDeclarationEtablissementInstance != null) && this.ParametrageDeclarationEtablissementInstance.PrendreEtablissementPrincipal);
             set => 
-                (this.ParametrageDeclarationEtablissementInstance.PrendreEtablissementPrincipal = value);
+                this.ParametrageDeclarationEtablissementInstance.PrendreEtablissementPrincipal = value;
         }
 
         public bool PrendreEtablissementSalarie
@@ -120,7 +120,7 @@ namespace AlteTra.Report.BindingObjects
             get => 
                 ((this.ParametrageDeclarationEtablissementInstance != null) && this.ParametrageDeclarationEtablissementInstance.PrendreEtablissementSalarie);
             set => 
-                (this.ParametrageDeclarationEtablissementInstance.PrendreEtablissementSalarie = value);
+                this.ParametrageDeclarationEtablissementInstance.PrendreEtablissementSalarie = value;
         }
 
         public bool UI_PrendreTiersDeclarant
@@ -128,7 +128,7 @@ namespace AlteTra.Report.BindingObjects
             get => 
                 ((this.ParametrageDeclarationEtablissementInstance != null) && this.ParametrageDeclarationEtablissementInstance.UI_PrendreTiersDeclarant);
             set => 
-                (this.ParametrageDeclarationEtablissementInstance.UI_PrendreTiersDeclarant = value);
+                this.ParametrageDeclarationEtablissementInstance.UI_PrendreTiersDeclarant = value;
         }
 
         public override bool IsPrimaryKeyInValues(IDictionary values) => 

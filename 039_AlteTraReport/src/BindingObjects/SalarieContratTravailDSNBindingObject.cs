@@ -258,7 +258,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                UbiDataBindingLinkProperty<SalarieContratTravailDSNHistoriqueBindingObject> link = new UbiDataBindingLinkProperty<SalarieContratTravailDSNHistoriqueBindingObject>(newDataBindingObject: NewSalarieContratTravailDSNHistoriques);
+                UbiDataBindingLinkProperty<SalarieContratTravailDSNHistoriqueBindingObject> link = new UbiDataBindingLinkProperty<SalarieContratTravailDSNHistoriqueBindingObject>(NewSalarieContratTravailDSNHistoriques);
                 UbiList<ISalarieContratTravailDSNHistorique> instances = this.SalarieContratTravailDSNInstance?.SalarieContratTravailDSNHistoriques;
 
                 if (instances != null)
@@ -293,7 +293,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                UbiDataBindingLinkProperty<SalarieContratTravailDSNPenibiliteBindingObject> link = new UbiDataBindingLinkProperty<SalarieContratTravailDSNPenibiliteBindingObject>(newDataBindingObject: NewSalarieContratTravailDSNPenibilite);
+                UbiDataBindingLinkProperty<SalarieContratTravailDSNPenibiliteBindingObject> link = new UbiDataBindingLinkProperty<SalarieContratTravailDSNPenibiliteBindingObject>(NewSalarieContratTravailDSNPenibilite);
                 UbiList<ISalarieContratTravailDSNPenibilite> instances = this.SalarieContratTravailDSNInstance?.SalarieContratTravailDSNPenibilite;
 
                 if (instances != null)
@@ -329,7 +329,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                UbiDataBindingLinkProperty<SalarieContratTravailDSNLieuTravailBindingObject> link = new UbiDataBindingLinkProperty<SalarieContratTravailDSNLieuTravailBindingObject>(newDataBindingObject: NewSalarieContratTravailDSNLieuTravail);
+                UbiDataBindingLinkProperty<SalarieContratTravailDSNLieuTravailBindingObject> link = new UbiDataBindingLinkProperty<SalarieContratTravailDSNLieuTravailBindingObject>(NewSalarieContratTravailDSNLieuTravail);
                 ISalarieContratTravailDSNLieuTravail instance = this.SalarieContratTravailDSNInstance?.SalarieContratTravailDSNLieuTravail;
 
                 if (instance != null)
@@ -354,7 +354,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                UbiDataBindingLinkProperty<SalarieDADSUBindingObject> link = new UbiDataBindingLinkProperty<SalarieDADSUBindingObject>(newDataBindingObject: NewSalarieDADSU);
+                UbiDataBindingLinkProperty<SalarieDADSUBindingObject> link = new UbiDataBindingLinkProperty<SalarieDADSUBindingObject>(NewSalarieDADSU);
                 // The related employee comes from the DADSU model namespace, not the DSN one, so
                 // it is bound with SalarieDADSUBindingObject.
                 AlteTra.Model.DeclarationDADSU.ISalarieDADSU instance = this.SalarieContratTravailDSNInstance?.SalarieDADSU;

@@ -47,7 +47,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                UbiDataBindingLinkProperty<SalarieContratTravailDSNBindingObject> link = new UbiDataBindingLinkProperty<SalarieContratTravailDSNBindingObject>(newDataBindingObject: NewSalarieContratTravailDSN);
+                UbiDataBindingLinkProperty<SalarieContratTravailDSNBindingObject> link = new UbiDataBindingLinkProperty<SalarieContratTravailDSNBindingObject>(NewSalarieContratTravailDSN);
                 ISalarieContratTravailDSN instance = this.SalarieContratTravailDSNHistoriqueInstance?.SalarieContratTravailDSN;
 
                 if (instance != null)

@@ -67,7 +67,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                UbiDataBindingLinkProperty<ApeBindingObject> link = new UbiDataBindingLinkProperty<ApeBindingObject>(newDataBindingObject: NewApe);
+                UbiDataBindingLinkProperty<ApeBindingObject> link = new UbiDataBindingLinkProperty<ApeBindingObject>(NewApe);
                 AlteTra.Model.InfosGlobales.IApe instance = this.SalarieContratTravailDSNLieuTravailInstance?.Ape;
 
                 if (instance != null)

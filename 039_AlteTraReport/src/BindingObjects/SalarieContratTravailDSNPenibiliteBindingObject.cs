@@ -90,7 +90,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                UbiDataBindingLinkProperty<SalarieContratTravailDSNBindingObject> link = new UbiDataBindingLinkProperty<SalarieContratTravailDSNBindingObject>(newDataBindingObject: NewSalarieContratTravailDSN);
+                UbiDataBindingLinkProperty<SalarieContratTravailDSNBindingObject> link = new UbiDataBindingLinkProperty<SalarieContratTravailDSNBindingObject>(NewSalarieContratTravailDSN);
                 ISalarieContratTravailDSN instance = this.SalarieContratTravailDSNPenibiliteInstance?.SalarieContratTravailDSN;
 
                 if (instance != null)

@@ -60,7 +60,7 @@ namespace AlteTra.Report.BindingObjects
             get => 
                 PaieMainManager.DeclarationDUCSManager.ParametrageDUCSRedacteur.UI_PrendreTiersDeclarant;
             set => 
-                (PaieMainManager.DeclarationDUCSManager.ParametrageDUCSRedacteur.UI_PrendreTiersDeclarant = value);
+                PaieMainManager.DeclarationDUCSManager.ParametrageDUCSRedacteur.UI_PrendreTiersDeclarant = value;
         }
 
         /// <summary>

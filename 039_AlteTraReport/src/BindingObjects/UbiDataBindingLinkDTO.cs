@@ -5,7 +5,11 @@ namespace Valdera.Kernel.DataBinding
 	/// <summary>
 	/// Rows of DTOs linked to a parent DTO, bound by reports as a sub-table.
 	/// </summary>
-	public class UbiDataBindingLinkDTO<T> : List<T>
+	public class UbiDataBindingLinkDTO<T> : List<T> where T : class
 	{
+		/// <summary>
+		/// Null when the list is empty or holds more than one item.
+		/// </summary>
+		public T SingleItem { get { return Count != 1 ? null : this[0]; } }
 	}
 }

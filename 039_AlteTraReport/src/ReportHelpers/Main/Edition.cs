@@ -468,7 +468,7 @@ namespace AlteTra.Report.ReportHelpers.Main
         public Edition(
                         LocalReport localReport,
                         string nomReport,
-                        string marque)
+                        string marque = null)
         {
             _marque = marque;
             // Payslip layouts skip subreport loading and parameter setup here, so callers of those
@@ -511,7 +511,7 @@ namespace AlteTra.Report.ReportHelpers.Main
 
         public Edition(
                         string nomReport,
-                        string marque) : this(null, nomReport, marque)
+                        string marque = null) : this(null, nomReport, marque)
         {
         }
     }

@@ -3,10 +3,11 @@ using System.IO;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
-namespace AlteTra.Report.ReportFromPdf
+namespace AlteTra.Report.ReportHelpers.Main
 {
     /// <summary>
-    /// Fills the fields of a PDF form and stamps a watermark (draft, takeover) across the pages of a PDF.
+    /// Fills the fields of a PDF form, stamps a watermark (draft, takeover) across the pages of a PDF,
+    /// and joins PDFs one after the other.
     /// </summary>
     internal static class PdfHelper
     {
@@ -50,6 +51,24 @@ namespace AlteTra.Report.ReportFromPdf
             return output.ToArray();
         }
 
+        /// <summary>
+        /// The pages of the first PDF, then those of the second; a missing one is skipped.
+        /// </summary>
+        internal static byte[] Concat(byte[] premier, byte[] second)
+        {
+            if (premier == null || second == null)
+            {
+                return premier ?? second;
+            }
+
+            var output = new MemoryStream();
+            var copie = new PdfCopyFields(output);
+            copie.AddDocument(new PdfReader(premier));
+            copie.AddDocument(new PdfReader(second));
+            copie.Close();
+            return output.ToArray();
+        }
+
         private static void Stamp(PdfReader reader, PdfStamper stamper, TypeWaterMark waterMark)
         {
             var texte = waterMark == TypeWaterMark.Brouillon ? "BROUILLON" : "REPRISE";
@@ -60,7 +79,7 @@ namespace AlteTra.Report.ReportFromPdf
                 var content = stamper.GetOverContent(page);
                 content.BeginText();
                 content.SetFontAndSize(font, 80);
-                content.SetRGBColorFill(200, 200, 200);
+                content.SetRgbColorFill(200, 200, 200);
                 content.ShowTextAligned(Element.ALIGN_CENTER, texte, size.Width / 2, size.Height / 2, 45);
                 content.EndText();
             }
