@@ -870,7 +870,7 @@ namespace AlteTra.Velnefen.Main {
             return this.EstProfilPlanPaieOuSalarie(false /* recherche salarie*/, ref iprofil) && iprofil is IBulletinProfil;
         }
 
-        protected bool AccedeEntite() {
+        public bool AccedeEntite() {
             // Plan and comparison runs, and payslip profiles, always have access. Versioned
             // entities have access only when they do not use the folder's current version.
             if(PaieVariablesThread.TypeTraitement == TypeTraitementEnum.PlanPaie || PaieVariablesThread.TypeTraitement == TypeTraitementEnum.Comparaison || this._estProfilBulletin) {
@@ -886,7 +886,7 @@ namespace AlteTra.Velnefen.Main {
             return true;
         }
 
-        protected bool ModifieEntite() {
+        public bool ModifieEntite() {
             // Mapper objects are never modifiable here.
             if(this.IsFromMapper) {
                 return false;

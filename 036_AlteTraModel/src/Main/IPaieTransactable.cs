@@ -157,6 +157,11 @@ namespace AlteTra.Model.Main
         /// </summary>
         bool EstObjetModifiable();
 
+        /// <summary>Versioned entities: whether the entity itself is read and written (else its current version).</summary>
+        bool AccedeEntite();
+
+        bool ModifieEntite();
+
         #endregion
 	}
 }

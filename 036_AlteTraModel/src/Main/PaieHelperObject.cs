@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using AlteTra.Model.DeclarationCICE.Rapport;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.PlanPaie;
+using Valdera.Kernel.Collections;
 
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
@@ -41,6 +46,72 @@ namespace AlteTra.Model.Main
         protected virtual AlteTra.Model.PlanPaie.TypeProfilEnum? GetTypeProfil()
         {
             return null;
+        }
+
+        /// <summary>
+        /// Versions of the entity: the entity object answers (PaieObject in AlteTra.Velnefen), the
+        /// helper reaches it through the model's interfaces.
+        /// </summary>
+        protected bool AccedeEntite() => Transactable.AccedeEntite();
+        protected bool ModifieEntite() => Transactable.ModifieEntite();
+        protected bool EstProfilPlanPaie() => Transactable.EstProfilPlanPaie();
+        protected void CreateVersion() => ((IEntiteVersions)Transactable).CreateVersion();
+        protected bool UpdatePeriodeVersion() => ((IEntitePeriodeVersions)Transactable).UpdatePeriodeVersion();
+        protected IVersion GetVersionEnCours(IEntiteVersions entite, IPaieMainManager mainManager) => entite.VersionEnCours;
+        protected IPeriodeVersion GetVersionPeriodeEnCours(IEntitePeriodeVersions entite, IPaieMainManager mainManager) => entite.VersionEnCours;
+
+        /// <summary>
+        /// Copies into <paramref name="destination"/> the values of the properties both objects
+        /// name alike, except the primary key, the names in <paramref name="exclues"/> and, unless
+        /// <paramref name="recopieLiens"/>, the links to other objects.
+        /// </summary>
+        public static void Duplique(object source, object destination, List<string> exclues = null, bool recopieLiens = true)
+        {
+            UbiBaseObject src = (UbiBaseObject)source, dest = (UbiBaseObject)destination;
+            foreach (UbiProperty propriete in dest.GetFactory().Properties)
+            {
+                UbiProperty proprieteSource = src.GetFactory().GetPropertyByName(propriete.Name);
+                if (proprieteSource == null || propriete.BelongsToPrimaryKey || propriete.IsReadOnly || (exclues != null && exclues.Contains(propriete.Name))
+                    || propriete.Domain is UbiCollection.Domain || (!recopieLiens && !string.IsNullOrEmpty(propriete.ExpressionStr)))
+                    continue;
+                dest.SetPropertyValue(propriete, src.GetPropertyValue(proprieteSource));
+            }
+        }
+
+        /// <summary>
+        /// Forces the version without pay offset while the thread asks for it
+        /// (<see cref="PaieVariablesThread.SansDecalageDePaie"/>); null leaves the choice as it is.
+        /// </summary>
+        public static bool? ForceSansDecalagePaie(object entite, IPaieMainManager mainManager)
+        {
+            return PaieVariablesThread.SansDecalageDePaie ? true : (bool?)null;
+        }
+
+        public static bool? ForceCumulRubriqueSansDecalagePaie(object cumul, IPaieMainManager mainManager)
+        {
+            return ForceSansDecalagePaie(cumul, mainManager);
+        }
+
+        /// <summary>
+        /// Rewrites the company's CICE and BTP rate lists through Load/Save, which keep only the
+        /// years that differ from the built-in rates.
+        /// </summary>
+        public static void CorrigerProprietesCICETaux(ISociete societe)
+        {
+            var tauxCICE = new ListeInfosTauxCICE(societe.MainManager);
+            tauxCICE.Load(-1);
+            tauxCICE.Save();
+            var tauxBTP = new ListeInfosTauxBTP(societe.MainManager);
+            tauxBTP.Load(-1);
+            tauxBTP.Save();
+        }
+
+        /// <summary>
+        /// True when the model runs inside the web platform (hosted by ASP.NET).
+        /// </summary>
+        public static bool IsWebPlatform()
+        {
+            return System.Web.Hosting.HostingEnvironment.IsHosted;
         }
 
         /// <summary>
