@@ -421,7 +421,7 @@ namespace Valdera.Kernel.DataBinding
             throw new UbiException("Invalid call on abstract class");
         }
 
-        public UbiCollection AllObjects()
+        public virtual UbiCollection AllObjects()
         {
             // The context is disposed once Query returns, so the collection must not depend on it
             // staying open.
@@ -429,7 +429,7 @@ namespace Valdera.Kernel.DataBinding
                 return context.QueryContext.Query();
         }
 
-        public UbiCollection ObjectsSuchThat(string suchThat, string sortExpression)
+        public virtual UbiCollection ObjectsSuchThat(string suchThat, string sortExpression)
         {
             return ObjectsSuchThat(suchThat, sortExpression, null, -1, -1);
         }
