@@ -243,6 +243,10 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
                 _dsij.SetTerminee(terminee);
             }
 
+            string IDeclarationSuivi.Resume => _dsij.Resume;
+
+            Guid IDeclarationSuivi.IdDeclarationSuivi => _dsij.IdDeclarationSuivi;
+
 
             #endregion
 
@@ -306,7 +310,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
                     switch (filtre)
                     {
                         case DeclarationsHelper.FiltreEnum.Encours:
-                            if (dsij.Statut == StatutDSIJ.Encours)
+                            if (dsij.Statut == StatutDSIJ.EnCours)
                                 _innerListe.Add(new InfoDSIJ(dsij));
                             break;
                         case DeclarationsHelper.FiltreEnum.Envoyees:

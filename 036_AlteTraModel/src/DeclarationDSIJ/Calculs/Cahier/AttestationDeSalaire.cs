@@ -141,3 +141,58 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
     }
 #pragma warning restore 1591
 }
+
+namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
+{
+    /// <summary>
+    /// Attestation de salaire DSIJ : racine du flux XML, avec le contexte du salarié.
+    /// </summary>
+    [Serializable()]
+    public class AttestationDeSalaire : Package_AttestationDeSalaire
+    {
+        private Package_ContexteSalarie_Plus _contexteSalarie;
+
+        /// <summary>
+        /// Tables de référence de la DSIJ, lues par les rubriques pour leurs libellés.
+        /// </summary>
+        public static ListeTables ListeTables { get; set; }
+
+        public AttestationDeSalaire() : base(null)
+        {
+            _contexteSalarie = new Package_ContexteSalarie_Plus(this);
+        }
+
+        public Package_ContexteSalarie_Plus ContexteSalarie
+        {
+            get { return _contexteSalarie; }
+            set { throw new Exception("Cannot set read-only property "); }
+        }
+
+        /// <summary>
+        /// L'attestation est initiale (ni rectificative, ni reprise).
+        /// </summary>
+        [XmlIgnore]
+        public bool Initiale { get; set; }
+
+        /// <summary>
+        /// Calcule les rubriques du flux.
+        /// </summary>
+        public void CalculerFlux()
+        {
+            Calcule();
+        }
+
+        /// <summary>
+        /// Retourne le message de la première rubrique incomplète, ou null.
+        /// </summary>
+        public string VerifierFlux()
+        {
+            return Verifie();
+        }
+
+        protected override List<Class_Base> GetEnfants()
+        {
+            return new List<Class_Base>(base.GetEnfants()) { _contexteSalarie };
+        }
+    }
+}

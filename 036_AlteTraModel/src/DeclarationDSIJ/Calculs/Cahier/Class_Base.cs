@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
+using AlteTra.Model.Main.Binding;
 
 namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
 {
@@ -8,15 +10,38 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
     /// rubriques enfants, calcul, vérification des champs obligatoires et présence dans le flux.
     /// </summary>
     [Serializable()]
-    public abstract class Class_Base
+    public abstract class Class_Base : PaieGenericDataSource
     {
         /// <summary>
-        /// Constructeur ; chaque rubrique garde elle-même, si besoin, le lien typé vers sa parente.
+        /// Types de reprise d'activité (table RepriseActivite).
+        /// </summary>
+        public const string RepriseActivite_Type_NRP = "NRP";
+        public const string RepriseActivite_Type_RPE = "RPE";
+        public const string RepriseActivite_Type_RPI = "RPI";
+        public const string RepriseActivite_Type_TPE = "TPE";
+        public const string RepriseActivite_Type_TPI = "TPI";
+        public const string RepriseActivite_Type_MME = "MME";
+        public const string RepriseActivite_Type_MMI = "MMI";
+
+        /// <summary>
+        /// Devise des montants de revenus.
+        /// </summary>
+        public const string Devise_Euro = "EUR";
+
+        /// <summary>
+        /// Constructeur.
         /// </summary>
         /// <param name="parent">Rubrique parente de l'instance.</param>
         protected Class_Base(Class_Base parent)
         {
+            Parent = parent;
         }
+
+        /// <summary>
+        /// Rubrique parente de l'instance (null pour la racine).
+        /// </summary>
+        [XmlIgnore]
+        public Class_Base Parent { get; }
 
         /// <summary>
         /// Rubriques enfants de l'instance ; aucune à ce niveau.
@@ -66,27 +91,6 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
                 }
             }
             return null;
-        }
-
-        /// <summary>
-        /// Message d'un champ obligatoire non renseigné.
-        /// </summary>
-        public virtual string MessageChampObligatoire(string propertyName)
-        {
-            return " - Le champ " + propertyName + " est obligatoire.";
-        }
-
-        /// <summary>
-        /// Affecte la valeur au champ et indique si elle a changé.
-        /// </summary>
-        protected bool SetValue<T>(ref T champ, T valeur, string nomPropriete)
-        {
-            if (Equals(champ, valeur))
-            {
-                return false;
-            }
-            champ = valeur;
-            return true;
         }
     }
 }

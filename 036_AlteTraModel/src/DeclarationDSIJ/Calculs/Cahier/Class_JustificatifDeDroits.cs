@@ -300,7 +300,7 @@ public abstract class Class_JustificatifDeDroits : Class_Base
 		for (int i = 0; i < Periode; i++)
 		{
 			_salarie.Revenu.PeriodesTheoriques.Add(new Package_Revenu.Periode(ubiDate.BegOfMonth.ToDateTime(), ubiDate.ToDateTime()));
-			ubiDate = ubiDate.BegOfMonth.AddDays(-1L);
+			ubiDate = ubiDate.BegOfMonth.AddDays(-1);
 		}
 		int year = Fin.Value.Year;
 		// Salary back-pay entry j covers the whole calendar year j + 1 years before the year of
