@@ -104,7 +104,7 @@ namespace AlteTra.Report.BindingObjects
 		[DataObjectMethodAttribute(DataObjectMethodType.Select, true)]
 		public new List<ParametrageDSIJEmetteurBindingObject> SelectObjectsSuchThat(IDictionary values, string sortExpression)
 		{
-			return base.SelectObjectsSuchThat(values, sortExpression).ConvertAll(delegate (ParametrageDeclarationEtablissementBindingObject item) { return (ParametrageDSIJEmetteurBindingObject)item; });
+			return base.SelectObjectsSuchThat(values, sortExpression).ConvertAll(delegate (UbiDataBindingObject item) { return (ParametrageDSIJEmetteurBindingObject)item; });
 		}
 	}
 }

@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel;
+using Valdera.Kernel.DataBinding;
+using Valdera.Kernel.Meta;
+
+namespace AlteTra.Report.BindingObjects
+{
+    /// <summary>
+    /// Manager du type business object liaison ParametrageDSIJEmployeurBindingManager.
+    /// </summary>
+    public class ParametrageDSIJEmployeurBindingManager : ParametrageDeclarationEtablissementBindingManager
+    {        
+        public ParametrageDSIJEmployeurBindingManager()
+        {
+        }
+                
+        /// <summary>
+        /// Lists all establishment declaration settings, not only the employer daily-allowance one,
+        /// so the elements may be of other types.
+        /// </summary>
+        public override UbiCollection AllObjects()
+        {
+            return PaieMainManager.DeclarationsManager.GetAllParametrageDeclarationEtablissements();
+        }
+        
+
+        /// <summary>
+        /// Wraps the single employer setting; returns null when none exists yet so forms can offer
+        /// creation instead.
+        /// </summary>
+        [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, true)]
+        public ParametrageDSIJEmployeurBindingObject SelectSingleton()
+        {
+            AlteTra.Model.DeclarationDSIJ.IParametrageDSIJEmployeur parametrageDSIJEmployeur = PaieMainManager.DeclarationDSIJManager.ParametrageDSIJEmployeur;
+            if (parametrageDSIJEmployeur == null)
+                return null;
+            ParametrageDSIJEmployeurBindingObject bindingObject = new ParametrageDSIJEmployeurBindingObject();
+            bindingObject.SetBusinessObject(parametrageDSIJEmployeur);
+            return bindingObject;
+        }       
+        
+        public override UbiDataBindingObject NewBindingObject (UbiTransactable transactable)
+        {
+            UbiDataBindingObject newBindingObject = new ParametrageDSIJEmployeurBindingObject();
+            newBindingObject.SetBusinessObject(transactable);
+            return newBindingObject;
+        }
+        
+        public override System.Type DataBindingObjectType
+        {
+            get
+            {
+                return typeof(ParametrageDSIJEmployeurBindingObject);
+            }
+        }
+        
+        public override UbiCollection ObjectsSuchThat(string suchThat, string sortExpression)
+        {
+            // Filters the general establishment settings; the middle argument is always empty.
+            return PaieMainManager.DeclarationsManager.GetParametrageDeclarationEtablissements(suchThat, string.Empty, sortExpression);
+        }
+        
+        public override UbiTransactable SelectObject(System.Collections.IDictionary keys)
+        {
+            // Keys are ignored because the employer setting is a single record.
+            return PaieMainManager.DeclarationDSIJManager.ParametrageDSIJEmployeur;
+        }
+        #region ObjectDataSource
+        [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, true)]
+        public List<ParametrageDSIJEmployeurBindingObject> SelectObjects()
+        {
+            // The cast assumes every listed setting is the employer daily-allowance type; any
+            // other setting in the list throws an invalid cast here.
+            return base.SelectObjects().ConvertAll(delegate(ParametrageDeclarationEtablissementBindingObject item){return (ParametrageDSIJEmployeurBindingObject)item;});
+        }
+        
+        [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, true)]
+        public ParametrageDSIJEmployeurBindingObject Select(System.Collections.IDictionary keys)
+        {
+            // Because SelectObject ignores the keys, this always returns the single employer
+            // setting when it exists.
+            return (ParametrageDSIJEmployeurBindingObject)base.Select(keys);
+        }
+
+
+        [System.ComponentModel.DataObjectMethod(System.ComponentModel.DataObjectMethodType.Select, true)]
+        public List<ParametrageDSIJEmployeurBindingObject> SelectObjectsSuchThat(System.Collections.IDictionary values, string sortExpression)
+        {
+            // The same cast applies here as in SelectObjects, so the filter must restrict results
+            // to the employer daily-allowance type.
+            return base.SelectObjectsSuchThat(values, sortExpression).ConvertAll(delegate(UbiDataBindingObject item) { return (ParametrageDSIJEmployeurBindingObject)item; });
+        }
+        #endregion
+    }
+}
