@@ -281,6 +281,14 @@ namespace Valdera.Kernel.Core
 				return val == null ? "" : Format(Unbox(val), Scale);
 			}
 
+			/// <summary>
+			/// Typed text uses the separators EditFormat writes (thousands, decimal).
+			/// </summary>
+			public override object EditParse(UbiPropertyContainer obj, string propertyName, string val, UbiErrorContainer errors)
+			{
+				return base.EditParse(obj, propertyName, val == null ? null : UbiReal.Canonicalize(val), errors);
+			}
+
 			public override object EvalUnary(UbiOperator op, object val)
 			{
 				if (val == null)

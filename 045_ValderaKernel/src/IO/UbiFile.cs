@@ -337,9 +337,9 @@ namespace Valdera.Kernel.IO
 		{
 			// An empty string stays empty, with no separator added. Callers such as CreateZipFile
 			// rely on this to tell "no directory" apart.
-			s = s.Replace('/', '\\');
-			if (s.Length > 0 && !s.EndsWith("\\"))
-				s += "\\";
+			s = s.Replace('/', Path.DirectorySeparatorChar);
+			if (s.Length > 0 && !s.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				s += Path.DirectorySeparatorChar;
 			return s;
 		}
 

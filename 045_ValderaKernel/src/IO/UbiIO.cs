@@ -127,16 +127,16 @@ namespace Valdera.Kernel.IO
 		{
 			// An empty or null directory means the current directory.
 			string baseDir = Path.GetFullPath(string.IsNullOrEmpty(dstDirName) ? "." : dstDirName);
-			if (!baseDir.EndsWith("\\"))
+			if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
 			{
-				baseDir += "\\";
+				baseDir += Path.DirectorySeparatorChar;
 			}
 			// Resolving ".." segments before the prefix check stops an entry from landing outside
 			// the base. For example, base c:\out\ with entry "../x.txt" resolves to c:\x.txt and
 			// is rejected.
-			string fullPath = Path.GetFullPath(Path.Combine(baseDir, entryName.Replace('/', '\\')));
+			string fullPath = Path.GetFullPath(Path.Combine(baseDir, entryName.Replace('/', Path.DirectorySeparatorChar)));
 			if (!fullPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase)
-				&& !fullPath.Equals(baseDir.TrimEnd('\\'), StringComparison.OrdinalIgnoreCase))
+				&& !fullPath.Equals(baseDir.TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
 			{
 				throw new UbiException("Entry is outside of the output directory: " + entryName);
 			}

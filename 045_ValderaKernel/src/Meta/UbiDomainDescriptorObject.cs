@@ -558,7 +558,10 @@ namespace Valdera.Kernel.Meta
             VariantString = 4,
             VariantBoolean = 5,
             VariantDate = 6,
-            VariantEnumeration = 7
+            VariantEnumeration = 7,
+            Decimal = VariantDecimal,
+            Numeric = VariantDecimal,
+            Montant = VariantDecimal,
         }
 
     }

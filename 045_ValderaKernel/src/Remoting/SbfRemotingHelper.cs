@@ -28,7 +28,7 @@ namespace Valdera.Kernel.Remoting
       properties["port"] = port;
       properties["name"] = channelName; // needed for callback purpose;
       BinaryServerFormatterSinkProvider serverProvider;
-      serverProvider = new BinaryServerFormatterSinkProvider(properties, null);
+      serverProvider = new BinaryServerFormatterSinkProvider(); // the channel properties are none of its own (Mono rejects them)
       serverProvider.TypeFilterLevel = TypeFilterLevel.Full;
       if (provider != null)
       {

@@ -547,7 +547,11 @@ namespace Valdera.Kernel.Threading
             /// <summary> Demande d'annulation </summary> 
             CancelRequested,
             /// <summary> L'annulation a été confirmée </summary> 
-            Canceled
+            Canceled,
+            CancelationRequested = CancelRequested,
+            Cancelled = Canceled,
+            Working = InProgress,
+            Error = Failed,
         }
 
         /// <summary> Statut du thread</summary>
