@@ -40,6 +40,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         /// <summary>
         /// Contrôle Générique: Minimum d'occurences
         /// </summary>
-        SIM = 8
+        SIM = 8,
+        UI = 9,
     }
 }

@@ -12,7 +12,9 @@ namespace AlteTra.CalculsDADSU.Cahier
         {
             AffichageOuLecture,
             Controle,
-            Envoi
+            Envoi,
+            ENVOI = Envoi,
+            NONE,
         }
 
         public abstract Main.SourceDADSU_Cahier Source

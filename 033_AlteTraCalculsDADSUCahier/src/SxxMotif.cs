@@ -16,7 +16,14 @@ namespace AlteTra.CalculsDADSU.Cahier
         /// </summary>
         public enum TypeMotif
         {
-            DebutSeul, FinSeul, AmisDebutFin, AmisFinDebut
+            DebutSeul, FinSeul, AmisDebutFin, AmisFinDebut,
+            Entree = DebutSeul,
+            Sortie = FinSeul,
+            Encadrement,
+            Changement,
+            Performance,
+            Autre,
+            Contrat,
         }
 
         /// <summary>

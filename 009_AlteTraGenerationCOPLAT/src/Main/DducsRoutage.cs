@@ -22,7 +22,9 @@ namespace AlteTra.GenerationCOPLAT.Main
 		/// </summary>
 		Urssaf,//1
 		Assedic,//2
-		Retraite//3
+		Retraite,//3
+		RecapituCotisationsOrdre = Urssaf,
+		DadsURetraite = Retraite,
 	}
 	#endregion Enumération MessageDducs
 }

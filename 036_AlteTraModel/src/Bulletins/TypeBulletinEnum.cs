@@ -19,6 +19,8 @@ namespace AlteTra.Model.Bulletins
 		[EnumMemberPosition(1)]
 		RepriseCPEnCours = 1,
 		[EnumMemberPosition(2)]
-		RepriseCPPrecedent = 2
+		RepriseCPPrecedent = 2,
+		Normal = Bulletin,
+		Ouvert = 3,
 	}
 }

@@ -19,6 +19,7 @@ namespace AlteTra.Model.Bulletins
 		[EnumMemberPosition(1)]
 		Modele2 = 1,
 		[EnumMemberPosition(2)]
-		Modele3 = 2
+		Modele3 = 2,
+		SansIndication = 3,
 	}
 }

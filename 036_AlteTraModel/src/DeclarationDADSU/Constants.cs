@@ -357,6 +357,8 @@ namespace AlteTra.Model.DeclarationDADSU
         /// V01X17 (04/2017)
         /// </summary>
         [EnumMemberPosition(12)]
-        V01X17 = 12
+        V01X17 = 12,
+        v019_01 = V01X09,
+        Undefined = -1,
     }
 }

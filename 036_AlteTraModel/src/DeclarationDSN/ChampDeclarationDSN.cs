@@ -28,5 +28,8 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         [EnumMemberPosition(2)]
         Agricole = 2,
+        RegimeGeneral = General,
+        RegimeAgricole = Agricole,
+        Aucun = 3,
     }
 }

@@ -83,7 +83,18 @@ namespace AlteTra.Model.DeclarationDSN
         /// P26V01.
         /// </summary>
         [EnumMemberPosition(11)]
-        P26V01 = 11
+        P26V01 = 11,
+        Aucune = -1,
+        V6 = P18V01,
+        V2 = P02V01,
+        V01N01S01 = PHASE1V1,
+        V01N03S01 = P03V01,
+        P03V02 = P18V01,
+        Revision11 = P18V01,
+        V20201201 = P21V01,
+        V20240101 = P24V01,
+        V20150201 = P02V01,
+        Version10 = P24V01,
     }
 
     /// <summary>
@@ -178,7 +189,8 @@ namespace AlteTra.Model.DeclarationDSN
         /// Déclaration de néant PASRAU.
         /// </summary>
         [EnumMemberPosition(4)]
-        NeantPASRAU = 4
+        NeantPASRAU = 4,
+        Normale = Normal,
     }
 
     /// <summary>
@@ -198,7 +210,13 @@ namespace AlteTra.Model.DeclarationDSN
         /// Régime Agricole MSA.
         /// </summary>
         [EnumMemberPosition(1)]
-        Agricole = 1
+        Agricole = 1,
+        RegimeGeneral = General,
+        Generale = General,
+        ArrcoAgirc = 2,
+        Agent = 3,
+        Tiers = 4,
+        Prive = 5,
     }
 
     /// <summary>

@@ -68,7 +68,8 @@ namespace AlteTra.Model.DeclarationDSN
         [EnumMemberPosition(2)]
         OBFinContrat = FinContrat,
         [EnumMemberPosition(8)]
-        AmorcageDonneesVariables = SignalAmorcage
+        AmorcageDonneesVariables = SignalAmorcage,
+        Undefined = Aucun,
     }
 
     /// <summary>
@@ -88,7 +89,8 @@ namespace AlteTra.Model.DeclarationDSN
         ///PASRAUTransitoire
         /// </summary>
         [EnumMemberPosition(1)]
-        PASRAUTransitoire = 0
+        PASRAUTransitoire = 0,
+        Prelevement = PASRAUMensuelle,
     }
 
     /// <summary>

@@ -134,6 +134,7 @@ namespace AlteTra.Model.Declarations
 		EnumMemberPosition(2)
 		]
 		DonneeExterne,
+		Script = Formule,
 	}
 
 	/// <summary>

@@ -284,7 +284,8 @@ namespace AlteTra.Model.Dossier
         [EnumMemberPosition(21)]
         RAFP = 21,
         [EnumMemberPosition(22)]
-        CAVEC = 22
+        CAVEC = 22,
+        CCSS = 23,
     }
 
     /// <summary>
@@ -323,6 +324,7 @@ namespace AlteTra.Model.Dossier
         PhasePrefiguration = 2,
 
         [EnumMemberPosition(3)]
-        Active = 3
+        Active = 3,
+        Absent = NonActive,
     }
 }

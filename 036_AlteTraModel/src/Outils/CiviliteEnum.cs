@@ -26,6 +26,8 @@ namespace AlteTra.Model.Outils
         /// Mlle
         /// </summary>
         [EnumMemberPosition(2)]
-        Mlle = 2
+        Mlle = 2,
+        Monsieur = M,
+        Aucune = 3,
     }
 }

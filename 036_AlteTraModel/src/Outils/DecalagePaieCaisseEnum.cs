@@ -26,6 +26,7 @@ namespace AlteTra.Model.Outils
         /// Sans maîtrise de la date en plan de paie.
         /// </summary>
         [EnumMemberPosition(2)]
-        InterditDecalage = 2
+        InterditDecalage = 2,
+        Normal = Automatique,
     }
 }

@@ -32,7 +32,8 @@ namespace AlteTra.Model.Outils
         /// Echéance au 15 avec décalage.
         /// </summary>
         [EnumMemberPosition(3)]
-        Echeance15_AvecDecalage = 3
+        Echeance15_AvecDecalage = 3,
+        Inconnue = 4,
 
     }
 }

@@ -14,6 +14,7 @@ namespace AlteTra.Model.Outils
         Application,
 
         [EnumMemberPosition(1)]
-        PaieExterne
+        PaieExterne,
+        Standard = Application,
     }
 }

@@ -15,6 +15,7 @@ namespace AlteTra.Model.PlanPaie
         DureeDePrise = 1 << 4,
         DelaiDePrise = 1 << 5,
         MoisInitialisation = 1 << 6,
-        Tout = (1 << 7) - 1
+        Tout = (1 << 7) - 1,
+        Aucun = 0,
     }
 }

@@ -31,6 +31,7 @@ namespace AlteTra.Model.PlanPaie
 		/// </summary>
 		[EnumMemberPosition(2)]
 		PremiereCotisation = 2,
+		ALaDemande = 3,
 
 	}
 }

@@ -39,5 +39,6 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         [EnumMemberPositionAttribute(4)]
 		BaseEtMontant = 4,
+		Evenement = 5,
 	}
 }

@@ -45,5 +45,6 @@ namespace AlteTra.Model.PlanPaie
 		/// </summary>
 		[EnumMemberPositionAttribute(5)]
 		Annuelle = 5,
+		NonRenseigne = Aucune,
 	}
 }

@@ -26,7 +26,10 @@ namespace AlteTra.Model.PlanPaie {
 		{
 			ProfilsModifies,
 			ProfilsAffectes,
-			Tous
+			Tous,
+			ProfilsOuverts,
+			PrevisionAffectee,
+			EnValeur,
 		}
 
 		private enum _typeFiltreFront

@@ -20,6 +20,12 @@ namespace AlteTra.Model.PlanPaie
         /// Période de travail
         /// </summary>
         [EnumMemberPositionAttribute(1)]
-        PeriodeTravail = 1
+        PeriodeTravail = 1,
+        Cumul = PeriodeCumul,
+        DateDebutAvecRecouvrement = 2,
+        ValiditeBulletin = 3,
+        Debut = 4,
+        Embauche = 5,
+        DateDemande = 6,
 	}
 }

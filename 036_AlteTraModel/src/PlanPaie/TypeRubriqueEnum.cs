@@ -32,6 +32,7 @@ namespace AlteTra.Model.PlanPaie
         /// Prélèvement à la source
         /// </summary>
 		[EnumMemberPositionAttribute(3)]
-		Pas = 3
+		Pas = 3,
+		Brute = Brut,
 	}
 }

@@ -38,6 +38,7 @@ namespace AlteTra.Model.PlanPaie
         /// Nombre décimal.
         /// </summary>
         [EnumMemberPositionAttribute(4)]
-        Decimal = 0
+        Decimal = 0,
+        Variable = 5,
 	}
 }

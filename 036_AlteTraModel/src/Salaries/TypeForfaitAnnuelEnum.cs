@@ -18,5 +18,6 @@ namespace AlteTra.Model.Salaries
 		Heures = 1,
 		[EnumMemberPosition(2)]
 		Jours = 2,
+		Absence = Aucun,
 	}
 }

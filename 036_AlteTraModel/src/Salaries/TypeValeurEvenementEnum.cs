@@ -18,5 +18,6 @@ namespace AlteTra.Model.Salaries
 		Jours = 1,
 		[EnumMemberPosition(2)]
 		Heures = 2,
+		Montant = 3,
 	}
 }

@@ -18,6 +18,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             /// Définition du montant des acomptes effectué par DSN.
             /// </summary>
             Mixte = 1,
+            NA = 2,
         }
     }
 }

@@ -27,7 +27,10 @@ namespace AlteTra.CalculsDADSU.Main
 			Aucune = 1,
 			ChargementPartiel = 2,
 			GenerationPartielle = 4,
-			EnregistrementPartiel = 8
+			EnregistrementPartiel = 8,
+			DateFinEmploi = 16,
+			EvenementsParSalarie = 32,
+			DateFinSalarie = 64,
 		}
 
 		private Optimisations _optimisationsActivees = Optimisations.Aucune;

@@ -40,6 +40,27 @@ namespace AlteTra.CalculsDADSU.Main
         /// <summary>
         /// AttestationEmployeur 
         /// </summary>
-        AttestationEmployeur = 8
+        AttestationEmployeur = 8,
+        Undefined = Aucun,
+        DeclarationIP = IP,
+        DeclarationIRC = IRC,
+        Btp = CaissesCongesIntemperiesBTP,
+        LecteurDADSTransfertDADSUD = 9,
+        Actualisation = 10,
+        Salarie = 11,
+        SalarieModifier = 12,
+        VoletSocial_Message8 = 13,
+        DsfMode = 14,
+        ControleDADSUEmployeurPAR = 15,
+        DeclarationAnticipee = 16,
+        AttestationSalairesAn = 17,
+        AttestationSalairesComplementaire = 18,
+        AttestationSalaireSubrogation = 19,
+        ArretTravail = 20,
+        AttestationAbsenceMaladieIJ = 21,
+        Premier = 22,
+        Rectificatif = 23,
+        AnnuleEtRemplace = 24,
+        Creation = 25,
     }
 }

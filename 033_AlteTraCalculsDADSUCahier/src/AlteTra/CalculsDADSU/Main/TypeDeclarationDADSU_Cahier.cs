@@ -35,6 +35,12 @@ namespace AlteTra.CalculsDADSU.Main
         /// <summary>
         /// Annulé (61)
         /// </summary>
-        Annule = 61
+        Annule = 61,
+        NT = Neant,
+        EspeceNonTechnique = 62,
+        AttestationAbsenceMaladieIJ = 63,
+        AttestationSalaireSubrogation = 64,
+        Declaration_White = 65,
+        Declaration_W = Declaration_White,
     }
 }

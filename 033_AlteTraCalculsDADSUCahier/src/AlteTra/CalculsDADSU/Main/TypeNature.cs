@@ -20,6 +20,11 @@ namespace AlteTra.CalculsDADSU.Main
         /// <summary>
         /// Numérique
         /// </summary>
-        Numerique
+        Numerique,
+        Decimal = Numerique,
+        TypeNatureIsNum = Numerique,
+        TypeNatureIsDate = Date,
+        DateHeure,
+        Inconnu,
     }
 }

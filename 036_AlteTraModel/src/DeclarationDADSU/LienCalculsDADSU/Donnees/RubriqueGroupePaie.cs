@@ -54,7 +54,9 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
             Fillon = 1,
             Cice = 2,
             Aucun = 3,
-            FillonEtCice = 4
+            FillonEtCice = 4,
+            NonRenseigne = Indetermine,
+            Defaut = 5,
         }
 
         private void DecodeBeneficieFillonCice(string value)

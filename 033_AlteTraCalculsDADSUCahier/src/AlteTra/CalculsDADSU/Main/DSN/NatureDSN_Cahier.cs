@@ -17,5 +17,7 @@ namespace AlteTra.CalculsDADSU.Main.DSN
         RepriseHistorique = 6,
         FinContratUnique = 7,
         SignalAmorcage = 8,
+        Mensuelle = DSNMensuelle,
+        All = 9,
     }
 }

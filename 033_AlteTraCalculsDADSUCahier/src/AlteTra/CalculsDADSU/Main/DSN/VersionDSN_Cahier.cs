@@ -68,6 +68,24 @@ namespace AlteTra.CalculsDADSU.Main.DSN
         /// <summary>
         /// P26V01 (Année 2020 - DSN Phase 3) Validation fin juin
         /// </summary>
-        P26V01 = 12
+        P26V01 = 12,
+        DSN = PHASE1V1,
+        P01 = PHASE1V1,
+        V01 = PHASE1V1,
+        DSNP2 = P02V01,
+        DSNP3 = P03V01,
+        DSNP4 = P03V01,
+        DSNP7 = P03V01,
+        DSNP8 = P03V01,
+        DSNP9 = P03V01,
+        DSN_CT2017_V01 = P03V01,
+        DSN3_CT2018_V13_AO_2018_12_28 = P18V01,
+        P20 = P20V01,
+        V2020 = P20V01,
+        DSN5_CT2020_1_P3V15 = P20V01,
+        DSN10_CT2024 = P24V01,
+        DSN10_CT2024_4_P11V22 = P24V01,
+        _10_0_ = P24V01,
+        Chorus_1 = 13,
     }
 }
