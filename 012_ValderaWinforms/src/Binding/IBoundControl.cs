@@ -4,6 +4,8 @@ using System.Windows.Forms;
 
 using Valdera.Kernel.Domains.Validators;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("AlteTra.Winforms")]
+
 namespace Valdera.Winforms.Binding
 {
 	/// <summary>
@@ -28,7 +30,7 @@ namespace Valdera.Winforms.Binding
 
 		String ValueAsString { get; set; }
 
-		Valdera.Winforms.Controls.UbiLabel Label { get; set; }
+		Label Label { get; set; }
 
 		String RegularExpression { get; set; }
 

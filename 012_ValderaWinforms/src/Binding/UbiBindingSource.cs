@@ -45,7 +45,7 @@ namespace Valdera.Winforms.Binding
             _parentContainer = parentContainer;
         }
 
-        protected UbiForm ParentForm
+        protected IUbiBindingForm ParentForm
         {
             get
             {
@@ -54,18 +54,18 @@ namespace Valdera.Winforms.Binding
                     // This test is true only when the container's type is UbiForm itself or a base
                     // of it; any other container is treated as a Control and its form is looked
                     // up.
-                    if (ParentContainer.GetType().IsAssignableFrom(typeof(UbiForm)))
+                    if (ParentContainer.GetType().IsAssignableFrom(typeof(IUbiBindingForm)))
                     {
-                        _parentForm = (UbiForm)ParentContainer;
+                        _parentForm = (IUbiBindingForm)ParentContainer;
                     }
                     else 
-                        _parentForm = (UbiForm)((Control)ParentContainer).FindForm();
+                        _parentForm = (IUbiBindingForm)((Control)ParentContainer).FindForm();
                 }
                 return _parentForm;
             }
         }
 
-        private UbiForm _parentForm;
+        private IUbiBindingForm _parentForm;
 
         [Browsable(false)]
         public IBindingSourceContainer ParentContainer
@@ -620,7 +620,7 @@ namespace Valdera.Winforms.Binding
             {
                 UbiErrorContainer _errors =
                     UbiDataBindingTransactionHelper.DeleteObject(this.DataBindingManager, (UbiDataBindingObject)this.List[index]);
-                if (_errors.ErrorCount > 0) UbiValidationSummary.ShowErrors(ParentForm, "Erreur en suppression", _errors);
+                if (_errors.ErrorCount > 0) UbiValidationSummary.ShowErrors((Form)ParentForm, "Erreur en suppression", _errors);
             }
             // Runs whether or not the delete reported errors.
             base.RemoveAt(index);
@@ -633,7 +633,7 @@ namespace Valdera.Winforms.Binding
             {
                 UbiErrorContainer _errors =
                     UbiDataBindingTransactionHelper.DeleteObject(this.DataBindingManager, (UbiDataBindingObject)value);
-                if (_errors.ErrorCount > 0) UbiValidationSummary.ShowErrors(ParentForm, "Erreur en suppression", _errors);
+                if (_errors.ErrorCount > 0) UbiValidationSummary.ShowErrors((Form)ParentForm, "Erreur en suppression", _errors);
             }
             base.Remove(value);
             this._reloadFormControls();
@@ -755,7 +755,7 @@ namespace Valdera.Winforms.Binding
                     UbiDataBindingTransactionHelper.SubmitTransaction(this.DataBindingManager, this.DataBindingObject);
                 if (_errors.ErrorCount > 0)
                 {
-                    UbiValidationSummary.ShowErrors(ParentForm, "Erreur en mise à jour", _errors);
+                    UbiValidationSummary.ShowErrors((Form)ParentForm, "Erreur en mise à jour", _errors);
                     _retVal = false;
                 }
             }

@@ -36,7 +36,7 @@ namespace Valdera.Winforms.Binding
 			{
 				// Unbound controls are only handled when they are one of the two Janus combo
 				// types.
-				if (!typeof(Valdera.Winforms.Controls.UbiJanusUIComboBox).IsAssignableFrom(control.GetType()) && !typeof(Valdera.Winforms.Controls.UbiJanusCheckedComboBox).IsAssignableFrom(control.GetType()))
+				if (!typeof(IUbiEnumUIComboBox).IsAssignableFrom(control.GetType()) && !typeof(IUbiEnumCheckedComboBox).IsAssignableFrom(control.GetType()))
 					return;
 			}
 			Type propType = null;
@@ -44,30 +44,30 @@ namespace Valdera.Winforms.Binding
 			{
 				propType = UbiBoundControlHelper.BoundPropertyType(boundControl);
 			}
-			else if (typeof(Valdera.Winforms.Controls.UbiJanusUIComboBox).IsAssignableFrom(control.GetType()))
+			else if (typeof(IUbiEnumUIComboBox).IsAssignableFrom(control.GetType()))
 			{
-				propType = ((Valdera.Winforms.Controls.UbiJanusUIComboBox)control).EnumDatasource;
+				propType = ((IUbiEnumUIComboBox)control).EnumDatasource;
 			}
-			else if (typeof(Valdera.Winforms.Controls.UbiJanusCheckedComboBox).IsAssignableFrom(control.GetType()))
+			else if (typeof(IUbiEnumCheckedComboBox).IsAssignableFrom(control.GetType()))
 			{
-				propType = ((Valdera.Winforms.Controls.UbiJanusCheckedComboBox)control).EnumDatasource;
+				propType = ((IUbiEnumCheckedComboBox)control).EnumDatasource;
 			}
 			// Plain and nullable enums are accepted; any other type leaves the control untouched.
 			if (propType == null || (!typeof(Enum).IsAssignableFrom(propType) && !UbiType.IsNullableEnum(propType)))
 			{
 				return;
 			}
-			if (typeof(Valdera.Winforms.Controls.UbiJanusUIComboBox).IsAssignableFrom(control.GetType()))
+			if (typeof(IUbiEnumUIComboBox).IsAssignableFrom(control.GetType()))
 			{
-				Valdera.Winforms.Controls.UbiJanusUIComboBox comboBox = (Valdera.Winforms.Controls.UbiJanusUIComboBox)control;
+				Janus.Windows.EditControls.UIComboBox comboBox = (Janus.Windows.EditControls.UIComboBox)control;
 				// Items expose Text for display and Value for the stored value.
-				comboBox.DataSource = comboBox.DoFilterEnumDataSource(new UbiEnumDataSource(propType));
+				comboBox.DataSource = ((IUbiEnumUIComboBox)control).DoFilterEnumDataSource(new UbiEnumDataSource(propType));
 				comboBox.DisplayMember = "Text";
 				comboBox.ValueMember = "Value";
 			}
-			if (typeof(Valdera.Winforms.Controls.UbiJanusCheckedComboBox).IsAssignableFrom(control.GetType()))
+			if (typeof(IUbiEnumCheckedComboBox).IsAssignableFrom(control.GetType()))
 			{
-				Valdera.Winforms.Controls.UbiJanusCheckedComboBox c = (Valdera.Winforms.Controls.UbiJanusCheckedComboBox)control;
+				Janus.Windows.GridEX.EditControls.CheckedComboBox c = (Janus.Windows.GridEX.EditControls.CheckedComboBox)control;
 				c.DropDownDataSource = new UbiEnumDataSource(propType);
 				c.DropDownDisplayMember = "Text";
 				c.DropDownValueMember = "Value";

@@ -204,6 +204,7 @@ namespace Valdera.Winforms.Binding
 				}
 				return this._decimalFormat;
 			}
+			set { this._decimalFormat = value; }
 		}
 	}
 }

@@ -19,6 +19,7 @@ namespace Valdera.Winforms.Controls
 	/// </summary>
 	public class UbiCheckBox : CheckBox, IBoundControl, IUbiControl
 	{
+		System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
 		#region IBoundControl Membres
 		System.Windows.Forms.Binding _fieldBinding;
         [Browsable(false)]

@@ -17,8 +17,11 @@ namespace Valdera.Winforms.Controls
 	/// puts " *" after the title while an edit is open, and commits, cancels or validates that
 	/// edit.
 	/// </summary>
-	public class UbiForm: Form, IBindingSourceContainer
+	public class UbiForm: Form, IBindingSourceContainer, IUbiBindingForm
 	{
+		UbiBindingSource IUbiBindingForm.FormMainBindingSource { get { return FormMainBindingSource; } }
+		UbiBindingSource IUbiBindingForm.FormSenderBindingSource { get { return FormSenderBindingSource; } set { FormSenderBindingSource = value; } }
+		List<UbiBindingSource> IUbiBindingForm.GetAllSecondaryBindingSources() { return GetAllSecondaryBindingSources(); }
 	
 		private ErrorProvider _formErrorProvider = null;
 		private ToolTip _formToolTip = new ToolTip();

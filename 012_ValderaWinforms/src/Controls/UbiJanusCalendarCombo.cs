@@ -14,6 +14,7 @@ namespace Valdera.Winforms.Controls
     /// </summary>
     public class UbiJanusCalendarCombo : CalendarCombo, IUbiControl, IBoundControl
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         /// <summary>
         /// Binding entre la propriété liée et le contrôle.
         /// </summary>

@@ -17,8 +17,9 @@ namespace Valdera.Winforms.Controls
     /// bound property is a List&lt;string&gt;, and the Format and Parse handlers below convert
     /// between the two.
     /// </summary>
-    public class UbiJanusCheckedComboBox : CheckedComboBox, IBoundControl, IUbiControl
+    public class UbiJanusCheckedComboBox : CheckedComboBox, IBoundControl, IUbiControl, IUbiEnumCheckedComboBox
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         #region IBoundControl Members
         [Browsable(false)]
         public string BoundField

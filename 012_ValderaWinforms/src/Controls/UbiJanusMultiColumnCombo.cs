@@ -16,6 +16,7 @@ namespace Valdera.Winforms.Controls
     /// </summary>
     public class UbiJanusMultiColumnCombo : MultiColumnCombo, IBoundControl, IUbiControl
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         #region Attributs
 
         /// <summary>

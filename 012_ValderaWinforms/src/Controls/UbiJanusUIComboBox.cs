@@ -24,8 +24,10 @@ namespace Valdera.Winforms.Controls
 	/// Janus combo box bound through SelectedValue; an empty Guid is shown as no selection, and
 	/// writes are refused outside a transaction.
 	/// </summary>
-	public class UbiJanusUIComboBox : UIComboBox, IBoundControl, IUbiControl
+	public class UbiJanusUIComboBox : UIComboBox, IBoundControl, IUbiControl, IUbiEnumUIComboBox
 	{
+		System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
+		UbiEnumDataSource IUbiEnumUIComboBox.DoFilterEnumDataSource(UbiEnumDataSource enumDataSource) { return DoFilterEnumDataSource(enumDataSource); }
 		#region Fields
 		private IList<IUbiValidator> _validators = new List<IUbiValidator>();
 		#endregion

@@ -19,6 +19,7 @@ namespace Valdera.Winforms.Controls
 	/// </summary>
 	public class UbiLabel: Label, IBoundControl, IUbiControl
 	{
+		System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
 		private System.Windows.Forms.Binding _fieldBinding = null;
 		private UbiBindingSource _bindingSource = null;
 		private UbiGenericDataSourceFieldHelper _fieldDescriptor = null;

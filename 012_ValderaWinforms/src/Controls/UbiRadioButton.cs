@@ -9,6 +9,7 @@ namespace Valdera.Winforms.Controls
 {
     public class UbiRadioButton : RadioButton, IBoundControl, IUbiControl
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         #region Attributs
 
         /// <summary>

@@ -19,6 +19,7 @@ namespace Valdera.Winforms.Controls
     /// </summary>
     public class UbiTextBox : Janus.Windows.GridEX.EditControls.EditBox, IBoundControl, IUbiControl
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         #region IBoundControl Members
 
         [Browsable(false)]

@@ -10,6 +10,7 @@ namespace AlteTra.Winforms.Controls
 {
     public class UbiCheckBox : CheckBox, IBoundControl,IUbiControl
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         #region IBoundControl Members
         private Binding _fieldBinding;
 

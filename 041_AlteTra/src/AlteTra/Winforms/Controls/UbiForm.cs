@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Valdera.Kernel.DataBinding;
 using Valdera.Winforms.Controls.Validators;
 using Valdera.Winforms.Binding;
+using Valdera.Winforms.Controls;
 
 namespace AlteTra.Winforms.Controls
 {
@@ -12,12 +13,15 @@ namespace AlteTra.Winforms.Controls
     /// Form driven by a main binding source found among its child controls. OpenMode picks insert,
     /// edit or automatic edit at load, and Updates marks unsaved changes in the title.
     /// </summary>
-    public class UbiForm : BaseForm, IBindingSourceContainer
+    public class UbiForm : BaseForm, IBindingSourceContainer, IUbiBindingForm
     {
+        UbiBindingSource IUbiBindingForm.FormMainBindingSource { get { return FormMainBindingSource; } }
+        UbiBindingSource IUbiBindingForm.FormSenderBindingSource { get { return FormSenderBindingSource; } set { FormSenderBindingSource = value; } }
+        List<UbiBindingSource> IUbiBindingForm.GetAllSecondaryBindingSources() { return GetAllSecondaryBindingSources(); }
         #region public properties
 
-        public ErrorProvider FormErrorProvider { get; }
-        public ToolTip FormToolTip { get; }
+        public ErrorProvider FormErrorProvider { get; } = new ErrorProvider();
+        public ToolTip FormToolTip { get; } = new ToolTip();
 
         private readonly List<UbiBindingSource> _bindingSourcesList = new List<UbiBindingSource>();
 
@@ -285,9 +289,9 @@ namespace AlteTra.Winforms.Controls
         /// ReloadControls clears both lists without a null check, so they must be assigned before
         /// the form loads.
         /// </summary>
-        internal List<UbiBaseValidator> Validators;
+        internal List<UbiBaseValidator> Validators = new List<UbiBaseValidator>();
 
-        internal List<UbiBaseValidator> InvalidValidators;
+        internal List<UbiBaseValidator> InvalidValidators = new List<UbiBaseValidator>();
 
         #endregion
 

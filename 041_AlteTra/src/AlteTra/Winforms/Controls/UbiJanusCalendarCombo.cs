@@ -18,6 +18,7 @@ namespace AlteTra.Winforms.Controls
     /// </summary>
     public class UbiJanusCalendarCombo : CalendarCombo, IUbiControl, IBoundControl
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         #region Variables globales
 
         /// <summary>
@@ -183,7 +184,7 @@ namespace AlteTra.Winforms.Controls
         IList<IUbiValidator> IBoundControl.Validators
         {
             get; 
-        }
+        } = new List<IUbiValidator>();
 
         #endregion
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Valdera.Kernel.Domains.Validators;
-using Valdera.Kernel.Helpers;
 using Valdera.Winforms.Binding;
 
 namespace AlteTra.Winforms.Controls
@@ -12,8 +11,9 @@ namespace AlteTra.Winforms.Controls
     /// Multi-choice list bound through CheckedValues. The control side uses an object array and the
     /// record side a List&lt;string&gt;, and Format and Parse convert between them.
     /// </summary>
-    public class UbiJanusCheckedComboBox : Janus.Windows.GridEX.EditControls.CheckedComboBox, IBoundControl,IUbiControl
+    public class UbiJanusCheckedComboBox : Janus.Windows.GridEX.EditControls.CheckedComboBox, IBoundControl,IUbiControl, IUbiEnumCheckedComboBox
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         #region IBoundControl Members
         private Binding _fieldBinding;
 

@@ -9,6 +9,7 @@ namespace AlteTra.Winforms.Controls
 {
     public class UbiJanusMultiColumnCombo : _grid.EditControls.MultiColumnCombo, IBoundControl, IUbiControl
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         private System.Windows.Forms.Binding? _fieldBinding;
         private UbiBindingSource? _bindingSource;
         private UbiGenericDataSourceFieldHelper? _fieldDescriptor;
@@ -83,7 +84,7 @@ namespace AlteTra.Winforms.Controls
         }
         #endregion
 
-        IList<Valdera.Kernel.Domains.Validators.IUbiValidator> IBoundControl.Validators { get; }
+        IList<Valdera.Kernel.Domains.Validators.IUbiValidator> IBoundControl.Validators { get; } = new List<Valdera.Kernel.Domains.Validators.IUbiValidator>();
 
         #region évènements IBoundControl
         [Category("Ubiquis Configuration"), Description("Event fired when the databound object has been updated.")]

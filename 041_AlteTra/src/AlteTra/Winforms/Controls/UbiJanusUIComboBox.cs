@@ -16,8 +16,10 @@ namespace AlteTra.Winforms.Controls
     /// Drop-down list bound through SelectedValue. Guid.Empty is shown as no selection, and
     /// automatic selection changes are not raised while the control is loading.
     /// </summary>
-    public class UbiJanusUIComboBox : UIComboBox, IBoundControl, IUbiControl
+    public class UbiJanusUIComboBox : UIComboBox, IBoundControl, IUbiControl, IUbiEnumUIComboBox
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
+        UbiEnumDataSource IUbiEnumUIComboBox.DoFilterEnumDataSource(UbiEnumDataSource enumDataSource) { return DoFilterEnumDataSource(enumDataSource); }
         #region Variables globales
 
         private Binding _fieldBinding;
@@ -159,7 +161,7 @@ namespace AlteTra.Winforms.Controls
         IList<IUbiValidator> IBoundControl.Validators
         {
             get; 
-        }
+        } = new List<IUbiValidator>();
 
         #endregion
         #region events

@@ -16,6 +16,7 @@ namespace AlteTra.Winforms.Controls
     /// </summary>
     public class UbiLabel : Label, IBoundControl, IUbiControl
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         #region Variables globales
 
         private Binding _fieldBinding;
@@ -221,7 +222,7 @@ namespace AlteTra.Winforms.Controls
         IList<IUbiValidator> IBoundControl.Validators
         {
             get; 
-        }
+        } = new List<IUbiValidator>();
 
         #endregion
         #region events

@@ -14,6 +14,7 @@ namespace AlteTra.Winforms.Controls
     /// </summary>
     public class UbiRadioButton : RadioButton, IBoundControl, IUbiControl
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         #region Variables globales
 
         private Binding _fieldBinding;
@@ -149,7 +150,7 @@ namespace AlteTra.Winforms.Controls
         IList<IUbiValidator> IBoundControl.Validators
         {
             get; 
-        }
+        } = new List<IUbiValidator>();
 
         #endregion
 

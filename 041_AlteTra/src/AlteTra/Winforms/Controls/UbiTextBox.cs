@@ -18,6 +18,7 @@ namespace AlteTra.Winforms.Controls
     /// </summary>
     public class UbiTextBox : EditBox, IBoundControl, IUbiControl
     {
+        System.Windows.Forms.Label IBoundControl.Label { get { return Label; } set { Label = (UbiLabel)value; } }
         /// <summary>
         /// The binding helpers look up the binding on the control's Text property, so this name
         /// must match the property the control exposes.
@@ -140,7 +141,7 @@ namespace AlteTra.Winforms.Controls
             }
         }
 
-        IList<IUbiValidator> IBoundControl.Validators { get; }
+        IList<IUbiValidator> IBoundControl.Validators { get; } = new List<IUbiValidator>();
 
         [Category("Ubiquis Configuration")]
         [Description("Event fired when the databound object has been updated.")]

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Sage.Common.Tools;
 
 using Valdera.Kernel.DataBinding;
-using AlteTra.Winforms.Forms;
 using Valdera.Winforms;
 using Valdera.Winforms.Binding;
 

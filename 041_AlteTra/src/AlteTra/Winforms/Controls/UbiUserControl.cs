@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Sage.Common.Tools;
-using AlteTra.Winforms.Forms;
 
 using Valdera.Kernel.DataBinding;
 using Valdera.Winforms;
 using Valdera.Winforms.Binding;
+using Valdera.Winforms.Controls;
 
 namespace AlteTra.Winforms.Controls
 {
