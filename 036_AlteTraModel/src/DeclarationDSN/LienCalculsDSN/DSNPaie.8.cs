@@ -1,0 +1,299 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using AlteTra.CalculsDADSU.Cahier;
+using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
+using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
+using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
+using AlteTra.Model.Declarations;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.Main;
+using static AlteTra.Model.Main.PaieOutils;
+using AlteTra.Model.Outils;
+using AlteTra.Model.Salaries;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+
+namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
+{
+    /// <summary>
+    /// Lien entre les calculs DSN et la paie : construction du moteur depuis la DSN stockée,
+    /// éléments de la déclaration (période, message, type), correspondances des rubriques DSN avec
+    /// les données de paie et données en cours de génération.
+    /// </summary>
+    public partial class DSNPaie : DSNBase
+    {
+        #region Types imbriqués
+
+        /// <summary>
+        /// Arguments de base des callbacks de lecture.
+        /// </summary>
+        public class LectureCallBackArgs
+        {
+        }
+
+        /// <summary>
+        /// Callback appelé lors de la lecture des groupes.
+        /// </summary>
+        public delegate void LectureCallback<T>(DSNGroupeCached groupeCached, RubriqueGroupe groupe, ListDSNGroupesCached groupesCached, ListDSNRubriquesCached rubriquesCached, UbiErrorContainer errorContainer, ref T args) where T : LectureCallBackArgs;
+
+        /// <summary>
+        /// Arguments de génération du flux.
+        /// </summary>
+        private class GenereFluxArgs : LectureCallBackArgs
+        {
+            public int NbLignesPourEnvoi;
+            public readonly StringBuilder SbFlux = new StringBuilder();
+
+            /// <summary>
+            /// Flux produit en mémoire (sans position d'envoi stockée).
+            /// </summary>
+            public bool DonneesMemoire;
+
+            public string GetFluxDonneesMemoire()
+            {
+                return SbFlux.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Traitement mené par la lecture des groupes stockés.
+        /// </summary>
+        private enum _actionLecture
+        {
+            Affichage,
+            Actualisation,
+            Controle,
+            Envoi,
+            Edition,
+            AnnuleRemplace,
+            RecalculMontants
+        }
+
+        /// <summary>
+        /// Etendue d'une actualisation : toute la déclaration, les salariés seuls ou le recalcul des cumuls.
+        /// </summary>
+        public enum ActionActualisationEnum
+        {
+            Totale,
+            Salaries,
+            RecalculCumul
+        }
+
+        /// <summary>
+        /// Lieu d'appel de la mise à jour du tableau de bord.
+        /// </summary>
+        private enum MaJTableauDeBordAppelDepuis
+        {
+            Generation,
+            Actualisation
+        }
+
+        /// <summary>
+        /// Phase de la norme DSN selon laquelle les blocs sont renseignés.
+        /// </summary>
+        private enum DSNBasePhaseXX
+        {
+            Phase1,
+            Phase2,
+            Phase3
+        }
+
+        /// <summary>
+        /// Changement daté de la valeur d'une donnée (nom de la donnée DSN et valeur avant le changement).
+        /// </summary>
+        protected struct ChangementDonnee
+        {
+            internal readonly DateTime date;
+            internal readonly string nom;
+            internal readonly string valeur;
+
+            internal ChangementDonnee(DateTime date, string nom, string valeur)
+            {
+                this.date = date;
+                this.nom = nom;
+                this.valeur = valeur;
+            }
+        }
+
+        /// <summary>
+        /// Résultat de l'affichage des erreurs de la déclaration.
+        /// </summary>
+        [Serializable]
+        public struct StructResult_DSNPaieAffichageErreurs
+        {
+            public ListeRubriquesBases ListeRubriques;
+            public int NbErreurs;
+            public int NbAvertissements;
+        }
+
+        #endregion
+
+        #region Constructeur
+
+        public DSNPaie(IDSNAncetre dsnStockee, InfosLogicielPaie infosLogicielPaie)
+        {
+            DSNStockee = dsnStockee;
+            MainManager = dsnStockee.MainManager;
+            DSNVersion = dsnStockee.Version;
+            VersionDSN = DSNPaieHelper.GetVersionCahierFromVersionDSN(dsnStockee.Version);
+            DSNNature = dsnStockee.Nature;
+            DSNInitialisee = dsnStockee.Initialisee;
+            _dsnStatut = dsnStockee.Statut;
+            _debutPeriode = dsnStockee.Date.BegOfMonth.ToDateTime();
+
+            // Only a monthly declaration can be a PASRAU one.
+            IDSNMensuelle dsnMensuelle = dsnStockee as IDSNMensuelle;
+            EstPASRAU = dsnMensuelle != null && dsnMensuelle.EstPASRAU;
+            if (EstPASRAU)
+            {
+                PASRAUNature = dsnMensuelle.NaturePASRAU;
+            }
+
+            InfosLogicielPaie = infosLogicielPaie;
+            if (infosLogicielPaie != null)
+            {
+                NomLogicielPaie = infosLogicielPaie.NomLogicielPaie;
+                NomEditeurPaie = infosLogicielPaie.NomEditeurPaie;
+                VersionLogicielPaie = infosLogicielPaie.VersionLogicielPaie;
+                MarqueLogicielPaie = infosLogicielPaie.MarqueLogicielPaie;
+            }
+
+            _dsnUtils = new DSNPaieUtils(this);
+            // The correspondences come last, so that the derived engines can read the version.
+            InitialiseCorrespondancesDSNPaie();
+        }
+
+        #endregion
+
+        #region DADSUBase
+
+        /// <summary>
+        /// Une DSN est toujours lue et générée comme un message complet.
+        /// </summary>
+        public override MessageDADSU_Cahier MessageInitial => MessageDADSU_Cahier.Complete;
+
+        /// <summary>
+        /// Premier jour du mois déclaré.
+        /// </summary>
+        public override DateTime DebutPeriode => _debutPeriode;
+
+        /// <summary>
+        /// Dernier jour du mois déclaré.
+        /// </summary>
+        public override DateTime FinPeriode => _debutPeriode.AddMonths(1).AddDays(-1);
+
+        /// <summary>
+        /// La DSN mensuelle est mensuelle ; les signalements sont des déclarations d'événement.
+        /// </summary>
+        public override PeriodiciteDADSU_Cahier Periodicite => DSNNature == NatureDSN.DSNMensuelle ? PeriodiciteDADSU_Cahier.Mensuelle : PeriodiciteDADSU_Cahier.Evenementielle;
+
+        public override TypeDeclarationDADSU_Cahier TypeDeclaration
+        {
+            get
+            {
+                switch (DSNStockee.TypeDeclaration)
+                {
+                    case TypeDeclarationDSN.Neant:
+                        return TypeDeclarationDADSU_Cahier.Neant;
+                    case TypeDeclarationDSN.AnnuleRemplace:
+                    case TypeDeclarationDSN.AnnuleRemplaceNeant:
+                        return TypeDeclarationDADSU_Cahier.AnnuleRemplace;
+                    case TypeDeclarationDSN.Annule:
+                        return TypeDeclarationDADSU_Cahier.Annule;
+                    default:
+                        return TypeDeclarationDADSU_Cahier.Normale;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Charge la déclaration stockée pour le message initial.
+        /// </summary>
+        public void Charger(string marque)
+        {
+            Charger(marque, MessageInitial);
+        }
+
+        #endregion
+
+        #region Progression
+
+        public void SetProgression(byte asyncProgress)
+        {
+            _asyncProgress = asyncProgress;
+        }
+
+        public void ResetProgression()
+        {
+            _asyncProgress = 0;
+        }
+
+        private void _afficheProgression(string avancement, int pourcentage)
+        {
+            AffichageProgression.Progression_SetInfosAvancement(_asyncProgress, avancement, pourcentage);
+        }
+
+        private bool _afficheProgressionAndStop(string avancement, int pourcentage)
+        {
+            return AffichageProgression.Progression_SetInfosAvancementAndStop(_asyncProgress, avancement, pourcentage);
+        }
+
+        #endregion
+
+        #region Correspondances rubriques DSN / données de paie
+
+        public Dictionary<string, string> CorrespondancesEnvoiDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesEmetteurDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesDeclarationDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesEntrepriseDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesEtablissementDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesSalarieDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesContratTravailDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesContratComplementaireDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesBulletinDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesArretTravailDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesTempsPartielTherapeutiqueDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesAncienneteSalarieDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesComplementOETHDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesCotisationEtablissementDSNPaie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesVersementOrganisme { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesBordereauCotisation { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesCotisationAgregee { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesCotisationIndividuelle { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesBaseAssujettie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesHonoraire { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesBeneficiaireHonoraire { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesActionSalarie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesOptionSalarie { get; } = new Dictionary<string, string>();
+        public Dictionary<string, string> CorrespondancesBonSouscriptionSalarie { get; } = new Dictionary<string, string>();
+
+        /// <summary>
+        /// Correspondances des blocs des phases 1 et 2 ; les moteurs des phases suivantes ajoutent
+        /// les leurs.
+        /// </summary>
+        protected virtual void InitialiseCorrespondancesDSNPaie()
+        {
+        }
+
+        /// <summary>
+        /// Numéro de la rubrique du contrat de travail associée à une donnée de paie ; null quand il
+        /// n'y en a pas.
+        /// </summary>
+        protected string GetNumeroRubriqueFromNomProprieteContratTravail(string nomPropriete)
+        {
+            foreach (KeyValuePair<string, string> correspondance in CorrespondancesContratTravailDSNPaie)
+            {
+                if (correspondance.Value == nomPropriete)
+                    return correspondance.Key;
+            }
+            return null;
+        }
+
+        #endregion
+    }
+}
