@@ -15,6 +15,7 @@ using Valdera.Kernel.Meta;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Sql;
+using Domain = Valdera.Kernel.Core.UbiString.Domain;
 
 namespace AlteTra.Model.PlanPaie { 
 	/// <summary>
@@ -111,7 +112,7 @@ namespace AlteTra.Model.PlanPaie {
 			LibelleProperty=new UbiProperty(this,"Libelle",(Domain.Make(100,Domain.CmpEnum.Signed,Domain.CharConstraintEnum.None,false,true))); 
 			// Ordre is limited to the range 1 to 999999 inclusive. Zero, negative values, and
 			// values of a million or more fall outside the domain.
-			OrdreProperty=new UbiProperty(this,"Ordre",(Int64Domain.BoundedBy(1L,999999L)),(1<<0)|(1<<7)); 
+			OrdreProperty=new UbiProperty(this,"Ordre",(UbiInteger.Int64Domain.BoundedBy(1L,999999L)),(1<<0)|(1<<7)); 
 			// The formula texts (Base, rates and amounts) each allow up to 1024 characters.
 			BaseProperty=new UbiProperty(this,"Base",(Domain.Make(1024,Domain.CmpEnum.Signed,Domain.CharConstraintEnum.None,false,true))); BaseProperty.SetIsResult();
 			TauxSalarialProperty=new UbiProperty(this,"TauxSalarial",(Domain.Make(1024,Domain.CmpEnum.Signed,Domain.CharConstraintEnum.None,false,true))); TauxSalarialProperty.SetIsResult();
