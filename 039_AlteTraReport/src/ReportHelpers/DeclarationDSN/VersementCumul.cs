@@ -4,10 +4,10 @@ using AlteTra.Model;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
-using PlanPaie = AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 {
+    using PlanPaie = AlteTra.Model.PlanPaie;
     /// <summary>
     /// Holds one collecting body's amounts for a report spanning up to 36 months, keyed by month
     /// offset from the report start date (0 to 35), with parallel dictionaries for paid amounts,
