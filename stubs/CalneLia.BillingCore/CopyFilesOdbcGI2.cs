@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using CalneLia.BillingCore.Database;
+using CalneLia.Core.Log;
 
 namespace CalneLia.BillingCore.FileCopier
 {
@@ -87,6 +88,15 @@ namespace CalneLia.BillingCore.FileCopier
             }
             ErreurOnCopyFiles = erreurs.Count > 0;
             TransfererErrorsOnLogs(erreurs, liste.ToString(), datas.EnDevGIFrm);
+        }
+
+        /// <summary>
+        /// Appends the errors kept by a SQL manager to erreurs.log of the log folder.
+        /// </summary>
+        public void TransfererErrorsOnLogs(AddTreatError erreurs, string prefixe, bool enDev)
+        {
+            if (erreurs.ExistsTreatError)
+                TransfererErrorsOnLogs(new List<string>(erreurs.GetError().ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.None)), prefixe, enDev);
         }
 
         /// <summary>

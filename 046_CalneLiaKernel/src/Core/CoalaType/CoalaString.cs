@@ -176,6 +176,33 @@ public static class CoalaString
 		return lst;
 	}
 
+	/// <summary>
+	/// A new identifier of that many characters (at most 32), taken from a new GUID.
+	/// </summary>
+	public static string NewShortGuid(int length)
+	{
+		return Guid.NewGuid().ToString("N").Substring(0, length);
+	}
+
+	/// <summary>
+	/// The logical name of a physical path: the names tree maps the parts of a physical folder,
+	/// one level each, to the logical name of that folder, which takes the place of the parts
+	/// it matches; the path itself when no folder of the tree starts it.
+	/// </summary>
+	public static string NomPhysiqueToNomLogique_(string physicalPath, System.Collections.Hashtable names)
+	{
+		string[] parts = physicalPath.Split(new[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries);
+		System.Collections.Hashtable level = names;
+		for (int i = 0; i < parts.Length && level != null; i++)
+		{
+			object next = level[parts[i]];
+			if (next is string logicalName)
+				return i == parts.Length - 1 ? logicalName : logicalName + "\\" + string.Join("\\", parts, i + 1, parts.Length - i - 1);
+			level = next as System.Collections.Hashtable;
+		}
+		return physicalPath;
+	}
+
 	public static bool NeContientQueDesSeparateurs(string aString)
 	{
 		foreach (char c in aString)

@@ -101,7 +101,7 @@ namespace CalneLia.Kernel.DataLayer.Impl
                 // ?date=@2020-01-31@&propagation=true.
                 uri = uri + "?date=@" + date.Value.ToString("yyyy-MM-dd") + "@&propagation=true";
             }
-            var ret = HttpClient.PostData(uri, entity.ToString());
+            var ret = HttpClient.PostData(uri, entity.ToString(), MimeType.Json);
             if (ret.Status != HttpResultStatus.OK)
             {
                 throw new MongoServiceHttpException((HttpStatusCode)ret.StatusCode, ret.Result, "Add or update entity failed", ret.Exception);
@@ -170,7 +170,7 @@ namespace CalneLia.Kernel.DataLayer.Impl
             };
 
             var uri = ServerUrl + "/mongoAggregate";
-            var data = HttpClient.PostData(uri, jcommand.ToString());
+            var data = HttpClient.PostData(uri, jcommand.ToString(), MimeType.Json);
 
             if (data.Status != HttpResultStatus.OK)
             {

@@ -44,6 +44,14 @@ namespace CalneLia.Kernel.Database.Sos
             set { cluster = value; }
         }
 
+        /// <summary>
+        /// A reference of the store to this object.
+        /// </summary>
+        public ReferenceEs AsReference()
+        {
+            return new ReferenceEs(this);
+        }
+
         public virtual void Touch()
         {
             modifie = true;

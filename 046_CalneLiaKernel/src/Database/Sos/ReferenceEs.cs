@@ -1,3 +1,4 @@
+using CalneLia.Core.CloudConnector;
 using CalneLia.Kernel.Core.Common;
 
 namespace CalneLia.Kernel.Database.Sos
@@ -5,7 +6,7 @@ namespace CalneLia.Kernel.Database.Sos
     /// <summary>
     /// A reference of the store to an object of another cluster, resolved on Get.
     /// </summary>
-    public class ReferenceEs : Coala
+    public class ReferenceEs : Coala, IContext
     {
         public static ReferenceEsClass referenceEsClass = new ReferenceEsClass();
 
@@ -23,6 +24,14 @@ namespace CalneLia.Kernel.Database.Sos
         public object Get()
         {
             return objet;
+        }
+
+        /// <summary>
+        /// The context name of the object referred to, when it is a context.
+        /// </summary>
+        public string ContextName
+        {
+            get { return (objet as IContext)?.ContextName; }
         }
 
         public override CoalaClass ThisClass

@@ -43,6 +43,19 @@ namespace CalneLia.Kernel.Gui.Dialog
             return MessageBox.Show(message, title ?? DefaultTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
         }
 
+        public static DialogResult Show(string message)
+        {
+            return Show(message, null, null, MessageBoxButtons.OK, MessageBoxIcon.None);
+        }
+
+        /// <summary>
+        /// Opens the wait window ("cancel") showing the message, without waiting for it.
+        /// </summary>
+        public static void Wait(string message)
+        {
+            new cancel(message).Open();
+        }
+
         public static DialogResult Show(string message, string title, IWin32Window owner, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return owner == null

@@ -9,13 +9,10 @@ using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Core.Gui.Forms;
 using CSColor = System.Drawing.Color;
-using CoalaBoolean = CalneLia.Kernel.Core.CoalaType.CoalaBoolean;
 using CoalaCharacter = CalneLia.Kernel.Core.CoalaType.CoalaCharacter;
-using CoalaException = CalneLia.Kernel.Core.CoalaType.CoalaException;
 using CoalaInteger = CalneLia.Kernel.Core.CoalaType.CoalaInteger;
 using CoalaString = CalneLia.Kernel.Core.CoalaType.CoalaString;
 using CoalaWriteStream = CalneLia.Kernel.Core.IO.CoalaWriteStream;
-using Rect = CalneLia.Kernel.Core.CoalaType.CoalaRectangle;
 
 using CalneLia.Kernel.Core.Gui.Renderer;
 using CalneLia.Kernel.Core;

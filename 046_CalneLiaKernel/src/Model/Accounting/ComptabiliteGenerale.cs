@@ -1,3 +1,4 @@
+using System.Linq;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Model.Common;
@@ -34,6 +35,17 @@ namespace CalneLia.Kernel.Model.Accounting
         {
             exercice.ComptabiliteGenerale = this;
             exercices.Add(exercice);
+        }
+
+        /// <summary>
+        /// The last exercices, at most nombre of them, the latest first.
+        /// </summary>
+        public CoalaCollection GetNombreExercices(int nombre)
+        {
+            CoalaCollection result = new CoalaCollection();
+            foreach (ExerciceComptable e in exercices.Cast<ExerciceComptable>().OrderByDescending(e => e.DateFinExercice).Take(nombre))
+                result.Add(e);
+            return result;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using CalneLia.Kernel.Core.Common;
+using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Model.Accounting;
 using CalneLia.Kernel.Model.Common;
 using CalneLia.Kernel.Model.Payroll;
@@ -21,6 +22,47 @@ namespace CalneLia.Kernel.Model.Dossier
         /// Name of the dossier, its code in the site.
         /// </summary>
         public override string Nom { get; set; }
+
+        /// <summary>
+        /// Code of the dossier: its name in the site.
+        /// </summary>
+        public string Code
+        {
+            get { return Nom; }
+            set { Nom = value; }
+        }
+
+        /// <summary>
+        /// The company name of the dossier ("nom" value), its code when it has none.
+        /// </summary>
+        public string GetNom()
+        {
+            return GetValueIdFor_date_("nom", CoalaDateTime.Aujourdhui()) as string ?? Nom;
+        }
+
+        /// <summary>
+        /// True for a prospect's dossier ("prospect" value 1), not yet a client.
+        /// </summary>
+        public bool EstProspect()
+        {
+            return GetValueLongFor_date_("prospect", CoalaDateTime.Aujourdhui()) == 1;
+        }
+
+        /// <summary>
+        /// Name of the group of dossiers the dossier belongs to ("groupe" value).
+        /// </summary>
+        public string GetGroupe()
+        {
+            return GetValueIdFor_date_("groupe", CoalaDateTime.Aujourdhui()) as string;
+        }
+
+        /// <summary>
+        /// Identifier of the dossier's establishment ("id" value).
+        /// </summary>
+        public string Id()
+        {
+            return GetValueIdFor_date_("id", CoalaDateTime.Aujourdhui()) as string;
+        }
 
         private ComptabiliteGenerale comptabilite;
         private Paye2 paye2;

@@ -29,7 +29,7 @@ namespace CalneLia.Kernel.Model.Site
         /// <summary>
         /// The store of the site.
         /// </summary>
-        public DatabaseEs Database { get; } = new DatabaseEs();
+        public DataBaseEs Database { get; } = new DataBaseEs();
 
         /// <summary>
         /// What the licence key allows.
@@ -109,6 +109,14 @@ namespace CalneLia.Kernel.Model.Site
         {
             get { return siteService ?? (siteService = new CalneLia.Kernel.DataLayer.Impl.SiteService(Repertoire)); }
         }
+
+        /// <summary>
+        /// The services of the site that its host program sets up (their implementations live
+        /// in the connectors); null until it does.
+        /// </summary>
+        public CalneLia.Core.Services.ISfaService SfaService { get; set; }
+
+        public CalneLia.Core.Services.Auth.IAuthService AuthService { get; set; }
 
         public CoalaCollection Profils()
         {

@@ -7,8 +7,13 @@ namespace CalneLia.Kernel.Database.Sos
     /// another machine, "locke" while another user holds it) and the root object of each
     /// cluster name.
     /// </summary>
-    public class DatabaseEs
+    public class DataBaseEs
     {
+        /// <summary>
+        /// Set when an object of the store was changed outside a transaction and must be committed.
+        /// </summary>
+        public static bool CommitRequired;
+
         /// <summary>
         /// True when the machine works on its own copy of the store, away from the site.
         /// </summary>
@@ -48,6 +53,25 @@ namespace CalneLia.Kernel.Database.Sos
         public void RootFor_put_(string nomCluster, object racine)
         {
             racines[nomCluster] = new ReferenceEs(racine);
+        }
+
+        /// <summary>
+        /// Drops the root objects read from the store, so the next use reads them again.
+        /// </summary>
+        public void TryToDiscard()
+        {
+            racines.Clear();
+        }
+
+        /// <summary>
+        /// The class side of DataBaseEs: the store of the site in use.
+        /// </summary>
+        public static class dataBaseEsClass
+        {
+            public static DataBaseEs _LaDataBase()
+            {
+                return Model.Site.SiteCoala.siteCoalaClass._LeSite().Database;
+            }
         }
     }
 }
