@@ -5,15 +5,10 @@ using System.Windows.Forms;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Search;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.DateTime;
-using AlteTra.Desktop.Winforms;
-using AlteTra.Orchestra.BindingManager;
-using AlteTra.Orchestra.BindingObject;
 using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
-using AlteTra.Orchestra.Model.Administration.Search;
 using AlteTra.Orchestra.Model.Main;
 
 

@@ -5,17 +5,12 @@ using System.Windows.Forms;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Search;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.DateTime;
 using Sage.Components.Tenant.Model.Application;
-using AlteTra.Desktop.Winforms;
 using AlteTra.Model.Main;
-using AlteTra.Orchestra.BindingManager;
-using AlteTra.Orchestra.BindingObject;
 using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
-using AlteTra.Orchestra.Model.Administration.Search;
 using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.Main;
 

@@ -6,9 +6,8 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Security;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Meta.Rules;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 
 using AlteTra.Velnefen;
 using AlteTra.Model.ImportPaie;

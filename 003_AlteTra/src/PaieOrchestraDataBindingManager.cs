@@ -2,7 +2,6 @@ using System.ComponentModel;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.Main;
-using AlteTra.Orchestra.Model.Notifications;
 using AlteTra.Desktop.Main;
 
 using DataObjAttrib = global::System.ComponentModel.DataObjectMethodAttribute;

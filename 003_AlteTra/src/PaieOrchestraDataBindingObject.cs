@@ -8,7 +8,6 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DateTime;
 using AlteTra.Orchestra.Model.Main;
-using AlteTra.Orchestra.Model.Notifications;
 using AlteTra.Desktop.Main;
 
 /// <summary>

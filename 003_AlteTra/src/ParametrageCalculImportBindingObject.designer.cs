@@ -6,12 +6,10 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using Valdera.Kernel;
-using Valdera.Kernel.Velnefen;
 using Valdera.Kernel.Reflection;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 
 	// <UbiForm>

@@ -4,11 +4,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 
 using Valdera.Kernel;
-using Valdera.Kernel.Velnefen;
 using Valdera.Kernel.Reflection;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 
 	public partial class RubriqueImportBindingManager : DonneeImportBindingManager

@@ -8,13 +8,11 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using Valdera.Kernel;
-using Valdera.Kernel.Velnefen;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Reflection;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Exceptions;
 using Valdera.Kernel.Meta;
 
 	public partial class SalarieImportBindingManager : DonneeImportBindingManager

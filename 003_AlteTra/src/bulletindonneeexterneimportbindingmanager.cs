@@ -8,7 +8,6 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using AlteTra.Model.ImportPaie;
-using AlteTra.Desktop.Forms.Tools.ImportPaie;
 
 /// <summary>
 /// This class is the BindingManager of IBulletinDonneeExterneImport.

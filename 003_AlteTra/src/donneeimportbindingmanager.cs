@@ -7,7 +7,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
-using AlteTra.Desktop.Forms.Tools.ImportPaie;
 using AlteTra.Model.ImportPaie;
 
 /// <summary>

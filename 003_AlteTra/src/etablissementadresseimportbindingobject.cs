@@ -8,7 +8,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
-using AlteTra.Desktop.Forms.Tools.ImportPaie;
 using AlteTra.Model.ImportPaie;
 
 /// <summary>

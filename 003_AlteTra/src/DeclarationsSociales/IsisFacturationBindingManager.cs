@@ -6,16 +6,8 @@ using Valdera.Kernel;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Exceptions;
-using Valdera.Kernel.Error;
-using Valdera.Kernel.Language;
 using Valdera.Kernel.Reflection;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Controls;
-using Valdera.Kernel.Memory;
-using Valdera.Kernel.Intuition;
-using Valdera.Kernel.Configuration;
-using Valdera.Kernel.Targets;
 using AlteTra.Orchestra.Velnefen;
 using AlteTra.Orchestra.Model.IsisCiel;
 namespace DeclarationsSociales

@@ -4,18 +4,11 @@ using System.ComponentModel;
 using System.Collections;
 
 using AlteTra.Orchestra.Velnefen;
-using AlteTra.VelnefenException;
-using AlteTra.Model.Paies;
-using AlteTra.Exceptions;
 using AlteTra.Model.ImportPaie;
 
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Query;
-using Valdera.Kernel.Reports;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Filtering;
-using Valdera.Kernel.Exceptions;
 
 namespace DeclarationsSocialesAddin
 {

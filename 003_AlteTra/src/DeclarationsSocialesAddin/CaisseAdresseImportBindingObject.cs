@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Collections;
 
 using AlteTra.Orchestra.Model;
-using AlteTra.Model.Paies;
-using AlteTra.Exceptions;
 using AlteTra.Model.ImportPaie;
 
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Exceptions;
 
 namespace DeclarationsSocialesAddin
 {

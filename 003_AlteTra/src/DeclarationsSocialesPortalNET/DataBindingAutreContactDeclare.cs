@@ -6,8 +6,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Ubiquis.ObjectModel;
-using Ubiquis.ObjectModel.Query;
 using System.Collections.Generic;
 using System.Linq;
 using System;
@@ -16,24 +14,14 @@ using System.Windows.Forms;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Collections;
-using Ubiquis.ObjectModel;
-using Ubiquis.ObjectModel.Query;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.DataGrid;
-using Ubiquis.Windows.Kernel.Infragistics.DataGrid;
-using Ubiquis.Windows.Kernel.DataGrid;
 using Janus.Windows.GridEX;
 using AlteTra.Report;
-using AlteTra.HelperSystem.Desktop.Ds;
 using System.Windows.Forms;
-using AlteTra.ServiceHelpers.Client.DSNFunctionalities;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Dossier;
-using AlteTra.Model.Enterprise;
-using AlteTra.ServiceHelpers.DossierDSN;
 using AlteTra.HelperSystem.Desktop;
 using AlteTra.Winforms;
-using AlteTra.Winforms.Plugins.DeclarationDSN.DSNHonoraires;
 
 namespace DeclarationsSocialesPortalNET
 {

@@ -5,11 +5,9 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Data.Ado;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.DataSourceControl;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Domains.UbiCSharpEnum;
+using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using AlteTra.Orchestra.Model.Administration;
 
 

@@ -6,12 +6,9 @@ using System.Collections.Generic;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Database;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.DataTypes;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Settings;
 
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Model.IsisCiel;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 
 using Valdera.Kernel;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.DataTypes;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.Settings;
 using Valdera.Kernel.DateTime;
 
 using AlteTra.Orchestra.Model.Main;

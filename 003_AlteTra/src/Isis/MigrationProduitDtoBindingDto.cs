@@ -1,16 +1,8 @@
 using System;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.DataQueries.Preferences;
-using Valdera.Kernel.DataRules;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Constants;
-using Valdera.Kernel.Settings;
-using Valdera.Kernel.SimpleDictionaries;
-using Valdera.Kernel.DataDictionary.Environnement;
-using Valdera.Kernel.XmlSerialization;
 using Valdera.Kernel.DateTime;
-using Valdera.Kernel.Extensions;
 
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Model.IsisCiel;

@@ -10,27 +10,16 @@ namespace PriroVex
 	using Valdera.Kernel; 
 	using Valdera.Kernel.Core; 
 	using Valdera.Kernel.Meta; 
-	using Valdera.Kernel.Log; 
 	using Valdera.Kernel.Domains;
 	using System.Collections.Generic;
 	using Valdera.Kernel.Collections;
 	using Valdera.Kernel.Sql;
 	using Valdera.Kernel.Util;
 	using Valdera.Kernel.DataBinding;
-	using Valdera.Kernel.Model;
-	using Valdera.Kernel.Model.Expressions;
-	using Valdera.Kernel.SqlClient;
-	using Valdera.Kernel.Util.CrossProcess;
-	using AlteTra.Orchestra.Model.Enums;
-	using AlteTra.Orchestra.Velnefen.Enums;
 	using AlteTra.Orchestra.Velnefen.Main;
 	using Sage.Components.Tenant.Model.Main; 
 	using Sage.Components.Tenant.Model.Cache; 
-	using Valdera.Kernel.DataObjects.Cache; 
-	using Valdera.Kernel.DataObjects.Utils; 
-	using Sage.Components.Tenant.Model.Cache.Cache;
 	using AlteTra.Orchestra.Model.Main;
-	using Valdera.Kernel.DataObjects;
 
 	[Serializable] 
 	[UbiDataBindingManagerType(typeof(SbfDbServerLocationBindingManager))]

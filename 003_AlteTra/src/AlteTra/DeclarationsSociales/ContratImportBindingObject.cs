@@ -7,7 +7,6 @@ namespace AlteTra.DeclarationsSociales
     using Valdera.Kernel.Domains;
     using Valdera.Kernel.DataBinding;
     using Valdera.Kernel.Meta;    
-    using Valdera.Kernel.Serialization;    
 	
 	/// <summary>
 	/// Abstract base for imported contract wrappers. The concrete type is picked by

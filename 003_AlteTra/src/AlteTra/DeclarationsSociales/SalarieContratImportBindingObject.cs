@@ -6,7 +6,6 @@ namespace AlteTra.DeclarationsSociales
     using Valdera.Kernel.Domains;
     using Valdera.Kernel.DataBinding;
     using Valdera.Kernel.Meta;    
-    using Valdera.Kernel.Serialization;    
 	
 	/// <summary>
 	/// Concrete wrapper for a contract imported for one employee, adding the employee code to the

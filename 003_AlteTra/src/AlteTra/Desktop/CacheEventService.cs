@@ -1,6 +1,5 @@
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Services;
-using Valdera.Kernel.Root;
 using Valdera.Winforms.Controls;
 
 namespace AlteTra.Desktop

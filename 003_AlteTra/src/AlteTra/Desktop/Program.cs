@@ -14,7 +14,6 @@ using AlteTra.Desktop.Forms;
 using AlteTra.Desktop.Forms.Commun;
 using AlteTra.Desktop.SageUpdate;
 using AlteTra.Desktop.Main;
-using AlteTra.Desktop.Language;
 using AlteTra.Desktop.COM;
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
@@ -27,7 +26,6 @@ using AlteTra.Orchestra.Velnefen.MasterData;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.Main;
 using AlteTra.Desktop.Forms.DADSU.Pages;
-using AlteTra.Desktop.Forms.DSN.Pages.DeclarationsLightSuiviDeclarations;
 using AlteTra.HelperSystem.Model;
 
 namespace AlteTra.Desktop

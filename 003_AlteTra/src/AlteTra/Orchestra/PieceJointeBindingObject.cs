@@ -3,17 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Valdera.Kernel;
-using Valdera.Kernel.Domains.Enums;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Criterias;
-using Valdera.Kernel.DataBase;
-using Valdera.Kernel.DataAccess;
-using Valdera.Kernel.DataAccess.Query;
-using Valdera.Kernel.DataAccess.Criterias;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Service;
 using Valdera.Kernel.DataBinding;
-using Valdera.Kernel.DevTalentPlugin.Compatibility;
 using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Exploitation;
 

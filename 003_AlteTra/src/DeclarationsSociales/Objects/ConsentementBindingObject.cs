@@ -18,7 +18,7 @@ namespace DeclarationsSociales.Objects
 
 	[UbiDataBindingManagerTypeAttribute(typeof(ConsentementBindingManager))]
 	[UbiDataBindingFactoryNameAttribute("IConsentement")]
-	public sealed class ConsentementBindingObject : DeclarationsSociales.Objects.PaieOrchestraDataBindingObject
+	public sealed class ConsentementBindingObject : PaieOrchestraDataBindingObject
 	{
 		
 

@@ -18,7 +18,7 @@ namespace DeclarationsSociales.Objects
 
 	[UbiDataBindingManagerTypeAttribute(typeof(ParametrageOrchestraBindingManager))]
 	[UbiDataBindingFactoryNameAttribute("IParametrageOrchestra")]
-	public sealed class ParametrageOrchestraBindingObject : DeclarationsSociales.Objects.PaieOrchestraDataBindingObject
+	public sealed class ParametrageOrchestraBindingObject : PaieOrchestraDataBindingObject
 	{
 		
 

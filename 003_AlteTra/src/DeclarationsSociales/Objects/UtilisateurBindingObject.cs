@@ -18,7 +18,7 @@ namespace DeclarationsSociales.Objects
 
 	[UbiDataBindingManagerTypeAttribute(typeof(UtilisateurBindingManager))]
 	[UbiDataBindingFactoryNameAttribute("IUtilisateur")]
-	public sealed class UtilisateurBindingObject : DeclarationsSociales.Objects.PaieOrchestraDataBindingObject
+	public sealed class UtilisateurBindingObject : PaieOrchestraDataBindingObject
 	{
 		
 

@@ -4,9 +4,6 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.Administration;
 using Valdera.Kernel.Collections;
-using Ubiquis.Utility;
-using Ubiquis.ExceptionManagement;
-using Ubiquis.Transactable;
 using AlteTra.Model.PlanPaie;
 
 namespace AlteTra.DeclarationsSociales.Ubiquis

@@ -1,14 +1,10 @@
 using System;
-using AlteTra.Desktop.Forms.ProtocoleMarche;
-using AlteTra.Desktop.Forms.Fichiers;
 using AlteTra.Desktop.Forms;
 using System.Windows.Forms;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.Administration;
-using AlteTra.Desktop.Forms.SAAS;
-using AlteTra.Desktop.Forms.Agents.Protocole;
 using System.Security.Cryptography;
 using AlteTra.Desktop.Forms.Tools;
 using Valdera.Kernel.DateTime;

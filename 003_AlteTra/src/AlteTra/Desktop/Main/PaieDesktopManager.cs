@@ -15,7 +15,7 @@ using Valdera.Proxy.Main;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Model.Main;
 using AlteTra.HelperSystem.Model;
-using AlteTra.CalculsDADSU.CalculsDadsuServices;
+using static AlteTra.CalculsDADSU.CalculsDadsuServices;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Remoting;
 using AlteTra.Desktop.Forms.Orchestra.Tools;

@@ -4,19 +4,10 @@ using AlteTra.Desktop.WebBrowser.SSO;
 using Sage.EdiPostFront;
 using AlteTra.Desktop.WebBrowser;
 using log4net;
-using AlteTra.Desktop.Forms.Commun.Shell;
 using Valdera.Kernel.Core;
 using AlteTra.Desktop.Forms.Commun.Pages;
-using Sage.ClickEDI.WebLib.FileManager.WS;
-using Sage.Edi.Declarations.Data.Profile;
-using AlteTra.Metier.Calcul.Cotisation.DSN;
 using System.Windows.Forms;
-using AlteTra.Metier.Calcul.CotisationService.DSN.Comparaison.Flux;
-using Sage.Edi.Declarations.Data.Dua;
-using Valdera.Kernel.Drivers.SharePoint;
-using AlteTra.Metier.Service.Parametrage.Info;
 using System.Security;
-using Sage.ClickEDI.WebLib.HelperCommun;
 using Sage.Edi.Declarations.Data.Social;
 using System.IO.Compression;
 using Sage.Edi.Declarations.Data.Common;
@@ -25,7 +16,6 @@ using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.LienDirect;
 using AlteTra.Desktop.Forms.DADSU.Pages;
 using AlteTra.HelperSystem.Model;
-using SageID.OAuthClientLibrary.Interfaces.Exceptions;
 
 namespace AlteTra.Desktop.Main
 {

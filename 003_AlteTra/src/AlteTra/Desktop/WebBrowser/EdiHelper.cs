@@ -3,12 +3,8 @@ using System;
 using AlteTra.HelperSystem.Model;
 using System.Security.Cryptography;
 using Valdera.Kernel.Core;
-using AlteTra.HelperSystem.Model.Ds;
-using Ubiquis.ReportEngine.Base;
 using System.Windows.Forms;
-using AlteTra.HelperSystem.Desktop.Ds;
 using Sage.Common.Tools.Configuration;
-using AlteTra.Winforms.Common;
 
 namespace AlteTra.Desktop.WebBrowser
 {

@@ -2,10 +2,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Sage.Ubiquis.Kernel.Collections;
-using Sage.Ubiquis.Kernel;
-using Sage.Ubiquis.Kernel.DataBinding;
-using Sage.Ubiquis.Kernel.Meta;
+using Valdera.Kernel.Collections;
+using Valdera.Kernel;
+using Valdera.Kernel.DataBinding;
+using Valdera.Kernel.Meta;
 
 namespace AlteTra.Gui.Donnees
 {

@@ -3,8 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Sage.Ubiquis.Kernel.Meta;
-using Sage.Ubiquis.Kernel.DataBinding;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.DataBinding;
 
 namespace AlteTra.Gui.Donnees
 {

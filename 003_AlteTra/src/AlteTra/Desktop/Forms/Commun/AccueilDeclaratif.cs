@@ -24,7 +24,7 @@ namespace AlteTra.Desktop.Forms.Commun
 		/// </summary>
 		/// <param name="owner">Vue mère.</param>
 		/// -----------------------------------------------------------------------------------
-		public AccueilDeclaratif(Paie.Desktop.Forms.Tools.Controls.PaieForm owner)
+		public AccueilDeclaratif(AlteTra.Desktop.Forms.Tools.Controls.PaieForm owner)
 			: base(owner)
 		{
 			this.InitializeComponent();

@@ -1,20 +1,19 @@
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Winforms.Controls.Extensions;
 
 namespace AlteTra.Desktop.Forms.Commun
 {
 	/// <summary>
 	/// Fenêtre de base d'une déclaration.
 	/// </summary>
-	internal class DeclaratifForm : Paie.Winforms.Controls.BaseForm
+	internal class DeclaratifForm : AlteTra.Winforms.Controls.BaseForm
 	{
 		public DeclaratifForm()
 		{
 			InitializeComponent();
 			// Set after InitializeComponent, which assigns the designer title "DeclaratifForm".
 			// Swapping the two lines would leave that title shown.
-			Text = Paie.Desktop.Main.PaieSettings.NomLogiciel;
+			Text = AlteTra.Desktop.Main.PaieSettings.NomLogiciel;
 		}
 
 		protected override void Dispose(bool disposing)
@@ -43,7 +42,7 @@ namespace AlteTra.Desktop.Forms.Commun
 			// 
 			// panelTop
 			// 
-			this.panelTop.BackgroundImage = Paie.Desktop.Properties.Resources.Accueil_Bienvenue;
+			this.panelTop.BackgroundImage = AlteTra.Desktop.Properties.Resources.Accueil_Bienvenue;
 			this.panelTop.Controls.Add(this.LogoDeclaration);
 			this.panelTop.Controls.Add(this.NomDeclaration);
 			this.panelTop.Dock = System.Windows.Forms.DockStyle.Top;

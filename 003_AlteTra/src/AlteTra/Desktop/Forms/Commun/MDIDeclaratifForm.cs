@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Forms.Tools.ModeDeconnecte;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Main;
 using Declaration = AlteTra.Model.DeclarationDSN.NatureDSN;
@@ -91,23 +90,23 @@ namespace AlteTra.Desktop.Forms.Commun
 		}
 		private void _activeAccueilDossier(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.Dossier.AccueilDossier));
+			Navigate(typeof(AlteTra.Desktop.Forms.Dossier.AccueilDossier));
 		}
 		private void _activeEtablissements(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.Dossier.Pages.ListeResumeEtablissements));
+			Navigate(typeof(AlteTra.Desktop.Forms.Dossier.Pages.ListeResumeEtablissements));
 		}
 		private void _activeSalaries(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.Dossier.Pages.ListeResumeSalaries));
+			Navigate(typeof(AlteTra.Desktop.Forms.Dossier.Pages.ListeResumeSalaries));
 		}
 		private void _activeBulletins(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.Dossier.Pages.ListeResumeBulletins));
+			Navigate(typeof(AlteTra.Desktop.Forms.Dossier.Pages.ListeResumeBulletins));
 		}
 		private void _activeRubriques(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.Dossier.Pages.ListeResumeRubriques));
+			Navigate(typeof(AlteTra.Desktop.Forms.Dossier.Pages.ListeResumeRubriques));
 		}
 
 		private ToolStripSplitButton _getMenuDADSU()
@@ -126,43 +125,43 @@ namespace AlteTra.Desktop.Forms.Commun
 		}
 		private void _activeAccueilDADSU(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.DADSU.AccueilDADSU));
+			Navigate(typeof(AlteTra.Desktop.Forms.DADSU.AccueilDADSU));
 		}
 		private void _activeSuiviDADSU(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.DADSU.Pages.DADSU_SuiviDeclarations));
+			Navigate(typeof(AlteTra.Desktop.Forms.DADSU.Pages.DADSU_SuiviDeclarations));
 		}
 		private void _activeSuiviAE(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.DADSU.Pages.AED_SuiviDeclarations));
+			Navigate(typeof(AlteTra.Desktop.Forms.DADSU.Pages.AED_SuiviDeclarations));
 		}
 		private void _activeSuiviDSN(object sender, EventArgs e)
 		{
 			// Opens the same page with the same nature as DSN-PASRAU. Only the boolean differs:
 			// false here, true there.
-			Navigate(typeof(Paie.Desktop.Forms.DSN.Pages.DSN_SuiviDeclarations), new object[] { Declaration.DSN, false });
+			Navigate(typeof(AlteTra.Desktop.Forms.DSN.Pages.DSN_SuiviDeclarations), new object[] { Declaration.DSN, false });
 		}
 		private void _activeSuiviDSNPASRAU(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.DSN.Pages.DSN_SuiviDeclarations), new object[] { Declaration.DSN, true });
+			Navigate(typeof(AlteTra.Desktop.Forms.DSN.Pages.DSN_SuiviDeclarations), new object[] { Declaration.DSN, true });
 		}
 		private void _activeSuiviMSA(object sender, EventArgs e)
 		{
 			// Passes an empty argument array, whereas the other pages are opened with no
 			// arguments.
-			Navigate(typeof(Paie.Desktop.Forms.MSA.Pages.MSA_SuiviDeclarations), new object[] { });
+			Navigate(typeof(AlteTra.Desktop.Forms.MSA.Pages.MSA_SuiviDeclarations), new object[] { });
 		}
 		private void _activeRapportCICE(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.CICE.Pages.CICESuiviDeclarations));
+			Navigate(typeof(AlteTra.Desktop.Forms.CICE.Pages.CICESuiviDeclarations));
 		}
 		private void _activeEditeurDADSU(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.DADSU.Pages.EditeurDADSU));
+			Navigate(typeof(AlteTra.Desktop.Forms.DADSU.Pages.EditeurDADSU));
 		}
 		private void _activeParametresDADSU(object sender, EventArgs e)
 		{
-			Navigate(typeof(Paie.Desktop.Forms.DADSU.Pages.ListeResumeParametrageDADSU));
+			Navigate(typeof(AlteTra.Desktop.Forms.DADSU.Pages.ListeResumeParametrageDADSU));
 		}
 
 		#endregion
@@ -207,8 +206,8 @@ namespace AlteTra.Desktop.Forms.Commun
 			panelTop.Visible = false;
 			NomDeclaration.Text = PaieSettings.NomLogiciel;
 			this.LogoDeclaration.Image = Commun.Logo_Declaratif;
-			Width = Paie.Desktop.Forms.Tools.CstDesign.MainFormWidth;
-			Height = Paie.Desktop.Forms.Tools.CstDesign.MainFormHeight;
+			Width = AlteTra.Desktop.Forms.Tools.CstDesign.MainFormWidth;
+			Height = AlteTra.Desktop.Forms.Tools.CstDesign.MainFormHeight;
 			// Drops the designer background image so the flat BackColor set below shows instead.
 			panelTop.BackgroundImage = null;
 			panelTop.BackColor = System.Drawing.Color.FromArgb(66, 123, 123);
@@ -277,7 +276,7 @@ namespace AlteTra.Desktop.Forms.Commun
 			// 
 			// panelTop
 			// 
-			this.panelTop.BackgroundImage = Paie.Desktop.Properties.Resources.Accueil_Bienvenue;
+			this.panelTop.BackgroundImage = AlteTra.Desktop.Properties.Resources.Accueil_Bienvenue;
 			this.panelTop.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
 			this.panelTop.Controls.Add(this.LogoDeclaration);
 			this.panelTop.Controls.Add(this.NomDeclaration);

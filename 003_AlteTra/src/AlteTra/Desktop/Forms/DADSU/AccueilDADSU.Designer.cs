@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using AlteTra.Desktop.Forms.Dossier.MenuItems;
-using AlteTra.Desktop.Forms.DADSU.MenuItems;
 using AlteTra.Desktop.Forms.DSN.MenuItems;
 
 namespace AlteTra.Desktop.Forms.DADSU
@@ -25,7 +23,7 @@ namespace AlteTra.Desktop.Forms.DADSU
 		{
 		}
 
-		public AccueilDADSU(Tools.Controls.PaieForm owner): base(owner)
+		public AccueilDADSU(AlteTra.Desktop.Forms.Tools.Controls.PaieForm owner): base(owner)
 		{
 			InitializeComponent();
 		}

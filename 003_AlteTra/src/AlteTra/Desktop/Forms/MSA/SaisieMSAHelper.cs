@@ -3,7 +3,7 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationMSA;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Main;
 using System;
 using System.Windows.Forms;

@@ -89,7 +89,7 @@ namespace AlteTra.Desktop.Forms.Tools
             {
                 // A brand change applies from the next read, and fonts already created keep their
                 // old name.
-                if (PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Bijoub)
+                if (PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Bijoub)
                 {
                     return "Segoe UI";
                 }
@@ -103,7 +103,7 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             get
             {
-                if (PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Bijoub)
+                if (PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Bijoub)
                 {
                     return "Segoe UI";
                 }
@@ -117,7 +117,7 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             get
             {
-                if (PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Bijoub)
+                if (PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Bijoub)
                 {
                     return "Segoe UI";
                 }
@@ -131,7 +131,7 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             get
             {
-                if (PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Bijoub)
+                if (PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Bijoub)
                 {
                     return "Segoe UI";
                 }
@@ -145,7 +145,7 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             get
             {
-                if (PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Bijoub)
+                if (PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Bijoub)
                 {
                     return "Segoe UI";
                 }
@@ -159,7 +159,7 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             get
             {
-                if (PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Bijoub)
+                if (PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Bijoub)
                 {
                     return "Segoe UI";
                 }
@@ -173,7 +173,7 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             get
             {
-                if (PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Bijoub)
+                if (PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Bijoub)
                 {
                     return "Segoe UI";
                 }
@@ -187,7 +187,7 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             get
             {
-                if (PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Bijoub)
+                if (PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Bijoub)
                 {
                     return "Segoe UI";
                 }
@@ -201,7 +201,7 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             get
             {
-                if (PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Bijoub)
+                if (PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Bijoub)
                 {
                     return "Segoe UI";
                 }
@@ -216,7 +216,7 @@ namespace AlteTra.Desktop.Forms.Tools
         /// True exactly when the FontName properties return Segoe UI. Keep this brand test in step
         /// with theirs.
         /// </summary>
-        public static bool StyleDLS => PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Bijoub;
+        public static bool StyleDLS => PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Bijoub;
 
         #endregion Propriétés Calculées
     }

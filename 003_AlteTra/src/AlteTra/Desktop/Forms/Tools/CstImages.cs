@@ -27,11 +27,11 @@ namespace AlteTra.Desktop.Forms.Tools
                     // that point does not change the cached image.
                     switch (Main.PaieSettings.Marque)
                     {
-                        case Orchestra.Model.Administration.TypeMarque.BRIDATO: _bkg_TitreFenetre = null; break;
+                        case AlteTra.Orchestra.Model.Administration.TypeMarque.BRIDATO: _bkg_TitreFenetre = null; break;
                         // CIEL falls back to the default shapes image unless one of the PMEi7, PE
                         // or ExpertComptable options is set.
-                        case Orchestra.Model.Administration.TypeMarque.CIEL: if (Main.PaieSettings.EstMarqueOptions_PMEi7 || Main.PaieSettings.EstMarqueOptions_PE || Main.PaieSettings.EstMarqueOptions_ExpertComptable) _bkg_TitreFenetre = null; else _bkg_TitreFenetre = Charte.Shapes_small; break;
-                        case Orchestra.Model.Administration.TypeMarque.PRIVIVAN: _bkg_TitreFenetre = null; break;
+                        case AlteTra.Orchestra.Model.Administration.TypeMarque.CIEL: if (Main.PaieSettings.EstMarqueOptions_PMEi7 || Main.PaieSettings.EstMarqueOptions_PE || Main.PaieSettings.EstMarqueOptions_ExpertComptable) _bkg_TitreFenetre = null; else _bkg_TitreFenetre = Charte.Shapes_small; break;
+                        case AlteTra.Orchestra.Model.Administration.TypeMarque.PRIVIVAN: _bkg_TitreFenetre = null; break;
                         default: _bkg_TitreFenetre = Charte.Shapes_small; break;
                     }
                 }
@@ -52,12 +52,12 @@ namespace AlteTra.Desktop.Forms.Tools
                     // backgrounds cannot be assumed to be present together.
                     switch (Main.PaieSettings.Marque)
                     {
-                        case Orchestra.Model.Administration.TypeMarque.BRIDATO: _bkg_FondFenetre = null; break;
-                        case Orchestra.Model.Administration.TypeMarque.CIEL: if (Main.PaieSettings.EstMarqueOptions_PMEi7 || Main.PaieSettings.EstMarqueOptions_PE || Main.PaieSettings.EstMarqueOptions_ExpertComptable) _bkg_FondFenetre = null; else _bkg_FondFenetre = AlteTra.Desktop.Images.CharteSage.CharteSage.Shapes; break;
+                        case AlteTra.Orchestra.Model.Administration.TypeMarque.BRIDATO: _bkg_FondFenetre = null; break;
+                        case AlteTra.Orchestra.Model.Administration.TypeMarque.CIEL: if (Main.PaieSettings.EstMarqueOptions_PMEi7 || Main.PaieSettings.EstMarqueOptions_PE || Main.PaieSettings.EstMarqueOptions_ExpertComptable) _bkg_FondFenetre = null; else _bkg_FondFenetre = AlteTra.Desktop.Images.CharteSage.CharteSage.Shapes; break;
                         // For PRIVIVAN the field is assigned only when ExpertComptable is set, and
                         // then to null, so this brand always yields null and the check above
                         // repeats on every read.
-                        case Orchestra.Model.Administration.TypeMarque.PRIVIVAN: if (Main.PaieSettings.EstMarqueOptions_ExpertComptable) _bkg_FondFenetre = null; break;
+                        case AlteTra.Orchestra.Model.Administration.TypeMarque.PRIVIVAN: if (Main.PaieSettings.EstMarqueOptions_ExpertComptable) _bkg_FondFenetre = null; break;
                         default: _bkg_FondFenetre = AlteTra.Desktop.Images.CharteSage.CharteSage.Shapes; break;
                     }
                 }
@@ -78,7 +78,7 @@ namespace AlteTra.Desktop.Forms.Tools
                     {
                         // BRIDATO takes the Ciel variant; every other brand, CIEL included, takes
                         // the Sage variant.
-                        case Orchestra.Model.Administration.TypeMarque.BRIDATO: _imgCollapsedPanel = Charte.CollapsedPanel_Ciel; break;
+                        case AlteTra.Orchestra.Model.Administration.TypeMarque.BRIDATO: _imgCollapsedPanel = Charte.CollapsedPanel_Ciel; break;
                         default: _imgCollapsedPanel = Charte.CollapsedPanel_Sage; break;
                     }
                 }
@@ -97,7 +97,7 @@ namespace AlteTra.Desktop.Forms.Tools
                 {
                     switch (Main.PaieSettings.Marque)
                     {
-                        case Orchestra.Model.Administration.TypeMarque.BRIDATO: _imgExpandPanel = Charte.ExpandPanel_Ciel; break;
+                        case AlteTra.Orchestra.Model.Administration.TypeMarque.BRIDATO: _imgExpandPanel = Charte.ExpandPanel_Ciel; break;
                         default: _imgExpandPanel = Charte.ExpandPanel_Sage; break;
                     }
                 }
@@ -155,7 +155,7 @@ namespace AlteTra.Desktop.Forms.Tools
                     switch (Main.PaieSettings.Marque)
                     {
                         // Same brand rule as the panel arrows: only BRIDATO gets the Ciel bullet.
-                        case Orchestra.Model.Administration.TypeMarque.BRIDATO: _imgPuce = Charte.Puce_Ciel; break;
+                        case AlteTra.Orchestra.Model.Administration.TypeMarque.BRIDATO: _imgPuce = Charte.Puce_Ciel; break;
                         default: _imgPuce = Charte.Puce_Sage; break;
                     }
                 }
@@ -368,7 +368,7 @@ namespace AlteTra.Desktop.Forms.Tools
                     {
                         // Only BRIDATO uses the Ciel update image; every other brand uses the
                         // Sage one.
-                        case Orchestra.Model.Administration.TypeMarque.BRIDATO: _bkg_SageUpdate = Desktop.Images.CharteCiel.CharteCiel.SageUpdateImage; break;
+                        case AlteTra.Orchestra.Model.Administration.TypeMarque.BRIDATO: _bkg_SageUpdate = Desktop.Images.CharteCiel.CharteCiel.SageUpdateImage; break;
                         default: _bkg_SageUpdate = Desktop.Images.CharteSage.CharteSage.SageUpdateImage; break;
                     }
                 }

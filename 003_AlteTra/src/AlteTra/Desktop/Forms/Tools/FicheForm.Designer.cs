@@ -10,14 +10,14 @@ namespace AlteTra.Desktop.Forms.Tools
         private System.Windows.Forms.Panel panelActionsBordure;
         private System.Windows.Forms.Panel panelActions;
         private System.Windows.Forms.Panel panelContenuBordure;
-        private AlteTra.Desktop.Forms.Tools.Controls.PaieButton butAnnuler;
+        private AlteTra.Desktop.Forms.Tools.PaieButton butAnnuler;
         protected internal Valdera.Winforms.Binding.UbiBindingSource FicheBindingSource;
-        private AlteTra.Desktop.Forms.Tools.Controls.PaieButton butOK;
+        private AlteTra.Desktop.Forms.Tools.PaieButton butOK;
         protected internal System.Windows.Forms.Panel panelContenu;
-        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanel panelPages;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel panelPages;
         protected internal System.Windows.Forms.TabControl Pages;
-        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanel panelListePages;
-        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabel LbFicheEnCours;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel panelListePages;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel LbFicheEnCours;
 
         /// <summary> 
         /// Nettoyage des ressources utilisées.
@@ -46,15 +46,15 @@ namespace AlteTra.Desktop.Forms.Tools
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FicheForm));
             this.panelActionsBordure = new System.Windows.Forms.Panel();
             this.panelActions = new System.Windows.Forms.Panel();
-            this.LbFicheEnCours = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabel();
-            this.butAnnuler = new AlteTra.Desktop.Forms.Tools.Controls.PaieButton();
+            this.LbFicheEnCours = new AlteTra.Desktop.Forms.Tools.PaieLabel();
+            this.butAnnuler = new AlteTra.Desktop.Forms.Tools.PaieButton();
             this.FicheBindingSource = new Valdera.Winforms.Binding.UbiBindingSource(this.components);
-            this.butOK = new AlteTra.Desktop.Forms.Tools.Controls.PaieButton();
+            this.butOK = new AlteTra.Desktop.Forms.Tools.PaieButton();
             this.panelContenuBordure = new System.Windows.Forms.Panel();
             this.panelContenu = new System.Windows.Forms.Panel();
-            this.panelPages = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanel();
+            this.panelPages = new AlteTra.Desktop.Forms.Tools.PaiePanel();
             this.Pages = new System.Windows.Forms.TabControl();
-            this.panelListePages = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanel();
+            this.panelListePages = new AlteTra.Desktop.Forms.Tools.PaiePanel();
             this.menuGauche = new Janus.Windows.ExplorerBar.ExplorerBar();
             this.panelActionsBordure.SuspendLayout();
             this.panelActions.SuspendLayout();
@@ -89,7 +89,7 @@ namespace AlteTra.Desktop.Forms.Tools
             // LbFicheEnCours
             // 
             this.LbFicheEnCours.AutoSize = true;
-            this.LbFicheEnCours.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabel.PaieStyle.Titre;
+            this.LbFicheEnCours.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieLabel.PaieStyle.Titre;
             this.LbFicheEnCours.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold);
             this.LbFicheEnCours.ForeColor = System.Drawing.Color.SteelBlue;
             this.LbFicheEnCours.IsMandatory = false;
@@ -105,7 +105,7 @@ namespace AlteTra.Desktop.Forms.Tools
             this.butAnnuler.ActionBindingSource = this.FicheBindingSource;
             this.butAnnuler.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.butAnnuler.AutoSize = true;
-            this.butAnnuler.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieButton.PaieStyle.ImageAndLink;
+            this.butAnnuler.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.ImageAndLink;
             this.butAnnuler.Location = new System.Drawing.Point(473, 14);
             this.butAnnuler.Name = "butAnnuler";
             this.butAnnuler.Size = new System.Drawing.Size(76, 23);
@@ -125,7 +125,7 @@ namespace AlteTra.Desktop.Forms.Tools
             this.butOK.ActionBindingSource = this.FicheBindingSource;
             this.butOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.butOK.AutoSize = true;
-            this.butOK.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieButton.PaieStyle.ImageAndLink;
+            this.butOK.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.ImageAndLink;
             this.butOK.Image = ((System.Drawing.Image)(resources.GetObject("butOK.Image")));
             this.butOK.Location = new System.Drawing.Point(374, 14);
             this.butOK.Name = "butOK";

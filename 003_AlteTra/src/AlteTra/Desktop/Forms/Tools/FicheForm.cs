@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Janus.Windows.ExplorerBar;
-using AlteTra.Desktop.Forms.Employes;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Winforms.Controls;
 

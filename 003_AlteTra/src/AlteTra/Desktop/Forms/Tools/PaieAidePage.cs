@@ -4,7 +4,6 @@ using AlteTra.Winforms.Controls;
 using System.Drawing;
 using System.ComponentModel;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.Data;
 
 namespace AlteTra.Desktop.Forms.Tools
 {
@@ -71,11 +70,11 @@ namespace AlteTra.Desktop.Forms.Tools
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PaieAidePage));
-            this._panelBordureContenu = new AlteTra.Winforms.Controls.PaiePanel();
-            this._panelContenu = new AlteTra.Winforms.Controls.PaiePanel();
-            this._panelMessage = new AlteTra.Winforms.Controls.PaiePanel();
+            this._panelBordureContenu = new AlteTra.Desktop.Forms.Tools.PaiePanel();
+            this._panelContenu = new AlteTra.Desktop.Forms.Tools.PaiePanel();
+            this._panelMessage = new AlteTra.Desktop.Forms.Tools.PaiePanel();
             this.rtbMessage = new System.Windows.Forms.RichTextBox();
-            this._panelTitre = new AlteTra.Winforms.Controls.PaiePanel();
+            this._panelTitre = new AlteTra.Desktop.Forms.Tools.PaiePanel();
             this._panelBordureContenu.SuspendLayout();
             this._panelContenu.SuspendLayout();
             this._panelMessage.SuspendLayout();
@@ -85,7 +84,7 @@ namespace AlteTra.Desktop.Forms.Tools
             // 
             this._panelBordureContenu.BackColor = System.Drawing.Color.LightGoldenrodYellow;
             this._panelBordureContenu.Controls.Add(this._panelContenu);
-            this._panelBordureContenu.CustomStyle = AlteTra.Winforms.Controls.PaiePanel.PaieStyle.Help;
+            this._panelBordureContenu.CustomStyle = AlteTra.Desktop.Forms.Tools.PaiePanel.PaieStyle.Help;
             this._panelBordureContenu.Dock = System.Windows.Forms.DockStyle.Fill;
             this._panelBordureContenu.Id = new System.Guid("00000000-0000-0000-0000-000000000000");
             this._panelBordureContenu.Image = null;
@@ -102,7 +101,7 @@ namespace AlteTra.Desktop.Forms.Tools
             this._panelContenu.BackColor = System.Drawing.Color.LightGoldenrodYellow;
             this._panelContenu.Controls.Add(this._panelMessage);
             this._panelContenu.Controls.Add(this._panelTitre);
-            this._panelContenu.CustomStyle = AlteTra.Winforms.Controls.PaiePanel.PaieStyle.Help;
+            this._panelContenu.CustomStyle = AlteTra.Desktop.Forms.Tools.PaiePanel.PaieStyle.Help;
             this._panelContenu.Dock = System.Windows.Forms.DockStyle.Fill;
             this._panelContenu.Id = new System.Guid("00000000-0000-0000-0000-000000000000");
             this._panelContenu.Image = null;
@@ -145,7 +144,7 @@ namespace AlteTra.Desktop.Forms.Tools
             // _panelTitre
             // 
             this._panelTitre.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
-            this._panelTitre.CustomStyle = AlteTra.Winforms.Controls.PaiePanel.PaieStyle.TitrePageFiche;
+            this._panelTitre.CustomStyle = AlteTra.Desktop.Forms.Tools.PaiePanel.PaieStyle.TitrePageFiche;
             this._panelTitre.Dock = System.Windows.Forms.DockStyle.Top;
             this._panelTitre.Id = new System.Guid("00000000-0000-0000-0000-000000000000");
             this._panelTitre.Image = null;

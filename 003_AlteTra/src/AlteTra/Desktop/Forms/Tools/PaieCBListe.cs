@@ -4,7 +4,6 @@ using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.VueCahierTechnique;
 using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
 using AlteTra.Desktop.Main;
-using AlteTra.Main;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.PlanPaie;
@@ -21,7 +20,7 @@ using Valdera.Winforms.Binding;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 
 namespace AlteTra.Desktop.Forms.Tools
 {

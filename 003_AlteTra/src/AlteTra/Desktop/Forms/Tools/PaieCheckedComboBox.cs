@@ -4,19 +4,12 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
-using AlteTra.Desktop.Forms.CustomizableFields;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Main;
-using AlteTra.Logic.Var;
 using AlteTra.Model;
-using AlteTra.Model.CustomizableFields;
 using AlteTra.Winforms.Controls;
-using AlteTra.Winforms.Grid;
-using Ubiquis.Orm.Mapping;
 using Valdera.Winforms.Binding;
 
-using AlteTra.Velnefen.Data;
-using Valdera.Kernel.Query;
 namespace AlteTra.Desktop.Forms.Tools
 {
     /// <summary>

@@ -1,7 +1,6 @@
 namespace AlteTra.Desktop.Forms.Tools
 {
     using AlteTra.Winforms.Controls;
-    using AlteTra.Winforms.Labels;
     using System.ComponentModel;
     using System.Drawing;
 

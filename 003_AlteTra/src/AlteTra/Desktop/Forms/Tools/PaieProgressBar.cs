@@ -6,7 +6,6 @@ using Janus.Windows.EditControls;
 using Janus.Windows.UI;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Main;
-using AlteTra.Desktop.Ressources;
 using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
 

@@ -12,7 +12,6 @@ using AlteTra.Desktop.Main;
 using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Winforms.Controls;
-using AlteTra.Winforms.Controls.Helper;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Threading;

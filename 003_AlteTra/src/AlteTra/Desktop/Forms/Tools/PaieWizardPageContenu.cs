@@ -204,10 +204,10 @@ namespace AlteTra.Desktop.Forms.Tools
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PaieWizardPageContenu));
             this.panelBottomBordure = new System.Windows.Forms.Panel();
             this.panelBottom = new System.Windows.Forms.Panel();
-            this.butQuitter = new AlteTra.Desktop.PaieButton();
-            this.butTerminer = new AlteTra.Desktop.PaieButton();
-            this.butPrecedent = new AlteTra.Desktop.PaieButton();
-            this.butSuivant = new AlteTra.Desktop.PaieButton();
+            this.butQuitter = new AlteTra.Desktop.Forms.Tools.PaieButton();
+            this.butTerminer = new AlteTra.Desktop.Forms.Tools.PaieButton();
+            this.butPrecedent = new AlteTra.Desktop.Forms.Tools.PaieButton();
+            this.butSuivant = new AlteTra.Desktop.Forms.Tools.PaieButton();
             this.panelTop = new System.Windows.Forms.Panel();
             this.panelTopTitre = new System.Windows.Forms.Panel();
             this.labelTitre = new System.Windows.Forms.Label();
@@ -216,8 +216,8 @@ namespace AlteTra.Desktop.Forms.Tools
             this.panelContenuPage = new System.Windows.Forms.Panel();
             this.panelLeftBordure = new System.Windows.Forms.Panel();
             this.panelLeft = new System.Windows.Forms.Panel();
-            this.panelLeftAvancementBordure = new AlteTra.Desktop.PaiePanel();
-            this.panelLeftAvancement = new AlteTra.Desktop.PaiePanel();
+            this.panelLeftAvancementBordure = new AlteTra.Desktop.Forms.Tools.PaiePanel();
+            this.panelLeftAvancement = new AlteTra.Desktop.Forms.Tools.PaiePanel();
             this.imagesListe = new System.Windows.Forms.ImageList(this.components);
             this.panelBottomBordure.SuspendLayout();
             this.panelBottom.SuspendLayout();
@@ -256,7 +256,7 @@ namespace AlteTra.Desktop.Forms.Tools
             // 
             this.butQuitter.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.butQuitter.AutoSize = true;
-            this.butQuitter.CustomStyle = AlteTra.Desktop.PaieButton.PaieStyle.ImageAndLink;
+            this.butQuitter.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.ImageAndLink;
             this.butQuitter.Image = global::AlteTra.Desktop.Properties.Resources.Cancel;
             this.butQuitter.Location = new System.Drawing.Point(599, 9);
             this.butQuitter.Name = "butQuitter";
@@ -269,7 +269,7 @@ namespace AlteTra.Desktop.Forms.Tools
             // 
             this.butTerminer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.butTerminer.AutoSize = true;
-            this.butTerminer.CustomStyle = AlteTra.Desktop.PaieButton.PaieStyle.ImageAndLink;
+            this.butTerminer.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.ImageAndLink;
             this.butTerminer.Image = global::AlteTra.Desktop.Properties.Resources.Valider;
             this.butTerminer.Location = new System.Drawing.Point(519, 9);
             this.butTerminer.Name = "butTerminer";
@@ -282,7 +282,7 @@ namespace AlteTra.Desktop.Forms.Tools
             // 
             this.butPrecedent.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.butPrecedent.AutoSize = true;
-            this.butPrecedent.CustomStyle = AlteTra.Desktop.PaieButton.PaieStyle.ImageAndLink;
+            this.butPrecedent.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.ImageAndLink;
             this.butPrecedent.Image = global::AlteTra.Desktop.Properties.Resources.Precedent;
             this.butPrecedent.Location = new System.Drawing.Point(301, 9);
             this.butPrecedent.Name = "butPrecedent";
@@ -295,7 +295,7 @@ namespace AlteTra.Desktop.Forms.Tools
             // 
             this.butSuivant.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.butSuivant.AutoSize = true;
-            this.butSuivant.CustomStyle = AlteTra.Desktop.PaieButton.PaieStyle.LinkAndImage;
+            this.butSuivant.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.LinkAndImage;
             this.butSuivant.Image = global::AlteTra.Desktop.Properties.Resources.Suivant;
             this.butSuivant.Location = new System.Drawing.Point(398, 9);
             this.butSuivant.Name = "butSuivant";
@@ -448,19 +448,19 @@ namespace AlteTra.Desktop.Forms.Tools
         private System.Windows.Forms.Panel panelMain;
         private System.Windows.Forms.Panel panelLeftBordure;
         private System.Windows.Forms.Panel panelLeft;
-        private AlteTra.Desktop.PaieButton butSuivant;
-        private AlteTra.Desktop.PaieButton butPrecedent;
-        private AlteTra.Desktop.PaieButton butTerminer;
-        private AlteTra.Desktop.PaieButton butQuitter;
+        private AlteTra.Desktop.Forms.Tools.PaieButton butSuivant;
+        private AlteTra.Desktop.Forms.Tools.PaieButton butPrecedent;
+        private AlteTra.Desktop.Forms.Tools.PaieButton butTerminer;
+        private AlteTra.Desktop.Forms.Tools.PaieButton butQuitter;
         private System.Windows.Forms.Panel panelContenu;
         protected internal System.Windows.Forms.Panel panelContenuPage;
-        private AlteTra.Desktop.PaiePanel panelLeftAvancementBordure;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel panelLeftAvancementBordure;
         /// <summary>
         /// Exposed to subclasses and to the wizard, which passes imagesListe and
         /// panelLeftAvancement to SetAvancement.
         /// </summary>
         protected internal System.Windows.Forms.ImageList imagesListe;
-        protected internal AlteTra.Desktop.PaiePanel panelLeftAvancement;
+        protected internal AlteTra.Desktop.Forms.Tools.PaiePanel panelLeftAvancement;
 
         #endregion
     }

@@ -111,9 +111,9 @@ namespace AlteTra.Desktop.Forms.Tools
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this._textBoxName = new AlteTra.Winforms.Controls.PaieTextBox();
-			this._buttonValidate = new AlteTra.Winforms.Controls.PaieButton();
-			this._LabelWarning = new AlteTra.Winforms.Controls.PaieLabel();
+			this._textBoxName = new AlteTra.Desktop.Forms.Tools.PaieTextBox();
+			this._buttonValidate = new AlteTra.Desktop.Forms.Tools.PaieButton();
+			this._LabelWarning = new AlteTra.Desktop.Forms.Tools.PaieLabel();
 			this.SuspendLayout();
 			// 
 			// _textBoxName

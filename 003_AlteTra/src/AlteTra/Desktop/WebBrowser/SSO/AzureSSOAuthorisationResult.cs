@@ -1,4 +1,3 @@
-using SageOnlineChannelLib;
 
 namespace AlteTra.Desktop.WebBrowser.SSO
 {

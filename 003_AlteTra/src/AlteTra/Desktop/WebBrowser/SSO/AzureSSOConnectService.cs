@@ -2,8 +2,6 @@ using IdentityModel;
 using Sage.EdiPostFront;
 using Sage.EdiPostFront.ComModels;
 using AlteTra.HelperSystem.Model;
-using AlteTra.Winforms.Common;
-using SageOnlineChannelLib;
 using Sage.Common.Tools.Configuration;
 using System.Security.Cryptography;
 using System.Text;

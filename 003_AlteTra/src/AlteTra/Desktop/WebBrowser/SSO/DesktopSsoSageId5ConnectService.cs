@@ -1,8 +1,6 @@
 using Sage.EdiPostFront;
 using Sage.EdiPostFront.ComModels;
-using AlteTra.Winforms.Common;
 using Valdera.Kernel.Core;
-using Ubiquis.OnlineEngine;
 
 namespace AlteTra.Desktop.WebBrowser.SSO
 {

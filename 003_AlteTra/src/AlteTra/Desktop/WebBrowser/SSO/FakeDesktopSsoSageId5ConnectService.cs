@@ -1,5 +1,4 @@
 using Sage.EdiPostFront;
-using Ubiquis.OnlineEngine;
 
 namespace AlteTra.Desktop.WebBrowser.SSO
 {

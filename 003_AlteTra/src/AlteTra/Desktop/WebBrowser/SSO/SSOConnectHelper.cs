@@ -1,5 +1,4 @@
 using AlteTra.HelperSystem.Model;
-using Ubiquis.OnlineEngine;
 
 namespace AlteTra.Desktop.WebBrowser.SSO
 {

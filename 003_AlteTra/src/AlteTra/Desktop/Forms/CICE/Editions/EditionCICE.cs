@@ -6,14 +6,14 @@ namespace AlteTra.Desktop.Forms.CICE.Editions
     using AlteTra.Desktop.Forms.Tools.Controls;
     using AlteTra.Desktop.Main;
     using AlteTra.Model.Declarations;
-    using AlteTra.Model.Declarations.DeclarationsHelper;
+    using static AlteTra.Model.Declarations.DeclarationsHelper;
     using AlteTra.Model.DeclarationCICE.Rapport;
     using AlteTra.Model.Main;
     using AlteTra.Report.ReportHelpers.Main;
     using AlteTra.Report.ReportHelpers.DeclarationCICE;
 
     /// <summary>Edition du CICE</summary>
-    internal class EditionCICE : Tools.Templates.PaieReportViewer
+    internal class EditionCICE : AlteTra.Desktop.Forms.Tools.Templates.PaieReportViewer
     {
         /// <summary>Sélections faites au moment du lancement d'une édition CICE</summary>
         private readonly EditionCICESelection _formSelection;

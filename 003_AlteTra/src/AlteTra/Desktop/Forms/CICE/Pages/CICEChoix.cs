@@ -17,13 +17,9 @@ using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.CICE.Tools;
 using AlteTra.Desktop.COM;
 using AlteTra.Model.Main;
-using AlteTra.Desktop.Main.DB.Declaration.EDI;
 using AlteTra.Model.DeclarationCICE;
-using AlteTra.Model.DeclarationSociale;
 
-using AlteTra.HelperSystem.Model.Ds;
 
-using AlteTra.Model.EDI;
 
 using Valdera.Winforms.Binding;
 

@@ -7,17 +7,9 @@ using Janus.Windows.GridEX;
 using Janus.Windows.UI.Dock;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Forms.Tools.Templates.Listes;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Desktop.Forms.Draggings;
-using AlteTra.Velnefen.Model;
-using AlteTra.Velnefen.Services.CICE;
 using AlteTra.Model.Main;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Model.DeclarationCICE.Calcul;
-using AlteTra.Model.ParametresGlobaux;
-using AlteTra.Desktop.Forms.Tools.Templates.Layouts;
-using Ubiquis.Foundation.Exceptions.Business;
 
 namespace AlteTra.Desktop.Forms.CICE.Pages
 {

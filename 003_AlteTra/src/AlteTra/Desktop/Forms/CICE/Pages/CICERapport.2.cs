@@ -6,22 +6,13 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.Ribbon;
 using Microsoft.Reporting.WinForms;
-using Sage.Ubiquis.Kernel;
+using Valdera.Kernel;
 using Sage.Components.Tenant;
-using AlteTra.Desktop.Forms.Dialogs;
-using AlteTra.Desktop.Forms.EditionEtats.Dialogs;
-using AlteTra.Desktop.Forms.DSI_DADS_BTP.Pages;
-using AlteTra.Desktop.Forms.Restitution.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
-using AlteTra.Desktop.Restitution.Dialogs;
-using AlteTra.Desktop.Restitution.Forms;
-using AlteTra.Desktop.Restitution.Pages;
 using AlteTra.Model.DeclarationCICE.Rapport;
-using AlteTra.Desktop.Import.Dialogs;
-using AlteTra.Desktop.Forms.CICE.Dialogs;
 
 namespace AlteTra.Desktop.Forms.CICE.Pages
 {

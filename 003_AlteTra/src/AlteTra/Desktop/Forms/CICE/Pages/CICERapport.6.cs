@@ -3,35 +3,23 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using AlteTra.Desktop.Main;
-using AlteTra.Desktop.Forms.Tools.Columns;
 using AlteTra.HelperSystem.Model;
-using AlteTra.HelperSystem.Model.Ds;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Forms.Tools.Controls.Janus;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.HelperSystem.Desktop.Ds;
 using AlteTra.Model;
-using Sage.Identite.Model.UbiquisDataProvider;
-using Sage.MetaModele;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Info;
-using AlteTra.Model.Parametrage;
-using AlteTra.Model.Rubriques;
 using AlteTra.Orchestra.Model.Administration;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Winforms.Binding;
 using Valdera.Kernel.Core;
-using AlteTra.Desktop.Forms.CICE.Pages.Tools;
-using AlteTra.Desktop.Forms.Tools.Helpers.Bindings;
 using AlteTra.Desktop.Forms.CICE.Editions;
 using AlteTra.Desktop.Forms.CICE.Tools;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Model.Calculs;
 
 namespace AlteTra.Desktop.Forms.CICE.Pages
 {

@@ -1,18 +1,9 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
-using AlteTra.Desktop.Desktop.ClientProxy;
-using AlteTra.Desktop.Forms.CICE.ContratTravail;
-using AlteTra.Desktop.Forms.Desktop_Classes;
-using AlteTra.Desktop.Forms.Fiches.Bulletin.Droulement;
-using AlteTra.Desktop.Forms.Main;
-using AlteTra.Desktop.Forms.SalarieCICE.RecapEtablissements;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Desktop.Forms.Tools.Editions;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Desktop.Model.Utils.Extensions;
-using AlteTra.Hvp.Model.Helpers.Params;
 using AlteTra.Model;
 using AlteTra.MutualisationAgent;
 using CICE = AlteTra.Model.CICE;
@@ -43,7 +34,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
         /// Both colours are fixed once per process from CstDesign.StyleDLS, so a style change is
         /// only seen after a restart.
         /// </summary>
-        private static readonly Color _couleurTotaux = Tools.CstDesign.StyleDLS ? Color.FromArgb(225, 242, 232) : Color.FromArgb(255, 255, 235);
-        private static readonly Color _couleurRealise = Tools.CstDesign.StyleDLS ? Color.FromArgb(241, 244, 232) : Color.FromArgb(239, 246, 255);
+        private static readonly Color _couleurTotaux = AlteTra.Desktop.Forms.Tools.CstDesign.StyleDLS ? Color.FromArgb(225, 242, 232) : Color.FromArgb(255, 255, 235);
+        private static readonly Color _couleurRealise = AlteTra.Desktop.Forms.Tools.CstDesign.StyleDLS ? Color.FromArgb(241, 244, 232) : Color.FromArgb(239, 246, 255);
     }
 }

@@ -32,14 +32,14 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			_separatorSorties = new Janus.Windows.Ribbon.SeparatorCommand();
 			_btEnregistrer = new PaieButton();
 			BindingSource = new Valdera.Winforms.Binding.UbiBindingSource(components);
-			_pnFiltres = new Tools.Controls.PaiePanelNew();
+			_pnFiltres = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbFiltre = new PaieLabelNew();
 			_ckEligibles = new PaieCheckBox();
 			_btSwitchCumulDetail = new PaieButton();
 			_pnGrilles = new PaiePanel();
-			_pnGrilleRapportMensuel = new Tools.Controls.PaiePanelNew();
+			_pnGrilleRapportMensuel = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_grilleRapportMensuel = new PaieGrille();
-			_pnGrilleRapportCumule = new Tools.Controls.PaiePanelNew();
+			_pnGrilleRapportCumule = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_grilleRapportCumule = new PaieGrille();
 			_gpSalaries = new Janus.Windows.Ribbon.RibbonGroup();
 			_btSalariesModifier = new Janus.Windows.Ribbon.ButtonCommand();
@@ -72,53 +72,53 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			_itemSalariesSelectionner = new System.Windows.Forms.ToolStripMenuItem();
 			_itemSalariesSupprimer = new System.Windows.Forms.ToolStripMenuItem();
 			toolStripMenuItem4 = new System.Windows.Forms.ToolStripSeparator();
-			_pnContenuAccueil = new Tools.Controls.PaiePanelNew();
-			_pnLinkActions = new Tools.Controls.PaiePanelNew();
-			_pnContenuRapports = new Tools.Controls.PaiePanelNew();
-			_pnContainerTotauxCICE = new Tools.Controls.PaiePanelNew();
-			_pnContainerAideCalculs = new Tools.Controls.PaiePanelNew();
-			_pnAideCalculCICE = new Tools.Controls.PaiePanelNew();
+			_pnContenuAccueil = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+			_pnLinkActions = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+			_pnContenuRapports = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+			_pnContainerTotauxCICE = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+			_pnContainerAideCalculs = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+			_pnAideCalculCICE = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_tbAideCalcul = new PaieTextBox();
-			_pnContainerTableTotaux = new Tools.Controls.PaiePanelNew();
+			_pnContainerTableTotaux = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_tableTotaux = new System.Windows.Forms.TableLayoutPanel();
-			_containerCell_0_0 = new Tools.Controls.PaiePanelNew();
+			_containerCell_0_0 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbTypeRapport = new PaieLabelNew();
-			_containerCell_1_0 = new Tools.Controls.PaiePanelNew();
+			_containerCell_1_0 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbTitreCol1 = new PaieLabelNew();
-			_containerCell_2_0 = new Tools.Controls.PaiePanelNew();
+			_containerCell_2_0 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbTitreCol2 = new PaieLabelNew();
-			_containerCell_3_0 = new Tools.Controls.PaiePanelNew();
+			_containerCell_3_0 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbTitreCol3 = new PaieLabelNew();
-			_containerCell_4_0 = new Tools.Controls.PaiePanelNew();
+			_containerCell_4_0 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbTitreCol4 = new PaieLabelNew();
-			_containerCell_0_1 = new Tools.Controls.PaiePanelNew();
+			_containerCell_0_1 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbTitreLigne1 = new PaieLabelNew();
-			_containerCell_1_1 = new Tools.Controls.PaiePanelNew();
+			_containerCell_1_1 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbValeurLigne1Col1 = new PaieLabelNew();
-			_containerCell_2_1 = new Tools.Controls.PaiePanelNew();
+			_containerCell_2_1 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbValeurLigne1Col2 = new PaieLabelNew();
-			_containerCell_3_1 = new Tools.Controls.PaiePanelNew();
+			_containerCell_3_1 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbValeurLigne1Col3 = new PaieLabelNew();
-			_containerCell_4_1 = new Tools.Controls.PaiePanelNew();
+			_containerCell_4_1 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbValeurLigne1Col4 = new PaieLabelNew();
-			_containerCell_0_2 = new Tools.Controls.PaiePanelNew();
+			_containerCell_0_2 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbTitreLigne2 = new PaieLabelNew();
-			_containerCell_1_2 = new Tools.Controls.PaiePanelNew();
+			_containerCell_1_2 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbValeurLigne2Col1 = new PaieLabelNew();
-			_containerCell_2_2 = new Tools.Controls.PaiePanelNew();
+			_containerCell_2_2 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbValeurLigne2Col2 = new PaieLabelNew();
-			_containerCell_3_2 = new Tools.Controls.PaiePanelNew();
+			_containerCell_3_2 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbValeurLigne2Col3 = new PaieLabelNew();
-			_containerCell_4_2 = new Tools.Controls.PaiePanelNew();
+			_containerCell_4_2 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbValeurLigne2Col4 = new PaieLabelNew();
-			_containerCell_0_3 = new Tools.Controls.PaiePanelNew();
+			_containerCell_0_3 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbTitreLigne3 = new PaieLabelNew();
-			_containerCell_1_3 = new Tools.Controls.PaiePanelNew();
+			_containerCell_1_3 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbValeurLigne3Col1 = new PaieLabelNew();
-			_containerCell_2_3 = new Tools.Controls.PaiePanelNew();
+			_containerCell_2_3 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_lbValeurLigne3Col2 = new PaieLabelNew();
-			_containerCell_3_3 = new Tools.Controls.PaiePanelNew();
-			_containerCell_4_3 = new Tools.Controls.PaiePanelNew();
+			_containerCell_3_3 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+			_containerCell_4_3 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
 			_gpAccueil = new Janus.Windows.Ribbon.RibbonGroup();
 			_lbRibbonAccueil = new Janus.Windows.Ribbon.LabelCommand();
 			_btEnregistreQuitter = new PaieButton();
@@ -362,7 +362,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbFiltre
 			// 
 			this._lbFiltre.AutoEllipsis = true;
-			this._lbFiltre.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbFiltre.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbFiltre.Dock = System.Windows.Forms.DockStyle.Right;
 			this._lbFiltre.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbFiltre.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -429,7 +429,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// 
 			// _grilleRapportMensuel
 			// 
-			this._grilleRapportMensuel.Actions = Tools.PaieGrille.PaieAction.Aucune;
+			this._grilleRapportMensuel.Actions = AlteTra.Desktop.Forms.Tools.PaieGrille.PaieAction.Aucune;
 			this._grilleRapportMensuel.AutoFit = true;
 			this._grilleRapportMensuel.BuiltInTextsData = resources.GetString("_grilleRapportMensuel.BuiltInTextsData");
 			this._grilleRapportMensuel.CellToolTip = Janus.Windows.GridEX.CellToolTip.ColumnFullText;
@@ -451,7 +451,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// 
 			// _grilleRapportCumule
 			// 
-			this._grilleRapportCumule.Actions = Tools.PaieGrille.PaieAction.Aucune;
+			this._grilleRapportCumule.Actions = AlteTra.Desktop.Forms.Tools.PaieGrille.PaieAction.Aucune;
 			this._grilleRapportCumule.AutoFit = true;
 			this._grilleRapportCumule.BuiltInTextsData = resources.GetString("_grilleRapportCumule.BuiltInTextsData");
 			this._grilleRapportCumule.CellToolTip = Janus.Windows.GridEX.CellToolTip.ColumnFullText;
@@ -845,7 +845,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbTypeRapport
 			// 
 			this._lbTypeRapport.AutoEllipsis = true;
-			this._lbTypeRapport.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbTypeRapport.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbTypeRapport.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbTypeRapport.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbTypeRapport.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -873,7 +873,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbTitreCol1
 			// 
 			this._lbTitreCol1.AutoEllipsis = true;
-			this._lbTitreCol1.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbTitreCol1.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbTitreCol1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbTitreCol1.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbTitreCol1.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -901,7 +901,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbTitreCol2
 			// 
 			this._lbTitreCol2.AutoEllipsis = true;
-			this._lbTitreCol2.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbTitreCol2.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbTitreCol2.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbTitreCol2.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbTitreCol2.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -929,7 +929,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbTitreCol3
 			// 
 			this._lbTitreCol3.AutoEllipsis = true;
-			this._lbTitreCol3.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbTitreCol3.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbTitreCol3.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbTitreCol3.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbTitreCol3.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -957,7 +957,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbTitreCol4
 			// 
 			this._lbTitreCol4.AutoEllipsis = true;
-			this._lbTitreCol4.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbTitreCol4.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbTitreCol4.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbTitreCol4.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbTitreCol4.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -984,7 +984,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbTitreLigne1
 			// 
 			this._lbTitreLigne1.AutoEllipsis = true;
-			this._lbTitreLigne1.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbTitreLigne1.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbTitreLigne1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbTitreLigne1.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbTitreLigne1.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1011,7 +1011,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbValeurLigne1Col1
 			// 
 			this._lbValeurLigne1Col1.AutoEllipsis = true;
-			this._lbValeurLigne1Col1.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbValeurLigne1Col1.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbValeurLigne1Col1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbValeurLigne1Col1.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbValeurLigne1Col1.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1038,7 +1038,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbValeurLigne1Col2
 			// 
 			this._lbValeurLigne1Col2.AutoEllipsis = true;
-			this._lbValeurLigne1Col2.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbValeurLigne1Col2.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbValeurLigne1Col2.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbValeurLigne1Col2.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbValeurLigne1Col2.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1065,7 +1065,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbValeurLigne1Col3
 			// 
 			this._lbValeurLigne1Col3.AutoEllipsis = true;
-			this._lbValeurLigne1Col3.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbValeurLigne1Col3.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbValeurLigne1Col3.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbValeurLigne1Col3.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbValeurLigne1Col3.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1092,7 +1092,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbValeurLigne1Col4
 			// 
 			this._lbValeurLigne1Col4.AutoEllipsis = true;
-			this._lbValeurLigne1Col4.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbValeurLigne1Col4.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbValeurLigne1Col4.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbValeurLigne1Col4.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbValeurLigne1Col4.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1119,7 +1119,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbTitreLigne2
 			// 
 			this._lbTitreLigne2.AutoEllipsis = true;
-			this._lbTitreLigne2.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbTitreLigne2.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbTitreLigne2.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbTitreLigne2.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbTitreLigne2.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1146,7 +1146,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbValeurLigne2Col1
 			// 
 			this._lbValeurLigne2Col1.AutoEllipsis = true;
-			this._lbValeurLigne2Col1.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbValeurLigne2Col1.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbValeurLigne2Col1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbValeurLigne2Col1.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbValeurLigne2Col1.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1173,7 +1173,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbValeurLigne2Col2
 			// 
 			this._lbValeurLigne2Col2.AutoEllipsis = true;
-			this._lbValeurLigne2Col2.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbValeurLigne2Col2.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbValeurLigne2Col2.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbValeurLigne2Col2.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbValeurLigne2Col2.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1200,7 +1200,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbValeurLigne2Col3
 			// 
 			this._lbValeurLigne2Col3.AutoEllipsis = true;
-			this._lbValeurLigne2Col3.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbValeurLigne2Col3.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbValeurLigne2Col3.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbValeurLigne2Col3.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbValeurLigne2Col3.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1227,7 +1227,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbValeurLigne2Col4
 			// 
 			this._lbValeurLigne2Col4.AutoEllipsis = true;
-			this._lbValeurLigne2Col4.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbValeurLigne2Col4.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbValeurLigne2Col4.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbValeurLigne2Col4.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbValeurLigne2Col4.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1254,7 +1254,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbTitreLigne3
 			// 
 			this._lbTitreLigne3.AutoEllipsis = true;
-			this._lbTitreLigne3.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbTitreLigne3.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbTitreLigne3.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbTitreLigne3.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbTitreLigne3.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1281,7 +1281,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbValeurLigne3Col1
 			// 
 			this._lbValeurLigne3Col1.AutoEllipsis = true;
-			this._lbValeurLigne3Col1.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbValeurLigne3Col1.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbValeurLigne3Col1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbValeurLigne3Col1.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbValeurLigne3Col1.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
@@ -1308,7 +1308,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// _lbValeurLigne3Col2
 			// 
 			this._lbValeurLigne3Col2.AutoEllipsis = true;
-			this._lbValeurLigne3Col2.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.None;
+			this._lbValeurLigne3Col2.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
 			this._lbValeurLigne3Col2.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._lbValeurLigne3Col2.Font = new System.Drawing.Font("Tahoma", 9F);
 			this._lbValeurLigne3Col2.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);

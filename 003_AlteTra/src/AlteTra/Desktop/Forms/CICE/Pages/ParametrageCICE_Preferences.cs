@@ -167,7 +167,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
                 // O8022
                 if (isOkCancel)
                 {
-                    if (Tools.Helpers.PaieMessageBoxHelper.PaieMessageBoxOkCancel(PaieParentForm, "Vous avez sélectionné des lignes non supprimables car elles sont issues du logiciel de paie. Seules les lignes non verrouillées seront supprimées.") ==
+                    if (AlteTra.Desktop.Forms.Tools.Helpers.PaieMessageBoxHelper.PaieMessageBoxOkCancel(PaieParentForm, "Vous avez sélectionné des lignes non supprimables car elles sont issues du logiciel de paie. Seules les lignes non verrouillées seront supprimées.") ==
                         DialogResult.Cancel)
                     {
                         e.Cancel = true;
@@ -177,7 +177,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
                 else
                 {
                     // O8022
-                    Tools.Helpers.PaieMessageBoxHelper.PaieMessageBoxErreur(PaieParentForm, "Les lignes sélectionnées ne sont pas supprimables car elles sont issues du logiciel de paie.");
+                    AlteTra.Desktop.Forms.Tools.Helpers.PaieMessageBoxHelper.PaieMessageBoxErreur(PaieParentForm, "Les lignes sélectionnées ne sont pas supprimables car elles sont issues du logiciel de paie.");
                     e.Cancel = true;
                 }
             }

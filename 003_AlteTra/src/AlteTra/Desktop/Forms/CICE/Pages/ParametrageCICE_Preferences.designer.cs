@@ -7,16 +7,16 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
         /// </summary>
         private System.ComponentModel.IContainer? components = null;
 
-        private Tools.Templates.PaieCollapsiblePanel _pnParametrageSMIC;
-        private Tools.Templates.PaieCollapsiblePanel pnParametrageBTP;
-        private Tools.Templates.PaieCollapsiblePanel _pnParametrageCICE;
-        private Tools.Controls.PaiePanelNew _pnGrilleSMICHoraire;
-        private Tools.Controls.PaiePanelNew _pnGrilleTauxBTP;
-        private Tools.Controls.PaiePanelNew _pnGrilleTauxCICE;
-        private Tools.PaieGrille _grilleSMICHoraire;
-        private Tools.PaieGrille _grilleTauxCICE;
-        private Tools.PaieGrille _grilleTauxBTP;
-        private Tools.PaieCheckBox _ckDecalageSMIC;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pnParametrageSMIC;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel pnParametrageBTP;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pnParametrageCICE;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnGrilleSMICHoraire;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnGrilleTauxBTP;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnGrilleTauxCICE;
+        private AlteTra.Desktop.Forms.Tools.PaieGrille _grilleSMICHoraire;
+        private AlteTra.Desktop.Forms.Tools.PaieGrille _grilleTauxCICE;
+        private AlteTra.Desktop.Forms.Tools.PaieGrille _grilleTauxBTP;
+        private AlteTra.Desktop.Forms.Tools.PaieCheckBox _ckDecalageSMIC;
 
         /// <summary> 
         /// Nettoyage des ressources utilisées.
@@ -40,16 +40,16 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ParametrageCICE_Preferences));
-            _pnParametrageSMIC = new Tools.Templates.PaieCollapsiblePanel();
-            _ckDecalageSMIC = new Tools.PaieCheckBox();
-            _pnGrilleSMICHoraire = new Tools.Controls.PaiePanelNew();
-            _grilleSMICHoraire = new Tools.PaieGrille();
-            _pnParametrageCICE = new Tools.Templates.PaieCollapsiblePanel();
-            _pnGrilleTauxCICE = new Tools.Controls.PaiePanelNew();
-            _grilleTauxCICE = new Tools.PaieGrille();
-            pnParametrageBTP = new Tools.Templates.PaieCollapsiblePanel();
-            _pnGrilleTauxBTP = new Tools.Controls.PaiePanelNew();
-            _grilleTauxBTP = new Tools.PaieGrille();
+            _pnParametrageSMIC = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
+            _ckDecalageSMIC = new AlteTra.Desktop.Forms.Tools.PaieCheckBox();
+            _pnGrilleSMICHoraire = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+            _grilleSMICHoraire = new AlteTra.Desktop.Forms.Tools.PaieGrille();
+            _pnParametrageCICE = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
+            _pnGrilleTauxCICE = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+            _grilleTauxCICE = new AlteTra.Desktop.Forms.Tools.PaieGrille();
+            pnParametrageBTP = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
+            _pnGrilleTauxBTP = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+            _grilleTauxBTP = new AlteTra.Desktop.Forms.Tools.PaieGrille();
             ((System.ComponentModel.ISupportInitialize)BindingSource).BeginInit();
             PanelContenuFiche.SuspendLayout();
             _pnParametrageSMIC.PnContenu.SuspendLayout();

@@ -1,6 +1,4 @@
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Model.CICE;
-using AlteTra.Model.Enumerations;
 
 namespace AlteTra.Desktop.Forms.CICE.Tools
 {

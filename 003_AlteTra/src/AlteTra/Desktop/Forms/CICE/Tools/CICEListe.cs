@@ -2,12 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using AlteTra.Desktop.Forms.Contextes;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
-using AlteTra.Model.CICE;
 
 namespace AlteTra.Desktop.Forms.CICE.Tools
 {

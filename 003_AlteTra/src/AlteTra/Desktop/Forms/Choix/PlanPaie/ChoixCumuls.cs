@@ -10,17 +10,10 @@ using Valdera.Kernel.Core;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 
-using AlteTra.Orchestra.Model.Droits;
-using AlteTra.Orchestra.Model.Utilisateurs;
 
 using AlteTra.Winforms.Controls;
 
 using AlteTra.Orchestra.Velnefen;
-using AlteTra.Orchestra.Velnefen.Paie.Regroupement;
-using AlteTra.Orchestra.Model.Coefficients;
-using AlteTra.Orchestra.Model.Results;
-using AlteTra.Orchestra.Model.Regroupements;
-using AlteTra.Orchestra.Velnefen.Paie.DeclarationsSociales;
 
 namespace AlteTra.Desktop.Forms.Choix.PlanPaie
 {

@@ -1,13 +1,10 @@
 using System.Drawing;
 using AlteTra.Desktop.Main;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Forms.Tools.Comparers.Generic;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Desktop.Forms.Tools.Tooltips;
 using AlteTra.Model.Main;
-using AlteTra.Model.References;
 using System.Windows.Forms;
 using System.Text;
 

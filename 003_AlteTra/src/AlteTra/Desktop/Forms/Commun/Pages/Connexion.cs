@@ -11,7 +11,6 @@ using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Dao;
 using AlteTra.HelperSystem.Desktop;
 
 namespace AlteTra.Desktop.Forms.Commun.Pages

@@ -11,7 +11,6 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
-using AlteTra.Model.ConfigPaieEntreprise;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
@@ -36,13 +35,13 @@ namespace AlteTra.Desktop.Forms.Commun.Pages
 
         #region CONSTRUCTOR
         private Purge()
-            : this((Tools.Controls.PaieForm)null)
+            : this((AlteTra.Desktop.Forms.Tools.Controls.PaieForm)null)
         { }
 
 
 
-        private Purge(Tools.Controls.PaieForm owner)
-            : base(Tools.Templates.PaieFiche.TypeFiche.OKAnnuler, owner)
+        private Purge(AlteTra.Desktop.Forms.Tools.Controls.PaieForm owner)
+            : base(AlteTra.Desktop.Forms.Tools.Templates.PaieFiche.TypeFiche.OKAnnuler, owner)
         {
             this.InitializeComponent();
             this.Text = "Déclarations Sociales";
@@ -430,7 +429,7 @@ namespace AlteTra.Desktop.Forms.Commun.Pages
         {
             var listID = new List<Guid>();
             var listeVuesDSN = DSNListeHelper.ListeVuesDSN.RemplitListe(NatureDSN.Mensuelle, false,
-                Tools.CstDesign.StyleDLS,
+                AlteTra.Desktop.Forms.Tools.CstDesign.StyleDLS,
                 PaieDesktopManager.AutoriserArchivage, DeclarationsHelper.FiltreEnum.PeriodeActive,
                 _confidentialiteDSNMensuelle.Autorise, _confidentialiteDSNEvenementielle.Autorise,
                 _confidentialiteDSNMensuelle.FiltreEtablissementsActive, _confidentialiteDSNMensuelle.EstEtablissementAutorise,
@@ -441,7 +440,7 @@ namespace AlteTra.Desktop.Forms.Commun.Pages
             // merged, so they share one permission and date filter.
             var listeVuesEvenementielles =
                 DSNListeHelper.ListeVuesDSN.RemplitListe(NatureDSN.Evenementielle, true,
-                                                         Tools.CstDesign.StyleDLS,
+                                                         AlteTra.Desktop.Forms.Tools.CstDesign.StyleDLS,
                                                          PaieDesktopManager.AutoriserArchivage,
                                                          DeclarationsHelper.FiltreEnum.PeriodeActive,
                                                          _confidentialiteDSNMensuelle.Autorise,

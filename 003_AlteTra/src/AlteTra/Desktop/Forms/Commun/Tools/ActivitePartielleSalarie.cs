@@ -1,31 +1,18 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using AlteTra.Business.Rules.UBREX;
-using AlteTra.Desktop.Forms.Main;
-using AlteTra.Desktop.Forms.Paies.PACS;
-using AlteTra.Desktop.Forms.Paies.PACS.Controller;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
-using AlteTra.DesktopProtocol.Controller;
-using AlteTra.DesktopProtocol.Protocol.Tools;
-using AlteTra.DesktopProtocol.Protocol.Tools.Controls;
-using AlteTra.LienDirect.Model;
-using AlteTra.Model.BasesCalcul;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
-using AlteTra.Orchestra.Business.CommonWindowsServices;
-using AlteTra.Orchestra.LinkTools.Admin;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Report.ReportHelpers.DeclarationDSN;
-using Ubiquis.FlexGrid;
-using Ubiquis.FlexGrid.Enumarations;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Core.UbiError;
+using static Valdera.Kernel.Core.UbiError;
 
 namespace AlteTra.Desktop.Forms.Commun.Tools
 {

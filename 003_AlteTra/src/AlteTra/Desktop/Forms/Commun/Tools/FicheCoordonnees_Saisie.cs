@@ -6,7 +6,6 @@ using Sage.Common.Linq.Extensions;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
-using AlteTra.CalculsDADSU.VueCahierTechnique.DADSU;
 using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
 using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Forms.DSN.Tools;
@@ -25,7 +24,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Ubiquis;
 
 namespace AlteTra.Desktop.Forms.Commun.Tools
 {

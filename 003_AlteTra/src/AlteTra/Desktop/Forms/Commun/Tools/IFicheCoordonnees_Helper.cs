@@ -1,4 +1,3 @@
-using AlteTra.Desktop.Presenter.DSN.Common.IdentifiantsContact;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;

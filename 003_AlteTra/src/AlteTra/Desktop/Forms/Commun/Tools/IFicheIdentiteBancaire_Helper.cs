@@ -3,9 +3,7 @@ using System.Windows.Forms;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Outils;
-using AlteTra.Desktop.Forms.Main.Panoactivity.Com;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonneesBancaires_Commun;
 
 namespace AlteTra.Desktop.Forms.Commun.Tools
 {

@@ -147,7 +147,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools {
       InitialiseGrilleSalaries();
       RemplitListe();
 
-      _isOnline = Paie.HelperSystem.Model.HelperSystemConfig.IsDsOnline;
+      _isOnline = AlteTra.HelperSystem.Model.HelperSystemConfig.IsDsOnline;
     }
 
     public static void AfficheModale(PaieForm owner) {

@@ -14,15 +14,8 @@ using AlteTra.Model.Outils;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Salaries;
-using AlteTra.Desktop.Forms.Tools.Controls.ModifListe;
-using AlteTra.Desktop.Forms.Droits;
-using Valdera.Kernel.Velnefen;
-using AlteTra.Desktop.Forms.Salaries;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using Valdera.Kernel.Collections;
-using AlteTra.Kernel;
-using AlteTra.Desktop.Forms.Tools.Templates.GrilleEdition;
-using AlteTra.Winforms.Commun.Tools;
 using AlteTra.Model.Declarations;
 using AlteTra.HelperSystem.Model;
 

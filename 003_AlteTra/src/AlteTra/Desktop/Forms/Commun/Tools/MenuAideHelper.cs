@@ -11,7 +11,6 @@ using AlteTra.Desktop.SageUpdate;
 using AlteTra.HelperSystem.Model;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Orchestra.Model.Administration;
-using AlteTra.Orchestra.Model.Preferences;
 using Sage.Common.Tools.Configuration;
 
 namespace AlteTra.Desktop.Forms.Commun.Tools

@@ -4,7 +4,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using DeclarationsSocialesProtocol;
 using Sage.Common.Tools.Configuration;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.SourceTxt;

@@ -7,7 +7,7 @@ using AlteTra.Desktop.Forms.Choix.PlanPaie;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Meta;
 

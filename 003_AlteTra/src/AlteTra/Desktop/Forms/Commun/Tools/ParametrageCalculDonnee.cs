@@ -16,7 +16,7 @@ using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.DeclarationDSN;
@@ -1004,8 +1004,8 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             // BindingSource
             // 
-            this.BindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Commun.Tools.CalculDonneeBindingObject);
-            this.BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Commun.Tools.CalculDonneeBindingObject);
+            this.BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.CalculDonneeBindingObject);
+            this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.CalculDonneeBindingObject);
             this.BindingSource.CurrentChanged += new System.EventHandler(this.BindingSource_CurrentChanged);
             // 
             // BtOK

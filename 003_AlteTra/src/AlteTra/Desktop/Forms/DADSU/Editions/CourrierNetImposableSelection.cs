@@ -3,7 +3,7 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Desktop.Forms.DADSU.Tools;
-using AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
+using static AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 
 namespace AlteTra.Desktop.Forms.DADSU.Editions

@@ -1,7 +1,4 @@
-using AlteTra.DADSU.ExchangeTableCalculation;
-using AlteTra.Desktop.Core;
 using AlteTra.Desktop.Main;
-using AlteTra.DeclarationSociale.SyntheticData;
 using AlteTra.Orchestra.Model.Administration;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;

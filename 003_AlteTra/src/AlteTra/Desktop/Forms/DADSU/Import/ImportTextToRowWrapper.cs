@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using AlteTra.DeclarationSociale.SyntheticData;
-using AlteTra.Desktop.Core;
 
 namespace AlteTra.Desktop.Forms.DADSU.Import
 {

@@ -8,7 +8,6 @@ using Janus.Windows.GridEX;
 using AlteTra.Velnefen.ImportPaie.FlatFileImport;
 using AlteTra.Desktop.Forms.Tools;
 using Valdera.Kernel.Collections;
-using AlteTra.Resources.Common;
 namespace AlteTra.Desktop.Forms.DADSU.Import
 {
     /// <summary>

@@ -6,7 +6,7 @@ using Valdera.Kernel.Collections;
 
 namespace AlteTra.Desktop.Forms.DADSU.Import
 {
-  internal class ImportWProcess : Tools.Controls.PaieUserControl, IPaieNamedWizardPage
+  internal class ImportWProcess : AlteTra.Desktop.Forms.Tools.Controls.PaieUserControl, IPaieNamedWizardPage
   {
 		internal static ImportWProcess Instance;
 
@@ -15,14 +15,14 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 
     private System.ComponentModel.IContainer components;
     private ListBox _listBoxLogs;
-		private Tools.PaieLabel _lbFileTitle;
-		private Tools.PaieLabel _lbFilepath;
-		private Tools.PaieLabel _lbReportTitle;
-		private Tools.PaieLabel _lbFileSize;
-		private Tools.PaieLabel _lbReportSynthesis;
+		private AlteTra.Desktop.Forms.Tools.PaieLabel _lbFileTitle;
+		private AlteTra.Desktop.Forms.Tools.PaieLabel _lbFilepath;
+		private AlteTra.Desktop.Forms.Tools.PaieLabel _lbReportTitle;
+		private AlteTra.Desktop.Forms.Tools.PaieLabel _lbFileSize;
+		private AlteTra.Desktop.Forms.Tools.PaieLabel _lbReportSynthesis;
 		private ContextMenuStrip _contextMenuStrip;
 		private ToolStripMenuItem _tsmCopy;
-		private Tools.PaieLabel _lbReportTitleMessage;
+		private AlteTra.Desktop.Forms.Tools.PaieLabel _lbReportTitleMessage;
 		private CheckBox _cbViewOnlyErrors;
 
     public ImportWProcess() : this(null)

@@ -2,7 +2,6 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
-using AlteTra.Model.ImportHelper.FlatFileImport;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Velnefen.ImportPaie.FlatFileImport;

@@ -1,6 +1,4 @@
 using AlteTra.Velnefen.ImportPaie.FlatFileImport;
-using AlteTra.Desktop.Appli;
-using AlteTra.Desktop.Config;
 using AlteTra.Desktop.Forms;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;

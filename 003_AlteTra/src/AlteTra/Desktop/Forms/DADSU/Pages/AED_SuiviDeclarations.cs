@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Desktop.Forms.DADSU.Editions;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Forms.Tools.Exceptions;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Forms.Tools.Controls;
@@ -14,7 +13,7 @@ using AlteTra.Desktop.Main;
 using System.Drawing;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Desktop.Forms.DSN.Pages;
-using AlteTra.Desktop.WebBrowser.AngularControl;
+using static AlteTra.Desktop.WebBrowser.AngularControl;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

@@ -1,11 +1,10 @@
 using System.Xml;
 using Sage.Edi.Declarations.Data;
-using Sage.Components.Tenant.Utils;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDADSU;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages

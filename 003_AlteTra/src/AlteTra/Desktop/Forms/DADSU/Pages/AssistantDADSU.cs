@@ -129,7 +129,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             _btDeclarationSuivante.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 
             // mode orchestra ou standard, par défaut on affiche la vue simplifiée
-            VueSimplifiee = PaieSettings.Marque != Orchestra.Model.Administration.TypeMarque.Sage;
+            VueSimplifiee = PaieSettings.Marque != AlteTra.Orchestra.Model.Administration.TypeMarque.Sage;
 
             AfficherLibelles = false;
 

@@ -5,12 +5,8 @@ using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.CalculsDADSU.Outils;
-using AlteTra.Desktop.Config;
 using AlteTra.Desktop.Forms.DADSU.Tools;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Global.GestionErreur.GestionnaireService;
-using AlteTra.Global.Traduction;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Desktop.Properties;
 

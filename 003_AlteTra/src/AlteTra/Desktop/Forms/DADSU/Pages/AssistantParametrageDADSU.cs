@@ -1,14 +1,10 @@
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Desktop.ListeIdsSrv;
-using AlteTra.Desktop.Parameters;
-using AlteTra.Hs.Ds.Strings;
 using AlteTra.Model;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Sage.Common.Tools.Strings;
-using AlteTra.Kl;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

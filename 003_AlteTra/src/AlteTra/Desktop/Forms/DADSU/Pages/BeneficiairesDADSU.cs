@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Valdera.Kernel.Core.Settings;
-using Valdera.Kernel.Core.Settings.Auth;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
 
@@ -17,12 +15,10 @@ using Janus.Windows.UI.StateManagement;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.Main.Settings;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Model.Main;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Desktop.Forms.Tools.PaieNotification;
 
 #endregion
 
@@ -41,7 +37,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         }
 
-        public BeneficiairesDADSU(Tools.Controls.PaieForm owner)
+        public BeneficiairesDADSU(AlteTra.Desktop.Forms.Tools.Controls.PaieForm owner)
             : base(owner, false)
         {
             InitializeComponent();

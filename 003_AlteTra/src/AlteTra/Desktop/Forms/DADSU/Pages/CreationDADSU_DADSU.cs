@@ -756,8 +756,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             // 
             // BindingSource
             // 
-            this.BindingSource.DataSource = typeof(AlteTra.Desktop.Forms.DADSU.DADSUBindingObject);
-            this.BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.DADSU.DADSUBindingObject);
+            this.BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.DADSUBindingObject);
+            this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.DADSUBindingObject);
             // 
             // BtOK
             // 

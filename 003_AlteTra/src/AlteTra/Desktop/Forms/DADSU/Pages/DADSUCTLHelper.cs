@@ -359,7 +359,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 catch (Exception e)
                 {
                     UbiLog.Exception(e);
-                    Tools.Helpers.PaieMessageBoxHelper.PaieMessageBox(null, "Un problème est survenu lors de l'ouverture du rapport : " + e.Message);
+                    AlteTra.Desktop.Forms.Tools.Helpers.PaieMessageBoxHelper.PaieMessageBox(null, "Un problème est survenu lors de l'ouverture du rapport : " + e.Message);
                 }
                 finally
                 {

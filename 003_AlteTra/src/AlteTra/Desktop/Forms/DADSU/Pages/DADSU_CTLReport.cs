@@ -9,7 +9,7 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using System.Collections.Generic;
 using Janus.Windows.GridEX;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDADSU;
 using Form = AlteTra.Desktop.Forms.Tools.Controls.PaieForm;
 

@@ -286,8 +286,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             PnFicheContainer.Controls.Add(_pnComplement);
             PnFicheContainer.Controls.Add(_pnDeclaration);
             PnFicheContainer.Size = new System.Drawing.Size(503, 261);
-            BindingSource.DataSource = typeof(AlteTra.Desktop.Forms.DADSU.Pages.DADSUBindingObject);
-            BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.DADSU.Pages.DADSUBindingObject);
+            BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.DADSUBindingObject);
+            BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.DADSUBindingObject);
             BtOK.StateStyles.FormatStyle.ForeColor = System.Drawing.Color.FromArgb(10, 10, 10);
             PnContenu.Size = new System.Drawing.Size(523, 261);
             PnActions.Location = new System.Drawing.Point(0, 261);

@@ -11,7 +11,7 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.DeclarationDADSU;

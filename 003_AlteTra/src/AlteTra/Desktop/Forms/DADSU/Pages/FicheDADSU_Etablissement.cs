@@ -5,7 +5,6 @@ using Janus.Windows.GridEX;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.Desktop.Forms.DADSU.Tools;
-using AlteTra.Global.GestionErreur.GestionnaireService;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages

@@ -24,8 +24,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Winforms.Binding;
 using AlteTra.Model.Dossier;
 using AlteTra.Winforms.Controls;
-using AlteTra.Desktop.Forms.Tools.Templates.Edition.Interfaces;
-using AlteTra.Desktop.Forms.Tools.Templates.Edition.ClassesBase;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

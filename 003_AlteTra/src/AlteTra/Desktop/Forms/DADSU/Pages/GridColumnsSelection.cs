@@ -11,7 +11,6 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using Janus.Windows.GridEX;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
-using AlteTra.CalculsDADSU.Main.S90_84;
 using System.Drawing;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages

@@ -2,22 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using AlteTra.Velnefen.ImportPaie.FlatFileImport;
-using AlteTra.Cahier;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Main;
-using AlteTra.Common;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
-using AlteTra.Serialization;
-using AlteTra.Desktop.Forms.DADSU.DADSUM;
 using Valdera.Kernel.Collections;
 using System.Reflection;
 using Valdera.Kernel.Core;
 using System.Linq;
-using Ubiquis.Bases.Model.Dossier;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

@@ -6,12 +6,12 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private Tools.PaieButton _btValidate;
-        private Tools.PaieButton _btCancel;
+        private AlteTra.Desktop.Forms.Tools.PaieButton _btValidate;
+        private AlteTra.Desktop.Forms.Tools.PaieButton _btCancel;
         private Import.PreferencesList _preferencesList;
-        private Tools.PaieGrille _gridColumnSelection;
+        private AlteTra.Desktop.Forms.Tools.PaieGrille _gridColumnSelection;
         private System.Windows.Forms.TableLayoutPanel _tableLayoutPanel;
-        private Tools.PaieLabel _lbError;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel _lbError;
 
         /// <summary>
         /// Clean up any resources being used.

@@ -6,14 +6,14 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private Tools.PaieTextBox _tbSearch;
-        private Tools.PaieTextBox _tbReplaceWith;
-        private Tools.PaieLabel _lbFind;
-        private Tools.PaieLabel _lbReplace;
-        private Tools.PaieButton _btReplace;
-        private Tools.PaieButton _btNext;
-        private Tools.PaieButton _btReplaceAll;
-        private Tools.PaieLabel _lbSelectedColumn;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbSearch;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbReplaceWith;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel _lbFind;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel _lbReplace;
+        private AlteTra.Desktop.Forms.Tools.PaieButton _btReplace;
+        private AlteTra.Desktop.Forms.Tools.PaieButton _btNext;
+        private AlteTra.Desktop.Forms.Tools.PaieButton _btReplaceAll;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel _lbSelectedColumn;
 
         /// <summary>
         /// Clean up any resources being used.

@@ -1,6 +1,5 @@
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Model.DADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Desktop.Forms.Tools;
 
@@ -32,7 +31,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         /// </summary>
         private GridSelection() : this(null, null, null, null, null, null) { }
 
-        public GridSelection(Tools.Controls.PaieForm owner, DADSUPaie dadsuPaie, string borneSalarieInf, string borneSalarieSup, string borneEtablissementInf, string borneEtablissementSup)
+        public GridSelection(AlteTra.Desktop.Forms.Tools.Controls.PaieForm owner, DADSUPaie dadsuPaie, string borneSalarieInf, string borneSalarieSup, string borneEtablissementInf, string borneEtablissementSup)
             : base(AlteTra.Desktop.Forms.Tools.Templates.PaieFiche.TypeFiche.OKAnnuler, owner)
         {
             // Controls must exist before the lists are bound, so InitializeComponent runs first.

@@ -313,8 +313,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             // 
             // BindingSource
             // 
-            this.BindingSource.DataSource = typeof(AlteTra.Desktop.Forms.DADSU.Pages.HonoraireDADSUBindingObject);
-            this.BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.DADSU.Pages.HonoraireDADSUBindingObject);
+            this.BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.HonoraireDADSUBindingObject);
+            this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.HonoraireDADSUBindingObject);
             this.BindingSource.OnBeforeSubmit += new Valdera.Winforms.Binding.UbiBindingSource.BeforeSubmitEventHandler(this.BindingSource_OnBeforeSubmit);
             // 
             // btOK

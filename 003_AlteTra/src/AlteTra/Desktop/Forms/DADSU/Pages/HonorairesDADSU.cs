@@ -14,9 +14,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
     internal class LigneSaisie
     {
         private AlteTra.Desktop.Forms.Tools.PaieTextBox _editTextBox;
-        public Paie.Desktop.Forms.Tools.PaieTextBox EditTextBox { get => _editTextBox; private set => _editTextBox = value; }
+        public AlteTra.Desktop.Forms.Tools.PaieTextBox EditTextBox { get => _editTextBox; private set => _editTextBox = value; }
         private AlteTra.Desktop.Forms.Tools.PaieLabel _labelTextBox;
-        public Paie.Desktop.Forms.Tools.PaieLabel LabelTextBox { get => _labelTextBox; private set => _labelTextBox = value; }
+        public AlteTra.Desktop.Forms.Tools.PaieLabel LabelTextBox { get => _labelTextBox; private set => _labelTextBox = value; }
 
         /// <summary>
         /// Constructor.

@@ -5,14 +5,8 @@ using System.Drawing.Printing;
 using System.Text;
 using System.Windows.Forms;
 using Janus.Windows.Common.Layouts;
-using AlteTra.VelneFen;
-using AlteTra.VelneFen.Requetes;
-using AlteTra.VelneFen.Resolvers;
+using AlteTra.Velnefen;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Helpers;
-using AlteTra.Desktop.Helpers.Bindings;
-using AlteTra.Model.DataAccess;
-using AlteTra.Model.Utils;
 using AlteTra.CalculsDADSU;
 using AlteTra.Desktop.Forms.Tools.Controls;
 
@@ -72,7 +66,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             // 
             // ListeBindingSource
             // 
-            this.ListeBindingSource.DataSource = typeof(AlteTra.CalculsDADSU.CalculDADSUBindingObject);
+            this.ListeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.CalculDADSUBindingObject);
             // 
             // Liste_DesignTimeLayout
             // 

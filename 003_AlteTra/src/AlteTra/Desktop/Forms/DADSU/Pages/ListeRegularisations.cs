@@ -5,7 +5,6 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 	using AlteTra.Desktop.Forms.Tools;
 	using AlteTra.Desktop.Forms.Tools.Controls;
 	using AlteTra.Desktop.Forms.Tools.Templates;
-	using AlteTra.DSN.LayoutManager;
 	using AlteTra.Model.Declarations;
 	using AlteTra.Model.Main;
 	using Valdera.Kernel.Collections;

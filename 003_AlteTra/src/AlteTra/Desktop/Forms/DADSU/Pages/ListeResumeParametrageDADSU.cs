@@ -1,10 +1,8 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using AlteTra.CalculsDADSU.Resources;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Desktop.Helpers.Bindings;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {
@@ -92,7 +90,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			// 
 			// ListeResumeBindingSource
 			// 
-			this.ListeResumeBindingSource.DataSource = typeof(AlteTra.CalculsDADSU.CalculDADSUBindingObject);
+			this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.CalculDADSUBindingObject);
 			// 
 			// splitContainerListeFiche
 			// 

@@ -19,7 +19,7 @@ using AlteTra.Desktop.WebBrowser.SSO;
 using AlteTra.HelperSystem.Model;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Salaries;
 using AlteTra.Orchestra.Model.Administration;
 using Valdera.Kernel.Core;

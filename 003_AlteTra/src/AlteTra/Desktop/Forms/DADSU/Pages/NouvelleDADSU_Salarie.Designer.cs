@@ -212,15 +212,15 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         #endregion
 
-        private Tools.PaiePanel _panelTitrePageSalarie;
-        private Tools.PaiePanel _panelEtatCivil;
-        private Tools.PaiePanel _panelLeftEtatCivil;
-        private Tools.PaiePanel _panelTitreEtatCivil;
-        private Tools.PaiePanel _panelContrat;
-        private Tools.PaiePanel _panelLeftContrat;
-        private Tools.PaiePanel _panelTitreContrat;
-        private Tools.PaiePanel _panelCoordonnees;
-        private Tools.PaiePanel _panelLeftCoordonnees;
-        private Tools.PaiePanel _panelTitreCoordonnees;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel _panelTitrePageSalarie;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel _panelEtatCivil;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel _panelLeftEtatCivil;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel _panelTitreEtatCivil;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel _panelContrat;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel _panelLeftContrat;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel _panelTitreContrat;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel _panelCoordonnees;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel _panelLeftCoordonnees;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel _panelTitreCoordonnees;
     }
 }

@@ -1,6 +1,6 @@
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {
-    internal partial class NouvelleDADSU_Salarie : Tools.PaieWizardPageContenu
+    internal partial class NouvelleDADSU_Salarie : AlteTra.Desktop.Forms.Tools.PaieWizardPageContenu
     {
         /// <summary>
         /// Page with only titled section panels; fields are added elsewhere.

@@ -2,7 +2,7 @@ using AlteTra.Model.DeclarationDADSU;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {
-    internal partial class NouvelleDADSU_TypeDeclaration : Tools.PaieWizardPageContenu
+    internal partial class NouvelleDADSU_TypeDeclaration : AlteTra.Desktop.Forms.Tools.PaieWizardPageContenu
     {
         /// <summary> 
         /// Variable nécessaire au concepteur.
@@ -291,20 +291,20 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         #endregion
 
-        private Tools.PaiePanel panelContenuParametres;
-        private Tools.PaiePanel panelTitreParametres;
-        private Tools.PaieCBEnum cbTypeDeclaration;
-        private Tools.PaieCBEnum cbMessage;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel panelContenuParametres;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel panelTitreParametres;
+        private AlteTra.Desktop.Forms.Tools.PaieCBEnum cbTypeDeclaration;
+        private AlteTra.Desktop.Forms.Tools.PaieCBEnum cbMessage;
         private System.Windows.Forms.Label lbTypeDeclaration;
         private System.Windows.Forms.Label lbMessage;
-        private Tools.PaiePanel panelTitrePeriode;
-        private Tools.PaiePanel panelContenuPeriode;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel panelTitrePeriode;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel panelContenuPeriode;
         private System.Windows.Forms.Label lbDateFin;
         private Janus.Windows.CalendarCombo.CalendarCombo dateFin;
         private Janus.Windows.CalendarCombo.CalendarCombo dateDebut;
         private System.Windows.Forms.Label lbDateDebut;
-        private Tools.PaiePanel panelContenuEmetteur;
-        private Tools.PaiePanel panelTitreEmetteur;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel panelContenuEmetteur;
+        private AlteTra.Desktop.Forms.Tools.PaiePanel panelTitreEmetteur;
         private System.Windows.Forms.CheckBox ckEmetteur;
     }
 }

@@ -9,15 +9,11 @@ using Janus.Windows.EditControls;
 using Janus.Windows.GridEX;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Desktop.Forms.Tools.Data;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Desktop.Forms.Tools.Validators;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.DeclarationDADSU.Import;
-using AlteTra.Model.ExtensionsDASM;
 using AlteTra.Model.ImportPaie;
 using AlteTra.Model.Outils;
-using Sage.Ubiquis.Winforms;
+using Valdera.Winforms;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
@@ -93,8 +89,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			// 
 			// BindingSource
 			// 
-			((System.Windows.Forms.BindingSource)this.BindingSource).DataSource = typeof(AlteTra.Desktop.Forms.DADSU.Pages.DADSUBindingObject);
-			this.BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.DADSU.Pages.DADSUBindingObject);
+			((System.Windows.Forms.BindingSource)this.BindingSource).DataSource = typeof(AlteTra.Report.BindingObjects.DADSUBindingObject);
+			this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.DADSUBindingObject);
 			// 
 			// BtOK
 			// 

@@ -189,7 +189,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         {
             if (avecLecture)
             {
-                IEnumerable<AlteTra.Orchestra.Model.Administration.IPreference> preferences = PaieSettings.GetPreferences(Orchestra.Model.Administration.TypePreference.Constantes, "DADSU");
+                IEnumerable<AlteTra.Orchestra.Model.Administration.IPreference> preferences = PaieSettings.GetPreferences(AlteTra.Orchestra.Model.Administration.TypePreference.Constantes, "DADSU");
                 // Only the first matching preference is used; if none exists, _preference keeps
                 // its previous value, null on first load.
                 foreach (AlteTra.Orchestra.Model.Administration.IPreference preference in preferences)
@@ -237,7 +237,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 if (_preference == null)
                 {
                     _preference = CurrentOrchestraMainManager.AdministrationManager.CreatePreference();
-                    _preference.TypeEnum = Orchestra.Model.Administration.TypePreference.Constantes;
+                    _preference.TypeEnum = AlteTra.Orchestra.Model.Administration.TypePreference.Constantes;
                     _preference.SubType = "DADSU";
                 }
 

@@ -3,7 +3,6 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Winforms.Controls;
 using System;
-using Valdera.Winforms.Extensions;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

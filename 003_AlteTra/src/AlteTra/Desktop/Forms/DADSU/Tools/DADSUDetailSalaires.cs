@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using AlteTra.Desktop.Forms.Commun.Saisie;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Properties;
-using AlteTra.LienDirect.Common;
-using AlteTra.LienDirect.DADSU.Destination;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Salaries;
-using AlteTra.Tools;
-using Ubiquis.ComponentModel;
 using Valdera.Kernel.Meta;
 using Valdera.Winforms.Controls;
 

@@ -12,7 +12,7 @@ using AlteTra.Desktop.Main;
 using AlteTra.HelperSystem.Desktop;
 using AlteTra.HelperSystem.Model;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
+using static AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
 #endregion
 
 namespace AlteTra.Desktop.Forms.DADSU.Tools

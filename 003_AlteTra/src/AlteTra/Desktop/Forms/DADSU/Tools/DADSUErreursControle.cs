@@ -2,12 +2,9 @@ using System;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Desktop.Forms.DADSU.Tools.Helpers;
 using AlteTra.Desktop.Forms.DADSU.Pages;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Velnefen.GestionDADSU.Container;
-using AlteTra.Velnefen.GestionDADSU.MethodsProvider;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 
 namespace AlteTra.Desktop.Forms.DADSU.Tools
 {

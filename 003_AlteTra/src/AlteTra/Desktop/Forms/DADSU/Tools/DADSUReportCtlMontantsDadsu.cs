@@ -8,7 +8,7 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
+using static AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using Valdera.Kernel.DataBinding;

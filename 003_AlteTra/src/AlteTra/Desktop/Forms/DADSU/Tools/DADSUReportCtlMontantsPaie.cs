@@ -5,25 +5,19 @@ using System.Drawing.Design;
 using System.Drawing;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using Jx = Janus.Windows.GridEX;
-using AlteTra.Desktop.Forms.CustomControls;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.VueCahierTechnique;
-using AlteTra.HelperSystem.Desktop.Ds;
-using AlteTra.HelperSystem.Model.Ds;
-using AlteTra.Model.CalculInfoSalarie;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Desktop.Forms.Commun.Tools;
-using AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
+using static AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
 using SFilter = AlteTra.HelperSystem.Filter;
-using AlteTra.Desktop.Forms.Listes.Tools;
 using AlteTra.Model;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Model.RprGeneric;
 
 namespace AlteTra.Desktop.Forms.DADSU.Tools
 {

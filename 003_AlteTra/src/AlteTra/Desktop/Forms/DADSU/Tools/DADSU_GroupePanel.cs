@@ -16,7 +16,6 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
-using AlteTra.Main;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;

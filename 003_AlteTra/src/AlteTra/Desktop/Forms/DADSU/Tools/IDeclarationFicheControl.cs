@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
-using AlteTra.CalculsDADSU.VelneFen;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;

@@ -6,9 +6,6 @@ using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Desktop.Velnefen;
-using AlteTra.DeclarationsSociales.Desktop.Forms.Pages;
-using AlteTra.Desktop.Forms.Pages;
 using Janus.Windows.GridEX;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages

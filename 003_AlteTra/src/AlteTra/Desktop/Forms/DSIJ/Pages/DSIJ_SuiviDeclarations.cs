@@ -10,7 +10,6 @@ using Janus.Windows.Ribbon;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using AlteTra.Model;
-using AlteTra.Model.ClasseAttributBuilder;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDSIJ;
 using AlteTra.Model.DeclarationDSIJ.Calculs;

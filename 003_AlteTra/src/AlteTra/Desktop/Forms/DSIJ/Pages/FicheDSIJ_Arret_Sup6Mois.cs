@@ -6,12 +6,9 @@ using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.ComponentModel;
 using Valdera.Kernel.DateTime;
 using Valdera.Winforms;
 using Valdera.Winforms.Binding;
-using Valdera.Winforms.Templates;
-using Valdera.Kernel.Resources;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages
 {

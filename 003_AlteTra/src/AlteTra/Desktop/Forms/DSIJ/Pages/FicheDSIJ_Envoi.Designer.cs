@@ -99,8 +99,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // 
             // BindingSource
             // 
-            this.BindingSource.DataSource = typeof(AlteTra.Desktop.Forms.DSIJ.Pages.DSIJBindingObject);
-            this.BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.DSIJ.Pages.DSIJBindingObject);
+            this.BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.DSIJBindingObject);
+            this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.DSIJBindingObject);
             // 
             // PnTools
             // 

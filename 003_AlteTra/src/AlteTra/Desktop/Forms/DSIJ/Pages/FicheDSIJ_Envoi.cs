@@ -11,7 +11,6 @@ using Janus.Windows.GridEX;
 using Janus.Windows.UI.CommandBars;
 
 using AlteTra.Velnefen;
-using AlteTra.Velnefen.Dossiers_du_salarie.Pieces_justificatives.Justificatifs_maladie.DSIJ;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.DSIJ.Tools;
 using AlteTra.Desktop.Forms.Tools;

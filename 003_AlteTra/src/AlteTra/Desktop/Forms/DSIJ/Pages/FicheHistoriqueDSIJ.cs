@@ -63,8 +63,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // 
             // FicheBindingSource
             // 
-            this.FicheBindingSource.DataSource = typeof(AlteTra.Desktop.DSIJBindingObject);
-            this.FicheBindingSource.DataSourceType = typeof(AlteTra.Desktop.DSIJBindingObject);
+            this.FicheBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.DSIJBindingObject);
+            this.FicheBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.DSIJBindingObject);
             // 
             // FicheHistoriquesDSIJ
             // 

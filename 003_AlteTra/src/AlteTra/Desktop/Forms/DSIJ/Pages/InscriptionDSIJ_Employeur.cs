@@ -119,8 +119,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // 
             // BindingSource
             // 
-            this.BindingSource.DataSource = typeof(AlteTra.Desktop.Forms.DSIJ.Tools.ParametrageDSIJEmetteurBindingObject);
-            this.BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.DSIJ.Tools.ParametrageDSIJEmetteurBindingObject);
+            this.BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.ParametrageDSIJEmetteurBindingObject);
+            this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.ParametrageDSIJEmetteurBindingObject);
             // 
             // PnTools
             // 
@@ -310,8 +310,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // _linkParametrageEmployeur
             // 
             this._linkParametrageEmployeur.AllowNew = true;
-            this._linkParametrageEmployeur.DataSource = typeof(AlteTra.Desktop.Forms.DSIJ.Tools.ParametrageDSIJEmployeurBindingObject);
-            this._linkParametrageEmployeur.DataSourceType = typeof(AlteTra.Desktop.Forms.DSIJ.Tools.ParametrageDSIJEmployeurBindingObject);
+            this._linkParametrageEmployeur.DataSource = typeof(AlteTra.Report.BindingObjects.ParametrageDSIJEmployeurBindingObject);
+            this._linkParametrageEmployeur.DataSourceType = typeof(AlteTra.Report.BindingObjects.ParametrageDSIJEmployeurBindingObject);
             this._linkParametrageEmployeur.ParentContainer = this;
             // 
             // _rbEmployeur_AutreEtablissement

@@ -1,13 +1,10 @@
 using System;
 using System.Windows.Forms;
-using AlteTra.Model.Tools.Bases;
-using AlteTra.Model.Tools;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.DSIJ.Tools;
-using AlteTra.Desktop.Forms.Syntheses.FichesDads;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages
 {

@@ -6,11 +6,8 @@ using System.Windows.Forms;
 using Valdera.Winforms;
 using Valdera.Winforms.Binding;
 using Janus.Windows.GridEX;
-using AlteTra.Desktop.Forms.Protocol;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Model;
-using AlteTra.Model.Paie;
-using AlteTra.Desktop.Forms.Resources;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages
 {

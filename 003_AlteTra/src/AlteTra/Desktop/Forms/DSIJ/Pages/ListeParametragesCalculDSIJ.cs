@@ -1,7 +1,6 @@
 using System;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using Valdera.Winforms.Tools.Data;
 namespace AlteTra.Desktop.Forms.DSIJ.Pages
 {
     /// <summary>

@@ -3,16 +3,11 @@ using Janus.Windows.GridEX;
 
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
-using Valdera.Kernel.Data;
-using Valdera.Kernel.DataAccess;
 
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Meta.Analysis;
-using Valdera.Kernel.Meta.Validation;
 
 using Valdera.Winforms;
 using Valdera.Winforms.Controls;
-using Valdera.Winforms.Janus;
 
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
@@ -53,8 +48,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         /// </summary>
         private System.ComponentModel.IContainer components;
 
-        private AlteTra.Desktop.ListeHistoriquesDSIJ listeHistoriquesDSIJ;
-        private AlteTra.Desktop.ResumeHistoriqueDSIJ resumeHistoriqueDSIJ;
+        private AlteTra.Desktop.Forms.DSIJ.Pages.ListeHistoriquesDSIJ listeHistoriquesDSIJ;
+        private AlteTra.Desktop.Forms.DSIJ.Pages.ResumeHistoriqueDSIJ resumeHistoriqueDSIJ;
         #endregion
 
         /// <summary>
@@ -77,8 +72,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         /// </summary>
         private void InitializeComponent()
         {
-            this.listeHistoriquesDSIJ = new AlteTra.Desktop.ListeHistoriquesDSIJ();
-            this.resumeHistoriqueDSIJ = new AlteTra.Desktop.ResumeHistoriqueDSIJ();
+            this.listeHistoriquesDSIJ = new AlteTra.Desktop.Forms.DSIJ.Pages.ListeHistoriquesDSIJ();
+            this.resumeHistoriqueDSIJ = new AlteTra.Desktop.Forms.DSIJ.Pages.ResumeHistoriqueDSIJ();
             ((System.ComponentModel.ISupportInitialize)(this.ListeResumeBindingSource)).BeginInit();
             this.splitContainerListeFiche.Panel1.SuspendLayout();
             this.splitContainerListeFiche.Panel2.SuspendLayout();
@@ -87,8 +82,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // 
             // ListeResumBindingSource
             // 
-            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Desktop.DSIJBindingObject);
-            this.ListeResumeBindingSource.DataSourceType = typeof(AlteTra.Desktop.DSIJBindingObject);
+            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.DSIJBindingObject);
+            this.ListeResumeBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.DSIJBindingObject);
             // 
             // splitContainerListeFiche
             // 

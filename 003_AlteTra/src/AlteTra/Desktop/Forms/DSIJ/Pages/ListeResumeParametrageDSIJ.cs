@@ -49,7 +49,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // 
             // ListeResumeBindingSource
             // 
-            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Desktop.CalculDSIJBindingObject);
+            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.CalculDSIJBindingObject);
             // 
             // splitContainerListeFiche.Panel1
             // 

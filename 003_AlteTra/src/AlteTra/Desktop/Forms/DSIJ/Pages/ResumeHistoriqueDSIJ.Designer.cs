@@ -6,10 +6,7 @@ using Janus.Windows.GridEX;
 using Valdera.Winforms;
 using Valdera.Winforms.Binding;
 using Valdera.Winforms.Controls;
-using AlteTra.Desktop.Forms.Protocol;
 using AlteTra.Model;
-using AlteTra.Model.Paie;
-using AlteTra.Desktop.Forms.Resources;
 using AlteTra.Desktop.Forms.Tools;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Model.DeclarationDSIJ;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.Declarations;

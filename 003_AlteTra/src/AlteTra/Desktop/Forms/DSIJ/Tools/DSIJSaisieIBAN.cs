@@ -2,25 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using AlteTra.Base.Tools.AidePaie;
-using AlteTra.Base.UI;
 using AlteTra.Desktop.Forms.DSIJ;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Entities;
-using AlteTra.Model.Ctwmmd;
-using AlteTra.Model.DeclarationDSIJ.Bo.Cahier;
-using AlteTra.Model.DeclarationDSIJ.Bo.Cahier.Messages;
 using AlteTra.Model.DeclarationDSIJ.Calculs;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
-using AlteTra.Model.DeclarationDSIJ.Controllers;
-using AlteTra.Model.DeclarationDSIJ.Controllers.Cahier.Layouts;
-using AlteTra.Model.DeclarationDSIJ.Messages;
-using Sage.Ubiquis;
-using AlteTra.Model.Ctwmmd.Helpers;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Services.Tools;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Tools
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Package_Revenu;
+using static AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Package_Revenu;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Tools
 {

@@ -302,17 +302,17 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
         #endregion
 
         private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew Contenu;
-        private Paie.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _paieCollapsibleSelection;
-        private Paie.Desktop.Forms.Tools.PaieCBDate _edPeriodeAu;
-        private Paie.Desktop.Forms.Tools.PaieCBDate _edPeriodeDu;
-        private Paie.Desktop.Forms.Tools.Controls.PaieLabelNew _lbPeriodeAu;
-        private Paie.Desktop.Forms.Tools.Controls.PaieLabelNew _lbPeriodeDu;
-        private Paie.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _paieCollapsibleAffichage;
-        private Paie.Desktop.Forms.Tools.Controls.PaieLabelNew paieLabelPeriodicite;
-        private Paie.Desktop.Forms.Tools.Controls.PaieLabelNew lblVersements;
-        private Paie.Desktop.Forms.Tools.PaieCBEnum CBEnumTypeVersements;
-        private Paie.Desktop.Forms.Tools.Controls.PaieLabelNew _lbPeriode;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _paieCollapsibleSelection;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate _edPeriodeAu;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate _edPeriodeDu;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbPeriodeAu;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbPeriodeDu;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _paieCollapsibleAffichage;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew paieLabelPeriodicite;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew lblVersements;
+        private AlteTra.Desktop.Forms.Tools.PaieCBEnum CBEnumTypeVersements;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbPeriode;
         private System.Windows.Forms.Label _lbInformation;
-        private Paie.Desktop.Forms.Tools.PaieCheckedComboBox _cbPeriodicite;
+        private AlteTra.Desktop.Forms.Tools.PaieCheckedComboBox _cbPeriodicite;
     }
 }

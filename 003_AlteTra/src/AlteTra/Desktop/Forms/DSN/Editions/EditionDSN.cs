@@ -9,7 +9,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;

@@ -8,10 +8,8 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model;
 using Sage.Edi.Declarations.Data;
-using AlteTra.HelperDADS;
 using AlteTra.Winforms.Controls;
 using AlteTra.Desktop.Forms.DADSU;
-using AlteTra.HelperDADSU;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -10,8 +10,6 @@ using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
 using Valdera.Winforms.Binding;
-using Valdera.Winforms.Grille;
-using Valdera.Winforms.Main;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -19,14 +19,11 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Forms.Tools.Helpers;
-using AlteTra.Winforms.Forms;
 using AlteTra.Winforms.Controls;
-using AlteTra.VelneFen;
+using AlteTra.Velnefen;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Velnefen.Params;
-using Sage.Ubiquis.Kernel.DataAccess;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Desktop.Main;
 
 #endregion Using directives

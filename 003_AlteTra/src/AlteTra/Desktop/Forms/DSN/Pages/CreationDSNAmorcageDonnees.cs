@@ -14,33 +14,24 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 
-using Sage.Ubiquis.Kernel;
+using Valdera.Kernel;
 
 using AlteTra.Winforms;
-using AlteTra.Winforms.Forms;
 
-using AlteTra.Main;
 using AlteTra.Desktop.Main;
 
-using AlteTra.VelneFen;
-using AlteTra.VelneFen.Params;
+using AlteTra.Velnefen;
 using AlteTra.Model;
-using AlteTra.Messages;
-using AlteTra.Messages.VelneFen;
-using Sage.Ubiquis.Kernel.DataAccess;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Velnefen.DeclarationDSN;
 using AlteTra.Winforms.Controls;
-using AlteTra.Velnefen.DeclarationsSociales2016.Builders;
 
 #endregion
 
 #region Sage loguer et paramétrer
 
-using AlteTra.Common.Logging;
 
-using AlteTra.Velnefen.DeclarationDSN.Services;
 
 #endregion Sage loguer et paramétrer
 

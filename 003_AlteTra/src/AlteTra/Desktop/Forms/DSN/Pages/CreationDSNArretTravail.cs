@@ -10,8 +10,8 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.CreationDSNParametres;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.LienCalculsDSN.CreationDSNParametres;
 using Valdera.Winforms.Binding;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

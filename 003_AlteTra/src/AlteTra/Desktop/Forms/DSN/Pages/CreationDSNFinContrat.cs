@@ -8,7 +8,7 @@ using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Winforms.Controls;
 using Valdera.Winforms.Binding;
 using Janus.Windows.GridEX;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using AlteTra.Desktop.Forms.DSN.Core;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {
@@ -345,23 +344,23 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         #region déclarations
 
         private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pnDeclaration;
-        private Tools.Controls.PaiePanelNew _pnSaisiesDeclaration;
-        private Tools.PaieCBDate _dpPeriode;
-        private Tools.Controls.PaiePanelNew _pnLabelsDeclaration;
-        private Tools.Controls.PaieLabelNew _lbPeriode;
-        private Tools.Controls.PaieLabelNew _lbEtablissementsDeclares;
-        private Tools.Controls.PaiePanelNew paiePanelNew1;
-        private Tools.PaieCBListe _cbEtablissementFractionnement;
-        private Tools.PaieTextBox _tbLibelleEtablissementFractionnement;
-        private Tools.Controls.PaieLabelNew _lbNombreFractions;
-        private Tools.PaieTextBox _tbNombreFractions;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnSaisiesDeclaration;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate _dpPeriode;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnLabelsDeclaration;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbPeriode;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbEtablissementsDeclares;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew paiePanelNew1;
+        private AlteTra.Desktop.Forms.Tools.PaieCBListe _cbEtablissementFractionnement;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbLibelleEtablissementFractionnement;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbNombreFractions;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbNombreFractions;
         #endregion
-        private Tools.Templates.PaieCollapsiblePanel _pnEntrepriseMixte;
-        private Tools.PaieRadioButton _rbGeneral;
-        private Tools.PaieRadioButton _rbAgricole;
-        private Tools.Templates.PaieCollapsiblePanel _pnVersion;
-        private Tools.Controls.PaiePanelNew paiePanelNew2;
-        private Tools.PaieCBEnum _cbVersion;
-        private Tools.Controls.PaieLabelNew _lbInfosVersion;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pnEntrepriseMixte;
+        private AlteTra.Desktop.Forms.Tools.PaieRadioButton _rbGeneral;
+        private AlteTra.Desktop.Forms.Tools.PaieRadioButton _rbAgricole;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pnVersion;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew paiePanelNew2;
+        private AlteTra.Desktop.Forms.Tools.PaieCBEnum _cbVersion;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbInfosVersion;
     }
 }

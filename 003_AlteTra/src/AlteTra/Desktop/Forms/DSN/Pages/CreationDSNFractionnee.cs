@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Janus.Windows.GridEX.EditControls;
-using AlteTra.Desktop.Forms.DSN.Core;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Desktop.Forms.Tools.Controls;

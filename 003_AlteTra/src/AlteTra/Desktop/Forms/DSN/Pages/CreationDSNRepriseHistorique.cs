@@ -1,6 +1,5 @@
 using Sage.Common.Tools;
 using AlteTra.CalculsDADSU.Main.DSN;
-using AlteTra.Desktop.Forms.DeclarationsSociales.Winforms.BindingObject;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
@@ -157,7 +156,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // This rejects both unparsable text and 0, which the two-digit pattern lets through.
             if (!int.TryParse(_tbNombreDeclarations.Text, out nombreMoisPlusAnciens) || nombreMoisPlusAnciens < 1)
             {
-                Tools.Helpers.PaieMessageBoxHelper.PaieMessageBoxAttention(PaieParentForm, "Vous devez renseigner le nombre de mois à déclarer.");
+                AlteTra.Desktop.Forms.Tools.Helpers.PaieMessageBoxHelper.PaieMessageBoxAttention(PaieParentForm, "Vous devez renseigner le nombre de mois à déclarer.");
                 _tbNombreDeclarations.Focus();
                 return false;
             }
@@ -166,7 +165,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // enforced only here.
             if (nombreMoisPlusAnciens > 11)
             {
-                Tools.Helpers.PaieMessageBoxHelper.PaieMessageBoxAttention(PaieParentForm, "Vous devez renseigner le nombre de mois à déclarer inférieur à 12.");
+                AlteTra.Desktop.Forms.Tools.Helpers.PaieMessageBoxHelper.PaieMessageBoxAttention(PaieParentForm, "Vous devez renseigner le nombre de mois à déclarer inférieur à 12.");
                 _tbNombreDeclarations.Focus();
                 return false;
             }

@@ -9,7 +9,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.CreationDSNParametres;
+using static AlteTra.Model.DeclarationDSN.LienCalculsDSN.CreationDSNParametres;
 using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
 

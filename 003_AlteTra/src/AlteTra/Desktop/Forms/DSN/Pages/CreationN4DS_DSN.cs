@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Context;
 
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Desktop.Main;

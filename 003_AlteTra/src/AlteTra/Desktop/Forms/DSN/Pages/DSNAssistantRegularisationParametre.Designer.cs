@@ -296,20 +296,20 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         }
         #endregion
         
-        private Tools.Templates.PaieCollapsiblePanel _pnParametres;
-        private Tools.Controls.PaiePanelNew _pnSaisiesDeclaration;
-        private Tools.Controls.PaiePanelNew paiePanelNew1;
-        private Tools.Controls.PaieLabelNew _lbInfos;
-        private Tools.PaieCBDate _dpPeriodeDSN;
-        private Tools.Controls.PaieLabelNew _lbInfos2;
-        private Tools.PaieCBDate _cbDateDebut;
-        private Tools.Controls.PaieLabelNew paieLabelNew3;
-        private Tools.PaieCBDate _cbDateFin;
-        private Tools.Controls.PaieLabelNew paieLabelNew2;
-        private Tools.PaieCBListe _cbRubriqueDSN;
-        private Tools.PaieTextBox _tbLibelleRubriqueDSN;
-        private Tools.Controls.PaieLabelNew _lbInfos3;
-        private Tools.Controls.PaieLabelNew _lbInfos1;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pnParametres;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnSaisiesDeclaration;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew paiePanelNew1;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbInfos;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate _dpPeriodeDSN;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbInfos2;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate _cbDateDebut;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew paieLabelNew3;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate _cbDateFin;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew paieLabelNew2;
+        private AlteTra.Desktop.Forms.Tools.PaieCBListe _cbRubriqueDSN;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbLibelleRubriqueDSN;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbInfos3;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbInfos1;
         private System.Windows.Forms.LinkLabel _lkLabelTutorielRegularisation;
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Desktop.Forms.Tools.Enums;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.Declarations;

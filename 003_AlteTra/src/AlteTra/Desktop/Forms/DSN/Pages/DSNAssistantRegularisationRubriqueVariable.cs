@@ -7,7 +7,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
@@ -646,8 +646,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			((System.ComponentModel.ISupportInitialize)(this.BindingSourceRegularisation)).BeginInit();
 			base.SuspendLayout();
 			this.BindingSource.AllowNew = true;
-			this.BindingSource.DataSource = typeof(AlteTra.Desktop.Forms.DSN.Pages.CalculDonneeBindingObject);
-			this.BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.DSN.Pages.CalculDonneeBindingObject);
+			this.BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.CalculDonneeBindingObject);
+			this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.CalculDonneeBindingObject);
 			this.BindingSource.ParentContainer = this;
 			this._pnCollapsablePanelConteneur.Controls.Add(this._pnVariables);
 			this._pnCollapsablePanelConteneur.Controls.Add(this._pnRubriques);
@@ -760,7 +760,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			this._pnTop.Size = new System.Drawing.Size(600, 23);
 			this._pnTop.TabIndex = 6;
 			this.BindingSourceRegularisation.AllowNew = true;
-			this.BindingSourceRegularisation.DataSourceType = typeof(AlteTra.Desktop.Forms.DSN.Pages.CalculDonneeRegularisationBindingObject);
+			this.BindingSourceRegularisation.DataSourceType = typeof(AlteTra.Report.BindingObjects.CalculDonneeRegularisationBindingObject);
 			this.BindingSourceRegularisation.ParentContainer = this;
 			this.BindingSourceRegularisation.CurrentChanged += new System.EventHandler(this.BindingSourceRegularisation_CurrentChanged);
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);

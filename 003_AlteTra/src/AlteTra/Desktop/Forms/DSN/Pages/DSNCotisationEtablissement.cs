@@ -10,7 +10,6 @@ using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
-using AlteTra.Model.Paie;
 using AlteTra.Winforms.Controls;
 using System;
 using System.Collections.Generic;

@@ -7,12 +7,9 @@ using Janus.Windows.GridEX;
 using Janus.Windows.UI.CommandBars;
 using AlteTra.Velnefen.ImportPaie.FlatFileImport;
 using AlteTra.Desktop.Forms.DADSU.Import;
-using AlteTra.Desktop.Forms.DSN.Controls;
-using AlteTra.Desktop.Forms.DSN.ModelesGrille;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Model.DSN.DSNObjects;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages {
     /// <summary>

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Forms.Tools.Commands;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;

@@ -10,10 +10,9 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Report.ReportHelpers.DeclarationDSN;
-using AlteTra.Report.Reports.DeclarationDSN;
 using Valdera.Kernel.DataBinding;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

@@ -6,8 +6,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         /// Variable nécessaire au concepteur.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private Tools.Templates.PaieCollapsiblePanel _pnProfilesCollapsiblePanel;
-        private Tools.Templates.PaieCollapsiblePanel _pnNavigationCollapsiblePanel;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pnProfilesCollapsiblePanel;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pnNavigationCollapsiblePanel;
 
          /// <summary> 
         /// Nettoyage des ressources utilisées.
@@ -33,14 +33,14 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this._pnNavigationCollapsiblePanel = new Tools.Templates.PaieCollapsiblePanel();
-            this._btFiltreSalaries = new Tools.PaieButton();
-            this._btChooseDSNData = new Tools.PaieButton();
-            this._pnProfilesCollapsiblePanel = new Tools.Templates.PaieCollapsiblePanel();
+            this._pnNavigationCollapsiblePanel = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
+            this._btFiltreSalaries = new AlteTra.Desktop.Forms.Tools.PaieButton();
+            this._btChooseDSNData = new AlteTra.Desktop.Forms.Tools.PaieButton();
+            this._pnProfilesCollapsiblePanel = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
             this._panelProfile = new System.Windows.Forms.Panel();
-            this._paieButtonManageProfiles = new Tools.PaieButton();
-            this._paieLabelProfileSelection = new Tools.PaieLabel();
-            this._UIComboProfileSelection = new Tools.PaieCBEnum();
+            this._paieButtonManageProfiles = new AlteTra.Desktop.Forms.Tools.PaieButton();
+            this._paieLabelProfileSelection = new AlteTra.Desktop.Forms.Tools.PaieLabel();
+            this._UIComboProfileSelection = new AlteTra.Desktop.Forms.Tools.PaieCBEnum();
             this._contextMenuStripHelp = new System.Windows.Forms.ContextMenuStrip(this.components);
             this._tsmiSearchReplace = new System.Windows.Forms.ToolStripMenuItem();
             this._TSMINewGrid = new System.Windows.Forms.ToolStripMenuItem();
@@ -244,15 +244,15 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
         #endregion
 
-        private Tools.PaieButton _btChooseDSNData;
+        private AlteTra.Desktop.Forms.Tools.PaieButton _btChooseDSNData;
         private System.Windows.Forms.ContextMenuStrip _contextMenuStripHelp;
         private System.Windows.Forms.ToolStripMenuItem _tsmiSearchReplace;
         private System.Windows.Forms.Panel _panelProfile;
-        private Tools.PaieButton _paieButtonManageProfiles;
-        private Tools.PaieLabel _paieLabelProfileSelection;
-        private Tools.PaieCBEnum _UIComboProfileSelection;
+        private AlteTra.Desktop.Forms.Tools.PaieButton _paieButtonManageProfiles;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel _paieLabelProfileSelection;
+        private AlteTra.Desktop.Forms.Tools.PaieCBEnum _UIComboProfileSelection;
         private System.Windows.Forms.ToolStripMenuItem _TSMINewGrid;
-        private Tools.PaieButton _btFiltreSalaries;
+        private AlteTra.Desktop.Forms.Tools.PaieButton _btFiltreSalaries;
         private DSN_GridTableau _grille;
     }
 }

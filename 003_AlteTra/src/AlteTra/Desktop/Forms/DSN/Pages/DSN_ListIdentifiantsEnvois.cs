@@ -4,18 +4,13 @@ using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
 using Valdera.Kernel.Collections;
-using Valdera.Kernel.Collections.Lists;
-using Valdera.Kernel.Context;
-using Ubiquis.Wincom.Datasource;
-using Ubiquis.Wincom.Datasource.Datasources.Db.Queries;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Forms.Tools.Tools;
+using static AlteTra.Desktop.Forms.Tools.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
-using AlteTra.Desktop.Tools.InformationManager;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {
@@ -40,7 +35,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
         private Guid InstanceIdDsn;
 
-        public DSN_ListIdentifiantsEnvois(Tools.Controls.PaieForm owner, Guid instanceIdDsn)
+        public DSN_ListIdentifiantsEnvois(AlteTra.Desktop.Forms.Tools.Controls.PaieForm owner, Guid instanceIdDsn)
             : base(TypeFiche.Fermer, owner)
         {
             // Stored before the grid is built because the query in OnLoad reads it.

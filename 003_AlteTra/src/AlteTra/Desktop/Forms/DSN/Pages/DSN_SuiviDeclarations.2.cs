@@ -9,18 +9,14 @@ using Janus.Windows.Ribbon;
 using Janus.Windows.UI.StatusBar;
 
 
-using Ubiquis.Controls;
-using Valdera.Kernel.Controls;
 using Valdera.Kernel.DateTime;
 
 using Sage.Components.Tenant.Model;
 
 using AlteTra.Model;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Conventions;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.DeclarationDSN.DsiviOC;
 using AlteTra.CalculsDADSU.Main.DSN;
 
 using AlteTra.Desktop.Main;
@@ -28,7 +24,6 @@ using AlteTra.Desktop.Forms;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Declarations.Pages;
 
-using AlteTra.HelperSystem.Desktop.Ds.HelpersDS.DSN;
 using AlteTra.HelperSystem.Model;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

@@ -5,9 +5,6 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 	using System;
 	using System.Collections.Generic;
 	using System.Windows.Forms;
-	using Valdera.Kernel.Components.Client.Generator.Forms;
-	using Valdera.Kernel.Components.Client.Generator.Controls;
-	using Valdera.Kernel.Components.Client.Generator.Controls.Generated;
 
 	using Sage.Common.Comparers;
 	using Sage.Common.Tools;
@@ -17,65 +14,24 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 	using Sage.Common.Exceptions;
 	using Sage.Common.Style.Controls;
 	using Sage.Common.Tools.Export.References;
-	using Sage.Components.Tenant.Model.UI.Columns;
-	using Sage.Components.Tenant.Model.UI.Columns.Helpers;
-	using Sage.Components.Tenant.Model.DataHelper;
 
 	using AlteTra.Desktop.Forms.Tools;
 	using AlteTra.Model.Main;
 	using AlteTra.Desktop.Forms.Tools.Controls;
-	using AlteTra.Desktop.Forms.Tools.Columns;
-	using AlteTra.Desktop.Forms.Tools.Columns.Generated;
-	using AlteTra.Desktop.Forms.Tools.Columns.Keys;
-	using AlteTra.Desktop.Forms.Tools.Columns.Procs;
-	using AlteTra.Desktop.Forms.Tools.Columns.Specs;
-	using AlteTra.Desktop.Forms.Tools.Columns.Helpers;
-	using AlteTra.Desktop.Forms.Tools.Models.UI.Columns;
-	using AlteTra.Desktop.Forms.Tools.Models.UI.Columns.Generated;
-	using AlteTra.Desktop.Forms.Tools.Services;
-	using AlteTra.Desktop.Forms.Tools.Viewers.Base;
-	using AlteTra.Desktop.Forms.Orchestra.Models.UI.Columns;
-	using AlteTra.Desktop.Forms.Orchestra.Models.UI.Columns.Generated;
 
-	using AlteTra.Velnefen.Helper.Main;
-	using AlteTra.Desktop.Forms.Orchestra.Viewers.Base;
 	using AlteTra.Desktop.Forms.Declarations.Pages;
-	using AlteTra.Desktop.Forms.Declarations.Helpers;
-	using AlteTra.Desktop.Forms.Declarations.Tools;
-	using AlteTra.Desktop.Forms.Declarations.Headers;
-	using AlteTra.Desktop.Forms.Declarations.Viewers;
-	using AlteTra.Desktop.Forms.Declarations.Tools.Helper;
-	using AlteTra.Desktop.Forms.DSN.Import;
 	using AlteTra.Desktop.Forms.DSN.Tools;
 	using AlteTra.Desktop.Forms.DSN.Editions;
-	using AlteTra.Desktop.Forms.AccesDirect;
 	using AlteTra.Desktop.Main;
 	using AlteTra.Model.Declarations;
-	using AlteTra.Model.Dictionaries.Declarations;
-	using AlteTra.Model.Declarations.DeclarationsHelper;
-	using AlteTra.Model.Declarations.ReglesDeclarationsHelper;
-	using AlteTra.Model.DADSU;
-	using AlteTra.Desktop.Forms.DADSU.Tools.Helper;
+	using static AlteTra.Model.Declarations.DeclarationsHelper;
 	using AlteTra.Desktop.Forms.DSN.Pages;
 	using AlteTra.Model.DeclarationDSN;
-	using AlteTra.Model.DeclarationDSN.DSNHelper;
-	using AlteTra.LienDirect.Main.DSN.Import;
-	using AlteTra.Model.Edition.Core;
-	using AlteTra.Model.DeclarationDSN.DSNListeHelper;
-	using AlteTra.Model.DeclarationDSN.Finder;
+	using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 
-	using Valdera.Kernel.UI.Framework.Forms;
-	using Valdera.Kernel.Core.Events;
 	using Valdera.Kernel.Core;
-	using Valdera.Kernel.Core.Messages;
-	using Valdera.Kernel.Core.Exceptions;
 	using Valdera.Kernel.Meta;
-	using Valdera.Kernel.Meta.Controllers;
-	using Valdera.Kernel.Meta.Controllers.Specs.Render;
-	using Valdera.Kernel.Meta.Managers;
-	using Valdera.Kernel.Common;
 	using Valdera.Kernel.DateTime;
-	using Valdera.Kernel.Runtime;
 	using AlteTra.Desktop.Forms.DADSU.Editions;
 
 	using Janus.Windows.CalendarCombo;
@@ -89,19 +45,12 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 	using Janus.Windows.Ribbon.Docking;
 	using log4net;
 
-	using AlteTra.Velnefen.Orchestra.Main;
 	using AlteTra.Velnefen.Main;
 	using AlteTra.CalculsDADSU.Main.DSN;
-	using AlteTra.Desktop.Forms.DADSU.AccesDirect;
 	using AlteTra.Desktop.Forms.DADSU.Import;
 	using AlteTra.Desktop.Forms.DADSU.Pages;
-	using AlteTra.Desktop.Forms.Declarations.Main;
-	using AlteTra.LienDirect.Main.DSN;
-	using AlteTra.Model.DADSU.Edition.TypeEditionHelper;
-	using AlteTra.Model.Declarations.DeclarationsHelper.TypeRapportDeclaration;
 	using AlteTra.Velnefen.ImportPaie.FlatFileImport;
 	using AlteTra.Model.DeclarationDSN.Edition;
-	using AlteTra.Model.Edition.PaieConstantesEdition;
 
 
 	///<summary>

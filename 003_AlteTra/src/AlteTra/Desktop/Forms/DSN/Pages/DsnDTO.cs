@@ -1,14 +1,9 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using AlteTra.Desktop.Main;
-using AlteTra.Desktop.Tools.Metiers.Salaries;
-using AlteTra.Model.Common.Appariement;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.Personnes;
-using AlteTra.Service.Common;
-using AlteTra.Services.Client.Common;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
-using AlteTra.CalculsDADSU.Messages;
-using AlteTra.Desktop.Forms.DSN.Controles;
 using AlteTra.Desktop.Forms.DSN.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationDSN;

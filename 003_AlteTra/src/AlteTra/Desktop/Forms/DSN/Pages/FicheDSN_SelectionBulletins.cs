@@ -10,7 +10,7 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

@@ -5,7 +5,7 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using System;
 using System.Collections.Generic;

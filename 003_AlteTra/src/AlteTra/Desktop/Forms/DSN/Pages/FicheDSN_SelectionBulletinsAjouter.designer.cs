@@ -106,7 +106,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // 
             _lbPeriodeA.AutoEllipsis = true;
             _lbPeriodeA.AutoSize = true;
-            _lbPeriodeA.CustomStyle = Paie.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
+            _lbPeriodeA.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
             _lbPeriodeA.Font = new System.Drawing.Font("Tahoma", 9F);
             _lbPeriodeA.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _lbPeriodeA.Location = new System.Drawing.Point(331, 8);
@@ -134,7 +134,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // 
             _lbPeriodeDe.AutoEllipsis = true;
             _lbPeriodeDe.AutoSize = true;
-            _lbPeriodeDe.CustomStyle = Paie.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
+            _lbPeriodeDe.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
             _lbPeriodeDe.Font = new System.Drawing.Font("Tahoma", 9F);
             _lbPeriodeDe.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _lbPeriodeDe.Location = new System.Drawing.Point(209, 8);
@@ -163,7 +163,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // 
             _lbPeriode.AutoEllipsis = true;
             _lbPeriode.AutoSize = true;
-            _lbPeriode.CustomStyle = Paie.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
+            _lbPeriode.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.None;
             _lbPeriode.Font = new System.Drawing.Font("Tahoma", 9F);
             _lbPeriode.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _lbPeriode.Location = new System.Drawing.Point(3, 8);
@@ -187,7 +187,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             _grille.BuiltInTextsData = resources.GetString("_grille.BuiltInTextsData");
             _grille.CellToolTip = Janus.Windows.GridEX.CellToolTip.Any;
             _grille.ColumnAutoResize = true;
-            _grille.CustomStyle = Tools.PaieGrille.PaieStyle.Suivi;
+            _grille.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieGrille.PaieStyle.Suivi;
             _grille.DataSource = this.BindingSource;
             _grille_DesignTimeLayout.LayoutString = "<GridEXLayoutData><RootTable><GroupCondition /></RootTable></GridEXLayoutData>";
             _grille.DesignTimeLayout = _grille_DesignTimeLayout;
@@ -220,15 +220,15 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         }
 
         #endregion
-        private Tools.PaieGrille _grille;
-        private Tools.Controls.PaiePanelNew _pnSelectionPeriode;
-        private Tools.Controls.PaieLabelNew _lbPeriodeA;
-        private Tools.Controls.PaieLabelNew _lbPeriodeDe;
-        private Tools.Controls.PaieLabelNew _lbPeriode;
-        private Tools.Controls.PaiePanelNew _pnGrille;
-        private Tools.PaieCBDate _dpPeriodeA;
-        private Tools.PaieCBDate _dpPeriodeDe;
-        private Tools.PaieCBEnum _cbPeriode;
-        private Tools.PaieCheckBox _cbAvecDateDeclaration;
+        private AlteTra.Desktop.Forms.Tools.PaieGrille _grille;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnSelectionPeriode;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbPeriodeA;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbPeriodeDe;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbPeriode;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnGrille;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate _dpPeriodeA;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate _dpPeriodeDe;
+        private AlteTra.Desktop.Forms.Tools.PaieCBEnum _cbPeriode;
+        private AlteTra.Desktop.Forms.Tools.PaieCheckBox _cbAvecDateDeclaration;
     }
 }

@@ -8,20 +8,16 @@ using Janus.Windows.GridEX;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Desktop.Forms.Tools.Templates.Meta;
 using AlteTra.Desktop.Properties;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Reflexion;
-using AlteTra.Model.Declarations.DeclarationsHelper;
-using AlteTra.Model.DeclarationDSN.V01S01;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Model.Common;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
-using AlteTra.Model.DeclarationDADSU.Bulletins;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Network.Contracts.DTO;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -409,25 +409,25 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
         #endregion
 
-        private Tools.Templates.PaieCollapsiblePanel CollapsibleInformationsPanel;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel CollapsibleInformationsPanel;
         private PaieListeCotEtabForContrat CbEtablissement;
-        private Tools.PaieLabel LbEtablissement;
-        private Tools.PaieLabel LbDateDSN;
-        private Tools.PaieCBDate DtpDateDSN;
-        private Tools.PaieTextBox TbLibelleEtablissement;
-        private Tools.PaieLabel LbSalarie;
-        private Tools.PaieLabel LbNombreTitres;
-        private Tools.PaieLabel LbDureeExercice;
-        private Tools.PaieCBDate DtpDateAcquisition;
-        private Tools.PaieLabel LbDateAcquisition;
-        private Tools.PaieTextBox TbFractionGain;
-        private Tools.PaieLabel LbFractionGain;
-        private Tools.PaieLabel LbValeurUnitaire;
-        private Tools.PaieTextBox TbNombreTitres;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel LbEtablissement;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel LbDateDSN;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate DtpDateDSN;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox TbLibelleEtablissement;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel LbSalarie;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel LbNombreTitres;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel LbDureeExercice;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate DtpDateAcquisition;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel LbDateAcquisition;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox TbFractionGain;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel LbFractionGain;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel LbValeurUnitaire;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox TbNombreTitres;
         private PaieListeCotEtabForContrat CbSalarie;
-        private Tools.PaieTextBox TbValeurUnitaire;
-        private Tools.PaieTextBox TbPrixAcquisition;
-        private Tools.PaieLabel LbPrixAcquisition;
-        private Tools.PaieTextBox TbDureeExercice;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox TbValeurUnitaire;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox TbPrixAcquisition;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel LbPrixAcquisition;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox TbDureeExercice;
     }
 }

@@ -2,14 +2,9 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using AlteTra.Desktop.Main;
-using AlteTra.Desktop.Tools.Metiers.Salaries;
-using AlteTra.Model.Common.Appariement;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.Personnes;
-using AlteTra.Service.Common;
-using AlteTra.Services.Client.Common;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

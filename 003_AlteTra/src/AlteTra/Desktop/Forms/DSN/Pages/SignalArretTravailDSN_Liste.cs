@@ -8,16 +8,13 @@ using Janus.Windows.GridEX;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
-using AlteTra.Desktop.Forms.DSN.PreparationJalons;
 using Janus.Windows.UI.CalendarCombo;
-using AlteTra.Velnefen.VelnefenSalarieRupture;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Main;
-using AlteTra.Model.Declaration;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
 

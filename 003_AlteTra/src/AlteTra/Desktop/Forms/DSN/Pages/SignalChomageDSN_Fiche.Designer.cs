@@ -31,26 +31,26 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             this.components = new System.ComponentModel.Container();
             Janus.Windows.GridEX.GridEXLayout _cbSalarie_DesignTimeLayout = new Janus.Windows.GridEX.GridEXLayout();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SignalChomageDSN_Fiche));
-            this._panelIdentification = new Tools.Templates.PaieCollapsiblePanel();
-            this._panelSaisiesIdentification = new Tools.Controls.PaiePanelNew();
+            this._panelIdentification = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
+            this._panelSaisiesIdentification = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
             this._dtDateValidite = new Forms.Tools.PaieCBDate();
             this._tbNomSalarie = new Forms.Tools.PaieTextBox();
             this._cbSalarie = new Forms.Tools.PaieCBListe();
-            this._panelLabelsIdentification = new Tools.Controls.PaiePanelNew();
-            this._lbDateValidite = new Tools.Controls.PaieLabelNew();
-            this._lbSalarie = new Tools.Controls.PaieLabelNew();
-            this._panelChomage = new Tools.Templates.PaieCollapsiblePanel();
+            this._panelLabelsIdentification = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+            this._lbDateValidite = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
+            this._lbSalarie = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
+            this._panelChomage = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
             this._dtDateDernierJourTravaille = new Forms.Tools.PaieCBDate();
             this._dtDateReprisePrevue = new Forms.Tools.PaieCBDate();
             this._dtDateFin = new Forms.Tools.PaieCBDate();
             this._dtDateDebut = new Forms.Tools.PaieCBDate();
-            this._pnStatut = new Tools.Controls.PaiePanelNew();
+            this._pnStatut = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
             this._ckANePasSignaler = new Forms.Tools.PaieCheckBox();
-            this._pnLabelsChomage = new Tools.Controls.PaiePanelNew();
-            this._lbDernierJourTravaille = new Tools.Controls.PaieLabelNew();
-            this._lbDateReprisePrevue = new Tools.Controls.PaieLabelNew();
-            this._lbDateFin = new Tools.Controls.PaieLabelNew();
-            this._lbDateDebut = new Tools.Controls.PaieLabelNew();
+            this._pnLabelsChomage = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
+            this._lbDernierJourTravaille = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
+            this._lbDateReprisePrevue = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
+            this._lbDateFin = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
+            this._lbDateDebut = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
             this.PnFicheContainer.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.BindingSource)).BeginInit();
             this.PnContenu.SuspendLayout();
@@ -178,7 +178,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // _lbDateValidite
             // 
             this._lbDateValidite.AutoEllipsis = true;
-            this._lbDateValidite.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.Label;
+            this._lbDateValidite.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.Label;
             this._lbDateValidite.Font = new System.Drawing.Font("Tahoma", 9F);
             this._lbDateValidite.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(77)))), ((int)(((byte)(77)))), ((int)(((byte)(77)))));
             this._lbDateValidite.Location = new System.Drawing.Point(50, 42);
@@ -191,7 +191,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // _lbSalarie
             // 
             this._lbSalarie.AutoEllipsis = true;
-            this._lbSalarie.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.Label;
+            this._lbSalarie.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.Label;
             this._lbSalarie.Font = new System.Drawing.Font("Tahoma", 9F);
             this._lbSalarie.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(77)))), ((int)(((byte)(77)))), ((int)(((byte)(77)))));
             this._lbSalarie.Location = new System.Drawing.Point(82, 17);
@@ -320,7 +320,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // _lbDernierJourTravaille
             // 
             this._lbDernierJourTravaille.AutoEllipsis = true;
-            this._lbDernierJourTravaille.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.Label;
+            this._lbDernierJourTravaille.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.Label;
             this._lbDernierJourTravaille.Font = new System.Drawing.Font("Tahoma", 9F);
             this._lbDernierJourTravaille.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(77)))), ((int)(((byte)(77)))), ((int)(((byte)(77)))));
             this._lbDernierJourTravaille.Location = new System.Drawing.Point(50, 62);
@@ -333,7 +333,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // _lbDateReprisePrevue
             // 
             this._lbDateReprisePrevue.AutoEllipsis = true;
-            this._lbDateReprisePrevue.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.Label;
+            this._lbDateReprisePrevue.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.Label;
             this._lbDateReprisePrevue.Font = new System.Drawing.Font("Tahoma", 9F);
             this._lbDateReprisePrevue.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(77)))), ((int)(((byte)(77)))), ((int)(((byte)(77)))));
             this._lbDateReprisePrevue.Location = new System.Drawing.Point(12, 88);
@@ -346,7 +346,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // _lbDateFin
             // 
             this._lbDateFin.AutoEllipsis = true;
-            this._lbDateFin.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.Label;
+            this._lbDateFin.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.Label;
             this._lbDateFin.Font = new System.Drawing.Font("Tahoma", 9F);
             this._lbDateFin.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(77)))), ((int)(((byte)(77)))), ((int)(((byte)(77)))));
             this._lbDateFin.Location = new System.Drawing.Point(50, 36);
@@ -359,7 +359,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // _lbDateDebut
             // 
             this._lbDateDebut.AutoEllipsis = true;
-            this._lbDateDebut.CustomStyle = Tools.Controls.PaieLabelNew.PaieStyle.Label;
+            this._lbDateDebut.CustomStyle = AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew.PaieStyle.Label;
             this._lbDateDebut.Font = new System.Drawing.Font("Tahoma", 9F);
             this._lbDateDebut.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(77)))), ((int)(((byte)(77)))), ((int)(((byte)(77)))));
             this._lbDateDebut.Location = new System.Drawing.Point(50, 10);
@@ -401,21 +401,21 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
         }
         #endregion
-        private Tools.Templates.PaieCollapsiblePanel _panelIdentification;
-        private Tools.Controls.PaiePanelNew _panelSaisiesIdentification;
-        private Tools.Controls.PaiePanelNew _panelLabelsIdentification;
-        private Tools.Templates.PaieCollapsiblePanel _panelChomage;
-        private Tools.Controls.PaiePanelNew _pnLabelsChomage;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _panelIdentification;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _panelSaisiesIdentification;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _panelLabelsIdentification;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _panelChomage;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnLabelsChomage;
         private Forms.Tools.PaieTextBox _tbNomSalarie;
         private Forms.Tools.PaieCBListe _cbSalarie;
-        private Tools.Controls.PaieLabelNew _lbSalarie;
-        private Tools.Controls.PaieLabelNew _lbDateFin;
-        private Tools.Controls.PaieLabelNew _lbDateDebut;
-        private Tools.Controls.PaieLabelNew _lbDateReprisePrevue;
-        private Tools.Controls.PaieLabelNew _lbDernierJourTravaille;
-        private Tools.Controls.PaieLabelNew _lbDateValidite;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbSalarie;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbDateFin;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbDateDebut;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbDateReprisePrevue;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbDernierJourTravaille;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbDateValidite;
         private Forms.Tools.PaieCBDate _dtDateValidite;
-        private Tools.Controls.PaiePanelNew _pnStatut;
+        private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnStatut;
         private Forms.Tools.PaieCheckBox _ckANePasSignaler;
         private Forms.Tools.PaieCBDate _dtDateDernierJourTravaille;
         private Forms.Tools.PaieCBDate _dtDateReprisePrevue;

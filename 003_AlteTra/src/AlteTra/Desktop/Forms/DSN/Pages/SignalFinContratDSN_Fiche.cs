@@ -12,14 +12,10 @@ using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.DeclarationDSN.LienCalculsDSN.ClasseListeHelper;
-using AlteTra.Model.DeclarationDSN.ListeHelper;
 using AlteTra.Model.Main;
 using AlteTra.Desktop.Forms.Tools;
-using Valdera.Kernel.Core.Binding;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
-using Valdera.Kernel.Metier;
 using Valdera.Winforms.Binding;
 using AlteTra.Winforms.Controls;
 
@@ -279,8 +275,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			// 
 			// BindingSource
 			// 
-			this.BindingSource.DataSource = typeof(AlteTra.Model.DeclarationDSN.SalarieFinContratDSNBindingObject);
-			this.BindingSource.DataSourceType = typeof(AlteTra.Model.DeclarationDSN.SalarieFinContratDSNBindingObject);
+			this.BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalarieFinContratDSNBindingObject);
+			this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.SalarieFinContratDSNBindingObject);
 			// 
 			// BtOK
 			// 
@@ -444,8 +440,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			// _linkedBindingSource
 			// 
 			this._linkedBindingSource.AllowNew = true;
-			this._linkedBindingSource.DataSource = typeof(AlteTra.Model.DeclarationDSN.SalarieContratTravailDSNBindingObject);
-			this._linkedBindingSource.DataSourceType = typeof(AlteTra.Model.DeclarationDSN.SalarieContratTravailDSNBindingObject);
+			this._linkedBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalarieContratTravailDSNBindingObject);
+			this._linkedBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.SalarieContratTravailDSNBindingObject);
 			this._linkedBindingSource.ParentContainer = this;
 			// 
 			// _dtDateDernierJourTravaille

@@ -410,7 +410,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         private void InitializeComponent()
         {
             Janus.Windows.GridEX.GridEXLayout liste_DesignTimeLayout = new Janus.Windows.GridEX.GridEXLayout();
-            this._enteteSelectionListeEvnts = new AlteTra.Desktop.Forms.Tools.Controls.EnteteSelectionListeEvnts();
+            this._enteteSelectionListeEvnts = new AlteTra.Desktop.Forms.Declarations.Controls.EnteteSelectionListeEvnts();
             this.PnFicheContainer.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.BindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Liste)).BeginInit();

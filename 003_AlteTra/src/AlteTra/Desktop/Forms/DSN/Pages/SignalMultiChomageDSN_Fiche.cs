@@ -9,7 +9,7 @@ using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;

@@ -1,7 +1,5 @@
 using Janus.Windows.GridEX;
-using AlteTra.Desktop.Constantes.Modele;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Forms.Tools.Constantes;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.Edition;
 using System.Data;

@@ -15,7 +15,7 @@ using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Desktop.Forms.DSN.Tools
 {
-    internal partial class DSNSelectionAnalyseMontants : Paie.Desktop.Forms.DADSU.Tools.EditionDADSUSelection
+    internal partial class DSNSelectionAnalyseMontants : AlteTra.Desktop.Forms.DADSU.Tools.EditionDADSUSelection
     {
     //ReSharper disable once UnusedMember.Local
         private DSNSelectionAnalyseMontants()

@@ -1,21 +1,14 @@
-using AlteTra.CalculsDADSU.Velnefen;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
-using AlteTra.Commun.DeclarationDSN.Edition;
 using AlteTra.Desktop.Forms.DADSU.Tools;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
-using AlteTra.Desktop.Forms.Tools.Localization;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Main.DeclarationDSN;
-using AlteTra.Model.Common.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using AlteTra.Model.DeclarationDSN.LienMainDSN;
-using AlteTra.Model.DeclarationDSN.Main;
 using AlteTra.Model.Main;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using System;
@@ -24,11 +17,9 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using AlteTra.Winforms.Forms;
 
 using Janus.Windows.GridEX;
 
-using AlteTra.HelperSystem.Desktop.Ds;
 
 namespace AlteTra.Desktop.Forms.DSN.Tools {
   //===================================================================

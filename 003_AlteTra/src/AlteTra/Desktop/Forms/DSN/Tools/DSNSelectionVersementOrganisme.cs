@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using AlteTra.Velnefen.SystemCrystal;
-using AlteTra.Velnefen.HelperSystem;
 using AlteTra.Desktop.Forms.DADSU.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;

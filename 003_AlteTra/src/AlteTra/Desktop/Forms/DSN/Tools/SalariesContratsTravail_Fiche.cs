@@ -5,9 +5,7 @@ using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.HelperSystem.Model.Ds;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using Sage.Ubiquis.Kernel.Interface;
 using System;
 using System.Windows.Forms;
 

@@ -10,7 +10,6 @@ using AlteTra.Model.DeclarationDSN;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using Valdera.Winforms.Binding;
-using Valdera.Winforms.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 

@@ -4,16 +4,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
-using Ubiquis.Errors;
-using Valdera.Kernel.BizFormat;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
 using Janus.Windows.EditControls;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.DeclarationDSN.SuiviDeclarations;
 using AlteTra.Model.PlanPaie;
-using Sage.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools.Controls;
 
 namespace AlteTra.Desktop.Forms.Declarations.Controls

@@ -422,7 +422,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
       if (CbListePeriode.CheckedValues != null)
         foreach (string cleTexteCourant in CbListePeriode.CheckedValues)
         {
-          if (AlteTra.Desktop.Forms.DSN.Pages.EnteteSelectionListeEvnts.referencesPeriodes.TryGetValue(cleTexteCourant, out enumPeriode))
+          if (AlteTra.Desktop.Forms.Declarations.Controls.EnteteSelectionListeEvnts.referencesPeriodes.TryGetValue(cleTexteCourant, out enumPeriode))
           {
             if (enumPeriode > enumPeriodeMax)
             {
@@ -454,7 +454,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
         int i = 1;
         foreach (string cleTexteCourant in periodesCheckedValues)
         {
-          if (AlteTra.Desktop.Forms.DSN.Pages.EnteteSelectionListeEvnts.referencesPeriodes.TryGetValue(cleTexteCourant, out enumPeriode))
+          if (AlteTra.Desktop.Forms.Declarations.Controls.EnteteSelectionListeEvnts.referencesPeriodes.TryGetValue(cleTexteCourant, out enumPeriode))
           {
             if (i > 1)
             { // si plusieurs éléments dans la clause IN ajoute une virgule
@@ -522,9 +522,9 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
     private void _initialiseCBPeriode()
     {
       if (AffichageMultiSelectionPeriodes)
-        AlteTra.Desktop.Forms.DSN.Pages.EnteteSelectionListeEvnts.InitialiseCBPeriodeFormatTextuel(CbListePeriode);
+        AlteTra.Desktop.Forms.Declarations.Controls.EnteteSelectionListeEvnts.InitialiseCBPeriodeFormatTextuel(CbListePeriode);
       else if (AffichagePeriode)
-        AlteTra.Desktop.Forms.DSN.Pages.EnteteSelectionListeEvnts.InitialiseCBPeriode(CbPeriode);
+        AlteTra.Desktop.Forms.Declarations.Controls.EnteteSelectionListeEvnts.InitialiseCBPeriode(CbPeriode);
     }
     /// <summary>
     /// Re-entrancy guard: the assignments below fire the combo and date ValueChanged events, which
@@ -544,7 +544,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
         // every period, without reloading the list.
         if (sender == null)
         {
-          CbPeriode.SelectedValue = AlteTra.Desktop.Forms.DSN.Pages.EnteteSelectionListeEvnts.PeriodeEnum.DeuxMois;
+          CbPeriode.SelectedValue = AlteTra.Desktop.Forms.Declarations.Controls.EnteteSelectionListeEvnts.PeriodeEnum.DeuxMois;
           CbListePeriode.CheckAll();
 
           _calculeDates();
@@ -557,7 +557,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
           }
           else if (sender == DpPeriodeDe || sender == DpPeriodeA)
           {
-            CbPeriode.SelectedValue = AlteTra.Desktop.Forms.DSN.Pages.EnteteSelectionListeEvnts.PeriodeEnum.Libre;
+            CbPeriode.SelectedValue = AlteTra.Desktop.Forms.Declarations.Controls.EnteteSelectionListeEvnts.PeriodeEnum.Libre;
           }
 
           // Reloads only for user changes, never during initialisation.

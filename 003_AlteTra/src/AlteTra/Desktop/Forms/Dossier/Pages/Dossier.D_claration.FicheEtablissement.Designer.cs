@@ -1,4 +1,3 @@
-using AlteTra.Desktop.Forms.Dossier.Model;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
 {

@@ -149,7 +149,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // FicheBindingSource
             // 
-            this.FicheBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.Pages.ImportBindingObject);
+            this.FicheBindingSource.DataSource = typeof(ImportBindingObject);
             // 
             // panelContenu
             // 
@@ -204,12 +204,12 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // _linkedEtablissementsBindingSource
             // 
             this._linkedEtablissementsBindingSource.AllowNew = true;
-            this._linkedEtablissementsBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.Pages.EtablissementImportBindingObject);
+            this._linkedEtablissementsBindingSource.DataSource = typeof(EtablissementImportBindingObject);
             // 
             // _linkedSalariesBindingSource
             // 
             this._linkedSalariesBindingSource.AllowNew = true;
-            this._linkedSalariesBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.Pages.SalarieImportBindingObject);
+            this._linkedSalariesBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Import.SalarieImport.SalarieImportBindingObject);
             // 
             // _linkedBulletinsBindingSource
             // 

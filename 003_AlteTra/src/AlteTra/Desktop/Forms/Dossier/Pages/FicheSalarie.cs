@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using AlteTra.Report.Report;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 

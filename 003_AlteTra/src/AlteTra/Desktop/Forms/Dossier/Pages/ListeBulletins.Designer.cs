@@ -36,8 +36,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // ListeBindingSource
             // 
-            this.ListeBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.BulletinBindingObject);
-            this.ListeBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.BulletinBindingObject);
+            this.ListeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.BulletinBindingObject);
+            this.ListeBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.BulletinBindingObject);
             // 
             // Liste
             // 

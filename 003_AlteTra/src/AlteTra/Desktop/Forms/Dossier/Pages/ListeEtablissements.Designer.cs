@@ -36,8 +36,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // ListeBindingSource
             // 
-            this.ListeBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.EtablissementBindingObject);
-            this.ListeBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.EtablissementBindingObject);
+            this.ListeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.EtablissementBindingObject);
+            this.ListeBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.EtablissementBindingObject);
             // 
             // Liste
             // 

@@ -38,8 +38,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // ListeResumeBindingSource
             // 
-            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.BulletinBindingObject);
-            this.ListeResumeBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.BulletinBindingObject);
+            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.BulletinBindingObject);
+            this.ListeResumeBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.BulletinBindingObject);
             // 
             // splitContainerListeFiche.Panel1
             // 

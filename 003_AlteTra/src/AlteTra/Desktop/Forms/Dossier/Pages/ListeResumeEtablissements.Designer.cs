@@ -38,8 +38,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // ListeResumeBindingSource
             // 
-            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.EtablissementBindingObject);
-            this.ListeResumeBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.EtablissementBindingObject);
+            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.EtablissementBindingObject);
+            this.ListeResumeBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.EtablissementBindingObject);
             // 
             // splitContainerListeFiche.Panel1
             // 

@@ -1,6 +1,5 @@
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using Sage.Ubiquis.Winforms.Helpers;
 using AlteTra.Desktop.Main;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages

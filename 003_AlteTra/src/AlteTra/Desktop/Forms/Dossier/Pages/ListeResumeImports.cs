@@ -1,6 +1,5 @@
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using Sage.Ubiquis.Winforms.Helpers;
 using AlteTra.Desktop.Main;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
@@ -46,7 +45,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
 			// 
 			// ListeResumeBindingSource
 			// 
-			this.ListeResumeBindingSource.DataSource = typeof(global::AlteTra.Desktop.Forms.Dossier.Pages.ImportBindingObject);
+			this.ListeResumeBindingSource.DataSource = typeof(ImportBindingObject);
 			// 
 			// splitContainerListeFiche
 			// 

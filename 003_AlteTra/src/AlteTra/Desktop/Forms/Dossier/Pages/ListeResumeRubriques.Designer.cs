@@ -38,8 +38,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // ListeResumeBindingSource
             // 
-            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.RubriqueBindingObject);
-            this.ListeResumeBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.RubriqueBindingObject);
+            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.RubriqueBindingObject);
+            this.ListeResumeBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.RubriqueBindingObject);
             // 
             // splitContainerListeFiche.Panel1
             // 

@@ -36,8 +36,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // ListeBindingSource
             // 
-            this.ListeBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.RubriqueBindingObject);
-            this.ListeBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.RubriqueBindingObject);
+            this.ListeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.RubriqueBindingObject);
+            this.ListeBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.RubriqueBindingObject);
             // 
             // Liste
             // 

@@ -44,8 +44,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // ResumeBindingSource
             // 
-            this.ResumeBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.BulletinBindingObject);
-            this.ResumeBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.BulletinBindingObject);
+            this.ResumeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.BulletinBindingObject);
+            this.ResumeBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.BulletinBindingObject);
             // 
             // labelTitre
             // 

@@ -7,7 +7,6 @@ using Janus.Windows.GridEX.EditControls;
 using AlteTra.Desktop.Forms;
 using AlteTra.Desktop.Forms.Tools;
 
-using Valdera.Desktop.Resources;
 using Valdera.Winforms.Binding;
 using System.Drawing;
 using System.Windows.Forms;

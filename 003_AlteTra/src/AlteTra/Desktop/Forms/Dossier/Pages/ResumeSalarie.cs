@@ -187,8 +187,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
 			// 
 			// ResumeBindingSource
 			// 
-			this.ResumeBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.Pages.SalarieBindingObject);
-			this.ResumeBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.Pages.SalarieBindingObject);
+			this.ResumeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalarieBindingObject);
+			this.ResumeBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.SalarieBindingObject);
 			// 
 			// LabelTitre
 			// 
@@ -506,8 +506,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
 			// _linkedAdresseBindingSource
 			// 
 			this._linkedAdresseBindingSource.AllowNew = true;
-			this._linkedAdresseBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.Pages.AdresseBindingObject);
-			this._linkedAdresseBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.Pages.AdresseBindingObject);
+			this._linkedAdresseBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.AdresseBindingObject);
+			this._linkedAdresseBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.AdresseBindingObject);
 			this._linkedAdresseBindingSource.ParentContainer = this;
 			// 
 			// _tbAdresseInsee
@@ -810,8 +810,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
 			// _linkedSalariePosteBindingSource
 			// 
 			this._linkedSalariePosteBindingSource.AllowNew = true;
-			this._linkedSalariePosteBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.Pages.SalariePosteBindingObject);
-			this._linkedSalariePosteBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.Pages.SalariePosteBindingObject);
+			this._linkedSalariePosteBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalariePosteBindingObject);
+			this._linkedSalariePosteBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.SalariePosteBindingObject);
 			this._linkedSalariePosteBindingSource.ParentContainer = this;
 			// 
 			// _tbEtablissementLibelle
@@ -859,8 +859,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
 			// _linkedSalariePosteParametresBindingSource
 			// 
 			this._linkedSalariePosteParametresBindingSource.AllowNew = true;
-			this._linkedSalariePosteParametresBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.Pages.SalariePosteParametresBindingObject);
-			this._linkedSalariePosteParametresBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.Pages.SalariePosteParametresBindingObject);
+			this._linkedSalariePosteParametresBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalariePosteParametresBindingObject);
+			this._linkedSalariePosteParametresBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.SalariePosteParametresBindingObject);
 			this._linkedSalariePosteParametresBindingSource.ParentContainer = this;
 			// 
 			// _tbConventionLibelle

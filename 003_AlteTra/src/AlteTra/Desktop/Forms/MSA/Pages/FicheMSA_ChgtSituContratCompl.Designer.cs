@@ -132,8 +132,8 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 			// 
 			// BindingSource
 			// 
-			BindingSource.DataSource = typeof(Paie.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires);
-			BindingSource.DataSourceType = typeof(Paie.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires);
+			BindingSource.DataSource = typeof(AlteTra.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires);
+			BindingSource.DataSourceType = typeof(AlteTra.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires);
 			// 
 			// PnTools
 			// 

@@ -5,9 +5,9 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 {
     internal partial class FicheMSA_ChgtSituContratCompl : MSAFicheControl
     {
-        private Paie.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires _chgtSituEltContratCompl;
+        private AlteTra.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires _chgtSituEltContratCompl;
 
-        public Paie.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires ChgtSituEltContratCompl
+        public AlteTra.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires ChgtSituEltContratCompl
         {
             get { return _chgtSituEltContratCompl; }
 			set 
@@ -27,7 +27,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 			}
         }
 
-        public FicheMSA_ChgtSituContratCompl(Paie.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires chgtSituEltContratCompl)
+        public FicheMSA_ChgtSituContratCompl(AlteTra.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires chgtSituEltContratCompl)
             : base(chgtSituEltContratCompl)
         {
             InitializeComponent();
@@ -36,7 +36,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
             // until OnLoad.
             _chgtSituEltContratCompl = chgtSituEltContratCompl;
             _initControls();
-            BindingSource.DataSourceType = typeof(Paie.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires);
+            BindingSource.DataSourceType = typeof(AlteTra.Model.DeclarationMSA.DeclarationDtsMsaChgtSitu_ElementsComplementaires);
         }
 
         protected override void OnLoad(System.EventArgs e)

@@ -321,23 +321,23 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
         }
 
         #endregion
-        private Tools.Templates.PaieCollapsiblePanel _pcInfosSalarie;
-        private Tools.PaieLabel _lbPrenom;
-        private Tools.PaieTextBox _tbPrenomSalarie;
-        private Tools.PaieLabel _lbNomSalarie;
-        private Tools.PaieTextBox _tbNomSalarie;
-        private Tools.PaieLabel _lbCodeSalarie;
-        private Tools.PaieTextBox _tbCodeSalarie;
-        private Tools.PaieLabel lb_DateNaissance;
-        private Tools.PaieCBDate _cbdDateNaissance;
-        private Tools.PaieTextBox _tbIdSalarie;
-        private Tools.PaieLabel lb_identifiantSalarie;
-        private Tools.Templates.PaieCollapsiblePanel _pcEtablissement;
-        private Tools.PaieLabel _lbIdEtablissement;
-        private Tools.PaieTextBox _tbIdEtablissement;
-        private Tools.Templates.PaieCollapsiblePanel _pcInfosGene;
-        private Tools.PaieLabel _lbUniteGestionMSA;
-        private Tools.PaieTextBox _tbUniteGestionMSA;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pcInfosSalarie;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel _lbPrenom;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbPrenomSalarie;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel _lbNomSalarie;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbNomSalarie;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel _lbCodeSalarie;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbCodeSalarie;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel lb_DateNaissance;
+        private AlteTra.Desktop.Forms.Tools.PaieCBDate _cbdDateNaissance;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbIdSalarie;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel lb_identifiantSalarie;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pcEtablissement;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel _lbIdEtablissement;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbIdEtablissement;
+        private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pcInfosGene;
+        private AlteTra.Desktop.Forms.Tools.PaieLabel _lbUniteGestionMSA;
+        private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbUniteGestionMSA;
         private Model.DeclarationMSA.DeclarationDtsMsaSalarie _salarie;
         public Model.DeclarationMSA.DeclarationDtsMsaSalarie Salarie
         {

@@ -8,7 +8,6 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using AlteTra.Desktop.Forms.Tools.Windows;
 
 namespace AlteTra.Desktop.Forms.MSA.Pages
 {

@@ -5,16 +5,13 @@ using AlteTra.Velnefen;
 using AlteTra.Velnefen.DeclarationMSA;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Desktop.Forms.Tools.Controls.Marval;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationMSA;
-using AlteTra.Model.Organisation;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.DateTime;
 using Janus.Windows.GridEX;
-using AlteTra.Desktop.Forms.Tools.Theme;
 
 namespace AlteTra.Desktop.Forms.MSA.Pages
 {

@@ -14,9 +14,9 @@ using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Declarations;
-using AlteTra.Model.Declarations.DeclarationsHelper;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationMSA;
-using AlteTra.Model.DeclarationMSA.MSAListeHelper;
+using static AlteTra.Model.DeclarationMSA.MSAListeHelper;
 using Valdera.Kernel.Meta;
 
 using MSAEnums = AlteTra.Model.DeclarationMSA.CstDeclarationMSA.Enums;

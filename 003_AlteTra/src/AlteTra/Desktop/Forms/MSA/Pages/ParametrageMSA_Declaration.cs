@@ -5,7 +5,6 @@ using Sage.Common.Syracuse.Collections;
 using Sage.Common.Syracuse.Collections.Generic;
 using Sage.Common.Syracuse.Tools;
 using AlteTra.Desktop.Forms.Commun.Tools;
-using AlteTra.Model.Common;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using Janus.Windows.GridEX;

@@ -89,9 +89,9 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
             // _bindingSourcePagePreference
             // 
             this._bindingSourcePagePreference.AllowNew = true;
-            this._bindingSourcePagePreference.DataSource = typeof(Desktop.Main.SocieteBindingObject);
+            this._bindingSourcePagePreference.DataSource = typeof(AlteTra.Report.BindingObjects.SocieteBindingObject);
             this._bindingSourcePagePreference.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.EDITION;
-            this._bindingSourcePagePreference.DataSourceType = typeof(Desktop.Main.SocieteBindingObject);
+            this._bindingSourcePagePreference.DataSourceType = typeof(AlteTra.Report.BindingObjects.SocieteBindingObject);
             this._bindingSourcePagePreference.ParentContainer = this;
             // 
             // _ckAvecSIRET_PE41

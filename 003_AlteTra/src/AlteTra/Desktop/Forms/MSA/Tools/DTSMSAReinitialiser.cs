@@ -26,7 +26,7 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
 
         public DTSMSAReinitialiser(AlteTra.Desktop.Forms.Tools.Controls.PaieForm owner, 
                                    MSAFicheControl ficheControl)
-            : base(Tools.Templates.PaieFiche.TypeFiche.OKAnnuler, owner)
+            : base(AlteTra.Desktop.Forms.Tools.Templates.PaieFiche.TypeFiche.OKAnnuler, owner)
         {
             InitializeComponent();
 
@@ -142,11 +142,11 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
         private void InitializeComponent()
         {
             this._pnChoix = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
-            this.RbTouteDéclaration = new Paie.Desktop.Forms.Tools.PaieRadioButton();
-            this.RbEtablissementEnCours = new Paie.Desktop.Forms.Tools.PaieRadioButton();
-            this.RbSalarieEnCours = new Paie.Desktop.Forms.Tools.PaieRadioButton();
-            this.RbEltSalarieEnCours = new Paie.Desktop.Forms.Tools.PaieRadioButton();
-            this.RbZoneEnCours = new Paie.Desktop.Forms.Tools.PaieRadioButton();
+            this.RbTouteDéclaration = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
+            this.RbEtablissementEnCours = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
+            this.RbSalarieEnCours = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
+            this.RbEltSalarieEnCours = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
+            this.RbZoneEnCours = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
             this._lbChoix = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
             this.PnFicheContainer.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.BindingSource)).BeginInit();
@@ -304,10 +304,10 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
         /// The radio buttons are public so the caller can read which scope was picked after the
         /// dialog closes.
         /// </summary>
-        public Paie.Desktop.Forms.Tools.PaieRadioButton RbZoneEnCours;
-        public Paie.Desktop.Forms.Tools.PaieRadioButton RbTouteDéclaration;
-        public Paie.Desktop.Forms.Tools.PaieRadioButton RbEtablissementEnCours;
-        public Paie.Desktop.Forms.Tools.PaieRadioButton RbSalarieEnCours;
-        public Paie.Desktop.Forms.Tools.PaieRadioButton RbEltSalarieEnCours;
+        public AlteTra.Desktop.Forms.Tools.PaieRadioButton RbZoneEnCours;
+        public AlteTra.Desktop.Forms.Tools.PaieRadioButton RbTouteDéclaration;
+        public AlteTra.Desktop.Forms.Tools.PaieRadioButton RbEtablissementEnCours;
+        public AlteTra.Desktop.Forms.Tools.PaieRadioButton RbSalarieEnCours;
+        public AlteTra.Desktop.Forms.Tools.PaieRadioButton RbEltSalarieEnCours;
     }
 }

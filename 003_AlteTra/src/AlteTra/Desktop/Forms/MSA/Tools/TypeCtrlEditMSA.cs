@@ -5,7 +5,6 @@ using Janus.Windows.EditControls;
 using Janus.Windows.GridEX.EditControls;
 using PaieColumn = Janus.Windows.GridEX.GridEXColumn;
 using AlteTra.CalculsDADSU.Donnees;
-using AlteTra.CalculsDADSU.Donnees.MSA;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
@@ -15,25 +14,15 @@ using AlteTra.Model.Outils;
 using AlteTra.Orchestra.Velnefen;
 using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
-using AlteTra.Winforms.Controls.Grid.Col;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Dao;
-using Valdera.Kernel.Winforms.Controls;
-using AlteTra.CalculsDADSU.VelneFen;
 using AlteTra.CalculsDADSU.Fiches;
-using AlteTra.CalculsDADSU.Fiches.MSA;
 using AlteTra.Desktop.Forms.Dossier.Pages;
 using AlteTra.Model.Dossier;
-using AlteTra.Desktop.Forms.Dossier.Tools;
-using Valdera.Kernel.Entities;
 using AlteTra.Desktop.Forms.Tools.Helpers;
-using AlteTra.Desktop.WebPages;
 using AlteTra.Velnefen;
 using AlteTra.Desktop.Forms.DADSU.Tools;
-using AlteTra.Desktop.Forms.DADSU.Grid;
 using AlteTra.CalculsDADSU;
-using AlteTra.CalculsDADSU.Grid;
-using AlteTra.VelneFen;
+using AlteTra.Velnefen;
 
 namespace AlteTra.Desktop.Forms.MSA.Tools
 {

@@ -60,8 +60,8 @@ namespace AlteTra.Desktop.Forms.Orchestra.Pages
             // 
             // BindingSource
             // 
-            this.BindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Orchestra.Pages.BaseSocieteBindingObject);
-            this.BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Orchestra.Pages.BaseSocieteBindingObject);
+            this.BindingSource.DataSource = typeof(BaseSocieteBindingObject);
+            this.BindingSource.DataSourceType = typeof(BaseSocieteBindingObject);
             // 
             // BtOK
             // 

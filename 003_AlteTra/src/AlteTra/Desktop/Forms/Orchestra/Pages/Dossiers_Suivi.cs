@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using AlteTra.Desktop.Forms.MSA;
-using AlteTra.Desktop.Forms.MSA.Helpers;
 using AlteTra.Desktop.Forms.Orchestra.Tools;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;

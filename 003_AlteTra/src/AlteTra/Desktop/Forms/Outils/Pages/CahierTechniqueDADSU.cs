@@ -14,7 +14,6 @@ using AlteTra.CalculsDADSU.Main;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
-using AlteTra.Desktop.Forms.Tools.Styles;
 using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.UI.CommandBars;
 using AlteTra.HelperSystem.Desktop;

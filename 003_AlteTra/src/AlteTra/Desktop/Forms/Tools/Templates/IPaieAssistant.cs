@@ -1,6 +1,5 @@
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Winforms.Controls.Grid.Bnd;
 using System;
 using AlteTra.Winforms.Controls;
 

@@ -527,8 +527,8 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             this._lbTitreInclus = new PaieLabelNew();
             this._pnMilieu = new Controls.PaiePanelNew();
             this._pnBoutons = new System.Windows.Forms.Panel();
-            this._btExclure = new AlteTra.Desktop.Forms.Tools.Templates.PaieButton();
-            this._btInclure = new AlteTra.Desktop.Forms.Tools.Templates.PaieButton();
+            this._btExclure = new AlteTra.Desktop.Forms.Tools.PaieButton();
+            this._btInclure = new AlteTra.Desktop.Forms.Tools.PaieButton();
             this.PnFicheContainer.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.BindingSource)).BeginInit();
             this.PnContenu.SuspendLayout();

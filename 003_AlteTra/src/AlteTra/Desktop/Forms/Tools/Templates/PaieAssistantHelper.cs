@@ -1,6 +1,5 @@
 using System;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Desktop.Forms.Tools.Controls.MultiPage;
 using Valdera.Winforms.Binding;
 
 namespace AlteTra.Desktop.Forms.Tools.Templates

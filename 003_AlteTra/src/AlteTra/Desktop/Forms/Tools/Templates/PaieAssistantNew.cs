@@ -135,10 +135,10 @@ internal class PaieAssistantNew : PaieFenetre, IPaieAssistant
 	private void InitializeComponent()
 	{
 		this._multiPage = new AlteTra.Desktop.Forms.Tools.Templates.PaieMultiPage();
-		this._btPrecedent = new AlteTra.Desktop.Forms.Tools.Templates.PaieButton();
-		this._btSuivant = new AlteTra.Desktop.Forms.Tools.Templates.PaieButton();
-		this._btEnregistrerQuitter = new AlteTra.Desktop.Forms.Tools.Templates.PaieButton();
-		this._btAnnuler = new AlteTra.Desktop.Forms.Tools.Templates.PaieButton();
+		this._btPrecedent = new AlteTra.Desktop.Forms.Tools.PaieButton();
+		this._btSuivant = new AlteTra.Desktop.Forms.Tools.PaieButton();
+		this._btEnregistrerQuitter = new AlteTra.Desktop.Forms.Tools.PaieButton();
+		this._btAnnuler = new AlteTra.Desktop.Forms.Tools.PaieButton();
 		((System.Windows.Forms.Control)this.PnContenu).SuspendLayout();
 		((System.Windows.Forms.Control)this.PnActions).SuspendLayout();
 		base.SuspendLayout();

@@ -116,7 +116,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             if (ShowHeader)
             {
                 _pnTitre.Height = 60;
-                if (Paie.Desktop.Main.PaieSettings.Marque == Paie.Orchestra.Model.Administration.TypeMarque.Baboo)
+                if (AlteTra.Desktop.Main.PaieSettings.Marque == AlteTra.Orchestra.Model.Administration.TypeMarque.Baboo)
                 {
                     // Gradient Vertical barre grisée
                     _pnTitre.GradientStartColor = CstColors.TitreFenetreSimple_BackColor;
@@ -131,8 +131,8 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
                     _pnTitre.BkgImageAlignment = System.Drawing.ContentAlignment.TopRight;
 
                     // [PAYPLUS-5198] => PE SB PMEiéme  [Payplus - BP-51995]
-                    if (Paie.Desktop.Main.PaieSettings.EstMarqueOptions_PMEi7
-                        || Paie.Desktop.Main.PaieSettings.EstMarqueOptions_PE)
+                    if (AlteTra.Desktop.Main.PaieSettings.EstMarqueOptions_PMEi7
+                        || AlteTra.Desktop.Main.PaieSettings.EstMarqueOptions_PE)
                     {
                         _pnMain.Padding = new Padding(0, 3, 0, 0);
                     }

@@ -191,10 +191,10 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             Janus.Windows.GridEX.GridEXLayout Liste_DesignTimeLayout = new Janus.Windows.GridEX.GridEXLayout();
             this.PnFicheContainer = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
             this._pnGrille = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
-            this.Liste = new AlteTra.Desktop.Forms.Tools.Templates.PaieGrille();
+            this.Liste = new AlteTra.Desktop.Forms.Tools.PaieGrille();
             this.BindingSource = new Valdera.Winforms.Binding.UbiBindingSource(this.components);
             this.PnFiltres = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
-            this._btFermer = new AlteTra.Desktop.Forms.Tools.Templates.PaieButton();
+            this._btFermer = new AlteTra.Desktop.Forms.Tools.PaieButton();
             this.PnContenu.SuspendLayout();
             this.PnActions.SuspendLayout();
             this.PnFicheContainer.SuspendLayout();
@@ -265,7 +265,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             // 
             this._btFermer.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Close;
             this._btFermer.ActionBindingSource = this.BindingSource;
-            this._btFermer.CustomStyle = AlteTra.Desktop.Forms.Tools.Templates.PaieButton.PaieStyle.Classic;
+            this._btFermer.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.Classic;
             this._btFermer.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this._btFermer.Location = new System.Drawing.Point(575, 15);
             this._btFermer.Name = "_btFermer";

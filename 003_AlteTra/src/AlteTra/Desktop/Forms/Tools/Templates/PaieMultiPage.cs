@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Winforms.Controls;
-using Ubiquis.Business.Formats;
 
 namespace AlteTra.Desktop.Forms.Tools.Templates
 {

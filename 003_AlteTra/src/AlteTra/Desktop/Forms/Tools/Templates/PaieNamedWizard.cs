@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Valdera.Kernel.Collections;
 using AlteTra.Desktop.Forms.Tools.Controls;
-using AlteTra.Desktop.Forms.Tools.Images;
 
 namespace AlteTra.Desktop.Forms.Tools.Templates
 {
@@ -624,7 +623,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             this._buttonPrevious = new System.Windows.Forms.Button();
             this._buttonNext = new System.Windows.Forms.Button();
             this._buttonFinish = new System.Windows.Forms.Button();
-            this._lbErrorMessage = new AlteTra.Desktop.Forms.Tools.Templates.PaieLabel();
+            this._lbErrorMessage = new AlteTra.Desktop.Forms.Tools.PaieLabel();
             this.PnActions.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -1,6 +1,5 @@
 using Janus.Windows.GridEX;
 
-using Valdera.Kernel.Resources;
 
 namespace AlteTra.Desktop.Forms.Tools.Templates
 {
