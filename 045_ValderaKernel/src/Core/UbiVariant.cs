@@ -38,6 +38,30 @@ namespace Valdera.Kernel.Core
 
 		public int AsInt32 => Convert.ToInt32(Value, CultureInfo.InvariantCulture);
 
+		public long AsInt64 => Convert.ToInt64(Value, CultureInfo.InvariantCulture);
+
+		public decimal? AsNullableDecimal => Value == null ? (decimal?)null : AsDecimal;
+
+		public bool AsBoolean => Convert.ToBoolean(Value, CultureInfo.InvariantCulture);
+
+		/// <summary>
+		/// The value as stored in the raw value column.
+		/// </summary>
+		public string AsRawValue => AsString;
+
+		/// <summary>
+		/// The value as the descriptor shows it for editing.
+		/// </summary>
+		public string AsEditFormat => DomainDescriptor.EditFormat(Value);
+
+		/// <summary>
+		/// A variant of the same descriptor holding another value.
+		/// </summary>
+		public UbiVariant NewVariantFromValue(object value)
+		{
+			return new UbiVariant(DomainDescriptor, value);
+		}
+
 		/// <summary>
 		/// A variant of the same descriptor with the value parsed from typed text; parse errors go to errors.
 		/// </summary>

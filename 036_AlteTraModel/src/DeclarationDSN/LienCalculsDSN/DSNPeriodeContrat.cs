@@ -363,7 +363,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                             // The stored value is the current entry's number, not the previous
                             // one's.
                             historiqueNumeroContratPrecedent.DateFinValidite = salarieContratTravailDSNPrecedent != null && salarieContratTravailDSNPrecedent.DateDebut != null ? salarieContratTravailDSNPrecedent.DateDebut.AddDays(-1) : null;
-                            historiqueNumeroContratPrecedent.Valeur = new UbiVariant((UbiMainManager)mainManager, UbiVariantType.General, salarieContratTravailDSNPeriode.NumeroContrat);
+                            historiqueNumeroContratPrecedent.Valeur = new UbiVariant((UbiMainManager)mainManager, 4L, salarieContratTravailDSNPeriode.NumeroContrat);
                             salarieContratTravailDSN.SalarieContratTravailDSNHistoriques.Add(historiqueNumeroContratPrecedent);
                         }
                     }
