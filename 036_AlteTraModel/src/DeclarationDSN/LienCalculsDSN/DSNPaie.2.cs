@@ -71,7 +71,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
         if (noeud.Numero == "S21.G00.23")
         {
-          if (!(DSNStockee.Regime == RegimeDeclarationDSN.Agricole && DSNVersion == VersionDSN.P02V01))
+          if (!(DSNStockee.Regime == RegimeDeclarationDSN.Agricole && DSNVersion == DeclarationDSN.VersionDSN.P02V01))
             // DSN agricole P02V01 - Le groupe COTISATION_AGREGEE est un groupe d'information uniquement et non obligatoire
             TraiteCotisationAgregee(targetParams, debutPeriode, finPeriode);
         }
@@ -212,7 +212,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         {
           // Same rule as S21.G00.23: individual contributions are skipped only for the
           // agricultural regime in version P02V01.
-          if (!(DSNStockee.Regime == RegimeDeclarationDSN.Agricole && DSNVersion == VersionDSN.P02V01))
+          if (!(DSNStockee.Regime == RegimeDeclarationDSN.Agricole && DSNVersion == DeclarationDSN.VersionDSN.P02V01))
             // DSN agricole P02V01 - Le groupe CALCUL_ASS est un groupe d'information uniquement et non obligatoire
             TraiteCotisationIndividuelle(targetParams, debutPeriode, finPeriode);
         }

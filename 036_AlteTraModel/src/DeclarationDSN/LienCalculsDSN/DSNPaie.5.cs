@@ -418,12 +418,12 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         {
             // The contribution blocks exist only in monthly declarations from version P02V01
             // onward.
-            if (DSNVersion < VersionDSN.P02V01 || DSNNature != NatureDSN.DSNMensuelle)
+            if (DSNVersion < DeclarationDSN.VersionDSN.P02V01 || DSNNature != NatureDSN.DSNMensuelle)
             {
                 return;
             }
 
-            if (DSNStockee.Regime == RegimeDeclarationDSN.Agricole && DSNVersion == VersionDSN.P02V01)
+            if (DSNStockee.Regime == RegimeDeclarationDSN.Agricole && DSNVersion == DeclarationDSN.VersionDSN.P02V01)
             {
                 // Exception pour le Mode Agricole avec la DSN P02V01 : S21.G00.82 n'existe pas (déclaration unifiée)
                 return;
@@ -460,7 +460,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
         private void GenerationSousBlocsEtablissementAdhesionPrevoyance(DSNRubriqueGroupePaie groupeEtablissement, ListDSNGroupesCached groupesCachedActualisation, ListDSNRubriquesCached rubriquesCachedActualisation)
         {
-            if (DSNVersion >= VersionDSN.P03V01)
+            if (DSNVersion >= DeclarationDSN.VersionDSN.P03V01)
             {
                 DSNGroupeCached groupeEtablissementCache = DSNPaieHelper.GetDSNGroupeCachedEtablissement(groupesCachedActualisation, true);
                 SxxGroupe noeudAdhesionPrevoyance = ListeRubriquesCahierTechnique.FindGroupeByNumero("S21.G00.15") as SxxGroupe;
@@ -479,7 +479,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             {
                 return;
             }
-            if (DSNVersion < VersionDSN.P03V01)
+            if (DSNVersion < DeclarationDSN.VersionDSN.P03V01)
             {
                 return;
             }
