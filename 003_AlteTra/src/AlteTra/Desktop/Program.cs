@@ -145,23 +145,23 @@ namespace AlteTra.Desktop
 				{
 					using (EaiSageUpdateHelper sageUpdateHelper = new EaiSageUpdateHelper())
 					{
-						sageUpdateHelper.DownloadUpdatesIfAny();
-                        sageUpdateHelper.GetMessages();
+						sageUpdateHelper.DownloadUpdatesIfAny(null, false, false);
+                        sageUpdateHelper.GetMessages(null);
                     }
 					// Both checks run before any screen opens. A failure throws and ends in the
 					// catch, with no form shown.
 					if (!PaieDesktopManager.VerifieVersionClientServeur())
 						throw new UbiException("Problème de version entre le client et le serveur");
 
-					if(!PaieDesktopManager.CanLaunchOrchestra(new DADSU_SuiviDeclarations(), null, null))
+					if(!PaieDesktopManager.CanLaunchOrchestra(new DADSU_SuiviDeclarations(null), null, null))
 						throw new UbiException("Impossible de démarrer Orchestra");
 
 					// If the connection check fails, the tracking screen is skipped, but
 					// SwitchMenu is still tested below.
-					if (PaieDesktopHelper.VerifyConnexion(false))
+					if (PaieDesktopHelper.VerifyConnexion(false, null))
 					{
 						var showBuilders = false;
-						Form frmNavigue = new DSN_SuiviDeclarations(NatureDSN.DSN, showBuilders);
+						Form frmNavigue = new DSN_SuiviDeclarations(NatureDSN.DSN, showBuilders, null);
 						frmNavigue.ShowInTaskbar = true;
 						Application.Run(frmNavigue);
 					}
