@@ -108,5 +108,13 @@ namespace AlteTra.CalculsDADSU.Main
         SansOps204 = 78,
         Specifique = 79,
         TempsTravail = 80,
+        Salaries = Salarie,
+        Etablissements = Etablissement,
+        DSNEmetteur = Emetteur,
+        RecapDeclaration = 81,
+        DSNPeriode = 82,
+        EnvoiVehiculeTest = 83,
+        Vehicule = 84,
+        ChampsTest = 85,
     }
 }
