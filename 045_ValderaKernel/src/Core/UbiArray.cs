@@ -131,7 +131,8 @@ namespace Valdera.Kernel.Core
 		}
 
 		/// <summary>
-		/// Binary search in the first count items, sorted by comparator: the index found, or -1.
+		/// Binary search in the first count items, sorted by comparator, which compares the key
+		/// against an item: the index found, or -(insertion point + 1).
 		/// </summary>
 		public static int Lookup(object[] array, int count, object key, IComparer comparator)
 		{
@@ -140,15 +141,15 @@ namespace Valdera.Kernel.Core
 			while (low <= high)
 			{
 				int mid = (low + high) / 2;
-				int c = comparator.Compare(array[mid], key);
+				int c = comparator.Compare(key, array[mid]);
 				if (c == 0)
 					return mid;
-				if (c < 0)
+				if (c > 0)
 					low = mid + 1;
 				else
 					high = mid - 1;
 			}
-			return -1;
+			return -(low + 1);
 		}
 
 		/// <summary>

@@ -190,6 +190,17 @@ namespace Valdera.Kernel.Sql
                         Connection = SbfSqlDriversManager.Instance.SqlServerCE.CreateConnection(strConnection);
                         Connection.Open();
                     }
+                    else if (String.Compare(strDriverType, "MySqlClient", true) == 0)
+                    {
+                        // MySQL gets the login and the password inside the connection string.
+                        StringBuilder builder = new StringBuilder(strConnection);
+                        DbConnectionStringBuilder.AppendKeyValuePair(builder, "User ID", login);
+                        if (password != null)
+                            DbConnectionStringBuilder.AppendKeyValuePair(builder, "Password", password.ConvertToUnsecureString());
+
+                        Connection = SbfSqlDriversManager.Instance.MySql.CreateConnection(builder.ToString());
+                        Connection.Open();
+                    }
                     else if (String.Compare(strDriverType, "OleDb", true) == 0)
                     {
                         Connection = new OleDbConnection(strConnection);

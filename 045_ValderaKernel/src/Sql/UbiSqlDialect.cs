@@ -1830,6 +1830,16 @@ namespace Valdera.Kernel.Sql
 			}
 		}
 
+		/// <summary>
+		/// A limit clause placed at the end of the query (MySQL's LIMIT) follows the ORDER BY.
+		/// </summary>
+		internal override string GetSqlQueryString(string selectClause, string fromClause, string whereClause, string orderByClause, long firstRow, long maxRows)
+		{
+			if (!PlaceLimitClauseAtTheEndOfQuery || maxRows < 0)
+				return base.GetSqlQueryString(selectClause, fromClause, whereClause, orderByClause, firstRow, maxRows);
+			return base.GetSqlQueryString(selectClause, fromClause, whereClause, orderByClause, firstRow, -1) + GetSelectLimitClause(maxRows);
+		}
+
 		internal virtual string GetSqlFromClause(String tableName) 
 		{
 			return GetSqlFromClause(tableName, false);
