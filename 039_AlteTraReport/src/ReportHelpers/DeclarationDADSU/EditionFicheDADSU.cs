@@ -600,7 +600,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 		{
 			switch (nature)
 			{
-				case TypeNature.Text:
+				case TypeNature.Chaine:
 					if (string.IsNullOrEmpty(value) == false)
 						return "\"" + value + "\"";
 					return value;
@@ -619,15 +619,15 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 		private string GetLigneNature(int nb, string codeNature, string libelle, string montant1, string montant2, string montant3, string montant4, string montant5, TypeNature nature1, TypeNature nature2, TypeNature nature3, TypeNature nature4, TypeNature nature5)
 		{
 			if (nb == 1)
-				return this.FormatCsv(codeNature, TypeNature.Text) + ";" + this.FormatCsv(libelle, TypeNature.Text) + ";" + this.FormatCsv(montant1, nature1);
+				return this.FormatCsv(codeNature, TypeNature.Chaine) + ";" + this.FormatCsv(libelle, TypeNature.Chaine) + ";" + this.FormatCsv(montant1, nature1);
 			else if (nb == 2)
-				return this.FormatCsv(codeNature, TypeNature.Text) + ";" + this.FormatCsv(libelle, TypeNature.Text) + ";" + this.FormatCsv(montant1, nature1) + ";" + this.FormatCsv(montant2, nature2);
+				return this.FormatCsv(codeNature, TypeNature.Chaine) + ";" + this.FormatCsv(libelle, TypeNature.Chaine) + ";" + this.FormatCsv(montant1, nature1) + ";" + this.FormatCsv(montant2, nature2);
 			else if (nb == 3)
-				return this.FormatCsv(codeNature, TypeNature.Text) + ";" + this.FormatCsv(libelle, TypeNature.Text) + ";" + this.FormatCsv(montant1, nature1) + ";" + this.FormatCsv(montant2, nature2) + ";" + this.FormatCsv(montant3, nature3);
+				return this.FormatCsv(codeNature, TypeNature.Chaine) + ";" + this.FormatCsv(libelle, TypeNature.Chaine) + ";" + this.FormatCsv(montant1, nature1) + ";" + this.FormatCsv(montant2, nature2) + ";" + this.FormatCsv(montant3, nature3);
 			else if (nb == 4)
-				return this.FormatCsv(codeNature, TypeNature.Text) + ";" + this.FormatCsv(libelle, TypeNature.Text) + ";" + this.FormatCsv(montant1, nature1) + ";" + this.FormatCsv(montant2, nature2) + ";" + this.FormatCsv(montant3, nature3) + ";" + this.FormatCsv(montant4, nature4);
+				return this.FormatCsv(codeNature, TypeNature.Chaine) + ";" + this.FormatCsv(libelle, TypeNature.Chaine) + ";" + this.FormatCsv(montant1, nature1) + ";" + this.FormatCsv(montant2, nature2) + ";" + this.FormatCsv(montant3, nature3) + ";" + this.FormatCsv(montant4, nature4);
 			else
-				return this.FormatCsv(codeNature, TypeNature.Text) + ";" + this.FormatCsv(libelle, TypeNature.Text) + ";" + this.FormatCsv(montant1, nature1) + ";" + this.FormatCsv(montant2, nature2) + ";" + this.FormatCsv(montant3, nature3) + ";" + this.FormatCsv(montant4, nature4) + ";" + this.FormatCsv(montant5, nature5);
+				return this.FormatCsv(codeNature, TypeNature.Chaine) + ";" + this.FormatCsv(libelle, TypeNature.Chaine) + ";" + this.FormatCsv(montant1, nature1) + ";" + this.FormatCsv(montant2, nature2) + ";" + this.FormatCsv(montant3, nature3) + ";" + this.FormatCsv(montant4, nature4) + ";" + this.FormatCsv(montant5, nature5);
 		}
 
 		private Font GetFontBlanc()
@@ -782,7 +782,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 		{
 			StringBuilder conteneurGroupe = new StringBuilder();
 
-			conteneurGroupe.AppendLine(this.FormatCsv(groupe.Label, TypeNature.Text));
+			conteneurGroupe.AppendLine(this.FormatCsv(groupe.Label, TypeNature.Chaine));
 
 			return conteneurGroupe;
 		}
@@ -808,7 +808,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 		private void EcritEnteteGroupeNatureCsv(ref object conteneurGroupe, RubriqueGroupeNatureEdition natureTitre)
 		{
 			StringBuilder table = conteneurGroupe as StringBuilder;
-			table.AppendLine(this.GetLigneNature(natureTitre.NbMontants, "Nature", "Libellé", natureTitre.LibelleMontant1, natureTitre.LibelleMontant2, natureTitre.LibelleMontant3, natureTitre.LibelleMontant4, natureTitre.LibelleMontant5, TypeNature.Text, TypeNature.Text, TypeNature.Text, TypeNature.Text, TypeNature.Text));
+			table.AppendLine(this.GetLigneNature(natureTitre.NbMontants, "Nature", "Libellé", natureTitre.LibelleMontant1, natureTitre.LibelleMontant2, natureTitre.LibelleMontant3, natureTitre.LibelleMontant4, natureTitre.LibelleMontant5, TypeNature.Chaine, TypeNature.Chaine, TypeNature.Chaine, TypeNature.Chaine, TypeNature.Chaine));
 		}
 
 		private void EcritEnteteGroupeNature(EditionDADSUHelper.TypeExport typeExport, ref object conteneurGroupe, RubriqueGroupeNatureEdition natureTitre)
@@ -880,7 +880,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 		private void EcritLigneGroupeSimpleCsv(ref object conteneurGroupe, RubriqueDonneeEdition donnee)
 		{
 			StringBuilder conteneurCsv = conteneurGroupe as StringBuilder;
-			conteneurCsv.AppendLine(this.FormatCsv(donnee.Numero, TypeNature.Text) + ";" + this.FormatCsv(donnee.LibelleCourt, TypeNature.Text) + ";" + this.FormatCsv(donnee.ValeurEtLibelle, donnee.Nature));
+			conteneurCsv.AppendLine(this.FormatCsv(donnee.Numero, TypeNature.Chaine) + ";" + this.FormatCsv(donnee.LibelleCourt, TypeNature.Chaine) + ";" + this.FormatCsv(donnee.ValeurEtLibelle, donnee.Nature));
 		}
 
 		private void EcritLigneGroupeSimple(EditionDADSUHelper.TypeExport typeExport, ref object conteneurGroupe, RubriqueDonneeEdition donnee, int row, int totalRows)

@@ -87,21 +87,21 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSIJ
             switch (champ)
             {
                 case Employeur_RaisonSociale:
-                    return typeFormulaire == TypeFormulaireDSIJ.C ? "employeur" : "nom employeur";
+                    return typeFormulaire == TypeFormulaireDSIJ.InterruptionSup6Mois ? "employeur" : "nom employeur";
                 case Employeur_Adresse:
-                    return typeFormulaire == TypeFormulaireDSIJ.C ? "adresse" : "adresse employeur";
+                    return typeFormulaire == TypeFormulaireDSIJ.InterruptionSup6Mois ? "adresse" : "adresse employeur";
                 case Employeur_Siret:
-                    return typeFormulaire == TypeFormulaireDSIJ.C ? "siret" : "n° siret";
+                    return typeFormulaire == TypeFormulaireDSIJ.InterruptionSup6Mois ? "siret" : "n° siret";
                 case Salarie_NoSS:
-                    return typeFormulaire == TypeFormulaireDSIJ.C ? "immatriculation" : "n° immatriculation";
+                    return typeFormulaire == TypeFormulaireDSIJ.InterruptionSup6Mois ? "immatriculation" : "n° immatriculation";
                 case Salarie_Matricule:
-                    return typeFormulaire == TypeFormulaireDSIJ.C ? "matricule" : "matricule entreprise";
+                    return typeFormulaire == TypeFormulaireDSIJ.InterruptionSup6Mois ? "matricule" : "matricule entreprise";
                 case Salarie_Nom:
                     // The name field has three spellings: "nom" for C, "nom prénom assuré" for B,
                     // and "nom assuré" for every other type.
-                    if (typeFormulaire == TypeFormulaireDSIJ.C)
+                    if (typeFormulaire == TypeFormulaireDSIJ.InterruptionSup6Mois)
                         return "nom";
-                    return typeFormulaire == TypeFormulaireDSIJ.B ? "nom prénom assuré" : "nom assuré";
+                    return typeFormulaire == TypeFormulaireDSIJ.AT ? "nom prénom assuré" : "nom assuré";
                 default:
                     return champ;
             }
@@ -136,14 +136,14 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSIJ
                 _addFieldList(listeChamps, _getKey(typeFormulaire, Employeur_Adresse), attestation.ContexteSalarie.Employeur.Adresse.NomVoie);
                 // Form C and form A name their city and postcode fields differently. Other forms
                 // have only a single locality field, so the postcode is not sent for them.
-                if (typeFormulaire == TypeFormulaireDSIJ.C)
+                if (typeFormulaire == TypeFormulaireDSIJ.InterruptionSup6Mois)
                 {
                     // The indexer is used here rather than _addFieldList, so a null value is
                     // stored as the key with no text instead of being skipped.
                     listeChamps["ville pays"] = attestation.ContexteSalarie.Employeur.Adresse.UI_Ville;
                     listeChamps["code postal"] = attestation.ContexteSalarie.Employeur.Adresse.UI_CodePostal;
                 }
-                else if (typeFormulaire == TypeFormulaireDSIJ.A)
+                else if (typeFormulaire == TypeFormulaireDSIJ.Maladie)
                 {
                     listeChamps["ville employeur"] = attestation.ContexteSalarie.Employeur.Adresse.UI_Ville;
                     listeChamps["code postal employeur"] = attestation.ContexteSalarie.Employeur.Adresse.UI_CodePostal;
@@ -232,7 +232,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSIJ
 
             // This block depends on ArretDeTravail.UI_TypeFormulaire, while the rest of the method
             // uses ContexteSalarie.GetTypeFormulaire.
-            if (attestation.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.B)
+            if (attestation.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.AT)
             {
                 listeChamps["date embauche"] = _setFieldList(attestation.ContexteSalarie.Embauche);
                 listeChamps["ancienneté"] = attestation.ContexteSalarie.Anciennete;
@@ -271,13 +271,13 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSIJ
             // Any stop type not listed here leaves TypeArret unset.
             switch (typeArret)
             {
-                case TypeArretDSIJ.Com:
+                case TypeArretDSIJ.AttestationSalaireMaladie:
                     AttestationDeSalaire.TypeArret = "Maladie";
                     break;
-                case TypeArretDSIJ.Mat:
+                case TypeArretDSIJ.AttestationSalaireMaternite:
                     AttestationDeSalaire.TypeArret = "Maternité";
                     break;
-                case TypeArretDSIJ.Pat:
+                case TypeArretDSIJ.AttestationSalairePaternite:
                     AttestationDeSalaire.TypeArret = "Paternité";
                     break;
             }
@@ -289,7 +289,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSIJ
 
                 // Forms C and A read UI_Ville, and other forms read Localite. The postcode is
                 // copied for every form.
-                if (typeFormulaire == TypeFormulaireDSIJ.C || typeFormulaire == TypeFormulaireDSIJ.A)
+                if (typeFormulaire == TypeFormulaireDSIJ.InterruptionSup6Mois || typeFormulaire == TypeFormulaireDSIJ.Maladie)
                     AttestationDeSalaire.EmployeurVille = attestation.ContexteSalarie.Employeur.Adresse.UI_Ville;
                 else
                     AttestationDeSalaire.EmployeurVille = attestation.ContexteSalarie.Employeur.Adresse.Localite;
@@ -311,7 +311,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSIJ
             AttestationDeSalaire.ArretSituationDateArret = attestation.ContexteSalarie.Activite.Statut;
             AttestationDeSalaire.ArretDateReprise = attestation.ContexteSalarie.ArretDeTravail.ReprisedActivite.Date;
 
-            if (typeFormulaire == TypeFormulaireDSIJ.C)
+            if (typeFormulaire == TypeFormulaireDSIJ.InterruptionSup6Mois)
             {
                 AttestationDeSalaire.Sup6MoisCotisation12M = attestation.ContexteSalarie.UI_Sup6Mois_Cotisations12M;
                 AttestationDeSalaire.Sup6MoisCotisation6M = attestation.ContexteSalarie.UI_Sup6Mois_Cotisations6M;
@@ -427,7 +427,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSIJ
 
             AttestationDeSalaire.DateNaissanceEnfant = attestation.ContexteSalarie.Enfant.Pphysique.Naissance;
 
-            if (attestation.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.B)
+            if (attestation.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.AT)
             {
                 AttestationDeSalaire.DateEmbauche = attestation.ContexteSalarie.Embauche;
                 AttestationDeSalaire.Anciennete = attestation.ContexteSalarie.Anciennete;

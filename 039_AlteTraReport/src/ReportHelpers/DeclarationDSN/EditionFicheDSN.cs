@@ -313,7 +313,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         // The lock is released when the using block ends, so it covers only the
                         // reload and the walk of this declaration. A declaration that cannot be
                         // locked is not printed, and its label is recorded instead.
-                        using (Blocage blocage = Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.EditionDSN, dsn.InstanceId, _paieMainManager))
+                        using (Blocage blocage = Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.DSN_Impression, dsn.InstanceId, _paieMainManager))
                         {
                             if (blocage.OK)
                             {

@@ -504,7 +504,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 // Non-empty text is wrapped in double quotes so that a ";" inside a label does not
                 // split the CSV column. Null or empty text is returned unchanged, which leaves an
                 // empty field.
-                case TypeNature.Alphanumerique:
+                case TypeNature.Chaine:
                     if (!string.IsNullOrEmpty(value))
                         return "\"" + value + "\"";
                     return value;
@@ -545,14 +545,14 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             // than 1 to 4 writes all five, so the column count here must match the count used for
             // the PDF header.
             if (nb == 1)
-                return FormatCsv(codeNature, TypeNature.Alphanumerique) + ";" + FormatCsv(libelle, TypeNature.Alphanumerique) + ";" + FormatCsv(montant1, nature1);
+                return FormatCsv(codeNature, TypeNature.Chaine) + ";" + FormatCsv(libelle, TypeNature.Chaine) + ";" + FormatCsv(montant1, nature1);
             if (nb == 2)
-                return FormatCsv(codeNature, TypeNature.Alphanumerique) + ";" + FormatCsv(libelle, TypeNature.Alphanumerique) + ";" + FormatCsv(montant1, nature1) + ";" + FormatCsv(montant2, nature2);
+                return FormatCsv(codeNature, TypeNature.Chaine) + ";" + FormatCsv(libelle, TypeNature.Chaine) + ";" + FormatCsv(montant1, nature1) + ";" + FormatCsv(montant2, nature2);
             if (nb == 3)
-                return FormatCsv(codeNature, TypeNature.Alphanumerique) + ";" + FormatCsv(libelle, TypeNature.Alphanumerique) + ";" + FormatCsv(montant1, nature1) + ";" + FormatCsv(montant2, nature2) + ";" + FormatCsv(montant3, nature3);
+                return FormatCsv(codeNature, TypeNature.Chaine) + ";" + FormatCsv(libelle, TypeNature.Chaine) + ";" + FormatCsv(montant1, nature1) + ";" + FormatCsv(montant2, nature2) + ";" + FormatCsv(montant3, nature3);
             if (nb == 4)
-                return FormatCsv(codeNature, TypeNature.Alphanumerique) + ";" + FormatCsv(libelle, TypeNature.Alphanumerique) + ";" + FormatCsv(montant1, nature1) + ";" + FormatCsv(montant2, nature2) + ";" + FormatCsv(montant3, nature3) + ";" + FormatCsv(montant4, nature4);
-            return FormatCsv(codeNature, TypeNature.Alphanumerique) + ";" + FormatCsv(libelle, TypeNature.Alphanumerique) + ";" + FormatCsv(montant1, nature1) + ";" + FormatCsv(montant2, nature2) + ";" + FormatCsv(montant3, nature3) + ";" + FormatCsv(montant4, nature4) + ";" + FormatCsv(montant5, nature5);
+                return FormatCsv(codeNature, TypeNature.Chaine) + ";" + FormatCsv(libelle, TypeNature.Chaine) + ";" + FormatCsv(montant1, nature1) + ";" + FormatCsv(montant2, nature2) + ";" + FormatCsv(montant3, nature3) + ";" + FormatCsv(montant4, nature4);
+            return FormatCsv(codeNature, TypeNature.Chaine) + ";" + FormatCsv(libelle, TypeNature.Chaine) + ";" + FormatCsv(montant1, nature1) + ";" + FormatCsv(montant2, nature2) + ";" + FormatCsv(montant3, nature3) + ";" + FormatCsv(montant4, nature4) + ";" + FormatCsv(montant5, nature5);
 
         }
 
@@ -817,8 +817,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             // In CSV the declaration label is written as a line just before the first group of
             // that declaration, because no separate title step exists for CSV.
             if (avecTitreDeclaration)
-                sb.AppendLine(FormatCsv(groupe.LibelleDeclaration, TypeNature.Alphanumerique));
-            sb.AppendLine(FormatCsv(groupe.Label, TypeNature.Alphanumerique));
+                sb.AppendLine(FormatCsv(groupe.LibelleDeclaration, TypeNature.Chaine));
+            sb.AppendLine(FormatCsv(groupe.Label, TypeNature.Chaine));
             // The builder returned here becomes the group container that the CSV header and row
             // writers append to.
             return sb;
@@ -882,7 +882,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         {
             StringBuilder sb = conteneurGroupe as StringBuilder;
             // All header cells are treated as text, so every column title is quoted.
-            sb.AppendLine(GetLigneNature(natureTitre.NbMontants, "Nature", "Libellé", natureTitre.LibelleMontant1, natureTitre.LibelleMontant2, natureTitre.LibelleMontant3, natureTitre.LibelleMontant4, natureTitre.LibelleMontant5, TypeNature.Alphanumerique, TypeNature.Alphanumerique, TypeNature.Alphanumerique, TypeNature.Alphanumerique, TypeNature.Alphanumerique));
+            sb.AppendLine(GetLigneNature(natureTitre.NbMontants, "Nature", "Libellé", natureTitre.LibelleMontant1, natureTitre.LibelleMontant2, natureTitre.LibelleMontant3, natureTitre.LibelleMontant4, natureTitre.LibelleMontant5, TypeNature.Chaine, TypeNature.Chaine, TypeNature.Chaine, TypeNature.Chaine, TypeNature.Chaine));
         }
 
         /// <summary>
@@ -1009,8 +1009,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         private void EcritLigneGroupeSimpleCsv(ref object conteneurGroupe, RubriqueDonneeEdition donnee)
         {
             StringBuilder sb = conteneurGroupe as StringBuilder;
-            sb.AppendLine(FormatCsv(donnee.Numero, TypeNature.Alphanumerique) + ";" +
-                          FormatCsv(donnee.LibelleCourt, TypeNature.Alphanumerique) + ";" +
+            sb.AppendLine(FormatCsv(donnee.Numero, TypeNature.Chaine) + ";" +
+                          FormatCsv(donnee.LibelleCourt, TypeNature.Chaine) + ";" +
                           FormatCsv(donnee.ValeurEtLibelle, donnee.Nature));
         }
 
