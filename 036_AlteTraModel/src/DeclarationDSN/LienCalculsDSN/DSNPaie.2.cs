@@ -441,7 +441,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
     /// <param name="finPeriode"></param>
     /// <param name="cles"></param>
     /// <returns></returns>
-    protected DSNRubriqueGroupePaie AjouteGroupeAvecCle(DSNPaieParametres parametres, DateTime? debutPeriode, DateTime? finPeriode, ClesNatureUniteComplementaire cles, string codeRubriquePaie)
+    protected DSNRubriqueGroupePaie AjouteGroupeAvecCle(DSNPaieParametres parametres, DateTime? debutPeriode, DateTime? finPeriode, ClesNatureUniteComplementaire cles, string codeRubriquePaie = null)
     {
       return AjouteGroupeAvecCle((List<string>)null, parametres, debutPeriode, finPeriode, cles, codeRubriquePaie);
     }

@@ -303,7 +303,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// is one. If nothing is found and withCreate is set, a new detached entry is returned; it
         /// is not added to groupesCached here. Otherwise null is returned.
         /// </summary>
-        public static DSNGroupeCached GetDSNGroupeCachedEnvoi(ListDSNGroupesCached groupesCached, bool withCreate)
+        public static DSNGroupeCached GetDSNGroupeCachedEnvoi(ListDSNGroupesCached groupesCached, bool withCreate = true)
         {
             string cleEnvoi = DSNGroupeCle.CleEnvoi;
             DSNGroupeCached dsnGroupeCached = null;
@@ -326,7 +326,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             return "S20.G00.05";
         }
 
-        public static DSNGroupeCached GetDSNGroupeCachedDeclaration(ListDSNGroupesCached groupesCached, bool withCreate)
+        public static DSNGroupeCached GetDSNGroupeCachedDeclaration(ListDSNGroupesCached groupesCached, bool withCreate = true)
         {
             string cleDeclaration = DSNGroupeCle.CleDeclaration;
             DSNGroupeCached dsnGroupeCached = null;
@@ -349,7 +349,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             return "S21.G00.06";
         }
 
-        public static DSNGroupeCached GetDSNGroupeCachedEntreprise(ListDSNGroupesCached groupesCached, bool withCreate)
+        public static DSNGroupeCached GetDSNGroupeCachedEntreprise(ListDSNGroupesCached groupesCached, bool withCreate = true)
         {
             DSNGroupeCached dsnGroupeCached = null;
             if (groupesCached != null)

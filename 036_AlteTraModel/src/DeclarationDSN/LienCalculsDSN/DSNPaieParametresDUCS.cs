@@ -158,8 +158,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         public ListDSNRubriquesCached RubriquesCachedActualisation { get; set; }
 
         public DSNPaieParametres(DSNGroupeCached groupeCached, SourceDADSU_Cahier sourceInitiale, SxxGroupe noeud,
-          DSNRubriqueGroupePaie parent, Guid? idObjetPaie,
-          ListDSNGroupesCached groupesCachedActualisation, ListDSNRubriquesCached rubriquesCachedActualisation)
+          DSNRubriqueGroupePaie parent, Guid? idObjetPaie = null,
+          ListDSNGroupesCached groupesCachedActualisation = null, ListDSNRubriquesCached rubriquesCachedActualisation = null)
         {
             GroupeCached = groupeCached;
             SourceInitiale = sourceInitiale;
