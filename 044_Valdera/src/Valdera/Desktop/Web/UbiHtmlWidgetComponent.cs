@@ -4,9 +4,7 @@ namespace Valdera.Desktop.Web {
   using System.Diagnostics.CodeAnalysis;
   using System.Windows.Forms;
   using Valdera.Desktop.Web.Chromium;
-  using Valdera.Desktop.Web.IE;
   using Valdera.Kernel.Core;
-  using Valdera.Kernel.Core.Environment;
   #endregion
 
   public partial class UbiHtmlWidgetComponent : UserControl {

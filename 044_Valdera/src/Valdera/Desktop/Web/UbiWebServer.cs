@@ -95,7 +95,7 @@ namespace Valdera.Desktop.Web
                 var lep = new IPEndPoint(IPAddress.Any, Port);
                 _serverSock.Bind(lep);
                 Running = true;
-                UbiLog.Log(UbiLog.SeverityEnum.Medium, "Web Server started", "Web Server started port " + Port);
+                UbiLog.Log(UbiLog.SeverityEnum.Info, "Web Server started", "Web Server started port " + Port);
                 while (_runningThread != null)
                 {
                     try
@@ -138,7 +138,7 @@ namespace Valdera.Desktop.Web
             {
                 _serverSock.Close();
                 Running = false;
-                UbiLog.Log(UbiLog.SeverityEnum.Medium, "Web Server stop", "Web Server stop");
+                UbiLog.Log(UbiLog.SeverityEnum.Info, "Web Server stop", "Web Server stop");
             }
         }
 
@@ -477,7 +477,7 @@ namespace Valdera.Desktop.Web
                 var fs = File.OpenRead(path);
                 while ((n = fs.Read(bigbuf, 0, bufferfullsize)) > 0)
                 {
-                    bigbuf.CopyTo(_responseBuffer, _responseOffset);
+                    Array.Copy(bigbuf, 0, _responseBuffer, _responseOffset, n);
                     _responseOffset += n;
                 }
                 fs.Close();
