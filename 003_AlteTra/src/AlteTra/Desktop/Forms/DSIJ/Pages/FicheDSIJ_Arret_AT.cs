@@ -153,7 +153,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 		/// The main binding source must get its data before the child links, because SetDataMember
 		/// resolves members against it, and the return link chains through the leave link.
 		/// </summary>
-		protected override void LoadDataSources()
+		public override void LoadDataSources()
 		{
 			this._cbSituationArret.LoadDataSource(this.DSIJPaieManager, Table.StatutActivite);
 			this.BindingSource.DataSource = this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie;

@@ -13,7 +13,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
     {
         public override string Titre => "Arrêt";
 
-        protected override void LoadDataSources()
+        public override void LoadDataSources()
         {
             _cbSituationArret.LoadDataSource(DSIJPaieManager, AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Table.StatutActivite);
 

@@ -36,7 +36,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 			}
 		}
 
-		protected override void LoadDataSources()
+		public override void LoadDataSources()
 		{
 			this.BindingSource.DataSource = DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie;
 			// Binds the stoppage fields to the ArretDeTravail member of the context, so this must

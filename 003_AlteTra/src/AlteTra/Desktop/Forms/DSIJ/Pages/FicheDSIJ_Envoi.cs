@@ -134,7 +134,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 		#endregion
 
 		#region LoadDataSources
-		protected override void LoadDataSources()
+		public override void LoadDataSources()
 		{
 			DSIJBindingObject obj = new DSIJBindingObject();
 			obj.SetBusinessObject(DSIJPaieManager.DSIJStockee);

@@ -133,7 +133,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             _loadTable(_tableInterruptions, _btInterruptionsPeriodes, DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.Revenu.InterruptionsActivite_AT.Count);
         }
 
-        protected override void LoadDataSources()
+        public override void LoadDataSources()
         {
             base.LoadDataSources();
 

@@ -839,7 +839,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         }
 
         
-        protected override void LoadDataSources()
+        public override void LoadDataSources()
         {
             BindingSource.DataSource                     = this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie;
             this._linkJustificatifDroits.SetDataMember   (BindingSource, "JustificatifsDeDroits", 0);

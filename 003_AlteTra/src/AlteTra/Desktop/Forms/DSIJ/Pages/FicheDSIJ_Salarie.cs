@@ -32,7 +32,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         /// Runs when the page loads its data. It expects the attestation and its employee context
         /// to exist on DSIJPaieManager.
         /// </summary>
-        protected override void LoadDataSources()
+        public override void LoadDataSources()
         {
             // Fills the job combo from the Emploi table before binding, so the bound AttributProf
             // value can match an entry in the list.
