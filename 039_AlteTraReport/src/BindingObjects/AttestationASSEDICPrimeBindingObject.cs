@@ -6,7 +6,6 @@ using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.DeclarationASSEDIC;
-using MBOS = AlteTra.Model.Style;
 
 namespace AlteTra.Report.BindingObjects
 {

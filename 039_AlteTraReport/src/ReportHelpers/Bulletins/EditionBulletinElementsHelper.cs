@@ -147,7 +147,7 @@ namespace AlteTra.Report.ReportHelpers.Bulletins
 									item.Montant = varDto.ValeurAsText;
 								}
 
-								item.Unite = PaieValderaHelper.GetLabelFromEnum(varDto.Variable.ValeurUnite);
+								item.Unite = PaieUbiquisHelper.GetLabelFromEnum(varDto.Variable.ValeurUnite);
 								items.Add(item);
 							}
 						}

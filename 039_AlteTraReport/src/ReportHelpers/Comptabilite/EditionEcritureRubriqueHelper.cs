@@ -57,7 +57,7 @@ namespace AlteTra.Report.ReportHelpers.Comptabilite
 				{
 					item.CompteGeneral = res.CompteGeneral.Libelle;
 				}
-				item.Sens = PaieValderaHelper.GetLabelFromEnum(res.Sens);
+				item.Sens = PaieUbiquisHelper.GetLabelFromEnum(res.Sens);
 				items.Add(item);
 			}
 			this.Report.DataSources.Add(new ReportDataSource(ListeRapports.EditionEcritureRubriqueEnteteDS, items));
@@ -99,7 +99,7 @@ namespace AlteTra.Report.ReportHelpers.Comptabilite
 				var item = new LigneRubrique();
 				item.Code = srub.CodeRubrique;
 				item.Libelle = srub.Rubrique.Libelle;
-				item.Type = PaieValderaHelper.GetLabelFromEnum(srub.MontantRubrique);
+				item.Type = PaieUbiquisHelper.GetLabelFromEnum(srub.MontantRubrique);
 				// Only items whose direction matches the requested operation are kept; any other
 				// operation value gives an empty list.
 				if ((typeOperation.Equals("Add") && srub.Ajout == Model.PlanPaie.AjoutEnum.Ajoute) || (typeOperation.Equals("Sub") && srub.Ajout == Model.PlanPaie.AjoutEnum.Soustrait))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Valdera.Kernel.Core;
+using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using Microsoft.Reporting.WinForms;
 using AlteTra.CalculsDADSU.Cahier;
