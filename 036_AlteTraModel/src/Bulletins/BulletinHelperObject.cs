@@ -1781,7 +1781,7 @@ namespace AlteTra.Model.Bulletins {
     /// <param name="natures">nature des événements qu'on veut les listes</param>
     /// <returns>tous les événement sur la période du bulletin pour le salarié</returns>
     public UbiList<IEvenement> GetAllEvenements(string[] natures) {
-      UbiList<IEvenement> evenements = PaieUbiList.Plannings.EvenementCollection();
+      UbiList<IEvenement> evenements = PaieUbiList.Plannings.NewEvenementCollection();
       if (natures == null) {
         foreach (IEvenement evenement in Bulletin.SalariePoste.Evenements.SuchThat(CstEvenement.ScriptToutesNaturesDansPeriodeDateValidite(Bulletin.DateDebut, Bulletin.DateFin))) {
           evenements.Add(evenement);

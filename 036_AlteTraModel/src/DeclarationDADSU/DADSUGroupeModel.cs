@@ -8,6 +8,7 @@ namespace AlteTra.Model.DeclarationDADSU
 	using Valdera.Kernel.Collections;
 	using Valdera.Kernel.Expressions;
     using Valdera.Kernel.Meta;
+    using AlteTra.Model.Main;
 
 
     /// <summary>

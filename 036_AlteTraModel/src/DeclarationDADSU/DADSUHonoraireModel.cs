@@ -10,6 +10,7 @@ namespace AlteTra.Model.DeclarationDADSU
 	using Valdera.Kernel.DateTime;
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Domains;
+	using AlteTra.Model.Main;
 
 
     /// <summary>

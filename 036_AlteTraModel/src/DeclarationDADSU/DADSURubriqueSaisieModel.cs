@@ -11,6 +11,7 @@ namespace AlteTra.Model.DeclarationDADSU
 	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Domains;
     using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
+    using AlteTra.Model.Main;
 
 
 	/// <summary>

@@ -82,7 +82,7 @@ namespace AlteTra.Model.Main
         /// </summary>
         public static void DeleteDadsuGroupe(IDADSU dadsu, string numero, string cle, IPaieMainManager mainManager)
         {
-            SbfSqlParametrizedStatement sqlParameterizedQuery = SbfSqlParametrizedStatement.Create(mainManager);
+            SbfSqlParametrizedStatement sqlParameterizedQuery = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
             string sqlText = CstClasse.ScriptConcatene(AddParameterSql(sqlParameterizedQuery, SqlOperator.Equal, CstDADSUGroupe.EntiteModel.IdDADSUProperty, dadsu.InstanceId), " and ", CstDADSUGroupe.ScriptSqlEgalNumeroEtCle(sqlParameterizedQuery.AddParameter<IDADSUGroupe>("Numero", numero), sqlParameterizedQuery.AddParameter<IDADSUGroupe>("Cle", cle)));
             sqlParameterizedQuery.Text = sqlText;
             mainManager.DeleteQuery(CstDADSUGroupe.Factory, sqlParameterizedQuery);
@@ -94,7 +94,7 @@ namespace AlteTra.Model.Main
         /// </summary>
         private static SbfSqlParametrizedStatement CreateSqlParametrizedStatement(UbiProperty intanceIdProperty, Guid instanceId, IPaieMainManager mainManager)
         {
-            SbfSqlParametrizedStatement sqlParameterizedQuery = SbfSqlParametrizedStatement.Create(mainManager);
+            SbfSqlParametrizedStatement sqlParameterizedQuery = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
             sqlParameterizedQuery.Text = AddParameterSql(sqlParameterizedQuery, SqlOperator.Equal, intanceIdProperty, instanceId);
             return sqlParameterizedQuery;
         }
@@ -181,7 +181,7 @@ namespace AlteTra.Model.Main
             // resolves against the query the manager builds.
             string subRequestEvalSQL = string.Format("select {1} from {0} where {0}.{2}={3}.{4}", mainManager.GetFullTableName(CstHonoraireDADSU.TableName), "InstanceId", CstHonoraireDADSU.IdBeneficiaireDADSU, mainManager.GetFullTableName(CstBeneficiaireDADSU.TableName), "InstanceId");
 
-            SbfSqlParametrizedStatement sqlParameterizedQuery = SbfSqlParametrizedStatement.Create(mainManager);
+            SbfSqlParametrizedStatement sqlParameterizedQuery = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
             // The three branches cover the cases where at least one bound is set. Both bounds are
             // inclusive: a fee dated exactly on periodeDebut or on periodeFin counts.
             if (periodeDebut == null && periodeFin != null)
@@ -275,7 +275,7 @@ namespace AlteTra.Model.Main
 
         public static UbiList<IBeneficiaireDADSU> GetEtablissementDADSUBeneficiaires(IEtablissementDADSU etablissementDADSU, IPaieMainManager mainManager)
         {
-            SbfSqlParametrizedStatement subQuery = SbfSqlParametrizedStatement.Create(mainManager);
+            SbfSqlParametrizedStatement subQuery = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             // The "exists" condition has no correlation to the beneficiary table. So if the
             // establishment has any fee at all, every beneficiary matches; if it has none, none
@@ -339,7 +339,7 @@ namespace AlteTra.Model.Main
         /// </summary>
         public static IHonoraireDADSU GetHonorairePlusAncien(IPaieMainManager mainManager)
         {
-            SbfSqlParametrizedStatement subQuery = SbfSqlParametrizedStatement.Create(mainManager);
+            SbfSqlParametrizedStatement subQuery = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             subQuery.Text = string.Format("not exists (select * from {0} A where A.{1} < {0}.{1})", mainManager.GetFullTableName(CstHonoraireDADSU.TableName), CstHonoraireDADSU.Date);
 
@@ -352,7 +352,7 @@ namespace AlteTra.Model.Main
         /// </summary>
         public static IHonoraireDADSU GetHonorairePlusRecent(IPaieMainManager mainManager)
         {
-            SbfSqlParametrizedStatement subQuery = SbfSqlParametrizedStatement.Create(mainManager);
+            SbfSqlParametrizedStatement subQuery = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             subQuery.Text = string.Format("not exists (select * from {0} A where A.{1} > {0}.{1})", mainManager.GetFullTableName(CstHonoraireDADSU.TableName), CstHonoraireDADSU.Date);
 

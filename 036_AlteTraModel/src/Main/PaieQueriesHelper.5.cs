@@ -75,7 +75,7 @@ namespace AlteTra.Model.Main
         /// <returns>Le groupe salarié DSN attendu</returns>
         public static UbiList<IDSNGroupeSalarie> GetDSNGroupesSalaries(IDSNGroupeDeclaration groupeDeclaration, IPaieMainManager mainManager)
         {
-            SbfSqlParametrizedStatement requeteParametrée = SbfSqlParametrizedStatement.Create(mainManager);
+            SbfSqlParametrizedStatement requeteParametrée = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
             // This builds the subquery that selects the employee-group ids linked to the
             // declaration group through the association table. The declaration group id is bound
             // as a parameter, not placed in the text.
@@ -352,7 +352,7 @@ namespace AlteTra.Model.Main
             // The statement starts with empty text, and each filter helper appends to it in turn.
             // Because the helpers append, the date filter has to run before the periodicity
             // filter.
-            var requeteParammetree = SbfSqlParametrizedStatement.Create(mainManager);
+            var requeteParammetree = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             // The returned flag is passed to the periodicity filter below and decides whether "
             // AND " goes between the two conditions.

@@ -9,6 +9,7 @@ using AlteTra.Model.Salaries;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Sql;
+using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.Main
 {
@@ -42,7 +43,7 @@ namespace AlteTra.Model.Main
             // The statement must be created first so that the date purge helper can register its
             // parameters on it before the text is assigned.
             SbfSqlParametrizedStatement sqlParametrizedStatement =
-                SbfSqlParametrizedStatement.Create(mainManager);
+                SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             // The text is replaced here, not appended to, so it holds only the date condition on
             // the validity date or DateFin.
@@ -70,7 +71,7 @@ namespace AlteTra.Model.Main
             // Returns the absences between two dates. dateAfter is always applied, while
             // dateBefore is optional.
             SbfSqlParametrizedStatement sqlParametrizedStatement =
-                SbfSqlParametrizedStatement.Create(mainManager);
+                SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             // The condition on dateAfter is set first, so the optional clause below can be joined
             // with " AND ".
@@ -162,7 +163,7 @@ namespace AlteTra.Model.Main
             IPaieMainManager mainManager, bool pourModification)
         {
             var sqlParametrizedStatement =
-                SbfSqlParametrizedStatement.Create(mainManager);
+                SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             // Unlike the absence queries, fees carry a single date, so the non-switch purge helper
             // is used on DateProperty.
@@ -184,7 +185,7 @@ namespace AlteTra.Model.Main
             IPaieMainManager mainManager, bool pourModification)
         {
             var sqlParametrizedStatement =
-                SbfSqlParametrizedStatement.Create(mainManager);
+                SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             // dateAfter is always applied; dateBefore below is optional and is joined with AND.
             sqlParametrizedStatement.Text = WhereDatePurge(sqlParametrizedStatement, CstHonoraireDADSU.EntiteModel.DateProperty, dateAfter);
@@ -239,7 +240,7 @@ namespace AlteTra.Model.Main
         public static IEnumerable<ILogTracking> GetLogsTrackingByScreenNameAndContext(IPaieMainManager mainManager, string screenName,
             string objet, Guid idObjet)
         {
-            var sqlParametrizedStatement = SbfSqlParametrizedStatement.Create(mainManager);
+            var sqlParametrizedStatement = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
             var sqlText = AddParameterSql(sqlParametrizedStatement, SqlOperator.Equal, PaieModel.Instance.OutilsModel.LogTrackingModel.NomEcranProperty, screenName);
             sqlText += " and " + AddParameterSql(sqlParametrizedStatement, SqlOperator.Equal, PaieModel.Instance.OutilsModel.LogTrackingModel.IdRootObjetProperty, idObjet);
             sqlText += " and " + AddParameterSql(sqlParametrizedStatement, SqlOperator.Equal, PaieModel.Instance.OutilsModel.LogTrackingModel.RootObjetProperty, objet);

@@ -55,7 +55,7 @@ namespace AlteTra.Model.Main
             UbiProperty property, IPaieMainManager mainManager, bool useInstanceCache)
         {
             SbfSqlParametrizedStatement sqlParametrizedStatement =
-                SbfSqlParametrizedStatement.Create(mainManager);
+                SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             // The subquery links the detail table to the payslip table by the payslip id and
             // filters it on the entity id. Its parameter is added before the status parameter
@@ -100,7 +100,7 @@ namespace AlteTra.Model.Main
         public static UbiList<IRubrique> GetRubriquesUtilisees(UbiDate debut, UbiDate fin, IPaieMainManager mainManager)
         {
             SbfSqlParametrizedStatement sqlParametrizedStatement =
-                SbfSqlParametrizedStatement.Create(mainManager);
+                SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             string bulletinRubriqueTable = mainManager.GetFullTableName(CstBulletinRubrique.TableName);
             string bulletinTable = mainManager.GetFullTableName(CstBulletin.TableName);
@@ -128,7 +128,7 @@ namespace AlteTra.Model.Main
         public static UbiList<IRubrique> GetRubriquesUtiliseesEncours(UbiDate debut, UbiDate fin, IPaieMainManager mainManager)
         {
             SbfSqlParametrizedStatement sqlParametrizedStatement =
-                SbfSqlParametrizedStatement.Create(mainManager);
+                SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
             string bulletinRubriqueTable = mainManager.GetFullTableName(CstBulletinRubrique.TableName);
             string bulletinTable = mainManager.GetFullTableName(CstBulletin.TableName);

@@ -87,6 +87,11 @@ namespace AlteTra.Model.Main
 
     public class GdprProperty
     {
+        /// <summary>
+        /// Storage policies given as property flags by the models; they add no kernel flag.
+        /// </summary>
+        public const UbiProperty.Flags StorePrimitiveEmpty = UbiProperty.Flags.None, StoreTrackedEmpty = UbiProperty.Flags.None, StoreTrackedTechnical = UbiProperty.Flags.None;
+
         public readonly UbiProperty Property;
         public readonly GdprLevel Level;
         public GdprProperty(UbiProperty property, GdprLevel level)

@@ -198,7 +198,7 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         public UbiList<ISalarieCompteurPeriodeDto> InitialisePeriodes(IBulletin bulletin, int nbPeriodesDemandees, UbiDate dateRegularisation, int? dureeDePriseReelle)
         {
-            UbiList<ISalarieCompteurPeriodeDto> periodes = PaieUbiList.Salaries.SalarieCompteurPeriodeCollection();
+            UbiList<ISalarieCompteurPeriodeDto> periodes = PaieUbiList.Salaries.NewSalarieCompteurPeriodeCollection();
             ISalarie salarie = null;
 
             if (bulletin != null)
@@ -627,7 +627,7 @@ namespace AlteTra.Model.PlanPaie
             }
             else
             {
-                UbiList<IElementProfilCompteur> elements = PaieUbiList.PlanPaie.ElementProfilCompteurCollection();
+                UbiList<IElementProfilCompteur> elements = PaieUbiList.PlanPaie.NewElementProfilCompteurCollection();
                 foreach (IElementProfilCompteur element in Compteur.ElementsProfilCompteur)
                 {
                     if (element.VersionEnCours != null)

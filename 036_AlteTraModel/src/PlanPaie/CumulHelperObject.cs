@@ -119,7 +119,7 @@ namespace AlteTra.Model.PlanPaie
 			if (!FiltreVersion)
 				return this.Cumul.AssociationsCumulRub;
 			
-			UbiList<IAssociationCumulRub> res = PaieUbiList.PlanPaie.AssociationCumulRubCollection();
+			UbiList<IAssociationCumulRub> res = PaieUbiList.PlanPaie.NewAssociationCumulRubCollection();
 			
 			// Pour chaque association dans l'ensemble des associations du cumul
 			foreach (IAssociationCumulRub assoc in this.Cumul.AssociationsCumulRub)
@@ -142,7 +142,7 @@ namespace AlteTra.Model.PlanPaie
 			if (!FiltreVersion)
 				return this.Cumul.AssociationsCumulSousCumul;
 			
-			UbiList<IAssociationCumulSousCumul> res = PaieUbiList.PlanPaie.AssociationCumulSousCumulCollection();
+			UbiList<IAssociationCumulSousCumul> res = PaieUbiList.PlanPaie.NewAssociationCumulSousCumulCollection();
 			
 			// Pour chaque association dans l'ensemble des associations du cumul
 			foreach (IAssociationCumulSousCumul assoc in this.Cumul.AssociationsCumulSousCumul)
@@ -166,7 +166,7 @@ namespace AlteTra.Model.PlanPaie
 			if (!FiltreVersion)
 				return this.Cumul.AssociationsSousCumulCumul;
 
-			UbiList<IAssociationCumulSousCumul> res = PaieUbiList.PlanPaie.AssociationCumulSousCumulCollection();
+			UbiList<IAssociationCumulSousCumul> res = PaieUbiList.PlanPaie.NewAssociationCumulSousCumulCollection();
 			
 			// Pour chaque association dans l'ensemble des associations du cumul
 			foreach (IAssociationCumulSousCumul assoc in this.Cumul.AssociationsSousCumulCumul)
@@ -187,7 +187,7 @@ namespace AlteTra.Model.PlanPaie
 			if (!FiltreVersion)
 				return this.Cumul.RubriquesAssociees;
 			
-			UbiList<IRubrique> res = PaieUbiList.PlanPaie.RubriqueCollection();
+			UbiList<IRubrique> res = PaieUbiList.PlanPaie.NewRubriqueCollection();
 			
 			// Pour chaque association dans l'ensemble des associations du cumul
 			foreach (IAssociationCumulRub assoc in this.Cumul.AssociationsCumulRub)
@@ -212,7 +212,7 @@ namespace AlteTra.Model.PlanPaie
 			if (!FiltreVersion)
 				return this.Cumul.SousCumulsAssocies;
 			
-			UbiList<ICumul> res = PaieUbiList.PlanPaie.CumulCollection();
+			UbiList<ICumul> res = PaieUbiList.PlanPaie.NewCumulCollection();
 			
 			// Pour chaque association dans l'ensemble des associations du cumul
 			foreach (IAssociationCumulSousCumul assoc in this.Cumul.AssociationsCumulSousCumul)
@@ -236,7 +236,7 @@ namespace AlteTra.Model.PlanPaie
 			if (!FiltreVersion)
 				return this.Cumul.Cumuls;
 			
-			UbiList<ICumul> res = PaieUbiList.PlanPaie.CumulCollection();
+			UbiList<ICumul> res = PaieUbiList.PlanPaie.NewCumulCollection();
 			
 			// Pour chaque association dans l'ensemble des associations du cumul
 			foreach (IAssociationCumulSousCumul assoc in this.Cumul.AssociationsSousCumulCumul)

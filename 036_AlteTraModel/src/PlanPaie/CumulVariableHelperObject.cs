@@ -96,7 +96,7 @@ namespace AlteTra.Model.PlanPaie
             else
             {
 
-                UbiList<IAssociationCumulVariable> lAssociationsCumulVariable = PaieUbiList.PlanPaie.AssociationCumulVariableCollection();
+                UbiList<IAssociationCumulVariable> lAssociationsCumulVariable = PaieUbiList.PlanPaie.NewAssociationCumulVariableCollection();
 
                 foreach (IAssociationCumulVariable lAssociationCumulVariable in CumulVariable.AssociationsCumulVariable)
                 {
@@ -119,7 +119,7 @@ namespace AlteTra.Model.PlanPaie
             }
             else
             {
-                UbiList<IAssociationCumulVariableSousCumulVariable> lAssociationsCumulVariableSousCumulVariable = PaieUbiList.PlanPaie.AssociationCumulVariableSousCumulVariableCollection();
+                UbiList<IAssociationCumulVariableSousCumulVariable> lAssociationsCumulVariableSousCumulVariable = PaieUbiList.PlanPaie.NewAssociationCumulVariableSousCumulVariableCollection();
 
                 foreach (IAssociationCumulVariableSousCumulVariable lAssociationCumulVariableSousCumulVariable in CumulVariable.AssociationsCumulVariableSousCumulVariable)
                 {
@@ -146,7 +146,7 @@ namespace AlteTra.Model.PlanPaie
             }
             else
             {
-                UbiList<IAssociationCumulVariableSousCumulVariable> lAssociationsSousCumulVariableCumulVariable = PaieUbiList.PlanPaie.AssociationCumulVariableSousCumulVariableCollection();
+                UbiList<IAssociationCumulVariableSousCumulVariable> lAssociationsSousCumulVariableCumulVariable = PaieUbiList.PlanPaie.NewAssociationCumulVariableSousCumulVariableCollection();
 
                 foreach (IAssociationCumulVariableSousCumulVariable lAssociationSousCumulVariableCumulVariable in CumulVariable.AssociationsSousCumulVariableCumulVariable)
                 {
@@ -173,7 +173,7 @@ namespace AlteTra.Model.PlanPaie
             }
             else
             {
-                UbiList<ICumulVariable> lSousCumulVariablesAssocies = PaieUbiList.PlanPaie.CumulVariableCollection();
+                UbiList<ICumulVariable> lSousCumulVariablesAssocies = PaieUbiList.PlanPaie.NewCumulVariableCollection();
 
                 foreach (IAssociationCumulVariableSousCumulVariable lAssociationCumulVariableSousCumulVariable in CumulVariable.AssociationsCumulVariableSousCumulVariable)
                 {
@@ -195,7 +195,7 @@ namespace AlteTra.Model.PlanPaie
                 return CumulVariable.VariablesAssociees;
             }
 
-            UbiList<IVariable> lVariablesAssociees = PaieUbiList.PlanPaie.VariableCollection();
+            UbiList<IVariable> lVariablesAssociees = PaieUbiList.PlanPaie.NewVariableCollection();
 
             foreach (IAssociationCumulVariable lAssociationCumulVariable in CumulVariable.AssociationsCumulVariable)
             {
@@ -219,7 +219,7 @@ namespace AlteTra.Model.PlanPaie
                 return CumulVariable.CumulVariables;
             }
 
-            UbiList<ICumulVariable> lCumulVariables = PaieUbiList.PlanPaie.CumulVariableCollection();
+            UbiList<ICumulVariable> lCumulVariables = PaieUbiList.PlanPaie.NewCumulVariableCollection();
 
             foreach (IAssociationCumulVariableSousCumulVariable lAssociationSousCumulVariableCumulVariable in CumulVariable.AssociationsSousCumulVariableCumulVariable)
             {

@@ -154,7 +154,7 @@ namespace AlteTra.Model.PlanPaie {
 		/// </summary>
 		private UbiList<IProfil> _addProfilEtSousProfils(IProfil profilAAjouter, UbiHashtable profilsAIgnorer, List<TypeProfilEnum> typesProfil)
 		{
-			UbiList<IProfil> result = PaieUbiList.PlanPaie.ProfilCollection();
+			UbiList<IProfil> result = PaieUbiList.PlanPaie.NewProfilCollection();
 
 			if (profilAAjouter != null && profilAAjouter != Profil)
 			{
@@ -207,7 +207,7 @@ namespace AlteTra.Model.PlanPaie {
 		/// </summary>
 		private UbiList<IRubrique> _profilRubriquesAssocieesEnCours(IProfil profil)
 		{
-			UbiList<IRubrique> result = PaieUbiList.PlanPaie.RubriqueCollection();
+			UbiList<IRubrique> result = PaieUbiList.PlanPaie.NewRubriqueCollection();
 
 			foreach (IAssociationProfilRub associationProfilRubrique in profil.AssociationsProfilRub)
 			{
@@ -466,7 +466,7 @@ namespace AlteTra.Model.PlanPaie {
         /// </summary>
         internal UbiList<IVariableReelleDto> BulletinChercheVariablesReelles()
 		{
-			UbiList<IVariableReelleDto> result = PaieUbiList.PlanPaie.VariableReelleCollection();
+			UbiList<IVariableReelleDto> result = PaieUbiList.PlanPaie.NewVariableReelleCollection();
             UbiHashtable variablesReelles = new UbiHashtable();
             IVariableReelleDto variableReelle;
 
@@ -506,7 +506,7 @@ namespace AlteTra.Model.PlanPaie {
         /// </summary>
         internal UbiList<IRubriqueReelleDto> BulletinChercheRubriquesReellesTrieesParOrdre()
 		{
-            UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.RubriqueReelleCollection();
+            UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.NewRubriqueReelleCollection();
             result.SetSortCriteria(CstRubriqueReelleDto.Ordre);
 
             var profilsLies = ChercheProfilsLies();
@@ -564,7 +564,7 @@ namespace AlteTra.Model.PlanPaie {
 
         internal UbiList<ICompteurReelDto> BulletinChercheCompteursReels()
 		{
-			UbiList<ICompteurReelDto> result = PaieUbiList.PlanPaie.CompteurReelCollection();
+			UbiList<ICompteurReelDto> result = PaieUbiList.PlanPaie.NewCompteurReelCollection();
             UbiHashtable compteursReels = new UbiHashtable();
             ICompteurReelDto compteurReel;
 
@@ -665,7 +665,7 @@ namespace AlteTra.Model.PlanPaie {
             {
                 _setDateEffet(dateEffet, ref anciennDateEffet, ref miseAJourPlanPaieEnCours);
 
-                UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.RubriqueReelleCollection();
+                UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.NewRubriqueReelleCollection();
                 result.SetSortCriteria(CstRubriqueReelleDto.CodeRubrique);
 
                 result.AddIfNewFromCollection(_chercheRubriquesReelles(null, _typeFiltreFront.Aucun, false, null, false));
@@ -687,7 +687,7 @@ namespace AlteTra.Model.PlanPaie {
             {
                 _setDateEffet(dateEffet, ref anciennDateEffet, ref miseAJourPlanPaieEnCours);
 
-                UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.RubriqueReelleCollection();
+                UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.NewRubriqueReelleCollection();
                 result.SetSortCriteria(CstRubriqueReelleDto.Ordre);
 
                 result.AddIfNewFromCollection(_chercheRubriquesReelles(null, _typeFiltreFront.Aucun, false, null, false));
@@ -779,7 +779,7 @@ namespace AlteTra.Model.PlanPaie {
             _profilsAIgnorer.Clear();
             List<TypeProfilEnum> filtreProfilsModeles = new List<TypeProfilEnum>();
             filtreProfilsModeles.Add(TypeProfilEnum.Modele);
-            UbiList<IProfilModele> result = PaieUbiList.PlanPaie.ProfilModeleCollection();
+            UbiList<IProfilModele> result = PaieUbiList.PlanPaie.NewProfilModeleCollection();
             foreach (IProfil profilLie in ChercheProfilsLies(null, filtreProfilsModeles))
                 result.Add((IProfilModele)profilLie);
             return result;
@@ -831,11 +831,11 @@ namespace AlteTra.Model.PlanPaie {
             // on leaves a partial list in the cache for later callers.
             if (StockeProfilsLies)
             {
-                _profilsLies = PaieUbiList.PlanPaie.ProfilCollection();
+                _profilsLies = PaieUbiList.PlanPaie.NewProfilCollection();
                 result = _profilsLies;
             }
             else
-                result = PaieUbiList.PlanPaie.ProfilCollection();
+                result = PaieUbiList.PlanPaie.NewProfilCollection();
 
 			IBulletinProfil bulletinProfil = Profil is IBulletinProfil ? (IBulletinProfil)Profil : null;
 			ISalariePosteProfil pasProfil = Profil is ISalariePosteProfil ? (ISalariePosteProfil)Profil : null;
@@ -1088,7 +1088,7 @@ namespace AlteTra.Model.PlanPaie {
             {
                 _setDateEffet(dateEffet, ref anciennDateEffet, ref miseAJourPlanPaieEnCours);
 
-                UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.RubriqueReelleCollection();
+                UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.NewRubriqueReelleCollection();
                 result.SetSortCriteria(CstRubriqueReelleDto.CodeRubrique);
                 result.AddIfNewFromCollection(_chercheRubriquesReelles(idRubrique, _typeFiltreFront.SaisieElementsRubrique, valeurCalculee, null, avecParametrage));
 
@@ -1186,7 +1186,7 @@ namespace AlteTra.Model.PlanPaie {
         /// </summary>
         public UbiList<IRubriqueReelleDto> _frontChercheRubriquesReelles(Guid? idRubrique, string[] themes, string[] groupes, bool valeurCalculee, bool favoris, bool avecParametrage)
         {
-            UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.RubriqueReelleCollection();
+            UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.NewRubriqueReelleCollection();
             UbiList<IProfil> listeProfilsLies = null;
 
             if (idRubrique != null)
@@ -1277,7 +1277,7 @@ namespace AlteTra.Model.PlanPaie {
             {
                 _setDateEffet(dateEffet, ref anciennDateEffet, ref miseAJourPlanPaieEnCours);
 
-                UbiList<IVariableReelleDto> result = PaieUbiList.PlanPaie.VariableReelleCollection();
+                UbiList<IVariableReelleDto> result = PaieUbiList.PlanPaie.NewVariableReelleCollection();
                 result.SetSortCriteria(CstVariableReelleDto.SortedByThemePrioriteOrdre());
 
                 UbiList<IProfil> listeProfilsLies = null;
@@ -1358,7 +1358,7 @@ namespace AlteTra.Model.PlanPaie {
             {
                 _setDateEffet(dateEffet, ref anciennDateEffet, ref miseAJourPlanPaieEnCours);
 
-				UbiList<IElementReel> result = PaieUbiList.PlanPaie.ElementReelCollection();
+				UbiList<IElementReel> result = PaieUbiList.PlanPaie.NewElementReelCollection();
 				result.SetSortCriteria(CstElementReel.SortedByOrdreDansGroupe());
 
                 foreach (IVariableReelleDto variableReelle in FrontChercheVariablesReelles(idElement, themes, groupes, valeurCalculee, favoris, dateEffet, avecParametrage))
@@ -1390,7 +1390,7 @@ namespace AlteTra.Model.PlanPaie {
             {
                 _setDateEffet(dateEffet, ref anciennDateEffet, ref miseAJourPlanPaieEnCours);
 
-                UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.RubriqueReelleCollection();
+                UbiList<IRubriqueReelleDto> result = PaieUbiList.PlanPaie.NewRubriqueReelleCollection();
                 result.SetSortCriteria(CstRubriqueReelleDto.CodeRubrique);
 
                 // Available means present in the plan but not resolved for this profile. Items
@@ -1420,7 +1420,7 @@ namespace AlteTra.Model.PlanPaie {
             {
                 _setDateEffet(dateEffet, ref anciennDateEffet, ref miseAJourPlanPaieEnCours);
 
-                UbiList<IProfilModele> result = PaieUbiList.PlanPaie.ProfilModeleCollection();
+                UbiList<IProfilModele> result = PaieUbiList.PlanPaie.NewProfilModeleCollection();
                 result.SetSortCriteria(CstProfilModele.Code);
 
                 var UbiListeProfilLie = _chercheProfilsModelesLies();
@@ -1693,7 +1693,7 @@ namespace AlteTra.Model.PlanPaie {
             if (!FiltreVersion)
                 return Profil.AssociationsProfilRub;
 
-            UbiList<IAssociationProfilRub> result = PaieUbiList.PlanPaie.AssociationProfilRubCollection();
+            UbiList<IAssociationProfilRub> result = PaieUbiList.PlanPaie.NewAssociationProfilRubCollection();
             foreach (IAssociationProfilRub associationProfilRub in Profil.AssociationsProfilRub)
             {
                 if (associationProfilRub.VersionEnCours != null)
@@ -1707,7 +1707,7 @@ namespace AlteTra.Model.PlanPaie {
             if (!FiltreVersion)
                 return Profil.AssociationsProfilSousProfil;
 
-            UbiList<IAssociationProfilSousProfil> result = PaieUbiList.PlanPaie.AssociationProfilSousProfilCollection();
+            UbiList<IAssociationProfilSousProfil> result = PaieUbiList.PlanPaie.NewAssociationProfilSousProfilCollection();
             foreach (IAssociationProfilSousProfil associationProfilSousProfil in Profil.AssociationsProfilSousProfil)
             {
                 if (associationProfilSousProfil.VersionEnCours != null)
@@ -1721,7 +1721,7 @@ namespace AlteTra.Model.PlanPaie {
             if (!FiltreVersion)
                 return Profil.AssociationsProfilVariable;
 
-            UbiList<IAssociationProfilVariable> result = PaieUbiList.PlanPaie.AssociationProfilVariableCollection();
+            UbiList<IAssociationProfilVariable> result = PaieUbiList.PlanPaie.NewAssociationProfilVariableCollection();
             foreach (IAssociationProfilVariable associationProfilVariable in Profil.AssociationsProfilVariable)
             {
                 if (associationProfilVariable.VersionEnCours != null)
@@ -1735,7 +1735,7 @@ namespace AlteTra.Model.PlanPaie {
             if (!FiltreVersion)
                 return Profil.ElementsProfilRub;
 
-            UbiList<IElementProfilRub> result = PaieUbiList.PlanPaie.ElementProfilRubCollection();
+            UbiList<IElementProfilRub> result = PaieUbiList.PlanPaie.NewElementProfilRubCollection();
             foreach (IElementProfilRub elementProfilRub in Profil.ElementsProfilRub)
             {
                 if (elementProfilRub.VersionEnCours != null)
@@ -1749,7 +1749,7 @@ namespace AlteTra.Model.PlanPaie {
             if (!FiltreVersion)
                 return Profil.ElementsProfilVariable;
 
-            UbiList<IElementProfilVariable> result = PaieUbiList.PlanPaie.ElementProfilVariableCollection();
+            UbiList<IElementProfilVariable> result = PaieUbiList.PlanPaie.NewElementProfilVariableCollection();
             foreach (IElementProfilVariable elementProfilVariable in Profil.ElementsProfilVariable)
             {
                 if (elementProfilVariable.VersionEnCours != null)
@@ -1763,7 +1763,7 @@ namespace AlteTra.Model.PlanPaie {
             if (!FiltreVersion)
                 return Profil.RubriquesAssociees;
 
-            UbiList<IRubrique> result = PaieUbiList.PlanPaie.RubriqueCollection();
+            UbiList<IRubrique> result = PaieUbiList.PlanPaie.NewRubriqueCollection();
             foreach (IAssociationProfilRub associationProfilRub in Profil.AssociationsProfilRub)
             {
                 if (associationProfilRub.VersionEnCours != null)
@@ -1777,7 +1777,7 @@ namespace AlteTra.Model.PlanPaie {
             if (!FiltreVersion)
                 return Profil.RubriquesModifiees;
 
-            UbiList<IRubrique> result = PaieUbiList.PlanPaie.RubriqueCollection();
+            UbiList<IRubrique> result = PaieUbiList.PlanPaie.NewRubriqueCollection();
             foreach (IElementProfilRub elementProfilRub in Profil.ElementsProfilRub)
             {
                 if (elementProfilRub.VersionEnCours != null)
@@ -1791,7 +1791,7 @@ namespace AlteTra.Model.PlanPaie {
             if (!FiltreVersion)
                 return Profil.SousProfilsAssocies;
 
-            UbiList<IProfilModele> result = PaieUbiList.PlanPaie.ProfilModeleCollection();
+            UbiList<IProfilModele> result = PaieUbiList.PlanPaie.NewProfilModeleCollection();
             foreach (IAssociationProfilSousProfil associationProfilSousProfil in Profil.AssociationsProfilSousProfil)
             {
                 if (associationProfilSousProfil.VersionEnCours != null)
@@ -1805,7 +1805,7 @@ namespace AlteTra.Model.PlanPaie {
             if (!FiltreVersion)
                 return Profil.VariablesAssociees;
 
-            UbiList<IVariable> result = PaieUbiList.PlanPaie.VariableCollection();
+            UbiList<IVariable> result = PaieUbiList.PlanPaie.NewVariableCollection();
             foreach (IAssociationProfilVariable associationProfilVariable in Profil.AssociationsProfilVariable)
             {
                 if (associationProfilVariable.VersionEnCours != null)
@@ -1819,7 +1819,7 @@ namespace AlteTra.Model.PlanPaie {
             if (!FiltreVersion)
                 return Profil.VariablesModifiees;
 
-            UbiList<IVariable> result = PaieUbiList.PlanPaie.VariableCollection();
+            UbiList<IVariable> result = PaieUbiList.PlanPaie.NewVariableCollection();
             foreach (IElementProfilVariable elementProfilVariable in Profil.ElementsProfilVariable)
             {
                 if (elementProfilVariable.VersionEnCours != null)

@@ -776,7 +776,7 @@ namespace AlteTra.Model.PlanPaie
             }
             else
             {
-                UbiList<IAssociationCumulRub> Retour = PaieUbiList.PlanPaie.AssociationCumulRubCollection();
+                UbiList<IAssociationCumulRub> Retour = PaieUbiList.PlanPaie.NewAssociationCumulRubCollection();
                 foreach (IAssociationCumulRub Assoc in Rubrique.AssociationsCumulRub)
                 {
                     if (Assoc.VersionEnCours != null)
@@ -799,7 +799,7 @@ namespace AlteTra.Model.PlanPaie
             }
             else
             {
-                UbiList<IAssociationProfilRub> Retour = PaieUbiList.PlanPaie.AssociationProfilRubCollection();
+                UbiList<IAssociationProfilRub> Retour = PaieUbiList.PlanPaie.NewAssociationProfilRubCollection();
                 foreach (IAssociationProfilRub Assoc in Rubrique.AssociationsProfilRub)
                 {
                     if (Assoc.VersionEnCours != null)
@@ -839,7 +839,7 @@ namespace AlteTra.Model.PlanPaie
             }
             else
             {
-                UbiList<IElementProfilRub> Retour = PaieUbiList.PlanPaie.ElementProfilRubCollection();
+                UbiList<IElementProfilRub> Retour = PaieUbiList.PlanPaie.NewElementProfilRubCollection();
                 foreach (IElementProfilRub Elem in Rubrique.ElementsProfilRub)
                 {
                     if (Elem.VersionEnCours != null)
@@ -865,7 +865,7 @@ namespace AlteTra.Model.PlanPaie
             }
             else
             {
-                UbiList<ICumul> Retour = PaieUbiList.PlanPaie.CumulCollection();
+                UbiList<ICumul> Retour = PaieUbiList.PlanPaie.NewCumulCollection();
                 foreach (IAssociationCumulRub Assoc in Rubrique.AssociationsCumulRub)
                 {
                     if (Assoc.VersionEnCours != null)
@@ -892,7 +892,7 @@ namespace AlteTra.Model.PlanPaie
             }
             else
             {
-                UbiList<IProfil> Retour = PaieUbiList.PlanPaie.ProfilCollection();
+                UbiList<IProfil> Retour = PaieUbiList.PlanPaie.NewProfilCollection();
                 foreach (IAssociationProfilRub Assoc in Rubrique.AssociationsProfilRub)
                 {
                     if (Assoc.VersionEnCours != null)
@@ -920,7 +920,7 @@ namespace AlteTra.Model.PlanPaie
             }
             else
             {
-                UbiList<IProfil> Retour = PaieUbiList.PlanPaie.ProfilCollection();
+                UbiList<IProfil> Retour = PaieUbiList.PlanPaie.NewProfilCollection();
                 foreach (IAssociationProfilRub Assoc in Rubrique.ElementsProfilRub)
                 {
                     if (Assoc.VersionEnCours != null)

@@ -376,7 +376,7 @@ namespace AlteTra.Model.PlanPaie
             if (!FiltreVersion)
                 return this.Variable.AssociationCumulVariable;
 
-            UbiList<IAssociationCumulVariable> listAscCub = PaieUbiList.PlanPaie.AssociationCumulVariableCollection();
+            UbiList<IAssociationCumulVariable> listAscCub = PaieUbiList.PlanPaie.NewAssociationCumulVariableCollection();
             foreach (IAssociationCumulVariable associationCumulVariable in this.Variable.AssociationCumulVariable)
             {
                 // With filtering on, only associations that have a version in the current plan
@@ -392,7 +392,7 @@ namespace AlteTra.Model.PlanPaie
             if (!FiltreVersion)
                 return this.Variable.AssociationsProfilVariable;
 
-            UbiList<IAssociationProfilVariable> assoPr = PaieUbiList.PlanPaie.AssociationProfilVariableCollection();
+            UbiList<IAssociationProfilVariable> assoPr = PaieUbiList.PlanPaie.NewAssociationProfilVariableCollection();
             foreach (IAssociationProfilVariable associationProfilVariable in this.Variable.AssociationsProfilVariable)
             {
                 if (associationProfilVariable.VersionEnCours != null)
@@ -426,7 +426,7 @@ namespace AlteTra.Model.PlanPaie
             if (!FiltreVersion)
                 return this.Variable.ElementsProfilVariable;
 
-            UbiList<IElementProfilVariable> listEpv = PaieUbiList.PlanPaie.ElementProfilVariableCollection();
+            UbiList<IElementProfilVariable> listEpv = PaieUbiList.PlanPaie.NewElementProfilVariableCollection();
             foreach (IElementProfilVariable eltProfilVar in this.Variable.ElementsProfilVariable)
             {
                 if (eltProfilVar.VersionEnCours != null)
@@ -440,7 +440,7 @@ namespace AlteTra.Model.PlanPaie
             if (!FiltreVersion)
                 return this.Variable.CumulVariables;
 
-            UbiList<ICumulVariable> cVars = PaieUbiList.PlanPaie.CumulVariableCollection();
+            UbiList<ICumulVariable> cVars = PaieUbiList.PlanPaie.NewCumulVariableCollection();
             foreach (IAssociationCumulVariable assocCumulVar in this.Variable.AssociationCumulVariable)
             {
                 // Cumuls are collected through their associations, because the version filter
@@ -456,7 +456,7 @@ namespace AlteTra.Model.PlanPaie
             if (!FiltreVersion)
                 return this.Variable.Profils;
 
-            UbiList<IProfil> profils = PaieUbiList.PlanPaie.ProfilCollection();
+            UbiList<IProfil> profils = PaieUbiList.PlanPaie.NewProfilCollection();
             foreach (IAssociationProfilVariable associationProfilVariable in this.Variable.AssociationsProfilVariable)
             {
                 if (associationProfilVariable.VersionEnCours != null)
@@ -470,7 +470,7 @@ namespace AlteTra.Model.PlanPaie
             if (!FiltreVersion)
                 return this.Variable.ProfilsModificateurs;
 
-            UbiList<IProfil> profils = PaieUbiList.PlanPaie.ProfilCollection();
+            UbiList<IProfil> profils = PaieUbiList.PlanPaie.NewProfilCollection();
             // Modifying profiles are those holding their own element for this variable, as opposed
             // to those only associated with it.
             foreach (IElementProfilVariable elementProfilVariable in this.Variable.ElementsProfilVariable)

@@ -898,7 +898,7 @@ namespace AlteTra.Model.Salaries
         /// </summary>
         public UbiList<IHistoriqueVariableDto> HistoriquesVariableByAliasUnique(string aliasUnique)
         {
-            UbiList<IHistoriqueVariableDto> liste = PaieUbiList.Salaries.HistoriqueVariableCollection();
+            UbiList<IHistoriqueVariableDto> liste = PaieUbiList.Salaries.NewHistoriqueVariableCollection();
             UbiDate dateDebut = SalariePoste.DateEntree;
             UbiVariant valeurCourante = null;
             long? valeurDomaineCourante = null;
@@ -1019,7 +1019,7 @@ namespace AlteTra.Model.Salaries
         public UbiList<IBulletin> _getBulletinsPeriodePourCompteur(UbiDate debut, UbiDate fin, bool enReprise)
         {
             // Inclusion des bulletins commençant en dehors de la période empêche le calcul dichronique des bulletins > bugs
-            UbiList<IBulletin> lstBulletins = PaieUbiList.Bulletins.BulletinCollection();
+            UbiList<IBulletin> lstBulletins = PaieUbiList.Bulletins.NewBulletinCollection();
             foreach (IBulletin b in SalariePoste.Bulletins)
             {
                 if (b.DateFin >= debut && b.DateFin <= fin)
@@ -1170,7 +1170,7 @@ namespace AlteTra.Model.Salaries
         /// </summary>
         private UbiList<ISalarieCompteurPeriodesDto> initialiseCompteurPeriodes(IBulletin bulletinDemandeur)
         {
-            UbiList<ISalarieCompteurPeriodesDto> ret = PaieUbiList.Salaries.SalarieCompteurPeriodesCollection();
+            UbiList<ISalarieCompteurPeriodesDto> ret = PaieUbiList.Salaries.NewSalarieCompteurPeriodesCollection();
             foreach (ICompteur compteur in SalariePoste.MainManager.PlanPaieManager.GetAllCompteurs())
             {
                 ChargeUnCompteurPeriode(compteur, bulletinDemandeur, ref ret, false, 0, null, true, false);
@@ -1181,7 +1181,7 @@ namespace AlteTra.Model.Salaries
         private UbiList<ISalarieCompteurPeriodesDto> getCompteurPeriode(ICompteur compteur, IBulletin bulletinDemandeur, bool enReprise,
             int nbPeriodesDemandees, UbiDate dateRegularisation, bool avecValeurs, bool avecBrut)
         {
-            UbiList<ISalarieCompteurPeriodesDto> ret = PaieUbiList.Salaries.SalarieCompteurPeriodesCollection();
+            UbiList<ISalarieCompteurPeriodesDto> ret = PaieUbiList.Salaries.NewSalarieCompteurPeriodesCollection();
             ChargeUnCompteurPeriode(compteur, bulletinDemandeur, ref ret, enReprise, nbPeriodesDemandees, dateRegularisation, avecValeurs, avecBrut);
             return ret;
         }

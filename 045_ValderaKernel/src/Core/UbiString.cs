@@ -575,6 +575,11 @@ namespace Valdera.Kernel.Core
 				return Make(maxLength, CmpEnum.CmpDefault, CharConstraintEnum.None, false, isNullable, false);
 			}
 
+			public static Domain Make(int maxLength, CmpEnum cmp)
+			{
+				return Make(maxLength, cmp, CharConstraintEnum.None, false, true, false);
+			}
+
 			public static Domain Make(int maxLength, CmpEnum cmp, CharConstraintEnum charConstraint)
 			{
 				return Make(maxLength, cmp, charConstraint, false, true, false);

@@ -1912,4 +1912,13 @@ namespace Valdera.Kernel.Meta {
         // Flag values the callers name on UbiProperty itself.
         public const Flags RequiredFlag = Flags.Mandatory, NATURAL_KEY_PART = Flags.PrimaryKey, FlagsThatAreResetByOverride = Flags.None;
     }
+
+    /// <summary>
+    /// Property flag sets built by policy: a result property with the given flags.
+    /// </summary>
+    public static class PropList {
+        public static class DefaultPolicy {
+            public static UbiProperty.Flags MakeResult(long flags = 0) => (UbiProperty.Flags)flags | UbiProperty.Flags.Calculated;
+        }
+    }
 }

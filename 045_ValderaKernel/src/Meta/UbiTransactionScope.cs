@@ -621,6 +621,11 @@ namespace Valdera.Kernel.Meta
             return this.Commit(null, errors, acceptWarnings);
         }
 
+        public bool Commit(UbiErrorContainer errors)
+        {
+            return this.Commit(null, errors, false);
+        }
+
         public bool Commit(UbiEvaluationContext evalContext, UbiErrorContainer errors, bool acceptWarnings)
         {
             if (!PerformPreCommitChecks(errors))
