@@ -82,7 +82,7 @@ namespace AlteTra.Report.BindingObjects
         public AlteTra.Model.PlanPaie.PeriodiciteEnum Periodicite
         {
             // Unbound reads default to Mensuel, which looks like a real monthly value in a report.
-            get { return this.VersementOpsDSNInstance?.Periodicite ?? (AlteTra.Model.PlanPaie.PeriodiciteEnum.Mensuel); }
+            get { return this.VersementOpsDSNInstance?.Periodicite ?? (AlteTra.Model.PlanPaie.PeriodiciteEnum.Mensuelle); }
             set { this.VersementOpsDSNInstance.Periodicite = value; }
         }
 

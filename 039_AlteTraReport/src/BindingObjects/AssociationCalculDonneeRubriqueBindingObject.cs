@@ -110,9 +110,9 @@ namespace AlteTra.Report.BindingObjects
 		/// </summary>
 		public AjoutEnum Sens
         {
-			// AjoutEnum.Ajouter is what an unbound object reports. A bound link with that
+			// AjoutEnum.Addition is what an unbound object reports. A bound link with that
 			// direction looks the same through this property.
-			get { return AssociationCalculDonneeRubriqueInstance?.Sens ?? AjoutEnum.Ajouter; }
+			get { return AssociationCalculDonneeRubriqueInstance?.Sens ?? AjoutEnum.Addition; }
             set
             {
                 AssociationCalculDonneeRubriqueInstance.Sens = value;

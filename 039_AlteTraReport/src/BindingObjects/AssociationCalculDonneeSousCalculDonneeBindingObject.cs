@@ -111,9 +111,9 @@ namespace AlteTra.Report.BindingObjects
 		/// </summary>
 		public AjoutEnum Sens
         {
-			// AjoutEnum.Ajouter is returned when nothing is bound. An unbound object and an added
+			// AjoutEnum.Addition is returned when nothing is bound. An unbound object and an added
 			// link cannot be told apart through this property.
-			get { return AssociationCalculDonneeSousCalculDonneeInstance?.Sens ?? AjoutEnum.Ajouter; }
+			get { return AssociationCalculDonneeSousCalculDonneeInstance?.Sens ?? AjoutEnum.Addition; }
             set
             {
                 AssociationCalculDonneeSousCalculDonneeInstance.Sens = value;

@@ -105,7 +105,7 @@ namespace AlteTra.Report.BindingObjects
 		public AjoutEnum Sens
         {
 			// Ajouter is the fallback direction for an unbound object.
-			get { return AssociationCalculDonneeVariableInstance?.Sens ?? AjoutEnum.Ajouter; }
+			get { return AssociationCalculDonneeVariableInstance?.Sens ?? AjoutEnum.Addition; }
             set
             {
                 AssociationCalculDonneeVariableInstance.Sens = value;

@@ -122,7 +122,7 @@ namespace AlteTra.Report.BindingObjects
 		public TypeMotifContratExterneEvenement Type
 		{
 			// With no event bound the type defaults to I.
-			get { return ContratExterneEvenementInstance?.Type ?? TypeMotifContratExterneEvenement.I; }
+			get { return ContratExterneEvenementInstance?.Type ?? TypeMotifContratExterneEvenement.Interruption; }
 			set { ContratExterneEvenementInstance.Type = value; }
 		}
 

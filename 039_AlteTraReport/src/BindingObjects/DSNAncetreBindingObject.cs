@@ -264,7 +264,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // An unbound adapter reads as EnCoursDeConception.
                 return DSNAncetreInstance?.Statut
-                    ?? StatutDSN.EnCoursDeConception
+                    ?? StatutDSN.EnCours
 ;
             }
             set

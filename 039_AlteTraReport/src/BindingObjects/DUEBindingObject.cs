@@ -31,7 +31,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Any civility other than Homme, including an unset one, prints "F", so only an
             // explicit Homme gives "M".
-            get { return DUEInstance.Salarie.Civilite != CiviliteEnum.Homme ? "F" : "M"; }
+            get { return DUEInstance.Salarie.Civilite != CiviliteEnum.Monsieur ? "F" : "M"; }
         }
 
         /// <summary>

@@ -48,7 +48,7 @@ namespace AlteTra.Report.BindingObjects {
 			get{
 				// BULLETIN is only the fallback for an unbound wrapper, not a value read from the
 				// item.
-				return ElementProfilRubInstance?.TypeProfil ?? TypeProfilEnum.BULLETIN;
+				return ElementProfilRubInstance?.TypeProfil ?? TypeProfilEnum.Bulletin;
             }
 			set{
 				// Setters do not guard against a missing instance, so writing to an unbound

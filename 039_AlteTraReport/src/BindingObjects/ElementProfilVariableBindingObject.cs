@@ -44,7 +44,7 @@ namespace AlteTra.Report.BindingObjects {
 		} 
 		public TypeProfilEnum TypeProfil {
 			get{
-				return ElementProfilVariableInstance?.TypeProfil ?? TypeProfilEnum.BULLETIN;
+				return ElementProfilVariableInstance?.TypeProfil ?? TypeProfilEnum.Bulletin;
             }
 			set{
 				ElementProfilVariableInstance.TypeProfil = value;

@@ -125,7 +125,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				// Null model reads as MontantFixe, which the ModeCalcul label then displays.
-				return this.ListeRubriquesInstance?.ModeCalcul ?? ModeCalculEnum.MontantFixe;
+				return this.ListeRubriquesInstance?.ModeCalcul ?? ModeCalculEnum.Montant;
 			}
 			set
 			{

@@ -58,7 +58,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Madame is only the fallback when no record is attached, so an empty row reports that
             // title rather than an unset value.
-            get { return PersonneInstance != null ? PersonneInstance.Civilite : CiviliteEnum.Madame; }
+            get { return PersonneInstance != null ? PersonneInstance.Civilite : CiviliteEnum.Mme; }
             set { PersonneInstance.Civilite = value; }
         }
 

@@ -160,7 +160,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				switch (Rubrique.SingleItem.ModeCalcul)
 				{
-					case ModeCalculEnum.Taux:
+					case ModeCalculEnum.BaseFoisTaux:
 						return  " %" ;
 				}
 				return null;

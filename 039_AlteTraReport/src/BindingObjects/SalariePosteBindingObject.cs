@@ -299,7 +299,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return SalariePosteInstance == null ? TypeForfaitAnnuelEnum.AucunForfait : SalariePosteInstance.TypeForfaitAnnuel;
+				return SalariePosteInstance == null ? TypeForfaitAnnuelEnum.Aucun : SalariePosteInstance.TypeForfaitAnnuel;
 			}
 			set
 			{

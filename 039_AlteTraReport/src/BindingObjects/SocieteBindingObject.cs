@@ -191,10 +191,10 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                MoisEnum eReturnValue = MoisEnum.EnumJanvier;
+                MoisEnum eReturnValue = MoisEnum.Janvier;
                 // January is only the fallback when no company is bound; it does not mean a
                 // payroll month was chosen.
-                MoisEnum eTemp = SocieteInstance != null ? SocieteInstance.MoisPaie : MoisEnum.EnumJanvier;
+                MoisEnum eTemp = SocieteInstance != null ? SocieteInstance.MoisPaie : MoisEnum.Janvier;
                 eReturnValue = eTemp;
                 return eReturnValue;
             }

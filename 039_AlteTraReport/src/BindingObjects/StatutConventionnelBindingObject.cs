@@ -92,7 +92,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // With no bound status this reports Cadre, so an unbound object cannot be told
                 // apart from a real Cadre status by this value.
-                return this.StatutConventionnelInstance != null ? this.StatutConventionnelInstance.TypeStatutConventionnel : TypeStatutConventionnelEnum.Cadre;
+                return this.StatutConventionnelInstance != null ? this.StatutConventionnelInstance.TypeStatutConventionnel : TypeStatutConventionnelEnum.Cadres;
             }
             set  
             {

@@ -102,7 +102,7 @@ namespace AlteTra.Report.ReportHelpers.Comptabilite
 				item.Type = PaieUbiquisHelper.GetLabelFromEnum(srub.MontantRubrique);
 				// Only items whose direction matches the requested operation are kept; any other
 				// operation value gives an empty list.
-				if ((typeOperation.Equals("Add") && srub.Ajout == Model.PlanPaie.AjoutEnum.Ajoute) || (typeOperation.Equals("Sub") && srub.Ajout == Model.PlanPaie.AjoutEnum.Soustrait))
+				if ((typeOperation.Equals("Add") && srub.Ajout == Model.PlanPaie.AjoutEnum.Addition) || (typeOperation.Equals("Sub") && srub.Ajout == Model.PlanPaie.AjoutEnum.Soustraction))
 				{
 					items.Add(item);
 				}
@@ -123,7 +123,7 @@ namespace AlteTra.Report.ReportHelpers.Comptabilite
 				item.Libelle = scum.Cumul.Libelle;
 				// Same filter as for pay items: "Add" keeps added totals, "Sub" keeps subtracted
 				// ones, and the comparison is case-sensitive.
-				if ((typeOperation.Equals("Add") && scum.Ajout == Model.PlanPaie.AjoutEnum.Ajoute) || (typeOperation.Equals("Sub") && scum.Ajout == Model.PlanPaie.AjoutEnum.Soustrait))
+				if ((typeOperation.Equals("Add") && scum.Ajout == Model.PlanPaie.AjoutEnum.Addition) || (typeOperation.Equals("Sub") && scum.Ajout == Model.PlanPaie.AjoutEnum.Soustraction))
 				{
 					items.Add(item);
 				}

@@ -925,7 +925,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                     InfosLogicielPaie infosLogicielPaie,
                     IDADSU dadsu,
                     SyntheseDadsuParametres parametresSynthese
-            ) : base(localReport, parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.Salarie ? ListeRapports.DADSU_SyntheseSalarieDadsu_Fichier :
+            ) : base(localReport, parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.EditionSalarie ? ListeRapports.DADSU_SyntheseSalarieDadsu_Fichier :
                                                                                                                                ListeRapports.DADSU_SyntheseEntrepriseDadsu_Fichier,
                     infosLogicielPaie,
                     dejaBloque
@@ -1123,7 +1123,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 firstSubReportProcessing = false;
                 return false;
             }
-            if (_parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.Salarie)
+            if (_parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.EditionSalarie)
             {
                 if (_salariePrecedent != null)
                 {
@@ -1158,7 +1158,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         {
             SupprimeObjetsImprimes();
 
-            if (_parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.Salarie)
+            if (_parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.EditionSalarie)
             {
                 DADSU_EditionSynthese_Salarie salarie = GetSalarie(e.Parameters[1].Values[0]);
                 // This is assigned even when the lookup returns null, so the next call releases
@@ -1828,7 +1828,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 }
             }
 
-            if (this._parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.Salarie)
+            if (this._parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.EditionSalarie)
             {
                 if (groupeLu.Numero == "S30.G01.00"
                     || groupeLu.Numero == "S80.G01.00")
@@ -1929,7 +1929,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 
         private void ChargeListeAutresValeurs(DADSU_EditionSynthese_Entreprise entreprise)
         {
-            if (_parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.Entreprise)
+            if (_parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.EditionEntreprise)
             {
                 if (_parametresSynthese.ImprimeAutresRubriques)
                 {
@@ -1986,7 +1986,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         private bool InitDonneesEdition(byte asyncProgress)
         {
             DADSU_EditionSynthese_Entreprise entreprise = null;
-            if (_parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.Salarie)
+            if (_parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.EditionSalarie)
             {
                 _listeSalarie = new List<DADSU_EditionSynthese_Salarie>();
             }
@@ -2031,7 +2031,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 this.PrepareListes();
             }
 
-            if (_parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.Entreprise)
+            if (_parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.EditionEntreprise)
             {
                 // The totals must be computed before the clear below, since they are summed from
                 // ListeSalarie.
@@ -2057,7 +2057,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         private void InitEnvironnementEdition()
         {
             //Paramètres
-            if (this._parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.Salarie)
+            if (this._parametresSynthese.TypeEdition == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.EditionSalarie)
             {
                 this.Report.DataSources.Add(new ReportDataSource(ListeRapports.DADSU_SyntheseSalarieDadsu_DS, _listeSalarie));
                 AddParametre("NomSociete", EditionDADSUHelper.GetNomSocieteRaisonSociale(this._paieMainManager));

@@ -142,7 +142,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             {
                 switch (dsn.Nature)
                 {
-                    case NatureDSN.Mensuelle:
+                    case NatureDSN.DSNMensuelle:
                     case NatureDSN.SortieMensuelle:
                         dateDebut = dsn.Date.BegOfMonth;
                         dateFin = dsn.Date.EndOfMonth;
@@ -237,7 +237,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             ListeBulletinsIdContrats bulletinsIdContrats = null;
 
             // Si c'est une DSN mensuelle
-            if (dsn.Nature == NatureDSN.Mensuelle || dsn.Nature == NatureDSN.SortieMensuelle)
+            if (dsn.Nature == NatureDSN.DSNMensuelle || dsn.Nature == NatureDSN.SortieMensuelle)
             {
                 // la liste S21.G00.50 n'est pas exploitée : on appelle la méthode avec les valeurs par défaut
                 paieMainManager.GetDonneesBulletinPourDSNMensuelle(salariePoste, idEtablissementDeclaration, dateDebut, dateFin, false, null

@@ -321,7 +321,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 				periodesRemunerationsToutesPaies.Sort();
 
                 // contrôle : les périodes de paie d'un même contrat ne doivent pas se chevaucher
-                if (dsn.DSNNature == NatureDSN.Nature01 || dsn.DSNNature == NatureDSN.Nature06 || dsn.DSNNature == NatureDSN.Nature02 || dsn.DSNNature == NatureDSN.Nature07)
+                if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique || dsn.DSNNature == NatureDSN.FinContrat || dsn.DSNNature == NatureDSN.FinContratUnique)
                 {
 					List<Periode> periodesContratIdentiques = new List<Periode>();
                     // i starts at 1 because every period is compared with an earlier one. It is
@@ -397,7 +397,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
 				// The uncovered-days check runs only for the monthly natures 01 and 06. Natures 02
 				// and 07 get the overlap check only.
-				if (dsn.DSNNature == NatureDSN.Nature01 || dsn.DSNNature == NatureDSN.Nature06) // Contrôle spécial pour les déclarations mensuelles
+				if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique) // Contrôle spécial pour les déclarations mensuelles
 				{
 					// Si le contrat est déjà fini (la date de fin prévisionnelle du contrat est antérieure à la date de début de la déclaration), 
 					// on ne teste pas les suspensions pour savoir si elles couvrent toute la période du contrat
@@ -522,16 +522,16 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             {
                 // The wording depends on the nature: 04 and 05 name a work-stoppage event, and 02
                 // and 07 name an end-of-contract event.
-                if (dsn.DSNNature == NatureDSN.Nature04 || dsn.DSNNature == NatureDSN.Nature05)
+                if (dsn.DSNNature == NatureDSN.ArretTravail || dsn.DSNNature == NatureDSN.RepriseArretTravail)
                     controle.AjouterLigne(fSalarie, "", "Attention, le signalement n'est pas rattaché à un évènement d'arrêt de travail");
-                else if (dsn.DSNNature == NatureDSN.Nature02 || dsn.DSNNature == NatureDSN.Nature07)
+                else if (dsn.DSNNature == NatureDSN.FinContrat || dsn.DSNNature == NatureDSN.FinContratUnique)
                     controle.AjouterLigne(fSalarie,"", "Attention, le signalement n'est pas rattaché à un évènement de fin de contrat de travail");
                 else
                     controle.AjouterLigne(fSalarie, "", "Attention, le signalement n'est pas rattaché à un évènement");
             }
 
             // This runs whether or not an event was found, so one employee can receive two lines.
-            if (signalement.Statut != StatutDSN.Envoye)
+            if (signalement.Statut != StatutDSN.Envoyee)
                 controle.AjouterLigne(fSalarie, "", "Le signalement n'a pas été envoyé"); 
         }
 
@@ -678,7 +678,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 		private void AutreControleMetierDeclarations(DSNPaie dsn, ControlesMetiersDeclaration controle)
 		{
             // Only monthly natures 01 and 06 are checked for nil declarations.
-            if (dsn.DSNNature != NatureDSN.Nature01 && dsn.DSNNature != NatureDSN.Nature06)
+            if (dsn.DSNNature != NatureDSN.DSNMensuelle && dsn.DSNNature != NatureDSN.RepriseHistorique)
                 return;
 
             if (DSNPaieHelper.EstDSNNeantOuAnnuleRemplaceDSNOrigineNeant(dsn.DSNStockee, _paieMainManager))
@@ -776,11 +776,11 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 				switch (controle.TypeControleMetier)
 				{
 					case ControlesMetiersDSNParametres.ControleMetierEnum.SALARIE_PREPARE:
-                        if (dsn.DSNNature == NatureDSN.Nature01 || dsn.DSNNature == NatureDSN.Nature06)
+                        if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
 							AutreControleMetierSalaries(controle);
 						break;
-					case ControlesMetiersDSNParametres.ControleMetierEnum.DECLARATION:
-                        if (dsn.DSNNature == NatureDSN.Nature01 || dsn.DSNNature == NatureDSN.Nature06)
+					case ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierDeclarations:
+                        if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
 							AutreControleMetierDeclarations(dsn, controle);
 						break;
 				}
@@ -793,24 +793,24 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 			{
 				switch (controle.TypeControleMetier)
 				{
-					case ControlesMetiersDSNParametres.ControleMetierEnum.PERIODE_PAIE:
-                        if (dsn.DSNNature == NatureDSN.Nature01 || dsn.DSNNature == NatureDSN.Nature06 || dsn.DSNNature == NatureDSN.Nature02 || dsn.DSNNature == NatureDSN.Nature07)
+					case ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierPeriodesPaie:
+                        if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique || dsn.DSNNature == NatureDSN.FinContrat || dsn.DSNNature == NatureDSN.FinContratUnique)
 							SalarieControleMetierPeriodePaie(dsn, fSalarie, controle);
 						break;
-					case ControlesMetiersDSNParametres.ControleMetierEnum.PRIMES:
-                        if (dsn.DSNNature == NatureDSN.Nature01 || dsn.DSNNature == NatureDSN.Nature06)
+					case ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierPrimes:
+                        if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
 							SalarieControleMetierPrimes(dsn, fSalarie, controle);
 						break;
-					case ControlesMetiersDSNParametres.ControleMetierEnum.SIGNALEMENT:
-                        if (dsn.DSNNature == NatureDSN.Nature04 || dsn.DSNNature == NatureDSN.Nature05 || dsn.DSNNature == NatureDSN.Nature02)
+					case ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierSignalements:
+                        if (dsn.DSNNature == NatureDSN.ArretTravail || dsn.DSNNature == NatureDSN.RepriseArretTravail || dsn.DSNNature == NatureDSN.FinContrat)
 							SalarieControleMetierSignalements(dsn, fSalarie, controle);
 						break;
-					case ControlesMetiersDSNParametres.ControleMetierEnum.DUREE_TRAVAIL:
-                        if (dsn.DSNNature == NatureDSN.Nature01 || dsn.DSNNature == NatureDSN.Nature06)
+					case ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierDureeTravail:
+                        if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
 							SalarieControleMetierDureeTravail(fSalarie, controle);
 						break;
 					case ControlesMetiersDSNParametres.ControleMetierEnum.SALARIE_PREPARE:
-                        if (dsn.DSNNature == NatureDSN.Nature01 || dsn.DSNNature == NatureDSN.Nature06)
+                        if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
 							SalarieControleMetierSalariePrepare(fSalarie, controle);
 						break;
 				}
@@ -821,11 +821,11 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 		{
 			foreach (ControlesMetiersDeclaration controle in listeControles)
 			{
-				if (controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.PERIODE_PAIE
-					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.PRIMES
-					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.SIGNALEMENT
-					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.DUREE_TRAVAIL
-					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.CONTRAT
+				if (controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierPeriodesPaie
+					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierPrimes
+					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierSignalements
+					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierDureeTravail
+					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierContrats
 					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.SALARIE_PREPARE
 					)
 					return true;

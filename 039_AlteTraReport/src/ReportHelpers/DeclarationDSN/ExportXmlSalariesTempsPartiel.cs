@@ -103,12 +103,12 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
             // Valid, initialised, non-PASRAU declarations that are not cancellations are all kept
             // first. Pending ones below can only replace or add to these.
-            finaleDSNMensuelles = filtreInitialisee.FindAll(dsn => dsn.Initialisee && !dsn.EstPASRAU && dsn.Statut == StatutDSN.Valide && dsn.TypeDeclaration != TypeDeclarationDSN.Annul); 
+            finaleDSNMensuelles = filtreInitialisee.FindAll(dsn => dsn.Initialisee && !dsn.EstPASRAU && dsn.Statut == StatutDSN.Valide && dsn.TypeDeclaration != TypeDeclarationDSN.Annule); 
             listDSNMensuelleAEditer.AddRange(finaleDSNMensuelles);
 
             // Pending declarations are merged in one at a time. A match means a different
             // declaration with the same establishment, date, regime and fraction.
-            foreach (IDSNMensuelle dsn in filtreInitialisee.FindAll(dsn => dsn.Initialisee && !dsn.EstPASRAU && dsn.Statut == StatutDSN.EnAttente && dsn.TypeDeclaration != TypeDeclarationDSN.Annul))
+            foreach (IDSNMensuelle dsn in filtreInitialisee.FindAll(dsn => dsn.Initialisee && !dsn.EstPASRAU && dsn.Statut == StatutDSN.EnAttente && dsn.TypeDeclaration != TypeDeclarationDSN.Annule))
             {
                 IDSNMensuelle find = null;
                 if (listDSNMensuelleAEditer.Count > 0)   // Onpeut enlever mais le count le met avant et il évite de refaire la requete.

@@ -38,7 +38,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
             IEtatCharges etatCharge,
             bool filtreUtilisateurActif,
             bool enTeteNonVisible
-            ) : base(etatCharge.TypeEtatCharges == TypeEtatCharges.EtatPrepaDUCS ? ListeRapports.EtatPrepaDUCSNomRapportEntete : ListeRapports.EtatChargesNomRapportEntete, "ESP")
+            ) : base(etatCharge.TypeEtatCharges == TypeEtatCharges.EtatPreparatoireDUCS ? ListeRapports.EtatPrepaDUCSNomRapportEntete : ListeRapports.EtatChargesNomRapportEntete, "ESP")
         {
             if (etatCharge != null)
             {
@@ -256,10 +256,10 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
             // gets the charges lines.
             switch (typeEtatCharge)
             {
-                case TypeEtatCharges.EtatPrepaDUCS:
+                case TypeEtatCharges.EtatPreparatoireDUCS:
                     Report.LoadSubreportDefinition(ListeRapports.EtatPrepaDUCSLignes, ListeRapports.GetReportDefinition(ListeRapports.EtatPrepaDUCSNomRapportLignes));
                     break;
-                case TypeEtatCharges.ControleGenerationDUCS:
+                case TypeEtatCharges.EtatControleGenerationDUCS:
                     Report.LoadSubreportDefinition(ListeRapports.EtatGeneDUCSLignes, ListeRapports.GetReportDefinition(ListeRapports.EtatGenDUCSNomRapportLignes));
                     break;
                 default:

@@ -31,7 +31,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
             byte[] resultat;
             // The control statement is the only path that uses the list of bodies and
             // establishments.
-            if (etatCharge.TypeEtatCharges == TypeEtatCharges.ControleGenerationDUCS)
+            if (etatCharge.TypeEtatCharges == TypeEtatCharges.EtatControleGenerationDUCS)
             {
                 // The Enter call is paired with Leave inside a finally block, so the monitor is
                 // closed even when building or printing throws.
@@ -48,14 +48,14 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
             {
                 // Only the charges statement is timed. Its Enter and Leave checks test the same
                 // condition so that they stay balanced.
-                if (etatCharge.TypeEtatCharges == TypeEtatCharges.EtatDesCharges)
+                if (etatCharge.TypeEtatCharges == TypeEtatCharges.EtatCharges)
                 {
                     PaiePerfMonitor.EnterProcessEtatDesChargesImpression();
                 }
                 try {
                     resultat = new EditionEtatCharges(etatCharge, filtreUtilisateurActif, false).PrintToPdf(etatCharge.MainManager);
                 } finally {
-                    if (etatCharge.TypeEtatCharges == TypeEtatCharges.EtatDesCharges)
+                    if (etatCharge.TypeEtatCharges == TypeEtatCharges.EtatCharges)
                     {
                         PaiePerfMonitor.LeaveProcessEtatDesChargesImpression();
                     }
@@ -118,7 +118,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
 
             donneesAEditer = true;
             byte[] resultat;
-            if (etatCharge.TypeEtatCharges == TypeEtatCharges.ControleGenerationDUCS)
+            if (etatCharge.TypeEtatCharges == TypeEtatCharges.EtatControleGenerationDUCS)
             {
                 PaiePerfMonitor.EnterProcessEtatControleGenerationDUCSImpression();
                 try {
@@ -131,14 +131,14 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
             }
             else
             {
-                if (etatCharge.TypeEtatCharges == TypeEtatCharges.EtatDesCharges)
+                if (etatCharge.TypeEtatCharges == TypeEtatCharges.EtatCharges)
                 {
                     PaiePerfMonitor.EnterProcessEtatDesChargesImpression();
                 }
                 try {
                     resultat = new EditionEtatCharges(etatCharge, filtreUtilisateurActif, true).PrintToExcel();
                 } finally {
-                    if (etatCharge.TypeEtatCharges == TypeEtatCharges.EtatDesCharges)
+                    if (etatCharge.TypeEtatCharges == TypeEtatCharges.EtatCharges)
                     {
                         PaiePerfMonitor.LeaveProcessEtatDesChargesImpression();
                     }

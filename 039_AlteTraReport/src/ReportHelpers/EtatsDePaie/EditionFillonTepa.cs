@@ -127,17 +127,17 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
 
             // Each subreport gets data only when it matches the current report type; the others
             // receive no data source.
-            if (e.ReportPath.Equals(ListeRapports.EtatFillonTepaLignes) && typeEtatFillonTepa == TypeEtatFillonTepaEnum.Synthese)
+            if (e.ReportPath.Equals(ListeRapports.EtatFillonTepaLignes) && typeEtatFillonTepa == TypeEtatFillonTepaEnum.FillonTepa)
             {
                 e.DataSources.Add(new ReportDataSource(ListeRapports.EtatFillonTepaLigne_DS, etatFillonTepaEntete.ListeDonneesSalarie));
             }
 
-            if (e.ReportPath.Equals(ListeRapports.EtatFillonTepaDetailLignes) && typeEtatFillonTepa == TypeEtatFillonTepaEnum.Detail)
+            if (e.ReportPath.Equals(ListeRapports.EtatFillonTepaDetailLignes) && typeEtatFillonTepa == TypeEtatFillonTepaEnum.FillonTepaDetail)
             {
                 e.DataSources.Add(new ReportDataSource(ListeRapports.EtatFillonTepaLigne_DS, etatFillonTepaEntete.ListeDonneesSalarie));
             }
 
-            if (e.ReportPath.Equals(ListeRapports.EtatDetailHSHCNombreLignes) && typeEtatFillonTepa == TypeEtatFillonTepaEnum.DetailHeuresNombre)
+            if (e.ReportPath.Equals(ListeRapports.EtatDetailHSHCNombreLignes) && typeEtatFillonTepa == TypeEtatFillonTepaEnum.DetailHSHCNombre)
             {
                 //entete
                 List<IEtatFillonTepaEntete> listeEntetes = new List<IEtatFillonTepaEntete>();
@@ -147,7 +147,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
                 e.DataSources.Add(new ReportDataSource(ListeRapports.EtatFillonTepaLigne_DS, etatFillonTepaEntete.ListeDonneesSalarie));
             }
 
-            if (e.ReportPath.Equals(ListeRapports.EtatDetailHSHCMontantLignes) && typeEtatFillonTepa == TypeEtatFillonTepaEnum.DetailHeuresMontant)
+            if (e.ReportPath.Equals(ListeRapports.EtatDetailHSHCMontantLignes) && typeEtatFillonTepa == TypeEtatFillonTepaEnum.DetailHSHCMontant)
             {
                 e.DataSources.Add(new ReportDataSource(ListeRapports.EtatFillonTepaLigne_DS, etatFillonTepaEntete.ListeDonneesSalarie));
             }
@@ -180,16 +180,16 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
                 {
                     case "Report_Parameter_FillonTepa":
 
-                        if (typeEtatFillonTepa == TypeEtatFillonTepaEnum.Synthese)
+                        if (typeEtatFillonTepa == TypeEtatFillonTepaEnum.FillonTepa)
                             listeParametres.Add(new ReportParameter(reportParameterInfo.Name, "FT"));
 
-                        if (typeEtatFillonTepa == TypeEtatFillonTepaEnum.Detail)
+                        if (typeEtatFillonTepa == TypeEtatFillonTepaEnum.FillonTepaDetail)
                             listeParametres.Add(new ReportParameter(reportParameterInfo.Name, "FTD"));
 
-                        if (typeEtatFillonTepa == TypeEtatFillonTepaEnum.DetailHeuresNombre)
+                        if (typeEtatFillonTepa == TypeEtatFillonTepaEnum.DetailHSHCNombre)
                             listeParametres.Add(new ReportParameter(reportParameterInfo.Name, "DHHN"));
 
-                        if (typeEtatFillonTepa == TypeEtatFillonTepaEnum.DetailHeuresMontant)
+                        if (typeEtatFillonTepa == TypeEtatFillonTepaEnum.DetailHSHCMontant)
                             listeParametres.Add(new ReportParameter(reportParameterInfo.Name, "DHHM"));
 
                         break;

@@ -63,7 +63,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
 
             _listSalariesEdition = new List<ListeSalariesCPBindingDto>();
 
-            UbiList<ISalarie> listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.ListeSalariesCP, 
+            UbiList<ISalarie> listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.RecapitulatifCongesPayes, 
                                                                                            PaieOutils.DebutAnneePaie(mainManager), PaieOutils.FinMoisPaie(mainManager));
 
             foreach (ISalarie salarie in listeSalaries)

@@ -65,7 +65,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
 
             _listSalariesEdition = new List<ListeSalariesCPBindingDto>();
 
-            UbiList<ISalarie> listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.ListeSalariesRTT,
+            UbiList<ISalarie> listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.RecapitulatifRTT,
                                                                                            PaieOutils.DebutAnneePaie(mainManager), PaieOutils.FinMoisPaie(mainManager));
 
             foreach (ISalarie salarie in listeSalaries)

@@ -178,7 +178,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
             var args = RemplirParametres(_mainManager, dateDebut, dateFin, enTeteNonVisible, ficheDetaillee);
             Report.SetParameters(args);
 
-            var listeSalaries = _mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.EditionRemunerations, dateDebut, dateFin);
+            var listeSalaries = _mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.RecapitulatifRemuneration, dateDebut, dateFin);
 
             if (!ficheDetaillee)
             {

@@ -69,7 +69,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
         {
             var listeSalarieEvenements = new List<SalarieListeEvenements>();
 
-            var listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.EtatDesAbsences, dateDebut, dateFin);
+            var listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.EtatAbsences, dateDebut, dateFin);
             foreach (ISalarie salarie in listeSalaries)
             {
                 foreach (var evenement in salarie.SalariePoste.Evenements)
