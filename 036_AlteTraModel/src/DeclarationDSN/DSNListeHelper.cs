@@ -382,15 +382,16 @@ namespace AlteTra.Model.DeclarationDSN
             /// <param name="type">Type de la colonne.</param>
             /// <param name="width">Largeur de la colonne.</param>
             /// <param name="visible">La colonne est visible.</param>
-            /// <param name="affichable">>La colonne est affichable dans les paramètres du DataView.</param>
-            public InfoColonne(string nom, string libelle, Type type, int? width, bool visible, bool affichable)
+            /// <param name="visibleDansMenuListe">La colonne est affichable dans les paramètres du DataView.</param>
+            public InfoColonne(string nom, string libelle, Type type = null, int? width = null, bool visible = true, bool? visibleDansMenuListe = null, bool invisibleCautionMineure = false)
             {
                 this.Nom = nom;
                 this.Libelle = libelle;
                 this.Type = type;
                 this.Width = width;
                 this.Visible = visible;
-                this.Affichable = affichable;
+                // Without a menu setting, a column is offered in the menu when it is visible or hidden only as a minor caution.
+                this.Affichable = visibleDansMenuListe ?? (visible || invisibleCautionMineure);
             }
             #endregion
         }

@@ -528,7 +528,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         protected string GetFromDonneeDADSUFixe(
           IPaieTransactable objetPaie,
           string numero,
-          bool rubriqueEnCours)
+          bool rubriqueEnCours = true)
         {
             return this.GetValeurDonneeDADSU(objetPaie, numero, rubriqueEnCours);
         }
