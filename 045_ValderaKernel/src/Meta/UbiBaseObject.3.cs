@@ -1372,6 +1372,10 @@ namespace Valdera.Kernel.Meta
       {
         if (property.ExpressionStr == null)
           return ReadRawValue(property) == LoadOnDemandMarker ? PropertyValue(context, property, GetValueSkipOptionsEnum.None) : ReadBasicValue(property);
+        // Within a transaction scope the value is the scope's own view (with its changes): it is
+        // evaluated and not kept in the cached object.
+        if (context.Scope != null)
+          return property.EvaluateExpression(context, Instance);
         object raw = ReadRawValue(property);
         if (raw == _NULL_OBJECT)
           return null;
