@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Valdera.Kernel.DataBinding
+namespace AlteTra.Report.BindingObjects
 {
 	/// <summary>
 	/// Rows of DTOs linked to a parent DTO, bound by reports as a sub-table.

@@ -59,8 +59,8 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
 					// Each kept total is copied into its own edition object, and the header rows
 					// read from that copy.
 					var listeDoublonsCumul = PaieModel.Instance.PlanPaieEditionsModel.ListeCumulsRubriquesModel.CreateObject(this);
-					cumul.InitialiseEdition(listeDoublonsCumul);
-					var bindingBonsSalaries = new ListeCumulsRubriquesBindingDto(listeDoublonsCumul);
+					cumul.InitialiseEdition((IListeCumulsRubriques)listeDoublonsCumul);
+					var bindingBonsSalaries = new ListeCumulsRubriquesBindingDto((IListeCumulsRubriques)listeDoublonsCumul);
 					_listEtatCumulEntete.Add(bindingBonsSalaries);
 				}
 			}
@@ -104,7 +104,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
 			{
 				if (entete.Code.Equals(codeCumul))
 				{
-					return entete.ModelDto;
+					return (IListeCumulsRubriques)entete.ModelDto;
 				}
 			}
 			return null;

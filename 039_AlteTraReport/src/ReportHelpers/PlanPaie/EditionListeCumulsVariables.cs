@@ -55,8 +55,8 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
                     // Each kept variable total gets its own edition copy, which its header binding
                     // wraps.
                     var listeDoublonsCumul = PaieModel.Instance.PlanPaieEditionsModel.ListeCumulsVariablesModel.CreateObject(this);
-                    cumulVariable.InitialiseEdition(listeDoublonsCumul);
-                    var bindingBonsSalaries = new ListeCumulsVariablesBindingDto(listeDoublonsCumul);
+                    cumulVariable.InitialiseEdition((IListeCumulsVariables)listeDoublonsCumul);
+                    var bindingBonsSalaries = new ListeCumulsVariablesBindingDto((IListeCumulsVariables)listeDoublonsCumul);
                     _listEtatCumulVariablesEntete.Add(bindingBonsSalaries);
                 }
             }
@@ -92,7 +92,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
             {
                 if (entete.Code.Equals(codeCumul))
                 {
-                    cumulReturned = entete.ModelDto;
+                    cumulReturned = (IListeCumulsVariables)entete.ModelDto;
                     break;
                 }
             }

@@ -29,8 +29,8 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
 			{
 				// Every group is listed; there is no origin filter here.
 				var listeDoublonsCumul = PaieModel.Instance.PlanPaieEditionsModel.ListeGroupesModel.CreateObject(this);
-				groupeVariable.InitialiseEdition(listeDoublonsCumul);
-				var bindingBonsSalaries = new ListeGroupesBindingDto(listeDoublonsCumul);
+				groupeVariable.InitialiseEdition((IListeGroupes)listeDoublonsCumul);
+				var bindingBonsSalaries = new ListeGroupesBindingDto((IListeGroupes)listeDoublonsCumul);
 				_listGroupesDto.Add(bindingBonsSalaries);
 			}
 			Report.DataSources.Add(new ReportDataSource(ListeRapports.EditionGroupes_DS, _listGroupesDto));
@@ -124,7 +124,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
 				// strings.
 				if (groupe.Code.CompareTo(codeGroupe) == 0)
 				{
-					groupeReturned = groupe.ModelDto;
+					groupeReturned = (IListeGroupes)groupe.ModelDto;
 					break;
 				}
 			}

@@ -48,7 +48,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
                 }
                 // A new edition object per item; the item fills it itself through
                 // InitialiseEdition.
-                IListeRubriques edition = PaieModel.Instance.PlanPaieEditionsModel.ListeRubriquesModel.CreateObject(this);
+                IListeRubriques edition = (IListeRubriques)PaieModel.Instance.PlanPaieEditionsModel.ListeRubriquesModel.CreateObject(this);
                 rub.InitialiseEdition(edition);
                 // On collecte toutes les rubriques
                 var rubrique = new ListeRubriquesBindingDto(edition);
@@ -80,7 +80,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
         /// </summary>
         private ListeRubriquesDucsBindingDto InitialiseEditionDucs(IRubrique rub, IAssociationOrganismeRubrique asso)
         {
-            IListeRubriquesDucs edition = PaieModel.Instance.DeclarationDUCSEditionsModel.ListeRubriquesDucsModel.CreateObject(this);
+            IListeRubriquesDucs edition = (IListeRubriquesDucs)PaieModel.Instance.DeclarationDUCSEditionsModel.ListeRubriquesDucsModel.CreateObject(this);
             edition.CodeRubrique = rub.Code;
             edition.LibelleRubrique = rub.Libelle;
             // The amount and base columns come from the pay item's suffix in both cases. Without a
@@ -182,7 +182,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
         /// </summary>
         private ListeRubriquesDucsRetraiteBindingDto InitialiseEditionDucsRetraite(IRubrique rub, IAssociationOrganismeRubrique asso)
         {
-            IListeRubriquesDucsRetraite edition = PaieModel.Instance.DeclarationDUCSEditionsModel.ListeRubriquesDucsRetraiteModel.CreateObject(this);
+            IListeRubriquesDucsRetraite edition = (IListeRubriquesDucsRetraite)PaieModel.Instance.DeclarationDUCSEditionsModel.ListeRubriquesDucsRetraiteModel.CreateObject(this);
             edition.CodeRubrique = rub.Code;
             edition.LibelleRubrique = rub.Libelle;
             if (asso == null)

@@ -45,7 +45,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
 
                 // Unlike the pay item and profile lists, this edition object also receives the
                 // main manager.
-                IListeVariables edition = PaieModel.Instance.PlanPaieEditionsModel.ListeVariablesModel.CreateObject(this, _mainManager);
+                IListeVariables edition = (IListeVariables)PaieModel.Instance.PlanPaieEditionsModel.ListeVariablesModel.CreateObject(this, _mainManager);
                 var.InitialiseEdition(edition);
 
                 ListeVariablesBindingDto variable = new ListeVariablesBindingDto(edition);

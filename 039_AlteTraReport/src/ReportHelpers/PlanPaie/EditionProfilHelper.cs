@@ -36,7 +36,7 @@ namespace AlteTra.Report.ReportHelpers.PlanPaie
                     continue;
                 }
 
-                IListeProfilsModeles edition = PaieModel.Instance.PlanPaieEditionsModel.ListeProfilsModelesModel.CreateObject(this);
+                IListeProfilsModeles edition = (IListeProfilsModeles)PaieModel.Instance.PlanPaieEditionsModel.ListeProfilsModelesModel.CreateObject(this);
                 pro.InitialiseEdition(edition);
                 // On collecte tous les profils
                 var profil = new ListeProfilsModelesBindingDto(edition);
