@@ -19,8 +19,8 @@ using CalneLia.Kernel.Model.Site;
 using System.IO.Abstractions;
 using AccountingService = CalneLia.MireVan.Services.Security.AccountingService;
 using FileAttributes = System.IO.FileAttributes;
-using PayrollService = CalneLia.MireVan.Services.Security.PayrollService;
-using RightsManagementService = CalneLia.MireVan.Services.Security.RightsManagementService;
+using PayrollService = CalneLia.MireVan.Services.PayrollService;
+using RightsManagementService = CalneLia.MireVan.Services.RightsManagementService;
 
 namespace CalneLia.MireVan.Services
 {

@@ -1,6 +1,5 @@
 using CalneLia.MireVan.Services.Models;
 
-using CalneLia.SystemWrapper.Common;
 
 using CalneLia.Kernel.Core;
 using CalneLia.Kernel.Core.IO;

@@ -1,5 +1,4 @@
 using AutoMapper;
-using CalneLia.MireVan.Services.Core;
 using CalneLia.MireVan.Services.Models;
 using System;
 using System.Collections.Generic;

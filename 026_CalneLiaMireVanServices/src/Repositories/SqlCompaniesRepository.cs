@@ -8,7 +8,7 @@ using AutoMapper.Extensions.ExpressionMapping;
 using CalneLia.MireVan.Services.Entities;
 using CalneLia.MireVan.Services.Mappers;
 using CalneLia.MireVan.Services.Models;
-using static CalneLia.Kernel.Core.Common.ConfigurerCoala;
+using CalneLia.Kernel.Core.Common;
 
 namespace CalneLia.MireVan.Services.Repositories
 {

@@ -219,6 +219,23 @@ namespace CalneLia.MireVan.Services.Models.Extraction
         public ApplicationState State { get; set; }
 
         public List<CycleExtractible> CyclesToReintegrate { get; set; } = new List<CycleExtractible>();
+
+        public EnumBoolean AtLeastOneCycleExtractibleByCurrentColl { get; set; }
+        public EnumBoolean AtLeastOneCycleNonExtractibleByCurrentColl { get; set; }
+        public EnumBoolean AtLeastOneCycleExtracted { get; set; }
+        public EnumBoolean AtLeastOneCycleTaken { get; set; }
+        public EnumBoolean AtLeastOneCycleExisting { get; set; }
+        public EnumBoolean AtLeastOneCycleLibre { get; set; }
+
+        /// <summary>
+        /// The other collaborators holding cycles, separated by commas and line breaks.
+        /// </summary>
+        public string ListOwnerCycles { get; set; }
+
+        /// <summary>
+        /// Paths of the cycles the current collaborator has extracted.
+        /// </summary>
+        public List<string> CyclesExtracted { get; set; } = new List<string>();
     }
 
     /// <summary>

@@ -59,6 +59,26 @@ public class CoalaCollection : ArrayList
 		return result;
 	}
 
+	/// <summary>
+	/// Inserts the element where it keeps the collection sorted by the comparison ("<=" for
+	/// ascending, ">=" for descending); associations compare by their keys.
+	/// </summary>
+	public void Add_sort_(object element, string comparison)
+	{
+		int sign = comparison == ">=" ? -1 : 1;
+		int i = 0;
+		while (i < Count && sign * Compare(this[i], element) <= 0)
+			i++;
+		Insert(i, element);
+	}
+
+	private static int Compare(object a, object b)
+	{
+		if (a is CoalaAssociation aa && b is CoalaAssociation ab)
+			return string.CompareOrdinal(aa.Key, ab.Key);
+		return Comparer.Default.Compare(a, b);
+	}
+
 	public object At_(int index)
 	{
 		return this[index - 1];

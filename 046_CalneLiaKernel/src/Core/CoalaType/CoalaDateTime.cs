@@ -120,6 +120,17 @@ public class CoalaDateTime
 		return Date2CoalaDate(CoalaDate2Date(coalaDate).AddMonths(nbMois));
 	}
 
+	/// <summary>
+	/// Puts the day, month and year of the date in tab[0], tab[1] and tab[2].
+	/// </summary>
+	public static void JourMoisAnneeDans(int coalaDate, int[] tab)
+	{
+		DateTime date = CoalaDate2Date(coalaDate);
+		tab[0] = date.Day;
+		tab[1] = date.Month;
+		tab[2] = date.Year;
+	}
+
 	public static int FromDayMonthYear(int jour, int mois, int annee)
 	{
 		return Date2CoalaDate(new DateTime(annee, mois, jour));

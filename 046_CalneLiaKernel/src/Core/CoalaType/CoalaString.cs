@@ -185,6 +185,14 @@ public static class CoalaString
 	}
 
 	/// <summary>
+	/// The folders and file name of a path, without the separators.
+	/// </summary>
+	public static CoalaCollection SepareTokens(string path)
+	{
+		return new CoalaCollection(path.Split(new[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries));
+	}
+
+	/// <summary>
 	/// The logical name of a physical path: the names tree maps the parts of a physical folder,
 	/// one level each, to the logical name of that folder, which takes the place of the parts
 	/// it matches; the path itself when no folder of the tree starts it.

@@ -190,13 +190,14 @@ public class ConfigurerCoala
 			Server = server;
 			Database = database;
 			UserId = userId;
-			Password = password;
+			Password = new System.Net.NetworkCredential(string.Empty, password ?? string.Empty).SecurePassword;
+			Password.MakeReadOnly();
 		}
 
 		public string Server { get; private set; }
 		public string Database { get; private set; }
 		public string UserId { get; private set; }
-		public string Password { get; private set; }
+		public System.Security.SecureString Password { get; private set; }
 
 		public string ConnectionStringWithoutPassword
 		{

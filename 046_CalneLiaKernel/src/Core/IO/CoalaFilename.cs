@@ -29,6 +29,24 @@ public class CoalaFilename
 	/// <summary>
 	/// The name as given.
 	/// </summary>
+	/// <summary>
+	/// True when the user may read the file: a file that exists must open for reading.
+	/// </summary>
+	public bool CheckPermissions()
+	{
+		if (!File.Exists(name))
+			return true;
+		try
+		{
+			using (File.OpenRead(name))
+				return true;
+		}
+		catch (UnauthorizedAccessException)
+		{
+			return false;
+		}
+	}
+
 	public string AsString()
 	{
 		return name;

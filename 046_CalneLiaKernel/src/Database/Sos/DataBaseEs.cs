@@ -56,6 +56,23 @@ namespace CalneLia.Kernel.Database.Sos
         }
 
         /// <summary>
+        /// The lock server client of the store, null while the store is not opened on one.
+        /// </summary>
+        public Concurency.ILocker _Locker { get; set; }
+
+        /// <summary>
+        /// Ends the work on the store: the locks of the signed-in collaborator are released and
+        /// the root objects dropped.
+        /// </summary>
+        public void End(bool commit)
+        {
+            Model.Site.Collaborateur collaborateur = Model.Site.SiteCoala.siteCoalaClass._CollaborateurConnecte();
+            if (_Locker != null && collaborateur != null)
+                _Locker.UnlockAllFor_(collaborateur.Nom);
+            TryToDiscard();
+        }
+
+        /// <summary>
         /// Drops the root objects read from the store, so the next use reads them again.
         /// </summary>
         public void TryToDiscard()

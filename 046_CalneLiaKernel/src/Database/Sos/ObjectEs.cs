@@ -45,6 +45,14 @@ namespace CalneLia.Kernel.Database.Sos
         }
 
         /// <summary>
+        /// The store the object belongs to: the store of the site.
+        /// </summary>
+        public virtual DataBaseEs Database
+        {
+            get { return DataBaseEs.dataBaseEsClass._LaDataBase(); }
+        }
+
+        /// <summary>
         /// A reference of the store to this object.
         /// </summary>
         public ReferenceEs AsReference()

@@ -15,8 +15,8 @@ namespace CalneLia.Kernel.Database.Sql
         private readonly string serverName;
         private readonly string dataBaseName;
 
-        public SqlServerManager(string serverName, string dataBaseName, string sqlUser, string sqlPassword)
-            : this(null, serverName, dataBaseName, sqlUser, new NetworkCredential(string.Empty, sqlPassword ?? string.Empty).SecurePassword)
+        public SqlServerManager(string serverName, string dataBaseName, string sqlUser, SecureString sqlPassword)
+            : this(null, serverName, dataBaseName, sqlUser, sqlPassword)
         {
         }
 

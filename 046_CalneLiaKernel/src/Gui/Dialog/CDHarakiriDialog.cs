@@ -25,7 +25,7 @@ namespace CalneLia.Kernel.Gui.Dialog
     /// </summary>
     private void CDHarakiriDialog_FormClosed(object sender, FormClosedEventArgs e)
     {
-      if (SiteCoala.siteCoalaClass != null && SiteCoala.siteCoalaClass._LeSite() != null && SiteCoala.siteCoalaClass._LeSite().Database != null)
+      if (SiteCoala.siteCoalaClass._LeSite() != null && SiteCoala.siteCoalaClass._LeSite().Database != null)
       {
         SiteCoala.siteCoalaClass._LeSite().Database.End(false);
       }

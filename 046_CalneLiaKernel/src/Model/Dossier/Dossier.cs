@@ -64,6 +64,23 @@ namespace CalneLia.Kernel.Model.Dossier
             return GetValueIdFor_date_("id", CoalaDateTime.Aujourdhui()) as string;
         }
 
+        /// <summary>
+        /// The files of the store holding the parts of the dossier, in its folder under
+        /// "dossiers" in the site.
+        /// </summary>
+        public string ClusterCompta => Cluster_("compta");
+        public string ClusterAnalytique => Cluster_("analytique");
+        public string ClusterImmos2 => Cluster_("immos2");
+        public string ClusterPaye => Cluster_("paye");
+        public string ClusterPaye2 => Cluster_("paye2");
+        public string ClusterGestion => Cluster_("gestion");
+        public string ClusterConseil => Cluster_("conseil");
+
+        private string Cluster_(string nom)
+        {
+            return System.IO.Path.Combine(Site.SiteCoala.siteCoalaClass._LeSite().Repertoire, "dossiers", Code, nom);
+        }
+
         private ComptabiliteGenerale comptabilite;
         private Paye2 paye2;
 
@@ -92,6 +109,14 @@ namespace CalneLia.Kernel.Model.Dossier
         {
             get { return paye2; }
             set { paye2 = value; }
+        }
+
+        /// <summary>
+        /// 1 when the dossier has the first payroll module ("paye" value 1), 0 otherwise.
+        /// </summary>
+        public int GetPayePresente()
+        {
+            return GetValueLongFor_date_("paye", CoalaDateTime.Aujourdhui()) == 1 ? 1 : 0;
         }
 
         /// <summary>

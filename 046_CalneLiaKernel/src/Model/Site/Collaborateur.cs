@@ -39,6 +39,106 @@ namespace CalneLia.Kernel.Model.Site
         }
 
         /// <summary>
+        /// Name of the profile of rights of the collaborator ("profil" value).
+        /// </summary>
+        public string Profil()
+        {
+            return GetValueIdFor_date_("profil", CoalaDateTime.Aujourdhui()) as string;
+        }
+
+        public ProfilUtilisateur _ProfilUtilisateur()
+        {
+            return SiteCoala.siteCoalaClass._LeSite().ProfilDeNom_(Profil());
+        }
+
+        /// <summary>
+        /// True for the system collaborator ("estSysteme" value 1), who has every right.
+        /// </summary>
+        public bool EstSysteme()
+        {
+            return GetValueLongFor_date_("estSysteme", CoalaDateTime.Aujourdhui()) == 1;
+        }
+
+        public int DroitComptabilite_(Dossier.Dossier dossier)
+        {
+            return DroitSurDossier_("Comptabilité", dossier);
+        }
+
+        public int DroitAnalytique_(Dossier.Dossier dossier)
+        {
+            return DroitSurDossier_("Comptabilité Analytique", dossier);
+        }
+
+        public int DroitOpenRevision_(Dossier.Dossier dossier)
+        {
+            return DroitSurDossier_("OpenRevision", dossier);
+        }
+
+        public int DroitImmobilisations_(Dossier.Dossier dossier)
+        {
+            return DroitSurDossier_("Immobilisations", dossier);
+        }
+
+        public int DroitPaye_(Dossier.Dossier dossier)
+        {
+            return DroitSurDossier_("Gestion Personnel", dossier);
+        }
+
+        public int DroitPaye2_(Dossier.Dossier dossier)
+        {
+            return DroitSurDossier_("Gestion Personnel", dossier);
+        }
+
+        public int DroitBudget_(Dossier.Dossier dossier)
+        {
+            return DroitSurDossier_("Budgets", dossier);
+        }
+
+        public int DroitConseil_(Dossier.Dossier dossier)
+        {
+            return DroitSurDossier_("Conseil", dossier);
+        }
+
+        public int DroitGestionDossier_(Dossier.Dossier dossier)
+        {
+            return DroitSurDossier_("Gestion Dossier", dossier);
+        }
+
+        public int DroitFacturation()
+        {
+            return EstSysteme() ? 2 : _ProfilUtilisateur()?.DroitPourChaine_("Facturation") ?? 0;
+        }
+
+        public int DroitSaisieDesTemps()
+        {
+            return EstSysteme() ? 2 : _ProfilUtilisateur()?.DroitPourChaine_("Saisie des temps") ?? 0;
+        }
+
+        /// <summary>
+        /// The level of the right of the application on the dossier: the highest the profile
+        /// gives on all dossiers ("application Tous Dossiers"), on the dossiers of the groups the
+        /// collaborator may open ("... Dossiers Groupe") and on his own dossiers, whose
+        /// "collaborateur" value is his name ("... Dossiers Propres").
+        /// </summary>
+        private int DroitSurDossier_(string application, Dossier.Dossier dossier)
+        {
+            if (EstSysteme())
+                return 2;
+            ProfilUtilisateur profil = _ProfilUtilisateur();
+            if (profil == null)
+                return 0;
+            int droit = profil.DroitPourChaine_(application + " Tous Dossiers");
+            foreach (GroupeDeDossiers groupe in SiteCoala.siteCoalaClass._LeSite().GroupesDossiers)
+            {
+                if (groupe.Nom == dossier.GetGroupe() && groupe.Valeurs.At_(Nom.ToLower()) is int acces && acces == 1)
+                    droit = System.Math.Max(droit, profil.DroitPourChaine_(application + " Dossiers Groupe"));
+            }
+            if (dossier.GetValueIdFor_date_("collaborateur", CoalaDateTime.Aujourdhui()) as string == Nom)
+                droit = System.Math.Max(droit, profil.DroitPourChaine_(application + " Dossiers Propres"));
+            return droit;
+        }
+
+        /// <summary>
         /// What is known of the dossiers of the site, without loading them; the physical path of
         /// a dossier is its folder under "dossiers" in the site.
         /// </summary>

@@ -10,11 +10,18 @@ namespace CalneLia.Kernel.Model.Site
     /// The Coala site: the shared folder of a practice, named by coala.ini, and the collaborator
     /// signed in to it.
     /// </summary>
-    public class SiteCoala
+    public class SiteCoala : ObjectEs
     {
+        private static readonly SiteCoalaObjectClass siteCoalaObjectClass = new SiteCoalaObjectClass();
+
         public SiteCoala(string repertoire)
         {
             Repertoire = repertoire;
+        }
+
+        public override CoalaClass ThisClass
+        {
+            get { return siteCoalaObjectClass; }
         }
 
         /// <summary>
@@ -29,7 +36,7 @@ namespace CalneLia.Kernel.Model.Site
         /// <summary>
         /// The store of the site.
         /// </summary>
-        public DataBaseEs Database { get; } = new DataBaseEs();
+        public override DataBaseEs Database { get; } = new DataBaseEs();
 
         /// <summary>
         /// What the licence key allows.
@@ -118,6 +125,26 @@ namespace CalneLia.Kernel.Model.Site
 
         public CalneLia.Core.Services.Auth.IAuthService AuthService { get; set; }
 
+        public CalneLia.Core.Services.IContactsService ContactsService { get; set; }
+
+        /// <summary>
+        /// The groups of dossiers of the site.
+        /// </summary>
+        public CoalaCollection GroupesDossiers { get; } = new CoalaCollection();
+
+        /// <summary>
+        /// The profile of that name, null when none.
+        /// </summary>
+        public ProfilUtilisateur ProfilDeNom_(string nom)
+        {
+            foreach (ProfilUtilisateur p in profils)
+            {
+                if (p.Nom == nom)
+                    return p;
+            }
+            return null;
+        }
+
         public CoalaCollection Profils()
         {
             return profils;
@@ -178,6 +205,17 @@ namespace CalneLia.Kernel.Model.Site
             {
                 collaborateurConnecte = collaborateur;
             }
+        }
+    }
+
+    /// <summary>
+    /// Class object of the site; a site is made from its folder, not through its class.
+    /// </summary>
+    public sealed class SiteCoalaObjectClass : CoalaClass
+    {
+        public override object NewInstance()
+        {
+            throw new System.NotSupportedException("A site is made from its folder");
         }
     }
 }

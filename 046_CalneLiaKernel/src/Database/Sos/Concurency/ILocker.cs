@@ -54,6 +54,6 @@ namespace CalneLia.Kernel.Database.Sos.Concurency
 		/// </summary>
 		CoalaCollection LockContentsOf_for_local_database_(CoalaFilename aFilename, string user, bool isLocal, DataBaseEs db);
 
-		List<Expert.Locker.Contract.LockedPathRecord> AllLocked();
+		List<Sage.Expert.Locker.Contract.LockedPathRecord> AllLocked();
 	}
 }

@@ -3,6 +3,8 @@ using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.Exceptions;
 using CalneLia.Kernel.Core.IO;
 using CalneLia.Kernel.Gui.Dialog;
+using CalneLia.Kernel.Recorder;
+using Sage.Expert.Locker.Contract;
 using System;
 using System.Collections;
 using System.Collections.Generic;
