@@ -13,5 +13,14 @@ namespace Valdera.Kernel.Tests
 
             Assert.Equal(14, System.Convert.ToInt32(expression.GetValue(new UbiEvaluationContext(), null)));
         }
+
+        [Fact]
+        public void AnExpressionWithASyntaxErrorGivesItsMessage()
+        {
+            var compiler = new UbiJavaExpressionCompiler();
+            var error = Assert.ThrowsAny<System.Exception>(() => compiler.ParseExpression(new UbiCompilationContext(), "2 + 3 )", null));
+
+            Assert.Contains("Erreur de syntaxe dans l'expression", error.Message);
+        }
     }
 }

@@ -25,7 +25,7 @@ namespace Valdera.Kernel.Expressions
             {
                 if (_resourceManager == null)
                 {
-                    var manager = new ResourceManager("Ubiquis.Kernel.Expressions.UbiExpressionsStringsBase", typeof (UbiExpressionsStringsBase).Assembly);
+                    var manager = new ResourceManager("Valdera.Kernel.Expressions.UbiExpressionsStringsBase", typeof (UbiExpressionsStringsBase).Assembly);
                     _resourceManager = manager;
                 }
                 return _resourceManager;

@@ -25,7 +25,7 @@ namespace Valdera.Kernel.Globalization
             {
                 if (_resourceManager == null)
                 {
-                    ResourceManager manager = new ResourceManager("Ubiquis.Kernel.Globalization.UbiGlobalizationStringsBase", typeof(UbiGlobalizationStringsBase).Assembly);
+                    ResourceManager manager = new ResourceManager("Valdera.Kernel.Globalization.UbiGlobalizationStringsBase", typeof(UbiGlobalizationStringsBase).Assembly);
                     _resourceManager = manager;
                 }
                 return _resourceManager;

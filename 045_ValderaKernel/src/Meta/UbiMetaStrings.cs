@@ -182,7 +182,7 @@ namespace Valdera.Kernel.Meta
 					{
 						if (object.ReferenceEquals(_resourceManager, null))
 						{
-							global::System.Threading.Interlocked.Exchange(ref _resourceManager, new global::System.Resources.ResourceManager("Ubiquis.Kernel.Meta.UbiMetaStringsBase", typeof(UbiMetaStringsBase).Assembly));
+							global::System.Threading.Interlocked.Exchange(ref _resourceManager, new global::System.Resources.ResourceManager("Valdera.Kernel.Meta.UbiMetaStringsBase", typeof(UbiMetaStringsBase).Assembly));
 						}
 					}
 					finally

@@ -18,7 +18,7 @@ namespace Valdera.Kernel.Money {
         internal static ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(_resourceManager, null)) {
-                    ResourceManager temp = new ResourceManager("Ubiquis.Kernel.Money.UbiMoneyStringsBase", typeof(UbiMoneyStringsBase).Assembly);
+                    ResourceManager temp = new ResourceManager("Valdera.Kernel.Money.UbiMoneyStringsBase", typeof(UbiMoneyStringsBase).Assembly);
                     _resourceManager = temp;
                 }
                 return _resourceManager;

@@ -19,7 +19,7 @@ namespace Valdera.Kernel.Quantities {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Ubiquis.Kernel.Quantities.UbiQuantitiesStringsBase", typeof(UbiQuantitiesStringsBase).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Valdera.Kernel.Quantities.UbiQuantitiesStringsBase", typeof(UbiQuantitiesStringsBase).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
