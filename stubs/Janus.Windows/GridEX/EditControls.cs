@@ -332,7 +332,14 @@ namespace Janus.Windows.GridEX.EditControls
         public object DropDownDataSource
         {
             get { return DropDownList.DataSource; }
-            set { DropDownList.DataSource = value; UpdateText(); }
+            set
+            {
+                DropDownList.DataSource = value;
+                bool hasSelector = false;
+                foreach (GridEXColumn c in DropDownList.Columns) hasSelector |= c.ActAsSelector || c.ShowRowSelector;
+                if (!hasSelector && DropDownList.Columns.Count > 0) DropDownList.Columns[0].ShowRowSelector = true;
+                UpdateText();
+            }
         }
 
         protected override void OnDropDownListCreated(GridEXDropDown list)

@@ -465,16 +465,21 @@ namespace Janus.Windows.GridEX
         internal void OnColumnChanged()
         {
             if (_initializing || _columnsPending) return;
-            if (!IsHandleCreated) { _columnsPending = false; if (!_rebuilding) { BuildColumns(); _view.Invalidate(); } return; }
+            if (!IsHandleCreated) { if (!_rebuilding) ReapplyColumns(); return; }
             _columnsPending = true;
             BeginInvoke((Action)(() =>
             {
                 _columnsPending = false;
-                _rebuilding = true;
-                try { BuildColumns(); _view.RowCount = 0; _view.RowCount = _displayed.Count; }
-                finally { _rebuilding = false; }
-                _view.Invalidate();
+                ReapplyColumns();
             }));
+        }
+
+        private void ReapplyColumns()
+        {
+            _rebuilding = true;
+            try { BuildColumns(); _view.RowCount = 0; _view.RowCount = _displayed.Count; }
+            finally { _rebuilding = false; }
+            _view.Invalidate();
         }
 
         private void BuildColumns()
@@ -495,13 +500,16 @@ namespace Janus.Windows.GridEX
                 int pb = b.Position >= 0 ? b.Position : columns.IndexOf(b);
                 return pa != pb ? pa.CompareTo(pb) : columns.IndexOf(a).CompareTo(columns.IndexOf(b));
             });
+            // A column showing the row selector gets the check boxes in a narrow column before it.
+            for (int i = ordered.Count - 1; i >= 0; i--)
+                if (ordered[i].ShowRowSelector && !ordered[i].ActAsSelector) ordered.Insert(i, _rowSelector);
             foreach (GridEXColumn c in ordered)
             {
                 DataGridViewColumn vc;
                 if (IsCheckColumn(c)) vc = new DataGridViewCheckBoxColumn { ThreeState = false };
                 else if (c.ColumnType == ColumnType.Image || (c.ButtonStyle == ButtonStyle.Image && c.ButtonImage != null))
                     vc = new DataGridViewImageColumn { Image = c.ButtonImage ?? new Bitmap(1, 1), ValueType = typeof(Image) };
-                else vc = new DataGridViewTextBoxColumn();
+                else vc = new DataGridViewTextBoxColumn { MaxInputLength = c.MaxLength > 0 ? c.MaxLength : 32767 };
                 vc.Tag = c;
                 vc.HeaderText = c.Caption;
                 vc.Name = c.Key;
@@ -520,13 +528,15 @@ namespace Janus.Windows.GridEX
 
         private bool IsCheckColumn(GridEXColumn c)
         {
-            if (c.ActAsSelector || c.ShowRowSelector || c.ColumnType == ColumnType.CheckBox || c.EditType == EditType.CheckBox) return true;
+            if (c.ActAsSelector || c.ColumnType == ColumnType.CheckBox || c.EditType == EditType.CheckBox) return true;
             if (_list == null) return false;
             PropertyDescriptor pd = ListBindingHelper.GetListItemProperties(_list).Find(c.DataMember ?? "", true);
             return pd != null && (Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType) == typeof(bool);
         }
 
-        private static bool IsSelector(GridEXColumn c) { return c.ActAsSelector || c.ShowRowSelector; }
+        private static bool IsSelector(GridEXColumn c) { return c.ActAsSelector; }
+
+        private readonly GridEXColumn _rowSelector = new GridEXColumn("") { ActAsSelector = true, Width = 22, AllowSize = false, Caption = "" };
 
         private void ApplyReadOnly()
         {

@@ -140,12 +140,15 @@ namespace Janus.Windows.GridEX
         public string FormatString { get { return _formatString; } set { _formatString = value ?? ""; Changed(); } }
         public TextAlignment TextAlignment { get { return _textAlignment; } set { _textAlignment = value; Changed(); } }
         public FilterEditType FilterEditType { get; set; }
+        public int MaxLength { get; set; }
         public TextAlignment HeaderAlignment { get; set; }
         public object Tag { get; set; }
         public GridEXValueListItemCollection ValueList { get; private set; }
         public bool HasValueList { get; set; }
-        public bool ActAsSelector { get; set; }
-        public bool ShowRowSelector { get; set; }
+        private bool _actAsSelector;
+        private bool _showRowSelector;
+        public bool ActAsSelector { get { return _actAsSelector; } set { _actAsSelector = value; Changed(); } }
+        public bool ShowRowSelector { get { return _showRowSelector; } set { _showRowSelector = value; Changed(); } }
         public bool Selectable { get; set; } = true;
         public GridEXFormatStyle CellStyle { get; set; }
         public GridEXFormatStyle HeaderStyle { get; set; }

@@ -188,7 +188,7 @@ namespace Janus.Windows.Ribbon
     }
 
     /// <summary>Shows the selected tab's groups and commands in a ToolStrip and keeps them up to date.</summary>
-    public class Ribbon : Control
+    public class Ribbon : Control, ISupportInitialize
     {
         private readonly ToolStrip _strip;
         private RibbonTab _selectedTab;
@@ -212,6 +212,10 @@ namespace Janus.Windows.Ribbon
         public SuperTipComponent SuperTipComponent { get; private set; }
         public VisualStyle VisualStyle { get; set; }
         public QuickAccessPosition QuickAccessPosition { get; set; }
+        public bool ShowQuickCustomizeMenu { get; set; }
+
+        public void BeginInit() { }
+        public void EndInit() { Rebuild(); }
 
         public event EventHandler SelectedTabChanged;
 
