@@ -24,7 +24,7 @@ using System;using System.Collections.Generic;using System.Data;using System.Dia
     public new UbiList<ICalculCICE> NewCollection()    {
     // The cast holds because the overriding NewCollection below always builds an UbiList of
     // ICalculCICE.
-    return (UbiList<ICalculCICE>)base.NewCollection();
+    return (UbiList<ICalculCICE>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }    /// <summary>
     /// Creates a new empty collection of CalculCICEModel type.
     /// </summary>

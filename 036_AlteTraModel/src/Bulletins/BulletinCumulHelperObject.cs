@@ -90,7 +90,7 @@ namespace AlteTra.Model.Bulletins
 		public static decimal ValeurBulletinCumul_SelonSens(decimal valeur, ICumul cumul)
 		{
 			// Any direction other than Addition flips the sign, e.g. 150 becomes -150.
-			if (cumul.Sens == AjoutEnum.Addition)
+			if (cumul.Sens == SensEnum.Gain)
 				return valeur;
 			else
 				return -1 * valeur;
@@ -98,7 +98,7 @@ namespace AlteTra.Model.Bulletins
 
 		public static decimal ValeurBulletinCumul_SelonSens(IBulletinCumul bulletinCumul)
 		{
-			if (bulletinCumul.Cumul.Sens == AjoutEnum.Addition)
+			if (bulletinCumul.Cumul.Sens == SensEnum.Gain)
 				return bulletinCumul.Valeur;
 			else
 				return -1 * bulletinCumul.Valeur;

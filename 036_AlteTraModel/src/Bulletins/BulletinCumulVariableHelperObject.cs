@@ -19,7 +19,7 @@ namespace AlteTra.Model.Bulletins
                 // Gain sub-cumuls are added and every other direction is subtracted. The
                 // sub-cumul's stored Valeur is read directly, so it is only as current as its last
                 // computation.
-                if (association.Sens == SensEnum.Gain)
+                if (association.Sens == AjoutEnum.Addition)
                     retour += bulletinCumulVariable.Valeur;
                 else
                     retour -= bulletinCumulVariable.Valeur;
@@ -37,7 +37,7 @@ namespace AlteTra.Model.Bulletins
                 // Variables with no line on this slip count as zero.
                 if (bulletinVariable == null) continue;
                 var valeur = PaieVariantHelper.ValeurNumerique(bulletinVariable.Valeur);
-                if (association.Sens == SensEnum.Gain)
+                if (association.Sens == AjoutEnum.Addition)
                     retour += valeur;
                 else
                     retour -= valeur;

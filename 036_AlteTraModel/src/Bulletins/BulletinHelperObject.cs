@@ -1390,7 +1390,7 @@ namespace AlteTra.Model.Bulletins {
           edition.EtablissementBureauDistributeur = etablissementAdresse.BureauDistributeur;
           edition.EtablissementVille = etablissementAdresse.Ville;  
         }
-        IAssociationEtablissementOrganisme toTest = etablissement.AffiliationUrssaf;
+        IAssociationEtablissementOrganisme toTest = etablissement.AffiliationSecuriteSociale;
         if (toTest != null) {
           edition.EtablissementNoURSSAF = toTest.CodeOrganisme + " / " + toTest.NoAffiliation;
         }

@@ -157,7 +157,7 @@ namespace AlteTra.Model.Bulletins
         /// A line is found by the item, the attachment end date and an index, since one item can
         /// appear on several lines of the payslip.
         /// </summary>
-        IBulletinRubrique GetFromBulletinRubriques(Guid idRubrique, UbiDate dateFinRattachement, Int16 indice);
+        IBulletinRubrique GetFromBulletinRubriques(Guid idRubrique, UbiDate dateFinRattachement = null, Int16 indice = 0);
 
         void DeleteAllBulletinRubriques();
 

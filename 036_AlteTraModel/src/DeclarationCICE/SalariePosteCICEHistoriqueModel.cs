@@ -34,7 +34,7 @@ namespace AlteTra.Model.DeclarationCICE
 	// Creates a Collection for use with my class only. (covariant)
 	public new UbiList<ISalariePosteCICEHistorique> NewCollection()
 	{
-		return (UbiList<ISalariePosteCICEHistorique>)base.NewCollection();
+		return (UbiList<ISalariePosteCICEHistorique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 	}
 
 

@@ -79,7 +79,7 @@ namespace AlteTra.Model.DeclarationDADSU
 		public new UbiList<IBeneficiaireDADSU> NewCollection()
 		{
 			 // Valid only because the overload below returns a UbiList<IBeneficiaireDADSU>.
-			 return (UbiList<IBeneficiaireDADSU>) base.NewCollection();
+			 return (UbiList<IBeneficiaireDADSU>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		/// <summary>

@@ -47,7 +47,7 @@ namespace AlteTra.Model.DeclarationDADSU
     /// </summary>
     public Valdera.Kernel.Collections.UbiList<ICalculDADSU> NewCollection()
     {
-      return (Valdera.Kernel.Collections.UbiList<ICalculDADSU>)base.NewCollection();
+      return (Valdera.Kernel.Collections.UbiList<ICalculDADSU>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

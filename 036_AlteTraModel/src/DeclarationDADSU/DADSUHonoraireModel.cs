@@ -77,7 +77,7 @@ namespace AlteTra.Model.DeclarationDADSU
 		public UbiList<AlteTra.Model.DeclarationDADSU.IDADSUHonoraire> NewCollection() {
 			// Typed wrapper that relies on the override below always returning a UbiList of
 			// IDADSUHonoraire.
-			return (UbiList<AlteTra.Model.DeclarationDADSU.IDADSUHonoraire>)base.NewCollection();
+			return (UbiList<AlteTra.Model.DeclarationDADSU.IDADSUHonoraire>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		

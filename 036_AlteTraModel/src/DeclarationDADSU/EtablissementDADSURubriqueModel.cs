@@ -64,7 +64,7 @@ namespace AlteTra.Model.DeclarationDADSU
     /// </summary>
     public Valdera.Kernel.Collections.UbiList<IEtablissementDADSURubrique> NewCollection()
     {
-      return (Valdera.Kernel.Collections.UbiList<IEtablissementDADSURubrique>)base.NewCollection();
+      return (Valdera.Kernel.Collections.UbiList<IEtablissementDADSURubrique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -66,7 +66,7 @@ namespace AlteTra.Model.DeclarationDADSU
     /// </summary>
     public Valdera.Kernel.Collections.UbiList<ISalarieDADSURubrique> NewCollection()
     {
-      return (Valdera.Kernel.Collections.UbiList<ISalarieDADSURubrique>)base.NewCollection();
+      return (Valdera.Kernel.Collections.UbiList<ISalarieDADSURubrique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

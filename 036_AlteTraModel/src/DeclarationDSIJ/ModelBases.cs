@@ -455,7 +455,7 @@ namespace AlteTra.Model.DeclarationDSIJ {
         {
 			// The cast holds because the override below always builds a UbiList of ICalculDSIJ. If
 			// that override changes the collection type, this cast fails at run time.
-			return (Valdera.Kernel.Collections.UbiList<ICalculDSIJ>)base.NewCollection();
+			return (Valdera.Kernel.Collections.UbiList<ICalculDSIJ>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace AlteTra.Model.DeclarationDSIJ
         /// </summary>
         public UbiList<IParametrageDSIJDestinataireReglement> NewCollection()
         {
-            return ((UbiList<IParametrageDSIJDestinataireReglement>)(base.NewCollection()));
+            return ((UbiList<IParametrageDSIJDestinataireReglement>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

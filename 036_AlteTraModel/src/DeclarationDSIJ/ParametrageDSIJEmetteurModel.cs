@@ -30,7 +30,7 @@ namespace AlteTra.Model.DeclarationDSIJ
 		/// </summary>
 		public UbiList<IParametrageDSIJEmetteur> NewCollection()
 		{
-			return (UbiList<IParametrageDSIJEmetteur>) base.NewCollection();
+			return (UbiList<IParametrageDSIJEmetteur>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{

@@ -48,7 +48,7 @@ namespace AlteTra.Model.DeclarationDSIJ
         public new UbiList<IParametrageDSIJEmployeur> NewCollection()
         {
             // Relies on the overload below returning a UbiList of IParametrageDSIJEmployeur.
-            return (UbiList<IParametrageDSIJEmployeur>)base.NewCollection();
+            return (UbiList<IParametrageDSIJEmployeur>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -68,7 +68,7 @@ namespace AlteTra.Model.DeclarationDSN
         {
             // The cast relies on the override below, which always builds a UbiList of
             // IAutreBanqueDSN.
-            return (UbiList<IAutreBanqueDSN>)base.NewCollection();
+            return (UbiList<IAutreBanqueDSN>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace AlteTra.Model.DeclarationDSN
         {
             // Cast holds because the overload below always builds a UbiList of
             // IAutreBanqueIndemniteMaladie.
-            return (UbiList<IAutreBanqueIndemniteMaladie>)base.NewCollection();
+            return (UbiList<IAutreBanqueIndemniteMaladie>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         #region Collection

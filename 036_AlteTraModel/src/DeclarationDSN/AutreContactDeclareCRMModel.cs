@@ -82,7 +82,7 @@ using IPersonne=AlteTra.Model.Outils.IPersonne;
 		/// <returns></returns>
 		public UbiList<IAutreContactDeclareCRM> NewCollection()
 		{
-			return (UbiList<IAutreContactDeclareCRM>)base.NewCollection();
+			return (UbiList<IAutreContactDeclareCRM>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		/// <summary>

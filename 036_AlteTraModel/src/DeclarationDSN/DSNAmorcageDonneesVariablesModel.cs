@@ -66,7 +66,7 @@ using IEtablissement=AlteTra.Model.Dossier.IEtablissement;
 		public UbiList<IDSNAmorcageDonneesVariables> NewCollection()
 		{
 			// The cast holds because NewCollection below always returns this typed list.
-			return (UbiList<IDSNAmorcageDonneesVariables>)base.NewCollection();
+			return (UbiList<IDSNAmorcageDonneesVariables>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		/// <summary>

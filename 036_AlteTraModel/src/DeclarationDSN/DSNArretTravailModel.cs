@@ -34,7 +34,7 @@ namespace AlteTra.Model.DeclarationDSN
     {
       // This cast holds because the NewCollection override below builds a UbiList of
       // IDSNArretTravail.
-      return (UbiList<IDSNArretTravail>)base.NewCollection();
+      return (UbiList<IDSNArretTravail>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     /// <inheritdoc cref="UbiObject.NewCollection(object[],UbiExpression[],int,object[],bool)" />

@@ -32,7 +32,7 @@ namespace AlteTra.Model.DeclarationDSN
     {
       // This cast holds because the override below always returns a UbiList of
       // IDSNChomageSansRupture.
-      return (UbiList<IDSNChomageSansRupture>)base.NewCollection();
+      return (UbiList<IDSNChomageSansRupture>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     /// <inheritdoc cref="UbiObject.NewCollection(object[],UbiExpression[],int,object[],bool)" />

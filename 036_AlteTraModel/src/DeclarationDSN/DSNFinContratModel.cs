@@ -35,7 +35,7 @@ namespace AlteTra.Model.DeclarationDSN
     public new UbiList<IDSNFinContrat> NewCollection()
     {
       // This cast holds because the override below always builds a UbiList of IDSNFinContrat.
-      return (UbiList<IDSNFinContrat>)base.NewCollection();
+      return (UbiList<IDSNFinContrat>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     /// <inheritdoc cref="UbiObject.NewCollection(object[],UbiExpression[],int,object[],bool)" />

@@ -65,7 +65,7 @@ using AlteTra.Model.Dossier;
 		public UbiList<IDSNGroupeAmorcageDonnees> NewCollection()
 		{
 			// The cast holds because the override below always builds this typed list.
-			return (UbiList<IDSNGroupeAmorcageDonnees>)base.NewCollection();
+			return (UbiList<IDSNGroupeAmorcageDonnees>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		/// <summary>

@@ -33,7 +33,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         new public Valdera.Kernel.Collections.UbiList<IDSNGroupeArretTravail> NewCollection()
         {
-            return ((Valdera.Kernel.Collections.UbiList<IDSNGroupeArretTravail>)(base.NewCollection()));
+            return ((Valdera.Kernel.Collections.UbiList<IDSNGroupeArretTravail>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

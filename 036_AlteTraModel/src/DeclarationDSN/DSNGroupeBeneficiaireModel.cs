@@ -82,7 +82,7 @@ using AlteTra.Model.Main;
 		public UbiList<IDSNGroupeBeneficiaire> NewCollection()
 		{
 			// The cast holds because the override below always builds a typed UbiList.
-			return (UbiList<IDSNGroupeBeneficiaire>)base.NewCollection();
+			return (UbiList<IDSNGroupeBeneficiaire>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		/// <summary>

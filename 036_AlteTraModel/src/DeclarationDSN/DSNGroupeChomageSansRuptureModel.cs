@@ -33,7 +33,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         new public Valdera.Kernel.Collections.UbiList<IDSNGroupeChomageSansRupture> NewCollection()
         {
-            return ((Valdera.Kernel.Collections.UbiList<IDSNGroupeChomageSansRupture>)(base.NewCollection()));
+            return ((Valdera.Kernel.Collections.UbiList<IDSNGroupeChomageSansRupture>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

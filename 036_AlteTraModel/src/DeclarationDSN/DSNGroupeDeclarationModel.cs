@@ -127,7 +127,7 @@ namespace AlteTra.Model.DeclarationDSN {
 		public new Valdera.Kernel.Collections.UbiList<IDSNGroupeDeclaration> NewCollection()
 		{
 			// The cast relies on the overload below returning a UbiList of IDSNGroupeDeclaration.
-			return (Valdera.Kernel.Collections.UbiList<IDSNGroupeDeclaration>)base.NewCollection();
+			return (Valdera.Kernel.Collections.UbiList<IDSNGroupeDeclaration>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		/// <summary>
 		/// Creation d'une collection de IDSNGroupeDeclaration.

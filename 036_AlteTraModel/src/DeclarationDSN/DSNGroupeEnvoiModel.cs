@@ -78,7 +78,7 @@ namespace AlteTra.Model.DeclarationDSN {
 		public new Valdera.Kernel.Collections.UbiList<IDSNGroupeEnvoi> NewCollection()
 		{
 			// Valid only because the overload below returns a UbiList of IDSNGroupeEnvoi.
-			return (Valdera.Kernel.Collections.UbiList<IDSNGroupeEnvoi>)base.NewCollection();
+			return (Valdera.Kernel.Collections.UbiList<IDSNGroupeEnvoi>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		/// <summary>
 		/// Creation d'une collection de IDSNGroupeEnvoi.

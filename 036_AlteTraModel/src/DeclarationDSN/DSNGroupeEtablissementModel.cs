@@ -135,7 +135,7 @@ namespace AlteTra.Model.DeclarationDSN {
 		{
 			// The cast relies on the overload below returning a UbiList of
 			// IDSNGroupeEtablissement.
-			return (Valdera.Kernel.Collections.UbiList<IDSNGroupeEtablissement>)base.NewCollection();
+			return (Valdera.Kernel.Collections.UbiList<IDSNGroupeEtablissement>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		/// <summary>
 		/// Creation d'une collection de IDSNGroupeEtablissement.

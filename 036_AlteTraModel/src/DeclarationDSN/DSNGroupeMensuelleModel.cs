@@ -32,7 +32,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         new public Valdera.Kernel.Collections.UbiList<IDSNGroupeMensuelle> NewCollection()
         {
-            return ((Valdera.Kernel.Collections.UbiList<IDSNGroupeMensuelle>)(base.NewCollection()));
+            return ((Valdera.Kernel.Collections.UbiList<IDSNGroupeMensuelle>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

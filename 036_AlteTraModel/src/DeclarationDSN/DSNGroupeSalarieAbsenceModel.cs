@@ -97,7 +97,7 @@ namespace AlteTra.Model.DeclarationDSN
         {
             // The cast relies on the override below always building a UbiList of
             // IDSNGroupeSalarieAbsence.
-            return (UbiList<IDSNGroupeSalarieAbsence>)base.NewCollection();
+            return (UbiList<IDSNGroupeSalarieAbsence>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         #region Collection

@@ -59,7 +59,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         new public Valdera.Kernel.Collections.UbiList<IDSNGroupeSalarieContratTravail> NewCollection()
         {
-            return ((Valdera.Kernel.Collections.UbiList<IDSNGroupeSalarieContratTravail>)(base.NewCollection()));
+            return ((Valdera.Kernel.Collections.UbiList<IDSNGroupeSalarieContratTravail>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

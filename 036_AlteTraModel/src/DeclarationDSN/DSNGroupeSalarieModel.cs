@@ -168,7 +168,7 @@ namespace AlteTra.Model.DeclarationDSN {
 		public new Valdera.Kernel.Collections.UbiList<IDSNGroupeSalarie> NewCollection()
 		{
 			// Valid because the overload below builds a UbiList of IDSNGroupeSalarie.
-			return (Valdera.Kernel.Collections.UbiList<IDSNGroupeSalarie>)base.NewCollection();
+			return (Valdera.Kernel.Collections.UbiList<IDSNGroupeSalarie>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		/// <summary>
 		/// Creation d'une collection de IDSNGroupeSalarie.

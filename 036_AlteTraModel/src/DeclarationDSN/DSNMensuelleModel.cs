@@ -129,7 +129,7 @@ namespace AlteTra.Model.DeclarationDSN
     public new UbiList<IDSNMensuelle> NewCollection()
     {
       // This cast is valid because the override below always builds a UbiList of IDSNMensuelle.
-      return (UbiList<IDSNMensuelle>)base.NewCollection();
+      return (UbiList<IDSNMensuelle>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     /// <inheritdoc cref="UbiObject.NewCollection(object[],UbiExpression[],int,object[],bool)" />

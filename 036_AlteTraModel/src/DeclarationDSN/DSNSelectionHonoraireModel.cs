@@ -133,7 +133,7 @@ namespace AlteTra.Model.DeclarationDSN
         {
             // The cast is valid because the override below always returns a UbiList of
             // IDSNSelectionHonoraire.
-            return (UbiList<IDSNSelectionHonoraire>)base.NewCollection();
+            return (UbiList<IDSNSelectionHonoraire>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace AlteTra.Model.DeclarationDSN
 			ConstructorUserCode();
 		}
 		public Valdera.Kernel.Collections.UbiList<global::AlteTra.Model.DeclarationDSN.IDSNSignalementAncetre> NewCollection() {
-			return ((Valdera.Kernel.Collections.UbiList<global::AlteTra.Model.DeclarationDSN.IDSNSignalementAncetre>)(base.NewCollection()));
+			return ((Valdera.Kernel.Collections.UbiList<global::AlteTra.Model.DeclarationDSN.IDSNSignalementAncetre>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
 		}
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
 			return new Valdera.Kernel.Collections.UbiList<global::AlteTra.Model.DeclarationDSN.IDSNSignalementAncetre>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);

@@ -53,7 +53,7 @@ namespace AlteTra.Model.DeclarationDSN
         {
             // Safe cast only because the overload below creates UbiList of
             // IParametrageDSNEmetteur.
-            return (UbiList<IParametrageDSNEmetteur>)base.NewCollection();
+            return (UbiList<IParametrageDSNEmetteur>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         #region Collection

@@ -71,7 +71,7 @@ namespace AlteTra.Model.DeclarationDSN
         public UbiList<IParametrageDSNIdentiteBancaire> NewCollection()
         {
             // Relies on the overload below returning UbiList of IParametrageDSNIdentiteBancaire.
-            return (UbiList<IParametrageDSNIdentiteBancaire>)base.NewCollection();
+            return (UbiList<IParametrageDSNIdentiteBancaire>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         #region Collection

@@ -108,7 +108,7 @@ namespace AlteTra.Model.DeclarationDSN
         #endregion
         public UbiList<IParametrageDSNIdentiteBancaireSpecifique> NewCollection()
         {
-            return (UbiList<IParametrageDSNIdentiteBancaireSpecifique>)base.NewCollection();
+            return (UbiList<IParametrageDSNIdentiteBancaireSpecifique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

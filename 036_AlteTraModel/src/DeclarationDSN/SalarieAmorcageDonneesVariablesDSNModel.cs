@@ -70,7 +70,7 @@ using IEtablissement=AlteTra.Model.Dossier.IEtablissement;
 		public UbiList<ISalarieAmorcageDonneesVariablesDSN> NewCollection()
 		{
 			// Typed wrapper; the cast holds because the override below builds this list type.
-			return (UbiList<ISalarieAmorcageDonneesVariablesDSN>)base.NewCollection();
+			return (UbiList<ISalarieAmorcageDonneesVariablesDSN>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		/// <summary>

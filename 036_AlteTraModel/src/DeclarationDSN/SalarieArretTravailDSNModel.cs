@@ -110,7 +110,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         new public Valdera.Kernel.Collections.UbiList<ISalarieArretTravailDSN> NewCollection()
         {
-            return ((Valdera.Kernel.Collections.UbiList<ISalarieArretTravailDSN>)(base.NewCollection()));
+            return ((Valdera.Kernel.Collections.UbiList<ISalarieArretTravailDSN>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -48,7 +48,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         new public Valdera.Kernel.Collections.UbiList<ISalarieChomageSansRuptureDSN> NewCollection()
         {
-            return ((Valdera.Kernel.Collections.UbiList<ISalarieChomageSansRuptureDSN>)(base.NewCollection()));
+            return ((Valdera.Kernel.Collections.UbiList<ISalarieChomageSansRuptureDSN>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

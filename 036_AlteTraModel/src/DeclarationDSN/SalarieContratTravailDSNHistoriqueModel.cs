@@ -41,7 +41,7 @@ namespace AlteTra.Model.DeclarationDSN
 		/// </summary>
 		public new Valdera.Kernel.Collections.UbiList<ISalarieContratTravailDSNHistorique> NewCollection()
 		{
-			return (Valdera.Kernel.Collections.UbiList<ISalarieContratTravailDSNHistorique>) base.NewCollection();
+			return (Valdera.Kernel.Collections.UbiList<ISalarieContratTravailDSNHistorique>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -39,7 +39,7 @@ namespace AlteTra.Model.DeclarationDSN {
 		/// </summary>
 		/// <returns>List of SalarieContratTravailDSNLieuTravail</returns>
 		public virtual Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ISalarieContratTravailDSNLieuTravail> NewCollection () {
-			return (Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ISalarieContratTravailDSNLieuTravail>) (base.NewCollection());
+			return (Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ISalarieContratTravailDSNLieuTravail>) (((Valdera.Kernel.Meta.UbiDomain)this).NewCollection());
 		}
 
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection (object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {

@@ -51,7 +51,7 @@ ConstructorUserCode();
         
         public UbiList<AlteTra.Model.DeclarationDSN.ISalarieFinContratDSN> NewCollection()
         {
-            return (UbiList<AlteTra.Model.DeclarationDSN.ISalarieFinContratDSN>)base.NewCollection();
+            return (UbiList<AlteTra.Model.DeclarationDSN.ISalarieFinContratDSN>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
         {

@@ -147,7 +147,7 @@ namespace AlteTra.Model.DeclarationDUCS
         /// </summary>
         public new global::Valdera.Kernel.Collections.UbiList<IParametrageDUCSRedacteur> NewCollection()
         {
-            return ((global::Valdera.Kernel.Collections.UbiList<IParametrageDUCSRedacteur>)(base.NewCollection()));
+            return ((global::Valdera.Kernel.Collections.UbiList<IParametrageDUCSRedacteur>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         /// <summary>
@@ -315,7 +315,7 @@ namespace AlteTra.Model.DeclarationDUCS
         /// </summary>
         public new global::Valdera.Kernel.Collections.UbiList<IGroupeOrganismesDUCS> NewCollection()
         {
-            return ((global::Valdera.Kernel.Collections.UbiList<IGroupeOrganismesDUCS>)(base.NewCollection()));
+            return ((global::Valdera.Kernel.Collections.UbiList<IGroupeOrganismesDUCS>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         /// <summary>
@@ -397,7 +397,7 @@ namespace AlteTra.Model.DeclarationDUCS
         /// </summary>
         public new global::Valdera.Kernel.Collections.UbiList<IGroupeOrganismesDUCSBanque> NewCollection()
         {
-            return ((global::Valdera.Kernel.Collections.UbiList<IGroupeOrganismesDUCSBanque>)(base.NewCollection()));
+            return ((global::Valdera.Kernel.Collections.UbiList<IGroupeOrganismesDUCSBanque>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         /// <summary>
@@ -548,7 +548,7 @@ namespace AlteTra.Model.DeclarationDUCS
         /// </summary>
         public new global::Valdera.Kernel.Collections.UbiList<ISuffixeBulletinRubriqueDUCS> NewCollection()
         {
-            return ((global::Valdera.Kernel.Collections.UbiList<ISuffixeBulletinRubriqueDUCS>)(base.NewCollection()));
+            return ((global::Valdera.Kernel.Collections.UbiList<ISuffixeBulletinRubriqueDUCS>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         /// <summary>

@@ -46,7 +46,7 @@ namespace AlteTra.Model.DeclarationDUCS
 		
 		public new UbiList<ISuffixeFormatCodeDUCS> NewCollection()
 		{
-			return (UbiList<ISuffixeFormatCodeDUCS>)base.NewCollection();
+			return (UbiList<ISuffixeFormatCodeDUCS>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -45,7 +45,7 @@ namespace AlteTra.Model.DeclarationDUCS
 		
 		public new UbiList<ISuffixeRubriqueDUCS> NewCollection()
 		{
-			return (UbiList<ISuffixeRubriqueDUCS>)base.NewCollection();
+			return (UbiList<ISuffixeRubriqueDUCS>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -29,7 +29,7 @@ namespace AlteTra.Model.DeclarationMSA
 		/// </summary>
 		public UbiList<ICalculMSA> NewCollection()
 		{
-			return (UbiList<ICalculMSA>)base.NewCollection();
+			return (UbiList<ICalculMSA>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -147,7 +147,7 @@ namespace AlteTra.Model.DeclarationMSA
 		{
 			// The cast holds only because the override below always builds a UbiList of
 			// ILigneMSAFacteurRisquePenibilite.
-			return (UbiList<ILigneMSAFacteurRisquePenibilite>)base.NewCollection();
+			return (UbiList<ILigneMSAFacteurRisquePenibilite>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		/// <summary>Surchage pour accepter l'utilisation du type de collection UbiList. </summary>

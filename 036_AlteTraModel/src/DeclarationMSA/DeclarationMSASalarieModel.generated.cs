@@ -128,7 +128,7 @@ namespace AlteTra.Model.DeclarationMSA
 		{
 			// The cast holds only because the override below always builds a UbiList of
 			// ILigneMSASalarie.
-			return (UbiList<ILigneMSASalarie>)base.NewCollection();
+			return (UbiList<ILigneMSASalarie>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		/// <summary>Surchage pour accepter l'utilisation du type de collection UbiList. </summary>

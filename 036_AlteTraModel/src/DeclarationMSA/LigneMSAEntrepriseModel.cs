@@ -51,7 +51,7 @@ namespace AlteTra.Model.DeclarationMSA
 		/// </summary>
 		public UbiList<ILigneMSAEntreprise> NewCollection()
 		{
-			return (UbiList<ILigneMSAEntreprise>)base.NewCollection();
+			return (UbiList<ILigneMSAEntreprise>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -186,7 +186,7 @@ namespace AlteTra.Model.DeclarationMSA
         /// builds a UbiList of ILigneMSAEtablissement.
         /// </summary>
         public Valdera.Kernel.Collections.UbiList<ILigneMSAEtablissement> NewCollection(){
-            return (Valdera.Kernel.Collections.UbiList<ILigneMSAEtablissement>)base.NewCollection();
+            return (Valdera.Kernel.Collections.UbiList<ILigneMSAEtablissement>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

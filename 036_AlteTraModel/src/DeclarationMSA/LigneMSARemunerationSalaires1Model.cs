@@ -535,7 +535,7 @@ namespace AlteTra.Model.DeclarationMSA
             // The cast holds because the base overload ends up in the override below, which always
             // builds a UbiList of ILigneMSARemunerationSalaires1; changing the element type there
             // without changing it here makes this cast throw at run time.
-            return (UbiList<ILigneMSARemunerationSalaires1>)base.NewCollection();
+            return (UbiList<ILigneMSARemunerationSalaires1>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public

@@ -133,7 +133,7 @@ namespace AlteTra.Model.DeclarationMSA
             // This cast holds only because the override below always builds a UbiList of
             // ILigneMSARemunerationSalaires2. If that override returns another collection type,
             // this cast throws InvalidCastException.
-            return (UbiList<ILigneMSARemunerationSalaires2>)base.NewCollection();
+            return (UbiList<ILigneMSARemunerationSalaires2>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

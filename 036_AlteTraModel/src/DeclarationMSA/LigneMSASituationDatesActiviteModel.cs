@@ -43,7 +43,7 @@ namespace AlteTra.Model.DeclarationMSA
 		/// </summary>
 		public UbiList<ILigneMSASituationDatesActivite> NewCollection()
 		{
-			return (UbiList<ILigneMSASituationDatesActivite>)base.NewCollection();
+			return (UbiList<ILigneMSASituationDatesActivite>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

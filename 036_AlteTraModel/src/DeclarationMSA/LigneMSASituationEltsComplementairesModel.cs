@@ -148,7 +148,7 @@ public abstract class LigneMSASituationEltsComplementairesModel : LigneMSASalari
 	/// </summary>
 	public UbiList<ILigneMSASituationEltsComplementaires> NewCollection()
 	{
-		return (UbiList<ILigneMSASituationEltsComplementaires>)base.NewCollection();
+		return (UbiList<ILigneMSASituationEltsComplementaires>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 	}
 
 	/// <summary>

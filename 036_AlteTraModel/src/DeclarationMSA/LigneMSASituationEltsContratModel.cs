@@ -88,7 +88,7 @@ namespace AlteTra.Model.DeclarationMSA
 		/// </summary>
 		public UbiList<ILigneMSASituationEltsContrat> NewCollection()
 		{
-			return (UbiList<ILigneMSASituationEltsContrat>)base.NewCollection();
+			return (UbiList<ILigneMSASituationEltsContrat>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

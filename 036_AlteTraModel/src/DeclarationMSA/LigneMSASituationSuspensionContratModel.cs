@@ -43,7 +43,7 @@ namespace AlteTra.Model.DeclarationMSA
 		/// </summary>
 		public UbiList<ILigneMSASituationSuspensionContrat> NewCollection()
 		{
-			return (UbiList<ILigneMSASituationSuspensionContrat>)base.NewCollection();
+			return (UbiList<ILigneMSASituationSuspensionContrat>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

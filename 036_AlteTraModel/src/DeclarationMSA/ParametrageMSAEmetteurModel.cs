@@ -29,7 +29,7 @@ namespace AlteTra.Model.DeclarationMSA
 		/// </summary>
 		public UbiList<IParametrageMSAEmetteur> NewCollection()
 		{
-			return (UbiList<IParametrageMSAEmetteur>)base.NewCollection();
+			return (UbiList<IParametrageMSAEmetteur>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -87,7 +87,7 @@ namespace AlteTra.Model.Declarations
 		/// </summary>
 		public UbiList<IContactDeclaration> NewCollection()
 		{
-			return (UbiList<IContactDeclaration>) base.NewCollection();
+			return (UbiList<IContactDeclaration>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
         /// <summary>

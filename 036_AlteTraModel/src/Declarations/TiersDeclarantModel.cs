@@ -60,7 +60,7 @@ namespace AlteTra.Model.Declarations
 		{
 			// The cast holds because the overload below always builds a UbiList of
 			// ITiersDeclarant.
-			return (UbiList<ITiersDeclarant>) base.NewCollection();
+			return (UbiList<ITiersDeclarant>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace AlteTra.Model.Dossier
 
         public UbiList<IEtablissementAdresseHistorique> NewCollection()
         {
-            return (UbiList<IEtablissementAdresseHistorique>)base.NewCollection();
+            return (UbiList<IEtablissementAdresseHistorique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

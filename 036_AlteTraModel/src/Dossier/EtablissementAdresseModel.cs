@@ -23,7 +23,7 @@ namespace AlteTra.Model.Dossier
 
         public UbiList<IEtablissementAdresse> NewCollection()
         {
-            return (UbiList<IEtablissementAdresse>)base.NewCollection();
+            return (UbiList<IEtablissementAdresse>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

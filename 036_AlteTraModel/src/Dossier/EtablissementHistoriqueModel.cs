@@ -23,7 +23,7 @@ namespace AlteTra.Model.Dossier
 
         public UbiList<IEtablissementHistorique> NewCollection()
         {
-            return (UbiList<IEtablissementHistorique>)base.NewCollection();
+            return (UbiList<IEtablissementHistorique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -23,7 +23,7 @@ namespace AlteTra.Model.Dossier
 
         public UbiList<IEtablissementParametresHistorique> NewCollection()
         {
-            return (UbiList<IEtablissementParametresHistorique>)base.NewCollection();
+            return (UbiList<IEtablissementParametresHistorique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -23,7 +23,7 @@ namespace AlteTra.Model.Dossier
 
         public UbiList<IEtablissementTauxATHistorique> NewCollection()
         {
-            return (UbiList<IEtablissementTauxATHistorique>)base.NewCollection();
+            return (UbiList<IEtablissementTauxATHistorique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -49,7 +49,7 @@ namespace AlteTra.Model.Dossier
 		{
 			// The cast holds only because the override below always builds a
 			// UbiList<ILieuTravail>.
-			return (UbiList<ILieuTravail>)base.NewCollection();
+			return (UbiList<ILieuTravail>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -23,7 +23,7 @@ namespace AlteTra.Model.Dossier
 
         public UbiList<IOrganismeBanque> NewCollection()
         {
-            return (UbiList<IOrganismeBanque>)base.NewCollection();
+            return (UbiList<IOrganismeBanque>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -197,7 +197,7 @@ namespace AlteTra.Model.Dossier
         public UbiList<IOrganisme> NewCollection()
         {
             // This cast holds because the override below always builds a UbiList<IOrganisme>.
-            return (UbiList<IOrganisme>)base.NewCollection();
+            return (UbiList<IOrganisme>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

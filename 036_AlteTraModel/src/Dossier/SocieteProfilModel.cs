@@ -23,7 +23,7 @@ namespace AlteTra.Model.Dossier
 
         public UbiList<ISocieteProfil> NewCollection()
         {
-            return (UbiList<ISocieteProfil>)base.NewCollection();
+            return (UbiList<ISocieteProfil>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

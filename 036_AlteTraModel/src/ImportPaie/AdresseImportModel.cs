@@ -64,7 +64,7 @@ namespace AlteTra.Model.ImportPaie
         /// </summary>
         public UbiList<IAdresseImport> NewCollection()
         {
-            return (UbiList<IAdresseImport>) base.NewCollection();
+            return (UbiList<IAdresseImport>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
         public override UbiCollection NewCollection( object[] contents, UKE.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly )
         {

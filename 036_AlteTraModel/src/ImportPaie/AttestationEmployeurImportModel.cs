@@ -57,7 +57,7 @@ namespace AlteTra.Model.ImportPaie
         /// </summary>
         public UbiList<IAttestationEmployeurImport> NewCollection()
         {
-            return ((UbiList<IAttestationEmployeurImport>)(base.NewCollection()));
+            return ((UbiList<IAttestationEmployeurImport>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

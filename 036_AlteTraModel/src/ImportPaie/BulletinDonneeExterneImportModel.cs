@@ -91,7 +91,7 @@ namespace AlteTra.Model.ImportPaie
 		{
 			// The cast holds only because the overload below always builds a UbiList of
 			// IBulletinDonneeExterneImport. If the two disagree, this throws InvalidCastException.
-			return ((UbiList<IBulletinDonneeExterneImport>)(base.NewCollection()));
+			return ((UbiList<IBulletinDonneeExterneImport>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
 		}
 		
 		/// <summary>

@@ -83,7 +83,7 @@ namespace AlteTra.Model.ImportPaie
         {
             // The cast holds because the overload below always builds a UbiList of
             // IBulletinImport; a change of element type there must be made here too.
-            return (UbiList<IBulletinImport>)base.NewCollection();
+            return (UbiList<IBulletinImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace AlteTra.Model.ImportPaie
 		/// </summary>
 		public UbiList<IBulletinVariableImport> NewCollection()
 		{
-			return (UbiList<IBulletinVariableImport>)base.NewCollection();
+			return (UbiList<IBulletinVariableImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[] contents,

@@ -41,7 +41,7 @@ namespace AlteTra.Model.ImportPaie
 		/// </summary>
 		public UbiList<ICaisseAdresseImport> NewCollection() 
 		{
-			return (UbiList<ICaisseAdresseImport>)base.NewCollection();
+			return (UbiList<ICaisseAdresseImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[] contents,

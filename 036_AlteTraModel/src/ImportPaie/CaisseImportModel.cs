@@ -56,7 +56,7 @@ namespace AlteTra.Model.ImportPaie
         /// </summary>
         public UbiList<ICaisseImport> NewCollection()
         {
-            return (UbiList<ICaisseImport>) base.NewCollection();
+            return (UbiList<ICaisseImport>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
         public override UbiCollection NewCollection( object[] contents, UKE.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly )
         {

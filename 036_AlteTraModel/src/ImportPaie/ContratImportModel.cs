@@ -65,7 +65,7 @@ namespace AlteTra.Model.ImportPaie
         /// </summary>
         public UbiList<IContratImport> NewCollection()
         {
-            return ((UbiList<IContratImport>)(base.NewCollection()));
+            return ((UbiList<IContratImport>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -50,7 +50,7 @@ namespace AlteTra.Model.ImportPaie
 		}
         public UbiList<IDADSUImport> NewCollection()
         {
-            return (UbiList<IDADSUImport>) base.NewCollection();
+            return (UbiList<IDADSUImport>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
         /// <summary>
         /// Returns the IDADSUImport list type that the typed NewCollection above casts to. Both

@@ -95,7 +95,7 @@ namespace AlteTra.Model.ImportPaie
         public new UbiList<IDSIJImport> NewCollection()
         {
             // Relies on the overload below returning a UbiList of IDSIJImport.
-            return (UbiList<IDSIJImport>)base.NewCollection();
+            return (UbiList<IDSIJImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

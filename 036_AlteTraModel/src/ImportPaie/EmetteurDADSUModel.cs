@@ -37,7 +37,7 @@ namespace AlteTra.Model.ImportPaie
         /// <summary>
         /// Crée vide
         /// </summary>
-        public new UbiList<IEmetteurDADSU> NewCollection() { return (UbiList<IEmetteurDADSU>) base.NewCollection(); }
+        public new UbiList<IEmetteurDADSU> NewCollection() { return (UbiList<IEmetteurDADSU>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection(); }
 
         /// <summary>
         /// Crée la collection

@@ -56,7 +56,7 @@ namespace AlteTra.Model.ImportPaie
         public new UbiList<IEtablissementContratImport> NewCollection()
         {
             // Relies on the overload below returning a UbiList of IEtablissementContratImport.
-            return (UbiList<IEtablissementContratImport>)base.NewCollection();
+            return (UbiList<IEtablissementContratImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace AlteTra.Model.ImportPaie
         /// <summary>
         /// Crée vide
         /// </summary>
-        public new UbiList<IEtablissementDonneeExterneImport> NewCollection() { return (UbiList<IEtablissementDonneeExterneImport>) base.NewCollection(); }
+        public new UbiList<IEtablissementDonneeExterneImport> NewCollection() { return (UbiList<IEtablissementDonneeExterneImport>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection(); }
 
         /// <summary>
         /// Crée la collection

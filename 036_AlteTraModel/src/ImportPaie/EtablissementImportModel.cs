@@ -88,7 +88,7 @@ namespace AlteTra.Model.ImportPaie
         public new UbiList<IEtablissementImport> NewCollection()
         {
             // Relies on the overload below returning a UbiList of IEtablissementImport.
-            return (UbiList<IEtablissementImport>)base.NewCollection();
+            return (UbiList<IEtablissementImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace AlteTra.Model.ImportPaie
         public new UbiList<IHistoriqueImport> NewCollection()
         {
             // The cast depends on the overload below building a UbiList of IHistoriqueImport.
-            return (UbiList<IHistoriqueImport>)base.NewCollection();
+            return (UbiList<IHistoriqueImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

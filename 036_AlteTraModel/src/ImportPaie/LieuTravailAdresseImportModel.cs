@@ -40,7 +40,7 @@ namespace AlteTra.Model.ImportPaie
 		}
         public UbiList<ILieuTravailAdresseImport> NewCollection()
         {
-            return (UbiList<ILieuTravailAdresseImport>) base.NewCollection();
+            return (UbiList<ILieuTravailAdresseImport>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
         /// <summary>
         /// Must stay in step with the typed NewCollection above, whose cast expects

@@ -41,7 +41,7 @@ namespace AlteTra.Model.ImportPaie
 
 		public Valdera.Kernel.Collections.UbiList<AlteTra.Model.ImportPaie.ILieuTravailImport> NewCollection()
 		{
-			return (Valdera.Kernel.Collections.UbiList<AlteTra.Model.ImportPaie.ILieuTravailImport>)base.NewCollection();
+			return (Valdera.Kernel.Collections.UbiList<AlteTra.Model.ImportPaie.ILieuTravailImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents,
 			UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

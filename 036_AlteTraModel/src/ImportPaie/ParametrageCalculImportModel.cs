@@ -64,7 +64,7 @@ namespace AlteTra.Model.ImportPaie
         /// </summary>
         public UbiList<IParametrageCalculImport> NewCollection()
         {
-            return ((UbiList<IParametrageCalculImport>)(base.NewCollection()));
+            return ((UbiList<IParametrageCalculImport>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

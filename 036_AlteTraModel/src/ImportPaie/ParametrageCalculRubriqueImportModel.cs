@@ -92,7 +92,7 @@ namespace AlteTra.Model.ImportPaie
         /// <summary>
         /// Crée vide
         /// </summary>
-        public new UbiList<IParametrageCalculRubriqueImport> NewCollection() { return (UbiList<IParametrageCalculRubriqueImport>) base.NewCollection(); }
+        public new UbiList<IParametrageCalculRubriqueImport> NewCollection() { return (UbiList<IParametrageCalculRubriqueImport>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection(); }
 
         /// <summary>
         /// Crée la collection

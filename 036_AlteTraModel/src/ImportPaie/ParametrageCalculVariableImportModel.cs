@@ -49,7 +49,7 @@ namespace AlteTra.Model.ImportPaie
 		/// This cast holds because the overriding NewCollection below always builds a UbiList of
 		/// IParametrageCalculVariableImport.
 		/// </summary>
-		public new UbiList<IParametrageCalculVariableImport> NewCollection () { return (UbiList<IParametrageCalculVariableImport>) base.NewCollection (); }
+		public new UbiList<IParametrageCalculVariableImport> NewCollection () { return (UbiList<IParametrageCalculVariableImport>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection (); }
 		public override UbiCollection NewCollection (object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) { return new UbiList<IParametrageCalculVariableImport> (this, contents, sortExpressions, sortBits, restrictingValues, readOnly);}
 		protected override string GetDefaultRegistrationKey ()
 		{

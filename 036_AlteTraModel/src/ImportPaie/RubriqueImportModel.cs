@@ -74,7 +74,7 @@ namespace AlteTra.Model.ImportPaie
         public new UbiList<IRubriqueImport> NewCollection()
         {
             // Relies on the overload below returning a UbiList of IRubriqueImport.
-            return (UbiList<IRubriqueImport>)base.NewCollection();
+            return (UbiList<IRubriqueImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -89,7 +89,7 @@ namespace AlteTra.Model.ImportPaie
         public new UbiList<ISalarieAbsenceImport> NewCollection()
         {
             // Relies on the overload below returning a UbiList of ISalarieAbsenceImport.
-            return (UbiList<ISalarieAbsenceImport>)base.NewCollection();
+            return (UbiList<ISalarieAbsenceImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace AlteTra.Model.ImportPaie
         /// </summary>
         public UbiList<ISalarieAdresseImport> NewCollection()
         {
-            return ((UbiList<ISalarieAdresseImport>)(base.NewCollection()));
+            return ((UbiList<ISalarieAdresseImport>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -37,7 +37,7 @@ namespace AlteTra.Model.ImportPaie
 		/// </summary>
 		public UbiList<ISalarieContratImport> NewCollection()
 		{
-			return (UbiList<ISalarieContratImport>)base.NewCollection();
+			return (UbiList<ISalarieContratImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[] contents,

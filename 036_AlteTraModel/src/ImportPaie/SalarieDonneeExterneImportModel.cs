@@ -35,7 +35,7 @@ namespace AlteTra.Model.ImportPaie
 
 		public Valdera.Kernel.Collections.UbiList<AlteTra.Model.ImportPaie.ISalarieDonneeExterneImport> NewCollection()
 		{
-			return (Valdera.Kernel.Collections.UbiList<AlteTra.Model.ImportPaie.ISalarieDonneeExterneImport>)base.NewCollection();
+			return (Valdera.Kernel.Collections.UbiList<AlteTra.Model.ImportPaie.ISalarieDonneeExterneImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents,
 			UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

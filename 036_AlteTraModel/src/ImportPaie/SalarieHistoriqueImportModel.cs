@@ -56,7 +56,7 @@ namespace AlteTra.Model.ImportPaie
         public new UbiList<ISalarieHistoriqueImport> NewCollection()
         {
             // Relies on the overload below returning a UbiList of ISalarieHistoriqueImport.
-            return (UbiList<ISalarieHistoriqueImport>)base.NewCollection();
+            return (UbiList<ISalarieHistoriqueImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

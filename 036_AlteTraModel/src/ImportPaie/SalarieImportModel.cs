@@ -215,7 +215,7 @@ namespace AlteTra.Model.ImportPaie
 		public UbiList<ISalarieImport> NewCollection()
 		{
 			// The cast holds only while the contents overload returns a UbiList of ISalarieImport.
-			return (UbiList<ISalarieImport>)base.NewCollection();
+			return (UbiList<ISalarieImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 #pragma warning restore 108
 

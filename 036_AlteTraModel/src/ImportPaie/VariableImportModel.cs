@@ -60,7 +60,7 @@ namespace AlteTra.Model.ImportPaie
         public new UbiList<IVariableImport> NewCollection()
         {
             // Relies on the overload below returning a UbiList of IVariableImport.
-            return (UbiList<IVariableImport>)base.NewCollection();
+            return (UbiList<IVariableImport>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace AlteTra.Model.InfosGlobales
 
         public UbiList<IConventionCollectiveProfil> NewCollection()
         {
-            return (UbiList<IConventionCollectiveProfil>)base.NewCollection();
+            return (UbiList<IConventionCollectiveProfil>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -23,7 +23,7 @@ namespace AlteTra.Model.InfosGlobales
 
         public UbiList<IRegionProfil> NewCollection()
         {
-            return (UbiList<IRegionProfil>)base.NewCollection();
+            return (UbiList<IRegionProfil>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

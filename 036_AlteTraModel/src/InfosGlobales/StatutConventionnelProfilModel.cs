@@ -23,7 +23,7 @@ namespace AlteTra.Model.InfosGlobales
 
         public UbiList<IStatutConventionnelProfil> NewCollection()
         {
-            return (UbiList<IStatutConventionnelProfil>)base.NewCollection();
+            return (UbiList<IStatutConventionnelProfil>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -44,7 +44,7 @@ namespace AlteTra.Model.LienPaieExterne
 
         public UbiList<AlteTra.Model.LienPaieExterne.IBulletinCumulDADSUExterne> NewCollection()
         {
-            return ((UbiList<AlteTra.Model.LienPaieExterne.IBulletinCumulDADSUExterne>)(base.NewCollection()));
+            return ((UbiList<AlteTra.Model.LienPaieExterne.IBulletinCumulDADSUExterne>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
 
         /// <summary>

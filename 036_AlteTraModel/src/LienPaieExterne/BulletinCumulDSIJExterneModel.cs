@@ -32,7 +32,7 @@ namespace AlteTra.Model.LienPaieExterne
 
         public UbiList<AlteTra.Model.LienPaieExterne.IBulletinCumulDSIJExterne> NewCollection()
         {
-            return ((UbiList<AlteTra.Model.LienPaieExterne.IBulletinCumulDSIJExterne>)(base.NewCollection()));
+            return ((UbiList<AlteTra.Model.LienPaieExterne.IBulletinCumulDSIJExterne>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
 
         /// <summary>

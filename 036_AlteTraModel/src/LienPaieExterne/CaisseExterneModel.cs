@@ -69,7 +69,7 @@ namespace AlteTra.Model.LienPaieExterne
 
         public UbiList<AlteTra.Model.LienPaieExterne.ICaisseExterne> NewCollection()
         {
-            return ((UbiList<AlteTra.Model.LienPaieExterne.ICaisseExterne>)(base.NewCollection()));
+            return ((UbiList<AlteTra.Model.LienPaieExterne.ICaisseExterne>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

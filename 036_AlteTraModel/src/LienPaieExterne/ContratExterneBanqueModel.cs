@@ -90,7 +90,7 @@ namespace AlteTra.Model.LienPaieExterne
 		/// </summary>
 		public UbiList<IContratExterneBanque> NewCollection()
 		{
-			return (UbiList<IContratExterneBanque>) base.NewCollection();
+			return (UbiList<IContratExterneBanque>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[]contents, UbiExpression[]sortExpressions, int sortBits, object[]restrictingValues, bool readOnly)

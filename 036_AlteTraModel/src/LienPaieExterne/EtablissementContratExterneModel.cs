@@ -91,7 +91,7 @@ namespace AlteTra.Model.LienPaieExterne
 		/// </summary>
 		public UbiList<IEtablissementContratExterne> NewCollection()
 		{
-			return (UbiList<IEtablissementContratExterne>) base.NewCollection();
+			return (UbiList<IEtablissementContratExterne>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[]contents, UbiExpression[]sortExpressions, int sortBits, object[]restrictingValues, bool readOnly)

@@ -35,7 +35,7 @@ namespace AlteTra.Model.LienPaieExterne
         /// </summary>
         public UbiList<AlteTra.Model.LienPaieExterne.IEtablissementDonneeExterne> NewCollection()
         {
-            return ((UbiList<AlteTra.Model.LienPaieExterne.IEtablissementDonneeExterne>)(base.NewCollection()));
+            return ((UbiList<AlteTra.Model.LienPaieExterne.IEtablissementDonneeExterne>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

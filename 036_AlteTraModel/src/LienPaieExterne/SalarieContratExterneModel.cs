@@ -94,7 +94,7 @@ namespace AlteTra.Model.LienPaieExterne
 		/// </summary>
 		public UbiList<ISalarieContratExterne> NewCollection()
 		{
-			return (UbiList<ISalarieContratExterne>) base.NewCollection();
+			return (UbiList<ISalarieContratExterne>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[]contents, UbiExpression[]sortExpressions, int sortBits, object[]restrictingValues, bool readOnly)

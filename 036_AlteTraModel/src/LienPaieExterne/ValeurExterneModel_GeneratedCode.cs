@@ -134,7 +134,7 @@ namespace AlteTra.Model.LienPaieExterne
 		/// </summary>
 		public UbiList<IBulletinDonneeExterne> NewCollection()
 		{
-			return (UbiList<IBulletinDonneeExterne>)base.NewCollection();
+			return (UbiList<IBulletinDonneeExterne>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

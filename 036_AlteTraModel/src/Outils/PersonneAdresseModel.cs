@@ -59,7 +59,7 @@ namespace AlteTra.Model.Outils
         /// <summary>Create a collection having this class as apply domain.</summary>
         public Valdera.Kernel.Collections.UbiList<IPersonneAdresse> NewCollection()
         {
-            return ((Valdera.Kernel.Collections.UbiList<IPersonneAdresse>)(base.NewCollection()));
+            return ((Valdera.Kernel.Collections.UbiList<IPersonneAdresse>)(((Valdera.Kernel.Meta.UbiDomain)this).NewCollection()));
         }
         
         /// <param name="contents">Collection's initial contents.</param>

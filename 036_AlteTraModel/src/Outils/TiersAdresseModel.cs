@@ -85,7 +85,7 @@ namespace AlteTra.Model.Outils
         /// </summary>
         public UbiList<ITiersAdresse> NewCollection()
         {
-            return (UbiList<ITiersAdresse>)base.NewCollection();
+            return (UbiList<ITiersAdresse>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace AlteTra.Model.Outils
 		}
 		public Valdera.Kernel.Collections.UbiList<ITiersContact> NewCollection()
 		{
-			return (Valdera.Kernel.Collections.UbiList<ITiersContact>) base.NewCollection();
+			return (Valdera.Kernel.Collections.UbiList<ITiersContact>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{

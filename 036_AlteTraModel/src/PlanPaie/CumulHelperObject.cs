@@ -269,7 +269,7 @@ namespace AlteTra.Model.PlanPaie
 				// running total.
 				foreach (IAssociationCumulRub assoCumulRub in cumul.GetAssociationsCumulRub(false))
 				{
-					bulRubrique = bulletin.GetBulletinRubriqueByRubrique(assoCumulRub.IdRubrique);
+					bulRubrique = bulletin.Helper.GetBulletinRubriqueByRubrique(assoCumulRub.IdRubrique);
 					// A rubric absent from the payslip adds nothing rather than failing.
 					if (bulRubrique != null)
 					{

@@ -133,7 +133,7 @@ namespace AlteTra.Model.PlanPaie {
 		/// <returns>collection nouvellement créée</returns>
 		public UbiList<ICumul> NewCollection() {
 			// The cast holds because the override below always builds a UbiList<ICumul>.
-			return (UbiList<ICumul>) base.NewCollection();
+			return (UbiList<ICumul>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		/// <summary>
 		/// Crée une collection typée associée au Domaine avec les éléments et restriction de tri donnés.

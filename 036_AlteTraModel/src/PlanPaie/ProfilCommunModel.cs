@@ -35,7 +35,7 @@ namespace AlteTra.Model.PlanPaie
         {
             // The cast holds only because the override below always builds a
             // UbiList<IProfilCommun>; change both together.
-            return (UbiList<IProfilCommun>) base.NewCollection();
+            return (UbiList<IProfilCommun>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

@@ -229,7 +229,7 @@ namespace AlteTra.Model.PlanPaie {
 			if (bulletin == null)
 				return;
 
-			var brm = bulletin.GetBulletinRubriqueByRubrique(rubriqueReelle.IdRubrique);
+			var brm = bulletin.Helper.GetBulletinRubriqueByRubrique(rubriqueReelle.IdRubrique);
 			if (brm == null)
 				return;
 

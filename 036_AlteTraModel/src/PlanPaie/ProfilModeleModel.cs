@@ -61,7 +61,7 @@ namespace AlteTra.Model.PlanPaie {
 		/// </summary>
 		/// <returns>collection nouvellement créée</returns>
 		public UbiList<IProfilModele> NewCollection() {
-			return (UbiList<IProfilModele>) base.NewCollection();
+			return (UbiList<IProfilModele>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		/// <summary>
 		/// Crée une collection typée associée au Domaine avec les éléments et restriction de tri donnés.

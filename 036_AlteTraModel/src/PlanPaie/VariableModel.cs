@@ -235,7 +235,7 @@ namespace AlteTra.Model.PlanPaie {
 		/// </summary>
 		/// <returns>collection nouvellement créée</returns>
 		public UbiList<IVariable> NewCollection() {
-			return (UbiList<IVariable>) base.NewCollection();
+			return (UbiList<IVariable>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
 		}
 		/// <summary>
 		/// Crée une collection typée associée au Domaine avec les éléments et restriction de tri donnés.

@@ -38,7 +38,7 @@ namespace AlteTra.Model.Salaries
         }
 
         public new UbiList<ISalarieBanque> NewCollection() {
-			return (UbiList<ISalarieBanque>) base.NewCollection();		}
+			return (UbiList<ISalarieBanque>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();		}
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, Int32 sortBits, object[] restrictingValues, bool readOnly) {
 			return new UbiList<ISalarieBanque>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);		}

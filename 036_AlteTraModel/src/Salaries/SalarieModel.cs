@@ -247,7 +247,7 @@ namespace AlteTra.Model.Salaries
         /// </summary>
         new public UbiList<ISalarie> NewCollection()
         {
-            return (UbiList<ISalarie>)base.NewCollection();
+            return (UbiList<ISalarie>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>

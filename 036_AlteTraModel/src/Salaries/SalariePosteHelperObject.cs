@@ -369,7 +369,7 @@ namespace AlteTra.Model.Salaries
                 {
                     if (!uniquementValide || b.EstValide())
                     {
-                        IBulletinRubrique bulletinRubrique = b.GetBulletinRubriqueByRubrique(rubrique.InstanceId);
+                        IBulletinRubrique bulletinRubrique = b.Helper.GetBulletinRubriqueByRubrique(rubrique.InstanceId);
                         if (bulletinRubrique != null)
                         {
                             if (element == ElementEnum.Base)
@@ -689,7 +689,7 @@ namespace AlteTra.Model.Salaries
         /// </summary>
         private bool _testPresenceRubrique(IBulletin bulletin, IRubrique presenceRubrique)
         {
-            return (presenceRubrique == null || bulletin.GetBulletinRubriqueByRubrique(presenceRubrique.InstanceId) != null);
+            return (presenceRubrique == null || bulletin.Helper.GetBulletinRubriqueByRubrique(presenceRubrique.InstanceId) != null);
         }
 
         /// <summary>
@@ -1187,7 +1187,7 @@ namespace AlteTra.Model.Salaries
         }
 
         public UbiList<ISalarieCompteurPeriodesDto> CompteurPeriode(ICompteur compteur, IBulletin bulletinDemandeur, bool enReprise,
-            int nbPeriodesDemandees, UbiDate dateRegularisation, bool avecBrut)
+            int nbPeriodesDemandees, UbiDate dateRegularisation = null, bool avecBrut = false)
         {
             return getCompteurPeriode(compteur, bulletinDemandeur, enReprise, nbPeriodesDemandees, dateRegularisation, true, avecBrut);
         }

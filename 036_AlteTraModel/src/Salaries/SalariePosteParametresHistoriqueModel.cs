@@ -60,7 +60,7 @@ namespace AlteTra.Model.Salaries
         {
             // The cast depends on the overload below returning a UbiList of
             // ISalariePosteParametresHistorique.
-            return (UbiList<ISalariePosteParametresHistorique>)base.NewCollection();
+            return (UbiList<ISalariePosteParametresHistorique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
         #endregion
 

@@ -56,7 +56,7 @@ namespace AlteTra.Model.Salaries
         /// ISalariePosteProfil.
         /// </summary>
         public new UbiList<ISalariePosteProfil> NewCollection() {
-			return (UbiList<ISalariePosteProfil>) base.NewCollection();		}
+			return (UbiList<ISalariePosteProfil>) ((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();		}
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, Int32 sortBits, object[] restrictingValues, bool readOnly) {
 			return new UbiList<ISalariePosteProfil>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);		}

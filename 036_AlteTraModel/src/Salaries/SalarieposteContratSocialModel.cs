@@ -86,7 +86,7 @@ namespace AlteTra.Model.Salaries
         }
 
         public new UbiList<ISalariePosteContratSocial> NewCollection() {
-            return (UbiList<ISalariePosteContratSocial>)base.NewCollection();
+            return (UbiList<ISalariePosteContratSocial>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace AlteTra.Model.Salaries
         }
 
         public new UbiList<ISalariePosteContratSocialHistorique> NewCollection() {
-            return (UbiList<ISalariePosteContratSocialHistorique>)base.NewCollection();
+            return (UbiList<ISalariePosteContratSocialHistorique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
         }
 
         public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {

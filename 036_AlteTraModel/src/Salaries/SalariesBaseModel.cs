@@ -111,7 +111,7 @@ namespace AlteTra.Model.Salaries
     /// </summary>
     public UbiList<ISalariePosteParametres> NewCollection()
     {
-      return (UbiList<ISalariePosteParametres>)base.NewCollection();
+      return (UbiList<ISalariePosteParametres>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
@@ -233,7 +233,7 @@ namespace AlteTra.Model.Salaries
 
     public UbiList<ISalarieHistorique> NewCollection()
     {
-      return (UbiList<ISalarieHistorique>)base.NewCollection();
+      return (UbiList<ISalarieHistorique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
@@ -298,7 +298,7 @@ namespace AlteTra.Model.Salaries
 
     public UbiList<ISalariePosteHistorique> NewCollection()
     {
-      return (UbiList<ISalariePosteHistorique>)base.NewCollection();
+      return (UbiList<ISalariePosteHistorique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
@@ -363,7 +363,7 @@ namespace AlteTra.Model.Salaries
 
     public UbiList<ISalarieAdresseHistorique> NewCollection()
     {
-      return (UbiList<ISalarieAdresseHistorique>)base.NewCollection();
+      return (UbiList<ISalarieAdresseHistorique>)((Valdera.Kernel.Meta.UbiDomain)this).NewCollection();
     }
 
     public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)

@@ -1,0 +1,30 @@
+using System;
+using System.Diagnostics;
+using Valdera.Kernel.Core;
+
+namespace AlteTra.Model.Main
+{
+	/// <summary>
+	/// Journal d'utilisation d'une fonction : une ligne à son début et une ligne, avec la durée, à sa fin.
+	/// </summary>
+	public class PaieLogUtilisation : PaieLog, IDisposable
+	{
+		internal const string Tabulation = "\t";
+
+		private readonly string _fonction;
+		private readonly string _origine;
+		private readonly Stopwatch _duree = Stopwatch.StartNew();
+
+		public PaieLogUtilisation(string fonction, string origine)
+		{
+			_fonction = fonction;
+			_origine = origine;
+			UbiLog.DataLog(nameof(PaieLogUtilisation), fonction + Tabulation + origine);
+		}
+
+		public void Dispose()
+		{
+			UbiLog.DataLog(nameof(PaieLogUtilisation), _fonction + Tabulation + _origine + Tabulation + _duree.ElapsedMilliseconds + " ms");
+		}
+	}
+}
