@@ -3,7 +3,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 	/// <summary>
 	/// Présente des méthodes pratiques pour convertir des valeurs décimales en String et vice-versa
 	/// </summary>
-	public abstract class DADSUDecimalHelper
+	public static class DADSUDecimalHelper
     {
 		/// <summary>
 		/// Convertit un decimal en String
@@ -21,7 +21,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         /// <param name="decimalValue">valeur</param>
         /// <param name="nbDecimales">nbDecimales</param>
 		/// <returns>une représentation du decimal en String</returns>
-		public static string DecimalToString(decimal decimalValue, int nbDecimales)
+		public static string DecimalToString(this decimal decimalValue, int nbDecimales)
 		{
 			// With nbDecimales 0 or less the amount is rounded but printed with the current
 			// culture's default format, not the declaration culture.
@@ -64,7 +64,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 		/// </summary>
         /// <param name="decimalString">valeur</param>
 		/// <returns>une représentation du String en decimal nullable</returns>
-		public static decimal? StringToNullableDecimal(string decimalString)
+		public static decimal? StringToNullableDecimal(this string decimalString)
 		{
 			// The declaration culture is tried first so its separator takes priority; the current
 			// culture is only a fallback for text typed locally.
@@ -87,7 +87,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 		/// </summary>
         /// <param name="decimalString">valeur</param>
 		/// <returns>une représentation du String en decimal</returns>
-		public static decimal StringToDecimal(string decimalString)
+		public static decimal StringToDecimal(this string decimalString)
 		{
 			// Unparsable, null or empty text yields 0, so a bad value cannot be told apart from a
 			// real zero here.

@@ -2133,7 +2133,7 @@ namespace AlteTra.Model.Main
 		/// <summary>
 		/// Passer en argument les deux peoperties que l'on souhaiterait comparer
 		/// </summary>
-		public static int CompareNullableProperty(IComparable prop1, IComparable prop2)
+		public static int CompareNullableProperty(this IComparable prop1, IComparable prop2)
 		{
 			// Null sorts before any value.
 			if (prop1 == null && prop2 == null)

@@ -18,7 +18,7 @@ namespace AlteTra.Model.Main
     {
         public static bool IsDebug => false;
 
-        public static String GetLabelFromEnum(Enum value)
+        public static String GetLabelFromEnum(this Enum value)
         {
             return Domain.GetEnumLabel(value);
         }

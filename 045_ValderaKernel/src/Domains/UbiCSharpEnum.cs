@@ -51,6 +51,8 @@ namespace Valdera.Kernel.Domains
 			return domain != null ? domain : null;
 		}
 
+		public static string GetEnumLabel(this Enum enumeration) => Domain.GetEnumLabel(enumeration);
+
 		public static string GetLocalizedLabel(object enumMember)
 		{
 			return GetLocalizedLabel(enumMember, null);
