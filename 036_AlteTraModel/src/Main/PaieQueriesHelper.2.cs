@@ -289,7 +289,7 @@ namespace AlteTra.Model.Main
         /// Addresses are linked by IdTiers, which holds the beneficiary's InstanceId. When there
         /// are several addresses, only the first is returned.
         /// </summary>
-        public static ITiersAdresse GetBeneficiaireDADSUAdresse(IBeneficiaireDADSU beneficiaireDADSU, IPaieMainManager mainManager)
+        public static ITiersAdresse GetBeneficiaireDADSUAdresse(this IBeneficiaireDADSU beneficiaireDADSU, IPaieMainManager mainManager)
         {
             return (ITiersAdresse)mainManager.GetFirstQuery(CstTiersAdresse.InstanceName, WhereEqualGuid(CstTiersAdresse.IdTiers, beneficiaireDADSU.InstanceId));
         }

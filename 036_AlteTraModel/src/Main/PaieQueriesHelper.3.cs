@@ -221,7 +221,7 @@ namespace AlteTra.Model.Main {
         /// Renvoie toutes les instances Etablissement, triées par code.
         /// </summary>
         /// <returns>les instances Etablissement: Etablissement</returns>
-        public static UbiList<IEtablissement> GetAllEtablissements(IPaieMainManager mainManager)
+        public static UbiList<IEtablissement> GetAllEtablissements(this IPaieMainManager mainManager)
         {
             // The order argument sorts by establishment code.
             return mainManager.GetAllQuery<IEtablissement>(CstEtablissement.InstanceName, order: CstEtablissement.Code);

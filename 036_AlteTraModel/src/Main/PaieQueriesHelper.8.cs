@@ -212,12 +212,12 @@ namespace AlteTra.Model.Main
         /// <summary>
         /// Counts every row of the entity's table, with no filter.
         /// </summary>
-        public static int GetSalariesCount(IPaieMainManager mainManager)
+        public static int GetSalariesCount(this IPaieMainManager mainManager)
         {
             return mainManager.GetRowCount(PaieModel.Instance.SalariesModel.SalarieModel);
         }
 
-        public static int GetEtablissementsCount(IPaieMainManager mainManager)
+        public static int GetEtablissementsCount(this IPaieMainManager mainManager)
         {
             return mainManager.GetRowCount(PaieModel.Instance.DossierModel.EtablissementModel);
         }

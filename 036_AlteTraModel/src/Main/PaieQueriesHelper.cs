@@ -95,7 +95,7 @@ namespace AlteTra.Model.Main
         /// </summary>
         /// <param name="mainManager">MainManager paie.</param>
         /// <returns>la liste des salaries.</returns>
-        public static UbiList<ISalarie> GetAllSalaries(IPaieMainManager mainManager)
+        public static UbiList<ISalarie> GetAllSalaries(this IPaieMainManager mainManager)
         {
             // All salaries are returned sorted by code.
             return mainManager.GetAllQuery<ISalarie>(CstSalarie.InstanceName, null, null, CstSalarie.Code);
@@ -107,7 +107,7 @@ namespace AlteTra.Model.Main
         /// <param name="idSalarie">Id du salarié voulu.</param>
         /// <param name="mainManager">Main manager paie</param>
         /// <returns>Le salarié identifié avec l'id passé en paramètre.</returns>
-        public static ISalarie GetSalarie(Guid idSalarie, IPaieMainManager mainManager)
+        public static ISalarie GetSalarie(this Guid idSalarie, IPaieMainManager mainManager)
         {
             return (ISalarie)mainManager.GetFirstQuery(CstSalarie.InstanceName, WhereEqualGuid("InstanceId", idSalarie), null, null);
         }
@@ -129,7 +129,7 @@ namespace AlteTra.Model.Main
         /// <param name="salarie">Objet salarie</param>
         /// <param name="mainManager">Main manager paie</param>
         /// <returns>Le poste du salarié passé en paramètre.</returns>
-        public static ISalariePoste GetSalariePoste(ISalarie salarie, IPaieMainManager mainManager)
+        public static ISalariePoste GetSalariePoste(this ISalarie salarie, IPaieMainManager mainManager)
         {
             // Only the first matching position is returned, even if the salary has several.
             return (ISalariePoste)mainManager.GetFirstQuery(CstSalariePoste.InstanceName, WhereEqualGuid(CstSalariePoste.IdSalarie, salarie.InstanceId), null, null);
@@ -196,7 +196,7 @@ namespace AlteTra.Model.Main
         /// <param name="salarie">Objet Salarie</param>
         /// <param name="mainManager">Main manager paie</param>
         /// <returns>Le salarié découpé les périodes de cotisations du salarié passé en paramètre.</returns>
-        public static ISalarieDADSU GetSalarieDADSU(ISalarie salarie, IPaieMainManager mainManager)
+        public static ISalarieDADSU GetSalarieDADSU(this ISalarie salarie, IPaieMainManager mainManager)
         {
             return (ISalarieDADSU)mainManager.GetFirstQuery(CstSalarieDADSU.InstanceName, WhereEqualGuid(CstSalarieDADSU.IdSalarie, salarie.InstanceId), null, null);
         }
@@ -214,7 +214,7 @@ namespace AlteTra.Model.Main
         /// <summary>
         /// Renvoi la liste des historiques d'un poste salarié
         /// </summary>
-        public static UbiList<ISalariePosteHistorique> GetSalariePosteHistoriques(ISalariePoste salariePoste, IPaieMainManager mainManager)
+        public static UbiList<ISalariePosteHistorique> GetSalariePosteHistoriques(this ISalariePoste salariePoste, IPaieMainManager mainManager)
         {
             return mainManager.GetAllQuery<ISalariePosteHistorique>(CstSalariePosteHistorique.InstanceName, WhereEqualGuid(CstSalariePosteHistorique.IdObjetPaie, salariePoste.InstanceId), null, CstSalariePosteHistorique.DateFinValidite);
         }
@@ -222,7 +222,7 @@ namespace AlteTra.Model.Main
         /// <summary>
         /// Renvoi la liste des historiques d'un poste salarié
         /// </summary>
-        public static UbiList<ISalariePosteHistorique> GetSalariePosteHistoriques(ISalariePoste salariePoste, IPaieMainManager mainManager, string[] proprietes)
+        public static UbiList<ISalariePosteHistorique> GetSalariePosteHistoriques(this ISalariePoste salariePoste, IPaieMainManager mainManager, string[] proprietes)
         {
             string whereStatement = WhereEqualGuid(CstSalariePosteHistorique.IdObjetPaie, salariePoste.InstanceId);
             // A null or empty property array leaves only the id condition, so every history row of
@@ -259,7 +259,7 @@ namespace AlteTra.Model.Main
         /// <summary>
         /// Renvoi la liste des historiques d'un poste salarié CICE
         /// </summary>
-        public static UbiList<ISalariePosteCICEHistorique> GetSalariePosteCICEHistoriques(ISalariePosteCICE salariePosteCICE, IPaieMainManager mainManager)
+        public static UbiList<ISalariePosteCICEHistorique> GetSalariePosteCICEHistoriques(this ISalariePosteCICE salariePosteCICE, IPaieMainManager mainManager)
         {
             return mainManager.GetAllQuery<ISalariePosteCICEHistorique>(CstSalariePosteCICEHistorique.InstanceName, WhereEqualGuid(CstSalariePosteCICEHistorique.IdObjetPaie, salariePosteCICE.InstanceId), null, CstSalariePosteCICEHistorique.DateFinValidite);
         }
@@ -291,7 +291,7 @@ namespace AlteTra.Model.Main
         /// <summary>
         /// Renvoi le CICE d'un poste salarié
         /// </summary>
-        public static ISalariePosteCICE GetSalariePosteCICE(ISalariePoste salariePoste, IPaieMainManager mainManager)
+        public static ISalariePosteCICE GetSalariePosteCICE(this ISalariePoste salariePoste, IPaieMainManager mainManager)
         {
             return (ISalariePosteCICE)mainManager.GetFirstQuery(CstSalariePosteCICE.InstanceName, WhereEqualGuid(CstSalariePosteCICE.IdSalariePoste, salariePoste.InstanceId), null, null);
         }
