@@ -123,7 +123,7 @@ namespace AlteTra.Model.Declarations
 				 , string idContrat
 				 , DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques
 				 , DeclarationsHelper.ListeBulletinsVariables bulletinsVariables
-				 , UbiDate periodeRegularisation );
+				 , UbiDate periodeRegularisation = null );
 
 		decimal CalculeValeur( ISalarie salarie
 				 , ISalariePoste salariePoste
@@ -134,7 +134,7 @@ namespace AlteTra.Model.Declarations
 				 , bool bulletinsCouvrentPeriode
 				 , DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques
 				 , DeclarationsHelper.ListeBulletinsVariables bulletinsVariables
-				 , UbiDate periodeRegularisation );
+				 , UbiDate periodeRegularisation = null );
 
 		decimal CalculeValeur( ISalarie salarie
 				 , ISalariePoste salariePoste
@@ -146,7 +146,7 @@ namespace AlteTra.Model.Declarations
 				 , bool bulletinsCouvrentPeriode
 				 , DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques
 				 , DeclarationsHelper.ListeBulletinsVariables bulletinsVariables
-				 , UbiDate periodeRegularisation );
+				 , UbiDate periodeRegularisation = null );
 
 		decimal CalculeValeur( ISalarie salarie
 				 , ISalariePoste salariePoste
@@ -159,7 +159,7 @@ namespace AlteTra.Model.Declarations
 				 , DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques
 				 , DeclarationsHelper.ListeBulletinsVariables bulletinsVariables
 				 , String filtres
-				 , UbiDate periodeRegularisation );
+				 , UbiDate periodeRegularisation = null );
 
 		decimal CalculeValeur( ISalarie salarie
 				 , ISalariePoste salariePoste
@@ -173,7 +173,7 @@ namespace AlteTra.Model.Declarations
 				 , DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques
 				 , DeclarationsHelper.ListeBulletinsVariables bulletinsVariables
 				 , String filtres
-				 , UbiDate periodeRegularisation );
+				 , UbiDate periodeRegularisation = null );
 
 		/// <summary>
 		/// Returns the pay-item elements with their computed values for a job position and date

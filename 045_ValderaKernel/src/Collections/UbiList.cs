@@ -43,6 +43,11 @@ namespace Valdera.Kernel.Collections
     /// <summary>
     /// The element domain comes from typeof(T). The list starts empty, unsorted and writable.
     /// </summary>
+    /// <summary>
+    /// A list with the same elements, for callers that work on lists.
+    /// </summary>
+    public static implicit operator List<T>(UbiList<T> list) => list == null ? null : new List<T>(list);
+
     public UbiList()
       : base(UbiDomain.ForType(typeof(T)), (object[])null, UbiExpression.EmptyArray, 0, (object[])null, false)
     {

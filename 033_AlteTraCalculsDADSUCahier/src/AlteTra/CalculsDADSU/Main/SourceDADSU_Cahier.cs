@@ -36,7 +36,6 @@ namespace AlteTra.CalculsDADSU.Main
         PériodesActivité = SalariePeriodeActivite,
         PeriodeInactivite = SalariePeriodeInactivite,
         S10G01XXA001 = Emetteur,
-        EmetteurBase = Emetteur,
         S20G01XXA002 = Declaration,
         DADSU = Declaration,
         S30G01XXA003 = Salarie,
@@ -116,5 +115,6 @@ namespace AlteTra.CalculsDADSU.Main
         EnvoiVehiculeTest = 83,
         Vehicule = 84,
         ChampsTest = 85,
+        EmetteurBase = 86,
     }
 }

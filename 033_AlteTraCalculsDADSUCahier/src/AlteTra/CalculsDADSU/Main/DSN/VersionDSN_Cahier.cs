@@ -69,7 +69,7 @@ namespace AlteTra.CalculsDADSU.Main.DSN
         /// P26V01 (Année 2020 - DSN Phase 3) Validation fin juin
         /// </summary>
         P26V01 = 12,
-        DSN = PHASE1V1,
+        DSN = P02V01,
         P01 = PHASE1V1,
         V01 = PHASE1V1,
         DSNP2 = P02V01,
