@@ -38,6 +38,11 @@ public static class CoalaString
 	/// <summary>
 	/// Position of the first c, or 0.
 	/// </summary>
+	public static int IndexOf(string aString, int c)
+	{
+		return IndexOf(aString, (char)c);
+	}
+
 	public static int IndexOf(string aString, char c)
 	{
 		return aString.IndexOf(c) + 1;

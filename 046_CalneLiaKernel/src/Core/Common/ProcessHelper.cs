@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
-using System.Runtime.InteropServices.ComTypes;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.IO;
 using CalneLia.Kernel.InteropServices;

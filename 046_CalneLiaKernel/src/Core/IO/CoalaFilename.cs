@@ -47,6 +47,14 @@ public class CoalaFilename
 		}
 	}
 
+	/// <summary>
+	/// The last part of the path: the name of the file or folder.
+	/// </summary>
+	public string Tail()
+	{
+		return Path.GetFileName(name.TrimEnd('\\', '/').Replace('\\', Path.DirectorySeparatorChar));
+	}
+
 	public string AsString()
 	{
 		return name;

@@ -60,6 +60,15 @@ namespace CalneLia.Kernel.Database.Sos
             return new ReferenceEs(this);
         }
 
+        /// <summary>
+        /// Writes the changes of the object in the store: the store being kept in memory, the
+        /// object is no longer changed.
+        /// </summary>
+        public virtual void Commit()
+        {
+            modifie = false;
+        }
+
         public virtual void Touch()
         {
             modifie = true;

@@ -34,8 +34,18 @@ namespace CalneLia.Kernel.Gui.Dialog
         /// </summary>
         public static bool ChoiceYesNo_(string message, string title = null, bool defaultYes = true)
         {
-            return MessageBox.Show(message, title ?? DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question,
-                defaultYes ? MessageBoxDefaultButton.Button1 : MessageBoxDefaultButton.Button2) == DialogResult.Yes;
+            return ChoiceYesNo_(message, title, defaultYes, null);
+        }
+
+        /// <summary>
+        /// As ChoiceYesNo_, the box shown over the owner window when one is given.
+        /// </summary>
+        public static bool ChoiceYesNo_(string message, string title, bool defaultYes, IWin32Window owner)
+        {
+            MessageBoxDefaultButton defaultButton = defaultYes ? MessageBoxDefaultButton.Button1 : MessageBoxDefaultButton.Button2;
+            return (owner == null
+                ? MessageBox.Show(message, title ?? DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, defaultButton)
+                : MessageBox.Show(owner, message, title ?? DefaultTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question, defaultButton)) == DialogResult.Yes;
         }
 
         public static DialogResult ChoiceYesNoCancel(string message, string title = null)

@@ -171,6 +171,15 @@ namespace CalneLia.Kernel.Model.Common
                 Touch();
         }
 
+        /// <summary>
+        /// Sets a text value from the date on (the currency is for amounts); "jusque" int.MinValue
+        /// gives the value no end date, the only use made of it.
+        /// </summary>
+        public virtual void SetValueFor_devise_withString_type_date_touch_jusque_(string symbol, CoalaCurrency devise, string value, int type, int date, bool touch, int jusque)
+        {
+            SetValueFor_withId_type_date_noFuture_touch_(symbol, value, type, date, false, touch);
+        }
+
         public virtual void SetValueFor_withLong_type_date_noFuture_touch_(string symbol, int value, int type, int date, bool noFuture, bool touch)
         {
             SetValueFor_withId_type_date_noFuture_touch_(symbol, value, type, date, noFuture, touch);

@@ -81,6 +81,22 @@ namespace CalneLia.Kernel.Model.Dossier
             return System.IO.Path.Combine(Site.SiteCoala.siteCoalaClass._LeSite().Repertoire, "dossiers", Code, nom);
         }
 
+        /// <summary>
+        /// Id of the contact of the dossier in the contacts ("idContact" value).
+        /// </summary>
+        public string GetContactId()
+        {
+            return GetValueIdFor_date_("idContact", CoalaDateTime.Aujourdhui()) as string;
+        }
+
+        /// <summary>
+        /// Reads the contacts of the dossier again from the contacts service at their next use.
+        /// </summary>
+        public void ReloadContacts()
+        {
+            Valeurs?.Remove("contacts");
+        }
+
         private ComptabiliteGenerale comptabilite;
         private Paye2 paye2;
 

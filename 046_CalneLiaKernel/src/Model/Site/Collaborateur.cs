@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using CalneLia.Core.Model.Site;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Model.Dossier;
@@ -10,7 +11,7 @@ namespace CalneLia.Kernel.Model.Site
     /// <summary>
     /// A collaborator of the practice, who signs in to the site.
     /// </summary>
-    public class Collaborateur : ObjetLangageGOO
+    public class Collaborateur : ObjetLangageGOO, ICollaborator
     {
         public static CollaborateurClass collaborateurClass = new CollaborateurClass();
 
@@ -18,10 +19,12 @@ namespace CalneLia.Kernel.Model.Site
 
         public Collaborateur()
         {
+            InitValeurs();
         }
 
         public Collaborateur(string nom, string motDePasse)
         {
+            InitValeurs();
             Nom = nom;
             this.motDePasse = motDePasse;
         }
@@ -36,6 +39,50 @@ namespace CalneLia.Kernel.Model.Site
         public string MotDePasse()
         {
             return motDePasse;
+        }
+
+        /// <summary>
+        /// The billing entity (practice) the collaborator belongs to.
+        /// </summary>
+        public EntiteDeFacturation _Cabinet { get; set; }
+
+        public string Name
+        {
+            get { return Nom; }
+        }
+
+        public string Profile
+        {
+            get { return Profil(); }
+        }
+
+        public string Entity
+        {
+            get { return _Cabinet?.Nom; }
+        }
+
+        /// <summary>
+        /// True for an administrator of the site ("estAdministrateur" value 1).
+        /// </summary>
+        public bool IsAdministrator
+        {
+            get { return GetValueLongFor_date_("estAdministrateur", CoalaDateTime.Aujourdhui()) == 1; }
+        }
+
+        /// <summary>
+        /// True when the collaborator may no longer sign in ("estBloque" value 1).
+        /// </summary>
+        public bool IsBlocked
+        {
+            get { return GetValueLongFor_date_("estBloque", CoalaDateTime.Aujourdhui()) == 1; }
+        }
+
+        /// <summary>
+        /// Gives the collaborator the profile of that name.
+        /// </summary>
+        public void Profil_(string nomProfil)
+        {
+            SetValueFor_withId_type_date_noFuture_touch_("profil", nomProfil, 0, CoalaDateTime.Aujourdhui(), false, true);
         }
 
         /// <summary>

@@ -22,6 +22,20 @@ namespace CalneLia.Kernel.Model.Site
         {
             return Nom;
         }
+
+        /// <summary>
+        /// A new collaborator of that name in the entity, added to the site; null when the site
+        /// already has a collaborator of that name.
+        /// </summary>
+        public Collaborateur AjouterCollaborateurDeNom_(string nom)
+        {
+            SiteCoala site = SiteCoala.siteCoalaClass._LeSite();
+            if (site.CollaborateurDeNom_(nom) != null)
+                return null;
+            Collaborateur collaborateur = new Collaborateur(nom, null) { _Cabinet = this };
+            site.AjouterCollaborateur_(collaborateur);
+            return collaborateur;
+        }
     }
 
     public class EntiteDeFacturationClass : Dossier.DossierClass

@@ -47,6 +47,15 @@ namespace CalneLia.Kernel.Model.Site
 
     public class ProfilUtilisateurClass : ObjetLangageGOOClass
     {
+        /// <summary>
+        /// The profile given when none is named: the site's "Défaut" profile, one with no right
+        /// while the site has none.
+        /// </summary>
+        public ProfilUtilisateur _Defaut()
+        {
+            return SiteCoala.siteCoalaClass._LeSite().ProfilDeNom_("Défaut") ?? new ProfilUtilisateur("Défaut");
+        }
+
         public override object NewInstance()
         {
             return new ProfilUtilisateur(null);

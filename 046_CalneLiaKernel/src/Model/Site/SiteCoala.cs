@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CalneLia.Kernel.CoalaScript;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
@@ -46,7 +47,7 @@ namespace CalneLia.Kernel.Model.Site
         /// <summary>
         /// The billing entities (practices) of the site.
         /// </summary>
-        public CoalaCollection Cabinets { get; } = new CoalaCollection();
+        public List<EntiteDeFacturation> Cabinets { get; } = new List<EntiteDeFacturation>();
 
         /// <summary>
         /// True for a site of the EVTEDOR edition.
@@ -69,6 +70,14 @@ namespace CalneLia.Kernel.Model.Site
         public void AjouterClasse_(GroupeDeClasses groupe)
         {
             classes.AtPut(groupe.Nom, groupe);
+        }
+
+        /// <summary>
+        /// Adds a collaborator to the site.
+        /// </summary>
+        public void AjouterCollaborateur_(Collaborateur collaborateur)
+        {
+            collaborateurs.Add(collaborateur);
         }
 
         public CoalaCollection ListeCollaborateurs()
@@ -130,7 +139,7 @@ namespace CalneLia.Kernel.Model.Site
         /// <summary>
         /// The groups of dossiers of the site.
         /// </summary>
-        public CoalaCollection GroupesDossiers { get; } = new CoalaCollection();
+        public List<GroupeDeDossiers> GroupesDossiers { get; } = new List<GroupeDeDossiers>();
 
         /// <summary>
         /// The profile of that name, null when none.
@@ -143,6 +152,26 @@ namespace CalneLia.Kernel.Model.Site
                     return p;
             }
             return null;
+        }
+
+        private Site site;
+
+        /// <summary>
+        /// The record of the site in its store; made when asked to, else null while there is none.
+        /// </summary>
+        public Site GetSite(bool createIfDoesNotExist)
+        {
+            if (site == null && createIfDoesNotExist)
+                site = new Site();
+            return site;
+        }
+
+        /// <summary>
+        /// The file locked while the practice's link with Sage for Accountants is being changed.
+        /// </summary>
+        public string GetSfaLockFilePath()
+        {
+            return System.IO.Path.Combine(Repertoire, "local", "sfa.lock");
         }
 
         public CoalaCollection Profils()
