@@ -175,7 +175,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// the lines are restricted to the payslip keys, then to the current organism and to the
         /// included or excluded contracts and funds.
         /// </summary>
-        internal ListeBulletinsRubriques BulletinsRubriquesPourRubrique(DSNRubriqueDonneePaie rubrique, List<KeyBulletin> keysBulletins, string natureGroupe, string natureGroupeParent)
+        internal ListeBulletinsRubriques BulletinsRubriquesPourRubrique(DSNRubriqueDonneePaie rubrique, List<KeyBulletin> keysBulletins, string natureGroupe = null, string natureGroupeParent = null)
         {
             if (BulletinsRubriquesEnCours == null)
             {

@@ -54,6 +54,11 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             /// </summary>
             public bool DonneesMemoire;
 
+            /// <summary>
+            /// Message dont les rubriques sont envoyées.
+            /// </summary>
+            public MessageDADSU_Cahier Message = MessageDADSU_Cahier.Complete;
+
             public string GetFluxDonneesMemoire()
             {
                 return SbFlux.ToString();
@@ -106,7 +111,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// <summary>
         /// Changement daté de la valeur d'une donnée (nom de la donnée DSN et valeur avant le changement).
         /// </summary>
-        protected struct ChangementDonnee
+        public struct ChangementDonnee
         {
             internal readonly DateTime date;
             internal readonly string nom;
