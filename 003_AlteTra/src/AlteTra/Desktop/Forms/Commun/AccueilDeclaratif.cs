@@ -8,7 +8,7 @@ namespace AlteTra.Desktop.Forms.Commun
 	/// Home page holding the DADSU and Dossier menu items. It is the start page when the
 	/// declaration setting is Toutes.
 	/// </summary>
-	internal class AccueilDeclaratif : Paie.Desktop.Forms.Tools.MenuForm
+	internal class AccueilDeclaratif : AlteTra.Desktop.Forms.Tools.MenuForm
 	{
 		/// <summary>
 		/// Chains to the public constructor with no owner view. Being private, it leaves outside
@@ -91,8 +91,8 @@ namespace AlteTra.Desktop.Forms.Commun
 
 		#endregion
 
-		private Paie.Desktop.Forms.DADSU.MenuItems.DADSU_MenuItem menuItemDADSU;
-		private Paie.Desktop.Forms.Dossier.MenuItems.Dossier_MenuItem menuItemDossier;
+		private AlteTra.Desktop.Forms.DADSU.MenuItems.DADSU_MenuItem menuItemDADSU;
+		private AlteTra.Desktop.Forms.Dossier.MenuItems.Dossier_MenuItem menuItemDossier;
 		private IContainer components;
 	}
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using AlteTra.Desktop.Forms.DADSU.MenuItems;
 using AlteTra.Desktop.Forms.DSN.MenuItems;
+using AlteTra.Desktop.Forms.Dossier.MenuItems;
 
 namespace AlteTra.Desktop.Forms.DADSU
 {

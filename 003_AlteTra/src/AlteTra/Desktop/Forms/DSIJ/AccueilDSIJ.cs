@@ -1,4 +1,5 @@
 using AlteTra.Desktop.Forms.DSIJ.MenuItems;
+using AlteTra.Desktop.Forms.Dossier.MenuItems;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Main;
 using System;

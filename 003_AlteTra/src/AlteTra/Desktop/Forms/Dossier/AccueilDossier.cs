@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Forms.Dossier.MenuItems;
 using AlteTra.Desktop.Forms.Tools.Controls;
 
 
