@@ -149,12 +149,16 @@ namespace Valdera.Kernel.Meta
 
       public UbiMainManager GetMainManager(Type mainMngType, UbiBaseObject instance)
       {
-        SbfBaseMainManager owner = instance as SbfBaseMainManager ?? instance?.MainManager as SbfBaseMainManager;
+        // The instance's own context gives its main manager (its MainManager property may ask
+        // this service); the type asked may be an interface of the manager.
+        SbfBaseMainManager owner = instance as SbfBaseMainManager ?? instance?.Context.DefaultMainManager as SbfBaseMainManager;
+        if (owner != null && mainMngType.IsInstanceOfType(owner))
+          return owner;
         lock (_mainManagers)
         {
           foreach (SbfBaseMainManager mainManager in _mainManagers)
           {
-            if (mainManager.GetType() == mainMngType
+            if (mainMngType.IsInstanceOfType(mainManager)
                 && (owner == null || mainManager.DomainDescriptorManager == owner.DomainDescriptorManager))
               return mainManager;
           }

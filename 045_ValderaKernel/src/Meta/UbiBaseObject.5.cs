@@ -1089,13 +1089,17 @@ partial class UbiBaseObject
 		}
 
 		/// <summary>
-		/// A new instance starts with the default of each stored property.
+		/// A new instance starts with the default of each stored property, and a new instance id
+		/// when its class is keyed by one.
 		/// </summary>
 		internal void WritePropertyDefaultValue( UbiProperty property )
 		{
 			if ( property.ExpressionStr == null )
 			{
-				WriteBasicValue( property, property.DefaultValue ?? property.RawDomain.GetDefaultValue( Instance ) );
+				if ( property.BelongsToPrimaryKey && Factory.UseGuidAsPK )
+					WriteBasicValue( property, SbfGuidFactory.NewGuid() );
+				else
+					WriteBasicValue( property, property.DefaultValue ?? property.RawDomain.GetDefaultValue( Instance ) );
 			}
 		}
 
