@@ -151,10 +151,10 @@ namespace AlteTra.Model.DeclarationDSN
             // as given, and exact comparison will treat it as different.
             IdentifiantNIRProperty = new UbiProperty(this, "IdentifiantNIR", 
                 UbiString.Domain.Make(15, UbiString.Domain.CmpEnum.Exact,
-                    autoTrim: false, canBeNull: true));
+                    UbiString.Domain.CharConstraintEnum.None, isPassword: false, isNullable: true));
             IdentifiantNTTProperty = new UbiProperty(this, "IdentifiantNTT", 
                 UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Exact,
-                    autoTrim: false, canBeNull: true));
+                    UbiString.Domain.CharConstraintEnum.None, isPassword: false, isNullable: true));
             // Ties each row to a declaration date; it is required, and no index is defined on it.
             DateDSNProperty = new UbiProperty(this, "DateDSN", "DateDSN", 
                 UbiDate.DefaultDomain, 

@@ -62,7 +62,7 @@ namespace AlteTra.Model.Dossier
         /// </param>
         /// <returns>
         /// <para>
-        /// Selon le cas.<see cref="P:SageFramework.Paie.Dossier.Etablissement.AffiliationUrssaf" />
+        /// Selon le cas.<see cref="P:SageFramework.Paie.Dossier.Etablissement.AffiliationSecuriteSociale" />
         /// ou. <see cref="P:SageFramework.Paie.Dossier.Etablissement.AffiliationAutreCaisse" />
         /// .
         /// </para>
@@ -126,7 +126,7 @@ namespace AlteTra.Model.Dossier
             {
                 return false;
             }
-            return this.Etablissement.AffiliationUrssaf == null;
+            return this.Etablissement.AffiliationSecuriteSociale == null;
         }
         /// <summary>
         /// Etablissement incomplet si il manque Siret, code Ape, taux AT suivant le parametrage, ou Affiliation si le parametre controle l'organisme associé à l'établissement
@@ -199,7 +199,7 @@ namespace AlteTra.Model.Dossier
                 return false;
             }
             // Flagged when there is no affiliation or its number is null or empty.
-            return ((this.Etablissement.AffiliationUrssaf == null) || string.IsNullOrEmpty(this.Etablissement.AffiliationUrssaf.NoAffiliation));
+            return ((this.Etablissement.AffiliationSecuriteSociale == null) || string.IsNullOrEmpty(this.Etablissement.AffiliationSecuriteSociale.NoAffiliation));
         }
         /// <summary>
         /// Etablissement incomplet si il manque Effectif, ou taux contribution transport taux, ou affiliation

@@ -54,7 +54,9 @@ namespace AlteTra.Model.Main
         /// </summary>
         protected bool AccedeEntite() => Transactable.AccedeEntite();
         protected bool ModifieEntite() => Transactable.ModifieEntite();
-        protected bool EstProfilPlanPaie() => Transactable.EstProfilPlanPaie();
+        public bool EstProfilPlanPaie() => Transactable.EstProfilPlanPaie();
+        public UbiDate RecupereDateEffet(bool enDateReelle) => Transactable.RecupereDateEffet(enDateReelle);
+        public void PositionnePlanPaiePourPeriode(UbiDate date) => Transactable.PositionnePlanPaiePourPeriode(date);
         protected void CreateVersion() => ((IEntiteVersions)Transactable).CreateVersion();
         protected bool UpdatePeriodeVersion() => ((IEntitePeriodeVersions)Transactable).UpdatePeriodeVersion();
         protected IVersion GetVersionEnCours(IEntiteVersions entite, IPaieMainManager mainManager) => entite.VersionEnCours;

@@ -19,6 +19,8 @@ namespace AlteTra.Model.PlanPaie
 
         #endregion
 
+        public static string FlagSage => EntiteModel?.FlagSageProperty.Name;
+
         #region Associations
 
         #region IdRubrique

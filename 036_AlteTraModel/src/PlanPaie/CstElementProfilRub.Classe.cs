@@ -19,6 +19,8 @@ namespace AlteTra.Model.PlanPaie
 
         #endregion
 
+        public static string FlagSage => EntiteModel?.FlagSageProperty.Name;
+
         /// <summary>
         /// The cast selects the domain name of the model; it is null without a model.
         /// </summary>

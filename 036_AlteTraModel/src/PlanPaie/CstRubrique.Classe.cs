@@ -18,6 +18,17 @@ namespace AlteTra.Model.PlanPaie
 
         #endregion
 
+        public static string FlagSage => EntiteModel?.FlagSageProperty.Name;
+
+        public static string Code => EntiteModel?.CodeProperty.Name;
+
+        public static string SuffixeRubriqueDUCS => EntiteModel?.SuffixeRubriqueDUCSProperty.Name;
+
+        /// <summary>
+        /// The DUCS suffix is keyed by the rubric's own id.
+        /// </summary>
+        public static string IdSuffixeDUCS => EntiteModel?.InstanceIdProperty.Name;
+
         public static string TableName => EntiteModel?.TableName;
 
         #region Associations

@@ -191,7 +191,7 @@ namespace Valdera.Kernel.Core
 			return s.Replace("'", "''");
 		}
 
-		public static string XmlEscape(string s, bool escapeQuotes)
+		public static string XmlEscape(this string s, bool escapeQuotes = false)
 		{
 			if (s == null)
 				return "";

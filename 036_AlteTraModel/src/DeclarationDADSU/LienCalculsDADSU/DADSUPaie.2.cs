@@ -203,17 +203,17 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 						bool isGroupeAjoute = false;
 						// FinPeriode (the property) is passed here, not the finPeriode argument.
 						IPaieTransactable objetPaie = CurrentObjetPaie(sourceInitiale, idObjetPaie, UbiDate.FromNullableDateTime(debutPeriode), UbiDate.FromNullableDateTime(FinPeriode));
-						List<Paie.CalculsDADSU.Donnees.RubriqueGroupe> listeGroupeMultiple = DadsuPaieImport.RemplitListeGroupesMultiples(noeud, parent, objetPaie);
+						List<AlteTra.CalculsDADSU.Donnees.RubriqueGroupe> listeGroupeMultiple = DadsuPaieImport.RemplitListeGroupesMultiples(noeud, parent, objetPaie);
 						foreach (string cle in listeElementsRubriqueNature)
 						{
 							// An imported group matches a key when its child item carrying the
 							// nature number has exactly that value. A group without that item
 							// never matches.
-							Paie.CalculsDADSU.Donnees.RubriqueGroupe rubriqueGroupe = listeGroupeMultiple.Find(
-								delegate (Paie.CalculsDADSU.Donnees.RubriqueGroupe item)
+							AlteTra.CalculsDADSU.Donnees.RubriqueGroupe rubriqueGroupe = listeGroupeMultiple.Find(
+								delegate (AlteTra.CalculsDADSU.Donnees.RubriqueGroupe item)
 								{
-									Paie.CalculsDADSU.Donnees.RubriqueDonnee rubriqueTypeContrat = null;
-									foreach (Paie.CalculsDADSU.Donnees.RubriqueDonnee rubriqueDonnee in item.DonneesEnfantsDuplicationOuSauvegarde)
+									AlteTra.CalculsDADSU.Donnees.RubriqueDonnee rubriqueTypeContrat = null;
+									foreach (AlteTra.CalculsDADSU.Donnees.RubriqueDonnee rubriqueDonnee in item.DonneesEnfantsDuplicationOuSauvegarde)
 									{
 										if (rubriqueDonnee.Numero == noeudRubriqueNature.NumeroRubriqueNature)
 										{
@@ -740,8 +740,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 							// FinPeriode (the property) is passed here, not the finPeriode
 							// argument.
 							IPaieTransactable objetPaie = CurrentObjetPaie(sourceInitiale, idObjetPaie, UbiDate.FromNullableDateTime(debutPeriode), UbiDate.FromNullableDateTime(FinPeriode));
-							List<Paie.CalculsDADSU.Donnees.RubriqueGroupe> listeGroupeMultiple = DadsuPaieImport.RemplitListeGroupesMultiples(noeud, parent, objetPaie);
-							foreach (Paie.CalculsDADSU.Donnees.RubriqueGroupe rubriqueGroupe in listeGroupeMultiple)
+							List<AlteTra.CalculsDADSU.Donnees.RubriqueGroupe> listeGroupeMultiple = DadsuPaieImport.RemplitListeGroupesMultiples(noeud, parent, objetPaie);
+							foreach (AlteTra.CalculsDADSU.Donnees.RubriqueGroupe rubriqueGroupe in listeGroupeMultiple)
 							{
 								// On force l'ajout mais on ne doit pas ajouter le terme aléa
 								_ajouteGroupe(rubriqueGroupe, groupeCached, sourceInitiale, noeud, parent, idObjetPaie, debutPeriode, finPeriode, null, null, dernierePeriodeActivite);

@@ -19,6 +19,7 @@ using Valdera.Kernel.Core.Helper;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Periode = AlteTra.Model.Declarations.DeclarationsHelper.Periode;
+using UbiString = Valdera.Kernel.Core.Helper.UbiString;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 {

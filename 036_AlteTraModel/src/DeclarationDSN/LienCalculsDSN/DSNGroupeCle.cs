@@ -663,7 +663,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// </summary>
         internal static ClesNatureUniteComplementaire GetCles_Groupe_ChangementSalarie(Nullable<DateTime> dateChangement)
         {
-            return ClesNatureUniteComplementaire.GetNew(null, dateChangement.NullableDateTimeToString());
+            return ClesNatureUniteComplementaire.GetNew(null, DADSUDateHelper.NullableDateTimeToString(dateChangement));
         }
         #endregion
 
@@ -673,7 +673,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// </summary>
         internal static ClesNatureUniteComplementaire GetCles_Groupe_ChangementContratSalarie(Nullable<DateTime> dateChangement)
         {
-            return ClesNatureUniteComplementaire.GetNew(null, dateChangement.NullableDateTimeToString());
+            return ClesNatureUniteComplementaire.GetNew(null, DADSUDateHelper.NullableDateTimeToString(dateChangement));
         }
 
         /// <summary>
@@ -681,7 +681,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// </summary>
         internal static ClesNatureUniteComplementaire GetCles_Groupe_ChangementContratSalariePhase3CT2018(Nullable<DateTime> dateChangement, string nomRubrique)
         {
-            return ClesNatureUniteComplementaire.GetNew(null, _calculeCle(dateChangement.NullableDateTimeToString(), nomRubrique));
+            return ClesNatureUniteComplementaire.GetNew(null, _calculeCle(DADSUDateHelper.NullableDateTimeToString(dateChangement), nomRubrique));
         }
 
 
