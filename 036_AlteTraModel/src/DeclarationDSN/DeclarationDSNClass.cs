@@ -70,6 +70,20 @@ namespace AlteTra.Model.DeclarationDSN
         [EnumMemberPosition(8)]
         AmorcageDonneesVariables = SignalAmorcage,
         Undefined = Aucun,
+        /// <summary>
+        ///Noms du programme de bureau : dsnFinMois et dsnModelG pour la mensuelle, dsnFAE pour la
+        ///fin de contrat ; dsnSoci et dsnPrev sans équivalent
+        /// </summary>
+        [EnumMemberPosition(1)]
+        dsnFinMois = DSNMensuelle,
+        [EnumMemberPosition(1)]
+        dsnModelG = DSNMensuelle,
+        [EnumMemberPosition(2)]
+        dsnFAE = FinContrat,
+        [EnumMemberPosition(9)]
+        dsnSoci = 9,
+        [EnumMemberPosition(10)]
+        dsnPrev = 10,
     }
 
     /// <summary>
