@@ -46,10 +46,9 @@ namespace AlteTra.CalculsDADSU.Tools
         /// <returns>XmlDocument</returns>
         public XmlDocument GetFromFile(string subDirectory, string resource)
         {
-            // PrivateBinPath is preferred when it is set. Backslashes are appended directly, so
-            // the path is built for Windows only.
+            // PrivateBinPath is preferred when it is set.
             string path = AppDomain.CurrentDomain.SetupInformation.PrivateBinPath ?? AppDomain.CurrentDomain.BaseDirectory;
-            path += @"\Resources\";
+            path = Path.Combine(path, "Resources");
 
             if (string.IsNullOrEmpty(subDirectory))
             {
