@@ -339,7 +339,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// <param name="idSalarie">pointeur</param>
         /// <param name="codeCotisation">pointeur</param>
         /// <param name="idEtablissementDeclarant">pointeur</param>
-        IVersementOpsDSN GetFromVersementOpsDSNDeclares(AlteTra.Model.Dossier.TypeOrganismeEnum typeOrganisme, string idOps, Valdera.Kernel.DateTime.UbiDate debutPeriodeRattachement, Valdera.Kernel.DateTime.UbiDate finPeriodeRattachement, System.Nullable<System.Guid> idDSNGroupeAncetreOrigine, string entiteAffectation, System.Nullable<System.Guid> idCotisationEtablissementDSN, System.Nullable<System.Guid> idSalarie, string codeCotisation, System.Nullable<System.Guid> idEtablissementDeclarant);
+        IVersementOpsDSN GetFromVersementOpsDSNDeclares(AlteTra.Model.Dossier.TypeOrganismeEnum typeOrganisme, string idOps, Valdera.Kernel.DateTime.UbiDate debutPeriodeRattachement, Valdera.Kernel.DateTime.UbiDate finPeriodeRattachement, System.Nullable<System.Guid> idDSNGroupeAncetreOrigine, string entiteAffectation, System.Nullable<System.Guid> idCotisationEtablissementDSN, System.Nullable<System.Guid> idSalarie, string codeCotisation, System.Nullable<System.Guid> idEtablissementDeclarant = null);
 
         /// <summary>
         /// rapport de contrôle DSN

@@ -113,7 +113,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
                     {
                         //On cherche le versement existant.
-                        IVersementOpsDSN versement = dsnMensuelle.GetFromVersementOpsDSNDeclares(caisse.TypeOrganisme, infosOps.IdOps, cotisEtab.DateDebutPeriode, cotisEtab.DateFinPeriode, idsCaisseExterneEtalon: null, null, cotisEtab.InstanceId, codeCotisation: cotisEtab.CodeCotisation);
+                        IVersementOpsDSN versement = dsnMensuelle.GetFromVersementOpsDSNDeclares(caisse.TypeOrganisme, infosOps.IdOps, cotisEtab.DateDebutPeriode, cotisEtab.DateFinPeriode, idDSNGroupeAncetreOrigine: null, null, cotisEtab.InstanceId, idSalarie: null, codeCotisation: cotisEtab.CodeCotisation);
 
                         //s'il n'est pas déjà existant on le créé
                         if (versement == null)
@@ -513,7 +513,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
                             if (param != null)
                             {
-                                IVersementOpsDSN versement = dsnMensuelle.GetFromVersementOpsDSNDeclares(caisse.TypeOrganisme, infosOps.IdOps, debutRattachement, finRattachement, idsCaisseExterneEtalon: null, idsSalariesEtalons: salarie.InstanceId, idCotisationEtablissementDSNEtalon: null, codeCotisation: codeCotisation, idEtablissementDeclarant: idEtablissementDeclarant);
+                                IVersementOpsDSN versement = dsnMensuelle.GetFromVersementOpsDSNDeclares(caisse.TypeOrganisme, infosOps.IdOps, debutRattachement, finRattachement, idDSNGroupeAncetreOrigine: null, entiteAffectation: null, idCotisationEtablissementDSN: null, idSalarie: salarie.InstanceId, codeCotisation: codeCotisation, idEtablissementDeclarant: idEtablissementDeclarant);
 
                                 if (versement == null)
                                 {

@@ -8,7 +8,10 @@ using AlteTra.Model.Dossier;
 using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
+using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
+using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
+using RubriqueDonneePaie = AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueDonneePaie;
 using AlteTra.Model.DeclarationDADSU;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.Salaries;
@@ -1268,7 +1271,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
             VersionDSN_Cahier versionCahier = DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager);
             DSNBase dsnBase = new CalculsDADSU.VueCahierTechnique.DSN.DSNCahierTechnique(versionCahier);
-            dsnBase.LectureXMLs(null);
+            dsnBase.LectureXMLs(null, NatureDSN_Cahier.DSNMensuelle);
             InitParametrageCtps(mainManager, dsnBase, null, out parametrageCtp, out parametrageCtpSubst, out listeRubriquesCtp, out infosDucsRubriques, listeRubriquesPaie, DSNPaieHelper.GetParametrageInterneCTP(null));
 
             string siretEtablissement = null;
@@ -1516,7 +1519,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
             VersionDSN_Cahier versionCahier = DSNPaieHelper.GetVersionCahierFromVersionDSN(dsnMensuelle.Version);
             DSNBase dsnBase = new CalculsDADSU.VueCahierTechnique.DSN.DSNCahierTechnique(versionCahier);
-            dsnBase.LectureXMLs(null);
+            dsnBase.LectureXMLs(null, NatureDSN_Cahier.DSNMensuelle);
             // dsnMensuelle is dereferenced just above, so the null check here never changes the
             // outcome.
             InitParametrageCtps(mainManager, dsnBase, dsnMensuelle != null ? dsnMensuelle.Date : null, out parametrageCtp, out parametrageCtpSubst, out listeRubriquesCtp, out infosDucsRubriques, listeRubriquesPaie, DSNPaieHelper.GetParametrageInterneCTP(null));

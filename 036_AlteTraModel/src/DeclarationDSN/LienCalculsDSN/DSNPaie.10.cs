@@ -106,7 +106,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// </summary>
         protected List<string> ListeIDContratsOCInclus { get; set; }
         protected List<string> ListeIDContratsOCExclus { get; set; }
-        protected List<string> ListeIDCaissesExclus { get; set; }
+        protected List<Guid?> ListeIDCaissesExclus { get; set; }
 
         public InfosOps GetInfosOpsEnCours()
         {

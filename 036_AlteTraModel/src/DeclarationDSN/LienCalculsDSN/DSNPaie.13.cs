@@ -260,7 +260,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// <summary>
         /// Régime de la DSN d'après le régime de base maladie du salarié en cours (300 : MSA).
         /// </summary>
-        private void UpdateDSNStockeeRegime(UbiErrorContainer errorContainer)
+        protected void UpdateDSNStockeeRegime(UbiErrorContainer errorContainer)
         {
             string regimeMaladie = DSNRubriqueDonneeContratTravail.GetRegime(this, DSNStockee.Date.EndOfMonth);
             using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)MainManager))

@@ -238,12 +238,12 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             _asyncProgress = 0;
         }
 
-        private void _afficheProgression(string avancement, int pourcentage)
+        protected void _afficheProgression(string avancement, int pourcentage)
         {
             AffichageProgression.Progression_SetInfosAvancement(_asyncProgress, avancement, pourcentage);
         }
 
-        private bool _afficheProgressionAndStop(string avancement, int pourcentage)
+        protected bool _afficheProgressionAndStop(string avancement, int pourcentage)
         {
             return AffichageProgression.Progression_SetInfosAvancementAndStop(_asyncProgress, avancement, pourcentage);
         }

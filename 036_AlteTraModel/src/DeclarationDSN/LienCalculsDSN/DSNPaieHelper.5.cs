@@ -399,7 +399,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		/// The DSN-specific reference takes priority; the general reference is read only when it is
 		/// null or empty.
 		/// </summary>
-		public static string GetContratReference(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques)
+		public static string GetContratReference(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques = null)
 		{
 			string reference = (string)contrat.GetInfoContrat(CstContratExterneValeurs.ReferenceContratDSN, dateReference, historiques, true);
 			if (string.IsNullOrEmpty(reference))
@@ -409,32 +409,32 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 			return reference;
 		}
 
-		public static string GetContratIntitule(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques)
+		public static string GetContratIntitule(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques = null)
 		{
 			return (string)contrat.GetInfoContrat(CstContratExterne.Intitule, dateReference, historiques, true);
 		}
 
-		public static string GetContratCodeOrganisme(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques)
+		public static string GetContratCodeOrganisme(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques = null)
 		{
 			return (string)contrat.GetInfoContrat(CstContratExterne.CodeDestinataire, dateReference, historiques, true);
 		}
 
-		public static string GetContratCodeDelegataireGestion(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques)
+		public static string GetContratCodeDelegataireGestion(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques = null)
 		{
 			return (string)contrat.GetInfoContrat(CstContratExterne.CodeDelegataireGestion, dateReference, historiques, true);
 		}
 
-		public static string GetContratCodeCaisseMSA(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques)
+		public static string GetContratCodeCaisseMSA(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques = null)
 		{
 			return (string)contrat.GetInfoContrat(CstContratExterne.CodeCaisseMSA, dateReference, historiques, true);
 		}
 
-		public static string GetContratCodeCaisseCIBTP(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques)
+		public static string GetContratCodeCaisseCIBTP(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques = null)
 		{
 			return (string)contrat.GetInfoContrat(CstContratExterne.CodeCaisseCIBTP, dateReference, historiques, true);
 		}
 
-		public static string GetContratDecalagePaie(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques)
+		public static string GetContratDecalagePaie(IContratExterne contrat, UbiDate dateReference, UbiList<ISalariePosteHistorique> historiques = null)
 		{
 			return (string)contrat.GetInfoContrat(CstContratExterne.DecalagePaie, dateReference, historiques, true);
 		}

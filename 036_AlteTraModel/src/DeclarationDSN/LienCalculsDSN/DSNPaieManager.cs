@@ -95,7 +95,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		/// </summary>
 		public void ChargementClient(
 			string marque,
-			byte asyncProgress)
+			byte asyncProgress = 0)
 		{
 			try
 			{

@@ -536,7 +536,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     //Si un des salariés est géré en dérogation on est en décalage
                     List<ISalariePoste> listeSalariePostes = MainManager.SalariesManager.GetAllSalariePostes().ToList();
                     ISalariePoste salarieDeLetablissementEnDecalage = listeSalariePostes.Find(sal => sal.IdEtablissement == etablissement.InstanceId 
-                                                                        && DSNPaieHelper.GetEcheanceExigibiliteSalarie(etablissement, sal.Salarie, DsnStockeeMensuelle.Date.EndOfMonth)             
+                                                                        && DSNPaieHelper.GetEcheanceExigibiliteSalarie(etablissement, sal.Salarie, DsnStockeeMensuelle.Date.EndOfMonth, MainManager)             
                                                                         == EcheanceExigibiliteDSNEnum.Echeance15_AvecDecalage);
                     DecalagePaieDsnNeant = salarieDeLetablissementEnDecalage != null;
                 }

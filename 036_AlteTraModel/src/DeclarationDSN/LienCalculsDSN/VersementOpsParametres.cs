@@ -130,7 +130,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		/// <param name="caisse">Caisse</param>
 		/// <param name="contrat">Contrat</param>
 		/// <param name="codePopulation">Code de la population, facultatif</param>
-		public static VersementOpsParametres GetParametres(ICaisseExterne caisse, IContratExterne contrat, string codePopulation)
+		public static VersementOpsParametres GetParametres(ICaisseExterne caisse, IContratExterne contrat, string codePopulation = null)
 		{
 			// The key is built from the fund, the contract and the population, so each combination
 			// is computed once until Clear is called.
