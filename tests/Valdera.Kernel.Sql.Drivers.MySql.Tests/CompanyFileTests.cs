@@ -48,6 +48,7 @@ namespace Valdera.Kernel.Sql.Drivers.MySql.Tests
 			host.Name = "SRV-PAIE";
 			host.DnsName = "paie.local";
 			host.IP = "127.0.0.1";
+			host.BaseFolder = @"C:\Paie\Dossiers";
 			return host;
 		}
 
@@ -56,7 +57,7 @@ namespace Valdera.Kernel.Sql.Drivers.MySql.Tests
 		{
 			string url = _newDatabase();
 
-			SbfTenantMainManagerObject mainManager = _open(url);
+			_open(url);
 
 			using (var cnx = new UbiSqlConnection(new SbfSqlConnectionInfo(_dialect, url, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, "")))
 				Assert.Contains(SbfTenantWorld.Instance.ApplicationModel.SbfHostModel.TableName, _dialect.GetTableNames(cnx), StringComparer.OrdinalIgnoreCase);
@@ -76,6 +77,7 @@ namespace Valdera.Kernel.Sql.Drivers.MySql.Tests
 			ISbfHost host = _open(url).ApplicationManager.GetHostByNameIdx("SRV-PAIE");
 
 			Assert.Equal("paie.local", host.DnsName);
+			Assert.Equal(@"C:\Paie\Dossiers", host.BaseFolder);
 		}
 
 		[Fact]

@@ -159,9 +159,7 @@ namespace Valdera.Kernel.Sql
 
         public override void PutString(string val, IDbDataParameter parameter)
         {
-            if (!string.IsNullOrEmpty(val))
-                val = val.Replace(@"\", @"\\");
-
+            // A parameter carries the value as it is (the driver escapes it): a backslash stays single.
             base.PutString(val, parameter);
         }
 
