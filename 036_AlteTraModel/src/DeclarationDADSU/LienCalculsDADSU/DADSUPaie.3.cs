@@ -432,7 +432,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         private void _sauveRubriqueGroupeRacine(DADSUGroupeCached groupeCached,
                                                RubriqueGroupePaie rubriqueGroupe,
                                                SourceDADSU_Cahier sourceInitiale,
-                                               bool deleteGroupe)
+                                               bool deleteGroupe = false)
         {
             DADSURubriquesCachedManager.SaveGroupe(DADSUStockee, MainManager, groupeCached);
 
@@ -596,7 +596,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
         public bool SalarieMaintienDecalageSocial { get; set; }
 
-        internal override IPaieTransactable CurrentObjetPaie(SourceDADSU_Cahier source, Guid? idObjetPaie, UbiDate debut, UbiDate fin)
+        internal override IPaieTransactable CurrentObjetPaie(SourceDADSU_Cahier source, Guid? idObjetPaie = null, UbiDate debut = null, UbiDate fin = null)
         {
             // When updating, the base class finds the object from its id and dates; in the other
             // mode the objects currently being processed are returned.

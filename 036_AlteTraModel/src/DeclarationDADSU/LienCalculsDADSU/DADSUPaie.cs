@@ -71,7 +71,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         /// Sets the item counts and the percentage split of the progress bar. The percentages
         /// always add up to 100.
         /// </summary>
-        private void _initInfosProgressBar(ListDADSUGroupesCached groupesCached)
+        private void _initInfosProgressBar(ListDADSUGroupesCached groupesCached = null)
         {
             if ((groupesCached != null) && (groupesCached.Count > 0))
             {

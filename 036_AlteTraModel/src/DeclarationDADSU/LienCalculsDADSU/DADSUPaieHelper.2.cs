@@ -664,7 +664,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
         private Boolean _migrationSuppressionHierarchie(String marque,
                                         UbiErrorContainer errorContainer,
-                                        Boolean avecCommit)
+                                        Boolean avecCommit = true)
         {
             // Filings already at version 2 or later need no migration and report success.
             if (DADSUStockee.VersionInterne >= 2)

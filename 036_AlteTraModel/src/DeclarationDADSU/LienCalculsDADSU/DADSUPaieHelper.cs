@@ -320,7 +320,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             return "S70";
         }
 
-        public static DADSUGroupeCached GetDADSUGroupeCachedEtablissementVersantHonoraire(string nic, string code, ListDADSUGroupesCached groupesCached, bool withCreate)
+        public static DADSUGroupeCached GetDADSUGroupeCachedEtablissementVersantHonoraire(string nic, string code, ListDADSUGroupesCached groupesCached, bool withCreate = false)
         {
             DADSUGroupeCached cachedHonoraire = null;
 

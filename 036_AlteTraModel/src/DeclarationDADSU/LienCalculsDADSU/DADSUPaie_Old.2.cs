@@ -258,7 +258,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             }
         }
 
-        internal virtual IPaieTransactable CurrentObjetPaie(SourceDADSU_Cahier source, Guid? idObjetPaie, UbiDate debut, UbiDate fin)
+        internal virtual IPaieTransactable CurrentObjetPaie(SourceDADSU_Cahier source, Guid? idObjetPaie = null, UbiDate debut = null, UbiDate fin = null)
         {
             if (idObjetPaie == null)
                 return null;

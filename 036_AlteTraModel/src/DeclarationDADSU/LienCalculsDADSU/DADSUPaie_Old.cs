@@ -259,7 +259,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             _libereSalarieEnCours();
         }
 
-        protected void InitSalarieEnCours(ISalarie salarie, ISalariePoste salariePoste, ISalarieDADSU salarieDADSU, UbiDate debut, UbiDate fin, bool avecBulletins)
+        protected void InitSalarieEnCours(ISalarie salarie, ISalariePoste salariePoste, ISalarieDADSU salarieDADSU, UbiDate debut = null, UbiDate fin = null, bool avecBulletins = true)
         {
             _initSalarieEnCours(salarie, salariePoste, debut, fin, avecBulletins);
         }

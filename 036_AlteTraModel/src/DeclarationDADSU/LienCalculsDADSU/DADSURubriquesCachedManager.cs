@@ -792,7 +792,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         }
 
         public static void UpdateDADSUGroupesCodeEtablissement(IDADSU dadsu, IPaieMainManager mainManager, ListDADSUGroupesCached groupesCached, 
-                                                                UbiErrorContainer errorContainer, bool avecCommit)
+                                                                UbiErrorContainer errorContainer, bool avecCommit = true)
         {
             // Only versions 1 and 2 are updated. Declarations from version 3 onward already store
             // the establishment code, and those before version 1 have no groups.

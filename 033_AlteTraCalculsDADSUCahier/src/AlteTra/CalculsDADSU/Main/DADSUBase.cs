@@ -1782,7 +1782,7 @@ namespace AlteTra.CalculsDADSU.Main
 			}
 		}
 
-        public List<RubriqueGroupe> FindGroupesDescendants_ImportV08R10(RubriqueGroupe groupeOrigine, string numeroGroupeCherche, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action)
+        public List<RubriqueGroupe> FindGroupesDescendants_ImportV08R10(RubriqueGroupe groupeOrigine, string numeroGroupeCherche, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees = null, SxxBase.Action action = SxxBase.Action.AffichageOuLecture)
         {
             BeginRecherche();
             try
@@ -1795,7 +1795,7 @@ namespace AlteTra.CalculsDADSU.Main
             }
         }
 
-        public string FindValeurDonneeDescendant_AsString_ImportV08R10(RubriqueGroupe groupeOrigine, string numeroDonneeCherchee, MessageDADSU_Cahier message, RubriqueBase rubriqueOrigine, SxxBase.Action action)
+        public string FindValeurDonneeDescendant_AsString_ImportV08R10(RubriqueGroupe groupeOrigine, string numeroDonneeCherchee, MessageDADSU_Cahier message, RubriqueBase rubriqueOrigine = null, SxxBase.Action action = SxxBase.Action.AffichageOuLecture)
         {
             BeginRecherche();
             try
@@ -1847,7 +1847,7 @@ namespace AlteTra.CalculsDADSU.Main
             }
         }
 
-        public RubriqueDonnee FindDonneeDescendant_ImportV08R10(RubriqueGroupe groupeOrigine, string numeroDonneeCherchee, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action)
+        public RubriqueDonnee FindDonneeDescendant_ImportV08R10(RubriqueGroupe groupeOrigine, string numeroDonneeCherchee, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees = null, SxxBase.Action action = SxxBase.Action.AffichageOuLecture)
         {
             BeginRecherche();
             try
