@@ -794,7 +794,7 @@ namespace AlteTra.Model.DeclarationDUCS
 
             // recherche des rubriques sur bulletins standard
             //
-            foreach (IBulletin bulletin in paieMainManager.BulletinsManager.GetBulletins(CstBulletin.ScriptDansPeriodeTravail(dateDeb, dateFin)))
+            foreach (IBulletin bulletin in paieMainManager.BulletinsManager.GetBulletins(CstBulletin.ScriptDansPeriodeTravail(dateDeb, dateFin), null, null))
             {
                 if (!PaieConfidentialiteHelper.AccesSalarieOk(bulletin.SalariePoste.Salarie, AccesRestreint))
                 {
@@ -1904,7 +1904,7 @@ namespace AlteTra.Model.DeclarationDUCS
 
             // recherche des rubriques sur bulletins standard
             //
-            foreach (IBulletin bulletin in paieMainManager.BulletinsManager.GetBulletins(CstBulletin.ScriptDansPeriodeTravail(dateDeb, dateFin)))
+            foreach (IBulletin bulletin in paieMainManager.BulletinsManager.GetBulletins(CstBulletin.ScriptDansPeriodeTravail(dateDeb, dateFin), null, null))
             {
                 IEtablissement etablissementBulletin = bulletin.SalariePoste.GetEtablissementAtDate(bulletin.DateFin);
 

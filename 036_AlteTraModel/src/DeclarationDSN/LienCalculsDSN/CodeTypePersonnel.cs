@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using AlteTra.Model.PlanPaie;
 using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationDUCS;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Fiches.DSN;
+using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;

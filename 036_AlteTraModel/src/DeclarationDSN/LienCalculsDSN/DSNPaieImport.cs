@@ -297,7 +297,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                             statutConv = mainManager.InfosGlobalesManager.GetStatutConventionnelBySK("9999NC");
                         }
  
-                        toSal.SalariePoste.IdStatutConventionnel = statutConv?.InstanceId;
+                        if (statutConv != null)
+                            toSal.SalariePoste.IdStatutConventionnel = statutConv.InstanceId;
                         toSal.SalariePoste.EtablissementTauxAT = eta.PremierTauxAT;
 
                         int nbEnfants = 0;

@@ -1045,7 +1045,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 {
                     if (Enum.TryParse(versementenNeant.TypeOrganisme, out typeOrganisme)
                         && (DSNPaieHelper.EstOrganismeOC(typeOrganisme)
-                            || typeOrganisme == TypeOrganismeEnum.DGFIP && (EstPASRAU || AutoriseLegalPlus) && DSNPaieHelper.GetStatutPASDSN(MainManager, DsnStockeeMensuelle?.Date) != StatutPASDSN.NonAssujetti))
+                            || typeOrganisme == TypeOrganismeEnum.DGFIP && (EstPASRAU || AutoriseLegalPlus) && DSNPaieHelper.GetStatutPASDSN(MainManager, DsnStockeeMensuelle?.Date) != StatutPAS.NonActive))
                     {
                         VersementOpsDSNCached versementInNeant = new VersementOpsDSNCached();
                         versementInNeant.TypeOrganisme = typeOrganisme;
@@ -1131,7 +1131,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     // flag is set and the establishment is subject to withholding tax.
                     if (!(EstPASRAU && Ops.TypeOrganisme == TypeOrganismeEnum.DGFIP)
                         && (!EstPASRAU && DSNPaieHelper.EstOrganismeOC(Ops.TypeOrganisme)
-                            || Ops.TypeOrganisme == TypeOrganismeEnum.DGFIP && (EstPASRAU || AutoriseLegalPlus) && DSNPaieHelper.GetStatutPASDSN(MainManager, DsnStockeeMensuelle?.Date) != StatutPASDSN.NonAssujetti))
+                            || Ops.TypeOrganisme == TypeOrganismeEnum.DGFIP && (EstPASRAU || AutoriseLegalPlus) && DSNPaieHelper.GetStatutPASDSN(MainManager, DsnStockeeMensuelle?.Date) != StatutPAS.NonActive))
                     {
                         List<IContratExterneParametrageVersement> lstpV = PaieQueriesHelper.GetAllParametrageVersement(Ops.PremierContrat, MainManager).ToList();
                         string codepopV = null;
@@ -1364,7 +1364,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 ElimineVersementsExistants(VersementsOpsDSNCached, VersementOpsDSNCachedNeant);
                 VersementsOpsDSNCached.AddRange(VersementOpsDSNCachedNeant);
             }
-            if ((EstPASRAU || AutoriseLegalPlus) && DSNPaieHelper.GetStatutPASDSN(MainManager, DsnStockeeMensuelle?.Date) != StatutPASDSN.NonAssujetti)
+            if ((EstPASRAU || AutoriseLegalPlus) && DSNPaieHelper.GetStatutPASDSN(MainManager, DsnStockeeMensuelle?.Date) != StatutPAS.NonActive)
             {
                 List<VersementOpsDSNCached> versementsDGFIP = CreeVersementsDGFIPAZero(ListeOps, VersementsOpsDSNCached);
                 if (versementsDGFIP != null)
@@ -1489,7 +1489,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             {
                 // Only payments whose paying establishment differs from the origin are kept, which
                 // gives the snapshot that ControleChangementVersement compares against.
-                _listeVersementOPS = MainManager.DeclarationDSNManager.GetVersementOpsDSNs($"IdDsnOrigine.ToString() = '{DSNStockee.InstanceId}' ")
+                _listeVersementOPS = MainManager.DeclarationDSNManager.GetVersementOpsDSNs($"IdDsnOrigine.ToString() = '{DSNStockee.InstanceId}' ", null, null)
                                          .Where(x => x.IdEtablissementOrigine != x.IdEtablissementPayeur)
                                          .Select(e => new VersementOpsDsnSansCache(e))
                                          .ToList();
@@ -1502,7 +1502,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// <param name="errorContainer"></param>
         public override void ControleChangementVersement(UbiErrorContainer errorContainer)
         {
-            List<IVersementOpsDSN> versementOPSNew = MainManager.DeclarationDSNManager.GetVersementOpsDSNs($"IdDsnOrigine.ToString() = '{DSNStockee.InstanceId}' ")
+            List<IVersementOpsDSN> versementOPSNew = MainManager.DeclarationDSNManager.GetVersementOpsDSNs($"IdDsnOrigine.ToString() = '{DSNStockee.InstanceId}' ", null, null)
                                              .Where(x => x.IdEtablissementOrigine != x.IdEtablissementPayeur)
                                              .ToList();
 
@@ -1537,7 +1537,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
         public override void ControleRegenererVersement(UbiErrorContainer errorContainer)
         {
-            List<IVersementOpsDSN> versementOPSNew = MainManager.DeclarationDSNManager.GetVersementOpsDSNs($"IdDsnOrigine.ToString() = '{DSNStockee.InstanceId}' ")
+            List<IVersementOpsDSN> versementOPSNew = MainManager.DeclarationDSNManager.GetVersementOpsDSNs($"IdDsnOrigine.ToString() = '{DSNStockee.InstanceId}' ", null, null)
                                              .Where(x => x.IdEtablissementOrigine != x.IdEtablissementPayeur)
                                              .ToList();
             if (_listeVersementOPS.Count == 0 && versementOPSNew.Count == 0)
@@ -1549,7 +1549,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
         public override void ControleSuppressionVersement(UbiErrorContainer errorContainer, List<Guid> versements)
         {
-            List<IVersementOpsDSN> versementOPSNew = MainManager.DeclarationDSNManager.GetVersementOpsDSNs($"IdDsnOrigine.ToString() = '{DSNStockee.InstanceId}' ")
+            List<IVersementOpsDSN> versementOPSNew = MainManager.DeclarationDSNManager.GetVersementOpsDSNs($"IdDsnOrigine.ToString() = '{DSNStockee.InstanceId}' ", null, null)
                                              .Where(x => x.IdEtablissementOrigine != x.IdEtablissementPayeur)
                                              .ToList();
 

@@ -195,7 +195,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
     /// </summary>
     protected virtual void TraitePaiementEtBanques(IDSNMensuelle dsn, IVersementOpsDSN versementOps, IEtablissement etablissementPayeur, IEtablissementContratExterne contrat, byte? jourPaiement, MoisPaiementEnum? moisPaiement)
     {
-      int currentInstance = dsn.IdEtablissement;
+      Guid currentInstance = dsn.IdEtablissement;
       if (etablissementPayeur != null && dsn.IdEtablissement != etablissementPayeur.InstanceId)
       {
         ModePaiement = "06";
@@ -253,7 +253,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
           {
             if (dsn.Regime == RegimeDeclarationDSN.General)
             {
-              int currentInstance = dsn.IdEtablissement;
+              Guid currentInstance = dsn.IdEtablissement;
               // The origin SIRET is recorded only when the declaring site is the payer but not the
               // origin, so payments made for another site stay separate.
               if (etablissementPayeur != null &&

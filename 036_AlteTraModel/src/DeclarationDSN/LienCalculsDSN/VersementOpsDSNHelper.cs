@@ -744,7 +744,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 					versement.Montant = 0;
 					foreach (KeyValuePair<string, decimal> kvp in dicMontantParSiret)
 					{
-						versement.Montant += PaieOutils.ArrondiDecimales(kvp.Value);
+						versement.Montant += PaieOutils.ArrondiDecimales(kvp.Value, 2);
 					}
 				}
 			}

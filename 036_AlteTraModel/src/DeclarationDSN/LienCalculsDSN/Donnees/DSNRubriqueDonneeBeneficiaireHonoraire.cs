@@ -266,7 +266,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
 			// A beneficiary who is a tax resident of France gets no reduced-rate or exemption
 			// code. The field stays empty for that value only.
-			if (beneficiaire.CodeRetenueSource == DADSUBeneficiairesHonoraire.RetenueSourceCode.ResidentFiscalFrance)
+			if (beneficiaire.CodeRetenueSource == AlteTra.Model.DeclarationDADSU.RetenueSource.Aucun)
 			{
 				return null;
 			}

@@ -1685,7 +1685,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 					ISalariePoste salariePoste = dsnPaie.GetSalariePoste();
 					if (salariePoste != null)
 					{
-						System.Nullable<Guid> idEtablissementTauxAT = (System.Nullable<Guid>)GetFromPaieAtDateAvecHistoriques(salariePoste, dsnPaie.HistoriquesSalariePosteEnCours, CstSalariePoste.IdEtablissementTauxAT
+						System.Nullable<Guid> idEtablissementTauxAT = (System.Nullable<Guid>)GetFromPaieAtDate_AvecHistoriques(salariePoste, dsnPaie.HistoriquesSalariePosteEnCours, CstSalariePoste.IdEtablissementTauxAT
 							, dateReference, salariePoste.IdEtablissementTauxAT);
 						// 3. Récupère le CodeRisque à partir de EtablissementTauxAT
 						if (idEtablissementTauxAT.HasValue)

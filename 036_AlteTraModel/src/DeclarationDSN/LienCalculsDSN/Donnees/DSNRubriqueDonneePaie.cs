@@ -781,17 +781,17 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             return GetValeurDonneeDADSU(DsnPaie, objetPaie, numero, rubriqueEnCours, dateReference, this);
         }
 
-        protected static string GetValeurAssociationRubriqueVariableSalarie(DSNPaie dsnPaie, UbiDate dateReference, string nomDonneeDADSUFixe, DSNRubriqueDonneePaie rubrique)
+        protected static string GetValeurAssociationRubriqueVariableSalarie(DSNPaie dsnPaie, UbiDate dateReference, string nomDonneeDADSUFixe, DSNRubriqueDonneePaie rubrique = null)
         {
             return GetValeurAssociationRubriqueVariable(dsnPaie, dsnPaie.GetSalarie(), dateReference, nomDonneeDADSUFixe, rubrique);
         }
 
-        protected static string GetValeurAssociationRubriqueVariableEtablissement(DSNPaie dsnPaie, UbiDate dateReference, string nomDonneeDADSUFixe, DSNRubriqueDonneePaie rubrique)
+        protected static string GetValeurAssociationRubriqueVariableEtablissement(DSNPaie dsnPaie, UbiDate dateReference, string nomDonneeDADSUFixe, DSNRubriqueDonneePaie rubrique = null)
         {
             return GetValeurAssociationRubriqueVariable(dsnPaie, dsnPaie.GetEtablissement(), dateReference, nomDonneeDADSUFixe, rubrique);
         }
 
-        protected static string GetValeurAssociationRubriqueVariable(DSNPaie dsnPaie, IPaieTransactable objetPaie, UbiDate dateReference, string nomDonneeDADSUFixe, DSNRubriqueDonneePaie rubrique)
+        protected static string GetValeurAssociationRubriqueVariable(DSNPaie dsnPaie, IPaieTransactable objetPaie, UbiDate dateReference, string nomDonneeDADSUFixe, DSNRubriqueDonneePaie rubrique = null)
         {
             if (nomDonneeDADSUFixe != null)
             {

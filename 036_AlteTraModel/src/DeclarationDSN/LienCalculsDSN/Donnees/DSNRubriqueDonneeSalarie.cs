@@ -15,6 +15,7 @@ using AlteTra.Model.Salaries;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
+using AlteTra.Model.Dossier;
 
 #endregion
 
@@ -863,7 +864,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                 UbiDate date = DsnPaie.GetDatePaiement();
                 // The PAS status is checked at the payment date, not at period end. With no
                 // payment date, no code is derived.
-                if (date != null && DSNPaieHelper.GetStatutPASDSN(DsnPaie.MainManager, date) == SalarieAuditPAS.No)
+                if (date != null && DSNPaieHelper.GetStatutPASDSN(DsnPaie.MainManager, date) == StatutPAS.NonActive)
                 {
                     // Status No at the payment date marks the employee as excluded with type "13".
                     typeTauxSalarieExclu = "13";
