@@ -51,7 +51,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         /// <param name="decimalValue">valeur</param>
         /// <param name="nbDecimales">nbDecimales</param>
 		/// <returns>une représentation du decimal en String</returns>
-		public static string NullableDecimalToString(decimal? decimalValue, int nbDecimales)
+		public static string NullableDecimalToString(this decimal? decimalValue, int nbDecimales)
 		{
 			if (decimalValue.HasValue == false)
 				return null;

@@ -55,7 +55,7 @@ namespace AlteTra.Model.Comptabilite
 							SchemaEcritures.MainManager.SalariesManager.GetSalariePosteByPK(salarie.SalariePoste.InstanceId);
 						foreach (IAssociationEcritureCumul associationEcritureCumul in ecriture.AssociationsEcritureCumul)
 						{
-							if (associationEcritureCumul.Ajout == SensMontantCumulAjoutableEnum.Ajouter)
+							if (associationEcritureCumul.Ajout == AjoutEnum.Addition)
 							{
 								montant += salariePoste.SommePeriodeCumul(RechercheDate.PeriodeTravail, true,
 																		  associationEcritureCumul.CodeCumul, false,
@@ -99,7 +99,7 @@ namespace AlteTra.Model.Comptabilite
 																					 generationEcriture.DateFin,
 																					 TypeMoyenneEnum.Aucune);
 							}
-							if (associationEcritureRub.Ajout == SensMontantCumulAjoutableEnum.Ajouter)
+							if (associationEcritureRub.Ajout == AjoutEnum.Addition)
 							{
 								montant += montantRubrique;
 							}

@@ -111,7 +111,7 @@ namespace AlteTra.Model.DeclarationDSIJ
 		{
 			// Relies on the base container creating the collection through the override below,
 			// which is what makes this cast to UbiList<IDSIJArret> valid.
-			return (UbiList<IDSIJArret>)((UbiContainer)this).NewCollection();
+			return (UbiList<IDSIJArret>)((UbiDomain)this).NewCollection();
 		}
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{

@@ -58,7 +58,7 @@ public abstract class DSIJEtablissementAttacheModel : AlteTra.Model.Main.PaieTra
 		DSIJProperty = new UbiProperty((UbiClass)this, "DSIJ", (UbiDomain)new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", UbiProperty.Flags.isPartRef | UbiProperty.Flags.hasImplicitIndex);
 		// IdDSIJ alone forms the secondary key, so each declaration has at most one attached
 		// establishment once set.
-		MakeSecondaryKey(new UbiProperty[1] { IdDSIJProperty }, setNullCompatibility: true);
+		MakeSecondaryKey(new UbiProperty[1] { IdDSIJProperty });
 		// IdDSIJ also points at the InstanceId of IPaieTransactable.
 		IdDSIJProperty.PropertyReferences = new UbiPropertyThunk[1]
 		{

@@ -130,7 +130,7 @@ namespace AlteTra.Model.DeclarationDSIJ
 		{
 			// The cast is valid only because the override below always builds a
 			// UbiList<IDSIJMedecinTravail>.
-			return (UbiList<IDSIJMedecinTravail>)((UbiContainer)this).NewCollection();
+			return (UbiList<IDSIJMedecinTravail>)((UbiDomain)this).NewCollection();
 		}
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{

@@ -92,7 +92,7 @@ namespace AlteTra.Model.DeclarationMSA
             // Stored as a non-nullable enum taken from the DADSU DeclareEnum.
             DeclareProperty = new UbiProperty(this, "Declare", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDADSU.DeclareEnum), false), UbiProperty.Flags.Required);
             // Navigation to the owning MSA, resolved through the IMSA primary-key index on IdMSA.
-            MSAProperty = new UbiProperty(this, "MSA", DefaultDomain, "IMSA.IdxPrimaryKey(IdMSA)", UbiProperty.Flags.Required);
+            MSAProperty = new UbiProperty(this, "MSA", UbiBaseObject.DefaultDomain, "IMSA.IdxPrimaryKey(IdMSA)", UbiProperty.Flags.Required);
             // IdMSA plus InstanceId is unique, grouping establishment rows by declaration.
             MakeSecondaryKey(new UbiProperty[] { IdMSAProperty, InstanceIdProperty }, true);
             // IdMSA is declared to refer to IPaieTransactable.InstanceId so the framework treats

@@ -102,7 +102,7 @@ namespace AlteTra.Model.DeclarationMSA
             // Protege le calcul de codeEtablissement par l'ajout du flag IsResult sur la propriété
             CodeEtablissementProperty.SetIsResult();
             // Navigation to the owning MSA through IMSA.IdxPrimaryKey on IdMSA.
-            MSAProperty = new UbiProperty(this, "MSA", DefaultDomain, "IMSA.IdxPrimaryKey(IdMSA)", UbiProperty.Flags.Required);
+            MSAProperty = new UbiProperty(this, "MSA", UbiBaseObject.DefaultDomain, "IMSA.IdxPrimaryKey(IdMSA)", UbiProperty.Flags.Required);
             // IdMSA plus InstanceId is unique.
             MakeSecondaryKey(new UbiProperty[] { IdMSAProperty, InstanceIdProperty }, true);
             // IdMSA refers to IPaieTransactable.InstanceId for the framework's reference tracking.

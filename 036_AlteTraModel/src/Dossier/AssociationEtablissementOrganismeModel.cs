@@ -2,6 +2,7 @@ using System;
 using System.Resources;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -13,10 +14,15 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class AssociationEtablissementOrganismeModel : PaieTransactableModel
     {
+        public readonly UbiProperty IdEtablissementProperty;
+        public readonly UbiProperty IdOrganismeProperty;
+
         protected AssociationEtablissementOrganismeModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "AssociationEtablissementOrganisme")
         {
             this.TableName = "AssociationEtablissementOrganisme";
+            IdEtablissementProperty = new UbiProperty(this, "IdEtablissement", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            IdOrganismeProperty = new UbiProperty(this, "IdOrganisme", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
             this.CanHaveFactoryPatcher = false;
         }
 

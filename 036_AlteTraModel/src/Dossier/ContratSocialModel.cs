@@ -208,7 +208,7 @@ public abstract class ContratSocialModel : PaieTransactableModel {
 					AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier? versionDSNCahierSouhaitee = null;
 					AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier? versionDSNCahierSouhaiteeDepuisNormeCT = null;
 					// Version souhaitée dans la soc
-					if (mainManager.DossierManager.Societe.VersionDSNSouhaitee != AlteTra.Model.Main.VersionDSN.Aucun) {
+					if (mainManager.DossierManager.Societe.VersionDSNSouhaitee != AlteTra.Model.DeclarationDSN.VersionDSN.Aucune) {
 						versionDSNCahierSouhaitee = AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaieHelper.GetVersionCahierFromVersionDSN(mainManager.DossierManager.Societe.VersionDSNSouhaitee);
 					}
 					// Norme souhaitée par la CT dans la soc

@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,10 +15,13 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class EtablissementAdresseModel : AdresseModel
     {
+        public readonly UbiProperty IdEtablissementProperty;
+
         protected EtablissementAdresseModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "EtablissementAdresse")
         {
             this.TableName = "EtablissementAdresse";
+            IdEtablissementProperty = new UbiProperty(this, "IdEtablissement", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
             this.CanHaveFactoryPatcher = false;
         }
 

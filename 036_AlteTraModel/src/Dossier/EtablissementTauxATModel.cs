@@ -2,6 +2,7 @@ using System;
 using System.Resources;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -13,10 +14,21 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class EtablissementTauxATModel : PaieTransactableModel
     {
+        public readonly UbiProperty IdEtablissementProperty;
+        public readonly UbiProperty CodeRisqueProperty;
+        public readonly UbiProperty TauxATProperty;
+        public readonly UbiProperty CodeBureauProperty;
+        public readonly UbiProperty SectionATProperty;
+
         protected EtablissementTauxATModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "EtablissementTauxAT")
         {
             this.TableName = "EtablissementTauxAT";
+            IdEtablissementProperty = new UbiProperty(this, "IdEtablissement", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            CodeRisqueProperty = new UbiProperty(this, "CodeRisque", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            TauxATProperty = new UbiProperty(this, "TauxAT", UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux"));
+            CodeBureauProperty = new UbiProperty(this, "CodeBureau", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            SectionATProperty = new UbiProperty(this, "SectionAT", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
             this.CanHaveFactoryPatcher = false;
         }
 

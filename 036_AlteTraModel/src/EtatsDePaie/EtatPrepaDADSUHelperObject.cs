@@ -109,7 +109,7 @@ namespace AlteTra.Model.EtatsDePaie
 			}
 			Guid instanceIdEtablissementPrincipal =
 				MainManager.DossierManager.Societe.EtablissementPrincipal.InstanceId;
-			IUbiCollection<IEtablissement> listeEtablissement = MainManager.DossierManager.GetAllEtablissements();
+			UbiList<IEtablissement> listeEtablissement = MainManager.DossierManager.GetAllEtablissements();
 			foreach (IEtablissement etab in listeEtablissement)
 			{
 				// Skips the main establishment, which was already added above, so its employees

@@ -2,6 +2,7 @@ using System;
 using System.Resources;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -13,10 +14,15 @@ namespace AlteTra.Model.InfosGlobales
     [Serializable]
     public abstract class AssociationConventionStatutModel : PaieTransactableModel
     {
+        public readonly UbiProperty IdConventionCollectiveProperty;
+        public readonly UbiProperty IdStatutConventionnelProperty;
+
         protected AssociationConventionStatutModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "AssociationConventionStatut")
         {
             this.TableName = "AssociationConventionStatut";
+            IdConventionCollectiveProperty = new UbiProperty(this, "IdConventionCollective", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            IdStatutConventionnelProperty = new UbiProperty(this, "IdStatutConventionnel", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
             this.CanHaveFactoryPatcher = false;
         }
 

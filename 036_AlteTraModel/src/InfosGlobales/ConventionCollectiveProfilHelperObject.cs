@@ -15,7 +15,7 @@ namespace AlteTra.Model.InfosGlobales
     public sealed class ConventionCollectiveProfilHelperObject : ProfilHelperObject
     {
         public ConventionCollectiveProfilHelperObject(IConventionCollectiveProfil conventionCollectiveProfil) : 
-                base(((IPaieTransactable)(conventionCollectiveProfil)))
+                base(conventionCollectiveProfil)
         {
         }
         public override string Label

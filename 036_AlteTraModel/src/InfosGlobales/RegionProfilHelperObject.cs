@@ -15,7 +15,7 @@ namespace AlteTra.Model.InfosGlobales
     public sealed class RegionProfilHelperObject : ProfilHelperObject
     {
         public RegionProfilHelperObject(IRegionProfil regionProfil) : 
-                base(((IPaieTransactable)(regionProfil)))
+                base(regionProfil)
         {
         }
         public override string Label

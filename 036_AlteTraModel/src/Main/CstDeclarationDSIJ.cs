@@ -19,7 +19,7 @@ namespace AlteTra.Model.Main
                 // callers see null instead of an exception.
                 try
                 {
-                    return Model.PaieModel.Instance.DeclarationDSIJModel;
+                    return PaieModel.Instance.DeclarationDSIJModel;
                 }
                 catch
                 {

@@ -1972,7 +1972,7 @@ namespace AlteTra.Model.Main
 			string numeroCpt = Iban.Substring(14, 11);
 			string clePourCalcul = Iban.Substring(25, 2);
 
-			return UbiString.VerifyFrenchRIB(banque, guichet, numeroCpt, clePourCalcul);
+			return Valdera.Kernel.Core.Helper.UbiString.VerifyFrenchRIB(banque, guichet, numeroCpt, clePourCalcul);
 			#endregion
 		}
 

@@ -56,7 +56,7 @@ namespace AlteTra.Model.Main
         /// Appends to existing preferences in call order; duplicates are kept and a null array
         /// throws.
         /// </summary>
-        protected void AddPreferences(UbiProperty[] props)
+        protected void AddPreferences(params UbiProperty[] props)
         {
             if (Preferences == null)
             {

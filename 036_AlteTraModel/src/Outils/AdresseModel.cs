@@ -50,7 +50,7 @@ namespace AlteTra.Model.Outils
 			// BisTer is an enum; the value BisTerEnum.Aucun means "no suffix" in the migration
 			// below.
 			BisTerProperty = new UbiProperty(this,"BisTer",UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.Outils.BisTerEnum), false),1);
-			IdPaysProperty = new UbiProperty(this,"IdPays",Domain.Guid.NullableDomain);
+			IdPaysProperty = new UbiProperty(this,"IdPays",UbiGuid.NullableDomain);
 			NumeroVoieProperty = new UbiProperty(this,"NumeroVoie",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
 			CodeDistributionEtrangerProperty = new UbiProperty(this,"CodeDistributionEtranger",UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.SameAsDbEngine,UbiString.Domain.CharConstraintEnum.User,false,true));
 			// Pays is looked up by IdPays through the primary key index of IPays.

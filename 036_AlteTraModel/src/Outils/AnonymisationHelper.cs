@@ -2305,7 +2305,7 @@ namespace AlteTra.Model.Outils
                     nouveauNoSS = nouveauNoSS + "990";
                     // The control key is recomputed over the 13 rebuilt characters, so NoSS stays
                     // valid for its own check.
-                    string cle = UbiString.GetKeyForFrenchNIR(nouveauNoSS);
+                    string cle = Valdera.Kernel.Core.Helper.UbiString.GetKeyForFrenchNIR(nouveauNoSS);
                     salarie.NoSS = nouveauNoSS + cle;
                 }
                 

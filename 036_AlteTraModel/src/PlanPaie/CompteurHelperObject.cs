@@ -558,7 +558,7 @@ namespace AlteTra.Model.PlanPaie
 
         public ICompteurVersion VersionEnCours
         {
-            get { return GetVersionEnCours(Compteur, Compteur.MainManager); }
+            get { return (ICompteurVersion)GetVersionEnCours(Compteur, Compteur.MainManager); }
             // The setter selects the thread's current plan update from the given version rather
             // than storing the version.
             set { PaieVariablesThread.SetMiseAJourPlanPaieEnCours(value.MiseAJourPlanPaie); }
