@@ -201,7 +201,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     assiette = DSNPaieHelper.FindRubriqueDonneeDansGroupe(groupeCotisation, "S21.G00.81.004");
                 if (assiette != null)
                 {
-                    decimal? montantCotisation = assiette.ValeurInitiale.StringToNullableDecimal();
+                    decimal? montantCotisation = AlteTra.CalculsDADSU.Cahier.DADSUDecimalHelper.StringToNullableDecimal(assiette.ValeurInitiale);
                     if (montantCotisation.HasValue)
                     {
                         versementsOpsDSN = MajVersementsOpsMontantCotisation(
