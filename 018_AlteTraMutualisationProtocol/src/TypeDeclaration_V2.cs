@@ -37,7 +37,7 @@ namespace AlteTra.MutualisationProtocol
         DSN_VARIABLE = 13,
         DSNSoci = 14,
         DSNPrev = 15,
-        DsnModelG = 16,
-        DsnModelGMens = DsnModelG
+        DsnModelG = DSN_PASRAU,
+        DsnModelGMens = DSN_PASRAU
     }
 }
