@@ -68,19 +68,19 @@ namespace AlteTra.Desktop.COM
             // The DSN check comes before the DsnModelG check, so DsnModelG only reaches its own
             // branch when EstDeclarationDSN is false for it.
             if (_typeDeclaration == TypeDeclaration_V2.DADSU)
-                _form = new Forms.DADSU.Pages.DADSU_SuiviDeclarations();
+                _form = new Forms.DADSU.Pages.DADSU_SuiviDeclarations(null);
             else if (_typeDeclaration == TypeDeclaration_V2.AED)
-                _form = new Forms.DADSU.Pages.AED_SuiviDeclarations();
+                _form = new Forms.DADSU.Pages.AED_SuiviDeclarations(null);
             else if (_typeDeclaration == TypeDeclaration_V2.CICE)
                 _form = new Forms.CICE.Pages.CICESuiviDeclarations();
             else if (AppelsCOMHelper.EstDeclarationDSN(_typeDeclaration))
-                _form = new Forms.DSN.Pages.DSN_SuiviDeclarations(_getNatureDSNFromTypeDeclaration(_typeDeclaration));
+                _form = new Forms.DSN.Pages.DSN_SuiviDeclarations(_getNatureDSNFromTypeDeclaration(_typeDeclaration), false, null);
             else if (_typeDeclaration == TypeDeclaration_V2.DsnModelG)
-                _form = new Forms.DSN.Pages.DSN_SuiviDeclarations(_getNatureDSNFromTypeDeclaration(_typeDeclaration), true);
+                _form = new Forms.DSN.Pages.DSN_SuiviDeclarations(_getNatureDSNFromTypeDeclaration(_typeDeclaration), true, null);
             else if (_typeDeclaration == TypeDeclaration_V2.MSAFinMois)
-                _form = new Forms.MSA.Pages.MSA_SuiviDeclarations();
+                _form = new Forms.MSA.Pages.MSA_SuiviDeclarations(null);
             else
-                _form = new Forms.DADSU.Pages.DADSU_SuiviDeclarations();
+                _form = new Forms.DADSU.Pages.DADSU_SuiviDeclarations(null);
         }
 
         /// <summary>
