@@ -114,7 +114,7 @@ namespace AlteTra.Model.DeclarationDSN {
 			CleProperty = new UbiProperty(this, "Cle", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Different, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
 			OrdreProperty = new UbiProperty(this, "Ordre", UbiInteger.Int32Domain, UbiProperty.Flags.Mandatory);
 			// The status is an enum domain built from StatutGroupeDSN and is mandatory.
-			StatutGroupeProperty = new UbiProperty(this, "StatutGroupe", Domain.MakeDomain(typeof(StatutGroupeDSN), false), UbiProperty.Flags.Mandatory);
+			StatutGroupeProperty = new UbiProperty(this, "StatutGroupe", UbiCSharpEnum.Domain.MakeDomain(typeof(StatutGroupeDSN), false), UbiProperty.Flags.Mandatory);
 			// Child collections are resolved through an index whose first column is this group's
 			// InstanceId; each * leaves a further index column open, so the star count must match
 			// the target index width.

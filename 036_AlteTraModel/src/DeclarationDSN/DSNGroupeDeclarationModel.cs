@@ -92,7 +92,7 @@ namespace AlteTra.Model.DeclarationDSN {
 			// DSNGroupeEtablissement is then unresolved.
 			IdDSNGroupeEtablissementProperty = new UbiProperty(this, "IdDSNGroupeEtablissement", UbiGuid.NullableDomain);
 			// Declare reuses the DADSU DeclareEnum here too.
-			DeclareProperty = new UbiProperty(this, "Declare", Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDADSU.DeclareEnum), false), UbiProperty.Flags.Mandatory);
+			DeclareProperty = new UbiProperty(this, "Declare", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDADSU.DeclareEnum), false), UbiProperty.Flags.Mandatory);
 			// This side reads the association through its secondary key, while the employee side
 			// reads it through ByDSNGroupeSalarie.
 			AssociationsDSNGroupeDeclarationDSNGroupeSalarieProperty = new UbiProperty(this, "AssociationsDSNGroupeDeclarationDSNGroupeSalarie", UbiCollection.DefaultDomain, "IAssociationDSNGroupeDeclarationDSNGroupeSalarie.IdxSecondaryKey(InstanceId,*)", UbiProperty.Flags.Multivalued);

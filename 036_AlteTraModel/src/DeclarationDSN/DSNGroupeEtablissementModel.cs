@@ -92,7 +92,7 @@ namespace AlteTra.Model.DeclarationDSN {
 			// group per establishment, as the unique flag on the key shows.
 			IdEtablissementDADSUProperty = new UbiProperty(this, "IdEtablissementDADSU", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Declare reuses the DADSU DeclareEnum rather than a DSN-specific enum.
-			DeclareProperty = new UbiProperty(this, "Declare", Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDADSU.DeclareEnum), false), UbiProperty.Flags.Mandatory);
+			DeclareProperty = new UbiProperty(this, "Declare", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDADSU.DeclareEnum), false), UbiProperty.Flags.Mandatory);
 			// Code is stored yet marked as a result and thunked on the fly, so it is filled from
 			// the linked data rather than typed in; it is mandatory and at most 40 characters.
 			CodeEtablissementProperty = new UbiProperty(this, "CodeEtablissement", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Different, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Persistent | UbiProperty.Flags.Mandatory | UbiProperty.Flags.ThunkOnTheFly);

@@ -107,7 +107,7 @@ namespace AlteTra.Model.DeclarationDSN {
 			// DSN.
 			IdSalarieDADSUProperty = new UbiProperty(this, "IdSalarieDADSU", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Declare reuses the DADSU DeclareEnum.
-			DeclareProperty = new UbiProperty(this, "Declare", Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDADSU.DeclareEnum), false), UbiProperty.Flags.Mandatory);
+			DeclareProperty = new UbiProperty(this, "Declare", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDADSU.DeclareEnum), false), UbiProperty.Flags.Mandatory);
 			// The employee code is mandatory, stored, and filled as a computed result, at most 40
 			// characters.
 			CodeSalarieProperty = new UbiProperty(this, "CodeSalarie", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Different, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Persistent | UbiProperty.Flags.Mandatory | UbiProperty.Flags.ThunkOnTheFly);

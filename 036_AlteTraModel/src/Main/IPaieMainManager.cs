@@ -80,14 +80,14 @@ namespace AlteTra.Model.Main
         /// IPaieTransactable. whereExpression is a string and whereClause is parametrized; both are
         /// passed together.
         /// </summary>
-        Valdera.Kernel.Collections.UbiList<T> GetAllQueryInstanceCache<T>(string table, string whereExpression, Valdera.Kernel.Sql.SbfSqlParametrizedStatement whereClause = null, string orderBy = null) where T : IPaieTransactable;
-        Valdera.Kernel.Collections.UbiList<T> GetAllQuery<T>(string table, string whereExpression, Valdera.Kernel.Sql.SbfSqlParametrizedStatement whereClause = null, string orderBy = null) where T : IPaieTransactable;
+        Valdera.Kernel.Collections.UbiList<T> GetAllQueryInstanceCache<T>(string table, string whereExpression = null, Valdera.Kernel.Sql.SbfSqlParametrizedStatement whereClause = null, string orderBy = null) where T : IPaieTransactable;
+        Valdera.Kernel.Collections.UbiList<T> GetAllQuery<T>(string table, string whereExpression = null, Valdera.Kernel.Sql.SbfSqlParametrizedStatement whereClause = null, string orderBy = null) where T : IPaieTransactable;
         /// <summary>
         /// Unlike the list queries, the single-result queries return object and are not generic.
         /// Callers must cast the result and should expect null when no row matches.
         /// </summary>
-        object GetFirstQueryInstanceCache(string table, string whereExpression, Valdera.Kernel.Sql.SbfSqlParametrizedStatement whereClause = null, string orderBy = null);
-        object GetFirstQuery(string table, string whereExpression, Valdera.Kernel.Sql.SbfSqlParametrizedStatement whereClause = null, string orderBy = null);
+        object GetFirstQueryInstanceCache(string table, string whereExpression = null, Valdera.Kernel.Sql.SbfSqlParametrizedStatement whereClause = null, string orderBy = null);
+        object GetFirstQuery(string table, string whereExpression = null, Valdera.Kernel.Sql.SbfSqlParametrizedStatement whereClause = null, string orderBy = null);
 
         /// <summary>
         /// Maps a Guid to the Guid used in SQL queries. The input and output share a type, so

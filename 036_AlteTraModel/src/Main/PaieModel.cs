@@ -10,6 +10,11 @@ namespace AlteTra.Model.Main
     public abstract class PaieModel : UbiBaseWorld
     {
         /// <summary>
+        /// Domains of the amounts and rates, to which values are rounded.
+        /// </summary>
+        public static readonly UbiDomain MontantDomain = Valdera.Kernel.Core.UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), TauxDomain = Valdera.Kernel.Core.UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux");
+
+        /// <summary>
         /// Registers the world under the name "Paie" with "1" as the second base argument.
         /// </summary>
         protected PaieModel() : base("Paie", "1")

@@ -205,11 +205,11 @@ namespace AlteTra.Model.Main
 
             if (pourModification)
             {
-                return mainManager.GetAllQueryInstanceCache<IBeneficiaireDADSU>(CstBeneficiaireDADSU.InstanceName, subQuery: sqlParameterizedQuery);
+                return mainManager.GetAllQueryInstanceCache<IBeneficiaireDADSU>(CstBeneficiaireDADSU.InstanceName, whereClause: sqlParameterizedQuery);
             }
             else
             {
-                return mainManager.GetAllQuery<IBeneficiaireDADSU>(CstBeneficiaireDADSU.InstanceName, subQuery: sqlParameterizedQuery);
+                return mainManager.GetAllQuery<IBeneficiaireDADSU>(CstBeneficiaireDADSU.InstanceName, whereClause: sqlParameterizedQuery);
             }
         }
 
@@ -282,7 +282,7 @@ namespace AlteTra.Model.Main
             // do.
             subQuery.Text = "exists(select * from " + mainManager.GetFullTableName(CstHonoraireDADSU.TableName) + " where " + CstHonoraireDADSU.EntiteModel.IdEtablissementDADSUProperty.ColumnName + " = " + subQuery.AddParameter(PaieModel.Instance.DefaultDialect, CstHonoraireDADSU.EntiteModel.IdEtablissementDADSUProperty, etablissementDADSU.InstanceId) + ")";
 
-            return mainManager.GetAllQuery<IBeneficiaireDADSU>(CstBeneficiaireDADSU.InstanceName, subQuery: subQuery, orderBy: CstBeneficiaireDADSU.Code);
+            return mainManager.GetAllQuery<IBeneficiaireDADSU>(CstBeneficiaireDADSU.InstanceName, whereClause: subQuery, orderBy: CstBeneficiaireDADSU.Code);
         }
 
         /// <summary>
@@ -343,7 +343,7 @@ namespace AlteTra.Model.Main
 
             subQuery.Text = string.Format("not exists (select * from {0} A where A.{1} < {0}.{1})", mainManager.GetFullTableName(CstHonoraireDADSU.TableName), CstHonoraireDADSU.Date);
 
-            return (IHonoraireDADSU)mainManager.GetFirstQuery(CstHonoraireDADSU.InstanceName, subQuery: subQuery);
+            return (IHonoraireDADSU)mainManager.GetFirstQuery(CstHonoraireDADSU.InstanceName, whereClause: subQuery);
         }
 
         /// <summary>
@@ -356,7 +356,7 @@ namespace AlteTra.Model.Main
 
             subQuery.Text = string.Format("not exists (select * from {0} A where A.{1} > {0}.{1})", mainManager.GetFullTableName(CstHonoraireDADSU.TableName), CstHonoraireDADSU.Date);
 
-            return (IHonoraireDADSU)mainManager.GetFirstQuery(CstHonoraireDADSU.InstanceName, subQuery: subQuery);
+            return (IHonoraireDADSU)mainManager.GetFirstQuery(CstHonoraireDADSU.InstanceName, whereClause: subQuery);
         }
 
         public static ILieuTravail GetLieuTravail(Guid idLieuTravail, IPaieMainManager mainManager)

@@ -160,8 +160,8 @@ namespace AlteTra.Model.Main {
 
             parametrizedStatement.Text = requeteVersementsOpsGeneres;
             if (pourModification)
-                return mainManager.GetAllQueryInstanceCache<IVersementOpsDSN>(CstVersementOpsDSN.InstanceName, parametrizedQuery: parametrizedStatement);
-            return mainManager.GetAllQuery<IVersementOpsDSN>(CstVersementOpsDSN.InstanceName, parametrizedQuery: parametrizedStatement);
+                return mainManager.GetAllQueryInstanceCache<IVersementOpsDSN>(CstVersementOpsDSN.InstanceName, whereClause: parametrizedStatement);
+            return mainManager.GetAllQuery<IVersementOpsDSN>(CstVersementOpsDSN.InstanceName, whereClause: parametrizedStatement);
         }
 
         /// <summary>
@@ -202,8 +202,8 @@ namespace AlteTra.Model.Main {
 
             parametrizedStatement.Text = requeteVersementsOpsGeneres;
             if (pourModification)
-                return mainManager.GetAllQueryInstanceCache<IVersementOpsDSN>(CstVersementOpsDSN.InstanceName, parametrizedQuery: parametrizedStatement);
-            return mainManager.GetAllQuery<IVersementOpsDSN>(CstVersementOpsDSN.InstanceName, parametrizedQuery: parametrizedStatement);
+                return mainManager.GetAllQueryInstanceCache<IVersementOpsDSN>(CstVersementOpsDSN.InstanceName, whereClause: parametrizedStatement);
+            return mainManager.GetAllQuery<IVersementOpsDSN>(CstVersementOpsDSN.InstanceName, whereClause: parametrizedStatement);
         }
 
         public static UbiList<IVersementOpsDSN> GetAllVersementsOpsCotisationsEtablissementSalarie(IPaieMainManager mainManager, bool pourModification)
@@ -224,7 +224,7 @@ namespace AlteTra.Model.Main {
         public static UbiList<IEtablissement> GetAllEtablissements(this IPaieMainManager mainManager)
         {
             // The order argument sorts by establishment code.
-            return mainManager.GetAllQuery<IEtablissement>(CstEtablissement.InstanceName, order: CstEtablissement.Code);
+            return mainManager.GetAllQuery<IEtablissement>(CstEtablissement.InstanceName, orderBy: CstEtablissement.Code);
         }
 
         public static IEtablissement GetEtablissement(System.Guid instanceId, IPaieMainManager mainManager)
@@ -292,7 +292,7 @@ namespace AlteTra.Model.Main {
                 AddParameterSql(sqlStatement, SqlOperator.Equal, CstEtablissementContratExterne.EntiteModel.IdEtablissementProperty, etablissement.InstanceId),
                 typeDeclaration, versionDsn, mainManager);
 
-            var listeEtablissementContratExterne = mainManager.GetAllQuery<IEtablissementContratExterne>(CstEtablissementContratExterne.InstanceName, parametrizedQuery: sqlStatement);
+            var listeEtablissementContratExterne = mainManager.GetAllQuery<IEtablissementContratExterne>(CstEtablissementContratExterne.InstanceName, whereClause: sqlStatement);
             return listeEtablissementContratExterne;
         }
 

@@ -103,7 +103,7 @@ namespace AlteTra.Model.Main
 
         public static decimal ConvertToMontant(IPaieTransactable transactable, decimal value)
         {
-            return (decimal)PaieModel.MontantDomain.ConvertValue((UbiTransactable)transactable, value);
+            return (decimal)PaieModel.MontantDomain.ConvertValue(value);
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace AlteTra.Model.Main
 
         public static decimal ConvertToTaux(IPaieTransactable transactable, decimal value)
         {
-            return (decimal)PaieModel.TauxDomain.ConvertValue((UbiTransactable)transactable, value);
+            return (decimal)PaieModel.TauxDomain.ConvertValue(value);
         }
 
         public static decimal? ConvertToTaux(IPaieTransactable transactable, string value)

@@ -52,7 +52,7 @@ namespace AlteTra.Model.PlanPaie
                 ucv.Libelle = ((ICalcul)av.Variable).Libelle;
 
                 // Both branches add the variable to ListeVariablesAdditionnees.
-                if (av.Sens == SensCalculVariable.Additionne)
+                if (av.Sens == AjoutEnum.Addition)
                 {
                     cumulVariableEntete.ListeVariablesAdditionnees.Add(ucv);
                 }
@@ -71,7 +71,7 @@ namespace AlteTra.Model.PlanPaie
 
                 // Sub-cumulatives are split by sign: added ones in one list, subtracted ones in
                 // the other.
-                if (avscv.Sens == SensCalculVariable.Additionne)
+                if (avscv.Sens == AjoutEnum.Addition)
                 {
                     cumulVariableEntete.ListeSousCumulsAdditionnes.Add(ucvscv);
                 }
@@ -255,7 +255,7 @@ namespace AlteTra.Model.PlanPaie
                     // The variant value is converted to a number before it is added or subtracted.
                     lValeurNumerique = PaieVariantHelper.ValeurNumerique(bulletinVariable.Valeur);
 
-                    if (lAssociationCumulVariable.Sens == SensCalculVariable.Additionne)
+                    if (lAssociationCumulVariable.Sens == AjoutEnum.Addition)
                     {
                         lResultCalcul += lValeurNumerique;
                     }
@@ -276,7 +276,7 @@ namespace AlteTra.Model.PlanPaie
 
                 if (bulletinCumulVariable != null)
                 {
-                    if (lAssociationCumulVariableSousCumulVariable.Sens == SensCalculVariable.Additionne)
+                    if (lAssociationCumulVariableSousCumulVariable.Sens == AjoutEnum.Addition)
                     {
                         lResultCalcul += bulletinCumulVariable.Valeur;
                     }

@@ -60,7 +60,7 @@ namespace AlteTra.Model.PlanPaie {
 			//
 			// Create the keys of the class.
 			//
-			MakeSecondaryKey(new UbiProperty[1] { DateProperty }, autoInc: true);
+			MakeSecondaryKey(new UbiProperty[1] { DateProperty });
 
 			// This is the only model here that allows a factory patcher; the version models set
 			// the flag to false.

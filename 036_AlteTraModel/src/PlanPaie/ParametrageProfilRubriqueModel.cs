@@ -46,8 +46,8 @@ public abstract class ParametrageProfilRubriqueModel : AlteTra.Model.Main.PaieTr
 		ProfilProperty = new UbiProperty((UbiClass)this, "Profil", (UbiDomain)new UbiDomainThunk("AlteTra.Model.PlanPaie.IProfil"), "IProfil.IdxPrimaryKey(IdProfil)", UbiProperty.Flags.isPartRef | UbiProperty.Flags.hasImplicitIndex);
 		// ByRubrique keys on the pay item then the profile, so one pay item has one setting per
 		// profile; the secondary key has the reverse order for lookups by profile.
-		ByRubriqueIndex = new UbiIndex(this, "ByRubrique", new UbiProperty[2] { IdRubriqueProperty, IdProfilProperty }, isKey: true, nullCompat: true, "", true);
-		MakeSecondaryKey(new UbiProperty[2] { IdProfilProperty, IdRubriqueProperty }, setNullCompatibility: true);
+		ByRubriqueIndex = new UbiIndex(this, "ByRubrique", new UbiProperty[2] { IdRubriqueProperty, IdProfilProperty }, true, true, "", true);
+		MakeSecondaryKey(new UbiProperty[2] { IdProfilProperty, IdRubriqueProperty });
 		base.TableName = "ParametrageProfilRubrique";
 		_constructorUserCode();
 	}

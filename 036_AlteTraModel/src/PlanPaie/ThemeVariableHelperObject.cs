@@ -29,7 +29,7 @@ namespace AlteTra.Model.PlanPaie
       // Returns the first association whose priority matches the predicate; if several share the
       // same priority, only the first found is returned, and none matching yields whatever
       // FirstElementSuchThat gives for an empty search.
-      return ThemeVariable.AssociationsThemeGroupe.FirstElementSuchThat(Main.CstAssociationThemeGroupe.ScriptEgalPriorite(priorite));
+      return ThemeVariable.AssociationsThemeGroupe.FirstElementSuchThat(CstAssociationThemeGroupe.ScriptEgalPriorite(priorite));
     }
 
     /// <summary>

@@ -55,12 +55,12 @@ namespace AlteTra.Model.PlanPaie {
 			//
 			// Create indexes.
 			//
-			IdxMiseAJourPlanPaieIndex = new UbiIndex(this, "IdxMiseAJourPlanPaie", new UbiProperty[2] { IdMiseAJourPlanPaieProperty, InstanceIdProperty }, isUnique: true, isClustered: true, "", creation: true);
+			IdxMiseAJourPlanPaieIndex = new UbiIndex(this, "IdxMiseAJourPlanPaie", new UbiProperty[2] { IdMiseAJourPlanPaieProperty, InstanceIdProperty }, true, true, "", true);
 
 			//
 			// Create the keys of the class.
 			//
-			MakeSecondaryKey(new UbiProperty[2] { IdTrancheProperty, IdMiseAJourPlanPaieProperty }, autoInc: true);
+			MakeSecondaryKey(new UbiProperty[2] { IdTrancheProperty, IdMiseAJourPlanPaieProperty });
 
 			//
 			// Resolve property references.

@@ -58,12 +58,12 @@ namespace AlteTra.Model.PlanPaie {
 			//
 			// Create indexes.
 			//
-			IdxMiseAJourPlanPaieIndex = new UbiIndex(this, "IdxMiseAJourPlanPaie", new UbiProperty[2] { IdMiseAJourPlanPlaieProperty, InstanceIdProperty }, isUnique: true, isClustered: true, "", creation: true);
+			IdxMiseAJourPlanPaieIndex = new UbiIndex(this, "IdxMiseAJourPlanPaie", new UbiProperty[2] { IdMiseAJourPlanPlaieProperty, InstanceIdProperty }, true, true, "", true);
 
 			//
 			// Create the keys of the class.
 			//
-			MakeSecondaryKey(new UbiProperty[2] { IdVariableProperty, IdMiseAJourPlanPlaieProperty }, autoInc: true);
+			MakeSecondaryKey(new UbiProperty[2] { IdVariableProperty, IdMiseAJourPlanPlaieProperty });
 
 			//
 			// Resolve property references.

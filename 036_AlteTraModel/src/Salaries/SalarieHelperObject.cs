@@ -224,7 +224,7 @@ namespace AlteTra.Model.Salaries
 		/// </summary>
 		public IBulletin DernierBulletin()
 		{
-			IBulletinCollection col = Salarie.SalariePoste.Bulletins.SortedBy(AlteTra.Model.Main.CstBulletin.DateFin);
+			UbiList<IBulletin> col = Salarie.SalariePoste.Bulletins.SortedBy(AlteTra.Model.Bulletins.CstBulletin.DateFin);
 			return col.LastElement;
 		}
 

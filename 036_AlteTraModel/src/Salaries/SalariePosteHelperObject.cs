@@ -906,7 +906,7 @@ namespace AlteTra.Model.Salaries
             bool premierElement = true;
             // The first entry is a placeholder starting at the entry date. The first bulletin
             // fills it in place, keeping the entry date as its start.
-            IHistoriqueVariableDto dtoCourant = PaieModel.Instance.SalariesModel.HistoriqueVariableDtoModel.CreateObject(null, SalariePoste.MainManager);
+            IHistoriqueVariableDto dtoCourant = (IHistoriqueVariableDto)PaieModel.Instance.SalariesModel.HistoriqueVariableDtoModel.CreateObject(null, SalariePoste.MainManager);
 
             dtoCourant.DateDebut = dateDebut;
             dtoCourant.DateFin = dateDebut;
@@ -944,7 +944,7 @@ namespace AlteTra.Model.Salaries
                         }
                         else
                         {
-                            dtoCourant = PaieModel.Instance.SalariesModel.HistoriqueVariableDtoModel.CreateObject(null, SalariePoste.MainManager);
+                            dtoCourant = (IHistoriqueVariableDto)PaieModel.Instance.SalariesModel.HistoriqueVariableDtoModel.CreateObject(null, SalariePoste.MainManager);
                             dtoCourant.DateDebut = bulletin.DateDebut;
                             dtoCourant.DateFin = bulletin.DateFin;
                             dtoCourant.Valeur = valeurCourante;
@@ -1391,7 +1391,7 @@ namespace AlteTra.Model.Salaries
         {
             get
             {
-                IEtablissement etab = SalariePoste.Etablissement;
+                AlteTra.Model.Dossier.IEtablissement etab = SalariePoste.Etablissement;
                 return etab.Code;
             }
         }

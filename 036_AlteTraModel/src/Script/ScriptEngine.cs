@@ -284,7 +284,7 @@ namespace AlteTra.Model.Script
                     case Severity.Warning:
                         errors.AddWarning((UbiPropertyContainer)moduleObj, property, diagnosis.Message);
                         break;
-                    case Severity.Info:
+                    case Severity.Information:
                         errors.AddInformation((UbiPropertyContainer)moduleObj, property, diagnosis.Message);
                         break;
                     default:

@@ -104,7 +104,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         {
             if (mainManager.DossierManager.Societe.DADSUForceAEDNormePrecedente)
             {
-                dadsu.Version = DADSUVersion.GetCahierVersionByAnneeDADSU(DADSUVersion.AnneeDADSU - 1);
+                dadsu.Version = (VersionDADSU)DADSUVersion.GetCahierVersionByAnneeDADSU(DADSUVersion.AnneeDADSU - 1);
             }
         }
         #endregion

@@ -68,42 +68,42 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         public static MessageDADSU MessageDADSU_CahierToMessageDADSU(MessageDADSU_Cahier message)
         {
             // The conversion is implicit, so these helpers only give it a name callers can find.
-            return message;
+            return (MessageDADSU)message;
         }
 
         /// <summary> [Intégration Cahier DADSU]
         /// Tranformation d'une valeur MessageDADSU en MessageDADSU_Cahier</summary>
         public static MessageDADSU_Cahier MessageDADSUToMessageDADSU_Cahier(MessageDADSU message)
         {
-            return message;
+            return (MessageDADSU_Cahier)message;
         }
 
         /// <summary> [Intégration Cahier DADSU]
         /// Tranformation d'une valeur PeriodiciteDADSU en PeriodiciteDADSU_Cahier</summary>
         public static PeriodiciteDADSU_Cahier PeriodiciteDADSUToPeriodiciteDADSU_Cahier(PeriodiciteDADSU periodicite)
         {
-            return periodicite;
+            return (PeriodiciteDADSU_Cahier)periodicite;
         }
 
         /// <summary> [Intégration Cahier DADSU]
         /// Tranformation d'une valeur TypeDeclarationDADSU en TypeDeclarationDADSU_Cahier</summary>
         public static TypeDeclarationDADSU_Cahier TypeDeclarationDADSUToTypeDeclarationDADSU_Cahier(TypeDeclarationDADSU typeDeclaration)
         {
-            return typeDeclaration;
+            return (TypeDeclarationDADSU_Cahier)typeDeclaration;
         }
 
         /// <summary> [Intégration Cahier DADSU]
         /// Tranformation d'une valeur TypeDeclarationDADSU_Cahier en TypeDeclarationDADSU</summary>
         public static TypeDeclarationDADSU TypeDeclarationDADSU_CahierToTypeDeclarationDADSU(TypeDeclarationDADSU_Cahier typeDeclaration)
         {
-            return typeDeclaration;
+            return (TypeDeclarationDADSU)typeDeclaration;
         }
 
         /// <summary> [Intégration Cahier DADSU]
         /// Tranformation d'une valeur VersionDADSU en VersionDADSU_Cahier</summary>
         public static VersionDADSU_Cahier VersionDADSUToVersionDADSU_Cahier(VersionDADSU version)
         {
-            return version;
+            return (VersionDADSU_Cahier)version;
         }
         #endregion
 
@@ -262,7 +262,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         public DADSUBase.StrucResult_Valider Valider(List<ControleGenerique> controlesGeneriques, List<int> gravites, MessageDADSU message)
         {
             // The last argument is always false from this entry point.
-            return Dadsu.Valider(controlesGeneriques, gravites, message, false);
+            return Dadsu.Valider(controlesGeneriques, gravites, MessageDADSUToMessageDADSU_Cahier(message), false, false);
         }
 
         /// <summary> [Intégration Cahier DADSU]
@@ -297,7 +297,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 Dadsu.SetProgression(asyncProgress);
                 // The file is built from the given message, or the initial one when none is given;
                 // the second argument is always null here.
-                return (message == null) ? Dadsu.GetFluxEnvoi(Dadsu.MessageInitial, null, reel) : Dadsu.GetFluxEnvoi(message.Value, null, reel);
+                return (message == null) ? Dadsu.GetFluxEnvoi(Dadsu.MessageInitial, null, reel) : Dadsu.GetFluxEnvoi(MessageDADSUToMessageDADSU_Cahier(message.Value), null, reel);
             }
             finally
             {

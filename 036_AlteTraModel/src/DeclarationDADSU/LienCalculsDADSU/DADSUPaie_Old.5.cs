@@ -117,7 +117,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
       {
         // For AED elements, the same payroll object can appear for several periods. The start and
         // end dates must therefore match too, or every period would collapse onto the first one.
-        return groupe.IdObjetPaie == element.ObjetPaie.InstanceId && PaieOutils.CompareNullableProperty(groupe.DebutPeriode, element.DebutPeriode) == 0 &&  PaieOutils.CompareNullableProperty(groupe.FinPeriode, element.FinPeriode) == 0;
+        return groupe.IdObjetPaie == element.ObjetPaie.InstanceId && AlteTra.Model.Main.PaieOutils.CompareNullableProperty(groupe.DebutPeriode, element.DebutPeriode) == 0 &&  AlteTra.Model.Main.PaieOutils.CompareNullableProperty(groupe.FinPeriode, element.FinPeriode) == 0;
       }
       return groupe.IdObjetPaie == element.ObjetPaie.InstanceId;
     }

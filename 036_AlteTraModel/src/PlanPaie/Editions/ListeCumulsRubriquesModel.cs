@@ -83,9 +83,9 @@ namespace AlteTra.Model.PlanPaie.Editions
             this.ListeSousCumulsAdditionnesProperty = new UbiProperty( this, "ListeSousCumulsAdditionnes", UbiCollection.MakeDomain( new UbiDomainThunk( "AlteTra.Model.PlanPaie.Editions.IListeCumuls_SousCumuls")), UbiProperty.Flags.Required);
             this.ListeSousCumulsSoustraitsProperty = new UbiProperty( this, "ListeSousCumulsSoustraits", UbiCollection.MakeDomain( new UbiDomainThunk( "AlteTra.Model.PlanPaie.Editions.IListeCumuls_SousCumuls")), UbiProperty.Flags.Required);
             // TypeCumul is restricted to the values of TypeScaleEnum and is Required.
-            this.TypeCumulProperty = new UbiProperty( this, "TypeCumul", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.Editions.TypeScaleEnum), false), UbiProperty.Flags.Required);
+            this.TypeCumulProperty = new UbiProperty( this, "TypeCumul", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.TypeScaleEnum), false), UbiProperty.Flags.Required);
             // MoisInitialisation is restricted to MoisEnum values and is Required.
-            this.MoisInitialisationProperty = new UbiProperty( this, "MoisInitialisation", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.Editions.MoisEnum), false), UbiProperty.Flags.Required);
+            this.MoisInitialisationProperty = new UbiProperty( this, "MoisInitialisation", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.MoisEnum), false), UbiProperty.Flags.Required);
             // PlanPaie is a plain string of up to 100 characters, not a typed reference.
             this.PlanPaieProperty = new UbiProperty( this, "PlanPaie", UbiString.Domain.Make( 100, UbiString.Domain.CmpEnum.Cmp, UbiString.Domain.CharConstraintEnum.None, false, true));
             // ConstructorUserCode runs last, so split-class code can read every property field,

@@ -84,8 +84,8 @@ namespace AlteTra.Model.PlanPaie.Editions
             // Properties are declared here in a different order than in the rubrique-based list
             // (month before type); code relying on declaration order must not assume the two lists
             // match.
-            this.MoisInitialisationProperty = new UbiProperty( this, "MoisInitialisation", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.Editions.MoisEnum), false), UbiProperty.Flags.Required);
-            this.TypeCumulProperty = new UbiProperty( this, "TypeCumul", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.Editions.TypeScaleEnum), false), UbiProperty.Flags.Required);
+            this.MoisInitialisationProperty = new UbiProperty( this, "MoisInitialisation", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.MoisEnum), false), UbiProperty.Flags.Required);
+            this.TypeCumulProperty = new UbiProperty( this, "TypeCumul", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.TypeScaleEnum), false), UbiProperty.Flags.Required);
             // PlanPaie is held as a string of up to 100 characters rather than a typed reference.
             this.PlanPaieProperty = new UbiProperty( this, "PlanPaie", UbiString.Domain.Make( 100, UbiString.Domain.CmpEnum.Cmp, UbiString.Domain.CharConstraintEnum.None, false, true));
             // Called after every property is assigned so split-class code sees a fully built

@@ -99,9 +99,9 @@ namespace AlteTra.Model.PlanPaie.Editions
             this.LibelleProperty = new UbiProperty( this, "Libelle", UbiString.Domain.Make( 100, UbiString.Domain.CmpEnum.Cmp, UbiString.Domain.CharConstraintEnum.None, false, true));
             // TypeRubrique, Sens and ModeCalcul are each Required and limited to the values of
             // their own enum.
-            this.TypeRubriqueProperty = new UbiProperty( this, "TypeRubrique", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.Editions.TypeRubriqueEnum), false), UbiProperty.Flags.Required);
-            this.SensProperty = new UbiProperty( this, "Sens", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.Editions.SensEnum), false), UbiProperty.Flags.Required);
-            this.ModeCalculProperty = new UbiProperty( this, "ModeCalcul", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.Editions.ModeCalculEnum), false), UbiProperty.Flags.Required);
+            this.TypeRubriqueProperty = new UbiProperty( this, "TypeRubrique", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.TypeRubriqueEnum), false), UbiProperty.Flags.Required);
+            this.SensProperty = new UbiProperty( this, "Sens", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.SensEnum), false), UbiProperty.Flags.Required);
+            this.ModeCalculProperty = new UbiProperty( this, "ModeCalcul", UbiCSharpEnum.Domain.MakeDomain( typeof( AlteTra.Model.PlanPaie.ModeCalculEnum), false), UbiProperty.Flags.Required);
             // Base, both rates and both amounts are optional strings of up to 1024 characters, so
             // they hold text such as formulas or codes rather than numeric values, and no
             // arithmetic is checked here.

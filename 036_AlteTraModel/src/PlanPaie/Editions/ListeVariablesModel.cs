@@ -40,7 +40,7 @@ namespace AlteTra.Model.PlanPaie.Editions
 			AliasProperty = new UbiProperty(this, "Alias", Valdera.Kernel.Core.UbiString.Domain.Make(80, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase), ((Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly)));
 			LibelleProperty = new UbiProperty(this, "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.AllCharsAllowed, false, true));
 			// Niveau holds a TypeProfilEnum value and is read-only.
-			NiveauProperty = new UbiProperty(this, "Niveau", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.Editions.TypeProfilEnum)), ((Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly)));
+			NiveauProperty = new UbiProperty(this, "Niveau", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.TypeProfilEnum)), ((Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly)));
 			// TypeValeur describes the domain used to interpret ValeurValue; it must be set for
 			// Valeur to be read correctly.
 			TypeValeurProperty = new UbiProperty(this, "TypeValeur", Valdera.Kernel.Core.UbiVariant.DomainDescriptorDomain);

@@ -649,7 +649,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                         {
                             // A one-day period always starts a new span even when it is
                             // contiguous, so 01/04–01/04 after a span ending 31/03 is kept apart.
-                            if ((UbiValue)ubiDate1 == (UbiValue)periode.FinPeriode.AddDays(1.0) && (UbiValue)ubiDate1 != (UbiValue)ubiDate2)
+                            if ((UbiValue)ubiDate1 == (UbiValue)periode.FinPeriode.AddDays(1) && (UbiValue)ubiDate1 != (UbiValue)ubiDate2)
                                 periode.FinPeriode = ubiDate2;
                             else
                             {
@@ -679,7 +679,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                     {
                         if (periode != null)
                         {
-                            if ((UbiValue)salariePeriodeActivite.DateDebut == (UbiValue)periode.FinPeriode.AddDays(1.0) && (UbiValue)salariePeriodeActivite.DateDebut != (UbiValue)salariePeriodeActivite.DateFin)
+                            if ((UbiValue)salariePeriodeActivite.DateDebut == (UbiValue)periode.FinPeriode.AddDays(1) && (UbiValue)salariePeriodeActivite.DateDebut != (UbiValue)salariePeriodeActivite.DateFin)
                                 periode.FinPeriode = salariePeriodeActivite.DateFin;
                             else
                             {
