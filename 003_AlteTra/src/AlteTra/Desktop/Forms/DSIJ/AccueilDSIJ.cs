@@ -28,11 +28,11 @@ namespace AlteTra.Desktop.Forms.DSIJ
         private void InitializeComponent()
         {
             this.menuItemDossierDSIJ = new Dossier.MenuItems.Dossier_MenuItem();
-            this.menuItemNouvelleDSIJ = new DSIJ.MenuItems.NouvelleDSIJ_MenuItem();
-            this.menuItemAssistantDSIJ = new DSIJ.MenuItems.AssistantDSIJ_MenuItem();
-            this.menuItemHistoriquesDSIJ = new DSIJ.MenuItems.HistoriquesDSIJ_MenuItem();
-            this.menuItemParametrageDSIJ = new DSIJ.MenuItems.ParametrageDSIJ_MenuItem();
-            this.menuItemEnvoiMultipleDSIJ = new DSIJ.MenuItems.SuiviDSIJ_MenuItem();
+            this.menuItemNouvelleDSIJ = new MenuItems.NouvelleDSIJ_MenuItem();
+            this.menuItemAssistantDSIJ = new MenuItems.AssistantDSIJ_MenuItem();
+            this.menuItemHistoriquesDSIJ = new MenuItems.HistoriquesDSIJ_MenuItem();
+            this.menuItemParametrageDSIJ = new MenuItems.ParametrageDSIJ_MenuItem();
+            this.menuItemEnvoiMultipleDSIJ = new MenuItems.SuiviDSIJ_MenuItem();
             base.SuspendLayout();
             this.menuItemDossierDSIJ.AutoSize = true;
             this.menuItemDossierDSIJ.ForeColor = System.Drawing.SystemColors.ControlDark;
