@@ -312,15 +312,21 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         }
 
         /// <summary>
-        /// Ajoute (génération) ou actualise le groupe d'une clé de nature.
+        /// Ajoute (génération) ou actualise le groupe d'une clé de nature ; un groupe dont seules
+        /// la nature et les données non significatives ont une valeur n'a rien à déclarer et est
+        /// retiré.
         /// </summary>
         private void TraitementGroupeAvecNature(string natureUnite, DSNGroupeCached groupeCached, SourceDADSU_Cahier sourceInitiale, SxxGroupe noeud, DSNRubriqueGroupePaie parent, Guid? idObjetPaie, DateTime? debutPeriode, DateTime? finPeriode, ClesNatureUniteComplementaire cles, ListDSNGroupesCached groupesCachedActualisation, ListDSNRubriquesCached rubriquesCachedActualisation)
         {
             ClesNatureUniteComplementaire clesNature = DSNGroupeCle.GetCles_Enumere(natureUnite, cles);
-            if (Mode == DADSUMode.Generation)
-                AjouteGroupeAvecCle(new DSNPaieParametres(groupeCached, sourceInitiale, noeud, parent, idObjetPaie, groupesCachedActualisation, rubriquesCachedActualisation), debutPeriode, finPeriode, clesNature);
-            else
-                ActualiseSousGroupeMultipleAvecCle(groupeCached, sourceInitiale, noeud, parent, idObjetPaie, debutPeriode, finPeriode, clesNature, groupesCachedActualisation, rubriquesCachedActualisation);
+            List<DSNRubriqueGroupePaie> groupes = Mode == DADSUMode.Generation
+                ? new List<DSNRubriqueGroupePaie> { AjouteGroupeAvecCle(new DSNPaieParametres(groupeCached, sourceInitiale, noeud, parent, idObjetPaie, groupesCachedActualisation, rubriquesCachedActualisation), debutPeriode, finPeriode, clesNature) }
+                : ActualiseSousGroupeMultipleAvecCle(groupeCached, sourceInitiale, noeud, parent, idObjetPaie, debutPeriode, finPeriode, clesNature, groupesCachedActualisation, rubriquesCachedActualisation);
+            foreach (DSNRubriqueGroupePaie groupe in groupes)
+            {
+                if (groupe != null && groupe.AjoutSuppressionVide)
+                    RemoveGroupe(groupe);
+            }
         }
 
         #endregion
