@@ -188,7 +188,7 @@ namespace AlteTra.Model.DeclarationDSN
           return -1 * resDateDebut;
         }
         //dateRupture descending order
-        return -1 * CompareNullableProperty(DateRupture, other.DateRupture);
+        return -1 * PaieOutils.CompareNullableProperty(DateRupture, other.DateRupture);
       }
     }
 
@@ -243,7 +243,7 @@ namespace AlteTra.Model.DeclarationDSN
       /// </summary>
       static bool _estDeclare(ISalarieFinContratDSN finContrat, IPaieMainManager paieMainManager)
       {
-        var enleve = PaieQueriesHelper.GetDSNFinContrat(finContrat.InstanceId, paieMainManager, useCache: false);
+        var enleve = PaieQueriesHelper.GetDSNFinContrat(finContrat.InstanceId, paieMainManager, pourModification: false);
         if (enleve != null)
         {
           return true;
@@ -289,7 +289,7 @@ namespace AlteTra.Model.DeclarationDSN
           // either case.
           if ((finContrat.DatePriseEnCompte == null) || (finContrat.DatePriseEnCompte >= dateDebutSelection && finContrat.DatePriseEnCompte <= dateFinSelection))
           {
-            var contrat = PaieQueriesHelper.GetSalarieContratTravailDSN(finContrat.IdSalarieContratTravailDSN, mainManager, useCache: false);
+            var contrat = PaieQueriesHelper.GetSalarieContratTravailDSN(finContrat.IdSalarieContratTravailDSN, mainManager, pourModification: false);
             // A missing contract, or a contract with no break date, does not exclude the record.
             // Only a known break date outside the selection does.
             if (contrat is null || contrat.DateRupture == null || (contrat.DateRupture >= dateDebutSelection && contrat.DateRupture <= dateFinSelection))
@@ -392,7 +392,7 @@ namespace AlteTra.Model.DeclarationDSN
 
       static bool _dejaSignale(Guid idFinContrat, IPaieMainManager mainManager)
       {
-        var contrat = PaieQueriesHelper.GetDSNFinContrat(idFinContrat, mainManager, useCache: false);
+        var contrat = PaieQueriesHelper.GetDSNFinContrat(idFinContrat, mainManager, pourModification: false);
         return contrat is not null;
       }
     }
@@ -523,7 +523,7 @@ namespace AlteTra.Model.DeclarationDSN
 
       static bool _estDeclare(ISalarieChomageSansRuptureDSN chomage, IPaieMainManager paieMainManager)
       {
-        var enleve = PaieQueriesHelper.GetDSNChomageSansRupture(chomage.InstanceId, paieMainManager, useCache: false);
+        var enleve = PaieQueriesHelper.GetDSNChomageSansRupture(chomage.InstanceId, paieMainManager, pourModification: false);
         if (enleve != null)
         {
           return true;
@@ -624,7 +624,7 @@ namespace AlteTra.Model.DeclarationDSN
 
       static bool _dejaSignale(Guid idChomage, IPaieMainManager mainManager)
       {
-        var contrat = PaieQueriesHelper.GetDSNChomageSansRupture(idChomage, mainManager, useCache: false);
+        var contrat = PaieQueriesHelper.GetDSNChomageSansRupture(idChomage, mainManager, pourModification: false);
         return contrat is not null;
       }
     }

@@ -159,7 +159,7 @@ namespace AlteTra.Model.DeclarationDSN
     private void OnAfterSetStatut(UbiTransactable instance)
     {
       IDSNMensuelle dsn = (IDSNMensuelle)instance;
-      bool envoyee = dsn.Statut == StatutDSN.Envoyee && dsn.Version >= 2;
+      bool envoyee = dsn.Statut == StatutDSN.Envoyee && (int)dsn.Version >= 2;
 
       AlteTra.Model.Dossier.ISociete societe = dsn.MainManager.DossierManager.Societe;
       // The flag is written only when it is unset, or when it goes from false to true. Once true,

@@ -77,7 +77,7 @@ namespace AlteTra.Model.DeclarationDSN
 						// declaration date.
 						if (dsnAncetre != null)
 						{
-							versementOps.DateDeclarationCotisation = dsnAncetre != null ? dsnAncetre.Date : (DateTime?)null;
+							versementOps.DateDeclarationCotisation = dsnAncetre != null ? dsnAncetre.Date : null;
 
 						}
 

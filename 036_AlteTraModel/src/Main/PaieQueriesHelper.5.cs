@@ -444,7 +444,7 @@ namespace AlteTra.Model.Main
         /// <param name="mainManager">main manager.</param>
         /// <param name="pourModification">True s'il y a pourModification, False sinon.</param>
         /// <returns>Une DSN mensuelle.</returns>
-        public static IDSNMensuelle GetDSNMensuelle(Guid id, IPaieMainManager mainManager, bool pourModification)
+        public static IDSNMensuelle GetDSNMensuelle(Guid id, IPaieMainManager mainManager, bool pourModification = false)
         {
             if (pourModification)
             {

@@ -108,7 +108,7 @@ namespace AlteTra.Model.Main
         /// <summary>
         /// Retourne le contrat de travail du salarié DADS Unifié DSN Par Id.
         /// </summary>
-        public static ISalarieContratTravailDSN GetSalarieContratTravailDSN(System.Guid id, IPaieMainManager mainManager, bool pourModification)
+        public static ISalarieContratTravailDSN GetSalarieContratTravailDSN(System.Guid id, IPaieMainManager mainManager, bool pourModification = false)
         {
             if (pourModification)
             {
@@ -245,7 +245,7 @@ namespace AlteTra.Model.Main
         /// <summary>
         /// Retourne l'arret de travail DSN Par Id
         /// </summary>
-        public static ISalarieArretTravailDSN GetSalarieArretTravailDSN(System.Guid id, IPaieMainManager mainManager, bool pourModification)
+        public static ISalarieArretTravailDSN GetSalarieArretTravailDSN(System.Guid id, IPaieMainManager mainManager, bool pourModification = false)
         {
             if (pourModification)
             {
@@ -398,7 +398,7 @@ namespace AlteTra.Model.Main
         /// <param name="id">Id fin de contrat.</param>
         /// <param name="mainManager">Main manager.</param>
         /// <param name="pourModification">Flag indiquant si on veut obtenir l'instance au sein du cache pour modification</param>
-        public static ISalarieFinContratDSN GetSalarieFinContratDSN(System.Guid id, IPaieMainManager mainManager, bool pourModification)
+        public static ISalarieFinContratDSN GetSalarieFinContratDSN(System.Guid id, IPaieMainManager mainManager, bool pourModification = false)
         {
             if (pourModification)
             {
@@ -440,7 +440,7 @@ namespace AlteTra.Model.Main
         /// <param name="id">Identifiant de l'amorçage.</param>
         /// <param name="mainManager">Le manager métier.</param>
         /// <param name="pourModification">Flag indiquant si on veut obtenir l'instance au sein du cache pour modification.</param>
-        public static ISalarieAmorcageDonneesVariablesDSN GetSalarieAmorcageDonneesDSN(System.Guid id, IPaieMainManager mainManager, bool pourModification)
+        public static ISalarieAmorcageDonneesVariablesDSN GetSalarieAmorcageDonneesDSN(System.Guid id, IPaieMainManager mainManager, bool pourModification = false)
         {
             if (pourModification)
             {
@@ -520,7 +520,7 @@ namespace AlteTra.Model.Main
         /// <param name="id">Identifiant.</param>
         /// <param name="mainManager">Le manager métier.</param>
         /// <param name="pourModification">Flag indiquant si on veut obtenir l'instance au sein du cache pour modification.</param>
-        public static ISalarieChomageSansRuptureDSN GetSalarieChomageSansRuptureDSN(System.Guid id, IPaieMainManager mainManager, bool pourModification)
+        public static ISalarieChomageSansRuptureDSN GetSalarieChomageSansRuptureDSN(System.Guid id, IPaieMainManager mainManager, bool pourModification = false)
         {
             if (pourModification)
             {

@@ -41,6 +41,7 @@ namespace Valdera.Kernel.Core
 		protected internal abstract IFormattable GetFormattable();
 
 		public virtual string ToString(string format, IFormatProvider formatProvider) => GetFormattable().ToString(format, formatProvider);
+		public string ToString(string format) => ToString(format, null);
 		public virtual bool ToBoolean(IFormatProvider provider) => GetConvertible().ToBoolean(provider);
 		public virtual char ToChar(IFormatProvider provider) => GetConvertible().ToChar(provider);
 		public virtual sbyte ToSByte(IFormatProvider provider) => GetConvertible().ToSByte(provider);

@@ -221,7 +221,7 @@ namespace AlteTra.CalculsDADSU.Main.DSN
         /// Hides the base method rather than overriding it, so the call only goes through this
         /// version when the reference is typed as DSNBase or a subclass.
         /// </summary>
-        public new void LectureXMLs(string marque, NatureDSN_Cahier nature)
+        public new void LectureXMLs(string marque = null, NatureDSN_Cahier nature = NatureDSN_Cahier.Aucun)
         {
             // The cast keeps the underlying numeric value of the nature; both enums must keep
             // matching values for this conversion to mean the same thing.

@@ -18,6 +18,6 @@ namespace AlteTra.CalculsDADSU.Main.DSN
         FinContratUnique = 7,
         SignalAmorcage = 8,
         Mensuelle = DSNMensuelle,
-        All = 9,
+        All = Aucun,
     }
 }
