@@ -79,7 +79,7 @@ namespace AlteTra.Model.DeclarationDSN
 		/// </summary>
 		public new UbiList<global::AlteTra.Model.DeclarationDSN.ICaisseExterneParametrageVersement> NewCollection()
 		{
-			return base.NewCollection() as UbiList<global::AlteTra.Model.DeclarationDSN.ICaisseExterneParametrageVersement>;
+			return ((UbiDomain)this).NewCollection() as UbiList<global::AlteTra.Model.DeclarationDSN.ICaisseExterneParametrageVersement>;
 		}
 		public override UbiCollection NewCollection (object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{

@@ -78,7 +78,7 @@ namespace AlteTra.Model.DeclarationDSN
 		/// </summary>
 		public new UbiList<global::AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement> NewCollection()
 		{
-			return base.NewCollection() as UbiList<global::AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement>;
+			return ((UbiDomain)this).NewCollection() as UbiList<global::AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement>;
 		}
 		public override UbiCollection NewCollection (object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{

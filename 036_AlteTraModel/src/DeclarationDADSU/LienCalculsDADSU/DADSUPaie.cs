@@ -353,7 +353,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             else
                 _listeRubriquesReport.Clear();
 
-            List<SxxGroupe> racines = this.ListeRubriquesCahierTechnique.FindRacines();
+            List<SxxGroupe> racines = this.ListeRubriquesCahierTechnique.FindRacines().ConvertAll(racine => (SxxGroupe)racine);
             foreach (SxxGroupe groupe in racines)
             {
                 this._fillGroupeReport(groupe, listeReports);

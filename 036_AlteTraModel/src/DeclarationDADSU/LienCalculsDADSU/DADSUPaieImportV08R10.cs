@@ -1425,7 +1425,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                     var sirenNicBenef = item.SirenBeneficiaire + item.NicBeneficiaire;
                     // A beneficiary SIRET that fails validation is compared as null, so it matches
                     // only beneficiaries with no SIRET.
-                    if ( !sirenNicBenef.VerifyFrenchSIRET() )
+                    if ( !Valdera.Kernel.Core.Helper.UbiString.VerifyFrenchSIRET(sirenNicBenef) )
                     {
                         sirenNicBenef = null;
                     }

@@ -37,7 +37,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             if(_etablissementsAdresse == null) _etablissementsAdresse=new Dictionary<Guid, IEtablissementAdresse>();
             else _etablissementsAdresse.Clear();
             
-            if(_etablissementsValeursDADSU == null) _etablissementsValeursDADSU = new Dictionary<Guid, List<AlteTra.CalculsDADSU.Main.DADSUPaieHelper.ValeurDADSU>>();
+            if(_etablissementsValeursDADSU == null) _etablissementsValeursDADSU = new Dictionary<Guid, List<DADSUPaieHelper.ValeurDADSU>>();
             else _etablissementsValeursDADSU.Clear();
             
             if(_etablissementsContrats == null) _etablissementsContrats=new Dictionary<Guid, UbiList<IEtablissementContratExterne>>();
