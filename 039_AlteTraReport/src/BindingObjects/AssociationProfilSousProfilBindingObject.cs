@@ -7,8 +7,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
-
-using AlteTra.Velnefen.Main;
 using AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Report.BindingObjects

@@ -8,8 +8,6 @@ using System.Collections;
 using System.ComponentModel;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Main;
-using AlteTra.Velnefen.Salaries;
-using AlteTra.Velnefen.Bulletins;
 
 namespace AlteTra.Report.BindingObjects
 {

@@ -5,7 +5,6 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.DeclarationDADSU;
-using AlteTra.Velnefen.DeclarationDADSU;
 using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using Valdera.Kernel.DateTime;
 

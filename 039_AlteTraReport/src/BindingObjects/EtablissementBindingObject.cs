@@ -10,8 +10,6 @@ namespace AlteTra.Report.BindingObjects
 	using AlteTra.Model.Dossier;
 	using AlteTra.Model.LienPaieExterne;
 	using AlteTra.Model.InfosGlobales;
-	using AlteTra.Velnefen;
-	using AlteTra.Orchestra.Model;
 	using System.Collections;
 	
 	using Valdera.Kernel;

@@ -5,7 +5,7 @@ namespace AlteTra.Report.BindingObjects
     using System.Collections.Generic;
     using System.ComponentModel;
 
-    using AlteTra.Velnefen.Main;
+    using AlteTra.Model.Main;
     using AlteTra.Model.DeclarationDSN;
     using AlteTra.Model.DeclarationDADSU;
     using AlteTra.Model.Salaries;
@@ -58,9 +58,9 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         private string FilterSuchThat(string suchThat)
         {
-            SalarieArretTravailDSNModel model = PaieWorld.Instance.DeclarationDSNModel.SalarieArretTravailDSNModel;
-            SalarieModel salarieModel = PaieWorld.Instance.SalariesModel.SalarieModel;
-            SalarieDADSUModel salarieDADSUModel = PaieWorld.Instance.DeclarationDADSUModel.SalarieDADSUModel;
+            SalarieArretTravailDSNModel model = PaieModel.Instance.DeclarationDSNModel.SalarieArretTravailDSNModel;
+            SalarieModel salarieModel = PaieModel.Instance.SalariesModel.SalarieModel;
+            SalarieDADSUModel salarieDADSUModel = PaieModel.Instance.DeclarationDADSUModel.SalarieDADSUModel;
             // Example: if the names are A, B and C, the condition reads "A.B.C = FALSE".
             var condition = model.SalarieDADSUProperty.Name + "." + salarieDADSUModel.SalarieProperty.Name + "." + salarieModel.EstAnonymiseProperty.Name + " = FALSE";
             // Null or empty input gives the bare condition; otherwise the caller's filter is

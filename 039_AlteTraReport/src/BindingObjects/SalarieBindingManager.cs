@@ -8,7 +8,6 @@ using System.ComponentModel;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
-using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Report.BindingObjects
@@ -75,7 +74,7 @@ namespace AlteTra.Report.BindingObjects
 		/// </summary>
 		private string FilterSuchThat(string suchThat)
 		{
-			SalarieModel sm = PaieWorld.Instance.SalariesModel.SalarieModel;
+			SalarieModel sm = PaieModel.Instance.SalariesModel.SalarieModel;
 
 			// Null or empty criteria become the anonymisation test alone, so an unfiltered query
 			// still excludes anonymised salaries.

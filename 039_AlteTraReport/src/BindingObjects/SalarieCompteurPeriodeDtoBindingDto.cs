@@ -3,7 +3,6 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Main;
-using AlteTra.Velnefen.Main;
 
 namespace AlteTra.Report.BindingObjects
 {

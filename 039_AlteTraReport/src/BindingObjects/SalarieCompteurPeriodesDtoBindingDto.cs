@@ -1,7 +1,6 @@
 using System;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Model.Salaries;
-using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
 
 namespace AlteTra.Report.BindingObjects

@@ -11,7 +11,6 @@ using Valdera.Kernel.DataBinding;
 using AlteTra.Model.Main;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Salaries;
-using AlteTra.Velnefen.Main;
 using AlteTra.Model.Dossier;
 
 namespace AlteTra.Report.BindingObjects
@@ -63,8 +62,8 @@ namespace AlteTra.Report.BindingObjects
 		private string FilterSuchThat(string suchThat)
 		{
 			// Récupérer les salariés non anonymisés
-			SalarieContratExterneModel salarieContratExterneModel = ((PaieModel)PaieWorld.Instance).LienPaieExterneModel.SalarieContratExterneModel;
-			SalarieModel salarieModel = ((PaieModel)PaieWorld.Instance).SalariesModel.SalarieModel;
+			SalarieContratExterneModel salarieContratExterneModel = PaieModel.Instance.LienPaieExterneModel.SalarieContratExterneModel;
+			SalarieModel salarieModel = PaieModel.Instance.SalariesModel.SalarieModel;
 			string nonAnonymise = salarieContratExterneModel.SalarieProperty.Name + "." + salarieModel.EstAnonymiseProperty.Name + " = FALSE";
 			if (String.IsNullOrEmpty(suchThat))
 			{

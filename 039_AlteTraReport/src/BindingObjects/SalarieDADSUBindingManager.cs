@@ -11,7 +11,6 @@ using AlteTra.Model.Salaries;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Main;
-using AlteTra.Velnefen.Main;
 
 namespace AlteTra.Report.BindingObjects
 {
@@ -55,8 +54,8 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         private string FilterSuchThat(string suchThat)
         {
-            SalarieDADSUModel salarieModel = PaieWorld.Instance.DeclarationDADSUModel.SalarieDADSUModel;
-            SalarieModel salarieSourceModel = PaieWorld.Instance.SalariesModel.SalarieModel;
+            SalarieDADSUModel salarieModel = PaieModel.Instance.DeclarationDADSUModel.SalarieDADSUModel;
+            SalarieModel salarieSourceModel = PaieModel.Instance.SalariesModel.SalarieModel;
             string suchThatEstAnonymise = salarieModel.SalarieProperty.Name + "." + salarieSourceModel.EstAnonymiseProperty.Name + " = FALSE";
             if (string.IsNullOrEmpty(suchThat))
             {

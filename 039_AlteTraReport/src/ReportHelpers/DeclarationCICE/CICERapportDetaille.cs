@@ -7,7 +7,6 @@ using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.Main;
 using static AlteTra.Model.Main.PaieOutils;
-using AlteTra.Orchestra.Model;
 using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.DeclarationASSEDIC;

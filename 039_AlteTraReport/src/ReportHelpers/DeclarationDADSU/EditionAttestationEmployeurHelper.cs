@@ -5,7 +5,6 @@ using AlteTra.Model;
 using AlteTra.Report;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
-using AlteTra.Velnefen;
 using AlteTra.Model.DeclarationDADSU.Edition;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDADSU

@@ -1,7 +1,6 @@
 using Microsoft.Reporting.WinForms;
 using System;
 using System.Collections.Generic;
-using AlteTra.Velnefen;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches;

@@ -19,7 +19,6 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Velnefen.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN.Edition;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationDSN

@@ -17,7 +17,6 @@ using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
 using InfosLogicielPaie = AlteTra.Model.Main.PaieOutils.InfosLogicielPaie;
-using AlteTra.Orchestra.Model;
 using AlteTra.Report.ReportDesign;
 using AlteTra.Report.ReportHelpers.Main;
 using Valdera.Kernel.Core;

@@ -8,7 +8,6 @@ using AlteTra.Model.Main;
 using AlteTra.Report.Properties;
 
 using Valdera.Kernel.DateTime;
-using AlteTra.Orchestra.Model;
 
 namespace AlteTra.Report.ReportHelpers.EtatsDePaie
 {
