@@ -62,7 +62,7 @@ namespace AlteTra.Model.DeclarationDADSU
         /// Removes the lines of the given declaration, reporting into the container passed by
         /// reference; the flag says whether the cache is invalidated as part of the removal.
         /// </summary>
-        void SupprimerLignesDADSU(IDADSU dadsu, ref UbiErrorContainer errorContainer, bool invalideCache);
+        void SupprimerLignesDADSU(IDADSU dadsu, ref UbiErrorContainer errorContainer, bool invalideCache = true);
 
         /// <summary>
         /// Valide une DADSU et retourne le niveau maximum d'erreur trouvé
@@ -356,7 +356,7 @@ namespace AlteTra.Model.DeclarationDADSU
         /// bounds, the declaration type, the order number, fraction data and an optional employee
         /// and establishment; the end date comes before the start date in the argument list.
         /// </summary>
-        IDADSU GetDADSUBySK(MessageDADSU message, UbiDate dateFin, UbiDate dateDebut, TypeDeclarationDADSU typeDeclaration, int numeroOrdre, int numeroFraction, int nombreFractions, Nullable<Guid> idSalarie, Nullable<Guid> idEtablissement);
+        IDADSU GetDADSUBySK(MessageDADSU message, UbiDate dateFin, UbiDate dateDebut, TypeDeclarationDADSU typeDeclaration, int numeroOrdre, int numeroFraction, int nombreFractions, Nullable<Guid> idSalarie = null, Nullable<Guid> idEtablissement = null);
 
         /// <summary>
         /// Returns every declaration, with no filter.

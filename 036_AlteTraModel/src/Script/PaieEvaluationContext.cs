@@ -22,11 +22,11 @@ namespace AlteTra.Model.Script
         internal PaieEvaluationContext(
             IPaieTransactable transactable,
             PlanPaie.IProfilModele profil,
-            UbiDate dateDebut,
-            UbiDate dateFin,
-            decimal? montant1,
-            decimal? montant2,
-            decimal? pourcentageTaux,
+            UbiDate dateDebut = null,
+            UbiDate dateFin = null,
+            decimal? montant1 = null,
+            decimal? montant2 = null,
+            decimal? pourcentageTaux = null,
             FonctionsPaieDeclarationType declarationType = FonctionsPaieDeclarationType.None)
         {
             Demandeur = transactable;

@@ -34,6 +34,14 @@ namespace Valdera.Kernel.Core
 		}
 
 		/// <summary>
+		/// Gives back the memory the process no longer uses, by a full collection.
+		/// </summary>
+		public static void TrimWorkingSet()
+		{
+			Collect();
+		}
+
+		/// <summary>
 		/// Collects, runs the pending finalizers, and collects what they released.
 		/// </summary>
 		public static void Collect()
