@@ -933,7 +933,7 @@ namespace CalneLia.MireVan.Services
 		private void SubstituteRtfAllDocuments(SubstituteRtfDocument substituteRtf)
 		{
 			// Substitution is skipped unless a company code was set through SetCompanyCodeGed.
-			if (substituteRtf == SubstituteRtfDocument.IsSubstituted && !string.IsNullOrWhiteSpace(CompanyCodeGed))
+			if (substituteRtf == SubstituteRtfDocument.Substitute && !string.IsNullOrWhiteSpace(CompanyCodeGed))
 			{
 				foreach (var fileCopied in FilesCopied)
 				{

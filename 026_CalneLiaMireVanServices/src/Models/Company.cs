@@ -13,6 +13,7 @@ namespace CalneLia.MireVan.Services.Models
         Locked = 0x01,
         Extracted = 0x02,
         ExtractedOnFile = 0x04,
+        Unknown = 0x08,
         All = Locked | Extracted | ExtractedOnFile
     }
 

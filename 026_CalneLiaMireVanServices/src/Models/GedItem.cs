@@ -15,9 +15,9 @@ namespace CalneLia.MireVan.Services.Models
         public string Path { get; set; }
         public bool ReadOnly { get; set; }
         public bool Initialized { get; set; }
-        public DateTime CreationTime { get; set; }
-        public DateTime LastWriteTime { get; set; }
-        public long Length { get; set; }
+        public DateTime? CreationTime { get; set; }
+        public DateTime? LastWriteTime { get; set; }
+        public long? Length { get; set; }
         public string Extension { get; set; }
         public Dictionary<string, object> Values { get; set; }
         public List<GedItem> Items { get; set; }

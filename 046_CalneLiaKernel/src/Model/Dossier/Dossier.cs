@@ -65,21 +65,24 @@ namespace CalneLia.Kernel.Model.Dossier
         }
 
         /// <summary>
-        /// The files of the store holding the parts of the dossier, in its folder under
-        /// "dossiers" in the site.
+        /// The folder of the dossier: its code under "dossiers" in the site.
         /// </summary>
-        public string ClusterCompta => Cluster_("compta");
-        public string ClusterAnalytique => Cluster_("analytique");
-        public string ClusterImmos2 => Cluster_("immos2");
-        public string ClusterPaye => Cluster_("paye");
-        public string ClusterPaye2 => Cluster_("paye2");
-        public string ClusterGestion => Cluster_("gestion");
-        public string ClusterConseil => Cluster_("conseil");
-
-        private string Cluster_(string nom)
+        public string Chemin
         {
-            return System.IO.Path.Combine(Site.SiteCoala.siteCoalaClass._LeSite().Repertoire, "dossiers", Code, nom);
+            get { return System.IO.Path.Combine(Site.SiteCoala.siteCoalaClass._LeSite().Repertoire, "dossiers", Code); }
         }
+
+        /// <summary>
+        /// The files of the store holding the parts of the dossier, each in its own folder of the
+        /// dossier's folder.
+        /// </summary>
+        public string ClusterCompta => System.IO.Path.Combine(Chemin, "compta", "compta");
+        public string ClusterAnalytique => System.IO.Path.Combine(Chemin, "analytique", "analytique");
+        public string ClusterImmos2 => System.IO.Path.Combine(Chemin, "immos", "espace");
+        public string ClusterPaye => System.IO.Path.Combine(Chemin, "paye", "paye");
+        public string ClusterPaye2 => System.IO.Path.Combine(Chemin, "paye2", "paye");
+        public string ClusterGestion => System.IO.Path.Combine(Chemin, "dp", "dp");
+        public string ClusterConseil => System.IO.Path.Combine(Chemin, "conseil", "conseil");
 
         /// <summary>
         /// Id of the contact of the dossier in the contacts ("idContact" value).
@@ -90,7 +93,8 @@ namespace CalneLia.Kernel.Model.Dossier
         }
 
         /// <summary>
-        /// Reads the contacts of the dossier again from the contacts service at their next use.
+        /// Reads the contacts of the dossier again from the contacts service at their next use:
+        /// the "contacts" value they are kept in once read is dropped.
         /// </summary>
         public void ReloadContacts()
         {

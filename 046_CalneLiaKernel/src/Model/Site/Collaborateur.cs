@@ -186,8 +186,7 @@ namespace CalneLia.Kernel.Model.Site
         }
 
         /// <summary>
-        /// What is known of the dossiers of the site, without loading them; the physical path of
-        /// a dossier is its folder under "dossiers" in the site.
+        /// What is known of the dossiers of the site, without loading them.
         /// </summary>
         public List<InfosDossier> DossiersSansChargementBis()
         {
@@ -202,7 +201,7 @@ namespace CalneLia.Kernel.Model.Site
                     Groupe = d.GetGroupe(),
                     Siret = d.GetValueIdFor_date_("siret", CoalaDateTime.Aujourdhui()) as string,
                     Id = d.Id(),
-                    Chemin = Path.Combine(site.Repertoire, "dossiers", d.Code)
+                    Chemin = d.Chemin
                 });
             }
             return result;

@@ -4,6 +4,7 @@ using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Database.Sos;
 using CalneLia.Kernel.Model.Accounting;
+using CalneLia.Kernel.Model.Common;
 
 namespace CalneLia.Kernel.Model.Site
 {
@@ -172,6 +173,26 @@ namespace CalneLia.Kernel.Model.Site
         public string GetSfaLockFilePath()
         {
             return System.IO.Path.Combine(Repertoire, "local", "sfa.lock");
+        }
+
+        private ObjetLangageGOO listeDossiers;
+
+        /// <summary>
+        /// The script object of the list of the dossiers (class "ListeDossiers"): its
+        /// "fieldsList" value holds the columns the list shows and exports.
+        /// </summary>
+        public ObjetLangageGOO ListeDossiers
+        {
+            get
+            {
+                if (listeDossiers == null)
+                {
+                    listeDossiers = new ObjetLangageGOO();
+                    listeDossiers.InitValeurs();
+                    listeDossiers.Valeurs["classe"] = "ListeDossiers";
+                }
+                return listeDossiers;
+            }
         }
 
         public CoalaCollection Profils()
