@@ -13,6 +13,7 @@ using CalneLia.Kernel.DataLayer;
 using CalneLia.Kernel.Model.Contact;
 using CalneLia.Kernel.Model.Site;
 using CalneLia.SfaConnector.Migration.MongoDb;
+using IContactsService = CalneLia.Core.Services.IContactsService;
 using LanvaFen.Tools;
 
 namespace CalneLia.SfaConnector.MigrationChecks
