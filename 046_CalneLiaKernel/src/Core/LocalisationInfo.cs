@@ -7,6 +7,7 @@ namespace CalneLia.Kernel
     public class LocalisationInfo
     {
         public string Code { get; set; }
+        public string Name { get; set; }
         public string CurrencySymbol { get; set; }
         public string CurrencyCode { get; set; }
         public string CurrencyName { get; set; }

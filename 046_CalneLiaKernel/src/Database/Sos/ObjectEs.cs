@@ -140,7 +140,7 @@ namespace CalneLia.Kernel.Database.Sos
     /// <summary>
     /// Class object of the store objects; they are made through their own classes.
     /// </summary>
-    public sealed class ObjectEsClass : CoalaClass
+    public class ObjectEsClass : CoalaClass
     {
         public override object NewInstance()
         {

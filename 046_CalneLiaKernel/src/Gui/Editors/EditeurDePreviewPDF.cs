@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CalneLia.Core.Model.Common;
 using CalneLia.Kernel.Core.Common;
-using CalneLia.Kernel.Core.Common.ErrorHelper;
+using static CalneLia.Kernel.Core.Common.ErrorHelper;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Core.IO;
 using CalneLia.Kernel.Core.Validators;

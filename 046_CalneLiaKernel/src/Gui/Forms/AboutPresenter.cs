@@ -5,7 +5,7 @@ namespace CalneLia.Kernel.Gui.Forms
 	using CalneLia.Kernel.Business;
     using CalneLia.Kernel.Core.Gui;
     using CalneLia.Kernel.Business.Impl;
-	using CalneLia.Kernel.Resources;
+	using static CalneLia.Kernel.Resources;
 
 	public class AboutPresenter : Presenter< IAboutView >
 	{

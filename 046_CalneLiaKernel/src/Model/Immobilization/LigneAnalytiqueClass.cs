@@ -1,5 +1,5 @@
 using CalneLia.Kernel.Model.Common;
-using CalneLia.Kernel.Resources;
+using static CalneLia.Kernel.Resources;
 using System;
 using CalneLia.Kernel.CoalaScript.Type;
 using CalneLia.Kernel.Core;

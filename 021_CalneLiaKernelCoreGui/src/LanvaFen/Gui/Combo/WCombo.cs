@@ -22,6 +22,14 @@ namespace CalneLia.Kernel.Core.Gui.LanvaFen.Gui.Combo
         public bool IsCaption { get; set; }
 
         /// <summary>
+        /// Selects the item whose value (its ValueMember) is the one given.
+        /// </summary>
+        public void SetSelectedValue(object value)
+        {
+            SelectedValue = value;
+        }
+
+        /// <summary>
         /// Owner-draw handler of drop-down list combos: the item text over the standard background,
         /// in the highlight colour when selected.
         /// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using CalneLia.Kernel.Core.Gui.Widgets;
+using CalneLia.Kernel.Core.Gui.LanvaFen.Gui.Combo;
 using CalneLia.Kernel.Gui.Dialog;
 using Action = System.Action;
 

@@ -12,7 +12,7 @@ using CalneLia.Kernel.Model.Site;
 using CalneLia.Kernel.Gui.Dialog;
 using System.Data;
 using CalneLia.Core.Model.Contact;
-using CalneLia.Kernel.Model.Site.SiteCoala;
+using static CalneLia.Kernel.Model.Site.SiteCoala;
 
 namespace CalneLia.Kernel.Gui.Forms.Administration
 {
