@@ -101,6 +101,22 @@ namespace CalneLia.Kernel.Business.Impl
             set { CoalaIniHelper.WriteKeySection("SERVER", ConfigurerCoala.SectionSql, value); }
         }
 
+        /// <summary>
+        /// The password of the SQL Server of coala.ini.
+        /// </summary>
+        public System.Security.SecureString SqlServerPswd
+        {
+            get { return ConfigurerCoala.configurerCoalaClass.SqlServerConfig.Password; }
+        }
+
+        /// <summary>
+        /// Records the new password of the SQL Server in coala.ini.
+        /// </summary>
+        public void SetPassword(string password)
+        {
+            CoalaIniHelper.WriteKeySection("PASSWORD", ConfigurerCoala.SectionSql, password);
+        }
+
         public string SqlDataBaseName
         {
             get { return ConfigurerCoala.configurerCoalaClass.SqlDataBaseName; }

@@ -15,7 +15,7 @@ namespace CalneLia.Kernel.Model.Site
     {
         public static CollaborateurClass collaborateurClass = new CollaborateurClass();
 
-        private readonly string motDePasse;
+        private string motDePasse;
 
         public Collaborateur()
         {
@@ -39,6 +39,12 @@ namespace CalneLia.Kernel.Model.Site
         public string MotDePasse()
         {
             return motDePasse;
+        }
+
+        public void MotDePasse_(string nouveauMotDePasse)
+        {
+            motDePasse = nouveauMotDePasse;
+            Touch();
         }
 
         /// <summary>
