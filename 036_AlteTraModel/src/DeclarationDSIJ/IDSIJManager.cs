@@ -31,7 +31,10 @@ namespace AlteTra.Model.DeclarationDSIJ
             [EnumMemberPosition(1)]
             AT = 1,
             [EnumMemberPosition(2)]
-            InterruptionSup6Mois = 2
+            InterruptionSup6Mois = 2,
+            Ordinaire = Maladie,
+            Maladie_Initial = Maladie,
+            JustificatifDeDroits = InterruptionSup6Mois
     }
 
     /// <summary>

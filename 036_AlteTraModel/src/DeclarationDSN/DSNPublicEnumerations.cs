@@ -95,6 +95,17 @@ namespace AlteTra.Model.DeclarationDSN
         V20240101 = P24V01,
         V20150201 = P02V01,
         Version10 = P24V01,
+        v41 = P21V01,
+        v81 = P25V01,
+        v91 = P26V01,
+        DSN008 = P03V01,
+        Version2 = P02V01,
+        Version3 = P03V01,
+        V23_1 = P23V01,
+        DSN2013_V3 = P03V01,
+        DSNP3 = P03V01,
+        Version02 = P02V01,
+        Version_16 = P22V01,
     }
 
     /// <summary>
@@ -213,6 +224,7 @@ namespace AlteTra.Model.DeclarationDSN
         Agricole = 1,
         RegimeGeneral = General,
         Generale = General,
+        DSN_RG_10 = General,
         ArrcoAgirc = 2,
         Agent = 3,
         Tiers = 4,

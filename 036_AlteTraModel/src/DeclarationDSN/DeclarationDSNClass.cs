@@ -78,6 +78,7 @@ namespace AlteTra.Model.DeclarationDSN
         dsnFinMois = DSNMensuelle,
         [EnumMemberPosition(1)]
         dsnModelG = DSNMensuelle,
+        Normale = DSNMensuelle,
         [EnumMemberPosition(2)]
         dsnFAE = FinContrat,
         [EnumMemberPosition(9)]

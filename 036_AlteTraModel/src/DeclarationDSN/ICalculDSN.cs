@@ -71,8 +71,8 @@ namespace AlteTra.Model.DeclarationDSN
         /// <param name="periodeRegularisation">Période de Régularisation</param>
         /// <param name="parametres">Paramètres de filtrage des lignes de calcul.</param>
         /// <returns>Valeur.</returns>
-        decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string idContrat, string codeRubriquePaie,
-            bool bulletinsCouvrentPeriode, ListeBulletinsRubriques bulletinsRubriques, ListeBulletinsVariables bulletinsVariables, UbiDate periodeRegularisation, ParametresLignesCalcul parametres);
+        decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebutPeriodeDSN, UbiDate dateFinPeriodeDSN, string codeCotisation, string idContrat, string codeRubriqueDSN,
+            bool queIntegralite, ListeBulletinsRubriques bulletinsRubriques, ListeBulletinsVariables bulletinsVariables, UbiDate dateReference, ParametresLignesCalcul parametresCalcul);
 
         /// <summary>
         /// Renvoit la valeur de la donnée pour un salarié, un établissement et pour l'identifiant DSN spécifié.
@@ -117,13 +117,6 @@ namespace AlteTra.Model.DeclarationDSN
         decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string codeNatureParent,
             string idContrat, string codeRubriquePaie, bool bulletinsCouvrentPeriode, ListeBulletinsRubriques bulletinsRubriques, ListeBulletinsVariables bulletinsVariables, string filtres, UbiDate periodeRegularisation, ref bool garderValeurZero, ParametresLignesCalcul parametres);
 
-        /// <summary>
-        /// Montant d'une cotisation (code de cotisation) sur les lignes de bulletin données, pour
-        /// la période de la DSN ; idContrat restreint au contrat d'un organisme complémentaire et
-        /// queIntegralite ne retient que les montants entièrement compris dans la période.
-        /// </summary>
-        decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebutPeriodeDSN, UbiDate dateFinPeriodeDSN, string codeCotisation, string idContrat,
-            string codeRubriqueDSN, bool queIntegralite, ListeBulletinsRubriques bulletinsRubriques, ListeBulletinsVariables bulletinsVariables, UbiDate dateReference, ParametresLignesCalcul parametresCalcul);
         #endregion
         #endregion
     }

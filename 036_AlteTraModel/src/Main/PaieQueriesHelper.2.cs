@@ -359,7 +359,7 @@ namespace AlteTra.Model.Main
             return (IHonoraireDADSU)mainManager.GetFirstQuery(CstHonoraireDADSU.InstanceName, whereClause: subQuery);
         }
 
-        public static ILieuTravail GetLieuTravail(Guid idLieuTravail, IPaieMainManager mainManager)
+        public static ILieuTravail GetLieuTravail(this Guid idLieuTravail, IPaieMainManager mainManager)
         {
             return (ILieuTravail)mainManager.GetFirstQuery(CstLieuTravail.InstanceName, WhereEqualGuid(CstLieuTravail.InstanceId, idLieuTravail));
         }

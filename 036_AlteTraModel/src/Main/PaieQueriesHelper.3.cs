@@ -227,7 +227,7 @@ namespace AlteTra.Model.Main {
             return mainManager.GetAllQuery<IEtablissement>(CstEtablissement.InstanceName, orderBy: CstEtablissement.Code);
         }
 
-        public static IEtablissement GetEtablissement(System.Guid instanceId, IPaieMainManager mainManager)
+        public static IEtablissement GetEtablissement(this System.Guid instanceId, IPaieMainManager mainManager)
         {
             // The literal "InstanceId" column name stands in for the constant used by the other
             // lookups; a renamed key column must be changed here too.

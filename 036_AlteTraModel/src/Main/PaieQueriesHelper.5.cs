@@ -262,7 +262,7 @@ namespace AlteTra.Model.Main
         /// <param name="mainManager">Main manager.</param>
         /// <param name="pourModification">True pour les objet en pourModification.</param>
         /// <returns>Liste des DSN mensuelles.</returns>
-        public static UbiList<IDSNMensuelle> GetDSNMensuelles(DeclarationsHelper.FiltreEnum filtre, UbiDate dateDebut, UbiDate dateFin, IPaieMainManager mainManager, bool pourModification)
+        public static UbiList<IDSNMensuelle> GetDSNMensuelles(DeclarationsHelper.FiltreEnum filtre, UbiDate dateDebut, UbiDate dateFin, IPaieMainManager mainManager, bool pourModification = false)
         {
             if (pourModification)
             {

@@ -28,5 +28,6 @@ namespace AlteTra.Model.Outils
         [EnumMemberPosition(2)]
         InterditDecalage = 2,
         Normal = Automatique,
+        NonDefini = Automatique,
     }
 }

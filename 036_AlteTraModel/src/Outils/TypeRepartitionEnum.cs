@@ -15,6 +15,7 @@ namespace AlteTra.Model.Outils
         Pourcentage,
 
         [EnumMemberPosition(1)]
-        Montant
+        Montant,
+        EnPourcentage = Pourcentage
     }
 }

@@ -21,5 +21,6 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         [EnumMemberPositionAttribute(1)]
         Retenue = 1,
+        Debit = Retenue,
 	}
 }

@@ -174,7 +174,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
                 return null;
 
             // Démarrage de la transaction
-            using (PaieLogTemps logTemps = new PaieLogTemps("Duplication DSIJ", "Duplication"))
+            using (PaieLogTemps logTemps = PaieLogTemps.NewInstance("Duplication DSIJ", "Duplication"))
             {
                 IDSIJ dsijDestination = null;
                 using (UbiTransactionScope transactionScope = new UbiTransactionScope((UbiMainManager)paieMainManager))
@@ -289,7 +289,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
 
             AttestationDeSalaireManager = new DSIJPaie(this, dsijStockee);
 
-            using (PaieLogTemps logTemps = new PaieLogTemps("Chargement DSIJ", "Chargement"))
+            using (PaieLogTemps logTemps = PaieLogTemps.NewInstance("Chargement DSIJ", "Chargement"))
             {
                 AttestationDeSalaireManager.Load();
                 return true;
@@ -304,11 +304,11 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
         {
             using (UbiTransactionScope transaction = new UbiTransactionScope((UbiMainManager)_paieMainManager))
             {
-                using (PaieLogTemps logTemps = new PaieLogTemps("Sauvegarde DSIJ", "Update and insert objects"))
+                using (PaieLogTemps logTemps = PaieLogTemps.NewInstance("Sauvegarde DSIJ", "Update and insert objects"))
                 {
                     AttestationDeSalaireManager.Save(flagEnvoi);
                 }
-                using (PaieLogTemps logTemps = new PaieLogTemps("Sauvegarde DSIJ", transaction))
+                using (PaieLogTemps logTemps = PaieLogTemps.NewInstance("Sauvegarde DSIJ", transaction))
                 {
                     transaction.Commit(errorContainer, true);
                 }

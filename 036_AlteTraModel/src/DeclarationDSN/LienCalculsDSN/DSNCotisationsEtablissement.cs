@@ -90,7 +90,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                                                                                                      this.regime,
                                                                                                      this.numeroFraction,
                                                                                                      mainManager,
-                                                                                                     checkNumeroFractionOrigineNegatif: false);
+                                                                                                     pourModification: false);
             foreach (ICotisationEtablissementDSN cotisEtab in listeCotisationsEtab)
             {
                 ICaisseExterne caisse = PaieQueriesHelper.GetCaisseExterne(cotisEtab.IdCaisse, mainManager);
@@ -578,7 +578,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                                                                                                                                   this.numeroFraction,
                                                                                                                                   idDSN,
                                                                                                                                   mainManager,
-                                                                                                                                  checkNumeroFractionOrigineNegatif: false);
+                                                                                                                                  pourModification: false);
 
             List<IVersementOpsDSN> lesVersements = new List<IVersementOpsDSN>();
             lesVersements.AddRange(listversements.ToList());
@@ -627,14 +627,14 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                                                                                                                                                                     this.numeroFraction,
                                                                                                                                                                     idDSN,
                                                                                                                                                                     mainManager,
-                                                                                                                                                                    checkNumeroFractionOrigineNegatif: false);
+                                                                                                                                                                    pourModification: false);
 
             UbiList<IVersementOpsDSN> versementsCotisationsEtablissementPourEtablissement = PaieQueriesHelper.GetVersementsOpsCotisationsEtablissementGeneresParDSNOrigine(this.etablissement.InstanceId,
                                                                                                                                                                           dateDeclaration,
                                                                                                                                                                           this.regime,
                                                                                                                                                                           this.numeroFraction,
                                                                                                                                                                           mainManager,
-                                                                                                                                                                          checkNumeroFractionOrigineNegatif: false);
+                                                                                                                                                                          pourModification: false);
             UbiList<IVersementOpsDSN> lesVersements = new UbiList<IVersementOpsDSN>();
             // The establishment-origin payments are added after the declaring-DSN ones through
             // AddOrReplace, so a payment present in both lists appears only once.

@@ -238,7 +238,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         public void MajVersementsOpsSalarie(DSNRubriqueGroupePaie groupeSalarie, List<DSNRubriqueGroupePaie> allGroupes, List<DSNCorrespondanceEntiteAffectationOP> correspondancesEntiteAffectation, IEtablissement etablissementVLU)
         {
             if (dsnPaie == null || 
-                dsnPaie.DSNVersion < DSNVersion.Version02 ||
+                dsnPaie.DSNVersion < AlteTra.Model.DeclarationDSN.VersionDSN.Version02 ||
                 dsnPaie.DsnStockeeMensuelle == null) 
                 return;
 

@@ -519,10 +519,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         {
             #region Versions
 
-            if (DSNVersion >= VersionDSN.DSN008)
+            if (DSNVersion >= AlteTra.Model.DeclarationDSN.VersionDSN.DSN008)
             {
                 // The list of Ops depends on the declaration regime: general or agricultural.
-                List<InfosOps> listeOps = DSNStockee.Regime == RegimeDSN.General
+                List<InfosOps> listeOps = DSNStockee.Regime == RegimeDeclarationDSN.General
                     ? ListeOpsRegimeGeneral
                     : ListeOpsRegimeAgricole;
 

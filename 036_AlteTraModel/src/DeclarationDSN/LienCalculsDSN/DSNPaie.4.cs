@@ -66,16 +66,16 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             }
 
             //calcul ops versement
-            if (rubriqueGroupe.Source == SourceDADSU_Cahier.CumulPaieAnnuel && DSNVersion >= VersionDSN.Version2 && DsnStockeeMensuelle != null) {
+            if (rubriqueGroupe.Source == SourceDADSU_Cahier.CumulPaieAnnuel && DSNVersion >= AlteTra.Model.DeclarationDSN.VersionDSN.Version2 && DsnStockeeMensuelle != null) {
                 //Salarie
                 DSNCotisationsSalarie dsnSalarieCotisations = new DSNCotisationsSalarie(this, _salarieEnCours);
                 dsnSalarieCotisations.MajVersementsOpsSalarie(rubriqueGroupe, rblGpaSauvesAvantSuppression, GetCorrespondancesEntiteAffectation(), _etablissementPayeurUrssaf);
 
                 //OPS versement salarie
-                if (DSNVersion >= VersionDSN.Version3) {
+                if (DSNVersion >= AlteTra.Model.DeclarationDSN.VersionDSN.Version3) {
                     // The DSN_RG_10 regime takes the general-regime OPS list and every other
                     // regime takes the agricultural one; a null list skips the update.
-                    List<InfosOps> lstOps = DSNStockee.Regime == RegimeDSN.DSN_RG_10 ? ListeOpsRegimeGeneral : ListeOpsRegimeAgricole;
+                    List<InfosOps> lstOps = DSNStockee.Regime == RegimeDeclarationDSN.DSN_RG_10 ? ListeOpsRegimeGeneral : ListeOpsRegimeAgricole;
                     if (lstOps != null) {
                         DSNVersementsSalarie dsnOpsVersementSalarie = new DSNVersementsSalarie(this, _salarieEnCours, lstOps);
                         dsnOpsVersementSalarie.MajVersementsOpsSalarie(rubriqueGroupe, rblGpaSauvesAvantSuppression, EstPASRAU);

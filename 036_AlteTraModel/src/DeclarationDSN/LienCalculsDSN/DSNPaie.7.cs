@@ -34,7 +34,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             // inserted with a number out of sequence, it falls into the wrong branch without any
             // error. Any new version threshold should follow the same cast-to-short pattern, so
             // that all comparisons use the same ordering.
-            if ((short)DSNVersion >= (short)VersionDSN.V23_1)
+            if ((short)DSNVersion >= (short)AlteTra.Model.DeclarationDSN.VersionDSN.V23_1)
             {
                 // Lors de l'ouverture du contrat de travail (déclaration d'entrée)
                 res = new Dictionary<string, DSNRubriqueDonneePaie.GetValeurRubriqueDonneePaieAtDate>()

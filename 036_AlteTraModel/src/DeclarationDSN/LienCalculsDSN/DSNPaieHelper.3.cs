@@ -443,7 +443,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     * tous les salariés pour une déclaration de signalement
                     * les salariés pour lesquels l'utilisateur a choisi le code "OUI FORCE"
             */
-            if (dsnPaie.DSNNature == DSNNature.Normale)
+            if (dsnPaie.DSNNature == NatureDSN.Normale)
                 return false;
 
             if (DeclarationEstSignalement(dsnPaie.DSNStockee))

@@ -624,7 +624,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 				IDSNArretTravail dsnArretTravail = dsn as IDSNArretTravail;
 				empty = "Attention, vous devez avoir l’historique nécessaire pour effectuer des signalements.";
 				// Deleted leave records are included in the search as well.
-				ISalarieArretTravailDSN salarieArretTravailDSN = PaieQueriesHelper.GetSalarieArretTravailDSN(dsnArretTravail.IdSalarieEvenementDSN, mainManager, onlyNotDeleted: false);
+				ISalarieArretTravailDSN salarieArretTravailDSN = PaieQueriesHelper.GetSalarieArretTravailDSN(dsnArretTravail.IdSalarieEvenementDSN, mainManager);
 				if (salarieArretTravailDSN != null)
 				{
 					ISalarieContratTravailDSN salarieContratTravailDSN2 = FindContratTravailCourantPourSignalement(dsn as IDSNSignalementAncetre, mainManager);

@@ -587,7 +587,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
                     if (banque.ValeurRepartition != null)
                     {
-                        if (banque.TypeRepartition == TypeRepartitionVersementEnum.EnPourcentage)
+                        if (banque.TypeRepartition == TypeRepartitionEnum.EnPourcentage)
                         {
                             // A percentage is always applied to the full amount, not to what is
                             // left, and is rounded to 2 decimals. For example, 1000.00 with 30%
@@ -637,7 +637,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 // For the Agirc and Arrco pension funds, the fixed general-scheme code is used
                 // only under the general regime. Any other regime returns the idOps value passed
                 // in.
-                case TypeOrganismeEnum.Agirc: return dsnStockee.Regime == RegimeDsn.RegimeGeneral ? SxxConstantesDSN.DeclarationNeantIdOrganismeDestAgircArrcoRegimeGeneral : idOps;
+                case TypeOrganismeEnum.Agirc: return dsnStockee.Regime == RegimeDeclarationDSN.RegimeGeneral ? SxxConstantesDSN.DeclarationNeantIdOrganismeDestAgircArrcoRegimeGeneral : idOps;
                 case TypeOrganismeEnum.CAMIEG: return SxxConstantesDSN.DeclarationNeantIdOrganismeDestCAMIEG;
                 case TypeOrganismeEnum.CNIEG: return SxxConstantesDSN.DeclarationNeantIdOrganismeDestCNIEG;
                 case TypeOrganismeEnum.CCVRP: return SxxConstantesDSN.DeclarationNeantIdOrganismeDestCCVRP;

@@ -19,6 +19,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             /// </summary>
             Mixte = 1,
             NA = 2,
+            Automatique = 3,
         }
     }
 }

@@ -123,7 +123,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 eta.Siret = siret;
                 // The SIRET is assigned before it is checked; an invalid one stops the whole
                 // import with an exception rather than counting an error.
-                if (!UbiString.VerifyFrenchSIRET(siret))
+                if (!Valdera.Kernel.Core.Helper.UbiString.VerifyFrenchSIRET(siret))
                 {
                     throw new Exception("Le numéro de siret de l'établissement " + eta.RaisonSociale + " est incorrect.");
                 }
@@ -205,7 +205,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                         toSal.SalariePoste.Etablissement = eta;
 
                         // Selon le cahier V01.17, on ajoute une clé au NIR
-                        toSal.NoSS = sourceSal.NIR + UbiString.GetKeyForFrenchNIR( sourceSal.NIR );
+                        toSal.NoSS = sourceSal.NIR + Valdera.Kernel.Core.Helper.UbiString.GetKeyForFrenchNIR( sourceSal.NIR );
 
                         // When the NIR is empty the employee is logged and counted, and the nested
                         // scope is left without commit.

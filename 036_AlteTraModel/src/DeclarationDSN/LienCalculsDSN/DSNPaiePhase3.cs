@@ -369,7 +369,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     groupePrincipal = ActualiseGroupePrincipal(identifiantOrganismeNeantCached, SourceDADSU_Cahier.DSN_DONNEESENVOI, noeudIdOrganismeNeant, groupeDeclaration,
                                                                null, DebutPeriode, FinPeriode, groupesCachedIdentifiantOrganismeNeant, rubriquesCachedIdentifiantOrganismeNeant);
                 }
-                SauveRubriqueGroupeRacine(groupePrincipal, SourceDADSU_Cahier.DSN_DONNEESENVOI, groupesCachedIdentifiantOrganismeNeant, rubriquesCachedIdentifiantOrganismeNeant);
+                SauveRubriqueGroupeRacine(groupePrincipal, SourceDADSU_Cahier.DSN_DONNEESENVOI, groupesCachedIdentifiantOrganismeNeant, rubriquesCachedIdentifiantOrganismeNeant, errorContainer);
 
                 scope.Commit(errorContainer, true);
             }
@@ -518,7 +518,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     // must match the day of the current due date.
                     dsnMensuelles = dsnMensuelles.FindAll(dsn => dsn.Nature == NatureDSN.DSNMensuelle 
                                                                 && !DSNPaieHelper.EstDSNNeantOuAnnuleRemplaceDSNOrigineNeant(dsn, MainManager)
-                                                                && dsn.Version >= DSNVersion.v41
+                                                                && dsn.Version >= AlteTra.Model.DeclarationDSN.VersionDSN.v41
                                                                 && dsn.IdEtablissement == etablissement.InstanceId
                                                                 && (dsn.DateEcheance != null ?  dsn.DateEcheance?.Day == DsnStockeeMensuelle.DateEcheance?.Day : true)
                                                                 && (!etablissementMixte || dsn.Regime == DSNStockee.Regime)
@@ -1071,7 +1071,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                             versementInNeant.DateFinRattachement = new UbiDate(2000, 1, 1);
                         }
 
-                        if (typeOrganisme == TypeOrganismeEnum.DGFIP && DSNVersion >= DSNVersion.v81)
+                        if (typeOrganisme == TypeOrganismeEnum.DGFIP && DSNVersion >= AlteTra.Model.DeclarationDSN.VersionDSN.v81)
                         {
                             versementInNeant.EntiteAffectation = "DGFIP_PAS";
                         }
@@ -1163,7 +1163,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                         {
                             versementInNeant.DateDebutRattachement = DSNStockee.Date.BegOfMonth;
                             versementInNeant.DateFinRattachement = DSNStockee.Date.EndOfMonth;
-                            if (DSNVersion >= DSNVersion.v81)
+                            if (DSNVersion >= AlteTra.Model.DeclarationDSN.VersionDSN.v81)
                             {
                                 versementInNeant.EntiteAffectation = "DGFIP_PAS";
                             }
@@ -1303,7 +1303,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                             versementInNeant.Montant = 0;
                             versementInNeant.DateDebutRattachement = dateDebutRattachement;
                             versementInNeant.DateFinRattachement = dateFinRattachement;
-                            if (DSNVersion >= DSNVersion.v81)
+                            if (DSNVersion >= AlteTra.Model.DeclarationDSN.VersionDSN.v81)
                             {
                                 versementInNeant.EntiteAffectation = "DGFIP_PAS";
                             }
@@ -1377,7 +1377,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             {
                 // In PASRAU only DGFIP payments are written, plus Agirc and Arrco payments from
                 // version v91 onward.
-                if (EstPASRAU && (versement.TypeOrganisme != TypeOrganismeEnum.DGFIP && (DsnStockeeMensuelle?.Version < DSNVersion.v91 || versement.TypeOrganisme != TypeOrganismeEnum.Agirc && versement.TypeOrganisme != TypeOrganismeEnum.Arrco)))
+                if (EstPASRAU && (versement.TypeOrganisme != TypeOrganismeEnum.DGFIP && (DsnStockeeMensuelle?.Version < AlteTra.Model.DeclarationDSN.VersionDSN.v91 || versement.TypeOrganisme != TypeOrganismeEnum.Agirc && versement.TypeOrganisme != TypeOrganismeEnum.Arrco)))
                 {
                     continue;
                 }

@@ -269,7 +269,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
           else
           {
             // From version 16 DGFIP carries the source assignment entity; Ircantec never does.
-            if (dsn.Version >= DSNVersionEnum.Version_16 && TypeOrganisme == TypeOrganismeEnum.DGFIP)
+            if (dsn.Version >= AlteTra.Model.DeclarationDSN.VersionDSN.Version_16 && TypeOrganisme == TypeOrganismeEnum.DGFIP)
             {
               EntiteAffectation = versementOps.EntiteAffectation;
             }
@@ -385,7 +385,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         // parameter is on.
         if (DSNPaieHelper.EstOrganismeOC(TypeOrganisme)
           || TypeOrganisme == TypeOrganismeEnum.CAMIEG || TypeOrganisme == TypeOrganismeEnum.CNIEG
-          || (dsn.Version >= DSNVersionEnum.Version_16 && TypeOrganisme == TypeOrganismeEnum.DGFIP)
+          || (dsn.Version >= AlteTra.Model.DeclarationDSN.VersionDSN.Version_16 && TypeOrganisme == TypeOrganismeEnum.DGFIP)
           )
         {
           return EntiteAffectation == versementCached.EntiteAffectation;

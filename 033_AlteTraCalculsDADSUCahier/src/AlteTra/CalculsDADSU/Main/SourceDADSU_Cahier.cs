@@ -116,5 +116,10 @@ namespace AlteTra.CalculsDADSU.Main
         Vehicule = 84,
         ChampsTest = 85,
         EmetteurBase = 86,
+        DSN_DONNEESENVOI = Envoi,
+        DSN_ACTIONSALARIE = ActionsGratuites,
+        DSN_HONORAIRES = Honoraires,
+        DSN_OPTIONSURTITRE = OptionsSurTitres,
+        DSN_BONSOUSCRIPTIONCREATEURENTREPRISE = BonsSouscriptionCreateurEntreprise,
     }
 }

@@ -858,7 +858,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 			// Le medecin du travail est-il saisissable et est-il saisie ?
 			//
 			if (this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire ==
-				AlteTra.Model.Declarations.TypeFormulaireDSIJ.AT)
+				AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.AT)
 			{
 				//
 				// Si l'objet paie n'existe pas on le crée.

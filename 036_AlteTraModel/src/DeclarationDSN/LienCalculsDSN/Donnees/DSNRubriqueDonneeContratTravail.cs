@@ -638,7 +638,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			retour = GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, DadsuFixe_CATEGORIEL_AA, rubrique);
 			// Before P3, the placeholder values 98 and 99 read from payroll are dropped and not
 			// declared.
-			if (dsnPaie.DSNVersion < DsnDeclaration.VersionDSN.DSNP3)
+			if (dsnPaie.DSNVersion < AlteTra.Model.DeclarationDSN.VersionDSN.DSNP3)
 			{
 				if ((retour == "99") || (retour == "98"))
 					retour = null;
@@ -884,7 +884,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			ILieuTravail lieuTravailSalarie;
 			ISalarieContratTravailDSNLieuTravail lieuTravailSalarieContratTravail;
 			// Note : le SIRET du lieu de travail séléctionné dans le salarié ou dans la fin de contrat est prioritaire (valeur à null sur le DSNRubriqueDonnee)
-			if (DsnPaie.DSNVersion >= DsnDeclaration.VersionDSN.DSNP3)
+			if (DsnPaie.DSNVersion >= AlteTra.Model.DeclarationDSN.VersionDSN.DSNP3)
 			{
 				// From P3: the contract's workplace comes first, then the employee's workplace.
 				// The establishment is used only if the caller allows it.
@@ -1022,7 +1022,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             if (!string.IsNullOrEmpty(siretLieuTravail))
             {
                 // Ne valider ici que le format du siret. S'il n'est pas valide ca sera traité dans les controles de l'acceptance tests
-                if (!UbiString.VerifyFrenchSIRET(siretLieuTravail))
+                if (!Valdera.Kernel.Core.Helper.UbiString.VerifyFrenchSIRET(siretLieuTravail))
                     return "02";
                 else
                     return "01";
@@ -1637,7 +1637,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		private bool ConditionsEditionSiretVerifiees(string natureContrat)
 		{
 			// Applies only to monthly declarations after P3, for contract natures 03 or 08.
-			return (DsnPaie.DSNNature == NatureDSN.DSNMensuelle) && (DsnPaie.DSNVersion > DsnDeclaration.VersionDSN.DSNP3)
+			return (DsnPaie.DSNNature == NatureDSN.DSNMensuelle) && (DsnPaie.DSNVersion > AlteTra.Model.DeclarationDSN.VersionDSN.DSNP3)
 				&& ((natureContrat == "03") || (natureContrat == "08"));
 		}
 

@@ -86,6 +86,18 @@ namespace AlteTra.CalculsDADSU.Main.DSN
         DSN10_CT2024 = P24V01,
         DSN10_CT2024_4_P11V22 = P24V01,
         _10_0_ = P24V01,
+        Revision11 = P18V01,
+        V20201201 = P20V01,
+        V20240101 = P24V01,
+        V20150201 = P21V01,
+        VERSION_2 = P02V01,
+        VERSION_4 = P03V01,
+        DSN2013 = P02V01,
+        Y2020V2 = P20V02,
+        P3V1 = P03V01,
+        P3V2 = P03V01,
+        P3V8 = P03V01,
+        VERSIONDSN_V1_2 = P02V01,
         Chorus_1 = 13,
     }
 }
