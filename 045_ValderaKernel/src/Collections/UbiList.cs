@@ -53,6 +53,13 @@ namespace Valdera.Kernel.Collections
     {
     }
 
+    public UbiList(IEnumerable<T> items)
+      : this()
+    {
+      foreach (T item in items)
+        Add(item);
+    }
+
     internal UbiList(UbiDomain eltDomain, UbiCollection coln)
       : base(eltDomain, coln)
     {

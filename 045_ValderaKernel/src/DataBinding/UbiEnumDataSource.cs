@@ -17,7 +17,7 @@ namespace Valdera.Kernel.DataBinding
         public UbiEnumDataSource(Type enumType)
         {
             foreach (object member in UbiCSharpEnum.GetValues(Nullable.GetUnderlyingType(enumType) ?? enumType))
-                Add(member);
+                Add(new UbiEnumDataSourceItem(member, member.ToString()));
         }
 
         public void AddEnum(object member)

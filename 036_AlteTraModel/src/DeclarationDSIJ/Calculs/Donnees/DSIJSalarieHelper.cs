@@ -64,7 +64,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 			this._salarie = salarie;
 			this._salarieAdresse = ((AlteTra.Model.Outils.IPersonne)this._salarie).Adresse;
 			this._salariePoste = this._salarie.SalariePoste;
-			this._salarieDSIJ = this._salarie.SalarieDSIJ;
+			this._salarieDSIJ = ((AlteTra.Model.Main.IPaieTransactable)this.DSIJStockee).MainManager.DeclarationDSIJManager.GetSalarieDSIJBySK(this._salarie.InstanceId);
 
 			//
 			// Récupère l'employeur.
@@ -86,7 +86,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 				IEtablissementDeclarations etablissementDeclarations = this._etablissementAttache.EtablissementDeclarations;
 				if (etablissementDeclarations != null)
 				{
-					etablissementDSIJ = etablissementDeclarations.EtablissementDSIJ;
+					etablissementDSIJ = ((AlteTra.Model.Main.IPaieTransactable)this.DSIJStockee).MainManager.DeclarationDSIJManager.GetEtablissementDSIJBySK(etablissementDeclarations.InstanceId);
 					if (etablissementDSIJ != null)
 					{
 						this._medecinTravailDSIJ = etablissementDSIJ.MedecinTravailDSIJ;
