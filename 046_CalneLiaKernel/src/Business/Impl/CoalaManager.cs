@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using CalneLia.Core.Services;
 using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Database.Sql;
 using CalneLia.Kernel.Model;
@@ -12,7 +14,7 @@ namespace CalneLia.Kernel.Business.Impl
     /// Central access to the site in use: its folder, the signed-in collaborator, the password
     /// policy (section PASSWORD_POLICY of coala.ini) and the SQL Server of coala.ini.
     /// </summary>
-    public class CoalaManager : ICoalaManager
+    public class CoalaManager : ICoalaManager, ICoalaService
     {
         private const string SectionPasswordPolicy = "PASSWORD_POLICY";
 
@@ -50,6 +52,47 @@ namespace CalneLia.Kernel.Business.Impl
         {
             Collaborateur collaborateur = SiteCoala.siteCoalaClass._CollaborateurConnecte();
             return collaborateur == null ? null : Tuple.Create(collaborateur.Nom, collaborateur.MotDePasse());
+        }
+
+        public bool CurrentUserIsSystemUser()
+        {
+            return SiteCoala.siteCoalaClass._CollaborateurConnecte()?.EstSysteme() == true;
+        }
+
+        public bool CurrentUserIsAdministrator()
+        {
+            return SiteCoala.siteCoalaClass._CollaborateurConnecte()?.IsAdministrator == true;
+        }
+
+        /// <summary>
+        /// The contact ids of the billing entities of the site.
+        /// </summary>
+        public List<string> GetEntitiesId()
+        {
+            return SiteCoala.siteCoalaClass._LeSite().Cabinets.Select(c => c.GetContactId()).ToList();
+        }
+
+        /// <summary>
+        /// True when the machine works on its own copy of the store, away from the site.
+        /// </summary>
+        public bool IsDisconnected()
+        {
+            return IsLocal;
+        }
+
+        public List<string> GetProfiles()
+        {
+            return SiteCoala.siteCoalaClass._LeSite().Profils().Cast<ProfilUtilisateur>().Select(p => p.Nom).ToList();
+        }
+
+        /// <summary>
+        /// The names of the groups of dossiers; the inactive dossiers' group left out when asked.
+        /// </summary>
+        public List<string> GetFolderGroups(bool excludeInactiveFolderGroup = true)
+        {
+            return SiteCoala.siteCoalaClass._LeSite().GroupesDossiers
+                .Where(g => !excludeInactiveFolderGroup || g.Nom != "DOSSIERS INACTIFS")
+                .Select(g => g.Nom).ToList();
         }
 
         public string GetExcutivePath()
