@@ -121,7 +121,7 @@ namespace AlteTra.Report.BindingObjects
         public new List<CalculDSIJBindingObject> SelectObjects()
         {
             return base.SelectObjects().ConvertAll<CalculDSIJBindingObject>(
-                delegate(CalculDonneeBindingObject item)
+                delegate(UbiDataBindingObject item)
                 {
                     // The cast goes through object because the base list is typed by the parent
                     // binding class; the cast throws if the base list holds any other binding
@@ -141,7 +141,7 @@ namespace AlteTra.Report.BindingObjects
         public new List<CalculDSIJBindingObject> SelectObjectsSuchThat(IDictionary values, string sortExpression)
         {
             return base.SelectObjectsSuchThat(values, sortExpression).ConvertAll<CalculDSIJBindingObject>(
-                delegate(CalculDonneeBindingObject item)
+                delegate(UbiDataBindingObject item)
                 {
                     return (CalculDSIJBindingObject)(object)item;
                 }

@@ -18,7 +18,7 @@ namespace AlteTra.Report.BindingObjects
     /// record.
     /// </summary>
     [Serializable]
-    [UbiDataBindingManagerTypeAttribute(typeof(AlteTra.Report.DADSUBindingManager))]
+    [UbiDataBindingManagerTypeAttribute(typeof(DADSUBindingManager))]
     [UbiDataBindingFactoryName("IDADSU")]
     public sealed class DADSUBindingObject : PaieDataBindingObject
     {

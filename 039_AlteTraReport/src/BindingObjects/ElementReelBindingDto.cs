@@ -2,6 +2,7 @@ using System;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
+using Valdera.Kernel.DateTime;
 
 
 namespace AlteTra.Report.BindingObjects

@@ -56,11 +56,11 @@ namespace AlteTra.Report.BindingObjects
       get
       {
         // Null when nothing is bound; the converted kernel date otherwise.
-        return InfosSynchronisationInstance?.DateDerniereSynchro.ToNullableDateTime();
+        return InfosSynchronisationInstance == null ? null : UbiTimestamp.ToNullableDateTime(InfosSynchronisationInstance.DateDerniereSynchro);
       }
       set
       {
-        InfosSynchronisationInstance.DateDerniereSynchro = value.FromNullableDateTime();
+        InfosSynchronisationInstance.DateDerniereSynchro = UbiTimestamp.FromNullableDateTime(value);
       }
     }
 

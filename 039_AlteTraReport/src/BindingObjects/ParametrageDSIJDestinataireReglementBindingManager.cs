@@ -131,7 +131,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // The items come from the parent-type query, so any item of a sibling type makes the
             // cast throw.
-            return base.SelectObjectsSuchThat(values, sortExpression).ConvertAll<ParametrageDSIJDestinataireReglementBindingObject>(delegate(ParametrageDeclarationEtablissementBindingObject item) { return (ParametrageDSIJDestinataireReglementBindingObject)item; });
+            return base.SelectObjectsSuchThat(values, sortExpression).ConvertAll<ParametrageDSIJDestinataireReglementBindingObject>(delegate(UbiDataBindingObject item) { return (ParametrageDSIJDestinataireReglementBindingObject)item; });
         }
         #endregion
   

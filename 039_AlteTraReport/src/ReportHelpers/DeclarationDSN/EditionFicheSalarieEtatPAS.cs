@@ -627,12 +627,12 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                                 }
                             }
 
-                            RubriqueDonnee rubriqueMontantPAS = ((FAncetre)fDSNRegularisation).Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.56.007");
-                            if (rubriqueMontantPAS != null)
+                            RubriqueDonnee rubriqueMontantPASRegularisation = ((FAncetre)fDSNRegularisation).Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.56.007");
+                            if (rubriqueMontantPASRegularisation != null)
                             {
                                 // Tax on a correction is added to the tax withheld whatever its
                                 // type.
-                                montantCumulePrelevement += DADSUDecimalHelper.StringToDecimal(rubriqueMontantPAS.ValeurInitiale);
+                                montantCumulePrelevement += DADSUDecimalHelper.StringToDecimal(rubriqueMontantPASRegularisation.ValeurInitiale);
                             }
                         }
                     }
