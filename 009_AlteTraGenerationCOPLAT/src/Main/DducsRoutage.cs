@@ -25,6 +25,7 @@ namespace AlteTra.GenerationCOPLAT.Main
 		Retraite,//3
 		RecapituCotisationsOrdre = Urssaf,
 		DadsURetraite = Retraite,
+		EditionDesDucsPreparatoire,
 	}
 	#endregion Enumération MessageDducs
 }

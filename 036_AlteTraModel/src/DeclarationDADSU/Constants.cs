@@ -359,6 +359,8 @@ namespace AlteTra.Model.DeclarationDADSU
         [EnumMemberPosition(12)]
         V01X17 = 12,
         v019_01 = V01X09,
+        _2010 = V01X10,
+        _400 = 13,
         Undefined = -1,
     }
 }

@@ -340,7 +340,7 @@ namespace AlteTra.Model.DeclarationDSN
                     IDSNMensuelle dsnMensuelle2 = (IDSNMensuelle)dsnAncetrePayeur;
                     //on récupère la dernière DSN pour une date donnée.
                     string filtre = CstDSNMensuelle.ScriptDateBetweenPeriode(dsnMensuelle2.Date, dsnMensuelle2.Date.EndOfMonth);
-                    UbiDataTable dtDsnMensuelle = mainManager.DeclarationDSNManager.GetAllDSNMensuelles().SuchThat(filtre);
+                    Valdera.Kernel.Collections.UbiList<IDSNMensuelle> dtDsnMensuelle = mainManager.DeclarationDSNManager.GetAllDSNMensuelles().SuchThat(filtre);
 
                     dsnMensuelle2 = DSNPaieHelper.GetLastDSNMensuelleAnnuleEtRemplace(dtDsnMensuelle, dsnMensuelle2);
 
@@ -786,13 +786,13 @@ namespace AlteTra.Model.DeclarationDSN
 
                 ListeVueVersementOpsDSN myVersementOpsDSNListe = new ListeVueVersementOpsDSN();
 
-                UbiDataTable versementOpsDSNTable =
+                Valdera.Kernel.Collections.UbiList<IVersementOpsDSN> versementOpsDSNTable =
                     mainManager.DeclarationDSNManager.GetVersementOpsDSNByDSNMensuelleId(dateDebut, dateFin, dsnPASRAU, predicatSQLListeEnumCochesSurSelecteurMultiPeriodes, typeVersement);
 
                 //
                 // Parcours de chaque ligne du DataTable et insertion dans la liste d'objet métier
                 //
-                foreach (UbiDataRow row in versementOpsDSNTable.Rows)
+                foreach (IVersementOpsDSN row in versementOpsDSNTable)
                 {
                     // In asynchronous mode the loop stops and returns null as soon as isCanceled
                     // becomes false, so callers must handle a null list.
@@ -801,7 +801,7 @@ namespace AlteTra.Model.DeclarationDSN
 
                     // Each row is reloaded by its key to get the full business object that the
                     // view needs.
-                    IVersementOpsDSN versement = mainManager.DeclarationDSNManager.GetVersementOpsDSNByPk(row.Id);
+                    IVersementOpsDSN versement = mainManager.DeclarationDSNManager.GetVersementOpsDSN(row.InstanceId);
 
                     myVersementOpsDSNListe.Add(versement, mainManager, isAfficheDetail);
                 }

@@ -2241,6 +2241,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// Looks up one payment record by its instance identifier.
         /// </summary>
         Model.DeclarationDSN.IVersementOpsDSN GetVersementOpsDSN(System.Guid instanceId);
+        Valdera.Kernel.Collections.UbiList<Model.DeclarationDSN.IVersementOpsDSN> GetVersementOpsDSNByDSNMensuelleId(Valdera.Kernel.DateTime.UbiDate dateDebut, Valdera.Kernel.DateTime.UbiDate dateFin, bool dsnPASRAU, string predicatSQLListeEnumCochesSurSelecteurMultiPeriodes, string typeVersement);
 
         /// <summary>
         /// The filter, distinct and sort clauses are raw strings.

@@ -78,11 +78,11 @@ namespace AlteTra.Model.EtatsDePaie
         /// <param name="listChargeEntete">Hashtable retournée complétée avec des EtatChargeEntete
         /// (string, IEtatChargesEntete) avec K=Code etablissement.</param>
         /// <param name="listeOrganismesEtEtablissements"></param>
-        public void InitialiseEditionPreparatoireDUCS(Hashtable listChargeEntete, DUCSHelper.ListeOrganismesEtEtablissements listeOrganismesEtEtablissements)
+        public void InitialiseEditionPreparatoireDUCS(Hashtable listChargeEntete, DUCSHelper.ListeOrganismesEtEtablissements listeOrganismesEtEtablissements, bool accesRestreint)
         {
             // The preparatory DUCS edition is built entirely by DUCSHelper for the period of this
             // statement; InitialiseEdition is not used for it.
-            DUCSHelper.GetListeCotisationEditionPreparatoire(MessageDUCS_Cahier.Entete, listChargeEntete, EtatCharges.MainManager, EtatCharges.DebutPeriode, EtatCharges.FinPeriode, listeOrganismesEtEtablissements, EtatCharges);
+            DUCSHelper.GetListeCotisationEditionPreparatoire(MessageDucsCahier.EditionDesDucsPreparatoire, listChargeEntete, EtatCharges.MainManager, EtatCharges.DebutPeriode, EtatCharges.FinPeriode, listeOrganismesEtEtablissements, EtatCharges, accesRestreint);
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace AlteTra.Model.EtatsDePaie
 
                                                 // Only the DUCS code out parameter is kept; the
                                                 // other codes all land in one throwaway variable.
-                                                rubrique.GetCodesRetraite(bulletinRubrique.Bulletin.SalariePoste, ref tempNbJour, ref tempNbJour, ref tempNbJour, ref codeDucs, ref tempNbJour, ref tempNbJour, ref tempNbJour);
+                                                rubrique.GetCodesRetraite(bulletinRubrique.Bulletin, ref tempNbJour, ref tempNbJour, ref tempNbJour, ref codeDucs, ref tempNbJour, ref tempNbJour, ref tempNbJour);
                                                 etatChargesRubrique.CodeDUCS = codeDucs;
                                             }
                                             etatChargesRubrique.LibelleRubrique = rubrique.Libelle;

@@ -341,6 +341,8 @@ namespace AlteTra.Model.PlanPaie
         IAssociationCumulSousCumul CreateAssociationCumulSousCumul();
         ITranche CreateTranche();
         IElementProfilVariable CreateElementProfilVariable();
+        IParametrageProfilRubrique CreateParametrageProfilRubrique();
+        IParametrageProfilVariable CreateParametrageProfilVariable();
         IElementProfilCompteur CreateElementProfilCompteur();
         IAssociationProfilVariable CreateAssociationProfilVariable();
         IGroupeVariable CreateGroupeVariable();

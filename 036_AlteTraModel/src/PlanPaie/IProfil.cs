@@ -92,6 +92,8 @@ namespace AlteTra.Model.PlanPaie
 	   UbiList<IElementProfilVariable> ElementsProfilVariable { get; }
 	   
 	   IElementProfilVariable GetFromElementsProfilVariable(Guid idVariable);
+	   IParametrageProfilRubrique GetFromParametragesProfilRubrique(Guid idRubrique);
+	   IParametrageProfilVariable GetFromParametragesProfilVariable(Guid idVariable);
 	   
 	   IElementProfilCompteur AddCompteursModifies(ICompteur compteur);
 	   

@@ -865,7 +865,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 				foreach (ElementCalculDonnee e in calculs.GetListeElementsRubriques())
 				{
 					IRubrique rubriqueP = e.AssociationCalculDonneeRubrique.Rubrique;
-					if (rubriqueP.Periodicite != RubriquePeridiocite.Paie)
+					if (rubriqueP.Periodicite != PeriodiciteEnum.Aucune)
 						listeElementsRubriquesPeriodique.Add(e);
 				}
 				// Bon on a des rubriques périodiques on peut lancer le cacul

@@ -69,7 +69,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 				// end of 30 November gives 31 December, so the following month is loaded as well.
 				InitSalarieEnCours(_salarieEnCours, _salariePosteEnCours, _salarieDADSUEnCours, dateDebutTotaleSalarie, dateFinTotaleSalarie.BegOfMonth.AddMonths(1).EndOfMonth);
 				SalarieMaintienDecalageSocial = DADSUPaieHelper.GetMaintienDecalageSocial(this, _salarieEnCours, _salarieDADSUEnCours, MainManager, ValeursDADSUEnCours, dateFinTotaleSalarie);
-				if (estDerniereDeclarationBulletin && DADSUStockee.Periodicite == ModePeriodiciteDADSUEnum.Mensuelle)
+				if (estDerniereDeclarationBulletin && DADSUStockee.Periodicite == PeriodiciteDADSU.Mensuelle)
 				{
 					// From the cut-off date on, a December start moves to 1 January and a November
 					// end moves to 31 December. In the year before the cut-off, only the November

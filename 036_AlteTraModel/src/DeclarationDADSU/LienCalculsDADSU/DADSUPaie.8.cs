@@ -25,7 +25,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
       {
          ListDADSURubriquesCached rubriquesCached;
 
-         DADSUPaieHelper.LoadDADSURubriques(MainManager, groupeCachedSalarie, out rubriquesCached, requeteSQL);
+         MainManager.LoadDADSURubriques(groupeCachedSalarie, out rubriquesCached, requeteSQL);
 
          // An employee with no cached rubrics is skipped without calling the callback.
          if (rubriquesCached.Count == 0) return;
@@ -235,7 +235,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             ListDADSUGroupesCached groupesCached;
             ListDADSURubriquesCached rubriquesCached;
 
-            DADSUPaieHelper.LoadDADSUComplete(MainManager, DADSUStockee, out groupesCached, out rubriquesCached, false, requeteSQL);
+            MainManager.LoadDADSUComplete(DADSUStockee, out groupesCached, out rubriquesCached, false, requeteSQL);
             // A declaration with no stored rubrics stops here; the finally block still frees
             // resources and shows 100.
             if (rubriquesCached.Count == 0) return;

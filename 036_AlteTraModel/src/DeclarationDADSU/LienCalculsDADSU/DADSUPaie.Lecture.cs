@@ -379,7 +379,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         }
 
         private RubriqueGroupePaie _litGroupe(_actionLecture action, DADSUGroupeCached groupeCached, SourceDADSU_Cahier sourceInitiale, SxxGroupe noeud, RubriqueGroupePaie parent,
-            ListDADSURubriquesCached rubriquesCached, string cle, string codeRubriquePaie, DADSURubriqueCached rubriqueGroupeCachedDemande, Guid? idObjetPaieParent, DateTime? debutPeriodeParent, DateTime? finPeriodeParent, bool dernierePeriodeActivite)
+            ListDADSURubriquesCached rubriquesCached, string cle, string codeRubriquePaie, DADSURubriqueCached rubriqueGroupeCachedDemande, Guid? idObjetPaieParent = null, DateTime? debutPeriodeParent = null, DateTime? finPeriodeParent = null, bool dernierePeriodeActivite = false)
         {
             DateTime? debutPeriode = debutPeriodeParent;
             DateTime? finPeriode = finPeriodeParent;

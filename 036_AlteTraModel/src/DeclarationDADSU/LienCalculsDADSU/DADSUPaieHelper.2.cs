@@ -231,7 +231,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 RubriqueDonnee rubriqueDonnee = rubrique as RubriqueDonnee;
                 if (rubriqueDonnee != null)
                 {
-                    var valeur = rubriqueDonnee.RubriqueCahierTechnique.ValeurPourFichier(rubriqueDonnee.Valeur, rubriqueDonnee, message);
+                    var valeur = (rubriqueDonnee.RubriqueCahierTechnique as SxxDonnee).ValeurPourFichier(rubriqueDonnee.Valeur, rubriqueDonnee, message);
                     // The counter is passed by reference through every nested group, so it counts
                     // items across the whole stream, not per group.
                     nbRubriques += 1;

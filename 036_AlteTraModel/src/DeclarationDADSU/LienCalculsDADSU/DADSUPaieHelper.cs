@@ -1423,7 +1423,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                     continue;
                 }
                 // An absence with no motif is kept only when it was entered by hand.
-                if (!string.IsNullOrEmpty(absence.Motif) || absence.Origine == OrigineDonnee.Saisi)
+                if (!string.IsNullOrEmpty(absence.Motif) || absence.Origine == Outils.OrigineObjet.Application)
                 {
                     // On ne garde que les absences dont la date d'effet est dans une période d'activité
                     if (message != MessageDADSU_Cahier.AttestationEmployeur)

@@ -1389,7 +1389,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                         // From V02 on, civility code 03 is folded into 02 before the table lookup,
                         // so a file carrying the older value imports instead of failing
                         // conformity.
-                        if (DadsuStockee.Version >= DADSUHelper.DADSUVersion.V02 && civilite == "03")
+                        if (DadsuStockee.Version >= VersionDADSU._2010 && civilite == "03")
                         {
                             civilite = "02";
                         }

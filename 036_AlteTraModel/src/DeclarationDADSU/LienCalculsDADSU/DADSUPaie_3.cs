@@ -293,7 +293,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         /// sur le gestionnaire
         /// </summary>
         private Donnees.RubriqueGroupePaie _ajouteGroupe(DADSUGroupeCached groupeCached, SourceDADSU_Cahier sourceInitiale, SxxGroupe noeud,
-                Donnees.RubriqueGroupePaie parent, Guid? idObjetPaie, DateTime? debutPeriode, DateTime? finPeriode, string cle, string codeRubriquePaie, bool dernierePeriodeActivite)
+                Donnees.RubriqueGroupePaie parent, Guid? idObjetPaie, DateTime? debutPeriode, DateTime? finPeriode, string cle = null, string codeRubriquePaie = null, bool dernierePeriodeActivite = false)
         {
             DateTime? me_debutPeriode = debutPeriode;
             DateTime? me_finPeriode = finPeriode;

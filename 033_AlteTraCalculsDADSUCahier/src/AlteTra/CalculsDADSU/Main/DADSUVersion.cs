@@ -43,6 +43,7 @@ namespace AlteTra.CalculsDADSU.Main
         public const string CurrentVersionAsString = "1.17.0000";
 
         public const string CurrentCommentaire = "Dll d'éclatement DADSU V01X17.";
+        public const VersionDADSU_Cahier dV04 = VersionDADSU_Cahier.Version4, dV05 = VersionDADSU_Cahier.Version5;
                 
         public readonly static System.Version CurrentVersion = new System.Version(CurrentVersionAsString);
 

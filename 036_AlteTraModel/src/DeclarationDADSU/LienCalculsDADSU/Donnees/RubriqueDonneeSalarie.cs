@@ -18,6 +18,7 @@ using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier;
+using TypeVersionDADSU = AlteTra.Model.DeclarationDADSU.VersionDADSU;
 
 namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 {
@@ -1810,7 +1811,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 
                 // A new employee with no population code gets "10".
                 if (_nomDonneePaie == Champ_CodePopulation &&
-                    DadsuPaie.GetSalarie().Origine == OriginePersonneEnum.Creation &&
+                    DadsuPaie.GetSalarie().Origine == OrigineObjet.Application &&
                     string.IsNullOrEmpty(value))
                 {
                     value = "10";
