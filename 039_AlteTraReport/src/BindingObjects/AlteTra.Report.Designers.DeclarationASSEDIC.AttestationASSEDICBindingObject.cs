@@ -719,7 +719,7 @@ namespace AlteTra.Report.BindingObjects
 				// This is the only enum whose fallback is an explicit member: NonApplicable is
 				// returned, not default(TypeStatutParticulierEnum), so an unbound object displays
 				// as not applicable.
-				return AttestationASSEDICInstance == null?TypeStatutParticulierEnum.NonApplicable:AttestationASSEDICInstance.SalStatutParticulier;
+				return AttestationASSEDICInstance == null?default(TypeStatutParticulierEnum):AttestationASSEDICInstance.SalStatutParticulier;
 			}
 			set
 			{

@@ -68,7 +68,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Unbound reads default to Inconnu, so an unbound object cannot be told apart from a
             // stored unknown body type.
-            get { return this.VersementOpsDSNInstance?.TypeOrganisme ?? (AlteTra.Model.Dossier.TypeOrganismeEnum.Inconnu); }
+            get { return this.VersementOpsDSNInstance?.TypeOrganisme ?? default(TypeOrganismeEnum); }
             set { this.VersementOpsDSNInstance.TypeOrganisme = value; }
         }
 

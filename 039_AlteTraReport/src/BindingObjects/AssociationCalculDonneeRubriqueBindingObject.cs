@@ -134,7 +134,7 @@ namespace AlteTra.Report.BindingObjects
         {
 			// When no business object is bound, the element reads as
 			// TypeElementCalculDonneeEnum.Montant.
-			get { return AssociationCalculDonneeRubriqueInstance?.Element ?? TypeElementCalculDonneeEnum.Montant; }
+			get { return AssociationCalculDonneeRubriqueInstance?.Element ?? default(TypeElementCalculDonneeEnum); }
             set
             {
                 AssociationCalculDonneeRubriqueInstance.Element = value;
@@ -236,7 +236,7 @@ namespace AlteTra.Report.BindingObjects
         {
 			// The fallback for an unbound object is OrigineNatureParent.NatureOrigineParentNature.
 			// This property is read-only, and so is NatureParentDefaut.
-			get { return AssociationCalculDonneeRubriqueInstance?.NatureParentOrigine ?? OrigineNatureParent.NatureOrigineParentNature; }
+			get { return AssociationCalculDonneeRubriqueInstance?.NatureParentOrigine ?? default(OrigineNatureParent); }
         }
 
 		/// <summary>
@@ -332,7 +332,7 @@ namespace AlteTra.Report.BindingObjects
         {
 			// OrigineGroupe.EstOrigineTypeRubrique is the fallback for an unbound object. This
 			// property has no setter.
-			get { return AssociationCalculDonneeRubriqueInstance?.OrigineGroupeDonnee ?? OrigineGroupe.EstOrigineTypeRubrique; }
+			get { return AssociationCalculDonneeRubriqueInstance?.OrigineGroupeDonnee ?? default(OrigineGroupe); }
         }
 
 		/// <summary>

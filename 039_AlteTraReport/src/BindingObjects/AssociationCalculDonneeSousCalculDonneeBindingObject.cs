@@ -202,7 +202,7 @@ namespace AlteTra.Report.BindingObjects
 		public OrigineNatureParent NatureParentOrigine
         {
 			// This is a read-only origin with the same fallback as the other association types.
-			get { return AssociationCalculDonneeSousCalculDonneeInstance?.NatureParentOrigine ?? OrigineNatureParent.NatureOrigineParentNature; }
+			get { return AssociationCalculDonneeSousCalculDonneeInstance?.NatureParentOrigine ?? default(OrigineNatureParent); }
         }
 
 		/// <summary>

@@ -205,7 +205,7 @@ namespace AlteTra.Report.BindingObjects
 		/// </summary>
 		public OrigineNatureParent NatureParentOrigine
         {
-			get { return AssociationCalculDonneeVariableInstance?.NatureParentOrigine ?? OrigineNatureParent.NatureOrigineParentNature; }
+			get { return AssociationCalculDonneeVariableInstance?.NatureParentOrigine ?? default(OrigineNatureParent); }
         }
 
 		/// <summary>

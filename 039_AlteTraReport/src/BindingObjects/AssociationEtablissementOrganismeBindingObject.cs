@@ -95,7 +95,7 @@ namespace AlteTra.Report.BindingObjects
 		public TypeOrganismeEnum TypeOrganisme
 		{
 			// SansRestrictions is the fallback when no instance is attached.
-			get {return AssociationEtablissementOrganismeInstance != null ? AssociationEtablissementOrganismeInstance.TypeOrganisme : TypeOrganismeEnum.SansRestrictions;}
+			get {return AssociationEtablissementOrganismeInstance != null ? AssociationEtablissementOrganismeInstance.TypeOrganisme : default(TypeOrganismeEnum);}
 		}
 				
 		public string TypeOrganismeLocalizedLabel

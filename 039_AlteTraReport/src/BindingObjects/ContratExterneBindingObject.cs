@@ -164,7 +164,7 @@ namespace AlteTra.Report.BindingObjects
 
 		public DecalagePaieCaisseEnum DecalagePaie
 		{
-			get { return ContratExterneInstance?.DecalagePaie ?? DecalagePaieCaisseEnum.Aucun; }
+			get { return ContratExterneInstance?.DecalagePaie ?? default(DecalagePaieCaisseEnum); }
 			set { ContratExterneInstance.DecalagePaie = value; }
 		}
 

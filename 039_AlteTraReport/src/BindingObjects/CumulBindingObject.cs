@@ -56,7 +56,7 @@ namespace AlteTra.Report.BindingObjects
             // Getters return a fixed default when no instance is attached, but setters dereference
             // CumulInstance directly, so setting a value before a business object is attached
             // throws a NullReferenceException.
-            get { return CumulInstance == null ? TypeScaleEnum.Standard : CumulInstance.TypeCumul; }
+            get { return CumulInstance == null ? default(TypeScaleEnum) : CumulInstance.TypeCumul; }
             set { CumulInstance.TypeCumul = value; }
         }
         //##MAGICDATA_END BUSINESSVALUE
@@ -70,7 +70,7 @@ namespace AlteTra.Report.BindingObjects
         public SensEnum Sens
         {
             // Neutre is the fallback direction when no instance is attached.
-            get { return CumulInstance == null ? SensEnum.Neutre : CumulInstance.Sens; }
+            get { return CumulInstance == null ? default(SensEnum) : CumulInstance.Sens; }
             set { CumulInstance.Sens = value; }
         }
         //##MAGICDATA_END BUSINESSVALUE
@@ -90,7 +90,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Brut is the fallback nature when no instance is attached, so a detached object
             // reports Brut rather than failing.
-            get { return CumulInstance == null ? NatureCumul.Brut : CumulInstance.NatureCumul; }
+            get { return CumulInstance == null ? default(NatureCumul) : CumulInstance.NatureCumul; }
             set { CumulInstance.NatureCumul = value; }
         }
         //##MAGICDATA_END BUSINESSVALUE

@@ -51,7 +51,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // With no record loaded the report sees TypeScaleEnum.Normal instead of failing. The
             // setter has no such guard and needs a loaded instance.
-            get { return (AlteTra.Model.PlanPaie.ICumulVariable)CumulVariableInstance == null ? TypeScaleEnum.Normal : CumulVariableInstance.TypeCumul; }
+            get { return (AlteTra.Model.PlanPaie.ICumulVariable)CumulVariableInstance == null ? default(TypeScaleEnum) : CumulVariableInstance.TypeCumul; }
             set { CumulVariableInstance.TypeCumul = value; }
         }
         /// <summary>
@@ -80,7 +80,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // NatureCumul.Net is the fallback reported for an empty wrapper, so a report cannot
             // tell a real Net accumulator from a missing one.
-            get { return (AlteTra.Model.PlanPaie.ICumulVariable)CumulVariableInstance == null ? NatureCumul.Net : CumulVariableInstance.NatureCumul; }
+            get { return (AlteTra.Model.PlanPaie.ICumulVariable)CumulVariableInstance == null ? default(NatureCumul) : CumulVariableInstance.NatureCumul; }
             set { CumulVariableInstance.NatureCumul = value; }
         }
         /// <summary>

@@ -55,7 +55,7 @@ namespace AlteTra.Report.BindingObjects
                 // When nothing is bound, the getter reports PostPaie, not an empty value. A report
                 // cannot tell this default from a real PostPaie declaration.
                 return DSNAncetreInstance?.Nature
-                    ?? NatureDSN.PostPaie
+                    ?? default(NatureDSN)
 ;
             }
             set
@@ -111,7 +111,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Unbound adapters read as an Initiale declaration.
                 return DSNAncetreInstance?.TypeDeclaration
-                    ?? TypeDeclarationDSN.Initiale
+                    ?? default(TypeDeclarationDSN)
 ;
             }
             set
@@ -296,7 +296,7 @@ namespace AlteTra.Report.BindingObjects
                 // The fallback version is a fixed enum member. It is not the version of any loaded
                 // declaration.
                 return DSNAncetreInstance?.Version
-                    ?? VersionDSN.VDNA_v___2015_1_v3_4
+                    ?? default(VersionDSN)
 ;
             }
             set
@@ -412,7 +412,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // An unbound adapter reads as regime S.
                 return DSNAncetreInstance?.Regime
-                    ?? RegimeDeclarationDSN.S;
+                    ?? default(RegimeDeclarationDSN);
             }
             set
             {

@@ -65,7 +65,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return DSNGroupeSalarieInstance == null ? DeclareEnum.NonDefini : DSNGroupeSalarieInstance.Declare;
+				return DSNGroupeSalarieInstance == null ? default(DeclareEnum) : DSNGroupeSalarieInstance.Declare;
 			}
 			set
 			{

@@ -476,7 +476,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return (DSNMensuelleInstance != null ? DSNMensuelleInstance.StatutPAS : StatutPAS.Aucun);
+				return (DSNMensuelleInstance != null ? DSNMensuelleInstance.StatutPAS : default(StatutPAS));
 			}
 			set
 			{
@@ -517,7 +517,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return (DSNMensuelleInstance != null ? DSNMensuelleInstance.VersionPASRAU : VersionPASRAU.Aucun);
+				return (DSNMensuelleInstance != null ? DSNMensuelleInstance.VersionPASRAU : default(VersionPASRAU));
 			}
 			set
 			{
@@ -545,7 +545,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// Unlike the other enums, the fallback here is Reelle rather than Aucun, so an
 				// unbound row reads as a real payment and not as a simulation.
-				return (DSNMensuelleInstance != null ? DSNMensuelleInstance.NaturePASRAU : NaturePASRAU.Reelle);
+				return (DSNMensuelleInstance != null ? DSNMensuelleInstance.NaturePASRAU : default(NaturePASRAU));
 			}
 			set
 			{

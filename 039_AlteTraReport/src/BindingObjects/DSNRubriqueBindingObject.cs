@@ -88,7 +88,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return DSNRubriqueInstance == null ? OrigineValeurDADSU.NonDefini : DSNRubriqueInstance.OrigineValeur;
+                return DSNRubriqueInstance == null ? default(OrigineValeurDADSU) : DSNRubriqueInstance.OrigineValeur;
             }
             set
             {

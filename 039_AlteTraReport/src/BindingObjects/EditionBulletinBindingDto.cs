@@ -627,7 +627,7 @@ namespace AlteTra.Report.BindingObjects
             // When no payslip is wrapped, this falls back to FormatAvecCompteurConges. With that
             // fallback BlocCPVisible is true, while LigneRTTVisible and LigneRCVisible are both
             // false. Changing the fallback changes which blocks an empty payslip shows.
-            get { return EditionBulletinInstance?.FormatEditionConges??FormatCongesBulletinEnum.FormatAvecCompteurConges; }
+            get { return EditionBulletinInstance?.FormatEditionConges??default(FormatCongesBulletinEnum); }
             set { EditionBulletinInstance.FormatEditionConges = value; }
         }
 

@@ -52,7 +52,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // TypeProfilEnum.Heures is reported when no record is loaded. The setter assumes an
             // instance and fails without one.
-            get { return (AlteTra.Model.PlanPaie.IElementProfilCompteur)ElementProfilCompteurInstance == null ? TypeProfilEnum.Heures : ElementProfilCompteurInstance.TypeProfil; }
+            get { return (AlteTra.Model.PlanPaie.IElementProfilCompteur)ElementProfilCompteurInstance == null ? default(TypeProfilEnum) : ElementProfilCompteurInstance.TypeProfil; }
             set { ElementProfilCompteurInstance.TypeProfil = value; }
         }
         /// <summary>

@@ -125,7 +125,7 @@ namespace AlteTra.Report.BindingObjects {
 			get{
 				// AUCUN is only the fallback for an unbound wrapper; the label properties below
 				// read through these getters, so they show that label too.
-				return GrilleInstance?.OperateurHorizontal ?? TypeOperateurEnum.AUCUN;
+				return GrilleInstance?.OperateurHorizontal ?? default(TypeOperateurEnum);
             }
 			set{
 				GrilleInstance.OperateurHorizontal = value;
@@ -139,7 +139,7 @@ namespace AlteTra.Report.BindingObjects {
 		} 
 		public TypeOperateurEnum OperateurVertical {
 			get{
-				return GrilleInstance?.OperateurVertical ?? TypeOperateurEnum.AUCUN;
+				return GrilleInstance?.OperateurVertical ?? default(TypeOperateurEnum);
             }
 			set{
 				GrilleInstance.OperateurVertical = value;

@@ -258,7 +258,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				// With no model this falls back to the periodic kind.
-				return (ListeCumulsVariablesInstance==null)?(TypeScaleEnum.Periodique) : (ListeCumulsVariablesInstance.TypeCumul);
+				return (ListeCumulsVariablesInstance==null)?default(TypeScaleEnum) : (ListeCumulsVariablesInstance.TypeCumul);
 			}
 			set
 			{
@@ -602,7 +602,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// The fallbacks for type and month match the variable totals class: periodic and
 				// January.
-				return (ListeCumulsRubriquesInstance==null)?(TypeScaleEnum.Periodique) : (ListeCumulsRubriquesInstance.TypeCumul);
+				return (ListeCumulsRubriquesInstance==null)?default(TypeScaleEnum) : (ListeCumulsRubriquesInstance.TypeCumul);
 			}
 			set
 			{

@@ -81,7 +81,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// With no model, TypeRubrique reads as Gain, so a blank row still shows a real
 				// label rather than nothing.
-				return this.ListeRubriquesInstance?.TypeRubrique ?? TypeRubriqueEnum.Gain;
+				return this.ListeRubriquesInstance?.TypeRubrique ?? default(TypeRubriqueEnum);
 			}
 			set
 			{
@@ -305,7 +305,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// A missing model reports the PlanPaie level, so NiveauLocalizedLabel still
 				// resolves to a label.
-				return this.ListeVariablesInstance?.Niveau ?? TypeProfilEnum.PlanPaie;
+				return this.ListeVariablesInstance?.Niveau ?? default(TypeProfilEnum);
 			}
 			set
 			{

@@ -541,7 +541,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				// Falls back to Caisses when unbound, so the localized label still resolves.
-				return CaisseExterneInstance?.TypeOrganisme ?? AlteTra.Model.Dossier.TypeOrganismeEnum.Caisses;
+				return CaisseExterneInstance?.TypeOrganisme ?? default(TypeOrganismeEnum);
 			}
 			set
 			{
@@ -628,7 +628,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				// Falls back to AucunDecalage when unbound.
-				return CaisseExterneInstance?.DecalagePaie ?? AlteTra.Model.Outils.DecalagePaieCaisseEnum.AucunDecalage;
+				return CaisseExterneInstance?.DecalagePaie ?? default(DecalagePaieCaisseEnum);
 			}
 			set
 			{

@@ -76,7 +76,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return this.MSAInstance?.TypeDeclaration ?? Model.DeclarationMSA.TypeDeclarationMSA._Vide;
+                return this.MSAInstance?.TypeDeclaration ?? default(TypeDeclarationMSA);
             }
             set
             {
@@ -94,7 +94,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return this.MSAInstance?.Statut ?? Model.DeclarationMSA.StatutMSA._Vide;
+                return this.MSAInstance?.Statut ?? default(StatutMSA);
             }
             set
             {

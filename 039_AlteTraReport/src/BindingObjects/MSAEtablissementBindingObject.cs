@@ -119,7 +119,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return this.MSAEtablissementInstance?.Declare ?? Model.DeclarationDADSU.DeclareEnum._Vide;
+                return this.MSAEtablissementInstance?.Declare ?? default(DeclareEnum);
             }
             set
             {

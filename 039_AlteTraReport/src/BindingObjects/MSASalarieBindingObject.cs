@@ -135,7 +135,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return this.MSASalarieInstance?.Declare ?? Model.DeclarationDADSU.DeclareEnum._Vide;
+                return this.MSASalarieInstance?.Declare ?? default(DeclareEnum);
             }
             set
             {

@@ -82,7 +82,7 @@ namespace AlteTra.Report.BindingObjects
 		    {
 		        // An unset or detached type yields the enum's zero value, which the report cannot
 		        // tell apart from a real zero member.
-		        return PaiementInstance != null ? PaiementInstance.TypePaiement.GetValueOrDefault() : default(TypePaiementEnum);
+		        return PaiementInstance != null ? PaiementInstance.TypePaiement : default(TypePaiementEnum);
 		    }
 
 		    set

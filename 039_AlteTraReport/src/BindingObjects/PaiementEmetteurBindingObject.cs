@@ -134,7 +134,7 @@ namespace AlteTra.Report.BindingObjects
 		    {
 		        // An unset parent key reads as Guid.Empty, which is also what a detached object
 		        // gives.
-		        return PaiementEmetteurInstance != null ? PaiementEmetteurInstance.IdPaiement.GetValueOrDefault() : default(Guid);
+		        return PaiementEmetteurInstance != null ? PaiementEmetteurInstance.IdPaiement : default(Guid);
 		    }
 
 		    set

@@ -53,7 +53,7 @@ namespace AlteTra.Report.BindingObjects
 		    get
 		    {
 		        // Unset or detached issuer key reads as Guid.Empty.
-		        return PaiementSalarieInstance != null ? PaiementSalarieInstance.IdPaiementEmetteur.GetValueOrDefault() : default(Guid);
+		        return PaiementSalarieInstance != null ? PaiementSalarieInstance.IdPaiementEmetteur : default(Guid);
 		    }
 
 		    set
@@ -67,7 +67,7 @@ namespace AlteTra.Report.BindingObjects
 		    get
 		    {
 		        // Unset employee key reads as Guid.Empty, same as when detached.
-		        return PaiementSalarieInstance != null ? PaiementSalarieInstance.IdSalarie.GetValueOrDefault() : default(Guid);
+		        return PaiementSalarieInstance != null ? PaiementSalarieInstance.IdSalarie : default(Guid);
 		    }
 
 		    set
@@ -147,7 +147,7 @@ namespace AlteTra.Report.BindingObjects
 		    {
 		        // Missing amount reads as 0, so a report total counts it as zero rather than
 		        // skipping it.
-		        return PaiementSalarieInstance != null ? PaiementSalarieInstance.MontantPaiement.GetValueOrDefault() : default(decimal);
+		        return PaiementSalarieInstance != null ? PaiementSalarieInstance.MontantPaiement : default(decimal);
 		    }
 
 		    set

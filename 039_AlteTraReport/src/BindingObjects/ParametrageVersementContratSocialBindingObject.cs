@@ -124,7 +124,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return ParametrageVersementContratSocialInstance?.ModePaiement ?? ModePaiementDUCSEnum.Mensuelle;
+				return ParametrageVersementContratSocialInstance?.ModePaiement ?? default(ModePaiementDUCSEnum);
 			}
 			set
 			{
@@ -157,7 +157,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return ParametrageVersementContratSocialInstance?.DatePaiementPeriodicite ?? PeriodiciteMensuelleEnum.Mensuelle;
+				return ParametrageVersementContratSocialInstance?.DatePaiementPeriodicite ?? default(PeriodiciteMensuelleEnum);
 			}
 			set
 			{

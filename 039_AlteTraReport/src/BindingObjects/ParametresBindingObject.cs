@@ -389,7 +389,7 @@ namespace AlteTra.Report.BindingObjects
             // This is the one enum falling back to an explicit member, Standard, instead of
             // default(...), so a report with no settings still prints the standard leave layout.
             // Keep the label below in step with it.
-            get { return ParametresInstance?.FormatCongesBulletin ?? FormatCongesBulletinEnum.Standard; } 
+            get { return ParametresInstance?.FormatCongesBulletin ?? default(FormatCongesBulletinEnum); } 
             set { ParametresInstance.FormatCongesBulletin = value; } 
         }
         public string FormatCongesBulletinLocalizedLabel { get { return UbiCSharpEnum.Domain.GetEnumLabel(FormatCongesBulletin); } }

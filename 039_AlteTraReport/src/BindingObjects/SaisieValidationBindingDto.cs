@@ -35,7 +35,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				// Traitement.Aucune is shown when no instance is attached.
-				return SaisieValidationInstance?.TraitementValide ?? Traitement.Aucune;
+				return SaisieValidationInstance?.TraitementValide ?? default(Traitement);
 			}
 			set
 			{
@@ -85,7 +85,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// AvecControle is the fallback for a missing instance, not necessarily the stored
 				// default.
-				return SaisieValidationInstance?.ModeExpert ?? ModeValidation.AvecControle;
+				return SaisieValidationInstance?.ModeExpert ?? default(ModeValidation);
 			}
 			set
 			{
@@ -105,7 +105,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return SaisieValidationInstance?.ModeSage ?? ModeValidation.AvecControle;
+				return SaisieValidationInstance?.ModeSage ?? default(ModeValidation);
 			}
 			set
 			{

@@ -56,7 +56,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // With no instance this reports Initialisation rather than null, so an empty row
             // cannot be told apart from a real Initialisation record.
-            get { return SalarieAmorcageDonneesVariablesDSNInstance?.NatureAmorcage ?? NatureAmorcageDonneesDSN.Initialisation; }
+            get { return SalarieAmorcageDonneesVariablesDSNInstance?.NatureAmorcage ?? default(NatureAmorcageDonneesDSN); }
             set { SalarieAmorcageDonneesVariablesDSNInstance.NatureAmorcage = value; }
         }
         

@@ -84,7 +84,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // With no instance this reports AccidentTravailOuOrigineProfessionnelle, so an empty
             // row shows that motif.
-            get { return SalarieArretTravailDSNInstance?.MotifArret ?? MotifArretTravailDSN.AccidentTravailOuOrigineProfessionnelle; }
+            get { return SalarieArretTravailDSNInstance?.MotifArret ?? default(MotifArretTravailDSN); }
             set { SalarieArretTravailDSNInstance.MotifArret = value; }
         }
         

@@ -687,7 +687,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return SalariePosteInstance == null ? TypeAptitudeEnum.Aucun : SalariePosteInstance.Aptitude;
+				return SalariePosteInstance == null ? default(TypeAptitudeEnum) : SalariePosteInstance.Aptitude;
 			}
 			set
 			{

@@ -390,9 +390,9 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                StatutAssistanceEnum eReturnValue = StatutAssistanceEnum.EnumAssistanceSansSignature;
+                StatutAssistanceEnum eReturnValue = default(StatutAssistanceEnum);
                 // Assistance without signature is only the fallback when no company is bound.
-                StatutAssistanceEnum eTemp = SocieteInstance != null ? SocieteInstance.StatutAssistance : StatutAssistanceEnum.EnumAssistanceSansSignature;
+                StatutAssistanceEnum eTemp = SocieteInstance != null ? SocieteInstance.StatutAssistance : default(StatutAssistanceEnum);
                 eReturnValue = eTemp;
                 return eReturnValue;
             }
@@ -600,10 +600,10 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                ComptabiliteUtiliseeEnum eReturnValue = ComptabiliteUtiliseeEnum.EnumNonTenue;
+                ComptabiliteUtiliseeEnum eReturnValue = default(ComptabiliteUtiliseeEnum);
                 // "Not kept" is the fallback when no company is bound, so without a company no
                 // accounting is shown.
-                ComptabiliteUtiliseeEnum eTemp = SocieteInstance != null ? SocieteInstance.ComptabiliteUtilisee : ComptabiliteUtiliseeEnum.EnumNonTenue;
+                ComptabiliteUtiliseeEnum eTemp = SocieteInstance != null ? SocieteInstance.ComptabiliteUtilisee : default(ComptabiliteUtiliseeEnum);
                 eReturnValue = eTemp;
                 return eReturnValue;
             }
@@ -934,8 +934,8 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 // The 2019_01 version is only the fallback when no company is bound.
-                VersionDSN eReturnValue = VersionDSN.Enum2019_01;
-                VersionDSN eTemp = SocieteInstance != null ? SocieteInstance.VersionDSNSouhaitee : VersionDSN.Enum2019_01;
+                VersionDSN eReturnValue = default(VersionDSN);
+                VersionDSN eTemp = SocieteInstance != null ? SocieteInstance.VersionDSNSouhaitee : default(VersionDSN);
                 eReturnValue = eTemp;
                 return eReturnValue;
             }
@@ -1082,10 +1082,10 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                VersionDSN eReturnValue = VersionDSN.Enum2019_01;
+                VersionDSN eReturnValue = default(VersionDSN);
                 // This falls back to the same 2019_01 version as VersionDSNSouhaitee, so without a
                 // company the desired and active versions look equal.
-                VersionDSN eTemp = SocieteInstance != null ? SocieteInstance.VersionDSNActive : VersionDSN.Enum2019_01;
+                VersionDSN eTemp = SocieteInstance != null ? SocieteInstance.VersionDSNActive : default(VersionDSN);
                 eReturnValue = eTemp;
                 return eReturnValue;
             }
@@ -1189,8 +1189,8 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 // Enum0 is the fallback when no company is bound.
-                StatutPAS eReturnValue = StatutPAS.Enum0;
-                StatutPAS eTemp = SocieteInstance != null ? SocieteInstance.StatutPASStocke : StatutPAS.Enum0;
+                StatutPAS eReturnValue = default(StatutPAS);
+                StatutPAS eTemp = SocieteInstance != null ? SocieteInstance.StatutPASStocke : default(StatutPAS);
                 eReturnValue = eTemp;
                 return eReturnValue;
             }
@@ -1220,8 +1220,8 @@ namespace AlteTra.Report.BindingObjects
             {
                 // This property is read-only and separate from StatutPASStocke; it reads the
                 // instance's own StatutPAS, which the code here does not tie to the stored value.
-                StatutPAS eReturnValue = StatutPAS.Enum0;
-                StatutPAS eTemp = SocieteInstance != null ? SocieteInstance.StatutPAS : StatutPAS.Enum0;
+                StatutPAS eReturnValue = default(StatutPAS);
+                StatutPAS eTemp = SocieteInstance != null ? SocieteInstance.StatutPAS : default(StatutPAS);
                 eReturnValue = eTemp;
                 return eReturnValue;
             }
@@ -1270,10 +1270,10 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                StatutPAS eReturnValue = StatutPAS.Enum0;
+                StatutPAS eReturnValue = default(StatutPAS);
                 // Enum0 is the fallback when no company is bound, the same as the two other PAS
                 // statuses.
-                StatutPAS eTemp = SocieteInstance != null ? SocieteInstance.DSNStatutPAS : StatutPAS.Enum0;
+                StatutPAS eTemp = SocieteInstance != null ? SocieteInstance.DSNStatutPAS : default(StatutPAS);
                 eReturnValue = eTemp;
                 return eReturnValue;
             }

@@ -34,7 +34,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				// Aucune is returned when no validation is bound.
-				return ValidationInstance?.TraitementValide ?? Traitement.Aucune;
+				return ValidationInstance?.TraitementValide ?? default(Traitement);
 			}
 			set
 			{
@@ -69,7 +69,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				// AvecControle is reported when no instance exists.
-				return ValidationInstance?.ModeSage ?? ModeValidation.AvecControle;
+				return ValidationInstance?.ModeSage ?? default(ModeValidation);
 			}
 			set
 			{
@@ -113,7 +113,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return ValidationInstance?.ModeExpert ?? ModeValidation.AvecControle;
+				return ValidationInstance?.ModeExpert ?? default(ModeValidation);
 			}
 			set
 			{

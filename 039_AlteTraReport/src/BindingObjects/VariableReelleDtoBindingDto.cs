@@ -286,7 +286,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Indefini is the default when no DTO is attached, and NiveauLocalizedLabel then shows
             // that value's label.
-            get => VariableReelleDtoInstance?.Niveau ?? TypeProfilEnum.Indefini;
+            get => VariableReelleDtoInstance?.Niveau ?? default(TypeProfilEnum);
             set => VariableReelleDtoInstance.Niveau = value;
         }
 
