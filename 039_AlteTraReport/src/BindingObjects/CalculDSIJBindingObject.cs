@@ -121,7 +121,7 @@ namespace AlteTra.Report.BindingObjects
         public new List<CalculDSIJBindingObject> SelectObjects()
         {
             return base.SelectObjects().ConvertAll<CalculDSIJBindingObject>(
-                delegate(UbiDataBindingObject item)
+                delegate(CalculDonneeBindingObject item)
                 {
                     // The cast goes through object because the base list is typed by the parent
                     // binding class; the cast throws if the base list holds any other binding

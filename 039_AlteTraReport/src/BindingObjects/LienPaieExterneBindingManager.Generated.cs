@@ -541,7 +541,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				// Falls back to Caisses when unbound, so the localized label still resolves.
-				return CaisseExterneInstance?.TypeOrganisme ?? default(TypeOrganismeEnum);
+				return CaisseExterneInstance?.TypeOrganisme ?? default(AlteTra.Model.Dossier.TypeOrganismeEnum);
 			}
 			set
 			{
@@ -628,7 +628,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				// Falls back to AucunDecalage when unbound.
-				return CaisseExterneInstance?.DecalagePaie ?? default(DecalagePaieCaisseEnum);
+				return CaisseExterneInstance?.DecalagePaie ?? default(AlteTra.Model.Outils.DecalagePaieCaisseEnum);
 			}
 			set
 			{

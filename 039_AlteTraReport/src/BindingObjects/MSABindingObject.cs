@@ -76,7 +76,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return this.MSAInstance?.TypeDeclaration ?? default(TypeDeclarationMSA);
+                return this.MSAInstance?.TypeDeclaration ?? default(Model.DeclarationMSA.TypeDeclarationMSA);
             }
             set
             {
@@ -94,7 +94,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return this.MSAInstance?.Statut ?? default(StatutMSA);
+                return this.MSAInstance?.Statut ?? default(Model.DeclarationMSA.StatutMSA);
             }
             set
             {

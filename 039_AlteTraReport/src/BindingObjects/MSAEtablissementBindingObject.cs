@@ -119,7 +119,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return this.MSAEtablissementInstance?.Declare ?? default(DeclareEnum);
+                return this.MSAEtablissementInstance?.Declare ?? default(Model.DeclarationDADSU.DeclareEnum);
             }
             set
             {

@@ -135,7 +135,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return this.MSASalarieInstance?.Declare ?? default(DeclareEnum);
+                return this.MSASalarieInstance?.Declare ?? default(Model.DeclarationDADSU.DeclareEnum);
             }
             set
             {
