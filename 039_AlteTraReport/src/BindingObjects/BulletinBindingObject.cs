@@ -60,8 +60,10 @@ namespace AlteTra.Report.BindingObjects
                 if (bp != null)
                 {
                     // "\r\n" splits the heading over two lines in the report cell.
-                    return bp.FormatCongesBulletin == FormatCongesBulletinEnum.Annee ||
-                           bp.FormatCongesBulletin == FormatCongesBulletinEnum.NouvelleEntreeAnnee
+                    return bp.FormatCongesBulletin == FormatCongesBulletinEnum.CPPrisAnnee ||
+                           bp.FormatCongesBulletin == FormatCongesBulletinEnum.CPRTTPrisAnnee ||
+                           bp.FormatCongesBulletin == FormatCongesBulletinEnum.CPRTTRCPrisAnnee ||
+                           bp.FormatCongesBulletin == FormatCongesBulletinEnum.CPRCPrisAnnee
                         ? "Pris\r\nannée"
                         : "Pris\r\npériode";
                 }

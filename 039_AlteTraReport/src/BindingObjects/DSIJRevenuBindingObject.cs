@@ -119,7 +119,7 @@ namespace AlteTra.Report.BindingObjects
                 // With no business object this reads as BulletinPaie, so TypeRevenuLocalizedLabel
                 // still resolves.
                 if (_dSIJRevenu == null)
-                    return TypeSalaireDSIJ.BulletinPaie;
+                    return default(TypeSalaireDSIJ);
                 return _dSIJRevenu.TypeRevenu;
             }
             set
