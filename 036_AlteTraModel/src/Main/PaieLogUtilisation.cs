@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.Main
 {
@@ -20,6 +21,15 @@ namespace AlteTra.Model.Main
 			_fonction = fonction;
 			_origine = origine;
 			UbiLog.DataLog(nameof(PaieLogUtilisation), fonction + Tabulation + origine);
+		}
+
+		/// <summary>
+		/// Same journal for a function run on a company file, with its detail (for example the
+		/// export format) after the function name.
+		/// </summary>
+		public PaieLogUtilisation(UbiMainManager mainManager, object objet, string utilisateur, string fonction, string detail, string origine = null)
+			: this(string.IsNullOrEmpty(detail) ? fonction : fonction + Tabulation + detail, origine)
+		{
 		}
 
 		public void Dispose()
