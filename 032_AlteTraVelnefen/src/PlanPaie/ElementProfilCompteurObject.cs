@@ -6,6 +6,7 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
+using static AlteTra.Model.Main.PaieHelperObject;
 
 namespace AlteTra.Velnefen.PlanPaie
 {
@@ -359,6 +360,7 @@ namespace AlteTra.Velnefen.PlanPaie
         #endregion
 
         #region MoisInitialisation
+        private delegate System.Nullable<MoisEnum> NullableMoisEnumGetterDelegate();
 
         private System.Nullable<MoisEnum> MoisInitialisationDataAccess
         {

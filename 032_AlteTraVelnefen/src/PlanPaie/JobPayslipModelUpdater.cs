@@ -5,6 +5,7 @@ using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Core.Scheduler;
 using Valdera.Kernel.Meta;
+using Valdera.Kernel.Types;
 
 namespace AlteTra.Velnefen.PlanPaie
 {

@@ -1,6 +1,7 @@
 using System;
 using AlteTra.Model;
 using AlteTra.Model.PlanPaie;
+using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
