@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Xml.Serialization;
+using AlteTra.Model.DeclarationCICE.Rapport;
+using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
+using AlteTra.Model.DeclarationDSIJ.Calculs.Tools;
+using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
+using Valdera.Kernel.DateTime;
+using Xunit;
+
+namespace AlteTra.Model.Tests
+{
+    public class DeclarationsTests
+    {
+        [Fact]
+        public void DucsTotalIsBaseTimesRateRoundedOrGivenContributionNegated()
+        {
+            Assert.Equal(30m, DSNDucsHelper.CalculeTotal(2000m, 1.5m, null, true, "100", false));
+            Assert.Equal(-50m, DSNDucsHelper.CalculeTotal(2000m, 1.5m, 50m, true, "100", true));
+            Assert.StartsWith("CTP;Qualifiant;Insee", LigneDucs.EnteteCsv(false));
+        }
+
+        [Fact]
+        public void DsijWorkStoppageIsWrittenAsIsoXml()
+        {
+            var attestation = new AttestationDeSalaire();
+            attestation.ContexteSalarie.ArretDeTravail.Motif = "MAL";
+            attestation.ContexteSalarie.ArretDeTravail.Debut = new DateTime(2024, 3, 4);
+            string path = Path.GetTempFileName();
+            using (var writer = new DSIJXmlWriter(path))
+            {
+                new XmlSerializer(typeof(AttestationDeSalaire)).Serialize(writer, attestation);
+            }
+            string xml = File.ReadAllText(path, Encoding.GetEncoding("ISO-8859-1"));
+            File.Delete(path);
+            Assert.Contains("encoding=\"iso-8859-1\"", xml);
+            Assert.Contains("<Motif>MAL</Motif>", xml);
+            Assert.Contains("<Debut>2024-03-04</Debut>", xml);
+        }
+
+        [Fact]
+        public void CiceMonthOfPayslipDateAndMonthNameLookup()
+        {
+            Assert.Equal(3, RapportCICEHelper.GetMoisDate(2015, new UbiDate(2015, 3, 31)));
+            Assert.Equal(0, RapportCICEHelper.GetMoisDate(2015, new UbiDate(2014, 12, 31)));
+            Assert.Equal(8, RapportCICEHelper.GetNumeroMois("Aout"));
+            decimal? total = null;
+            RapportCICEHelper.AjouteDecimal(ref total, 0m);
+            Assert.Null(total);
+        }
+    }
+}
