@@ -184,3 +184,22 @@ namespace AlteTra.Orchestra.Model.Administration
     EPayeur = 5,
   }
 }
+
+namespace AlteTra.Orchestra.Model.Main
+{
+  /// <summary>
+  /// Outcome of a connection attempt to the central store or to a company database.
+  /// </summary>
+  public enum StatutConnexion
+  {
+    NonCharge = 0,
+    Connecte = 1,
+    Erreur = 2,
+    AuthentificationEchouee = 3,
+    BaseInexistante = 4,
+    ErrorConnexionBase = 5,
+    NonTrouve = 6,
+    PasswordEchu = 7,
+    valide = Connecte
+  }
+}

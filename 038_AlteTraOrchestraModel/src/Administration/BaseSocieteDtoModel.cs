@@ -2,6 +2,7 @@ namespace AlteTra.Orchestra.Model.Administration
 {
   using System;
   using AlteTra.Orchestra.Model.Main;
+  using AlteTra.Model.Dossier;
   using Valdera.Kernel.Collections;
   using Valdera.Kernel.Core;
   using Valdera.Kernel.Domains;

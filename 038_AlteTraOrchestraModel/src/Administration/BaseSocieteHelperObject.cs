@@ -559,10 +559,10 @@ namespace AlteTra.Orchestra.Model.Administration
             IIsisProduit isisProduit = BaseSociete.ClientPaie.GetIsisProduitActif();
 
             if (isisProduit == null) return false;
-            if (isisProduit.TypeAbonnement != TypeAbonnementEnum.ParBoite) return false;
+            if (isisProduit.TypeAbonnement != TypeAbonnementEnum.Boite) return false;
             if (isisProduit.NombreDeSalariesEnvoye) return false;
 
-            return !(BaseSociete.PaieMainManager.SalariesManager.GetListeSalaries(TraitementsEnum.NONE, null, null).Count < isisProduit.Quantite);
+            return !(BaseSociete.PaieMainManager.SalariesManager.GetListeSalaries(TraitementsEnum.TousLesSalaries, null, null).Count < isisProduit.Quantite);
         }
 
         /// <summary>

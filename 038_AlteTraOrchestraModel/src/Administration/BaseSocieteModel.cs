@@ -106,7 +106,7 @@ namespace AlteTra.Orchestra.Model.Administration
       // The WithoutMulticache properties take a second name ("TypeSGBD", "NomServeur", "NomBase",
       // "DbSchemaName") that matches a separate IsSpecial property declared later, so two members
       // share one underlying name.
-      this.TypeSGBDWithoutMulticacheProperty = new UbiProperty(this, "TypeSGBDWithoutMulticache", "TypeSGBD", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.TypeSGBD), false), UbiProperty.Flags.Persistent);
+      this.TypeSGBDWithoutMulticacheProperty = new UbiProperty(this, "TypeSGBDWithoutMulticache", "TypeSGBD", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Administration.TypeSGBD), false), UbiProperty.Flags.Persistent);
       this.NomServeurWithoutMulticacheProperty = new UbiProperty(this, "NomServeurWithoutMulticache", "NomServeur", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CaseAccent, UbiString.Domain.CharConstraintEnum.None, false, true));
       this.NomBaseWithoutMulticacheProperty = new UbiProperty(this, "NomBaseWithoutMulticache", "NomBase", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CaseAccent, UbiString.Domain.CharConstraintEnum.None, false, true));
       // Properties flagged IsSpecial and Transient are followed by SetIsResult; keep that pairing
@@ -147,7 +147,7 @@ namespace AlteTra.Orchestra.Model.Administration
       this.TousSalariesValidesProperty.SetIsResult();
       this.DateCreationDossierProperty = new UbiProperty(this, "DateCreationDossier", UbiDate.DefaultDomain, UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.DateCreationDossierProperty.SetIsResult();
-      this.StatutAssistanceProperty = new UbiProperty(this, "StatutAssistance", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.StatutAssistanceEnum), false), UbiProperty.Flags.Persistent | UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
+      this.StatutAssistanceProperty = new UbiProperty(this, "StatutAssistance", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.Dossier.StatutAssistanceEnum), false), UbiProperty.Flags.Persistent | UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.StatutAssistanceProperty.SetIsResult();
       this.CodeConventionCollectiveProperty = new UbiProperty(this, "CodeConventionCollective", UbiString.Domain.Make(15, UbiString.Domain.CmpEnum.Accent, UbiString.Domain.CharConstraintEnum.None, false, true), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.CodeConventionCollectiveProperty.SetIsResult();
@@ -161,7 +161,7 @@ namespace AlteTra.Orchestra.Model.Administration
       this.CheminPourSQLCEProperty.SetIsResult();
       this.DesactiveParClientProperty = new UbiProperty(this, "DesactiveParClient", UbiBoolean.DefaultDomain, UbiProperty.Flags.Persistent | UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.DesactiveParClientProperty.SetIsResult();
-      this.MarqueProperty = new UbiProperty(this, "Marque", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.TypeMarque), false), UbiProperty.Flags.Persistent | UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
+      this.MarqueProperty = new UbiProperty(this, "Marque", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Administration.TypeMarque), false), UbiProperty.Flags.Persistent | UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.MarqueProperty.SetIsResult();
       this.ForceAutorisationProperty = new UbiProperty(this, "ForceAutorisation", UbiBoolean.DefaultDomain, UbiProperty.Flags.Persistent | UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.ForceAutorisationProperty.SetIsResult();
@@ -169,7 +169,7 @@ namespace AlteTra.Orchestra.Model.Administration
       this.ForceEDIProperty.SetIsResult();
       this.TypeContratProperty = new UbiProperty(this, "TypeContrat", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.IsisCiel.TypeContratEnum), false), UbiProperty.Flags.Persistent | UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.TypeContratProperty.SetIsResult();
-      this.MarquePourListeSocietesProperty = new UbiProperty(this, "MarquePourListeSocietes", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.TypeMarquePourListeSocietesEnum), false), UbiProperty.Flags.Persistent | UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
+      this.MarquePourListeSocietesProperty = new UbiProperty(this, "MarquePourListeSocietes", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Administration.TypeMarquePourListeSocietesEnum), false), UbiProperty.Flags.Persistent | UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.MarquePourListeSocietesProperty.SetIsResult();
       this.DbSchemaNameWithoutMulticacheProperty = new UbiProperty(this, "DbSchemaNameWithoutMulticache", "DbSchemaName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Accent, UbiString.Domain.CharConstraintEnum.None, false, true));
       this.IdSbfEntityProperty = new UbiProperty(this, "IdSbfEntity", UbiGuid.NullableDomain);
@@ -177,10 +177,10 @@ namespace AlteTra.Orchestra.Model.Administration
       // property above cannot.
       this.IdProduitSIProperty = new UbiProperty(this, "IdProduitSI", ((UbiDomain)UbiInteger.Int64Domain).MakeNullable(), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.IdProduitSIProperty.SetIsResult();
-      this.EtatActivationDSNProperty = new UbiProperty(this, "EtatActivationDSN", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.EtatActivationDSNEnum), false), UbiProperty.Flags.Persistent);
+      this.EtatActivationDSNProperty = new UbiProperty(this, "EtatActivationDSN", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Administration.EtatActivationDSNEnum), false), UbiProperty.Flags.Persistent);
       // TypeSGBD, DbSchemaName, NomBase and NomServeur are special results; the WithoutMulticache
       // variants declared earlier reuse the same names.
-      this.TypeSGBDProperty = new UbiProperty(this, "TypeSGBD", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.TypeSGBD), false), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Persistent);
+      this.TypeSGBDProperty = new UbiProperty(this, "TypeSGBD", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Administration.TypeSGBD), false), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Persistent);
       this.TypeSGBDProperty.SetIsResult();
       this.DbSchemaNameProperty = new UbiProperty(this, "DbSchemaName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Accent, UbiString.Domain.CharConstraintEnum.None, false, true), UbiProperty.Flags.IsSpecial);
       this.DbSchemaNameProperty.SetIsResult();

@@ -65,7 +65,7 @@ namespace AlteTra.Orchestra.Model.Administration
                     UbiDate dateFinContrat = isisProduit.DateFinContrat;
                     if (dateFinContrat != null)
                     {
-                        if (isisProduit.TypeAbonnement == TypeAbonnementEnum.ParBoite || isisProduit.BoiteAnnuelle)
+                        if (isisProduit.TypeAbonnement == TypeAbonnementEnum.Boite || isisProduit.BoiteAnnuelle)
                         {
                             dateFinContrat = dateFinContrat.AddMonths(ValeursDefaut.Instance.Orchestra.DelaiBlocageEcheanceAnnuel);
                         }

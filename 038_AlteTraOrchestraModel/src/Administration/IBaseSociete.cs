@@ -6,6 +6,7 @@ using System.Web;
 using Valdera.Kernel.DateTime;
 using AlteTra.Orchestra.Model.IsisCiel;
 using Valdera.Kernel.Core;
+using AlteTra.Model.Dossier;
 
 namespace AlteTra.Orchestra.Model.Administration
 {
@@ -67,7 +68,7 @@ namespace AlteTra.Orchestra.Model.Administration
         /// <summary>
         /// Manager for the payroll model inside this company database.
         /// </summary>
-        Paie.Model.Main.IPaieMainManager PaieMainManager { get; }
+        AlteTra.Model.Main.IPaieMainManager PaieMainManager { get; }
 
         String Contact { get; }
 
@@ -90,7 +91,7 @@ namespace AlteTra.Orchestra.Model.Administration
         String NomServeurPourConnexion { get; }
 
         [Browsable(false)]
-        Components.Tenant.Model.Application.ISbfEntity Entity { get; set; }
+        Sage.Components.Tenant.Model.Application.ISbfEntity Entity { get; set; }
 
         [Browsable(false)]
         IInfosSociete InfosSociete { get; set; }
@@ -346,7 +347,7 @@ namespace AlteTra.Orchestra.Model.Administration
         /// <summary>
         /// Returns where this database sits in the cache.
         /// </summary>
-        Components.Tenant.Model.Cache.ISbfDbCacheLocation GetCacheLocation();
+        Sage.Components.Tenant.Model.Cache.ISbfDbCacheLocation GetCacheLocation();
 
         /// <summary>
         /// Helper object with the shared logic for this record.

@@ -1,7 +1,7 @@
 using System;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
-using Sage.Common.Business;
+using AlteTra.Model.Dossier;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Core;
 

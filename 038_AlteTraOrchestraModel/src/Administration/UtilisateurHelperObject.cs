@@ -2,7 +2,6 @@ using AlteTra.Orchestra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Parametres;
-using Sage.Common.Tools.Helpers;
 
 namespace AlteTra.Orchestra.Model.Administration
 {

@@ -141,7 +141,7 @@ namespace AlteTra.Orchestra.Model.IsisCiel
 			HasUpdateService = true;
 			// IDClient is the secondary key. It is a required 64-bit integer and is kept apart
 			// from InstanceId, which is the key IdClientSage points to.
-			MakeSecondaryKey(IDClientProperty);
+			MakeSecondaryKey(new[] { IDClientProperty });
 			// IdClientSage holds an InstanceId of an IPaieOrchestraTransactable, the same key
 			// ClientSage follows through IClientSage.IdxPrimaryKey. A null here means no linked
 			// account.

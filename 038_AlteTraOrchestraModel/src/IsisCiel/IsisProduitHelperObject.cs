@@ -24,7 +24,7 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
         public string DateCreationAsString { get { return this.IsisProduit.DateCreation.ToDateTime().ToShortDateString(); } }
 		
 		private bool EstMigreCiel() {
-			return this.IsisProduit.MigrationCiel != MigrationCielEnum.Non;
+			return this.IsisProduit.MigrationCiel != TypeMigrationEnum.MigrationNonFaite;
 		}
 		
 		/// <summary>

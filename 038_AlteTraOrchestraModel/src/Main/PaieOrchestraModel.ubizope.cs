@@ -12,6 +12,7 @@ using AlteTra.Orchestra.Model.Exploitation;
 using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.MasterData;
 using AlteTra.Orchestra.Model.Modelisation;
+using AlteTra.Model.Dossier;
 
 using Sage.Components.Tenant.Model.Main;
 
