@@ -15,6 +15,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
     using AlteTra.Model.Main;
     using AlteTra.Orchestra.Velnefen.Administration;
     using AlteTra.Orchestra.Velnefen.Autorisations;
+    using AlteTra.Orchestra.Velnefen.Exploitation;
     using AlteTra.Orchestra.Velnefen.IsisCiel;
     using AlteTra.Orchestra.Velnefen.MasterData;
     using AlteTra.Orchestra.Velnefen.Modelisation;
