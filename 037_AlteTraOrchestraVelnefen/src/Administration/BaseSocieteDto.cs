@@ -5,6 +5,7 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Main;
+using AlteTra.Model.Dossier;
 using AlteTra.Orchestra.Velnefen.Main;
 
 namespace AlteTra.Orchestra.Velnefen.Administration
