@@ -15,6 +15,16 @@ namespace AlteTra.Velnefen.Bulletins
 	[Serializable]
 	public sealed class BulletinProfilObject : ProfilObject, Model.Bulletins.IBulletinProfil
 	{
+		public new Model.Bulletins.BulletinProfilHelperObject Helper
+		{
+			get { return (Model.Bulletins.BulletinProfilHelperObject)base.Helper; }
+		}
+
+		protected override ProfilHelperObject NewHelper()
+		{
+			return new Model.Bulletins.BulletinProfilHelperObject(this);
+		}
+
 		#region constructor & factory
 		
 		private BulletinProfilObject(Model.Bulletins.BulletinProfilModel model, UbiMainManager mainManager)

@@ -1,5 +1,7 @@
 using AlteTra.Velnefen.Main;
 using System;
+using System.Linq;
+using AlteTra.Model.Main;
 using AlteTra.Model.DeclarationDSN;
 
 namespace AlteTra.Velnefen.DeclarationDSN
@@ -269,6 +271,23 @@ namespace AlteTra.Velnefen.DeclarationDSN
             // this id.
             return ((AlteTra.Model.DeclarationDSN.IVersementOpsDSN)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.VersementOpsDSNModel), instanceId)));
         }
+        /// <summary>
+        /// Payments of the period and checked periodicities whose monthly DSN is (or is not) a PASRAU
+        /// one and whose payment type, from organism type and DSN regime, is the one asked.
+        /// </summary>
+        public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IVersementOpsDSN>
+            GetVersementOpsDSNByDSNMensuelleId(Valdera.Kernel.DateTime.UbiDate dateDebut, Valdera.Kernel.DateTime.UbiDate dateFin, bool dsnPASRAU, string predicatSQLListeEnumCochesSurSelecteurMultiPeriodes, string typeVersement)
+        {
+            var versements = PaieQueriesHelper.GetVersementsOpsDSN(dateDebut, dateFin, predicatSQLListeEnumCochesSurSelecteurMultiPeriodes, this.MainManager, false);
+            foreach (var versement in versements.ToList())
+            {
+                IDSNMensuelle dsn = PaieQueriesHelper.GetDSNMensuelle(versement.IdDsnOrigine, this.MainManager, false);
+                if (dsn == null || dsn.EstPASRAU != dsnPASRAU || DSNListeHelper.GetTypeVersementPourOrganismeEtRegime(versement.TypeOrganisme, dsn.Regime) != typeVersement)
+                    versements.Remove(versement);
+            }
+            return versements;
+        }
+
         public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IVersementOpsDSN>
             GetVersementOpsDSNs(string suchThat, string distinctOn, string sortedBy)
         {

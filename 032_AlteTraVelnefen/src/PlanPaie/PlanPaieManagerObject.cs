@@ -117,6 +117,10 @@ namespace AlteTra.Velnefen.PlanPaie
                 private set { base.ElementProfilVariableModel = value; }
             }
 
+            public ParametrageProfilRubriqueObject.Factory ParametrageProfilRubriqueModel { get; private set; }
+
+            public ParametrageProfilVariableObject.Factory ParametrageProfilVariableModel { get; private set; }
+
             public new ElementProfilCompteurObject.Factory ElementProfilCompteurModel
             {
                 get { return (ElementProfilCompteurObject.Factory)base.ElementProfilCompteurModel; }
@@ -384,6 +388,8 @@ namespace AlteTra.Velnefen.PlanPaie
                 TrancheModel = new TrancheObject.Factory(WorldObject);
                 ElementProfilVariableModel = new ElementProfilVariableObject.Factory(WorldObject);
                 ElementProfilCompteurModel = new ElementProfilCompteurObject.Factory(WorldObject);
+                ParametrageProfilRubriqueModel = new ParametrageProfilRubriqueObject.Factory(WorldObject);
+                ParametrageProfilVariableModel = new ParametrageProfilVariableObject.Factory(WorldObject);
                 AssociationProfilVariableModel = new AssociationProfilVariableObject.Factory(WorldObject);
                 GroupeVariableModel = new GroupeVariableObject.Factory(WorldObject);
                 CalculModel = new CalculObject.Factory(WorldObject);
@@ -2264,6 +2270,16 @@ namespace AlteTra.Velnefen.PlanPaie
         public IElementProfilCompteur CreateElementProfilCompteur()
         {
             return (IElementProfilCompteur)base.CreateInstance(Model.ElementProfilCompteurModel);
+        }
+
+        public IParametrageProfilRubrique CreateParametrageProfilRubrique()
+        {
+            return (IParametrageProfilRubrique)base.CreateInstance(Model.ParametrageProfilRubriqueModel);
+        }
+
+        public IParametrageProfilVariable CreateParametrageProfilVariable()
+        {
+            return (IParametrageProfilVariable)base.CreateInstance(Model.ParametrageProfilVariableModel);
         }
 
         public IAssociationProfilVariable CreateAssociationProfilVariable()

@@ -253,6 +253,26 @@ namespace AlteTra.Velnefen.PlanPaie
 		{
 			get { return (UbiList<IElementProfilCompteur>)CollectionPropertyValue(Model.ElementsProfilCompteurProperty); }
 		}
+		public virtual IParametrageProfilRubrique GetFromParametragesProfilRubrique(Guid idRubrique)
+		{
+			UbiIndex index = ((PlanPaieManagerObject.Factory)World.PlanPaieModel).ParametrageProfilRubriqueModel.SecondaryKey;
+			return (IParametrageProfilRubrique)index.GetFirstThat(MainManagerObject, InstanceId, idRubrique);
+		}
+		public virtual IParametrageProfilVariable GetFromParametragesProfilVariable(Guid idVariable)
+		{
+			UbiIndex index = ((PlanPaieManagerObject.Factory)World.PlanPaieModel).ParametrageProfilVariableModel.SecondaryKey;
+			return (IParametrageProfilVariable)index.GetFirstThat(MainManagerObject, InstanceId, idVariable);
+		}
+		[NonSerialized]
+		private ProfilHelperObject _helper;
+		public ProfilHelperObject Helper
+		{
+			get { return _helper ?? (_helper = NewHelper()); }
+		}
+		protected virtual ProfilHelperObject NewHelper()
+		{
+			return new ProfilHelperObject(this);
+		}
 		public virtual IElementProfilCompteur GetFromElementsProfilCompteur(Guid idCompteur)
 		{
 			UbiIndex index = World.PlanPaieModel.ElementProfilCompteurModel.SecondaryKey;
