@@ -16,6 +16,13 @@ namespace AlteTra.Velnefen.Bulletins
 	[Serializable]
 	public sealed class BulletinCompteurObject : PaieObject, Model.Bulletins.IBulletinCompteur
 	{
+		[NonSerialized]
+		private AlteTra.Model.Bulletins.BulletinCompteurHelperObject _helper;
+		public AlteTra.Model.Bulletins.BulletinCompteurHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.Bulletins.BulletinCompteurHelperObject(this)); }
+		}
+
 		#region constructor & factory
 		
 		private BulletinCompteurObject(Model.Bulletins.BulletinCompteurModel model, UbiMainManager mainManager)

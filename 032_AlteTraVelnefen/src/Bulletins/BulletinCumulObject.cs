@@ -16,6 +16,13 @@ namespace AlteTra.Velnefen.Bulletins
 	[Serializable()]
 	public sealed partial class BulletinCumulObject : AlteTra.Velnefen.Main.PaieObject, IBulletinCumul
 	{
+		[NonSerialized]
+		private AlteTra.Model.Bulletins.BulletinCumulHelperObject _helper;
+		public AlteTra.Model.Bulletins.BulletinCumulHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.Bulletins.BulletinCumulHelperObject(this)); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : BulletinCumulModel
 		{

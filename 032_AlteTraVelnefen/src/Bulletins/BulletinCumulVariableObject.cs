@@ -16,6 +16,13 @@ namespace AlteTra.Velnefen.Bulletins
 	[Serializable()]
 	public sealed partial class BulletinCumulVariableObject : AlteTra.Velnefen.Main.PaieObject, IBulletinCumulVariable
 	{
+		[NonSerialized]
+		private AlteTra.Model.Bulletins.BulletinCumulVariableHelperObject _helper;
+		public AlteTra.Model.Bulletins.BulletinCumulVariableHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.Bulletins.BulletinCumulVariableHelperObject(this)); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : BulletinCumulVariableModel
 		{

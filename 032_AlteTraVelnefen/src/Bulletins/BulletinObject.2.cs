@@ -17,6 +17,13 @@ using Model.Salaries;
 
 public sealed partial class BulletinObject : PaieObject, IBulletin
 {
+        [System.NonSerialized]
+        private AlteTra.Model.Bulletins.BulletinHelperObject _helper;
+        public AlteTra.Model.Bulletins.BulletinHelperObject Helper
+        {
+        	get { return _helper ?? (_helper = new AlteTra.Model.Bulletins.BulletinHelperObject(this)); }
+        }
+
 	private void InitialiseEditionNonClarifie(IEditionBulletin edition)
 	{
 		edition.IdBulletin = InstanceId;

@@ -16,6 +16,13 @@ namespace AlteTra.Velnefen.Bulletins
 	[Serializable()]
 	public sealed partial class BulletinRubriqueObject : AlteTra.Velnefen.Main.PaieObject, IBulletinRubrique
 	{
+		[NonSerialized]
+		private AlteTra.Model.Bulletins.BulletinRubriqueHelperObject _helper;
+		public AlteTra.Model.Bulletins.BulletinRubriqueHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.Bulletins.BulletinRubriqueHelperObject(this)); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : BulletinRubriqueModel
 		{

@@ -15,6 +15,13 @@ namespace AlteTra.Velnefen.Bulletins
 	[Serializable]
 	public sealed class BulletinTrancheObject : PaieObject, Model.Bulletins.IBulletinTranche
 	{
+		[NonSerialized]
+		private AlteTra.Model.Bulletins.BulletinTrancheHelperObject _helper;
+		public AlteTra.Model.Bulletins.BulletinTrancheHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.Bulletins.BulletinTrancheHelperObject(this)); }
+		}
+
 		#region constructor & factory
 		
 		private BulletinTrancheObject(Model.Bulletins.BulletinTrancheModel model, UbiMainManager mainManager)

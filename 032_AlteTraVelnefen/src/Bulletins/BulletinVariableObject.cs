@@ -16,6 +16,13 @@ namespace AlteTra.Velnefen.Bulletins
     [Serializable]
     public sealed class BulletinVariableObject : PaieObject, IBulletinVariable
     {
+        [NonSerialized]
+        private AlteTra.Model.Bulletins.BulletinVariableHelperObject _helper;
+        public AlteTra.Model.Bulletins.BulletinVariableHelperObject Helper
+        {
+            get { return _helper ?? (_helper = new AlteTra.Model.Bulletins.BulletinVariableHelperObject(this)); }
+        }
+
         /// <summary>
         /// Constructeur par défaut
         /// </summary>

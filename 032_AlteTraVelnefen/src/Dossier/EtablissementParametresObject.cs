@@ -14,6 +14,13 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed class EtablissementParametresObject : ParametresObject, IEtablissementParametres
 	{
+		[NonSerialized]
+		private AlteTra.Model.Dossier.EtablissementParametresHelperObject _helper;
+		public AlteTra.Model.Dossier.EtablissementParametresHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.Dossier.EtablissementParametresHelperObject(this)); }
+		}
+
 		private EtablissementParametresObject(EtablissementParametresModel model, UbiMainManager mainManager) : base(model, mainManager) { ConstructorUserCode(); }
 		public Guid IdEtablissement { get { return GuidPropertyValue(Model.IdEtablissementProperty); } set { SetGuidPropertyValue(Model.IdEtablissementProperty, value); } }
 		public UbiList<IEtablissementParametresHistorique> EtablissementParametresHistoriques { get { return (UbiList<IEtablissementParametresHistorique>) CollectionPropertyValue(Model.EtablissementParametresHistoriquesProperty); } }

@@ -9,6 +9,13 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed class SocieteParametresObject : ParametresObject, ISocieteParametres
 	{
+		[NonSerialized]
+		private AlteTra.Model.Dossier.SocieteParametresHelperObject _helper;
+		public AlteTra.Model.Dossier.SocieteParametresHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.Dossier.SocieteParametresHelperObject(this)); }
+		}
+
 		private SocieteParametresObject(SocieteParametresModel model, UbiMainManager mainManager) : base(model, mainManager) { ConstructorUserCode(); }
 		public Guid IdSociete { get { return GuidPropertyValue(Model.IdSocieteProperty); } set { SetGuidPropertyValue(Model.IdSocieteProperty, value); } }
 		public ISociete Societe { get { return (ISociete) GetPropertyValue(Model.SocieteProperty); } set { SetPropertyValue(Model.SocieteProperty, value); } }

@@ -16,6 +16,13 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class CompteurObject : AlteTra.Velnefen.Main.PaieObject, ICompteur
 	{
+		[NonSerialized]
+		private AlteTra.Model.PlanPaie.CompteurHelperObject _helper;
+		public AlteTra.Model.PlanPaie.CompteurHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.PlanPaie.CompteurHelperObject(this)); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : CompteurModel
 		{

@@ -19,6 +19,13 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RubriqueObject : AlteTra.Velnefen.Main.PaieObject, IRubrique
 	{
+		[NonSerialized]
+		private AlteTra.Model.PlanPaie.RubriqueHelperObject _helper;
+		public AlteTra.Model.PlanPaie.RubriqueHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.PlanPaie.RubriqueHelperObject(this)); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : RubriqueModel
 		{

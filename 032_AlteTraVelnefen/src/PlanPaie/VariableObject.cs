@@ -25,6 +25,13 @@ namespace AlteTra.Velnefen.PlanPaie
     [Serializable]
     public sealed class VariableObject : CalculObject, IVariable, ICalcul, IPaieTransactable, UbiTransactable, UbiPropertyContainer, UbiBindable, UbiClassInstance, UbiScriptable, IUbiInstanceIdHolder, IEntiteVersions
     {
+        [NonSerialized]
+        private AlteTra.Model.PlanPaie.VariableHelperObject _helper;
+        public AlteTra.Model.PlanPaie.VariableHelperObject Helper
+        {
+            get { return _helper ?? (_helper = new AlteTra.Model.PlanPaie.VariableHelperObject(this)); }
+        }
+
         private VariableObject(Model.PlanPaie.VariableModel model, UbiMainManager mainManager)
             : base(model, mainManager)
         {

@@ -24,6 +24,13 @@ namespace AlteTra.Velnefen.Salaries
 	[Serializable()]
 	public sealed partial class SalariePosteObject : AlteTra.Velnefen.Main.PaieObject, ISalariePoste
 	{
+		[NonSerialized]
+		private AlteTra.Model.Salaries.SalariePosteHelperObject _helper;
+		public AlteTra.Model.Salaries.SalariePosteHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.Salaries.SalariePosteHelperObject(this)); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : SalariePosteModel
 		{

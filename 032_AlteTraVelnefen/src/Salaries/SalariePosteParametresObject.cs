@@ -14,6 +14,13 @@ namespace AlteTra.Velnefen.Salaries
 	[Serializable()]
 	public sealed partial class SalariePosteParametresObject : AlteTra.Velnefen.Outils.ParametresObject, ISalariePosteParametres
 	{
+		[NonSerialized]
+		private AlteTra.Model.Salaries.SalariePosteParametresHelperObject _helper;
+		public AlteTra.Model.Salaries.SalariePosteParametresHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.Salaries.SalariePosteParametresHelperObject(this)); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : SalariePosteParametresModel
 		{
