@@ -70,5 +70,21 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         [EnumMemberPositionAttribute(9)]
 		Bulletin = 7,
+        [EnumMemberPositionAttribute(8)]
+		SalariePoste = Salarie,
+        [EnumMemberPositionAttribute(10)]
+		TauxRubriqueItem = 10,
+        [EnumMemberPositionAttribute(11)]
+		StatutClasseSimple = 11,
+        [EnumMemberPositionAttribute(12)]
+		ConfigMSAEnCours = 12,
+        [EnumMemberPositionAttribute(13)]
+		StatutConventionnel = 13,
+        [EnumMemberPositionAttribute(14)]
+		StatutClasseConventionel = 14,
+        [EnumMemberPositionAttribute(15)]
+		AlternatifSpecifique = 15,
+        [EnumMemberPositionAttribute(16)]
+		CaducitePoste = 16,
 	}
 }
