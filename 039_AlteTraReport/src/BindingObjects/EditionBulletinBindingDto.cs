@@ -46,7 +46,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Only FormatSansListeConges hides the CP block. Every other format, including any
                 // value added to the enum later, leaves it visible.
-                return FormatEditionConges != FormatCongesBulletinEnum.FormatSansListeConges;
+                return FormatEditionConges != FormatCongesBulletinEnum.SansBlocConges;
             }
         }
 
@@ -61,10 +61,10 @@ namespace AlteTra.Report.BindingObjects
                 // Exactly four formats show RTT. FormatAvecRC14e is not among them, so the
                 // 14th-month variant with RC alone hides RTT. A new RTT format must be added to
                 // this list to show up.
-                return FormatEditionConges == FormatCongesBulletinEnum.FormatAvecRTT ||
-                      FormatEditionConges == FormatCongesBulletinEnum.FormatAvecRTTSimple ||
-                      FormatEditionConges == FormatCongesBulletinEnum.FormatAvecRTTRC ||
-                      FormatEditionConges == FormatCongesBulletinEnum.FormatAvecRTTRC14e;
+                return FormatEditionConges == FormatCongesBulletinEnum.CPRTTPrisAnnee ||
+                      FormatEditionConges == FormatCongesBulletinEnum.CPRTTPrisPeriode ||
+                      FormatEditionConges == FormatCongesBulletinEnum.CPRTTRCPrisAnnee ||
+                      FormatEditionConges == FormatCongesBulletinEnum.CPRTTRCPrisPeriode;
             }
         }
 
@@ -79,10 +79,10 @@ namespace AlteTra.Report.BindingObjects
                 // Exactly four formats show RC, and the two combined RTT+RC formats appear in both
                 // this list and the RTT one. For example, FormatAvecRTTRC makes LigneRTTVisible
                 // and LigneRCVisible both true, while FormatAvecRTTSimple shows only RTT.
-                return FormatEditionConges == FormatCongesBulletinEnum.FormatAvecRC ||
-                      FormatEditionConges == FormatCongesBulletinEnum.FormatAvecRC14e ||
-                      FormatEditionConges == FormatCongesBulletinEnum.FormatAvecRTTRC ||
-                      FormatEditionConges == FormatCongesBulletinEnum.FormatAvecRTTRC14e;
+                return FormatEditionConges == FormatCongesBulletinEnum.CPRCPrisAnnee ||
+                      FormatEditionConges == FormatCongesBulletinEnum.CPRCPrisPeriode ||
+                      FormatEditionConges == FormatCongesBulletinEnum.CPRTTRCPrisAnnee ||
+                      FormatEditionConges == FormatCongesBulletinEnum.CPRTTRCPrisPeriode;
             }
         }
 

@@ -46,7 +46,7 @@ namespace AlteTra.Report.BindingObjects
 				// null-conditional.
 				get
 				{
-					if (ParametrageDSNIdentiteBancaireSpecifiqueInstance?.TypePaiement == TypePaiementDSN.SubrogationIK) return "Indemnités maladie - Subrogation";
+					if (ParametrageDSNIdentiteBancaireSpecifiqueInstance?.TypePaiement == TypePaiementDSN.IndemniteMaladie) return "Indemnités maladie - Subrogation";
 					if (ParametrageDSNIdentiteBancaireSpecifiqueInstance?.TypePaiement == TypePaiementDSN.PaiementASP) return "Paiement ASP";
 					return null;
 				}
@@ -67,7 +67,7 @@ namespace AlteTra.Report.BindingObjects
 					{
 						// The same flag reads differently by payment type: the subrogation type
 						// names the employee's establishment, every other type the declared one.
-						if (ParametrageDSNIdentiteBancaireSpecifiqueInstance.TypePaiement == TypePaiementDSN.SubrogationIK) return "Etablissement salarié";
+						if (ParametrageDSNIdentiteBancaireSpecifiqueInstance.TypePaiement == TypePaiementDSN.IndemniteMaladie) return "Etablissement salarié";
 						else return "Etablissement déclaré";
 					}
 					if (ParametrageDSNIdentiteBancaireSpecifiqueInstance.UI_PrendreEtablissementFixe) return "Autre établissement";
