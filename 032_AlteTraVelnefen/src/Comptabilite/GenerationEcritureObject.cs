@@ -13,6 +13,18 @@ namespace AlteTra.Velnefen.Comptabilite
 	[Serializable()]
 	public sealed partial class GenerationEcritureObject : AlteTra.Velnefen.Main.PaieObject, IGenerationEcriture
 	{
+		public Byte[] EditionEcritures
+		{
+			get { return (Byte[])this.GetPropertyValue(this.Model.EditionEcrituresProperty); }
+			set { this.SetPropertyValue(this.Model.EditionEcrituresProperty, value); }
+		}
+
+		public Byte[] FichierEcriture
+		{
+			get { return (Byte[])this.GetPropertyValue(this.Model.FichierEcritureProperty); }
+			set { this.SetPropertyValue(this.Model.FichierEcritureProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : GenerationEcritureModel
 		{

@@ -17,6 +17,12 @@ namespace AlteTra.Velnefen.DeclarationASSEDIC
 	[Serializable()]
 	public sealed partial class AttestationASSEDICObject : AlteTra.Velnefen.Main.PaieObject, IAttestationASSEDIC
 	{
+		public byte[] FichierPdf
+		{
+			get { return this.BytesPropertyValue(this.Model.FichierPdfProperty); }
+			set { this.SetBytesPropertyValue(this.Model.FichierPdfProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : AttestationASSEDICModel
 		{

@@ -18,6 +18,28 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class AssociationAutreContactDeclareCRMEtablissementObject : AlteTra.Velnefen.Main.PaieObject, IAssociationAutreContactDeclareCRMEtablissement
 	{
+		public IAutreContactDeclareCRM LinkToAutreContactDeclareCRM
+		{
+			get { return (IAutreContactDeclareCRM)this.GetPropertyValue(((AssociationAutreContactDeclareCRMEtablissementModel)this.GetFactory()).LinkToAutreContactDeclareCRMProperty); }
+		}
+
+		public IEtablissement LinkToEtablissement
+		{
+			get { return (IEtablissement)this.GetPropertyValue(((AssociationAutreContactDeclareCRMEtablissementModel)this.GetFactory()).LinkToEtablissementProperty); }
+		}
+
+		public Guid SourceAutreContactDeclareCRMInstanceId
+		{
+			get { return this.GuidPropertyValue(((AssociationAutreContactDeclareCRMEtablissementModel)this.GetFactory()).SourceAutreContactDeclareCRMInstanceIdProperty); }
+			set { this.SetGuidPropertyValue(((AssociationAutreContactDeclareCRMEtablissementModel)this.GetFactory()).SourceAutreContactDeclareCRMInstanceIdProperty, value); }
+		}
+
+		public Guid TargetEtablissementInstanceId
+		{
+			get { return this.GuidPropertyValue(((AssociationAutreContactDeclareCRMEtablissementModel)this.GetFactory()).TargetEtablissementInstanceIdProperty); }
+			set { this.SetGuidPropertyValue(((AssociationAutreContactDeclareCRMEtablissementModel)this.GetFactory()).TargetEtablissementInstanceIdProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : AssociationAutreContactDeclareCRMEtablissementModel
 		{

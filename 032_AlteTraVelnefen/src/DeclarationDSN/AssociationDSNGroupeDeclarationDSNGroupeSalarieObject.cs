@@ -16,6 +16,28 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class AssociationDSNGroupeDeclarationDSNGroupeSalarieObject : AlteTra.Velnefen.Main.PaieObject, IAssociationDSNGroupeDeclarationDSNGroupeSalarie
 	{
+		public IDSNGroupeDeclaration DSNGroupeDeclaration
+		{
+			get { return (IDSNGroupeDeclaration)this.GetPropertyValue(((AssociationDSNGroupeDeclarationDSNGroupeSalarieModel)this.GetFactory()).DSNGroupeDeclarationProperty); }
+		}
+
+		public IDSNGroupeSalarie DSNGroupeSalarie
+		{
+			get { return (IDSNGroupeSalarie)this.GetPropertyValue(((AssociationDSNGroupeDeclarationDSNGroupeSalarieModel)this.GetFactory()).DSNGroupeSalarieProperty); }
+		}
+
+		public Guid IdDSNGroupeDeclaration
+		{
+			get { return this.GuidPropertyValue(((AssociationDSNGroupeDeclarationDSNGroupeSalarieModel)this.GetFactory()).IdDSNGroupeDeclarationProperty); }
+			set { this.SetGuidPropertyValue(((AssociationDSNGroupeDeclarationDSNGroupeSalarieModel)this.GetFactory()).IdDSNGroupeDeclarationProperty, value); }
+		}
+
+		public Guid IdDSNGroupeSalarie
+		{
+			get { return this.GuidPropertyValue(((AssociationDSNGroupeDeclarationDSNGroupeSalarieModel)this.GetFactory()).IdDSNGroupeSalarieProperty); }
+			set { this.SetGuidPropertyValue(((AssociationDSNGroupeDeclarationDSNGroupeSalarieModel)this.GetFactory()).IdDSNGroupeSalarieProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : AssociationDSNGroupeDeclarationDSNGroupeSalarieModel
 		{

@@ -16,6 +16,28 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class AssociationVersementOpsDSNToDSNAncetreObject : AlteTra.Velnefen.Main.PaieObject, IAssociationVersementOpsDSNToDSNAncetre
 	{
+		public IDSNAncetre DSNAncetre
+		{
+			get { return (IDSNAncetre)this.GetPropertyValue(((AssociationVersementOpsDSNToDSNAncetreModel)this.GetFactory()).DSNAncetreProperty); }
+		}
+
+		public Guid IdDSNAncetre
+		{
+			get { return this.GuidPropertyValue(((AssociationVersementOpsDSNToDSNAncetreModel)this.GetFactory()).IdDSNAncetreProperty); }
+			set { this.SetGuidPropertyValue(((AssociationVersementOpsDSNToDSNAncetreModel)this.GetFactory()).IdDSNAncetreProperty, value); }
+		}
+
+		public Guid IdVersementOpsDSN
+		{
+			get { return this.GuidPropertyValue(((AssociationVersementOpsDSNToDSNAncetreModel)this.GetFactory()).IdVersementOpsDSNProperty); }
+			set { this.SetGuidPropertyValue(((AssociationVersementOpsDSNToDSNAncetreModel)this.GetFactory()).IdVersementOpsDSNProperty, value); }
+		}
+
+		public IVersementOpsDSN VersementOpsDSN
+		{
+			get { return (IVersementOpsDSN)this.GetPropertyValue(((AssociationVersementOpsDSNToDSNAncetreModel)this.GetFactory()).VersementOpsDSNProperty); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : AssociationVersementOpsDSNToDSNAncetreModel
 		{

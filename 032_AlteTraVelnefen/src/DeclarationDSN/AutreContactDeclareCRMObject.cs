@@ -18,6 +18,47 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class AutreContactDeclareCRMObject : AlteTra.Velnefen.Outils.PersonneObject, IAutreContactDeclareCRM
 	{
+		public bool Active
+		{
+			get { return this.BooleanPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).ActiveProperty); }
+			set { this.SetBooleanPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).ActiveProperty, value); }
+		}
+
+		public UbiList<IAssociationAutreContactDeclareCRMEtablissement> AssociationAutreContactDeclareCRMEtablissement
+		{
+			get { return (UbiList<IAssociationAutreContactDeclareCRMEtablissement>)this.CollectionPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).AssociationAutreContactDeclareCRMEtablissementProperty); }
+		}
+
+		public Guid IdParametrageDSNContactDeclare
+		{
+			get { return this.GuidPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).IdParametrageDSNContactDeclareProperty); }
+			set { this.SetGuidPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).IdParametrageDSNContactDeclareProperty, value); }
+		}
+
+		public IParametrageDSNContactDeclare ParametrageDSNContactDeclare
+		{
+			get { return (IParametrageDSNContactDeclare)this.GetPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).ParametrageDSNContactDeclareProperty); }
+			set { this.SetPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).ParametrageDSNContactDeclareProperty, value); }
+		}
+
+		public bool ToutEtablissement
+		{
+			get { return this.BooleanPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).ToutEtablissementProperty); }
+			set { this.SetBooleanPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).ToutEtablissementProperty, value); }
+		}
+
+		public bool ToutTypeContactDeclare
+		{
+			get { return this.BooleanPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).ToutTypeContactDeclareProperty); }
+			set { this.SetBooleanPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).ToutTypeContactDeclareProperty, value); }
+		}
+
+		public string TypesContactDeclare
+		{
+			get { return this.StringPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).TypesContactDeclareProperty); }
+			set { this.SetStringPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).TypesContactDeclareProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : AutreContactDeclareCRMModel
 		{

@@ -17,6 +17,18 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class AutreContactDeclareObject : AlteTra.Velnefen.Main.PaieObject, IAutreContactDeclare
 	{
+		public IContactDeclaration ContactDeclaration
+		{
+			get { return (IContactDeclaration)this.GetPropertyValue(((AutreContactDeclareModel)this.GetFactory()).ContactDeclarationProperty); }
+			set { this.SetPropertyValue(((AutreContactDeclareModel)this.GetFactory()).ContactDeclarationProperty, value); }
+		}
+
+		public Guid? IdContactDeclaration
+		{
+			get { return this.NullableGuidPropertyValue(((AutreContactDeclareModel)this.GetFactory()).IdContactDeclarationProperty); }
+			set { this.SetGuidPropertyValue(((AutreContactDeclareModel)this.GetFactory()).IdContactDeclarationProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : AutreContactDeclareModel
 		{

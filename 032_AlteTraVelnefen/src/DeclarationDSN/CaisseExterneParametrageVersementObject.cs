@@ -18,6 +18,18 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class CaisseExterneParametrageVersementObject : AlteTra.Velnefen.DeclarationDSN.ParametrageVersementObject, ICaisseExterneParametrageVersement
 	{
+		public ICaisseExterne CaisseExterne
+		{
+			get { return (ICaisseExterne)this.GetPropertyValue(((CaisseExterneParametrageVersementModel)this.GetFactory()).CaisseExterneProperty); }
+			set { this.SetPropertyValue(((CaisseExterneParametrageVersementModel)this.GetFactory()).CaisseExterneProperty, value); }
+		}
+
+		public Guid IdCaisseExterne
+		{
+			get { return this.GuidPropertyValue(((CaisseExterneParametrageVersementModel)this.GetFactory()).IdCaisseExterneProperty); }
+			set { this.SetGuidPropertyValue(((CaisseExterneParametrageVersementModel)this.GetFactory()).IdCaisseExterneProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : CaisseExterneParametrageVersementModel
 		{

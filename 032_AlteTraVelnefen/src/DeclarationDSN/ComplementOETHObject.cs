@@ -18,6 +18,42 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class ComplementOETHObject : AlteTra.Velnefen.Main.PaieObject, IComplementOETH
 	{
+		public long? AnneeRattachement
+		{
+			get { return this.NullableLongPropertyValue(((ComplementOETHModel)this.GetFactory()).AnneeRattachementProperty); }
+			set { this.SetLongPropertyValue(((ComplementOETHModel)this.GetFactory()).AnneeRattachementProperty, value); }
+		}
+
+		public string CodeAccord
+		{
+			get { return this.StringPropertyValue(((ComplementOETHModel)this.GetFactory()).CodeAccordProperty); }
+			set { this.SetStringPropertyValue(((ComplementOETHModel)this.GetFactory()).CodeAccordProperty, value); }
+		}
+
+		public IEtablissement Etablissement
+		{
+			get { return (IEtablissement)this.GetPropertyValue(((ComplementOETHModel)this.GetFactory()).EtablissementProperty); }
+			set { this.SetPropertyValue(((ComplementOETHModel)this.GetFactory()).EtablissementProperty, value); }
+		}
+
+		public Guid IdEtablissement
+		{
+			get { return this.GuidPropertyValue(((ComplementOETHModel)this.GetFactory()).IdEtablissementProperty); }
+			set { this.SetGuidPropertyValue(((ComplementOETHModel)this.GetFactory()).IdEtablissementProperty, value); }
+		}
+
+		public decimal? NombreBOETH
+		{
+			get { return this.NullableDecimalPropertyValue(((ComplementOETHModel)this.GetFactory()).NombreBOETHProperty); }
+			set { this.SetDecimalPropertyValue(((ComplementOETHModel)this.GetFactory()).NombreBOETHProperty, value); }
+		}
+
+		public string TypeAccord
+		{
+			get { return this.StringPropertyValue(((ComplementOETHModel)this.GetFactory()).TypeAccordProperty); }
+			set { this.SetStringPropertyValue(((ComplementOETHModel)this.GetFactory()).TypeAccordProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ComplementOETHModel
 		{

@@ -18,6 +18,18 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class ContratExterneParametrageVersementObject : AlteTra.Velnefen.DeclarationDSN.ParametrageVersementObject, IContratExterneParametrageVersement
 	{
+		public IContratExterne ContratExterne
+		{
+			get { return (IContratExterne)this.GetPropertyValue(((ContratExterneParametrageVersementModel)this.GetFactory()).ContratExterneProperty); }
+			set { this.SetPropertyValue(((ContratExterneParametrageVersementModel)this.GetFactory()).ContratExterneProperty, value); }
+		}
+
+		public Guid IdContratExterne
+		{
+			get { return this.GuidPropertyValue(((ContratExterneParametrageVersementModel)this.GetFactory()).IdContratExterneProperty); }
+			set { this.SetGuidPropertyValue(((ContratExterneParametrageVersementModel)this.GetFactory()).IdContratExterneProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ContratExterneParametrageVersementModel
 		{

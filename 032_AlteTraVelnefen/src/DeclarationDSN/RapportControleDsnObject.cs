@@ -18,6 +18,12 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class RapportControleDsnObject : AlteTra.Velnefen.Main.PaieObject, IRapportControleDsn
 	{
+		public byte[] DonneesBrutes
+		{
+			get { return this.BytesPropertyValue(this.Model.DonneesBrutesProperty); }
+			set { this.SetBytesPropertyValue(this.Model.DonneesBrutesProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : RapportControleDsnModel
 		{

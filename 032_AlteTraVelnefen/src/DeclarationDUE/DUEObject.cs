@@ -18,6 +18,24 @@ namespace AlteTra.Velnefen.DeclarationDUE
 	[Serializable()]
 	public sealed partial class DUEObject : AlteTra.Velnefen.Main.PaieObject, IDUE
 	{
+		public byte[] FichierEDI
+		{
+			get { return this.BytesPropertyValue(this.Model.FichierEDIProperty); }
+			set { this.SetBytesPropertyValue(this.Model.FichierEDIProperty, value); }
+		}
+
+		public byte[] FichierPdf
+		{
+			get { return this.BytesPropertyValue(this.Model.FichierPdfProperty); }
+			set { this.SetBytesPropertyValue(this.Model.FichierPdfProperty, value); }
+		}
+
+		public byte[] RapportPdf
+		{
+			get { return this.BytesPropertyValue(this.Model.RapportPdfProperty); }
+			set { this.SetBytesPropertyValue(this.Model.RapportPdfProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : DUEModel
 		{

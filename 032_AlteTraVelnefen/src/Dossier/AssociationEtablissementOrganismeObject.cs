@@ -13,6 +13,18 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class AssociationEtablissementOrganismeObject : AlteTra.Velnefen.Main.PaieObject, IAssociationEtablissementOrganisme
 	{
+		public Guid IdEtablissement
+		{
+			get { return this.GuidPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).IdEtablissementProperty); }
+			set { this.SetGuidPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).IdEtablissementProperty, value); }
+		}
+
+		public Guid IdOrganisme
+		{
+			get { return this.GuidPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).IdOrganismeProperty); }
+			set { this.SetGuidPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).IdOrganismeProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : AssociationEtablissementOrganismeModel
 		{

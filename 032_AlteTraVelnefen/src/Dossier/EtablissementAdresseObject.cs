@@ -14,6 +14,12 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementAdresseObject : AlteTra.Velnefen.Outils.AdresseObject, IEtablissementAdresse
 	{
+		public Guid IdEtablissement
+		{
+			get { return this.GuidPropertyValue(((EtablissementAdresseModel)this.GetFactory()).IdEtablissementProperty); }
+			set { this.SetGuidPropertyValue(((EtablissementAdresseModel)this.GetFactory()).IdEtablissementProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementAdresseModel
 		{

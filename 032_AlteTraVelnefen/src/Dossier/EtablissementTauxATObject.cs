@@ -13,6 +13,36 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementTauxATObject : AlteTra.Velnefen.Main.PaieObject, IEtablissementTauxAT
 	{
+		public string CodeBureau
+		{
+			get { return this.StringPropertyValue(((EtablissementTauxATModel)this.GetFactory()).CodeBureauProperty); }
+			set { this.SetStringPropertyValue(((EtablissementTauxATModel)this.GetFactory()).CodeBureauProperty, value); }
+		}
+
+		public string CodeRisque
+		{
+			get { return this.StringPropertyValue(((EtablissementTauxATModel)this.GetFactory()).CodeRisqueProperty); }
+			set { this.SetStringPropertyValue(((EtablissementTauxATModel)this.GetFactory()).CodeRisqueProperty, value); }
+		}
+
+		public Guid IdEtablissement
+		{
+			get { return this.GuidPropertyValue(((EtablissementTauxATModel)this.GetFactory()).IdEtablissementProperty); }
+			set { this.SetGuidPropertyValue(((EtablissementTauxATModel)this.GetFactory()).IdEtablissementProperty, value); }
+		}
+
+		public string SectionAT
+		{
+			get { return this.StringPropertyValue(((EtablissementTauxATModel)this.GetFactory()).SectionATProperty); }
+			set { this.SetStringPropertyValue(((EtablissementTauxATModel)this.GetFactory()).SectionATProperty, value); }
+		}
+
+		public decimal TauxAT
+		{
+			get { return this.DecimalPropertyValue(((EtablissementTauxATModel)this.GetFactory()).TauxATProperty); }
+			set { this.SetDecimalPropertyValue(((EtablissementTauxATModel)this.GetFactory()).TauxATProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementTauxATModel
 		{

@@ -13,6 +13,12 @@ namespace AlteTra.Velnefen.EtatsDePaie
 	[Serializable()]
 	public sealed partial class EtatFillonTepaObject : AlteTra.Velnefen.Main.PaieObject, IEtatFillonTepa
 	{
+		public byte[] FichierPdf
+		{
+			get { return this.BytesPropertyValue(this.Model.FichierPdfProperty); }
+			set { this.SetBytesPropertyValue(this.Model.FichierPdfProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EtatFillonTepaModel
 		{

@@ -13,6 +13,18 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class AssociationConventionStatutObject : AlteTra.Velnefen.Main.PaieObject, IAssociationConventionStatut
 	{
+		public Guid IdConventionCollective
+		{
+			get { return this.GuidPropertyValue(((AssociationConventionStatutModel)this.GetFactory()).IdConventionCollectiveProperty); }
+			set { this.SetGuidPropertyValue(((AssociationConventionStatutModel)this.GetFactory()).IdConventionCollectiveProperty, value); }
+		}
+
+		public Guid IdStatutConventionnel
+		{
+			get { return this.GuidPropertyValue(((AssociationConventionStatutModel)this.GetFactory()).IdStatutConventionnelProperty); }
+			set { this.SetGuidPropertyValue(((AssociationConventionStatutModel)this.GetFactory()).IdStatutConventionnelProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : AssociationConventionStatutModel
 		{

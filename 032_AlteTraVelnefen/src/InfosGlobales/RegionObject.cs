@@ -13,6 +13,12 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class RegionObject : AlteTra.Velnefen.Main.PaieObject, IRegion
 	{
+		public AlteTra.Model.InfosGlobales.IRegionProfil RegionProfil
+		{
+			get { return (AlteTra.Model.InfosGlobales.IRegionProfil)this.GetPropertyValue(this.Model.RegionProfilProperty); }
+			set { this.SetPropertyValue(this.Model.RegionProfilProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : RegionModel
 		{

@@ -14,6 +14,12 @@ namespace AlteTra.Velnefen.LienPaieExterne
 	[Serializable()]
 	public sealed partial class BulletinCumulDADSUExterneObject : AlteTra.Velnefen.LienPaieExterne.BulletinDonneeExterneObject, IBulletinCumulDADSUExterne
 	{
+		public AlteTra.Model.Bulletins.IBulletin Bulletin
+		{
+			get { return (AlteTra.Model.Bulletins.IBulletin)this.GetPropertyValue(this.Model.BulletinProperty); }
+			set { this.SetPropertyValue(this.Model.BulletinProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : BulletinCumulDADSUExterneModel
 		{

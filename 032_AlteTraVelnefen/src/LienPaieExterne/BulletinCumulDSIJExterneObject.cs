@@ -14,6 +14,12 @@ namespace AlteTra.Velnefen.LienPaieExterne
 	[Serializable()]
 	public sealed partial class BulletinCumulDSIJExterneObject : AlteTra.Velnefen.LienPaieExterne.BulletinDonneeExterneObject, IBulletinCumulDSIJExterne
 	{
+		public AlteTra.Model.Bulletins.IBulletin Bulletin
+		{
+			get { return (AlteTra.Model.Bulletins.IBulletin)this.GetPropertyValue(((BulletinCumulDSIJExterneModel)this.GetFactory()).BulletinProperty); }
+			set { this.SetPropertyValue(((BulletinCumulDSIJExterneModel)this.GetFactory()).BulletinProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : BulletinCumulDSIJExterneModel
 		{

@@ -14,6 +14,18 @@ namespace AlteTra.Velnefen.LienPaieExterne
 	[Serializable()]
 	public sealed partial class ContratExterneBanqueObject : AlteTra.Velnefen.Outils.BanqueObject, IContratExterneBanque
 	{
+		public AlteTra.Model.LienPaieExterne.IContratExterne ContratExterne
+		{
+			get { return (AlteTra.Model.LienPaieExterne.IContratExterne)this.GetPropertyValue(this.Model.ContratExterneProperty); }
+			set { this.SetPropertyValue(this.Model.ContratExterneProperty, value); }
+		}
+
+		public AlteTra.Model.Outils.TypeRepartitionEnum TypeRepartition
+		{
+			get { return (AlteTra.Model.Outils.TypeRepartitionEnum)this.EnumPropertyValue(this.Model.TypeRepartitionProperty); }
+			set { this.SetEnumPropertyValue(this.Model.TypeRepartitionProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ContratExterneBanqueModel
 		{

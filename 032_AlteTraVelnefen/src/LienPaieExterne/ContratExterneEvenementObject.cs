@@ -13,6 +13,24 @@ namespace AlteTra.Velnefen.LienPaieExterne
 	[Serializable()]
 	public sealed partial class ContratExterneEvenementObject : AlteTra.Velnefen.Main.PaieObject, IContratExterneEvenement
 	{
+		public AlteTra.Model.LienPaieExterne.IContratExterne ContratExterne
+		{
+			get { return (AlteTra.Model.LienPaieExterne.IContratExterne)this.GetPropertyValue(this.Model.ContratExterneProperty); }
+			set { this.SetPropertyValue(this.Model.ContratExterneProperty, value); }
+		}
+
+		public AlteTra.Model.LienPaieExterne.IContratExterneValeurs ContratExterneValeurs
+		{
+			get { return (AlteTra.Model.LienPaieExterne.IContratExterneValeurs)this.GetPropertyValue(this.Model.ContratExterneValeursProperty); }
+			set { this.SetPropertyValue(this.Model.ContratExterneValeursProperty, value); }
+		}
+
+		public AlteTra.Model.LienPaieExterne.TypeMotifContratExterneEvenement Type
+		{
+			get { return (AlteTra.Model.LienPaieExterne.TypeMotifContratExterneEvenement)this.EnumPropertyValue(this.Model.TypeProperty); }
+			set { this.SetEnumPropertyValue(this.Model.TypeProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ContratExterneEvenementModel
 		{

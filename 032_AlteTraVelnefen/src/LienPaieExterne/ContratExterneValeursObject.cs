@@ -13,6 +13,17 @@ namespace AlteTra.Velnefen.LienPaieExterne
 	[Serializable()]
 	public sealed partial class ContratExterneValeursObject : AlteTra.Velnefen.Main.PaieObject, IContratExterneValeurs
 	{
+		public AlteTra.Model.LienPaieExterne.IContratExterneEvenement ContratExterneEvenement
+		{
+			get { return (AlteTra.Model.LienPaieExterne.IContratExterneEvenement)this.GetPropertyValue(this.Model.ContratExterneEvenementProperty); }
+			set { this.SetPropertyValue(this.Model.ContratExterneEvenementProperty, value); }
+		}
+
+		public Valdera.Kernel.Collections.UbiList<AlteTra.Model.LienPaieExterne.IContratExterneValeursTrancheDSN> ContratExterneValeursTranchesDSN
+		{
+			get { return (Valdera.Kernel.Collections.UbiList<AlteTra.Model.LienPaieExterne.IContratExterneValeursTrancheDSN>)this.CollectionPropertyValue(this.Model.ContratExterneValeursTranchesDSNProperty); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ContratExterneValeursModel
 		{

@@ -13,6 +13,12 @@ namespace AlteTra.Velnefen.LienPaieExterne
 	[Serializable()]
 	public sealed partial class ContratExterneValeursTrancheDSNObject : AlteTra.Velnefen.Main.PaieObject, IContratExterneValeursTrancheDSN
 	{
+		public AlteTra.Model.LienPaieExterne.IContratExterneValeurs ContratExterneValeurs
+		{
+			get { return (AlteTra.Model.LienPaieExterne.IContratExterneValeurs)this.GetPropertyValue(this.Model.ContratExterneValeursProperty); }
+			set { this.SetPropertyValue(this.Model.ContratExterneValeursProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ContratExterneValeursTrancheDSNModel
 		{

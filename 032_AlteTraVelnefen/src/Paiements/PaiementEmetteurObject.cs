@@ -14,6 +14,24 @@ namespace AlteTra.Velnefen.Paiements
 	[Serializable()]
 	public sealed partial class PaiementEmetteurObject : AlteTra.Velnefen.Main.PaieObject, IPaiementEmetteur
 	{
+		public byte[] EditionBordereau
+		{
+			get { return this.BytesPropertyValue(this.Model.EditionBordereauProperty); }
+			set { this.SetBytesPropertyValue(this.Model.EditionBordereauProperty, value); }
+		}
+
+		public byte[] FichierCFONB
+		{
+			get { return this.BytesPropertyValue(this.Model.FichierCFONBProperty); }
+			set { this.SetBytesPropertyValue(this.Model.FichierCFONBProperty, value); }
+		}
+
+		public byte[] FichierSEPA
+		{
+			get { return this.BytesPropertyValue(this.Model.FichierSEPAProperty); }
+			set { this.SetBytesPropertyValue(this.Model.FichierSEPAProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : PaiementEmetteurModel
 		{

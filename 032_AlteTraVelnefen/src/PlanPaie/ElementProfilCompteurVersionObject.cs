@@ -15,6 +15,72 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class ElementProfilCompteurVersionObject : AlteTra.Velnefen.Main.PaieObject, IElementProfilCompteurVersion
 	{
+		public int? DelaiDePrise
+		{
+			get { return this.NullableIntPropertyValue(this.Model.DelaiDePriseProperty); }
+			set { this.SetIntPropertyValue(this.Model.DelaiDePriseProperty, value); }
+		}
+
+		public int? DureeDePrise
+		{
+			get { return this.NullableIntPropertyValue(this.Model.DureeDePriseProperty); }
+			set { this.SetIntPropertyValue(this.Model.DureeDePriseProperty, value); }
+		}
+
+		public IElementProfilCompteur ElementProfilCompteur
+		{
+			get { return (IElementProfilCompteur)this.GetPropertyValue(this.Model.ElementProfilCompteurProperty); }
+			set { this.SetPropertyValue(this.Model.ElementProfilCompteurProperty, value); }
+		}
+
+		public Guid IdElementProfilCompteur
+		{
+			get { return this.GuidPropertyValue(this.Model.IdElementProfilCompteurProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdElementProfilCompteurProperty, value); }
+		}
+
+		public Guid? IdMiseAJourPlanPaieDebut
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdMiseAJourPlanPaieDebutProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdMiseAJourPlanPaieDebutProperty, value); }
+		}
+
+		public Guid? IdMiseAJourPlanPaieFin
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdMiseAJourPlanPaieFinProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdMiseAJourPlanPaieFinProperty, value); }
+		}
+
+		public MoisEnum? MoisInitialisation
+		{
+			get { return (MoisEnum?)this.GetPropertyValue(this.Model.MoisInitialisationProperty); }
+			set { this.SetPropertyValue(this.Model.MoisInitialisationProperty, value); }
+		}
+
+		public string ValeurAcquise
+		{
+			get { return this.StringPropertyValue(this.Model.ValeurAcquiseProperty); }
+			set { this.SetStringPropertyValue(this.Model.ValeurAcquiseProperty, value); }
+		}
+
+		public string ValeurAcquiseSupplementaire
+		{
+			get { return this.StringPropertyValue(this.Model.ValeurAcquiseSupplementaireProperty); }
+			set { this.SetStringPropertyValue(this.Model.ValeurAcquiseSupplementaireProperty, value); }
+		}
+
+		public string ValeurPrise
+		{
+			get { return this.StringPropertyValue(this.Model.ValeurPriseProperty); }
+			set { this.SetStringPropertyValue(this.Model.ValeurPriseProperty, value); }
+		}
+
+		public string ValeurPriseSupplementaire
+		{
+			get { return this.StringPropertyValue(this.Model.ValeurPriseSupplementaireProperty); }
+			set { this.SetStringPropertyValue(this.Model.ValeurPriseSupplementaireProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ElementProfilCompteurVersionModel
 		{

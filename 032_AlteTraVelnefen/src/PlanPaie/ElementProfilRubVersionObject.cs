@@ -15,6 +15,78 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class ElementProfilRubVersionObject : AlteTra.Velnefen.Main.PaieObject, IElementProfilRubVersion
 	{
+		public string Assiette
+		{
+			get { return this.StringPropertyValue(this.Model.AssietteProperty); }
+			set { this.SetStringPropertyValue(this.Model.AssietteProperty, value); }
+		}
+
+		public string Base
+		{
+			get { return this.StringPropertyValue(this.Model.BaseProperty); }
+			set { this.SetStringPropertyValue(this.Model.BaseProperty, value); }
+		}
+
+		public UbiDate DateRegularisation
+		{
+			get { return this.DatePropertyValue(this.Model.DateRegularisationProperty); }
+			set { this.SetDatePropertyValue(this.Model.DateRegularisationProperty, value); }
+		}
+
+		public IElementProfilRub ElementProfilRub
+		{
+			get { return (IElementProfilRub)this.GetPropertyValue(this.Model.ElementProfilRubProperty); }
+			set { this.SetPropertyValue(this.Model.ElementProfilRubProperty, value); }
+		}
+
+		public Guid IdElementProfilRub
+		{
+			get { return this.GuidPropertyValue(this.Model.IdElementProfilRubProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdElementProfilRubProperty, value); }
+		}
+
+		public Guid? IdMiseAJourPlanPaieDebut
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdMiseAJourPlanPaieDebutProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdMiseAJourPlanPaieDebutProperty, value); }
+		}
+
+		public Guid? IdMiseAJourPlanPaieFin
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdMiseAJourPlanPaieFinProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdMiseAJourPlanPaieFinProperty, value); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(this.Model.LibelleProperty); }
+			set { this.SetStringPropertyValue(this.Model.LibelleProperty, value); }
+		}
+
+		public string MontantPatronal
+		{
+			get { return this.StringPropertyValue(this.Model.MontantPatronalProperty); }
+			set { this.SetStringPropertyValue(this.Model.MontantPatronalProperty, value); }
+		}
+
+		public string MontantSalarial
+		{
+			get { return this.StringPropertyValue(this.Model.MontantSalarialProperty); }
+			set { this.SetStringPropertyValue(this.Model.MontantSalarialProperty, value); }
+		}
+
+		public string TauxPatronal
+		{
+			get { return this.StringPropertyValue(this.Model.TauxPatronalProperty); }
+			set { this.SetStringPropertyValue(this.Model.TauxPatronalProperty, value); }
+		}
+
+		public string TauxSalarial
+		{
+			get { return this.StringPropertyValue(this.Model.TauxSalarialProperty); }
+			set { this.SetStringPropertyValue(this.Model.TauxSalarialProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ElementProfilRubVersionModel
 		{

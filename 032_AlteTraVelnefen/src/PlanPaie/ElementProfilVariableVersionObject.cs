@@ -15,6 +15,47 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class ElementProfilVariableVersionObject : AlteTra.Velnefen.Main.PaieObject, IElementProfilVariableVersion
 	{
+		public IElementProfilVariable ElementProfilVariable
+		{
+			get { return (IElementProfilVariable)this.GetPropertyValue(this.Model.ElementProfilVariableProperty); }
+			set { this.SetPropertyValue(this.Model.ElementProfilVariableProperty, value); }
+		}
+
+		public Guid IdElementProfilVariable
+		{
+			get { return this.GuidPropertyValue(this.Model.IdElementProfilVariableProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdElementProfilVariableProperty, value); }
+		}
+
+		public Guid? IdMiseAJourPlanPaieDebut
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdMiseAJourPlanPaieDebutProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdMiseAJourPlanPaieDebutProperty, value); }
+		}
+
+		public Guid? IdMiseAJourPlanPaieFin
+		{
+			get { return this.NullableGuidPropertyValue(this.Model.IdMiseAJourPlanPaieFinProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdMiseAJourPlanPaieFinProperty, value); }
+		}
+
+		public UbiVariant Valeur
+		{
+			get { return (UbiVariant)this.GetPropertyValue(this.Model.ValeurProperty); }
+			set { this.SetPropertyValue(this.Model.ValeurProperty, value); }
+		}
+
+		public long? ValeurDomaine
+		{
+			get { return this.NullableLongPropertyValue(this.Model.ValeurDomaineProperty); }
+		}
+
+		public object ValeurStockee
+		{
+			get { return (object)this.GetPropertyValue(this.Model.ValeurStockeeProperty); }
+			set { this.SetPropertyValue(this.Model.ValeurStockeeProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ElementProfilVariableVersionModel
 		{

@@ -15,6 +15,100 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class GrilleObject : AlteTra.Velnefen.Main.PaieObject, IGrille
 	{
+		public string Code
+		{
+			get { return this.StringPropertyValue(((GrilleModel)this.GetFactory()).CodeProperty); }
+			set { this.SetStringPropertyValue(((GrilleModel)this.GetFactory()).CodeProperty, value); }
+		}
+
+		public string Description
+		{
+			get { return this.StringPropertyValue(((GrilleModel)this.GetFactory()).DescriptionProperty); }
+			set { this.SetStringPropertyValue(((GrilleModel)this.GetFactory()).DescriptionProperty, value); }
+		}
+
+		public IGrilleTranche GrilleTrancheHorizontale
+		{
+			get { return (IGrilleTranche)this.GetPropertyValue(((GrilleModel)this.GetFactory()).GrilleTrancheHorizontaleProperty); }
+		}
+
+		public IGrilleTranche GrilleTrancheVerticale
+		{
+			get { return (IGrilleTranche)this.GetPropertyValue(((GrilleModel)this.GetFactory()).GrilleTrancheVerticaleProperty); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(((GrilleModel)this.GetFactory()).LibelleProperty); }
+			set { this.SetStringPropertyValue(((GrilleModel)this.GetFactory()).LibelleProperty, value); }
+		}
+
+		public TypeOperateurEnum OperateurHorizontal
+		{
+			get { return (TypeOperateurEnum)this.EnumPropertyValue(((GrilleModel)this.GetFactory()).OperateurHorizontalProperty); }
+			set { this.SetEnumPropertyValue(((GrilleModel)this.GetFactory()).OperateurHorizontalProperty, value); }
+		}
+
+		public TypeOperateurEnum OperateurVertical
+		{
+			get { return (TypeOperateurEnum)this.EnumPropertyValue(((GrilleModel)this.GetFactory()).OperateurVerticalProperty); }
+			set { this.SetEnumPropertyValue(((GrilleModel)this.GetFactory()).OperateurVerticalProperty, value); }
+		}
+
+		public UbiVariant Valeur
+		{
+			get { return (UbiVariant)this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurProperty); }
+			set { this.SetPropertyValue(((GrilleModel)this.GetFactory()).ValeurProperty, value); }
+		}
+
+		public long? ValeurDomaine
+		{
+			get { return this.NullableLongPropertyValue(((GrilleModel)this.GetFactory()).ValeurDomaineProperty); }
+			set { this.SetLongPropertyValue(((GrilleModel)this.GetFactory()).ValeurDomaineProperty, value); }
+		}
+
+		public object ValeurStockee
+		{
+			get { return (object)this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurStockeeProperty); }
+			set { this.SetPropertyValue(((GrilleModel)this.GetFactory()).ValeurStockeeProperty, value); }
+		}
+
+		public UbiVariant ValeurTesteeHorizontale
+		{
+			get { return (UbiVariant)this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeHorizontaleProperty); }
+			set { this.SetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeHorizontaleProperty, value); }
+		}
+
+		public long? ValeurTesteeHorizontaleDomaine
+		{
+			get { return this.NullableLongPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeHorizontaleDomaineProperty); }
+			set { this.SetLongPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeHorizontaleDomaineProperty, value); }
+		}
+
+		public object ValeurTesteeHorizontaleStockee
+		{
+			get { return (object)this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeHorizontaleStockeeProperty); }
+			set { this.SetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeHorizontaleStockeeProperty, value); }
+		}
+
+		public UbiVariant ValeurTesteeVerticale
+		{
+			get { return (UbiVariant)this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeVerticaleProperty); }
+			set { this.SetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeVerticaleProperty, value); }
+		}
+
+		public long? ValeurTesteeVerticaleDomaine
+		{
+			get { return this.NullableLongPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeVerticaleDomaineProperty); }
+			set { this.SetLongPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeVerticaleDomaineProperty, value); }
+		}
+
+		public object ValeurTesteeVerticaleStockee
+		{
+			get { return (object)this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeVerticaleStockeeProperty); }
+			set { this.SetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeVerticaleStockeeProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : GrilleModel
 		{

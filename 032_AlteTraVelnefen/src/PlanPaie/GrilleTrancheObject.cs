@@ -15,6 +15,53 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class GrilleTrancheObject : AlteTra.Velnefen.Main.PaieObject, IGrilleTranche
 	{
+		public UbiList<IGrilleTrancheLigne> GrilleTrancheLignes
+		{
+			get { return (UbiList<IGrilleTrancheLigne>)this.CollectionPropertyValue(((GrilleTrancheModel)this.GetFactory()).GrilleTrancheLignesProperty); }
+		}
+
+		public IGrilleVersion GrilleVersion
+		{
+			get { return (IGrilleVersion)this.GetPropertyValue(((GrilleTrancheModel)this.GetFactory()).GrilleVersionProperty); }
+			set { this.SetPropertyValue(((GrilleTrancheModel)this.GetFactory()).GrilleVersionProperty, value); }
+		}
+
+		public Guid IdGrilleVersion
+		{
+			get { return this.GuidPropertyValue(((GrilleTrancheModel)this.GetFactory()).IdGrilleVersionProperty); }
+			set { this.SetGuidPropertyValue(((GrilleTrancheModel)this.GetFactory()).IdGrilleVersionProperty, value); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(((GrilleTrancheModel)this.GetFactory()).LibelleProperty); }
+			set { this.SetStringPropertyValue(((GrilleTrancheModel)this.GetFactory()).LibelleProperty, value); }
+		}
+
+		public TypeOperateurEnum Operateur
+		{
+			get { return (TypeOperateurEnum)this.EnumPropertyValue(((GrilleTrancheModel)this.GetFactory()).OperateurProperty); }
+			set { this.SetEnumPropertyValue(((GrilleTrancheModel)this.GetFactory()).OperateurProperty, value); }
+		}
+
+		public UbiVariant ValeurTestee
+		{
+			get { return (UbiVariant)this.GetPropertyValue(((GrilleTrancheModel)this.GetFactory()).ValeurTesteeProperty); }
+			set { this.SetPropertyValue(((GrilleTrancheModel)this.GetFactory()).ValeurTesteeProperty, value); }
+		}
+
+		public long? ValeurTesteeDomaine
+		{
+			get { return this.NullableLongPropertyValue(((GrilleTrancheModel)this.GetFactory()).ValeurTesteeDomaineProperty); }
+			set { this.SetLongPropertyValue(((GrilleTrancheModel)this.GetFactory()).ValeurTesteeDomaineProperty, value); }
+		}
+
+		public object ValeurTesteeStockee
+		{
+			get { return (object)this.GetPropertyValue(((GrilleTrancheModel)this.GetFactory()).ValeurTesteeStockeeProperty); }
+			set { this.SetPropertyValue(((GrilleTrancheModel)this.GetFactory()).ValeurTesteeStockeeProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : GrilleTrancheModel
 		{

@@ -15,6 +15,51 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class GrilleVersionObject : AlteTra.Velnefen.Main.PaieObject, IGrilleVersion
 	{
+		public IGrille Grille
+		{
+			get { return (IGrille)this.GetPropertyValue(this.Model.GrilleProperty); }
+			set { this.SetPropertyValue(this.Model.GrilleProperty, value); }
+		}
+
+		public UbiList<IGrilleResultat> GrilleResultats
+		{
+			get { return (UbiList<IGrilleResultat>)this.CollectionPropertyValue(this.Model.GrilleResultatsProperty); }
+		}
+
+		public UbiList<IGrilleTranche> GrilleTranches
+		{
+			get { return (UbiList<IGrilleTranche>)this.CollectionPropertyValue(this.Model.GrilleTranchesProperty); }
+		}
+
+		public Guid IdGrille
+		{
+			get { return this.GuidPropertyValue(this.Model.IdGrilleProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdGrilleProperty, value); }
+		}
+
+		public Guid IdMiseAJourPlanPaie
+		{
+			get { return this.GuidPropertyValue(this.Model.IdMiseAJourPlanPaieProperty); }
+			set { this.SetGuidPropertyValue(this.Model.IdMiseAJourPlanPaieProperty, value); }
+		}
+
+		public UbiVariant Valeur
+		{
+			get { return (UbiVariant)this.GetPropertyValue(this.Model.ValeurProperty); }
+			set { this.SetPropertyValue(this.Model.ValeurProperty, value); }
+		}
+
+		public long? ValeurDomaine
+		{
+			get { return this.NullableLongPropertyValue(this.Model.ValeurDomaineProperty); }
+		}
+
+		public object ValeurStockee
+		{
+			get { return (object)this.GetPropertyValue(this.Model.ValeurStockeeProperty); }
+			set { this.SetPropertyValue(this.Model.ValeurStockeeProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : GrilleVersionModel
 		{

@@ -13,6 +13,12 @@ namespace AlteTra.Velnefen.RepriseCiel
 	[Serializable()]
 	public sealed partial class RepriseDossierHistoriqueObject : AlteTra.Velnefen.Main.PaieObject, IRepriseDossierHistorique
 	{
+		public byte[] Fichier
+		{
+			get { return this.BytesPropertyValue(this.Model.FichierProperty); }
+			set { this.SetBytesPropertyValue(this.Model.FichierProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : RepriseDossierHistoriqueModel
 		{

@@ -14,6 +14,12 @@ namespace AlteTra.Velnefen.RepriseCiel
 	[Serializable()]
 	public sealed partial class RepriseSalarieHistoriqueObject : AlteTra.Velnefen.Main.PaieObject, IRepriseSalarieHistorique
 	{
+		public byte[] Fichier
+		{
+			get { return this.BytesPropertyValue(this.Model.FichierProperty); }
+			set { this.SetBytesPropertyValue(this.Model.FichierProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : RepriseSalarieHistoriqueModel
 		{

@@ -24,6 +24,18 @@ namespace AlteTra.Velnefen.Salaries
 	[Serializable()]
 	public sealed partial class SalariePosteObject : AlteTra.Velnefen.Main.PaieObject, ISalariePoste
 	{
+		public byte[] CertificatDeTravailPdf
+		{
+			get { return this.BytesPropertyValue(this.Model.CertificatDeTravailPdfProperty); }
+			set { this.SetBytesPropertyValue(this.Model.CertificatDeTravailPdfProperty, value); }
+		}
+
+		public byte[] SoldeDeToutComptePdf
+		{
+			get { return this.BytesPropertyValue(this.Model.SoldeDeToutComptePdfProperty); }
+			set { this.SetBytesPropertyValue(this.Model.SoldeDeToutComptePdfProperty, value); }
+		}
+
 		[NonSerialized]
 		private AlteTra.Model.Salaries.SalariePosteHelperObject _helper;
 		public AlteTra.Model.Salaries.SalariePosteHelperObject Helper
