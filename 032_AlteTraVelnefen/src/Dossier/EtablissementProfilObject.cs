@@ -15,6 +15,16 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, IEtablissementProfil
 	{
+		public new AlteTra.Model.Dossier.EtablissementProfilHelperObject Helper
+		{
+			get { return (AlteTra.Model.Dossier.EtablissementProfilHelperObject)base.Helper; }
+		}
+
+		protected override AlteTra.Model.PlanPaie.ProfilHelperObject NewHelper()
+		{
+			return new AlteTra.Model.Dossier.EtablissementProfilHelperObject(this);
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementProfilModel
 		{

@@ -13,6 +13,17 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class AssociationProfilRubObject : AlteTra.Velnefen.Main.PaieObject, IAssociationProfilRub
 	{
+		AlteTra.Model.PlanPaie.IPeriodeVersion AlteTra.Model.PlanPaie.IEntitePeriodeVersions.VersionEnCours
+		{
+			get { return this.VersionEnCours; }
+			set { this.VersionEnCours = (IAssociationProfilRubVersion)value; }
+		}
+
+		Valdera.Kernel.Collections.UbiList<AlteTra.Model.PlanPaie.IPeriodeVersion> AlteTra.Model.PlanPaie.IEntitePeriodeVersions.Versions
+		{
+			get { return Valdera.Kernel.Collections.UbiList<AlteTra.Model.PlanPaie.IPeriodeVersion>.Convert(this.Versions); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : AssociationProfilRubModel
 		{

@@ -16,6 +16,17 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class CompteurObject : AlteTra.Velnefen.Main.PaieObject, ICompteur
 	{
+		AlteTra.Model.PlanPaie.IVersion AlteTra.Model.PlanPaie.IEntiteVersions.VersionEnCours
+		{
+			get { return this.VersionEnCours; }
+			set { this.VersionEnCours = (ICompteurVersion)value; }
+		}
+
+		Valdera.Kernel.Collections.UbiList<AlteTra.Model.PlanPaie.IVersion> AlteTra.Model.PlanPaie.IEntiteVersions.Versions
+		{
+			get { return Valdera.Kernel.Collections.UbiList<AlteTra.Model.PlanPaie.IVersion>.Convert(this.Versions); }
+		}
+
 		[NonSerialized]
 		private AlteTra.Model.PlanPaie.CompteurHelperObject _helper;
 		public AlteTra.Model.PlanPaie.CompteurHelperObject Helper

@@ -20,15 +20,26 @@ namespace AlteTra.Velnefen.PlanPaie
 			set { this.SetBooleanPropertyValue(this.Model.EstFiscalProperty, value); }
 		}
 
-		public IVersion VersionEnCours
+		public IGrilleVersion VersionEnCours
 		{
-			get { return (IVersion) this.GetPropertyValue(this.Model.VersionEnCoursProperty); }
+			get { return (IGrilleVersion) this.GetPropertyValue(this.Model.VersionEnCoursProperty); }
 			set { this.SetPropertyValue(this.Model.VersionEnCoursProperty, value); }
 		}
 
-		public UbiList<IVersion> Versions
+		public UbiList<IGrilleVersion> Versions
 		{
-			get { return (UbiList<IVersion>) this.CollectionPropertyValue(this.Model.VersionsProperty); }
+			get { return (UbiList<IGrilleVersion>) this.CollectionPropertyValue(this.Model.VersionsProperty); }
+		}
+
+		IVersion IEntiteVersions.VersionEnCours
+		{
+			get { return this.VersionEnCours; }
+			set { this.VersionEnCours = (IGrilleVersion)value; }
+		}
+
+		UbiList<IVersion> IEntiteVersions.Versions
+		{
+			get { return UbiList<IVersion>.Convert(this.Versions); }
 		}
 	}
 }

@@ -12,6 +12,16 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable]
 	public sealed class ProfilModeleObject : ProfilObject, IProfilModele
 	{
+		public new AlteTra.Model.PlanPaie.ProfilModeleHelperObject Helper
+		{
+			get { return (AlteTra.Model.PlanPaie.ProfilModeleHelperObject)base.Helper; }
+		}
+
+		protected override AlteTra.Model.PlanPaie.ProfilHelperObject NewHelper()
+		{
+			return new AlteTra.Model.PlanPaie.ProfilModeleHelperObject(this);
+		}
+
 		#region
 		/// <summary>
 		/// The constructor is private, so instances come only from Factory.NewInstance.

@@ -12,6 +12,17 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RisqueObject : AlteTra.Velnefen.Main.PaieObject, IRisque
 	{
+		AlteTra.Model.PlanPaie.IVersion AlteTra.Model.PlanPaie.IEntiteVersions.VersionEnCours
+		{
+			get { return this.VersionEnCours; }
+			set { this.VersionEnCours = (IRisqueVersion)value; }
+		}
+
+		Valdera.Kernel.Collections.UbiList<AlteTra.Model.PlanPaie.IVersion> AlteTra.Model.PlanPaie.IEntiteVersions.Versions
+		{
+			get { return Valdera.Kernel.Collections.UbiList<AlteTra.Model.PlanPaie.IVersion>.Convert(this.Versions); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : RisqueModel
 		{

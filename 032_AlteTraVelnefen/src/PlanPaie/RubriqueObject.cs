@@ -19,6 +19,17 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RubriqueObject : AlteTra.Velnefen.Main.PaieObject, IRubrique
 	{
+		AlteTra.Model.PlanPaie.IVersion AlteTra.Model.PlanPaie.IEntiteVersions.VersionEnCours
+		{
+			get { return this.VersionEnCours; }
+			set { this.VersionEnCours = (IRubriqueVersion)value; }
+		}
+
+		Valdera.Kernel.Collections.UbiList<AlteTra.Model.PlanPaie.IVersion> AlteTra.Model.PlanPaie.IEntiteVersions.Versions
+		{
+			get { return Valdera.Kernel.Collections.UbiList<AlteTra.Model.PlanPaie.IVersion>.Convert(this.Versions); }
+		}
+
 		[NonSerialized]
 		private AlteTra.Model.PlanPaie.RubriqueHelperObject _helper;
 		public AlteTra.Model.PlanPaie.RubriqueHelperObject Helper

@@ -22,6 +22,16 @@ namespace AlteTra.Velnefen.Salaries
 	[Serializable()]
 	public sealed partial class SalariePosteProfilObject: ProfilObject , ISalariePosteProfil 
 	{
+		public new AlteTra.Model.Salaries.SalariePosteProfilHelperObject Helper
+		{
+			get { return (AlteTra.Model.Salaries.SalariePosteProfilHelperObject)base.Helper; }
+		}
+
+		protected override AlteTra.Model.PlanPaie.ProfilHelperObject NewHelper()
+		{
+			return new AlteTra.Model.Salaries.SalariePosteProfilHelperObject(this);
+		}
+
 		[Serializable()]
 		public sealed partial class Factory : SalariePosteProfilModel
 		{
