@@ -10,6 +10,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
         Global = Manager,
         Versanovsky = Manager,
         Local = 1,
+        Legacy = Local,
         Square = 2
     }
 }

@@ -144,7 +144,7 @@ public static class CoalaString
 	/// The date of a text d/m/y (a two-digit year is in 1901-2000 above 50, else in 2000s);
 	/// int.MinValue when it is none.
 	/// </summary>
-	public static int AsDateGOO(string aString)
+	public static int AsDateGOO(this string aString)
 	{
 		if (aString == null)
 			return int.MinValue;
