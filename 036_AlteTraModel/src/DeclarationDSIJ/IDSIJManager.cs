@@ -70,7 +70,9 @@ namespace AlteTra.Model.DeclarationDSIJ
             [EnumMemberPosition(4)]
             MaladieProfessionnelle = 4,
             [EnumMemberPosition(5)]
-            InterruptionSuperieure6Mois = 5
+            InterruptionSuperieure6Mois = 5,
+            [EnumMemberPosition(6)]
+            Adoption = 6
     }
 
     /// <summary>

@@ -40,5 +40,6 @@ namespace AlteTra.Model.PlanPaie
         [EnumMemberPositionAttribute(4)]
 		BaseEtMontant = 4,
 		Evenement = 5,
+		Automatique = 6,
 	}
 }
