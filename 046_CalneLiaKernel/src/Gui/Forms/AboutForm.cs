@@ -58,7 +58,7 @@ namespace CalneLia.Kernel.Gui.Forms
 			this.HideBanner();
 		}
 
-		private void SetBannerImage(Bitmap image)
+		private void SetBannerImage(Image image)
 		{
 			this.splitContainer1.Panel1.BackgroundImage = image;
 		}

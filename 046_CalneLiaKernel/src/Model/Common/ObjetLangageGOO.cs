@@ -25,6 +25,14 @@ namespace CalneLia.Kernel.Model.Common
         }
 
         /// <summary>
+        /// The editor the object opens in; an object without its own editor has none.
+        /// </summary>
+        public virtual Gui.Editors.EditeurGOO Editeur()
+        {
+            return null;
+        }
+
+        /// <summary>
         /// Gives the object an empty set of values.
         /// </summary>
         public void InitValeurs()

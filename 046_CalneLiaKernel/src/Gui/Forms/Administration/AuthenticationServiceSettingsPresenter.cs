@@ -4,7 +4,6 @@ using System.Linq;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
-using CalneLia.CoalaScript;
 using CalneLia.Core.Model.Contact;
 using CalneLia.Core.Models.Auth;
 using CalneLia.Core.Services;
@@ -25,7 +24,7 @@ namespace CalneLia.Kernel.Gui.Forms.Administration
     public class AuthenticationServiceSettingsPresenter : Presenter<IAuthentitcationServiceSettingsView>
     {
         private readonly IKeyManagementBusiness keyManagementBusiness;
-        private readonly Core.Services.IContactsService contactsService;
+        private readonly CalneLia.Core.Services.IContactsService contactsService;
         private string CrmCode;
         private string EmailAdminRef;
         private readonly ICoalaService coalaService;
@@ -42,7 +41,7 @@ namespace CalneLia.Kernel.Gui.Forms.Administration
         /// <param name="contactsService"></param>
         public AuthenticationServiceSettingsPresenter(IAuthentitcationServiceSettingsView view,
             IAuthService authService,
-            IKeyManagementBusiness keyManagementBusiness,ICoalaService coalaService, Core.Services.IContactsService contactsService) : base(view)
+            IKeyManagementBusiness keyManagementBusiness,ICoalaService coalaService, CalneLia.Core.Services.IContactsService contactsService) : base(view)
         {
             this.AuthService = authService;
             this.keyManagementBusiness = keyManagementBusiness;
