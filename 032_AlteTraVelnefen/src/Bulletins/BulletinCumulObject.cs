@@ -16,6 +16,22 @@ namespace AlteTra.Velnefen.Bulletins
 	[Serializable()]
 	public sealed partial class BulletinCumulObject : AlteTra.Velnefen.Main.PaieObject, IBulletinCumul
 	{
+		public void AjouteRubrique(IBulletinRubrique bulletinRubrique, IAssociationCumulRub association)
+		{
+			this.Helper.AjouteRubrique(bulletinRubrique, association);
+		}
+
+		public void DebutDuCalcul()
+		{
+			this.Helper.DebutDuCalcul();
+		}
+
+		public void FinDuCalcul()
+		{
+			this.Helper.FinDuCalcul();
+		}
+
+
 		[NonSerialized]
 		private AlteTra.Model.Bulletins.BulletinCumulHelperObject _helper;
 		public AlteTra.Model.Bulletins.BulletinCumulHelperObject Helper

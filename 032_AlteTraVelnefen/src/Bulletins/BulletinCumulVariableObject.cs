@@ -16,6 +16,17 @@ namespace AlteTra.Velnefen.Bulletins
 	[Serializable()]
 	public sealed partial class BulletinCumulVariableObject : AlteTra.Velnefen.Main.PaieObject, IBulletinCumulVariable
 	{
+		public void DebutDuCalcul()
+		{
+			this.Helper.DebutDuCalcul();
+		}
+
+		public void FinDuCalcul()
+		{
+			this.Helper.FinDuCalcul();
+		}
+
+
 		[NonSerialized]
 		private AlteTra.Model.Bulletins.BulletinCumulVariableHelperObject _helper;
 		public AlteTra.Model.Bulletins.BulletinCumulVariableHelperObject Helper

@@ -28,6 +28,132 @@ namespace AlteTra.Velnefen.Bulletins
     /// </summary>
     public sealed partial class BulletinObject : PaieObject, IBulletin
     {
+        public string AfficheEvenements(string codeNature, TypeCommentaireBulletinEnum modele)
+        {
+            return this.Helper.AfficheEvenements(codeNature, modele);
+        }
+
+        public IBulletinCumul AjouteBulletinCumul(ICumul cumul, bool initCalcul)
+        {
+            return this.Helper.AjouteBulletinCumul(cumul, initCalcul);
+        }
+
+        public IBulletinCumulVariable AjouteBulletinCumulVariable(ICumulVariable cumulVariable, bool initCalcul)
+        {
+            return this.Helper.AjouteBulletinCumulVariable(cumulVariable, initCalcul);
+        }
+
+        public void Calcule(string origine)
+        {
+            this.Helper.Calcule(origine);
+        }
+
+        public bool CalculeEnvers()
+        {
+            return this.Helper.CalculeEnvers();
+        }
+
+        public bool EditionValidee()
+        {
+            return this.Helper.EditionValidee();
+        }
+
+        public bool EstCalculable()
+        {
+            return this.Helper.EstCalculable();
+        }
+
+        public bool EstCalcule()
+        {
+            return this.Helper.EstCalcule();
+        }
+
+        public bool EstCloture()
+        {
+            return this.Helper.EstCloture();
+        }
+
+        public bool EstDevalidable()
+        {
+            return this.Helper.EstDevalidable();
+        }
+
+        public bool EstImprime()
+        {
+            return this.Helper.EstImprime();
+        }
+
+        public bool EstModifiable()
+        {
+            return this.Helper.EstModifiable();
+        }
+
+        public bool EstSupprimable()
+        {
+            return this.Helper.EstSupprimable();
+        }
+
+        public bool EstValidable()
+        {
+            return this.Helper.EstValidable();
+        }
+
+        public bool EstValide()
+        {
+            return this.Helper.EstValide();
+        }
+
+        public void FlagueARecalculer()
+        {
+            this.Helper.FlagueARecalculer();
+        }
+
+        public void FlagueImprime()
+        {
+            this.Helper.FlagueImprime();
+        }
+
+        public void FlagueValidation(bool valide)
+        {
+            this.Helper.FlagueValidation(valide);
+        }
+
+        public IBulletinCompteur GetBulletinCompteurByCompteur(Guid idCompteur)
+        {
+            return this.Helper.GetBulletinCompteurByCompteur(idCompteur);
+        }
+
+        public IBulletinCumul GetBulletinCumulByCumul(Guid idCumul)
+        {
+            return this.Helper.GetBulletinCumulByCumul(idCumul);
+        }
+
+        public IBulletinCumulVariable GetBulletinCumulVariableByCumulVariable(Guid idCumulVariable)
+        {
+            return this.Helper.GetBulletinCumulVariableByCumulVariable(idCumulVariable);
+        }
+
+        public IBulletinTranche GetBulletinTrancheByTranche(Guid idTranche)
+        {
+            return this.Helper.GetBulletinTrancheByTranche(idTranche);
+        }
+
+        public IBulletinVariable GetBulletinVariableByAliasUnique(string aliasUnique)
+        {
+            return this.Helper.GetBulletinVariableByAliasUnique(aliasUnique);
+        }
+
+        public IBulletinVariable GetBulletinVariableByVariable(Guid idVariable)
+        {
+            return this.Helper.GetBulletinVariableByVariable(idVariable);
+        }
+
+        public void InitialiseEdition(IEditionBulletin edition)
+        {
+            this.Helper.InitialiseEdition(edition);
+        }
+
+
         #region bulletin clarifié
 
         /// <summary>

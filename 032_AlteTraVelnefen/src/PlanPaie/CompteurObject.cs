@@ -16,6 +16,17 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class CompteurObject : AlteTra.Velnefen.Main.PaieObject, ICompteur
 	{
+		public UbiList<ICompteurReelDto> ChercheCompteursReelsLies(TypeProfilEnum typeProfil, TousProfilsEnum typeListe)
+		{
+			return this.Helper.ChercheCompteursReelsLies(typeProfil, typeListe);
+		}
+
+		public UbiList<IElementProfilCompteur> GetElementsProfilCompteur(bool filtreVersion)
+		{
+			return this.Helper.GetElementsProfilCompteur(filtreVersion);
+		}
+
+
 		AlteTra.Model.PlanPaie.IVersion AlteTra.Model.PlanPaie.IEntiteVersions.VersionEnCours
 		{
 			get { return this.VersionEnCours; }

@@ -19,6 +19,57 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RubriqueObject : AlteTra.Velnefen.Main.PaieObject, IRubrique
 	{
+		public UbiList<IRubriqueReelleDto> ChercheRubriquesReellesLiees(TypeProfilEnum typeProfil, TousProfilsEnum typeListe)
+		{
+			return this.Helper.ChercheRubriquesReellesLiees(typeProfil, typeListe);
+		}
+
+		public IAssociationGroupeRubrique GetAssociationGroupeRubriqueByGroupe(Guid idGroupe)
+		{
+			return this.Helper.GetAssociationGroupeRubriqueByGroupe(idGroupe);
+		}
+
+		public UbiList<IAssociationCumulRub> GetAssociationsCumulRub(bool filtreVersion)
+		{
+			return this.Helper.GetAssociationsCumulRub(filtreVersion);
+		}
+
+		public UbiList<IAssociationProfilRub> GetAssociationsProfilRub(bool filtreVersion)
+		{
+			return this.Helper.GetAssociationsProfilRub(filtreVersion);
+		}
+
+		public UbiList<ICumul> GetCumuls(bool filtreVersion)
+		{
+			return this.Helper.GetCumuls(filtreVersion);
+		}
+
+		public UbiList<IElementProfilRub> GetElementsProfilRub(bool filtreVersion)
+		{
+			return this.Helper.GetElementsProfilRub(filtreVersion);
+		}
+
+		public UbiList<IProfil> GetProfils(bool filtreVersion)
+		{
+			return this.Helper.GetProfils(filtreVersion);
+		}
+
+		public UbiList<IProfil> GetProfilsModificateurs(bool filtreVersion)
+		{
+			return this.Helper.GetProfilsModificateurs(filtreVersion);
+		}
+
+		public void InitialiseEdition(IListeRubriques etatRubriques)
+		{
+			this.Helper.InitialiseEdition(etatRubriques);
+		}
+
+		public void Recopie(Guid idRubrique, bool totale)
+		{
+			this.Helper.Recopie(idRubrique, totale);
+		}
+
+
 		AlteTra.Model.PlanPaie.IVersion AlteTra.Model.PlanPaie.IEntiteVersions.VersionEnCours
 		{
 			get { return this.VersionEnCours; }

@@ -24,6 +24,207 @@ namespace AlteTra.Velnefen.Salaries
 	[Serializable()]
 	public sealed partial class SalariePosteObject : AlteTra.Velnefen.Main.PaieObject, ISalariePoste
 	{
+		public decimal CompteurAcquisEnCours(IBulletin bulletin, String code, Int32 periode)
+		{
+			return this.Helper.CompteurAcquisEnCours(bulletin, code, periode);
+		}
+
+		public decimal CompteurAcquisTotal(IBulletin bulletin, String code, Boolean uniquementValide, Int32 periode)
+		{
+			return this.Helper.CompteurAcquisTotal(bulletin, code, uniquementValide, periode);
+		}
+
+		public UbiList<ISalarieCompteurPeriodesDto> CompteurPeriode(ICompteur compteur, IBulletin bulletinDemandeur, Boolean enReprise, int nbPeriodesDemandees, UbiDate dateRegularisation, bool avecBrut)
+		{
+			return this.Helper.CompteurPeriode(compteur, bulletinDemandeur, enReprise, nbPeriodesDemandees, dateRegularisation, avecBrut);
+		}
+
+		public decimal CompteurPrisEnCours(IBulletin bulletin, String code, Int32 periode)
+		{
+			return this.Helper.CompteurPrisEnCours(bulletin, code, periode);
+		}
+
+		public decimal CompteurPrisTotal(IBulletin bulletin, String code, Boolean uniquementValide, Int32 periode)
+		{
+			return this.Helper.CompteurPrisTotal(bulletin, code, uniquementValide, periode);
+		}
+
+		public decimal CompteurResteAPrendre(IBulletin bulletin, String code, Boolean uniquementValide, Int32 periode)
+		{
+			return this.Helper.CompteurResteAPrendre(bulletin, code, uniquementValide, periode);
+		}
+
+		public decimal CompteurResteAPrendreDisponible(IBulletin bulletin, String code, Boolean uniquementValide, Int32 periode)
+		{
+			return this.Helper.CompteurResteAPrendreDisponible(bulletin, code, uniquementValide, periode);
+		}
+
+		public int? DureeDePriseReelle(ICompteur compteur)
+		{
+			return this.Helper.DureeDePriseReelle(compteur);
+		}
+
+		public IEditionBulletin EditeBulletin(IBulletin bulletin)
+		{
+			return this.Helper.EditeBulletin(bulletin);
+		}
+
+		public UbiList<IHistoriqueVariableDto> HistoriquesVariableByAliasUnique(String aliasUnique)
+		{
+			return this.Helper.HistoriquesVariableByAliasUnique(aliasUnique);
+		}
+
+		public Int32 NbBulletinsMensuel(RechercheDate typeDate, IBulletin bulletin, Boolean uniquementValide, Int32 numeroMois, Int32 numeroAnnee)
+		{
+			return this.Helper.NbBulletinsMensuel(typeDate, bulletin, uniquementValide, numeroMois, numeroAnnee);
+		}
+
+		public Int32 NbBulletinsPeriode(RechercheDate typeDate, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin)
+		{
+			return this.Helper.NbBulletinsPeriode(typeDate, uniquementValide, dateDebut, dateFin);
+		}
+
+		public String PeriodeOuDateCPReprise(int annee)
+		{
+			return this.Helper.PeriodeOuDateCPReprise(annee);
+		}
+
+		public void ReajusteDatesBulletinsReprise()
+		{
+			this.Helper.ReajusteDatesBulletinsReprise();
+		}
+
+		public decimal SommeAnnuelleCumul(RechercheDate typeDate, IBulletin bulletin, Boolean selonSens, String codeCumul, Boolean uniquementValide, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeAnnuelleCumul(typeDate, bulletin, selonSens, codeCumul, uniquementValide, numeroAnnee);
+		}
+
+		public decimal SommeAnnuelleCumulVariable(RechercheDate typeDate, IBulletin bulletin, String codeCumulVariable, Boolean uniquementValide, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeAnnuelleCumulVariable(typeDate, bulletin, codeCumulVariable, uniquementValide, numeroAnnee);
+		}
+
+		public decimal SommeAnnuelleRubrique(RechercheDate typeDate, IBulletin bulletin, ElementEnum element, Boolean avecSigne, String codeRubrique, Boolean uniquementValide, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeAnnuelleRubrique(typeDate, bulletin, element, avecSigne, codeRubrique, uniquementValide, numeroAnnee);
+		}
+
+		public decimal SommeAnnuelleTranche(RechercheDate typeDate, IBulletin bulletin, ElementTrancheEnum element, String codeRubrique, Boolean uniquementValide, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeAnnuelleTranche(typeDate, bulletin, element, codeRubrique, uniquementValide, numeroAnnee);
+		}
+
+		public decimal SommeAnnuelleVariable(RechercheDate typeDate, IBulletin bulletin, String aliasUnique, Boolean uniquementValide, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeAnnuelleVariable(typeDate, bulletin, aliasUnique, uniquementValide, numeroAnnee);
+		}
+
+		public decimal SommeMensuelleCumul(RechercheDate typeDate, IBulletin bulletin, Boolean selonSens, String codeCumul, Boolean uniquementValide, Int32 numeroMois, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeMensuelleCumul(typeDate, bulletin, selonSens, codeCumul, uniquementValide, numeroMois, numeroAnnee);
+		}
+
+		public decimal SommeMensuelleCumulVariable(RechercheDate typeDate, IBulletin bulletin, String codeCumulVariable, Boolean uniquementValide, Int32 numeroMois, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeMensuelleCumulVariable(typeDate, bulletin, codeCumulVariable, uniquementValide, numeroMois, numeroAnnee);
+		}
+
+		public decimal SommeMensuelleRubrique(RechercheDate typeDate, IBulletin bulletin, ElementEnum element, Boolean avecSigne, String codeRubrique, Boolean uniquementValide, Int32 numeroMois, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeMensuelleRubrique(typeDate, bulletin, element, avecSigne, codeRubrique, uniquementValide, numeroMois, numeroAnnee);
+		}
+
+		public decimal SommeMensuelleTranche(RechercheDate typeDate, IBulletin bulletin, ElementTrancheEnum element, String codeRubrique, Boolean uniquementValide, Int32 numeroMois, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeMensuelleTranche(typeDate, bulletin, element, codeRubrique, uniquementValide, numeroMois, numeroAnnee);
+		}
+
+		public decimal SommeMensuelleVariable(RechercheDate typeDate, IBulletin bulletin, String aliasUnique, Boolean uniquementValide, Int32 numeroMois, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeMensuelleVariable(typeDate, bulletin, aliasUnique, uniquementValide, numeroMois, numeroAnnee);
+		}
+
+		public decimal SommePeriodeCumul(RechercheDate typeDate, Boolean selonSens, String codeCumul, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne)
+		{
+			return this.Helper.SommePeriodeCumul(typeDate, selonSens, codeCumul, uniquementValide, dateDebut, dateFin, moyenne);
+		}
+
+		public decimal SommePeriodeCumulVariable(RechercheDate typeDate, String codeCumulVariable, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne)
+		{
+			return this.Helper.SommePeriodeCumulVariable(typeDate, codeCumulVariable, uniquementValide, dateDebut, dateFin, moyenne);
+		}
+
+		public decimal SommePeriodeEvenement(TypeValeurEvenementEnum valeur, String codeNature, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne)
+		{
+			return this.Helper.SommePeriodeEvenement(valeur, codeNature, dateDebut, dateFin, moyenne);
+		}
+
+		public decimal SommePeriodePlafond(RechercheDate typeDate, String codeTranche, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin)
+		{
+			return this.Helper.SommePeriodePlafond(typeDate, codeTranche, uniquementValide, dateDebut, dateFin);
+		}
+
+		public decimal SommePeriodePlafond(RechercheDate typeDate, String codeTranche, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, IRubrique presenceRubrique)
+		{
+			return this.Helper.SommePeriodePlafond(typeDate, codeTranche, uniquementValide, dateDebut, dateFin, presenceRubrique);
+		}
+
+		public decimal SommePeriodePlancher(RechercheDate typeDate, String codeTranche, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin)
+		{
+			return this.Helper.SommePeriodePlancher(typeDate, codeTranche, uniquementValide, dateDebut, dateFin);
+		}
+
+		public decimal SommePeriodePlancher(RechercheDate typeDate, String codeTranche, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, IRubrique presenceRubrique)
+		{
+			return this.Helper.SommePeriodePlancher(typeDate, codeTranche, uniquementValide, dateDebut, dateFin, presenceRubrique);
+		}
+
+		public decimal SommePeriodeRubrique(RechercheDate typeDate, ElementEnum element, Boolean avecSigne, String codeRubrique, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne)
+		{
+			return this.Helper.SommePeriodeRubrique(typeDate, element, avecSigne, codeRubrique, uniquementValide, dateDebut, dateFin, moyenne);
+		}
+
+		public decimal SommePeriodeTranche(RechercheDate typeDate, ElementTrancheEnum element, String codeRubrique, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne)
+		{
+			return this.Helper.SommePeriodeTranche(typeDate, element, codeRubrique, uniquementValide, dateDebut, dateFin, moyenne);
+		}
+
+		public decimal SommePeriodeVariable(RechercheDate typeDate, String aliasUnique, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne)
+		{
+			return this.Helper.SommePeriodeVariable(typeDate, aliasUnique, uniquementValide, dateDebut, dateFin, moyenne);
+		}
+
+		public decimal SommePeriodeVariable(RechercheDate typeDate, String aliasUnique, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne, IRubrique presenceRubrique)
+		{
+			return this.Helper.SommePeriodeVariable(typeDate, aliasUnique, uniquementValide, dateDebut, dateFin, moyenne, presenceRubrique);
+		}
+
+		public decimal SommeTrimestrielleCumul(RechercheDate typeDate, IBulletin bulletin, Boolean selonSens, String codeCumul, Boolean uniquementValide, Int32 numeroTrimestre, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeTrimestrielleCumul(typeDate, bulletin, selonSens, codeCumul, uniquementValide, numeroTrimestre, numeroAnnee);
+		}
+
+		public decimal SommeTrimestrielleCumulVariable(RechercheDate typeDate, IBulletin bulletin, String codeCumulVariable, Boolean uniquementValide, Int32 numeroTrimestre, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeTrimestrielleCumulVariable(typeDate, bulletin, codeCumulVariable, uniquementValide, numeroTrimestre, numeroAnnee);
+		}
+
+		public decimal SommeTrimestrielleRubrique(RechercheDate typeDate, IBulletin bulletin, ElementEnum element, Boolean avecSigne, String codeRubrique, Boolean uniquementValide, Int32 numeroTrimestre, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeTrimestrielleRubrique(typeDate, bulletin, element, avecSigne, codeRubrique, uniquementValide, numeroTrimestre, numeroAnnee);
+		}
+
+		public decimal SommeTrimestrielleTranche(RechercheDate typeDate, IBulletin bulletin, ElementTrancheEnum element, String codeRubrique, Boolean uniquementValide, Int32 numeroTrimestre, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeTrimestrielleTranche(typeDate, bulletin, element, codeRubrique, uniquementValide, numeroTrimestre, numeroAnnee);
+		}
+
+		public decimal SommeTrimestrielleVariable(RechercheDate typeDate, IBulletin bulletin, String aliasUnique, Boolean uniquementValide, Int32 numeroTrimestre, Int32 numeroAnnee)
+		{
+			return this.Helper.SommeTrimestrielleVariable(typeDate, bulletin, aliasUnique, uniquementValide, numeroTrimestre, numeroAnnee);
+		}
+
+
 		public byte[] CertificatDeTravailPdf
 		{
 			get { return this.BytesPropertyValue(this.Model.CertificatDeTravailPdfProperty); }
