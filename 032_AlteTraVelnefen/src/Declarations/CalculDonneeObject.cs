@@ -18,6 +18,94 @@ namespace AlteTra.Velnefen.Declarations
 	[Serializable()]
 	public abstract partial class CalculDonneeObject : AlteTra.Velnefen.Main.PaieObject, ICalculDonnee
 	{
+		public void SetListeElements(DeclarationsHelper.ListeElementsCalculDonnee liste, ref UbiErrorContainer errorContainer)
+		{
+			new CalculDonneeHelper(MainManager.DeclarationsManager, this).SetListeElementsImplementation(liste, ref errorContainer);
+		}
+
+		// The overloads without a pay item code count every monthly pay item; with one, only that
+		// item (periodic). The regularisation period plays no part in the sum.
+		public decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string idContrat, DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques, DeclarationsHelper.ListeBulletinsVariables bulletinsVariables, UbiDate periodeRegularisation = null)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).CalculeValeur(salarie, salariePoste, dateDebut, dateFin, codesNatureUnite, null, idContrat, false, null, false, bulletinsRubriques, bulletinsVariables, null, null, null);
+		}
+
+		public decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string idContrat, bool bulletinsCouvrentPeriode, DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques, DeclarationsHelper.ListeBulletinsVariables bulletinsVariables, UbiDate periodeRegularisation = null)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).CalculeValeur(salarie, salariePoste, dateDebut, dateFin, codesNatureUnite, null, idContrat, false, null, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, null, null, null);
+		}
+
+		public decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string idContrat, string codeRubriquePaie, bool bulletinsCouvrentPeriode, DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques, DeclarationsHelper.ListeBulletinsVariables bulletinsVariables, UbiDate periodeRegularisation = null)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).CalculeValeur(salarie, salariePoste, dateDebut, dateFin, codesNatureUnite, null, idContrat, true, codeRubriquePaie, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, null, null, null);
+		}
+
+		public decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string codeNatureParent, string idContrat, bool bulletinsCouvrentPeriode, DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques, DeclarationsHelper.ListeBulletinsVariables bulletinsVariables, String filtres, UbiDate periodeRegularisation = null)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).CalculeValeur(salarie, salariePoste, dateDebut, dateFin, codesNatureUnite, codeNatureParent, idContrat, false, null, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, filtres, null, null);
+		}
+
+		public decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string codeNatureParent, string idContrat, string codeRubriquePaie, bool bulletinsCouvrentPeriode, DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques, DeclarationsHelper.ListeBulletinsVariables bulletinsVariables, String filtres, UbiDate periodeRegularisation = null)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).CalculeValeur(salarie, salariePoste, dateDebut, dateFin, codesNatureUnite, codeNatureParent, idContrat, true, codeRubriquePaie, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, filtres, null, null);
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElements()
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsImplementation();
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsCalculesRubriques(ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string idContrat)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsCalculesRubriquesImplementation(salariePoste, dateDebut, dateFin, codesNatureUnite, idContrat);
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsCalculesRubriques(ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string idContrat, bool bulletinsCouvrentPeriode)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsCalculesRubriquesImplementation(salariePoste, dateDebut, dateFin, codesNatureUnite, idContrat, bulletinsCouvrentPeriode);
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsCalculesRubriques(ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string idContrat, string codeRubriquePaie, bool bulletinsCouvrentPeriode)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsCalculesRubriquesImplementation(salariePoste, dateDebut, dateFin, codesNatureUnite, idContrat, codeRubriquePaie, bulletinsCouvrentPeriode);
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsCalculesRubriques(ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string idContrat, string codeRubriquePaie, bool bulletinsCouvrentPeriode, String filtres)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsCalculesRubriquesImplementation(salariePoste, dateDebut, dateFin, codesNatureUnite, idContrat, codeRubriquePaie, bulletinsCouvrentPeriode, filtres);
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsCalculesVariables(ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsCalculesVariablesImplementation(salariePoste, dateDebut, dateFin, codesNatureUnite);
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsCalculesVariables(ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, bool bulletinsCouvrentPeriode)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsCalculesVariablesImplementation(salariePoste, dateDebut, dateFin, codesNatureUnite, bulletinsCouvrentPeriode);
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsCumuls()
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsCumulsImplementation();
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsCumulsVariables()
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsCumulsVariablesImplementation();
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsRubriques()
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsRubriquesImplementation();
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsVariables()
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).GetListeElementsVariablesImplementation();
+		}
+
+
 		[Serializable()]
 		public new class Factory : CalculDonneeModel
 		{
