@@ -11,7 +11,6 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.Outils;
 using AlteTra.Model;
 using System.Windows.Forms;
-using exc = AlteTra.Model.Exceptions;
 using InfosLogicielPaie = AlteTra.Model.Main.PaieOutils.InfosLogicielPaie;
 
 namespace AlteTra.Report.ReportHelpers.DeclarationCICE

@@ -5,7 +5,6 @@ using static AlteTra.Model.Main.PaieOutils;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.DeclarationDADSU;
-using static AlteTra.Model.Main.Salaries;
 using AlteTra.Report.ReportDesign;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Cahier;

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using AlteTra.Model.Bulletins;
-using static AlteTra.Report.BindingObjects.TableauPaiementImpression;
 
 namespace AlteTra.Report.ReportHelpers.Salaries
 {
