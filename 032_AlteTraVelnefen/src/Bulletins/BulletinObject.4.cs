@@ -28,6 +28,37 @@ namespace AlteTra.Velnefen.Bulletins
     /// </summary>
     public sealed partial class BulletinObject : PaieObject, IBulletin
     {
+        public decimal CalculeCumul(ICumul cumul)
+        {
+            return CalculeCumulImplementation(cumul);
+        }
+
+        public void FlagMailSent()
+        {
+            FlagMailSentImplementation();
+        }
+
+        public IBulletinRubrique GetBulletinRubriqueTypeNormalByRubrique(Guid idRubrique)
+        {
+            return GetBulletinRubriqueTypeNormalByRubriqueImplementation(idRubrique);
+        }
+
+        public UbiList<IBulletinRubrique> GetBulletinRubriquesByRubrique(Guid idRubrique)
+        {
+            return GetBulletinRubriquesByRubriqueImplementation(idRubrique);
+        }
+
+        public bool IsAvailable()
+        {
+            return IsAvailableImplementation();
+        }
+
+        public bool IsMailSent()
+        {
+            return IsMailSentImplementation();
+        }
+
+
         public string AfficheEvenements(string codeNature, TypeCommentaireBulletinEnum modele)
         {
             return this.Helper.AfficheEvenements(codeNature, modele);

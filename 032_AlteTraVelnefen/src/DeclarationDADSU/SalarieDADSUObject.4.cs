@@ -21,6 +21,27 @@ namespace AlteTra.Velnefen.DeclarationDADSU
     /// </summary>
     public sealed partial class SalarieDADSUObject:PaieObject,ISalarieDADSU
     {
+        public void GenereChangementStatutConventionnel(UbiDate dateValidite)
+        {
+            GenereChangementStatutConventionnelImplementation(dateValidite);
+        }
+
+        public void GenereContratsTravailPourDSN(UbiDate dateDebut, UbiDate dateFin, UbiDate dernierJourTravaille)
+        {
+            GenereContratsTravailPourDSNImplementation(dateDebut, dateFin, dernierJourTravaille);
+        }
+
+        public void GenereDonneesPourDS(UbiDate dateDebut, UbiDate dateFin, bool enDSN)
+        {
+            GenereDonneesPourDSImplementation(dateDebut, dateFin, enDSN);
+        }
+
+        public void GenerePenibilitePourDS(UbiDate dateDebut, UbiDate dateFin, ISalarieDADSU salarieDADSU)
+        {
+            GenerePenibilitePourDSImplementation(dateDebut, dateFin, salarieDADSU);
+        }
+
+
         private void GenereContratsTravailPourDSNImplementation(UbiDate dateDebut,UbiDate dateFin,UbiDate dernierJourTravaille)
         {            
             // La liste des contratDSN à conserver
