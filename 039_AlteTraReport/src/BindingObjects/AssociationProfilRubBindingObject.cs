@@ -35,7 +35,7 @@ namespace AlteTra.Report.BindingObjects
 		/// </summary>
 		public UbiCollection CreateNewCollection()
 		{
-			return ((Model.Main.PaieModel)PaieWorld.Instance).PlanPaieModel.AssociationProfilRubModel.NewCollection();
+			return Model.Main.PaieModel.Instance.PlanPaieModel.AssociationProfilRubModel.NewCollection();
 		}
 		
 
