@@ -28,6 +28,46 @@ namespace AlteTra.Velnefen.Bulletins
     /// </summary>
     public sealed partial class BulletinObject : PaieObject, IBulletin
     {
+        public void DeleteAllBulletinCompteurs()
+        {
+            BulkDeleteRelatedInstances(this.Model.BulletinCompteursProperty);
+        }
+
+        public void DeleteAllBulletinCumulVariables()
+        {
+            BulkDeleteRelatedInstances(this.Model.BulletinCumulVariablesProperty);
+        }
+
+        public void DeleteAllBulletinCumuls()
+        {
+            BulkDeleteRelatedInstances(this.Model.BulletinCumulsProperty);
+        }
+
+        public void DeleteAllBulletinCumulsDADSUExternes()
+        {
+            BulkDeleteRelatedInstances(this.Model.BulletinCumulsDADSUExternesProperty);
+        }
+
+        public void DeleteAllBulletinCumulsDSIJExternes()
+        {
+            BulkDeleteRelatedInstances(this.Model.BulletinCumulsDSIJExternesProperty);
+        }
+
+        public void DeleteAllBulletinRubriques()
+        {
+            BulkDeleteRelatedInstances(this.Model.BulletinRubriquesProperty);
+        }
+
+        public void DeleteAllBulletinTranches()
+        {
+            BulkDeleteRelatedInstances(this.Model.BulletinTranchesProperty);
+        }
+
+        public void DeleteAllBulletinVariables()
+        {
+            BulkDeleteRelatedInstances(this.Model.BulletinVariablesProperty);
+        }
+
         public decimal CalculeCumul(ICumul cumul)
         {
             return CalculeCumulImplementation(cumul);

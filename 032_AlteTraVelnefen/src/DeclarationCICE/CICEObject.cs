@@ -18,6 +18,16 @@ namespace AlteTra.Velnefen.DeclarationCICE
 	[Serializable()]
 	public sealed partial class CICEObject : AlteTra.Velnefen.Main.PaieObject, ICICE
 	{
+		public void DeleteAllCICEEtablissements()
+		{
+			BulkDeleteRelatedInstances(this.Model.CICEEtablissementsProperty);
+		}
+
+		public void DeleteAllCICESalaries()
+		{
+			BulkDeleteRelatedInstances(this.Model.CICESalariesProperty);
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : CICEModel
 		{

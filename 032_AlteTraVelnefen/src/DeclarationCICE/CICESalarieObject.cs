@@ -14,6 +14,16 @@ namespace AlteTra.Velnefen.DeclarationCICE
 	[Serializable()]
 	public sealed partial class CICESalarieObject : AlteTra.Velnefen.Main.PaieObject, ICICESalarie
 	{
+		public void DeleteAllCICESalarieBulletins()
+		{
+			BulkDeleteRelatedInstances(this.Model.CICESalarieBulletinsProperty);
+		}
+
+		public void DeleteAllCICESalariePeriodes()
+		{
+			BulkDeleteRelatedInstances(this.Model.CICESalariePeriodesProperty);
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : CICESalarieModel
 		{

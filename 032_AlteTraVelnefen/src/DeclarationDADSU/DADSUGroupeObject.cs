@@ -13,6 +13,11 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class DADSUGroupeObject : AlteTra.Velnefen.Main.PaieObject, IDADSUGroupe
 	{
+		public void DeleteAllDADSURubriques()
+		{
+			BulkDeleteRelatedInstances(this.Model.DADSURubriquesProperty);
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : DADSUGroupeModel
 		{

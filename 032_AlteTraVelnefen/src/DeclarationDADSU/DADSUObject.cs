@@ -14,6 +14,16 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class DADSUObject : AlteTra.Velnefen.Main.PaieObject, IDADSU
 	{
+		public void DeleteAllDADSUGroupes()
+		{
+			BulkDeleteRelatedInstances(this.Model.DADSUGroupesProperty);
+		}
+
+		public void DeleteAllDADSURubriques()
+		{
+			BulkDeleteRelatedInstances(this.Model.DADSURubriquesProperty);
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : DADSUModel
 		{

@@ -12,6 +12,11 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RisqueObject : AlteTra.Velnefen.Main.PaieObject, IRisque
 	{
+		public void DeleteAllVersions()
+		{
+			BulkDeleteRelatedInstances(this.Model.VersionsProperty);
+		}
+
 		AlteTra.Model.PlanPaie.IVersion AlteTra.Model.PlanPaie.IEntiteVersions.VersionEnCours
 		{
 			get { return this.VersionEnCours; }

@@ -19,6 +19,11 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RubriqueObject : AlteTra.Velnefen.Main.PaieObject, IRubrique
 	{
+		public void DeleteAllVersions()
+		{
+			BulkDeleteRelatedInstances(this.Model.VersionsProperty);
+		}
+
 		public UbiList<IRubriqueReelleDto> ChercheRubriquesReellesLiees(TypeProfilEnum typeProfil, TousProfilsEnum typeListe)
 		{
 			return this.Helper.ChercheRubriquesReellesLiees(typeProfil, typeListe);
