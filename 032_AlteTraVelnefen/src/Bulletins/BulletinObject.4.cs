@@ -28,6 +28,43 @@ namespace AlteTra.Velnefen.Bulletins
     /// </summary>
     public sealed partial class BulletinObject : PaieObject, IBulletin
     {
+        public IBulletinCompteur GetFromBulletinCompteurs(Guid idCompteur)
+        {
+            UbiIndex index = World.BulletinsModel.BulletinCompteurModel.SecondaryKey;
+            return (IBulletinCompteur)index.GetFirstThat(MainManagerObject, InstanceId, idCompteur);
+        }
+
+        public IBulletinCumulVariable GetFromBulletinCumulVariables(Guid idCumulVariable)
+        {
+            UbiIndex index = World.BulletinsModel.BulletinCumulVariableModel.SecondaryKey;
+            return (IBulletinCumulVariable)index.GetFirstThat(MainManagerObject, InstanceId, idCumulVariable);
+        }
+
+        public AlteTra.Model.LienPaieExterne.IBulletinCumulDADSUExterne GetFromBulletinCumulsDADSUExternes(string code, string nature)
+        {
+            UbiIndex index = World.LienPaieExterneModel.BulletinCumulDADSUExterneModel.SecondaryKey;
+            return (AlteTra.Model.LienPaieExterne.IBulletinCumulDADSUExterne)index.GetFirstThat(MainManagerObject, InstanceId, code, nature);
+        }
+
+        public AlteTra.Model.LienPaieExterne.IBulletinCumulDSIJExterne GetFromBulletinCumulsDSIJExternes(string code)
+        {
+            UbiIndex index = World.LienPaieExterneModel.BulletinCumulDSIJExterneModel.SecondaryKey;
+            return (AlteTra.Model.LienPaieExterne.IBulletinCumulDSIJExterne)index.GetFirstThat(MainManagerObject, InstanceId, code);
+        }
+
+        public IBulletinTranche GetFromBulletinTranches(Guid idTranche)
+        {
+            UbiIndex index = World.BulletinsModel.BulletinTrancheModel.SecondaryKey;
+            return (IBulletinTranche)index.GetFirstThat(MainManagerObject, InstanceId, idTranche);
+        }
+
+        public IBulletinVariable GetFromBulletinVariables(Guid idVariable)
+        {
+            UbiIndex index = World.BulletinsModel.BulletinVariableModel.SecondaryKey;
+            return (IBulletinVariable)index.GetFirstThat(MainManagerObject, InstanceId, idVariable);
+        }
+
+
         public void DeleteAllBulletinCompteurs()
         {
             BulkDeleteRelatedInstances(this.Model.BulletinCompteursProperty);

@@ -14,6 +14,19 @@ namespace AlteTra.Velnefen.DeclarationCICE
 	[Serializable()]
 	public sealed partial class CICESalarieObject : AlteTra.Velnefen.Main.PaieObject, ICICESalarie
 	{
+		public ICICESalarieBulletin GetFromCICESalarieBulletins(UbiDate dateDebutBulletin, UbiDate dateFinBulletin, UbiDate dateValiditeBulletin, int? numeroBulletin, TypeValeurCICE typeValeur)
+		{
+			UbiIndex index = World.DeclarationCICEModel.CICESalarieBulletinModel.SecondaryKey;
+			return (ICICESalarieBulletin)index.GetFirstThat(MainManagerObject, InstanceId, dateDebutBulletin, dateFinBulletin, dateValiditeBulletin, numeroBulletin, typeValeur);
+		}
+
+		public ICICESalariePeriode GetFromCICESalariePeriodes(UbiDate dateDebut, UbiDate dateFin)
+		{
+			UbiIndex index = World.DeclarationCICEModel.CICESalariePeriodeModel.SecondaryKey;
+			return (ICICESalariePeriode)index.GetFirstThat(MainManagerObject, InstanceId, dateDebut, dateFin);
+		}
+
+
 		public void DeleteAllCICESalarieBulletins()
 		{
 			BulkDeleteRelatedInstances(this.Model.CICESalarieBulletinsProperty);

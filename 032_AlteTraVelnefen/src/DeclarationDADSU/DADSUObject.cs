@@ -14,6 +14,19 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class DADSUObject : AlteTra.Velnefen.Main.PaieObject, IDADSU
 	{
+		public IDADSUGroupe GetFromDADSUGroupes(string numero, string cle)
+		{
+			UbiIndex index = World.DeclarationDADSUModel.DADSUGroupeModel.SecondaryKey;
+			return (IDADSUGroupe)index.GetFirstThat(MainManagerObject, InstanceId, numero, cle);
+		}
+
+		public IDADSURubrique GetFromDADSURubriques(string position, Guid instanceId)
+		{
+			UbiIndex index = World.DeclarationDADSUModel.DADSURubriqueModel.SecondaryKey;
+			return (IDADSURubrique)index.GetFirstThat(MainManagerObject, InstanceId, position, instanceId);
+		}
+
+
 		public void DeleteAllDADSUGroupes()
 		{
 			BulkDeleteRelatedInstances(this.Model.DADSUGroupesProperty);

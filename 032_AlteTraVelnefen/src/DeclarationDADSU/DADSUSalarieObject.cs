@@ -14,6 +14,25 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class DADSUSalarieObject : AlteTra.Velnefen.Main.PaieObject, IDADSUSalarie
 	{
+		public IDADSUSalarieContratOrganisme GetFromDADSUSalarieContratsOrganismes(Guid idSalarieContratExterne, UbiDate dateDebut, UbiDate dateFin)
+		{
+			UbiIndex index = World.DeclarationDADSUModel.DADSUSalarieContratOrganismeModel.SecondaryKey;
+			return (IDADSUSalarieContratOrganisme)index.GetFirstThat(MainManagerObject, InstanceId, idSalarieContratExterne, dateDebut, dateFin);
+		}
+
+		public IDADSUSalariePeriodeActivite GetFromDADSUSalariePeriodesActivite(UbiDate dateDebut, UbiDate dateFin, string motifDebut, string motifFin)
+		{
+			UbiIndex index = World.DeclarationDADSUModel.DADSUSalariePeriodeActiviteModel.SecondaryKey;
+			return (IDADSUSalariePeriodeActivite)index.GetFirstThat(MainManagerObject, InstanceId, dateDebut, dateFin, motifDebut, motifFin);
+		}
+
+		public IDADSUSalariePeriodeInactivite GetFromDADSUSalariePeriodesInactivite(UbiDate dateFin, UbiDate dateDebut, string motif)
+		{
+			UbiIndex index = World.DeclarationDADSUModel.DADSUSalariePeriodeInactiviteModel.SecondaryKey;
+			return (IDADSUSalariePeriodeInactivite)index.GetFirstThat(MainManagerObject, InstanceId, dateFin, dateDebut, motif);
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : DADSUSalarieModel
 		{

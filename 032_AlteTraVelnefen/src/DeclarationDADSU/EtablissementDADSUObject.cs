@@ -15,6 +15,13 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class EtablissementDADSUObject : AlteTra.Velnefen.Main.PaieObject, IEtablissementDADSU
 	{
+		public IEtablissementDADSURubrique GetFromEtablissementDADSURubriques(string numero, Valdera.Kernel.DateTime.UbiDate dateFinValidite)
+		{
+			UbiIndex index = World.DeclarationDADSUModel.EtablissementDADSURubriqueModel.SecondaryKey;
+			return (IEtablissementDADSURubrique)index.GetFirstThat(MainManagerObject, InstanceId, numero, dateFinValidite);
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementDADSUModel
 		{

@@ -21,6 +21,49 @@ namespace AlteTra.Velnefen.DeclarationDADSU
     /// </summary>
     public sealed partial class SalarieDADSUObject:PaieObject,ISalarieDADSU
     {
+        public IDADSUSalarie GetFromDADSUSalaries(Guid idDADSU)
+        {
+            UbiIndex index = World.DeclarationDADSUModel.DADSUSalarieModel.SecondaryKey;
+            return (IDADSUSalarie)index.GetFirstThat(MainManagerObject, InstanceId, idDADSU);
+        }
+
+        public IDSNGroupeSalarie GetFromDSNGroupesSalaries(Guid idDSN)
+        {
+            UbiIndex index = World.DeclarationDSNModel.DSNGroupeSalarieModel.SecondaryKey;
+            return (IDSNGroupeSalarie)index.GetFirstThat(MainManagerObject, InstanceId, idDSN);
+        }
+
+        public ISalarieAbsenceDADSU GetFromSalarieAbsencesDADSU(UbiDate dateDebut, UbiDate dateFin)
+        {
+            UbiIndex index = World.DeclarationDADSUModel.SalarieAbsenceDADSUModel.SecondaryKey;
+            return (ISalarieAbsenceDADSU)index.GetFirstThat(MainManagerObject, InstanceId, dateDebut, dateFin);
+        }
+
+        public ISalarieChangementSituationDADSU GetFromSalarieChangementsSituationsDADSU(UbiDate dateChangement, string motif, string motifMSA)
+        {
+            UbiIndex index = World.DeclarationDADSUModel.SalarieChangementSituationDADSUModel.SecondaryKey;
+            return (ISalarieChangementSituationDADSU)index.GetFirstThat(MainManagerObject, InstanceId, dateChangement, motif, motifMSA);
+        }
+
+        public ISalarieContratTravailDSN GetFromSalarieContratsTravailDSN(Guid instanceId)
+        {
+            UbiIndex index = World.DeclarationDSNModel.SalarieContratTravailDSNModel.SecondaryKey;
+            return (ISalarieContratTravailDSN)index.GetFirstThat(MainManagerObject, InstanceId, instanceId);
+        }
+
+        public ISalarieDADSURubrique GetFromSalarieDADSURubriques(string numero, UbiDate dateFinValidite)
+        {
+            UbiIndex index = World.DeclarationDADSUModel.SalarieDADSURubriqueModel.SecondaryKey;
+            return (ISalarieDADSURubrique)index.GetFirstThat(MainManagerObject, InstanceId, numero, dateFinValidite);
+        }
+
+        public ISalarieEvenementDSN GetFromSalarieSignalementsDSN(Guid instanceId)
+        {
+            UbiIndex index = World.DeclarationDSNModel.SalarieEvenementDSNModel.SecondaryKey;
+            return (ISalarieEvenementDSN)index.GetFirstThat(MainManagerObject, InstanceId, instanceId);
+        }
+
+
         public void GenereChangementStatutConventionnel(UbiDate dateValidite)
         {
             GenereChangementStatutConventionnelImplementation(dateValidite);

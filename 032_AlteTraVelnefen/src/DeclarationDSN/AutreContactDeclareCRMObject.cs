@@ -18,6 +18,13 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class AutreContactDeclareCRMObject : AlteTra.Velnefen.Outils.PersonneObject, IAutreContactDeclareCRM
 	{
+		public IAssociationAutreContactDeclareCRMEtablissement GetFromAssociationAutreContactDeclareCRMEtablissement(Guid targetEtablissementInstanceId)
+		{
+			UbiIndex index = World.DeclarationDSNModel.AssociationAutreContactDeclareCRMEtablissementModel.SecondaryKey;
+			return (IAssociationAutreContactDeclareCRMEtablissement)index.GetFirstThat(MainManagerObject, InstanceId, targetEtablissementInstanceId);
+		}
+
+
 		public bool Active
 		{
 			get { return this.BooleanPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).ActiveProperty); }

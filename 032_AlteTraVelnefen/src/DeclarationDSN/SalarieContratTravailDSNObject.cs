@@ -18,6 +18,13 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class SalarieContratTravailDSNObject : AlteTra.Velnefen.Main.PaieObject, ISalarieContratTravailDSN
 	{
+		public ISalarieContratTravailDSNPenibilite GetFromSalarieContratTravailDSNPenibilite(UbiDate annee, string facteurPenibilite)
+		{
+			UbiIndex index = World.DeclarationDSNModel.SalarieContratTravailDSNPenibiliteModel.SecondaryKey;
+			return (ISalarieContratTravailDSNPenibilite)index.GetFirstThat(MainManagerObject, InstanceId, annee, facteurPenibilite);
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : SalarieContratTravailDSNModel
 		{

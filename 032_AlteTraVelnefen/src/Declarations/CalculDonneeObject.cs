@@ -18,6 +18,19 @@ namespace AlteTra.Velnefen.Declarations
 	[Serializable()]
 	public abstract partial class CalculDonneeObject : AlteTra.Velnefen.Main.PaieObject, ICalculDonnee
 	{
+		public IAssociationCalculDonneeRubrique GetFromAssociationsCalculDonneeRubrique(Guid idRubrique, string nature, string unite)
+		{
+			UbiIndex index = World.DeclarationsModel.AssociationCalculDonneeRubriqueModel.SecondaryKey;
+			return (IAssociationCalculDonneeRubrique)index.GetFirstThat(MainManagerObject, InstanceId, idRubrique, nature, unite);
+		}
+
+		public IAssociationCalculDonneeVariable GetFromAssociationsCalculDonneeVariable(Guid idVariable, string nature, string unite)
+		{
+			UbiIndex index = World.DeclarationsModel.AssociationCalculDonneeVariableModel.SecondaryKey;
+			return (IAssociationCalculDonneeVariable)index.GetFirstThat(MainManagerObject, InstanceId, idVariable, nature, unite);
+		}
+
+
 		public void SetListeElements(DeclarationsHelper.ListeElementsCalculDonnee liste, ref UbiErrorContainer errorContainer)
 		{
 			new CalculDonneeHelper(MainManager.DeclarationsManager, this).SetListeElementsImplementation(liste, ref errorContainer);

@@ -22,6 +22,25 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementObject : AlteTra.Velnefen.Main.PaieObject, IEtablissement
 	{
+		public IAssociationEtablissementOrganismeHistorique GetFromAssociationEtablissementOrganismeHistorique(Guid idEtablissement)
+		{
+			UbiIndex index = World.DossierModel.AssociationEtablissementOrganismeHistoriqueModel.SecondaryKey;
+			return (IAssociationEtablissementOrganismeHistorique)index.GetFirstThat(MainManagerObject, InstanceId, idEtablissement);
+		}
+
+		public IComplementOETH GetFromComplementsOETH(string typeAccord, string codeAccord, Guid instanceId)
+		{
+			UbiIndex index = World.DeclarationDSNModel.ComplementOETHModel.SecondaryKey;
+			return (IComplementOETH)index.GetFirstThat(MainManagerObject, InstanceId, typeAccord, codeAccord, instanceId);
+		}
+
+		public IEtablissementContratExterne GetFromEtablissementContratsExternes(Guid idCaisseExterne, string iDContrat)
+		{
+			UbiIndex index = World.LienPaieExterneModel.EtablissementContratExterneModel.SecondaryKey;
+			return (IEtablissementContratExterne)index.GetFirstThat(MainManagerObject, InstanceId, idCaisseExterne, iDContrat);
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementModel
 		{

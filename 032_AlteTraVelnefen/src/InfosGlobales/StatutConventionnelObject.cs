@@ -13,6 +13,13 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class StatutConventionnelObject : AlteTra.Velnefen.Main.PaieObject, IStatutConventionnel
 	{
+		public global::AlteTra.Model.InfosGlobales.IAssociationStatutRubrique GetFromAssociationsStatutRubrique(System.Guid idRubrique)
+		{
+			UbiIndex index = World.InfosGlobalesModel.AssociationStatutRubriqueModel.SecondaryKey;
+			return (global::AlteTra.Model.InfosGlobales.IAssociationStatutRubrique)index.GetFirstThat(MainManagerObject, InstanceId, idRubrique);
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : StatutConventionnelModel
 		{

@@ -13,6 +13,13 @@ namespace AlteTra.Velnefen.LienPaieExterne
 	[Serializable()]
 	public sealed partial class ContratExterneValeursObject : AlteTra.Velnefen.Main.PaieObject, IContratExterneValeurs
 	{
+		public global::AlteTra.Model.LienPaieExterne.IContratExterneValeursTrancheDSN GetFromContratExterneValeursTranchesDSN(string codeEnumere)
+		{
+			UbiIndex index = World.LienPaieExterneModel.ContratExterneValeursTrancheDSNModel.SecondaryKey;
+			return (global::AlteTra.Model.LienPaieExterne.IContratExterneValeursTrancheDSN)index.GetFirstThat(MainManagerObject, InstanceId, codeEnumere);
+		}
+
+
 		public AlteTra.Model.LienPaieExterne.IContratExterneEvenement ContratExterneEvenement
 		{
 			get { return (AlteTra.Model.LienPaieExterne.IContratExterneEvenement)this.GetPropertyValue(this.Model.ContratExterneEvenementProperty); }

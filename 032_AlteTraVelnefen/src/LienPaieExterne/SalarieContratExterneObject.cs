@@ -16,6 +16,13 @@ namespace AlteTra.Velnefen.LienPaieExterne
 	[Serializable()]
 	public sealed partial class SalarieContratExterneObject : AlteTra.Velnefen.LienPaieExterne.ContratExterneObject, ISalarieContratExterne
 	{
+		public AlteTra.Model.DeclarationDADSU.IDADSUSalarieContratOrganisme GetFromDADSUSalarieContratsOrganismes(System.Guid idSalarieContratExterne, UbiDate dateDebut, UbiDate dateFin)
+		{
+			UbiIndex index = World.DeclarationDADSUModel.DADSUSalarieContratOrganismeModel.SecondaryKey;
+			return (AlteTra.Model.DeclarationDADSU.IDADSUSalarieContratOrganisme)index.GetFirstThat(MainManagerObject, InstanceId, idSalarieContratExterne, dateDebut, dateFin);
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : SalarieContratExterneModel
 		{

@@ -13,6 +13,13 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class AssociationCumulVariableSousCumulVariableObject : AlteTra.Velnefen.Main.PaieObject, IAssociationCumulVariableSousCumulVariable
 	{
+		public IAssociationCumulVariableSousCumulVariableVersion GetFromVersions(System.Guid idMiseAJourPlanPaieDebut)
+		{
+			UbiIndex index = World.PlanPaieModel.AssociationCumulVariableSousCumulVariableVersionModel.SecondaryKey;
+			return (IAssociationCumulVariableSousCumulVariableVersion)index.GetFirstThat(MainManagerObject, InstanceId, idMiseAJourPlanPaieDebut);
+		}
+
+
 		AlteTra.Model.PlanPaie.IPeriodeVersion AlteTra.Model.PlanPaie.IEntitePeriodeVersions.VersionEnCours
 		{
 			get { return this.VersionEnCours; }

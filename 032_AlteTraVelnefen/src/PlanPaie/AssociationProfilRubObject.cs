@@ -13,6 +13,13 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class AssociationProfilRubObject : AlteTra.Velnefen.Main.PaieObject, IAssociationProfilRub
 	{
+		public IAssociationProfilRubVersion GetFromVersions(System.Nullable<System.Guid> idMiseAJourPlanPaieDebut, UbiDate dateDebut)
+		{
+			UbiIndex index = World.PlanPaieModel.AssociationProfilRubVersionModel.SecondaryKey;
+			return (IAssociationProfilRubVersion)index.GetFirstThat(MainManagerObject, InstanceId, idMiseAJourPlanPaieDebut, dateDebut);
+		}
+
+
 		AlteTra.Model.PlanPaie.IPeriodeVersion AlteTra.Model.PlanPaie.IEntitePeriodeVersions.VersionEnCours
 		{
 			get { return this.VersionEnCours; }

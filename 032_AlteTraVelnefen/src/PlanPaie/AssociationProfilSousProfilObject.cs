@@ -13,6 +13,13 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class AssociationProfilSousProfilObject : AlteTra.Velnefen.Main.PaieObject, IAssociationProfilSousProfil
 	{
+		public IAssociationProfilSousProfilVersion GetFromVersions(System.Nullable<System.Guid> idMiseAJourPlanPaieDebut, UbiDate dateDebut)
+		{
+			UbiIndex index = World.PlanPaieModel.AssociationProfilSousProfilVersionModel.SecondaryKey;
+			return (IAssociationProfilSousProfilVersion)index.GetFirstThat(MainManagerObject, InstanceId, idMiseAJourPlanPaieDebut, dateDebut);
+		}
+
+
 		AlteTra.Model.PlanPaie.IPeriodeVersion AlteTra.Model.PlanPaie.IEntitePeriodeVersions.VersionEnCours
 		{
 			get { return this.VersionEnCours; }

@@ -15,6 +15,13 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class GrilleObject : AlteTra.Velnefen.Main.PaieObject, IGrille
 	{
+		public IGrilleVersion GetFromVersions(Guid idMiseAJourPlanPaie)
+		{
+			UbiIndex index = World.PlanPaieModel.GrilleVersionModel.SecondaryKey;
+			return (IGrilleVersion)index.GetFirstThat(MainManagerObject, InstanceId, idMiseAJourPlanPaie);
+		}
+
+
 		public string Code
 		{
 			get { return this.StringPropertyValue(((GrilleModel)this.GetFactory()).CodeProperty); }

@@ -15,6 +15,13 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class GrilleTrancheObject : AlteTra.Velnefen.Main.PaieObject, IGrilleTranche
 	{
+		public IGrilleTrancheLigne GetFromGrilleTrancheLignes(int numero)
+		{
+			UbiIndex index = World.PlanPaieModel.GrilleTrancheLigneModel.SecondaryKey;
+			return (IGrilleTrancheLigne)index.GetFirstThat(MainManagerObject, InstanceId, numero);
+		}
+
+
 		public UbiList<IGrilleTrancheLigne> GrilleTrancheLignes
 		{
 			get { return (UbiList<IGrilleTrancheLigne>)this.CollectionPropertyValue(((GrilleTrancheModel)this.GetFactory()).GrilleTrancheLignesProperty); }

@@ -15,6 +15,19 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class GrilleVersionObject : AlteTra.Velnefen.Main.PaieObject, IGrilleVersion
 	{
+		public IGrilleResultat GetFromGrilleResultats(Guid? idGrilleTrancheLigneHorizontale, Guid? idGrilleTrancheLigneVerticale)
+		{
+			UbiIndex index = World.PlanPaieModel.GrilleResultatModel.SecondaryKey;
+			return (IGrilleResultat)index.GetFirstThat(MainManagerObject, InstanceId, idGrilleTrancheLigneHorizontale, idGrilleTrancheLigneVerticale);
+		}
+
+		public IGrilleTranche GetFromGrilleTranches(Guid instanceId)
+		{
+			UbiIndex index = World.PlanPaieModel.GrilleTrancheModel.SecondaryKey;
+			return (IGrilleTranche)index.GetFirstThat(MainManagerObject, InstanceId, instanceId);
+		}
+
+
 		public IGrille Grille
 		{
 			get { return (IGrille)this.GetPropertyValue(this.Model.GrilleProperty); }

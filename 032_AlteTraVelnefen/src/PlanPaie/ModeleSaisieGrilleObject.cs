@@ -13,6 +13,19 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class ModeleSaisieGrilleObject : AlteTra.Velnefen.Main.PaieObject, IModeleSaisieGrille
 	{
+		public IModeleSaisieGrilleLigne GetFromLignes(int ordreColonne, Guid instanceId)
+		{
+			UbiIndex index = World.PlanPaieModel.ModeleSaisieGrilleLigneModel.SecondaryKey;
+			return (IModeleSaisieGrilleLigne)index.GetFirstThat(MainManagerObject, InstanceId, ordreColonne, instanceId);
+		}
+
+		public IModeleSaisieGrilleSelection GetFromSelections(ModeleSaisieGrilleSelectionEnum typeCritere, Guid idCritere)
+		{
+			UbiIndex index = World.PlanPaieModel.ModeleSaisieGrilleSelectionModel.SecondaryKey;
+			return (IModeleSaisieGrilleSelection)index.GetFirstThat(MainManagerObject, InstanceId, typeCritere, idCritere);
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : ModeleSaisieGrilleModel
 		{

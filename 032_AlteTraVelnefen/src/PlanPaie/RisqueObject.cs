@@ -12,6 +12,13 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RisqueObject : AlteTra.Velnefen.Main.PaieObject, IRisque
 	{
+		public ISousRisqueVersion GetFromSousRisqueVersions(Guid idRisque)
+		{
+			UbiIndex index = World.PlanPaieModel.SousRisqueVersionModel.SecondaryKey;
+			return (ISousRisqueVersion)index.GetFirstThat(MainManagerObject, InstanceId, idRisque);
+		}
+
+
 		public void DeleteAllVersions()
 		{
 			BulkDeleteRelatedInstances(this.Model.VersionsProperty);

@@ -19,6 +19,13 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RubriqueObject : AlteTra.Velnefen.Main.PaieObject, IRubrique
 	{
+		public IAssociationCalculDonneeRubrique GetFromAssociationsCalculDonneeRubrique(string nature, string unite, Guid idCalculDonnee)
+		{
+			UbiIndex index = World.DeclarationsModel.AssociationCalculDonneeRubriqueModel.SecondaryKey;
+			return (IAssociationCalculDonneeRubrique)index.GetFirstThat(MainManagerObject, InstanceId, nature, unite, idCalculDonnee);
+		}
+
+
 		public void DeleteAllVersions()
 		{
 			BulkDeleteRelatedInstances(this.Model.VersionsProperty);

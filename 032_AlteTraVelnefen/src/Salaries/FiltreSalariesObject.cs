@@ -12,6 +12,13 @@ namespace AlteTra.Velnefen.Salaries
 	[Serializable()]
 	public sealed partial class FiltreSalariesObject : AlteTra.Velnefen.Main.PaieObject, IFiltreSalaries
 	{
+		public IFiltreSalariesSelection GetFromFiltreSalariesSelections(FiltreSalariesSelectionEnum typeCritere, Guid idCritere)
+		{
+			UbiIndex index = World.SalariesModel.FiltreSalariesSelectionModel.SecondaryKey;
+			return (IFiltreSalariesSelection)index.GetFirstThat(MainManagerObject, InstanceId, typeCritere, idCritere);
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : FiltreSalariesModel
 		{
