@@ -73,7 +73,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 Guid idDADSU = aed.GetIdDADSU();
                 // The lock is released at the end of each iteration, after the sheet object has
                 // been built, whether or not the lock was obtained.
-                using (Blocage blocage = Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.EditionsAEDControle, idDADSU, _mainManager))
+                using (Blocage blocage = Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.DADSU_Impression, idDADSU, _mainManager))
                 {
                     if (blocage.OK)
                     {

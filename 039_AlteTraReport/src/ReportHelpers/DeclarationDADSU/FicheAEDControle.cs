@@ -52,7 +52,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             // The flat list is loaded on first use and then reused for every lookup on this
             // instance, so data changed afterwards is not seen.
             if (_listeRubriquesAPlat == null)
-                _listeRubriquesAPlat = _dadsuPaieManager.GetListeRubriques_PourAffichage_APlat();
+                _listeRubriquesAPlat = _dadsuPaieManager.GetListeRubriques_PourAffichage_APlat(null, false);
 
             IDADSUSalariePeriodeActivite periodeActivite = null;
             if (rechercheDsDernierePeriodeActivite)

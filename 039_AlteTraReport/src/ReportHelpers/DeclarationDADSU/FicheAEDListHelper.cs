@@ -87,7 +87,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         {
             // The flat item list is loaded once and reused on later calls.
             if (_listeRubriquesAPlat == null)
-                _listeRubriquesAPlat = _dadsuPaieManager.GetListeRubriques_PourAffichage_APlat();
+                _listeRubriquesAPlat = _dadsuPaieManager.GetListeRubriques_PourAffichage_APlat(null, false);
             var dico = new Dictionary<string, List<RubriqueBase>>();
             foreach (var rubriqueNum in Numeros)
             {

@@ -121,7 +121,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                                 param.ListeCodeEtablissements.Contains(etablissement.Code))
                             {
                                 // -- Vérifier le blocage LEOPARD ---- >
-                                using (var blocage = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.GenerationDSN,
+                                using (var blocage = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.DSN_Generation,
                                         dsnMensuelle.IdEtablissement, paieMainManager))
                                 {
                                     // Declarations of an establishment locked for DSN generation

@@ -279,7 +279,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     // The lock is held only while this declaration is read and is released at the
                     // end of the using block. A declaration locked elsewhere is reported as not
                     // printed and skipped.
-                    using (var blocage = Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.EditionDsnComparaison, dsn.InstanceId, _paieMainManager))
+                    using (var blocage = Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.DSN_Impression, dsn.InstanceId, _paieMainManager))
                     {
                         if (!blocage.OK)
                         {

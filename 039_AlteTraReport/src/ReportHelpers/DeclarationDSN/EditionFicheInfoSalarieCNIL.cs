@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Valdera.Kernel.Core;
-using Valdera.Kernel.Collections;
 using Valdera.Kernel.DateTime;
 using Microsoft.Reporting.WinForms;
 using AlteTra.CalculsDADSU.Cahier;
@@ -93,7 +92,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     {
                         // Lancement du blocage sur la base
                         using (DeclarationsHelper.Blocage declarationBlocage = DeclarationsHelper.Blocage.NewBlocagePosteClient(
-                            TypeTraitementPourBlocageEnum.EditionFicheInfoSalarieCNIL,
+                            TypeTraitementPourBlocageEnum.DSN_Impression,
                             itemSelected, mainManager))
                         {
                             if (declarationBlocage.OK)
@@ -198,7 +197,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             {
                 // Only the first declaration group is read, and the first non-null date found
                 // wins.
-                UbiList<RubriqueDonnee> donnees = tabDeclarations[0].Groupe.DonneesEnfantsMessageEnCoursEvaluation;
+                ListeRubriquesDonnees donnees = tabDeclarations[0].Groupe.DonneesEnfantsMessageEnCoursEvaluation;
                 foreach (RubriqueDonnee donnee in donnees)
                 {
                     if (donnee.Numero == "S20.G00.05.005" && donnee.Valeur != null)
@@ -218,7 +217,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 // here keep the values left by a previously processed declaration.
                 _raisonSociale = tabEtablissements[0].Label;
 
-                UbiList<RubriqueDonnee> donneesEtablissement = tabEtablissements[0].Groupe.DonneesEnfantsMessageEnCoursEvaluation;
+                ListeRubriquesDonnees donneesEtablissement = tabEtablissements[0].Groupe.DonneesEnfantsMessageEnCoursEvaluation;
 
                 foreach (RubriqueDonnee donnee in donneesEtablissement)
                 {

@@ -127,7 +127,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     // skipped, as are natures other than DSN.
                     if (dsn != null && !DSNPaieHelper.EstDSNNeantOuAnnuleRemplaceDSNOrigineNeant(dsn, _paieMainManager) && dsn.Nature == NatureDSN.DSN)
                     {
-                        using (var blocage = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.EditionDSNPASFichier, item, mainManager))
+                        using (var blocage = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.DSN_Impression, item, mainManager))
                         {
                             // A declaration locked by another workstation is listed as not
                             // printed, and the others are still read.

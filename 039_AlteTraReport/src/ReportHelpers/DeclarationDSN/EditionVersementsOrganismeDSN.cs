@@ -289,7 +289,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         continue;
                     // Blocage de la DSN si pas dejà bloquée au niveau du point CL
                     using (DeclarationsHelper.Blocage blocage
-                      = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.EditionVersementOrganisme, dsn.InstanceId, _paieMainManager))
+                      = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.DSN_Impression, dsn.InstanceId, _paieMainManager))
                     {
                         if (blocage.OK)
                         {

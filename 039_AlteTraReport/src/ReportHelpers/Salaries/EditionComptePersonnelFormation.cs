@@ -47,7 +47,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
             foreach (ISalarie salarie in listSalaries)
             {
                 IListeSalariesValeurs p = PaieDtos.Salaries.Editions.NewListeSalariesValeurs(this, _mainManager);
-                salarie.InitialiseEditionComptePersonnelFormation(p, dateDebut, dateFin);
+                salarie.InitialiseEditionComptePersonnelFormation(p, (UbiDate)dateDebut, (UbiDate)dateFin);
                 ListeSalariesValeursBindingDto dto = new ListeSalariesValeursBindingDto(p);
 
                 dataSource.Add(dto);

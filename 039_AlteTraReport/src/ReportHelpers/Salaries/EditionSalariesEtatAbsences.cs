@@ -60,7 +60,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
             }
             Report.SetParameters(listReport);
 
-            _listSalariesEvenementsEdition = ListeSalariesEtEvenements(mainManager, dateDebut, dateFin);
+            _listSalariesEvenementsEdition = ListeSalariesEtEvenements(mainManager, (UbiDate)dateDebut, (UbiDate)dateFin);
 
             Report.DataSources.Add(new ReportDataSource(ListeRapports.EditionSalariesEtatAbsences_DS, _listSalariesEvenementsEdition));
         }
