@@ -28,6 +28,19 @@ namespace AlteTra.Velnefen.Bulletins
     /// </summary>
     public sealed partial class BulletinObject : PaieObject, IBulletin
     {
+        public IBulletinCumul GetFromBulletinCumuls(Guid idCumul)
+        {
+            UbiIndex index = World.BulletinsModel.BulletinCumulModel.SecondaryKey;
+            return (IBulletinCumul)index.GetFirstThat(MainManagerObject, InstanceId, idCumul);
+        }
+
+        public IBulletinRubrique GetFromBulletinRubriques(Guid idRubrique, UbiDate dateFinRattachement, Int16 indice)
+        {
+            UbiIndex index = World.BulletinsModel.BulletinRubriqueModel.SecondaryKey;
+            return (IBulletinRubrique)index.GetFirstThat(MainManagerObject, InstanceId, idRubrique, dateFinRattachement, indice);
+        }
+
+
         public IBulletinCompteur GetFromBulletinCompteurs(Guid idCompteur)
         {
             UbiIndex index = World.BulletinsModel.BulletinCompteurModel.SecondaryKey;

@@ -24,6 +24,13 @@ namespace AlteTra.Velnefen.Salaries
 	[Serializable()]
 	public sealed partial class SalariePosteObject : AlteTra.Velnefen.Main.PaieObject, ISalariePoste
 	{
+		public IBulletin GetFromBulletins(UbiDate dateFin, UbiDate dateDebut, UbiDate dS_DateValidite, int numero)
+		{
+			UbiIndex index = World.BulletinsModel.BulletinModel.SecondaryKey;
+			return (IBulletin)index.GetFirstThat(MainManagerObject, InstanceId, dateFin, dateDebut, dS_DateValidite, numero);
+		}
+
+
 		public decimal CompteurAcquisEnCours(IBulletin bulletin, String code, Int32 periode)
 		{
 			return this.Helper.CompteurAcquisEnCours(bulletin, code, periode);
