@@ -12,6 +12,23 @@ namespace AlteTra.Velnefen.Comptabilite
 	[Serializable()]
 	public sealed partial class EcritureObject : AlteTra.Velnefen.Main.PaieObject, IEcriture
 	{
+		public IAssociationEcritureCumul AddCumuls(AlteTra.Model.PlanPaie.ICumul cumul)
+		{
+			IAssociationEcritureCumul association = MainManager.ComptabiliteManager.CreateAssociationEcritureCumul();
+			association.IdEcriture = InstanceId;
+			association.IdCumul = cumul.InstanceId;
+			return association;
+		}
+
+		public IAssociationEcritureRub AddRubriques(AlteTra.Model.PlanPaie.IRubrique rubrique)
+		{
+			IAssociationEcritureRub association = MainManager.ComptabiliteManager.CreateAssociationEcritureRub();
+			association.IdEcriture = InstanceId;
+			association.IdRubrique = rubrique.InstanceId;
+			return association;
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : EcritureModel
 		{

@@ -14,6 +14,31 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class DADSUObject : AlteTra.Velnefen.Main.PaieObject, IDADSU
 	{
+		public IDADSUEtablissement AddEtablissementsDADSU(IEtablissementDADSU etablissementDADSU)
+		{
+			IDADSUEtablissement association = MainManager.DeclarationDADSUManager.CreateDADSUEtablissement();
+			association.IdDADSU = InstanceId;
+			association.IdEtablissementDADSU = etablissementDADSU.InstanceId;
+			return association;
+		}
+
+		public IDADSUHonoraireDeclare AddHonoraireDADSUs(IHonoraireDADSU honoraireDADSU)
+		{
+			IDADSUHonoraireDeclare association = MainManager.DeclarationDADSUManager.CreateDADSUHonoraireDeclare();
+			association.IdDADSU = InstanceId;
+			association.IdHonoraireDADSU = honoraireDADSU.InstanceId;
+			return association;
+		}
+
+		public IDADSUSalarie AddSalariesDADSU(ISalarieDADSU salarieDADSU)
+		{
+			IDADSUSalarie association = MainManager.DeclarationDADSUManager.CreateDADSUSalarie();
+			association.IdDADSU = InstanceId;
+			association.IdSalarieDADSU = salarieDADSU.InstanceId;
+			return association;
+		}
+
+
 		public IDADSUGroupe GetFromDADSUGroupes(string numero, string cle)
 		{
 			UbiIndex index = World.DeclarationDADSUModel.DADSUGroupeModel.SecondaryKey;

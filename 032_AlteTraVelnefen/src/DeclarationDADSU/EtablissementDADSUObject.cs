@@ -15,6 +15,15 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class EtablissementDADSUObject : AlteTra.Velnefen.Main.PaieObject, IEtablissementDADSU
 	{
+		public IDADSUEtablissement AddDADSUs(IDADSU dADSU)
+		{
+			IDADSUEtablissement association = MainManager.DeclarationDADSUManager.CreateDADSUEtablissement();
+			association.IdEtablissementDADSU = InstanceId;
+			association.IdDADSU = dADSU.InstanceId;
+			return association;
+		}
+
+
 		public IEtablissementDADSURubrique GetFromEtablissementDADSURubriques(string numero, Valdera.Kernel.DateTime.UbiDate dateFinValidite)
 		{
 			UbiIndex index = World.DeclarationDADSUModel.EtablissementDADSURubriqueModel.SecondaryKey;

@@ -13,6 +13,15 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class HonoraireDADSUObject : AlteTra.Velnefen.DeclarationDADSU.HonoraireValeurDADSUObject, IHonoraireDADSU
 	{
+		public IDADSUHonoraireDeclare AddDADSUs(IDADSU dADSU)
+		{
+			IDADSUHonoraireDeclare association = MainManager.DeclarationDADSUManager.CreateDADSUHonoraireDeclare();
+			association.IdHonoraireDADSU = InstanceId;
+			association.IdDADSU = dADSU.InstanceId;
+			return association;
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : HonoraireDADSUModel
 		{

@@ -21,6 +21,15 @@ namespace AlteTra.Velnefen.DeclarationDADSU
     /// </summary>
     public sealed partial class SalarieDADSUObject:PaieObject,ISalarieDADSU
     {
+        public IDADSUSalarie AddDADSUs(IDADSU dADSU)
+        {
+            IDADSUSalarie association = MainManager.DeclarationDADSUManager.CreateDADSUSalarie();
+            association.IdSalarieDADSU = InstanceId;
+            association.IdDADSU = dADSU.InstanceId;
+            return association;
+        }
+
+
         public IDADSUSalarie GetFromDADSUSalaries(Guid idDADSU)
         {
             UbiIndex index = World.DeclarationDADSUModel.DADSUSalarieModel.SecondaryKey;

@@ -23,6 +23,15 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public abstract partial class DSNGroupeDeclarationObject : AlteTra.Velnefen.DeclarationDSN.DSNGroupeAncetreObject, IDSNGroupeDeclaration
 	{
+		public IAssociationDSNGroupeDeclarationDSNGroupeSalarie AddDSNGroupesSalaries(IDSNGroupeSalarie dSNGroupeSalarie)
+		{
+			IAssociationDSNGroupeDeclarationDSNGroupeSalarie association = MainManager.DeclarationDSNManager.CreateAssociationDSNGroupeDeclarationDSNGroupeSalarie();
+			association.IdDSNGroupeDeclaration = InstanceId;
+			association.IdDSNGroupeSalarie = dSNGroupeSalarie.InstanceId;
+			return association;
+		}
+
+
 		[Serializable()]
 		public new class Factory : DSNGroupeDeclarationModel
 		{

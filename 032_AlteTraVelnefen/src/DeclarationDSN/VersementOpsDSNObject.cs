@@ -18,6 +18,15 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class VersementOpsDSNObject : AlteTra.Velnefen.Main.PaieObject, IVersementOpsDSN
 	{
+		public IAssociationVersementOpsDSNToDSNAncetre AddDSNAncetrePayeurs(IDSNAncetre dSNAncetre)
+		{
+			IAssociationVersementOpsDSNToDSNAncetre association = MainManager.DeclarationDSNManager.CreateAssociationVersementOpsDSNToDSNAncetre();
+			association.IdVersementOpsDSN = InstanceId;
+			association.IdDSNAncetre = dSNAncetre.InstanceId;
+			return association;
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : VersementOpsDSNModel
 		{

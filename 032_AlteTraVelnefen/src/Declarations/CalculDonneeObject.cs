@@ -18,6 +18,31 @@ namespace AlteTra.Velnefen.Declarations
 	[Serializable()]
 	public abstract partial class CalculDonneeObject : AlteTra.Velnefen.Main.PaieObject, ICalculDonnee
 	{
+		public IAssociationCalculDonneeCumul AddCumulsAdditionnes(ICumul cumul)
+		{
+			IAssociationCalculDonneeCumul association = MainManager.DeclarationsManager.CreateAssociationCalculDonneeCumul();
+			association.IdCalculDonnee = InstanceId;
+			association.IdCumul = cumul.InstanceId;
+			return association;
+		}
+
+		public IAssociationCalculDonneeRubrique AddRubriques(IRubrique rubrique)
+		{
+			IAssociationCalculDonneeRubrique association = MainManager.DeclarationsManager.CreateAssociationCalculDonneeRubrique();
+			association.IdCalculDonnee = InstanceId;
+			association.IdRubrique = rubrique.InstanceId;
+			return association;
+		}
+
+		public IAssociationCalculDonneeVariable AddVariables(IVariable variable)
+		{
+			IAssociationCalculDonneeVariable association = MainManager.DeclarationsManager.CreateAssociationCalculDonneeVariable();
+			association.IdCalculDonnee = InstanceId;
+			association.IdVariable = variable.InstanceId;
+			return association;
+		}
+
+
 		public IAssociationCalculDonneeRubrique GetFromAssociationsCalculDonneeRubrique(Guid idRubrique, string nature, string unite)
 		{
 			UbiIndex index = World.DeclarationsModel.AssociationCalculDonneeRubriqueModel.SecondaryKey;

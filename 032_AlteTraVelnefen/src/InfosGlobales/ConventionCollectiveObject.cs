@@ -13,6 +13,15 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class ConventionCollectiveObject : AlteTra.Velnefen.Main.PaieObject, IConventionCollective
 	{
+		public IAssociationConventionStatut AddStatutsConventionnels(IStatutConventionnel statutConventionnel)
+		{
+			IAssociationConventionStatut association = MainManager.InfosGlobalesManager.CreateAssociationConventionStatut();
+			association.IdConventionCollective = InstanceId;
+			association.IdStatutConventionnel = statutConventionnel.InstanceId;
+			return association;
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : ConventionCollectiveModel
 		{

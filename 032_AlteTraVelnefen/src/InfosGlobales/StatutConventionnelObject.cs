@@ -13,6 +13,15 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class StatutConventionnelObject : AlteTra.Velnefen.Main.PaieObject, IStatutConventionnel
 	{
+		public AlteTra.Model.InfosGlobales.IAssociationStatutRubrique AddRubriques(AlteTra.Model.PlanPaie.IRubrique rubrique)
+		{
+			AlteTra.Model.InfosGlobales.IAssociationStatutRubrique association = MainManager.InfosGlobalesManager.CreateAssociationStatutRubrique();
+			association.IdStatutConventionnel = InstanceId;
+			association.IdRubrique = rubrique.InstanceId;
+			return association;
+		}
+
+
 		public global::AlteTra.Model.InfosGlobales.IAssociationStatutRubrique GetFromAssociationsStatutRubrique(System.Guid idRubrique)
 		{
 			UbiIndex index = World.InfosGlobalesModel.AssociationStatutRubriqueModel.SecondaryKey;

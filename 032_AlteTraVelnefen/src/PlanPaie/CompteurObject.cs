@@ -16,6 +16,23 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class CompteurObject : AlteTra.Velnefen.Main.PaieObject, ICompteur
 	{
+		public IAssociationGroupeCompteur AddGroupes(IGroupeVariable groupeVariable)
+		{
+			IAssociationGroupeCompteur association = MainManager.PlanPaieManager.CreateAssociationGroupeCompteur();
+			association.IdCompteur = InstanceId;
+			association.IdGroupeVariable = groupeVariable.InstanceId;
+			return association;
+		}
+
+		public IElementProfilCompteur AddProfilsModificateurs(IProfil profil)
+		{
+			IElementProfilCompteur association = MainManager.PlanPaieManager.CreateElementProfilCompteur();
+			association.IdCompteur = InstanceId;
+			association.IdProfil = profil.InstanceId;
+			return association;
+		}
+
+
 		public UbiList<ICompteurReelDto> ChercheCompteursReelsLies(TypeProfilEnum typeProfil, TousProfilsEnum typeListe)
 		{
 			return this.Helper.ChercheCompteursReelsLies(typeProfil, typeListe);

@@ -19,6 +19,63 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RubriqueObject : AlteTra.Velnefen.Main.PaieObject, IRubrique
 	{
+		public IAssociationCalculDonneeRubriqueRegularisation AddCalculDonneeRegularisation(ICalculDonneeRegularisation calculDonneeRegularisation)
+		{
+			IAssociationCalculDonneeRubriqueRegularisation association = MainManager.DeclarationsManager.CreateAssociationCalculDonneeRubriqueRegularisation();
+			association.IdRubrique = InstanceId;
+			association.IdCalculDonneeRegularisation = calculDonneeRegularisation.InstanceId;
+			return association;
+		}
+
+		public IAssociationCalculDonneeRubrique AddCalculsDonnees(ICalculDonnee calculDonnee)
+		{
+			IAssociationCalculDonneeRubrique association = MainManager.DeclarationsManager.CreateAssociationCalculDonneeRubrique();
+			association.IdRubrique = InstanceId;
+			association.IdCalculDonnee = calculDonnee.InstanceId;
+			return association;
+		}
+
+		public IAssociationCumulRub AddCumuls(ICumul cumul)
+		{
+			IAssociationCumulRub association = MainManager.PlanPaieManager.CreateAssociationCumulRub();
+			association.IdRubrique = InstanceId;
+			association.IdCumul = cumul.InstanceId;
+			return association;
+		}
+
+		public IAssociationEcritureRub AddEcritures(IEcriture ecriture)
+		{
+			IAssociationEcritureRub association = MainManager.ComptabiliteManager.CreateAssociationEcritureRub();
+			association.IdRubrique = InstanceId;
+			association.IdEcriture = ecriture.InstanceId;
+			return association;
+		}
+
+		public IAssociationGroupeRubrique AddGroupes(IGroupeVariable groupeVariable)
+		{
+			IAssociationGroupeRubrique association = MainManager.PlanPaieManager.CreateAssociationGroupeRubrique();
+			association.IdRubrique = InstanceId;
+			association.IdGroupeVariable = groupeVariable.InstanceId;
+			return association;
+		}
+
+		public IAssociationProfilRub AddProfils(IProfil profil)
+		{
+			IAssociationProfilRub association = MainManager.PlanPaieManager.CreateAssociationProfilRub();
+			association.IdRubrique = InstanceId;
+			association.IdProfil = profil.InstanceId;
+			return association;
+		}
+
+		public IElementProfilRub AddProfilsModificateurs(IProfil profil)
+		{
+			IElementProfilRub association = MainManager.PlanPaieManager.CreateElementProfilRub();
+			association.IdRubrique = InstanceId;
+			association.IdProfil = profil.InstanceId;
+			return association;
+		}
+
+
 		public IAssociationCalculDonneeRubrique GetFromAssociationsCalculDonneeRubrique(string nature, string unite, Guid idCalculDonnee)
 		{
 			UbiIndex index = World.DeclarationsModel.AssociationCalculDonneeRubriqueModel.SecondaryKey;

@@ -14,6 +14,15 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class ThemeVariableObject : AlteTra.Velnefen.Main.PaieObject, IThemeVariable
 	{
+		public IAssociationThemeGroupe AddGroupes(IGroupeVariable groupeVariable)
+		{
+			IAssociationThemeGroupe association = MainManager.PlanPaieManager.CreateAssociationThemeGroupe();
+			association.IdThemeVariable = InstanceId;
+			association.IdGroupeVariable = groupeVariable.InstanceId;
+			return association;
+		}
+
+
 		[Serializable()]
 		public new sealed partial class Factory : ThemeVariableModel
 		{

@@ -24,6 +24,15 @@ namespace AlteTra.Velnefen.Salaries
 	[Serializable()]
 	public sealed partial class SalariePosteObject : AlteTra.Velnefen.Main.PaieObject, ISalariePoste
 	{
+		public IAssociationSalariePosteSectionAnalytique AddSectionAnalytiques(ISectionAnalytique sectionAnalytique)
+		{
+			IAssociationSalariePosteSectionAnalytique association = MainManager.ComptabiliteManager.CreateAssociationSalariePosteSectionAnalytique();
+			association.IdSalariePoste = InstanceId;
+			association.IdSectionAnalytique = sectionAnalytique.InstanceId;
+			return association;
+		}
+
+
 		public IBulletin GetFromBulletins(UbiDate dateFin, UbiDate dateDebut, UbiDate dS_DateValidite, int numero)
 		{
 			UbiIndex index = World.BulletinsModel.BulletinModel.SecondaryKey;
