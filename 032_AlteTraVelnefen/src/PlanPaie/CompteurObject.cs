@@ -16,6 +16,11 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class CompteurObject : AlteTra.Velnefen.Main.PaieObject, ICompteur
 	{
+		public bool? ForceSansDecalagePlanPaie
+		{
+			get { return PaieHelperObject.ForceSansDecalagePaie(this, MainManager); }
+		}
+
 		public IAssociationGroupeCompteur AddGroupes(IGroupeVariable groupeVariable)
 		{
 			IAssociationGroupeCompteur association = MainManager.PlanPaieManager.CreateAssociationGroupeCompteur();

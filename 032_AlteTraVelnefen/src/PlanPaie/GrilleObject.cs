@@ -15,6 +15,11 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class GrilleObject : AlteTra.Velnefen.Main.PaieObject, IGrille
 	{
+		public bool? ForceSansDecalagePlanPaie
+		{
+			get { return PaieHelperObject.ForceSansDecalagePaie(this, MainManager); }
+		}
+
 		public IGrilleVersion GetFromVersions(Guid idMiseAJourPlanPaie)
 		{
 			UbiIndex index = World.PlanPaieModel.GrilleVersionModel.SecondaryKey;

@@ -12,6 +12,11 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RisqueObject : AlteTra.Velnefen.Main.PaieObject, IRisque
 	{
+		public bool? ForceSansDecalagePlanPaie
+		{
+			get { return PaieHelperObject.ForceSansDecalagePaie(this, MainManager); }
+		}
+
 		public ISousRisqueVersion GetFromSousRisqueVersions(Guid idRisque)
 		{
 			UbiIndex index = World.PlanPaieModel.SousRisqueVersionModel.SecondaryKey;

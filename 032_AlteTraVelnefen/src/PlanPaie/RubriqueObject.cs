@@ -19,6 +19,11 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RubriqueObject : AlteTra.Velnefen.Main.PaieObject, IRubrique
 	{
+		public bool? ForceSansDecalagePlanPaie
+		{
+			get { return PaieHelperObject.ForceSansDecalagePaie(this, MainManager); }
+		}
+
 		public IAssociationCalculDonneeRubriqueRegularisation AddCalculDonneeRegularisation(ICalculDonneeRegularisation calculDonneeRegularisation)
 		{
 			IAssociationCalculDonneeRubriqueRegularisation association = MainManager.DeclarationsManager.CreateAssociationCalculDonneeRubriqueRegularisation();
