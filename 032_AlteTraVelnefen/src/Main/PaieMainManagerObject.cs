@@ -51,6 +51,10 @@ namespace AlteTra.Velnefen.Main
                                                 _declarationsManager;
         private AlteTra.Velnefen.DeclarationDSN.DeclarationDSNManagerObject
                                                 _declarationDSNManager;
+        private AlteTra.Velnefen.DeclarationDSIJ.DeclarationDSIJManagerObject
+                                                _declarationDSIJManager;
+        private AlteTra.Velnefen.ImportPaie.ImportPaieManagerObject
+                                                _importPaieManager;
         private AlteTra.Velnefen.DeclarationCICE.DeclarationCICEManagerObject
                                                 _declarationCICEManager;
         private AlteTra.Velnefen.DeclarationMSA.DeclarationMSAManagerObject
@@ -100,6 +104,8 @@ namespace AlteTra.Velnefen.Main
             _declarationDUCSManager = (AlteTra.Velnefen.DeclarationDUCS.DeclarationDUCSManagerObject)World.DeclarationDUCSModel.NewInstance(this);
             _declarationsManager = (AlteTra.Velnefen.Declarations.DeclarationsManagerObject)World.DeclarationsModel.NewInstance(this);
             _declarationDSNManager = (AlteTra.Velnefen.DeclarationDSN.DeclarationDSNManagerObject)World.DeclarationDSNModel.NewInstance(this);
+            _declarationDSIJManager = (AlteTra.Velnefen.DeclarationDSIJ.DeclarationDSIJManagerObject)World.DeclarationDSIJModel.NewInstance(this);
+            _importPaieManager = (AlteTra.Velnefen.ImportPaie.ImportPaieManagerObject)World.ImportPaieModel.NewInstance(this);
             _declarationCICEManager = (AlteTra.Velnefen.DeclarationCICE.DeclarationCICEManagerObject)World.DeclarationCICEModel.NewInstance(this);
             _declarationMSAManager = (AlteTra.Velnefen.DeclarationMSA.DeclarationMSAManagerObject)World.DeclarationMSAModel.NewInstance(this);
             _processusPlanPaieManager = (AlteTra.Velnefen.ProcessusPlanPaie.ProcessusPlanPaieManagerObject)World.ProcessusPlanPaieModel.NewInstance(this);
@@ -284,6 +290,16 @@ namespace AlteTra.Velnefen.Main
             get {return _declarationDSNManager; }
         }
 
+        public Model.DeclarationDSIJ.IDeclarationDSIJManager DeclarationDSIJManager
+        {
+            get {return _declarationDSIJManager; }
+        }
+
+        public Model.ImportPaie.IImportPaieManager ImportPaieManager
+        {
+            get {return _importPaieManager; }
+        }
+
         public Velnefen.DeclarationDSN.DeclarationDSNManagerObject DeclarationDSNManagerObject
         {
             get {return _declarationDSNManager; }
@@ -352,6 +368,8 @@ namespace AlteTra.Velnefen.Main
             _declarationDUCSManager.ReleaseMemory();
             _declarationsManager.ReleaseMemory();
             _declarationDSNManager.ReleaseMemory();
+            _declarationDSIJManager.ReleaseMemory();
+            _importPaieManager.ReleaseMemory();
             _declarationCICEManager.ReleaseMemory();
             _declarationMSAManager.ReleaseMemory();
             _processusPlanPaieManager.ReleaseMemory();

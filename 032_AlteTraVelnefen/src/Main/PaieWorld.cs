@@ -69,6 +69,8 @@ namespace AlteTra.Velnefen.Main {
 		private readonly LienPaieExterneManagerObject.Factory _lienPaieExterneModel;
 		private readonly DeclarationDADSUManagerObject.Factory _declarationDADSUModel;
 		private readonly DeclarationDSNManagerObject.Factory _declarationDSNModel;
+		private readonly DeclarationDSIJ.DeclarationDSIJManagerObject.Factory _declarationDSIJModel;
+		private readonly ImportPaie.ImportPaieManagerObject.Factory _importPaieModel;
 		private readonly Salaries.Editions.EditionsManagerObject.Factory _salariesEditionsModel;
 		private readonly PlanPaie.Editions.EditionsManagerObject.Factory _planPaieEditionsModel;
 		private readonly PlanPaieManagerObject.Factory _planPaieModel;
@@ -122,6 +124,8 @@ namespace AlteTra.Velnefen.Main {
 			_lienPaieExterneModel = new LienPaieExterneManagerObject.Factory(this);
 			_declarationDADSUModel = new DeclarationDADSUManagerObject.Factory(this);
 			_declarationDSNModel = new DeclarationDSNManagerObject.Factory(this);
+			_declarationDSIJModel = new DeclarationDSIJ.DeclarationDSIJManagerObject.Factory(this);
+			_importPaieModel = new ImportPaie.ImportPaieManagerObject.Factory(this);
 			_salariesEditionsModel = new Salaries.Editions.EditionsManagerObject.Factory(this);
 			_planPaieEditionsModel = new PlanPaie.Editions.EditionsManagerObject.Factory(this);
 			_planPaieModel = new PlanPaieManagerObject.Factory(this);
@@ -434,6 +438,14 @@ namespace AlteTra.Velnefen.Main {
 			}
 		}
 		
+		public override AlteTra.Model.DeclarationDSIJ.DeclarationDSIJManagerModel DeclarationDSIJModel { 
+			get { return _declarationDSIJModel; }
+		}
+
+		public override AlteTra.Model.ImportPaie.ImportPaieManagerModel ImportPaieModel { 
+			get { return _importPaieModel; }
+		}
+
 		public override AlteTra.Model.DeclarationDSN.DeclarationDSNManagerModel DeclarationDSNModel { 
 			
 			get {
