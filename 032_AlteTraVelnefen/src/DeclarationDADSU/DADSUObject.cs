@@ -14,6 +14,22 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class DADSUObject : AlteTra.Velnefen.Main.PaieObject, IDADSU
 	{
+		public UbiList<IEtablissementDADSU> EtablissementsDADSU
+		{
+			get { return (UbiList<IEtablissementDADSU>)GetIndirectCollection(Model.DADSUEtablissementsProperty); }
+		}
+
+		public UbiList<IHonoraireDADSU> HonoraireDADSUs
+		{
+			get { return (UbiList<IHonoraireDADSU>)GetIndirectCollection(Model.DADSUHonorairesDeclaresProperty); }
+		}
+
+		public UbiList<ISalarieDADSU> SalariesDADSU
+		{
+			get { return (UbiList<ISalarieDADSU>)GetIndirectCollection(Model.DADSUSalariesProperty); }
+		}
+
+
 		public IDADSUEtablissement AddEtablissementsDADSU(IEtablissementDADSU etablissementDADSU)
 		{
 			IDADSUEtablissement association = MainManager.DeclarationDADSUManager.CreateDADSUEtablissement();

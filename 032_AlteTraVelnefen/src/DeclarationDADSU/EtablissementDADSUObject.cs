@@ -15,6 +15,12 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class EtablissementDADSUObject : AlteTra.Velnefen.Main.PaieObject, IEtablissementDADSU
 	{
+		public UbiList<IDADSU> DADSUs
+		{
+			get { return (UbiList<IDADSU>)GetIndirectCollection(Model.DADSUEtablissementsProperty); }
+		}
+
+
 		public IDADSUEtablissement AddDADSUs(IDADSU dADSU)
 		{
 			IDADSUEtablissement association = MainManager.DeclarationDADSUManager.CreateDADSUEtablissement();

@@ -13,6 +13,12 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class HonoraireDADSUObject : AlteTra.Velnefen.DeclarationDADSU.HonoraireValeurDADSUObject, IHonoraireDADSU
 	{
+		public UbiList<IDADSU> DADSUs
+		{
+			get { return (UbiList<IDADSU>)GetIndirectCollection(Model.DADSUHonorairesDeclaresProperty); }
+		}
+
+
 		public IDADSUHonoraireDeclare AddDADSUs(IDADSU dADSU)
 		{
 			IDADSUHonoraireDeclare association = MainManager.DeclarationDADSUManager.CreateDADSUHonoraireDeclare();

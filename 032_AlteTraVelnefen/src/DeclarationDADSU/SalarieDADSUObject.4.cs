@@ -21,6 +21,12 @@ namespace AlteTra.Velnefen.DeclarationDADSU
     /// </summary>
     public sealed partial class SalarieDADSUObject:PaieObject,ISalarieDADSU
     {
+        public Valdera.Kernel.Collections.UbiList<IDADSU> DADSUs
+        {
+            get { return (Valdera.Kernel.Collections.UbiList<IDADSU>)GetIndirectCollection(Model.DADSUSalariesProperty); }
+        }
+
+
         public IDADSUSalarie AddDADSUs(IDADSU dADSU)
         {
             IDADSUSalarie association = MainManager.DeclarationDADSUManager.CreateDADSUSalarie();

@@ -23,6 +23,12 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public abstract partial class DSNGroupeDeclarationObject : AlteTra.Velnefen.DeclarationDSN.DSNGroupeAncetreObject, IDSNGroupeDeclaration
 	{
+		public UbiList<IDSNGroupeSalarie> DSNGroupesSalaries
+		{
+			get { return (UbiList<IDSNGroupeSalarie>)GetIndirectCollection(Model.AssociationsDSNGroupeDeclarationDSNGroupeSalarieProperty); }
+		}
+
+
 		public IAssociationDSNGroupeDeclarationDSNGroupeSalarie AddDSNGroupesSalaries(IDSNGroupeSalarie dSNGroupeSalarie)
 		{
 			IAssociationDSNGroupeDeclarationDSNGroupeSalarie association = MainManager.DeclarationDSNManager.CreateAssociationDSNGroupeDeclarationDSNGroupeSalarie();

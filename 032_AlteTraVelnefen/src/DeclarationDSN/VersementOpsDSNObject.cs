@@ -18,6 +18,12 @@ namespace AlteTra.Velnefen.DeclarationDSN
 	[Serializable()]
 	public sealed partial class VersementOpsDSNObject : AlteTra.Velnefen.Main.PaieObject, IVersementOpsDSN
 	{
+		public UbiList<IDSNAncetre> DSNAncetrePayeurs
+		{
+			get { return (UbiList<IDSNAncetre>)GetIndirectCollection(Model.AssociationsVersementOpsDSNProperty); }
+		}
+
+
 		public IAssociationVersementOpsDSNToDSNAncetre AddDSNAncetrePayeurs(IDSNAncetre dSNAncetre)
 		{
 			IAssociationVersementOpsDSNToDSNAncetre association = MainManager.DeclarationDSNManager.CreateAssociationVersementOpsDSNToDSNAncetre();

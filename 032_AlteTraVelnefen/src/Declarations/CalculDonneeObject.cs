@@ -18,6 +18,17 @@ namespace AlteTra.Velnefen.Declarations
 	[Serializable()]
 	public abstract partial class CalculDonneeObject : AlteTra.Velnefen.Main.PaieObject, ICalculDonnee
 	{
+		public UbiList<IRubrique> Rubriques
+		{
+			get { return (UbiList<IRubrique>)GetIndirectCollection(Model.AssociationsCalculDonneeRubriqueProperty); }
+		}
+
+		public UbiList<IVariable> Variables
+		{
+			get { return (UbiList<IVariable>)GetIndirectCollection(Model.AssociationsCalculDonneeVariableProperty); }
+		}
+
+
 		public IAssociationCalculDonneeCumul AddCumulsAdditionnes(ICumul cumul)
 		{
 			IAssociationCalculDonneeCumul association = MainManager.DeclarationsManager.CreateAssociationCalculDonneeCumul();

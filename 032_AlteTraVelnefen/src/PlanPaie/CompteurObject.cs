@@ -16,6 +16,17 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class CompteurObject : AlteTra.Velnefen.Main.PaieObject, ICompteur
 	{
+		public UbiList<IGroupeVariable> Groupes
+		{
+			get { return (UbiList<IGroupeVariable>)GetIndirectCollection(Model.AssociationsGroupeCompteurProperty); }
+		}
+
+		public UbiList<IProfil> ProfilsModificateurs
+		{
+			get { return (UbiList<IProfil>)GetIndirectCollection(Model.ElementsProfilCompteurProperty); }
+		}
+
+
 		public bool? ForceSansDecalagePlanPaie
 		{
 			get { return PaieHelperObject.ForceSansDecalagePaie(this, MainManager); }

@@ -19,6 +19,22 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class RubriqueObject : AlteTra.Velnefen.Main.PaieObject, IRubrique
 	{
+		public UbiList<ICalculDonneeRegularisation> CalculDonneeRegularisation
+		{
+			get { return (UbiList<ICalculDonneeRegularisation>)GetIndirectCollection(Model.LinksProperty); }
+		}
+
+		public UbiList<ICalculDonnee> CalculsDonnees
+		{
+			get { return (UbiList<ICalculDonnee>)GetIndirectCollection(Model.AssociationsCalculDonneeRubriqueProperty); }
+		}
+
+		public UbiList<IGroupeVariable> Groupes
+		{
+			get { return (UbiList<IGroupeVariable>)GetIndirectCollection(Model.AssociationsGroupeRubriqueProperty); }
+		}
+
+
 		public bool? ForceSansDecalagePlanPaie
 		{
 			get { return PaieHelperObject.ForceSansDecalagePaie(this, MainManager); }

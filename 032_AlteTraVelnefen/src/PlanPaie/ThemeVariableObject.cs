@@ -14,6 +14,12 @@ namespace AlteTra.Velnefen.PlanPaie
 	[Serializable()]
 	public sealed partial class ThemeVariableObject : AlteTra.Velnefen.Main.PaieObject, IThemeVariable
 	{
+		public UbiList<IGroupeVariable> Groupes
+		{
+			get { return (UbiList<IGroupeVariable>)GetIndirectCollection(Model.AssociationsThemeGroupeProperty); }
+		}
+
+
 		public IAssociationThemeGroupe AddGroupes(IGroupeVariable groupeVariable)
 		{
 			IAssociationThemeGroupe association = MainManager.PlanPaieManager.CreateAssociationThemeGroupe();

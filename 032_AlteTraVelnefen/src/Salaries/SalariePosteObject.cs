@@ -24,6 +24,12 @@ namespace AlteTra.Velnefen.Salaries
 	[Serializable()]
 	public sealed partial class SalariePosteObject : AlteTra.Velnefen.Main.PaieObject, ISalariePoste
 	{
+		public UbiList<ISectionAnalytique> SectionAnalytiques
+		{
+			get { return (UbiList<ISectionAnalytique>)GetIndirectCollection(Model.AssociationSalariePosteSectionAnalytiquesProperty); }
+		}
+
+
 		public IAssociationSalariePosteSectionAnalytique AddSectionAnalytiques(ISectionAnalytique sectionAnalytique)
 		{
 			IAssociationSalariePosteSectionAnalytique association = MainManager.ComptabiliteManager.CreateAssociationSalariePosteSectionAnalytique();
