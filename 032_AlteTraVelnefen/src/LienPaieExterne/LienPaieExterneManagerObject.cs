@@ -15,6 +15,27 @@ namespace AlteTra.Velnefen.LienPaieExterne
 	[Serializable]
 	public sealed partial class LienPaieExterneManagerObject : PaieManagerObject, ILienPaieExterneManager
 	{
+		public IContratExterneBanque GetContratExterneBanque(System.Guid instanceId)
+		{
+			return (IContratExterneBanque)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.ContratExterneBanqueModel), instanceId);
+		}
+
+		public IContratExterneValeursTrancheDSN GetContratExterneValeursTrancheDSN(System.Guid instanceId)
+		{
+			return (IContratExterneValeursTrancheDSN)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.ContratExterneValeursTrancheDSNModel), instanceId);
+		}
+
+		public IEtablissementDonneeExterne GetEtablissementDonneeExterne(System.Guid instanceId)
+		{
+			return (IEtablissementDonneeExterne)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.EtablissementDonneeExterneModel), instanceId);
+		}
+
+		public ISalarieDonneeExterne GetSalarieDonneeExterne(System.Guid instanceId)
+		{
+			return (ISalarieDonneeExterne)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.SalarieDonneeExterneModel), instanceId);
+		}
+
+
 		[Serializable]
 		public new sealed class Factory : LienPaieExterneManagerModel
 		{

@@ -15,6 +15,22 @@ namespace AlteTra.Velnefen.Outils
 	[Serializable]
 	public sealed partial class OutilsManagerObject : PaieManagerObject, IOutilsManager
 	{
+		public ILogTracking GetLogTracking(System.Guid instanceId)
+		{
+			return (ILogTracking)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.LogTrackingModel), instanceId);
+		}
+
+		public INotification GetNotification(System.Guid instanceId)
+		{
+			return (INotification)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.NotificationModel), instanceId);
+		}
+
+		public ITiersContact GetTiersContact(System.Guid instanceId)
+		{
+			return (ITiersContact)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.TiersContactModel), instanceId);
+		}
+
+
 		[Serializable]
 		public new sealed class Factory : OutilsManagerModel
 		{

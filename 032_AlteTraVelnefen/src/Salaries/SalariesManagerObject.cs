@@ -19,6 +19,12 @@ namespace AlteTra.Velnefen.Salaries
 	[Serializable]
 	public sealed partial class SalariesManagerObject : PaieManagerObject, ISalariesManager
 	{
+		public IAssociationSalariePosteOrganisme GetAssociationSalariePosteOrganisme(System.Guid instanceId)
+		{
+			return (IAssociationSalariePosteOrganisme)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.AssociationSalariePosteOrganismeModel), instanceId);
+		}
+
+
 		[Serializable]
 		public new sealed class Factory : SalariesManagerModel
 		{
