@@ -6,6 +6,7 @@ using AlteTra.CalculsDADSU;
 using AlteTra.GenerationCOPLAT;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Dossier.Editions;
+using AlteTra.Velnefen.Dossier.Editions;
 using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model;
 using Valdera.Kernel.Core;
