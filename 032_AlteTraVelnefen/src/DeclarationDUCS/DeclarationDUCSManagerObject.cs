@@ -2,6 +2,7 @@ using AlteTra.Velnefen.Main;
 using AlteTra.Model.DeclarationDUCS;
 using static AlteTra.Model.DeclarationDUCS.DUCSHelper;
 using AlteTra.Model.DeclarationDUCS.Editions;
+using AlteTra.Velnefen.DeclarationDUCS.Editions;
 using AlteTra.Model.Dossier;
 using System;
 using System.Collections.Generic;
