@@ -62,6 +62,15 @@ namespace AlteTra.Velnefen.Salaries
 		private SalariesManagerObject(SalariesManagerModel model, UbiMainManager mainManager)
 			: base(model, mainManager)
 		{
+			// The editions manager works on the same main manager, as the payroll plan's does.
+			_editionsManager = (Salaries.Editions.EditionsManagerObject)PaieWorld.Instance.SalariesEditionsModel.NewInstance(mainManager);
+		}
+
+		private Salaries.Editions.EditionsManagerObject _editionsManager;
+
+		public AlteTra.Model.Salaries.Editions.IEditionsManager EditionsManager
+		{
+			get { return this._editionsManager; }
 		}
 
 		private new SalariesManagerModel Model
