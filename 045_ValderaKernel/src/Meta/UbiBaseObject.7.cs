@@ -1005,6 +1005,10 @@ namespace Valdera.Kernel.Meta
 			Proxy = 2,
 			Memory = 3,
 			Azure = 4,
+			// Names the business objects compare their layer with, by meaning: the layer that runs the work on the data
+			Server = Velnefen, server = Velnefen, RealVelnefen = Velnefen, Implementation = Velnefen, Unique = Velnefen, Object = Velnefen, File = Velnefen, Local = Velnefen, First = Velnefen, Layer1 = Velnefen, DataObject = Velnefen, Velnefen_BOS = Velnefen, Kernel = Velnefen, BusinessObject = Velnefen, Bll = Velnefen, Business = Velnefen, ModuleImplementation = Velnefen, LayerVelnefen = Velnefen, SystemOnDatabase = Velnefen, Persistent = Velnefen, PAYROLL = Velnefen, Prod = Velnefen, ClientServer = Velnefen,
+			// and the client side that forwards it through the relay
+			Client = Proxy, client = Proxy, proxy = Proxy, Relay = Proxy, ProxyToRelay = Proxy, Browser = Proxy, Layer2 = Proxy, Db = Proxy, O_Layer0 = Proxy,
 		}
 
 		[Serializable]

@@ -174,6 +174,8 @@ namespace Valdera.Kernel.Remoting
 			/// Cancel async job
 			/// </summary>
 			CancelAsyncJob = 27,
+			// Names the applications' remote agents give their own operations
+			ReadWrite = ApplicationSpecific, Get = ApplicationSpecific, Other = ApplicationSpecific, Execute = ApplicationSpecific, Velnefen = ApplicationSpecific, Rule = ApplicationSpecific, IsSafe = ApplicationSpecific, Invoke = ApplicationSpecific, RemoteMethod = ApplicationSpecific, ExecuteMethod = ApplicationSpecific, Query = ApplicationSpecific, EntityObjectAccess = ApplicationSpecific, Unspecified = ApplicationSpecific, ReadOnly = ApplicationSpecific, ExecutionService = ApplicationSpecific, Call = ApplicationSpecific, Read = ApplicationSpecific,
 		}
 		#endregion
 
