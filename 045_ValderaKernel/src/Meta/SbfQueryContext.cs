@@ -515,7 +515,7 @@ namespace Valdera.Kernel.Meta
             return this;
         }
 
-        public SbfQueryContext SetValuesForIndex(object[] valuesForIndex)
+        public SbfQueryContext SetValuesForIndex(params object[] valuesForIndex)
         {
             CheckReadOnly();
 

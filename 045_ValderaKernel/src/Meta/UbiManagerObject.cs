@@ -319,7 +319,7 @@ namespace Valdera.Kernel.Meta {
 			return index.GetFirstThat((UbiBaseObject)this.MainManager, values) != null;
 		}
 
-		protected UbiCollection GetInstancesFromIndex(UbiIndex nonUniqueIndex, Object[] indexValues) {
+		protected UbiCollection GetInstancesFromIndex(UbiIndex nonUniqueIndex, params Object[] indexValues) {
 			using (SbfContext sbfCtx = SbfContext.FromMainManager(this.MainManager))
 				return GetInstancesFromIndex(sbfCtx.QueryContext.SetRootInstance((UbiBaseObject)this.MainManager).SetIndexToQuery(nonUniqueIndex).SetValuesForIndex(indexValues));
 		}
@@ -345,6 +345,17 @@ namespace Valdera.Kernel.Meta {
 			UbiCore.Assert(queryContext.IndexToQuery != null);
 			return queryContext.IndexToQuery.EvalCollection(queryContext.SetRootInstance((UbiBaseObject)this.MainManager).SetValuesForIndex(UbiArray.Empty).Context);
 		}
+
+		// Typed forms of the getters above: the collection is the property's typed list, the instance the entity's interface.
+		protected T CreateInstance<T>(UbiBaseObject.Factory factory) { return (T)(object)CreateInstance(factory); }
+		protected UbiList<T> GetAllInstances<T>(UbiProperty collectionProperty) { return (UbiList<T>)GetAllInstances(collectionProperty); }
+		protected UbiList<T> GetAllInstances<T>(SbfQueryContext queryContext, UbiProperty collectionProperty) { return (UbiList<T>)GetAllInstances(queryContext, collectionProperty); }
+		protected UbiList<T> GetAllInstances<T>(UbiProperty collectionProperty, string suchThat, string distinctOn, string sortedBy) { return (UbiList<T>)GetAllInstances(collectionProperty, suchThat, distinctOn, sortedBy); }
+		protected UbiList<T> GetAllInstances<T>(SbfQueryContext queryContext, UbiProperty collectionProperty, string suchThat, string distinctOn, string sortedBy) { return (UbiList<T>)GetAllInstances(queryContext, collectionProperty, suchThat, distinctOn, sortedBy); }
+		protected T GetInstanceFromPK<T>(UbiBaseObject.Factory factory, params Object[] pkValues) { return (T)(object)GetInstanceFromPK(factory, pkValues); }
+		protected T GetInstanceFromIndex<T>(UbiIndex uniqueIndex, params Object[] indexValues) { return (T)(object)GetInstanceFromIndex(uniqueIndex, indexValues); }
+		protected UbiList<T> GetInstancesFromIndex<T>(UbiIndex nonUniqueIndex, params Object[] indexValues) { return (UbiList<T>)GetInstancesFromIndex(nonUniqueIndex, indexValues); }
+		protected UbiList<T> GetInstancesFromIndex<T>(SbfQueryContext queryContext) { return (UbiList<T>)GetInstancesFromIndex(queryContext); }
 		//
 		// Getters for domain & properties
 		//////////////////////////////////////////////////////////////////////////
