@@ -109,7 +109,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             {
                 // This rule only applies up to and including version V01V02. Later versions skip
                 // it entirely.
-                if (rubrique.Dadsu.Version > VersionDADSU_Cahier.V01V02) return true;
+                if (rubrique.Dadsu.Version > VersionDADSU_Cahier.V08R10) return true;
                 if (valeur != "999")
                 {
                     // Other message types always pass. A period of activity that cannot be found
@@ -150,7 +150,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             {
                 // The bound here is strict: V01V02 itself skips this rule. CCH13 above still
                 // checks at V01V02, so the two rules do not cover the same versions.
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01V02) return true;
+                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V08R10) return true;
                 // For population code "11", only the value "200" is accepted.
                 if (valeur != "200")
                 {

@@ -185,7 +185,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                         message,
                         SxxBase.InitRubriquesFiltrees(rubrique),
                         action);
-                    if (rubrique.Dadsu.Version > VersionDADSU_Cahier.V01V02)
+                    if (rubrique.Dadsu.Version > VersionDADSU_Cahier.V08R10)
                     {
                         if (taux != null && taux != (decimal)(999.99))
                         {
@@ -265,7 +265,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                         message,
                         SxxBase.InitRubriquesFiltrees(rubrique),
                         action);
-                    if (rubrique.Dadsu.Version > VersionDADSU_Cahier.V01V02)
+                    if (rubrique.Dadsu.Version > VersionDADSU_Cahier.V08R10)
                     {
                         if (taux != null && taux != (decimal)(999.99))
                         {
@@ -313,7 +313,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 // The allowed codes change with the version. From V04V01st on, "745BE" and "745BD"
                 // need contract label "30" or nature "03", "04" or "05". Before that, "745BA",
                 // "745BB" and "745BD" need nature "03".
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V04V01st)
+                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X07)
                 {
                     if (valeur == "745BE" || valeur == "745BD")
                     {
@@ -374,7 +374,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             {
                 // For work-accident scheme "147", the only accepted value is "401ZE" after V01V02,
                 // and "401ZA" or "401ZB" up to V01V02. Any other scheme is not checked.
-                if (rubrique.Dadsu.Version > VersionDADSU_Cahier.V01V02)
+                if (rubrique.Dadsu.Version > VersionDADSU_Cahier.V08R10)
                 {
                     if (valeur != "401ZE")
                     {
@@ -425,9 +425,9 @@ namespace AlteTra.CalculsDADSU.Cahier
             {
                 // Versions before V01V02 skip this rule. The set of codes checked switches at
                 // V04V01st, in the same way as in CCH12.
-                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V01V02) return true;
+                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V08R10) return true;
                 bool bControler = valeur == "745BA" || valeur == "745BB" || valeur == "745BD";
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V04V01st)
+                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X07)
                 {
                     bControler = valeur == "745BE" || valeur == "745BD";
                 }

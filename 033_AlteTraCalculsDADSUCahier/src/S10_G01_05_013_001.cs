@@ -44,7 +44,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             {
                 // From version S13N12 onward, the all-zero check is switched off and always
                 // passes.
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier._S13N12)
+                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X12)
                     return true;
 
                 return base.Validation(valeur, ref rubriqueErreur, rubrique, message, action, pourEclatement);

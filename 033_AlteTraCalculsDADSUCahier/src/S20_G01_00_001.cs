@@ -52,7 +52,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 MessageDADSU_Cahier message, Action action, bool pourEclatement)
             {
                 // From S13N12 onward, the all-zero check always passes.
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier._S13N12)
+                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X12)
                     return true;
 
                 return base.Validation(valeur, ref rubriqueErreur, rubrique, message, action, pourEclatement);
@@ -70,7 +70,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
                 MessageDADSU_Cahier message, Action action, bool pourEclatement)
             {
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier._S13N12)
+                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X12)
                 {
                     // An empty value passes here and is left to other controls.
                     if (string.IsNullOrEmpty(valeur))

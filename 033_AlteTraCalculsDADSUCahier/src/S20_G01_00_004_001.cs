@@ -48,7 +48,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique,
                 MessageDADSU_Cahier message, Action action, bool pourEclatement)
             {
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier._S13N12)
+                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X12)
                 {
                     if (valeur == "01")
                     {

@@ -101,7 +101,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                             {
                                 // Event-driven IP allows only 51 from S14N14 onward, and 51 or 59
                                 // before.
-                                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier._S14N14)
+                                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X14)
                                 {
                                     if (valeur != "51")
                                     {

@@ -162,7 +162,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                                                Action action, bool pourEclatement)
             {
                 // From V02X01 on, this ten-year check no longer applies.
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V02X01)
+                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V02R01)
                     return true;
                 if (rubrique.Dadsu.TypeDeclaration == TypeDeclarationDADSU_Cahier.Complementaire)
                 {

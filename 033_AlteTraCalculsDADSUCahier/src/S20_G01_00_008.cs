@@ -91,7 +91,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                                                Action action, bool pourEclatement)
             {
                 // From V02X01 on, the all-zero string check is skipped entirely.
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V02X01)
+                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V02R01)
                     return true;
                 return base.Validation(valeur, ref rubriqueErreur, rubrique, message, action, pourEclatement);
             }

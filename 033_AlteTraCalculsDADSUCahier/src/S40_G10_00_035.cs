@@ -36,7 +36,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         /// </summary>
         protected override bool EstObligatoireConditionnel( RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action, bool pourEclatement )
         {
-            return ( rubrique.Dadsu.Version >= DADSUBase.DADSUVersion.V2 ) && ( message == MessageDADSU_Cahier.AttestationEmployeur );
+            return ( rubrique.Dadsu.Version >= DADSUVersion.V2 ) && ( message == MessageDADSU_Cahier.AttestationEmployeur );
         }
 
         #endregion

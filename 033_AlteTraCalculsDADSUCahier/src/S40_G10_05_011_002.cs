@@ -191,7 +191,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 // Before V2 the set is "06" and "07"; from V2 onward "08" joins them.
                 bool cas06_07;
                 // "08" est apparu en V2
-                if ( rubrique.Dadsu.Version < DADSUBase.DADSUVersion.V2 )
+                if ( rubrique.Dadsu.Version < DADSUVersion.V2 )
                     cas06_07 = ( valeur == "06" || valeur == "07" );
                 else
                     cas06_07 = ( valeur == "06" || valeur == "07" || valeur == "08" );
@@ -258,7 +258,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             protected override bool Validation( string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement )
             {
                 // Before V2 this check always passes.
-                if ( ( rubrique.Dadsu.Version < DADSUBase.DADSUVersion.V2 ) )
+                if ( ( rubrique.Dadsu.Version < DADSUVersion.V2 ) )
                     return true;
 
                 // From V2 onward, "38" is accepted only in employer attestation messages.
@@ -311,7 +311,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 
             protected override bool Validation( string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement )
             {
-                if ( ( rubrique.Dadsu.Version < DADSUBase.DADSUVersion.V2 ) )
+                if ( ( rubrique.Dadsu.Version < DADSUVersion.V2 ) )
                     return true;
 
                 // From V2 onward, C643 or L643 is required exactly when the PCS-ESE code is

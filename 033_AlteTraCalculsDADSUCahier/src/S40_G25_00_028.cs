@@ -44,7 +44,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 Nullable<decimal> tauxAt = DADSUDecimalHelper.StringToNullableDecimal(valeur);
                 // The sentinel depends on the version: 999.99 from V03X00 onwards and 99.99 before
                 // it. A rate of 99.99 in a V03X00 file is therefore treated as an ordinary rate.
-                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V03X00)
+                if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X06)
                 {
                     if (tauxAt.HasValue)
                     {

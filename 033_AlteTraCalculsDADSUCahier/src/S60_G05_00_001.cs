@@ -56,7 +56,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                         {
                             // From V04_01 onward, isolated-sum and provident-maintenance periods
                             // carry no scheme membership relevant to the reason and are skipped.
-                            if (!(rubrique.Dadsu.Version >= VersionDADSU_Cahier.V04_01 && fSalariePeriodeActivite.EstSommeIsolee()) && !(rubrique.Dadsu.Version >= VersionDADSU_Cahier.V04_01 && fSalariePeriodeActivite.EstMaintienPrevoyance()))
+                            if (!(rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X07 && fSalariePeriodeActivite.EstSommeIsolee()) && !(rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X07 && fSalariePeriodeActivite.EstMaintienPrevoyance()))
                             {
                                 if (fSalariePeriodeActivite.EstAgircArrco(message, InitRubriquesFiltrees(rubrique), action))
                                 {
@@ -175,7 +175,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 // Before V04_01 the groups are searched under the S30 employee ancestor; from
                 // V04_01 they are searched per activity period, skipping isolated-sum and
                 // provident-maintenance periods.
-                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V04_01)
+                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V01X07)
                 {
                     rubriqueGroupeS30 = (L.RubriqueGroupe)rubrique.FindAncetre("S30.G01.00");
                     existeGroupeS42 = rubriqueGroupeS30.ExistsGroupeDescendant("S42.G05.05", message, InitRubriquesFiltrees(rubrique), action);
@@ -276,7 +276,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             }
             // Versions after V01X06 and before V04_01 add 108, 110 and 118 and drop 101; from
             // V04_01 onward 210, 523 and 524 are also accepted.
-            if (version < VersionDADSU_Cahier.V04_01)
+            if (version < VersionDADSU_Cahier.V01X07)
             {
                 return ((motif == "100") || (motif == "102") || (motif == "105") || (motif == "107") || (motif == "108") || (motif == "109") || (motif == "110") || (motif == "111") || (motif == "113") || (motif == "115") || (motif == "118") ||
                         (motif == "201") || (motif == "202") || (motif == "203") || (motif == "204") || (motif == "205") || (motif == "206") || (motif == "207") || (motif == "209") ||

@@ -131,7 +131,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                     bool pourEclatement)
             {
                 // The one-day rule for reason 118 applies only to versions after V02_01.
-                if (rubrique.Dadsu.Version <= VersionDADSU_Cahier.V02_01)
+                if (rubrique.Dadsu.Version <= VersionDADSU_Cahier.V02R01)
                 {
                     return true;
                 }

@@ -34,7 +34,7 @@ namespace AlteTra.CalculsDADSU.Cahier
             FSalariePeriodeInactivite fSalariePeriodeInactivite = rubrique.Dadsu.FindSalariePeriodeInactivite(rubrique);
             if (fSalariePeriodeInactivite != null)
             {
-                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V04_01)
+                if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V01X07)
                 {
                     return fSalariePeriodeInactivite.EstAnterieurPremiereActivite(null);
                 }
@@ -98,7 +98,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 // 02.
                 if (!string.IsNullOrEmpty(valeur))
                 {
-                    if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V04_01)
+                    if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V01X07)
                     {
                         L.RubriqueGroupe rubriqueGroupe = (L.RubriqueGroupe)rubrique.FindAncetre("S30.G01.00");
                         if (rubriqueGroupe != null && rubriqueGroupe.ExistsGroupeDescendantContenantValeurs("S43.G05.05", "S43.G05.05.001.001", new string[] { "01", "02" }, message, InitRubriquesFiltrees(rubrique), action))

@@ -35,8 +35,8 @@ namespace AlteTra.CalculsDADSU.Cahier
                 {
                     // From V04_01, isolated-sum and provident-maintenance periods cannot make the
                     // group required. Any one remaining period under a listed scheme is enough.
-                    if (!(rubrique.Dadsu.Version >= VersionDADSU_Cahier.V04_01 && fSalariePeriodeActivite.EstSommeIsolee()) &&
-                        !(rubrique.Dadsu.Version >= VersionDADSU_Cahier.V04_01 && fSalariePeriodeActivite.EstMaintienPrevoyance()) &&
+                    if (!(rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X07 && fSalariePeriodeActivite.EstSommeIsolee()) &&
+                        !(rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X07 && fSalariePeriodeActivite.EstMaintienPrevoyance()) &&
                         (fSalariePeriodeActivite.EstAgircArrco(message, rubriquesFiltrees, action) ||
                         fSalariePeriodeActivite.EstCIBTP(message, rubriquesFiltrees, action) ||
                         fSalariePeriodeActivite.EstCNBF(message, rubriquesFiltrees, action) ||

@@ -43,7 +43,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			protected override Boolean Validation(String valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxAction action, Boolean pourEclatement)
 			{
 				// Files of version V1 or earlier are never checked by this rule.
-				if (rubrique.Dadsu.Version <= VersionDADSU_Cahier.V1)
+				if (rubrique.Dadsu.Version <= VersionDADSU_Cahier.V01R04)
 					return true;
 
 				// A value that does not parse as an integer passes; only a parsed non-zero value

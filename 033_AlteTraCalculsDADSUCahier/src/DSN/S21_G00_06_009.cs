@@ -4,6 +4,7 @@ using System.Xml;
 
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Outils;
 
 namespace AlteTra.CalculsDADSU.Cahier.DSN

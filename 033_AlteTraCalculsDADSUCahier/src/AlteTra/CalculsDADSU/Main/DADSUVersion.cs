@@ -43,7 +43,11 @@ namespace AlteTra.CalculsDADSU.Main
         public const string CurrentVersionAsString = "1.17.0000";
 
         public const string CurrentCommentaire = "Dll d'éclatement DADSU V01X17.";
-        public const VersionDADSU_Cahier dV04 = VersionDADSU_Cahier.Version4, dV05 = VersionDADSU_Cahier.Version5;
+        /// <summary>
+        /// Versions 2 à 5 de la DADS-U citées par les règles : la version 2 commence à V02R01 (V08R10 en est la
+        /// révision V02R07), la version 3 à V01X06, puis une par cahier.
+        /// </summary>
+        public const VersionDADSU_Cahier V2 = VersionDADSU_Cahier.V02R01, V3_0 = VersionDADSU_Cahier.V01X06, dV04 = VersionDADSU_Cahier.V01X07, dV05 = VersionDADSU_Cahier.V01X08;
                 
         public readonly static System.Version CurrentVersion = new System.Version(CurrentVersionAsString);
 

@@ -10,6 +10,8 @@ namespace AlteTra.CalculsDADSU.Main
 			public static readonly Version CurrentVersion = new Version(CurrentVersionAsString);
 			public const string CurrentCommentaire = "Dll d'éclatement DSN PHASE1V1.";
 			public const string CurrentVersionForAssemblyInfo = "1.01.0000.*";
+			/// <summary>Sixième norme DSN (la première, Norme01, est PHASE1V1).</summary>
+			public const VersionDSN_Cahier Norme06 = VersionDSN_Cahier.P20V01;
 
 			/// <summary>
 			/// These dates are public static fields, not constants, so SetDateFinCT changes the
