@@ -78,4 +78,17 @@ public class ControlesDsnTests
         Assert.Equal(1, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
         Assert.Equal("SirenInvalide", donnee.CodeErreur);
     }
+
+    [Fact]
+    public void UneDsnPasrauAvantLaNormeP20EcritLaNorme201710()
+    {
+        var dsn = new DsnLue("") { EstPASRAU = true, VersionDSN = VersionDSN_Cahier.P19V01 };
+        var envoi = new S10_G00_00(null, Rubrique("S10.G00.00", "G"));
+        var norme = new S10_G00_00_006(envoi, Rubrique("S10.G00.00.006", "D"));
+        var donnee = new Saisie(new RubriqueGroupe(dsn, null, envoi, null, null), norme, "");
+
+        Assert.Equal("201710", norme.ValeurCalculee(donnee));
+        dsn.VersionDSN = VersionDSN_Cahier.P25V01;
+        Assert.Equal("P25V01", norme.ValeurCalculee(donnee));
+    }
 }
