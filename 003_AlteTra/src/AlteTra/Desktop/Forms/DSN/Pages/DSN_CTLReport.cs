@@ -1092,6 +1092,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // Actualiser côté bouton sous le graphique
             if (actualiser)
             {
+                // Adds the refresh action and its callback only on request. The constructor later
+                // forces the action flag on anyway.
                 _gridCTLReport.Actions |= PaieGrille.PaieAction.Actualiser;
                 _gridCTLReport.DataReload = _actualiser;
             }
