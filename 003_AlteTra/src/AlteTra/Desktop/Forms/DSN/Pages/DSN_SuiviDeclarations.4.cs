@@ -60,7 +60,6 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 	{
 		#region Accesseurs PASRAU Grandeur dsn
 
-		public bool DsnPASRAU { get; set; }
 		#endregion
 
 
