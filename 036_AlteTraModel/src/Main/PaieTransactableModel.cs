@@ -37,6 +37,7 @@ namespace AlteTra.Model.Main
             // Runs last so the extra properties are registered after the key exists.
             ConstructorUserCode();
         }
+        public new PaieModel WorldObject => (PaieModel)base.WorldObject;
         public List<GdprProperty> GdprProperties;
         public bool ContainsGdprProperties => GdprProperties != null && GdprProperties.Count > 0;
 
