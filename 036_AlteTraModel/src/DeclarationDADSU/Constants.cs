@@ -63,7 +63,10 @@ namespace AlteTra.Model.DeclarationDADSU
         /// Employeur ponctuel (pour les dockers)
         /// </summary>
         [EnumMemberPosition(8)]
-        AttestationEmployeur = 8
+        AttestationEmployeur = 8,
+        AttestationEmploi = AttestationEmployeur,
+        Nominatif = Complete,
+        SIGNATURE_DECLARATION = Complete,
     }
 
     /// <summary>
@@ -152,6 +155,11 @@ namespace AlteTra.Model.DeclarationDADSU
         /// </summary>
         [EnumMemberPosition(4)]
         Evenementielle = 4,
+        Ponctuelle = Evenementielle,
+        MensuelDUCS = Mensuelle,
+        TrimestrielLObs = Trimestrielle,
+        Quinzaine = 5,
+        MensuelReparti100H = 6,
 
     }
 
@@ -178,7 +186,13 @@ namespace AlteTra.Model.DeclarationDADSU
         /// Taux réduit de retenue à la source
         /// </summary>
         [EnumMemberPosition(2)]
-        TauxReduitRetenueSource = 2
+        TauxReduitRetenueSource = 2,
+        None = Aucun,
+        PasDePrelevement = Aucun,
+        Despotes = DispenseRetenueSource,
+        TauxLocal = DispenseRetenueSource,
+        Remunerations = TauxReduitRetenueSource,
+        TauxReduit = TauxReduitRetenueSource,
     }
 
     /// <summary>
@@ -270,7 +284,10 @@ namespace AlteTra.Model.DeclarationDADSU
         /// annule
         /// </summary>
         [EnumMemberPosition(5)]
-        Annule = 61
+        Annule = 61,
+        ImportAutoAED = Normale,
+        SignalementCessionRupture = Normale,
+        VERSEMENTS_APPOINT = Normale,
     }
 
     /// <summary>

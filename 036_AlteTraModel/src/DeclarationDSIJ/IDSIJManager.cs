@@ -16,7 +16,9 @@ namespace AlteTra.Model.DeclarationDSIJ
             [EnumMemberPosition(0)]
             EnCours = 0,
             [EnumMemberPosition(1)]
-            Envoyee = 1
+            Envoyee = 1,
+            Trs = Envoyee,
+            Emis = Envoyee,
     }
 
     /// <summary>
@@ -34,7 +36,9 @@ namespace AlteTra.Model.DeclarationDSIJ
             InterruptionSup6Mois = 2,
             Ordinaire = Maladie,
             Maladie_Initial = Maladie,
-            JustificatifDeDroits = InterruptionSup6Mois
+            JustificatifDeDroits = InterruptionSup6Mois,
+            Remplacement = InterruptionSup6Mois,
+            ArretDT = InterruptionSup6Mois,
     }
 
     /// <summary>
@@ -49,7 +53,10 @@ namespace AlteTra.Model.DeclarationDSIJ
             [EnumMemberPosition(1)]
             Rectificative = 1,
             [EnumMemberPosition(2)]
-            Reprise = 2
+            Reprise = 2,
+            Creation = Initiale,
+            Modification = Rectificative,
+            Intercalaire = Rectificative,
     }
 
     /// <summary>

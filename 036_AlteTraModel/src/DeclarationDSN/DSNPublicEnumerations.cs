@@ -248,7 +248,8 @@ namespace AlteTra.Model.DeclarationDSN
         /// DSN envoyée.
         /// </summary>
         [EnumMemberPosition(1)]
-        Envoyee = 1
+        Envoyee = 1,
+        Envoye = Envoyee,
     }
 
     /// <summary>

@@ -85,6 +85,9 @@ namespace AlteTra.Model.DeclarationDSN
         dsnSoci = 9,
         [EnumMemberPosition(10)]
         dsnPrev = 10,
+        AutoArretTravail = ArretTravail,
+        DADSN = ArretTravail,
+        DADSNT = RepriseArretTravail,
     }
 
     /// <summary>

@@ -93,7 +93,8 @@ namespace AlteTra.Model.Declarations
 		[
 		EnumMemberPosition(2),
 		]
-		Saisie
+		Saisie,
+		Utilisateur = Saisie,
 	}
 
 	[
@@ -113,7 +114,8 @@ namespace AlteTra.Model.Declarations
 		[
 		EnumMemberPosition(2),
 		]
-		Saisie
+		Saisie,
+		Utilisateur = Saisie,
 	}
 
 	[
@@ -135,6 +137,10 @@ namespace AlteTra.Model.Declarations
 		]
 		DonneeExterne,
 		Script = Formule,
+		Calcul = Formule,
+		CalculExterne = DonneeExterne,
+		CumulExternePaie = DonneeExterne,
+		RemonteeInformation = DonneeExterne,
 	}
 
 	/// <summary>
@@ -170,7 +176,9 @@ namespace AlteTra.Model.Declarations
 		[
 		EnumMemberPosition(5),
 		]
-		DTSMSA
+		DTSMSA,
+		DADS = DADSU,
+		MSA = DTSMSA,
 	}
 
 	/// <summary>
@@ -218,7 +226,12 @@ namespace AlteTra.Model.Declarations
 		[
 		EnumMemberPosition(8)
 		]
-		TauxSalarialPatronal
+		TauxSalarialPatronal,
+		SalarialTaux = TauxSalarial,
+		SalarialMontant = MontantSalarial,
+		PatronalTaux = TauxPatronal,
+		PatronalMontant = MontantPatronal,
+		SalarialPatronalMontant = MontantsSalarialPatronal,
 	}
 	#endregion
 

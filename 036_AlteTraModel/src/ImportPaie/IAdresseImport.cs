@@ -141,6 +141,11 @@ namespace AlteTra.Model.ImportPaie
         [EnumMemberPosition(3)]
         Suppression = 2,
         [EnumMemberPosition(4)]
-        Suite = 4
+        Suite = 4,
+        Creer = Ajout,
+        Modifier = Modification,
+        CreerModifier = Automatique,
+        Supprimer = Suppression,
+        Inconnue = 5,
     }
 }

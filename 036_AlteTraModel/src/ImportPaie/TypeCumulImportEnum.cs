@@ -19,6 +19,8 @@ namespace AlteTra.Model.ImportPaie
         /// Il s'agit d'un cumul DADS (enumération à 1)
         /// </summary>
         [EnumMemberPosition(1)]
-        CumulDADSU
+        CumulDADSU,
+        DSIJ = CumulDSIJ,
+        DADSU = CumulDADSU,
     }
 }

@@ -41,5 +41,7 @@ namespace AlteTra.Model.Main
         /// Anonymisation
         /// </summary>
         Anonymisation,
+        Aucun = Normal,
+        Import = ImportPaie,
     }
 }

@@ -16,5 +16,11 @@ namespace AlteTra.Model.Outils
         [EnumMemberPosition(1)]
         PaieExterne,
         Standard = Application,
+        Utilisateur = Application,
+        UTILISATEUR = Application,
+        Manuel = Application,
+        ParDefaut = Application,
+        Reference = PaieExterne,
+        Velnefen = PaieExterne,
     }
 }

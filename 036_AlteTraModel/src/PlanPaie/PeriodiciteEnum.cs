@@ -46,5 +46,9 @@ namespace AlteTra.Model.PlanPaie
 		[EnumMemberPositionAttribute(5)]
 		Annuelle = 5,
 		NonRenseigne = Aucune,
+		Mensuel = Mensuelle,
+		Trimestriel = Trimestrielle,
+		Quinzaine = 6,
+		MensuelReparti = 7,
 	}
 }

@@ -26,5 +26,7 @@ namespace AlteTra.CalculsDADSU.Main
         TypeNatureIsDate = Date,
         DateHeure,
         Inconnu,
+        DateWithPeriod = DateLibre,
+        Number = Numerique,
     }
 }
