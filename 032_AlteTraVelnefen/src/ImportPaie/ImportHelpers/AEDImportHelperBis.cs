@@ -16,6 +16,9 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 	/// </summary>
 	internal partial class AEDImportHelperBis : DonneeImportHelperBis
 	{
+		private ISalarieContratTravailDSN _contratTravail;
+		private ISalarieFinContratDSN _finContrat;
+
 		/// <summary>
 		/// Date de debut
 		/// </summary>

@@ -12,6 +12,11 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
     internal partial class BulletinImportHelperBis : DonneeImportHelperBis
     {
+        private static List<BulletinPurge> _bulletinsPurges;
+        private IBulletin _bulletinPreLu;
+        private UbiDate _debutPeriodeBulletin;
+        private UbiDate _finPeriodeBulletin;
+
         /// <summary>
         /// Helper for one payslip node. The pre-read payslip and the payslip period bounds are held
         /// here; the sub-node lists start empty and are filled by EstSousObjet before
@@ -193,6 +198,11 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
         private partial class BulletinPurge
         {
+            private string _codeSalarie;
+            private UbiDate _dateDebut, _dateFin, _dateValidite;
+            private int _numero;
+            public UbiDate DateDeclaration { get; }
+
             public BulletinPurge(IBulletin bulletin)
             {
                 _codeSalarie = bulletin.SalariePoste.CodeSalarie;

@@ -619,6 +619,11 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers {
 
         #endregion
 
+        /// <summary>
+        /// Manager des objets de paie.
+        /// </summary>
+        protected IPaieMainManager MainManager { get; private set; }
+
 
         /// <summary>
         /// Construit un objet helper de travail.
