@@ -343,7 +343,7 @@ namespace AlteTra.Model.DeclarationDSN
                     {
                         // On ne peut pas déclarer ce motif avant la version 10
                         if (
-                        DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager) < VersionDSN_Cahier._10_0_
+                        DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager) < VersionDSN_Cahier.P24V01
                         &&
                         arret.MotifArret == MotifArretTravailDSN.DeuilEnfant
                         )

@@ -204,7 +204,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 string siren = string.Empty;
                 // In V01X files the SIREN sits on the establishment record itself; later versions
                 // take it from the first declaration and append the establishment NIC.
-                if (VersionOrigine == VersionDADSU_Cahier.V01X)
+                if (VersionOrigine == VersionDADSU_Cahier.V01X06)
                 {
                     siren = fEtablissement.Siren + fEtablissement.Nic;
                 }

@@ -354,7 +354,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                         }
                     }
                 }
-                if (versionOrigine == VersionDADSU_Cahier.V01R3 && DernierePeriodeActivitePourFillonCICE)
+                if (versionOrigine == VersionDADSU_Cahier.V01R03 && DernierePeriodeActivitePourFillonCICE)
                 {
                     // Fields 001 and 005 share the same nature code. When any amount 002, 003 or
                     // 004 is non-zero the code goes to 001, otherwise it goes to 005, so exactly

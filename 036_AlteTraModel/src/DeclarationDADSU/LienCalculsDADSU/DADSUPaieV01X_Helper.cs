@@ -24,7 +24,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 dadsuTxt = new DADSUTxt(dadsuStreamReader);
                 if (dadsuTxt != null)
                 {
-                    if (dadsuTxt.Version != VersionDADSU_Cahier.DADSU_NonDefini)
+                    if (dadsuTxt.Version != VersionDADSU_Cahier.Undefined)
                     {
                         // The contents are only loaded once the version is known, since an unknown
                         // version cannot be parsed.

@@ -327,7 +327,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                         // V2020 or later, for a normal declaration, for a mixed due-date
                         // establishment, and when exactly two checkbox values are given. In every
                         // other case both dates stay null and the grouped path below is used.
-                        if (parametres.VersionDsnCahier >= VersionDSN_Cahier.V2020
+                        if (parametres.VersionDsnCahier >= VersionDSN_Cahier.P20V01
                             && typeDeclarationDSN == TypeDeclarationDSN.Normale
                             && etablissementDSNMensuelleADeclarer.TypeEcheance == DSNPaieHelper.TypeEcheanceDeclarationEtablissement.Mixte
                             && parametres.EcheancesDeclaration != null && parametres.EcheancesDeclaration.Length == 2)

@@ -157,7 +157,7 @@ public static class DSNCreationHelper
         if (DSNPaieHelper.EstDSNMensuelleJanvierBascule(dateMensuelle, dsnPASRAU))
         {
             // Envoi quand même en 2024, car DSN mensuelle de janvier envoyée en fin d'année (cas de bascule)
-            versionDsnCahier = VersionDSN_Cahier.DSN10_CT2024_4_P11V22;
+            versionDsnCahier = VersionDSN_Cahier.P24V01;
         }
         else if (dsnPASRAU == null || !dsnPASRAU.Value)
         {
@@ -319,8 +319,8 @@ public static class DSNCreationHelper
     public static bool MotifArretASignaler(MotifArretTravailDSN motifArret, VersionDSN_Cahier versionDsn, IPaieMainManager mainManager)
     {
         bool isNormeCahierTechnique2017 = true;
-        if (versionDsn < VersionDSN_Cahier.DSN_CT2017_V01 && motifArret == MotifArretTravailDSN.Enceinte
-            || !isNormeCahierTechnique2017 && (motifArret == MotifArretTravailDSN.AccidentTrajet || motifArret == MotifArretTravailDSN.MaladieProfessionnelle || motifArret == MotifArretTravailDSN.AccidentTravail || motifArret == MotifArretTravailDSN.DeuilEnfant && versionDsn < VersionDSN_Cahier.DSN10_CT2024))
+        if (versionDsn < VersionDSN_Cahier.P03V01 && motifArret == MotifArretTravailDSN.Enceinte
+            || !isNormeCahierTechnique2017 && (motifArret == MotifArretTravailDSN.AccidentTrajet || motifArret == MotifArretTravailDSN.MaladieProfessionnelle || motifArret == MotifArretTravailDSN.AccidentTravail || motifArret == MotifArretTravailDSN.DeuilEnfant && versionDsn < VersionDSN_Cahier.P24V01))
         {
             return false;
         }
@@ -342,7 +342,7 @@ public static class DSNCreationHelper
             case MotifArretTravailDSN.TempsPartielThMaladieProfessionnelle:
                 return true;
             case MotifArretTravailDSN.DeuilEnfant:
-                return versionDsnCahier < VersionDSN_Cahier.DSN10_CT2024;
+                return versionDsnCahier < VersionDSN_Cahier.P24V01;
             default:
                 return false;
         }
@@ -402,7 +402,7 @@ public static class DSNCreationHelper
         if (PaieQueriesHelper.GetDSNArretTravail(nature, arretTravail.InstanceId, mainManager, false) != null)
             return null;
 
-        if (arretTravail.MotifArret == MotifArretTravailDSN.DeuilEnfant && versionDsnCahier < VersionDSN_Cahier.DSN10_CT2024)
+        if (arretTravail.MotifArret == MotifArretTravailDSN.DeuilEnfant && versionDsnCahier < VersionDSN_Cahier.P24V01)
         {
             errors?.AddError($"Impossible de créer un signalement pour deuil d'enfant en norme DSN {versionDsnCahier}. Veuillez passer par le menu 'Nouvelle déclaration' pour générer votre arrêt de travail en CT2024 ou supérieur.");
             return null;
@@ -447,7 +447,7 @@ public static class DSNCreationHelper
     public static IDSNAmorcageDonneesVariables CreeSignalementAmorcageDonneesVariables(VersionDSN_Cahier versionDsnCahier, ISalarieAmorcageDonneesVariablesDSN salarieAmorcageDonneesVariablesDSN, IPaieMainManager mainManager, bool withAlerte, UbiErrorContainer errorContainer)
     {
         // Variable-data start reports exist only from CT2020_1_P3V15. Older versions return null.
-        if (versionDsnCahier < VersionDSN_Cahier.DSN5_CT2020_1_P3V15)
+        if (versionDsnCahier < VersionDSN_Cahier.P20V01)
         {
             return null;
         }
@@ -481,7 +481,7 @@ public static class DSNCreationHelper
         }
         DSNVersion.SetDateFinCT(DSNPaieHelper.GetDateFinCT(Key_DateFinCTEnCours));
         VersionDSN_Cahier versionDsnCahier = DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager);
-        if (finContrat.FinContratUnique && versionDsnCahier < VersionDSN_Cahier.DSN5_CT2020_1_P3V15)
+        if (finContrat.FinContratUnique && versionDsnCahier < VersionDSN_Cahier.P20V01)
         {
             return;
         }
@@ -676,7 +676,7 @@ public static class DSNCreationHelper
             {
                 // Valeur spéciale pour la norme 20181310 PASRAU avec erreur J14#7
                 VersionDSN_Cahier cahierTechnique = DSNPaieHelper.GetVersionCahierFromVersionPASRAU(dsnMens.VersionPASRAU);
-                if (cahierTechnique == VersionDSN_Cahier.DSN3_CT2018_V13_AO_2018_12_28)
+                if (cahierTechnique == VersionDSN_Cahier.P18V01)
                     dsnRubriqueDest.ValeurInitiale = "201710";
                 else
                     dsnRubriqueDest.ValeurInitiale = DSNTypesHelper.VersionToString(DSNPaieHelper.GetVersionCahierFromVersionPASRAU(dsnMens.VersionPASRAU));

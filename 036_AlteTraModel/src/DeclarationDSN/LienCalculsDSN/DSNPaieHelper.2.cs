@@ -499,7 +499,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         {
             // Cahier versions before V01 have no split schedule, so UneSeule is returned without
             // reading the site setting.
-            if (version < VersionDSN_Cahier.V01)
+            if (version < VersionDSN_Cahier.PHASE1V1)
             {
                 return TypeEcheanceDeclarationEtablissement.UneSeule;
             }
@@ -513,7 +513,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         {
             // This follows the same version rule as GetEtablissementTypeEcheanceDeclaration, but
             // reads from values already loaded instead of querying the site rubric.
-            if (version < VersionDSN_Cahier.V01)
+            if (version < VersionDSN_Cahier.PHASE1V1)
             {
                 return TypeEcheanceDeclarationEtablissement.UneSeule;
             }
@@ -548,7 +548,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// <returns></returns>
         public static bool ExisteEtablissementEcheanceMixte(IPaieMainManager mainManager, VersionDSN_Cahier version)
         {
-            if (version < VersionDSN_Cahier.V01)
+            if (version < VersionDSN_Cahier.PHASE1V1)
             {
                 return false;
             }

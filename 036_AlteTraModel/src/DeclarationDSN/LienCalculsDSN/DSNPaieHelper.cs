@@ -414,7 +414,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             {
                 return VersionPASRAU.P21V01;
             }
-            else if (versionCahier == VersionDSN_Cahier.P20)
+            else if (versionCahier == VersionDSN_Cahier.P20V01)
             {
                 return VersionPASRAU.P20V01;
             }
@@ -459,7 +459,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             {
                 return VersionDSN.P21V01;
             }
-            else if (versionCahier >= VersionDSN_Cahier.P20)
+            else if (versionCahier >= VersionDSN_Cahier.P20V01)
             {
                 return VersionDSN.P20V01;
             }
@@ -509,7 +509,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             }
             else if (versionPASRAU == VersionPASRAU.P20V01)
             {
-                return VersionDSN_Cahier.P20;
+                return VersionDSN_Cahier.P20V01;
             }
             else if (versionPASRAU == VersionPASRAU.P20V02)
             {
@@ -552,7 +552,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             }
             else if (versionDsn == VersionDSN.P20V01)
             {
-                return VersionDSN_Cahier.P20;
+                return VersionDSN_Cahier.P20V01;
             }
             else if (versionDsn == VersionDSN.P19V01)
             {
@@ -572,7 +572,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             }
             else
             {
-                return VersionDSN_Cahier.P01;
+                return VersionDSN_Cahier.PHASE1V1;
             }
         }
 

@@ -54,7 +54,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         public void DynamicUpdateRubricProperties(DSNRubriqueGroupePaie groupe)
         {
             // Montant assiette en "à période rattachée"
-            if (groupe != null && groupe.Numero == "S21.G00.30" && DsnPaie.DSNNature == NatureDSN.FinContratUnique && DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.Revision11)
+            if (groupe != null && groupe.Numero == "S21.G00.30" && DsnPaie.DSNNature == NatureDSN.FinContratUnique && DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P18V01)
             {
                 List<RubriqueGroupe> groupes = groupe.GroupesEnfantsMessageEnCoursEvaluation.FindAll(grp => grp.Numero.Contains("S21.G00.40"));
 

@@ -68,15 +68,7 @@ namespace AlteTra.CalculsDADSU.Main
         /// v01x17 Année 2019
         /// </summary>
         V01X17 = 12,
-        V01R3 = V01R03,
-        V01X = V01X06,
-        V2012V2013 = V01X07,
-        V2017 = V01X12,
         V01R2 = 13,
         Undefined = -9,
-        DADSU_NonDefini = Undefined,
-        Version3 = 15,
-        Version4 = 16,
-        Version5 = 17,
     }
 }

@@ -29,7 +29,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier
 				return valeur;
 
 			// TED-1199 - "DADS-2019 : Finalisation - Cahier spécifique codification des codes pays"
-			if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V2017 && message == MessageDADSU_Cahier.Actualisation)
+			if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X12 && message == MessageDADSU_Cahier.Actualisation)
 			{
 				// Si le pays n'a pas été renseigné ou s'il vaut Fr, on retourne "01"
 				if (valeur == null || valeur == "FR")

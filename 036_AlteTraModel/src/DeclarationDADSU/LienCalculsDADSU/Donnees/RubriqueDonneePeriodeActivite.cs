@@ -288,7 +288,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
       {
         // In version 3 the parent activity period is returned directly, and no element-based
         // computation is made.
-        if (Dadsu.Version == VersionDADSU_Cahier.Version3)
+        if (Dadsu.Version == VersionDADSU_Cahier.V01X06)
         {
           // le début de la période de rattachement de la rubrique versée peut être au maximum la PA - pour le cas où il n'y a pas d'élément de calcul
           return DADSUDateHelper.NullableDateTimeToString(Parent.DebutPeriode);
@@ -315,7 +315,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
     {
       if (S40_G28_10_001.PeriodeARemplir(this))
       {
-        if (Dadsu.Version == VersionDADSU_Cahier.Version3)
+        if (Dadsu.Version == VersionDADSU_Cahier.V01X06)
         {
           // la fin de la période de rattachement de la rubrique versée peut être au maximum la PA - pour le cas où il n'y a pas d'élément de calcul
           return DADSUDateHelper.NullableDateTimeToString(Parent.FinPeriode);
@@ -717,7 +717,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
             statutConventionnel = tmpStatutConventionnel.Code;
 
             // DADS-U V5 impose une autre codification
-            if (DadsuPaie.Version >= VersionDADSU_Cahier.Version5)
+            if (DadsuPaie.Version >= VersionDADSU_Cahier.V01X08)
             {
               if (statutConventionnel == "08" || statutConventionnel == "09" || statutConventionnel == "10")
               {
@@ -1226,7 +1226,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
     private string GetAssuranceChomageSalaireBrut()
     {
       // Filled only in version 3, and only for these two private-law contract natures.
-      if (DadsuPaie.Version == VersionDADSU_Cahier.Version3)
+      if (DadsuPaie.Version == VersionDADSU_Cahier.V01X06)
       {
         FSalariePeriodeActivite periode = DadsuPaie.FindSalariePeriodeActivite(this);
         if (periode != null)
@@ -1297,7 +1297,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
     {
       // Before version 4, the institution code is the AGIRC-ARRCO recipient code from the external
       // contract.
-      if (Dadsu.Version < VersionDADSU_Cahier.Version4)
+      if (Dadsu.Version < VersionDADSU_Cahier.V01X07)
         return GetCodeAGIRCARRCO();
 
       return DadsuPaie.GetCodeInstitutionRetraiteComplementaire();
@@ -1370,7 +1370,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
     private string GetAssietteCICE(IPaieTransactable objetPaie)
     {
       // SO73053
-      if (Dadsu.Version >= VersionDADSU_Cahier.Version4)
+      if (Dadsu.Version >= VersionDADSU_Cahier.V01X07)
       {
         return DecimalToString(DadsuPaie.BeneficieCice(objetPaie, this));
       }

@@ -330,7 +330,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             
             // Before DSN V1.2 a non-Urssaf slip gives no organism SIRET; from V1.2 on it comes
             // from the stored slip's OPS identifier.
-            if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.VERSIONDSN_V1_2)
+            if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01)
                 return DsnPaie.BordereauCotisationsDueEnCours?.IdentifiantOPS;
 
             return null;
@@ -358,7 +358,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                 return siretUrssafTemp;
             }
 
-            if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.VERSIONDSN_V1_2)
+            if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01)
                 return DsnPaie.BordereauCotisationsDueEnCours?.EntiteAffectation;
 
             return null;
@@ -375,7 +375,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             {
                 dateRattachement = DsnPaie.DateDebutRattachementBordereauCotisation;
             }
-            else if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.VERSIONDSN_V1_2)
+            else if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01)
             {
                 dateRattachement = DsnPaie.BordereauCotisationsDueEnCours?.DateDebutRattachement;
             }
@@ -395,7 +395,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             {
                 dateRattachement = DsnPaie.DateFinRattachementBordereauCotisation;
             }
-            else if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.VERSIONDSN_V1_2)
+            else if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01)
             {
                 dateRattachement = DsnPaie.BordereauCotisationsDueEnCours?.DateFinRattachement;
             }
@@ -417,7 +417,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                 // is not added here.
                 montant = DsnPaie.GetMontantCotisations(false);
             }
-            else if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.VERSIONDSN_V1_2)
+            else if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01)
             {
                 // From DSN V1.2 on, the slip amount is the stored slip total plus
                 // GetMontantCotisations(true); a missing slip counts as zero, so the result can be

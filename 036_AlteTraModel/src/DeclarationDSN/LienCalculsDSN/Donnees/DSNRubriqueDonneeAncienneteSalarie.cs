@@ -217,7 +217,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                 bool isAncienneteValide = type.CompareTo(ancienneteType) == 0;
                 if (!isAncienneteValide)
                 {
-                    if (this.Dsn.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.VERSION_4)
+                    if (this.Dsn.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P03V01)
                     {
                         // From version 4, DSN asks for "07" while the payroll may still hold the
                         // old "01".
@@ -441,7 +441,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             {
                 ntl = this.GetFromDonneeDADSUFixe((IPaieTransactable)salarie, "ANCIENNETE_TYPE" + i, false);
                 bool isValeurTypeOk = false;
-                if (this.Dsn.VersionDSN < AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.VERSION_4)
+                if (this.Dsn.VersionDSN < AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P03V01)
                 {
                     if (valeurType == TypeAncienneteEntrepriseOld)
                         isValeurTypeOk = !string.IsNullOrEmpty(ntl) && ntl == TypeAncienneteEntrepriseNew;

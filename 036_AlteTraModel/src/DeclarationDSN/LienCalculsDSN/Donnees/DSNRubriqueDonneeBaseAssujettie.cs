@@ -348,7 +348,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             if (dateEcheance != null)
             {
                 // For DSN 2013 and earlier, the start is forced to the first of the month.
-                if ((int)dsnPaie.VersionDSN <= (int)AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.DSN2013)
+                if ((int)dsnPaie.VersionDSN <= (int)AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01)
                 {
                     dateEcheance = dateEcheance.BegOfMonth;
                 }
@@ -358,7 +358,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
             // Final fallback: the month of the payment date for old versions, the base start date
             // for newer ones.
-            if ((int)dsnPaie.VersionDSN <= (int)AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.DSN2013)
+            if ((int)dsnPaie.VersionDSN <= (int)AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01)
             {
                 UbiDate datePaiement = forceKeyBulletin == null ? dsnPaie.GetDatePaiement() : forceKeyBulletin.DatePaiement;
                 if (datePaiement != null)
@@ -444,7 +444,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             {
                 // The end is moved to month end for old versions, or when the base already ends on
                 // the last day of its month.
-                if ((int)dsnPaie.VersionDSN <= (int)AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.DSN2013 || finPeriodeBaseAssujetti == finPeriodeBaseAssujetti.EndOfMonth)
+                if ((int)dsnPaie.VersionDSN <= (int)AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01 || finPeriodeBaseAssujetti == finPeriodeBaseAssujetti.EndOfMonth)
                 {
                     dateEcheance = dateEcheance.EndOfMonth;
                 }
@@ -454,7 +454,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
             // Final fallback: the end of the payment month for old versions, the base end date for
             // newer ones.
-            if ((int)dsnPaie.VersionDSN <= (int)AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.DSN2013)
+            if ((int)dsnPaie.VersionDSN <= (int)AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01)
             {
                 UbiDate datePaiement = forceKeyBulletin == null ? dsnPaie.GetDatePaiement() : forceKeyBulletin.DatePaiement;
                 if (datePaiement != null)

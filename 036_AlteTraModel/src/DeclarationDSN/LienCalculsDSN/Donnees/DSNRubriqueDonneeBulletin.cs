@@ -103,7 +103,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
         private UbiDate _getDateDebutUbiDate(bool hse51 = false)
         {
             // La date de début sur le bloc plafond SS en HSE51 est la 1ère du mois de paiement 
-            if (hse51 && ((int)DsnPaie.VersionDSN > (int)(AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.Y2020V2)) &&
+            if (hse51 && ((int)DsnPaie.VersionDSN > (int)(AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P20V02)) &&
                 Parent.CodeNature != null && Parent.CodeNature == "026")
             {
                 if (DsnPaie.GetDatePaiement() != null)
@@ -143,7 +143,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
         private UbiDate _getDateFinUbiDate(bool hse51 = false)
         {
             // La date de fin sur le bloc plafond SS en HSE51 est la fin du mois de paiement 
-            if (hse51 && ((int)DsnPaie.VersionDSN > (int)(AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.Y2020V2)) &&
+            if (hse51 && ((int)DsnPaie.VersionDSN > (int)(AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P20V02)) &&
                 Parent.CodeNature != null && Parent.CodeNature == "026")
             {
                 if (DsnPaie.GetDatePaiement() != null)

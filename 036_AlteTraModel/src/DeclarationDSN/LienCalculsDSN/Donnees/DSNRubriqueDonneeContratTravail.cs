@@ -628,9 +628,9 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 				{
 					// With code 29 on a version that is neither the first version nor P2 or later,
 					// retour stays null, and null is returned without reading the payroll value.
-					if (dsnPaie.VersionDSN == VersionDSN_Cahier.DSN)
+					if (dsnPaie.VersionDSN == VersionDSN_Cahier.P02V01)
 						retour = "98";
-					else if (dsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP2)
+					else if (dsnPaie.VersionDSN >= VersionDSN_Cahier.P02V01)
 						retour = "99";
 					return retour;
 				}
@@ -687,7 +687,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			// When the DADS-U lookup above finds no position or contract id, execution falls
 			// through to here. That case reaches the P3 variable, because the default version is
 			// not DSN.
-			if (dsnPaie.VersionDSN == VersionDSN_Cahier.DSN)
+			if (dsnPaie.VersionDSN == VersionDSN_Cahier.P02V01)
 				return GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, DadsuFixe_NATURE_CONTRAT_DSN, rubrique);
 			return GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, DadsuFixe_NATURE_CONTRAT_DSNP3, rubrique);
 		}
@@ -709,7 +709,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			string retour = GetValeurDonneeDADSU(dsnPaie, dsnPaie.GetSalarie(), nomDonneeDADSUFixe, true, dateReference, rubrique);
             // In the first version, 02 and 03 are removed. In all versions an empty value becomes
             // 99, but a value dropped here stays null.
-            if (!string.IsNullOrEmpty(retour) && dsnPaie.VersionDSN == VersionDSN_Cahier.DSN)
+            if (!string.IsNullOrEmpty(retour) && dsnPaie.VersionDSN == VersionDSN_Cahier.P02V01)
 			{
 				if ((retour == "02") || (retour == "03"))
 					retour = null;
@@ -731,14 +731,14 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			string retour = GetValeurDonneeDADSU(dsnPaie, dsnPaie.GetSalarie(), DadsuFixe_STATUT_PUBLIC_DSN, true, dateReference, rubrique);
 			if (!string.IsNullOrEmpty(retour))
 			{
-				if (dsnPaie.VersionDSN == VersionDSN_Cahier.DSN)
+				if (dsnPaie.VersionDSN == VersionDSN_Cahier.P02V01)
 				{
 					// First version only: the separate contractual statuses 06 and 07 are merged
 					// into 05.
 					if ((retour == "06") || (retour == "07")) // Les statuts (Contractuel CDI(06) et CDD (07)
 						retour = "05";                        // sont remplacés par un statut unique (Contractuel 05)
 				}
-				else if ((dsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP2) && (retour == "05"))
+				else if ((dsnPaie.VersionDSN >= VersionDSN_Cahier.P02V01) && (retour == "05"))
 					retour = "99"; // Contractuel interdit sur DSN P2 et P3
 			}
 			return retour;
@@ -769,7 +769,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			}
 			// From the first DSN version on, only apprentices declare a reference salary. For
 			// everyone else, valeurFinale is set so no later step fills the item in.
-			if ((dsnPaie.VersionDSN >= VersionDSN_Cahier.DSN) && (EstContratApprentiAtDate(dsnPaie, dateReference) == false))
+			if ((dsnPaie.VersionDSN >= VersionDSN_Cahier.P02V01) && (EstContratApprentiAtDate(dsnPaie, dateReference) == false))
 			{
 				valeurFinale = true;
 				return null;
@@ -863,7 +863,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             // From P7 on, both the family-carer leave (650) and the parental-presence leave (607)
             // carry a working-day count. Before P7, only 650 does. valeurFinale is always set, so
             // an absent value is never filled by a fallback.
-            if (DsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP7)
+            if (DsnPaie.VersionDSN >= VersionDSN_Cahier.P03V01)
             {
                 if (DsnPaie.DsnGroupeSalarieAbsenceEnCours != null && (DsnPaie.DsnGroupeSalarieAbsenceEnCours.Motif == CongesProcheAidant ||
                 DsnPaie.DsnGroupeSalarieAbsenceEnCours.Motif == CongesPresenceParentale))
@@ -1042,7 +1042,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		{
 			// Versions up to the first DSN, including DADS-U, use the contract nature 04. Later
 			// versions use the contract title codes 64, 65 or 81.
-			if (dsnPaie.VersionDSN <= VersionDSN_Cahier.DSN)
+			if (dsnPaie.VersionDSN <= VersionDSN_Cahier.P02V01)
 			{
 				// En P1, on détermine si c'est un apprenti en fonction de la nature du contrat
 				string codeNatureContrat = GetCodeContratAtDate(dsnPaie, dateReference);
@@ -1066,7 +1066,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		{
 			string codeNatureContrat = GetCodeContratAtDate(dsnPaie, dateReference);
 			// The code meaning "no unit" is 99 up to the first version and 90 afterwards.
-			return (codeNatureContrat == (dsnPaie.VersionDSN <= VersionDSN_Cahier.DSN ? DsnCodePaieSansUniteMesure : DsnCodePaieP3SansUniteMesure));
+			return (codeNatureContrat == (dsnPaie.VersionDSN <= VersionDSN_Cahier.P02V01 ? DsnCodePaieSansUniteMesure : DsnCodePaieP3SansUniteMesure));
 		}
 
 		internal static string GetIntituleContratAtDate(DSNPaie dsnPaie, UbiDate dateReference)
@@ -1077,7 +1077,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 				case default(VersionDSN_Cahier):
 					nomRubrique = DadsuFixe_INTITULE_CONTRAT;
 					break;
-				case VersionDSN_Cahier.DSN:
+				case VersionDSN_Cahier.P02V01:
 					nomRubrique = DadsuFixe_INTITULE_CONTRAT_DSN;
 					break;
 				default:
@@ -1110,7 +1110,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		internal static string GetModaliteTravailAtDate(DSNPaie dsnPaie, UbiDate dateReference)
 		{
 			string retour = GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, DadsuFixe_MODALITE_TRAVAIL, null);
-            if (!string.IsNullOrEmpty(retour) && (dsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP2))
+            if (!string.IsNullOrEmpty(retour) && (dsnPaie.VersionDSN >= VersionDSN_Cahier.P02V01))
 		    {
 		        // From P2 on, payroll value 21 is sent as 20.
 		        if (retour ==  "21") // code deprecated en DSNP2, on recupere l'autre code
@@ -1128,7 +1128,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                 retour = GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, DadsuFixe_REFERENCE_CONTRAT, null);
             // The "00000" default applies only when there are no simultaneous contracts. It is
             // also skipped for seasonal contracts (03).
-            if ((dsnPaie.VersionDSN >= VersionDSN_Cahier.DSN) && (string.IsNullOrEmpty(retour)) && (GetCodeContratAtDate(dsnPaie, dateReference) != "03")
+            if ((dsnPaie.VersionDSN >= VersionDSN_Cahier.P02V01) && (string.IsNullOrEmpty(retour)) && (GetCodeContratAtDate(dsnPaie, dateReference) != "03")
 				&& !dsnPaie.ExistContratsSimultanes())
             {
                 //Si la valeur reste vide, le logiciel doit renseigner '00000' (zéro cinq fois), sauf dans le cas du code nature de contrat '03' (saisonnier), où on ne renseigne rien
@@ -1183,7 +1183,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			string regimeVieillesse = GetValeurAssociationRubriqueVariableSalarie(DsnPaie, FinPeriode, DadsuFixe_ROB_VIEILLESSE, this);
             // Only this instance getter replaces 904 with 900. The static GetRegimeVieillesse
             // below returns the raw value.
-            if (!string.IsNullOrEmpty(regimeVieillesse) && DsnPaie.VersionDSN == VersionDSN_Cahier.DSN)
+            if (!string.IsNullOrEmpty(regimeVieillesse) && DsnPaie.VersionDSN == VersionDSN_Cahier.P02V01)
             {
                 // '904' n'est pas autorisé en P1 --> '900'
                 if (regimeVieillesse == RegimeVieillesseAModifierPhase2)
@@ -1206,7 +1206,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		{
 			string motifExclusionDSN = GetValeurAssociationRubriqueVariableSalarie(DsnPaie, FinPeriode, DadsuFixe_MOTIF_EXCLUSION_DSN, this);
             // Codes 04, 07 and 08 are not declared from P2 up to, but not including, P4.
-            if (!string.IsNullOrEmpty(motifExclusionDSN) && (DsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP2) && (DsnPaie.VersionDSN < VersionDSN_Cahier.DSNP4))
+            if (!string.IsNullOrEmpty(motifExclusionDSN) && (DsnPaie.VersionDSN >= VersionDSN_Cahier.P02V01) && (DsnPaie.VersionDSN < VersionDSN_Cahier.P03V01))
             {
                 if ((motifExclusionDSN == "04") || (motifExclusionDSN == "07") || (motifExclusionDSN == "08"))
                     motifExclusionDSN = null;
@@ -1240,23 +1240,23 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			string complementSocioPro = GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, DadsuFixe_COMPLEMENT_SOCIOPRO, null);
 			string metiersCodiquesBTP = GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, DadsuFixe_METIER_BTP, null);
 			// From P8, a BTP trade code takes precedence over the socio-professional complement.
-			if ((string.IsNullOrEmpty(metiersCodiquesBTP) == false) && (dsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP8))
+			if ((string.IsNullOrEmpty(metiersCodiquesBTP) == false) && (dsnPaie.VersionDSN >= VersionDSN_Cahier.P03V01))
 				return metiersCodiquesBTP;
 			if (string.IsNullOrEmpty(complementSocioPro) == false)
 			{
 				// Each version has its own list of complement values that are suppressed. From P3
 				// only 10 and MP692 are removed.
-				if (dsnPaie.VersionDSN == VersionDSN_Cahier.DSN)
+				if (dsnPaie.VersionDSN == VersionDSN_Cahier.P02V01)
 				{
 					if (complementSocioPro == "10" || complementSocioPro == "49" || complementSocioPro == "546dM" || complementSocioPro == "546dN" || complementSocioPro == "999SPT" || complementSocioPro == "MP692")
 						complementSocioPro = null;
 				}
-				else if (dsnPaie.VersionDSN == VersionDSN_Cahier.DSNP2)
+				else if (dsnPaie.VersionDSN == VersionDSN_Cahier.P02V01)
 				{
 					if (complementSocioPro == "08" || complementSocioPro == "10" || complementSocioPro == "MP692")
 						complementSocioPro = null;
 				}
-				else if (dsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP3) // DSNP3
+				else if (dsnPaie.VersionDSN >= VersionDSN_Cahier.P03V01) // DSNP3
 				{
 					if (complementSocioPro == "10" || complementSocioPro == "MP692")
 						complementSocioPro = null;
@@ -1273,7 +1273,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		internal static string GetFinContratCaisseCongesPayesAtDate(DSNPaie dsnPaie, UbiDate dateReference)
 		{
 			// Versions up to the first DSN use the older format; later versions use the P3 format.
-			if (dsnPaie.VersionDSN <= VersionDSN_Cahier.DSN)
+			if (dsnPaie.VersionDSN <= VersionDSN_Cahier.P02V01)
 				return GetFinContratCaisseCongesPayesAtDateP1P2(dsnPaie, dateReference);
 			else
 				return GetFinContratCaisseCongesPayesAtDateP3V1(dsnPaie, dateReference);
@@ -1301,12 +1301,12 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 						string retour = GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, "NUMERO_CAISSE_CP", null);
 						// Before P7, the CIBTP membership value is appended to the fund number.
 						// From P7 it goes after code 97 instead.
-						if (dsnPaie.VersionDSN < VersionDSN_Cahier.DSNP7)
+						if (dsnPaie.VersionDSN < VersionDSN_Cahier.P03V01)
 							retour += GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, "ADHESION_CIBTP", null);
 						return retour;
 					}
 				case "02":
-					if (dsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP7)
+					if (dsnPaie.VersionDSN >= VersionDSN_Cahier.P03V01)
 						return "97"+GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, "ADHESION_CIBTP", null);
 					return "97";
 				case "03":
@@ -1728,7 +1728,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		{
 			string retour = FormatValue(GetValeurAssociationRubriqueVariableSalarie(DsnPaie, FinPeriode, DadsuFixe_TAUX_AT, null));
             // From P2 on, 999.99 is treated as no rate.
-            if (DsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP2 && retour == "999.99")
+            if (DsnPaie.VersionDSN >= VersionDSN_Cahier.P02V01 && retour == "999.99")
             {
                 retour = null;
             }
@@ -2063,7 +2063,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			ISalarieContratTravailDSN contratTravail = DsnPaie.GetFinContratTravail();
 			if (contratTravail != null)
 			{
-				if (DsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP4)
+				if (DsnPaie.VersionDSN >= VersionDSN_Cahier.P03V01)
 				{
 					// From P4, a DSN break motive resolved at the period end takes precedence and
 					// is sent as it is, because ProcessCodePaie is turned off. The value returned
@@ -2142,7 +2142,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			string finContratStatutParticulier = GetValeurAssociationRubriqueVariableSalarie(DsnPaie, FinPeriode, _nomDonneeDADSUFixe, this);
 			if (!string.IsNullOrEmpty(finContratStatutParticulier))
 			{
-				if ((DsnPaie.VersionDSN == VersionDSN_Cahier.DSN) || (DsnPaie.VersionDSN == VersionDSN_Cahier.DSNP2))
+				if ((DsnPaie.VersionDSN == VersionDSN_Cahier.P02V01) || (DsnPaie.VersionDSN == VersionDSN_Cahier.P02V01))
 				{
 					// Statuses 11, 12 and 13 are removed in the first version and in P2.
 					if ((finContratStatutParticulier == "11") || (finContratStatutParticulier == "12") || (finContratStatutParticulier == "13"))
@@ -2157,7 +2157,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		/// </summary>
 		private string getFinContratModaliteFinCDDU()
 		{
-			if ((DsnPaie.VersionDSN < VersionDSN_Cahier.DSNP3) || (DsnPaie.DSNNature != NatureDSN.DSNMensuelle))
+			if ((DsnPaie.VersionDSN < VersionDSN_Cahier.P03V01) || (DsnPaie.DSNNature != NatureDSN.DSNMensuelle))
 				return null;
 			string codeNatureContratDSN = _getCodeContrat();
 			string motifRecours = GetMotifRecoursAtDate(DsnPaie, FinPeriode);
@@ -2199,7 +2199,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
 		private string GetFinContratMaintienAffiliation()
 		{
-			if (DsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP3)
+			if (DsnPaie.VersionDSN >= VersionDSN_Cahier.P03V01)
 			{
 				var sContratTravail = DsnPaie.GetFinContratTravail();
 				if (sContratTravail != null)
@@ -2216,7 +2216,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
 		internal string GetDonneesPrecedentesSiret()
 		{
-			if (DsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP9 && DsnPaie.SignalementFinContratDSN != null)
+			if (DsnPaie.VersionDSN >= VersionDSN_Cahier.P03V01 && DsnPaie.SignalementFinContratDSN != null)
 			{
 				// fin de contrat ayant fait l'objet d'un signalement (ex fin de contrat de travail vendeur à domicile)
 				return DsnPaie.SignalementFinContratDSN.AncienSiretEtabFCTU;
@@ -2226,7 +2226,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
 		internal string GetDonneesPrecedentesNumeroContrat()
 		{
-			if (DsnPaie.VersionDSN >= VersionDSN_Cahier.DSNP9 && DsnPaie.SignalementFinContratDSN != null)
+			if (DsnPaie.VersionDSN >= VersionDSN_Cahier.P03V01 && DsnPaie.SignalementFinContratDSN != null)
 			{
 				// fin de contrat ayant fait l'objet d'un signalement (ex fin de contrat de travail vendeur à domicile)
 				return DsnPaie.SignalementFinContratDSN.AncienNumeroContratFCTU;
@@ -2317,14 +2317,14 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		internal static string GetUniteQuotiteTravailAtDate(DSNPaie dsnPaie, UbiDate dateReference)
 		{
 			string retour = GetValeurAssociationRubriqueVariableSalarie(dsnPaie, dateReference, DadsuFixe_UNITE_TRAVAIL_CONTRACTUEL, null);
-			if (dsnPaie.VersionDSN == VersionDSN_Cahier.DSN)
+			if (dsnPaie.VersionDSN == VersionDSN_Cahier.P02V01)
 			{
 				if (retour == DsnCodePaieP2UniteMesureALaTache)
 					retour = DsnCodePaieSansUniteMesure;
 				else if ((retour == DsnCodePaieP3SansUniteMesure) || (retour == DsnCodePaieSansUniteMesure))
 					retour = DsnCodePaieUniteMesureNonConcerne;
 			}
-			else if (dsnPaie.VersionDSN == VersionDSN_Cahier.DSNP2)
+			else if (dsnPaie.VersionDSN == VersionDSN_Cahier.P02V01)
 			{
 				if (retour == DsnCodePaieP3SansUniteMesure)
 					retour = DsnCodePaieSansUniteMesure;

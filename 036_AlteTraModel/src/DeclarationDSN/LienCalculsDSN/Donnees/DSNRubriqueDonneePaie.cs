@@ -447,7 +447,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                 {
                     // PASRAU declarations with a version from V20201201 up to, but not including,
                     // V20240101 leave every S21.G00.78 and S21.G00.81 item empty.
-                    if ((this.Numero.Contains("S21.G00.78") || this.Numero.Contains("S21.G00.81")) && dsn.EstPASRAU && dsn.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.V20201201 && dsn.VersionDSN < AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.V20240101)
+                    if ((this.Numero.Contains("S21.G00.78") || this.Numero.Contains("S21.G00.81")) && dsn.EstPASRAU && dsn.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P20V01 && dsn.VersionDSN < AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P24V01)
                     {
                         valeurRetour = null;
                         return false;
@@ -563,7 +563,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
         private bool _canRecreeValeurRubriqueNumerique()
         {
-            return ((DsnPaie.VersionDSN < AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.V20150201 || !_estSalaireReferencePourNonApprenti())
+            return ((DsnPaie.VersionDSN < AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P21V01 || !_estSalaireReferencePourNonApprenti())
                 && DsnPaie.GetCalculDSN(Numero) is ICalculDSN calculDSN
                 && calculDSN.TypeCalcul == TypeCalculDonnee.Somme);
         }

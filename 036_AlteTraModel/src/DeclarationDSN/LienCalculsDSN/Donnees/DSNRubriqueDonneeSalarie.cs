@@ -300,7 +300,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                     // The check runs after truncation, so a placeholder NIR stored with a key
                     // still matches. From P3V1 on, a placeholder is sent as no NIR at all, and the
                     // temporary technical number takes its place.
-                    if (dsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P3V1
+                    if (dsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P03V01
                         && (noSS == NirInvalide1 || noSS == NirInvalide2))
                     {
                         return null;
@@ -740,10 +740,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             if (DADSUAdresseHelper.EstCodePaysUnionEuropeenne(codePaysNationalite))
                 return "02";
             // "03" for EEA nationals exists only from P3V1 on.
-            if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P3V1 && DADSUAdresseHelper.EstCodePaysRessortissantEEE(codePaysNationalite))
+            if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P03V01 && DADSUAdresseHelper.EstCodePaysRessortissantEEE(codePaysNationalite))
                 return "03";
             // From P3V2 on, every remaining nationality is "04".
-            if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P3V2)
+            if (DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P03V01)
                 return "04";
 
             // Before P3V2, any nationality that is neither EU nor, from P3V1, EEA gives "99". For
@@ -815,7 +815,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             // Contract types "64" and "65" qualify in every version.
             bool eligibilite = (typeContrat == "64" || typeContrat == "65");
             // From P3V8 on, types "61" and "81" also qualify. Before P3V8 they give null.
-            if (!eligibilite && DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P3V8)
+            if (!eligibilite && DsnPaie.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P03V01)
             {
                 eligibilite = (typeContrat == "61" || typeContrat == "81");
             }

@@ -436,7 +436,7 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             // The DADSU path passes the DSN version only to satisfy the signature; the dadsu flag
             // ignores it.
-            _initFromCahierTechnique(ref cahierTechnique, numeroRubrique, true, VersionDSN_Cahier.DSN);
+            _initFromCahierTechnique(ref cahierTechnique, numeroRubrique, true, VersionDSN_Cahier.P02V01);
         }
 
         public void InitFromDSNCahierTechnique(ref DADSUBase cahierTechnique, string numeroRubrique, VersionDSN_Cahier versionDsnCahier)

@@ -159,7 +159,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // The unit column is filled only from version V01 onward, the same condition under
             // which LoadRubriques and LoadVariables show it.
             if ((tableUnite != null)
-                && (DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager) >= VersionDSN_Cahier.V01))
+                && (DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager) >= VersionDSN_Cahier.PHASE1V1))
             {
                 listeRubriques.SetTableColumn("Unite", tableUnite);
                 listeVariables.SetTableColumn("Unite", tableUnite);
@@ -202,7 +202,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 // their previous state.
                 listeRubriques.RootTable.Columns["Periodicite"].Visible = ShowPeriodicite(calculDonnee.Code);
 
-                if (DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager) >= VersionDSN_Cahier.V01)
+                if (DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager) >= VersionDSN_Cahier.PHASE1V1)
                 {
                     listeRubriques.RootTable.Columns["Unite"].Visible = bindingSource.DataSourceType == typeof(CalculDSNBindingObject) || bindingSource.DataSourceType == typeof(CalculDonneeRegularisationBindingObject);
                 }
@@ -228,7 +228,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             }
 
             if ((calculDonnee != null)
-                && (DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager) >= VersionDSN_Cahier.V01))
+                && (DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager) >= VersionDSN_Cahier.PHASE1V1))
             {
                 listeVariables.RootTable.Columns["Unite"].Visible = bindingSource.DataSourceType == typeof(CalculDSNBindingObject) || bindingSource.DataSourceType == typeof(CalculDonneeRegularisationBindingObject);
             }
