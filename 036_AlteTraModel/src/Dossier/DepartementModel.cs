@@ -2,6 +2,7 @@ using System;
 using System.Resources;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -13,9 +14,15 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class DepartementModel : PaieTransactableModel
     {
+        public readonly UbiProperty CodeProperty;
+        public readonly UbiProperty LibelleProperty;
+
         protected DepartementModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "Departement")
         {
+            CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.FullyCaseSensitive, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Unique);
+            LibelleProperty = new UbiProperty(this, "Libelle", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.FullyCaseSensitive, UbiString.Domain.CharConstraintEnum.None));
+            MakeSecondaryKey(new UbiProperty[] { CodeProperty }, true);
             this.TableName = "Departement";
             this.CanHaveFactoryPatcher = false;
         }

@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,12 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class EtablissementAdresseHistoriqueModel : HistoriqueModel
     {
+        public readonly UbiProperty EtablissementAdresseProperty;
+
         protected EtablissementAdresseHistoriqueModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "EtablissementAdresseHistorique")
         {
+            EtablissementAdresseProperty = new UbiProperty(this, "EtablissementAdresse", UbiBaseObject.DefaultDomain, "IEtablissementAdresse.IdxPrimaryKey(IdObjetPaie)", UbiProperty.Flags.Required);
             this.TableName = "EtablissementAdresseHistorique";
             this.CanHaveFactoryPatcher = false;
         }

@@ -16,12 +16,18 @@ namespace AlteTra.Model.Dossier
     public abstract class EtablissementAdresseModel : AdresseModel
     {
         public readonly UbiProperty IdEtablissementProperty;
+        public readonly UbiProperty EtablissementProperty;
+        public readonly UbiProperty EtablissementAdresseHistoriquesProperty;
+        public readonly UbiIndex IdxEtablissementIndex;
 
         protected EtablissementAdresseModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "EtablissementAdresse")
         {
             this.TableName = "EtablissementAdresse";
             IdEtablissementProperty = new UbiProperty(this, "IdEtablissement", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            EtablissementProperty = new UbiProperty(this, "Etablissement", UbiBaseObject.DefaultDomain, "IEtablissement.IdxPrimaryKey(IdEtablissement)");
+            EtablissementAdresseHistoriquesProperty = new UbiProperty(this, "EtablissementAdresseHistoriques", UbiCollection.DefaultDomain, "IEtablissementAdresseHistorique.IdxSecondaryKey(InstanceId,*,*)");
+            IdxEtablissementIndex = new UbiIndex(this, "IdxEtablissement", new[] { IdEtablissementProperty }, true, true, "", true);
             this.CanHaveFactoryPatcher = false;
         }
 

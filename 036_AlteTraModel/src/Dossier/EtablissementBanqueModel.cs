@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,16 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class EtablissementBanqueModel : BanqueModel
     {
+        public readonly UbiProperty IdEtablissementProperty;
+        public readonly UbiProperty EtablissementProperty;
+        public readonly UbiIndex IdxEtablissementIndex;
+
         protected EtablissementBanqueModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "EtablissementBanque")
         {
+            IdEtablissementProperty = new UbiProperty(this, "IdEtablissement", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            EtablissementProperty = new UbiProperty(this, "Etablissement", UbiBaseObject.DefaultDomain, "IEtablissement.IdxPrimaryKey(IdEtablissement)");
+            IdxEtablissementIndex = new UbiIndex(this, "IdxEtablissement", new[] { IdEtablissementProperty, InstanceIdProperty }, true, true, "", true);
             this.TableName = "EtablissementBanque";
             this.CanHaveFactoryPatcher = false;
         }

@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,12 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class EtablissementHistoriqueModel : HistoriqueModel
     {
+        public readonly UbiProperty EtablissementProperty;
+
         protected EtablissementHistoriqueModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "EtablissementHistorique")
         {
+            EtablissementProperty = new UbiProperty(this, "Etablissement", UbiBaseObject.DefaultDomain, "IEtablissement.IdxPrimaryKey(IdObjetPaie)", UbiProperty.Flags.Required);
             this.TableName = "EtablissementHistorique";
             this.CanHaveFactoryPatcher = false;
         }

@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,12 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class EtablissementParametresHistoriqueModel : HistoriqueModel
     {
+        public readonly UbiProperty EtablissementParametresProperty;
+
         protected EtablissementParametresHistoriqueModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "EtablissementParametresHistorique")
         {
+            EtablissementParametresProperty = new UbiProperty(this, "EtablissementParametres", UbiBaseObject.DefaultDomain, "IEtablissementParametres.IdxPrimaryKey(IdObjetPaie)", UbiProperty.Flags.Required);
             this.TableName = "EtablissementParametresHistorique";
             this.CanHaveFactoryPatcher = false;
         }

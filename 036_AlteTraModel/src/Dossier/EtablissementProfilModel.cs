@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,16 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class EtablissementProfilModel : ProfilModel
     {
+        public readonly UbiProperty IdEtablissementProperty;
+        public readonly UbiProperty EtablissementProperty;
+        public readonly UbiIndex IdxEtablissementIndex;
+
         protected EtablissementProfilModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "EtablissementProfil")
         {
+            IdEtablissementProperty = new UbiProperty(this, "IdEtablissement", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            EtablissementProperty = new UbiProperty(this, "Etablissement", UbiBaseObject.DefaultDomain, "IEtablissement.IdxPrimaryKey(IdEtablissement)");
+            IdxEtablissementIndex = new UbiIndex(this, "IdxEtablissement", new[] { IdEtablissementProperty }, true, true, "", true);
             this.TableName = "EtablissementProfil";
             this.CanHaveFactoryPatcher = false;
         }

@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,12 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class EtablissementTauxATHistoriqueModel : HistoriqueModel
     {
+        public readonly UbiProperty EtablissementTauxATProperty;
+
         protected EtablissementTauxATHistoriqueModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "EtablissementTauxATHistorique")
         {
+            EtablissementTauxATProperty = new UbiProperty(this, "EtablissementTauxAT", UbiBaseObject.DefaultDomain, "IEtablissementTauxAT.IdxPrimaryKey(IdObjetPaie)", UbiProperty.Flags.Required);
             this.TableName = "EtablissementTauxATHistorique";
             this.CanHaveFactoryPatcher = false;
         }

@@ -15,6 +15,8 @@ namespace AlteTra.Model.Dossier
     public abstract class EtablissementTauxATModel : PaieTransactableModel
     {
         public readonly UbiProperty IdEtablissementProperty;
+        public readonly UbiProperty EtablissementProperty;
+        public readonly UbiProperty EtablissementTauxATHistoriquesProperty;
         public readonly UbiProperty CodeRisqueProperty;
         public readonly UbiProperty TauxATProperty;
         public readonly UbiProperty CodeBureauProperty;
@@ -29,6 +31,9 @@ namespace AlteTra.Model.Dossier
             TauxATProperty = new UbiProperty(this, "TauxAT", UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux"));
             CodeBureauProperty = new UbiProperty(this, "CodeBureau", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
             SectionATProperty = new UbiProperty(this, "SectionAT", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            EtablissementProperty = new UbiProperty(this, "Etablissement", UbiBaseObject.DefaultDomain, "IEtablissement.IdxPrimaryKey(IdEtablissement)");
+            EtablissementTauxATHistoriquesProperty = new UbiProperty(this, "EtablissementTauxATHistoriques", UbiCollection.DefaultDomain, "IEtablissementTauxATHistorique.IdxSecondaryKey(InstanceId,*,*)");
+            MakeSecondaryKey(new UbiProperty[] { IdEtablissementProperty, CodeRisqueProperty, CodeBureauProperty, TauxATProperty }, true);
             this.CanHaveFactoryPatcher = false;
         }
 

@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,16 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class OrganismeBanqueModel : BanqueModel
     {
+        public readonly UbiProperty IdOrganismeProperty;
+        public readonly UbiProperty OrganismeProperty;
+        public readonly UbiIndex IdxOrganismeIndex;
+
         protected OrganismeBanqueModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "OrganismeBanque")
         {
+            IdOrganismeProperty = new UbiProperty(this, "IdOrganisme", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            OrganismeProperty = new UbiProperty(this, "Organisme", UbiBaseObject.DefaultDomain, "IOrganisme.IdxPrimaryKey(IdOrganisme)");
+            IdxOrganismeIndex = new UbiIndex(this, "IdxOrganisme", new[] { IdOrganismeProperty }, true, true, "", true);
             this.TableName = "OrganismeBanque";
             this.CanHaveFactoryPatcher = false;
         }

@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,16 @@ namespace AlteTra.Model.Dossier
     [Serializable]
     public abstract class SocieteProfilModel : ProfilModel
     {
+        public readonly UbiProperty IdSocieteProperty;
+        public readonly UbiProperty SocieteProperty;
+        public readonly UbiIndex IdxSocieteIndex;
+
         protected SocieteProfilModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "SocieteProfil")
         {
+            IdSocieteProperty = new UbiProperty(this, "IdSociete", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            SocieteProperty = new UbiProperty(this, "Societe", UbiBaseObject.DefaultDomain, "ISociete.IdxPrimaryKey(IdSociete)");
+            IdxSocieteIndex = new UbiIndex(this, "IdxSociete", new[] { IdSocieteProperty }, true, true, "", true);
             this.TableName = "SocieteProfil";
             this.CanHaveFactoryPatcher = false;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Resources;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -13,9 +14,15 @@ namespace AlteTra.Model.InfosGlobales
     [Serializable]
     public abstract class ApeModel : PaieTransactableModel
     {
+        public readonly UbiProperty CodeProperty;
+        public readonly UbiProperty LibelleProperty;
+
         protected ApeModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "Ape")
         {
+            CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make(5, UbiString.Domain.CmpEnum.FullyCaseSensitive, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Unique);
+            LibelleProperty = new UbiProperty(this, "Libelle", UbiString.Domain.Make(500, UbiString.Domain.CmpEnum.FullyCaseSensitive, UbiString.Domain.CharConstraintEnum.None));
+            MakeSecondaryKey(new UbiProperty[] { CodeProperty }, true);
             this.TableName = "Ape";
             this.CanHaveFactoryPatcher = false;
         }

@@ -12,10 +12,13 @@ namespace AlteTra.Model.InfosGlobales
     /// Modèle de IAssociationConventionStatut, stocké dans la table AssociationConventionStatut.
     /// </summary>
     [Serializable]
-    public abstract class AssociationConventionStatutModel : PaieTransactableModel
+    public abstract class AssociationConventionStatutModel : PaieTransactableModel, IUbiIndirectionFactory
     {
         public readonly UbiProperty IdConventionCollectiveProperty;
         public readonly UbiProperty IdStatutConventionnelProperty;
+        public readonly UbiProperty ConventionCollectiveProperty;
+        public readonly UbiProperty StatutConventionnelProperty;
+        public readonly UbiIndex ByStatutConventionnelIndex;
 
         protected AssociationConventionStatutModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "AssociationConventionStatut")
@@ -23,7 +26,19 @@ namespace AlteTra.Model.InfosGlobales
             this.TableName = "AssociationConventionStatut";
             IdConventionCollectiveProperty = new UbiProperty(this, "IdConventionCollective", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
             IdStatutConventionnelProperty = new UbiProperty(this, "IdStatutConventionnel", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            ConventionCollectiveProperty = new UbiProperty(this, "ConventionCollective", new UbiDomainThunk("AlteTra.Model.InfosGlobales.IConventionCollective"), "IConventionCollective.IdxPrimaryKey(IdConventionCollective)");
+            StatutConventionnelProperty = new UbiProperty(this, "StatutConventionnel", new UbiDomainThunk("AlteTra.Model.InfosGlobales.IStatutConventionnel"), "IStatutConventionnel.IdxPrimaryKey(IdStatutConventionnel)");
+            ByStatutConventionnelIndex = new UbiIndex(this, "ByStatutConventionnel", new UbiProperty[] { IdStatutConventionnelProperty, IdConventionCollectiveProperty }, true, true, "", true);
+            MakeSecondaryKey(new UbiProperty[] { IdConventionCollectiveProperty, IdStatutConventionnelProperty }, true);
             this.CanHaveFactoryPatcher = false;
+        }
+
+        /// <summary>
+        /// Forward resolves the status, reverse resolves the collective agreement.
+        /// </summary>
+        public UbiProperty GetIndirectionProperty(bool reverse)
+        {
+            return reverse ? ConventionCollectiveProperty : StatutConventionnelProperty;
         }
 
         public UbiList<IAssociationConventionStatut> NewCollection()

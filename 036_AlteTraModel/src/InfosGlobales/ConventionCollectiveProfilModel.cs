@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,16 @@ namespace AlteTra.Model.InfosGlobales
     [Serializable]
     public abstract class ConventionCollectiveProfilModel : ProfilModel
     {
+        public readonly UbiProperty IdConventionCollectiveProperty;
+        public readonly UbiProperty ConventionCollectiveProperty;
+        public readonly UbiIndex IdxConventionCollectiveIndex;
+
         protected ConventionCollectiveProfilModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "ConventionCollectiveProfil")
         {
+            IdConventionCollectiveProperty = new UbiProperty(this, "IdConventionCollective", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            ConventionCollectiveProperty = new UbiProperty(this, "ConventionCollective", UbiBaseObject.DefaultDomain, "IConventionCollective.IdxPrimaryKey(IdConventionCollective)");
+            IdxConventionCollectiveIndex = new UbiIndex(this, "IdxConventionCollective", new[] { IdConventionCollectiveProperty }, true, true, "", true);
             this.TableName = "ConventionCollectiveProfil";
             this.CanHaveFactoryPatcher = false;
         }

@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,16 @@ namespace AlteTra.Model.InfosGlobales
     [Serializable]
     public abstract class RegionProfilModel : ProfilModel
     {
+        public readonly UbiProperty IdRegionProperty;
+        public readonly UbiProperty RegionProperty;
+        public readonly UbiIndex IdxRegionIndex;
+
         protected RegionProfilModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "RegionProfil")
         {
+            IdRegionProperty = new UbiProperty(this, "IdRegion", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            RegionProperty = new UbiProperty(this, "Region", UbiBaseObject.DefaultDomain, "IRegion.IdxPrimaryKey(IdRegion)");
+            IdxRegionIndex = new UbiIndex(this, "IdxRegion", new[] { IdRegionProperty }, true, true, "", true);
             this.TableName = "RegionProfil";
             this.CanHaveFactoryPatcher = false;
         }

@@ -3,6 +3,7 @@ using System.Resources;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.Expressions;
 using Valdera.Kernel.Meta;
 
@@ -14,9 +15,16 @@ namespace AlteTra.Model.InfosGlobales
     [Serializable]
     public abstract class StatutConventionnelProfilModel : ProfilModel
     {
+        public readonly UbiProperty IdStatutConventionnelProperty;
+        public readonly UbiProperty StatutConventionnelProperty;
+        public readonly UbiIndex IdxStatutConventionnelIndex;
+
         protected StatutConventionnelProfilModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "StatutConventionnelProfil")
         {
+            IdStatutConventionnelProperty = new UbiProperty(this, "IdStatutConventionnel", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            StatutConventionnelProperty = new UbiProperty(this, "StatutConventionnel", UbiBaseObject.DefaultDomain, "IStatutConventionnel.IdxPrimaryKey(IdStatutConventionnel)");
+            IdxStatutConventionnelIndex = new UbiIndex(this, "IdxStatutConventionnel", new[] { IdStatutConventionnelProperty }, true, true, "", true);
             this.TableName = "StatutConventionnelProfil";
             this.CanHaveFactoryPatcher = false;
         }
