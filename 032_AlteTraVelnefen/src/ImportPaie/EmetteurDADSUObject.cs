@@ -68,6 +68,21 @@ namespace AlteTra.Velnefen.ImportPaie {
     	#region Metier Methods Public
     		#endregion Metier Methods Public
     	#region Metier Methods Private
+        // L'émetteur DADSU est le paramétrage émetteur unique du dossier.
+        protected override bool VerifiePrimaryKey() {
+            return true;
+        }
+
+        protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent) {
+            return MainManager.DeclarationDADSUManager.CreateParametrageDADSUEmetteur();
+        }
+
+        protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent) {
+            return MainManager.DeclarationDADSUManager.ParametrageDADSUEmetteur;
+        }
+
+        protected override void RemplitPaieObject() {
+        }
     		#endregion Metier Methods Private
     	#region DataExchange
     		#endregion DataExchange

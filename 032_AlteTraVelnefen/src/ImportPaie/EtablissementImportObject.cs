@@ -75,6 +75,34 @@ namespace AlteTra.Velnefen.ImportPaie
 			set { this.SetBooleanPropertyValue(this.Model.EstEtablissementPrincipalProperty, value); }
 		}
 
+		protected override bool VerifiePrimaryKey()
+		{
+			return !string.IsNullOrEmpty(this.Code);
+		}
+
+		protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
+		{
+			AlteTra.Model.Dossier.IEtablissement paieObject = this.MainManager.DossierManager.CreateEtablissement();
+			paieObject.Code = this.Code;
+			return paieObject;
+		}
+
+		protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
+		{
+			return this.MainManager.DossierManager.GetEtablissementBySK(this.Code);
+		}
+
+		protected override void RemplitPaieObject()
+		{
+			AlteTra.Model.Dossier.IEtablissement paieObject = (AlteTra.Model.Dossier.IEtablissement)(this.Transactable);
+			paieObject.RaisonSociale = this.SetString(this.RaisonSociale, paieObject.RaisonSociale);
+			paieObject.Siren = this.SetString(this.SIREN, paieObject.Siren);
+			paieObject.Nic = this.SetString(this.NIC, paieObject.Nic);
+			paieObject.IdAPE = this.SetApe(this.CodeAPE, paieObject.Ape);
+			if (this.EstEtablissementPrincipal == true && this.MainManager.DossierManager.Societe != null)
+				this.MainManager.DossierManager.Societe.IdEtablissementPrincipal = paieObject.InstanceId;
+		}
+
 		private new EtablissementImportModel Model
 		{
 			get { return (EtablissementImportModel) this.GetFactory(); }

@@ -267,7 +267,7 @@ namespace AlteTra.Velnefen.ImportPaie
 			Valdera.Kernel.Core.UbiCore.Assert(donneeImport != null);
 			// The result and any errors from the delete come from the base class, through
 			// errorContainer.
-			return base.Delete(donneeImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)donneeImport, errorContainer);
 		}
 
 
@@ -311,7 +311,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteEtablissementImport(IEtablissementImport etablissementImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(etablissementImport != null);
-			return base.Delete(etablissementImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)etablissementImport, errorContainer);
 		}
 
 
@@ -341,7 +341,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteSalarieImport(ISalarieImport salarieImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(salarieImport != null);
-			return base.Delete(salarieImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)salarieImport, errorContainer);
 		}
 
 
@@ -371,7 +371,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteBulletinImport(IBulletinImport bulletinImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(bulletinImport != null);
-			return base.Delete(bulletinImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)bulletinImport, errorContainer);
 		}
 
 
@@ -401,7 +401,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteImport(IImport import, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(import != null);
-			return base.Delete(import, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)import, errorContainer);
 		}
 
 
@@ -431,7 +431,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteAdresseImport(IAdresseImport adresseImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(adresseImport != null);
-			return base.Delete(adresseImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)adresseImport, errorContainer);
 		}
 
 
@@ -461,7 +461,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteSalarieAdresseImport(ISalarieAdresseImport salarieAdresseImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(salarieAdresseImport != null);
-			return base.Delete(salarieAdresseImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)salarieAdresseImport, errorContainer);
 		}
 
 
@@ -491,7 +491,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteEtablissementAdresseImport(IEtablissementAdresseImport etablissementAdresseImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(etablissementAdresseImport != null);
-			return base.Delete(etablissementAdresseImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)etablissementAdresseImport, errorContainer);
 		}
 
 
@@ -521,7 +521,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteBulletinRubriqueImport(IBulletinRubriqueImport bulletinRubriqueImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(bulletinRubriqueImport != null);
-			return base.Delete(bulletinRubriqueImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)bulletinRubriqueImport, errorContainer);
 		}
 
 
@@ -557,7 +557,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteDSIJImport(IDSIJImport dSIJImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(dSIJImport != null);
-			return base.Delete(dSIJImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)dSIJImport, errorContainer);
 		}
 
 
@@ -592,7 +592,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteBulletinDonneeExterneImport(IBulletinDonneeExterneImport bulletinDonneeExterneImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(bulletinDonneeExterneImport != null);
-			return base.Delete(bulletinDonneeExterneImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)bulletinDonneeExterneImport, errorContainer);
 		}
 
 
@@ -627,7 +627,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteSalarieDonneeExterneImport(ISalarieDonneeExterneImport salarieDonneeExterneImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(salarieDonneeExterneImport != null);
-			return base.Delete(salarieDonneeExterneImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)salarieDonneeExterneImport, errorContainer);
 		}
 
 
@@ -662,7 +662,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteEtablissementDonneeExterneImport(IEtablissementDonneeExterneImport etablissementDonneeExterneImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(etablissementDonneeExterneImport != null);
-			return base.Delete(etablissementDonneeExterneImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)etablissementDonneeExterneImport, errorContainer);
 		}
 
 
@@ -697,7 +697,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteHistoriqueImport(IHistoriqueImport historiqueImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(historiqueImport != null);
-			return base.Delete(historiqueImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)historiqueImport, errorContainer);
 		}
 
 
@@ -732,7 +732,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteSalarieHistoriqueImport(ISalarieHistoriqueImport salarieHistoriqueImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(salarieHistoriqueImport != null);
-			return base.Delete(salarieHistoriqueImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)salarieHistoriqueImport, errorContainer);
 		}
 
 
@@ -767,7 +767,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteSalarieAbsenceImport(ISalarieAbsenceImport salarieAbsenceImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(salarieAbsenceImport != null);
-			return base.Delete(salarieAbsenceImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)salarieAbsenceImport, errorContainer);
 		}
 
 
@@ -802,7 +802,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteCaisseImport(ICaisseImport caisseImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(caisseImport != null);
-			return base.Delete(caisseImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)caisseImport, errorContainer);
 		}
 
 
@@ -837,7 +837,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteCaisseAdresseImport(ICaisseAdresseImport caisseAdresseImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(caisseAdresseImport != null);
-			return base.Delete(caisseAdresseImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)caisseAdresseImport, errorContainer);
 		}
 
 
@@ -872,7 +872,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteContratImport(IContratImport contratImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(contratImport != null);
-			return base.Delete(contratImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)contratImport, errorContainer);
 		}
 
 
@@ -907,7 +907,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteSalarieContratImport(ISalarieContratImport salarieContratImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(salarieContratImport != null);
-			return base.Delete(salarieContratImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)salarieContratImport, errorContainer);
 		}
 
 
@@ -942,7 +942,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteEtablissementContratImport(IEtablissementContratImport etablissementContratImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(etablissementContratImport != null);
-			return base.Delete(etablissementContratImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)etablissementContratImport, errorContainer);
 		}
 
 
@@ -977,7 +977,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteAttestationEmployeurImport(IAttestationEmployeurImport attestationEmployeurImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(attestationEmployeurImport != null);
-			return base.Delete(attestationEmployeurImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)attestationEmployeurImport, errorContainer);
 		}
 
 
@@ -1012,7 +1012,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteLieuTravailImport(ILieuTravailImport lieuTravailImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(lieuTravailImport != null);
-			return base.Delete(lieuTravailImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)lieuTravailImport, errorContainer);
 		}
 
 
@@ -1047,7 +1047,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteLieuTravailAdresseImport(ILieuTravailAdresseImport lieuTravailAdresseImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(lieuTravailAdresseImport != null);
-			return base.Delete(lieuTravailAdresseImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)lieuTravailAdresseImport, errorContainer);
 		}
 
 
@@ -1082,7 +1082,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteParametrageCalculImport(IParametrageCalculImport parametrageCalculImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(parametrageCalculImport != null);
-			return base.Delete(parametrageCalculImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)parametrageCalculImport, errorContainer);
 		}
 
 
@@ -1117,7 +1117,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteParametrageCalculRubriqueImport(IParametrageCalculRubriqueImport parametrageCalculRubriqueImport, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(parametrageCalculRubriqueImport != null);
-			return base.Delete(parametrageCalculRubriqueImport, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)parametrageCalculRubriqueImport, errorContainer);
 		}
 
 
@@ -1152,7 +1152,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		public bool DeleteEmetteurDADSU(IEmetteurDADSU emetteurDADSU, Valdera.Kernel.Core.UbiErrorContainer errorContainer)
 		{
 			Valdera.Kernel.Core.UbiCore.Assert(emetteurDADSU != null);
-			return base.Delete(emetteurDADSU, errorContainer);
+			return base.Delete((Valdera.Kernel.Meta.UbiBaseObject)emetteurDADSU, errorContainer);
 		}
 
 

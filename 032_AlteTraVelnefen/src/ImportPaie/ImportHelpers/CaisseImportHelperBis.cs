@@ -9,6 +9,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
     internal partial class CaisseImportHelperBis : DonneeImportHelperBis
     {
+        private List<ElementsImport> elementsParametrageVersement;
+
         /// <summary>
         /// Helper for one contribution fund node; it carries at most one address and any number of
         /// payment-settings groups.

@@ -15,6 +15,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// </summary>
     internal partial class CaisseVersementImportHelperBis : ParametrageVersementImportHelperBis
     {              
+        private static Dictionary<Guid, string> etablissementsCaissesParametrageVersement;
+
         #region Constructeurs
 
         public CaisseVersementImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
@@ -44,7 +46,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
         protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
         {
-            LienPaieExterne.ICaisseExterne caisse = parent as LienPaieExterne.ICaisseExterne;
+            Model.LienPaieExterne.ICaisseExterne caisse = parent as Model.LienPaieExterne.ICaisseExterne;
             if (caisse != null)
             {
                 ICaisseExterneParametrageVersement paramVersement = MainManager.DeclarationDSNManager.CreateCaisseExterneParametrageVersement();
@@ -60,7 +62,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
         /// </summary>
         protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
         {
-            LienPaieExterne.ICaisseExterne caisse = parent as LienPaieExterne.ICaisseExterne;
+            Model.LienPaieExterne.ICaisseExterne caisse = parent as Model.LienPaieExterne.ICaisseExterne;
             if (caisse != null)
             {
                 return MainManager.DeclarationDSNManager.GetCaisseExterneParametrageVersementBySK(caisse.InstanceId, CodePopulation);
@@ -98,7 +100,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     var paramVersement = mainManager.DeclarationDSNManager.GetCaisseExterneParametrageVersementByPK(paramVerst.Key);
                     if (paramVersement != null)
                     {
-                        Dossier.IEtablissement etablissement = mainManager.DossierManager.GetEtablissementBySK(paramVerst.Value);
+                        Model.Dossier.IEtablissement etablissement = mainManager.DossierManager.GetEtablissementBySK(paramVerst.Value);
                         if (etablissement != null)
                         {
                             paramVersement.IdEtablissementPayeur = etablissement.InstanceId;

@@ -12,6 +12,9 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// </summary>
     internal class ContratExterneBanqueImportHelperBis : DonneeImportHelperBis
     {
+        private int _indice;
+        private UbiList<IContratExterneBanque> _banques;
+
         #region Constructeurs
 
         public ContratExterneBanqueImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager, DADSUCahierTechnique dadsuCahierTechnique, int indice, UbiList<IContratExterneBanque> banques)
@@ -57,7 +60,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             // The order is overwritten with the import position, so the stored order follows the
             // import file.
             banque.Ordre = _indice;
-            banque.TypeRepartition = (Outils.TypeRepartitionEnum)SetEnum("TypeRepartition", banque.TypeRepartition);
+            banque.TypeRepartition = (Model.Outils.TypeRepartitionEnum)SetEnum("TypeRepartition", banque.TypeRepartition);
             banque.ValeurRepartition = SetNullableDecimal("ValeurRepartition", banque.ValeurRepartition);
             banque.CodeBIC = SetString("BIC", banque.CodeBIC);
             banque.IBANStocke = SetString("IBAN", banque.IBANStocke);

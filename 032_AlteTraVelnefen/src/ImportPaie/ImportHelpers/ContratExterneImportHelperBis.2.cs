@@ -12,6 +12,9 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
     internal abstract partial class ContratExterneImportHelperBis : DonneeImportHelperBis
     {
+        private List<ElementsImport> _elementsBanque;
+        private List<ElementsImport> elementsParametrageVersement;
+
 
         /// <summary>
         /// Event entries gathered by EstSousObjet and processed in TransfertSousObjets.

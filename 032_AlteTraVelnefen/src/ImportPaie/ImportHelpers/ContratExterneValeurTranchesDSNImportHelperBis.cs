@@ -13,6 +13,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
     internal partial class ContratExterneValeurTranchesDSNImportHelperBis : DonneeImportHelperBis
     {
+        private UbiList<IContratExterneValeursTrancheDSN> _tranchesDSN;
+
         #region constructors
 
         /// <summary>

@@ -12,6 +12,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     /// </summary>
     internal class ContratExterneVersementImportHelperBis : ParametrageVersementImportHelperBis
     {
+        private static Dictionary<Guid, string> etablissementsContratsParametrageVersement;
+
         #region Constructeurs
 
         public ContratExterneVersementImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)
@@ -41,7 +43,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
         protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
         {
-            if (parent is LienPaieExterne.IContratExterne contrat)
+            if (parent is Model.LienPaieExterne.IContratExterne contrat)
             {
                 IContratExterneParametrageVersement paramVersement = MainManager.DeclarationDSNManager.CreateContratExterneParametrageVersement();
                 paramVersement.IdContratExterne = contrat.InstanceId;
@@ -52,7 +54,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
         protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
         {
-            if (parent is LienPaieExterne.IContratExterne contrat)
+            if (parent is Model.LienPaieExterne.IContratExterne contrat)
             {
                 // The lookup uses the contract id together with CodePopulation, giving one
                 // settings entry per population of each contract.
@@ -89,7 +91,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     var paramVersement = mainManager.DeclarationDSNManager.GetContratExterneParametrageVersementByPK(paramVerst.Key);
                     if (paramVersement != null)
                     {
-                        Dossier.IEtablissement etablissement = mainManager.DossierManager.GetEtablissementBySK(paramVerst.Value);
+                        Model.Dossier.IEtablissement etablissement = mainManager.DossierManager.GetEtablissementBySK(paramVerst.Value);
                         if (etablissement != null)
                         {
                             paramVersement.IdEtablissementPayeur = etablissement.InstanceId;

@@ -11,6 +11,10 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
     internal partial class DSNAmorcagelImportHelperBis : DonneeImportHelperBis
     {
+        private UbiDate _dateEvenement;
+        private System.Guid? _idSalarieDadsu;
+        private ISalarieAmorcageDonneesVariablesDSN _salarieAmorcageDonnee;
+
         #region constructors
 
         public DSNAmorcagelImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager) : base(elementsParent, mainManager)

@@ -7,6 +7,7 @@ using AlteTra.Model.Plannings;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 
+using static AlteTra.Velnefen.ImportPaie.ImportHelpers.SalarieHistoriqueImportHelperBis;
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
     /// <summary>

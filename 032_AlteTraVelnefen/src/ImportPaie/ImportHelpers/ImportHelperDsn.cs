@@ -42,6 +42,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
   #region BulletinRubriqueImportHelper
   internal partial class BulletinRubriqueImportHelperBis : DonneeImportHelperBis
   {
+    private short _indice;
     private string _codeRubrique { get { return FindValueAsString("CodeRubrique"); } }
 
     public BulletinRubriqueImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager, short indice)

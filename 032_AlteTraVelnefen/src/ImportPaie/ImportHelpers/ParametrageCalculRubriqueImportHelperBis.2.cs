@@ -15,5 +15,12 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 	internal partial class ParametrageCalculRubriqueImportHelperBis : DonneeImportHelperBis
     {
         private ParametrageCalculImportHelperBis _calculImport;
+        private const string _natureKey = "Nature";
+        private const string _natureParent = "NatureParent";
+        private const string _uniteKey = "Unite";
+        private const string _debutValiditeKey = "DateDebutValidite";
+        private const string _finValiditeKey = "DateFinValidite";
+        private const string _zeroSignificatif = "ZeroSignificatif";
+        private const string _groupeKey = "Groupe";
     }
 }

@@ -10,6 +10,11 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
   /// </summary>
   internal partial class ParametrageCalculVariableImportHelperBis : DonneeImportHelperBis {
     private ParametrageCalculImportHelperBis _calculImport;
+    private const string _natureKey = "Nature";
+    private const string _natureParent = "NatureParent";
+    private const string _uniteKey = "Unite";
+    private const string _debutValiditeKey = "DateDebutValidite";
+    private const string _finValiditeKey = "DateFinValidite";
 
 	}
 }

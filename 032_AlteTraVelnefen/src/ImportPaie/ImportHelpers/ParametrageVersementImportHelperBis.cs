@@ -17,6 +17,15 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     {
         protected abstract void AddEtablissementPayeur(string codeEtablissementPayeur);
 
+        protected const string CodePopulationKey = "CodePopulation";
+        protected const string TypePopulationKey = "TypePopulation";
+        protected const string PeriodiciteKey = "Periodicite";
+        protected const string MoisPaiementKey = "MoisPaiement";
+        protected const string JourPaiementKey = "JourPaiement";
+        protected const string DetailMensuelKey = "DetailMensuel";
+        protected const string DetailEtablissementsKey = "DetailEtablissements";
+        protected const string CodeEtablissementPayeurKey = "CodeEtablissementPayeur";
+
         protected string CodePopulation
         {
             // Never null: a missing code gives an empty string, which is also what lookups by

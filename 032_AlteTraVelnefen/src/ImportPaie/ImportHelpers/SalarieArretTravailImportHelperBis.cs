@@ -17,6 +17,10 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers;
 /// </summary>
 internal class SalarieArretTravailImportHelperBis : DonneeImportHelperBis
 {
+	private string _matriculeSalarieEnCours;
+
+	private List<string> _proprietesObligatoires;
+
 	private string? _idArretTravail => FindValueAsString("IdArretTravail");
 
 	private string? _codeUniqueArretTravail => FindValueAsString("CodeUniqueArretTravail");

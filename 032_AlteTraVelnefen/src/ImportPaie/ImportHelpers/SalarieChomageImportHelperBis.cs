@@ -15,6 +15,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers;
 /// </summary>
 internal class SalarieChomageImportHelperBis : DonneeImportHelperBis
 {
+	private List<string> _proprietesObligatoires;
+
 	private string? _idChomage => FindValueAsString("IdChomage");
 
 	public SalarieChomageImportHelperBis(ElementsImport elementsParent, IPaieMainManager mainManager)

@@ -16,6 +16,7 @@ using Valdera.Script;
 using AlteTra.Model.Outils;
 using System.Configuration.Provider;
 
+using static AlteTra.Velnefen.ImportPaie.ImportHelpers.SalarieHistoriqueImportHelperBis;
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
 	/// <summary>
@@ -128,7 +129,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             // An empty contract number is stored as an empty string rather than a null value.
             if (lAncienneValeur.NomPropriete == CstSalarieContratTravailDSN.NumeroContrat && lAncienneValeur.Valeur.Value == null)
             {
-                lAncienneValeur.Valeur = new UbiVariant(MainManager, (ushort)TypesDonnee.STRING, string.Empty);
+                lAncienneValeur.Valeur = new UbiVariant((UbiMainManager)MainManager, 4L, string.Empty);
             }
         }
 

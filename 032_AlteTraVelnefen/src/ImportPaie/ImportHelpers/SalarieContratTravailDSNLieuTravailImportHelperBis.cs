@@ -12,6 +12,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
     internal partial class SalarieContratTravailDSNLieuTravailImportHelperBis : DonneeImportHelperBis
     {
         #region Fields
+        private ElementsImport _adresse;
+        private int _indiceContrat;
         /// <summary>
         /// Read from the import data on each access, so they always reflect the current values.
         /// </summary>

@@ -22,6 +22,11 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 	/// </summary>
 	internal class SalarieContratTravailDSNPenibiliteImportHelperBis : DonneeImportHelperBis
 	{
+		private const string TagCodePenibilite = "CODEPENIBILITE";
+		private const string TagAnneePenibilite = "ANNEEPENIBILITE";
+		private ISalarieContratTravailDSN _contratTravailDSN;
+		private UbiDate _anneePenibilite;
+
 		#region Helpers
 
 		private string _codePenibiliteLu

@@ -22,6 +22,15 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 	/// </summary>
 	internal class SalarieContratTravailImportHelperBis : DonneeImportHelperBis
 	{
+		private List<ElementsImport> _elementsHistorique;
+		private List<ElementsImport> _elementsPenibilite;
+		private List<ElementsImport> _elementsLieuTravail;
+		private UbiDate _debutPeriode;
+		private UbiDate _finPeriode;
+		private ISalarieDADSU _salarieDADSU;
+		private int _indiceContrat;
+		private List<string> _proprietesObligatoires;
+
 		#region Helpers
 
 		private string _idContratTravail
