@@ -1232,6 +1232,20 @@ namespace Valdera.Kernel.Meta
 		/// <param name='interactive'>
 		/// Is Interactive?
 		/// </param>
+		/// <summary>
+		/// Gets the indirect collection in the direction whose far end is not this object's own class.
+		/// </summary>
+		protected internal UbiCollection GetIndirectCollection(UbiProperty prop)
+		{
+			UbiProperty forward = ((IUbiIndirectionFactory)((UbiCollection.Domain)prop.Domain).ElementDomain).GetIndirectionProperty(false);
+			return GetIndirectCollection(prop, forward.Domain == GetFactory());
+		}
+
+		protected internal UbiCollection GetIndirectCollection(UbiProperty prop, bool reverse)
+		{
+			return GetIndirectCollection(prop, reverse, null, null, null, -1);
+		}
+
 		protected internal UbiCollection GetIndirectCollection(UbiProperty prop, bool reverse, string suchThat, string distinctOn, string sortedBy, bool interactive)
 		{
 			// The interactive flag is ignored, and this call has no limit.
