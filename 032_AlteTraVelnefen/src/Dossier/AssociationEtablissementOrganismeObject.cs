@@ -13,6 +13,61 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class AssociationEtablissementOrganismeObject : AlteTra.Velnefen.Main.PaieObject, IAssociationEtablissementOrganisme
 	{
+		public string NoAffiliation
+		{
+			get { return this.StringPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).NoAffiliationProperty); }
+			set { this.SetStringPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).NoAffiliationProperty, value); }
+		}
+
+		public bool Defaut
+		{
+			get { return this.BooleanPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).DefautProperty); }
+			set { this.SetBooleanPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).DefautProperty, value); }
+		}
+
+		public bool CompteCotisantSpecifique
+		{
+			get { return this.BooleanPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).CompteCotisantSpecifiqueProperty); }
+			set { this.SetBooleanPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).CompteCotisantSpecifiqueProperty, value); }
+		}
+
+		public Guid? IdEtablissementPayeurDSN
+		{
+			get { return this.NullableGuidPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).IdEtablissementPayeurDSNProperty); }
+			set { this.SetGuidPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).IdEtablissementPayeurDSNProperty, value); }
+		}
+
+		public IEtablissement Etablissement
+		{
+			get { return (IEtablissement)this.GetPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).EtablissementProperty); }
+		}
+
+		public IOrganisme Organisme
+		{
+			get { return (IOrganisme)this.GetPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).OrganismeProperty); }
+		}
+
+		public IEtablissement EtablissementPayeurDSN
+		{
+			get { return (IEtablissement)this.GetPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).EtablissementPayeurDSNProperty); }
+			set { this.SetPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).EtablissementPayeurDSNProperty, value); }
+		}
+
+		public string CodeEtablissement
+		{
+			get { return Etablissement == null ? null : Etablissement.Code; }
+		}
+
+		public string CodeOrganisme
+		{
+			get { return Organisme == null ? null : Organisme.Code; }
+		}
+
+		public TypeOrganismeEnum TypeOrganisme
+		{
+			get { return Organisme.TypeOrganisme; }
+		}
+
 		public Guid IdEtablissement
 		{
 			get { return this.GuidPropertyValue(((AssociationEtablissementOrganismeModel)this.GetFactory()).IdEtablissementProperty); }

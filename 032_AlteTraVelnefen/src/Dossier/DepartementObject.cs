@@ -12,6 +12,18 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class DepartementObject : AlteTra.Velnefen.Main.PaieObject, IDepartement
 	{
+		public string Code
+		{
+			get { return this.StringPropertyValue(((DepartementModel)this.GetFactory()).CodeProperty); }
+			set { this.SetStringPropertyValue(((DepartementModel)this.GetFactory()).CodeProperty, value); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(((DepartementModel)this.GetFactory()).LibelleProperty); }
+			set { this.SetStringPropertyValue(((DepartementModel)this.GetFactory()).LibelleProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : DepartementModel
 		{

@@ -14,6 +14,12 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementAdresseHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, IEtablissementAdresseHistorique
 	{
+		public IEtablissementAdresse EtablissementAdresse
+		{
+			get { return (IEtablissementAdresse)this.GetPropertyValue(((EtablissementAdresseHistoriqueModel)this.GetFactory()).EtablissementAdresseProperty); }
+			set { this.SetPropertyValue(((EtablissementAdresseHistoriqueModel)this.GetFactory()).EtablissementAdresseProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementAdresseHistoriqueModel
 		{

@@ -14,6 +14,19 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementAdresseObject : AlteTra.Velnefen.Outils.AdresseObject, IEtablissementAdresse
 	{
+		public IEtablissement Etablissement
+		{
+			get { return (IEtablissement)this.GetPropertyValue(((EtablissementAdresseModel)this.GetFactory()).EtablissementProperty); }
+			set { this.SetPropertyValue(((EtablissementAdresseModel)this.GetFactory()).EtablissementProperty, value); }
+		}
+
+		public UbiList<IEtablissementAdresseHistorique> EtablissementAdresseHistoriques
+		{
+			get { return (UbiList<IEtablissementAdresseHistorique>)this.CollectionPropertyValue(((EtablissementAdresseModel)this.GetFactory()).EtablissementAdresseHistoriquesProperty); }
+		}
+
+		public IEtablissementAdresseHistorique GetFromEtablissementAdresseHistoriques(string nomPropriete, UbiDate dateFinValidite) { UbiIndex index = World.DossierModel.EtablissementAdresseHistoriqueModel.SecondaryKey; return (IEtablissementAdresseHistorique) index.GetFirstThat(MainManagerObject, new object[] { InstanceId, nomPropriete, dateFinValidite }); }
+
 		public Guid IdEtablissement
 		{
 			get { return this.GuidPropertyValue(((EtablissementAdresseModel)this.GetFactory()).IdEtablissementProperty); }

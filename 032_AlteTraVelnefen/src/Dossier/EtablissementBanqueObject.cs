@@ -14,6 +14,18 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementBanqueObject : AlteTra.Velnefen.Outils.BanqueObject, IEtablissementBanque
 	{
+		public Guid IdEtablissement
+		{
+			get { return this.GuidPropertyValue(((EtablissementBanqueModel)this.GetFactory()).IdEtablissementProperty); }
+			set { this.SetGuidPropertyValue(((EtablissementBanqueModel)this.GetFactory()).IdEtablissementProperty, value); }
+		}
+
+		public IEtablissement Etablissement
+		{
+			get { return (IEtablissement)this.GetPropertyValue(((EtablissementBanqueModel)this.GetFactory()).EtablissementProperty); }
+			set { this.SetPropertyValue(((EtablissementBanqueModel)this.GetFactory()).EtablissementProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementBanqueModel
 		{

@@ -14,6 +14,12 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, IEtablissementHistorique
 	{
+		public IEtablissement Etablissement
+		{
+			get { return (IEtablissement)this.GetPropertyValue(((EtablissementHistoriqueModel)this.GetFactory()).EtablissementProperty); }
+			set { this.SetPropertyValue(((EtablissementHistoriqueModel)this.GetFactory()).EtablissementProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementHistoriqueModel
 		{

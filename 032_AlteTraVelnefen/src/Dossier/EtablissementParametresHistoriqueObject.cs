@@ -14,6 +14,12 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementParametresHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, IEtablissementParametresHistorique
 	{
+		public IEtablissementParametres EtablissementParametres
+		{
+			get { return (IEtablissementParametres)this.GetPropertyValue(((EtablissementParametresHistoriqueModel)this.GetFactory()).EtablissementParametresProperty); }
+			set { this.SetPropertyValue(((EtablissementParametresHistoriqueModel)this.GetFactory()).EtablissementParametresProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementParametresHistoriqueModel
 		{

@@ -15,6 +15,18 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, IEtablissementProfil
 	{
+		public Guid IdEtablissement
+		{
+			get { return this.GuidPropertyValue(((EtablissementProfilModel)this.GetFactory()).IdEtablissementProperty); }
+			set { this.SetGuidPropertyValue(((EtablissementProfilModel)this.GetFactory()).IdEtablissementProperty, value); }
+		}
+
+		public IEtablissement Etablissement
+		{
+			get { return (IEtablissement)this.GetPropertyValue(((EtablissementProfilModel)this.GetFactory()).EtablissementProperty); }
+			set { this.SetPropertyValue(((EtablissementProfilModel)this.GetFactory()).EtablissementProperty, value); }
+		}
+
 		public new AlteTra.Model.Dossier.EtablissementProfilHelperObject Helper
 		{
 			get { return (AlteTra.Model.Dossier.EtablissementProfilHelperObject)base.Helper; }

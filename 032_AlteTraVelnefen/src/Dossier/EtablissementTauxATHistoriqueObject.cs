@@ -14,6 +14,12 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementTauxATHistoriqueObject : AlteTra.Velnefen.Outils.HistoriqueObject, IEtablissementTauxATHistorique
 	{
+		public IEtablissementTauxAT EtablissementTauxAT
+		{
+			get { return (IEtablissementTauxAT)this.GetPropertyValue(((EtablissementTauxATHistoriqueModel)this.GetFactory()).EtablissementTauxATProperty); }
+			set { this.SetPropertyValue(((EtablissementTauxATHistoriqueModel)this.GetFactory()).EtablissementTauxATProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementTauxATHistoriqueModel
 		{

@@ -13,6 +13,19 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementTauxATObject : AlteTra.Velnefen.Main.PaieObject, IEtablissementTauxAT
 	{
+		public IEtablissement Etablissement
+		{
+			get { return (IEtablissement)this.GetPropertyValue(((EtablissementTauxATModel)this.GetFactory()).EtablissementProperty); }
+			set { this.SetPropertyValue(((EtablissementTauxATModel)this.GetFactory()).EtablissementProperty, value); }
+		}
+
+		public UbiList<IEtablissementTauxATHistorique> EtablissementTauxATHistoriques
+		{
+			get { return (UbiList<IEtablissementTauxATHistorique>)this.CollectionPropertyValue(((EtablissementTauxATModel)this.GetFactory()).EtablissementTauxATHistoriquesProperty); }
+		}
+
+		public IEtablissementTauxATHistorique GetFromEtablissementTauxATHistoriques(string nomPropriete, UbiDate dateFinValidite) { UbiIndex index = World.DossierModel.EtablissementTauxATHistoriqueModel.SecondaryKey; return (IEtablissementTauxATHistorique) index.GetFirstThat(MainManagerObject, new object[] { InstanceId, nomPropriete, dateFinValidite }); }
+
 		public string CodeBureau
 		{
 			get { return this.StringPropertyValue(((EtablissementTauxATModel)this.GetFactory()).CodeBureauProperty); }

@@ -14,6 +14,18 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class OrganismeBanqueObject : AlteTra.Velnefen.Outils.BanqueObject, IOrganismeBanque
 	{
+		public Guid IdOrganisme
+		{
+			get { return this.GuidPropertyValue(((OrganismeBanqueModel)this.GetFactory()).IdOrganismeProperty); }
+			set { this.SetGuidPropertyValue(((OrganismeBanqueModel)this.GetFactory()).IdOrganismeProperty, value); }
+		}
+
+		public IOrganisme Organisme
+		{
+			get { return (IOrganisme)this.GetPropertyValue(((OrganismeBanqueModel)this.GetFactory()).OrganismeProperty); }
+			set { this.SetPropertyValue(((OrganismeBanqueModel)this.GetFactory()).OrganismeProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : OrganismeBanqueModel
 		{

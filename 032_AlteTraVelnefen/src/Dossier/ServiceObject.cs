@@ -12,6 +12,18 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class ServiceObject : AlteTra.Velnefen.Main.PaieObject, IService
 	{
+		public string Code
+		{
+			get { return this.StringPropertyValue(((ServiceModel)this.GetFactory()).CodeProperty); }
+			set { this.SetStringPropertyValue(((ServiceModel)this.GetFactory()).CodeProperty, value); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(((ServiceModel)this.GetFactory()).LibelleProperty); }
+			set { this.SetStringPropertyValue(((ServiceModel)this.GetFactory()).LibelleProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ServiceModel
 		{

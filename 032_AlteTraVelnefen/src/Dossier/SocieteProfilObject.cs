@@ -13,6 +13,18 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class SocieteProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, ISocieteProfil
 	{
+		public Guid IdSociete
+		{
+			get { return this.GuidPropertyValue(((SocieteProfilModel)this.GetFactory()).IdSocieteProperty); }
+			set { this.SetGuidPropertyValue(((SocieteProfilModel)this.GetFactory()).IdSocieteProperty, value); }
+		}
+
+		public ISociete Societe
+		{
+			get { return (ISociete)this.GetPropertyValue(((SocieteProfilModel)this.GetFactory()).SocieteProperty); }
+			set { this.SetPropertyValue(((SocieteProfilModel)this.GetFactory()).SocieteProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : SocieteProfilModel
 		{

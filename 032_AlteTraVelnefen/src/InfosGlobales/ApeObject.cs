@@ -12,6 +12,18 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class ApeObject : AlteTra.Velnefen.Main.PaieObject, IApe
 	{
+		public string Code
+		{
+			get { return this.StringPropertyValue(((ApeModel)this.GetFactory()).CodeProperty); }
+			set { this.SetStringPropertyValue(((ApeModel)this.GetFactory()).CodeProperty, value); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(((ApeModel)this.GetFactory()).LibelleProperty); }
+			set { this.SetStringPropertyValue(((ApeModel)this.GetFactory()).LibelleProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ApeModel
 		{

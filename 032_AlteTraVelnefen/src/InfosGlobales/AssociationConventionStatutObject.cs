@@ -13,6 +13,26 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class AssociationConventionStatutObject : AlteTra.Velnefen.Main.PaieObject, IAssociationConventionStatut
 	{
+		public IConventionCollective ConventionCollective
+		{
+			get { return (IConventionCollective)this.GetPropertyValue(((AssociationConventionStatutModel)this.GetFactory()).ConventionCollectiveProperty); }
+		}
+
+		public IStatutConventionnel StatutConventionnel
+		{
+			get { return (IStatutConventionnel)this.GetPropertyValue(((AssociationConventionStatutModel)this.GetFactory()).StatutConventionnelProperty); }
+		}
+
+		public string CodeConventionCollective
+		{
+			get { return ConventionCollective == null ? null : ConventionCollective.Code; }
+		}
+
+		public string CodeStatutConventionnel
+		{
+			get { return StatutConventionnel == null ? null : StatutConventionnel.Code; }
+		}
+
 		public Guid IdConventionCollective
 		{
 			get { return this.GuidPropertyValue(((AssociationConventionStatutModel)this.GetFactory()).IdConventionCollectiveProperty); }

@@ -12,6 +12,18 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class ContratObject : AlteTra.Velnefen.Main.PaieObject, IContrat
 	{
+		public string Code
+		{
+			get { return this.StringPropertyValue(((ContratModel)this.GetFactory()).CodeProperty); }
+			set { this.SetStringPropertyValue(((ContratModel)this.GetFactory()).CodeProperty, value); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(((ContratModel)this.GetFactory()).LibelleProperty); }
+			set { this.SetStringPropertyValue(((ContratModel)this.GetFactory()).LibelleProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ContratModel
 		{

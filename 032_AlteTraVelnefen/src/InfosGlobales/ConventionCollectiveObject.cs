@@ -13,6 +13,21 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class ConventionCollectiveObject : AlteTra.Velnefen.Main.PaieObject, IConventionCollective
 	{
+		public UbiList<IStatutConventionnel> StatutsConventionnels
+		{
+			get { return (UbiList<IStatutConventionnel>)GetIndirectCollection(((ConventionCollectiveModel)this.GetFactory()).AssociationsConventionStatutProperty, false, null, null, null); }
+		}
+
+		public IAssociationConventionStatut GetFromAssociationsConventionStatut(Guid idStatutConventionnel)
+		{
+			return (IAssociationConventionStatut) World.InfosGlobalesModel.AssociationConventionStatutModel.SecondaryKey.GetFirstThat(MainManagerObject, InstanceId, idStatutConventionnel);
+		}
+
+		public IAssociationConventionStatut GetAssociationConventionStatutByStatut(Guid idStatut)
+		{
+			return GetFromAssociationsConventionStatut(idStatut);
+		}
+
 		public IAssociationConventionStatut AddStatutsConventionnels(IStatutConventionnel statutConventionnel)
 		{
 			IAssociationConventionStatut association = MainManager.InfosGlobalesManager.CreateAssociationConventionStatut();

@@ -14,6 +14,18 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class ConventionCollectiveProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, IConventionCollectiveProfil
 	{
+		public Guid IdConventionCollective
+		{
+			get { return this.GuidPropertyValue(((ConventionCollectiveProfilModel)this.GetFactory()).IdConventionCollectiveProperty); }
+			set { this.SetGuidPropertyValue(((ConventionCollectiveProfilModel)this.GetFactory()).IdConventionCollectiveProperty, value); }
+		}
+
+		public IConventionCollective ConventionCollective
+		{
+			get { return (IConventionCollective)this.GetPropertyValue(((ConventionCollectiveProfilModel)this.GetFactory()).ConventionCollectiveProperty); }
+			set { this.SetPropertyValue(((ConventionCollectiveProfilModel)this.GetFactory()).ConventionCollectiveProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ConventionCollectiveProfilModel
 		{

@@ -12,6 +12,18 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class EmploiObject : AlteTra.Velnefen.Main.PaieObject, IEmploi
 	{
+		public string Code
+		{
+			get { return this.StringPropertyValue(((EmploiModel)this.GetFactory()).CodeProperty); }
+			set { this.SetStringPropertyValue(((EmploiModel)this.GetFactory()).CodeProperty, value); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(((EmploiModel)this.GetFactory()).LibelleProperty); }
+			set { this.SetStringPropertyValue(((EmploiModel)this.GetFactory()).LibelleProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EmploiModel
 		{

@@ -12,6 +12,18 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class MotifRuptureContratObject : AlteTra.Velnefen.Main.PaieObject, IMotifRuptureContrat
 	{
+		public string Code
+		{
+			get { return this.StringPropertyValue(((MotifRuptureContratModel)this.GetFactory()).CodeProperty); }
+			set { this.SetStringPropertyValue(((MotifRuptureContratModel)this.GetFactory()).CodeProperty, value); }
+		}
+
+		public string Libelle
+		{
+			get { return this.StringPropertyValue(((MotifRuptureContratModel)this.GetFactory()).LibelleProperty); }
+			set { this.SetStringPropertyValue(((MotifRuptureContratModel)this.GetFactory()).LibelleProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : MotifRuptureContratModel
 		{

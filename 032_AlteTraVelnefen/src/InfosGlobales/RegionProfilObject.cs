@@ -13,6 +13,18 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class RegionProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, IRegionProfil
 	{
+		public Guid IdRegion
+		{
+			get { return this.GuidPropertyValue(((RegionProfilModel)this.GetFactory()).IdRegionProperty); }
+			set { this.SetGuidPropertyValue(((RegionProfilModel)this.GetFactory()).IdRegionProperty, value); }
+		}
+
+		public IRegion Region
+		{
+			get { return (IRegion)this.GetPropertyValue(((RegionProfilModel)this.GetFactory()).RegionProperty); }
+			set { this.SetPropertyValue(((RegionProfilModel)this.GetFactory()).RegionProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : RegionProfilModel
 		{

@@ -13,6 +13,18 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class StatutConventionnelProfilObject : AlteTra.Velnefen.PlanPaie.ProfilObject, IStatutConventionnelProfil
 	{
+		public Guid IdStatutConventionnel
+		{
+			get { return this.GuidPropertyValue(((StatutConventionnelProfilModel)this.GetFactory()).IdStatutConventionnelProperty); }
+			set { this.SetGuidPropertyValue(((StatutConventionnelProfilModel)this.GetFactory()).IdStatutConventionnelProperty, value); }
+		}
+
+		public IStatutConventionnel StatutConventionnel
+		{
+			get { return (IStatutConventionnel)this.GetPropertyValue(((StatutConventionnelProfilModel)this.GetFactory()).StatutConventionnelProperty); }
+			set { this.SetPropertyValue(((StatutConventionnelProfilModel)this.GetFactory()).StatutConventionnelProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : StatutConventionnelProfilModel
 		{

@@ -14,6 +14,30 @@ namespace AlteTra.Velnefen.Plannings
 	[Serializable()]
 	public sealed partial class CalendrierJourObject : AlteTra.Velnefen.Main.PaieObject, ICalendrierJour
 	{
+		public JourSemaineEnum Jour
+		{
+			get { return (JourSemaineEnum)this.EnumPropertyValue(((CalendrierJourModel)this.GetFactory()).JourProperty); }
+			set { this.SetEnumPropertyValue(((CalendrierJourModel)this.GetFactory()).JourProperty, value); }
+		}
+
+		public JourOuvertEnum Ouvert
+		{
+			get { return (JourOuvertEnum)this.EnumPropertyValue(((CalendrierJourModel)this.GetFactory()).OuvertProperty); }
+			set { this.SetEnumPropertyValue(((CalendrierJourModel)this.GetFactory()).OuvertProperty, value); }
+		}
+
+		public Guid IdCalendrier
+		{
+			get { return this.GuidPropertyValue(((CalendrierJourModel)this.GetFactory()).IdCalendrierProperty); }
+			set { this.SetGuidPropertyValue(((CalendrierJourModel)this.GetFactory()).IdCalendrierProperty, value); }
+		}
+
+		public ICalendrier Calendrier
+		{
+			get { return (ICalendrier)this.GetPropertyValue(((CalendrierJourModel)this.GetFactory()).CalendrierProperty); }
+			set { this.SetPropertyValue(((CalendrierJourModel)this.GetFactory()).CalendrierProperty, value); }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : CalendrierJourModel
 		{
