@@ -162,7 +162,7 @@ namespace AlteTra.Velnefen.ImportPaie
 			// The end date is passed before the start date here, the reverse of the order used in
 			// CreatePaieObject. The third-party type, sub-type and object type are fixed, and the
 			// last two arguments are always null.
-			return MainManager.DeclarationDADSUManager.GetDADSUBySK(Model.DeclarationDADSU.MessageDADSU.Nominatif, DateFin, DateDebut, TypeDeclaration, Model.DeclarationDADSU.TypeTiersDADSU.Etablissement, Model.DeclarationDADSU.SousTypeTiersDADSU.DataProvider, Model.DeclarationDADSU.TypeObjetDADSU.Dadsus, null, null);
+			return MainManager.DeclarationDADSUManager.GetDADSUBySK(Model.DeclarationDADSU.MessageDADSU.Nominatif, DateFin, DateDebut, TypeDeclaration, 0, 0, 0, null, null);
 		}
 
 		/// <summary>

@@ -178,11 +178,11 @@ namespace AlteTra.Velnefen.ImportPaie
       var idSalarie = ImportHelper.GetPKSalarie(this.CodeSalarie, this.MainManager);
       if (idSalarie != null)
       {
-        var dsij = MainManager.DeclarationDSIJManager.GetDSIJBySK(idSalarie.Value, TypeArret, DateDebut, TypeAction);
+        var dsij = MainManager.DeclarationDSIJManager.GetDSIJBySK(idSalarie.Value, TypeArret, DateDebut, TypeAction, 0);
         // Tenter de trouver la DSIJ par la date d'arrêt initial, au cas où la date de début ait été modifiée.
         if (dsij == null)
         {
-          dsij = MainManager.DeclarationDSIJManager.GetDSIJBySK(idSalarie.Value, TypeArret, DateArretInitial, TypeAction);
+          dsij = MainManager.DeclarationDSIJManager.GetDSIJBySK(idSalarie.Value, TypeArret, DateArretInitial, TypeAction, 0);
         }
         if (dsij != null)
         {

@@ -44,9 +44,9 @@ namespace AlteTra.Velnefen.ImportPaie
 		{
 			// Two nested timings wrap the same work: the outer one covers the whole server call
 			// and the inner one covers object creation and update.
-			using(AlteTra.Model.Main.PaieLogTemps paieLogTpsGeneral = new AlteTra.Model.Main.PaieLogTemps("Remplit données import XML", "Traitement serveur"))
+			using(AlteTra.Model.Main.PaieLogTemps paieLogTpsGeneral = AlteTra.Model.Main.PaieLogTemps.NewInstance("Remplit données import XML", "Traitement serveur"))
 			{
-				using (AlteTra.Model.Main.PaieLogTemps paieLogTpsGeneralException = new AlteTra.Model.Main.PaieLogTemps("Remplit données import XML", "Create or update object"))
+				using (AlteTra.Model.Main.PaieLogTemps paieLogTpsGeneralException = AlteTra.Model.Main.PaieLogTemps.NewInstance("Remplit données import XML", "Create or update object"))
 				{
 					if (import != null)
 						ImportHelper.GenereDonneesPaie(import, errorContainer, affichage);
@@ -85,7 +85,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		/// </summary>
 		private AlteTra.Model.ImportPaie.IImport _privateAjouteImport(byte[] fichierXML, ref Valdera.Kernel.Core.UbiErrorContainer errorContainer, AlteTra.Model.Main.PaieOutils.AffichageAvancement affichage)
 		{
-			using (AlteTra.Model.Main.PaieLogTemps paieLogTpsGeneral = new AlteTra.Model.Main.PaieLogTemps("Ajout import XML", "Traitement serveur"))
+			using (AlteTra.Model.Main.PaieLogTemps paieLogTpsGeneral = AlteTra.Model.Main.PaieLogTemps.NewInstance("Ajout import XML", "Traitement serveur"))
 			{
 				using (UbiTransactionScope uty = new UbiTransactionScope(MainManager))
 				{
@@ -105,7 +105,7 @@ namespace AlteTra.Velnefen.ImportPaie
 
 						// The commit is timed on its own, tied to the transaction scope,
 						// separately from the outer "Traitement serveur" timing.
-						using (AlteTra.Model.Main.PaieLogTemps paieLogTpsGeneralException = new AlteTra.Model.Main.PaieLogTemps("Ajout import XML", uty))
+						using (AlteTra.Model.Main.PaieLogTemps paieLogTpsGeneralException = AlteTra.Model.Main.PaieLogTemps.NewInstance("Ajout import XML", uty))
 						{
 							// The second argument is passed through as true. The result of the
 							// commit is read only from errorContainer, not from a return value.

@@ -111,7 +111,7 @@ namespace AlteTra.Velnefen.ImportPaie
             Guid? rubriqueId = ImportHelper.GetPKRubrique(CodeRubrique, MainManager);
             if (cal != null && rubriqueId != null)
             {
-                return cal.GetFromAssociationsCalculDonneeRubrique((Guid)rubriqueId);
+                return cal.GetFromAssociationsCalculDonneeRubrique((Guid)rubriqueId, Nature, null);
             }
             return null;
         }

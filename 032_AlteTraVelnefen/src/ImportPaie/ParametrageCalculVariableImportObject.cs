@@ -63,7 +63,7 @@ namespace AlteTra.Velnefen.ImportPaie
             Guid? presultVariable = ImportHelper.GetPKVariable(CodeVariable, MainManager);
             if ((calculDonnee != null) && (presultVariable != null))
             {
-                return calculDonnee.GetFromAssociationsCalculDonneeVariable((Guid)presultVariable);
+                return calculDonnee.GetFromAssociationsCalculDonneeVariable((Guid)presultVariable, null, null);
             }
             return null;
         }

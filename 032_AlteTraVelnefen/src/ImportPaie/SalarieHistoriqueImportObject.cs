@@ -75,7 +75,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		protected override void RemplitPaieObject()
 		{
 			ISalarieHistorique salarieHistorique = (ISalarieHistorique)Transactable;
-			salarieHistorique.Valeur = new UbiVariant(MainManager, (long)UbiBasicType.String, AncienneValeur);
+			salarieHistorique.Valeur = new UbiVariant(MainManager, 4L, AncienneValeur);
 		}
 
 		private SalarieHistoriqueImportObject(SalarieHistoriqueImportModel model, UbiMainManager mainMng)

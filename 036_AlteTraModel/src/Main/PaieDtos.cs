@@ -516,6 +516,32 @@ namespace AlteTra.Model.Main
 				
 		}
 				#endregion
+				#region ImportPaie
+        
+		public static class ImportPaie
+		{
+            public static UbiList<AlteTra.Model.ImportPaie.IEtablissementImport> EtablissementImportCollection()
+            {
+				return PaieModel.Instance.ImportPaieModel.EtablissementImportModel.NewCollection();
+			}
+            public static UbiList<AlteTra.Model.ImportPaie.ISalarieImport> SalarieImportCollection()
+            {
+				return PaieModel.Instance.ImportPaieModel.SalarieImportModel.NewCollection();
+			}
+            public static UbiList<AlteTra.Model.ImportPaie.IBulletinImport> BulletinImportCollection()
+            {
+				return PaieModel.Instance.ImportPaieModel.BulletinImportModel.NewCollection();
+			}
+            public static UbiList<AlteTra.Model.ImportPaie.IDSIJImport> DSIJImportCollection()
+            {
+				return PaieModel.Instance.ImportPaieModel.DSIJImportModel.NewCollection();
+			}
+            public static UbiList<AlteTra.Model.ImportPaie.IParametrageCalculImport> ParametrageCalculImportCollection()
+            {
+				return PaieModel.Instance.ImportPaieModel.ParametrageCalculImportModel.NewCollection();
+			}
+		}
+				#endregion
 				#region DeclarationDUCS
         
 		public static class DeclarationDUCS

@@ -34,7 +34,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             tiersAdresse.BureauDistributeur = SetString("BureauDistributeur", tiersAdresse.BureauDistributeur);
             // Country is the only field marked required. It is read from "CodePays" and stored as
             // a country id, with the current Pays passed alongside.
-            tiersAdresse.IdPays = SetPays("CodePays", tiersAdresse.Pays, required:true);
+            tiersAdresse.IdPays = SetPays("CodePays", tiersAdresse.Pays, true);
             tiersAdresse.CodeHexacle = SetString("CodeHexacle", tiersAdresse.CodeHexacle);
             tiersAdresse.CodeInseeCommune = SetString("CodeInseeCommune", tiersAdresse.CodeInseeCommune);
             tiersAdresse.Email = SetString("Email", tiersAdresse.Email);

@@ -69,7 +69,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
         {
             // The key is message, period and type, so the defaults above also decide which record
             // is matched.
-            return MainManager.DeclarationDADSUManager.GetDADSUBySK(_message, _dateFin, _dateDebut, _typeDeclaration);
+            return MainManager.DeclarationDADSUManager.GetDADSUBySK(_message, _dateFin, _dateDebut, _typeDeclaration, 0, 0, 0);
         }
 
         protected override void RemplitPaieObject()

@@ -20,7 +20,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 		protected override DonneeImportObject CreeDonnee()
 		{
 			_dsijImport = MainManager.ImportPaieManager.CreateDSIJImport();
-			return _dsijImport;
+			return (DonneeImportObject)_dsijImport;
 		}
 	}
 }

@@ -31,14 +31,14 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
          if (!string.IsNullOrEmpty(_codeUniqueArretTravail) 
             && Guid.TryParseExact(_codeUniqueArretTravail, "B", out identifiantArretTravail))
          {
-            _arretTravail = PaieQueriesHelper.GetSalarieArretTravailDSNIdUnique(identifiantArretTravail, MainManager);
+            _arretTravail = PaieQueriesHelper.GetSalarieArretTravailDSNIdUnique(identifiantArretTravail, MainManager, true);
          }
 
          // The plain identifier is tried only when the unique code found nothing, so the unique
          // code wins when both resolve.
          if (_arretTravail == null && _idArretTravail != null)
          {
-            _arretTravail = PaieQueriesHelper.GetSalarieArretTravailDSN(_idArretTravail, MainManager);
+            _arretTravail = PaieQueriesHelper.GetSalarieArretTravailDSN(_idArretTravail, MainManager, true);
          }
 
          // The key is valid only if a matching sick leave exists, which makes _arretTravail
@@ -48,7 +48,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
       protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
       {
-         return DSNCreationHelper.CreeSignalementArretTravailAuto(_arretTravail, MainManager);
+         return DSNCreationHelper.CreeSignalementArretTravailAuto(_arretTravail, MainManager, true, true, null);
       }
 
       protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
@@ -57,10 +57,10 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
          // instead of the auto sick-leave report.
          if (DSNCreationHelper.RepriseASignaler(_arretTravail, MainManager))
          {
-            return MainManager.DeclarationDSNManager.GetDSNArretTravailPropagee(_arretTravail) as IPaieTransactable;
+            return PaieQueriesHelper.GetDSNArretTravail(NatureDSN.RepriseArretTravail, _arretTravail.InstanceId, MainManager, true);
          }
 
-         return PaieQueriesHelper.GetDSNArretTravail(NatureDSN.AutoArretTravail, _arretTravail.InstanceId, MainManager);
+         return PaieQueriesHelper.GetDSNArretTravail(NatureDSN.AutoArretTravail, _arretTravail.InstanceId, MainManager, true);
       }
 
       /// <summary>

@@ -15,6 +15,7 @@ using AlteTra.Model.ImportPaie;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
+using UbiString = Valdera.Kernel.Core.Helper.UbiString;
 
 namespace AlteTra.Velnefen.ImportPaie.ImportHelpers {
     internal abstract partial class DonneeImportHelperBis : IDisposable {

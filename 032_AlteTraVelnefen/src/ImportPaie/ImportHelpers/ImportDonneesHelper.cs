@@ -1196,7 +1196,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
             //on charge le cahier technique pour verifier les rubriques de paramétrage calcul et tous le lot sera en mémoire
             AlteTra.CalculsDADSU.VueCahierTechnique.DADSUCahierTechnique dadsuCahierTechnique = new AlteTra.CalculsDADSU.VueCahierTechnique.DADSUCahierTechnique(AlteTra.CalculsDADSU.Main.DADSUVersion.CurrentCahierVersion);
-            dadsuCahierTechnique.LectureXMLs();
+            dadsuCahierTechnique.LectureXMLs(null, AlteTra.CalculsDADSU.Main.MessageDADSU_Cahier.Aucun);
 
             ISociete societeDossier = mainManager.DossierManager.Societe;
             if (societeDossier != null)

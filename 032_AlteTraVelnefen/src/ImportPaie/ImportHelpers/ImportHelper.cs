@@ -13,6 +13,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 	using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 	using AlteTra.Model.Outils;
 	using AlteTra.Orchestra.Model.Administration;
+	using AlteTra.Orchestra.Velnefen.Administration;
+	using AlteTra.Model.DeclarationDADSU;
 	using Valdera.Kernel;
 	using Valdera.Kernel.Core;
 	using Valdera.Kernel.Util;

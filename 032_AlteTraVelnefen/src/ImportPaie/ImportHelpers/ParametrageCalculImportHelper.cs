@@ -18,7 +18,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 		protected override DonneeImportObject CreeDonnee()
 		{
 			_parametrageCalculImport = MainManager.ImportPaieManager.CreateParametrageCalculImport();
-			return _parametrageCalculImport;
+			return (DonneeImportObject)_parametrageCalculImport;
 		}
 
 		/// <summary>
@@ -70,7 +70,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 		protected override DonneeImportObject CreeDonnee()
 		{
 			_parametrageCalculRubriqueImport = MainManager.ImportPaieManager.CreateParametrageCalculRubriqueImport();
-			return _parametrageCalculRubriqueImport;
+			return (DonneeImportObject)_parametrageCalculRubriqueImport;
 		}
 	}
 
@@ -90,7 +90,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 		protected override DonneeImportObject CreeDonnee()
 		{
 			_parametrageCalculVariableImport = MainManager.ImportPaieManager.CreateParametrageCalculVariableImport();
-			return _parametrageCalculVariableImport;
+			return (DonneeImportObject)_parametrageCalculVariableImport;
 		}
 	}
 }

@@ -46,7 +46,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
 		private bool GetValeurPaie(ISalarieContratTravailDSN salarieContratTravailDSN, out object valeurPaie)
 		{
-            string lValeur = SetString(TagAncienneValeur);
+            string lValeur = SetString(TagAncienneValeur, null);
             valeurPaie = lValeur;
             return true;
 		}

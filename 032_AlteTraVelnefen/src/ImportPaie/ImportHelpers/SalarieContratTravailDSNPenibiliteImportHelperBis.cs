@@ -39,7 +39,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
 		private bool GetValeurPaie(ISalarieContratTravailDSN salarieContratTravailDSN, out object valeurPaie)
 		{
-			valeurPaie = SetString(TagAnneePenibilite);
+			valeurPaie = SetString(TagAnneePenibilite, null);
 			return true;
 		}
 		#endregion

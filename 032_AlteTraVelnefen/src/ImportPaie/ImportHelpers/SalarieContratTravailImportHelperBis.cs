@@ -127,12 +127,12 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 		/// </summary>
 		protected override IPaieTransactable TrouvePaieObject(IPaieTransactable parent)
 		{
-            ISalarieContratTravailDSN lSalarieContratTravailDSN = PaieQueriesHelper.GetSalarieContratTravailDSN(_idContratTravail, MainManager);
+            ISalarieContratTravailDSN lSalarieContratTravailDSN = PaieQueriesHelper.GetSalarieContratTravailDSN(_idContratTravail, MainManager, true);
             if (lSalarieContratTravailDSN!=null && _salarieDADSU != null && lSalarieContratTravailDSN.IdSalarieDADSU != _salarieDADSU.InstanceId)
             {
                 if (!(MainManager.DeclarationDSNManager as AlteTra.Velnefen.DeclarationDSN.DeclarationDSNManagerObject).SuppressionContratTravailInterdite(lSalarieContratTravailDSN,true))
                 {
-                    ISalarieFinContratDSN lSalarieFinContratDSN = PaieQueriesHelper.GetSalarieFinContratDSNByContratTravail(lSalarieContratTravailDSN.InstanceId, MainManager);
+                    ISalarieFinContratDSN lSalarieFinContratDSN = PaieQueriesHelper.GetSalarieFinContratDSNByContratTravail(lSalarieContratTravailDSN.InstanceId, MainManager, true);
                     if (lSalarieFinContratDSN != null) lSalarieFinContratDSN.Delete();
                     lSalarieContratTravailDSN.Delete();
                 }

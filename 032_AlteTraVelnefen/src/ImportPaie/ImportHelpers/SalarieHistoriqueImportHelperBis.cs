@@ -75,7 +75,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
         /// </summary>
         private bool GetValeurPaie(ISalarie salarie, out object valeurPaie)
         {
-            string val = SetString(TagAncienneValeur);
+            string val = SetString(TagAncienneValeur, null);
             string nomPaie = _nomPaie;
             // The establishment is the only conversion whose failure rejects the entry, because a
             // missing establishment key is reported by returning false.
