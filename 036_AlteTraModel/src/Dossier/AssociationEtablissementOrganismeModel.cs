@@ -12,7 +12,7 @@ namespace AlteTra.Model.Dossier
     /// Modèle de IAssociationEtablissementOrganisme, stocké dans la table AssociationEtablissementOrganisme.
     /// </summary>
     [Serializable]
-    public abstract class AssociationEtablissementOrganismeModel : PaieTransactableModel
+    public abstract class AssociationEtablissementOrganismeModel : PaieTransactableModel, IUbiIndirectionFactory
     {
         public readonly UbiProperty IdEtablissementProperty;
         public readonly UbiProperty IdOrganismeProperty;
@@ -41,6 +41,14 @@ namespace AlteTra.Model.Dossier
             ByOrganismeIndex = new UbiIndex(this, "ByOrganisme", new UbiProperty[] { IdOrganismeProperty, IdEtablissementProperty }, true, true, "", true);
             MakeSecondaryKey(new UbiProperty[] { IdEtablissementProperty, IdOrganismeProperty }, true);
             this.CanHaveFactoryPatcher = false;
+        }
+
+        /// <summary>
+        /// Forward resolves the body, reverse resolves the establishment.
+        /// </summary>
+        public UbiProperty GetIndirectionProperty(bool reverse)
+        {
+            return reverse ? EtablissementProperty : OrganismeProperty;
         }
 
         public UbiList<IAssociationEtablissementOrganisme> NewCollection()

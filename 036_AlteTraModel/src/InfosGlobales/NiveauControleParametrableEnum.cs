@@ -20,6 +20,7 @@ namespace AlteTra.Model.InfosGlobales
 		[EnumMemberPosition(1)]
 		Salarie = 1,
 		[EnumMemberPosition(2)]
-		Bulletin = 2
+		Bulletin = 2,
+		Societe = Bulletin
 	}
 }

@@ -171,6 +171,13 @@ namespace Valdera.Kernel.Meta {
 		}
 
 		/// <summary>
+		/// UbiManagerObject.Delete of an instance known by its business interface.
+		/// </summary>
+		public bool Delete(UbiTransactable instance, UbiErrorContainer errorContainer) {
+			return Delete((UbiBaseObject)instance, errorContainer);
+		}
+
+		/// <summary>
 		/// UbiManagerObject.Delete
 		/// </summary>
 		public bool Delete(UbiBaseObject velnefenInstance, UbiErrorContainer errorContainer) {
