@@ -27,6 +27,13 @@ namespace AlteTra.Model.Bulletins
 		[EnumMemberPosition(5)]
 		Available = 5,
 		[EnumMemberPosition(6)]
-		EmailSent = 6
+		EmailSent = 6,
+		BulletinCalculable = EnCours,
+		BulletinCalcule = Calcule,
+		BulletinACalculer = Recalcule,
+		BulletinImprime = Imprime,
+		BulletinValide = Valide,
+		NonPaye = Available,
+		BulletinEnvoye = EmailSent
 	}
 }

@@ -22,5 +22,7 @@ namespace AlteTra.Model.Bulletins
 		RepriseCPPrecedent = 2,
 		Normal = Bulletin,
 		Ouvert = 3,
+		Complementaire = RepriseCPEnCours,
+		Rattrapage = RepriseCPPrecedent,
 	}
 }

@@ -35,6 +35,21 @@ namespace AlteTra.Model.Bulletins
 		/// PrelevementSource.
 		/// </summary>
 		[EnumMemberPosition(8)]
-		LastPrelevementSource = 8
+		LastPrelevementSource = 8,
+		Rubrique = Normal,
+		TotalNetAPayer = NetAPayer,
+		PasHeader = Header,
+		PasContribution = PrelevementSource,
+		PasAssiette = PrelevementSource,
+		PasRubrique = PrelevementSource,
+		PasTotal = LastPrelevementSource,
+		PasLigneVideNonVisualisee = LigneVideNonVisualisee,
+		LigneH1 = 9,
+		LigneH2H3 = 10,
+		LigneH4 = 11,
+		LigneH4bis = 12,
+		LigneH5 = 13,
+		LigneH6 = 14,
+		LigneH6bis = 15
 	}
 }

@@ -23,6 +23,8 @@ namespace AlteTra.Model.InfosGlobales
 		[EnumMemberPosition(3)]
 		Ouvriers = 3,
 		[EnumMemberPosition(4)]
-		AgentsMaitrise = 4
+		AgentsMaitrise = 4,
+		TypeCadre = Cadres,
+		Apprenti = Apprentis,
 	}
 }

@@ -43,5 +43,7 @@ namespace AlteTra.Model.Main
         Anonymisation,
         Aucun = Normal,
         Import = ImportPaie,
+        BulletinSimule = EnCalculBulletin,
+        TestRecalcul = EnVerification,
     }
 }

@@ -66,6 +66,24 @@ namespace AlteTra.Model.Outils
         /// Congés  Repos congé période
         /// </summary>
         [EnumMemberPosition(8)]
-        CPRCPrisPeriode = 8
+        CPRCPrisPeriode = 8,
+        Aucun = SansBlocConges,
+        CongesPayesEtRTT = CPRTTPrisPeriode,
+        CongesPayesEtRTTAvecSolde = CPRTTPrisAnnee,
+        CongesPayesEtRC = CPRCPrisPeriode,
+        CongesPayesEtRCAvecSolde = CPRCPrisAnnee,
+        Tout = CPRTTRCPrisPeriode,
+        ToutAvecSolde = CPRTTRCPrisAnnee,
+        Tableau3 = CPRTTPrisPeriode,
+        Tableau3Extended = CPRTTPrisAnnee,
+        Tableau3Bis = CPRCPrisPeriode,
+        Tableau3BisExtended = CPRCPrisAnnee,
+        Tableau5 = CPRTTRCPrisPeriode,
+        Tableau5Extended = CPRTTRCPrisAnnee,
+        Ligne = 9,
+        ReferenceAutomatiqueMultipleAcquis = 10,
+        ReferenceManuelleUnique = 11,
+        ReferenceManuelleUniqueInformationsRappel = 12,
+        ReferenceManuelleUniqueInformationsRappelSimplifie = 13
     }
 }

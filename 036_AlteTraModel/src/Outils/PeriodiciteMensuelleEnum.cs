@@ -19,5 +19,6 @@ namespace AlteTra.Model.Outils
         JourFixe = 1,
         [EnumMemberPosition(3)]
         JourFixeMoisSuivant = 2,
+        Descritpif = JourFixeMoisSuivant,
     }
 }

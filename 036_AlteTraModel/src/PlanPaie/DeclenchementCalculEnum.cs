@@ -32,6 +32,9 @@ namespace AlteTra.Model.PlanPaie
 		[EnumMemberPosition(2)]
 		PremiereCotisation = 2,
 		ALaDemande = 3,
+		AvantToutes = AChaqueFois,
+		AvantCalculsCotisations = PremiereFois,
+		AvantPremiereCotisation = PremiereCotisation,
 
 	}
 }

@@ -27,5 +27,8 @@ namespace AlteTra.Model.PlanPaie
         Debut = 4,
         Embauche = 5,
         DateDemande = 6,
+        DatePaieBulletin = PeriodeCumul,
+        MoisPaie = PeriodeCumul,
+        BulletinsConcernesPar = PeriodeTravail,
 	}
 }

@@ -22,5 +22,6 @@ namespace AlteTra.Model.PlanPaie
         [EnumMemberPositionAttribute(1)]
         Retenue = 1,
         Debit = Retenue,
+        Enlever = Gain,
 	}
 }

@@ -22,6 +22,7 @@ namespace AlteTra.Model.PlanPaie
         /// <summary>
         /// Tous les profils
         /// </summary>
-		Tous
+		Tous,
+		Non = ProfilsAffectes,
 	}
 }

@@ -86,5 +86,7 @@ namespace AlteTra.Model.PlanPaie
 		AlternatifSpecifique = 15,
         [EnumMemberPositionAttribute(16)]
 		CaducitePoste = 16,
+		NonSenseBulletin = Bulletin,
+		PosteSalarie = Salarie,
 	}
 }

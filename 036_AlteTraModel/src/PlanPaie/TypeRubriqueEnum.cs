@@ -34,5 +34,12 @@ namespace AlteTra.Model.PlanPaie
 		[EnumMemberPositionAttribute(3)]
 		Pas = 3,
 		Brute = Brut,
+		SalarialeBrut = Brut,
+		CalculGainRetenue = Brut,
+		SalarialeRetenue = Cotisation,
+		Frais = NonSoumise,
+		AutresInformations = NonSoumise,
+		PrelevementSource = Pas,
+		Informative = 4,
 	}
 }

@@ -40,5 +40,6 @@ namespace AlteTra.Model.PlanPaie
         [EnumMemberPositionAttribute(4)]
         Decimal = 0,
         Variable = 5,
+        Monnaie = Montant,
 	}
 }

@@ -51,5 +51,6 @@ namespace AlteTra.Model.SageServicePaie
 		Create,
 		Update,
 		Delete,
+		Modified = Update,
 	}
 }

@@ -21,5 +21,6 @@ namespace AlteTra.Model.Salaries
 		HoraireNonMensualise = 3,
 		[EnumMemberPosition(3)]
 		Autre = 2,
+		Heures = HoraireNonMensualise,
 	}
 }

@@ -480,7 +480,10 @@ namespace AlteTra.Model.Script
 			Bulletin = 0,
 			Assedic = 1,
             Dadsu = 2,
-            DUCS = 3
+            DUCS = 3,
+			Regle = Bulletin,
+			VBScript = Bulletin,
+			TypeVariable = Bulletin,
 		}
 	}
 }

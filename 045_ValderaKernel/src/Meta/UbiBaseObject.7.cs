@@ -1021,6 +1021,8 @@ namespace Valdera.Kernel.Meta
 			Updated = 5,
 			Deleted = 6,
 			Forgotten = 7,
+			New = Created,
+			Delete = Deleted,
 		}
 
 	}
