@@ -14,6 +14,17 @@ namespace AlteTra.Velnefen.Declarations
 	[Serializable()]
 	public sealed partial class EtablissementDeclarationsObject : AlteTra.Velnefen.Main.PaieObject, IEtablissementDeclarations
 	{
+		public IContactDeclaration GetContact(TypeDeclarationEnum typeDeclaration)
+		{
+			switch (typeDeclaration)
+			{
+				case TypeDeclarationEnum.DUCS: return ContactDUCSs;
+				case TypeDeclarationEnum.DSIJ: return ContactDSIJs;
+				case TypeDeclarationEnum.DADSU: return ContactDADSUs;
+				default: return ContactDeclarations;
+			}
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : EtablissementDeclarationsModel
 		{

@@ -22,6 +22,143 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class EtablissementObject : AlteTra.Velnefen.Main.PaieObject, IEtablissement
 	{
+		[NonSerialized]
+		private EtablissementHelperObject _helper;
+		private EtablissementHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new EtablissementHelperObject(this)); }
+		}
+
+		public IEtablissementTauxAT GetFromTauxAT(string codeRisque, string codeBureau, decimal tauxAT)
+		{
+			UbiIndex index = World.DossierModel.EtablissementTauxATModel.SecondaryKey;
+			return (IEtablissementTauxAT)index.GetFirstThat(MainManagerObject, InstanceId, codeRisque, codeBureau, tauxAT);
+		}
+
+		public IEtablissementHistorique GetFromEtablissementHistoriques(string nomPropriete, UbiDate dateFinValidite)
+		{
+			UbiIndex index = World.DossierModel.EtablissementHistoriqueModel.SecondaryKey;
+			return (IEtablissementHistorique)index.GetFirstThat(MainManagerObject, new object[] { InstanceId, nomPropriete, dateFinValidite });
+		}
+
+		public ICotisationEtablissementDSN GetFromCotisationEtablissementDSN(Guid idEtablissement)
+		{
+			return (ICotisationEtablissementDSN)World.DeclarationDSNModel.CotisationEtablissementDSNModel.EtablissementIndex.GetFirstThat(MainManagerObject, idEtablissement);
+		}
+
+		public IParametrageVersementContratSocial GetFromParametragesVersementContratSocial(Guid idEtablissement)
+		{
+			return (IParametrageVersementContratSocial)World.DossierModel.ParametrageVersementContratSocialModel.IdEtablissementIndex.GetFirstThat(MainManagerObject, idEtablissement);
+		}
+
+		public ICotisationEtablissement GetFromCotisationsEtablissement(Guid idEtablissement)
+		{
+			return (ICotisationEtablissement)World.DeclarationDSNModel.CotisationEtablissementModel.IdxIdEtablissementIndex.GetFirstThat(MainManagerObject, idEtablissement);
+		}
+
+		public IAssociationAutreContactDeclareCRMEtablissement AddAutresContactsDeclaresCRMs(IAutreContactDeclareCRM autreContactDeclareCRM)
+		{
+			IAssociationAutreContactDeclareCRMEtablissement association = this.MainManager.DeclarationDSNManager.CreateAssociationAutreContactDeclareCRMEtablissement();
+			association.TargetEtablissementInstanceId = this.InstanceId;
+			association.SourceAutreContactDeclareCRMInstanceId = autreContactDeclareCRM.InstanceId;
+			return association;
+		}
+
+		public UbiList<IAutreContactDeclareCRM> AutresContactsDeclaresCRMs
+		{
+			get { return (UbiList<IAutreContactDeclareCRM>)this.GetIndirectCollection(this.Model.AssociationAutreContactDeclareCRMEtablissementProperty); }
+		}
+
+		public IAssociationContactDeclarationEtablissement AddContactDeclarations(IContactDeclaration contactDeclaration)
+		{
+			IAssociationContactDeclarationEtablissement association = this.MainManager.DeclarationsManager.CreateAssociationContactDeclarationEtablissement();
+			association.TargetEtablissementInstanceId = this.InstanceId;
+			association.SourceContactDeclarationInstanceId = contactDeclaration.InstanceId;
+			return association;
+		}
+
+		public UbiList<IContactDeclaration> ContactDeclarations
+		{
+			get { return (UbiList<IContactDeclaration>)this.GetIndirectCollection(this.Model.AssociationContactDeclarationEtablissementProperty); }
+		}
+
+		public IAssociationEtablissementOrganisme GetAssociationEtablissementOrganismeByOrganisme(Guid idOrganisme)
+		{
+			return Helper.GetAssociationEtablissementOrganismeByOrganisme(idOrganisme);
+		}
+
+		public IEtablissementContact GetContactDeclaration(TypeDeclarationEnum typeDeclaration)
+		{
+			// Only DUCS has its own contact flag; any other declaration uses the first contact.
+			foreach (IEtablissementContact contact in EtablissementContacts)
+			{
+				if (typeDeclaration != TypeDeclarationEnum.DUCS || contact.EstContactDUCS)
+					return contact;
+			}
+			return null;
+		}
+
+		public bool IsIncomplet()
+		{
+			return Helper.Incomplet;
+		}
+
+		public bool IsIncompletParametrable()
+		{
+			bool flagIncomplet = false;
+			bool flagAvertissement = false;
+			return MainManager.InfosGlobalesManager.GetMessageControlesParametrables(null, ref flagIncomplet, ref flagAvertissement, true, true, NiveauControleParametrableEnum.Etablissement, this);
+		}
+
+		public string GetMessageIncomplet()
+		{
+			return Helper.MessageIncomplet;
+		}
+
+		public string GetMessageIncompletHtml()
+		{
+			return Helper.MessageIncompletHtml;
+		}
+
+		public string GetMessageIncompletSansAvertissement()
+		{
+			return Helper.MessageIncompletSansAvertissement;
+		}
+
+		public void VerificationPresenceDGFIPEtAjoutSiNecessaire()
+		{
+			IOrganisme organismeDGFIP = MainManager.DossierManager.GetOrganismeBySK("DGFIP");
+			if (organismeDGFIP != null && GetFromAssociationsEtablissementOrganisme(organismeDGFIP.InstanceId) == null)
+				AddOrganismes(organismeDGFIP);
+		}
+
+		public bool EstEtablissementEnPasRau()
+		{
+			// The file declares in PASRAU when a PASRAU norm version is chosen on the company.
+			return MainManager.DossierManager.Societe.DSNPASRAUNormeCT.HasValue;
+		}
+
+		public bool AfficheMessageAvertissementChangementTypeDsn()
+		{
+			return DateFinValiditeMessageChangementTypeDsn != null && new UbiDate(System.DateTime.Today) <= DateFinValiditeMessageChangementTypeDsn;
+		}
+
+		public AssociationEtablissementOrganismeHistoriques GetAssociationEtablissementOrganismeEnCours()
+		{
+			return new AssociationEtablissementOrganismeHistoriques(AssociationsEtablissementOrganisme);
+		}
+
+		public AssociationEtablissementOrganismeHistoriques GetAssociationEtablissementOrganismeAtDate(UbiDate date)
+		{
+			// Without a date, the history still open; otherwise the one whose validity covers the date.
+			IAssociationEtablissementOrganismeHistorique historique = date == null ? MainManager.DossierManager.GetAssociationEtablissementOrganismeHistoriqueBySK(InstanceId, null) : null;
+			if (date != null)
+				foreach (IAssociationEtablissementOrganismeHistorique h in AssociationEtablissementOrganismeHistorique)
+					if (h.DateDebut <= date && (h.DateFinValidite == null || date <= h.DateFinValidite))
+						historique = h;
+			return historique == null ? null : Newtonsoft.Json.JsonConvert.DeserializeObject<AssociationEtablissementOrganismeHistoriques>(historique.Organismes);
+		}
+
 		public IAssociationEtablissementOrganismeHistorique GetFromAssociationEtablissementOrganismeHistorique(Guid idEtablissement)
 		{
 			UbiIndex index = World.DossierModel.AssociationEtablissementOrganismeHistoriqueModel.SecondaryKey;

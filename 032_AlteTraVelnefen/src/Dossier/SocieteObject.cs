@@ -16,6 +16,70 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class SocieteObject : AlteTra.Velnefen.Main.PaieObject, ISociete
 	{
+		public byte[] Logo
+		{
+			get { return (byte[])this.GetPropertyValue(((SocieteModel)this.GetFactory()).LogoProperty); }
+			set { this.SetPropertyValue(((SocieteModel)this.GetFactory()).LogoProperty, value); }
+		}
+
+		public byte[] RapportMigrationExterne
+		{
+			get { return (byte[])this.GetPropertyValue(((SocieteModel)this.GetFactory()).RapportMigrationExterneProperty); }
+			set { this.SetPropertyValue(((SocieteModel)this.GetFactory()).RapportMigrationExterneProperty, value); }
+		}
+
+		public void InitialiseRapportMigrationInterne(ref UbiErrorContainer errors)
+		{
+			new SocieteHelperObject(this).InitialiseRapportMigrationInterne(ref errors);
+		}
+
+		public bool DsnDejaEnvoyee()
+		{
+			foreach (IDSNAncetre dsn in MainManager.DeclarationDSNManager.GetDSNAncetres(null, null, null))
+				if (dsn.Statut == StatutDSN.Envoyee)
+					return true;
+			return false;
+		}
+
+		public bool DsnPhase3DejaEnvoyee()
+		{
+			foreach (IDSNAncetre dsn in MainManager.DeclarationDSNManager.GetDSNAncetres(null, null, null))
+				if (dsn.Statut == StatutDSN.Envoyee && dsn.Version >= VersionDSN.P03V01)
+					return true;
+			return false;
+		}
+
+		public string GetMessageIncomplet()
+		{
+			// The company is incomplete through its establishments: their messages, one after the other.
+			System.Text.StringBuilder message = new System.Text.StringBuilder();
+			foreach (IEtablissement etablissement in MainManager.DossierManager.GetAllEtablissements())
+				if (etablissement.IsIncomplet())
+					message.AppendLine(etablissement.Code + " : " + etablissement.GetMessageIncomplet());
+			return message.Length == 0 ? null : message.ToString();
+		}
+
+		public string GetMessageIncompletHtml()
+		{
+			string message = GetMessageIncomplet();
+			return message == null ? null : message.Replace("\r\n", "<br />");
+		}
+
+		public void InitDomainParameters()
+		{
+			ReadDomainParameters();
+		}
+
+		public StatutPAS GetStatutPASByDate(UbiDate date = null)
+		{
+			// At a given date, the PAS status of that month's monthly DSN when there is one; otherwise the file's.
+			if (date != null)
+				foreach (IDSNMensuelle dsn in MainManager.DeclarationDSNManager.GetAllDSNMensuelles())
+					if (dsn.Date != null && dsn.Date.Year == date.Year && dsn.Date.Month == date.Month)
+						return dsn.StatutPAS;
+			return StatutPAS;
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : SocieteModel
 		{
