@@ -562,6 +562,14 @@ public abstract class UbiDomain : UbiMetaObject, ISerializable
   }
 
   /// <summary>
+  /// Same conversion for the serializable (non-transactable) objects that pass their main manager.
+  /// </summary>
+  public object ConvertValue(UbiMainManager mainManager, object val)
+  {
+    return ConvertValue(val);
+  }
+
+  /// <summary>
   /// Any exception from ConvertValue counts as failure; res is null in that case.
   /// </summary>
   public virtual bool TryConvertValue(object val,out object res)
