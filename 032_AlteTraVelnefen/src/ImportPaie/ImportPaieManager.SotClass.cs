@@ -133,7 +133,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		{
 			// nbElements is used only to scale the progress callback. rapport is passed by ref so
 			// the helper can extend or replace the report text.
-			ImportHelper.ImporteXmlTextReader(MainManager, buffer, nbElements, errorContainer, progress, ref rapport, rapportDetaille);
+			ImportHelper.ImporteXmlTextReader(MainManager, buffer, null, null, null, nbElements, errorContainer, ref rapport, rapportDetaille, null, 0);
 		}
 
 
@@ -143,7 +143,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		/// </summary>
 		private bool _privateImport(string fileName, int nbElements, ref Valdera.Kernel.Core.UbiErrorContainer errorContainer, AlteTra.Model.Main.PaieOutils.AfficheProgressionCallback progress, ref string rapport, bool rapportDetaille)
 		{
-			return ImportHelper.ImporteXmlTextReader(MainManager, fileName, nbElements, errorContainer, progress, ref rapport, rapportDetaille);
+			return ImportHelper.ImporteXmlTextReader(MainManager, fileName, null, null, null, nbElements, errorContainer, ref rapport, rapportDetaille, null, 0);
 		}
 	
 	

@@ -1143,5 +1143,13 @@ namespace AlteTra.Model.Main
         /// </summary>
         UbiErrorContainer DeclarationMSAManagerDupliquerDTSMSA(UbiRemotingContext context, Guid idMSA, ref Guid idMsaDupliquee);
         #endregion
+
+        #region ImportPaieManager
+        bool ImportPaieManagerRemplitDonneesImport(UbiRemotingContext context, UbiRemoteKey importKey, ref UbiErrorContainer errorContainer, PaieOutils.AffichageAvancement affichage);
+        bool ImportPaieManagerImporte(UbiRemotingContext context, ref UbiErrorContainer errorContainer, PaieOutils.AffichageAvancement affichage);
+        UbiRemoteKey ImportPaieManagerAjouteImport(UbiRemotingContext context, byte[] fichierXML, ref UbiErrorContainer errorContainer, PaieOutils.AffichageAvancement affichage);
+        void ImportPaieManagerImport(UbiRemotingContext context, Stream buffer, int nbElements, ref UbiErrorContainer errorContainer, PaieOutils.AfficheProgressionCallback progress, ref string rapport, bool rapportDetaille);
+        bool ImportPaieManagerImport(UbiRemotingContext context, string fileName, int nbElements, ref UbiErrorContainer errorContainer, PaieOutils.AfficheProgressionCallback progress, ref string rapport, bool rapportDetaille);
+        #endregion
     }
 }
