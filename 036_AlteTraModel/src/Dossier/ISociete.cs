@@ -286,6 +286,7 @@ namespace AlteTra.Model.Dossier
         [EnumMemberPosition(22)]
         CAVEC = 22,
         CCSS = 23,
+        URSSAF = Urssaf,
     }
 
     /// <summary>

@@ -17,6 +17,7 @@ namespace AlteTra.Model.InfosGlobales
 		[EnumMemberPosition(0)]
 		General = 0,
 		[EnumMemberPosition(1)]
-		BTP = 1
+		BTP = 1,
+		TravauxPublics = BTP,
 	}
 }

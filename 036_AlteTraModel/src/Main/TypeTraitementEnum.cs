@@ -41,6 +41,11 @@ namespace AlteTra.Model.Main
         /// Anonymisation
         /// </summary>
         Anonymisation,
+
+        /// <summary>
+        /// Processing on the server, where per-thread caches may be kept.
+        /// </summary>
+        Serveur,
         Aucun = Normal,
         Import = ImportPaie,
         BulletinSimule = EnCalculBulletin,

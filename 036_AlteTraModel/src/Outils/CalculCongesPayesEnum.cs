@@ -21,5 +21,7 @@ namespace AlteTra.Model.Outils
         /// </summary>
         [EnumMemberPosition(1)]
         JoursOuvrables = 1,
+        monthly = JoursOuvrables,
+        acquisitions = JoursOuvres,
     }
 }

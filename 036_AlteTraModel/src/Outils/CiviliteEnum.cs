@@ -29,5 +29,7 @@ namespace AlteTra.Model.Outils
         Mlle = 2,
         Monsieur = M,
         Aucune = 3,
+        Madame = Mme,
+        MademoiselleOuMarieeOuDivorcee = Mlle,
     }
 }

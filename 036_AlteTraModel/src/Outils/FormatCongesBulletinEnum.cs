@@ -84,6 +84,7 @@ namespace AlteTra.Model.Outils
         ReferenceAutomatiqueMultipleAcquis = 10,
         ReferenceManuelleUnique = 11,
         ReferenceManuelleUniqueInformationsRappel = 12,
-        ReferenceManuelleUniqueInformationsRappelSimplifie = 13
+        ReferenceManuelleUniqueInformationsRappelSimplifie = 13,
+        Calendaire = CPPrisPeriode,
     }
 }

@@ -529,7 +529,8 @@ namespace AlteTra.Model.Outils
         Ferme,
 
         [EnumMemberPosition(2)]
-        Ferie
+        Ferie,
+        Ouvrable = Ferie,
     }
 
     /// <summary>
@@ -573,7 +574,8 @@ namespace AlteTra.Model.Outils
 
         IdConventionCollectivePrincipale,
 
-        FormatCongesBulletin
+        FormatCongesBulletin,
+        TravailDimanche = TravailDimance,
     }
 
     /// <summary>

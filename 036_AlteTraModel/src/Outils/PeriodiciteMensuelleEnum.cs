@@ -20,5 +20,11 @@ namespace AlteTra.Model.Outils
         [EnumMemberPosition(3)]
         JourFixeMoisSuivant = 2,
         Descritpif = JourFixeMoisSuivant,
+        Fin_de_mois = Dernier,
+        Debut_de_mois_suivant = JourFixeMoisSuivant,
+        Milieu_de_mois_suivant = JourFixeMoisSuivant,
+        Mois = Dernier,
+        Quinzaine = JourFixe,
+        Semaine = JourFixeMoisSuivant,
     }
 }

@@ -15,6 +15,8 @@ namespace AlteTra.Model.Paiements
         [EnumMemberPosition(1)]
         Cheque,
         [EnumMemberPosition(2)]
-        Espece
+        Espece,
+        VIR = Virement,
+        Especes = Espece,
     }
 }

@@ -13,6 +13,8 @@ namespace AlteTra.Model.PlanPaie
         [EnumMemberPosition(0)]
         Addition,
         [EnumMemberPosition(1)]
-        Soustraction
+        Soustraction,
+        Ajout = Addition,
+        Ajoute = Addition,
     }
 }

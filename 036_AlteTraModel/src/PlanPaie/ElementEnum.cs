@@ -43,6 +43,8 @@ namespace AlteTra.Model.PlanPaie
 		/// </summary>
 		[EnumMemberPosition(4)]
 		MontantPatronal = 4,
+		TFPajustableSalarial = TauxSalarial,
+		TauxFacialPatronal = TauxPatronal,
 
 	}
 }

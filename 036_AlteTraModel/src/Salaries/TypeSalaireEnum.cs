@@ -22,5 +22,6 @@ namespace AlteTra.Model.Salaries
 		[EnumMemberPosition(3)]
 		Autre = 2,
 		Heures = HoraireNonMensualise,
+		Journalier = 4,
 	}
 }
