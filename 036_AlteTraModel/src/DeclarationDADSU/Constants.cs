@@ -67,6 +67,15 @@ namespace AlteTra.Model.DeclarationDADSU
         AttestationEmploi = AttestationEmployeur,
         Nominatif = Complete,
         SIGNATURE_DECLARATION = Complete,
+        GroupeXXReprise = 9,
+        _Complete = Complete,
+        _HonorairesAssociations = HonorairesSeuls,
+        _CaisseConge = CaissesCongesIntemperiesBTP,
+        _InactifProtege = IP,
+        _IndemniteResidenceCooperant = IRC,
+        _TransitionDemission_TDS = TDS,
+        _AED = AttestationEmployeur,
+        AED = AttestationEmployeur,
     }
 
     /// <summary>
@@ -212,7 +221,8 @@ namespace AlteTra.Model.DeclarationDADSU
         /// Envoyée
         /// </summary>
         [EnumMemberPosition(1)]
-        Envoyee = 1
+        Envoyee = 1,
+        VALIDEE = Envoyee,
     }
 
     /// <summary>
@@ -288,6 +298,12 @@ namespace AlteTra.Model.DeclarationDADSU
         ImportAutoAED = Normale,
         SignalementCessionRupture = Normale,
         VERSEMENTS_APPOINT = Normale,
+        _Normale = Normale,
+        _Complementaire = Complementaire,
+        _Neant = Neant,
+        _AnnuleEtRemplace = AnnuleRemplace,
+        _Corrective = Corrective,
+        _Annule = Annule,
     }
 
     /// <summary>

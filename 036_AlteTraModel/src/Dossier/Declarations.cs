@@ -64,7 +64,8 @@ namespace AlteTra.Model.Dossier
 		[
 		EnumMemberPosition(2),
 		]
-		Step2Mapped
+		Step2Mapped,
+		e_Inactive = NotConfigured,
 	}
 	#endregion
 }
@@ -141,6 +142,9 @@ namespace AlteTra.Model.Declarations
 		CalculExterne = DonneeExterne,
 		CumulExternePaie = DonneeExterne,
 		RemonteeInformation = DonneeExterne,
+		CalculExternes = DonneeExterne,
+		CalculRubrique = Somme,
+		ScriptOsalie = Formule,
 	}
 
 	/// <summary>
@@ -232,6 +236,10 @@ namespace AlteTra.Model.Declarations
 		PatronalTaux = TauxPatronal,
 		PatronalMontant = MontantPatronal,
 		SalarialPatronalMontant = MontantsSalarialPatronal,
+		ValeurSalariale = MontantSalarial,
+		ValeurPatronale = MontantPatronal,
+		ValeurSalarialeEtPatronale = MontantsSalarialPatronal,
+		DADSAssiette = Assiette,
 	}
 	#endregion
 
@@ -375,7 +383,27 @@ namespace AlteTra.Model.Declarations
 		/// <summary>
 		/// Impression
 		/// </summary>
-		MSA_Impression
+		MSA_Impression,
+		DADSU = DADSU_Suppression,
+		SuppressionCICE = CICE_Suppression,
+		SuppressionDSN = DSN_Suppression,
+		ActualisationDSN = DSN_ActualisationTotale,
+		GenerationFluxDSN = DSN_Generation,
+		GenerationDsn = DSN_Generation,
+		SuppressionNatureContrat = DSN_SuppressionContratsTravail,
+		Dsn = DSN_RecalculMontants,
+		DsnAnnule = DSN_Annule,
+		ArretTravail = DSN_Suppression,
+		ArretTravailExclure = DSN_Exclure,
+		ArretTravailInclure = DSN_Inclure,
+		FinsContratsTravailDSNSupprimer = DSN_Suppression,
+		FinsContratsTravailDSNExclure = DSN_Exclure,
+		FinsContratsTravailDSNInclure = DSN_Inclure,
+		AmorcageChomage = DSN_Inclure,
+		SuppressionAmorcagesDonneesDSN = DSN_Suppression,
+		ExclureAmorcagesDonneesDSN = DSN_Exclure,
+		InclureAmorcageDonneesDSN = DSN_Inclure,
+		TraitementSuppressionDtsMsa = MSA_Impression + 1,
 	}
 	#endregion
 }

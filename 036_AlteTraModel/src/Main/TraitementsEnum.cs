@@ -133,5 +133,6 @@ namespace AlteTra.Model.Main
         /// Salariés parties prenantes
         /// </summary>
         ActiveEmployeeList,
+        Paiements = Paiement,
     }
 }

@@ -22,5 +22,14 @@ namespace AlteTra.Model.Outils
         ParDefaut = Application,
         Reference = PaieExterne,
         Velnefen = PaieExterne,
+        BaseFournie = Application,
+        ManuelPaie = Application,
+        Machine = PaieExterne,
+        ImportSalDADSU = PaieExterne,
+        Paie = PaieExterne,
+        Saisie = Application,
+        SaisieManuelle = Application,
+        SaisieGed = Application,
+        Creation = Application,
     }
 }

@@ -30,5 +30,8 @@ namespace AlteTra.Model.PlanPaie
         DatePaieBulletin = PeriodeCumul,
         MoisPaie = PeriodeCumul,
         BulletinsConcernesPar = PeriodeTravail,
+        PlageDebut = Debut,
+        BaseDeDonnee = PeriodeCumul,
+        DateDebut = Debut,
 	}
 }

@@ -40,5 +40,15 @@ namespace AlteTra.Model.RepriseCiel
 		EcritureTexte,
 		[EnumMemberPosition(12)]
 		EtatPreparatoireDADS,
+		LIVD = LivreDePayeDetaille,
+		LIVR = LivreDePayeRecap,
+		Charge = ChargesAPayerParCaisse,
+		JrnD = JournalDePayeDetaille,
+		JrnR = JournalDePayeRecap,
+		BorVir = BordereauVirement,
+		ListeCr = ListeEcriture,
+		Virement = EtatPaiementVirement,
+		Fillon = ReductionCotiPatFillon,
+		DADS = EtatPreparatoireDADS,
 	}
 }

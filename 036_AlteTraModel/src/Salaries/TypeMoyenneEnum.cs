@@ -18,5 +18,7 @@ namespace AlteTra.Model.Salaries
 		Mois = 2,
 		[EnumMemberPosition(2)]
 		Aucune = 0,
+		MoyenneNaturelle = Aucune,
+		AffectSousSM = Aucune,
 	}
 }

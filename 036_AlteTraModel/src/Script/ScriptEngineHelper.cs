@@ -484,6 +484,8 @@ namespace AlteTra.Model.Script
 			Regle = Bulletin,
 			VBScript = Bulletin,
 			TypeVariable = Bulletin,
+			FormuleDADSU = Dadsu,
+			DADSUEvaluation = Dadsu,
 		}
 	}
 }

@@ -1023,6 +1023,10 @@ namespace Valdera.Kernel.Meta
 			Forgotten = 7,
 			New = Created,
 			Delete = Deleted,
+			ToDelete = Deleted,
+			// Transaction states as the business objects name them: created, modified, a new object modified, being loaded
+			ToNew = Created, Create = Created, ToModify = Updated, Modify = Updated, ToModifyNew = Inserted, Fetching = Cached,
+			ToModifyModify = 8,
 		}
 
 	}
