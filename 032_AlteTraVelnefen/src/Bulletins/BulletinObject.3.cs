@@ -317,7 +317,7 @@ namespace AlteTra.Velnefen.Bulletins
                 }
 
                 var compteurParametreCP = MainManager.PlanPaieManager.GetCompteurBySK(SystemeAcquisition.CodeSystemeAcquisitionCP);
-                var compteurCP = compteurParametreCP?.ChercheCompteursReelsLies(TypeProfilEnum.Aucun)
+                var compteurCP = compteurParametreCP?.ChercheCompteursReelsLies(TypeProfilEnum.Aucun, TousProfilsEnum.Non)
                     .FirstOrDefault();
                 // The row for earlier-period leave is shown only when the first linked CP counter
                 // has a taking period greater than 12. A missing counter compares as false, so the

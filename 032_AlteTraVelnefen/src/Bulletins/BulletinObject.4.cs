@@ -538,6 +538,17 @@ namespace AlteTra.Velnefen.Bulletins
             MajDates(TypeDate.Calcul);
         }
 
+        private bool? _flagCalculEnCours;
+        private bool _enOptimisation;
+        private TypeTraitementEnum _oldTypeTraitement;
+        private readonly object _syncIntermediateCalculation = new object();
+        private Int16 _indice;
+        private short _numeroDePage = 1;
+        private int LineNumber;
+        private UbiHashtable _variablesById, _variablesByAliasUnique, _rubriquesById, _rubriquesByCode, _cumulsById, _cumulsByCode;
+        private UbiHashtable _cumulVariablesById, _cumulVariablesByCode, _compteursById, _compteursByCode, _tranchesById;
+        private UbiHashtable _organismeByIdSalariePoste, _organismeByIdEtablissement;
+
         /// <summary>
         /// indicateur FlagCalculEnCours
         /// </summary>

@@ -137,6 +137,11 @@ namespace AlteTra.Velnefen.Bulletins
 
         #endregion // #region Metadata
 
+        private BulletinObject(Factory model, UbiMainManager mainManager)
+            : base(model, mainManager)
+        {
+        }
+
         #region Internal members
 
         /// <summary>

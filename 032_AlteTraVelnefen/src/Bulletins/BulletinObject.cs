@@ -81,7 +81,7 @@ namespace AlteTra.Velnefen.Bulletins
 						this.SalariePoste.SalariePosteParametres.FormatCongesBulletin == FormatCongesBulletinEnum.ReferenceManuelleUniqueInformationsRappel ||
 						this.SalariePoste.SalariePosteParametres.FormatCongesBulletin == FormatCongesBulletinEnum.ReferenceManuelleUniqueInformationsRappelSimplifie)
 					{
-						ICompteurPeriodeCoupeVisitor compteurVisitor = this.SalariePoste.CompteurPeriode(compteur, this, false, 0, null, false);
+						UbiList<ISalarieCompteurPeriodesDto> compteurVisitor = this.SalariePoste.CompteurPeriode(compteur, this, false, 0, null, false);
 						ISalarieCompteurPeriodesDto salarieCompteurPeriodeDto = compteurVisitor.FirstElement;
 						UbiList<ISalarieCompteurPeriodeDto> periodes = salarieCompteurPeriodeDto.Periodes;
 						// For -1 every period counts, but only while its entitlement is available.
@@ -151,7 +151,7 @@ namespace AlteTra.Velnefen.Bulletins
 				}
 				else
 				{
-					ICompteurPeriodeCoupeVisitor compteurVisitor = this.SalariePoste.CompteurPeriode(compteur, this, false, 0, null, false);
+					UbiList<ISalarieCompteurPeriodesDto> compteurVisitor = this.SalariePoste.CompteurPeriode(compteur, this, false, 0, null, false);
 					ISalarieCompteurPeriodesDto salarieCompteurPeriodeDto = compteurVisitor.FirstElement;
 					UbiList<ISalarieCompteurPeriodeDto> periodes = salarieCompteurPeriodeDto.Periodes;
 					// Same rule as for days taken: -1 sums the available periods only, here earned

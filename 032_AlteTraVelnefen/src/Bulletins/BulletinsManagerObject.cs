@@ -374,7 +374,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             UbiCore.Assert(!(bulletin == null));
 
-            return Delete(bulletin, errorContainer);
+            return Delete((UbiBaseObject)bulletin, errorContainer);
         }
 		#endregion Bulletins
 		
@@ -452,7 +452,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             UbiCore.Assert(!(bulletinRubrique == null));
 
-            return Delete(bulletinRubrique, errorContainer);
+            return Delete((UbiBaseObject)bulletinRubrique, errorContainer);
         }
 		#endregion BulletinRubriques
 		
@@ -516,7 +516,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             UbiCore.Assert(!(bulletinCumul == null));
 
-            return Delete(bulletinCumul, errorContainer);
+            return Delete((UbiBaseObject)bulletinCumul, errorContainer);
         }
 		#endregion BulletinCumuls
 		
@@ -580,7 +580,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             UbiCore.Assert(!(bulletinVariable == null));
 
-            return Delete(bulletinVariable, errorContainer);
+            return Delete((UbiBaseObject)bulletinVariable, errorContainer);
         }
 		#endregion BulletinVariables
 		
@@ -644,7 +644,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             UbiCore.Assert(!(bulletinCompteur == null));
 
-            return Delete(bulletinCompteur, errorContainer);
+            return Delete((UbiBaseObject)bulletinCompteur, errorContainer);
         }
 		#endregion BulletinCompteurs
 		
@@ -702,7 +702,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             UbiCore.Assert(!(bulletinProfil == null));
 
-            return Delete(bulletinProfil, errorContainer);
+            return Delete((UbiBaseObject)bulletinProfil, errorContainer);
         }
         /// <summary>
         /// Retourne l'instance de IBulletinProfil dont l'indexé IdxBulletinIndex porte la valeur idBulletin.
@@ -773,7 +773,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             UbiCore.Assert(!(bulletinTranche == null));
 
-            return Delete(bulletinTranche, errorContainer);
+            return Delete((UbiBaseObject)bulletinTranche, errorContainer);
         }
 		#endregion BulletinTranches
 		
@@ -837,7 +837,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             UbiCore.Assert(!(bulletinCumulVariable == null));
 
-            return Delete(bulletinCumulVariable, errorContainer);
+            return Delete((UbiBaseObject)bulletinCumulVariable, errorContainer);
         }
 		#endregion BulletinCumulVariables
 		
@@ -894,7 +894,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             UbiCore.Assert(!(bulletinParametres == null));
 
-            return Delete(bulletinParametres, errorContainer);
+            return Delete((UbiBaseObject)bulletinParametres, errorContainer);
         }
 		#endregion BulletinParametres
 		

@@ -117,7 +117,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salarie != null);
 
-			return Delete(salarie, errorContainer);
+			return Delete((UbiBaseObject)salarie, errorContainer);
 		}
 
 		public ISalariePoste GetSalariePosteByPK(Guid instanceId)
@@ -154,7 +154,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salariePoste != null);
 
-			return Delete(salariePoste, errorContainer);
+			return Delete((UbiBaseObject)salariePoste, errorContainer);
 		}
 
 		public ISalariePosteProfil GetSalariePosteProfilByPK(Guid instanceId)
@@ -186,7 +186,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salariePosteProfil != null);
 
-			return Delete(salariePosteProfil, errorContainer);
+			return Delete((UbiBaseObject)salariePosteProfil, errorContainer);
 		}
 
 		public ISalarieEnfant GetSalarieEnfantByPK(Guid instanceId)
@@ -223,7 +223,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salarieEnfant != null);
 
-			return Delete(salarieEnfant, errorContainer);
+			return Delete((UbiBaseObject)salarieEnfant, errorContainer);
 		}
 
 		public ISalarieBanque GetSalarieBanqueByPK(Guid instanceId)
@@ -255,7 +255,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salarieBanque != null);
 
-			return Delete(salarieBanque, errorContainer);
+			return Delete((UbiBaseObject)salarieBanque, errorContainer);
 		}
 
 		public UbiList<ISalariePieceJointe> GetAllSalariePieceJointes()
@@ -282,7 +282,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salariePieceJointe != null);
 
-			return Delete(salariePieceJointe, errorContainer);
+			return Delete((UbiBaseObject)salariePieceJointe, errorContainer);
 		}
 
 		public ISalariePieceJointe GetSalariePieceJointeByPK(Guid instanceId)
@@ -319,7 +319,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salariePosteParametres != null);
 
-			return Delete(salariePosteParametres, errorContainer);
+			return Delete((UbiBaseObject)salariePosteParametres, errorContainer);
 		}
 
 		public ISalarieHistorique GetSalarieHistoriqueByPK(Guid instanceId)
@@ -356,7 +356,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salarieHistorique != null);
 
-			return Delete(salarieHistorique, errorContainer);
+			return Delete((UbiBaseObject)salarieHistorique, errorContainer);
 		}
 
 		public ISalariePosteHistorique GetSalariePosteHistoriqueByPK(Guid instanceId)
@@ -393,7 +393,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salariePosteHistorique != null);
 
-			return Delete(salariePosteHistorique, errorContainer);
+			return Delete((UbiBaseObject)salariePosteHistorique, errorContainer);
 		}
 
 		public UbiList<ISalarieAdresseHistorique> GetAllSalarieAdresseHistoriques()
@@ -425,7 +425,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salarieAdresseHistorique != null);
 
-			return Delete(salarieAdresseHistorique, errorContainer);
+			return Delete((UbiBaseObject)salarieAdresseHistorique, errorContainer);
 		}
 
 		public ISalarieAdresseHistorique GetSalarieAdresseHistoriqueBySK(Guid idObjetPaie, String nomPropriete, UbiDate dateFinValidite)
@@ -577,7 +577,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiCore.Assert(salariePosteContratSocialHistorique != null);
 
-			return Delete(salariePosteContratSocialHistorique, errorContainer);
+			return Delete((UbiBaseObject)salariePosteContratSocialHistorique, errorContainer);
 		}
 
 		public ISalarie CreateSalarie()

@@ -466,7 +466,7 @@ namespace AlteTra.Model.DeclarationDADSU
         /// Secondary key of an employee record line: the employee record, the number and the end of
         /// validity, so one number can have several lines that differ only by end date.
         /// </summary>
-        ISalarieDADSURubrique GetSalarieDADSURubriqueBySK(Guid idSalarieDADSU, string numero, UbiDate dateFinValidite);
+        ISalarieDADSURubrique GetSalarieDADSURubriqueBySK(Guid idSalarieDADSU, string numero, UbiDate dateFinValidite = null);
 
         /// <summary>
         /// Returns every employee record line, with no filter.

@@ -109,7 +109,7 @@ namespace AlteTra.Model.Main
         /// Story 4R37341 : IDF Cotisations mensuelles personnalisées par salarié
         /// Mise en mémoire du statut contractuel du salarié à utiliser pour le calcul des cotisations IDF personnalisées
         /// </remarks>
-	    public void SetListeStatutsSalaries(ISalarie salarie, int? statut)
+	    public void SetListeStatutsSalaries(ISalarie salarie, int? statut = null)
 	    {
 	        // The null check happens before taking the lock, so a null employee does no work at
 	        // all.

@@ -129,7 +129,7 @@ namespace AlteTra.Model.PlanPaie
         /// Resolves the value seen by one profile; profiles in profilsAIgnorer are left out of the
         /// resolution.
         /// </summary>
-        UbiVariant GetValeurReelle(IProfil profil, UbiHashtable profilsAIgnorer, Boolean avecParametrage);
+        UbiVariant GetValeurReelle(IProfil profil, UbiHashtable profilsAIgnorer = null, Boolean avecParametrage = false);
         void ValidateCompleteExpressions(UbiErrorContainer errors);
     }
 }

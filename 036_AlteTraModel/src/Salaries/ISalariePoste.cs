@@ -370,7 +370,7 @@ namespace AlteTra.Model.Salaries
         /// nbPeriodesDemandees limits how many periods are returned, and avecBrut includes the
         /// gross amount.
         /// </summary>
-        UbiList<ISalarieCompteurPeriodesDto> CompteurPeriode(ICompteur compteur, IBulletin bulletinDemandeur, Boolean enReprise, int nbPeriodesDemandees, UbiDate dateRegularisation, bool avecBrut);
+        UbiList<ISalarieCompteurPeriodesDto> CompteurPeriode(ICompteur compteur, IBulletin bulletinDemandeur, Boolean enReprise, int nbPeriodesDemandees, UbiDate dateRegularisation = null, bool avecBrut = false);
 
     }
 }
