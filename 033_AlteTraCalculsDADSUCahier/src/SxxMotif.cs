@@ -24,6 +24,11 @@ namespace AlteTra.CalculsDADSU.Cahier
             Performance,
             Autre,
             Contrat,
+            Debut = DebutSeul,
+            Fin = FinSeul,
+            PostChangement = Changement,
+            FinAvecEnTraitement = AmisFinDebut,
+            FinSansTraitement = FinSeul,
         }
 
         /// <summary>

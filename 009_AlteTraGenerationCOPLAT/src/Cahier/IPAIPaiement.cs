@@ -45,7 +45,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier {
         Statut_Obligatoire,
         Statut_Facultatif,
         Statut_Conditionnel,
-        Statut_NonUtilise
+        Statut_NonUtilise,
+        Renseigne = Statut_Obligatoire,
     }
     /// <summary>
     /// Formatage_Alpha is first, so an unset formatting field defaults to alphanumeric.
@@ -54,6 +55,9 @@ namespace AlteTra.GenerationCOPLAT.Cahier {
         Formatage_Alpha, Formatage_numerique,Formatage_Taux
     }
     public enum TypeOperationDUCS :short {
-        Traduction, Chargement, Generation, Bloquee
+        Traduction, Chargement, Generation, Bloquee,
+        Redaction = Generation,
+        Cotisation = Generation,
+        TableauRecapitulatif = Generation,
     }
 }

@@ -26,6 +26,16 @@ namespace AlteTra.GenerationCOPLAT.Main
 		RecapituCotisationsOrdre = Urssaf,
 		DadsURetraite = Retraite,
 		EditionDesDucsPreparatoire,
+		MessageAucun = Indefini,
+		MessageUrssaf = Urssaf,
+		AdsSocial = Urssaf,
+		MessageDD0 = Urssaf,
+		AspNonSignePC = Assedic,
+		MessageDD1 = Assedic,
+		MessageOrganisme = Retraite,
+		AdsReSocial = Retraite,
+		MessageDD2 = Retraite,
+		MessageCPAM = 5,
 	}
 	#endregion Enumération MessageDducs
 }

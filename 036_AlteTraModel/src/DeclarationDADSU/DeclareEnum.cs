@@ -28,6 +28,7 @@ namespace AlteTra.Model.DeclarationDADSU
 		/// Values are stored as short, so reordering or renumbering changes the stored data.
 		/// </summary>
 		[EnumMemberPosition(3)]
-		AutreFraction
+		AutreFraction,
+		Par = AutreFraction,
 	}
 }

@@ -31,5 +31,6 @@ namespace AlteTra.Model.DeclarationDSN
         RegimeGeneral = General,
         RegimeAgricole = Agricole,
         Aucun = 3,
+        None = Aucun,
     }
 }

@@ -29,6 +29,11 @@ namespace AlteTra.Model.DeclarationDUCS {
         
         [EnumMemberPosition(5)]
         TIP = 5,
+        VirementCCP = Virement,
+        Automatique = Telereglement,
+        VirementPrimauteo = Telereglement,
+        ChequeMail = Cheque,
+        Mandat = 6,
     }
     
     // Enumerates the ModePaiementDUCSUrssafEnum values.
@@ -70,6 +75,9 @@ namespace AlteTra.Model.DeclarationDUCS {
         
         [EnumMemberPosition(2)]
         Annuelle = 2,
+        Mois = Mensuelle,
+        Quinzaine = 3,
+        Semaine = 4,
     }
 
     // Enumerates the PeriodiciteDUCSUrssafEnum values.

@@ -26,5 +26,11 @@ namespace AlteTra.Model.InfosGlobales
 		AgentsMaitrise = 4,
 		TypeCadre = Cadres,
 		Apprenti = Apprentis,
+		Cadre = Cadres,
+		CadreList = Cadres,
+		CadreSupActifList = 5,
+		CadreSupInactif = 6,
+		Dirigeant = 7,
+		Stagiaire = 8,
 	}
 }

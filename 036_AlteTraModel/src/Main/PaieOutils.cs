@@ -672,6 +672,11 @@ namespace AlteTra.Model.Main
 		/// </summary>
 		public static class AffichageProgression
 		{
+			/// <summary>
+			/// Value of the asyncProgress byte the server calls receive: 1 when the call reports its progress.
+			/// </summary>
+			public enum AsyncProgressEnum : byte { AvecProgression = 1 }
+
 			#region Méthodes internes
 			public static void Traitement_DemarreProgression(bool isAsyncCall)
 			{

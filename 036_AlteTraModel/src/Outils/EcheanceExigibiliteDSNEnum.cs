@@ -34,6 +34,7 @@ namespace AlteTra.Model.Outils
         [EnumMemberPosition(3)]
         Echeance15_AvecDecalage = 3,
         Inconnue = 4,
+        Echeance15 = Echeance15_AvecDecalage,
 
     }
 }

@@ -26,5 +26,9 @@ namespace AlteTra.Model.Outils
         Mois = Dernier,
         Quinzaine = JourFixe,
         Semaine = JourFixeMoisSuivant,
+        J = JourFixe,
+        MA1 = JourFixeMoisSuivant,
+        Premiere = 4,
+        Premieremensualite = 5,
     }
 }

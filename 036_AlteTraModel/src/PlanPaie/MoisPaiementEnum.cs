@@ -22,5 +22,7 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         [EnumMemberPositionAttribute(1)]
 		MoisEnCours = 1,
+        AnneeCivile = MoisSuivant,
+        AnneeLegale = MoisEnCours,
 	}
 }

@@ -50,5 +50,11 @@ namespace AlteTra.Model.PlanPaie
 		Trimestriel = Trimestrielle,
 		Quinzaine = 6,
 		MensuelReparti = 7,
+		ANNUELLE = Annuelle,
+		Annuel = Annuelle,
+		MENSUELLE = Mensuelle,
+		Semestriel = Semestrielle,
+		TRIMESTRIELLE = Trimestrielle,
+		Hebdomadaire = 8,
 	}
 }

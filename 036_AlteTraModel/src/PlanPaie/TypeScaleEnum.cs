@@ -41,5 +41,8 @@ namespace AlteTra.Model.PlanPaie
         Decimal = 0,
         Variable = 5,
         Monnaie = Montant,
+        Arrondi = Montant,
+        echelleDeDestination = Montant,
+        Pourcentage = Taux,
 	}
 }

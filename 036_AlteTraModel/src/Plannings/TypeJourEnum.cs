@@ -26,5 +26,6 @@ namespace AlteTra.Model.Plannings
 		Calendaires,
 		[EnumMemberPosition(3)]
 		Conges,
+		MoinsPasse = 4,
 	}
 }

@@ -121,5 +121,6 @@ namespace AlteTra.CalculsDADSU.Main
         DSN_HONORAIRES = Honoraires,
         DSN_OPTIONSURTITRE = OptionsSurTitres,
         DSN_BONSOUSCRIPTIONCREATEURENTREPRISE = BonsSouscriptionCreateurEntreprise,
+        VariablesComplementaires = 87,
     }
 }

@@ -28,5 +28,6 @@ namespace AlteTra.CalculsDADSU.Main
         Inconnu,
         DateWithPeriod = DateLibre,
         Number = Numerique,
+        Cumulable = Numerique,
     }
 }
