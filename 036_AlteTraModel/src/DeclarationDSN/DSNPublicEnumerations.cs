@@ -229,6 +229,7 @@ namespace AlteTra.Model.DeclarationDSN
         Agent = 3,
         Tiers = 4,
         Prive = 5,
+        FNC = 6,
     }
 
     /// <summary>

@@ -308,7 +308,11 @@ namespace AlteTra.Model.DeclarationDSN
         /// <code>Annuelle</code>
         [EnumMemberPosition(3)]
         [EnumMemberSqlValue("Annuelle")]
-        Annuel
+        Annuel,
+        Menusuelle = Mensuel,
+        Trimestrielle = Trimestriel,
+        Semestrielle = Semestriel,
+        Annuelle = Annuel,
     }
 
     /// <summary>
