@@ -19,6 +19,8 @@ namespace AlteTra.Model.DeclarationDSIJ
             Envoyee = 1,
             Trs = Envoyee,
             Emis = Envoyee,
+            Envoye = Envoyee,
+            ASaisir = EnCours,
     }
 
     /// <summary>
@@ -57,6 +59,8 @@ namespace AlteTra.Model.DeclarationDSIJ
             Creation = Initiale,
             Modification = Rectificative,
             Intercalaire = Rectificative,
+            [EnumMemberPosition(3)]
+            Annule = 3,
     }
 
     /// <summary>
@@ -96,7 +100,11 @@ namespace AlteTra.Model.DeclarationDSIJ
             [EnumMemberPosition(2)]
             DeclarerSalairesRepriseTempsPartiel = 2,
             [EnumMemberPosition(3)]
-            Termine = 3
+            Termine = 3,
+            Aucune = ATraiter,
+            NonReprise = DeclarerReprise,
+            RepriseTempsPartiel = DeclarerSalairesRepriseTempsPartiel,
+            Autre = Termine,
     }
 
     /// <summary>

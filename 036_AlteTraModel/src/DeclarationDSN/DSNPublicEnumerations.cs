@@ -251,6 +251,8 @@ namespace AlteTra.Model.DeclarationDSN
         [EnumMemberPosition(1)]
         Envoyee = 1,
         Envoye = Envoyee,
+        Transmise = Envoyee,
+        REPRIS = Envoyee,
     }
 
     /// <summary>
@@ -289,6 +291,9 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         [EnumMemberPosition(4)]
         AnnuleRemplaceNeant = 5,
+        Annulation = Annule,
+        AnnulationRemplacement = AnnuleRemplace,
+        AnnulationRemplacementNeant = AnnuleRemplaceNeant,
     }
 
     /// <summary>
@@ -308,7 +313,8 @@ namespace AlteTra.Model.DeclarationDSN
         /// Paiement ASP
         /// </summary>
         [EnumMemberPosition(1)]
-        PaiementASP = 1
+        PaiementASP = 1,
+        ICS_Internement = IndemniteMaladie,
     }
 
     /// <summary>

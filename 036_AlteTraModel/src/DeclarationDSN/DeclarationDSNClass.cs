@@ -88,6 +88,20 @@ namespace AlteTra.Model.DeclarationDSN
         AutoArretTravail = ArretTravail,
         DADSN = ArretTravail,
         DADSNT = RepriseArretTravail,
+        Mensuelle = DSNMensuelle,
+        DSN_Mensuelle = DSNMensuelle,
+        FinContratTravail = FinContrat,
+        FinContratTravailUnique = FinContratUnique,
+        ChomageSans = Chomage,
+        RepriseTravail = RepriseArretTravail,
+        Entreprise = SignalAmorcage,
+        DSN_SignalementFCTS = FinContrat,
+        DSN_SignalementFCTS_Plafond = FinContratUnique,
+        DSN_SignalementRetourAt = ArretTravail,
+        DSN_SignalementCessationReprise = RepriseArretTravail,
+        DSN_SignalementAcompteRenouvelable = SignalAmorcage,
+        [EnumMemberPosition(11)]
+        Trimestrielle = 11,
     }
 
     /// <summary>
@@ -109,6 +123,7 @@ namespace AlteTra.Model.DeclarationDSN
         [EnumMemberPosition(1)]
         PASRAUTransitoire = 0,
         Prelevement = PASRAUMensuelle,
+        PASRAU = PASRAUMensuelle,
     }
 
     /// <summary>

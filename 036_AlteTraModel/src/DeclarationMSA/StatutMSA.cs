@@ -18,5 +18,6 @@ namespace AlteTra.Model.DeclarationMSA
             EnCours,
             [EnumMemberPosition(1)]
             Envoyee,
+            Envoye = Envoyee,
         }
     }
