@@ -12,6 +12,16 @@ namespace AlteTra.Velnefen.Comptabilite
 	[Serializable()]
 	public sealed partial class EcritureObject : AlteTra.Velnefen.Main.PaieObject, IEcriture
 	{
+		public IAssociationEcritureCumul GetAssociationEcritureCumulByCumul(Guid idCumul)
+		{
+			return GetFromAssociationsEcritureCumul(idCumul);
+		}
+
+		public IAssociationEcritureRub GetAssociationEcritureRubByRubrique(Guid idRubrique)
+		{
+			return GetFromAssociationsEcritureRub(idRubrique);
+		}
+
 		public IAssociationEcritureCumul AddCumuls(AlteTra.Model.PlanPaie.ICumul cumul)
 		{
 			IAssociationEcritureCumul association = MainManager.ComptabiliteManager.CreateAssociationEcritureCumul();

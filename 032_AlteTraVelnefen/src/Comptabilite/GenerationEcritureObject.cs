@@ -13,6 +13,16 @@ namespace AlteTra.Velnefen.Comptabilite
 	[Serializable()]
 	public sealed partial class GenerationEcritureObject : AlteTra.Velnefen.Main.PaieObject, IGenerationEcriture
 	{
+		public byte[] GetFichierEcriture()
+		{
+			return FichierEcriture;
+		}
+
+		public void InitialiseEdition(AlteTra.Model.Comptabilite.Editions.IListeJournalControle editionEnteteJournal)
+		{
+			new GenerationEcritureHelperObject(this).InitialiseEdition(editionEnteteJournal);
+		}
+
 		public Byte[] EditionEcritures
 		{
 			get { return (Byte[])this.GetPropertyValue(this.Model.EditionEcrituresProperty); }

@@ -13,6 +13,11 @@ namespace AlteTra.Velnefen.Comptabilite
 	[Serializable()]
 	public sealed partial class PassationEcritureObject : AlteTra.Velnefen.Main.PaieObject, IPassationEcriture
 	{
+		public void InitialiseEdition(AlteTra.Model.Comptabilite.Editions.IListeJournalControle_Ecritures EditionLigneJournal)
+		{
+			new PassationEcritureHelperObject(this).InitialiseEdition(EditionLigneJournal);
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : PassationEcritureModel
 		{

@@ -248,10 +248,7 @@ namespace AlteTra.Velnefen.Comptabilite
         private void RecopieImplementation(Guid idPiece)
         {
             //RECUPERER LA PIECE DE REFERENCE
-            ComptabiliteHelper Hlp = new ComptabiliteHelper(MainManager.ComptabiliteManager);
-            // This piece's current Numero is passed along with the source id, so it should be set
-            // before the copy.
-            Hlp.RecopieImplementation(idPiece, Numero, this);
+            new PieceHelperObject(this).Recopie(idPiece);
         }
 
         /// <summary>

@@ -12,6 +12,11 @@ namespace AlteTra.Velnefen.Comptabilite
 	[Serializable()]
 	public sealed partial class SchemaEcrituresObject : AlteTra.Velnefen.Main.PaieObject, ISchemaEcritures
 	{
+		public void GenerationPassation(IGenerationEcriture generationEcriture)
+		{
+			new SchemaEcrituresHelperObject(this).GenerationPassation(generationEcriture);
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : SchemaEcrituresModel
 		{

@@ -20,6 +20,7 @@ namespace AlteTra.Velnefen.Declarations
         private IAssociationCalculDonneeCumulVariable _associationCalculDonneeCumulVariable;
         private IAssociationCalculDonneeSousCalculDonnee _associationCalculDonneeSousCalculDonnee;
         private readonly ICalculDonnee _calculDonnee;
+        private readonly IPaieMainManager _paieMainManager;
         private ICumul _cumul;
         private ICumulVariable _cumulVariable;
         private IRubrique _rubrique;

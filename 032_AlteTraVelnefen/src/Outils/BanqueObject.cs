@@ -6,6 +6,7 @@ using System.Text.RegularExpressions;
 
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
+using UbiString = Valdera.Kernel.Core.Helper.UbiString;
 using Valdera.Kernel.Meta;
 using Valdera.Script;
 
@@ -271,8 +272,7 @@ namespace AlteTra.Velnefen.Outils
     public override void FillDefaultValues()
     {
       base.FillDefaultValues();
-      Assertion.Check(ModelParameters.ValeursDefaut.Instance.Banque != null,
-                      "ValeursDefaut.Instance.Banque != null");
+      UbiCore.Assert(ModelParameters.ValeursDefaut.Instance.Banque != null);
       // The default country comes from the bank defaults, which must exist; the assertion fails
       // otherwise.
       this.IdPays = ModelParameters.ValeursDefaut.Instance.Banque.GetIdPays(this.MainManager);

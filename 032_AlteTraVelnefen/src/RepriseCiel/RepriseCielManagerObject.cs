@@ -11,6 +11,7 @@ using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
+using UbiString = Valdera.Kernel.Core.Helper.UbiString;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.RepriseCiel;
