@@ -79,7 +79,7 @@ namespace AlteTra.Velnefen.DeclarationASSEDIC
 		{
 			UbiCore.Assert(attestationASSEDIC != null);
 
-			return Delete(attestationASSEDIC, errorContainer);
+			return Delete((UbiBaseObject)attestationASSEDIC, errorContainer);
 		}
 
 		public IAttestationASSEDICPrime GetAttestationASSEDICPrimeByPK(Guid instanceId)
@@ -116,7 +116,7 @@ namespace AlteTra.Velnefen.DeclarationASSEDIC
 		{
 			UbiCore.Assert(attestationASSEDICPrime != null);
 
-			return Delete(attestationASSEDICPrime, errorContainer);
+			return Delete((UbiBaseObject)attestationASSEDICPrime, errorContainer);
 		}
 
 		public IAttestationASSEDICSalaire GetAttestationASSEDICSalaireByPK(Guid instanceId)
@@ -153,7 +153,7 @@ namespace AlteTra.Velnefen.DeclarationASSEDIC
 		{
 			UbiCore.Assert(attestationASSEDICSalaire != null);
 
-			return Delete(attestationASSEDICSalaire, errorContainer);
+			return Delete((UbiBaseObject)attestationASSEDICSalaire, errorContainer);
 		}
 
 		public IEtablissementAssedic GetEtablissementAssedicByPK(Guid instanceId)
@@ -190,7 +190,7 @@ namespace AlteTra.Velnefen.DeclarationASSEDIC
 		{
 			UbiCore.Assert(etablissementAssedic != null);
 
-			return Delete(etablissementAssedic, errorContainer);
+			return Delete((UbiBaseObject)etablissementAssedic, errorContainer);
 		}
 
 		public IAttestationASSEDIC CreateAttestationASSEDIC()

@@ -454,7 +454,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
             // The record must be non-null; the assertion fires before any deletion is attempted.
             // The boolean result and the error container come from the base Delete.
             UbiCore.Assert(dSIJ != null);
-            return this.Delete(dSIJ, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJ, errorContainer);
         }
 
         /// <summary>
@@ -503,7 +503,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJSubrogation(IDSIJSubrogation dSIJSubrogation, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJSubrogation != null);
-            return this.Delete(dSIJSubrogation, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJSubrogation, errorContainer);
         }
 
         #endregion
@@ -543,7 +543,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJSalarie(IDSIJSalarie dSIJSalarie, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJSalarie != null);
-            return this.Delete(dSIJSalarie, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJSalarie, errorContainer);
         }
 
         #endregion
@@ -583,7 +583,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJEmployeur(IDSIJEmployeur dSIJEmployeur, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJEmployeur != null);
-            return this.Delete(dSIJEmployeur, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJEmployeur, errorContainer);
         }
 
         #endregion
@@ -623,7 +623,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJArret(IDSIJArret dSIJArret, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJArret != null);
-            return this.Delete(dSIJArret, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJArret, errorContainer);
         }
 
         #endregion
@@ -667,7 +667,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJRevenu(IDSIJRevenu dSIJRevenu, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJRevenu != null);
-            return this.Delete(dSIJRevenu, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJRevenu, errorContainer);
         }
 
         #endregion
@@ -707,7 +707,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJEmetteur(IDSIJEmetteur dSIJEmetteur, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJEmetteur != null);
-            return this.Delete(dSIJEmetteur, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJEmetteur, errorContainer);
         }
 
         #endregion
@@ -751,7 +751,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJInterruptionActivite(IDSIJInterruptionActivite dSIJInterruptionActivite, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJInterruptionActivite != null);
-            return this.Delete(dSIJInterruptionActivite, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJInterruptionActivite, errorContainer);
         }
 
         #endregion
@@ -794,7 +794,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJJustificatifDroits(IDSIJJustificatifDroits dSIJJustificatifDroits, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJJustificatifDroits != null);
-            return this.Delete(dSIJJustificatifDroits, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJJustificatifDroits, errorContainer);
         }
 
         #endregion
@@ -834,7 +834,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteSalarieDSIJ(ISalarieDSIJ salarieDSIJ, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(salarieDSIJ != null);
-            return this.Delete(salarieDSIJ, errorContainer);
+            return this.Delete((UbiBaseObject)salarieDSIJ, errorContainer);
         }
 
         #endregion
@@ -874,7 +874,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteEtablissementDSIJ(IEtablissementDSIJ etablissementDSIJ, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(etablissementDSIJ != null);
-            return this.Delete(etablissementDSIJ, errorContainer);
+            return this.Delete((UbiBaseObject)etablissementDSIJ, errorContainer);
         }
 
         #endregion
@@ -946,7 +946,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJEtablissementAttache(IDSIJEtablissementAttache dSIJEtablissementAttache, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJEtablissementAttache != null);
-            return this.Delete(dSIJEtablissementAttache, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJEtablissementAttache, errorContainer);
         }
 
         #endregion
@@ -982,7 +982,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJMedecinTravail(IDSIJMedecinTravail dSIJMedecinTravail, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJMedecinTravail != null);
-            return this.Delete(dSIJMedecinTravail, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJMedecinTravail, errorContainer);
         }
 
         #endregion
@@ -1022,7 +1022,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteMedecinTravailDSIJ(IMedecinTravailDSIJ medecinTravailDSIJ, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(medecinTravailDSIJ != null);
-            return this.Delete(medecinTravailDSIJ, errorContainer);
+            return this.Delete((UbiBaseObject)medecinTravailDSIJ, errorContainer);
         }
 
         #endregion
@@ -1058,7 +1058,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJInterruptionActivite_AT(IDSIJInterruptionActivite_AT dSIJInterruptionActivite_AT, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJInterruptionActivite_AT != null);
-            return this.Delete(dSIJInterruptionActivite_AT, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJInterruptionActivite_AT, errorContainer);
         }
 
         #endregion
@@ -1094,7 +1094,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteDSIJPieceJointe(IDSIJPieceJointe dSIJPieceJointe, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(dSIJPieceJointe != null);
-            return this.Delete(dSIJPieceJointe, errorContainer);
+            return this.Delete((UbiBaseObject)dSIJPieceJointe, errorContainer);
         }
 
         #endregion
@@ -1137,7 +1137,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public bool DeleteCalculDSIJ(ICalculDSIJ calculDSIJ, UbiErrorContainer errorContainer)
         {
             UbiCore.Assert(calculDSIJ != null);
-            return this.Delete(calculDSIJ, errorContainer);
+            return this.Delete((UbiBaseObject)calculDSIJ, errorContainer);
         }
 
         #endregion

@@ -58,7 +58,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
       UbiCore.Assert(calculDSN != null);
       // The result of Delete is passed through unchanged. Callers should read errorContainer for
       // the reason when the delete does not go through.
-      return Delete(calculDSN, errorContainer);  
+      return Delete((UbiBaseObject)calculDSN, errorContainer);  
     }
     
     #endregion Delete

@@ -24,6 +24,36 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		AlteTra.Velnefen.Main.PaieManagerObject,
 		IDeclarationDSNManager
 	{
+		// The delegate signatures match the Dlg methods plus a trailing thread id (BeginInvoke/EndInvoke pattern).
+		public delegate UbiErrorContainer ActualiserDSNsDelegate(List<Guid> idsDSN, Guid idClient, InfosLogicielPaie infosLogicielPaie, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer ActualiserParSalariesDSNDelegate(Guid idDSN, Guid[] idSalaries, InfosLogicielPaie infosLogicielPaie, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer AnnuleDSNsDelegate(List<Guid> idsDsn, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer AnnuleEtRemplaceDSNsDelegate(List<Guid> idsDsn, Valdera.Kernel.DateTime.UbiDate moisPrincipalFctu, InfosLogicielPaie infosLogicielPaie, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer ArchiverDSNsDelegate(List<Guid> idsDSN, Guid idClient, byte asyncProgress, long tid);
+		public delegate ResultatAsync CreerDSNsDelegate(CreationDSNParametres parametres, Guid idClient, InfosLogicielPaie infosLogicielPaie, byte asyncProgress, long tid);
+		public delegate ResultatAsync EControlerDSNDelegate(string flux, string version, InfosLogicielPaie infosLogicielPaie, string numeroSerie, bool isProduction, bool reel, byte asyncProgress, string tokenOauth, long tid);
+		public delegate UbiErrorContainer ExclureAmorcagesDonneesDSNDelegate(List<Guid> idsAmorcageDonnees, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer ExclureArretsTravailDSNDelegate(List<Guid> idsArretTravail, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer ExclureChomagesDSNDelegate(List<Guid> idsChomage, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer ExclureFinsContratsTravailDSNDelegate(List<Guid> idsFinContratTravail, Guid idClient, byte asyncProgress, long tid);
+		public delegate string GenererFluxDelegate(Guid idDsn, InfosLogicielPaie infosLogicielPaie, bool reel, byte asyncProgress, long tid);
+		public delegate List<DSNCorrespondanceEntiteAffectationOP> GetCorrespondancesEntiteAffectationOPDelegate(long tid);
+		public delegate List<DSNCorrespondanceRubrique> GetCorrespondancesRubriquesDelegate(long tid);
+		public delegate List<DSNParametresVersementsCaisses> GetParametresVersementsTypeCaissesDelegate(long tid);
+		public delegate UbiErrorContainer InclureAmorcageDonneesDSNDelegate(List<Guid> idsAmorcage, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer InclureArretsTravailDSNDelegate(List<Guid> idsArretTravail, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer InclureChomagesDSNDelegate(List<Guid> idsChomage, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer InclureFinsContratsTravailDSNDelegate(List<Guid> idsFinContratTravail, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer RecalculMontantsDSNsDelegate(List<Guid> idsDSN, Guid idClient, InfosLogicielPaie infosLogicielPaie, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer RegenererDSNDelegate(Guid IdDSN, InfosLogicielPaie infosLogicielPaie, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer RegenererDSNsDelegate(List<Guid> idsDSN, Guid idClient, InfosLogicielPaie infosLogicielPaie, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer SupprimerAmorcagesDonneesDSNDelegate(List<Guid> idsAmorcageDonnees, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer SupprimerArretsTravailDSNDelegate(List<Guid> idsArretTravail, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer SupprimerChomagesDSNDelegate(List<Guid> idsChomage, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer SupprimerContratsTravailDelegate(List<Guid> idsContratsTravail, Guid idClient, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer SupprimerDSNsDelegate(List<Guid> idsDSN, Guid idClient, InfosLogicielPaie infosLogicielPaie, byte asyncProgress, long tid);
+		public delegate UbiErrorContainer SupprimerFinsContratsTravailDSNDelegate(List<Guid> idsFinContratTravail, Guid idClient, byte asyncProgress, long tid);
+
 		#region Sous-managers ------------------------------------
 
 		#endregion Sous-managers ---------------------------------

@@ -76,7 +76,7 @@ namespace AlteTra.Velnefen.DeclarationDUE
 		{
 			UbiCore.Assert(dUE != null);
 
-			return Delete(dUE, errorContainer);
+			return Delete((UbiBaseObject)dUE, errorContainer);
 		}
 
 		public IDUE CreateDUE()
