@@ -18,6 +18,23 @@ namespace AlteTra.Velnefen.Main
 {
     public partial class PaieRelay : SbfRelay
     {
+        internal delegate UbiErrorContainer DeclarationCICEManagerActualiserCICEDelegate(UbiRemotingContext context, Guid idCICE, bool gestionMultiContrats, byte asyncProgress);
+        internal delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationCICEManagerChargerCICEDelegate(UbiRemotingContext context, Guid idCICE, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationCICEManagerGenererCICEDelegate(UbiRemotingContext context, Guid idCICE, bool gestionMultiContrats, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationCICEManagerSauvegarderCICEDelegate(UbiRemotingContext context, Guid idCICE, RapportCICESauvegarde rapportCICESauvegarde, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationCICEManagerSupprimerCICEsDelegate(UbiRemotingContext context, List<Guid> idsCICE, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerArchiverDSNsDelegate(UbiRemotingContext context, List<Guid> idsDSN, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerExclureAmorcagesDonneesDSNDelegate(UbiRemotingContext context, List<Guid> idsAmorcageDonnees, Guid idClient, byte asyncProgress);
+        internal delegate List<DSNParametresVersementsCaisses> DeclarationDSNManagerGetParametresVersementsTypeCaissesDelegate(UbiRemotingContext context);
+        internal delegate UbiErrorContainer DeclarationDSNManagerInclureAmorcageDonneesDSNDelegate(UbiRemotingContext context, List<Guid> idsAmorcage, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerSupprimerAmorcagesDonneesDSNDelegate(UbiRemotingContext context, List<Guid> idsAmorcageDonnees, Guid idClient, byte asyncProgress);
+        internal delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationMSAManagerChargerDTSMSADelegate(UbiRemotingContext context, Guid idMSA, byte asyncProgress);
+        internal delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationMSAManagerCreerDTSMSAsDelegate(UbiRemotingContext context, CreationMSAParametres parametres, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationMSAManagerEnregistrerDTSMSADelegate(UbiRemotingContext context, DeclarationDtsMsa declarationDtsMsa, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationMSAManagerGenererDTSMSADelegate(UbiRemotingContext context, Guid idMSA, byte asyncProgress);
+        internal delegate string DeclarationMSAManagerGenererFluxDTSMSADelegate(UbiRemotingContext context, Guid idMSA, bool reel, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationMSAManagerRegenererDTSMSADelegate(UbiRemotingContext context, Guid idMSA, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationMSAManagerSupprimerDTSMSAsDelegate(UbiRemotingContext context, List<Guid> idsMSA, PaieOutils.InfosLogicielPaie infosLogicielPaie, Guid idClient, byte asyncProgress);
         #region - Declaration DSN -
 
         public List<DSNParametresVersementsCaisses> DeclarationDSNManagerGetParametresVersementsTypeCaisses()

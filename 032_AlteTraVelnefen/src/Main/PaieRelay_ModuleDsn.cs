@@ -16,6 +16,24 @@ namespace AlteTra.Velnefen.Main
 {
     public partial class PaieRelay : SbfRelay
     {
+        internal delegate UbiErrorContainer DeclarationDSNManagerActualiserDSNsDelegate(UbiRemotingContext context, List<Guid> idsDSN, Guid idClient, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerAnnuleDSNsDelegate(UbiRemotingContext context, List<Guid> idsDsn, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerAnnuleEtRemplaceDSNsDelegate(UbiRemotingContext context, List<Guid> idsDsn, UbiDate moisPrincipalFctu, PaieOutils.InfosLogicielPaie infosLogicielPaie, Guid idClient, byte asyncProgress);
+        internal delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationDSNManagerEControlerDSNDelegate(UbiRemotingContext context, string flux, string version, PaieOutils.InfosLogicielPaie infosLogicielPaie, string numeroSerie, bool isProduction, bool reel, byte asyncProgress, string tokenOauth);
+        internal delegate UbiErrorContainer DeclarationDSNManagerExclureArretsTravailDSNDelegate(UbiRemotingContext context, List<Guid> idsArretTravail, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerExclureChomagesDSNDelegate(UbiRemotingContext context, List<Guid> idsChomage, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerExclureFinsContratsTravailDSNDelegate(UbiRemotingContext context, List<Guid> idsFinContratTravail, Guid idClient, byte asyncProgress);
+        internal delegate List<DSNCorrespondanceEntiteAffectationOP> DeclarationDSNManagerGetCorrespondancesEntiteAffectationOPDelegate(UbiRemotingContext context);
+        internal delegate List<DSNCorrespondanceRubrique> DeclarationDSNManagerGetCorrespondancesRubriquesDelegate(UbiRemotingContext context);
+        internal delegate UbiErrorContainer DeclarationDSNManagerInclureArretsTravailDSNDelegate(UbiRemotingContext context, List<Guid> idsArretTravail, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerInclureChomagesDSNDelegate(UbiRemotingContext context, List<Guid> idsChomage, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerInclureFinsContratsTravailDSNDelegate(UbiRemotingContext context, List<Guid> idsFinContratTravail, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerRecalculMontantsDSNsDelegate(UbiRemotingContext context, List<Guid> idsDSN, Guid idClient, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerRegenererDSNsDelegate(UbiRemotingContext context, List<Guid> idsDSN, Guid idClient, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerSupprimerArretsTravailDSNDelegate(UbiRemotingContext context, List<Guid> idsArretTravail, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerSupprimerChomagesDSNDelegate(UbiRemotingContext context, List<Guid> idsChomage, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerSupprimerContratsTravailDelegate(UbiRemotingContext context, List<Guid> idsContratsTravail, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDSNManagerSupprimerFinsContratsTravailDSNDelegate(UbiRemotingContext context, List<Guid> idsFinContratTravail, Guid idClient, byte asyncProgress);
         #region Manager
 
         /// <summary>
