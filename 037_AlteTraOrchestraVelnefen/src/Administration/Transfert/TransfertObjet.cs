@@ -120,7 +120,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
             }
         }
 
-        internal void Transfert(Model.Administration.Transfert transfert)
+        internal void Transfert(Transfert transfert)
         {
             // A payroll load of Orchestra calculations only imports the shared XML files and skips
             // the normal update.
@@ -161,7 +161,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
         /// CALC-30 : Les données de chaque classe de transfert sont copiées dans un .txt (afin de permettre leur comparaison)
         /// et dans un .xml (afin de permettre leur intégration dans la base de données)
         /// </summary>
-        private void MiseAJourExtraction(Model.Administration.Transfert transfert)
+        private void MiseAJourExtraction(Transfert transfert)
         {
             // StreamWriter
             string EntreString = string.Empty;
