@@ -75,6 +75,14 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 			return (TObject)NewPaieObject(source);
 		}
 
+        /// <summary>
+        /// Same as New for a source typed by its interface.
+        /// </summary>
+        protected T New<T>(T source) where T : IPaieTransactable
+        {
+            return (T)NewPaieObject((PaieObject)(object)source);
+        }
+
         protected virtual void AvantTransfert()
         {
             // Progress is optional; with no progress thread running, the status is null and
@@ -139,6 +147,81 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
             {
                 MiseAJour(transfert);
             }
+        }
+
+        /// <summary>
+        /// Copies the source objects into the target: an object found by id is updated, a missing one is
+        /// created (as the class's ActionTransfert allows). A target object holding the same key under
+        /// another id is a clash: it is renamed, deleted or kept as ActionDoublon says; after a rename or a
+        /// delete the source object waits for the next pass (Refaire), once the clash is committed away.
+        /// With Delete allowed, target objects that the source no longer has are deleted.
+        /// </summary>
+        private void MiseAJour(Transfert transfert)
+        {
+            AvantTransfert();
+            foreach (TObject source in GetListObjectsPayslipModelCompatibility())
+            {
+                if (IdTransferes.ContainsKey(source.InstanceId))
+                {
+                    continue;
+                }
+                TObject destination = RechercheById(source);
+                TObject doublon = RechercheBySK(source);
+                if (doublon != null && (destination == null || doublon.InstanceId != destination.InstanceId))
+                {
+                    if (ActionDoublon == TypeActionDoublon.Ignore)
+                    {
+                        IdTransferes[source.InstanceId] = true;
+                        continue;
+                    }
+                    if (doublon.IsFlagSage)
+                    {
+                        if (IdDoublonsSage.ContainsKey(doublon.InstanceId))
+                        {
+                            continue;
+                        }
+                        IdDoublonsSage[doublon.InstanceId] = true;
+                    }
+                    if (ActionDoublon == TypeActionDoublon.Rename)
+                    {
+                        string libelle = LibelleObjet(doublon);
+                        RenameSK(doublon, doublon.IsFlagSage);
+                        Context.ErrorContainer.AddInformation(null, string.Empty, string.Format("{0} : {1} existait déjà sous un autre identifiant, il a été renommé en {2}.", LibelleClasse, libelle, LibelleObjet(doublon)));
+                    }
+                    else
+                    {
+                        Context.ErrorContainer.AddInformation(null, string.Empty, string.Format("{0} : {1} existait déjà sous un autre identifiant, il a été supprimé.", LibelleClasse, LibelleObjet(doublon)));
+                        doublon.Delete();
+                    }
+                    transfert.Refaire = true;
+                    continue;
+                }
+                IdTransferes[source.InstanceId] = true;
+                if (destination == null)
+                {
+                    if ((ActionTransfert & TypeActionTransfert.Insert) != 0)
+                    {
+                        destination = Cree(source);
+                        CopieSK(source, destination);
+                        Copie(source, destination);
+                    }
+                }
+                else if ((ActionTransfert & TypeActionTransfert.Update) != 0)
+                {
+                    Copie(source, destination);
+                }
+            }
+            if ((ActionTransfert & TypeActionTransfert.Delete) != 0)
+            {
+                foreach (TObject destination in GetListeObjets(Context.TargetMainManager).ToList())
+                {
+                    if (!IdTransferes.ContainsKey(destination.InstanceId))
+                    {
+                        destination.Delete();
+                    }
+                }
+            }
+            ApresTransfert();
         }
 
         private IEnumerable<TObject> GetListObjectsPayslipModelCompatibility()
