@@ -12,7 +12,7 @@ namespace AlteTra.Model.Declarations
     /// Modèle de IAssociationCalculDonneeSousCalculDonnee, stocké dans la table AssociationCalculDonneeSousCalculDonnee.
     /// </summary>
     [Serializable]
-    public abstract class AssociationCalculDonneeSousCalculDonneeModel : PaieTransactableModel
+    public abstract class AssociationCalculDonneeSousCalculDonneeModel : PaieTransactableModel, IUbiIndirectionFactory
     {
         public readonly UbiProperty IdCalculDonneeProperty;
         public readonly UbiProperty IdSousCalculDonneeProperty;
@@ -51,6 +51,14 @@ namespace AlteTra.Model.Declarations
             MakeSecondaryKey(new UbiProperty[] { IdCalculDonneeProperty, IdSousCalculDonneeProperty }, true);
             this.TableName = "AssociationCalculDonneeSousCalculDonnee";
             this.CanHaveFactoryPatcher = false;
+        }
+
+        /// <summary>
+        /// Forward resolves the sub-calculation, reverse resolves the calculation it belongs to.
+        /// </summary>
+        public UbiProperty GetIndirectionProperty(bool reverse)
+        {
+            return reverse ? CalculDonneeProperty : SousCalculDonneeProperty;
         }
 
         public UbiList<IAssociationCalculDonneeSousCalculDonnee> NewCollection()

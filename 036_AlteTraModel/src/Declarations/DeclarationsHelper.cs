@@ -3774,6 +3774,14 @@ namespace AlteTra.Model.Declarations
         [Serializable]
         public class ListeElementsCalculDonnee : List<ElementCalculDonnee>
         {
+            public ListeElementsCalculDonnee()
+            {
+            }
+
+            public ListeElementsCalculDonnee(IEnumerable<ElementCalculDonnee> elements) : base(elements)
+            {
+            }
+
             public void SortByCode()
             {
                 this.Sort(delegate (ElementCalculDonnee item1, ElementCalculDonnee item2)
