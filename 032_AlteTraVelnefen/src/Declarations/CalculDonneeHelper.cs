@@ -173,7 +173,7 @@ namespace AlteTra.Velnefen.Declarations
                 // on commence par les rubriques de calcul de l'osalie
 
                 ListeElementsCalculDonnee liste = GetListeElementsImplementation(true, nature, unite, codeNatureParent, periodique, codeRubriquePaie, true, filtres);
-                foreach (ElementCalculDonnee element in liste)
+                foreach (DeclarationsHelper.ElementCalculDonnee element in liste)
                 {
                     decimal elementValeur = default(decimal);
 
@@ -357,7 +357,7 @@ namespace AlteTra.Velnefen.Declarations
                             // on ne recherche le cumul que pour les rubriques que l'on veut sur les bulletins
                             // et on enleve chaque rubrique de dateLis, quel que soit resultat de KeepRubrique
 
-                            ElementCalculDonnee element = liste2.Find(delegate (ElementCalculDonnee item) { return item.AssociationCalculDonneeRubrique.IdRubrique == bulletinRubrique.IdRubrique; });
+                            DeclarationsHelper.ElementCalculDonnee element = liste2.Find(delegate (DeclarationsHelper.ElementCalculDonnee item) { return item.AssociationCalculDonneeRubrique.IdRubrique == bulletinRubrique.IdRubrique; });
                             if (element != null)
                             {
                                 if (KeepBulletinRubrique(bulletinRubrique, element.AssociationCalculDonneeRubrique.Rubrique, filtres))
@@ -400,7 +400,7 @@ namespace AlteTra.Velnefen.Declarations
                 // summed above are never added twice. The periodic and code filters are turned off
                 // here.
                 liste = GetListeElementsImplementation(true, nature, unite, null, false, null, true, filtres);
-                foreach (ElementCalculDonnee element in liste)
+                foreach (DeclarationsHelper.ElementCalculDonnee element in liste)
                 {
                     decimal elementValeur = default(decimal);
 
@@ -538,7 +538,7 @@ namespace AlteTra.Velnefen.Declarations
                 if (KeepAsso(filtreNatureUnite, nature, unite, natureParent, assoCalcul.Nature, assoCalcul.Unite, assoCalcul.NatureParent, assoCalcul.Desactive) &&
                     KeepRubrique(assoCalcul.Rubrique, periodique, codeRubriquePaie, filtres))
                 {
-                    ElementCalculDonnee ele = new ElementCalculDonnee(CalculDonnee);
+                    DeclarationsHelper.ElementCalculDonnee ele = new DeclarationsHelper.ElementCalculDonnee(CalculDonnee);
                     ele.AssociationCalculDonneeRubrique = assoCalcul;
                     liste.Add(ele);
                 }
@@ -571,7 +571,7 @@ namespace AlteTra.Velnefen.Declarations
             {
                 if (KeepAsso(filtreNatureUnite, nature, unite, natureParent, assoCalcul.Nature, assoCalcul.Unite, assoCalcul.NatureParent, assoCalcul.Desactive))
                 {
-                    ElementCalculDonnee ele = new ElementCalculDonnee(CalculDonnee);
+                    DeclarationsHelper.ElementCalculDonnee ele = new DeclarationsHelper.ElementCalculDonnee(CalculDonnee);
                     ele.AssociationCalculDonneeVariable = assoCalcul;
                     liste.Add(ele);
                 }
@@ -594,7 +594,7 @@ namespace AlteTra.Velnefen.Declarations
 
             foreach (IAssociationCalculDonneeCumul assoCalcul in CalculDonnee.AssociationsCalculDonneeCumul)
             {
-                ElementCalculDonnee ele = new ElementCalculDonnee(CalculDonnee);
+                DeclarationsHelper.ElementCalculDonnee ele = new DeclarationsHelper.ElementCalculDonnee(CalculDonnee);
                 ele.AssociationCalculDonneeCumul = assoCalcul;
                 liste.Add(ele);
             }
@@ -610,7 +610,7 @@ namespace AlteTra.Velnefen.Declarations
         {
             using (UbiTransactionScope transaction = new UbiTransactionScope(DeclarationManager.MainManager))
             {
-                foreach (ElementCalculDonnee ele in liste)
+                foreach (DeclarationsHelper.ElementCalculDonnee ele in liste)
                 {
                     if (ele.AssociationCalculDonneeCumul != null)
                     {
@@ -644,7 +644,7 @@ namespace AlteTra.Velnefen.Declarations
 
             foreach (IAssociationCalculDonneeCumulVariable assoCalcul in CalculDonnee.AssociationsCalculDonneeCumulVariable)
             {
-                ElementCalculDonnee ele = new ElementCalculDonnee(CalculDonnee);
+                DeclarationsHelper.ElementCalculDonnee ele = new DeclarationsHelper.ElementCalculDonnee(CalculDonnee);
                 ele.AssociationCalculDonneeCumulVariable = assoCalcul;
                 liste.Add(ele);
             }
@@ -663,7 +663,7 @@ namespace AlteTra.Velnefen.Declarations
                 if (KeepAsso(filtreNatureUnite,  nature, unite,  natureParent, 
                         assoCalcul.Nature, assoCalcul.Unite, assoCalcul.NatureParent, false))
                 {
-                    ElementCalculDonnee ele = new ElementCalculDonnee(CalculDonnee);
+                    DeclarationsHelper.ElementCalculDonnee ele = new DeclarationsHelper.ElementCalculDonnee(CalculDonnee);
                     ele.AssociationCalculDonneeSousCalculDonnee = assoCalcul;
                     liste.Add(ele);
                 }
@@ -856,7 +856,7 @@ namespace AlteTra.Velnefen.Declarations
             {
                 foreach (IBulletin bulletin in GetBulletins(salariePoste, dateDebut, dateFin, bulletinsCouvrentPeriode))
                 {
-                    foreach (ElementCalculDonnee element in this.GetListeElementsVariablesImplementation(true, nature, unite, null, false))
+                    foreach (DeclarationsHelper.ElementCalculDonnee element in this.GetListeElementsVariablesImplementation(true, nature, unite, null, false))
                     {
                         if (!element.Desactive)
                         {
@@ -926,7 +926,7 @@ namespace AlteTra.Velnefen.Declarations
                 {
                     // This list is built for display, so it is sorted by code, and elements are
                     // listed per payslip in that order.
-                    foreach (ElementCalculDonnee element in this.GetListeElementsRubriquesImplementation(true, nature, unite, null, periodique, codeRubriquePaie, false, filtres))
+                    foreach (DeclarationsHelper.ElementCalculDonnee element in this.GetListeElementsRubriquesImplementation(true, nature, unite, null, periodique, codeRubriquePaie, false, filtres))
                     {
                         // on doit recalculer la valeur sur le bulletin, car ca depend du sens du calcul
 
@@ -960,14 +960,14 @@ namespace AlteTra.Velnefen.Declarations
         /// A null target list makes this a no-op that returns null. The employee and period are
         /// copied onto a new element, and the value is stored already signed.
         /// </summary>
-        private ElementCalculDonnee AddListeElementsBulletinsRubriques(ListeElementsCalculDonnee elementsBulletinsRubriques, UbiDate dateDebut, UbiDate dateFin, ElementCalculDonnee element, ISalarie salarie, decimal? valeur)
+        private DeclarationsHelper.ElementCalculDonnee AddListeElementsBulletinsRubriques(ListeElementsCalculDonnee elementsBulletinsRubriques, UbiDate dateDebut, UbiDate dateFin, DeclarationsHelper.ElementCalculDonnee element, ISalarie salarie, decimal? valeur)
         {
             if (elementsBulletinsRubriques == null)
             {
                 return null;
             }
 
-            ElementCalculDonnee elementResult = new ElementCalculDonnee(CalculDonnee);
+            DeclarationsHelper.ElementCalculDonnee elementResult = new DeclarationsHelper.ElementCalculDonnee(CalculDonnee);
             elementResult.CodeSalarie = salarie.Code;
             elementResult.NomSalarie = salarie.Nom;
             elementResult.PrenomSalarie = salarie.Prenom;
@@ -982,14 +982,14 @@ namespace AlteTra.Velnefen.Declarations
             return elementResult;
         }
 
-        internal ElementCalculDonnee AddListeElementsBulletinsVariables(ListeElementsCalculDonnee elementsBulletinsVariables, UbiDate dateDebut, UbiDate dateFin, ElementCalculDonnee element, ISalarie salarie, decimal? valeur)
+        internal DeclarationsHelper.ElementCalculDonnee AddListeElementsBulletinsVariables(ListeElementsCalculDonnee elementsBulletinsVariables, UbiDate dateDebut, UbiDate dateFin, DeclarationsHelper.ElementCalculDonnee element, ISalarie salarie, decimal? valeur)
         {
             if (elementsBulletinsVariables == null)
             {
                 return null;
             }
 
-            ElementCalculDonnee elementResult = new ElementCalculDonnee(CalculDonnee);
+            DeclarationsHelper.ElementCalculDonnee elementResult = new DeclarationsHelper.ElementCalculDonnee(CalculDonnee);
             elementResult.CodeSalarie = salarie.Code;
             elementResult.NomSalarie = salarie.Nom;
             elementResult.PrenomSalarie = salarie.Prenom;
@@ -1009,7 +1009,7 @@ namespace AlteTra.Velnefen.Declarations
         /// A subtracted element is stored negated. For example, 200 with a non-Ajoute Sens is
         /// stored as -200, so the listed values add up to the same total as the calculation.
         /// </summary>
-        private void SetElementCalcule(ElementCalculDonnee elementCalcule, decimal valeur)
+        private void SetElementCalcule(DeclarationsHelper.ElementCalculDonnee elementCalcule, decimal valeur)
         {
             if (elementCalcule.Sens == AjoutEnum.Ajoute)
             {

@@ -45,6 +45,53 @@ namespace AlteTra.Velnefen.Declarations
 			return association;
 		}
 
+		public IAssociationCalculDonneeSousCalculDonnee AddSousCalculsDonnees(ICalculDonnee calculDonnee)
+		{
+			IAssociationCalculDonneeSousCalculDonnee association = MainManager.DeclarationsManager.CreateAssociationCalculDonneeSousCalculDonnee();
+			association.IdCalculDonnee = InstanceId;
+			association.IdSousCalculDonnee = calculDonnee.InstanceId;
+			return association;
+		}
+
+		public IAssociationCalculDonneeSousCalculDonnee AddCalculsDonnees(ICalculDonnee calculDonnee)
+		{
+			IAssociationCalculDonneeSousCalculDonnee association = MainManager.DeclarationsManager.CreateAssociationCalculDonneeSousCalculDonnee();
+			association.IdCalculDonnee = calculDonnee.InstanceId;
+			association.IdSousCalculDonnee = InstanceId;
+			return association;
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsRubriquesRegularisation(ICalculDonneeRegularisation calculDonneeRegularisation)
+		{
+			return calculDonneeRegularisation.GetListeElementsRubriquesRegularisation();
+		}
+
+		public DeclarationsHelper.ListeElementsCalculDonnee GetListeElementsVariablesRegularisation(ICalculDonneeRegularisation calculDonneeRegularisation)
+		{
+			return calculDonneeRegularisation.GetListeElementsVariablesRegularisation();
+		}
+
+		[NonSerialized]
+		private IDictionary<String, Object> _cacheElementsCalculDonneeRubrique;
+		[NonSerialized]
+		private IDictionary<Guid, String> _cacheAssociationsCalculDonneeRubriqueNatureParent;
+
+		public void SetListeElementsCalculDonneeRubrique(IDictionary<String, Object> cacheElementsCalculDonneeRubrique)
+		{
+			_cacheElementsCalculDonneeRubrique = cacheElementsCalculDonneeRubrique;
+		}
+
+		public void SetAssociationsCalculDonneeRubriqueNatureParent(IDictionary<Guid, String> cacheAssociationsCalculDonneeRubriqueNatureParent)
+		{
+			_cacheAssociationsCalculDonneeRubriqueNatureParent = cacheAssociationsCalculDonneeRubriqueNatureParent;
+		}
+
+		internal decimal DoCalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string codeNatureParent, string idContrat, bool periodique, string codeRubriquePaie, bool bulletinsCouvrentPeriode, DeclarationsHelper.ListeBulletinsRubriques bulletinsRubriques, DeclarationsHelper.ListeBulletinsVariables bulletinsVariables, String filtres,
+			DeclarationsHelper.ListeElementsCalculDonnee elementsBulletinsRubriques, DeclarationsHelper.ListeElementsCalculDonnee elementsBulletinsVariables, UbiDate periodeRegularisation, ref bool regularisationManuelle, DeclarationsHelper.ParametresLignesCalcul parametresLignesCalcul)
+		{
+			return new CalculDonneeHelper(MainManager.DeclarationsManager, this).CalculeValeur(salarie, salariePoste, dateDebut, dateFin, codesNatureUnite, codeNatureParent, idContrat, periodique, codeRubriquePaie, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, filtres, elementsBulletinsRubriques, elementsBulletinsVariables);
+		}
+
 		public IAssociationCalculDonneeVariable AddVariables(IVariable variable)
 		{
 			IAssociationCalculDonneeVariable association = MainManager.DeclarationsManager.CreateAssociationCalculDonneeVariable();
@@ -265,7 +312,7 @@ namespace AlteTra.Velnefen.Declarations
 
 		public UbiList<ICalculDonnee> SousCalculsDonnees
 		{
-			get { return (UbiList<ICalculDonnee>) this.GetIndirectCollection(this.Model.AssociationsCalculDonneeCumulProperty); }
+			get { return (UbiList<ICalculDonnee>) this.GetIndirectCollection(this.Model.AssociationsCalculDonneeSousCalculDonneeProperty, false); }
 		}
 
 		public UbiList<IAssociationCalculDonneeSousCalculDonnee> AssociationsCalculDonneeSousCalculDonnee
@@ -290,7 +337,7 @@ namespace AlteTra.Velnefen.Declarations
 
 		public UbiList<ICalculDonnee> CalculsDonnees
 		{
-			get { return (UbiList<ICalculDonnee>) this.GetIndirectCollection(this.Model.AssociationsCalculDonneeCumulProperty); }
+			get { return (UbiList<ICalculDonnee>) this.GetIndirectCollection(this.Model.AssociationsSousCalculDonneeCalculDonneeProperty, true); }
 		}
 
 		public UbiList<IAssociationCalculDonneeSousCalculDonnee> AssociationsSousCalculDonneeCalculDonnee

@@ -1943,7 +1943,7 @@ namespace AlteTra.Velnefen.Declarations {
                 // The end date is pushed to the end of its month, so the whole last month's
                 // payslips are loaded.
                 MainManager.GetDonneesBulletin(salariePoste, dateDebutBulletins, dateFinBulletins.EndOfMonth, 
-                    pourFiltreRegularisation, ref keysBulletins, ref bulletinsRubriques, ref bulletinsVariables, ref bulletinsIdCaisses, ref bulletinsIdContrats);
+                    pourFiltreRegularisation, out keysBulletins, out bulletinsRubriques, out bulletinsVariables, out bulletinsIdCaisses, out bulletinsIdContrats);
 
                 //Filtrage du resultat du décalage paie si rubrique connue
                 if (parametresLignesCalcul != null && !String.IsNullOrEmpty(parametresLignesCalcul.CodeRubriquePaie)) {

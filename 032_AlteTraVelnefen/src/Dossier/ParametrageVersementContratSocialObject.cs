@@ -15,6 +15,23 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class ParametrageVersementContratSocialObject : AlteTra.Velnefen.Main.PaieObject, IParametrageVersementContratSocial
 	{
+		public void Copie(IParametrageVersementContratSocial source)
+		{
+			// The population, establishment and contract file identify the setting; the rest is copied.
+			Periodicite = source.Periodicite;
+			ModePaiement = source.ModePaiement;
+			JourPaiement = source.JourPaiement;
+			DatePaiementPeriodicite = source.DatePaiementPeriodicite;
+			IdEtablissementPayeur = source.IdEtablissementPayeur;
+		}
+
+		internal void CheckBusinessRules(UbiErrorContainer errorContainer)
+		{
+			// A fixed payment day must be a day of the month.
+			if ((DatePaiementPeriodicite == PeriodiciteMensuelleEnum.JourFixe || DatePaiementPeriodicite == PeriodiciteMensuelleEnum.JourFixeMoisSuivant) && (JourPaiement < 1 || JourPaiement > 31))
+				errorContainer.AddError("Le jour de paiement doit être compris entre 1 et 31.");
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ParametrageVersementContratSocialModel
 		{

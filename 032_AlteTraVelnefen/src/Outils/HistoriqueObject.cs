@@ -63,8 +63,8 @@ namespace AlteTra.Velnefen.Outils
 
 		public UbiVariant Valeur
 		{
-			get { return this.VariantPropertyValue(this.Model.ValeurProperty); }
-			set { this.SetVariantPropertyValue(this.Model.ValeurProperty, value); }
+			get { return this.VariantPropertyValue(ValeurDomaine, ValeurStockee); }
+			set { this.SetVariantPropertyValue(value, this.Model.ValeurDomaineProperty, this.Model.ValeurStockeeProperty); }
 		}
 
 		public UbiDate DateFinValidite
