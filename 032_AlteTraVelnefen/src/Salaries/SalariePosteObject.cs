@@ -878,6 +878,198 @@ namespace AlteTra.Velnefen.Salaries
 			return (IAssociationSalariePosteSectionAnalytique) ((AlteTra.Model.Comptabilite.AssociationSalariePosteSectionAnalytiqueModel)World.ComptabiliteModel.AssociationSalariePosteSectionAnalytiqueModel).BySalariePosteIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idSectionAnalytique);
 		}
 
+		public Boolean FlagCalculEnCours
+		{
+			get { return this.Helper.FlagCalculEnCours; }
+			set { this.Helper.FlagCalculEnCours = value; }
+		}
+
+		public void CalculePeriodeTravailleeProchainBulletin(IBulletin bulletin, Boolean surMoisPaie)
+		{
+			this.Helper.CalculePeriodeTravailleeProchainBulletin(bulletin, surMoisPaie);
+		}
+
+		public int? DelaiDePriseReelle(ICompteur compteur)
+		{
+			return this.Helper.DelaiDePriseReelle(compteur);
+		}
+
+		public MoisEnum? MoisInitialisationReelle(ICompteur compteur)
+		{
+			return this.Helper.MoisInitialisationReelle(compteur);
+		}
+
+		public decimal SommeParNombreDeMoisRubrique(ElementEnum element, bool avecSigne, string codeRubrique, bool uniquementValide, UbiDate dateReference, int nbMois)
+		{
+			return this.Helper.SommeParNombreDeMoisRubrique(element, avecSigne, codeRubrique, uniquementValide, dateReference, nbMois);
+		}
+
+		public decimal SommeParNombreDeMoisCumul(Boolean selonSens, string codeCumul, Boolean uniquementValide, UbiDate dateReference, int nbMois)
+		{
+			return this.Helper.SommeParNombreDeMoisCumul(selonSens, codeCumul, uniquementValide, dateReference, nbMois);
+		}
+
+		public decimal SommeParNombreDeMoisVariable(string aliasUnique, Boolean uniquementValide, UbiDate dateReference, int nbMois)
+		{
+			return this.Helper.SommeParNombreDeMoisVariable(aliasUnique, uniquementValide, dateReference, nbMois);
+		}
+
+		// Les montants cumulés lus sur les bulletins sont les montants stockés.
+		public decimal SommeAnnuelleCumul(RechercheDate typeDate, IBulletin bulletin, Boolean selonSens, String codeCumul, Boolean uniquementValide, Int32 numeroAnnee, Boolean uniquementStocke)
+		{
+			return this.Helper.SommeAnnuelleCumul(typeDate, bulletin, selonSens, codeCumul, uniquementValide, numeroAnnee);
+		}
+
+		public decimal SommePeriodeCumul(RechercheDate typeDate, Boolean selonSens, String codeCumul, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne, Boolean uniquementStocke)
+		{
+			return this.Helper.SommePeriodeCumul(typeDate, selonSens, codeCumul, uniquementValide, dateDebut, dateFin, moyenne);
+		}
+
+		public decimal SommeAnnuelleCumulVariable(RechercheDate typeDate, IBulletin bulletin, String codeCumulVariable, Boolean uniquementValide, Int32 numeroAnnee, Boolean uniquementStocke)
+		{
+			return this.Helper.SommeAnnuelleCumulVariable(typeDate, bulletin, codeCumulVariable, uniquementValide, numeroAnnee);
+		}
+
+		public decimal SommePeriodeCumulVariable(RechercheDate typeDate, String codeCumulVariable, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne, Boolean uniquementStocke)
+		{
+			return this.Helper.SommePeriodeCumulVariable(typeDate, codeCumulVariable, uniquementValide, dateDebut, dateFin, moyenne);
+		}
+
+		public ISalariePosteHistorique GetFromSalariePosteHistoriques(String nomPropriete, UbiDate dateFinValidite)
+		{
+			UbiIndex index = World.SalariesModel.SalariePosteHistoriqueModel.SecondaryKey;
+			return (ISalariePosteHistorique) index.GetFirstThat(MainManagerObject, new object[] { InstanceId, nomPropriete, dateFinValidite });
+		}
+
+		public ISalariePosteHistorique GetFromSalariePosteHistoriqueEtablissement(String nomPropriete, UbiDate dateFinValidite)
+		{
+			return GetFromSalariePosteHistoriques(nomPropriete, dateFinValidite);
+		}
+
+		public IEtablissement GetEtablissementAtDate(UbiDate dateDemandee)
+		{
+			Guid? valeur = GetValeurAtDate(CstSalariePoste.IdEtablissement, dateDemandee, SalariePosteHistoriqueEtablissement) as Guid?;
+			return valeur.HasValue ? MainManager.DossierManager.GetEtablissementByPK(valeur.Value) : Etablissement;
+		}
+
+		public ILieuTravail GetLieuTravailAtDate(UbiDate dateDemandee)
+		{
+			Guid? valeur = GetValeurAtDate(CstSalariePoste.IdLieuTravail, dateDemandee) as Guid?;
+			return valeur.HasValue ? MainManager.DossierManager.GetLieuTravailByPK(valeur.Value) : LieuTravail;
+		}
+
+		public List<Periode> GetPeriodesDansEtablissement(IEtablissement etablissement, UbiDate dateDebutPeriode, UbiDate dateFinPeriode, IEnumerable historiques)
+		{
+			return GetPeriodesDansEtablissement(etablissement, dateDebutPeriode, dateFinPeriode, historiques, false);
+		}
+
+		/// <summary>
+		/// Sous-périodes de [dateDebutPeriode, dateFinPeriode] passées dans l'établissement : la période est
+		/// bornée par l'entrée et la sortie du poste (sauf rappel de salaire), puis coupée aux fins de
+		/// validité de l'historique de l'établissement ; chaque morceau prend l'établissement valide à sa fin.
+		/// </summary>
+		public List<Periode> GetPeriodesDansEtablissement(IEtablissement etablissement, UbiDate dateDebutPeriode, UbiDate dateFinPeriode, IEnumerable historiques, Boolean addRappelSalaire)
+		{
+			List<Periode> periodes = new List<Periode>();
+			UbiDate debut = (!addRappelSalaire && DateEntree != null && DateEntree > dateDebutPeriode) ? DateEntree : dateDebutPeriode;
+			UbiDate fin = (!addRappelSalaire && DateSortie != null && DateSortie < dateFinPeriode) ? DateSortie : dateFinPeriode;
+			if (etablissement == null || debut > fin)
+				return periodes;
+			List<UbiDate> coupures = new List<UbiDate>();
+			foreach (ISalariePosteHistorique historique in historiques ?? SalariePosteHistoriqueEtablissement)
+			{
+				if (historique.NomPropriete == CstSalariePoste.IdEtablissement && historique.DateFinValidite != null
+					&& historique.DateFinValidite >= debut && historique.DateFinValidite < fin && !coupures.Contains(historique.DateFinValidite))
+					coupures.Add(historique.DateFinValidite);
+			}
+			coupures.Sort((a, b) => PaieOutils.CompareNullableProperty(a, b));
+			coupures.Add(fin);
+			UbiDate debutMorceau = debut;
+			foreach (UbiDate finMorceau in coupures)
+			{
+				Guid? valeur = GetValeurAtDate(CstSalariePoste.IdEtablissement, finMorceau, historiques ?? SalariePosteHistoriqueEtablissement) as Guid?;
+				if ((valeur ?? IdEtablissement) == etablissement.InstanceId)
+				{
+					if (periodes.Count > 0 && periodes[periodes.Count - 1].FinPeriode.AddDays(1) == debutMorceau)
+						periodes[periodes.Count - 1].FinPeriode = finMorceau;
+					else
+						periodes.Add(new Periode(debutMorceau, finMorceau));
+				}
+				debutMorceau = finMorceau.AddDays(1);
+			}
+			return periodes;
+		}
+
+		public Boolean ExisteAuMoinsUnePeriodeDansEtablissement(IEtablissement etablissement, UbiDate dateDebutPeriode, UbiDate dateFinPeriode)
+		{
+			return GetPeriodesDansEtablissement(etablissement, dateDebutPeriode, dateFinPeriode, null).Count > 0;
+		}
+
+		/// <summary>Prochain numéro de la séquence des numéros de contrat (CT000000 à CT999999).</summary>
+		public String GenereNumeroContrat()
+		{
+			return Convert.ToString(MainManagerObject.Cache.SequenceManager.GetSequenceByName(MainManagerObject.GetNameSequenceNumeroContrat()).AllocateValue());
+		}
+
+		/// <summary>Jours ouvrés (ouvres) ou calendaires des évènements de la nature sur la période.</summary>
+		public decimal SommePeriodeEvenementJourOuvresOuCalendaires(String codeNature, UbiDate dateDebut, UbiDate dateFin, Boolean ouvres)
+		{
+			decimal resultat = 0;
+			INatureEvenement natureEvenement = MainManager.PlanningsManager.GetNatureEvenementBySK(codeNature);
+			if (natureEvenement != null)
+			{
+				foreach (IEvenement e in Evenements.SuchThat(CstEvenement.ScriptDansPeriodeDateValidite(natureEvenement.InstanceId, dateDebut, dateFin)))
+					resultat += ouvres ? e.NbJoursOuvres : e.NbJoursCalendaires;
+			}
+			return resultat;
+		}
+
+		/// <summary>Nombre d'évènements de la nature sur la période posés le matin (ou l'après-midi).</summary>
+		public Int32 NombreDemiJourneesMatinOuApresMidi(String codeNature, UbiDate dateDebut, UbiDate dateFin, Boolean nombreDemiJourneesMatin)
+		{
+			int resultat = 0;
+			INatureEvenement natureEvenement = MainManager.PlanningsManager.GetNatureEvenementBySK(codeNature);
+			if (natureEvenement != null)
+			{
+				foreach (IEvenement e in Evenements.SuchThat(CstEvenement.ScriptDansPeriodeDateValidite(natureEvenement.InstanceId, dateDebut, dateFin)))
+					if (nombreDemiJourneesMatin ? e.Matin : e.ApresMidi)
+						resultat++;
+			}
+			return resultat;
+		}
+
+		/// <summary>Lignes de régularisation (rattachées à une autre période) de la rubrique sur les bulletins de la période.</summary>
+		public UbiList<IBulletinRubrique> RubriquesRegulees(RechercheDate typeDate, ElementEnum element, String codeRubrique, bool uniquementValide, UbiDate dateDebut, UbiDate dateFin, Guid idSalarie)
+		{
+			UbiList<IBulletinRubrique> resultat = new UbiList<IBulletinRubrique>();
+			foreach (IBulletinRubrique bulletinRubrique in LignesRubrique(typeDate, codeRubrique, uniquementValide, dateDebut, dateFin, idSalarie))
+				if ((UbiValue)bulletinRubrique.DateDebutRattachement != null)
+					resultat.Add(bulletinRubrique);
+			return resultat;
+		}
+
+		/// <summary>Vrai si la rubrique a, sur les bulletins de la période, au moins une ligne qui n'est pas une régularisation.</summary>
+		public bool EstRubriqueSansRegularisation(RechercheDate typeDate, ElementEnum element, String codeRubrique, bool uniquementValide, UbiDate dateDebut, UbiDate dateFin, Guid idSalarie)
+		{
+			foreach (IBulletinRubrique bulletinRubrique in LignesRubrique(typeDate, codeRubrique, uniquementValide, dateDebut, dateFin, idSalarie))
+				if ((UbiValue)bulletinRubrique.DateDebutRattachement == null)
+					return true;
+			return false;
+		}
+
+		private List<IBulletinRubrique> LignesRubrique(RechercheDate typeDate, String codeRubrique, bool uniquementValide, UbiDate dateDebut, UbiDate dateFin, Guid idSalarie)
+		{
+			List<IBulletinRubrique> lignes = new List<IBulletinRubrique>();
+			IRubrique rubrique = MainManager.PlanPaieManager.GetRubriqueBySK(codeRubrique);
+			if (rubrique != null && IdSalarie == idSalarie)
+			{
+				foreach (IBulletin b in Bulletins.SuchThat(CstBulletin.ScriptDansPeriode(typeDate, dateDebut, dateFin)))
+					if (!uniquementValide || b.EstValide())
+						lignes.AddRange(b.GetBulletinRubriquesByRubrique(rubrique.InstanceId));
+			}
+			return lignes;
+		}
+
 		private new SalariePosteModel Model
 		{
 			get { return (SalariePosteModel) this.GetFactory(); }

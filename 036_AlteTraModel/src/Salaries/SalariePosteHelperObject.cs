@@ -20,7 +20,7 @@ namespace AlteTra.Model.Salaries
 {
     public sealed class SalariePosteHelperObject : PaieHelperObject
     {
-        internal bool FlagCalculEnCours;
+        public bool FlagCalculEnCours;
         private enum ElementTranche
         {
             Plancher,
@@ -796,7 +796,7 @@ namespace AlteTra.Model.Salaries
         /// Rolling window of nbMois around dateReference. It always uses the accumulation period
         /// (PeriodeCumul) and never averages.
         /// </summary>
-        internal decimal SommeParNombreDeMoisRubrique(ElementEnum element, bool avecSigne, string codeRubrique,
+        public decimal SommeParNombreDeMoisRubrique(ElementEnum element, bool avecSigne, string codeRubrique,
             bool uniquementValide, UbiDate dateReference, int nbMois)
         {
 
@@ -809,7 +809,7 @@ namespace AlteTra.Model.Salaries
                 uniquementValide, dateDebut, dateFin, TypeMoyenneEnum.Aucune);
         }
 
-        internal decimal SommeParNombreDeMoisCumul(bool selonSens, string codeCumul,
+        public decimal SommeParNombreDeMoisCumul(bool selonSens, string codeCumul,
             bool uniquementValide, UbiDate dateReference, int nbMois)
         {
             UbiDate dateDebut = null;
@@ -821,7 +821,7 @@ namespace AlteTra.Model.Salaries
                 uniquementValide, dateDebut, dateFin, TypeMoyenneEnum.Aucune);
         }
 
-        internal decimal SommeParNombreDeMoisVariable(string aliasUnique, bool uniquementValide, UbiDate dateReference, int nbMois)
+        public decimal SommeParNombreDeMoisVariable(string aliasUnique, bool uniquementValide, UbiDate dateReference, int nbMois)
         {
             UbiDate dateDebut = null;
             UbiDate dateFin = null;
@@ -869,7 +869,7 @@ namespace AlteTra.Model.Salaries
         /// after the current bulletin ends. Otherwise it starts at the later of the pay-month start
         /// and the entry date, so a mid-month hire starts on the hiring day.
         /// </summary>
-        internal void CalculePeriodeTravailleeProchainBulletin(IBulletin bulletin, bool surMoisPaie)
+        public void CalculePeriodeTravailleeProchainBulletin(IBulletin bulletin, bool surMoisPaie)
         {
             if (SalariePoste.BulletinEnCours != null && !surMoisPaie)
             {
@@ -1086,6 +1086,22 @@ namespace AlteTra.Model.Salaries
             if (cp != null)
                 dureeDePrise = cp.DureeDePrise;
             return dureeDePrise;
+        }
+
+        /// <summary>Délai de prise du compteur réel du poste, à défaut celui du compteur.</summary>
+        public int? DelaiDePriseReelle(ICompteur compteur)
+        {
+            UbiList<IProfil> lstPeriodes = null;
+            ICompteurReelDto cp = compteur.Helper.GetCompteurReel(SalariePoste.SalariePosteProfil, ref lstPeriodes, null, null);
+            return cp != null ? cp.DelaiDePrise : compteur.DelaiDePrise;
+        }
+
+        /// <summary>Mois d'initialisation du compteur réel du poste, à défaut celui du compteur.</summary>
+        public MoisEnum? MoisInitialisationReelle(ICompteur compteur)
+        {
+            UbiList<IProfil> lstPeriodes = null;
+            ICompteurReelDto cp = compteur.Helper.GetCompteurReel(SalariePoste.SalariePosteProfil, ref lstPeriodes, null, null);
+            return cp != null ? cp.MoisInitialisation : compteur.MoisInitialisation;
         }
 
         /// <summary> créée une collection de compteurs à trois niveaux : pour rendre possible l'affichage dans des grilles à deux niveaux</summary>
