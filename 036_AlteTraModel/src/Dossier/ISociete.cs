@@ -305,6 +305,9 @@ namespace AlteTra.Model.Dossier
         COL = 26,
         REUNICA = 27,
         RemboursementAssuranceMaladie = 28,
+        CHIFFRES_RET_COMP = CAISSE_RETRAITE_COMPLEMENTAIRE,
+        CHIFFRES_U_AGIRC = Agirc,
+        CHIFFRES_U_ARRCO = Arrco,
     }
 
     /// <summary>

@@ -26,5 +26,8 @@ namespace AlteTra.Model.EtatsDePaie
         /// @summary Contrôles générés
         [EnumMemberPosition(3)]
         EtatControleGenerationDUCS = 3,
+        ParRubrique = EtatCharges,
+        DUCS = EtatControleDUCS,
+        DUCSBase = EtatPreparatoireDUCS,
     }
 }

@@ -134,5 +134,10 @@ namespace AlteTra.Model.Main
         /// </summary>
         ActiveEmployeeList,
         Paiements = Paiement,
+        // The employees of the payroll reports, as the charges statement, the DADS-U preparation
+        // and the payroll ledger name them.
+        Etat = EtatDesCharges,
+        CalculPaieCourant = EtatPreparatoireDADSU,
+        Editions = LivreDePaie,
     }
 }

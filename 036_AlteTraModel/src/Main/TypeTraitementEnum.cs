@@ -46,9 +46,26 @@ namespace AlteTra.Model.Main
         /// Processing on the server, where per-thread caches may be kept.
         /// </summary>
         Serveur,
+
+        PlanPaie,
+
+        Comparaison,
+
+        SalariePlanPaie,
         Aucun = Normal,
         Import = ImportPaie,
         BulletinSimule = EnCalculBulletin,
         TestRecalcul = EnVerification,
+        // Direct writes to the entity with no version handling, as during a transfer.
+        CommitFromMapper = EnTransfert,
+        FROMUI = EnTransfert,
+        Mecanisation = EnTransfert,
+        RecopiePlanPaieDansModeleDeBulletin = EnTransfert,
+        DsnReference = EnTransfert,
+        PaieImport = ImportPaie,
+        Interactif = Normal,
+        DialogueAvecUtilisateur = Normal,
+        Calculs = EnCalculBulletin,
+        Reference = PlanPaie,
     }
 }

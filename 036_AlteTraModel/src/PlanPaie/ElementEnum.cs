@@ -45,6 +45,11 @@ namespace AlteTra.Model.PlanPaie
 		MontantPatronal = 4,
 		TFPajustableSalarial = TauxSalarial,
 		TauxFacialPatronal = TauxPatronal,
+		// The payroll ledger reads the employer amount as PresenceProrata and the employee amount as Assiette.
+		PresenceProrata = MontantPatronal,
+		Assiette = MontantSalarial,
+		// Element a new cumul / pay item association starts with: the first one, the base.
+		AMalin = Base,
 
 	}
 }

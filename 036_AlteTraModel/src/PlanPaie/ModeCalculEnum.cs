@@ -41,5 +41,6 @@ namespace AlteTra.Model.PlanPaie
 		BaseEtMontant = 4,
 		Evenement = 5,
 		Automatique = 6,
+		BaseMontant = BaseEtMontant,
 	}
 }

@@ -33,5 +33,6 @@ namespace AlteTra.Model.PlanPaie
         PlageDebut = Debut,
         BaseDeDonnee = PeriodeCumul,
         DateDebut = Debut,
+        Periode = PeriodeCumul,
 	}
 }

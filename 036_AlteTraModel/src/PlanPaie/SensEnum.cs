@@ -23,5 +23,11 @@ namespace AlteTra.Model.PlanPaie
         Retenue = 1,
         Debit = Retenue,
         Enlever = Gain,
+        // Direction of a report's regularisation line, by the sign of its amounts: a positive
+        // amount is a deduction, a negative one a gain.
+        Positif = Retenue,
+        MoinsALaCotisation = Retenue,
+        Negatif = Gain,
+        PlusALaCotisation = Gain,
 	}
 }

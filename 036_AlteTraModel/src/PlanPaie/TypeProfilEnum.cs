@@ -88,5 +88,10 @@ namespace AlteTra.Model.PlanPaie
 		CaducitePoste = 16,
 		NonSenseBulletin = Bulletin,
 		PosteSalarie = Salarie,
+		ProfilBulletin = Bulletin,
+		ProfilSalarie = Salarie,
+		ProfilProfilPlanPaie = 17,
+		ProfilRubrique = 18,
+		ConventionCollective = Convention,
 	}
 }

@@ -39,6 +39,7 @@ namespace AlteTra.Model.PlanPaie
 		SalarialeRetenue = Cotisation,
 		Frais = NonSoumise,
 		AutresInformations = NonSoumise,
+		NonSoumis = NonSoumise,
 		PrelevementSource = Pas,
 		Informative = 4,
 	}

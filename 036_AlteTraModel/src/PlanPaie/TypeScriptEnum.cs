@@ -76,5 +76,10 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         [EnumMemberPositionAttribute(10)]
 		DUCS = 10,
+        Grille = Grilles,
+        Variable = Variables,
+        Compteur = Compteurs,
+        Cumul = Cumuls,
+        CumulVariable = CumulsVariables,
 	}
 }

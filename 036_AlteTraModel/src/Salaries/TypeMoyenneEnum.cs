@@ -20,5 +20,6 @@ namespace AlteTra.Model.Salaries
 		Aucune = 0,
 		MoyenneNaturelle = Aucune,
 		AffectSousSM = Aucune,
+		SansMoyenne = Aucune,
 	}
 }

@@ -486,6 +486,9 @@ namespace AlteTra.Model.Script
 			TypeVariable = Bulletin,
 			FormuleDADSU = Dadsu,
 			DADSUEvaluation = Dadsu,
+			Standard = Bulletin,
+			VariableScript = Bulletin,
+			avecCache = Dadsu,
 		}
 	}
 }

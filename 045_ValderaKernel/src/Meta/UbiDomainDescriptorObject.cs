@@ -562,6 +562,18 @@ namespace Valdera.Kernel.Meta
             Decimal = VariantDecimal,
             Numeric = VariantDecimal,
             Montant = VariantDecimal,
+            Boolean = VariantBoolean,
+            Date = VariantDate,
+            Integer = VariantInt32,
+            Integer64 = VariantInt64,
+            Integer16 = VariantInt16,
+            Integer32 = VariantInt32,
+            String = VariantString,
+            BOOLEAN = VariantBoolean,
+            DATE = VariantDate,
+            DECIMAL = VariantDecimal,
+            LONG = VariantInt32,
+            STRING = VariantString,
         }
 
     }
