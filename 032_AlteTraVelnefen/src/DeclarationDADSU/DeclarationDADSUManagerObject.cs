@@ -26,6 +26,11 @@ namespace AlteTra.Velnefen.DeclarationDADSU
     [System.Serializable]
     public sealed partial class DeclarationDADSUManagerObject : PaieManagerObject, IDeclarationDADSUManager
     {
+        public delegate UbiErrorContainer SupprimerDADSUsDelegate(System.Collections.Generic.List<System.Guid> idsDADSU, InfosLogicielPaie infosLogicielPaie, System.Guid idClient, byte asyncProgress, long tid);
+        public delegate UbiErrorContainer RegenererDADSUDelegate(System.Guid idDADSU, InfosLogicielPaie infosLogicielPaie, byte asyncProgress, long tid);
+        public delegate UbiErrorContainer ActualiserDADSUDelegate(System.Guid idDADSU, Guid[] idSalaries, InfosLogicielPaie infosLogicielPaie, byte asyncProgress, long tid);
+        public delegate UbiErrorContainer RecalculMontantsDADSUDelegate(System.Guid idDADSU, InfosLogicielPaie infosLogicielPaie, byte asyncProgress, long tid);
+        public delegate string GenererFluxDelegate(System.Guid idDadsu, MessageDADSU? message, InfosLogicielPaie infosLogicielPaie, bool reel, byte asyncProgress, long tid);
         private Edition.EditionManagerObject _editionManager;
         private ParametrageDADSUEmetteurObject _parametrageDADSUEmetteur = null;
         private ParametrageDADSUDeclarantObject _parametrageDADSUDeclarant = null;

@@ -54,7 +54,7 @@ namespace AlteTra.Velnefen.Main
         /// The parameters must match the remote method in number, order and type. Otherwise the
         /// method-group conversion below stops compiling.
         /// </summary>
-        private delegate UbiErrorContainer DeclarationDADSUManagerRecalculMontantsDADSUDelegate(UbiRemotingContext remotingContext, Guid idDADSU, InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDADSUManagerRecalculMontantsDADSUDelegate(UbiRemotingContext remotingContext, Guid idDADSU, InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
 
         /// <summary>
         /// Starts the same recalculation without blocking and returns the IAsyncResult from
@@ -106,7 +106,7 @@ namespace AlteTra.Velnefen.Main
         /// Same rule as the other delegates: its signature mirrors the remote
         /// DeclarationDADSUManagerGenererFlux overload.
         /// </summary>
-        private delegate String DeclarationDADSUManagerGenererFluxDelegate(UbiRemotingContext remotingContext, Guid idDadsu, MessageDADSU? message, InfosLogicielPaie infosLogicielPaie, bool reel, byte asyncProgress);
+        internal delegate String DeclarationDADSUManagerGenererFluxDelegate(UbiRemotingContext remotingContext, Guid idDadsu, MessageDADSU? message, InfosLogicielPaie infosLogicielPaie, bool reel, byte asyncProgress);
 
         /// <summary>
         /// Non-blocking form of DeclarationDADSUManagerGenererFlux. The generated string comes back
@@ -364,7 +364,7 @@ namespace AlteTra.Velnefen.Main
         /// The signature mirrors the remote DeclarationDADSUManagerSupprimerDADSUs so the method
         /// group can bind to it.
         /// </summary>
-        private delegate UbiErrorContainer DeclarationDADSUManagerSupprimerDADSUsDelegate(UbiRemotingContext remotingContext, List<Guid> idsDADSU, InfosLogicielPaie infosLogicielPaie, Guid idClient, byte asyncProgress);
+        internal delegate UbiErrorContainer DeclarationDADSUManagerSupprimerDADSUsDelegate(UbiRemotingContext remotingContext, List<Guid> idsDADSU, InfosLogicielPaie infosLogicielPaie, Guid idClient, byte asyncProgress);
 
         /// <summary>
         /// Non-blocking deletion. The error container comes back through EndInvoke on the returned

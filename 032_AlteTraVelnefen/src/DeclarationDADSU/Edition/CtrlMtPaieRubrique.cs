@@ -136,7 +136,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
             {
                 if (_rubriqueDonneePaie != null)
                 {
-                    return "Période du " + _rubriqueDonneePaie.DebutPeriode.DateCourte() + " au " + _rubriqueDonneePaie.FinPeriode.DateCourte();
+                    return "Période du " + PaieOutils.DateCourte(_rubriqueDonneePaie.DebutPeriode) + " au " + PaieOutils.DateCourte(_rubriqueDonneePaie.FinPeriode);
                 }
 
                 return string.Empty;

@@ -8,6 +8,7 @@ using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
+using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Domains;
@@ -335,7 +336,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 			get
 			{
 				// From Version_53 on, this value is not read and "???" is shown instead.
-				return ((DADSUBase) _dadsuPaieManager.Dadsu).Version < EnumVersionDADSU.Version_53
+				return ((DADSUBase) _dadsuPaieManager.Dadsu).Version < VersionDADSU_Cahier.V01X09
 					? GetRubriqueValeur("S48.G55.00.007")
 					: "???";
 			}
