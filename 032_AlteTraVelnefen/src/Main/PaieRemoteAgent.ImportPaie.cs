@@ -15,7 +15,7 @@ namespace AlteTra.Velnefen.Main
     {
         public bool ImportPaieManagerRemplitDonneesImport(UbiRemotingContext context, UbiRemoteKey importKey, ref UbiErrorContainer errorContainer, PaieOutils.AffichageAvancement affichage)
         {
-            using (var call = new RemoteCall(this, context))
+            using (var call = new RemoteCall(this, context, RemoteOperationEnum.Unspecified))
             {
                 try
                 {
@@ -32,7 +32,7 @@ namespace AlteTra.Velnefen.Main
 
         public bool ImportPaieManagerImporte(UbiRemotingContext context, ref UbiErrorContainer errorContainer, PaieOutils.AffichageAvancement affichage)
         {
-            using (var call = new RemoteCall(this, context))
+            using (var call = new RemoteCall(this, context, RemoteOperationEnum.Unspecified))
             {
                 try
                 {
@@ -48,7 +48,7 @@ namespace AlteTra.Velnefen.Main
 
         public UbiRemoteKey ImportPaieManagerAjouteImport(UbiRemotingContext context, byte[] fichierXML, ref UbiErrorContainer errorContainer, PaieOutils.AffichageAvancement affichage)
         {
-            using (var call = new RemoteCall(this, context))
+            using (var call = new RemoteCall(this, context, RemoteOperationEnum.Unspecified))
             {
                 try
                 {
@@ -65,7 +65,7 @@ namespace AlteTra.Velnefen.Main
 
         public void ImportPaieManagerImport(UbiRemotingContext context, Stream buffer, int nbElements, ref UbiErrorContainer errorContainer, PaieOutils.AfficheProgressionCallback progress, ref string rapport, bool rapportDetaille)
         {
-            using (var call = new RemoteCall(this, context))
+            using (var call = new RemoteCall(this, context, RemoteOperationEnum.Unspecified))
             {
                 try
                 {
@@ -81,7 +81,7 @@ namespace AlteTra.Velnefen.Main
 
         public bool ImportPaieManagerImport(UbiRemotingContext context, string fileName, int nbElements, ref UbiErrorContainer errorContainer, PaieOutils.AfficheProgressionCallback progress, ref string rapport, bool rapportDetaille)
         {
-            using (var call = new RemoteCall(this, context))
+            using (var call = new RemoteCall(this, context, RemoteOperationEnum.Unspecified))
             {
                 try
                 {

@@ -2,6 +2,9 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 {
 	using System;
 	using System.Collections;
+	using System.Collections.Generic;
+	using System.Data;
+	using AlteTra.Model.ImportPaie;
 	using System.IO;
 	using System.Xml;
 	using AlteTra.Model.Main;
@@ -17,6 +20,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 	using AlteTra.Model.DeclarationDADSU;
 	using Valdera.Kernel;
 	using Valdera.Kernel.Core;
+	using Valdera.Kernel.Meta;
 	using Valdera.Kernel.Util;
 
 	/// <summary>
@@ -244,6 +248,146 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 			return true;
 		}
 
+
+		/// <summary>
+		/// Lit le fichier XML d'un import et en crée les données importées (une par ligne, sous-lignes comprises).
+		/// </summary>
+		internal static void Importe(IImport import, byte[] fichierXML, UbiErrorContainer errorContainer, PaieOutils.AffichageAvancement affichage)
+		{
+			try
+			{
+				import.FichierXML = fichierXML;
+				DataSet dataSet = new DataSet();
+				using (MemoryStream stream = new MemoryStream(fichierXML))
+				{
+					dataSet.ReadXml(stream);
+				}
+				int ordre = 0;
+				foreach (DataTable table in dataSet.Tables)
+				{
+					// Les tables filles sont lues au travers des lignes de leur table mère.
+					if (table.ParentRelations.Count > 0)
+						continue;
+					affichage?.Invoke(table.TableName, 0);
+					foreach (DataRow row in table.Rows)
+						ImporteLigne(import, row, ref ordre);
+				}
+			}
+			catch (Exception e)
+			{
+				errorContainer.AddError("Lecture des données de paie (xml) - " + e.Message);
+			}
+		}
+
+		/// <summary>
+		/// Crée la donnée importée d'une ligne ; une table de regroupement (sans donnée propre) est parcourue.
+		/// </summary>
+		private static void ImporteLigne(IImport import, DataRow row, ref int ordre)
+		{
+			DonneeImportHelper helper = null;
+			switch (row.Table.TableName)
+			{
+				case DictionnaireImport.TableEtablissement: helper = new EtablissementImportHelper(import); break;
+				case DictionnaireImport.TableLieuTravail: helper = new LieuTravailImportHelper(import); break;
+				case DictionnaireImport.TableCaisse: helper = new CaisseImportHelper(import); break;
+				case DictionnaireImport.TableRubrique: helper = new RubriqueImportHelper(import); break;
+				case DictionnaireImport.TableVariable: helper = new VariableImportHelper(import); break;
+				case DictionnaireImport.TableParametrageCalcul: helper = new ParametrageCalculImportHelper(import); break;
+				case DictionnaireImport.TableSalarie: helper = new SalarieImportHelper(import); break;
+				case DictionnaireImport.TableBulletin: helper = new BulletinImportHelper(import); break;
+				case "DSIJ": helper = new DSIJImportHelper(import); break;
+				case DictionnaireImport.TableDADSU: helper = new DADSUImportHelper(import); break;
+			}
+			if (helper != null)
+			{
+				helper.Importe(row, ref ordre);
+				return;
+			}
+			foreach (DataRelation relation in row.Table.ChildRelations)
+			{
+				foreach (DataRow childRow in row.GetChildRows(relation))
+					ImporteLigne(import, childRow, ref ordre);
+			}
+		}
+
+		/// <summary>
+		/// Crée ou met à jour les objets de paie à partir des données d'un import : les sous-données sont
+		/// rangées par clef de leur donnée mère, puis chaque donnée de premier niveau est transférée dans l'ordre de lecture.
+		/// </summary>
+		internal static void GenereDonneesPaie(IImport import, UbiErrorContainer errorContainer, PaieOutils.AffichageAvancement affichage)
+		{
+			IPaieMainManager mainManager = import.MainManager;
+			try
+			{
+				PrepareGeneration(true, mainManager);
+				List<DonneeImportObject> racines = new List<DonneeImportObject>();
+				foreach (IDonneeImport donnee in import.DonneesImportees)
+				{
+					switch (donnee)
+					{
+						case SalarieAdresseImportObject d: SalariesAdresseImport[d.CodeSalarie] = d; break;
+						case SalarieAbsenceImportObject d: Ajoute(SalariesAbsencesImport, d.CodeSalarie, d); break;
+						case SalarieContratImportObject d: Ajoute(SalariesContratsImport, d.CodeSalarie, d); break;
+						case SalarieDonneeExterneImportObject d: Ajoute(SalariesDonneesImport, d.CodeSalarie, d); break;
+						case SalarieHistoriqueImportObject d: Ajoute(SalariesHistoriquesImport, d.CodeSalarie, d); break;
+						case CaisseAdresseImportObject d: CaissesAdresseImport[d.IDCaisse] = d; break;
+						case LieuTravailAdresseImportObject d: LieuxTravailAdresseImport[d.CodeLieuTravail] = d; break;
+						case BulletinRubriqueImportObject d: Ajoute(BulletinsRubriquesImport, d.IdBulletinImport, d); break;
+						case BulletinVariableImportObject d: Ajoute(BulletinsVariablesImport, d.IdBulletinImport, d); break;
+						case BulletinDonneeExterneImportObject d: Ajoute(BulletinsDonneesImport, d.IdBulletinImport, d); break;
+						case ParametrageCalculRubriqueImportObject d: Ajoute(ParametragesRubriquesImport, d.CodeParametrage, d); break;
+						case ParametrageCalculVariableImportObject d: Ajoute(ParametragesVariablesImport, d.CodeParametrage, d); break;
+						default: racines.Add((DonneeImportObject)donnee); break;
+					}
+				}
+				racines.Sort((a, b) => a.Ordre.CompareTo(b.Ordre));
+				using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
+				{
+					int n = 0;
+					foreach (DonneeImportObject racine in racines)
+					{
+						affichage?.Invoke(racine.GetType().Name, racines.Count == 0 ? 100 : 100 * n++ / racines.Count);
+						racine.TransfertPaie(null);
+					}
+					import.Importe = true;
+					scope.Commit(errorContainer, true);
+				}
+			}
+			catch (Exception e)
+			{
+				errorContainer.AddError("Génération des données de paie - " + e.Message);
+			}
+			finally
+			{
+				PrepareGeneration(false, mainManager);
+				foreach (IDictionary liste in new IDictionary[] { SalariesAdresseImport, SalariesAbsencesImport, SalariesContratsImport, SalariesDonneesImport, SalariesHistoriquesImport, CaissesAdresseImport, LieuxTravailAdresseImport, BulletinsRubriquesImport, BulletinsVariablesImport, BulletinsDonneesImport, ParametragesRubriquesImport, ParametragesVariablesImport })
+					liste.Clear();
+			}
+		}
+
+		private static void Ajoute<TKey, T>(Dictionary<TKey, List<T>> listes, TKey clef, T donnee)
+		{
+			List<T> liste;
+			if (!listes.TryGetValue(clef, out liste))
+				listes[clef] = liste = new List<T>();
+			liste.Add(donnee);
+		}
+
+		/// <summary>
+		/// Sous-données d'un import, par clef de leur donnée mère, remplies le temps de GenereDonneesPaie.
+		/// </summary>
+		internal static readonly Dictionary<string, SalarieAdresseImportObject> SalariesAdresseImport = new Dictionary<string, SalarieAdresseImportObject>();
+		internal static readonly Dictionary<string, List<SalarieAbsenceImportObject>> SalariesAbsencesImport = new Dictionary<string, List<SalarieAbsenceImportObject>>();
+		internal static readonly Dictionary<string, List<SalarieContratImportObject>> SalariesContratsImport = new Dictionary<string, List<SalarieContratImportObject>>();
+		internal static readonly Dictionary<string, List<SalarieDonneeExterneImportObject>> SalariesDonneesImport = new Dictionary<string, List<SalarieDonneeExterneImportObject>>();
+		internal static readonly Dictionary<string, List<SalarieHistoriqueImportObject>> SalariesHistoriquesImport = new Dictionary<string, List<SalarieHistoriqueImportObject>>();
+		internal static readonly Dictionary<string, CaisseAdresseImportObject> CaissesAdresseImport = new Dictionary<string, CaisseAdresseImportObject>();
+		internal static readonly Dictionary<string, LieuTravailAdresseImportObject> LieuxTravailAdresseImport = new Dictionary<string, LieuTravailAdresseImportObject>();
+		internal static readonly Dictionary<Guid, List<BulletinRubriqueImportObject>> BulletinsRubriquesImport = new Dictionary<Guid, List<BulletinRubriqueImportObject>>();
+		internal static readonly Dictionary<Guid, List<BulletinVariableImportObject>> BulletinsVariablesImport = new Dictionary<Guid, List<BulletinVariableImportObject>>();
+		internal static readonly Dictionary<Guid, List<BulletinDonneeExterneImportObject>> BulletinsDonneesImport = new Dictionary<Guid, List<BulletinDonneeExterneImportObject>>();
+		internal static readonly Dictionary<string, List<ParametrageCalculRubriqueImportObject>> ParametragesRubriquesImport = new Dictionary<string, List<ParametrageCalculRubriqueImportObject>>();
+		internal static readonly Dictionary<string, List<ParametrageCalculVariableImportObject>> ParametragesVariablesImport = new Dictionary<string, List<ParametrageCalculVariableImportObject>>();
 
 		#endregion Public Fields
 
