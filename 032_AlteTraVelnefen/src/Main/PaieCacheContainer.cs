@@ -3,6 +3,7 @@ using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Services;
+using SbfServiceContainer = Valdera.Kernel.Meta.SbfServiceContainer;
 using Valdera.Kernel.Sql;
 
 namespace AlteTra.Velnefen.Main

@@ -30,7 +30,7 @@ namespace AlteTra.Velnefen.Main
         {
             // The activation check runs before any null test on isisProduit, so it receives the
             // product as given, possibly null.
-            if (!PaieOrchestraMail.MailToHLActive(isisProduit)) return;
+            if (!PaieOrchestraMail.MailToHlActive(isisProduit)) return;
 
             string typeContrat = "";
             string codeClient = "";
@@ -54,7 +54,7 @@ namespace AlteTra.Velnefen.Main
                 message = string.Format("Date {0:dd/MM/yy HH:mm}\r\n\r\nChers techniciens,\r\nNous vous informons que le dossier {1}, code ISIS {2}, base {3} est désormais en contrat {4}.\r\nVeuillez faire les vérifications nécessaires concernant le module EDI.\r\n\r\nCordialement,\r\nL'équipe R&D"
                     , DateTime.Now
                     , baseSociete.RaisonSociale
-                    , baseSociete.CodeClientIsis
+                    , baseSociete.CodeClientSI
                     , baseSociete.Code
                     , typeContrat);
             }
@@ -76,7 +76,7 @@ namespace AlteTra.Velnefen.Main
         {
             // The product is resolved from the company base, so baseSociete must not be null here.
             IIsisProduit isisProduit = baseSociete.GetProduitIsis();
-            if (!PaieOrchestraMail.MailToHLActive(isisProduit)) return;
+            if (!PaieOrchestraMail.MailToHlActive(isisProduit)) return;
 
             string codeClient = "";
             if (isisProduit != null)
@@ -91,7 +91,7 @@ namespace AlteTra.Velnefen.Main
                 message = string.Format("Date {0:dd/MM/yy HH:mm}\r\n\r\nChers techniciens,\r\nNous vous informons qu'une déclaration DADSU est à contrôler pour le dossier {1}, code ISIS {2}, base {3}.\r\nVeuillez faire les vérifications nécessaires .\r\n\r\nCordialement,\r\nL'équipe R&D"
                     , DateTime.Now
                     , baseSociete.RaisonSociale
-                    , baseSociete.CodeClientIsis
+                    , baseSociete.CodeClientSI
                     , baseSociete.Code);
             SendToIsis(isisProduit, objet, message);
         }
@@ -102,7 +102,7 @@ namespace AlteTra.Velnefen.Main
         public static void SendMailDossierAValider(IBaseSociete baseSociete)
         {
             IIsisProduit isisProduit = baseSociete.GetProduitIsis();
-            if (!PaieOrchestraMail.MailToHLActive(isisProduit)) return;
+            if (!PaieOrchestraMail.MailToHlActive(isisProduit)) return;
 
             string typeContrat = "";
             if (isisProduit != null)
@@ -111,10 +111,10 @@ namespace AlteTra.Velnefen.Main
             }
             // Unlike the DADSU and DUCS notices, the subject takes the ISIS code from the base, so
             // it stays filled even when no product is found.
-            string objet = string.Format("Dossier à valider, client {0} en contrat {1}", baseSociete.CodeClientIsis, typeContrat);
+            string objet = string.Format("Dossier à valider, client {0} en contrat {1}", baseSociete.CodeClientSI, typeContrat);
 
             string message = string.Format("Date {0:dd/MM/yy HH:mm}\r\n\r\nChers techniciens,\r\nNous vous informons de la création du dossier {1}, code ISIS {2}, base {3}, contrat de type {4}.\r\n\r\nCordialement,\r\nL'équipe R&D"
-                , DateTime.Now, baseSociete.RaisonSociale, baseSociete.CodeClientIsis, baseSociete.Code, typeContrat);
+                , DateTime.Now, baseSociete.RaisonSociale, baseSociete.CodeClientSI, baseSociete.Code, typeContrat);
             SendToIsis(isisProduit, objet, message);
         }
 
@@ -124,15 +124,15 @@ namespace AlteTra.Velnefen.Main
         public static void SendMailSalarieAValider(IBaseSociete baseSociete, ISalarie salarie)
         {
             IIsisProduit isisProduit = baseSociete.GetProduitIsis();
-            if (!PaieOrchestraMail.MailToHLActive(isisProduit)) return;
+            if (!PaieOrchestraMail.MailToHlActive(isisProduit)) return;
 
-            string objet = string.Format("Salarié à valider, client {0}", baseSociete.CodeClientIsis);
+            string objet = string.Format("Salarié à valider, client {0}", baseSociete.CodeClientSI);
             // The employee is shown as code, last name and first name joined by single spaces; a
             // null part just leaves an extra space.
             string message = string.Format("Date {0:dd/MM/yy HH:mm}\r\n\r\nChers techniciens,\r\nNous vous informons de la création du salarié {1}, dossier {2}, code ISIS {3}, base {4}.\r\n\r\nCordialement,\r\nL'équipe R&D"
                 , DateTime.Now
                 , salarie.Code + " " + salarie.Nom + " " + salarie.Prenom
-                , baseSociete.RaisonSociale, baseSociete.CodeClientIsis, baseSociete.Code);
+                , baseSociete.RaisonSociale, baseSociete.CodeClientSI, baseSociete.Code);
             SendToIsis(isisProduit, objet, message);
         }
 
@@ -142,7 +142,7 @@ namespace AlteTra.Velnefen.Main
         public static void SendMailDossierDUCSAControler(IBaseSociete baseSociete)
         {
             IIsisProduit isisProduit = baseSociete.GetProduitIsis();
-            if (!PaieOrchestraMail.MailToHLActive(isisProduit)) return;
+            if (!PaieOrchestraMail.MailToHlActive(isisProduit)) return;
 
             string codeClient = "";
             if (isisProduit != null)
@@ -156,7 +156,7 @@ namespace AlteTra.Velnefen.Main
             message = string.Format("Date {0:dd/MM/yy HH:mm}\r\n\r\nChers techniciens,\r\nNous vous informons qu'une déclaration DUCS est à contrôler pour le dossier {1}, code ISIS {2}, base {3}.\r\nVeuillez faire les vérifications nécessaires .\r\n\r\nCordialement,\r\nL'équipe R&D"
                 , DateTime.Now
                 , baseSociete.RaisonSociale
-                , baseSociete.CodeClientIsis
+                , baseSociete.CodeClientSI
                 , baseSociete.Code);
             SendToIsis(isisProduit, objet, message);
         }

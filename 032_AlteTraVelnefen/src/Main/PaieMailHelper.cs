@@ -115,7 +115,7 @@ L'équipe R&D", DateTime.Now, baseSociete.RaisonSociale, baseSociete.CodeClientS
             // true after the first send.
             if (exceptionCatchee)
             {
-                PaieOrchestraMail.SendMailToHL(isisProduit, objet, message, toClient: false);
+                PaieOrchestraMail.SendMailToHL(isisProduit, objet, message, html: false);
             }
         }
 

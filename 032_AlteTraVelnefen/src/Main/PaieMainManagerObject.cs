@@ -558,8 +558,8 @@ namespace AlteTra.Velnefen.Main
                 }
                 else
                 {
-                    if (this._paieOrchestraBaseSociete.Layer == LayerEnum.Unique
-                            && !this._paieOrchestraBaseSociete.BelongsToCurrentCacheSession)
+                    if (((Valdera.Kernel.Meta.UbiBaseObject)this._paieOrchestraBaseSociete).Layer == LayerEnum.Unique
+                            && !((Valdera.Kernel.Meta.UbiBaseObject)this._paieOrchestraBaseSociete).BelongsToCurrentCacheSession)
                     {
                         // The Code of the stale instance is used, not DisplayName, so the refresh
                         // keeps the same company even if DisplayName differs.

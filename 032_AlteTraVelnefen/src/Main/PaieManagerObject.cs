@@ -1,6 +1,7 @@
 using AlteTra.Model.Main;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Services;
+using SbfServiceContainer = Valdera.Kernel.Meta.SbfServiceContainer;
 using System;
 
 namespace AlteTra.Velnefen.Main
@@ -14,6 +15,8 @@ namespace AlteTra.Velnefen.Main
 			ConstructorUserCode();
 		}
 		
+		private IPaieMainManager _mainManager;
+
 		//MainManager
 		public PaieMainManagerObject MainManagerObject 
 		{

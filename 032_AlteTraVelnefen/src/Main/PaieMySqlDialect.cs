@@ -53,7 +53,7 @@ namespace AlteTra.Velnefen.Main
                 // dereferenced, so it must not be null.
                 _url = value.Helper.GetUrl(this);
                 _login = value.Helper.GetLogin();
-                _password = value.Helper.GetMotPasse();
+                _password = Sage.Common.Tools.Base.SecureStringExtensions.ConvertToUnsecureString(value.Helper.GetMotPasse());
             }
         }
 

@@ -12,6 +12,7 @@ namespace AlteTra.Velnefen.Main {
     using Valdera.Kernel.Meta;
     using Valdera.Kernel.Collections;
     using Valdera.Kernel.Services;
+    using SbfServiceContainer = Valdera.Kernel.Meta.SbfServiceContainer;
 
     using AlteTra.Model.Main;
     using Sage.Common.Tools;
@@ -26,6 +27,7 @@ namespace AlteTra.Velnefen.Main {
     [Serializable]
     public abstract class PaieObject : UbiBaseObject, IPaieTransactable {
         private const string _codeProperty = "Code";
+        private IPaieMainManager _mainManager;
         #region Constructor
         protected PaieObject(UbiBaseObject.Factory model, UbiMainManager mainManager) : base(model, mainManager) {
             ConstructorUserCode();
@@ -662,7 +664,7 @@ namespace AlteTra.Velnefen.Main {
         }
         #endregion
         #region methodes de validation d'expressions
-        protected void ValidateExpression(UbiProperty property, UbiErrorContainer errors, ModuleScriptObject defaultModule) {
+        protected void ValidateExpression(UbiProperty property, UbiErrorContainer errors, ModuleScriptObject defaultModule = null) {
             string expressionString = this.StringPropertyValue(property);
             if(expressionString == null)
                 return;
@@ -1004,7 +1006,7 @@ namespace AlteTra.Velnefen.Main {
                 if(_versionPeriodeEnCours != null) {
                     // The cached period is looked up again by its start-update key, to check that
                     // it still exists in the collection.
-                    oldVersion = entite.Versions.GetObjectAtKey(entite.InstanceId, _versionPeriodeEnCours.MiseAJourPlanPaieDebut.InstanceId);
+                    oldVersion = entite.Versions.GetObjectAtKey(InstanceId, _versionPeriodeEnCours.MiseAJourPlanPaieDebut.InstanceId);
                 }
                 // The period cache is dropped when the collection or the current update has
                 // changed, or when the cached period can no longer be found by its key. It is also
@@ -1061,7 +1063,7 @@ namespace AlteTra.Velnefen.Main {
                     dateEnCours = this.RecupereDateEffet(false);
                 }
                 if(_versionPeriodeEnCours != null) {
-                    oldVersion = entite.Versions.GetObjectAtKey(entite.InstanceId, null, _versionPeriodeEnCours.DateDebut);
+                    oldVersion = entite.Versions.GetObjectAtKey(InstanceId, null, _versionPeriodeEnCours.DateDebut);
                 }
                 // For profiles that are not plan profiles, the period is chosen by effective date
                 // rather than by plan update. The cache is reset on the same conditions as above,
@@ -1127,7 +1129,7 @@ namespace AlteTra.Velnefen.Main {
 
             IVersion versionEnCours = ((IEntiteVersions)this).VersionEnCours;
             if(versionEnCours != null) {
-                versionEnCours.Delete();
+                ((UbiTransactable)versionEnCours).Delete();
                 SetDirtyCurrentVersionInfo(); //on a changé la version en cours 
             }
         }

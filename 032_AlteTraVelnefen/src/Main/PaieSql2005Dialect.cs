@@ -44,7 +44,7 @@ namespace AlteTra.Velnefen.Main
         // The URL is built with this dialect passed in, so it follows its settings.
         this._url = value.Helper.GetUrl(this);
         this._login = value.Helper.GetLogin();
-        this._password = value.Helper.GetMotPasse();
+        this._password = Sage.Common.Tools.Base.SecureStringExtensions.ConvertToUnsecureString(value.Helper.GetMotPasse());
       }
     }
 

@@ -157,7 +157,7 @@ namespace AlteTra.Velnefen.Main
                     int cmp = UbiDate.DefaultDomain.CompareValues(periodeVersion.MiseAJourPlanPaieDebut?.Date, periodeVersion.MiseAJourPlanPaieFin.Date);
                     if (cmp >= 0)
                     {
-                        periodeVersion.Delete();
+                        ((UbiTransactable)periodeVersion).Delete();
                         paieObject.SetDirtyCurrentVersionInfo();
                     }
                 }
@@ -168,7 +168,7 @@ namespace AlteTra.Velnefen.Main
                     // version is deleted.
                     if (periodeVersion.DateDebut == periodeVersion.DateFin)
                     {
-                        periodeVersion.Delete();
+                        ((UbiTransactable)periodeVersion).Delete();
                         paieObject.SetDirtyCurrentVersionInfo();
                     }
                 }

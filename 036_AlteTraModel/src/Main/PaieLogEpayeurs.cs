@@ -4,7 +4,7 @@ using Valdera.Kernel.Meta;
 
 namespace AlteTra.Model.Main
 {
-	public class PaieLogEpayeurs : PaieLog
+	public class PaieLogEpayeurs : PaieLog, System.IDisposable
 	{
         /// <summary>
         /// Field separator for the data log line.
@@ -21,6 +21,13 @@ namespace AlteTra.Model.Main
             // The padded company name is never written to the log line.
             raisonSociale = raisonSociale.PadRight(20, ' ');
             UbiLog.DataLog(nameof(PaieLogEpayeurs), codeUtilisateur + Tabulation + codeBaseSociete + Tabulation + action);
+        }
+
+        /// <summary>
+        /// The line is written by the constructor; nothing is left to release.
+        /// </summary>
+        public void Dispose()
+        {
         }
 	}
 }

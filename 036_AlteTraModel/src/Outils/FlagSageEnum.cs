@@ -27,6 +27,7 @@ namespace AlteTra.Model.Outils
         /// Expert
         /// </summary>
         [EnumMemberPosition(2)]
-        Expert = 2
+        Expert = 2,
+        Mapper = Utilisateur
     }
 }

@@ -52,5 +52,8 @@ namespace AlteTra.Model.SageServicePaie
 		Update,
 		Delete,
 		Modified = Update,
+		Inserted = Create,
+		Updated = Update,
+		Deleted = Delete,
 	}
 }

@@ -18,5 +18,9 @@ namespace AlteTra.Model.Validations
 		Toujours = 1,
 		[EnumMemberPosition(2)]
 		Demande = 2,
+		None = Aucune,
+		Aucun = Aucune,
+		Bloquant = Toujours,
+		Auto = Toujours,
 	}
 }

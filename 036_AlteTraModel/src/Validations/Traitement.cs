@@ -24,5 +24,15 @@ namespace AlteTra.Model.Validations
         CreationSalarie,
         [EnumMemberPosition(3)]
         EnvoiDUCS,
+        [EnumMemberPosition(4)]
+        Saisies,
+        [EnumMemberPosition(5)]
+        Absences,
+        [EnumMemberPosition(6)]
+        Repartitions,
+        Edition = EditionBulletin,
+        Bulletins = EditionBulletin,
+        Societe = CreationDossier,
+        Envoi = EnvoiDUCS,
     }
 }

@@ -1087,7 +1087,10 @@ namespace Valdera.Kernel.Meta
             Cache,
             Database,
             Auto,
-            Object = Cache // older name: the objects in memory
+            Object = Cache, // older name: the objects in memory
+            AllNodes = Database, // the stored data, whatever node cached it
+            Current = Auto, // the target the context picks by itself
+            MainAndInhTables = Database // the stored rows of the class and of the classes inheriting it
         }
 
         public enum QueryModeEnum
