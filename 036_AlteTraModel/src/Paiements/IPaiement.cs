@@ -59,6 +59,7 @@ namespace AlteTra.Model.Paiements
         [EnumMemberPosition(0)]
         Acompte,
         [EnumMemberPosition(1)]
-        Salaire,        
+        Salaire,
+        VIR = Salaire,        
     }
 }

@@ -301,7 +301,7 @@ namespace AlteTra.Model.Salaries
         /// Returns the sub-periods the job position spent in the given establishment, using the
         /// supplied history rows; the overload with addRappelSalaire also covers back-pay periods.
         /// </summary>
-        List<Periode> GetPeriodesDansEtablissement(IEtablissement etablissement, UbiDate dateDebutPeriode, UbiDate dateFinPeriode, IEnumerable historiques);
+        List<Periode> GetPeriodesDansEtablissement(IEtablissement etablissement, UbiDate dateDebutPeriode, UbiDate dateFinPeriode, IEnumerable historiques = null);
         List<Periode> GetPeriodesDansEtablissement(IEtablissement etablissement, UbiDate dateDebutPeriode, UbiDate dateFinPeriode, IEnumerable historiques, Boolean addRappelSalaire);
         Boolean ExisteAuMoinsUnePeriodeDansEtablissement(IEtablissement etablissement, UbiDate dateDebutPeriode, UbiDate dateFinPeriode);
 
