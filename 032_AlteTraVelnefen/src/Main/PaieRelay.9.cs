@@ -25,11 +25,11 @@ namespace AlteTra.Velnefen.Main
 {
 	public partial class PaieRelay : SbfRelay
 	{
-		private delegate UbiErrorContainer BulletinsManagerSupprimerBulletinsDelegate(UbiRemotingContext context, List<Guid> bulletins, byte asyncProgress);
-		private delegate UbiErrorContainer BulletinsManagerUpdateBulletinDateDeclarationDelegate(UbiRemotingContext context, List<Guid> bulletins, UbiDate dateDeclaration, byte asyncProgress);
+		internal delegate UbiErrorContainer BulletinsManagerSupprimerBulletinsDelegate(UbiRemotingContext context, List<Guid> bulletins, byte asyncProgress);
+		internal delegate UbiErrorContainer BulletinsManagerUpdateBulletinDateDeclarationDelegate(UbiRemotingContext context, List<Guid> bulletins, UbiDate dateDeclaration, byte asyncProgress);
 		internal delegate UbiErrorContainer DeclarationDADSUManagerActualiserDADSUDelegate(UbiRemotingContext context, Guid idDADSU, Guid[] idSalaries, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
 		internal delegate UbiErrorContainer DeclarationDADSUManagerRegenererDADSUDelegate(UbiRemotingContext context, Guid idDADSU, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
-		private delegate UbiErrorContainer SalariesManagerSupprimerSalariesDelegate(UbiRemotingContext context, List<Guid> salaries, byte asyncProgress);
+		internal delegate UbiErrorContainer SalariesManagerSupprimerSalariesDelegate(UbiRemotingContext context, List<Guid> salaries, byte asyncProgress);
 		#region InfosGlobales
 
 		/// <summary>
