@@ -22,8 +22,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 	/// </summary>
 	internal class SalarieContratTravailDSNPenibiliteImportHelperBis : DonneeImportHelperBis
 	{
-		private const string TagCodePenibilite = "CODEPENIBILITE";
-		private const string TagAnneePenibilite = "ANNEEPENIBILITE";
+		private const string TagCodePenibilite = "CODE_PENIBILITE";
+		private const string TagAnneePenibilite = "ANNEE_PENIBILITE";
 		private ISalarieContratTravailDSN _contratTravailDSN;
 		private UbiDate _anneePenibilite;
 
