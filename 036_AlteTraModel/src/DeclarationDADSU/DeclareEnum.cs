@@ -30,5 +30,7 @@ namespace AlteTra.Model.DeclarationDADSU
 		[EnumMemberPosition(3)]
 		AutreFraction,
 		Par = AutreFraction,
+		Inclus = Oui,
+		NonDefini = Auto,
 	}
 }

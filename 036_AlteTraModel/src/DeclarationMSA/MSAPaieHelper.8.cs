@@ -377,7 +377,7 @@ namespace AlteTra.Model.DeclarationMSA
         /// Calcul de la chaine de flux à transmettre
         /// </summary>
         /// <returns></returns>
-        public static string GetFluxEnvoi(IMSA msa, IPaieMainManager mainManager, DeclarationDtsMsa declaration, bool reel, UbiErrorContainer errorContainer, byte asyncProgress)
+        public static string GetFluxEnvoi(IMSA msa, IPaieMainManager mainManager, DeclarationDtsMsa declaration, bool reel, UbiErrorContainer errorContainer, byte asyncProgress = 0)
         {
             string retour = null;
 

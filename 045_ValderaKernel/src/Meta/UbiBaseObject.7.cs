@@ -1025,8 +1025,9 @@ namespace Valdera.Kernel.Meta
 			Delete = Deleted,
 			ToDelete = Deleted,
 			// Transaction states as the business objects name them: created, modified, a new object modified, being loaded
-			ToNew = Created, Create = Created, ToModify = Updated, Modify = Updated, ToModifyNew = Inserted, Fetching = Cached,
+			ToNew = Created, Create = Created, ToModify = Updated, Modify = Updated, Update = Updated, ToModifyNew = Inserted, Fetching = Cached,
 			ToModifyModify = 8,
+			ModifiedNotPersistant = Updated,
 		}
 
 	}
