@@ -48,6 +48,11 @@ namespace AlteTra.Velnefen.DeclarationASSEDIC
 		{
 		}
 
+		public void GenererAttestation()
+		{
+			new AttestationASSEDICHelperObject(this).GenererAttestation();
+		}
+
 		public string CodeSalarie
 		{
 			get { return this.StringPropertyValue(this.Model.CodeSalarieProperty); }

@@ -125,6 +125,22 @@ namespace AlteTra.Velnefen.DeclarationCICE
 			return (ICICEEtablissement) ((AlteTra.Model.DeclarationCICE.CICEEtablissementModel)World.DeclarationCICEModel.CICEEtablissementModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
+		#region IDeclarationSuivi
+		// A CICE report is a projection: it is never sent nor closed, and it stays editable and deletable; it is new until first opened.
+		public bool EnvoiAutorise { get { return false; } }
+		public bool SuppressionAutorisee { get { return true; } }
+		public bool ModificationAutorisee { get { return true; } }
+		public bool EstNouvelle { get { return !Initialisee; } }
+		public bool EstEnvoyee { get { return false; } }
+		public bool EstTerminee { get { return false; } }
+		public void SetNouvelle(bool nouvelle) { Initialisee = !nouvelle; }
+		public void SetEnvoyee(bool envoyee) { }
+		public void SetTerminee(bool terminee) { }
+		public string Label { get { return Titre; } }
+		public string Resume { get { return null; } }
+		public Guid IdDeclarationSuivi { get { return InstanceId; } }
+		#endregion
+
 		private new CICEModel Model
 		{
 			get { return (CICEModel) this.GetFactory(); }

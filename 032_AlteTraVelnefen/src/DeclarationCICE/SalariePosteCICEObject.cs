@@ -39,6 +39,12 @@ namespace AlteTra.Velnefen.DeclarationCICE
 		{
 		}
 
+		public ISalariePosteCICEHistorique GetFromSalariePosteCICEHistoriques(string nomPropriete, UbiDate dateFinValidite)
+		{
+			UbiIndex index = World.DeclarationCICEModel.SalariePosteCICEHistoriqueModel.SecondaryKey;
+			return (ISalariePosteCICEHistorique)index.GetFirstThat(this.MainManagerObject, this.InstanceId, nomPropriete, dateFinValidite);
+		}
+
 		public Guid IdSalariePoste
 		{
 			get { return this.GuidPropertyValue(this.Model.IdSalariePosteProperty); }

@@ -601,6 +601,15 @@ namespace AlteTra.Velnefen.DeclarationDSIJ {
 		string IDeclarationSuivi.Label {
 			get { return this.LabelDSIJ; }
 		}
+
+		// No summary is built for a DSIJ (null means none, as for the other declarations).
+		string IDeclarationSuivi.Resume {
+			get { return null; }
+		}
+
+		Guid IDeclarationSuivi.IdDeclarationSuivi {
+			get { return InstanceId; }
+		}
 		#endregion
 
 	}

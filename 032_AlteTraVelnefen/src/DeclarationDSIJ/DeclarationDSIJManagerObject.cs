@@ -139,7 +139,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
             }
             else
             {
-                ITiersDeclarant tiersDeclarant = parametrageDSIJEmetteur.TiersDeclarant;
+                ITiersDeclarant tiersDeclarant = parametrageDSIJEmetteur.GetTiersDeclarant();
                 // A declaring third party set in the sender settings takes precedence over any
                 // establishment. The establishment lookup runs only when no third party is set.
                 // The cast is needed so that both branches of the conditional share one type.

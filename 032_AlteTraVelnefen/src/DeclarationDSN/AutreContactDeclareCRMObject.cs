@@ -25,6 +25,19 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		}
 
 
+		public UbiList<IEtablissement> Etablissements
+		{
+			get { return (UbiList<IEtablissement>)this.GetIndirectCollection(this.Model.AssociationAutreContactDeclareCRMEtablissementProperty); }
+		}
+
+		public IAssociationAutreContactDeclareCRMEtablissement AddEtablissements(IEtablissement etablissement)
+		{
+			IAssociationAutreContactDeclareCRMEtablissement association = this.MainManager.DeclarationDSNManager.CreateAssociationAutreContactDeclareCRMEtablissement();
+			association.SourceAutreContactDeclareCRMInstanceId = this.InstanceId;
+			association.TargetEtablissementInstanceId = etablissement.InstanceId;
+			return association;
+		}
+
 		public bool Active
 		{
 			get { return this.BooleanPropertyValue(((AutreContactDeclareCRMModel)this.GetFactory()).ActiveProperty); }

@@ -43,6 +43,37 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		{
 		}
 
+		// The DSN overloads sum as the data calculation does (DoCalculeValeur); the variants with a pay item code count that item only (periodic).
+		public decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string idContrat, ListeBulletinsRubriques bulletinsRubriques, ListeBulletinsVariables bulletinsVariables, UbiDate periodeRegularisation, ParametresLignesCalcul parametres)
+		{
+			bool regularisationManuelle = false;
+			return DoCalculeValeur(salarie, salariePoste, dateDebut, dateFin, codesNatureUnite, null, idContrat, false, null, false, bulletinsRubriques, bulletinsVariables, null, null, null, periodeRegularisation, ref regularisationManuelle, parametres);
+		}
+
+		public decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string idContrat, bool bulletinsCouvrentPeriode, ListeBulletinsRubriques bulletinsRubriques, ListeBulletinsVariables bulletinsVariables, UbiDate periodeRegularisation, ParametresLignesCalcul parametres)
+		{
+			bool regularisationManuelle = false;
+			return DoCalculeValeur(salarie, salariePoste, dateDebut, dateFin, codesNatureUnite, null, idContrat, false, null, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, null, null, null, periodeRegularisation, ref regularisationManuelle, parametres);
+		}
+
+		public decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebutPeriodeDSN, UbiDate dateFinPeriodeDSN, string codeCotisation, string idContrat, string codeRubriqueDSN, bool queIntegralite, ListeBulletinsRubriques bulletinsRubriques, ListeBulletinsVariables bulletinsVariables, UbiDate dateReference, ParametresLignesCalcul parametresCalcul)
+		{
+			bool regularisationManuelle = false;
+			return DoCalculeValeur(salarie, salariePoste, dateDebutPeriodeDSN, dateFinPeriodeDSN, codeCotisation, null, idContrat, true, codeRubriqueDSN, queIntegralite, bulletinsRubriques, bulletinsVariables, null, null, null, dateReference, ref regularisationManuelle, parametresCalcul);
+		}
+
+		public decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string codeNatureParent, string idContrat, bool bulletinsCouvrentPeriode, ListeBulletinsRubriques bulletinsRubriques, ListeBulletinsVariables bulletinsVariables, string filtres, UbiDate periodeRegularisation, ref bool garderValeurZero, ParametresLignesCalcul parametres)
+		{
+			bool regularisationManuelle = false;
+			return DoCalculeValeur(salarie, salariePoste, dateDebut, dateFin, codesNatureUnite, codeNatureParent, idContrat, false, null, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, filtres, null, null, periodeRegularisation, ref regularisationManuelle, parametres);
+		}
+
+		public decimal CalculeValeur(ISalarie salarie, ISalariePoste salariePoste, UbiDate dateDebut, UbiDate dateFin, string codesNatureUnite, string codeNatureParent, string idContrat, string codeRubriquePaie, bool bulletinsCouvrentPeriode, ListeBulletinsRubriques bulletinsRubriques, ListeBulletinsVariables bulletinsVariables, string filtres, UbiDate periodeRegularisation, ref bool garderValeurZero, ParametresLignesCalcul parametres)
+		{
+			bool regularisationManuelle = false;
+			return DoCalculeValeur(salarie, salariePoste, dateDebut, dateFin, codesNatureUnite, codeNatureParent, idContrat, true, codeRubriquePaie, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, filtres, null, null, periodeRegularisation, ref regularisationManuelle, parametres);
+		}
+
 
 		private new CalculDSNModel Model
 		{

@@ -48,6 +48,11 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		{
 		}
 
+		public string Label
+		{
+			get { return CodeCotisation; }
+		}
+
 		public System.Guid IdEtablissement
 		{
 			get { return this.GuidPropertyValue(this.Model.IdEtablissementProperty); }

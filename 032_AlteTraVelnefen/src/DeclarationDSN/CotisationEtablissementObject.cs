@@ -138,6 +138,19 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		{
 		}
 
+		// As the contribution screen shows it: the declaration month, moved to the end of its quarter, half-year or year for those frequencies.
+		public string MoisPaiement()
+		{
+			UbiDate mois = new UbiDate(new System.DateTime(AnneeDeclaration, (int)MoisDeclaration, 1));
+			switch (Periodicite)
+			{
+				case PeriodiciteEnum.Trimestrielle: mois = mois.EndOfTrimester; break;
+				case PeriodiciteEnum.Semestrielle: mois = mois.EndOfSemester; break;
+				case PeriodiciteEnum.Annuelle: mois = new UbiDate(new System.DateTime(AnneeDeclaration, 12, 1)); break;
+			}
+			return mois.ToDateTime().ToString("Y");
+		}
+
 
 		private new CotisationEtablissementModel Model
 		{

@@ -10,6 +10,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
   using AlteTra.Model.Main;
   using static AlteTra.Model.Main.PaieOutils;
   using AlteTra.Model.Declarations;
+  using AlteTra.Model.DeclarationDADSU;
   using AlteTra.Model.DeclarationDSN;
   using AlteTra.Model.Outils;
   using AlteTra.Model.DeclarationDSN.LienCalculsDSN;

@@ -592,7 +592,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
             // The criteria are passed as parameters, not written into the text. The query also
             // searches inherited tables and stops at one row, so with duplicates the row returned
             // is whichever the database gives first.
-            SbfSqlParametrizedStatement sqlParams = SbfSqlParametrizedStatement.Create(MainManager);
+            SbfSqlParametrizedStatement sqlParams = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)MainManager);
             sqlParams.Text = string.Format("Code = {0} and Montant = {1} and AnneeDeclaration = {2} and MoisDeclaration = {3}",
                                             sqlParams.AddParameter<ICotisationEtablissement>("Code", code),
                                             sqlParams.AddParameter<ICotisationEtablissement>("Montant", montant),
@@ -604,7 +604,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 
         private UbiList<ICotisationEtablissement> GetAllCotisationEtablissementsByDsnImplementation(Guid dsnId)
         {
-            SbfSqlParametrizedStatement sqlParams = SbfSqlParametrizedStatement.Create(MainManager);
+            SbfSqlParametrizedStatement sqlParams = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)MainManager);
             // Returns every establishment contribution linked to the sent declaration, inherited
             // tables included.
             sqlParams.Text = string.Format("IdDsnEnvoyee = {0}", sqlParams.AddParameter<ICotisationEtablissement>("IdDsnEnvoyee", dsnId));

@@ -43,6 +43,17 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		{
 		}
 
+		public IAutreContactDeclareCRM GetFromAutresContactsDeclaresCRM(Guid idParametrageDSNContactDeclare)
+		{
+			return System.Linq.Enumerable.FirstOrDefault(AutresContactsDeclaresCRM, contact => contact.InstanceId == idParametrageDSNContactDeclare);
+		}
+
+		// The issuer is the declared contact when asked for; otherwise the active other contacts of this setting.
+		public UbiList<IAutreContactDeclareCRM> GetListeAutreContactDeclareCRM()
+		{
+			return new UbiList<IAutreContactDeclareCRM>(PrendreEmetteur ? new IAutreContactDeclareCRM[0] : System.Linq.Enumerable.Where(AutresContactsDeclaresCRM, contact => contact.Active));
+		}
+
 		public bool PrendreEmetteur
 		{
 			get { return this.BooleanPropertyValue(this.Model.PrendreEmetteurProperty); }

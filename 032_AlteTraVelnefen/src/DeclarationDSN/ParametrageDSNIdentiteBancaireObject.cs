@@ -43,6 +43,12 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		{
 		}
 
+		// Null and Guid.Empty both mean no other bank (as the specific settings' upgrade reads it); the other bank is the file's single record.
+		public IAutreBanqueIndemniteMaladie GetAutreBanque()
+		{
+			return IdAutreBanqueIndemniteMaladie == null || IdAutreBanqueIndemniteMaladie == Guid.Empty ? null : MainManager.DeclarationDSNManager.AutreBanqueIndemniteMaladie;
+		}
+
 		public bool UI_PrendreAutreBanque
 		{
 			get { return this.BooleanPropertyValue(this.Model.UI_PrendreAutreBanqueProperty); }

@@ -43,6 +43,12 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		{
 		}
 
+		public IAutreBanqueDSN GetAutreBanque(Guid idParametrageDSNIdentiteBancaireSpecifique)
+		{
+			IParametrageDSNIdentiteBancaireSpecifique parametrage = idParametrageDSNIdentiteBancaireSpecifique == InstanceId ? this : MainManager.DeclarationDSNManager.GetParametrageDSNIdentiteBancaireSpecifique(idParametrageDSNIdentiteBancaireSpecifique);
+			return parametrage == null ? null : parametrage.AutreBanqueDSN;
+		}
+
 		public Guid? IdAutreBanque
 		{
 			get { return this.NullableGuidPropertyValue(this.Model.IdAutreBanqueProperty); }

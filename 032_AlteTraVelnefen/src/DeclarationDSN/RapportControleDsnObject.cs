@@ -49,6 +49,13 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		{
 		}
 
+		// The report stays valid while its DSN has not been generated again after the control.
+		public bool EstToujoursValide()
+		{
+			IDSNAncetre dsn = DSNAncetre;
+			return dsn != null && DateControle != null && (dsn.DateDerniereGeneration == null || dsn.DateDerniereGeneration <= DateControle.GetDate(false));
+		}
+
 		public UbiTimestamp DateControle
 		{
 			get { return this.TimestampPropertyValue(this.Model.DateControleProperty); }

@@ -43,6 +43,12 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		{
 		}
 
+		// As the other employee share grants (bons de souscription): no property serves as label.
+		public string Label
+		{
+			get { return ""; }
+		}
+
 		public ActionCodeContexte CodeContexte
 		{
 			get { return (ActionCodeContexte) this.EnumPropertyValue(this.Model.CodeContexteProperty); }

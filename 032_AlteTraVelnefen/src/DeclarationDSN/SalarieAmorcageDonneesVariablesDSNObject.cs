@@ -49,6 +49,11 @@ namespace AlteTra.Velnefen.DeclarationDSN
 			set { this.SetEnumPropertyValue(this.Model.NatureAmorcageProperty, value); }
 		}
 
+		public override UbiDate DatePriseEnCompte
+		{
+			get { return DateEvenement; }
+		}
+
 		public UbiDate DateEvenement
 		{
 			get { return this.DatePropertyValue(this.Model.DateEvenementProperty); }

@@ -79,6 +79,11 @@ namespace AlteTra.Velnefen.DeclarationDSN
 			set { this.SetDatePropertyValue(this.Model.DateRepriseProperty, value); }
 		}
 
+		public override UbiDate DatePriseEnCompte
+		{
+			get { return DateValidite; }
+		}
+
 		public UbiDate DateValidite
 		{
 			get { return this.DatePropertyValue(this.Model.DateValiditeProperty); }

@@ -55,6 +55,11 @@ namespace AlteTra.Velnefen.DeclarationDSN
 			set { this.SetStringPropertyValue(this.Model.IDChomageProperty, value); }
 		}
 
+		public override UbiDate DatePriseEnCompte
+		{
+			get { return DateValidite; }
+		}
+
 		public UbiDate DateValidite
 		{
 			get { return this.DatePropertyValue(this.Model.DateValiditeProperty); }

@@ -50,6 +50,12 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		{
 		}
 
+		public ISalarieContratTravailDSNHistorique GetFromSalarieContratTravailDSNHistoriques(string nomPropriete, UbiDate dateFinValidite)
+		{
+			UbiIndex index = World.DeclarationDSNModel.SalarieContratTravailDSNHistoriqueModel.SecondaryKey;
+			return (ISalarieContratTravailDSNHistorique)index.GetFirstThat(this.MainManagerObject, this.InstanceId, nomPropriete, dateFinValidite);
+		}
+
 		public Guid IdSalarieDADSU
 		{
 			get { return this.GuidPropertyValue(this.Model.IdSalarieDADSUProperty); }

@@ -59,6 +59,9 @@ namespace AlteTra.Velnefen.DeclarationDSN
 			get { return this.StringPropertyValue(this.Model.LabelNomPrenomSalarieProperty); }
 		}
 
+		// The date each kind of event is selected on (validity for stoppages and unemployment, main DSN month for ends of contract, event date for start-ups).
+		public abstract UbiDate DatePriseEnCompte { get; }
+
 		public String LabelMatriculeSalarie
 		{
 			get { return this.StringPropertyValue(this.Model.LabelMatriculeSalarieProperty); }

@@ -55,6 +55,11 @@ namespace AlteTra.Velnefen.DeclarationDSN
 			set { this.SetBooleanPropertyValue(this.Model.FinContratUniqueProperty, value); }
 		}
 
+		public override UbiDate DatePriseEnCompte
+		{
+			get { return DateMoisPrincipalDSN; }
+		}
+
 		public UbiDate DateMoisPrincipalDSN
 		{
 			get { return this.DatePropertyValue(this.Model.DateMoisPrincipalDSNProperty); }

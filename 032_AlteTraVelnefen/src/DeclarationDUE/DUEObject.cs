@@ -61,6 +61,23 @@ namespace AlteTra.Velnefen.DeclarationDUE
 		{
 		}
 
+		public void GenererDUE()
+		{
+			new DUEHelperObject(this).GenererDUE();
+		}
+
+		public void GenererFichier()
+		{
+			new DUEHelperObject(this).GenererFichier();
+		}
+
+		/// <summary>
+		/// The transmission itself is made by the EDI front from FichierEDI (as for the DSN, whose EnvoiEDI sends nothing here).
+		/// </summary>
+		public void EnvoiEDI(ref UbiErrorContainer errorContainer)
+		{
+		}
+
 		public UbiTime HeureEmbauche
 		{
 			get { return this.TimePropertyValue(this.Model.HeureEmbaucheProperty); }

@@ -61,6 +61,20 @@ namespace AlteTra.Velnefen.DeclarationMSA
 			set { this.SetEnumPropertyValue(this.Model.StatutProperty, value); }
 		}
 
+		/// <summary>
+		/// As the DSN's: the send date and time are set (from one clock read) only with the stream sent.
+		/// </summary>
+		public void FlagueStatut(StatutMSA nouveauStatut, bool avecEnvoiFlux)
+		{
+			Statut = nouveauStatut;
+			if (avecEnvoiFlux)
+			{
+				System.DateTime dateNow = System.DateTime.Now;
+				DateEnvoi = Valdera.Kernel.DateTime.UbiDate.FromNullableDateTime(dateNow);
+				HeureEnvoi = Valdera.Kernel.DateTime.UbiTime.FromNullableDateTime(dateNow);
+			}
+		}
+
 		public string Libelle
 		{
 			get { return this.StringPropertyValue(this.Model.LibelleProperty); }
