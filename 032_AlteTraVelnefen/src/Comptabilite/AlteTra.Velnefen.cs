@@ -204,11 +204,13 @@ namespace AlteTra.Velnefen.Comptabilite
 		/// </summary>
 		public AlteTra.Model.Salaries.ISalariePoste SalariePoste { 
 			get { return (AlteTra.Model.Salaries.ISalariePoste) GetPropertyValue(Model.SalariePosteProperty); }
+			set { SetPropertyValue(Model.SalariePosteProperty, value); }
 		}
 
 		public AlteTra.Model.Comptabilite.ISectionAnalytique SectionAnalytique { 
 			// Resolved from IdSectionAnalytique in the same way.
 			get { return (AlteTra.Model.Comptabilite.ISectionAnalytique) GetPropertyValue(Model.SectionAnalytiqueProperty); }
+			set { SetPropertyValue(Model.SectionAnalytiqueProperty, value); }
 		}
 
 		#endregion

@@ -23,6 +23,16 @@ namespace AlteTra.Velnefen.Dossier
 	[Serializable()]
 	public sealed partial class OrganismeObject : AlteTra.Velnefen.Outils.TiersObject, IOrganisme
 	{
+		public ICotisationEtablissement GetFromCotisationsEtablissement(Guid idOrganisme)
+		{
+			return (ICotisationEtablissement)World.DeclarationDSNModel.CotisationEtablissementModel.IdxIdOrganismeIndex.GetFirstThat(MainManagerObject, idOrganisme);
+		}
+
+		public UbiList<IAssociationOrganismeRubrique> GetAssociationsOrganismeRubrique()
+		{
+			return AssociationsOrganismeRubrique;
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : OrganismeModel
 		{

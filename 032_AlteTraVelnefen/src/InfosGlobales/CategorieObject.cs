@@ -12,6 +12,15 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class CategorieObject : AlteTra.Velnefen.Main.PaieObject, ICategorie
 	{
+		public string GetWarningMessage(bool forRapportAnomalieDsn)
+		{
+			// A category without a monthly working time has to be completed; the DSN anomaly report takes HTML lines.
+			if (DureeMensuelleDeTravail.HasValue && DureeMensuelleDeTravail.Value != 0)
+				return null;
+			string message = " - " + Code + " : " + Libelle;
+			return forRapportAnomalieDsn ? message + "<br/>" : message;
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : CategorieModel
 		{

@@ -12,6 +12,11 @@ namespace AlteTra.Velnefen.InfosGlobales
 	[Serializable()]
 	public sealed partial class ParametresGenerauxObject : AlteTra.Velnefen.Main.PaieObject, IParametresGeneraux
 	{
+		public bool VariantValueEquals(Valdera.Kernel.Core.UbiVariant variant)
+		{
+			return Equals(Valeur, variant);
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : ParametresGenerauxModel
 		{

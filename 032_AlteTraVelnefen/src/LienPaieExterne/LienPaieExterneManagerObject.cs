@@ -15,6 +15,18 @@ namespace AlteTra.Velnefen.LienPaieExterne
 	[Serializable]
 	public sealed partial class LienPaieExterneManagerObject : PaieManagerObject, ILienPaieExterneManager
 	{
+		private InfosSynchronisationObject _infosSynchronisation;
+
+		public IInfosSynchronisation InfosSynchronisation
+		{
+			get { return GetSingleton<InfosSynchronisationObject>(ref _infosSynchronisation, Model.ColInfosSynchronisationProperty); }
+		}
+
+		public IContratExterneBanque GetContratExterneBanqueByIdxContratExterne(System.Guid idContratExterne, System.Guid instanceId)
+		{
+			return (IContratExterneBanque)GetInstanceFromIndex(Model.ContratExterneBanqueModel.IdxContratExterneIndex, idContratExterne, instanceId);
+		}
+
 		public IContratExterneBanque GetContratExterneBanque(System.Guid instanceId)
 		{
 			return (IContratExterneBanque)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.ContratExterneBanqueModel), instanceId);

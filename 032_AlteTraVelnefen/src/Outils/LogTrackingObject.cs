@@ -12,6 +12,21 @@ namespace AlteTra.Velnefen.Outils
 	[Serializable()]
 	public sealed partial class LogTrackingObject : AlteTra.Velnefen.Main.PaieObject, ILogTracking
 	{
+		public string ProprieteDisplayName
+		{
+			get { return string.IsNullOrEmpty(LibellePropriete) ? NomPropriete : LibellePropriete; }
+		}
+
+		public string AncienneValeurDisplayValue
+		{
+			get { return AncienneValeur; }
+		}
+
+		public string NouvelleValeurDisplayValue
+		{
+			get { return NouvelleValeur; }
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : LogTrackingModel
 		{

@@ -12,6 +12,11 @@ namespace AlteTra.Velnefen.Outils
 	[Serializable()]
 	public sealed partial class NotificationObject : AlteTra.Velnefen.Main.PaieObject, INotification
 	{
+		public void MarkAsRead()
+		{
+			EstLue = true;
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : NotificationModel
 		{

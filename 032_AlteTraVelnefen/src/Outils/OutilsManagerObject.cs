@@ -246,6 +246,50 @@ namespace AlteTra.Velnefen.Outils
 			return Delete(banque, errorContainer);
 		}
 
+		public IList<INotification> GetNotificationsNonLues()
+		{
+			List<INotification> notifications = new List<INotification>();
+			foreach (INotification notification in GetAllNotifications())
+				if (!notification.EstLue)
+					notifications.Add(notification);
+			return notifications;
+		}
+
+		public IPersonneAdresse GetAdresseByPersonne(Guid idPersonne)
+		{
+			return (IPersonneAdresse)GetInstanceFromIndex(Model.PersonneAdresseModel.IdxPersonneIndex, idPersonne);
+		}
+
+		public ITiersAdresse GetAdresseByTiers(Guid idTiers)
+		{
+			return (ITiersAdresse)GetInstanceFromIndex(Model.TiersAdresseModel.IdxTiersIndex, idTiers);
+		}
+
+		public ITiersContact GetByTiers(Guid idTiers, Guid instanceId)
+		{
+			return (ITiersContact)GetInstanceFromIndex(Model.TiersContactModel.IdxTiersIndex, idTiers, instanceId);
+		}
+
+		public UbiList<ILogTracking> GetLogTrackingByIdxNomEcran(string nomEcran)
+		{
+			return GetInstancesFromIndex<ILogTracking>(Model.LogTrackingModel.IdxNomEcranIndex, nomEcran);
+		}
+
+		public UbiList<ILogTracking> GetLogTrackingByIdxNomEcran(SbfQueryContext queryContext, string nomEcran)
+		{
+			return GetInstancesFromIndex<ILogTracking>(queryContext.SetIndexToQuery(Model.LogTrackingModel.IdxNomEcranIndex).SetValuesForIndex(nomEcran));
+		}
+
+		public UbiList<ILogTracking> GetLogTrackingByIdxIdUtilsateur(Guid idUtilisateur)
+		{
+			return GetInstancesFromIndex<ILogTracking>(Model.LogTrackingModel.IdxIdUtilsateurIndex, idUtilisateur);
+		}
+
+		public UbiList<ILogTracking> GetLogTrackingByIdxIdUtilsateur(SbfQueryContext queryContext, Guid idUtilisateur)
+		{
+			return GetInstancesFromIndex<ILogTracking>(queryContext.SetIndexToQuery(Model.LogTrackingModel.IdxIdUtilsateurIndex).SetValuesForIndex(idUtilisateur));
+		}
+
 		public IPersonneAdresse GetPersonneAdresseByPK(Guid instanceId)
 		{
 			return (IPersonneAdresse)GetInstanceFromPK(Model.PersonneAdresseModel, instanceId);

@@ -14,6 +14,11 @@ namespace AlteTra.Velnefen.Paiements
 	[Serializable()]
 	public sealed partial class PaiementSalarieObject : AlteTra.Velnefen.Main.PaieObject, IPaiementSalarie
 	{
+		public void InitialiseEdition(IEditionLignePaiement editionLignePaiement)
+		{
+			new PaiementSalarieHelperObject(this).InitialiseEdition(editionLignePaiement);
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : PaiementSalarieModel
 		{
