@@ -76,6 +76,12 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         [EnumMemberPositionAttribute(10)]
 		DUCS = 10,
+        // Payslip calculation/printing scripts and annex declaration-tool scripts, which a plan
+        // transfer leaves as the target has them.
+        [EnumMemberPositionAttribute(11)]
+        CalculEditionBs = 11,
+        [EnumMemberPositionAttribute(12)]
+        DeclarationsOutilsAnnexes = 12,
         Grille = Grilles,
         Variable = Variables,
         Compteur = Compteurs,
