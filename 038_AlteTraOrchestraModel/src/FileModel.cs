@@ -119,7 +119,9 @@ namespace AlteTra.Orchestra.Model.IsisCiel
 		[Sage.Shared.Core.EnumMemberPosition(2)]
 		Expert,
 		[Sage.Shared.Core.EnumMemberPosition(3)]
-		Revendeur
+		Revendeur,
+		[Sage.Shared.Core.EnumMemberPosition(4)]
+		Aucun
 	}
 
 	public partial interface IIsisClientCiel : AlteTra.Orchestra.Model.Main.IPaieOrchestraTransactable, Valdera.Kernel.Meta.UbiTransactable, Valdera.Kernel.Meta.UbiPropertyContainer, Valdera.Kernel.Meta.UbiBindable, Valdera.Kernel.Meta.UbiClassInstance, Valdera.Kernel.Core.UbiScriptable, Valdera.Kernel.Meta.IUbiInstanceIdHolder
@@ -841,7 +843,9 @@ namespace AlteTra.Orchestra.Model.IsisCiel
 		[Sage.Shared.Core.EnumMemberPosition(5)]
 		Platine,
 		[Sage.Shared.Core.EnumMemberPosition(6)]
-		PrivilegeMensuel
+		PrivilegeMensuel,
+		[Sage.Shared.Core.EnumMemberPosition(7)]
+		Edi
 	}
 
 	/// <summary>

@@ -136,7 +136,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
             // count stays balanced on every exit path.
             PaiePerfMonitor.IncrementCountCreateDatabase();
             PaiePerfMonitor.EnterProcessCreateDatabase();
-            AuditTrailService.Instance.SetContext(AuditTrailContextType.Migration);
+            AuditTrailService.Instance.SetContext(AuditTrailContextType.CompanyProvisioning);
 
             try
             {

@@ -49,7 +49,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                     {
                         // Only employee and salary-dependency profile elements are removed; other
                         // profile types survive a re-import.
-                        if (item.TypeProfil == TypeProfilEnum.TypeProfilSalaries || item.TypeProfil == TypeProfilEnum.TypeProfilSalaryDependency)
+                        if (item.TypeProfil == TypeProfilEnum.Salarie || item.TypeProfil == TypeProfilEnum.Bulletin)
                         {
                             item.Delete();
                         }
@@ -146,7 +146,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
         internal static void Migration(IPaieOrchestraMainManager mainManager, bool uniquementPdf, long IDProduit, TypeMigrationCiel typeMigration, UbiErrorContainer errors)
         {
             IIsisProduit item = mainManager.IsisCielManager.GetIsisProduitBySK(IDProduit);
-            if (item != null && item.MigrationCiel != TypeMigrationEnum.Encours)
+            if (item != null && item.MigrationCiel != TypeMigrationEnum.MigrationEnCours)
             {
 
                 // This is the status restored in finally. It changes to MigrationCieFini only when
@@ -155,7 +155,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
                 using (UbiTransactionScope txOrchestraScope = new UbiTransactionScope(mainManager))
                 {
-                    item.MigrationCiel = TypeMigrationEnum.Encours;
+                    item.MigrationCiel = TypeMigrationEnum.MigrationEnCours;
                     txOrchestraScope.Commit();
                 }
 
@@ -163,7 +163,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                 {
                     // Marks the thread as running this import. finally always puts it back to
                     // Batch.
-                    PaieVariablesThread.TypeTraitement = TypeTraitementEnum.MigrationCiel125;
+                    PaieVariablesThread.TypeTraitement = TypeTraitementEnum.EnRepriseCiel;
                     Guid? baseSocieteId;
                     IBaseSociete newBaseSociete = null;
                     // An existing client reuses its first company base and is cleaned first.
@@ -226,7 +226,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                         if (uniquementPdf == false)
                         {
                             // A PDF-only run leaves the previous status unchanged.
-                            oldVar = TypeMigrationEnum.MigrationCieFini;
+                            oldVar = TypeMigrationEnum.MigrationFaite;
                         }
 
                     }
@@ -259,7 +259,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                 }
                 finally
                 {
-                    PaieVariablesThread.TypeTraitement = TypeTraitementEnum.Batch;
+                    PaieVariablesThread.TypeTraitement = TypeTraitementEnum.Normal;
                     using (UbiTransactionScope txOrchestraScope = new UbiTransactionScope(mainManager))
                     {
                         // Runs even after an error, so a failed run never stays marked Encours.
@@ -304,7 +304,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                     }
                     else
                     {
-                        item.MigrationCiel = TypeMigrationEnum.MigrationCieFini;
+                        item.MigrationCiel = TypeMigrationEnum.MigrationFaite;
                     }
                     txOrchestraScope.Commit();
                 }

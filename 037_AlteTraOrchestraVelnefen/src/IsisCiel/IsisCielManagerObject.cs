@@ -453,7 +453,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 				produit.NombreDeBulletinsEnvoye = true;
 				IIsisFacturation facturationPrincipale = ReinitialiseFacturation(produit, annee, mois, casFacturation, ref noOrdre);
 				facturationsCalculees.Add(facturationPrincipale);
-				facturationPrincipale.Action = ActionEnum.DepassementBoite;
+				facturationPrincipale.Action = ActionEnum.Abonnement;
 				facturationPrincipale.Quantite = nbElements[0];
 				// Slot 0 goes on the main order; slots 1 to 11 become per-month details dated
 				// index months before the reference date, and zero counts create no detail.
@@ -475,7 +475,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 					IIsisFacturation factureRegul = NouvelleFacturation(produit, annee, mois, casFacturation, ref noOrdre);
 					factureRegul.IdFacturationPrincipale = facturationPrincipale.InstanceId;
 					facturationsCalculees.Add(factureRegul);
-					factureRegul.Action = ActionEnum.RegulationDepassement;
+					factureRegul.Action = ActionEnum.EpRegul;
 					factureRegul.Quantite = nbBulletinsValides - nbBulletinsBoite;
 					AffectePeriodeDeFacturation(factureRegul, -1);
 					if (factureRegul.Quantite == 1)
@@ -496,7 +496,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 		{
 			int anneeM1 = 0, moisM1 = 0;
 			DecalePeriode(annee, mois, ref anneeM1, ref moisM1, -1);
-			IIsisFacturation facturation = produit.IsisFacturations.FirstElementSuchThat(CstIsisFacturation.ScriptEgalAnneeMoisPrincipaleCasFacturation(anneeM1, moisM1, CasFacturationEnum.MensuelleAbonnement));
+			IIsisFacturation facturation = produit.IsisFacturations.FirstElementSuchThat(CstIsisFacturation.ScriptEgalAnneeMoisPrincipaleCasFacturation(anneeM1, moisM1, CasFacturationEnum.AbonnementMensuel));
 			if (facturation != null)
 			{
 				// Slot 0 is zeroed and each stored quantity shifts up one slot, because last
@@ -504,7 +504,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 				// end. Example: Quantite 8, QuantiteM1 5 becomes {0, 8, 5, ...}.
 				return new int[] { 0, facturation.Quantite, facturation.QuantiteM1, facturation.QuantiteM2, facturation.QuantiteM3, facturation.QuantiteM4, facturation.QuantiteM5, facturation.QuantiteM6, facturation.QuantiteM7, facturation.QuantiteM8, facturation.QuantiteM9, facturation.QuantiteM10 };
 			}
-			facturation = produit.IsisFacturations.FirstElementSuchThat(CstIsisFacturation.ScriptEgalAnneeMoisPrincipaleCasFacturation(anneeM1, moisM1, CasFacturationEnum.OptionnelleBulletinsBoite));
+			facturation = produit.IsisFacturations.FirstElementSuchThat(CstIsisFacturation.ScriptEgalAnneeMoisPrincipaleCasFacturation(anneeM1, moisM1, CasFacturationEnum.DepassementBoite));
 			if (facturation != null)
 			{
 				int[] resultat = new int[12];
@@ -527,8 +527,8 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 		
 		private IIsisFacturation CreeRegularisationAbonnementMensuel(IIsisProduit produit, int annee, int mois, ref int noOrdre, int quantite, int decalage)
 		{
-			IIsisFacturation facturationRegularisee = NouvelleFacturation(produit, annee, mois, CasFacturationEnum.MensuelleAbonnement, ref noOrdre);
-			facturationRegularisee.Action = ActionEnum.RegulationDepassement;
+			IIsisFacturation facturationRegularisee = NouvelleFacturation(produit, annee, mois, CasFacturationEnum.AbonnementMensuel, ref noOrdre);
+			facturationRegularisee.Action = ActionEnum.EpRegul;
 			facturationRegularisee.Quantite = quantite;
 			AffectePeriodeDeFacturation(facturationRegularisee, decalage);
 			string periodeFacturation = AlteTra.Model.Main.PaieOutils.LibelleMoisAnnee(new System.DateTime(facturationRegularisee.AnneeDeFacturation, facturationRegularisee.MoisDeFacturation, 1));
@@ -559,7 +559,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 			{
 				IIsisFacturation facturationPrincipale = ReinitialiseFacturation(produit, annee, mois, casFacturation, ref noOrdre);
 				facturationsCalculees.Add(facturationPrincipale);
-				facturationPrincipale.Action = ActionEnum.NombreBulletinsFactures;
+				facturationPrincipale.Action = ActionEnum.Facturation;
 				facturationPrincipale.Quantite = nbElements[0];
 				facturationPrincipale.QuantiteM1 = nbElements[1];
 				facturationPrincipale.QuantiteM2 = nbElements[2];
@@ -626,7 +626,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 				{
 					IIsisFacturation facturationModifEnFinPeriode = ReinitialiseFacturation(produit, annee, mois, casFacturation, ref noOrdre);
 					facturationsCalculees.Add(facturationModifEnFinPeriode);
-					facturationModifEnFinPeriode.Action = ActionEnum.MiseAJourEffectifEnFinPeriode;
+					facturationModifEnFinPeriode.Action = ActionEnum.EpMaj;
 					facturationModifEnFinPeriode.Quantite = nbElements[0];
 					AffectePeriodeDeFacturation(facturationModifEnFinPeriode, -1);
 				}
@@ -649,7 +649,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 			{
 				IIsisFacturation facturationAugmentSalaries = ReinitialiseFacturation(produit, annee, mois, casFacturation, ref noOrdre);
 				facturationsCalculees.Add(facturationAugmentSalaries);
-				facturationAugmentSalaries.Action = ActionEnum.RegulationAugmentationEffectifs;
+				facturationAugmentSalaries.Action = ActionEnum.SalarieSup;
 				facturationAugmentSalaries.Quantite = nbElements[0] - produit.Quantite;
 				// The order is still created after the flag has been sent, but marked not to be
 				// invoiced.
@@ -700,13 +700,13 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 							{
 								premierJourMoisIncomplet = null;
 								dernierJourMoisIncomplet = new UbiDate(System.DateTime.Now);
-								facturationReinitialisee = ReinitialiseFacturation(produit, dernierJourMoisIncomplet.Year, dernierJourMoisIncomplet.Month, CasFacturationEnum.MensuelleAbonnement, ref noOrdre);
+								facturationReinitialisee = ReinitialiseFacturation(produit, dernierJourMoisIncomplet.Year, dernierJourMoisIncomplet.Month, CasFacturationEnum.AbonnementMensuel, ref noOrdre);
 							}
 							else
 							{
 								premierJourMoisIncomplet = produit.DateDebutContrat;
 								dernierJourMoisIncomplet = produit.DateFinContrat;
-								facturationReinitialisee = ReinitialiseFacturation(produit, dernierJourMoisIncomplet.Year, dernierJourMoisIncomplet.Month, CasFacturationEnum.PremierMoisIncomplet, ref noOrdre);
+								facturationReinitialisee = ReinitialiseFacturation(produit, dernierJourMoisIncomplet.Year, dernierJourMoisIncomplet.Month, CasFacturationEnum.MiseAJourAbonnementAnnuel, ref noOrdre);
 							}
 
 							int nbSocietes = 0;
@@ -736,7 +736,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 
 							facturationReinitialisee.Quantite = nbSocietes;
 							facturationReinitialisee.Commentaire = reAbonnement ? "Réabonnement" : "Facture liquidative";
-							facturationReinitialisee.Action = ActionEnum.NombreBulletinsFactures;
+							facturationReinitialisee.Action = ActionEnum.Facturation;
 							facturationsCalculees.Add(facturationReinitialisee);
 						}
 
@@ -767,7 +767,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 				UbiList<IBulletin> bulletins = CstBulletin.ScriptDansPeriodeTravail(poste.Bulletins, DateDebut, DateFin);
 				foreach (IBulletin bulletin in bulletins)
 				{
-					if (bulletin.EstBulletin() && bulletin.StatutInterne == StatutBulletinEnum.Validé)
+					if (bulletin.EstBulletin() && bulletin.StatutInterne == StatutBulletinEnum.Valide)
 					{
 						// Payslips ending before the first real payroll date are not counted; with
 						// no such date all validated payslips count.
@@ -836,7 +836,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 					}
 					else
 					{
-						bool isClientEbat = produit.TypeClient == TypeClientEnum.eBTP;
+						bool isClientEbat = produit.TypeClient == TypeClientEnum.ClientEbat;
 						if (isClientEbat)
 						{
 							// eBTP clients are only processed on a daily call made on the
@@ -876,28 +876,28 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 							CasFacturationEnum? casFacturation = null;
 							if (isClientEbat)
 							{
-								casFacturation = CasFacturationEnum.MensuelleAbonnement;
+								casFacturation = CasFacturationEnum.AbonnementMensuel;
 							}
 							else
 							{
 								switch (produit.TypeAbonnement)
 								{
-									case TypeAbonnementEnum.BoiteParBulletins:
+									case TypeAbonnementEnum.Boite:
 										// Cas boîte via bulletins ouverte
 										if (boiteAbonnementBulletins)
-											casFacturation = CasFacturationEnum.OptionnelleBulletinsBoite;
+											casFacturation = CasFacturationEnum.DepassementBoite;
 										// cas premier mois incomplet boîte via bulletins
 										if (boiteAbonnementAnnuel)
-											casFacturation = CasFacturationEnum.PremierMoisIncomplet;
+											casFacturation = CasFacturationEnum.MiseAJourAbonnementAnnuel;
 										break;
 									case TypeAbonnementEnum.Mensuel:
-										casFacturation = CasFacturationEnum.MensuelleAbonnement;
+										casFacturation = CasFacturationEnum.AbonnementMensuel;
 										break;
 									case TypeAbonnementEnum.Annuel:
 										if (boiteAbonnementAnnuel)
-											casFacturation = CasFacturationEnum.PremierMoisIncomplet;
+											casFacturation = CasFacturationEnum.MiseAJourAbonnementAnnuel;
 										else
-											casFacturation = CasFacturationEnum.MiseAJourNbSalariesDebPeriode;
+											casFacturation = CasFacturationEnum.AugmentationSalaries;
 										break;
 								}
 							}
@@ -916,7 +916,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 									int[] nbElements = null;
 									// The payslip-bundle case asks for counts with -1, -1 instead
 									// of the requested period.
-									if ((CasFacturationEnum)casFacturation != CasFacturationEnum.OptionnelleBulletinsBoite)
+									if ((CasFacturationEnum)casFacturation != CasFacturationEnum.DepassementBoite)
 									{
 										nbElements = academieSociete.GetInfosFacturationForIsis(annee, mois, ref referencePremierJourMoisIncomplet);
 									}
@@ -933,18 +933,18 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 									{
 										switch ((CasFacturationEnum)casFacturation)
 										{
-											case CasFacturationEnum.OptionnelleBulletinsBoite:
+											case CasFacturationEnum.DepassementBoite:
 												int nbBulletinsValides = academieSociete.Helper.GetNombreBulletinsValidesDepuisPremierePaie();
 												facturationsCalculees.AddIfNewFromCollection(FacturationDepassementBoite(nbElements, produit, annee, mois, (CasFacturationEnum)casFacturation, nbBulletinsValides, referencePremierJourMoisIncomplet));
 												break;
-											case CasFacturationEnum.MensuelleAbonnement:
+											case CasFacturationEnum.AbonnementMensuel:
 												facturationsCalculees.AddIfNewFromCollection(FacturationAbonnementMensuel(nbElements, produit, annee, mois, (CasFacturationEnum)casFacturation, isClientEbat));
 												break;
-											case CasFacturationEnum.PremierMoisIncomplet:
+											case CasFacturationEnum.MiseAJourAbonnementAnnuel:
 												// on ne facture pas les augmentations de salariés dans ce cas (mois de début de contrat non complet)
 												facturationsCalculees.AddIfNewFromCollection(FacturationMiseAJourAbonnementAnnuel(nbElements, produit, annee, mois, (CasFacturationEnum)casFacturation));
 												break;
-											case CasFacturationEnum.MiseAJourNbSalariesDebPeriode:
+											case CasFacturationEnum.AugmentationSalaries:
 												facturationsCalculees.AddIfNewFromCollection(FacturationAugmentationSalaries(nbElements, produit, annee, mois, (CasFacturationEnum)casFacturation));
 												break;
 										}

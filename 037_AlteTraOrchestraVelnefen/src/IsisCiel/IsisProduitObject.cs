@@ -660,7 +660,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
          // creation directly as Achat never moves the first payroll date.
          if (transactionState == StateEnum.Updated
              && ((IIsisProduit)VelnefenContext.BeforeUpdates).TypeAbonnement == TypeAbonnementEnum.Essai
-             && TypeAbonnement == TypeAbonnementEnum.Achat)
+             && TypeAbonnement != TypeAbonnementEnum.Essai)
          {
             IClientPaie vClientPaie = ClientPaie;
 

@@ -463,10 +463,10 @@ namespace AlteTra.Orchestra.Velnefen.Traitements
 				{
 				// All four sub-factories share WorldObject; the typed getters above cast back, so
 				// the types stored here must match them.
-				TraitementModel = new TraitementObject.Factory(WorldObject);
-				ActionModel = new ActionObject.Factory(WorldObject);
-				TravailModel = new TravailObject.Factory(WorldObject);
-				EtapeModel = new EtapeObject.Factory(WorldObject);
+				TraitementModel = new TraitementObject.Factory((PaieOrchestraModel)WorldObject);
+				ActionModel = new ActionObject.Factory((PaieOrchestraModel)WorldObject);
+				TravailModel = new TravailObject.Factory((PaieOrchestraModel)WorldObject);
+				EtapeModel = new EtapeObject.Factory((PaieOrchestraModel)WorldObject);
 				}
 
 			#endregion

@@ -472,7 +472,7 @@ sealed class TransfertAssociationProfilRubrique : TransfertObjet<IAssociationPro
         // file's common profile rather than at its own profile id, so links on that profile land
         // on the profile the target file already has. Every other profile keeps its source id as
         // the key.
-        if (source.Profil.TypeProfil == TypeProfilEnum.SocieteDefautAssociation)
+        if (source.Profil.TypeProfil == TypeProfilEnum.Commun)
             destination.IdProfil = Context.TargetMainManager.PlanPaieManager.ProfilCommun.InstanceId;
         else
             destination.IdProfil = source.IdProfil;

@@ -81,7 +81,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
         /// </summary>
         internal static void PlanPaie(TypeApplication typeApplication, Guid? idBaseSource, Guid idBaseDestination, TypeTransfert typeTransfert, IPaieOrchestraMainManager mainManager, UbiErrorContainer errorContainer, string origine, UbiDate dateDepart, Hashtable choixEntite)
         {
-            AuditTrailService.Instance.SetContext(AuditTrailContextType.PlanPaieTransfert);
+            AuditTrailService.Instance.SetContext(AuditTrailContextType.PayslipModelReplication);
             // With no source id there is no source manager, and only the destination is checked
             // here.
             if (idBaseSource.HasValue)

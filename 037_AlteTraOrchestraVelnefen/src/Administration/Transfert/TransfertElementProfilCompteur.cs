@@ -50,7 +50,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
         /// </summary>
         protected override void CopieSK(IElementProfilCompteur source, IElementProfilCompteur destination)
         {
-            if (source.Profil.TypeProfil == TypeProfilEnum.ProfilCommun)
+            if (source.Profil.TypeProfil == TypeProfilEnum.Commun)
             {
                 destination.IdProfil = Context.TargetMainManager.PlanPaieManager.ProfilCommun.InstanceId;
             }

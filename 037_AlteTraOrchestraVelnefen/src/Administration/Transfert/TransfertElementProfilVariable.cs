@@ -61,7 +61,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
         /// </summary>
         protected override void CopieSK(IElementProfilVariable source, IElementProfilVariable destination)
         {
-            if (source.Profil.TypeProfil == TypeProfilEnum.ProfilExceptionnel)
+            if (source.Profil.TypeProfil == TypeProfilEnum.Commun)
                 destination.IdProfil = Context.TargetMainManager.PlanPaieManager.ProfilCommun.InstanceId;
             else
                 destination.IdProfil = source.IdProfil;
