@@ -33,7 +33,8 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
             ImportDadsuVersion89, Liasse, Mensualisation, ObjetsReclamation, OptionsPourDSN, ParamImportPNM, PeriodesMensuelles,
             REVENUS_DIRIGEANTS, Rectification, Remuneration, RubriquesDadsu, RubriquesHistoriqueDadsu, SIRET, SIRETKO, Salarie,
             SalarieCustomizable, SalarieEntree, Salarie_General, Salarie_MvtsApprentis, Salarie_MvtsSalaries, Salaries,
-            SalariesActionsDSN, SalariesBonsSouscriptionDSN, SalariesOptionsDSN
+            SalariesActionsDSN, SalariesBonsSouscriptionDSN, SalariesOptionsDSN,
+            Associes, Gratification, Preparation, Referentiel
         }
 
         /// <summary>
