@@ -563,7 +563,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 						// DSNMensuelleObject; a quarterly object that is not one keeps the bare
 						// "<nature> de <month year>" form.
 						if (mensuelle.DateEcheance != null){
-							libelle.AppendFormat(" - échéance le {0}", mensuelle.DateEcheance.DateCourte());
+							libelle.AppendFormat(" - échéance le {0}", PaieOutils.DateCourte(mensuelle.DateEcheance));
 						}
 						// If the establishment is not found the NIC and company name are left out
 						// and no error is raised.
@@ -618,9 +618,9 @@ namespace AlteTra.Velnefen.DeclarationDSN
 					DSNMensuelleObject dsnMensuelle = this as DSNMensuelleObject;
 					if (dsnMensuelle != null) {
 						if(dsnMensuelle.EstPASRAU) {
-							sb.AppendFormat("PASRAU de {0}", this.Date.LibelleMoisAnnee());
+							sb.AppendFormat("PASRAU de {0}", PaieOutils.LibelleMoisAnnee(this.Date));
 						} else {
-							sb.Append(this.Date.LibelleMoisAnnee());
+							sb.Append(PaieOutils.LibelleMoisAnnee(this.Date));
 						}
 						IEtablissement etab = MainManager.DossierManager.GetEtablissementByPK(dsnMensuelle.IdEtablissement);
 						if (etab != null) {
@@ -643,7 +643,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 							sb.Append(string.Format(" - Fraction {0}/{1}", dsnMensuelle.NumeroFraction, dsnMensuelle.NombreFractions));
 						}
 					} else {
-						sb.Append(Date.LibelleMoisAnnee());
+						sb.Append(PaieOutils.LibelleMoisAnnee(Date));
 					}
 					return sb.ToString();
 				} else {
@@ -665,7 +665,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 								// the end-of-contract record or the contract itself is missing the
 								// title stays empty.
 								if (contrat != null && contrat.DateRupture != null){
-									sb.AppendFormat("Fin du contrat de travail le {0}", contrat.DateRupture.DateCourte());
+									sb.AppendFormat("Fin du contrat de travail le {0}", PaieOutils.DateCourte(contrat.DateRupture));
 									if (!string.IsNullOrEmpty(identiteSalarie)){
 										sb.AppendFormat(" : {0}", identiteSalarie);
 									}
@@ -687,7 +687,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 								if (!string.IsNullOrEmpty(identiteSalarie)){
 									sb.AppendFormat("{0}", identiteSalarie);
 								}
-								sb.AppendFormat(" (dernier jour travaillé: {0}) ", arret.DernierJourTravaille.DateCourte());
+								sb.AppendFormat(" (dernier jour travaillé: {0}) ", PaieOutils.DateCourte(arret.DernierJourTravaille));
 								sb.AppendFormat("{0}", TypeDeclaration.GetLabelFromEnum());
 							}
 						} else if (Nature == AlteTra.Model.DeclarationDSN.NatureDSN.RepriseTravail) {
@@ -714,7 +714,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 								// When MotifReprise is empty motifRepriseCache stays null and the
 								// title begins straight with " le <date>".
 								sb.AppendFormat("{0}", motifRepriseCache);
-								sb.AppendFormat(" le {0} : ", arret.DateReprise.DateCourte());
+								sb.AppendFormat(" le {0} : ", PaieOutils.DateCourte(arret.DateReprise));
 								if (!string.IsNullOrEmpty(identiteSalarie)){
 									sb.AppendFormat("{0}", identiteSalarie);
 								}

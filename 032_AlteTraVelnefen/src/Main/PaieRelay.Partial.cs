@@ -776,6 +776,23 @@ namespace AlteTra.Velnefen.Main
 
         #region - Génération -
         /// <summary>
+        /// The duplicate's id comes back through the ref argument.
+        /// </summary>
+        public UbiErrorContainer DeclarationMSAManagerDupliquerDTSMSA(Guid idMSA, ref Guid idMsaDupliquee)
+        {
+            UbiRemotingContext ctx = GetContext();
+            IPaieRemoteService proxy = AllocService();
+            try
+            {
+                return proxy.DeclarationMSAManagerDupliquerDTSMSA(ctx, idMSA, ref idMsaDupliquee);
+            }
+            finally
+            {
+                FreeService((UbiRemoteService)proxy);
+            }
+        }
+
+        /// <summary>
         /// This is distinct from DeclarationMSAManagerGenererFluxDTSMSA. It returns an error
         /// container and no flow string.
         /// </summary>

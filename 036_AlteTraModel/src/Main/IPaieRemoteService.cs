@@ -1144,6 +1144,21 @@ namespace AlteTra.Model.Main
         UbiErrorContainer DeclarationMSAManagerDupliquerDTSMSA(UbiRemotingContext context, Guid idMSA, ref Guid idMsaDupliquee);
         #endregion
 
+        #region DeclarationDSIJManager
+        UbiRemoteKey DeclarationDSIJManagerNouvelleDSIJ(UbiRemotingContext context, UbiRemoteKey salarieKey, UbiDate dateDebut, UbiDate dateFin);
+        AlteTra.Model.DeclarationDSIJ.Calculs.DSIJPaieManager DeclarationDSIJManagerChargerDSIJ(UbiRemotingContext context, Guid idDSIJ, ref UbiErrorContainer errorContainer);
+        void DeclarationDSIJManagerSauverDSIJ(UbiRemotingContext context, ref AlteTra.Model.DeclarationDSIJ.Calculs.DSIJPaieManager dsijPaieManager, ref UbiErrorContainer errorContainer);
+        UbiRemoteKey DeclarationDSIJManagerDupliquerDSIJ(UbiRemotingContext context, Guid idDSIJ, AlteTra.Model.DeclarationDSIJ.TypeActionDSIJ action);
+        string DeclarationDSIJManagerEnvoyerDSIJ(UbiRemotingContext context, ref AlteTra.Model.DeclarationDSIJ.Calculs.DSIJPaieManager dsijPaieManager, bool definitif, ref UbiErrorContainer errorContainer);
+        string DeclarationDSIJManagerEnvoyerDSIJ(UbiRemotingContext context, Guid idDsij, bool definitif, ref UbiErrorContainer errorContainer);
+        UbiRemoteKey DeclarationDSIJManagerGetEmetteurPourEtablissementDSIJ(UbiRemotingContext context, UbiRemoteKey etablissementKey);
+        UbiRemoteKey DeclarationDSIJManagerGetEmetteurPourSalarieDSIJ(UbiRemotingContext context, UbiRemoteKey salarieKey);
+        UbiRemoteKey DeclarationDSIJManagerGetEmployeurPourEtablissementDSIJ(UbiRemotingContext context, UbiRemoteKey etablissementKey);
+        UbiRemoteKey DeclarationDSIJManagerGetEmployeurPourSalarieDSIJ(UbiRemotingContext context, UbiRemoteKey salarieKey);
+        UbiRemoteKey DeclarationDSIJManagerGetSubrogePourEtablissementDSIJ(UbiRemotingContext context, UbiRemoteKey etablissementKey);
+        UbiRemoteKey DeclarationDSIJManagerGetSubrogePourSalarieDSIJ(UbiRemotingContext context, UbiRemoteKey salarieKey);
+        #endregion
+
         #region ImportPaieManager
         bool ImportPaieManagerRemplitDonneesImport(UbiRemotingContext context, UbiRemoteKey importKey, ref UbiErrorContainer errorContainer, PaieOutils.AffichageAvancement affichage);
         bool ImportPaieManagerImporte(UbiRemotingContext context, ref UbiErrorContainer errorContainer, PaieOutils.AffichageAvancement affichage);
