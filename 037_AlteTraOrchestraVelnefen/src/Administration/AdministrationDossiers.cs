@@ -438,7 +438,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 					}
 					catch (Exception exception)
 					{
-						UbiLog.Log(UbiLog.SeverityEnum.Debug, "ExecuteDirectQuery " + sqlStr, exception.Message);
+						UbiLog.Log(UbiLog.SeverityEnum.Info, "ExecuteDirectQuery " + sqlStr, exception.Message);
 						// The exception is logged, then rethrown so the outer handlers can set the
 						// status. Exceptions other than SqlException and SqlCeException escape to
 						// the caller with statut unassigned from the caller's view.
@@ -748,7 +748,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 						clientSage.Delete();
 					}
 				}
-				scope.Commit(errorContainer, throwErrors: true);
+				if (!scope.Commit(errorContainer)) throw new UbiException(errorContainer);
 			}
 			// The physical database is deleted only after the orchestra commit succeeded.
 			// SqlServer bases are only de-referenced.
@@ -878,7 +878,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 					baseSociete.TypeSGBD = typeSGBD;
 				}
 				baseSociete.ClientPaie = clientPaie;
-				scope.Commit(errorContainer, throwErrors: true);
+				if (!scope.Commit(errorContainer)) throw new UbiException(errorContainer);
 			}
 			// The company name is filled in only after the reference has been committed. Its
 			// failure does not undo the reference.

@@ -24,7 +24,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
             // The specification is loaded before the transaction opens, so no transaction is held
             // while the XML files are read.
             DADSUCahierTechnique dadsuCahierTechnique = new DADSUCahierTechnique(DADSUVersion.CurrentCahierVersion);
-            dadsuCahierTechnique.LectureXMLs(null, MessageDADSU_Cahier.Default);
+            dadsuCahierTechnique.LectureXMLs(null, MessageDADSU_Cahier.Aucun);
 
             // Both creation steps share one transaction, so the change-of-situation codes and the
             // absence codes are committed together.

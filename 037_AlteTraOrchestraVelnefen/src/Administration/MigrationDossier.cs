@@ -180,7 +180,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                         // The payroll plan is copied from the reference base only for the
                         // TransfertPlanPaie migration type.
                         if (typeMigration == TypeMigrationCiel.TransfertPlanPaie)
-                            mainManager.AdministrationManager.TransfertPlanDePaie(TypeApplication.Paie, mainManager.AdministrationManager.ParametrageOrchestra.BaseSocieteReference.InstanceId, newBaseSociete.InstanceId, TypeTransfert.TransfertOrchestre, ref transfertErrors, TransfertPlanDePaie.reprise, new UbiDate(), null);
+                            mainManager.AdministrationManager.TransfertPlanDePaie(TypeApplication.Paie, mainManager.AdministrationManager.ParametrageOrchestra.BaseSocieteReference.InstanceId, newBaseSociete.InstanceId, TypeTransfert.TransfertOrchestre, ref transfertErrors, "reprise", new UbiDate(), null);
 
                     }
                     else
@@ -191,7 +191,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                         string idOrdusRessource = null;
                         // creation d'une base société vierge avec lien dossier ciel
                         // Le premier utilisateur est le premier créé.
-                        baseSocieteId = mainManager.AdministrationManager.Inscription(TypeApplication.Paie, IDProduit, item.ClientCiel.RaisonSociale, item.ClientCiel.Adresse1, item.ClientCiel.Adresse2, item.ClientCiel.CodePostal, item.ClientCiel.Ville, TypeCivilite.Monsieur, null, null, null, null, idOrdusRessource, typeMarque, TypeDistribution.None);
+                        baseSocieteId = mainManager.AdministrationManager.Inscription(TypeApplication.Paie, IDProduit, item.ClientCiel.RaisonSociale, item.ClientCiel.Adresse1, item.ClientCiel.Adresse2, item.ClientCiel.CodePostal, item.ClientCiel.Ville, TypeCivilite.Monsieur, null, null, null, null, idOrdusRessource, typeMarque);
                         // Recuperation de la base société que l'on vient de créer.
                         if (baseSocieteId != null)
                         {

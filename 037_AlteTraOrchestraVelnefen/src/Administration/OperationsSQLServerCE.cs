@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using AlteTra.Velnefen.Main;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Orchestra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.IO;
 using Valdera.Kernel.Sql;

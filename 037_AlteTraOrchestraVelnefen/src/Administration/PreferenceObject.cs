@@ -7,6 +7,7 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
+using static AlteTra.Velnefen.ImportPaie.FlatFileImport.MainImportHelper;
 
 namespace AlteTra.Orchestra.Velnefen.Administration
 {
