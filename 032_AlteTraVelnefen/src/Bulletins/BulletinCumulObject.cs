@@ -102,6 +102,16 @@ namespace AlteTra.Velnefen.Bulletins
 			set { this.SetGuidPropertyValue(this.Model.IdCumulProperty, value); }
 		}
 
+		internal static decimal ValeurBulletinCumulSelonSens(IBulletinCumul bulletinCumul)
+		{
+			return BulletinCumulHelperObject.ValeurBulletinCumul_SelonSens(bulletinCumul);
+		}
+
+		internal static decimal RecupereRubriquePourAjout(IBulletinRubrique bulletinRubrique, IAssociationCumulRub association)
+		{
+			return BulletinCumulHelperObject.RecupereRubriquePourAjout(bulletinRubrique, association);
+		}
+
 		public decimal Valeur_SelonSens
 		{
 			get { return this.DecimalPropertyValue(this.Model.Valeur_SelonSensProperty); }

@@ -316,7 +316,7 @@ namespace AlteTra.Velnefen.Bulletins
                     edition.RCReste = RCResteAnneeEnCours;
                 }
 
-                var compteurParametreCP = MainManager.PlanPaieManager.GetCompteurBySK(SystemeAcquisition.CodeSystemeAcquisitionCP);
+                var compteurParametreCP = MainManager.PlanPaieManager.GetCompteurBySK(CstDonnees.Instance.Compteur.CongesPayes);
                 var compteurCP = compteurParametreCP?.ChercheCompteursReelsLies(TypeProfilEnum.Aucun, TousProfilsEnum.Non)
                     .FirstOrDefault();
                 // The row for earlier-period leave is shown only when the first linked CP counter

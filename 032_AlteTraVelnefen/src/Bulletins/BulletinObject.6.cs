@@ -142,6 +142,83 @@ namespace AlteTra.Velnefen.Bulletins
         {
         }
 
+        public byte[] EditionPdf
+        {
+            get { return this.BytesPropertyValue(this.Model.EditionPdfProperty); }
+            set { this.SetBytesPropertyValue(this.Model.EditionPdfProperty, value); }
+        }
+
+        public IBulletinRegularisation GetFromBulletinEnErreurRegularisations(Guid idBulletinEnErreur)
+        {
+            return BulletinEnErreurRegularisations.FirstOrDefault(r => r.IdBulletinEnErreur == idBulletinEnErreur);
+        }
+
+        public IBulletinRegularisation GetFromBulletinCorrectifRegularisations(Guid idBulletinCorrectif)
+        {
+            return BulletinCorrectifRegularisations.FirstOrDefault(r => r.IdBulletinCorrectif == idBulletinCorrectif);
+        }
+
+        public UbiList<AlteTra.Model.Plannings.IEvenement> GetAllEvenements(string[] natures)
+        {
+            return Helper.GetAllEvenements(natures);
+        }
+
+        public UbiVariant EvalueGrille(string code)
+        {
+            return Helper.EvalueGrille(code);
+        }
+
+        /// <summary>
+        /// Le prélèvement à la source est actif à la date de paiement du bulletin (ou, si demandé, en préfiguration).
+        /// </summary>
+        public bool EstStatutPasActif(bool withPrefiguration = false)
+        {
+            AlteTra.Model.Dossier.StatutPAS statut = MainManager.DossierManager.Societe.GetStatutPASByDate(DatePaiement);
+            return statut == AlteTra.Model.Dossier.StatutPAS.Active || (withPrefiguration && statut == AlteTra.Model.Dossier.StatutPAS.PhasePrefiguration);
+        }
+
+        /// <summary>
+        /// Le prélèvement à la source est au moins en phase de test à la date de paiement du bulletin.
+        /// </summary>
+        public bool EstStatutPasPhaseDeTestOuActif()
+        {
+            return MainManager.DossierManager.Societe.GetStatutPASByDate(DatePaiement) >= AlteTra.Model.Dossier.StatutPAS.PhaseTest;
+        }
+
+        /// <summary>
+        /// Un bulletin de rappel de salaire est rattaché à une période antérieure.
+        /// </summary>
+        private bool EstRappelDeSalaire
+        {
+            get { return (UbiValue)DateDebutRattachement != null; }
+        }
+
+        private bool CalculeDatePaiement(UbiErrorContainer errorContainer)
+        {
+            DatePaiement = PaieOutils.CalculeDatePaiement(BulletinParametres, DateFin);
+            return true;
+        }
+
+        private bool DateDebutValide(UbiErrorContainer errorContainer)
+        {
+            if (DateDebut != null && DateFin != null && DateDebut > DateFin)
+            {
+                errorContainer.AddError(this, CstBulletin.DateDebut, MsgErreursVelnefen.DatesBulletinInvalides);
+                return false;
+            }
+            return true;
+        }
+
+        private bool DateDeclarationValide(UbiErrorContainer errorContainer)
+        {
+            if (DateDeclaration != null && DateDebut != null && DateDeclaration < DateDebut)
+            {
+                errorContainer.AddError(this, CstBulletin.DateDeclaration, MsgErreursVelnefen.DatesBulletinInvalides);
+                return false;
+            }
+            return true;
+        }
+
         #region Internal members
 
         /// <summary>

@@ -23,6 +23,16 @@ namespace AlteTra.Velnefen.Bulletins
 			get { return _helper ?? (_helper = new AlteTra.Model.Bulletins.BulletinRubriqueHelperObject(this)); }
 		}
 
+		public void Calcule(IBulletin bulletin, IRubriqueReelleDto rubriqueReelle, ref bool modeSubrogation, bool subrogationActive)
+		{
+			this.Helper.Calcule(bulletin, rubriqueReelle, ref modeSubrogation, subrogationActive);
+		}
+
+		public void MiseAJourCumuls(IBulletin bulletin, IRubrique rubrique)
+		{
+			this.Helper.MiseAJourCumuls(bulletin, rubrique);
+		}
+
 		[Serializable()]
 		public new sealed partial class Factory : BulletinRubriqueModel
 		{
@@ -269,6 +279,11 @@ namespace AlteTra.Velnefen.Bulletins
 		public UbiList<IBulletinRegularisation> BulletinRegularisations
 		{
 			get { return (UbiList<IBulletinRegularisation>) this.CollectionPropertyValue(this.Model.BulletinRegularisationsProperty); }
+		}
+
+		public IBulletinRegularisation GetFromBulletinRegularisations(Guid? idBulletinRubriqueEnErreur)
+		{
+			return System.Linq.Enumerable.FirstOrDefault(BulletinRegularisations, r => r.IdBulletinRubriqueEnErreur == idBulletinRubriqueEnErreur);
 		}
 
 		private new BulletinRubriqueModel Model

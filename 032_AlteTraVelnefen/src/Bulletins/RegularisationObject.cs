@@ -87,6 +87,11 @@ namespace AlteTra.Velnefen.Bulletins
 			get { return (UbiList<IBulletinRegularisation>) this.CollectionPropertyValue(this.Model.BulletinRegularisationsProperty); }
 		}
 
+		public IBulletinRegularisation GetFromBulletinRegularisations(System.Guid idRegularisation)
+		{
+			return System.Linq.Enumerable.FirstOrDefault(BulletinRegularisations, r => r.IdRegularisation == idRegularisation);
+		}
+
 		private new RegularisationModel Model
 		{
 			get { return (RegularisationModel) this.GetFactory(); }

@@ -91,6 +91,58 @@ namespace AlteTra.Velnefen.Salaries
 			get { return (UbiList<IFiltreSalariesSelection>) this.CollectionPropertyValue(this.Model.FiltreSalariesSelectionsProperty); }
 		}
 
+		/// <summary>
+		/// Salariés retenus par le filtre : pour chaque critère qui n'est pas « tous », le salarié (ou son poste)
+		/// doit figurer dans les sélections de ce critère.
+		/// </summary>
+		public UbiList<ISalarie> GetSalaries()
+		{
+			UbiList<ISalarie> salaries = new UbiList<ISalarie>();
+			foreach (ISalarie salarie in MainManager.SalariesManager.GetAllSalaries())
+			{
+				ISalariePoste poste = salarie.SalariePoste;
+				if ((TousSalaries || EstSelectionne(FiltreSalariesSelectionEnum.Salarie, salarie.InstanceId))
+					&& (TousEtablissements || (poste != null && EstSelectionne(FiltreSalariesSelectionEnum.Etablissement, poste.IdEtablissement)))
+					&& (TousDepartements || (poste != null && EstSelectionne(FiltreSalariesSelectionEnum.Departement, poste.IdDepartement)))
+					&& (TousServices || (poste != null && EstSelectionne(FiltreSalariesSelectionEnum.Service, poste.IdService)))
+					&& (TousStatuts || (poste != null && EstSelectionne(FiltreSalariesSelectionEnum.StatutConventionnel, poste.IdStatutConventionnel))))
+					salaries.Add(salarie);
+			}
+			return salaries;
+		}
+
+		private bool EstSelectionne(FiltreSalariesSelectionEnum typeCritere, Guid? idCritere)
+		{
+			return idCritere.HasValue && GetFromFiltreSalariesSelections(typeCritere, idCritere.Value) != null;
+		}
+
+		/// <summary>
+		/// Descriptif du filtre : « Tous les salariés », ou le nombre d'éléments sélectionnés par critère restreint.
+		/// </summary>
+		public string GetDescriptif()
+		{
+			System.Collections.Generic.List<string> criteres = new System.Collections.Generic.List<string>();
+			AjouteCritere(criteres, TousSalaries, FiltreSalariesSelectionEnum.Salarie);
+			AjouteCritere(criteres, TousEtablissements, FiltreSalariesSelectionEnum.Etablissement);
+			AjouteCritere(criteres, TousDepartements, FiltreSalariesSelectionEnum.Departement);
+			AjouteCritere(criteres, TousServices, FiltreSalariesSelectionEnum.Service);
+			AjouteCritere(criteres, TousStatuts, FiltreSalariesSelectionEnum.StatutConventionnel);
+			return criteres.Count == 0 ? "Tous les salariés" : string.Join("; ", criteres);
+		}
+
+		private void AjouteCritere(System.Collections.Generic.List<string> criteres, bool tous, FiltreSalariesSelectionEnum typeCritere)
+		{
+			if (tous)
+				return;
+			int nombre = 0;
+			foreach (IFiltreSalariesSelection selection in FiltreSalariesSelections)
+			{
+				if (selection.TypeCritere == typeCritere)
+					nombre++;
+			}
+			criteres.Add(typeCritere + " : " + nombre);
+		}
+
 		private new FiltreSalariesModel Model
 		{
 			get { return (FiltreSalariesModel) this.GetFactory(); }

@@ -1591,7 +1591,7 @@ namespace AlteTra.Velnefen.Salaries
                 {
                     // The 13-character number part is checked first. During import every failure
                     // below is accepted, so imported data is never rejected by this rule.
-                    if (!UbiString.VerifyFrenchNIR(NoSSNumero))
+                    if (!Valdera.Kernel.Core.Helper.UbiString.VerifyFrenchNIR(NoSSNumero))
                     {
                         if (PaieVariablesThread.TypeTraitement == TypeTraitementEnum.Import) return true;
 
@@ -1601,7 +1601,7 @@ namespace AlteTra.Velnefen.Salaries
 
                     // The expected key is derived from the number part, then compared with the
                     // stored key.
-                    string noSSCleCalcule = UbiString.GetKeyForFrenchNIR(NoSSNumero);
+                    string noSSCleCalcule = Valdera.Kernel.Core.Helper.UbiString.GetKeyForFrenchNIR(NoSSNumero);
 
                     // Le NoSS est bon mais pas de clé rentrée (même en numérique tous les nos SS sont au format string)
                     if (string.IsNullOrEmpty(NoSSCle) && !string.IsNullOrEmpty(noSSCleCalcule))
@@ -1816,7 +1816,7 @@ namespace AlteTra.Velnefen.Salaries
         {
             // The script is evaluated as a variable expression by prefixing "="; for example "A+B"
             // is run as "=A+B". The result is read as a decimal.
-            return ScriptEngineHelper.EvalueScriptAsDecimal("=" + script, ScriptEngineHelper.TypeScriptEnum.TypeVariable, evaluationContext: evaluationContext);
+            return ScriptEngineHelper.EvalueScriptAsDecimal("=" + script, ScriptEngineHelper.TypeScriptEnum.TypeVariable, Code, evaluationContext);
         }
         #endregion
         #region InitialiseEditionRemunerationImplementation
@@ -2502,7 +2502,7 @@ namespace AlteTra.Velnefen.Salaries
         private bool IsValidNia(ref string message)
         {
             // A NIA is checked with the same number check as a NIR. There is no key check.
-            if (!UbiString.VerifyFrenchNIR(NoSSNumero))
+            if (!Valdera.Kernel.Core.Helper.UbiString.VerifyFrenchNIR(NoSSNumero))
             {
                 message = MsgErreursVelnefen.NiaProvisoireInvalide;
                 return false;

@@ -86,6 +86,12 @@ namespace AlteTra.Velnefen.Salaries
 			get { return (UbiList<ISalariePosteContratSocialHistorique>) this.CollectionPropertyValue(this.Model.SalariePosteContratSocialHistoriquesProperty); }
 		}
 
+		public ISalariePosteContratSocialHistorique GetFromSalariePosteContratSocialHistoriques(String nomPropriete, UbiDate dateFinValidite)
+		{
+			UbiIndex index = World.SalariesModel.SalariePosteContratSocialHistoriqueModel.SecondaryKey;
+			return (ISalariePosteContratSocialHistorique) index.GetFirstThat(MainManagerObject, new object[] { InstanceId, nomPropriete, dateFinValidite });
+		}
+
 		public ISalariePoste SalariePoste
 		{
 			get { return (ISalariePoste) this.GetPropertyValue(this.Model.SalariePosteProperty); }

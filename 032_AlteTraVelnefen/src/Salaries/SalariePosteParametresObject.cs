@@ -57,6 +57,12 @@ namespace AlteTra.Velnefen.Salaries
 			get { return (UbiList<ISalariePosteParametresHistorique>) this.CollectionPropertyValue(this.Model.SalariePosteParametresHistoriquesProperty); }
 		}
 
+		public ISalariePosteParametresHistorique GetFromSalariePosteParametresHistoriques(string nomPropriete, UbiDate dateFinValidite)
+		{
+			UbiIndex index = World.SalariesModel.SalariePosteParametresHistoriqueModel.SecondaryKey;
+			return (ISalariePosteParametresHistorique) index.GetFirstThat(MainManagerObject, new object[] { InstanceId, nomPropriete, dateFinValidite });
+		}
+
 		public ISalariePoste SalariePoste
 		{
 			get { return (ISalariePoste) this.GetPropertyValue(this.Model.SalariePosteProperty); }

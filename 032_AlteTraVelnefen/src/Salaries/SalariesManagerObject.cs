@@ -93,6 +93,20 @@ namespace AlteTra.Velnefen.Salaries
 			return (ISalarie)GetInstanceFromIndex(Model.SalarieModel.SecondaryKey, code);
 		}
 
+		/// <summary>
+		/// Le dernier salarié dans l'ordre des codes (null s'il n'y en a aucun).
+		/// </summary>
+		public ISalarie GetLastSalarie()
+		{
+			ISalarie dernier = null;
+			foreach (ISalarie salarie in GetAllSalaries())
+			{
+				if (dernier == null || string.CompareOrdinal(salarie.Code, dernier.Code) > 0)
+					dernier = salarie;
+			}
+			return dernier;
+		}
+
 		public UbiList<ISalarie> GetAllSalaries()
 		{
 			return (UbiList<ISalarie>)GetAllInstances(Model.ColSalarieProperty);
@@ -579,6 +593,198 @@ namespace AlteTra.Velnefen.Salaries
 
 			return Delete((UbiBaseObject)salariePosteContratSocialHistorique, errorContainer);
 		}
+
+		public UbiList<IAssociationSalariePosteOrganisme> GetAllAssociationSalariePosteOrganismes()
+		{
+			return (UbiList<IAssociationSalariePosteOrganisme>)GetAllInstancesSortedByIndex(Model.AssociationSalariePosteOrganismeModel.SecondaryKey);
+		}
+
+		public IAssociationSalariePosteOrganisme GetAssociationSalariePosteOrganisme(Guid idSalariePoste, Guid idOrganisme)
+		{
+			return (IAssociationSalariePosteOrganisme)GetInstanceFromIndex(Model.AssociationSalariePosteOrganismeModel.SecondaryKey, idSalariePoste, idOrganisme);
+		}
+
+		public ISalariePosteProfil GetBySalariePoste(Guid idSalariePoste)
+		{
+			return GetSalariePosteProfilBySK(idSalariePoste);
+		}
+
+		public ISalarieBanque GetBanqueBySalarie(Guid idSalarie, Guid instanceId)
+		{
+			return (ISalarieBanque)GetInstanceFromIndex(Model.SalarieBanqueModel.IdxSalarieIndex, idSalarie, instanceId);
+		}
+
+		public ISalariePosteParametres GetSalariePosteParametresBySalariePoste(Guid idSalariePoste)
+		{
+			return (ISalariePosteParametres)GetInstanceFromIndex(Model.SalariePosteParametresModel.IdxSalariePosteIndex, idSalariePoste);
+		}
+
+		public ISalariePosteContratSocial GetSalariePosteContratSocialByPk(Guid instanceId)
+		{
+			return (ISalariePosteContratSocial)GetInstanceFromPK(Model.SalariePosteContratSocialModel, instanceId);
+		}
+
+		/// <summary>
+		/// Le filtre des salariés en vigueur : le premier filtre actif.
+		/// </summary>
+		public IFiltreSalaries GetFiltreSalariesActif()
+		{
+			foreach (IFiltreSalaries filtre in GetAllFiltresSalaries())
+			{
+				if (filtre.Actif)
+					return filtre;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Editions des bulletins en cours des salariés dont le code est compris entre les deux codes donnés.
+		/// </summary>
+		public UbiList<IEditionBulletin> GetEditionBulletin(string premierSalarie, string dernierSalarie)
+		{
+			UbiList<IEditionBulletin> editions = new UbiList<IEditionBulletin>();
+			foreach (ISalarie salarie in GetAllSalaries())
+			{
+				if (string.CompareOrdinal(salarie.Code, premierSalarie) >= 0 && string.CompareOrdinal(salarie.Code, dernierSalarie) <= 0
+					&& salarie.SalariePoste != null && salarie.SalariePoste.BulletinEnCours != null)
+					editions.Add(salarie.SalariePoste.EditionBulletinEnCours);
+			}
+			return editions;
+		}
+
+		public UbiList<ISalarie> GetListeSalaries(TraitementsEnum traitement, UbiDate debutPeriode, UbiDate finPeriode)
+		{
+			return GetListeSalaries(traitement, debutPeriode, finPeriode, null);
+		}
+
+		/// <summary>
+		/// Salariés présents sur la période (entrés avant sa fin, non sortis avant son début) et, si un code
+		/// d'établissement est donné, passés par cet établissement pendant la période.
+		/// </summary>
+		public UbiList<ISalarie> GetListeSalaries(TraitementsEnum traitement, UbiDate debutPeriode, UbiDate finPeriode, string codeEtab)
+		{
+			UbiList<ISalarie> salaries = new UbiList<ISalarie>();
+			AlteTra.Model.Dossier.IEtablissement etablissement = string.IsNullOrEmpty(codeEtab) ? null : MainManager.DossierManager.GetEtablissementBySK(codeEtab);
+			foreach (ISalarie salarie in GetAllSalaries())
+			{
+				ISalariePoste poste = salarie.SalariePoste;
+				if (poste == null)
+					continue;
+				if (etablissement != null)
+				{
+					if (poste.ExisteAuMoinsUnePeriodeDansEtablissement(etablissement, debutPeriode, finPeriode))
+						salaries.Add(salarie);
+				}
+				else if (string.IsNullOrEmpty(codeEtab)
+					&& (poste.DateEntree == null || finPeriode == null || poste.DateEntree <= finPeriode)
+					&& (poste.DateSortie == null || debutPeriode == null || poste.DateSortie >= debutPeriode))
+					salaries.Add(salarie);
+			}
+			return salaries;
+		}
+
+		#region SupprimerSalaries
+		public UbiErrorContainer SupprimerSalaries(List<Guid> salaries, byte asyncProgress)
+		{
+			return SupprimerSalaries(salaries, asyncProgress, false);
+		}
+
+		public UbiErrorContainer SupprimerSalaries(List<Guid> salaries, byte asyncProgress, bool isAsyncCall)
+		{
+			if (Layer == UbiBaseObject.LayerEnum.Local)
+			{
+				return SupprimerSalariesImplementation(salaries, asyncProgress, isAsyncCall);
+			}
+			else
+			{
+				return ProxyContext.Relay.GetSubRelay<PaieRelay>().SalariesManagerSupprimerSalaries(salaries, asyncProgress);
+			}
+		}
+
+		public IAsyncResult BeginSupprimerSalaries(List<Guid> salaries, byte asyncProgress, AsyncCallback callback, Object asyncState)
+		{
+			if (callback == null)
+				callback = EndSupprimerSalaries;
+			if (Layer == UbiBaseObject.LayerEnum.Local)
+			{
+				if (asyncState == null || !(asyncState is long))
+					asyncState = UbiCurrentThread.AllocThreadId();
+
+				SupprimerSalariesDelegate del = SupprimerSalariesDlg;
+				return del.BeginInvoke(salaries, asyncProgress, (long)asyncState, callback, asyncState);
+			}
+			else
+			{
+				return ProxyContext.Relay.GetSubRelay<PaieRelay>().SalariesManagerSupprimerSalariesAsync(salaries, asyncProgress, callback, asyncState);
+			}
+		}
+
+		public delegate UbiErrorContainer SupprimerSalariesDelegate(List<Guid> salaries, byte asyncProgress, long tid);
+
+		public UbiErrorContainer SupprimerSalariesDlg(List<Guid> salaries, byte asyncProgress, long tid)
+		{
+			UbiCurrentThread.ThreadId = tid;
+			return SupprimerSalariesImplementation(salaries, asyncProgress, true);
+		}
+
+		public void EndSupprimerSalaries(IAsyncResult ar)
+		{
+			if (Layer == UbiBaseObject.LayerEnum.Local)
+			{
+				SupprimerSalariesDelegate del = (SupprimerSalariesDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)ar).AsyncDelegate;
+				del.EndInvoke(ar);
+			}
+			else if (Layer == UbiBaseObject.LayerEnum.Browser)
+			{
+				PaieRelay.SalariesManagerSupprimerSalariesDelegate del = (PaieRelay.SalariesManagerSupprimerSalariesDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)ar).AsyncDelegate;
+				del.EndInvoke(ar);
+			}
+		}
+
+		/// <summary>
+		/// Supprime les salariés dans une transaction, avec la progression ; un arrêt ou une exception ne valide rien.
+		/// </summary>
+		private UbiErrorContainer SupprimerSalariesImplementation(List<Guid> salaries, byte asyncProgress, bool isAsyncCall)
+		{
+			UbiErrorContainer ret = new UbiErrorContainer();
+			try
+			{
+				PaieOutils.AffichageProgression.Traitement_DemarreProgression(isAsyncCall);
+
+				using (UbiTransactionScope trans = new UbiTransactionScope(MainManager))
+				{
+					int count = 0;
+					foreach (Guid id in salaries)
+					{
+						if (asyncProgress == 1)
+						{
+							count = count + 1;
+							string t = string.Format("Salariés {0}/{1} ...", count, salaries.Count);
+							int pc = (int)Math.Truncate((decimal)((count * 100) / salaries.Count));
+							if (PaieOutils.AffichageProgression.Progression_SetInfosAvancementAndStop(asyncProgress, t, pc))
+								return null;
+						}
+
+						ISalarie salarie = GetSalarieByPK(id);
+						if (salarie != null)
+							salarie.Delete();
+					}
+					trans.Commit();
+				}
+			}
+			catch (Exception ex)
+			{
+				PaieOutils.AffichageProgression.Traitement_Exception(isAsyncCall, "Suppression des salariés", ex);
+				return null;
+			}
+			finally
+			{
+				PaieOutils.AffichageProgression.Traitement_Finalise(isAsyncCall, ret);
+			}
+
+			return ret;
+		}
+		#endregion
 
 		public ISalarie CreateSalarie()
 		{

@@ -628,7 +628,7 @@ namespace AlteTra.Model.Bulletins {
     /// default value is returned. An unknown grid code returns null. A dimension with no match
     /// passes a null row id.
     /// </summary>
-    internal UbiVariant EvalueGrille(string code) {
+    public UbiVariant EvalueGrille(string code) {
       IGrille grille = Bulletin.MainManager.PlanPaieManager.GetGrilleBySK(code);
       if (grille != null) {
         Guid? idGrilleTranche1 = null;

@@ -176,7 +176,7 @@ namespace AlteTra.Model.Bulletins
         /// <param name="rubriqueReelle">Objet helper contenant les formules de calcul</param>
         /// <param name="modeSubrogation">Permet de désactiver temporairement la subrogation en cours de calcul</param>
         /// <param name="subrogationActive">Indique si la subrogation est activée pour le bulletin en cours de calcul</param>
-        internal void Calcule(IBulletin bulletin, IRubriqueReelleDto rubriqueReelle,
+        public void Calcule(IBulletin bulletin, IRubriqueReelleDto rubriqueReelle,
                               ref bool modeSubrogation, bool subrogationActive)
         {
             var rubrique = rubriqueReelle.Rubrique;
@@ -242,7 +242,7 @@ namespace AlteTra.Model.Bulletins
             }
         }
 
-        internal void MiseAJourCumuls(IBulletin bulletin, IRubrique rubrique)
+        public void MiseAJourCumuls(IBulletin bulletin, IRubrique rubrique)
         {
             // Rubrics linked to a cumul that has no line on this slip are skipped without an
             // error.

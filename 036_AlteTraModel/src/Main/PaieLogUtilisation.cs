@@ -32,9 +32,19 @@ namespace AlteTra.Model.Main
 		{
 		}
 
+		private string _donneesAction;
+
+		/// <summary>
+		/// Données complémentaires de l'action (par exemple le nombre de bulletins), écrites avec la ligne de fin.
+		/// </summary>
+		public void SetAdditionnalDataAction(string donnees)
+		{
+			_donneesAction = donnees;
+		}
+
 		public void Dispose()
 		{
-			UbiLog.DataLog(nameof(PaieLogUtilisation), _fonction + Tabulation + _origine + Tabulation + _duree.ElapsedMilliseconds + " ms");
+			UbiLog.DataLog(nameof(PaieLogUtilisation), _fonction + Tabulation + _origine + Tabulation + _duree.ElapsedMilliseconds + " ms" + (_donneesAction == null ? "" : Tabulation + _donneesAction));
 		}
 	}
 }

@@ -378,7 +378,7 @@ namespace AlteTra.Model.Main
 		/// <summary>
 		/// Retourne la date du premier jour du mois de la période de paie.
 		/// </summary>
-		public static UbiDate DebutMoisPaie(IPaieMainManager mainManager)
+		public static UbiDate DebutMoisPaie(this IPaieMainManager mainManager)
 		{
 			int annee = _getAnneePaie(mainManager);
 			int mois = _getMoisPaie(mainManager);
@@ -388,7 +388,7 @@ namespace AlteTra.Model.Main
 		/// <summary>
 		/// Retourne la date du dernier jour du mois de la période de paie.
 		/// </summary>
-		public static UbiDate FinMoisPaie(IPaieMainManager mainManager)
+		public static UbiDate FinMoisPaie(this IPaieMainManager mainManager)
 		{
 			int annee = _getAnneePaie(mainManager);
 			int mois = _getMoisPaie(mainManager);

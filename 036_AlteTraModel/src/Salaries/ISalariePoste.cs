@@ -247,12 +247,12 @@ namespace AlteTra.Model.Salaries
         /// selonSens applies the cumulative's own sign direction, the counterpart of avecSigne for
         /// pay items.
         /// </summary>
-        decimal SommeAnnuelleCumul(RechercheDate typeDate, IBulletin bulletin, Boolean selonSens, String codeCumul, Boolean uniquementValide, Int32 numeroAnnee);
+        decimal SommeAnnuelleCumul(RechercheDate typeDate, IBulletin bulletin, Boolean selonSens, String codeCumul, Boolean uniquementValide = false, Int32 numeroAnnee = 0);
         decimal SommeMensuelleCumul(RechercheDate typeDate, IBulletin bulletin, Boolean selonSens, String codeCumul, Boolean uniquementValide, Int32 numeroMois, Int32 numeroAnnee);
         decimal SommeTrimestrielleCumul(RechercheDate typeDate, IBulletin bulletin, Boolean selonSens, String codeCumul, Boolean uniquementValide, Int32 numeroTrimestre, Int32 numeroAnnee);
         decimal SommePeriodeCumul(RechercheDate typeDate, Boolean selonSens, String codeCumul, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne);
 
-        decimal SommeAnnuelleVariable(RechercheDate typeDate, IBulletin bulletin, String aliasUnique, Boolean uniquementValide, Int32 numeroAnnee);
+        decimal SommeAnnuelleVariable(RechercheDate typeDate, IBulletin bulletin, String aliasUnique, Boolean uniquementValide, Int32 numeroAnnee = 0);
         decimal SommeMensuelleVariable(RechercheDate typeDate, IBulletin bulletin, String aliasUnique, Boolean uniquementValide, Int32 numeroMois, Int32 numeroAnnee);
         decimal SommeTrimestrielleVariable(RechercheDate typeDate, IBulletin bulletin, String aliasUnique, Boolean uniquementValide, Int32 numeroTrimestre, Int32 numeroAnnee);
         decimal SommePeriodeVariable(RechercheDate typeDate, String aliasUnique, Boolean uniquementValide, UbiDate dateDebut, UbiDate dateFin, TypeMoyenneEnum moyenne);
