@@ -285,7 +285,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
         }
         // Real bodies configured at the end of the period; AjouteOrganisme suffixes their code
         // when it collides with a key already present.
-        foreach (IOrganisme orga in ((EtablissementObject)etab).GetOrganismesAtDate(FinPeriode).GetOrganismes(MainManager)) {
+        foreach (IOrganisme orga in ((EtablissementObject)etab).GetAssociationEtablissementOrganismeAtDate(FinPeriode).GetOrganismes(MainManager)) {
           string typeOrganisme = PaieModuleHelper.GetLabelFromEnum(orga.TypeOrganisme);
           if(hashInserted[typeOrganisme] != null) {
             // les organismes qui sont de type Assedic ou Urssaf sont rajoutés dans la boucle précedente
@@ -347,7 +347,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
                     //la rubrique n'est pas en lien avec un organisme (Base, Taux ou Montant)
                     //dans ce cas on cherche si on a pas un Orga qui porte le même type dans la société
                     //parfois lien avec des organismes qui ont été supprimés... on mappe dans un autre organisme existant
-                    var listeOrganismes = ((EtablissementObject)objEtab).GetOrganismesAtDate(FinPeriode).GetOrganismes(MainManager);
+                    var listeOrganismes = ((EtablissementObject)objEtab).GetAssociationEtablissementOrganismeAtDate(FinPeriode).GetOrganismes(MainManager);
             	      var organisme =  rubrique.TypeOrganisme!= null ? listeOrganismes.ScriptEgalTypeOrganisme(rubrique.TypeOrganisme.Value): null;
             	      if (organisme != null && (organisme.Count == 1)) {
           	          typeOrga = organisme[0].Code;

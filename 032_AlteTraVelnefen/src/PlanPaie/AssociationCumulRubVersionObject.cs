@@ -86,6 +86,19 @@ namespace AlteTra.Velnefen.PlanPaie
 			set { this.SetPropertyValue(this.Model.MiseAJourPlanPaieFinProperty, value); }
 		}
 
+		// These versions are keyed by plan update only: their dates are those of their start and end updates.
+		public UbiDate DateDebut
+		{
+			get { return this.MiseAJourPlanPaieDebut?.Date; }
+			set { this.MiseAJourPlanPaieDebut = this.MainManager.PlanPaieManager.GetMiseAJourPlanPaieByDate(value); }
+		}
+
+		public UbiDate DateFin
+		{
+			get { return this.MiseAJourPlanPaieFin?.Date; }
+			set { this.MiseAJourPlanPaieFin = value == null ? null : this.MainManager.PlanPaieManager.GetMiseAJourPlanPaieByDate(value); }
+		}
+
 		private new AssociationCumulRubVersionModel Model
 		{
 			get { return (AssociationCumulRubVersionModel) this.GetFactory(); }

@@ -30,6 +30,13 @@ namespace AlteTra.Velnefen.PlanPaie
 		{
 			get { return Valdera.Kernel.Collections.UbiList<AlteTra.Model.PlanPaie.IPeriodeVersion>.Convert(this.Versions); }
 		}
+		public AlteTra.Model.PlanPaie.IPeriodeVersion CreatePeriodeVersion()
+		{
+			// The new version is only linked to this association; its period and values are left to the caller.
+			IAssociationProfilRubVersion periodeVersion = MainManager.PlanPaieManager.CreateAssociationProfilRubVersion();
+			periodeVersion.IdAssociationProfilRub = InstanceId;
+			return periodeVersion;
+		}
 
 		[Serializable()]
 		public new sealed partial class Factory : AssociationProfilRubModel

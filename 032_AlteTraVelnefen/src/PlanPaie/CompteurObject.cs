@@ -51,7 +51,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public UbiList<ICompteurReelDto> ChercheCompteursReelsLies(TypeProfilEnum typeProfil, TousProfilsEnum typeListe)
 		{
-			return this.Helper.ChercheCompteursReelsLies(typeProfil, typeListe);
+			return this.Helper.ChercheCompteursReelsLies(typeProfil, (ProfilHelperObject.TousProfilsEnum)typeListe);
 		}
 
 		public UbiList<IElementProfilCompteur> GetElementsProfilCompteur(bool filtreVersion)
@@ -249,6 +249,49 @@ namespace AlteTra.Velnefen.PlanPaie
 		public IAssociationGroupeCompteur GetFromAssociationsGroupeCompteur(System.Guid idGroupeVariable)
 		{
 			return (IAssociationGroupeCompteur) ((AlteTra.Model.PlanPaie.AssociationGroupeCompteurModel)World.PlanPaieModel.AssociationGroupeCompteurModel).ByCompteurIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupeVariable);
+		}
+
+		public ICompteurReelDto CreeCompteurReel(IProfil profil, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeCompteur associationGroupeCompteur)
+		{
+			return this.Helper.CreeCompteurReel(profil, associationThemeGroupe, associationGroupeCompteur);
+		}
+
+		public ICompteurReelDto GetCompteurReel(IProfil profil, ref UbiList<IProfil> listeProfilsLies, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeCompteur associationGroupeCompteur)
+		{
+			return this.Helper.GetCompteurReel(profil, ref listeProfilsLies, associationThemeGroupe, associationGroupeCompteur);
+		}
+
+		internal static void RemplitCompteurReelAvecElement(ICompteurReelDto compteurReel, IProfil profil, IElementProfilCompteur element)
+		{
+			CompteurHelperObject.RemplitCompteurReelAvecElement(compteurReel, profil, element);
+		}
+
+		/// <summary>
+		/// The periods are built by the counter's helper from the counter's own take-up delay and
+		/// initialisation month.
+		/// </summary>
+		public UbiList<ISalarieCompteurPeriodeDto> InitialisePeriodes(IBulletin bulletin, int nbPeriodesDemandees, UbiDate dateRegularisation, int? dureeDePriseReelle, int? delaiDePriseReel, MoisEnum? moisInitialisationReel)
+		{
+			return this.Helper.InitialisePeriodes(bulletin, nbPeriodesDemandees, dateRegularisation, dureeDePriseReelle);
+		}
+
+		public void ValidateCompleteExpressions(UbiErrorContainer errors)
+		{
+			ValidateExpression(Model.ValeurAcquiseProperty, errors);
+			ValidateExpression(Model.ValeurAcquiseSupplementaireProperty, errors);
+			ValidateExpression(Model.ValeurPriseProperty, errors);
+			ValidateExpression(Model.ValeurPriseSupplementaireProperty, errors);
+			ValidateExpression(Model.ConditionAffectationProperty, errors);
+		}
+
+		/// <summary>
+		/// The new version is only linked to this counter; its plan update and values are left to the caller.
+		/// </summary>
+		public IVersion CreateVersion(IVersion versionPrecedente)
+		{
+			ICompteurVersion compteurVersion = MainManager.PlanPaieManager.CreateCompteurVersion();
+			compteurVersion.IdCompteur = InstanceId;
+			return compteurVersion;
 		}
 
 		private new CompteurModel Model

@@ -136,6 +136,19 @@ namespace AlteTra.Velnefen.PlanPaie
 			set { this.SetDatePropertyValue(this.Model.DateFinProperty, value); }
 		}
 
+		/// <summary>
+		/// Checks the base, rate, amount and label expressions; errors go into the container.
+		/// </summary>
+		public void ValidateCompleteExpressions(UbiErrorContainer errors)
+		{
+			ValidateExpression(Model.BaseProperty, errors);
+			ValidateExpression(Model.TauxSalarialProperty, errors);
+			ValidateExpression(Model.TauxPatronalProperty, errors);
+			ValidateExpression(Model.MontantPatronalProperty, errors);
+			ValidateExpression(Model.MontantSalarialProperty, errors);
+			ValidateExpression(Model.LibelleProperty, errors);
+		}
+
 		private new ElementProfilRubVersionModel Model
 		{
 			get { return (ElementProfilRubVersionModel) this.GetFactory(); }

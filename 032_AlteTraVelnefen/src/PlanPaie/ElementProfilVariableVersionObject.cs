@@ -105,6 +105,14 @@ namespace AlteTra.Velnefen.PlanPaie
 			set { this.SetDatePropertyValue(this.Model.DateFinProperty, value); }
 		}
 
+		/// <summary>
+		/// Checks the stored value expression; errors go into the container.
+		/// </summary>
+		public void ValidateCompleteExpressions(UbiErrorContainer errors)
+		{
+			ValidateExpression(Model.ValeurStockeeProperty, errors);
+		}
+
 		private new ElementProfilVariableVersionModel Model
 		{
 			get { return (ElementProfilVariableVersionModel) this.GetFactory(); }

@@ -95,6 +95,14 @@ namespace AlteTra.Velnefen.PlanPaie
 		}
 
 
+		/// <summary>
+		/// Checks the tested value expression; errors go into the container.
+		/// </summary>
+		public void ValidateCompleteExpressions(UbiErrorContainer errors)
+		{
+			ValidateExpression(Model.ValeurTesteeStockeeProperty, errors);
+		}
+
 		private new GrilleTrancheModel Model
 		{
 			get { return (GrilleTrancheModel) this.GetFactory(); }

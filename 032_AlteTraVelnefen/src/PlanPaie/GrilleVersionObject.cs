@@ -104,6 +104,14 @@ namespace AlteTra.Velnefen.PlanPaie
 			set { this.SetPropertyValue(this.Model.MiseAJourPlanPaieProperty, value); }
 		}
 
+		/// <summary>
+		/// Checks the stored value expression; errors go into the container.
+		/// </summary>
+		public void ValidateCompleteExpressions(UbiErrorContainer errors)
+		{
+			ValidateExpression(Model.ValeurStockeeProperty, errors);
+		}
+
 		private new GrilleVersionModel Model
 		{
 			get { return (GrilleVersionModel) this.GetFactory(); }

@@ -33,6 +33,8 @@ namespace AlteTra.Velnefen.PlanPaie
                 ConstructorUserCode();
             }
 
+            private new PaieModel WorldObject => (PaieModel)base.WorldObject;
+
             public new RubriqueObject.Factory RubriqueModel
             {
                 get { return (RubriqueObject.Factory)base.RubriqueModel; }
@@ -2274,12 +2276,12 @@ namespace AlteTra.Velnefen.PlanPaie
 
         public IParametrageProfilRubrique CreateParametrageProfilRubrique()
         {
-            return (IParametrageProfilRubrique)base.CreateInstance(Model.ParametrageProfilRubriqueModel);
+            return (IParametrageProfilRubrique)base.CreateInstance(((Factory)Model).ParametrageProfilRubriqueModel);
         }
 
         public IParametrageProfilVariable CreateParametrageProfilVariable()
         {
-            return (IParametrageProfilVariable)base.CreateInstance(Model.ParametrageProfilVariableModel);
+            return (IParametrageProfilVariable)base.CreateInstance(((Factory)Model).ParametrageProfilVariableModel);
         }
 
         public IAssociationProfilVariable CreateAssociationProfilVariable()

@@ -111,7 +111,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public UbiList<IRubriqueReelleDto> ChercheRubriquesReellesLiees(TypeProfilEnum typeProfil, TousProfilsEnum typeListe)
 		{
-			return this.Helper.ChercheRubriquesReellesLiees(typeProfil, typeListe);
+			return this.Helper.ChercheRubriquesReellesLiees(typeProfil, (ProfilHelperObject.TousProfilsEnum)typeListe);
 		}
 
 		public IAssociationGroupeRubrique GetAssociationGroupeRubriqueByGroupe(Guid idGroupe)
@@ -720,9 +720,151 @@ namespace AlteTra.Velnefen.PlanPaie
 			get { return (UbiList<IAssociationCalculDonneeRubriqueRegularisation>) this.CollectionPropertyValue(this.Model.LinksProperty); }
 		}
 
+		public IRubriqueReelleDto CreeRubriqueReelle(IProfil profil, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeRubrique associationGroupeRubrique, bool avecParametrage)
+		{
+			return this.Helper.CreeRubriqueReelle(profil, associationThemeGroupe, associationGroupeRubrique, avecParametrage);
+		}
+
+		public IRubriqueReelleDto GetRubriqueReelle(IProfil profil, ref UbiList<IProfil> listeProfilsLies, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeRubrique associationGroupeRubrique, bool avecParametrage)
+		{
+			return this.Helper.GetRubriqueReelle(profil, ref listeProfilsLies, associationThemeGroupe, associationGroupeRubrique, avecParametrage);
+		}
+
+		public IRubriqueReelleDto GetRubriqueReelle(IProfil profil, ref UbiList<IProfil> listeProfilsLies, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeRubrique associationGroupeRubrique, bool avecParametrage, string param, string key)
+		{
+			return this.Helper.GetRubriqueReelle(profil, ref listeProfilsLies, associationThemeGroupe, associationGroupeRubrique, avecParametrage, param, key);
+		}
+
+		/// <summary>
+		/// Fills the effective pay item from the profile's element only, without the profile's settings.
+		/// </summary>
+		internal static void RemplitRubriqueReelleAvecElement(IRubriqueReelleDto rubriqueReelle, IProfil profil, IElementProfilRub element, string param, string key)
+		{
+			RubriqueHelperObject.RemplitRubriqueReelleAvecElement(rubriqueReelle, profil, element, null, param, key);
+		}
+
+		/// <summary>
+		/// The new version is only linked to this pay item; its plan update and values are left to the caller.
+		/// </summary>
+		public IVersion CreateVersion(IVersion versionPrecedente)
+		{
+			IRubriqueVersion rubriqueVersion = MainManager.PlanPaieManager.CreateRubriqueVersion();
+			rubriqueVersion.IdRubrique = InstanceId;
+			return rubriqueVersion;
+		}
+
+		public IAssociationCalculDonneeRubriqueRegularisation GetFromLinks(Guid idCalculDonneeRegularisation, Guid instanceId)
+		{
+			UbiIndex index = World.DeclarationsModel.AssociationCalculDonneeRubriqueRegularisationModel.ByRubriqueIndex;
+			return (IAssociationCalculDonneeRubriqueRegularisation)index.GetFirstThat(MainManagerObject, InstanceId, idCalculDonneeRegularisation, instanceId);
+		}
+
+		/// <summary>
+		/// Checks the base, rate, amount and condition formulas; errors go into the container.
+		/// </summary>
+		public void VerificationFormuleEtScripts(UbiErrorContainer errors)
+		{
+			ValidateExpression(Model.BaseProperty, errors);
+			ValidateExpression(Model.TauxSalarialProperty, errors);
+			ValidateExpression(Model.MontantSalarialProperty, errors);
+			ValidateExpression(Model.TauxPatronalProperty, errors);
+			ValidateExpression(Model.MontantPatronalProperty, errors);
+			ValidateExpression(Model.ConditionApplicationProperty, errors);
+			ValidateExpression(Model.ConditionAffectationProperty, errors);
+		}
+
+		/// <summary>
+		/// The pay item's own body; without one, the body of its type among the bodies of the
+		/// payslip's establishment at the payslip's end.
+		/// </summary>
+		public IOrganisme GetOrganisme(IBulletin bulletin)
+		{
+			if (Organisme != null || TypeOrganisme == null || bulletin == null)
+				return Organisme;
+			IEtablissement etablissement = bulletin.SalariePoste.GetEtablissementAtDate(bulletin.DateFin);
+			return etablissement == null ? null : CstOrganisme.ScriptEgalTypeOrganisme(etablissement.Organismes, TypeOrganisme.Value).FirstElement;
+		}
+
+		/// <summary>
+		/// The DUCS code the pay item's link with the payslip's body gives, else the pay item's own.
+		/// </summary>
+		public ICodeDUCS GetCodeDUCS(IBulletin bulletin)
+		{
+			IOrganisme organisme = GetOrganisme(bulletin);
+			IAssociationOrganismeRubrique association = organisme == null ? null : GetFromAssociationsOrganismeRubrique(organisme.InstanceId);
+			return association != null && association.IdCodeDUCS != null ? association.CodeDUCS : CodeDUCSEdi;
+		}
+
+		/// <summary>
+		/// The DUCS code of a retirement pay item for the payslip, or an empty string when the pay
+		/// item does not go to a retirement body.
+		/// </summary>
+		public string GetCodeDUCSRetraite(IBulletin bulletin)
+		{
+			IOrganisme organisme = GetOrganisme(bulletin);
+			TypeOrganismeEnum? type = organisme == null ? TypeOrganisme : organisme.TypeOrganisme;
+			if (type != TypeOrganismeEnum.Agirc && type != TypeOrganismeEnum.Arrco && type != TypeOrganismeEnum.PROBTP && type != TypeOrganismeEnum.Ircantec)
+				return String.Empty;
+			ICodeDUCS codeDUCS = GetCodeDUCS(bulletin);
+			return codeDUCS != null ? codeDUCS.Code : (CodeDUCS ?? String.Empty);
+		}
+
+		/// <summary>
+		/// Gives the retirement DUCS qualifiers of the pay item when it is a retirement one; the
+		/// ref strings are left as they are otherwise.
+		/// </summary>
+		public bool GetCodesRetraite(IBulletin bulletin, ref string cpn, ref string cpi, ref string qualifiantAssiette, ref string codeAssiette, ref string qualifiantCotisation, ref string codeCSC, ref string qualifiantAGFFAPEC)
+		{
+			if (GetCodeDUCSRetraite(bulletin) == String.Empty)
+				return false;
+			cpn = CodePopulationNormeDUCS;
+			qualifiantAssiette = QualifiantAssietteDUCS;
+			codeAssiette = CodeAssietteDUCS;
+			qualifiantCotisation = QualifiantLigneCotisationDUCS;
+			codeCSC = CodeConditionSpecialeCotisationDUCS;
+			qualifiantAGFFAPEC = QualifiantAGFFAPEC;
+			return true;
+		}
+
+		/// <summary>
+		/// The order of a customer's own pay item, -1 for the others.
+		/// </summary>
+		public long GetOrdreRubriqueCliente()
+		{
+			return FlagSage == AlteTra.Model.Outils.FlagSageEnum.Personnel ? Ordre : -1;
+		}
+
+		/// <summary>
+		/// The last Sage pay item ordered before this one, or null.
+		/// </summary>
+		public IRubrique GetRubriqueSagePrecedente()
+		{
+			IRubrique precedente = null;
+			foreach (IRubrique rubrique in MainManager.PlanPaieManager.GetAllRubriquesByOrdre())
+			{
+				if (rubrique.Ordre >= Ordre)
+					break;
+				if (rubrique.FlagSage == AlteTra.Model.Outils.FlagSageEnum.Sage)
+					precedente = rubrique;
+			}
+			return precedente;
+		}
+
+		public string RubriquePrecedenteCode { get; set; }
+
+		public int RubriquePrecedenteOrdre { get; set; }
+
 		private new RubriqueModel Model
 		{
 			get { return (RubriqueModel) this.GetFactory(); }
+		}
+
+		/// <summary>
+		/// True when the pay item is paid to a complementary organism (mutual, provident, ...), as the DSN tells them.
+		/// </summary>
+		internal bool IsValidTypeRubriqueOC()
+		{
+			return AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaieHelper.EstOrganismeOC(TypeOrganisme);
 		}
 	}
 }

@@ -106,6 +106,18 @@ namespace AlteTra.Velnefen.PlanPaie
 			set { this.SetPropertyValue(this.Model.IdSousRisqueProperty, value); }
 		}
 
+		/// <summary>
+		/// Checks the base, rate and amount formulas; errors go into the container.
+		/// </summary>
+		public void VerificationFormuleEtScripts(UbiErrorContainer errors)
+		{
+			ValidateExpression(Model.BaseProperty, errors);
+			ValidateExpression(Model.TauxSalarialProperty, errors);
+			ValidateExpression(Model.MontantSalarialProperty, errors);
+			ValidateExpression(Model.TauxPatronalProperty, errors);
+			ValidateExpression(Model.MontantPatronalProperty, errors);
+		}
+
 		private new RubriqueVersionModel Model
 		{
 			get { return (RubriqueVersionModel) this.GetFactory(); }

@@ -578,17 +578,14 @@ namespace AlteTra.Velnefen.PlanPaie
 
         private static bool ContexteTrouve(VariableReelleDtoElementEnum elementsTrouves)
         {
-            // All three flags must be set. For example, Valeur | Base alone gives false, and
-            // Parametrage | Valeur | Base gives true.
-            return (elementsTrouves & (VariableReelleDtoElementEnum.Parametrage | VariableReelleDtoElementEnum.Valeur | VariableReelleDtoElementEnum.Base)) == (VariableReelleDtoElementEnum.Parametrage | VariableReelleDtoElementEnum.Valeur | VariableReelleDtoElementEnum.Base);
+            // All three flags must be set: the value and both front flags.
+            return (elementsTrouves & VariableReelleDtoElementEnum.Tout) == VariableReelleDtoElementEnum.Tout;
         }
 
         private static bool NeedParametrage(VariableReelleDtoElementEnum elementsTrouves)
         {
-            // This returns true unless both Valeur and Base are set. For example, with only Valeur
-            // found it is true, and with Valeur | Base found it is false, whether or not
-            // Parametrage is set.
-            return (elementsTrouves & (VariableReelleDtoElementEnum.Valeur | VariableReelleDtoElementEnum.Base)) != (VariableReelleDtoElementEnum.Valeur | VariableReelleDtoElementEnum.Base);
+            // This returns true unless both front flags, which the settings give, are set.
+            return (elementsTrouves & (VariableReelleDtoElementEnum.FrontActivee | VariableReelleDtoElementEnum.FrontFavori)) != (VariableReelleDtoElementEnum.FrontActivee | VariableReelleDtoElementEnum.FrontFavori);
         }
 
         /// <summary>
@@ -614,11 +611,11 @@ namespace AlteTra.Velnefen.PlanPaie
         {
             IVariableReelleDto r = (IVariableReelleDto)PaieModel.Instance.PlanPaieModel.VariableReelleDtoModel.CreateObject(this, MainManager);
             r.ProfilDemandeur = profil;
-            // Without parametrage, Valeur and Base are marked as already found. ContexteTrouve
-            // then depends only on Parametrage being found.
+            // Without parametrage, both front flags are marked as already found. ContexteTrouve
+            // then depends only on the value being found.
             if (!avecParametrage)
             {
-                r.ElementsTrouves = VariableReelleDtoElementEnum.Valeur | VariableReelleDtoElementEnum.Base;
+                r.ElementsTrouves = VariableReelleDtoElementEnum.FrontActivee | VariableReelleDtoElementEnum.FrontFavori;
             }
             if (associationThemeGroupe != null)
             {

@@ -28,6 +28,7 @@ namespace AlteTra.Model.Outils
         /// </summary>
         [EnumMemberPosition(2)]
         Expert = 2,
-        Mapper = Utilisateur
+        Mapper = Utilisateur,
+        Personnel = Utilisateur
     }
 }

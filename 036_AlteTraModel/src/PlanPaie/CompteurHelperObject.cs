@@ -33,7 +33,7 @@ namespace AlteTra.Model.PlanPaie
         /// Builds an empty result for the profile: no element found yet, and origin group, order
         /// and theme taken from whichever associations are given.
         /// </summary>
-        internal ICompteurReelDto CreeCompteurReel(IProfil profil, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeCompteur associationGroupeCompteur)
+        public ICompteurReelDto CreeCompteurReel(IProfil profil, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeCompteur associationGroupeCompteur)
         {
             ICompteurReelDto compteurReel = (ICompteurReelDto)(PaieModel.Instance.PlanPaieModel.CompteurReelDtoModel.CreateObject(Compteur, MainManager));
 
@@ -59,7 +59,7 @@ namespace AlteTra.Model.PlanPaie
         /// The linked-profile list is computed only when the caller passes null, and is handed back
         /// through ref so a caller looping over many counters can reuse it.
         /// </summary>
-        internal ICompteurReelDto GetCompteurReel(IProfil profil, ref UbiList<IProfil> listeProfilsLies, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeCompteur associationGroupeCompteur)
+        public ICompteurReelDto GetCompteurReel(IProfil profil, ref UbiList<IProfil> listeProfilsLies, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeCompteur associationGroupeCompteur)
         {
             ICompteurReelDto compteurReel = CreeCompteurReel(profil, associationThemeGroupe, associationGroupeCompteur);
 
@@ -83,7 +83,7 @@ namespace AlteTra.Model.PlanPaie
         /// it and later profiles cannot overwrite it. Empty strings and a null duration count as
         /// not supplied.
         /// </summary>
-        internal static void RemplitCompteurReelAvecElement(ICompteurReelDto compteurReel, IProfil profil, IElementProfilCompteur element)
+        public static void RemplitCompteurReelAvecElement(ICompteurReelDto compteurReel, IProfil profil, IElementProfilCompteur element)
         {
             if ((compteurReel != null) && (!_contexteTrouve(compteurReel.ElementsTrouves)))
             {

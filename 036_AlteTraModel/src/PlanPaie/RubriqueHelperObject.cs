@@ -42,7 +42,7 @@ namespace AlteTra.Model.PlanPaie
         }
 
         #region Méthodes Internal liées au BDP
-        internal IRubriqueReelleDto CreeRubriqueReelle(IProfil profil,IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeRubrique associationGroupeRubrique, bool avecParametrage)
+        public IRubriqueReelleDto CreeRubriqueReelle(IProfil profil,IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeRubrique associationGroupeRubrique, bool avecParametrage)
         {
             IRubriqueReelleDto RubriqueReelle = (IRubriqueReelleDto)PaieModel.Instance.PlanPaieModel.RubriqueReelleDtoModel.CreateObject(Rubrique, Rubrique.MainManager);
             RubriqueReelle.ProfilDemandeur = profil;
@@ -85,7 +85,7 @@ namespace AlteTra.Model.PlanPaie
         /// Null or empty strings, and a null date, count as not supplied, so the search moves on to
         /// the next profile.
         /// </summary>
-        internal static void RemplitRubriqueReelleAvecElement(IRubriqueReelleDto rubriqueReelle, IProfil profil, IElementProfilRub element, IParametrageProfilRubrique parametrage, string param, string key) 
+        public static void RemplitRubriqueReelleAvecElement(IRubriqueReelleDto rubriqueReelle, IProfil profil, IElementProfilRub element, IParametrageProfilRubrique parametrage, string param, string key) 
         {
             // A null element or a null rubriqueReelle skips this block without error, and a
             // context that is already complete is not touched.
@@ -183,7 +183,7 @@ namespace AlteTra.Model.PlanPaie
         /// Renseigne les propriétés d'une RubriqueReelle à partir du profil.
         /// c'est le programme de calcul du BDP
         /// </summary>
-        internal IRubriqueReelleDto GetRubriqueReelle(IProfil profil, ref UbiList<IProfil> listeProfilsLies, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeRubrique associationGroupeRubrique, bool avecParametrage)
+        public IRubriqueReelleDto GetRubriqueReelle(IProfil profil, ref UbiList<IProfil> listeProfilsLies, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeRubrique associationGroupeRubrique, bool avecParametrage)
         {
             // Overload without script parameters: param and key are passed on as null to the rate
             // filter.

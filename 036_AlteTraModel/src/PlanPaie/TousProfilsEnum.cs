@@ -24,5 +24,8 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
 		Tous,
 		Non = ProfilsAffectes,
+		VariablesAffectees = ProfilsAffectes,
+		SeulementAvecChangement = ProfilsModifies,
+		Complet = Tous,
 	}
 }
