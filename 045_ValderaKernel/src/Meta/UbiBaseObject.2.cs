@@ -1238,7 +1238,7 @@ namespace Valdera.Kernel.Meta
 		protected internal UbiCollection GetIndirectCollection(UbiProperty prop)
 		{
 			UbiProperty forward = ((IUbiIndirectionFactory)((UbiCollection.Domain)prop.Domain).ElementDomain).GetIndirectionProperty(false);
-			return GetIndirectCollection(prop, forward.Domain == GetFactory());
+			return GetIndirectCollection(prop, forward.Domain.Type.IsInstanceOfType(this));
 		}
 
 		protected internal UbiCollection GetIndirectCollection(UbiProperty prop, bool reverse)
