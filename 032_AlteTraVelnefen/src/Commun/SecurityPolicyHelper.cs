@@ -175,7 +175,7 @@ namespace AlteTra.Velnefen.Commun
 
             if (user.NeedPasswordUpdate)
             {
-                result.NeedChange = true;
+                result.UpdateNeeded = true;
                 result.Reason = PasswordUpdateReason.AdminForcedUpdate;
                 return result;
             }
@@ -184,7 +184,7 @@ namespace AlteTra.Velnefen.Commun
             {
                 if (user.LastPasswordUpdate == null)
                 {
-                    result.NeedChange = true;
+                    result.UpdateNeeded = true;
                     result.Reason = PasswordUpdateReason.FirstLogin;
                     return result;
                 }
@@ -192,7 +192,7 @@ namespace AlteTra.Velnefen.Commun
                 // exactly 90 days does not.
                 if (((DateTime.Now - user.LastPasswordUpdate.ToDateTime()).TotalDays) > PasswordMaxAgeInDays)
                 {
-                    result.NeedChange = true;
+                    result.UpdateNeeded = true;
                     result.Reason = PasswordUpdateReason.Expired;
                     return result;
                 }

@@ -1006,7 +1006,7 @@ namespace AlteTra.Velnefen.Main {
                 if(_versionPeriodeEnCours != null) {
                     // The cached period is looked up again by its start-update key, to check that
                     // it still exists in the collection.
-                    oldVersion = entite.Versions.GetObjectAtKey(InstanceId, _versionPeriodeEnCours.MiseAJourPlanPaieDebut.InstanceId);
+                    oldVersion = entite.Versions.GetObjectAtValue(InstanceId, _versionPeriodeEnCours.MiseAJourPlanPaieDebut.InstanceId);
                 }
                 // The period cache is dropped when the collection or the current update has
                 // changed, or when the cached period can no longer be found by its key. It is also
@@ -1063,7 +1063,7 @@ namespace AlteTra.Velnefen.Main {
                     dateEnCours = this.RecupereDateEffet(false);
                 }
                 if(_versionPeriodeEnCours != null) {
-                    oldVersion = entite.Versions.GetObjectAtKey(InstanceId, null, _versionPeriodeEnCours.DateDebut);
+                    oldVersion = entite.Versions.GetObjectAtValue(InstanceId, null, _versionPeriodeEnCours.DateDebut);
                 }
                 // For profiles that are not plan profiles, the period is chosen by effective date
                 // rather than by plan update. The cache is reset on the same conditions as above,

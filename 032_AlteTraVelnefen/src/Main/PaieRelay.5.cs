@@ -550,7 +550,8 @@ namespace AlteTra.Velnefen.Main
             {
                 // The three out values are assigned by the remote call. If it throws, the caller
                 // receives the exception and not the values. The service is still freed.
-                service.SalarieInitialiseDIFSalarie(remoting, ((Valdera.Kernel.Meta.UbiBaseObject)salarieInstance).RemoteKey, out courrierHeuresDIF, out certificatHeuresDIF, out certificatMontantDIF);
+                courrierHeuresDIF = certificatHeuresDIF = certificatMontantDIF = 0m;
+                service.SalarieInitialiseDIFSalarie(remoting, ((Valdera.Kernel.Meta.UbiBaseObject)salarieInstance).RemoteKey, ref courrierHeuresDIF, ref certificatHeuresDIF, ref certificatMontantDIF);
             }
             finally
             {
@@ -583,7 +584,8 @@ namespace AlteTra.Velnefen.Main
                 // The six out values are forwarded in declaration order. All six are decimals, so
                 // reordering them would compile and silently swap results between the provision
                 // figures.
-                service.SalarieInitialiseEditionProvisionCP(remoting, ((Valdera.Kernel.Meta.UbiBaseObject)salarieInstance).RemoteKey, out CPrestantsNmoins1, out CPrestantsN, out Provision, out ChargesSoc, out ChargesFisc, out CoutTotal);
+                CPrestantsNmoins1 = CPrestantsN = Provision = ChargesSoc = ChargesFisc = CoutTotal = 0m;
+                service.SalarieInitialiseEditionProvisionCP(remoting, ((Valdera.Kernel.Meta.UbiBaseObject)salarieInstance).RemoteKey, ref CPrestantsNmoins1, ref CPrestantsN, ref Provision, ref ChargesSoc, ref ChargesFisc, ref CoutTotal);
             }
             finally
             {

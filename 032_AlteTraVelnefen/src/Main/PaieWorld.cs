@@ -835,7 +835,7 @@ namespace AlteTra.Velnefen.Main {
 			{
 				if (vd == null)
 				{
-					vd = vdm.CreateDomainDescriptor();
+					vd = vdm.CreateDomainDescriptor(null);
 					vd.Id = id;
 					vd.DomainType = domainType;
 				}

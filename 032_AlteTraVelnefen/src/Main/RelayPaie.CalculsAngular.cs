@@ -7,6 +7,7 @@ using AlteTra.Model.Main;
 using static AlteTra.Model.Main.PaieOutils.AffichageProgression;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
+using Valdera.Kernel.Remoting;
 using AlteTra.Model.Declarations;
 using System.IO;
 using AlteTra.Model.DeclarationDADSU;
@@ -33,7 +34,7 @@ namespace AlteTra.Velnefen.Main
 	public partial class PaieRelay : Valdera.Proxy.Main.SbfRelay
 	{
 		internal delegate UbiErrorContainer DeclarationDSNManagerActualiserParSalariesDSNDelegate(UbiRemotingContext context, Guid idDSN, Guid[] idSalaries, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
-		internal delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationDSNManagerCreerDSNsDelegate(UbiRemotingContext context, DeclarationDSN.LienCalculsDSN.CreationDSNParametres parametres, Guid idClient, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
+		internal delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationDSNManagerCreerDSNsDelegate(UbiRemotingContext context, AlteTra.Model.DeclarationDSN.LienCalculsDSN.CreationDSNParametres parametres, Guid idClient, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
 		internal delegate string DeclarationDSNManagerGenererFluxDelegate(UbiRemotingContext context, Guid idDsn, PaieOutils.InfosLogicielPaie infosLogicielPaie, bool reel, byte asyncProgress);
 		internal delegate UbiErrorContainer DeclarationDSNManagerRegenererDSNDelegate(UbiRemotingContext context, Guid IdDSN, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
 		internal delegate UbiErrorContainer DeclarationDSNManagerSupprimerDSNsDelegate(UbiRemotingContext context, List<Guid> idsDSN, Guid idClient, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);

@@ -197,7 +197,7 @@ namespace AlteTra.Velnefen.Validations
 			// The assert only guards debugging; Delete is still reached with whatever was passed.
 			UbiCore.Assert(validation != null);
 
-			return (bool) Delete(validation, errorContainer);
+			return (bool) Delete((UbiBaseObject)validation, errorContainer);
 		}
 		#endregion
 

@@ -24,5 +24,7 @@ namespace AlteTra.Model.Bulletins
 		Ouvert = 3,
 		Complementaire = RepriseCPEnCours,
 		Rattrapage = RepriseCPPrecedent,
+		BulletinEnCours = Bulletin,
+		CumulPeriodique = 4,
 	}
 }

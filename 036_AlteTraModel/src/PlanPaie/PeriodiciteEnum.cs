@@ -56,5 +56,6 @@ namespace AlteTra.Model.PlanPaie
 		Semestriel = Semestrielle,
 		TRIMESTRIELLE = Trimestrielle,
 		Hebdomadaire = 8,
+		Bimestriel = Bimestrielle,
 	}
 }

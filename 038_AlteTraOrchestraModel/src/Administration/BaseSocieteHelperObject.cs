@@ -396,6 +396,17 @@ namespace AlteTra.Orchestra.Model.Administration
         }
 
         /// <summary>
+        /// Sends the reminder form of the product's client: its subject and message go by mail, under
+        /// the Ciel brand, to the given address or, when empty, to the notification address (as the
+        /// payroll's other notices). The delay and the form id are not part of the mail.
+        /// </summary>
+        public static void CallAndSendNpeFormulaireRappel(IIsisProduit isisProduit, string objet, string destinataire, string message, int delai, Guid idFormulaire)
+        {
+            string adresse = string.IsNullOrEmpty(destinataire) ? SctConfiguration.GetStringValue("Paie.Octave.AdresseMailNotification") : destinataire;
+            PaieOrchestraMail.SendMail(adresse, PaieOrchestraMail.AdresseNePasRepondre, objet, message, null, TypeMarque.Ciel);
+        }
+
+        /// <summary>
         /// A null company database gives false. Its ClientPaie is expected to be set.
         /// </summary>
         public static bool IsClientEbat(IBaseSociete baseSociete)

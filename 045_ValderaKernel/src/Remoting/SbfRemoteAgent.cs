@@ -1586,8 +1586,8 @@ namespace Valdera.Kernel.Remoting
 			/// </summary>
 			/// <param name="agent"></param>
 			/// <param name="remotingContext"></param>
-			/// <param name="remoteOperationKind"></param>
-			public RemoteCall(SbfRemoteAgent agent, UbiRemotingContext remotingContext, RemoteOperationEnum remoteOperationKind)
+			/// <param name="remoteOperationKind">An application's own operation when not given</param>
+			public RemoteCall(SbfRemoteAgent agent, UbiRemotingContext remotingContext, RemoteOperationEnum remoteOperationKind = RemoteOperationEnum.ApplicationSpecific)
 			{
 				_agent = agent;
 				_remotingContext = remotingContext;

@@ -807,6 +807,14 @@ namespace Valdera.Proxy.Main
 			return GetProxies(keys, 0, keys.Count, false);
 		}
 
+		/// <summary>
+		/// Typed forms of GetProxy and GetCollection: the proxy as its interface, the proxies as a
+		/// list of the domain's element type.
+		/// </summary>
+		public T GetProxy<T>(UbiRemoteKey key) { return (T)(object)GetProxy(key); }
+
+		public UbiList<T> GetCollection<T>(UbiRemoteCollection remoteCol) { return (UbiList<T>)GetCollection(remoteCol); }
+
 		/// <exception cref="UbiException">problems in network communication</exception>
 		public UbiCollection GetCollection(UbiRemoteCollection remoteCol)
 		{
