@@ -1,4 +1,5 @@
 using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Velnefen.Autorisations;
 
 namespace AlteTra.Orchestra.Velnefen.Main {

@@ -8,6 +8,10 @@ namespace AlteTra.Orchestra.Model.Autorisations {
    /// Manager of rights, roles and their links.
    /// </summary>
    public interface IAutorisationsManager : UbiManager {
+      /// <summary>
+      /// Store main manager owning the rights.
+      /// </summary>
+      AlteTra.Orchestra.Model.Main.IPaieOrchestraMainManager MainManager { get; }
       void InitialiseDroits();
       IDroit GetDroitEntite(string nomEntite);
       IDroit GetDroitPropriete(string nomEntite, string nomPropriete);
