@@ -65,6 +65,19 @@ namespace AlteTra.Velnefen.Comptabilite {
       GenereEcritureImplementation(_manager.MainManager.DebutMoisPaie(), _manager.MainManager.FinMoisPaie(), schemas.ToArray(), true);
     }
 
+    /// <summary>
+    /// Sends the entries generated for the pay month starting at debutMois (all of them, as
+    /// tab-separated text) to the tracking service of the main manager.
+    /// </summary>
+    public static void SendBookEntries(IPaieMainManager mainManager, UbiDate debutMois) {
+      ComptabiliteManagerObject manager = (ComptabiliteManagerObject)mainManager.ComptabiliteManager;
+      IGenerationEcriture generation = manager.GetGenerationEcritureByPeriode(debutMois.EndOfMonth, debutMois);
+      if (generation != null) {
+        byte[] ecritures = new ComptabiliteHelper(manager).GenerationTXTImplementation(generation, TypeExportComptable.FormatBrut, true);
+        ((AlteTra.Velnefen.Main.PaieMainManagerObject)mainManager).TrackingEntityChange.PayrollPeriodSendBookEntries(mainManager.DossierManager.Societe, ecritures, debutMois.ToDateTime());
+      }
+    }
+
     #endregion
 
     #region Export

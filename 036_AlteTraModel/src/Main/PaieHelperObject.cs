@@ -125,6 +125,48 @@ namespace AlteTra.Model.Main
         }
 
         /// <summary>
+        /// Date de démarrage du prélèvement à la source (celle des versions DSN, que le poste règle).
+        /// </summary>
+        public static UbiDate DateDemarragePAS
+        {
+            get { return UbiDate.FromNullableDateTime(AlteTra.CalculsDADSU.Main.DSN.DSNVersion.DateDebutPAS); }
+        }
+
+        /// <summary>
+        /// Date de fin de rattachement à partir de laquelle un bulletin de reprise de salaire se positionne sur
+        /// le plan de paie à cette date ; réglable, sans limite par défaut.
+        /// </summary>
+        public static UbiDate DateDebutUtilisationPlanPaieInitialPourRepriseSalaire = UbiDate.FromNullableDateTime(DateTime.MinValue);
+
+        /// <summary>
+        /// La convention collective principale du salarié est du type BTP.
+        /// </summary>
+        public static bool EstConventionCollectiveBtp(AlteTra.Model.Salaries.ISalarie salarie)
+        {
+            var convention = salarie.SalariePoste?.SalariePosteParametres?.ConventionCollectivePrincipale;
+            return convention != null && convention.Type == AlteTra.Model.InfosGlobales.TypeConventionEnum.BTP;
+        }
+
+        /// <summary>
+        /// La convention collective principale du salarié est celle du notariat (IDCC 2205).
+        /// </summary>
+        public static bool EstConventionCollectiveNotaire(AlteTra.Model.Salaries.ISalarie salarie)
+        {
+            var convention = salarie.SalariePoste?.SalariePosteParametres?.ConventionCollectivePrincipale;
+            return convention != null && convention.CodeIDCC == "2205";
+        }
+
+        /// <summary>
+        /// Valeur DADS-U du positionnement BTP du salarié (classification QUALIFICATION_BTP), null sans valeur.
+        /// </summary>
+        public static string GetValeurVariableDadsu(IPaieMainManager mainManager, AlteTra.Model.DeclarationDADSU.ISalarieDADSU salarieDADSU)
+        {
+            if (salarieDADSU == null)
+                return null;
+            return mainManager.DeclarationDADSUManager.GetSalarieDADSURubriqueBySK(salarieDADSU.InstanceId, "QUALIFICATION_BTP")?.Valeur;
+        }
+
+        /// <summary>
         /// Getter and setter delegate pairs, one per supported value type, so helpers can read and
         /// write a value without knowing the owning object's concrete type.
         /// </summary>
