@@ -38,11 +38,11 @@ namespace AlteTra.Velnefen.Main
 		internal delegate string DeclarationDSNManagerGenererFluxDelegate(UbiRemotingContext context, Guid idDsn, PaieOutils.InfosLogicielPaie infosLogicielPaie, bool reel, byte asyncProgress);
 		internal delegate UbiErrorContainer DeclarationDSNManagerRegenererDSNDelegate(UbiRemotingContext context, Guid IdDSN, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
 		internal delegate UbiErrorContainer DeclarationDSNManagerSupprimerDSNsDelegate(UbiRemotingContext context, List<Guid> idsDSN, Guid idClient, PaieOutils.InfosLogicielPaie infosLogicielPaie, byte asyncProgress);
-		private delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationsManagerGetInfosCalculValeurEtablissementDelegate(UbiRemotingContext context, Guid idCalculDonnee, Guid idDadsu, Guid idEtablissement, UbiDate dateDebut, UbiDate dateFin, string nature, bool bulletinsCouvrentPeriode, byte asyncProgress);
-		private delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationsManagerImportPaieExterneFileDelegate(UbiRemotingContext context, string fileName, TypeDeclarationEnum? typeDeclaration, bool? dsnPASRAU, short? natureDeclaration, int nbElements, bool rapportDetaille, string marqueLogicielPaie, byte asyncProgress);
-		private delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationsManagerImportPaieExterneStreamDelegate(UbiRemotingContext context, Stream buffer, TypeDeclarationEnum? typeDeclaration, bool? dsnPASRAU, short? natureDeclaration, int nbElements, bool rapportDetaille, string marqueLogicielPaie, byte asyncProgress);
-		private delegate UbiErrorContainer DeclarationsManagerPurgeDelegate(UbiRemotingContext context, UbiDate date, byte asyncProgress);
-		private delegate UbiErrorContainer DeclarationsManagerPurgeSurDomaineDelegate(UbiRemotingContext context, UbiDate dateDebut, UbiDate dateFin, byte asyncProgress);
+		internal delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationsManagerGetInfosCalculValeurEtablissementDelegate(UbiRemotingContext context, Guid idCalculDonnee, Guid idDadsu, Guid idEtablissement, UbiDate dateDebut, UbiDate dateFin, string nature, bool bulletinsCouvrentPeriode, byte asyncProgress);
+		internal delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationsManagerImportPaieExterneFileDelegate(UbiRemotingContext context, string fileName, TypeDeclarationEnum? typeDeclaration, bool? dsnPASRAU, short? natureDeclaration, int nbElements, bool rapportDetaille, string marqueLogicielPaie, byte asyncProgress);
+		internal delegate PaieOutils.AffichageProgression.ResultatAsync DeclarationsManagerImportPaieExterneStreamDelegate(UbiRemotingContext context, Stream buffer, TypeDeclarationEnum? typeDeclaration, bool? dsnPASRAU, short? natureDeclaration, int nbElements, bool rapportDetaille, string marqueLogicielPaie, byte asyncProgress);
+		internal delegate UbiErrorContainer DeclarationsManagerPurgeDelegate(UbiRemotingContext context, UbiDate date, byte asyncProgress);
+		internal delegate UbiErrorContainer DeclarationsManagerPurgeSurDomaineDelegate(UbiRemotingContext context, UbiDate dateDebut, UbiDate dateFin, byte asyncProgress);
         #region DeclarationDUCSManager
 
         /// <summary>
