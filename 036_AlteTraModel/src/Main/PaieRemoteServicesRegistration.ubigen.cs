@@ -9,6 +9,16 @@ namespace AlteTra.Model.Main
     public static class PaieRemoteServiceRegistration
     {
         /// <summary>
+        /// Default ip/host (none: the caller's or this machine's)
+        /// </summary> 
+        public readonly static string IP = SctConfiguration.GetStringValue("Paie.Proxy.IP", null);
+
+        /// <summary>
+        /// Whether this machine is announced by its IPv4 address rather than its host name
+        /// </summary> 
+        public readonly static bool TransformeIPv4 = SctConfiguration.GetBooleanValue("Paie.Proxy.TransformeIPv4", false);
+
+        /// <summary>
         /// Default port
         /// </summary> 
         public readonly static int DefaultPort = SctConfiguration.GetIntValue("Paie.Proxy.Port", 8101);
