@@ -348,7 +348,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
                     //dans ce cas on cherche si on a pas un Orga qui porte le même type dans la société
                     //parfois lien avec des organismes qui ont été supprimés... on mappe dans un autre organisme existant
                     var listeOrganismes = ((EtablissementObject)objEtab).GetAssociationEtablissementOrganismeAtDate(FinPeriode).GetOrganismes(MainManager);
-            	      var organisme =  rubrique.TypeOrganisme!= null ? listeOrganismes.ScriptEgalTypeOrganisme(rubrique.TypeOrganisme.Value): null;
+            	      var organisme =  rubrique.TypeOrganisme!= null ? CstOrganisme.ScriptEgalTypeOrganisme(listeOrganismes, rubrique.TypeOrganisme.Value): null;
             	      if (organisme != null && (organisme.Count == 1)) {
           	          typeOrga = organisme[0].Code;
           	          libelleOrganisme = organisme[0].RaisonSociale;

@@ -62,6 +62,21 @@ namespace AlteTra.Velnefen.EtatsDePaie
 			set { this.SetEnumPropertyValue(this.Model.TypeEtatFillonTepaProperty, value); }
 		}
 
+		[NonSerialized]
+		private AlteTra.Model.EtatsDePaie.EtatFillonTepaHelperObject _helper;
+		private AlteTra.Model.EtatsDePaie.EtatFillonTepaHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.EtatsDePaie.EtatFillonTepaHelperObject(this)); }
+		}
+
+		/// <summary>
+		/// Fills the list with one header per establishment, built by the report's helper.
+		/// </summary>
+		public void InitialiseEdition(System.Collections.Generic.List<IEtatFillonTepaEntete> listEtatFillonTepaEntete)
+		{
+			this.Helper.InitialiseEdition(listEtatFillonTepaEntete);
+		}
+
 		private new EtatFillonTepaModel Model
 		{
 			get { return (EtatFillonTepaModel) this.GetFactory(); }

@@ -206,7 +206,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
                         UbiDate valueFrom = this.DebutPeriode;
                         if (listPeriodesTravail.LastOrDefault() != null)
                             valueFrom = listPeriodesTravail.LastOrDefault().FinPeriode.AddDays(1);
-                        IBulletin lastPoste = this.MainManager.BulletinsManager.GetBulletins(CstBulletin.ScriptDansPeriodeTravail(valueFrom, this.FinPeriode))
+                        IBulletin lastPoste = this.MainManager.BulletinsManager.GetBulletins(CstBulletin.ScriptDansPeriodeTravail(valueFrom, this.FinPeriode), null, null)
                             .Where<IBulletin>((Func<IBulletin, bool>) (x => x.IdSalariePoste == salariePoste.InstanceId && x.DateFinRattachement != (UbiDate) null))
                             .LastOrDefault();
                         if (lastPoste != null && salariePoste.ExisteAuMoinsUnePeriodeDansEtablissement(etablissement, lastPoste.DateDebutRattachement, lastPoste.DateFinRattachement))

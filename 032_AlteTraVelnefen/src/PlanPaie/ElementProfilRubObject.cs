@@ -635,7 +635,7 @@ namespace AlteTra.Velnefen.PlanPaie
             {
                 // A null answer from the pay item counts as false, so the version lookup keeps the
                 // pay shift unless the pay item forces otherwise.
-                var forceSansDecalagePaie = Rubrique.ForceSansDecalagePaie() ?? false;
+                var forceSansDecalagePaie = Rubrique.ForceSansDecalagePlanPaie ?? false;
                 return (IElementProfilRubVersion) this.GetVersionPeriodeEnCours(forceSansDecalagePaie);
             }
             // This setter stores nothing on the entry itself. It moves a thread-wide cursor, the

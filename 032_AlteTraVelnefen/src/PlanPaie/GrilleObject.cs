@@ -147,6 +147,51 @@ namespace AlteTra.Velnefen.PlanPaie
 		}
 
 
+		[NonSerialized]
+		private AlteTra.Model.PlanPaie.GrilleHelperObject _helper;
+		private AlteTra.Model.PlanPaie.GrilleHelperObject Helper
+		{
+			get { return _helper ?? (_helper = new AlteTra.Model.PlanPaie.GrilleHelperObject(this)); }
+		}
+
+		/// <summary>
+		/// The tranches of the current version: the horizontal one first, then the vertical one.
+		/// </summary>
+		public UbiList<IGrilleTranche> GrilleTranches
+		{
+			get { return this.VersionEnCours == null ? null : this.VersionEnCours.GrilleTranches; }
+		}
+
+		public void Recopie(Guid idGrille)
+		{
+			this.Helper.Recopie(idGrille);
+		}
+
+		/// <summary>
+		/// Checks the expressions of every version of the grid, of its tranches and of its results.
+		/// </summary>
+		public void ValidateCompleteExpressions(UbiErrorContainer errors)
+		{
+			foreach (GrilleVersionObject version in this.Versions)
+			{
+				version.ValidateCompleteExpressions(errors);
+				foreach (GrilleTrancheObject grilleTranche in version.GrilleTranches)
+					grilleTranche.ValidateCompleteExpressions(errors);
+				foreach (GrilleResultatObject resultat in version.GrilleResultats)
+					resultat.ValidateCompleteExpressions(errors);
+			}
+		}
+
+		/// <summary>
+		/// The new version is only linked to this grid; its plan update and values are left to the caller.
+		/// </summary>
+		public IVersion CreateVersion(IVersion versionPrecedente)
+		{
+			IGrilleVersion grilleVersion = MainManager.PlanPaieManager.CreateGrilleVersion();
+			grilleVersion.IdGrille = InstanceId;
+			return grilleVersion;
+		}
+
 		private new GrilleModel Model
 		{
 			get { return (GrilleModel) this.GetFactory(); }

@@ -103,6 +103,14 @@ namespace AlteTra.Velnefen.PlanPaie
 			ValidateExpression(Model.ValeurTesteeStockeeProperty, errors);
 		}
 
+		/// <summary>
+		/// Copies the given tranche into this one through the tranche's helper.
+		/// </summary>
+		public void Recopie(Guid idGrilleTranche)
+		{
+			new AlteTra.Model.PlanPaie.GrilleTrancheHelperObject(this).Recopie(idGrilleTranche);
+		}
+
 		private new GrilleTrancheModel Model
 		{
 			get { return (GrilleTrancheModel) this.GetFactory(); }

@@ -10,7 +10,7 @@ namespace AlteTra.Velnefen.PlanPaie
 {
 	// The group's links to its variables, pay items, counters, cumuls and themes: the linked
 	// elements through the association lists, lookups by element and by order, new links.
-	public abstract partial class GroupeVariableObject
+	public partial class GroupeVariableObject
 	{
 		public UbiList<IVariable> Variables
 		{
@@ -191,7 +191,7 @@ namespace AlteTra.Velnefen.PlanPaie
 			{
 				IListeGroupes_Variables detail = (IListeGroupes_Variables)AlteTra.Model.Main.PaieModel.Instance.PlanPaieEditionsModel.ListeGroupes_VariablesModel.CreateObject(this);
 				detail.Ordre = association.Ordre;
-				detail.Code = association.Variable.Code;
+				detail.Alias = association.Variable.Alias;
 				detail.Libelle = association.Variable.Libelle;
 				etatGroupeEntete.ListeVariablesAssociees.Add(detail);
 			}

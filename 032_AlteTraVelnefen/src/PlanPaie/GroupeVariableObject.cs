@@ -12,18 +12,18 @@ using Valdera.Kernel.Meta;
 namespace AlteTra.Velnefen.PlanPaie
 {
 	[Serializable()]
-	public abstract partial class GroupeVariableObject : AlteTra.Velnefen.Main.PaieObject, IGroupeVariable
+	public partial class GroupeVariableObject : AlteTra.Velnefen.Main.PaieObject, IGroupeVariable
 	{
 		[Serializable()]
 		public new class Factory : GroupeVariableModel
 		{
-			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(GroupeVariableObject))
+			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(GroupeVariableObject), "IGroupeVariable")
 			{
 			}
 
 			public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
 			{
-				throw new UbiException("Can't create an instance of abstract class 'GroupeVariableObject'");
+				return new GroupeVariableObject(this, mainManager);
 			}
 
 			public abstract new class FactoryContext : AlteTra.Velnefen.Main.PaieObject.Factory.FactoryContext

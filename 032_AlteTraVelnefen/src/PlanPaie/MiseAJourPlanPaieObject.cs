@@ -126,6 +126,11 @@ namespace AlteTra.Velnefen.PlanPaie
 			return (ISousRisqueVersion) ((AlteTra.Model.PlanPaie.SousRisqueVersionModel)World.PlanPaieModel.SousRisqueVersionModel).IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
+		/// <summary>
+		/// Integer identifier kept alongside the transactable identity; the model does not store it.
+		/// </summary>
+		public int Id { get; set; }
+
 		private new MiseAJourPlanPaieModel Model
 		{
 			get { return (MiseAJourPlanPaieModel) this.GetFactory(); }

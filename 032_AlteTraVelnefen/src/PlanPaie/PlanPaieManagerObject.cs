@@ -17,7 +17,7 @@ using Valdera.Kernel;
 namespace AlteTra.Velnefen.PlanPaie
 {
     [Serializable]
-    public sealed class PlanPaieManagerObject : PaieManagerObject
+    public sealed class PlanPaieManagerObject : PaieManagerObject, IPlanPaieManager
     {
         #region DomainClassFactory
         [Serializable]
@@ -453,6 +453,16 @@ namespace AlteTra.Velnefen.PlanPaie
         #endregion
 
         private PlanPaie.Editions.EditionsManagerObject _editionsManager;
+        [NonSerialized]
+        private IJobPayslipModelUpdater _jobPayslipModelUpdater;
+
+        /// <summary>
+        /// Made once, on this manager.
+        /// </summary>
+        public IJobPayslipModelUpdater JobPayslipModelUpdater
+        {
+            get { return _jobPayslipModelUpdater ?? (_jobPayslipModelUpdater = new JobPayslipModelUpdaterObject(this)); }
+        }
         private ProfilCommunObject _profilCommun;
 
         #region Constructor
@@ -679,7 +689,7 @@ namespace AlteTra.Velnefen.PlanPaie
         public Boolean ExisteRubriqueByIdTranche(Guid? idTranche)
         {
             UbiIndex index = Model.RubriqueModel.IdxIdTrancheIndex;
-            return InstanceExists(index, idTranche);
+            return InstanceExists(index, new object[] { idTranche });
         }
         #endregion
 
@@ -3119,7 +3129,7 @@ namespace AlteTra.Velnefen.PlanPaie
         internal IMiseAJourPlanPaie CreateMiseAJourPlanPaieAvecGuid(Guid instanceId)
         {
             var miseAJourPlanPaie = (IMiseAJourPlanPaie)Model.MiseAJourPlanPaieModel.NewInstance(MainManager);
-            miseAJourPlanPaie.Init(Cache, instanceId);
+            ((UbiBaseObject)miseAJourPlanPaie).Init(Cache, instanceId);
             return miseAJourPlanPaie;
         }
 

@@ -134,6 +134,24 @@ namespace AlteTra.Velnefen.PlanPaie
 			get { return (UbiList<ISousRisqueVersion>) this.CollectionPropertyValue(this.Model.SousRisqueVersionsProperty); }
 		}
 
+		/// <summary>
+		/// The sub-risks attached to this risk.
+		/// </summary>
+		public UbiList<ISousRisque> GetSousRisques()
+		{
+			return MainManager.PlanPaieManager.GetAllSousRisques().SuchThat("IdRisque = " + UbiGuid.DefaultDomain.FormatConstant(InstanceId));
+		}
+
+		/// <summary>
+		/// The new version is only linked to this risk; its plan update and values are left to the caller.
+		/// </summary>
+		public IVersion CreateVersion(IVersion versionPrecedente)
+		{
+			IRisqueVersion risqueVersion = MainManager.PlanPaieManager.CreateRisqueVersion();
+			risqueVersion.IdRisque = InstanceId;
+			return risqueVersion;
+		}
+
 		private new RisqueModel Model
 		{
 			get { return (RisqueModel) this.GetFactory(); }

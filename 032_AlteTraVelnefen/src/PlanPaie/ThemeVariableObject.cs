@@ -76,6 +76,24 @@ namespace AlteTra.Velnefen.PlanPaie
 			return (IAssociationThemeGroupe) ((AlteTra.Model.PlanPaie.AssociationThemeGroupeModel)World.PlanPaieModel.AssociationThemeGroupeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupeVariable);
 		}
 
+		public IAssociationThemeGroupe GetAssociationThemeGroupeByGroupe(Guid idGroupe)
+		{
+			return this.GetFromAssociationsThemeGroupe(idGroupe);
+		}
+
+		/// <summary>
+		/// The theme's link with the given priority, or null; priorities are distinct within a theme.
+		/// </summary>
+		public IAssociationThemeGroupe GetAssociationThemeGroupeByPriorite(Int32 priorite)
+		{
+			foreach (IAssociationThemeGroupe association in this.AssociationsThemeGroupe)
+			{
+				if (association.Priorite == priorite)
+					return association;
+			}
+			return null;
+		}
+
 		private new ThemeVariableModel Model
 		{
 			get { return (ThemeVariableModel) this.GetFactory(); }

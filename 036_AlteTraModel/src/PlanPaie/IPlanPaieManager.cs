@@ -96,6 +96,11 @@ namespace AlteTra.Model.PlanPaie
         IRubrique GetRubriqueBySK(string code);
         UbiList<IRubrique> GetAllRubriques();
         UbiList<IRubrique> GetAllRubriquesByOrdre();
+
+        /// <summary>
+        /// The job that brings the payslip models up to date with the payroll plan.
+        /// </summary>
+        IJobPayslipModelUpdater JobPayslipModelUpdater { get; }
         /// <summary>
         /// The tranche id is nullable, so callers may ask with null.
         /// </summary>
