@@ -174,6 +174,15 @@ namespace AlteTra.Orchestra.Velnefen.Administration {
       Helper.ReinitialisationMotPasse(marque);
     }
 
+    /// <summary>
+    /// Checked by the helper; on the proxy side asked to the other end.
+    /// </summary>
+    public bool ConnexionAutorisee(string motPasse) {
+      if (Layer == UbiBaseObject.LayerEnum.Relay)
+        return ProxyContext.Relay.GetSubRelay<PaieOrchestraRelay>().UtilisateurConnexionAutorisee(this, motPasse);
+      return Helper.ConnexionAutorisee(motPasse);
+    }
+
     private UtilisateurModel Model {
       get { return (UtilisateurModel)GetFactory(); }
     }

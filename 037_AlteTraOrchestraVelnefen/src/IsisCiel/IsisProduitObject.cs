@@ -433,11 +433,11 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
       {
          get
          {
-            return BooleanPropertyValue(Model.SpecifiqueBellalinProperty);
+            return BooleanPropertyValue(Model.SpecifiqueAvivaProperty);
          }
          set
          {
-            SetBooleanPropertyValue(Model.SpecifiqueBellalinProperty, value);
+            SetBooleanPropertyValue(Model.SpecifiqueAvivaProperty, value);
          }
       }
       ///////////////////////////////////////////////////////////////////////////////

@@ -238,7 +238,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
 
         internal void RegisterHelper(PaieOrchestraHelperObject helper)
         {
-            string hashKey = ComputeHashKey(helper.Transactable);
+            string hashKey = ComputeHashKey((PaieOrchestraObject)helper.Transactable);
             lock (_helpers.SyncRoot)
             {
                 _helpers[hashKey] = new WeakReference(helper);
@@ -361,7 +361,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
                         }
                         ts.Commit();
                     }
-                    ISbfCacheProviderService cacheProviderService = SbfServiceContainer.Instance.GetService<ISbfCacheProviderService>();
+                    ISbfCacheProviderService cacheProviderService = Valdera.Kernel.Meta.SbfServiceContainer.Instance.GetService<ISbfCacheProviderService>();
                     LogBaseSocieteInfo();
                     UbiList<ISbfDbCacheLocation> cacheLocs = SbfTenantCacheContainer.MainManager.CacheManagerObject.GetAllSbfDbCacheLocations();
 
@@ -494,12 +494,12 @@ namespace AlteTra.Orchestra.Velnefen.Main
         {
             if (Layer == LayerEnum.Velnefen)
             {
-                IPayrollFoldersManager localPayrollFoldersManager = SbfServiceContainer.Instance.GetService<IPracticeManagementServicesContainer>()?.PayrollFoldersManager;
+                IPayrollFoldersManager localPayrollFoldersManager = Valdera.Kernel.Meta.SbfServiceContainer.Instance.GetService<IPracticeManagementServicesContainer>()?.PayrollFoldersManager;
                 if (localPayrollFoldersManager == null)
                 {
                     return (IPaieMainManager)UbiCacheManager.Default.Make(baseSociete.Code, () => InitPaieMainManagerWithoutPayrollFoldersManager(baseSociete));
                 }
-                return localPayrollFoldersManager.GetMainManager(baseSociete.Code, PayrollFoldersHostTrackingOption.WithTracking);
+                return localPayrollFoldersManager.GetMainManager(baseSociete.Code, PayrollFoldersHostTrackingOption.ReadOnlyIfOnOtherHost);
             }
             return GetPaieMainManager(baseSociete);
         }
@@ -511,7 +511,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
         {
             if (Layer == LayerEnum.Velnefen)
             {
-                IPayrollFoldersManager localPayrollFoldersManager = SbfServiceContainer.Instance.GetService<IPracticeManagementServicesContainer>()?.PayrollFoldersManager;
+                IPayrollFoldersManager localPayrollFoldersManager = Valdera.Kernel.Meta.SbfServiceContainer.Instance.GetService<IPracticeManagementServicesContainer>()?.PayrollFoldersManager;
                 if (localPayrollFoldersManager != null)
                 {
                     return localPayrollFoldersManager.GetMainManager(baseSociete.Code);

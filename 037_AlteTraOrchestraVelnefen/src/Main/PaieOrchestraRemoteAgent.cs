@@ -50,7 +50,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
         {
             SetContext(context, delegate()
             {
-                return PaieOrchestraCacheContainer.MainManager;
+                return (SbfBaseMainManager)PaieOrchestraCacheContainer.MainManager;
             });
             PaieRemoteAgent.OrchestraMainManager = PaieOrchestraCacheContainer.MainManager;
         }

@@ -95,6 +95,11 @@ namespace AlteTra.Orchestra.Model.Administration
         /// </summary>
         void ReinitialisationMotPasse(TypeMarque marque);
 
+        /// <summary>
+        /// Whether the user may sign in with this password (not suspended and the password matches).
+        /// </summary>
+        bool ConnexionAutorisee(string motPasse);
+
         #endregion
     }
 }
