@@ -42,7 +42,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
             {
                 return oldValue + SBM.PlanPaieHelper.SUFFIX_EXPERT;
             }
-            if (paieObject.FlagSage == FlagSageEnum.CustomerService)
+            if (paieObject.FlagSage == FlagSageEnum.Utilisateur)
             {
                 return oldValue + SBM.PlanPaieHelper.SUFFIX_CUSTOMERSERVICE;
             }
