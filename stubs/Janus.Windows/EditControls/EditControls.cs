@@ -248,11 +248,8 @@ namespace Janus.Windows.EditControls
             }
         }
 
-        /// <summary>Chooses the item whose value equals this value.</summary>
-        public void SelectInDataSource(object value)
-        {
-            SelectedValue = value;
-        }
+        /// <summary>Typed text selects the matching item of the data source (a setting as Janus has it).</summary>
+        public bool SelectInDataSource { get; set; }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {

@@ -252,12 +252,8 @@ namespace Janus.Windows.GridEX.EditControls
 
         public Control EditControl { get { return this; } }
 
-        /// <summary>Chooses the item of the data source whose value member equals this value.</summary>
-        public bool SelectInDataSource(object value)
-        {
-            Value = value;
-            return RowOfValue() != null;
-        }
+        /// <summary>Typed text selects the matching item of the data source (a setting as Janus has it).</summary>
+        public bool SelectInDataSource { get; set; }
 
         protected virtual void OnValueChanged(EventArgs e)
         {
