@@ -985,17 +985,21 @@ namespace AlteTra.Velnefen.Salaries
 			coupures.Sort((a, b) => PaieOutils.CompareNullableProperty(a, b));
 			coupures.Add(fin);
 			UbiDate debutMorceau = debut;
+			bool morceauPrecedentDansEtablissement = false;
 			foreach (UbiDate finMorceau in coupures)
 			{
 				Guid? valeur = GetValeurAtDate(CstSalariePoste.IdEtablissement, finMorceau, historiques ?? SalariePosteHistoriqueEtablissement) as Guid?;
-				if ((valeur ?? IdEtablissement) == etablissement.InstanceId)
+				bool dansEtablissement = (valeur ?? IdEtablissement) == etablissement.InstanceId;
+				if (dansEtablissement)
 				{
-					if (periodes.Count > 0 && periodes[periodes.Count - 1].FinPeriode.AddDays(1) == debutMorceau)
+					if (morceauPrecedentDansEtablissement)
 						periodes[periodes.Count - 1].FinPeriode = finMorceau;
 					else
 						periodes.Add(new Periode(debutMorceau, finMorceau));
 				}
-				debutMorceau = finMorceau.AddDays(1);
+				morceauPrecedentDansEtablissement = dansEtablissement;
+				if (finMorceau < fin)
+					debutMorceau = finMorceau.AddDays(1);
 			}
 			return periodes;
 		}
