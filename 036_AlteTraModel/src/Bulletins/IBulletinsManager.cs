@@ -295,7 +295,7 @@ namespace AlteTra.Model.Bulletins
 
 		IBulletinRubriquePourDeclaration GetBulletinRubriquePourDeclaration(Guid instanceId);
 
-		UbiList<IBulletinRubriquePourDeclaration> GetBulletinRubriquePourDeclarations(string suchThat, string distinctOn, string sortedBy);
+		UbiList<IBulletinRubriquePourDeclaration> GetBulletinRubriquePourDeclarations(string suchThat, string distinctOn = null, string sortedBy = null);
 
 		UbiList<IBulletinRubriquePourDeclaration> GetBulletinRubriquePourDeclarations(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy);
 

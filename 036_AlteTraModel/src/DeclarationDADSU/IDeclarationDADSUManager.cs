@@ -333,7 +333,7 @@ namespace AlteTra.Model.DeclarationDADSU
         /// <param name="numero"></param>
         /// <param name="useDateFin"></param>
         /// <returns></returns>
-        ISalarieDADSURubrique CreationOuArchivageSalarieDADSURubrique(ISalarie salarie, ISalarieDADSURubrique sdr, string val, UbiDate date, string numero, bool useDateFin);
+        ISalarieDADSURubrique CreationOuArchivageSalarieDADSURubrique(ISalarie salarie, ISalarieDADSURubrique sdr, string val, UbiDate date, string numero, bool useDateFin = false);
 
         /// <summary>
         /// Création ou archivage d'un EtablissementDADSURubrique
@@ -482,7 +482,7 @@ namespace AlteTra.Model.DeclarationDADSU
         /// Filtered query on employee record lines; the strings are condition, distinct clause and
         /// sort order.
         /// </summary>
-        UbiList<ISalarieDADSURubrique> GetSalarieDADSURubriques(string suchThat, string distinctOn, string sortedBy);
+        UbiList<ISalarieDADSURubrique> GetSalarieDADSURubriques(string suchThat, string distinctOn = null, string sortedBy = null);
 
         /// <summary>
         /// Same filtered query within the given query context.
@@ -635,13 +635,13 @@ namespace AlteTra.Model.DeclarationDADSU
         /// Secondary key of a change of situation: the employee record, the change date and both
         /// reason codes.
         /// </summary>
-        ISalarieChangementSituationDADSU GetSalarieChangementSituationDADSUBySK(Guid idSalarieDADSU, UbiDate dateChangement, string motif, string motifMSA);
+        ISalarieChangementSituationDADSU GetSalarieChangementSituationDADSUBySK(Guid idSalarieDADSU, UbiDate dateChangement, string motif, string motifMSA = null);
 
         UbiList<ISalarieChangementSituationDADSU> GetAllSalarieChangementSituationDADSUs();
 
         UbiList<ISalarieChangementSituationDADSU> GetAllSalarieChangementSituationDADSUs(SbfQueryContext queryContext);
 
-        UbiList<ISalarieChangementSituationDADSU> GetSalarieChangementSituationDADSUs(string suchThat, string distinctOn, string sortedBy);
+        UbiList<ISalarieChangementSituationDADSU> GetSalarieChangementSituationDADSUs(string suchThat, string distinctOn = null, string sortedBy = null);
 
         UbiList<ISalarieChangementSituationDADSU> GetSalarieChangementSituationDADSUs(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy);
 

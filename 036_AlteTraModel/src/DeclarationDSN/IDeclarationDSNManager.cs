@@ -1754,7 +1754,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// <summary>
         /// The filter, distinct and sort clauses are raw strings.
         /// </summary>
-        Valdera.Kernel.Collections.UbiList<Model.DeclarationDSN.ISalarieContratTravailDSN> GetSalarieContratTravailDSNs(string suchThat, string distinctOn, string sortedBy);
+        Valdera.Kernel.Collections.UbiList<Model.DeclarationDSN.ISalarieContratTravailDSN> GetSalarieContratTravailDSNs(string suchThat, string distinctOn = null, string sortedBy = null);
 
         /// <summary>
         /// This is the filtered contract read with an explicit query context.
@@ -2111,7 +2111,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// <summary>
         /// The filter, distinct and sort clauses are raw strings.
         /// </summary>
-        Valdera.Kernel.Collections.UbiList<Model.DeclarationDSN.ISalarieContratTravailDSNPenibilite> GetSalarieContratTravailDSNPenibilites(string suchThat, string distinctOn, string sortedBy);
+        Valdera.Kernel.Collections.UbiList<Model.DeclarationDSN.ISalarieContratTravailDSNPenibilite> GetSalarieContratTravailDSNPenibilites(string suchThat, string distinctOn = null, string sortedBy = null);
 
         /// <summary>
         /// This is the filtered read with an explicit query context.

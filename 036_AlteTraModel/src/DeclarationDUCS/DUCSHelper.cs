@@ -2375,6 +2375,11 @@ namespace AlteTra.Model.DeclarationDUCS
                 Add(organisme, null, etablissement, null, 0, 0, 0);
             }
 
+            public void Add(IGroupeOrganismesDUCS grOrganisme, IEtablissement etablissement)
+            {
+                Add(null, grOrganisme, etablissement, null, 0, 0, 0);
+            }
+
             /// <summary>
             /// Used for TR lists. The key is the body plus the VLU flag, so one body can hold two
             /// entries.

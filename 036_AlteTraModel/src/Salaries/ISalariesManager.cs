@@ -202,7 +202,7 @@ namespace AlteTra.Model.Salaries
 
 		UbiList<ISalariePosteHistorique> GetAllSalariePosteHistoriques();
 		UbiList<ISalariePosteHistorique> GetAllSalariePosteHistoriques(SbfQueryContext queryContext);
-		UbiList<ISalariePosteHistorique> GetSalariePosteHistoriques(string suchThat, string distinctOn, string sortedBy);
+		UbiList<ISalariePosteHistorique> GetSalariePosteHistoriques(string suchThat, string distinctOn = null, string sortedBy = null);
 		UbiList<ISalariePosteHistorique> GetSalariePosteHistoriques(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy);
 		bool DeleteSalariePosteHistorique(ISalariePosteHistorique salariePosteHistorique, UbiErrorContainer errorContainer);
 
@@ -267,7 +267,7 @@ namespace AlteTra.Model.Salaries
 		/// </summary>
 		ISalariePosteContratSocial GetSalariePosteContratSocialByPk(Guid instanceId);
 
-		UbiList<ISalariePosteContratSocial> GetSalariePosteContratSocials(string suchThat, string distinctOn, string sortedBy);
+		UbiList<ISalariePosteContratSocial> GetSalariePosteContratSocials(string suchThat, string distinctOn = null, string sortedBy = null);
 		UbiList<ISalariePosteContratSocial> GetSalariePosteContratSocials(SbfQueryContext queryContext, string suchThat, string distinctOn, string sortedBy);
 
 		UbiList<ISalariePosteContratSocialHistorique> GetAllSalariePosteContratSocialHistoriques();

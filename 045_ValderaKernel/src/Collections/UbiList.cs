@@ -125,6 +125,7 @@ namespace Valdera.Kernel.Collections
     public new UbiList<T> SortedBy(string expressionsStr) => (UbiList<T>)base.SortedBy(expressionsStr);
 
     public new UbiList<T> SortedBy(IComparer comparator) => (UbiList<T>)base.SortedBy(comparator);
+    public UbiList<T> SortedBy(IComparer<T> comparator) => SortedBy((IComparer)Comparer<T>.Create(comparator.Compare));
 
     public new UbiList<T> SuchThat(UbiExpression predicate) => (UbiList<T>)base.SuchThat(predicate);
 

@@ -44,6 +44,8 @@ namespace Valdera.Kernel.Core
 
 		public bool AsBoolean => Convert.ToBoolean(Value, CultureInfo.InvariantCulture);
 
+		public System.DateTime? AsDate => Value == null ? (System.DateTime?)null : Value is Valdera.Kernel.DateTime.UbiDate date ? date.ToDateTime() : Convert.ToDateTime(Value, CultureInfo.InvariantCulture);
+
 		/// <summary>
 		/// The value as stored in the raw value column.
 		/// </summary>

@@ -3178,7 +3178,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         /// Tri des changements situation pour le calcul des périodes d'activité : ordre de tri :
         /// date puis si priorité début ou fin, sinon entrée ou sortie puis sinon code motif
         /// </summary>
-        private class TrieChangements : IComparer<ISalarieChangementSituationDADSU>
+        public class TrieChangements : IComparer<ISalarieChangementSituationDADSU>
         {
             private readonly DADSUBase _dadsuBase;
 
