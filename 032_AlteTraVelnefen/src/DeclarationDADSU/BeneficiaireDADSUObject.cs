@@ -74,6 +74,19 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 			get { return (UbiList<IDADSUHonoraire>) this.CollectionPropertyValue(this.Model.DADSUHonorairesProperty); }
 		}
 
+		/// <summary>
+		/// Honoraires de ce bénéficiaire versés par l'établissement donné (clé secondaire : établissement, bénéficiaire, date).
+		/// </summary>
+		public IHonoraireDADSU GetFromHonorairesDADSU(Guid idBeneficiaireDADSU)
+		{
+			return (IHonoraireDADSU) World.DeclarationDADSUModel.HonoraireDADSUModel.SecondaryKey.GetFirstThat(this.MainManagerObject, idBeneficiaireDADSU, this.InstanceId);
+		}
+
+		/// <summary>
+		/// Une personne est désignée par ses nom et prénom, une société par son nom.
+		/// </summary>
+		public string Label => IsPerson ? Nom + " " + Prenom : Nom;
+
 		public IDADSUHonoraire GetFromDADSUHonoraires(Guid idBeneficiaireDADSU)
 		{
 			return (IDADSUHonoraire) ((AlteTra.Model.DeclarationDADSU.DADSUHonoraireModel)World.DeclarationDADSUModel.DADSUHonoraireModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idBeneficiaireDADSU);

@@ -13,6 +13,11 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	[Serializable()]
 	public sealed partial class CalculDADSUObject : AlteTra.Velnefen.Declarations.CalculDonneeObject, ICalculDADSU
 	{
+		/// <summary>
+		/// Numéro de la rubrique DADS-U que le calcul alimente (les codes SMIC Fillon/CICE partagent S40.G30.40.001).
+		/// </summary>
+		public string NumeroRubriqueAssociee => AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueDonneePaie.GetNumeroRubriqueAssocieeByCodeCalculDADSU(Code);
+
 		[Serializable()]
 		public new sealed partial class Factory : CalculDADSUModel
 		{

@@ -30,6 +30,46 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 		}
 
 
+		/// <summary>
+		/// As the DSN's: the send date and time are set (from one clock read) only with the stream sent.
+		/// </summary>
+		public void FlagueStatut(StatutDADSU nouveauStatut, bool avecEnvoiFlux)
+		{
+			Statut = nouveauStatut;
+			if (avecEnvoiFlux)
+			{
+				System.DateTime dateNow = System.DateTime.Now;
+				DateEnvoi = UbiDate.FromNullableDateTime(dateNow);
+				HeureEnvoi = UbiTime.FromNullableDateTime(dateNow);
+			}
+		}
+
+		/// <summary>
+		/// As the DSN's and the DUE's, the declaration object sends nothing itself.
+		/// </summary>
+		public void EnvoiEDI(string flux, ref UbiErrorContainer errorContainer, bool reel)
+		{
+		}
+
+		/// <summary>
+		/// As the DSN's: each call stores a new send identifier in its own transaction; a rejected commit is logged.
+		/// </summary>
+		public void AjoutIdEnvoi(string idEnvoi)
+		{
+			using (UbiTransactionScope transaction = new UbiTransactionScope(this.MainManager))
+			{
+				IIdentifiantEnvoiDADSU idEnv = this.MainManager.DeclarationDADSUManager.CreateIdentifiantEnvoiDADSU();
+				idEnv.Identifiant = idEnvoi;
+				idEnv.CreationStamp = new UbiTimestamp(System.DateTime.Now);
+				UbiErrorContainer errors = new UbiErrorContainer();
+				transaction.Commit(errors, true);
+				if (!errors.IsAccepted(true))
+				{
+					UbiLog.Exception(errors.ToException());
+				}
+			}
+		}
+
 		public IDADSUEtablissement AddEtablissementsDADSU(IEtablissementDADSU etablissementDADSU)
 		{
 			IDADSUEtablissement association = MainManager.DeclarationDADSUManager.CreateDADSUEtablissement();

@@ -46,7 +46,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
         
         public IDADSUHonoraire GetDADSUHonoraireBySK(System.Guid idDADSUEtablissement, System.Guid idBeneficiaireDADSU)
         {
-            return base.GetInstanceFromIndex((IUbiKeyHolder<IDADSUHonoraire>)Model.DADSUHonoraireModel, idDADSUEtablissement, idBeneficiaireDADSU); ;
+            return base.GetInstanceFromIndex<IDADSUHonoraire>(Model.DADSUHonoraireModel.SecondaryKey, idDADSUEtablissement, idBeneficiaireDADSU); ;
         }
         
         public UbiList<IDADSUHonoraire> GetAllDADSUHonoraires()
@@ -96,7 +96,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
         
         public IDADSUGroupe GetDADSUGroupeBySK(System.Guid idDADSU, string numero, string cle)
         {
-            return base.GetInstanceFromIndex((IUbiKeyHolder<IDADSUGroupe>)Model.DADSUGroupeModel, idDADSU, numero, cle); ;
+            return base.GetInstanceFromIndex<IDADSUGroupe>(Model.DADSUGroupeModel.SecondaryKey, idDADSU, numero, cle); ;
         }
         
         public UbiList<IIdentifiantEnvoiDADSU> GetAllIdentifiantEnvoiDADSUs()

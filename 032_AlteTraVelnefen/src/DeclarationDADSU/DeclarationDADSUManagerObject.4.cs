@@ -324,7 +324,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                     // avant de produire le flux afin d'envoyer les données à jour.
                     if (manager.Dadsu.DADSUStockee.VersionInterne < 2)
                     {
-                        manager.ChargementClient_PourEnvoi(infosLogicielPaie.MarqueLogicielPaie, message);
+                        manager.ChargementClient_PourEnvoi(infosLogicielPaie.MarqueLogicielPaie, message, asyncProgress);
                     }
                     // reel is forwarded unchanged to GetFluxEnvoi.
                     flux = manager.GetFluxEnvoi(message, reel, asyncProgress);
@@ -352,7 +352,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 		/// </summary>
 		private int ValiderDADSUImplementation(ref DADSUPaieManager dadsuManager, List<int> niveauxGravite, MessageDADSU message)
 		{
-            UbiErrorContainer erreurs = dadsuManager.Valider(null, niveauxGravite, message);
+            DADSUBase.StrucResult_Valider erreurs = dadsuManager.Valider(null, niveauxGravite, message);
             return erreurs.NbErreurs;
         }
 

@@ -44,7 +44,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             DADSUPaieHelper.FiltreChangementsNonDADSU(ref lstChangements);
             // The chaining below assumes the changes are in this sort order, so the previous
             // change is always the one just before in time.
-            UbiList<ISalarieChangementSituationDADSU> lstTriees = lstChangements.SortedBy(new TrieChangements(dadsuBase));
+            UbiList<ISalarieChangementSituationDADSU> lstTriees = lstChangements.SortedBy(new DADSUPaieHelper.TrieChangements(dadsuBase));
             UbiList<ISalarieChangementSituationDADSU> lstChangementsDoublons = new UbiList<ISalarieChangementSituationDADSU>();
             ISalarieChangementSituationDADSU cOld = null;
             // The first pass drops repeated changes: a change on the same date as the previous
@@ -633,7 +633,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             {
                 using (DADSUStreamReader sr = new DADSUStreamReader(localFileName))
                 {
-                    dadsu = DADSUPaieV08R10_Helper.ChargerDADSUTxt(sr, ref errorContainer);
+                    dadsu = DADSUPaieV01X_Helper.ChargerDADSUTxt(sr, ref errorContainer);
                 }
             }
             catch (Exception e)
@@ -647,7 +647,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             {
                 if (idDadsu == Guid.Empty)
                 {
-                    Guid? idNewDadsu = DADSUPaieV08R10_Helper.CreerDadsu(MainManager, dadsu);
+                    Guid? idNewDadsu = DADSUPaieV01X_Helper.CreerDadsu(MainManager, dadsu);
                     // If creation gives no id, idDadsu stays empty and the rebuild below is
                     // skipped.
                     if (idNewDadsu.HasValue) idDadsu = idNewDadsu.Value;

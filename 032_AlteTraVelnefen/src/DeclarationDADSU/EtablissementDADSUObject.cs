@@ -109,6 +109,11 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 			return (IDSNGroupeEtablissement) ((AlteTra.Model.DeclarationDSN.DSNGroupeEtablissementModel)World.DeclarationDSNModel.DSNGroupeEtablissementModel).ByEtablissementDADSUIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDSN);
 		}
 
+		public IHonoraireDADSU GetFromHonorairesDADSU(Guid idEtablissementDADSU)
+		{
+			return (IHonoraireDADSU) World.DeclarationDADSUModel.HonoraireDADSUModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idEtablissementDADSU);
+		}
+
 		public IDADSUEtablissement GetFromDADSUEtablissements(Guid idDADSU)
 		{
 			return (IDADSUEtablissement) ((AlteTra.Model.DeclarationDADSU.DADSUEtablissementModel)World.DeclarationDADSUModel.DADSUEtablissementModel).ByEtablissementDADSUIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDADSU);

@@ -53,6 +53,26 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 		{
 		}
 
+		public string Label => BeneficiaireDADSU?.Label;
+
+		public decimal? TotalMontantsHonoraires => Somme(Commissions, Courtages, HonorairesVacations, Ristournes, JetonsPresence, DroitsAuteur, DroitsInventeur, AutresRemunerations);
+
+		public decimal? TotalMontantsAvantages => Somme(Nourriture, Logement, Voiture, NouvellesTechnologies, AutreAvantage);
+
+		public decimal? TotalMontantsIndemnites => Somme(AllocationsForfaitaires, Remboursement, PriseEnChargeEmployeur);
+
+		/// <summary>
+		/// Null when no amount is filled in.
+		/// </summary>
+		private static decimal? Somme(params decimal?[] montants)
+		{
+			decimal? somme = null;
+			foreach (decimal? montant in montants)
+				if (montant.HasValue)
+					somme = (somme ?? 0) + montant.Value;
+			return somme;
+		}
+
 		public Guid IdBeneficiaireDADSU
 		{
 			get { return this.GuidPropertyValue(this.Model.IdBeneficiaireDADSUProperty); }

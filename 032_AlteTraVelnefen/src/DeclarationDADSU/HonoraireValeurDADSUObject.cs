@@ -138,6 +138,42 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 			set { this.SetDecimalPropertyValue(this.Model.PriseEnChargeEmployeurProperty, value); }
 		}
 
+		public void RazValeurs()
+		{
+			Commissions = Courtages = HonorairesVacations = Ristournes = JetonsPresence = DroitsAuteur = DroitsInventeur = AutresRemunerations = RetenueImpotsRevenu = null;
+			Nourriture = Logement = Voiture = NouvellesTechnologies = AutreAvantage = AllocationsForfaitaires = Remboursement = PriseEnChargeEmployeur = TVADroitsAuteurs = null;
+		}
+
+		public void AddValeurs(IHonoraireValeurDADSU otherValeurs)
+		{
+			Commissions = Ajoute(Commissions, otherValeurs.Commissions);
+			Courtages = Ajoute(Courtages, otherValeurs.Courtages);
+			HonorairesVacations = Ajoute(HonorairesVacations, otherValeurs.HonorairesVacations);
+			Ristournes = Ajoute(Ristournes, otherValeurs.Ristournes);
+			JetonsPresence = Ajoute(JetonsPresence, otherValeurs.JetonsPresence);
+			DroitsAuteur = Ajoute(DroitsAuteur, otherValeurs.DroitsAuteur);
+			DroitsInventeur = Ajoute(DroitsInventeur, otherValeurs.DroitsInventeur);
+			AutresRemunerations = Ajoute(AutresRemunerations, otherValeurs.AutresRemunerations);
+			RetenueImpotsRevenu = Ajoute(RetenueImpotsRevenu, otherValeurs.RetenueImpotsRevenu);
+			Nourriture = Ajoute(Nourriture, otherValeurs.Nourriture);
+			Logement = Ajoute(Logement, otherValeurs.Logement);
+			Voiture = Ajoute(Voiture, otherValeurs.Voiture);
+			NouvellesTechnologies = Ajoute(NouvellesTechnologies, otherValeurs.NouvellesTechnologies);
+			AutreAvantage = Ajoute(AutreAvantage, otherValeurs.AutreAvantage);
+			AllocationsForfaitaires = Ajoute(AllocationsForfaitaires, otherValeurs.AllocationsForfaitaires);
+			Remboursement = Ajoute(Remboursement, otherValeurs.Remboursement);
+			PriseEnChargeEmployeur = Ajoute(PriseEnChargeEmployeur, otherValeurs.PriseEnChargeEmployeur);
+			TVADroitsAuteurs = Ajoute(TVADroitsAuteurs, otherValeurs.TVADroitsAuteurs);
+		}
+
+		/// <summary>
+		/// Null only when both amounts are null.
+		/// </summary>
+		private static Decimal? Ajoute(Decimal? montant, Decimal? autre)
+		{
+			return montant.HasValue || autre.HasValue ? (montant ?? 0) + (autre ?? 0) : (Decimal?)null;
+		}
+
 		public Decimal? TVADroitsAuteurs
 		{
 			get { return this.NullableDecimalPropertyValue(this.Model.TVADroitsAuteursProperty); }

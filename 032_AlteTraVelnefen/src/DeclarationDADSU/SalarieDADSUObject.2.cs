@@ -672,7 +672,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 			}
 
 			//Suppression des SalarieContratExterne qui n'existe plus dans le calcul courant. 
-			IUbiList<ISalarieContratExterne> lstSalarieContratExterne = MainManager.LienPaieExterneManager.GetAllSalarieContratExternes();
+			UbiList<ISalarieContratExterne> lstSalarieContratExterne = MainManager.LienPaieExterneManager.GetAllSalarieContratExternes();
 			foreach (ISalarieContratExterne salarieContratExterne in lstSalarieContratExterne)
 			{
 				// Every link of this employee not collected during this run is deleted. Any new

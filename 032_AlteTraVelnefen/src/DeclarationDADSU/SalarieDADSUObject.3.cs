@@ -39,10 +39,10 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                         var regime = cotisation.Regime == AlteTra.Model.DeclarationDSN.RegimeDeclarationDSN.FNC ? AlteTra.Model.DeclarationDSN.RegimeDeclarationDSN.FNC : default(AlteTra.Model.DeclarationDSN.RegimeDeclarationDSN);
                         // The declaration date is always the first day of the declared month, for
                         // example year 2020 and month 3 give 1 March 2020.
-                        var date = new Valdera.Kernel.DateTime.UbiDate(cotisation.AnneeDeclaration, cotisation.MoisDeclaration, 1);
+                        var date = new Valdera.Kernel.DateTime.UbiDate(cotisation.AnneeDeclaration, (int)cotisation.MoisDeclaration, 1);
                         // Only fraction 1 is looked up and created here.
                         var numeroFraction = 1;
-                        var cotisationDsn = AlteTra.Model.Main.PaieQueriesHelper.GetCotisationsEtablissement(cotisation.IdEtablissement, date, AlteTra.Model.DeclarationDSN.ChampDeclarationDSN.None, regime, numeroFraction, MainManager)
+                        var cotisationDsn = AlteTra.Model.Main.PaieQueriesHelper.GetCotisationsEtablissement(cotisation.IdEtablissement, date, AlteTra.Model.DeclarationDSN.ChampDeclarationDSN.None, regime, numeroFraction, MainManager, false)
                             .Where(x => x.CodeCotisation == cotisation.Code && x.IdCaisse == caisse.InstanceId)
                             .FirstOrDefault();
 

@@ -396,7 +396,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             // The technical specification files are loaded before any generator that receives
             // cahierTech.
             DADSUCahierTechnique cahierTech = new DADSUCahierTechnique(DADSUVersion.CurrentCahierVersion);
-            cahierTech.LectureXMLs(null);
+            cahierTech.LectureXMLs(null, MessageDADSU_Cahier.Aucun);
             GereContactDeclarations();
             UbiErrorContainer errorContainer = new UbiErrorContainer();
             // Every generation step runs in one scope, committed once at the end with the error

@@ -2,6 +2,7 @@ using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
+using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
@@ -62,6 +63,10 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                 #endregion
             }
         }
+        private SalarieDADSUObject(SalarieDADSUModel model, UbiMainManager mainManager) : base(model, mainManager)
+        {
+        }
+
         #endregion
         #region SalarieDADSU specific code
         /// <summary>
@@ -265,6 +270,81 @@ namespace AlteTra.Velnefen.DeclarationDADSU
         }
 
         #endregion Fin Classes privées
+
+        /// <summary>
+        /// Copie de l'état du contrat, mise en cache pour la date d'un changement : l'état suivant ne la modifie pas.
+        /// </summary>
+        private static valeursContrat CreateValeurs(ISalariePosteContratSocial spContratSocial, valeursContrat valeurs)
+        {
+            return new valeursContrat
+            {
+                CodeOptionInitial = valeurs.CodeOptionInitial,
+                CodePopulationInitial = valeurs.CodePopulationInitial,
+                DateAffiliationInitial = valeurs.DateAffiliationInitial ?? spContratSocial.DateAffiliation,
+                NbAdultesAyantsDroitInitial = valeurs.NbAdultesAyantsDroitInitial,
+                NbAutresAyantsDroitInitial = valeurs.NbAutresAyantsDroitInitial,
+                NbEnfantsAyantsDroitInitial = valeurs.NbEnfantsAyantsDroitInitial,
+                ReferenceContratInitial = valeurs.ReferenceContratInitial
+            };
+        }
+
+        /// <summary>
+        /// Date de l'état mis en cache le plus récent à la date donnée (au plus tard ce jour-là), ou null s'il n'y en a pas.
+        /// </summary>
+        private static UbiDate DateEtatPrecedent(UbiDate date, System.Collections.Hashtable listHistoValeurs)
+        {
+            UbiDate dateEtat = null;
+            foreach (UbiDate dateHisto in listHistoValeurs.Keys)
+            {
+                if (dateHisto <= date && (dateEtat == null || dateHisto > dateEtat))
+                    dateEtat = dateHisto;
+            }
+            return dateEtat;
+        }
+
+        /// <summary>
+        /// Motif de fin de période DADS-U que le cahier technique associe au motif de rupture du poste, null s'il n'en associe aucun.
+        /// </summary>
+        private static string CorrespondanceMotifRupture(string codeMotifRupture, AlteTra.CalculsDADSU.VueCahierTechnique.DADSUCahierTechnique dadsuCahierTechnique)
+        {
+            return dadsuCahierTechnique.ListeMotifsRupture.FindMotifByCode(codeMotifRupture)?.CodeFinPeriode;
+        }
+
+        /// <summary>
+        /// Événement du contrat externe à la date et au code donnés, créé s'il n'existe pas ; son type est celui que le
+        /// cahier technique donne au code et ses valeurs sont l'état du contrat donné (le contrat courant sans état).
+        /// </summary>
+        private IContratExterneEvenement CreateContratExterneEvenement(IContratExterneEvenement contratExterneEvenement, UbiDate date, string code, Guid idContratExterne, ISalariePosteContratSocial spContratSocial, valeursContrat valeurs, AlteTra.CalculsDADSU.VueCahierTechnique.DADSUCahierTechnique dadsuCahierTechnique)
+        {
+            if (contratExterneEvenement == null)
+            {
+                contratExterneEvenement = MainManager.LienPaieExterneManager.CreateContratExterneEvenement();
+                contratExterneEvenement.IdContratExterne = idContratExterne;
+                contratExterneEvenement.Date = date;
+                contratExterneEvenement.Code = code;
+            }
+            AlteTra.CalculsDADSU.Cahier.SxxMotifEvenementPrevoyance motif = dadsuCahierTechnique.ListeMotifsEvenementsPrevoyance.FindMotifByCode(code);
+            contratExterneEvenement.Type = motif != null ? (TypeMotifContratExterneEvenement)motif.TypeDefaut : TypeMotifContratExterneEvenement.Aucun;
+
+            IContratExterneValeurs contratExterneValeurs = contratExterneEvenement.ContratExterneValeurs;
+            contratExterneValeurs.ReferenceContrat = valeurs != null ? valeurs.ReferenceContratInitial : spContratSocial.Reference;
+            contratExterneValeurs.CodeOption = valeurs != null ? valeurs.CodeOptionInitial : spContratSocial.CodeOptionRetenue;
+            contratExterneValeurs.CodePopulation = valeurs != null ? valeurs.CodePopulationInitial : spContratSocial.CodePopulationRattachement;
+            contratExterneValeurs.DateAffiliation = valeurs != null ? valeurs.DateAffiliationInitial : spContratSocial.DateAffiliation;
+            contratExterneValeurs.NbAdultesAyantsDroit = valeurs != null ? valeurs.NbAdultesAyantsDroitInitial : spContratSocial.NombreAdultes;
+            contratExterneValeurs.NbAutresAyantsDroit = valeurs != null ? valeurs.NbAutresAyantsDroitInitial : spContratSocial.NombreAutres;
+            contratExterneValeurs.NbEnfantsAyantsDroit = valeurs != null ? valeurs.NbEnfantsAyantsDroitInitial : spContratSocial.NombreEnfants;
+            return contratExterneEvenement;
+        }
+
+        /// <summary>
+        /// Les variables DADS-U que la DSN reprend (décalage de paie, date d'ancienneté) sont mises à jour comme en DADS-U.
+        /// </summary>
+        private void GereVariablesDadsuPourLaDSN(UbiDate dateDebut, UbiDate dateFin)
+        {
+            MiseAJourVariableDecalagePaie(dateDebut, dateFin);
+            MiseAJourVariableDateAnciennete(Salarie);
+        }
 
         /// <summary>
         /// True only for the contribution-payment URSSAF body attached to the employee's own

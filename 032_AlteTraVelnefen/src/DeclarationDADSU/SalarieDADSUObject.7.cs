@@ -16,6 +16,10 @@ namespace AlteTra.Velnefen.DeclarationDADSU
     {
         private sealed partial class ap
         {
+            internal UbiDate dateDebut;
+            internal UbiDate dateFin;
+            internal ISalarieDADSU ph;
+
             /// <summary>
             /// Predicate for category entries; all five conditions must hold.
             /// </summary>

@@ -414,6 +414,19 @@ namespace AlteTra.Velnefen.DeclarationDADSU
         }
 
         /// <summary>
+        /// Code caisse MSA de l'établissement du salarié, lu par InitializeCodeCaisseMSA.
+        /// </summary>
+        private string CodeCaisseMSA;
+
+        /// <summary>
+        /// Valeur historisée à une date d'une propriété du poste du salarié, ou la valeur actuelle donnée sans historique.
+        /// </summary>
+        private static object ValeurHistoriqueSalariePoste(ISalariePoste salariePoste, string propriete, UbiDate date, object valeurActuelle)
+        {
+            return AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees.RubriqueDonneePaie.GetFromPaieAtDate(salariePoste, propriete, date, valeurActuelle);
+        }
+
+        /// <summary>
         /// Récupère le code caisse msa de l'association etablissement.
         /// </summary>
         private void InitializeCodeCaisseMSA()

@@ -202,7 +202,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                 // value is set. The format depends on the type: 932 gives a 4-digit year, 931
                 // gives YYYYMM with the month padded to 2 digits (for example "202403"), and 930
                 // gives the year followed by the quarter (for example "20242").
-                declaration.GeneralitesDeclaration.ChangeProprieteUtilisee((int)PromperDucsCahier.PeriodeReference, TypeStatutEnregPropriete.Renseigne);
+                declaration.GeneralitesDeclaration.ChangeProprieteUtilisee(EnregDUCSCst.InfoGeneDecl_PeriodeReference, TypeStatutEnregPropriete.Renseigne);
                 if (typeBordereau.CompareTo("932") == 0)
                     declaration.GeneralitesDeclaration.PeriodeReference = dateDebut.Year.ToString();
                 else if (typeBordereau.CompareTo("931") == 0)

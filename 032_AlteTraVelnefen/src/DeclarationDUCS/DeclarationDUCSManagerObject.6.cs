@@ -526,11 +526,11 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                     // from the company otherwise.
                     if (declBRC.EstPaiementGroupe)
                     {
-                        this.TrouveEffectifs(((Intervenant1)declBRC.EntiteRegrpt1).IdentificationIntervenant.Trim(), listeEtablissementsRegularisations, out effectifGlobal, out effectifMoyen);
+                        this.TrouveEffectifs(((Intervenant1)declBRC.EntiteRegrpt1).IdentificationIntervenant.Trim(), listeEtablissementsRegularisations, ref effectifGlobal, ref effectifMoyen);
                     }
                     else
                     {
-                        this.TrouveEffectifs(((Intervenant1)declBRC.Entreprise1).IdentificationIntervenant.Trim(), listeEtablissementsRegularisations, out effectifGlobal, out effectifMoyen);
+                        this.TrouveEffectifs(((Intervenant1)declBRC.Entreprise1).IdentificationIntervenant.Trim(), listeEtablissementsRegularisations, ref effectifGlobal, ref effectifMoyen);
                     }
 
                     // The headcounts are written only when a regularisation list is given.

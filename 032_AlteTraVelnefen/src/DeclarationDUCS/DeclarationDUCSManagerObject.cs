@@ -17,6 +17,29 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 	public sealed partial class DeclarationDUCSManagerObject : PaieManagerObject, IDeclarationDUCSManager, UbiManager
 	{
 		/// <summary>
+		/// This class exposes the instantiation of the manager (factory class), as the other
+		/// declaration managers do. Of the DUCS entities, only the company DUCS settings object is
+		/// in the sources, so it is the only sub-factory made here.
+		/// </summary>
+		[Serializable]
+		public sealed class Factory : DeclarationDUCSManagerModel
+		{
+			public Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(DeclarationDUCSManagerObject), "DeclarationDUCSManager", "DeclarationDUCSManager")
+			{
+			}
+
+			protected override void InitSubFactories()
+			{
+				ParametrageDUCSRedacteurModel = new ParametrageDUCSRedacteurObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+			}
+
+			public override UbiBaseObject NewInstance(UbiMainManager mainManager)
+			{
+				return new DeclarationDUCSManagerObject(this, mainManager);
+			}
+		}
+
+		/// <summary>
 		/// Private: instances are built through the model factory, not with new, so every
 		/// construction path goes through CommonInitializations.
 		/// </summary>
