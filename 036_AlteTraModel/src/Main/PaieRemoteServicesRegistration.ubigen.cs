@@ -14,9 +14,10 @@ namespace AlteTra.Model.Main
         public readonly static string IP = SctConfiguration.GetStringValue("Paie.Proxy.IP", null);
 
         /// <summary>
-        /// Whether this machine is announced by its IPv4 address rather than its host name
+        /// Whether this machine is announced by its IPv4 address rather than its host name (the
+        /// Windows service sets it on start)
         /// </summary> 
-        public readonly static bool TransformeIPv4 = SctConfiguration.GetBooleanValue("Paie.Proxy.TransformeIPv4", false);
+        public static bool TransformeIPv4 = true;
 
         /// <summary>
         /// Default port
