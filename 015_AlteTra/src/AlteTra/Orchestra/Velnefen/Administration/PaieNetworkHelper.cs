@@ -263,6 +263,19 @@ namespace AlteTra.Orchestra.Velnefen.Administration
         }
 
         /// <summary>
+        /// Première adresse IPv4 du nom d'hôte (le nom lui-même s'il n'en a pas).
+        /// </summary>
+        public static string GetIPv4FromHostName(string hostName)
+        {
+            foreach (IPAddress address in Dns.GetHostAddresses(hostName))
+            {
+                if (address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork)
+                    return address.ToString();
+            }
+            return hostName;
+        }
+
+        /// <summary>
         /// Indique si l'adresse corrrespond à l'ordinateur local
         /// </summary>
         /// <param name="uri">URI</param>
