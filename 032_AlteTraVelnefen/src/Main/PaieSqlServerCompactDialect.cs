@@ -43,6 +43,15 @@ namespace AlteTra.Velnefen.Main
       }
     }
 
+    /// <summary>
+    /// Same as Company, from the .sdf folder and file name.
+    /// </summary>
+    public void SetCompany(string nomServeur, string nomBase)
+    {
+      this._nomServeur = nomServeur;
+      this._nomBase = nomBase;
+    }
+
     public string NomBase
     {
       get { return _nomBase; }
