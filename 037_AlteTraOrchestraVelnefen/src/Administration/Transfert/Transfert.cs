@@ -11,8 +11,6 @@ using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.Administration;
 using Valdera.Kernel.DateTime;
 
-// Cr‚ation d'1 alias pour regrouper les const et les m‚thodes
-using Message = AlteTra.Velnefen.Main.Resources.PaieLocalizableResources.Generale;
 using AlteTra.Model.Main;
 using Valdera.Kernel.Threading;
 using AlteTra.Model.Declarations;

@@ -5,7 +5,6 @@ using AlteTra.Velnefen.Main;
 using AlteTra.Model.Declarations;
 
 // Création d'1 alias pour regrouper les constantes et les méthodes
-using Message = AlteTra.Velnefen.Main.Resources.PaieLocalizableResources.Generale;
 using AlteTra.Model.PlanPaie;
 
 namespace AlteTra.Orchestra.Velnefen.Administration.Transfert

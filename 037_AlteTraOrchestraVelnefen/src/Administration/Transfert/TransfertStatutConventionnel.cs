@@ -98,7 +98,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
             }
             // Cast to IStatutConventionnelProfil because NewPaieObject returns a general payroll
             // object.
-            statut.StatutConventionnelProfil = (IStatutConventionnelProfil)NewPaieObject(source.StatutConventionnelProfil);
+            statut.StatutConventionnelProfil = (IStatutConventionnelProfil)NewPaieObject((PaieObject)source.StatutConventionnelProfil);
             return statut;
         }
         #endregion
