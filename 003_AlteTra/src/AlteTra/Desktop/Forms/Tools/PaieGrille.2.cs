@@ -665,9 +665,18 @@ namespace AlteTra.Desktop.Forms.Tools
             return column;
         }
 
-        public GridEXColumn ColumnAdd(GridEXTable table, string name, string caption, int? width, bool visible)
+        public GridEXColumn ColumnAdd(GridEXTable table, string name, string caption, int? width, bool visible = true, bool hiddable = true)
         {
-            return _columnAdd(table, name, caption, width, visible, null, false, false);
+            var col = _columnAdd(table, name, caption, width, visible, null, false, false);
+            col.ShowInFieldChooser = hiddable; // hiddable: the user may show/hide it from the field chooser
+            return col;
+        }
+
+        public GridEXColumn ColumnAdd(string name, string caption, int? width = null, bool visible = true, bool hiddable = true, bool rightAlign = false)
+        {
+            var col = _columnAdd(RootTable, name, caption, width, visible, null, false, rightAlign);
+            col.ShowInFieldChooser = hiddable;
+            return col;
         }
 
         public GridEXColumn ColumnAdd(string name, string caption, int? width, bool visible)
@@ -738,7 +747,7 @@ namespace AlteTra.Desktop.Forms.Tools
         /// <summary>
         /// Permet d'ajouter une colonne automatiquement
         /// </summary>
-        public static GridEXColumn AjouteColonne(PaieGrille grille, object[] values, ColProperty[] properties)
+        public static GridEXColumn AjouteColonne(PaieGrille grille, object[] values, params ColProperty[] properties)
         {
             string name = null;
             string caption = null;

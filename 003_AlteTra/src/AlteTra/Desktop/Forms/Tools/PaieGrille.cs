@@ -42,6 +42,9 @@ namespace AlteTra.Desktop.Forms.Tools
 		private bool _confirmMessageOnDelete = false;
 		[Browsable(false)]
 		public List<Valdera.Kernel.Meta.UbiBaseObject.Factory> FactoriesRegisteredForProxies { get; set; } = new List<Valdera.Kernel.Meta.UbiBaseObject.Factory>();
+		/// <summary>The Janus grid itself (callers written for the grid wrapped in a control reach it here).</summary>
+		[Browsable(false)]
+		public GridEX GridEXView { get { return this; } }
 
         #region constructeurs
         /// <summary>

@@ -40,6 +40,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 	using Janus.Windows.GridEX.EditControls;
 	using Janus.Windows.UI.CommandBars;
 	using Janus.Windows.Ribbon;
+	using CommandEventArgs = Janus.Windows.Ribbon.CommandEventArgs;
 	using Janus.Windows.UI.Dock;
 	using Janus.Windows.UI.StatusBar;
 	using Janus.Windows.Ribbon.Docking;

@@ -2117,7 +2117,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
       {
       }
 
-      public DefinitionGroupe(PaieButton bt, String titre, GridEXGroup groupe)
+      public DefinitionGroupe(PaieButton bt, String titre, GridEXGroup groupe = null)
       {
         Bt = bt;
         Titre = titre;

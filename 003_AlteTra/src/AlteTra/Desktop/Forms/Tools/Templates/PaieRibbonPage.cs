@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using Janus.Windows.Ribbon;
@@ -25,7 +28,13 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
         protected internal PaiePanelNew PnDroiteTitre;
         protected internal PaiePanelNew PnDroiteContenu;
         protected internal PaieButton BtFermer;
+        protected internal FlowLayoutPanel PnGaucheActions;
         private WebBrowser _resume;
+        private readonly PaieLabelNew _titreGauche = new PaieLabelNew { Dock = DockStyle.Fill, Name = "_titreGauche" };
+        private readonly PaieLabelNew _titreDroite = new PaieLabelNew { Dock = DockStyle.Fill, Name = "_titreDroite" };
+        // The tabs' buttons with their titles, in the order they were added, and their list numbers.
+        private readonly Dictionary<PaieButton, string> _titres = new Dictionary<PaieButton, string>();
+        private readonly Dictionary<PaieButton, int> _numerosTitres = new Dictionary<PaieButton, int>();
 
         private PaieRibbonPage() : this(null)
         {
@@ -44,11 +53,15 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             _splitter = new SplitContainer { Dock = DockStyle.Fill, Name = "_splitter" };
             PnGaucheContenu = new PaiePanelNew { Dock = DockStyle.Fill, Name = "PnGaucheContenu" };
             PnGaucheTitre = new PaiePanelNew { Dock = DockStyle.Top, Height = 30, Name = "PnGaucheTitre" };
+            PnGaucheActions = new FlowLayoutPanel { Dock = DockStyle.Right, Width = 120, Name = "PnGaucheActions" };
+            PnGaucheTitre.Controls.Add(_titreGauche);
+            PnGaucheTitre.Controls.Add(PnGaucheActions);
             _splitter.Panel1.Controls.Add(PnGaucheContenu);
             _splitter.Panel1.Controls.Add(PnGaucheTitre);
             PnDroite = new PaiePanelNew { Dock = DockStyle.Fill, Name = "PnDroite" };
             PnDroiteContenu = new PaiePanelNew { Dock = DockStyle.Fill, Name = "PnDroiteContenu" };
             PnDroiteTitre = new PaiePanelNew { Dock = DockStyle.Top, Height = 30, Name = "PnDroiteTitre" };
+            PnDroiteTitre.Controls.Add(_titreDroite);
             PnDroite.Controls.Add(PnDroiteContenu);
             PnDroite.Controls.Add(PnDroiteTitre);
             _splitter.Panel2.Controls.Add(PnDroite);
@@ -58,6 +71,152 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             BtFermer = new PaieButton { Name = "BtFermer", Text = "Fermer", Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
             BtFermer.Click += (sender, e) => Close();
             PnActions.Controls.Add(BtFermer);
+        }
+
+        /// <summary>
+        /// Adds a tab: the button shows the list of the given number, its title goes above the list.
+        /// </summary>
+        protected void AddTitre(int numeroListe, string titre, EventHandler click)
+        {
+            var bt = new PaieButton { Text = titre, Name = "_btTitre" + numeroListe, Dock = DockStyle.Left, AutoSize = true };
+            PnTabsEtendu.Controls.Add(bt);
+            _numerosTitres[bt] = numeroListe;
+            AddTitre(bt, titre, click);
+        }
+
+        /// <summary>
+        /// Adds a tab on a button of the page: its list number is its rank among the tabs.
+        /// </summary>
+        protected void AddTitre(PaieButton bt, string titre, EventHandler click)
+        {
+            if (!_numerosTitres.ContainsKey(bt))
+                _numerosTitres[bt] = _titres.Count;
+            _titres[bt] = titre;
+            if (click != null)
+                bt.Click += click;
+        }
+
+        protected Dictionary<PaieButton, string> GetListTitres()
+        {
+            return _titres;
+        }
+
+        /// <summary>
+        /// List number of the tab's button that raised the event (-1 if it is not a tab).
+        /// </summary>
+        protected int GetIndiceButton(object sender)
+        {
+            int numero;
+            return sender is PaieButton bt && _numerosTitres.TryGetValue(bt, out numero) ? numero : -1;
+        }
+
+        protected void SelectTitre(int numeroListe)
+        {
+            PaieButton bt = _numerosTitres.FirstOrDefault(n => n.Value == numeroListe).Key;
+            if (bt != null)
+                SelectTitre(bt);
+        }
+
+        /// <summary>
+        /// Checks the tab's button and shows its title above the list.
+        /// </summary>
+        protected virtual void SelectTitre(PaieButton btSender)
+        {
+            string titre;
+            if (btSender == null || !_titres.TryGetValue(btSender, out titre))
+                return;
+            SetTitreGauche(titre);
+            foreach (PaieButton bouton in _titres.Keys)
+                bouton.Checked = bouton == btSender;
+        }
+
+        /// <summary>
+        /// Lays out a first-level tab: in the tabs bar, at the given width (-1 keeps its own).
+        /// </summary>
+        protected void DesignOngletNiveau1(PaieButton bt, int largeur = -1)
+        {
+            if (bt.Parent == null)
+                PnTabs.Controls.Add(bt);
+            bt.Dock = DockStyle.Left;
+            if (largeur > 0)
+                bt.Width = largeur;
+            bt.BringToFront();
+        }
+
+        /// <summary>
+        /// Shows the tabs bar and the titles above the list and the summary.
+        /// </summary>
+        protected void ActiveTabsEtTitres()
+        {
+            PnTabs.Visible = true;
+            ActiveTitres();
+        }
+
+        protected void ActiveTitres()
+        {
+            PnGaucheTitre.Visible = true;
+            PnDroiteTitre.Visible = true;
+        }
+
+        protected void SetTitreGauche(string titre)
+        {
+            _titreGauche.Text = titre;
+        }
+
+        public void SetTitreDroite(string titre)
+        {
+            _titreDroite.Text = titre;
+        }
+
+        /// <summary>
+        /// Puts buttons in the summary's title bar, on the right.
+        /// </summary>
+        public void AddActionsDroite(PaieButton[] buttons)
+        {
+            foreach (PaieButton bt in buttons)
+            {
+                bt.Dock = DockStyle.Right;
+                PnDroiteTitre.Controls.Add(bt);
+            }
+        }
+
+        protected void SetSplitterDistance(int distance)
+        {
+            _splitter.SplitterDistance = distance;
+        }
+
+        /// <summary>
+        /// Shows the summary on the right at the given width.
+        /// </summary>
+        protected void AfficheResume(int largeur)
+        {
+            _splitter.Panel2Collapsed = false;
+            _splitter.SplitterDistance = Math.Max(0, _splitter.Width - largeur);
+        }
+
+        /// <summary>
+        /// Both panes shown again after a list that used only one.
+        /// </summary>
+        protected void SetContainerAfterSwitch()
+        {
+            _splitter.Panel1Collapsed = false;
+            _splitter.Panel2Collapsed = false;
+        }
+
+        protected void HideBrowserControl()
+        {
+            if (_resume != null)
+                _resume.Visible = false;
+        }
+
+        /// <summary>
+        /// Hides the ribbon groups left with no visible command.
+        /// </summary>
+        public void NettoieRuban()
+        {
+            foreach (RibbonTab tab in Ribbon.Tabs)
+                foreach (RibbonGroup groupe in tab.Groups)
+                    groupe.Visible = groupe.Commands.Cast<CommandBase>().Any(c => c.Visible);
         }
 
         /// <summary>
@@ -82,6 +241,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
                 _resume = new WebBrowser { Dock = DockStyle.Fill };
                 PnDroiteContenu.Controls.Add(_resume);
             }
+            _resume.Visible = true;
             _resume.Navigate(new Uri(value));
         }
     }
