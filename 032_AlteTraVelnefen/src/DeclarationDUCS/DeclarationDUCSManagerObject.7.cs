@@ -28,6 +28,72 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                                                                IDeclarationDUCSManager
     {
         #region Internal Services
+        /// <summary>
+        /// Control list before the yearly recaps (TR): for each establishment with URSSAF slips (BRC)
+        /// in the period and an entry in the regularisation list, the slips are merged as the TR
+        /// generation merges them (nothing is stored) and the header gives the merged contribution
+        /// lines, the slips, the regularisation, the total to declare and the headcounts.
+        /// </summary>
+        private DUCSHelper.ListeEnteteEditionControleTR GetListeGenerationDucsTRImplementation(UbiDate dateDebutPeriode, UbiDate dateFinPeriode, bool salDeclEDI, DUCSHelper.ListeEtablissementsRegularisationsTR listeRegularisationsTR)
+        {
+            DUCSHelper.ListeEnteteEditionControleTR liste = new DUCSHelper.ListeEnteteEditionControleTR();
+            UbiErrorContainer errors = new UbiErrorContainer();
+            foreach (DictionaryEntry itemBRC in DUCSHelper.GetListeDucsBRCParEtablissement(dateDebutPeriode, dateFinPeriode, MainManager))
+            {
+                IEtablissement etablissement = MainManager.DossierManager.GetEtablissementBySK(itemBRC.Key.ToString());
+                if (etablissement == null || !listeRegularisationsTR.ContainsKey(etablissement.InstanceId))
+                    continue;
+
+                List<DUCSHelper.DeclarationDUCSPourTR> listBRC = (List<DUCSHelper.DeclarationDUCSPourTR>)itemBRC.Value;
+                List<DUCSHelper.LigneBRCEditionControleTR> lignesBRC = listBRC.ConvertAll(brc => new DUCSHelper.LigneBRCEditionControleTR { DateDebutPeriode = brc.Ducs.DateDebut, DateFinPeriode = brc.Ducs.DateFin, EstVLU = brc.Ducs.AvecRegroupement });
+                DucsDeclaration decl = ChargeDeclarationsUrssafPourTR(null, listBRC[listBRC.Count - 1].Ducs.Organisme, dateDebutPeriode, dateFinPeriode, false, salDeclEDI, listeRegularisationsTR, listBRC, errors);
+                if (decl == null)
+                    continue;
+
+                List<DUCSHelper.LigneCotisationEditionControleTR> lignesCotisations = new List<DUCSHelper.LigneCotisationEditionControleTR>();
+                foreach (DucsUniteDeclaree unite in decl.ListeUnitesDeclarees.ListeEnfants)
+                {
+                    if (unite.ListeCotisations?.ListeEnfants == null)
+                        continue;
+                    foreach (DucsComposite cotisation in unite.ListeCotisations.ListeEnfants)
+                    {
+                        COTCotisation cot = cotisation.EnregistrementCoplat as COTCotisation;
+                        if (cot == null)
+                            continue;
+                        lignesCotisations.Add(new DUCSHelper.LigneCotisationEditionControleTR
+                        {
+                            IdEtablissement = unite.EN1UniteDeclaree.IdentificationIntervenant,
+                            NomEtablissement = etablissement.RaisonSociale,
+                            CodeDUCS = cot.TypeCotisation,
+                            LibelleCodeDUCS = MainManager.DeclarationDUCSManager.GetCodeDUCSBySK(cot.TypeCotisation)?.Libelle,
+                            Montant1 = EnregBase.ConvertToDecimal(cot.Montant),
+                            Montant2 = EnregBase.ConvertToDecimal(cot.Montant2),
+                            PourcentageTaux = EnregBase.ConvertToDecimal(cot.PourcentageCotisation),
+                            DateChangementTaux = cot.DatePeriodeReferenceCotisation
+                        });
+                    }
+                }
+
+                int effectifGlobal = 0;
+                int effectifMoyen = 0;
+                TrouveEffectifs(etablissement.Siret, listeRegularisationsTR, ref effectifGlobal, ref effectifMoyen);
+                liste.Add(new DUCSHelper.EnteteEditionControleDUCS_TR
+                {
+                    IdEtablissementDeclarant = etablissement.Siret,
+                    NomEtablissement = etablissement.RaisonSociale,
+                    EstVLU = lignesBRC.Exists(brc => brc.EstVLU) ? "Oui" : "Non",
+                    ListeCotisations = lignesCotisations,
+                    ListeBRCs = lignesBRC,
+                    Regularisation = listeRegularisationsTR.GetRegularisation(etablissement.Siret, MainManager),
+                    TotalCotisations = EnregBase.ConvertToDecimal(decl.MaDeclaration.GeneralitesDeclaration.Montant1),
+                    EffectifAu3112AnneePrec = effectifGlobal,
+                    EffectifMoyen = effectifMoyen,
+                    Indice = (liste.Count + 1).ToString()
+                });
+            }
+            return liste;
+        }
+
 
         /// <summary>
         /// Builds one yearly recap (TR) declaration from the earlier BRC slips of one body and
