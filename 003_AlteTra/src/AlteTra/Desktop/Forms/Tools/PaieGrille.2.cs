@@ -23,6 +23,7 @@ using Janus.Windows.UI.CommandBars;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
 using Valdera.Winforms.Binding;
+using TextAlignment = Janus.Windows.GridEX.TextAlignment;
 
 namespace AlteTra.Desktop.Forms.Tools
 {

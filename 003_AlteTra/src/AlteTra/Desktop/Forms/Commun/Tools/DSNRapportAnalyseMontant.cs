@@ -28,6 +28,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Valdera.Kernel.DateTime;
+using TextAlignment = Janus.Windows.GridEX.TextAlignment;
 using static System.Collections.Specialized.BitVector32;
 using static AlteTra.Model.DADSU.ChoixCumuls;
 using PreferenceDictionnary = AlteTra.Model.Mutualisation.PreferenceDictionnary;

@@ -14,6 +14,7 @@ using Valdera.Winforms.Binding;
 using Janus.Windows.GridEX;
 using Janus.Windows.EditControls;
 using AlteTra.Model;
+using ComboStyle = Janus.Windows.EditControls.ComboStyle;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

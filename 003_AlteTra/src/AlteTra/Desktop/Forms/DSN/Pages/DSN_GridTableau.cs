@@ -21,6 +21,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
     using AlteTra.Model.Main;
     using AlteTra.Outils;
     using Valdera.Kernel.DateTime;
+    using PaieOutils = AlteTra.Model.Main.PaieOutils;
 
     #region cellule
 

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
+using SelectionMode = Janus.Windows.GridEX.SelectionMode;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

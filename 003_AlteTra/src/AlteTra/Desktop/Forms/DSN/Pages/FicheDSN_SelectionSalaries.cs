@@ -18,6 +18,8 @@ using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.DeclarationDADSU;
+using ComboStyle = Janus.Windows.EditControls.ComboStyle;
+using SelectionMode = Janus.Windows.GridEX.SelectionMode;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

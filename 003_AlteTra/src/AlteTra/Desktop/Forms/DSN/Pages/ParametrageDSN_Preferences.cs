@@ -29,6 +29,7 @@ using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Winforms.Controls;
 using AlteTra.Desktop.Properties;
+using ImageHorizontalAlignment = Janus.Windows.GridEX.ImageHorizontalAlignment;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -29,7 +29,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
         protected internal PaiePanelNew PnDroiteContenu;
         protected internal PaieButton BtFermer;
         protected internal FlowLayoutPanel PnGaucheActions;
-        private WebBrowser _resume;
+        private System.Windows.Forms.WebBrowser _resume;
         private readonly PaieLabelNew _titreGauche = new PaieLabelNew { Dock = DockStyle.Fill, Name = "_titreGauche" };
         private readonly PaieLabelNew _titreDroite = new PaieLabelNew { Dock = DockStyle.Fill, Name = "_titreDroite" };
         // The tabs' buttons with their titles, in the order they were added, and their list numbers.
@@ -238,7 +238,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             }
             if (_resume == null)
             {
-                _resume = new WebBrowser { Dock = DockStyle.Fill };
+                _resume = new System.Windows.Forms.WebBrowser { Dock = DockStyle.Fill };
                 PnDroiteContenu.Controls.Add(_resume);
             }
             _resume.Visible = true;
