@@ -23,6 +23,19 @@ namespace Microsoft.Web.WebView2.Core
             Source = uri;
         }
 
+        public CoreWebView2Settings Settings { get; } = new CoreWebView2Settings();
+
+        /// <summary>Page content given as text (recorded; nothing is rendered).</summary>
+        public string DocumentText { get; private set; }
+
+        public void NavigateToString(string htmlContent)
+        {
+            DocumentText = htmlContent;
+        }
+
+        // Raised by a rendering browser only: this stand-in shows no menu.
+        public event EventHandler<CoreWebView2ContextMenuRequestedEventArgs> ContextMenuRequested;
+
         public void AddHostObjectToScript(string name, object rawObject)
         {
             hostObjects[name] = rawObject;
@@ -67,6 +80,18 @@ namespace Microsoft.Web.WebView2.Core
         public string Language { get; set; }
         public string TargetCompatibleBrowserVersion { get; set; }
         public bool AllowSingleSignOnUsingOSPrimaryAccount { get; set; }
+    }
+
+    public class CoreWebView2Settings
+    {
+        public bool AreBrowserAcceleratorKeysEnabled { get; set; } = true;
+        public bool AreDefaultContextMenusEnabled { get; set; } = true;
+        public bool AreDevToolsEnabled { get; set; } = true;
+    }
+
+    public class CoreWebView2ContextMenuRequestedEventArgs : EventArgs
+    {
+        public bool Handled { get; set; }
     }
 
     public class CoreWebView2NavigationStartingEventArgs : EventArgs
