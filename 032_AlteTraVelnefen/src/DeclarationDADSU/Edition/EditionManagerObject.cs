@@ -129,7 +129,8 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		private ICtrlMtDadsuListHelper Honoraire(List<FEtablissement> etablissements, DADSUPaieManager dadsuPaieManager, bool imprimerNumerosRubrique, bool cumul)
 		{
 			CtrlMtDadsuListHelper liste = NewListe(etablissements, dadsuPaieManager, imprimerNumerosRubrique, cumul, "Honoraires", CtrlMtDadsuListHelper.SourceType.Beneficiaire);
-			AddRubriques(liste, SxxConstantes.Rubrique_BeneficiaireHonoraires_Siren, SxxConstantes.Rubrique_BeneficiaireHonoraires_Nic, SxxConstantes.Rubrique_BeneficiaireHonoraires_MontantTVADroitsAuteurs);
+			// Rémunérations, avantages en nature et indemnités du bénéficiaire (montants de S70.G10.15, .05 et .10), TVA sur droits d'auteur.
+			AddRubriques(liste, "S70.G10.15.002", "S70.G10.05.002", "S70.G10.10.002", SxxConstantes.Rubrique_BeneficiaireHonoraires_MontantTVADroitsAuteurs);
 			return liste;
 		}
 
