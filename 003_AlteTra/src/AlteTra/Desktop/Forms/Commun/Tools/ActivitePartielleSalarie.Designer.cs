@@ -7,6 +7,7 @@ using Janus.Windows.GridEX.EditControls;
 using Janus.Windows.UI;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
+using AlteTra.Desktop.Forms.Tools;
 using UIButton = Janus.Windows.EditControls.UIButton;
 
 namespace AlteTra.Desktop.Forms.Commun.Tools

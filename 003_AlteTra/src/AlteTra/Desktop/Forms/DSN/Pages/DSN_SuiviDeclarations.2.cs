@@ -25,6 +25,7 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Declarations.Pages;
 
 using AlteTra.HelperSystem.Model;
+using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

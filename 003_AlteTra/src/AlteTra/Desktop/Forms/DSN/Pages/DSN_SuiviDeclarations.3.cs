@@ -23,7 +23,6 @@ using Janus.Windows.UI.Dock;
 using Janus.Windows.GridEX;
 using Janus.Windows.UI.Tab;
 using Valdera.Kernel.Core;
-using JStruct = Valdera.Kernel.Core.Struct;
 using TriState = Janus.Windows.UI.TriState;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

@@ -6,14 +6,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 	using System.Collections.Generic;
 	using System.Windows.Forms;
 
-	using Sage.Common.Comparers;
 	using Sage.Common.Tools;
-	using Sage.Common.Invoking;
 	using Sage.Common.Resources;
-	using Sage.Common.Collections;
-	using Sage.Common.Exceptions;
-	using Sage.Common.Style.Controls;
-	using Sage.Common.Tools.Export.References;
 
 	using AlteTra.Desktop.Forms.Tools;
 	using AlteTra.Model.Main;
@@ -52,6 +46,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 	using AlteTra.Desktop.Forms.DADSU.Pages;
 	using AlteTra.Velnefen.ImportPaie.FlatFileImport;
 	using AlteTra.Model.DeclarationDSN.Edition;
+	using AlteTra.Desktop.Forms.Tools.Helpers;
+	using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 
 
 	///<summary>

@@ -25,6 +25,7 @@ using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
+using AlteTra.Desktop.Forms.Declarations.Pages;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

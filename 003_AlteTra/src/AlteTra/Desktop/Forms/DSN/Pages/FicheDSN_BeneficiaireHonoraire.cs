@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.CalculsDADSU.Fiches.DSN;
+using AlteTra.CalculsDADSU.Cahier.DSN;
 using AlteTra.Desktop.Forms.DSN.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationDSN;
@@ -36,16 +37,16 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // codes. Contains matches substrings, so a longer number that embeds one of these
             // codes still counts.
             if (rubrique != null
-                && !rubrique.Numero.Contains(RubriquesDSNNormeIndividu.S89_G00_32)
-                && !rubrique.Numero.Contains(RubriquesDSNNormeIndividu.S89_G00_33)
-                && !rubrique.Numero.Contains(RubriquesDSNNormeIndividu.S89_G00_35)
-                && !rubrique.Numero.Contains(RubriquesDSNNormeIndividu.S89_G00_43))
+                && !rubrique.Numero.Contains(SxxConstantesDSN.Groupe_Beneficiaire_Honoraires_S89_G00_32)
+                && !rubrique.Numero.Contains(SxxConstantesDSN.Groupe_Honoraires_S89_G00_33)
+                && !rubrique.Numero.Contains(SxxConstantesDSN.Groupe_Honoraires_S89_G00_35)
+                && !rubrique.Numero.Contains(SxxConstantesDSN.Groupe_Honoraires_S89_G00_43))
             {
                 return false;
             }
             // An exact 32 group is shown only when it is one of the main groups. A longer number
             // containing 32 passed the check above and stays visible.
-            if (rubrique != null && rubrique.Numero == RubriquesDSNNormeIndividu.S89_G00_32 &&
+            if (rubrique != null && rubrique.Numero == SxxConstantesDSN.Groupe_Beneficiaire_Honoraires_S89_G00_32 &&
                 !GroupesPrincipaux.Contains(rubrique))
             {
                 return false;

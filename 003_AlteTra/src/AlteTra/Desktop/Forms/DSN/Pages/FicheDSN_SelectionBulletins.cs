@@ -12,6 +12,7 @@ using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
 using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
+using static AlteTra.Desktop.Forms.Tools.PaieGrille;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -17,6 +17,7 @@ using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Janus.Windows.GridEX;
 using AlteTra.Desktop.Forms.Tools.Templates;
+using AlteTra.Desktop.Forms.Declarations.Controls;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

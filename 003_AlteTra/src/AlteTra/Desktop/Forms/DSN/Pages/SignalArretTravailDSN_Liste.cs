@@ -20,6 +20,8 @@ using AlteTra.Model.Main;
 
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
+using AlteTra.Desktop.Forms.Declarations.Controls;
+using AlteTra.Model.DeclarationDSN;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -1,3 +1,4 @@
+using AlteTra.Desktop.Forms.Declarations.Controls;
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {
     internal partial class SignalChomageDSN_Liste

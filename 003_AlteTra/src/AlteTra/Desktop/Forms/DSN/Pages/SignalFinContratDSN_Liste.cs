@@ -14,6 +14,7 @@ using DSNLienCalculs = AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaieHelper
 using DSNListe = AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Desktop.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
+using AlteTra.Desktop.Forms.Declarations.Controls;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -1056,7 +1056,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
           {
             // An edit lock is taken for the declaration being edited and released when disposed.
             // If the lock fails, its message is shown and nothing opens.
-            using (DeclarationsHelper.Blocage blocageEdition = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Edition, declaration.IdDeclarationSuivi, (PaieMainManager)CurrentPaieMainManager))
+            using (DeclarationsHelper.Blocage blocageEdition = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Edition, declaration.IdDeclarationSuivi, (PaieMainManagerObject)CurrentPaieMainManager))
             {
               if (blocageEdition.OK)
                 AssistantDADSU.AfficheModale_OuvrePlusieursDeclarations(modeOuverture, listeIdDeclarations, declaration.IdDeclarationSuivi, ouvreAssistant, _suiviN4DS.EcranMessage, this, blocageEdition);
@@ -1067,7 +1067,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
             // explicitly after the assistant closes.
             if (listeDeclarations.Count > 1)
             {
-              DeclarationsHelper.DebloqueToutesDeclarationsPosteClient(TypeTraitementPourBlocageEnum.Edition, (PaieMainManager)CurrentPaieMainManager);
+              DeclarationsHelper.DebloqueToutesDeclarationsPosteClient(TypeTraitementPourBlocageEnum.Edition, (PaieMainManagerObject)CurrentPaieMainManager);
             }
           }
           else if (_suiviCICE != null)
@@ -1078,7 +1078,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
             // cancel-and-replace first. A false result stops the opening.
             if (PreTraitementsSurActivationDeclaration(declaration, ref modeOuverture))
             {
-              using (DeclarationsHelper.Blocage blocageEdition = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Edition, declaration.IdDeclarationSuivi, (PaieMainManager)CurrentPaieMainManager))
+              using (DeclarationsHelper.Blocage blocageEdition = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Edition, declaration.IdDeclarationSuivi, (PaieMainManagerObject)CurrentPaieMainManager))
               {
                 if (blocageEdition.OK)
                   AssistantDSN.AfficheModale(modeOuverture, listeIdDeclarations, declaration.IdDeclarationSuivi, this, blocageEdition);
@@ -1087,14 +1087,14 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
               }
               if (listeDeclarations.Count > 1)
               {
-                DeclarationsHelper.DebloqueToutesDeclarationsPosteClient(TypeTraitementPourBlocageEnum.Edition, (PaieMainManager)CurrentPaieMainManager);
+                DeclarationsHelper.DebloqueToutesDeclarationsPosteClient(TypeTraitementPourBlocageEnum.Edition, (PaieMainManagerObject)CurrentPaieMainManager);
               }
             }
           }
           // Ouverture de l'assistant MSA depuis les déclarations, passage de la liste d'ids pour envoi en lot
           else if (_suiviMSA != null)
           {
-            using (DeclarationsHelper.Blocage blocageEdition = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Edition, declaration.IdDeclarationSuivi, (PaieMainManager)CurrentPaieMainManager))
+            using (DeclarationsHelper.Blocage blocageEdition = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Edition, declaration.IdDeclarationSuivi, (PaieMainManagerObject)CurrentPaieMainManager))
             {
               if (blocageEdition.OK)
                 AssistantMSA.AfficheModale(modeOuverture, listeIdDeclarations, declaration.IdDeclarationSuivi, this, blocageEdition);
@@ -1103,7 +1103,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
             }
             if (listeDeclarations.Count > 1)
             {
-              DeclarationsHelper.DebloqueToutesDeclarationsPosteClient(TypeTraitementPourBlocageEnum.Edition, (PaieMainManager)CurrentPaieMainManager);
+              DeclarationsHelper.DebloqueToutesDeclarationsPosteClient(TypeTraitementPourBlocageEnum.Edition, (PaieMainManagerObject)CurrentPaieMainManager);
             }
           }
         }
@@ -1215,7 +1215,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
       {
         if (_grilleDeclarations.DataRowsContains(declaration))
         {
-          using (DeclarationsHelper.Blocage blocage = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Suppression, (declaration as IPaieTransactable).InstanceId, (PaieMainManager)CurrentPaieMainManager))
+          using (DeclarationsHelper.Blocage blocage = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Suppression, (declaration as IPaieTransactable).InstanceId, (PaieMainManagerObject)CurrentPaieMainManager))
           {
             if (!blocage.OK)
             {

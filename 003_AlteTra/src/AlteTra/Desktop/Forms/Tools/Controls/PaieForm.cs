@@ -14,6 +14,7 @@ using AlteTra.Winforms.Controls;
 using System.Xml;
 using System.Timers;
 using System.ComponentModel;
+using Valdera.Kernel.Remoting;
 
 namespace AlteTra.Desktop.Forms.Tools.Controls
 {

@@ -17,6 +17,11 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
         }
 
         /// <summary>
+        /// The line being edited (the binding source's current object).
+        /// </summary>
+        protected object Current => BindingSource.Current;
+
+        /// <summary>
         /// Marks the sheet as modified, so that OK commits and closing asks what to do.
         /// </summary>
         protected bool OuvreTransaction()
