@@ -68,6 +68,7 @@ namespace AlteTra.Model.DeclarationDADSU
         Nominatif = Complete,
         SIGNATURE_DECLARATION = Complete,
         GroupeXXReprise = 9,
+        PourNetSocial = 10,
         _Complete = Complete,
         _HonorairesAssociations = HonorairesSeuls,
         _CaisseConge = CaissesCongesIntemperiesBTP,

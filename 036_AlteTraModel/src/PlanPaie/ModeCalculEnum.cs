@@ -41,6 +41,8 @@ namespace AlteTra.Model.PlanPaie
 		BaseEtMontant = 4,
 		Evenement = 5,
 		Automatique = 6,
+		Dsn = 7,
+		SpecifiqueDsn = 8,
 		BaseMontant = BaseEtMontant,
 	}
 }

@@ -42,5 +42,6 @@ namespace AlteTra.Model.PlanPaie
 		NonSoumis = NonSoumise,
 		PrelevementSource = Pas,
 		Informative = 4,
+		AvantageNature = 5,
 	}
 }

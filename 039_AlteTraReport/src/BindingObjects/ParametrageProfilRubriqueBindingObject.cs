@@ -119,7 +119,7 @@ namespace AlteTra.Report.BindingObjects
                 // With no business object this reads as PROFIL_TYPE_1, so TypeProfilLocalizedLabel
                 // still returns a label instead of failing.
                 if (_parametrageProfilRubrique == null)
-                    return TypeProfilEnum.PROFIL_TYPE_1;
+                    return default(TypeProfilEnum);
                 return _parametrageProfilRubrique.TypeProfil;
             }
             set

@@ -117,7 +117,7 @@ namespace AlteTra.Report.BindingObjects
                 // With no business object this reads as PROFIL_TYPE_1, so TypeProfilLocalizedLabel
                 // still resolves.
                 if (_parametrageProfilVariable == null)
-                    return TypeProfilEnum.PROFIL_TYPE_1;
+                    return default(TypeProfilEnum);
                 return _parametrageProfilVariable.TypeProfil;
             }
             set

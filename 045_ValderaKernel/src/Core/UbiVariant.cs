@@ -44,6 +44,8 @@ namespace Valdera.Kernel.Core
 
 		public bool AsBoolean => Convert.ToBoolean(Value, CultureInfo.InvariantCulture);
 
+		public bool? AsNullableBoolean => Value == null ? (bool?)null : AsBoolean;
+
 		public System.DateTime? AsDate => Value == null ? (System.DateTime?)null : Value is Valdera.Kernel.DateTime.UbiDate date ? date.ToDateTime() : Convert.ToDateTime(Value, CultureInfo.InvariantCulture);
 
 		/// <summary>

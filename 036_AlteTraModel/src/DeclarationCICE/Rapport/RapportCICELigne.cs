@@ -322,6 +322,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
         /// </summary>
         bool[] _mois_Calcule = new bool[13];
         decimal?[] _mois_Valeur = new decimal?[13];
+        public const int MoisPaieDecPrecedent = 0, MoisPaieDec = 12;
         /// <summary>
         /// Each month is computed once. A cached null is kept as well, because the flag, not the
         /// value, marks the slot as done.

@@ -66,7 +66,7 @@ namespace AlteTra.Report.ReportHelpers.Bulletins
 			string[] backElements = {CstDonnees.Instance.ThemeVariable.Front_Bulletin_Elements};
 			// Employees are those eligible for payslips from the start of the pay year to the end
 			// of the pay month; only employees with a current payslip contribute rows.
-			var salaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.Bulletin,
+			var salaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.Front_ListeSalariesBulletin,
                                                                         PaieOutils.DebutAnneePaie(mainManager),
                                                                         PaieOutils.FinMoisPaie(mainManager));
 			foreach (ISalarie sal in salaries)

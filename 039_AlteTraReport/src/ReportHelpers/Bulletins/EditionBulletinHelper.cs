@@ -125,7 +125,7 @@ namespace AlteTra.Report.ReportHelpers.Bulletins
             }
             using (new UbiTransactionScope(bulletin.MainManager))
             {
-                    bulletin.StatutInterne = StatutBulletinEnum.ACalculer;
+                    bulletin.StatutInterne = StatutBulletinEnum.Recalcule;
                     bulletin.SalariePoste.Salarie.CalculeBulletin(bulletin, "Impression");
                     return GetEditionPdf(bulletin);
             }

@@ -75,9 +75,9 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             get
             {
                 if (_dadsuPaieManager != null)
-                    return _dadsuPaieManager.Dadsu.DADSUStockee.Version < TypeDADSUVersion.V0400;
+                    return _dadsuPaieManager.Dadsu.DADSUStockee.Version < VersionDADSU._400;
                 else
-                    return _vueN4DS.Version < TypeDADSUVersion.V0400;
+                    return _vueN4DS.Version < VersionDADSU._400;
             }
         }
 

@@ -20,7 +20,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 		public ParentProcheEnum ParentProche		{ get; }								// ParentProche de la rubrique
 
 		// Evaluation du montant à afficher de la rubrique
-		public SxxBase.ExpressionMontantEnum ExpressionMontant { get; set; } = SxxBase.ExpressionMontantEnum.Montant;
+		public SxxBase.ExpressionMontantEnum ExpressionMontant { get; set; } = SxxBase.ExpressionMontantEnum.Sans;
 
 		/// <summary>
 		/// Parent le plus proche de la rubrique
@@ -28,7 +28,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 		internal enum ParentProcheEnum
 		{
 			Salarie,
-			PeriodeActivite
+			PeriodeActivite,
+			DONNEE_CODIFICATION
 		}
 
 

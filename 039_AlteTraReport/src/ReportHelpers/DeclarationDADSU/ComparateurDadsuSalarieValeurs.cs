@@ -56,7 +56,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             // For event-driven declarations other than D6, the payslip window is shifted using the
             // pay offset code of the last activity period. This assumes the employee has at least
             // one period, otherwise indexing fails.
-            if (dadsu.Periodicite == PeriodiciteDADSU.Evenementielle && dadsu.Message != MessageDADSU.D6)
+            if (dadsu.Periodicite == PeriodiciteDADSU.Evenementielle && dadsu.Message != MessageDADSU.AttestationEmployeur)
             {
                 // par contre s'il y a décalage de paie, il va falloir dire que la periode va de M-1 à M-1
                 var listePeriodesActivite = fSalarie.PeriodesActivite;

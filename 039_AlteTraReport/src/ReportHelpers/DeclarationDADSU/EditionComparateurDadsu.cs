@@ -216,7 +216,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         /// </summary>
         public static List<string> GetListeRubriquesBasesSecu(VersionDADSU version)
         {
-            if (version >= VersionDADSU.DADS4VersionInterne2)
+            if (version >= VersionDADSU.V01X06)
                 return new List<string> { "S40.G28.05.029.001", "S40.G28.05.030.001", "S40.G30.04.001", "S48.G10.00.018" };
             return new List<string> { "S40.G28.05.029.001", "S40.G28.05.030.001", "S40.G30.04.001", "S48.G10.00.019" };
         }
@@ -234,7 +234,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             _listeRubriquesBasesSecu.Add(GetItem("S40.G28.05.030.001", "Base SS Plafonnée", ComparateurDadsuRubrique.ParentProcheEnum.PeriodeActivite));
             _listeRubriquesBasesSecu.Add(GetItem("S40.G30.04.001", "Base CSG", ComparateurDadsuRubrique.ParentProcheEnum.PeriodeActivite));
 
-            if (_parametres.GetVersionDadsu() >= VersionDADSU.DADS4VersionInterne2)
+            if (_parametres.GetVersionDadsu() >= VersionDADSU.V01X06)
                 _listeRubriquesBasesSecu.Add(GetItem("S48.G10.00.018", "Brut Pôle Emploi", ComparateurDadsuRubrique.ParentProcheEnum.PeriodeActivite));
             else
                 _listeRubriquesBasesSecu.Add(GetItem("S48.G10.00.019", "Brut Pôle Emploi", ComparateurDadsuRubrique.ParentProcheEnum.PeriodeActivite));
@@ -272,9 +272,9 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         /// </summary>
         public static List<string> GetListeRubriquesReductionFillon(VersionDADSU version)
         {
-            if (version <= VersionDADSU.DADS4VersionInterne2)
+            if (version <= VersionDADSU.V01X06)
                 return new List<string> { "S65.G30.40.001", "S65.G30.40.002", "S65.G30.40.003" };
-            if (version < VersionDADSU.DADS4VersionInterne5)
+            if (version < VersionDADSU.V01X09)
                 return new List<string> { "S40.G30.40.001", "S40.G30.40.002", "S40.G30.40.003", "S40.G30.40.004" };
             return new List<string> { "S40.G30.40.001", "S40.G30.40.002", "S40.G30.40.003" };
         }
@@ -295,7 +295,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             _listeRubriquesReductionFillon = new List<ComparateurDadsuRubrique>();
             // The S65 rubriques belong to the employee rather than to an activity period, which is
             // why their parent is Salarie.
-            if (_parametres.GetVersionDadsu() <= VersionDADSU.DADS4VersionInterne2)
+            if (_parametres.GetVersionDadsu() <= VersionDADSU.V01X06)
             {
                 _listeRubriquesReductionFillon.Add(GetItem("S65.G30.40.001", "SMIC utilisé", ComparateurDadsuRubrique.ParentProcheEnum.Salarie));
                 _listeRubriquesReductionFillon.Add(GetItem("S65.G30.40.002", "Rémunération retenue", ComparateurDadsuRubrique.ParentProcheEnum.Salarie));
@@ -310,7 +310,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 _listeRubriquesReductionFillon.Add(GetItem("S40.G30.40.003", "Réduction appliquée"
                     , ComparateurDadsuRubrique.ParentProcheEnum.PeriodeActivite));
 
-                if (_parametres.GetVersionDadsu() < VersionDADSU.DADS4VersionInterne5)
+                if (_parametres.GetVersionDadsu() < VersionDADSU.V01X09)
                 {
                     // les rubriques suivantes ne doivent être affichées que pour les version < DADS4VersionInterne5
                     _listeRubriquesReductionFillon.Add(GetItem("S40.G30.40.004", "Rémunération temps de pause ..."
@@ -340,7 +340,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         /// </summary>
         public static List<string> GetListeRubriquesExonerationTepa(VersionDADSU version)
         {
-            if (version < VersionDADSU.DADS4VersionInterne4)
+            if (version < VersionDADSU.V01X08)
                 return new List<string> { "S40.G30.35.004.001", "S40.G30.35.005.001", "S40.G30.36.003" };
 
             return new List<string> { "S40.G30.35.005.001", "S40.G30.36.003" };
@@ -355,7 +355,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             }
 
             _listeRubriquesExonerationTepa = new List<ComparateurDadsuRubrique>();
-            if (_parametres.GetVersionDadsu() < VersionDADSU.DADS4VersionInterne4)
+            if (_parametres.GetVersionDadsu() < VersionDADSU.V01X08)
             {
                 _listeRubriquesExonerationTepa.Add(GetItem("S40.G30.35.004.001", "Réduction (salariale)", ComparateurDadsuRubrique.ParentProcheEnum.PeriodeActivite));
                 _listeRubriquesExonerationTepa.Add(GetItem("S40.G30.35.005.001", "Déduction (patronale)", ComparateurDadsuRubrique.ParentProcheEnum.PeriodeActivite));
@@ -494,7 +494,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 // Without a manager, one is created only for this build and the declaration is
                 // loaded with EditionCallback. The callback reads _dadsuPaieManager, so the field
                 // must be set before the load starts.
-                bool dejaClone = _dadsu.VersionInterne < (int)VersionDADSU.DADS4VersionInterne2;
+                bool dejaClone = _dadsu.VersionInterne < (int)VersionDADSU.V01X06;
                 _dadsuPaieManager = new DADSUPaieManager(_dadsu, _infosLogicielPaie);
                 if (!_dadsuPaieManager.ChargementClient_PourEdition<LectureCallBackArgs>(_infosLogicielPaie.MarqueLogicielPaie, null, EditionCallback, asyncProgress))
                 {

@@ -126,7 +126,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             this.Report.DataSources.Add(new ReportDataSource("ListeGroupeMontantControle", _listGroupesMontants));
 
             AddParametre("Titre", titreRapport);
-            AddParametre("Societe", EditionDADSUHelper.GetNomSocieteRaisonSociale(dadsu));
+            AddParametre("Societe", EditionDADSUHelper.GetNomSocieteRaisonSociale(mainManager));
             AddParametre("Nature", UbiCSharpEnum.GetLocalizedLabel(message) + " - " + UbiCSharpEnum.GetLocalizedLabel(dadsu.TypeDeclaration));
             // The fraction suffix appears only when the declaration is split into more than one
             // fraction. For example, fraction 2 of 3 produces "Fraction 2/3". Otherwise the period
@@ -532,7 +532,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                                             InfosLogicielPaie infosLogicielPaie,
                                             IFicheAEDControle ficheAEDControle)
         {
-            EditionAEDControleHelper helper = new EditionAEDControleHelper(localReport, titre, mainManager, dadsuPaieManager, dadsu, infosLogicielPaie, ficheAEDControle);
+            EditionAEDControleHelper.SetLocalReport(0, localReport, false, titre, mainManager, new List<AEDForEditionAEDControle> { new AEDForEditionAEDControle(null, dadsuPaieManager) }, infosLogicielPaie);
         }
     }
 
@@ -560,7 +560,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                                             bool detailBulletins,
                                             bool totalisationGlobale)
         {
-            EditionControleMontantsPaieHelper helper = new EditionControleMontantsPaieHelper(localReport, titre, mainManager, dadsuPaieManager, dadsu, message, infosLogicielPaie, listeRubriquesCalcul, salaries, codeSalarieDebut, codeSalarieFin, etablissements, nicEtablissementDebut, nicEtablissementFin, inclureMontantsAZero, detailBulletins, totalisationGlobale);
+            EditionControleMontantsPaieHelper.SetLocalReport(0, localReport, false, titre, dadsuPaieManager, dadsu, infosLogicielPaie, listeRubriquesCalcul.ConvertAll(c => dadsuPaieManager.Dadsu.ListeRubriquesCahierTechnique.FindDonneeByNumero(c.NumeroRubriqueAssociee)), salaries, codeSalarieDebut, codeSalarieFin, etablissements, nicEtablissementDebut, nicEtablissementFin, inclureMontantsAZero, detailBulletins, totalisationGlobale, EditionDADSUHelper.TypeExport.Aucun);
         }
 
 

@@ -99,7 +99,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             AddParametre("Societe", EditionDADSUHelper.GetNomSocieteRaisonSociale(_mainManager));
 
             // info DADSU
-            AddParametre("Nature", message.GetLocalizedLabel() + " - " + _dadsu.TypeDeclaration.GetLocalizedLabel());
+            AddParametre("Nature", UbiCSharpEnum.GetLocalizedLabel(message) + " - " + UbiCSharpEnum.GetLocalizedLabel(_dadsu.TypeDeclaration));
             // The fraction only appears when the declaration is split. For example, NumeroFraction
             // 2 with NombreFractions 3 gives "Fraction 2/3"; a single fraction gives an empty
             // string, leaving only a trailing space after the period.
@@ -634,7 +634,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             if (string.IsNullOrEmpty(codeSalarieDebut) == false || string.IsNullOrEmpty(codeSalarieFin) == false)
             {
                 // on prend les salaries conformes à l'intervalle de codes fourni 
-                FSalarie[] listSalaries = _dadsuPaieManager.Dadsu.GetAllSalaries();
+                List<FSalarie> listSalaries = _dadsuPaieManager.Dadsu.GetAllSalaries();
                 foreach (FSalarie slarie in listSalaries)
                 {
                     if (string.IsNullOrEmpty(codeSalarieFin))
@@ -680,7 +680,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 // bound alone keeps every beneficiary.
                 if (string.IsNullOrEmpty(_nicEtablissementFin) == false)
                 {
-                    FBeneficiaireHonoraires[] listBenefHonoraires = _dadsuPaieManager.Dadsu.GetAllBeneficiairesHonoraires();
+                    List<FBeneficiaireHonoraires> listBenefHonoraires = _dadsuPaieManager.Dadsu.GetAllBeneficiairesHonoraires();
                     foreach (FBeneficiaireHonoraires benefitHonoraires in listBenefHonoraires)
                     {
                         // Beneficiaries are selected by the NIC of the establishment that pays the
@@ -692,7 +692,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 }
                 else
                 {
-                    FBeneficiaireHonoraires[] listBenefHonoraires = _dadsuPaieManager.Dadsu.GetAllBeneficiairesHonoraires();
+                    List<FBeneficiaireHonoraires> listBenefHonoraires = _dadsuPaieManager.Dadsu.GetAllBeneficiairesHonoraires();
                     foreach (FBeneficiaireHonoraires beneficiaireHonoraires in listBenefHonoraires)
                     {
                         beneficiairesHonoraires.Add(beneficiaireHonoraires);

@@ -63,7 +63,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                                                             afficheInstitutRetraiteAgircArrco,
                                                             afficheInstitutPrevoyance,
                                                             afficheMontantAFRPP,
-                                                            (messageDadsu == MessageDADSU.MessageDADSUPourNetSocial),
+                                                            (messageDadsu == MessageDADSU.PourNetSocial),
                                                             null, null, false, null, null, false, false, true,
                                                             EditionDADSUHelper.TypeExport.Aucun);
 
@@ -110,7 +110,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 {
                     // A totals message shows every section, retirement and provident institutions
                     // included.
-                    case MessageDADSU.MessageDADSUTotaux:
+                    case MessageDADSU.Complete:
                         afficheBaseSecuS = true;
                         afficheBaseImpots = true;
                         afficheExonerationURSSAF = true;
@@ -121,7 +121,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                         break;
                     // A consolidated message keeps the bases, exemptions and hours but leaves out
                     // both institution totals.
-                    case MessageDADSU.MessageDADSUConsolidee:
+                    case MessageDADSU.TDS:
                         afficheBaseSecuS = true;
                         afficheBaseImpots = true;
                         afficheExonerationURSSAF = true;
@@ -132,7 +132,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                         break;
                     // A NET message keeps only the social security base and the Agirc-Arrco
                     // retirement institutions.
-                    case MessageDADSU.MessageDADSUNET:
+                    case MessageDADSU.IRC:
                         afficheBaseSecuS = true;
                         afficheBaseImpots = false;
                         afficheExonerationURSSAF = false;
@@ -143,7 +143,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                         break;
                     // A provident message keeps only the social security base and the provident
                     // institutions.
-                    case MessageDADSU.MessageDADSUPrevoyance:
+                    case MessageDADSU.IP:
                         afficheBaseSecuS = true;
                         afficheBaseImpots = false;
                         afficheExonerationURSSAF = false;
@@ -153,7 +153,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                         afficheInstitutPrevoyance = true;
                         break;
                     // A Net social message keeps the social security base and hours only.
-                    case MessageDADSU.MessageDADSUPourNetSocial:
+                    case MessageDADSU.PourNetSocial:
                         afficheBaseSecuS = true;
                         afficheBaseImpots = false;
                         afficheExonerationURSSAF = false;

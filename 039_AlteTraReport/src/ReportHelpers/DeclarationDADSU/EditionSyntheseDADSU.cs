@@ -77,7 +77,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 
             private string GetRubriqueSalarie(FSalarie salarie, IDADSU dadsu, string codeRubrique)
             {
-                return salarie.Groupe.Dadsu.FindValeurDonneeDescendant_AsString_ImportV08R10(salarie.Groupe, codeRubrique, dadsu.Message, salarie.Groupe, SxxBase.Action.AfficheDictionaire);
+                return salarie.Groupe.Dadsu.FindValeurDonneeDescendant_AsString_ImportV08R10(salarie.Groupe, codeRubrique, (MessageDADSU_Cahier)dadsu.Message, salarie.Groupe, SxxBase.Action.AffichageOuLecture);
 
             }
 
@@ -93,7 +93,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                         continue;
                     }
 
-                    if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.DebutPeriodeActivite))
+                    if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_DateDebutPeriode))
                     {
                         // Without detail, only the first start date is kept, and each later end
                         // date overwrites the previous one. The merged row therefore spans from
@@ -103,15 +103,15 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                             periodeEnCours.DebutPeriode = DADSUDateHelper.StringToNullableDateTime(rubriqueDonnee.Valeur).Value;
                         }
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.FinPeriodeActivite))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_DateFinPeriode))
                     {
                         periodeEnCours.FinPeriode = DADSUDateHelper.StringToNullableDateTime(rubriqueDonnee.Valeur).Value;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.NicEtablissementAffectation))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_NicEtablissementSalarie))
                     {
                         periodeEnCours.NICEtablissement = rubriqueDonnee.Valeur;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.HeuresTravaillees))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_TotalHeuresPayees))
                     {
                         if (!string.IsNullOrEmpty(rubriqueDonnee.Valeur))
                         {
@@ -120,21 +120,21 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                             periodeEnCours.HeuresTravaillees += rubriqueDonnee.StringToDecimal(rubriqueDonnee.Valeur).Value;
                         }
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.BaseSS))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_BaseBruteSS))
                     {
                         if (!string.IsNullOrEmpty(rubriqueDonnee.Valeur))
                         {
                             periodeEnCours.BaseSecu += rubriqueDonnee.StringToDecimal(rubriqueDonnee.Valeur).Value;
                         }
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.NetImposable))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_RevenuActiviteNetImposable))
                     {
                         if (!string.IsNullOrEmpty(rubriqueDonnee.Valeur))
                         {
                             periodeEnCours.NetImposable += rubriqueDonnee.StringToDecimal(rubriqueDonnee.Valeur).Value;
                         }
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.ExoneTepaBase))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_RemunerationMontantBrutExonere))
                     {
                         if (!string.IsNullOrEmpty(rubriqueDonnee.Valeur))
                         {
@@ -162,34 +162,34 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                             }
                         }
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.ExoneTepaDeductionForfaitaire))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_MontantReductionCotisationSalariale))
                     {
                         if (!string.IsNullOrEmpty(rubriqueDonnee.Valeur))
                         {
                             periodeEnCours.ExoTEPA_Reduction += rubriqueDonnee.StringToDecimal(rubriqueDonnee.Valeur).Value;
                         }
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.SocioProfessionnelCategorieProfessionnelle))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_NatureEmploi))
                     {
                         NatureEmploi = rubriqueDonnee.Valeur;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.TypeContrat))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_CodeNatureContratTravail))
                     {
                         NatureContrat = rubriqueDonnee.LibelleTable;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.StatutCategoriel))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_StatutAgircArrco))
                     {
                         StatutCategoriel = rubriqueDonnee.LibelleTable;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Modalite))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_ModaliteTravail))
                     {
                         Modalite = rubriqueDonnee.LibelleTable;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.QuotiteTravail))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_DureeTravailContractuelle))
                     {
                         Horaire = rubriqueDonnee.Valeur;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.InstitutionComplementaireAgirc))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_CodeAgircArrco))
                     {
                         // The first institution found goes into Agirc and every later one into
                         // Arrco, so with three or more, only the last survives in Arrco.
@@ -203,11 +203,11 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                         }
 
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.InstitutionIrcantec))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_CodeIRCANTEC))
                     {
                         Ircantec = rubriqueDonnee.LibelleTable;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Institution))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_CodeOrganismePrevoyance))
                     {
                         // Each institution name is kept once, in the order first seen. The
                         // Institution property joins them with ", " and returns null when there
@@ -237,19 +237,19 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                         continue;
                     }
 
-                    if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.MotifSuspensions))
+                    if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeInactivite_CodeMotif))
                     {
                         periodeEnCours.CodeMotif = rubriqueDonnee.Valeur;
                         periodeEnCours.LibelleMotif = rubriqueDonnee.LibelleTable;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.DebutPeriodeInactivite))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeInactivite_DebutPeriode))
                     {
                         if (parametresSynthese.DetailPeriodesActivitesNA || periodeEnCours.DebutPeriode == DateTime.MinValue)
                         {
                             periodeEnCours.DebutPeriode = DADSUDateHelper.StringToNullableDateTime(rubriqueDonnee.Valeur).Value;
                         }
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.FinPeriodeInactivite))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeInactivite_FinPeriode))
                     {
                         periodeEnCours.FinPeriode = DADSUDateHelper.StringToNullableDateTime(rubriqueDonnee.Valeur).Value;
                     }
@@ -395,7 +395,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                     {
                         RubriqueGroupe sousGroupe = enfantMessage as RubriqueGroupe;
 
-                        if (sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.PeriodeActivite))
+                        if (sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Groupe_SalarieActivite))
                         {
                             if (parametresSynthese.DetailPeriodesActivites || periodeDeclareeEnCours == null)
                             {
@@ -405,7 +405,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                             BoucleRubriquesActivite(sousGroupe, periodeDeclareeEnCours, parametresSynthese);
 
                         }
-                        else if (sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.PeriodeInactivite))
+                        else if (sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Groupe_SalarieInactivite))
                         {
                             if (parametresSynthese.DetailPeriodesActivitesNA || periodeNonActiviteEnCours == null)
                             {
@@ -422,23 +422,23 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 
                     }
 
-                    if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Adresse1))
+                    if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_Salarie_Adresse_NumeroLibelleVoie))
                     {
                         Adresse1 = rubriqueDonnee.Valeur;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Adresse2))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_Salarie_Adresse_Complement))
                     {
                         Adresse2 = rubriqueDonnee.Valeur;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Adresse3))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_Salarie_Adresse_CodePostal))
                     {
                         Adresse3 = rubriqueDonnee.Valeur;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Adresse4))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_Salarie_Adresse_Localite))
                     {
                         Adresse4 = rubriqueDonnee.Valeur;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Adresse5))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this.VersionDadsuCahier, SxxConstantes.RubriqueDADSUEnum.Donnee_Salarie_Adresse_CodePays))
                     {
                         Adresse5 = rubriqueDonnee.LibelleTable;
                     }
@@ -840,7 +840,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             public int? NbDecimales { get; set; }
 
             /// <summary> Indique la méthode d'accumulation de la rubrique </summary>
-            public AlteTra.CalculsDADSU.Cahier.SxxBase.ExpressionMontantEnum ExpressionMontant { get; set; } = AlteTra.CalculsDADSU.Cahier.SxxBase.ExpressionMontantEnum.Defaut;
+            public AlteTra.CalculsDADSU.Cahier.SxxBase.ExpressionMontantEnum ExpressionMontant { get; set; } = AlteTra.CalculsDADSU.Cahier.SxxBase.ExpressionMontantEnum.Sans;
             
             internal SyntheseDadsuRubrique(string numero, string libelle, ParentProcheEnum parentProche)
             {
@@ -873,7 +873,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         #region Fonctions de recherche de valeures arborescence nouvelle version
         private static string FindValeurDonneeDescendantAsString(MessageDADSU_Cahier message, RubriqueGroupe groupe, string numeroDonneeCherchee)
         {
-            return groupe.Dadsu.FindValeurDonneeDescendant_AsString_ImportV08R10(groupe, numeroDonneeCherchee, message, groupe, SxxBase.Action.AfficheDictionaire);
+            return groupe.Dadsu.FindValeurDonneeDescendant_AsString_ImportV08R10(groupe, numeroDonneeCherchee, message, groupe, SxxBase.Action.AffichageOuLecture);
         }
 
         /// <summary>
@@ -881,18 +881,18 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         /// </summary>
         private static string FindValeurDonneeDescendantAsString(MessageDADSU_Cahier message, RubriqueDonnee rubriqueDonnee, string numeroDonneeCherchee)
         {
-            return rubriqueDonnee.Dadsu.FindValeurDonneeSoeur_AsString_ImportV08R10(rubriqueDonnee, numeroDonneeCherchee, message, null, SxxBase.Action.AfficheDictionaire);
+            return rubriqueDonnee.Dadsu.FindValeurDonneeSoeur_AsString_ImportV08R10(rubriqueDonnee, numeroDonneeCherchee, message, null, SxxBase.Action.AffichageOuLecture);
         }
 
         private static DateTime? FindValeurDonneeDescendantAsDateTime(MessageDADSU_Cahier message, RubriqueGroupe groupe, string numeroDonneeCherchee)
         {
-            string chaine = groupe.Dadsu.FindValeurDonneeDescendant_AsString_ImportV08R10(groupe, numeroDonneeCherchee, message, groupe, SxxBase.Action.AfficheDictionaire);
+            string chaine = groupe.Dadsu.FindValeurDonneeDescendant_AsString_ImportV08R10(groupe, numeroDonneeCherchee, message, groupe, SxxBase.Action.AffichageOuLecture);
             return DADSUDateHelper.StringToNullableDateTime(chaine);
         }
 
         private static decimal? FindValeurDonneeDescendantAsDecimal(MessageDADSU_Cahier message, RubriqueGroupe groupe, string numeroDonneeCherchee)
         {
-            string chaine = groupe.Dadsu.FindValeurDonneeDescendant_AsString_ImportV08R10(groupe, numeroDonneeCherchee, message, groupe, SxxBase.Action.AfficheDictionaire);
+            string chaine = groupe.Dadsu.FindValeurDonneeDescendant_AsString_ImportV08R10(groupe, numeroDonneeCherchee, message, groupe, SxxBase.Action.AffichageOuLecture);
             decimal value;
             if (!string.IsNullOrEmpty(chaine))
             {
@@ -1391,13 +1391,13 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 
                 this.MajListeAutresValeurs(periodeSalarie, entreprise, rubriqueDonnee);
 
-                if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.NumeroDeContratInstitutionPrevoyance))
+                if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_CodeOrganismePrevoyance))
                 {
                     retraitePrevoyance = GetRetraitePrevoyance(entreprise, rubriqueDonnee.Valeur);
                     retraitePrevoyance.CodeInstitution = rubriqueDonnee.Valeur;
                     retraitePrevoyance.LibelleInstitution = rubriqueDonnee.LibelleTable;
                 }
-                else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.CotisationPour30PrelevementSalarial) && retraitePrevoyance != null && !string.IsNullOrEmpty(rubriqueDonnee.Valeur))
+                else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_Prevoyance_TotalCotisation) && retraitePrevoyance != null && !string.IsNullOrEmpty(rubriqueDonnee.Valeur))
                 {
                     retraitePrevoyance.CotisationsVersees += rubriqueDonnee.StringToDecimal(rubriqueDonnee.Valeur).Value;
                 }
@@ -1418,8 +1418,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 
                 this.MajListeAutresValeurs(periodeSalarie, entreprise, rubriqueDonnee);
 
-                if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.NumeroDeContratInstitutionIRCANTEC) ||
-                    rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.NumeroDeContratProvisoireIrcantec))
+                if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_CodeIRCANTEC) ||
+                    rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_CodeIRCANTEC))
                 {
                     DADSU_EditionSynthese_Entreprise_RetraiteIRCANTEC retraiteIRCANTEC = GetRetraiteIRCANTEC(entreprise, rubriqueDonnee.Valeur);
                     retraiteIRCANTEC.CodeInstitution = rubriqueDonnee.Valeur;
@@ -1494,19 +1494,19 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 RubriqueDonnee rubriqueDonnee = enfantMessage as RubriqueDonnee;
                 if (honoraireDeclare != null && rubriqueDonnee != null)
                 {
-                    if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.RaisonSociale))
+                    if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_Honoraire_RaisonSocialeBeneficiaire))
                     {
                         honoraireDeclare.RaisonSociale = rubriqueDonnee.Valeur;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Nom))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_Honoraire_NomBeneficiaire))
                     {
                         honoraireDeclare.Nom = rubriqueDonnee.Valeur;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Prenom))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_Honoraire_PrenomBeneficiaire))
                     {
                         honoraireDeclare.Prenom = rubriqueDonnee.Valeur;
                     }
-                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Siret))
+                    else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_Honoraire_SirenBeneficiaire))
                     {
                         honoraireDeclare.Siret = rubriqueDonnee.Valeur;
                     }
@@ -1562,43 +1562,43 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                         periodeSalarie.NomSalarie = fSalarie.Nom;
                         periodeSalarie.Code = fSalarie.Code;
 
-                        if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.DebutPeriodeActivite))
+                        if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_DateDebutPeriode))
                         {
                             // .Value throws when the date text cannot be parsed.
                             periodeSalarie.DebutPeriode = DADSUDateHelper.StringToNullableDateTime(rubriqueDonnee.Valeur).Value;
                         }
-                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.FinPeriodeActivite))
+                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_DateFinPeriode))
                         {
                             periodeSalarie.FinPeriode = DADSUDateHelper.StringToNullableDateTime(rubriqueDonnee.Valeur).Value;
                         }
-                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.HeuresTravaillees))
+                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_TotalHeuresPayees))
                         {
                             // These amounts are overwritten, not added, so a rubric repeated
                             // within one period keeps only its last value. The salarie-mode
                             // periods add them up instead.
                             periodeSalarie.HeuresSalaries = rubriqueDonnee.StringToDecimal(rubriqueDonnee.Valeur);
                         }
-                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.BaseSS))
+                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_BaseBruteSS))
                         {
                             periodeSalarie.BaseSSBrut = rubriqueDonnee.StringToDecimal(rubriqueDonnee.Valeur);
                         }
-                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.NetImposable))
+                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_RevenuActiviteNetImposable))
                         {
                             periodeSalarie.RevenuActivite = rubriqueDonnee.StringToDecimal(rubriqueDonnee.Valeur);
                         }
-                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.EtablissementAttachementNic))
+                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_NicEtablissement))
                         {
                             periodeSalarie.NIC = rubriqueDonnee.Valeur;
                         }
-                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.BaseBrutFiscale))
+                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_BaseBrutFiscale))
                         {
                             periodeSalarie.BaseBrutFiscale = rubriqueDonnee.StringToDecimal(rubriqueDonnee.Valeur);
                         }
-                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.BaseSSPlafonnee))
+                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_BaseSSPlafond))
                         {
                             periodeSalarie.BaseSSPlaf = rubriqueDonnee.StringToDecimal(rubriqueDonnee.Valeur);
                         }
-                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.ExoneTepaBase) && !string.IsNullOrEmpty(rubriqueDonnee.Valeur))
+                        else if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_PeriodeActivite_RemunerationMontantBrutExonere) && !string.IsNullOrEmpty(rubriqueDonnee.Valeur))
                         {//modif ajout 'nature heures'
                             if (rubriqueDonnee.GetCodeNatureGroupe() == "01")
                             {
@@ -1627,18 +1627,18 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 else
                 {
                     RubriqueGroupe sousGroupe = enfantMessage as RubriqueGroupe;
-                    if (sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.PeriodeActiviteGroupe))
+                    if (sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Groupe_SalarieActivite))
                     {
                         DADSU_EditionSynthese_Entreprise_Salarie periodeSalariePrecedente = new DADSU_EditionSynthese_Entreprise_Salarie();
                         entreprise.ListeSalarie.Add(periodeSalariePrecedente);
                         BoucleRubriquesPeriodesSalarie(periodeSalariePrecedente, entreprise, fSalarie, sousGroupe, parametresSynthese);
                     }
-                    else if (sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.ParametresPrevoyanceGroupe))
+                    else if (sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Groupe_Prevoyance))
                     {
                         BoucleRubriquesPrevoyance(sousGroupe, periodeSalarie, entreprise, null);
                     }
-                    else if (sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.ParametresIrCantecGroupe) ||
-                             sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.ParametresProvisoiresIRCANTECGroupe))
+                    else if (sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Groupe_Ircantec) ||
+                             sousGroupe.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Groupe_Ircantec))
                     {
                         BoucleRubriquesRetraiteIrcantec(sousGroupe, periodeSalarie, entreprise);
                     }
@@ -1744,7 +1744,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 RubriqueDonnee rubriqueDonnee = enfantMessage as RubriqueDonnee;
                 if (rubriqueDonnee != null)
                 {
-                    if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.EffectifSalariesMomentAnalyse))
+                    if (rubriqueDonnee.Numero == SxxConstantes.GetCodeRubrique(this._dadsuPaieManager.Dadsu.Version, SxxConstantes.RubriqueDADSUEnum.Donnee_Etablissement_Effectif3112))
                     {
                         // Convert.ToInt32 gives 0 for null and throws on text that is not numeric.
                         etablissement.Effectif = Convert.ToInt32(rubriqueDonnee.Valeur);

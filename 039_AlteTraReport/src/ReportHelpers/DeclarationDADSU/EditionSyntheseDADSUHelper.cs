@@ -88,27 +88,27 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             switch ((int)message)
             {
                 // S30 : relance DUERI
-                case (int)MessageDADSU_Cahier.S30S15:
+                case (int)MessageDADSU_Cahier.Complete:
                 // S35 : arrete DUERI
-                case (int)MessageDADSU_Cahier.S35S21:
+                case (int)MessageDADSU_Cahier.TDS:
                     {
                         return new List<string>(new string[] { "S40.G15.00.003", "S40.G15.00.022.002", "S40.G28.05.029.001", "S40.G28.05.030.001", "S40.G30.04.001", "S40.G40.00.058.001", "S40.G40.00.063.001", "S40.G40.05.037.001", "S40.G40.10.044.001", "S65.G30.40.003" });
                     }
 
                 // S75 : Conges payes
-                case (int)MessageDADSU_Cahier.S75S13:
+                case (int)MessageDADSU_Cahier.CaissesCongesIntemperiesBTP:
                     {
                         return new List<string>(new string[] { "S40.G15.00.003", "S40.G15.00.022.002", "S40.G28.05.029.001", "S40.G28.05.030.001", "S45.G05.15.001.001", "S45.G05.15.002.001", "S45.G05.15.003.001", "S45.G05.15.005.001", "S45.G05.15.009.001", "S45.G05.20.002.001" });
                     }
 
                 // S25 : Versements individuels (EPS, Epargne, Portabilite)
-                case (int)MessageDADSU_Cahier.S25S11:
+                case (int)MessageDADSU_Cahier.IRC:
                     {
                         return new List<string>(new string[] { "S40.G15.00.003", "S40.G15.00.022.002", "S40.G28.05.029.001", "S40.G28.05.030.001", "S44.G10.10.002.001", "S44.G10.10.003.001", "S44.G40.05.003.001" });
                     }
 
                 // S95 : Accidents AT-MP
-                case (int)MessageDADSU_Cahier.S95S16:
+                case (int)MessageDADSU_Cahier.ArretTravail:
                     {
                         return new List<string>(new string[] { "S40.G15.00.003", "S40.G15.00.022.001", "S40.G15.00.022.002", "S40.G28.05.029.001", "S40.G28.05.030.001", "S56.G01.00.003", "S56.G01.00.008", "S56.G01.00.023.001", "S56.G01.00.024.001", "S56.G01.00.025.001" });
                     }

@@ -84,7 +84,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         !DSNPaieHelper.EstDSNNeantOuAnnuleRemplaceDSNOrigineNeant(dsnMensuelle, paieMainManager))
                     {
                         // Only normal and cancel-and-replace declarations are analysed.
-                        if (dsnMensuelle.Nature == NatureDSN.Normale || dsnMensuelle.Nature == NatureDSN.AnnuleEtRemplace)
+                        if (dsnMensuelle.TypeDeclaration == TypeDeclarationDSN.Normale || dsnMensuelle.TypeDeclaration == TypeDeclarationDSN.AnnuleRemplace)
                         {
                             #region Progression
                             progIteration += 1;
@@ -401,7 +401,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     // Only numeric amounts are totalled. Values without a technical definition, or
                     // of another numeric type, are ignored.
                     if (donnee.RubriqueCahierTechnique == null
-                        || (donnee.RubriqueCahierTechnique.TypeNumerique != TypeNumeriqueEnum.valeur))
+                        || (donnee.RubriqueCahierTechnique.TypeNumerique != TypeNumeriqueEnum.Montant))
                     {
                         continue;
                     }

@@ -350,7 +350,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             _listeDSNs = listeDSNs;
 
             var dsnCahierTechnique = new DSNCahierTechnique(DSNPaieHelper.GetVersionCahier(null, paieMainManager));
-            dsnCahierTechnique.LectureXMLs(null, NatureDSN_Cahier.NatureDSN_NormeDefault);
+            dsnCahierTechnique.LectureXMLs(null, NatureDSN_Cahier.Aucun);
 
             if (dsnPaieManager is null)
             {
@@ -409,7 +409,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         if (dsnAncetre is not null)
                         {
                             using (var blocage =
-                                DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.DeclarationDSN, idDsn, _paieMainManager))
+                                DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.DSN_Impression, idDsn, _paieMainManager))
                             {
                                 if (blocage.OK)
                                 {

@@ -143,18 +143,18 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 switch (dsn.Nature)
                 {
                     case NatureDSN.DSNMensuelle:
-                    case NatureDSN.SortieMensuelle:
                         dateDebut = dsn.Date.BegOfMonth;
                         dateFin = dsn.Date.EndOfMonth;
                         break;
-                    case NatureDSN.Evenementielle:
-                    case NatureDSN.Fin:
-                    case NatureDSN.EvenementielleComplementaire:
-                    case NatureDSN.SortieEvenementielle:
+                    case NatureDSN.FinContrat:
+                    case NatureDSN.FinContratUnique:
+                    case NatureDSN.ArretTravail:
+                    case NatureDSN.RepriseArretTravail:
+                    case NatureDSN.Chomage:
                         dateDebut = dsn.Date.BegOfMonth;
                         dateFin = dsn.Date;
                         break;
-                    case NatureDSN.DSNAnnulationReconstitution:
+                    case NatureDSN.RepriseHistorique:
                         dateDebut = dsn.Date;
                         dateFin = dsn.Date.EndOfMonth;
                         break;
@@ -237,12 +237,12 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             ListeBulletinsIdContrats bulletinsIdContrats = null;
 
             // Si c'est une DSN mensuelle
-            if (dsn.Nature == NatureDSN.DSNMensuelle || dsn.Nature == NatureDSN.SortieMensuelle)
+            if (dsn.Nature == NatureDSN.DSNMensuelle)
             {
                 // la liste S21.G00.50 n'est pas exploitée : on appelle la méthode avec les valeurs par défaut
                 paieMainManager.GetDonneesBulletinPourDSNMensuelle(salariePoste, idEtablissementDeclaration, dateDebut, dateFin, false, null
                     , out listeKeys, out bulletinsRubriques, out bulletinsVariables, out bulletinsIdCaisses,
-                    out bulletinsIdContrats, dsn.Version >= DSNVersion.V04S01);
+                    out bulletinsIdContrats, dsn.Version >= VersionDSN.P19V01);
             }
             else // sinon on appel avec d'autres valeurs par défaut
             {

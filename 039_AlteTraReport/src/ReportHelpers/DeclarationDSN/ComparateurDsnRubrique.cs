@@ -29,7 +29,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         /// Set at the same time as NbDecimales from the first value found; until then it keeps
         /// EntiereDSN.
         /// </summary>
-        public ExpressionMontantEnum ExpressionMontant { get; set; } = ExpressionMontantEnum.EntiereDSN;
+        public ExpressionMontantEnum ExpressionMontant { get; set; } = ExpressionMontantEnum.Arrondir;
 
         internal ComparateurDsnRubrique(string numero, string nature, string libelle, ParentProcheEnum parentProche)
         {

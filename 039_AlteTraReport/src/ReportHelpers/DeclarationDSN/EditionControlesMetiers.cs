@@ -93,7 +93,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 					if (dsnAncetre != null)
 					{
                         // On doit toujours passer dans le blocage.
-                        using (AlteTra.Model.Declarations.DeclarationsHelper.Blocage blocage = AlteTra.Model.Declarations.DeclarationsHelper.Blocage.NewBlocagePosteClient(AlteTra.Model.Declarations.TypeTraitementPourBlocageEnum.GenerationOuImpressionDSN, guid, _paieMainManager))
+                        using (AlteTra.Model.Declarations.DeclarationsHelper.Blocage blocage = AlteTra.Model.Declarations.DeclarationsHelper.Blocage.NewBlocagePosteClient(AlteTra.Model.Declarations.TypeTraitementPourBlocageEnum.DSN_Impression, guid, _paieMainManager))
                         {
                             // When the lock fails, the declaration is listed as not printed and
                             // the loop continues with the next id.
@@ -283,7 +283,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 // Up to the 2014 version, pays are attached to the contract. Later versions attach
                 // them to the employee, so line 257 keeps only the pay blocks whose contract
                 // number equals this contract's.
-                var paies = dsn.VersionDSN <= DSNBase.EDSNVersion.DSN2014 ? fContrat.Paies : fSalarie.Paies;
+                var paies = dsn.VersionDSN <= VersionDSN_Cahier.P02V01 ? fContrat.Paies : fSalarie.Paies;
 
                 Dictionary<Periode, string> codeNatures = new Dictionary<Periode, string>();
 
@@ -295,7 +295,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 					foreach (RubriqueGroupe fPeriodeRemuneration in rubriquesGroupesParPeriodeRemuneration)
 					{
 						RubriqueDonnee numeroContrat = FindPremiereRubriqueDonnee(fPeriodeRemuneration, "S21.G00.51", "S21.G00.51.010");
-						if (dsn.VersionDSN > DSNBase.EDSNVersion.DSN2014 && (numeroContrat == null || rubriqueNumeroContrat == null || numeroContrat.Valeur != rubriqueNumeroContrat.Valeur))
+						if (dsn.VersionDSN > VersionDSN_Cahier.P02V01 && (numeroContrat == null || rubriqueNumeroContrat == null || numeroContrat.Valeur != rubriqueNumeroContrat.Valeur))
 							continue;
 
 						RubriqueDonnee rubriqueDade = FindPremiereRubriqueDonnee(fPeriodeRemuneration, "S21.G00.51", "S21.G00.51.001");
@@ -304,7 +304,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
                         // From the 2015 version on, each pay period records its nature code. The
                         // overlap check below only compares periods that share the same code.
-                        if (dsn.VersionDSN >= DSNBase.EDSNVersion.DSN2015)
+                        if (dsn.VersionDSN >= VersionDSN_Cahier.P03V01)
                         {
                             Periode periodeLimitee = periodesRemunerationsParPaie[periodesRemunerationsParPaie.Count - 1];
                             codeNatures.Add(periodeLimitee, fPeriodeRemuneration.RubriqueNature.GetCodeNatureRubrique());
@@ -332,7 +332,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
                         // Up to 2014, a period overlaps when it starts on or before the end of the
                         // period just before it.
-                        if (Convert.ToInt32(dsn.VersionDSN) <= Convert.ToInt32(DSNBase.EDSNVersion.DSN2014))
+                        if (Convert.ToInt32(dsn.VersionDSN) <= Convert.ToInt32(VersionDSN_Cahier.P02V01))
                         {
                             UbiDate finPeriodePrecedente = periodesRemunerationsToutesPaies[i - 1].FinPeriode;
                             UbiDate debutPeriodeCourante = periodesRemunerationsToutesPaies[i].DebutPeriode;
@@ -456,7 +456,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 				List<RubriqueGroupe> rubriquesRattachementType = null;
 				// Bonus attachment blocks sit under the contract up to 2014 and under the employee
 				// afterwards. From 2015 they are filtered on contract number.
-				if (dsn.VersionDSN <= DSNBase.EDSNVersion.DSN2014)
+				if (dsn.VersionDSN <= VersionDSN_Cahier.P02V01)
 					rubriquesRattachementType = FindRubriquesGroupes(fContrat.Groupe, "S21.G00.52");
 				else
 					rubriquesRattachementType = FindRubriquesGroupes(fSalarie.Groupe, "S21.G00.52");
@@ -469,7 +469,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 						RubriqueGroupe groupeRattachementType = rubriquesRattachementType[i];
 						RubriqueDonnee numeroContratPrimes = FindPremiereRubriqueDonnee(groupeRattachementType, "S21.G00.52", "S21.G00.52.006");
 						
-						if (dsn.VersionDSN > DSNBase.EDSNVersion.DSN2014 && (numeroContratPrimes == null || numeroCotntrat == null || numeroContratPrimes.Valeur != numeroCotntrat.Valeur))
+						if (dsn.VersionDSN > VersionDSN_Cahier.P02V01 && (numeroContratPrimes == null || numeroCotntrat == null || numeroContratPrimes.Valeur != numeroCotntrat.Valeur))
 							continue;
 
 						RubriqueDonnee dateDebut = FindPremiereRubriqueDonnee(groupeRattachementType, "S21.G00.52", "S21.G00.52.003");
@@ -775,7 +775,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 			{
 				switch (controle.TypeControleMetier)
 				{
-					case ControlesMetiersDSNParametres.ControleMetierEnum.SALARIE_PREPARE:
+					case ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierSalaries:
                         if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
 							AutreControleMetierSalaries(controle);
 						break;
@@ -809,7 +809,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
 							SalarieControleMetierDureeTravail(fSalarie, controle);
 						break;
-					case ControlesMetiersDSNParametres.ControleMetierEnum.SALARIE_PREPARE:
+					case ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierSalaries:
                         if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
 							SalarieControleMetierSalariePrepare(fSalarie, controle);
 						break;
@@ -826,7 +826,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierSignalements
 					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierDureeTravail
 					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierContrats
-					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.SALARIE_PREPARE
+					|| controle.TypeControleMetier == ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierSalaries
 					)
 					return true;
 			}

@@ -47,19 +47,19 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             var controleAFaire = new List<ControleMetierEnum>();
 
             // Erreur
-            controleAFaire.Add(ControleMetierEnum.ERREUR);
+            controleAFaire.Add(ControleMetierEnum.ControleMetierDeclarations);
             // Erreur anomalie controle paie
-            controleAFaire.Add(ControleMetierEnum.ERREUR_CONTROLE_PAIE);
+            controleAFaire.Add(ControleMetierEnum.ControleMetierPeriodesPaie);
             // Avertissement anomalie controle paie
-            controleAFaire.Add(ControleMetierEnum.AVERTISSEMENT_CONTROLE_PAIE);
+            controleAFaire.Add(ControleMetierEnum.ControleMetierPrimes);
             // Erreur salarié
-            controleAFaire.Add(ControleMetierEnum.ERREUR_SALARIE);
+            controleAFaire.Add(ControleMetierEnum.ControleMetierSalaries);
             // Erreur contrat
-            controleAFaire.Add(ControleMetierEnum.ERREUR_CONTRAT);
+            controleAFaire.Add(ControleMetierEnum.ControleMetierContrats);
             // Avertissement salarié
-            controleAFaire.Add(ControleMetierEnum.AVERTISSEMENT_SALARIE);
+            controleAFaire.Add(ControleMetierEnum.ControleMetierSignalements);
             // Avertissement contrat
-            controleAFaire.Add(ControleMetierEnum.AVERTISSEMENT_CONTRAT);
+            controleAFaire.Add(ControleMetierEnum.ControleMetierDureeTravail);
 
             parametres.ControlesMetiersATraiter = controleAFaire;
             // Only the checks that raised something are printed.

@@ -31,7 +31,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             // The comparison uses the numeric order of the VersionDSN values, so any version
             // declared after V01_20 also gets the extra codes. Older versions see only the base
             // list.
-            if (!estEnumere && versionDSN >= VersionDSN.V01_20)
+            if (!estEnumere && versionDSN >= VersionDSN.P02V01)
             {
                 estEnumere = codeNature == "18" ||
                     codeNature == "22" ||
@@ -62,7 +62,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
             // Codes "06" and "07" are accepted only from V01_20 onward. For any earlier version
             // they return false.
-            if (!estEnumere && versionDSN >= VersionDSN.V01_20)
+            if (!estEnumere && versionDSN >= VersionDSN.P02V01)
             {
                 estEnumere =
                    codeNature == "06" ||
@@ -108,7 +108,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
             // This runs only when the base list gave no match. A code listed in both sets, such as
             // "074", is therefore accepted at every version.
-            if (!estEnumere && versionDSN >= VersionDSN.V01_20)
+            if (!estEnumere && versionDSN >= VersionDSN.P02V01)
             {
                 estEnumere = codeNature == "030" ||
                     codeNature == "031" ||

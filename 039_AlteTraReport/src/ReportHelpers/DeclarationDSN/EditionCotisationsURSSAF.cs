@@ -71,7 +71,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 {
                     nbDecl++;
 
-                    if (asyncProgress == PaieOutils.AffichageProgression.ModeAsynchrone)
+                    if (asyncProgress == (byte)PaieOutils.AffichageProgression.AsyncProgressEnum.AvecProgression)
                     {
                         string strProgress = string.Format("Déclaration {0}/{1} ...", nbDecl, listeDSNs.Count);
                         int percentProgress = (int)Math.Truncate((decimal)(nbDecl * 100) / listeDSNs.Count);
@@ -83,7 +83,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     }
 
                     IDSNAncetre dsn = paieMainManager.DeclarationDSNManager.GetDSNAncetreByPK(dsnGuid);
-                    if (dsn == null || dsn.Version < 1)
+                    if (dsn == null || (short)dsn.Version < 1)
                         continue;
 
                     //on n'édite pas les dsn neant
@@ -91,12 +91,12 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         continue;
 
                     //on n'edite pas les DSN d'annulation
-                    if (dsn.Nature != NatureDSN.Normal)
+                    if (dsn.TypeDeclaration != TypeDeclarationDSN.Normale)
                         continue;
                     
                         
                     //Blocage de la déclaration en cours
-                    using (Blocage blocageDecl = Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.ModificationDadsuDsn
+                    using (Blocage blocageDecl = Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.DSN_Modification
                                                                                , dsnGuid
                                                                                , paieMainManager))
                     {
@@ -117,8 +117,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                                 //on passe la marque logicielle pour certains tests (Legislation pour le LienCalcul)
                                 infosLogicielPaie.MarqueLogicielPaie,
                                 EditionCallback,
-                                asyncProgress == PaieOutils.AffichageProgression.ModeSynchrone || listeDSNs.Count > 1 ?
-                                    PaieOutils.AffichageProgression.ModeSynchrone : PaieOutils.AffichageProgression.ModeAsynchrone);
+                                asyncProgress == 0 || listeDSNs.Count > 1 ?
+                                    (byte)0 : (byte)PaieOutils.AffichageProgression.AsyncProgressEnum.AvecProgression);
 
                         if (calculOK)
                         {
@@ -297,7 +297,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             }
             else if (groupeLu.Numero == NumeroDSN.Bloc22.ToBlocNumeroDSNString())
             {
-                TypeOrganismeEnum typeOrganisme = TypeOrganismeEnum.Inconnu;
+                TypeOrganismeEnum typeOrganisme = TypeOrganismeEnum.Autre;
                 string typeOrganismeFromCle = DSNGroupeCle.GetTypeOrganismeFromCleBordereauCotisation(groupeLu.CleComplementaire, ((DSNPaie)groupeLu.Dsn).DSNStockee.Regime);
                 if (Enum.TryParse(typeOrganismeFromCle, out typeOrganisme))
                 {
@@ -331,7 +331,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             }
             else if (groupeLu.Numero == NumeroDSN.Bloc23.ToBlocNumeroDSNString())
             {
-                TypeOrganismeEnum typeOrganisme = TypeOrganismeEnum.Inconnu;
+                TypeOrganismeEnum typeOrganisme = TypeOrganismeEnum.Autre;
                 string typeOrganismeFromCle = DSNGroupeCle.GetTypeOrganismeFromCleBordereauCotisation(groupeLu.Parent.CleComplementaire, ((DSNPaie)groupeLu.Dsn).DSNStockee.Regime);
                 if (Enum.TryParse(typeOrganismeFromCle, out typeOrganisme))
                 {

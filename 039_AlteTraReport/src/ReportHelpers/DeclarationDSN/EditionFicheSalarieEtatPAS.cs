@@ -375,7 +375,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     ListeBulletinsIdContrats listeBulletinsIdContrats = null;
                     // Multi-post payslip data is requested only for declaration version 04XX or
                     // later.
-                    var mulpostes = _dsnPaie.DsnStockeeMensuelle.Version >= Version.V04XX;
+                    var mulpostes = _dsnPaie.DsnStockeeMensuelle.Version >= VersionDSN.P19V01;
                     _paieMainManager.GetDonneesBulletinPourDSNMensuelle(salarie.SalariePoste, _dsnPaie.DsnStockeeMensuelle.IdEtablissement, dateBulletinPPV.BegOfMonth, dateBulletinPPV.EndOfMonth, false, null,
                         out listeKeyBulletins, out listeBulletinsRubriques, out listeBulletinsVariables, out listeBulletinsIdCaisses, out listeBulletinsIdContrats, mulpostes);
                     var parametresLignesCalcul = new ParametresLignesCalcul(_dsnPaie.DSNStockee.InstanceId);

@@ -148,7 +148,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             // The cast throws if the group is not a DSNRubriqueGroupePaie, since only a null group
             // gets past it.
             DSNRubriqueGroupePaie groupePaie = (DSNRubriqueGroupePaie)groupe;
-            return groupePaie != null && groupePaie.StatutGroupe == StatutGroupeDSN.Exclu;
+            return groupePaie != null && groupePaie.StatutGroupe == StatutGroupeDSN.GenerePaieExclu;
         }
 
         /// <summary>

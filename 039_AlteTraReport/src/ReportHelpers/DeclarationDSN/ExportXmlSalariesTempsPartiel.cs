@@ -93,7 +93,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             List<IDSNMensuelle> finaleDSNMensuelles = null;
             List <IDSNMensuelle> listDSNMensuelleAEditer= new List<IDSNMensuelle>();
             _periodeATraiter = periodeATraiter;
-            var filtreInitialisee = DSNPaieHelper.GetDSNsMensuellesLastAnnuleEtRemplace(paieMainManager.DeclarationDSNManager.GetDSNMensuelles(CstDSNAncetre.ScriptEgalFiltreSuivi(DeclarationsHelper.FiltreEnum.Normales, periodeATraiter.BegOfMonth, periodeATraiter.EndOfMonth), null, null)).ToList();
+            var filtreInitialisee = DSNPaieHelper.GetDSNsMensuellesLastAnnuleEtRemplace(paieMainManager.DeclarationDSNManager.GetDSNMensuelles(CstDSNAncetre.ScriptEgalFiltreSuivi(DeclarationsHelper.FiltreEnum.Toutes, periodeATraiter.BegOfMonth, periodeATraiter.EndOfMonth), null, null)).ToList();
             // An empty query result returns null, not an empty list, so callers must test for null
             // before reading Count.
             if (filtreInitialisee == null || filtreInitialisee?.Count == 0)
@@ -103,12 +103,12 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
             // Valid, initialised, non-PASRAU declarations that are not cancellations are all kept
             // first. Pending ones below can only replace or add to these.
-            finaleDSNMensuelles = filtreInitialisee.FindAll(dsn => dsn.Initialisee && !dsn.EstPASRAU && dsn.Statut == StatutDSN.Valide && dsn.TypeDeclaration != TypeDeclarationDSN.Annule); 
+            finaleDSNMensuelles = filtreInitialisee.FindAll(dsn => dsn.Initialisee && !dsn.EstPASRAU && dsn.Statut == StatutDSN.Envoyee && dsn.TypeDeclaration != TypeDeclarationDSN.Annule); 
             listDSNMensuelleAEditer.AddRange(finaleDSNMensuelles);
 
             // Pending declarations are merged in one at a time. A match means a different
             // declaration with the same establishment, date, regime and fraction.
-            foreach (IDSNMensuelle dsn in filtreInitialisee.FindAll(dsn => dsn.Initialisee && !dsn.EstPASRAU && dsn.Statut == StatutDSN.EnAttente && dsn.TypeDeclaration != TypeDeclarationDSN.Annule))
+            foreach (IDSNMensuelle dsn in filtreInitialisee.FindAll(dsn => dsn.Initialisee && !dsn.EstPASRAU && dsn.Statut == StatutDSN.EnCours && dsn.TypeDeclaration != TypeDeclarationDSN.Annule))
             {
                 IDSNMensuelle find = null;
                 if (listDSNMensuelleAEditer.Count > 0)   // Onpeut enlever mais le count le met avant et il évite de refaire la requete.
@@ -124,7 +124,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         // A matching entry is replaced only when it is not Valide and was created
                         // earlier, comparing date and then time. The newer pending declaration
                         // then takes its place. A Valide match is never replaced.
-                        if (dsnV.Statut != StatutDSN.Valide && (dsnV.DateCreation < dsn.DateCreation || (dsnV.DateCreation == dsn.DateCreation && dsnV.HeureCreation < dsn.HeureCreation)))
+                        if (dsnV.Statut != StatutDSN.Envoyee && (dsnV.DateCreation < dsn.DateCreation || (dsnV.DateCreation == dsn.DateCreation && dsnV.HeureCreation < dsn.HeureCreation)))
                         {
                             // Succède à la DSNValid sur le même index
                             int index = listDSNMensuelleAEditer.IndexOf(dsnV);

@@ -604,7 +604,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         // The period runs from the parsed date to the end of that month. For
                         // example, a date in March gives a period from that date to 31 March.
                         // calcul uses this period to count the entries of the month.
-                        _dateDebut = DADSUDateHelper.StringToDateTime(rubriqueDonnee.ValeurEdition);
+                        _dateDebut = (UbiDate)DADSUDateHelper.StringToDateTime(rubriqueDonnee.ValeurEdition);
                         _dateFin = _dateDebut.EndOfMonth;
                     }
 
@@ -1333,7 +1333,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     #region Calcul du nombre d'entrées
 
                     string dateDebut = conT.DateDebut;
-                    UbiDate uiDateDebut = DADSUDateHelper.StringToDateTime(dateDebut);
+                    UbiDate uiDateDebut = (UbiDate)DADSUDateHelper.StringToDateTime(dateDebut);
                     // _dateDebut and _dateFin come from item S20.G00.05.005. The S20.G00.05 group
                     // has to be read before any S21.G00.30 group, otherwise this comparison runs
                     // against default dates.
@@ -1599,7 +1599,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 {
                     // Only declarations of these two natures are processed. Any other nature is
                     // skipped without moving the progress forward.
-                    if (dsn.Nature == NatureDSN.TotalAnnulationAncienneDSN || dsn.Nature == NatureDSN.AnnuleEtRemplace)
+                    if (dsn.TypeDeclaration == TypeDeclarationDSN.Normale || dsn.TypeDeclaration == TypeDeclarationDSN.AnnuleRemplace)
                     {
                         increment += 1;
                         String strProgression = string.Format("Déclaration {0}/{1} ...", increment, _dsnMensuelles.Count);
@@ -1624,7 +1624,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                             if (this.EtablissementDansSelection(dsn, paieMainManager, _codeEtablissement, _codeEtablissement))
                             {
                                 // on s'assure que blocage est OK
-                                using (Blocage blocage = Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Declarations, new Guid?(dsn.IdEtablissement), paieMainManager))
+                                using (Blocage blocage = Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.DSN_Impression, new Guid?(dsn.IdEtablissement), paieMainManager))
                                 {
                                     if (blocage.OK)
                                     {

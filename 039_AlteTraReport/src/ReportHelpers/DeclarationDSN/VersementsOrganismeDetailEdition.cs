@@ -63,9 +63,9 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             if (other.TypeOrganisme == TypeOrganismeEnum.Urssaf)
                 return 1;
 
-            if (TypeOrganisme == TypeOrganismeEnum.AgircArrco)
+            if (TypeOrganisme == TypeOrganismeEnum.Arrco)
                 return -1;
-            if (other.TypeOrganisme == TypeOrganismeEnum.AgircArrco)
+            if (other.TypeOrganisme == TypeOrganismeEnum.Arrco)
                 return 1;
 
             return 0;
@@ -127,11 +127,11 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 }
                 else if (versement.TypeOrganisme == "Agirc/Arrco")
                 {
-                    this.TypeOrganisme = TypeOrganismeEnum.AgircArrco;
+                    this.TypeOrganisme = TypeOrganismeEnum.Arrco;
                 }
                 else
                 {
-                    this.TypeOrganisme = TypeOrganismeEnum.Default;
+                    this.TypeOrganisme = TypeOrganismeEnum.Autre;
                 }
             }
 

@@ -17,6 +17,7 @@ using AlteTra.Report.ReportDesign;
 using DossierDtos = AlteTra.Model.Main.PaieDtos.Dossier;
 using AlteTra.Report.ReportHelpers.Salaries;
 using AlteTra.Model.Salaries;
+using AlteTra.Model.Salaries.Editions;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Report.ReportHelpers;
 using PaieDtos = AlteTra.Model.Main.PaieDtos;
@@ -134,7 +135,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
 
             _listSalariesEdition = new List<ListeSalariesBindingDto>();
 
-            UbiList<ISalarie> affichageListeSalarie = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.Standard);
+            UbiList<ISalarie> affichageListeSalarie = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.TousLesSalaries, null, null);
 
             foreach (ISalarie unSalarie in affichageListeSalarie)
             {

@@ -35,7 +35,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
 					ligne.GroupeOrganisme=organisme.GroupesOrganismesDUCS.Code;							
 				}
 				ligne.TypeOrganisme=organisme.TypeOrganisme.ToString();
-				if (organisme.TypeOrganisme == AlteTra.Model.Dossier.TypeOrganismeEnum.PoleEmploiMaRu)
+				if (organisme.TypeOrganisme == AlteTra.Model.Dossier.TypeOrganismeEnum.Assedic)
 				{
 					// This enum value is shown under a fixed display label instead of its enum
 					// name.

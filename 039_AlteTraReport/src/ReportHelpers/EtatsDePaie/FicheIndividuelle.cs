@@ -236,7 +236,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
             {
                 using (UbiSqlResultSet resultSet = ubiSqlConnection.ExecuteQuery(requete))
                 {
-                    DataReaderUbi dataReader = resultSet.DataReader;
+                    System.Data.IDataReader dataReader = resultSet.DataReader;
                     while (dataReader.Read())
                     {
                         FicheIndividuelleLigneDirecte fil = new FicheIndividuelleLigneDirecte();
@@ -325,7 +325,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
             if (activeOptimFicheIndividuelle)
             {
                 var salarie = _mainManager.SalariesManager.GetSalarieByPK(idSalarie);
-                UbiList<IBulletin> _Bulletins = CstBulletin.ScriptDansPeriode(salarie.SalariePoste.Bulletins, RechercheDate.RapportAvecSchemaProchainNotifie, dateDebut, dateFin);
+                UbiList<IBulletin> _Bulletins = CstBulletin.ScriptDansPeriode(salarie.SalariePoste.Bulletins, RechercheDate.PeriodeCumul, dateDebut, dateFin);
                 netImposable = 0;
                 netApayer = 0;
                 List<Guid> listeGuid = new List<Guid>();
@@ -389,7 +389,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
                 ISalarie _salarie = _mainManager.SalariesManager.GetSalarieByPK(idSalarie);
                 // Pour les calculs de la paie, ne pas tenir compte du décalage de paie
                 PaieVariablesThread.SansDecalageDePaie = true;
-                UbiList<IBulletin> _Bulletins = CstBulletin.ScriptDansPeriode(_salarie.SalariePoste.Bulletins, RechercheDate.RapportAvecSchemaProchainNotifie, dateDebut, dateFin);
+                UbiList<IBulletin> _Bulletins = CstBulletin.ScriptDansPeriode(_salarie.SalariePoste.Bulletins, RechercheDate.PeriodeCumul, dateDebut, dateFin);
                 PaieVariablesThread.SansDecalageDePaie = false;
 
                 netImposable = 0;

@@ -27,7 +27,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
             // Employees are taken with the movement-generation selection for the period, so that
             // rule decides who appears.
             UbiList<ISalarie> listeSalaries = _mainManager.SalariesManager.GetListeSalaries(
-                TraitementsEnum.GenererMouvements, dateDebut, dateFin);
+                TraitementsEnum.EditionComptePersonnelFormation, (UbiDate)dateDebut, (UbiDate)dateFin);
 
             List<ListeSalariesValeursBindingDto> dataSource = GetDataSourceComptePersonnelFormation(_mainManager, listeSalaries, dateDebut, dateFin);
 

@@ -40,7 +40,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
 
             // on prépare la  liste<ListeSalariesBindingDto>
             _listSalariesEdition = new List<ListeSalariesBindingDto>();
-            var listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.EditionsSalaries);
+            var listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.TousLesSalaries, null, null);
            
             foreach (var salar in listeSalaries)
             {

@@ -178,7 +178,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
             var args = RemplirParametres(_mainManager, dateDebut, dateFin, enTeteNonVisible, ficheDetaillee);
             Report.SetParameters(args);
 
-            var listeSalaries = _mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.RecapitulatifRemuneration, dateDebut, dateFin);
+            var listeSalaries = _mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.RecapitulatifRemuneration, (UbiDate)dateDebut, (UbiDate)dateFin);
 
             if (!ficheDetaillee)
             {
@@ -187,7 +187,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
                 foreach (var salar in listeSalaries)
                 {
                     var edition = PaieDtos.Salaries.Editions.NewListeSalariesValeurs(this, _mainManager);
-                    salar.InitialiseEditionRemuneration(edition, dateDebut, dateFin);
+                    salar.InitialiseEditionRemuneration(edition, (UbiDate)dateDebut, (UbiDate)dateFin);
                     var sal = new ListeSalariesValeursBindingDto(edition);
                     _listSalariesEdition.Add(sal);
                 }
@@ -197,7 +197,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
 
             // Splits the range into calendar-month slices, so each detailed row covers at most one
             // month.
-            var uniteTempsPeriodes = ListePeriodesDecoupe(dateDebut, dateFin);
+            var uniteTempsPeriodes = ListePeriodesDecoupe((UbiDate)dateDebut, (UbiDate)dateFin);
 
             _listeSalariesFicheDetaillee = new UbiList<SalarieForEtatRemuneration>();
             foreach (var salarie in listeSalaries)

@@ -77,7 +77,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
             }
             else
             {
-                var listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.CourrierAnnuelDIF);
+                var listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.CourrierAnnuelDIF, null, null);
                 foreach (var sal in listeSalaries)
                 {
                     // The same three accumulators are reused for every employee. Only droitsDepart

@@ -66,7 +66,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
             decimal coutTotal = 0;
             // Employees are taken from the start of the pay year to the end of the current pay
             // month.
-            var listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.FinMois, mainManager.DebutAnneePaie(), mainManager.FinMoisPaie());
+            var listeSalaries = mainManager.SalariesManager.GetListeSalaries(TraitementsEnum.ProvisionCongePaye, PaieOutils.CalculeDateDebutAnneePaiePourEtats(mainManager), mainManager.FinMoisPaie());
             foreach (ISalarie salarie in listeSalaries)
             {
                 ISalariePoste salariePoste = salarie.SalariePoste;

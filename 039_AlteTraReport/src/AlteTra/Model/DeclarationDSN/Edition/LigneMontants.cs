@@ -113,7 +113,7 @@ namespace AlteTra.Model.DeclarationDSN.Edition
 
     [MetaData(Code = "LIGSALARIE", DescriptionFR = "Objet ligne salarié.", LibelleFR = "Ligne d'un salarié.",
       AideFR = "Méthode issue des indicateurs RON et incorporée pour la paie"),
-      AHerite(typeof(Variable))]
+      AHerite(typeof(AlteTra.Model.PlanPaie.IVariable))]
     [Serializable]
     public class LigneSalarie
     {
