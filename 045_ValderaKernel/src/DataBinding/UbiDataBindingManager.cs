@@ -207,6 +207,9 @@ namespace Valdera.Kernel.DataBinding
             ReadOnly = 2,
             AutoEdit = 3,
             View = ReadOnly, Browsing = ReadOnly, BrowseMode = ReadOnly, Browse = ReadOnly, Edit = Update, EditUpdate = Update, AddNew = Insert, AddMode = Insert, EditInsert = Insert, New = Insert, EditAuto = AutoEdit, NoData = 4, Copy = 5,
+            // names of the payroll screens: adding, editing, auto-edit on first change, read-only (browsing is the forms' default)
+            Add = Insert, AddingNew = Insert, NEW = Insert, Creation = Insert, Modify = Update, Change = Update, Edited = Update, EditCurrent = Update, AlreadyEditing = Update,
+            AddOrEdit = AutoEdit, BasedOnEditedDatabase = AutoEdit, ReadOnlyMode = ReadOnly, CONSULTATION = ReadOnly, Visualization = ReadOnly, Nav = ReadOnly, BasedOnDatabase = ReadOnly, None = ReadOnly, Default = ReadOnly,
         }
 
         protected virtual UbiIndex GetIndexToUse(UbiExpression[] sortExpressions)
