@@ -30,7 +30,10 @@ namespace AlteTra.Winforms.Controls
             Edit,
             Delete,
             OK,
-            Quit
+            Quit,
+            // names of the payroll screens' buttons, by the action they take
+            Aucune = Custom, Tool_ShowAide = Help, Creer = Submit, Suivant = Submit, Ajouter = SubmitAndQuit, Enregistrer = SubmitAndQuit, FicheOK = SubmitAndQuit,
+            Annuler = Cancel, Retour = CancelAndQuit, FicheCancel = CancelAndQuit, Nouveau = New, Editer = Edit, Supprimer = Delete, DialogueOk = OK, Fermer = Quit, Close = Quit
         }
 
         #endregion
