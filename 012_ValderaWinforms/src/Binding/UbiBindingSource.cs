@@ -210,7 +210,10 @@ namespace Valdera.Winforms.Binding
             MainDataSource,
             LinkedDataSource,
             SecondaryDataSource,
-            OtherDataSource
+            OtherDataSource,
+            // names of the payroll screens: a sheet's own element is the form's main source, lists and pages are plain sources
+            SimpleElement = MainDataSource, Edition = MainDataSource, ViewPropertiesNotTracked = MainDataSource,
+            NotDefined = None, STANDARD = None, List = None, ListeComportementActif = None, Universal = None, Custom = None
         }
 
         private DataSourceProfileEnum _dataSourceProfile;
