@@ -58,7 +58,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             }
             else if (typeDialog == TypeDialog.Standard)
             {
-                if(nature == NatureDSN.Reprise)
+                if(nature == NatureDSN.RepriseHistorique)
                 {
                     this.Titre = $"Création des déclarations de reprises";
                 }
@@ -84,7 +84,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             {
                 // Reprise never gets the type page. Other natures get it only when
                 // PaieSettings.DemandeDsnVersion is set.
-                if (nature == NatureDSN.Normale || (nature != NatureDSN.Reprise && PaieSettings.DemandeDsnVersion))
+                if (nature == NatureDSN.Normale || (nature != NatureDSN.RepriseHistorique && PaieSettings.DemandeDsnVersion))
                 {
                     pages.Add(new CreationDSNTypeDeclarations(ParametresHandler));
                 }
@@ -97,7 +97,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 // For PASRAU, at most the type and monthly pages are added.
                 if (!estPASRAU)
                 {
-                    if(nature == NatureDSN.DevalidationInitiale || nature == NatureDSN.DevalidationRectificativeSansArret || nature == NatureDSN.Normale)
+                    if(nature == NatureDSN.ArretTravail || nature == NatureDSN.RepriseArretTravail || nature == NatureDSN.Normale)
                     {
                         pages.Add(new CreationDSNArretTravail(ParametresHandler));                        
                     }
@@ -108,13 +108,13 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     if (nature == NatureDSN.Chomage || nature == NatureDSN.Normale)
                         pages.Add(new CreationDSNChomage(ParametresHandler));
 
-                    if (nature == NatureDSN.Reprise)
+                    if (nature == NatureDSN.RepriseHistorique)
                     {
                         pages.Add(new CreationDSNRepriseHistorique(ParametresHandler, dsnReference));
                     }
                                         
 
-                    if (nature == NatureDSN.NotificationPointPeriodeAnterieur || nature == NatureDSN.Normale)
+                    if (nature == NatureDSN.SignalAmorcage || nature == NatureDSN.Normale)
                         pages.Add(new CreationDSNAmorcageDonnees(ParametresHandler));
                 }
             }

@@ -277,7 +277,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
             // stoppage uses "start - planned end". Its corrective form uses the return date. Any
             // other nature keeps an empty label. The label is computed once here and reused by
             // SetGrid.
-            if (DsnPaieManager.Dsn.DSNNature == NatureDSN.Ordinaire || DsnPaieManager.Dsn.DSNNature == NatureDSN.RectificativeRDS)
+            if (DsnPaieManager.Dsn.DSNNature == NatureDSN.DSNMensuelle || DsnPaieManager.Dsn.DSNNature == NatureDSN.RectificativeRDS)
                 _periodeLibelle = PaieOutils.DateCourte(DsnPaieManager.Dsn.DSNStockee.Date.ToDateTime());
             else if (DsnPaieManager.Dsn.DSNNature == NatureDSN.FinContrat || DsnPaieManager.Dsn.DSNNature == NatureDSN.RectificativeFinContrat)
             {

@@ -221,7 +221,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 bool activationCreationFractionnement = _btCreerFractionnement.Enabled;
 
                 bool melangeNatures = false;
-                NatureDSN natureTestee = NatureDSN.Aucune;
+                NatureDSN natureTestee = NatureDSN.Aucun;
                 VersionDSN? versionTestee = null;
                 // The selection loop accumulates over every selected row. Each activation flag,
                 // once true, stays true, so a single qualifying row is enough to enable its
@@ -235,10 +235,10 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                         //remplissage des variables 'melangeNatures' et natureTestee
                         if (!melangeNatures)
                         {
-                            // NatureDSN.Aucune means no nature has been recorded yet, so the first
+                            // NatureDSN.Aucun means no nature has been recorded yet, so the first
                             // row's nature becomes the reference. A row whose own nature is Aucune
                             // does not set the reference.
-                            if (natureTestee == NatureDSN.Aucune)
+                            if (natureTestee == NatureDSN.Aucun)
                             {
                                 natureTestee = declarationSelectionneeCourante.Nature;
                             }

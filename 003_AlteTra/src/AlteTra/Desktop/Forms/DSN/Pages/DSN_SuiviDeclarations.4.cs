@@ -397,7 +397,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 		/// <param name="e">Arguments passés en paramètres</param>
 		private void _btActions_Click(object sender, CommandEventArgs e)
 		{
-			SalarieActionnariatDSN_Liste.AfficheModale(this, new UbiDate(DpPeriodeDe.Value), new UbiDate(DpPeriodeA.Value), TypeActionnariatDSN.Actions);
+			SalarieActionnariatDSN_Liste.AfficheModale(this, new UbiDate(DpPeriodeDe.Value), new UbiDate(DpPeriodeA.Value), TypeActionnariatDSN.Action);
 		}
 
 		/// <summary>
@@ -417,7 +417,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 		/// <param name="e">Arguments passés en paramètres</param>
 		private void _btOptions_Click(object sender, CommandEventArgs e)
 		{
-			SalarieActionnariatDSN_Liste.AfficheModale(this, new UbiDate(DpPeriodeDe.Value), new UbiDate(DpPeriodeA.Value), TypeActionnariatDSN.Options);
+			SalarieActionnariatDSN_Liste.AfficheModale(this, new UbiDate(DpPeriodeDe.Value), new UbiDate(DpPeriodeA.Value), TypeActionnariatDSN.Option);
 		}
 
 		/// <summary>
@@ -437,7 +437,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 		/// <param name="e">Arguments passés en paramètres</param>
 		private void _btBonsSoucription_Click(object sender, CommandEventArgs e)
 		{
-			SalarieActionnariatDSN_Liste.AfficheModale(this, new UbiDate(DpPeriodeDe.Value), new UbiDate(DpPeriodeA.Value), TypeActionnariatDSN.BonsDeSouscription);
+			SalarieActionnariatDSN_Liste.AfficheModale(this, new UbiDate(DpPeriodeDe.Value), new UbiDate(DpPeriodeA.Value), TypeActionnariatDSN.BonSouscription);
 		}
 
 		/// <summary>

@@ -296,7 +296,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
           return 3;
         case NatureDSN.FinContrat:
           return 4;
-        case NatureDSN.AmorceDonneesVariables:
+        case NatureDSN.SignalAmorcage:
           return 5;
         case NatureDSN.VersementRetraite:
           return 6;

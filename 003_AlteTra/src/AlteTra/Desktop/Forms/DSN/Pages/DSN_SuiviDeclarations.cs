@@ -246,10 +246,10 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 case NatureDSN.OBFinContrat: return TypeGrille.FinContrat;
                 case NatureDSN.Chomage: return TypeGrille.Chomage;
                 case NatureDSN.ArretTravail: return TypeGrille.ArretTravail;
-                case NatureDSN.RepriseContratApresArretTravail: return TypeGrille.RepriseArretTravail;
+                case NatureDSN.RepriseArretTravail: return TypeGrille.RepriseArretTravail;
                 case NatureDSN.RepriseHistorique: return TypeGrille.RepriseHistorique;
                 case NatureDSN.AmorcageDonneesVariables: return TypeGrille.AmorcageDonneesVariables;
-                case NatureDSN.OBFinContratDPAE: return TypeGrille.FinContrat;
+                case NatureDSN.FinContratUnique: return TypeGrille.FinContrat;
                 default: return TypeGrille.Aucun;
             }
         }
@@ -268,7 +268,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 case TypeGrille.FinContrat: return NatureDSN.OBFinContrat;
                 case TypeGrille.Chomage: return NatureDSN.Chomage;
                 case TypeGrille.ArretTravail: return NatureDSN.ArretTravail;
-                case TypeGrille.RepriseArretTravail: return NatureDSN.RepriseContratApresArretTravail;
+                case TypeGrille.RepriseArretTravail: return NatureDSN.RepriseArretTravail;
                 case TypeGrille.RepriseHistorique: return NatureDSN.RepriseHistorique;
                 case TypeGrille.AmorcageDonneesVariables: return NatureDSN.AmorcageDonneesVariables;
             }

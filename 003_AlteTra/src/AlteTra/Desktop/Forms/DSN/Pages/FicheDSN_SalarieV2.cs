@@ -889,7 +889,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			_btPageContrats.Visible = !pasRau && !contratStage;
 
 			_btPagePaies.Visible = nature == NatureDSN.Mensuelle
-				|| nature == NatureDSN.Amorcage
+				|| nature == NatureDSN.SignalAmorcage
 				|| nature == NatureDSN.Evenementielle
 				|| nature == NatureDSN.VolumesMensuels;
 
@@ -908,7 +908,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
 			BtPageArretsTravail.Visible = !pasRau
 					&& (nature == NatureDSN.Mensuelle
-						|| nature == NatureDSN.Amorcage
+						|| nature == NatureDSN.SignalAmorcage
 						|| nature == NatureDSN.ArretTravail
 						|| nature == NatureDSN.RepriseArretTravail
 						|| nature == NatureDSN.VolumesMensuels);
@@ -924,7 +924,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			BtPageAutresSuspensions.Visible = !pasRau
 				&& !contratStage
 				&& (nature == NatureDSN.Mensuelle
-					|| nature == NatureDSN.Amorcage
+					|| nature == NatureDSN.SignalAmorcage
 					|| nature == NatureDSN.AutreSuspension
 					|| nature == NatureDSN.VolumesMensuels);
 		}

@@ -45,13 +45,13 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
         private Type GetTypeFicheSaisie()
         {
-            if (typeActionnariatDSN == TypeActionnariatDSN.TACT) return typeof(SalarieActionDSN_Fiche);
-            if (typeActionnariatDSN == TypeActionnariatDSN.TOPT) return typeof(SalarieOptionDSN_Fiche);
-            if (typeActionnariatDSN == TypeActionnariatDSN.TBSO) return typeof(SalarieBonSouscriptionDSN_Fiche);
+            if (typeActionnariatDSN == TypeActionnariatDSN.Action) return typeof(SalarieActionDSN_Fiche);
+            if (typeActionnariatDSN == TypeActionnariatDSN.Option) return typeof(SalarieOptionDSN_Fiche);
+            if (typeActionnariatDSN == TypeActionnariatDSN.BonSouscription) return typeof(SalarieBonSouscriptionDSN_Fiche);
             return null;
         }
 
-        private SalarieActionnariatDSN_Liste() : this(null, null, null, TypeActionnariatDSN.NoTypeActionnariat) { } // Designer)
+        private SalarieActionnariatDSN_Liste() : this(null, null, null, TypeActionnariatDSN.Aucun) { } // Designer)
         private SalarieActionnariatDSN_Liste(PaieForm owner, UbiDate dateDebutSelection, UbiDate dateFinSelection, TypeActionnariatDSN typeActionnariatDSN)
             : base(owner, false)
         {
@@ -61,24 +61,24 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             this.typeActionnariatDSN = typeActionnariatDSN;
             Title = "DSN";
             Titre = string.Empty;
-            if (typeActionnariatDSN == TypeActionnariatDSN.TACT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Action)
             {
                 Titre = "Saisie des Actions";
             }
-            else if (typeActionnariatDSN == TypeActionnariatDSN.TBSO)
+            else if (typeActionnariatDSN == TypeActionnariatDSN.BonSouscription)
             {
                 Titre = "Saisie des Bons de souscription";
             }
-            else if (typeActionnariatDSN == TypeActionnariatDSN.TOPT)
+            else if (typeActionnariatDSN == TypeActionnariatDSN.Option)
             {
                 Titre = "Saisie des Options";
             }
             Height = CstDesign.InnerFormHeight;
             // Only one of these three branches can match. With NoTypeActionnariat the binding
             // source keeps its default DataSourceType.
-            if (typeActionnariatDSN == TypeActionnariatDSN.TACT) BindingSource.DataSourceType = typeof(SalarieActionsDSNBindingObject);
-            if (typeActionnariatDSN == TypeActionnariatDSN.TOPT) BindingSource.DataSourceType = typeof(SalarieOptionsDSNBindingObject);
-            if (typeActionnariatDSN == TypeActionnariatDSN.TBSO) BindingSource.DataSourceType = typeof(SalarieBonsSouscriptionDSNBindingObject);
+            if (typeActionnariatDSN == TypeActionnariatDSN.Action) BindingSource.DataSourceType = typeof(SalarieActionsDSNBindingObject);
+            if (typeActionnariatDSN == TypeActionnariatDSN.Option) BindingSource.DataSourceType = typeof(SalarieOptionsDSNBindingObject);
+            if (typeActionnariatDSN == TypeActionnariatDSN.BonSouscription) BindingSource.DataSourceType = typeof(SalarieBonsSouscriptionDSNBindingObject);
             this.dateDebutSelection = dateDebutSelection;
             this.dateFinSelection = dateFinSelection;
             DesignGrille();
@@ -91,15 +91,15 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         protected override string GetSuffixGridName()
         {
             string suffix = string.Empty;
-            if (typeActionnariatDSN == TypeActionnariatDSN.TACT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Action)
             {
                 suffix = "_Actions";
             }
-            else if (typeActionnariatDSN == TypeActionnariatDSN.TOPT)
+            else if (typeActionnariatDSN == TypeActionnariatDSN.Option)
             {
                 suffix = "_Options";
             }
-            else if (typeActionnariatDSN == TypeActionnariatDSN.TBSO)
+            else if (typeActionnariatDSN == TypeActionnariatDSN.BonSouscription)
             {
                 suffix = "_Bons";
             }
@@ -113,21 +113,21 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         /// </summary>
         private void DesignGrille()
         {
-            if (typeActionnariatDSN == TypeActionnariatDSN.TACT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Action)
             {
                 foreach (var col in new ListeColonnesSalarieActions())
                 {
                     Liste.ColumnAdd(col);
                 }
             }
-            if (typeActionnariatDSN == TypeActionnariatDSN.TOPT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Option)
             {
                 foreach (var col in new ListeColonnesSalarieOptions())
                 {
                     Liste.ColumnAdd(col);
                 }
             }
-            if (typeActionnariatDSN == TypeActionnariatDSN.TBSO)
+            if (typeActionnariatDSN == TypeActionnariatDSN.BonSouscription)
             {
                 foreach (var col in new ListeColonnesSalarieBonsSouscription())
                 {
@@ -146,15 +146,15 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         private void ImporterLignes()
         {
             ClassToImport classToImport = ClassToImport.RIEN;
-            if (typeActionnariatDSN == TypeActionnariatDSN.TACT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Action)
             {
                 classToImport = ClassToImport.SalariesActionsDSN;
             }
-            else if (typeActionnariatDSN == TypeActionnariatDSN.TOPT)
+            else if (typeActionnariatDSN == TypeActionnariatDSN.Option)
             {
                 classToImport = ClassToImport.SalariesOptionsDSN;
             }
-            else if (typeActionnariatDSN == TypeActionnariatDSN.TBSO)
+            else if (typeActionnariatDSN == TypeActionnariatDSN.BonSouscription)
             {
                 classToImport = ClassToImport.SalariesBonsSouscriptionDSN;
             }
@@ -198,7 +198,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         /// </summary>
         protected override object CastDataRow(object dataRow)
         {
-            if (typeActionnariatDSN == TypeActionnariatDSN.TACT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Action)
             {
                 ISalarieActionsDSN sActionDSN = (dataRow as VueSalarieActionsDSN).GetSalarieActionDSNFromVue(CurrentPaieMainManager);
                 if (sActionDSN != null)
@@ -208,7 +208,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     return result;
                 }
             }
-            if (typeActionnariatDSN == TypeActionnariatDSN.TOPT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Option)
             {
                 ISalarieOptionsDSN sOptionDSN = (dataRow as VueSalarieOptionsDSN).GetSalarieOptionDSNFromVue(CurrentPaieMainManager);
                 if (sOptionDSN != null)
@@ -218,7 +218,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     return result;
                 }
             }
-            if (typeActionnariatDSN == TypeActionnariatDSN.TBSO)
+            if (typeActionnariatDSN == TypeActionnariatDSN.BonSouscription)
             {
                 ISalarieBonsSouscriptionDSN sBonSouscriptionDSN = (dataRow as VueSalarieBonsSouscriptionDSN).GetSalarieBonSouscriptionDSNFromVue(CurrentPaieMainManager);
                 if (sBonSouscriptionDSN != null)
@@ -239,7 +239,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         private void SupprimerLignes(List<GridEXRow> rows)
         {
             List<Guid> listToDelete = new List<Guid>();
-            if (typeActionnariatDSN == TypeActionnariatDSN.TACT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Action)
             {
                 foreach (var row in rows)
                 {
@@ -248,7 +248,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 }
                 PaieAppelsMainManagerHelper.DSN.SupprimerSalarieActions(this, CurrentPaieMainManager, listToDelete);
             }
-            if (typeActionnariatDSN == TypeActionnariatDSN.TOPT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Option)
             {
                 foreach (var row in rows)
                 {
@@ -257,7 +257,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 }
                 PaieAppelsMainManagerHelper.DSN.SupprimerSalarieOptions(this, CurrentPaieMainManager, listToDelete);
             }
-            if (typeActionnariatDSN == TypeActionnariatDSN.TBSO)
+            if (typeActionnariatDSN == TypeActionnariatDSN.BonSouscription)
             {
                 foreach (var row in rows)
                 {
@@ -286,15 +286,15 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         /// </summary>
         private void UpdateListe(UbiDate dateDebut, UbiDate dateFin)
         {
-            if (typeActionnariatDSN == TypeActionnariatDSN.TACT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Action)
             {
                 BindingSource.DataSource = ListeVuesSalarieActionsDSN.RemplitListeSalarieActions(CurrentPaieMainManager, dateDebut, dateFin);
             }
-            if (typeActionnariatDSN == TypeActionnariatDSN.TOPT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Option)
             {
                 BindingSource.DataSource = ListeVuesSalarieOptionsDSN.RemplitListeSalarieOptions(CurrentPaieMainManager, dateDebut, dateFin);
             }
-            if (typeActionnariatDSN == TypeActionnariatDSN.TBSO)
+            if (typeActionnariatDSN == TypeActionnariatDSN.BonSouscription)
             {
                 BindingSource.DataSource = ListeVuesSalarieBonsSouscriptionsDSN.RemplitListeSalarieBonsSouscription(CurrentPaieMainManager, dateDebut, dateFin);
             }
@@ -305,15 +305,15 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // The fields are refreshed from the header first, so reloads after an import or a
             // delete use the period currently shown rather than the one passed to the constructor.
             enteteSelectionListeFiltrePeriode.GetInfosSelection(ref dateDebutSelection, ref dateFinSelection);
-            if (typeActionnariatDSN == TypeActionnariatDSN.TACT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Action)
             {
                 BindingSource.DataSource = ListeVuesSalarieActionsDSN.RemplitListeSalarieActions(CurrentPaieMainManager, dateDebutSelection, dateFinSelection);
             }
-            if (typeActionnariatDSN == TypeActionnariatDSN.TOPT)
+            if (typeActionnariatDSN == TypeActionnariatDSN.Option)
             {
                 BindingSource.DataSource = ListeVuesSalarieOptionsDSN.RemplitListeSalarieOptions(CurrentPaieMainManager, dateDebutSelection, dateFinSelection);
             }
-            if (typeActionnariatDSN == TypeActionnariatDSN.TBSO)
+            if (typeActionnariatDSN == TypeActionnariatDSN.BonSouscription)
             {
                 BindingSource.DataSource = ListeVuesSalarieBonsSouscriptionsDSN.RemplitListeSalarieBonsSouscription(CurrentPaieMainManager, dateDebutSelection, dateFinSelection);
             }

@@ -437,7 +437,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             switch (nature)
             {
               case NatureDSN.ArretTravail:
-              case NatureDSN.Reprise:
+              case NatureDSN.RepriseArretTravail:
                 // Excluded rows are skipped silently even though they were offered for
                 // confirmation.
                 if (row.DataRow is VueSalarieArretTravailDSN salarieArretVue && !salarieArretVue.Exclu)
@@ -447,15 +447,15 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     DSNCreationHelper.CreeSignalementArretTravailAuto(salarieArretVue.GetSalarieArretTravailDSNFromVue(mainManager)
                       , mainManager
                       , nature == NatureDSN.ArretTravail
-                      , nature == NatureDSN.Reprise
+                      , nature == NatureDSN.RepriseArretTravail
                       , errorContainer
                       );
                   }
                 }
                 break;
 
-              case NatureDSN.FinCDD:
-              case NatureDSN.FinMission:
+              case NatureDSN.FinContratUnique:
+              case NatureDSN.FinContrat:
                 if (row.DataRow is VueContratTravail ctVue && !ctVue.Exclu)
                 {
                   DSNCreationHelper.CreeSignalementFinContratAuto(ctVue.GetFinContratFromVue(mainManager),
@@ -552,7 +552,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
     /// <param name="e">Arguments de l'évènement</param>
     private void _creerDSNReprises(object sender, EventArgs e)
     {
-      CreerDSNSignalement(NatureDSN.Reprise, "Reprise", Liste, this, CurrentPaieMainManager, ref _nouvellesDSN);
+      CreerDSNSignalement(NatureDSN.RepriseArretTravail, "Reprise", Liste, this, CurrentPaieMainManager, ref _nouvellesDSN);
     }
 
     /// <summary>

@@ -312,7 +312,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // The shared creation routine from the sick-leave list is reused with the FCTU nature.
             // It sets _nouvellesDSN through the ref argument, which feeds the dialog's return
             // value.
-            SignalArretTravailDSN_Liste.CreerDSNSignalement(NatureDSN.FCTU, "Fin de contrat", Liste, this, CurrentPaieMainManager, ref _nouvellesDSN);
+            SignalArretTravailDSN_Liste.CreerDSNSignalement(NatureDSN.FinContratUnique, "Fin de contrat", Liste, this, CurrentPaieMainManager, ref _nouvellesDSN);
         }
 
 
