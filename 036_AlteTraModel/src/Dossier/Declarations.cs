@@ -404,6 +404,9 @@ namespace AlteTra.Model.Declarations
 		ExclureAmorcagesDonneesDSN = DSN_Exclure,
 		InclureAmorcageDonneesDSN = DSN_Inclure,
 		TraitementSuppressionDtsMsa = MSA_Impression + 1,
+		// names of the payroll screens (DSN tracking, wizard, helpers), by the treatment they block
+		Edition = DSN_Modification, Exploitation_DSN = DSN_Modification, Maintenance_ModificationDSN = DSN_Modification, SelectionsIDSNAncetre = DSN_Modification, Suppression = DSN_Suppression,
+		EdiDSN = DSN_Envoi, EnvoyerIDSNAncetre = DSN_Envoi, Actualisation = DSN_ActualisationTotale, RecalculMontants = DSN_RecalculMontants, ControlerIDSNAncetre = DSN_Controle,
 	}
 	#endregion
 }
