@@ -464,7 +464,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     foreach (var contrat in etablissement.EtablissementContratsExternes)
                     {
                         if (contrat.CaisseExterne.TypeOrganisme == AlteTra.Model.Dossier.TypeOrganismeEnum.Urssaf
-                            || contrat.CaisseExterne.TypeOrganisme == AlteTra.Model.Dossier.TypeOrganismeEnum.Dgfip)
+                            || contrat.CaisseExterne.TypeOrganisme == AlteTra.Model.Dossier.TypeOrganismeEnum.DGFIP)
                         {
                             listeContrat.Add(new _contratAffiche(contrat));
                         }

@@ -36,9 +36,9 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
         private List<TypeOrganismeEnum> CaissesAutorisees = new List<TypeOrganismeEnum>()
         {
             TypeOrganismeEnum.Ircantec,
-            TypeOrganismeEnum.ARRCO,
-            TypeOrganismeEnum.AGIRC,
-            TypeOrganismeEnum.CNRACL,
+            TypeOrganismeEnum.Arrco,
+            TypeOrganismeEnum.Agirc,
+            TypeOrganismeEnum.Cnracl,
             TypeOrganismeEnum.DGFIP,
             TypeOrganismeEnum.CAMIEG,
             TypeOrganismeEnum.CNIEG,
@@ -47,9 +47,9 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
             TypeOrganismeEnum.RAFP,
             TypeOrganismeEnum.CRPNPAC,
             TypeOrganismeEnum.URSSAF,
-            TypeOrganismeEnum.PoleEmploi,
+            TypeOrganismeEnum.Assedic,
             TypeOrganismeEnum.AUDIENS,
-            TypeOrganismeEnum.CNAVTS,
+            TypeOrganismeEnum.RetraiteDeLaSecuSociale,
             TypeOrganismeEnum.CNBF,
             TypeOrganismeEnum.CAVEC
         };
@@ -263,8 +263,8 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                     switch (organisme)
                     {
                         case TypeOrganismeEnum.Ircantec:
-                        case TypeOrganismeEnum.AGIRC:
-                        case TypeOrganismeEnum.ARRCO:
+                        case TypeOrganismeEnum.Agirc:
+                        case TypeOrganismeEnum.Arrco:
                             // OrganismesComplementaires is always added to the list above, so this
                             // check finds it. Ircantec, AGIRC and ARRCO then add no further row.
                             if (!choixDesDonnees.Any(x => x.Libelle == OrganismesComplementaires)) libelle = OrganismesComplementaires;
@@ -277,7 +277,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                             // them.
                             if (!choixDesDonnees.Any(x => x.Libelle == CniegCamieg)) libelle = CniegCamieg;
                             break;
-                        case TypeOrganismeEnum.CNRACL:
+                        case TypeOrganismeEnum.Cnracl:
                             // CNRACL is offered only when at least one selected declaration is a
                             // monthly DSN under the complementary regime. Otherwise the label
                             // stays empty and no row is added.
@@ -286,7 +286,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                                 libelle = organisme.ToString();
                             }
                             break;
-                        case TypeOrganismeEnum.PoleEmploi:
+                        case TypeOrganismeEnum.Assedic:
                             libelle = PoleEmploi;
                             break;
                         default:
@@ -302,15 +302,15 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                     {
                         switch (organisme)
                         {
-                            case TypeOrganismeEnum.CNRACL:
+                            case TypeOrganismeEnum.Cnracl:
                             case TypeOrganismeEnum.RAFP:
                             case TypeOrganismeEnum.CNIEG:
                             case TypeOrganismeEnum.CAMIEG:
                             case TypeOrganismeEnum.DGFIP:
-                            case TypeOrganismeEnum.PoleEmploi:
+                            case TypeOrganismeEnum.Assedic:
                             case TypeOrganismeEnum.AUDIENS:
                             case TypeOrganismeEnum.CNBF:
-                            case TypeOrganismeEnum.CNAVTS:
+                            case TypeOrganismeEnum.RetraiteDeLaSecuSociale:
                             case TypeOrganismeEnum.CAVEC:
                                 // These bodies are held back so they can be appended in the fixed
                                 // order below, whatever order the links return them in.
@@ -326,17 +326,17 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                 }
             }
 
-            if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.CNRACL)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.CNRACL]);
+            if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.Cnracl)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.Cnracl]);
             if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.RAFP)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.RAFP]);
             // CNIEG and CAMIEG share one row. When both are present, the CNIEG entry is used, and
             // it carries the combined label.
             if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.CNIEG)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.CNIEG]);
             else if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.CAMIEG)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.CAMIEG]);
             if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.DGFIP)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.DGFIP]);
-            if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.PoleEmploi)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.PoleEmploi]);
+            if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.Assedic)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.Assedic]);
             if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.AUDIENS)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.AUDIENS]);
             if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.CNBF)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.CNBF]);
-            if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.CNAVTS)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.CNAVTS]);
+            if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.RetraiteDeLaSecuSociale)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.RetraiteDeLaSecuSociale]);
             if (choixDesDonneeAnalyseMontant.ContainsKey(TypeOrganismeEnum.CAVEC)) choixDesDonnees.Add(choixDesDonneeAnalyseMontant[TypeOrganismeEnum.CAVEC]);
 
             // Appended last so the external bodies always sit at the bottom of the panel.

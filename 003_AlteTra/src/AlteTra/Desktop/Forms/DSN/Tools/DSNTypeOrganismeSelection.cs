@@ -70,8 +70,8 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 			// List order is the display order; a new enum value appears only if added here.
 			return new List<DSNTypeOrganismeTable> {
 				new DSNTypeOrganismeTable(TypeOrganismeEnum.URSSAF, "URSSAF"),
-				new DSNTypeOrganismeTable(TypeOrganismeEnum.AGIRC, "Agirc"),
-				new DSNTypeOrganismeTable(TypeOrganismeEnum.ARRCO, "Arrco"),
+				new DSNTypeOrganismeTable(TypeOrganismeEnum.Agirc, "Agirc"),
+				new DSNTypeOrganismeTable(TypeOrganismeEnum.Arrco, "Arrco"),
 				new DSNTypeOrganismeTable(TypeOrganismeEnum.Mutuelle, "Mutuelle"),
 				new DSNTypeOrganismeTable(TypeOrganismeEnum.Prevoyance, "Prévoyance"),
 				new DSNTypeOrganismeTable(TypeOrganismeEnum.Assurance, "Assurance"),
@@ -81,9 +81,9 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 				new DSNTypeOrganismeTable(TypeOrganismeEnum.CNIEG, "CNIEG"),
 				new DSNTypeOrganismeTable(TypeOrganismeEnum.CRPNPAC, "CRPNPAC"),
 				new DSNTypeOrganismeTable(TypeOrganismeEnum.CRPCEN, "CRPCEN"),
-				new DSNTypeOrganismeTable(TypeOrganismeEnum.CNRACL, "Cnracl"),
-				new DSNTypeOrganismeTable(TypeOrganismeEnum.CSS, "Congés spectacles (AUDIENS)"),
-				new DSNTypeOrganismeTable(TypeOrganismeEnum.IRCANTEC, "IRCANTEC"),
+				new DSNTypeOrganismeTable(TypeOrganismeEnum.Cnracl, "Cnracl"),
+				new DSNTypeOrganismeTable(TypeOrganismeEnum.AUDIENS, "Congés spectacles (AUDIENS)"),
+				new DSNTypeOrganismeTable(TypeOrganismeEnum.Ircantec, "IRCANTEC"),
 				new DSNTypeOrganismeTable(TypeOrganismeEnum.DGFIP, "DGFIP"),
 				new DSNTypeOrganismeTable(TypeOrganismeEnum.CAVEC, "CAVEC")
 			};
