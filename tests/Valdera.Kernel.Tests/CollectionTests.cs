@@ -14,7 +14,7 @@ namespace Valdera.Kernel.Tests
             names.Add("Martin");
             names.Add("Durand");
             names.Add("Bernard");
-            UbiList<string> sorted = names.SortedBy(StringComparer.Ordinal);
+            UbiList<string> sorted = names.SortedBy((System.Collections.IComparer)StringComparer.Ordinal);
             Assert.Equal(new[] { "Bernard", "Durand", "Martin" }, new[] { sorted[0], sorted[1], sorted[2] });
 
             var builder = new UbiMap.Builder(UbiMap.MakeDomain(UbiString.DefaultDomain, UbiInteger.Int32Domain, true));
