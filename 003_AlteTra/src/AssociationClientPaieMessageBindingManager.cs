@@ -10,6 +10,7 @@ using Valdera.Kernel.DateTime;
 using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Main;
+using AlteTra.DeclarationsSociales.Ubiquis;
 
 
 /// <summary>

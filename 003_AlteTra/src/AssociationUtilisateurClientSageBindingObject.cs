@@ -10,6 +10,8 @@ using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.Main;
+using DeclarationsSociales.Objects;
+using DeclarationsSocialesProtocolGenerated;
 
 /// <summary>
 /// Binding wrapper for a user to client account link; the attributes tie it to its manager and to

@@ -13,6 +13,10 @@ using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.Main;
+using AlteTra.Model.Dossier;
+using AlteTra.Report.Data;
+using DeclarationsSociales.Sources;
+using DeclarationsSocialesProtocolGenerated;
 
 /// <summary>
 /// Binding wrapper for one company database: connection, status, branding, licence and its links.

@@ -5,6 +5,8 @@ using Valdera.Kernel;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
+using AlteTra.DeclarationsSociales;
+using AlteTra.Desktop;
 
 /// <summary>
 /// Binding object class that wrapps AlteTra.Model.ImportPaie.IEtablissementContratImport

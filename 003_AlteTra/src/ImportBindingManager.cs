@@ -8,6 +8,7 @@ using System.ComponentModel;
 // GENERATED CODE - DO NOT MODIFY THIS FILE.
 using System.Collections;
 using AlteTra.Model.ImportPaie;
+using AlteTra.Report.BindingObjects;
 /// <summary>
 /// Lists and filters imports. Selection by key always throws, matching ImportBindingObject.
 /// </summary>

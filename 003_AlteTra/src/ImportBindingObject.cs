@@ -7,6 +7,7 @@ using Valdera.Kernel.Core;
 // GENERATED CODE - DO NOT MODIFY THIS FILE.
 using System.Collections;
 using AlteTra.Model.ImportPaie;
+using AlteTra.Report.BindingObjects;
 
 /// <summary>
 /// Binds an imported payroll file. Only the XML content and the imported flag are editable, and the

@@ -14,6 +14,7 @@ using Valdera.Kernel.Domains;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
+using AlteTra.Desktop.Forms.Import.SalarieImport;
 
 	public partial class SalarieImportBindingManager : DonneeImportBindingManager
 	{

@@ -9,6 +9,7 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
 using AlteTra.Model.ImportPaie;
+using DeclarationsSocialesAddin;
 
 /// <summary>
 /// Base BindingObject for AlteTra.Model.ImportPaie.IAdresseImport

@@ -8,6 +8,7 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Core;
 using AlteTra.Model.ImportPaie;
+using AlteTra.Report.BindingObjects;
 
 /// <summary>
 /// Base BindingManager for AlteTra.Model.ImportPaie.IDonneeImport

@@ -9,6 +9,12 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Domains;
 using AlteTra.Model.ImportPaie;
+using AlteTra.DeclarationsSociales;
+using AlteTra.Desktop;
+using AlteTra.Desktop.Forms.Dossier.Pages;
+using AlteTra.Desktop.Forms.Import.SalarieImport;
+using AlteTra.Gui.Donnees;
+using AlteTra.Report.BindingObjects;
 
 /// <summary>
 /// Base BindingObject for AlteTra.Model.ImportPaie.IDonneeImport

@@ -2,6 +2,7 @@ using System;
 using AlteTra.Orchestra.Model.Autorisations;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
+using AlteTra.Orchestra;
 
 namespace DeclarationsSociales
 {

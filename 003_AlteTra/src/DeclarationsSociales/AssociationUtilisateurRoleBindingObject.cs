@@ -3,6 +3,8 @@ using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Autorisations;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
+using AlteTra.Orchestra;
+using DeclarationsSociales.Objects;
 
 namespace DeclarationsSociales
 {

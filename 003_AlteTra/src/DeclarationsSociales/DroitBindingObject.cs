@@ -4,6 +4,7 @@ using AlteTra.Orchestra.Model.Autorisations;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Domains;
 using Valdera.Kernel.Meta;
+using AlteTra.Orchestra;
 
 namespace DeclarationsSociales
 {

@@ -10,6 +10,8 @@ using Valdera.Kernel.Reflection;
 using Valdera.Kernel.Collections;
 using AlteTra.Orchestra.Velnefen;
 using AlteTra.Orchestra.Model.IsisCiel;
+using AlteTra.Orchestra.DataBindings.Model;
+using Isis;
 namespace DeclarationsSociales
 {
 	/// <summary>

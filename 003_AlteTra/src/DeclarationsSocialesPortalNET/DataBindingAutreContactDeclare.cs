@@ -22,6 +22,7 @@ using Valdera.Kernel.Core;
 using AlteTra.Model.Dossier;
 using AlteTra.HelperSystem.Desktop;
 using AlteTra.Winforms;
+using AlteTra.Report.BindingObjects;
 
 namespace DeclarationsSocialesPortalNET
 {

@@ -9,6 +9,10 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.DeclarationsSociales.Ubiquis;
+using AlteTra.Orchestra;
+using DeclarationsSociales.Objects;
+using Isis;
 
 
 

@@ -9,6 +9,8 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using static Valdera.Kernel.Domains.UbiCSharpEnum;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Orchestra.DataBindings.Model;
+using DeclarationsSociales.Objects;
 
 
 

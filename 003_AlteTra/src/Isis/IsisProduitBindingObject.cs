@@ -10,6 +10,10 @@ using Valdera.Kernel.DateTime;
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Orchestra.DataBindings.Model;
+using DeclarationsSociales;
+using DeclarationsSociales.Objects;
+using DeclarationsSocialesProtocolGenerated;
 
 namespace Isis
 {

@@ -7,6 +7,7 @@ namespace AlteTra.DeclarationsSociales
     using Valdera.Kernel.Domains;
     using Valdera.Kernel.DataBinding;
     using Valdera.Kernel.Meta;    
+    using AlteTra.Desktop;
 	
 	/// <summary>
 	/// Abstract base for imported contract wrappers. The concrete type is picked by

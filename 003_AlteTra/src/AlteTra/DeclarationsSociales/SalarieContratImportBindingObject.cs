@@ -6,6 +6,7 @@ namespace AlteTra.DeclarationsSociales
     using Valdera.Kernel.Domains;
     using Valdera.Kernel.DataBinding;
     using Valdera.Kernel.Meta;    
+    using AlteTra.Desktop;
 	
 	/// <summary>
 	/// Concrete wrapper for a contract imported for one employee, adding the employee code to the

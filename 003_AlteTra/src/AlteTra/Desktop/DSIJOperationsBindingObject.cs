@@ -10,6 +10,7 @@ using Valdera.Kernel.Collections;
 using System.ComponentModel;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Domains;
+using AlteTra.DeclarationsSociales;
 
 namespace AlteTra.Desktop
 {

@@ -12,6 +12,9 @@ using Valdera.Kernel.DataBinding;
 using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Exploitation;
+using AlteTra.DeclarationsSociales.Ubiquis;
+using DeclarationsSociales.Objects;
+using DeclarationsSocialesProtocolGenerated;
 
 namespace AlteTra.Orchestra
 {

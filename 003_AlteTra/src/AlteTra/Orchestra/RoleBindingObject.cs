@@ -10,6 +10,8 @@ using Valdera.Kernel.DataBinding;
 using AlteTra.Orchestra.Model;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Autorisations;
+using DeclarationsSociales;
+using DeclarationsSociales.Objects;
 
 namespace AlteTra.Orchestra
 {

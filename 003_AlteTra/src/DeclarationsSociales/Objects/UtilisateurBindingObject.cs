@@ -6,6 +6,8 @@ using Valdera.Kernel.DataBinding ;
 
 using AlteTra.Orchestra.Model ;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Orchestra;
+using DeclarationsSocialesProtocolGenerated;
 
 namespace DeclarationsSociales.Objects
 {

@@ -7,6 +7,7 @@ using AlteTra.Orchestra.Model.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
+using PriroVex;
 
 #nullable disable
 namespace DeclarationsSociales.Sources

@@ -8,6 +8,7 @@ using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
+using PriroVex;
 
 #nullable disable
 namespace DeclarationsSociales.Sources

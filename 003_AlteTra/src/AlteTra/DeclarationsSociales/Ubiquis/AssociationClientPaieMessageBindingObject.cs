@@ -5,6 +5,8 @@ using Valdera.Kernel.Meta;
 using AlteTra.Orchestra.Model.Administration;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.PlanPaie;
+using AlteTra.Orchestra;
+using DeclarationsSocialesProtocolGenerated;
 
 namespace AlteTra.DeclarationsSociales.Ubiquis
 {

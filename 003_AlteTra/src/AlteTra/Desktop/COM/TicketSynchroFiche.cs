@@ -20,6 +20,7 @@ using AlteTra.Orchestra.Model.Administration;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
+using AlteTra.Orchestra.Model.Main;
 
 namespace AlteTra.Desktop.COM
 {

@@ -24,6 +24,7 @@ using static AlteTra.Model.Main.PaieOutils.AffichageProgression;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using Valdera.Kernel.Meta;
 using Blocage = AlteTra.Model.Declarations.DeclarationsHelper.Blocage;
+using AlteTra.Orchestra.Velnefen.Administration;
 
 namespace AlteTra.Desktop.Main
 {

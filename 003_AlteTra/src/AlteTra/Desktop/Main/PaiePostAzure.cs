@@ -16,6 +16,7 @@ using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.LienDirect;
 using AlteTra.Desktop.Forms.DADSU.Pages;
 using AlteTra.HelperSystem.Model;
+using Sage.CloudID.OAuthClient.Exceptions;
 
 namespace AlteTra.Desktop.Main
 {

@@ -7,6 +7,7 @@ using AlteTra.Orchestra.Model.MasterData;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
+using AlteTra.Orchestra.Model.Main;
 
 namespace AlteTra.Orchestra.Velnefen.MasterData
 {

@@ -6,6 +6,8 @@ using Valdera.Kernel.DataBinding;
 using AlteTra.Orchestra.Model.IsisCiel;
 using Valdera.Kernel.Domains;
 using AlteTra.Orchestra.Model.Administration;
+using DeclarationsSocialesProtocolGenerated;
+using Isis;
 
 namespace AlteTra.Orchestra.DataBindings.Model
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using AlteTra.Orchestra.Model.Main;
 using Valdera.Kernel.DataBinding;
 using AlteTra.Orchestra.Model.IsisCiel;
+using DeclarationsSociales;
 
 namespace AlteTra.Orchestra.DataBindings.Model
 {

@@ -22,6 +22,7 @@ using AlteTra.Model.DeclarationCICE;
 
 
 using Valdera.Winforms.Binding;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.CICE.Pages
 {

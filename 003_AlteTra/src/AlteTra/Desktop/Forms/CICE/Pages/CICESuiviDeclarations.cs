@@ -8,6 +8,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.Main;
+using AlteTra.Desktop.Forms.Tools;
 
 namespace AlteTra.Desktop.Forms.CICE.Pages
 {

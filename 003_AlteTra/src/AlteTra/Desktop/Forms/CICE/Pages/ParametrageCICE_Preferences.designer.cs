@@ -1,3 +1,4 @@
+using AlteTra.Report.BindingObjects;
 namespace AlteTra.Desktop.Forms.CICE.Pages
 {
     partial class ParametrageCICE_Preferences

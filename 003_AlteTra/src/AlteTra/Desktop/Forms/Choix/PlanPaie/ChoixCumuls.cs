@@ -14,6 +14,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Winforms.Controls;
 
 using AlteTra.Orchestra.Velnefen;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.Choix.PlanPaie
 {

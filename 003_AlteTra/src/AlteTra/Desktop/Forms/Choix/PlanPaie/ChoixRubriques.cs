@@ -15,6 +15,7 @@ using AlteTra.Winforms.Controls;
 
 using AlteTra.Orchestra.Velnefen;
 using AlteTra.Desktop.Forms.Choix;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.Choix.PlanPaie
 {

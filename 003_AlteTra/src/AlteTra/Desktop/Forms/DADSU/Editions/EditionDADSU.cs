@@ -22,6 +22,7 @@ using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using AlteTra.Report.ReportHelpers.Main;
 
 using Valdera.Kernel.Meta;
+using AlteTra.Desktop.Forms.Tools;
 
 namespace AlteTra.Desktop.Forms.DADSU.Editions
 {

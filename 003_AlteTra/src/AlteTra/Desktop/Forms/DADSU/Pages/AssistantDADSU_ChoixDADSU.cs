@@ -9,6 +9,7 @@ using AlteTra.Desktop.Forms.DADSU.Tools;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Desktop.Properties;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using AlteTra.Report.BindingObjects;
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {
   internal class BeneficiaireDADSU : PaieFicheFromListe

@@ -19,6 +19,7 @@ using AlteTra.CalculsDADSU.Main;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Model.Main;
 using AlteTra.Desktop.Forms.Tools.Templates;
+using AlteTra.Report.BindingObjects;
 
 #endregion
 

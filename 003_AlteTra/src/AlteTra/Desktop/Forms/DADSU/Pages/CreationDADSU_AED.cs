@@ -9,6 +9,7 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Main;
 using AlteTra.Velnefen.Main;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

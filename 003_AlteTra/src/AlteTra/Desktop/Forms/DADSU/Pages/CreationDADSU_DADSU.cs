@@ -19,6 +19,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
     using AlteTra.Desktop.Forms.Tools.Helpers;
     using AlteTra.Desktop.Forms.Tools.Controls;
     using AlteTra.Desktop.Forms.Tools.Templates;
+    using AlteTra.Report.BindingObjects;
 
     /// <summary>
     /// Modal dialog that creates a new DADSU. In fractionation mode it also creates the extra

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Report.BindingObjects;
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {
     internal class DADSU_CreationPopup : AlteTra.Desktop.Forms.Tools.Templates.PaieFicheModale

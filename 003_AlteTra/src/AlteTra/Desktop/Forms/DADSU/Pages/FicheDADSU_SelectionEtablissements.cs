@@ -13,6 +13,7 @@ using AlteTra.Winforms.Controls;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Winforms.Binding;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

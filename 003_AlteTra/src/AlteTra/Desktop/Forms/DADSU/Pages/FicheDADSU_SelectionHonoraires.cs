@@ -15,6 +15,7 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Winforms.Binding;
 using AlteTra.Winforms.Controls;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

@@ -22,6 +22,7 @@ using System.Data;
 using AlteTra.Orchestra.Model;
 using System.Data.SqlClient;
 using AlteTra.Desktop.Properties;
+using AlteTra.Report.BindingObjects;
 
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages

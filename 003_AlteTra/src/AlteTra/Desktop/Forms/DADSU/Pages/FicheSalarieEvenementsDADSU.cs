@@ -24,6 +24,7 @@ using Valdera.Kernel.Meta;
 using Valdera.Winforms.Binding;
 using AlteTra.Model.Dossier;
 using AlteTra.Winforms.Controls;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System;
 using Valdera.Kernel.Core;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.Report.BindingObjects;
 
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages

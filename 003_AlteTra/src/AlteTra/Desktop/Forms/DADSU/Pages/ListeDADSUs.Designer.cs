@@ -1,5 +1,6 @@
 using Janus.Windows.GridEX;
 using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

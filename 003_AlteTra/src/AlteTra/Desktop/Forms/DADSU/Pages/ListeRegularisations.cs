@@ -13,6 +13,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 	using Valdera.Kernel.Meta;
 	using Valdera.Winforms.Controls;
 	using DSN_EnteteSelectionListeFiltrePeriode = AlteTra.Desktop.Forms.DSN.Pages.EnteteSelectionListeFiltrePeriode;
+	using AlteTra.Report.BindingObjects;
 
 	internal partial class ListeRegularisations : PaieListe
 	{

@@ -7,6 +7,7 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Core;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.CalculsDADSU.Main.DSN;
+using AlteTra.Report.BindingObjects;
 
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages

@@ -11,6 +11,7 @@ using AlteTra.Model;
 using AlteTra.Model.DeclarationDADSU;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.DataBinding;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using Valdera.Kernel.Sql;
 using Valdera.Winforms.Binding;
 using static AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

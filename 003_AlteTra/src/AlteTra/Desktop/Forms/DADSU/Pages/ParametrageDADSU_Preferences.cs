@@ -16,6 +16,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

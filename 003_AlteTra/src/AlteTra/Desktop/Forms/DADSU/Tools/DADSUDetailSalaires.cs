@@ -11,6 +11,7 @@ using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Meta;
 using Valdera.Winforms.Controls;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Tools
 {

@@ -18,6 +18,7 @@ using static AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
 using SFilter = AlteTra.HelperSystem.Filter;
 using AlteTra.Model;
 using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DADSU.Tools
 {

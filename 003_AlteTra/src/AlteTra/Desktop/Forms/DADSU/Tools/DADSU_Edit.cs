@@ -26,6 +26,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
     using AlteTra.Model.Main;
     using AlteTra.Model.Salaries;
     using AlteTra.Winforms.Controls;
+    using AlteTra.Report.BindingObjects;
 
     /// <summary>
     /// Classe DADSU_Edit.

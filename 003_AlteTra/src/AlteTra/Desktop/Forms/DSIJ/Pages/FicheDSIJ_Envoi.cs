@@ -30,6 +30,7 @@ using Valdera.Kernel.Core;
 using Valdera.Kernel.IO;
 
 using Cst = AlteTra.Model.Cst;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages
 {

@@ -8,6 +8,7 @@ using Valdera.Winforms.Binding;
 using Janus.Windows.GridEX;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Model;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages
 {

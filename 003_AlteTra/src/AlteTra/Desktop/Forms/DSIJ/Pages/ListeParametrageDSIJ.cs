@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using Janus.Data;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages
 {

@@ -1,6 +1,7 @@
 using System;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Report.BindingObjects;
 namespace AlteTra.Desktop.Forms.DSIJ.Pages
 {
     /// <summary>

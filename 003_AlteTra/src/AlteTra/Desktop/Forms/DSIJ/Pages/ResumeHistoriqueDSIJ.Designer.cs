@@ -8,6 +8,7 @@ using Valdera.Winforms.Binding;
 using Valdera.Winforms.Controls;
 using AlteTra.Model;
 using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages
 {

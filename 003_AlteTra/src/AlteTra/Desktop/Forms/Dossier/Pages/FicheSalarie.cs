@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
 {

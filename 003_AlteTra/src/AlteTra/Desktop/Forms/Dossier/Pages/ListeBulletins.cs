@@ -1,4 +1,5 @@
 using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Properties;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
 {

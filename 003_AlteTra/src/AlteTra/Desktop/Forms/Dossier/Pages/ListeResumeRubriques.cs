@@ -1,6 +1,7 @@
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Main;
+using AlteTra.Desktop.Properties;
 
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages

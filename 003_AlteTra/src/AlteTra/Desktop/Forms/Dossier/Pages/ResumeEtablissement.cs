@@ -10,6 +10,7 @@ using AlteTra.Desktop.Forms.Tools;
 using Valdera.Winforms.Binding;
 using System.Drawing;
 using System.Windows.Forms;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
 {

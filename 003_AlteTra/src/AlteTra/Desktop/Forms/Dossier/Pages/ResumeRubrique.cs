@@ -2,6 +2,7 @@ using AlteTra.Desktop.Forms.Tools;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
 {

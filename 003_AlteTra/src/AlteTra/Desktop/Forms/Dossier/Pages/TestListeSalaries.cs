@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
 {

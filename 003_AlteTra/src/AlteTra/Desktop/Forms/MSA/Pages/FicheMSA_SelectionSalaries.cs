@@ -12,6 +12,7 @@ using AlteTra.Model.DeclarationMSA;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Winforms.Binding;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.MSA.Pages
 {

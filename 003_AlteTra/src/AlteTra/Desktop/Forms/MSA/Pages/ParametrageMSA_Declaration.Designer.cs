@@ -1,3 +1,4 @@
+using AlteTra.Report.BindingObjects;
 namespace AlteTra.Desktop.Forms.MSA.Pages
 {
   partial class ParametrageMSA_Declaration
