@@ -122,5 +122,18 @@ namespace AlteTra.CalculsDADSU.Main
         DSN_OPTIONSURTITRE = OptionsSurTitres,
         DSN_BONSOUSCRIPTIONCREATEURENTREPRISE = BonsSouscriptionCreateurEntreprise,
         VariablesComplementaires = 87,
+        // sources of the older DADS-U rubrics the screens still name (no DSN counterpart)
+        ENVOI_DADS = 88,
+        TABLEAU_GLOBAL = 89,
+        INDICATEUR_MULTI_ETABLISSEMENTS = 90,
+        INDICATEUR_MODIFICATIF = 91,
+        INDICATEUR_REGULARISATION = 92,
+        INDICATEUR_REGULARISATION_ANNEES_PRECEDENTES = 93,
+        INDICATEUR_REGULARISATION_ANNEE_EN_COURS = 94,
+        INDIVIDU_NON_SALARIE = 95,
+        ETAT_CIVIL = 96,
+        MAINTIEN_CROIS_POST_NORMAL = 97,
+        COMPENSATION_CROIS_SALAR = 98,
+        COMPENSATION_CROIS_DELEG = 99,
     }
 }
