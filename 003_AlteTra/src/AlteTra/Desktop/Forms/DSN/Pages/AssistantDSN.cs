@@ -1059,9 +1059,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
         public SourceDADSU_Cahier SourcePrincipalePage(SourceDADSU_Cahier source) {
             // Maps a source to the main source of the page that holds it. Anything not listed maps
             // to AUCUNE, which GetNumeroPageSelonRubrique turns into no page.
-            if (source == SourceDADSU_Cahier.ENVOI_COMMUN || source == SourceDADSU_Cahier.ENVOI_ORIGINE || source == SourceDADSU_Cahier.ENVOI_DADS)
-                return SourceDADSU_Cahier.ENVOI_COMMUN;
-            if (source == SourceDADSU_Cahier.DECLARATION
+            if (source == SourceDADSU_Cahier.Envoi || source == SourceDADSU_Cahier.Emetteur || source == SourceDADSU_Cahier.ENVOI_DADS)
+                return SourceDADSU_Cahier.Envoi;
+            if (source == SourceDADSU_Cahier.Declaration
                  || source == SourceDADSU_Cahier.TABLEAU_GLOBAL
                  || source == SourceDADSU_Cahier.INDICATEUR_MULTI_ETABLISSEMENTS
                  || source == SourceDADSU_Cahier.INDICATEUR_MODIFICATIF
@@ -1069,18 +1069,18 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                  || source == SourceDADSU_Cahier.INDICATEUR_REGULARISATION_ANNEES_PRECEDENTES
                  || source == SourceDADSU_Cahier.INDICATEUR_REGULARISATION_ANNEE_EN_COURS
                  || source == SourceDADSU_Cahier.INDIVIDU_NON_SALARIE
-                 || source == SourceDADSU_Cahier.TOTAUX)
-                return SourceDADSU_Cahier.DECLARATION;
-            if (source == SourceDADSU_Cahier.ETABLISSEMENT_CARACTERISTIQUES)
-                return SourceDADSU_Cahier.ETABLISSEMENT_CARACTERISTIQUES;
-            if (source == SourceDADSU_Cahier.SALARIE
+                 || source == SourceDADSU_Cahier.TotalEnvoi)
+                return SourceDADSU_Cahier.Declaration;
+            if (source == SourceDADSU_Cahier.Etablissement)
+                return SourceDADSU_Cahier.Etablissement;
+            if (source == SourceDADSU_Cahier.Salarie
                 || source == SourceDADSU_Cahier.ETAT_CIVIL
-                || source == SourceDADSU_Cahier.CONTRAT)
-                return SourceDADSU_Cahier.SALARIE;
-            if (source == SourceDADSU_Cahier.HONORAIRES
-                || source == SourceDADSU_Cahier.HONORAIRE_BENEFICIAIRE)
-                return SourceDADSU_Cahier.HONORAIRES;
-            return SourceDADSU_Cahier.AUCUNE;
+                || source == SourceDADSU_Cahier.SalarieContrat)
+                return SourceDADSU_Cahier.Salarie;
+            if (source == SourceDADSU_Cahier.Honoraires
+                || source == SourceDADSU_Cahier.HonoraireBeneficiaire)
+                return SourceDADSU_Cahier.Honoraires;
+            return SourceDADSU_Cahier.Aucune;
         }
         /// <summary>
         /// Zone Versements sur organisme
@@ -1114,20 +1114,20 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
             // DECLARATION and send them to the wrong page.
             if (source != SourceDADSU_Cahier.INDIVIDU_NON_SALARIE)
                 source = SourcePrincipalePage(rubrique.Source);
-            if (source != SourceDADSU_Cahier.AUCUNE) {
+            if (source != SourceDADSU_Cahier.Aucune) {
                 // Rubriques under the payment and bordereau blocks go to the Versements page
                 // whatever their source says.
                 if (RubriqueTypeVersementsSurOrganisme(rubrique) || RubriqueTypeBordereauxCotisations(rubrique)) {
                     numeroPage = _keyVersement;
-                } else if (source == SourceDADSU_Cahier.ENVOI_COMMUN) {
+                } else if (source == SourceDADSU_Cahier.Envoi) {
                     numeroPage = _keyEnvoi;
-                } else if (source == SourceDADSU_Cahier.DECLARATION) {
+                } else if (source == SourceDADSU_Cahier.Declaration) {
                     numeroPage = _keyDeclaration;
-                } else if (source == SourceDADSU_Cahier.ETABLISSEMENT_CARACTERISTIQUES) {
+                } else if (source == SourceDADSU_Cahier.Etablissement) {
                     numeroPage = _keyEtablissement;
-                } else if (source == SourceDADSU_Cahier.HONORAIRES) {
+                } else if (source == SourceDADSU_Cahier.Honoraires) {
                     numeroPage = _keyHonoraire;
-                } else if (source == SourceDADSU_Cahier.SALARIE) {
+                } else if (source == SourceDADSU_Cahier.Salarie) {
                     numeroPage = _keySalaries;
                     // Also selects the employee that owns the rubrique, so the fiche opens on that
                     // employee. The index is -1 if the employee is not in the current, possibly
