@@ -33,9 +33,16 @@ using AlteTra.Report.ReportHelpers.Main;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Services;
+using TypeDeclarationEnum = AlteTra.Model.Declarations.TypeDeclarationEnum;
 
 namespace AlteTra.Desktop.Main
 {
+    /// <summary>
+    /// Tie of a server job to the caller's thread, passed as the managers' asyncProgress byte: Child
+    /// makes the job a child of the thread the progress dialog follows, reporting its progress (1).
+    /// </summary>
+    internal enum ThreadOperationCancelEnum : byte { Child = (byte)AsyncProgressEnum.AvecProgression }
+
     /// <summary>
     /// Static entry points that start long jobs and show a modal progress dialog until each job
     /// ends, grouped by declaration family. "Serveur" methods start a job through a manager's
@@ -198,7 +205,7 @@ namespace AlteTra.Desktop.Main
             internal static UbiErrorContainer SauvegardeCICE_Serveur_AvecProgression(string titre, PaieForm form,
                 IPaieMainManager mainManager, Guid idCICE, RapportCICE rapport)
             {
-                var res = mainManager.DeclarationCICEManager.BeginSauvegarderCICE(idCICE, rapport.GetInfosSauvegarde(),
+                var res = mainManager.DeclarationCICEManager.BeginSauvegarderCICE(idCICE, RapportCICEHelper.GetInfosSauvegarde(rapport),
                     (byte)ThreadOperationCancelEnum.Child, null, null);
                 return _affiche_AvecProgression_NonAnnulable_AvecResult(form, mainManager, (long)res.AsyncState, titre, false, true, new UbiErrorContainer()) as UbiErrorContainer;
             }
@@ -1386,7 +1393,7 @@ namespace AlteTra.Desktop.Main
                     if (HelperSystemConfig.IsDsOnline)
                     {
                         var codeClient = UbiApplicationData.GetUserStringSetting("CodeClient", string.Empty);
-                        edi = SSOConnectHelper.ControlAccesToken(avecMessageErreur: true, codeClient)?.AccessToken;
+                        edi = SSOConnectHelper.ControlAccesToken(false, codeClient)?.AccessToken;
                         if (string.IsNullOrEmpty(edi))
                         {
                             throw new Exception(ErrorMessageNotAuthenticated);

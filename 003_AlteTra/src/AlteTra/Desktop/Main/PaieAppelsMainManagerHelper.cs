@@ -281,7 +281,7 @@ namespace AlteTra.Desktop.Main
                 PaieOutils.AffichageProgression.ResultatAsync.ChargerDADSU_GetResult(
                     PaieAppelsAsynchronesHelper.DADSU.ChargerDADSUClient_Local(
                         String.IsNullOrEmpty(messageChargement) ? "Chargement de la déclaration." : messageChargement,
-                        form, dadsu, message, reparationDoublons, pourEnvoi), ref errors, ref dadsuPaieManager);
+                        form, dadsu, message, reparationDoublons, pourEnvoi), out errors, out dadsuPaieManager);
 
                 // dadsu.MainManager is read after loading, so dadsu must not be null.
                 ShowTime(form, "Chargement", debut, dadsu.MainManager);
@@ -446,7 +446,7 @@ namespace AlteTra.Desktop.Main
                     PaieNetworkHelper.GetUNCName(fileName, out uncFilename);
                     PaieOutils.AffichageProgression.ResultatAsync.AvecGuid_GetResult(
                             PaieAppelsAsynchronesHelper.DADSU.RegenererDADSUVersionPrecedente_Serveur_SansProgression(
-                                    _messageOpération, form, mainManager, v08R10, String.IsNullOrEmpty(uncFilename) ? fileName : uncFilename), ref errors, ref idDadsu);
+                                    _messageOpération, form, mainManager, v08R10, String.IsNullOrEmpty(uncFilename) ? fileName : uncFilename), out errors, out idDadsu);
                 }
                 catch (Exception e)
                 {
@@ -482,7 +482,7 @@ namespace AlteTra.Desktop.Main
                     PaieOutils.AffichageProgression.ResultatAsync.AvecGuid_GetResult(
                             PaieAppelsAsynchronesHelper.DADSU.RegenererDADSU_V08R10_Serveur_SansProgression(
                                     _messageOpération, form, mainManager,
-                                    String.IsNullOrEmpty(uncFilename) ? fileName : uncFilename), ref errors, ref idDadsu);
+                                    String.IsNullOrEmpty(uncFilename) ? fileName : uncFilename), out errors, out idDadsu);
                 }
                 catch (Exception e)
                 {
@@ -642,8 +642,8 @@ namespace AlteTra.Desktop.Main
                     try
                     {
                         PaieOutils.AffichageProgression.ResultatAsync.AvecNullableGuid_GetResult(
-                            PaieAppelsAsynchronesHelper.DADSU.AnnuleEtRemplaceDADSU_Serveur_SansProgression(_message, form, mainManager, idDADSUStockee), ref errors,
-                            ref newIdDADSUStockee);
+                            PaieAppelsAsynchronesHelper.DADSU.AnnuleEtRemplaceDADSU_Serveur_SansProgression(_message, form, mainManager, idDADSUStockee), out errors,
+                            out newIdDADSUStockee);
                     }
                     catch (Exception e)
                     {
@@ -681,8 +681,8 @@ namespace AlteTra.Desktop.Main
                     try
                     {
                         PaieOutils.AffichageProgression.ResultatAsync.AvecNullableGuid_GetResult(
-                            PaieAppelsAsynchronesHelper.DADSU.AnnuleDADSU_Serveur_SansProgression(_message, form, mainManager, idDADSUStockee), ref errors,
-                            ref newIdDADSUStockee);
+                            PaieAppelsAsynchronesHelper.DADSU.AnnuleDADSU_Serveur_SansProgression(_message, form, mainManager, idDADSUStockee), out errors,
+                            out newIdDADSUStockee);
                     }
                     catch (Exception e)
                     {
@@ -764,7 +764,7 @@ namespace AlteTra.Desktop.Main
                         PaieOutils.AffichageProgression.ResultatAsync.RemplacerDADSUClient_GetResult(
                             PaieAppelsAsynchronesHelper.DADSU.RemplacerDADSUClient_Local("Recherche et remplace.", form, dadsuPaieManager,
                                                                                          groupeEnCours, numeroRubrique, ancienneValeur, nouvelleValeur,
-                                                                                         aucuneValeur), ref errors, ref nbRubriquesTouchees);
+                                                                                         aucuneValeur), out errors, out nbRubriquesTouchees);
 
                         // The count message has three wordings: none, one, or several.
                         if (nbRubriquesTouchees == 0)
@@ -838,7 +838,7 @@ namespace AlteTra.Desktop.Main
                 nbAvertissements = 0;
 
                 PaieOutils.AffichageProgression.ResultatAsync.ControlerDADSUClient_GetResult(
-                    PaieAppelsAsynchronesHelper.DADSU.ControlerDADSUClient_Local("Contrôle de la déclaration.", form, dadsuPaieManager), ref errors, ref listeRubriquesBases, ref nbErreurs, ref nbAvertissements);
+                    PaieAppelsAsynchronesHelper.DADSU.ControlerDADSUClient_Local("Contrôle de la déclaration.", form, dadsuPaieManager), out errors, out listeRubriquesBases, out nbErreurs, out nbAvertissements);
 
                 ShowTime(form, "Contrôle", debut, null);
                 return listeRubriquesBases;
@@ -879,7 +879,7 @@ namespace AlteTra.Desktop.Main
                     PaieAppelsAsynchronesHelper.DADSU.GetInfosCalculValeurEtablissement_Serveur_AvecProgression(
                     "Calcul des montants établissement.",
                         form, mainManager, idCalculDonnee, idDadsu, idEtablissement, dateDebut, dateFin, nature,
-                        bulletinsCouvrentPeriode), ref errors, ref valeur, ref listeElementsCalculesRubriques, ref listeElementsCalculesVariables);
+                        bulletinsCouvrentPeriode), out errors, out valeur, out listeElementsCalculesRubriques, out listeElementsCalculesVariables);
 
                 ShowTime(form, "Calcul des montants établissement", debut, mainManager);
             }
@@ -912,7 +912,7 @@ namespace AlteTra.Desktop.Main
                 using (PaieOutils.AffichageProgression.ResultatAsync resultat =
                     PaieAppelsAsynchronesHelper.DSN.ChargerDSNClient_Local("Chargement de la déclaration.", form, dsn, pourEnvoi))
                 {
-                    PaieOutils.AffichageProgression.ResultatAsync.ChargerDSN_GetResult(resultat, ref errors, ref dsnPaieManager);
+                    PaieOutils.AffichageProgression.ResultatAsync.ChargerDSN_GetResult(resultat, out errors, out dsnPaieManager);
                 }
 
                 // dsn must not be null, because its MainManager is read for the timing.
@@ -1456,7 +1456,7 @@ namespace AlteTra.Desktop.Main
                 {
                     PaieOutils.AffichageProgression.ResultatAsync.CreerDSNs_GetResult(
                         PaieAppelsAsynchronesHelper.DSN.CreationsDSNs_Serveur_AvecProgression(_message, form, mainManager, parametres),
-                            ref errors, ref idsDSN);
+                            out errors, out idsDSN);
                 }
                 catch (Exception e)
                 {
@@ -1763,7 +1763,7 @@ namespace AlteTra.Desktop.Main
                         PaieOutils.AffichageProgression.ResultatAsync.RemplacerDSNClient_GetResult(
                             PaieAppelsAsynchronesHelper.DSN.RemplacerDSNClient_Local("Recherche et remplace.", form, dsnPaieManager,
                                                                                      groupeEnCours, numeroRubrique, ancienneValeur, nouvelleValeur,
-                                                                                     aucuneValeur), ref errors, ref nbRubriquesTouchees);
+                                                                                     aucuneValeur), out errors, out nbRubriquesTouchees);
                         if (nbRubriquesTouchees == 0)
                             PaieMessageBoxHelper.PaieMessageBox(null, String.Format("Aucune rubrique modifiée.", nbRubriquesTouchees));
                         else if (nbRubriquesTouchees == 1)
@@ -1842,7 +1842,7 @@ namespace AlteTra.Desktop.Main
                 try
                 {
                     PaieOutils.AffichageProgression.ResultatAsync.ControlerDADSUClient_GetResult(
-                        PaieAppelsAsynchronesHelper.DSN.ControlerDSNClient_Local("Contrôle de la déclaration.", form, dsnPaieManager), ref errors, ref listeRubriquesBases, ref nbErreurs, ref nbAvertissements);
+                        PaieAppelsAsynchronesHelper.DSN.ControlerDSNClient_Local("Contrôle de la déclaration.", form, dsnPaieManager), out errors, out listeRubriquesBases, out nbErreurs, out nbAvertissements);
                 }
                 finally
                 {
@@ -1936,7 +1936,7 @@ namespace AlteTra.Desktop.Main
                 {
                     PaieOutils.AffichageProgression.ResultatAsync.ChargerMSA_GetResult(
                         PaieAppelsAsynchronesHelper.MSA.ChargementMSA_Serveur_AvecProgression("Chargement de la déclaration DTS-MSA.", annulable, form, mainManager,
-                                                                                              idMSA), ref errors, ref _declaration);
+                                                                                              idMSA), out errors, out _declaration);
                 }
                 finally
                 {
@@ -2081,7 +2081,7 @@ namespace AlteTra.Desktop.Main
                 try
                 {
                     PaieOutils.AffichageProgression.ResultatAsync.AvecGuid_GetResult(
-                        PaieAppelsAsynchronesHelper.MSA.DuplicationMSA_Serveur_SansProgression(_message, form, mainManager, idDtsMSA), ref errors, ref idDuplicateMSA);
+                        PaieAppelsAsynchronesHelper.MSA.DuplicationMSA_Serveur_SansProgression(_message, form, mainManager, idDtsMSA), out errors, out idDuplicateMSA);
                 }
                 catch (Exception e)
                 {
@@ -2215,7 +2215,7 @@ namespace AlteTra.Desktop.Main
                 try
                 {
                     PaieOutils.AffichageProgression.ResultatAsync.ChargerCICE_GetResult(
-                        PaieAppelsAsynchronesHelper.CICE.ChargementCICE_Serveur_AvecProgression("Chargement du rapport CICE.", annulable, form, mainManager, idCICE), ref errors, ref _rapportCICE);
+                        PaieAppelsAsynchronesHelper.CICE.ChargementCICE_Serveur_AvecProgression("Chargement du rapport CICE.", annulable, form, mainManager, idCICE), out errors, out _rapportCICE);
                 }
                 catch (Exception e)
                 {
