@@ -668,9 +668,9 @@ namespace AlteTra.Desktop.Main
                     else
                     {
                         if (PaieSettings.VersionNormeDemandee == null
-                             && mainManager.DossierManager.Societe.VersionDSNSouhaitee != VersionDSN.Default)
+                             && mainManager.DossierManager.Societe.VersionDSNSouhaitee != VersionDSN.Aucune)
                         {
-                            mainManager.DossierManager.Societe.VersionDSNSouhaitee = VersionDSN.Default;
+                            mainManager.DossierManager.Societe.VersionDSNSouhaitee = VersionDSN.Aucune;
                         }
                     }
 

@@ -692,47 +692,47 @@ namespace AlteTra.Desktop.Main
                         // as it was.
                         if (value == _valueNormeDSN2026)
                         {
-                            VersionNormeDemandee = VersionDSN.CT2026;
+                            VersionNormeDemandee = VersionDSN.P26V01;
                         }
 
                         if (value == _valueNormeDSN2025)
                         {
-                            VersionNormeDemandee = VersionDSN.CT2025;
+                            VersionNormeDemandee = VersionDSN.P25V01;
                         }
 
                         if (value == _valueNormeDSN2024)
                         {
-                            VersionNormeDemandee = VersionDSN.CT2024;
+                            VersionNormeDemandee = VersionDSN.P24V01;
                         }
 
                         if (value == _valueNormeDSN2023)
                         {
-                            VersionNormeDemandee = VersionDSN.CT2023;
+                            VersionNormeDemandee = VersionDSN.P23V01;
                         }
 
                         if (value == _valueNormeDSN2022)
                         {
-                            VersionNormeDemandee = VersionDSN.CT2022;
+                            VersionNormeDemandee = VersionDSN.P22V01;
                         }
                         if (value == _valueNormeDSN2021)
                         {
-                            VersionNormeDemandee = VersionDSN.CT2021;
+                            VersionNormeDemandee = VersionDSN.P21V01;
                         }
                         if (value == _valueNormeDSN2020)
                         {
-                            VersionNormeDemandee = VersionDSN.CT2020;
+                            VersionNormeDemandee = VersionDSN.P20V01;
                         }
                         else if (value == _valueNormeDSN2019)
                         {
-                            VersionNormeDemandee = VersionDSN.CT2019;
+                            VersionNormeDemandee = VersionDSN.P19V01;
                         }
                         else if (value == _valueNormeDSN2018)
                         {
-                            VersionNormeDemandee = VersionDSN.CT2018;
+                            VersionNormeDemandee = VersionDSN.P18V01;
                         }
                         else if (value == _valueNormeDSN2017)
                         {
-                            VersionNormeDemandee = VersionDSN.CT2017;
+                            VersionNormeDemandee = VersionDSN.P03V01;
                         }
 
                         break;

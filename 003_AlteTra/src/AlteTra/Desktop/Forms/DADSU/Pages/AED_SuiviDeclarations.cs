@@ -32,7 +32,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
 		internal override MessageDADSU EcranMessage
 		{
-			get { return MessageDADSU.SuiviDeclarationsAED; }
+			get { return MessageDADSU.AttestationEmployeur; }
 		}
 
         /// <summary>

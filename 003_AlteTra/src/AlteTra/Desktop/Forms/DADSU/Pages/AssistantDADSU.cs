@@ -88,7 +88,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         /// The error-annex screen keeps its own saved layout, separate from the normal assistant,
         /// through the "_AED" suffix.
         /// </summary>
-        protected override string GetSuffixFormName() => _ecranMessage == Model.DeclarationDADSU.MessageDADSU.ControleAED ? "_AED" : string.Empty;
+        protected override string GetSuffixFormName() => _ecranMessage == Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur ? "_AED" : string.Empty;
 
         #endregion
 
@@ -154,27 +154,27 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
             _btImporter.LargeIcon = CstIcons.Importer;
 
-            if (this._ecranMessage == Model.DeclarationDADSU.MessageDADSU.ControleAED)
+            if (this._ecranMessage == Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur)
             {
                 _btHonoraires.Visible = false;
             }
 
-            this.BtCmdImprimerSeul.Visible = this._ecranMessage == Model.DeclarationDADSU.MessageDADSU.ControleAED;
-            this._ddCmdsImprimer.Visible = this._ecranMessage != Model.DeclarationDADSU.MessageDADSU.ControleAED;
+            this.BtCmdImprimerSeul.Visible = this._ecranMessage == Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur;
+            this._ddCmdsImprimer.Visible = this._ecranMessage != Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur;
 
-            this._ddCmdImprimerDeclarationDadsu.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.ControleAED; 
-            this._ddCmdImprimerControleAED.Visible = _ecranMessage == Model.DeclarationDADSU.MessageDADSU.ControleAED; 
-            this._ddCmdImprimerControleMontantsDadsu.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.ControleAED;
-            this._ddCmdImprimerControleMontantsPaie.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.ControleAED && PaieSettings.Autorise_ImprimerMtPaie;
-            this._ddCmdImprimerComparateurDADSU.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.ControleAED && PaieSettings.Autorise_ImprimerComparateurDADSU;
-            this._ddCmdImprimerSyntheseDADSU.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.ControleAED && PaieSettings.Autorise_ImprimerSyntheseDADSU;
+            this._ddCmdImprimerDeclarationDadsu.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur; 
+            this._ddCmdImprimerControleAED.Visible = _ecranMessage == Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur; 
+            this._ddCmdImprimerControleMontantsDadsu.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur;
+            this._ddCmdImprimerControleMontantsPaie.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur && PaieSettings.Autorise_ImprimerMtPaie;
+            this._ddCmdImprimerComparateurDADSU.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur && PaieSettings.Autorise_ImprimerComparateurDADSU;
+            this._ddCmdImprimerSyntheseDADSU.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur && PaieSettings.Autorise_ImprimerSyntheseDADSU;
             
             // pas de boutons actualiser salarie pour les annexes, car le périmètre est la DADSU 4N DS
-            this._ddCmdActualiserSalarie.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.ControleAED;
+            this._ddCmdActualiserSalarie.Visible = _ecranMessage != Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur;
             // Previous/next declaration buttons only exist for the employer-certificate check
             // screen, outside duplicate repair and only when a list of ids was supplied.
-            _btDeclarationPrecedente.Visible = _ecranMessage == Model.DeclarationDADSU.MessageDADSU.ControleAED && !reparationDoublons && listeIdDadsu != null;
-            _btDeclarationSuivante.Visible = _ecranMessage == Model.DeclarationDADSU.MessageDADSU.ControleAED && !reparationDoublons && listeIdDadsu != null;
+            _btDeclarationPrecedente.Visible = _ecranMessage == Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur && !reparationDoublons && listeIdDadsu != null;
+            _btDeclarationSuivante.Visible = _ecranMessage == Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur && !reparationDoublons && listeIdDadsu != null;
 
             // Images pour bouton période
             _btPeriodeSuivante.Image = CstImages.Suivant_24x17;
@@ -646,7 +646,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                         _valueIndiceInactivite = indiceInactivite;
 
                         _listeGauche.SetEmptyGridInfoText("Aucun salarié");
-                        if (_messageEnCours == Model.DeclarationDADSU.MessageDADSU.ControleAED)
+                        if (_messageEnCours == Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur)
                         {
                             _listeGauche.RecordNavigator = false;
                         }
@@ -1870,7 +1870,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         /// </remarks> 
         private void BtCmdImprimerSeul_Click(object sender, CommandEventArgs e)
         {
-            if (_ecranMessage == Model.DeclarationDADSU.MessageDADSU.ControleAED)
+            if (_ecranMessage == Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur)
             {
                 EditionDADSU.Imprime(this, EditionDADSU.TypeRapportEnum.ControleAED, _dadsuPaieManager);
             }
@@ -2149,7 +2149,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         private void _changeDeclarationCourante(int deplacement)
         {
-            if (_messageEnCours == Model.DeclarationDADSU.MessageDADSU.ControleAED && _listeIdDadsu != null)
+            if (_messageEnCours == Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur && _listeIdDadsu != null)
             {
                 _fermeFormsControles();
 
@@ -2191,7 +2191,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         private void _updateBoutonsNavigationDeclarations()
         {
-            if (_messageEnCours == Model.DeclarationDADSU.MessageDADSU.ControleAED && _listeIdDadsu != null)
+            if (_messageEnCours == Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur && _listeIdDadsu != null)
             {
                 var indiceCourant = _indiceDeclaration(_dadsuStockee.InstanceId);
                 // The buttons are enabled from the position in the id list, e.g. 3 ids at index 2
