@@ -18,8 +18,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 	{
 		/// <summary>
 		/// This class exposes the instantiation of the manager (factory class), as the other
-		/// declaration managers do. Of the DUCS entities, only the company DUCS settings object is
-		/// in the sources, so it is the only sub-factory made here.
+		/// declaration managers do, and makes the sub-factory of each DUCS entity.
 		/// </summary>
 		[Serializable]
 		public sealed class Factory : DeclarationDUCSManagerModel
@@ -31,6 +30,20 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 			protected override void InitSubFactories()
 			{
 				ParametrageDUCSRedacteurModel = new ParametrageDUCSRedacteurObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				DUCSModel = new DUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				CodeDUCSModel = new CodeDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				AssociationOrganismeRubriqueModel = new AssociationOrganismeRubriqueObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				OrganismeDUCSModel = new OrganismeDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				FormatCodeDUCSModel = new FormatCodeDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				SuffixeDUCSModel = new SuffixeDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				SuffixeFormatCodeDUCSModel = new SuffixeFormatCodeDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				SuffixeRubriqueDUCSModel = new SuffixeRubriqueDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				SuffixeBulletinRubriqueDUCSModel = new SuffixeBulletinRubriqueDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				EtablissementDUCSModel = new EtablissementDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				CodeDUCSChangementValeurModel = new CodeDUCSChangementValeurObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				CodeDUCSRetraiteChangementValeurModel = new CodeDUCSRetraiteChangementValeurObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				GroupeOrganismesDUCSModel = new GroupeOrganismesDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				GroupeOrganismesDUCSBanqueModel = new GroupeOrganismesDUCSBanqueObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
 			}
 
 			public override UbiBaseObject NewInstance(UbiMainManager mainManager)
