@@ -15,7 +15,6 @@ using System.Linq;
 using Sage.Common.Tools.Threading;
 using Sage.Common.Tools;
 using AlteTra.HelperSystem.Model;
-using Base64Strings = Sage.Common.Tools.StringTools.Base64CompressAndConvert;
 
 namespace AlteTra.Desktop.COM
 {

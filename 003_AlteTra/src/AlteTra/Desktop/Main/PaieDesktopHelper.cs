@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Commun.Pages;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Velnefen;
-using Sage.Common.Plateforme.WinForms.Forms.PictureSearch;
-using Sage.Common.Plateforme.WinForms.Forms.IHM;
 using AlteTra.Orchestra.Model;
 using AlteTra.Model;
 using System.Windows;

@@ -8,14 +8,12 @@ using AlteTra.Velnefen;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
-using DecCommon = AlteTra.Model.Orchestra.DeclarationsSociales.Common;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.Declarations;
 using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using helper = AlteTra.Model.DeclarationCICE.Rapport.RapportCICEHelper;
-using Sage.Common.Log;
 using helperCICE = AlteTra.Model.DeclarationCICE.Rapport.RapportCICEHelper;
 using Valdera.Kernel.Meta;
 

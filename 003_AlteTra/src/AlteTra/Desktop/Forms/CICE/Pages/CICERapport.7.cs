@@ -6,7 +6,6 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model;
 using AlteTra.MutualisationAgent;
-using CICE = AlteTra.Model.CICE;
 
 namespace AlteTra.Desktop.Forms.CICE.Pages
 {

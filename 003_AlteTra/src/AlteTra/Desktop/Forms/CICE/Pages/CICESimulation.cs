@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using HelperSystem = AlteTra.Desktop.Forms.Main.HelperSystem;
 
 namespace AlteTra.Desktop.Forms.CICE.Pages
 {

@@ -4,7 +4,6 @@ using AlteTra.Model;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Sage.Common.Tools.Strings;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

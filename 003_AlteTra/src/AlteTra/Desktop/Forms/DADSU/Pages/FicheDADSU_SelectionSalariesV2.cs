@@ -16,7 +16,6 @@ using Valdera.Kernel.Collections;
 using System.Linq;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.Meta;
-using Sage.Common.Tools.BindingHelpers;
 using AlteTra.Model;
 using System.Data;
 using AlteTra.Orchestra.Model;

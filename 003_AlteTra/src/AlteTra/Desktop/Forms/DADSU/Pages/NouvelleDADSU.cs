@@ -10,7 +10,6 @@ using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
-using static AlteTra.Desktop.Tools.Desktop;
 
 namespace AlteTra.Desktop.Forms.DADSU.Pages
 {

@@ -15,7 +15,6 @@ using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using static AlteTra.Model.DeclarationDADSU.DADSUListeHelper;
-using SFilter = AlteTra.HelperSystem.Filter;
 using AlteTra.Model;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Report.BindingObjects;

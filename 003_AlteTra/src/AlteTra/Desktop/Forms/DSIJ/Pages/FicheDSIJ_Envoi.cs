@@ -29,7 +29,6 @@ using AlteTra.Report.ReportHelpers.DeclarationDSIJ;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.IO;
 
-using Cst = AlteTra.Model.Cst;
 using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages

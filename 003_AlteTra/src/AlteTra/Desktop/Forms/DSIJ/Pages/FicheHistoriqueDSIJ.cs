@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools;
-using System.Windows.Forms.UbiForms;
 using AlteTra.Desktop.Forms.Tools.Controls;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools.Templates;
-using Sage.Common.Syracuse.Collections;
-using Sage.Common.Syracuse.Collections.Generic;
-using Sage.Common.Syracuse.Tools;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
