@@ -210,6 +210,7 @@ namespace Valdera.Kernel.DataBinding
             // names of the payroll screens: adding, editing, auto-edit on first change, read-only (browsing is the forms' default)
             Add = Insert, AddingNew = Insert, NEW = Insert, Creation = Insert, Modify = Update, Change = Update, Edited = Update, EditCurrent = Update, AlreadyEditing = Update,
             AddOrEdit = AutoEdit, BasedOnEditedDatabase = AutoEdit, ReadOnlyMode = ReadOnly, CONSULTATION = ReadOnly, Visualization = ReadOnly, Nav = ReadOnly, BasedOnDatabase = ReadOnly, None = ReadOnly, Default = ReadOnly,
+            Adding = Insert, ADDNEW = Insert, NewItem = Insert, Editing = Update, Locked = ReadOnly, Lock = ReadOnly, Consultation = ReadOnly, Normal = AutoEdit, NotEditing = AutoEdit,
         }
 
         protected virtual UbiIndex GetIndexToUse(UbiExpression[] sortExpressions)
