@@ -28,10 +28,6 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
         private bool _loading;
         // Permet de savoir si seulement les salariés réalisés sont affichés
         private bool _realiseUniquement; 
-        // Filtre actif de type salariés avec éligibilité
-        private bool? _eligiblesChecked;
-        // Filtre actif de type salariés sans éligibilité
-        private bool? _nonEligiblesChecked;
         // Indique si la grille affichée est la grille mensuelle ou la grille cumulée
         private bool _affichageMensuel;
         // Indique la vue courante d'affichage des colonnes Montants

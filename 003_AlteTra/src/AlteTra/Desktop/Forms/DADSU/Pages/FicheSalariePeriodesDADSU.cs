@@ -172,7 +172,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         /// Constructeur interdit sur une fiche salarié
         /// </summary>
         private FicheSalariePeriodesDADSU()
-            : this(null, null, SourceDADSU_Cahier.PeriodesActivitesCahier, null)
+            : this(null, null, SourceDADSU_Cahier.SalariePeriodeActivite, null)
         {
         }
 
@@ -189,8 +189,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             InitializeComponent();
             // The title, the columns and the explanatory text all depend on the source. Any source
             // other than activity or inactivity leaves _periodes unset.
-            _pnListePeriodes.Titre = _source == SourceDADSU_Cahier.PeriodesActivitesCahier ? "Périodes d'activités du salarié"
-                : _source == SourceDADSU_Cahier.PeriodesInactivitesCahier ? "Périodes d'inactivités du salarié" : "Périodes";
+            _pnListePeriodes.Titre = _source == SourceDADSU_Cahier.SalariePeriodeActivite ? "Périodes d'activités du salarié"
+                : _source == SourceDADSU_Cahier.SalariePeriodeInactivite ? "Périodes d'inactivités du salarié" : "Périodes";
             Title = "Modifiez ...";
             this.Titre = _fSalarie.Label;
             Height = CstDesign.MainFormHeight;
@@ -200,11 +200,11 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             _imgPeriodesManuelles.Image = CstImages.Selectionne_16x16;
             // Initialise les zones de textes
             _tbPeriodesManuellesTexte.Text = "La modification manuelle des périodes désactive la prise en compte des évènements salarié de type ";
-            if (_source == SourceDADSU_Cahier.PeriodesActivitesCahier)
+            if (_source == SourceDADSU_Cahier.SalariePeriodeActivite)
             {
                 _tbPeriodesManuellesTexte.Text += "changement de situation.";
             }
-            else if (_source == SourceDADSU_Cahier.PeriodesInactivitesCahier)
+            else if (_source == SourceDADSU_Cahier.SalariePeriodeInactivite)
             {
                 _tbPeriodesManuellesTexte.Text += "absence.";
             }
@@ -222,15 +222,15 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             _listePeriodes.EditColumnAdd("Debut", "Date Début", 90, typeof(DateTime?));
             _listePeriodes.EditColumnAdd("Fin", "Date Fin", 90, typeof(DateTime?));
             // Only inactivities carry a validity date, so only their grid gets the third column.
-            if (_source == SourceDADSU_Cahier.PeriodesInactivitesCahier)
+            if (_source == SourceDADSU_Cahier.SalariePeriodeInactivite)
                 _listePeriodes.EditColumnAdd("Validite", "Date Validité", 90, typeof(DateTime?));
         }
 
         private void _loadBindingSource()
         {
-            if (_source == SourceDADSU_Cahier.PeriodesActivitesCahier)
+            if (_source == SourceDADSU_Cahier.SalariePeriodeActivite)
                 _periodes = _loadListePeriodesActivite();
-            else if (_source == SourceDADSU_Cahier.PeriodesInactivitesCahier)
+            else if (_source == SourceDADSU_Cahier.SalariePeriodeInactivite)
                 _periodes = _loadListePeriodesInactivite();
 
             // The type is set before the data so the grid builds its columns from Periode rather
@@ -310,7 +310,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         {
             // An activity declaration needs at least one period. An inactivity declaration may be
             // saved empty, which deletes every stored inactivity.
-            if (_source == SourceDADSU_Cahier.PeriodesActivitesCahier && _periodes.Count == 0)
+            if (_source == SourceDADSU_Cahier.SalariePeriodeActivite && _periodes.Count == 0)
             {
                 PaieMessageBoxHelper.PaieMessageBox(this, "Au moins une période d'activité est obligatoire.");
                 return false;
@@ -349,7 +349,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             }
 
             // Test du chevauchement des périodes d'activité
-            if (_source == SourceDADSU_Cahier.PeriodesActivitesCahier)
+            if (_source == SourceDADSU_Cahier.SalariePeriodeActivite)
             {
                 for (int index_i = 0; index_i < _periodes.Count; index_i++)
                 {
@@ -376,9 +376,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         private bool _isValidPeriode(Periode periode, DateTime dateMin, DateTime dateMax, out string msgError)
         {
             bool result = false;
-            if (_source == SourceDADSU_Cahier.PeriodesActivitesCahier)
+            if (_source == SourceDADSU_Cahier.SalariePeriodeActivite)
                 result = _isValidPeriodeActivite(periode, dateMin, dateMax, out msgError);
-            else if (_source == SourceDADSU_Cahier.PeriodesInactivitesCahier)
+            else if (_source == SourceDADSU_Cahier.SalariePeriodeInactivite)
                 result = _isValidPeriodeInactivite(periode, dateMin, dateMax, out msgError);
             else
                 msgError = "";
@@ -462,9 +462,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         private bool _confirmeTransaction()
         {
             string message;
-            if (_source == SourceDADSU_Cahier.PeriodesActivitesCahier)
+            if (_source == SourceDADSU_Cahier.SalariePeriodeActivite)
                 message = "Confirmez-vous la saisie manuelle des périodes d'activités ?\n\nLes évènements de type changement de situation du salarié ne seront plus pris en compte.";
-            else if (_source == SourceDADSU_Cahier.PeriodesInactivitesCahier)
+            else if (_source == SourceDADSU_Cahier.SalariePeriodeInactivite)
                 message = "Confirmez-vous la saisie manuelle des périodes d'inactivités ?\n\nLes évènements de type absence du salarié ne seront plus pris en compte.";
             else
                 message = "";
@@ -477,9 +477,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         private bool _periodesCommitTransaction()
         {
             bool result = false;
-            if (_source == SourceDADSU_Cahier.PeriodesActivitesCahier)
+            if (_source == SourceDADSU_Cahier.SalariePeriodeActivite)
                 result = _periodesActivitesCommitTransaction();
-            if (_source == SourceDADSU_Cahier.PeriodesInactivitesCahier)
+            if (_source == SourceDADSU_Cahier.SalariePeriodeInactivite)
                 result = _periodesInactivitesCommitTransaction();
             // The flag is raised only after a successful write, so the caller can tell whether to
             // reload.
@@ -753,11 +753,11 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         {
             // Only the activity and inactivity sources have a flag to reset; for any other source
             // the button does nothing.
-            if (_source != SourceDADSU_Cahier.PeriodesActivitesCahier && _source != SourceDADSU_Cahier.PeriodesInactivitesCahier)
+            if (_source != SourceDADSU_Cahier.SalariePeriodeActivite && _source != SourceDADSU_Cahier.SalariePeriodeInactivite)
                 return;
 
             string message;
-            if (_source == SourceDADSU_Cahier.PeriodesActivitesCahier)
+            if (_source == SourceDADSU_Cahier.SalariePeriodeActivite)
                 message = "Confirmez-vous la réactualisation des périodes d'activités à partir des changements de situation ?";
             else
                 message = "Confirmez-vous la réactualisation des périodes d'inactivités à partir des absences ?";
@@ -773,9 +773,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                     IDADSUSalarie dadsuSalarie = _getDadsuSalarie();
                     if (dadsuSalarie != null)
                     {
-                        if (_source == SourceDADSU_Cahier.PeriodesActivitesCahier)
+                        if (_source == SourceDADSU_Cahier.SalariePeriodeActivite)
                             dadsuSalarie.PeriodesActivitesPersonnalisees = false;
-                        else if (_source == SourceDADSU_Cahier.PeriodesInactivitesCahier)
+                        else if (_source == SourceDADSU_Cahier.SalariePeriodeInactivite)
                             dadsuSalarie.PeriodesInactivitesPersonnalisees = false;
                     }
                     scope.Commit();
@@ -813,9 +813,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 var dadsuSalarie = _getDadsuSalarie();
                 if (dadsuSalarie != null)
                 {
-                    if (_source == SourceDADSU_Cahier.PeriodesActivitesCahier && dadsuSalarie.PeriodesActivitesPersonnalisees)
+                    if (_source == SourceDADSU_Cahier.SalariePeriodeActivite && dadsuSalarie.PeriodesActivitesPersonnalisees)
                         saisieManuelle = true;
-                    else if (_source == SourceDADSU_Cahier.PeriodesInactivitesCahier && dadsuSalarie.PeriodesInactivitesPersonnalisees)
+                    else if (_source == SourceDADSU_Cahier.SalariePeriodeInactivite && dadsuSalarie.PeriodesInactivitesPersonnalisees)
                         saisieManuelle = true;
                 }
             }
