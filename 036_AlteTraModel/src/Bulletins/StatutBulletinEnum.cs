@@ -28,12 +28,19 @@ namespace AlteTra.Model.Bulletins
 		Available = 5,
 		[EnumMemberPosition(6)]
 		EmailSent = 6,
+		[EnumMemberPosition(0)]
 		BulletinCalculable = EnCours,
+		[EnumMemberPosition(1)]
 		BulletinCalcule = Calcule,
+		[EnumMemberPosition(2)]
 		BulletinACalculer = Recalcule,
+		[EnumMemberPosition(3)]
 		BulletinImprime = Imprime,
+		[EnumMemberPosition(4)]
 		BulletinValide = Valide,
+		[EnumMemberPosition(5)]
 		NonPaye = Available,
+		[EnumMemberPosition(6)]
 		BulletinEnvoye = EmailSent
 	}
 }

@@ -20,11 +20,17 @@ namespace AlteTra.Model.Bulletins
 		RepriseCPEnCours = 1,
 		[EnumMemberPosition(2)]
 		RepriseCPPrecedent = 2,
+		[EnumMemberPosition(0)]
 		Normal = Bulletin,
+		[EnumMemberPosition(3)]
 		Ouvert = 3,
+		[EnumMemberPosition(1)]
 		Complementaire = RepriseCPEnCours,
+		[EnumMemberPosition(2)]
 		Rattrapage = RepriseCPPrecedent,
+		[EnumMemberPosition(0)]
 		BulletinEnCours = Bulletin,
+		[EnumMemberPosition(4)]
 		CumulPeriodique = 4,
 	}
 }

@@ -20,6 +20,7 @@ namespace AlteTra.Model.Bulletins
 		Modele2 = 1,
 		[EnumMemberPosition(2)]
 		Modele3 = 2,
+		[EnumMemberPosition(3)]
 		SansIndication = 3,
 	}
 }

@@ -36,20 +36,35 @@ namespace AlteTra.Model.Bulletins
 		/// </summary>
 		[EnumMemberPosition(8)]
 		LastPrelevementSource = 8,
+		[EnumMemberPosition(0)]
 		Rubrique = Normal,
+		[EnumMemberPosition(5)]
 		TotalNetAPayer = NetAPayer,
+		[EnumMemberPosition(3)]
 		PasHeader = Header,
+		[EnumMemberPosition(4)]
 		PasContribution = PrelevementSource,
+		[EnumMemberPosition(4)]
 		PasAssiette = PrelevementSource,
+		[EnumMemberPosition(4)]
 		PasRubrique = PrelevementSource,
+		[EnumMemberPosition(8)]
 		PasTotal = LastPrelevementSource,
+		[EnumMemberPosition(7)]
 		PasLigneVideNonVisualisee = LigneVideNonVisualisee,
+		[EnumMemberPosition(9)]
 		LigneH1 = 9,
+		[EnumMemberPosition(10)]
 		LigneH2H3 = 10,
+		[EnumMemberPosition(11)]
 		LigneH4 = 11,
+		[EnumMemberPosition(12)]
 		LigneH4bis = 12,
+		[EnumMemberPosition(13)]
 		LigneH5 = 13,
+		[EnumMemberPosition(14)]
 		LigneH6 = 14,
+		[EnumMemberPosition(15)]
 		LigneH6bis = 15
 	}
 }

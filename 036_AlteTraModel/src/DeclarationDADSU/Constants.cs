@@ -64,18 +64,31 @@ namespace AlteTra.Model.DeclarationDADSU
         /// </summary>
         [EnumMemberPosition(8)]
         AttestationEmployeur = 8,
+        [EnumMemberPosition(8)]
         AttestationEmploi = AttestationEmployeur,
+        [EnumMemberPosition(1)]
         Nominatif = Complete,
+        [EnumMemberPosition(1)]
         SIGNATURE_DECLARATION = Complete,
+        [EnumMemberPosition(9)]
         GroupeXXReprise = 9,
+        [EnumMemberPosition(10)]
         PourNetSocial = 10,
+        [EnumMemberPosition(1)]
         _Complete = Complete,
+        [EnumMemberPosition(3)]
         _HonorairesAssociations = HonorairesSeuls,
+        [EnumMemberPosition(6)]
         _CaisseConge = CaissesCongesIntemperiesBTP,
+        [EnumMemberPosition(5)]
         _InactifProtege = IP,
+        [EnumMemberPosition(4)]
         _IndemniteResidenceCooperant = IRC,
+        [EnumMemberPosition(2)]
         _TransitionDemission_TDS = TDS,
+        [EnumMemberPosition(8)]
         _AED = AttestationEmployeur,
+        [EnumMemberPosition(8)]
         AED = AttestationEmployeur,
     }
 
@@ -165,10 +178,15 @@ namespace AlteTra.Model.DeclarationDADSU
         /// </summary>
         [EnumMemberPosition(4)]
         Evenementielle = 4,
+        [EnumMemberPosition(4)]
         Ponctuelle = Evenementielle,
+        [EnumMemberPosition(1)]
         MensuelDUCS = Mensuelle,
+        [EnumMemberPosition(2)]
         TrimestrielLObs = Trimestrielle,
+        [EnumMemberPosition(5)]
         Quinzaine = 5,
+        [EnumMemberPosition(6)]
         MensuelReparti100H = 6,
 
     }
@@ -197,11 +215,17 @@ namespace AlteTra.Model.DeclarationDADSU
         /// </summary>
         [EnumMemberPosition(2)]
         TauxReduitRetenueSource = 2,
+        [EnumMemberPosition(0)]
         None = Aucun,
+        [EnumMemberPosition(0)]
         PasDePrelevement = Aucun,
+        [EnumMemberPosition(1)]
         Despotes = DispenseRetenueSource,
+        [EnumMemberPosition(1)]
         TauxLocal = DispenseRetenueSource,
+        [EnumMemberPosition(2)]
         Remunerations = TauxReduitRetenueSource,
+        [EnumMemberPosition(2)]
         TauxReduit = TauxReduitRetenueSource,
     }
 
@@ -223,6 +247,7 @@ namespace AlteTra.Model.DeclarationDADSU
         /// </summary>
         [EnumMemberPosition(1)]
         Envoyee = 1,
+        [EnumMemberPosition(1)]
         VALIDEE = Envoyee,
     }
 
@@ -296,14 +321,23 @@ namespace AlteTra.Model.DeclarationDADSU
         /// </summary>
         [EnumMemberPosition(5)]
         Annule = 61,
+        [EnumMemberPosition(0)]
         ImportAutoAED = Normale,
+        [EnumMemberPosition(0)]
         SignalementCessionRupture = Normale,
+        [EnumMemberPosition(0)]
         VERSEMENTS_APPOINT = Normale,
+        [EnumMemberPosition(0)]
         _Normale = Normale,
+        [EnumMemberPosition(1)]
         _Complementaire = Complementaire,
+        [EnumMemberPosition(2)]
         _Neant = Neant,
+        [EnumMemberPosition(3)]
         _AnnuleEtRemplace = AnnuleRemplace,
+        [EnumMemberPosition(4)]
         _Corrective = Corrective,
+        [EnumMemberPosition(5)]
         _Annule = Annule,
     }
 
@@ -392,9 +426,13 @@ namespace AlteTra.Model.DeclarationDADSU
         /// </summary>
         [EnumMemberPosition(12)]
         V01X17 = 12,
+        [EnumMemberPosition(4)]
         v019_01 = V01X09,
+        [EnumMemberPosition(5)]
         _2010 = V01X10,
+        [EnumMemberPosition(13)]
         _400 = 13,
+        [EnumMemberPosition(14)]
         Undefined = -1,
     }
 }

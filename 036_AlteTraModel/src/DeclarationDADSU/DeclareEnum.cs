@@ -29,8 +29,11 @@ namespace AlteTra.Model.DeclarationDADSU
 		/// </summary>
 		[EnumMemberPosition(3)]
 		AutreFraction,
+		[EnumMemberPosition(3)]
 		Par = AutreFraction,
+		[EnumMemberPosition(1)]
 		Inclus = Oui,
+		[EnumMemberPosition(0)]
 		NonDefini = Auto,
 	}
 }

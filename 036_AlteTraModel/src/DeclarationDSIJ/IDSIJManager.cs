@@ -17,9 +17,13 @@ namespace AlteTra.Model.DeclarationDSIJ
             EnCours = 0,
             [EnumMemberPosition(1)]
             Envoyee = 1,
+            [EnumMemberPosition(1)]
             Trs = Envoyee,
+            [EnumMemberPosition(1)]
             Emis = Envoyee,
+            [EnumMemberPosition(1)]
             Envoye = Envoyee,
+            [EnumMemberPosition(0)]
             ASaisir = EnCours,
     }
 
@@ -36,10 +40,15 @@ namespace AlteTra.Model.DeclarationDSIJ
             AT = 1,
             [EnumMemberPosition(2)]
             InterruptionSup6Mois = 2,
+            [EnumMemberPosition(0)]
             Ordinaire = Maladie,
+            [EnumMemberPosition(0)]
             Maladie_Initial = Maladie,
+            [EnumMemberPosition(2)]
             JustificatifDeDroits = InterruptionSup6Mois,
+            [EnumMemberPosition(2)]
             Remplacement = InterruptionSup6Mois,
+            [EnumMemberPosition(2)]
             ArretDT = InterruptionSup6Mois,
     }
 
@@ -56,8 +65,11 @@ namespace AlteTra.Model.DeclarationDSIJ
             Rectificative = 1,
             [EnumMemberPosition(2)]
             Reprise = 2,
+            [EnumMemberPosition(0)]
             Creation = Initiale,
+            [EnumMemberPosition(1)]
             Modification = Rectificative,
+            [EnumMemberPosition(1)]
             Intercalaire = Rectificative,
             [EnumMemberPosition(3)]
             Annule = 3,
@@ -101,9 +113,13 @@ namespace AlteTra.Model.DeclarationDSIJ
             DeclarerSalairesRepriseTempsPartiel = 2,
             [EnumMemberPosition(3)]
             Termine = 3,
+            [EnumMemberPosition(0)]
             Aucune = ATraiter,
+            [EnumMemberPosition(1)]
             NonReprise = DeclarerReprise,
+            [EnumMemberPosition(2)]
             RepriseTempsPartiel = DeclarerSalairesRepriseTempsPartiel,
+            [EnumMemberPosition(3)]
             Autre = Termine,
     }
 

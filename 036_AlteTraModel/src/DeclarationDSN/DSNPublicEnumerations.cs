@@ -84,27 +84,49 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         [EnumMemberPosition(11)]
         P26V01 = 11,
+        [EnumMemberPosition(12)]
         Aucune = -1,
+        [EnumMemberPosition(3)]
         V6 = P18V01,
+        [EnumMemberPosition(1)]
         V2 = P02V01,
+        [EnumMemberPosition(0)]
         V01N01S01 = PHASE1V1,
+        [EnumMemberPosition(2)]
         V01N03S01 = P03V01,
+        [EnumMemberPosition(3)]
         P03V02 = P18V01,
+        [EnumMemberPosition(3)]
         Revision11 = P18V01,
+        [EnumMemberPosition(6)]
         V20201201 = P21V01,
+        [EnumMemberPosition(9)]
         V20240101 = P24V01,
+        [EnumMemberPosition(1)]
         V20150201 = P02V01,
+        [EnumMemberPosition(9)]
         Version10 = P24V01,
+        [EnumMemberPosition(6)]
         v41 = P21V01,
+        [EnumMemberPosition(10)]
         v81 = P25V01,
+        [EnumMemberPosition(11)]
         v91 = P26V01,
+        [EnumMemberPosition(2)]
         DSN008 = P03V01,
+        [EnumMemberPosition(1)]
         Version2 = P02V01,
+        [EnumMemberPosition(2)]
         Version3 = P03V01,
+        [EnumMemberPosition(8)]
         V23_1 = P23V01,
+        [EnumMemberPosition(2)]
         DSN2013_V3 = P03V01,
+        [EnumMemberPosition(2)]
         DSNP3 = P03V01,
+        [EnumMemberPosition(1)]
         Version02 = P02V01,
+        [EnumMemberPosition(7)]
         Version_16 = P22V01,
     }
 
@@ -201,6 +223,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         [EnumMemberPosition(4)]
         NeantPASRAU = 4,
+        [EnumMemberPosition(0)]
         Normale = Normal,
     }
 
@@ -222,13 +245,21 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         [EnumMemberPosition(1)]
         Agricole = 1,
+        [EnumMemberPosition(0)]
         RegimeGeneral = General,
+        [EnumMemberPosition(0)]
         Generale = General,
+        [EnumMemberPosition(0)]
         DSN_RG_10 = General,
+        [EnumMemberPosition(2)]
         ArrcoAgirc = 2,
+        [EnumMemberPosition(3)]
         Agent = 3,
+        [EnumMemberPosition(4)]
         Tiers = 4,
+        [EnumMemberPosition(5)]
         Prive = 5,
+        [EnumMemberPosition(6)]
         FNC = 6,
     }
 
@@ -250,8 +281,11 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         [EnumMemberPosition(1)]
         Envoyee = 1,
+        [EnumMemberPosition(1)]
         Envoye = Envoyee,
+        [EnumMemberPosition(1)]
         Transmise = Envoyee,
+        [EnumMemberPosition(1)]
         REPRIS = Envoyee,
     }
 
@@ -291,8 +325,11 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         [EnumMemberPosition(4)]
         AnnuleRemplaceNeant = 5,
+        [EnumMemberPosition(3)]
         Annulation = Annule,
+        [EnumMemberPosition(2)]
         AnnulationRemplacement = AnnuleRemplace,
+        [EnumMemberPosition(4)]
         AnnulationRemplacementNeant = AnnuleRemplaceNeant,
     }
 
@@ -314,6 +351,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         [EnumMemberPosition(1)]
         PaiementASP = 1,
+        [EnumMemberPosition(0)]
         ICS_Internement = IndemniteMaladie,
     }
 

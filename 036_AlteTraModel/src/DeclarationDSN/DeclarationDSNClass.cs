@@ -69,6 +69,7 @@ namespace AlteTra.Model.DeclarationDSN
         OBFinContrat = FinContrat,
         [EnumMemberPosition(8)]
         AmorcageDonneesVariables = SignalAmorcage,
+        [EnumMemberPosition(0)]
         Undefined = Aucun,
         /// <summary>
         ///Noms du programme de bureau : dsnFinMois et dsnModelG pour la mensuelle, dsnFAE pour la
@@ -78,6 +79,7 @@ namespace AlteTra.Model.DeclarationDSN
         dsnFinMois = DSNMensuelle,
         [EnumMemberPosition(1)]
         dsnModelG = DSNMensuelle,
+        [EnumMemberPosition(1)]
         Normale = DSNMensuelle,
         [EnumMemberPosition(2)]
         dsnFAE = FinContrat,
@@ -85,20 +87,35 @@ namespace AlteTra.Model.DeclarationDSN
         dsnSoci = 9,
         [EnumMemberPosition(10)]
         dsnPrev = 10,
+        [EnumMemberPosition(4)]
         AutoArretTravail = ArretTravail,
+        [EnumMemberPosition(4)]
         DADSN = ArretTravail,
+        [EnumMemberPosition(5)]
         DADSNT = RepriseArretTravail,
+        [EnumMemberPosition(1)]
         Mensuelle = DSNMensuelle,
+        [EnumMemberPosition(1)]
         DSN_Mensuelle = DSNMensuelle,
+        [EnumMemberPosition(2)]
         FinContratTravail = FinContrat,
+        [EnumMemberPosition(7)]
         FinContratTravailUnique = FinContratUnique,
+        [EnumMemberPosition(3)]
         ChomageSans = Chomage,
+        [EnumMemberPosition(5)]
         RepriseTravail = RepriseArretTravail,
+        [EnumMemberPosition(8)]
         Entreprise = SignalAmorcage,
+        [EnumMemberPosition(2)]
         DSN_SignalementFCTS = FinContrat,
+        [EnumMemberPosition(7)]
         DSN_SignalementFCTS_Plafond = FinContratUnique,
+        [EnumMemberPosition(4)]
         DSN_SignalementRetourAt = ArretTravail,
+        [EnumMemberPosition(5)]
         DSN_SignalementCessationReprise = RepriseArretTravail,
+        [EnumMemberPosition(8)]
         DSN_SignalementAcompteRenouvelable = SignalAmorcage,
         [EnumMemberPosition(11)]
         Trimestrielle = 11,
@@ -122,7 +139,9 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         [EnumMemberPosition(1)]
         PASRAUTransitoire = 0,
+        [EnumMemberPosition(0)]
         Prelevement = PASRAUMensuelle,
+        [EnumMemberPosition(0)]
         PASRAU = PASRAUMensuelle,
     }
 
@@ -324,9 +343,13 @@ namespace AlteTra.Model.DeclarationDSN
         [EnumMemberPosition(3)]
         [EnumMemberSqlValue("Annuelle")]
         Annuel,
+        [EnumMemberPosition(0)]
         Menusuelle = Mensuel,
+        [EnumMemberPosition(1)]
         Trimestrielle = Trimestriel,
+        [EnumMemberPosition(2)]
         Semestrielle = Semestriel,
+        [EnumMemberPosition(3)]
         Annuelle = Annuel,
     }
 

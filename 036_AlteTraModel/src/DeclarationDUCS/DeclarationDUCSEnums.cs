@@ -29,10 +29,15 @@ namespace AlteTra.Model.DeclarationDUCS {
         
         [EnumMemberPosition(5)]
         TIP = 5,
+        [EnumMemberPosition(4)]
         VirementCCP = Virement,
+        [EnumMemberPosition(3)]
         Automatique = Telereglement,
+        [EnumMemberPosition(3)]
         VirementPrimauteo = Telereglement,
+        [EnumMemberPosition(1)]
         ChequeMail = Cheque,
+        [EnumMemberPosition(6)]
         Mandat = 6,
     }
     
@@ -75,8 +80,11 @@ namespace AlteTra.Model.DeclarationDUCS {
         
         [EnumMemberPosition(2)]
         Annuelle = 2,
+        [EnumMemberPosition(0)]
         Mois = Mensuelle,
+        [EnumMemberPosition(3)]
         Quinzaine = 3,
+        [EnumMemberPosition(4)]
         Semaine = 4,
     }
 

@@ -285,28 +285,51 @@ namespace AlteTra.Model.Dossier
         RAFP = 21,
         [EnumMemberPosition(22)]
         CAVEC = 22,
+        [EnumMemberPosition(23)]
         CCSS = 23,
+        [EnumMemberPosition(0)]
         URSSAF = Urssaf,
+        [EnumMemberPosition(0)]
         Acoss = Urssaf,
+        [EnumMemberPosition(0)]
         UrsaffCotisationVersement = Urssaf,
+        [EnumMemberPosition(3)]
         Retraite = Arrco,
+        [EnumMemberPosition(3)]
         CaissedeRetraite = Arrco,
+        [EnumMemberPosition(3)]
         CAISSE_RETRAITE_COMPLEMENTAIRE = Arrco,
+        [EnumMemberPosition(2)]
         CaisseRetraiteComplementaire = Agirc,
+        [EnumMemberPosition(7)]
         CaissedeRetraiteEtdePrevoyance = PROBTP,
+        [EnumMemberPosition(7)]
         CAISSE_RETRAITE_BTP = PROBTP,
+        [EnumMemberPosition(8)]
         CAISSE_CONGE_PAYES = CCP,
+        [EnumMemberPosition(8)]
         CongesPayesBTP = CCP,
+        [EnumMemberPosition(4)]
         CAISSE_PREVOYANCE = Prevoyance,
+        [EnumMemberPosition(9)]
         ASSURANCE = Assurance,
+        [EnumMemberPosition(24)]
         RetraiteSupplementaire = 24,
+        [EnumMemberPosition(25)]
         RetraiteDeLaSecuSociale = 25,
+        [EnumMemberPosition(25)]
         ASSURANCE_VIEILLESSE = RetraiteDeLaSecuSociale,
+        [EnumMemberPosition(26)]
         COL = 26,
+        [EnumMemberPosition(27)]
         REUNICA = 27,
+        [EnumMemberPosition(28)]
         RemboursementAssuranceMaladie = 28,
+        [EnumMemberPosition(3)]
         CHIFFRES_RET_COMP = CAISSE_RETRAITE_COMPLEMENTAIRE,
+        [EnumMemberPosition(2)]
         CHIFFRES_U_AGIRC = Agirc,
+        [EnumMemberPosition(3)]
         CHIFFRES_U_ARRCO = Arrco,
     }
 
@@ -347,6 +370,7 @@ namespace AlteTra.Model.Dossier
 
         [EnumMemberPosition(3)]
         Active = 3,
+        [EnumMemberPosition(0)]
         Absent = NonActive,
     }
 }

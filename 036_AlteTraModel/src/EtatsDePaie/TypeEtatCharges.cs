@@ -26,8 +26,11 @@ namespace AlteTra.Model.EtatsDePaie
         /// @summary Contrôles générés
         [EnumMemberPosition(3)]
         EtatControleGenerationDUCS = 3,
+        [EnumMemberPosition(0)]
         ParRubrique = EtatCharges,
+        [EnumMemberPosition(1)]
         DUCS = EtatControleDUCS,
+        [EnumMemberPosition(2)]
         DUCSBase = EtatPreparatoireDUCS,
     }
 }

@@ -142,10 +142,15 @@ namespace AlteTra.Model.ImportPaie
         Suppression = 2,
         [EnumMemberPosition(4)]
         Suite = 4,
+        [EnumMemberPosition(1)]
         Creer = Ajout,
+        [EnumMemberPosition(2)]
         Modifier = Modification,
+        [EnumMemberPosition(0)]
         CreerModifier = Automatique,
+        [EnumMemberPosition(3)]
         Supprimer = Suppression,
+        [EnumMemberPosition(5)]
         Inconnue = 5,
     }
 }

@@ -20,7 +20,9 @@ namespace AlteTra.Model.ImportPaie
         /// </summary>
         [EnumMemberPosition(1)]
         CumulDADSU,
+        [EnumMemberPosition(0)]
         DSIJ = CumulDSIJ,
+        [EnumMemberPosition(1)]
         DADSU = CumulDADSU,
     }
 }

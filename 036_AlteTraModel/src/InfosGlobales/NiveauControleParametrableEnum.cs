@@ -21,6 +21,7 @@ namespace AlteTra.Model.InfosGlobales
 		Salarie = 1,
 		[EnumMemberPosition(2)]
 		Bulletin = 2,
+		[EnumMemberPosition(2)]
 		Societe = Bulletin
 	}
 }

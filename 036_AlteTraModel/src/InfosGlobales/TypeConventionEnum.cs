@@ -18,6 +18,7 @@ namespace AlteTra.Model.InfosGlobales
 		General = 0,
 		[EnumMemberPosition(1)]
 		BTP = 1,
+		[EnumMemberPosition(1)]
 		TravauxPublics = BTP,
 	}
 }

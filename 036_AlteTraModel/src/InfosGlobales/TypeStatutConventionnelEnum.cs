@@ -24,13 +24,21 @@ namespace AlteTra.Model.InfosGlobales
 		Ouvriers = 3,
 		[EnumMemberPosition(4)]
 		AgentsMaitrise = 4,
+		[EnumMemberPosition(1)]
 		TypeCadre = Cadres,
+		[EnumMemberPosition(2)]
 		Apprenti = Apprentis,
+		[EnumMemberPosition(1)]
 		Cadre = Cadres,
+		[EnumMemberPosition(1)]
 		CadreList = Cadres,
+		[EnumMemberPosition(5)]
 		CadreSupActifList = 5,
+		[EnumMemberPosition(6)]
 		CadreSupInactif = 6,
+		[EnumMemberPosition(7)]
 		Dirigeant = 7,
+		[EnumMemberPosition(8)]
 		Stagiaire = 8,
 	}
 }

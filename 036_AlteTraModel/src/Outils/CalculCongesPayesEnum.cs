@@ -21,7 +21,9 @@ namespace AlteTra.Model.Outils
         /// </summary>
         [EnumMemberPosition(1)]
         JoursOuvrables = 1,
+        [EnumMemberPosition(1)]
         monthly = JoursOuvrables,
+        [EnumMemberPosition(0)]
         acquisitions = JoursOuvres,
     }
 }

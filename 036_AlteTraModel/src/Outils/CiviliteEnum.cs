@@ -27,9 +27,13 @@ namespace AlteTra.Model.Outils
         /// </summary>
         [EnumMemberPosition(2)]
         Mlle = 2,
+        [EnumMemberPosition(0)]
         Monsieur = M,
+        [EnumMemberPosition(3)]
         Aucune = 3,
+        [EnumMemberPosition(1)]
         Madame = Mme,
+        [EnumMemberPosition(2)]
         MademoiselleOuMarieeOuDivorcee = Mlle,
     }
 }

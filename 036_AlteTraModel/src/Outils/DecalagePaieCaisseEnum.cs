@@ -27,7 +27,9 @@ namespace AlteTra.Model.Outils
         /// </summary>
         [EnumMemberPosition(2)]
         InterditDecalage = 2,
+        [EnumMemberPosition(0)]
         Normal = Automatique,
+        [EnumMemberPosition(0)]
         NonDefini = Automatique,
     }
 }

@@ -33,7 +33,9 @@ namespace AlteTra.Model.Outils
         /// </summary>
         [EnumMemberPosition(3)]
         Echeance15_AvecDecalage = 3,
+        [EnumMemberPosition(4)]
         Inconnue = 4,
+        [EnumMemberPosition(3)]
         Echeance15 = Echeance15_AvecDecalage,
 
     }

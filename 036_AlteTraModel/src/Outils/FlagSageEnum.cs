@@ -28,7 +28,9 @@ namespace AlteTra.Model.Outils
         /// </summary>
         [EnumMemberPosition(2)]
         Expert = 2,
+        [EnumMemberPosition(1)]
         Mapper = Utilisateur,
+        [EnumMemberPosition(1)]
         Personnel = Utilisateur
     }
 }

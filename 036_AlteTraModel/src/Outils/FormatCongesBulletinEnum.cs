@@ -67,24 +67,43 @@ namespace AlteTra.Model.Outils
         /// </summary>
         [EnumMemberPosition(8)]
         CPRCPrisPeriode = 8,
+        [EnumMemberPosition(4)]
         Aucun = SansBlocConges,
+        [EnumMemberPosition(2)]
         CongesPayesEtRTT = CPRTTPrisPeriode,
+        [EnumMemberPosition(3)]
         CongesPayesEtRTTAvecSolde = CPRTTPrisAnnee,
+        [EnumMemberPosition(8)]
         CongesPayesEtRC = CPRCPrisPeriode,
+        [EnumMemberPosition(7)]
         CongesPayesEtRCAvecSolde = CPRCPrisAnnee,
+        [EnumMemberPosition(6)]
         Tout = CPRTTRCPrisPeriode,
+        [EnumMemberPosition(5)]
         ToutAvecSolde = CPRTTRCPrisAnnee,
+        [EnumMemberPosition(2)]
         Tableau3 = CPRTTPrisPeriode,
+        [EnumMemberPosition(3)]
         Tableau3Extended = CPRTTPrisAnnee,
+        [EnumMemberPosition(8)]
         Tableau3Bis = CPRCPrisPeriode,
+        [EnumMemberPosition(7)]
         Tableau3BisExtended = CPRCPrisAnnee,
+        [EnumMemberPosition(6)]
         Tableau5 = CPRTTRCPrisPeriode,
+        [EnumMemberPosition(5)]
         Tableau5Extended = CPRTTRCPrisAnnee,
+        [EnumMemberPosition(9)]
         Ligne = 9,
+        [EnumMemberPosition(10)]
         ReferenceAutomatiqueMultipleAcquis = 10,
+        [EnumMemberPosition(11)]
         ReferenceManuelleUnique = 11,
+        [EnumMemberPosition(12)]
         ReferenceManuelleUniqueInformationsRappel = 12,
+        [EnumMemberPosition(13)]
         ReferenceManuelleUniqueInformationsRappelSimplifie = 13,
+        [EnumMemberPosition(1)]
         Calendaire = CPPrisPeriode,
     }
 }

@@ -31,9 +31,13 @@ namespace AlteTra.Model.PlanPaie
 		/// </summary>
 		[EnumMemberPosition(2)]
 		PremiereCotisation = 2,
+		[EnumMemberPosition(3)]
 		ALaDemande = 3,
+		[EnumMemberPosition(0)]
 		AvantToutes = AChaqueFois,
+		[EnumMemberPosition(1)]
 		AvantCalculsCotisations = PremiereFois,
+		[EnumMemberPosition(2)]
 		AvantPremiereCotisation = PremiereCotisation,
 
 	}

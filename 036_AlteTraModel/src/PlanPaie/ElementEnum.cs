@@ -43,12 +43,17 @@ namespace AlteTra.Model.PlanPaie
 		/// </summary>
 		[EnumMemberPosition(4)]
 		MontantPatronal = 4,
+		[EnumMemberPosition(1)]
 		TFPajustableSalarial = TauxSalarial,
+		[EnumMemberPosition(3)]
 		TauxFacialPatronal = TauxPatronal,
 		// The payroll ledger reads the employer amount as PresenceProrata and the employee amount as Assiette.
+		[EnumMemberPosition(4)]
 		PresenceProrata = MontantPatronal,
+		[EnumMemberPosition(2)]
 		Assiette = MontantSalarial,
 		// Element a new cumul / pay item association starts with: the first one, the base.
+		[EnumMemberPosition(0)]
 		AMalin = Base,
 
 	}

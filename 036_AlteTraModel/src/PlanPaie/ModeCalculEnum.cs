@@ -39,10 +39,15 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         [EnumMemberPositionAttribute(4)]
 		BaseEtMontant = 4,
+		[EnumMemberPosition(5)]
 		Evenement = 5,
+		[EnumMemberPosition(6)]
 		Automatique = 6,
+		[EnumMemberPosition(7)]
 		Dsn = 7,
+		[EnumMemberPosition(8)]
 		SpecifiqueDsn = 8,
+		[EnumMemberPosition(4)]
 		BaseMontant = BaseEtMontant,
 	}
 }

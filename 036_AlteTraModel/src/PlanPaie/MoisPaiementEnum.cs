@@ -22,7 +22,9 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         [EnumMemberPositionAttribute(1)]
 		MoisEnCours = 1,
+        [EnumMemberPosition(0)]
         AnneeCivile = MoisSuivant,
+        [EnumMemberPosition(1)]
         AnneeLegale = MoisEnCours,
 	}
 }

@@ -45,17 +45,29 @@ namespace AlteTra.Model.PlanPaie
 		/// </summary>
 		[EnumMemberPositionAttribute(5)]
 		Annuelle = 5,
+		[EnumMemberPosition(0)]
 		NonRenseigne = Aucune,
+		[EnumMemberPosition(1)]
 		Mensuel = Mensuelle,
+		[EnumMemberPosition(3)]
 		Trimestriel = Trimestrielle,
+		[EnumMemberPosition(6)]
 		Quinzaine = 6,
+		[EnumMemberPosition(7)]
 		MensuelReparti = 7,
+		[EnumMemberPosition(5)]
 		ANNUELLE = Annuelle,
+		[EnumMemberPosition(5)]
 		Annuel = Annuelle,
+		[EnumMemberPosition(1)]
 		MENSUELLE = Mensuelle,
+		[EnumMemberPosition(4)]
 		Semestriel = Semestrielle,
+		[EnumMemberPosition(3)]
 		TRIMESTRIELLE = Trimestrielle,
+		[EnumMemberPosition(8)]
 		Hebdomadaire = 8,
+		[EnumMemberPosition(2)]
 		Bimestriel = Bimestrielle,
 	}
 }

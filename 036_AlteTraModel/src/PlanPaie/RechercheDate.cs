@@ -21,18 +21,31 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         [EnumMemberPositionAttribute(1)]
         PeriodeTravail = 1,
+        [EnumMemberPosition(0)]
         Cumul = PeriodeCumul,
+        [EnumMemberPosition(2)]
         DateDebutAvecRecouvrement = 2,
+        [EnumMemberPosition(3)]
         ValiditeBulletin = 3,
+        [EnumMemberPosition(4)]
         Debut = 4,
+        [EnumMemberPosition(5)]
         Embauche = 5,
+        [EnumMemberPosition(6)]
         DateDemande = 6,
+        [EnumMemberPosition(0)]
         DatePaieBulletin = PeriodeCumul,
+        [EnumMemberPosition(0)]
         MoisPaie = PeriodeCumul,
+        [EnumMemberPosition(1)]
         BulletinsConcernesPar = PeriodeTravail,
+        [EnumMemberPosition(4)]
         PlageDebut = Debut,
+        [EnumMemberPosition(0)]
         BaseDeDonnee = PeriodeCumul,
+        [EnumMemberPosition(4)]
         DateDebut = Debut,
+        [EnumMemberPosition(0)]
         Periode = PeriodeCumul,
 	}
 }

@@ -86,12 +86,19 @@ namespace AlteTra.Model.PlanPaie
 		AlternatifSpecifique = 15,
         [EnumMemberPositionAttribute(16)]
 		CaducitePoste = 16,
+		[EnumMemberPosition(9)]
 		NonSenseBulletin = Bulletin,
+		[EnumMemberPosition(8)]
 		PosteSalarie = Salarie,
+		[EnumMemberPosition(9)]
 		ProfilBulletin = Bulletin,
+		[EnumMemberPosition(8)]
 		ProfilSalarie = Salarie,
+		[EnumMemberPosition(17)]
 		ProfilProfilPlanPaie = 17,
+		[EnumMemberPosition(18)]
 		ProfilRubrique = 18,
+		[EnumMemberPosition(2)]
 		ConventionCollective = Convention,
 	}
 }

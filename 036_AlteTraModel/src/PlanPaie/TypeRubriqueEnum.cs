@@ -33,15 +33,25 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
 		[EnumMemberPositionAttribute(3)]
 		Pas = 3,
+		[EnumMemberPosition(0)]
 		Brute = Brut,
+		[EnumMemberPosition(0)]
 		SalarialeBrut = Brut,
+		[EnumMemberPosition(0)]
 		CalculGainRetenue = Brut,
+		[EnumMemberPosition(1)]
 		SalarialeRetenue = Cotisation,
+		[EnumMemberPosition(2)]
 		Frais = NonSoumise,
+		[EnumMemberPosition(2)]
 		AutresInformations = NonSoumise,
+		[EnumMemberPosition(2)]
 		NonSoumis = NonSoumise,
+		[EnumMemberPosition(3)]
 		PrelevementSource = Pas,
+		[EnumMemberPosition(4)]
 		Informative = 4,
+		[EnumMemberPosition(5)]
 		AvantageNature = 5,
 	}
 }

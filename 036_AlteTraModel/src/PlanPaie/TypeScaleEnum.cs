@@ -39,10 +39,15 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         [EnumMemberPositionAttribute(4)]
         Decimal = 0,
+        [EnumMemberPosition(5)]
         Variable = 5,
+        [EnumMemberPosition(3)]
         Monnaie = Montant,
+        [EnumMemberPosition(3)]
         Arrondi = Montant,
+        [EnumMemberPosition(3)]
         echelleDeDestination = Montant,
+        [EnumMemberPosition(2)]
         Pourcentage = Taux,
 	}
 }

@@ -82,10 +82,15 @@ namespace AlteTra.Model.PlanPaie
         CalculEditionBs = 11,
         [EnumMemberPositionAttribute(12)]
         DeclarationsOutilsAnnexes = 12,
+        [EnumMemberPosition(6)]
         Grille = Grilles,
+        [EnumMemberPosition(7)]
         Variable = Variables,
+        [EnumMemberPosition(3)]
         Compteur = Compteurs,
+        [EnumMemberPosition(4)]
         Cumul = Cumuls,
+        [EnumMemberPosition(5)]
         CumulVariable = CumulsVariables,
 	}
 }

@@ -26,6 +26,7 @@ namespace AlteTra.Model.Plannings
 		Calendaires,
 		[EnumMemberPosition(3)]
 		Conges,
+		[EnumMemberPosition(4)]
 		MoinsPasse = 4,
 	}
 }

@@ -40,15 +40,25 @@ namespace AlteTra.Model.RepriseCiel
 		EcritureTexte,
 		[EnumMemberPosition(12)]
 		EtatPreparatoireDADS,
+		[EnumMemberPosition(0)]
 		LIVD = LivreDePayeDetaille,
+		[EnumMemberPosition(1)]
 		LIVR = LivreDePayeRecap,
+		[EnumMemberPosition(2)]
 		Charge = ChargesAPayerParCaisse,
+		[EnumMemberPosition(8)]
 		JrnD = JournalDePayeDetaille,
+		[EnumMemberPosition(9)]
 		JrnR = JournalDePayeRecap,
+		[EnumMemberPosition(6)]
 		BorVir = BordereauVirement,
+		[EnumMemberPosition(10)]
 		ListeCr = ListeEcriture,
+		[EnumMemberPosition(5)]
 		Virement = EtatPaiementVirement,
+		[EnumMemberPosition(3)]
 		Fillon = ReductionCotiPatFillon,
+		[EnumMemberPosition(12)]
 		DADS = EtatPreparatoireDADS,
 	}
 }

@@ -18,6 +18,7 @@ namespace AlteTra.Model.Salaries
 		Heures = 1,
 		[EnumMemberPosition(2)]
 		Jours = 2,
+		[EnumMemberPosition(0)]
 		Absence = Aucun,
 	}
 }

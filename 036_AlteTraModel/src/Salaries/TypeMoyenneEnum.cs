@@ -18,8 +18,11 @@ namespace AlteTra.Model.Salaries
 		Mois = 2,
 		[EnumMemberPosition(2)]
 		Aucune = 0,
+		[EnumMemberPosition(2)]
 		MoyenneNaturelle = Aucune,
+		[EnumMemberPosition(2)]
 		AffectSousSM = Aucune,
+		[EnumMemberPosition(2)]
 		SansMoyenne = Aucune,
 	}
 }

@@ -21,7 +21,9 @@ namespace AlteTra.Model.Salaries
 		HoraireNonMensualise = 3,
 		[EnumMemberPosition(3)]
 		Autre = 2,
+		[EnumMemberPosition(2)]
 		Heures = HoraireNonMensualise,
+		[EnumMemberPosition(4)]
 		Journalier = 4,
 	}
 }

@@ -18,6 +18,7 @@ namespace AlteTra.Model.Salaries
 		Jours = 1,
 		[EnumMemberPosition(2)]
 		Heures = 2,
+		[EnumMemberPosition(3)]
 		Montant = 3,
 	}
 }

@@ -18,9 +18,13 @@ namespace AlteTra.Model.Validations
 		Toujours = 1,
 		[EnumMemberPosition(2)]
 		Demande = 2,
+		[EnumMemberPosition(0)]
 		None = Aucune,
+		[EnumMemberPosition(0)]
 		Aucun = Aucune,
+		[EnumMemberPosition(1)]
 		Bloquant = Toujours,
+		[EnumMemberPosition(1)]
 		Auto = Toujours,
 	}
 }

@@ -30,9 +30,13 @@ namespace AlteTra.Model.Validations
         Absences,
         [EnumMemberPosition(6)]
         Repartitions,
+        [EnumMemberPosition(0)]
         Edition = EditionBulletin,
+        [EnumMemberPosition(0)]
         Bulletins = EditionBulletin,
+        [EnumMemberPosition(1)]
         Societe = CreationDossier,
+        [EnumMemberPosition(3)]
         Envoi = EnvoiDUCS,
     }
 }

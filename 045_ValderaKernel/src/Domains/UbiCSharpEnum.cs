@@ -548,7 +548,8 @@ namespace Valdera.Kernel.Domains
                 bool membersAreOrdered = membersAreOrderedAttribute.Length != 0 &&
                                          ((EnumOrderedMembersAttribute) membersAreOrderedAttribute[0]).MembersAreOrdered;
 
-                Array arr = Enum.GetValues(enumtype);
+                // A value that the enum names more than once (an alias) is one member.
+                Array arr = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Cast<object>(Enum.GetValues(enumtype))));
                 _orderedMembers = new Object[arr.Length];
 
                 for (int i = 0; i < arr.Length; i++)
