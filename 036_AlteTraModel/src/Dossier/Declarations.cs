@@ -407,6 +407,11 @@ namespace AlteTra.Model.Declarations
 		// names of the payroll screens (DSN tracking, wizard, helpers), by the treatment they block
 		Edition = DSN_Modification, Exploitation_DSN = DSN_Modification, Maintenance_ModificationDSN = DSN_Modification, SelectionsIDSNAncetre = DSN_Modification, Suppression = DSN_Suppression,
 		EdiDSN = DSN_Envoi, EnvoyerIDSNAncetre = DSN_Envoi, Actualisation = DSN_ActualisationTotale, RecalculMontants = DSN_RecalculMontants, ControlerIDSNAncetre = DSN_Controle,
+		// names of the DADS-U, AED, CICE and DTS-MSA screens, by the treatment they block
+		EcranDADSU = DADSU_Modification, AppelAssistantDADSU2 = DADSU_Modification, ModificationAvecTacheTraitement = DADSU_Modification, ActualisationPartielle = DADSU_ActualisationSalaries, Regeneration = DADSU_Generation,
+		Annule = DADSU_Annule, AnnuleEtRemplace = DADSU_AnnuleRemplace, ControleCTL = DADSU_Controle, EnvoiDADSU = DADSU_Envoi, OEL = DADSU_Envoi, G2S_Emettre = DADSU_Envoi, DeclarationDADSU = DADSU_Impression,
+		CalculCICE = CICE_Chargement, ActualisationCICE = CICE_Actualisation, GenerationCICE = CICE_Generation, Sauvegarde = CICE_Sauvegarde, CICE = CICE_Impression,
+		CreerDeclMSA = MSA_Generation, RegenererDeclMSA = MSA_Generation, EnvoyerDeclMSA = MSA_Envoi, EditionAssietteDTSMSA = MSA_Impression,
 	}
 	#endregion
 }
