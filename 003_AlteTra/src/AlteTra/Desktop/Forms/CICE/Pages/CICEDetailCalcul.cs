@@ -76,7 +76,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 		{
 			base.OnLoad(e);
 
-			_tbEligibilite.ScrollBars = ScrollBars.None;
+			_tbEligibilite.ScrollBars = System.Windows.Forms.ScrollBars.None;
 
 			// Filling after base.OnLoad ensures the base form's own load handling has run before
 			// the labels get their values.

@@ -496,7 +496,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			// 
 			// _pnListeHonorairesInclus
 			// 
-			this._pnListeHonorairesInclus.BorderStyle = BorderStyle.FixedSingle;
+			this._pnListeHonorairesInclus.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this._pnListeHonorairesInclus.Controls.Add(this._listeHonorairesInclus);
 			this._pnListeHonorairesInclus.Dock = DockStyle.Fill;
 			this._pnListeHonorairesInclus.Location = new Point(373, 28);
@@ -542,7 +542,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			// 
 			// _pnListeHonorairesExclus
 			// 
-			this._pnListeHonorairesExclus.BorderStyle = BorderStyle.FixedSingle;
+			this._pnListeHonorairesExclus.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			this._pnListeHonorairesExclus.Controls.Add(this._listeHonorairesExclus);
 			this._pnListeHonorairesExclus.Dock = DockStyle.Fill;
 			this._pnListeHonorairesExclus.Location = new Point(0, 0);

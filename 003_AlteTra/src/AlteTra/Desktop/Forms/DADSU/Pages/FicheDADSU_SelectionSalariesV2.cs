@@ -527,7 +527,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
 			var dropDownFont = new Font("Tahoma", 8);
 			var fieldControl = new PaieCBEnum();
-			fieldControl.ComboStyle = ComboStyle.DropDownList;
+			fieldControl.ComboStyle = Janus.Windows.EditControls.ComboStyle.DropDownList;
 			fieldControl.DropListFont = dropDownFont;
 			fieldControl.Font = dropDownFont;
 

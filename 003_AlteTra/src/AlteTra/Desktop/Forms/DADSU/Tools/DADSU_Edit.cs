@@ -443,7 +443,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             _addControl(_tb, ref left, 0);
             if (Rubrique.Nature == TypeNature.Numerique)
             {
-                _tb.TextAlignment = TextAlignment.Far;
+                _tb.TextAlignment = Janus.Windows.GridEX.TextAlignment.Far;
             }
             if (Rubrique.LectureSeule || (FicheControl != null && FicheControl.LectureSeule))
             {

@@ -339,7 +339,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         private GridEXGroup _getGroupeTaches(PaieGrille grille)
         {
             var groupeParTachesCol = grille.RootTable.Columns["Tache"];
-            var groupeParTaches = new GridEXGroup(groupeParTachesCol, SortOrder.Ascending);
+            var groupeParTaches = new GridEXGroup(groupeParTachesCol, Janus.Windows.GridEX.SortOrder.Ascending);
             groupeParTaches.AllowRemove = false;
             groupeParTaches.GroupPrefix = "";
             groupeParTaches.HeaderCaption = "Tâche";
@@ -351,7 +351,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             var groupeParDateCol = grille.RootTable.Columns["DateDebut"];
             // Declarations are grouped by calendar month of their start date, newest month first,
             // shown as month name and year.
-            var groupeParDate = new GridEXGroup(groupeParDateCol, SortOrder.Descending, GroupInterval.Month);
+            var groupeParDate = new GridEXGroup(groupeParDateCol, Janus.Windows.GridEX.SortOrder.Descending, GroupInterval.Month);
             groupeParDate.AllowRemove = false;
             groupeParDate.GroupFormatString = "MMMM yyyy";
             groupeParDate.GroupPrefix = "";
@@ -362,7 +362,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         private GridEXGroup _getGroupeTypes(PaieGrille grille)
         {
             var groupeParTypesCol = grille.RootTable.Columns["TypeArret"];
-            var groupeParTypes = new GridEXGroup(groupeParTypesCol, SortOrder.Ascending);
+            var groupeParTypes = new GridEXGroup(groupeParTypesCol, Janus.Windows.GridEX.SortOrder.Ascending);
             groupeParTypes.AllowRemove = false;
             groupeParTypes.GroupPrefix = "";
             groupeParTypes.HeaderCaption = "Type d'arrêt";

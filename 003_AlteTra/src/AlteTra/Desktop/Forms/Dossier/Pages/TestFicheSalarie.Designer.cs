@@ -42,7 +42,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
 
         private string _codeSalarie;
 
-        public TestFicheSalarie()
+        public TestFicheSalarie() : base(null)
         {
             InitializeComponent();
             _linkedSalariePosteBindingSource.DataSource = FicheBindingSource;

@@ -4,7 +4,7 @@ using AlteTra.Desktop.Forms.Tools;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
 {
-    internal partial class TestFicheSalarie: TestFicheForm
+    internal partial class TestFicheSalarie: FicheForm
     {
 
     }

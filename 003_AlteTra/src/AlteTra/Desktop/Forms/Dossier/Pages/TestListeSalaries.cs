@@ -7,7 +7,7 @@ using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
 {
-    internal partial class TestListeSalaries: MDIChildForm
+    internal partial class TestListeSalaries: PaieForm
     {
         protected override void OnLoad(EventArgs e)
         {

@@ -441,7 +441,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 			GridEXColumn columnDateDebut = grille.RootTable.Columns["DateDebut"];
 
 			// Initialisation des groupes Tâche
-			_groupeAnnee = new GridEXGroup(columnDateDebut, SortOrder.Descending, GroupInterval.Year);
+			_groupeAnnee = new GridEXGroup(columnDateDebut, Janus.Windows.GridEX.SortOrder.Descending, GroupInterval.Year);
 			_groupeAnnee.GroupFormatString = @"yyyy";
 			_groupeAnnee.GroupPrefix = @"";
 			_groupeAnnee.HeaderCaption = @"Année";
@@ -450,7 +450,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 
 		private GridEXGroup _getGroupeTypeDeclaration(PaieGrille grille)
 		{
-			return new GridEXGroup(grille.RootTable.Columns["TypeDeclaration"], SortOrder.Ascending)
+			return new GridEXGroup(grille.RootTable.Columns["TypeDeclaration"], Janus.Windows.GridEX.SortOrder.Ascending)
 			{
 				AllowRemove = false,
 				GroupPrefix = @"",
@@ -467,7 +467,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 
 			// The month-of-end grouping is the fallback; when both date columns exist, the group
 			// is keyed on the start and end pair so each distinct period gets its own header.
-			groupeDates = new GridEXGroup(columnDateFin, SortOrder.Descending, GroupInterval.Month);
+			groupeDates = new GridEXGroup(columnDateFin, Janus.Windows.GridEX.SortOrder.Descending, GroupInterval.Month);
 			if (columnDateDebut != null && columnDateFin != null)
 			{
 				groupeDates.CustomGroup = new GridEXCustomGroup();
