@@ -439,7 +439,7 @@ namespace AlteTra.Desktop.Forms.Tools
               ShowFocusRectangle = false;
               StateStyles.FormatStyle.BackColor = CstColors.TableauEnteteBackColor;
               StateStyles.FormatStyle.Font = PaieFontHelper.NewPaieFont_LinkButton(CustomFontSize);
-              StateStyles.FormatStyle.FontBold = TriState.True;
+              StateStyles.FormatStyle.FontBold = Janus.Windows.UI.TriState.True;
               TextHorizontalAlignment = TextAlignment.Center;
               WordWrap = false;
             }
@@ -508,13 +508,13 @@ namespace AlteTra.Desktop.Forms.Tools
                 else
                   StateStyles.FormatStyle.BackColor = CstColors.PaieOnglet_HoverBackColor;
                 StateStyles.FormatStyle.ForeColor = CstColors.PaieOnglet_CheckedForeColor;
-                StateStyles.FormatStyle.FontBold = TriState.False;
+                StateStyles.FormatStyle.FontBold = Janus.Windows.UI.TriState.False;
               }
               else
               {
                 StateStyles.FormatStyle.BackColor = CstColors.PaieOnglet_Niveau1_BackColor;
                 StateStyles.FormatStyle.ForeColor = CstColors.PaieOnglet_ForeColor;
-                StateStyles.FormatStyle.FontBold = TriState.True;
+                StateStyles.FormatStyle.FontBold = Janus.Windows.UI.TriState.True;
               }
               // The spacer is created only once per button. Parent must already be set. Inserting
               // it at this button's child index places it next to the button in the Left docking
@@ -558,15 +558,15 @@ namespace AlteTra.Desktop.Forms.Tools
                   else
                     StateStyles.FormatStyle.BackColor = CstColors.GetButtonOngletBackColor(2,base.StateStyles.FormatStyle.BackColor);
                   StateStyles.FormatStyle.ForeColor = CstColors.PaieOnglet_CheckedForeColor;
-                  StateStyles.FormatStyle.FontBold = TriState.False;
-                  StateStyles.FormatStyle.FontUnderline = CstDesign.StyleDLS ? TriState.True : TriState.False;
+                  StateStyles.FormatStyle.FontBold = Janus.Windows.UI.TriState.False;
+                  StateStyles.FormatStyle.FontUnderline = CstDesign.StyleDLS ? Janus.Windows.UI.TriState.True : Janus.Windows.UI.TriState.False;
                 }
                 else
                 {
                   StateStyles.FormatStyle.BackColor = CstColors.GetButtonOngletBackColor(2,base.StateStyles.FormatStyle.BackColor);
                   StateStyles.FormatStyle.ForeColor = CstColors.PaieOnglet_ForeColor;
-                  StateStyles.FormatStyle.FontBold = TriState.True;
-                  StateStyles.FormatStyle.FontUnderline = TriState.True;
+                  StateStyles.FormatStyle.FontBold = Janus.Windows.UI.TriState.True;
+                  StateStyles.FormatStyle.FontUnderline = Janus.Windows.UI.TriState.True;
                 }
               }
               else

@@ -123,12 +123,12 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     EtablissementBindingObject binding = etablissements[i];
                     TypeDeclarationDSNEtablissement typeEtablissement = DSNPaieHelper.GetEtablissementTypeDSNMensuelle(binding.EtablissementInstance, CurrentPaieMainManager);
 
-                    bool isNonDeclarationEtab = typeEtablissement == TypeDeclarationDSNEtablissement.NonDeclarationDsn;
+                    bool isNonDeclarationEtab = typeEtablissement == TypeDeclarationDSNEtablissement.NePasDeclarer;
                     // && binds tighter than ||. PASRAU mode keeps only the two PASRAU kinds, and
                     // the other mode keeps only the two standard kinds. Establishments marked as
                     // not declaring are removed in both modes.
-                    bool isExluEtab = IsPASRAU && !(typeEtablissement == TypeDeclarationDSNEtablissement.DeclarationPASRAUComplement || typeEtablissement == TypeDeclarationDSNEtablissement.DeclarationPASRAUMensuelle)
-                        || (!IsPASRAU && typeEtablissement != TypeDeclarationDSNEtablissement.DeclarationStandard && typeEtablissement != TypeDeclarationDSNEtablissement.DeclarationStandardMensuelle);
+                    bool isExluEtab = IsPASRAU && !(typeEtablissement == TypeDeclarationDSNEtablissement.NeantPASRAU || typeEtablissement == TypeDeclarationDSNEtablissement.NormalPASRAU)
+                        || (!IsPASRAU && typeEtablissement != TypeDeclarationDSNEtablissement.Normal && typeEtablissement != TypeDeclarationDSNEtablissement.Neant);
                     if (isExluEtab || isNonDeclarationEtab)
                     {
                         etablissements.Remove(binding);

@@ -432,7 +432,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         {
             if (e.Row.RowType == RowType.Record)
             {
-                if ((e.Row.DataRow as ElementCalculDonnee).Origine == OrigineObjet.ReferenceTitre)
+                if ((e.Row.DataRow as ElementCalculDonnee).Origine == OrigineObjet.PaieExterne)
                 {
                     PaieGrille.SetRowStyle(e.Row, CstColors.TextBox_ReadOnlyBackColor, Color.Empty);
                 }
@@ -494,7 +494,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         {
             if (sender.CurrentRow != null &&
                 sender.CurrentRow.RowType == RowType.Record &&
-                (sender.CurrentRow.DataRow as ElementCalculDonnee).Origine == OrigineObjet.ReferenceTitre &&
+                (sender.CurrentRow.DataRow as ElementCalculDonnee).Origine == OrigineObjet.PaieExterne &&
                 e.Column.DataMember != _dataMemberNatureParent &&
                 e.Column.DataMember != _dataMemberZeroSignificatif &&
                 e.Column.DataMember != _dataMemberGroupeRupture)
@@ -678,7 +678,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             _calculDonnee = (CalculDonneeBindingObject)BindingSource.Current;
 
             // Reset is offered only for reference calcul definitions, or when nothing is selected.
-            _btReinitialiser.Visible = _calculDonnee == null || _calculDonnee.Origine == OrigineObjet.ReferenceTitre;
+            _btReinitialiser.Visible = _calculDonnee == null || _calculDonnee.Origine == OrigineObjet.PaieExterne;
 
             _setFormats(_listeRubriques, _colonneRubriqueNatureParent, _colonneRubriqueGroupeRupture, NatureParentSaisissable(), _garderValeurZero, GroupeRuptureSaisissable());
             _setFormats(_listeVariables, _colonneVariableNatureParent, null, NatureParentSaisissable(), _garderValeurZero, false);
@@ -709,7 +709,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                         // Reference associations are never deleted, only deactivated, so they can
                         // be reactivated later or restored by a reset; user-added ones are removed
                         // outright.
-                        if (association.Origine == OrigineObjet.ReferenceTitre)
+                        if (association.Origine == OrigineObjet.PaieExterne)
                         {
                             association.Desactive = true;
                         }
@@ -736,7 +736,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                         var association = element.AssociationCalculDonneeRubrique;
                         // Only reference associations can be activated or deactivated; rows added
                         // by the user are left unchanged by these actions.
-                        if (association.Origine == OrigineObjet.ReferenceTitre)
+                        if (association.Origine == OrigineObjet.PaieExterne)
                         {
                             if (association.Desactive && activer)
                             {
@@ -783,7 +783,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     if (element != null)
                     {
                         IAssociationCalculDonneeVariable association = element.AssociationCalculDonneeVariable;
-                        if (association.Origine == OrigineObjet.ReferenceTitre)
+                        if (association.Origine == OrigineObjet.PaieExterne)
                         {
                             association.Desactive = true;
                         }
@@ -808,7 +808,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     if (element != null)
                     {
                         var association = element.AssociationCalculDonneeVariable;
-                        if (association.Origine == OrigineObjet.ReferenceTitre)
+                        if (association.Origine == OrigineObjet.PaieExterne)
                         {
                             if (association.Desactive && activer)
                             {
@@ -848,7 +848,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     // Variables have no group, so only their parent nature is cleared.
                     foreach (IAssociationCalculDonneeRubrique association in _calculDonnee.CalculDonneeInstance.AssociationsCalculDonneeRubrique)
                     {
-                        if (association.Origine == OrigineObjet.ReferenceTitre)
+                        if (association.Origine == OrigineObjet.PaieExterne)
                         {
                             association.Desactive = false;
                             association.NatureParentSaisie = null;
@@ -861,7 +861,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     }
                     foreach (IAssociationCalculDonneeVariable association in _calculDonnee.CalculDonneeInstance.AssociationsCalculDonneeVariable)
                     {
-                        if (association.Origine == OrigineObjet.ReferenceTitre)
+                        if (association.Origine == OrigineObjet.PaieExterne)
                         {
                             association.Desactive = false;
                             association.NatureParentSaisie = null;

@@ -70,7 +70,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.MultiEtablissementMensuel ? CreationDSNParametres.ChampDeclarationDSNEnum.MultiEtablissement :
                     dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.MultiEtablissementMensuelConjointExpert ? CreationDSNParametres.ChampDeclarationDSNEnum.MultiEtablissementExpert :
                     CreationDSNParametres.ChampDeclarationDSNEnum.MultiEtablissementEtConstructionEtablissement;
-                _handler.Parametres.AddEtablissementDSNMensuelle(dsnReference.IdEtablissement, TypeDeclarationDSNEtablissement.TypeDSNMensuelle,
+                _handler.Parametres.AddEtablissementDSNMensuelle(dsnReference.IdEtablissement, TypeDeclarationDSNEtablissement.Normal,
                     DSNPaieHelper.TypeEcheanceDeclarationEtablissement.Mensuelle, campagneRerefence, CurrentPaieMainManager);
                 // The catch-up period ends on the month before the reference declaration, so the
                 // chosen declaration itself is not included.
@@ -95,7 +95,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     var etablissement = etablissements[i];
 
                     var TypeEtablissement = DSNPaieHelper.GetEtablissementTypeDSNMensuelle(etablissement.EtablissementInstance, CurrentPaieMainManager);
-                    if (TypeEtablissement != TypeDeclarationDSNEtablissement.TypeDSNMensuelle)
+                    if (TypeEtablissement != TypeDeclarationDSNEtablissement.Normal)
                         etablissements.Remove(etablissement);
                 }
             }

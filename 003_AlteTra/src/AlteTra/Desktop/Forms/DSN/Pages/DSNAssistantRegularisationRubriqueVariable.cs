@@ -220,7 +220,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			if (e.Row.RowType == RowType.Record)
 			{
 				ElementCalculDonnee dataRow = e.Row.DataRow as ElementCalculDonnee;
-				if (dataRow.Origine == OrigineObjet.PaieSage)
+				if (dataRow.Origine == OrigineObjet.PaieExterne)
 				{
 					PaieGrille.SetRowStyle(e.Row, CstColors.TextBox_ReadOnlyBackColor, System.Drawing.Color.Empty);
 				}
@@ -256,7 +256,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 						break;
 					}
 				}
-				else if (element.Origine == OrigineObjet.PaieSage)
+				else if (element.Origine == OrigineObjet.PaieExterne)
 				{
 					cell.FormatStyle.BackColor = CstColors.TextBox_ReadOnlyBackColor;
 				}
@@ -275,7 +275,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 				ElementCalculDonnee dataRow = currentRow.DataRow as ElementCalculDonnee;
 				// On PaieSage rows only the NatureParent and Groupe columns can be edited; every
 				// other cell edit is cancelled. The row checked is the grid's CurrentRow.
-				if (dataRow.Origine == OrigineObjet.PaieSage && e.Column.DataMember != _dataMemberNatureParent && e.Column.DataMember != _dataMemberGroupeRupture)
+				if (dataRow.Origine == OrigineObjet.PaieExterne && e.Column.DataMember != _dataMemberNatureParent && e.Column.DataMember != _dataMemberGroupeRupture)
 				{
 					e.Cancel = true;
 				}
@@ -387,7 +387,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 						IAssociationCalculDonneeVariableRegularisation associationCalculDonneeVariableRegularisation = element.AssociationCalculDonneeVariableRegularisation;
 						// PaieSage associations are deactivated instead of deleted, so the
 						// standard plan row is kept; rows of any other origin are deleted.
-						if (((IPaieTransactable)associationCalculDonneeVariableRegularisation).Origine == OrigineObjet.PaieSage)
+						if (((IPaieTransactable)associationCalculDonneeVariableRegularisation).Origine == OrigineObjet.PaieExterne)
 						{
 							associationCalculDonneeVariableRegularisation.Desactive = true;
 						}
@@ -457,7 +457,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 					if (element != null)
 					{
 						IAssociationCalculDonneeRubriqueRegularisation associationCalculDonneeRubriqueRegularisation = element.AssociationCalculDonneeRubriqueRegularisation;
-						if (((IPaieTransactable)associationCalculDonneeRubriqueRegularisation).Origine == OrigineObjet.PaieSage)
+						if (((IPaieTransactable)associationCalculDonneeRubriqueRegularisation).Origine == OrigineObjet.PaieExterne)
 						{
 							associationCalculDonneeRubriqueRegularisation.Desactive = true;
 						}

@@ -403,7 +403,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 _dsneCtlItem.Visible = false;
                 // Both values are cast to short, so the comparison uses the enum's underlying
                 // values.
-                if (declarationSelectionnee != null && ((short)declarationSelectionnee.Version) >= ((short)VersionDSN.V2019_1))
+                if (declarationSelectionnee != null && ((short)declarationSelectionnee.Version) >= ((short)VersionDSN.P19V01))
                 {
                     this._dsneCtlItem.Visible = true;
                     // A mix of natures or versions in the selection disables the DSN-E control.

@@ -205,7 +205,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
     protected override void ColonnesAffichees(PaieGrille grille)
     {
       bool possedeEtablissementMixte = CurrentPaieMainManager != null ? DSNPaieHelper.ExisteEtablissementMixte(CurrentPaieMainManager) : false;
-      bool possedeEtablissementMixteNouvelleEcheance = CurrentPaieMainManager != null ? DSNPaieHelper.ExisteEtablissementEcheanceMixte(CurrentPaieMainManager, VersionDSN_Cahier.CahierV2023) : false;
+      bool possedeEtablissementMixteNouvelleEcheance = CurrentPaieMainManager != null ? DSNPaieHelper.ExisteEtablissementEcheanceMixte(CurrentPaieMainManager, VersionDSN_Cahier.P23V01) : false;
 
       ListeColonnesGrille listeColonnes = null;
 
@@ -757,7 +757,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         bool miseAJourReussie = false;
         using (var transaction = new UbiTransactionScope(CurrentPaieMainManager))
         {
-          dsnMensuelle.Version = VersionDSN.CT2025;
+          dsnMensuelle.Version = VersionDSN.P25V01;
           var erreurs = new UbiErrorContainer();
           transaction.Commit(erreurs, true);
           if (!PaieErreursPage.ShowErrors("Mise à jour du cahier technique", erreurs, this))

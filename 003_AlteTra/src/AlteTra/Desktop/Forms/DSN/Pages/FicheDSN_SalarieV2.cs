@@ -422,7 +422,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			}
 
 			// From DSN_P20V01 on, the contract group is no longer part of the pays page.
-			if ((groupe.Numero == "S21.G00.40" && VersionCahierTechnique < VersionCahierTechnique.DSN_P20V01)
+			if ((groupe.Numero == "S21.G00.40" && VersionCahierTechnique < VersionDSN.P20V01)
 				|| groupe.Numero == "S21.G00.50"
 				|| groupe.Numero == "S21.G00.51"
 				|| groupe.Numero == "S21.G00.52"
@@ -896,9 +896,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			// && binds tighter than ||, so this reads as "not PASRAU, DSN_P20V01 or later, monthly
 			// or monthly volumes" or "PASRAU, monthly PASRAU nature, DSN_P23V01 or later".
 			_btPageCotisations.Visible = !pasRau
-					&& VersionCahierTechnique >= VersionCahierTechnique.DSN_P20V01
+					&& VersionCahierTechnique >= VersionDSN.P20V01
 					&& (nature == NatureDSN.Mensuelle || nature == NatureDSN.VolumesMensuels)
-					|| pasRau && naturePasRau == NaturePASRAU.Mensuelle && VersionCahierTechnique >= VersionCahierTechnique.DSN_P23V01;
+					|| pasRau && naturePasRau == NaturePASRAU.Mensuelle && VersionCahierTechnique >= VersionDSN.P23V01;
 
 			if (_btPageCotisations.Visible && AssistantDsn != null && AssistantDsn.DsnStockee != null)
 			{

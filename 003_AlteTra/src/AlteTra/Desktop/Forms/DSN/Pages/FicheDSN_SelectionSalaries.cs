@@ -354,7 +354,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                         IDSNMensuelle dsnToEdit = origSalarie.AffectedDSN;
                         ISalarieDADSU salarieDadsu = origSalarie.SalarieDADSUInstance;
                         IDSNGroupeSalarie groupeSalarie = _getDSNGroupeSalarie(dsnToEdit, salarieDadsu);
-                        groupeSalarie.Declare = DeclareEnum.False;
+                        groupeSalarie.Declare = DeclareEnum.Non;
 
                         // When the former declaration was a later fraction, the first fraction's
                         // group is also set to False. This keeps the first fraction from declaring
@@ -372,7 +372,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                                 groupeSalarie = _getDSNGroupeSalarie(dsnToEdit, salarieDadsu);
                             }
 
-                            groupeSalarie.Declare = DeclareEnum.False;
+                            groupeSalarie.Declare = DeclareEnum.Non;
                         }
                     }
                     else if (modifiedSalarie.AffectedDSN != null && origSalarie.AffectedDSN == null)
@@ -381,7 +381,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                         IDSNMensuelle dsnToEdit = modifiedSalarie.AffectedDSN;
                         ISalarieDADSU salarieDadsu = origSalarie.SalarieDADSUInstance;
                         IDSNGroupeSalarie groupeSalarie = _getDSNGroupeSalarie(dsnToEdit, salarieDadsu);
-                        groupeSalarie.Declare = DeclareEnum.True;
+                        groupeSalarie.Declare = DeclareEnum.Oui;
 
                         // For a later fraction, the first fraction gets AutreFraction, which
                         // records that the employee is declared elsewhere.
@@ -405,11 +405,11 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                         IDSNMensuelle dsnToEdit = origSalarie.AffectedDSN;
                         ISalarieDADSU salarieDadsu = modifiedSalarie.SalarieDADSUInstance;
                         IDSNGroupeSalarie groupeSalarie = _getDSNGroupeSalarie(dsnToEdit, salarieDadsu);
-                        groupeSalarie.Declare = (dsnToEdit.NumeroFraction == 1 ? DeclareEnum.AutreFraction : DeclareEnum.False);
+                        groupeSalarie.Declare = (dsnToEdit.NumeroFraction == 1 ? DeclareEnum.AutreFraction : DeclareEnum.Non);
 
                         dsnToEdit = modifiedSalarie.AffectedDSN;
                         groupeSalarie = _getDSNGroupeSalarie(dsnToEdit, salarieDadsu);
-                        groupeSalarie.Declare = DeclareEnum.True;
+                        groupeSalarie.Declare = DeclareEnum.Oui;
                     }
                 }
             }
@@ -560,7 +560,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // There, a missing or Auto group means declared by default.
             if (dsn.DSNPremiereFraction == null)
             {
-                if (groupeSalarie == null || groupeSalarie.Declare == DeclareEnum.Auto || groupeSalarie.Declare == DeclareEnum.True)
+                if (groupeSalarie == null || groupeSalarie.Declare == DeclareEnum.Auto || groupeSalarie.Declare == DeclareEnum.Oui)
                 {
                     if (groupeSalarie == null || groupeSalarie.Declare == DeclareEnum.Auto)
                     {
@@ -579,11 +579,11 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
             // An explicit True or False is decisive on any fraction. A first fraction with False
             // also gets here and returns false.
-            if (groupeSalarie != null && groupeSalarie.Declare == DeclareEnum.True)
+            if (groupeSalarie != null && groupeSalarie.Declare == DeclareEnum.Oui)
             {
                 return true;
             }
-            if (groupeSalarie != null && groupeSalarie.Declare == DeclareEnum.False)
+            if (groupeSalarie != null && groupeSalarie.Declare == DeclareEnum.Non)
             {
                 return false;
             }

@@ -431,7 +431,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
       if (!DSNPaieHelper.EstDSNMensuelleJanvierBascule(date, estPasrau))
         return false;
 
-      if (version != VersionDSN.V2026)
+      if (version != VersionDSN.P26V01)
         return false;
 
       // Compares on dates only, so the last day of the current CT period still returns true.
@@ -657,7 +657,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
       bool isDSNCT2020OuSignalementAmorcage = false;
       foreach (DSNListeHelper.VueDSN item in listDSNs)
       {
-        if (item.EstAmorcage || item.Version >= VersionDSN.V2020)
+        if (item.EstAmorcage || item.Version >= VersionDSN.P20V01)
         {
           isDSNCT2020OuSignalementAmorcage = true;
           break;

@@ -59,7 +59,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                 // Without a stored declaration, P19V01 is assumed.
                 if (AssistantDsn != null && AssistantDsn.DsnStockee != null)
                     return AssistantDsn.DsnStockee.Version;
-                return VersionDSN.Version_P19V01;
+                return VersionDSN.P19V01;
             }
         }
 
@@ -975,7 +975,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
         {
             // Titles are enriched only from version P20V01 onward. The check compares the enum's
             // integer values, so the enum members must stay declared in version order.
-            if ((int)groupePanel.Rubrique.Dsn.VersionDSN >= (int)VersionDSN.Version_P20V01)
+            if ((int)groupePanel.Rubrique.Dsn.VersionDSN >= (int)VersionDSN.P20V01)
             {
                 if (groupePanel.Rubrique.Numero == "S21.G00.51")
                 {
