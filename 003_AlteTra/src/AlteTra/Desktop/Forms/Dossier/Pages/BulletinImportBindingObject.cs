@@ -32,16 +32,16 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
         /// Both accessors cast Transactable and give null when no business object is attached or it
         /// is not an IBulletinImport.
         /// </summary>
-        private ImportPaie.IBulletinImport _bulletinImport
+        private AlteTra.Model.ImportPaie.IBulletinImport _bulletinImport
         {
-            get { return Transactable as ImportPaie.IBulletinImport; }
+            get { return Transactable as AlteTra.Model.ImportPaie.IBulletinImport; }
         }
 
-        public ImportPaie.IBulletinImport BulletinImportInstance
+        public AlteTra.Model.ImportPaie.IBulletinImport BulletinImportInstance
         {
             get
             {
-                return Transactable as ImportPaie.IBulletinImport;
+                return Transactable as AlteTra.Model.ImportPaie.IBulletinImport;
             }
         }
         public string CodeSalarie

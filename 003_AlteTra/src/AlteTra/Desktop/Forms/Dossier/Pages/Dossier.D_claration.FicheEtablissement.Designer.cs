@@ -115,8 +115,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // FicheBindingSource
             // 
-            this.FicheBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.Model.EtablissementBindingObject);
-            this.FicheBindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.Dossier.Model.EtablissementBindingObject);
+            this.FicheBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.EtablissementBindingObject);
+            this.FicheBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.EtablissementBindingObject);
             // 
             // Pages
             // 

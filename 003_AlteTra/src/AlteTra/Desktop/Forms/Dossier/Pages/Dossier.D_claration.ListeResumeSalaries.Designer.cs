@@ -73,7 +73,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // ListeResumeBindingSource
             // 
-            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.Model.SalarieBindingObject);
+            this.ListeResumeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalarieBindingObject);
             // 
             // splitContainerListeFiche
             // 

@@ -57,7 +57,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // ListeBindingSource
             // 
-            this.ListeBindingSource.DataSource = typeof(AlteTra.Desktop.Forms.Dossier.Model.SalarieBindingObject);
+            this.ListeBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalarieBindingObject);
             // 
             // Liste_DesignTimeLayout
             // 

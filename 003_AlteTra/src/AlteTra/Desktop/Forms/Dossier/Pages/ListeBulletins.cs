@@ -1,5 +1,4 @@
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Properties;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
 {
@@ -12,7 +11,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
         {
             InitializeComponent();
 
-            Titre = Resources.Dossier.ListeBulletins_Titre;
+            Titre = Dossier.ListeBulletins_Titre;
             
             // Type of the detail form opened from this list; it must match FicheBulletin for
             // BulletinBindingObject rows.

@@ -1,5 +1,4 @@
 using AlteTra.Desktop.Forms.Tools;
-using AlteTra.Desktop.Properties;
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
 {
@@ -12,7 +11,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
         {
             InitializeComponent();
 
-            Titre = Resources.Dossier.ListeEtablissements_Titre;
+            Titre = Dossier.ListeEtablissements_Titre;
             
             // Detail form opened from this list, matching the EtablissementBindingObject rows
             // bound in the designer.

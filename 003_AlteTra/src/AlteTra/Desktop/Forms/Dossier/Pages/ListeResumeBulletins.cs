@@ -2,7 +2,6 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using System;
 using AlteTra.Desktop.Main;
-using AlteTra.Desktop.Properties;
 
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
@@ -32,9 +31,9 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             InitializeComponent();
             // The title resource is a format string whose placeholder takes the lower-case payroll
             // name from PaieSettings.
-            Titre = String.Format(Resources.Dossier.ListeResume_Bulletins_Titre, PaieSettings.NomPaieMinuscules);
-            Texte = Resources.Dossier.ListeResume_Bulletins_Texte;
-            Image = Resources.Dossier.ListeResume_Bulletins_Logo;
+            Titre = String.Format(Dossier.ListeResume_Bulletins_Titre, PaieSettings.NomPaieMinuscules);
+            Texte = Dossier.ListeResume_Bulletins_Texte;
+            Image = Dossier.ListeResume_Bulletins_Logo;
         }
     }
 }

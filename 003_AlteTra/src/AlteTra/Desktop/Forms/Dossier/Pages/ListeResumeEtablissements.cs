@@ -1,7 +1,6 @@
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Main;
-using AlteTra.Desktop.Properties;
 
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
@@ -30,9 +29,9 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // list/summary forms.
             InitializeComponent();
             // Unlike the payslip form, the title here is used as is, with no format placeholder.
-            Titre = Resources.Dossier.ListeResume_Etablissements_Titre;
-            Texte = Resources.Dossier.ListeResume_Etablissements_Texte;
-            Image = Resources.Dossier.ListeResume_Etablissements_Logo;
+            Titre = Dossier.ListeResume_Etablissements_Titre;
+            Texte = Dossier.ListeResume_Etablissements_Texte;
+            Image = Dossier.ListeResume_Etablissements_Logo;
         }
     }
 }

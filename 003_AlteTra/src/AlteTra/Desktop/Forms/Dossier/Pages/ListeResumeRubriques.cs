@@ -1,7 +1,6 @@
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Main;
-using AlteTra.Desktop.Properties;
 
 
 namespace AlteTra.Desktop.Forms.Dossier.Pages
@@ -28,11 +27,11 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             : base(owner)
         {
             InitializeComponent();
-            Titre = Resources.Dossier.ListeResume_Rubriques_Titre;
+            Titre = Dossier.ListeResume_Rubriques_Titre;
             // Here the descriptive text, not the title, is the format string filled with the
             // lower-case payroll name.
-            Texte = string.Format(Resources.Dossier.ListeResume_Rubriques_Texte, PaieSettings.NomPaieMinuscules);
-            Image = Resources.Dossier.ListeResume_Rubriques_Logo;
+            Texte = string.Format(Dossier.ListeResume_Rubriques_Texte, PaieSettings.NomPaieMinuscules);
+            Image = Dossier.ListeResume_Rubriques_Logo;
         }
     }
 }

@@ -108,7 +108,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // 
             // FicheBindingSource
             // 
-            this.FicheBindingSource.DataSource = typeof(AlteTra.HelperSystem.Model.Ds.SalarieBindingObject);
+            this.FicheBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalarieBindingObject);
             // 
             // _lbCodeEtablissement
             // 
@@ -176,12 +176,12 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // _linkedSalariePosteBindingSource
             // 
             this._linkedSalariePosteBindingSource.AllowNew = true;
-            this._linkedSalariePosteBindingSource.DataSource = typeof(AlteTra.HelperSystem.Model.Ds.SalariePosteBindingObject);
+            this._linkedSalariePosteBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalariePosteBindingObject);
             // 
             // _linkedEtablissementBindingSource
             // 
             this._linkedEtablissementBindingSource.AllowNew = true;
-            this._linkedEtablissementBindingSource.DataSource = typeof(AlteTra.HelperSystem.Model.Ds.EtablissementBindingObject);
+            this._linkedEtablissementBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.EtablissementBindingObject);
             // 
             // _tbLibelleEtablissement
             // 
@@ -194,7 +194,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // _etablissementsBindingSource
             // 
             this._etablissementsBindingSource.AllowNew = true;
-            this._etablissementsBindingSource.DataSource = typeof(AlteTra.HelperSystem.Model.Ds.EtablissementBindingObject);
+            this._etablissementsBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.EtablissementBindingObject);
             // 
             // _cbCodeEtablissement
             // 

@@ -48,7 +48,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // salariesBindingSource
             // 
             this.salariesBindingSource.AllowNew = false;
-            this.salariesBindingSource.DataSource = typeof(AlteTra.HelperSystem.Model.Ds.SalarieBindingObject);
+            this.salariesBindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalarieBindingObject);
             // 
             // splitContainer1
             // 
