@@ -9,6 +9,7 @@ using AlteTra.Desktop.Main;
 using AlteTra.Model;
 using AlteTra.Winforms.Controls;
 using Valdera.Winforms.Binding;
+using BorderStyle = Janus.Windows.GridEX.BorderStyle;
 
 namespace AlteTra.Desktop.Forms.Tools
 {

@@ -643,7 +643,7 @@ namespace AlteTra.Desktop.Forms.Tools
             if (width != null)
                 column.Width = width.Value;
 
-            column.Trimming = Trimming.EllipsisCharacter;
+            column.Trimming = StringTrimming.EllipsisCharacter;
             if (typeColumn != null && typeColumn.IsAssignableFrom(typeof(DateTime)))
                 column.FormatString = "dd/MM/yyyy";
 
@@ -852,7 +852,7 @@ namespace AlteTra.Desktop.Forms.Tools
                 col.CellStyle.BackColor = backColor;
             }
 
-            col.Trimming = Trimming.EllipsisCharacter;
+            col.Trimming = StringTrimming.EllipsisCharacter;
 
             col.Visible = visible && affichable;
             col.ShowInFieldChooser = affichable;

@@ -30,9 +30,6 @@ using System.Windows.Forms;
 using Valdera.Kernel.DateTime;
 using TextAlignment = Janus.Windows.GridEX.TextAlignment;
 using static System.Collections.Specialized.BitVector32;
-using static AlteTra.Model.DADSU.ChoixCumuls;
-using PreferenceDictionnary = AlteTra.Model.Mutualisation.PreferenceDictionnary;
-using PreferencesHelper = AlteTra.Desktop.Forms.Tools.Helpers.PreferencesHelper;
 
 namespace AlteTra.Desktop.Forms.Commun.Tools
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
-using Sage.Common.Linq.Extensions;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;

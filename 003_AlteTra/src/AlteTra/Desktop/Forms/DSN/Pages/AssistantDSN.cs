@@ -22,6 +22,7 @@ using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 using AlteTra.Model.Salaries;
 using AlteTra.Orchestra.Model;
+using Administration = AlteTra.Orchestra.Model.Administration;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -295,7 +296,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                 // Gestion des filtre Actions
                 ModeOuverture = DSNListeHelper.VueDSN.GetModificationAutorisee(_dsnStockee.Statut)
                                     ? PaieAssistantHelper.ModeOuvertureEnum.Modification
-                                    : PaieAssistantHelper.ModeOuvertureEnum.Visualisation;
+                                    : PaieAssistantHelper.ModeOuvertureEnum.Consultation;
                 PaieAssistantHelper.Initialisation(this, PnActions, ShowHeaderTitle, ShowHeaderToolbar, ShowPreviousNext);
             
                 // Filtre les actions disponibles en fonction du statut déclaration

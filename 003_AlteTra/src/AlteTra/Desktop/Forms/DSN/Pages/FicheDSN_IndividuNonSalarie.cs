@@ -8,15 +8,7 @@ using Sage.Edi.Declarations.Data;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using Valdera.Kernel.DateTime;
-using Sage.Common.Tools.DataBinding;
-using Sage.Common.Tools.Message;
-using Sage.Common.Tools.DataBinding.Converters;
 using Sage.Common.Tools.Threading;
-using Sage.Common.Tools.Controls.FileTransfert;
-using Sage.Common.Tools.Controls.Spinning;
-using Sage.Common.Tools.Windows.Ribbon;
-using Sage.Common.Tools.Windows;
-using Sage.Common.Tools.Controls;
 using Sage.Common.Tools.Controls.Cosmetiques;
 
 using System.Security.Cryptography.X509Certificates;

@@ -13,7 +13,6 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Winforms.Binding;
 
-using Sage.Common.Licensing;
 using AlteTra.Velnefen.Main;
 using AlteTra.CalculsDADSU;
 using AlteTra.Desktop.Forms.DSN.Tools;

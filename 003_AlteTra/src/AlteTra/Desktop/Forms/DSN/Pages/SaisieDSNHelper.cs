@@ -24,7 +24,6 @@ using AlteTra.HelperSystem.Model;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
-using ParametresDUE = AlteTra.CalculsDADSU.Donnees.ParametresDUE;
 using AlteTra.Model.Declarations;
 using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Dossier;
@@ -294,7 +293,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
     }
 
     internal static void FiltreActions(PaieRibbonPage form, IDSNAncetre dsn, PaieButton btSalaries, RibbonGroup gpDonnees,
-        ButtonCommand btSelectionSalaries, ButtonCommand btImporter, DropDownCommand btMenuActualiser, ButtonCommand btRegenerer,
+        ButtonCommand btSelectionSalaries, DropDownCommand btImporter, DropDownCommand btMenuActualiser, ButtonCommand btRegenerer,
         ButtonCommand btEnvoyer, DropDownCommand btImprimer, DropDownCommand btEditionControleMontants, DropDownCommand btActualiserParSalaries,
         DropDownCommand btRecalculMontants, DropDownCommand btEditionFicheInformationSalarieCNIL,
         DropDownCommand btEditionEditionCotisationsURSSAF, DropDownCommand btEditionAnalyseMontantsDSN, DropDownCommand btEditionDetailCotisationsURSSAF, DropDownCommand btEditionSyntheseDsnMensuelle, RibbonGroup gpOutils,

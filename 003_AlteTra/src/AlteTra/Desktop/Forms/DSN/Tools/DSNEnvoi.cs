@@ -27,10 +27,6 @@ using static AlteTra.Desktop.Forms.DSN.Pages.DSNCTLHelper;
 using static AlteTra.Desktop.Forms.DSN.Pages.SaisieDSNHelper;
 using static AlteTra.Desktop.Forms.Tools.Helpers.PaieMessageBoxHelper;
 using static AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaieHelper;
-using static AlteTra.Model.DeclarationDSN.LienCalculsData.DeclarationsSocialesData;
-using static AlteTra.Model.Declarations.DeclarationsHelper.HelperDeclarationPaie;
-using static AlteTra.Model.Declarations.Main.DeclarationsHelper;
-using static AlteTra.Model.Dossier.CurrentPaieMainManager;
 using static AlteTra.Model.Main.PaieOutils;
 
 namespace AlteTra.Desktop.Forms.DSN.Tools

@@ -4,6 +4,7 @@ using Janus.Windows.GridEX;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Main;
 using System.Windows.Forms;
+using SelectionMode = Janus.Windows.GridEX.SelectionMode;
 
 namespace AlteTra.Desktop.Forms.Tools.Controls
 {

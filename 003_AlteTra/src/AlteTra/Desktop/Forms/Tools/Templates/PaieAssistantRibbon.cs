@@ -18,7 +18,17 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
         private readonly PaieButton _btEnregistrerQuitter;
         private readonly PaieButton _btAnnuler;
 
-        public PaieAssistantHelper.ModeOuvertureEnum ModeOuverture { get; }
+        public PaieAssistantHelper.ModeOuvertureEnum ModeOuverture { get; set; }
+
+        /// <summary>
+        /// Message shown above the wizard's pages (none when empty).
+        /// </summary>
+        public string Message
+        {
+            get { return _message.Text; }
+            set { _message.Text = value; _message.Visible = !string.IsNullOrEmpty(value); }
+        }
+        private readonly PaieLabelNew _message = new PaieLabelNew { Dock = DockStyle.Top, Visible = false, Name = "_message" };
 
         PaieMultiPage IPaieAssistant.MultiPage => _multiPage;
 
@@ -57,6 +67,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             ModeOuverture = modeOuverture;
             _multiPage = new PaieMultiPage { Dock = DockStyle.Fill, Name = "_multiPage" };
             PnDroiteContenu.Controls.Add(_multiPage);
+            PnDroiteContenu.Controls.Add(_message);
             _btPrecedent = _bouton("Précédent", (sender, e) => PaieAssistantHelper.BtPrecedentClick(this));
             _btSuivant = _bouton("Suivant", (sender, e) => PaieAssistantHelper.BtSuivantClick(this));
             _btEnregistrer = _bouton("Enregistrer", (sender, e) => PaieAssistantHelper.BtEnregistrerClick(this));
