@@ -29,7 +29,7 @@ namespace AlteTra.DeclarationsSociales.Ubiquis
 	[UbiDataBindingManagerType(typeof(AssociationClientPaieMessageBindingManager)),
 	UbiDataBindingFactoryName("IAssociationClientPaieMessage")]
 	[Serializable]
-	public sealed class AssociationClientPaieMessageBindingObject : AlteTra.Orchestra.Ubiquis.PaieOrchestraDataBindingObject 
+	public sealed class AssociationClientPaieMessageBindingObject : PaieOrchestraDataBindingObject 
 	{
 		/// <summary>
 		/// Constructeur par défaut
@@ -187,7 +187,7 @@ namespace AlteTra.DeclarationsSociales.Ubiquis
 			System.Guid instanceId = (System.Guid)keys["InstanceId"];
 			// Looked up through the Orchestra administration manager, not the payroll plan manager
 			// used by the other binding objects.
-			return AlteTra.DeclarationsSociales.Ubiquis.PaieOrchestraMainManager.AdministrationManager.GetAssociationClientPaieMessage(instanceId);
+			return PaieOrchestraMainManager.AdministrationManager.GetAssociationClientPaieMessage(instanceId);
 				
 		}
 
@@ -207,7 +207,7 @@ namespace AlteTra.DeclarationsSociales.Ubiquis
 		/// </summary>
 		public override UbiTransactable CreateObject()
 		{
-			return AlteTra.DeclarationsSociales.Ubiquis.PaieOrchestraMainManager.AdministrationManager.CreateAssociationClientPaieMessage();
+			return PaieOrchestraMainManager.AdministrationManager.CreateAssociationClientPaieMessage();
 		}
 		
 		#endregion		

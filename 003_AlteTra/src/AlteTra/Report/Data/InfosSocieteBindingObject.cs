@@ -12,7 +12,7 @@ namespace AlteTra.Report.Data
     [Serializable]
     [global::Valdera.Kernel.DataBinding.UbiDataBindingManagerType(typeof(InfosSocieteBindingManager))]
     [global::Valdera.Kernel.DataBinding.UbiDataBindingFactoryName("IInfosSociete")]
-    public sealed class InfosSocieteBindingObject : AlteTra.Orchestra.Report.Data.PaieOrchestraDataBindingObject
+    public sealed class InfosSocieteBindingObject : PaieOrchestraDataBindingObject
     {
         #region constructor
 
@@ -76,7 +76,7 @@ namespace AlteTra.Report.Data
     /// Provide method to manage InfosSocieteBindingObject implementation<br />
     /// Description : Informations sur la société
     /// </summary>
-    public class InfosSocieteBindingManager : AlteTra.Orchestra.Report.Data.PaieOrchestraDataBindingManager
+    public class InfosSocieteBindingManager : PaieOrchestraDataBindingManager
     {
         public InfosSocieteBindingManager()
             : base()
