@@ -206,8 +206,8 @@ namespace AlteTra.Desktop.Forms.Tools
                         {
                             // Both JobDone and JobSent2Print count as success; every other
                             // finished status, including Cancelled, ends as DialogResult.Cancel.
-                            if (status.JobStatus == UbiProgressThreadStatus.JobStatusEnum.JobDone ||
-                                status.JobStatus == UbiProgressThreadStatus.JobStatusEnum.JobSent2Print)
+                            if (status.JobStatus == UbiProgressThreadStatus.JobStatusEnum.Completed ||
+                                status.JobStatus == UbiProgressThreadStatus.JobStatusEnum.Completed)
                             {
                                 // Encore faut-il que le résultat existe ..
                                 if (_avecResult)
@@ -217,7 +217,7 @@ namespace AlteTra.Desktop.Forms.Tools
                                 return DialogResult.OK;
                             }
 
-                            if (status.JobStatus == UbiProgressThreadStatus.JobStatusEnum.JobError)
+                            if (status.JobStatus == UbiProgressThreadStatus.JobStatusEnum.Failed)
                             {
                                 Exception e = status.JobResult as Exception;
                                 UbiLog.Debug(e);

@@ -64,7 +64,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
         #region Constructeurs ====================================================================================================================
         private FicheCoordonnees_Saisie()
-            : this(null /*owner*/, TypeDeclarationEnum.DADAS /*typeDeclaration*/, IFicheCoordonnees_Helper.AffichageEnum.Etablissement /*affichage*/, null /*paieTransactable*/, null /*typeObjetAppelant*/, false /*creerNouveauItem*/,  null /*forcerItem*/ )
+            : this(null /*owner*/, TypeDeclarationEnum.DADSU /*typeDeclaration*/, IFicheCoordonnees_Helper.AffichageEnum.Etablissement /*affichage*/, null /*paieTransactable*/, null /*typeObjetAppelant*/, false /*creerNouveauItem*/,  null /*forcerItem*/ )
         {
         }
 
@@ -272,7 +272,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         {
             // The qualité list exists only for DADAS. For other declarations _cbQualite stays
             // hidden, and Qualite reads its unfilled text.
-            if (_typeDeclaration == TypeDeclarationEnum.DADAS)
+            if (_typeDeclaration == TypeDeclarationEnum.DADSU)
             {
                 SxxTable lSxxTableQualite = null;
                 // recup des données SxxTable pour les liste déroulantes

@@ -70,15 +70,15 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         {
             var comboSource = new List<UbiEnumDataSourceItem>
             {
-                new UbiEnumDataSourceItem(TypePaiementDSN.Virement, PaieUbiquisHelper.GetLabelFromEnum(TypePaiementDSN.Virement)),
-                new UbiEnumDataSourceItem(TypePaiementDSN.Indemnite, PaieUbiquisHelper.GetLabelFromEnum(TypePaiementDSN.Indemnite)),
+                new UbiEnumDataSourceItem(TypePaiementDSN.PaiementASP, PaieUbiquisHelper.GetLabelFromEnum(TypePaiementDSN.PaiementASP)),
+                new UbiEnumDataSourceItem(TypePaiementDSN.IndemniteMaladie, PaieUbiquisHelper.GetLabelFromEnum(TypePaiementDSN.IndemniteMaladie)),
             };
             _cbTypeIdentification.DisplayMember = "Text";
             _cbTypeIdentification.ValueMember = "Value";
             _cbTypeIdentification.DataSource = comboSource;
             // The same relabel is done in _cbTypeIdentification_SelectedIndexChanged; nothing
             // restores the original text.
-            if (_identiteBancaireSpecifique.TypePaiement == TypePaiementDSN.Indemnite)
+            if (_identiteBancaireSpecifique.TypePaiement == TypePaiementDSN.IndemniteMaladie)
             {
                 _rbBanque_EtablissementSalarie.Text = "L'établissement déclaré";
             }
@@ -88,14 +88,14 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 // Indemnite and the type combo is locked.
                 if (_typePaiementSubrogationExiste)
                 {
-                    _cbTypeIdentification.SelectedValue = TypePaiementDSN.Indemnite;
-                    _cbTypeIdentification.Text = PaieUbiquisHelper.GetLabelFromEnum(TypePaiementDSN.Indemnite);
+                    _cbTypeIdentification.SelectedValue = TypePaiementDSN.IndemniteMaladie;
+                    _cbTypeIdentification.Text = PaieUbiquisHelper.GetLabelFromEnum(TypePaiementDSN.IndemniteMaladie);
                     _cbTypeIdentification.Enabled = false;
                 }
                 else
                 {
-                    _cbTypeIdentification.SelectedValue = TypePaiementDSN.Virement;
-                    _cbTypeIdentification.Text = PaieUbiquisHelper.GetLabelFromEnum(TypePaiementDSN.Virement);
+                    _cbTypeIdentification.SelectedValue = TypePaiementDSN.PaiementASP;
+                    _cbTypeIdentification.Text = PaieUbiquisHelper.GetLabelFromEnum(TypePaiementDSN.PaiementASP);
                 }
                 // New entries default to the main site; checking it fires CheckedChanged, which
                 // shows that site's bank details.
@@ -148,7 +148,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             {
                 // No site instance is passed; the display mode, chosen from the selected payment
                 // type, decides what the panel shows.
-                FicheIdentiteBancaire_Visu.AfficheIdentiteBancaire(IdentiteBancaire, (_cbTypeIdentification.SelectedValue as TypePaiementDSN?) == TypePaiementDSN.Virement ? IFicheIdentiteBancaire_Helper.AffichageEnum.EtablissementSalarieVirement: IFicheIdentiteBancaire_Helper.AffichageEnum.EtablissementSalarieIndemnite, null);
+                FicheIdentiteBancaire_Visu.AfficheIdentiteBancaire(IdentiteBancaire, (_cbTypeIdentification.SelectedValue as TypePaiementDSN?) == TypePaiementDSN.PaiementASP ? IFicheIdentiteBancaire_Helper.AffichageEnum.EtablissementSalarieVirement: IFicheIdentiteBancaire_Helper.AffichageEnum.EtablissementSalarieIndemnite, null);
                 return;
             }
             if (_rbBanque_AutreEtablissement.Checked)
@@ -307,7 +307,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         private void _cbTypeIdentification_SelectedIndexChanged(object sender, EventArgs e)
         {
             var combo = sender as PaieCBEnum;
-            if (combo != null && (combo.SelectedValue as TypePaiementDSN?) == TypePaiementDSN.Indemnite)
+            if (combo != null && (combo.SelectedValue as TypePaiementDSN?) == TypePaiementDSN.IndemniteMaladie)
             {
                 _rbBanque_EtablissementSalarie.Text = "L'établissement déclaré";
             }

@@ -117,7 +117,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             List<VueDSN> vuesDSNList = new List<VueDSN>();
             UbiList<IDSNMensuelle> allDsnMensuellesList = CurrentPaieMainManager.DeclarationDSNManager.GetAllDSNMensuelles();
             //On garde que les dsn mensuelles validées
-            List<IDSNMensuelle> validatedDsnMensuellesList = allDsnMensuellesList.ToList().FindAll(dsn => dsn.Statut == StatutDSN.Validee);
+            List<IDSNMensuelle> validatedDsnMensuellesList = allDsnMensuellesList.ToList().FindAll(dsn => dsn.Statut == StatutDSN.Envoyee);
 
             // A null period selects the "last months" mode. Otherwise the period is either
             // "mm-yyyy" or "mm-yyyy_mm-yyyy".

@@ -249,17 +249,17 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
         private TypeFinContratAffichage GetTypeFCTAffichage()
         {
-            TypeFinContratAffichage leTypeFCT = TypeFinContratAffichage.None;
+            TypeFinContratAffichage leTypeFCT = TypeFinContratAffichage.Tous;
 
             // These indexes follow the item order in _design: 0 "Tous" gives None, 1 gives FCT, 2
             // gives FCTU. Reordering the items there changes the filter.
             if (_cbFiltreTypeFCT.SelectedIndex == 1)
             {
-                leTypeFCT = TypeFinContratAffichage.FIN_CONTRAT;
+                leTypeFCT = TypeFinContratAffichage.FinContrat;
             }
             else if (_cbFiltreTypeFCT.SelectedIndex == 2)
             {
-                leTypeFCT = TypeFinContratAffichage.FIN_CONTRAT_UNIQUE;
+                leTypeFCT = TypeFinContratAffichage.FinContratUnique;
             }
 
             return leTypeFCT;

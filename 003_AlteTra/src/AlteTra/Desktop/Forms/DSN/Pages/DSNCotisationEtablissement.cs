@@ -267,28 +267,28 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
             switch (periodicitePaiment)
             {
-                case PeriodiciteDSN.TRIMESTRIELLE:
+                case PeriodiciteDSN.Trimestriel:
                     {
                         // Moves the date to the end of its quarter. For example, a declaration in
                         // February 2024 gives March 2024.
                         moisPaiement = new UbiDate(moisPaiement).EndOfTrimester.ToDateTime();
                         break;
                     }
-                case PeriodiciteDSN.SEMESTRIELLE:
+                case PeriodiciteDSN.Semestriel:
                     {
                         // Moves the date to the end of its half-year. For example, a declaration
                         // in February 2024 gives June 2024.
                         moisPaiement = new UbiDate(moisPaiement).EndOfSemester.ToDateTime();
                         break;
                     }
-                case PeriodiciteDSN.ANNUELLE:
+                case PeriodiciteDSN.Annuel:
                     {
                         // The day is kept as is. December has 31 days, so any day of the source
                         // month is valid. For example, 15 March 2024 gives December 2024.
                         moisPaiement = new DateTime(moisPaiement.Year, 12, moisPaiement.Day);
                         break;
                     }
-                case PeriodiciteDSN.MENSUELLE:
+                case PeriodiciteDSN.Mensuel:
                     {
                         break;
                     }

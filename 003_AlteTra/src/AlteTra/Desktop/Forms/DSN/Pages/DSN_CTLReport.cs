@@ -339,7 +339,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     if (dsnMensuelle != null)
                     {
                         numeroFraction = dsnMensuelle.NumeroFraction.ToString();
-                        if (dsnMensuelle.Regime == RegimeDeclarationDSN.RegimeAgricole)
+                        if (dsnMensuelle.Regime == RegimeDeclarationDSN.Agricole)
                         {
                             regime = _libelleRegimeAgricole;
                         }

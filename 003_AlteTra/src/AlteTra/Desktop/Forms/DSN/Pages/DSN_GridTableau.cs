@@ -103,7 +103,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                 // A numbered column with no data in this row stays read-only and of undefined
                 // nature. Its tooltip is "Numero - Label".
                 ToolTip = $"{gridColumn.Numero} - {gridColumn.Label}";
-                Nature = TypeNature.Indefini;
+                Nature = TypeNature.Inconnu;
                 NumeroRubrique = null;
                 _valeur = null;
                 _readOnly = true;
@@ -117,7 +117,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
             Rubrique = null;
             Titre = gridColumn.Label;
             ToolTip = gridColumn.Label;
-            Nature = TypeNature.Indefini;
+            Nature = TypeNature.Inconnu;
             _valeur = valeur;
             NumeroRubrique = null;
             // Fixed-label cells are marked mandatory so _colonneInutile never hides their column.
@@ -171,7 +171,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
         {
             if (i > Cells.Count)
             {
-                return TypeNature.Indefini;
+                return TypeNature.Inconnu;
             }
 
             return Cells[i].Nature;
@@ -329,7 +329,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                 if (!string.IsNullOrEmpty(gridColumn.Numero))
                 {
                     // Every cell of a declaration whose status is Definitive is read-only.
-                    Cells.Add(new _cellule(gridColumn, _findRubriqueDonnee(gridColumn), DsnPaieManager.Dsn.DSNStockee.Statut == StatutDSN.Definitive));
+                    Cells.Add(new _cellule(gridColumn, _findRubriqueDonnee(gridColumn), DsnPaieManager.Dsn.DSNStockee.Statut == StatutDSN.Envoyee));
                 }
                 else
                 {
@@ -1115,7 +1115,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                             // Decimals are right-aligned.
                             col.FormatString = "dd/MM/yyyy";
                             break;
-                        case TypeNature.NumeriqueDecimal:
+                        case TypeNature.Numerique:
                             col.TextAlignment = TextAlignment.Far;
                             break;
                     }

@@ -9,7 +9,6 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using Valdera.Kernel.DateTime;
 using Sage.Common.Tools.Threading;
-using Sage.Common.Tools.Controls.Cosmetiques;
 
 using System.Security.Cryptography.X509Certificates;
 using static AlteTra.Desktop.Forms.Tools.Templates.PaieFiche;

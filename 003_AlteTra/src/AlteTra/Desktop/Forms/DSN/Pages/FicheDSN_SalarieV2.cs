@@ -321,7 +321,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 					// An empty employee-level pay is still listed when its group was just created,
 					// so a newly added pay shows up before it is filled in; pays attached to a
 					// contract are skipped here because the contract loop has already listed them.
-					if (paieSalarie.EstVide == false || (groupePaie != null && groupePaie.StatutGroupe == Model.DeclarationDSN.StatutGroupeDSN.Creation))
+					if (paieSalarie.EstVide == false || (groupePaie != null && groupePaie.StatutGroupe == Model.DeclarationDSN.StatutGroupeDSN.SaisiUtilisateur))
 					{
 						if ((groupePaie == null || groupePaie.StatutGroupe != Model.DeclarationDSN.StatutGroupeDSN.Deleted) && paieSalarie.Contrat == null)
 						{
@@ -341,7 +341,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 				{
 					AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees.DSNRubriqueGroupePaie groupeCotisation
 						= cotisationSalarie.Groupe as AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees.DSNRubriqueGroupePaie;
-					if (cotisationSalarie.EstVide == false || (groupeCotisation != null && groupeCotisation.StatutGroupe == Model.DeclarationDSN.StatutGroupeDSN.Creation))
+					if (cotisationSalarie.EstVide == false || (groupeCotisation != null && groupeCotisation.StatutGroupe == Model.DeclarationDSN.StatutGroupeDSN.SaisiUtilisateur))
 					{
 						if (groupeCotisation == null
 							|| groupeCotisation.StatutGroupe != Model.DeclarationDSN.StatutGroupeDSN.Deleted)
@@ -439,7 +439,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
 			// The contributions page holds groups only when the regime is not Normal or the
 			// version is not V1_2, the same rule used to set the visibility of that page's button.
-			if (AssistantDsn.DsnStockee.Regime != Model.DeclarationDSN.RegimeDeclarationDSN.Normal
+			if (AssistantDsn.DsnStockee.Regime != Model.DeclarationDSN.RegimeDeclarationDSN.General
 				|| AssistantDsn.DsnStockee.Version != Model.DeclarationDSN.VersionDSN.V1_2
 				)
 			{
@@ -902,7 +902,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
 			if (_btPageCotisations.Visible && AssistantDsn != null && AssistantDsn.DsnStockee != null)
 			{
-				_btPageCotisations.Visible = AssistantDsn.DsnStockee.Regime != Model.DeclarationDSN.RegimeDeclarationDSN.Normal
+				_btPageCotisations.Visible = AssistantDsn.DsnStockee.Regime != Model.DeclarationDSN.RegimeDeclarationDSN.General
 					|| AssistantDsn.DsnStockee.Version != Model.DeclarationDSN.VersionDSN.V1_2;
 			}
 
@@ -1122,7 +1122,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			// status.
 			_ckNePasEnvoyer.Enabled = (AssistantDsn != null)
 				&& (AssistantDsn.DsnStockee != null)
-				&& AssistantDsn.DsnStockee.Statut == Model.DeclarationDSN.StatutDSN.Declaration;
+				&& AssistantDsn.DsnStockee.Statut == Model.DeclarationDSN.StatutDSN.EnCours;
 		}
 
 		public override void LoadFiche()

@@ -260,7 +260,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 if (row.CheckState == Janus.Windows.GridEX.RowCheckState.Unchecked || row.Selected)
                 {
                     ParametrageDSNIdentiteBancaireSpecifiqueBindingObject bo = row.DataRow as ParametrageDSNIdentiteBancaireSpecifiqueBindingObject;
-                    if (bo != null && bo.ParametrageDSNIdentiteBancaireSpecifiqueInstance.TypePaiement == TypePaiementDSN.IndemniteMaladieSubrogation)
+                    if (bo != null && bo.ParametrageDSNIdentiteBancaireSpecifiqueInstance.TypePaiement == TypePaiementDSN.IndemniteMaladie)
                     {
                         _EditionParametresNonVide = true;
                         break;
@@ -282,7 +282,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             foreach (Janus.Windows.GridEX.GridEXRow row in _grilleIdentitesBancaires.GetDataRows())
             {
                 ParametrageDSNIdentiteBancaireSpecifiqueBindingObject bo = row.DataRow as ParametrageDSNIdentiteBancaireSpecifiqueBindingObject;
-                if(bo != null && bo.ParametrageDSNIdentiteBancaireSpecifiqueInstance.TypePaiement == TypePaiementDSN.IndemniteMaladieSubrogation)
+                if(bo != null && bo.ParametrageDSNIdentiteBancaireSpecifiqueInstance.TypePaiement == TypePaiementDSN.IndemniteMaladie)
                 {
                     return true;
                 }

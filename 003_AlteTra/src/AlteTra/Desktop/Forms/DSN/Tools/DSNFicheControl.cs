@@ -777,7 +777,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
         /// Synchronisation d'une rubrique.
         /// </summary>
         /// <param name="rubrique"></param>
-        public virtual void SynchroniseRubrique(Model.DSNRubriqueDonneePaie rubrique)
+        public virtual void SynchroniseRubrique(Model.DeclarationDSN.LienCalculsDSN.Donnees.DSNRubriqueDonneePaie rubrique)
         {
             foreach (DADSU_GroupePanel groupePanel in ListePanelsRacine)
             {

@@ -204,8 +204,8 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 			_updateCheckBoxFractionsChecked( _pnGeneralEcheance5, _prefixCheckFractionGeneralEcheance5, RegimeDeclarationDSN.RegimeGeneral, false );
 			_updateCheckBoxFractionsChecked( _pnGeneralEcheance15, _prefixCheckFractionGeneralEcheance15, RegimeDeclarationDSN.RegimeGeneral, true );
 
-			_updateCheckBoxFractionsChecked( _pnAgricoleEcheance5, _prefixCheckFractionAgricoleEcheance5, RegimeDeclarationDSN.RegimeAgricole, false );
-			_updateCheckBoxFractionsChecked( _pnAgricoleEcheance15, _prefixCheckFractionAgricoleEcheance15, RegimeDeclarationDSN.RegimeAgricole, true );
+			_updateCheckBoxFractionsChecked( _pnAgricoleEcheance5, _prefixCheckFractionAgricoleEcheance5, RegimeDeclarationDSN.Agricole, false );
+			_updateCheckBoxFractionsChecked( _pnAgricoleEcheance15, _prefixCheckFractionAgricoleEcheance15, RegimeDeclarationDSN.Agricole, true );
 		}
 		#endregion Initialisations
 
@@ -477,7 +477,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 				prefixCheckboxEcheance = ( echeance15 == false ) ? _prefixCheckFractionGeneralEcheance5 : _prefixCheckFractionGeneralEcheance15;
 				nbFractions = _nbFractionsGeneral;
 			}
-			else if ( regime == RegimeDeclarationDSN.RegimeAgricole )
+			else if ( regime == RegimeDeclarationDSN.Agricole )
 			{
 				panelEcheance = ( echeance15 == false ) ? _pnAgricoleEcheance5 : _pnAgricoleEcheance15;
 				prefixCheckboxEcheance = ( echeance15 == false ) ? _prefixCheckFractionAgricoleEcheance5 : _prefixCheckFractionAgricoleEcheance15;
@@ -523,8 +523,8 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 			{
 				//Au moins une fraction paramétrée pour le Régime Agricole.
 				_infoEtablissement.NbFractionsRegimeAgricole = _nbFractionsAgricole.Value;
-				_updateInfoEtablissementNumeroFractions( RegimeDeclarationDSN.RegimeAgricole, false );
-				_updateInfoEtablissementNumeroFractions( RegimeDeclarationDSN.RegimeAgricole, true );
+				_updateInfoEtablissementNumeroFractions( RegimeDeclarationDSN.Agricole, false );
+				_updateInfoEtablissementNumeroFractions( RegimeDeclarationDSN.Agricole, true );
 			}
 			else
 			{

@@ -281,7 +281,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                             // CNRACL is offered only when at least one selected declaration is a
                             // monthly DSN under the complementary regime. Otherwise the label
                             // stays empty and no row is added.
-                            if (declarations.FirstOrDefault(x => x is IDSNMensuelle && ((IDSNMensuelle)x).Regime == RegimeDeclarationDSN.Complementaire) != null)
+                            if (declarations.FirstOrDefault(x => x is IDSNMensuelle && ((IDSNMensuelle)x).Regime == RegimeDeclarationDSN.ArrcoAgirc) != null)
                             {
                                 libelle = organisme.ToString();
                             }

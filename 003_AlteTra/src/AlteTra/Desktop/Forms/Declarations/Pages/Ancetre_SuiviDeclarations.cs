@@ -60,14 +60,14 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
         DesactiveRefresh();
 
         string messageOuiNon;
-        TypeDeclarationEnum typeDeclaration = TypeDeclarationEnum.ModuleDADSU;
+        TypeDeclarationEnum typeDeclaration = TypeDeclarationEnum.DADSU;
         bool isDsnPasRau = false;
 
         if (_suiviCICE != null)
-          typeDeclaration = TypeDeclarationEnum.ModuleCICE;
+          typeDeclaration = TypeDeclarationEnum.CICE;
         else if (_suiviDSN != null)
         {
-          typeDeclaration = TypeDeclarationEnum.ModuleDSN;
+          typeDeclaration = TypeDeclarationEnum.DSN;
           isDsnPasRau = _suiviDSN.DsnPASRAU;
         }
 
@@ -708,7 +708,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
       if (_ckEnCours.Checked && _ckEnvoyees.Checked)
         return DeclarationsHelper.FiltreEnum.Toutes;
       else if (_ckEnCours.Checked)
-        return DeclarationsHelper.FiltreEnum.EnCours;
+        return DeclarationsHelper.FiltreEnum.Encours;
       else if (_ckEnvoyees.Checked)
         return DeclarationsHelper.FiltreEnum.Envoyees;
       else
