@@ -179,14 +179,14 @@ namespace AlteTra.Orchestra.Model.Administration
       this.IdProduitSIProperty.SetIsResult();
       this.EtatActivationDSNProperty = new UbiProperty(this, "EtatActivationDSN", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Administration.EtatActivationDSNEnum), false), UbiProperty.Flags.Persistent);
       // TypeSGBD, DbSchemaName, NomBase and NomServeur are special results; the WithoutMulticache
-      // variants declared earlier reuse the same names.
-      this.TypeSGBDProperty = new UbiProperty(this, "TypeSGBD", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Administration.TypeSGBD), false), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Persistent);
+      // variants declared earlier reuse the same names (so these are not stored).
+      this.TypeSGBDProperty = new UbiProperty(this, "TypeSGBD", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Administration.TypeSGBD), false), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Persistent | UbiProperty.Flags.Transient);
       this.TypeSGBDProperty.SetIsResult();
-      this.DbSchemaNameProperty = new UbiProperty(this, "DbSchemaName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Accent, UbiString.Domain.CharConstraintEnum.None, false, true), UbiProperty.Flags.IsSpecial);
+      this.DbSchemaNameProperty = new UbiProperty(this, "DbSchemaName", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.Accent, UbiString.Domain.CharConstraintEnum.None, false, true), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.DbSchemaNameProperty.SetIsResult();
-      this.NomBaseProperty = new UbiProperty(this, "NomBase", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CaseAccent, UbiString.Domain.CharConstraintEnum.None, false, true), UbiProperty.Flags.IsSpecial);
+      this.NomBaseProperty = new UbiProperty(this, "NomBase", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CaseAccent, UbiString.Domain.CharConstraintEnum.None, false, true), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.NomBaseProperty.SetIsResult();
-      this.NomServeurProperty = new UbiProperty(this, "NomServeur", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CaseAccent, UbiString.Domain.CharConstraintEnum.None, false, true), UbiProperty.Flags.IsSpecial);
+      this.NomServeurProperty = new UbiProperty(this, "NomServeur", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CaseAccent, UbiString.Domain.CharConstraintEnum.None, false, true), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.NomServeurProperty.SetIsResult();
       this.VelneFenVersionProperty = new UbiProperty(this, "VelneFenVersion", UbiInteger.Int32Domain, UbiProperty.Flags.Persistent);
       // The explicit second name equals the property name, so this matches what the shorter

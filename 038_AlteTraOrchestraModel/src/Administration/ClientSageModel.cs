@@ -123,7 +123,7 @@ namespace AlteTra.Orchestra.Model.Administration
             this.IdUtilisateurPrincipalProperty = new UbiProperty(this, "IdUtilisateurPrincipal", ((UbiDomain)(UbiGuid.NullableDomain)));
             // This is a result property and is not a plain stored field. Its domain is named by
             // string, so the interface type is only resolved lazily.
-            this.IsisClientCielProperty = new UbiProperty(this, "IsisClientCiel", ((UbiDomain)(new UbiDomainThunk("AlteTra.Orchestra.Model.IsisCiel.IIsisClientCiel"))), UbiProperty.Flags.ResultFlags);
+            this.IsisClientCielProperty = new UbiProperty(this, "IsisClientCiel", ((UbiDomain)(new UbiDomainThunk("AlteTra.Orchestra.Model.IsisCiel.IIsisClientCiel"))), UbiProperty.Flags.ResultFlags | UbiProperty.Flags.Transient);
             this.IsisClientCielProperty.SetIsResult();
             // The id of the linked ISIS client is also a result, which lets it be shown without
             // resolving the full link object.

@@ -52,7 +52,7 @@ namespace AlteTra.Orchestra.Model.Administration
 			ClassTypeProperty = new UbiProperty(this, "ClassType", UbiString.Domain.Make(250, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.None), (UbiProperty.Flags.Persistent | UbiProperty.Flags.Required));
 			ValueProperty = new UbiProperty(this, "Value", UbiMemo.Domain.Make(true));
 			// The XML form is a computed result, not a stored column.
-			XmlValueProperty = new UbiProperty(this, "XmlValue", UbiXmlDocument.DefaultDomain, UbiProperty.Flags.Resultat);
+			XmlValueProperty = new UbiProperty(this, "XmlValue", UbiXmlDocument.DefaultDomain, UbiProperty.Flags.Resultat | UbiProperty.Flags.Transient);
 			XmlValueProperty.SetIsResult();
 			TypeEnumProperty = new UbiProperty(this, "TypeEnum", UbiCSharpEnum.Domain.MakeDomain(typeof(TypePreference), true));
 			LabelProperty = new UbiProperty(this, "Label", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.None, false, true));
