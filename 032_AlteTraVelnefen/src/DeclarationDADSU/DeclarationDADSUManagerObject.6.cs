@@ -160,6 +160,11 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             HonoraireDADSUModel = new AlteTra.Velnefen.DeclarationDADSU.HonoraireDADSUObject.Factory(WorldObject);
             DADSUHonoraireModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUHonoraireObject.Factory(WorldObject);
             DADSUGroupeModel = new AlteTra.Velnefen.DeclarationDADSU.DADSUGroupeObject.Factory(WorldObject);
+            SalariePeriodeActiviteModel = AlteTra.Velnefen.DeclarationDADSU.SalariePeriodeActivite.FACTORY;
+            DADSURubriqueSaisieModel = AlteTra.Velnefen.DeclarationDADSU.DADSURubriqueSaisie.FACTORY;
+            DADSUGroupeSaisieModel = AlteTra.Velnefen.DeclarationDADSU.DADSUGroupeSaisie.FACTORY;
+            DADSUTypeGroupeSaisieModel = AlteTra.Velnefen.DeclarationDADSU.DADSUTypeGroupeSaisie.FACTORY;
+            SalariePeriodeInactiviteModel = AlteTra.Velnefen.DeclarationDADSU.SalariePeriodeInactivite.FACTORY;
          }
 
          public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)

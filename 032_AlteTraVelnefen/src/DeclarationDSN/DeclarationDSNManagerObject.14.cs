@@ -110,6 +110,9 @@ namespace AlteTra.Velnefen.DeclarationDSN
                ParametrageDSNIdentiteBancaireSpecifiqueModel = new AlteTra.Velnefen.DeclarationDSN.ParametrageDSNIdentiteBancaireSpecifiqueObject.Factory(WorldObject);
                AutreBanqueDSNModel = new AlteTra.Velnefen.DeclarationDSN.AutreBanqueDSNObject.Factory(WorldObject);
                ComplementOETHModel = new AlteTra.Velnefen.DeclarationDSN.ComplementOETHObject.Factory(WorldObject);
+               DSNGroupeSaisieModel = AlteTra.Velnefen.DeclarationDSN.DSNGroupeSaisie.FACTORY;
+               DSNRubriqueSaisieModel = AlteTra.Velnefen.DeclarationDSN.DSNRubriqueSaisie.FACTORY;
+               DSNTypeGroupeSaisieModel = AlteTra.Velnefen.DeclarationDSN.DSNTypeGroupeSaisie.FACTORY;
             }
 
             public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)

@@ -53,6 +53,8 @@ namespace AlteTra.Velnefen.Outils
 				TiersContactModel = new TiersContactObject.Factory(WorldObject);
 				LogTrackingModel = new LogTrackingObject.Factory(WorldObject);
 				NotificationModel = new NotificationObject.Factory(WorldObject);
+				ChaineDtoModel = ChaineDto.FACTORY;
+				ZoomGeneriqueDtoModel = ZoomGeneriqueDto.FACTORY;
 			}
 
 			public override UbiBaseObject NewInstance(UbiMainManager mainManager)

@@ -51,6 +51,10 @@ namespace AlteTra.Velnefen.Salaries
 				FiltreSalariesSelectionModel = new FiltreSalariesSelectionObject.Factory(WorldObject);
 				SalariePosteContratSocialModel = new SalariePosteContratSocialObject.Factory(WorldObject);
 				SalariePosteContratSocialHistoriqueModel = new SalariePosteContratSocialHistoriqueObject.Factory(WorldObject);
+				SalarieCompteurPeriodeDtoModel = SalarieCompteurPeriodeDto.FACTORY;
+				SalarieCompteurPeriodesDtoModel = SalarieCompteurPeriodesDto.FACTORY;
+				HistoriqueVariableDtoModel = HistoriqueVariableDto.FACTORY;
+				SalarieValeurDtoModel = SalarieValeurDto.FACTORY;
 			}
 
 			public override UbiBaseObject NewInstance(UbiMainManager mainManager)
