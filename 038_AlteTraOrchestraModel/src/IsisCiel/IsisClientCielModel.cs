@@ -112,7 +112,7 @@ namespace AlteTra.Orchestra.Model.IsisCiel
 			SupprimeIsisProperty = new UbiProperty(this, "SupprimeIsis", UbiBoolean.DefaultDomain, UbiProperty.Flags.None | UbiProperty.Flags.Required);
 			// ProduitsActifsClient is marked as a result and as not modifiable. It is filled by
 			// computation, so it cannot be assigned.
-			ProduitsActifsClientProperty = new UbiProperty(this, "ProduitsActifsClient", UbiCollection.MakeDomain(new UbiDomainThunk("AlteTra.Orchestra.Model.IsisCiel.IIsisProduit")), UbiProperty.Flags.None | UbiProperty.Flags.Result | UbiProperty.Flags.NonModifiable);
+			ProduitsActifsClientProperty = new UbiProperty(this, "ProduitsActifsClient", UbiCollection.MakeDomain(new UbiDomainThunk("AlteTra.Orchestra.Model.IsisCiel.IIsisProduit")), UbiProperty.Flags.None | UbiProperty.Flags.Result | UbiProperty.Flags.NonModifiable | UbiProperty.Flags.Transient);
 			ProduitsActifsClientProperty.SetIsResult();
 			TypeClientProperty = new UbiProperty(this, "TypeClient", UbiCSharpEnum.Domain.MakeDomain(typeof(TypeClientEnum), false), UbiProperty.Flags.None | UbiProperty.Flags.Required);
 			// Siret is capped at 14 characters. Longer values fall outside the domain.
