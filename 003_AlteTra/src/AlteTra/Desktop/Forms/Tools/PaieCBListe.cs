@@ -453,12 +453,12 @@ namespace AlteTra.Desktop.Forms.Tools
                 if (dadsu)
                 {
                     cahierTechnique = new DADSUCahierTechnique(DADSUVersion.CurrentCahierVersion);
-                    cahierTechnique.LectureXMLs(null, MessageDADSU_Cahier.Standard);
+                    cahierTechnique.LectureXMLs(null, MessageDADSU_Cahier.Complete);
                 }
                 else
                 {
                     cahierTechnique = new DSNCahierTechnique(versionDsnCahier);
-                    (cahierTechnique as DSNBase).LectureXMLs(null, NatureDSN_Cahier.Standard);
+                    (cahierTechnique as DSNBase).LectureXMLs(null, NatureDSN_Cahier.DSNMensuelle);
                 }
             }
             SxxTable table = cahierTechnique.GetTableByNumero(numeroRubrique);

@@ -219,7 +219,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // would come from LectureXMLs instead.
             if (cahier != null)
             {
-                cahier.LectureXMLs(null, MessageDADSU_Cahier.LireTout);
+                cahier.LectureXMLs(null, MessageDADSU_Cahier.Aucun);
                 listeTypesContactsDeclares = cahier.GetTableTypesContactDeclare();
                 cahier = null;
             }
@@ -279,7 +279,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 var cahier = new DADSUCahierTechnique(DADSUVersion.CurrentCahierVersion);
                 if (cahier != null)
                 {
-                    cahier.LectureXMLs(null, MessageDADSU_Cahier.LireTout);
+                    cahier.LectureXMLs(null, MessageDADSU_Cahier.Aucun);
                     lSxxTableQualite = cahier.GetTableQualiteSignataire();
                     cahier = null;
                 }

@@ -463,10 +463,10 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 {
                     switch (elementCalculDonnee.NatureParentOrigine)
                     {
-                        case OrigineNatureParent.TableNature:
+                        case OrigineNatureParent.Defaut:
                             cell.FormatStyle.ForeColor = CstColors.TextBox_DefaultValueForeColor;
                             break;
-                        case OrigineNatureParent.PlanPaie:
+                        case OrigineNatureParent.Paie:
                             cell.FormatStyle.ForeColor = CstColors.TextBox_ModifiedForeColor;
                             break;
                     }
@@ -477,7 +477,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 }
                 else if (cell.Column.DataMember == _dataMemberGroupeRupture)
                 {
-                    if (elementCalculDonnee.GroupeOrigine == OrigineGroupe.PlanPaie)
+                    if (elementCalculDonnee.GroupeOrigine == OrigineGroupe.Paie)
                     {
                         cell.FormatStyle.ForeColor = CstColors.TextBox_ModifiedForeColor;
                     }

@@ -41,13 +41,13 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 if (type == typeof(CalculDADSUBindingObject))
                 {
                     _cahierTechnique = new DADSUCahierTechnique(DADSUVersion.CurrentCahierVersion);
-                    _cahierTechnique.LectureXMLs(null, MessageDADSU_Cahier.AucunMessage);
+                    _cahierTechnique.LectureXMLs(null, MessageDADSU_Cahier.Aucun);
                 }
                 else if (type == typeof(CalculDSNBindingObject))
                 {
                     VersionDSN_Cahier versionCahierDSN = DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager);
                     _cahierTechnique = new DSNCahierTechnique(versionCahierDSN);
-                    ((DSNCahierTechnique)_cahierTechnique).LectureXMLs(null, NatureDSN_Cahier.Aucune);
+                    ((DSNCahierTechnique)_cahierTechnique).LectureXMLs(null, NatureDSN_Cahier.Aucun);
                 }
             }
         }

@@ -129,7 +129,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
             EtablissementBindingObject etabl = _cbEtablissementFractionnement.SelectedItem as EtablissementBindingObject;
 
-            CreationDSNParametres.ChampDeclarationDSNEnum DsnType = CreationDSNParametres.ChampDeclarationDSNEnum.DeclarationMensuelleFractionnee;
+            CreationDSNParametres.ChampDeclarationDSNEnum DsnType = CreationDSNParametres.ChampDeclarationDSNEnum.Totale;
 
             // A mixed establishment gets the agricultural type when that button is checked and the
             // general type in every other case. Other establishments keep the plain fractioned
@@ -138,11 +138,11 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             {
                 if (_rbAgricole.Checked)
                 {
-                    DsnType = CreationDSNParametres.ChampDeclarationDSNEnum.DeclarationMensuelleFractionneRGAgricole;
+                    DsnType = CreationDSNParametres.ChampDeclarationDSNEnum.Agricole;
                 }
                 else
                 {
-                    DsnType = CreationDSNParametres.ChampDeclarationDSNEnum.DeclarationMensuelleFractionneRGGeneral;
+                    DsnType = CreationDSNParametres.ChampDeclarationDSNEnum.General;
                 }
             }
 

@@ -165,17 +165,17 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 {
                     // Establishments that are not mixed always declare every part. Mixed ones get
                     // only the RA and RG flags whose boxes are checked, starting from Aucun.
-                    CreationDSNParametres.ChampDeclarationDSNEnum EtatControle = CreationDSNParametres.ChampDeclarationDSNEnum.Tous;
+                    CreationDSNParametres.ChampDeclarationDSNEnum EtatControle = CreationDSNParametres.ChampDeclarationDSNEnum.Totale;
                     if (DSNPaieHelper.GetEtablissementMixte(item.EtablissementInstance, CurrentPaieMainManager))
                     {
                         EtatControle = CreationDSNParametres.ChampDeclarationDSNEnum.Aucun;
                         if (_ckAgricole.Checked)
                         {
-                            EtatControle = EtatControle | CreationDSNParametres.ChampDeclarationDSNEnum.RA;
+                            EtatControle = EtatControle | CreationDSNParametres.ChampDeclarationDSNEnum.Agricole;
                         }
                         if (_ckGeneral.Checked)
                         {
-                            EtatControle = EtatControle | CreationDSNParametres.ChampDeclarationDSNEnum.RG;
+                            EtatControle = EtatControle | CreationDSNParametres.ChampDeclarationDSNEnum.General;
                         }
                     }
                     _handler.Parametres.AddEtablissementDSNMensuelle(item.EtablissementInstance, EtatControle, CurrentPaieMainManager);

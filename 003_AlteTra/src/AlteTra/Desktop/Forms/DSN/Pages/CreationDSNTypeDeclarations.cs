@@ -144,7 +144,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         private void _initialiseComboNaturePASRAU(VersionPASRAU versionPASRAU)
         {
 
-            if (_handler.Parametres.EstPASRAU && versionPASRAU >= VersionPASRAU.Version01)
+            if (_handler.Parametres.EstPASRAU && versionPASRAU >= VersionPASRAU.P20V01)
             {
                 _cbNaturePASRAU.Load();
 
@@ -169,10 +169,10 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                             // Parcourir le fichier du cahier technique pour récupérer la nature du PASRAU
                             foreach (var val in table.Valeurs)
                             {
-                                // Code "11" maps to NaturePASRAU.Mensuelle. Every other code in
-                                // the table maps to NaturePASRAU.Gestion, so several entries can
+                                // Code "11" maps to NaturePASRAU.PASRAUMensuelle. Every other code in
+                                // the table maps to NaturePASRAU.PASRAUTransitoire, so several entries can
                                 // share one value.
-                                _cbNaturePASRAU.Items.Add(val.Code + "-" + val.Libelle, val.Code == "11" ? NaturePASRAU.Mensuelle : NaturePASRAU.Gestion);
+                                _cbNaturePASRAU.Items.Add(val.Code + "-" + val.Libelle, val.Code == "11" ? NaturePASRAU.PASRAUMensuelle : NaturePASRAU.PASRAUTransitoire);
                             }
                         }
                     }
@@ -222,7 +222,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
         private void _cbVersion_SelectedIndexChanged(object sender, EventArgs e)
         {
-            VersionPASRAU? docVersionPASRAU = VersionPASRAU.Version00;
+            VersionPASRAU? docVersionPASRAU = VersionPASRAU.P18V01;
             // The handler only reacts when the selected item carries a VersionPASRAU, so choosing
             // a DSN version leaves the nature combo unchanged.
             if (sender is PaieCBEnum combo && combo.SelectedItem.DataRow is VersionPASRAU val)

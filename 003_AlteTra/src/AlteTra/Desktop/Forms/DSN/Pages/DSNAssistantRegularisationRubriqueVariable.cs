@@ -246,13 +246,13 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 				{
 					switch (element.NatureParentOrigine)
 					{
-					case OrigineNatureParent.Pgi:
+					case OrigineNatureParent.Paie:
 						cell.FormatStyle.ForeColor = CstColors.TextBox_DefaultValueForeColor;
 						break;
 					case OrigineNatureParent.Utilisateur:
 						cell.FormatStyle.ForeColor = CstColors.TextBox_ModifiedForeColor;
 						break;
-					case OrigineNatureParent.Aucun:
+					case OrigineNatureParent.Defaut:
 						break;
 					}
 				}

@@ -224,7 +224,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             }
 
             var dsnCahierTechnique = new DSNCahierTechnique(_dsnPaieManagers[0].Dsn.VersionDSN);
-            dsnCahierTechnique.LectureXMLs(null, NatureDSN_Cahier.None);
+            dsnCahierTechnique.LectureXMLs(null, NatureDSN_Cahier.Aucun);
             return dsnCahierTechnique;
         }
 

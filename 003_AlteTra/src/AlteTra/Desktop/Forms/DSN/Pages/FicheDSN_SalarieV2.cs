@@ -898,7 +898,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			_btPageCotisations.Visible = !pasRau
 					&& VersionCahierTechnique >= VersionDSN.P20V01
 					&& (nature == NatureDSN.Mensuelle || nature == NatureDSN.VolumesMensuels)
-					|| pasRau && naturePasRau == NaturePASRAU.Mensuelle && VersionCahierTechnique >= VersionDSN.P23V01;
+					|| pasRau && naturePasRau == NaturePASRAU.PASRAUMensuelle && VersionCahierTechnique >= VersionDSN.P23V01;
 
 			if (_btPageCotisations.Visible && AssistantDsn != null && AssistantDsn.DsnStockee != null)
 			{

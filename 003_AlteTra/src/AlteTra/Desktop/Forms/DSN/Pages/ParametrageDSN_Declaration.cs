@@ -175,7 +175,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                                 // Only rows flagged Standard are deleted. Rows with any other
                                 // FlagSage value stay put, even when they match the check-state
                                 // filter.
-                                if (params_ != null && params_.FlagSage == FlagSageEnum.Standard)
+                                if (params_ != null && params_.FlagSage == FlagSageEnum.Sage)
                                 {
                                     if (bo != null)
                                         bo.AutreContactDeclareCRMInstance.Delete();

@@ -57,7 +57,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // The technical spec is loaded for the spec version the current payroll manager
             // reports, so the return-reason codes match that version.
             DSNCahierTechnique dsnCahierTechnique = new DSNCahierTechnique(DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager));
-            dsnCahierTechnique.LectureXMLs(null, NatureDSN_Cahier.Standard);
+            dsnCahierTechnique.LectureXMLs(null, NatureDSN_Cahier.DSNMensuelle);
 
             // Table S21.G00.60.011 supplies the return-reason values. The result is used without a
             // null check, so if the loaded spec lacks this table the form cannot be built.

@@ -102,7 +102,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // The DSN technical specification XML is read for the payroll nature before the grid
             // is built, using the same specification version that decides which add actions are
             // offered.
-            new DSNCahierTechnique(DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager)).LectureXMLs(null, NatureDSN_Cahier.DSNPaye);
+            new DSNCahierTechnique(DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager)).LectureXMLs(null, NatureDSN_Cahier.DSNMensuelle);
 
             Liste.Actions = PaieGrille.PaieAction.ChoixColonnes |
                             PaieGrille.PaieAction.Filtre |

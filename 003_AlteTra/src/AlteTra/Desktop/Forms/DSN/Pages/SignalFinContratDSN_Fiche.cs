@@ -83,7 +83,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			// The reason list comes from code table S48.G55.00.001 in the technical specification
 			// of the current version. That specification is read every time the form is built.
 			DADSUBase moteurCalculDSU = new DADSUCahierTechnique(DADSUVersion.CurrentCahierVersion);
-			moteurCalculDSU.LectureXMLs(null, MessageDADSU_Cahier.Tous);
+			moteurCalculDSU.LectureXMLs(null, MessageDADSU_Cahier.Aucun);
 			SxxTable sxxListMotifRupture = moteurCalculDSU.GetTableByNumero("S48.G55.00.001");
 			_cbMotifRuptureContrat.SetClasseTypeFromPaieObject(typeof(SxxTable));
 			_cbMotifRuptureContrat.DataSourceExterne = sxxListMotifRupture.Valeurs;

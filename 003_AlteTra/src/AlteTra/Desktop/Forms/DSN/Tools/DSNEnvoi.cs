@@ -133,7 +133,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                         // Only-file mode is sticky: once one declaration in the list makes it
                         // true, later ones are no longer examined, and _dsnPASRAU then keeps the
                         // value of the last declaration read before that point.
-                        _declarationUniquementFichier = v.StatutPASDSN == StatutPAS.enCoursPAS;
+                        _declarationUniquementFichier = v.StatutPASDSN == StatutPAS.PhaseTest;
                         _dsnPASRAU = v.EstPASRAU;
                     }
                     if (DSNEstTypeAnnuleRemplace(v.TypeDeclaration))

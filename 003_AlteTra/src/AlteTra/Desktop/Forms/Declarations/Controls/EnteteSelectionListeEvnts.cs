@@ -42,7 +42,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Controls
         /// </summary>
         public static Dictionary<String, PeriodiciteEnum> referencesPeriodes = new Dictionary<string, PeriodiciteEnum>
         {
-            {IntitulePeriodeNulle, PeriodiciteEnum.Nulle },
+            {IntitulePeriodeNulle, PeriodiciteEnum.Aucune },
             {IntitulePeriodeMensuelle, PeriodiciteEnum.Mensuelle },
             {IntitulePeriodeTrimestrielle, PeriodiciteEnum.Trimestrielle },
             {IntitulePeriodeSemestrielle, PeriodiciteEnum.Semestrielle },
