@@ -171,9 +171,9 @@ internal class OldDADSU_SuiviDeclarations : PaieRibbonPage, AlteTra.Desktop.COM.
         if (CurrentPaieMainManager != null)
         {
             if (_ecranMessage == AlteTra.Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur)
-                _listeDADSUs.DataSource = CurrentPaieMainManager.DeclarationDADSUManager.GetDADSUs(AlteTra.Model.DeclarationDADSU.CstDADSU.ScriptEgalAttestationEmployeur(AlteTra.Model.Declarations.DeclarationsHelper.FiltreEnum.TOUT), null, null);
+                _listeDADSUs.DataSource = CurrentPaieMainManager.DeclarationDADSUManager.GetDADSUs(AlteTra.Model.DeclarationDADSU.CstDADSU.ScriptEgalAttestationEmployeur(AlteTra.Model.Declarations.DeclarationsHelper.FiltreEnum.Toutes), null, null);
             else
-                _listeDADSUs.DataSource = CurrentPaieMainManager.DeclarationDADSUManager.GetDADSUs(AlteTra.Model.DeclarationDADSU.CstDADSU.ScriptEgalDADSU(AlteTra.Model.Declarations.DeclarationsHelper.FiltreEnum.TOUT), null, null);
+                _listeDADSUs.DataSource = CurrentPaieMainManager.DeclarationDADSUManager.GetDADSUs(AlteTra.Model.DeclarationDADSU.CstDADSU.ScriptEgalDADSU(AlteTra.Model.Declarations.DeclarationsHelper.FiltreEnum.Toutes), null, null);
         }
         else
         {

@@ -52,7 +52,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                 _dsijStockee = CurrentPaieMainManager.DeclarationDSIJManager.GetDSIJByPK(idDsij);
                 Valdera.Kernel.Core.UbiErrorContainer errors = new Valdera.Kernel.Core.UbiErrorContainer();
                 _dsijPaieManager = CurrentPaieMainManager.DeclarationDSIJManager.ChargerDSIJ(_dsijStockee.InstanceId, ref errors);
-                if (AlteTra.Desktop.Forms.Tools.Templates.PaieErreursPage.ShowModal("Chargement de la déclaration", errors, this)) { Close(); return; }
+                if (AlteTra.Desktop.Forms.Tools.Templates.PaieErreursPage.ShowErrorsAndWarningsModal("Chargement de la déclaration", errors, this)) { Close(); return; }
                 Titre = _dsijStockee.LabelDSIJ;
                 Title = "Attestation de salaire : " + _dsijStockee.LabelSalarie;
 
@@ -68,15 +68,15 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
             switch (_dsijStockee.TypeFormulaire)
             {
-                case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.ATTESTATION_SALAIRE_S3201:
+                case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.Maladie:
                     AddPage(_keyArret_Maladie, new FicheDSIJ_Arret_Maladie());
                     AddPage(_keySalaires_Maladie, new FicheDSIJ_Salaires_Maladie());
                     break;
-                case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.ATTESTATION_SALAIRE_S3202:
+                case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.InterruptionSup6Mois:
                     AddPage(_keyArret_AT, new FicheDSIJ_Arret_AT());
                     AddPage(_keySalaires_AT, new FicheDSIJ_Salaires_AT());
                     break;
-                case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.ATTESTATION_SALAIRE_S6202:
+                case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.AT:
                     AddPage(_keyArret_Sup6Mois, new FicheDSIJ_Arret_Sup6Mois());
                     break;
             }
@@ -102,13 +102,13 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         {
             AlteTra.Desktop.Forms.Tools.Templates.PaieAssistantHelper.FinaliseAffichage(this);
 
-            if (_dsijStockee.Action == AlteTra.Model.DeclarationDSIJ.TypeActionDSIJ.Complementaire && _dsijStockee.Statut == AlteTra.Model.DeclarationDSIJ.StatutDSIJ.EnCreation)
+            if (_dsijStockee.Action == AlteTra.Model.DeclarationDSIJ.TypeActionDSIJ.Complementaire && _dsijStockee.Statut == AlteTra.Model.DeclarationDSIJ.StatutDSIJ.EnCours)
                 switch (_dsijStockee.TypeFormulaire)
                 {
-                    case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.ATTESTATION_SALAIRE_S3201:
+                    case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.Maladie:
                         AlteTra.Desktop.Forms.Tools.Templates.PaieAssistantHelper.SelectPage(this, _keyArret_Maladie);
                         break;
-                    case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.ATTESTATION_SALAIRE_S3202:
+                    case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.InterruptionSup6Mois:
                         AlteTra.Desktop.Forms.Tools.Templates.PaieAssistantHelper.SelectPage(this, _keyArret_AT);
                         break;
                 }
@@ -138,7 +138,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             if (!IsValid()) return false;
             Valdera.Kernel.Core.UbiErrorContainer errors = new Valdera.Kernel.Core.UbiErrorContainer();
             CurrentPaieMainManager.DeclarationDSIJManager.SauverDSIJ(ref _dsijPaieManager, ref errors);
-            return !AlteTra.Desktop.Forms.Tools.Templates.PaieErreursPage.Show("Enregistrement de l'attestation", errors, this);
+            return !AlteTra.Desktop.Forms.Tools.Templates.PaieErreursPage.ShowErrorsAndWarnings("Enregistrement de l'attestation", errors, this);
         }
 
         private bool _traitementAnnule()

@@ -155,21 +155,21 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
             // When loading reports errors the page is shown modally and printing stops before
             // dsijManager is used.
-            if (PaieErreursPage.ShowModal("Chargement de la déclaration", err, this)) return;
+            if (PaieErreursPage.ShowErrorsAndWarningsModal("Chargement de la déclaration", err, this)) return;
 
             // Only the three known form types produce an edition; any other type leaves ed null
             // and nothing is shown.
             switch (dsijManager.AttestationDeSalaireManager.TypeFormulaire)
             {
-                case TypeFormulaireDSIJ.FormulaireS3201:
+                case TypeFormulaireDSIJ.Maladie:
                     ed = new EditionDSIJ((PaieForm)this, dsijManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS3201);
                     break;
 
-                case TypeFormulaireDSIJ.FormulaireS6202:
+                case TypeFormulaireDSIJ.AT:
                     ed = new EditionDSIJ((PaieForm)this, dsijManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS6202);
                     break;
 
-                case TypeFormulaireDSIJ.FormulaireS3202:
+                case TypeFormulaireDSIJ.InterruptionSup6Mois:
                     ed = new EditionDSIJ((PaieForm)this, dsijManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS3202);
                     break;
             }
@@ -188,17 +188,17 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             var err = new UbiErrorContainer();
             DSIJPaieManager dsijManager = CurrentPaieMainManager.DeclarationDSIJManager.ChargerDSIJ(dsij.InstanceId, ref err);
 
-            if (PaieErreursPage.ShowModal("Chargement de la déclaration", err, this)) return null;
+            if (PaieErreursPage.ShowErrorsAndWarningsModal("Chargement de la déclaration", err, this)) return null;
 
             switch (dsijManager.AttestationDeSalaireManager.TypeFormulaire)
             {
-                case TypeFormulaireDSIJ.FormulaireS3201:
+                case TypeFormulaireDSIJ.Maladie:
                     return EditionDSIJHelper.Edition_S3201(dsijManager.AttestationDeSalaireManager.AttestationDeSalaire);
 
-                case TypeFormulaireDSIJ.FormulaireS6202:
+                case TypeFormulaireDSIJ.AT:
                     return EditionDSIJHelper.Edition_S6202(dsijManager.AttestationDeSalaireManager.AttestationDeSalaire);
 
-                case TypeFormulaireDSIJ.FormulaireS3202:
+                case TypeFormulaireDSIJ.InterruptionSup6Mois:
                     return EditionDSIJHelper.Edition_S3202(dsijManager.AttestationDeSalaireManager.AttestationDeSalaire);
 
                 default:
@@ -220,7 +220,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                 var flux = DSIJPaieManager.Envoyer(CurrentPaieMainManager, dsij.InstanceId, true, err);
                 // The first declaration whose generation reports errors stops the loop, so later
                 // selected declarations are not sent and earlier ones have already been sent.
-                if (PaieErreursPage.Show("Génération de la déclaration", err, this)) return;
+                if (PaieErreursPage.ShowErrorsAndWarnings("Génération de la déclaration", err, this)) return;
 
                 // Sending runs per declaration, each with its own attachments and period dates.
                 PaieDirectHelper.EnvoiDSIJDirect(this, flux, dsij.PiecesJointesFlux, dsij.DateDebut, dsij.DateFin, false);
@@ -241,7 +241,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     // The new declaration is a copy of the selected one marked as a rectification;
                     // when the copy returns null no assistant opens and the original stays
                     // selected after refresh.
-                    var nouveau = DSIJPaieManager.Dupliquer(CurrentPaieMainManager, dsij.InstanceId, TypeActionDSIJ.Rectification);
+                    var nouveau = DSIJPaieManager.Dupliquer(CurrentPaieMainManager, dsij.InstanceId, TypeActionDSIJ.Rectificative);
                     if (nouveau != null)
                     {
                         using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, nouveau.InstanceId, (PaieForm)this))

@@ -33,11 +33,11 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 		/// </summary>
 		private void _synchronizeInfos()
 		{
-			this._pnAccidentTravail.Visible = (this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.AccidentTravail);
+			this._pnAccidentTravail.Visible = (this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.AT);
 			// The other-victims box is editable only when the leave type is a work accident, even
 			// though the accident panel is shown for the whole accident form type.
-			this._ckAutreVictime.Enabled = (!this.BindingSource.IsReadOnlyMode && this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeArret == TypeArretDSIJ.AccidentDuTravail);
-			this._pnMedecinTravail.Visible = (this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.AccidentTravail);
+			this._ckAutreVictime.Enabled = (!this.BindingSource.IsReadOnlyMode && this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeArret == TypeArretDSIJ.AccidentTravail);
+			this._pnMedecinTravail.Visible = (this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.AT);
 			// In a replacement action the not-returned flag is frozen, so it cannot reopen or
 			// close the return date fields.
 			this._ckNonRepris.Enabled = (!this.BindingSource.IsReadOnlyMode && this.DSIJPaieManager.AttestationDeSalaireManager.TypeAction != TypeActionDSIJ.Remplacement);
@@ -52,7 +52,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 			this._dtFinSubrogation.Enabled = (!this.BindingSource.IsReadOnlyMode && this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.SubrogationDuSalaire.UI_DemandeSubrogation);
 			// The salary-maintenance line exists only on the accident form, but its radio buttons
 			// still depend on the subrogation request.
-			this._pnLigneMaintienSalaire.Visible = (this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.AccidentTravail);
+			this._pnLigneMaintienSalaire.Visible = (this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.AT);
 			this._rbMaintienIntegral.Enabled = (!this.BindingSource.IsReadOnlyMode && this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.SubrogationDuSalaire.UI_DemandeSubrogation);
 			this._rbMaintienPartiel.Enabled = (!this.BindingSource.IsReadOnlyMode && this.DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.SubrogationDuSalaire.UI_DemandeSubrogation);
 			// The button is excluded from binding-source enabling at design time, so this line is

@@ -33,8 +33,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
             // Maternity and paternity rows are chosen once, at load. This holds because the
             // type-of-absence combo is disabled after loading.
-            _pnLigneFormulaireMaternite.Visible = ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_ArretDeTravail)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail).UI_TypeArret == TypeArretDSIJ.Maternite;
-            _pnLigneFormulairePaternite.Visible = ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_ArretDeTravail)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail).UI_TypeArret == TypeArretDSIJ.Paternite;
+            _pnLigneFormulaireMaternite.Visible = ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_ArretDeTravail)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail).UI_TypeArret == TypeArretDSIJ.AttestationSalaireMaternite;
+            _pnLigneFormulairePaternite.Visible = ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_ArretDeTravail)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail).UI_TypeArret == TypeArretDSIJ.AttestationSalairePaternite;
 
             // Highlights the return-to-work panel only when creating a statement whose status is
             // A_telecharger.

@@ -103,7 +103,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 			// While the declaration is still being entered, the issuer and employer come live from
 			// the attestation manager. After that, the copies stored in the declaration are shown,
 			// so later edits to the establishment do not change them.
-			if (DSIJPaieManager.DSIJStockee.Statut == StatutDSIJ.EnSaisie)
+			if (DSIJPaieManager.DSIJStockee.Statut == StatutDSIJ.EnCours)
 			{
 				emetteur = DSIJPaieManager.AttestationDeSalaireManager.Emetteur;
 				// The issuer may be an establishment or a third party, and each one needs its own
@@ -203,7 +203,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 			// container with them.
 			if (!DSIJPaieManager.VerifierFlux(errors))
 			{
-				PaieErreursPage.Show("Contrôle de la déclaration", errors, PaieParentForm);
+				PaieErreursPage.ShowErrorsAndWarnings("Contrôle de la déclaration", errors, PaieParentForm);
 				return;
 			}
 
@@ -218,15 +218,15 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 			switch (DSIJPaieManager.AttestationDeSalaireManager.TypeFormulaire)
 			{
 				// - MALADIE
-				case TypeFormulaireDSIJ.S3201: 
+				case TypeFormulaireDSIJ.Maladie: 
 					EditionDSIJHelper.EditionRDLC_S3201(DSIJPaieManager.DSIJStockee.TypeArret, DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire, CurrentPaieMainManager );
 					break;
 				// - ACCIDENT DU TRAVAIL
-				case TypeFormulaireDSIJ.S6202:
+				case TypeFormulaireDSIJ.AT:
 					EditionDSIJHelper.EditionRDLC_S6202(DSIJPaieManager.DSIJStockee.TypeArret, DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire, CurrentPaieMainManager);
 					break;
 				// - MATERNITE
-				case TypeFormulaireDSIJ.S3202:
+				case TypeFormulaireDSIJ.InterruptionSup6Mois:
 					EditionDSIJHelper.EditionRDLC_S3202(DSIJPaieManager.DSIJStockee.TypeArret, DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire, CurrentPaieMainManager);
 					break;
 			}
@@ -253,7 +253,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             string xmlTexte = CurrentPaieMainManager.DeclarationDSIJManager.EnvoyerDSIJ(ref manager, !test, ref errors);
 			// Generation stops here whenever the error page has something to show, so nothing
 			// reaches LienDirect once errors are reported.
-			if (PaieErreursPage.Show("Génération de la déclaration", errors, PaieParentForm))
+			if (PaieErreursPage.ShowErrorsAndWarnings("Génération de la déclaration", errors, PaieParentForm))
 				return;
 
 			// On l'envoie grâce à LienDirect
@@ -305,7 +305,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 					// This is the same XML generation as the Test Xml button, with the same false
 					// flag.
 					XmlDocument doc = DSIJPaieManager.EnvoyerXml(false, errors);
-					if (PaieErreursPage.Show("Envoi de la déclaration", errors, PaieParentForm))
+					if (PaieErreursPage.ShowErrorsAndWarnings("Envoi de la déclaration", errors, PaieParentForm))
 						return;
 
 					doc.WriteTo(xmlWritter);
@@ -324,13 +324,13 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 				string sourceEDSXmlFileName = null;
 				switch (DSIJPaieManager.AttestationDeSalaireManager.TypeFormulaire)
 				{
-					case TypeFormulaireDSIJ.S3201:
+					case TypeFormulaireDSIJ.Maladie:
 						sourceEDSXmlFileName = "EDS-TESTTEDI-MAL.xml";
 						break;
-					case TypeFormulaireDSIJ.S6202:
+					case TypeFormulaireDSIJ.AT:
 						sourceEDSXmlFileName = "EDS-TESTTEDI-AT.xml";
 						break;
-					case TypeFormulaireDSIJ.S3202:
+					case TypeFormulaireDSIJ.InterruptionSup6Mois:
 						sourceEDSXmlFileName = "EDS-TESTTEDI-SUP6.xml";
 						break;
 				}
@@ -346,13 +346,13 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 				string fileName = null;
 				switch (DSIJPaieManager.AttestationDeSalaireManager.TypeFormulaire)
 				{
-					case TypeFormulaireDSIJ.S3201:
+					case TypeFormulaireDSIJ.Maladie:
 						fileName = "style_s3201n_v4_4.xslt";
 						break;
-					case TypeFormulaireDSIJ.S6202:
+					case TypeFormulaireDSIJ.AT:
 						fileName = "style_s6202h_v4_5.xslt";
 						break;
-					case TypeFormulaireDSIJ.S3202:
+					case TypeFormulaireDSIJ.InterruptionSup6Mois:
 						fileName = "style_s3202d_v4_3.xslt";
 						break;
 				}
@@ -386,7 +386,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 				{
 					UbiErrorContainer errors = new UbiErrorContainer();
 					XmlDocument doc = DSIJPaieManager.EnvoyerXml(false, errors);
-					if (PaieErreursPage.Show("Envoi de la déclaration", errors, PaieParentForm))
+					if (PaieErreursPage.ShowErrorsAndWarnings("Envoi de la déclaration", errors, PaieParentForm))
 						return;
 
 					doc.WriteTo(xmlWritter);

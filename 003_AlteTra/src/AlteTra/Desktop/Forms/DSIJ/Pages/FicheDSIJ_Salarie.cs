@@ -56,7 +56,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // ArretDeTravail is a Class_ArretDeTravail, and a null context or a different type
             // throws here.
             _pnLigneEmploi_AT.Visible = ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_ArretDeTravail)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire
-                .ContexteSalarie.ArretDeTravail).UI_TypeFormulaire == TypeFormulaireDSIJ.DSIJ_AT;
+                .ContexteSalarie.ArretDeTravail).UI_TypeFormulaire == TypeFormulaireDSIJ.AT;
         }
 
         #region component designer generated code

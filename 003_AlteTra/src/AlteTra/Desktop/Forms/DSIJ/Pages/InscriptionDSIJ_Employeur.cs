@@ -750,7 +750,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
             string InscriptionXml = DSIJPaieManager.EnvoyerInscription(modeTest, CurrentPaieMainManager, ErrorContainer);
             // A true result means errors stopped the generation, so nothing is sent.
-            if (PaieErreursPage.Show("Génération de la déclaration", ErrorContainer, PaieParentForm) == true) return;
+            if (PaieErreursPage.ShowErrorsAndWarnings("Génération de la déclaration", ErrorContainer, PaieParentForm) == true) return;
 
             PaieDirectHelper.EnvoiInscriptionDSIJDirect(PaieParentForm, InscriptionXml, modeTest);
         }

@@ -68,7 +68,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         #endregion
 
         #region Construction - Initialisation
-        DeclarationsHelper.FiltreEnum _currentFiltre = DeclarationsHelper.FiltreEnum.All;
+        DeclarationsHelper.FiltreEnum _currentFiltre = DeclarationsHelper.FiltreEnum.Toutes;
 
         private OldDSIJ_SuiviDeclarations()
             : this(null, null, null)
@@ -143,10 +143,10 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                 return DeclarationsHelper.FiltreEnum.Taches;
 
             if (_ckEnCours.Checked && _ckEnvoyees.Checked)
-                return DeclarationsHelper.FiltreEnum.All;
+                return DeclarationsHelper.FiltreEnum.Toutes;
             if (_ckEnCours.Checked)
-                return DeclarationsHelper.FiltreEnum.Nouvelle;
-            return DeclarationsHelper.FiltreEnum.Terminee;
+                return DeclarationsHelper.FiltreEnum.Encours;
+            return DeclarationsHelper.FiltreEnum.Envoyees;
         }
 
         /// <summary>
@@ -237,7 +237,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             }
 
             // Marquage terminée
-            if (infoDSIJ != null && infoDSIJ.Dsij.Tache != TypeTacheDSIJ.Reprise)
+            if (infoDSIJ != null && infoDSIJ.Dsij.Tache != TypeTacheDSIJ.DeclarerReprise)
             {
                 _marquerTermineeItem.Visible = !infoDSIJ.UI_Terminee;
                 _marquerNonTermineeItem.Visible = infoDSIJ.UI_Terminee;
@@ -352,7 +352,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                 // The flux file is generated first. If the error page reports errors, nothing is
                 // sent and the list is not reloaded.
                 string newPath = DSIJPaieManager.Envoyer(CurrentPaieMainManager, infoDSIJ.IdDSIJ, true, errorContainer);
-                if (PaieErreursPage.Show("Génération de la déclaration", errorContainer, this))
+                if (PaieErreursPage.ShowErrorsAndWarnings("Génération de la déclaration", errorContainer, this))
                     return;
                 PaieDirectHelper.EnvoiDSIJDirect(this, newPath, infoDSIJ.Dsij.PiecesJointesFlux, infoDSIJ.Dsij.DateDebut, infoDSIJ.Dsij.DateFin, false);
                 _remplitListe(null);
@@ -383,19 +383,19 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                 // Chargement de la déclaration
                 var errorContainer = new UbiErrorContainer();
                 var DSIJManager = CurrentPaieMainManager.DeclarationDSIJManager.ChargerDSIJ(infoDSIJ.IdDSIJ, ref errorContainer);
-                if (PaieErreursPage.ShowModal("Chargement de la déclaration", errorContainer, this))
+                if (PaieErreursPage.ShowErrorsAndWarningsModal("Chargement de la déclaration", errorContainer, this))
                     return null;
 
                 switch (DSIJManager.AttestationDeSalaireManager.TypeFormulaire)
                 {
                     // S3201
-                    case TypeFormulaireDSIJ.S3201:
+                    case TypeFormulaireDSIJ.Maladie:
                         return EditionDSIJHelper.Edition_S3201(DSIJManager.AttestationDeSalaireManager.AttestationDeSalaire);
                     // S6202
-                    case TypeFormulaireDSIJ.S6202:
+                    case TypeFormulaireDSIJ.AT:
                         return EditionDSIJHelper.Edition_S6202(DSIJManager.AttestationDeSalaireManager.AttestationDeSalaire);
                     // S3202
-                    case TypeFormulaireDSIJ.S3202:
+                    case TypeFormulaireDSIJ.InterruptionSup6Mois:
                         return EditionDSIJHelper.Edition_S3202(DSIJManager.AttestationDeSalaireManager.AttestationDeSalaire);
                 }
             }
@@ -451,7 +451,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     scope.Commit(trans, true);
                     foreach (var error in errors)
                         trans.Add(error);
-                    PaieErreursPage.Show("Suppression des déclarations", trans, this);
+                    PaieErreursPage.ShowErrorsAndWarnings("Suppression des déclarations", trans, this);
                 }
                 // The reload happens outside the transaction scope, so the grid reads the
                 // committed state.
@@ -470,7 +470,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                 // Dupliquer creates the new declaration as a copy of the current one, marked as a
                 // correction. A null result means nothing was created, and the screen is left as
                 // it is.
-                var newDsij = DSIJPaieManager.Dupliquer(CurrentPaieMainManager, infoDSIJ.IdDSIJ, TypeActionDSIJ.Rectificatif);
+                var newDsij = DSIJPaieManager.Dupliquer(CurrentPaieMainManager, infoDSIJ.IdDSIJ, TypeActionDSIJ.Rectificative);
                 if (newDsij != null)
                 {
                     MDIParentForm.Navigate(this, typeof(AssistantDSIJ), true, new object[] { PaieAssistantHelper.ModeOuvertureEnum.Modification, newDsij.InstanceId }, this);
@@ -515,7 +515,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     // Commit
                     var trans = new UbiErrorContainer();
                     scope.Commit(trans, true);
-                    PaieErreursPage.Show("Changement de statut de la déclaration", trans, this);
+                    PaieErreursPage.ShowErrorsAndWarnings("Changement de statut de la déclaration", trans, this);
                 }
             }
         }
@@ -549,7 +549,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     // Commit
                     var trans = new UbiErrorContainer();
                     scope.Commit(trans, true);
-                    PaieErreursPage.Show("Changement de statut de la déclaration", trans, this);
+                    PaieErreursPage.ShowErrorsAndWarnings("Changement de statut de la déclaration", trans, this);
                 }
             }
         }
@@ -583,7 +583,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     // Commit
                     var trans = new UbiErrorContainer();
                     scope.Commit(trans, true);
-                    PaieErreursPage.Show("Changement de statut de la déclaration", trans, this);
+                    PaieErreursPage.ShowErrorsAndWarnings("Changement de statut de la déclaration", trans, this);
                 }
             }
         }
@@ -776,7 +776,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         /// </summary>
         void _marquerNonEnvoyeeItem_Click(object sender, EventArgs e)
         {
-            _marquerEnvoyees(StatutDSIJ.Attente);
+            _marquerEnvoyees(StatutDSIJ.EnCours);
         }
         #endregion
         /// <summary>
