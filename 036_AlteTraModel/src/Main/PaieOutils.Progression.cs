@@ -29,6 +29,38 @@ namespace AlteTra.Model.Main
 			public string Avancement { get; }
 
 			public int Pourcentage { get; }
+
+			/// <summary>
+			/// Ce que l'affichage doit faire : avancer, passer en progression infinie, se désactiver
+			/// le temps d'un traitement imbriqué ou se réactiver.
+			/// </summary>
+			public AfficheProgressionAction Action { get; set; }
+
+			public bool ProgressionInfinie { get; set; }
+
+			public bool Cancellable { get; set; }
+
+			/// <summary>
+			/// Titre à afficher à la place du titre initial (aucun : le titre initial).
+			/// </summary>
+			public string NouveauTitre { get; set; }
+		}
+
+		public enum AfficheProgressionAction
+		{
+			Avancement,
+			SetProgressionInfinie,
+			Deactivate,
+			Reactivate
+		}
+
+		/// <summary>
+		/// Lien d'affichage d'un traitement ; étant MarshalByRefObject, il est rappelé à travers
+		/// le remoting quand le traitement tourne sur le serveur (proxies).
+		/// </summary>
+		public static AfficheProgressionCallback GetAfficheProgressionCallback(bool useProxies)
+		{
+			return new AfficheProgressionCallback();
 		}
 
 		/// <summary>
