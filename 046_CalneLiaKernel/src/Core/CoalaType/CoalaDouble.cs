@@ -39,6 +39,22 @@ public static class CoalaDouble
 	}
 
 	/// <summary>
+	/// The printed form of the language for a real number.
+	/// </summary>
+	public static string PrintString(double value)
+	{
+		return PrintReel(value);
+	}
+
+	/// <summary>
+	/// The nearest integer, halves away from zero.
+	/// </summary>
+	public static int Rounded(double value)
+	{
+		return (int)Math.Round(value, MidpointRounding.AwayFromZero);
+	}
+
+	/// <summary>
 	/// Writes the amount: format 2 in francs, with no decimals; otherwise as money.
 	/// </summary>
 	public static void PrintMoneyOn_format_(double value, CalneLia.Kernel.Core.IO.CoalaStream stream, int format)

@@ -119,6 +119,22 @@ public class CoalaFilename
 	}
 
 	/// <summary>
+	/// Last write time in seconds since 1 January 1970.
+	/// </summary>
+	public int CartelDate()
+	{
+		return (int)(File.GetLastWriteTime(SystemPath) - new DateTime(1970, 1, 1)).TotalSeconds;
+	}
+
+	/// <summary>
+	/// Copies a file; with controleEcrasement an existing target is not overwritten (the copy fails).
+	/// </summary>
+	public void CopyFile_vers_controleEcrasement_(string source, string target, bool controleEcrasement)
+	{
+		File.Copy(source, target, !controleEcrasement);
+	}
+
+	/// <summary>
 	/// The value of key in section of this ini file; defaultValue when the file, section or key is
 	/// missing.
 	/// </summary>
