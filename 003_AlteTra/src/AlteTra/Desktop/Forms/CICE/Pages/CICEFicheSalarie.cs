@@ -247,7 +247,7 @@ internal class CICEFicheSalarie : PaieFicheModale
 		PaieGrille.AjouteColonne(_grillePeriodes, new object[2] { "Origine", false }, PaieGrille.ColProperty.Nom, PaieGrille.ColProperty.Affichable);
 		// Imported rows get the non-editable background, which matches the edit block in
 		// _periodeModifiable.
-		GridEXFormatCondition item = new GridEXFormatCondition(_grillePeriodes.RootTable.Columns["Origine"], (ConditionOperator)0, OrigineObjet.Import)
+		GridEXFormatCondition item = new GridEXFormatCondition(_grillePeriodes.RootTable.Columns["Origine"], (ConditionOperator)0, OrigineObjet.PaieExterne)
 		{
 			FormatStyle = 
 			{
@@ -291,7 +291,7 @@ internal class CICEFicheSalarie : PaieFicheModale
 			// Imported periods are never removed from the list, only flagged as excluded, so they
 			// stay visible and can be included again. Periods entered by hand are removed
 			// outright.
-			if (periode.Origine == OrigineObjet.Import)
+			if (periode.Origine == OrigineObjet.PaieExterne)
 			{
 				// Rows already excluded are skipped, so a repeated delete does not restyle them
 				// again.
@@ -312,7 +312,7 @@ internal class CICEFicheSalarie : PaieFicheModale
 	{
 		// Imported periods are read-only in the grid. Only record rows (RowType 0) are checked, so
 		// group or new rows still accept edits.
-		if (sender.CurrentRow != null && sender.CurrentRow.RowType == (RowType)0 && sender.CurrentRow.DataRow is RapportCICEPeriode periode && periode.Origine == OrigineObjet.Import)
+		if (sender.CurrentRow != null && sender.CurrentRow.RowType == (RowType)0 && sender.CurrentRow.DataRow is RapportCICEPeriode periode && periode.Origine == OrigineObjet.PaieExterne)
 		{
 			e.Cancel = true;
 		}

@@ -458,7 +458,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 contenu.AfficherLibelles = AfficherLibelles;
                 contenu.DADSUPaieManager = _dadsuPaieManager;
                 // A deposited declaration is shown read-only on every page.
-                contenu.LectureSeule = _dadsuStockee.Statut == Model.DeclarationDADSU.StatutDADSU.Depose;
+                contenu.LectureSeule = _dadsuStockee.Statut == Model.DeclarationDADSU.StatutDADSU.Envoyee;
 
                 var key = PaieAssistantHelper.CurrentPageKey(this);
 
@@ -1074,7 +1074,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
             // The banner message is tied to the deposited status, matching the read-only state of
             // the pages.
-            Message = _dadsuStockee.Statut == Model.DeclarationDADSU.StatutDADSU.Depose
+            Message = _dadsuStockee.Statut == Model.DeclarationDADSU.StatutDADSU.Envoyee
                             ? "Déclaration envoyée / non modifiable"
                             : "";
         }

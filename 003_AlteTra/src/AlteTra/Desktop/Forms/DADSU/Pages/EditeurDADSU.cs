@@ -130,7 +130,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
             // A declaration that has already been filed opens read-only. The save buttons are
             // hidden and Cancel becomes Close.
-            if (_dadsuStockee == null || _dadsuStockee.Statut == StatutDADSU.Déclaration_Déposée)
+            if (_dadsuStockee == null || _dadsuStockee.Statut == StatutDADSU.Envoyee)
             {
                 grilleEnfants.AllowEdit = Janus.Windows.GridEX.InheritableBoolean.False;
                 OpenMode = UbiDataBindingManager.EditMode.Consultation;
@@ -142,7 +142,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             {
                 grilleEnfants.AllowEdit = Janus.Windows.GridEX.InheritableBoolean.True;
             }
-            Message = _dadsuStockee.Statut == StatutDADSU.Déclaration_Déposée ? "Déclaration envoyée / non modifiable" : "";
+            Message = _dadsuStockee.Statut == StatutDADSU.Envoyee ? "Déclaration envoyée / non modifiable" : "";
 
             // Taille des colonnes
             grilleEnfants.RootTable.Columns[_keyColonneNumero].Width = 123;

@@ -478,13 +478,13 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 						ISalarieChangementSituationDADSU salarieChangementSituationDADSUInstance = salarieChangementSituationDADSUBindingObject.SalarieChangementSituationDADSUInstance;
 						// Only created rows are deleted. Payroll rows are only flagged Exclu so
 						// they can be restored. Rows of any other origin are left unchanged.
-						if (salarieChangementSituationDADSUInstance.Origine == OrigineObjet.Cree)
+						if (salarieChangementSituationDADSUInstance.Origine == OrigineObjet.Application)
 						{
 							((UbiTransactable)salarieChangementSituationDADSUInstance).Delete();
 						}
 						else
 						{
-							if (salarieChangementSituationDADSUInstance.Origine == OrigineObjet.VientDeLaPaye)
+							if (salarieChangementSituationDADSUInstance.Origine == OrigineObjet.PaieExterne)
 							{
 								salarieChangementSituationDADSUBindingObject.Exclu = true;
 							}
@@ -503,7 +503,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 				{
 					// Rows the helper filters out of the display stay as they are, so restoring
 					// does not bring back rows the grid would not show anyway.
-					if (!DADSUPaieHelper.EstChangementsNonDADSU(current) && current.Origine == OrigineObjet.VientDeLaPaye)
+					if (!DADSUPaieHelper.EstChangementsNonDADSU(current) && current.Origine == OrigineObjet.PaieExterne)
 					{
 						current.Exclu = false;
 					}
@@ -535,13 +535,13 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 					if (salarieAbsenceDADSUBindingObject != null)
 					{
 						ISalarieAbsenceDADSU salarieAbsenceDADSUInstance = salarieAbsenceDADSUBindingObject.SalarieAbsenceDADSUInstance;
-						if (salarieAbsenceDADSUInstance.Origine == OrigineObjet.Cree)
+						if (salarieAbsenceDADSUInstance.Origine == OrigineObjet.Application)
 						{
 							((UbiTransactable)salarieAbsenceDADSUInstance).Delete();
 						}
 						else
 						{
-							if (salarieAbsenceDADSUInstance.Origine == OrigineObjet.VientDeLaPaye)
+							if (salarieAbsenceDADSUInstance.Origine == OrigineObjet.PaieExterne)
 							{
 								salarieAbsenceDADSUBindingObject.Exclu = true;
 							}
@@ -558,7 +558,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			{
 				foreach (ISalarieAbsenceDADSU current in this._salarieDadsu.SalarieDADSUInstance.SalarieAbsencesDADSU)
 				{
-					if (current.Origine == OrigineObjet.VientDeLaPaye)
+					if (current.Origine == OrigineObjet.PaieExterne)
 					{
 						current.Exclu = false;
 					}
@@ -638,13 +638,13 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 					if (contratExterneEvenementBindingObject != null)
 					{
 						IContratExterneEvenement contratExterneEvenementInstance = contratExterneEvenementBindingObject.ContratExterneEvenementInstance;
-						if (contratExterneEvenementInstance.Origine == OrigineObjet.Cree)
+						if (contratExterneEvenementInstance.Origine == OrigineObjet.Application)
 						{
 							((UbiTransactable)contratExterneEvenementInstance).Delete();
 						}
 						else
 						{
-							if (contratExterneEvenementInstance.Origine == OrigineObjet.VientDeLaPaye)
+							if (contratExterneEvenementInstance.Origine == OrigineObjet.PaieExterne)
 							{
 								contratExterneEvenementBindingObject.Exclu = true;
 							}
@@ -663,7 +663,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 				{
 					foreach (IContratExterneEvenement current2 in current.ContratExterneEvenements)
 					{
-						if (current2.Origine == OrigineObjet.VientDeLaPaye)
+						if (current2.Origine == OrigineObjet.PaieExterne)
 						{
 							current2.Exclu = false;
 						}

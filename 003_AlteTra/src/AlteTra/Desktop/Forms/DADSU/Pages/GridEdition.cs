@@ -298,7 +298,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             _gridGeneric.RootTable = new GridEXTable();
 
             // A missing declaration or one with the Validee status opens the grid read-only.
-            if (_dadsuStockee == null || _dadsuStockee.Statut == StatutDADSU.Validee)
+            if (_dadsuStockee == null || _dadsuStockee.Statut == StatutDADSU.Envoyee)
             {
                 _gridGeneric.AllowEdit = InheritableBoolean.False;
             }

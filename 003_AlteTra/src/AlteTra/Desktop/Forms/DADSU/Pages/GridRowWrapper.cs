@@ -88,7 +88,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                             break;
                         // Entier values are shown through the float descriptor, so whole numbers
                         // display as numeric cells rather than text.
-                        case TypeNature.Entier:
+                        case TypeNature.Numerique:
                             newProps[i] = new FloatPropertyDescriptor(prop.Key, prop.Value);
                             break;
                         default:

@@ -267,7 +267,7 @@ internal class OldDADSU_SuiviDeclarations : PaieRibbonPage, AlteTra.Desktop.COM.
             // A declaration that is not yet sent opens the wizard in Modification mode and the
             // list is reloaded afterwards. A sent one opens read-only in Consultation mode with no
             // reload.
-            if (l_dadsu.Statut != AlteTra.Model.DeclarationDADSU.StatutDADSU.ExportTermine)
+            if (l_dadsu.Statut != AlteTra.Model.DeclarationDADSU.StatutDADSU.Envoyee)
             {
                 MDIParentForm.Navigate(this, typeof(AssistantDADSU), true, new object[] { PaieAssistantHelper.ModeOuvertureEnum.Modification, l_dadsu.InstanceId, _ecranMessage }, this);
                 _remplitListe(null);
@@ -285,7 +285,7 @@ internal class OldDADSU_SuiviDeclarations : PaieRibbonPage, AlteTra.Desktop.COM.
             MDIParentForm.Navigate(this, typeof(EditeurDADSU), true, new object[] { l_dadsu.InstanceId, _ecranMessage }, this);
             // The list is reloaded only for unsent declarations, because a sent one cannot have
             // changed.
-            if (l_dadsu.Statut != AlteTra.Model.DeclarationDADSU.StatutDADSU.ExportTermine)
+            if (l_dadsu.Statut != AlteTra.Model.DeclarationDADSU.StatutDADSU.Envoyee)
                 _remplitListe(null);
         }
     }
@@ -337,10 +337,10 @@ internal class OldDADSU_SuiviDeclarations : PaieRibbonPage, AlteTra.Desktop.COM.
                 {
                     var l_dadsu = _getDADSUFromRow(l_row);
                     if (l_dadsu != null)
-                    if (l_dadsu.Statut != AlteTra.Model.DeclarationDADSU.StatutDADSU.ExportTermine)
+                    if (l_dadsu.Statut != AlteTra.Model.DeclarationDADSU.StatutDADSU.Envoyee)
                         ((UbiTransactable)l_dadsu).Delete();
                     if (l_dadsu != null)
-                    if (l_dadsu.Statut == AlteTra.Model.DeclarationDADSU.StatutDADSU.ExportTermine)
+                    if (l_dadsu.Statut == AlteTra.Model.DeclarationDADSU.StatutDADSU.Envoyee)
                         l_erreurs.Add(new UbiError(UbiError.SeverityEnum.Error, null, null, "La déclaration \"" + l_dadsu.Libelle + "\" est envoyée, elle ne peut être supprimée."));
                 }
                 UbiErrorContainer l_container = new UbiErrorContainer();
@@ -468,7 +468,7 @@ internal class OldDADSU_SuiviDeclarations : PaieRibbonPage, AlteTra.Desktop.COM.
             MDIParentForm.Navigate(this, typeof(GridEdition), true, new object[] { PaieAssistantHelper.ModeOuvertureEnum.Modification, l_dadsu.InstanceId, DADSUObjectType, _ecranMessage }, this);
             // Same rule as the editor: the list is reloaded only when the declaration was not
             // already sent.
-            if (l_dadsu.Statut != AlteTra.Model.DeclarationDADSU.StatutDADSU.ExportTermine)
+            if (l_dadsu.Statut != AlteTra.Model.DeclarationDADSU.StatutDADSU.Envoyee)
                 _remplitListe(null);
         }
     }
@@ -595,12 +595,12 @@ internal class OldDADSU_SuiviDeclarations : PaieRibbonPage, AlteTra.Desktop.COM.
 
     void _marquerEnvoyeeItem_Click(object sender, EventArgs e)
     {
-        _marquerEnvoyees(AlteTra.Model.DeclarationDADSU.StatutDADSU.ExportTermine);
+        _marquerEnvoyees(AlteTra.Model.DeclarationDADSU.StatutDADSU.Envoyee);
     }
 
     void _marquerNonEnvoyeeItem_Click(object sender, EventArgs e)
     {
-        _marquerEnvoyees(AlteTra.Model.DeclarationDADSU.StatutDADSU.AExporter);
+        _marquerEnvoyees(AlteTra.Model.DeclarationDADSU.StatutDADSU.EnCours);
     }
 
     void _btParametrageDeclarations_Click(object sender, CommandEventArgs e)
@@ -701,7 +701,7 @@ internal class OldDADSU_SuiviDeclarations : PaieRibbonPage, AlteTra.Desktop.COM.
         // The Statut column holds the display label of the enum, not its value, so the comparison
         // uses the label of ExportTermine. The sent icon is drawn in the Img column, not in
         // Statut.
-        GridEXFormatCondition l_format2 = new GridEXFormatCondition(_grilleDADSUs.RootTable.Columns["Statut"], Janus.Windows.GridEX.ConditionOperator.Equal, PaieUbiquisHelper.GetLabelFromEnum(AlteTra.Model.DeclarationDADSU.StatutDADSU.ExportTermine));
+        GridEXFormatCondition l_format2 = new GridEXFormatCondition(_grilleDADSUs.RootTable.Columns["Statut"], Janus.Windows.GridEX.ConditionOperator.Equal, PaieUbiquisHelper.GetLabelFromEnum(AlteTra.Model.DeclarationDADSU.StatutDADSU.Envoyee));
         l_format2.FormatStyle.BackgroundImage = AlteTra.Desktop.Forms.Tools.Tools.Envoyer_16.ToBitmap();
         l_format2.FormatStyle.BackgroundImageDrawMode = Janus.Windows.GridEX.BackgroundImageDrawMode.Center;
         l_format2.TargetColumn = _grilleDADSUs.RootTable.Columns["Img"];

@@ -130,7 +130,7 @@ Nous vous invitons \'e0 consulter le site {{\field{\*\fldinst{HYPERLINK http://w
                 // In the assistant, sending stays possible until the declaration is sent. For an
                 // OAC_CTL message, it also needs the company setting that forces sending.
                 assistantDADSU.BtEnvoyer.Enabled =
-                    (dadsuStockee.Statut != StatutDADSU.Envoyée
+                    (dadsuStockee.Statut != StatutDADSU.Envoyee
                      &&
                      (dadsuStockee.Message != MessageDADSU.OAC_CTL || mainManager.DossierManager.Societe.DADSUForcerEnvoiAED));
 
@@ -138,12 +138,12 @@ Nous vous invitons \'e0 consulter le site {{\field{\*\fldinst{HYPERLINK http://w
                 {
                     // Data and tool commands are editable only while the declaration is not yet
                     // sent. The editor below applies the same rule without the OAC_CTL condition.
-                    cmdBase.Enabled = dadsuStockee.Statut != StatutDADSU.Envoyée;
+                    cmdBase.Enabled = dadsuStockee.Statut != StatutDADSU.Envoyee;
                 }
 
                 foreach (CommandBase cmdBase in assistantDADSU.GpOutils.Commands)
                 {
-                    cmdBase.Enabled = dadsuStockee.Statut != StatutDADSU.Envoyée;
+                    cmdBase.Enabled = dadsuStockee.Statut != StatutDADSU.Envoyee;
                 }
             }
             else
@@ -151,16 +151,16 @@ Nous vous invitons \'e0 consulter le site {{\field{\*\fldinst{HYPERLINK http://w
                 EditeurDADSU editeurDADSU = form as EditeurDADSU;
                 if (editeurDADSU != null)
                 {
-                    editeurDADSU.BtEnvoyer.Enabled = dadsuStockee.Statut != StatutDADSU.Envoyée;
+                    editeurDADSU.BtEnvoyer.Enabled = dadsuStockee.Statut != StatutDADSU.Envoyee;
 
                     foreach (CommandBase cmdBase in editeurDADSU.GpDonnees.Commands)
                     {
-                        cmdBase.Enabled = dadsuStockee.Statut != StatutDADSU.Envoyée;
+                        cmdBase.Enabled = dadsuStockee.Statut != StatutDADSU.Envoyee;
                     }
 
                     foreach (CommandBase cmdBase in editeurDADSU.GpOutils.Commands)
                     {
-                        cmdBase.Enabled = dadsuStockee.Statut != StatutDADSU.Envoyée;
+                        cmdBase.Enabled = dadsuStockee.Statut != StatutDADSU.Envoyee;
                     }
                 }
             }
@@ -318,7 +318,7 @@ Nous vous invitons \'e0 consulter le site {{\field{\*\fldinst{HYPERLINK http://w
             // Stops if the form refuses to close, for example because of unsaved changes.
             if (!form.AllowClose())
                 return;
-            if (dadsu.Statut == StatutDADSU.Envoyée)
+            if (dadsu.Statut == StatutDADSU.Envoyee)
             {
                 PaieMessageBoxHelper.PaieMessageBox(form, "Cette déclaration est déjà envoyée, elle ne peut pas être envoyée à nouveau.");
                 return;

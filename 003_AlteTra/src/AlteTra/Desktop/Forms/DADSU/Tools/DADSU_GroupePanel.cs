@@ -317,11 +317,11 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
                 {
                     GridEXColumn montantColonne = _grilleTableau.ColumnAdd("Montant" + (i + 1), rubriqueNature.GetLibelleMontant(i), 80, true);
                     montantColonne.HeaderToolTip = rubriqueNature.GetToolTipMontant(i);
-                    if (rubriqueNature.GetRubriqueMontant(i).Nature == TypeNature.Montant)
+                    if (rubriqueNature.GetRubriqueMontant(i).Nature == TypeNature.Numerique)
                     {
                         montantColonne.TextAlignment = TextAlignment.Far;
                     }
-                    else if (rubriqueNature.GetRubriqueMontant(i).Nature == TypeNature.Texte)
+                    else if (rubriqueNature.GetRubriqueMontant(i).Nature == TypeNature.Chaine)
                     {
                         montantColonne.Width = 82;
                     }
@@ -576,11 +576,11 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
                     // read-only.
                     GridEXColumn montantColonne = _grilleAjoutSuppressionTableau.ColumnAdd(RubriqueGroupeVueTableau.GetNomColonne(i), rgVueTableau.LibelleCourt(i), rgVueTableau.EstCodeTable(i) ? 44 : 80, !rgVueTableau.AvecSwitch || !rgVueTableau.EstGroupBy(i));
                     montantColonne.HeaderToolTip = rgVueTableau.Libelle(i);
-                    if (rgVueTableau.Nature(i) == TypeNature.Montant)
+                    if (rgVueTableau.Nature(i) == TypeNature.Numerique)
                     {
                         montantColonne.TextAlignment = TextAlignment.Far;
                     }
-                    else if (rgVueTableau.Nature(i) == TypeNature.Texte)
+                    else if (rgVueTableau.Nature(i) == TypeNature.Chaine)
                     {
                         montantColonne.Width = 82;
                     }

@@ -230,7 +230,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         public TypeNature Nature(int i)
         {
             if (i >= _colonnes.Count)
-                return TypeNature.NATURE_NON_INDIQUEE;
+                return TypeNature.Inconnu;
 
             return _colonnes[i].Nature;
         }

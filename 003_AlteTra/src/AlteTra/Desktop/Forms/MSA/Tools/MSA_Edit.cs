@@ -228,16 +228,16 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
                                     // that nothing was chosen.
                                     if (_getBooleanValue(champsStr.Valeur))
                                     {
-                                        ctrlEdit.SelectedValue = DTSMSAOuiNonEnum.OUI;
+                                        ctrlEdit.SelectedValue = DTSMSAOuiNonEnum.Oui;
                                     }
                                     else
                                     {
-                                        ctrlEdit.SelectedValue = DTSMSAOuiNonEnum.NON;
+                                        ctrlEdit.SelectedValue = DTSMSAOuiNonEnum.Non;
                                     }
                                 }
                                 else
                                 {
-                                    ctrlEdit.SelectedValue = DTSMSAOuiNonEnum.NULLABLE;
+                                    ctrlEdit.SelectedValue = DTSMSAOuiNonEnum.NonDefinie;
                                 }
                             }
                             ctrlEdit.Refresh();
@@ -840,15 +840,15 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
                         // The yes/no choice is stored as the declaration strings "O" and "N", or
                         // as null for NULLABLE, so that the field and the checkbox read the same
                         // values.
-                        if ((DTSMSAOuiNonEnum)comboBox.SelectedValue == DTSMSAOuiNonEnum.NULLABLE)
+                        if ((DTSMSAOuiNonEnum)comboBox.SelectedValue == DTSMSAOuiNonEnum.NonDefinie)
                         {
                              (Champs as ChampsMSAString).Valeur = null;
                         }
-                        else if ((DTSMSAOuiNonEnum)comboBox.SelectedValue == DTSMSAOuiNonEnum.OUI)
+                        else if ((DTSMSAOuiNonEnum)comboBox.SelectedValue == DTSMSAOuiNonEnum.Oui)
                         {
                              (Champs as ChampsMSAString).Valeur = _getMsaBooleanValue(true);
                         }
-                        else if ((DTSMSAOuiNonEnum)comboBox.SelectedValue == DTSMSAOuiNonEnum.NON)
+                        else if ((DTSMSAOuiNonEnum)comboBox.SelectedValue == DTSMSAOuiNonEnum.Non)
                         {
                              (Champs as ChampsMSAString).Valeur = _getMsaBooleanValue(false);
                         }

@@ -1259,7 +1259,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
               }
               rubrique.Usage = SxxBase.GetUsageFromString(ligne.Usage);
               TypeNature? typeNature = SxxBase.GetNatureFromString(ligne.Nature);
-              rubrique.NatureCahier = typeNature ?? TypeNature.Alphanumerique;
+              rubrique.NatureCahier = typeNature ?? TypeNature.Chaine;
 
               //Evite les doublons pour les richnumericperiod par exemple
               if (_listeRubriquesCsv.FindDonneeByNumero(rubrique.Numero) == null)
@@ -1605,7 +1605,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
               }
               rubrique.Usage = SxxBase.GetUsageFromString(ligne.Usage);
               TypeNature? typeNature = SxxBase.GetNatureFromString(ligne.Nature);
-              rubrique.NatureCahier = typeNature ?? TypeNature.Alphanumerique;
+              rubrique.NatureCahier = typeNature ?? TypeNature.Chaine;
               // An empty or non-numeric length makes Convert throw, and the whole import stops in
               // the catch.
               rubrique.LongueurMin = Convert.ToInt32(ligne.LongueurMin);
@@ -2116,7 +2116,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
         SxxBase rubrique = _cahierTechniqueDADSUManager.ListeBases.FindByNumero(numero);
         if (rubrique != null)
         {
-          if (rubrique.Nature == TypeNature.Montant)
+          if (rubrique.Nature == TypeNature.Numerique)
           {
             string custom = dr["Datatype"].ToString();
             if (!string.IsNullOrEmpty(custom))
@@ -2349,7 +2349,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
             }
             rubrique.Usage = SxxBase.GetUsageFromString(ligne.Usage);
             TypeNature? typeNature = SxxBase.GetNatureFromString(ligne.Nature);
-            rubrique.NatureCahier = typeNature ?? TypeNature.Alphanumerique;
+            rubrique.NatureCahier = typeNature ?? TypeNature.Chaine;
             rubrique.LongueurMin = Convert.ToInt32(ligne.LongueurMin);
             rubrique.LongueurMax = Convert.ToInt32(ligne.LongueurMax);
             rubrique.ExpressionReguliere = string.IsNullOrEmpty(ligne.Regexp) ? null : ligne.Regexp;
