@@ -359,6 +359,10 @@ namespace AlteTra.Model.DeclarationDSN
             /// Indique si la colonne est affichable dans les paramètres du DataView.
             /// </summary>
             public bool Affichable { get; }
+            /// <summary>
+            /// Indique si la colonne peut être redimensionnée et déplacée.
+            /// </summary>
+            public bool AllowSizeAndDrag { get; }
 
             #region Constructeurs
 
@@ -383,15 +387,18 @@ namespace AlteTra.Model.DeclarationDSN
             /// <param name="width">Largeur de la colonne.</param>
             /// <param name="visible">La colonne est visible.</param>
             /// <param name="visibleDansMenuListe">La colonne est affichable dans les paramètres du DataView.</param>
-            public InfoColonne(string nom, string libelle, Type type = null, int? width = null, bool visible = true, bool? visibleDansMenuListe = null, bool invisibleCautionMineure = false)
+            /// <param name="allowSizeAndDrag">La colonne peut être redimensionnée et déplacée.</param>
+            /// <param name="columnVisible">La colonne est visible (à la place de visible).</param>
+            public InfoColonne(string nom, string libelle, Type type = null, int? width = null, bool visible = true, bool? visibleDansMenuListe = null, bool invisibleCautionMineure = false, bool allowSizeAndDrag = true, bool? columnVisible = null)
             {
                 this.Nom = nom;
                 this.Libelle = libelle;
                 this.Type = type;
                 this.Width = width;
-                this.Visible = visible;
+                this.Visible = columnVisible ?? visible;
+                this.AllowSizeAndDrag = allowSizeAndDrag;
                 // Without a menu setting, a column is offered in the menu when it is visible or hidden only as a minor caution.
-                this.Affichable = visibleDansMenuListe ?? (visible || invisibleCautionMineure);
+                this.Affichable = visibleDansMenuListe ?? (this.Visible || invisibleCautionMineure);
             }
             #endregion
         }
