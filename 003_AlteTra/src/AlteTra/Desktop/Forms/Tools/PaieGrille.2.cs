@@ -735,6 +735,7 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             var col = _columnAdd(RootTable, info.Nom, info.Libelle, info.Width, info.Visible, info.Type, true, false);
             col.ShowInFieldChooser = info.Affichable;
+            col.AllowSize = col.AllowDrag = info.AllowSizeAndDrag;
             return col;
         }
 
