@@ -6,6 +6,7 @@ using AlteTra.CalculsDADSU.Main;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationDADSU;
+using LienCalculsDADSU = AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 
 namespace AlteTra.Desktop.Forms.DADSU.Tools
 {

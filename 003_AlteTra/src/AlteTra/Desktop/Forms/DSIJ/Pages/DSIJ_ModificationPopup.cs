@@ -68,7 +68,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // 
             // _btAnnuler
             // 
-            _btAnnuler.Action = Sage.Ubiquis.Winforms.Controls.UbiUIRulesHelper.UIAction.Cancel;
+            _btAnnuler.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Cancel;
             _btAnnuler.ActionBindingSource = BindingSource;
             _btAnnuler.CustomStyle = PaieButton.PaieStyle.Classic;
             _btAnnuler.Location = new Point(354, 14);

@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Ubiquis.Windows.Forms;using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Pages

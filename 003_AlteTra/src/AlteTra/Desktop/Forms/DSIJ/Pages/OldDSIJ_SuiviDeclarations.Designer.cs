@@ -47,7 +47,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             this._creerItem = new System.Windows.Forms.ToolStripMenuItem();
             this._rectifierItem = new System.Windows.Forms.ToolStripMenuItem();
             this._repriseItem = new System.Windows.Forms.ToolStripMenuItem();
-            this._listeDSIJs = new Sage.Ubiquis.Winforms.Binding.UbiBindingSource(this.components);
+            this._listeDSIJs = new Valdera.Winforms.Binding.UbiBindingSource(this.components);
             this._rbGroupDSIJ = new Janus.Windows.Ribbon.RibbonGroup();
             this._btModifier = new Janus.Windows.Ribbon.ButtonCommand();
             this._btEnvoyer = new Janus.Windows.Ribbon.ButtonCommand();
@@ -460,7 +460,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         private System.Windows.Forms.ToolStripMenuItem _supprimerItem;
         private System.Windows.Forms.ToolStripMenuItem _rectifierItem;
         private System.Windows.Forms.ToolStripMenuItem _repriseItem;
-        private Sage.Ubiquis.Winforms.Binding.UbiBindingSource _listeDSIJs;
+        private Valdera.Winforms.Binding.UbiBindingSource _listeDSIJs;
         private Janus.Windows.Ribbon.RibbonGroup _rbGroupDSIJ;
         private Janus.Windows.Ribbon.RibbonGroup _rbGroupOutils;
         private Janus.Windows.Ribbon.ButtonCommand _btModifier;
