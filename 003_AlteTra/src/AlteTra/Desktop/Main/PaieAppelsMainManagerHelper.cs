@@ -35,7 +35,7 @@ namespace AlteTra.Desktop.Main
         /// otherwise. Callers pass a null main manager when none is available; the split value then
         /// shows as "inconnu".
         /// </summary>
-        public static void ShowTime(PaieForm form, string titre, DateTime debut, IPaieMainManager mainManager)
+        public static void ShowTime(PaieForm form, string titre, DateTime debut, IPaieMainManager mainManager = null)
         {
             if (SctConfiguration.GetBooleanValue("ShowTime", false))
                 PaieMessageBoxHelper.PaieMessageBox(form, String.Format("{0}\r\nDurée = {1}, Select Top {2}, Découpage = {3}, Seuil = {4}",

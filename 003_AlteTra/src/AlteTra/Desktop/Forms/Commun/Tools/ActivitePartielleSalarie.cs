@@ -8,6 +8,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
+using Valdera.Kernel.Core;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Report.ReportHelpers.DeclarationDSN;

@@ -1013,7 +1013,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 PurgeAssociationContactDeclarationEtablissemnt(_affichage);
             }
 
-            IUbiErrorContainer monTestContainer = new UbiErrorContainer();
+            UbiErrorContainer monTestContainer = new UbiErrorContainer();
             switch (_affichage)
             {
                 case IFicheCoordonnees_Helper.AffichageEnum.ContactDeclare:

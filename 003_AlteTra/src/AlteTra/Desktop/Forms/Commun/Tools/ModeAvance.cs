@@ -197,7 +197,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // Recherche Repertoire DS
             string tmpDestDS = destination + @"\DS";
             Directory.CreateDirectory(tmpDestDS);
-            _copieLogs(Configuration.SctConfiguration.GetStringValue("Application.DataFolder", @"Sage\DeclarationsSociales"), tmpDestDS);
+            _copieLogs(SctConfiguration.GetStringValue("Application.DataFolder", @"Sage\DeclarationsSociales"), tmpDestDS);
 
             // Repertoire COM
             string tmpDestCOM = destination + @"\COM";

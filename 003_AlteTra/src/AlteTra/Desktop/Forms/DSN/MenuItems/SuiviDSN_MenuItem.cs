@@ -13,7 +13,7 @@ namespace AlteTra.Desktop.Forms.DSN.MenuItems
             Ecran = typeof(AlteTra.Desktop.Forms.DSN.Pages.DSN_SuiviDeclarations);
             // Args carries the Mensuelle nature along with the DSN_SuiviDeclarations screen named
             // in Ecran.
-            Args = new object[] { DeclarationDSN.NatureDSN.Mensuelle, false };
+            Args = new object[] { Model.DeclarationDSN.NatureDSN.Mensuelle, false };
         }
     }
 }

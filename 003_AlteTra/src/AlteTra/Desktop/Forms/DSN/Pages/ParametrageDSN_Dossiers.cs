@@ -216,7 +216,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 // would skip the item after each removal.
                 for (int i = dataSourceDeclEtab.Count - 1; i >= 0; i--)
                 {
-                    UbiEnumDataSourceItem item = dataSourceDeclEtab[i];
+                    UbiEnumDataSourceItem item = (UbiEnumDataSourceItem)dataSourceDeclEtab[i];
                     if (((TypeDeclarationDSNEtablissement)(item.Value) == TypeDeclarationDSNEtablissement.DsnMensuelleComplementaire)
                         || ((TypeDeclarationDSNEtablissement)(item.Value) == TypeDeclarationDSNEtablissement.SansAttestation))
                     {

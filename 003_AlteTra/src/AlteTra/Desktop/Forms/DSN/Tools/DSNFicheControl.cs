@@ -900,7 +900,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
         private const int WM_SETTEXT = 0xC;
         private const int WM_MYREPAINT = 16724;
 
-        protected void PropageSize(Control ctr, int width, int level, bool decl)
+        protected void PropageSize(Control ctr, int width, int level, bool decl = false)
         {
             foreach (Control c in ctr.Controls)
             {
