@@ -242,7 +242,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                 // Rubriques des honoraires (block Honoraire)
                 PaieAssistantHelper.AddPage(this, _keyHonoraire, new FicheDSN_BeneficiaireHonoraire(this, _dsnStockee.Nature));
             }
-            _btSelectionHonoraires.Visible = !vueDsn.EstPASRAU && _dsnStockee.Nature == NatureDSN.Normal;
+            _btSelectionHonoraires.Visible = !vueDsn.EstPASRAU && _dsnStockee.Nature == NatureDSN.DSNMensuelle;
             ficheSalarieEnCours = new FicheDSN_SalarieV2(this, _dsnStockee.Nature);
             // Rubriques des Salariés (block Contrat)
             PaieAssistantHelper.AddPage(this, _keySalaries, ficheSalarieEnCours);
@@ -251,7 +251,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                 ficheIndividuNonSalarieEnCours = new FicheDSN_IndividuNonSalarie(this);
                 PaieAssistantHelper.AddPage(this, _keyIndividuNonSalarie, ficheIndividuNonSalarieEnCours);
             }
-            _btIndividuNonSalarie.Visible = !vueDsn.EstPASRAU && (_dsnStockee.Nature == NatureDSN.Normal || _dsnStockee.Nature == NatureDSN.Audiens);
+            _btIndividuNonSalarie.Visible = !vueDsn.EstPASRAU && (_dsnStockee.Nature == NatureDSN.DSNMensuelle || _dsnStockee.Nature == NatureDSN.Audiens);
             // Titres
             AddTitre(_btEnvoi, _keyEnvoi, null);
             AddTitre(_btDeclaration, "Déclaration", null);
@@ -491,7 +491,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                 contenu.LectureSeule = _dsnStockee.Statut == StatutDSN.Envoyee;
                 string currentKey = PaieAssistantHelper.CurrentPageKey(this);
                 // Filtre
-                if ((currentKey == _keySalaries) && ((_dsnStockee.Nature == NatureDSN.Normal) || (_dsnStockee.Nature == NatureDSN.Modificative))) {
+                if ((currentKey == _keySalaries) && ((_dsnStockee.Nature == NatureDSN.DSNMensuelle) || (_dsnStockee.Nature == NatureDSN.Modificative))) {
                     _paiePanelFilterSalaries.Visible = true;
                 }
                 else {
@@ -670,7 +670,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                         _listeGauche.SetEmptyGridInfoText("Aucun salarié");
                         // The record navigator is shown only for normal and modificative DSNs, the
                         // same natures that get the filter.
-                        _listeGauche.RecordNavigator = _dsnStockee.Nature == NatureDSN.Normal || _dsnStockee.Nature == NatureDSN.Modificative;
+                        _listeGauche.RecordNavigator = _dsnStockee.Nature == NatureDSN.DSNMensuelle || _dsnStockee.Nature == NatureDSN.Modificative;
                         _listeGauche.SetRecordNavigatorText("Salarié :| sur");
                     }
                     // On positionne la ligne sélectionnée
@@ -1597,7 +1597,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
         /// <param name="dsn">DSN à déclarer</param>
         private void UpdateBtVersementVisibility(IDSNAncetre dsn) {
             // The Versements tab requires version 1 or above and a normal DSN.
-            _btVersement.Visible = Convert.ToInt16(dsn.Version) >= 1 && dsn.Nature == NatureDSN.Normal;
+            _btVersement.Visible = Convert.ToInt16(dsn.Version) >= 1 && dsn.Nature == NatureDSN.DSNMensuelle;
         }
         /// <summary>
         /// Affiche le bouton Controler si DSN semi-normalisée,
@@ -1619,7 +1619,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
         private void UpdateBtHonoraireVisibility(IDSNAncetre dsn) {
             // Honoraires need version 2 or above, a normal DSN, and a declaration that is not
             // PASRAU.
-            _btHonoraire.Visible = Convert.ToInt16(dsn.Version) >= 2 && dsn.Nature == NatureDSN.Normal && !vueDsn.EstPASRAU;
+            _btHonoraire.Visible = Convert.ToInt16(dsn.Version) >= 2 && dsn.Nature == NatureDSN.DSNMensuelle && !vueDsn.EstPASRAU;
         }
         /// <summary>
         /// Affiche/masque le dropdown Individu non salarie en fonction des critères suivants:
@@ -1628,7 +1628,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
         /// <param name="dsn">DSN à déclarer</param>
         private void UpdateBtIndividuNonSalarieVisibility(IDSNAncetre dsn) {
             // Non-salaried persons are shown for normal and Audiens DSNs outside PASRAU.
-            _btIndividuNonSalarie.Visible = !vueDsn.EstPASRAU && (dsn.Nature == NatureDSN.Normal || dsn.Nature == NatureDSN.Audiens);
+            _btIndividuNonSalarie.Visible = !vueDsn.EstPASRAU && (dsn.Nature == NatureDSN.DSNMensuelle || dsn.Nature == NatureDSN.Audiens);
         }
         private void _updateBoutonsNavigationDeclarations() {
             // Navigation between declarations exists only when the assistant was opened with a

@@ -154,7 +154,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 Blocage blocage = blocages[i];
                 // If any DSN fails to open, the form closes. _isFirstClose is set to true first so
                 // the closing handler still runs its checks.
-                if (!SaisieDSNHelper.OuvreDSN(this, CurrentPaieMainManager, out _dsnStockees[i], out _dsnPaieManagers[i], idDSN, blocage, false))
+                if (!SaisieDSNHelper.OuvreDSN(this, CurrentPaieMainManager, ref _dsnStockees[i], ref _dsnPaieManagers[i], idDSN, blocage, false))
                 {
                     _isFirstClose = true;
                     Close();

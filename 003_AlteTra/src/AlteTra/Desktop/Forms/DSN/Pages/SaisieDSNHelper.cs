@@ -304,9 +304,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
       // Cancel-and-replace and null declarations cannot have their data edited.
       gpDonnees.Enabled = (dsn.TypeDeclaration != TypeDeclarationDSN.AnnuleRemplace && !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant);
 
-      btEditionControleMontants.Enabled = (   (dsn.Nature == NatureDSN.Mensuelle || dsn.Nature == NatureDSN.PASRAU)
+      btEditionControleMontants.Enabled = (   (dsn.Nature == NatureDSN.Mensuelle || dsn.Nature == NatureDSN.DSNMensuelle)
                                            && !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant
-                                          ) || (   (dsn.Nature == NatureDSN.SignalementFinContratSansSolde || dsn.Nature == NatureDSN.SignalementFinDestruction)
+                                          ) || (   (dsn.Nature == NatureDSN.FinContrat || dsn.Nature == NatureDSN.FinContratUnique)
                                                 );
       btEditionFicheInformationSalarieCNIL.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle;
       btEditionEditionCotisationsURSSAF.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle && dsn.Version >= VersionDSN.V62014;
@@ -315,13 +315,13 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
       btEditionAnalyseMontantsDSN.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle && dsn.Version >= VersionDSN.V62014;
       btActualiserParSalaries.Enabled = (dsn.TypeDeclaration != TypeDeclarationDSN.AnnuleRemplace && !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant);
       btRecalculMontants.Enabled = (dsn.TypeDeclaration != TypeDeclarationDSN.AnnuleRemplace && !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant);
-      btSelectionSalaries.Visible = (dsn.Nature == NatureDSN.Mensuelle || dsn.Nature == NatureDSN.PASRAU);
-      btSelectionBulletins.Visible = ((dsn.Nature == NatureDSN.Mensuelle || dsn.Nature == NatureDSN.PASRAU
-                                                                        || dsn.Nature == NatureDSN.SignalementFinContratSansSolde || dsn.Nature == NatureDSN.SignalementFinDestruction
+      btSelectionSalaries.Visible = (dsn.Nature == NatureDSN.Mensuelle || dsn.Nature == NatureDSN.DSNMensuelle);
+      btSelectionBulletins.Visible = ((dsn.Nature == NatureDSN.Mensuelle || dsn.Nature == NatureDSN.DSNMensuelle
+                                                                        || dsn.Nature == NatureDSN.FinContrat || dsn.Nature == NatureDSN.FinContratUnique
                                       ) && !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant);
       btImporter.Visible = PaieSettings.Autorise_ImportDADSU;
 
-      btSalaries.Text = (dsn.Nature == NatureDSN.Mensuelle || dsn.Nature == NatureDSN.PASRAU) ? "Salariés" : "Salarié";
+      btSalaries.Text = (dsn.Nature == NatureDSN.Mensuelle || dsn.Nature == NatureDSN.DSNMensuelle) ? "Salariés" : "Salarié";
 
       btSelectionSalaries.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant;
       btMenuActualiser.Visible = PaieSettings.Autorise_Actualiser;
@@ -782,23 +782,23 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
       switch (dsn.Nature)
       {
-        case NatureDSN.SignalementArretDestruction:
-        case NatureDSN.SignalementAttestationRecuperationActifsCET:
+        case NatureDSN.ArretTravail:
+        case NatureDSN.RepriseArretTravail:
           IDSNArretTravail arret = dsn as IDSNArretTravail;
           if (arret != null && PaieQueriesHelper.GetSalarieArretTravailDSN(arret.IdSalarieEvenementDSN, mainManager, false) == null)
           {
             msg = "L'arrêt de travail lié à ce signalement a été supprimé. Vous devez supprimer cette déclaration.";
           }
           break;
-        case NatureDSN.SignalementFinContratSansSolde:
-        case NatureDSN.SignalementFinDestruction:
+        case NatureDSN.FinContrat:
+        case NatureDSN.FinContratUnique:
           IDSNFinContrat fin = dsn as IDSNFinContrat;
           if (fin != null && PaieQueriesHelper.GetSalarieFinContratDSN(fin.IdSalarieEvenementDSN, mainManager, false) == null)
           {
             msg = "L'évènement fin de contrat lié à ce signalement a été supprimé. Vous devez supprimer cette déclaration.";
           }
           break;
-        case NatureDSN.SignalementChomagePartielOuIntemperie:
+        case NatureDSN.Chomage:
           IDSNChomageSansRupture csr = dsn as IDSNChomageSansRupture;
           if (csr != null && PaieQueriesHelper.GetSalarieChomageSansRuptureDSN(csr.IdSalarieEvenementDSN, mainManager, false) == null)
           {
