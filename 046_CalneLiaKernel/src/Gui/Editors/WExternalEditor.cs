@@ -12,6 +12,13 @@ namespace CalneLia.Kernel.Gui.Editors
     /// </summary>
     public sealed class WExternalEditor : Module
     {
+        public static WExternalEditorClass wExternalEditorClass = new WExternalEditorClass();
+
+        public override Core.Common.CoalaClass ThisClass
+        {
+            get { return wExternalEditorClass; }
+        }
+
         public WExternalWindow ExternalWindow { get; private set; }
 
         /// <summary>
@@ -98,6 +105,14 @@ namespace CalneLia.Kernel.Gui.Editors
 
             ExternalWindow.Manager.RemoveWindow(ExternalWindow);
             ExternalWindow = null;
+        }
+    }
+
+    public sealed class WExternalEditorClass : ModuleClass
+    {
+        public override object NewInstance()
+        {
+            return new WExternalEditor();
         }
     }
 }
