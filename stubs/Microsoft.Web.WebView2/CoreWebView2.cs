@@ -21,7 +21,17 @@ namespace Microsoft.Web.WebView2.Core
         public void Navigate(string uri)
         {
             Source = uri;
+            NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs());
         }
+
+        /// <summary>Request built by the environment: its address is navigated to (headers are only kept).</summary>
+        public void NavigateWithWebResourceRequest(CoreWebView2WebResourceRequest request)
+        {
+            Navigate(request.Uri);
+        }
+
+        // Raised once a navigation is recorded (nothing is loaded).
+        public event EventHandler<CoreWebView2NavigationCompletedEventArgs> NavigationCompleted;
 
         public CoreWebView2Settings Settings { get; } = new CoreWebView2Settings();
 
@@ -64,6 +74,11 @@ namespace Microsoft.Web.WebView2.Core
         {
             return Task.FromResult(new CoreWebView2Environment(browserExecutableFolder, userDataFolder, options));
         }
+
+        public CoreWebView2WebResourceRequest CreateWebResourceRequest(string uri, string method, System.IO.Stream postData, string headers)
+        {
+            return new CoreWebView2WebResourceRequest { Uri = uri, Method = method, Content = postData, Headers = headers };
+        }
     }
 
     public class CoreWebView2EnvironmentOptions
@@ -99,6 +114,19 @@ namespace Microsoft.Web.WebView2.Core
         public CoreWebView2NavigationStartingEventArgs(string uri) { Uri = uri; }
         public string Uri { get; private set; }
         public bool Cancel { get; set; }
+    }
+
+    public class CoreWebView2WebResourceRequest
+    {
+        public string Uri { get; set; }
+        public string Method { get; set; }
+        public System.IO.Stream Content { get; set; }
+        public string Headers { get; set; }
+    }
+
+    public class CoreWebView2NavigationCompletedEventArgs : EventArgs
+    {
+        public bool IsSuccess { get { return true; } }
     }
 
     public class CoreWebView2InitializationCompletedEventArgs : EventArgs

@@ -12,6 +12,7 @@ namespace Microsoft.Web.WebView2.WinForms
 {
     public class CoreWebView2CreationProperties
     {
+        public string UserDataFolder { get; set; }
     }
 
     public class WebView2 : Control, ISupportInitialize
@@ -26,6 +27,7 @@ namespace Microsoft.Web.WebView2.WinForms
 
         public event EventHandler<CoreWebView2InitializationCompletedEventArgs> CoreWebView2InitializationCompleted;
         public event EventHandler<CoreWebView2NavigationStartingEventArgs> NavigationStarting;
+        public event EventHandler<CoreWebView2NavigationCompletedEventArgs> NavigationCompleted;
 
         public Uri Source
         {
@@ -47,6 +49,7 @@ namespace Microsoft.Web.WebView2.WinForms
             if (CoreWebView2 == null)
             {
                 CoreWebView2 = new CoreWebView2(environment);
+                CoreWebView2.NavigationCompleted += (s, e) => NavigationCompleted?.Invoke(this, e);
                 if (source != null)
                     CoreWebView2.Navigate(source.AbsoluteUri);
                 CoreWebView2InitializationCompleted?.Invoke(this, new CoreWebView2InitializationCompletedEventArgs());
