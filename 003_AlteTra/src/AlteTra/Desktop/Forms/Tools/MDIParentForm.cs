@@ -113,6 +113,27 @@ namespace AlteTra.Desktop.Forms.Tools
                 form.Close();
         }
 
+        /// <summary>
+        /// The page is left without saving.
+        /// </summary>
+        public static void CancelPage(PaieForm page)
+        {
+            page.DialogResult = DialogResult.Cancel;
+            page.Close();
+        }
+
+        /// <summary>
+        /// The page is left once its work is saved; the page named after it, if any, opens in its
+        /// place.
+        /// </summary>
+        public static void EndPage(PaieForm page, Type pageApres)
+        {
+            if (pageApres != null)
+                Navigate(page, pageApres, false, null, page.PaieOwnerForm);
+            page.DialogResult = DialogResult.OK;
+            page.Close();
+        }
+
         private static MDIParentForm _getParent(Control sender)
         {
             Form form = sender?.FindForm();

@@ -162,7 +162,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
                     // Returning here means NODS.txt is written only when no validated declaration
                     // exists at all.
-                    SaisieDSNHelper.EnvoieDSNs(this, CurrentPaieMainManager, vuesDSNList, false, SaisieDSNHelper.TypeFluxDSN.RegularisationVespaire2008, null);
+                    SaisieDSNHelper.EnvoieDSNs(this, CurrentPaieMainManager, vuesDSNList, false, SaisieDSNHelper.TypeFluxDSN.MigrationCiel, null);
                     return;
                 }
                 else
@@ -313,7 +313,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 }
                 
                 // All views are sent in a single call after the loop.
-                SaisieDSNHelper.EnvoieDSNs(this, CurrentPaieMainManager, vuesDSNRegularisation, false, SaisieDSNHelper.TypeFluxDSN.RegularisationVespaire2008, null);
+                SaisieDSNHelper.EnvoieDSNs(this, CurrentPaieMainManager, vuesDSNRegularisation, false, SaisieDSNHelper.TypeFluxDSN.MigrationCiel, null);
             }
 
             if (datesSansDSN?.Count > 0)

@@ -468,7 +468,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             if (selectedVueDeclarations.Count > 0)
             {
                 var paths = new List<string>();
-                SaisieDSNHelper.EnvoieDSNs(this, CurrentPaieMainManager, selectedVueDeclarations, false, SaisieDSNHelper.TypeFluxDSN.Finalisation, paths);
+                SaisieDSNHelper.EnvoieDSNs(this, CurrentPaieMainManager, selectedVueDeclarations, false, SaisieDSNHelper.TypeFluxDSN.CoherenceDSN, paths);
                 if (paths.Count > 0)
                 {
                     AppelOutilCoherence(paths[0], paths.Count > 1 ? paths[1] : null);
@@ -722,7 +722,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     }
                 }
 
-                SaisieDSNHelper.EnvoieDSNs(this, CurrentPaieMainManager, vueDSNsToSend, false, SaisieDSNHelper.TypeFluxDSN.Fonctionnement, ref resetOc, null);
+                SaisieDSNHelper.EnvoieDSNs(this, CurrentPaieMainManager, vueDSNsToSend, false, SaisieDSNHelper.TypeFluxDSN.Envoi, ref resetOc, null);
                 InitSso();
             }
             finally

@@ -702,7 +702,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
       // ajout du filtre abandon(upper bound + 1) pour afficher toutes les déclarations abandonnées
       if (_numeroListe == NumeroListeParTache)
       {
-        return DeclarationsHelper.FiltreEnum.Abandonnee;
+        return DeclarationsHelper.FiltreEnum.Taches;
       }
 
       if (_ckEnCours.Checked && _ckEnvoyees.Checked)
@@ -2245,8 +2245,8 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
 
         // The Abandonnee filter does not depend on the status checkboxes, so they are disabled
         // while it is active.
-        _ckEnCours.Enabled = !(_currentFiltre == DeclarationsHelper.FiltreEnum.Abandonnee);
-        _ckEnvoyees.Enabled = !(_currentFiltre == DeclarationsHelper.FiltreEnum.Abandonnee);
+        _ckEnCours.Enabled = !(_currentFiltre == DeclarationsHelper.FiltreEnum.Taches);
+        _ckEnvoyees.Enabled = !(_currentFiltre == DeclarationsHelper.FiltreEnum.Taches);
       }
 
       AfterSetListe(oldListe, numeroListe);
