@@ -83,7 +83,7 @@ namespace AlteTra.Desktop.COM
             // type is already open for this file) returns at once.
             var appelsCOMThread = GetThreadByIdDossierParDeclaration(idDossier.Value, typeDeclaration);
             if (appelsCOMThread != null)
-                appelsCOMThread.Join();
+                appelsCOMThread.Thread.Join();
         }
 
         internal static TypeMarque GetMarque(string marque)

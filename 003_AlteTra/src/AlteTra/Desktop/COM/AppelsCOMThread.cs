@@ -304,7 +304,7 @@ namespace AlteTra.Desktop.COM
             }
 
             PaieDesktopManager.PaieLogConnexion($"Ticket synchro traitement set current paie result={result}");
-            PaieDesktopManager.PaieExpertComptableHelper.PaieExpertComptableEnvoi.Init(optionsPortailEC);
+            PaieExpertComptableHelper.PaieExpertComptableEnvoi.Init(optionsPortailEC);
             // The current manager must be set before Actualise so the page shows the synchronised
             // file.
             PaieDesktopManager.SetCurrentPaieMainManager(paieMainManager);

@@ -333,7 +333,7 @@ namespace AlteTra.Desktop.COM
             string cheminDossier = (string)args[2];
             DateTime? dateAppel = (DateTime?)args[3];
             IPaieMainManager paieMainManager = null;
-            Guid? synchro = PaieDesktopManager.CurrentOrchestraMainManager.AdministrationManager.InscriptionDeclarationsSociales(nomDossier, cheminDossier, PaieSettings.Marque);
+            Guid? synchro = PaieDesktopManager.CurrentOrchestraMainManager.AdministrationManager.InscriptionDeclarationsSociales(nomDossier, cheminDossier, null, PaieSettings.Marque);
             // A null result means registration produced no company base, so nothing is written.
             if (synchro != null)
             {

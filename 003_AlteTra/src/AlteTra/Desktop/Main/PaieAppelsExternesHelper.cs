@@ -130,7 +130,7 @@ namespace AlteTra.Desktop.Main
                     Guid? idBaseSoc = PaieDesktopManager.CurrentOrchestraMainManager.AdministrationManager.Inscription(TypeApplication.Paie,
                                              null, "", null, null,
                                              null, null, TypeCivilite.Homme, null, null, null, null,
-                                             PaieSettings.Marque);
+                                             null, PaieSettings.Marque);
                     if (idBaseSoc != null)
                     {
                         IBaseSociete baseSociete = PaieDesktopManager.CurrentOrchestraMainManager.AdministrationManager.GetBaseSociete((Guid)idBaseSoc);
