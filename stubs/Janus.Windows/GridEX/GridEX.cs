@@ -811,9 +811,15 @@ namespace Janus.Windows.GridEX
 
         public void UpdateData() { _view.EndEdit(); }
 
-        /// <summary>Deletes the selected records from the bound list.</summary>
+        public event CancelEventHandler DeletingRecords;
+        protected virtual void OnDeletingRecords(CancelEventArgs e) { DeletingRecords?.Invoke(this, e); }
+
+        /// <summary>Deletes the selected records from the bound list, unless DeletingRecords cancels it.</summary>
         public void Delete()
         {
+            var e = new CancelEventArgs();
+            OnDeletingRecords(e);
+            if (e.Cancel) return;
             foreach (GridEXRow r in SelectedRows()) if (r.RowType == RowType.Record) RemoveItem(r);
             Refetch();
         }
