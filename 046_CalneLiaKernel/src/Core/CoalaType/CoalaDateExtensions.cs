@@ -14,4 +14,14 @@ public static class CoalaDateExtensions
 	{
 		stream.NextPutAll_(CoalaDateTime.PrintJourMoisAnnee(coalaDate));
 	}
+
+	public static System.DateTime CoalaDate2Date(this int coalaDate)
+	{
+		return CoalaDateTime.CoalaDate2Date(coalaDate);
+	}
+
+	public static int Date2CoalaDate(this System.DateTime date)
+	{
+		return CoalaDateTime.Date2CoalaDate(date);
+	}
 }

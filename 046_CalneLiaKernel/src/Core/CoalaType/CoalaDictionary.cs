@@ -47,6 +47,14 @@ public class CoalaDictionary : Hashtable
 		base.Add(key, new CoalaAssociation(key, value));
 	}
 
+	/// <summary>
+	/// The keys, as a new collection.
+	/// </summary>
+	public new CoalaCollection Keys
+	{
+		get { return new CoalaCollection(base.Keys); }
+	}
+
 	public override ICollection Values
 	{
 		get

@@ -157,7 +157,7 @@ namespace CalneLia.Kernel.Model.Payroll
         }
         public static readonly EventClass eventclass = new EventClass();
         #endregion
-        public override int CompareTo(object obj)
+        public int CompareTo(object obj)
         {
             // Anything that is not an Event, including null, sorts before this event.
             int result = 1;
