@@ -106,7 +106,7 @@ public sealed class DADSUImportBindingObject : DonneeImportBindingObject
         {
             // An unbound row reports Annual, in step with the label property below.
             if (_dADSUImport == null)
-                return PeriodiciteDADSU.Annual;
+                return PeriodiciteDADSU.Annuelle;
 
             return _dADSUImport.Periodicite;
         }

@@ -343,7 +343,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// BindingSource
 			// 
 			this.BindingSource.AllowNew = true;
-			this.BindingSource.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.Liste;
+			this.BindingSource.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.List;
 			this.BindingSource.DataSourceType = null;
 			this.BindingSource.ParentContainer = this;
 			// 

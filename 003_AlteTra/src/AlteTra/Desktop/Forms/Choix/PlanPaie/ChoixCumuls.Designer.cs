@@ -56,7 +56,7 @@ namespace AlteTra.Desktop.Forms.Choix.PlanPaie
 			// 
 			// _btAnnuler
 			// 
-			this._btAnnuler.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Annuler;
+			this._btAnnuler.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Cancel;
 			this._btAnnuler.AutoSize = true;
 			this._btAnnuler.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.ImageAndLink;
 			this._btAnnuler.DialogResult = System.Windows.Forms.DialogResult.Cancel;
@@ -69,7 +69,7 @@ namespace AlteTra.Desktop.Forms.Choix.PlanPaie
 			// 
 			// _btOK
 			// 
-			this._btOK.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Valider;
+			this._btOK.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.OK;
 			this._btOK.AutoSize = true;
 			this._btOK.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.ImageAndLink;
 			this._btOK.DialogResult = System.Windows.Forms.DialogResult.OK;

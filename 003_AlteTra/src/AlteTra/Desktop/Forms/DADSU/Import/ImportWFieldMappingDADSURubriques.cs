@@ -230,7 +230,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 			// ReSharper disable once InvertIf
 			if (groupe.Numero == "S21.G00.50")
 			{
-				if (dsn.VersionDSN == VersionDSN_Cahier.Rev_22_1)
+				if (dsn.VersionDSN == VersionDSN_Cahier.P22V01)
 				{
 					_addMandatoryColumnsDSNRubriques(ref mandatoryColumns,
 						"S21.G00.50.001");
@@ -245,7 +245,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 			// ReSharper disable once InvertIf
 			if (groupe.Numero == "S21.G00.51")
 			{
-				if (dsn.VersionDSN == VersionDSN_Cahier.Rev_22_1)
+				if (dsn.VersionDSN == VersionDSN_Cahier.P22V01)
 				{
 					_addMandatoryColumnsDSNRubriques(ref mandatoryColumns,
 						"S21.G00.51.001",
@@ -264,7 +264,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 			// ReSharper disable once InvertIf
 			if (groupe.Numero == "S21.G00.52")
 			{
-				if (dsn.VersionDSN == VersionDSN_Cahier.Rev_22_1)
+				if (dsn.VersionDSN == VersionDSN_Cahier.P22V01)
 				{
 					_addMandatoryColumnsDSNRubriques(ref mandatoryColumns,
 						"S21.G00.52.001",
@@ -337,7 +337,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 			// ReSharper disable once InvertIf
 			if (groupe.Numero == "S21.G00.71")
 			{
-				if (dsn.VersionDSN == VersionDSN_Cahier.Rev_22_1)
+				if (dsn.VersionDSN == VersionDSN_Cahier.P22V01)
 				{
 					_addMandatoryColumnsDSNRubriques(ref mandatoryColumns,
 						"S21.G00.71.001");

@@ -45,7 +45,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			// 
 			this.BindingSource.AllowNew = true;
 			this.BindingSource.DataSource = typeof(AdresseBindingObject);
-			this.BindingSource.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.BindingObject;
+			this.BindingSource.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.SimpleElement;
 			this.BindingSource.DataSourceType = typeof(AdresseBindingObject);
 			this.BindingSource.ParentContainer = this;
 			// 

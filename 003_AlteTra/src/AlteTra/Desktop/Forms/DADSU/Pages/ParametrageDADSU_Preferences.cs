@@ -497,7 +497,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             // 
             this._bindingSourcePagePreference.AllowNew = true;
             this._bindingSourcePagePreference.DataSource = typeof(SocieteBindingObject);
-            this._bindingSourcePagePreference.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.Singleton;
+            this._bindingSourcePagePreference.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.SimpleElement;
             this._bindingSourcePagePreference.DataSourceType = typeof(SocieteBindingObject);
             this._bindingSourcePagePreference.ParentContainer = this;
             // 

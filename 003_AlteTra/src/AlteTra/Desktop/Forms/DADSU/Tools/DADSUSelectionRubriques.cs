@@ -50,21 +50,21 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
                                                      MessageDADSU_Cahier message)
         {
             if (LienCalculsDADSU.DADSUPaie.GroupeExcluPourReport(groupe, null, listeCardinalites, message,
-                                                                 PeriodiciteDADSU_Cahier.PeriodiciteMensuelle))
+                                                                 PeriodiciteDADSU_Cahier.Mensuelle))
                 return true;
 
             if (LienCalculsDADSU.DADSUPaie.GroupeExcluPourReport(groupe, null, listeCardinalites, message,
-                                                                 PeriodiciteDADSU_Cahier.PeriodiciteUnique))
+                                                                 PeriodiciteDADSU_Cahier.Evenementielle))
                 return true;
 
             if (
                 LienCalculsDADSU.DADSUPaie.GroupeExcluPourReport(groupe, null, listeCardinalites, message,
-                                                                 PeriodiciteDADSU_Cahier.PeriodiciteAnnuelle))
+                                                                 PeriodiciteDADSU_Cahier.Annuelle))
                 return true;
 
             if (
                 LienCalculsDADSU.DADSUPaie.GroupeExcluPourReport(groupe, null, listeCardinalites, message,
-                                                                 PeriodiciteDADSU_Cahier.PeriodiciteSemestrielle))
+                                                                 PeriodiciteDADSU_Cahier.Semestrielle))
                 return true;
             return false;
         }

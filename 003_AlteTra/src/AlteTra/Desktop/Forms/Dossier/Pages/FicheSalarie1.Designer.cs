@@ -313,7 +313,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
 			// 
 			// _btAideNoSS
 			// 
-			this._btAideNoSS.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Aide;
+			this._btAideNoSS.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Help;
 			this._btAideNoSS.ActionBindingSource = this.FicheBindingSource;
 			this._btAideNoSS.AutoSize = true;
 			this._btAideNoSS.CustomStyle = Tools.PaieButton.PaieStyle.Image;

@@ -90,7 +90,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
             // 
             this._bindingSourcePagePreference.AllowNew = true;
             this._bindingSourcePagePreference.DataSource = typeof(AlteTra.Report.BindingObjects.SocieteBindingObject);
-            this._bindingSourcePagePreference.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.EDITION;
+            this._bindingSourcePagePreference.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.Edition;
             this._bindingSourcePagePreference.DataSourceType = typeof(AlteTra.Report.BindingObjects.SocieteBindingObject);
             this._bindingSourcePagePreference.ParentContainer = this;
             // 
