@@ -570,7 +570,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 						// control of the initialised declarations that follow it.
 						if (!dsn.Initialisee)
 						{
-							errorContainer = CurrentPaieMainManager.DeclarationDSNManager.RegenererDSN(dsn.InstanceId, PaieDirectHelper.GetInfosLogicielPaie());
+							errorContainer = CurrentPaieMainManager.DeclarationDSNManager.RegenererDSN(dsn.InstanceId, PaieDirectHelper.GetInfosLogicielPaie(), 0);
 						}
 						if (errorContainer == null || errorContainer?.ErrorCount == 0)
 						{

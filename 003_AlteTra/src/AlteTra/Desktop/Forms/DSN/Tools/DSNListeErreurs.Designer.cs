@@ -71,7 +71,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 			{
 				base.Titre += $" - {structResult_Controler.NbAvertissements} avertissements";
 			}
-			this._assistant.DsnStockee.AjouteAlerteAvertissement(saisieManuelAgent: false, new Valdera.Kernel.DateTime.UbiTimestamp(System.DateTime.Now), new Valdera.Kernel.DateTime.UbiTimestamp(System.DateTime.Now), structResult_Controler.NbErreurs, structResult_Controler.NbAvertissements, 0);
+			this._assistant.DsnStockee.AjouteAlerteAvertissement(false, new Valdera.Kernel.DateTime.UbiTimestamp(System.DateTime.Now), new Valdera.Kernel.DateTime.UbiTimestamp(System.DateTime.Now), structResult_Controler.NbErreurs, structResult_Controler.NbAvertissements, 0);
 			this._listeErreurs.BindingContext = new BindingContext();
 			this._listeErreurs.ExpandRecords();
 		}

@@ -249,7 +249,7 @@ internal class DSNReinitialiser : PaieFicheModale
         this._rbContratTravailEnCours = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
         this._rbTousContratsTravail = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
         this.PnFicheContainer.SuspendLayout();
-        this.BindingSource.BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.BindingSource)).BeginInit();
         this.PnContenu.SuspendLayout();
         this.PnActions.SuspendLayout();
         this._pnChoix.SuspendLayout();
@@ -432,7 +432,7 @@ internal class DSNReinitialiser : PaieFicheModale
         this.Name = "DSNReinitialiser";
         this.Text = "DADSUReinitialiser";
         this.PnFicheContainer.ResumeLayout(false);
-        this.BindingSource.EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.BindingSource)).EndInit();
         this.PnContenu.ResumeLayout(false);
         this.PnActions.ResumeLayout(false);
         this._pnChoix.ResumeLayout(false);

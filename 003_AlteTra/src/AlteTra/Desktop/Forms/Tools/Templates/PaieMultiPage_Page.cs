@@ -60,7 +60,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
                 // gets none.
                 if (PaieParentForm != null)
                 {
-                    UbiToolTipHelper.SetControlToolTip(PaieParentForm.FormToolTip, _lbTitre, null, value);
+                    UbiToolTipHelper.SetControlToolTip(PaieParentForm.FormToolTip, _lbTitre, null, value, ToolTipIcon.None, false);
                 }
             }
         }
