@@ -63,6 +63,13 @@ namespace AlteTra.Orchestra.Velnefen.Main
             // Add domain used
             AddDomain(BaseSocieteDto.FACTORY);
 
+            // Sequences (company, account and message codes) are managed on the server side only, as
+            // in the payroll world.
+            if (Valdera.Kernel.Core.UbiCore.IsServerSide)
+            {
+                CreateSequenceManagerFactory();
+            }
+
             // Consistency check
             Verify();
         }
