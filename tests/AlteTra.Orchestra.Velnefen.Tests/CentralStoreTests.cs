@@ -20,6 +20,14 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 	{
 		private static readonly SbfSqlDialect _dialect = PaieOrchestraMySqlDialect.Instance;
 
+		/// <summary>
+		/// The store runs on the server side (as the Windows service sets it), where its codes come from sequences.
+		/// </summary>
+		static CentralStoreTests()
+		{
+			Valdera.Kernel.Core.UbiCore.SetServerSide();
+		}
+
 		private static string _newDatabase()
 		{
 			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
