@@ -108,7 +108,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
             // 
             // _btOK
             // 
-            this._btOK.Action = Valdera.Winforms.Controls.UbiUIRulesHelper.UIAction.Submit;
+            this._btOK.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Submit;
             this._btOK.ActionBindingSource = this.BindingSource;
             this._btOK.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.Classic;
             this._btOK.Location = new System.Drawing.Point(133, 14);
@@ -119,7 +119,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
             // 
             // _btAnnuler
             // 
-            this._btAnnuler.Action = Valdera.Winforms.Controls.UbiUIRulesHelper.UIAction.Cancel;
+            this._btAnnuler.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Cancel;
             this._btAnnuler.ActionBindingSource = this.BindingSource;
             this._btAnnuler.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.Classic;
             this._btAnnuler.Location = new System.Drawing.Point(235, 14);
