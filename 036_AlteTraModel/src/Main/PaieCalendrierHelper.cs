@@ -185,6 +185,14 @@ namespace AlteTra.Model.Main
         }
 
         /// <summary>
+        /// Retourne le nombre de mois entre deux dates (0 si l'une manque)
+        /// </summary>
+        public static int NbMois(System.DateTime? dateDebut, System.DateTime? dateFin)
+        {
+            return dateDebut == null || dateFin == null ? 0 : DateTimeHelper.MonthInRange(dateDebut.Value, dateFin.Value);
+        }
+
+        /// <summary>
         /// Retourne le nombre d'années entre deux dates
         /// </summary>
         internal static int NbAnnees(UbiDate dateDebut, UbiDate dateFin)
