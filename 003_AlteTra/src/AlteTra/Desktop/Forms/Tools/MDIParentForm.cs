@@ -116,22 +116,24 @@ namespace AlteTra.Desktop.Forms.Tools
         /// <summary>
         /// The page is left without saving.
         /// </summary>
-        public static void CancelPage(PaieForm page)
+        public static void CancelPage(Control page)
         {
-            page.DialogResult = DialogResult.Cancel;
-            page.Close();
+            Form form = page.FindForm();
+            form.DialogResult = DialogResult.Cancel;
+            form.Close();
         }
 
         /// <summary>
         /// The page is left once its work is saved; the page named after it, if any, opens in its
         /// place.
         /// </summary>
-        public static void EndPage(PaieForm page, Type pageApres)
+        public static void EndPage(Control page, Type pageApres)
         {
+            Form form = page.FindForm();
             if (pageApres != null)
-                Navigate(page, pageApres, false, null, page.PaieOwnerForm);
-            page.DialogResult = DialogResult.OK;
-            page.Close();
+                Navigate(page, pageApres, false, null, (form as PaieForm)?.PaieOwnerForm);
+            form.DialogResult = DialogResult.OK;
+            form.Close();
         }
 
         private static MDIParentForm _getParent(Control sender)
