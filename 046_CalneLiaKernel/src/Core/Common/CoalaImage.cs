@@ -32,6 +32,11 @@ namespace CalneLia.Kernel.Core.Common
             return image;
         }
 
+        public static Image GetResourceFromName(string name)
+        {
+            return GetResourceFromName2(name);
+        }
+
         /// <summary>
         /// The image of that name in the kernel's resources, null when they do not hold it.
         /// </summary>

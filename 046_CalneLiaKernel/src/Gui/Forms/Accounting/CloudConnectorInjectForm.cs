@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CalneLia.Core.Services;
+using CalneLia.Kernel.Core.Common;
 using CalneLia.Kernel.Core.CoalaType;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Resources;
@@ -50,8 +51,8 @@ namespace CalneLia.Kernel.Gui.Forms.Accounting
 			this.InitializeComponent();
 			this.CloudConnResource = new System.Resources.ResourceManager(typeof(ResCloudConn));
 			// The next assignment overwrites this one, so the starting value is always Indefini.
-			this.CloudConnectorOpenFormAfter = CloudConnectorOpenForm.ComptaSupervisor;
-			this.CloudConnectorOpenFormAfter = CloudConnectorOpenForm.Indefini;
+			this.CloudConnectorOpenFormAfter = CloudConnectorOpenForm.OpenSupervisor;
+			this.CloudConnectorOpenFormAfter = CloudConnectorOpenForm.None;
 			this.CloudConnectorResults = cloudConnectorResults;
 			this.IsDisplayedTermeComptes = false;
 			this.IsDisplayedTermeJournaux = false;
@@ -369,13 +370,13 @@ namespace CalneLia.Kernel.Gui.Forms.Accounting
 
 		private void CmdAccessAccounting_click(object sender, EventArgs e)
 		{
-			this.CloudConnectorOpenFormAfter = CloudConnectorOpenForm.Comptabilite;
+			this.CloudConnectorOpenFormAfter = CloudConnectorOpenForm.OpenAccountingPeriod;
 			base.Close();
 		}
 
 		private void CmdAccessSupervisor_Click(object sender, EventArgs e)
 		{
-			this.CloudConnectorOpenFormAfter = CloudConnectorOpenForm.ComptaSupervisor;
+			this.CloudConnectorOpenFormAfter = CloudConnectorOpenForm.OpenSupervisor;
 			base.Close();
 		}
 
