@@ -1,6 +1,7 @@
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.Main;
 using AlteTra.Orchestra.Velnefen.Main;
+using AlteTra.Orchestra.Velnefen.Administration;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Main;
 using Sage.Common.Tools.Threading;

@@ -263,6 +263,16 @@ namespace AlteTra.Orchestra.Velnefen.Administration
         }
 
         /// <summary>
+        /// Désactive la recherche de l'adresse IPv4 du poste quand le dossier des binaires contient un fichier
+        /// DesactiverRechercheIPv4 : le poste est alors annoncé par son nom.
+        /// </summary>
+        public static void DesactiverRechercheIPv4(string binPath, ref bool transformeIPv4)
+        {
+            if (File.Exists(Path.Combine(binPath, "DesactiverRechercheIPv4")))
+                transformeIPv4 = false;
+        }
+
+        /// <summary>
         /// Première adresse IPv4 du nom d'hôte (le nom lui-même s'il n'en a pas).
         /// </summary>
         public static string GetIPv4FromHostName(string hostName)
