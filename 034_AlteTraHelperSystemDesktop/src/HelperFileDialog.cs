@@ -9,12 +9,12 @@ using Valdera.Kernel.Core;
 
 namespace AlteTra.HelperSystem.Desktop
 {
-    public class HelperFileDialog
+    public static class HelperFileDialog
     {
         [DllImport("winspool.drv", CharSet = CharSet.Auto, SetLastError = true)]
         public static extern bool SetDefaultPrinter(String Name);
 
-        public static DialogResult OpenMultiFileShowDialog(OpenFileDialog dlg, out string[] fileNames,  IWin32Window owner = null)
+        public static DialogResult OpenMultiFileShowDialog(this OpenFileDialog dlg, out string[] fileNames,  IWin32Window owner = null)
         {
             if (HelperSystemConfig.IsDsOnline)
             {
@@ -49,7 +49,7 @@ namespace AlteTra.HelperSystem.Desktop
             fileNames = (string[])dlg.FileNames.Clone();
             return res;
         }
-        public static DialogResult OpenFileShowDialog(OpenFileDialog dlg, IWin32Window owner = null)
+        public static DialogResult OpenFileShowDialog(this OpenFileDialog dlg, IWin32Window owner = null)
         {
             if (HelperSystemConfig.IsDsOnline)
             {
@@ -144,7 +144,7 @@ namespace AlteTra.HelperSystem.Desktop
                 return null;
         }
 
-        public static DialogResult SaveFileShowDialog(SaveFileDialog dlg, IWin32Window owner = null)
+        public static DialogResult SaveFileShowDialog(this SaveFileDialog dlg, IWin32Window owner = null)
         {
             DialogResult result = DialogResult.None;
             if (HelperSystemConfig.IsDsOnline)

@@ -1240,7 +1240,7 @@ namespace AlteTra.Model.Main
 		/// </summary>
 		/// <param name="chaine">La chaine à traiter</param>
 		/// <returns>La chaine normalisée sans accents</returns>
-		public static string MajusculesSansAccents(string chaine)
+		public static string MajusculesSansAccents(this string chaine)
 		{
 			// For example, "élève" gives "ELEVE". InfosLogicielPaie uses this to store the brand
 			// in the same form as MarqueCiel.

@@ -77,7 +77,7 @@ namespace AlteTra.Model.Main
             return UbiCSharpEnum.GetValues(type).Length;
         }
 
-        public static Guid StringToGuid(String value)
+        public static Guid StringToGuid(this String value)
         {
             // Null or empty text yields Guid.Empty rather than an exception.
             if (string.IsNullOrEmpty(value))
@@ -96,7 +96,7 @@ namespace AlteTra.Model.Main
             return value == null ? null : value.Value.ToString();
         }
 
-        public static String GuidToString(Guid value)
+        public static String GuidToString(this Guid value)
         {
             return value.ToString();
         }

@@ -176,7 +176,7 @@ namespace Valdera.Kernel.Core
 		/// <summary>
 		/// Quotes for the expression parser and SQL: 'it''s'.
 		/// </summary>
-		public static string Quote(string s)
+		public static string Quote(this string s)
 		{
 			return "'" + (s ?? "").Replace("'", "''") + "'";
 		}
