@@ -71,11 +71,11 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.MultiEtablissementMensuelConjointExpert ? CreationDSNParametres.ChampDeclarationDSNEnum.MultiEtablissementExpert :
                     CreationDSNParametres.ChampDeclarationDSNEnum.MultiEtablissementEtConstructionEtablissement;
                 _handler.Parametres.AddEtablissementDSNMensuelle(dsnReference.IdEtablissement, TypeDeclarationDSNEtablissement.Normal,
-                    DSNPaieHelper.TypeEcheanceDeclarationEtablissement.Mensuelle, campagneRerefence, CurrentPaieMainManager);
+                    DSNPaieHelper.TypeEcheanceDeclarationEtablissement.UneSeule, campagneRerefence, CurrentPaieMainManager);
                 // The catch-up period ends on the month before the reference declaration, so the
                 // chosen declaration itself is not included.
                 _handler.Parametres.Periode = dsnReference.Date.AddMonths(-1).ToDateTime();
-                _handler.Parametres.VersionDsnCahier = dsnReference.Version;
+                _handler.Parametres.VersionDsnCahier = DSNPaieHelper.GetVersionCahierFromVersionDSN(dsnReference.Version);
             }
         }
 

@@ -12,6 +12,7 @@ using AlteTra.Model.DeclarationDSN;
 using static AlteTra.Model.DeclarationDSN.LienCalculsDSN.CreationDSNParametres;
 using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.CalculsDADSU.Main.DSN;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -1069,7 +1069,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
     }
 
     internal static void ControleeDSNCtrlExtended(PaieForm form, IPaieMainManager mainManager, DSNPaieManager dsnPaieManager, Blocage blocage, bool pasrau,
-        bool multiDeclaration, Dictionary<Guid, DSNCTLDatas> rapportsParDSN, bool lastDsn, UbiErrorContainer errorContainer)
+        bool multiDeclaration = false, Dictionary<Guid, DSNCTLDatas> rapportsParDSN = null, bool lastDsn = false, UbiErrorContainer errorContainer = null)
     {
       if (!form.AllowClose()) return;
 
