@@ -81,6 +81,7 @@ namespace Janus.Windows.GridEX
     public enum RowCheckState { Unchecked, Checked, Indeterminate }
     public enum RowCheckStateBehavior { ChildrenCheckDriveParentState, CheckAllChildRows }
     public enum RowType { Record, GroupHeader, GroupFooter, GroupTotals }
+    public enum GroupTotals { Default, Never, ExpandedGroup, Always }
     public enum ScrollBars { Automatic, Vertical }
     public enum SelectionMode { SingleSelection, None, MultipleSelection, MultipleSelectionSameTable, SingleSelectionCell }
     public enum SortOrder { Ascending, Descending }

@@ -201,7 +201,7 @@ namespace Janus.Windows.GridEX
         public bool GroupByBoxVisible { get; set; }
         public InheritableBoolean TotalRow { get; set; }
         public TotalRowPosition TotalRowPosition { get; set; }
-        public InheritableBoolean GroupTotals { get; set; }
+        public GroupTotals GroupTotals { get; set; }
         public bool SelectOnExpand { get; set; }
         public bool Hierarchical { get; set; }
         public bool RecordNavigator { get; set; }
@@ -708,6 +708,9 @@ namespace Janus.Windows.GridEX
         public GridEXRow GetRow() { return CurrentRow; }
 
         public GridEXRow GetRow(int position) { return position >= 0 && position < _displayed.Count ? _displayed[position] : null; }
+
+        /// <summary>The record bound to dataRow (null when no record holds it).</summary>
+        public GridEXRow GetRow(object dataRow) { foreach (GridEXRow r in GetDataRows()) if (Equals(r.DataRow, dataRow)) return r; return null; }
 
         public GridEXRow CurrentRow
         {
