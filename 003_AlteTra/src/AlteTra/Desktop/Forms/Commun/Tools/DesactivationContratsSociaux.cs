@@ -353,7 +353,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 // Pension-type bodies (EstCaisseIP) carry their reference under ReferenceContrat;
                 // every other type uses NumeroRattachement. Either lookup may yield null when the
                 // value is missing or not a string.
-                if (type.EstCaisseIP())
+                if (Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaieHelper.EstCaisseIP(type))
                 {
                     Reference = contrat.GetInfoContrat(CstContratExterneValeurs.ReferenceContrat) as string;
                     return;

@@ -5,6 +5,7 @@ using Janus.Windows.GridEX;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
+using AlteTra.CalculsDADSU.VueCahierTechnique;
 using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
 using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Forms.DSN.Tools;
@@ -213,7 +214,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
             // recup des données SxxTable pour les liste déroulantes
             var cahier = SaisieDSNHelper.AfficherDernierCTDisponible()
-                ? new DSNCahierTechnique(LienCalculsDSN.DSNPaieHelper.GetDerniereVersionDSN())
+                ? new DSNCahierTechnique(DSNPaieHelper.GetDerniereVersionDSN())
                 : new DSNCahierTechnique(DSNVersion.NormeDSNDefaut);
             // The constructor result cannot be null, so this check always passes. Any failure
             // would come from LectureXMLs instead.
@@ -311,7 +312,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
             DADSUBase cahier = null;
 
-            VersionDSN_Cahier versionCahierUtilisee = LienCalculsDSN.DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager);
+            VersionDSN_Cahier versionCahierUtilisee = DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager);
             // The domain list is filled only for cahier versions below 03.06. For later versions
             // it is cleared and disabled, so DomaineIntervention returns whatever text remains.
             if (versionCahierUtilisee < VersionDSN_Cahier.VERSION_03_06)

@@ -112,9 +112,9 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             {
                 if (type == typeof(CalculDADSUBindingObject))
                 {
-                    DADSUVersion_Cahier versionCahier = DADSUVersion.CurrentCahierVersion;
+                    VersionDADSU_Cahier versionCahier = DADSUVersion.CurrentCahierVersion;
                     cahierTechnique = new DADSUCahierTechnique(versionCahier);
-                    cahierTechnique.LectureXMLs(null);
+                    cahierTechnique.LectureXMLs(null, MessageDADSU_Cahier.Aucun);
                 }
                 else if (type == typeof(CalculDSNBindingObject))
                 {
