@@ -472,7 +472,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Editions
 				var reportinreportviewer = EditionComparateurDadsuHelper.SetLocalReport(TypeFileEdition, _reportViewer != null ? _reportViewer.LocalReport : null, _blocage != null, _titre, PaieDirectHelper.GetInfosLogicielPaie(), _dadsuPaieManager, _dadsu, _formSelection.Parametres, _formSelection.TypeExport);
 				// Only the Excel export is saved here. Other export types are left to the report
 				// helper.
-				if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Excel)
+				if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Xls)
 					PaieReportViewer.SauveFichierExcel(_formSelection.FileName, reportinreportviewer);
 
 				return reportinreportviewer;
@@ -502,7 +502,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Editions
 			protected override EditionInReportViewer Edite()
 			{
 				EditionInReportViewer reportinreportviewer = EditionControleMontantsDADSUHelper.SetLocalReport(TypeFileEdition, _reportViewer != null ? _reportViewer.LocalReport : null, _blocage != null, _titre, _dadsu.MainManager, _dadsuPaieManager, _dadsu, _formSelection.Message, PaieDirectHelper.GetInfosLogicielPaie(), _formSelection.BaseSecuriteSociale, _formSelection.BaseImpots, _formSelection.ExonerationURSSAF, _formSelection.ReductionFillonCICE, _formSelection.ExonerationHeuresSup, _formSelection.Heures, _formSelection.AGIRC_ARRCO, _formSelection.IPrevoyance, _formSelection.BTP, _formSelection.CodeSalarieDebut,_formSelection.CodeSalarieFin, _formSelection.Honoraires, _formSelection.NICEtablissementDebut, _formSelection.NICEtablissementFin, _formSelection.CumulEtablissements, _formSelection.ImprimerZeros, _formSelection.ImprimerNumeroRubrique, _formSelection.TypeExport);
-				if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Excel)
+				if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Xls)
 					PaieReportViewer.SauveFichierExcel(_formSelection.FileName, reportinreportviewer);
 
 				return reportinreportviewer;
@@ -580,7 +580,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Editions
 				// Rubriques are taken from the selection dialog at build time, not when the
 				// builder is created.
 				EditionControleMontantsPaie reportinreportviewer = EditionControleMontantsPaieHelper.SetLocalReport(TypeFileEdition, _reportViewer != null ? _reportViewer.LocalReport : null, _blocage != null, _titre, _dadsuPaieManager, _dadsu, PaieDirectHelper.GetInfosLogicielPaie(), _formSelection.GetRubriquesAvecCalculDadsuSelection(), _formSelection.Salaries,_formSelection.CodeSalarieDebut, _formSelection.CodeSalarieFin, _formSelection.Etablissements, _formSelection.NICEtablissementDebut, _formSelection.NICEtablissementFin, _formSelection.InclureMontantsAZero, _formSelection.DetailBulletins, _formSelection.SyntheseRubriques, _formSelection.TypeExport);
-				if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Excel)
+				if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Xls)
 					PaieReportViewer.SauveFichierExcel(_formSelection.FileName, reportinreportviewer);
 
 				return reportinreportviewer;

@@ -29,7 +29,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 			InitializeComponent();
 			OptionsTypeExport = optionsTypeExport;
 			// The grid is checked by default when its option is allowed; otherwise the preview is.
-			if ((OptionsTypeExport & EditionDADSUHelper.TypeExport.ApercuGrille) == EditionDADSUHelper.TypeExport.ApercuGrille)
+			if ((OptionsTypeExport & EditionDADSUHelper.TypeExport.Grille) == EditionDADSUHelper.TypeExport.Grille)
 			{
 			    RbGrille.Checked = true;
 			}
@@ -39,7 +39,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 			}
 			// With AucunExport in the options the whole type panel is hidden, and the form loses
 			// its height so no empty area remains.
-			if (!EditionDADSUHelper.TypeExportDansOptions(optionsTypeExport, EditionDADSUHelper.TypeExport.AucunExport))
+			if (!EditionDADSUHelper.TypeExportDansOptions(optionsTypeExport, EditionDADSUHelper.TypeExport.Aucun))
 			{
 				_setVisibiliteetTaillePanelTypeExport(optionsTypeExport);
 			}
@@ -78,7 +78,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 				_rbExportXls.Visible = false;
 				hauteurTotaleAEnlever += _rbExportXls.Height;
 			}
-			if (!EditionDADSUHelper.TypeExportDansOptions(optionsTypeExport, EditionDADSUHelper.TypeExport.ApercuGrille))
+			if (!EditionDADSUHelper.TypeExportDansOptions(optionsTypeExport, EditionDADSUHelper.TypeExport.Grille))
 			{
 				RbGrille.Visible = false;
 				hauteurTotaleAEnlever += RbGrille.Height;
@@ -185,8 +185,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
                 if (_rbExportPdf.Checked) { return EditionDADSUHelper.TypeExport.Pdf; }
 				if (_rbExportCsv.Checked) { return EditionDADSUHelper.TypeExport.Csv; }
 				if (_rbExportXls.Checked) { return EditionDADSUHelper.TypeExport.Xls; }
-				if (RbGrille.Checked) { return EditionDADSUHelper.TypeExport.ApercuGrille; }
-				return EditionDADSUHelper.TypeExport.Apercu;
+				if (RbGrille.Checked) { return EditionDADSUHelper.TypeExport.Grille; }
+				return EditionDADSUHelper.TypeExport.Aucun;
 			}
 		}
 	}

@@ -229,7 +229,7 @@ namespace AlteTra.Desktop.Forms.MSA.Editions
                                 // Any export other than on-screen writes a file and skips the
                                 // preview; if the file dialog is cancelled, nothing is produced
                                 // and the loop shows the selection form again.
-                                if (selection.TypeExport != TypeExport.ToEcran)
+                                if (selection.TypeExport != TypeExport.Aucun)
                                 {
                                     afficher = false;
                                     if (selection.GetFileName())
@@ -256,7 +256,7 @@ namespace AlteTra.Desktop.Forms.MSA.Editions
                                 var selectionCtrlMont = selectFrm as DTSMSASelectionControleMontant;
                                 // Same flow as the full report, but with the amount-check
                                 // selection form.
-                                if (selectionCtrlMont.TypeExport != TypeExport.ToEcran)
+                                if (selectionCtrlMont.TypeExport != TypeExport.Aucun)
                                 {
                                     afficher = false;
                                     if (selectionCtrlMont.GetFileName())
@@ -372,7 +372,7 @@ namespace AlteTra.Desktop.Forms.MSA.Editions
                     _formSelection.NICEtablissementDebut,
                     _formSelection.NICEtablissementFin,
                     _mainManager);
-                if (_formSelection.TypeExport == TypeExport.EnExcel)
+                if (_formSelection.TypeExport == TypeExport.Xls)
                 {
                     _sauveFichierExcel(_formSelection.FileName, edition);
                 }
@@ -425,7 +425,7 @@ namespace AlteTra.Desktop.Forms.MSA.Editions
                     _formSelection.SalarieAvecEcart,
                     _formSelection.ValeurEcart,
                     _mainManager);
-                if (_formSelection.TypeExport == TypeExport.EnExcel)
+                if (_formSelection.TypeExport == TypeExport.Xls)
                 {
                     // The file is written only when the amount check found data to print, so no
                     // empty workbook is created.
