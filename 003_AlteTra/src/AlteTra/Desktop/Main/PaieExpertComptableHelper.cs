@@ -86,8 +86,8 @@ namespace AlteTra.Desktop.Main
                 // including Mensuelle and Historique, goes to the monthly log.
                 switch (nature)
                 {
-                    case NatureDSN.Fin:
-                    case NatureDSN.AEDs:
+                    case NatureDSN.FinContrat:
+                    case NatureDSN.FinContratUnique:
                         fileName = "DSN_AED.log";
                         break;
                     case NatureDSN.ArretTravail:
@@ -179,7 +179,7 @@ namespace AlteTra.Desktop.Main
 
                 switch (nature)
                 {
-                    case NatureDSN.Historique:
+                    case NatureDSN.RepriseHistorique:
                         nomRepertoire = "Historiques";
                         break;
                     case NatureDSN.Mensuelle:
