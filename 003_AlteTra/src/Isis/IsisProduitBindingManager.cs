@@ -43,7 +43,7 @@ namespace Isis
       foreach (IIsisProduit entry in mainManager.IsisCielManager.GetAllIsisProduits())
       {
         if (entry.TypeAbonnement == TypeAbonnementEnum.ControleCommuniquee
-         && entry.MigrationCiel == TypeMigrationEnum.ALancer)
+         && entry.MigrationCiel == TypeMigrationEnum.MigrationNonFaite)
         {
           // The folder check comes last because it lists the whole migration root again for each
           // contract that passes the state filters.
@@ -96,8 +96,8 @@ namespace Isis
       {
         // migration avant validation : type migration EnAttenteValidation
         // migration apres validation : type  migration terminée
-        if ((validees == false && entry.MigrationCiel == TypeMigrationEnum.EnAttenteValidation)
-          || (validees == true && entry.MigrationCiel == TypeMigrationEnum.Termine))
+        if ((validees == false && entry.MigrationCiel == TypeMigrationEnum.MigrationFaite)
+          || (validees == true && entry.MigrationCiel == TypeMigrationEnum.MigrationValidee))
         {
           // typeAbonnement des migrations encore présentes : type abonnement
           // controle communiquée des migrations effectuées: type abonnement non controle communiquée 

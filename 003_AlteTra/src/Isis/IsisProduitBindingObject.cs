@@ -263,7 +263,7 @@ namespace Isis
     {
       // An unbound object reports ALancer, the same value the manager uses to select contracts
       // still to migrate.
-      get { return this.IsisProduitInstance != null ? this.IsisProduitInstance.MigrationCiel : TypeMigrationEnum.ALancer; }
+      get { return this.IsisProduitInstance != null ? this.IsisProduitInstance.MigrationCiel : TypeMigrationEnum.MigrationNonFaite; }
       set { this.IsisProduitInstance.MigrationCiel = value; }
     }
 
