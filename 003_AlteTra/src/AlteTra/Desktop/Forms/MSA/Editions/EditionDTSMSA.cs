@@ -43,7 +43,7 @@ namespace AlteTra.Desktop.Forms.MSA.Editions
         /// <summary>
         /// Constructeur pour Designer.
         /// </summary>
-        private EditionDTSMSA() : this(null, null, TypeRapportEnum.EditionGlobaleMSA, null)
+        private EditionDTSMSA() : this(null, (DeclarationDtsMsa)null, TypeRapportEnum.EditionGlobaleMSA, null)
         {
         }
 
