@@ -55,6 +55,8 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
             return (Control.ModifierKeys & Keys.Shift) != 0;
         }
 
+        public bool CtrlDown() => (Control.ModifierKeys & Keys.Control) != 0;
+
         public void AddWindow(IWindow window)
         {
             if (!Windows.Contains(window))

@@ -104,6 +104,11 @@ public class CoalaFilename
 		return File.Exists(SystemPath) || System.IO.Directory.Exists(SystemPath);
 	}
 
+	public void Delete()
+	{
+		File.Delete(SystemPath);
+	}
+
 	public bool IsDirectory()
 	{
 		return System.IO.Directory.Exists(SystemPath);
