@@ -1,5 +1,6 @@
 using Janus.Windows.GridEX;
 using AlteTra.CalculsDADSU.Cahier;
+using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
@@ -300,7 +301,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			_colonneRubriqueNatureParent = _listeRubriques.EditColumnAdd(_dataMemberNatureParent, "Parent", 60, typeof(string));
 			_colonneRubriqueGroupeRupture = _listeRubriques.EditColumnAdd(_dataMemberGroupeRupture, "Rupture", 60, typeof(string));
 			// The Unite column exists only for specification V22 or later.
-			if (DSNPaieHelper.GetVersionCahierFromPaieMainManager(_mainManager) >= VersionCahier.V22)
+			if (DSNPaieHelper.GetVersionCahierFromPaieMainManager(_mainManager) >= VersionDSN_Cahier.P22V01)
 			{
 				_listeRubriques.EditColumnAdd("Unite", "Unité", 60, typeof(string));
 			}
@@ -347,7 +348,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			_listeVariables.EditColumnAdd("FinPeriode", "Fin période", 90, typeof(DateTime));
 			_listeVariables.AutoFit = true;
 			_colonneVariableNatureParent = _listeVariables.EditColumnAdd(_dataMemberNatureParent, "Parent", 60, typeof(string));
-			if (DSNPaieHelper.GetVersionCahierFromPaieMainManager(_mainManager) >= VersionCahier.V22)
+			if (DSNPaieHelper.GetVersionCahierFromPaieMainManager(_mainManager) >= VersionDSN_Cahier.P22V01)
 			{
 				_listeVariables.EditColumnAdd("Unite", "Unité", 60, typeof(string));
 			}

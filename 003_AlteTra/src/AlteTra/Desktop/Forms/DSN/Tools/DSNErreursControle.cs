@@ -48,7 +48,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
             : this(null, null, null, true, false, null) { }
 
         public DSNErreursControle(PaieForm owner, DSNCTLHelper dsnCTLHelper, IDSNAncetre dsn, bool modeDsnVal,
-            bool aucunControle, Blocage blocage)
+            bool aucunControle, Blocage blocage = null)
             : base(PaieFiche.TypeFiche.OKAnnuler, owner)
         {
             InitializeComponent();
