@@ -8,7 +8,7 @@ using Valdera.Kernel.DateTime;
 namespace Valdera.Kernel.Core
 {
 	/// <summary>
-	/// Settings kept as key/value pairs in the file settings.xml of a folder. Each change is saved
+	/// Settings kept as key/value pairs in a file of a folder (settings.xml unless another is named). Each change is saved
 	/// at once; BulkUpdate saves once after several changes.
 	/// </summary>
 	public class UbiApplicationSettings
@@ -20,9 +20,9 @@ namespace Valdera.Kernel.Core
 		private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
 		private int _bulkDepth;
 
-		public UbiApplicationSettings(string folder)
+		public UbiApplicationSettings(string folder, string fileName = FileName)
 		{
-			_path = Path.Combine(folder, FileName);
+			_path = Path.Combine(folder, fileName);
 			Load();
 		}
 
