@@ -124,9 +124,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             var liveDataset = new UbiDataBindingLinkProperty<EtablissementDADSUBindingObject>();
 
             var etablissementDadsus = _dadsuStockee.MainManager.DeclarationDADSUManager.GetEtablissementDADSUs(
-                selectionName: null,
-                filter: null,
-                sortKey: "CodeEtablissement");
+                suchThat: null,
+                distinctOn: null,
+                sortedBy: "CodeEtablissement");
 
             foreach (IEtablissementDADSU etablissementDadsu in etablissementDadsus)
             {
