@@ -674,14 +674,14 @@ namespace AlteTra.Desktop.Forms.Tools
             return Array.Find(GetDataRows(), r => Equals(r.DataRow, dataRow));
         }
 
-        public GridEXColumn ColumnAdd(GridEXTable table, string name, string caption, int? width, bool visible = true, bool hiddable = true)
+        public GridEXColumn ColumnAdd(GridEXTable table, string name, string caption, int? width = null, bool visible = true, bool hiddable = true)
         {
             var col = _columnAdd(table, name, caption, width, visible, null, false, false);
             col.ShowInFieldChooser = hiddable; // hiddable: the user may show/hide it from the field chooser
             return col;
         }
 
-        public GridEXColumn ColumnAdd(string name, string caption, int? width = null, bool visible = true, bool hiddable = true, bool rightAlign = false)
+        public GridEXColumn ColumnAdd(string name, string caption = null, int? width = null, bool visible = true, bool hiddable = true, bool rightAlign = false)
         {
             var col = _columnAdd(RootTable, name, caption, width, visible, null, false, rightAlign);
             col.ShowInFieldChooser = hiddable;
