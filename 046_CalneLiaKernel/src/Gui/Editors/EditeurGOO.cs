@@ -29,6 +29,26 @@ public class EditeurGOO : Editor
     public int DateCourante { get; set; } = CoalaDateTime.Aujourdhui();
 
     /// <summary>
+    /// The label the editor shows.
+    /// </summary>
+    public virtual string Label { get; set; }
+
+    /// <summary>
+    /// The object the editor edits: its root one.
+    /// </summary>
+    public virtual object ObjetEdite()
+    {
+        return ObjetRoot;
+    }
+
+    /// <summary>
+    /// The editor's action on the store; none by default.
+    /// </summary>
+    public virtual void DataBaseAction()
+    {
+    }
+
+    /// <summary>
     /// The selected object, the root one while nothing else is selected.
     /// </summary>
     public object ObjetGetSelection()

@@ -13,6 +13,13 @@ public static class EditeurGlobalContext
     public static bool OnEstDedans;
 
     /// <summary>
+    /// The open help window and the open server-messages window, if any.
+    /// </summary>
+    public static FenetreAide Aide;
+
+    public static FenetreAide FenetreMessage;
+
+    /// <summary>
     /// Shows a text to the user.
     /// </summary>
     public static void _Show(string texte)

@@ -358,6 +358,14 @@ public class Editor : Module
         return GuiResources.NotYetImplemented;
     }
 
+    /// <summary>
+    /// Brings the editor's window to the front.
+    /// </summary>
+    public void AvantPlan()
+    {
+        Window?.Activate();
+    }
+
     public virtual WMenuBarItem MenuHelp()
     {
         return null;
