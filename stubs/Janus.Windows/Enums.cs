@@ -77,7 +77,7 @@ namespace Janus.Windows.GridEX
     public enum LogicalOperator { And, Or }
     public enum NewRowPosition { TopRow, BottomRow }
     public enum Office2007ColorScheme { Default, Custom }
-    public enum OwnerDrawnMode { None, Cells }
+    public enum ColumnOwnerDrawnMode { None, Cells, ColumnHeaderCell }
     public enum RowCheckState { Unchecked, Checked, Indeterminate }
     public enum RowCheckStateBehavior { ChildrenCheckDriveParentState, CheckAllChildRows }
     public enum RowType { Record, GroupHeader, GroupFooter, GroupTotals }

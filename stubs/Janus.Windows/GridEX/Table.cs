@@ -170,7 +170,7 @@ namespace Janus.Windows.GridEX
         public Image Image { get; set; }
         public string InputMask { get; set; }
         public int MaxLines { get; set; } = 1;
-        public OwnerDrawnMode OwnerDrawnMode { get; set; }
+        public ColumnOwnerDrawnMode OwnerDrawnMode { get; set; }
         public bool ShowInFieldChooser { get; set; } = true;
         public StringTrimming Trimming { get; set; }
         public bool WordWrap { get; set; }
