@@ -744,7 +744,7 @@ namespace AlteTra.Model.DeclarationMSA
         /// <param name="prenom">prenom.</param>
         /// <param name="dateNaissance">date de naissance.</param>
         /// <param name="uniteGestionMSA">unitee de gestion MSA.</param>
-        public void MiseAJourInfosEnteteSalarie(DeclarationDtsMsaSalarie salarie, string idSalarie, string code, string nom, string prenom, DateTime? dateNaissance, string uniteGestionMSA)
+        public void MiseAJourInfosEnteteSalarie(DeclarationDtsMsaSalarie salarie, string idSalarie, string code = null, string nom = null, string prenom = null, DateTime? dateNaissance = null, string uniteGestionMSA = null)
         {
             if (salarie != null)
             {
