@@ -132,7 +132,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			// as Value.
 			foreach (ElementCICE item in RapportCICEHelper.InfosElementsCICE.GetElements(CurrentPaieMainManager, _rapport.Exercice))
 			{
-				list.Add(new Valdera.Kernel.DataBinding.UbiEnumDataSourceItem(item));
+				list.Add(new Valdera.Kernel.DataBinding.UbiEnumDataSourceItem(item, AlteTra.Model.Main.PaieUbiquisHelper.GetLabelFromEnum(item)));
 			}
 			_cbElements.DisplayMember = "Text";
 			_cbElements.ValueMember = "Value";

@@ -83,7 +83,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 				PaieNamedWizard.SetVisibleControlThreadSafe(_cbViewOnlyErrors, true);
 				PaieNamedWizard.ClearListViewBoxThreadSafe(_listBoxLogs);
 				// The full final log replaces the progress message.
-				PaieNamedWizard.AddRangeListViewBoxThreadSafe(_listBoxLogs, _wizardHandler.ImportHelper.Logs);
+				PaieNamedWizard.AddRangeListViewBoxThreadSafe(_listBoxLogs, new Valdera.Kernel.Collections.UbiList<string>(_wizardHandler.ImportHelper.Logs));
 				PaieNamedWizard.SetTextLabelThreadSafe(_lbReportSynthesis, string.Format("{0} élément(s) inséré(s) ou mis à jour.", successfullyInserted));
 				// After the import, Cancel acts as a close button.
 				ImportWizard.Instance.CancelTextButton = "Fermer";
@@ -130,7 +130,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 	    }
 	    else
 	    {
-		    PaieNamedWizard.AddRangeListViewBoxThreadSafe(_listBoxLogs, _wizardHandler.ImportHelper.Logs);
+		    PaieNamedWizard.AddRangeListViewBoxThreadSafe(_listBoxLogs, new Valdera.Kernel.Collections.UbiList<string>(_wizardHandler.ImportHelper.Logs));
 	    }
 	  }
 

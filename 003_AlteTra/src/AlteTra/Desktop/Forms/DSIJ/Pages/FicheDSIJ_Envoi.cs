@@ -154,7 +154,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 		#region _btAjouterPJ_Click
 		private void _btAjouterPJ_Click(object sender, System.EventArgs e)
 		{
-			string fileName = FileDialogHelper.GetOpenFileNameMultipleExtensions(PaieParentForm, "Pièces jointes", DSIJDirectHelper.GetExtensions());
+			string fileName = FileDialogHelper.GetOpenFileNameMultipleExtensions(PaieParentForm, "Pièces jointes", DSIJDirectHelper.GetExtensions(), null);
 			if (!string.IsNullOrEmpty(fileName))
 			{
 				// The binding source is put in edit mode before the attachment is added. The
