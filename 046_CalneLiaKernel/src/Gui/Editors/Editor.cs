@@ -359,6 +359,16 @@ public class Editor : Module
     }
 
     /// <summary>
+    /// The File menu: close the window.
+    /// </summary>
+    public virtual WMenuBarItem MenuFichier()
+    {
+        WMenuBarItem menu = new WMenuBarItem();
+        menu.AddMenuItem("Fermer").Click += (s, e) => MenuFileQuit();
+        return menu;
+    }
+
+    /// <summary>
     /// Brings the editor's window to the front.
     /// </summary>
     public void AvantPlan()
