@@ -386,7 +386,7 @@ namespace AlteTra.Desktop.COM
             // The two sentinel ids mark "no file yet" and "link to be set up"; only a real id can
             // be resolved to a manager.
             if (idSynchro != GuidInitialisation && idSynchro != GuidReferencement)
-                paieMainManager = AppelsCOMHelper.GetPaieMainManager(idSynchro, nomDossier, cheminDossier, out _);
+                paieMainManager = AppelsCOMHelper.GetPaieMainManager(idSynchro, nomDossier, cheminDossier, true, out _, out _);
 
             // With no prior file there is no stored date to compare against, so the call date
             // stands in as the last synchronisation date.
