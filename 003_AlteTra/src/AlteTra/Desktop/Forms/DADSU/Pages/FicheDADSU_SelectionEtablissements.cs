@@ -105,7 +105,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 return false;
             }
 
-            if (dadsuEtablissement.Declare == DeclareEnum.Déclaré
+            if (dadsuEtablissement.Declare == DeclareEnum.Oui
                 || dadsuEtablissement.Declare == DeclareEnum.Déterminé_par_lutilisateur)
             {
                 return true;
@@ -223,7 +223,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 {
                     // Forced to Déclaré even if it was Déterminé_par_lutilisateur. A manual
                     // include therefore no longer depends on the NIC check.
-                    dadsuEtablissement.Declare = DeclareEnum.Déclaré;
+                    dadsuEtablissement.Declare = DeclareEnum.Oui;
                 }
             }
         }
@@ -260,7 +260,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
                 if (dadsuEtablissement != null)
                 {
-                    dadsuEtablissement.Declare = DeclareEnum.Non_déclaré;
+                    dadsuEtablissement.Declare = DeclareEnum.Non;
                 }
             }
         }

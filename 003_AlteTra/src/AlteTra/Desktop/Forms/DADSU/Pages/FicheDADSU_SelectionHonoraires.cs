@@ -110,12 +110,12 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
 			// No declaration record, NonDeclarer and OriginaleNonDeclarer all mean excluded, and
 			// any value not tested below is treated as excluded too.
-			if (honorairesDeclareDadsu.Declare == DeclareEnum.NonDeclarer || honorairesDeclareDadsu.Declare == DeclareEnum.OriginaleNonDeclarer)
+			if (honorairesDeclareDadsu.Declare == DeclareEnum.Non || honorairesDeclareDadsu.Declare == DeclareEnum.OriginaleNonDeclarer)
 			{
 				return false;
 			}
 
-			if (honorairesDeclareDadsu.Declare == DeclareEnum.Declarer)
+			if (honorairesDeclareDadsu.Declare == DeclareEnum.Oui)
 			{
 				return true;
 			}
@@ -123,7 +123,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			// AutoDeclarer counts as declared only while the payment date lies between the
 			// declaration's start and end dates; outside that range it falls back to the excluded
 			// list.
-			if (honorairesDeclareDadsu.Declare == DeclareEnum.AutoDeclarer)
+			if (honorairesDeclareDadsu.Declare == DeclareEnum.Auto)
 			{
 				return honoraireDadsu.Date.IsBetween(_dadsuStockee.DateDebut, _dadsuStockee.DateFin);
 			}
@@ -208,13 +208,13 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 		private void _btInclureHonoraire_Click(object sender, EventArgs e)
 		{
 			var listeHonoraires = _getSelectedItems(_listeHonorairesExclus, true, true);
-			_declareHonoraires(listeHonoraires, DeclareEnum.Declarer);
+			_declareHonoraires(listeHonoraires, DeclareEnum.Oui);
 		}
 
 		private void _btExclureHonoraire_Click(object sender, EventArgs e)
 		{
 			var listeHonoraires = _getSelectedItems(_listeHonorairesInclus, true, true);
-			_declareHonoraires(listeHonoraires, DeclareEnum.NonDeclarer);
+			_declareHonoraires(listeHonoraires, DeclareEnum.Non);
 		}
 
 		private void _declareHonoraires(List<HonoraireDADSUBindingObject> listeHonoraires, DeclareEnum declare)
@@ -261,7 +261,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 		{
 			var honoraires = e.Data.GetData(typeof(List<HonoraireDADSUBindingObject>)) as List<HonoraireDADSUBindingObject>;
 			// Dropping onto the excluded grid marks the payments as not declared.
-			_declareHonoraires(honoraires, DeclareEnum.NonDeclarer);
+			_declareHonoraires(honoraires, DeclareEnum.Non);
 		}
 
 		private void _listeHonorairesExclus_DragOver(object sender, DragEventArgs e)
@@ -277,7 +277,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 		{
 			var honoraires = e.Data.GetData(typeof(List<HonoraireDADSUBindingObject>)) as List<HonoraireDADSUBindingObject>;
 			// Dropping onto the included grid marks the payments as declared.
-			_declareHonoraires(honoraires, DeclareEnum.Declarer);
+			_declareHonoraires(honoraires, DeclareEnum.Oui);
 		}
 
 		private void _listeHonorairesInclus_DragOver(object sender, DragEventArgs e)

@@ -141,7 +141,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
 			if (declarationDsnHonoraire.Declare == DeclareEnum.Jamais) return false;
 
-			if (declarationDsnHonoraire.Declare == DeclareEnum.Exclus) return false;
+			if (declarationDsnHonoraire.Declare == DeclareEnum.Non) return false;
 
 			// Inclus
 			if (declarationDsnHonoraire.Declare == DeclareEnum.Inclus) return true;
@@ -149,7 +149,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			// Only ParDefaut entries fall back to the date test; Inclus wins even outside
 			// [_dateDebut, _dateFin], and Jamais or Exclus lose even inside it. An honoraire with
 			// no selection entry at all is treated as excluded by the null check above.
-			return declarationDsnHonoraire.Declare == DeclareEnum.ParDefaut && honoraireDadsu.Date.IsBetween(_dateDebut, _dateFin);
+			return declarationDsnHonoraire.Declare == DeclareEnum.Auto && honoraireDadsu.Date.IsBetween(_dateDebut, _dateFin);
 		}
 
 		/// <summary>
@@ -214,7 +214,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 		private void _btExclureHonoraire_Click(object sender, EventArgs e)
 		{
 			var selectedItems = _getSelectedItems(_listeHonorairesInclus, true, true);
-			_declareHonoraires(selectedItems, DeclareEnum.Exclus);
+			_declareHonoraires(selectedItems, DeclareEnum.Non);
 		}
 
 		private void _declareHonoraires(List<HonoraireDADSUBindingObject> listeHonoraires, DeclareEnum declare)
@@ -257,7 +257,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			// Drops whose data is not a list of honoraire binding objects are ignored. This is the
 			// same type placed on the drag by _prepareDragDrop.
 			if (!(e.Data.GetData(typeof (List<HonoraireDADSUBindingObject>)) is List<HonoraireDADSUBindingObject> honoraires)) return;
-			_declareHonoraires(honoraires, DeclareEnum.Exclus);
+			_declareHonoraires(honoraires, DeclareEnum.Non);
 		}
 
 		private void _listeHonorairesExclus_DragOver(object sender, DragEventArgs e)

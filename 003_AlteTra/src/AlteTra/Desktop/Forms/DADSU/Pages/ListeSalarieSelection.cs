@@ -190,7 +190,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 {
                     // Employees marked as not declared are left out of the list for a stored
                     // declaration.
-                    if (sal.Declare != Model.DeclarationDADSU.DeclareEnum.NonDeclare)
+                    if (sal.Declare != Model.DeclarationDADSU.DeclareEnum.Non)
                     {
                         Model.DeclarationDADSU.ISalarieDADSU salDADSU = sal.SalarieDADSU;
                         if (salDADSU != null)
@@ -227,7 +227,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 {
                     // A stored DSN uses the DADS-U declare flag and employee link, so the
                     // filtering matches the stored DADS-U branch.
-                    if (sal.Declare != Model.DeclarationDADSU.DeclareEnum.NonDeclare)
+                    if (sal.Declare != Model.DeclarationDADSU.DeclareEnum.Non)
                     {
                         Model.DeclarationDADSU.ISalarieDADSU salDSN = sal.SalarieDADSU;
                         if (salDSN != null)

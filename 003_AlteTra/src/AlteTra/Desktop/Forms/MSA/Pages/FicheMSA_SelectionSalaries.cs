@@ -80,7 +80,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
         {
             // Mixte counts as declared. Such an employee is shown in the declared list, and
             // sending it back to that list through the add action rewrites it as plain Declare.
-            if (msaSalarie.Declare == DeclareEnum.Declare || msaSalarie.Declare == DeclareEnum.Mixte)
+            if (msaSalarie.Declare == DeclareEnum.Oui || msaSalarie.Declare == DeclareEnum.Mixte)
             {
                 return true;
             }
@@ -159,7 +159,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
             {
                 // Always sets Declare. An employee that was Mixte becomes Declare when it passes
                 // through this path.
-                msaSalarie.Declare = DeclareEnum.Declare;
+                msaSalarie.Declare = DeclareEnum.Oui;
             }
         }
         private void _exclureSalaries(List<MSASalarieBindingObject> listeSalariesAExclure)
@@ -181,7 +181,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
             {
                 // The null check skips binding objects that have no underlying employee without
                 // any error.
-                msaSalarie.Declare = DeclareEnum.NonDeclare;
+                msaSalarie.Declare = DeclareEnum.Non;
             }
         }
         private List<MSASalarieBindingObject> _getSelectedItems(PaieGrille grille, bool checkedItems, bool selectedItems)
