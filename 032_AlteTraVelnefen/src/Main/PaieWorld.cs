@@ -233,6 +233,9 @@ namespace AlteTra.Velnefen.Main {
 				EnableExportsSupport();
 			}
 
+			// The main manager of a local cache and the relay both open the domain descriptors.
+			EnablePolymorphicDomainsSupport();
+
 			ConstructorUserCode();
 
 			// Verify runs last, after every factory, domain and piece of user setup has been

@@ -242,7 +242,6 @@ namespace AlteTra.Model.DeclarationDUE
 			this.FichierPdfProperty = new UbiProperty(this, "FichierPdf", UbiByteArray.Domain.Make(true));
 			this.FichierPdfProperty.SetIsResult();
 			this.IdSalarieProperty = new UbiProperty(this, "IdSalarie", UbiGuid.DefaultDomain, UbiProperty.Flags.ForInternalUse);
-			this.IdSalarieProperty.SetIsResult();
 			// The three country and office Guids use the nullable domain, so a declaration can be
 			// stored without them; IdSalarie uses the non-nullable domain and is always expected
 			// to be set.

@@ -1249,7 +1249,9 @@ namespace Valdera.Kernel.Meta
 		/// <summary> </summary>
 		public static bool SkipColumn(UbiCache cache, UbiProperty property, SbfSqlDialect dialect)
 		{
-			if (property.IsVolatile)
+			// A result is worked out in memory, and a variant is stored through its value and domain-descriptor
+			// properties: neither has a column of its own, whatever the statement.
+			if (property.IsVolatile || property.IsResult || property.RawDomain is UbiVariant.Domain)
 			{
 				return true;
 			}

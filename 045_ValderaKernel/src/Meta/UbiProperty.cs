@@ -1795,8 +1795,8 @@ namespace Valdera.Kernel.Meta {
             NonModifiable = ReadOnly,
             ReadOnlyLoose = ReadOnly,
             PrivateSet = ReadOnly,
-            // managed by the system
-            SystemManaged = System,
+            // filled by the program's own code (the external contracts' keys and values), stored as any value
+            SystemManaged = None,
             // not shown
             NotPublic = IsInvisible,
             forcePrivate = IsInvisible,

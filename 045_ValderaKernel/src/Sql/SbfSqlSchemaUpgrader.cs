@@ -78,8 +78,8 @@ namespace Valdera.Kernel.Sql
             foreach (UbiProperty property in factory.Properties)
             {
                 // On computed columns, there is nothing to do because Velnefen has nothing to say about their definition
-                if (property.IsEnabled
-                && !property.IsVolatile
+                // The columns the table is created with (no result, no variant...).
+                if (!UbiBaseObject.SkipColumn(cache, property, null)
                 && !property.IsMulticolumn)
                 {
                     SbfSqlDialect.ColumnSchema column = tableSchema[property.ColumnName];
@@ -895,7 +895,7 @@ namespace Valdera.Kernel.Sql
             foreach (UbiProperty property in factory.Properties)
             {
                 // On computed columns, there is nothing to do because Velnefen has nothing to say about their definition
-                if (property.IsEnabled && !property.IsVolatile && !property.IsMulticolumn)
+                if (!UbiBaseObject.SkipColumn(cache, property, null) && !property.IsMulticolumn)
                 {
                     SbfSqlDialect.ColumnSchema column = tableSchema[property.ColumnName];
                     if (column == null)
