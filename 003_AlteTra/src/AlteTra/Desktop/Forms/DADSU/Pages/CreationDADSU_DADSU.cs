@@ -156,7 +156,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             // dropped in fractionation mode, so a split declaration can never use it.
             for (int i = enumDataSource.Count - 1; i >= 0; i--)
             {
-                UbiEnumDataSourceItem item = enumDataSource[i];
+                UbiEnumDataSourceItem item = (UbiEnumDataSourceItem)enumDataSource[i];
                 if ((MessageDADSU)item.Value != MessageDADSU.DADSU_S2_Complete
                     && (MessageDADSU)item.Value != MessageDADSU.DADSU_S2_CompleteTDSSalaries
                     && (MessageDADSU)item.Value != MessageDADSU.DADSU_S2_CompleteTDSSalariesCUI

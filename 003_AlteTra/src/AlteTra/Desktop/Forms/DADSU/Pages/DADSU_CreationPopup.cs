@@ -109,7 +109,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         {
             for (int i = enumDataSource.Count - 1; i >= 0; i--)
             {
-                Valdera.Kernel.DataBinding.UbiEnumDataSourceItem item = enumDataSource[i];
+                Valdera.Kernel.DataBinding.UbiEnumDataSourceItem item = (Valdera.Kernel.DataBinding.UbiEnumDataSourceItem)enumDataSource[i];
 
                 if (_ecranMessage != MessageDADSU.ArchivageMensuelManuel &&
                     _ecranMessage != MessageDADSU.Empty &&

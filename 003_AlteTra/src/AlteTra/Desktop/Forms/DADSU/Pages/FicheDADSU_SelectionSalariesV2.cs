@@ -196,9 +196,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 					mainSelectedDadsu = _selectedDadsu.DADSUPremiereFraction;
 					MainDADSU = mainSelectedDadsu;
 					// Open MainDADSU 
-					IDADSU dadsu;
-					DADSUPaieManager dadsuManager;
-					SaisieDADSUHelper.OuvreDADSU(this, CurrentPaieMainManager, out dadsu, out dadsuManager, MainDADSU.InstanceId, false, false, false, _blocage);
+					IDADSU dadsu = null;
+					DADSUPaieManager dadsuManager = null;
+					SaisieDADSUHelper.OuvreDADSU(this, CurrentPaieMainManager, ref dadsu, ref dadsuManager, MainDADSU.InstanceId, false, false, false, _blocage);
 					if (dadsuManager != null)
 						MainDADSUPaie = dadsuManager.Dadsu;
 				}

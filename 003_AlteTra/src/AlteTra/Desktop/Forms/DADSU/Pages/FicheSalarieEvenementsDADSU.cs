@@ -460,7 +460,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			if (this._salarieDadsu != null && this.OuvreTransaction())
 			{
 				ISalarieChangementSituationDADSU salarieChangementSituationDADSUInstance = this._salarieDadsu.NewSalarieChangementsSituationsDADSU().SalarieChangementSituationDADSUInstance;
-				salarieChangementSituationDADSUInstance.DateChangement = DateTime.Today;
+				salarieChangementSituationDADSUInstance.DateChangement = new UbiDate(DateTime.Today);
 				salarieChangementSituationDADSUInstance.Exclu = false;
 				this._loadChangementsSituation();
 			}
@@ -517,7 +517,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			if (this._salarieDadsu != null && this.OuvreTransaction())
 			{
 				ISalarieAbsenceDADSU salarieAbsenceDADSUInstance = this._salarieDadsu.NewSalarieAbsencesDADSU().SalarieAbsenceDADSUInstance;
-				salarieAbsenceDADSUInstance.DateDebut = DateTime.Today;
+				salarieAbsenceDADSUInstance.DateDebut = new UbiDate(DateTime.Today);
 				salarieAbsenceDADSUInstance.DateFin = salarieAbsenceDADSUInstance.DateDebut;
 				salarieAbsenceDADSUInstance.DateValidite = null;
 				salarieAbsenceDADSUInstance.Exclu = false;
@@ -622,7 +622,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 				contratExterneEvenement.ContratExterne = salarieContratExterne;
 				// New entries default to today and are not excluded. New absences also start and
 				// end on the same day and have no validity date.
-				contratExterneEvenement.Date = DateTime.Today;
+				contratExterneEvenement.Date = new UbiDate(DateTime.Today);
 				contratExterneEvenement.Exclu = false;
 				this._loadEvenementsPrevoyance();
 			}

@@ -19,7 +19,6 @@ using AlteTra.Model.DeclarationMSA;
 using static AlteTra.Model.DeclarationMSA.MSAListeHelper;
 using Valdera.Kernel.Meta;
 
-using MSAEnums = AlteTra.Model.DeclarationMSA.CstDeclarationMSA.Enums;
 
 namespace AlteTra.Desktop.Forms.MSA.Pages
 {
