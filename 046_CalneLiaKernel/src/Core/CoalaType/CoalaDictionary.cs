@@ -90,6 +90,20 @@ public class CoalaDictionary : Hashtable
 		return base[key] as CoalaAssociation;
 	}
 
+	public System.Collections.Generic.List<CoalaAssociation> Associations()
+	{
+		return CoalaAssociations;
+	}
+
+	/// <summary>
+	/// The Coala type of the key's value; int.MinValue when the key is absent.
+	/// </summary>
+	public int GetTypeOf(object key)
+	{
+		CoalaAssociation association = AssociationAt(key);
+		return association == null ? int.MinValue : association.GetCoalaType();
+	}
+
 	/// <summary>
 	/// The entries, as associations.
 	/// </summary>

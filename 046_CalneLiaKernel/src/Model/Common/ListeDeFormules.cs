@@ -59,7 +59,7 @@ namespace CalneLia.Kernel.Model.Common {
 		public override void PropagerMarquage_(ISosSerializer sos) {
 			base.PropagerMarquage_(sos);
 			foreach (System.Collections.DictionaryEntry ieAss in Formules) {
-				ObjectSos o = (ObjectSos)ieAss.Value;
+				ObjectEs o = (ObjectEs)ieAss.Value;
 				sos.Marquer_(o);
 			}
 		}
