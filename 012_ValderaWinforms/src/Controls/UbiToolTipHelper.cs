@@ -6,7 +6,7 @@ namespace Valdera.Winforms.Controls
 {
 	public static class UbiToolTipHelper
 	{
-		public static void SetControlToolTip(this ToolTip toolTip,
+		public static void SetControlToolTip(ToolTip toolTip,
 			Control control,
 			string title,
 			string text,
@@ -27,7 +27,7 @@ namespace Valdera.Winforms.Controls
 			toolTip.SetToolTip(control, text);
 		}
 
-		public static void RemoveControlToolTip(this ToolTip toolTip,
+		public static void RemoveControlToolTip(ToolTip toolTip,
 			Control control)
 		{
 			// Skips disposed controls, because hiding a tooltip on them can throw.

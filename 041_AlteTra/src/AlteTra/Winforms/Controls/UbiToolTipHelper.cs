@@ -8,7 +8,7 @@ namespace AlteTra.Winforms.Controls
         /// A null tooltip is ignored. Each call overwrites the shared tooltip's delays, title and
         /// icon, so they apply to every control it serves.
         /// </summary>
-        public static void SetControlToolTip(ToolTip toolTip, Control control, string title, string text, ToolTipIcon icon, bool isBalloon)
+        public static void SetControlToolTip(this ToolTip toolTip, Control control, string title, string text, ToolTipIcon icon, bool isBalloon)
         {
             if (toolTip == null)
                 return;
@@ -24,7 +24,7 @@ namespace AlteTra.Winforms.Controls
             toolTip.SetToolTip(control, text);
         }
 
-        public static void RemoveControlToolTip(ToolTip toolTip, Control control)
+        public static void RemoveControlToolTip(this ToolTip toolTip, Control control)
         {
             // Hiding on a disposed control is skipped.
             if (toolTip == null || control == null || control.IsDisposed)
