@@ -3,6 +3,7 @@ using Janus.Windows.GridEX;
 using Valdera.Winforms.Binding;
 using System.ComponentModel;
 using AlteTra.Desktop.Main;
+using AlteTra.Report.BindingObjects;
 using static AlteTra.Desktop.Forms.Tools.PaieCBListe;
 
 namespace AlteTra.Desktop.Forms.Tools

@@ -9,6 +9,7 @@ using AlteTra.Model.InfosGlobales;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Winforms.Controls;
 using System;
 using System.Collections;

@@ -17,6 +17,7 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using AlteTra.Report.ReportHelpers.DeclarationDSN;
 using System;

@@ -9,6 +9,7 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.LienPaieExterne;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.Commun.Tools
 {

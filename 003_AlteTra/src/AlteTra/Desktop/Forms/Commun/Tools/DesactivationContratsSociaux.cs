@@ -17,6 +17,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
     using AlteTra.Desktop.Forms.Tools.Templates;
     using AlteTra.Model.Salaries;
     using AlteTra.Model.Main;
+    using AlteTra.Report.BindingObjects;
     #endregion
 
     /// <summary>

@@ -13,6 +13,7 @@ using AlteTra.HelperSystem.Desktop;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Report.BindingObjects;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using UDate = Valdera.Kernel.DateTime;

@@ -11,6 +11,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
+using AlteTra.Report.BindingObjects;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 

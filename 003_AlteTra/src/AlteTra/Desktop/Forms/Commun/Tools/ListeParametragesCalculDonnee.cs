@@ -11,6 +11,7 @@ using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationMSA;
 using AlteTra.Desktop.Forms.Tools.Helpers;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.Commun.Tools
 {

@@ -1,4 +1,5 @@
 using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Report.BindingObjects;
 namespace AlteTra.Desktop.Forms.Commun.Tools
 {
     partial class OldParametrageCalculDonnee

@@ -9,6 +9,7 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Model.Declarations;
 using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.PlanPaie;
+using AlteTra.Report.BindingObjects;
 using Valdera.Kernel.Meta;
 
 namespace AlteTra.Desktop.Forms.Commun.Tools

@@ -25,6 +25,7 @@ using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Winforms.Controls;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;

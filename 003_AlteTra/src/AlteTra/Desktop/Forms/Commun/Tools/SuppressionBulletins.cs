@@ -8,6 +8,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.Salaries;
+using AlteTra.Report.BindingObjects;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 

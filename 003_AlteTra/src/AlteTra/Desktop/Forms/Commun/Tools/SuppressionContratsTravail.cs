@@ -13,6 +13,7 @@ using Valdera.Kernel.Meta;
 using AlteTra.Model.Bulletins;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Desktop.Main;
+using AlteTra.Report.BindingObjects;
 using System.Collections.Generic;
 
 namespace AlteTra.Desktop.Forms.Commun.Tools

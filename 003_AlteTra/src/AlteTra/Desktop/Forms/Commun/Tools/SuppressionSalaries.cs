@@ -11,6 +11,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
     using AlteTra.Desktop.Main;
     using AlteTra.Model.Main;
     using AlteTra.Model.Salaries;
+    using AlteTra.Report.BindingObjects;
     using Valdera.Kernel.DateTime;
     using Valdera.Kernel.Meta;
 

@@ -23,6 +23,7 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.Outils;
 using AlteTra.Model.Salaries;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Velnefen;
 using Valdera.Kernel.DateTime;
 using static AlteTra.Model.Declarations.DeclarationsHelper;

@@ -10,6 +10,7 @@ using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using Time=Valdera.Kernel.DateTime.UbiDate;
 

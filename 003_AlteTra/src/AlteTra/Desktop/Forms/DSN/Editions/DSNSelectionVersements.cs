@@ -12,6 +12,7 @@ using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using AlteTra.Report.ReportHelpers.DeclarationDSN;
 using AlteTra.Winforms.Controls;

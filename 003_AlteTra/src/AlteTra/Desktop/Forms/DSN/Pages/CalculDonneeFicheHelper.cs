@@ -9,6 +9,7 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
+using AlteTra.Report.BindingObjects;
 using Valdera.Winforms.Binding;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

@@ -9,6 +9,7 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Report.BindingObjects;
 using Valdera.Kernel.Collections;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

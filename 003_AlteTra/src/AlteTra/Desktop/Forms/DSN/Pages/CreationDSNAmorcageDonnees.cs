@@ -16,6 +16,7 @@ using AlteTra.Desktop.Forms.Tools.Helpers;
 
 using Valdera.Kernel;
 
+using AlteTra.Report.BindingObjects;
 using AlteTra.Winforms;
 
 using AlteTra.Desktop.Main;

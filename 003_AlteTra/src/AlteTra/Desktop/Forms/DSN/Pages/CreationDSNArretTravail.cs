@@ -10,6 +10,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDSN;
+using AlteTra.Report.BindingObjects;
 using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using static AlteTra.Model.DeclarationDSN.LienCalculsDSN.CreationDSNParametres;
 using Valdera.Winforms.Binding;

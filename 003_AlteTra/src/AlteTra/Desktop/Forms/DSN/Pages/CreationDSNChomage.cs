@@ -6,6 +6,7 @@ using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
+using AlteTra.Report.BindingObjects;
 using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

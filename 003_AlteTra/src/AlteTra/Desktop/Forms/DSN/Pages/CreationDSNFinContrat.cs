@@ -9,6 +9,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
 using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Winforms.Controls;
 using Valdera.Winforms.Binding;
 using Janus.Windows.GridEX;

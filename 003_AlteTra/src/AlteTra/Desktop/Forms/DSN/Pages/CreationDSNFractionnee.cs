@@ -8,6 +8,7 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

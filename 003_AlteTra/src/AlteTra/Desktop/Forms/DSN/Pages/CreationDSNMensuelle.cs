@@ -8,6 +8,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -5,6 +5,7 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Winforms.Controls;
 using System;
 using System.Collections.Generic;

@@ -13,6 +13,7 @@ using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Report.BindingObjects;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

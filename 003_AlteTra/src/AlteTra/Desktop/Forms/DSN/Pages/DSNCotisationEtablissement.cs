@@ -10,6 +10,7 @@ using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Winforms.Controls;
 using System;
 using System.Collections.Generic;

@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
 using Janus.Windows.UI.CommandBars;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Velnefen.ImportPaie.FlatFileImport;
 using AlteTra.Desktop.Forms.DADSU.Import;
 using AlteTra.Desktop.Forms.Tools;

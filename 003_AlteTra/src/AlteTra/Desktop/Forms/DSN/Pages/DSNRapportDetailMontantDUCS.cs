@@ -12,6 +12,7 @@ using AlteTra.Desktop.Main;
 using AlteTra.Model.Main;
 using Valdera.Kernel.DateTime;
 using AlteTra.Model.DeclarationDSN.Edition;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportHelpers.DeclarationDSN;
 using System.Text;
 using System.IO;

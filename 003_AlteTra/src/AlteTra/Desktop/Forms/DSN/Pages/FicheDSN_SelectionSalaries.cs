@@ -18,6 +18,7 @@ using static AlteTra.Model.Declarations.DeclarationsHelper;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Report.BindingObjects;
 using ComboStyle = Janus.Windows.EditControls.ComboStyle;
 using SelectionMode = Janus.Windows.GridEX.SelectionMode;
 

@@ -8,6 +8,7 @@ using AlteTra.Model.Dossier;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Outils;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Winforms.Controls;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;

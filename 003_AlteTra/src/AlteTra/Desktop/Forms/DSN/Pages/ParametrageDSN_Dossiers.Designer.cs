@@ -1,3 +1,4 @@
+using AlteTra.Report.BindingObjects;
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {
     partial class ParametrageDSN_Dossiers

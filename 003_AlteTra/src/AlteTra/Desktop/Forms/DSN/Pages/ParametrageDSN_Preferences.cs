@@ -13,6 +13,7 @@ using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Winforms.Binding;
 
+using AlteTra.Report.BindingObjects;
 using AlteTra.Velnefen.Main;
 using AlteTra.CalculsDADSU;
 using AlteTra.Desktop.Forms.DSN.Tools;

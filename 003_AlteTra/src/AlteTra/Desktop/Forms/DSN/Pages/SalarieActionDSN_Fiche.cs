@@ -11,6 +11,7 @@ using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
+using AlteTra.Report.BindingObjects;
 using Valdera.Kernel.Collections;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

@@ -14,6 +14,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model;
 using AlteTra.Model.DeclarationDSN;
+using AlteTra.Report.BindingObjects;
 using static AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;

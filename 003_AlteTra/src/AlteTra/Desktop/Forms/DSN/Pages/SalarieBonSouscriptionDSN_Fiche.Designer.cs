@@ -69,8 +69,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // 
             // BindingSource
             // 
-            this.BindingSource.DataSource = typeof(AlteTra.Desktop.Forms.DSN.Pages.SalarieBonsSouscriptionDSNBindingObject);
-            this.BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.DSN.Pages.SalarieBonsSouscriptionDSNBindingObject);
+            this.BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalarieBonsSouscriptionDSNBindingObject);
+            this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.SalarieBonsSouscriptionDSNBindingObject);
             this.BindingSource.OnBeforeSubmit += new Valdera.Winforms.Binding.UbiBindingSource.BeforeSubmitEventHandler(this.BindingSource_OnBeforeSubmit);
             // 
             // BtOK

@@ -9,6 +9,7 @@ using AlteTra.Model.Dossier;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Salaries;
+using AlteTra.Report.BindingObjects;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 

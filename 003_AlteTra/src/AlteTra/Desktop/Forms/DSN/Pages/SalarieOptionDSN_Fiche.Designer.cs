@@ -72,8 +72,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			// 
 			// BindingSource
 			// 
-			this.BindingSource.DataSource = typeof(AlteTra.Desktop.Forms.DSN.Pages.SalarieOptionsDSNBindingObject);
-			this.BindingSource.DataSourceType = typeof(AlteTra.Desktop.Forms.DSN.Pages.SalarieOptionsDSNBindingObject);
+			this.BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.SalarieOptionsDSNBindingObject);
+			this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.SalarieOptionsDSNBindingObject);
 			this.BindingSource.OnBeforeSubmit += new Valdera.Winforms.Binding.UbiBindingSource.BeforeSubmitEventHandler(this.BindingSource_OnBeforeSubmit);
 			// 
 			// BtOK

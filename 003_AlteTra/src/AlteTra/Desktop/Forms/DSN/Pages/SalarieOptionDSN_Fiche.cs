@@ -13,6 +13,7 @@ using AlteTra.Desktop.Forms.Tools.Helpers;
 using Valdera.Kernel.Collections;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

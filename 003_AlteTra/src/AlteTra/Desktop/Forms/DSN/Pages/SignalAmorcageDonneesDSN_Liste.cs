@@ -18,6 +18,7 @@ using Valdera.Kernel.Meta;
 using Janus.Windows.GridEX;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Forms.Declarations.Controls;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

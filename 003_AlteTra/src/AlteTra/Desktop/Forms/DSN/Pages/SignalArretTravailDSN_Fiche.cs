@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Velnefen.Main;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;

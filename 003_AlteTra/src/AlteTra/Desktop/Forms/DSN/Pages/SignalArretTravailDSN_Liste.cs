@@ -22,6 +22,7 @@ using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Forms.Declarations.Controls;
 using AlteTra.Model.DeclarationDSN;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -8,6 +8,7 @@ using AlteTra.CalculsDADSU;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
 using AlteTra.Desktop.Main;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -13,6 +13,7 @@ using Valdera.Kernel;
 using AlteTra.CalculsDADSU.VueCahierTechnique.DSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.CalculsDADSU.Main.DSN;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

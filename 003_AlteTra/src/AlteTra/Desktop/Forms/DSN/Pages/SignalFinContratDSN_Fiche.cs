@@ -17,6 +17,7 @@ using AlteTra.Desktop.Forms.Tools;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel.Meta;
 using Valdera.Winforms.Binding;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Winforms.Controls;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages

@@ -15,6 +15,7 @@ using DSNListe = AlteTra.Model.DeclarationDSN.DSNListeHelper;
 using AlteTra.Desktop.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Desktop.Forms.Declarations.Controls;
+using AlteTra.Report.BindingObjects;
 
 namespace AlteTra.Desktop.Forms.DSN.Pages
 {

@@ -11,6 +11,7 @@ using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Main;
+using AlteTra.Report.BindingObjects;
 using Valdera.Kernel.DateTime;
 
 namespace AlteTra.Desktop.Forms.DSN.Tools

@@ -11,6 +11,7 @@ using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 

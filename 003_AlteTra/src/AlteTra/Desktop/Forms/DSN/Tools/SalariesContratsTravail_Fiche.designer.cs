@@ -1,3 +1,4 @@
+using AlteTra.Report.BindingObjects;
 namespace AlteTra.Desktop.Forms.DSN.Tools
 {
     internal partial class SalariesContratsTravail_Fiche

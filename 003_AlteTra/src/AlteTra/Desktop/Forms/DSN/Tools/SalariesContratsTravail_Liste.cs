@@ -9,6 +9,7 @@ using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
+using AlteTra.Report.BindingObjects;
 using Valdera.Winforms.Binding;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
