@@ -72,6 +72,11 @@ namespace Valdera.Kernel.Core
 				dialect.PutBoolean(val, parameter);
 			}
 
+			public override string FormatSqlValue(SbfSqlDialect dialect, object val)
+			{
+				return IsNullable && val == null ? "NULL" : dialect.FormatBoolean(val);
+			}
+
 			public override object ParseValue(string s)
 			{
 				if (IsNullable && string.IsNullOrEmpty(s))

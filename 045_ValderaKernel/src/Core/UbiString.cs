@@ -647,6 +647,11 @@ namespace Valdera.Kernel.Core
 				return s;
 			}
 
+			public override string FormatSqlValue(SbfSqlDialect dialect, object val)
+			{
+				return dialect.FormatString((string)val);
+			}
+
 			public override string FormatValue(object val)
 			{
 				return (string)val;

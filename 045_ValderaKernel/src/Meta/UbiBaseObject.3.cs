@@ -1392,6 +1392,9 @@ namespace Valdera.Kernel.Meta
 
       protected override void WritePropertyValue(SbfContext context, UbiProperty property, object newValue)
       {
+        // A relation set to an object sets its key properties (as the proxy side does), which it is computed from.
+        if (property.ExpressionStr != null && newValue is UbiBaseObject related)
+          Instance.FixRelation(context, property, related, Instance.World.AutoCreateSubObjects && property.IsVitalRelationship);
         WriteRawValue(context, property, newValue ?? _NULL_OBJECT);
       }
 

@@ -125,7 +125,7 @@ namespace Valdera {
                         ValueProperty = new UbiProperty(this, "Value", UbiInteger.Int64Domain);
                         SoucheProperty = new UbiProperty(this, "Souche", UbiString.Domain.Make(64, true));
                         SuffixProperty = new UbiProperty(this, "Suffix", UbiString.Domain.Make(8, true));
-                        PadProperty = new UbiProperty(this, "Pad", UbiString.Domain.Make(12, true));
+                        PadProperty = new UbiProperty(this, "Pad", UbiString.Domain.Make(15, true));
                         MinProperty = new UbiProperty(this, "Min", UbiInteger.Int64Domain);
                         MaxProperty = new UbiProperty(this, "Max", UbiInteger.Int64Domain);
                         IsNumProperty = new UbiProperty(this, "IsNum", UbiBoolean.DefaultDomain);
