@@ -53,6 +53,9 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 			{
 				IClientPaie client = store.AdministrationManager.CreateClientPaie();
 				client.ClientSage = store.AdministrationManager.CreateClientSage();
+				client.NumeroVoie = "1 rue de Rivoli";
+				client.CodePostal = "75001";
+				client.Ville = "Paris";
 				IBaseSociete company = store.AdministrationManager.CreateBaseSociete();
 				company.NomServeur = "127.0.0.1";
 				company.NomBase = "paie_dupont";
