@@ -90,6 +90,46 @@ namespace AlteTra.Model.DeclarationDADSU
         _AED = AttestationEmployeur,
         [EnumMemberPosition(8)]
         AED = AttestationEmployeur,
+        [EnumMemberPosition(11)] DADSU_S2_CompleteTDSSalaries = 11,
+        [EnumMemberPosition(12)] DADSU_S2_CompleteTDSSalariesCUI = 12,
+        [EnumMemberPosition(13)] DADSU_Maritime_Majorent = 13,
+        [EnumMemberPosition(14)] DADSU_Majorent = 14,
+        [EnumMemberPosition(15)] DADSU_Majorent_CUI = 15,
+        [EnumMemberPosition(16)] DADSU_KIOSQUE = 16,
+        [EnumMemberPosition(17)] OPS = 17,
+        [EnumMemberPosition(18)] ArchivageMensuelManuel = 18,
+        [EnumMemberPosition(19)] CalculReglementation = 19,
+        [EnumMemberPosition(20)] SimulationPaie = 20,
+        [EnumMemberPosition(21)] Calculs = 21,
+        [EnumMemberPosition(22)] ModificationChamps = 22,
+        [EnumMemberPosition(23)] MAJContrat = 23,
+        [EnumMemberPosition(24)] ArchivageDernierBulletin = 24,
+        [EnumMemberPosition(25)] DeclareDADSU = 25,
+        [EnumMemberPosition(26)] Fichier_Invoqué = 26,
+        [EnumMemberPosition(27)] Fichier = 27,
+        [EnumMemberPosition(28)] Normal = 28,
+        [EnumMemberPosition(29)] AucunSalarieTraite = 29,
+        [EnumMemberPosition(30)] SalarieNonTraite = 30,
+        [EnumMemberPosition(31)] PasDeSalarieSortiTrimestreCivilDansEntreprise = 31,
+        [EnumMemberPosition(32)] Salarie = 32,
+        [EnumMemberPosition(33)] NormaleDSNSEF = 33,
+        [EnumMemberPosition(34)] Rectificative_SEF = 34,
+        [EnumMemberPosition(35)] Factures = 35,
+        [EnumMemberPosition(36)] OAC_CTL = 36,
+        [EnumMemberPosition(37)] ERD = 37,
+        [EnumMemberPosition(38)] EDN = 38,
+        [EnumMemberPosition(39)] OAC_SP = 39,
+        [EnumMemberPosition(40)] Recours = 40,
+        [EnumMemberPosition(41)] Rectificative = 41,
+        [EnumMemberPosition(42)] Annuelle = 42,
+        [EnumMemberPosition(43)] NormalM = 43,
+        [EnumMemberPosition(44)] Premier = 44,
+        [EnumMemberPosition(45)] Retraite = 45,
+        [EnumMemberPosition(46)] SituationCharge = 46,
+        [EnumMemberPosition(47)] AutreAEM = 47,
+        [EnumMemberPosition(48)] Intermittent = 48,
+        [EnumMemberPosition(49)] CreationCAV07R11 = 49,
+        [EnumMemberPosition(50)] EnvoiReussiMultiple = 50,
     }
 
     /// <summary>
@@ -249,6 +289,7 @@ namespace AlteTra.Model.DeclarationDADSU
         Envoyee = 1,
         [EnumMemberPosition(1)]
         VALIDEE = Envoyee,
+        [EnumMemberPosition(2)] Historique = 2,
     }
 
     /// <summary>
@@ -339,6 +380,15 @@ namespace AlteTra.Model.DeclarationDADSU
         _Corrective = Corrective,
         [EnumMemberPosition(5)]
         _Annule = Annule,
+        [EnumMemberPosition(6)] N4DS = 62,
+        [EnumMemberPosition(7)] Attestation = 63,
+        [EnumMemberPosition(8)] RedressementAvecProvenanceConnue = 64,
+        [EnumMemberPosition(9)] NormalFine = 65,
+        [EnumMemberPosition(10)] DSNAvecIndicateurControle = 66,
+        [EnumMemberPosition(11)] AccessRights = 67,
+        [EnumMemberPosition(12)] DADSReguliere = 68,
+        [EnumMemberPosition(13)] ArchiveCentrale = 69,
+        [EnumMemberPosition(14)] DSN = 70,
     }
 
     /// <summary>

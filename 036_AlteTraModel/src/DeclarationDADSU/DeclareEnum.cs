@@ -35,5 +35,12 @@ namespace AlteTra.Model.DeclarationDADSU
 		Inclus = Oui,
 		[EnumMemberPosition(0)]
 		NonDefini = Auto,
+		[EnumMemberPosition(4)] UN_VALIDE_SS_TIERS = 4,
+		[EnumMemberPosition(5)] ZERO_ELEM_REMUN = 5,
+		[EnumMemberPosition(6)] Déterminé_par_lutilisateur = 6,
+		[EnumMemberPosition(7)] OriginaleNonDeclarer = 7,
+		[EnumMemberPosition(8)] Supprimer = 8,
+		[EnumMemberPosition(9)] Jamais = 9,
+		[EnumMemberPosition(10)] Mixte = 10,
 	}
 }

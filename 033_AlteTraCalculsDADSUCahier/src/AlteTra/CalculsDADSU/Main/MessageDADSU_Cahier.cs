@@ -62,5 +62,13 @@ namespace AlteTra.CalculsDADSU.Main
         Rectificatif = 23,
         AnnuleEtRemplace = 24,
         Creation = 25,
+        DADSU_S20_L10 = 26,
+        DADSU_S30_L10 = 27,
+        DADSU_S89_L10 = 28,
+        DSN_S20_G00_20_010 = 29,
+        DSN_S20_G00_20_020 = 30,
+        DSN_S21_G00_XX = 31,
+        DSN_S60_G00_60_002 = 32,
+        S90G99 = 33,
     }
 }

@@ -135,5 +135,17 @@ namespace AlteTra.CalculsDADSU.Main
         MAINTIEN_CROIS_POST_NORMAL = 97,
         COMPENSATION_CROIS_SALAR = 98,
         COMPENSATION_CROIS_DELEG = 99,
+        CtlrlSommeManuel = 100,
+        Etablissement_TypeCodeAdherent_Emetteur = 101,
+        SalariePeriodeActivite_General = 102,
+        SalariePeriodeActivite_Emploi = 103,
+        SalariePeriodeActivite_Exposition = 104,
+        SalariePeriodeActivite_Remuneration = 105,
+        Cahier = 106,
+        DonneesOrigine = 107,
+        Incitation = 108,
+        creationVirtuelle = 109,
+        Source = 110,
+        ValeurTemporaire = 111,
     }
 }

@@ -70,5 +70,6 @@ namespace AlteTra.CalculsDADSU.Main
         V01X17 = 12,
         V01R2 = 13,
         Undefined = -9,
+        VersionDADSU_2006 = -10,
     }
 }
