@@ -1618,7 +1618,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                                         }
                                         else
                                         {
-                                            if (source == SourceDADSU_Cahier.BeneficiaireHonoraires)
+                                            if (source == SourceDADSU_Cahier.HonoraireBeneficiaire)
                                             {
                                                 key = _keyHonoraires;
                                                 var beneficiaireSelectionne = this._dadsuPaieManager.Dadsu.FindBeneficiaireHonoraires(rubrique);

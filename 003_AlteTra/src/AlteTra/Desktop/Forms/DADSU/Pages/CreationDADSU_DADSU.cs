@@ -157,7 +157,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             for (int i = enumDataSource.Count - 1; i >= 0; i--)
             {
                 UbiEnumDataSourceItem item = (UbiEnumDataSourceItem)enumDataSource[i];
-                if ((MessageDADSU)item.Value != MessageDADSU.DADSU_S2_Complete
+                if ((MessageDADSU)item.Value != MessageDADSU.Complete
                     && (MessageDADSU)item.Value != MessageDADSU.DADSU_S2_CompleteTDSSalaries
                     && (MessageDADSU)item.Value != MessageDADSU.DADSU_S2_CompleteTDSSalariesCUI
                     && (MessageDADSU)item.Value != MessageDADSU.DADSU_Maritime_Majorent
@@ -219,7 +219,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         {
             // When no message is selected, or the value is DBNull, DADSU_S2_Complete is used, so
             // the dependent controls still get a defined state.
-            return _cbMessage.SelectedValue != null && !(_cbMessage.SelectedValue is System.DBNull) ? (MessageDADSU)_cbMessage.SelectedValue : MessageDADSU.DADSU_S2_Complete;
+            return _cbMessage.SelectedValue != null && !(_cbMessage.SelectedValue is System.DBNull) ? (MessageDADSU)_cbMessage.SelectedValue : MessageDADSU.Complete;
         }
 
         /// <summary>
@@ -341,7 +341,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         private void _initCKAvecHonoraires(PaieCheckBox ckAvecHonoraires)
         {
-            if (_getMessage() == MessageDADSU.DADSU_S2_Complete
+            if (_getMessage() == MessageDADSU.Complete
                 || _getMessage() == MessageDADSU.DADSU_S2_CompleteTDSSalaries)
             {
                 // The box is ticked only on the move from disabled to enabled. When the user
@@ -387,7 +387,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         /// </summary>
         private void _initCKComplementaire()
         {
-            if (_getMessage() == MessageDADSU.DADSU_S2_Complete
+            if (_getMessage() == MessageDADSU.Complete
                 || _getMessage() == MessageDADSU.DADSU_S2_CompleteTDSSalaries
                 || _getMessage() == MessageDADSU.DADSU_Majorent
                 || _getMessage() == MessageDADSU.DADSU_Maritime_Majorent
@@ -408,7 +408,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         {
             // Before version V2021_2 the filing reason does not apply, so the combo stays disabled
             // and nothing else is set.
-            if ((int)_dadsu.Version < (int)DADSUVersion.V2021_2)
+            if ((int)_dadsu.Version < (int)VersionDADSU.V01X16)
             {
                 _cbMotifDepot.Enabled = false;
                 return;
@@ -417,7 +417,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             MessageDADSU message = _getMessage();
 
             // Le Motif de Dépôt est obligatoire pour les messages DADSU Complète et DADSU TDS salaires
-            bool isMandatory = message == MessageDADSU.DADSU_S2_Complete || message == MessageDADSU.DADSU_S2_CompleteTDSSalaries;
+            bool isMandatory = message == MessageDADSU.Complete || message == MessageDADSU.DADSU_S2_CompleteTDSSalaries;
             // A mandatory field gets the mandatory colours. Otherwise only the back colour is
             // reset to normal.
             if (isMandatory)
@@ -475,9 +475,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
             // These filing-reason checks run only from version V2021_2, matching the combo
             // enabling in _initCbMotifDepot.
-            if (_dadsu.Version >= DADSUVersion.V2021_2)
+            if (_dadsu.Version >= VersionDADSU.V01X16)
             {
-                if (_dadsu.Message == MessageDADSU.DADSU_S2_Complete 
+                if (_dadsu.Message == MessageDADSU.Complete 
                     || _dadsu.Message == MessageDADSU.DADSU_S2_CompleteTDSSalaries)
                 {
                     if (string.IsNullOrEmpty(_dadsu.MotifDepot))
@@ -488,12 +488,12 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 }
                 // "OC" is refused for every message except DADSU_S2_Complete. With
                 // DADSU_S2_Complete it needs an explicit Yes to continue.
-                if (_dadsu.Message != MessageDADSU.DADSU_S2_Complete && _dadsu.MotifDepot == "OC")
+                if (_dadsu.Message != MessageDADSU.Complete && _dadsu.MotifDepot == "OC")
                 {
                     PaieMessageBoxHelper.PaieMessageBoxAttention(this, "Le motif de dépôt OC n'est autorisé que pour une déclaration DADSU Complète.");
                     return false;
                 }
-                if (_dadsu.Message == MessageDADSU.DADSU_S2_Complete && _dadsu.MotifDepot == "OC" && PaieMessageBoxHelper.PaieMessageBoxYesNo(this, $"Vous avez sélectionné le motif de dépôt OC réservé aux DADSU pour les organismes complémentaires.{Environment.NewLine}{Environment.NewLine}Il est recommandé dans ce cas de faire une DADSU IP plutôt qu'une DADSU Complète.{Environment.NewLine}{Environment.NewLine}Voulez-vous continuer ?", "Attention ...") == DialogResult.No)
+                if (_dadsu.Message == MessageDADSU.Complete && _dadsu.MotifDepot == "OC" && PaieMessageBoxHelper.PaieMessageBoxYesNo(this, $"Vous avez sélectionné le motif de dépôt OC réservé aux DADSU pour les organismes complémentaires.{Environment.NewLine}{Environment.NewLine}Il est recommandé dans ce cas de faire une DADSU IP plutôt qu'une DADSU Complète.{Environment.NewLine}{Environment.NewLine}Voulez-vous continuer ?", "Attention ...") == DialogResult.No)
                 {
                     return false;
                 }

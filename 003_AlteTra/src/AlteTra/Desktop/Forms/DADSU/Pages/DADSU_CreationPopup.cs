@@ -60,7 +60,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         /// Parameterless constructor that opens the dialog in the Empty message mode with no owner.
         /// </summary>
         private DADSU_CreationPopup()
-            : this(MessageDADSU.Empty, null)
+            : this(MessageDADSU.Aucun, null)
         {
         }
 
@@ -93,7 +93,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         private void _cbMessage_AfterLoad(object sender, System.EventArgs e)
         {
             if (_ecranMessage == MessageDADSU.ArchivageMensuelManuel ||
-                _ecranMessage == MessageDADSU.Empty)
+                _ecranMessage == MessageDADSU.Aucun)
             {
                 _cbMessage.Enabled = false;
             }
@@ -112,7 +112,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 Valdera.Kernel.DataBinding.UbiEnumDataSourceItem item = (Valdera.Kernel.DataBinding.UbiEnumDataSourceItem)enumDataSource[i];
 
                 if (_ecranMessage != MessageDADSU.ArchivageMensuelManuel &&
-                    _ecranMessage != MessageDADSU.Empty &&
+                    _ecranMessage != MessageDADSU.Aucun &&
                     (MessageDADSU)item.Value != MessageDADSU.CalculReglementation &&
                     (MessageDADSU)item.Value != MessageDADSU.SimulationPaie &&
                     (MessageDADSU)item.Value != MessageDADSU.Calculs &&
@@ -127,8 +127,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 {
                     enumDataSource.Remove(item);
                 }
-                if (_ecranMessage == MessageDADSU.Empty &&
-                    (MessageDADSU)item.Value != MessageDADSU.Empty)
+                if (_ecranMessage == MessageDADSU.Aucun &&
+                    (MessageDADSU)item.Value != MessageDADSU.Aucun)
                 {
                     enumDataSource.Remove(item);
                 }
@@ -151,7 +151,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             {
                 _cbMessage.SelectedValue = _ecranMessage;
             }
-            if (_ecranMessage == MessageDADSU.Empty)
+            if (_ecranMessage == MessageDADSU.Aucun)
             {
                 _cbMessage.SelectedValue = _ecranMessage;
             }
@@ -166,8 +166,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             // DSNAnnulationNonRemplacement. This rule is repeated in
             // _cbTypeDeclaration_BindingComplete, so both places must change together.
             _cbDADSUPrecedente.Enabled = _dadsu.TypeDeclaration == TypeDeclarationDADSU.ArchiveCentrale
-                || _dadsu.TypeDeclaration == TypeDeclarationDADSU.DSNCorrective
-                || _dadsu.TypeDeclaration == TypeDeclarationDADSU.DSNAnnulationNonRemplacement;
+                || _dadsu.TypeDeclaration == TypeDeclarationDADSU.Corrective
+                || _dadsu.TypeDeclaration == TypeDeclarationDADSU.Annule;
         }
 
         /// <summary>
@@ -209,8 +209,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             }
 
             _cbDADSUPrecedente.Enabled = _dadsu.TypeDeclaration == TypeDeclarationDADSU.ArchiveCentrale
-                || _dadsu.TypeDeclaration == TypeDeclarationDADSU.DSNCorrective
-                || _dadsu.TypeDeclaration == TypeDeclarationDADSU.DSNAnnulationNonRemplacement;
+                || _dadsu.TypeDeclaration == TypeDeclarationDADSU.Corrective
+                || _dadsu.TypeDeclaration == TypeDeclarationDADSU.Annule;
         }
 
         private void _cbDADSUPrecedente_BindingComplete(object sender, System.EventArgs e)

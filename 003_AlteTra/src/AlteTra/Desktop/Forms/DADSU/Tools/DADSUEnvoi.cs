@@ -101,7 +101,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 				_rbWelviRix.Checked = true;
 				// The online and file choices are hidden only when the force setting is off. When
 				// it is on, both stay visible.
-				if (dadsu.Message == MessageDADSU.IndemniteEmployeur || !PaieSettings.Autorise_EnregistrerDeclarationSurDisque)
+				if (dadsu.Message == MessageDADSU.AttestationEmployeur || !PaieSettings.Autorise_EnregistrerDeclarationSurDisque)
 				{
 					if (!PaieSettings.Force_EnregistrerDeclarationSurDisque)
 					{
@@ -145,7 +145,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 
 					// personnalisation de la fiche
 					VueN4DS dadsu4 = listDadsus[0];
-					Title = dadsu4.Message == MessageDADSU.IndemniteEmployeur ? "Attestation employeur" : "DADSU";
+					Title = dadsu4.Message == MessageDADSU.AttestationEmployeur ? "Attestation employeur" : "DADSU";
 					Titre = "Envoi de la déclaration";
 
 					// Envoi
@@ -181,7 +181,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 			// must stay last in the constructor.
 			if (HelperSystemConfig.IsDsOnline)
 			{
-				if (dadsu.Message == MessageDADSU.IndemniteEmployeur)
+				if (dadsu.Message == MessageDADSU.AttestationEmployeur)
 				{
 					_rbWelviRix.Visible = true;
 					_tbWelviRix.Visible = true;

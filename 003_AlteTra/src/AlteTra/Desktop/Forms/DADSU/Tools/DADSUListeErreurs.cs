@@ -73,7 +73,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             Titre = "Erreurs";
             // Titre holds the error count, while Text only tells an AED (parallel message) apart
             // from a DADSU.
-            Text = message == MessageDADSU.Message_Parallele ? "AED" : "DADSU";
+            Text = message == MessageDADSU.AttestationEmployeur ? "AED" : "DADSU";
 
             _dadsuPaieManager = dadsuPaieManager;
             _message = message;

@@ -2540,7 +2540,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
       }
 
       List<string[]> blaErreurs = new List<string[]>();
-      CahierTechniqueDADSUManager.CompareControlesNorme(blaErreurs, VersionDADSU_Cahier.VersionDADSU_2012, VersionDADSU_Cahier.VersionDADSU_2013);
+      CahierTechniqueDADSUManager.CompareControlesNorme(blaErreurs, VersionDADSU_Cahier.V01X07, VersionDADSU_Cahier.V01X08);
 
       XmlDocument document = new XmlDocument();
 
