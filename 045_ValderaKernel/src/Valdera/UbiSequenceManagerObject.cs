@@ -45,9 +45,9 @@ namespace Valdera {
                 }
 
                 public UbiSequenceObject GetSequenceByName(string name) {
-                    // The name is quoted before it goes into the condition; when nothing matches
-                    // the result depends on FirstElement for an empty collection.
-                    return (UbiSequenceObject) GetAllSequences().SuchThat("Name = " + UbiString.Quote(name)).FirstElement;
+                    // Looked up by its key, the name: a sequence created a moment ago (by a sister class
+                    // sharing its name) is found before the next one is made.
+                    return (UbiSequenceObject) GetInstanceFromIndex(SequenceFactory.PrimaryKey, name);
                 }
 
                 public UbiSequenceObject CreateSequence(UbiSequenceObject.SequenceContext context, long initialValue) {
