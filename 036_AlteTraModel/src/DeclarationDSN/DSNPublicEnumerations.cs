@@ -225,6 +225,15 @@ namespace AlteTra.Model.DeclarationDSN
         NeantPASRAU = 4,
         [EnumMemberPosition(0)]
         Normale = Normal,
+        [EnumMemberPosition(5)] SRAE = 5,
+        [EnumMemberPosition(6)] PAETH = 6,
+        [EnumMemberPosition(7)] CTR = 7,
+        [EnumMemberPosition(8)] DSS = 8,
+        [EnumMemberPosition(9)] PhysiqueASocial = 9,
+        [EnumMemberPosition(10)] PhysiqueASocialPas = 10,
+        [EnumMemberPosition(11)] Gerant = 11,
+        [EnumMemberPosition(12)] DsnMensuelleComplementaire = 12,
+        [EnumMemberPosition(13)] SansAttestation = 13,
     }
 
     /// <summary>
@@ -261,6 +270,7 @@ namespace AlteTra.Model.DeclarationDSN
         Prive = 5,
         [EnumMemberPosition(6)]
         FNC = 6,
+        [EnumMemberPosition(7)] RectificationAnnee = 7,
     }
 
     /// <summary>
@@ -287,6 +297,7 @@ namespace AlteTra.Model.DeclarationDSN
         Transmise = Envoyee,
         [EnumMemberPosition(1)]
         REPRIS = Envoyee,
+        [EnumMemberPosition(2)] Historique = 2,
     }
 
     /// <summary>
@@ -331,6 +342,8 @@ namespace AlteTra.Model.DeclarationDSN
         AnnulationRemplacement = AnnuleRemplace,
         [EnumMemberPosition(4)]
         AnnulationRemplacementNeant = AnnuleRemplaceNeant,
+        [EnumMemberPosition(5)] Definitive = 6,
+        [EnumMemberPosition(6)] AttestationFinContratAei = 7,
     }
 
     /// <summary>

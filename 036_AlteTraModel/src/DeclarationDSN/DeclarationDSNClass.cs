@@ -119,6 +119,33 @@ namespace AlteTra.Model.DeclarationDSN
         DSN_SignalementAcompteRenouvelable = SignalAmorcage,
         [EnumMemberPosition(11)]
         Trimestrielle = 11,
+        // Natures the desktop's DSN screens test for (none of them is created by this model yet).
+        [EnumMemberPosition(12)] Evenementielle = 12,
+        [EnumMemberPosition(13)] Contestation = 13,
+        [EnumMemberPosition(14)] Contestation_Coutrat = 14,
+        [EnumMemberPosition(15)] Audiens = 15,
+        [EnumMemberPosition(16)] Modificative = 16,
+        [EnumMemberPosition(17)] Decalee = 17,
+        [EnumMemberPosition(18)] DSNEvenementielleMensuelle = 18,
+        [EnumMemberPosition(19)] DSNEvenementielleSignalementIK = 19,
+        [EnumMemberPosition(20)] DSNEvenementielleSignalementAC = 20,
+        [EnumMemberPosition(21)] DSADIF = 21,
+        [EnumMemberPosition(22)] FinDeContratAgricole = 22,
+        [EnumMemberPosition(23)] FinDeContratAgricoleAnticipee = 23,
+        [EnumMemberPosition(24)] SignalementEvenement = 24,
+        [EnumMemberPosition(25)] ExportRecueilAgricole = 25,
+        [EnumMemberPosition(26)] RectificativeRDS = 26,
+        [EnumMemberPosition(27)] RectificativeFinContrat = 27,
+        [EnumMemberPosition(28)] RectificativeArretTravail = 28,
+        [EnumMemberPosition(29)] FractPrec = 29,
+        [EnumMemberPosition(30)] Definitive = 30,
+        [EnumMemberPosition(31)] AnnuleEtRemplaceFCTU = 31,
+        [EnumMemberPosition(32)] Versement = 32,
+        [EnumMemberPosition(33)] VersementOC = 33,
+        [EnumMemberPosition(34)] VersementRetraite = 34,
+        [EnumMemberPosition(35)] VolumesMensuels = 35,
+        [EnumMemberPosition(36)] Ajouts = 36,
+        [EnumMemberPosition(37)] AutreSuspension = 37,
     }
 
     /// <summary>
@@ -192,7 +219,8 @@ namespace AlteTra.Model.DeclarationDSN
         ///ChangementTiersLogiciel
         /// </summary>
         [EnumMemberPosition(6)]
-        ChangementTiersLogiciel = 7
+        ChangementTiersLogiciel = 7,
+        [EnumMemberPosition(7)] Stagiaire = 8,
     }
 
     /// <summary>

@@ -19,5 +19,6 @@ namespace AlteTra.Model.DeclarationMSA
             [EnumMemberPosition(1)]
             Envoyee,
             Envoye = Envoyee,
+            Historique = 2,
         }
     }

@@ -183,6 +183,8 @@ namespace AlteTra.Model.Declarations
 		DTSMSA,
 		DADS = DADSU,
 		MSA = DTSMSA,
+		[EnumMemberPosition(6)] AutreContactDeclare = 6,
+		[EnumMemberPosition(7)] DSN_PAS = 7,
 	}
 
 	/// <summary>

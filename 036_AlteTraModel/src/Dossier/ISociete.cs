@@ -331,6 +331,9 @@ namespace AlteTra.Model.Dossier
         CHIFFRES_U_AGIRC = Agirc,
         [EnumMemberPosition(3)]
         CHIFFRES_U_ARRCO = Arrco,
+        [EnumMemberPosition(29)] CRC = 29,
+        [EnumMemberPosition(30)] APMNAG = 30,
+        [EnumMemberPosition(31)] CaisseProtocolaire4DSN = 31,
     }
 
     /// <summary>
