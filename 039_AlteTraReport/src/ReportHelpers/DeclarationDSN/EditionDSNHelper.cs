@@ -19,6 +19,11 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
     public class EditionDSNHelper
     {
         /// <summary>
+        /// How an edition is shown: while it is prepared, its progress is reported (asyncProgress 1, as the DADS-U editions pass).
+        /// </summary>
+        public enum ModeAffichageEnum : byte { PreparationEdition = 1 }
+
+        /// <summary>
         /// Lance l'édition (vers écran, imprimante, fichier...)
         /// </summary>
         /// <param name="asyncProgress">progression asynchrone</param>
