@@ -123,7 +123,7 @@ namespace AlteTra.Desktop.Forms.Online
 		{
 			_lbInformation = new PaieLabelNew();
 			PnFicheContainer.SuspendLayout();
-			BindingSource.BeginInit();
+			((System.ComponentModel.ISupportInitialize)BindingSource).BeginInit();
 			PnContenu.SuspendLayout();
 			PnActions.SuspendLayout();
 			SuspendLayout();
@@ -150,7 +150,7 @@ namespace AlteTra.Desktop.Forms.Online
 			Text = "Demande de token OAuth";
 			PnFicheContainer.ResumeLayout(false);
 			PnFicheContainer.PerformLayout();
-			BindingSource.EndInit();
+			((System.ComponentModel.ISupportInitialize)BindingSource).EndInit();
 			PnContenu.ResumeLayout(false);
 			PnActions.ResumeLayout(false);
 			ResumeLayout(false);

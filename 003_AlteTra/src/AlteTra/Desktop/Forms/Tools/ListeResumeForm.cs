@@ -11,7 +11,7 @@ namespace AlteTra.Desktop.Forms.Tools
     internal class ListeResumeForm : PaieForm
     {
         protected internal SplitContainer splitContainerListeFiche;
-        protected internal BindingSource ListeResumeBindingSource;
+        protected internal Valdera.Winforms.Binding.UbiBindingSource ListeResumeBindingSource;
         private readonly PaieLabelNew _lbTitre;
         private readonly PaieLabelNew _lbTexte;
         private readonly PictureBox _pbImage;
@@ -22,7 +22,7 @@ namespace AlteTra.Desktop.Forms.Tools
 
         public ListeResumeForm(PaieForm owner) : base(owner)
         {
-            ListeResumeBindingSource = new BindingSource();
+            ListeResumeBindingSource = new Valdera.Winforms.Binding.UbiBindingSource();
             splitContainerListeFiche = new SplitContainer { Dock = DockStyle.Fill, Name = "splitContainerListeFiche" };
             _pbImage = new PictureBox { Dock = DockStyle.Left, Width = 48, SizeMode = PictureBoxSizeMode.CenterImage };
             _lbTitre = new PaieLabelNew { Dock = DockStyle.Top, AutoSize = true, CustomStyle = PaieLabelNew.PaieStyle.TitreEntete };

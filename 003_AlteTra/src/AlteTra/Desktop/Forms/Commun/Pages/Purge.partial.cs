@@ -430,7 +430,7 @@ namespace AlteTra.Desktop.Forms.Commun.Pages
             var listID = new List<Guid>();
             var listeVuesDSN = DSNListeHelper.ListeVuesDSN.RemplitListe(NatureDSN.Mensuelle, false,
                 AlteTra.Desktop.Forms.Tools.CstDesign.StyleDLS,
-                PaieDesktopManager.AutoriserArchivage, DeclarationsHelper.FiltreEnum.PeriodeActive,
+                PaieDesktopManager.AutoriserArchivage, DeclarationsHelper.FiltreEnum.Toutes,
                 _confidentialiteDSNMensuelle.Autorise, _confidentialiteDSNEvenementielle.Autorise,
                 _confidentialiteDSNMensuelle.FiltreEtablissementsActive, _confidentialiteDSNMensuelle.EstEtablissementAutorise,
                 _confidentialiteDSNEvenementielle.FiltreSalariesActive, _confidentialiteDSNEvenementielle.EstSalarieAutorise,
@@ -439,10 +439,10 @@ namespace AlteTra.Desktop.Forms.Commun.Pages
             // Monthly and event-based DSN declarations are read separately for the same range and
             // merged, so they share one permission and date filter.
             var listeVuesEvenementielles =
-                DSNListeHelper.ListeVuesDSN.RemplitListe(NatureDSN.Evenementielle, true,
+                DSNListeHelper.ListeVuesDSN.RemplitListe(NatureDSN.Undefined, true,
                                                          AlteTra.Desktop.Forms.Tools.CstDesign.StyleDLS,
                                                          PaieDesktopManager.AutoriserArchivage,
-                                                         DeclarationsHelper.FiltreEnum.PeriodeActive,
+                                                         DeclarationsHelper.FiltreEnum.Toutes,
                                                          _confidentialiteDSNMensuelle.Autorise,
                                                          _confidentialiteDSNEvenementielle.Autorise,
                                                          _confidentialiteDSNMensuelle.FiltreEtablissementsActive,
@@ -485,12 +485,12 @@ namespace AlteTra.Desktop.Forms.Commun.Pages
             if (_confidentialiteN4DS.FiltreSalariesActive)
             {
                 autresVuesN4DS = DADSUListeHelper.ListeVuesN4DS.RemplitListe( true,
-                                                                    DeclarationsHelper.FiltreEnum.PeriodeActive,
+                                                                    DeclarationsHelper.FiltreEnum.Toutes,
                                                                     PaieDesktopManager.AutoriserArchivage,
                                                                     _confidentialiteN4DS.EstSalarieAutorise,
                                                                     CurrentPaieMainManager);
                 listeVuesN4DS = DADSUListeHelper.ListeVuesN4DS.RemplitListe( false,
-                                                                            DeclarationsHelper.FiltreEnum.PeriodeActive,
+                                                                            DeclarationsHelper.FiltreEnum.Toutes,
                                                                             PaieDesktopManager.AutoriserArchivage,
                                                                             _confidentialiteN4DS.EstSalarieAutorise,
                                                                             CurrentPaieMainManager);
@@ -498,12 +498,12 @@ namespace AlteTra.Desktop.Forms.Commun.Pages
             else
             {
                 autresVuesN4DS = DADSUListeHelper.ListeVuesN4DS.RemplitListe( true,
-                                                                    DeclarationsHelper.FiltreEnum.PeriodeActive,
+                                                                    DeclarationsHelper.FiltreEnum.Toutes,
                                                                     PaieDesktopManager.AutoriserArchivage,
                                                                     null,
                                                                     CurrentPaieMainManager);
                 listeVuesN4DS = DADSUListeHelper.ListeVuesN4DS.RemplitListe(false,
-                                                                            DeclarationsHelper.FiltreEnum.PeriodeActive,
+                                                                            DeclarationsHelper.FiltreEnum.Toutes,
                                                                             PaieDesktopManager.AutoriserArchivage,
                                                                             null,
                                                                             CurrentPaieMainManager);
@@ -536,7 +536,7 @@ namespace AlteTra.Desktop.Forms.Commun.Pages
         public Tuple<List<Guid>, List<IDeclarationSuivi>> GetDeclarationsMSAAPurger(IPaieMainManager mainManager, UbiDate dateDebut, UbiDate dateFin)
         {
             var listID = new List<Guid>();
-            var listeVuesMSA = MSAListeHelper.ListeVuesMSA.RemplitListe( DeclarationsHelper.FiltreEnum.PeriodeActive, 
+            var listeVuesMSA = MSAListeHelper.ListeVuesMSA.RemplitListe( DeclarationsHelper.FiltreEnum.Toutes, 
                                                                         PaieDesktopManager.AutoriserArchivage, 
                                                                         dateDebut, 
                                                                         dateFin, mainManager);

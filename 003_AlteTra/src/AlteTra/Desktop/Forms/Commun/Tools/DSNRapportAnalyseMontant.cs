@@ -780,7 +780,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 listeDetailAnalyseMontants.Add(eam);
             }
 
-            EditionDSN.Imprime(this, EditionDSN.DSNTypeRapportEnum.AnalyseMontants, null, _nouveauxParam(), string.Empty, CurrentPaieMainManager, EditionDADSUHelper.TypeExport.Ecran, listeDetailAnalyseMontants);
+            EditionDSN.Imprime(this, EditionDSN.DSNTypeRapportEnum.AnalyseMontants, null, _nouveauxParam(), string.Empty, CurrentPaieMainManager, EditionDADSUHelper.TypeExport.Aucun, listeDetailAnalyseMontants);
         }
 
         /// <summary>
@@ -825,9 +825,9 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             }
 
             string filename;
-            if (EditionDADSUSelection.GetFileNameToExport(this, EditionDADSUHelper.TypeExport.ExportTableur, out filename))
+            if (EditionDADSUSelection.GetFileNameToExport(this, EditionDADSUHelper.TypeExport.Xls, out filename))
             {
-                EditionDSN.Imprime(this, EditionDSN.DSNTypeRapportEnum.AnalyseMontants, null, _nouveauxParam(), filename, CurrentPaieMainManager, EditionDADSUHelper.TypeExport.ExportTableur, listeDetailAnalyseMontants);
+                EditionDSN.Imprime(this, EditionDSN.DSNTypeRapportEnum.AnalyseMontants, null, _nouveauxParam(), filename, CurrentPaieMainManager, EditionDADSUHelper.TypeExport.Xls, listeDetailAnalyseMontants);
             }
 
         }
@@ -1098,7 +1098,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             if (e.Row.RowType == RowType.Record)
             {
                 CalculDonneeBindingObject calculDonnee = e.Row.DataRow as CalculDonneeBindingObject;
-                if (calculDonnee != null && calculDonnee.Origine == OrigineObjet.Systeme)
+                if (calculDonnee != null && calculDonnee.Origine == OrigineObjet.PaieExterne)
                 {
                     PaieGrille.SetRowStyle(e.Row, CstColors.TextBox_ReadOnlyBackColor, System.Drawing.Color.Empty);
                     return;
@@ -1136,7 +1136,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
         private bool _liste_LigneSupprimable(GridEXRow row)
         {
-            if ((row.RowType == RowType.Record) && (row.DataRow as CalculDonneeBindingObject)?.Origine == OrigineObjet.Systeme)
+            if ((row.RowType == RowType.Record) && (row.DataRow as CalculDonneeBindingObject)?.Origine == OrigineObjet.PaieExterne)
             {
                 return false;
             }

@@ -137,7 +137,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         private bool _liste_LigneSupprimable(GridEXRow row)
         {
             if (row.RowType == RowType.Record
-                && (row.DataRow as CalculDonneeBindingObject).Origine == OrigineObjet.Systeme)
+                && (row.DataRow as CalculDonneeBindingObject).Origine == OrigineObjet.PaieExterne)
             {
                 return false;
             }
@@ -152,7 +152,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         {
             if (e.Row.RowType == RowType.Record)
             {
-                if ((e.Row.DataRow as CalculDonneeBindingObject).Origine == OrigineObjet.Systeme)
+                if ((e.Row.DataRow as CalculDonneeBindingObject).Origine == OrigineObjet.PaieExterne)
                 {
                     PaieGrille.SetRowStyle(e.Row, CstColors.TextBox_ReadOnlyBackColor, Color.Empty);
                 }
@@ -186,7 +186,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 if (row.RowType != RowType.Record)
                     continue;
 
-                if ((row.DataRow as CalculDonneeBindingObject).Origine == OrigineObjet.Systeme)
+                if ((row.DataRow as CalculDonneeBindingObject).Origine == OrigineObjet.PaieExterne)
                 {
                     summit = true;
                 }

@@ -94,7 +94,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             IAssociationCalculDonneeRubrique association = CurrentPaieMainManager.DeclarationsManager.CreateAssociationCalculDonneeRubrique();
             association.IdCalculDonnee = CalculDonnee.InstanceId;
             association.IdRubrique = idRubrique;
-            association.Sens = AjoutEnum.Positif;
+            association.Sens = AjoutEnum.Addition;
             association.Element = TypeElementCalculDonneeEnum.Brut;
         }
 
@@ -122,7 +122,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             IAssociationCalculDonneeCumul association = CurrentPaieMainManager.DeclarationsManager.CreateAssociationCalculDonneeCumul();
             association.IdCalculDonnee = CalculDonnee.InstanceId;
             association.IdCumul = idCumul;
-            association.Sens = AjoutEnum.Positif;
+            association.Sens = AjoutEnum.Addition;
         }
 
         private void _supprimerCumul(Guid idCumul)

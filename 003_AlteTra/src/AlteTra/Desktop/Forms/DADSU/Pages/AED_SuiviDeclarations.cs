@@ -343,7 +343,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 		{
 			_imprimerControleAEDItem = new ToolStripMenuItem();
 			_envoyerGroupeItem = new ToolStripMenuItem();
-			ListeDeclarations.BeginInit();
+			((System.ComponentModel.ISupportInitialize)ListeDeclarations).BeginInit();
 			Ribbon.BeginInit();
 			PnActions.SuspendLayout();
 			SuspendLayout();
@@ -466,7 +466,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			ClientSize = new Size(992, 726);
 			Name = "AED_SuiviDeclarations";
 			Text = "AED_SuiviDeclarations";
-			ListeDeclarations.EndInit();
+			((System.ComponentModel.ISupportInitialize)ListeDeclarations).EndInit();
 			Ribbon.EndInit();
 			PnActions.ResumeLayout(false);
 			ResumeLayout(false);

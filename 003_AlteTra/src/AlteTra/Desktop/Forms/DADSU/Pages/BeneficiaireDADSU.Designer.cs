@@ -145,7 +145,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
       this._CBRetenue = new AlteTra.Desktop.Forms.Tools.PaieCBEnum();
       this._lbRetenueSource = new AlteTra.Desktop.Forms.Tools.PaieLabel();
       this.PnFicheContainer.SuspendLayout();
-      this.BindingSource.BeginInit();
+      ((System.ComponentModel.ISupportInitialize)this.BindingSource).BeginInit();
       this.PnContenu.SuspendLayout();
       this._CollapsiblePanelName.PnContenu.SuspendLayout();
       this._CollapsiblePanelName.SuspendLayout();
@@ -387,7 +387,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
       this.StartPosition = FormStartPosition.CenterParent;
       this.Text = "Bénéficiaire";
       this.PnFicheContainer.ResumeLayout(false);
-      this.BindingSource.EndInit();
+      ((System.ComponentModel.ISupportInitialize)this.BindingSource).EndInit();
       this.PnContenu.ResumeLayout(false);
       this._CollapsiblePanelName.PnContenu.ResumeLayout(false);
       this._CollapsiblePanelName.PnContenu.PerformLayout();

@@ -55,7 +55,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
         /// Constructeur de la classe DSNSelectionDetailMontantsDUCS.
         /// </summary>
         public DSNSelectionDetailMontantsDUCS(PaieForm owner, DSNPaieManager DSNPaieManager, List<Guid> listeDSNs, ParametresDetailMontantsDUCS parametresSelection)
-            : base(owner, EditionDADSUHelper.TypeExport.DetailMontantsDUCS)
+            : base(owner, EditionDADSUHelper.TypeExport.Xls | EditionDADSUHelper.TypeExport.Grille)
         {
             InitializeComponent();
             _dsnPaie = DSNPaieManager != null ? DSNPaieManager.Dsn : null;

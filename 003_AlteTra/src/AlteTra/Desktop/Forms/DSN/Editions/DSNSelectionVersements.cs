@@ -48,7 +48,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
 		private readonly int _dureeMaxEditionVersements = 36;
 
 		public DSNSelectionVersements(PaieForm owner, DSNPaieManager DSNPaieManager, IPaieMainManager paieMainManager, List<Guid> listeDSNs, Model.DeclarationDSN.Edition.ParametresVersements parametresSelection, bool isEasyDSN, bool dsnPASRAU)
-			: base(owner, (EditionDADSUHelper.TypeExport.VirementSalaires))
+			: base(owner, (EditionDADSUHelper.TypeExport.Xls | EditionDADSUHelper.TypeExport.Grille))
 		{
 			if(isEasyDSN)
 			{

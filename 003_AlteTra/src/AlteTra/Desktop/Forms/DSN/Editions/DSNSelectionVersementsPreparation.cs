@@ -40,7 +40,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
 
 
         public DSNSelectionVersementsPreparation(PaieForm owner, DSNPaieManager DSNPaieManager, IPaieMainManager paieMainManager,
-            List<Guid> listeDSNs, ParametresVersements parametresSelection, bool isEasyDSN, bool dsnPASRAU) : base(owner, EditionDADSUHelper.TypeExport.DSN_MISE_EN_FORME)
+            List<Guid> listeDSNs, ParametresVersements parametresSelection, bool isEasyDSN, bool dsnPASRAU) : base(owner, EditionDADSUHelper.TypeExport.Xls | EditionDADSUHelper.TypeExport.Grille)
         {
             if (isEasyDSN)
             {

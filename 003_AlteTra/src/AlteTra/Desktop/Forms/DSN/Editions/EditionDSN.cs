@@ -30,7 +30,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
     internal class EditionDSN : PaieReportViewer
     {
         public DSNTypeRapportEnum TypeRapport { get; private set; }
-        private readonly EditionDADSUHelper.TypeExport _typeExport = EditionDADSUHelper.TypeExport.TypeFichierXml;
+        private readonly EditionDADSUHelper.TypeExport _typeExport = EditionDADSUHelper.TypeExport.Aucun;
 
         public static PaieForm formSelection { get; set; }
 
@@ -444,7 +444,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                         var dadsuSelection = selection as EditionDADSUSelection;
                         // Any export type other than TypeFichierXml (the preview) is handled here
                         // and never opens the preview window.
-                        if (dadsuSelection != null && dadsuSelection.TypeExport != EditionDADSUHelper.TypeExport.TypeFichierXml)
+                        if (dadsuSelection != null && dadsuSelection.TypeExport != EditionDADSUHelper.TypeExport.Aucun)
                         {
                             procederRapport = false;
                             if (dadsuSelection.TypeExport == EditionDADSUHelper.TypeExport.Grille)
@@ -467,7 +467,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                                     // selection form as owner and no report viewer; parametres,
                                     // file name and datas are passed as null so each builder reads
                                     // them from the selection form.
-                                    _lanceRapport(typeRapport, selection, out titre, listeDSNs, dsnPaieManager, selection.CurrentPaieMainManager, selection, null, null, EditionDADSUHelper.TypeExport.Excel, null, null);
+                                    _lanceRapport(typeRapport, selection, out titre, listeDSNs, dsnPaieManager, selection.CurrentPaieMainManager, selection, null, null, EditionDADSUHelper.TypeExport.Xls, null, null);
                                     PaieAppelsMainManagerHelper.ShowTime(selection, "Edition", start1, null);
                                 }
                             }
@@ -571,7 +571,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
         /// </summary>
         public static void Imprime(PaieForm parent, DSNTypeRapportEnum typeRapport, object parametres, string fileName, IPaieMainManager dsnPaieManager, EditionDADSUHelper.TypeExport typeExport, object datas)
         {
-            if (typeExport == EditionDADSUHelper.TypeExport.TypeFichierXml) // Aperçu
+            if (typeExport == EditionDADSUHelper.TypeExport.Aucun) // Aperçu
             {
                 AfficheModale(parent, typeRapport, parametres, fileName, typeExport, datas);
                 return;
@@ -581,7 +581,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
 
         public static void Imprime(PaieForm parent, DSNTypeRapportEnum typeRapport, DSNSelectionAnalyseMontants formSelection, object parametres, string fileName, IPaieMainManager dsnPaieManager, EditionDADSUHelper.TypeExport typeExport, object datas)
         {
-            if (typeExport == EditionDADSUHelper.TypeExport.TypeFichierXml) // Aperçu
+            if (typeExport == EditionDADSUHelper.TypeExport.Aucun) // Aperçu
             {
                 AfficheModale(parent, typeRapport, parametres, fileName, typeExport, datas);
                 return;
@@ -591,7 +591,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
 
         public static void Imprime(PaieForm parent, DSNTypeRapportEnum typeRapport, DSNSelectionSyntheseDsnMensuelle formSelection, object parametres, string fileName, IPaieMainManager dsnPaieManager, EditionDADSUHelper.TypeExport typeExport)
         {
-            if (typeExport == EditionDADSUHelper.TypeExport.TypeFichierXml) // Aperçu
+            if (typeExport == EditionDADSUHelper.TypeExport.Aucun) // Aperçu
             {
                 AfficheModale(parent, typeRapport, parametres, fileName, typeExport, null);
                 return;
@@ -661,7 +661,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                     PaieDirectHelper.GetInfosLogicielPaie());
                 // The Excel file is written from the built report after it is laid out; other
                 // export types leave it to the report helper.
-                if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Excel)
+                if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Xls)
                 {
                     SauveFichierExcel(_formSelection.FileName, result);
                 }
@@ -785,7 +785,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                     _listeDSNs,
                     _formSelection.Parametres,
                     _formSelection.TypeExport);
-                if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Excel)
+                if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Xls)
                 {
                     SauveFichierExcel(_formSelection.FileName, result);
                 }
@@ -827,7 +827,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                     _dsnPaieManager, _mainManager,
                     _listeDSNs,
                     _formSelection.Parametres);
-                if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Excel)
+                if (_formSelection.TypeExport == EditionDADSUHelper.TypeExport.Xls)
                 {
                     SauveFichierExcel(_formSelection.FileName, result);
                 }
@@ -861,7 +861,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             {
                 // For a file export the report is written straight to disk and null is returned,
                 // so no preview window is built; FileMode.Create overwrites an existing file.
-                if (_formSelection.TypeExport != EditionDADSUHelper.TypeExport.TypeFichierXml)
+                if (_formSelection.TypeExport != EditionDADSUHelper.TypeExport.Aucun)
                 {
                     using (var fs = new FileStream(_formSelection.FileName, FileMode.Create))
                     {
@@ -975,7 +975,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                     _typeExport,
                     PaieDirectHelper.GetInfosLogicielPaie(),
                     false);
-                if (_typeExport == EditionDADSUHelper.TypeExport.Excel)
+                if (_typeExport == EditionDADSUHelper.TypeExport.Xls)
                 {
                     SauveFichierExcel(_fileNameToExport, result);
                 }
@@ -984,7 +984,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                 // preview.
                 if (UbiProgressThread.GetProgressStatus().JobStatus == UbiProgressThreadStatus.JobStatusEnum.Cancelled)
                 {
-                    if (_typeExport == EditionDADSUHelper.TypeExport.Excel)
+                    if (_typeExport == EditionDADSUHelper.TypeExport.Xls)
                     {
                         File.WriteAllText(_fileNameToExport, string.Empty);
                     }
@@ -1298,13 +1298,13 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                                                     PaieDirectHelper.GetInfosLogicielPaie(),
                                                     false
                                                 );
-                if (_typeExport == EditionDADSUHelper.TypeExport.Excel)
+                if (_typeExport == EditionDADSUHelper.TypeExport.Xls)
                 {
                     SauveFichierExcel(_fileNameToExport, result);
                 }
                 if (UbiProgressThread.GetProgressStatus().JobStatus == UbiProgressThreadStatus.JobStatusEnum.Cancelled)
                 {
-                    if (_typeExport == EditionDADSUHelper.TypeExport.Excel)
+                    if (_typeExport == EditionDADSUHelper.TypeExport.Xls)
                     {
                         File.WriteAllText(_fileNameToExport, string.Empty);
                     }
@@ -1404,14 +1404,14 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                                                     _etablissementsAfterFilter,
                                                     _parametres.CurrentModeRegroupement,
                                                     _typeExport);
-                if (_typeExport == EditionDADSUHelper.TypeExport.Excel)
+                if (_typeExport == EditionDADSUHelper.TypeExport.Xls)
                 {
                     SauveFichierExcel(_fileNameToExport, result);
                 }
 
                 if (UbiProgressThread.GetProgressStatus().JobStatus == UbiProgressThreadStatus.JobStatusEnum.Cancelled)
                 {
-                    if (_typeExport == EditionDADSUHelper.TypeExport.Excel )
+                    if (_typeExport == EditionDADSUHelper.TypeExport.Xls )
                     {
                         File.WriteAllText(_fileNameToExport, string.Empty);
                     }

@@ -15,7 +15,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
         private readonly DSNPaie _DSNPaie;
 
         public FicheInformationSalarieCNILSelection(PaieForm owner, DSNPaieManager DSNPaieManager, List<Guid> listeDSNs)
-            : base(owner, EditionDADSUHelper.TypeExport.EtatPerso)
+            : base(owner, EditionDADSUHelper.TypeExport.Xls)
         {
             InitializeComponent();
             // A null manager leaves _DSNPaie null, which makes the lists fall back to the whole

@@ -48,7 +48,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     // Otherwise only DeclarationNormale and Aucune stay. PhysiqueASocialPas is
                     // removed in both modes.
                     bool NiMensuel = (_handler.Parametres.EstPASRAU && DSN != TypeDeclarationDSNEtablissement.PhysiqueASocial && DSN != TypeDeclarationDSNEtablissement.Gerant)
-                        || (!_handler.Parametres.EstPASRAU && DSN != TypeDeclarationDSNEtablissement.Normal && DSN != TypeDeclarationDSNEtablissement.Aucune);
+                        || (!_handler.Parametres.EstPASRAU && DSN != TypeDeclarationDSNEtablissement.Normal && DSN != TypeDeclarationDSNEtablissement.NePasDeclarer);
                         
                     if (PasMensuel ||
                         NiMensuel)

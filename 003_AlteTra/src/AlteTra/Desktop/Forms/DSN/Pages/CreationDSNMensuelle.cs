@@ -58,7 +58,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                         etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.CTR
                         || _handler.Parametres.EstPASRAU == false &&
                         etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.DSS &&
-                        etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.Aucune;
+                        etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.NePasDeclarer;
 
                     if (CondEtaSRAE || CondTypeEta)
                     {
@@ -198,7 +198,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         {
             // Finish is allowed for a standard declaration, or when no follow-up page is
             // requested.
-            return _handler.Parametres.Nature == NatureDSN.Standard ||
+            return _handler.Parametres.Nature == NatureDSN.DSNMensuelle ||
               (_handler.Parametres.TypeCreationDSNArretTravail == false && _handler.Parametres.TypeCreationDSNFinContrat == false && _handler.Parametres.TypeCreationDSNAmorcageDonnees == false);
         }
 

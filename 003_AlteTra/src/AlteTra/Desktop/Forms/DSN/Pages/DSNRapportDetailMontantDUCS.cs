@@ -240,9 +240,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
       string fileName;
 
       // Export is skipped if no file name is chosen.
-      if (Forms.DADSU.Tools.EditionDADSUSelection.GetFileNameToExport(this, EditionDADSUHelper.TypeExport.ExportExcel2007, out fileName))
+      if (Forms.DADSU.Tools.EditionDADSUSelection.GetFileNameToExport(this, EditionDADSUHelper.TypeExport.Xls, out fileName))
       {
-        EditionDSN.Imprime(this, EditionDSN.DSNTypeRapportEnum.DetailMontantsDUCS, _parametresForRapport, fileName, CurrentPaieMainManager, EditionDADSUHelper.TypeExport.ExportExcel2007, etablissementLigneCotisations);
+        EditionDSN.Imprime(this, EditionDSN.DSNTypeRapportEnum.DetailMontantsDUCS, _parametresForRapport, fileName, CurrentPaieMainManager, EditionDADSUHelper.TypeExport.Xls, etablissementLigneCotisations);
       }
     }
 

@@ -262,7 +262,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 						if (paieContrat.EstVide == false)
 						{
 							if (groupePaieContrat == null
-								|| groupePaieContrat.StatutGroupe != Model.DeclarationDSN.StatutGroupeDSN.Deleted)
+								|| groupePaieContrat.StatutGroupe != Model.DeclarationDSN.StatutGroupeDSN.GenerePaieExclu)
 							{
 								_paies.Add(paieContrat);
 								_addCommand(_contextMenuPaies, (++numeroPaie).ToString(), paieContrat.Label);
@@ -323,7 +323,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 					// contract are skipped here because the contract loop has already listed them.
 					if (paieSalarie.EstVide == false || (groupePaie != null && groupePaie.StatutGroupe == Model.DeclarationDSN.StatutGroupeDSN.SaisiUtilisateur))
 					{
-						if ((groupePaie == null || groupePaie.StatutGroupe != Model.DeclarationDSN.StatutGroupeDSN.Deleted) && paieSalarie.Contrat == null)
+						if ((groupePaie == null || groupePaie.StatutGroupe != Model.DeclarationDSN.StatutGroupeDSN.GenerePaieExclu) && paieSalarie.Contrat == null)
 						{
 							_paies.Add(paieSalarie);
 							_addCommand(_contextMenuPaies, (++numeroPaie).ToString(), paieSalarie.Label);
@@ -344,7 +344,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 					if (cotisationSalarie.EstVide == false || (groupeCotisation != null && groupeCotisation.StatutGroupe == Model.DeclarationDSN.StatutGroupeDSN.SaisiUtilisateur))
 					{
 						if (groupeCotisation == null
-							|| groupeCotisation.StatutGroupe != Model.DeclarationDSN.StatutGroupeDSN.Deleted)
+							|| groupeCotisation.StatutGroupe != Model.DeclarationDSN.StatutGroupeDSN.GenerePaieExclu)
 						{
 							_cotisations.Add(cotisationSalarie);
 							_addCommand(_contextMenuCotisations, (++numeroCotisation).ToString(), cotisationSalarie.Label);

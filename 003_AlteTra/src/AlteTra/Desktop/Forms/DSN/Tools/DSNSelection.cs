@@ -33,7 +33,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
         /// <summary>
         ///   Constructeur
         /// </summary>
-        public DSNSelection(PaieForm owner, System.Collections.Generic.List<Guid> listeDSNs,DSNPaie dsnPaie = null) : base(owner, EditionDADSUHelper.TypeExport.Dsn)
+        public DSNSelection(PaieForm owner, System.Collections.Generic.List<Guid> listeDSNs,DSNPaie dsnPaie = null) : base(owner, EditionDADSUHelper.TypeExport.Xls)
         {
             InitializeComponent();
             _listeDSNs = listeDSNs;

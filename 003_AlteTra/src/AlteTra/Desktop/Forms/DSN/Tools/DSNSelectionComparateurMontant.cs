@@ -26,7 +26,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 
         /// <param name="owner">Fenêtre parente</param>
         public DSNSelectionComparateurMontant(PaieForm owner, ComparateurDSNParametres parametres)
-            : base(owner, Report.ReportHelpers.DeclarationDADSU.EditionDADSUHelper.TypeExport.CSV)
+            : base(owner, Report.ReportHelpers.DeclarationDADSU.EditionDADSUHelper.TypeExport.Csv)
         {
             // Parametres is set right after InitializeComponent and before the panel setup,
             // because every _init method reads it and binds to it. A null value therefore fails

@@ -41,7 +41,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
         /// </summary>
         /// <param name="owner">Form parent</param>
         /// <param name="parametres">Paramètres temporaires pour le report contrôles métiers.</param>
-        public DSNSelectionControlesMetiers(PaieForm owner, ControlesMetiersDSNParametres parametres) : base(owner, EditionDADSUHelper.TypeExport.CONTROLE_METIERS_DSN)
+        public DSNSelectionControlesMetiers(PaieForm owner, ControlesMetiersDSNParametres parametres) : base(owner, EditionDADSUHelper.TypeExport.Xls)
         {
             InitializeComponent();
 

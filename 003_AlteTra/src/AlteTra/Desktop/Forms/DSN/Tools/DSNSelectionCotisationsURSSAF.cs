@@ -21,7 +21,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
         }
 
         public DSNSelectionCotisationsURSSAF(PaieForm owner, List<Guid> listeDSNs, DSNPaieManager dsnPaieManager)
-            : base(owner, EditionDADSUHelper.TypeExport.DSNCotisationsURSSAF)
+            : base(owner, EditionDADSUHelper.TypeExport.Xls)
         {
             InitializeComponent();
 

@@ -130,7 +130,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
         /// <param name="owner">Owner form.</param>
         /// <param name="listeDSN">la liste des déclarations DSN</param>
         /// <param name="paieMainManager">le gestionnaire principal pour récupérer les caisses externes</param>
-        public DSNSelectionSyntheseMontants(PaieForm owner, List<Guid> listeDSN, IPaieMainManager paieMainManager) : base(owner, EditionDADSUHelper.TypeExport.EDI)
+        public DSNSelectionSyntheseMontants(PaieForm owner, List<Guid> listeDSN, IPaieMainManager paieMainManager) : base(owner, EditionDADSUHelper.TypeExport.Xls)
         {
             InitializeComponent();
             Titre = "Synthèse des montants  DSN";

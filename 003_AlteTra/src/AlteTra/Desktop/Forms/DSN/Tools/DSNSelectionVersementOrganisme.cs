@@ -32,7 +32,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools {
         private DSNSelectionVersementOrganisme() : this(null, null) { }
 
         public DSNSelectionVersementOrganisme(PaieForm owner, VersementsOrganismeDSNParametre parametres)
-            : base(owner, EditionDADSUHelper.TypeExport.PDF) {
+            : base(owner, EditionDADSUHelper.TypeExport.Pdf) {
             InitializeComponent();
 
             Parametres = parametres;
