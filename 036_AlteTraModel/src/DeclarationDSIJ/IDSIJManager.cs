@@ -25,6 +25,7 @@ namespace AlteTra.Model.DeclarationDSIJ
             Envoye = Envoyee,
             [EnumMemberPosition(0)]
             ASaisir = EnCours,
+            [EnumMemberPosition(2)] A_telecharger = 2,
     }
 
     /// <summary>
@@ -73,6 +74,8 @@ namespace AlteTra.Model.DeclarationDSIJ
             Intercalaire = Rectificative,
             [EnumMemberPosition(3)]
             Annule = 3,
+            [EnumMemberPosition(4)] Remplacement = 4,
+            [EnumMemberPosition(5)] Complementaire = 5,
     }
 
     /// <summary>

@@ -37,6 +37,12 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
 
         public TypeFormulaireDSIJ TypeFormulaire => DSIJStockee.TypeFormulaire;
 
+        public TypeActionDSIJ TypeAction => DSIJStockee.Action;
+
+        public IPaieTransactable Emetteur => MainManager.DeclarationDSIJManager.GetEmetteurPourSalarieDSIJ(Salarie);
+
+        public IPaieTransactable Employeur => MainManager.DeclarationDSIJManager.GetEmployeurPourSalarieDSIJ(Salarie);
+
         private IPaieMainManager MainManager => ((IPaieTransactable)DSIJStockee).MainManager;
 
         /// <summary>
