@@ -28,7 +28,7 @@ namespace AlteTra.Desktop.Forms.Tools
         /// <summary>
         /// Constructeur de classe.
         /// </summary>
-        public PaieEnvoiDirectErreurPage(string titre, string message, PaieForm owner) : base(PaieSettings.Marque == TypeMarque.Classic_Entreprise ? PaieFicheModale.TypeFiche.Memo : PaieFicheModale.TypeFiche.Activable, owner)
+        public PaieEnvoiDirectErreurPage(string titre, string message, PaieForm owner) : base(PaieSettings.Marque == TypeMarque.Classic_Entreprise ? PaieFicheModale.TypeFiche.OKAnnuler : PaieFicheModale.TypeFiche.Fermer, owner)
         {
             InitializeComponent();
             Titre = titre;

@@ -315,7 +315,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             VersionDSN_Cahier versionCahierUtilisee = DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager);
             // The domain list is filled only for cahier versions below 03.06. For later versions
             // it is cleared and disabled, so DomaineIntervention returns whatever text remains.
-            if (versionCahierUtilisee < VersionDSN_Cahier.VERSION_03_06)
+            if (versionCahierUtilisee < VersionDSN_Cahier.P18V01)
                 _cbDomaineIntervention.InitFromDSNCahierTechnique(ref cahier, "S10.G00.02.003", versionCahierUtilisee);
             else
             {

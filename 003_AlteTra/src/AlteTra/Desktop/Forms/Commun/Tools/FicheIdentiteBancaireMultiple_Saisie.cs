@@ -149,7 +149,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             {
                 // No site instance is passed; the display mode, chosen from the selected payment
                 // type, decides what the panel shows.
-                FicheIdentiteBancaire_Visu.AfficheIdentiteBancaire(IdentiteBancaire, (_cbTypeIdentification.SelectedValue as TypePaiementDSN?) == TypePaiementDSN.PaiementASP ? IFicheIdentiteBancaire_Helper.AffichageEnum.EtablissementSalarieVirement: IFicheIdentiteBancaire_Helper.AffichageEnum.EtablissementSalarieIndemnite, null);
+                FicheIdentiteBancaire_Visu.AfficheIdentiteBancaire(IdentiteBancaire, IFicheIdentiteBancaire_Helper.AffichageEnum.EtablissementSalarie, null);
                 return;
             }
             if (_rbBanque_AutreEtablissement.Checked)

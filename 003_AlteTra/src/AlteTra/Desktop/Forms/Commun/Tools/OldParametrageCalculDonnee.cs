@@ -95,7 +95,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             association.IdCalculDonnee = CalculDonnee.InstanceId;
             association.IdRubrique = idRubrique;
             association.Sens = AjoutEnum.Addition;
-            association.Element = TypeElementCalculDonneeEnum.Brut;
+            association.Element = TypeElementCalculDonneeEnum.Base;
         }
 
         private void _supprimerRubrique(Guid idRubrique)

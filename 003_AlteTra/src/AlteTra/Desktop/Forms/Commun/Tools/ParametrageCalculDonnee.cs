@@ -330,7 +330,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // otherwise be missing.
             var versionCahier = DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager);
             // Unité à partir du cahier version REF_8_2_0
-            if (versionCahier >= VersionDSN_Cahier.REF_8_2_0)
+            if (versionCahier >= VersionDSN_Cahier.P22V01)
             {
                 _listeRubriques.EditColumnAdd("Unite", "Unité", 60, typeof(String));
             }
@@ -419,7 +419,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
             var versionCahier = DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager);
             // Unité à partir du cahier version REF_8_2_0 
-            if (versionCahier >= VersionDSN_Cahier.REF_8_2_0)
+            if (versionCahier >= VersionDSN_Cahier.P22V01)
             {
                 _listeVariables.EditColumnAdd("Unite", "Unité", 60, typeof(String));
             }
@@ -645,7 +645,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 _listeRubriques.RootTable.Columns["Periodicite"].Visible = ShowPeriodicite(_calculDonnee.Code);
 
                 var versionCahier = DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager);
-                if (versionCahier >= VersionDSN_Cahier.REF_8_2_0)
+                if (versionCahier >= VersionDSN_Cahier.P22V01)
                 {
                     _listeRubriques.RootTable.Columns["Unite"].Visible = BindingSource.DataSourceType == typeof(CalculDSNBindingObject);
                 }
@@ -667,7 +667,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             if (_calculDonnee != null)
             {
                 var versionCahier = DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager);
-                if (versionCahier >= VersionDSN_Cahier.REF_8_2_0)
+                if (versionCahier >= VersionDSN_Cahier.P22V01)
                 {
                     _listeVariables.RootTable.Columns["Unite"].Visible = BindingSource.DataSourceType == typeof(CalculDSNBindingObject);
                 }

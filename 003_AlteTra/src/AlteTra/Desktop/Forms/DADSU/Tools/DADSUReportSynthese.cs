@@ -72,11 +72,11 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             var valsSource = new UbiEnumDataSource(typeof(SyntheseDadsuParametres.TypeEditionSyntheseDADSU));
 
             // chargement des Items
-            _cbTypeEdition.Items.Add(new UIComboBoxItem("Vue Salarié", valsSource[0].Value));
+            _cbTypeEdition.Items.Add(new UIComboBoxItem("Vue Salarié", ((UbiEnumDataSourceItem)valsSource[0]).Value));
             // Items are mapped by position in the enum data source: index 0 for the employee view,
             // index 1 for the company view. Reordering the enum changes which label maps to which
             // value.
-            _cbTypeEdition.Items.Add(new UIComboBoxItem("Vue Entreprise", valsSource[1].Value));
+            _cbTypeEdition.Items.Add(new UIComboBoxItem("Vue Entreprise", ((UbiEnumDataSourceItem)valsSource[1]).Value));
 
             // initialisation de la sélection de la combo
             _cbTypeEdition.SelectedIndex = 0;
@@ -229,7 +229,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         {
             // The non-activity checkbox only applies to the employee view. Hiding it does not
             // clear its value, which stays bound to DetailPeriodesActivitesNA.
-            _cbDetailPeriodesNA.Visible = ((SyntheseDadsuParametres.TypeEditionSyntheseDADSU)_cbTypeEdition.SelectedItem.Value == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.VueSalarie);
+            _cbDetailPeriodesNA.Visible = ((SyntheseDadsuParametres.TypeEditionSyntheseDADSU)((UIComboBoxItem)_cbTypeEdition.SelectedItem).Value == SyntheseDadsuParametres.TypeEditionSyntheseDADSU.EditionSalarie);
         }
         /// <summary>
         /// evenement déclenché sur le clique bouton OK.
@@ -251,7 +251,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             Parametres.SetTrancheNicEtablissements(_cbEtablissementsDe.Text, _cbEtablissementsA.Text);
             // This relies on SelectedItem being set. The constructor selects index 0, so the combo
             // is never left empty.
-            Parametres.TypeEdition = (SyntheseDadsuParametres.TypeEditionSyntheseDADSU)_cbTypeEdition.SelectedItem.Value;
+            Parametres.TypeEdition = (SyntheseDadsuParametres.TypeEditionSyntheseDADSU)((UIComboBoxItem)_cbTypeEdition.SelectedItem).Value;
 
             // Initialiser les montants cotisés
             if (!_grilleAutresValeurs.HasCheckedRows)

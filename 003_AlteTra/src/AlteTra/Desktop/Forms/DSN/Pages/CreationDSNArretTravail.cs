@@ -140,20 +140,20 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         {
             // Going back is possible for a monthly event declaration, or when
             // PaieSettings.DemandeDsnVersion is set.
-            return _handler.Parametres.Nature == NatureDSN.DSNEvenementielleMensuelle || PaieSettings.DemandeDsnVersion;
+            return _handler.Parametres.Nature == NatureDSN.Aucun || PaieSettings.DemandeDsnVersion;
         }
 
         public bool AllowsFinish()
         {
             // si c'est le cas, on affiche les pages spécifiques "En fin de contrat" ou autre à venir
-            return _handler.Parametres.Nature == NatureDSN.DSNEvenementielleSignalementIK || _handler.Parametres.Nature == NatureDSN.DSNEvenementielleSignalementAC || !_handler.Parametres.TypeCreationDSNFinContrat;
+            return _handler.Parametres.Nature == NatureDSN.ArretTravail || _handler.Parametres.Nature == NatureDSN.RepriseArretTravail || !_handler.Parametres.TypeCreationDSNFinContrat;
         }
 
         public bool AllowsNext()
         {
             // Matches NextPageName: going forward is possible only for a monthly event declaration
             // that has a follow-up page.
-            return _handler.Parametres.Nature == NatureDSN.DSNEvenementielleMensuelle
+            return _handler.Parametres.Nature == NatureDSN.Aucun
                    && (_handler.Parametres.TypeCreationDSNFinContrat || _handler.Parametres.TypeCreationDSNAmorcageDonnees);
         }
 

@@ -164,7 +164,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         /// <returns></returns>
         public bool AllowsFinish()
         {
-            return _handler.Parametres.Nature == NatureDSN.DSADIF || !_handler.Parametres.TypeCreationDSNAmorcageDonnees;
+            return _handler.Parametres.Nature == NatureDSN.FinContrat || !_handler.Parametres.TypeCreationDSNAmorcageDonnees;
         }
 
         /// <summary>

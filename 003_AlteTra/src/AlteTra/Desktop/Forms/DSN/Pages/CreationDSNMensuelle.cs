@@ -191,7 +191,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         public bool AllowsPrevious()
         {
             // Previous is allowed for a shifted declaration, or when the DSN version is asked for.
-            return _handler.Parametres.Nature == NatureDSN.Decalee || Main.PaieSettings.DemandeDsnVersion;
+            return _handler.Parametres.Nature == NatureDSN.Aucun || Main.PaieSettings.DemandeDsnVersion;
         }
 
         public bool AllowsFinish()
@@ -207,7 +207,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // Next is only possible for a shifted declaration that has at least one follow-up
             // page. NextPageName then picks the first one in the order stop of work, end of
             // contract, data seeding.
-            return _handler.Parametres.Nature == NatureDSN.Decalee &&
+            return _handler.Parametres.Nature == NatureDSN.Aucun &&
               (_handler.Parametres.TypeCreationDSNArretTravail || _handler.Parametres.TypeCreationDSNFinContrat || _handler.Parametres.TypeCreationDSNAmorcageDonnees);
         }
 

@@ -67,10 +67,10 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 // Any scope other than the three listed here falls back to
                 // MultiEtablissementEtConstructionEtablissement.
                 var campagneRerefence =
-                    dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.MonoEtablissementMensuel ? CreationDSNParametres.ChampDeclarationDSNEnum.MonoEtablissement :
-                    dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.MultiEtablissementMensuel ? CreationDSNParametres.ChampDeclarationDSNEnum.MultiEtablissement :
-                    dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.MultiEtablissementMensuelConjointExpert ? CreationDSNParametres.ChampDeclarationDSNEnum.MultiEtablissementExpert :
-                    CreationDSNParametres.ChampDeclarationDSNEnum.MultiEtablissementEtConstructionEtablissement;
+                    dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.General ? CreationDSNParametres.ChampDeclarationDSNEnum.General :
+                    dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.Agricole ? CreationDSNParametres.ChampDeclarationDSNEnum.Agricole :
+                    dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.Aucun ? CreationDSNParametres.ChampDeclarationDSNEnum.Aucun :
+                    CreationDSNParametres.ChampDeclarationDSNEnum.Totale;
                 _handler.Parametres.AddEtablissementDSNMensuelle(dsnReference.IdEtablissement, TypeDeclarationDSNEtablissement.Normal,
                     DSNPaieHelper.TypeEcheanceDeclarationEtablissement.UneSeule, campagneRerefence, CurrentPaieMainManager);
                 // The catch-up period ends on the month before the reference declaration, so the

@@ -124,7 +124,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 _ckAmorcageDonnees.Enabled = _confidentialiteDSNEvenementielle.Autorise;
                 // The seeding box is hidden for the EdiPaieSaasu brand and for book versions below
                 // Version08. Its binding and computed value are kept either way.
-                _ckAmorcageDonnees.Visible = PaieSettings.Marque != TypeMarque.EdiPaieSaasu && _handler.Parametres.VersionDsnCahier >= VersionDSN_Cahier.Version08;
+                _ckAmorcageDonnees.Visible = PaieSettings.Marque != TypeMarque.EdiPaieSaasu && _handler.Parametres.VersionDsnCahier >= VersionDSN_Cahier.P18V01;
             }
             else
             {
@@ -157,7 +157,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 {
                     // The table is always read from the Version08 technical book, whatever version
                     // is chosen in the combo.
-                    var cahier = new AlteTra.CalculsDADSU.VueCahierTechnique.DSN.DSNCahierTechnique(CalculsDADSU.Main.DSN.VersionDSN_Cahier.Version08, true);
+                    var cahier = new AlteTra.CalculsDADSU.VueCahierTechnique.DSN.DSNCahierTechnique(CalculsDADSU.Main.DSN.VersionDSN_Cahier.P18V01, true);
                     if (cahier != null)
                     {
                         cahier.LectureXMLs();

@@ -38,7 +38,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         }
 
         public CreationN4DS_DSN(PaieForm owner, NatureDSN nature, bool estPASRAU, DSNListeHelper.VueDSN dsnReference, TypeDialog typeDialog)
-            : base(owner, new CreationDSNParametresHandler(VersionDSN_Cahier.Inconnue, nature, estPASRAU))
+            : base(owner, new CreationDSNParametresHandler(default(VersionDSN_Cahier), nature, estPASRAU))
         {
             InitializeComponent();
 

@@ -945,7 +945,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
 
             // Calculated rubrics need the whole DADSU_Edit. Other natures use only its inner
             // control.
-            if (rubrique.Nature == TypeNature.Calcule)
+            if (rubrique.Nature == TypeNature.DateLibre)
             {
                 return _currentDADSUEdit;
             }
@@ -1110,7 +1110,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                     switch (nature)
                     {
                         case TypeNature.Date:
-                        case TypeNature.Calcule:
+                        case TypeNature.DateLibre:
                             // Calculated values are formatted as dates, like Date natures.
                             // Decimals are right-aligned.
                             col.FormatString = "dd/MM/yyyy";

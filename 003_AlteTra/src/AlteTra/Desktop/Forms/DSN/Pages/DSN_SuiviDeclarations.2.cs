@@ -140,7 +140,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
                     //Pour l'instant les calculs ne sont disponibles que pour le cahier actuel
                     //on les cache des qu'on est pas sur le cahier
-                    _btEvntChomage.Visible = cahier == VersionDSN_Cahier.Actuel;
+                    _btEvntChomage.Visible = cahier == DSNPaieHelper.GetDerniereVersionDSN();
                 }
 
                 this.RbGroupDeclaration.Enabled = true;
@@ -307,7 +307,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                             activationImpressionCotisationUrssaf =
                                 !dsnNeantOuDsnAnnulOuRemplaceeParUneDsnNeant
                                 && typeGrille == TypeGrille.DSNMensuelle
-                                && declarationSelectionneeCourante.Version >= VersionDSN.VERSION1
+                                && declarationSelectionneeCourante.Version >= VersionDSN.PHASE1V1
 
                                 ;
                         }
@@ -593,7 +593,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // Détermine la présence ou non de mixte périodicité (mensuel/trimestriel) parmi les DSN
             bool existeEtablissementMixte = this.CurrentPaieMainManager != null ? DSNPaieHelper.ExisteEtablissementMixte(this.CurrentPaieMainManager) : false;
             // Détermine la présence ou non de mixte échéance retraite complémentaire (au quantième/fin de mois) parmi les DSN
-            bool existeEtablissementEcheanceMixte = this.CurrentPaieMainManager != null ? DSNPaieHelper.ExisteEtablissementEcheanceMixte(this.CurrentPaieMainManager, AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.Reference) : false;
+            bool existeEtablissementEcheanceMixte = this.CurrentPaieMainManager != null ? DSNPaieHelper.ExisteEtablissementEcheanceMixte(this.CurrentPaieMainManager, DSNPaieHelper.GetVersionCahierFromPaieMainManager(this.CurrentPaieMainManager)) : false;
 
             DSNListeHelper.ListeColonnesGrille liste = null;
             // The column set depends on the grid kind. The payment grids also depend on the detail
@@ -801,7 +801,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // Détermine la présence ou non de mixte périodicité (mensuel/trimestriel) parmi les DSN
             bool existeEtablissementMixte = this.CurrentPaieMainManager != null ? DSNPaieHelper.ExisteEtablissementMixte(this.CurrentPaieMainManager) : false;
             // Détermine la présence ou non de mixte échéance retraite complémentaire (au quantième/fin de mois) parmi les DSN
-            bool existeEtablissementEcheanceMixte = this.CurrentPaieMainManager != null ? DSNPaieHelper.ExisteEtablissementEcheanceMixte(this.CurrentPaieMainManager, AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.Reference) : false;
+            bool existeEtablissementEcheanceMixte = this.CurrentPaieMainManager != null ? DSNPaieHelper.ExisteEtablissementEcheanceMixte(this.CurrentPaieMainManager, DSNPaieHelper.GetVersionCahierFromPaieMainManager(this.CurrentPaieMainManager)) : false;
 
             // supprimer les précédentes colonnes qui ne sont pas utiles pour la nouvelle liste en cours
             foreach (DSNListeHelper.InfoColonne infoColonne in new DSNListeHelper.ListeColonnesDSN(GetNatureFromTypeGrille(typeGrilleCourant), existeEtablissementMixte, existeEtablissementEcheanceMixte, DsnPASRAU))

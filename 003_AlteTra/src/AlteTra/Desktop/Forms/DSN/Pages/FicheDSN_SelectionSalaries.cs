@@ -568,7 +568,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                         // The default is withdrawn when the declaration field excludes the
                         // employee's regime. For example, with an agricultural field and
                         // regimeAgricole false, the result is false.
-                        if (MainDSN.ChampDeclaration != ChampDeclarationDSN.None && ((MainDSN.ChampDeclaration == ChampDeclarationDSN.Agricole && !regimeAgricole) || (MainDSN.ChampDeclaration == ChampDeclarationDSN.GeneralOuPatronal && !regimeGeneral)))
+                        if (MainDSN.ChampDeclaration != ChampDeclarationDSN.None && ((MainDSN.ChampDeclaration == ChampDeclarationDSN.Agricole && !regimeAgricole) || (MainDSN.ChampDeclaration == ChampDeclarationDSN.General && !regimeGeneral)))
                         {
                             return false;
                         }

@@ -309,10 +309,10 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                                           ) || (   (dsn.Nature == NatureDSN.FinContrat || dsn.Nature == NatureDSN.FinContratUnique)
                                                 );
       btEditionFicheInformationSalarieCNIL.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle;
-      btEditionEditionCotisationsURSSAF.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle && dsn.Version >= VersionDSN.V62014;
-      btEditionAnalyseMontantsDSN.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle && dsn.Version >= VersionDSN.V62014;
-      btEditionDetailCotisationsURSSAF.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle && dsn.Version >= VersionDSN.V62014;
-      btEditionAnalyseMontantsDSN.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle && dsn.Version >= VersionDSN.V62014;
+      btEditionEditionCotisationsURSSAF.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle && dsn.Version >= VersionDSN.P02V01;
+      btEditionAnalyseMontantsDSN.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle && dsn.Version >= VersionDSN.P02V01;
+      btEditionDetailCotisationsURSSAF.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle && dsn.Version >= VersionDSN.P02V01;
+      btEditionAnalyseMontantsDSN.Enabled = !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant && dsn.Nature == NatureDSN.Mensuelle && dsn.Version >= VersionDSN.P02V01;
       btActualiserParSalaries.Enabled = (dsn.TypeDeclaration != TypeDeclarationDSN.AnnuleRemplace && !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant);
       btRecalculMontants.Enabled = (dsn.TypeDeclaration != TypeDeclarationDSN.AnnuleRemplace && !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant);
       btSelectionSalaries.Visible = (dsn.Nature == NatureDSN.Mensuelle || dsn.Nature == NatureDSN.DSNMensuelle);

@@ -105,7 +105,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
       DSNCahierTechnique dsnCahierTechniqueXML = new DSNCahierTechnique(_versionDsnCahier);
       // ListeMotifsReprise is static, so it is shared by every instance of the binding object and
       // is cleared again in OnClosed.
-      dsnCahierTechniqueXML.LectureXMLs(null, NatureDSN_Cahier.Evenementielle);
+      dsnCahierTechniqueXML.LectureXMLs(null, NatureDSN_Cahier.ArretTravail);
       SalarieArretTravailDSNBindingObject.ListeMotifsReprise = dsnCahierTechniqueXML.GetTableByNumero("S21.G00.60.011");
 
       _typePeriode = typePeriode;

@@ -134,7 +134,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
             // Manual and bulk adding are offered only for specification version V01_00. Exclude
             // and include are available for every version.
-            if (DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager) == VersionDSN_Cahier.V01_00)
+            if (DSNPaieHelper.GetVersionCahierFromPaieMainManager(CurrentPaieMainManager) == VersionDSN_Cahier.PHASE1V1)
             {
                 res.Add(new PaieGrille.Action("Ajout", CstIcons.Creer_Grille, "Ajout d'une période de chômage",
                     _ajoutPeriodeChomage,

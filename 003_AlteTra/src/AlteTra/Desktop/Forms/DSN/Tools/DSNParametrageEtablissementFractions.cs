@@ -167,7 +167,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 
 			// Only the URSSAF due-date type splits fractions between the 5th and the 15th. Any
 			// other type uses a single row, labelled "Fractions", that is stored as the 5th.
-			if ( _infoEtablissement.TypeEcheanceDeclaration == DSNPaieHelper.TypeEcheanceDeclarationEtablissement.URSSAF )
+			if ( _infoEtablissement.TypeEcheanceDeclaration == DSNPaieHelper.TypeEcheanceDeclarationEtablissement.Mixte )
 			{
 				_pnGeneralEcheance5.Visible = true;
 				_lbFractionsGeneralEcheance5.Text = _labelFractionsEcheance5;

@@ -50,7 +50,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                                            List<Guid> listeDSNs,
                                            ParametresDetailMontantsDUCS parametresSelection,                                           
                                            bool dsnPASRAU)
-            : base(owner, AlteTra.Report.ReportHelpers.DeclarationDADSU.EditionDADSUHelper.TypeExport.Xls | EditionDADSUHelper.TypeExport.Grille)
+            : base(owner, AlteTra.Report.ReportHelpers.DeclarationDADSU.EditionDADSUHelper.TypeExport.Xls | AlteTra.Report.ReportHelpers.DeclarationDADSU.EditionDADSUHelper.TypeExport.Grille)
         {
             
             InitializeComponent();

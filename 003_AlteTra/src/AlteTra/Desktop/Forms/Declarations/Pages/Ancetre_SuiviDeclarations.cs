@@ -1016,7 +1016,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
       bool ouvreAssistant = true;
       List<IDeclarationSuivi> listeDeclarations = GetListeDeclarationsSelectionnees();
       List<Guid> listeIdDeclarations = new List<Guid>();
-      if ((_suiviN4DS != null) && (_suiviN4DS.EcranMessage == MessageDADSU.EnvoiReussiMultiple)
+      if ((_suiviN4DS != null) && (_suiviN4DS.EcranMessage == MessageDADSU.AttestationEmployeur)
         || (_suiviDSN != null) || (_suiviMSA != null))
       {
         if (listeDeclarations.Count > 1)

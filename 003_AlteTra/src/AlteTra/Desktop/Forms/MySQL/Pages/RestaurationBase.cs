@@ -106,7 +106,7 @@ namespace AlteTra.Desktop.Forms.MySQL.Pages
         {
           if (errorContainer.ErrorCount == 1)
           {
-            PaieMessageBoxHelper.PaieMessageBoxAttention(null, errorContainer.Errors[0].Message);
+            PaieMessageBoxHelper.PaieMessageBoxAttention(null, ((UbiError)errorContainer.Errors[0]).Message);
           }
           else
           {
@@ -159,7 +159,7 @@ namespace AlteTra.Desktop.Forms.MySQL.Pages
         {
           if (errorContainer.ErrorCount == 1)
           {
-            PaieMessageBoxHelper.PaieMessageBoxErreur(null, errorContainer.Errors[0].Message);
+            PaieMessageBoxHelper.PaieMessageBoxErreur(null, ((UbiError)errorContainer.Errors[0]).Message);
           }
           else
           {

@@ -94,7 +94,9 @@ internal class ColumnDescriptor
 
         CkListe,
 
-        DatePicker
+        DatePicker,
+
+        None
     }
 
     /// <summary>
