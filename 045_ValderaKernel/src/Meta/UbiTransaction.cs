@@ -722,7 +722,8 @@ namespace Valdera.Kernel.Meta
                             object value = instance.GetPropertyValue(context, prop);
                             UbiDomain domain = prop.RawDomain;
 
-                            if (domain is UbiCSharpEnum.Domain || domain is Core.UbiEnum.Domain)
+                            // A key a sequence fills may hold its first value, 0 (the payroll world's first variant domain).
+                            if (domain is UbiCSharpEnum.Domain || System.Linq.Enumerable.Any(transactable.GetFactory().SequenceContexts, c => transactable.GetFactory().GetSequenceProperty(c) == prop) || domain is Core.UbiEnum.Domain)
                                 continue;
 
                             object defaultValue = UbiBaseObject.VelnefenContextClass.GetDomainDefaultValueForPK(domain);
