@@ -186,6 +186,30 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
         }
 
         /// <summary>
+        /// Ribbon band height: the tabs strip above the ribbon's commands.
+        /// </summary>
+        protected void SetRibbonTabStripHeight(int hauteurOnglets, int hauteurRuban)
+        {
+            PnRibbon.Height = hauteurRuban;
+            PnTabs.Height = hauteurOnglets;
+        }
+
+        /// <summary>
+        /// The list takes the whole width: the right pane and its splitter are hidden.
+        /// </summary>
+        protected void SetNoSplitter(bool sansSplitter)
+        {
+            _splitter.Panel2Collapsed = sansSplitter;
+        }
+
+        /// <summary>
+        /// This page has no "what's new" button: nothing to hide.
+        /// </summary>
+        protected void NonVisibleBtNouveautes()
+        {
+        }
+
+        /// <summary>
         /// Shows the summary on the right at the given width.
         /// </summary>
         protected void AfficheResume(int largeur)
