@@ -109,7 +109,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         protected override bool SetVisibleStatusOnCollapsed => true;
 
         public DADSU_GroupePanel(RubriqueGroupe rubrique, bool sousGroupeAjoutSuppression, IDeclarationFicheControl ficheControl, DADSU_EditContextMenuStrip contextMenu, AlteTra.Desktop.Forms.Tools.Controls.PaieForm owner) :
-            this(rubrique, sousGroupeAjoutSuppression, ficheControl, contextMenu, sousGroupeAjoutSuppression ? PaieStyle.CollapsiblePanel : PaieStyle.CollapsiblePanelTitleIndented, owner)
+            this(rubrique, sousGroupeAjoutSuppression, ficheControl, contextMenu, sousGroupeAjoutSuppression ? PaieStyle.None : PaieStyle.CollapsiblePanelTitleIndented, owner)
         {
         }
 

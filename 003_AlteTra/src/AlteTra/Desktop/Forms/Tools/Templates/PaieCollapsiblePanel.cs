@@ -20,6 +20,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             None,//Fond blanc
             Tableau,//Concerne la position TableauMensuel et TableauMulti. Les bordures d'un conteneur sont de CstColors.BordureZonesConteneur, le panel titre prend un fond CstColors.BordureZonesConteneur.
             Contrat,//Concerne la position Fiche des fiches Contrat: le titre a forecolor CstColors.ForeColor_Label, et les conteneurs ont un rebord orange
+            CollapsiblePanelTitleIndented,//Fond blanc, titre en retrait (sous-groupes)
         }
         /// <summary>Hauteur du panel titre</summary>
         public const int TitreHeight = 30;
@@ -190,6 +191,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
                 {
                     ForeColor = CstColors.ForeColor_Label;
                 }
+                Padding = new Padding(customStyle == PaieStyle.CollapsiblePanelTitleIndented ? 20 : 0, 0, 0, 0);
 
                 // The image fields have just changed, so the displayed arrow is refreshed. A
                 // non-collapsable title shows no image.
