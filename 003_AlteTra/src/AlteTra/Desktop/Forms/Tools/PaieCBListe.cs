@@ -327,7 +327,8 @@ namespace AlteTra.Desktop.Forms.Tools
             SxxTable,
             IPreference,
             CaisseExterne,
-            ContratExterneValeurs
+            ContratExterneValeurs,
+            DSIJ
         }
 
         // Méthode pour renseigner et associer automatiquement la classe et la valeur à binder (code,..) dans le Combo en fonction du paieObject

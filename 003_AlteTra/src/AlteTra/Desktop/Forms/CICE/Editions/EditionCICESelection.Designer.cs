@@ -157,14 +157,14 @@ namespace AlteTra.Desktop.Forms.CICE.Editions
 
         private void _initialiseCBSalaries(PaieCBListe cb)
         {
-            cb.Classe = _rapport != null ? AlteTra.Desktop.Forms.Tools.PaieCBListe.ClasseType.CICESalaries : AlteTra.Desktop.Forms.Tools.PaieCBListe.ClasseType.Salarie;
+            cb.Classe = _rapport != null ? AlteTra.Desktop.Forms.Tools.PaieCBListe.ClasseType.CICESalarie : AlteTra.Desktop.Forms.Tools.PaieCBListe.ClasseType.Salarie;
             cb.ProprieteAffichee = PaieCBListe.ProprieteType.Code;
             cb.ProprieteLiee = PaieCBListe.ProprieteType.Code;
         }
 
         private void _initialiseCBEtablissements(PaieCBListe cb)
         {
-            cb.Classe = _rapport != null ? AlteTra.Desktop.Forms.Tools.PaieCBListe.ClasseType.CICEEtablissements : AlteTra.Desktop.Forms.Tools.PaieCBListe.ClasseType.Etablissement;
+            cb.Classe = _rapport != null ? AlteTra.Desktop.Forms.Tools.PaieCBListe.ClasseType.CICEEtablissement : AlteTra.Desktop.Forms.Tools.PaieCBListe.ClasseType.Etablissement;
             cb.ProprieteAffichee = PaieCBListe.ProprieteType.Code;
             cb.ProprieteLiee = PaieCBListe.ProprieteType.Code;
         }
