@@ -259,7 +259,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
             _panelAvailableColumns.BackColor = Color.Transparent;
             _panelAvailableColumns.BorderColor = Color.Transparent;
             _panelAvailableColumns.Controls.Add(this._labelCommentDesign);
-            _panelAvailableColumns.Edge = PaiePanel.PaiePanelEdge.Aucun;
+            _panelAvailableColumns.Edge = 0;
             _panelAvailableColumns.Id = new Guid("00000000-0000-0000-0000-000000000000");
             _panelAvailableColumns.Image = null;
             _panelAvailableColumns.Location = new Point(3, 43);
