@@ -209,6 +209,14 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
 
         public PaieForm FormAide { get; set; }
 
+        /// <summary>
+        /// Runs the job in the background behind the waiting box over this form; returns its result.
+        /// </summary>
+        public object AppelFenetreAttente(string message, PaieWaitingHelper.TargetWithArgsDelegate target, params object[] args)
+        {
+            return new PaieWaitingHelper(this, message, target, args).Execute();
+        }
+
         public void OnAideClosed()
         {
             FormAide = null;
