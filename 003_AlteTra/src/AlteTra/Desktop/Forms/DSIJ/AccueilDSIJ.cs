@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace AlteTra.Desktop.Forms.DSIJ
 {
-    internal class AccueilDSIJ : Tools.MenuForm
+    internal class AccueilDSIJ : Forms.Tools.MenuForm
     {
         private System.ComponentModel.IContainer components = null;
         private Dossier_MenuItem menuItemDossierDSIJ;

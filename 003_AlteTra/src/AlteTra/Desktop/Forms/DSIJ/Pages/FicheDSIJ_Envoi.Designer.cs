@@ -47,8 +47,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             this._lbArretResumeGauche = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
             this._lbArretTravail = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
             this._pnEmployeurEmetteur = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
-            this._coordonneesEmetteur = new AlteTra.Desktop.Forms.DSIJ.Tools.DSIJCoordonnees_Visu();
-            this._coordonneesEmployeur = new AlteTra.Desktop.Forms.DSIJ.Tools.DSIJCoordonnees_Visu();
+            this._coordonneesEmetteur = new AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu();
+            this._coordonneesEmployeur = new AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu();
             this._pnEnvoi = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
             this._pnEnvoiLigne4 = new AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew();
             this._btEnvoyerTEDI_Test = new AlteTra.Desktop.Forms.Tools.PaieButton();
@@ -607,8 +607,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbArretResumeGauche;
         private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lbArretTravail;
         private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnEmployeurEmetteur;
-        private AlteTra.Desktop.Forms.DSIJ.Tools.DSIJCoordonnees_Visu _coordonneesEmetteur;
-        private AlteTra.Desktop.Forms.DSIJ.Tools.DSIJCoordonnees_Visu _coordonneesEmployeur;
+        private AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu _coordonneesEmetteur;
+        private AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu _coordonneesEmployeur;
         private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnPiècesJointes;
         private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnPiecesJointesDroite;
         private AlteTra.Desktop.Forms.Tools.Controls.PaiePanelNew _pnPiecesJointesGauche;

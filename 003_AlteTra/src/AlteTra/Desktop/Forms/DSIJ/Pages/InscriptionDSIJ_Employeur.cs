@@ -46,8 +46,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         private PaieRadioButton _rbEmployeur_EtablissementPrincipal;
         private AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew _lnEmployeur;
         private PaieButton _btInscription;
-        private DSIJCoordonnees_Visu _coordonneesEmetteur;
-        private DSIJCoordonnees_Visu _coordonneesEmployeur;
+        private AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu _coordonneesEmetteur;
+        private AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu _coordonneesEmployeur;
         private Valdera.Winforms.Binding.UbiBindingSource _linkParametrageEmployeur;
         private Janus.Windows.UI.CommandBars.UIContextMenu uiContextMenuInscription;
         private Janus.Windows.UI.CommandBars.UICommandManager uiCommandManager;
@@ -70,7 +70,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             Janus.Windows.GridEX.GridEXLayout _cbEmployeur_ListeEtablissements_DesignTimeLayout = new Janus.Windows.GridEX.GridEXLayout();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InscriptionDSIJ_Employeur));
             this._pnEmetteur = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
-            this._coordonneesEmetteur = new AlteTra.Desktop.Forms.DSIJ.Tools.DSIJCoordonnees_Visu();
+            this._coordonneesEmetteur = new AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu();
             this._lbEmetteur = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
             this._rbEmetteur_Tiers = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
             this._cbEmetteur_ListeEtablissements = new AlteTra.Desktop.Forms.Tools.PaieCBListe();
@@ -78,7 +78,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             this._rbEmetteur_EtablissementSalarie = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
             this._rbEmetteur_EtablissementPrincipal = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
             this._pnEmployeur = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
-            this._coordonneesEmployeur = new AlteTra.Desktop.Forms.DSIJ.Tools.DSIJCoordonnees_Visu();
+            this._coordonneesEmployeur = new AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu();
             this._cbEmployeur_ListeEtablissements = new AlteTra.Desktop.Forms.Tools.PaieCBListe();
             this._linkParametrageEmployeur = new Valdera.Winforms.Binding.UbiBindingSource(this.components);
             this._rbEmployeur_AutreEtablissement = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();

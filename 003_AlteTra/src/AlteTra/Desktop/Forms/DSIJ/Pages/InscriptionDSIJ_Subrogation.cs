@@ -24,7 +24,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         private PaieRadioButton _rbDestinataire_AutreEtablissement;
         private PaieRadioButton _rbDestinataire_EtablissementPrincipal;
         private PaieLabelNew _lbDestinataire;
-        private DSIJCoordonnees_Visu _coordonneesDestinataire;
+        private AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu _coordonneesDestinataire;
 
         protected override void Dispose(bool disposing)
         {
@@ -40,7 +40,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             Janus.Windows.GridEX.GridEXLayout _cbDestinataire_ListeEtablissements_DesignTimeLayout = new Janus.Windows.GridEX.GridEXLayout();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(InscriptionDSIJ_Subrogation));
             this._pnSubrogation = new PaieCollapsiblePanel();
-            this._coordonneesDestinataire = new DSIJCoordonnees_Visu();
+            this._coordonneesDestinataire = new AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu();
             this._cbDestinataire_ListeEtablissements = new PaieCBListe();
             this._rbDestinataire_EtablissementSalarie = new PaieRadioButton();
             this._rbDestinataire_AutreEtablissement = new PaieRadioButton();
