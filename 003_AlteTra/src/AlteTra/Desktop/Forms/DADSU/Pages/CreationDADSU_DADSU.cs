@@ -542,7 +542,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                         {
                             if (ebo != null)
                             {
-                                IEtablissementDADSU etablissementDADSU = DADSUPaie_Old.AffecteEtablissementDADSU(ebo.EtablissementInstance, _dadsu);
+                                IDADSUEtablissement etablissementDADSU = DADSUPaie_Old.AffecteEtablissementDADSU(ebo.EtablissementInstance, _dadsu);
                                 etablissementDADSU.Declare = DeclareEnum.UN_VALIDE_SS_TIERS;
                             }
                             else
@@ -578,7 +578,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                             if (ebo != null)
                             {
                                 IEtablissement etablissement = ebo.EtablissementInstance;
-                                IEtablissementDADSU etablissementDADSU = DADSUPaie_Old.AffecteEtablissementDADSU(etablissement, _dadsu);
+                                IDADSUEtablissement etablissementDADSU = DADSUPaie_Old.AffecteEtablissementDADSU(etablissement, _dadsu);
                                 etablissementDADSU.Declare = DeclareEnum.UN_VALIDE_SS_TIERS;
 
                                 // Declared establishments are taken out of the full list by code,
@@ -595,7 +595,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                             }
                         }
                         // Passe les établissements non déclarés à l'état de à ne pas déclarer
-                        IEtablissementDADSU etablissementDADSU2;
+                        IDADSUEtablissement etablissementDADSU2;
                         // Each establishment that was not checked is attached with the
                         // ZERO_ELEM_REMUN state.
                         foreach (IEtablissement etablissementNonDeclare in lesEtablissements)
