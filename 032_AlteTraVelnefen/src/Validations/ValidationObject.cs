@@ -83,7 +83,8 @@ namespace AlteTra.Velnefen.Validations
 
 		public string Libelle
 		{
-			get { return this.StringPropertyValue(this.Model.LibelleProperty); }
+			// A result: the label of the validated step, as the helper names it.
+			get { return new ValidationHelperObject(this).Libelle; }
 		}
 
 		private new ValidationModel Model
