@@ -29,7 +29,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Editions
         }
 
         public CourrierNetImposableSelection(PaieForm owner, DADSUPaieManager dadsuPaieManager, VueN4DS vueN4DS)
-            : base(owner, EditionDADSUHelper.TypeExport.Total4DS)
+            : base(owner, EditionDADSUHelper.TypeExport.Tout)
         {
             InitializeComponent();
 

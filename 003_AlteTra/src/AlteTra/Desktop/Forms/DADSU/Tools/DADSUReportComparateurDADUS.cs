@@ -42,7 +42,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 		{
 		}
 
-		public DADSUReportComparateurDADUS(PaieForm owner, ComparateurDadsuParametres parametres) : base(owner, EditionDADSUHelper.TypeExport.ComparateurDADS)
+		public DADSUReportComparateurDADUS(PaieForm owner, ComparateurDadsuParametres parametres) : base(owner, EditionDADSUHelper.TypeExport.Tout)
 		{
 			InitializeComponent();
 

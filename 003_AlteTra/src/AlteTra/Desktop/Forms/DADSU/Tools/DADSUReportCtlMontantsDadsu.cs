@@ -30,7 +30,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         }
 
         public DADSUReportCtlMontantsDadsu(PaieForm owner, DADSUPaieManager dadsuPaieManager, VueN4DS vueN4DS)
-            : base(owner, EditionDADSUHelper.TypeExport.ControlMontantsDADSU)
+            : base(owner, EditionDADSUHelper.TypeExport.Tout)
         {
             InitializeComponent();
 

@@ -49,7 +49,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 		/// <param name="dadsuPaieManager">Décomposition des éléments obligatoire de la décla par rapport aux calculs PAIE.</param>
 		/// <param name="vueN4DS">Vue de la déclaration dont le cahier technique est chargé en l'absence de dadsuPaieManager.</param>
 		public DADSUReportCtlMontantsPaie(PaieForm owner, DADSUPaieManager dadsuPaieManager, VueN4DS vueN4DS) :
-		    base(owner, EditionDADSUHelper.TypeExport.ControleMontantsPaie)
+		    base(owner, EditionDADSUHelper.TypeExport.Tout)
 		{
 			InitializeComponent();
 

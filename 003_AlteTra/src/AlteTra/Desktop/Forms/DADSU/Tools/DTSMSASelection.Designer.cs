@@ -38,7 +38,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         }
 
         public DTSMSASelection(AlteTra.Desktop.Forms.Tools.Controls.PaieForm owner, AlteTra.Model.DeclarationMSA.DeclarationDtsMsa declarationDtsMsa)
-            : base(owner, AlteTra.Report.ReportHelpers.DeclarationDADSU.EditionDADSUHelper.TypeExport.DTSMSA)
+            : base(owner, AlteTra.Report.ReportHelpers.DeclarationDADSU.EditionDADSUHelper.TypeExport.Tout)
         {
             InitializeComponent();
             _declarationDtsMsa = declarationDtsMsa;

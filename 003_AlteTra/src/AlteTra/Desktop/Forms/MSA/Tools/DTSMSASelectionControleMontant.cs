@@ -25,7 +25,7 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
         /// CurrentPaieMainManager.
         /// </summary>
         private DTSMSASelectionControleMontant() : this(null, null) { } // Pour les tests fonctionnels via le designer
-        public DTSMSASelectionControleMontant(PaieForm owner, DeclarationDtsMsa declarationDtsMsa) : base(owner, EditionDADSUHelper.TypeExport.DTSMSA)
+        public DTSMSASelectionControleMontant(PaieForm owner, DeclarationDtsMsa declarationDtsMsa) : base(owner, EditionDADSUHelper.TypeExport.Tout)
         {
             InitializeComponent();
             _declarationDtsMsa = declarationDtsMsa;
