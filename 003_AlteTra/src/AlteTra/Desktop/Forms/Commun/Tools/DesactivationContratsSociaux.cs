@@ -349,18 +349,18 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
                 var type = contrat.CaisseExterne.TypeOrganisme;
                 TypeOrganisme = type.GetLabelFromEnum();
-                CodeOrganisme = contrat.GetInfoContrat(CstContratExterne.CodeDestinataire) as string;
+                CodeOrganisme = contrat.GetInfoContrat(CstContratExterne.CodeDestinataire, null, null, true) as string;
 
                 // Pension-type bodies (EstCaisseIP) carry their reference under ReferenceContrat;
                 // every other type uses NumeroRattachement. Either lookup may yield null when the
                 // value is missing or not a string.
                 if (Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaieHelper.EstCaisseIP(type))
                 {
-                    Reference = contrat.GetInfoContrat(CstContratExterneValeurs.ReferenceContrat) as string;
+                    Reference = contrat.GetInfoContrat(CstContratExterneValeurs.ReferenceContrat, null, null, true) as string;
                     return;
                 }
 
-                Reference = contrat.GetInfoContrat(CstContratExterne.NumeroRattachement) as string;
+                Reference = contrat.GetInfoContrat(CstContratExterne.NumeroRattachement, null, null, true) as string;
             }
         }
 

@@ -173,7 +173,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             {
                 // For DSN_PAS or a declared contact, civility stays visible only when the form is
                 // opened from DSNCoordonnees_Visu.
-                if (typeObjetAppelant == null || typeObjetAppelant != typeof(DSNCoordonnees_Visu))
+                if (typeObjetAppelant == null || typeObjetAppelant != typeof(FicheCoordonnees_Visu))
                 {
                     _cbCivilite.Visible = false;
                 }
@@ -181,7 +181,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
             // When opened from DSNContactDeclare_Visu, civility and its label are always hidden,
             // whatever the settings above.
-            if (typeObjetAppelant != null && typeObjetAppelant == typeof(DSNContactDeclare_Visu))
+            if (typeObjetAppelant != null && typeObjetAppelant == typeof(FicheContactDeclare_Visu))
             {
                 _lbCivilite.Visible = false;
                 _cbCivilite.Visible = false;

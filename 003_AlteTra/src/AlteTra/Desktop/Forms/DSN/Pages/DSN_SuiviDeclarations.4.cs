@@ -7,7 +7,6 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 	using System.Windows.Forms;
 
 	using Sage.Common.Tools;
-	using Sage.Common.Resources;
 
 	using AlteTra.Desktop.Forms.Tools;
 	using AlteTra.Model.Main;

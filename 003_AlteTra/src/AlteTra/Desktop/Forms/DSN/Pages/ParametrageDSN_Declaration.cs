@@ -669,7 +669,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             this._pnEmetteur = new AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel();
             this._tbEmetteurRaisonSociale = new AlteTra.Desktop.Forms.Tools.PaieTextBox();
             this._cbEmetteur_ListeEtablissements = new AlteTra.Desktop.Forms.Tools.PaieCBListe();
-            this._coordonneesEmetteur = new AlteTra.Desktop.Forms.DSN.Tools.DSNCoordonnees_Visu();
+            this._coordonneesEmetteur = new AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu();
             this._lbEmetteur = new AlteTra.Desktop.Forms.Tools.Controls.PaieLabelNew();
             this._rbEmetteur_Tiers = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
             this._rbEmetteur_AutreEtablissement = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
@@ -684,7 +684,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             this._pnGrilleContactDeclaration = new AlteTra.Desktop.Forms.Tools.PaiePanel();
             this._grilleContactsDeclares = new AlteTra.Desktop.Forms.Tools.PaieGrille();
             this._linkListeContactDeclareCRM = new Valdera.Winforms.Binding.UbiBindingSource(this.components);
-            this._coordonneesContactDeclare = new AlteTra.Desktop.Forms.DSN.Tools.DSNContactDeclare_Visu();
+            this._coordonneesContactDeclare = new AlteTra.Desktop.Forms.Commun.Tools.FicheContactDeclare_Visu();
             this._rbContact_Autre = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
             this._linkParametrageContactDeclare = new Valdera.Winforms.Binding.UbiBindingSource(this.components);
             this._rbContact_Emetteur = new AlteTra.Desktop.Forms.Tools.PaieRadioButton();
@@ -1172,13 +1172,13 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         private AlteTra.Desktop.Forms.Tools.PaieCBListe _cbEmetteur_ListeEtablissements;
         private AlteTra.Desktop.Forms.Tools.PaieRadioButton _rbEmetteur_AutreEtablissement;
         private AlteTra.Desktop.Forms.Tools.PaieRadioButton _rbEmetteur_EtablissementPrincipal;
-        private AlteTra.Desktop.Forms.DSN.Tools.DSNCoordonnees_Visu _coordonneesEmetteur;
+        private AlteTra.Desktop.Forms.Commun.Tools.FicheCoordonnees_Visu _coordonneesEmetteur;
         private AlteTra.Desktop.Forms.Tools.PaieTextBox _tbEmetteurRaisonSociale;
         private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pnBanque;
         private Valdera.Winforms.Binding.UbiBindingSource _linkParametrageBanque;
         private Valdera.Winforms.Binding.UbiBindingSource _linkSociete;
         private AlteTra.Desktop.Forms.Tools.Templates.PaieCollapsiblePanel _pnContact;
-        private AlteTra.Desktop.Forms.DSN.Tools.DSNContactDeclare_Visu _coordonneesContactDeclare;
+        private AlteTra.Desktop.Forms.Commun.Tools.FicheContactDeclare_Visu _coordonneesContactDeclare;
         private AlteTra.Desktop.Forms.Tools.PaieRadioButton _rbContact_Autre;
         private AlteTra.Desktop.Forms.Tools.PaieRadioButton _rbContact_Emetteur;
         private Valdera.Winforms.Binding.UbiBindingSource _linkParametrageContactDeclare;

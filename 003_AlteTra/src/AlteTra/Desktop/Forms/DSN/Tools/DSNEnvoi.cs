@@ -3,6 +3,7 @@ using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Helpers;
+using AlteTra.Desktop.Images.CharteCiel;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.HelperSystem.Desktop;
