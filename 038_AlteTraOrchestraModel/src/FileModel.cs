@@ -807,7 +807,11 @@ namespace AlteTra.Orchestra.Model.IsisCiel
 		[Sage.Shared.Core.EnumMemberPosition(3)]
 		Essai,
 		[Sage.Shared.Core.EnumMemberPosition(4)]
-		Migration
+		Migration,
+		[Sage.Shared.Core.EnumMemberPosition(5)]
+		ControleCommuniquee,
+		[Sage.Shared.Core.EnumMemberPosition(6)]
+		Sans
 	}
 
 	/// <summary>

@@ -57,6 +57,9 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
         public const string Civilite = "Civilite";
         public const string Emploi = "Emploi";
         public const string RepriseActivite = "RepriseActivite";
+        public const string StatutActivite = "StatutActivite";
+        public const string MotifArret = "MotifArret";
+        public const string MaintienSalaire = "MaintienSalaire";
 
         public Table(XmlElement element)
         {
