@@ -9,6 +9,8 @@ namespace AlteTra.CalculsDADSU.Main
         /// Logiciel marks rubriques the software adds itself.
         /// </summary>
         Logiciel,
-        DADSU
+        DADSU,
+        Standard,
+        Csv
     }
 }
