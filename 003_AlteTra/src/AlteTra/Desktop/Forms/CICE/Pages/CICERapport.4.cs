@@ -207,7 +207,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
                 // Every view other than ElementDeclaratif gets the same grouping by code, last
                 // name and first name. Only the header caption taken from the view label differs
                 // between them.
-                if(key != SysCICE.InfosElementsCICE.TypeVue.ElementDeclaratif)
+                if(key != SysCICE.InfosElementsCICE.TypeVue.ElementParElement)
                 {
                     GridEXGroup groupe = new GridEXGroup();
                     groupe.AllowRemove = true;

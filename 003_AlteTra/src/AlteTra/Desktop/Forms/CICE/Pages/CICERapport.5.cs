@@ -472,7 +472,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
         private void _grille_AfterSelectGroupe(PaieGrille.GroupePredefini groupe)
         {
             // Falls back to TOUS when the chosen group caption matches no known view.
-            _typeVue = RapportCICEHelper.InfosElementsCICE.TypeVue.TOUS;
+            _typeVue = RapportCICEHelper.InfosElementsCICE.TypeVue.TousElements;
             var listeVue = RapportCICEHelper.InfosElementsCICE.GetListeVues();
             foreach (var key in listeVue.Keys)
             {

@@ -209,7 +209,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
             _ckEligibles.Checked = true;
             _ckNonEligibles.Checked = false;
             _realiseUniquement = true;
-            _typeVue = RapportCICEHelper.InfosElementsCICE.TypeVue.Montants;
+            _typeVue = RapportCICEHelper.InfosElementsCICE.TypeVue.Synthese;
 
             // Afficher le rapport cumulé d'entrée
             _switchAffichageMensuel(false);
