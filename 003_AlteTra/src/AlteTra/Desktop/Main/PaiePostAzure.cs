@@ -76,7 +76,7 @@ namespace AlteTra.Desktop.Main
                     OpCoCode = this.InfosProduit.Marque == TypeMarqueDirectEnum.Sage ? Sage.Edi.Declarations.Data.Common.OpCoCode.ALTETRA : Sage.Edi.Declarations.Data.Common.OpCoCode.ASPSocialePMEPortail
                 },
 
-                EntrepriseDeclare = new Sage.Edi.Declarations.Data.Common.EntrepriseDeclare
+                EntrepriseDeclare = new Sage.Edi.Declarations.Data.EntrepriseDeclare
                 {
                     RaisonSociale = this.RaisonSocialeDeclare,
                     Siret = this.SiretDeclare
@@ -86,7 +86,7 @@ namespace AlteTra.Desktop.Main
                     RaisonSociale = RaisonSocialeDeclarant,
                     Siret = SiretDeclarant
                 },
-                PeriodeDeclaration = new Sage.Edi.Declarations.Data.Common.Periode
+                PeriodeDeclaration = new Sage.Edi.Declarations.Data.Periode
                 {
                     DebutPeriode = DateTime.SpecifyKind(DebutPeriode, DateTimeKind.Utc),
                     FinPeriode = DateTime.SpecifyKind(FinPeriode, DateTimeKind.Utc),
@@ -160,7 +160,7 @@ namespace AlteTra.Desktop.Main
                 }
                 #endregion Vérifications préalables
 
-                Edi.Declarations.Data.Social.EdiDsn metaData = GetMetaDataEdiDsn();
+                Sage.Edi.Declarations.Data.Social.EdiDsn metaData = GetMetaDataEdiDsn();
 
                 Exception oAuthException = null;
 

@@ -997,7 +997,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
           _cahierTechniqueDADSUManager.ListeBases.Add(rubrique);
           if (rubriqueCsv.Parent != null)
           {
-            rubrique.Parent = _cahierTechniqueDADSUManager.ListeBases.FindGroupeByNumero(rubriqueCsv.Parent.Numero);
+            rubrique.Parent = (SxxGroupe)_cahierTechniqueDADSUManager.ListeBases.FindGroupeByNumero(rubriqueCsv.Parent.Numero);
           }
           rubrique.Numero = rubriqueCsv.Numero;
         }
@@ -1099,7 +1099,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
           _cahierTechniqueDADSUManager.ListeBases.Add(rubrique);
           if (rubriqueCsv.Parent != null)
           {
-            rubrique.Parent = _cahierTechniqueDADSUManager.ListeBases.FindGroupeByNumero(rubriqueCsv.Parent.Numero);
+            rubrique.Parent = (SxxGroupe)_cahierTechniqueDADSUManager.ListeBases.FindGroupeByNumero(rubriqueCsv.Parent.Numero);
           }
           rubrique.Numero = rubriqueCsv.Numero;
         }
