@@ -185,7 +185,7 @@ namespace AlteTra.Desktop.Main
                         {
                             // A failed or null token check blocks the post below by leaving
                             // oAuthException set.
-                            oAuthException = new Exception(string.Empty, new OAuthSageIDWebException(string.Empty, null, null));
+                            oAuthException = new Exception(string.Empty, new OAuthCloudIDWebException(string.Empty, null));
                         }
                     }
 
@@ -204,7 +204,7 @@ namespace AlteTra.Desktop.Main
                     // A cancelled sign-in or an identity web error means the user is not
                     // authenticated. In that case a dialog asks them to sign in, instead of adding
                     // a plain error.
-                    if (oAuthException?.InnerException is OAuthCancelledException || oAuthException?.InnerException is OAuthSageIDWebException)
+                    if (oAuthException?.InnerException is OAuthCancelledException || oAuthException?.InnerException is OAuthCloudIDWebException)
                     {
                         // The dialog is owned by the open declaration tracking window, if there is
                         // one. Invoke marshals the call onto that window's UI thread when the post
@@ -284,7 +284,7 @@ namespace AlteTra.Desktop.Main
                         }
                         else
                         {
-                            oAuthException = new Exception(string.Empty, new OAuthSageIDWebException(string.Empty, null, null));
+                            oAuthException = new Exception(string.Empty, new OAuthCloudIDWebException(string.Empty, null));
                         }
                     }
                 }
@@ -292,7 +292,7 @@ namespace AlteTra.Desktop.Main
                 oAuthException = azureManager?.LastException;
                 if (oAuthException != null)
                 {
-                    if (oAuthException?.InnerException is OAuthCancelledException || oAuthException?.InnerException is OAuthSageIDWebException)
+                    if (oAuthException?.InnerException is OAuthCancelledException || oAuthException?.InnerException is OAuthCloudIDWebException)
                     {
                         // The dialog owner here is the AED tracking window, not the DSN one.
                         Form postDeclaration = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType() == typeof(AED_SuiviDeclarations));
