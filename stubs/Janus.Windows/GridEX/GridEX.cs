@@ -216,7 +216,6 @@ namespace Janus.Windows.GridEX
         public string SettingsKey { get; set; }
         public EnterKeyBehavior EnterKeyBehavior { get; set; }
         public ExportMode ExportMode { get; set; }
-        public bool HideFieldChooser { get; set; }
         public string BuiltInTextsData { get; set; }
         public GridEXColumn SearchColumn { get; set; }
 
@@ -264,7 +263,17 @@ namespace Janus.Windows.GridEX
             list.ItemCheck += (s, e) => { columns[e.Index].Visible = e.NewValue == CheckState.Checked; BeginInvoke((Action)Refetch); };
             form.Controls.Add(list);
             form.Show(owner);
+            _fieldChooser = form;
             return form;
+        }
+
+        private Form _fieldChooser;
+
+        /// <summary>Closes the field chooser window the grid opened, if it is still open.</summary>
+        public void HideFieldChooser()
+        {
+            if (_fieldChooser != null && !_fieldChooser.IsDisposed) _fieldChooser.Close();
+            _fieldChooser = null;
         }
 
         public bool ColumnAutoResize
