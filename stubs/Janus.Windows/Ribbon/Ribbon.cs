@@ -10,6 +10,15 @@ using Janus.Windows.EditControls;
 
 namespace Janus.Windows.Ribbon
 {
+    public delegate void TabEventHandler(object sender, TabEventArgs e);
+
+    /// <summary>The tab an event is about (the newly selected tab).</summary>
+    public class TabEventArgs : EventArgs
+    {
+        public TabEventArgs(RibbonTab tab) { Tab = tab; }
+        public RibbonTab Tab { get; }
+    }
+
     public class CommandEventArgs : EventArgs
     {
         public CommandEventArgs(CommandBase command) { Command = command; }
@@ -217,7 +226,7 @@ namespace Janus.Windows.Ribbon
         public void BeginInit() { }
         public void EndInit() { Rebuild(); }
 
-        public event EventHandler SelectedTabChanged;
+        public event TabEventHandler SelectedTabChanged;
 
         public RibbonTab SelectedTab
         {
@@ -227,7 +236,7 @@ namespace Janus.Windows.Ribbon
                 if (_selectedTab == value) return;
                 _selectedTab = value;
                 Rebuild();
-                SelectedTabChanged?.Invoke(this, EventArgs.Empty);
+                SelectedTabChanged?.Invoke(this, new TabEventArgs(value));
             }
         }
 
