@@ -150,7 +150,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			_tbMultiplicationTaux.SetDecimalProperties(2);
 			_tbAjoutValeur.SetDecimalProperties(2);
 			_tbRemplacementValeur.SetDecimalProperties(2);
-			_grilleSalaries.SetDesign(for_form_creation_simple: false);
+			_grilleSalaries.SetDesign(false);
 		}
 
 		/// <summary>
