@@ -17,6 +17,26 @@ namespace AlteTra.Report.BindingObjects
 
         public string Label => $"{Code} - {Nom} {Prenom}";
 
+        public string PrenomNom => $"{Prenom} {Nom}";
+
+        public UbiDataBindingLinkProperty<SalarieHistoriqueBindingObject> SalarieHistoriques
+        {
+            get
+            {
+                UbiDataBindingLinkProperty<SalarieHistoriqueBindingObject> linkList = new UbiDataBindingLinkProperty<SalarieHistoriqueBindingObject>();
+                if (SalarieInstance != null)
+                {
+                    foreach (ISalarieHistorique item in SalarieInstance.SalarieHistoriques)
+                    {
+                        SalarieHistoriqueBindingObject bindingObject = new SalarieHistoriqueBindingObject();
+                        bindingObject.SetBusinessObject((UbiTransactable)item);
+                        linkList.Add(bindingObject);
+                    }
+                }
+                return linkList;
+            }
+        }
+
         public string NoSS
         {
             get { return SalarieInstance?.NoSS ?? ""; }
