@@ -49,7 +49,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             // or empty.
             if (_listeRubriquesAPlat == null || _listeRubriquesAPlat.Count == 0)
             {
-                _listeRubriquesAPlat = _dadsuPaieManager.GetListeRubriques_PourAffichage_APlat();
+                _listeRubriquesAPlat = _dadsuPaieManager.GetListeRubriques_PourAffichage_APlat(null, false);
             }
 
             // The same number can appear once per ancestor or period, so all instances are
@@ -60,7 +60,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             foreach (RubriqueBase rubGroupe in rubGroupesPaie)
             {
                 RubriqueGroupePaie rub = rubGroupe as RubriqueGroupePaie;
-                if (rub != null && _doesItBelongToThisAncestor(rub, ancetre.Groupe))
+                if (rub != null && _doesItBelongToThisAncestor(rub, (RubriqueGroupePaie)ancetre.Groupe))
                 {
                     results.Add(rub);
                 }
@@ -371,7 +371,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                     }
                     else
                     {
-                        if (_doesItBelongToThisAncestor((RubriqueGroupePaie)rubDonnee2Search.Parent, ancetre.Groupe))
+                        if (_doesItBelongToThisAncestor((RubriqueGroupePaie)rubDonnee2Search.Parent, (RubriqueGroupePaie)ancetre.Groupe))
                         {
                             // Retrouver le parent deuxième niveau (dans le cas des urssaf)
                             RubriqueGroupePaie parentNivc2 = (RubriqueGroupePaie)rubDonnee2Search.Parent;
@@ -400,7 +400,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 foreach (Dictionary<string, object> preExistingDataRow in _rowsList)
                 {
                     FAncetre ancetre = (FAncetre)preExistingDataRow["Ancetre"];
-                    if (_doesItBelongToThisAncestor((RubriqueGroupePaie)rubDonnee2Search.Parent, ancetre.Groupe))
+                    if (_doesItBelongToThisAncestor((RubriqueGroupePaie)rubDonnee2Search.Parent, (RubriqueGroupePaie)ancetre.Groupe))
                     {
                         datarows.Add(preExistingDataRow);
                     }
