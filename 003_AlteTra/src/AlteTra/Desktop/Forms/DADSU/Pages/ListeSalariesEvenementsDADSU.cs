@@ -152,9 +152,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         {
             // Columns are bound by property name taken from RhSalarie; the binding objects must
             // expose properties with these names.
-            Liste.ColumnAdd(nameof(RhSalarie.CodeSalarie), "Code salarié", null, true);
-            Liste.ColumnAdd(nameof(RhSalarie.Nom), "Nom salarié", null, true);
-            Liste.ColumnAdd(nameof(RhSalarie.Prenom), "Prénom salarié", null, true);
+            Liste.ColumnAdd("CodeSalarie", "Code salarié", null, true);
+            Liste.ColumnAdd("Nom", "Nom salarié", null, true);
+            Liste.ColumnAdd("Prenom", "Prénom salarié", null, true);
         }
 
         #endregion
