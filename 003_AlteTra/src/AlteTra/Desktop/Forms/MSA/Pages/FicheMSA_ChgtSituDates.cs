@@ -102,9 +102,9 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
                 this.ClearListEdit();
                 // The date pickers are registered as edits before being disabled, so they still
                 // take part in the MSA edit list while staying read-only.
-                this.AddMSAEdit(MSAColonne.NouveauChamps, ChgtDates.ChampsDateDebutActivite, _dpDateDebutActivite, _lbDateDebutActivite.Text);
-                this.AddMSAEdit(MSAColonne.NouveauChamps, ChgtDates.ChampsDateFinActivite, _dpDateFinActivite, _lbDateFinActivite.Text);
-                this.AddMSAEdit_ChampsListe(MSAColonne.MotifChangement, _chgtDates.ChampsMotifRuptureContratTravail, _cbCodeRuptureContrat, _tbCodeRuptureContrat, _lbCodeRuptureContrat.Text);
+                this.AddMSAEdit(ChgtDates.ChampsDateDebutActivite.Longueur, ChgtDates.ChampsDateDebutActivite, _dpDateDebutActivite, _lbDateDebutActivite.Text);
+                this.AddMSAEdit(ChgtDates.ChampsDateFinActivite.Longueur, ChgtDates.ChampsDateFinActivite, _dpDateFinActivite, _lbDateFinActivite.Text);
+                this.AddMSAEdit_ChampsListe(_chgtDates.ChampsMotifRuptureContratTravail.Longueur, _chgtDates.ChampsMotifRuptureContratTravail, _cbCodeRuptureContrat, _tbCodeRuptureContrat, _lbCodeRuptureContrat.Text);
 
                 // Disabling always follows the value assignment so the dates display without being
                 // editable.

@@ -62,8 +62,8 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
                 // The code is edited through a pair of controls: the list to pick from and the
                 // text box bound to CodeSuspension for a typed value.
                 AddMSAEdit_ChampsListe(2, Suspension.ChampsCodeSuspension, _cbCodeSuspensionContrat, _tbCodeSuspensionContrat, _lbCodeSuspension.Text);
-                AddMSAEdit(MSAEditControl.MSAEditPaieType.Date, Suspension.ChampsDateDebutSuspension, _dpDateDebutSuspensionContrat, _lbDateDebutSuspensionContrat.Text);
-                AddMSAEdit(MSAEditControl.MSAEditPaieType.Date, Suspension.ChampsDateFinSuspension, _dpDateFinSuspensionContrat, _lbDateFinSuspensionContrat.Text);
+                AddMSAEdit(Suspension.ChampsDateDebutSuspension.Longueur, Suspension.ChampsDateDebutSuspension, _dpDateDebutSuspensionContrat, _lbDateDebutSuspensionContrat.Text);
+                AddMSAEdit(Suspension.ChampsDateFinSuspension.Longueur, Suspension.ChampsDateFinSuspension, _dpDateFinSuspensionContrat, _lbDateFinSuspensionContrat.Text);
 
                 if (Suspension != null)
                 {

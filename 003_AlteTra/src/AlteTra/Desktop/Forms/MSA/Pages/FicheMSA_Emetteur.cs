@@ -82,10 +82,10 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
                 ClearListEdit();
                 // The edit list is cleared and rebuilt on each call, so the fields are never
                 // registered twice.
-                AddMSAEdit(MSAChampsAUtiliser.IdMSAEntreprise, Emetteur.ChampsIdMSAEntreprise, _tbIdentifiantEntreprise, _lbIdentifiantEntreprise.Text);
-                AddMSAEdit(MSAChampsAUtiliser.CodeDevise, Emetteur.ChampsCodeDevise, _tbCodeDevise, _lbCodeDevise.Text);
-                AddMSAEdit(MSAChampsAUtiliser.RaisonSociale, Emetteur.ChampsRaisonSociale, _tbRaisonsociale, _lbRaisonsociale.Text);
-                AddMSAEdit_ChampsListe(MSAChampsAUtiliser.CodeMSA, Emetteur.ChampsCodeOrganismeMSA, _cbCodeMSAEmission, _tbCodeMSAEmission, _lbCodeMSAEmission.Text);
+                AddMSAEdit(Emetteur.ChampsIdMSAEntreprise.Longueur, Emetteur.ChampsIdMSAEntreprise, _tbIdentifiantEntreprise, _lbIdentifiantEntreprise.Text);
+                AddMSAEdit(Emetteur.ChampsCodeDevise.Longueur, Emetteur.ChampsCodeDevise, _tbCodeDevise, _lbCodeDevise.Text);
+                AddMSAEdit(Emetteur.ChampsRaisonSociale.Longueur, Emetteur.ChampsRaisonSociale, _tbRaisonsociale, _lbRaisonsociale.Text);
+                AddMSAEdit_ChampsListe(Emetteur.ChampsCodeOrganismeMSA.Longueur, Emetteur.ChampsCodeOrganismeMSA, _cbCodeMSAEmission, _tbCodeMSAEmission, _lbCodeMSAEmission.Text);
             }
         }
 

@@ -58,11 +58,11 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
                 ClearListEdit();
 				// The field list is cleared and rebuilt on every call, so assigning Salarie again
 				// never leaves edit entries from the previous employee.
-				AddMSAEdit((int)ChampsMSA.PrenomSalarie, Salarie.ChampsPrenomSalarie, _tbPrenomSalarie, _lbPrenom.Text);
-				AddMSAEdit((int)ChampsMSA.NomSalarie, Salarie.ChampsNomSalarie, _tbNomSalarie, _lbNomSalarie.Text);
-				AddMSAEdit((int)ChampsMSA.IdMSA, Salarie.ChampsIdSalarie, _tbIdSalarie, lb_identifiantSalarie.Text);
-                AddMSAEdit((int)ChampsMSA.Naissance, Salarie.ChampsDateNaissance, _cbdDateNaissance, lb_DateNaissance.Text);
-                AddMSAEdit((int)ChampsMSA.UnitGestionMSA, Salarie.ChampsUniteGestionMSA, _tbUniteGestionMSA, _lbUniteGestionMSA.Text);
+				AddMSAEdit(Salarie.ChampsPrenomSalarie.Longueur, Salarie.ChampsPrenomSalarie, _tbPrenomSalarie, _lbPrenom.Text);
+				AddMSAEdit(Salarie.ChampsNomSalarie.Longueur, Salarie.ChampsNomSalarie, _tbNomSalarie, _lbNomSalarie.Text);
+				AddMSAEdit(Salarie.ChampsIdSalarie.Longueur, Salarie.ChampsIdSalarie, _tbIdSalarie, lb_identifiantSalarie.Text);
+                AddMSAEdit(Salarie.ChampsDateNaissance.Longueur, Salarie.ChampsDateNaissance, _cbdDateNaissance, lb_DateNaissance.Text);
+                AddMSAEdit(Salarie.ChampsUniteGestionMSA.Longueur, Salarie.ChampsUniteGestionMSA, _tbUniteGestionMSA, _lbUniteGestionMSA.Text);
 
 				// Etablissement masqué en DTS
                 _pcEtablissement.Visible = false;
