@@ -238,7 +238,7 @@ namespace AlteTra.Model.DeclarationDSN
         /// Retourne une liste de la vue ListeVueVersementOpsDSN où ne puisse y avoir deux même composants.
         /// </summary>
         /// <returns>Le liste de la vue avec les composants "simplifiés".</returns>
-        public static ListeVueVersementOpsDSN GetVersementSansDetail(ListeVueVersementOpsDSN versements, string typeVersement)
+        public static ListeVueVersementOpsDSN GetVersementSansDetail(this ListeVueVersementOpsDSN versements, string typeVersement)
         {
             ListeVueVersementOpsDSN result = new ListeVueVersementOpsDSN();
             foreach (VueVersementOpsDSN versement in versements)

@@ -553,5 +553,18 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         }
 
         #endregion
+
+        /// <summary>
+        /// Flags a sent DSN as the DADS-U's are: a real send marks it sent, a test send leaves it in
+        /// progress, the send date and time are stored, all in one transaction whose problems go to errorContainer.
+        /// </summary>
+        public static void FlagueEnvoiDSN(IDSNAncetre dsn, AlteTra.Model.Main.IPaieMainManager mainManager, bool envoiReel, UbiErrorContainer errorContainer)
+        {
+            using (Valdera.Kernel.Meta.UbiTransactionScope scope = new Valdera.Kernel.Meta.UbiTransactionScope((Valdera.Kernel.Meta.UbiMainManager)mainManager))
+            {
+                dsn.FlagueStatut(envoiReel ? StatutDSN.Envoyee : StatutDSN.EnCours, true);
+                scope.Commit(errorContainer, true);
+            }
+        }
     }
 }
