@@ -22,7 +22,7 @@ namespace AlteTra.Desktop.Forms.Tools
 
         public ListeResumeForm(PaieForm owner) : base(owner)
         {
-            ListeResumeBindingSource = new Valdera.Winforms.Binding.UbiBindingSource();
+            ListeResumeBindingSource = new Valdera.Winforms.Binding.UbiBindingSource(new System.ComponentModel.Container());
             splitContainerListeFiche = new SplitContainer { Dock = DockStyle.Fill, Name = "splitContainerListeFiche" };
             _pbImage = new PictureBox { Dock = DockStyle.Left, Width = 48, SizeMode = PictureBoxSizeMode.CenterImage };
             _lbTitre = new PaieLabelNew { Dock = DockStyle.Top, AutoSize = true, CustomStyle = PaieLabelNew.PaieStyle.TitreEntete };

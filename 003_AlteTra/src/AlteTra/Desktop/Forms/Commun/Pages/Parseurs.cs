@@ -217,5 +217,9 @@ namespace AlteTra.Desktop.Forms.Commun.Pages {
                 this.simpleType_DField = value;
             }
         }
+
+        public string SS { get; set; }
+
+        public AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.AttestationDeSalaire AA { get; set; } = new AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.AttestationDeSalaire();
     }
 }

@@ -107,7 +107,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
             // The association is looked up by rubrique id, not by its own id, because the grid row
             // only gives access to the rubrique.
-            IAssociationCalculDonneeRubrique association = CalculDonnee.GetFromAssociationsCalculDonneeRubrique(idRubrique);
+            IAssociationCalculDonneeRubrique association = CalculDonnee.GetFromAssociationsCalculDonneeRubrique(idRubrique, null, null);
             ((UbiTransactable)association).Delete();
         }
 
@@ -144,7 +144,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             {
                 // A rubrique is offered only when it has no association with this calculation yet,
                 // so the same rubrique cannot be added twice.
-                if (CalculDonnee.GetFromAssociationsCalculDonneeRubrique(rubrique.InstanceId) == null)
+                if (CalculDonnee.GetFromAssociationsCalculDonneeRubrique(rubrique.InstanceId, null, null) == null)
                 {
                     RubriqueBindingObject item = new RubriqueBindingObject();
                     item.SetBusinessObject((UbiTransactable)rubrique);

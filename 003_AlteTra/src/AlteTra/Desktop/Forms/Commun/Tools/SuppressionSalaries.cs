@@ -107,7 +107,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             }
 
             List<Guid> listInstanceIdSalaries = new List<Guid>();
-            foreach (ISalarie salarie in this.CurrentPaieMainManager.SalariesManager.GetListeSalaries(TraitementsEnum.TousLesSalaries))
+            foreach (ISalarie salarie in this.CurrentPaieMainManager.SalariesManager.GetListeSalaries(TraitementsEnum.TousLesSalaries, null, null))
             {
                 // Employees with no exit date are still in post and are never selected. The bound
                 // is inclusive: with a date of 31/03, someone who left on 31/03 is deleted.

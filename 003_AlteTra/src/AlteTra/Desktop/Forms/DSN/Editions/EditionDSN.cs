@@ -1366,7 +1366,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                 {
                     _lignesCotisationsAgregees = dmdh.GetDetailMontantDUCSDatas((int)EditionDSNHelper.ModeAffichageEnum.PreparationEdition, _parametres,
                         PaieDirectHelper.GetInfosLogicielPaie(),
-                        _mainManager, ref _etablissements, ref _isCancelled);
+                        _mainManager, out _etablissements, ref _isCancelled);
                     _etablissementsAfterFilter = _etablissements;
                 }
                 else
@@ -1542,7 +1542,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                 return new DetailMontantsDUCSHelper().GetDetailMontantDUCSDatas((int)EditionDSNHelper.ModeAffichageEnum.PreparationEdition, ((DSNSelectionDetailMontantsDUCS)_formSelection).ParametresEditionDetailMontantsDUCS,
                                                                          PaieDirectHelper.GetInfosLogicielPaie(),
                                                                           _paieManager,
-                                                                          ref _etablissements, ref _isCanceled);
+                                                                          out _etablissements, ref _isCanceled);
             }
 
             public List<Etablissement> Etablissements

@@ -146,6 +146,15 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             CbCotisationContrat.SetMainManager(CurrentPaieMainManager);
             CbCotisationContrat.ReloadDataSource();
         }
+
+        /// <summary>
+        /// Initialisation des caisses externes
+        /// </summary>
+        private void InitCaisseExterne()
+        {
+            CbCotisationCaisse.SetMainManager(CurrentPaieMainManager);
+            CbCotisationCaisse.ReloadDataSource();
+        }
         #endregion
 
         #region Events

@@ -372,7 +372,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             }
             finally
             {
-                dt = PaieAppelsMainManagerHelper.ShowTime(this, $"Affichage grille", dt);
+                PaieAppelsMainManagerHelper.ShowTime(this, $"Affichage grille", dt);
             }
         }
 

@@ -118,7 +118,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 var err = new Valdera.Kernel.Core.UbiErrorContainer();
                 try
                 {
-                    err = PaieAppelsAsynchronesHelper.Dossier.UpdateBulletinDateDeclaration_Serveur_AvecProgression(title, this, CurrentPaieMainManager, idsToSuppr);
+                    err = PaieAppelsAsynchronesHelper.Dossier.UpdateBulletinDateDeclaration_Serveur_AvecProgression(title, this, CurrentPaieMainManager, idsToSuppr, null);
                     // Set as soon as the call returns, even when err holds errors.
                     SelectionModifiee = true;
                 }

@@ -1078,7 +1078,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
       if (dsnPaieManager == null || dsnPaieManager.Dsn == null || dsnPaieManager.Dsn.DSNStockee == null) return;
       IDSNAncetre dsn = dsnPaieManager.Dsn.DSNStockee;
 
-      string flux = dsnPaieManager.GetFluxEnvoi_DonneesMemoire();
+      string flux = dsnPaieManager.GetFluxEnvoi_DonneesMemoire(true);
 
       List<RubriqueDonnee> rubriqueAvertissements = new List<RubriqueDonnee>();
       GetRubriqueAvertissements(dsnPaieManager.Dsn.AffichageErreurs().ListeRubriques, rubriqueAvertissements);
@@ -1297,9 +1297,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
           if (_typeFluxDSN == TypeFluxDSN.MigrationCiel) // pour la migration
           {
             // SITE DE MIGRATION ET SON NUMERO DE PORT ET LE NOM DU REPERTOIRE SITE DE deposit cloud
-            if (!PaieSettings.GetInfosMigrationCiel(out cheminBase, ref raisonSociale, out port, out proxy))
+            if (!PaieSettings.GetInfosMigrationCiel(ref cheminBase, ref raisonSociale, ref port, ref proxy))
             {
-              ExportDSN.GetInfosMigrationCiel(out cheminBase, out proxy);
+              ExportDSN.GetInfosMigrationCiel(ref cheminBase, ref proxy);
               ExportDSN.raisonSocialeDossier = raisonSociale;
             }
 
@@ -1440,7 +1440,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
           // truncated; e.g. 2 of 3 gives 200/3 = 66.
           int progression = (int)Math.Truncate((decimal)(nbElappsed * 100 / nbTotal));
 
-          PaieOutils.AffichageProgression.Progression_SetInfosAvancement(TraitementPourBlocageEnum.EnvoyerIDSNAncetre, progressMessage, progression);            
+          PaieOutils.AffichageProgression.Progression_SetInfosAvancement((byte)PaieOutils.AffichageProgression.AsyncProgressEnum.AvecProgression, progressMessage, progression);            
 
           // Migration only exports declarations that have already been sent; consistency only
           // needs generated ones; sending needs generated declarations whose sending is allowed.
@@ -1472,7 +1472,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             if (dsn != null)
             {
               bool envoiReel = this._envoiReel;
-              string flux = _mainManager.DeclarationDSNManager.GenererFlux(dsn.InstanceId, PaieDirectHelper.GetInfosLogicielPaie(), envoiReel, TypeFluxDSNDevenu.Legal);
+              string flux = _mainManager.DeclarationDSNManager.GenererFlux(dsn.InstanceId, PaieDirectHelper.GetInfosLogicielPaie(), envoiReel, 0);
 
               if (string.IsNullOrEmpty(flux))
               {
