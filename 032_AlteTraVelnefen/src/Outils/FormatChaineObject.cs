@@ -180,7 +180,7 @@ namespace AlteTra.Velnefen.Outils {
 		}
 
 		internal string GetNewValue(string lastValue) {
-			string incFormat = lastValue;
+			string incFormat = lastValue ?? "";
 
 			// Without incrementation, or with an empty mask, the last value is only reformatted
 			// and returned.

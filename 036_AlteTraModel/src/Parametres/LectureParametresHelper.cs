@@ -19,8 +19,8 @@ namespace AlteTra.Model.Parametres
 			string nomFichierXml = Uri.UnescapeDataString(uriFichier.Path);
 			string nomRepertoireXml = Path.GetDirectoryName(nomFichierXml);
 			// XML files are expected in a "Parametres" folder beside the assembly, with a trailing
-			// separator so the file name can be appended directly.
-			return nomRepertoireXml + "\\" + "Parametres" + "\\";
+			// separator (the system's) so the file name can be appended directly.
+			return Path.Combine(nomRepertoireXml, "Parametres") + Path.DirectorySeparatorChar;
 		}
 
 		/// <summary>Ajoute la propriété d'un element XML à l'objet parent en fonction du nom de la propriété et d'une conversion du type</summary>

@@ -103,6 +103,7 @@ namespace Valdera.Kernel.Core
 				case short s: result = s; return true;
 				case byte b: result = b; return true;
 				case sbyte sb: result = sb; return true;
+				case Enum e: result = Convert.ToInt64(e); return true;
 				case string str: return long.TryParse(str.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out result);
 			}
 			result = 0;
