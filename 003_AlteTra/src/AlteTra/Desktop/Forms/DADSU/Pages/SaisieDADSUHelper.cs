@@ -474,7 +474,7 @@ Nous vous invitons \'e0 consulter le site {{\field{\*\fldinst{HYPERLINK http://w
                     // is computed in integer arithmetic before the decimal cast, so the truncation
                     // changes nothing.
                     int niveauProgression = (int)System.Math.Truncate((decimal)(indice*100/decimalCompte));
-                    PaieOutils.AffichageProgression.Progression_SetInfosAvancement((byte)ProgressionConstante.Chargement, etape, niveauProgression);
+                    PaieOutils.AffichageProgression.Progression_SetInfosAvancement((byte)PaieOutils.AffichageProgression.AsyncProgressEnum.AvecProgression, etape, niveauProgression);
                     // Views that were not generated are listed and skipped. Views where sending is
                     // not allowed are skipped silently.
                     if (!vueN4DS.Initialisee)
@@ -497,7 +497,7 @@ Nous vous invitons \'e0 consulter le site {{\field{\*\fldinst{HYPERLINK http://w
                                     bool envoiReel = dadsu.TypeDeclaration == TypeDeclarationDADSU.DSNAvecIndicateurControle || _envoiReel;
 
                                     // Génération du flux.
-                                    string flux = _mainManager.DeclarationDADSUManager.GenererFlux(dadsu.InstanceId, null, PaieDirectHelper.GetInfosLogicielPaie(), envoiReel, (byte)FormatFluxN4DS.Non);
+                                    string flux = _mainManager.DeclarationDADSUManager.GenererFlux(dadsu.InstanceId, null, PaieDirectHelper.GetInfosLogicielPaie(), envoiReel, (byte)0);
                                     // An empty flux is reported as "not generated" rather than as
                                     // a send failure.
                                     if (string.IsNullOrEmpty(flux))

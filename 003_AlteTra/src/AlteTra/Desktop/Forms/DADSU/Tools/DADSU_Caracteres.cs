@@ -79,6 +79,17 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             }
         }
 
+        /// <summary>
+        /// Un clic sélectionne ou désélectionne le caractère ; sa case est surlignée tant qu'il est sélectionné.
+        /// </summary>
+        private void _cellClick(object sender, EventArgs e)
+        {
+            int index = _cells.IndexOf((PaieLabel)sender);
+            while (_selectedCells.Count < _cells.Count) _selectedCells.Add(false);
+            _selectedCells[index] = !_selectedCells[index];
+            ((PaieLabel)sender).BackColor = _selectedCells[index] ? SystemColors.Highlight : Color.Transparent;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
