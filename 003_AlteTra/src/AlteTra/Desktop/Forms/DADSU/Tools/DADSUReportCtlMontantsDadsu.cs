@@ -255,7 +255,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         {
             // Ajout des données dans le Combobox
             UbiEnumDataSource enumDatasource = new UbiEnumDataSource(typeof(MessageDADSU));
-            var items = new List<UbiEnumDataSourceItem>(enumDatasource);
+            var items = new List<UbiEnumDataSourceItem>(System.Linq.Enumerable.Cast<UbiEnumDataSourceItem>(enumDatasource));
 
             foreach (UbiEnumDataSourceItem item in items)
             {
