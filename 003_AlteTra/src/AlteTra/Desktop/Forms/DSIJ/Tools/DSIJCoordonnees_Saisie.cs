@@ -22,7 +22,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
             IFicheCoordonnees_Helper.AffichageEnum affichage,
             IPaieTransactable paieTransactable
             )
-            : base(owner, affichage, paieTransactable)
+            : base(owner, TypeDeclarationEnum.DSIJ, affichage, paieTransactable)
         {
             InitializeComponent();
         }
@@ -34,9 +34,9 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
         ///<summary>Type de la déclaration</summary>
         protected override TypeDeclarationEnum TypeDeclaration
         {
-            // Every address form of this type reports APIJ as its declaration type to the base
+            // Every address form of this type reports DSIJ (its APIJ attestation) as its declaration type to the base
             // form.
-            get { return TypeDeclarationEnum.APIJ; }
+            get { return TypeDeclarationEnum.DSIJ; }
         }
 
         #endregion
