@@ -120,7 +120,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
         #region Evenements PaieMultiPage
 
-        private void _afterSelect()
+        private void _afterSelect(bool isBlocVide = false)
         {
             var page = AlteTra.Desktop.Forms.Tools.Templates.PaieAssistantHelper.CurrentPageContenu(this);
             if (typeof(AlteTra.Desktop.Forms.DSIJ.Tools.DSIJFicheControl).IsAssignableFrom(page.GetType()))
