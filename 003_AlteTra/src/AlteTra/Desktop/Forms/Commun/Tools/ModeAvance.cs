@@ -350,7 +350,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             if (PaieDesktopManager.TypeSGBD == TypeSGBD.MSSQLServer)
             {
                 // Test si connexion unique
-                var maBase = CurrentPaieMainManager.PaieOrchestraBaseSociete;
+                var maBase = (CurrentPaieMainManager as AlteTra.Velnefen.Main.PaieMainManagerObject).PaieOrchestraBaseSociete;
                 // NbConnexions is read before the null check below, so a null base fails here, not
                 // at that check. More than one connection blocks the extraction; exactly one is
                 // taken to be the current session.
@@ -365,7 +365,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                         string mdp = null;
                         string nomDossier = null;
                         UbiErrorContainer errContainer = new UbiErrorContainer();
-                        if (CurrentPaieMainManager.PaieOrchestraMainManager.AdministrationManager.DuplicationBase(maBase, errContainer, ref mdp, ref nomDossier))
+                        if ((CurrentPaieMainManager as AlteTra.Velnefen.Main.PaieMainManagerObject).PaieOrchestraMainManager.AdministrationManager.DuplicationBase(maBase, errContainer, ref mdp, ref nomDossier))
                         {
                             // Résultat : ajout d'un rapport d'information
                             errContainer.AddInformation("Base dupliquée : " + nomDossier);

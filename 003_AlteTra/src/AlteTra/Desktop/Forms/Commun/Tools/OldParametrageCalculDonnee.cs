@@ -36,7 +36,8 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // while it is still empty.
             _listeElements.DataSourceType = typeof(ElementCalculDonnee);
 
-            _grilleElements.AddDeleteColumn(true, _grilleElements_DeletingRecord);
+            _grilleElements.AddDeleteColumn(true);
+            _grilleElements.SupprimerLignes = rows => _grilleElements_DeletingRecord(_grilleElements, new PaieRowActionCancelEventArgs(rows, true));
 
             // One zone list dialog is created here and reused each time the choice button is
             // pressed.

@@ -122,7 +122,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         {
             // From V05 on, the user may pick any of the three types. Older versions are held to
             // FCT only.
-            if (_handler.Parametres.VersionDsn >= VersionDSN.V05)
+            if (_handler.Parametres.VersionDsn >= VersionDSN.P20V01)
             {
                 _cbFiltreTypeFCT.Enabled = true;
             }

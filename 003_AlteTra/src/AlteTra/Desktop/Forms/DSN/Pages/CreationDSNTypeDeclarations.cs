@@ -173,7 +173,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                                 // Code "11" maps to NaturePASRAU.PASRAUMensuelle. Every other code in
                                 // the table maps to NaturePASRAU.PASRAUTransitoire, so several entries can
                                 // share one value.
-                                _cbNaturePASRAU.Items.Add(val.Code + "-" + val.Libelle, val.Code == "11" ? NaturePASRAU.PASRAUMensuelle : NaturePASRAU.PASRAUTransitoire);
+                                _cbNaturePASRAU.Items.Add(new Janus.Windows.EditControls.UIComboBoxItem(val.Code + "-" + val.Libelle, val.Code == "11" ? NaturePASRAU.PASRAUMensuelle : NaturePASRAU.PASRAUTransitoire));
                             }
                         }
                     }

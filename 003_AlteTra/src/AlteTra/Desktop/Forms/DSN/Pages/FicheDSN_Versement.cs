@@ -103,7 +103,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 
                 // A monthly PASRAU declaration older than DSN_ANNEXE_PAS_RAU_1_9 shows only the
                 // payments page.
-                if ((AssistantDsn.DsnStockee is IDSNMensuelle dsnMens) && (dsnMens.EstPASRAU) && (dsnMens.VersionPASRAU < VersionDSN.DSN_ANNEXE_PAS_RAU_1_9))
+                if ((AssistantDsn.DsnStockee is IDSNMensuelle dsnMens) && (dsnMens.EstPASRAU) && (dsnMens.VersionPASRAU < VersionPASRAU.P23V01))
                 {
                     _btPageCotisations.Visible = false;
                 }
