@@ -110,6 +110,14 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
         public bool RowActions { get; set; }
 
         /// <summary>
+        /// Liens d'actions d'une ligne (Ajouter, Modifier, Supprimer) : chacun lève son événement pour le propriétaire, le lien cliqué en sender.
+        /// </summary>
+        public event EventHandler AjoutLigne, ModificationLigne, SuppressionLigne;
+        private void _ajout_Click(object sender, EventArgs e) => AjoutLigne?.Invoke(sender, e);
+        private void _modification_Click(object sender, EventArgs e) => ModificationLigne?.Invoke(sender, e);
+        private void _suppression_Click(object sender, EventArgs e) => SuppressionLigne?.Invoke(sender, e);
+
+        /// <summary>
         /// Indique si les données dans le tableau ont bien été chargées
         /// </summary>
         public bool DataLoaded { get; private set; }
