@@ -141,6 +141,8 @@ namespace AlteTra.Model.DeclarationDSN
         [EnumMemberPosition(30)] VolumesMensuels = 30,
         [EnumMemberPosition(31)] Ajouts = 31,
         [EnumMemberPosition(32)] AutreSuspension = 32,
+        [EnumMemberPosition(33)] CRM = 33,
+        [EnumMemberPosition(34)] FinPrevisionnelleContrat = 34,
     }
 
     /// <summary>
