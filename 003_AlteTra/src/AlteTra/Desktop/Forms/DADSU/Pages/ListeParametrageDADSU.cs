@@ -32,7 +32,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			this.InitializeComponent();
 			Titre = DADSU.ListeParametrages_Titre;
 			// Opening an entry shows this detail form, so its type must match the bound rows.
-			Ecran = typeof(FicheParametrageCalculDADSU);
+			Ecran = typeof(OldFicheParametrageCalculDADSU);
 		}
 
 		#region Component Designer generated code
