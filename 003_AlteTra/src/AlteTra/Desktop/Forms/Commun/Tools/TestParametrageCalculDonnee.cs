@@ -491,7 +491,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     // groups: S21.G00.50 when there is one declaration per employee, otherwise
                     // S21.G00.51, then S21.G00.78 if no S21.G00.51 ancestor exists. Without a
                     // matching ancestor, no bulletin data is preloaded into the grids.
-                    if (_rubriqueDsn.Dsn.VersionDSN ==  VersionDSN_Cahier.UneDeclarationParSalarie)
+                    if (_rubriqueDsn.Dsn.VersionDSN ==  VersionDSN_Cahier.PHASE1V1)
                     {
                         groupe = (DSNRubriqueGroupePaie)_rubriqueDsn.FindAncetre("S21.G00.50");
                     }
@@ -534,7 +534,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                                 // on whether the key marks a regularisation. Only the
                                 // regularisation case passes the regularisation period taken from
                                 // the key.
-                                if (_rubriqueDsn.Dsn.VersionDSN == VersionDSN_Cahier.UneDeclarationParSalarie)
+                                if (_rubriqueDsn.Dsn.VersionDSN == VersionDSN_Cahier.PHASE1V1)
                                 {
                                     CurrentPaieMainManager.GetDonneesBulletin(bulletin, out listeBulletinsRubriquesDsn, out listeBulletinsVariablesDsn);
                                 }
