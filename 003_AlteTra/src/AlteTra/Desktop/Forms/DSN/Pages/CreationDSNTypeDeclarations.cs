@@ -226,7 +226,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             VersionPASRAU? docVersionPASRAU = VersionPASRAU.P18V01;
             // The handler only reacts when the selected item carries a VersionPASRAU, so choosing
             // a DSN version leaves the nature combo unchanged.
-            if (sender is PaieCBEnum combo && combo.SelectedItem.DataRow is VersionPASRAU val)
+            if (sender is PaieCBEnum combo && (combo.SelectedItem as Janus.Windows.EditControls.UIComboBoxItem)?.Value is VersionPASRAU val)
             {
                 docVersionPASRAU = val;
                 _initialiseComboNaturePASRAU(docVersionPASRAU.Value);

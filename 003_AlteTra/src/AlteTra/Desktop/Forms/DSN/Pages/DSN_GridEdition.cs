@@ -584,7 +584,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 // itself. With nothing selected the result is null.
                 if (_UIComboProfileSelection.SelectedItem != null)
                 {
-                    return (IPreference)_UIComboProfileSelection.SelectedItem.DataRow;
+                    return (IPreference)_UIComboProfileSelection.SelectedItem;
                 }
 
                 return null;
