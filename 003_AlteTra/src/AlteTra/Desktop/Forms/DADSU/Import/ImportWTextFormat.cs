@@ -312,7 +312,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
                     break;
                 case MainImportHelper.SeparatorFileType.ExcelFile:
                 case MainImportHelper.SeparatorFileType.CSVInGridPreview:
-                    ((ImportOleDbStreamCommon)_wizardHandler.CommonStream).ReinitDataTable();
+                    ((ImportOleDbStreamCommon)_wizardHandler.CommonStream).FreeDatas();
                     if (ImportWizardExcelHelper.IsWorkSheetAlreadyOpen(_wizardHandler.ImportHelper.ImportFile.FullName))
                         _printErrorMessage(_getExcelFileAlreadyOpenMessage());
                     else

@@ -434,7 +434,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
                 if (CurrentBuilderImportModel.HasHeader)
                 {
                     //CHO 2995 : remettre les valeurs de colonne à null afin de ne pas charger les informations de position dans le fichier d'import enregistré
-                    foreach (var column in CurrentBuilderImportModel.Columns)
+                    foreach (ImportColumn column in CurrentBuilderImportModel.Columns)
                     {
                         column.Position = null;
                     }
