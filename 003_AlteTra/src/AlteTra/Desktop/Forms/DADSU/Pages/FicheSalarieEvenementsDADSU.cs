@@ -117,8 +117,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 					var caisseExterne = value.CaisseExterne;
 					if (caisseExterne != null && !caisseExterne.NePasDeclarerDADSU &&
 						(caisseExterne.TypeOrganisme == TypeOrganismeEnum.Prevoyance ||
-						 caisseExterne.TypeOrganisme == TypeOrganismeEnum.Sante ||
-						 caisseExterne.TypeOrganisme == TypeOrganismeEnum.AutreOrgPrevoyance))
+						 caisseExterne.TypeOrganisme == TypeOrganismeEnum.Mutuelle ||
+						 caisseExterne.TypeOrganisme == TypeOrganismeEnum.Assurance))
 					{
 						this._contratsPrevoyance.Add(value);
 					}
