@@ -543,7 +543,7 @@ namespace AlteTra.Velnefen.Dossier
 
 		public string LogoBase64
 		{
-			get { return this.StringPropertyValue(this.Model.LogoBase64Property); }
+			get { return Convert.ToBase64String(Logo ?? new byte[0]); }
 		}
 
 		public bool ImpressionBulletinTriParEtablissement

@@ -460,7 +460,7 @@ namespace AlteTra.Velnefen.Salaries
 
 		public String CodeSalarie
 		{
-			get { return this.StringPropertyValue(this.Model.CodeSalarieProperty); }
+			get { return Salarie?.Code; }
 		}
 
 		public String CodeConventionCollective
