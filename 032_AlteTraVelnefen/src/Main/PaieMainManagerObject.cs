@@ -553,7 +553,7 @@ namespace AlteTra.Velnefen.Main
                 {
                     // The cast is redundant given the property type. A null result is not cached,
                     // so the lookup is repeated on the next read.
-                    this._paieOrchestraBaseSociete = ((Orchestra.Model.Main.IPaieOrchestraMainManager) PaieOrchestraMainManager).AdministrationManager
+                    this._paieOrchestraBaseSociete = ((Orchestra.Model.Main.IPaieOrchestraMainManager) PaieOrchestraMainManager)?.AdministrationManager
                         .GetBaseSocieteBySK(this.DisplayName);
                 }
                 else
@@ -616,7 +616,7 @@ namespace AlteTra.Velnefen.Main
                     // string.Equals returns true when both codes are null. So with no reference
                     // company configured and no current base company, this instance counts as the
                     // reference.
-                    _isBaseDeReference = string.Equals(PaieOrchestraMainManager.AdministrationManager.ParametrageOrchestra?.BaseSocieteReference?.Code,
+                    _isBaseDeReference = string.Equals(PaieOrchestraMainManager?.AdministrationManager.ParametrageOrchestra?.BaseSocieteReference?.Code,
                         this.PaieOrchestraBaseSociete?.Code);
                 }
                 // A company that is not the reference still counts as one when its InfosSociete
