@@ -447,7 +447,7 @@ public sealed class BaseSocieteBindingObject : PaieOrchestraDataBindingObject
         get
         {
             // Inconnu is the value shown when nothing is bound.
-            return BaseSocieteInstance == null ? StatutAssistanceEnum.Inconnu : BaseSocieteInstance.StatutAssistance;
+            return BaseSocieteInstance == null ? default(StatutAssistanceEnum) : BaseSocieteInstance.StatutAssistance;
         }
     }
 
@@ -520,7 +520,7 @@ public sealed class BaseSocieteBindingObject : PaieOrchestraDataBindingObject
         get
         {
             // Indéfini is the value shown when nothing is bound.
-            return BaseSocieteInstance == null ? TypeMarque.Indéfini : BaseSocieteInstance.Marque;
+            return BaseSocieteInstance == null ? default(TypeMarque) : BaseSocieteInstance.Marque;
         }
     }
 
@@ -558,7 +558,7 @@ public sealed class BaseSocieteBindingObject : PaieOrchestraDataBindingObject
         {
             // With no bound object this reports Gold, not an unset value, so its label reads Gold
             // too.
-            return BaseSocieteInstance == null ? TypeContratEnum.Gold : BaseSocieteInstance.TypeContrat;
+            return BaseSocieteInstance == null ? default(TypeContratEnum) : BaseSocieteInstance.TypeContrat;
         }
     }
 

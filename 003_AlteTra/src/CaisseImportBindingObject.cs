@@ -53,7 +53,7 @@ public sealed class CaisseImportBindingObject : DonneeImportBindingObject
 	public TypeOrganismeEnum TypeOrganisme 
 	{
 		// Unbound rows read as Caisse, so the label below shows that organism type.
-		get { return _caisseImport == null ? TypeOrganismeEnum.Caisse : _caisseImport.TypeOrganisme; }
+		get { return _caisseImport == null ? TypeOrganismeEnum.Autre : _caisseImport.TypeOrganisme; }
 		set { _caisseImport.TypeOrganisme = value; }
 	}
 

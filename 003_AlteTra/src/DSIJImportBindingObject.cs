@@ -69,7 +69,7 @@ public sealed class DSIJImportBindingObject : DonneeImportBindingObject
 	public TypeArretDSIJ TypeArret 
 	{
 		// The unbound default is PreavisArretDefinitif, so empty rows show that stop type's label.
-		get { return _dSIJImport == null ? TypeArretDSIJ.PreavisArretDefinitif : _dSIJImport.TypeArret; }
+		get { return _dSIJImport == null ? default(TypeArretDSIJ) : _dSIJImport.TypeArret; }
 		set { _dSIJImport.TypeArret = value; }
 	}
 

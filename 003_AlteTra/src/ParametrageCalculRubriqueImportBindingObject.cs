@@ -62,7 +62,7 @@ public sealed class ParametrageCalculRubriqueImportBindingObject : DonneeImportB
 	{
 		// With nothing bound the direction reads as AucunAjout, so the label below still resolves
 		// to that value's text.
-		get { return _parametrageCalculRubriqueImport == null ? AjoutEnum.AucunAjout : _parametrageCalculRubriqueImport.Sens; }
+		get { return _parametrageCalculRubriqueImport == null ? default(AjoutEnum) : _parametrageCalculRubriqueImport.Sens; }
 		set { _parametrageCalculRubriqueImport.Sens = value; }
 	}
 
@@ -77,7 +77,7 @@ public sealed class ParametrageCalculRubriqueImportBindingObject : DonneeImportB
 	{
 		// The unbound default is ElementIndiciaire; screens showing an empty row will display that
 		// element's label.
-		get { return _parametrageCalculRubriqueImport == null ? ElementEnum.ElementIndiciaire : _parametrageCalculRubriqueImport.Element; }
+		get { return _parametrageCalculRubriqueImport == null ? default(ElementEnum) : _parametrageCalculRubriqueImport.Element; }
 		set { _parametrageCalculRubriqueImport.Element = value; }
 	}
 

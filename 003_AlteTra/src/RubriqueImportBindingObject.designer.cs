@@ -82,7 +82,7 @@ using Valdera.Kernel.Meta;
 		{
 			#region TypeRubrique : user code
 			if (_rubriqueImport == null)
-				return AlteTra.Model.PlanPaie.TypeRubriqueEnum.Fixe;
+				return default(AlteTra.Model.PlanPaie.TypeRubriqueEnum);
 			#endregion
 			
 			return _rubriqueImport.TypeRubrique;

@@ -66,7 +66,7 @@ public sealed class BulletinDonneeExterneImportBindingObject : DonneeImportBindi
 	public TypeCumulImportEnum TypeCumul
 	{
 		// Unbound default is CumulBrut, so an empty row shows that label, not a blank.
-		get { if (_bulletinDonneeExterneImport == null) return TypeCumulImportEnum.CumulBrut;  return _bulletinDonneeExterneImport.TypeCumul; }
+		get { if (_bulletinDonneeExterneImport == null) return default(TypeCumulImportEnum);  return _bulletinDonneeExterneImport.TypeCumul; }
 		set { _bulletinDonneeExterneImport.TypeCumul = value; }
 	}
 

@@ -71,7 +71,7 @@ public abstract class DonneeImportBindingObject : PaieDataBindingObject
 	{
 		// An unbound object reports Erreur, not a neutral action, so an empty row reads as an
 		// error state.
-		get { if (_donneeImport == null) return ActionImportEnum.Erreur;  return _donneeImport.Action; }
+		get { if (_donneeImport == null) return ActionImportEnum.Inconnue;  return _donneeImport.Action; }
 		set { _donneeImport.Action = value; }
 	}
 

@@ -142,7 +142,7 @@ namespace Isis
     {
       // When unbound this reports Essai, which a screen cannot tell apart from a real Essai
       // contract.
-      get { return this.IsisProduitInstance != null ? this.IsisProduitInstance.TypeContrat : TypeContratEnum.Essai; }
+      get { return this.IsisProduitInstance != null ? this.IsisProduitInstance.TypeContrat : default(TypeContratEnum); }
       set { this.IsisProduitInstance.TypeContrat = value; }
     }
 
@@ -179,7 +179,7 @@ namespace Isis
 
     public StatutClientEsolutionEnum Statut
     {
-      get { return this.IsisProduitInstance != null ? this.IsisProduitInstance.Statut : StatutClientEsolutionEnum.Sans; }
+      get { return this.IsisProduitInstance != null ? this.IsisProduitInstance.Statut : default(StatutClientEsolutionEnum); }
       set { this.IsisProduitInstance.Statut = value; }
     }
 
@@ -329,7 +329,7 @@ namespace Isis
 
     public TypeClientEnum TypeClient
     {
-      get { return this.IsisProduitInstance != null ? this.IsisProduitInstance.TypeClient : TypeClientEnum.Inconnu; }
+      get { return this.IsisProduitInstance != null ? this.IsisProduitInstance.TypeClient : default(TypeClientEnum); }
       set { this.IsisProduitInstance.TypeClient = value; }
     }
 

@@ -67,13 +67,13 @@ namespace AlteTra.Desktop.Main
         {
             Sage.Edi.Declarations.Data.Social.EdiDsn metaData = new Sage.Edi.Declarations.Data.Social.EdiDsn
             {
-                Logiciel = new Sage.Edi.Declarations.Data.Common.Logiciel
+                Logiciel = new Sage.Edi.Declarations.Data.Logiciel
                 {
                     CodeApplication = this.InfosProduit.Id,
                     NomApplication = this.InfosProduit.Nom,
                     VersionApplication = this.InfosProduit.Version,
                     SerialNumber = this.InfosProduit.NumeroSerie,
-                    OpCoCode = this.InfosProduit.Marque == TypeMarqueDirectEnum.Sage ? Sage.Edi.Declarations.Data.Common.OpCoCode.ALTETRA : Sage.Edi.Declarations.Data.Common.OpCoCode.ASPSocialePMEPortail
+                    OpCoCode = this.InfosProduit.Marque == TypeMarqueDirectEnum.Sage ? Sage.Edi.Declarations.Data.OpCoCode.SageFrance : Sage.Edi.Declarations.Data.OpCoCode.Ciel
                 },
 
                 EntrepriseDeclare = new Sage.Edi.Declarations.Data.EntrepriseDeclare
@@ -97,7 +97,7 @@ namespace AlteTra.Desktop.Main
                     CodeOctave = this.CodeClient,
                     Email = this.InfosProduit.EMail
                 },
-                Mode = this.Test ? Sage.Edi.Declarations.Data.Social.Mode.TEST : Sage.Edi.Declarations.Data.Social.Mode.PROD,
+                Mode = this.Test ? Sage.Edi.Declarations.Data.Social.Mode.Test : Sage.Edi.Declarations.Data.Social.Mode.Reel,
                 TypeN4DS = this.TypeEnvoi,
                 Version = VersionDeclaration,
             };
@@ -194,7 +194,7 @@ namespace AlteTra.Desktop.Main
                     {
                         // The returned id identifies the posted declaration. It stays empty if the
                         // post is skipped.
-                        sID = azureManager.PostAzureHelper.Post(Sage.Edi.Declarations.Data.Common.TypeFlux.DSN, metaData, Flux);
+                        sID = azureManager.PostAzureHelper.Post(Sage.Edi.Declarations.Data.Common.TypeFlux.EdiDsn, metaData, Flux);
                     }
                 }
 

@@ -98,7 +98,7 @@ namespace AlteTra.Desktop.Forms.CICE.Editions
                 if (row.DataRow != null)
                 {
                     var element = (row.DataRow as RapportCICEHelper.ElementCICEListe_Item).Element;
-                    if (RapportCICEHelper.InfosElementsCICE.EstDansVue(element, RapportCICEHelper.InfosElementsCICE.TypeVue.Vue))
+                    if (RapportCICEHelper.InfosElementsCICE.EstDansVue(element, RapportCICEHelper.InfosElementsCICE.TypeVue.Synthese))
                     {
                         row.IsChecked = true;
                     }

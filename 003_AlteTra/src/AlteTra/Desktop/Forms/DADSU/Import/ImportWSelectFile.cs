@@ -150,9 +150,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
                 // With no item or no data row, UserSelectedPreference keeps whatever was set
                 // before, for instance by SelectedValueChanged.
                 if (this._CBImportModel .SelectedItem != null && 
-                    this._CBImportModel .SelectedItem .DataRow !=null)
+                    this._CBImportModel .SelectedItem is IPreference)
                 {
-                    this._wizardHandler.UserSelectedPreference = (IPreference)this._CBImportModel .SelectedItem .DataRow;
+                    this._wizardHandler.UserSelectedPreference = (IPreference)this._CBImportModel .SelectedItem;
                 }
                 this._wizardHandler.InitCurrentImportModel();
                 this._firstInit = false;

@@ -125,7 +125,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                          {
                             if (bl.OK)
                             {
-                                this.AssistantDADSU.AfficheModale_ApresCreation(PaieAssistantHelper.ModeOuvertureEnum.Modification, form.IdDADSU, EcranMessage, this, bl);
+                                AssistantDADSU.AfficheModale_ApresCreation(PaieAssistantHelper.ModeOuvertureEnum.Modification, form.IdDADSU, EcranMessage, this, bl);
                             }
                             else
                             {

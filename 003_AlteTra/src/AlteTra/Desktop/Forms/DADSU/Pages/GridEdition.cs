@@ -116,7 +116,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         {
             get
             {
-                return _UIComboProfileSelection.SelectedItem != null ? (IPreference)_UIComboProfileSelection.SelectedItem.DataRow : null;
+                return _UIComboProfileSelection.SelectedItem != null ? (IPreference)_UIComboProfileSelection.SelectedItem : null;
             }
         }
 

@@ -248,7 +248,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                                                                                     Valdera.Kernel.DateTime.UbiDate periodeFin)
         {
             var honoraires = AlteTra.Model.Main.PaieQueriesHelper.GetHonoraires(periodeDebut, periodeFin, 
-                                    this.CurrentPaieMainManager, validOnly: true);
+                                    this.CurrentPaieMainManager, pourModification: true);
             var listeHonoraires = new Valdera.Kernel.DataBinding.UbiDataBindingLinkProperty<HonoraireDADSUBindingObject>();
 
             // Each fee is wrapped in a binding object so the grid can display it.

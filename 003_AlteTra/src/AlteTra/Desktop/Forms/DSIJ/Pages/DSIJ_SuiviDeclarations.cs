@@ -37,7 +37,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
         protected override void SetGrilleFactory(PaieGrille grille)
         {
-            grille.FactoryRegisteredForProxies = CstDSIJ.EntiteModel;
+            grille.FactoriesRegisteredForProxies.Add(CstDSIJ.EntiteModel);
         }
 
         private DSIJ_SuiviDeclarations()
@@ -83,7 +83,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             return ((DSIJPaieListeHelper.InfosDSIJ)ListeDeclarations.DataSource).AbsoluteFindByIdDSIJ(idDeclaration);
         }
 
-        protected override void FiltreActionsSpecifiques(IDeclarationSuivi declaration)
+        protected override void FiltreActionsSpecifiques(IDeclarationSuivi declaration, bool lineSelected)
         {
             var dsij = _getDSIJ(declaration);
             // Rectify and return-to-work are enabled only when a declaration is selected and the
@@ -95,7 +95,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             _repriseItem.Visible = _btReprise.Enabled && _btReprise.Visible;
             // Refresh and regenerate entries are always hidden on this screen whatever the
             // selection.
-            ActualiserItem.Visible = false;
+            _actualiserItem.Visible = false;
             RegenererItem.Visible = false;
         }
 
@@ -211,7 +211,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             _imprimerDeclarationDSIJ();
         }
 
-        protected override void EnvoyerDeclarations(List<IDeclarationSuivi> declarations)
+        protected override void EnvoyerDeclarations(List<IDeclarationSuivi> declarations, bool envoiEnUnSeulFlux)
         {
             foreach (var declaration in declarations)
             {
@@ -522,7 +522,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // 
             // PnGauche
             // 
-            this.PnGauche.Size = new System.Drawing.Size(289, 546);
+            this.SetSplitterDistance(289);
             // 
             // _btRectifier
             // 

@@ -69,7 +69,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 			_grillePiecesJointes.ColumnHeaders = InheritableBoolean.False;
 
 			// Ajout de la colonne de suppression
-			_grillePiecesJointes.AddDeleteColumn(true, this.DeletingRecordDelegate);
+			_grillePiecesJointes.AvantSupprimerLignes = e => DeletingRecordDelegate(_grillePiecesJointes, e);
+			_grillePiecesJointes.AddDeleteColumn(true);
 	
 			// coordonnées
 			_coordonneesEmetteur.TypeCoordonnees = "Emetteur";

@@ -45,6 +45,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         GridEXGroup _groupeSalaries;
 
         #region IPaieCOMPage
+        public bool Resizable { get { return true; } }
+
         public string FluxPopulation
         {
             get { return _fluxPopulation; }
@@ -61,7 +63,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         /// Implémentation de IPaieCOMPage, non prise en charge par cet écran.
         /// </summary>
         /// <param name="fileName"></param>
-        public void SetFluxDeclaration(string fileName)
+        public void SetFluxDeclaration(string fileName, short? natureDeclaration)
         {
             throw new NotSupportedException();
         }

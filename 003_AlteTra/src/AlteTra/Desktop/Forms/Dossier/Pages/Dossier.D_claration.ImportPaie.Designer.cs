@@ -75,6 +75,11 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             return rapport;
         }
 
+        internal static AlteTra.Model.ImportPaie.IImport Importer(AlteTra.Model.Main.IPaieMainManager mainManager, byte[] flux, Valdera.Kernel.Core.UbiErrorContainer errorContainer, AlteTra.Model.Main.PaieOutils.AffichageAvancement affichage)
+        {
+            return mainManager.ImportPaieManager.AjouteImport(flux, ref errorContainer, affichage);
+        }
+
         private void _btImporterNew_Click(object sender, System.EventArgs e)
         {
             tbRapport.Text = "";

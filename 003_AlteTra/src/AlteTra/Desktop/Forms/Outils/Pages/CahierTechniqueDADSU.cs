@@ -1932,9 +1932,9 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
         foreach (string blaKey in blaKeys)
         {
           // The value is changed only where it is currently 8.
-          if (Registry.LocalMachine.GetIntValue(blaKey, -1) == 8)
+          if (UbiRegistry.GetIntValue(Registry.LocalMachine, blaKey, -1) == 8)
           {
-            Registry.LocalMachine.SetStringValue(blaKey, "0");
+            UbiRegistry.SetStringValue(Registry.LocalMachine, blaKey, "0");
           }
         }
       }

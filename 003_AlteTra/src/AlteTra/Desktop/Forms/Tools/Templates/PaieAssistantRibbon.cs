@@ -20,16 +20,6 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
 
         public PaieAssistantHelper.ModeOuvertureEnum ModeOuverture { get; set; }
 
-        /// <summary>
-        /// Message shown above the wizard's pages (none when empty).
-        /// </summary>
-        public string Message
-        {
-            get { return _message.Text; }
-            set { _message.Text = value; _message.Visible = !string.IsNullOrEmpty(value); }
-        }
-        private readonly PaieLabelNew _message = new PaieLabelNew { Dock = DockStyle.Top, Visible = false, Name = "_message" };
-
         PaieMultiPage IPaieAssistant.MultiPage => _multiPage;
 
         PaieButton IPaieAssistant.BtSuivant => _btSuivant;

@@ -36,6 +36,16 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
         private readonly Dictionary<PaieButton, string> _titres = new Dictionary<PaieButton, string>();
         private readonly Dictionary<PaieButton, int> _numerosTitres = new Dictionary<PaieButton, int>();
 
+        /// <summary>
+        /// Message shown above the right pane's content (none when empty).
+        /// </summary>
+        public string Message
+        {
+            get { return _message.Text; }
+            set { if (_message.Parent == null) PnDroiteContenu.Controls.Add(_message); _message.Text = value; _message.Visible = !string.IsNullOrEmpty(value); }
+        }
+        protected readonly PaieLabelNew _message = new PaieLabelNew { Dock = DockStyle.Top, Visible = false, Name = "_message" };
+
         private PaieRibbonPage() : this(null)
         {
         }
