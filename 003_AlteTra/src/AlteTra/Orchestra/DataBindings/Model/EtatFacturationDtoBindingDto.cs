@@ -25,7 +25,7 @@ namespace AlteTra.Orchestra.DataBindings.Model
         ///     Constructor.
         /// </summary>
         public EtatFacturationDtoBindingDto(IEtatFacturationDto iEtatFacturationDto)
-            : base(iEtatFacturationDto)
+            : base((AlteTra.Orchestra.Model.Main.PaieOrchestraSerializableObject)iEtatFacturationDto)
         {
         }
 

@@ -185,7 +185,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			((System.Windows.Forms.Control)this._dpDateFinContrat).DataBindings.Add(new System.Windows.Forms.Binding("BindableValue", this.BindingSource, "AEDDateFinContrat", true));
 			((Janus.Windows.CalendarCombo.CalendarCombo)this._dpDateFinContrat).DropDownCalendar.VisualStyle = Janus.Windows.CalendarCombo.VisualStyle.Office2007;
 			((System.Windows.Forms.Control)this._dpDateFinContrat).ForeColor = System.Drawing.Color.FromArgb(116, 116, 116);
-			this._dpDateFinContrat.Label = (Valdera.Winforms.Controls.UbiLabel)this._lbDateFinContrat;
+			this._dpDateFinContrat.Label = this._lbDateFinContrat;
 			((System.Windows.Forms.Control)this._dpDateFinContrat).Location = new System.Drawing.Point(10, 57);
 			((System.Windows.Forms.Control)this._dpDateFinContrat).Name = "_dpDateFinContrat";
 			((Janus.Windows.CalendarCombo.CalendarCombo)this._dpDateFinContrat).NullButtonText = "Aucune";
@@ -211,7 +211,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			((System.Windows.Forms.Control)this._dpDateDebut).DataBindings.Add(new System.Windows.Forms.Binding("BindableValue", this.BindingSource, "DateDebut", true));
 			((Janus.Windows.CalendarCombo.CalendarCombo)this._dpDateDebut).DropDownCalendar.VisualStyle = Janus.Windows.CalendarCombo.VisualStyle.Office2007;
 			((System.Windows.Forms.Control)this._dpDateDebut).ForeColor = System.Drawing.Color.FromArgb(116, 116, 116);
-			this._dpDateDebut.Label = (Valdera.Winforms.Controls.UbiLabel)this._lbDateDebut;
+			this._dpDateDebut.Label = this._lbDateDebut;
 			((System.Windows.Forms.Control)this._dpDateDebut).Location = new System.Drawing.Point(10, 32);
 			((System.Windows.Forms.Control)this._dpDateDebut).Name = "_dpDateDebut";
 			((Janus.Windows.CalendarCombo.CalendarCombo)this._dpDateDebut).NullButtonText = "Aucune";

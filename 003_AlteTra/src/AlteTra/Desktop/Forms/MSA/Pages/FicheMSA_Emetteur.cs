@@ -69,7 +69,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
             if (Emetteur != null)
             {
                 // si le fichier ou tous ses éléments ne doivent pas être modifiables
-                LectureSeule = Emetteur.Declaration.Msa.Statut == StatutMSA.ControleOk;
+                LectureSeule = Emetteur.Declaration.Msa.Statut == StatutMSA.Envoyee;
 
                 // récupération du code entreprise et du code msa
                 _idEntreprise = Emetteur.IdMSAEntreprise;

@@ -1,0 +1,15 @@
+using AlteTra.Desktop.Forms.Tools;
+
+namespace AlteTra.Desktop.Forms.Dossier.Pages
+{
+    /// <summary>
+    /// Résumé de l'import : opens the record in FicheImport.
+    /// </summary>
+    internal class ResumeImport : ResumeControl
+    {
+        public ResumeImport()
+        {
+            Ecran = typeof(FicheImport);
+        }
+    }
+}
