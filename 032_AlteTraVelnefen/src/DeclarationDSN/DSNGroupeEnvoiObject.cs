@@ -88,6 +88,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
             // Sets the group number after the base defaults so this value wins over any Numero set
             // there; every new sending group starts with this fixed number.
             Numero = "S10.G00.00";
+            Cle = "Envoi";
         }
 
         #region Factory

@@ -28,9 +28,13 @@ namespace AlteTra.Model.DeclarationDSN
         /// </summary>
         [EnumMemberPosition(2)]
         Agricole = 2,
+        [EnumMemberPosition(1)]
         RegimeGeneral = General,
+        [EnumMemberPosition(2)]
         RegimeAgricole = Agricole,
+        [EnumMemberPosition(3)]
         Aucun = 3,
+        [EnumMemberPosition(3)]
         None = Aucun,
     }
 }
