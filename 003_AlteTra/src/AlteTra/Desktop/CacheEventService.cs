@@ -15,7 +15,7 @@ namespace AlteTra.Desktop
 		/// <summary>
 		/// Dans ce cas-ci, appelle simplement le dialogue de login avec le username et mot de passe
 		/// </summary>
-		public void NeedPrivilegedDbCredentials(out string login, out string password)
+		public void NeedPrivilegedDbCredentials(out string login, out System.Security.SecureString password)
 		{
 
             SbfLoginForm f = new SbfLoginForm();
@@ -24,14 +24,14 @@ namespace AlteTra.Desktop
 			if (f.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				login = f.Login;
-				password = f.Password;
+				password = new System.Net.NetworkCredential("", f.Password).SecurePassword;
 			}
 			else
 			{
 				// On cancel both outputs are empty strings rather than null, since out parameters
 				// must be assigned.
 				login = "";
-				password = "";
+				password = new System.Security.SecureString();
 			}
 			
 		}		

@@ -202,6 +202,12 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             get { return CstColors.ForeColor_Input; }
         }
+
+        // Whether a fore colour was given to the combo (the control's own default is the system one).
+        private bool ShouldSerializeForeColor()
+        {
+            return ForeColor != System.Windows.Forms.Control.DefaultForeColor;
+        }
         #endregion
 
         #region Méthodes de stylage
