@@ -788,8 +788,8 @@ namespace Valdera.Kernel.Expressions {
 			}
 
 			// A return marked LikeThis gets the domain of the target and not the declared return
-			// type.
-			bool isLikeThisAttribute = method.ReturnTypeCustomAttributes.GetCustomAttributes(typeof(LikeThisAttribute), inherit: true).Length != 0;
+			// type. Read without inheritance: Mono fails on inherited return attributes (Guid.ToString).
+			bool isLikeThisAttribute = method.ReturnTypeCustomAttributes.GetCustomAttributes(typeof(LikeThisAttribute), inherit: false).Length != 0;
 			UbiDomain returnDomain = isLikeThisAttribute
 				? target.Domain
 				: this.GetDomainForType(method.ReturnType);
