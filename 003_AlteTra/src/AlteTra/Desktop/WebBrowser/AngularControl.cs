@@ -48,6 +48,25 @@ namespace AlteTra.Desktop.WebBrowser
         #endregion
 
         #region Method
+        /// <summary>
+        /// Opens the follow-up of the sent declarations for the file's client code, once signed in;
+        /// the window closes when the page disconnects, and onDisconnect is then called.
+        /// </summary>
+        public static void SuiviFlux(Form owner, OnDisconnectDelegate onDisconnect)
+        {
+            var codeClient = Valdera.Kernel.Core.UbiApplicationData.GetUserStringSetting("CodeClient", string.Empty);
+            var acces = SSO.SSOConnectHelper.ControlAccesToken(false, codeClient);
+            if (acces?.Success != true)
+                return;
+            using (var form = new Form { Text = "Suivi des envois", Size = new Size(1200, 800), StartPosition = FormStartPosition.CenterParent })
+            {
+                var control = new AngularControl(codeClient, acces.AccessToken, null) { Dock = DockStyle.Fill };
+                control.OnDisconnect = () => { form.Close(); onDisconnect?.Invoke(); };
+                form.Controls.Add(control);
+                form.ShowDialog(owner);
+            }
+        }
+
         private void webBrowser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             if (e.Url.AbsoluteUri.Contains("RedirectToClose") || e.Url.AbsoluteUri.Contains("AccountLogin"))
