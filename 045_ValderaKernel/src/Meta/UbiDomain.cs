@@ -852,6 +852,9 @@ public abstract class UbiDomain : UbiMetaObject, ISerializable
     }
 
     // Unregistered types get a fresh generic domain, which registers itself in its constructor.
+    // Strings have no type-only key (their domains are keyed with length and comparison): the default string domain.
+    if (dom == null && type == typeof(string))
+      dom = Valdera.Kernel.Core.UbiString.DefaultDomain;
     if (dom == null)
     {
       if (type.IsEnum)
