@@ -9,7 +9,7 @@ namespace AlteTra.Report.ReportHelpers.Main
     /// Fills the fields of a PDF form, stamps a watermark (draft, takeover) across the pages of a PDF,
     /// and joins PDFs one after the other.
     /// </summary>
-    internal static class PdfHelper
+    public static class PdfHelper
     {
         internal enum TypeWaterMark
         {
@@ -54,7 +54,7 @@ namespace AlteTra.Report.ReportHelpers.Main
         /// <summary>
         /// The pages of the first PDF, then those of the second; a missing one is skipped.
         /// </summary>
-        internal static byte[] Concat(byte[] premier, byte[] second)
+        public static byte[] Concat(byte[] premier, byte[] second)
         {
             if (premier == null || second == null)
             {

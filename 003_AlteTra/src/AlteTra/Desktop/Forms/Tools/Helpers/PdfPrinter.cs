@@ -1,10 +1,10 @@
 using System.IO;
-using iTextSharp.text.pdf;
+using AlteTra.Report.ReportHelpers.Main;
 
 namespace AlteTra.Desktop.Forms.Tools.Helpers
 {
     /// <summary>
-    /// Joins PDFs one after the other.
+    /// Joins PDFs one after the other (through the report part's PdfHelper).
     /// </summary>
     internal static class PdfPrinter
     {
@@ -13,17 +13,8 @@ namespace AlteTra.Desktop.Forms.Tools.Helpers
         /// </summary>
         public static MemoryStream Concat(MemoryStream premier, MemoryStream second)
         {
-            if (premier == null || premier.Length == 0)
-                return second ?? premier;
-            if (second == null || second.Length == 0)
-                return premier;
-
-            var output = new MemoryStream();
-            var copie = new PdfCopyFields(output);
-            copie.AddDocument(new PdfReader(premier.ToArray()));
-            copie.AddDocument(new PdfReader(second.ToArray()));
-            copie.Close();
-            return new MemoryStream(output.ToArray());
+            byte[] pdf = PdfHelper.Concat(premier?.Length > 0 ? premier.ToArray() : null, second?.Length > 0 ? second.ToArray() : null);
+            return pdf == null ? premier : new MemoryStream(pdf);
         }
     }
 }
