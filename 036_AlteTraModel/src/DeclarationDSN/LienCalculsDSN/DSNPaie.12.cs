@@ -65,12 +65,51 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// <summary>
         /// Retire un groupe de l'arbre (et de ses fiches) en le notant supprimé pour la sauvegarde.
         /// </summary>
-        internal void RemoveGroupe(DSNRubriqueGroupePaie groupe)
+        public void RemoveGroupe(RubriqueGroupe groupe)
         {
             UpdateTableDynamiqueSuppressionGroupe(groupe);
             if (groupe.Parent == null)
                 ListeRubriquesGenerees_Arbre.Remove(groupe);
             groupe.Delete();
+        }
+
+        /// <summary>
+        /// Groupe saisi par l'utilisateur : nouveau groupe du noeud du modèle, sous son parent, avec les clés fournies.
+        /// </summary>
+        public RubriqueGroupe AddGroupe(RubriqueGroupe groupeModele, ClesNatureUniteComplementaire cles)
+        {
+            DSNRubriqueGroupePaie groupe = AjouteGroupeAvecCle(new DSNPaieParametres(null, groupeModele.Source, (SxxGroupe)groupeModele.RubriqueCahierTechnique, groupeModele.Parent as DSNRubriqueGroupePaie),
+                groupeModele.DebutPeriode, groupeModele.FinPeriode, cles);
+            groupe.StatutGroupe = StatutGroupeDSN.SaisiUtilisateur;
+            RubriqueBase.FigeHierarchie(groupe.Parent ?? groupe, true);
+            return groupe;
+        }
+
+        /// <summary>
+        /// Fiche du groupe ajouté : les tables dynamiques en tiennent compte.
+        /// </summary>
+        public void UpdateFicheGroupeAfterAdd(RubriqueGroupe groupe)
+        {
+            UpdateTablesDynamiques();
+        }
+
+        /// <summary>
+        /// Retire des listes de fiches celle du groupe.
+        /// </summary>
+        public void DeleteFicheGroupe(RubriqueGroupe groupe)
+        {
+            if (!DeleteVersementOfGroupe(groupe) && !DeleteBordereauOfGroupe(groupe))
+                DeleteIndividuNonSalarieOfGroupe(groupe);
+        }
+
+        /// <summary>
+        /// Retire des listes de fiches celles du groupe supprimé et de ses sous-groupes.
+        /// </summary>
+        public void RemoveGroupeFromListFiche(RubriqueGroupe groupe)
+        {
+            DeleteFicheGroupe(groupe);
+            foreach (RubriqueGroupe enfant in groupe.GroupesEnfantsDuplicationOuSauvegarde)
+                RemoveGroupeFromListFiche(enfant);
         }
 
         #endregion

@@ -1,3 +1,4 @@
+using SageOnlineChannelLib;
 
 namespace AlteTra.Desktop.WebBrowser.SSO
 {

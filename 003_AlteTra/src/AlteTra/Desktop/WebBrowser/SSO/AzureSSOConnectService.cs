@@ -2,6 +2,7 @@ using IdentityModel;
 using Sage.EdiPostFront;
 using Sage.EdiPostFront.ComModels;
 using AlteTra.HelperSystem.Model;
+using SageOnlineChannelLib;
 using Sage.Common.Tools.Configuration;
 using System.Security.Cryptography;
 using System.Text;

@@ -370,7 +370,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 				return false;
 			}
 
-            AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaie_Old.SetNumeroOrdreAED(CurrentPaieMainManager, _dadsu);
+            AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.DADSUPaie_Old.SetNumeroOrdreSuivant(CurrentPaieMainManager, _dadsu);
 
             return true;
 		}

@@ -440,7 +440,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			// The contributions page holds groups only when the regime is not Normal or the
 			// version is not V1_2, the same rule used to set the visibility of that page's button.
 			if (AssistantDsn.DsnStockee.Regime != Model.DeclarationDSN.RegimeDeclarationDSN.General
-				|| AssistantDsn.DsnStockee.Version != Model.DeclarationDSN.VersionDSN.V1_2
+				|| AssistantDsn.DsnStockee.Version != Model.DeclarationDSN.VersionDSN.PHASE1V1
 				)
 			{
 				if ((groupe.Numero == "S21.G00.50"
@@ -903,7 +903,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			if (_btPageCotisations.Visible && AssistantDsn != null && AssistantDsn.DsnStockee != null)
 			{
 				_btPageCotisations.Visible = AssistantDsn.DsnStockee.Regime != Model.DeclarationDSN.RegimeDeclarationDSN.General
-					|| AssistantDsn.DsnStockee.Version != Model.DeclarationDSN.VersionDSN.V1_2;
+					|| AssistantDsn.DsnStockee.Version != Model.DeclarationDSN.VersionDSN.PHASE1V1;
 			}
 
 			BtPageArretsTravail.Visible = !pasRau

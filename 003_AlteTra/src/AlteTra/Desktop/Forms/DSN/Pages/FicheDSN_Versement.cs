@@ -140,7 +140,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // PATCH PAIE-27283 du 17/10/2020 : dans le cadre de la CCS "gestion des versements"
             // mettant en oeuvre l'ancien comportement, on ne gère pas les pages DSN
             if ((AssistantDsn.DsnStockee.Regime != RegimeDeclarationDSN.General)
-                    || (AssistantDsn.DsnStockee.Version != VersionDSN.DSN_ANNEXE_PAS_RAU_1_9))
+                    || (AssistantDsn.DsnStockee.Version != VersionDSN.PHASE1V1))
             {
                 // Blocks S21.G00.22, .23 and .82 go to the contributions page, but only when the
                 // block or its direct parent is a main group.
