@@ -426,7 +426,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 var outCoherenceDSN = "Cohérence DSN.exe";
                 string workingDirectory;
                 if (string.IsNullOrEmpty(pathAndNameOutilCoherenceDSN))
-                    workingDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
+                    workingDirectory = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
                 else
                 {
                     var nomFichier = Path.GetFileName(pathAndNameOutilCoherenceDSN);
@@ -434,7 +434,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                         outCoherenceDSN = nomFichier;
                     workingDirectory = Path.GetDirectoryName(pathAndNameOutilCoherenceDSN);
                 }
-                prcs.StartInfo.FileName = outCoherenceDSN;
+                prcs.StartInfo.FileName = Path.Combine(workingDirectory, outCoherenceDSN);
                 prcs.StartInfo.WorkingDirectory = workingDirectory;
                 prcs.StartInfo.Arguments = "\"" + pathAndNameDsn1 + "\" " + "\"" + pathAndNameDsn2 + "\"" ;
                 prcs.StartInfo.CreateNoWindow = false;
