@@ -32,7 +32,7 @@ namespace Valdera.Kernel.Core
 			if (!File.Exists(_path))
 				return;
 			XmlDocument doc = new XmlDocument();
-			doc.Load(_path);
+			doc.LoadXml(File.ReadAllText(_path));
 			foreach (XmlElement elt in doc.DocumentElement.SelectNodes("setting"))
 				_values[elt.GetAttribute("key")] = elt.GetAttribute("value");
 		}
