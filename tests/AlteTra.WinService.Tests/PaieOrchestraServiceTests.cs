@@ -1,0 +1,78 @@
+using System;
+using System.Reflection;
+using System.Security;
+using System.ServiceProcess;
+using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Orchestra.Velnefen.Main;
+using Sage.Common.Tools.Base;
+using Sage.Common.Tools.Configuration;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Sql;
+using Valdera.Kernel.Sql.Drivers.SqlServerCE.Tests;
+using Xunit;
+
+namespace AlteTra.WinService.Tests
+{
+	public class PaieOrchestraServiceTests : IClassFixture<MariaDbServer>
+	{
+		/// <summary>
+		/// A new central store on MariaDB holding one company file, as the store's cache container opens it.
+		/// </summary>
+		private static string _newStoreWithACompanyFile()
+		{
+			// The store's codes come from sequences on the server side, which the service's start sets too.
+			UbiCore.SetServerSide();
+			SbfSqlDialect dialect = PaieOrchestraMySqlDialect.Instance;
+			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
+			string url = dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "service_" + Guid.NewGuid().ToString("N"),
+				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword);
+			var cache = new UbiCache(new SbfSqlConnectionInfo(dialect, url, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieOrchestraWorld.Instance);
+			cache.BeforeCacheInitialized();
+			cache.InitializeTables();
+			cache.CacheInitialized();
+			var store = (PaieOrchestraMainManagerObject)cache.RootObject;
+			using (var scope = new UbiTransactionScope(store))
+			{
+				IClientPaie client = store.AdministrationManager.CreateClientPaie();
+				client.ClientSage = store.AdministrationManager.CreateClientSage();
+				client.NumeroVoie = "3 place Bellecour";
+				client.CodePostal = "69002";
+				client.Ville = "Lyon";
+				IBaseSociete company = store.AdministrationManager.CreateBaseSociete();
+				company.NomServeur = "127.0.0.1";
+				company.NomBase = "paie_durand";
+				company.TypeSGBD = TypeSGBD.MySql;
+				company.ClientPaie = client;
+				scope.Commit();
+			}
+			return url;
+		}
+
+		[Fact]
+		public void StartedServiceListsTheStoresCompanyFilesOnItsRemotingPort()
+		{
+			SctConfiguration.SetStringValue(UbiConfigurationKeys.CacheDatabaseUrl, _newStoreWithACompanyFile());
+			var service = new PaieOrchestra();
+			// mono-service calls the service's protected OnStart/OnStop by reflection.
+			MethodInfo onStart = typeof(PaieOrchestra).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic);
+			MethodInfo onStop = typeof(PaieOrchestra).GetMethod("OnStop", BindingFlags.Instance | BindingFlags.NonPublic);
+			onStart.Invoke(service, new object[] { new string[0] });
+			try
+			{
+				PaieOrchestraRelay relay = PaieOrchestraRelay.Instance;
+				relay.SetConnectionInfo("127.0.0.1");
+				relay.Connect();
+
+				IBaseSociete listed = Assert.Single(relay.MainManager.AdministrationManager.GetAllBasesSociete());
+
+				Assert.Equal("paie_durand", listed.NomBase);
+				Assert.Equal(TypeSGBD.MySql, listed.TypeSGBD);
+			}
+			finally
+			{
+				onStop.Invoke(service, null);
+			}
+		}
+	}
+}
