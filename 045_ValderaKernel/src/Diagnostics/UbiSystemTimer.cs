@@ -22,6 +22,8 @@ namespace Valdera.Kernel.Diagnostics
 		private System.DateTime _originTime;
 		private ulong _startProcessTime;
 		private ulong _startThreadTime;
+		// Kernel32 is Windows' own: elsewhere (Mono) the counter is the Stopwatch's, the process time the managed one, and no thread time is read.
+		private static readonly bool _windows = Environment.OSVersion.Platform == PlatformID.Win32NT;
 
 		#region syscalls
 
@@ -62,9 +64,8 @@ namespace Valdera.Kernel.Diagnostics
 
 		public void Init()
 		{
-			long fr;
-QueryPerformanceFrequency(out fr);
-			_frequence = fr;
+			_frequence = System.Diagnostics.Stopwatch.Frequency;
+			if (!_windows) return;
 			_hProcess = GetCurrentProcess();
 			// GetCurrentThread returns a pseudo-handle that always means the calling thread, so
 			// thread times are for whichever thread calls Start or Stop, and both calls must run
@@ -83,22 +84,22 @@ QueryPerformanceFrequency(out fr);
 		{
 			// Also captures DateTime.Now so EllapseTime2 gives a coarser wall-clock cross-check of
 			// EllapseTime.
-			QueryPerformanceCounter(out _startTicks);
+			_startTicks = System.Diagnostics.Stopwatch.GetTimestamp();
 			_originTime = System.DateTime.Now;
 		}
 
 		public void StartProcessTime()
 		{
-			ulong ur, ex, ker, user;
-			GetProcessTimes(_hProcess, out ur, out ex, out ker, out user);
+			ulong ur, ex, ker = 0, user = (ulong)System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime.Ticks;
+			if (_windows) GetProcessTimes(_hProcess, out ur, out ex, out ker, out user);
 			// Kernel plus user time, in 100-nanosecond units as returned by GetProcessTimes.
 			_startProcessTime = (user + ker);
 		}
 
 		public void StartThreadTime()
 		{
-			ulong ur, ex, ker, user;
-			GetThreadTimes(_hThread, out ur, out ex, out ker, out user);
+			ulong ur, ex, ker = 0, user = 0;
+			if (_windows) GetThreadTimes(_hThread, out ur, out ex, out ker, out user);
 			_startThreadTime = (user + ker);
 		}
 
@@ -111,8 +112,7 @@ QueryPerformanceFrequency(out fr);
 
 		public void StopGlobalTime()
 		{
-			long endTicks;
-QueryPerformanceCounter(out endTicks);
+			long endTicks = System.Diagnostics.Stopwatch.GetTimestamp();
 
 			endTicks -= _startTicks;
 
@@ -124,8 +124,8 @@ QueryPerformanceCounter(out endTicks);
 
 		public void StopProcessTime()
 		{
-			ulong ur, ex, ker, user;
-			GetProcessTimes(_hProcess, out ur, out ex, out ker, out user);
+			ulong ur, ex, ker = 0, user = (ulong)System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime.Ticks;
+			if (_windows) GetProcessTimes(_hProcess, out ur, out ex, out ker, out user);
 
 			// Dividing 100-ns units by 10000 gives ms; 25,000,000 units is 2500 ms. The values are
 			// unsigned, so calling Stop before Start wraps round instead of going negative.
@@ -134,8 +134,8 @@ QueryPerformanceCounter(out endTicks);
 
 		public void StopThreadTime()
 		{
-			ulong ur, ex, ker, user;
-			GetThreadTimes(_hThread, out ur, out ex, out ker, out user);
+			ulong ur, ex, ker = 0, user = 0;
+			if (_windows) GetThreadTimes(_hThread, out ur, out ex, out ker, out user);
 
 			EllapseThreadTime = ((user + ker - _startThreadTime) / 10000.0);
 		}
