@@ -1,10 +1,12 @@
 using System;
 using System.Security;
+using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
+using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Sql.Drivers.SqlServerCE.Tests;
@@ -25,20 +27,35 @@ namespace AlteTra.Velnefen.Tests
 			Valdera.Kernel.Core.UbiCore.SetServerSide();
 		}
 
-		private static string _newDatabase()
+		internal static string _newDatabase()
 		{
 			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
 			return _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "paie_" + Guid.NewGuid().ToString("N"),
 				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword);
 		}
 
-		private static IPaieMainManager _open(string url)
+		internal static IPaieMainManager _open(string url)
 		{
 			var cache = new UbiCache(new SbfSqlConnectionInfo(_dialect, url, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
 			cache.BeforeCacheInitialized();
 			cache.InitializeTables();
 			cache.CacheInitialized();
 			return (IPaieMainManager)cache.RootObject;
+		}
+
+		/// <summary>
+		/// An establishment with its accident-at-work rate (its first one), as the company's settings give it.
+		/// </summary>
+		internal static IEtablissement _newEtablissement(IPaieMainManager mainManager, string code)
+		{
+			IEtablissement etablissement = mainManager.DossierManager.CreateEtablissement();
+			etablissement.Code = code;
+			IEtablissementTauxAT tauxAT = mainManager.DossierManager.CreateEtablissementTauxAT();
+			tauxAT.IdEtablissement = etablissement.InstanceId;
+			tauxAT.CodeRisque = "251ZA";
+			tauxAT.TauxAT = 1.5m;
+			etablissement.IdPremierTauxAT = tauxAT.InstanceId;
+			return etablissement;
 		}
 
 		[Fact]
@@ -51,6 +68,11 @@ namespace AlteTra.Velnefen.Tests
 				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
 				salarie.Code = "S001";
 				salarie.Nom = "MARTIN";
+				ISalariePoste poste = salarie.SalariePoste;
+				poste.Etablissement = _newEtablissement(mainManager, "E01");
+				poste.EtablissementTauxAT = poste.Etablissement.PremierTauxAT;
+				poste.DateEntree = new UbiDate(2024, 1, 1);
+				mainManager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = poste.InstanceId;
 				scope.Commit();
 			}
 

@@ -22,7 +22,8 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 	{
 		public string CodeSalarie
 		{
-			get { return this.StringPropertyValue(this.Model.CodeSalarieProperty); }
+			// A result: the employee's code (as the position's CodeSalarie).
+			get { return Salarie?.Code; }
 		}
 
 		public UbiList<IDADSUSalarie> DADSUSalaries

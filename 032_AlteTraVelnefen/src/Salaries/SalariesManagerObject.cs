@@ -792,7 +792,15 @@ namespace AlteTra.Velnefen.Salaries
 
 		public ISalarie CreateSalarie()
 		{
-			return (ISalarie)CreateInstance(Model.SalarieModel);
+			// An employee comes with its position (with the position's settings and profile) and its DADS-U record,
+			// which the callers (imports) read at once.
+			ISalarie salarie = (ISalarie)CreateInstance(Model.SalarieModel);
+			ISalariePoste poste = CreateSalariePoste();
+			poste.IdSalarie = salarie.InstanceId;
+			CreateSalariePosteParametres().IdSalariePoste = poste.InstanceId;
+			CreateSalariePosteProfil().IdSalariePoste = poste.InstanceId;
+			MainManager.DeclarationDADSUManager.CreateSalarieDADSU().IdSalarie = salarie.InstanceId;
+			return salarie;
 		}
 
 		public ISalariePoste CreateSalariePoste()

@@ -194,6 +194,9 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             ISalariePoste poste = salarie.SalariePoste;
             ISalariePosteParametres parametres = poste.SalariePosteParametres;
             poste.IdEtablissement = SetEtablissement("CodeEtablissement", poste.Etablissement);
+            // A position without an accident-at-work rate takes its establishment's first one (as the DSN import does).
+            if (poste.EtablissementTauxAT == null && poste.Etablissement != null)
+                poste.EtablissementTauxAT = poste.Etablissement.PremierTauxAT;
             poste.Emploi = SetString("Emploi", poste.Emploi);
             // The convention must be set before the conventional status. The status lookup below
             // receives the convention id that was just imported, not the old one.

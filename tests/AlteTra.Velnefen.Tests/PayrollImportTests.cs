@@ -1,0 +1,39 @@
+using System.IO;
+using AlteTra.Model.Main;
+using AlteTra.Velnefen.ImportPaie.ImportHelpers;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Sql.Drivers.SqlServerCE.Tests;
+using Xunit;
+
+namespace AlteTra.Velnefen.Tests
+{
+	/// <summary>
+	/// A payroll file of another payroll program imported into a company file.
+	/// </summary>
+	public class PayrollImportTests : IClassFixture<MariaDbServer>
+	{
+		[Fact]
+		public void ImportedEmployeeIsReadBack()
+		{
+			string url = CompanyFileTests._newDatabase();
+			IPaieMainManager mainManager = CompanyFileTests._open(url);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				CompanyFileTests._newEtablissement(mainManager, "E01");
+				scope.Commit();
+			}
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, "<Paie><Salarie><Code>S002</Code><Nom>DURAND</Nom><CodeEtablissement>E01</CodeEtablissement><DateEntree>2024-01-01</DateEntree></Salarie></Paie>");
+			UbiErrorContainer errors = new UbiErrorContainer();
+			string rapport = null;
+
+			// As the desktop does: count the main elements, then import the file.
+			int count = ImportHelper.GetMainElementsCount(file, errors, 0);
+			Assert.True(mainManager.ImportPaieManager.Import(file, count, ref errors, null, ref rapport, false));
+
+			Assert.True(errors.ErrorCount == 0, errors.ToException().Message + rapport);
+			Assert.Equal("DURAND", CompanyFileTests._open(url).SalariesManager.GetSalarieBySK("S002").Nom);
+		}
+	}
+}
