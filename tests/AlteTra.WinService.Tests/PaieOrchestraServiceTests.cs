@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Security;
 using System.ServiceProcess;
+using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Velnefen.Main;
 using Sage.Common.Tools.Base;
@@ -49,15 +50,16 @@ namespace AlteTra.WinService.Tests
 			return url;
 		}
 
+		// mono-service calls the service's protected OnStart/OnStop by reflection.
+		private static readonly MethodInfo _onStart = typeof(PaieOrchestra).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic);
+		private static readonly MethodInfo _onStop = typeof(PaieOrchestra).GetMethod("OnStop", BindingFlags.Instance | BindingFlags.NonPublic);
+
 		[Fact]
 		public void StartedServiceListsTheStoresCompanyFilesOnItsRemotingPort()
 		{
 			SctConfiguration.SetStringValue(UbiConfigurationKeys.CacheDatabaseUrl, _newStoreWithACompanyFile());
 			var service = new PaieOrchestra();
-			// mono-service calls the service's protected OnStart/OnStop by reflection.
-			MethodInfo onStart = typeof(PaieOrchestra).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic);
-			MethodInfo onStop = typeof(PaieOrchestra).GetMethod("OnStop", BindingFlags.Instance | BindingFlags.NonPublic);
-			onStart.Invoke(service, new object[] { new string[0] });
+			_onStart.Invoke(service, new object[] { new string[0] });
 			try
 			{
 				PaieOrchestraRelay relay = PaieOrchestraRelay.Instance;
@@ -71,7 +73,28 @@ namespace AlteTra.WinService.Tests
 			}
 			finally
 			{
-				onStop.Invoke(service, null);
+				_onStop.Invoke(service, null);
+			}
+		}
+
+		[Fact]
+		public void StartedServiceRefusesADesktopOfAnotherModelVersion()
+		{
+			var service = new PaieOrchestra();
+			_onStart.Invoke(service, new object[] { new string[0] });
+			try
+			{
+				PaieOrchestraRelay relay = PaieOrchestraRelay.Instance;
+				relay.SetConnectionInfo("127.0.0.1");
+				string message;
+
+				Assert.True(relay.VerifieVersionClientServeur("poste", PaieVersion.GetVersionDllAlteTraModel(), out message));
+				Assert.False(relay.VerifieVersionClientServeur("poste", new Version(1, 0, 0, 1), out message));
+				Assert.Contains("est différente de celle du poste client (poste)", message);
+			}
+			finally
+			{
+				_onStop.Invoke(service, null);
 			}
 		}
 	}
