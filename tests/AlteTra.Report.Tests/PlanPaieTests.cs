@@ -1,0 +1,97 @@
+using System;
+using System.Security;
+using System.Text;
+using System.Text.RegularExpressions;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Report.ReportHelpers.PlanPaie;
+using AlteTra.Velnefen.Main;
+using iTextSharp.text.pdf;
+using Sage.Common.Tools.Base;
+using Sage.Common.Tools.Configuration;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Sql;
+using Valdera.Kernel.Sql.Drivers.SqlServerCE.Tests;
+using Xunit;
+
+namespace AlteTra.Report.Tests
+{
+	/// <summary>
+	/// Payroll-plan reports of a company file on the MariaDB of App.config.
+	/// </summary>
+	public class PlanPaieTests : IClassFixture<MariaDbServer>
+	{
+		private static readonly SbfSqlDialect _dialect = UbiMySqlDialect.Instance;
+
+		static PlanPaieTests()
+		{
+			Valdera.Kernel.Core.UbiCore.SetServerSide();
+		}
+
+		internal static IPaieMainManager NewCompany()
+		{
+			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
+			string url = _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "rapport_" + Guid.NewGuid().ToString("N"),
+				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword);
+			IPaieMainManager mainManager = _open(url);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISociete societe = mainManager.DossierManager.CreateSociete();
+				societe.AnneePaie = 2024;
+				societe.MoisPaie = MoisEnum.Janvier;
+				societe.Code = "ACME";
+				ISocieteProfil profil = mainManager.DossierManager.CreateSocieteProfil();
+				profil.Societe = societe;
+				societe.SocieteProfil = profil;
+				ISocieteParametres parametres = mainManager.DossierManager.CreateSocieteParametres();
+				parametres.Societe = societe;
+				societe.SocieteParametres = parametres;
+				mainManager.PlanPaieManager.CreateMiseAJourPlanPaie().Libelle = "Plan initial";
+				scope.Commit();
+			}
+			return _open(url);
+		}
+
+		private static IPaieMainManager _open(string url)
+		{
+			var cache = new UbiCache(new SbfSqlConnectionInfo(_dialect, url, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
+			cache.BeforeCacheInitialized();
+			cache.InitializeTables();
+			cache.CacheInitialized();
+			return (IPaieMainManager)cache.RootObject;
+		}
+
+		/// <summary>
+		/// The texts a PDF shows, one after the other (a cell's text wrapped over lines comes out whole).
+		/// </summary>
+		internal static string PdfText(byte[] pdf)
+		{
+			var reader = new PdfReader(pdf);
+			var text = new StringBuilder();
+			for (int page = 1; page <= reader.NumberOfPages; page++)
+				foreach (Match shown in Regex.Matches(Encoding.GetEncoding(1252).GetString(reader.GetPageContent(page)), @"\((.*?)\)Tj"))
+					text.Append(shown.Groups[1].Value).Append(' ');
+			return text.ToString();
+		}
+
+		[Fact]
+		public void LaListeDesRubriquesImprimeChaqueRubrique()
+		{
+			IPaieMainManager mainManager = NewCompany();
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				IRubrique rubrique = mainManager.PlanPaieManager.CreateRubrique();
+				rubrique.Code = "R100";
+				rubrique.Libelle = "Salaire de base";
+				rubrique.TypeRubrique = TypeRubriqueEnum.Brut;
+				scope.Commit();
+			}
+
+			string texte = PdfText(EditionRubriqueHelper.Edition(mainManager));
+
+			Assert.Contains("R100", texte);
+			Assert.Contains("Salaire de base", texte);
+		}
+	}
+}
