@@ -497,14 +497,14 @@ namespace AlteTra.Velnefen.Dossier
 
 		public string Siren
 		{
-			get { return this.StringPropertyValue(this.Model.SirenProperty); }
-			set { this.SetStringPropertyValue(this.Model.SirenProperty, value); }
+			get { return Helper.Siren; }
+			set { Helper.Siren = value; }
 		}
 
 		public string Nic
 		{
-			get { return this.StringPropertyValue(this.Model.NicProperty); }
-			set { this.SetStringPropertyValue(this.Model.NicProperty, value); }
+			get { return Helper.Nic; }
+			set { Helper.Nic = value; }
 		}
 
 		public string SirenStocke
