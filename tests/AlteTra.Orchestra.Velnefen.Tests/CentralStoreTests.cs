@@ -1,8 +1,12 @@
 using System;
 using System.Security;
+using AlteTra.Model.Main;
+using AlteTra.Model.InfosGlobales;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Autorisations;
 using AlteTra.Orchestra.Velnefen.Main;
+using AlteTra.Velnefen.Main;
+using Valdera.Kernel.Core;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
 using Valdera.Kernel.Meta;
@@ -31,8 +35,12 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 		private static string _newDatabase()
 		{
 			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
-			return _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "orchestra_" + Guid.NewGuid().ToString("N"),
-				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword);
+			string server = SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), admin = SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null);
+			string url = _dialect.CreateDataBase(server, "orchestra_" + Guid.NewGuid().ToString("N"), admin, adminPassword);
+			// The store's account makes the company files' databases, as the program's cache account does.
+			using (var root = new UbiSqlConnection(new SbfSqlConnectionInfo(_dialect, _dialect.GetUrl(server, "mysql"), admin, adminPassword, null)))
+				root.ExecuteNonQuery("GRANT ALL ON *.* TO '" + UbiCache.DatabaseLogin + "'");
+			return url;
 		}
 
 		private static PaieOrchestraMainManagerObject _open(string url)
@@ -69,6 +77,66 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 			Assert.Equal("paie_dupont", listed.NomBase);
 			Assert.Equal(TypeSGBD.MySql, listed.TypeSGBD);
 			Assert.NotNull(listed.ClientPaie.ClientSage);
+		}
+
+		/// <summary>
+		/// A company database on the store's server, recorded in the store by its name.
+		/// </summary>
+		private static IBaseSociete _recordCompany(PaieOrchestraMainManagerObject store)
+		{
+			string name = "paie_" + Guid.NewGuid().ToString("N");
+			_dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), name,
+				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString());
+			using (var scope = new UbiTransactionScope(store))
+			{
+				IClientPaie client = store.AdministrationManager.CreateClientPaie();
+				client.ClientSage = store.AdministrationManager.CreateClientSage();
+				client.NumeroVoie = "1 rue de Rivoli";
+				client.CodePostal = "75001";
+				client.Ville = "Paris";
+				IBaseSociete company = store.AdministrationManager.CreateBaseSociete();
+				company.NomBase = name;
+				company.TypeSGBD = TypeSGBD.MySql;
+				company.ClientPaie = client;
+				scope.Commit();
+				return company;
+			}
+		}
+
+		[Fact]
+		public void CompanyDatabaseBackedUpIsRestored()
+		{
+			string backups = SctConfiguration.GetStringValue("Cache.MySql.StandaloneServer.BackupDir", null);
+			if (System.IO.Directory.Exists(backups))
+				System.IO.Directory.Delete(backups, true);
+			PaieOrchestraMainManagerObject store = _open(_newDatabase());
+			IBaseSociete company = _recordCompany(store);
+			IPaieMainManager file = company.PaieMainManager;
+			using (var scope = new UbiTransactionScope((UbiMainManager)file))
+			{
+				IPays pays = file.InfosGlobalesManager.CreatePays();
+				pays.Code = "FR";
+				pays.Libelle = "France";
+				scope.Commit();
+			}
+			var errors = new UbiErrorContainer();
+			store.AdministrationManager.SauvegardeBaseDonnees(company, null, ref errors);
+			using (var scope = new UbiTransactionScope((UbiMainManager)file))
+			{
+				file.InfosGlobalesManager.GetPaysBySK("FR").Libelle = "Francia";
+				scope.Commit();
+			}
+
+			string backup = Assert.Single(store.AdministrationManager.GetListeSauvegardes(company, ref errors));
+			store.AdministrationManager.RestaurationBaseDonnees(company, backup, null, ref errors);
+
+			Assert.Equal(0, errors.ErrorCount);
+			var cache = new UbiCache(new SbfSqlConnectionInfo(_dialect, PaieMySqlDialect.Instance.GetUrl(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), company.NomBase),
+				UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
+			cache.BeforeCacheInitialized();
+			cache.InitializeTables();
+			cache.CacheInitialized();
+			Assert.Equal("France", ((IPaieMainManager)cache.RootObject).InfosGlobalesManager.GetPaysBySK("FR").Libelle);
 		}
 
 		[Fact]

@@ -92,7 +92,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
         internal static string GetNomDossierTemporaire()
         {
-            return GetNomDossierSauvegarde() + @"\Tmp";
+            return Path.Combine(GetNomDossierSauvegarde(), "Tmp");
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
         /// </summary>
         internal static string GetNomFichierSauvegarde(string codeBaseSociete)
         {
-            return string.Format(@"{0}\{1}-{2}{3}{4}{5}{6}-{7}{8}{9}.zip",
+            return string.Format("{0}" + Path.DirectorySeparatorChar + "{1}-{2}{3}{4}{5}{6}-{7}{8}{9}.zip",
                                  GetNomDossierSauvegarde(),
                                  codeBaseSociete,
                                  DateTime.Today.Day.ToString().PadLeft(2, '0'), //jour
@@ -131,8 +131,8 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                 using (StreamReader sr = new StreamReader(f.FullName))
                 {
                     contenuFichier = sr.ReadToEnd();
-                    UbiFile.SaveEncryptedText(f.FullName, contenuFichier, _keyCryptage);
                 }
+                UbiFile.SaveEncryptedText(f.FullName, contenuFichier, _keyCryptage);
             }
         }
 
@@ -179,6 +179,16 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
                     // The temporary path is handed on with forward slashes.
                     string dirSauvegarde = GetNomDossierTemporaire().Replace(@"\", @"/");
+                    if (methode.Equals(MethodeSauveRestaure.CmdSQL))
+                    {
+                        // One file per table, named after it, as the restore reloads them.
+                        List<string> tables = new List<string>();
+                        using (UbiSqlResultSet rs = connection.ExecuteQuery("SHOW TABLES"))
+                            while (rs.MoveNext())
+                                tables.Add(rs.GetString(0));
+                        foreach (string table in tables)
+                            connection.ExecuteNonQuery("SELECT * INTO OUTFILE '" + (dirSauvegarde + "/" + table + ".txt").Replace("'", "''") + "' FROM " + ProtegeIdentifiant(table));
+                    }
                     if (methode.Equals(MethodeSauveRestaure.OutilsExterne))
                     {
                         ProcessStartInfo processStartInfo = new ProcessStartInfo();
@@ -259,7 +269,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                 Valdera.Kernel.IO.UbiIO.ExtractZipFile(nomFichierZip, GetNomDossierTemporaire());
                 #endregion
 
-                using (var connection = ((PaieManagerObject)baseSociete.PaieMainManager).Cache.AllocDbConnection())
+                using (var connection = ((PaieMainManagerObject)baseSociete.PaieMainManager).Cache.AllocDbConnection())
                 {
                     #region Restauration des fichiers
                     if (System.IO.Directory.Exists(GetNomDossierTemporaire()))

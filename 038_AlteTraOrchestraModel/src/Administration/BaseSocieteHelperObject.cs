@@ -321,7 +321,8 @@ namespace AlteTra.Orchestra.Model.Administration
                     {
                         if (keyValPair[0].ToUpper() == "SERVER")
                         {
-                            return keyValPair[1].Trim();
+                            string port = Array.Find(parts, p => p.Trim().ToUpper().StartsWith("PORT="));
+                            return keyValPair[1].Trim() + (port == null ? "" : ";" + port.Trim());
                         }
                     }
                 }

@@ -126,7 +126,7 @@ namespace Valdera.Kernel.Core {
                 var name = Assembly.GetExecutingAssembly().Location;
                 // This keeps the directory of the executing assembly. For example
                 // "C:\App\bin\Kernel.dll" gives "C:\App\bin".
-                var index = name.LastIndexOf("\\", StringComparison.Ordinal);
+                var index = name.LastIndexOf(Path.DirectorySeparatorChar);
                 _installationFolder = name.Substring(0, index);
                 return _installationFolder;
             }
