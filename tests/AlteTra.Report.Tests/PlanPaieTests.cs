@@ -29,7 +29,7 @@ namespace AlteTra.Report.Tests
 			Valdera.Kernel.Core.UbiCore.SetServerSide();
 		}
 
-		internal static IPaieMainManager NewCompany()
+		private static IPaieMainManager NewCompany()
 		{
 			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
 			string url = _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "rapport_" + Guid.NewGuid().ToString("N"),
@@ -65,7 +65,7 @@ namespace AlteTra.Report.Tests
 		/// <summary>
 		/// The texts a PDF shows, one after the other (a cell's text wrapped over lines comes out whole).
 		/// </summary>
-		internal static string PdfText(byte[] pdf)
+		private static string PdfText(byte[] pdf)
 		{
 			var reader = new PdfReader(pdf);
 			var text = new StringBuilder();
