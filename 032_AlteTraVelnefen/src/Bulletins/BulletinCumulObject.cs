@@ -66,7 +66,7 @@ namespace AlteTra.Velnefen.Bulletins
 
 		public string CodeCumul
 		{
-			get { return this.StringPropertyValue(this.Model.CodeCumulProperty); }
+			get { return this.Helper.CodeCumul; }
 		}
 
 		public decimal Valeur
@@ -114,7 +114,7 @@ namespace AlteTra.Velnefen.Bulletins
 
 		public decimal Valeur_SelonSens
 		{
-			get { return this.DecimalPropertyValue(this.Model.Valeur_SelonSensProperty); }
+			get { return this.Helper.Valeur_SelonSens; }
 		}
 
 		public ICumul Cumul

@@ -47,7 +47,7 @@ namespace AlteTra.Velnefen.Comptabilite
 
 		public string CodeCumul
 		{
-			get { return this.StringPropertyValue(this.Model.CodeCumulProperty); }
+			get { return Cumul?.Code; }
 		}
 
 		public AjoutEnum Ajout

@@ -47,7 +47,7 @@ namespace AlteTra.Velnefen.Comptabilite
 
 		public string CodeRubrique
 		{
-			get { return this.StringPropertyValue(this.Model.CodeRubriqueProperty); }
+			get { return Rubrique?.Code; }
 		}
 
 		public AjoutEnum Ajout

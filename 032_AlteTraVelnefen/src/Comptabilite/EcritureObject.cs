@@ -71,12 +71,12 @@ namespace AlteTra.Velnefen.Comptabilite
 
 		public String CodeCompteGeneral
 		{
-			get { return this.StringPropertyValue(this.Model.CodeCompteGeneralProperty); }
+			get { return CompteGeneral?.Code; }
 		}
 
 		public String CodeCompteAuxiliaire
 		{
-			get { return this.StringPropertyValue(this.Model.CodeCompteAuxiliaireProperty); }
+			get { return CompteAuxiliaire?.Code; }
 		}
 
 		public String Reference

@@ -14,7 +14,9 @@ namespace AlteTra.Model.PlanPaie
         Addition,
         [EnumMemberPosition(1)]
         Soustraction,
+        [EnumMemberPosition(0)]
         Ajout = Addition,
+        [EnumMemberPosition(0)]
         Ajoute = Addition,
     }
 }
