@@ -2125,7 +2125,7 @@ namespace Valdera.Kernel.Meta
                                 // bracketed schema, a dot, then "[Table]".
                                 if (cnx.ConnectionInfo.SchemaName == null)
                                 {
-                                    tableName = "[" + query.MainFactory.TableName + "]";
+                                    tableName = cnx.ConnectionInfo.Dialect.BracketName(query.MainFactory.TableName);
                                 }
                                 else
                                 {
