@@ -1,15 +1,19 @@
 using System;
+using System.Globalization;
 using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
+using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
+using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using AlteTra.Report.ReportHelpers.PlanPaie;
 using AlteTra.Velnefen.Main;
 using iTextSharp.text.pdf;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
+using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Sql.Drivers.SqlServerCE.Tests;
@@ -18,13 +22,13 @@ using Xunit;
 namespace AlteTra.Report.Tests
 {
 	/// <summary>
-	/// Payroll-plan reports of a company file on the MariaDB of App.config.
+	/// Reports of a company file on the MariaDB of App.config, printed to PDF through 039's helpers.
 	/// </summary>
-	public class PlanPaieTests : IClassFixture<MariaDbServer>
+	public class EditionsDossierTests : IClassFixture<MariaDbServer>
 	{
 		private static readonly SbfSqlDialect _dialect = UbiMySqlDialect.Instance;
 
-		static PlanPaieTests()
+		static EditionsDossierTests()
 		{
 			Valdera.Kernel.Core.UbiCore.SetServerSide();
 		}
@@ -73,6 +77,29 @@ namespace AlteTra.Report.Tests
 				foreach (Match shown in Regex.Matches(Encoding.GetEncoding(1252).GetString(reader.GetPageContent(page)), @"\((.*?)\)Tj"))
 					text.Append(shown.Groups[1].Value).Append(' ');
 			return text.ToString();
+		}
+
+		/// <summary>
+		/// The DADS-U specification is not in the first commit: the sheet shows the declaration, no employee.
+		/// </summary>
+		[Fact]
+		public void LaFicheDADSUImprimeLaDeclaration()
+		{
+			IPaieMainManager mainManager = NewCompany();
+			IDADSU dadsu;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				dadsu = mainManager.DeclarationDADSUManager.CreateDADSU();
+				dadsu.DateDebut = new UbiDate(2024, 1, 1);
+				dadsu.DateFin = new UbiDate(2024, 12, 31);
+				dadsu.Version = VersionDADSU.V01X17;
+				dadsu.Message = MessageDADSU.Complete;
+				scope.Commit();
+			}
+
+			string texte = PdfText(EditionFicheDADSUHelper.Edition(mainManager, dadsu, MessageDADSU.Complete, new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra")));
+			Assert.Contains("V01X17", texte);
+			Assert.Contains(new DateTime(2024, 12, 31).ToString(CultureInfo.CurrentCulture), texte);
 		}
 
 		[Fact]
