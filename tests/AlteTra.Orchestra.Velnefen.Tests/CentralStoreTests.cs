@@ -1,6 +1,7 @@
 using System;
 using System.Security;
 using AlteTra.Model.Main;
+using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Autorisations;
@@ -95,12 +96,26 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 				client.CodePostal = "75001";
 				client.Ville = "Paris";
 				IBaseSociete company = store.AdministrationManager.CreateBaseSociete();
+				company.Code = name;
 				company.NomBase = name;
 				company.TypeSGBD = TypeSGBD.MySql;
 				company.ClientPaie = client;
 				scope.Commit();
 				return company;
 			}
+		}
+
+		/// <summary>
+		/// The company file opened on its own, outside the store.
+		/// </summary>
+		private static IPaieMainManager _openFile(IBaseSociete company)
+		{
+			var cache = new UbiCache(new SbfSqlConnectionInfo(_dialect, PaieMySqlDialect.Instance.GetUrl(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), company.NomBase),
+				UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
+			cache.BeforeCacheInitialized();
+			cache.InitializeTables();
+			cache.CacheInitialized();
+			return (IPaieMainManager)cache.RootObject;
 		}
 
 		[Fact]
@@ -131,12 +146,42 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 			store.AdministrationManager.RestaurationBaseDonnees(company, backup, null, ref errors);
 
 			Assert.Equal(0, errors.ErrorCount);
-			var cache = new UbiCache(new SbfSqlConnectionInfo(_dialect, PaieMySqlDialect.Instance.GetUrl(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), company.NomBase),
-				UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
-			cache.BeforeCacheInitialized();
-			cache.InitializeTables();
-			cache.CacheInitialized();
-			Assert.Equal("France", ((IPaieMainManager)cache.RootObject).InfosGlobalesManager.GetPaysBySK("FR").Libelle);
+			Assert.Equal("France", _openFile(company).InfosGlobalesManager.GetPaysBySK("FR").Libelle);
+		}
+
+		[Fact]
+		public void PayrollPlanIsCopiedToAnotherCompanyFile()
+		{
+			PaieOrchestraMainManagerObject store = _open(_newDatabase());
+			IBaseSociete source = _recordCompany(store), target = _recordCompany(store);
+			foreach (IBaseSociete company in new[] { source, target })
+			{
+				// Each company file holds its company, as a file made by the program does.
+				IPaieMainManager file = _openFile(company);
+				using (var scope = new UbiTransactionScope((UbiMainManager)file))
+				{
+					ISociete societe = file.DossierManager.CreateSociete();
+					societe.Code = "DOSSIER";
+					societe.SocieteProfil = file.DossierManager.CreateSocieteProfil();
+					societe.SocieteProfil.Societe = societe;
+					societe.SocieteParametres = file.DossierManager.CreateSocieteParametres();
+					societe.SocieteParametres.Societe = societe;
+					file.PlanPaieManager.CreateProfilCommun();
+					if (company == source)
+					{
+						IPays pays = file.InfosGlobalesManager.CreatePays();
+						pays.Code = "FR";
+						pays.Libelle = "France";
+					}
+					scope.Commit();
+				}
+			}
+			var errors = new UbiErrorContainer();
+
+			store.AdministrationManager.TransfertPlanDePaie(TypeApplication.Paie, source.InstanceId, target.InstanceId, TypeTransfert.Initialisation, ref errors, "Test", null, null);
+
+			Assert.Equal(0, errors.GetErrorCount(UbiError.SeverityEnum.Error));
+			Assert.Equal("France", _openFile(target).InfosGlobalesManager.GetPaysBySK("FR").Libelle);
 		}
 
 		[Fact]
