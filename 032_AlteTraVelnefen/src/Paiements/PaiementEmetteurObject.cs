@@ -139,10 +139,13 @@ namespace AlteTra.Velnefen.Paiements
 						new System.Xml.Linq.XElement(ns + "DbtrAgt", new System.Xml.Linq.XElement(ns + "FinInstnId", new System.Xml.Linq.XElement(ns + "BIC", emetteur.CodeBIC))),
 						new System.Xml.Linq.XElement(ns + "ChrgBr", "SLEV"),
 						transactions)));
+			// The file is stored on the emitter in a transaction of its own (as the CFONB file is).
+			using (Valdera.Kernel.Meta.UbiTransactionScope scope = new Valdera.Kernel.Meta.UbiTransactionScope(emetteur.MainManager))
 			using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
 			{
 				new System.Xml.Linq.XDocument(new System.Xml.Linq.XDeclaration("1.0", "UTF-8", null), document).Save(memoryStream);
 				emetteur.FichierSEPA = memoryStream.ToArray();
+				scope.Commit();
 			}
 		}
 
