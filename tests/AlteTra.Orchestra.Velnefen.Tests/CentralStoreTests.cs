@@ -185,6 +185,18 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 		}
 
 		[Fact]
+		public void PayrollPlanIsNotCopiedOntoItsOwnCompanyFile()
+		{
+			PaieOrchestraMainManagerObject store = _open(_newDatabase());
+			Guid company = Guid.NewGuid();
+			var errors = new UbiErrorContainer();
+
+			store.AdministrationManager.TransfertPlanDePaie(TypeApplication.Paie, company, company, TypeTransfert.PlanPaie_database, ref errors, "Test", null, null);
+
+			Assert.Equal(1, errors.GetErrorCount(UbiError.SeverityEnum.Error));
+		}
+
+		[Fact]
 		public void RightGrantedToARoleIsFoundForItsEntity()
 		{
 			string url = _newDatabase();
