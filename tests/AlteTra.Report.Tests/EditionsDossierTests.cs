@@ -4,10 +4,12 @@ using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
 using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
+using AlteTra.Report.ReportHelpers.DeclarationDSN;
 using AlteTra.Report.ReportHelpers.PlanPaie;
 using AlteTra.Velnefen.Main;
 using iTextSharp.text.pdf;
@@ -77,6 +79,28 @@ namespace AlteTra.Report.Tests
 				foreach (Match shown in Regex.Matches(Encoding.GetEncoding(1252).GetString(reader.GetPageContent(page)), @"\((.*?)\)Tj"))
 					text.Append(shown.Groups[1].Value).Append(' ');
 			return text.ToString();
+		}
+
+		/// <summary>
+		/// The DSN specification is not in the first commit: the declaration is locked, regenerated and read, and its
+		/// sheet printed with its title but no block.
+		/// </summary>
+		[Fact]
+		public void LaFicheDSNImprimeLaDeclaration()
+		{
+			IPaieMainManager mainManager = NewCompany();
+			IDSNMensuelle dsn;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				dsn = mainManager.DeclarationDSNManager.CreateDSNMensuelle();
+				dsn.Nature = NatureDSN.DSNMensuelle;
+				dsn.Date = new UbiDate(2024, 1, 1);
+				scope.Commit();
+			}
+
+			string texte = PdfText(EditionDSNHelper.ImprimeEditionFicheDSN("Fiche DSN de janvier", null, mainManager, dsn.InstanceId, new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra")));
+
+			Assert.Contains("Fiche DSN de janvier", texte);
 		}
 
 		/// <summary>
