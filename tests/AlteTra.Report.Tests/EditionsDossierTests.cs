@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
+using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
@@ -81,6 +83,38 @@ namespace AlteTra.Report.Tests
 			return text.ToString();
 		}
 
+		private static IDSNMensuelle NewDsn(IPaieMainManager mainManager)
+		{
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				IDSNMensuelle dsn = mainManager.DeclarationDSNManager.CreateDSNMensuelle();
+				dsn.Nature = NatureDSN.DSNMensuelle;
+				dsn.Date = new UbiDate(2024, 1, 1);
+				scope.Commit();
+				return dsn;
+			}
+		}
+
+		/// <summary>
+		/// One column per amount family ticked (the employees' lines need the DSN specification, absent).
+		/// </summary>
+		[Fact]
+		public void LaSyntheseDesMontantsDSNImprimeUneColonneParFamilleCochee()
+		{
+			IPaieMainManager mainManager = NewCompany();
+			IDSNMensuelle dsn = NewDsn(mainManager);
+			var parametres = new SyntheseAnalyseMontantsDSNParametre { BaseBrut = true };
+
+			EditionSyntheseMontantsDSN edition = SyntheseMontantsDSNHelper.SetLocalReport(0, null, false, "Synthèse de janvier",
+				new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra"), null, mainManager, new List<Guid> { dsn.InstanceId },
+				parametres, EditionDADSUHelper.TypeExport.Pdf, null);
+			string texte = PdfText(edition.PrintToPdf(mainManager));
+
+			Assert.Contains("Synthèse de janvier", texte);
+			Assert.Contains("Rémunération brute", texte);
+			Assert.DoesNotContain("Net fiscal", texte);
+		}
+
 		/// <summary>
 		/// The DSN specification is not in the first commit: the declaration is locked, regenerated and read, and its
 		/// sheet printed with its title but no block.
@@ -89,14 +123,7 @@ namespace AlteTra.Report.Tests
 		public void LaFicheDSNImprimeLaDeclaration()
 		{
 			IPaieMainManager mainManager = NewCompany();
-			IDSNMensuelle dsn;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
-			{
-				dsn = mainManager.DeclarationDSNManager.CreateDSNMensuelle();
-				dsn.Nature = NatureDSN.DSNMensuelle;
-				dsn.Date = new UbiDate(2024, 1, 1);
-				scope.Commit();
-			}
+			IDSNMensuelle dsn = NewDsn(mainManager);
 
 			string texte = PdfText(EditionDSNHelper.ImprimeEditionFicheDSN("Fiche DSN de janvier", null, mainManager, dsn.InstanceId, new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra")));
 
