@@ -1,5 +1,7 @@
 using System;
 using System.Security;
+using AlteTra.Model.DeclarationCICE;
+using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
@@ -79,6 +81,43 @@ namespace AlteTra.Model.Tests
 			Assert.StartsWith("732829320 ", flux);
 			Assert.Contains("PE11FERME DU VAL", flux);
 			Assert.Contains("ER000012202421", flux);
+		}
+
+		[Fact]
+		public void CiceReportOfAYearWithoutPayslipsCarriesTheYearsRate()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			ICICE cice;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				cice = mainManager.DeclarationCICEManager.CreateCICE();
+				cice.Exercice = 2016;
+				scope.Commit();
+			}
+
+			Assert.Equal(0, mainManager.DeclarationCICEManager.GenererCICE(cice.InstanceId, false, 0).ErrorCount);
+			RapportCICE rapport = RapportCICEHelper.ChargerCICE(mainManager.DeclarationCICEManager.GetCICEByPK(cice.InstanceId), mainManager, 0);
+
+			Assert.Equal(6.00m, rapport.TauxCICE_HorsBTP);
+			Assert.Equal(new UbiDate(2015, 12, 31), rapport.DernierMoisRealise);
+			Assert.Empty(rapport.SalariesInclusRapport);
+		}
+
+		[Fact]
+		public void CiceRateSavedInTheCompanyOverridesTheBuiltInRateOfItsYear()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				var taux = new ListeInfosTauxCICE(mainManager);
+				taux.Load(-1);
+				taux.Add(new InfoTauxCICE(2016, 5.5m));
+				taux.Save();
+				scope.Commit();
+			}
+
+			Assert.Equal(5.5m, ListeInfosTauxCICE.GetValeurExercice(2016, mainManager));
+			Assert.Equal(7.00m, ListeInfosTauxCICE.GetValeurExercice(2017, mainManager));
 		}
 	}
 }

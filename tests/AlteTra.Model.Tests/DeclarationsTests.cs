@@ -5,7 +5,9 @@ using System.Xml.Serialization;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Tools;
+using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
+using AlteTra.Model.DeclarationMSA;
 using Valdera.Kernel.DateTime;
 using Xunit;
 
@@ -48,6 +50,22 @@ namespace AlteTra.Model.Tests
             decimal? total = null;
             RapportCICEHelper.AjouteDecimal(ref total, 0m);
             Assert.Null(total);
+        }
+
+        [Fact]
+        public void DtsMsaAmountsAreZeroPaddedWithTheSignFirstAndCentsOnlyWhenAsked()
+        {
+            Assert.Equal("-0001250", new ChampsMSADecimal(8, true) { Valeur = -12.50m }.GetChampsFlux());
+            Assert.Equal("00001235", new ChampsMSADecimal(1234.56m, 8).GetChampsFlux());
+            Assert.Equal("        ", new ChampsMSADecimal(8).GetChampsFlux());
+        }
+
+        [Fact]
+        public void DsnNatureOnAParentBlockOnlyForContributionBlocksFromP02V01()
+        {
+            Assert.True(DSNPaieHelper.NatureParentAutorise(VersionDSN.P02V01, "S21.G00.81.001"));
+            Assert.False(DSNPaieHelper.NatureParentAutorise(VersionDSN.P02V01, "S21.G00.40.001"));
+            Assert.False(DSNPaieHelper.NatureParentAutorise(VersionDSN.PHASE1V1, "S21.G00.79.001"));
         }
     }
 }

@@ -1396,6 +1396,8 @@ namespace Valdera.Kernel.Meta
         if (property.ExpressionStr != null && newValue is UbiBaseObject related)
           Instance.FixRelation(context, property, related, Instance.World.AutoCreateSubObjects && property.IsVitalRelationship);
         WriteRawValue(context, property, newValue ?? _NULL_OBJECT);
+        // A stored object's clone that is written to is tracked as updated, so its scope commits it.
+        ObjectBuilder?.Update(Instance);
       }
 
       internal override void CopyContextValues(AbstractContext sourceContext)
