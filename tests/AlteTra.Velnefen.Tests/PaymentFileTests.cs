@@ -97,5 +97,17 @@ namespace AlteTra.Velnefen.Tests
 			Assert.Contains("<InstdAmt Ccy=\"EUR\">1500.00</InstdAmt>", sepa);
 			Assert.Contains("<IBAN>FR7610107001011234567890129</IBAN>", sepa);
 		}
+
+		[Fact]
+		public void NoEmployeeGivesNoTransferBatch()
+		{
+			IPaieMainManager mainManager = CompanyFileTests._open(CompanyFileTests._newDatabase());
+			UbiErrorContainer errors = new UbiErrorContainer();
+
+			IPaiement paiement = mainManager.PaiementsManager.GenerePaiement(new UbiDate(2024, 1, 1), new UbiDate(2024, 1, 31), new List<Guid>(), null, false, ref errors);
+
+			Assert.Null(paiement);
+			Assert.Contains("Aucun salarié trouvé", errors.ToException().Message);
+		}
 	}
 }
