@@ -1977,7 +1977,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
                                     // Only a declaration with status Envoye can be archived here,
                                     // and also only when archiving is allowed for its end date.
                                     // The information message states whether it was archived.
-                                    if (AlteTra.Model.Declarations.DeclarationsHelper.GetDeclarationAArchiver(dtsMSA.Statut == AlteTra.Model.DeclarationMSA.StatutMSA.Envoye, autorisationArchivage, dtsMSA.DateFin))
+                                    if (AlteTra.Model.Declarations.DeclarationsHelper.GetDeclarationAArchiver(dtsMSA.Statut == AlteTra.Model.DeclarationMSA.StatutMSA.Envoyee, autorisationArchivage, dtsMSA.DateFin))
                                     {
                                         ArchiverMSA(dtsMSA.InstanceId, infosLogicielPaie);
                                         AddDeletedStatementInformation(errorContainer, dtsMSA, true);

@@ -18,8 +18,6 @@ namespace AlteTra.Model.DeclarationMSA
             EnCours,
             [EnumMemberPosition(1)]
             Envoyee,
-            [EnumMemberPosition(1)]
-            Envoye = Envoyee,
             [EnumMemberPosition(2)]
             Historique = 2,
         }
