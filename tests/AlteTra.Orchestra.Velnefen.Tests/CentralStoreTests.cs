@@ -1,13 +1,17 @@
 using System;
 using System.Security;
 using AlteTra.Model.Main;
+using AlteTra.Model.Bulletins;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
+using AlteTra.Model.Salaries;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Autorisations;
+using AlteTra.Orchestra.Model.IsisCiel;
 using AlteTra.Orchestra.Velnefen.Main;
 using AlteTra.Velnefen.Main;
 using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
 using Valdera.Kernel.Meta;
@@ -194,6 +198,59 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 			store.AdministrationManager.TransfertPlanDePaie(TypeApplication.Paie, company, company, TypeTransfert.PlanPaie_database, ref errors, "Test", null, null);
 
 			Assert.Equal(1, errors.GetErrorCount(UbiError.SeverityEnum.Error));
+		}
+
+		[Fact]
+		public void MonthlySubscriptionBillsTheEmployeesPaidInTheMonth()
+		{
+			PaieOrchestraMainManagerObject store = _open(_newDatabase());
+			IBaseSociete company = _recordCompany(store);
+			IPaieMainManager file = _openFile(company);
+			using (var scope = new UbiTransactionScope((UbiMainManager)file))
+			{
+				ISociete societe = file.DossierManager.CreateSociete();
+				societe.Code = "DOSSIER";
+				file.DossierManager.CreateSocieteParametres().IdSociete = societe.InstanceId;
+				file.DossierManager.CreateSocieteProfil().IdSociete = societe.InstanceId;
+				IEtablissement etablissement = file.DossierManager.CreateEtablissement();
+				etablissement.Code = "E01";
+				IEtablissementTauxAT tauxAT = file.DossierManager.CreateEtablissementTauxAT();
+				tauxAT.IdEtablissement = etablissement.InstanceId;
+				tauxAT.CodeRisque = "251ZA";
+				etablissement.IdPremierTauxAT = tauxAT.InstanceId;
+				ISalarie salarie = file.SalariesManager.CreateSalarie();
+				salarie.Code = "S001";
+				salarie.Nom = "MARTIN";
+				salarie.SalariePoste.Etablissement = etablissement;
+				salarie.SalariePoste.EtablissementTauxAT = tauxAT;
+				salarie.SalariePoste.DateEntree = new UbiDate(2024, 1, 1);
+				file.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = salarie.SalariePoste.InstanceId;
+				IBulletin bulletin = file.BulletinsManager.CreateBulletin();
+				bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
+				bulletin.DateDebut = new UbiDate(2024, 1, 1);
+				bulletin.DateFin = new UbiDate(2024, 1, 31);
+				bulletin.StatutInterne = StatutBulletinEnum.Valide;
+				scope.Commit();
+			}
+			using (var scope = new UbiTransactionScope(store))
+			{
+				IIsisClientCiel client = store.IsisCielManager.CreateIsisClientCiel();
+				client.IDClient = 1;
+				client.CodeClient = "C001";
+				client.CodeClientISIS = "C001";
+				IIsisProduit produit = store.IsisCielManager.CreateIsisProduit();
+				produit.IdIsisClientCiel = client.InstanceId;
+				produit.IDProduit = 1;
+				produit.CodeProduit = "PAIE";
+				produit.TypeAbonnement = TypeAbonnementEnum.Mensuel;
+				produit.Quantite = 1;
+				produit.IdClientPaie = company.ClientPaie.InstanceId;
+				scope.Commit();
+			}
+
+			IIsisFacturation facturation = Assert.Single(store.IsisCielManager.GetFacturationForIsis(0, 1, 2024, 2, false));
+
+			Assert.Equal(1, facturation.Quantite);
 		}
 
 		[Fact]
