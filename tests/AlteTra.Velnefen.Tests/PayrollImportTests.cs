@@ -1,5 +1,6 @@
 using System.IO;
 using AlteTra.Model.Main;
+using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.ImportPaie.ImportHelpers;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Meta;
@@ -34,6 +35,35 @@ namespace AlteTra.Velnefen.Tests
 
 			Assert.True(errors.ErrorCount == 0, errors.ToException().Message + rapport);
 			Assert.Equal("DURAND", CompanyFileTests._open(url).SalariesManager.GetSalarieBySK("S002").Nom);
+		}
+
+		[Fact]
+		public void ImportingAKnownEmployeeAgainUpdatesIt()
+		{
+			string url = CompanyFileTests._newDatabase();
+			IPaieMainManager mainManager = CompanyFileTests._open(url);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				CompanyFileTests._newEtablissement(mainManager, "E01");
+				scope.Commit();
+			}
+
+			_import(mainManager, "<Paie><Salarie><Code>S002</Code><Nom>DURAND</Nom><CodeEtablissement>E01</CodeEtablissement><DateEntree>2024-01-01</DateEntree></Salarie></Paie>");
+			_import(mainManager, "<Paie><Salarie><Code>S002</Code><Nom>DUPONT</Nom></Salarie></Paie>");
+
+			ISalarie salarie = Assert.Single(CompanyFileTests._open(url).SalariesManager.GetAllSalaries());
+			Assert.Equal("DUPONT", salarie.Nom);
+			Assert.Equal("E01", salarie.SalariePoste.Etablissement.Code);
+		}
+
+		private static void _import(IPaieMainManager mainManager, string contenu)
+		{
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, contenu);
+			UbiErrorContainer errors = new UbiErrorContainer();
+			string rapport = null;
+			mainManager.ImportPaieManager.Import(file, ImportHelper.GetMainElementsCount(file, errors, 0), ref errors, null, ref rapport, false);
+			Assert.True(errors.ErrorCount == 0, errors.ToException().Message + rapport);
 		}
 	}
 }
