@@ -18,7 +18,7 @@ using Xunit;
 namespace AlteTra.Velnefen.Tests
 {
 	/// <summary>
-	/// The month's transfers of net pay of a company file and their SEPA payment file.
+	/// The month's transfers of net pay of a company file and their payment files (SEPA, CFONB).
 	/// </summary>
 	public class PaymentFileTests : IClassFixture<MariaDbServer>
 	{
@@ -40,7 +40,7 @@ namespace AlteTra.Velnefen.Tests
 		}
 
 		[Fact]
-		public void NetPayIsTransferredInTheSepaFile()
+		public void NetPayIsTransferredInThePaymentFiles()
 		{
 			string url = CompanyFileTests._newDatabase();
 			IPaieMainManager mainManager = CompanyFileTests._open(url);
@@ -91,11 +91,15 @@ namespace AlteTra.Velnefen.Tests
 			UbiErrorContainer errors = new UbiErrorContainer();
 			IPaiement paiement = mainManager.PaiementsManager.GenerePaiement(debut, fin, new List<Guid> { etablissement.InstanceId }, null, false, ref errors);
 			Assert.True(errors.ErrorCount == 0, errors.ToException().Message);
-			string sepa = Encoding.UTF8.GetString(mainManager.PaiementsManager.GenereSEPAEmetteur(Assert.Single(paiement.PaiementsEmetteur)));
+			IPaiementEmetteur emetteur = Assert.Single(paiement.PaiementsEmetteur);
+			string sepa = Encoding.UTF8.GetString(mainManager.PaiementsManager.GenereSEPAEmetteur(emetteur));
+			string cfonb = Encoding.ASCII.GetString(mainManager.PaiementsManager.GenereCFONBEmetteur(emetteur));
 
 			Assert.Contains("<IBAN>FR7630001007941234567890185</IBAN>", sepa);
 			Assert.Contains("<InstdAmt Ccy=\"EUR\">1500.00</InstdAmt>", sepa);
 			Assert.Contains("<IBAN>FR7610107001011234567890129</IBAN>", sepa);
+			// The domestic (CFONB) file: the employee's transfer line and the total line, amounts in cents.
+			Assert.Equal(2, cfonb.Split(new[] { "0000000000150000" }, StringSplitOptions.None).Length - 1);
 		}
 
 		[Fact]
