@@ -198,7 +198,7 @@ namespace AlteTra.Orchestra.Model.Main
     AuthentificationEchouee = 3,
     BaseInexistante = 4,
     ErrorConnexionBase = 5,
-    NonTrouve = 6,
+    NonTrouve = BaseInexistante,
     PasswordEchu = 7,
     valide = Connecte
   }
