@@ -60,4 +60,12 @@ public class EditeurGOO : Editor
     {
         selection = unObjet;
     }
+
+    /// <summary>
+    /// Runs a named rule returning text on the given object, at the given date, with arguments.
+    /// </summary>
+    public string ExecuterRubriqueChaineDeNom_pour_au_arguments_types_(string nomRub, CalneLia.Kernel.Model.Common.ObjetGOO pour, int uneDate, ValueStack args)
+    {
+        return pour.ExecuterRubriqueChaineDeNom_au_arguments_types_(nomRub, uneDate, args);
+    }
 }

@@ -1,6 +1,7 @@
 using CalneLia.Kernel.Business;
 using CalneLia.Kernel.Core.Gui.Widgets;
 using CalneLia.Kernel.Core.Gui.Widgets.Wizard;
+using CalneLia.Kernel.Core.Gui.Renderer.Sage;
 using CalneLia.Kernel.Gui.Dialog;
 using System;
 using System.Collections.Generic;
