@@ -2,6 +2,9 @@ using System.IO;
 using CalneLia.Kernel.Gui.Forms;
 using Xunit;
 
+// The windows these tests open draw through libgdiplus/fontconfig, which crash when two tests draw at once under Mono.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CalneLia.Kernel.Tests
 {
     [Collection("coala.ini")]

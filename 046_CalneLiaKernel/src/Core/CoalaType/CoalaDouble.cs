@@ -18,6 +18,36 @@ public static class CoalaDouble
 
 	private static readonly NumberFormatInfo FrenchFormat = CreateFrenchFormat();
 
+	/// <summary>
+	/// Euros to francs at the fixed legal rate.
+	/// </summary>
+	public const double TauxEuroFranc = 6.55957;
+
+	/// <summary>
+	/// Converts an amount between two currencies named as CoalaCurrency names (euros, francs,
+	/// poleuros); the same currency, or two names of the euro, give the amount unchanged.
+	/// </summary>
+	public static double Convertir(double montant, string devise, string deviseCible)
+	{
+		string code = CodeDevise(devise), codeCible = CodeDevise(deviseCible);
+		if (code == codeCible)
+			return montant;
+		if (code == CoalaCurrency.Euro.Code && codeCible == CoalaCurrency.Franc.Code)
+			return montant * TauxEuroFranc;
+		if (code == CoalaCurrency.Franc.Code && codeCible == CoalaCurrency.Euro.Code)
+			return montant / TauxEuroFranc;
+		throw new ArgumentException("No conversion from " + devise + " to " + deviseCible);
+	}
+
+	private static string CodeDevise(string devise)
+	{
+		if (devise == CoalaCurrency.Franc.Name || devise == CoalaCurrency.Franc.Code)
+			return CoalaCurrency.Franc.Code;
+		if (devise == CoalaCurrency.Euro.Name || devise == CoalaCurrency.Poleuro.Name || devise == CoalaCurrency.Euro.Code)
+			return CoalaCurrency.Euro.Code;
+		return devise;
+	}
+
 	public static bool IsNil(double value)
 	{
 		return value == Nil;

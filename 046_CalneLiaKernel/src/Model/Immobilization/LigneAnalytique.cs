@@ -157,7 +157,7 @@ public sealed class LigneAnalytique : ObjetGOO
     /// <summary>
     /// The string "nil" means no context currency, so the raw amount is returned unconverted.
     /// </summary>
-    public override double GetMontantDevise()
+    public double GetMontantDevise()
     {
         if (ContextDevise == "nil")
         {
@@ -321,7 +321,7 @@ public sealed class LigneAnalytique : ObjetGOO
         }
     }
 
-    public override bool _LesEqu(Coala uneAutre)
+    public bool _LesEqu(Coala uneAutre)
     {
         LigneAnalytique other = (LigneAnalytique)uneAutre;
 
