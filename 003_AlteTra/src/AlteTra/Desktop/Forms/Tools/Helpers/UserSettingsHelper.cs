@@ -33,7 +33,8 @@ namespace AlteTra.Desktop.Forms.Tools.Helpers
             {
                 if (File.Exists(fichier))
                 {
-                    document.Load(fichier);
+                    // Read as a file, not a URI: a URI would turn the folder's backslash into a separator.
+                    using (var lecteur = File.OpenRead(fichier)) document.Load(lecteur);
                     return document;
                 }
             }

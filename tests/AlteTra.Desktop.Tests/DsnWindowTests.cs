@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security;
+using System.Windows.Forms;
+using AlteTra.Desktop.Forms.DSN.Pages;
+using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Desktop.Main;
+using AlteTra.Model.DeclarationDSN;
+using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
+using AlteTra.Model.Declarations;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.Main;
+using AlteTra.Model.Salaries;
+using AlteTra.Velnefen.Main;
+using Sage.Common.Tools.Base;
+using Sage.Common.Tools.Configuration;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Sql;
+using Valdera.Kernel.Sql.Drivers.SqlServerCE.Tests;
+using Xunit;
+
+namespace AlteTra.Desktop.Tests
+{
+	/// <summary>
+	/// The DSN tracking window's jobs on a company file of this machine's MariaDB, set as the program's current company
+	/// (as the COM ticket does), through the helpers the window's handlers call.
+	/// </summary>
+	public class DsnWindowTests : IClassFixture<MariaDbServer>
+	{
+		private static readonly SbfSqlDialect _dialect = UbiMySqlDialect.Instance;
+
+		static DsnWindowTests()
+		{
+			UbiCore.SetServerSide();
+		}
+
+		private static IPaieMainManager _open(string url)
+		{
+			var cache = new UbiCache(new SbfSqlConnectionInfo(_dialect, url, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
+			cache.BeforeCacheInitialized();
+			cache.InitializeTables();
+			cache.CacheInitialized();
+			return (IPaieMainManager)cache.RootObject;
+		}
+
+		/// <summary>
+		/// A company file of its own with one establishment and two employees, current in the program.
+		/// </summary>
+		private static IPaieMainManager _newCompanyFile(out IEtablissement etablissement)
+		{
+			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
+			string url = _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "dsnw_" + Guid.NewGuid().ToString("N"),
+				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword);
+			IPaieMainManager mainManager = _open(url);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISociete societe = mainManager.DossierManager.CreateSociete();
+				societe.Code = "SOC";
+				mainManager.DossierManager.CreateSocieteProfil().Societe = societe;
+				mainManager.DossierManager.CreateSocieteParametres().Societe = societe;
+				etablissement = mainManager.DossierManager.CreateEtablissement();
+				etablissement.Code = "ETAB";
+				etablissement.RaisonSociale = "ATELIER MARTIN";
+				etablissement.Siret = "73282932000074";
+				societe.EtablissementPrincipal = etablissement;
+				mainManager.DossierManager.CreateEtablissementParametres().Etablissement = etablissement;
+				foreach (string nom in new[] { "MARTIN", "DURAND" })
+				{
+					ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
+					salarie.Code = nom.Substring(0, 3);
+					salarie.Nom = nom;
+					ISalariePoste poste = salarie.SalariePoste;
+					poste.DateEntree = new UbiDate(2020, 1, 1);
+					poste.Etablissement = etablissement;
+					poste.EtablissementTauxAT = mainManager.DossierManager.CreateEtablissementTauxAT();
+					poste.EtablissementTauxAT.Etablissement = etablissement;
+					poste.EtablissementTauxAT.CodeRisque = "251ZA";
+					poste.EtablissementTauxAT.TauxAT = 1.5m;
+					mainManager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = poste.InstanceId;
+				}
+				scope.Commit();
+			}
+			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
+			return mainManager;
+		}
+
+		/// <summary>
+		/// The window's "Create" once the creation dialog is validated: the establishment's monthly DSN, all of it.
+		/// </summary>
+		private static List<Guid> _creeDSNMensuelle(PaieForm fenetre, IPaieMainManager mainManager, IEtablissement etablissement)
+		{
+			var parametres = new CreationDSNParametres(DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager), NatureDSN.DSNMensuelle, false);
+			parametres.AddEtablissementDSNMensuelle(etablissement, CreationDSNParametres.ChampDeclarationDSNEnum.Totale, mainManager);
+			return SaisieDSNHelper.CreationDSNs(fenetre, mainManager, parametres);
+		}
+
+		/// <summary>
+		/// Runs a job of the window; every other dialog it opens (messages, error pages) is read and closed.
+		/// </summary>
+		private static List<string> _dialoguesFermes(Action job)
+		{
+			var textes = new List<string>();
+			var minuterie = new Timer { Interval = 500 };
+			minuterie.Tick += (s, e) =>
+			{
+				foreach (Form dialogue in Application.OpenForms.Cast<Form>().ToList())
+				{
+					if (dialogue.Modal && !(dialogue is PaieProgressBarAsync))
+					{
+						textes.Add(dialogue.Text + ": " + string.Join(" ", _textes(dialogue)));
+						dialogue.Close();
+					}
+				}
+			};
+			minuterie.Start();
+			try { job(); }
+			finally { minuterie.Dispose(); }
+			return textes;
+		}
+
+		private static IEnumerable<string> _textes(Control control)
+		{
+			foreach (Control enfant in control.Controls)
+			{
+				if (!string.IsNullOrEmpty(enfant.Text)) yield return enfant.Text;
+				foreach (string texte in _textes(enfant)) yield return texte;
+			}
+		}
+
+		[Fact]
+		public void UneNouvelleDSNMensuelleEstCreeePourLEtablissement()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new PaieForm(null))
+			{
+				List<Guid> ids = null;
+				Assert.Empty(_dialoguesFermes(() => ids = _creeDSNMensuelle(fenetre, mainManager, etablissement)));
+
+				IDSNAncetre dsn = mainManager.DeclarationDSNManager.GetDSNAncetreByPK(Assert.Single(ids));
+				Assert.Equal(NatureDSN.DSNMensuelle, dsn.Nature);
+				Assert.Equal(StatutDSN.EnCours, dsn.Statut);
+			}
+		}
+	}
+}
