@@ -119,7 +119,8 @@ namespace Janus.Windows.Common
 
         protected override void OnBackColorChanged(EventArgs e)
         {
-            _textBox.BackColor = BackColor;
+            // A text box takes no transparent colour (it throws): the box then keeps its own.
+            if (BackColor.A == 255) _textBox.BackColor = BackColor;
             base.OnBackColorChanged(e);
         }
 

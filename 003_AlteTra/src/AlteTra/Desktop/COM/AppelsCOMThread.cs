@@ -79,6 +79,8 @@ namespace AlteTra.Desktop.COM
                 _form = new Forms.DSN.Pages.DSN_SuiviDeclarations(_getNatureDSNFromTypeDeclaration(_typeDeclaration), true, null);
             else if (_typeDeclaration == TypeDeclaration_V2.MSAFinMois)
                 _form = new Forms.MSA.Pages.MSA_SuiviDeclarations(null);
+            else if (_typeDeclaration == TypeDeclaration_V2.DSIJ_SIRET)
+                _form = new Forms.DSIJ.Pages.DSIJ_SuiviDeclarations(null);
             else
                 _form = new Forms.DADSU.Pages.DADSU_SuiviDeclarations(null);
         }
