@@ -14,7 +14,7 @@ namespace Valdera.Winforms.Binding
 	{
 		internal static UbiDataBindingObject NewObject(UbiDataBindingManager manager)
 		{
-			UbiDataBindingObject dataBindingObject = manager.NewBindingObject();
+			UbiDataBindingObject dataBindingObject = manager.NewEmptyBindingObject(null);
 			manager.TransactionScope = dataBindingObject.OpenTransactionScope(true);
 			manager.CurrentEditMode = UbiDataBindingManager.EditMode.Insert;
 			return dataBindingObject;

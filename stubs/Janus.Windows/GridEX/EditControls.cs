@@ -200,9 +200,13 @@ namespace Janus.Windows.GridEX.EditControls
         }
     }
 
-    public class MultiColumnCombo : DropDownComboBase
+    public class MultiColumnCombo : DropDownComboBase, ISupportInitialize
     {
         private object _value;
+
+        // The designer brackets the combo's settings; nothing waits for the end of them here.
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
         private bool _settingText;
 
         public event EventHandler ValueChanged;

@@ -44,12 +44,12 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         private string _getNomFichierDeclaration()
         {
-            return _tmpReportFolder + "\\" + _tmpFileName + ".txt";
+            return Path.Combine(_tmpReportFolder, _tmpFileName + ".txt");
         }
 
         private string _getNomFichierRapport()
         {
-            return _tmpReportFolder + "\\" + _tmpFileName + "_BILAN.xml";
+            return Path.Combine(_tmpReportFolder, _tmpFileName + "_BILAN.xml");
         }
 
         private bool _makeTmpReportFolder()
