@@ -92,6 +92,20 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void DsijCreatedForAWorkStoppageIsListedAndRectified()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+
+			// As DSIJ_CreationPopup validates, then as the tracking window lists and rectifies.
+			IDSIJ dsij = mainManager.DeclarationDSIJManager.NouvelleDSIJ(salarie, new UbiDate(2024, 3, 4), new UbiDate(2024, 3, 15));
+			IDSIJ rectificative = DSIJPaieManager.Dupliquer(mainManager, dsij.InstanceId, TypeActionDSIJ.Rectificative);
+			var liste = DSIJPaieManager.GetInfosDSIJ(mainManager, null, DeclarationsHelper.FiltreEnum.Toutes);
+
+			Assert.Equal(salarie.InstanceId, liste.AbsoluteFindByIdDSIJ(dsij.InstanceId).Dsij.Salarie.InstanceId);
+			Assert.Equal(TypeActionDSIJ.Rectificative, liste.AbsoluteFindByIdDSIJ(rectificative.InstanceId).Dsij.Action);
+		}
+
+		[Fact]
 		public void DtsMsaOfAQuarterIsGeneratedAndSentToItsFile()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);

@@ -67,7 +67,8 @@ namespace AlteTra.Model.DeclarationDSIJ
             // The DSIJ reference is resolved by looking up IDSIJ's primary key with IdDSIJ, so
             // this property only works once IdDSIJ is set. Composition ties the stoppage record to
             // its declaration.
-            this.DSIJProperty = new UbiProperty(this, "DSIJ", new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", UbiProperty.Flags.Composition|UbiProperty.Flags.RequiredFlag);
+            // The declaration it belongs to is its owner, not an owned part (the kernel would create an empty one beside it).
+            this.DSIJProperty = new UbiProperty(this, "DSIJ", new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", UbiProperty.Flags.RequiredFlag);
             #endregion
 
             #region Secondary/Foreign Keys Production

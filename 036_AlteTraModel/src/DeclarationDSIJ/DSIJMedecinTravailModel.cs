@@ -88,7 +88,8 @@ namespace AlteTra.Model.DeclarationDSIJ
             this.VilleProperty = new UbiProperty(this, "Ville", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Insensitive, UbiString.Domain.CharConstraintEnum.Unlimited, false, true));
             // The declaration is resolved through IDSIJ's primary key using IdDSIJ, and is
             // required. As a composition, the doctor record belongs to its declaration.
-            this.DSIJProperty = new UbiProperty(this, "DSIJ", new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", UbiProperty.Flags.Composition|UbiProperty.Flags.RequiredFlag);
+            // The declaration it belongs to is its owner, not an owned part (the kernel would create an empty one beside it).
+            this.DSIJProperty = new UbiProperty(this, "DSIJ", new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", UbiProperty.Flags.RequiredFlag);
             #endregion
 
             #region Secondary/Foreign Keys Production
