@@ -136,6 +136,8 @@ namespace AlteTra.Desktop.Tests
 			string flux = File.ReadAllText(fichier);
 			Assert.StartsWith("732829320 ", flux);
 			Assert.Contains("PE11FERME DU VAL", flux);
+			// Sent for real: the declaration is marked sent.
+			Assert.Equal(StatutMSA.Envoyee, mainManager.DeclarationMSAManager.GetMSAByPK(msa.InstanceId).Statut);
 		}
 
 		[Fact]
