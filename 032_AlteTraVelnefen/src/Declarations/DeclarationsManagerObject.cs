@@ -1841,7 +1841,7 @@ namespace AlteTra.Velnefen.Declarations {
             }
             // This builds the path in the shared temp folder, named after the transfer id, and
             // creates the folder first if needed.
-            string chemin = PaieOutils.DSGlobalTempFolderPath + @"\" + idTransfert + ".xml";
+            string chemin = Path.Combine(PaieOutils.DSGlobalTempFolderPath, idTransfert + ".xml");
             string dossierComplet = Path.GetFullPath(PaieOutils.DSGlobalTempFolderPath)
                 .TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string cheminComplet = Path.GetFullPath(chemin);

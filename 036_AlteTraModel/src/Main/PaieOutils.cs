@@ -633,7 +633,7 @@ namespace AlteTra.Model.Main
 				return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), dataFolder);
 			}
 
-			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Sage\\DeclarationsSociales");
+			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Sage", "DeclarationsSociales");
 		}
 
 		/// <summary>

@@ -21,7 +21,7 @@ namespace AlteTra.Winforms.Controls
         List<UbiBindingSource> IBindingSourceContainer.BindingSourcesList
         {
             get;
-        }
+        } = new List<UbiBindingSource>();
 
         #region Iinitializing
 

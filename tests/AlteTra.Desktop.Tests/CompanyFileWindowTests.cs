@@ -1,0 +1,263 @@
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security;
+using System.Windows.Forms;
+using System;
+using AlteTra.Desktop.Forms.Commun.Pages;
+using AlteTra.Desktop.Forms.Commun.Tools;
+using AlteTra.Desktop.Forms.Dossier.Pages;
+using AlteTra.Desktop.Forms.MySQL.Pages;
+using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Forms.Tools.Templates;
+using AlteTra.Desktop.Main;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.Main;
+using AlteTra.Model.Salaries;
+using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Orchestra.Model.Main;
+using AlteTra.Orchestra.Velnefen.Main;
+using AlteTra.Velnefen.Main;
+using Sage.Common.Tools.Base;
+using Sage.Common.Tools.Configuration;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Sql.Drivers.SqlServerCE.Tests;
+using Valdera.Kernel.Sql;
+using Xunit;
+
+namespace AlteTra.Desktop.Tests
+{
+	/// <summary>
+	/// The company file jobs of the program's windows (import, the MySQL menu, purge, deletions), on a company file on
+	/// MariaDB set as the program's current company (as the COM ticket does), through the windows' own helpers.
+	/// </summary>
+	public class CompanyFileWindowTests : IClassFixture<MariaDbServer>
+	{
+		private static readonly SbfSqlDialect _dialect = UbiMySqlDialect.Instance;
+
+		static CompanyFileWindowTests()
+		{
+			UbiCore.SetServerSide();
+			// As the program starts: its temporary folder (the payroll files' blocks are received there), here a folder of these tests.
+			PaieOutils.InitDSGlobalTempFolderPath(Path.Combine(Path.GetTempPath(), "cfw_" + PaieOutils.SageDSTempFolderName));
+		}
+
+		/// <summary>
+		/// Makes the company of a file (its company, profile, settings and main establishment E01).
+		/// </summary>
+		private static void _fillCompany(IPaieMainManager mainManager)
+		{
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISociete societe = mainManager.DossierManager.Societe ?? mainManager.DossierManager.CreateSociete();
+				societe.Code = "S01";
+				societe.SocieteProfil = mainManager.DossierManager.CreateSocieteProfil();
+				societe.SocieteProfil.Societe = societe;
+				societe.SocieteParametres = mainManager.DossierManager.CreateSocieteParametres();
+				societe.SocieteParametres.Societe = societe;
+				IEtablissement etablissement = mainManager.DossierManager.CreateEtablissement();
+				etablissement.Code = "E01";
+				etablissement.RaisonSociale = "BOULANGERIE DU PORT";
+				IEtablissementTauxAT tauxAT = mainManager.DossierManager.CreateEtablissementTauxAT();
+				tauxAT.IdEtablissement = etablissement.InstanceId;
+				tauxAT.CodeRisque = "251ZA";
+				tauxAT.TauxAT = 1.5m;
+				etablissement.IdPremierTauxAT = tauxAT.InstanceId;
+				societe.EtablissementPrincipal = etablissement;
+				scope.Commit();
+			}
+		}
+
+		/// <summary>
+		/// A company file of its own on MariaDB, the program's current company.
+		/// </summary>
+		private static IPaieMainManager _newCompany()
+		{
+			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
+			string url = _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "cfw_" + Guid.NewGuid().ToString("N"),
+				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword);
+			var cache = new UbiCache(new SbfSqlConnectionInfo(_dialect, url, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
+			cache.BeforeCacheInitialized();
+			cache.InitializeTables();
+			cache.CacheInitialized();
+			IPaieMainManager mainManager = (IPaieMainManager)cache.RootObject;
+			_fillCompany(mainManager);
+			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
+			return mainManager;
+		}
+
+		private static IPaieMainManager _reopen(IPaieMainManager mainManager)
+		{
+			var cache = new UbiCache(((UbiMainManager)mainManager).Cache.ConnectionInfo, PaieWorld.Instance);
+			cache.BeforeCacheInitialized();
+			cache.InitializeTables();
+			cache.CacheInitialized();
+			return (IPaieMainManager)cache.RootObject;
+		}
+
+		[Fact]
+		public void RibbonImportBringsTwoEmployeesIntoTheCompanyFile()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			string fichier = Path.Combine(Path.GetTempPath(), "cfw_" + Guid.NewGuid().ToString("N") + ".xml");
+			File.WriteAllText(fichier, "<Paie>" +
+				"<Salarie><Code>S101</Code><Nom>DURAND</Nom><CodeEtablissement>E01</CodeEtablissement><DateEntree>2024-01-01</DateEntree></Salarie>" +
+				"<Salarie><Code>S102</Code><Nom>LEROY</Nom><CodeEtablissement>E01</CodeEtablissement><DateEntree>2024-02-01</DateEntree></Salarie></Paie>");
+
+			// The ribbon's import window's button, on the file chosen.
+			using (var fenetre = new ImportPaie(false, null))
+				ImportPaie.ImporterNew(mainManager, fenetre, fichier);
+
+			Assert.Equal(new[] { "DURAND", "LEROY" }, _reopen(mainManager).SalariesManager.GetAllSalaries().Select(s => s.Nom).OrderBy(n => n));
+		}
+
+		/// <summary>
+		/// The program's central store on a database of these tests (its setting as the program's connection screen
+		/// saves it), with its backups' folder, and a company file recorded in it, set as the program's current company.
+		/// </summary>
+		private static IPaieMainManager _newStoreCompany(out IBaseSociete company)
+		{
+			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
+			string server = SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), admin = SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null);
+			SbfSqlDialect dialect = PaieOrchestraMySqlDialect.Instance;
+			lock (typeof(CompanyFileWindowTests))
+			{
+				if (SctConfiguration.GetStringValue("CacheDatabaseUrl.MySql", null) == null)
+				{
+					SctConfiguration.SetStringValue("Cache.MySql.StandaloneServer.BackupDir", Path.Combine(Path.GetTempPath(), "cfw_backups"));
+					SctConfiguration.SetStringValue("CacheDatabaseUrl.MySql", dialect.CreateDataBase(server, "cfwo_" + Guid.NewGuid().ToString("N"), admin, adminPassword));
+					// The store's account makes the company files' databases.
+					using (var root = new UbiSqlConnection(new SbfSqlConnectionInfo(dialect, dialect.GetUrl(server, "mysql"), admin, adminPassword, null)))
+						root.ExecuteNonQuery("GRANT ALL ON *.* TO '" + UbiCache.DatabaseLogin + "'");
+				}
+			}
+			IPaieOrchestraMainManager store = PaieDesktopManager.CurrentOrchestraMainManager;
+			string name = "cfw_" + Guid.NewGuid().ToString("N");
+			dialect.CreateDataBase(server, name, admin, adminPassword);
+			using (var scope = new UbiTransactionScope((UbiMainManager)store))
+			{
+				// The store's settings (its settings window): declarations may be archived and deleted.
+				if (store.AdministrationManager.ParametrageOrchestra == null)
+					store.AdministrationManager.CreateParametrageOrchestra().AutoriserArchivage = true;
+				IClientPaie client = store.AdministrationManager.CreateClientPaie();
+				client.ClientSage = store.AdministrationManager.CreateClientSage();
+				client.NumeroVoie = "1 quai du Port";
+				client.CodePostal = "13002";
+				client.Ville = "Marseille";
+				company = store.AdministrationManager.CreateBaseSociete();
+				company.Code = name;
+				company.NomBase = name;
+				company.TypeSGBD = TypeSGBD.MySql;
+				company.ClientPaie = client;
+				scope.Commit();
+			}
+			_fillCompany(company.PaieMainManager);
+			PaieDesktopManager.SetCurrentPaieMainManager(company, false);
+			return PaieDesktopManager.CurrentPaieMainManager;
+		}
+
+		/// <summary>
+		/// Runs the action answering OK to the message boxes it opens, as the user does.
+		/// </summary>
+		private static void _answeringOk(Action action)
+		{
+			using (var timer = new Timer { Interval = 300 })
+			{
+				timer.Tick += (sender, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+						if (form.GetType().Name == "MessageBoxForm" || form is PaieErreursPage)
+							form.DialogResult = DialogResult.OK;
+				};
+				timer.Start();
+				action();
+			}
+		}
+
+		private static ISalarie _newSalarie(IPaieMainManager mainManager, string code, string nom, UbiDate sortie)
+		{
+			ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
+			salarie.Code = code;
+			salarie.Nom = nom;
+			salarie.SalariePoste.Etablissement = mainManager.DossierManager.GetEtablissementBySK("E01");
+			salarie.SalariePoste.EtablissementTauxAT = salarie.SalariePoste.Etablissement.PremierTauxAT;
+			salarie.SalariePoste.DateEntree = new UbiDate(2020, 1, 1);
+			salarie.SalariePoste.DateSortie = sortie;
+			mainManager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = salarie.SalariePoste.InstanceId;
+			return salarie;
+		}
+
+		[Fact]
+		public void MySqlMenuBacksUpTheCompanyAndRestoresIt()
+		{
+			IPaieMainManager mainManager = _newStoreCompany(out IBaseSociete company);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				_newSalarie(mainManager, "S001", "MARTIN", null);
+				scope.Commit();
+			}
+
+			// The "MySQL" menu's backup window backs up as it shows.
+			_answeringOk(() =>
+			{
+				using (var sauvegarde = new SauvegardeBase())
+				{
+					sauvegarde.Show();
+					Application.DoEvents();
+				}
+			});
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				mainManager.SalariesManager.GetSalarieBySK("S001").Nom = "DUPONT";
+				scope.Commit();
+			}
+			// The restore window lists the backup and restores the one chosen, once confirmed.
+			_answeringOk(() =>
+			{
+				using (var restauration = new RestaurationBase { PaieMainManager = (PaieMainManagerObject)mainManager })
+				{
+					restauration.Show();
+					Application.DoEvents();
+					var liste = (ListView)typeof(RestaurationBase).GetField("listViewSauvegardes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(restauration);
+					Assert.Equal(1, liste.Items.Count);
+					((Button)typeof(RestaurationBase).GetField("buttonOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(restauration)).PerformClick();
+				}
+			});
+
+			var cache = new UbiCache(new SbfSqlConnectionInfo(PaieOrchestraMySqlDialect.Instance, PaieMySqlDialect.Instance.GetUrl(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), company.NomBase),
+				UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
+			cache.BeforeCacheInitialized();
+			cache.InitializeTables();
+			cache.CacheInitialized();
+			Assert.Equal("MARTIN", ((IPaieMainManager)cache.RootObject).SalariesManager.GetSalarieBySK("S001").Nom);
+		}
+
+		[Fact]
+		public void DeletionOfEmployeesRemovesThoseWhoLeftByTheDate()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				_newSalarie(mainManager, "S001", "MARTIN", new UbiDate(2022, 6, 30));
+				_newSalarie(mainManager, "S002", "LEROY", new UbiDate(2024, 6, 30));
+				_newSalarie(mainManager, "S003", "PETIT", null);
+				scope.Commit();
+			}
+
+			// The deletions window's "delete all" up to 31/12/2023, once confirmed.
+			_answeringOk(() =>
+			{
+				using (var fenetre = (Form)Activator.CreateInstance(typeof(SuppressionSalaries), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { null }, null))
+				{
+					fenetre.Show();
+					((PaieCBDate)typeof(SuppressionSalaries).GetField("_dpDateFin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fenetre)).ValueAsUbiDate = new UbiDate(2023, 12, 31);
+					typeof(SuppressionSalaries).GetMethod("_btSupprimerTout_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, EventArgs.Empty });
+				}
+			});
+
+			Assert.Equal(new[] { "S002", "S003" }, _reopen(mainManager).SalariesManager.GetAllSalaries().Select(s => s.Code).OrderBy(c => c));
+		}
+	}
+}
