@@ -106,6 +106,26 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void DsijEnrolmentNamesTheEmployerSetInTheSettings()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// The DSIJ settings: each employee's establishment is the employer, the main establishment emits.
+				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmployeur().PrendreEtablissementSalarie = true;
+				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmetteur().PrendreEtablissementPrincipal = true;
+				scope.Commit();
+			}
+
+			// As the enrolment page builds its message before sending it (test mode).
+			var errors = new UbiErrorContainer();
+			string inscription = DSIJPaieManager.EnvoyerInscription(true, mainManager, errors);
+
+			Assert.True(errors.GetErrorCount(UbiError.SeverityEnum.Error) == 0, errors.ToException().Message);
+			Assert.Contains("73282932000074", inscription);
+		}
+
+		[Fact]
 		public void DtsMsaOfAQuarterIsGeneratedAndSentToItsFile()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
