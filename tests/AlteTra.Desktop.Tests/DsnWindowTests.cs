@@ -13,6 +13,7 @@ using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
+using AlteTra.Orchestra.Velnefen.Main;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
@@ -84,6 +85,23 @@ namespace AlteTra.Desktop.Tests
 				}
 				scope.Commit();
 			}
+			// The program's central store (its archiving setting is read by the tracking tabs) on a database of these tests.
+			lock (typeof(PaieDesktopManager))
+			{
+				if (SctConfiguration.GetStringValue("CacheDatabaseUrl.MySql", null) == null)
+					SctConfiguration.SetStringValue("CacheDatabaseUrl.MySql", PaieOrchestraMySqlDialect.Instance.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null),
+						"dsnwo_" + Guid.NewGuid().ToString("N"), SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword));
+			}
+			var magasin = PaieDesktopManager.CurrentOrchestraMainManager;
+			if (magasin.AdministrationManager.ParametrageOrchestra == null)
+			{
+				// Its settings record, as the store's settings screen creates it.
+				using (var scope = new UbiTransactionScope((UbiMainManager)magasin))
+				{
+					magasin.AdministrationManager.CreateParametrageOrchestra();
+					scope.Commit();
+				}
+			}
 			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
 			return mainManager;
 		}
@@ -111,7 +129,8 @@ namespace AlteTra.Desktop.Tests
 				{
 					if (dialogue.Modal && !(dialogue is PaieProgressBarAsync))
 					{
-						textes.Add(dialogue.Text + ": " + string.Join(" ", _textes(dialogue)));
+						var message = dialogue.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+						textes.Add(dialogue.Text + ": " + message?.GetValue(dialogue) + string.Join(" ", _textes(dialogue)));
 						dialogue.Close();
 					}
 				}
@@ -143,6 +162,64 @@ namespace AlteTra.Desktop.Tests
 				IDSNAncetre dsn = mainManager.DeclarationDSNManager.GetDSNAncetreByPK(Assert.Single(ids));
 				Assert.Equal(NatureDSN.DSNMensuelle, dsn.Nature);
 				Assert.Equal(StatutDSN.EnCours, dsn.Statut);
+			}
+		}
+
+		/// <summary>
+		/// The window's grid source for its current tab, as its refresh asks it.
+		/// </summary>
+		private static List<DSNListeHelper.VueDSN> _lignesOnglet(DSN_SuiviDeclarations fenetre)
+		{
+			var source = typeof(DSN_SuiviDeclarations).GetMethod("GetDataSource", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			return ((IEnumerable<DSNListeHelper.VueDSN>)source.Invoke(fenetre, new object[] { DeclarationsHelper.FiltreEnum.Toutes })).ToList();
+		}
+
+		[Fact]
+		public void LeSuiviListeLaDSNMensuelleDansSonOngletEtPasDansLesArretsDeTravail()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+
+				Assert.Equal(id, Assert.Single(_lignesOnglet(fenetre)).IdDeclarationSuivi);
+				fenetre.Show();
+				fenetre.ChangeListeDSN(NatureDSN.ArretTravail, false);
+				Assert.Empty(_lignesOnglet(fenetre));
+			}
+		}
+
+		[Fact]
+		public void LeControleDSNValRefuseUneDeclarationSansFlux()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				IDSNAncetre dsn = mainManager.DeclarationDSNManager.GetDSNAncetreByPK(Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement)));
+
+				// Not generated, the declaration has no file text: the control is refused and the declaration keeps no control date.
+				Assert.Contains("Impossible de contrôler la déclaration, le flux est vide.", Assert.Single(_dialoguesFermes(() => SaisieDSNHelper.ControleDSNVal(fenetre, mainManager, dsn, null))));
+				Assert.Null(mainManager.DeclarationDSNManager.GetDSNAncetreByPK(dsn.InstanceId).DateDernierControl);
+			}
+		}
+
+		[Fact]
+		public void LesParametragesDeCalculDSNListentCeuxDuDossier()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ICalculDSN calcul = mainManager.DeclarationDSNManager.CreateCalculDSN();
+				calcul.Code = "PRIME";
+				calcul.Libelle = "Prime annuelle";
+				scope.Commit();
+			}
+			// The DSN window's "calculation settings" command opens this list.
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			using (var liste = new ListeParametragesCalculDSN(fenetre))
+			{
+				liste.LoadDataSource();
+				Assert.Equal("PRIME", ((AlteTra.Report.BindingObjects.CalculDSNBindingObject)Assert.Single(liste.BindingSource.List.Cast<object>())).Code);
 			}
 		}
 	}
