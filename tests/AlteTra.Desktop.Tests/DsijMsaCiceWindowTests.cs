@@ -99,7 +99,10 @@ namespace AlteTra.Desktop.Tests
 			// As DSIJ_CreationPopup validates, then as the tracking window lists and rectifies.
 			IDSIJ dsij = mainManager.DeclarationDSIJManager.NouvelleDSIJ(salarie, new UbiDate(2024, 3, 4), new UbiDate(2024, 3, 15));
 			IDSIJ rectificative = DSIJPaieManager.Dupliquer(mainManager, dsij.InstanceId, TypeActionDSIJ.Rectificative);
-			var liste = DSIJPaieManager.GetInfosDSIJ(mainManager, null, DeclarationsHelper.FiltreEnum.Toutes);
+			DSIJPaieListeHelper.InfosDSIJ liste;
+			using (var fenetre = new DSIJ_SuiviDeclarations(null))
+				liste = (DSIJPaieListeHelper.InfosDSIJ)typeof(DSIJ_SuiviDeclarations).GetMethod("GetDataSource", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(fenetre, new object[] { DeclarationsHelper.FiltreEnum.Toutes });
 
 			Assert.Equal(salarie.InstanceId, liste.AbsoluteFindByIdDSIJ(dsij.InstanceId).Dsij.Salarie.InstanceId);
 			Assert.Equal(TypeActionDSIJ.Rectificative, liste.AbsoluteFindByIdDSIJ(rectificative.InstanceId).Dsij.Action);
