@@ -141,7 +141,7 @@ namespace AlteTra.Velnefen.Declarations
             }
 
             decimal valeur = default(decimal);
-            if (CalculDonnee.TypeCalcul == TypeCalculDonnee.CalculExternes)
+            if (CalculDonnee.TypeCalcul == TypeCalculDonnee.DonneeExterne)
             {
                 UbiList<IBulletin> bulletins = GetBulletins(salariePoste, dateDebut, dateFin, bulletinsCouvrentPeriode);
                 foreach (IBulletin bulletin in bulletins)
@@ -168,7 +168,7 @@ namespace AlteTra.Velnefen.Declarations
                 }
 
             }
-            else if (CalculDonnee.TypeCalcul == TypeCalculDonnee.CalculRubrique)
+            else if (CalculDonnee.TypeCalcul == TypeCalculDonnee.Somme)
              { 
                 // on commence par les rubriques de calcul de l'osalie
 
@@ -317,7 +317,7 @@ namespace AlteTra.Velnefen.Declarations
         {
             decimal valeur = default(decimal);
             ISalarie salarie = salariePoste.Salarie;
-            if (CalculDonnee.TypeCalcul == TypeCalculDonnee.CalculExternes)
+            if (CalculDonnee.TypeCalcul == TypeCalculDonnee.DonneeExterne)
             {
                 UbiList<IBulletin> bulletins = GetBulletins(salariePoste, dateDebut, dateFin, bulletinsCouvrentPeriode);
                 foreach (IBulletin bulletin in bulletins)
@@ -337,7 +337,7 @@ namespace AlteTra.Velnefen.Declarations
                 }
 
             }
-            else if (CalculDonnee.TypeCalcul == TypeCalculDonnee.CalculRubrique)
+            else if (CalculDonnee.TypeCalcul == TypeCalculDonnee.Somme)
             {
                 // on commence par les rubriques de calcul de l'osalie
 
@@ -442,7 +442,7 @@ namespace AlteTra.Velnefen.Declarations
         private static decimal GetValeurScript(ICalculDonnee calcul, ISalarie salarie, UbiDate debut, UbiDate fin)
         {
             // Anything that is not a non-empty scripted calculation contributes zero.
-            if (calcul.TypeCalcul != TypeCalculDonnee.ScriptOsalie || string.IsNullOrEmpty(calcul.Formule))
+            if (calcul.TypeCalcul != TypeCalculDonnee.Formule || string.IsNullOrEmpty(calcul.Formule))
             {
                 return decimal.Zero;
             }
@@ -852,7 +852,7 @@ namespace AlteTra.Velnefen.Declarations
             ISalarie salarie = salariePoste.Salarie;
             ListeElementsCalculDonnee listElements = new ListeElementsCalculDonnee();
 
-            if (CalculDonnee.TypeCalcul == TypeCalculDonnee.CalculRubrique)
+            if (CalculDonnee.TypeCalcul == TypeCalculDonnee.Somme)
             {
                 foreach (IBulletin bulletin in GetBulletins(salariePoste, dateDebut, dateFin, bulletinsCouvrentPeriode))
                 {
@@ -918,7 +918,7 @@ namespace AlteTra.Velnefen.Declarations
             ISalarie salarie = salariePoste.Salarie;
             ListeElementsCalculDonnee listeElements = new ListeElementsCalculDonnee();
 
-            if (CalculDonnee.TypeCalcul == TypeCalculDonnee.CalculRubrique)
+            if (CalculDonnee.TypeCalcul == TypeCalculDonnee.Somme)
             {
                 // on commence par les rubriques de calcul de l'osalie
 

@@ -153,14 +153,14 @@ namespace AlteTra.Velnefen.ImportPaie {
                 if(calcul == null) {
                     calcul = this.MainManager.DeclarationDSIJManager.CreateCalculDSIJ();
                     calcul.Code = this.CodeCumul;
-                    calcul.TypeCalcul = TypeCalculDonnee.CalculExterne;
+                    calcul.TypeCalcul = TypeCalculDonnee.DonneeExterne;
                 }            
             } else if (this.TypeCumul == TypeCumulImportEnum.DADSU) {
                 ICalculDADSU calcul = this.MainManager.DeclarationDADSUManager.GetCalculDADSUBySK(this.CodeCumul);
                 if (calcul == null) {
                     calcul = this.MainManager.DeclarationDADSUManager.CreateCalculDADSU();
                     calcul.Code = this.CodeCumul;
-                    calcul.TypeCalcul = TypeCalculDonnee.CalculExterne; ;
+                    calcul.TypeCalcul = TypeCalculDonnee.DonneeExterne; ;
                 }
             }
 

@@ -151,7 +151,7 @@ namespace AlteTra.Velnefen.ImportPaie
 
             // Every imported parameter set is forced to the information-retrieval calculation
             // type, whatever was stored before.
-            calculDonnee.TypeCalcul = TypeCalculDonnee.RemonteeInformation;
+            calculDonnee.TypeCalcul = TypeCalculDonnee.DonneeExterne;
             // The existing label is passed as the fallback value.
             calculDonnee.Libelle = SetString(Libelle, calculDonnee.Libelle);
         }

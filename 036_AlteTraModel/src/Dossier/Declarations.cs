@@ -137,14 +137,6 @@ namespace AlteTra.Model.Declarations
 		EnumMemberPosition(2)
 		]
 		DonneeExterne,
-		Script = Formule,
-		Calcul = Formule,
-		CalculExterne = DonneeExterne,
-		CumulExternePaie = DonneeExterne,
-		RemonteeInformation = DonneeExterne,
-		CalculExternes = DonneeExterne,
-		CalculRubrique = Somme,
-		ScriptOsalie = Formule,
 	}
 
 	/// <summary>

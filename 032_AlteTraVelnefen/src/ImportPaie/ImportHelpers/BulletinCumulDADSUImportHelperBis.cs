@@ -89,7 +89,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                 // code, so the imported line can refer to it.
                 oldSaisieCumulDADSU = MainManager.DeclarationDADSUManager.CreateCalculDADSU();
                 oldSaisieCumulDADSU.Code = _codeCumul;
-                oldSaisieCumulDADSU.TypeCalcul = TypeCalculDonnee.CumulExternePaie;
+                oldSaisieCumulDADSU.TypeCalcul = TypeCalculDonnee.DonneeExterne;
             }
 
             //On déclare la valeur.

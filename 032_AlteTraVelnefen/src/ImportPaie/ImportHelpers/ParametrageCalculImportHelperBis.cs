@@ -205,7 +205,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
         protected override void RemplitPaieObject()
         {
             ICalculDonnee calculDonnee = (ICalculDonnee)Transactable;
-            calculDonnee.TypeCalcul = TypeCalculDonnee.Calcul;
+            calculDonnee.TypeCalcul = TypeCalculDonnee.Formule;
             calculDonnee.Libelle = SetString("Libelle", calculDonnee.Libelle);
             // For DADSU, an empty label falls back to the technical-spec name for the code, e.g.
             // code "S21.G00.40" takes that entry's Nom.

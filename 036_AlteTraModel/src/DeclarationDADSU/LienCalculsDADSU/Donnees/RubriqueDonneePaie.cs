@@ -771,7 +771,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           UbiDate dateFin,
           bool asDecimal)
         {
-            if (calculDADSU == null || calculDADSU.TypeCalcul != TypeCalculDonnee.Script || string.IsNullOrEmpty(calculDADSU.Formule))
+            if (calculDADSU == null || calculDADSU.TypeCalcul != TypeCalculDonnee.Formule || string.IsNullOrEmpty(calculDADSU.Formule))
                 return (object)null;
             AlteTra.Model.Salaries.ISalarie salarieFromObjetPaie = RubriqueDonneePaie.GetSalarieFromObjetPaie(dadsuPaie, objetPaie);
             if (salarieFromObjetPaie != null)

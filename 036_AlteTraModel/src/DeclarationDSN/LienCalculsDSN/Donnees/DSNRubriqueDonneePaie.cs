@@ -667,7 +667,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
         private string _getValeurScript(IPaieTransactable objetPaie)
         {
             ICalculDSN calculDSN = DsnPaie.GetCalculDSN(Numero);
-            if ((calculDSN == null) || (calculDSN.TypeCalcul != TypeCalculDonnee.Script) || string.IsNullOrEmpty(calculDSN.Formule))
+            if ((calculDSN == null) || (calculDSN.TypeCalcul != TypeCalculDonnee.Formule) || string.IsNullOrEmpty(calculDSN.Formule))
                 return null;
 
             ISalarie salarie = GetSalarieFromObjetPaie(objetPaie);
