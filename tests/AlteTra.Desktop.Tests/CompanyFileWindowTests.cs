@@ -12,6 +12,7 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Dossier;
+using AlteTra.Model.Bulletins;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Orchestra.Model.Administration;
@@ -86,6 +87,43 @@ namespace AlteTra.Desktop.Tests
 			_fillCompany(mainManager);
 			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
 			return mainManager;
+		}
+
+		[Fact]
+		public void PurgeRemovesThePayslipsOfThePeriodAndKeepsTheRest()
+		{
+			IPaieMainManager mainManager = _newStoreCompany(out IBaseSociete company);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISalarie salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
+				foreach (int annee in new[] { 2015, DateTime.Today.Year - 1 })
+				{
+					IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+					bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
+					bulletin.DateDebut = new UbiDate(annee, 3, 1);
+					bulletin.DateFin = new UbiDate(annee, 3, 31);
+				}
+				scope.Commit();
+			}
+
+			// The purge window from 2014 to 2016, started (OK) and confirmed.
+			_answeringOk(() =>
+			{
+				using (var purge = (Purge)Activator.CreateInstance(typeof(Purge), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { null }, null))
+				{
+					_field<PaieCBDate>(purge, "_dpDateDebut").ValueAsUbiDate = new UbiDate(2014, 1, 1);
+					_field<PaieCBDate>(purge, "_dpDateFin").ValueAsUbiDate = new UbiDate(2016, 12, 31);
+					purge.DialogResult = DialogResult.OK;
+					Assert.True(purge.AllowClose());
+				}
+			});
+
+			Assert.Equal(DateTime.Today.Year - 1, Assert.Single(_reopen(mainManager).BulletinsManager.GetAllBulletins()).DateFin.Year);
+		}
+
+		private static T _field<T>(object form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 		}
 
 		private static IPaieMainManager _reopen(IPaieMainManager mainManager)
