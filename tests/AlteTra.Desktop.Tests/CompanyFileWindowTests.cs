@@ -121,6 +121,42 @@ namespace AlteTra.Desktop.Tests
 			Assert.Equal(DateTime.Today.Year - 1, Assert.Single(_reopen(mainManager).BulletinsManager.GetAllBulletins()).DateFin.Year);
 		}
 
+		[Fact]
+		public void ConnectionWindowListsTheStoreCompaniesAndOpensTheOneChosen()
+		{
+			_newStoreCompany(out IBaseSociete company);
+			PaieDesktopManager.SetCurrentPaieMainManager((IPaieMainManager)null);
+
+			using (var connexion = new Connexion(null))
+			{
+				connexion.Show();
+				var societes = _field<Janus.Windows.EditControls.UIComboBox>(connexion, "CBSociete");
+				societes.SelectedValue = company.Code;
+				typeof(Connexion).GetMethod("ButOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(connexion, new object[] { null, EventArgs.Empty });
+			}
+
+			Assert.Equal(company.Code, ((PaieMainManagerObject)PaieDesktopManager.CurrentPaieMainManager).PaieOrchestraBaseSociete.Code);
+		}
+
+		[Fact]
+		public void MySqlMenuDeletesTheCompanyDatabasesTicked()
+		{
+			_newStoreCompany(out IBaseSociete company);
+			PaieDesktopManager.SetCurrentPaieMainManager((IPaieMainManager)null);
+
+			// The "MySQL" menu's deletion window: its grid lists the store's companies, the company ticked is deleted.
+			using (var suppression = new SuppressionBases(null))
+			{
+				suppression.Show();
+				Application.DoEvents();
+				foreach (Janus.Windows.GridEX.GridEXRow ligne in _field<PaieGrille>(suppression, "_grilleBasesSociete").GetDataRows())
+					ligne.IsChecked = ((BaseSocieteBindingObject)ligne.DataRow).Transactable == company;
+				_field<PaieButton>(suppression, "_btSupprimer").PerformClick();
+			}
+
+			Assert.Null(PaieDesktopManager.CurrentOrchestraMainManager.AdministrationManager.GetBaseSocieteBySK(company.Code));
+		}
+
 		private static T _field<T>(object form, string name)
 		{
 			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
