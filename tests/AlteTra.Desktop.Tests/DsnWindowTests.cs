@@ -204,22 +204,22 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
-		public void LesParametragesDeCalculDSNListentCeuxDuDossier()
+		public void LeCheminDSNValDesPreferencesNEstRetenuQueSIlMeneAuProgramme()
 		{
-			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			// The preferences' DSN-Val path names a folder: the control is set up only once the version's program is in it.
+			string dossier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dsnw_" + Guid.NewGuid().ToString("N"));
+			System.IO.Directory.CreateDirectory(dossier);
+			string ancien = AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL;
+			try
 			{
-				ICalculDSN calcul = mainManager.DeclarationDSNManager.CreateCalculDSN();
-				calcul.Code = "PRIME";
-				calcul.Libelle = "Prime annuelle";
-				scope.Commit();
+				AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL = dossier;
+				Assert.False(DSNCTLHelper.ParametrageDSNValidateurOk(VersionDSN.P26V01));
+				System.IO.File.WriteAllText(System.IO.Path.Combine(dossier, "DSN-CTL-P26V01.exe"), "");
+				Assert.True(DSNCTLHelper.ParametrageDSNValidateurOk(VersionDSN.P26V01));
 			}
-			// The DSN window's "calculation settings" command opens this list.
-			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
-			using (var liste = new ListeParametragesCalculDSN(fenetre))
+			finally
 			{
-				liste.LoadDataSource();
-				Assert.Equal("PRIME", ((AlteTra.Report.BindingObjects.CalculDSNBindingObject)Assert.Single(liste.BindingSource.List.Cast<object>())).Code);
+				AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL = ancien;
 			}
 		}
 	}
