@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Security;
 using System.Windows.Forms;
 using System;
+using AlteTra.Desktop.Forms.Commun;
 using AlteTra.Desktop.Forms.Commun.Pages;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.Dossier.Pages;
@@ -157,6 +158,27 @@ namespace AlteTra.Desktop.Tests
 			Assert.Null(PaieDesktopManager.CurrentOrchestraMainManager.AdministrationManager.GetBaseSocieteBySK(company.Code));
 		}
 
+		[Fact]
+		public void OlderMdiMenuBacksUpAndListsTheBackupsToRestore()
+		{
+			_newStoreCompany(out IBaseSociete company);
+
+			_answeringOk(() =>
+			{
+				using (var menu = new MDIDeclaratifForm())
+				{
+					menu.Show();
+					Application.DoEvents();
+					ToolStripSplitButton mysql = menu.MainToolStrip.Items.OfType<ToolStripSplitButton>().Single(b => b.Text == "MySQL");
+					mysql.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Sauvegarde").PerformClick();
+					Application.DoEvents();
+					mysql.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Restauration").PerformClick();
+					Application.DoEvents();
+					Assert.Equal(1, _field<ListView>(menu.MdiChildren.OfType<RestaurationBase>().Single(), "listViewSauvegardes").Items.Count);
+				}
+			});
+		}
+
 		private static T _field<T>(object form, string name)
 		{
 			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -290,7 +312,7 @@ namespace AlteTra.Desktop.Tests
 			// The restore window lists the backup and restores the one chosen, once confirmed.
 			_answeringOk(() =>
 			{
-				using (var restauration = new RestaurationBase { PaieMainManager = (PaieMainManagerObject)mainManager })
+				using (var restauration = new RestaurationBase())
 				{
 					restauration.Show();
 					Application.DoEvents();

@@ -84,6 +84,9 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             MDIParentForm parent = _getParent(sender);
             object[] parametres = (args ?? new object[0]).Concat(new object[] { modal || parent == null ? owner : null }).ToArray();
+            // A screen whose constructors take no owner (backup, restore, import) is made with its arguments alone.
+            if (!ecran.GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Any(c => c.GetParameters().Length == parametres.Length))
+                parametres = args ?? new object[0];
             Form form = (Form)Activator.CreateInstance(ecran, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, parametres, null);
             if (modal)
             {

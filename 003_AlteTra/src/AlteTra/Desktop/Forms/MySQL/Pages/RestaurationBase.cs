@@ -35,6 +35,8 @@ namespace AlteTra.Desktop.Forms.MySQL.Pages
     {
       this.InitializeComponent();
       this.RestaurationBaseOk = false;
+      // The current company's backups, as the backup window takes the current company (its openers set no other).
+      this.PaieMainManager = (PaieMainManagerObject)PaieDesktopManager.CurrentPaieMainManager;
     }
 
     #endregion constructors
