@@ -209,6 +209,8 @@ namespace AlteTra.Desktop.Tests
 			Assert.Equal(new[] { "DURAND", "LEROY" }, _reopen(mainManager).SalariesManager.GetAllSalaries().Select(s => s.Nom).OrderBy(n => n));
 		}
 
+		private static bool _storeMade;
+
 		/// <summary>
 		/// The program's central store on a database of these tests (its setting as the program's connection screen
 		/// saves it), with its backups' folder, and a company file recorded in it, set as the program's current company.
@@ -220,8 +222,10 @@ namespace AlteTra.Desktop.Tests
 			SbfSqlDialect dialect = PaieOrchestraMySqlDialect.Instance;
 			lock (typeof(CompanyFileWindowTests))
 			{
-				if (SctConfiguration.GetStringValue("CacheDatabaseUrl.MySql", null) == null)
+				// Once a run (the setting is saved in the tests' .config, a store of an earlier run may be gone).
+				if (!_storeMade)
 				{
+					_storeMade = true;
 					SctConfiguration.SetStringValue("Cache.MySql.StandaloneServer.BackupDir", Path.Combine(Path.GetTempPath(), "cfw_backups"));
 					SctConfiguration.SetStringValue("CacheDatabaseUrl.MySql", dialect.CreateDataBase(server, "cfwo_" + Guid.NewGuid().ToString("N"), admin, adminPassword));
 					// The store's account makes the company files' databases.
