@@ -220,6 +220,7 @@ namespace AlteTra.Desktop.Tests
 			finally
 			{
 				AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL = ancien;
+				System.IO.Directory.Delete(dossier, true);
 			}
 		}
 	}
