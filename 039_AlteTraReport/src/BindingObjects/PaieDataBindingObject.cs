@@ -14,7 +14,7 @@ namespace AlteTra.Report.BindingObjects
 {
 	/// <summary>
 	/// Base for the report binding objects. Its key is the single "InstanceId" Guid, and its main
-	/// manager is the one of the payroll object attached.
+	/// manager is the one of the payroll object attached, else the program's current company.
 	/// </summary>
 	[UbiDataBindingManagerType(typeof(PaieDataBindingManager))]
 	public abstract class PaieDataBindingObject : UbiDataBindingObject, INotifyPropertyChanged
@@ -23,7 +23,7 @@ namespace AlteTra.Report.BindingObjects
 
 		#region Propriétés
 		public override UbiMainManager MainManager {
-			get { return (UbiMainManager)_paie?.MainManager; }
+			get { return (UbiMainManager)_paie?.MainManager ?? PaieDataBindingManager.MainManagerCourant?.Invoke(); }
 		}
 
 		private IPaieTransactable _paie {

@@ -34,6 +34,13 @@ namespace AlteTra.Desktop.Main
     /// </summary>
     internal static class PaieDesktopManager
     {
+        /// <summary>
+        /// The binding objects (039) work on the current company when given no other.
+        /// </summary>
+        static PaieDesktopManager()
+        {
+            AlteTra.Report.BindingObjects.PaieDataBindingManager.MainManagerCourant = () => (UbiMainManager)CurrentPaieMainManager;
+        }
 
         /// <summary>
         /// Thread-static: each thread sees its own current payroll manager, and a thread that never
