@@ -90,17 +90,13 @@ namespace Valdera.Kernel.Diagnostics
 
 		public void StartProcessTime()
 		{
-			ulong ur, ex, ker = 0, user = (ulong)System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime.Ticks;
-			if (_windows) GetProcessTimes(_hProcess, out ur, out ex, out ker, out user);
 			// Kernel plus user time, in 100-nanosecond units as returned by GetProcessTimes.
-			_startProcessTime = (user + ker);
+			_startProcessTime = _processTime();
 		}
 
 		public void StartThreadTime()
 		{
-			ulong ur, ex, ker = 0, user = 0;
-			if (_windows) GetThreadTimes(_hThread, out ur, out ex, out ker, out user);
-			_startThreadTime = (user + ker);
+			_startThreadTime = _threadTime();
 		}
 
 		public void StopAll()
@@ -124,20 +120,34 @@ namespace Valdera.Kernel.Diagnostics
 
 		public void StopProcessTime()
 		{
-			ulong ur, ex, ker = 0, user = (ulong)System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime.Ticks;
-			if (_windows) GetProcessTimes(_hProcess, out ur, out ex, out ker, out user);
-
 			// Dividing 100-ns units by 10000 gives ms; 25,000,000 units is 2500 ms. The values are
 			// unsigned, so calling Stop before Start wraps round instead of going negative.
-			EllapseProcessTime = ((user + ker - _startProcessTime) / 10000.0);
+			EllapseProcessTime = ((_processTime() - _startProcessTime) / 10000.0);
 		}
 
 		public void StopThreadTime()
 		{
-			ulong ur, ex, ker = 0, user = 0;
-			if (_windows) GetThreadTimes(_hThread, out ur, out ex, out ker, out user);
+			EllapseThreadTime = ((_threadTime() - _startThreadTime) / 10000.0);
+		}
 
-			EllapseThreadTime = ((user + ker - _startThreadTime) / 10000.0);
+		/// <summary>Kernel plus user time of the process, in 100-nanosecond units.</summary>
+		private ulong _processTime()
+		{
+			if (!_windows)
+				return (ulong)System.Diagnostics.Process.GetCurrentProcess().TotalProcessorTime.Ticks;
+			ulong ur, ex, ker, user;
+			GetProcessTimes(_hProcess, out ur, out ex, out ker, out user);
+			return user + ker;
+		}
+
+		/// <summary>Kernel plus user time of the calling thread, in 100-nanosecond units; none outside Windows.</summary>
+		private ulong _threadTime()
+		{
+			if (!_windows)
+				return 0;
+			ulong ur, ex, ker, user;
+			GetThreadTimes(_hThread, out ur, out ex, out ker, out user);
+			return user + ker;
 		}
 
 		public double EllapseTime
