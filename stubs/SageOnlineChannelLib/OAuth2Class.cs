@@ -1,14 +1,10 @@
 // Stand-in for SageOnlineChannelLib's OAuth2Class, the COM sign-in channel of the online services, which can't be
 // had here. It signs no one in: a sign-in ends at once with no token, so the program goes on as when the user
 // closes the sign-in window; navigation has no signed-in page to show.
-using System.Collections.Generic;
-
 namespace SageOnlineChannelLib
 {
     public class OAuth2Class
     {
-        private readonly List<string> _scopes = new List<string>();
-
         public string resourceName;
         public bool staging;
         public string clientId;
@@ -19,7 +15,7 @@ namespace SageOnlineChannelLib
         public string token;
         public bool isLogged;
 
-        public void AddScope(string scope) { _scopes.Add(scope); }
+        public void AddScope(string scope) { }
 
         public void Login() { }
 

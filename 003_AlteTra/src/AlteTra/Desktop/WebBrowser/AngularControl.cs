@@ -67,14 +67,6 @@ namespace AlteTra.Desktop.WebBrowser
             }
         }
 
-        /// <summary>
-        /// The employer attestations' sends are followed on the same page as the DSN's.
-        /// </summary>
-        public static void SuiviFluxAED(Form owner, OnDisconnectDelegate onDisconnect)
-        {
-            SuiviFlux(owner, onDisconnect);
-        }
-
         private void webBrowser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             if (e.Url.AbsoluteUri.Contains("RedirectToClose") || e.Url.AbsoluteUri.Contains("AccountLogin"))

@@ -292,7 +292,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 		#endregion
 
 		/// <summary>
-		/// Intentionally empty callback handed to SuiviFluxAED.
+		/// Intentionally empty callback handed to SuiviFlux (the employer attestations' sends are followed on the DSN's page).
 		/// </summary>
 		public void OnDisconnect()
 		{
@@ -300,7 +300,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
 		protected override void SuiviDesEnvois()
 		{
-			SuiviFluxAED(this, OnDisconnect);
+			SuiviFlux(this, OnDisconnect);
 		}
 
 		#region Rechgement de la grille
