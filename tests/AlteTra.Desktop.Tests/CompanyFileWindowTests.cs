@@ -37,7 +37,6 @@ namespace AlteTra.Desktop.Tests
 	/// </summary>
 	public class CompanyFileWindowTests : IClassFixture<MariaDbServer>
 	{
-		private static readonly SbfSqlDialect _dialect = UbiMySqlDialect.Instance;
 
 		static CompanyFileWindowTests()
 		{
@@ -77,14 +76,7 @@ namespace AlteTra.Desktop.Tests
 		/// </summary>
 		private static IPaieMainManager _newCompany()
 		{
-			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
-			string url = _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "cfw_" + Guid.NewGuid().ToString("N"),
-				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword);
-			var cache = new UbiCache(new SbfSqlConnectionInfo(_dialect, url, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
-			cache.BeforeCacheInitialized();
-			cache.InitializeTables();
-			cache.CacheInitialized();
-			IPaieMainManager mainManager = (IPaieMainManager)cache.RootObject;
+			IPaieMainManager mainManager = CompanyFiles.New("cfw_");
 			_fillCompany(mainManager);
 			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
 			return mainManager;

@@ -34,7 +34,6 @@ namespace AlteTra.Desktop.Tests
 	/// </summary>
 	public class DsijMsaCiceWindowTests : IClassFixture<MariaDbServer>
 	{
-		private static readonly SbfSqlDialect _dialect = UbiMySqlDialect.Instance;
 
 		static DsijMsaCiceWindowTests()
 		{
@@ -46,14 +45,7 @@ namespace AlteTra.Desktop.Tests
 		/// </summary>
 		private static IPaieMainManager _newCompany(out ISalarie salarie)
 		{
-			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
-			string url = _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "dsijw_" + Guid.NewGuid().ToString("N"),
-				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword);
-			var cache = new UbiCache(new SbfSqlConnectionInfo(_dialect, url, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
-			cache.BeforeCacheInitialized();
-			cache.InitializeTables();
-			cache.CacheInitialized();
-			IPaieMainManager mainManager = (IPaieMainManager)cache.RootObject;
+			IPaieMainManager mainManager = CompanyFiles.New("dsijw_");
 			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.Societe ?? mainManager.DossierManager.CreateSociete();

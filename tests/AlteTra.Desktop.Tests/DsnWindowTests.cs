@@ -32,20 +32,10 @@ namespace AlteTra.Desktop.Tests
 	/// </summary>
 	public class DsnWindowTests : IClassFixture<MariaDbServer>
 	{
-		private static readonly SbfSqlDialect _dialect = UbiMySqlDialect.Instance;
 
 		static DsnWindowTests()
 		{
 			UbiCore.SetServerSide();
-		}
-
-		private static IPaieMainManager _open(string url)
-		{
-			var cache = new UbiCache(new SbfSqlConnectionInfo(_dialect, url, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, null, ""), PaieWorld.Instance);
-			cache.BeforeCacheInitialized();
-			cache.InitializeTables();
-			cache.CacheInitialized();
-			return (IPaieMainManager)cache.RootObject;
 		}
 
 		/// <summary>
@@ -54,9 +44,7 @@ namespace AlteTra.Desktop.Tests
 		private static IPaieMainManager _newCompanyFile(out IEtablissement etablissement)
 		{
 			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
-			string url = _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "dsnw_" + Guid.NewGuid().ToString("N"),
-				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword);
-			IPaieMainManager mainManager = _open(url);
+			IPaieMainManager mainManager = CompanyFiles.New("dsnw_");
 			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.CreateSociete();
