@@ -47,7 +47,7 @@ namespace AlteTra.Velnefen.Main
 		{
 			_config.AppSettings.Settings.Remove(cle);
 			_config.AppSettings.Settings.Add(cle, valeur);
-			_config.Save(ConfigurationSaveMode.Modified);
+			_config.Save(ConfigurationSaveMode.Full);
 		}
 
 		public string CheminDossiers

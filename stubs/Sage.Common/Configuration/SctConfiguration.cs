@@ -79,7 +79,8 @@ namespace Sage.Common.Tools.Configuration
                 settings.Remove(key);
                 if (value != null)
                     settings.Add(key, value);
-                config.Save(ConfigurationSaveMode.Modified);
+                // Under Mono a "Modified" save after a removal writes the section without its other keys.
+                config.Save(ConfigurationSaveMode.Full);
                 ConfigurationManager.RefreshSection("appSettings");
             }
         }
