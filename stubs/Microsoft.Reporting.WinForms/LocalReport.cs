@@ -195,9 +195,11 @@ namespace Microsoft.Reporting.WinForms
                 writer.Heading(depth, dataSet.Name);
                 var columns = dataSet.Fields.Select(f => f.Key).ToArray();
                 writer.Table(depth, columns);
+                var rowNumber = 0;
                 foreach (var row in Rows(source.Value))
                 {
                     var fields = dataSet.Fields.ToDictionary(f => f.Key, f => FieldValue(row, f.Value));
+                    fields[RowNumberKey] = ++rowNumber;
                     writer.Row(depth, columns, dataSet.Fields.Select(f => Format(fields[f.Key])).ToArray());
                     foreach (var subreport in definition.Subreports.Where(s => s.ScopeDataSet == dataSet.Name))
                     {
@@ -244,9 +246,11 @@ namespace Microsoft.Reporting.WinForms
         }
 
         private static readonly Regex Reference = new Regex(@"^=\s*(Fields|Parameters)!(\w+)\.Value(s?)\s*$");
+        private const string RowNumberKey = "=RowNumber";
 
         /// <summary>
-        /// A value is a constant, or an expression naming one field or one parameter; other expressions stay as written.
+        /// A value is a constant, the row number of the row it is on, or an expression naming one field or one parameter;
+        /// other expressions stay as written.
         /// </summary>
         private static object Evaluate(string expression, IDictionary<string, object> fields, IDictionary<string, IList<string>> parameters)
         {
@@ -255,13 +259,18 @@ namespace Microsoft.Reporting.WinForms
                 return expression;
             }
 
+            object value;
+            if (Regex.IsMatch(expression, @"^=\s*RowNumber\(") && fields.TryGetValue(RowNumberKey, out value))
+            {
+                return value;
+            }
+
             var match = Reference.Match(expression);
             if (!match.Success)
             {
                 return expression;
             }
 
-            object value;
             IList<string> values;
             if (match.Groups[1].Value == "Fields")
             {

@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.IO;
+using AlteTra.Model.DeclarationDSIJ;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
 using AlteTra.Report.ReportHelpers.DeclarationDSIJ;
 using iTextSharp.text.pdf;
@@ -21,6 +23,29 @@ namespace AlteTra.Report.Tests
             AcroFields champs = new PdfReader(pdf.ToArray()).AcroFields;
             Assert.Equal("DUPONT Jean", champs.GetField("nom assuré").Trim());
             Assert.Equal("ACME SARL", champs.GetField("nom employeur"));
+        }
+
+        /// <summary>
+        /// The three certificates as the send page prints them (report definitions): the employee, and the salaries
+        /// where the form lists them.
+        /// </summary>
+        [Fact]
+        public void LesAttestationsRdlcImprimentLeSalarieEtSesSalaires()
+        {
+            var attestation = new AttestationDeSalaire();
+            attestation.ContexteSalarie.Pphysique.Nom.Famille = "DUPONT";
+            var salaire = new Package_Salaire(attestation.ContexteSalarie.Revenu) { Montant = 2150.5m };
+            attestation.ContexteSalarie.Revenu.Salaires.Add(salaire);
+            string montant = 2150.5m.ToString(CultureInfo.CurrentCulture);
+
+            string s3201 = EditionsDossierTests.PdfText(EditionDSIJHelper.EditionRDLC_S3201(TypeArretDSIJ.AttestationSalaireMaladie, attestation, null));
+            string s6202 = EditionsDossierTests.PdfText(EditionDSIJHelper.EditionRDLC_S6202(TypeArretDSIJ.AttestationSalaireMaladie, attestation, null));
+            string s3202 = EditionsDossierTests.PdfText(EditionDSIJHelper.EditionRDLC_S3202(TypeArretDSIJ.AttestationSalaireMaladie, attestation, null));
+
+            Assert.Contains("DUPONT", s3201);
+            Assert.Contains(montant, s3201);
+            Assert.Contains(montant, s6202);
+            Assert.Contains("DUPONT", s3202);
         }
     }
 }

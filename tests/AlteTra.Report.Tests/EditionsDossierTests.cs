@@ -73,7 +73,7 @@ namespace AlteTra.Report.Tests
 		/// <summary>
 		/// The texts a PDF shows, one after the other (a cell's text wrapped over lines comes out whole).
 		/// </summary>
-		private static string PdfText(byte[] pdf)
+		internal static string PdfText(byte[] pdf)
 		{
 			var reader = new PdfReader(pdf);
 			var text = new StringBuilder();

@@ -13,7 +13,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSIJ
         private List<AttestationDeSalaireDSIJ> _listeEntete;
 
         internal EditionAttestionSalaireS3202(List<AttestationDeSalaireDSIJ> listeAttestation)
-            : base(ListeRapports.S3202Entete)
+            : base(ListeRapports.S3202NomRapportEntete)
         {
             _listeEntete = listeAttestation;
 
