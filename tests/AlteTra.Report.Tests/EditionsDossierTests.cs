@@ -7,16 +7,19 @@ using System.Text.RegularExpressions;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.Edition;
+using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using AlteTra.Report.ReportHelpers.DeclarationDSN;
+using AlteTra.Report.ReportHelpers.DeclarationMSA;
 using AlteTra.Report.ReportHelpers.PlanPaie;
 using AlteTra.Velnefen.Main;
 using iTextSharp.text.pdf;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
@@ -37,7 +40,7 @@ namespace AlteTra.Report.Tests
 			Valdera.Kernel.Core.UbiCore.SetServerSide();
 		}
 
-		private static IPaieMainManager NewCompany()
+		private static IPaieMainManager NewCompany(Action<IPaieMainManager, ISociete> complete = null)
 		{
 			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
 			string url = _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "rapport_" + Guid.NewGuid().ToString("N"),
@@ -56,6 +59,7 @@ namespace AlteTra.Report.Tests
 				parametres.Societe = societe;
 				societe.SocieteParametres = parametres;
 				mainManager.PlanPaieManager.CreateMiseAJourPlanPaie().Libelle = "Plan initial";
+				complete?.Invoke(mainManager, societe);
 				scope.Commit();
 			}
 			return _open(url);
@@ -151,6 +155,58 @@ namespace AlteTra.Report.Tests
 			string texte = PdfText(EditionFicheDADSUHelper.Edition(mainManager, dadsu, MessageDADSU.Complete, new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra")));
 			Assert.Contains("V01X17", texte);
 			Assert.Contains(new DateTime(2024, 12, 31).ToString(CultureInfo.CurrentCulture), texte);
+		}
+
+		/// <summary>
+		/// A farm's quarterly declaration (main establishment of MSA body 21), generated and loaded as the DTS-MSA window
+		/// does, printed by its two editions: the whole declaration and the amounts check (no payslip: no establishment
+		/// or employee line, the month subreports are empty).
+		/// </summary>
+		[Fact]
+		public void LaDtsMsaImprimeSonEditionGlobaleEtSonControleDesMontants()
+		{
+			IPaieMainManager mainManager = NewCompany((manager, societe) =>
+			{
+				IEtablissement etablissement = manager.DossierManager.CreateEtablissement();
+				etablissement.Code = "E01";
+				etablissement.RaisonSociale = "FERME DU VAL";
+				etablissement.Siret = "73282932000074";
+				IEtablissementTauxAT tauxAT = manager.DossierManager.CreateEtablissementTauxAT();
+				tauxAT.IdEtablissement = etablissement.InstanceId;
+				tauxAT.CodeRisque = "251ZA";
+				etablissement.IdPremierTauxAT = tauxAT.InstanceId;
+				societe.EtablissementPrincipal = etablissement;
+				societe.MSACodeMSAEmission = "21";
+				manager.DeclarationsManager.CreateEtablissementDeclarations().IdEtablissement = etablissement.InstanceId;
+				manager.DeclarationMSAManager.CreateParametrageMSAEmetteur().IdEtablissementFixe = etablissement.InstanceId;
+			});
+			IMSA msa;
+			IEtablissement emetteur = mainManager.DossierManager.Societe.EtablissementPrincipal;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				msa = mainManager.DeclarationMSAManager.CreateMSA();
+				msa.DateDebut = new UbiDate(2024, 4, 1);
+				msa.DateFin = new UbiDate(2024, 6, 30);
+				msa.IdEtablissement = emetteur.InstanceId;
+				msa.NumeroOrdre = MSAPaieHelper.GetNumeroOrdreSuivant(mainManager, msa);
+				MSAPaieHelper.AffecteEtablissementMSA(emetteur, msa, true, mainManager);
+				scope.Commit();
+			}
+			Assert.Equal(0, mainManager.DeclarationMSAManager.GenererDTSMSA(msa.InstanceId, 0).GetErrorCount(UbiError.SeverityEnum.Error));
+			var declaration = MSAPaieHelper.ChargerMSA(mainManager.DeclarationMSAManager.GetMSAByPK(msa.InstanceId), mainManager, new UbiErrorContainer(), 0);
+
+			var logiciel = new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra");
+
+			string globale = PdfText(EditionDTSMSAHelper.GetReport(0, null, false, "DTS 2e trimestre", new List<DeclarationDtsMsa> { declaration }, msa,
+				logiciel, true, true, true, true, true, true, true, true, null, null, null, null, mainManager));
+			string controle = PdfText(EditionControleMontantDTSMSAHelper.GetReport(0, null, false, "Contrôle", new List<DeclarationDtsMsa> { declaration }, msa, logiciel,
+				true, true, true, null, null, null, null, new List<ICalculMSA>(), false, 0, mainManager));
+
+			Assert.Contains("DTS 2e trimestre", globale);
+			Assert.Contains("de Avril à Juin 2024", globale);
+			Assert.Contains("FERME DU VAL", globale);
+			Assert.Contains("Entreprise : FERME DU VAL", controle);
+			Assert.Contains("Juin", controle);
 		}
 
 		[Fact]
