@@ -4,6 +4,8 @@ using System.Globalization;
 using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
+using AlteTra.Model.DeclarationCICE;
+using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.Edition;
@@ -11,6 +13,8 @@ using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
+using AlteTra.Model.Salaries;
+using AlteTra.Report.ReportHelpers.DeclarationCICE;
 using AlteTra.Report.ReportHelpers.DeclarationDADSU;
 using AlteTra.Report.ReportHelpers.DeclarationDSN;
 using AlteTra.Report.ReportHelpers.DeclarationMSA;
@@ -207,6 +211,68 @@ namespace AlteTra.Report.Tests
 			Assert.Contains("FERME DU VAL", globale);
 			Assert.Contains("Entreprise : FERME DU VAL", controle);
 			Assert.Contains("Juin", controle);
+		}
+
+		/// <summary>
+		/// All employees, all elements, with the establishments' totals (the CICE print selection's defaults).
+		/// </summary>
+		private class SelectionCICE : ICICEParametresEdition
+		{
+			public string CodeSalarieInf => null;
+			public string CodeSalarieSup => null;
+			public string CodeEtablissementInf => null;
+			public string CodeEtablissementSup => null;
+			public bool SalariesEligibles => true;
+			public bool SalariesNonEligibles => true;
+			public List<ElementCICE> Elements => new List<ElementCICE>();
+			public bool AvecLignesVides => true;
+			public bool AvecCumulsEtablissement => true;
+		}
+
+		/// <summary>
+		/// A year's CICE report of a company with one employee, generated and loaded as the CICE window does, printed by
+		/// its three editions: the tax credit statement, the detailed and the cumulated reports.
+		/// </summary>
+		[Fact]
+		public void LeRapportCICEImprimeSesTroisEditions()
+		{
+			IPaieMainManager mainManager = NewCompany((manager, societe) =>
+			{
+				IEtablissement etablissement = manager.DossierManager.CreateEtablissement();
+				etablissement.Code = "E01";
+				etablissement.RaisonSociale = "ACME NORD";
+				IEtablissementTauxAT tauxAT = manager.DossierManager.CreateEtablissementTauxAT();
+				tauxAT.IdEtablissement = etablissement.InstanceId;
+				etablissement.IdPremierTauxAT = tauxAT.InstanceId;
+				societe.EtablissementPrincipal = etablissement;
+				ISalarie salarie = manager.SalariesManager.CreateSalarie();
+				salarie.Code = "S001";
+				salarie.Nom = "MARTIN";
+				salarie.SalariePoste.Etablissement = etablissement;
+				salarie.SalariePoste.EtablissementTauxAT = tauxAT;
+				salarie.SalariePoste.DateEntree = new UbiDate(2015, 1, 1);
+				manager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = salarie.SalariePoste.InstanceId;
+			});
+			ICICE cice;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				cice = mainManager.DeclarationCICEManager.CreateCICE();
+				cice.Exercice = 2016;
+				cice.MoisReferenceProjection = new UbiDate(2016, 12, 1);
+				scope.Commit();
+			}
+			mainManager.DeclarationCICEManager.GenererCICE(cice.InstanceId, false, 0);
+			PaieOutils.AffichageProgression.ResultatAsync.ChargerCICE_GetResult(mainManager.DeclarationCICEManager.ChargerCICE(cice.InstanceId, 0), out UbiErrorContainer erreurs, out RapportCICE rapport);
+			var logiciel = new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra");
+
+			string credit = PdfText(CICEEditionGlobaleHelper.SetLocalReport(null, false, "CICE 2016", rapport, cice.InstanceId, mainManager, true, logiciel).PrintToPdf());
+			string detaille = PdfText(CICERapportDetailleHelper.SetLocalReport(null, false, "CICE détaillé", rapport, cice.InstanceId, mainManager, new SelectionCICE(), true, logiciel).PrintToPdf());
+			string cumule = PdfText(CICERapportCumuleHelper.SetLocalReport(null, false, "CICE cumulé", rapport, cice.InstanceId, mainManager, new SelectionCICE(), true, logiciel).PrintToPdf());
+
+			Assert.Contains("ACME NORD", credit);
+			Assert.Contains("NombreSalaries : 1", credit);
+			Assert.Contains("MARTIN", detaille);
+			Assert.Contains("MARTIN", cumule);
 		}
 
 		[Fact]
