@@ -94,16 +94,15 @@ namespace AlteTra.Velnefen.Main
 			get { return Get("Login", null); }
 		}
 
+		/// <summary>
+		/// Mot de passe du poste client, celui de la base Orchestra en SQL Server Compact.
+		/// </summary>
 		public SecureString MotPasse
 		{
 			get
 			{
 				string texte = Get("MotPasse", null);
-				if (texte == null)
-					return null;
-				SecureString motPasse = new SecureString();
-				motPasse.AppendProtectedData(Convert.FromBase64String(texte));
-				return motPasse;
+				return texte == null ? null : texte.ConvertToSecureString();
 			}
 		}
 

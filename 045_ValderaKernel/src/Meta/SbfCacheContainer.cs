@@ -54,7 +54,8 @@ namespace Valdera.Kernel.Meta
     /// </summary>
     public SbfSqlConnectionInfo BuildConnectionInfo()
     {
-      return new SbfSqlConnectionInfo(GetDialect(), UbiCache.DatabaseUrl, UbiCache.DatabaseLogin, UbiCache.DatabasePassword, UbiCache.DatabaseSchema, "");
+      SbfSqlDialect dialect = GetDialect();
+      return new SbfSqlConnectionInfo(dialect, dialect.Url, dialect.Login, dialect.Password, dialect.SchemaName, "");
     }
 
     /// <summary>

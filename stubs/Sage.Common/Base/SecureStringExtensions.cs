@@ -41,10 +41,13 @@ namespace Sage.Common.Tools.Base
         }
 
         /// <summary>
-        /// Appends the text of data protected for the current user (DPAPI, UTF-16 text).
+        /// Appends the text of data protected for the current user (DPAPI, UTF-16 text); no data appends nothing
+        /// (an unset protected setting reads as an empty array).
         /// </summary>
         public static void AppendProtectedData(this SecureString secure, byte[] protectedData)
         {
+            if (protectedData.Length == 0)
+                return;
             byte[] bytes = ProtectedData.Unprotect(protectedData, null, DataProtectionScope.CurrentUser);
             char[] chars = Encoding.Unicode.GetChars(bytes);
             try
