@@ -139,6 +139,35 @@ namespace AlteTra.Report.Tests
 		}
 
 		/// <summary>
+		/// The DSN tracking window's other prints of one declaration: the payments by body, the business checks and the
+		/// contract-end attestations (no block without the DSN specification: the company and the declaration only).
+		/// </summary>
+		[Fact]
+		public void LesEtatsDeLaDSNImprimentLaDeclaration()
+		{
+			IPaieMainManager mainManager = NewCompany((manager, societe) =>
+			{
+				IEtablissement etablissement = manager.DossierManager.CreateEtablissement();
+				etablissement.Code = "E01";
+				etablissement.RaisonSociale = "ACME NORD";
+				societe.EtablissementPrincipal = etablissement;
+			});
+			IDSNMensuelle dsn = NewDsn(mainManager);
+			var logiciel = new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra");
+			var dsns = new List<Guid> { dsn.InstanceId };
+
+			string versements = PdfText(EditionVersementsOrganismeDSNHelper.SetLocalReport(0, null, "Versements de janvier", null, mainManager, dsns, logiciel,
+				new VersementsOrganismeDSNParametre(mainManager, null, dsns, false, true, false), EditionDADSUHelper.TypeExport.Pdf, null).PrintToPdf());
+			string controles = PdfText(EditionControlesMetiersDSNHelper.ImprimeEditionControlesMetiers("Contrôles", logiciel, null, mainManager, dsn.InstanceId));
+			string attestations = PdfText(AttestationFinContratDSNHelper.ImprimeEditionAttestationFinContratDSN("Attestations", null, mainManager, dsn.InstanceId, logiciel));
+
+			Assert.Contains("Versements de janvier", versements);
+			Assert.Contains("ACME NORD", controles);
+			Assert.Contains("2024", controles);
+			Assert.Contains("ACME NORD", attestations);
+		}
+
+		/// <summary>
 		/// The DADS-U specification is not in the first commit: the sheet shows the declaration, no employee.
 		/// </summary>
 		[Fact]
