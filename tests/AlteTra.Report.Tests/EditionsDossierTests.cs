@@ -168,6 +168,24 @@ namespace AlteTra.Report.Tests
 		}
 
 		/// <summary>
+		/// The DSN amounts analysis preview as its window hands it the declared amounts: each employee's line with its
+		/// months' amounts under the year's group.
+		/// </summary>
+		[Fact]
+		public void LAnalyseDesMontantsDSNImprimeLesMontantsDuSalarie()
+		{
+			var parametres = new AnalyseMontantDSNParametreFiltre { DateDebut = new DateTime(2024, 1, 1), DateFin = new DateTime(2024, 3, 31), TextPresentation = "Salariés", TextPeriodicite = "Mensuelle" };
+			var ligne = new EditionAnalyseMontants { CodeSalarie = "S001", NomSalarie = "MARTIN", NomRubriqueAvecEnumere = "Brut", NumeroRubrique = "S21.G00.51.013" };
+			ligne.MontantMois[0] = 1234.56m;
+
+			string texte = PdfText(AnalyseMontantsDSNHelper.SetLocalReport(0, null, "Analyse du trimestre", parametres, null, null,
+				new List<EditionAnalyseMontants> { ligne }, EditionDADSUHelper.TypeExport.Aucun, new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra"), false).PrintToPdf());
+
+			Assert.Contains("MARTIN", texte);
+			Assert.Contains(1234.56m.ToString(CultureInfo.CurrentCulture), texte);
+		}
+
+		/// <summary>
 		/// The DADS-U specification is not in the first commit: the sheet shows the declaration, no employee.
 		/// </summary>
 		[Fact]
