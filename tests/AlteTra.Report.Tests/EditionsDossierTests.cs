@@ -139,8 +139,8 @@ namespace AlteTra.Report.Tests
 		}
 
 		/// <summary>
-		/// The DSN tracking window's other prints of one declaration: the payments by body, the business checks and the
-		/// contract-end attestations (no block without the DSN specification: the company and the declaration only).
+		/// The DSN tracking window's other prints of one declaration: the payments by body, the business checks, the
+		/// contract-end attestations and the payroll/DSN comparison (no block without the DSN specification: the company and the declaration only).
 		/// </summary>
 		[Fact]
 		public void LesEtatsDeLaDSNImprimentLaDeclaration()
@@ -160,11 +160,14 @@ namespace AlteTra.Report.Tests
 				new VersementsOrganismeDSNParametre(mainManager, null, dsns, false, true, false), EditionDADSUHelper.TypeExport.Pdf, null).PrintToPdf());
 			string controles = PdfText(EditionControlesMetiersDSNHelper.ImprimeEditionControlesMetiers("Contrôles", logiciel, null, mainManager, dsn.InstanceId));
 			string attestations = PdfText(AttestationFinContratDSNHelper.ImprimeEditionAttestationFinContratDSN("Attestations", null, mainManager, dsn.InstanceId, logiciel));
+			string comparatif = PdfText(EditionComparateurDSNHelper.SetLocalReport(0, null, false, "Comparatif", logiciel, null, mainManager, dsns,
+				new ComparateurDSNParametres(mainManager, null, dsns, false), EditionDADSUHelper.TypeExport.Pdf).PrintToPdf());
 
 			Assert.Contains("Versements de janvier", versements);
 			Assert.Contains("ACME NORD", controles);
 			Assert.Contains("2024", controles);
 			Assert.Contains("ACME NORD", attestations);
+			Assert.Contains("ACME NORD", comparatif);
 		}
 
 		/// <summary>
