@@ -140,7 +140,7 @@ namespace AlteTra.Report.Tests
 
 		/// <summary>
 		/// The DSN tracking window's other prints of one declaration: the payments by body, the business checks, the
-		/// contract-end attestations and the payroll/DSN comparison (no block without the DSN specification: the company and the declaration only).
+		/// contract-end attestations, the payroll/DSN comparison and the URSSAF contributions (no block without the DSN specification: the company and the declaration only).
 		/// </summary>
 		[Fact]
 		public void LesEtatsDeLaDSNImprimentLaDeclaration()
@@ -162,12 +162,15 @@ namespace AlteTra.Report.Tests
 			string attestations = PdfText(AttestationFinContratDSNHelper.ImprimeEditionAttestationFinContratDSN("Attestations", null, mainManager, dsn.InstanceId, logiciel));
 			string comparatif = PdfText(EditionComparateurDSNHelper.SetLocalReport(0, null, false, "Comparatif", logiciel, null, mainManager, dsns,
 				new ComparateurDSNParametres(mainManager, null, dsns, false), EditionDADSUHelper.TypeExport.Pdf).PrintToPdf());
+			string urssaf = PdfText(CotisationsUrssafDSNHelper.ImprimeEditionCotisationsURSSAF("Cotisations URSSAF", null, mainManager, dsn.InstanceId, true, true, true, true,
+				EditionDADSUHelper.TypeExport.Pdf, logiciel));
 
 			Assert.Contains("Versements de janvier", versements);
 			Assert.Contains("ACME NORD", controles);
 			Assert.Contains("2024", controles);
 			Assert.Contains("ACME NORD", attestations);
 			Assert.Contains("ACME NORD", comparatif);
+			Assert.Contains("ACME NORD", urssaf);
 		}
 
 		/// <summary>
