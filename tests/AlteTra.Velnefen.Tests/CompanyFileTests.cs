@@ -78,5 +78,31 @@ namespace AlteTra.Velnefen.Tests
 
 			Assert.Equal("MARTIN", _open(url).SalariesManager.GetSalarieBySK("S001").Nom);
 		}
+
+		[Fact]
+		public void StoredCompanysDsnContactChoiceIsChangedAndReadBack()
+		{
+			string url = _newDatabase();
+			IPaieMainManager mainManager = _open(url);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISociete societe = mainManager.DossierManager.CreateSociete();
+				societe.Code = "ACME";
+				societe.SocieteProfil = mainManager.DossierManager.CreateSocieteProfil();
+				societe.SocieteProfil.Societe = societe;
+				societe.SocieteParametres = mainManager.DossierManager.CreateSocieteParametres();
+				societe.SocieteParametres.Societe = societe;
+				societe.DSNNetEntrepriseParDossier = true;
+				scope.Commit();
+			}
+			// The DSN settings' "by user" button, on the company already stored.
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				mainManager.DossierManager.Societe.UI_DSNNetEntrepriseParUtilisateur = true;
+				scope.Commit();
+			}
+
+			Assert.False(_open(url).DossierManager.Societe.DSNNetEntrepriseParDossier);
+		}
 	}
 }

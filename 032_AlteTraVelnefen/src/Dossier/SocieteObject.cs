@@ -464,10 +464,13 @@ namespace AlteTra.Velnefen.Dossier
 			set { this.SetBooleanPropertyValue(this.Model.DSNNetEntrepriseOriginePaieProperty, value); }
 		}
 
+		/// <summary>
+		/// Result: the other choice of the DSN settings' pair of buttons (coordinates by user, or by company file).
+		/// </summary>
 		public bool UI_DSNNetEntrepriseParUtilisateur
 		{
-			get { return this.BooleanPropertyValue(this.Model.UI_DSNNetEntrepriseParUtilisateurProperty); }
-			set { this.SetBooleanPropertyValue(this.Model.UI_DSNNetEntrepriseParUtilisateurProperty, value); }
+			get { return !this.DSNNetEntrepriseParDossier; }
+			set { this.DSNNetEntrepriseParDossier = !value; }
 		}
 
 		public VersionDSN VersionDSNActive
