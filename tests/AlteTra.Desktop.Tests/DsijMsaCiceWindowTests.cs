@@ -1,11 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Security;
+using System.Windows.Forms;
 using AlteTra.Desktop.Forms.CICE.Pages;
 using AlteTra.Desktop.Forms.DSIJ.Pages;
 using AlteTra.Desktop.Forms.MSA;
 using AlteTra.Desktop.Forms.MSA.Pages;
+using AlteTra.Desktop.Forms.MSA.Tools;
+using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
@@ -45,7 +52,7 @@ namespace AlteTra.Desktop.Tests
 		/// </summary>
 		private static IPaieMainManager _newCompany(out ISalarie salarie)
 		{
-			IPaieMainManager mainManager = CompanyFiles.New("dsijw_");
+			IPaieMainManager mainManager = CompanyFiles.New("dmc4_");
 			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.Societe ?? mainManager.DossierManager.CreateSociete();
@@ -66,6 +73,9 @@ namespace AlteTra.Desktop.Tests
 				tauxAT.TauxAT = 1.5m;
 				etablissement.IdPremierTauxAT = tauxAT.InstanceId;
 				societe.EtablissementPrincipal = etablissement;
+				IEtablissementAdresse adresse = mainManager.DossierManager.CreateEtablissementAdresse();
+				adresse.IdEtablissement = etablissement.InstanceId;
+				adresse.CodePostal = "21000";
 				societe.MSACodeMSAEmission = "21";
 				mainManager.DeclarationsManager.CreateEtablissementDeclarations().IdEtablissement = etablissement.InstanceId;
 				mainManager.DeclarationMSAManager.CreateParametrageMSAEmetteur().IdEtablissementFixe = etablissement.InstanceId;
@@ -137,7 +147,7 @@ namespace AlteTra.Desktop.Tests
 				MSAPaieHelper.AffecteEtablissementMSA(emetteur, msa, true, mainManager);
 				scope.Commit();
 			}
-			string fichier = Path.Combine(Path.GetTempPath(), "dsijw_" + Guid.NewGuid().ToString("N") + ".dat");
+			string fichier = Path.Combine(Path.GetTempPath(), "dmc4_" + Guid.NewGuid().ToString("N") + ".dat");
 
 			using (var fenetre = new MSA_SuiviDeclarations(null))
 			{
@@ -172,6 +182,157 @@ namespace AlteTra.Desktop.Tests
 			ICICE cice = Assert.Single(mainManager.DeclarationCICEManager.GetAllCICEs());
 			Assert.Equal(2016, cice.Exercice);
 			Assert.True(cice.Initialisee);
+		}
+			private static T _champ<T>(object fenetre, string nom)
+		{
+			return (T)fenetre.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fenetre);
+		}
+
+		private static T _page<T>(Control parent) where T : Control
+		{
+			return parent as T ?? parent.Controls.Cast<Control>().Select(_page<T>).FirstOrDefault(p => p != null);
+		}
+
+		/// <summary>
+		/// Runs <paramref name="action"/> and closes the message boxes it opens (progress windows excepted), whose texts
+		/// are returned.
+		/// </summary>
+		private static List<string> _messages(Action action)
+		{
+			var messages = new List<string>();
+			using (var minuterie = new Timer { Interval = 300 })
+			{
+				minuterie.Tick += (s, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is PaieProgressBarAsync)).ToList())
+					{
+						messages.Add(form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string ?? form.Text);
+						form.Close();
+					}
+				};
+				minuterie.Start();
+				action();
+			}
+			return messages;
+		}
+
+		[Fact]
+		public void DsijCreationDialogCreatesTheEmployeesStoppageDeclaration()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var dialogue = new DSIJ_CreationPopup(null))
+			{
+				// As the user fills it: the employee, the stoppage's period, then OK.
+				dialogue.Show();
+				_champ<ComboBox>(dialogue, "_cbSalarie").SelectedIndex = 0;
+				_champ<PaieCBDate>(dialogue, "_dpDateDebut").ValueAsUbiDate = new UbiDate(2024, 3, 4);
+				_champ<PaieCBDate>(dialogue, "_dpDateFin").ValueAsUbiDate = new UbiDate(2024, 3, 15);
+				dialogue.DialogResult = DialogResult.OK;
+				dialogue.Close();
+
+				IDSIJ dsij = mainManager.DeclarationDSIJManager.GetDSIJByPK(dialogue.IdDSIJ);
+				Assert.Equal(salarie.InstanceId, dsij.Salarie.InstanceId);
+				Assert.Equal(new UbiDate(2024, 3, 4), dsij.DateDebut);
+			}
+		}
+
+		[Fact]
+		public void DsijCreationDialogRefusesAStoppageEndingBeforeItStarts()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var dialogue = new DSIJ_CreationPopup(null))
+			{
+				dialogue.Show();
+				_champ<ComboBox>(dialogue, "_cbSalarie").SelectedIndex = 0;
+				_champ<PaieCBDate>(dialogue, "_dpDateDebut").ValueAsUbiDate = new UbiDate(2024, 3, 15);
+				_champ<PaieCBDate>(dialogue, "_dpDateFin").ValueAsUbiDate = new UbiDate(2024, 3, 4);
+
+				Assert.Single(_messages(() => { dialogue.DialogResult = DialogResult.OK; dialogue.Close(); }));
+				Assert.True(dialogue.Visible);
+				Assert.Empty(mainManager.DeclarationDSIJManager.GetAllDSIJs());
+			}
+		}
+
+		[Fact]
+		public void DsijEnrolmentWizardOpensOnTheCompanysEmitterSetting()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmetteur().PrendreEtablissementPrincipal = true;
+				scope.Commit();
+			}
+
+			// Its employer page (emitter, employer, enrolment) and its subrogation page.
+			using (var assistant = new AssistantInscriptionDSIJ(null))
+			{
+				assistant.Show();
+				Assert.True(_champ<PaieRadioButton>(_page<InscriptionDSIJ_Employeur>(assistant), "_rbEmetteur_EtablissementPrincipal").Checked);
+			}
+		}
+
+		[Fact]
+		public void DtsMsaCreatedFromItsWindowIsSentToTheFileNamedAfterItsBodyAndQuarter()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			IMSA msa;
+			using (var creation = new CreationMSA(null))
+			{
+				// The next quarter to declare, every establishment ticked, saved.
+				creation.Show();
+				Assert.True(creation.CommitTransaction());
+				msa = creation.Msa;
+			}
+			Assert.Equal(mainManager.DossierManager.Societe.EtablissementPrincipal.InstanceId, msa.IdEtablissement);
+
+			using (var suivi = new MSA_SuiviDeclarations(null))
+				PaieAppelsMainManagerHelper.MSA.GenerationMSA(suivi, mainManager, msa.InstanceId, true, null);
+			using (var envoi = new DTSMSAEnvoi(null, mainManager.DeclarationMSAManager.GetMSAByPK(msa.InstanceId)))
+			{
+				envoi.Show();
+				// The file offered: DS, the MSA body, the quarter's year (first digit and last two) and quarter.
+				Assert.Equal("DS21" + msa.DateDebut.Year.ToString().Substring(0, 1) + msa.DateDebut.Year.ToString().Substring(2, 2) + msa.DateDebut.Trimester,
+					_champ<string>(envoi, "_fichier"));
+				Assert.True(envoi.EnvoiReel);
+				// No file chosen: OK is refused.
+				envoi.DialogResult = DialogResult.OK;
+				Assert.Single(_messages(() => Assert.False(envoi.AllowClose())));
+			}
+		}
+
+		[Fact]
+		public void CiceProjectionStoresTheReferenceMonth()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			ConstructorInfo rapportCICE = typeof(CICERapport).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null,
+				new[] { typeof(int), typeof(ICICE), typeof(string), typeof(UbiDate), typeof(PaieForm) }, null);
+			using (var fenetre = (CICERapport)rapportCICE.Invoke(new object[] { 2016, null, null, new UbiDate(2016, 12, 1), null }))
+			{
+				ICICE cice = mainManager.DeclarationCICEManager.GetAllCICEs().Single();
+				ConstructorInfo projection = typeof(CICEProjection).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null,
+					new[] { typeof(ICICE), typeof(RapportCICE), typeof(PaieForm) }, null);
+				using (var fiche = (CICEProjection)projection.Invoke(new object[] { cice, _champ<RapportCICE>(fenetre, "_rapport"), null }))
+				{
+					fiche.Show();
+					_champ<PaieCBDate>(fiche, "_dpMoisReferenceProjection").ValueAsUbiDate = new UbiDate(2016, 9, 1);
+					Assert.True(fiche.DoActions());
+				}
+			}
+
+			Assert.Equal(new UbiDate(2016, 9, 1), mainManager.DeclarationCICEManager.GetAllCICEs().Single().MoisReferenceProjection);
+		}
+
+		[Fact]
+		public void CiceSettingsWizardOpensOnTheCompanysPreferences()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+
+			// Its one page: the SMIC shift, the previous year's hourly SMIC, CICE and building-trade rates.
+			using (var assistant = new AssistantParametrageCICE(null))
+			{
+				assistant.Show();
+				Assert.False(_champ<PaieCheckBox>(_page<ParametrageCICE_Preferences>(assistant), "_ckDecalageSMIC").Checked);
+			}
 		}
 	}
 }

@@ -64,9 +64,12 @@ namespace Janus.Windows.UI.CommandBars
     }
 
     /// <summary>A context menu of commands, shown as a ContextMenuStrip built from the commands.</summary>
-    public class UIContextMenu : Component
+    public class UIContextMenu : Component, ISupportInitialize
     {
         private ContextMenuStrip _strip;
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public UIContextMenu()
         {
@@ -136,9 +139,11 @@ namespace Janus.Windows.UI.CommandBars
         public void AddRange(UIContextMenu[] menus) { foreach (UIContextMenu m in menus) List.Add(m); }
     }
 
-    public class UIRebar : Panel
+    public class UIRebar : Panel, ISupportInitialize
     {
         public UIRebar() { Height = 0; }
+        public void BeginInit() { }
+        public void EndInit() { }
         public UICommandManager CommandManager { get; set; }
     }
 
