@@ -39,7 +39,7 @@ namespace AlteTra.Model.DeclarationMSA
 
 		protected static string RacineResourcesXml
 		{
-			get { return AppDomain.CurrentDomain.BaseDirectory + "\\Resources\\DTSMSA\\"; }
+			get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "DTSMSA") + Path.DirectorySeparatorChar; }
 		}
 
 
