@@ -323,15 +323,20 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
-		public void CiceSettingsWizardOpensOnTheCompanysPreferences()
+		public void CiceSettingsWizardOpensOnTheCompanysSmicShift()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				mainManager.DossierManager.Societe.CICEDecalageSMIC = true;
+				scope.Commit();
+			}
 
 			// Its one page: the SMIC shift, the previous year's hourly SMIC, CICE and building-trade rates.
 			using (var assistant = new AssistantParametrageCICE(null))
 			{
-				assistant.Show();
-				Assert.False(_champ<PaieCheckBox>(_page<ParametrageCICE_Preferences>(assistant), "_ckDecalageSMIC").Checked);
+				Assert.Empty(_messages(assistant.Show));
+				Assert.True(_champ<PaieCheckBox>(_page<ParametrageCICE_Preferences>(assistant), "_ckDecalageSMIC").Checked);
 			}
 		}
 	}
