@@ -211,5 +211,56 @@ namespace AlteTra.Desktop.Tests
 				System.IO.Directory.Delete(dossier, true);
 			}
 		}
+
+		[Fact]
+		public void UneDeclarationPASRAUCreeeEstListeeDansLeSuiviPASRAU()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, true, null))
+			{
+				// The PASRAU window's "Create": the version is the company's PASRAU one.
+				var parametres = new CreationDSNParametres(DSNPaieHelper.GetVersionCahierPASRAU(null, mainManager), NatureDSN.DSNMensuelle, true);
+				parametres.AddEtablissementDSNMensuelle(etablissement, CreationDSNParametres.ChampDeclarationDSNEnum.Totale, mainManager);
+				Guid id = Assert.Single(SaisieDSNHelper.CreationDSNs(fenetre, mainManager, parametres));
+
+				DSNListeHelper.VueDSN ligne = Assert.Single(_lignesOnglet(fenetre));
+				Assert.Equal(id, ligne.IdDeclarationSuivi);
+				Assert.True(ligne.EstPASRAU);
+			}
+		}
+
+		[Fact]
+		public void UneDSNFractionneeDonneUneDeclarationParFraction()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				// As the split page leaves: the establishment chosen, two fractions.
+				var parametres = new CreationDSNParametres(DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager), NatureDSN.DSNMensuelle, false) { SaisieForceeNombreFractions = true };
+				parametres.AddEtablissementDSNMensuelle(etablissement.InstanceId, CreationDSNParametres.ChampDeclarationDSNEnum.Totale, 2, mainManager);
+				List<Guid> ids = SaisieDSNHelper.CreationDSNs(fenetre, mainManager, parametres);
+
+				// One declaration per fraction, numbered 1/2 and 2/2.
+				List<DSNListeHelper.VueDSN> lignes = _lignesOnglet(fenetre).OrderBy(l => l.NumeroFraction).ToList();
+				Assert.Equal(ids.OrderBy(i => i), lignes.Select(l => l.IdDeclarationSuivi).OrderBy(i => i));
+				Assert.Equal(new[] { "1/2", "2/2" }, lignes.Select(l => l.NumeroFraction + "/" + l.NombreFractions));
+			}
+		}
+
+		[Fact]
+		public void LAnnuleEtRemplaceEstRefuseePourUneDeclarationNonGeneree()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				_creeDSNMensuelle(fenetre, mainManager, etablissement);
+				var annuleRemplace = typeof(DSN_SuiviDeclarations).GetMethod("AnnuleRemplaceDeclaration", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+				List<string> textes = _dialoguesFermes(() => annuleRemplace.Invoke(fenetre, new object[] { _lignesOnglet(fenetre).Cast<IDeclarationSuivi>().ToList() }));
+
+				Assert.Contains("La déclaration n'est pas générée.", Assert.Single(textes));
+				Assert.Single(_lignesOnglet(fenetre));
+			}
+		}
 	}
 }
