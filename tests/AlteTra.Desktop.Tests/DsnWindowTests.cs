@@ -262,5 +262,32 @@ namespace AlteTra.Desktop.Tests
 				Assert.Single(_lignesOnglet(fenetre));
 			}
 		}
+
+		[Fact]
+		public void LaListeDesContratsDeTravailMontreLeContratDuSalarie()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			ISalarie salarie = mainManager.SalariesManager.GetAllSalaries().First(s => s.Nom == "MARTIN");
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// A contract on the employee's declaration record, as the contract sheet saves it.
+				ISalarieContratTravailDSN contrat = mainManager.DeclarationDSNManager.CreateSalarieContratTravailDSN();
+				contrat.IdSalarieDADSU = salarie.SalarieDADSU.InstanceId;
+				contrat.IDContratTravail = "C1";
+				contrat.NumeroContrat = "00001";
+				contrat.DateDebut = new UbiDate(2020, 1, 1);
+				contrat.DateEmbauche = new UbiDate(2020, 1, 1);
+				scope.Commit();
+			}
+			// The employment contracts list of the DSN window, loaded as it loads itself.
+			using (var liste = (Forms.DSN.Tools.SalariesContratsTravail_Liste)Activator.CreateInstance(typeof(Forms.DSN.Tools.SalariesContratsTravail_Liste),
+				System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new object[] { null }, null))
+			{
+				liste.LoadDataSource();
+				var ligne = Assert.Single((DSNListeHelper.ListeVuesContratTravail)liste.BindingSource.DataSource);
+				Assert.Equal("00001", ligne.NumeroContrat);
+				Assert.Equal("MARTIN", ligne.NomSalarie);
+			}
+		}
 	}
 }
