@@ -7,6 +7,7 @@ using System;
 using AlteTra.Desktop.Forms.Commun;
 using AlteTra.Desktop.Forms.Commun.Pages;
 using AlteTra.Desktop.Forms.Commun.Tools;
+using AlteTra.Desktop.Forms.Dossier;
 using AlteTra.Desktop.Forms.Dossier.Pages;
 using AlteTra.Desktop.Forms.MySQL.Pages;
 using AlteTra.Desktop.Forms.Tools;
@@ -15,6 +16,7 @@ using AlteTra.Desktop.Main;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Main;
@@ -169,6 +171,40 @@ namespace AlteTra.Desktop.Tests
 					Assert.Equal(1, _field<ListView>(menu.MdiChildren.OfType<RestaurationBase>().Single(), "listViewSauvegardes").Items.Count);
 				}
 			});
+		}
+
+		[Fact]
+		public void DossierHomeTilesOpenTheListsOfTheCompanysRows()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISalarie salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
+				IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+				bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
+				bulletin.DateDebut = new UbiDate(2024, 3, 1);
+				bulletin.DateFin = new UbiDate(2024, 3, 31);
+				IRubrique rubrique = mainManager.PlanPaieManager.CreateRubrique();
+				rubrique.Code = "R100";
+				rubrique.Libelle = "Salaire de base";
+				scope.Commit();
+			}
+
+			// The company file's home: each tile clicked opens its list and summary, the list showing the company's row.
+			using (var accueil = new AccueilDossier(null))
+			{
+				accueil.Show();
+				foreach (PaieMenuItem tuile in accueil.Controls.OfType<PaieMenuItem>())
+					typeof(PaieMenuItem).GetMethod("_actionMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tuile, new object[] { tuile, null });
+				Application.DoEvents();
+				var listes = Application.OpenForms.OfType<ListeResumeForm>().ToList();
+				Assert.Equal(new[] { "ListeResumeBulletins", "ListeResumeEtablissements", "ListeResumeRubriques", "ListeResumeSalaries" }, listes.Select(f => f.GetType().Name).OrderBy(n => n));
+				foreach (ListeResumeForm liste in listes)
+				{
+					Assert.Equal(1, liste.splitContainerListeFiche.Panel1.Controls.OfType<ListeControl>().Single().Liste.RowCount);
+					liste.Dispose();
+				}
+			}
 		}
 
 		private static T _field<T>(object form, string name)

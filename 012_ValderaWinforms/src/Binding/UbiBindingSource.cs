@@ -176,8 +176,19 @@ namespace Valdera.Winforms.Binding
             }
         }
 
+        /// <summary>
+        /// Mono makes a source bound to a member of an empty source a list of the member's own type: while empty, the type it declares gives its rows' properties.
+        /// </summary>
+        public override PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+        {
+            return Count == 0 && DataSourceType != null && (listAccessors == null || listAccessors.Length == 0) ? TypeDescriptor.GetProperties(DataSourceType) : base.GetItemProperties(listAccessors);
+        }
+
         protected override void OnListChanged(ListChangedEventArgs e)
         {
+            // Mono tells the sources bound to a member of this one of a new list while it still stands before the first row of the old (empty) one: it stands on the first row first.
+            if (e.ListChangedType == ListChangedType.PropertyDescriptorChanged && Count > 0 && CurrencyManager.Position < 0)
+                CurrencyManager.Position = 0;
             base.OnListChanged(e);
             if (DataSourceProfile != DataSourceProfileEnum.None && ParentForm != null && ParentForm.FormSenderBindingSource == null)
             {

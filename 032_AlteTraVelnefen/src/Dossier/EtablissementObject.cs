@@ -293,7 +293,7 @@ namespace AlteTra.Velnefen.Dossier
 
 		public bool EstEtablissementPrincipal
 		{
-			get { return this.BooleanPropertyValue(this.Model.EstEtablissementPrincipalProperty); }
+			get { return Helper.EstEtablissementPrincipal; }
 		}
 
 		public FormatSEPA NormeSEPA

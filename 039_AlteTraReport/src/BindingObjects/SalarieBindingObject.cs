@@ -19,6 +19,22 @@ namespace AlteTra.Report.BindingObjects
 
         public string PrenomNom => $"{Prenom} {Nom}";
 
+        public string NomPrenom => $"{Nom} {Prenom}";
+
+        public string NomNaissance { get { return SalarieInstance?.NomNaissance ?? ""; } set { SalarieInstance.NomNaissance = value; } }
+
+        public string NomUsage { get { return SalarieInstance?.NomUsage ?? ""; } set { SalarieInstance.NomUsage = value; } }
+
+        public string Surnom { get { return SalarieInstance?.Surnom ?? ""; } set { SalarieInstance.Surnom = value; } }
+
+        public string CommuneNaissance { get { return SalarieInstance?.CommuneNaissance ?? ""; } set { SalarieInstance.CommuneNaissance = value; } }
+
+        public string DepartementNaissance { get { return SalarieInstance?.DepartementNaissance ?? ""; } set { SalarieInstance.DepartementNaissance = value; } }
+
+        public Guid? IdPaysNationalite { get { return SalarieInstance?.IdPaysNationalite; } set { SalarieInstance.IdPaysNationalite = value; } }
+
+        public Guid? IdSituationFamiliale { get { return SalarieInstance?.IdSituationFamiliale; } set { SalarieInstance.IdSituationFamiliale = value; } }
+
         public UbiDataBindingLinkProperty<SalarieHistoriqueBindingObject> SalarieHistoriques
         {
             get
@@ -50,6 +66,8 @@ namespace AlteTra.Report.BindingObjects
         }
 
         public UbiDataBindingLinkProperty<SalariePosteBindingObject> SalariePoste => Lien<SalariePosteBindingObject>(SalarieInstance?.SalariePoste);
+
+        public UbiDataBindingLinkProperty<PersonneAdresseBindingObject> Adresse => Lien<PersonneAdresseBindingObject>(SalarieInstance?.Adresse);
 
         public UbiDataBindingLinkProperty<PaysBindingObject> PaysNationalite => Lien<PaysBindingObject>(SalarieInstance?.PaysNationalite);
 

@@ -392,7 +392,9 @@ namespace Janus.Windows.GridEX
 
         private void BindingList_ListChanged(object sender, ListChangedEventArgs e)
         {
-            if (_suspendBinding == 0 && e.ListChangedType != ListChangedType.ItemChanged) Refetch();
+            // A grid bound before its source knew its items' type (no layout) gets its columns once it does, as Janus retrieves them.
+            if (_suspendBinding == 0 && e.ListChangedType != ListChangedType.ItemChanged && RootTable.Columns.Count == 0) RetrieveStructure();
+            else if (_suspendBinding == 0 && e.ListChangedType != ListChangedType.ItemChanged) Refetch();
             else if (e.ListChangedType == ListChangedType.ItemChanged) _view.Invalidate();
         }
 

@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.Tools.Controls;
 
@@ -33,6 +34,21 @@ namespace AlteTra.Desktop.Forms.Tools
             entete.Controls.Add(_pbImage);
             Controls.Add(splitContainerListeFiche);
             Controls.Add(entete);
+        }
+
+        /// <summary>
+        /// The company's rows are read once the form loads; the list and its summary show them and share their current row.
+        /// </summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            foreach (Control control in splitContainerListeFiche.Panel1.Controls.Cast<Control>().Concat(splitContainerListeFiche.Panel2.Controls.Cast<Control>()))
+            {
+                BindingSource source = control is ListeControl liste ? liste.ListeBindingSource : (control as ResumeControl)?.ResumeBindingSource;
+                if (source != null)
+                    source.DataSource = ListeResumeBindingSource;
+            }
+            ListeResumeBindingSource.SelectAll();
         }
 
         public string Titre
