@@ -289,5 +289,40 @@ namespace AlteTra.Desktop.Tests
 				Assert.Equal("MARTIN", ligne.NomSalarie);
 			}
 		}
+
+		[Fact]
+		public void LEnvoiDansUnFichierRefuseUneDeclarationNonGeneree()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			string fichier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dsnw_" + Guid.NewGuid().ToString("N") + ".txt");
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				_creeDSNMensuelle(fenetre, mainManager, etablissement);
+				fenetre.Show();
+				// The send dialog answered as the user does: "to a file", its name, checked before sending, OK.
+				var envoi = new Timer { Interval = 300 };
+				envoi.Tick += (o, e) =>
+				{
+					foreach (var dialogue in Application.OpenForms.OfType<Forms.DSN.Tools.DSNEnvoi>().ToList())
+					{
+						var champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_rbFichier", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+						((RadioButton)champ.GetValue(dialogue)).Checked = true;
+						champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_tbFichier", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+						((Control)champ.GetValue(dialogue)).Text = fichier;
+						champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_ckControler", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+						((CheckBox)champ.GetValue(dialogue)).Checked = true;
+						dialogue.BtOK.PerformClick();
+					}
+				};
+				envoi.Start();
+				try { SaisieDSNHelper.EnvoieDSNs(fenetre, mainManager, _lignesOnglet(fenetre), false, SaisieDSNHelper.TypeFluxDSN.Envoi, null); }
+				finally { envoi.Dispose(); }
+
+				// The send's error page (not modal) names the declaration: it isn't generated; no file is written.
+				using (var erreurs = Application.OpenForms.OfType<Forms.Tools.Templates.PaieErreursPage>().Single())
+					Assert.Contains("Cette déclaration n'est pas générée, elle ne peut pas être envoyée.", string.Join(" ", _textes(erreurs)));
+				Assert.False(System.IO.File.Exists(fichier));
+			}
+		}
 	}
 }
