@@ -324,5 +324,33 @@ namespace AlteTra.Desktop.Tests
 				Assert.False(System.IO.File.Exists(fichier));
 			}
 		}
+
+		[Fact]
+		public void LeControleDSNValCompteLesAnomaliesDuRapportDuProgramme()
+		{
+			// DSN-Val (DSN-CTL, Windows-only) in the preferences' folder: here a stand-in script whose report lists one blocking
+			// anomaly per line that is no S..G.. rubric.
+			string dossier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dsnw_" + Guid.NewGuid().ToString("N"));
+			System.IO.Directory.CreateDirectory(dossier);
+			PaieOutils.InitDSGlobalTempFolderPath(dossier);
+			string programme = System.IO.Path.Combine(dossier, "DSN-CTL-P26V01.exe");
+			System.IO.File.WriteAllText(programme, "#!/bin/sh\nn=$(grep -cv '^S[0-9][0-9]\\.G[0-9][0-9]\\.' \"$1\")\n{ echo '<envoi>'; while [ $n -gt 0 ]; do echo '<envoi_anomalie><description><categorie>bloquant</categorie></description></envoi_anomalie>'; n=$((n-1)); done; echo '</envoi>'; } > \"$2\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + programme).WaitForExit();
+			string ancien = AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL;
+			try
+			{
+				AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL = dossier;
+				Assert.True(new DSNCTLHelper(null).ControlerFlux("S10.G00.00.001,'ALTETRA'\r\n", VersionDSN.P26V01));
+				var controle = new DSNCTLHelper(null);
+				Assert.False(controle.ControlerFlux("S10.G00.00.001,'ALTETRA'\r\nS20 sans rubrique\r\n", VersionDSN.P26V01));
+				Assert.Equal(1, controle.NbTotalErreurs);
+				Assert.Equal(0, controle.NbErreursNonBloquante);
+			}
+			finally
+			{
+				AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL = ancien;
+				System.IO.Directory.Delete(dossier, true);
+			}
+		}
 	}
 }
