@@ -74,14 +74,16 @@ namespace AlteTra.Desktop.Tests
 				scope.Commit();
 			}
 			// The program's central store (its archiving setting is read by the tracking tabs) on a database of these tests.
+			bool nouveauMagasin = false;
 			lock (typeof(PaieDesktopManager))
 			{
-				if (SctConfiguration.GetStringValue("CacheDatabaseUrl.MySql", null) == null)
+				if (nouveauMagasin = SctConfiguration.GetStringValue("CacheDatabaseUrl.MySql", null) == null)
 					SctConfiguration.SetStringValue("CacheDatabaseUrl.MySql", PaieOrchestraMySqlDialect.Instance.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null),
 						"dsnwo_" + Guid.NewGuid().ToString("N"), SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword));
 			}
 			var magasin = PaieDesktopManager.CurrentOrchestraMainManager;
-			if (magasin.AdministrationManager.ParametrageOrchestra == null)
+			// (a new store's settings are not looked for first: the empty list read would stay cached after the creation)
+			if (nouveauMagasin || magasin.AdministrationManager.ParametrageOrchestra == null)
 			{
 				// Its settings record, as the store's settings screen creates it.
 				using (var scope = new UbiTransactionScope((UbiMainManager)magasin))
