@@ -230,7 +230,8 @@ namespace Janus.Windows.EditControls
         {
             get
             {
-                if (DataSource == null && SelectedItem is UIComboBoxItem item) return item.Value;
+                // Items added as plain objects (Items.Add("Annuelle")) are their own value, as in Janus.
+                if (DataSource == null) return SelectedItem is UIComboBoxItem item ? item.Value : SelectedItem;
                 return base.SelectedValue;
             }
             set
@@ -239,7 +240,7 @@ namespace Janus.Windows.EditControls
                 {
                     int index = -1;
                     for (int i = 0; i < Items.Count; i++)
-                        if (Items[i] is UIComboBoxItem item && Equals(item.Value, value)) { index = i; break; }
+                        if (Equals(Items[i] is UIComboBoxItem item ? item.Value : Items[i], value)) { index = i; break; }
                     SelectedIndex = index;
                     return;
                 }

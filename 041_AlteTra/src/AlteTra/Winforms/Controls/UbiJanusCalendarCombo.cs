@@ -260,6 +260,9 @@ namespace AlteTra.Winforms.Controls
                 // types receive the value unchanged.
                 e.Value = UbiDate.FromNullableDateTime(e.Value as DateTime?);
             }
+            // Mono hands an empty date over as DBNull, which a nullable date field does not take.
+            else if (e.Value is DBNull)
+                e.Value = null;
         }
         #endregion
 

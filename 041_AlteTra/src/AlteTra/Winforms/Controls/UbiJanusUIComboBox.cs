@@ -229,9 +229,10 @@ namespace AlteTra.Winforms.Controls
                 throw new Exception("Not in transaction");
             }
             
-            // DBNull from the combo is written to the source as null.
-            if (e.Value is DBNull)
-                e.Value = null;
+            // DBNull from the combo is written to the source as null; no selection gives a value-type field its empty
+            // value (as Format shows an empty Guid as none): Mono pulls the combo's value while pushing the source's.
+            if (e.Value is DBNull || e.Value == null)
+                e.Value = e.DesiredType.IsValueType && Nullable.GetUnderlyingType(e.DesiredType) == null ? Activator.CreateInstance(e.DesiredType) : null;
         }
         #endregion
 

@@ -228,6 +228,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         /// </summary>
         private void _cbMessage_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            // Under Mono the new declaration's binding changes the selection inside AddNew; OnLoad inits after it.
+            if (_dadsu == null) return;
             _initCBPeriodicite();
             _initCKAvecHonoraires();
             _initCKComplementaire();

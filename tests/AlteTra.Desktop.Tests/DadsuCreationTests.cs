@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlteTra.CalculsDADSU.Main;
+using AlteTra.Desktop.Forms.DADSU.Pages;
+using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Forms.Tools.Templates;
+using AlteTra.Desktop.Main;
+using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.Declarations;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.Main;
+using AlteTra.Model.Salaries;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Valdera.Kernel.Sql.Drivers.SqlServerCE.Tests;
+using Xunit;
+
+namespace AlteTra.Desktop.Tests
+{
+	/// <summary>
+	/// The DADS-U and employer-attestation creation dialogs, on a company file of this machine's MariaDB set as the
+	/// program's current company (as the COM ticket does), and the tracking windows' lists of what they create.
+	/// </summary>
+	public class DadsuCreationTests : IClassFixture<MariaDbServer>
+	{
+		static DadsuCreationTests()
+		{
+			UbiCore.SetServerSide();
+		}
+
+		/// <summary>
+		/// A company with its main establishment and two employees, the program's current company.
+		/// </summary>
+		private static IPaieMainManager _newCompany(out ISalarie salarie)
+		{
+			IPaieMainManager mainManager = CompanyFiles.New("dadsu4_");
+			salarie = null;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISociete societe = mainManager.DossierManager.CreateSociete();
+				societe.Code = "S01";
+				mainManager.DossierManager.CreateSocieteProfil().Societe = societe;
+				mainManager.DossierManager.CreateSocieteParametres().Societe = societe;
+				IEtablissement etablissement = mainManager.DossierManager.CreateEtablissement();
+				etablissement.Code = "E01";
+				etablissement.RaisonSociale = "ATELIER MARTIN";
+				etablissement.Siret = "73282932000074";
+				societe.EtablissementPrincipal = etablissement;
+				mainManager.DossierManager.CreateEtablissementParametres().Etablissement = etablissement;
+				IEtablissementTauxAT tauxAT = mainManager.DossierManager.CreateEtablissementTauxAT();
+				tauxAT.Etablissement = etablissement;
+				tauxAT.CodeRisque = "251ZA";
+				foreach (string nom in new[] { "MARTIN", "DURAND" })
+				{
+					salarie = mainManager.SalariesManager.CreateSalarie();
+					salarie.Code = nom.Substring(0, 3);
+					salarie.Nom = nom;
+					salarie.SalariePoste.DateEntree = new UbiDate(2020, 1, 1);
+					salarie.SalariePoste.Etablissement = etablissement;
+					salarie.SalariePoste.EtablissementTauxAT = tauxAT;
+					mainManager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = salarie.SalariePoste.InstanceId;
+				}
+				scope.Commit();
+			}
+			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
+			return mainManager;
+		}
+
+		private static T _champ<T>(object fenetre, string nom)
+		{
+			return (T)fenetre.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fenetre);
+		}
+
+		/// <summary>
+		/// Shows the creation dialog as the tracking window does; once shown, <paramref name="saisie"/> fills it and its
+		/// save button is clicked. A message it shows is read and answered, and the dialog is then left without saving.
+		/// </summary>
+		private static List<string> _creation(Form dialogue, Action saisie)
+		{
+			var messages = new List<string>();
+			bool affiche = false, saisi = false;
+			dialogue.Shown += (s, e) => affiche = true;
+			using (var minuterie = new Timer { Interval = 300 })
+			{
+				minuterie.Tick += (s, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+					{
+						string texte = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string;
+						if (texte != null && form.DialogResult == DialogResult.None)
+						{
+							bool sortie = texte.StartsWith("Vous avez des modifications en cours");
+							if (!sortie)
+								messages.Add(texte);
+							form.DialogResult = sortie ? DialogResult.No : DialogResult.OK;
+							if (!sortie)
+								dialogue.DialogResult = DialogResult.Cancel;
+						}
+					}
+					if (affiche && !saisi)
+					{
+						saisi = true;
+						saisie();
+						// Clicked outside the timer's tick, so that the timer answers the messages the save shows.
+						dialogue.BeginInvoke(new Action(() => dialogue.AcceptButton.PerformClick()));
+					}
+				};
+				minuterie.Start();
+				dialogue.ShowDialog();
+			}
+			return messages;
+		}
+
+		[Fact]
+		public void UneDADSUCreeeDepuisSaFenetreEstListeeDansLeSuivi()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var suivi = new DADSU_SuiviDeclarations(null))
+			{
+				var dialogue = new CreationDADSU_DADSU(suivi, false);
+				// Under Mono the dialog's closing after the save re-reads its dates and message (shown as text that differs
+				// from the stored value) and says "Not in transaction": the messages are answered, the record is saved.
+				_creation(dialogue, () =>
+				{
+					_champ<PaieCBEnum>(dialogue, "_cbMessage").SelectedValue = MessageDADSU.Complete;
+					_champ<PaieCBListe>(dialogue, "_cbMotifDepot").Value = "FE";
+				});
+
+				IDADSU dadsu = mainManager.DeclarationDADSUManager.GetDADSUByPK(dialogue.IdDADSU);
+				Assert.Equal(MessageDADSU.Complete, dadsu.Message);
+				Assert.Equal(new UbiDate(DADSUVersion.AnneeDADSU, 12, 31), dadsu.DateFin);
+				Assert.Equal("FE", dadsu.MotifDepot);
+				// The tracking window's list (its GetDataSource, the central store's archiving setting aside).
+				var liste = DADSUListeHelper.ListeVuesN4DS.RemplitListe(false, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager);
+				Assert.Equal(dialogue.IdDADSU, Assert.Single(liste).IdDeclarationSuivi);
+			}
+		}
+	}
+}
