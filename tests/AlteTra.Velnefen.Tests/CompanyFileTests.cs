@@ -1,5 +1,7 @@
 using System;
 using System.Security;
+using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
@@ -103,6 +105,36 @@ namespace AlteTra.Velnefen.Tests
 			}
 
 			Assert.False(_open(url).DossierManager.Societe.DSNNetEntrepriseParDossier);
+		}
+
+		[Fact]
+		public void EmployeesWorkStoppageIsSavedUnderTheEmployeesNames()
+		{
+			IPaieMainManager mainManager = _open(_newDatabase());
+			ISalarieArretTravailDSN arret;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
+				salarie.Code = "S001";
+				salarie.Nom = "MARTIN";
+				salarie.Prenom = "Paul";
+				ISalariePoste poste = salarie.SalariePoste;
+				poste.Etablissement = _newEtablissement(mainManager, "E01");
+				poste.EtablissementTauxAT = poste.Etablissement.PremierTauxAT;
+				poste.DateEntree = new UbiDate(2024, 1, 1);
+				mainManager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = poste.InstanceId;
+				// As the payroll import records a stoppage (SalarieArretTravailImportHelperBis), on the employee's declaration record.
+				ISalarieDADSU salarieDADSU = salarie.SalarieDADSU;
+				arret = mainManager.DeclarationDSNManager.CreateSalarieArretTravailDSN();
+				arret.IdSalarieDadsu = salarieDADSU.InstanceId;
+				arret.DernierJourTravaille = new UbiDate(2024, 3, 1);
+				arret.MotifArret = MotifArretTravailDSN.Maladie;
+				arret.DateFinPrevisionnelle = new UbiDate(2024, 3, 15);
+				scope.Commit();
+			}
+
+			Assert.Equal("MARTIN Paul", arret.LabelNomPrenomSalarie);
+			Assert.Equal("S001", arret.LabelMatriculeSalarie);
 		}
 	}
 }

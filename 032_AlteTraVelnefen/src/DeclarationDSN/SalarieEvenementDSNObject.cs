@@ -54,9 +54,10 @@ namespace AlteTra.Velnefen.DeclarationDSN
 			set { this.SetBooleanPropertyValue(this.Model.ExcluProperty, value); }
 		}
 
+		// The employee's labels are results, read from the employee of the declaration as DSNGroupeSalarieObject reads them.
 		public String LabelNomPrenomSalarie
 		{
-			get { return this.StringPropertyValue(this.Model.LabelNomPrenomSalarieProperty); }
+			get { return this.NomSalarie + " " + this.PrenomSalarie; }
 		}
 
 		// The date each kind of event is selected on (validity for stoppages and unemployment, main DSN month for ends of contract, event date for start-ups).
@@ -64,7 +65,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 
 		public String LabelMatriculeSalarie
 		{
-			get { return this.StringPropertyValue(this.Model.LabelMatriculeSalarieProperty); }
+			get { return this.SalarieDADSU?.Salarie?.Code; }
 		}
 
 		public bool NePasSignaler
@@ -75,12 +76,12 @@ namespace AlteTra.Velnefen.DeclarationDSN
 
 		public String NomSalarie
 		{
-			get { return this.StringPropertyValue(this.Model.NomSalarieProperty); }
+			get { return this.SalarieDADSU?.Salarie?.Nom; }
 		}
 
 		public String PrenomSalarie
 		{
-			get { return this.StringPropertyValue(this.Model.PrenomSalarieProperty); }
+			get { return this.SalarieDADSU?.Salarie?.Prenom; }
 		}
 
 		public AlteTra.Model.DeclarationDADSU.ISalarieDADSU SalarieDADSU
