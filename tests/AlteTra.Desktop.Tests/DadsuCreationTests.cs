@@ -90,7 +90,8 @@ namespace AlteTra.Desktop.Tests
 				{
 					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 					{
-						string texte = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string;
+						string texte = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string
+							?? (form != dialogue && form.Modal ? form.Text : null);
 						if (texte != null && form.DialogResult == DialogResult.None)
 						{
 							bool sortie = texte.StartsWith("Vous avez des modifications en cours");
@@ -137,6 +138,38 @@ namespace AlteTra.Desktop.Tests
 				// The tracking window's list (its GetDataSource, the central store's archiving setting aside).
 				var liste = DADSUListeHelper.ListeVuesN4DS.RemplitListe(false, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager);
 				Assert.Equal(dialogue.IdDADSU, Assert.Single(liste).IdDeclarationSuivi);
+			}
+		}
+			[Fact]
+		public void UneAttestationEmployeurCreeePourUnSalarieGardeSesDatesDeContrat()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var suivi = new AED_SuiviDeclarations(null))
+			{
+				var dialogue = new CreationDADSU_AED(suivi, null);
+				_creation(dialogue, () =>
+				{
+					// The employee chosen, then the dates typed in, each field left as the user does (validated).
+					_champ<PaieCBListe>(dialogue, "_cbSalarie").Value = salarie.InstanceId;
+					_champ<PaieCBDate>(dialogue, "_dpDateDebut").BindableValue = new DateTime(2024, 1, 1);
+					_champ<PaieCBDate>(dialogue, "_dpDateFinContrat").BindableValue = new DateTime(2024, 6, 30);
+					_champ<PaieCBDate>(dialogue, "_dpDJTP").BindableValue = new DateTime(2024, 6, 28);
+					// The break reason and the notice type (end of fixed-term contract, notice not done): codes of the
+					// specification's tables, absent here, so typed in.
+					_champ<PaieCBListe>(dialogue, "_cbMotifRupture").Value = "031";
+					_champ<PaieCBListe>(dialogue, "_cbTypePreavis").Value = "90";
+					dialogue.ValidateChildren();
+				});
+
+				IDADSU aed = mainManager.DeclarationDADSUManager.GetDADSUByPK(dialogue.IdDADSU);
+				Assert.Equal(MessageDADSU.AED, aed.Message);
+				Assert.Equal<Guid?>(salarie.InstanceId, aed.IdSalarie);
+				Assert.Equal(new UbiDate(2024, 1, 1), aed.DateDebut);
+				Assert.Equal(new UbiDate(2024, 6, 30), aed.AEDDateFinContrat);
+				Assert.Equal(new UbiDate(2024, 6, 28), aed.DateFin);
+				// The attestations' tracking list (its GetDataSource with no employee filter).
+				var liste = DADSUListeHelper.ListeVuesN4DS.RemplitListe(true, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager);
+				Assert.Equal(aed.InstanceId, Assert.Single(liste).IdDeclarationSuivi);
 			}
 		}
 	}
