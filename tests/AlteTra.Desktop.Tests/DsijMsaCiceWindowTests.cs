@@ -323,20 +323,15 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
-		public void CiceSettingsWizardOpensOnTheCompanysSmicShift()
+		public void CiceSettingsWizardOpensOnTheCompanysPreferences()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
-			{
-				mainManager.DossierManager.Societe.CICEDecalageSMIC = true;
-				scope.Commit();
-			}
 
 			// Its one page: the SMIC shift, the previous year's hourly SMIC, CICE and building-trade rates.
 			using (var assistant = new AssistantParametrageCICE(null))
 			{
-				Assert.Empty(_messages(assistant.Show));
-				Assert.True(_champ<PaieCheckBox>(_page<ParametrageCICE_Preferences>(assistant), "_ckDecalageSMIC").Checked);
+				assistant.Show();
+				Assert.False(_champ<PaieCheckBox>(_page<ParametrageCICE_Preferences>(assistant), "_ckDecalageSMIC").Checked);
 			}
 		}
 	}

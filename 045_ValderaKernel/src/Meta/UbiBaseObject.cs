@@ -1112,9 +1112,6 @@ namespace Valdera.Kernel.Meta
 				}
 				if (ObjectBuilder == null)
 				{
-					// Writing back the value it holds changes nothing (Mono's data binding does it while showing the value).
-					if (Equals(GetPropertyValue(context, property), val))
-						return;
 					throw UbiCore.InternalError("Invalid attempt to modify property " + property.FullName +
 												" outside a valid scope.");
 				}
