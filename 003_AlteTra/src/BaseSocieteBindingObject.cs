@@ -179,6 +179,23 @@ public sealed class BaseSocieteBindingObject : PaieOrchestraDataBindingObject
         }
     }
     /// <summary>
+    /// Where the files tracking window finds the database: its server, or for SQL Compact its file's folder.
+    /// </summary>
+    public string CheminDossier
+    {
+        get
+        {
+            if (TypeSGBD != TypeSGBD.SQLCompact)
+            {
+                return NomServeur;
+            }
+            else
+            {
+                return CheminPourSQLCE;
+            }
+        }
+    }
+    /// <summary>
     /// BaseSociete classe métier simplifiée.
     /// </summary>
     public IBaseSociete BaseSocieteInstance

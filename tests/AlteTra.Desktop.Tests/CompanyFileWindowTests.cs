@@ -207,6 +207,29 @@ namespace AlteTra.Desktop.Tests
 			}
 		}
 
+		[Fact]
+		public void FilesTrackingWindowListsTheStoreCompanies()
+		{
+			_newStoreCompany(out IBaseSociete company);
+
+			using (var suivi = new AlteTra.Desktop.Forms.Orchestra.Pages.Dossiers_Suivi(null))
+			{
+				suivi.Show();
+				Application.DoEvents();
+				Assert.Contains(_field<PaieGrille>(suivi, "_grilleDossiers").GetDataRows(), r => ((BaseSocieteBindingObject)r.DataRow).Code == company.Code);
+			}
+		}
+
+		[Fact]
+		public void AboutWindowShowsTheProgramsVersion()
+		{
+			using (var aPropos = new APropos(null))
+			{
+				aPropos.Show();
+				Assert.StartsWith("Version du logiciel : " + PaieVersion.CurrentVersionDSPourAffichage, _field<PaieTextBox>(aPropos, "_tbVersionLogiciel").Text);
+			}
+		}
+
 		private static T _field<T>(object form, string name)
 		{
 			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

@@ -516,7 +516,8 @@ namespace AlteTra.Report.BindingObjects
 		}
 		public override UbiDataBindingObject NewEmptyBindingObject(UbiClass cls)
 		{
-			return CalculDonneeBindingObject.NewConcreteCalculDonneeBindingObject(cls);
+			// A kind's own manager asked for a new record with no class gives its kind's.
+			return cls == null ? NewBindingObject((UbiTransactable)null) : CalculDonneeBindingObject.NewConcreteCalculDonneeBindingObject(cls);
 		}
 		/// <summary>
 		/// The transactable must be an ICalculDonnee or the cast throws.
