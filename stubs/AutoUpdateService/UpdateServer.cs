@@ -44,7 +44,7 @@ namespace AutoUpdateService
             {
                 if (context.Request.HttpMethod == "POST")
                 {
-                    var request = (CheckForUpdateRequest)new XmlSerializer(typeof(CheckForUpdateRequest)).Deserialize(context.Request.InputStream);
+                    var request = (CheckForUpdateRequest)new XmlSerializer(typeof(CheckForUpdateRequest)).Deserialize(new StringReader(new StreamReader(context.Request.InputStream).ReadToEnd()));
                     response.ContentType = "text/xml; charset=utf-8";
                     new XmlSerializer(typeof(CheckForUpdateResponse)).Serialize(response.OutputStream, new CheckForUpdateResponse { Updates = _updates(request), Feeds = new Sage.Ssdp.Security.Client.Attribute[0] });
                     return;
