@@ -230,6 +230,21 @@ namespace AlteTra.Desktop.Tests
 			}
 		}
 
+		[Fact]
+		public void AdvancedModeTurnsTheTracesOnAndOff()
+		{
+			_newCompany();
+			using (var mode = new ModeAvance(null))
+			{
+				mode.Show();
+				var traces = _field<PaieCheckBox>(mode, "_ckActiverTraces");
+				traces.Checked = true;
+				Assert.True(ModeAvance.TracesActivees);
+				traces.Checked = false;
+				Assert.False(ModeAvance.TracesActivees);
+			}
+		}
+
 		private static T _field<T>(object form, string name)
 		{
 			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
