@@ -116,6 +116,29 @@ namespace AlteTra.Desktop.Tests
 			return messages;
 		}
 
+		/// <summary>
+		/// Runs a job of the window, answering OK to the messages it shows.
+		/// </summary>
+		private static List<string> _messages(Action job)
+		{
+			var messages = new List<string>();
+			using (var minuterie = new Timer { Interval = 300 })
+			{
+				minuterie.Tick += (s, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+						if (form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is string texte && form.DialogResult == DialogResult.None)
+						{
+							messages.Add(texte);
+							form.DialogResult = DialogResult.OK;
+						}
+				};
+				minuterie.Start();
+				job();
+			}
+			return messages;
+		}
+
 		[Fact]
 		public void UneDADSUCreeeDepuisSaFenetreEstListeeDansLeSuivi()
 		{
@@ -170,6 +193,12 @@ namespace AlteTra.Desktop.Tests
 				// The attestations' tracking list (its GetDataSource with no employee filter).
 				var liste = DADSUListeHelper.ListeVuesN4DS.RemplitListe(true, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager);
 				Assert.Equal(aed.InstanceId, Assert.Single(liste).IdDeclarationSuivi);
+
+				// Sent in batch before it is generated (its file text needs the DADS-U specification, absent here): refused.
+				string envoi = "";
+				var refus = _messages(() => envoi = SaisieDADSUHelper.EnvoieDADSUs(suivi, mainManager, liste));
+				Assert.Null(envoi);
+				Assert.Equal("La sélection ne contient que des déclarations non générées. Elles ne peuvent pas être envoyées.", Assert.Single(refus));
 			}
 		}
 	}
