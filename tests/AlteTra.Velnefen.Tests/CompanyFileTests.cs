@@ -136,5 +136,21 @@ namespace AlteTra.Velnefen.Tests
 			Assert.Equal("MARTIN Paul", arret.LabelNomPrenomSalarie);
 			Assert.Equal("S001", arret.LabelMatriculeSalarie);
 		}
+
+		[Fact]
+		public void EstablishmentsDadsuRecordIsSavedUnderTheEstablishmentsCode()
+		{
+			IPaieMainManager mainManager = _open(_newDatabase());
+			IEtablissementDADSU etablissementDADSU;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// As the DADS-U load records each establishment of the declaration (DADSUPaieManager).
+				etablissementDADSU = mainManager.DeclarationDADSUManager.CreateEtablissementDADSU();
+				etablissementDADSU.IdEtablissement = _newEtablissement(mainManager, "E01").InstanceId;
+				scope.Commit();
+			}
+
+			Assert.Equal("E01", etablissementDADSU.CodeEtablissement);
+		}
 	}
 }

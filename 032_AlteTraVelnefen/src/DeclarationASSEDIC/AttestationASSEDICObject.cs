@@ -55,7 +55,8 @@ namespace AlteTra.Velnefen.DeclarationASSEDIC
 
 		public string CodeSalarie
 		{
-			get { return this.StringPropertyValue(this.Model.CodeSalarieProperty); }
+			// A result: the employee's code.
+			get { return this.Salarie?.Code; }
 		}
 
 		public string EmplTelephone

@@ -58,7 +58,8 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public string CodeEtablissement
 		{
-			get { return this.StringPropertyValue(this.Model.CodeEtablissementProperty); }
+			// A result: the code of its establishment record.
+			get { return this.EtablissementDADSU?.CodeEtablissement; }
 		}
 
 		public string RaisonSocialeEtablissement

@@ -78,7 +78,8 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public string CodeSalarie
 		{
-			get { return this.StringPropertyValue(this.Model.CodeSalarieProperty); }
+			// A result: the code of its employee record.
+			get { return this.SalarieDADSU?.CodeSalarie; }
 		}
 
 		public string NomSalarie

@@ -96,7 +96,8 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public string CodeEtablissement
 		{
-			get { return this.StringPropertyValue(this.Model.CodeEtablissementProperty); }
+			// A result: the establishment's code.
+			get { return this.Etablissement?.Code; }
 		}
 
 		public string RaisonSociale
