@@ -152,5 +152,23 @@ namespace AlteTra.Velnefen.Tests
 
 			Assert.Equal("E01", etablissementDADSU.CodeEtablissement);
 		}
+
+		[Fact]
+		public void DsnBankSettingTakesTheOtherBankItIsGiven()
+		{
+			IPaieMainManager mainManager = _open(_newDatabase());
+			IParametrageDSNIdentiteBancaireSpecifique parametrage;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				IAutreBanqueDSN autreBanque = mainManager.DeclarationDSNManager.CreateAutreBanqueDSN();
+				parametrage = mainManager.DeclarationDSNManager.CreateParametrageDSNIdentiteBancaireSpecifique();
+				parametrage.TypePaiement = TypePaiementDSN.IndemniteMaladie;
+				parametrage.IdAutreBanque = autreBanque.InstanceId;
+				scope.Commit();
+			}
+
+			// The bank form checks its "other bank" button from it.
+			Assert.True(parametrage.UI_PrendreAutreBanque);
+		}
 	}
 }

@@ -55,10 +55,17 @@ namespace AlteTra.Velnefen.DeclarationDSN
 			set { this.SetGuidPropertyValue(this.Model.IdAutreBanqueProperty, value); }
 		}
 
+		/// <summary>
+		/// A result, as UI_PrendreEtablissementFixe is: another bank is taken when one is set.
+		/// </summary>
 		public bool UI_PrendreAutreBanque
 		{
-			get { return this.BooleanPropertyValue(this.Model.UI_PrendreAutreBanqueProperty); }
-			set { this.SetBooleanPropertyValue(this.Model.UI_PrendreAutreBanqueProperty, value); }
+			get { return this.AutreBanqueDSN != null; }
+			set
+			{
+				if (!value)
+					this.IdAutreBanque = null;
+			}
 		}
 
 		public TypePaiementDSN TypePaiement
