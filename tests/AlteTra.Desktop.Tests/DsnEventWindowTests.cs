@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using System.Windows.Forms;
 using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
@@ -54,8 +52,11 @@ namespace AlteTra.Desktop.Tests
 			}
 		}
 
-		[Fact]
-		public void LaListeDesArretsDeTravailMontreLArretDuSalarie()
+		/// <summary>
+		/// A company file of its own with one employee, current in the program; what the job records on the employee's
+		/// declaration record is saved with it.
+		/// </summary>
+		private static void _newCompanyFile(Action<IPaieMainManager, ISalarie> evenement)
 		{
 			IPaieMainManager mainManager = CompanyFiles.New("evt5_");
 			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
@@ -77,26 +78,71 @@ namespace AlteTra.Desktop.Tests
 				poste.EtablissementTauxAT.Etablissement = poste.Etablissement;
 				poste.DateEntree = new UbiDate(2024, 1, 1);
 				mainManager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = poste.InstanceId;
+				evenement(mainManager, salarie);
+				scope.Commit();
+			}
+			_centralStore();
+			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
+		}
+
+		/// <summary>
+		/// The tracking window's event list (of the tracking period), created and loaded as it loads itself.
+		/// </summary>
+		private static T _listeChargee<T>() where T : Forms.Tools.Templates.PaieListe
+		{
+			var liste = (T)Activator.CreateInstance(typeof(T), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
+				null, new object[] { null, 0, new UbiDate(2024, 1, 1), new UbiDate(2024, 12, 31) }, null);
+			liste.Show();
+			liste.LoadDataSource();
+			return liste;
+		}
+
+		[Fact]
+		public void LaListeDesArretsDeTravailMontreLArretDuSalarie()
+		{
+			_newCompanyFile((mainManager, salarie) =>
+			{
 				// A stoppage on the employee's declaration record, as the payroll import records it.
 				ISalarieArretTravailDSN arret = mainManager.DeclarationDSNManager.CreateSalarieArretTravailDSN();
 				arret.IdSalarieDadsu = salarie.SalarieDADSU.InstanceId;
 				arret.DernierJourTravaille = new UbiDate(2024, 3, 1);
 				arret.MotifArret = MotifArretTravailDSN.Maladie;
 				arret.DateFinPrevisionnelle = new UbiDate(2024, 3, 15);
-				scope.Commit();
-			}
-			_centralStore();
-			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
+			});
 
-			// The tracking window's "Work stoppages": the list for the tracking period, loaded as it loads itself.
-			using (var liste = (SignalArretTravailDSN_Liste)Activator.CreateInstance(typeof(SignalArretTravailDSN_Liste), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic,
-				null, new object[] { null, 0, new UbiDate(2024, 1, 1), new UbiDate(2024, 12, 31) }, null))
+			// The tracking window's "Work stoppages".
+			using (var liste = _listeChargee<SignalArretTravailDSN_Liste>())
 			{
-				liste.Show();
-				liste.LoadDataSource();
 				var ligne = Assert.Single((DSNListeHelper.ListeVuesSalarieArretTravailDSN)liste.BindingSource.DataSource);
 				Assert.Equal("MARTIN", ligne.NomSalarie);
 				Assert.Equal(MotifArretTravailDSN.Maladie, ligne.MotifArret);
+			}
+		}
+
+		[Fact]
+		public void LaListeDesFinsDeContratMontreLaFinDuContratDuSalarie()
+		{
+			_newCompanyFile((mainManager, salarie) =>
+			{
+				// A broken contract and its end, as the contract-end import records them (AEDImportHelperBis).
+				ISalarieContratTravailDSN contrat = mainManager.DeclarationDSNManager.CreateSalarieContratTravailDSN();
+				contrat.IdSalarieDADSU = salarie.SalarieDADSU.InstanceId;
+				contrat.IDContratTravail = "C1";
+				contrat.NumeroContrat = "00001";
+				contrat.DateDebut = new UbiDate(2024, 1, 1);
+				contrat.DateEmbauche = new UbiDate(2024, 1, 1);
+				contrat.DateRupture = new UbiDate(2024, 6, 30);
+				ISalarieFinContratDSN finContrat = mainManager.DeclarationDSNManager.CreateSalarieFinContratDSN();
+				finContrat.IdSalarieContratTravailDSN = contrat.InstanceId;
+				finContrat.IdSalarieDadsu = salarie.SalarieDADSU.InstanceId;
+			});
+
+			// The tracking window's "Contract ends".
+			using (var liste = _listeChargee<SignalFinContratDSN_Liste>())
+			{
+				var ligne = Assert.Single((DSNListeHelper.ListeVuesContratTravail)liste.BindingSource.DataSource);
+				Assert.Equal("00001", ligne.NumeroContrat);
+				Assert.Equal("MARTIN", ligne.NomSalarie);
 			}
 		}
 	}
