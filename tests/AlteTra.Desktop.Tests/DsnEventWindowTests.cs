@@ -145,5 +145,30 @@ namespace AlteTra.Desktop.Tests
 				Assert.Equal("MARTIN", ligne.NomSalarie);
 			}
 		}
+
+		[Fact]
+		public void LaListeDuChomageSansRuptureMontreLaPeriodeDuSalarie()
+		{
+			_newCompanyFile((mainManager, salarie) =>
+			{
+				// A period of unemployment without break of contract, as the payroll import records it (SalarieChomageImportHelperBis).
+				ISalarieChomageSansRuptureDSN chomage = mainManager.DeclarationDSNManager.CreateSalarieChomageSansRuptureDSN();
+				chomage.IdSalarieDadsu = salarie.SalarieDADSU.InstanceId;
+				chomage.IDChomage = "CH1";
+				chomage.DateValidite = new UbiDate(2024, 4, 1);
+				chomage.DateDebut = new UbiDate(2024, 4, 1);
+				chomage.DateFin = new UbiDate(2024, 4, 30);
+				chomage.DernierJourTravaille = new UbiDate(2024, 3, 31);
+				chomage.DateReprisePrevue = new UbiDate(2024, 5, 1);
+			});
+
+			// The tracking window's "Unemployment": only the periods whose validity date is in the tracking period.
+			using (var liste = _listeChargee<SignalChomageDSN_Liste>())
+			{
+				var ligne = Assert.Single((DSNListeHelper.ListeVuesChomageSansRuptureContrat)liste.BindingSource.DataSource);
+				Assert.Equal("MARTIN", ligne.NomSalarie);
+				Assert.Equal(new UbiDate(2024, 4, 30), ligne.DateFin);
+			}
+		}
 	}
 }
