@@ -1,6 +1,8 @@
 using System;
 using System.Security;
+using AlteTra.Desktop.Main;
 using AlteTra.Model.Main;
+using AlteTra.Orchestra.Velnefen.Main;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
@@ -27,6 +29,32 @@ namespace AlteTra.Desktop.Tests
 			cache.InitializeTables();
 			cache.CacheInitialized();
 			return (IPaieMainManager)cache.RootObject;
+		}
+
+		/// <summary>
+		/// The program's central store (its settings are read when a company becomes current and by the tracking tabs) on
+		/// a database of these tests, made once a run, with its settings record as the store's settings screen creates it.
+		/// </summary>
+		internal static void CentralStore(string prefix)
+		{
+			bool nouveauMagasin = false;
+			lock (typeof(PaieDesktopManager))
+			{
+				if (nouveauMagasin = SctConfiguration.GetStringValue("CacheDatabaseUrl.MySql", null) == null)
+					SctConfiguration.SetStringValue("CacheDatabaseUrl.MySql", PaieOrchestraMySqlDialect.Instance.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null),
+						prefix + Guid.NewGuid().ToString("N"), SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null),
+						SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString()));
+			}
+			var magasin = PaieDesktopManager.CurrentOrchestraMainManager;
+			// (a new store's settings are not looked for first: the empty list read would stay cached after the creation)
+			if (nouveauMagasin || magasin.AdministrationManager.ParametrageOrchestra == null)
+			{
+				using (var scope = new UbiTransactionScope((UbiMainManager)magasin))
+				{
+					magasin.AdministrationManager.CreateParametrageOrchestra();
+					scope.Commit();
+				}
+			}
 		}
 	}
 }

@@ -5,10 +5,7 @@ using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
-using AlteTra.Orchestra.Velnefen.Main;
 using AlteTra.Velnefen.Main;
-using Sage.Common.Tools.Base;
-using Sage.Common.Tools.Configuration;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
@@ -26,30 +23,6 @@ namespace AlteTra.Desktop.Tests
 		static DsnEventWindowTests()
 		{
 			UbiCore.SetServerSide();
-		}
-
-		/// <summary>
-		/// The program's central store (its settings are read when a company becomes current) on a database of these tests.
-		/// </summary>
-		private static void _centralStore()
-		{
-			bool nouveauMagasin = false;
-			lock (typeof(PaieDesktopManager))
-			{
-				if (nouveauMagasin = SctConfiguration.GetStringValue("CacheDatabaseUrl.MySql", null) == null)
-					SctConfiguration.SetStringValue("CacheDatabaseUrl.MySql", PaieOrchestraMySqlDialect.Instance.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null),
-						"evt5o_" + Guid.NewGuid().ToString("N"), SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null),
-						SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString()));
-			}
-			var magasin = PaieDesktopManager.CurrentOrchestraMainManager;
-			if (nouveauMagasin || magasin.AdministrationManager.ParametrageOrchestra == null)
-			{
-				using (var scope = new UbiTransactionScope((UbiMainManager)magasin))
-				{
-					magasin.AdministrationManager.CreateParametrageOrchestra();
-					scope.Commit();
-				}
-			}
 		}
 
 		/// <summary>
@@ -81,7 +54,7 @@ namespace AlteTra.Desktop.Tests
 				evenement(mainManager, salarie);
 				scope.Commit();
 			}
-			_centralStore();
+			CompanyFiles.CentralStore("evt5o_");
 			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
 		}
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Forms.Tools;
@@ -13,10 +12,7 @@ using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
-using AlteTra.Orchestra.Velnefen.Main;
 using AlteTra.Velnefen.Main;
-using Sage.Common.Tools.Base;
-using Sage.Common.Tools.Configuration;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
@@ -43,7 +39,6 @@ namespace AlteTra.Desktop.Tests
 		/// </summary>
 		private static IPaieMainManager _newCompanyFile(out IEtablissement etablissement)
 		{
-			SecureString adminPassword = SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString();
 			IPaieMainManager mainManager = CompanyFiles.New("dsnw_");
 			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
 			{
@@ -73,25 +68,7 @@ namespace AlteTra.Desktop.Tests
 				}
 				scope.Commit();
 			}
-			// The program's central store (its archiving setting is read by the tracking tabs) on a database of these tests.
-			bool nouveauMagasin = false;
-			lock (typeof(PaieDesktopManager))
-			{
-				if (nouveauMagasin = SctConfiguration.GetStringValue("CacheDatabaseUrl.MySql", null) == null)
-					SctConfiguration.SetStringValue("CacheDatabaseUrl.MySql", PaieOrchestraMySqlDialect.Instance.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null),
-						"dsnwo_" + Guid.NewGuid().ToString("N"), SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword));
-			}
-			var magasin = PaieDesktopManager.CurrentOrchestraMainManager;
-			// (a new store's settings are not looked for first: the empty list read would stay cached after the creation)
-			if (nouveauMagasin || magasin.AdministrationManager.ParametrageOrchestra == null)
-			{
-				// Its settings record, as the store's settings screen creates it.
-				using (var scope = new UbiTransactionScope((UbiMainManager)magasin))
-				{
-					magasin.AdministrationManager.CreateParametrageOrchestra();
-					scope.Commit();
-				}
-			}
+			CompanyFiles.CentralStore("dsnwo_");
 			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
 			return mainManager;
 		}
