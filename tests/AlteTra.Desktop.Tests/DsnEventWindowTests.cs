@@ -23,6 +23,8 @@ namespace AlteTra.Desktop.Tests
 		static DsnEventWindowTests()
 		{
 			UbiCore.SetServerSide();
+			// The DSN specification's code lists are read from the Resources folder beside the program, as its start sets up.
+			AlteTra.CalculsDADSU.CalculsDadsuServices.Init(new AlteTra.CalculsDADSU.Tools.MasterDataServiceNoUpdate());
 		}
 
 		/// <summary>
@@ -81,6 +83,8 @@ namespace AlteTra.Desktop.Tests
 				arret.DernierJourTravaille = new UbiDate(2024, 3, 1);
 				arret.MotifArret = MotifArretTravailDSN.Maladie;
 				arret.DateFinPrevisionnelle = new UbiDate(2024, 3, 15);
+				arret.DateReprise = new UbiDate(2024, 3, 16);
+				arret.MotifReprise = "01";
 			});
 
 			// The tracking window's "Work stoppages".
@@ -89,6 +93,8 @@ namespace AlteTra.Desktop.Tests
 				var ligne = Assert.Single((DSNListeHelper.ListeVuesSalarieArretTravailDSN)liste.BindingSource.DataSource);
 				Assert.Equal("MARTIN", ligne.NomSalarie);
 				Assert.Equal(MotifArretTravailDSN.Maladie, ligne.MotifArret);
+				// The return reason's label, from the DSN specification's table S21.G00.60.011.
+				Assert.Equal("Reprise normale", ligne.MotifReprise);
 			}
 		}
 
@@ -105,6 +111,7 @@ namespace AlteTra.Desktop.Tests
 				contrat.DateDebut = new UbiDate(2024, 1, 1);
 				contrat.DateEmbauche = new UbiDate(2024, 1, 1);
 				contrat.DateRupture = new UbiDate(2024, 6, 30);
+				contrat.MotifRupture = "059";
 				ISalarieFinContratDSN finContrat = mainManager.DeclarationDSNManager.CreateSalarieFinContratDSN();
 				finContrat.IdSalarieContratTravailDSN = contrat.InstanceId;
 				finContrat.IdSalarieDadsu = salarie.SalarieDADSU.InstanceId;
@@ -116,6 +123,8 @@ namespace AlteTra.Desktop.Tests
 				var ligne = Assert.Single((DSNListeHelper.ListeVuesContratTravail)liste.BindingSource.DataSource);
 				Assert.Equal("00001", ligne.NumeroContrat);
 				Assert.Equal("MARTIN", ligne.NomSalarie);
+				// The end reason's label, from the DSN specification's table S21.G00.62.002.
+				Assert.Equal("Démission", ligne.MotifRuptureLibelle);
 			}
 		}
 
