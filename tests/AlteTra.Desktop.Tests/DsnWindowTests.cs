@@ -86,7 +86,7 @@ namespace AlteTra.Desktop.Tests
 		/// <summary>
 		/// Runs a job of the window; every other dialog it opens (messages, error pages) is read and closed.
 		/// </summary>
-		private static List<string> _dialoguesFermes(Action job)
+		private static List<string> _dialoguesFermes(Action job, DialogResult reponse = DialogResult.None)
 		{
 			var textes = new List<string>();
 			var minuterie = new Timer { Interval = 500 };
@@ -98,7 +98,7 @@ namespace AlteTra.Desktop.Tests
 					{
 						var message = dialogue.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 						textes.Add(dialogue.Text + ": " + message?.GetValue(dialogue) + string.Join(" ", _textes(dialogue)));
-						dialogue.Close();
+						if (reponse != DialogResult.None) dialogue.DialogResult = reponse; else dialogue.Close();
 					}
 				}
 			};
@@ -227,18 +227,24 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
-		public void LAnnuleEtRemplaceEstRefuseePourUneDeclarationNonGeneree()
+		public void LAnnuleEtRemplaceDUneDeclarationGenereeCreeSaRemplacante()
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
 			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
 			{
-				_creeDSNMensuelle(fenetre, mainManager, etablissement);
+				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
 				var annuleRemplace = typeof(DSN_SuiviDeclarations).GetMethod("AnnuleRemplaceDeclaration", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+				// Not generated yet, it is refused.
+				Assert.Contains("La déclaration n'est pas générée.", Assert.Single(_dialoguesFermes(() => annuleRemplace.Invoke(fenetre, new object[] { _lignesOnglet(fenetre).Cast<IDeclarationSuivi>().ToList() }))));
 
-				List<string> textes = _dialoguesFermes(() => annuleRemplace.Invoke(fenetre, new object[] { _lignesOnglet(fenetre).Cast<IDeclarationSuivi>().ToList() }));
+				// Its first generation (as the entry wizard asks it), then "Cancel and replace" confirmed.
+				_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
+				Assert.True(mainManager.DeclarationDSNManager.GetDSNAncetreByPK(id).Initialisee);
+				_dialoguesFermes(() => annuleRemplace.Invoke(fenetre, new object[] { _lignesOnglet(fenetre).Cast<IDeclarationSuivi>().ToList() }), DialogResult.Yes);
 
-				Assert.Contains("La déclaration n'est pas générée.", Assert.Single(textes));
-				Assert.Single(_lignesOnglet(fenetre));
+				DSNListeHelper.VueDSN remplacante = Assert.Single(_lignesOnglet(fenetre), l => l.IdDeclarationSuivi != id);
+				Assert.Equal(id, remplacante.IdDSNPrecedente);
+				Assert.True(remplacante.TypeDeclaration == TypeDeclarationDSN.AnnuleRemplace || DSNPaieHelper.DSNEstTypeAnnuleRemplace(remplacante.TypeDeclaration));
 			}
 		}
 

@@ -237,6 +237,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 dsnGroupeDeclaration.IdDSN = DSNStockee.InstanceId;
                 // The group number is fixed at S20.G00.05 whatever the nature.
                 dsnGroupeDeclaration.Numero = "S20.G00.05";
+                dsnGroupeDeclaration.Cle = DSNGroupeCle.CleDeclaration;
                 dsnGroupeDeclaration.DebutPeriode = UbiDate.FromNullableDateTime(DebutPeriode);
                 dsnGroupeDeclaration.FinPeriode = UbiDate.FromNullableDateTime(FinPeriode);
             }
