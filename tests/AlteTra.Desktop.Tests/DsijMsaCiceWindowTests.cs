@@ -22,6 +22,8 @@ using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
+using AlteTra.Model.Bulletins;
+using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
@@ -108,6 +110,52 @@ namespace AlteTra.Desktop.Tests
 
 			Assert.Equal(salarie.InstanceId, liste.AbsoluteFindByIdDSIJ(dsij.InstanceId).Dsij.Salarie.InstanceId);
 			Assert.Equal(TypeActionDSIJ.Rectificative, liste.AbsoluteFindByIdDSIJ(rectificative.InstanceId).Dsij.Action);
+		}
+
+		[Fact]
+		public void DsijWizardOfAWorkStoppageSendsTheEmployeesReferenceSalaries()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmployeur().PrendreEtablissementSalarie = true;
+				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmetteur().PrendreEtablissementPrincipal = true;
+				// The emitter's DSIJ contact.
+				IContactDeclaration contact = mainManager.DeclarationsManager.CreateContactDeclaration();
+				contact.Nom = "DURAND";
+				contact.Prenom = "ANNE";
+				salarie.Prenom = "PAUL";
+				salarie.NoSS = "180017512345660";
+				mainManager.DossierManager.Societe.EtablissementPrincipal.EtablissementDeclarations.IdContactDSIJs = contact.InstanceId;
+				// The three months' payslips before the stoppage, with the sickness salary the payroll gave them.
+				for (int mois = 0; mois < 3; mois++)
+				{
+					IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+					bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
+					bulletin.DateDebut = new UbiDate(2023, 12, 1).AddMonths(mois);
+					bulletin.DateFin = bulletin.DateDebut.EndOfMonth;
+					IBulletinCumulDSIJExterne salaire = mainManager.LienPaieExterneManager.CreateBulletinCumulDSIJExterne();
+					salaire.IdBulletin = bulletin.InstanceId;
+					salaire.Code = CstDonnees.Instance.Dsij.Salaire_Maladie;
+					salaire.ValeurStockee = (2101 + mois).ToString();
+				}
+				scope.Commit();
+			}
+			IDSIJ dsij = mainManager.DeclarationDSIJManager.NouvelleDSIJ(salarie, new UbiDate(2024, 3, 4), new UbiDate(2024, 3, 15));
+
+			using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, dsij.InstanceId, null))
+			{
+				// Its pages (employee, stoppage, salaries, send) load without a message.
+				Assert.Empty(_messages(() => assistant.Show()));
+				// As its send page generates the declaration (test send).
+				DSIJPaieManager manager = _champ<DSIJPaieManager>(assistant, "_dsijPaieManager");
+				var errors = new UbiErrorContainer();
+				string xml = mainManager.DeclarationDSIJManager.EnvoyerDSIJ(ref manager, false, ref errors);
+
+				Assert.True(errors.GetErrorCount(UbiError.SeverityEnum.Error) == 0, errors.ToException().Message);
+				Assert.Contains("2101", xml);
+				Assert.Contains("2103", xml);
+			}
 		}
 
 		[Fact]

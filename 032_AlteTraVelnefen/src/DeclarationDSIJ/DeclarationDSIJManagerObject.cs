@@ -60,11 +60,12 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 nouvelleDSIJ.Salarie = salarie;
                 nouvelleDSIJ.DateDebut = dateDebut;
                 nouvelleDSIJ.DateFin = dateFin;
-                // Its required parts (employee, stoppage, emitter, employer), attached by its id.
+                // Its required parts (employee, stoppage, emitter, employer, attached establishment), attached by its id.
                 this.CreateDSIJSalarie().IdDSIJ = nouvelleDSIJ.InstanceId;
                 this.CreateDSIJArret().IdDSIJ = nouvelleDSIJ.InstanceId;
                 this.CreateDSIJEmetteur().IdDSIJ = nouvelleDSIJ.InstanceId;
                 this.CreateDSIJEmployeur().IdDSIJ = nouvelleDSIJ.InstanceId;
+                this.CreateDSIJEtablissementAttache().IdDSIJ = nouvelleDSIJ.InstanceId;
 
                 // Valider la transaction
                 transactionScope.Commit();

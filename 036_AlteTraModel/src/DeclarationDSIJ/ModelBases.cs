@@ -556,8 +556,9 @@ namespace AlteTra.Model.DeclarationDSIJ {
             DebutProperty          = new Valdera.Kernel.Meta.UbiProperty( this, "Debut", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
             FinProperty            = new Valdera.Kernel.Meta.UbiProperty( this, "Fin", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
             // Hours are stored with 10 digits, 2 of them after the point, so values run up to
-            // 99999999.99 (for example 151.67). The Positive flag rejects negative hours.
-            HeuresTravailleesProperty = new Valdera.Kernel.Meta.UbiProperty( this, "HeuresTravaillees", Valdera.Kernel.Core.UbiDecimal.Domain.Make(10, 2), Valdera.Kernel.Meta.UbiProperty.Flags.Positive);
+            // 99999999.99 (for example 151.67). The Positive flag rejects negative hours. Nullable,
+            // as the interface's decimal? (a proof with contributions instead of hours has none).
+            HeuresTravailleesProperty = new Valdera.Kernel.Meta.UbiProperty( this, "HeuresTravaillees", Valdera.Kernel.Core.UbiDecimal.Domain.Make(10, 2, true), Valdera.Kernel.Meta.UbiProperty.Flags.Positive);
             // Contributions use the "DecimalMontant" amount domain with 20 digits, 5 of them after
             // the point. Unlike the hours column, this one carries no Positive flag.
             CotisationsProperty    = new Valdera.Kernel.Meta.UbiProperty( this, "Cotisations", Valdera.Kernel.Core.UbiDecimal.Domain.Make(20, 5, true, "DecimalMontant"));

@@ -180,10 +180,11 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
                 using (UbiTransactionScope transactionScope = new UbiTransactionScope((UbiMainManager)paieMainManager))
                 {
                     dsijDestination = paieMainManager.DeclarationDSIJManager.CreateDSIJ();
-                    // Its required parts (employee, emitter, employer; the stoppage is copied below), attached by its id.
+                    // Its required parts (employee, emitter, employer, attached establishment; the stoppage is copied below), attached by its id.
                     paieMainManager.DeclarationDSIJManager.CreateDSIJSalarie().IdDSIJ = dsijDestination.InstanceId;
                     paieMainManager.DeclarationDSIJManager.CreateDSIJEmetteur().IdDSIJ = dsijDestination.InstanceId;
                     paieMainManager.DeclarationDSIJManager.CreateDSIJEmployeur().IdDSIJ = dsijDestination.InstanceId;
+                    paieMainManager.DeclarationDSIJManager.CreateDSIJEtablissementAttache().IdDSIJ = dsijDestination.InstanceId;
                     _dupliqueDSIJ(dsijOrigine, dsijDestination, action);
 
                     transactionScope.Commit();

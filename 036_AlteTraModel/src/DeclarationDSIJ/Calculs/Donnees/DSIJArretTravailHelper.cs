@@ -90,11 +90,13 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
             // non initialisés).
             _arretTravail.Motif = Load_AsString(_arretTravail.Motif, null, _getMotif_DSIJ);
 
-            // A null reason after loading means nothing is saved yet, so the stop type and
-            // night-work flag are seeded from the declaration, night work defaulting to false.
+            // The stop type is the declaration's (Save writes it there). A null reason after
+            // loading means nothing is saved yet, so the reason (the stop type's, in the MotifArret
+            // table) and night-work flag are seeded, night work defaulting to false.
+            _arretTravail.UI_TypeArret = DSIJStockee.TypeArret;
             if (_arretTravail.Motif == null)
             {
-                _arretTravail.UI_TypeArret = DSIJStockee.TypeArret;
+                _arretTravail.Motif = DSIJPaieManager.ListeTables.FindTableByNom(Table.MotifArret)?.CodePaieToCode(PaieUbiquisHelper.EnumToString(DSIJStockee.TypeArret));
                 _arretTravail.UI_TravailNuit = DSIJStockee.Maternite_TravailNuit.HasValue ? DSIJStockee.Maternite_TravailNuit.Value : false;
             }
 

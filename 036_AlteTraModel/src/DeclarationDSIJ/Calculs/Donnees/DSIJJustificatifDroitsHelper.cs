@@ -106,6 +106,16 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
             _ligneJustificatif.Fin = (UbiDate)valeur;
         }
 
+        /// <summary>
+        /// Without a stored end, the proof ends with the last whole month before the stoppage
+        /// (last working day 3 March gives 29 February, 31 March gives 31 March).
+        /// </summary>
+        private object _getFin_Paie()
+        {
+            DateTime? djt = _contexteSalarie.ArretDeTravail.DJT;
+            return djt.HasValue ? UbiDate.FromNullableDateTime(djt.Value.AddDays(1)).BegOfMonth.AddDays(-1) : null;
+        }
+
         private object _getIndice_DSIJ()
         {
             if (_ligneJustificatif == null)
@@ -209,7 +219,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
             }
 
             _contexteSalarie.JustificatifsDeDroits[indice].Debut = Load_AsDateTime(_contexteSalarie.JustificatifsDeDroits[indice].Debut, null, _getDebut_DSIJ);
-            _contexteSalarie.JustificatifsDeDroits[indice].Fin = Load_AsDateTime(_contexteSalarie.JustificatifsDeDroits[indice].Fin, null, _getFin_DSIJ);
+            _contexteSalarie.JustificatifsDeDroits[indice].Fin = Load_AsDateTime(_contexteSalarie.JustificatifsDeDroits[indice].Fin, _getFin_Paie, _getFin_DSIJ);
             _contexteSalarie.JustificatifsDeDroits[indice].Periode = Load_AsInt(_contexteSalarie.JustificatifsDeDroits[indice].Periode, null, _getPeriode_DSIJ);
             // Hours and contributions take the pay-slip value as a second source, unlike dates and
             // period.

@@ -64,24 +64,25 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                 }
             }
 
-            AddPage(_keySalarie, new FicheDSIJ_Salarie());
+            // Each page is handed the declaration before the pages load their data sources.
+            AddPage(_keySalarie, new FicheDSIJ_Salarie() { DSIJPaieManager = _dsijPaieManager });
 
             switch (_dsijStockee.TypeFormulaire)
             {
                 case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.Maladie:
-                    AddPage(_keyArret_Maladie, new FicheDSIJ_Arret_Maladie());
-                    AddPage(_keySalaires_Maladie, new FicheDSIJ_Salaires_Maladie());
+                    AddPage(_keyArret_Maladie, new FicheDSIJ_Arret_Maladie() { DSIJPaieManager = _dsijPaieManager });
+                    AddPage(_keySalaires_Maladie, new FicheDSIJ_Salaires_Maladie() { DSIJPaieManager = _dsijPaieManager });
                     break;
                 case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.InterruptionSup6Mois:
-                    AddPage(_keyArret_AT, new FicheDSIJ_Arret_AT());
-                    AddPage(_keySalaires_AT, new FicheDSIJ_Salaires_AT());
+                    AddPage(_keyArret_AT, new FicheDSIJ_Arret_AT() { DSIJPaieManager = _dsijPaieManager });
+                    AddPage(_keySalaires_AT, new FicheDSIJ_Salaires_AT() { DSIJPaieManager = _dsijPaieManager });
                     break;
                 case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.AT:
-                    AddPage(_keyArret_Sup6Mois, new FicheDSIJ_Arret_Sup6Mois());
+                    AddPage(_keyArret_Sup6Mois, new FicheDSIJ_Arret_Sup6Mois() { DSIJPaieManager = _dsijPaieManager });
                     break;
             }
 
-            AddPage(_keyEnvoi, new FicheDSIJ_Envoi());
+            AddPage(_keyEnvoi, new FicheDSIJ_Envoi() { DSIJPaieManager = _dsijPaieManager });
 
             //Traitements PaieAssistantNew.InitTraitements pour en savoir plus
             TraitementEnregistreQuitte = _traitementEnregistreQuitte;

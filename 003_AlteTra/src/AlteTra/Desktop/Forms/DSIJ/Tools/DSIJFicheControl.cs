@@ -5,7 +5,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
 {
     /// <summary>
     /// Page of the DSIJ wizard: the wizard hands it the declaration being edited
-    /// (DSIJPaieManager) before it loads; Init fills the page from it.
+    /// (DSIJPaieManager) before it loads. A page's Init is the controls' (run before the data
+    /// sources load).
     /// </summary>
     internal class DSIJFicheControl : PaieMultiPage_Page
     {
@@ -14,18 +15,5 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
         }
 
         public DSIJPaieManager DSIJPaieManager { get; set; }
-
-        /// <summary>
-        /// Fills the page from DSIJPaieManager; called when its data sources load.
-        /// </summary>
-        public virtual void Init()
-        {
-        }
-
-        public override void LoadDataSources()
-        {
-            base.LoadDataSources();
-            Init();
-        }
     }
 }
