@@ -349,6 +349,32 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void DtsMsaEntryWizardShowsTheEmitterWithItsMsaBodyFromTheProtocolLists()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			IMSA msa;
+			using (var creation = new CreationMSA(null))
+			{
+				creation.Show();
+				Assert.True(creation.CommitTransaction());
+				msa = creation.Msa;
+			}
+			using (var suivi = new MSA_SuiviDeclarations(null))
+				PaieAppelsMainManagerHelper.MSA.GenerationMSA(suivi, mainManager, msa.InstanceId, true, null);
+
+			// As the tracking window opens it on the declaration: its lines, the emitter's page first.
+			var assistant = (AssistantMSA)typeof(AssistantMSA).GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance).Single()
+				.Invoke(new object[] { PaieAssistantHelper.ModeOuvertureEnum.Modification, null, mainManager.DeclarationMSAManager.GetMSAByPK(msa.InstanceId), null, null });
+			using (assistant)
+			{
+				Assert.Empty(_messages(() => assistant.Show()));
+				FicheMSA_Emetteur emetteur = _page<FicheMSA_Emetteur>(assistant);
+				Assert.Equal("21", _champ<PaieCBListe>(emetteur, "_cbCodeMSAEmission").Value);
+				Assert.Equal("MSA de Bourgogne", _champ<PaieTextBox>(emetteur, "_tbCodeMSAEmission").Text);
+			}
+		}
+
+		[Fact]
 		public void CiceProjectionStoresTheReferenceMonth()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);

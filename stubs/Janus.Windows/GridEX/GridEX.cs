@@ -456,7 +456,8 @@ namespace Janus.Windows.GridEX
                 BuildColumns();
                 BuildRows();
                 _view.RowCount = 0;
-                _view.RowCount = _displayed.Count;
+                // A view without columns takes no rows (its columns' relayout gives them back).
+                _view.RowCount = _view.ColumnCount > 0 ? _displayed.Count : 0;
                 if (current != null) MoveToDataRow(current);
             }
             finally
@@ -488,7 +489,7 @@ namespace Janus.Windows.GridEX
         private void ReapplyColumns()
         {
             _rebuilding = true;
-            try { BuildColumns(); _view.RowCount = 0; _view.RowCount = _displayed.Count; }
+            try { BuildColumns(); _view.RowCount = 0; _view.RowCount = _view.ColumnCount > 0 ? _displayed.Count : 0; }
             finally { _rebuilding = false; }
             _view.Invalidate();
         }
