@@ -22,6 +22,7 @@ using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Salaries;
@@ -371,6 +372,54 @@ namespace AlteTra.Desktop.Tests
 				FicheMSA_Emetteur emetteur = _page<FicheMSA_Emetteur>(assistant);
 				Assert.Equal("21", _champ<PaieCBListe>(emetteur, "_cbCodeMSAEmission").Value);
 				Assert.Equal("MSA de Bourgogne", _champ<PaieTextBox>(emetteur, "_tbCodeMSAEmission").Text);
+			}
+		}
+
+		[Fact]
+		public void CiceReportSumsTheEligiblePayOfTheYear()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// A year's payslips; the CICE calculations (gross, hours, pay) each sum a payroll cumul of them.
+				var bulletins = Enumerable.Range(1, 12).Select(mois =>
+				{
+					IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+					bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
+					bulletin.DateDebut = new UbiDate(2016, mois, 1);
+					bulletin.DateFin = bulletin.DateDebut.EndOfMonth;
+					return bulletin;
+				}).ToList();
+				foreach (var valeur in new Dictionary<string, decimal> { { "CICE_Brut", 2000m }, { "CICE_NombreHeures", 151.67m }, { "CICE_Remuneration", 2000m } })
+				{
+					ICumul cumul = mainManager.PlanPaieManager.CreateCumul();
+					cumul.Code = valeur.Key;
+					ICalculCICE calcul = mainManager.DeclarationCICEManager.CreateCalculCICE();
+					calcul.Code = valeur.Key;
+					calcul.TypeCalcul = TypeCalculDonnee.Somme;
+					IAssociationCalculDonneeCumul association = mainManager.DeclarationsManager.CreateAssociationCalculDonneeCumul();
+					association.IdCalculDonnee = calcul.InstanceId;
+					association.IdCumul = cumul.InstanceId;
+					foreach (IBulletin bulletin in bulletins)
+					{
+						IBulletinCumul bulletinCumul = mainManager.BulletinsManager.CreateBulletinCumul();
+						bulletinCumul.IdBulletin = bulletin.InstanceId;
+						bulletinCumul.IdCumul = cumul.InstanceId;
+						bulletinCumul.Valeur = valeur.Value;
+					}
+				}
+				scope.Commit();
+			}
+
+			// As CICECreation opens the year's report: created, generated from the payslips and loaded.
+			ConstructorInfo constructeur = typeof(CICERapport).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null,
+				new[] { typeof(int), typeof(ICICE), typeof(string), typeof(UbiDate), typeof(PaieForm) }, null);
+			using (var fenetre = (CICERapport)constructeur.Invoke(new object[] { 2016, null, null, new UbiDate(2016, 12, 1), null }))
+			{
+				RapportCICE rapport = _champ<RapportCICE>(fenetre, "_rapport");
+				// The months realised before the projection month (January to November), 2,000 each, under 2.5 SMIC.
+				Assert.Equal(new UbiDate(2016, 11, 30), rapport.DernierMoisRealise);
+				Assert.Equal(22000m, rapport.MasseSalarialeEligible);
 			}
 		}
 
