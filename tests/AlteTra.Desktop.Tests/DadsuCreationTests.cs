@@ -3,12 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AlteTra.CalculsDADSU;
+using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Main;
+using AlteTra.CalculsDADSU.Tools;
 using AlteTra.Desktop.Forms.DADSU.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
@@ -30,6 +34,8 @@ namespace AlteTra.Desktop.Tests
 		static DadsuCreationTests()
 		{
 			UbiCore.SetServerSide();
+			// The specification's code lists are read from the Resources folder beside the program, as its start sets it.
+			CalculsDadsuServices.Init(new MasterDataServiceNoUpdate());
 		}
 
 		/// <summary>
@@ -51,6 +57,7 @@ namespace AlteTra.Desktop.Tests
 				etablissement.Siret = "73282932000074";
 				societe.EtablissementPrincipal = etablissement;
 				mainManager.DossierManager.CreateEtablissementParametres().Etablissement = etablissement;
+				mainManager.DeclarationDADSUManager.CreateEtablissementDADSU().IdEtablissement = etablissement.InstanceId;
 				IEtablissementTauxAT tauxAT = mainManager.DossierManager.CreateEtablissementTauxAT();
 				tauxAT.Etablissement = etablissement;
 				tauxAT.CodeRisque = "251ZA";
@@ -73,6 +80,11 @@ namespace AlteTra.Desktop.Tests
 		private static T _champ<T>(object fenetre, string nom)
 		{
 			return (T)fenetre.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fenetre);
+		}
+
+		private static IEnumerable<SxxLigneTable> _liste(Form dialogue, string combo)
+		{
+			return ((IEnumerable<SxxLigneTable>)_champ<PaieCBListe>(dialogue, combo).DataSourceExterne) ?? new SxxLigneTable[0];
 		}
 
 		/// <summary>
@@ -163,7 +175,32 @@ namespace AlteTra.Desktop.Tests
 				Assert.Equal(dialogue.IdDADSU, Assert.Single(liste).IdDeclarationSuivi);
 			}
 		}
-			[Fact]
+		[Fact]
+		public void UneDADSUGenereeEstMarqueeGenereeEtGardeSesGroupesEmetteurEntrepriseEtTotal()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			IDADSU dadsu;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				dadsu = mainManager.DeclarationDADSUManager.CreateDADSU();
+				dadsu.Message = MessageDADSU.Complete;
+				dadsu.DateDebut = new UbiDate(2020, 1, 1);
+				dadsu.DateFin = new UbiDate(2020, 12, 31);
+				scope.Commit();
+			}
+			using (var suivi = new DADSU_SuiviDeclarations(null))
+			{
+				// Generated as the window does it after a creation (no confirmation asked).
+				Assert.Empty(_messages(() => PaieAppelsMainManagerHelper.DADSU.RegenererDADSU(suivi, mainManager, dadsu, true, false, null)));
+
+				Assert.True(mainManager.DeclarationDADSUManager.GetDADSUByPK(dadsu.InstanceId).Initialisee);
+				mainManager.LoadDADSUComplete(dadsu, out ListDADSUGroupesCached groupes, out ListDADSURubriquesCached rubriques, false, true);
+				Assert.Equal(new[] { "S10", "S20", "S90" }, groupes.Select(g => g.Numero).Distinct().OrderBy(n => n));
+				Assert.Equal("01012020", rubriques.Single(r => r.Numero == "S20.G01.00.003.001").ValeurInitiale);
+			}
+		}
+
+		[Fact]
 		public void UneAttestationEmployeurCreeePourUnSalarieGardeSesDatesDeContrat()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
@@ -177,8 +214,10 @@ namespace AlteTra.Desktop.Tests
 					_champ<PaieCBDate>(dialogue, "_dpDateDebut").BindableValue = new DateTime(2024, 1, 1);
 					_champ<PaieCBDate>(dialogue, "_dpDateFinContrat").BindableValue = new DateTime(2024, 6, 30);
 					_champ<PaieCBDate>(dialogue, "_dpDJTP").BindableValue = new DateTime(2024, 6, 28);
-					// The break reason and the notice type (end of fixed-term contract, notice not done): codes of the
-					// specification's tables, absent here, so typed in.
+					// The break reason and the notice type (end of fixed-term contract, no notice clause), chosen among the
+					// codes of the specification's lists that the dialog shows.
+					Assert.Contains(_liste(dialogue, "_cbMotifRupture"), l => l.Code == "031");
+					Assert.Contains(_liste(dialogue, "_cbTypePreavis"), l => l.Code == "90");
 					_champ<PaieCBListe>(dialogue, "_cbMotifRupture").Value = "031";
 					_champ<PaieCBListe>(dialogue, "_cbTypePreavis").Value = "90";
 					dialogue.ValidateChildren();

@@ -204,9 +204,12 @@ namespace Valdera.Kernel.Sql
             get { return false; }
         }
 
+        /// <summary>
+        /// Each dot-separated part is quoted, as the base dialect does with brackets: Table.Column becomes `Table`.`Column`.
+        /// </summary>
         public override string BracketName(string name)
         {
-            return "`" + name + "`";
+            return base.BracketName(name).Replace('[', '`').Replace(']', '`');
         }
 
         internal override void AddSqlCommandDropPrimaryKey(string tableName, IndexSchema existingPK, IList<string> sqlCommands)

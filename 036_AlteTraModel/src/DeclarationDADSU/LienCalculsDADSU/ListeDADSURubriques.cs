@@ -370,8 +370,10 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             rubrique.CodeRubriquePaie = CodeRubriquePaie;
             rubrique.InfosComplementaires = InfosComplementaires;
             rubrique.OrigineValeur = OrigineValeur;
-            rubrique.Hierarchie = Hierarchie;
+            rubrique.Hierarchie = Hierarchie ?? "";
             rubrique.Ordre = Ordre;
+            // The stored position is the hierarchy and order, as RubriqueBase.GetPosition gives it.
+            rubrique.Position = Hierarchie + Ordre.ToString("X3");
             rubrique.IdParent = IdParent;
         }
 
