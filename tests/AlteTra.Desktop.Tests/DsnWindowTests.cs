@@ -84,9 +84,10 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		/// <summary>
-		/// Runs a job of the window; every other dialog it opens (messages, error pages) is read and closed.
+		/// Runs a job of the window; every other dialog it opens (messages, error pages) is read and closed, unless the
+		/// given answer answers it.
 		/// </summary>
-		private static List<string> _dialoguesFermes(Action job, DialogResult reponse = DialogResult.None)
+		private static List<string> _dialoguesFermes(Action job, Func<Form, bool> repond = null)
 		{
 			var textes = new List<string>();
 			var minuterie = new Timer { Interval = 500 };
@@ -98,7 +99,7 @@ namespace AlteTra.Desktop.Tests
 					{
 						var message = dialogue.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 						textes.Add(dialogue.Text + ": " + message?.GetValue(dialogue) + string.Join(" ", _textes(dialogue)));
-						if (reponse != DialogResult.None) dialogue.DialogResult = reponse; else dialogue.Close();
+						if (repond == null || !repond(dialogue)) dialogue.Close();
 					}
 				}
 			};
@@ -157,16 +158,32 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
-		public void LeControleDSNValRefuseUneDeclarationSansFlux()
+		public void LeControleDSNValControleLeFichierDeLaDeclarationGeneree()
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			string dossier = _dsnVal();
+			string ancien = AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL;
 			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
 			{
-				IDSNAncetre dsn = mainManager.DeclarationDSNManager.GetDSNAncetreByPK(Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement)));
+				try
+				{
+					AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL = dossier;
+					Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+					_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
 
-				// Not generated, the declaration has no file text: the control is refused and the declaration keeps no control date.
-				Assert.Contains("Impossible de contrôler la déclaration, le flux est vide.", Assert.Single(_dialoguesFermes(() => SaisieDSNHelper.ControleDSNVal(fenetre, mainManager, dsn, null))));
-				Assert.Null(mainManager.DeclarationDSNManager.GetDSNAncetreByPK(dsn.InstanceId).DateDernierControl);
+					// "DSN-Val control": the declaration's file is checked, the control is recorded on it, without anomaly.
+					IDSNAncetre dsn = mainManager.DeclarationDSNManager.GetDSNAncetreByPK(id);
+					_dialoguesFermes(() => SaisieDSNHelper.ControleDSNVal(fenetre, mainManager, dsn, null));
+					dsn = mainManager.DeclarationDSNManager.GetDSNAncetreByPK(id);
+					Assert.NotNull(dsn.DateDernierControl);
+					Assert.True(dsn.ControlDsnVal);
+					Assert.Equal(0, dsn.NbAnomalie);
+				}
+				finally
+				{
+					AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL = ancien;
+					System.IO.Directory.Delete(dossier, true);
+				}
 			}
 		}
 
@@ -240,7 +257,7 @@ namespace AlteTra.Desktop.Tests
 				// Its first generation (as the entry wizard asks it), then "Cancel and replace" confirmed.
 				_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
 				Assert.True(mainManager.DeclarationDSNManager.GetDSNAncetreByPK(id).Initialisee);
-				_dialoguesFermes(() => annuleRemplace.Invoke(fenetre, new object[] { _lignesOnglet(fenetre).Cast<IDeclarationSuivi>().ToList() }), DialogResult.Yes);
+				_dialoguesFermes(() => annuleRemplace.Invoke(fenetre, new object[] { _lignesOnglet(fenetre).Cast<IDeclarationSuivi>().ToList() }), d => (d.DialogResult = DialogResult.Yes) == DialogResult.Yes);
 
 				DSNListeHelper.VueDSN remplacante = Assert.Single(_lignesOnglet(fenetre), l => l.IdDeclarationSuivi != id);
 				Assert.Equal(id, remplacante.IdDSNPrecedente);
@@ -276,51 +293,63 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
-		public void LEnvoiDansUnFichierRefuseUneDeclarationNonGeneree()
+		public void LEnvoiDansUnFichierEcritLaDeclarationGeneree()
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
 			string fichier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dsnw_" + Guid.NewGuid().ToString("N") + ".txt");
 			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
 			{
-				_creeDSNMensuelle(fenetre, mainManager, etablissement);
+				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+				_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
 				fenetre.Show();
-				// The send dialog answered as the user does: "to a file", its name, checked before sending, OK.
-				var envoi = new Timer { Interval = 300 };
-				envoi.Tick += (o, e) =>
+				// The send dialog answered as the user does: "to a file", its name, not checked before sending, OK; then
+				// "send despite not being checked".
+				_dialoguesFermes(() => SaisieDSNHelper.EnvoieDSNs(fenetre, mainManager, _lignesOnglet(fenetre), false, SaisieDSNHelper.TypeFluxDSN.Envoi, null), d =>
 				{
-					foreach (var dialogue in Application.OpenForms.OfType<Forms.DSN.Tools.DSNEnvoi>().ToList())
+					if (d is Forms.DSN.Tools.DSNErreursControle controle)
+					{
+						controle.CkContinuer.Checked = true;
+						controle.BeginInvoke((Action)controle.BtOK.PerformClick);
+					}
+					if (d is Forms.DSN.Tools.DSNEnvoi dialogue)
 					{
 						var champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_rbFichier", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 						((RadioButton)champ.GetValue(dialogue)).Checked = true;
 						champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_tbFichier", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 						((Control)champ.GetValue(dialogue)).Text = fichier;
 						champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_ckControler", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-						((CheckBox)champ.GetValue(dialogue)).Checked = true;
-						dialogue.BtOK.PerformClick();
+						((CheckBox)champ.GetValue(dialogue)).Checked = false;
+						// (clicked once this tick is over: the send runs its own dialogs)
+						dialogue.BeginInvoke((Action)dialogue.BtOK.PerformClick);
 					}
-				};
-				envoi.Start();
-				try { SaisieDSNHelper.EnvoieDSNs(fenetre, mainManager, _lignesOnglet(fenetre), false, SaisieDSNHelper.TypeFluxDSN.Envoi, null); }
-				finally { envoi.Dispose(); }
+					return d is Forms.DSN.Tools.DSNErreursControle || d is Forms.DSN.Tools.DSNEnvoi;
+				});
 
-				// The send's error page (not modal) names the declaration: it isn't generated; no file is written.
-				using (var erreurs = Application.OpenForms.OfType<Forms.Tools.Templates.PaieErreursPage>().Single())
-					Assert.Contains("Cette déclaration n'est pas générée, elle ne peut pas être envoyée.", string.Join(" ", _textes(erreurs)));
-				Assert.False(System.IO.File.Exists(fichier));
+				// The generated declaration's file text is written to the file.
+				Assert.Contains("S10.G00.00.006,'P26V01'", System.IO.File.ReadAllText(fichier));
+				System.IO.File.Delete(fichier);
 			}
+		}
+
+		/// <summary>
+		/// DSN-Val (DSN-CTL, Windows-only) for the preferences' folder: here a stand-in script whose report (as stubs/DSN-CTL
+		/// writes it) lists one blocking anomaly per line that is no S..G.. rubric.
+		/// </summary>
+		private static string _dsnVal()
+		{
+			string dossier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dsnw_" + Guid.NewGuid().ToString("N"));
+			System.IO.Directory.CreateDirectory(dossier);
+			PaieOutils.InitDSGlobalTempFolderPath(dossier);
+			string programme = System.IO.Path.Combine(dossier, "DSN-CTL-P26V01.exe");
+			System.IO.File.WriteAllText(programme, "#!/bin/sh\nn=$(grep -cv '^S[0-9][0-9]\\.G[0-9][0-9]\\.' \"$1\")\n{ echo \"<rapport version='DSN-CTL stand-in'><envoi><envoi_bilan><envoi_contenu><salaries>0</salaries></envoi_contenu><envoi_compteurs><envoi_categorie>total</envoi_categorie><nombre>$n</nombre></envoi_compteurs></envoi_bilan>\"; while [ $n -gt 0 ]; do echo '<envoi_anomalie><description><categorie>bloquant</categorie></description></envoi_anomalie>'; n=$((n-1)); done; echo '</envoi><declaration><declaration_bilan/></declaration></rapport>'; } > \"$2\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + programme).WaitForExit();
+			return dossier;
 		}
 
 		[Fact]
 		public void LeControleDSNValCompteLesAnomaliesDuRapportDuProgramme()
 		{
-			// DSN-Val (DSN-CTL, Windows-only) in the preferences' folder: here a stand-in script whose report lists one blocking
-			// anomaly per line that is no S..G.. rubric.
-			string dossier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dsnw_" + Guid.NewGuid().ToString("N"));
-			System.IO.Directory.CreateDirectory(dossier);
-			PaieOutils.InitDSGlobalTempFolderPath(dossier);
-			string programme = System.IO.Path.Combine(dossier, "DSN-CTL-P26V01.exe");
-			System.IO.File.WriteAllText(programme, "#!/bin/sh\nn=$(grep -cv '^S[0-9][0-9]\\.G[0-9][0-9]\\.' \"$1\")\n{ echo '<envoi>'; while [ $n -gt 0 ]; do echo '<envoi_anomalie><description><categorie>bloquant</categorie></description></envoi_anomalie>'; n=$((n-1)); done; echo '</envoi>'; } > \"$2\"\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + programme).WaitForExit();
+			string dossier = _dsnVal();
 			string ancien = AlteTra.Velnefen.Main.ClientSettings.Instance.CheminDSNCTL;
 			try
 			{

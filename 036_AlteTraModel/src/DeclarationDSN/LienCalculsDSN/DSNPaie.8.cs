@@ -178,6 +178,22 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         #region DADSUBase
 
         /// <summary>
+        /// Le fichier se construit sur la déclaration stockée : elle est lue (pour envoi) quand
+        /// son arbre n'est pas encore chargé.
+        /// </summary>
+        public override string GetFluxEnvoi(MessageDADSU_Cahier message, DADSUBase.FiltreRubrique filtre, bool reel)
+        {
+            if (ListeRubriquesGenerees_Arbre.Count == 0)
+            {
+                Mode = DADSUMode.LectureAsp;
+                PourEnvoi = true;
+                try { Charger(MarqueLogicielPaie); }
+                finally { PourEnvoi = false; }
+            }
+            return base.GetFluxEnvoi(message, filtre, reel);
+        }
+
+        /// <summary>
         /// Une DSN est toujours lue et générée comme un message complet.
         /// </summary>
         public override MessageDADSU_Cahier MessageInitial => MessageDADSU_Cahier.Complete;
