@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Security;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.CICE.Pages;
+using AlteTra.Desktop.Forms.DSIJ.Editions;
 using AlteTra.Desktop.Forms.DSIJ.Pages;
 using AlteTra.Desktop.Forms.MSA;
 using AlteTra.Desktop.Forms.MSA.Pages;
@@ -113,21 +114,28 @@ namespace AlteTra.Desktop.Tests
 			Assert.Equal(TypeActionDSIJ.Rectificative, liste.AbsoluteFindByIdDSIJ(rectificative.InstanceId).Dsij.Action);
 		}
 
-		[Fact]
-		public void DsijWizardOfAWorkStoppageSendsTheEmployeesReferenceSalaries()
+		/// <summary>
+		/// A sickness stoppage of the employee from 4 March 2024, the DSIJ settings (the employee's establishment employs,
+		/// the main one emits, with its DSIJ contact when named) and the three payslips before it with the sickness salary the payroll
+		/// gave them (2101, 2102, 2103).
+		/// </summary>
+		private static IDSIJ _arretAvecSalaires(out IPaieMainManager mainManager, string nomContact = "DURAND")
 		{
-			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			mainManager = _newCompany(out ISalarie salarie);
 			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
 			{
 				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmployeur().PrendreEtablissementSalarie = true;
 				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmetteur().PrendreEtablissementPrincipal = true;
-				// The emitter's DSIJ contact.
-				IContactDeclaration contact = mainManager.DeclarationsManager.CreateContactDeclaration();
-				contact.Nom = "DURAND";
-				contact.Prenom = "ANNE";
 				salarie.Prenom = "PAUL";
 				salarie.NoSS = "180017512345660";
-				mainManager.DossierManager.Societe.EtablissementPrincipal.EtablissementDeclarations.IdContactDSIJs = contact.InstanceId;
+				// The emitter's DSIJ contact.
+				if (nomContact != null)
+				{
+					IContactDeclaration contact = mainManager.DeclarationsManager.CreateContactDeclaration();
+					contact.Nom = nomContact;
+					contact.Prenom = "ANNE";
+					mainManager.DossierManager.Societe.EtablissementPrincipal.EtablissementDeclarations.IdContactDSIJs = contact.InstanceId;
+				}
 				// The three months' payslips before the stoppage, with the sickness salary the payroll gave them.
 				for (int mois = 0; mois < 3; mois++)
 				{
@@ -142,7 +150,13 @@ namespace AlteTra.Desktop.Tests
 				}
 				scope.Commit();
 			}
-			IDSIJ dsij = mainManager.DeclarationDSIJManager.NouvelleDSIJ(salarie, new UbiDate(2024, 3, 4), new UbiDate(2024, 3, 15));
+			return mainManager.DeclarationDSIJManager.NouvelleDSIJ(salarie, new UbiDate(2024, 3, 4), new UbiDate(2024, 3, 15));
+		}
+
+		[Fact]
+		public void DsijWizardOfAWorkStoppageSendsTheEmployeesReferenceSalaries()
+		{
+			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager);
 
 			using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, dsij.InstanceId, null))
 			{
@@ -156,6 +170,35 @@ namespace AlteTra.Desktop.Tests
 				Assert.True(errors.GetErrorCount(UbiError.SeverityEnum.Error) == 0, errors.ToException().Message);
 				Assert.Contains("2101", xml);
 				Assert.Contains("2103", xml);
+			}
+		}
+
+		[Fact]
+		public void DsijCheckRefusesAnEmitterWithoutContact()
+		{
+			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager, null);
+
+			// As the send page's check button checks the loaded declaration.
+			var errors = new UbiErrorContainer();
+			DSIJPaieManager manager = mainManager.DeclarationDSIJManager.ChargerDSIJ(dsij.InstanceId, ref errors);
+
+			Assert.False(manager.VerifierFlux(errors));
+			Assert.Contains("le nom du contact est obligatoire", errors.ToException().Message);
+		}
+
+		[Fact]
+		public void DsijPrintOfASicknessStoppageListsItsReferenceSalaries()
+		{
+			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager);
+			var errors = new UbiErrorContainer();
+			DSIJPaieManager manager = mainManager.DeclarationDSIJManager.ChargerDSIJ(dsij.InstanceId, ref errors);
+
+			// As the tracking window prints a sickness declaration: its salary certificate S3201.
+			using (var edition = new EditionDSIJ(null, manager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS3201))
+			{
+				edition.Show();
+				string texte = System.Text.Encoding.UTF8.GetString(_champ<Microsoft.Reporting.WinForms.ReportViewer>(edition, "_reportViewer").LocalReport.Render("WORD"));
+				Assert.True(texte.Contains("2101") && texte.Contains("2103"), texte);
 			}
 		}
 
