@@ -99,6 +99,20 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void LaFicheDArretDeTravailProposeLesMotifsDeRepriseDuCahierTechnique()
+		{
+			_newCompanyFile((mainManager, salarie) => { });
+
+			// The work-stoppage entry sheet of the tracking window ("New"), its return reasons from table S21.G00.60.011.
+			using (var fiche = new SignalArretTravailDSN_Fiche(null))
+			{
+				object liste = typeof(SignalArretTravailDSN_Fiche).GetField("_cbMotifReprise", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(fiche);
+				var motifs = (System.Collections.Generic.List<AlteTra.CalculsDADSU.Cahier.SxxLigneTable>)liste.GetType().GetProperty("DataSourceExterne").GetValue(liste);
+				Assert.Equal(new[] { "01", "02", "03" }, motifs.ConvertAll(m => m.Code));
+			}
+		}
+
+		[Fact]
 		public void LaListeDesFinsDeContratMontreLaFinDuContratDuSalarie()
 		{
 			_newCompanyFile((mainManager, salarie) =>
