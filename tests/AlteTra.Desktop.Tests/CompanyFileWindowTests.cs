@@ -37,7 +37,7 @@ namespace AlteTra.Desktop.Tests
 	/// The company file jobs of the program's windows (import, the MySQL menu, purge, deletions), on a company file on
 	/// MariaDB set as the program's current company (as the COM ticket does), through the windows' own helpers.
 	/// </summary>
-	public class CompanyFileWindowTests : IClassFixture<MariaDbServer>
+	public partial class CompanyFileWindowTests : IClassFixture<MariaDbServer>
 	{
 
 		static CompanyFileWindowTests()

@@ -1,0 +1,316 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using AlteTra.Desktop.Forms.Commun;
+using AlteTra.Desktop.Forms.Commun.Pages;
+using AlteTra.Desktop.Forms.Commun.Tools;
+using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Forms.Tools.Templates;
+using AlteTra.Desktop.Main;
+using AlteTra.Model.Bulletins;
+using AlteTra.Model.Declarations;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.LienPaieExterne;
+using AlteTra.Model.Main;
+using AlteTra.Model.Salaries;
+using AlteTra.Report.BindingObjects;
+using Janus.Windows.GridEX;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Xunit;
+
+namespace AlteTra.Desktop.Tests
+{
+	/// <summary>
+	/// The utilities of the program's help menu (Commun/Tools/MenuAideHelper.cs) and the company files' other windows,
+	/// each opened as its menu opens it, on a company file on MariaDB set as the program's current company.
+	/// </summary>
+	public partial class CompanyFileWindowTests
+	{
+		/// <summary>
+		/// Runs <paramref name="open"/> (a window's AfficheModale); once its dialog <typeparamref name="T"/> shows,
+		/// <paramref name="fill"/> fills it (outside the timer's tick). Messages are answered OK.
+		/// </summary>
+		private static void _modal<T>(Action open, Action<T> fill) where T : Form
+		{
+			bool filled = false;
+			ExceptionDispatchInfo erreur = null;
+			using (var timer = new Timer { Interval = 300 })
+			{
+				timer.Tick += (sender, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+					{
+						if (form.GetType().Name == "MessageBoxForm" || form is PaieErreursPage)
+							form.DialogResult = DialogResult.OK;
+						else if (form is T dialog && form.Visible && !filled)
+						{
+							filled = true;
+							// A failure closes the dialog and is raised once it is closed.
+							dialog.BeginInvoke(new Action(() => { try { fill(dialog); } catch (Exception ex) { erreur = ExceptionDispatchInfo.Capture(ex); dialog.Close(); } }));
+						}
+					}
+				};
+				timer.Start();
+				open();
+			}
+			erreur?.Throw();
+			Assert.True(filled);
+		}
+
+		/// <summary>
+		/// Runs <paramref name="action"/>, choosing <paramref name="fichier"/> in the file dialog it opens (typed into the
+		/// dialog's file name box, then its Open button) and answering OK to its messages.
+		/// </summary>
+		private static void _choosingFile(string fichier, Action action)
+		{
+			using (var timer = new Timer { Interval = 300 })
+			{
+				timer.Tick += (sender, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+					{
+						if (form.GetType().Name == "MessageBoxForm" || form is PaieErreursPage)
+							form.DialogResult = DialogResult.OK;
+						else if (form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is FileDialog dialog && form.Visible)
+						{
+							((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = fichier;
+							((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+						}
+					}
+				};
+				timer.Start();
+				action();
+			}
+		}
+
+		/// <summary>
+		/// The grid's deletion of all its rows, as the grid hands it to its window once confirmed (the grid's own check
+		/// refuses it here: 045's EditMode makes a form's default Browsing the same value as View).
+		/// </summary>
+		private static void _delete(PaieGrille grille)
+		{
+			grille.SupprimerLignes(grille.GetDataRows().ToList());
+		}
+
+		[Fact]
+		public void ArchivedDeclarationsWindowListsTheArchivesAndDeletesThem()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				IDeclarationArchive archive = mainManager.DeclarationsManager.CreateDeclarationArchive();
+				archive.Description = "DSN mensuelle";
+				archive.DateDeclaration = new UbiDate(2020, 3, 31);
+				archive.DateArchivage = new UbiDate(2024, 1, 15);
+				archive.DesignationObjetPaie = "Mars 2020";
+				archive.FluxDeclaration = new byte[] { 65 };
+				scope.Commit();
+			}
+
+			_modal<DeclarationsArchivees>(() => DeclarationsArchivees.AfficheModale(null), fenetre =>
+			{
+				var grille = _field<PaieGrille>(fenetre, "_grilleDeclarationsArchivees");
+				Assert.Equal("DSN mensuelle", Assert.Single(grille.GetDataRows()).Cells["Description"].Value);
+				_delete(grille);
+				fenetre.Close();
+			});
+
+			Assert.Empty(_reopen(mainManager).DeclarationsManager.GetAllDeclarationArchives());
+		}
+
+		[Fact]
+		public void PayslipsDeletionWindowDeletesTheChosenEmployeesPayslips()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			ISalarie salarie;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
+				IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+				bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
+				bulletin.DateDebut = new UbiDate(2024, 3, 1);
+				bulletin.DateFin = new UbiDate(2024, 3, 31);
+				scope.Commit();
+			}
+
+			_modal<SuppressionBulletins>(() => SuppressionBulletins.AfficheModale(null), fenetre =>
+			{
+				_field<PaieCBListe>(fenetre, "_cbSalarie").Value = salarie.InstanceId;
+				fenetre.GetType().GetMethod("_btAfficherBulletins_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, EventArgs.Empty });
+				var grille = _field<PaieGrille>(fenetre, "_grilleBulletins");
+				Assert.Single(grille.GetDataRows());
+				_delete(grille);
+				fenetre.Close();
+			});
+
+			Assert.Empty(_reopen(mainManager).BulletinsManager.GetAllBulletins());
+		}
+
+		[Fact]
+		public void UrssafDeactivationWindowDeactivatesTheEstablishmentsFund()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			IEtablissementContratExterne contrat;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ICaisseExterne caisse = mainManager.LienPaieExterneManager.CreateCaisseExterne();
+				caisse.Code = "URS13";
+				caisse.RaisonSociale = "URSSAF PACA";
+				caisse.TypeOrganisme = TypeOrganismeEnum.Urssaf;
+				contrat = mainManager.LienPaieExterneManager.CreateEtablissementContratExterne();
+				contrat.CaisseExterne = caisse;
+				contrat.Etablissement = mainManager.DossierManager.GetEtablissementBySK("E01");
+				scope.Commit();
+			}
+
+			_modal<DesactivationCaissesUrssaf>(() => DesactivationCaissesUrssaf.AfficheModale(null), fenetre =>
+			{
+				_field<PaieCBListe>(fenetre, "_cbEtablissement").Value = contrat.Etablissement.InstanceId;
+				fenetre.GetType().GetMethod("_btAfficherCaissesUrssaf_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, EventArgs.Empty });
+				GridEXRow ligne = Assert.Single(_field<PaieGrille>(fenetre, "_grilleContrats").GetDataRows());
+				ligne.IsChecked = true;
+				fenetre.GetType().GetMethod("_desactiverContrats", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, EventArgs.Empty });
+				fenetre.Close();
+			});
+
+			Assert.True(_reopen(mainManager).LienPaieExterneManager.GetEtablissementContratExterneByPK(contrat.InstanceId).Desactive);
+		}
+
+		[Fact]
+		public void PartialActivityExportOfAMonthWithoutMonthlyDsnWritesNoFile()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			string dossier = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cfw_" + Guid.NewGuid().ToString("N"))).FullName;
+
+			_modal<ActivitePartielleSalarie>(() => ActivitePartielleSalarie.AfficheModale(null, mainManager), fenetre =>
+			{
+				_field<PaieTextBox>(fenetre, "_tbFichier").Text = dossier;
+				fenetre.DialogResult = DialogResult.OK;
+			});
+
+			Assert.Empty(Directory.GetFiles(dossier));
+		}
+
+		[Fact]
+		public void RawImportLinksTheStatusesOfTheFileToTheirAgreements()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				var convention = mainManager.InfosGlobalesManager.CreateConventionCollective();
+				convention.Code = "CC1";
+				convention.Libelle = "Boulangerie";
+				var statut = mainManager.InfosGlobalesManager.CreateStatutConventionnel();
+				statut.Code = "ST1";
+				statut.Libelle = "Ouvrier";
+				scope.Commit();
+			}
+			string fichier = Path.Combine(Path.GetTempPath(), "cfw_" + Guid.NewGuid().ToString("N") + ".csv");
+			File.WriteAllText(fichier, "CodeStatut;ConventionAssociee\r\nST1;CC1\r\n");
+
+			// The MDI menu's "Outils / Imports Durand": its import of agreements' statuses, on the file chosen.
+			using (var menu = new MDIDeclaratifForm())
+			{
+				menu.Show();
+				ToolStripSplitButton outils = menu.MainToolStrip.Items.OfType<ToolStripSplitButton>().Single(b => b.Text == "Outils");
+				outils.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Imports Durand").PerformClick();
+				Application.DoEvents();
+				var import = menu.MdiChildren.OfType<AlteTra.Desktop.Forms.Outils.Pages.ImportBrut>().Single();
+				_field<RadioButton>(import, "_rbAssociationsConventionStatut").Checked = true;
+				_choosingFile(fichier, () => _field<PaieButton>(import, "btImport").PerformClick());
+				Assert.StartsWith("Import OK", _field<PaieTextBox>(import, "paieTextBox1").Text);
+			}
+
+			Assert.Single(_reopen(mainManager).InfosGlobalesManager.GetConventionCollectiveBySK("CC1").AssociationsConventionStatut);
+		}
+
+		[Fact]
+		public void SocialContractsDeactivationWindowDeactivatesTheEmployeesContract()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			ISalarie salarie;
+			ISalarieContratExterne contrat;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
+				ICaisseExterne caisse = mainManager.LienPaieExterneManager.CreateCaisseExterne();
+				caisse.Code = "PREV1";
+				caisse.RaisonSociale = "PREVOYANCE DU PORT";
+				caisse.TypeOrganisme = TypeOrganismeEnum.Prevoyance;
+				contrat = mainManager.LienPaieExterneManager.CreateSalarieContratExterne();
+				contrat.CaisseExterne = caisse;
+				contrat.IDContrat = "C1";
+				contrat.IntituleDossierContratSocial = "Prévoyance cadres";
+				contrat.IdSalarie = salarie.InstanceId;
+				scope.Commit();
+			}
+
+			// The employee chosen, the contracts shown, the contract checked and deactivated.
+			_modal<DesactivationContratsSociaux>(() => DesactivationContratsSociaux.AfficheModale(null), fenetre =>
+			{
+				_field<PaieCBListe>(fenetre, "_cbSalarie").Value = salarie.InstanceId;
+				fenetre.GetType().GetMethod("_btAfficherContrats_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, EventArgs.Empty });
+				Assert.Single(_field<PaieGrille>(fenetre, "_grilleContrats").GetDataRows()).IsChecked = true;
+				fenetre.GetType().GetMethod("_desactiverContrats", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, EventArgs.Empty });
+				fenetre.Close();
+			});
+
+			Assert.True(_reopen(mainManager).LienPaieExterneManager.GetSalarieContratExterneByPK(contrat.InstanceId).Desactive);
+		}
+
+		[Fact]
+		public void PaperDucsOfAPeriodWritesItsTotalAndDetailFiles()
+		{
+			_newCompany();
+			string total = Path.Combine(Path.GetTempPath(), "cfw_" + Guid.NewGuid().ToString("N") + ".csv"), detail = total + ".detail.csv";
+
+			// The help menu's "Generation Ducs": its dialog filled (establishment, period, the two files), then OK.
+			using (var owner = new APropos(null))
+			{
+				var menu = new MenuAideHelper(owner, new Janus.Windows.Ribbon.DropDownCommand(), null);
+				_modal<AlteTra.Desktop.Forms.DSN.Tools.DUCSPapierGeneration>(() => typeof(MenuAideHelper).GetMethod("_btGenererDucs_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { null, EventArgs.Empty }), fenetre =>
+				{
+					_field<PaieCBListe>(fenetre, "_cbEtablissement").Text = "E01";
+					_field<PaieCBDate>(fenetre, "_dpDebut").ValueAsUbiDate = new UbiDate(2024, 3, 1);
+					_field<PaieCBDate>(fenetre, "_dpFin").ValueAsUbiDate = new UbiDate(2024, 3, 31);
+					_field<PaieTextBox>(fenetre, "_tbFichierDUCSTotal").Text = total;
+					_field<PaieTextBox>(fenetre, "_tbFichierDUCSDetail").Text = detail;
+					fenetre.DialogResult = DialogResult.OK;
+				});
+			}
+
+			Assert.Equal("Nb salariés;0", File.ReadLines(total).First());
+			Assert.True(File.Exists(detail));
+		}
+
+		[Fact]
+		public void WorkContractsDeletionRemovesTheContractsNoDsnReferences()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISalarie salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
+				var contrat = mainManager.DeclarationDSNManager.CreateSalarieContratTravailDSN();
+				contrat.IdSalarieDADSU = salarie.SalarieDADSU.InstanceId;
+				contrat.IDContratTravail = "C1";
+				contrat.NumeroContrat = "00001";
+				contrat.DateDebut = new UbiDate(2024, 1, 1);
+				contrat.DateEmbauche = new UbiDate(2024, 1, 1);
+				scope.Commit();
+			}
+
+			// The work contracts deletion window's "delete all", confirmed.
+			_modal<SuppressionContratsTravail>(() => SuppressionContratsTravail.AfficheModale(null), fenetre =>
+			{
+				fenetre.GetType().GetMethod("_btSupprimerTout_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, EventArgs.Empty });
+				fenetre.Close();
+			});
+
+			Assert.Empty(_reopen(mainManager).DeclarationDSNManager.GetAllSalarieContratTravailDSNs());
+		}
+	}
+}
