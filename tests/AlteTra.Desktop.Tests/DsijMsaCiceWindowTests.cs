@@ -174,6 +174,25 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void DsijWizardOfAWorkAccidentHasTheWorkAccidentPages()
+		{
+			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				dsij.TypeArret = TypeArretDSIJ.AccidentTravail;
+				scope.Commit();
+			}
+
+			using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, dsij.InstanceId, null))
+			{
+				var pages = (List<PaieMultiPage_Page>)typeof(PaieMultiPage).GetField("_listePages", BindingFlags.NonPublic | BindingFlags.Instance)
+					.GetValue(typeof(PaieAssistantNew).GetField("_multiPage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(assistant));
+				Assert.Contains(pages, page => page is FicheDSIJ_Salaires_AT);
+				Assert.DoesNotContain(pages, page => page is FicheDSIJ_Arret_Sup6Mois);
+			}
+		}
+
+		[Fact]
 		public void DsijCheckRefusesAnEmitterWithoutContact()
 		{
 			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager, null);

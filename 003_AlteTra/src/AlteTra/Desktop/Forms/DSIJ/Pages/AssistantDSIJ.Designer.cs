@@ -73,11 +73,11 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     AddPage(_keyArret_Maladie, new FicheDSIJ_Arret_Maladie() { DSIJPaieManager = _dsijPaieManager });
                     AddPage(_keySalaires_Maladie, new FicheDSIJ_Salaires_Maladie() { DSIJPaieManager = _dsijPaieManager });
                     break;
-                case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.InterruptionSup6Mois:
+                case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.AT:
                     AddPage(_keyArret_AT, new FicheDSIJ_Arret_AT() { DSIJPaieManager = _dsijPaieManager });
                     AddPage(_keySalaires_AT, new FicheDSIJ_Salaires_AT() { DSIJPaieManager = _dsijPaieManager });
                     break;
-                case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.AT:
+                case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.InterruptionSup6Mois:
                     AddPage(_keyArret_Sup6Mois, new FicheDSIJ_Arret_Sup6Mois() { DSIJPaieManager = _dsijPaieManager });
                     break;
             }
@@ -109,7 +109,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.Maladie:
                         AlteTra.Desktop.Forms.Tools.Templates.PaieAssistantHelper.SelectPage(this, _keyArret_Maladie);
                         break;
-                    case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.InterruptionSup6Mois:
+                    case AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.AT:
                         AlteTra.Desktop.Forms.Tools.Templates.PaieAssistantHelper.SelectPage(this, _keyArret_AT);
                         break;
                 }
