@@ -312,5 +312,38 @@ namespace AlteTra.Desktop.Tests
 
 			Assert.Empty(_reopen(mainManager).DeclarationDSNManager.GetAllSalarieContratTravailDSNs());
 		}
+
+		[Fact]
+		public void SocialContractsDataCleaningClearsTheCodesOfAFundsNumberedContracts()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			IEtablissementContratExterne numerote = null;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ICaisseExterne caisse = mainManager.LienPaieExterneManager.CreateCaisseExterne();
+				caisse.Code = "PREV1";
+				caisse.RaisonSociale = "PREVOYANCE DU PORT";
+				caisse.TypeOrganisme = TypeOrganismeEnum.Prevoyance;
+				// The establishment's contract with the fund, and a numbered one carrying its own codes.
+				foreach (string id in new[] { null, "C1" })
+				{
+					numerote = mainManager.LienPaieExterneManager.CreateEtablissementContratExterne();
+					numerote.CaisseExterne = caisse;
+					numerote.Etablissement = mainManager.DossierManager.GetEtablissementBySK("E01");
+					numerote.IDContrat = id;
+					numerote.CodeDestinataire = id == null ? null : "D1";
+				}
+				scope.Commit();
+			}
+
+			// The "Suppression des données contrats sociaux" window's OK, confirmed.
+			_modal<NettoyageContratsEtablissement>(() => NettoyageContratsEtablissement.AfficheModale(null), fenetre =>
+			{
+				fenetre.BtOK.PerformClick();
+				fenetre.Close();
+			});
+
+			Assert.Null(_reopen(mainManager).LienPaieExterneManager.GetEtablissementContratExterneBySK(numerote.IdEtablissement, numerote.IdCaisseExterne, "C1").CodeDestinataire);
+		}
 	}
 }
