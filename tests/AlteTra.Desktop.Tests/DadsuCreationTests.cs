@@ -66,6 +66,8 @@ namespace AlteTra.Desktop.Tests
 					salarie = mainManager.SalariesManager.CreateSalarie();
 					salarie.Code = nom.Substring(0, 3);
 					salarie.Nom = nom;
+					salarie.NoSSNumero = nom == "MARTIN" ? "1800175123456" : "2850275123457";
+					salarie.NoSSCle = nom == "MARTIN" ? "60" : "71";
 					salarie.SalariePoste.DateEntree = new UbiDate(2020, 1, 1);
 					salarie.SalariePoste.Etablissement = etablissement;
 					salarie.SalariePoste.EtablissementTauxAT = tauxAT;
@@ -238,6 +240,15 @@ namespace AlteTra.Desktop.Tests
 				var refus = _messages(() => envoi = SaisieDADSUHelper.EnvoieDADSUs(suivi, mainManager, liste));
 				Assert.Null(envoi);
 				Assert.Equal("La sélection ne contient que des déclarations non générées. Elles ne peuvent pas être envoyées.", Assert.Single(refus));
+
+				// Generated as the window does after a creation: it holds the employee's S30 block (read again from the
+				// employee's file), and it opens as the editor opens it.
+				Assert.Empty(_messages(() => PaieAppelsMainManagerHelper.DADSU.RegenererDADSU(suivi, mainManager, aed, true, false, null)));
+				mainManager.LoadDADSUComplete(aed, out ListDADSUGroupesCached groupes, out ListDADSURubriquesCached rubriques, true, true);
+				Assert.Contains(rubriques, r => r.Numero == "S30.G01.00.001" && r.ValeurInitiale == salarie.NoSSNumero);
+				IDADSU ouverte = null;
+				DADSUPaieManager dadsuPaieManager = null;
+				Assert.True(SaisieDADSUHelper.OuvreDADSU(suivi, mainManager, ref ouverte, ref dadsuPaieManager, aed.InstanceId, false, false, false, null));
 			}
 		}
 	}

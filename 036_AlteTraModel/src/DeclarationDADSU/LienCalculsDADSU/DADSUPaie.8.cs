@@ -29,8 +29,13 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
          // An employee with no cached rubrics is skipped without calling the callback.
          if (rubriquesCached.Count == 0) return;
+         DADSURubriqueCached rubriqueGroupeSalarie = _getRubriqueGroupeSalariePourLecture(rubriquesCached, groupeDeclaration.InstanceId);
+         // The employee's values that were not changed are read again from payroll through the current employee, as the
+         // generation and the amounts' recalculation set it (none was set: reading an employee failed).
+         _salarieEnCours = rubriqueGroupeSalarie?.IdObjetPaie == null ? null : PaieQueriesHelper.GetSalarie(rubriqueGroupeSalarie.IdObjetPaie.Value, MainManager);
          RubriqueGroupePaie groupeSalarie = (RubriqueGroupePaie)_litGroupe(action, null, SourceDADSU_Cahier.Salarie, noeudSalarie, groupeDeclaration, rubriquesCached, null, null,
-            _getRubriqueGroupeSalariePourLecture(rubriquesCached, groupeDeclaration.InstanceId));
+            rubriqueGroupeSalarie);
+         _salarieEnCours = null;
 
          if (groupeSalarie == null) return;
          if (methodeCallback != null) methodeCallback(groupeCachedSalarie, groupeSalarie, errorContainer, ref args);
