@@ -249,6 +249,8 @@ namespace AlteTra.Desktop.Tests
 				IDADSU ouverte = null;
 				DADSUPaieManager dadsuPaieManager = null;
 				Assert.True(SaisieDADSUHelper.OuvreDADSU(suivi, mainManager, ref ouverte, ref dadsuPaieManager, aed.InstanceId, false, false, false, null));
+				string flux = PaieAppelsMainManagerHelper.DADSU.GenererFlux(suivi, mainManager, aed.InstanceId, false, null);
+				Assert.Contains("S30.G01.00.001,'" + salarie.NoSSNumero + "'", flux);
 			}
 		}
 	}

@@ -193,11 +193,10 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                             }
                         }
 
-                        // An item is detached from the tree when it is removed or when nothing
-                        // about it needs saving. For example, a non-empty item that is unchanged
-                        // ends with supprimeRubrique false and supprimeEnBase false, so it is
-                        // still detached here, but it keeps the group.
-                        if (supprimeRubrique || !supprimeEnBase)
+                        // An empty item is detached from the tree (unless its row is to be kept). A non-empty
+                        // unchanged item stays: detached too, every reading of a stored declaration (editor, flux,
+                        // editions) lost all the values not changed by hand.
+                        if (supprimeRubrique && !supprimeEnBase)
                         {
                             alasuppr.Add(enfant);
                         }
