@@ -15,6 +15,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Bulletins;
+using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
@@ -273,6 +274,25 @@ namespace AlteTra.Desktop.Tests
 				ImportPaie.ImporterNew(mainManager, fenetre, fichier);
 
 			Assert.Equal(new[] { "DURAND", "LEROY" }, _reopen(mainManager).SalariesManager.GetAllSalaries().Select(s => s.Nom).OrderBy(n => n));
+		}
+
+		[Fact]
+		public void RibbonImportKeepsThePayslipsExternalDadsuTotal()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			string fichier = Path.Combine(Path.GetTempPath(), "cfw_" + Guid.NewGuid().ToString("N") + ".xml");
+			File.WriteAllText(fichier, "<Paie>" +
+				"<Salarie><Code>S101</Code><Nom>DURAND</Nom><CodeEtablissement>E01</CodeEtablissement><DateEntree>2024-01-01</DateEntree></Salarie>" +
+				"<Bulletin><CodeSalarie>S101</CodeSalarie><DateDebut>2024-03-01</DateDebut><DateFin>2024-03-31</DateFin>" +
+				"<CumulDADSU><CodeCumul>BRUT_EXT</CodeCumul><Valeur>2345.67</Valeur></CumulDADSU></Bulletin></Paie>");
+
+			using (var fenetre = new ImportPaie(false, null))
+				ImportPaie.ImporterNew(mainManager, fenetre, fichier);
+
+			// Read back from a new cache: the value set through the variant reaches its stored columns.
+			IBulletinCumulDADSUExterne cumul = Assert.Single(_reopen(mainManager).LienPaieExterneManager.GetAllBulletinCumulDADSUExternes());
+			Assert.Equal("BRUT_EXT", cumul.Code);
+			Assert.Equal(2345.67m, cumul.Valeur.AsDecimal);
 		}
 
 		private static bool _storeMade;

@@ -1022,6 +1022,9 @@ namespace Valdera.Kernel.Meta
 		/// <returns></returns>
 		internal sealed override object GetPropertyValue(SbfContext context, UbiProperty property)
 		{
+			// A variant has no value of its own: it is read from its descriptor id and raw value properties.
+			if (property.RawDomain is UbiVariant.Domain variant)
+				return VariantPropertyValue(NullableLongPropertyValue(variant.DomainProperty), VariantValuePropertyValue(NullableLongPropertyValue(variant.DomainProperty), variant.ValueProperty));
 			// Memory objects are valid even if they are not attached to a scope
 			if (IsReadOnly)
 			{
@@ -1096,6 +1099,12 @@ namespace Valdera.Kernel.Meta
 			if (IsReadOnly)
 			{
 				throw UbiCore.InternalError("Invalid attempt to modify a read-only instance");
+			}
+			// A variant is written to its descriptor id and raw value properties.
+			if (property.RawDomain is UbiVariant.Domain variantDomain)
+			{
+				SetVariantPropertyValue((UbiVariant)val, variantDomain.DomainProperty, variantDomain.ValueProperty);
+				return;
 			}
 
 			context.SetMainManager(MainManager);
