@@ -199,6 +199,11 @@ namespace AlteTra.Desktop.Tests
 				mainManager.LoadDADSUComplete(dadsu, out ListDADSUGroupesCached groupes, out ListDADSURubriquesCached rubriques, false, true);
 				Assert.Equal(new[] { "S10", "S20", "S90" }, groupes.Select(g => g.Numero).Distinct().OrderBy(n => n));
 				Assert.Equal("01012020", rubriques.Single(r => r.Numero == "S20.G01.00.003.001").ValeurInitiale);
+				// Its file, as the send and the check produce it, holds the declared period, and the DADS-U check accepts it.
+				string flux = PaieAppelsMainManagerHelper.DADSU.GenererFlux(suivi, mainManager, dadsu.InstanceId, false, null);
+				Assert.Contains("S20.G01.00.003.001,'01012020'", flux);
+				DadsuWindowTests.ProgrammeDeControle(dadsu.Version.ToString());
+				Assert.True(new DADSUCTLHelper().ControlerFlux(flux, dadsu.Version, dadsu.Message));
 			}
 		}
 

@@ -15,18 +15,26 @@ namespace AlteTra.Desktop.Tests
 	public class DadsuWindowTests
 	{
 		/// <summary>
-		/// The DADS-U check program named by the settings (DADSU-CTL, Windows-only: here a stand-in script that counts the
-		/// lines that are no S..G.. block as errors) accepts a well-formed file and refuses one with an error.
+		/// The DADS-U check program of a version (DADSU-CTL, Windows-only: here a stand-in script that counts the lines that
+		/// are no S..G.. block as errors), in the folder the settings name.
+		/// </summary>
+		internal static void ProgrammeDeControle(string version)
+		{
+			PaieOutils.InitDSGlobalTempFolderPath(Path.Combine(Path.GetTempPath(), "dadsw_" + Guid.NewGuid().ToString("N")));
+			string dossier = Directory.CreateDirectory(Path.Combine(PaieOutils.DSGlobalTempFolderPath, "ctl")).FullName;
+			string programme = Path.Combine(dossier, "DADSU-CTL-" + version + ".exe");
+			File.WriteAllText(programme, "#!/bin/sh\nn=$(grep -cv '^S[0-9][0-9]\\.G[0-9][0-9]\\.' \"$2\")\necho \"<FILE><COMPTEURS ERRTOT='$n'/></FILE>\" > \"${2%.txt}_BILAN.xml\"\n");
+			Process.Start("chmod", "+x " + programme).WaitForExit();
+			ClientSettings.Instance.CheminDADSUCTL = dossier;
+		}
+
+		/// <summary>
+		/// The DADS-U check program named by the settings accepts a well-formed file and refuses one with an error.
 		/// </summary>
 		[Fact]
 		public void TheCheckProgramOfTheSettingsRefusesAFileWithAnError()
 		{
-			PaieOutils.InitDSGlobalTempFolderPath(Path.Combine(Path.GetTempPath(), "dadsw_" + Guid.NewGuid().ToString("N")));
-			string dossier = Directory.CreateDirectory(Path.Combine(PaieOutils.DSGlobalTempFolderPath, "ctl")).FullName;
-			string programme = Path.Combine(dossier, "DADSU-CTL-V01X16.exe");
-			File.WriteAllText(programme, "#!/bin/sh\nn=$(grep -cv '^S[0-9][0-9]\\.G[0-9][0-9]\\.' \"$2\")\necho \"<FILE><COMPTEURS ERRTOT='$n'/></FILE>\" > \"${2%.txt}_BILAN.xml\"\n");
-			Process.Start("chmod", "+x " + programme).WaitForExit();
-			ClientSettings.Instance.CheminDADSUCTL = dossier;
+			ProgrammeDeControle("V01X16");
 
 			Assert.True(DADSUCTLHelper.CTLActif(VersionDADSU.V01X16, MessageDADSU.Complete));
 			Assert.True(new DADSUCTLHelper().ControlerFlux("S10.G01.00.001.001,'12345'\r\n", VersionDADSU.V01X16, MessageDADSU.Complete));
