@@ -571,6 +571,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             // The establishment group number is fixed at S21.G00.11; IdObjetPaie points to the
             // payroll establishment, not the DADSU one.
             dsnGroupeEtablissement.Numero = "S21.G00.11";
+            dsnGroupeEtablissement.Cle = DSNGroupeCle.CleEtablissement;
             dsnGroupeEtablissement.DebutPeriode = UbiDate.FromNullableDateTime(DebutPeriode);
             dsnGroupeEtablissement.FinPeriode = UbiDate.FromNullableDateTime(FinPeriode);
             dsnGroupeEtablissement.IdObjetPaie = etablissementDADSU.IdEtablissement;
