@@ -88,12 +88,12 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		/// <summary>
-		/// The grid's deletion of all its rows, as the grid hands it to its window once confirmed (the grid's own check
-		/// refuses it here: 045's EditMode makes a form's default Browsing the same value as View).
+		/// All the grid's rows deleted as the Delete key does (the grid asks its window through SuppressionLignes).
 		/// </summary>
 		private static void _delete(PaieGrille grille)
 		{
-			grille.SupprimerLignes(grille.GetDataRows().ToList());
+			grille.SelectedItems.SelectAll();
+			grille.Delete();
 		}
 
 		[Fact]

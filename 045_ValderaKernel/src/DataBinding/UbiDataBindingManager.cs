@@ -206,10 +206,11 @@ namespace Valdera.Kernel.DataBinding
             Update = 1,
             ReadOnly = 2,
             AutoEdit = 3,
-            View = ReadOnly, Browsing = ReadOnly, BrowseMode = ReadOnly, Browse = ReadOnly, Edit = Update, EditUpdate = Update, AddNew = Insert, AddMode = Insert, EditInsert = Insert, New = Insert, EditAuto = AutoEdit, NoData = 4, Copy = 5,
+            View = ReadOnly, Browsing = ReadOnly, BrowseMode = ReadOnly, Browse = ReadOnly, Edit = Update, EditUpdate = Update, AddNew = Insert, AddMode = Insert, EditInsert = Insert, New = Insert, EditAuto = AutoEdit, NoData = 4, Copy = 5, Default = 6,
+            // Default: a payroll form's mode until it is opened in another one (its grids delete rows, unlike View's).
             // names of the payroll screens: adding, editing, auto-edit on first change, read-only (browsing is the forms' default)
             Add = Insert, AddingNew = Insert, NEW = Insert, Creation = Insert, Modify = Update, Change = Update, Edited = Update, EditCurrent = Update, AlreadyEditing = Update,
-            AddOrEdit = AutoEdit, BasedOnEditedDatabase = AutoEdit, ReadOnlyMode = ReadOnly, CONSULTATION = ReadOnly, Visualization = ReadOnly, Nav = ReadOnly, BasedOnDatabase = ReadOnly, None = ReadOnly, Default = ReadOnly,
+            AddOrEdit = AutoEdit, BasedOnEditedDatabase = AutoEdit, ReadOnlyMode = ReadOnly, CONSULTATION = ReadOnly, Visualization = ReadOnly, Nav = ReadOnly, BasedOnDatabase = ReadOnly, None = ReadOnly,
             Adding = Insert, ADDNEW = Insert, NewItem = Insert, Editing = Update, Locked = ReadOnly, Lock = ReadOnly, Consultation = ReadOnly, Normal = AutoEdit, NotEditing = AutoEdit,
         }
 
