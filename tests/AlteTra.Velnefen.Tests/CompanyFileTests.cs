@@ -8,6 +8,7 @@ using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
@@ -79,6 +80,28 @@ namespace AlteTra.Velnefen.Tests
 			}
 
 			Assert.Equal("MARTIN", _open(url).SalariesManager.GetSalarieBySK("S001").Nom);
+		}
+
+		[Fact]
+		public void EmployeesSocialSecurityNumberWithoutItsKeyIsRefused()
+		{
+			IPaieMainManager mainManager = _open(_newDatabase());
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
+				salarie.Code = "S001";
+				salarie.Nom = "MARTIN";
+				salarie.NoSS = "1850775123456";
+				ISalariePoste poste = salarie.SalariePoste;
+				poste.Etablissement = _newEtablissement(mainManager, "E01");
+				poste.EtablissementTauxAT = poste.Etablissement.PremierTauxAT;
+				poste.DateEntree = new UbiDate(2024, 1, 1);
+				mainManager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = poste.InstanceId;
+				UbiErrorContainer errors = new UbiErrorContainer();
+
+				Assert.False(scope.Commit(errors));
+				Assert.Contains("Cle SS non saisie", errors.ToException().Message);
+			}
 		}
 
 		[Fact]
