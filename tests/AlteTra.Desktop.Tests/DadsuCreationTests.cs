@@ -256,6 +256,12 @@ namespace AlteTra.Desktop.Tests
 				Assert.True(SaisieDADSUHelper.OuvreDADSU(suivi, mainManager, ref ouverte, ref dadsuPaieManager, aed.InstanceId, false, false, false, null));
 				string flux = PaieAppelsMainManagerHelper.DADSU.GenererFlux(suivi, mainManager, aed.InstanceId, false, null);
 				Assert.Contains("S30.G01.00.001,'" + salarie.NoSSNumero + "'", flux);
+
+				// Sent to the direct sending (019) as the batch send sends each generated attestation: it stops on the
+				// sender's SIRET, the company file having no DADS-U sender.
+				var erreurs = new UbiErrorContainer();
+				Assert.False(PaieDirectHelper.EnvoiDADSUDirect(DADSUPaieManager.MessageDADSUToMessageDADSU_Cahier(aed.Message), flux, aed, false, null, false, null, erreurs));
+				Assert.Equal("Le SIRET du déclarant est obligatoire.", Assert.Single(erreurs.Errors.Cast<UbiError>()).Message);
 			}
 		}
 	}
