@@ -204,6 +204,12 @@ namespace AlteTra.Desktop.Tests
 				Assert.Contains("S20.G01.00.003.001,'01012020'", flux);
 				DadsuWindowTests.ProgrammeDeControle(dadsu.Version.ToString());
 				Assert.True(new DADSUCTLHelper().ControlerFlux(flux, dadsu.Version, dadsu.Message));
+
+				// Printed through the reports (039) as the DADS-U edition window prints it: the declaration and its period.
+				var rapport = new Microsoft.Reporting.WinForms.LocalReport();
+				var infos = PaieDirectHelper.GetInfosLogicielPaie();
+				using (AlteTra.Report.ReportHelpers.DeclarationDADSU.EditionDADSUHelper.SetLocalReport(0, rapport, false, dadsu.Libelle, new DADSUPaieManager(dadsu, infos), dadsu, infos, dadsu.Message, true, true, true, null, null, false, null, null, true, null, null))
+					Assert.Contains("<td>01/01/2020 00:00:00</td><td>12/31/2020 00:00:00</td>", System.Text.Encoding.UTF8.GetString(rapport.Render("WORD")));
 			}
 		}
 
