@@ -277,6 +277,49 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void DtsMsaHoldsTheLinesOfTheEmployeeTheImportGaveHisEntry()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			// The program's temporary folder (as it starts), where the import receives the file's blocks.
+			PaieOutils.InitDSGlobalTempFolderPath(Path.Combine(Path.GetTempPath(), "dmc4_" + PaieOutils.SageDSTempFolderName));
+			// The payroll import (ribbon "Importer"): the employee hired in the quarter on the agricultural scheme (his DADS-U
+			// records: change of situation, ROB_MALADIE 300), his work contract and his payslip.
+			string import = Path.Combine(Path.GetTempPath(), "dmc4_" + Guid.NewGuid().ToString("N") + ".xml");
+			File.WriteAllText(import, "<Paie><Salarie><Code>S001</Code><Nom>MARTIN</Nom><NoSS>180017512345660</NoSS><CodeEtablissement>E01</CodeEtablissement>" +
+				"<DateEntree>2024-04-15</DateEntree><Historique><DateChangement>2024-04-15</DateChangement><MotifDADSU>001</MotifDADSU></Historique>" +
+				"<ContratTravail><IdContratTravail>C1</IdContratTravail><NumeroContrat>00001</NumeroContrat><DateDebut>2024-04-15</DateDebut><DateEmbauche>2024-04-15</DateEmbauche></ContratTravail>" +
+				"<Variable><Nom>ROB_MALADIE</Nom><Valeur>300</Valeur></Variable></Salarie>" +
+				"<Bulletin><CodeSalarie>S001</CodeSalarie><DateDebut>2024-04-15</DateDebut><DateFin>2024-04-30</DateFin></Bulletin></Paie>");
+			using (var fenetre = new AlteTra.Desktop.Forms.Dossier.Pages.ImportPaie(false, null))
+				AlteTra.Desktop.Forms.Dossier.Pages.ImportPaie.ImporterNew(mainManager, fenetre, import);
+			IMSA msa;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				msa = mainManager.DeclarationMSAManager.CreateMSA();
+				msa.DateDebut = new UbiDate(2024, 4, 1);
+				msa.DateFin = new UbiDate(2024, 6, 30);
+				IEtablissement emetteur = mainManager.DossierManager.Societe.EtablissementPrincipal;
+				msa.IdEtablissement = emetteur.InstanceId;
+				msa.NumeroOrdre = MSAPaieHelper.GetNumeroOrdreSuivant(mainManager, msa);
+				MSAPaieHelper.AffecteEtablissementMSA(emetteur, msa, true, mainManager);
+				scope.Commit();
+			}
+			string fichier = Path.Combine(Path.GetTempPath(), "dmc4_" + Guid.NewGuid().ToString("N") + ".dat");
+
+			using (var fenetre = new MSA_SuiviDeclarations(null))
+			{
+				PaieAppelsMainManagerHelper.MSA.GenerationMSA(fenetre, mainManager, msa.InstanceId, true, null);
+				typeof(SaisieMSAHelper).GetMethod("_envoieDTSMSA", BindingFlags.NonPublic | BindingFlags.Static)
+					.Invoke(null, new object[] { fenetre, mainManager, mainManager.DeclarationMSAManager.GetMSAByPK(msa.InstanceId), true, fichier, null });
+			}
+
+			// The employee's dates of activity (PE21): his NIR, name and hiring date.
+			string ligne = File.ReadAllLines(fichier).Single(l => l.Contains("PE21"));
+			Assert.Contains("PE211800175123456MARTIN", ligne);
+			Assert.Contains("20240415", ligne);
+		}
+
+		[Fact]
 		public void CiceReportWindowCreatesGeneratesAndLoadsTheYearsReport()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
