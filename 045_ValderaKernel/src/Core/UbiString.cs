@@ -582,7 +582,7 @@ namespace Valdera.Kernel.Core
 
 			public static Domain Make(int maxLength, CmpEnum cmp, CharConstraintEnum charConstraint)
 			{
-				return Make(maxLength, cmp, charConstraint, false, true, false);
+				return Make(maxLength, cmp, charConstraint, false, false, false);
 			}
 
 			public static Domain Make(int maxLength, CmpEnum cmp, CharConstraintEnum charConstraint, bool isPassword, bool isNullable)
@@ -614,6 +614,8 @@ namespace Valdera.Kernel.Core
 			public override int EditMaxLength => MaxLength;
 
 			public override bool IsPrimitiveType => true;
+
+			public override object DefaultValue => IsNullable ? null : "";
 
 			public override UbiDomain MakeNullable()
 			{
