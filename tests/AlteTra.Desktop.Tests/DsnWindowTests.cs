@@ -52,11 +52,14 @@ namespace AlteTra.Desktop.Tests
 				etablissement.Siret = "73282932000074";
 				societe.EtablissementPrincipal = etablissement;
 				mainManager.DossierManager.CreateEtablissementParametres().Etablissement = etablissement;
+				mainManager.DeclarationDADSUManager.CreateEtablissementDADSU().IdEtablissement = etablissement.InstanceId;
 				foreach (string nom in new[] { "MARTIN", "DURAND" })
 				{
 					ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
 					salarie.Code = nom.Substring(0, 3);
 					salarie.Nom = nom;
+					salarie.NoSSNumero = nom == "MARTIN" ? "1800175123456" : "2850275123457";
+					salarie.NoSSCle = nom == "MARTIN" ? "60" : "71";
 					ISalariePoste poste = salarie.SalariePoste;
 					poste.DateEntree = new UbiDate(2020, 1, 1);
 					poste.Etablissement = etablissement;

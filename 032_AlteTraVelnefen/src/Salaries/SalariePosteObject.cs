@@ -293,7 +293,7 @@ namespace AlteTra.Velnefen.Salaries
 
 		public String CodeEtablissement
 		{
-			get { return this.StringPropertyValue(this.Model.CodeEtablissementProperty); }
+			get { return Etablissement?.Code; }
 		}
 
 		public TypeSalaireEnum TypeSalaire

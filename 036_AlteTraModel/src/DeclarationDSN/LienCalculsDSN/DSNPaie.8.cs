@@ -299,6 +299,41 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// </summary>
         protected virtual void InitialiseCorrespondancesDSNPaie()
         {
+            CorrespondancesEnvoiDSNPaie.Add("S10.G00.00.001", "Envoi_NomLogiciel");
+            CorrespondancesEnvoiDSNPaie.Add("S10.G00.00.002", "Envoi_NomEditeur");
+            CorrespondancesEnvoiDSNPaie.Add("S10.G00.00.003", "Envoi_VersionLogiciel");
+            CorrespondancesEnvoiDSNPaie.Add("S10.G00.00.008", "Envoi_TypeEnvoi");
+
+            CorrespondancesEmetteurDSNPaie.Add("S10.G00.01.001", "Emetteur_SIREN");
+            CorrespondancesEmetteurDSNPaie.Add("S10.G00.01.002", "Emetteur_NIC");
+            CorrespondancesEmetteurDSNPaie.Add("S10.G00.01.003", "Emetteur_RaisonSociale");
+
+            CorrespondancesDeclarationDSNPaie.Add("S20.G00.05.001", "Declaration_Nature");
+            CorrespondancesDeclarationDSNPaie.Add("S20.G00.05.002", "Declaration_Type");
+            CorrespondancesDeclarationDSNPaie.Add("S20.G00.05.003", "Declaration_Fraction");
+            CorrespondancesDeclarationDSNPaie.Add("S20.G00.05.004", "Declaration_NumeroOrdre");
+            CorrespondancesDeclarationDSNPaie.Add("S20.G00.05.005", "Declaration_DateMoisPrincipal");
+            CorrespondancesDeclarationDSNPaie.Add("S20.G00.05.008", "Declaration_ChampDeclaration");
+
+            CorrespondancesEntrepriseDSNPaie.Add("S21.G00.06.001", "Entreprise_SIREN");
+            CorrespondancesEntrepriseDSNPaie.Add("S21.G00.06.002", "Entreprise_NIC");
+
+            CorrespondancesEtablissementDSNPaie.Add("S21.G00.11.001", "Etablissement_Nic");
+
+            CorrespondancesSalarieDSNPaie.Add("S21.G00.30.001", "Salarie_NoSS");
+            CorrespondancesSalarieDSNPaie.Add("S21.G00.30.002", "Salarie_NomFamille");
+            CorrespondancesSalarieDSNPaie.Add("S21.G00.30.004", "Salarie_Prenom");
+            CorrespondancesSalarieDSNPaie.Add("S21.G00.30.019", "Salarie_Code");
+
+            CorrespondancesContratTravailDSNPaie.Add("S21.G00.40.001", "ContratTravail_DateDebutContratTravail");
+            CorrespondancesContratTravailDSNPaie.Add("S21.G00.40.009", "ContratTravail_ReferenceContrat");
+
+            CorrespondancesArretTravailDSNPaie.Add("S21.G00.60.001", "ArretTravail_Motif");
+            CorrespondancesArretTravailDSNPaie.Add("S21.G00.60.002", "ArretTravail_DateDernierJourTravaille");
+            CorrespondancesArretTravailDSNPaie.Add("S21.G00.60.010", "ArretTravail_DateReprise");
+            CorrespondancesArretTravailDSNPaie.Add("S21.G00.60.011", "ArretTravail_MotifReprise");
+
+            CorrespondancesBulletinDSNPaie.Add("S21.G00.50.001", "Bulletin_DateVersement");
         }
 
         /// <summary>

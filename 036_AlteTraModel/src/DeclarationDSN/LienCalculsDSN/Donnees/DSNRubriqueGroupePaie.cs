@@ -606,7 +606,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
       // existing generated row keeps its key.
       if (nouveauGroupe || SaisieManuelle(StatutGroupe))
       {
-        dsnGroupe.Cle = GetCleCompleteGroupeStockage();
+        dsnGroupe.Cle = GetCleCompleteGroupeStockage() ?? DSNGroupeCle.CalculeCle(dsnGroupe);
       }
 
       dsnGroupe.CodeRubriquePaie = CodeRubriquePaie;
