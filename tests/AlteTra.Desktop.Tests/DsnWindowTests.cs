@@ -329,7 +329,10 @@ namespace AlteTra.Desktop.Tests
 				});
 
 				// The generated declaration's file text is written to the file.
-				Assert.Contains("S10.G00.00.006,'P26V01'", System.IO.File.ReadAllText(fichier));
+				string texte = System.IO.File.ReadAllText(fichier);
+				Assert.Contains("S10.G00.00.006,'P26V01'", texte);
+				// each employee's block: the payment of the month
+				Assert.Equal(2, texte.Split('\n').Count(l => l.StartsWith("S21.G00.50.001,")));
 				System.IO.File.Delete(fichier);
 			}
 		}

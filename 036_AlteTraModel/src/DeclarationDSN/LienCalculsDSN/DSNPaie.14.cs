@@ -276,6 +276,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             groupe = MainManager.DeclarationDSNManager.CreateDSNGroupeSalarie();
             groupe.IdDSN = DSNStockee.InstanceId;
             groupe.IdSalarieDADSU = salarie.SalarieDADSU.InstanceId;
+            groupe.Numero = DSNPaieConstantes.S21_G00_30;
             groupe.Declare = DeclareEnum.Oui;
             groupe.Cle = DSNGroupeCle.CalculeCle(salarie);
             if (dsnGroupeDeclarationEnCours != null)
