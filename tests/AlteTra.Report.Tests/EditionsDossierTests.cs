@@ -139,8 +139,9 @@ namespace AlteTra.Report.Tests
 		}
 
 		/// <summary>
-		/// The DSN tracking window's other prints of one declaration: the payments by body, the business checks, the
-		/// contract-end attestations, the payroll/DSN comparison and the URSSAF contributions (no block without the DSN specification: the company and the declaration only).
+		/// The DSN tracking window's other prints of one declaration not generated: the business checks, the contract-end
+		/// attestations, the payroll/DSN comparison and the URSSAF contributions (the company and the declaration). The
+		/// payments by body need the establishment block of a generated declaration.
 		/// </summary>
 		[Fact]
 		public void LesEtatsDeLaDSNImprimentLaDeclaration()
@@ -156,8 +157,6 @@ namespace AlteTra.Report.Tests
 			var logiciel = new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra");
 			var dsns = new List<Guid> { dsn.InstanceId };
 
-			string versements = PdfText(EditionVersementsOrganismeDSNHelper.SetLocalReport(0, null, "Versements de janvier", null, mainManager, dsns, logiciel,
-				new VersementsOrganismeDSNParametre(mainManager, null, dsns, false, true, false), EditionDADSUHelper.TypeExport.Pdf, null).PrintToPdf());
 			string controles = PdfText(EditionControlesMetiersDSNHelper.ImprimeEditionControlesMetiers("Contrôles", logiciel, null, mainManager, dsn.InstanceId));
 			string attestations = PdfText(AttestationFinContratDSNHelper.ImprimeEditionAttestationFinContratDSN("Attestations", null, mainManager, dsn.InstanceId, logiciel));
 			string comparatif = PdfText(EditionComparateurDSNHelper.SetLocalReport(0, null, false, "Comparatif", logiciel, null, mainManager, dsns,
@@ -165,7 +164,6 @@ namespace AlteTra.Report.Tests
 			string urssaf = PdfText(CotisationsUrssafDSNHelper.ImprimeEditionCotisationsURSSAF("Cotisations URSSAF", null, mainManager, dsn.InstanceId, true, true, true, true,
 				EditionDADSUHelper.TypeExport.Pdf, logiciel));
 
-			Assert.Contains("Versements de janvier", versements);
 			Assert.Contains("ACME NORD", controles);
 			Assert.Contains("2024", controles);
 			Assert.Contains("ACME NORD", attestations);

@@ -154,7 +154,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         {
             if (groupe == null)
                 return;
-            methodeCallback(null, groupe, null, null, errorContainer, ref args);
+            // A print that only needs the declaration loaded (the business checks) gives no callback.
+            methodeCallback?.Invoke(null, groupe, null, null, errorContainer, ref args);
             foreach (RubriqueGroupe enfant in new List<RubriqueGroupe>(groupe.GroupesEnfantsDuplicationOuSauvegarde))
                 _parcoursEdition(enfant, methodeCallback, errorContainer, ref args);
         }
