@@ -67,6 +67,9 @@ namespace AlteTra.Desktop.Tests
 		/// </summary>
 		private static void _choosingFile(string fichier, Action action)
 		{
+			// Mono's file dialog opens on the desktop folder and refuses any choice while it does not exist.
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+			var choisis = new System.Collections.Generic.HashSet<FileDialog>();
 			using (var timer = new Timer { Interval = 300 })
 			{
 				timer.Tick += (sender, e) =>
@@ -77,8 +80,15 @@ namespace AlteTra.Desktop.Tests
 							form.DialogResult = DialogResult.OK;
 						else if (form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) is FileDialog dialog && form.Visible)
 						{
+							// Chosen once (outside the tick, so that its messages are answered); still open after, it is cancelled.
+							if (!choisis.Add(dialog))
+							{
+								form.DialogResult = DialogResult.Cancel;
+								continue;
+							}
 							((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = fichier;
-							((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
+							var ouvrir = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+							form.BeginInvoke((Action)ouvrir.PerformClick);
 						}
 					}
 				};
