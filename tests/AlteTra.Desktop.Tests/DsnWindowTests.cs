@@ -331,7 +331,9 @@ namespace AlteTra.Desktop.Tests
 				// The generated declaration's file text is written to the file.
 				string texte = System.IO.File.ReadAllText(fichier);
 				Assert.Contains("S10.G00.00.006,'P26V01'", texte);
-				// each employee's block: the payment of the month
+				// each employee's block: his identity, then the payment of the month
+				Assert.Contains("S21.G00.30.001,'1800175123456'", texte);
+				Assert.Contains("S21.G00.30.001,'2850275123457'", texte);
 				Assert.Equal(2, texte.Split('\n').Count(l => l.StartsWith("S21.G00.50.001,")));
 				System.IO.File.Delete(fichier);
 			}

@@ -8,6 +8,7 @@ using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
+using AlteTra.Model.Salaries;
 using static AlteTra.CalculsDADSU.Donnees.RubriqueGroupe;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
@@ -45,6 +46,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         {
             if (_groupesCachedLecture == null)
             {
+                InitEtablissement(null);
                 DSNRubriquesCachedManager.LoadDSNComplete(DSNStockee, MainManager, out _groupesCachedLecture, out _rubriquesCachedLecture, !ChargementPartielActive, false);
             }
             ListDSNGroupesCached racines = new ListDSNGroupesCached(_groupesCachedLecture.FindAll(g => g.IdParent == null && g.Numero == noeud.Numero));
@@ -220,6 +222,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// </summary>
         internal IPaieTransactable CurrentObjetPaie(SourceDADSU_Cahier source, Guid? idObjetPaie, UbiDate debut, UbiDate fin)
         {
+            if (_groupesCachedLecture != null)
+                _salarieLu(idObjetPaie);
             switch (source)
             {
                 case SourceDADSU_Cahier.Envoi:
@@ -233,6 +237,22 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             if (_salarieEnCours != null)
                 return _salarieEnCours;
             return EtablissementEnCours;
+        }
+
+        /// <summary>
+        /// Relue, une rubrique lit le salarié pour lequel son groupe a été généré (aucun hors des
+        /// groupes du salarié).
+        /// </summary>
+        private void _salarieLu(Guid? idObjetPaie)
+        {
+            ISalarie salarie = idObjetPaie == null ? null : MainManager.SalariesManager.GetSalarieByPK(idObjetPaie.Value);
+            if (salarie == _salarieEnCours)
+                return;
+            LibereSalarieEnCours();
+            if (salarie == null)
+                return;
+            SetCurrentSalarieFromId(salarie.InstanceId, new UbiDate(DebutPeriode), new UbiDate(FinPeriode), true);
+            _initSalarieEnCoursHistoriques(salarie);
         }
 
         /// <summary>

@@ -277,6 +277,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             groupe.IdDSN = DSNStockee.InstanceId;
             groupe.IdSalarieDADSU = salarie.SalarieDADSU.InstanceId;
             groupe.Numero = DSNPaieConstantes.S21_G00_30;
+            groupe.IdObjetPaie = salarie.InstanceId;
             groupe.Declare = DeclareEnum.Oui;
             groupe.Cle = DSNGroupeCle.CalculeCle(salarie);
             if (dsnGroupeDeclarationEnCours != null)
@@ -285,10 +286,11 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         }
 
         /// <summary>
-        /// Poste, données de déclaration et historiques du salarié lus par les rubriques.
+        /// Salarié, poste, données de déclaration et historiques du salarié lus par les rubriques.
         /// </summary>
         private void _initSalarieEnCoursHistoriques(ISalarie salarie)
         {
+            _salarieEnCours = salarie;
             SalariePosteEnCours = salarie.SalariePoste;
             SalarieDADSUEnCours = salarie.SalarieDADSU;
             ValeursDADSUSalarieEnCours = SalarieDADSUEnCours == null ? null : DADSUPaieHelper.InitValeursDADSUSalarie(SalarieDADSUEnCours, MainManager);
