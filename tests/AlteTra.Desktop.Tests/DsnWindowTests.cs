@@ -299,6 +299,12 @@ namespace AlteTra.Desktop.Tests
 		public void LEnvoiDansUnFichierEcritLaDeclarationGeneree()
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// The DSN emitter settings, as their window saves them: the main establishment emits.
+				(mainManager.DeclarationDSNManager.ParametrageDSNEmetteur ?? mainManager.DeclarationDSNManager.CreateParametrageDSNEmetteur()).PrendreEtablissementPrincipal = true;
+				scope.Commit();
+			}
 			string fichier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dsnw_" + Guid.NewGuid().ToString("N") + ".txt");
 			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
 			{
@@ -331,6 +337,7 @@ namespace AlteTra.Desktop.Tests
 				// The generated declaration's file text is written to the file.
 				string texte = System.IO.File.ReadAllText(fichier);
 				Assert.Contains("S10.G00.00.006,'P26V01'", texte);
+				Assert.Contains("S10.G00.01.001,'732829320'", texte);
 				// each employee's block: his identity, then the payment of the month
 				Assert.Contains("S21.G00.30.001,'1800175123456'", texte);
 				Assert.Contains("S21.G00.30.001,'2850275123457'", texte);
