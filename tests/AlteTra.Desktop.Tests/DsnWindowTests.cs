@@ -6,11 +6,13 @@ using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Main;
+using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.Main;
 using Valdera.Kernel.Core;
@@ -303,6 +305,30 @@ namespace AlteTra.Desktop.Tests
 			{
 				// The DSN emitter settings, as their window saves them: the main establishment emits.
 				(mainManager.DeclarationDSNManager.ParametrageDSNEmetteur ?? mainManager.DeclarationDSNManager.CreateParametrageDSNEmetteur()).PrendreEtablissementPrincipal = true;
+				// The DSN calculation of the pay amount (S21.G00.51.013) sums the base of the basic salary pay item for pay type 001.
+				IRubrique salaireBase = mainManager.PlanPaieManager.CreateRubrique();
+				salaireBase.Code = "SALBASE";
+				ICalculDSN calcul = mainManager.DeclarationDSNManager.CreateCalculDSN();
+				calcul.Code = "S21.G00.51.013";
+				calcul.TypeCalcul = TypeCalculDonnee.Somme;
+				IAssociationCalculDonneeRubrique association = mainManager.DeclarationsManager.CreateAssociationCalculDonneeRubrique();
+				association.IdCalculDonnee = calcul.InstanceId;
+				association.IdRubrique = salaireBase.InstanceId;
+				association.Nature = "001";
+				association.Element = TypeElementCalculDonneeEnum.Base;
+				// Each employee's payslip of the declared month.
+				foreach (ISalarie salarie in mainManager.SalariesManager.GetAllSalaries())
+				{
+					IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+					bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
+					bulletin.DateDebut = new UbiDate(DateTime.Today.AddMonths(-1).Year, DateTime.Today.AddMonths(-1).Month, 1);
+					bulletin.DateFin = bulletin.DateDebut.EndOfMonth;
+					bulletin.DatePaiement = bulletin.DateFin;
+					IBulletinRubrique ligne = mainManager.BulletinsManager.CreateBulletinRubrique();
+					ligne.IdBulletin = bulletin.InstanceId;
+					ligne.IdRubrique = salaireBase.InstanceId;
+					ligne.Base = salarie.Nom == "MARTIN" ? 2100m : 1850m;
+				}
 				scope.Commit();
 			}
 			string fichier = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dsnw_" + Guid.NewGuid().ToString("N") + ".txt");
@@ -338,10 +364,16 @@ namespace AlteTra.Desktop.Tests
 				string texte = System.IO.File.ReadAllText(fichier);
 				Assert.Contains("S10.G00.00.006,'P26V01'", texte);
 				Assert.Contains("S10.G00.01.001,'732829320'", texte);
-				// each employee's block: his identity, then the payment of the month
-				Assert.Contains("S21.G00.30.001,'1800175123456'", texte);
-				Assert.Contains("S21.G00.30.001,'2850275123457'", texte);
-				Assert.Equal(2, texte.Split('\n').Count(l => l.StartsWith("S21.G00.50.001,")));
+				// each employee's block: his identity, then the payment of the month and its gross pay (type 001)
+				string[] lignes = texte.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+				foreach (string nir in new[] { "1800175123456", "2850275123457" })
+				{
+					int salarie = Array.IndexOf(lignes, "S21.G00.30.001,'" + nir + "'");
+					Assert.True(salarie >= 0, nir);
+					Assert.Equal("S21.G00.51.011,'001'", lignes[salarie + 4]);
+					Assert.Equal(nir == "1800175123456" ? "S21.G00.51.013,'2100.00'" : "S21.G00.51.013,'1850.00'", lignes[salarie + 5]);
+				}
+				Assert.Equal(2, lignes.Count(l => l.StartsWith("S21.G00.50.001,")));
 				System.IO.File.Delete(fichier);
 			}
 		}

@@ -225,15 +225,15 @@ namespace AlteTra.Model.Declarations
 		EnumMemberPosition(8)
 		]
 		TauxSalarialPatronal,
-		SalarialTaux = TauxSalarial,
-		SalarialMontant = MontantSalarial,
-		PatronalTaux = TauxPatronal,
-		PatronalMontant = MontantPatronal,
-		SalarialPatronalMontant = MontantsSalarialPatronal,
-		ValeurSalariale = MontantSalarial,
-		ValeurPatronale = MontantPatronal,
-		ValeurSalarialeEtPatronale = MontantsSalarialPatronal,
-		DADSAssiette = Assiette,
+		[EnumMemberPosition(1)] SalarialTaux = TauxSalarial,
+		[EnumMemberPosition(2)] SalarialMontant = MontantSalarial,
+		[EnumMemberPosition(3)] PatronalTaux = TauxPatronal,
+		[EnumMemberPosition(4)] PatronalMontant = MontantPatronal,
+		[EnumMemberPosition(6)] SalarialPatronalMontant = MontantsSalarialPatronal,
+		[EnumMemberPosition(2)] ValeurSalariale = MontantSalarial,
+		[EnumMemberPosition(4)] ValeurPatronale = MontantPatronal,
+		[EnumMemberPosition(6)] ValeurSalarialeEtPatronale = MontantsSalarialPatronal,
+		[EnumMemberPosition(7)] DADSAssiette = Assiette,
 	}
 	#endregion
 

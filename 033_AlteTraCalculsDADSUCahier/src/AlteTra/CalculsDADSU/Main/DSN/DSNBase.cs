@@ -215,7 +215,7 @@ namespace AlteTra.CalculsDADSU.Main.DSN
             if (CalculsDadsuServices.MasterData != null)
                 return CalculsDadsuServices.MasterData.GetXmlDocument("DSN", NomTablesXml);
             else
-                return GetXmlDocumentFichier(RacineResourcesXml + "\\DSN\\" + NomTablesXml);
+                return GetXmlDocumentFichier((RacineResourcesXml + "\\DSN\\" + NomTablesXml).Replace('\\', System.IO.Path.DirectorySeparatorChar));
         }
         /// <summary>
         /// Hides the base method rather than overriding it, so the call only goes through this
