@@ -11,6 +11,7 @@ using AlteTra.Desktop.Forms.DADSU.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
+using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.Declarations;
@@ -131,6 +132,21 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		/// <summary>
+		/// The activity periods' dates (S40.G01.00.001 start, .003 end) stored in the employees' blocks of a generated declaration.
+		/// </summary>
+		private static List<string> _periodes(IPaieMainManager mainManager, IDADSU dadsu)
+		{
+			mainManager.LoadDADSUComplete(dadsu, out ListDADSUGroupesCached groupes, out ListDADSURubriquesCached rubriques, false, true);
+			var periodes = new List<string>();
+			foreach (DADSUGroupeCached groupe in groupes.Where(g => g.Numero == "S30"))
+			{
+				mainManager.LoadDADSURubriques(groupe, out ListDADSURubriquesCached rubriquesSalarie, true);
+				periodes.AddRange(rubriquesSalarie.Where(r => r.Numero == "S40.G01.00.001" || r.Numero == "S40.G01.00.003").Select(r => r.Numero + "=" + r.ValeurInitiale));
+			}
+			return periodes;
+		}
+
+		/// <summary>
 		/// Runs a job of the window, answering OK to the messages it shows.
 		/// </summary>
 		private static List<string> _messages(Action job)
@@ -214,6 +230,41 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void LaDADSUDeDeuxSalariesPayesTientLeursBlocsS30EtS40()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			IDADSU dadsu;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// Each employee's payslips of the year's last two months, as the payroll gives them.
+				foreach (ISalarie paye in mainManager.SalariesManager.GetAllSalaries())
+					for (int mois = 11; mois <= 12; mois++)
+					{
+						IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+						bulletin.IdSalariePoste = paye.SalariePoste.InstanceId;
+						bulletin.DateDebut = new UbiDate(2020, mois, 1);
+						bulletin.DateFin = bulletin.DateDebut.EndOfMonth;
+					}
+				dadsu = mainManager.DeclarationDADSUManager.CreateDADSU();
+				dadsu.Message = MessageDADSU.Complete;
+				dadsu.DateDebut = new UbiDate(2020, 1, 1);
+				dadsu.DateFin = new UbiDate(2020, 12, 31);
+				scope.Commit();
+			}
+			using (var suivi = new DADSU_SuiviDeclarations(null))
+			{
+				Assert.Empty(_messages(() => PaieAppelsMainManagerHelper.DADSU.RegenererDADSU(suivi, mainManager, dadsu, true, false, null)));
+				string flux = null;
+				Assert.Empty(_messages(() => flux = PaieAppelsMainManagerHelper.DADSU.GenererFlux(suivi, mainManager, dadsu.InstanceId, false, null)));
+				// Each employee's block (his NIR) is in the file.
+				foreach (string nir in new[] { "1800175123456", "2850275123457" })
+					Assert.Contains("S30.G01.00.001,'" + nir + "'\n", flux);
+				// Each employee's block is stored with his activity period, the declared year (he was hired before).
+				Assert.Equal(new[] { "S40.G01.00.001=01012020", "S40.G01.00.001=01012020", "S40.G01.00.003=31122020", "S40.G01.00.003=31122020" }, _periodes(mainManager, dadsu).OrderBy(p => p));
+			}
+		}
+
+		[Fact]
 		public void UneAttestationEmployeurCreeePourUnSalarieGardeSesDatesDeContrat()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
@@ -260,8 +311,14 @@ namespace AlteTra.Desktop.Tests
 				IDADSU ouverte = null;
 				DADSUPaieManager dadsuPaieManager = null;
 				Assert.True(SaisieDADSUHelper.OuvreDADSU(suivi, mainManager, ref ouverte, ref dadsuPaieManager, aed.InstanceId, false, false, false, null));
-				string flux = PaieAppelsMainManagerHelper.DADSU.GenererFlux(suivi, mainManager, aed.InstanceId, false, null);
+				string flux = null;
+				Assert.Empty(_messages(() => flux = PaieAppelsMainManagerHelper.DADSU.GenererFlux(suivi, mainManager, aed.InstanceId, false, null)));
 				Assert.Contains("S30.G01.00.001,'" + salarie.NoSSNumero + "'", flux);
+				// Its employee's block is stored with one activity period a month from the contract's start to its end.
+				var periodes = _periodes(mainManager, aed);
+				Assert.Contains("S40.G01.00.001=01062024", periodes);
+				Assert.Contains("S40.G01.00.003=30062024", periodes);
+				Assert.DoesNotContain("S40.G01.00.001=01072024", periodes);
 
 				// Sent to the direct sending (019) as the batch send sends each generated attestation: it stops on the
 				// sender's SIRET, the company file having no DADS-U sender.

@@ -177,8 +177,11 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
          // it is still read.
          if (action == _actionLecture.Envoi && dadsuEtablissement != null && dadsuEtablissement.NePasEnvoyer) return;
 
+         // Its values not changed are read again from payroll through the current establishment, as for the employee.
+         _etablissementEnCours = paieEtablissement;
          RubriqueGroupePaie groupeEtablissement = (RubriqueGroupePaie)_litGroupe(action, null, SourceDADSU_Cahier.Etablissement, noeudEtablissement, groupeDeclaration, rubriquesCachedEtablissement, null, null,
             rubriqueCachedEtablissement);
+         _etablissementEnCours = null;
 
          if (groupeEtablissement == null) return;
          _lectureEtablissementComplement(groupeEtablissement, paieEtablissement, dadsuEtablissement);
