@@ -270,8 +270,8 @@ namespace Valdera.Kernel.Sql
 
         public static string GetDatasource(string serverName, string databaseName, bool forConnectionString)
         {
-            string datasource = GetDataBaseDir(serverName) + "\\" +
-                GetDataBaseFile(databaseName);
+            string datasource = Path.Combine(GetDataBaseDir(serverName),
+                GetDataBaseFile(databaseName));
             // Single quotes are doubled because the path is placed inside a quoted Data Source
             // value; for example C:\a'b becomes C:\a''b. File system calls use the unescaped form.
             if (forConnectionString)
