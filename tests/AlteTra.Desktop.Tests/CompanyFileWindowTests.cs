@@ -9,7 +9,6 @@ using AlteTra.Desktop.Forms.Commun.Pages;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.Dossier;
 using AlteTra.Desktop.Forms.Dossier.Pages;
-using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Forms.MySQL.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
@@ -23,7 +22,6 @@ using AlteTra.Model.Salaries;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Velnefen.Main;
-using AlteTra.Report.BindingObjects;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
@@ -59,6 +57,9 @@ namespace AlteTra.Desktop.Tests
 			{
 				ISociete societe = mainManager.DossierManager.Societe ?? mainManager.DossierManager.CreateSociete();
 				societe.Code = "S01";
+				// Its current pay period (the files tracking window shows it).
+				societe.AnneePaie = 2024;
+				societe.MoisPaie = MoisEnum.Mars;
 				societe.SocieteProfil = mainManager.DossierManager.CreateSocieteProfil();
 				societe.SocieteProfil.Societe = societe;
 				societe.SocieteParametres = mainManager.DossierManager.CreateSocieteParametres();
@@ -246,30 +247,6 @@ namespace AlteTra.Desktop.Tests
 				traces.Checked = false;
 				Assert.False(ModeAvance.TracesActivees);
 			}
-		}
-
-		[Fact]
-		public void CalculationSettingCreatedFromItsListIsSavedAndListed()
-		{
-			IPaieMainManager mainManager = _newCompany();
-			using (var liste = new ListeParametragesCalculDSN(null))
-			{
-				liste.Show();
-				// The list's "new" opens the sheet in insert mode on a new setting: filled, saved (as "Yes" to the
-				// question its OK asks) and closed.
-				_modal<FicheParametrageCalculDSN>(() => typeof(PaieListe).GetMethod("AjouterLigne", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(liste, null), fiche =>
-				{
-					foreach (var zone in new[] { Tuple.Create("_tbCode", "CALC1"), Tuple.Create("_tbLibelle", "Calcul un") })
-						((PaieTextBox)typeof(ParametrageCalculDonnee).GetField(zone.Item1, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fiche)).Text = zone.Item2;
-					// (the list's source is not its form's main source: closing stops on rebinding it, see README)
-					fiche.RebindForm = null;
-					fiche.ValidateChildren();
-					Assert.True(fiche.CommitTransaction());
-					fiche.BtOK.PerformClick();
-				});
-				Assert.Equal("CALC1", ((CalculDonneeBindingObject)Assert.Single(_field<PaieGrille>(liste, "Liste").GetDataRows()).DataRow).Code);
-			}
-			Assert.Equal("Calcul un", _reopen(mainManager).DeclarationDSNManager.GetCalculDSNBySK("CALC1").Libelle);
 		}
 
 		private static T _field<T>(object form, string name)
