@@ -43,7 +43,7 @@ namespace AlteTra.Desktop.Tests
 	/// The DSIJ, DTS-MSA and CICE jobs of the program's windows, on a company file on MariaDB set as the program's
 	/// current company (as the COM ticket does), through the windows' own helpers.
 	/// </summary>
-	public class DsijMsaCiceWindowTests : IClassFixture<MariaDbServer>
+	public partial class DsijMsaCiceWindowTests : IClassFixture<MariaDbServer>
 	{
 
 		static DsijMsaCiceWindowTests()

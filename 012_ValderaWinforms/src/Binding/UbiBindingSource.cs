@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Valdera.Kernel.DataBinding;
 using System.ComponentModel;
@@ -238,6 +240,8 @@ namespace Valdera.Winforms.Binding
             {
                 this.DataSourceType = (System.Type)DataSource;
             }
+            if (String.IsNullOrEmpty(this.DataMember) && this._getMainBindingSource() == this)
+                this._editArrivedRecord();
         }
 
         [Browsable(false)]
@@ -380,6 +384,8 @@ namespace Valdera.Winforms.Binding
         }
 
         UbiDataBindingManager.EditMode _editMode = UbiDataBindingManager.EditMode.View;
+
+        private readonly List<UbiBindingSource> _joined = new List<UbiBindingSource>();
 
         /// <summary>
         /// Always false so the designer never writes EditMode into the form code; the mode is
@@ -545,6 +551,8 @@ namespace Valdera.Winforms.Binding
 
         internal bool VerifyTransaction(string oldValue, string newValue)
         {
+            // Mono's Binding writes each shown value back.
+            this._editArrivedRecord();
             // An unchanged value never needs a transaction, whatever the mode.
             if (oldValue == newValue) return true;
 
@@ -565,6 +573,23 @@ namespace Valdera.Winforms.Binding
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// A record read after Edit() (the settings wizards' pages read theirs as they load) gets its scope as it arrives
+        /// or at its first write; a page's own record written before the main one's scope is open gets its own, saved
+        /// with the main one.
+        /// </summary>
+        private void _editArrivedRecord()
+        {
+            UbiBindingSource _main = this._getMainBindingSource();
+            UbiDataBindingManager _manager = this.DataBindingManager ?? _main?.DataBindingManager;
+            if (this.EditMode == UbiDataBindingManager.EditMode.Edit && _manager != null && DataBindingObject != null && !DataBindingObject.IsInTransaction()
+                && (_main == this || _main?.DataBindingObject == null || !_main.DataBindingObject.IsInTransaction()))
+            {
+                UbiDataBindingTransactionHelper.EditObject(_manager, DataBindingObject);
+                if (_main != this) _main?._joined.Add(this);
+            }
         }
 
         private void _reloadFormControls()
@@ -718,6 +743,8 @@ namespace Valdera.Winforms.Binding
             if (this.DataBindingManager != null)
             {
                 UbiDataBindingTransactionHelper.CancelTransaction(this.DataBindingManager, this.DataBindingObject);
+                foreach (UbiBindingSource _source in Enumerable.Reverse(_joined))
+                    UbiDataBindingTransactionHelper.CancelTransaction(_source.DataBindingManager ?? this.DataBindingManager, _source.DataBindingObject);
             }
             else
             {
@@ -767,6 +794,10 @@ namespace Valdera.Winforms.Binding
             {
                 UbiErrorContainer _errors =
                     UbiDataBindingTransactionHelper.SubmitTransaction(this.DataBindingManager, this.DataBindingObject);
+                // Then the pages' own records, whose scopes were opened before (outside) the main one's.
+                foreach (UbiBindingSource _source in Enumerable.Reverse(_joined))
+                    if (_errors.ErrorCount == 0)
+                        _errors = UbiDataBindingTransactionHelper.SubmitTransaction(_source.DataBindingManager ?? this.DataBindingManager, _source.DataBindingObject);
                 if (_errors.ErrorCount > 0)
                 {
                     UbiValidationSummary.ShowErrors((Form)ParentForm, "Erreur en mise à jour", _errors);

@@ -71,6 +71,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
             // 
             BindingSource.DataSource = typeof(SocieteBindingObject);
             BindingSource.DataSourceType = typeof(SocieteBindingObject);
+            BindingSource.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.SimpleElement;
             // 
             // PnTools
             // 
