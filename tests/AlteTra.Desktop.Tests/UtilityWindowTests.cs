@@ -298,6 +298,25 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void DsnExportWritesItsZipInTheChosenFolder()
+		{
+			_newCompany();
+			string dossier = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cfw_" + Guid.NewGuid().ToString("N"))).FullName;
+
+			// The help menu's "Export DSN": its folder and period, then its button; the report is answered, then the
+			// folder is opened with explorer.exe (Windows), which stops here.
+			_modal<ExportDSN>(() => ExportDSN.AfficheModale(null, false), fenetre =>
+			{
+				_field<PaieTextBox>(fenetre, "_tbRepertoireExport").Text = dossier;
+				_field<PaieCBDate>(fenetre, "_dpDateDebutExport").ValueAsUbiDate = new UbiDate(2024, 3, 1);
+				_field<PaieCBDate>(fenetre, "_dpDateFinExport").ValueAsUbiDate = new UbiDate(2024, 3, 31);
+				Assert.Throws<System.ComponentModel.Win32Exception>(() => fenetre.BtOK.PerformClick());
+			});
+
+			Assert.Single(Directory.GetFiles(dossier, "DSN_*.zip"));
+		}
+
+		[Fact]
 		public void WorkContractsDeletionRemovesTheContractsNoDsnReferences()
 		{
 			IPaieMainManager mainManager = _newCompany();

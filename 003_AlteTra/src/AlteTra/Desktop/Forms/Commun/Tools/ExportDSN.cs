@@ -251,7 +251,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                             // and the explorer later opens that folder.
                             if (!_isOnline)
                             {
-                                filePath = _repertoireFichierDSN_Migration + filePath;
+                                filePath = Path.Combine(_repertoireFichierDSN_Migration, filePath.Substring(1));
                                 UbiIO.UbiIO.CreateZipFile(_repertoireTempExport, filePath);
                                 Directory.Delete(_repertoireTempExport, true);
                             }
