@@ -9,6 +9,7 @@ using AlteTra.Desktop.Forms.Commun.Pages;
 using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.Dossier;
 using AlteTra.Desktop.Forms.Dossier.Pages;
+using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Forms.MySQL.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
@@ -22,6 +23,7 @@ using AlteTra.Model.Salaries;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Velnefen.Main;
+using AlteTra.Report.BindingObjects;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
@@ -247,6 +249,28 @@ namespace AlteTra.Desktop.Tests
 				traces.Checked = false;
 				Assert.False(ModeAvance.TracesActivees);
 			}
+		}
+
+		[Fact]
+		public void CalculationSettingCreatedFromItsListIsSavedAndListed()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var liste = new ListeParametragesCalculDSN(null))
+			{
+				liste.Show();
+				// The list's "new" opens the sheet in insert mode on a new setting: filled, saved (as "Yes" to the
+				// question its OK asks) and closed.
+				_modal<FicheParametrageCalculDSN>(() => typeof(PaieListe).GetMethod("AjouterLigne", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(liste, null), fiche =>
+				{
+					foreach (var zone in new[] { Tuple.Create("_tbCode", "CALC1"), Tuple.Create("_tbLibelle", "Calcul un") })
+						((PaieTextBox)typeof(ParametrageCalculDonnee).GetField(zone.Item1, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fiche)).Text = zone.Item2;
+					fiche.ValidateChildren();
+					Assert.True(fiche.CommitTransaction());
+					fiche.BtOK.PerformClick();
+				});
+				Assert.Equal("CALC1", ((CalculDonneeBindingObject)Assert.Single(_field<PaieGrille>(liste, "Liste").GetDataRows()).DataRow).Code);
+			}
+			Assert.Equal("Calcul un", _reopen(mainManager).DeclarationDSNManager.GetCalculDSNBySK("CALC1").Libelle);
 		}
 
 		private static T _field<T>(object form, string name)

@@ -240,7 +240,7 @@ namespace Valdera.Winforms.Binding
             {
                 this.DataSourceType = (System.Type)DataSource;
             }
-            if (String.IsNullOrEmpty(this.DataMember) && this._getMainBindingSource() == this)
+            if (String.IsNullOrEmpty(this.DataMember) && !(this.DataSource is System.Type) && this._getMainBindingSource() == this)
                 this._editArrivedRecord();
         }
 

@@ -336,11 +336,10 @@ namespace AlteTra.Winforms.Controls
         protected override void OnClosed(EventArgs e)
         {
             // RebindForm is set only when the form was opened with needToRebind. The owner's main
-            // source is then refreshed so it shows what this form saved, which requires the owner
-            // to have one.
+            // source, when it has one, is then refreshed so it shows what this form saved.
             base.OnClosed(e);
             // Permet de rebinder le formulaire père
-            RebindForm?.FormMainBindingSource.ResetBindings(false);
+            RebindForm?.FormMainBindingSource?.ResetBindings(false);
         }
 
         #endregion
