@@ -174,6 +174,25 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void DsijWizardsTestSendPostsTheDeclarationToTheFilingClient()
+		{
+			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager);
+			int avant = Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Count;
+
+			using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, dsij.InstanceId, null))
+			{
+				Assert.Empty(_messages(() => assistant.Show()));
+				// Its send page's test send, through LienDirect to the filing client (stand-in).
+				Assert.Empty(_messages(() => typeof(FicheDSIJ_Envoi).GetMethod("_envoyerDirect", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(_page<FicheDSIJ_Envoi>(assistant), new object[] { true })));
+			}
+
+			var envoi = Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Skip(avant).Single();
+			Assert.Equal(Eai.Services.Declarations.Protocol.DeclarationTypeEnum.EdiIjss, envoi.Type);
+			Assert.Equal("73282932000074", envoi.TaxDebtor.TaxDebtorId);
+		}
+
+		[Fact]
 		public void DsijWizardOfAWorkAccidentHasTheWorkAccidentPages()
 		{
 			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager);

@@ -5,6 +5,7 @@ using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.SourceTxt;
 using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.LienDirect;
 using AlteTra.Model.DeclarationDADSU;
@@ -98,7 +99,12 @@ namespace AlteTra.Desktop.Main
 
         public static bool EnvoiDSIJDirect(PaieForm owner, string flux, Dictionary<string, byte[]> piecesJointes, UbiDate debutPeriode, UbiDate finPeriode, bool test)
         {
-            return false;
+            UbiErrorContainer errorContainer = new UbiErrorContainer();
+            IEtablissement maBoite = _prepareEnvoiDSIJ(errorContainer, DeclarationTypeEnum.EdiIjss);
+            if (maBoite != null)
+                _resultatEnvoi(DSIJDirectHelper.EnvoiFluxDirect(flux, piecesJointes, "ISO-8859-1", "DSIJ", maBoite.Siret, maBoite.RaisonSociale, debutPeriode.ToDateTime(), finPeriode.ToDateTime(), InfosApplicationPourDirect, test), errorContainer);
+            PaieErreursPage.ShowErrorsAndWarnings("Envoi de la DSIJ", errorContainer, owner);
+            return errorContainer.ErrorCount <= 0;
         }
 
         /// <summary>
