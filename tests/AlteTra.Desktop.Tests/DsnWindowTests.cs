@@ -28,7 +28,7 @@ namespace AlteTra.Desktop.Tests
 	/// The DSN tracking window's jobs on a company file of this machine's MariaDB, set as the program's current company
 	/// (as the COM ticket does), through the helpers the window's handlers call.
 	/// </summary>
-	public class DsnWindowTests : IClassFixture<MariaDbServer>
+	public partial class DsnWindowTests : IClassFixture<MariaDbServer>
 	{
 
 		static DsnWindowTests()

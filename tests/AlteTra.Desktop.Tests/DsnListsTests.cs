@@ -1,0 +1,50 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlteTra.Desktop.Forms.DSN.Pages;
+using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Desktop.Main;
+using AlteTra.Model.DeclarationDSN;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.Main;
+using AlteTra.Model.Salaries;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Xunit;
+
+namespace AlteTra.Desktop.Tests
+{
+	/// <summary>
+	/// The DSN window's lists it opens from its menus: shareholding entries, send identifiers, contributions per establishment.
+	/// </summary>
+	public partial class DsnWindowTests
+	{
+		[Fact]
+		public void UneLigneDActionsSaisiePourUnSalarieEstEnregistreeEtListee()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			ISalarie salarie = mainManager.SalariesManager.GetAllSalaries().First(s => s.Nom == "MARTIN");
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// A shares line as the shares sheet saves it.
+				ISalarieActionsDSN action = mainManager.DeclarationDSNManager.CreateSalarieActionsDSN();
+				action.MatriculeSalarie = salarie.Code;
+				action.NombreActions = 12;
+				action.ValeurUnitaireAction = 15.5m;
+				action.DateDSN = new UbiDate(2026, 11, 1);
+				scope.Commit();
+			}
+			// The shares list as the DSN window's "Actions" menu opens it, for its period.
+			using (var liste = (SalarieActionnariatDSN_Liste)Activator.CreateInstance(typeof(SalarieActionnariatDSN_Liste), BindingFlags.Instance | BindingFlags.NonPublic, null,
+				new object[] { null, new UbiDate(2026, 1, 1), new UbiDate(2026, 12, 31), TypeActionnariatDSN.Action }, null))
+			{
+				Assert.Empty(_dialoguesFermes(() => liste.Show()));
+				var ligne = Assert.Single((DSNListeHelper.ListeVuesSalarieActionsDSN)liste.BindingSource.DataSource);
+				Assert.Equal("MARTIN", ligne.NomSalarie);
+				Assert.Equal(12, ligne.NombreActions);
+			}
+		}
+	}
+}
