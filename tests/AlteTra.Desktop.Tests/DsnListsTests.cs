@@ -46,5 +46,47 @@ namespace AlteTra.Desktop.Tests
 				Assert.Equal(12, ligne.NombreActions);
 			}
 		}
+
+		[Fact]
+		public void LaListeDesIdentifiantsDEnvoiMontreCeluiDeLaDSN()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+				using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+				{
+					// The send identifier the filing returns, as the send saves it.
+					IIdentifiantEnvoi envoi = mainManager.DeclarationDSNManager.CreateIdentifiantEnvoi();
+					envoi.InstanceIdDSN = id;
+					envoi.Identifiant = "ENV-0042";
+					scope.Commit();
+				}
+				// The window's "send identifiers" item on its one selected declaration.
+				using (var liste = new DSN_ListIdentifiantsEnvois(fenetre, id))
+				{
+					Assert.Empty(_dialoguesFermes(() => liste.Show()));
+					var grille = (Forms.Tools.PaieGrille)typeof(DSN_ListIdentifiantsEnvois).GetField("_grilleIdentifiants", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(liste);
+					Assert.Equal("ENV-0042", Assert.Single(((System.Collections.IEnumerable)grille.DataSource).Cast<IIdentifiantEnvoi>()).Identifiant);
+				}
+			}
+		}
+
+		[Fact]
+		public void LaListeDesCotisationsParEtablissementSOuvreSurUneDSNGeneree()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+				_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
+				// The window's "contributions per establishment" item.
+				using (var liste = (DSNListeCotisationEtablissement)Activator.CreateInstance(typeof(DSNListeCotisationEtablissement), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { fenetre }, null))
+				{
+					Assert.Empty(_dialoguesFermes(() => liste.Show()));
+					Assert.Equal(mainManager.DeclarationDSNManager.GetAllCotisationEtablissementDSNs().Count, liste.BindingSource.Count);
+				}
+			}
+		}
 	}
 }
