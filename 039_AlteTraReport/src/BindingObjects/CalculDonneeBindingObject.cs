@@ -493,6 +493,10 @@ namespace AlteTra.Report.BindingObjects
 			{
 				return new CalculMSABindingObject();
 			}
+			if (typeof(AlteTra.Model.DeclarationDSIJ.ICalculDSIJ).IsAssignableFrom(cls.Type))
+			{
+				return new CalculDSIJBindingObject();
+			}
 			throw new UbiException("Invalid type : '" + cls.Name + "', could not create a binding object.");
 		}
 		/// <summary>
