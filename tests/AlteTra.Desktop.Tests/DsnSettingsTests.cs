@@ -1,9 +1,12 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
+using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
@@ -45,6 +48,32 @@ namespace AlteTra.Desktop.Tests
 			cache.InitializeTables();
 			cache.CacheInitialized();
 			Assert.True(((IPaieMainManager)cache.RootObject).DossierManager.Societe.DSNDeclareMontantTPT);
+		}
+
+		[Fact]
+		public void LaRepriseDHistoriqueCreeSaDeclaration()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+				// The window's "history takeover" on its one selected declaration: its dialog, two months taken over.
+				using (var dialogue = new CreationN4DS_DSN(fenetre, NatureDSN.RepriseHistorique, false, Assert.Single(_lignesOnglet(fenetre)), CreationN4DS_DSN.TypeDialog.Standard))
+				{
+					bool vu = false;
+					// (the dialog is modal: its page is filled and its Finish clicked out of the timer's tick, once; no other box)
+					Assert.Single(_dialoguesFermes(() => Assert.Equal(DialogResult.OK, dialogue.ShowDialog(fenetre)), d => d == dialogue && !vu && (vu = true) && d.BeginInvoke((Action)(() =>
+					{
+						var page = _pageDe<CreationDSNRepriseHistorique>(dialogue);
+						((PaieTextBox)typeof(CreationDSNRepriseHistorique).GetField("_tbNombreDeclarations", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text = "2";
+						dialogue.ButtonFinish.PerformClick();
+					})) != null));
+					List<Guid> ids = null;
+					Assert.Empty(_dialoguesFermes(() => ids = SaisieDSNHelper.CreationDSNs(fenetre, mainManager, dialogue.ParametresHandler.Parametres)));
+					// the two months before the reference declaration's, as takeovers
+					Assert.Equal(new[] { 10, 9 }, ids.Select(mainManager.DeclarationDSNManager.GetDSNAncetreByPK).Where(d => d.Nature == NatureDSN.RepriseHistorique).Select(d => d.Date.Month));
+				}
+			}
 		}
 	}
 }

@@ -69,7 +69,6 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 var campagneRerefence =
                     dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.General ? CreationDSNParametres.ChampDeclarationDSNEnum.General :
                     dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.Agricole ? CreationDSNParametres.ChampDeclarationDSNEnum.Agricole :
-                    dsnMensuelle.ChampDeclaration == ChampDeclarationDSN.Aucun ? CreationDSNParametres.ChampDeclarationDSNEnum.Aucun :
                     CreationDSNParametres.ChampDeclarationDSNEnum.Totale;
                 _handler.Parametres.AddEtablissementDSNMensuelle(dsnReference.IdEtablissement, TypeDeclarationDSNEtablissement.Normal,
                     DSNPaieHelper.TypeEcheanceDeclarationEtablissement.UneSeule, campagneRerefence, CurrentPaieMainManager);
