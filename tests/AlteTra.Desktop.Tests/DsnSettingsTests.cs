@@ -3,13 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AlteTra.Desktop.Forms.DADSU.Pages;
 using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationDSN;
+using AlteTra.Desktop.Main;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
+using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Xunit;
 
@@ -73,6 +76,21 @@ namespace AlteTra.Desktop.Tests
 					// the two months before the reference declaration's, as takeovers
 					Assert.Equal(new[] { 10, 9 }, ids.Select(mainManager.DeclarationDSNManager.GetDSNAncetreByPK).Where(d => d.Nature == NatureDSN.RepriseHistorique).Select(d => d.Date.Month));
 				}
+			}
+		}
+			[Fact]
+		public void LaListeDesRegularisationsSOuvreSurUneDSNGeneree()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+				_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
+				// The window's "regularisations" item over its period: the list, and no other box.
+				int lignes = -1;
+				Assert.Single(_dialoguesFermes(() => ListeRegularisations.AfficheModale(fenetre, new UbiDate(2026, 1, 1), new UbiDate(2026, 12, 31), true),
+					d => { if (d is ListeRegularisations liste) lignes = liste.BindingSource.Count; return false; }));
+				Assert.Equal(PaieQueriesHelper.GetRegularisations(mainManager, new UbiDate(2026, 1, 1), new UbiDate(2026, 12, 31), true).Count, lignes);
 			}
 		}
 	}
