@@ -24,7 +24,7 @@ namespace Valdera.Kernel.Sql.Drivers.SqlServerCE.Tests
 			string user = Environment.UserName == "root" ? " --user=root" : "";
 			_run("mariadb-install-db", "--no-defaults --datadir=" + _dir + "/data --auth-root-authentication-method=normal --skip-test-db" + user).WaitForExit();
 			_server = _run(File.Exists("/usr/sbin/mariadbd") ? "/usr/sbin/mariadbd" : "mariadbd",
-				"--no-defaults --datadir=" + _dir + "/data --port=" + Port + " --bind-address=127.0.0.1 --socket=" + _dir + "/sock --pid-file=" + _dir + "/pid --log-error=" + _dir + "/err.log" + user);
+				"--no-defaults --datadir=" + _dir + "/data --port=" + Port + " --bind-address=127.0.0.1 --socket=" + _dir + "/sock --pid-file=" + _dir + "/pid --log-error=" + _dir + "/err.log --max-connections=1000" + user);
 			for (int i = 0; i < 300 && !_answers(); i++)
 				Thread.Sleep(100);
 		}
