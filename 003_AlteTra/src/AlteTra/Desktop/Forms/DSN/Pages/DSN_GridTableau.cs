@@ -754,14 +754,14 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
 
                 foreach (DSNPaieManager dsnPaieManager in dsnPaieManagers)
                 {
-                    if (classType == MainImportHelper.ClassToImport.Etablissement)
+                    if (classType == MainImportHelper.ClassToImport.DSNEtablissement)
                     {
                         foreach (FDSNEtablissement ficheEtablissement in dsnPaieManager.Dsn.GetAllEtablissements())
                         {
                             _remplitTableauPourFiche(dsnPaieManager, ficheEtablissement, _currentGrid);
                         }
                     }
-                    else if (classType == MainImportHelper.ClassToImport.Salarie)
+                    else if (classType == MainImportHelper.ClassToImport.DSNSalarie)
                     {
                         foreach (FDSNSalarie ficheSalarie in dsnPaieManager.Dsn.GetAllSalaries())
                         {

@@ -731,7 +731,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 		/// <param name="e">Evenement.</param>
 		private void _btModifierGrilleEtablissements_Click(object sender, CommandEventArgs e)
 		{
-			_openGridDeclarations(Velnefen.ImportPaie.FlatFileImport.MainImportHelper.ClassToImport.DsnGridEtablissement);
+			_openGridDeclarations(Velnefen.ImportPaie.FlatFileImport.MainImportHelper.ClassToImport.DSNEtablissement);
 		}
 
 		/// <summary>
@@ -741,7 +741,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 		/// <param name="e">Evenement.</param>
 		private void _btModifierGrilleSalaries_Click(object sender, CommandEventArgs e)
 		{
-			_openGridDeclarations(Velnefen.ImportPaie.FlatFileImport.MainImportHelper.ClassToImport.DsnGridSalarie);
+			_openGridDeclarations(Velnefen.ImportPaie.FlatFileImport.MainImportHelper.ClassToImport.DSNSalarie);
 		}
 		#endregion
 

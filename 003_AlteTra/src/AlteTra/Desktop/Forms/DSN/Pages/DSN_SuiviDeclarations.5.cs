@@ -174,12 +174,12 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
     private void _modifierGrilleEtablissementsItem_Click(object sender, EventArgs e)
     {
-      _openGridDeclarations(MainImportHelper.ClassToImport.EtablissementUrssaf);
+      _openGridDeclarations(MainImportHelper.ClassToImport.DSNEtablissement);
     }
 
     private void _modifierGrilleSalariesItem_Click(object sender, EventArgs e)
     {
-      _openGridDeclarations(MainImportHelper.ClassToImport.SalarieCustomizable);
+      _openGridDeclarations(MainImportHelper.ClassToImport.DSNSalarie);
     }
 
     private void _repriseHistoriqueItem_Click(object sender, EventArgs e)
