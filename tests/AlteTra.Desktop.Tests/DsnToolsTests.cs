@@ -10,6 +10,7 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
+using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
@@ -59,6 +60,36 @@ namespace AlteTra.Desktop.Tests
 				}
 				// one line, the establishment's NIC
 				Assert.Equal("00074", Assert.Single(valeurs));
+			}
+		}
+
+		[Fact]
+		public void LAssistantDSNSOuvreSurLesSalariesDeLaDSNGeneree()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+				_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
+				// The window's "modify" on its declaration: the DSN wizard, locked as the window locks it.
+				List<string> salaries = null;
+				using (var blocage = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Maintenance_ModificationDSN, id, mainManager))
+				{
+					Assert.True(blocage.OK);
+					_dialoguesFermes(() => AssistantDSN.AfficheModale_ApresCreation(PaieAssistantHelper.ModeOuvertureEnum.Modification, id, fenetre, blocage), d =>
+					{
+						if (!(d is AssistantDSN)) return false;
+						if (salaries == null)
+						{
+							salaries = ((IEnumerable)_champ(d, "_listeSalaries")).Cast<FDSNSalarie>().Select(s => s.NIR).ToList();
+							d.BeginInvoke((Action)d.Close);
+						}
+						else d.BeginInvoke((Action)d.Dispose);
+						return true;
+					});
+				}
+				// it lists the declaration's two employees
+				Assert.Equal(new[] { "1800175123456", "2850275123457" }, salaries.OrderBy(s => s));
 			}
 		}
 	}

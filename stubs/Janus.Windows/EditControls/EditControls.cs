@@ -225,18 +225,18 @@ namespace Janus.Windows.EditControls
             set { DropDownWidth = Math.Max(Width, value); }
         }
 
-        /// <summary>Items added as UIComboBoxItem give their Value as the selected value.</summary>
+        /// <summary>Items added as UIComboBoxItem give their Value as the selected value; plain items (also a data source without value member) are their own value.</summary>
         public new object SelectedValue
         {
             get
             {
                 // Items added as plain objects (Items.Add("Annuelle")) are their own value, as in Janus.
-                if (DataSource == null) return SelectedItem is UIComboBoxItem item ? item.Value : SelectedItem;
+                if (DataSource == null || string.IsNullOrEmpty(ValueMember)) return SelectedItem is UIComboBoxItem item ? item.Value : SelectedItem;
                 return base.SelectedValue;
             }
             set
             {
-                if (DataSource == null)
+                if (DataSource == null || string.IsNullOrEmpty(ValueMember))
                 {
                     int index = -1;
                     for (int i = 0; i < Items.Count; i++)

@@ -68,7 +68,7 @@ namespace Janus.Windows.GridEX
             _view.CurrentCellDirtyStateChanged += View_CurrentCellDirtyStateChanged;
             _view.CellToolTipTextNeeded += View_CellToolTipTextNeeded;
             _view.DataError += (s, e) => { e.ThrowException = false; OnError(new ErrorEventArgs(e.Exception, e.Exception?.Message)); };
-            _view.SelectionChanged += (s, e) => { if (!_rebuilding) OnSelectionChanged(e); };
+            _view.SelectionChanged += (s, e) => { if (!_rebuilding && !Disposing) OnSelectionChanged(e); };
             _view.CurrentCellChanged += (s, e) => { if (!_rebuilding) OnCurrentCellChanged(e); };
             _view.ColumnWidthChanged += (s, e) => { GridEXColumn c = e.Column.Tag as GridEXColumn; if (c != null) c.SetWidth(e.Column.Width); };
             _view.Paint += View_Paint;

@@ -854,8 +854,10 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
                 _modeContrat.Add(_FinsContratTravail);
                 _modeContrat.Add(_ArretsTravail);
                 _modeContrat.Add(_AutresSuspensions);
+                _inLoadListSalaries = true;
                 _paieCBFilterContrats.DataSource = _modeContrat;
                 _paieCBFilterContrats.SelectedValue = _Tous;
+                _inLoadListSalaries = false;
             } else {
                 _paieCBFilterContrats.Visible = false;
                 _paiePanelFilterSalaries.Visible = false;
