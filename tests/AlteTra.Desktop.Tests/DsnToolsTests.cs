@@ -10,11 +10,17 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
+using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
+using AlteTra.Model.PlanPaie;
+using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.ImportPaie.FlatFileImport;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
 using Xunit;
 
 namespace AlteTra.Desktop.Tests
@@ -90,6 +96,84 @@ namespace AlteTra.Desktop.Tests
 				}
 				// it lists the declaration's two employees
 				Assert.Equal(new[] { "1800175123456", "2850275123457" }, salaries.OrderBy(s => s));
+			}
+		}
+			/// <summary>
+		/// Each employee's payslip of the declared month, its basic salary summed by the DSN calculation of the pay amount
+		/// (S21.G00.51.013, pay type 001), as in LEnvoiDansUnFichierEcritLaDeclarationGeneree.
+		/// </summary>
+		private static void _bulletinsDuMois(IPaieMainManager mainManager)
+		{
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				IRubrique salaireBase = mainManager.PlanPaieManager.CreateRubrique();
+				salaireBase.Code = "SALBASE";
+				ICalculDSN calcul = mainManager.DeclarationDSNManager.CreateCalculDSN();
+				calcul.Code = "S21.G00.51.013";
+				calcul.TypeCalcul = TypeCalculDonnee.Somme;
+				IAssociationCalculDonneeRubrique association = mainManager.DeclarationsManager.CreateAssociationCalculDonneeRubrique();
+				association.IdCalculDonnee = calcul.InstanceId;
+				association.IdRubrique = salaireBase.InstanceId;
+				association.Nature = "001";
+				association.Element = TypeElementCalculDonneeEnum.Base;
+				foreach (ISalarie salarie in mainManager.SalariesManager.GetAllSalaries())
+				{
+					IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+					bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
+					bulletin.DateDebut = new UbiDate(DateTime.Today.AddMonths(-1).Year, DateTime.Today.AddMonths(-1).Month, 1);
+					bulletin.DateFin = bulletin.DateDebut.EndOfMonth;
+					bulletin.DatePaiement = bulletin.DateFin;
+					IBulletinRubrique ligne = mainManager.BulletinsManager.CreateBulletinRubrique();
+					ligne.IdBulletin = bulletin.InstanceId;
+					ligne.IdRubrique = salaireBase.InstanceId;
+					ligne.Base = 2000m;
+				}
+				scope.Commit();
+			}
+		}
+
+		[Fact]
+		public void LaCoherenceDSNOuvreLaComparaisonDesFichiersDesDeuxDeclarations()
+		{
+			// 001's program (built with the solution) as the preferences' « Chemin d'accès Cohérence DSN ».
+			string outil = new[] { "../../../../../001_ComparaisonFichierDSn", "../../../../ComparaisonFichierDSn" }
+				.Select(d => System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, d, "bin/Debug/net48/ComparaisonFichierDSn.exe"))).First(System.IO.File.Exists);
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			// (the program's temporary folder, as it sets it at its start)
+			PaieOutils.InitDSGlobalTempFolderPath(System.IO.Path.Combine(System.IO.Path.GetTempPath(), PaieOutils.SageDSTempFolderName));
+			string ancien = SaisieDSNHelper.GetCheminOutilCoherenceDSN();
+			var paths = new List<string>();
+			System.Diagnostics.Process comparaison = null;
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				try
+				{
+					SaisieDSNHelper.SetCheminOutilCoherenceDSN(outil);
+					_bulletinsDuMois(mainManager);
+					// two generated declarations of the month (two fractions)
+					var parametres = new CreationDSNParametres(DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager), NatureDSN.DSNMensuelle, false) { SaisieForceeNombreFractions = true };
+					parametres.AddEtablissementDSNMensuelle(etablissement.InstanceId, CreationDSNParametres.ChampDeclarationDSNEnum.Totale, 2, mainManager);
+					foreach (Guid id in SaisieDSNHelper.CreationDSNs(fenetre, mainManager, parametres))
+						_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
+					// The window's « Cohérence DSN » on the two: their files, then 001's comparison on them.
+					List<string> textes = _dialoguesFermes(() => SaisieDSNHelper.EnvoieDSNs(fenetre, mainManager, _lignesOnglet(fenetre), false, SaisieDSNHelper.TypeFluxDSN.CoherenceDSN, paths));
+					Assert.True(paths.Count == 2, string.Join(" | ", textes));
+					Assert.All(paths, p => Assert.StartsWith("S10.G00.00.001,", System.IO.File.ReadAllText(p)));
+					typeof(DSN_SuiviDeclarations).GetMethod("AppelOutilCoherence", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fenetre, new object[] { paths[0], paths[1] });
+					// 001 started on the two files, its window still open after its comparison
+					for (int i = 0; i < 50 && comparaison == null; i++, System.Threading.Thread.Sleep(100))
+						comparaison = System.IO.Directory.GetDirectories("/proc").Select(d => System.IO.Path.GetFileName(d)).Where(d => d.All(char.IsDigit))
+							.Where(d => { try { return System.IO.File.ReadAllText("/proc/" + d + "/cmdline").Contains(paths[1]); } catch (Exception) { return false; } })
+							.Select(d => System.Diagnostics.Process.GetProcessById(int.Parse(d))).FirstOrDefault();
+					Assert.NotNull(comparaison);
+					Assert.False(comparaison.WaitForExit(3000));
+				}
+				finally
+				{
+					if (comparaison != null && !comparaison.HasExited) comparaison.Kill();
+					SaisieDSNHelper.SetCheminOutilCoherenceDSN(ancien);
+					paths.ForEach(System.IO.File.Delete);
+				}
 			}
 		}
 	}
