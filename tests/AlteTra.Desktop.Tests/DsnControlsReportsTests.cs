@@ -1,0 +1,87 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlteTra.Desktop.Forms.DSN.Pages;
+using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Desktop.Main;
+using AlteTra.Model.DeclarationDSN;
+using AlteTra.Model.Dossier;
+using AlteTra.Model.Main;
+using AlteTra.Velnefen.Main;
+using Valdera.Kernel.DateTime;
+using Xunit;
+
+namespace AlteTra.Desktop.Tests
+{
+	/// <summary>
+	/// The DSN window's other controls and reports on a generated DSN: DSN-FPOC and eContrôles, the amounts and payments
+	/// reports; fees entered and imported.
+	/// </summary>
+	public partial class DsnWindowTests
+	{
+		/// <summary>
+		/// DSN-FPOC (Windows-only) for the preferences' folder: here a stand-in script that, as the tool does, stops with 42 when
+		/// the OC sheets folder holds no sheet, else reports the declared employees and one blocking anomaly when the
+		/// declaration has no complementary-organisation membership (S21.G00.15).
+		/// </summary>
+		private static string _dsnFPOC(string dossier)
+		{
+			string programme = Path.Combine(dossier, "DSN-FPOC.exe");
+			File.WriteAllText(programme, "#!/bin/sh\nls \"$2\"/*.xml >/dev/null 2>&1 || exit 42\ns=$(grep -c '^S21\\.G00\\.30\\.001,' \"$1\")\n{ echo '<?xml version=\"1.0\"?>'; echo \"<FILE CTLVER='DSN-FPOC stand-in' DATE_TIME='$(date '+%d/%m/%Y %H:%M')'><COMPTEURS SALARIES='$s'/><DECLARATION>\"; grep -q '^S21\\.G00\\.15\\.' \"$1\" || echo \"<ANOMALIE ERRCOD='F001'><ERREUR NUMLIGNE='1' DESC='Aucune adhesion prevoyance'/></ANOMALIE>\"; echo '</DECLARATION></FILE>'; } > \"$3\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + programme).WaitForExit();
+			return programme;
+		}
+
+		[Fact]
+		public void LeControleDSNFPOCOuvreLeRapportDeSesAnomalies()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			string dossier = _dsnVal();
+			_dsnFPOC(dossier);
+			string fiches = Path.Combine(dossier, "fiches");
+			Directory.CreateDirectory(fiches);
+			string ancien = ClientSettings.Instance.CheminOutilControlFPOC;
+			string anciennesFiches = SaisieDSNHelper.GetCheminFicheParametrageOC();
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				try
+				{
+					ClientSettings.Instance.CheminOutilControlFPOC = dossier;
+					SaisieDSNHelper.SetCheminFicheParametrageOC(fiches);
+					Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+					_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
+					IDSNAncetre dsn = mainManager.DeclarationDSNManager.GetDSNAncetreByPK(id);
+					// eContrôles passed it without anomaly (as its control records it); "DSN-FPOC control": no OC sheet, refused.
+					dsn.AjouteAlerteAvertissement(false, new UbiTimestamp(DateTime.Now), new UbiTimestamp(DateTime.Now), 0, 0, 0);
+					Assert.Contains("Aucune fiche valide dans le répertoire de fiche OC.", string.Join("|", _dialoguesFermes(() => SaisieDSNHelper.ControleDSNFPOC(fenetre, mainManager, dsn, null))));
+
+					// A sheet there: the report window lists the blocking anomaly. (Under Mono the report, shown right after the
+					// generation's progress box, may close itself at once: it is read as soon as it shows, then closed.)
+					File.WriteAllText(Path.Combine(fiches, "OC1.xml"), "<FICHE/>");
+					string bloquantes = null;
+					var minuterie = new Timer { Interval = 20 };
+					minuterie.Tick += (s, e) =>
+					{
+						foreach (DSN_CTLReport rapport in Application.OpenForms.OfType<DSN_CTLReport>().Where(r => r.Visible).ToList())
+						{
+							bloquantes = ((Control)typeof(DSN_CTLReport).GetField("_labelErreursBloquantes", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(rapport)).Text;
+							rapport.BeginInvoke((Action)rapport.Close);
+						}
+					};
+					minuterie.Start();
+					try { SaisieDSNHelper.ControleDSNFPOC(fenetre, mainManager, dsn, null); }
+					finally { minuterie.Dispose(); }
+					Assert.Equal("1", bloquantes);
+				}
+				finally
+				{
+					ClientSettings.Instance.CheminOutilControlFPOC = ancien;
+					SaisieDSNHelper.SetCheminFicheParametrageOC(anciennesFiches);
+					Directory.Delete(dossier, true);
+				}
+			}
+		}
+	}
+}
