@@ -6,11 +6,14 @@ using System.Windows.Forms;
 using AlteTra.Desktop.Forms.DSN.Pages;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Main;
+using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
 using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Core;
+using Valdera.Kernel.Meta;
 using Xunit;
 
 namespace AlteTra.Desktop.Tests
@@ -81,6 +84,37 @@ namespace AlteTra.Desktop.Tests
 					SaisieDSNHelper.SetCheminFicheParametrageOC(anciennesFiches);
 					Directory.Delete(dossier, true);
 				}
+			}
+		}
+	
+		[Fact]
+		public void UnHonoraireSaisiPourUnBeneficiaireEstListeAvecLui()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// A beneficiary and his fee of the DADS-U year, as their entry sheets save them.
+				IBeneficiaireDADSU beneficiaire = mainManager.DeclarationDADSUManager.CreateBeneficiaireDADSU();
+				beneficiaire.Code = "AVOCAT";
+				beneficiaire.IsPerson = true;
+				beneficiaire.Nom = "LEROY";
+				beneficiaire.Activite = "AVOCAT";
+				IHonoraireDADSU honoraire = mainManager.DeclarationDADSUManager.CreateHonoraireDADSU();
+				honoraire.IdBeneficiaireDADSU = beneficiaire.InstanceId;
+				honoraire.IdEtablissementDADSU = mainManager.DeclarationDADSUManager.GetAllEtablissementDADSUs().Single().InstanceId;
+				honoraire.Date = new UbiDate(AlteTra.CalculsDADSU.Main.DADSUVersion.AnneeDADSU, 6, 30);
+				honoraire.HonorairesVacations = 1500m;
+				scope.Commit();
+			}
+			// The fees list, as the window's "Fees" item opens it on the DADS-U year, and the beneficiaries list.
+			using (var honoraires = (Forms.DADSU.Pages.HonorairesDADSU)Activator.CreateInstance(typeof(Forms.DADSU.Pages.HonorairesDADSU), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null }, null))
+			using (var beneficiaires = new Forms.DADSU.Pages.BeneficiairesDADSU(null))
+			{
+				Assert.Empty(_dialoguesFermes(() => { honoraires.Show(); beneficiaires.Show(); }));
+				var ligne = Assert.Single(honoraires.BindingSource.Cast<AlteTra.Report.BindingObjects.HonoraireDADSUBindingObject>());
+				Assert.Equal("AVOCAT", ligne.CodeBeneficiaire);
+				Assert.Equal("ETAB", ligne.CodeEtablissement);
+				Assert.Equal("LEROY", Assert.Single(beneficiaires.BindingSource.Cast<AlteTra.Report.BindingObjects.BeneficiaireDADSUBindingObject>()).Nom);
 			}
 		}
 	}
