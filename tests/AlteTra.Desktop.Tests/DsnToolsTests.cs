@@ -33,7 +33,9 @@ namespace AlteTra.Desktop.Tests
 	{
 		private static object _champ(object objet, string nom)
 		{
-			return objet.GetType().GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(objet);
+			Type type = objet.GetType();
+			while (type.GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic) == null) type = type.BaseType;
+			return type.GetField(nom, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(objet);
 		}
 
 		[Fact]
@@ -174,6 +176,40 @@ namespace AlteTra.Desktop.Tests
 					SaisieDSNHelper.SetCheminOutilCoherenceDSN(ancien);
 					paths.ForEach(System.IO.File.Delete);
 				}
+			}
+		}
+			[Fact]
+		public void LAssistantDeRegularisationEnregistreLaRegularisationDUneRubrique()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			ICalculDSN cotisation;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// a DSN calculation of a contribution amount, which the wizard offers to regularise
+				cotisation = mainManager.DeclarationDSNManager.CreateCalculDSN();
+				cotisation.Code = "S21.G00.81.004";
+				cotisation.TypeCalcul = TypeCalculDonnee.Somme;
+				scope.Commit();
+			}
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			// The regularisations list's "Add" over its period: the wizard, its rubric chosen, Next, then "Enregistrer".
+			using (var assistant = new DSNAssistantRegularisation(fenetre, null, null, null, new UbiDate(2026, 1, 1), new UbiDate(2026, 12, 31)))
+			{
+				int etape = 0;
+				DialogResult resultat = DialogResult.None;
+				List<string> textes = _dialoguesFermes(() => resultat = assistant.ShowDialog(fenetre), d => d == assistant && d.BeginInvoke((Action)(() =>
+				{
+					if (etape++ == 0)
+					{
+						((Janus.Windows.GridEX.EditControls.MultiColumnCombo)_champ(assistant.ParametresHandler.PageParametre, "_cbRubriqueDSN")).Value = cotisation.Code;
+						((Button)_champ(assistant, "_buttonNext")).PerformClick();
+					}
+					else if (etape == 2) ((Button)_champ(assistant, "_buttonFinish")).PerformClick();
+					else assistant.Close();
+				})) != null);
+				Assert.True(resultat == DialogResult.OK, string.Join(" | ", textes));
+				// the regularisation of the rubric for the declared month (last month by default) is saved
+				Assert.NotNull(mainManager.DeclarationsManager.GetCalculDonneeRegularisationBySK(cotisation.InstanceId, assistant.ParametresHandler.Parametres.PeriodeDeclaration));
 			}
 		}
 	}
