@@ -261,6 +261,9 @@ namespace AlteTra.Desktop.Tests
 					Assert.Contains("S30.G01.00.001,'" + nir + "'\n", flux);
 				// Each employee's block is stored with his activity period, the declared year (he was hired before).
 				Assert.Equal(new[] { "S40.G01.00.001=01012020", "S40.G01.00.001=01012020", "S40.G01.00.003=31122020", "S40.G01.00.003=31122020" }, _periodes(mainManager, dadsu).OrderBy(p => p));
+				// The file holds both activity periods (the file reading brings the stored sub-groups back).
+				Assert.Equal(2, flux.Split('\n').Count(l => l == "S40.G01.00.001,'01012020'"));
+				Assert.Equal(2, flux.Split('\n').Count(l => l == "S40.G01.00.003,'31122020'"));
 			}
 		}
 

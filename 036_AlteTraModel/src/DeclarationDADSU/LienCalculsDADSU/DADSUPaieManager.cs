@@ -295,6 +295,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             try
             {
                 Dadsu.SetProgression(asyncProgress);
+                // The file holds the stored declaration: its generated values are kept, not resolved again from payroll.
+                Dadsu.Mode = DADSUMode.Creation;
                 // The file is built from the given message, or the initial one when none is given;
                 // the second argument is always null here.
                 return (message == null) ? Dadsu.GetFluxEnvoi(Dadsu.MessageInitial, null, reel) : Dadsu.GetFluxEnvoi(MessageDADSUToMessageDADSU_Cahier(message.Value), null, reel);
