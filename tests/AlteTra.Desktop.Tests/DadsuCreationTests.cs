@@ -317,6 +317,8 @@ namespace AlteTra.Desktop.Tests
 				string flux = null;
 				Assert.Empty(_messages(() => flux = PaieAppelsMainManagerHelper.DADSU.GenererFlux(suivi, mainManager, aed.InstanceId, false, null)));
 				Assert.Contains("S30.G01.00.001,'" + salarie.NoSSNumero + "'", flux);
+				// and only its own employee's (the attestation declares the employee it was created for, not MARTIN).
+				Assert.DoesNotContain("S30.G01.00.001,'1800175123456'", flux);
 				// Its employee's block is stored with one activity period a month from the contract's start to its end.
 				var periodes = _periodes(mainManager, aed);
 				Assert.Contains("S40.G01.00.001=01062024", periodes);
