@@ -324,6 +324,9 @@ namespace AlteTra.Desktop.Tests
 				Assert.Contains("S40.G01.00.001=01062024", periodes);
 				Assert.Contains("S40.G01.00.003=30062024", periodes);
 				Assert.DoesNotContain("S40.G01.00.001=01072024", periodes);
+				// Its last period's contract break group holds the contract's end and the last day worked and paid, in the file too.
+				Assert.Contains("S48.G55.00.002.002,'30062024'", flux);
+				Assert.Contains("S48.G55.00.005,'28062024'", flux);
 
 				// Sent to the direct sending (019) as the batch send sends each generated attestation: it stops on the
 				// sender's SIRET, the company file having no DADS-U sender.

@@ -482,7 +482,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                             // Items created without a cached row are flagged as recreated except
                             // in the current mode. In that mode they stay unflagged and
                             // uninitialised.
-                            if (this.Mode != DADSUMode.Actuel)
+                            if (action != _actionLecture.Actualisation)
                             {
                                 rdp.Recreee = true;
                                 rdp.Initialisee = !(rdp is RubriqueDonneeRubriqueNature);
