@@ -475,7 +475,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                         VueDSN declarationSelectionneeCourante = declarationCourante as VueDSN;
                         if (declarationSelectionneeCourante != null)
                         {
-                            if (declarationSelectionneeCourante.Nature == NatureDSN.Definitive)
+                            if (declarationSelectionneeCourante.Nature == NatureDSN.DSNMensuelle)
                             {
                                 nbDsnDefinitives++;
                             }
