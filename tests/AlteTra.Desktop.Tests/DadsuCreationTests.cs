@@ -271,6 +271,17 @@ namespace AlteTra.Desktop.Tests
 		public void UneAttestationEmployeurCreeePourUnSalarieGardeSesDatesDeContrat()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			// The employee's contract start, as his DADS-U values give it.
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ISalarieDADSU salarieDADSU = salarie.GetSalarieDADSU(mainManager) ?? mainManager.DeclarationDADSUManager.CreateSalarieDADSU();
+				salarieDADSU.IdSalarie = salarie.InstanceId;
+				ISalarieDADSURubrique debutContrat = mainManager.DeclarationDADSUManager.CreateSalarieDADSURubrique();
+				debutContrat.SalarieDADSU = salarieDADSU;
+				debutContrat.Numero = "DEBUT_CONTRAT_TRAVAIL";
+				debutContrat.Valeur = "01/01/2020";
+				scope.Commit();
+			}
 			using (var suivi = new AED_SuiviDeclarations(null))
 			{
 				var dialogue = new CreationDADSU_AED(suivi, null);
@@ -324,7 +335,9 @@ namespace AlteTra.Desktop.Tests
 				Assert.Contains("S40.G01.00.001=01062024", periodes);
 				Assert.Contains("S40.G01.00.003=30062024", periodes);
 				Assert.DoesNotContain("S40.G01.00.001=01072024", periodes);
-				// Its last period's contract break group holds the contract's end and the last day worked and paid, in the file too.
+				// Its last period's contract break group holds the contract's dates (its start from the employee's DADS-U values, its
+				// end from the attestation) and the last day worked and paid, in the file too.
+				Assert.Contains("S48.G55.00.002.001,'01012020'", flux);
 				Assert.Contains("S48.G55.00.002.002,'30062024'", flux);
 				Assert.Contains("S48.G55.00.005,'28062024'", flux);
 
