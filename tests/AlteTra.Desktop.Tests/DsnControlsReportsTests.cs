@@ -1,13 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.DSN.Pages;
+using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
+using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
@@ -115,6 +118,64 @@ namespace AlteTra.Desktop.Tests
 				Assert.Equal("AVOCAT", ligne.CodeBeneficiaire);
 				Assert.Equal("ETAB", ligne.CodeEtablissement);
 				Assert.Equal("LEROY", Assert.Single(beneficiaires.BindingSource.Cast<AlteTra.Report.BindingObjects.BeneficiaireDADSUBindingObject>()).Nom);
+			}
+		}
+	
+		/// <summary>
+		/// Runs a job of the window; each modal form it opens is given to the answer as soon as it shows, and closed when
+		/// the answer does not take it.
+		/// </summary>
+		private static List<string> _formulairesLus(Action job, Func<Form, bool> repond)
+		{
+			var vus = new List<Form>();
+			var aFermer = new List<Form>();
+			var textes = new List<string>();
+			var minuterie = new Timer { Interval = 20 };
+			minuterie.Tick += (s, e) =>
+			{
+				// (closed a tick later: closed before its modal loop runs, Mono disposes it)
+				foreach (Form dialogue in aFermer.Where(f => !f.IsDisposed && f.Visible).ToList())
+					dialogue.BeginInvoke((Action)dialogue.Close);
+				aFermer.Clear();
+				vus.RemoveAll(f => !f.Visible);
+				foreach (Form dialogue in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !vus.Contains(f) && !(f is PaieProgressBarAsync)).ToList())
+				{
+					vus.Add(dialogue);
+					textes.Add(dialogue.GetType().Name + ": " + dialogue.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialogue));
+					if (!repond(dialogue)) aFermer.Add(dialogue);
+				}
+			};
+			minuterie.Start();
+			try { job(); }
+			finally { minuterie.Dispose(); }
+			return textes;
+		}
+
+		[Fact]
+		public void LAnalyseDesMontantsDUneDSNGenereeSAfficheEnGrille()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+				_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
+				// The window's "Amounts analysis" on its selected declaration: the selection over its period, shown as a grid.
+				var parametres = new ParametresDetailMontantsDUCS { DateDebut = new UbiDate(DateTime.MaxValue), DateFin = new UbiDate(DateTime.MinValue) };
+				typeof(DSN_SuiviDeclarations).GetMethod("_initialiseParametresSelection", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { parametres, _lignesOnglet(fenetre).Single() });
+				string periode = null;
+				int selections = 0;
+				var textes = _formulairesLus(() => Forms.DSN.Editions.EditionDSN.Imprime(fenetre, Forms.DSN.Editions.EditionDSN.DSNTypeRapportEnum.AnalyseMontants, false, new List<Guid> { id }, true, mainManager, parametres), d =>
+				{
+					// (the selection shows again once the grid is closed: then cancelled)
+					if (d is Forms.DSN.Tools.DSNSelectionAnalyseMontants selection)
+						return selection.BeginInvoke(selections++ == 0 ? (Action)selection.BtOK.PerformClick : () => selection.DialogResult = DialogResult.Cancel) != null;
+					if (d is Forms.Commun.Tools.DSNRapportAnalyseMontant)
+						periode = ((Control)d.GetType().GetField("_lbPeriode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d)).Text;
+					return false;
+				});
+				// The grid opened over the declaration's period, with no message on the way.
+				Assert.Equal(new[] { "DSNSelectionAnalyseMontants: ", "DSNRapportAnalyseMontant: ", "DSNSelectionAnalyseMontants: " }, textes);
+				Assert.EndsWith(" au " + _lignesOnglet(fenetre).Single().Date.EndOfMonth, periode);
 			}
 		}
 	}

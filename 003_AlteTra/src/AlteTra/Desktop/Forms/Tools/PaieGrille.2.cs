@@ -327,9 +327,9 @@ namespace AlteTra.Desktop.Forms.Tools
 		/// </summary>
 		private void RemoveClickEvent(PaieButton bouton)
 		{
-			var evento = typeof(Control)
+			var evento = (typeof(Control)
 					.GetField("EventClick", System.Reflection.BindingFlags.Static |
-					System.Reflection.BindingFlags.NonPublic).GetValue(bouton);
+					System.Reflection.BindingFlags.NonPublic) ?? typeof(Control).GetField("ClickEvent", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)).GetValue(bouton);
 			var oEvents = (System.ComponentModel.EventHandlerList)bouton.GetType()
 					.GetProperty("Events", System.Reflection.BindingFlags.Instance |
 					System.Reflection.BindingFlags.NonPublic).GetValue(bouton, null);
