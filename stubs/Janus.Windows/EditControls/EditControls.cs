@@ -231,7 +231,7 @@ namespace Janus.Windows.EditControls
             get
             {
                 // Items added as plain objects (Items.Add("Annuelle")) are their own value, as in Janus.
-                if (DataSource == null || string.IsNullOrEmpty(ValueMember)) return SelectedItem is UIComboBoxItem item ? item.Value : SelectedItem;
+                if (DataSource == null) return SelectedItem is UIComboBoxItem item ? item.Value : SelectedItem;
                 return base.SelectedValue;
             }
             set
