@@ -245,6 +245,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// </summary>
         private void _salarieLu(Guid? idObjetPaie)
         {
+            if (_salarieEnCours?.InstanceId == idObjetPaie)
+                return;
             ISalarie salarie = idObjetPaie == null ? null : MainManager.SalariesManager.GetSalarieByPK(idObjetPaie.Value);
             if (salarie == _salarieEnCours)
                 return;
