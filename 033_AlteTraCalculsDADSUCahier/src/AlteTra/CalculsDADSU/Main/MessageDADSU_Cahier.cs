@@ -69,6 +69,6 @@ namespace AlteTra.CalculsDADSU.Main
         DSN_S20_G00_20_020 = 30,
         DSN_S21_G00_XX = 31,
         DSN_S60_G00_60_002 = 32,
-        S90G99 = 33,
+        S90G99 = AttestationEmployeur,
     }
 }
