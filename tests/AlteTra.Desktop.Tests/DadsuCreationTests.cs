@@ -30,7 +30,7 @@ namespace AlteTra.Desktop.Tests
 	/// The DADS-U and employer-attestation creation dialogs, on a company file of this machine's MariaDB set as the
 	/// program's current company (as the COM ticket does), and the tracking windows' lists of what they create.
 	/// </summary>
-	public class DadsuCreationTests : IClassFixture<MariaDbServer>
+	public partial class DadsuCreationTests : IClassFixture<MariaDbServer>
 	{
 		static DadsuCreationTests()
 		{
