@@ -82,6 +82,9 @@ namespace Sage.Common.Tools.Configuration
                 // Under Mono a "Modified" save after a removal writes the section without its other keys.
                 config.Save(ConfigurationSaveMode.Full);
                 ConfigurationManager.RefreshSection("appSettings");
+                // Mono's RefreshSection keeps the configuration read at start: it is dropped, and read again from the saved file.
+                object system = typeof(ConfigurationManager).GetProperty("ConfigurationSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)?.GetValue(null);
+                system?.GetType().GetField("cfg", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(system, null);
             }
         }
 
