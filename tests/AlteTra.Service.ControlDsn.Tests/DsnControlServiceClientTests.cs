@@ -30,7 +30,7 @@ namespace AlteTra.Service.ControlDsn.Tests
                 Assert.False(client.IsProduction); // the configured URLs leave production
                 Assert.Equal(1, estimated);
                 Assert.Equal(Dsn, Assert.Single(service.ControlledDsns));
-                Assert.Equal("Norme P24V01 : 3 rubriques\r\nRubrique mal formée : S20.G00.05.001,01\r\n", Encoding.UTF8.GetString(report).TrimStart('\uFEFF'));
+                Assert.Equal("<?xml version=\"1.0\" encoding=\"UTF-8\"?><!--Version : stand-in--><rapport norme=\"P24V01\" rubriques=\"3\"><declaration><declaration_anomalie><description><message>Rubrique mal formée : S20.G00.05.001,01</message><categorie>bloquant</categorie></description><valeurs><rubrique_declenchante><identifiant>S20.G00.05.001</identifiant></rubrique_declenchante></valeurs></declaration_anomalie></declaration></rapport>", Encoding.UTF8.GetString(report).TrimStart('\uFEFF'));
                 Assert.Equal(ServiceDsnControl.Result, state.Level);
             }
         }

@@ -97,7 +97,7 @@ namespace AlteTra.Service.ControlDsn.Tests
                 lock (_reports)
                 {
                     ControlledDsns.Add(dsn);
-                    _reports[id] = _zip("rapport.txt", _report(control.Version, dsn));
+                    _reports[id] = _zip("rapport.xml", _report(control.Version, dsn));
                 }
                 _send(ctx, HttpStatusCode.OK, JsonConvert.SerializeObject(new DsnPostResult { IdEnvoi = id, EstimatedTime = _estimatedTime }));
             }
@@ -121,11 +121,11 @@ namespace AlteTra.Service.ControlDsn.Tests
         private static string _report(string version, string dsn)
         {
             var lignes = dsn.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
-            var sb = new StringBuilder();
-            sb.Append("Norme " + version + " : " + lignes.Length + " rubriques\r\n");
+            // The eContrôles XML bilan, as the DSN window's report reads it (version comment, anomalies of the declaration).
+            var sb = new StringBuilder("<?xml version=\"1.0\" encoding=\"UTF-8\"?><!--Version : stand-in--><rapport norme=\"" + version + "\" rubriques=\"" + lignes.Length + "\"><declaration>");
             foreach (var ligne in lignes.Where(l => !Rubrique.IsMatch(l)))
-                sb.Append("Rubrique mal formée : " + ligne + "\r\n");
-            return sb.ToString();
+                sb.Append("<declaration_anomalie><description><message>Rubrique mal formée : " + System.Security.SecurityElement.Escape(ligne) + "</message><categorie>bloquant</categorie></description><valeurs><rubrique_declenchante><identifiant>" + System.Security.SecurityElement.Escape(ligne.Split(',')[0]) + "</identifiant></rubrique_declenchante></valeurs></declaration_anomalie>");
+            return sb.Append("</declaration></rapport>").ToString();
         }
 
         private static byte[] _zip(string name, string text)
