@@ -22,8 +22,7 @@ namespace AlteTra.Desktop.Tests
 			IDADSU aed;
 			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
 			{
-				// The DADS-U sender as the settings wizard saves it (a new one takes the main establishment).
-				mainManager.DeclarationDADSUManager.CreateParametrageDADSUEmetteur();
+				// (the DADS-U sender is the one the company file makes at its opening: a new one takes the main establishment)
 				// An attestation as its creation dialog makes it.
 				aed = mainManager.DeclarationDADSUManager.CreateDADSU();
 				aed.Message = MessageDADSU.AED;
@@ -34,16 +33,6 @@ namespace AlteTra.Desktop.Tests
 				aed.DateFin = new UbiDate(2024, 6, 28);
 				scope.Commit();
 			}
-			// The company file opened again (the manager that made the sender setting keeps its empty singleton read before
-			// it: its first read after the commit gives none), as the program does in a later session.
-			var cache = new UbiCache(((UbiMainManager)mainManager).Cache.ConnectionInfo, PaieWorld.Instance);
-			cache.BeforeCacheInitialized();
-			cache.InitializeTables();
-			cache.CacheInitialized();
-			mainManager = (IPaieMainManager)cache.RootObject;
-			PaieDesktopManager.SetCurrentPaieMainManager(mainManager);
-			aed = mainManager.DeclarationDADSUManager.GetDADSUByPK(aed.InstanceId);
-
 			int avant = Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Count;
 			using (var suivi = new AED_SuiviDeclarations(null))
 			{

@@ -340,12 +340,6 @@ namespace AlteTra.Desktop.Tests
 				Assert.Contains("S48.G55.00.002.001,'01012020'", flux);
 				Assert.Contains("S48.G55.00.002.002,'30062024'", flux);
 				Assert.Contains("S48.G55.00.005,'28062024'", flux);
-
-				// Sent to the direct sending (019) as the batch send sends each generated attestation: it stops on the
-				// sender's SIRET, the company file having no DADS-U sender.
-				var erreurs = new UbiErrorContainer();
-				Assert.False(PaieDirectHelper.EnvoiDADSUDirect(DADSUPaieManager.MessageDADSUToMessageDADSU_Cahier(aed.Message), flux, aed, false, null, false, null, erreurs));
-				Assert.Equal("Le SIRET du déclarant est obligatoire.", Assert.Single(erreurs.Errors.Cast<UbiError>()).Message);
 			}
 		}
 	}

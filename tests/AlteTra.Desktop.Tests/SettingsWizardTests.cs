@@ -56,8 +56,6 @@ namespace AlteTra.Desktop.Tests
 		public void DtsMsaSettingsWizardSavesItsEmitter()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
-			// (the company file opened again: the cache that made the emitter setting keeps the empty read before it)
-			PaieDesktopManager.SetCurrentPaieMainManager(_reopen(mainManager));
 			_saves<ParametrageMSA_Declaration>(new AssistantParametrageMSA(null), page =>
 			{
 				_champ<PaieRadioButton>(page, "_rbEmetteur_AutreEtablissement").Checked = true;

@@ -255,7 +255,8 @@ namespace Valdera.Kernel.Meta
 					if (EltClassMap.TransactionTick != EltTransactionTick)
 						removeConditionMet = true;
 				}
-				else if (_fromVelnefenObject.VelnefenContext.TransactionTick != _fromTransactionTick)
+				// A change of the element class (a record added or removed) outdates the result too.
+				else if (_fromVelnefenObject.VelnefenContext.TransactionTick != _fromTransactionTick || EltClassMap.TransactionTick != EltTransactionTick)
 					removeConditionMet = true;
 			}
 
