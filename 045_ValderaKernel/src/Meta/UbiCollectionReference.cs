@@ -232,8 +232,8 @@ namespace Valdera.Kernel.Meta
 		/// <summary>
 		/// Drops the cached result when it is stale. For abstract element classes, any class-map
 		/// tick change counts. With historization, a change in history validity counts. Otherwise
-		/// only tick checks apply: the context tick if built from a velnefen object, else the
-		/// class-map tick.
+		/// only tick checks apply: the class-map tick, and also the context tick if built from a
+		/// velnefen object.
 		/// </summary>
 		internal void Patch ()
 		{
@@ -250,13 +250,9 @@ namespace Valdera.Kernel.Meta
 
 			else if (_checkTransactionTick)
 			{
-				if (_fromVelnefenObject == null)
-				{
-					if (EltClassMap.TransactionTick != EltTransactionTick)
-						removeConditionMet = true;
-				}
-				// A change of the element class (a record added or removed) outdates the result too.
-				else if (_fromVelnefenObject.VelnefenContext.TransactionTick != _fromTransactionTick || EltClassMap.TransactionTick != EltTransactionTick)
+				// A change of the element class (a record added or removed) outdates the result, also one built from a velnefen object.
+				if (EltClassMap.TransactionTick != EltTransactionTick
+					|| (_fromVelnefenObject != null && _fromVelnefenObject.VelnefenContext.TransactionTick != _fromTransactionTick))
 					removeConditionMet = true;
 			}
 
