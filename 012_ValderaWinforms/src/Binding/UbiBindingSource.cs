@@ -582,10 +582,12 @@ namespace Valdera.Winforms.Binding
         /// </summary>
         private void _editArrivedRecord()
         {
+            // (called at each write: the chain of sources is walked only for a record still outside a scope)
+            if (this.EditMode != UbiDataBindingManager.EditMode.Edit || DataBindingObject == null || DataBindingObject.IsInTransaction())
+                return;
             UbiBindingSource _main = this._getMainBindingSource();
             UbiDataBindingManager _manager = this.DataBindingManager ?? _main?.DataBindingManager;
-            if (this.EditMode == UbiDataBindingManager.EditMode.Edit && _manager != null && DataBindingObject != null && !DataBindingObject.IsInTransaction()
-                && (_main == this || _main?.DataBindingObject == null || !_main.DataBindingObject.IsInTransaction()))
+            if (_manager != null && (_main == this || _main?.DataBindingObject == null || !_main.DataBindingObject.IsInTransaction()))
             {
                 UbiDataBindingTransactionHelper.EditObject(_manager, DataBindingObject);
                 if (_main != this) _main?._joined.Add(this);
