@@ -1,10 +1,16 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
+using System.Xml;
 using AlteTra.CalculsDADSU.Donnees;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using Valdera.Kernel.Collections;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
 
 namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
 {
@@ -58,7 +64,14 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
         {
             if ((object)ImportModel == null)
             {
-                ImportModel = new ImportModel(null);
+                // Colonnes et réglages de la ressource de configuration du type, s'il en a une.
+                using (Stream stream = typeof(ImportStreamCommon).Assembly.GetManifestResourceStream(ConfigFilename))
+                {
+                    XmlDocument xmlDocument = new XmlDocument();
+                    if (stream != null)
+                        xmlDocument.Load(stream);
+                    ImportModel = stream == null ? new ImportModel(null) : (ImportModel)ImportModel.FACTORY.CreateFromXmlDocument(ImportModelWorld.THIS, xmlDocument);
+                }
                 ImportModel.ClassName = ImportType.ToString();
             }
             return ImportModel;
@@ -113,7 +126,35 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
         /// </summary>
         protected virtual bool InsertTransaction(string line)
         {
-            return ParseAndUpdateRubrique(line, null);
+            if (ImportType != MainImportHelper.ClassToImport.IHonoraireDADSU && ImportType != MainImportHelper.ClassToImport.IBeneficiaireDADSU)
+                return ParseAndUpdateRubrique(line, null);
+            return InsertFiche(line, null);
+        }
+
+        /// <summary>
+        /// Crée la fiche (honoraire ou bénéficiaire) de la ligne : chaque colonne lue en donne la propriété ; une colonne
+        /// avec PropertyMember désigne la fiche liée dont ce membre vaut la valeur lue.
+        /// </summary>
+        protected bool InsertFiche(string line, DataRow row)
+        {
+            ImportModel model = GetImportModel();
+            var manager = ImportHelper.MainManager.DeclarationDADSUManager;
+            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)ImportHelper.MainManager))
+            {
+                object fiche = ImportType == MainImportHelper.ClassToImport.IHonoraireDADSU ? (object)manager.CreateHonoraireDADSU() : manager.CreateBeneficiaireDADSU();
+                foreach (ImportColumn column in model.Columns)
+                {
+                    object valeur = Translate(column, GetFieldValue(column, line, row), model);
+                    PropertyInfo propriete = fiche.GetType().GetProperty(column.Property);
+                    if (!string.IsNullOrEmpty(column.PropertyMember))
+                        valeur = ((IEnumerable)manager.GetType().GetMethod("GetAll" + propriete.PropertyType.Name.Substring(1) + "s", Type.EmptyTypes).Invoke(manager, null)).Cast<object>()
+                            .First(lie => Equals(lie.GetType().GetProperty(column.PropertyMember).GetValue(lie), valeur));
+                    propriete.SetValue(fiche, valeur is DateTime ? new UbiDate((DateTime)valeur) : valeur);
+                }
+                scope.Commit();
+            }
+            SuccessfullyInserted++;
+            return true;
         }
 
         /// <summary>

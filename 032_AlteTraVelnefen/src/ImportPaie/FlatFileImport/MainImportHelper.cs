@@ -42,8 +42,10 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
         /// </summary>
         public enum SeparatorFileType
         {
-            None, Pnm, Csv, Xls, Xlsx, RawTextFile, CSVFile, CSVInGridPreview, CSVTab, ExcelFile, ExcelXls, ExcelSxlx, Excel,
-            TEXT, CSV, EXCEL, PNM, XML
+            None, Pnm, Csv, Xls, Xlsx, RawTextFile, CSVInGridPreview, CSVTab, ExcelFile, ExcelXls, ExcelSxlx, Excel,
+            TEXT, EXCEL, PNM, XML,
+            // Noms que le choix du fichier et le format du texte donnent au fichier CSV (Csv pour la correspondance et l'import).
+            CSV = Csv, CSVFile = Csv
         }
 
         public enum ImportFileType

@@ -384,6 +384,14 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
                 case MainImportHelper.ClassToImport.HonorairesTravailDissimule:
                     InitModelHonoBeneDADSU(ClassObjToImport);
                     break;
+                case MainImportHelper.ClassToImport.Honoraire:
+                case MainImportHelper.ClassToImport.Honoraires:
+                    InitModelHonoBeneDADSU(MainImportHelper.ClassToImport.IHonoraireDADSU);
+                    break;
+                case MainImportHelper.ClassToImport.Beneficiaire:
+                case MainImportHelper.ClassToImport.Beneficiaires:
+                    InitModelHonoBeneDADSU(MainImportHelper.ClassToImport.IBeneficiaireDADSU);
+                    break;
                 case MainImportHelper.ClassToImport.ArretsTravail:
                 case MainImportHelper.ClassToImport.ContratsEmploi:
                 case MainImportHelper.ClassToImport.Entreprises:
