@@ -10,13 +10,10 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.DeclarationDSN;
-using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
-using AlteTra.Model.PlanPaie;
-using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.ImportPaie.FlatFileImport;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
@@ -100,40 +97,6 @@ namespace AlteTra.Desktop.Tests
 				Assert.Equal(new[] { "1800175123456", "2850275123457" }, salaries.OrderBy(s => s));
 			}
 		}
-			/// <summary>
-		/// Each employee's payslip of the declared month, its basic salary summed by the DSN calculation of the pay amount
-		/// (S21.G00.51.013, pay type 001), as in LEnvoiDansUnFichierEcritLaDeclarationGeneree.
-		/// </summary>
-		private static void _bulletinsDuMois(IPaieMainManager mainManager)
-		{
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
-			{
-				IRubrique salaireBase = mainManager.PlanPaieManager.CreateRubrique();
-				salaireBase.Code = "SALBASE";
-				ICalculDSN calcul = mainManager.DeclarationDSNManager.CreateCalculDSN();
-				calcul.Code = "S21.G00.51.013";
-				calcul.TypeCalcul = TypeCalculDonnee.Somme;
-				IAssociationCalculDonneeRubrique association = mainManager.DeclarationsManager.CreateAssociationCalculDonneeRubrique();
-				association.IdCalculDonnee = calcul.InstanceId;
-				association.IdRubrique = salaireBase.InstanceId;
-				association.Nature = "001";
-				association.Element = TypeElementCalculDonneeEnum.Base;
-				foreach (ISalarie salarie in mainManager.SalariesManager.GetAllSalaries())
-				{
-					IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
-					bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
-					bulletin.DateDebut = new UbiDate(DateTime.Today.AddMonths(-1).Year, DateTime.Today.AddMonths(-1).Month, 1);
-					bulletin.DateFin = bulletin.DateDebut.EndOfMonth;
-					bulletin.DatePaiement = bulletin.DateFin;
-					IBulletinRubrique ligne = mainManager.BulletinsManager.CreateBulletinRubrique();
-					ligne.IdBulletin = bulletin.InstanceId;
-					ligne.IdRubrique = salaireBase.InstanceId;
-					ligne.Base = 2000m;
-				}
-				scope.Commit();
-			}
-		}
-
 		[Fact]
 		public void LaCoherenceDSNOuvreLaComparaisonDesFichiersDesDeuxDeclarations()
 		{
@@ -151,7 +114,6 @@ namespace AlteTra.Desktop.Tests
 				try
 				{
 					SaisieDSNHelper.SetCheminOutilCoherenceDSN(outil);
-					_bulletinsDuMois(mainManager);
 					// two generated declarations of the month (two fractions)
 					var parametres = new CreationDSNParametres(DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager), NatureDSN.DSNMensuelle, false) { SaisieForceeNombreFractions = true };
 					parametres.AddEtablissementDSNMensuelle(etablissement.InstanceId, CreationDSNParametres.ChampDeclarationDSNEnum.Totale, 2, mainManager);
@@ -161,6 +123,8 @@ namespace AlteTra.Desktop.Tests
 					List<string> textes = _dialoguesFermes(() => SaisieDSNHelper.EnvoieDSNs(fenetre, mainManager, _lignesOnglet(fenetre), false, SaisieDSNHelper.TypeFluxDSN.CoherenceDSN, paths));
 					Assert.True(paths.Count == 2, string.Join(" | ", textes));
 					Assert.All(paths, p => Assert.StartsWith("S10.G00.00.001,", System.IO.File.ReadAllText(p)));
+					// each file ends with its totals block: the number of its rubrics, one DSN (its employees have no pay lines)
+					Assert.All(paths.Select(System.IO.File.ReadAllLines), l => Assert.Equal(new[] { "S90.G00.90.001,'" + l.Length + "'", "S90.G00.90.002,'1'" }, l.Skip(l.Length - 2)));
 					typeof(DSN_SuiviDeclarations).GetMethod("AppelOutilCoherence", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fenetre, new object[] { paths[0], paths[1] });
 					// 001 started on the two files, its window still open after its comparison
 					for (int i = 0; i < 50 && comparaison == null; i++, System.Threading.Thread.Sleep(100))

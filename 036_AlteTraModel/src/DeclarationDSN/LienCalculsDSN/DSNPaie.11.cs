@@ -49,6 +49,9 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 : new DSNRubriqueGroupePaie(this, DSNStockee, idObjetPaie, parent, noeud, debutPeriode, finPeriode, cles, codeRubriquePaie, ordre);
             if (parent == null)
                 ListeRubriquesGenerees_Arbre.Add(groupe);
+            // La fiche d'un salarié porte son code de paie (bornes de salariés, clés des groupes).
+            if (noeud.Numero == DSNPaieConstantes.S21_G00_30 && idObjetPaie != null)
+                FindSalarie(groupe).Code = MainManager.SalariesManager.GetSalarieByPK(idObjetPaie.Value)?.Code;
             return groupe;
         }
 

@@ -186,7 +186,35 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 GenerationSousBlocsEtablissementDonneesFiscales(groupeEtablissement, groupesCached, rubriquesCached, errorContainer);
                 _sauveRubriqueGroupeRacineEtablissement(groupeEtablissement, groupesCached, rubriquesCached, errorContainer);
             }
+            _generationTotalEnvoi(groupeEnvoi, groupesCached, rubriquesCached, errorContainer);
             DSNRubriquesCachedManager.SaveDSN(DSNStockee, MainManager, RubriquesSupprimees, true, EstDSNAnnuleRemplaceAForcerSurAnnuleRemplaceNeant, errorContainer);
+        }
+
+        /// <summary>
+        /// Total de l'envoi (S90.G00.90), dernier groupe de l'envoi : ses valeurs sont données à
+        /// l'écriture du flux (nombre de rubriques du fichier, une DSN).
+        /// </summary>
+        private void _generationTotalEnvoi(DSNRubriqueGroupePaie groupeEnvoi, ListDSNGroupesCached groupesCached, ListDSNRubriquesCached rubriquesCached, UbiErrorContainer errorContainer)
+        {
+            SxxGroupe noeud = ListeRubriquesCahierTechnique.FindGroupeByNumero(DSNPaieConstantes.S90_G00_90) as SxxGroupe;
+            if (noeud == null)
+                return;
+            DSNGroupeCached groupeCached = DSNPaieHelper.GetDSNGroupeCachedTotalEnvoi(groupesCached, true);
+            ListDSNGroupesCached listeGroupes = null;
+            ListDSNRubriquesCached listeRubriques = null;
+            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)MainManager))
+            {
+                DSNRubriqueGroupePaie groupe;
+                if (Mode == DADSUMode.Generation)
+                    groupe = AjouteGroupePrincipal(new DSNPaieParametres(groupeCached, noeud.Source, noeud, groupeEnvoi, null, null, null), DebutPeriode, FinPeriode);
+                else
+                {
+                    FindAllDSNGroupesRubriquesEnfants(groupesCached, rubriquesCached, groupeCached, out listeGroupes, out listeRubriques);
+                    groupe = ActualiseGroupePrincipal(groupeCached, noeud.Source, noeud, groupeEnvoi, null, DebutPeriode, FinPeriode, listeGroupes, listeRubriques);
+                }
+                SauveRubriqueGroupeRacine(groupe, noeud.Source, listeGroupes, listeRubriques, errorContainer);
+                scope.Commit(errorContainer);
+            }
         }
 
         /// <summary>

@@ -1408,7 +1408,7 @@ namespace AlteTra.CalculsDADSU.Main
 					// This rubrique is written as the number of lines emitted so far, itself
 					// included, plus one, replacing its own value. Example: if it is the 57th line
 					// its value becomes 58.
-					if(donnee.Numero == "S90.G01.00.001")
+					if(donnee.Numero == "S90.G01.00.001" || donnee.Numero == "S90.G00.90.001")
 						valeur = (nbRubriques + 1).ToString();
 					// Kept on the rubrique so the exact text sent can be read back after
 					// generation.
@@ -1481,7 +1481,7 @@ namespace AlteTra.CalculsDADSU.Main
 						{
 							string valeur = ((SxxDonnee)donnee.RubriqueCahierTechnique).ValeurPourFichier(donnee.Valeur, donnee, message);
 							nbRubriques++;
-							if(donnee.Numero == "S90.G01.00.001")
+							if(donnee.Numero == "S90.G01.00.001" || donnee.Numero == "S90.G00.90.001")
 								valeur = (nbRubriques + 1).ToString();
 							donnee.ValeurEnvoyee = valeur;
 							sb.AppendLine(donnee.Numero + ",'" + valeur + "'");
