@@ -196,7 +196,8 @@ namespace Microsoft.Reporting.WinForms
                 var columns = dataSet.Fields.Select(f => f.Key).ToArray();
                 writer.Table(depth, columns);
                 var rowNumber = 0;
-                foreach (var row in Rows(source.Value))
+                // The data set is read whole before its rows are processed (a subreport's processing may change the source list).
+                foreach (var row in Rows(source.Value).Cast<object>().ToList())
                 {
                     var fields = dataSet.Fields.ToDictionary(f => f.Key, f => FieldValue(row, f.Value));
                     fields[RowNumberKey] = ++rowNumber;

@@ -502,7 +502,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 {
                     SxxGroupe gr = sx as SxxGroupe;
 
-                    if (this.Mode == DADSUMode.AnnuleRemplace || action == _actionLecture.Envoi)
+                    if (this.Mode == DADSUMode.AnnuleRemplace || action == _actionLecture.Envoi || action == _actionLecture.Affichage || action == _actionLecture.Edition)
                     {
                         // Un groupe multiple a toujours creer ces rubriques
                         // Sauf groupe natures, on force l'existence de la rubrique enfant par rapport au cached (si on possède le cached)

@@ -130,7 +130,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             try
             {
                 Dadsu.SetProgression(asyncProgress);
-                Dadsu.Mode = DADSUMode.Client;
+                // The editor shows the stored declaration: its generated values are kept (refreshing them from payroll is the editor's Actualiser).
+                Dadsu.Mode = DADSUMode.Creation;
                 Dadsu.Charger(marque, MessageDADSUToMessageDADSU_Cahier(message));
             }
             finally
@@ -189,7 +190,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             try
             {
                 Dadsu.SetProgression(asyncProgress);
-                Dadsu.Mode = DADSUMode.Client;
+                // The edition prints the stored declaration, as the file holds it.
+                Dadsu.Mode = DADSUMode.Creation;
                 // A null message falls back to the initial message, as for the send load.
                 return (message == null) ? Dadsu.GetEdition(marque, Dadsu.MessageInitial, methodeCallback) : Dadsu.GetEdition(marque, MessageDADSUToMessageDADSU_Cahier(message.Value), methodeCallback);
             }
