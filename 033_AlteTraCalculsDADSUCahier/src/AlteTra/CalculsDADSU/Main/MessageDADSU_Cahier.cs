@@ -61,7 +61,7 @@ namespace AlteTra.CalculsDADSU.Main
         Premier = 22,
         Rectificatif = 23,
         AnnuleEtRemplace = 24,
-        Creation = 25,
+        Creation = AttestationEmployeur,
         DADSU_S20_L10 = 26,
         DADSU_S30_L10 = 27,
         DADSU_S89_L10 = 28,
