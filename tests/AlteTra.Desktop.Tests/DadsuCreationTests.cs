@@ -176,18 +176,21 @@ namespace AlteTra.Desktop.Tests
 			using (var suivi = new DADSU_SuiviDeclarations(null))
 			{
 				var dialogue = new CreationDADSU_DADSU(suivi, false);
-				// Under Mono the dialog's closing after the save re-reads its dates and message (shown as text that differs
-				// from the stored value) and says "Not in transaction": the messages are answered, the record is saved.
-				_creation(dialogue, () =>
+				// Saved and closed with no message (under Mono its closing writes each shown value back, unchanged, in the
+				// read-only mode the save returned to).
+				Assert.Empty(_creation(dialogue, () =>
 				{
 					_champ<PaieCBEnum>(dialogue, "_cbMessage").SelectedValue = MessageDADSU.Complete;
 					_champ<PaieCBListe>(dialogue, "_cbMotifDepot").Value = "FE";
-				});
+				}));
 
 				IDADSU dadsu = mainManager.DeclarationDADSUManager.GetDADSUByPK(dialogue.IdDADSU);
 				Assert.Equal(MessageDADSU.Complete, dadsu.Message);
 				Assert.Equal(new UbiDate(DADSUVersion.AnneeDADSU, 12, 31), dadsu.DateFin);
 				Assert.Equal("FE", dadsu.MotifDepot);
+				// Outside a scope, its stored value written back changes nothing; a real change is still refused.
+				dadsu.DateFin = new UbiDate(DADSUVersion.AnneeDADSU, 12, 31);
+				Assert.Contains("outside a valid scope", Assert.ThrowsAny<Exception>(() => dadsu.DateFin = new UbiDate(DADSUVersion.AnneeDADSU, 6, 30)).Message);
 				// The tracking window's list (its GetDataSource, the central store's archiving setting aside).
 				var liste = DADSUListeHelper.ListeVuesN4DS.RemplitListe(false, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager);
 				Assert.Equal(dialogue.IdDADSU, Assert.Single(liste).IdDeclarationSuivi);
@@ -285,7 +288,7 @@ namespace AlteTra.Desktop.Tests
 			using (var suivi = new AED_SuiviDeclarations(null))
 			{
 				var dialogue = new CreationDADSU_AED(suivi, null);
-				_creation(dialogue, () =>
+				Assert.Empty(_creation(dialogue, () =>
 				{
 					// The employee chosen, then the dates typed in, each field left as the user does (validated).
 					_champ<PaieCBListe>(dialogue, "_cbSalarie").Value = salarie.InstanceId;
@@ -299,7 +302,7 @@ namespace AlteTra.Desktop.Tests
 					_champ<PaieCBListe>(dialogue, "_cbMotifRupture").Value = "031";
 					_champ<PaieCBListe>(dialogue, "_cbTypePreavis").Value = "90";
 					dialogue.ValidateChildren();
-				});
+				}));
 
 				IDADSU aed = mainManager.DeclarationDADSUManager.GetDADSUByPK(dialogue.IdDADSU);
 				Assert.Equal(MessageDADSU.AED, aed.Message);
@@ -335,8 +338,9 @@ namespace AlteTra.Desktop.Tests
 				Assert.Contains("S40.G01.00.001=01062024", periodes);
 				Assert.Contains("S40.G01.00.003=30062024", periodes);
 				Assert.DoesNotContain("S40.G01.00.001=01072024", periodes);
-				// Its last period's contract break group holds the contract's dates (its start from the employee's DADS-U values, its
-				// end from the attestation) and the last day worked and paid, in the file too.
+				// Its last period's contract break group holds the break reason chosen in the dialog, the contract's dates (its start
+				// from the employee's DADS-U values, its end from the attestation) and the last day worked and paid, in the file too.
+				Assert.Contains("S48.G55.00.001,'031'", flux);
 				Assert.Contains("S48.G55.00.002.001,'01012020'", flux);
 				Assert.Contains("S48.G55.00.002.002,'30062024'", flux);
 				Assert.Contains("S48.G55.00.005,'28062024'", flux);

@@ -2,6 +2,7 @@ using System;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Domains.Validators;
 using System.Collections;
+using System.ComponentModel;
 using System.Windows.Forms;
 using Valdera.Kernel.DataBinding;
 using Valdera.Kernel;
@@ -124,7 +125,10 @@ namespace Valdera.Winforms.Binding
 				return true;
 			if(boundControl.BindingSource == null)
 				return true;
-			return boundControl.BindingSource.VerifyTransaction(UbiBoundControlHelper.BoundPropertyValue(boundControl), boundControl.ValueAsString);
+			string oldValue = UbiBoundControlHelper.BoundPropertyValue(boundControl);
+			// Mono's Binding writes each shown value back, changed or not: an unchanged value is the stored one, whatever its text.
+			bool unchanged = Equals(_boundPropertyValue(boundControl), TypeDescriptor.GetProperties(boundControl)[boundControl.BoundField]?.GetValue(boundControl));
+			return boundControl.BindingSource.VerifyTransaction(oldValue, unchanged ? oldValue : boundControl.ValueAsString);
 		}
 
 		#endregion

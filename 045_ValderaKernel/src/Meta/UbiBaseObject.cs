@@ -1121,6 +1121,9 @@ namespace Valdera.Kernel.Meta
 				}
 				if (ObjectBuilder == null)
 				{
+					// Writing back the stored value changes nothing (Mono's Binding writes each shown value back).
+					if (Equals(GetPropertyValue(context, property), val))
+						return;
 					throw UbiCore.InternalError("Invalid attempt to modify property " + property.FullName +
 												" outside a valid scope.");
 				}
