@@ -1,8 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Collections.Generic;
 using System.Reflection;
+using System.Windows.Forms;
 using AlteTra.Desktop.Forms.DADSU.Import;
+using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.ImportPaie.FlatFileImport;
@@ -38,13 +42,65 @@ namespace AlteTra.Desktop.Tests
 			return handler;
 		}
 
+		/// <summary>
+		/// The DSN window's « Import fees » item: the wizard's file page (the file typed), « Next » to its text format, « Next »
+		/// to its mapping (the file's headers matched with the fee's columns), « Importer »; its messages are answered No
+		/// (not saving the import model) and it is closed once its import is done (or after 10 s).
+		/// </summary>
+		private static ImportWizardHandler _importeParLAssistant(MainImportHelper.ClassToImport nature, string fichier, List<string> messages)
+		{
+			ImportWizardHandler handler = null;
+			bool ferme = false;
+			DateTime fin = DateTime.Now.AddSeconds(10);
+			using (var fenetre = new PaieForm(null))
+			using (var minuterie = new Timer { Interval = 200 })
+			{
+				minuterie.Tick += (s, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+					{
+						if (form.GetType().Name == "MessageBoxForm" || form is PaieErreursPage)
+						{
+							messages.Add(form.Text + ": " + form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form));
+							form.DialogResult = DialogResult.No;
+						}
+						else if (form is ImportWizard assistant && form.Visible && handler == null)
+						{
+							handler = (ImportWizardHandler)typeof(PaieNamedWizard).GetProperty("Handler", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(assistant);
+							var page = assistant.Pages.Cast<Control>().First();
+							var suivant = (Button)typeof(PaieNamedWizard).GetField("_buttonNext", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(assistant);
+							assistant.BeginInvoke(new Action(() =>
+							{
+								((Control)page.GetType().GetField("_tbFilePath", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text = fichier;
+								suivant.PerformClick();
+								suivant.PerformClick();
+								assistant.ButtonFinish.PerformClick();
+							}));
+						}
+						else if (form is ImportWizard ouvert && !ferme && (handler.DonneesImportees || DateTime.Now > fin))
+						{
+							ferme = true;
+							ouvert.BeginInvoke(new Action(() => ouvert.ButtonCancel.PerformClick()));
+						}
+					}
+				};
+				minuterie.Start();
+				ImportWizard.AfficheModale(nature, fenetre);
+			}
+			return handler;
+		}
+
 		[Fact]
-		public void UnHonoraireImporteDUnFichierCSVEstListeAvecSonBeneficiaireImporte()
+		public void UnHonoraireImporteParLAssistantEstListeAvecSonBeneficiaireImporte()
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
 			Assert.True(_importeCSV(mainManager, MainImportHelper.ClassToImport.Beneficiaire, "Code;Nom;Personne physique;Profession\nAVOCAT;LEROY;O;AVOCAT\n").DonneesImportees);
-			Assert.True(_importeCSV(mainManager, MainImportHelper.ClassToImport.Honoraire,
-				$"Code bénéficiaire;Code établissement;Date;Honoraires\nAVOCAT;ETAB;30/06/{AlteTra.CalculsDADSU.Main.DADSUVersion.AnneeDADSU};1500,00\n").DonneesImportees);
+			string fichier = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+			File.WriteAllText(fichier, $"Code bénéficiaire;Code établissement;Date;Honoraires\nAVOCAT;ETAB;30/06/{AlteTra.CalculsDADSU.Main.DADSUVersion.AnneeDADSU};1500,00\n");
+			var messages = new List<string>();
+			try { Assert.True(_importeParLAssistant(MainImportHelper.ClassToImport.Honoraire, fichier, messages).DonneesImportees, string.Join("|", messages)); }
+			finally { File.Delete(fichier); }
+			Assert.Equal(new[] { ": Voulez-vous sauvegarder ce modèle d'import pour le réutiliser plus tard ?" }, messages);
 
 			using (var honoraires = (Forms.DADSU.Pages.HonorairesDADSU)Activator.CreateInstance(typeof(Forms.DADSU.Pages.HonorairesDADSU), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null }, null))
 			using (var beneficiaires = new Forms.DADSU.Pages.BeneficiairesDADSU(null))

@@ -309,7 +309,16 @@ namespace Janus.Windows.GridEX
         public GridEXLayout DesignTimeLayout
         {
             get { return _designTimeLayout; }
-            set { _designTimeLayout = value; }
+            set
+            {
+                _designTimeLayout = value;
+                // The designer's layout gives the grid its root columns (key, bound member, caption), as Janus lays it out.
+                if (string.IsNullOrEmpty(value?.LayoutString)) return;
+                System.Xml.XmlDocument layout = new System.Xml.XmlDocument();
+                layout.LoadXml(value.LayoutString);
+                foreach (System.Xml.XmlElement c in layout.SelectNodes("/GridEXLayoutData/RootTable/Columns/*"))
+                    RootTable.Columns.Add(new GridEXColumn(c["Key"]?.InnerText ?? c.GetAttribute("ID")) { DataMember = c["DataMember"]?.InnerText, Caption = c["Caption"]?.InnerText });
+            }
         }
 
         protected override void OnContextMenuStripChanged(EventArgs e)
@@ -943,10 +952,10 @@ namespace Janus.Windows.GridEX
             return row.DataRow != null && _checks.TryGetValue(row.DataRow, out state) ? state : RowCheckState.Unchecked;
         }
 
-        /// <summary>Sets a row's check mark (a group row sets its records'), raising Changing and Changed.</summary>
-        internal bool SetCheckState(GridEXRow row, RowCheckState state, bool raise)
+        /// <summary>Sets a row's check mark (a group row sets its records'), raising Changing (a user's click only) and Changed.</summary>
+        internal bool SetCheckState(GridEXRow row, RowCheckState state, bool raise, bool raiseChanging = true)
         {
-            if (raise)
+            if (raise && raiseChanging)
             {
                 RowCheckStateChangingEventArgs changing = new RowCheckStateChangingEventArgs(row, state);
                 OnRowCheckStateChanging(changing);

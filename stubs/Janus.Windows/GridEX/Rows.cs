@@ -47,7 +47,7 @@ namespace Janus.Windows.GridEX
         public RowCheckState CheckState
         {
             get { return _gridEX.GetCheckState(this); }
-            set { _gridEX.SetCheckState(this, value, true); }
+            set { _gridEX.SetCheckState(this, value, true, false); }
         }
 
         public GridEXRow[] GetChildRows() { return ChildRows.ToArray(); }

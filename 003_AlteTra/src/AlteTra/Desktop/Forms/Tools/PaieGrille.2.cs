@@ -666,14 +666,6 @@ namespace AlteTra.Desktop.Forms.Tools
             return column;
         }
 
-        /// <summary>
-        /// The record row showing this data item (null when it is not in the grid).
-        /// </summary>
-        public GridEXRow GetRow(object dataRow)
-        {
-            return Array.Find(GetDataRows(), r => Equals(r.DataRow, dataRow));
-        }
-
         public GridEXColumn ColumnAdd(GridEXTable table, string name, string caption, int? width = null, bool visible = true, bool hiddable = true)
         {
             var col = _columnAdd(table, name, caption, width, visible, null, false, false);

@@ -366,6 +366,10 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
             {
                 case MainImportHelper.ClassToImport.Behos:
                 case MainImportHelper.ClassToImport.HistoriqueBehos:
+                case MainImportHelper.ClassToImport.Beneficiaire:
+                case MainImportHelper.ClassToImport.Beneficiaires:
+                case MainImportHelper.ClassToImport.Honoraire:
+                case MainImportHelper.ClassToImport.Honoraires:
                     _lbTitleBEHOImport.Visible = true;
                     _lbTitleDADSUImport.Visible = false;
                     _lbTitleDSNImport.Visible = false;

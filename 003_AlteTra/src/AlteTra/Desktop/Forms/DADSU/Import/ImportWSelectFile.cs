@@ -119,6 +119,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
                 {
                     case MainImportHelper.SeparatorFileType.TEXT:
                         return "ImportWTextFormat";
+                    case MainImportHelper.SeparatorFileType.None:
                     case MainImportHelper.SeparatorFileType.CSV :
                         return "ImportWTextFormat";
                     case MainImportHelper.SeparatorFileType .EXCEL :  
