@@ -12,6 +12,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
@@ -148,11 +149,13 @@ namespace AlteTra.Desktop.Tests
 				{
 					_champ<PaieCBListe>(selection, "_cbSalariesDe").Value = "MAR";
 					_champ<PaieCBListe>(selection, "_cbSalariesA").Value = "MAR";
-					// Printed as the edition prints it.
-					var rapport = new Microsoft.Reporting.WinForms.LocalReport();
-					using (AlteTra.Report.ReportHelpers.DeclarationDADSU.CourrierNetImposableDADSUHelper.SetLocalReport(0, rapport, false, null, dadsu, PaieDirectHelper.GetInfosLogicielPaie(), selection.CodeSalarieDebut, selection.CodeSalarieFin))
+					// Its viewer, as the selection's OK opens it (EditionDADSU.AfficheModale), printing through the reports (039).
+					ConstructorInfo constructeur = typeof(EditionDADSU).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null,
+						new[] { typeof(PaieForm), typeof(DADSUPaieManager), typeof(DADSUListeHelper.VueN4DS), typeof(EditionDADSU.TypeRapportEnum), typeof(PaieForm) }, null);
+					using (var edition = (EditionDADSU)constructeur.Invoke(new object[] { selection, null, vue, EditionDADSU.TypeRapportEnum.CourrierNetImposable, selection }))
 					{
-						string courrier = System.Text.Encoding.UTF8.GetString(rapport.Render("WORD"));
+						Assert.Empty(_messages(() => edition.Show()));
+						string courrier = System.Text.Encoding.UTF8.GetString(((Microsoft.Reporting.WinForms.ReportViewer)typeof(PaieReportViewer).GetProperty("ReportViewerEnCours", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(edition)).LocalReport.Render("WORD"));
 						Assert.Contains("Monsieur MARTIN", courrier);
 						Assert.Contains("la somme de 1500.00 euros", courrier);
 						Assert.DoesNotContain("DURAND", courrier);
