@@ -98,7 +98,8 @@ namespace AlteTra.Desktop.Tests
 						}
 						else if (form is AssistantDADSU assistant && assistant.Visible && (salaries == null || DateTime.Now > limite))
 						{
-							salaries = _champ<List<FSalarie>>(assistant, "_listeSalaries").Select(f => f.Nom).ToList();
+							// It opens on its employees' page: its left list shows the declared employees, each with his activity period.
+							salaries = _champ<PaieGrille>(assistant, "_listeGauche").GetDataRows().Select(r => (r.DataRow as FSalarie)?.Nom ?? r.DataRow.GetType().Name).ToList();
 							limite = DateTime.MinValue;
 							// Closed once this tick is over, as the user closes it.
 							assistant.BeginInvoke(new Action(assistant.Close));
@@ -114,7 +115,7 @@ namespace AlteTra.Desktop.Tests
 				}
 			}
 			Assert.Empty(messages);
-			Assert.Equal(new[] { "DURAND", "MARTIN" }, salaries.OrderBy(n => n));
+			Assert.Equal(new[] { "DURAND", "FSalariePeriodeActivite", "FSalariePeriodeActivite", "MARTIN" }, salaries.OrderBy(n => n));
 		}
 
 		[Fact]
