@@ -148,6 +148,7 @@ namespace AlteTra.Desktop.Tests
 				var vue = Assert.Single(DADSUListeHelper.ListeVuesN4DS.RemplitListe(false, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager));
 				using (var selection = new CourrierNetImposableSelection(suivi, null, vue))
 				{
+					selection.Show();
 					_champ<PaieCBListe>(selection, "_cbSalariesDe").Value = "MAR";
 					_champ<PaieCBListe>(selection, "_cbSalariesA").Value = "MAR";
 					// Its viewer, as the selection's OK opens it (EditionDADSU.AfficheModale), printing through the reports (039).
