@@ -86,7 +86,6 @@ namespace AlteTra.Desktop.Tests
 			using (var suivi = new DADSU_SuiviDeclarations(null))
 			using (var minuterie = new Timer { Interval = 300 })
 			{
-				DateTime limite = DateTime.Now.AddSeconds(20);
 				minuterie.Tick += (s, e) =>
 				{
 					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
@@ -96,12 +95,11 @@ namespace AlteTra.Desktop.Tests
 							messages.Add(texte);
 							form.DialogResult = DialogResult.No;
 						}
-						else if (form is AssistantDADSU assistant && assistant.Visible && (salaries == null || DateTime.Now > limite))
+						else if (form is AssistantDADSU assistant && assistant.Visible)
 						{
 							// It opens on its employees' page: its left list shows the declared employees, each with his activity period.
 							salaries = _champ<PaieGrille>(assistant, "_listeGauche").GetDataRows().Select(r => (r.DataRow as FSalarie)?.Nom ?? r.DataRow.GetType().Name).ToList();
-							limite = DateTime.MinValue;
-							// Closed once this tick is over, as the user closes it.
+							// Closed once this tick is over, as the user closes it (again at each tick while it stays open).
 							assistant.BeginInvoke(new Action(assistant.Close));
 						}
 					}
