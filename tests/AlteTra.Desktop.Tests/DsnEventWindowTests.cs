@@ -18,7 +18,7 @@ namespace AlteTra.Desktop.Tests
 	/// The DSN event report windows (work stoppages, contract ends) on a company file of this machine's MariaDB, set as the
 	/// program's current company (as the COM ticket does).
 	/// </summary>
-	public class DsnEventWindowTests : IClassFixture<MariaDbServer>
+	public partial class DsnEventWindowTests : IClassFixture<MariaDbServer>
 	{
 		static DsnEventWindowTests()
 		{
