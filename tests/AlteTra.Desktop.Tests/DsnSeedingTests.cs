@@ -151,6 +151,32 @@ namespace AlteTra.Desktop.Tests
 			}
 		}
 
+		[Fact]
+		public void LaListeRechargeeSuitLesCasesDeclaresEtNonDeclares()
+		{
+			_newCompanyFile((mainManager, salarie) =>
+			{
+				ISalarieAmorcageDonneesVariablesDSN amorcage = mainManager.DeclarationDSNManager.CreateSalarieAmorcageDonneesVariablesDSN();
+				amorcage.IdSalarieDadsu = salarie.SalarieDADSU.InstanceId;
+				amorcage.NatureAmorcage = NatureAmorcageDonneesDSN.EmbaucheEffective;
+				amorcage.DateEvenement = new UbiDate(2024, 2, 1);
+			});
+
+			using (var liste = _listeChargee<SignalAmorcageDonneesDSN_Liste>())
+			{
+				// The seeding is not declared yet: listed with « Non déclarés » alone, not with « Déclarés » alone, when the
+				// list is loaded again (LoadDataSource reads the header's boxes).
+				var entete = _champ<Forms.Declarations.Controls.EnteteSelectionListeEvnts>(liste, "_enteteSelectionListeEvnts");
+				_champ<PaieCheckBox>(entete, "_ckDeclares").Checked = false;
+				liste.LoadDataSource();
+				Assert.Single((DSNListeHelper.ListeVuesAmorcageDonneesDSN)liste.BindingSource.DataSource);
+				_champ<PaieCheckBox>(entete, "_ckDeclares").Checked = true;
+				_champ<PaieCheckBox>(entete, "_ckNonDeclares").Checked = false;
+				liste.LoadDataSource();
+				Assert.Empty((DSNListeHelper.ListeVuesAmorcageDonneesDSN)liste.BindingSource.DataSource);
+			}
+		}
+
 		private static T _champ<T>(object form, string nom)
 		{
 			return (T)form.GetType().GetField(nom, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

@@ -215,7 +215,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			// the period the user last chose.
 			_enteteSelectionListeEvnts.GetInfosSelection(ref _dateDebutSelection, ref _dateFinSelection, ref evntsNonDeclares, ref evntsDeclares);
 			BindingSource.DataSource = ListeVuesAmorcageDonneesDSN.RemplitListeAmorcageDonneesVariables(CurrentPaieMainManager,
-				_filtreSalariesActive, _estSalarieAutorise, _dateDebutSelection, _dateFinSelection, evntsNonDeclares, evntsDeclares);
+				_filtreSalariesActive, _estSalarieAutorise, _dateDebutSelection, _dateFinSelection, evntsDeclares, evntsNonDeclares);
 		}
 
 		#region Méthodes et evénements publics

@@ -350,7 +350,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
     private void _updateListe(UbiDate dateDebut, UbiDate dateFin, bool evntsNonDeclares, bool evntsDeclares)
     {
       // The header passes the non-declared flag first while RemplitListeArretsTravail receives the
-      // declared flag first here; LoadDataSource passes them in the opposite order.
+      // declared flag first.
       var res = ListeVuesSalarieArretTravailDSN.RemplitListeArretsTravail(CurrentPaieMainManager, _filtreSalariesActive, _estSalarieAutorise, dateDebut, dateFin, evntsDeclares, evntsNonDeclares, _versionDsnCahier);
       BindingSource.DataSource = res;
     }
@@ -370,7 +370,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
       // Mettre à jour les variables à partir du composant .Net
       _enteteSelectionListeEvnts.GetInfosSelection(ref _dateDebutSelection, ref _dateFinSelection, ref affichageEvenementsNonDeclares, ref affichageEvenementsDeclares);
 
-      var res = ListeVuesSalarieArretTravailDSN.RemplitListeArretsTravail(CurrentPaieMainManager, _filtreSalariesActive, _estSalarieAutorise, _dateDebutSelection, _dateFinSelection, affichageEvenementsNonDeclares, affichageEvenementsDeclares, _versionDsnCahier);
+      var res = ListeVuesSalarieArretTravailDSN.RemplitListeArretsTravail(CurrentPaieMainManager, _filtreSalariesActive, _estSalarieAutorise, _dateDebutSelection, _dateFinSelection, affichageEvenementsDeclares, affichageEvenementsNonDeclares, _versionDsnCahier);
       BindingSource.DataSource = res;
     }
 

@@ -143,7 +143,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // The current period and checkbox state are read back from the header, which also
             // updates the stored selection dates.
             _enteteSelectionListeEvnts.GetInfosSelection(ref _dateDebutSelection, ref _dateFinSelection, ref evntsNonDeclares, ref evntsDeclares);
-            BindingSource.DataSource = DSNListe.ListeVuesContratTravail.RemplitListeFinsContrat(CurrentPaieMainManager, _filtreSalariesActive, _estSalarieAutorise, _dateDebutSelection, _dateFinSelection, evntsNonDeclares, evntsDeclares, _versionDsnCahier);
+            BindingSource.DataSource = DSNListe.ListeVuesContratTravail.RemplitListeFinsContrat(CurrentPaieMainManager, _filtreSalariesActive, _estSalarieAutorise, _dateDebutSelection, _dateFinSelection, evntsDeclares, evntsNonDeclares, _versionDsnCahier);
 
         }
 
