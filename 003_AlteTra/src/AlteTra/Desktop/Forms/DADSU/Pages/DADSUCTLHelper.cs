@@ -383,8 +383,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 return Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
             }
             // From a 64-bit process the 32-bit folder comes from ProgramFiles(x86), which is null
-            // on a 32-bit Windows.
-            return Environment.GetEnvironmentVariable("ProgramFiles(x86)");
+            // on a 32-bit Windows and outside Windows: the process's ProgramFiles folder then.
+            return Environment.GetEnvironmentVariable("ProgramFiles(x86)") ?? Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
         }
 
         private static string _getProgramFiles64()
