@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlteTra.Desktop.Forms.DADSU.Pages;
+using AlteTra.Desktop.Forms.DADSU.Tools;
+using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Main;
+using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
+using AlteTra.Model.Declarations;
+using AlteTra.Model.Main;
+using AlteTra.Model.Salaries;
+using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using Xunit;
+
+namespace AlteTra.Desktop.Tests
+{
+	public partial class DadsuCreationTests
+	{
+		[Fact]
+		public void UneAttestationGenereeEnvoyeeParLotDepuisLeSuiviEstMarqueeEnvoyee()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			IDADSU aed;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// An attestation as its creation dialog makes it.
+				aed = mainManager.DeclarationDADSUManager.CreateDADSU();
+				aed.Message = MessageDADSU.AED;
+				DADSUPaieHelper.PatchNormeAED(aed, mainManager);
+				aed.IdSalarie = salarie.InstanceId;
+				aed.DateDebut = new UbiDate(2024, 1, 1);
+				aed.AEDDateFinContrat = new UbiDate(2024, 6, 30);
+				aed.DateFin = new UbiDate(2024, 6, 28);
+				scope.Commit();
+			}
+			int avant = Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Count;
+			using (var suivi = new AED_SuiviDeclarations(null))
+			{
+				Assert.Empty(_messages(() => PaieAppelsMainManagerHelper.DADSU.RegenererDADSU(suivi, mainManager, aed, true, false, null)));
+				var liste = DADSUListeHelper.ListeVuesN4DS.RemplitListe(true, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager);
+				Assert.True(Assert.Single(liste).Initialisee);
+
+				// The tracking window's batch send: its send dialog answered as it opens: real send, the one way it offers (online).
+				var messages = new List<string>();
+				bool offertEnFichier = true;
+				var chrono = Stopwatch.StartNew();
+				using (var minuterie = new Timer { Interval = 300 })
+				{
+					minuterie.Tick += (s, e) =>
+					{
+						foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.DialogResult == DialogResult.None).ToList())
+						{
+							string texte = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string;
+							if (texte != null)
+							{
+								messages.Add(texte);
+								form.DialogResult = DialogResult.OK;
+							}
+							else if (form is DADSUEnvoi envoi && envoi.Tag == null)
+							{
+								envoi.Tag = "";
+								offertEnFichier = _champ<Control>(envoi, "_rbFichier").Visible;
+								envoi.BeginInvoke((Action)envoi.BtOK.PerformClick);
+							}
+							else if (form.Modal && !(form is PaieProgressBarAsync) && (!(form is DADSUEnvoi) || chrono.Elapsed.TotalSeconds > 20))
+							{
+								// (an error page, or the send dialog still open: the test fails instead of waiting)
+								messages.Add(form.Text);
+								form.DialogResult = DialogResult.Cancel;
+							}
+						}
+					};
+					minuterie.Start();
+					Assert.Null(SaisieDADSUHelper.EnvoieDADSUs(suivi, mainManager, liste));
+				}
+				Assert.Empty(messages);
+				Assert.False(offertEnFichier);
+			}
+			// Posted to the filing client with the attestation's employee block, then marked sent in the tracking list.
+			var posted = Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Skip(avant).Single();
+			Assert.Contains("S30.G01.00.001,'" + salarie.NoSSNumero + "'", posted.Data);
+			Assert.True(Assert.Single(DADSUListeHelper.ListeVuesN4DS.RemplitListe(true, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager)).EstEnvoyee);
+		}
+	}
+}
