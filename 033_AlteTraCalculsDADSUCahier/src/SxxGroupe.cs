@@ -119,6 +119,10 @@ namespace AlteTra.CalculsDADSU.Cahier
                    return SourceDADSU_Cahier.IndividuAgircArrco;
                if (source == "SalarieContratTravail")
                    return SourceDADSU_Cahier.SalarieContratTravail;
+               if (source == "CumulPaieAnnuel")
+                   return SourceDADSU_Cahier.CumulPaieAnnuel;
+               if (source == "ChapeauCotisationsEtablissement")
+                   return SourceDADSU_Cahier.ChapeauCotisationsEtablissement;
            }
             else if(Parent != null)
             {

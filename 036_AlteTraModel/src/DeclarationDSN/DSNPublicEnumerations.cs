@@ -260,17 +260,17 @@ namespace AlteTra.Model.DeclarationDSN
         Generale = General,
         [EnumMemberPosition(0)]
         DSN_RG_10 = General,
+        [EnumMemberPosition(0)]
+        ArrcoAgirc = General,
         [EnumMemberPosition(2)]
-        ArrcoAgirc = 2,
-        [EnumMemberPosition(3)]
         Agent = 3,
-        [EnumMemberPosition(4)]
+        [EnumMemberPosition(3)]
         Tiers = 4,
-        [EnumMemberPosition(5)]
+        [EnumMemberPosition(4)]
         Prive = 5,
-        [EnumMemberPosition(6)]
+        [EnumMemberPosition(5)]
         FNC = 6,
-        [EnumMemberPosition(7)] RectificationAnnee = 7,
+        [EnumMemberPosition(6)] RectificationAnnee = 7,
     }
 
     /// <summary>

@@ -230,8 +230,9 @@ namespace Janus.Windows.EditControls
         {
             get
             {
-                // Items added as plain objects (Items.Add("Annuelle")) are their own value, as in Janus.
-                if (DataSource == null) return SelectedItem is UIComboBoxItem item ? item.Value : SelectedItem;
+                // Items added as plain objects (Items.Add("Annuelle")) are their own value, as in Janus; so is an item of a
+                // data source without value member (the item shown, also once the list is sorted).
+                if (DataSource == null || string.IsNullOrEmpty(ValueMember)) return SelectedItem is UIComboBoxItem item ? item.Value : SelectedItem;
                 return base.SelectedValue;
             }
             set

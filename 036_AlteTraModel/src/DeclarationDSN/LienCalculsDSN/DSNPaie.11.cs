@@ -223,6 +223,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             int ordre = groupeCached?.Ordre ?? (parent != null ? parent.GroupesEnfantsDuplicationOuSauvegarde.FindAll(item => item.Numero == noeud.Numero).Count : 0);
             DSNRubriqueGroupePaie groupe = InstancieRubriqueGroupePaie(noeud, parent, idObjetPaie, debutPeriode, finPeriode, cles, codeRubriquePaie, ordre);
             groupe.Load(groupeCached);
+            // Un versement relu reprend le versement stocké de sa clé : ses données se lisent sur lui.
+            if (noeud.Numero == "S21.G00.20" && action == _actionLecture.Affichage)
+                VersementOpsEnCours = VersementOpsDSNHelper.GetVersementsOps(this, GetEtablissement(), DSNStockee.Regime == RegimeDeclarationDSN.General ? ListeOpsRegimeGeneral : ListeOpsRegimeAgricole, ListeOCPourAdhesion, true).Item1
+                    .Find(v => ClesNatureUniteComplementaire.GetCleComplementaire(DSNGroupeCle.GetCles_Groupe_VersementOps(v)) == groupeCached?.Cle);
 
             bool uneParUne = _getChargerRubriquesUneParUne(noeud, groupe);
             bool partiel = rubriquesModePartielInclues?.Count > 0;
@@ -258,6 +262,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             }
             bool groupeVide;
             ChargeRubriquesEnfants(groupe, _dsnStatut, this, rubriquesCached, uneParUne, action == _actionLecture.Actualisation, out groupeVide);
+            if (noeud.Numero == "S21.G00.20" && action == _actionLecture.Affichage)
+                VersementOpsEnCours = null;
             return groupe;
         }
 

@@ -386,15 +386,24 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         }
 
         /// <summary>
-        /// S21.G00.81 : un groupe par code de cotisation paramétré.
+        /// S21.G00.81 : un groupe par organisme de l'établissement et code de cotisation paramétré,
+        /// l'organisme en cours filtrant les lignes de paie.
         /// </summary>
         private void TraiteCotisationIndividuelle(DSNPaieParametres parametres, DateTime? debutPeriode, DateTime? finPeriode)
         {
-            foreach (string code in GetListeClesAutorisees(parametres.Parent, parametres.Noeud))
+            InfosOps infoOpsPrecedent = _infoCaisseOpsEnCours;
+            foreach (InfosOps op in (DSNStockee.Regime == RegimeDeclarationDSN.General ? ListeOpsRegimeGeneral : ListeOpsRegimeAgricole) ?? new List<InfosOps>())
             {
-                TraitementGroupeAvecNature(code, parametres.GroupeCached, parametres.SourceInitiale, parametres.Noeud, parametres.Parent, parametres.IdObjetPaie, debutPeriode, finPeriode,
-                    null, parametres.GroupesCachedActualisation, parametres.RubriquesCachedActualisation);
+                _infoCaisseOpsEnCours = op;
+                foreach (string code in GetListeClesAutorisees(parametres.Parent, parametres.Noeud))
+                {
+                    TraitementGroupeAvecNature(code, parametres.GroupeCached, parametres.SourceInitiale, parametres.Noeud, parametres.Parent, parametres.IdObjetPaie, debutPeriode, finPeriode,
+                        DSNGroupeCle.GetCles_Groupe_CotisationIndividuelle(code, _codeInseeEnCours_CotisationIndividuelle, op.PremiereCaisse?.Code, op.PremierContrat?.IDContrat, op.IdOps, op.TypeOrganisme ?? TypeOrganismeEnum.Urssaf,
+                            UbiDate.FromNullableDateTime(debutPeriode), UbiDate.FromNullableDateTime(finPeriode), PlanPaie.PeriodiciteEnum.Aucune, null),
+                        parametres.GroupesCachedActualisation, parametres.RubriquesCachedActualisation);
+                }
             }
+            _infoCaisseOpsEnCours = infoOpsPrecedent;
         }
 
         /// <summary>

@@ -334,6 +334,9 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             CorrespondancesArretTravailDSNPaie.Add("S21.G00.60.011", "ArretTravail_MotifReprise");
 
             CorrespondancesBulletinDSNPaie.Add("S21.G00.50.001", "Bulletin_DateVersement");
+
+            CorrespondancesVersementOrganisme.Add("S21.G00.20.001", DSNRubriqueDonneeVersementOrganisme.Champ_IdOps);
+            CorrespondancesVersementOrganisme.Add("S21.G00.20.005", DSNRubriqueDonneeVersementOrganisme.Champ_MontantVersement);
         }
 
         /// <summary>

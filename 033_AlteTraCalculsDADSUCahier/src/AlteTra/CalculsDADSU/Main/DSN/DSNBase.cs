@@ -175,7 +175,7 @@ namespace AlteTra.CalculsDADSU.Main.DSN
             }
         }
         public static string CorrespondancesRubriquesTxt => DADSUBase.RacineResourcesXml + "DSN\\DSNCorrespondancesRubriques.txt";
-        public static string CorrespondancesEntiteAffectationOPTxt => DADSUBase.RacineResourcesXml + "DSN\\DSNCorrespondancesEntiteAffectationOP.txt";
+        public static string CorrespondancesEntiteAffectationOPTxt => (DADSUBase.RacineResourcesXml + "DSN\\DSNCorrespondancesEntiteAffectationOP.txt").Replace('\\', System.IO.Path.DirectorySeparatorChar);
         public static string ParametresVersementsTypeCaissesTxt => DADSUBase.RacineResourcesXml + "DSN\\DSNParametresVersementsTypeCaisses.txt";
         /// <summary>
         /// Static so that callers without an instance can build the code-types file name; with
