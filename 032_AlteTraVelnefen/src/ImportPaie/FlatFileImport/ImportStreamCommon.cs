@@ -147,7 +147,7 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
                     object valeur = Translate(column, GetFieldValue(column, line, row), model);
                     PropertyInfo propriete = fiche.GetType().GetProperty(column.Property);
                     if (!string.IsNullOrEmpty(column.PropertyMember))
-                        valeur = ((IEnumerable)manager.GetType().GetMethod("GetAll" + propriete.PropertyType.Name.Substring(1) + "s", Type.EmptyTypes).Invoke(manager, null)).Cast<object>()
+                        valeur = (propriete.PropertyType == typeof(AlteTra.Model.DeclarationDADSU.IBeneficiaireDADSU) ? (IEnumerable)manager.GetAllBeneficiaireDADSUs() : manager.GetAllEtablissementDADSUs()).Cast<object>()
                             .First(lie => Equals(lie.GetType().GetProperty(column.PropertyMember).GetValue(lie), valeur));
                     propriete.SetValue(fiche, valeur is DateTime ? new UbiDate((DateTime)valeur) : valeur);
                 }
