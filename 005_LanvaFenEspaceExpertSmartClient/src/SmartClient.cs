@@ -225,7 +225,7 @@ namespace LanvaFen.EspaceExpert.SmartClient
             // version installée du smartclient
             else
             {
-                string pathInstalled = Application.StartupPath + "/MireVan.exe";
+                string pathInstalled = Application.StartupPath + "/mirevan.exe";
 
                 // Code commun à l'exe SmartClient et à l'App du Dock (PopUp dossier)
                 GlobalContext.RepertoireSite = Site;
@@ -240,7 +240,7 @@ namespace LanvaFen.EspaceExpert.SmartClient
                 }
 
                 // Launching requires the IE version read from the registry to be 10 or more, and
-                // MireVan.exe to be present next to this executable.
+                // mirevan.exe (the lowercase name the update copies it under) to be present next to this executable.
                 if (GetVersionIE().Major >= 10 && System.IO.File.Exists(pathInstalled))//version min (utilisée par la pop-up)
                     ExecuteCommand(pathInstalled, string.Join(" ", args));
                 else

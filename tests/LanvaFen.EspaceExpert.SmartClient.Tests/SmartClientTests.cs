@@ -26,19 +26,27 @@ namespace LanvaFen.EspaceExpert.SmartClient.Tests
             File.SetLastWriteTime(Path.Combine(app, "Core.stp"), DateTime.Now.AddDays(-1));
             File.WriteAllText(Path.Combine(assembly, "Core.stp"), "personnalisation 2");
             File.WriteAllText(Path.Combine(assembly, "outil.dll"), "assembly");
-            // The main program on the site: any net48 assembly does for its framework version.
-            File.Copy(Path.Combine(bin, "LanvaFen.EspaceExpert.SmartClient.exe"), Path.Combine(assembly, "mirevan.exe"));
+            // The main program on the site: the test host, which says when it is started as mirevan.exe.
+            File.Copy(Path.Combine(bin, "SmartClientTestHost.exe"), Path.Combine(assembly, "mirevan.exe"));
 
-            // Mono's registry (a folder of values.xml files) as a machine with .NET 4.8 has it; none else.
+            // Mono's registry (MONO_REGISTRY_PATH, a folder of its own) holds what a Windows machine with
+            // .NET Framework 4.8 and Internet Explorer 11 holds, written as the README says; none without.
             string registry = Path.Combine(root, "registry");
-            string full = Path.Combine(registry, "LocalMachine", "software", "microsoft", "net framework setup", "ndp", "v4", "full");
-            Directory.CreateDirectory(full);
+            Directory.CreateDirectory(registry);
             if (registryHasNet48)
-                File.WriteAllText(Path.Combine(full, "values.xml"), "<values>\n<value name=\"Release\"\ntype=\"int\">528040</value>\n</values>\n");
+                Run("csharp", "-e '" + WriteRegistry + "'", root, registry);
 
-            ProcessStartInfo start = new ProcessStartInfo("mono", "SmartClientTestHost.exe -fonction")
+            return Run("mono", "SmartClientTestHost.exe -fonction", app, registry);
+        }
+
+        /// <summary>The README's command writing the two values into Mono's registry.</summary>
+        const string WriteRegistry = @"Microsoft.Win32.Registry.SetValue(@""HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full"", ""Release"", 528040); Microsoft.Win32.Registry.SetValue(@""HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Internet Explorer"", ""svcVersion"", ""11.0.9600.0"");";
+
+        static string Run(string program, string arguments, string folder, string registry)
+        {
+            ProcessStartInfo start = new ProcessStartInfo(program, arguments)
             {
-                WorkingDirectory = app,
+                WorkingDirectory = folder,
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             };
@@ -59,15 +67,15 @@ namespace LanvaFen.EspaceExpert.SmartClient.Tests
         }
 
         [Fact]
-        public void Main_UpdatesFromTheSite_ThenTriesToLaunch()
+        public void Main_UpdatesFromTheSite_ThenLaunchesTheProgram()
         {
             string root = NewRoot();
             string output = RunOnSite(root, true);
 
             Assert.Equal("assembly", File.ReadAllText(Path.Combine(root, "app", "outil.dll")));
-            // The launch reaches the browser prerequisite, read from the registry: no IE here, the code refuses.
-            Assert.Contains("Impossible de lancer le programme", output);
-            Assert.Contains("Main returned", output);
+            Assert.True(File.Exists(Path.Combine(root, "app", "mirevan.exe")));
+            Assert.Contains("mirevan.exe started: -fonction", output);
+            Assert.DoesNotContain("MessageBox:", output);
         }
 
         [Fact]

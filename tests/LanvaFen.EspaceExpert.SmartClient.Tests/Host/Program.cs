@@ -15,6 +15,12 @@ namespace SmartClientTestHost
         [STAThread]
         static void Main(string[] args)
         {
+            // Copied to the site as its main program (mirevan.exe), which the launcher starts: says so and stops.
+            if (AppDomain.CurrentDomain.FriendlyName == "mirevan.exe")
+            {
+                Console.WriteLine("mirevan.exe started: " + string.Join(" ", args));
+                return;
+            }
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
             {
