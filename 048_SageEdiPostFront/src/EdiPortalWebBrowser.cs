@@ -14,7 +14,9 @@ namespace Sage.EdiPostFront
     /// </summary>
     public class EdiPortalWebBrowser
     {
-        private volatile WebBrowserWindow _webBrowserWindow;
+        // Held as object: Mono loads a field's type with its class, and it has no WPF for the window's.
+        private volatile object _webBrowserWindowField;
+        private WebBrowserWindow _webBrowserWindow { get { return (WebBrowserWindow)_webBrowserWindowField; } set { _webBrowserWindowField = value; } }
         private volatile Thread _thread;
 
         private const int INTERNET_OPTION_END_BROWSER_SESSION = 42;
