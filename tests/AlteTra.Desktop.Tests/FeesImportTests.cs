@@ -15,7 +15,7 @@ using Xunit;
 namespace AlteTra.Desktop.Tests
 {
 	/// <summary>
-	/// The DSN window's « Import beneficiaries » and « Import fees » (ImportWizard) on a CSV file.
+	/// The DSN window's « Import beneficiaries » and « Import fees » (ImportWizard) on a CSV or fixed-width file.
 	/// </summary>
 	public partial class DsnWindowTests
 	{
@@ -90,6 +90,24 @@ namespace AlteTra.Desktop.Tests
 			return handler;
 		}
 
+		/// <summary>
+		/// The fees list shows the one fee imported (beneficiary AVOCAT, establishment ETAB, 1500 of fees), the beneficiaries
+		/// list its beneficiary LEROY.
+		/// </summary>
+		private static void _honoraireListeAvecSonBeneficiaire()
+		{
+			using (var honoraires = (Forms.DADSU.Pages.HonorairesDADSU)Activator.CreateInstance(typeof(Forms.DADSU.Pages.HonorairesDADSU), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null }, null))
+			using (var beneficiaires = new Forms.DADSU.Pages.BeneficiairesDADSU(null))
+			{
+				Assert.Empty(_dialoguesFermes(() => { honoraires.Show(); beneficiaires.Show(); }));
+				var ligne = Assert.Single(honoraires.BindingSource.Cast<AlteTra.Report.BindingObjects.HonoraireDADSUBindingObject>());
+				Assert.Equal("AVOCAT", ligne.CodeBeneficiaire);
+				Assert.Equal("ETAB", ligne.CodeEtablissement);
+				Assert.Equal(1500m, ligne.TotalMontantsHonoraires);
+				Assert.Equal("LEROY", Assert.Single(beneficiaires.BindingSource.Cast<AlteTra.Report.BindingObjects.BeneficiaireDADSUBindingObject>()).Nom);
+			}
+		}
+
 		[Fact]
 		public void UnHonoraireImporteParLAssistantEstListeAvecSonBeneficiaireImporte()
 		{
@@ -102,16 +120,21 @@ namespace AlteTra.Desktop.Tests
 			finally { File.Delete(fichier); }
 			Assert.Equal(new[] { ": Voulez-vous sauvegarder ce modèle d'import pour le réutiliser plus tard ?" }, messages);
 
-			using (var honoraires = (Forms.DADSU.Pages.HonorairesDADSU)Activator.CreateInstance(typeof(Forms.DADSU.Pages.HonorairesDADSU), BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { null }, null))
-			using (var beneficiaires = new Forms.DADSU.Pages.BeneficiairesDADSU(null))
-			{
-				Assert.Empty(_dialoguesFermes(() => { honoraires.Show(); beneficiaires.Show(); }));
-				var ligne = Assert.Single(honoraires.BindingSource.Cast<AlteTra.Report.BindingObjects.HonoraireDADSUBindingObject>());
-				Assert.Equal("AVOCAT", ligne.CodeBeneficiaire);
-				Assert.Equal("ETAB", ligne.CodeEtablissement);
-				Assert.Equal(1500m, ligne.TotalMontantsHonoraires);
-				Assert.Equal("LEROY", Assert.Single(beneficiaires.BindingSource.Cast<AlteTra.Report.BindingObjects.BeneficiaireDADSUBindingObject>()).Nom);
-			}
+			_honoraireListeAvecSonBeneficiaire();
+		}
+
+		[Fact]
+		public void UnHonoraireImporteParLAssistantDUnFichierALargeurFixeEstListeAvecSonBeneficiaire()
+		{
+			_newCompanyFile(out IEtablissement etablissement);
+			string fichier = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pnm");
+			File.WriteAllText(fichier, ("BE" + "AVOCAT".PadRight(10) + "O" + "LEROY").PadRight(139) + "\n"
+				+ ("HO" + "AVOCAT".PadRight(10) + "ETAB".PadRight(10) + "3006" + AlteTra.CalculsDADSU.Main.DADSUVersion.AnneeDADSU + "1500,00".PadLeft(36)).PadRight(246) + "\n");
+			var messages = new List<string>();
+			try { Assert.True(_importeParLAssistant(MainImportHelper.ClassToImport.Honoraire, fichier, messages).DonneesImportees, string.Join("|", messages)); }
+			finally { File.Delete(fichier); }
+			Assert.Empty(messages);
+			_honoraireListeAvecSonBeneficiaire();
 		}
 
 		[Fact]

@@ -42,10 +42,10 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
         /// </summary>
         public enum SeparatorFileType
         {
-            None, Pnm, Csv, Xls, Xlsx, RawTextFile, CSVInGridPreview, CSVTab, ExcelFile, ExcelXls, ExcelSxlx, Excel,
-            TEXT, EXCEL, PNM, XML,
-            // Noms que le choix du fichier et le format du texte donnent au fichier CSV (Csv pour la correspondance et l'import).
-            CSV = Csv, CSVFile = Csv
+            None, Pnm, Csv, Xls, Xlsx, CSVInGridPreview, CSVTab, ExcelFile, ExcelXls, ExcelSxlx, Excel,
+            TEXT, EXCEL, XML,
+            // Noms que le choix du fichier et le format du texte donnent au fichier CSV et au fichier texte à largeur fixe (Csv et Pnm pour l'import).
+            CSV = Csv, CSVFile = Csv, PNM = Pnm, RawTextFile = Pnm
         }
 
         public enum ImportFileType

@@ -79,7 +79,8 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
                 ImportHelper.AddLog(String.Format("ImportStreamCommon, problem on column config : {0}", column));
             }
 
-            return value;
+            // Fixed-width fields are padded with spaces.
+            return value?.Trim();
         }
 
         /// <summary>

@@ -419,8 +419,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
         {
             // L'import des fichiers PNM ( largeur caractères fixes ) ne sont possibles que pour les imports de bénéficiaires / honoraires
             // PORTAGE LEGACY I6
-            if (_wizardHandler.ClassObjToImport != MainImportHelper.ClassToImport.BeneficiaryFlatFileImport
-                && _wizardHandler.ClassObjToImport != MainImportHelper.ClassToImport.EtablissementFlatFileImport)
+            if (_wizardHandler.ClassObjToImport != MainImportHelper.ClassToImport.Beneficiaire
+                && _wizardHandler.ClassObjToImport != MainImportHelper.ClassToImport.Honoraire)
             {
                 return false;
             }
@@ -439,7 +439,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
             {
                 string classDescription = "Honoraires";
                 // PORTAGE LEGACY I6
-                if (_wizardHandler.ClassObjToImport == MainImportHelper.ClassToImport.BeneficiaryFlatFileImport)
+                if (_wizardHandler.ClassObjToImport == MainImportHelper.ClassToImport.Beneficiaire)
                     classDescription = "Bénéficiaires";
                 PaieMessageBoxHelper.PaieMessageBox((PaieForm)ParentForm, string.Format("Le fichier d'import des {0} ne correspond au format défini.", classDescription), "Problème format fichier");
             }
