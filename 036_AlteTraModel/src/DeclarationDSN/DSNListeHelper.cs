@@ -833,7 +833,7 @@ namespace AlteTra.Model.DeclarationDSN
             /// </summary>
             private string _genereFileTempStyleSheet(string fileName, string innerText)
             {
-                fileName = Path.GetTempPath() + "\\" + fileName;
+                fileName = Path.Combine(Path.GetTempPath(), fileName);
                 if (!File.Exists(fileName))
                 {
                     using (FileStream file = new FileStream(fileName, FileMode.Create, FileAccess.Write))
