@@ -33,4 +33,34 @@ namespace AlteTra.Desktop.Tests
 			}
 		}
 	}
+
+	public partial class DsnEventWindowTests
+	{
+		[Fact]
+		public void LeRecapitulatifDUnAmorcageMontreSonTitreEtSonSalarie()
+		{
+			// A seeding event and its declaration, as the payroll import records them (DSNAmorcagelImportHelperBis).
+			_newCompanyFile((mainManager, salarie) =>
+			{
+				ISalarieAmorcageDonneesVariablesDSN amorcage = mainManager.DeclarationDSNManager.CreateSalarieAmorcageDonneesVariablesDSN();
+				amorcage.IdSalarieDadsu = salarie.SalarieDADSU.InstanceId;
+				amorcage.NatureAmorcage = NatureAmorcageDonneesDSN.EmbaucheEffective;
+				amorcage.DateEvenement = new Valdera.Kernel.DateTime.UbiDate(DateTime.Today);
+				AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNCreationHelper.CreeSignalementAmorcageDonneesVariablesAuto(amorcage, mainManager);
+			});
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.AmorcageDonneesVariables, false, null))
+			{
+				fenetre.Show();
+
+				// The « Récapitulatif » panel: the page the window hands its browser for the seeding declaration listed.
+				var navigateur = (WebView2)typeof(DSN_SuiviDeclarations).GetField("_webBrowser", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(fenetre);
+				string page = navigateur.CoreWebView2.DocumentText;
+				Assert.NotNull(page);
+				Assert.Contains("<h3>Amorçage des données variables</h3>", page);
+				Assert.Contains("<td>Salarié</td><td>MARTIN Paul</td>", page);
+				Assert.Contains("<td>Nature</td><td>Embauche effective des salariés</td>", page);
+				Assert.Contains("<td>Date</td><td>" + new Valdera.Kernel.DateTime.UbiDate(DateTime.Today) + "</td>", page);
+			}
+		}
+	}
 }
