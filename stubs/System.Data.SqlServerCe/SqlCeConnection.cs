@@ -1,5 +1,5 @@
 // Stands in for System.Data.SqlServerCe (SQL Server Compact 3.5), which is Windows-only and not served:
-// a connection to an .sdf file runs its SQL, as given, on the MariaDB database the file names.
+// a connection to an .sdf file runs its SQL, said in MariaDB's (SqlCeSql), on the MariaDB database the file names.
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -42,6 +42,7 @@ namespace System.Data.SqlServerCe
 		{
 			SqlCeDatabaseFile file = SqlCeDatabaseFile.Open(new SqlCeConnectionString(ConnectionString));
 			_server = SqlCeDatabaseFile.OpenServer(file.Database);
+			SqlCeDatabaseFile.Execute(_server, "SET SESSION sql_mode = CONCAT(@@sql_mode, ',MSSQL')");
 		}
 
 		public override void Close()
@@ -81,7 +82,7 @@ namespace System.Data.SqlServerCe
 		private readonly SqlCeParameterCollection _parameters = new SqlCeParameterCollection();
 		private SqlCeConnection _connection;
 
-		public override string CommandText { get => _command.CommandText; set => _command.CommandText = value; }
+		public override string CommandText { get; set; }
 
 		public override int CommandTimeout { get => _command.CommandTimeout; set => _command.CommandTimeout = value; }
 
@@ -113,22 +114,38 @@ namespace System.Data.SqlServerCe
 
 		public override int ExecuteNonQuery()
 		{
-			return _prepare().ExecuteNonQuery();
+			return _run(c => c.ExecuteNonQuery());
 		}
 
 		public override object ExecuteScalar()
 		{
-			return _prepare().ExecuteScalar();
+			return _run(c => c.ExecuteScalar());
 		}
 
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
 		{
-			return _prepare().ExecuteReader(behavior);
+			return _run(c => c.ExecuteReader(behavior));
+		}
+
+		/// <summary>
+		/// The server's errors are the engine's.
+		/// </summary>
+		private T _run<T>(Func<MySqlCommand, T> execute)
+		{
+			try
+			{
+				return execute(_prepare());
+			}
+			catch (MySqlException e)
+			{
+				throw new SqlCeException(e.Number, e.Message + " [ " + _command.CommandText + " ]", e);
+			}
 		}
 
 		private MySqlCommand _prepare()
 		{
 			_command.Connection = _connection?.Server;
+			_command.CommandText = SqlCeSql.ToMariaDb(CommandText);
 			_command.Parameters.Clear();
 			foreach (SqlCeParameter p in _parameters)
 			{
