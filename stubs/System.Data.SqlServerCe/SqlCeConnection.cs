@@ -119,12 +119,12 @@ namespace System.Data.SqlServerCe
 
 		public override object ExecuteScalar()
 		{
-			return _run(c => c.ExecuteScalar());
+			return SqlCeSql.FromStored(_run(c => c.ExecuteScalar()));
 		}
 
 		protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
 		{
-			return _run(c => c.ExecuteReader(behavior));
+			return new SqlCeDataReader(_run(c => c.ExecuteReader(behavior)));
 		}
 
 		/// <summary>
@@ -149,7 +149,7 @@ namespace System.Data.SqlServerCe
 			_command.Parameters.Clear();
 			foreach (SqlCeParameter p in _parameters)
 			{
-				var mp = new MySqlParameter(p.ParameterName, p.Value ?? DBNull.Value) { Direction = p.Direction, Size = p.Size };
+				var mp = new MySqlParameter(p.ParameterName, p.Value is Guid ? SqlCeSql.ToStored((Guid)p.Value) : p.Value ?? DBNull.Value) { Direction = p.Direction, Size = p.Size };
 				if (p.DbTypeSet)
 					mp.DbType = p.DbType;
 				_command.Parameters.Add(mp);

@@ -2,6 +2,7 @@
 // SQL Server Compact's SQL, as its callers send it, said in MariaDB's. The connection runs in MariaDB's sql_mode
 // MSSQL (it takes [bracketed] names); each rule below rewrites one construct of SQL Server Compact that MariaDB
 // does not take. Bracketed names and quoted strings are never rewritten.
+using System.Text;
 using System.Text.RegularExpressions;
 
 namespace System.Data.SqlServerCe
@@ -24,7 +25,7 @@ namespace System.Data.SqlServerCe
 			"INDEX_NAME = 'PRIMARY' AS PRIMARY_KEY, NON_UNIQUE = 0 AS [UNIQUE], COLUMN_NAME, SEQ_IN_INDEX AS ORDINAL_POSITION " +
 			"FROM information_schema.statistics WHERE TABLE_SCHEMA = DATABASE()) AS indexes";
 
-		private static readonly Regex _names = new Regex(@"\[[^\]]*\]|'(?:[^']|'')*'|\b(?:information_schema\.(?<view>tables|columns|indexes)\b|(?<view>__sysobjects)\b|(?<type>ntext|image|uniqueidentifier|float|datetime|tinyint)\b|(?<alter>ALTER\s+COLUMN)\b)", RegexOptions.IgnoreCase);
+		private static readonly Regex _names = new Regex(@"\[[^\]]*\]|'(?<guid>[0-9a-fA-F]{8}-[0-9a-fA-F]{4}-[0-9a-fA-F]{4}-[0-9a-fA-F]{4}-[0-9a-fA-F]{12})'|'(?:[^']|'')*'|\b(?:information_schema\.(?<view>tables|columns|indexes)\b|(?<view>__sysobjects)\b|(?<type>ntext|image|uniqueidentifier|float|datetime|tinyint)\b|(?<alter>ALTER\s+COLUMN)\b)", RegexOptions.IgnoreCase);
 
 		private static readonly Regex _sysobjects = new Regex(@"\[__sysobjects\]", RegexOptions.IgnoreCase);
 
@@ -39,6 +40,32 @@ namespace System.Data.SqlServerCe
 		private static readonly Regex _noLock = new Regex(@"\s+with\s*\(\s*nolock\s*\)", RegexOptions.IgnoreCase);
 
 		private static readonly Regex _ddl = new Regex(@"^\s*(CREATE\s+TABLE|ALTER\s+TABLE)\b", RegexOptions.IgnoreCase);
+
+		/// <summary>
+		/// SQL Server Compact orders uniqueidentifier values by their bytes 10 to 15, 8 and 9, 6 and 7, 4 and 5, then 0
+		/// to 3: a GUID is stored as the text of its bytes in that order, which MariaDB orders as SQL Server Compact does.
+		/// </summary>
+		private static readonly int[] _guidOrder = { 10, 11, 12, 13, 14, 15, 8, 9, 6, 7, 4, 5, 0, 1, 2, 3 };
+
+		public static Guid ToStored(Guid value)
+		{
+			byte[] bytes = value.ToByteArray();
+			var text = new StringBuilder();
+			foreach (int i in _guidOrder)
+				text.Append(bytes[i].ToString("x2"));
+			return Guid.ParseExact(text.ToString(), "N");
+		}
+
+		public static object FromStored(object value)
+		{
+			if (!(value is Guid))
+				return value;
+			string text = ((Guid)value).ToString("N");
+			var bytes = new byte[16];
+			for (int i = 0; i < 16; i++)
+				bytes[_guidOrder[i]] = Convert.ToByte(text.Substring(2 * i, 2), 16);
+			return new Guid(bytes);
+		}
 
 		public static string ToMariaDb(string sql)
 		{
@@ -65,6 +92,8 @@ namespace System.Data.SqlServerCe
 			bool ddl = _ddl.IsMatch(sql);
 			return _names.Replace(sql, n =>
 			{
+				if (n.Groups["guid"].Success)
+					return "'" + ToStored(new Guid(n.Groups["guid"].Value)) + "'";
 				if (n.Groups["view"].Success)
 				{
 					switch (n.Groups["view"].Value.ToLowerInvariant())
