@@ -502,14 +502,14 @@ namespace Valdera.Kernel.Sql
                             column.DataType = typeof(decimal);
                             column.DecimalPrecision = rs.GetInt(5);
                             column.DecimalScale = rs.GetInt(6);
-                            column.SetDomain(8);
+                            column.SetDomain(7);
                         }
                         else if (typeString == "float")
                         {
                             column.DataType = typeof(double);
                             column.DecimalPrecision = rs.GetInt(5);
                             column.DecimalScale = rs.GetInt(6);
-                            column.SetDomain(8);
+                            column.SetDomain(7);
                         }
                         else if (typeString == "uniqueidentifier")
                         {
