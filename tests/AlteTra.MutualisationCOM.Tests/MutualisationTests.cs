@@ -41,7 +41,7 @@ namespace AlteTra.MutualisationCOM.Tests
 		public int GetAnneeDADSUMax() { return 0; }
 	}
 
-	public class MutualisationTests
+	public partial class MutualisationTests
 	{
 		[Fact]
 		public void TheProgramReadsBackTheArgumentsThatStartIt()
@@ -66,8 +66,8 @@ namespace AlteTra.MutualisationCOM.Tests
 		[Fact]
 		public void TicketSynchronisationReachesTheProgramsAgentOverRemoting()
 		{
-			// The program (003) is not built yet: a placeholder of its file stands beside the COM
-			// component, with its .config (copied by the csproj) that gives the agent's port.
+			// The program (003) stands beside the COM component (a placeholder of its file when it is
+			// not built), with its .config.
 			string cheminDS = Path.GetDirectoryName(typeof(MutualisationCOMManager).Assembly.Location);
 			string fichierProgramme = Path.Combine(cheminDS, MutualisationAgentHelper.NomApplication);
 			bool placeholder = !File.Exists(fichierProgramme);
