@@ -1,10 +1,14 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Security;
 using System.ServiceProcess;
+using AlteTra.CalculsDADSU.Main;
 using AlteTra.Model.Main;
 using AlteTra.Orchestra.Model.Administration;
+using AlteTra.Orchestra.Model.Main;
 using AlteTra.Orchestra.Velnefen.Main;
+using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
 using Valdera.Kernel.Core;
@@ -74,6 +78,54 @@ namespace AlteTra.WinService.Tests
 			finally
 			{
 				_onStop.Invoke(service, null);
+			}
+		}
+
+		/// <summary>
+		/// As a desktop in proxy mode on a SQL CE ticket (PaieDesktopManager.CanLaunchOrchestra): the store's connection
+		/// relayed, the store's file (here in a folder of its own) not found, created by the service, then connected.
+		/// </summary>
+		private static void _relaysTheSqlCeStore()
+		{
+			// Started as mono-service starts it; the domain's unload stops it.
+			_onStart.Invoke(new PaieOrchestra(), new object[] { new string[0] });
+			ClientSettings.Instance.SetNomServeurOrchestra(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "service_" + Guid.NewGuid().ToString("N"))).FullName);
+			PaieOrchestraRelay relay = PaieOrchestraRelay.Instance;
+			relay.SetConnectionInfo("127.0.0.1");
+			relay.SetConnectionInfoOrchestra(TypeSGBD.SqlServerCE, null, null, null,
+				PaieSqlServerCompactDialect.GetKeyDeclarationInfosPosteServeur(null, "SOCIETE_B"), false, SbfCacheConfigContainer.QueryChunkSize, DADSUVersion.AnneeDADSU);
+			StatutConnexion statut;
+			string message;
+			Assert.False(relay.TryConnectOrchestra(TypeSGBD.SqlServerCE, out statut, out message));
+			Assert.Equal(StatutConnexion.NonTrouve, statut);
+			Assert.Equal("", relay.CreateOrchestra(TypeSGBD.SqlServerCE));
+			Assert.True(relay.TryConnectOrchestra(TypeSGBD.SqlServerCE, out statut, out message), message);
+			relay.Connect();
+
+			// The store's settings, made by the desktop, stored in the .sdf by the service.
+			using (var scope = new UbiTransactionScope((UbiMainManager)relay.MainManager))
+			{
+				relay.MainManager.AdministrationManager.CreateParametrageOrchestra();
+				scope.Commit();
+			}
+			Assert.NotNull(relay.MainManager.AdministrationManager.ParametrageOrchestra);
+		}
+
+		[Fact]
+		public void StartedServiceOpensTheSqlCeStoreADesktopRelaysToIt()
+		{
+			// The relayed settings become the service's own (its settings file rewritten, its store kept for the process):
+			// the service runs in a domain of its own, on a copy of the settings file.
+			string config = Path.Combine(Path.GetTempPath(), "service_" + Guid.NewGuid().ToString("N") + ".config");
+			File.Copy(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, config);
+			AppDomain domaine = AppDomain.CreateDomain("service", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+			try
+			{
+				domaine.DoCallBack(_relaysTheSqlCeStore);
+			}
+			finally
+			{
+				AppDomain.Unload(domaine);
 			}
 		}
 

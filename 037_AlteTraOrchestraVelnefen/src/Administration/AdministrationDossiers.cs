@@ -561,7 +561,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 				chemin = chemin.Remove(chemin.Length - 1, 1);	
 			}
 
-			return "DataSource=" + chemin + "\\" + fichier +".sdf;"+ "password='" + motPasse.ConvertToUnsecureString() + "';";
+			return "DataSource=" + Path.Combine(chemin, fichier + ".sdf") + ";" + "password='" + motPasse.ConvertToUnsecureString() + "';";
 		}
 
 		/// <summary>
