@@ -97,7 +97,7 @@ namespace AlteTra.Velnefen.Main
     {
       string text = SctConfiguration.GetStringValue(GetKeyDeclarationInfosPosteServeur(nomServeur, nomBase), null);
       if (text == null)
-        return null;
+        return Valdera.Kernel.Meta.SbfCacheConfigContainer.DatabasePassword;
       SecureString declaration = new SecureString();
       declaration.AppendProtectedData(Convert.FromBase64String(text));
       return declaration;
