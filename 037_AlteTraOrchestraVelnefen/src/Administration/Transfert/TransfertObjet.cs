@@ -154,12 +154,13 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
         /// created (as the class's ActionTransfert allows). A target object holding the same key under
         /// another id is a clash: it is renamed, deleted or kept as ActionDoublon says; after a rename or a
         /// delete the source object waits for the next pass (Refaire), once the clash is committed away.
-        /// With Delete allowed, target objects that the source no longer has are deleted.
+        /// With Delete allowed, target objects that the source no longer has are deleted. A transfer with no
+        /// source (a new file's plan) has nothing to copy.
         /// </summary>
         private void MiseAJour(Transfert transfert)
         {
             AvantTransfert();
-            foreach (TObject source in GetListObjectsPayslipModelCompatibility())
+            foreach (TObject source in Context.SourceMainManager == null ? Enumerable.Empty<TObject>() : GetListObjectsPayslipModelCompatibility())
             {
                 if (IdTransferes.ContainsKey(source.InstanceId))
                 {
