@@ -1395,7 +1395,8 @@ namespace Valdera.Kernel.Meta
         // A relation set to an object sets its key properties (as the proxy side does), which it is computed from.
         if (property.ExpressionStr != null && newValue is UbiBaseObject related)
           Instance.FixRelation(context, property, related, Instance.World.AutoCreateSubObjects && property.IsVitalRelationship);
-        WriteRawValue(context, property, newValue ?? _NULL_OBJECT);
+        // Null written to a non-nullable domain leaves its default (a non-nullable string's is the empty string).
+        WriteRawValue(context, property, newValue ?? (property.Domain.IsNullable ? null : property.Domain.DefaultValue) ?? _NULL_OBJECT);
         // A stored object's clone that is written to is tracked as updated, so its scope commits it.
         ObjectBuilder?.Update(Instance);
       }
