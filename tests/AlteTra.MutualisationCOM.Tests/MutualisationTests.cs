@@ -66,13 +66,8 @@ namespace AlteTra.MutualisationCOM.Tests
 		[Fact]
 		public void TicketSynchronisationReachesTheProgramsAgentOverRemoting()
 		{
-			// The program (003) stands beside the COM component (a placeholder of its file when it is
-			// not built), with its .config.
+			// The program (003) stands beside the COM component, with its .config.
 			string cheminDS = Path.GetDirectoryName(typeof(MutualisationCOMManager).Assembly.Location);
-			string fichierProgramme = Path.Combine(cheminDS, MutualisationAgentHelper.NomApplication);
-			bool placeholder = !File.Exists(fichierProgramme);
-			if (placeholder)
-				File.WriteAllText(fichierProgramme, "");
 
 			// The running program holds its mutex, so the COM component starts no second one.
 			var programmeLance = new ManualResetEvent(false);
@@ -108,8 +103,6 @@ namespace AlteTra.MutualisationCOM.Tests
 				fin.Set();
 				programme.Join();
 				MutualisationRemote.UnregisterServerChannel();
-				if (placeholder)
-					File.Delete(fichierProgramme);
 			}
 		}
 	}
