@@ -25,12 +25,14 @@ namespace AlteTra.MutualisationCOM.Tests
 		private static readonly List<string> _dialogues = new List<string>();
 
 		/// <summary>
-		/// Its Main with the domain's "args"; its user reads every dialog it opens (kept for "dialogues") and answers
+		/// Its Main with the domain's "args", on a central store of its own; its user reads every dialog it opens (kept for "dialogues") and answers
 		/// it with its default: OK on the ticket's dialog (its windows then, in "fenetres"), close on the others. Its
 		/// agent's port goes in "port".
 		/// </summary>
 		public static void Demarre()
 		{
+			// Its central store in a folder of its own, not the machine's common one.
+			AlteTra.Velnefen.Main.ClientSettings.Instance.SetNomServeurOrchestra(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Orchestra_" + Guid.NewGuid().ToString("N"))).FullName);
 			MethodInfo main = Assembly.Load("AlteTra.Desktop").EntryPoint;
 			_programme = new Thread(() => main.Invoke(null, new object[] { AppDomain.CurrentDomain.GetData("args") }));
 			_programme.SetApartmentState(ApartmentState.STA);
