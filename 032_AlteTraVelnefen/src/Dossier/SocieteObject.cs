@@ -534,7 +534,8 @@ namespace AlteTra.Velnefen.Dossier
 
 		public Boolean DSNStatutPASTest
 		{
-			get { return this.BooleanPropertyValue(this.Model.DSNStatutPASTestProperty); }
+			// A result, never stored: a company read from its file has no value for it until one is set.
+			get { return this.NullableBooleanPropertyValue(this.Model.DSNStatutPASTestProperty) ?? false; }
 			set { this.SetBooleanPropertyValue(this.Model.DSNStatutPASTestProperty, value); }
 		}
 

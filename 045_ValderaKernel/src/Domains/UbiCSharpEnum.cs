@@ -555,9 +555,9 @@ namespace Valdera.Kernel.Domains
                 for (int i = 0; i < arr.Length; i++)
                 {
                     object member = arr.GetValue(i); // member of the enumtype enumeration
-                    // Type.GetMember takes the member name. A combined flags value has no single
-                    // name and is skipped, which leaves a null slot in _orderedMembers.
-                    MemberInfo[] memberInfo = Type.GetMember(member.ToString());
+                    // The member's field, the first one declared with its value: its name may be an
+                    // alias's (ToString picks any of them), and the attributes stand on the member's own.
+                    MemberInfo[] memberInfo = System.Linq.Enumerable.ToArray<MemberInfo>(System.Linq.Enumerable.Where(enumtype.GetFields(BindingFlags.Public | BindingFlags.Static), f => member.Equals(f.GetValue(null))));
                     if (memberInfo.Length == 0)
                         continue;
 

@@ -41,6 +41,21 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         #endregion
 
+        /// <inheritdoc />
+        protected override void AvantTransfert()
+        {
+            base.AvantTransfert();
+            // The company is always transferred: with no source (a new Social file), the file's one company is created,
+            // with the profile and settings it requires.
+            IDossierManager dossierManager = Context.TargetMainManager.DossierManager;
+            if (Context.SourceMainManager == null && dossierManager.Societe == null)
+            {
+                ISociete societe = dossierManager.CreateSociete();
+                dossierManager.CreateSocieteProfil().Societe = societe;
+                dossierManager.CreateSocieteParametres().Societe = societe;
+            }
+        }
+
         #region Copies
 
         /// <inheritdoc />

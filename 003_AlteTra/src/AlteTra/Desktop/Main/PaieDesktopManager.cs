@@ -652,7 +652,8 @@ namespace AlteTra.Desktop.Main
         {
             get
             {
-                return CurrentOrchestraMainManager.AdministrationManager.ParametrageOrchestra.AutoriserArchivage;
+                // A store whose settings were never saved has none, as the other readers allow: archiving stays off.
+                return CurrentOrchestraMainManager.AdministrationManager.ParametrageOrchestra?.AutoriserArchivage ?? false;
             }
         }
 
