@@ -166,7 +166,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
                 new TransfertSociete(_transfertContext).Transfert(this);
 
                 //On récupère les nouveax Paramètres de Société dans le transfert de société pour initialiser les paramètres du domaine
-                _transfertContext.TargetMainManager.DossierManager.Societe?.InitDomainParameters();
+                _transfertContext.TargetMainManager.DossierManager.Societe.InitDomainParameters();
 
                 // Runs after the company step and the domain parameter set-up, and before the
                 // payroll and contract data.
