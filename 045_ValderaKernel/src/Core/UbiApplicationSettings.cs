@@ -52,7 +52,14 @@ namespace Valdera.Kernel.Core
 				elt.SetAttribute("value", pair.Value);
 				root.AppendChild(elt);
 			}
-			doc.Save(_path);
+			// Written beside and moved in place: another program of the machine reading it meanwhile (the desktop, the
+			// service) never reads it half written.
+			string temp = _path + "." + Guid.NewGuid().ToString("N");
+			doc.Save(temp);
+			if (File.Exists(_path))
+				File.Replace(temp, _path, null);
+			else
+				File.Move(temp, _path);
 		}
 
 		private void Set(string key, string val)
