@@ -1,10 +1,15 @@
 using System;
+using System.ComponentModel;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using Valdera.Desktop.Forms;
 using Valdera.Desktop.Web;
+using Valdera.Desktop.Wizard;
 using Xunit;
 
 namespace Valdera.Tests
@@ -65,6 +70,59 @@ namespace Valdera.Tests
                 Assert.Equal("AGENCE NANTES", tree.SelectedNode.Text);
                 Assert.Same(etablissements[2], tree.SelectedTag);
             }
+        }
+
+        private sealed class WizardPage : UserControl, IUbiWizardPage
+        {
+            public bool AllowsPrevious() { return true; }
+            public bool AllowsFinish() { return false; }
+            public bool AllowsCancel() { return true; }
+            public bool IsValid() { return true; }
+            public void PageEnter(bool forwardDirection) { }
+            public void PageLeave(bool forwardDirection) { }
+        }
+
+        private sealed class WizardHandler : IUbiWizardHandler
+        {
+            public bool Finish() { return true; }
+            public bool Cancel() { return true; }
+        }
+
+        [Fact]
+        public void WizardDialogShowsItsButtonsApartAndNextShowsTheNextPage()
+        {
+            var first = new WizardPage { Size = new Size(460, 260) };
+            var second = new WizardPage { Size = new Size(460, 260) };
+            using (var dialog = new UbiWizardDialog(new WizardHandler()))
+            {
+                dialog.Pages = new Control[] { first, second };
+                // The dialog's own Show refuses (it is modal); through Form it shows without blocking.
+                ((Form)dialog).Show();
+
+                var buttons = new[] { "_buttonPrevious", "_buttonNext", "_buttonFinish", "_buttonCancel" }
+                    .Select(name => dialog.Controls[name]).ToList();
+                Assert.Equal(new[] { "< Précédent", "Suivant >", "Terminer", "Annuler" }, buttons.Select(b => b.Text));
+                foreach (var button in buttons)
+                {
+                    Assert.True(dialog.ClientRectangle.Contains(button.Bounds));
+                    Assert.Single(buttons, other => other.Bounds.IntersectsWith(button.Bounds));
+                }
+
+                Control panel = dialog.Controls["_panelPage"];
+                Assert.Same(first, panel.Controls[0]);
+                ((Button)dialog.Controls["_buttonNext"]).PerformClick();
+                Assert.Same(second, panel.Controls[0]);
+            }
+        }
+
+        [Fact]
+        public void HtmlComponentFindsTheResourcesItsDesignerReads()
+        {
+            // The component itself is not created here: past its resources, its constructor sets the
+            // thread's apartment, which Mono refuses on a running thread, and hands itself to the
+            // browser's ActiveX object, which the AxWebBrowser stand-in does not have (GetOcx: null).
+            var resources = new ComponentResourceManager(typeof(UbiHtmlComponent));
+            Assert.Null(resources.GetObject("_axWebBrowser.OcxState"));
         }
     }
 }
