@@ -58,6 +58,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 			this.IntermediateHeight = 50;
 			this.ExpandedHeight = 100;
 			this.cursor = Cursor;
+			this.headerFont = new Font("Trebuchet MS", 9.75F, FontStyle.Bold);
 			this.headerForeColor = Color.FromArgb(48,72,110);
 			this.borderColor = Color.FromArgb(183,202,234);
 			this.headerBackColor = Color.FromArgb(195,214,255);
