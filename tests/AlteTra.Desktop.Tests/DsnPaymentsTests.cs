@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.DSN.Pages;
+using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDSN;
@@ -14,6 +15,7 @@ using AlteTra.Model.LienPaieExterne;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
+using AlteTra.Report.ReportHelpers.DeclarationDSN;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Xunit;
@@ -110,6 +112,29 @@ namespace AlteTra.Desktop.Tests
 				DSNListeHelper.VueVersementOpsDSN ligneVersement = Assert.Single(versements);
 				Assert.Equal(TypeOrganismeEnum.Arrco, ligneVersement.TypeOrganisme);
 				Assert.Equal(ligne.ValeurPatronale, ligneVersement.Montant);
+
+				fenetre.Show();
+				// « Imprimer » → « Analyse des versements »: the selection, shown as a grid over the supplementary pension
+				// payments (shown again once the grid is closed: then cancelled); the grid lists the fund's payment.
+				selections = 0;
+				List<VersementCumul> cumuls = null;
+				var textes = _formulairesLus(() => ((Janus.Windows.Ribbon.CommandBase)_champ(fenetre, "btVersements")).PerformClick(), d =>
+				{
+					if (d is Forms.DSN.Editions.DSNSelectionVersements selection)
+						return selection.BeginInvoke(selections++ == 0 ? () =>
+						{
+							selection.RbGrille.Checked = true;
+							((PaieCBEnum)_champ(selection, "CBEnumTypeVersements")).SelectedValue = DSNListeHelper.versementRetraite;
+							selection.BtOK.PerformClick();
+						} : (Action)(() => selection.DialogResult = DialogResult.Cancel)) != null;
+					if (d is DSNRapportVersementsEasyDSN rapport)
+						cumuls = (List<VersementCumul>)((PaieGrille)_champ(rapport, "Liste")).DataSource;
+					return false;
+				});
+				Assert.True(cumuls != null, string.Join(" | ", textes));
+				VersementCumul cumul = Assert.Single(cumuls);
+				Assert.Equal(TypeOrganismeEnum.Arrco, cumul.TypeOrganisme);
+				Assert.Contains(ligne.ValeurPatronale, cumul.Montants.Values);
 			}
 		}
 	}

@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Linq;
+using System.Reflection;
 using Valdera.Kernel.Domains;
 
 namespace Valdera.Kernel.DataBinding
@@ -16,8 +18,10 @@ namespace Valdera.Kernel.DataBinding
 
         public UbiEnumDataSource(Type enumType)
         {
-            foreach (object member in UbiCSharpEnum.GetValues(Nullable.GetUnderlyingType(enumType) ?? enumType))
-                Add(new UbiEnumDataSourceItem(member, member.ToString()));
+            Type type = Nullable.GetUnderlyingType(enumType) ?? enumType;
+            // Each member is named by its own field, the first declared with its value (ToString may give an alias's name).
+            foreach (object member in UbiCSharpEnum.GetValues(type))
+                Add(new UbiEnumDataSourceItem(member, type.GetFields(BindingFlags.Public | BindingFlags.Static).First(f => member.Equals(f.GetValue(null))).Name));
         }
 
         public void AddEnum(object member)

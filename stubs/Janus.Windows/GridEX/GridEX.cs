@@ -534,7 +534,7 @@ namespace Janus.Windows.GridEX
                 vc.Tag = c;
                 vc.HeaderText = c.Caption;
                 vc.Name = c.Key;
-                vc.Width = Math.Max(c.Width, 2);
+                vc.Width = Math.Max(c.Width, vc.MinimumWidth);
                 vc.Resizable = c.AllowSize ? DataGridViewTriState.True : DataGridViewTriState.False;
                 vc.SortMode = DataGridViewColumnSortMode.Programmatic;
                 vc.ToolTipText = c.HeaderToolTip ?? "";

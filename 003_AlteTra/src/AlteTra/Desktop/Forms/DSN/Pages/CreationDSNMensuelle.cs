@@ -49,16 +49,16 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
                     TypeDeclarationDSNEtablissement etaTypeDSNMensuelle = DSNPaieHelper.GetEtablissementTypeDSNMensuelle(objEtab.EtablissementInstance, CurrentPaieMainManager);
 
-                    bool CondEtaSRAE = etaTypeDSNMensuelle == TypeDeclarationDSNEtablissement.SRAE;
+                    bool CondEtaSRAE = etaTypeDSNMensuelle == TypeDeclarationDSNEtablissement.NePasDeclarer;
                     // && binds tighter than ||, so these are two alternatives. In PASRAU mode only
-                    // PAETH and CTR establishments stay. Otherwise only DSS and Aucune stay. SRAE
-                    // is dropped in both modes.
+                    // PASRAU normal and nil establishments stay. Otherwise only normal and nil stay
+                    // (the kinds the creation declares). NePasDeclarer is dropped in both modes.
                     bool CondTypeEta = _handler.Parametres.EstPASRAU &&
-                        etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.PAETH &&
-                        etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.CTR
+                        etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.NormalPASRAU &&
+                        etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.NeantPASRAU
                         || _handler.Parametres.EstPASRAU == false &&
-                        etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.DSS &&
-                        etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.NePasDeclarer;
+                        etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.Normal &&
+                        etaTypeDSNMensuelle != TypeDeclarationDSNEtablissement.Neant;
 
                     if (CondEtaSRAE || CondTypeEta)
                     {

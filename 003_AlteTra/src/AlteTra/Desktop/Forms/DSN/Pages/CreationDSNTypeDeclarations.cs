@@ -104,8 +104,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         {
             base.OnLoad(e);
 
-            // Sélection du type de création s'il n'en existe pas
-            if (_handler.Parametres.Nature == 0 && !_handler.Parametres.EstPASRAU)
+            // Sélection du type de création s'il n'en existe pas, also in the Normale wizard (all types), which the
+            // window's « Nouvelle déclaration » opens with the monthly nature, whose value Normale shares
+            if ((_handler.Parametres.Nature == 0 || _handler.Parametres.Nature == NatureDSN.Normale) && !_handler.Parametres.EstPASRAU)
             {
                 // This must run before the bindings below, because each binding reads the flag's
                 // current value when it is added to set the initial check state.

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Janus.Windows.EditControls;
@@ -66,7 +67,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
     {
       VersionDSN[] versionsDSNDisponibles = new VersionDSN[2];
       bool affichageDernierCT = AfficherDernierCTDisponible();
-      Array valeursEnumVersionDSN = Enum.GetValues(typeof(VersionDSN));
+      // Each version once (the aliases repeat their values), without Aucune (-1, listed last by Enum.GetValues).
+      Array valeursEnumVersionDSN = Enum.GetValues(typeof(VersionDSN)).Cast<VersionDSN>().Where(v => v != VersionDSN.Aucune).Distinct().ToArray();
       // Relies on the enum order: the two newest values of VersionDSN when the latest CT is shown,
       // otherwise the two before them. At least three enum values are needed, or GetValue gets a
       // negative index.
