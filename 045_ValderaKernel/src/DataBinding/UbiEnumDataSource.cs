@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Linq;
-using System.Reflection;
 using Valdera.Kernel.Domains;
 
 namespace Valdera.Kernel.DataBinding
@@ -19,9 +17,9 @@ namespace Valdera.Kernel.DataBinding
         public UbiEnumDataSource(Type enumType)
         {
             Type type = Nullable.GetUnderlyingType(enumType) ?? enumType;
-            // Each member is named by its own field, the first declared with its value (ToString may give an alias's name).
+            // Each member is named by its own field (ToString may give an alias's name).
             foreach (object member in UbiCSharpEnum.GetValues(type))
-                Add(new UbiEnumDataSourceItem(member, type.GetFields(BindingFlags.Public | BindingFlags.Static).First(f => member.Equals(f.GetValue(null))).Name));
+                Add(new UbiEnumDataSourceItem(member, UbiCSharpEnum.GetMemberFields(type, member)[0].Name));
         }
 
         public void AddEnum(object member)

@@ -41,6 +41,15 @@ namespace Valdera.Kernel.Domains
 			return Enum.GetValues(enumType);
 		}
 
+		/// <summary>
+		/// The fields that name the member of &lt;i>enumType&lt;/i>, in declared order: the member's own first, then its
+		/// aliases' (ToString picks any of them).
+		/// </summary>
+		internal static FieldInfo[] GetMemberFields(Type enumType, object member)
+		{
+			return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(enumType.GetFields(BindingFlags.Public | BindingFlags.Static), f => member.Equals(f.GetValue(null))));
+		}
+
 		public static Domain GetDomain(object entry)
 		{
 			// Throws NullReferenceException on a null entry; a boxed nullable enum that holds no
@@ -555,9 +564,8 @@ namespace Valdera.Kernel.Domains
                 for (int i = 0; i < arr.Length; i++)
                 {
                     object member = arr.GetValue(i); // member of the enumtype enumeration
-                    // The member's field, the first one declared with its value: its name may be an
-                    // alias's (ToString picks any of them), and the attributes stand on the member's own.
-                    MemberInfo[] memberInfo = System.Linq.Enumerable.ToArray<MemberInfo>(System.Linq.Enumerable.Where(enumtype.GetFields(BindingFlags.Public | BindingFlags.Static), f => member.Equals(f.GetValue(null))));
+                    // The member's own field first: the attributes stand on it, not on an alias's.
+                    MemberInfo[] memberInfo = GetMemberFields(enumtype, member);
                     if (memberInfo.Length == 0)
                         continue;
 
