@@ -75,8 +75,17 @@ namespace CalneLia.Kernel.Tests
                 Assert.All(buttons, b => Assert.True(form.ClientRectangle.Contains(b.Bounds), b.Text));
                 Assert.All(form.Controls.OfType<Panel>(), p => Assert.False(p.Bounds.IntersectsWith(buttons[0].Bounds)));
 
-                // A length under 7 is refused, with the policy's message beside its box.
+                // A left press and release on the policy's box glyph ticks it and enables its fields.
+                var policy = form.Controls.Find("cbIsActivated", true).Single();
                 var length = form.Controls.Find("tbMinimumPasswordLength", true).Single();
+                var wndProc = typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                var glyph = (IntPtr)(12 << 16 | 6);
+                wndProc.Invoke(policy, new object[] { Message.Create(policy.Handle, 0x201, (IntPtr)1, glyph) });     // WM_LBUTTONDOWN
+                wndProc.Invoke(policy, new object[] { Message.Create(policy.Handle, 0x202, IntPtr.Zero, glyph) });   // WM_LBUTTONUP
+                Assert.True(((CheckBox)policy).Checked);
+                Assert.True(length.Enabled);
+
+                // A length under 7 is refused, with the policy's message beside its box.
                 length.Text = "3";
                 Assert.False(form.ValidateParameters());
                 var errors = (ErrorProvider)typeof(PasswordPolicyForm).GetField("errorProvider1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);

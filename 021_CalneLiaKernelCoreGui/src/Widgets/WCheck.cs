@@ -12,6 +12,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets {
     public class WCheck : CheckBoxEx, IWidgetControl {
         private WLocation location2;
         private bool checkOnTextClick;
+        private bool mouseIsDown;
 
         public WCheck () {
             this.Properties = new Hashtable();
@@ -51,22 +52,26 @@ namespace CalneLia.Kernel.Core.Gui.Widgets {
         }
 
         /// <summary>
-        /// These read non-public CheckBox members by reflection, so they rely on those member names
-        /// existing in the framework.
+        /// A left press on this control, until its release (the framework's own flags are not public);
+        /// CheckBounds is the 13-pixel glyph placed by CheckAlign in the padded client area.
         /// </summary>
         public bool MouseIsPressed {
             get {
-                return (bool) ReflectionHelper.GetPrivateProperty(typeof(CheckBox), this, "MouseIsPressed");
+                return mouseIsDown;
             }
         }
         public bool MouseIsDown {
             get {
-                return (bool) ReflectionHelper.GetPrivateProperty(typeof(CheckBox), this, "MouseIsDown");
+                return mouseIsDown;
             }
         }
         public Rectangle CheckBounds {
             get {
-                return (Rectangle)ReflectionHelper.GetPrivateProperty(typeof(CheckBox), this, "DownChangeRectangle");
+                Rectangle area = new Rectangle(Padding.Left, Padding.Top, ClientSize.Width - Padding.Horizontal, ClientSize.Height - Padding.Vertical);
+                string align = CheckAlign.ToString();
+                int x = align.EndsWith("Left") ? area.Left : align.EndsWith("Right") ? area.Right - 13 : area.Left + (area.Width - 13) / 2;
+                int y = align.StartsWith("Top") ? area.Top : align.StartsWith("Bottom") ? area.Bottom - 13 : area.Top + (area.Height - 13) / 2;
+                return new Rectangle(x, y, 13, 13);
             }
         }
         /// <summary>
@@ -125,6 +130,11 @@ namespace CalneLia.Kernel.Core.Gui.Widgets {
             }
         }
 
+        protected override void OnMouseDown(MouseEventArgs mevent) {
+            mouseIsDown = mevent.Button == MouseButtons.Left;
+            base.OnMouseDown(mevent);
+        }
+
         /// <summary>
         /// Toggles only for a left-button release inside the glyph grown 4 pixels on each side,
         /// while the press started on this control and it still has capture.
@@ -141,6 +151,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets {
                     }
                 }
             }
+            mouseIsDown = false;
             base.OnMouseUp(mevent);
         }
         bool raiseCheckedChangedEvent = true;
