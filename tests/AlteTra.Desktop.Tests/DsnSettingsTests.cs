@@ -31,26 +31,30 @@ namespace AlteTra.Desktop.Tests
 		[Fact]
 		public void LeParametrageDSNEnregistreSesPreferences()
 		{
-			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			// the company file as the program's start opens it again (the ticket's), its window's « Paramétrage »
+			IPaieMainManager mainManager = _reopen(_newCompanyFile(out IEtablissement etablissement));
 			// (the code lists' service, as the program's start sets it up: its page shows their last update)
 			AlteTra.CalculsDADSU.CalculsDadsuServices.Init(new AlteTra.CalculsDADSU.Tools.MasterDataServiceNoUpdate());
-			using (var assistant = new AssistantParametrageDSN(false, null))
-				Assert.Empty(_dialoguesFermes(() =>
-				{
-					assistant.Show();
-					// the preferences page shown, as the Next button shows it
-					for (int suivant = 0; suivant < 3 && !_pageDe<ParametrageDSN_Preferences>(assistant).Visible; suivant++)
-						PaieAssistantHelper.BtSuivantClick(assistant);
-					var page = _pageDe<ParametrageDSN_Preferences>(assistant);
-					((PaieCheckBox)typeof(ParametrageDSN_Preferences).GetField("_ckActiveMontantTPT", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Checked = true;
-					Assert.True(((IPaieAssistant)assistant).MultiPage.SaisieValide() && assistant.CommitTransaction());
-				}));
+			bool vu = false;
+			// (the window's thread shows its errors, as the program's window thread does)
+			Application.ThreadException += Program.Application_ThreadException;
+			try
+			{
+				using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+					// (the wizard is modal: answered out of the timer's tick, once; no other box)
+					Assert.Single(_dialoguesFermes(() => typeof(Forms.Declarations.Pages.Ancetre_SuiviDeclarations).GetMethod("_btParametrageDeclarations_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fenetre, new object[] { null, null }),
+						d => d is AssistantParametrageDSN assistant && !vu && (vu = true) && d.BeginInvoke((Action)(() =>
+						{
+							// the preferences page shown, as the Next button shows it; the box checked, « Enregistrer »
+							for (int suivant = 0; suivant < 3 && !_pageDe<ParametrageDSN_Preferences>(assistant).Visible; suivant++)
+								PaieAssistantHelper.BtSuivantClick(assistant);
+							((PaieCheckBox)typeof(ParametrageDSN_Preferences).GetField("_ckActiveMontantTPT", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_pageDe<ParametrageDSN_Preferences>(assistant))).Checked = true;
+							((IPaieAssistant)assistant).BtEnregistrerQuitter.PerformClick();
+						})) != null));
+			}
+			finally { Application.ThreadException -= Program.Application_ThreadException; }
 			// read back from a new cache of the company file
-			var cache = new UbiCache(((UbiMainManager)mainManager).Cache.ConnectionInfo, PaieWorld.Instance);
-			cache.BeforeCacheInitialized();
-			cache.InitializeTables();
-			cache.CacheInitialized();
-			Assert.True(((IPaieMainManager)cache.RootObject).DossierManager.Societe.DSNDeclareMontantTPT);
+			Assert.True(_reopen(mainManager).DossierManager.Societe.DSNDeclareMontantTPT);
 		}
 
 		[Fact]

@@ -79,6 +79,20 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		/// <summary>
+		/// The company file read again from its database by a new cache, current in the program, as a start of the program
+		/// opens it.
+		/// </summary>
+		private static IPaieMainManager _reopen(IPaieMainManager mainManager)
+		{
+			var cache = new UbiCache(((UbiMainManager)mainManager).Cache.ConnectionInfo, PaieWorld.Instance);
+			cache.BeforeCacheInitialized();
+			cache.InitializeTables();
+			cache.CacheInitialized();
+			PaieDesktopManager.SetCurrentPaieMainManager((IPaieMainManager)cache.RootObject);
+			return (IPaieMainManager)cache.RootObject;
+		}
+
+		/// <summary>
 		/// The window's "Create" once the creation dialog is validated: the establishment's monthly DSN, all of it.
 		/// </summary>
 		private static List<Guid> _creeDSNMensuelle(PaieForm fenetre, IPaieMainManager mainManager, IEtablissement etablissement)
@@ -336,9 +350,12 @@ namespace AlteTra.Desktop.Tests
 			{
 				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
 				_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
+				// sent from the company file opened again, as the program's next start reads it
+				mainManager = _reopen(mainManager);
 				fenetre.Show();
 				// The send dialog answered as the user does: "to a file", its name, not checked before sending, OK; then
-				// "send despite not being checked".
+				// "send despite not being checked"; no other dialog (an error) comes up.
+				var autres = new List<string>();
 				_dialoguesFermes(() => SaisieDSNHelper.EnvoieDSNs(fenetre, mainManager, _lignesOnglet(fenetre), false, SaisieDSNHelper.TypeFluxDSN.Envoi, null), d =>
 				{
 					if (d is Forms.DSN.Tools.DSNErreursControle controle)
@@ -357,8 +374,12 @@ namespace AlteTra.Desktop.Tests
 						// (clicked once this tick is over: the send runs its own dialogs)
 						dialogue.BeginInvoke((Action)dialogue.BtOK.PerformClick);
 					}
+					if (!(d is Forms.DSN.Tools.DSNErreursControle || d is Forms.DSN.Tools.DSNEnvoi)) autres.Add(d.Text);
 					return d is Forms.DSN.Tools.DSNErreursControle || d is Forms.DSN.Tools.DSNEnvoi;
 				});
+				Assert.Empty(autres);
+				// sent for real: the declaration is marked sent
+				Assert.Equal(StatutDSN.Envoyee, mainManager.DeclarationDSNManager.GetDSNAncetreByPK(id).Statut);
 
 				// The generated declaration's file text is written to the file.
 				string texte = System.IO.File.ReadAllText(fichier);

@@ -534,8 +534,7 @@ namespace AlteTra.Velnefen.Dossier
 
 		public Boolean DSNStatutPASTest
 		{
-			// A result, never stored: a company read from its file has no value for it until one is set.
-			get { return this.NullableBooleanPropertyValue(this.Model.DSNStatutPASTestProperty) ?? false; }
+			get { return this.BooleanPropertyValue(this.Model.DSNStatutPASTestProperty); }
 			set { this.SetBooleanPropertyValue(this.Model.DSNStatutPASTestProperty, value); }
 		}
 

@@ -297,6 +297,11 @@ namespace Valdera.Kernel.Meta
         {
           if (SkipColumn(Cache, property, dialect))
           {
+            // A value never stored (volatile, result) starts from its default, as on a new instance.
+            if ((property.IsVolatile || property.IsResult) && ReadRawValue(property) == null)
+            {
+              WritePropertyDefaultValue(property);
+            }
             continue;
           }
 

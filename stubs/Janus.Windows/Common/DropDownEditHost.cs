@@ -134,7 +134,8 @@ namespace Janus.Windows.Common
         {
             _textBox.Font = Font;
             base.OnFontChanged(e);
-            Height = _textBox.PreferredHeight;
+            // (a multi-line box keeps the height its form gives it)
+            if (!_textBox.Multiline) Height = _textBox.PreferredHeight;
         }
 
         /// <summary>Shows or hides the drop-down button.</summary>
