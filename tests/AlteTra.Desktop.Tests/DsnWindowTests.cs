@@ -380,6 +380,8 @@ namespace AlteTra.Desktop.Tests
 				Assert.Empty(autres);
 				// sent for real: the declaration is marked sent
 				Assert.Equal(StatutDSN.Envoyee, mainManager.DeclarationDSNManager.GetDSNAncetreByPK(id).Statut);
+				// and listed as sent (its status's own label, not an alias's name)
+				Assert.Equal("Envoyée", Assert.Single(_lignesOnglet(fenetre)).Statut);
 
 				// The generated declaration's file text is written to the file.
 				string texte = System.IO.File.ReadAllText(fichier);

@@ -268,10 +268,10 @@ namespace Valdera.Kernel.Domains
                     return "";
 
                 // Only numeric flags enums are split into parts. Every other value is looked up by
-                // its ToString name, and for a flags value that is already a comma list such as
-                // "A, B".
+                // its member's own (first declared) name, as ToString can give an alias's, else by its
+                // ToString name, and for a flags value that is already a comma list such as "A, B".
                 if (!TypeIsNumeric || !EnumIsFlags)
-                    return GetMemberLocalizedLabel(enumMember.ToString(), cultureInfo);
+                    return GetMemberLocalizedLabel(System.Linq.Enumerable.FirstOrDefault(GetMemberFields(enumMember.GetType(), enumMember))?.Name ?? enumMember.ToString(), cultureInfo);
 
                 // @HACK: some on the numeric entries have no int values. In that case, we try to decompose the value.
                 string str = "";
