@@ -137,5 +137,24 @@ namespace AlteTra.Desktop.Tests
 				Assert.Contains(ligne.ValeurPatronale, cumul.Montants.Values);
 			}
 		}
+
+		[Fact]
+		public void LaSelectionDesVersementsMontreSesBoutonsOKEtAnnuler()
+		{
+			_newCompanyFile(out _);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				fenetre.Show();
+				// « DSN Easy » → « Analyse des versements »: the selection dialog (OK / Annuler) with its two buttons' captions.
+				string[] boutons = null;
+				_formulairesLus(() => ((Janus.Windows.Ribbon.CommandBase)_champ(fenetre, "btVersements")).PerformClick(), d =>
+				{
+					if (d is Forms.DSN.Editions.DSNSelectionVersements selection)
+						boutons = new[] { selection.BtOK.Text, ((Control)selection.CancelButton).Text };
+					return false;
+				});
+				Assert.Equal(new[] { "OK", "Annuler" }, boutons);
+			}
+		}
 	}
 }

@@ -72,6 +72,7 @@ namespace Janus.Windows.GridEX
             _view.CurrentCellChanged += (s, e) => { if (!_rebuilding) OnCurrentCellChanged(e); };
             _view.ColumnWidthChanged += (s, e) => { GridEXColumn c = e.Column.Tag as GridEXColumn; if (c != null) c.SetWidth(e.Column.Width); };
             _view.Paint += View_Paint;
+            _view.RowPostPaint += View_RowPostPaint;
             _view.MouseDown += (s, e) => OnMouseDown(e);
             _view.MouseUp += (s, e) => OnMouseUp(e);
             _view.MouseMove += (s, e) => OnMouseMove(e);
@@ -1050,7 +1051,7 @@ namespace Janus.Windows.GridEX
             }
             if (row.RowType == RowType.GroupHeader)
             {
-                e.Value = e.ColumnIndex == FirstVisibleColumn() ? row.GroupCaption + " (" + row.Children + ")" : GroupTotal(row, c);
+                e.Value = GroupTotal(row, c);
                 return;
             }
             if (_view.Columns[e.ColumnIndex] is DataGridViewImageColumn)
@@ -1279,6 +1280,22 @@ namespace Janus.Windows.GridEX
             int top = _view.ColumnHeadersVisible ? _view.ColumnHeadersHeight : 0;
             Rectangle r = new Rectangle(0, top + 4, _view.ClientSize.Width, Math.Max(0, _view.ClientSize.Height - top - 4));
             TextRenderer.DrawText(e.Graphics, text, _view.Font, r, SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.Top | TextFormatFlags.WordBreak);
+        }
+
+        // A group row's caption is drawn across the row, after its check box, up to its first group total.
+        private void View_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
+        {
+            GridEXRow row = DisplayedRow(e.RowIndex);
+            if (row == null || row.RowType != RowType.GroupHeader) return;
+            int c = 0, right = e.RowBounds.Right;
+            while (c < _viewColumns.Count && (!_view.Columns[c].Visible || IsSelector(_viewColumns[c]))) c++;
+            for (int i = _viewColumns.Count - 1; i >= c; i--)
+                if (GroupTotal(row, _viewColumns[i]) != null) right = _view.GetCellDisplayRectangle(i, e.RowIndex, false).Left;
+            int left = c < _viewColumns.Count ? _view.GetCellDisplayRectangle(c, e.RowIndex, false).Left : e.RowBounds.Left;
+            DataGridViewCellStyle style = new DataGridViewCellStyle(_view.DefaultCellStyle) { Font = StyledFont(_view.Font, new GridEXFormatStyle { FontBold = TriState.True }) };
+            ApplyStyle(style, GroupRowFormatStyle);
+            TextRenderer.DrawText(e.Graphics, row.GroupCaption + " (" + row.Children + ")", style.Font, Rectangle.FromLTRB(left, e.RowBounds.Top, right, e.RowBounds.Bottom),
+                (e.State & DataGridViewElementStates.Selected) != 0 ? style.SelectionForeColor : style.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
         }
 
         private static DataGridViewContentAlignment ToAlignment(TextAlignment alignment)

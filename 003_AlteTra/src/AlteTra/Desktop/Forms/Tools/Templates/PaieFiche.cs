@@ -73,6 +73,10 @@ internal class PaieFiche : PaieFenetre
 		: base(owner)
 	{
 		InitializeComponent();
+		// The cancel button closes the fiche (action Fermer) and the close button goes back
+		// (action Retour): each takes the caption of its name, not of its action.
+		_btAnnuler.CustomText = Tools.Bouton_Annuler_Text;
+		_btFermer.CustomText = Tools.Bouton_Fermer_Text;
 		((Control)PnContenu).Padding = new Padding(10, 0, 10, 0);
 		PnFicheContainer.BorderColor = CstColors.BordureZonesConteneur;
 		PnFicheContainer.BorderWidth = new Padding(1, 1, 2, 2);
