@@ -353,10 +353,12 @@ namespace AlteTra.Desktop.Tests
 				// sent from the company file opened again, as the program's next start reads it
 				mainManager = _reopen(mainManager);
 				fenetre.Show();
-				// The send dialog answered as the user does: "to a file", its name, not checked before sending, OK; then
-				// "send despite not being checked"; no other dialog (an error) comes up.
+				// The send dialog answered as the user does: « Autre emplacement » with no file, OK: refused with its message,
+				// once, and still open; then its name, not checked before sending, OK; then "send despite not being checked";
+				// no other dialog (an error) comes up.
 				var autres = new List<string>();
-				_dialoguesFermes(() => SaisieDSNHelper.EnvoieDSNs(fenetre, mainManager, _lignesOnglet(fenetre), false, SaisieDSNHelper.TypeFluxDSN.Envoi, null), d =>
+				int refus = 0;
+				List<string> textes = _dialoguesFermes(() => SaisieDSNHelper.EnvoieDSNs(fenetre, mainManager, _lignesOnglet(fenetre), false, SaisieDSNHelper.TypeFluxDSN.Envoi, null), d =>
 				{
 					if (d is Forms.DSN.Tools.DSNErreursControle controle)
 					{
@@ -368,6 +370,11 @@ namespace AlteTra.Desktop.Tests
 						var champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_rbFichier", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 						((RadioButton)champ.GetValue(dialogue)).Checked = true;
 						champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_tbFichier", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+						if (Application.OpenForms.Cast<Form>().Any(f => f.Modal && f != dialogue) || refus++ == 0)
+						{
+							if (refus == 1) { ((Control)champ.GetValue(dialogue)).Text = ""; dialogue.BeginInvoke((Action)dialogue.BtOK.PerformClick); }
+							return true;
+						}
 						((Control)champ.GetValue(dialogue)).Text = fichier;
 						champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_ckControler", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 						((CheckBox)champ.GetValue(dialogue)).Checked = false;
@@ -377,7 +384,8 @@ namespace AlteTra.Desktop.Tests
 					if (!(d is Forms.DSN.Tools.DSNErreursControle || d is Forms.DSN.Tools.DSNEnvoi)) autres.Add(d.Text);
 					return d is Forms.DSN.Tools.DSNErreursControle || d is Forms.DSN.Tools.DSNEnvoi;
 				});
-				Assert.Empty(autres);
+				Assert.Single(autres);
+				Assert.Single(textes, t => t.Contains("Vous devez sélectionner un fichier."));
 				// sent for real: the declaration is marked sent
 				Assert.Equal(StatutDSN.Envoyee, mainManager.DeclarationDSNManager.GetDSNAncetreByPK(id).Statut);
 				// and listed as sent (its status's own label, not an alias's name)

@@ -86,10 +86,11 @@ namespace AlteTra.Winforms.Controls
                             ubiForm.RollbackTransaction();
                             // The button's DialogResult is set together with the form's. If Close
                             // was cancelled and the form survives, the button takes back the
-                            // form's current result.
+                            // form's current result. A modal form closes on its DialogResult alone (Mono's
+                            // setter runs the close checks at once; Close() would run them again).
                             DialogResult = System.Windows.Forms.DialogResult.Cancel;
                             ubiForm.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-                            ubiForm.Close();
+                            if (!ubiForm.Modal) ubiForm.Close();
                             if (ubiForm.IsDisposed == false) DialogResult = ubiForm.DialogResult;
                         }
                     }
@@ -124,7 +125,7 @@ namespace AlteTra.Winforms.Controls
                         {
                             DialogResult = System.Windows.Forms.DialogResult.OK;
                             ubiForm.DialogResult = System.Windows.Forms.DialogResult.OK;
-                            ubiForm.Close();
+                            if (!ubiForm.Modal) ubiForm.Close();
                             if (ubiForm.IsDisposed == false) DialogResult = ubiForm.DialogResult;
                         }
                     }
@@ -140,7 +141,7 @@ namespace AlteTra.Winforms.Controls
                     {
                         DialogResult = System.Windows.Forms.DialogResult.OK;
                         ubiForm.DialogResult = System.Windows.Forms.DialogResult.OK;
-                        ubiForm.Close();
+                        if (!ubiForm.Modal) ubiForm.Close();
                         if (ubiForm.IsDisposed == false) DialogResult = ubiForm.DialogResult;
                     }
                     break;
