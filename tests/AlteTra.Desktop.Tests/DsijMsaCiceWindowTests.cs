@@ -423,6 +423,9 @@ namespace AlteTra.Desktop.Tests
 				Assert.Single(_messages(() => { dialogue.DialogResult = DialogResult.OK; dialogue.Close(); }));
 				Assert.True(dialogue.Visible);
 				Assert.Empty(mainManager.DeclarationDSIJManager.GetAllDSIJs());
+				// « Annuler » then closes it, cancelled, with no message.
+				Assert.Empty(_messages(((PaieButton)typeof(PaieFiche).GetField("_btAnnuler", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogue)).PerformClick));
+				Assert.False(dialogue.Visible);
 			}
 		}
 

@@ -77,11 +77,11 @@ namespace AlteTra.Winforms.Controls
                     break;
 
                 case UbiUIRulesHelper.UIAction.CancelAndQuit:
+                case UbiUIRulesHelper.UIAction.Fermer:
                     if (ubiForm != null)
                     {
-                        // With SkipAllowCloseControl set, nothing happens on a form, because the
-                        // close path requires it to be false.
-                        if (!SkipAllowCloseControl && ubiForm.AllowClose())
+                        // SkipAllowCloseControl closes without asking AllowClose() (as its description says).
+                        if (SkipAllowCloseControl || ubiForm.AllowClose())
                         {
                             ubiForm.RollbackTransaction();
                             // The button's DialogResult is set together with the form's. If Close

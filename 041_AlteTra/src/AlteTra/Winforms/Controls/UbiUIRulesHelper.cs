@@ -31,9 +31,11 @@ namespace AlteTra.Winforms.Controls
             Delete,
             OK,
             Quit,
+            // the payroll fiches' cancel button: closes as CancelAndQuit does (its SkipAllowCloseControl, its DialogResult)
+            Fermer,
             // names of the payroll screens' buttons, by the action they take
             Aucune = Custom, Tool_ShowAide = Help, Creer = Submit, Suivant = Submit, Ajouter = SubmitAndQuit, Enregistrer = SubmitAndQuit, FicheOK = SubmitAndQuit,
-            Annuler = Cancel, Retour = CancelAndQuit, FicheCancel = CancelAndQuit, Nouveau = New, Editer = Edit, Supprimer = Delete, DialogueOk = OK, Fermer = Quit, Close = Quit
+            Annuler = Cancel, Retour = CancelAndQuit, FicheCancel = CancelAndQuit, Nouveau = New, Editer = Edit, Supprimer = Delete, DialogueOk = OK, Close = Quit
         }
 
         #endregion
@@ -58,6 +60,7 @@ namespace AlteTra.Winforms.Controls
                 case UIAction.Help:
                 case UIAction.Cancel:
                 case UIAction.CancelAndQuit:
+                case UIAction.Fermer:
                 case UIAction.New:
                 case UIAction.Edit:
                 case UIAction.Delete:
@@ -98,6 +101,7 @@ namespace AlteTra.Winforms.Controls
                                      (bindingSource.EditMode == UbiDataBindingManager.EditMode.Edit);
                     break;
                 case UIAction.CancelAndQuit:
+                case UIAction.Fermer:
                     button.Enabled = true;
                     break;
                 case UIAction.New:
