@@ -1,5 +1,6 @@
 // Stands in for the Janus ribbon (Janus.Windows.Ribbon): tabs, groups and commands, shown by the
-// Ribbon control as a WinForms ToolStrip (one button per command, groups split by separators).
+// Ribbon control as a WinForms ToolStrip (one button per command, groups split by separators; the commands past its
+// width go to the strip's overflow drop-down, its button at the right end).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -206,7 +207,9 @@ namespace Janus.Windows.Ribbon
 
         public Ribbon()
         {
-            _strip = new ToolStrip { Dock = DockStyle.Fill, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new Size(24, 24) };
+            // At the top of the band, as tall as its commands: the pages' panels show only the ribbon's upper part, and
+            // the overflow button draws its arrow at its foot.
+            _strip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new Size(24, 24) };
             Controls.Add(_strip);
             Tabs = new RibbonTabCollection();
             Tabs.Changed = Rebuild;
