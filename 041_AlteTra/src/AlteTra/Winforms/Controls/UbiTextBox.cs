@@ -244,6 +244,11 @@ namespace AlteTra.Winforms.Controls
             {
                 e.Value = 0;
             }
+            // An empty box (null Text after Load) comes back as DBNull (Mono's Binding writes each shown value back).
+            if (e.Value is DBNull && e.DesiredType == typeof(string))
+            {
+                e.Value = null;
+            }
         }
 
         /// <summary>

@@ -92,7 +92,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             PnFicheContainer.Size = new Size(555, 130);
             PnContenu.Size = new Size(575, 130);
             PnActions.Location = new Point(0, 130);
-            ClientSize = new Size(575, 180);
+            // The template's header (60) and action bar (50) come on top of the 130 of the three rows.
+            ClientSize = new Size(575, 243);
             Name = "DSIJ_CreationPopup";
         }
     }

@@ -123,7 +123,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     // normally.
                     DesactiveRefresh();
                     using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, dlgCreation.IdDSIJ, (PaieForm)this))
-                        assistant.ShowDialog();
+                        // Closed by its constructor when the declaration cannot be loaded (its message shown).
+                        if (!assistant.IsDisposed) assistant.ShowDialog();
                     idToSelect = dlgCreation.IdDSIJ;
                 }
                 finally
@@ -245,7 +246,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     if (nouveau != null)
                     {
                         using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, nouveau.InstanceId, (PaieForm)this))
-                            assistant.ShowDialog();
+                            if (!assistant.IsDisposed) assistant.ShowDialog();
                         idToSelect = nouveau.InstanceId;
                     }
                 }
@@ -272,7 +273,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     if (nouveau != null)
                     {
                         using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, nouveau.InstanceId, (PaieForm)this))
-                            assistant.ShowDialog();
+                            if (!assistant.IsDisposed) assistant.ShowDialog();
                         idToSelect = nouveau.InstanceId;
                     }
                 }

@@ -12,6 +12,7 @@ using Janus.Windows.UI.CommandBars;
 
 using AlteTra.Velnefen;
 using AlteTra.Desktop.Forms.Commun.Tools;
+using AlteTra.Desktop.Forms.DSIJ.Editions;
 using AlteTra.Desktop.Forms.DSIJ.Tools;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Helpers;
@@ -220,15 +221,15 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 			{
 				// - MALADIE
 				case TypeFormulaireDSIJ.Maladie: 
-					EditionDSIJHelper.EditionRDLC_S3201(DSIJPaieManager.DSIJStockee.TypeArret, DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire, CurrentPaieMainManager );
+					new EditionDSIJ(PaieParentForm, DSIJPaieManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS3201).ShowDialog();
 					break;
 				// - ACCIDENT DU TRAVAIL
 				case TypeFormulaireDSIJ.AT:
-					EditionDSIJHelper.EditionRDLC_S6202(DSIJPaieManager.DSIJStockee.TypeArret, DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire, CurrentPaieMainManager);
+					new EditionDSIJ(PaieParentForm, DSIJPaieManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS6202).ShowDialog();
 					break;
 				// - MATERNITE
 				case TypeFormulaireDSIJ.InterruptionSup6Mois:
-					EditionDSIJHelper.EditionRDLC_S3202(DSIJPaieManager.DSIJStockee.TypeArret, DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire, CurrentPaieMainManager);
+					new EditionDSIJ(PaieParentForm, DSIJPaieManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS3202).ShowDialog();
 					break;
 			}
 		}

@@ -121,6 +121,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // 
             this.BindingSource.DataSource = typeof(AlteTra.Report.BindingObjects.ParametrageDSIJEmetteurBindingObject);
             this.BindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.ParametrageDSIJEmetteurBindingObject);
+            // The wizard's main source (as the DSN settings' folders page's): « Enregistrer » submits it, with the employer's.
+            this.BindingSource.DataSourceProfile = Valdera.Winforms.Binding.UbiBindingSource.DataSourceProfileEnum.Edition;
             // 
             // PnTools
             // 
@@ -590,6 +592,16 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
+
+			// Sur un dossier neuf, le paramétrage DSIJ (émetteur, employeur) n'existe pas encore : il est créé pour être saisi.
+			if (CurrentPaieMainManager != null && CurrentPaieMainManager.DeclarationDSIJManager.ParametrageDSIJEmployeur == null)
+				using (Valdera.Kernel.Meta.UbiTransactionScope ts = new Valdera.Kernel.Meta.UbiTransactionScope(CurrentPaieMainManager))
+				{
+					if (CurrentPaieMainManager.DeclarationDSIJManager.ParametrageDSIJEmetteur == null)
+						CurrentPaieMainManager.DeclarationDSIJManager.CreateParametrageDSIJEmetteur();
+					CurrentPaieMainManager.DeclarationDSIJManager.CreateParametrageDSIJEmployeur();
+					ts.Commit(new UbiErrorContainer(), true);
+				}
 
 			// Both sources must hold their single instance before AutoEdit puts the main one into
 			// edit mode; the employer source is only selected, never switched to edit here.

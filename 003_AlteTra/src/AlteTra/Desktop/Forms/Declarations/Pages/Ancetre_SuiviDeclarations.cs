@@ -218,6 +218,8 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
 
     private MSA_SuiviDeclarations _suiviMSA { get { return this as MSA_SuiviDeclarations; } }
 
+    private DSIJ.Pages.DSIJ_SuiviDeclarations _suiviDSIJ { get { return this as DSIJ.Pages.DSIJ_SuiviDeclarations; } }
+
     #endregion
 
     //-------------------------------------------------------------------------
@@ -1106,6 +1108,10 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
               DeclarationsHelper.DebloqueToutesDeclarationsPosteClient(TypeTraitementPourBlocageEnum.Edition, (PaieMainManagerObject)CurrentPaieMainManager);
             }
           }
+          // Ouverture de l'assistant DSIJ en modification, ou en consultation quand elle n'est plus modifiable
+          else if (_suiviDSIJ != null)
+            using (DSIJ.Pages.AssistantDSIJ assistant = new DSIJ.Pages.AssistantDSIJ(modeOuverture, declaration.IdDeclarationSuivi, this))
+              if (!assistant.IsDisposed) assistant.ShowDialog();
         }
         finally
         {
@@ -1782,6 +1788,9 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
           form.ShowDialog();
         }
       }
+      // Paramétrage DSIJ : qui est Emetteur, qui est Employeur
+      else if (_suiviDSIJ != null)
+        MDIParentForm.Navigate(this, typeof(DSIJ.Pages.AssistantInscriptionDSIJ), true, null, this);
       // Sending may depend on settings changed in the form, so the send button is recomputed
       // afterwards.
       UpdateMenuButton();

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlteTra.Desktop.Forms.DSIJ.Pages;
+using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Desktop.Forms.Tools.Templates;
+using AlteTra.Model.DeclarationDSIJ;
+using AlteTra.Model.Main;
+using AlteTra.Model.Salaries;
+using Valdera.Kernel.DateTime;
+using Xunit;
+
+namespace AlteTra.Desktop.Tests
+{
+	/// <summary>
+	/// The DSIJ tracking window as the program opens it (COM ticket of type DSIJ): its « Paramétrage », « Modifier » and
+	/// « Nouvelle déclaration ».
+	/// </summary>
+	public partial class DsijMsaCiceWindowTests
+	{
+		/// <summary>
+		/// Runs a job of the window; each modal dialog it opens is answered once by <paramref name="repond"/> (it returns
+		/// true when it answers) or else read and closed; the texts read are returned.
+		/// </summary>
+		private static List<string> _dialogues(Action job, Func<Form, bool> repond)
+		{
+			var textes = new List<string>();
+			var repondus = new List<Form>();
+			using (var minuterie = new Timer { Interval = 300 })
+			{
+				minuterie.Tick += (s, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is PaieProgressBarAsync) && !repondus.Contains(f)).ToList())
+					{
+						if (repond(form)) { repondus.Add(form); continue; }
+						textes.Add(form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string ?? _texte(form));
+						form.Close();
+					}
+				};
+				minuterie.Start();
+				job();
+			}
+			return textes;
+		}
+
+		private static string _texte(Control control)
+		{
+			return control.Text + " " + string.Join(" ", control.Controls.Cast<Control>().Select(_texte));
+		}
+
+		[Fact]
+		public void DsijWindowsParametrageSetsTheEmployerThatANewDsijsWizardNeeds()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			CompanyFiles.CentralStore("dsijw_");
+			using (var fenetre = new DSIJ_SuiviDeclarations(null))
+			{
+				fenetre.Show();
+				// « Paramétrage »: its wizard, the employee's establishment as employer, the main one as emitter, « Enregistrer ».
+				var textes = _dialogues(() => fenetre.BtParametrageDeclarations.PerformClick(), d => d is AssistantInscriptionDSIJ assistant && d.BeginInvoke((Action)(() =>
+				{
+					_champ<PaieRadioButton>(_page<InscriptionDSIJ_Employeur>(assistant), "_rbEmployeur_EtablissementSalarie").Checked = true;
+					_champ<PaieRadioButton>(_page<InscriptionDSIJ_Employeur>(assistant), "_rbEmetteur_EtablissementPrincipal").Checked = true;
+					((IPaieAssistant)assistant).BtEnregistrerQuitter.PerformClick();
+				})) != null);
+				Assert.Empty(textes);
+			}
+
+			// The choice is in the company file, read again, and a new DSIJ's wizard then loads with no message.
+			mainManager = _reopen(mainManager);
+			Assert.True(mainManager.DeclarationDSIJManager.ParametrageDSIJEmployeur.PrendreEtablissementSalarie);
+			IDSIJ dsij = mainManager.DeclarationDSIJManager.NouvelleDSIJ(mainManager.SalariesManager.GetSalarieByPK(salarie.InstanceId), new UbiDate(2024, 3, 4), new UbiDate(2024, 3, 15));
+			Assert.Empty(_messages(() => { using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, dsij.InstanceId, null)) assistant.Show(); }));
+		}
+
+		[Fact]
+		public void DsijWindowsModifierOpensTheListedDsijsWizardWhichSavesWithNoMessage()
+		{
+			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager);
+			CompanyFiles.CentralStore("dsijw_");
+			using (var fenetre = new DSIJ_SuiviDeclarations(null))
+			{
+				fenetre.Show();
+				// « Modifier » on the one listed DSIJ, its row chosen: its wizard, in modification, left by « Enregistrer ».
+				Assert.True(fenetre._grilleDeclarations.MoveTo(Assert.Single(fenetre._grilleDeclarations.GetDataRows())));
+				AssistantDSIJ ouvert = null;
+				Assert.Empty(_dialogues(() => fenetre.BtModifier.PerformClick(), d => d is AssistantDSIJ assistant
+					&& (ouvert = assistant).BeginInvoke((Action)((IPaieAssistant)assistant).BtEnregistrerQuitter.PerformClick) != null));
+				Assert.True(ouvert?.ModeOuverture == PaieAssistantHelper.ModeOuvertureEnum.Modification);
+			}
+		}
+
+		[Fact]
+		public void DsijCreatedWithoutSettingsShowsTheLoadMessageAndLeavesTheWindowUsable()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			CompanyFiles.CentralStore("dsijw_");
+			using (var fenetre = new DSIJ_SuiviDeclarations(null))
+			{
+				fenetre.Show();
+				// « Nouvelle déclaration »: the employee and the stoppage's period, OK; no DSIJ settings.
+				var textes = _dialogues(() => fenetre.BtCreer.PerformClick(), d => d is DSIJ_CreationPopup creation && d.BeginInvoke((Action)(() =>
+				{
+					_champ<ComboBox>(creation, "_cbSalarie").SelectedIndex = 0;
+					_champ<PaieCBDate>(creation, "_dpDateDebut").ValueAsUbiDate = new UbiDate(2024, 3, 4);
+					_champ<PaieCBDate>(creation, "_dpDateFin").ValueAsUbiDate = new UbiDate(2024, 3, 15);
+					creation.BtOK.PerformClick();
+				})) != null);
+
+				Assert.Contains("compléter le paramétrage", Assert.Single(textes));
+				Assert.True(fenetre.Enabled && fenetre.BtCreer.Enabled);
+			}
+		}
+	}
+}
