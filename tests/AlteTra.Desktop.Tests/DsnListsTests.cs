@@ -85,6 +85,12 @@ namespace AlteTra.Desktop.Tests
 				{
 					Assert.Empty(_dialoguesFermes(() => liste.Show()));
 					Assert.Equal(mainManager.DeclarationDSNManager.GetAllCotisationEtablissementDSNs().Count, liste.BindingSource.Count);
+					// Its close button (the lists' Close action) reads « Fermer » and closes the list as cancelled.
+					var fermer = (Button)_champ(liste, "_btFermer");
+					Assert.Equal("Fermer", fermer.Text);
+					fermer.PerformClick();
+					Assert.False(liste.Visible);
+					Assert.Equal(DialogResult.Cancel, liste.DialogResult);
 				}
 			}
 		}

@@ -31,11 +31,11 @@ namespace AlteTra.Winforms.Controls
             Delete,
             OK,
             Quit,
-            // the payroll fiches' cancel button: closes as CancelAndQuit does (its SkipAllowCloseControl, its DialogResult)
+            // the payroll fiches' cancel button and the lists' close button: closes as CancelAndQuit does (its SkipAllowCloseControl, its DialogResult)
             Fermer,
             // names of the payroll screens' buttons, by the action they take
             Aucune = Custom, Tool_ShowAide = Help, Creer = Submit, Suivant = Submit, Ajouter = SubmitAndQuit, Enregistrer = SubmitAndQuit, FicheOK = SubmitAndQuit,
-            Annuler = Cancel, Retour = CancelAndQuit, FicheCancel = CancelAndQuit, Nouveau = New, Editer = Edit, Supprimer = Delete, DialogueOk = OK, Close = Quit
+            Annuler = Cancel, Retour = CancelAndQuit, FicheCancel = CancelAndQuit, Nouveau = New, Editer = Edit, Supprimer = Delete, DialogueOk = OK, Close = Fermer
         }
 
         #endregion
