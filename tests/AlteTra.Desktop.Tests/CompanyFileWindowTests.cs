@@ -335,12 +335,12 @@ namespace AlteTra.Desktop.Tests
 			SbfSqlDialect dialect = PaieOrchestraMySqlDialect.Instance;
 			lock (typeof(CompanyFileWindowTests))
 			{
-				// Once a run (the setting is saved in the tests' .config, a store of an earlier run may be gone).
+				// Once a run (the store is the run's, whichever test made it).
 				if (!_storeMade)
 				{
 					_storeMade = true;
 					SctConfiguration.SetStringValue("Cache.MySql.StandaloneServer.BackupDir", Path.Combine(Path.GetTempPath(), "cfw_backups"));
-					SctConfiguration.SetStringValue("CacheDatabaseUrl.MySql", dialect.CreateDataBase(server, "cfwo_" + Guid.NewGuid().ToString("N"), admin, adminPassword));
+					CompanyFiles.NewStore("cfwo_");
 					// The store's account makes the company files' databases.
 					using (var root = new UbiSqlConnection(new SbfSqlConnectionInfo(dialect, dialect.GetUrl(server, "mysql"), admin, adminPassword, null)))
 						root.ExecuteNonQuery("GRANT ALL ON *.* TO '" + UbiCache.DatabaseLogin + "'");
@@ -352,8 +352,7 @@ namespace AlteTra.Desktop.Tests
 			using (var scope = new UbiTransactionScope((UbiMainManager)store))
 			{
 				// The store's settings (its settings window): declarations may be archived and deleted.
-				if (store.AdministrationManager.ParametrageOrchestra == null)
-					store.AdministrationManager.CreateParametrageOrchestra().AutoriserArchivage = true;
+				(store.AdministrationManager.ParametrageOrchestra ?? store.AdministrationManager.CreateParametrageOrchestra()).AutoriserArchivage = true;
 				IClientPaie client = store.AdministrationManager.CreateClientPaie();
 				client.ClientSage = store.AdministrationManager.CreateClientSage();
 				client.NumeroVoie = "1 quai du Port";

@@ -31,20 +31,32 @@ namespace AlteTra.Desktop.Tests
 			return (IPaieMainManager)cache.RootObject;
 		}
 
+		private static bool _storeMade;
+
+		/// <summary>
+		/// Once a run, the program's central store on a new database of these tests (its setting is saved in the tests'
+		/// .config, where a store of an earlier run may be gone); true when this call made it.
+		/// </summary>
+		internal static bool NewStore(string prefix)
+		{
+			lock (typeof(PaieDesktopManager))
+			{
+				if (_storeMade) return false;
+				_storeMade = true;
+				SctConfiguration.SetStringValue("CacheDatabaseUrl.MySql", PaieOrchestraMySqlDialect.Instance.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null),
+					prefix + Guid.NewGuid().ToString("N"), SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null),
+					SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString()));
+				return true;
+			}
+		}
+
 		/// <summary>
 		/// The program's central store (its settings are read when a company becomes current and by the tracking tabs) on
 		/// a database of these tests, made once a run, with its settings record as the store's settings screen creates it.
 		/// </summary>
 		internal static void CentralStore(string prefix)
 		{
-			bool nouveauMagasin = false;
-			lock (typeof(PaieDesktopManager))
-			{
-				if (nouveauMagasin = SctConfiguration.GetStringValue("CacheDatabaseUrl.MySql", null) == null)
-					SctConfiguration.SetStringValue("CacheDatabaseUrl.MySql", PaieOrchestraMySqlDialect.Instance.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null),
-						prefix + Guid.NewGuid().ToString("N"), SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null),
-						SctConfiguration.GetStringValue("Paie.Orchestra.AdminPassword", "").ConvertToSecureString()));
-			}
+			bool nouveauMagasin = NewStore(prefix);
 			var magasin = PaieDesktopManager.CurrentOrchestraMainManager;
 			// (a new store's settings are not looked for first: the empty list read would stay cached after the creation)
 			if (nouveauMagasin || magasin.AdministrationManager.ParametrageOrchestra == null)
