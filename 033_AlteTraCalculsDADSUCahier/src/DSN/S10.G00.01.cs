@@ -95,6 +95,8 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
                 groupe.MemoriseValeur(rubrique);
             }
+            // FDSNEnvoi reads it too, on the sending group.
+            rubrique.FindAncetre("S10.G00.00")?.MemoriseValeur(rubrique);
         }
     }
 

@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Text;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees;
+using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
@@ -59,12 +61,23 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         }
 
         /// <summary>
-        /// Les valeurs sont lues avec les groupes ; il ne reste qu'à libérer les groupes stockés lus.
+        /// Les valeurs sont lues avec les groupes ; il reste à libérer les groupes stockés lus et à
+        /// donner à chaque établissement de la DSN le code et la raison sociale de l'établissement
+        /// du dossier de même NIC.
         /// </summary>
         protected override void ChargerDonnees(MessageDADSU_Cahier message)
         {
             _groupesCachedLecture = null;
             _rubriquesCachedLecture = null;
+            foreach (IEtablissement etablissement in MainManager.DossierManager.GetAllEtablissements())
+            {
+                FDSNEtablissement fEtablissement = GetEtablissementOfNic(etablissement.Nic);
+                if (fEtablissement != null)
+                {
+                    fEtablissement.Code = etablissement.Code;
+                    fEtablissement.RaisonSociale = etablissement.RaisonSociale;
+                }
+            }
         }
 
         /// <summary>

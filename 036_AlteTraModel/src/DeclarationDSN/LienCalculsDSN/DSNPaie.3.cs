@@ -197,6 +197,11 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 if (sourceASauver == SourceDADSU_Cahier.IndemnitesEtEmploiSansCle)
                     return true;
             }
+            else if (sourceReference == SourceDADSU_Cahier.ChapeauCotisationsEtablissement)
+            {
+                if (sourceASauver == SourceDADSU_Cahier.Etablissement)
+                    return true;
+            }
             return false;
         }
 
