@@ -217,12 +217,18 @@ namespace AlteTra.Desktop.Tests
 		public void FilesTrackingWindowListsTheStoreCompanies()
 		{
 			_newStoreCompany(out IBaseSociete company);
+			// Its name as referencing the file records it (its main establishment's).
+			PaieDesktopManager.CurrentOrchestraMainManager.SetRaisonSocial(company, "BOULANGERIE DU PORT");
 
 			using (var suivi = new AlteTra.Desktop.Forms.Orchestra.Pages.Dossiers_Suivi(null))
 			{
 				suivi.Show();
 				Application.DoEvents();
-				Assert.Contains(_field<PaieGrille>(suivi, "_grilleDossiers").GetDataRows(), r => ((BaseSocieteBindingObject)r.DataRow).Code == company.Code);
+				// The company file's row under the grid's named columns (its layout), the company's name read from it.
+				var grille = _field<PaieGrille>(suivi, "_grilleDossiers");
+				Assert.Equal(new[] { "", "Raison sociale", "Base", "Serveur", "Période en cours", "Version" }, grille.RootTable.Columns.Cast<Janus.Windows.GridEX.GridEXColumn>().Where(c => c.Visible).Select(c => c.Caption));
+				var ligne = grille.GetDataRows().Single(r => ((BaseSocieteBindingObject)r.DataRow).Code == company.Code);
+				Assert.Equal(new[] { "BOULANGERIE DU PORT", company.NomBase }, new[] { ligne.Cells["RaisonSociale"].Text, ligne.Cells["BaseDossier"].Text });
 			}
 		}
 

@@ -313,10 +313,12 @@ namespace Janus.Windows.GridEX
             set
             {
                 _designTimeLayout = value;
-                // The designer's layout gives the grid its root columns (key, bound member, caption), as Janus lays it out.
+                // The designer's layout gives the grid its root columns (key, bound member, caption), as Janus lays it out:
+                // they replace those retrieved from a source bound before it.
                 if (string.IsNullOrEmpty(value?.LayoutString)) return;
                 System.Xml.XmlDocument layout = new System.Xml.XmlDocument();
                 layout.LoadXml(value.LayoutString);
+                RootTable.Columns.Clear();
                 foreach (System.Xml.XmlElement c in layout.SelectNodes("/GridEXLayoutData/RootTable/Columns/*"))
                     RootTable.Columns.Add(new GridEXColumn(c["Key"]?.InnerText ?? c.GetAttribute("ID")) { DataMember = c["DataMember"]?.InnerText, Caption = c["Caption"]?.InnerText });
             }
