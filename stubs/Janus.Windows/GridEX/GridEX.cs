@@ -313,14 +313,20 @@ namespace Janus.Windows.GridEX
             set
             {
                 _designTimeLayout = value;
-                // The designer's layout gives the grid its root columns (key, bound member, caption), as Janus lays it out:
-                // they replace those retrieved from a source bound before it.
+                // The designer's layout gives the grid its root columns (key, bound member, caption, check box selector) and a
+                // self-referencing root table's child list, as Janus lays it out: they replace those retrieved from a source bound before it.
                 if (string.IsNullOrEmpty(value?.LayoutString)) return;
                 System.Xml.XmlDocument layout = new System.Xml.XmlDocument();
                 layout.LoadXml(value.LayoutString);
+                System.Xml.XmlElement table = (System.Xml.XmlElement)layout.SelectSingleNode("/GridEXLayoutData/RootTable");
+                if (table?["HierarchicalMode"]?.InnerText == "SelfReferencing")
+                {
+                    RootTable.HierarchicalMode = HierarchicalMode.SelfReferencing;
+                    RootTable.SelfReferencingSettings.ChildListMember = table["SelfReferencingSettings"]?["ChildListMember"]?.InnerText;
+                }
                 RootTable.Columns.Clear();
                 foreach (System.Xml.XmlElement c in layout.SelectNodes("/GridEXLayoutData/RootTable/Columns/*"))
-                    RootTable.Columns.Add(new GridEXColumn(c["Key"]?.InnerText ?? c.GetAttribute("ID")) { DataMember = c["DataMember"]?.InnerText, Caption = c["Caption"]?.InnerText });
+                    RootTable.Columns.Add(new GridEXColumn(c["Key"]?.InnerText ?? c.GetAttribute("ID")) { DataMember = c["DataMember"]?.InnerText, Caption = c["Caption"]?.InnerText, ActAsSelector = c["ActAsSelector"]?.InnerText == "True" });
             }
         }
 
