@@ -783,7 +783,7 @@ namespace Janus.Windows.GridEX
         {
             if (position < 0 || position >= _displayed.Count || _view.Columns.Count == 0)
             {
-                if (position != -1 || _displayed.Count > 0)
+                if (_displayed.Count > 0)
                     OnError(new ErrorEventArgs(null, BuiltInTexts[GridEXBuiltInText.InvalidRowIndex]));
                 return false;
             }

@@ -1,6 +1,7 @@
 // Stands in for the Janus ribbon (Janus.Windows.Ribbon): tabs, groups and commands, shown by the
 // Ribbon control as a WinForms ToolStrip (one button per command, groups split by separators; the commands past its
-// width go to the strip's overflow drop-down, its button at the right end).
+// width go to the strip's overflow drop-down, its button at the right end); above it, with more than one tab, the tabs'
+// headers.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -201,6 +202,7 @@ namespace Janus.Windows.Ribbon
     public class Ribbon : Control, ISupportInitialize
     {
         private readonly ToolStrip _strip;
+        private readonly ToolStrip _tabStrip;
         private RibbonTab _selectedTab;
         private readonly HashSet<object> _watched = new HashSet<object>();
         private bool _pending;
@@ -211,6 +213,9 @@ namespace Janus.Windows.Ribbon
             // the overflow button draws its arrow at its foot.
             _strip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new Size(24, 24) };
             Controls.Add(_strip);
+            // Above them, the tabs' headers, where the user selects a tab (shown when there are tabs to choose from).
+            _tabStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, Visible = false };
+            Controls.Add(_tabStrip);
             Tabs = new RibbonTabCollection();
             Tabs.Changed = Rebuild;
             ControlBoxMenu = new DropDownCommand();
@@ -262,6 +267,16 @@ namespace Janus.Windows.Ribbon
         private void BuildNow()
         {
             _strip.Items.Clear();
+            _tabStrip.Items.Clear();
+            foreach (RibbonTab t in Tabs)
+            {
+                if (!t.Visible) continue;
+                RibbonTab onglet = t;
+                ToolStripButton b = new ToolStripButton(t.Text) { Checked = t == SelectedTab };
+                b.Click += (s, e) => SelectedTab = onglet;
+                _tabStrip.Items.Add(b);
+            }
+            _tabStrip.Visible = _tabStrip.Items.Count > 1;
             RibbonTab tab = SelectedTab;
             if (tab == null) return;
             tab.Groups.Changed = Rebuild;

@@ -205,11 +205,12 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
         }
 
         /// <summary>
-        /// The list takes the whole width: the right pane and its splitter are hidden.
+        /// The right pane, where the page puts its content, takes the whole width: the left pane and
+        /// its splitter are hidden.
         /// </summary>
         protected void SetNoSplitter(bool sansSplitter)
         {
-            _splitter.Panel2Collapsed = sansSplitter;
+            _splitter.Panel1Collapsed = sansSplitter;
         }
 
         /// <summary>

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlteTra.Desktop.Forms.CICE.Pages;
+using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Model.Salaries;
+using Xunit;
+
+namespace AlteTra.Desktop.Tests
+{
+	public partial class DsijMsaCiceWindowTests
+	{
+		[Fact]
+		public void CiceReportShowsWithNoErrorAndItsSummaryView()
+		{
+			_newCompany(out ISalarie salarie);
+			using (CICERapport fenetre = _rapportCICE(2016))
+			{
+				var messages = new List<string>();
+				int lignes = -1;
+				// Shown as AfficheModale shows it, its messages answered; once shown, the user clicks the « Réalisé » then
+				// « Simulation » tab and ticks « Non éligibles » (the employee has no pay): the summary lists him.
+				using (var minuterie = new Timer { Interval = 300 })
+				{
+					minuterie.Tick += (s, e) =>
+					{
+						foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != fenetre && f.Modal).ToList())
+						{
+							messages.Add(form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string ?? form.Text);
+							form.Close();
+						}
+						if (fenetre.Visible && lignes == -1)
+						{
+							lignes = -2;
+							fenetre.BeginInvoke((MethodInvoker)(() =>
+							{
+								try
+								{
+									foreach (string onglet in new[] { "Réalisé", "Simulation" })
+										fenetre.Ribbon.Controls.OfType<ToolStrip>().SelectMany(b => b.Items.OfType<ToolStripButton>()).First(b => b.Text == onglet).PerformClick();
+									_champ<PaieCheckBox>(fenetre, "_ckNonEligibles").Checked = true;
+									lignes = _champ<PaieGrille>(fenetre, "_grilleRapportCumule").GetDataRows().Length;
+								}
+								finally { fenetre.Close(); }
+							}));
+						}
+					};
+					minuterie.Start();
+					fenetre.ShowDialog();
+				}
+				Assert.Empty(messages);
+				Assert.Equal(1, lignes);
+			}
+		}
+	}
+}
