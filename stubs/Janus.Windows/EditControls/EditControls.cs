@@ -130,6 +130,12 @@ namespace Janus.Windows.EditControls
             ApplyStyle();
         }
 
+        /// <summary>An auto-sized button fits its width to its text and keeps the height it is given (its page may set it).</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return new Size(base.GetPreferredSize(proposedSize).Width, Height);
+        }
+
         protected override void OnMouseEnter(EventArgs e)
         {
             _hot = true;
