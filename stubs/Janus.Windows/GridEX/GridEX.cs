@@ -813,8 +813,7 @@ namespace Janus.Windows.GridEX
             return false;
         }
 
-        // An empty grid has no first row to move to (no invalid row error, as Janus has it).
-        public bool MoveFirst() { return _displayed.Count > 0 && MoveToPosition(0); }
+        public bool MoveFirst() { return MoveToPosition(0); }
         public bool MoveLast() { return MoveToPosition(_displayed.Count - 1); }
         public bool MoveNext() { return MoveToPosition(Row + 1); }
         public bool MovePrevious() { return MoveToPosition(Row - 1); }
