@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -32,10 +33,11 @@ namespace AlteTra.Desktop.Tests
 	{
 		/// <summary>
 		/// Runs <paramref name="open"/> (a window's AfficheModale); once its dialog <typeparamref name="T"/> shows,
-		/// <paramref name="fill"/> fills it (outside the timer's tick). Messages are answered OK.
+		/// <paramref name="fill"/> fills it (outside the timer's tick). Messages are answered OK; their texts are returned.
 		/// </summary>
-		private static void _modal<T>(Action open, Action<T> fill) where T : Form
+		private static List<string> _modal<T>(Action open, Action<T> fill) where T : Form
 		{
+			var messages = new List<string>();
 			bool filled = false;
 			ExceptionDispatchInfo erreur = null;
 			using (var timer = new Timer { Interval = 300 })
@@ -44,8 +46,11 @@ namespace AlteTra.Desktop.Tests
 				{
 					foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 					{
-						if (form.GetType().Name == "MessageBoxForm" || form is PaieErreursPage)
+						if ((form.GetType().Name == "MessageBoxForm" || form is PaieErreursPage) && form.DialogResult == DialogResult.None)
+						{
+							messages.Add(form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string ?? form.Text);
 							form.DialogResult = DialogResult.OK;
+						}
 						else if (form is T dialog && form.Visible && !filled)
 						{
 							filled = true;
@@ -59,6 +64,7 @@ namespace AlteTra.Desktop.Tests
 			}
 			erreur?.Throw();
 			Assert.True(filled);
+			return messages;
 		}
 
 		/// <summary>
@@ -130,6 +136,21 @@ namespace AlteTra.Desktop.Tests
 			});
 
 			Assert.Empty(_reopen(mainManager).DeclarationsManager.GetAllDeclarationArchives());
+		}
+
+		[Fact]
+		public void EmployeesDeletionWindowAsksForTheEndDateBeforeDeletingAll()
+		{
+			_newCompany();
+
+			// The shown window's "delete all" clicked with no end date.
+			List<string> messages = _modal<SuppressionSalaries>(() => SuppressionSalaries.AfficheModale(null), fenetre =>
+			{
+				_field<PaieButton>(fenetre, "_btSupprimerTout").PerformClick();
+				fenetre.Close();
+			});
+
+			Assert.Equal(new[] { "Vous devez saisir une date de fin." }, messages);
 		}
 
 		[Fact]

@@ -322,6 +322,10 @@ namespace AlteTra.Winforms.Controls
                     case UbiDataBindingManager.EditMode.EditAuto:
                         FormMainBindingSource.AutoEdit();
                         break;
+                    case UbiDataBindingManager.EditMode.Default:
+                        // a payroll form's own mode: a source with no manager takes it (it stayed in View, a browsing mode)
+                        FormMainBindingSource.EditMode = OpenMode;
+                        break;
                 }
             }
             
