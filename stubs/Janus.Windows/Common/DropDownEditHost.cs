@@ -169,7 +169,7 @@ namespace Janus.Windows.Common
                 _content = CreateDropDownContent();
                 if (_content == null) return;
                 _dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoSize = true };
-                ToolStripControlHost host = new ToolStripControlHost(_content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false };
+                ToolStripControlHost host = new ToolStripControlHost(_content) { Margin = Padding.Empty, Padding = Padding.Empty, AutoSize = false, ControlAlign = ContentAlignment.TopLeft };
                 _dropDown.Items.Add(host);
                 _dropDown.Closed += (s, e) => OnDropDownClosed();
             }
