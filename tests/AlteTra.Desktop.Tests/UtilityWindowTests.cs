@@ -154,6 +154,33 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void EmployeesDeletionWindowKeepsAnEmployeeADsnDeclares()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				_newSalarie(mainManager, "S001", "MARTIN", new UbiDate(2022, 6, 30));
+				ISalarie declare = _newSalarie(mainManager, "S002", "LEROY", new UbiDate(2022, 6, 30));
+				var groupe = mainManager.DeclarationDSNManager.CreateDSNGroupeSalarie();
+				groupe.IdSalarieDADSU = declare.SalarieDADSU.InstanceId;
+				var dsn = mainManager.DeclarationDSNManager.CreateDSNMensuelle();
+				dsn.Date = new UbiDate(2022, 6, 30);
+				groupe.IdDSN = dsn.InstanceId;
+				scope.Commit();
+			}
+
+			// The shown window's "delete all" up to 31/12/2023, confirmed.
+			_modal<SuppressionSalaries>(() => SuppressionSalaries.AfficheModale(null), fenetre =>
+			{
+				_field<PaieCBDate>(fenetre, "_dpDateFin").ValueAsUbiDate = new UbiDate(2023, 12, 31);
+				_field<PaieButton>(fenetre, "_btSupprimerTout").PerformClick();
+				fenetre.Close();
+			});
+
+			Assert.Equal(new[] { "S002" }, _reopen(mainManager).SalariesManager.GetAllSalaries().Select(s => s.Code));
+		}
+
+		[Fact]
 		public void PayslipsDeletionWindowDeletesTheChosenEmployeesPayslips()
 		{
 			IPaieMainManager mainManager = _newCompany();

@@ -769,8 +769,9 @@ namespace AlteTra.Velnefen.Salaries
 								return null;
 						}
 
+						// An employee a DSN declares is kept (as the windows that ask for the deletion say).
 						ISalarie salarie = GetSalarieByPK(id);
-						if (salarie != null)
+						if (salarie != null && PaieQueriesHelper.GetDSNGroupesSalaries(salarie.SalarieDADSU, MainManager).Count == 0)
 							salarie.Delete();
 					}
 					trans.Commit();
