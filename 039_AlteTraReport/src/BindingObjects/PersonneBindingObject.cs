@@ -200,8 +200,8 @@ namespace AlteTra.Report.BindingObjects
         public override UbiDataBindingObject NewEmptyBindingObject(UbiClass cls)
         {
             // Lets the framework build an empty wrapper of the right subclass without a record,
-            // since the abstract base cannot be instantiated.
-            return PersonneBindingObject.NewConcretePersonneBindingObject(cls);
+            // since the abstract base cannot be instantiated; a kind's own manager asked with no class gives its kind's.
+            return cls == null ? NewBindingObject((UbiTransactable)null) : PersonneBindingObject.NewConcretePersonneBindingObject(cls);
         }
 
         /// <summary>

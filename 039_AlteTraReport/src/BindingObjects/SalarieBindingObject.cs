@@ -31,6 +31,8 @@ namespace AlteTra.Report.BindingObjects
 
         public string DepartementNaissance { get { return SalarieInstance?.DepartementNaissance ?? ""; } set { SalarieInstance.DepartementNaissance = value; } }
 
+        public Guid? IdPaysNaissance { get { return SalarieInstance?.IdPaysNaissance; } set { SalarieInstance.IdPaysNaissance = value; } }
+
         public Guid? IdPaysNationalite { get { return SalarieInstance?.IdPaysNationalite; } set { SalarieInstance.IdPaysNationalite = value; } }
 
         public Guid? IdSituationFamiliale { get { return SalarieInstance?.IdSituationFamiliale; } set { SalarieInstance.IdSituationFamiliale = value; } }

@@ -47,7 +47,7 @@ namespace Janus.Windows.ButtonBar
         protected override void OnClearComplete() { Changed?.Invoke(); }
     }
 
-    public class ButtonBar : Control
+    public class ButtonBar : Control, ISupportInitialize
     {
         private ButtonBarGroup _selectedGroup;
 
@@ -63,6 +63,9 @@ namespace Janus.Windows.ButtonBar
         public VisualStyle VisualStyle { get; set; }
 
         public event EventHandler GroupSelected;
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public ButtonBarGroup SelectedGroup
         {

@@ -2,6 +2,7 @@
 // WinForms link labels; a click raises ItemClick with the item.
 using System;
 using System.Collections;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -82,7 +83,7 @@ namespace Janus.Windows.ExplorerBar
     }
     public delegate void ItemEventHandler(object sender, ItemEventArgs e);
 
-    public class ExplorerBar : Panel
+    public class ExplorerBar : Panel, ISupportInitialize
     {
         public ExplorerBar()
         {
@@ -95,6 +96,9 @@ namespace Janus.Windows.ExplorerBar
         public bool KeepSelection { get; set; }
 
         public event ItemEventHandler ItemClick;
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         /// <summary>One bold caption per group, then one link per item (or the item's control).</summary>
         internal void Rebuild()

@@ -274,11 +274,11 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
         /// <summary>
         /// Keeps the element grid and the detail combos bound to the elements of the record now
-        /// current.
+        /// current (none once a new record is cancelled).
         /// </summary>
         private void FicheBindingSource_CurrentChanged(object sender, EventArgs e)
         {
-            _listeElements.DataSource = ((CalculDonneeBindingObject)FicheBindingSource.Current).Elements;
+            _listeElements.DataSource = ((CalculDonneeBindingObject)FicheBindingSource.Current)?.Elements;
         }
 
 

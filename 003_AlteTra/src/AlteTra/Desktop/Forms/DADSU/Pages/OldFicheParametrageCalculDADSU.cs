@@ -18,6 +18,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             // InitializeComponent runs before the title is set so the designer's default Text does
             // not overwrite it.
             InitializeComponent();
+            // A new record is a DADS-U calculation (the general calculation's manager knows no kind).
+            FicheBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.CalculDADSUBindingObject);
 
             this.TitreFiche = DADSU.FicheParametrage_TitreFenetre;
         }

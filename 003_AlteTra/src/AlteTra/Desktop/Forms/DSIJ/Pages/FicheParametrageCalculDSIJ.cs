@@ -13,6 +13,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         public FicheParametrageCalculDSIJ(PaieForm owner) : base(owner, typeof(AlteTra.Model.DeclarationDSIJ.ICalculDSIJ))
         {
             this.TitreFiche = "Paramétrage de calcul DSIJ";
+            // A new record is a DSIJ calculation (the general calculation's manager knows no kind).
+            FicheBindingSource.DataSourceType = typeof(AlteTra.Report.BindingObjects.CalculDSIJBindingObject);
         }
     }
 }
