@@ -114,7 +114,7 @@ namespace Janus.Windows.ExplorerBar
                     ExplorerBarItem item = g.Items[ii];
                     if (!item.Visible) continue;
                     if (item.ItemType == ItemType.Control && item.Control != null) { item.Control.Dock = DockStyle.Top; Controls.Add(item.Control); continue; }
-                    LinkLabel link = new LinkLabel { Text = item.Text, Dock = DockStyle.Top, Height = 20, Padding = new Padding(12, 2, 0, 0) };
+                    LinkLabel link = new LinkLabel { Text = item.Text, Dock = DockStyle.Top, Height = 20 };
                     if (g.ItemsStateStyles.FormatStyle.FontBold == TriState.True) link.Font = new Font(Font, FontStyle.Bold);
                     link.LinkClicked += (s, e) => ItemClick?.Invoke(this, new ItemEventArgs(item));
                     Controls.Add(link);
