@@ -3,14 +3,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using AlteTra.Desktop.Forms.Commun.Tools;
 using AlteTra.Desktop.Forms.DSIJ.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationDSIJ;
+using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.DateTime;
+using Valdera.Kernel.Meta;
+using AlteTra.Model.Declarations;
 using Xunit;
 
 namespace AlteTra.Desktop.Tests
@@ -91,6 +95,78 @@ namespace AlteTra.Desktop.Tests
 					&& (ouvert = assistant).BeginInvoke((Action)((IPaieAssistant)assistant).BtEnregistrerQuitter.PerformClick) != null));
 				Assert.True(ouvert?.ModeOuverture == PaieAssistantHelper.ModeOuvertureEnum.Modification);
 			}
+		}
+
+		[Fact]
+		public void DsijWizardsSalaryCellTakesTheAmountTypedThatEnregistrerKeeps()
+		{
+			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager);
+			CompanyFiles.CentralStore("dsijw_");
+			using (var fenetre = new DSIJ_SuiviDeclarations(null))
+			{
+				fenetre.Show();
+				Assert.True(fenetre._grilleDeclarations.MoveTo(Assert.Single(fenetre._grilleDeclarations.GetDataRows())));
+				// « Modifier », « Salaires »: the amount typed in the latest period's cell, then « Enregistrer ».
+				Assert.Empty(_dialogues(() => fenetre.BtModifier.PerformClick(), d => d is AssistantDSIJ assistant && assistant.BeginInvoke((Action)(() =>
+				{
+					PaieAssistantHelper.BtSuivantClick(assistant);
+					PaieAssistantHelper.BtSuivantClick(assistant);
+					PaieTextBox cellule = _controles(_page<FicheDSIJ_Salaires_Maladie>(assistant)).OfType<PaieTextBox>()
+						.First(t => t.CustomStyle == PaieTextBox.PaieStyle.Cell && t.DataBindings[0].BindingMemberInfo.BindingField == "Montant");
+					if (cellule.Enabled)
+					{
+						cellule.TextBox.Text = "2500";
+						// As the cell's binding writes it when the focus leaves it.
+						cellule.DataBindings[0].WriteValue();
+					}
+					((IPaieAssistant)assistant).BtEnregistrerQuitter.PerformClick();
+				})) != null));
+			}
+
+			// Read again from the file, the period holds it, and the declaration sends it.
+			var errors = new Valdera.Kernel.Core.UbiErrorContainer();
+			var manager = _reopen(mainManager).DeclarationDSIJManager.ChargerDSIJ(dsij.InstanceId, ref errors);
+			Assert.Equal(2500m, ((Package_Salaire)manager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.Revenu.Salaires[0]).Montant);
+		}
+
+		[Fact]
+		public void DsijEmitterWithTheDeclarationsContactTheCardRecordsPassesTheCheck()
+		{
+			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager, null);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// As the card's establishment dialog records its « Nom et prénom »: the declarations contact.
+				IContactDeclaration contact = mainManager.DeclarationsManager.CreateContactDeclaration();
+				contact.Nom = "DURAND";
+				contact.Prenom = "Jean";
+				mainManager.DossierManager.Societe.EtablissementPrincipal.EtablissementDeclarations.IdContactDeclarations = contact.InstanceId;
+				scope.Commit();
+			}
+
+			// The declaration's check, as « Contrôler » runs it, finds the emitter's contact.
+			var errors = new Valdera.Kernel.Core.UbiErrorContainer();
+			var manager = mainManager.DeclarationDSIJManager.ChargerDSIJ(dsij.InstanceId, ref errors);
+			manager.VerifierFlux(errors);
+			Assert.DoesNotContain("contact", errors.ToException().Message);
+		}
+
+		[Fact]
+		public void DsijWindowsCalculsOpensTheDsijCalculationSettings()
+		{
+			_newCompany(out ISalarie salarie);
+			CompanyFiles.CentralStore("dsijw_");
+			using (var fenetre = new DSIJ_SuiviDeclarations(null))
+			{
+				fenetre.Show();
+				bool ouvert = false;
+				_dialogues(() => fenetre.BtParametrageCalculs.PerformClick(), d => { ouvert |= d is ListeParametragesCalculDSIJ; return false; });
+				Assert.True(ouvert);
+			}
+		}
+
+		private static IEnumerable<Control> _controles(Control parent)
+		{
+			return new[] { parent }.Concat(parent.Controls.Cast<Control>().SelectMany(_controles));
 		}
 
 		[Fact]

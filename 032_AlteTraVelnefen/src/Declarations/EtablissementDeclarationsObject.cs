@@ -18,9 +18,9 @@ namespace AlteTra.Velnefen.Declarations
 		{
 			switch (typeDeclaration)
 			{
-				case TypeDeclarationEnum.DUCS: return ContactDUCSs;
-				case TypeDeclarationEnum.DSIJ: return ContactDSIJs;
-				case TypeDeclarationEnum.DADSU: return ContactDADSUs;
+				case TypeDeclarationEnum.DUCS: return ContactDUCSs ?? ContactDeclarations;
+				case TypeDeclarationEnum.DSIJ: return ContactDSIJs ?? ContactDeclarations;
+				case TypeDeclarationEnum.DADSU: return ContactDADSUs ?? ContactDeclarations;
 				default: return ContactDeclarations;
 			}
 		}

@@ -105,7 +105,7 @@ namespace Janus.Windows.UI.CommandBars
             {
                 if (!c.Visible) continue;
                 if (c.CommandType == CommandType.Separator) { items.Add(new ToolStripSeparator()); continue; }
-                ToolStripMenuItem item = new ToolStripMenuItem(c.Text, c.Image) { Enabled = c.Enabled, Checked = c.Checked == InheritableBoolean.True, Tag = c };
+                ToolStripMenuItem item = new ToolStripMenuItem(CommandManager?.Commands[c.Key]?.Text ?? c.Text, c.Image) { Enabled = c.Enabled, Checked = c.Checked == InheritableBoolean.True, Tag = c };
                 if (c.Commands.Count > 0) Fill(item.DropDownItems, c.Commands);
                 else item.Click += (s, e) => OnCommandClick((UICommand)((ToolStripItem)s).Tag);
                 items.Add(item);

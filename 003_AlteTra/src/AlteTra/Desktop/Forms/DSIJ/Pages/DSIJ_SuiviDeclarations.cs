@@ -331,6 +331,14 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             grille.ColumnAdd("Tache", "Tâche", null, false);
         }
 
+        protected override void ParametrageCalculs()
+        {
+            using (var fiche = new ListeParametragesCalculDSIJ(this))
+            {
+                fiche.ShowDialog();
+            }
+        }
+
         protected override bool PnFiltresVisible(int numeroListe)
         {
             // The filter panel is hidden only for the task grouping.

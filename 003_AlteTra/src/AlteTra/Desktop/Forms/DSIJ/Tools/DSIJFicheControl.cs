@@ -1,5 +1,7 @@
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationDSIJ.Calculs;
+using Valdera.Winforms.Binding;
+using Valdera.Winforms.Controls;
 
 namespace AlteTra.Desktop.Forms.DSIJ.Tools
 {
@@ -15,5 +17,13 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
         }
 
         public DSIJPaieManager DSIJPaieManager { get; set; }
+
+        public override void Init()
+        {
+            base.Init();
+            // The wizard has no main source nor manager: the page's sources stand in the mode it opened in.
+            foreach (UbiBindingSource source in ((IBindingSourceContainer)this).BindingSourcesList)
+                source.EditMode = PaieParentForm.OpenMode;
+        }
     }
 }

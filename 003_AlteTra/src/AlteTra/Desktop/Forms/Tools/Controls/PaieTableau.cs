@@ -415,12 +415,13 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
                     CellbindingSource.TryGetValue(new Source(sourceContainer, descriptor.DataMember, row), out source);
                     if (source == null)
                     {
-                        // A new source is given the container's ParentContainer and starts out
-                        // typed on ObjectType only; it is attached to real data later, by
-                        // SetDataMember in RowsDataBind.
+                        // A new source is given the container's ParentContainer and its mode, and
+                        // starts out typed on ObjectType only; it is attached to real data later,
+                        // by SetDataMember in RowsDataBind.
                         source = new UbiBindingSource(new Container(), sourceContainer.ParentContainer);
                         source.DataSource = descriptor.ObjectType;
                         source.DataSourceType = descriptor.ObjectType;
+                        source.EditMode = sourceContainer.EditMode;
                         CellbindingSource.Add(new Source(sourceContainer, descriptor.DataMember, row), source);
                     }
 
