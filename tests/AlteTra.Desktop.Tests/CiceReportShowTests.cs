@@ -19,8 +19,9 @@ namespace AlteTra.Desktop.Tests
 			{
 				var messages = new List<string>();
 				int lignes = -1;
+				bool fermee = false, actifs = false;
 				// Shown as AfficheModale shows it, its messages answered; once shown, the user clicks the « Réalisé » then
-				// « Simulation » tab and ticks « Non éligibles » (the employee has no pay): the summary lists him.
+				// « Simulation » tab and ticks « Non éligibles » (the employee has no pay): the summary lists him; then « Fermer ».
 				using (var minuterie = new Timer { Interval = 300 })
 				{
 					minuterie.Tick += (s, e) =>
@@ -42,7 +43,14 @@ namespace AlteTra.Desktop.Tests
 									_champ<PaieCheckBox>(fenetre, "_ckNonEligibles").Checked = true;
 									lignes = _champ<PaieGrille>(fenetre, "_grilleRapportCumule").GetDataRows().Length;
 								}
-								finally { fenetre.Close(); }
+								finally
+								{
+									// (Mono's PerformClick clicks a disabled button too: the buttons must be enabled for a user)
+									actifs = fenetre.BtFermer.Enabled && _champ<PaieButton>(fenetre, "_btEnregistreQuitter").Enabled;
+									fenetre.FormClosing += (o, a) => fermee = true;
+									fenetre.BtFermer.PerformClick();
+									if (!fermee) fenetre.Close();
+								}
 							}));
 						}
 					};
@@ -51,6 +59,7 @@ namespace AlteTra.Desktop.Tests
 				}
 				Assert.Empty(messages);
 				Assert.Equal(1, lignes);
+				Assert.True(actifs && fermee);
 			}
 		}
 	}

@@ -328,6 +328,9 @@ namespace AlteTra.Winforms.Controls
                         break;
                 }
             }
+            else if (OpenMode == UbiDataBindingManager.EditMode.Default)
+                // with no main source, so do the form's sources (the CICE report's buttons follow its list source)
+                foreach (UbiBindingSource b in GetAllBindingSources()) b.EditMode = OpenMode;
             
 
             // Chargement des controles
