@@ -9,12 +9,14 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationDSIJ;
+using AlteTra.Model.DeclarationDSIJ.Calculs;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using AlteTra.Model.Declarations;
+using Janus.Windows.UI.CommandBars;
 using Xunit;
 
 namespace AlteTra.Desktop.Tests
@@ -130,24 +132,59 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
-		public void DsijEmitterWithTheDeclarationsContactTheCardRecordsPassesTheCheck()
+		public void DsijEmitterCardsContactEnteredThroughItsDialogShowsAndPassesTheCheck()
 		{
 			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager, null);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, dsij.InstanceId, null))
 			{
-				// As the card's establishment dialog records its « Nom et prénom »: the declarations contact.
-				IContactDeclaration contact = mainManager.DeclarationsManager.CreateContactDeclaration();
-				contact.Nom = "DURAND";
-				contact.Prenom = "Jean";
-				mainManager.DossierManager.Societe.EtablissementPrincipal.EtablissementDeclarations.IdContactDeclarations = contact.InstanceId;
-				scope.Commit();
-			}
+				assistant.Show();
+				PaieAssistantHelper.SelectPage(assistant, "Envoi");
+				FicheDSIJ_Envoi envoi = _page<FicheDSIJ_Envoi>(assistant);
+				var carte = _champ<FicheCoordonnees_Visu>(envoi, "_coordonneesEmetteur");
+				// The emitter card's « Modifier ... »: its establishment dialog, « Nom et prénom » and email typed, « Valider ».
+				Assert.Empty(_dialogues(() => _champ<PaieButton>(carte, "_btModifier").PerformClick(), d => d is FicheCoordonnees_Saisie saisie && saisie.BeginInvoke((Action)(() =>
+				{
+					_champ<PaieTextBox>(saisie, "_tbNom").Text = "DURAND";
+					_champ<PaieTextBox>(saisie, "_tbPrenom").Text = "Jean";
+					_champ<PaieTextBox>(saisie, "_tbEmail").Text = "jean.durand@example.org";
+					_champ<PaieButton>(saisie, "_btEnregistrerQuitter", typeof(PaieFiche)).PerformClick();
+				})) != null));
 
-			// The declaration's check, as « Contrôler » runs it, finds the emitter's contact.
-			var errors = new Valdera.Kernel.Core.UbiErrorContainer();
-			var manager = mainManager.DeclarationDSIJManager.ChargerDSIJ(dsij.InstanceId, ref errors);
-			manager.VerifierFlux(errors);
-			Assert.DoesNotContain("contact", errors.ToException().Message);
+				Assert.Contains("Jean DURAND", _champ<Control>(carte, "_lbResponsable").Text);
+				// « Contrôler »: the declaration passes.
+				Assert.Equal("Pas d'erreurs", Assert.Single(_dialogues(() => _champ<PaieButton>(envoi, "_btControl").PerformClick(), d => false)));
+			}
+		}
+
+		[Fact]
+		public void DsijSentInNormalModeIsPostedAndListedAsSent()
+		{
+			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager);
+			CompanyFiles.CentralStore("dsijw_");
+			int avant = Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Count;
+			using (var fenetre = new DSIJ_SuiviDeclarations(null))
+			{
+				fenetre.Show();
+				Assert.True(fenetre._grilleDeclarations.MoveTo(Assert.Single(fenetre._grilleDeclarations.GetDataRows())));
+				// « Modifier », on « Envoi » the send menu's « Envoi en mode normal », then « Annuler ».
+				Assert.Empty(_dialogues(() => fenetre.BtModifier.PerformClick(), d => d is AssistantDSIJ assistant && assistant.BeginInvoke((Action)(() =>
+				{
+					PaieAssistantHelper.SelectPage(assistant, "Envoi");
+					FicheDSIJ_Envoi envoi = _page<FicheDSIJ_Envoi>(assistant);
+					var menu = _champ<UIContextMenu>(envoi, "uiContextMenuEnvoi");
+					var liste = (ContextMenuStrip)typeof(UIContextMenu).GetProperty("Strip", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+					menu.Show(envoi);
+					liste.Items.Cast<ToolStripItem>().Single(i => i.Text == "Envoi en mode normal").PerformClick();
+					liste.Close();
+					((IPaieAssistant)assistant).BtAnnuler.PerformClick();
+				})) != null));
+
+				Assert.Equal(Eai.Services.Declarations.Protocol.DeclarationTypeEnum.EdiIjss, Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Skip(avant).Single().Type);
+				// Listed again, sent: it may be rectified.
+				Assert.True(fenetre._grilleDeclarations.MoveTo(Assert.Single(fenetre._grilleDeclarations.GetDataRows())));
+				Assert.Equal(StatutDSIJ.Envoyee, ((DSIJPaieListeHelper.InfoDSIJ)fenetre._grilleDeclarations.CurrentRow.DataRow).Dsij.Statut);
+				Assert.True(_champ<Janus.Windows.Ribbon.ButtonCommand>(fenetre, "_btRectifier").Enabled);
+			}
 		}
 
 		[Fact]

@@ -20,6 +20,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
     {
         private readonly DSIJPaieManager _dsijPaieManager;
         private readonly List<DSIJHelper> _helpers = new List<DSIJHelper>();
+        private Hashtable _parametres;
 
         public DSIJPaie(DSIJPaieManager dsijPaieManager, IDSIJ dsijStockee)
         {
@@ -61,16 +62,32 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
                 listeBulletins.Add(bulletin);
             }
 
-            Hashtable parametres = new Hashtable();
+            Hashtable parametres = _parametres = new Hashtable();
             _helpers.Clear();
             _helpers.Add(new DSIJEnteteHelper(_dsijPaieManager, DSIJStockee, AttestationDeSalaire, parametres));
-            _helpers.Add(new DSIJEmetteurHelper(_dsijPaieManager, DSIJStockee, AttestationDeSalaire.Emetteur, AttestationDeSalaire.Interlocuteur,
-                MainManager.DeclarationDSIJManager.GetEmetteurPourSalarieDSIJ(Salarie), parametres));
+            _helpers.Add(_emetteurHelper());
             _helpers.Add(new DSIJSalarieHelper(_dsijPaieManager, DSIJStockee, AttestationDeSalaire.ContexteSalarie, Salarie, parametres, listeBulletins));
             foreach (DSIJHelper helper in _helpers)
             {
                 helper.Load();
             }
+        }
+
+        private DSIJEmetteurHelper _emetteurHelper()
+        {
+            return new DSIJEmetteurHelper(_dsijPaieManager, DSIJStockee, AttestationDeSalaire.Emetteur, AttestationDeSalaire.Interlocuteur,
+                MainManager.DeclarationDSIJManager.GetEmetteurPourSalarieDSIJ(Salarie), _parametres);
+        }
+
+        /// <summary>
+        /// Relit l'émetteur (son adresse, son contact) depuis la paie, après la modification de ses coordonnées ; le reste
+        /// de l'attestation garde ses saisies.
+        /// </summary>
+        public void ChargerEmetteur()
+        {
+            int index = _helpers.FindIndex(helper => helper is DSIJEmetteurHelper);
+            _helpers[index] = _emetteurHelper();
+            _helpers[index].Load();
         }
 
         /// <summary>

@@ -75,12 +75,12 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 	
 			// coordonnées
 			_coordonneesEmetteur.TypeCoordonnees = "Emetteur";
-			// After coordinates are submitted, the whole summary is recalculated, not just that
-			// block.
-			_coordonneesEmetteur.AfterSubmit = new FicheCoordonnees_Visu.AfterSubmitDelegate(_afficheCoordonnees);
+			// After coordinates are submitted, the attestation's emitter is read again and the whole
+			// summary is recalculated, not just that block.
+			_coordonneesEmetteur.AfterSubmit = new FicheCoordonnees_Visu.AfterSubmitDelegate(_apresModificationCoordonnees);
 			_coordonneesEmetteur.CustomStyle = FicheCoordonnees_Visu.PaieStyle.Transparent;
 			_coordonneesEmployeur.TypeCoordonnees = "Employeur";
-			_coordonneesEmployeur.AfterSubmit = new FicheCoordonnees_Visu.AfterSubmitDelegate(_afficheCoordonnees);
+			_coordonneesEmployeur.AfterSubmit = new FicheCoordonnees_Visu.AfterSubmitDelegate(_apresModificationCoordonnees);
 			_coordonneesEmployeur.CustomStyle = FicheCoordonnees_Visu.PaieStyle.Transparent;
 
 			// Lorsque la coordonnées est affichée, il faut mettre à jour les infos dessus
@@ -89,6 +89,15 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 			#endregion
 		}
 
+		#endregion
+
+		#region _apresModificationCoordonnees
+		private void _apresModificationCoordonnees()
+		{
+			// The emitter may be the employer's establishment: either card can change its contact.
+			DSIJPaieManager.AttestationDeSalaireManager.ChargerEmetteur();
+			_afficheCoordonnees();
+		}
 		#endregion
 
 		#region _afficheCoordonnees

@@ -89,7 +89,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
         protected void AddTitre(int numeroListe, string titre, EventHandler click)
         {
             var bt = new PaieButton { Text = titre, Name = "_btTitre" + numeroListe, Dock = DockStyle.Left, AutoSize = true };
-            PnTabsEtendu.Controls.Add(bt);
+            PnTabs.Controls.Add(bt);
             _numerosTitres[bt] = numeroListe;
             AddTitre(bt, titre, click);
         }
