@@ -62,11 +62,11 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
                 listeBulletins.Add(bulletin);
             }
 
-            Hashtable parametres = _parametres = new Hashtable();
+            _parametres = new Hashtable();
             _helpers.Clear();
-            _helpers.Add(new DSIJEnteteHelper(_dsijPaieManager, DSIJStockee, AttestationDeSalaire, parametres));
+            _helpers.Add(new DSIJEnteteHelper(_dsijPaieManager, DSIJStockee, AttestationDeSalaire, _parametres));
             _helpers.Add(_emetteurHelper());
-            _helpers.Add(new DSIJSalarieHelper(_dsijPaieManager, DSIJStockee, AttestationDeSalaire.ContexteSalarie, Salarie, parametres, listeBulletins));
+            _helpers.Add(new DSIJSalarieHelper(_dsijPaieManager, DSIJStockee, AttestationDeSalaire.ContexteSalarie, Salarie, _parametres, listeBulletins));
             foreach (DSIJHelper helper in _helpers)
             {
                 helper.Load();
