@@ -40,6 +40,7 @@ namespace Janus.Windows.EditControls
         private ToolTip _toolTip;
         private bool _checked;
         private bool _hot;
+        private Color? _ownForeColor;
 
         public UIButton()
         {
@@ -121,7 +122,9 @@ namespace Janus.Windows.EditControls
             if (!style.BackColor.IsEmpty) BackColor = style.BackColor;
             else if (!StateStyles.FormatStyle.BackColor.IsEmpty) BackColor = StateStyles.FormatStyle.BackColor;
             Color fore = !style.ForeColor.IsEmpty ? style.ForeColor : StateStyles.FormatStyle.ForeColor;
-            if (!fore.IsEmpty) ForeColor = fore;
+            // A state without fore colour shows the button's own again (not the one of the last state left).
+            if (!fore.IsEmpty) { _ownForeColor = _ownForeColor ?? ForeColor; ForeColor = fore; }
+            else if (_ownForeColor.HasValue) ForeColor = _ownForeColor.Value;
         }
 
         protected override void OnHandleCreated(EventArgs e)
