@@ -10,6 +10,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.DeclarationDSIJ;
+using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
@@ -62,6 +63,34 @@ namespace AlteTra.Desktop.Tests
 					.Invoke(suivi, new object[] { DeclarationsHelper.FiltreEnum.Toutes });
 				Assert.Equal(2016, Assert.Single(liste.Cast<ICICE>()).Exercice);
 			}
+		}
+
+		[Fact]
+		public void CiceAndDtsMsaTrackingListsGiveTheirMonthsAndEmitter()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				ICICE cice = mainManager.DeclarationCICEManager.CreateCICE();
+				cice.Exercice = 2026;
+				cice.DernierMoisRealise = new UbiDate(2026, 11, 30);
+				cice.MoisReferenceProjection = new UbiDate(2026, 1, 1);
+				scope.Commit();
+			}
+			using (var creation = new AlteTra.Desktop.Forms.MSA.CreationMSA(null))
+			{
+				creation.Show();
+				Assert.True(creation.CommitTransaction());
+			}
+			// The tracking windows' lists, as their refresh asks them.
+			using (var suivi = new CICESuiviDeclarations(null))
+			{
+				ICICE ligne = ((System.Collections.IEnumerable)typeof(CICESuiviDeclarations).GetMethod("GetDataSource", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(suivi, new object[] { DeclarationsHelper.FiltreEnum.Toutes })).Cast<ICICE>().Single();
+				Assert.Equal(new[] { "Novembre 2026", "Janvier 2026" }, new[] { ligne.LibelleDernierMoisRealise, ligne.LibelleMoisReferenceProjection });
+			}
+			// (the DTS-MSA's, its GetDataSource with no period, the central store's archiving setting aside).
+			Assert.Equal("FERME DU VAL", MSAListeHelper.ListeVuesMSA.RemplitListe(DeclarationsHelper.FiltreEnum.Toutes, false, null, null, mainManager).Single().LibelleEmetteur);
 		}
 
 		[Fact]

@@ -1,4 +1,5 @@
 using AlteTra.Model.DeclarationCICE;
+using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
@@ -91,12 +92,12 @@ namespace AlteTra.Velnefen.DeclarationCICE
 
 		public string LibelleDernierMoisRealise
 		{
-			get { return this.StringPropertyValue(this.Model.LibelleDernierMoisRealiseProperty); }
+			get { return _libelleDernierMoisRealiseImplementation; }
 		}
 
 		public string LibelleMoisReferenceProjection
 		{
-			get { return this.StringPropertyValue(this.Model.LibelleMoisReferenceProjectionProperty); }
+			get { return _libelleMoisReferenceProjectionImplementation; }
 		}
 
 		public bool Initialisee
@@ -123,6 +124,20 @@ namespace AlteTra.Velnefen.DeclarationCICE
 		public ICICEEtablissement GetFromCICEEtablissements(Guid instanceId)
 		{
 			return (ICICEEtablissement) ((AlteTra.Model.DeclarationCICE.CICEEtablissementModel)World.DeclarationCICEModel.CICEEtablissementModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+		}
+
+		/// <summary>
+		/// Results, not stored: the month of each date under its name, as the report names its months
+		/// (RapportCICEHelper.GetNomMois, e.g. "Novembre 2026"); an empty date gives an empty label.
+		/// </summary>
+		private string _libelleDernierMoisRealiseImplementation
+		{
+			get { return RapportCICEHelper.GetNomMois(DernierMoisRealise); }
+		}
+
+		private string _libelleMoisReferenceProjectionImplementation
+		{
+			get { return RapportCICEHelper.GetNomMois(MoisReferenceProjection); }
 		}
 
 		#region IDeclarationSuivi

@@ -264,7 +264,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public string Description
 		{
-			get { return this.StringPropertyValue(this.Model.DescriptionProperty); }
+			get { return _descriptionImplementation; }
 		}
 
 		public bool AvecHonoraires
@@ -343,7 +343,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public string NormeLibelle
 		{
-			get { return this.StringPropertyValue(this.Model.NormeLibelleProperty); }
+			get { return _normeLibelleImplementation; }
 		}
 
 		public string AEDMotifRupture
@@ -466,6 +466,23 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 		{
 			get { return (IDADSU) this.GetPropertyValue(this.Model.DADSUPremiereFractionProperty); }
 			set { this.SetPropertyValue(this.Model.DADSUPremiereFractionProperty, value); }
+		}
+
+		/// <summary>
+		/// Result, not stored: the declaration's fraction, as the employee selection names its fractions
+		/// (and orders them on this description), e.g. "Fraction 1".
+		/// </summary>
+		private string _descriptionImplementation
+		{
+			get { return string.Format("Fraction {0}", NumeroFraction); }
+		}
+
+		/// <summary>
+		/// Result, not stored: the label of the declaration's norm version, as its archive names it.
+		/// </summary>
+		private string _normeLibelleImplementation
+		{
+			get { return Version.GetLabelFromEnum(); }
 		}
 
 		private new DADSUModel Model

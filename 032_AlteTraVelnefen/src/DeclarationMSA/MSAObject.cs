@@ -124,7 +124,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 
 		public string LibelleEmetteur
 		{
-			get { return this.StringPropertyValue(this.Model.LibelleEmetteurProperty); }
+			get { return _libelleEmetteurImplementation; }
 		}
 
 		public string IdentifiantEntreprise
@@ -173,6 +173,15 @@ namespace AlteTra.Velnefen.DeclarationMSA
 		public IMSASalarie GetFromMSASalaries(System.Guid instanceId)
 		{
 			return (IMSASalarie) ((AlteTra.Model.DeclarationMSA.MSASalarieModel)World.DeclarationMSAModel.MSASalarieModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+		}
+
+		/// <summary>
+		/// Result, not stored: the emitter's name, the company name of the declaration's establishment
+		/// (as the DTS-MSA's file names it, MSAPaieHelper.GetRaisonSocialeEmetteur); empty when none is found.
+		/// </summary>
+		private string _libelleEmetteurImplementation
+		{
+			get { return MSAPaieHelper.GetRaisonSocialeEmetteur(this, MainManager); }
 		}
 
 		private new MSAModel Model
