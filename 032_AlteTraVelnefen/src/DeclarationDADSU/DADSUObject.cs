@@ -469,12 +469,13 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 		}
 
 		/// <summary>
-		/// Result, not stored: the declaration's fraction, as the employee selection names its fractions
-		/// (and orders them on this description), e.g. "Fraction 1".
+		/// Result, not stored: the declaration's fraction, as its archive describes it (a declaration not split, with
+		/// NombreFractions 0 or 1, is "Fraction 1/1"), e.g. "Fraction 2/3"; the employee selection orders the
+		/// fractions on it.
 		/// </summary>
 		private string _descriptionImplementation
 		{
-			get { return string.Format("Fraction {0}", NumeroFraction); }
+			get { return NombreFractions > 1 ? string.Format("Fraction {0}/{1}", NumeroFraction, NombreFractions) : "Fraction 1/1"; }
 		}
 
 		/// <summary>
