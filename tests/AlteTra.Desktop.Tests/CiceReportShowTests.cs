@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using AlteTra.Desktop.Forms.CICE.Pages;
 using AlteTra.Desktop.Forms.Tools;
+using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Model.Salaries;
 using Xunit;
 
@@ -60,6 +61,37 @@ namespace AlteTra.Desktop.Tests
 				Assert.Empty(messages);
 				Assert.Equal(1, lignes);
 				Assert.True(actifs && fermee);
+			}
+		}
+
+		[Fact]
+		public void CiceReportAccueilShowsItsTitlesWholeAndRealiseItsTwoLineHeaders()
+		{
+			_newCompany(out ISalarie salarie);
+			using (CICERapport fenetre = _rapportCICE(2016))
+			{
+				PaieTextBox titre = null;
+				string enTete = null;
+				int hauteurEnTete = 0, lignesEnTete = 0;
+				bool titreVisible = false;
+				// Shown as the program shows it: « Accueil » first, then the user clicks the « Réalisé » tab.
+				fenetre.Shown += (s, e) => fenetre.BeginInvoke((MethodInvoker)(() =>
+				{
+					titre = _champ<PaiePanelNew>(fenetre, "_pnLinkActions").Controls.OfType<PaiePanelNew>().SelectMany(p => p.Controls.OfType<PaieTextBox>())
+						.First(t => t.Text == "Mon CICE évalué sur les rémunérations déjà versées");
+					titreVisible = titre.Visible;
+					fenetre.Ribbon.Controls.OfType<ToolStrip>().SelectMany(b => b.Items.OfType<ToolStripButton>()).First(b => b.Text == "Réalisé").PerformClick();
+					DataGridView vue = _champ<PaieGrille>(fenetre, "_grilleRapportCumule").Controls.OfType<DataGridView>().First();
+					enTete = vue.Columns["BrutAnnuel_Realise"].HeaderText;
+					hauteurEnTete = vue.ColumnHeadersHeight;
+					lignesEnTete = TextRenderer.MeasureText(enTete, vue.ColumnHeadersDefaultCellStyle.Font ?? vue.Font).Height;
+					fenetre.Close();
+				}));
+				fenetre.ShowDialog();
+				Assert.True(titreVisible && titre.Height >= TextRenderer.MeasureText(titre.Text, titre.Font, new System.Drawing.Size(titre.Width, 0),
+					TextFormatFlags.TextBoxControl | TextFormatFlags.WordBreak).Height, "titre " + titre.Bounds);
+				Assert.Equal("Réalisé\r\nBrut", enTete);
+				Assert.True(hauteurEnTete >= lignesEnTete, hauteurEnTete + " < " + lignesEnTete);
 			}
 		}
 	}

@@ -138,6 +138,18 @@ namespace Janus.Windows.Common
             if (!_textBox.Multiline) Height = _textBox.PreferredHeight;
         }
 
+        /// <summary>An auto-sized box is as high as its text box needs for its text (a multi-line one wraps it at its width).</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            int width = proposedSize.Width > 0 ? proposedSize.Width : Width;
+            return AutoSize ? new Size(width, _textBox.GetPreferredSize(new Size(width, 0)).Height) : base.GetPreferredSize(proposedSize);
+        }
+
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, width, AutoSize ? GetPreferredSize(new Size(width, 0)).Height : height, specified);
+        }
+
         /// <summary>Shows or hides the drop-down button.</summary>
         protected bool DropButtonVisible
         {

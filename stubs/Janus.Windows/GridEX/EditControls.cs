@@ -65,7 +65,18 @@ namespace Janus.Windows.GridEX.EditControls
         public VisualStyle VisualStyle { get; set; }
         public Office2007ColorScheme Office2007ColorScheme { get; set; }
         public Color Office2007CustomColor { get; set; }
-        public new BorderStyle BorderStyle { get; set; }
+        private BorderStyle _borderStyle;
+
+        /// <summary>A box with no border shows its text box without one.</summary>
+        public new BorderStyle BorderStyle
+        {
+            get { return _borderStyle; }
+            set
+            {
+                _borderStyle = value;
+                TextBox.BorderStyle = value == BorderStyle.Flat ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.None;
+            }
+        }
         public ThemedArea ControlThemedAreas { get; set; }
 
         public TextAlignment TextAlignment

@@ -553,6 +553,8 @@ namespace Janus.Windows.GridEX
                 _viewColumns.Add(c);
             }
             _view.ColumnHeadersVisible = ColumnHeaders != InheritableBoolean.False;
+            // A header of several lines (RootTable.HeaderLines) is as high as they are, so each line of a caption shows.
+            if (RootTable.HeaderLines > 1) _view.ColumnHeadersHeight = RootTable.HeaderLines * (_view.ColumnHeadersDefaultCellStyle.Font ?? _view.Font).Height + 8;
             ApplyReadOnly();
         }
 
