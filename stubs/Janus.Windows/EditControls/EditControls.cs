@@ -136,6 +136,16 @@ namespace Janus.Windows.EditControls
             return new Size(base.GetPreferredSize(proposedSize).Width, Height);
         }
 
+        /// <summary>Mono's button draws no caption when lower than its text plus 8 pixels (the screens size their link buttons
+        /// to their text): such a button draws its caption itself, as Janus does, in its state style's font.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (Image == null && Height < TextRenderer.MeasureText(Text, Font).Height + 8)
+                TextRenderer.DrawText(e.Graphics, Text, StateStyles.FormatStyle.Font ?? Font, ClientRectangle, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak
+                    | (TextHorizontalAlignment == TextAlignment.Near ? TextFormatFlags.Left : TextFormatFlags.HorizontalCenter));
+        }
+
         protected override void OnMouseEnter(EventArgs e)
         {
             _hot = true;
