@@ -409,6 +409,43 @@ namespace AlteTra.Desktop.Tests
 			}
 		}
 
+		[Fact]
+		public void LesBoutonsDeLaSaisieDSNSontCoteACoteEtEnregistrerEtQuitterLaFerme()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
+				_dialoguesFermes(() => PaieAppelsMainManagerHelper.DSN.RegenererDSN(fenetre, mainManager, id, true, null));
+				// The entry window opened as the tracking window opens it; once shown, its buttons are read and
+				// « Enregistrer et quitter » clicked (if that leaves it open, it is closed here after a while).
+				var boutons = new List<System.Drawing.Rectangle>();
+				int attente = 0;
+				string titre = null;
+				List<string> textes;
+				using (var blocage = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.Edition, id, mainManager))
+					textes = _dialoguesFermes(() => AssistantDSN.AfficheModale(Forms.Tools.Templates.PaieAssistantHelper.ModeOuvertureEnum.Modification, new List<Guid> { id }, id, fenetre, blocage), d =>
+					{
+						if (!(d is Forms.Tools.Templates.IPaieAssistant assistant)) return false;
+						if (boutons.Count == 0)
+						{
+							titre = d.Text;
+							foreach (PaieButton bouton in new[] { assistant.BtEnregistrer, assistant.BtEnregistrerQuitter, assistant.BtAnnuler })
+								boutons.Add(bouton.Visible && bouton.Enabled ? bouton.Bounds : System.Drawing.Rectangle.Empty);
+							d.BeginInvoke((Action)assistant.BtEnregistrerQuitter.PerformClick);
+						}
+						else if (++attente == 20) d.Close();
+						return true;
+					});
+				// side by side: each one meets no other
+				Assert.DoesNotContain(System.Drawing.Rectangle.Empty, boutons);
+				Assert.All(boutons, b => Assert.Single(boutons, a => a.IntersectsWith(b)));
+				// saved with no error (no dialog but the window itself), and closed by the click
+				Assert.All(textes, t => Assert.StartsWith(titre + ": ", t));
+				Assert.True(attente < 20);
+			}
+		}
+
 		/// <summary>
 		/// DSN-Val (DSN-CTL, Windows-only) for the preferences' folder: here a stand-in script whose report (as stubs/DSN-CTL
 		/// writes it) lists one blocking anomaly per line that is no S..G.. rubric.

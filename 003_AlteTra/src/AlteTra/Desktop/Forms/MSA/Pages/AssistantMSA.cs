@@ -41,6 +41,8 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
             }
             Title = _declaration.Libelle;
             PaieAssistantHelper.Initialisation(this, PnActions, ShowHeaderTitle, ShowHeaderToolbar, ShowPreviousNext);
+            // As the DSN and DADS-U wizards' designers do, the page's own « Fermer » stays out of sight: « Annuler » closes.
+            BtFermer.Visible = false;
 
             foreach (DeclarationDtsMsaBase ligne in _declaration.ListeLignesAPlat)
             {

@@ -67,7 +67,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
 
         private PaieButton _bouton(string texte, EventHandler click)
         {
-            var bouton = new PaieButton { Text = texte, Dock = DockStyle.Right };
+            var bouton = new PaieButton { Text = texte };
             bouton.Click += click;
             PnActions.Controls.Add(bouton);
             return bouton;
