@@ -443,6 +443,8 @@ namespace AlteTra.Desktop.Tests
 				// saved with no error (no dialog but the window itself), and closed by the click
 				Assert.All(textes, t => Assert.StartsWith(titre + ": ", t));
 				Assert.True(attente < 20);
+				// the tracking window that opened it is shown again, no home page in its place
+				Assert.Empty(Application.OpenForms.OfType<AlteTra.Desktop.Forms.DADSU.AccueilDADSU>());
 			}
 		}
 

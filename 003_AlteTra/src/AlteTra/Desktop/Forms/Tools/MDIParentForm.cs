@@ -128,12 +128,12 @@ namespace AlteTra.Desktop.Forms.Tools
 
         /// <summary>
         /// The page is left once its work is saved; the page named after it, if any, opens in its
-        /// place.
+        /// place; a page shown as a dialog gives way to the window that opened it.
         /// </summary>
         public static void EndPage(Control page, Type pageApres)
         {
             Form form = page.FindForm();
-            if (pageApres != null)
+            if (pageApres != null && !form.Modal)
                 Navigate(page, pageApres, false, null, (form as PaieForm)?.PaieOwnerForm);
             form.DialogResult = DialogResult.OK;
             form.Close();
