@@ -503,6 +503,57 @@ namespace AlteTra.Desktop.Tests
 		}
 
 		[Fact]
+		public void DtsMsaEntryWindowOfANewDeclarationSavesAndStaysOpen()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			IMSA msa;
+			using (var creation = new CreationMSA(null))
+			{
+				creation.Show();
+				Assert.True(creation.CommitTransaction());
+				msa = creation.Msa;
+			}
+
+			// Opened as the tracking window opens it after « Nouvelle déclaration » → « Valider »; « Enregistrer » clicked
+			// once it shows, then (still open) it is closed; the other dialogs' texts are kept.
+			var messages = new List<string>();
+			bool ouverteApres = false;
+			int lignes = 0;
+			using (var suivi = new MSA_SuiviDeclarations(null))
+			using (var minuterie = new Timer { Interval = 300 })
+			{
+				int tours = 0;
+				minuterie.Tick += (s, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is PaieProgressBarAsync)).ToList())
+						if (!(form is AssistantMSA))
+						{
+							messages.Add(form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string ?? form.Text);
+							form.Close();
+						}
+						else if (tours++ == 0)
+						{
+							PaieButton enregistrer = ((IPaieAssistant)form).BtEnregistrer;
+							lignes = enregistrer.Visible && enregistrer.Enabled ? _champ<ListBox>(form, "_listeLignes").Items.Count : -1;
+							form.BeginInvoke((Action)enregistrer.PerformClick);
+						}
+						else if (tours == 10)
+						{
+							ouverteApres = form.Visible;
+							form.Close();
+						}
+				};
+				minuterie.Start();
+				using (var blocage = DeclarationsHelper.Blocage.NewBlocagePosteClient(TypeTraitementPourBlocageEnum.CreerDeclMSA, msa.InstanceId, mainManager))
+					AssistantMSA.AfficheModale_ApresCreation(PaieAssistantHelper.ModeOuvertureEnum.Modification, null, msa, suivi, blocage);
+			}
+			// its lines listed (the company's, its establishment's, its employee's), saved with no error, still open
+			Assert.True(lignes > 0);
+			Assert.Empty(messages);
+			Assert.True(ouverteApres);
+		}
+
+		[Fact]
 		public void CiceReportSumsTheEligiblePayOfTheYear()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);

@@ -130,16 +130,20 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 
         public static void AfficheModale(PaieAssistantHelper.ModeOuvertureEnum modeOuverture, List<Guid> listeIdDeclarations, Guid idDeclaration, PaieForm owner, Blocage blocage)
         {
-            AfficheModale_ApresCreation(modeOuverture, listeIdDeclarations, owner.CurrentPaieMainManager.DeclarationMSAManager.GetMSAByPK(idDeclaration), owner, blocage);
-        }
-
-        public static void AfficheModale_ApresCreation(PaieAssistantHelper.ModeOuvertureEnum modeOuverture, List<Guid> listeIdDeclarations, IMSA msa, PaieForm owner, Blocage blocage)
-        {
-            using (var assistant = new AssistantMSA(modeOuverture, listeIdDeclarations, msa, owner, blocage))
+            using (var assistant = new AssistantMSA(modeOuverture, listeIdDeclarations, owner.CurrentPaieMainManager.DeclarationMSAManager.GetMSAByPK(idDeclaration), owner, blocage))
             {
                 if (!assistant.IsDisposed)
                     assistant.ShowDialog(owner);
             }
+        }
+
+        /// <summary>
+        /// A new declaration holds no lines yet: its first generation (no confirmation asked) makes them, then they are entered.
+        /// </summary>
+        public static void AfficheModale_ApresCreation(PaieAssistantHelper.ModeOuvertureEnum modeOuverture, List<Guid> listeIdDeclarations, IMSA msa, PaieForm owner, Blocage blocage)
+        {
+            PaieAppelsMainManagerHelper.MSA.GenerationMSA(owner, owner.CurrentPaieMainManager, msa.InstanceId, true, blocage);
+            AfficheModale(modeOuverture, listeIdDeclarations, msa.InstanceId, owner, blocage);
         }
 
         #endregion
