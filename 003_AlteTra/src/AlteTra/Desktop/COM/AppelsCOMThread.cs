@@ -139,7 +139,9 @@ namespace AlteTra.Desktop.COM
                 return (bool)_form.Invoke(d);
             }
 
-            return !_form.IsHandleCreated && !_form.IsDisposed;
+            // Under Mono a window has its handle a moment before it knows its thread (InvokeRequired
+            // still false elsewhere): another thread keeps waiting until it can Invoke.
+            return (!_form.IsHandleCreated || System.Threading.Thread.CurrentThread != Thread) && !_form.IsDisposed;
         }
 
         public override string Traitement()
