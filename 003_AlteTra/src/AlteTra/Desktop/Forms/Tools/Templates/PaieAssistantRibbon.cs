@@ -62,6 +62,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
             _btSuivant = _bouton("Suivant", (sender, e) => PaieAssistantHelper.BtSuivantClick(this));
             _btEnregistrer = _bouton("Enregistrer", (sender, e) => PaieAssistantHelper.BtEnregistrerClick(this));
             _btEnregistrerQuitter = _bouton("Enregistrer et quitter", (sender, e) => PaieAssistantHelper.BtEnregistrerQuitterClick(this));
+            _btEnregistrerQuitter.Width = 120; // the Classic style widens only a 75-px button, to 100: too narrow for this caption
             _btAnnuler = _bouton("Annuler", (sender, e) => PaieAssistantHelper.BtAnnulerClick(this));
         }
 
