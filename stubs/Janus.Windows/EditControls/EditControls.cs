@@ -139,14 +139,15 @@ namespace Janus.Windows.EditControls
             return new Size(base.GetPreferredSize(proposedSize).Width, Height);
         }
 
-        /// <summary>Mono's button draws no caption when lower than its text plus 8 pixels (the screens size their link buttons
-        /// to their text): such a button draws its caption itself, as Janus does, in its state style's font.</summary>
+        /// <summary>Mono's button draws no caption when lower than its text plus 8 pixels: such a button draws its caption itself.
+        /// An auto-sized one (the screens size their link buttons to their text) draws it as Janus does, in its state style's
+        /// font and alignment; one of a set size draws it as Mono's button draws it once high enough, in its own font, centred.</summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             if (Image == null && Height < TextRenderer.MeasureText(Text, Font).Height + 8)
-                TextRenderer.DrawText(e.Graphics, Text, StateStyles.FormatStyle.Font ?? Font, ClientRectangle, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak
-                    | (TextHorizontalAlignment == TextAlignment.Near ? TextFormatFlags.Left : TextFormatFlags.HorizontalCenter));
+                TextRenderer.DrawText(e.Graphics, Text, AutoSize ? StateStyles.FormatStyle.Font ?? Font : Font, ClientRectangle, ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak
+                    | (AutoSize && TextHorizontalAlignment == TextAlignment.Near ? TextFormatFlags.Left : TextFormatFlags.HorizontalCenter));
         }
 
         protected override void OnMouseEnter(EventArgs e)
