@@ -212,6 +212,10 @@ namespace Janus.Windows.Ribbon
             // At the top of the band, as tall as its commands: the pages' panels show only the ribbon's upper part, and
             // the overflow button draws its arrow at its foot.
             _strip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, ImageScalingSize = new Size(24, 24) };
+            // Its overflow drop-down scales images alike: Mono sizes an item by the strip that holds it, so a command as
+            // wide as the room left fitted on the drop-down and not on the strip, went back and forth at each layout,
+            // and the drop-down, laying out its former list, left its bounds there: the strip drew it over its first command.
+            _strip.OverflowButton.DropDown.ImageScalingSize = _strip.ImageScalingSize;
             Controls.Add(_strip);
             // Above them, the tabs' headers, where the user selects a tab (shown when there are tabs to choose from).
             _tabStrip = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, Visible = false };
