@@ -32,8 +32,8 @@ namespace ComparaisonDSN
         }
 
         /// <summary>
-        /// Always writes the second slot, whatever file the entry was created from, so a code met
-        /// twice in the same file overwrites the second value and compares it to the first.
+        /// Always writes the second slot, whatever file the entry was created from, and compares
+        /// it to the first.
         /// </summary>
         public void SetValueFichier2AndCompare(String aValueFichier)
         {
@@ -75,12 +75,12 @@ namespace ComparaisonDSN
         }
 
         /// <summary>
-        /// Lookup is by exact code only, so repeated codes inside one group collapse into a single
-        /// entry; the first occurrence creates it and each later one completes it.
+        /// Lookup is by exact code only; each first-file occurrence creates its own entry and each
+        /// second-file occurrence completes the first entry of that code with no second value yet.
         /// </summary>
         public void AddOrCompleteDifference(String aCodeDsn, String aValue, Boolean aFichierUn)
         {
-            Difference lDifference = FDifference.Find(x => x.CodeDsn == aCodeDsn);
+            Difference lDifference = aFichierUn ? null : FDifference.Find(x => x.CodeDsn == aCodeDsn && x.Valeur2() == "");
             if (lDifference != null)
             {
 
