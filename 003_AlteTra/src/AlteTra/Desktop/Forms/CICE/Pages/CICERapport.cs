@@ -309,9 +309,9 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
                     _rapport.EstMoisRealise(11), _rapport.EstMoisProjection(11), true);
                 _afficheColonne(grilleAffichee, "Decembre", 
                     _rapport.EstMoisRealise(12), _rapport.EstMoisProjection(12), _rapport.AfficheColonneDecembre);
-                // Totals are never shown with the realised colour or a projection header. They are
-                // hidden only in realised-only mode.
-                _afficheColonne(grilleAffichee, "TotalRealise", false, false, true);
+                // Totals never get a projection header. The realised total takes the realised
+                // colour; the projection total is hidden only in realised-only mode.
+                _afficheColonne(grilleAffichee, "TotalRealise", true, false, true);
                 _afficheColonne(grilleAffichee, "TotalProjection", false, false, true);
                 // Groups are inserted only on the first display of each grid. Running this on
                 // every refresh would insert the same GridEXGroup again each time the view or a
