@@ -194,15 +194,19 @@ namespace AlteTra.Desktop.Forms.Commun.Pages
 
                             declarationsCICE = GetDeclarationsCICEAPurger(CurrentPaieMainManager, _dpDateDebut.ValueAsUbiDate, dateFinDecl);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            this.Cursor = Cursors.Default;
+                            PaieMessageBoxHelper.PaieMessageBoxErreur(this,
+                                string.Format("Erreur lors de la recherche des déclarations à purger :\n{0}", ex.Message));
+                            return false;
                         }
                         finally
                         {
                             this.Cursor = Cursors.Default;
                         }
 
-                        // Each list may still be null if its lookup threw inside the try. Null
+                        // Each list is filled by its lookup inside the try. Null
                         // counts as zero, so the confirmation message only shows a number when
                         // something is found.
                         int nbDeclarationsAPurger = (declarationsDSN?.Count ?? 0) +
