@@ -115,6 +115,11 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         /// Va permettre de savoir si le rapport d'Analyse des montants provient de ma génération du cahier de la PASRAU ou de la DSN std
         /// </summary>
         private bool _pasrau;
+
+        /// <summary>
+        /// Rows of the checked themes, for every establishment.
+        /// </summary>
+        private List<EditionAnalyseMontants> _listeThemes;
         #endregion
 
         private DSNRapportAnalyseMontant()
@@ -1066,7 +1071,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         }
 
         /// <summary>
-        /// Filters the grid to the checked establishments, starting from the full list each time.
+        /// Filters the grid to the checked establishments, starting from the rows of the checked themes each time.
         /// At least one establishment must be checked. Otherwise a warning is shown and the grid is
         /// left unchanged.
         /// </summary>
@@ -1076,7 +1081,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             {
                 List<EditionAnalyseMontants> listeFiltree = new List<EditionAnalyseMontants>();
                 foreach (EtablissementBindingObject etablissement in _cbEtablissementsDeclares.CheckedItems)
-                    listeFiltree.AddRange(_listeRetourne.FindAll(item => item.CodeEtablissement == etablissement.Code));
+                    listeFiltree.AddRange((_listeThemes ?? _listeRetourne).FindAll(item => item.CodeEtablissement == etablissement.Code));
                 if (_currentChoixPresentation.Equals(ChoixPresentation.PresentationSalarie))
                 {
                     Liste.DataSource = _filterListePourVueSalarie(listeFiltree);
@@ -1116,12 +1121,12 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             _currentChoixPresentation = (ChoixPresentation)(sender as PaieCBEnum).SelectedIndex;
             if (_currentChoixPresentation.Equals(ChoixPresentation.PresentationSalarie))
             {
-                Liste.DataSource = _filterListePourVueSalarie(_listeRetourne);
+                Liste.DataSource = _filterListePourVueSalarie(_filtreEtablissements(_listeThemes ?? _listeRetourne));
                 
             }
             else
             {
-                Liste.DataSource = _listeRetourne;
+                Liste.DataSource = _filtreEtablissements(_listeThemes ?? _listeRetourne);
             }
             _initialiseNouvelleGrille((List<EditionAnalyseMontants>)Liste.DataSource, _currentChoixPresentation);
         }
@@ -1134,6 +1139,16 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             return listeEditionAnalyseMontants.FindAll(item=> !item.NumeroRubrique.Contains("S21.G00.22")&&!item.NumeroRubrique.Contains("S21.G00.20"));
         }
 
+        private List<EditionAnalyseMontants> _filtreEtablissements(List<EditionAnalyseMontants> liste)
+        {
+            if (!_isChoixEtablissementsValid())
+                return liste;
+            List<EditionAnalyseMontants> listeFiltree = new List<EditionAnalyseMontants>();
+            foreach (EtablissementBindingObject etablissement in _cbEtablissementsDeclares.CheckedItems)
+                listeFiltree.AddRange(liste.FindAll(item => item.CodeEtablissement == etablissement.Code));
+            return listeFiltree;
+        }
+
         private bool _liste_LigneSupprimable(GridEXRow row)
         {
             if ((row.RowType == RowType.Record) && (row.DataRow as CalculDonneeBindingObject)?.Origine == OrigineObjet.PaieExterne)
@@ -1144,8 +1159,8 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         }
 
         /// <summary>
-        /// Rebuilds the grid from the full list using the checked themes. Each theme adds its own
-        /// matches separately, so a rubric that matches several themes is added once per theme. For
+        /// Rebuilds the grid from the full list using the checked themes and establishments. A
+        /// rubric that matches several themes is kept only once. For
         /// example, S21.G00.50.002 matches both Rémunérations (S21.G00.50) and Fiscales.
         /// </summary>
         private void _cbChoixThemes_CheckedValuesChanged(object sender, EventArgs e)
@@ -1248,6 +1263,9 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 }
                 
             }
+            listePasRau = listePasRau.Distinct().ToList();
+            _listeThemes = listePasRau;
+            listePasRau = _filtreEtablissements(listePasRau);
             // The employee view filter is applied after the theme filter, in the same way as when
             // the presentation changes.
             if (_currentChoixPresentation.Equals(ChoixPresentation.PresentationSalarie))
