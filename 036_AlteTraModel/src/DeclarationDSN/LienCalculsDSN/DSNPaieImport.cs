@@ -371,7 +371,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             // Returns the part of the IBAN from index on, with length cut to what is left. Example
             // with a 27-character IBAN: (24, 4) gives 3 characters, (28, 4) and (32, 2) give "".
             // Null gives "".
-            if (ibanComplet != null && ibanComplet.Length >= index + longueur - 1)
+            if (ibanComplet != null && ibanComplet.Length > index)
             {
                 if (index + longueur > ibanComplet.Length)
                     longueur = ibanComplet.Length - index;

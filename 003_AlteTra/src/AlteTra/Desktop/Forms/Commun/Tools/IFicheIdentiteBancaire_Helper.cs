@@ -63,11 +63,11 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         /// <returns>Portion de l'iban</returns>
         private static string _getIBANPartiel(string ibanComplet, int index, int longueur)
         {
-            // Null gives an empty group. A group cut short by one character at the end of the
+            // Null gives an empty group. A group cut short at the end of the
             // string is shortened. For a 27-character IBAN, index 24 with length 4 returns
             // characters 24 to 26, and index 28 returns empty. Trim drops the padding added by the
             // join.
-            if (ibanComplet != null && ibanComplet.Length >= index + longueur - 1)
+            if (ibanComplet != null && ibanComplet.Length > index)
             {
                 if (ibanComplet.Length < index + longueur)
                 {
