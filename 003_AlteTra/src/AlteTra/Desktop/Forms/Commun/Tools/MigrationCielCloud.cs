@@ -154,9 +154,9 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
                         // Skips a declaration whose view is already in the list, so each one is
                         // sent only once.
-                        if (vuesDSNList.Find(vue => vue.IdDeclarationSuivi.Equals(dsnMensuelle.InstanceId)) == null)
+                        if (vuesDSNList.Find(vue => vue.IdDeclarationSuivi.Equals(dsnRemplacement.InstanceId)) == null)
                         {
-                            vuesDSNList.Add(new VueDSN(dsnMensuelle, CstDesign.StyleDLS, PaieDesktopManager.AutoriserArchivage, CurrentPaieMainManager));
+                            vuesDSNList.Add(new VueDSN(dsnRemplacement, CstDesign.StyleDLS, PaieDesktopManager.AutoriserArchivage, CurrentPaieMainManager));
                         }
                     }
 
