@@ -351,10 +351,10 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             {
                 // Test si connexion unique
                 var maBase = (CurrentPaieMainManager as AlteTra.Velnefen.Main.PaieMainManagerObject).PaieOrchestraBaseSociete;
-                // NbConnexions is read before the null check below, so a null base fails here, not
-                // at that check. More than one connection blocks the extraction; exactly one is
+                // NbConnexions is only read for a non-null base; a null base falls through to the
+                // check below. More than one connection blocks the extraction; exactly one is
                 // taken to be the current session.
-                if (maBase.NbConnexions > 1)
+                if (maBase != null && maBase.NbConnexions > 1)
                 {
                     PaieMessageBoxHelper.PaieMessageBoxAttention(this, "Traitement impossible : Des utilisateurs sont connectés à ce dossier.");
                 }
