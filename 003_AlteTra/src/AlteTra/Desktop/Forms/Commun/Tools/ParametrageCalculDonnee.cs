@@ -362,7 +362,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         {
             // A keep-zero checkbox click in update mode puts the binding source into edit, so the
             // change is saved with the transaction.
-            var item = _listeRubriques.SelectedItems[0].Position;
+            var item = _listeRubriques.SelectedItems.Count > 0 ? _listeRubriques.SelectedItems[0].Position : -1;
             if (_listeRubriques.CurrentRow != null &&
                 _listeRubriques.CurrentRow.DataRow != null &&
                 _listeRubriques.CurrentColumn != null &&
@@ -591,6 +591,10 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     if (BindingSource.DataSourceType == typeof(CalculDADSUBindingObject))
                     {
                         createNewIfNone = new CalculDADSUBindingObject();
+                    }
+                    else if (BindingSource.DataSourceType == typeof(CalculDSNBindingObject))
+                    {
+                        createNewIfNone = new CalculDSNBindingObject();
                     }
                     else if (BindingSource.DataSourceType == typeof(CalculMSABindingObject))
                     {
