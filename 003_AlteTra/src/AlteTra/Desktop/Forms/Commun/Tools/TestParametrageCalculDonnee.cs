@@ -721,7 +721,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
                 // The establishment calculation runs after the employee one, and its result
                 // overwrites the amount and grids when both apply.
-                if (_etablissement != null && debut != null && fin != null)
+                if (_etablissement != null && dadsuStockee != null && debut != null && fin != null)
                 {
                     decimal resultat = 0M;
                     ListeElementsCalculDonnee variables = new ListeElementsCalculDonnee();
