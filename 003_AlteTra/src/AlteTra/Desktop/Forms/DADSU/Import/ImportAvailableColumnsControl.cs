@@ -46,15 +46,28 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
         }
 
         /// <summary>
-        /// Only top-level rows from GetRows are cleared here; child rows are not visited.
+        /// Top-level rows from GetRows and all their descendants are cleared here.
         /// </summary>
         protected void UnCheckAllRows( GridEX gridAvailableColumns )
         {
             foreach ( GridEXRow row in gridAvailableColumns.GetRows() )
             {
                 row.CheckState = RowCheckState.Unchecked;
+                _uncheckChildRows( row );
             }
             gridAvailableColumns.Refresh();
+        }
+
+        private void _uncheckChildRows( GridEXRow row )
+        {
+            if ( row.Children > 0 )
+            {
+                foreach ( GridEXRow childRow in row.GetChildRows() )
+                {
+                    childRow.CheckState = RowCheckState.Unchecked;
+                    _uncheckChildRows( childRow );
+                }
+            }
         }
 
         protected void UnCheckRow( ImportColumn importColumnType, GridEX gridAvailableColumns )
