@@ -117,10 +117,14 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
                 _uncheckCurrentRow(e, this._gridAvailableProperties);
 
                 DataObject data = new DataObject();
-                // The payload is the current row's bound ImportColumn, or null when no row is
-                // current.
-                data.SetData(_findAvailablePropCell(e.X, e.Y));
-                _gridAvailableProperties.DoDragDrop(data, DragDropEffects.Copy);
+                // The payload is the current row's bound ImportColumn; no drag starts when no row
+                // is current.
+                object payload = _findAvailablePropCell(e.X, e.Y);
+                if (payload != null)
+                {
+                    data.SetData(payload);
+                    _gridAvailableProperties.DoDragDrop(data, DragDropEffects.Copy);
+                }
             }
         }
 
