@@ -165,8 +165,10 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
             _lbFilepath.Text = _wizardHandler.ImportHelper.ImportFile.FullName;
             // This is the inverse of PageLeave. StartFromLine 1 becomes 3 with a header and 2
             // without one.
-            _firstLineNumber.Value = _wizardHandler.CurrentBuilderImportModel.HasHeader ? _wizardHandler.CurrentBuilderImportModel.StartFromLine + 2 : _wizardHandler.CurrentBuilderImportModel.StartFromLine + 1;
-            _cbHasHeader.Checked = _wizardHandler.CurrentBuilderImportModel.HasHeader;
+            int startFromLine = _wizardHandler.CurrentBuilderImportModel.StartFromLine;
+            bool hasHeader = _wizardHandler.CurrentBuilderImportModel.HasHeader;
+            _cbHasHeader.Checked = hasHeader;
+            _firstLineNumber.Value = hasHeader ? startFromLine + 2 : startFromLine + 1;
 
             // The placeholder is filled only once. After formatting, the text no longer contains
             // "{0}".
