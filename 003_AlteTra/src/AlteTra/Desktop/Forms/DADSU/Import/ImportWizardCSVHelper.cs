@@ -36,8 +36,12 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
         var wrapperN = 0;
         foreach (string fileContentField in fileContentLine)
         {
-          // Columns are looked up by position in HeaderFields; a line with more fields than the
-          // first line has no header name and throws here.
+          // Columns are looked up by position in HeaderFields; fields of a line beyond the first
+          // line's field count have no header name and are left out of the preview.
+          if (wrapperN >= importWizardHandler.HeaderFields.Count)
+          {
+            break;
+          }
           var name = importWizardHandler.HeaderFields[wrapperN];
           // Header names are unique for the first line, so Add does not fail on duplicate keys for
           // normal rows.
