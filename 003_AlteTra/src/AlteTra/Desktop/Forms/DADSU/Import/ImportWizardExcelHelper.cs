@@ -190,6 +190,10 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
         //0x20 ou 32 -> ERROR_SHARING_VIOLATION
         return (i == 32); // 32 est le code pour fichier déjà ouvert
       }
+      catch (UnauthorizedAccessException)
+      {
+        return false;
+      }
       // A missing file, or an IOException with another error code, counts as not open.
       return false;
     }
