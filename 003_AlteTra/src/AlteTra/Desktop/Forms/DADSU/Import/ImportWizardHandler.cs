@@ -176,7 +176,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 
         /// <summary>
         /// The result is set in finally, so the completion handler always gets an int. On an
-        /// exception it is 0 or whatever count was reached, and the exception is only logged.
+        /// exception it is 0 or whatever count was reached, and the message is added to the import log.
         /// </summary>
         private void _doParseProcessWork(object sender, DoWorkEventArgs e)
         {
@@ -220,6 +220,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
             catch (Exception ex)
             {
                 UbiLog.Exception(ex);
+                ImportHelper.AddLog(ex.Message);
                
             }
             finally
@@ -376,6 +377,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
         internal void InitCurrentImportModel()
         {
             CurrentBuilderImportModel = new ImportModel(null);
+            CommonStream = null;
 
             CurrentBuilderImportModel.ClassName = ClassObjToImport.ToString();
             switch (ClassObjToImport)
