@@ -1012,15 +1012,15 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             {
                 _indiceSalarie = 0;
             }
-            // Period indices past the end of the reloaded lists fall back to the first period
-            // rather than to no selection.
+            // Period indices past the end of the reloaded lists fall back to the first period,
+            // or to no selection when the list is empty.
             if (_indiceActivite > _listeSalariesPeriodesActivites.Count - 1)
             {
-                _indiceActivite = 0;
+                _indiceActivite = _listeSalariesPeriodesActivites.Count > 0 ? 0 : -1;
             }
             if (_indiceInactivite > _listeSalariesPeriodesInactivites.Count - 1)
             {
-                _indiceInactivite = 0;
+                _indiceInactivite = _listeSalariesPeriodesInactivites.Count > 0 ? 0 : -1;
             }
             // No employees means the employee page is disabled and the index is -1.
             _btSalaries.Enabled = _listeSalaries.Count > 0;
@@ -1039,6 +1039,10 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             if (_indiceEtablissementVersantHonoraires < 0 && _listeEtablissementsVersantHonoraires.Count > 0)
             {
                 _indiceEtablissementVersantHonoraires = 0;
+            }
+            if (_indiceEtablissementVersantHonoraires > _listeEtablissementsVersantHonoraires.Count - 1)
+            {
+                _indiceEtablissementVersantHonoraires = _listeEtablissementsVersantHonoraires.Count > 0 ? 0 : -1;
             }
             if (_indiceHonoraire < 0 && _listeHonoraires.Count > 0)
             {
