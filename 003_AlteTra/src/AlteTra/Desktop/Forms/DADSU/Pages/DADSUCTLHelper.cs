@@ -242,6 +242,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             catch (Exception e)
             {
                 UbiLog.Exception(e);
+                _nbTotalErreurs = -1;
             }
             finally
             {
@@ -251,7 +252,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             }
 
             // Success means exactly zero errors; a missing report leaves the count at its previous
-            // value, 0 for a fresh instance.
+            // value, 0 for a fresh instance, and an exception sets it to -1.
             return (_nbTotalErreurs == 0);
         }
 
