@@ -530,8 +530,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         private void _btEnregistrer_Click(object sender, EventArgs e)
         {
-            CommitTransaction();
-            _loadDataSourceParent(true);
+            if (CommitTransaction())
+                _loadDataSourceParent(true);
         }
 
         private void _btEnregistrerQuitter_Click(object sender, EventArgs e)
