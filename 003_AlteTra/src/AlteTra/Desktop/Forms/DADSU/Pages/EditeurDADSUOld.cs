@@ -376,7 +376,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         private void butSwitchErreurs_Click(object sender, EventArgs e)
         {
-            var filterNbErrorsEquals0 = "NbErreurs = 0";
+            var filterNbErrorsEquals0 = "NbErreurs > 0";
             // The filter being null is the toggle state: null means all rows are shown. The button
             // text is swapped together with the filter so the two stay in step.
             if (bindingSourceEnfants.Filter == null)
