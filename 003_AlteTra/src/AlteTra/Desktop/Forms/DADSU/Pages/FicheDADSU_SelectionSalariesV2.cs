@@ -674,13 +674,17 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			ToolStripMenuItem itemToRemove = null;
 			foreach (ToolStripItem item in _contextMenuExcludedGrid.Items)
 			{
-				// Only the excluded grid's menu is searched. The matching entry in
-				// _contextMenuTabGrids is left in place.
+				// The excluded grid's menu is searched here. The matching entry in
+				// _contextMenuTabGrids is removed below.
 				if (item is ToolStripMenuItem && item.Tag != null && item.Tag == dadsuFraction)
 				{
 					itemToRemove = (ToolStripMenuItem)item;
 				}
 			}
+
+			ToolStripItem tabGridItem = _contextMenuTabGrids.Items.Cast<ToolStripItem>().FirstOrDefault(menuItem => menuItem.Tag != null && menuItem.Tag == dadsuFraction);
+			if (tabGridItem != null)
+				_contextMenuTabGrids.Items.Remove(tabGridItem);
 
 			if (itemToRemove == null)
 			{
@@ -1127,11 +1131,11 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 				_nbFractions--;
 				// Exclusion de la fraction
 				var excludedSalaries = new List<SalarieDADSUDTO>();
-				foreach (var salarie in dadsuToRemove.SalariesDADSU)
+				foreach (var salarie in _resultSalariesList)
 				{
-					// The new DTOs are separate objects from those in _resultSalariesList, so only
-					// they get their AffectedDADSU set to null.
-					excludedSalaries.Add(new SalarieDADSUDTO(this, salarie));
+					// The working-list DTOs assigned to this fraction get their AffectedDADSU set to null.
+					if (salarie.AffectedDADSU == dadsuToRemove)
+						excludedSalaries.Add(salarie);
 				}
 				_excludeEmployeesTMPList(excludedSalaries);
 				// Suppression de l'éventuel menu contextuel de la fraction
