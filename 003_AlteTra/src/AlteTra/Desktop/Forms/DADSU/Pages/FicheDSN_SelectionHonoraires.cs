@@ -121,9 +121,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 		private IDSNSelectionHonoraire GetDSNSelectionHonoraires(IHonoraireDADSU honoraireDadsu)
 		{
 			// The cache is built once, on first lookup, from the selections stored on the
-			// beneficiary groups. A selection created later in _declareHonoraire is not added to
-			// it, so repeated lookups for that honoraire keep returning null and create another
-			// one.
+			// beneficiary groups. A selection created later in _declareHonoraire is added to it
+			// there, so later lookups for that honoraire find it.
 			if (_selectionHonoraires == null)
 			{
 				_selectionHonoraires = new UbiList<IDSNSelectionHonoraire>();
@@ -247,6 +246,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 				dsnSelectionHonoraires                      = CurrentPaieMainManager.DeclarationDSNManager.CreateDSNSelectionHonoraire();
 				dsnSelectionHonoraires.IdDSN                = _dsnStockee.InstanceId;
 				dsnSelectionHonoraires.IdHonoraireDADSU     = honoraireDADSU.InstanceId;
+				_selectionHonoraires.Add(dsnSelectionHonoraires);
 			}
 
 			if (dsnSelectionHonoraires != null) dsnSelectionHonoraires.Declare = declare;
