@@ -234,7 +234,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
         
         private class StringPropertyDescriptor : CommonPropertyDescriptor
         {
-            public StringPropertyDescriptor(string name, object val) : base(name, new Attribute[] { })
+            public StringPropertyDescriptor(string name, object val) : base(name, val)
             {
             }
 
@@ -268,7 +268,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         private class DateTimePropertyDescriptor : CommonPropertyDescriptor
         {
-            public DateTimePropertyDescriptor(string name, object val) : base(name, new Attribute[] { })
+            public DateTimePropertyDescriptor(string name, object val) : base(name, val)
             {
             }
 
@@ -317,7 +317,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         private class FloatPropertyDescriptor : CommonPropertyDescriptor
         {
-            public FloatPropertyDescriptor(string name, object val) : base(name, new Attribute[] { })
+            public FloatPropertyDescriptor(string name, object val) : base(name, val)
             {
             }
 
