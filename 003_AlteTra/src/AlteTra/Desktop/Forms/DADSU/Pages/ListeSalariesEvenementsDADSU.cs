@@ -72,9 +72,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
             Titre = "Evènements salariés";
 
-            // The declared type is DADSUSalarieBindingObject while LoadDataSource fills the source
-            // with SalarieDADSUBindingObject items.
-            BindingSource.DataSourceType = typeof(DADSUSalarieBindingObject);
+            // The declared type matches the SalarieDADSUBindingObject items that LoadDataSource
+            // puts in the source.
+            BindingSource.DataSourceType = typeof(SalarieDADSUBindingObject);
 
             _initialiseGrille();
 
