@@ -506,9 +506,21 @@ Nous vous invitons \'e0 consulter le site {{\field{\*\fldinst{HYPERLINK http://w
                                     } 
                                     else
                                     {
-                                        // Envoi réel ou en mode CTL par un envoi direct du flux.
-                                        if (!PaieDirectHelper.EnvoiDADSUDirect(DADSUPaieManager.MessageDADSUToMessageDADSU_Cahier(dadsu.Message), flux, dadsu, envoiReel, null, false, null, errors))
-                                            break; // Interruption de l'envoi du moment où il y a une erreur on sort de la boucle.
+                                        // Envoi réel ou en mode CTL par un envoi direct du flux, ou écriture dans le fichier choisi.
+                                        if (string.IsNullOrEmpty(_fichier))
+                                        {
+                                            if (!PaieDirectHelper.EnvoiDADSUDirect(DADSUPaieManager.MessageDADSUToMessageDADSU_Cahier(dadsu.Message), flux, dadsu, envoiReel, null, false, null, errors))
+                                                break; // Interruption de l'envoi du moment où il y a une erreur on sort de la boucle.
+                                        }
+                                        else
+                                        {
+                                            // Avec plusieurs déclarations, chacune a son propre fichier, numéroté selon sa place dans la sélection.
+                                            using (DADSUStreamWriter sw = new DADSUStreamWriter(_vuesN4DS.Count == 1 ? _fichier : System.IO.Path.ChangeExtension(_fichier, null) + "_" + indice))
+                                            {
+                                                sw.Write(flux);
+                                                sw.Close();
+                                            }
+                                        }
                                         // Report du statut visée/envoyée.
                                         DADSUPaie.FlagueEnvoiDADSU(dadsu, _mainManager, envoiReel, new UbiErrorContainer());
                                     }
