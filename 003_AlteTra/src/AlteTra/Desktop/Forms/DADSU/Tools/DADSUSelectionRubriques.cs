@@ -200,7 +200,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             _grilleRubriques.RootTable.SelfReferencingSettings.ExpandColumn = col1;
             _grilleRubriques.SelectOnExpand = false;
             // Checking a parent checks all its descendants. _remplitNouvelleListe relies on this
-            // when it stops at an unchecked row.
+            // when it stops at a checked row.
             _grilleRubriques.RowCheckStateBehavior = RowCheckStateBehavior.CheckAllChildRows;
         }
 
@@ -226,22 +226,22 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         }
 
         /// <summary>
-        /// Collects the codes of fully unchecked rows, not checked ones. It does not descend below
-        /// an unchecked row. Example: unchecked A with children A1 and A2 gives only "A"; partly
-        /// checked B with B1 checked and B2 unchecked gives "B2".
+        /// Collects the codes of fully checked rows. It does not descend below
+        /// a checked row. Example: checked A with children A1 and A2 gives only "A"; partly
+        /// checked B with B1 checked and B2 unchecked gives "B1".
         /// </summary>
         private List<string> _remplitNouvelleListe(GridEXRow[] rows)
         {
             List<string> liste = new List<string>();
             foreach (GridEXRow row in rows)
             {
-                if (row.CheckState == RowCheckState.Unchecked && row.DataRow != null)
+                if (row.CheckState == RowCheckState.Checked && row.DataRow != null)
                 {
                     SxxBase rubrique = row.DataRow as SxxBase;
                     liste.Add(rubrique.Numero);
                 }
 
-                if (row.CheckState != RowCheckState.Unchecked)
+                if (row.CheckState != RowCheckState.Checked)
                     liste.AddRange(_remplitNouvelleListe(row.GetChildRows()));
             }
             return liste;
@@ -286,8 +286,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
                     // Must be read inside the using block, before the form and its grid are
                     // disposed.
                     nouvelleListe = mod._getNouvelleListe();
-                    // Returns true even when nouvelleListe is null, because no row was left
-                    // unchecked.
+                    // Returns true even when nouvelleListe is null, because no row was
+                    // checked.
                     return true;
                 }
 
