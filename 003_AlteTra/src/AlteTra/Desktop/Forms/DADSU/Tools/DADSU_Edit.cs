@@ -1777,6 +1777,11 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             {
                 _dereferencement(edit.PnLabel, edit._lbVueSimplifiee);
             }
+            if (edit._labelToolTip != null)
+            {
+                edit._labelToolTip.Dispose();
+                edit._labelToolTip = null;
+            }
             if (parentLabel != null)
             {
                 parentLabel.Controls.Remove(edit.PnLabel);
