@@ -215,9 +215,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         private void _toolStripCopier_Click(object sender, System.EventArgs e)
         {
             var edit = _getEdit();
-            // Clipboard.SetText rejects null, so a field with no value empties the clipboard
+            // Clipboard.SetText rejects null and empty text, so a field with no value empties the clipboard
             // instead of leaving the previous content there.
-            if (edit.Rubrique.Valeur != null)
+            if (!string.IsNullOrEmpty(edit.Rubrique.Valeur))
             {
                 Clipboard.SetText(edit.Rubrique.Valeur);
             }
