@@ -1450,7 +1450,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
                     {
                         groupe = dsnPaie.AddGroupe(Rubrique, cles);
                         _ficheControl.ApresAjoutSousGroupeBloc(groupe, null);
-                        if (_ficheControl.SuppressionGroupeAutorise(groupe))
+                        if (_btSupprimerBloc != null && _ficheControl.SuppressionGroupeAutorise(groupe))
                         {
                             _btSupprimerBloc.Enabled = true;
                         }
