@@ -367,10 +367,13 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         private void _envoyerDeclarations()
         {
             // Each declaration is generated and sent on its own, so an error on one line stops
-            // only that line. The list is reloaded after every send, but the rows were collected
-            // before the loop.
+            // only that line. The list is reloaded after every send, so the declarations are read
+            // from the rows before the first send.
+            var infosDSIJ = new List<InfoDSIJ>();
             foreach (var row in _getLignesSelectionnees())
-                _envoyerDeclaration(_getInfoDSIJFromRow(row));
+                infosDSIJ.Add(_getInfoDSIJFromRow(row));
+            foreach (var infoDSIJ in infosDSIJ)
+                _envoyerDeclaration(infoDSIJ);
         }
 
         /// <summary>
