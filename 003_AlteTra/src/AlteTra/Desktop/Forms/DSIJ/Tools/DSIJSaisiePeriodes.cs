@@ -137,13 +137,15 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
                         debutPeriodePrecedente = periode.Debut;
                         finPeriodePrecedente = periode.Fin;
                     }
-                    else if (periode.Debut.Value >= finPeriodePrecedente.Value)
+                    else if (periode.Fin.Value >= debutPeriodePrecedente.Value)
                     {
                         // Line numbers in messages are 1-based, and i is the number of the
                         // previous line.
                         MessageBox.Show(string.Format("Ligne {0}, la période est postérieure à la ligne {1}.", i + 1, i));
                         return false;
                     }
+                    debutPeriodePrecedente = periode.Debut;
+                    finPeriodePrecedente = periode.Fin;
                 }
             }
             return true;
