@@ -76,9 +76,11 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
 			InitialiseCbPeriodicite();
 
 			// The payment types are read from the DSNs between the two period dates, so this must
-			// run after the date pickers are filled above; it is not rerun when the dates change
+			// run after the date pickers are filled above; it is rerun when the dates change
 			// later.
 			InitialiseTypeVersements();
+			_edPeriodeDu.ValueChanged += _edPeriode_ValueChanged;
+			_edPeriodeAu.ValueChanged += _edPeriode_ValueChanged;
 
 			this._isEasyDSN = isEasyDSN;
 
@@ -98,6 +100,11 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
 			// The handler is attached only after the initial Enabled state has been set from
 			// RbGrille, so the detail checkbox stays disabled whenever the grid option is checked.
 			RbGrille.CheckedChanged += RbGrille_CheckedChanged;
+		}
+
+		private void _edPeriode_ValueChanged(object sender, EventArgs e)
+		{
+			InitialiseTypeVersements();
 		}
 
 		private void RbGrille_CheckedChanged(object sender, EventArgs e)

@@ -56,8 +56,10 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             _edPeriodeAu.ValueAsUbiDate = parametresSelection != null ? parametresSelection.DateFin : new UbiDate(DateTime.Now);
             InitialiseCbPeriodicite();
             // The payment types are read for the period in the date pickers, so this call must
-            // come after both dates are set.
+            // come after both dates are set; it is rerun when the dates change later.
             InitialiseTypeVersements();
+            _edPeriodeDu.ValueChanged += (sender, e) => InitialiseTypeVersements();
+            _edPeriodeAu.ValueChanged += (sender, e) => InitialiseTypeVersements();
             _isEasyDSN = isEasyDSN;
             // InitializeComponent sets Text and Titre to "Préparation versements", so the title
             // chosen above has to be applied after it.
