@@ -81,9 +81,10 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             _tbNombreFractions.RegularExpression = @"^[0-9]{0,2}$";
             _tbNombreFractions.Text = "2";
             _pnEntrepriseMixte.Visible = DSNPaieHelper.ExisteEtablissementADeclarerNormalMixte(CurrentPaieMainManager);
-            // Starts disabled. The establishment ValueChanged handler enables it only when the
-            // selected establishment is mixed.
-            _pnEntrepriseMixte.Enabled = false;
+            // Enabled only when the selected establishment is mixed. The establishment ValueChanged
+            // handler keeps it in step afterwards.
+            EtablissementBindingObject etablSelectionne = _cbEtablissementFractionnement.SelectedItem as EtablissementBindingObject;
+            _pnEntrepriseMixte.Enabled = etablSelectionne != null && DSNPaieHelper.GetEtablissementMixte(etablSelectionne.EtablissementInstance, CurrentPaieMainManager);
             _initialiseComboVersion();
 
             ValidateChildren();
