@@ -34,11 +34,10 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         }
 
         /// <summary>
-        /// The owner argument is not forwarded, so this overload builds a wizard with no owner,
-        /// rubric, period or dates.
+        /// This overload builds a wizard for the given owner with no rubric, period or dates.
         /// </summary>
         public DSNAssistantRegularisation(PaieForm owner)
-           : this(null, null, null, null, null, null)
+           : this(owner, null, null, null, null, null)
         {
         }
 
