@@ -173,7 +173,10 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
 		private void InitControls()
 		{
-			_lbLibelleTop.Text = _calculDonnee.Libelle + " " + _calculDonnee.Code;
+			if (_calculDonnee != null)
+			{
+				_lbLibelleTop.Text = _calculDonnee.Libelle + " " + _calculDonnee.Code;
+			}
 		}
 
 		public string PageName => "DSNAssistantRegularisationRubriqueVariable";
