@@ -140,7 +140,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                         // empty fields and an empty list before the real blocks. Key layout: start
                         // line;name;employee id;first name;birth date;birth place.
                         blocs.Add($"{ligneToAdd};{insNom};{insMatricule};{insPrenom};{insDateNaissance};{insLieuNaissance}", blocINS);
-                        ligneToAdd = GetNumeroLigne(ligne);
+                        ligneToAdd = FluxDSN.IndexOf(ligne, ligneToAdd) + 1;
                         blocINS = new List<string>();
                         insNom = null;
                         insMatricule = null;
