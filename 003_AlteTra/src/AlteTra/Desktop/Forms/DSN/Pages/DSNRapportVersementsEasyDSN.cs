@@ -235,9 +235,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 				totalMouvementValue.TotalPrefix = string.Empty;
 				totalMouvementValue.TotalSuffix = string.Empty;
 				Liste.RootTable.GroupHeaderTotals.Add(totalMouvementValue);
-				// An equality filter on an empty string is attached to each month total, with a
-				// sum aggregate over the same month column.
-				totalMouvementValue.FilterCondition = new GridEXFilterCondition(colMoisMontant, ConditionOperator.Equal, string.Empty);
+				// No filter is attached to each month total, so the sum aggregate covers every row
+				// of the same month column.
+				totalMouvementValue.FilterCondition = null;
 
 				// On ajoute un involved column aux Totaux suivant les colonnes mois afin de pouvoir calculer les totaux derrière mois
 				GridEXGroupHeaderTotal totalDecValue = new GridEXGroupHeaderTotal(colDecMontant, AggregateFunction.Sum);
@@ -245,7 +245,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 				totalDecValue.TotalPrefix = string.Empty;
 				totalDecValue.TotalSuffix = string.Empty;
 				detail.GroupHeaderTotals.Add(totalDecValue);
-				totalDecValue.FilterCondition = new GridEXFilterCondition(colDecMontant, ConditionOperator.Equal, string.Empty);
+				totalDecValue.FilterCondition = null;
 
 				// On défini l'alignement des colonnes liées aux cumuls ainsi que les totaux point de vigilance ici!
 				// Ca ne marche pas comme sur les autres grilles Codesst...
