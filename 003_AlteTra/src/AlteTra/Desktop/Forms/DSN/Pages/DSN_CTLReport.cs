@@ -1588,7 +1588,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             }
 
             // The employee count is summed over all reports. For FPOC with no report dictionary,
-            // this replaces the SALARIES value set above with the eControles-style lookup.
+            // the SALARIES value set above is kept.
             if (_xmlDocumentsRapport != null)
             {
                 int nbSalariesDeclares = 0;
@@ -1600,7 +1600,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
                 _labelNbSalariesDeclares.Text = nbSalariesDeclares.ToString();
             }
-            else
+            else if (typeControle != TypeControle.DSNFPOC)
             {
 
 
