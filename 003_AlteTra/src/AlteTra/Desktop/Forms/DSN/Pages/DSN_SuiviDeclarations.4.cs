@@ -564,9 +564,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 							FirstDsn = dsn;
 						}
 						// A declaration that is not yet initialised is regenerated first.
-						// Declarations that are already initialised reuse whatever errorContainer
-						// an earlier item left behind, so one failed regeneration also stops the
-						// control of the initialised declarations that follow it.
+						// Declarations that are already initialised start with no errorContainer,
+						// so a failed regeneration only stops the control of its own declaration.
+						errorContainer = null;
 						if (!dsn.Initialisee)
 						{
 							errorContainer = CurrentPaieMainManager.DeclarationDSNManager.RegenererDSN(dsn.InstanceId, PaieDirectHelper.GetInfosLogicielPaie(), 0);
