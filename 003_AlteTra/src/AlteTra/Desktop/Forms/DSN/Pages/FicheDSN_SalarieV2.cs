@@ -945,9 +945,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
 		private void _btPagePaies_Click(object sender, EventArgs e)
 		{
-			// When there are no pays this falls back to _contrats[0], which throws when the
+			// When there are no pays this falls back to _contrats[0], and to null when the
 			// employee has no contract either.
-			_contratEnCours = _getContratEnCours(_paies.Count > 0 ? _paies[0] : _contrats[0]);
+			_contratEnCours = _paies.Count > 0 ? _getContratEnCours(_paies[0]) : (_contrats.Count > 0 ? _getContratEnCours(_contrats[0]) : null);
 			Affiche(sender as PaieButton);
 		}
 
@@ -963,13 +963,13 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
 		public void AfficheArretsTravail(object sender)
 		{
-			_contratEnCours = _getContratEnCours(_arretsTravail.Count > 0 ? _arretsTravail[0] : _contrats[0]);
+			_contratEnCours = _arretsTravail.Count > 0 ? _getContratEnCours(_arretsTravail[0]) : (_contrats.Count > 0 ? _getContratEnCours(_contrats[0]) : null);
 			Affiche(sender as PaieButton);
 		}
 
 		private void _btPageChomagesPartiels_Click(object sender, EventArgs e)
 		{
-			_contratEnCours = _getContratEnCours(_chomagesPartiels.Count > 0 ? _chomagesPartiels[0] : _contrats[0]);
+			_contratEnCours = _chomagesPartiels.Count > 0 ? _getContratEnCours(_chomagesPartiels[0]) : (_contrats.Count > 0 ? _getContratEnCours(_contrats[0]) : null);
 			Affiche(sender as PaieButton);
 		}
 
@@ -989,9 +989,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 		}
 		public void AfficheAutresSuspensions(object sender)
 		{
-			// The current contract is taken from the first contract end, not from the first other
-			// absence, and from _contrats[0] when there are no contract ends.
-			_contratEnCours = _getContratEnCours(_finsContrat.Count > 0 ? _finsContrat[0] : _contrats[0]);
+			// The current contract is taken from the first other absence, from _contrats[0] when
+			// there are no other absences, and is null when there are no contracts.
+			_contratEnCours = _autresSuspension.Count > 0 ? _getContratEnCours(_autresSuspension[0]) : (_contrats.Count > 0 ? _getContratEnCours(_contrats[0]) : null);
 			Affiche(sender as PaieButton);
 		}
 
