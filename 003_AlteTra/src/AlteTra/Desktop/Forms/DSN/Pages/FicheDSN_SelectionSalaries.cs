@@ -889,6 +889,20 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         private void _removeContextualMenuItem(IDSNMensuelle dsnFraction)
         {
             ToolStripMenuItem tsmiToRemove = null;
+            ToolStripMenuItem tsmiTabToRemove = null;
+
+            foreach (ToolStripItem tsmi in _contextMenuTabGrids.Items)
+            {
+                if (tsmi is ToolStripMenuItem && tsmi.Tag != null && tsmi.Tag == dsnFraction)
+                {
+                    tsmiTabToRemove = (ToolStripMenuItem)tsmi;
+                }
+            }
+
+            if (tsmiTabToRemove != null)
+            {
+                _contextMenuTabGrids.Items.Remove(tsmiTabToRemove);
+            }
 
             foreach (ToolStripItem tsmi in _contextMenuExcludedGrid.Items)
             {
@@ -1370,9 +1384,12 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 // use the new value.
                 _nbFractions--;
                 List<SalarieDSNDTO> listEmployees = new List<SalarieDSNDTO>();
-                foreach (var groupeSalarie in dsnToRemove.DSNGroupesSalaries)
+                foreach (SalarieDSNDTO salarie in _resultSalariesList)
                 {
-                    listEmployees.Add(new SalarieDSNDTO(this, groupeSalarie.SalarieDADSU, false));
+                    if (salarie.AffectedDSN != null && salarie.AffectedDSN == dsnToRemove)
+                    {
+                        listEmployees.Add(salarie);
+                    }
                 }
 
                 // The employees are unassigned before the tab is removed, because the refresh
