@@ -352,9 +352,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 // searched.
                 if (rubriqueVersementParentCLe1 != null && rubriqueVersementParentCLe2 != null)
                 {
-                    // First throws when no payment matches both IdOPS and EntiteAffectation; it
-                    // does not return null.
-                    versementCible = versementOPS.First(x=> x.IdOPS == rubriqueVersementParentCLe1.Valeur &&
+                    // FirstOrDefault returns null when no payment matches both IdOPS and
+                    // EntiteAffectation.
+                    versementCible = versementOPS.FirstOrDefault(x=> x.IdOPS == rubriqueVersementParentCLe1.Valeur &&
                                                            x.EntiteAffectation == rubriqueVersementParentCLe2.Valeur) ;
                 }
             }
