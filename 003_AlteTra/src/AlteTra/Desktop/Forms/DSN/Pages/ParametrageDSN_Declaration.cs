@@ -166,8 +166,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     // Pour chaque ligne
                     foreach (Janus.Windows.GridEX.GridEXRow row in _grilleContactsDeclares.GetDataRows())
                     {
-                        // Only rows in the Unchecked state are handled.
-                        if (row.CheckState == Janus.Windows.GridEX.RowCheckState.Unchecked)
+                        // Only rows in the Checked state are handled.
+                        if (row.CheckState == Janus.Windows.GridEX.RowCheckState.Checked)
                         {
                             AutreContactDeclareCRMBindingObject bo = (AutreContactDeclareCRMBindingObject)row.DataRow;
                             if (bo != null && bo != null)
@@ -257,8 +257,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             bool _EditionParametresNonVide = false;
             foreach (Janus.Windows.GridEX.GridEXRow row in _grilleIdentitesBancaires.GetDataRows())
             {
-                // A row is targeted when it is in the Unchecked state or when it is selected.
-                if (row.CheckState == Janus.Windows.GridEX.RowCheckState.Unchecked || row.Selected)
+                // A row is targeted when it is in the Checked state or when it is selected.
+                if (row.CheckState == Janus.Windows.GridEX.RowCheckState.Checked || row.Selected)
                 {
                     ParametrageDSNIdentiteBancaireSpecifiqueBindingObject bo = row.DataRow as ParametrageDSNIdentiteBancaireSpecifiqueBindingObject;
                     if (bo != null && bo.ParametrageDSNIdentiteBancaireSpecifiqueInstance.TypePaiement == TypePaiementDSN.IndemniteMaladie)
