@@ -356,7 +356,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
         private void _grilleEtablissements_MouseClick(object sender, MouseEventArgs e)
         {
-            int rowIndex = _grilleEtablissements.SelectedItems[0].Position;
+            int rowIndex = _grilleEtablissements.Row;
             if (_grilleEtablissements.CurrentRow != null && _grilleEtablissements.CurrentRow.DataRow != null && _grilleEtablissements.CurrentColumn != null)
             {
                 DSNPaieHelper.InfoEtablissement infoEtablissement = _grilleEtablissements.CurrentRow.DataRow as DSNPaieHelper.InfoEtablissement;
@@ -377,7 +377,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                             }
                             else
                             {
-                                if (infoEtablissement.TypeEcheanceDeclaration == DSNPaieHelper.TypeEcheanceDeclarationEtablissement.UneSeule)
+                                if (infoEtablissement.TypeEcheanceDeclaration != DSNPaieHelper.TypeEcheanceDeclarationEtablissement.UneSeule)
                                 {
                                     PaieMessageBoxHelper.PaieMessageBox(PaieParentForm, "Pour supprimer le fractionnement sur cet établissement , vous devez sélectionner un type d'échéance 'une seule'");
                                 }
