@@ -583,8 +583,10 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
         private void btCheminOutilCoherenceDSN_Click(object sender, EventArgs e)
         {
-            // Cancelling the dialog returns null and clears the field.
-            tbCheminOutilCoherenceDSN.Text = GetExeDirectoryAndFileName(tbCheminOutilCoherenceDSN.Text);
+            // Cancelling the dialog returns null and keeps the current path.
+            string chemin = GetExeDirectoryAndFileName(tbCheminOutilCoherenceDSN.Text);
+            if (chemin != null)
+                tbCheminOutilCoherenceDSN.Text = chemin;
         }
 
         private void _btNouvelleVersionCoherenceDSN_Click(object sender, EventArgs e)
