@@ -1496,7 +1496,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                   }
                   bool envoiFluxOk = _envoiFlux(flux, this._depotFichier, nomFichierDSN, dsn, this._raisonSocialeEntreprise, this._mainManager, errorContainer);
                   // pour le passage déclaratif proximité impossible d'envoyer le JAB, le flux a été générer mais pas envoyé, le transfert via SQLAzure à échouer
-                  if(PaieSettings.PiloteAzure(this._mainManager) && !envoiFluxOk)
+                  if(!envoiFluxOk)
                   {
                     envoiOK = false;
                   }
