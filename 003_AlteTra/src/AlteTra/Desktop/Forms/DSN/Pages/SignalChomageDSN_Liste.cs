@@ -258,8 +258,8 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 _estSalarieAutorise,
                 _dateDebutSelection,
                 _dateFinSelection,
-                evnt_Non_Declare,
-                evnt_Declare);
+                evnt_Declare,
+                evnt_Non_Declare);
         }
 
         /// <summary>
