@@ -109,9 +109,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
 		private void _cbContratSalarie_AfterLoad(object sender, EventArgs e)
 		{
-			// The contract can be picked only in Edit mode. In any other mode the combo is
+			// The contract cannot be changed in Edit mode. In that mode the combo is
 			// disabled after it loads.
-			_cbContratSalarie.Enabled = BindingSource.EditMode == UbiDataBindingManager.EditMode.Edit;
+			_cbContratSalarie.Enabled = BindingSource.EditMode != UbiDataBindingManager.EditMode.Edit;
 		}
 		#endregion
 		#region methodes
