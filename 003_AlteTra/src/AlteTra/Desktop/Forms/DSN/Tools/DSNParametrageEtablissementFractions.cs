@@ -442,9 +442,10 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 				return false;
 			}
 
-			// Each scheme is checked separately. A scheme with no count is skipped here.
+			// Each scheme is checked separately. A scheme with no count, or a count of one, is skipped here.
 			if ( _pnRegimeGeneral.Visible == true
 				&& _nbFractionsGeneral != null
+				&& _nbFractionsGeneral > 1
 				&& _saisieRegimeValidable( _nbFractionsGeneral.Value, _pnGeneralEcheance5, _prefixCheckFractionGeneralEcheance5, _pnGeneralEcheance15, _prefixCheckFractionGeneralEcheance15 ) == false )
 			{
 				return false;
@@ -452,6 +453,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 
 			if ( _pnRegimeAgricole.Visible == true
 				&& _nbFractionsAgricole != null
+				&& _nbFractionsAgricole > 1
 				&& _saisieRegimeValidable( _nbFractionsAgricole.Value, _pnAgricoleEcheance5, _prefixCheckFractionAgricoleEcheance5, _pnAgricoleEcheance15, _prefixCheckFractionAgricoleEcheance15 ) == false )
 			{
 				return false;
