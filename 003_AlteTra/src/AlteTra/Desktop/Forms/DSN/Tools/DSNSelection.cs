@@ -50,13 +50,13 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
             {
                 _estPASRAU = DSNPaieHelper.EstDSNMensuellePASRAU(_listeDSNs[0], CurrentPaieMainManager);
             }
-            // The vehicle box stays checked even when hidden for PASRAU, so VehiculeTechnique can
-            // still return true; the empty-selection check then never fires for that variant.
+            // The vehicle box is hidden and left unchecked for PASRAU, so VehiculeTechnique
+            // returns false for that variant.
             _ckVehiculeTech.Visible = !_estPASRAU;
             _ckSalaries.Checked      = true;
             _ckDeclaration.Checked   = true;
             _ckEmetteur.Checked      = true;
-            _ckVehiculeTech.Checked  = true;
+            _ckVehiculeTech.Checked  = !_estPASRAU;
 
             // Both range lists get the same source: the salaries of _dsnPaie when present, else
             // every salary of the manager.
