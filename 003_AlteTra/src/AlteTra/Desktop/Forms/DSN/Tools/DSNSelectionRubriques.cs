@@ -134,7 +134,8 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 		}
 
 		/// <summary>
-		/// Rows whose Numero appears in the original list are checked, at every depth. A null list
+		/// Rows whose Numero appears in the original list stay unchecked with their descendants,
+		/// and every other row is checked, at every depth. A null list
 		/// leaves everything unchecked.
 		/// </summary>
 		private void _checkRows(GridEXRow[] rows)
@@ -152,6 +153,11 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 					CalculsDADSUCahier.SxxBase r = row.DataRow as CalculsDADSUCahier.SxxBase;
 
 					if (_listeOrigine.Contains(r.Numero))
+					{
+						continue;
+					}
+
+					if (row.GetChildRows().Length == 0)
 					{
 						row.IsChecked = true;
 					}
