@@ -435,9 +435,9 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
       // removed here.
       if (!_initControlProcessing)
       {
-        if (ajout && !_ligneAssietteCICEExiste())
+        if (ajout)
         {
-          if (_ouvreTransaction())
+          if (!_ligneAssietteCICEExiste() && _ouvreTransaction())
           {
             // The initial code and label are set equal to the current ones, so the new line starts
             // with no gap between its current and initial values.
