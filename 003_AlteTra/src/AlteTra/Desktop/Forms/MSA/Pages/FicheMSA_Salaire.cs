@@ -67,7 +67,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
         {
             InitializeComponent();
 
-            _remuneration = this.Remuneration;
+            _remuneration = remuneration as DeclarationDtsMsaRemuneration31;
 
             this.BindingSource.DataSourceType = typeof(DeclarationDtsMsaRemuneration31);
 
@@ -436,7 +436,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 
                 }
             }
-            else
+            else if (!ajout)
             {
                 if (_ouvreTransaction())
                 {
