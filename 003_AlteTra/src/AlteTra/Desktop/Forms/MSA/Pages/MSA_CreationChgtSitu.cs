@@ -32,7 +32,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 		private readonly TypeChangementSituation _typeChgtSitu = TypeChangementSituation.Aucun;
 		/// <summary>
 		/// Read from the employee; it stays null when no employee is given, and the closing checks
-		/// then read it without a null test.
+		/// against its period are then skipped.
 		/// </summary>
 		private readonly DeclarationDtsMsa _declaration = null;
 		private DeclarationDtsMsaSalarie _salarie = null;
@@ -166,7 +166,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 					err = true;
 					strErr = "Saisie incorrecte.";
 				}
-				else
+				else if (_declaration != null)
 				{
 					if (_typeChgtSitu == TypeChangementSituation.DatesActivites || _typeChgtSitu == TypeChangementSituation.SuspensionContrat)
 					{
