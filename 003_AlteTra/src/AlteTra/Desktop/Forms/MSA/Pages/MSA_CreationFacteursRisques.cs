@@ -160,6 +160,11 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
                     erreur = true;
                     messageErreur = "Saisie incorrecte.";
                 }
+                else if (DpDateFin.Value.Date < DpDateDebut.Value.Date)
+                {
+                    erreur = true;
+                    messageErreur = "La date de fin doit être postérieure ou égale à la date de début.";
+                }
 
                 if (erreur)
                 {
