@@ -270,9 +270,9 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
         }
       }
 
-      // Same condition as above: a PaieTextBox with no registered edit still reaches
+      // Only a PaieTextBox with a registered edit reaches
       // MajCouleurChamps.
-      if (sender is PaieTextBox)
+      if (edit != null && sender is PaieTextBox)
       {
         edit.MajCouleurChamps(sender as PaieTextBox);
       }
@@ -406,7 +406,7 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
                   (edit.Champs as ChampsMSAInt).Valeur = null;
                 }
               }
-              else if (paietb.Text != null)
+              else if (!string.IsNullOrEmpty(paietb.Text))
               {
                 // An int field takes a new value only when the whole text parses; unparsable text
                 // leaves the previous value in place instead of clearing it.
@@ -439,7 +439,7 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
       {
         PaieTextBox editTp = sender as PaieTextBox;
         MSA_Edit edit = _getMSAEdit(sender as PaieTextBox);
-        if (editTp != null)
+        if (editTp != null && edit != null)
         {
           // Overtime rates, whole numbers and amounts rounded to the euro accept digits only.
           // Other numeric types also accept one dot, and a second dot is refused when the text
