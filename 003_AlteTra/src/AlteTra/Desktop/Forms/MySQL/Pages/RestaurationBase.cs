@@ -157,6 +157,8 @@ namespace AlteTra.Desktop.Forms.MySQL.Pages
         // On remet le curseur en mode normal
         Cursor.Current = oldCursor;
 
+        this.RestaurationBaseOk = errorContainer.ErrorCount == 0;
+
         if (errorContainer.ErrorCount > 0)
         {
           if (errorContainer.ErrorCount == 1)
