@@ -67,12 +67,13 @@ namespace AlteTra.Desktop.Forms.Online
 
 		private void RequestAccessToken()
 		{
+			string message = null;
 			try
 			{
 				AuthenticationResult = (SSOConnectHelper.ControlAccesToken(true, _codeClient));
 				if (AuthenticationResult == null || !AuthenticationResult.Success)
 				{
-					PaieMessageBoxHelper.PaieMessageBoxErreur(this, "Echec du processus d'identification SageID.");
+					message = "Echec du processus d'identification SageID.";
 				}
 			}
 			catch (Exception ex)
@@ -81,11 +82,24 @@ namespace AlteTra.Desktop.Forms.Online
 				UbiLog.Error("AZURE", ex.Message);
 				UbiLog.Debug("ControlAccesToken - Echec du processus d'identification SSO");
 				UbiLog.Debug(ex.Message);
-				PaieMessageBoxHelper.PaieMessageBoxErreur(this, "Une erreur s'est produite lors du processus d'identification SageID : " + ex.Message);
+				message = "Une erreur s'est produite lors du processus d'identification SageID : " + ex.Message;
 			}
 			// Reached on success, failure and exception alike, so the dialog always closes once
 			// the request ends.
-			Close();
+			try
+			{
+				BeginInvoke((MethodInvoker)delegate
+				{
+					if (message != null)
+					{
+						PaieMessageBoxHelper.PaieMessageBoxErreur(this, message);
+					}
+					Close();
+				});
+			}
+			catch (InvalidOperationException)
+			{
+			}
 		}
 
 		internal void RedirectToEdi()
