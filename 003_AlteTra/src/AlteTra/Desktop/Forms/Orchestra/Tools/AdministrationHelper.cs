@@ -37,9 +37,9 @@ namespace AlteTra.Desktop.Forms.Orchestra.Tools
              StringBuilder lpRemoteName, ref int lpnLength);
 
         /// <summary>
-        /// Returns the path unchanged for fixed drives or unknown roots, the share path plus file
-        /// name for mapped network drives, and null for other drive types such as removable or CD
-        /// drives.
+        /// Returns the path unchanged for fixed drives or unknown roots, the share path plus the
+        /// rest of the path for mapped network drives, and null for other drive types such as
+        /// removable or CD drives.
         /// </summary>
         internal static string GetUncFromFileName(string fileName)
         {
@@ -69,9 +69,9 @@ namespace AlteTra.Desktop.Forms.Orchestra.Tools
                         int error = WNetGetConnection(driveLetter.Replace("\\", ""), path, ref size);
                         if (error == 0)
                         {
-                            // Only the file name is kept, so any subfolders between the drive root
-                            // and the file are dropped from the result.
-                            return Path.Combine(path.ToString(), Path.GetFileName(fileName));                            
+                            // The part of the path after the drive root, subfolders included, is
+                            // appended to the share path.
+                            return Path.Combine(path.ToString(), fileName.Substring(driveLetter.Length));                            
                         }
                     }
                     else
