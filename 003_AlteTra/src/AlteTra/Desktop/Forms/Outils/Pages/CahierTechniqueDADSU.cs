@@ -1452,7 +1452,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
       int posPointVirgule=valeurs.IndexOf(";");
 
       int posErreur=-1;
-      if (posEgal<posPointVirgule)
+      if (posPointVirgule < 0 || posEgal<posPointVirgule)
       {// Le premier cas rencontré est le code suivant (suivi de  "xy=abcdef;wxc=jki;qw;f=abcdef;") - on recommence avec la suite en ignorant la première portion
         posErreur = posEgal;
       }
