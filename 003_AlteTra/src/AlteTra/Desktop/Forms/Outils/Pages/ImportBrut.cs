@@ -372,7 +372,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
               int nbDelete = 0;
               int nbUpdate = 0;
               // The first line is always taken as the header row; an empty file makes ReadLine
-              // return null, and the resulting exception is swallowed by the catch below.
+              // return null, and the resulting exception is reported by the catch below.
               string[] entetes = file.ReadLine().Split(';');
               string value = file.ReadLine();
               while (value != null)
@@ -437,9 +437,9 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
               paieTextBox1.Text = sb.ToString();
             }
           }
-          catch
+          catch (Exception ex)
           {
-            // ignored
+            MessageBox.Show(this, ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
           }
         }
       }
@@ -568,7 +568,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
       this.rbSupAssoConventionStatut.Size = new System.Drawing.Size(172, 17);
       this.rbSupAssoConventionStatut.TabIndex = 8;
       this.rbSupAssoConventionStatut.TabStop = true;
-      this.rbSupAssoConventionStatut.Text = "Affectations convention - statut";
+      this.rbSupAssoConventionStatut.Text = "Affectations statut - rubrique";
       this.rbSupAssoConventionStatut.UseVisualStyleBackColor = true;
       // 
       // ImportBrut
