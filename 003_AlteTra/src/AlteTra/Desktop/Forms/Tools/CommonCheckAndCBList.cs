@@ -38,8 +38,8 @@ namespace AlteTra.Desktop.Forms.Tools
             if (filtreDataSourceMethod != null)
                 filtreDataSourceMethod(listeBindingSource.DataSource);
 
-            // Employee filtering takes precedence: when it is active, the site filter is never
-            // applied, even if it is active too.
+            // Employee filtering runs first; when the site filter is active too, it is applied
+            // after it.
             if (confidentialite != null && confidentialite.FiltreSalariesActive)
             {
                 if (listeBindingSource.DataSourceType == typeof(SalarieBindingObject))
@@ -82,8 +82,23 @@ namespace AlteTra.Desktop.Forms.Tools
                         }
                     }
                 }
+                else if (listeBindingSource.DataSourceType == typeof(CICESalarieBindingObject))
+                {
+                    List<CICESalarieBindingObject> list = (List<CICESalarieBindingObject>)listeBindingSource.DataSource;
+                    if (list != null)
+                    {
+                        for (int i = list.Count - 1; i >= 0; i--)
+                        {
+                            CICESalarieBindingObject obj = list[i];
+                            if (!confidentialite.EstSalarieAutorise(obj.Code))
+                            {
+                                list.Remove(obj);
+                            }
+                        }
+                    }
+                }
             }
-            else if (confidentialite != null && confidentialite.FiltreEtablissementsActive)
+            if (confidentialite != null && confidentialite.FiltreEtablissementsActive)
             {
                 // Only EtablissementBindingObject lists are filtered by site; the CICE and DADSU
                 // site lists set up in LoadDropDownList are returned unfiltered.
