@@ -109,9 +109,9 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
 		public Padding BorderWidth
         {
             get { return this._borderWidth; }
-            // base.Padding becomes outer padding plus border width plus the current Padding, e.g.
-            // outer 1, width 2 and Padding 3 give 6 on that side.
-            set { this._borderWidth = value; base.Padding = Padding.Add(this._borderOuterPadding, Padding.Add(this._borderWidth, this.Padding)); }
+            // base.Padding becomes outer padding plus border width plus the Padding inside the old
+            // border, e.g. outer 1, width 2 and inner Padding 3 give 6 on that side.
+            set { base.Padding = Padding.Add(value, Padding.Subtract(this.Padding, this._borderWidth)); this._borderWidth = value; }
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -125,7 +125,7 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
 		public Padding BorderOuterPadding
         {
             get { return this._borderOuterPadding; }
-            set { this._borderOuterPadding = value; base.Padding = Padding.Add(this._borderOuterPadding, Padding.Add(this._borderWidth, this.Padding)); }
+            set { base.Padding = Padding.Add(value, Padding.Subtract(this.Padding, this._borderOuterPadding)); this._borderOuterPadding = value; }
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -424,7 +424,14 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
 
                 e.Graphics.FillPath(rectbrush, path);
 
-                e.Graphics.DrawPath(new System.Drawing.Pen(this.BorderColor, this._borderWidth.Left), path);
+                using (var pen = new System.Drawing.Pen(this.BorderColor, this._borderWidth.Left))
+                {
+                    e.Graphics.DrawPath(pen, path);
+                }
+                rectbrush.Dispose();
+                brush.Dispose();
+                pathShadow.Dispose();
+                path.Dispose();
             }
             else
             {
