@@ -343,6 +343,8 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
         private void _dataRowsGeneration()
         {
             _dataPanel.SuspendLayout();
+            for (int i = _dataPanel.Controls.Count - 1; i >= 0; i--)
+                _dataPanel.Controls[i].Dispose();
             _dataPanel.Controls.Clear();
 
 
@@ -432,7 +434,7 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
                     string boundField = null;
                     Control control = _getCellControl(col, row, out boundField);
                     // For a None column _getCellControl returns null; the Dock and DataBindings
-                    // calls below do not allow for that.
+                    // calls below are then skipped.
                     previousPanel.Controls.Add(control);
 
                     //Définition de la taille de la cellule
@@ -453,6 +455,8 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
                     previousPanel.Margin = new Padding(0);
                     previousPanel.Padding = new Padding(1, 1, 0, 0);
 
+                    if (control != null)
+                    {
                     //Ajustement du contrôle pour qu'il couvre l'ensemble du panneau
                     control.Dock = DockStyle.Fill;
                     control.Margin = new Padding(0);
@@ -463,6 +467,7 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
                         true));                    
 
                     UbiControlHelper.InitControls(control);
+                    }
                     left += previousPanel.Width;
                 }
                 
