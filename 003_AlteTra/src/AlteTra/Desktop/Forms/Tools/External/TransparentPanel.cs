@@ -106,6 +106,12 @@ namespace AlteTra.Desktop.Forms.Tools.External
             {
                 isPainting = true;
                 // We have to create this at runtime when we know the panel size.
+                if (backBrush != null)
+                    backBrush.Dispose();
+                if (tempGraphics != null)
+                    tempGraphics.Dispose();
+                if (tempBitmap != null)
+                    tempBitmap.Dispose();
                 backBrush = new SolidBrush(Color.FromArgb(OpacityAsByte, BackColor));
 
                 tempBitmap = new Bitmap(Width, Height);
