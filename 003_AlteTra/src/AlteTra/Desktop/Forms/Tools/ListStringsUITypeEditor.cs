@@ -21,9 +21,9 @@ namespace AlteTra.Desktop.Forms.Tools
                 ComboBox combo = new ComboBox();
                 // Seeds the combo with the current value of the property on the edited instance;
                 // the cast requires that value to be a string or null.
-                combo.SelectedValue = (string)context.PropertyDescriptor.GetValue(context.Instance);
+                combo.Text = (string)context.PropertyDescriptor.GetValue(context.Instance);
                 edSvc.DropDownControl(combo);
-                return combo.SelectedValue;
+                return combo.Text;
             }
             return null;
         }
