@@ -273,8 +273,8 @@ namespace AlteTra.Desktop.Forms.Tools
                 using (Pen penBorder = new Pen(this.BorderColor, 1))
                 {
                     // Width - 1 and Height - 1 keep the right and bottom edges of a 1-pixel pen
-                    // inside the clip area.
-                    Rectangle border = new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+                    // inside the control.
+                    Rectangle border = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
                     e.Graphics.DrawRectangle(penBorder, border);
                 }
             }

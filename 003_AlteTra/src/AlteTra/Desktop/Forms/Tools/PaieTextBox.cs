@@ -344,8 +344,8 @@ namespace AlteTra.Desktop.Forms.Tools
                 {
                     // With a 1-pixel pen, DrawRectangle covers Width + 1 pixels, so 1 is taken
                     // off: a 100×20 area gives a 99×19 rectangle that ends on its last pixel.
-                    Rectangle rect = new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y,
-                        e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+                    Rectangle rect = new Rectangle(ClientRectangle.X, ClientRectangle.Y,
+                        ClientRectangle.Width - 1, ClientRectangle.Height - 1);
                     e.Graphics.DrawRectangle(borderPen, rect);
                 }
             }
