@@ -253,8 +253,11 @@ namespace AlteTra.Desktop.Forms.Tools
 
             if (this.CustomStyle == PaieStyle.Label)
             {
-                // Parent must be set before the Label style applies, or this line throws.
-                this.BackColor = this.Parent.BackColor;
+                // The parent colour is taken once the control has a parent; Load applies the design again.
+                if (this.Parent != null)
+                {
+                    this.BackColor = this.Parent.BackColor;
+                }
                 this.ForeColor = CstColors.TextBoxForeColorLabel;
                 this.BorderStyle = Janus.Windows.GridEX.BorderStyle.None;
                 // Bold is added after the Style flags, so the Label style is always bold.
@@ -277,7 +280,7 @@ namespace AlteTra.Desktop.Forms.Tools
             {
                 using (Pen penBorder = new Pen(this.BorderColor, 1))
                 {
-                    Rectangle border = new Rectangle(e.ClipRectangle.X, e.ClipRectangle.Y, e.ClipRectangle.Width - 1, e.ClipRectangle.Height - 1);
+                    Rectangle border = new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width - 1, this.ClientRectangle.Height - 1);
                     e.Graphics.DrawRectangle(penBorder, border);
                 }
             }
