@@ -917,7 +917,7 @@ namespace AlteTra.Desktop.Forms.Tools
             for (int i = 0; i < RootTable.Columns.Count; i++)
             {
                 GridEXColumn col = RootTable.Columns[i];
-                if (i < nbColonnesAffichees && col.Visible) width += col.Width + 1;
+                if ((nbColonnesAffichees < 0 || i < nbColonnesAffichees) && col.Visible) width += col.Width + 1;
             }
             if (withVerticalScrollBar)
             {
@@ -929,9 +929,10 @@ namespace AlteTra.Desktop.Forms.Tools
             Width = width;
 
             // Hauteur grille
-            int height = (20 * nbLignesAffichees) + (12 + RootTable.HeaderLines); // Ligne * Nb + header
+            int nbLignes = nbLignesAffichees < 0 ? RowCount : nbLignesAffichees;
+            int height = (20 * nbLignes) + (12 + RootTable.HeaderLines); // Ligne * Nb + header
             // Barre de défilement
-            if (RootTable.Columns.Count > nbColonnesAffichees){
+            if (nbColonnesAffichees >= 0 && RootTable.Columns.Count > nbColonnesAffichees){
                 height += ScrollBarWidth;
             }else{
                 height += 2;
