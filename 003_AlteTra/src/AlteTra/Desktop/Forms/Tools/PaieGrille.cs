@@ -389,11 +389,11 @@ namespace AlteTra.Desktop.Forms.Tools
 		public RowCheckChanged OnRowCheckChanged { get; set; }
 
 		/// <summary>
-		/// Replaces the base implementation without calling it. Only the OnRowCheckChanged delegate
-		/// is notified.
+		/// Calls the base implementation, then notifies the OnRowCheckChanged delegate.
 		/// </summary>
 		protected override void OnRowCheckStateChanged(RowCheckStateChangeEventArgs e)
 		{
+			base.OnRowCheckStateChanged(e);
 			if (OnRowCheckChanged != null)
 			{
 				OnRowCheckChanged(e);
@@ -747,12 +747,12 @@ namespace AlteTra.Desktop.Forms.Tools
 				else if (typeof(Enum).IsAssignableFrom(type))
 				{
 					var cbEnum = (PaieCBEnum)e.EditControl;
-					if (_valueHasChanged(e.Value, cbEnum.SelectedValue))
+					if (_valueHasChanged(PaieUbiquisHelper.GetEnumFromLabel(type, e.Value?.ToString()), cbEnum.SelectedValue))
 					{
 						e.DataChanged = true;
 						// Enum columns store the label, not the enum value, as does the date
-						// branch below. Comparing the old label with the enum therefore always
-						// reports a change.
+						// branch below. The old label is therefore converted back to the enum
+						// before comparing.
 						e.Value = PaieUbiquisHelper.GetLabelFromEnum((Enum)cbEnum.SelectedValue);
 					}
 				}
