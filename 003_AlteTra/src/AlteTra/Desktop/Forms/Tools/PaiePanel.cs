@@ -107,7 +107,7 @@ namespace AlteTra.Desktop.Forms.Tools
         /// <param name="customStyle"></param>
         public PaiePanel(PaieStyle customStyle)
         {
-            this.CustomStyle = customStyle;
+            _customStyle = customStyle;
 
             _designPanel();
         }
