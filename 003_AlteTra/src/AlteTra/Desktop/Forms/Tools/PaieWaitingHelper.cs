@@ -25,6 +25,7 @@ namespace AlteTra.Desktop.Forms.Tools
 
         //Le résultat
         private object _result;
+        private Exception _error;
 
         //Les form impliquées dans l'histoire
         private readonly Form _parent;
@@ -83,8 +84,8 @@ namespace AlteTra.Desktop.Forms.Tools
         private void _closeWaitingBox()
         {
             if (_waitingBox == null) return;
-            // Completion normally runs on the UI thread, but the catch in the job calls this from
-            // the worker thread, so the close is marshalled back through Invoke.
+            // Completion runs on the UI thread that called Execute; from any other thread the
+            // close is marshalled back through Invoke.
             if (_waitingBox.InvokeRequired)
             {
                 _doCloseWaitingBox = _closeWaitingBox;
@@ -117,7 +118,6 @@ namespace AlteTra.Desktop.Forms.Tools
             }
             catch (Exception ex)
             {
-                _closeWaitingBox();
                 e.Cancel = true;
                 throw ex;
             }
@@ -127,10 +127,11 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             // When the job fails, the result keeps its previous value, which is null for a helper
             // that has never run.
-            if (!e.Cancelled)
+            if (!e.Cancelled && e.Error == null)
             {
                 _result = e.Result;
             }
+            _error = e.Error;
 
             _closeWaitingBox();
         }
@@ -158,9 +159,9 @@ namespace AlteTra.Desktop.Forms.Tools
                 // within this pause closes the box before ShowDialog, and the call then waits on a
                 // box that is already closed.
                 Thread.Sleep(2000);
-                // ShowDialog blocks the caller until the box is closed, either by the completion
-                // handler or by the close path after an exception.
+                // ShowDialog blocks the caller until the completion handler closes the box.
                 _waitingBox.ShowDialog();
+                if (_error != null) throw _error;
                 return _result;
             }
             catch (Exception ex)
