@@ -51,7 +51,7 @@ namespace AlteTra.Desktop.Forms.Tools
         /// set.
         /// </summary>
         private PageProfile _profile;
-        [Category("Paie Configuration"), DefaultValue(PageProfile.MiddlePage), Description("Profile de la page.")]
+        [Category("Paie Configuration"), DefaultValue(PageProfile.FirstPage), Description("Profile de la page.")]
         public PageProfile Profile
         {
             get
