@@ -110,7 +110,7 @@ internal class PaieFiche : PaieFenetre
 			}
 			if (typeFiche == TypeFiche.OKImprimer)
 			{
-				AlignRight(base.PnActions, new PaieButton[1] { BtOK }, PaieButton.PaieStyle.Classic);
+				AlignRight(base.PnActions, new PaieButton[2] { BtOK, _btImprimer }, PaieButton.PaieStyle.Classic);
 			}
 			if (typeFiche == TypeFiche.OKAnnuler)
 			{
@@ -122,7 +122,7 @@ internal class PaieFiche : PaieFenetre
 		((Control)(object)_btEnregistrer).Visible = typeFiche == TypeFiche.EnregistrerEnregistrerQuitterAnnuler;
 		((Control)(object)_btFermer).Visible = typeFiche == TypeFiche.Fermer;
 		((Control)(object)BtOK).Visible = typeFiche == TypeFiche.OKImprimer || typeFiche == TypeFiche.OKAnnuler;
-		((Control)(object)_btImprimer).Visible = false;
+		((Control)(object)_btImprimer).Visible = typeFiche == TypeFiche.OKImprimer;
 		// Printing reads strText, _printFont and _printLineIndex, which are set in
 		// _btImprimer_Click before Print is called.
 		_printDocument.PrintPage += _printDocument_PrintPage;
