@@ -717,8 +717,8 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
                 return true;
             }
 
-            bool canGo = _canGoPreviousPage(_getPreviousPage(_currentPageIndex));
-            return canGo;
+            bool canGo = _getPreviousPage(_currentPageIndex) != _currentPageIndex;
+            return !canGo;
         }
 
         /// <summary>
@@ -733,8 +733,8 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
                 return true;
             }
 
-            bool canGo = _canGoNextPage(_getNextPage(_currentPageIndex));
-            return canGo;
+            bool canGo = _getNextPage(_currentPageIndex) != _currentPageIndex;
+            return !canGo;
         }
 
         #endregion
