@@ -131,7 +131,10 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
 
       if (HelperSystemConfig.IsDsOnline)
       {
-        _edition.PrintToDefaultPrinter();
+        if (_edition != null && !_edition.Cancelled)
+        {
+          _edition.PrintToDefaultPrinter();
+        }
         Close();
       }
       else
@@ -239,7 +242,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
     /// </summary>
     protected void DesactiveExcel()
     {
-      _desactiveExtension(true, false, true);
+      _desactiveExtension(true, false, false);
     }
 
     /// <summary>
@@ -247,7 +250,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
     /// </summary>
     protected void DesactivePdf()
     {
-      _desactiveExtension(false, true, true);
+      _desactiveExtension(false, true, false);
     }
 
     /// <summary>
