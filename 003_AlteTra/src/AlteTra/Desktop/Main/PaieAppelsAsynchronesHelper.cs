@@ -1163,7 +1163,7 @@ namespace AlteTra.Desktop.Main
                 MakeTraitementAsync makeTraitement = new _makeEControlerDSNClient(titre, form, mainManager, flux, version, reel);
                 object obj =
                     _local_affiche_AvecProgression_Annulable_AvecResult(form, makeTraitement, titre,
-                    ResultatAsync.MakeEmpty());
+                    null);
                 return ResultatAsync.EControlerDSN_SetResult(new UbiErrorContainer(), obj == null ? string.Empty : obj.ToString());
             }
 
