@@ -149,6 +149,8 @@ namespace AlteTra.Desktop.Main
                         blockCount++;
 
                         UbiLog.Debug(String.Format("Emission blockCount =  envoi du bloc {0}", maxBlock));
+                        if (nLen < bytesBlock.Length)
+                            Array.Resize(ref bytesBlock, nLen);
                         mainManager.DeclarationsManager.TransfererDonnees(idTransfert, bytesBlock, blockCount, maxBlock);
                         // A new buffer is allocated for each block after the first, so the array
                         // handed to TransfererDonnees is not overwritten by the next read.
