@@ -310,7 +310,7 @@ namespace AlteTra.Desktop.Main
                 var tableauStr = confTypeDeclaration.Split(':');
                 // An entry with no ':' is taken as an AED list of employees, with filing allowed.
                 // For example "M1;M2" authorises M1 and M2 for AED.
-                if (tableauStr.Length == 1)
+                if (tableauStr.Length == 1 && tableauStr[0].Length > 0)
                 {
                     typeDeclaration = TypeDeclarationConfidentialiteEnum.AED;
                     autorise = true;
