@@ -69,7 +69,7 @@ namespace AlteTra.Desktop.Main
         /// </summary>
         private static void _openProxySession(IPaieMainManager paieMainManager)
         {
-            if (UseProxies)
+            if (UseProxies && paieMainManager != null)
             {
                 paieMainManager.ServiceContainer.GetService<ISbfRemoteSessionsManagerService>()
                                                 .OpenMainManagerSession(SbfRelay.ClientId);
