@@ -161,7 +161,7 @@ namespace AlteTra.Desktop.Main
             if (!_parametreOK(errorContainer,ref infosPaieExpertComptableEnvoi))
                 return;
 
-            infosPaieExpertComptableEnvoi.MakeEnvoi(referenceEnvoi,flux,dateDeclaration,nature,test,versionNorme,destinataire,sirenEmetteur,nicEmetteur,raisonSocialeEmetteur,natureDSN,typeDeclaration,sirenDeclarant,nicDeclarant,nicEtablissement,codeSalarie,nomSalarie,prenomSalarie,debutContrat,finContrat,dernierJourTravaille,finPrevisionnelle,dateReprise,numeroFraction,siretNetEntreprise,nomNetEntreprise,prenomNetEntreprise,raisonSocialeEntreprise,numeroOrdreDeclaration,errorContainer);
+            transfertOk = infosPaieExpertComptableEnvoi.MakeEnvoi(referenceEnvoi,flux,dateDeclaration,nature,test,versionNorme,destinataire,sirenEmetteur,nicEmetteur,raisonSocialeEmetteur,natureDSN,typeDeclaration,sirenDeclarant,nicDeclarant,nicEtablissement,codeSalarie,nomSalarie,prenomSalarie,debutContrat,finContrat,dernierJourTravaille,finPrevisionnelle,dateReprise,numeroFraction,siretNetEntreprise,nomNetEntreprise,prenomNetEntreprise,raisonSocialeEntreprise,numeroOrdreDeclaration,errorContainer);
         }
 
         public class PaieExpertComptableEnvoi
@@ -516,8 +516,20 @@ namespace AlteTra.Desktop.Main
 
             public bool MakeDepot(string referenceEnvoi,string flux,UbiDate dateDeclaration,NatureDSN nature,bool test,string destinataire,string raisonSocialeEntreprise,string natureDSN,string typeDeclaration,string finContrat,string finPrevisionnelle,string dateReprise,string numeroFraction,UbiErrorContainer errorContainer)
             {
-                // MakeDepot does not check that key 10 is present, so _getNomFichier throws
-                // KeyNotFoundException if it is absent. Key 15 is also read below without a check.
+                // Keys 10 and 15 are read later with the dictionary indexer, so a missing key is
+                // reported as an error before any file is written.
+                if (!_entete.ContainsKey(10))
+                {
+                    errorContainer.AddError("Le code dossier n'est pas renseigné.");
+                    return false;
+                }
+
+                if (!_entete.ContainsKey(15))
+                {
+                    errorContainer.AddError("Le collaborateur n'est pas renseigné.");
+                    return false;
+                }
+
                 var nomFichier = _getNomFichier(dateDeclaration,referenceEnvoi);
 
                 // For a manual drop, the raw flux is written to the manual folder and then to
