@@ -375,7 +375,7 @@ namespace AlteTra.Desktop.Main
         private static IPreference _SaveUpdateGlobalPreference(string key, string label,
             TypePreference? typePreferenceEnum, string subType, object objValue, XmlDocument serializedValue)
         {
-            UbiCore.Assert(objValue != null);
+            UbiCore.Assert(objValue != null || serializedValue != null);
             // A null or empty key always creates a new preference. Otherwise the existing one is
             // looked up by key and updated in place.
             IPreference preference = !string.IsNullOrEmpty(key) ? _GetGlobalPreference(key) : null;
@@ -385,6 +385,7 @@ namespace AlteTra.Desktop.Main
                 if (preference == null)
                 {
                     preference = PaieDesktopManager.CurrentOrchestraMainManager.AdministrationManager.CreatePreference();
+                    preference.Key = key;
                 }
                 else
                 {
@@ -394,7 +395,7 @@ namespace AlteTra.Desktop.Main
                 preference.Label = label;
                 preference.TypeEnum = typePreferenceEnum;
                 preference.SubType = subType;
-                preference.ClassType = objValue.GetType().FullName;
+                preference.ClassType = objValue?.GetType().FullName;
                 if (objValue != null)
                 {
                     if (objValue is UbiSerializableObject obj)
@@ -408,7 +409,7 @@ namespace AlteTra.Desktop.Main
                 }
                 else if (serializedValue != null)
                 {
-                    preference.Value = serializedValue.ToString();
+                    preference.Value = serializedValue.OuterXml;
                 }
 
                 // The commit happens inside the using block, so the create or update and its field
