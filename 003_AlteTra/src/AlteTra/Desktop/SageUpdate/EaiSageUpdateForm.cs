@@ -51,6 +51,8 @@ namespace AlteTra.Desktop.SageUpdate
 			// form, so the download runs while the modal loop keeps the window painted.
 			_thread = new Thread(new ThreadStart(_process));
 			_thread.Name = "DS_SageUpdate";
+			if (!IsHandleCreated)
+				CreateHandle();
 			_thread.Start();
 			ShowDialog();
 		}
@@ -121,8 +123,11 @@ namespace AlteTra.Desktop.SageUpdate
 				_updateService.InstallUpdates(true, successfullDownloads);
 			else
 			{
-				Dispose();
-				Close();
+				BeginInvoke((MethodInvoker)delegate
+				{
+					Dispose();
+					Close();
+				});
 			}
 		}
 		#endregion
