@@ -278,7 +278,7 @@ namespace AlteTra.Desktop.SageUpdate
 
                     PaieMessageBoxHelper.PaieMessageBox(owner, message.ToString());
 
-                    UpdateSettings.Instance.SetAutoUpdateDownloaded(_updateService.VersionId, true);
+                    UpdateSettings.Instance.SetAutoUpdateDownloaded(_availableUpdate.VersionId, true);
 				}
 
 			}
