@@ -190,8 +190,12 @@ namespace AlteTra.Desktop.WebBrowser
                 _codeOctave = codeOctave;
                 _accessToken = accessToken;
 
-                // Removes the previous web view and label before new ones are added.
+                // Removes and disposes the previous web view and label before new ones are added.
+                Control[] oldControls = new Control[Controls.Count];
+                Controls.CopyTo(oldControls, 0);
                 Controls.Clear();
+                foreach (Control oldControl in oldControls)
+                    oldControl.Dispose();
 
                 string url = EdiHelper.CreateUrl(codeOctave, accessToken) + "from_ds";
                 if (!string.IsNullOrEmpty(_parametreUrl))
