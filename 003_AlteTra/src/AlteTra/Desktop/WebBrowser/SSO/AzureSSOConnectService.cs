@@ -79,10 +79,11 @@ namespace AlteTra.Desktop.WebBrowser.SSO
             channel.challengeCode = code_challenge;
             UbiLog.Debug("ControlAccesToken - staging = " + channel.staging.ToString());
             UbiLog.Debug("ControlAccesToken - redirectURI = " + channel.redirectURI);
-            // If Login leaves the channel signed out, the start/wait/end sequence runs.
+            // If Login leaves the channel signed out and interactive login is allowed, the
+            // start/wait/end sequence runs.
             this.channel.Login();            
 
-            if (!channel.isLogged)
+            if (!channel.isLogged && !suppressInteractive)
             {
                 channel.LoginStart();
 
