@@ -57,8 +57,8 @@ namespace LanvaFen.EspaceExpert.SmartClient
                 string fileName = iniFile.Name.ToLower();
                 if (fileName.EndsWith(".ini"))
                 {
-					// Names are lowercased, so the group lookup below only matches groups whose
-					// names are already lowercase. The first group in CurrentUserGroups order that
+					// Names are lowercased, so the group lookup below lowercases the group names
+					// too. The first group in CurrentUserGroups order that
 					// has an ini file wins.
 					if(fileName != "coala.ini") iniFiles.Add(fileName);
 				}
@@ -72,7 +72,7 @@ namespace LanvaFen.EspaceExpert.SmartClient
 			List<string> ActiveDirectoryGroups = ActiveDirectoryHelper.CurrentUserGroups;
 			foreach(string group in ActiveDirectoryGroups)
 			{
-				if(iniFiles.Contains(group + ".ini"))
+				if(iniFiles.Contains(group.ToLower() + ".ini"))
 				{
 					cheminCoalaIni = Path.Combine(Application.StartupPath, group + ".ini");
 					return cheminCoalaIni;
