@@ -104,7 +104,8 @@ namespace AlteTra.GenerationCOPLAT.Donnees
                         // declaration empty, whatever their amounts are.
                         if (uniteDeclaree.ListeCotisations.ListeEnfants == null || uniteDeclaree.ListeCotisations.ListeEnfants.Count == 0)
                         {
-                            if (_getStringAsDecimal(uniteDeclaree.EN4EcartUniteDeclaree.Quantite1) == 0 &&
+                            if ((uniteDeclaree.EN4EcartUniteDeclaree == null ||
+                                (_getStringAsDecimal(uniteDeclaree.EN4EcartUniteDeclaree.Quantite1) == 0 &&
                                 _getStringAsDecimal(uniteDeclaree.EN4EcartUniteDeclaree.Quantite2) == 0 &&
                                 _getStringAsDecimal(uniteDeclaree.EN4EcartUniteDeclaree.Quantite3) == 0 &&
                                 _getStringAsDecimal(uniteDeclaree.EN4EcartUniteDeclaree.Quantite4) == 0 &&
@@ -119,11 +120,11 @@ namespace AlteTra.GenerationCOPLAT.Donnees
                                 _getStringAsDecimal(uniteDeclaree.EN4EcartUniteDeclaree.Quantite13) == 0 &&
                                 _getStringAsDecimal(uniteDeclaree.EN4EcartUniteDeclaree.Quantite14) == 0 &&
                                 _getStringAsDecimal(uniteDeclaree.EN4EcartUniteDeclaree.Quantite15) == 0 &&
-                                _getStringAsDecimal(uniteDeclaree.EN4EcartUniteDeclaree.Quantite16) == 0 &&
+                                _getStringAsDecimal(uniteDeclaree.EN4EcartUniteDeclaree.Quantite16) == 0)) &&
                                 _getStringAsDecimal(uniteDeclaree.EN3UniteDeclaree.Montant1) +
                                 _getStringAsDecimal(uniteDeclaree.EN3UniteDeclaree.Montant2) +
                                 _getStringAsDecimal(uniteDeclaree.EN3UniteDeclaree.Montant3) +
-                                _getStringAsDecimal(uniteDeclaree.EN3UniteDeclaree.Montant3) == 0)
+                                _getStringAsDecimal(uniteDeclaree.EN3UniteDeclaree.Montant4) == 0)
                             {
                                 // Once a value other than NonDefini is stored, later reads no
                                 // longer scan the units.
@@ -247,7 +248,7 @@ namespace AlteTra.GenerationCOPLAT.Donnees
                 }
 
                 // When this block is skipped, EN4EcartUniteDeclaree stays null. The empty test in
-                // IsNeant reads its quantities whenever a unit has no contributions.
+                // IsNeant then treats its quantities as zero.
                 if (cuAvecEcarts)
                 {
                     EN4EcartUniteDeclaree = new EN4EcartUnite(declarationParent.Contexte);
