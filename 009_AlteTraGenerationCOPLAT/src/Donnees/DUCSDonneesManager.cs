@@ -58,7 +58,7 @@ namespace AlteTra.GenerationCOPLAT.Donnees
                             
                         }
                         
-                        if (composite.EnregistrementCOPLAT is EN4Unite && composite.EnregistrementCOPLAT is EN4Unite2 && composite.EnregistrementCOPLAT is EN4EcartUnite)
+                        if (composite.EnregistrementCOPLAT is EN4Unite || composite.EnregistrementCOPLAT is EN4Unite2 || composite.EnregistrementCOPLAT is EN4EcartUnite)
                         {
                             if (maDeclaration.Declaration.TypeBordereau.CompareTo(DUCSCst.TypeBordereau_pivot_ASSEDIC_ADVMono) == 0 || maDeclaration.Declaration.TypeBordereau.CompareTo(DUCSCst.TypeBordereau_pivot_ASSEDIC_ADVMulti) == 0 || maDeclaration.Declaration.TypeBordereau.CompareTo(DUCSCst.TypeBordereau_pivot_ASSEDIC_BDAMono) == 0 || maDeclaration.Declaration.TypeBordereau.CompareTo(DUCSCst.TypeBordereau_pivot_ASSEDIC_BDAMulti) == 0 || maDeclaration.Declaration.TypeBordereau.CompareTo(DUCSCst.TypeBordereau_pivot_ASSEDIC_AVAMono) == 0)
                             {
