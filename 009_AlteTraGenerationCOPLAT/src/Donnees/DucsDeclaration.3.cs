@@ -97,7 +97,7 @@ namespace AlteTra.GenerationCOPLAT.Donnees
                                         GetStringAsDecimal(ducsUniteDeclaree.EN3UniteDeclaree.Montant1) +
                                         GetStringAsDecimal(ducsUniteDeclaree.EN3UniteDeclaree.Montant2) +
                                         GetStringAsDecimal(ducsUniteDeclaree.EN3UniteDeclaree.Montant3) +
-                                        GetStringAsDecimal(ducsUniteDeclaree.EN3UniteDeclaree.Montant3) == 0
+                                        GetStringAsDecimal(ducsUniteDeclaree.EN3UniteDeclaree.Montant4) == 0
                                     )
                                     {
                                         // One empty unit is enough to mark the whole declaration
