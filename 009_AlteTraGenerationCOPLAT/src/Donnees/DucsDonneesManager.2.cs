@@ -59,9 +59,9 @@ namespace AlteTra.GenerationCOPLAT.Donnees
 								if ((maDeclaration.Declaration.TypeBordereau.CompareTo("915") == 0) || (maDeclaration.Declaration.TypeBordereau.CompareTo("916") == 0))
 									return false;
 							}
-							// The three type tests are joined by AND, so this block only runs for
-							// an object that is all three types at once.
-							if ((composite.EnregistrementCoplat is EN4Unite) && (composite.EnregistrementCoplat is EN4Unite2) && (composite.EnregistrementCoplat is EN4EcartUnite))
+							// The three type tests are joined by OR, so this block runs for any
+							// of the EN4 unit records.
+							if ((composite.EnregistrementCoplat is EN4Unite) || (composite.EnregistrementCoplat is EN4Unite2) || (composite.EnregistrementCoplat is EN4EcartUnite))
 							{
 								if ((maDeclaration.Declaration.TypeBordereau.CompareTo("920") == 0) ||
 									(maDeclaration.Declaration.TypeBordereau.CompareTo("921") == 0) ||
