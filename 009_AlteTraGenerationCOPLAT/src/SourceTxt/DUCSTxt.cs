@@ -1266,15 +1266,23 @@ namespace AlteTra.GenerationCOPLAT.SourceTxt
 			if (!string.IsNullOrEmpty (leMillesimeEmetteur))
 			{
 				string laValeur = string.Empty;
-				// Keeps only digits and the decimal separator, so letters and spaces are dropped
-				// before parsing. For example, "V3,50b" becomes "3,50".
+				// Keeps only digits and the first decimal separator, so letters and spaces are
+				// dropped before parsing and reading stops at a second separator. For example,
+				// "V3,50b" becomes "3,50". Text with no digit is read as 0.
 				foreach (char leCar in leMillesimeEmetteur)
 				{
-					if (char.IsDigit (leCar) || leCar.ToString ().CompareTo (Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator) == 0)
+					if (char.IsDigit (leCar))
 						laValeur += leCar;
+					else if (leCar.ToString ().CompareTo (Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator) == 0)
+					{
+						if (laValeur.Contains (leCar.ToString ()))
+							break;
+						laValeur += leCar;
+					}
 				}
 				leMillesimeEmetteur = laValeur;
-				double val = Convert.ToDouble (leMillesimeEmetteur);
+				double val;
+				double.TryParse (leMillesimeEmetteur, out val);
 				// && binds tighter than ||, so each application code is paired only with its own
 				// threshold.
 				if (PivotXml.Emetteur.CodeApplication.CompareTo (DUCSCst.CodeApplicationCiel_PaieMillesime) == 0 && val >= 17 ||
