@@ -21,9 +21,11 @@ namespace AlteTra.GenerationCOPLAT.SourceTxt
             // never fetched while loading.
             XmlDocument docXML = new XmlDocument();
             docXML.XmlResolver = null;
-            XmlTextReader readerPivot = new XmlTextReader(fichierPIVOT);
-            readerPivot.XmlResolver = null;
-            docXML.Load(readerPivot);
+            using (XmlTextReader readerPivot = new XmlTextReader(fichierPIVOT))
+            {
+                readerPivot.XmlResolver = null;
+                docXML.Load(readerPivot);
+            }
             if (docXML != null)
             {
                 Ducs = new DUCSTxt(docXML);

@@ -24,8 +24,10 @@ namespace AlteTra.GenerationCOPLAT.SourceTxt
             var doc = new XmlDocument();
             // DTD processing is prohibited so the pivot cannot pull in external entities while it
             // loads.
-            var reader = new XmlTextReader(fichierPivot) { DtdProcessing = DtdProcessing.Prohibit };
-            doc.Load(reader);
+            using (var reader = new XmlTextReader(fichierPivot) { DtdProcessing = DtdProcessing.Prohibit })
+            {
+                doc.Load(reader);
+            }
 
             Ducs = new DucsTxt(doc);
             // The constructor never returns null, so this branch always runs; an invalid pivot
