@@ -1243,7 +1243,7 @@ namespace AlteTra.GenerationCOPLAT.SourceTxt
 		/// </summary>
 		public bool InitialiseContexteDeclaration (DUCSContexte contexte, int indiceDeclaration)
 		{
-			if (indiceDeclaration < PivotXml.ListeDeclarations.Count)
+			if (PivotXml.ListeDeclarations != null && indiceDeclaration < PivotXml.ListeDeclarations.Count)
 			{
 				LigneDUCSDeclaration maDeclaration = (LigneDUCSDeclaration) PivotXml.ListeDeclarations [indiceDeclaration];
 				contexte.Message = _traduitTypeDeclaration (maDeclaration.Type);

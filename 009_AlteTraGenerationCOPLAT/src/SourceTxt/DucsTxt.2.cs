@@ -1106,7 +1106,7 @@ namespace AlteTra.GenerationCOPLAT.SourceTxt
     {
       // Called with increasing indices by the data manager. Returning false at the end of the list
       // stops the loop, so the index must stay within ListeDeclarations.Count.
-      if (indiceDeclaration < PivotXml.ListeDeclarations.Count)
+      if (PivotXml.ListeDeclarations != null && indiceDeclaration < PivotXml.ListeDeclarations.Count)
       {
         LigneDucsDeclaration declarationPivot = PivotXml.ListeDeclarations[indiceDeclaration];
         contexte.Message = TraduitTypeDeclaration(declarationPivot.Type);
@@ -1135,13 +1135,15 @@ namespace AlteTra.GenerationCOPLAT.SourceTxt
 
         foreach (char carac in strVersion)
         {
-          if (System.Char.IsDigit(carac) || carac.ToString() == System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator)
+          if (System.Char.IsDigit(carac) || (carac.ToString() == System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator && !strVersionOnlyNumber.Contains(carac.ToString())))
             strVersionOnlyNumber += carac.ToString();
         }
         
         strVersion = strVersionOnlyNumber;
 
-        double version = Convert.ToDouble(strVersion);
+        double version;
+        if (!double.TryParse(strVersion, out version))
+          return false;
 
         // A version at or above the threshold for its application code counts as corrected and
         // returns false. Any other application code, or a lower version, returns true and makes
