@@ -46,9 +46,11 @@ namespace NPerfAddin
             }
             catch (Exception ex)
             {
-                NPerfAddin.Log(InternalTraceLevel.Info, "Exception during Test", NPerfLoginCategory.Test, ex);
-                // Null goes back to NUnit in place of a result when anything above throws.
-                return null;
+                NPerfAddin.Log(InternalTraceLevel.Error, "Exception during Test", NPerfLoginCategory.Test, ex);
+                // An error result goes back to NUnit when anything above throws.
+                TestResult errorResult = new TestResult(TestName);
+                errorResult.Error(ex);
+                return errorResult;
             }
         }
 	}

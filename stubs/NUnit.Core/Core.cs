@@ -62,6 +62,11 @@ namespace NUnit.Core
             this.message = message;
         }
 
+        public void Error(Exception exception)
+        {
+            Failure(exception.Message, exception.StackTrace, FailureSite.Test);
+        }
+
         public override string ToString()
         {
             return FullName + (failed ? " failed: " + message : " passed");
