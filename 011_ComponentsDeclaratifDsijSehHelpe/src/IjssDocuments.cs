@@ -31,21 +31,22 @@ namespace Components.Declaratif.Dsij.SehHelper
             }
             set
             {
-                // Setting null removes the current declaration through _replace; if there is none,
-                // Add(null) would dereference null.
-                if (value != null)
-                {
-                    value.IsDeclaration = true;
-                }
                 // A new declaration takes the slot of the old one, keeping list order; otherwise
                 // it is appended.
                 for (int i = 0; i < this._list.Count; i++)
                 {
                     if (this._list[i].IsDeclaration)
                     {
+                        if (value != null) { value.IsDeclaration = true; }
                         this._replace (value, i);
                         return;
                     }
+                }
+                // Setting null removes the current declaration through _replace; if there is none,
+                // Add(null) would dereference null.
+                if (value != null)
+                {
+                    value.IsDeclaration = true;
                 }
                 this.Add (value);
             }
@@ -150,10 +151,13 @@ namespace Components.Declaratif.Dsij.SehHelper
             if (item != null)
             {
                 // When the item is moved from another collection, or from this one, Remove first
-                // shifts indexes, which can change the slot that i denotes.
+                // shifts indexes, so i is adjusted to keep denoting the same slot.
                 if (item._docs != null)
                 {
+                    int j = this.IndexOf (item);
+                    if (j == i) { return; }
                     item._docs.Remove (item);
+                    if (j >= 0 && j < i) { i--; }
                 }
                 item._docs = this;
                 this._list[i]._docs = null;
