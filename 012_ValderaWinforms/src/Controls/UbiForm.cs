@@ -347,9 +347,9 @@ namespace Valdera.Winforms.Controls
 		protected override void OnClosed(EventArgs e)
 		{
 			base.OnClosed(e);
-			// Refreshes the caller's data so it shows what this form saved; this needs the caller
-			// to have a main binding source.
-			if (this.RebindForm != null)
+			// Refreshes the caller's data so it shows what this form saved, when the caller has
+			// a main binding source.
+			if (this.RebindForm != null && this.RebindForm.FormMainBindingSource != null)
 			{
 				this.RebindForm.FormMainBindingSource.ResetBindings(false);
 			}
