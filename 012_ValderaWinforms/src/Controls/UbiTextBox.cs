@@ -300,9 +300,9 @@ namespace Valdera.Winforms.Controls
                 }
                 else if (e.Value != null && e.Value.ToString().Contains(".") && CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator == ",")
                 {
-                    e.Value = Convert.ToDecimal(((string)e.Value).Replace('.', ','));
+                    e.Value = Convert.ToDecimal(((string)e.Value).Replace('.', ','), CultureInfo.CurrentUICulture);
                 }
-                else if (e.Value != null && e.Value.ToString().Contains(",") && CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator == ".")
+                else if (e.Value != null && e.Value.ToString().Contains(",") && !e.Value.ToString().Contains(".") && CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator == ".")
                 {
                     e.Value = Convert.ToDecimal(((string)e.Value).Replace(',', '.'));
                 }

@@ -464,9 +464,9 @@ namespace Valdera.Kernel.DataBinding {
                     {
                         // The cast to String throws if a non-string value happens to contain the
                         // separator in its text.
-                        typedValue = Convert.ToDecimal(((String)value).Replace('.', ','));
+                        typedValue = Convert.ToDecimal(((String)value).Replace('.', ','), System.Globalization.CultureInfo.CurrentUICulture);
                     }
-                    else if (value != null && value.ToString().Contains(",") && System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator == ".")
+                    else if (value != null && value.ToString().Contains(",") && !value.ToString().Contains(".") && System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator == ".")
                     {
                         typedValue = Convert.ToDecimal(((String)value).Replace(',', '.'));
                     }
