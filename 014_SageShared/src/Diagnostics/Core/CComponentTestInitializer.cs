@@ -230,9 +230,10 @@ namespace Sage.Shared.Diagnostics.Core
 			// TypeTest is "ClassName.FuncName", with null parts turned into empty strings. For
 			// example, a node with no callback gives ".".
 			_result.TypeTest = this.BuildTypeTest();
-			// The callback is resolved for every enabled node. A node with no callback attributes
-			// makes Assembly.Load throw, and Build then fails.
-			_result.CallBack = this.BuildCallBack();
+			// The callback is resolved for every enabled node that has callback attributes. A node
+			// with none of them is built with no callback.
+			if (!String.IsNullOrEmpty(CallBackAssembly) || !String.IsNullOrEmpty(CallBackClassName) || !String.IsNullOrEmpty(CallBackFuncName))
+				_result.CallBack = this.BuildCallBack();
 
 			// Manière récursive
 			if ((Tests != null) && (Tests.Count > 0))
