@@ -30,8 +30,8 @@ namespace Sage.Shared.Diagnostics.Test
                 if (context.Request.Url.Port != 80) _port = ":" + context.Request.Url.Port.ToString();
 
                 UTimer _Timer = new UTimer();
-                // The scheme is always http, even when the current request came in over https.
-                Uri _adress = new Uri("http://" + context.Request.Url.Host + _port + context.Request.ApplicationPath + "/Default.aspx"); // On prend la page par défaut
+                // The scheme is taken from the current request, so https requests are checked over https.
+                Uri _adress = new Uri(context.Request.Url.Scheme + "://" + context.Request.Url.Host + _port + context.Request.ApplicationPath + "/Default.aspx"); // On prend la page par défaut
                 WebRequest _webrequest = WebRequest.Create(_adress);
 
                 sender.AddInformation(new CComponentInformation("Uri", _adress.ToString()));
