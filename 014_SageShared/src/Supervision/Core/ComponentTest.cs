@@ -215,7 +215,8 @@ namespace Sage.Shared.Supervision.Core
         {
             if (_status != enumStatus.Ok && _parent != null && _propagatetoparent == true)
             {
-                _parent.Status = this.Status;
+                if (_parent.Status != enumStatus.Error)
+                    _parent.Status = this.Status;
                 _parent.AddNodeInError(this.Name);
                 _parent.PropagateErrorToParent();
             }
@@ -320,7 +321,17 @@ namespace Sage.Shared.Supervision.Core
 
                         // Disabled children do not take a slot, so a batch always holds up to five
                         // enabled children.
-                        if (childTest.IsEnable)
+                        bool enabled;
+                        try
+                        {
+                            enabled = childTest.IsEnable;
+                        }
+                        catch (FormatException)
+                        {
+                            enabled = false;
+                        }
+
+                        if (enabled)
                         {
                             _enableChilds.Add(childTest);
                             ThreadPool.QueueUserWorkItem(new WaitCallback(childTest._DoTestInternal), new object[] { context, waitHandles[loop] });
