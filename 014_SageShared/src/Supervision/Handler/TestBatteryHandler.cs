@@ -24,6 +24,7 @@ namespace Sage.Shared.Supervision.Handler
         private CComponentTestInitializer _testInitializer;
         public bool IsReusable { get { return true; } }
         private bool _isOnline = true;
+        private readonly object _syncRoot = new object();
         private static ILogger _logger = null;
         public static bool IsEnable { get; set; } = true;
 
@@ -88,14 +89,17 @@ namespace Sage.Shared.Supervision.Handler
         {
             ExecutionMode execMode = ExecutionMode.Full;
             
+            lock (_syncRoot)
             try
             {
                 execMode = GetExecutionMode(context);
 
-                // A stored constructor error ends the request here with the default status code,
-                // before any test or log runs.
+                // A stored constructor error ends the request here, with 503 for the load balancer
+                // and the default status code otherwise, before any test or log runs.
                 if (!String.IsNullOrEmpty(_errorMessage))
                 {
+                    if (execMode == ExecutionMode.LoadBalancer)
+                        context.Response.StatusCode = 503;
                     context.Response.ContentEncoding = System.Text.Encoding.UTF8;
                     context.Response.ContentType = "text/plain";
                     context.Response.Write(_errorMessage);
@@ -208,9 +212,8 @@ namespace Sage.Shared.Supervision.Handler
                     case ExecutionMode.Simple:
                         context.Response.ContentEncoding = System.Text.Encoding.UTF8;
                         context.Response.ContentType = "text/plain";
-                        // Only Ok counts as success here, so a root result of Global_Ok still
-                        // returns 503.
-                        if (_tester.Status != enumStatus.Ok) {
+                        // Both Ok and Global_Ok count as success here; anything else returns 503.
+                        if (_tester.Status != enumStatus.Ok && _tester.Status != enumStatus.Global_Ok) {
                             context.Response.StatusCode = 503;
                         }
                         context.Response.Write(_tester.Status.ToString());
