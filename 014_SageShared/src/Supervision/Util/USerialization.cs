@@ -8,8 +8,8 @@ namespace Sage.Shared.Supervision.Util
 	public class USerialization
 	{
 		/// <summary>
-		/// Each byte is decoded as ASCII, so bytes above 127 become '?'. The string cannot be
-		/// turned back into the original bytes.
+		/// Each byte is decoded as ISO-8859-1, so every byte maps to one character and the
+		/// string can be turned back into the original bytes with the same encoding.
 		/// </summary>
 		public static string BinSerializeObjectInString(object ob)
 		{
@@ -20,7 +20,7 @@ namespace Sage.Shared.Supervision.Util
 				try
 				{
 					_format.Serialize(ms, ob);
-					_buffer = Encoding.ASCII.GetString(ms.ToArray());
+					_buffer = Encoding.GetEncoding("iso-8859-1").GetString(ms.ToArray());
 				}
 				catch (SerializationException ex)
 				{
