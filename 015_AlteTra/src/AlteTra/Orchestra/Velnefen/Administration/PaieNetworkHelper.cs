@@ -131,7 +131,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
                 // The string starts IntPtr.Size bytes in, after the lpUniversalName pointer, and
                 // is cut at the first null character.
-                uname = Marshal.PtrToStringAuto(new IntPtr(ptr.ToInt64() + IntPtr.Size), size);
+                uname = Marshal.PtrToStringAuto(new IntPtr(ptr.ToInt64() + IntPtr.Size), (size - IntPtr.Size) / Marshal.SystemDefaultCharSize);
                 uname = uname.Substring(0, uname.IndexOf('\0'));
             }
             finally
