@@ -231,9 +231,11 @@ namespace MutualisationCOM
 				Console.WriteLine("Testing application mutex ...");
 
 				_applicationMutex = new Mutex(false, "Paie.DeclarationsSociales");
-				// WaitOne returns true also when the mutex was abandoned, which starts the
-				// application as well.
-				bool mutexRelaSdd = _applicationMutex.WaitOne(0, true);
+				// An abandoned mutex is acquired as well (WaitOne throws but grants ownership),
+				// which starts the application as well.
+				bool mutexRelaSdd;
+				try { mutexRelaSdd = _applicationMutex.WaitOne(0, true); }
+				catch (AbandonedMutexException) { mutexRelaSdd = true; }
 				if (mutexRelaSdd)
 					_applicationMutex.ReleaseMutex();
 				Console.WriteLine("Testing application mutex: result=" + mutexRelaSdd);
