@@ -143,10 +143,9 @@ namespace Sage.Components.Tenant.Velnefen.Cache
 
         private bool MatchAutoBase(string nomBaseOrigine, string nomBaseDestination)
         {
-            // Each "?" becomes "[0-9]*" and the result is used as an unanchored regex, so the
-            // pattern can match anywhere in the name. Other regex characters in the base name keep
-            // their regex meaning.
-            string stringRegEx = nomBaseDestination.Replace("?", "[0-9]*");
+            // Each "?" becomes "[0-9]+" and the result is anchored, so the pattern must match the
+            // whole name. Other regex characters in the base name keep their regex meaning.
+            string stringRegEx = "^" + nomBaseDestination.Replace("?", "[0-9]+") + "$";
             System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(nomBaseOrigine, stringRegEx, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             return match.Success;
         }
@@ -1794,10 +1793,13 @@ namespace Sage.Components.Tenant.Velnefen.Cache
                     try
                     {
                         int hour = DateTime.Now.Hour;
-                        // Runs only when the current hour is above the min setting or below the
-                        // max setting, so a window that wraps past midnight works, but a window
-                        // where min is below max matches almost every hour.
-                        if (hour > SbfTenantConfiguration.CacheProviderExecMoveMinHour || hour < SbfTenantConfiguration.CacheProviderExecMoveMaxHour)
+                        // Runs only when the current hour is from the min setting up to, but not
+                        // including, the max setting; a window where min is not below max wraps
+                        // past midnight.
+                        bool inWindow = SbfTenantConfiguration.CacheProviderExecMoveMinHour < SbfTenantConfiguration.CacheProviderExecMoveMaxHour
+                            ? (hour >= SbfTenantConfiguration.CacheProviderExecMoveMinHour && hour < SbfTenantConfiguration.CacheProviderExecMoveMaxHour)
+                            : (hour >= SbfTenantConfiguration.CacheProviderExecMoveMinHour || hour < SbfTenantConfiguration.CacheProviderExecMoveMaxHour);
+                        if (inWindow)
                             if (_cacheProvider.HasCacheToMove)
                                 _cacheProvider.ExecMove();
                         // Sleeps one hour whether or not a move ran, so a queued cache can wait up
