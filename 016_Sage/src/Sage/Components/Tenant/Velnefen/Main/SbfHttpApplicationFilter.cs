@@ -271,6 +271,7 @@ namespace Sage.Components.Tenant.Velnefen.Main
             // A disabled or down server must not claim new sites; despite its name, this flag
             // blocks taking ownership.
             bool isOwner = !currentHost.IsEnabled || !currentHost.IsUp;
+            bool newEntity = false;
             if (entity != null && entity.TrackingLinks.Count > 0)
             {
                 tracking = entity.TrackingLinks[0];
@@ -279,7 +280,6 @@ namespace Sage.Components.Tenant.Velnefen.Main
             else
             {
                 //récupération du lock server pour éviter la concurrence d'écriture avec un autre serveur
-                bool newEntity = false;
                 UbiErrorContainer errorContainer = new UbiErrorContainer();
                 // The tracking lock is shared by all servers, so two servers cannot both create
                 // tracking for the same site. The entity is read again inside the lock because
@@ -324,6 +324,7 @@ namespace Sage.Components.Tenant.Velnefen.Main
                     Exception ex = errorContainer.ToException();
                     SbfApplicationHelper.Log("AcquireRequestState", ex.Message + "\n" + ex.StackTrace);
                 }
+            }
                 // The owning host is missing or down: its tracking row is deleted so a live server
                 // can take the site, and the request is redirected.
                 if (host == null || !host.IsUp)
@@ -331,7 +332,7 @@ namespace Sage.Components.Tenant.Velnefen.Main
                     //Cas où ce serveur doit récupérer le tracking (l'instance hébergée est morte)
                     if (tracking != null)
                     {
-                        errorContainer = new UbiErrorContainer();
+                        UbiErrorContainer errorContainer = new UbiErrorContainer();
                         using (UbiTransactionScope scope = new UbiTransactionScope(_tenantMainMng))
                         {
                             tracking.Delete();
@@ -353,7 +354,6 @@ namespace Sage.Components.Tenant.Velnefen.Main
                     SbfApplicationHelper.Log("AcquireRequestState", "AddTracking (" + siteName + "," + currentHost.Name + ")");
                     return;
                 }
-            }
             //Affinité sur serveur
             if (host.InstanceId != currentHost.InstanceId)
             {
