@@ -120,7 +120,7 @@ namespace AlteTra.MutualisationRemoting
                         ht.Add("name", port.ToString()); // pour éviter une exception lors de l'ouverture de plusieurs DS sur un même poste avec des ports différents
                         // The channel's properties hold no formatter property (Mono refuses them where .NET ignores them).
                         BinaryServerFormatterSinkProvider binaryProvider = new BinaryServerFormatterSinkProvider();
-                        binaryProvider.TypeFilterLevel = TypeFilterLevel.Full;
+                        binaryProvider.TypeFilterLevel = TypeFilterLevel.Low;
                         _tsc = new TcpServerChannel(ht, binaryProvider);
                     }
 
