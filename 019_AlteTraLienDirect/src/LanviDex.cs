@@ -110,7 +110,7 @@ namespace AlteTra.LienDirect
 
         public object DIPeriod
         {
-            get { return _getMember(_declarationInfo, _typeDeclarationInfo, "Period"); }
+            get { return _typeDeclarationInfo.GetProperty("Period").GetValue(_declarationInfo, null); }
             set { _setMember(_declarationInfo, _typeDeclarationInfo, "Period", value); }
         }
 
@@ -219,8 +219,8 @@ namespace AlteTra.LienDirect
         }
 
         /// <summary>
-        /// Every error, including a missing method or an unknown type name, is swallowed and the
-        /// client's answer is dropped, so callers get no signal.
+        /// Every error, including a missing method or an unknown type name, is passed on to the
+        /// caller; the client's answer is dropped.
         /// </summary>
         internal void PostDeclaration(string typeDecl, object declarationInfo, object taxDebtorInfo, string strDecl)
         {
@@ -234,6 +234,7 @@ namespace AlteTra.LienDirect
             }
             catch
             {
+                throw;
             }
         }
         /// <summary>

@@ -126,8 +126,8 @@ namespace AlteTra.LienDirect
         }
 
         /// <summary>
-        /// Always returns an empty string: the client's answer is not read and post errors are
-        /// swallowed by LanviDex.
+        /// Always returns an empty string: the client's answer is not read, and post errors are
+        /// passed on to the caller by LanviDex.
         /// </summary>
         public string PostDeclaration(TypeDeclarationEnum typeDecl, string libelleDeclaration, string siretDeclarant, string raisonSocialeDeclarant, string donnees)
         {
