@@ -7,7 +7,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 {
     /// <summary>
     /// A list box with a gradient background and border painted by a GradientRenderer. Items are
-    /// still drawn by the ListBox base class.
+    /// drawn as text over the gradient in OnPaint.
     /// </summary>
     public class GradientListBox : ListBox, IGradientControl
     {
@@ -243,12 +243,33 @@ namespace CalneLia.Kernel.Core.Gui.Forms
         }
 
         /// <summary>
-        /// Painting is left entirely to the base ListBox, so only the background comes from the
-        /// renderer.
+        /// User painting turns off native item drawing, so the visible items are drawn here over
+        /// the background that comes from the renderer.
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+
+            TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix;
+            if (this.Rtl)
+            {
+                flags |= TextFormatFlags.Right | TextFormatFlags.RightToLeft;
+            }
+            for (int i = this.TopIndex; i < this.Items.Count; i++)
+            {
+                Rectangle bounds = this.GetItemRectangle(i);
+                if (bounds.Top >= this.ClientRectangle.Bottom)
+                {
+                    break;
+                }
+                Color textColor = this.Enabled ? this.ForeColor : SystemColors.GrayText;
+                if (this.SelectedIndices.Contains(i))
+                {
+                    e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds);
+                    textColor = SystemColors.HighlightText;
+                }
+                TextRenderer.DrawText(e.Graphics, this.GetItemText(this.Items[i]), this.Font, bounds, textColor, flags);
+            }
         }
 
         #endregion
