@@ -289,6 +289,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
 
             // Escaping comes after wildcard parsing, so any % or * the user leaves in the text is
             // literal. Example: Contains on "10%" gives "Name LIKE '%10[%]%'".
+            string literal = s.Replace("'", "''");
             s = StringEscape(s);
 
             switch (filterOperator)
@@ -303,10 +304,10 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
                     return string.Format("{0} {1} '{2}{3}'", column.DataPropertyName, SqlLikeOpertaor, SqlWildcard, s);
 
                 case DataGridViewFilterOperator.Equal:
-                    return column.DataPropertyName + " " + SqlEqualOperator + " '" + s + "'";
+                    return column.DataPropertyName + " " + SqlEqualOperator + " '" + literal + "'";
 
                 case DataGridViewFilterOperator.NotEqual:
-                    return column.DataPropertyName + " " + "<>" + " '" + s + "'";
+                    return column.DataPropertyName + " " + "<>" + " '" + literal + "'";
 
                 case DataGridViewFilterOperator.IsNull:
                     return DataGridViewFilterManager.GetNullCondition(column.DataPropertyName);
