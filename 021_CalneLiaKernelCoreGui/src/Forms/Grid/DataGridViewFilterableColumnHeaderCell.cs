@@ -127,10 +127,10 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
                 // cell height of 50 and FilterRowHeight of 22, the upper band is 28 + 1 = 29 high,
                 // and the lower band starts 27 down and is 23 high.
                 var bWidths = this.BorderWidths(advancedBorderStyle);
-                // The upper band gets every part except content foreground; the lower band gets
+                // The upper band gets every requested part, caption included; the lower band gets
                 // only the background.
                 var textPaintParts = DataGridViewPaintParts.All;
-                textPaintParts &= ~DataGridViewPaintParts.ContentForeground;
+                textPaintParts &= paintParts;
 
                 // compense la disparition des bordures de l'extraRowHeight
                 textBounds.Height += bWidths.Height;
@@ -287,6 +287,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
                     var cb = (CheckBox)this.FilterControl;
                     cb.AutoSize = true;
                     cb.TextImageRelation = TextImageRelation.Overlay;
+                    cb.CheckedChanged += new EventHandler(this.Chk_CheckedChanged);
                 }
 
                 this.AddControlToGrid(this.FilterControl);
@@ -306,6 +307,11 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
         }
 
         private void Tb_TextChanged(object sender, EventArgs e)
+        {
+            this.RebuildFilter();
+        }
+
+        private void Chk_CheckedChanged(object sender, EventArgs e)
         {
             this.RebuildFilter();
         }
@@ -387,13 +393,23 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
 
                 cb.SelectedIndexChanged -= new EventHandler(this.Cb_SelectedIndexChanged);
 
-                // The list is reloaded from the current distinct values. Index 0 is the "(Tout)"
-                // row for string and int columns, and the first value for other types.
+                // The list is reloaded from the current distinct values and left with no
+                // selection, so the column adds no condition.
                 this.InitializeComboBoxFilterControl(cb);
 
-                cb.SelectedIndex = 0;
+                cb.SelectedIndex = -1;
 
                 cb.SelectedIndexChanged += new EventHandler(this.Cb_SelectedIndexChanged);
+            }
+            else if (this.FilterControl is CheckBox)
+            {
+                var chk = (CheckBox)this.FilterControl;
+
+                chk.CheckedChanged -= new EventHandler(this.Chk_CheckedChanged);
+
+                chk.Checked = false;
+
+                chk.CheckedChanged += new EventHandler(this.Chk_CheckedChanged);
             }
         }
 
