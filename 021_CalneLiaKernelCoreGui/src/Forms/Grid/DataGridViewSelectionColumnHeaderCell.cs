@@ -210,7 +210,10 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
 
             var sm = this.GetSelectionManager();
 
-            sm.SelectAll(cb.Checked);
+            if (sm != null)
+            {
+                sm.SelectAll(cb.Checked);
+            }
         }
 
         private void AddControlToGrid(Control control)
