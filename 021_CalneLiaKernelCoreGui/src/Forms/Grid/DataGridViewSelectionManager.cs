@@ -124,7 +124,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
             // CellContentClick is raised before the toggle is committed, so the scan reads
             // EditedFormattedValue. ExtendSelection runs before the scan, so rows its handlers
             // change are counted.
-            if (e.RowIndex >= 0 && e.ColumnIndex == this.SelectionColumnIndex)
+            if (this.SelectionColumn != null && e.RowIndex >= 0 && e.ColumnIndex == this.SelectionColumnIndex)
             {
                 this.OnExtendSelection(e);
 
