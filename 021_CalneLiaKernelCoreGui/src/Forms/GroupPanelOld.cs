@@ -44,6 +44,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 
             this.headerHeight = 20;
             this.footerHeight = 8;
+            this.headerFont = new Font("Trebuchet MS", 9.75F, FontStyle.Bold);
 
 			// Setting Manager here registers the panel through SetRenderType, so the plain Add on
 			// the next line puts it in the list a second time.
@@ -209,7 +210,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 
         /// <summary>
         /// Places child controls below the header band; with a height of 100, header 20 and footer
-        /// 8, the area starts at y = Padding.Top + 21 and is 72 high, never negative.
+        /// 8, the area starts at y = Padding.Top + 21 and is 71 high less the vertical padding, never negative.
         /// </summary>
         public override Rectangle DisplayRectangle
         {
@@ -218,19 +219,18 @@ namespace CalneLia.Kernel.Core.Gui.Forms
                 Size panelSize = this.ClientSize;
                 Padding padding = this.Padding;
 
-                return new Rectangle(padding.Left, padding.Top + this.headerHeight + 1, Math.Max(panelSize.Width, 0), Math.Max(panelSize.Height - this.headerHeight - this.footerHeight, 0));
+                return new Rectangle(padding.Left, padding.Top + this.headerHeight + 1, Math.Max(panelSize.Width - padding.Horizontal, 0), Math.Max(panelSize.Height - padding.Vertical - this.headerHeight - 1 - this.footerHeight, 0));
             }
         }
 
 
 
         /// <summary>
-        /// A renderer that is not an IGroupPanelRenderer leaves the field null, and the next paint
-        /// then fails.
+        /// A renderer that is not an IGroupPanelRenderer leaves the current renderer in place.
         /// </summary>
         private void SetRenderer(IRenderer renderer)
         {
-            this.renderer = renderer as IGroupPanelRenderer; 
+            this.renderer = (renderer as IGroupPanelRenderer) ?? this.renderer; 
             this.Invalidate();
         }
 
