@@ -145,11 +145,9 @@ namespace CalneLia.Kernel.Core.Gui.Forms {
             // The manager entry is removed after base disposal, so the manager can still hold this
             // control while the base class tears it down.
             base.Dispose(disposing);
-            if (renderer != null) {
-                // Also removes an entry added by RenderType or by the title, header and footer
-                // setters; a missing entry is ignored.
-                RendererManager.Controls.RemoveIfPresent(this);
-            }
+            // Also removes an entry added by RenderType or by the title, header and footer
+            // setters; a missing entry is ignored.
+            RendererManager.Controls.RemoveIfPresent(this);
         }
 
         /// <summary>

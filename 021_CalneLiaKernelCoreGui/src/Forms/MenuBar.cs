@@ -48,12 +48,8 @@ namespace CalneLia.Kernel.Core.Gui.Forms
         {
             base.Dispose(disposing);
 
-            // Removes the control only when a renderer was present, matching the condition under
-            // which it was added.
-            if (this.renderer != null)
-            {
-                RendererManager.Controls.RemoveIfPresent(this);
-            }
+            // Also removes an entry added by SetRenderType; a missing entry is ignored.
+            RendererManager.Controls.RemoveIfPresent(this);
         }
 
         private void SetRenderer(IRenderer renderer)

@@ -48,10 +48,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
         {
             base.Dispose(disposing);
 
-           if (this.renderer != null)
-            {
-                RendererManager.Controls.RemoveIfPresent(this);
-            }
+            RendererManager.Controls.RemoveIfPresent(this);
         }
 
         private void SetRenderer(IRenderer renderer)
