@@ -15,10 +15,9 @@ namespace CalneLia.Kernel.Core.Gui.Forms {
             // hide them.
             Handled = false;
             Font = font;
-            // Assigns each new property to itself, so both stay at Color.Empty; only the other
-            // constructor stores real colors.
-            ForeColor = ForeColor;
-            BackColor = BackColor;
+            // Copies the colors chosen by the base class into the new properties.
+            ForeColor = base.ForeColor;
+            BackColor = base.BackColor;
         }
 
         public ListBoxExDrawItemEventArgs(Graphics graphics, Font font, Rectangle rectangle, int index, DrawItemState state, Color foreColor, Color backColor)
@@ -76,11 +75,13 @@ namespace CalneLia.Kernel.Core.Gui.Forms {
         }
 
         /// <summary>
-        /// Draws the background again instead of a focus rectangle whenever a renderer is set.
+        /// Draws a focus rectangle in the item colors whenever a renderer is set.
         /// </summary>
         public override void DrawFocusRectangle() {
-            if(this.Renderer != null)
-                this.Renderer.DrawListBoxExItemBackground(CreateRenderEventArgs());
+            if(this.Renderer != null) {
+                if((State & DrawItemState.Focus) == DrawItemState.Focus && (State & DrawItemState.NoFocusRect) != DrawItemState.NoFocusRect)
+                    ControlPaint.DrawFocusRectangle(Graphics, Bounds, ForeColor, BackColor);
+            }
             else
                 base.DrawFocusRectangle();
         }
