@@ -407,7 +407,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 			{
 				// Disabled images go through DisabledBlendAttributes; enabled ones are drawn
 				// centred at natural size.
-				graphics.DrawImage(image, bounds, x, y, image.Width, image.Height, GraphicsUnit.Pixel, DisabledBlendAttributes);
+				graphics.DrawImage(image, new Rectangle(x, y, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, DisabledBlendAttributes);
 			}
 			else
 			{

@@ -245,7 +245,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 
             if ((state & DrawItemState.Disabled) == DrawItemState.Disabled)
             {
-                graphics.DrawImage(image, bounds, x, y, image.Width, image.Height, GraphicsUnit.Pixel, this.DisabledBlendAttributes);
+                graphics.DrawImage(image, new Rectangle(x, y, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, this.DisabledBlendAttributes);
             }
             else
             {
