@@ -544,7 +544,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
             if ((state & DrawItemState.Disabled) == DrawItemState.Disabled)
             {
                 graphics.DrawImage(image,
-                    bounds, left, top, image.Width, image.Height,
+                    new Rectangle(left, top, image.Width, image.Height), 0, 0, image.Width, image.Height,
                     GraphicsUnit.Pixel, DisabledBlendAttributes);
             }
             else
