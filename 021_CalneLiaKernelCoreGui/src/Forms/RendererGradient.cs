@@ -48,7 +48,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 			using (GraphicsPath path = CreateGraphicsPath(e)) {
 				AdjustColors(e);
 				if (AreEqualBorderProperties(e)) {
-					using (Pen pen = new Pen(e.BorderColor.All, e.Border.All)) {
+					using (Pen pen = new Pen(e.AdjustedBorderColor.All, e.Border.All)) {
 						e.Graphics.DrawPath(pen, path);
 					}
 				} else
