@@ -504,7 +504,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
             }
 
             // lParam holds screen coordinates. The low 16 bits are X and the high 16 bits are Y.
-            var point = new Point(m.LParam.ToInt32());
+            var point = new Point(unchecked((int)m.LParam.ToInt64()));
             Rectangle screenWindowRect = FormExtenders.GetScreenRect(this._parentForm);
             Rectangle windowRect = screenWindowRect;
 
