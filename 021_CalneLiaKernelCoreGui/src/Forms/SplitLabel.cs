@@ -25,6 +25,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
         private bool                dropDownOver;
         private bool                isSplitMenuVisible;
         private ArrayList            dataSource;
+        private ContextMenuStrip     discardedMenu;
 
         public event EventHandler SelectedIndexChanged;
 
@@ -118,6 +119,12 @@ namespace CalneLia.Kernel.Core.Gui.Forms
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
+
+            if (disposing)
+            {
+                this.discardedMenu?.Dispose();
+                this.discardedMenu = null;
+            }
 
             RendererManager.Controls.RemoveIfPresent(this);
         }
@@ -254,6 +261,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
                 this.ContextMenuStrip.Closing -= new ToolStripDropDownClosingEventHandler(ContextMenuStrip_Closing);
                 this.ContextMenuStrip.Opening -= new System.ComponentModel.CancelEventHandler(ContextMenuStrip_Opening);
                 this.ContextMenuStrip.ItemClicked -= new ToolStripItemClickedEventHandler(ContextMenuStrip_ItemClicked);
+                this.ContextMenuStrip.Dispose();
             }
 
             this.ContextMenuStrip = new SplitLabelContextMenu(this.Width, this);
@@ -327,6 +335,8 @@ namespace CalneLia.Kernel.Core.Gui.Forms
                 this.ContextMenuStrip.ItemClicked -= new ToolStripItemClickedEventHandler(ContextMenuStrip_ItemClicked);
                 // Dropping the menu on close means the next click builds a fresh one from the data
                 // source.
+                this.discardedMenu?.Dispose();
+                this.discardedMenu = this.ContextMenuStrip;
                 this.ContextMenuStrip = null;
             }
         }
@@ -348,6 +358,8 @@ namespace CalneLia.Kernel.Core.Gui.Forms
                 this.ContextMenuStrip.Closing -= new ToolStripDropDownClosingEventHandler(ContextMenuStrip_Closing);
                 this.ContextMenuStrip.Opening -= new System.ComponentModel.CancelEventHandler(ContextMenuStrip_Opening);
                 this.ContextMenuStrip.ItemClicked -= new ToolStripItemClickedEventHandler(ContextMenuStrip_ItemClicked);
+                this.discardedMenu?.Dispose();
+                this.discardedMenu = this.ContextMenuStrip;
                 this.ContextMenuStrip = null;
             }
         }
