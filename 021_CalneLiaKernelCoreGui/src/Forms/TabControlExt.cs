@@ -524,12 +524,16 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 			if (null != SelectedTab)
 			{
 				TabPage page = SelectedTab;
-				// The form is read from Tag before the page is removed; the page goes first, then
-				// the form is closed.
+				// The form is read from Tag before the page is removed; the form is closed first,
+				// and the page goes only if the form actually closed.
 				Form form = page.Tag as Form;
-				TabPages.Remove(page);
                 if (null != form)
+				{
 					form.Close();
+					if (!form.IsDisposed)
+						return;
+				}
+				TabPages.Remove(page);
 			}
 		}
 
