@@ -74,12 +74,9 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 
         protected override void Dispose(bool disposing)
         {
-            // Unregisters only when a renderer was set, mirroring the constructor.
+            // Also removes an entry added by SetRenderType; a missing entry is ignored.
             base.Dispose(disposing);
-            if (renderer != null)
-            {
-                RendererManager.Controls.RemoveIfPresent(this);
-            }
+            RendererManager.Controls.RemoveIfPresent(this);
         }
 
         private void SetRenderer(IRenderer renderer)
@@ -125,7 +122,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
             lastSelectedNode = e.Node;
 
             // With Shift held the anchor is kept so the range starts from the earlier click.
-            if (!isShiftKeyPressed)
+            if (!isShiftKeyPressed || this.firstSelectedNode == null)
             {
                 this.firstSelectedNode = e.Node;
             }
