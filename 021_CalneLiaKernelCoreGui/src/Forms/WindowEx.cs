@@ -68,11 +68,8 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 
         protected override void Dispose(bool disposing)
         {
-            if (this.renderer != null)
-            {
-                // Unregisters from RendererManager before the form is disposed.
-                RendererManager.Controls.RemoveIfPresent(this);
-            }
+            // Unregisters from RendererManager before the form is disposed.
+            RendererManager.Controls.RemoveIfPresent(this);
 
             base.Dispose(disposing);
         }
