@@ -916,9 +916,11 @@ namespace CalneLia.Kernel.Core.Gui.Renderer.Armonye
 				// full caption strip, including the top border, not only in the area left after
 				// the border.
 				textRect.Size = paintData.IconSize;
-				Icon icon = new Icon(form.Icon, paintData.IconSize);
-				textRect.Y = captionRect.Y + (captionRect.Height - textRect.Height) / 2;
-				paintData.Graphics.DrawIcon(icon, textRect);
+				using (Icon icon = new Icon(form.Icon, paintData.IconSize))
+				{
+					textRect.Y = captionRect.Y + (captionRect.Height - textRect.Height) / 2;
+					paintData.Graphics.DrawIcon(icon, textRect);
+				}
 
 				// Adjust title and text rectangle to make space for the icon
 				titleRect.Width -= textRect.Width;
@@ -1184,8 +1186,9 @@ namespace CalneLia.Kernel.Core.Gui.Renderer.Armonye
 
 			using (Brush aBrush = new SolidBrush(Color.White))
 			{
-				string theText = theValue.ToString();
-				string selectedItemValue = combo.SelectedItem.ToString();
+				string theText = theValue != null ? theValue.ToString() : string.Empty;
+				string selectedItemValue = combo.SelectedItem != null ? combo.SelectedItem.ToString() : theText;
+				args.Graphics.DrawString(selectedItemValue, combo.Font, aBrush, combo.ClientRectangle);
 			}
 		}
 
@@ -1203,9 +1206,9 @@ namespace CalneLia.Kernel.Core.Gui.Renderer.Armonye
 		{
 			e.DrawBackground();
 			WCombo cb = sender as WCombo;
-			// Index 0 is never drawn, even though the condition also tests the upper bound. The
+			// Only indices inside the item list are drawn. The
 			// selected item is drawn in green and all others in white.
-			if (e.Index > 0 && e.Index < ((ComboBox)sender).Items.Count)
+			if (e.Index >= 0 && e.Index < ((ComboBox)sender).Items.Count)
 			{
 				string itemText = ((ComboBox)sender).Items[e.Index].ToString();
 
