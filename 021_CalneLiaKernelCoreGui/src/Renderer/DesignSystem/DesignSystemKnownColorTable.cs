@@ -7,7 +7,7 @@ namespace CalneLia.Kernel.Core.Gui.Renderer.DesignSystem {
     /// Maps each DesignSystemKnownColor name to a packed ARGB int, built on first use.
     /// </summary>
     internal static class DesignSystemKnownColorTable {
-        private static Dictionary<string, int> colors;
+        private static volatile Dictionary<string, int> colors;
 
         /// <summary>
         /// Lazy and without a lock: two threads racing on the first call can each build a table,
@@ -20,15 +20,16 @@ namespace CalneLia.Kernel.Core.Gui.Renderer.DesignSystem {
         }
 
         private static void InitColorTable() {
-            colors = new Dictionary<string, int>();
+            Dictionary<string, int> table = new Dictionary<string, int>();
             string[] names = Enum.GetNames(typeof(DesignSystemKnownColor));
 
             foreach (string name in names) {
                 DesignSystemKnownColor color = (DesignSystemKnownColor)Enum.Parse(typeof(DesignSystemKnownColor), name);
                 // Every enum member needs a case in GetColorFor; a missing one makes the first
                 // lookup throw ArgumentException.
-                colors.Add(name, GetColorFor(color));
+                table.Add(name, GetColorFor(color));
             }
+            colors = table;
         }
 
         /// <summary>
