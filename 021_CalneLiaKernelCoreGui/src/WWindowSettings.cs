@@ -116,10 +116,10 @@ namespace CalneLia.Kernel.Core.Gui
                     // after the state change.
                     window.Location = model.DesktopBounds.Location;
                 }
-                else
+                else if (model.DesktopBounds != Rectangle.Empty)
                 {
                     window.StartPosition = FormStartPosition.WindowsDefaultLocation;
-                    // Off-screen or empty saved bounds keep only the size and let Windows choose
+                    // Off-screen saved bounds keep only the size and let Windows choose
                     // the position.
                     window.Size = model.DesktopBounds.Size;
                 }
