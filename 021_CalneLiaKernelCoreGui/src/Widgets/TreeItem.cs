@@ -112,12 +112,12 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
         }
 
         /// <summary>
-        /// A collapsed node, or one with fewer than two children, reports only its own height. For
+        /// A collapsed node, or one with no children, reports only its own height. For
         /// example, three children of height 26 with spacing 10 give 78 + 20 = 98.
         /// </summary>
         public int ComputeMaxHeight(int spacing)
         {
-            if (this.Items == null || this.Items.Count <= 1 || this.Collapsed)
+            if (this.Items == null || this.Items.Count <= 0 || this.Collapsed)
                 return this.Bounds.Height;
             else
                 return this.Items.Sum(i => i.ComputeMaxHeight(spacing))
