@@ -280,7 +280,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
                 t.Abort();
             }
 
-            t = new Thread(ThreadLoopGs);
+            t = new Thread(ThreadLoopGs) { IsBackground = true };
             t.Start();
             // This overload registers no message filter, so parent-window messages are not
             // forwarded to WndImgProc and CloseGs has no filter to remove.
@@ -297,11 +297,12 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
 
             // The pump thread is started before gswin_open, so the engine loop is already running
             // when the window opens.
-            t = new Thread(ThreadLoopGs);
+            t = new Thread(ThreadLoopGs) { IsBackground = true };
             t.Start();
             gswin_open(width, height, scale, name, impName, Handle, Parent.Handle);
             // Forwards the parent window's messages to the native parent procedure through
             // PreFilterMessage.
+            Application.RemoveMessageFilter(this);
             Application.AddMessageFilter(this);
         }
 
@@ -314,6 +315,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
             if (t != null)
             {
                 t.Abort();
+                t.Join();
             }
 
             t = null;
@@ -476,7 +478,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
             
             // Filter is application-wide; only messages for the parent window are copied to the
             // native procedure.
-            if (m.HWnd == Parent.Handle)
+            if (Parent != null && m.HWnd == Parent.Handle)
             {
                 WndImgProc(m.HWnd, m.Msg, m.WParam, m.LParam);
             }
