@@ -18,10 +18,10 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Rectangle rec = e.ClipRectangle;
+            Rectangle rec = ClientRectangle;
             int max = rec.Width;
-            // The bar width scales with the clip width, less 2 for the border. For example, Value
-            // 50 of Maximum 100 in a 202-wide clip gives 99.
+            // The bar width scales with the client width, less 2 for the border. For example, Value
+            // 50 of Maximum 100 in a 202-wide client area gives 99.
             rec.Width = (int)(rec.Width * ((double)Value / Maximum)) - 2;
 
 		    // The fills below paint over this themed bar.
