@@ -9,10 +9,11 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
         private bool raiseSelectedIndexChanged = true;
 
         /// <summary>
-        /// Properties is never assigned here, so it stays null.
+        /// Properties is assigned an empty property bag here.
         /// </summary>
         public WToolBarComboBox()
         {
+            Properties = new Hashtable();
         }
 
         [Browsable(false)]
@@ -47,13 +48,13 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
         }
 
         /// <summary>
-        /// Only a list DataSource counts: items added directly make every index out of range.
+        /// A list DataSource counts when set; otherwise the directly added items count.
         /// </summary>
         private bool IsInRange(int index)
         {
             IList list = ComboBox?.DataSource as IList;
             if (list == null)
-                return false;
+                return index >= 0 && index < Items.Count;
 
             return index >= 0 && index < list.Count;
         }
