@@ -29,8 +29,8 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
             : base()
         {
             // Help and Finish start hidden and disabled, the other buttons visible and enabled.
-            // The DefaultValue(true) attributes on Help and Finish differ from these values, and
-            // the designer compares against the attributes when deciding what to serialize.
+            // The DefaultValue attributes match these values, and the designer compares against
+            // the attributes when deciding what to serialize.
             this.AutoScroll = true;
             this.CausesValidation = true;
 
@@ -125,7 +125,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
         /// Determines if the Help button is visible.
         /// </summary>
         [Category("Buttons")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Description("Determines if the Help button is visible.")]
         public bool HelpVisible
         {
@@ -136,7 +136,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
         /// Determines if the Help button is enabled.
         /// </summary>
         [Category("Buttons")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Description("Determines if the Help button is enabled.")]
         public bool HelpEnabled
         {
@@ -147,7 +147,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
         /// Determines if the Finish button is visible.
         /// </summary>
         [Category("Buttons")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Description("Determines if the Finish button is visible. This will be overridden by the CancelOverFinish property.")]
         public bool FinishVisible
         {
@@ -158,7 +158,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
         /// Determines if the Finish button is enabled.
         /// </summary>
         [Category("Buttons")]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Description("Determines if the Finish button is enabled.")]
         public bool FinishEnabled
         {
