@@ -105,24 +105,40 @@ namespace Sage.CloudID.OAuthClient
                     return cancelledPromise.Task;
                 }
 
+                var promise = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
+
                 // CancellationToken.None can never be cancelled, so registering on it is skipped.
                 if (cancellationToken != CancellationToken.None)
                 {
                     this._cancellationTokenRegistration = cancellationToken.Register(() =>
                     {
-                        this.CancelExisting();
+                        Task.Run(() => this.CancelIfCurrent(promise));
                     });
                 }
 
                 // The promise is created before the browser opens, so navigation callbacks raised
                 // during OpenWebBrowser see a pending request.
-                this._resultPromise = new TaskCompletionSource<string>();
+                this._resultPromise = promise;
                 this.OpenWebBrowser(startUrl);
 
                 // The task completes only through OnBeforeNavigateToURL, with a result or an
-                // exception, or through CancelExisting as cancelled. Continuations may run
-                // synchronously on the completing thread while the lock is held.
+                // exception, or through CancelExisting as cancelled. Continuations run
+                // asynchronously, never on the completing thread while the lock is held.
                 return this._resultPromise.Task;
+            }
+        }
+
+        /// <summary>
+        /// Cancels the pending request only if it is still the given one.
+        /// </summary>
+        private void CancelIfCurrent(TaskCompletionSource<string> promise)
+        {
+            lock (this._lock)
+            {
+                if (this._resultPromise == promise)
+                {
+                    this.CancelExisting();
+                }
             }
         }
 
