@@ -50,14 +50,14 @@ namespace CalneLia.BusinessCloud.Organisation.Request
         /// <returns>A webclient request.</returns>
         internal V1ApplyTenantProductSettingRequestModel ToRequest()
         {
-            // TenantId, ProductCode and Key are not part of this body. IsActive is always false
+            // TenantId, ProductCode and Key are not part of this body. IsActive is always true
             // and both modes are always Public, whatever the caller has set.
             return new V1ApplyTenantProductSettingRequestModel
                        {
                            ReadMode = V1ApplyTenantProductSettingRequestModelReadMode.Public,
                            WriteMode = V1ApplyTenantProductSettingRequestModelWriteMode.Public,
                            Value = this.Value,
-                           IsActive = false,
+                           IsActive = true,
                            Schema = null
                        };
         }
