@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -85,6 +86,43 @@ namespace AlteTra.Desktop.Tests
 			var posted = Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Skip(avant).Single();
 			Assert.Contains("S30.G01.00.001,'" + salarie.NoSSNumero + "'", posted.Data);
 			Assert.True(Assert.Single(DADSUListeHelper.ListeVuesN4DS.RemplitListe(true, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager)).EstEnvoyee);
+		}
+
+		[Fact]
+		public void DesAttestationsEnvoyeesParLotDansUnFichierSontEcritesDansLeFichierSansEtrePostees()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			IDADSU aed;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				aed = mainManager.DeclarationDADSUManager.CreateDADSU();
+				aed.Message = MessageDADSU.AED;
+				DADSUPaieHelper.PatchNormeAED(aed, mainManager);
+				aed.IdSalarie = salarie.InstanceId;
+				aed.DateDebut = new UbiDate(2024, 1, 1);
+				aed.AEDDateFinContrat = new UbiDate(2024, 6, 30);
+				aed.DateFin = new UbiDate(2024, 6, 28);
+				scope.Commit();
+			}
+			int avant = Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Count;
+			string fichier = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".txt");
+			try
+			{
+				using (var suivi = new AED_SuiviDeclarations(null))
+				{
+					Assert.Empty(_messages(() => PaieAppelsMainManagerHelper.DADSU.RegenererDADSU(suivi, mainManager, aed, true, false, null)));
+					var liste = DADSUListeHelper.ListeVuesN4DS.RemplitListe(true, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager);
+					// The batch send with a file chosen in its send dialog (offered when saving declarations to disk is forced).
+					PaieAppelsAsynchronesHelper.DADSU.EnvoiDeclarations_Local("Envoi des déclarations", suivi, new SaisieDADSUHelper.MakeEnvoiDADSUs(mainManager, liste, true, fichier));
+				}
+				// Written to that file, not posted to the filing client.
+				Assert.Equal(avant, Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Count);
+				Assert.Contains("S30.G01.00.001,'" + salarie.NoSSNumero + "'", File.ReadAllText(fichier));
+			}
+			finally
+			{
+				File.Delete(fichier);
+			}
 		}
 	}
 }

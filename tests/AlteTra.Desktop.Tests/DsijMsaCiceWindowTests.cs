@@ -635,5 +635,30 @@ namespace AlteTra.Desktop.Tests
 				Assert.False(_champ<PaieCheckBox>(_page<ParametrageCICE_Preferences>(assistant), "_ckDecalageSMIC").Checked);
 			}
 		}
+
+		private class FicheJoursMSA : MSAFicheControl
+		{
+			internal void AjouteZone(ChampsMSAInt champs, PaieTextBox zone)
+			{
+				AddMSAEdit(3, TypeCtrlEditMSA.Entier, champs, zone, "Nombre de jours");
+			}
+		}
+
+		[Fact]
+		public void DtsMsaWholeNumberEmptiedOnItsSheetIsClearedFromTheDeclaration()
+		{
+			var champs = new ChampsMSAInt(3);
+			champs.InitValeurs(12, 12);
+			using (var fiche = new FicheJoursMSA())
+			{
+				var zone = new PaieTextBox { Name = "_tbNbJours" };
+				fiche.Controls.Add(zone);
+				fiche.AjouteZone(champs, zone);
+
+				// The user empties the days worked: the declaration's field holds no value any more.
+				zone.Text = "";
+				Assert.Null(champs.Valeur);
+			}
+		}
 	}
 }

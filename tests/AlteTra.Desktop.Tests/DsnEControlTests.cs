@@ -98,5 +98,21 @@ namespace AlteTra.Desktop.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void UneAnomalieDuBlocINSDUnSalarieEstRattacheeACeSalarieMemeSiUnHomonymeLeSuit()
+		{
+			// Two employees with the same surname: their INS blocks open on the same line text.
+			string flux = string.Join("\r\n", "S10.G00.00.001,'SAGE'", "S89.G00.91.001,'MARTIN'", "S89.G00.91.002,'JEAN'", "S89.G00.91.016,'1800175123456'",
+				"S89.G00.91.001,'MARTIN'", "S89.G00.91.002,'LUCIE'", "S89.G00.91.016,'2850275123457'");
+			using (var items = new DSNCtlFluxItemId(flux))
+			{
+				string nom = null, prenoms = null, matricule = null;
+				// An anomaly on line 3, the first employee's first name.
+				Assert.True(items.GetInformationsINS(3, ref nom, ref prenoms, ref matricule));
+				Assert.Equal("JEAN", prenoms);
+				Assert.Equal("1800175123456", matricule);
+			}
+		}
 	}
 }

@@ -422,5 +422,17 @@ namespace AlteTra.Desktop.Tests
 
 			Assert.Null(_reopen(mainManager).LienPaieExterneManager.GetEtablissementContratExterneBySK(numerote.IdEtablissement, numerote.IdCaisseExterne, "C1").CodeDestinataire);
 		}
+
+		[Fact]
+		public void WaitBoxOfAFailingJobGivesItsErrorToTheCaller()
+		{
+			using (var fenetre = new Form())
+			{
+				fenetre.Show();
+				// As the connection window loads its companies: the job fails while the wait box is up.
+				var erreur = Assert.Throws<InvalidOperationException>(() => new PaieWaitingHelper(fenetre, "Chargement", () => throw new InvalidOperationException("Base absente")).Execute());
+				Assert.Equal("Base absente", erreur.Message);
+			}
+		}
 	}
 }

@@ -79,5 +79,51 @@ namespace CalneLia.BusinessCloud.Organisation.Tests
             }
             Directory.Delete(storage, true);
         }
+
+        [Fact]
+        public async Task AnAppliedTenantProductSettingIsSentAsActive()
+        {
+            string storage = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string payload = Convert.ToBase64String(Encoding.UTF8.GetBytes("{\"sub\":\"auth0|42\",\"email\":\"a@b.fr\",\"exp\":" + DateTimeOffset.UtcNow.AddHours(1).ToUnixTimeSeconds() + "}")).TrimEnd('=');
+            string token = "e30." + payload.Replace('+', '-').Replace('/', '_') + ".";
+            await new OAuth2Client(new Logger(), "user", storage, OAuth2Env.Local, OAuth2App.BusinessCloudCustomerSupport).GetAuthorizationFromTokensAsync(token, null);
+
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string url = $"http://127.0.0.1:{((IPEndPoint)port.LocalEndpoint).Port}/";
+            port.Stop();
+            var tenantId = Guid.NewGuid();
+            string asked = null, sent = null;
+            using (var service = new HttpListener())
+            {
+                service.Prefixes.Add(url);
+                service.Start();
+                var serving = Task.Run(() =>
+                {
+                    var context = service.GetContext();
+                    asked = context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery;
+                    using (var reader = new StreamReader(context.Request.InputStream))
+                        sent = reader.ReadToEnd();
+                    context.Response.StatusCode = 204;
+                    context.Response.Close();
+                });
+
+                var services = new ServiceCollection()
+                    .AddSingleton<ILogger<VelnoVel>>(new Logger())
+                    .AddSingleton(new SbcConfig { Environment = "Local", CloudIdStoragePartition = "user", CloudIdStorageLocation = storage })
+                    .AddSingleton<ICloudIdMessageProvider>(provider => null)
+                    .AddVelnoVel()
+                    .AddOrganisationClient(url)
+                    .BuildServiceProvider();
+                await services.GetRequiredService<IOrganisationClient>().ApplyTenantProductSettingAsync(
+                    new Request.ApplyTenantProductSettingRequest { TenantId = tenantId, ProductCode = "gestion", Key = "ge_provisioning", Value = "false" }, CancellationToken.None);
+
+                await serving;
+                Assert.Equal($"PUT /v1/tenants/{tenantId}/products/gestion/setting/ge_provisioning", asked);
+                Assert.Contains("\"Value\":\"false\"", sent);
+                Assert.Contains("\"IsActive\":true", sent);
+            }
+            Directory.Delete(storage, true);
+        }
     }
 }

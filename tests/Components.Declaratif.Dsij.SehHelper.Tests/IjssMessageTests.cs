@@ -36,6 +36,24 @@ namespace Components.Declaratif.Dsij.SehHelper.Tests
         }
 
         [Fact]
+        public void Declaration_SetToAnEarlierAttachment_ReplacesTheDeclarationOnly()
+        {
+            IjssMessage m = new IjssMessage(Path.GetTempPath());
+            IjssDocument pj1 = new IjssDocument("pj1.txt", "pj1.txt", IjssDocType.TXT);
+            IjssDocument pj2 = new IjssDocument("pj2.txt", "pj2.txt", IjssDocType.TXT);
+            m.Documents.Add(pj1);
+            m.Documents.Add(pj2);
+            m.Documents.Declaration = new IjssDocument("decl.xml", "decl.xml", IjssDocType.XML);
+
+            m.Documents.Declaration = pj1;
+
+            Assert.Equal(2, m.Documents.Count);
+            Assert.Same(pj2, m.Documents[0]);
+            Assert.Same(pj1, m.Documents[1]);
+            Assert.Same(pj1, m.Documents.Declaration);
+        }
+
+        [Fact]
         public void WriteZip_WithoutDeclaration_Throws()
         {
             IjssMessage m = new IjssMessage(Path.GetTempPath());

@@ -27,5 +27,22 @@ namespace Sage.Shared.Supervision.Tests
             Assert.Equal("Ping", root.ChildNodesInError);
             Assert.Equal(enumStatus.Warning, root.Tests[0].Status);
         }
+
+        [Fact]
+        public void Build_GroupNodeWithoutCallback_GivesANodeWithNoCallback()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "battery.xml");
+            const string cb = "CallBackAssembly=\"Sage.Shared.Supervision\" CallBackFuncName=\"Test\" CallBackClassName=\"Sage.Shared.Diagnostics.Test.";
+            File.WriteAllText(file, "<CComponentTestInitializer Name=\"Serveur\"><Tests>"
+                + "<CComponentTestInitializer Name=\"Ping\" " + cb + "TestPingUrl\" />"
+                + "</Tests></CComponentTestInitializer>");
+
+            CComponentTest root = CComponentTestInitializer.LoadFromFile(file).Build(null);
+
+            Assert.Null(root.CallBack);
+            Assert.NotNull(root.Tests[0].CallBack);
+        }
     }
 }
