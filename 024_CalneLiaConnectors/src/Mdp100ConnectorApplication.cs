@@ -112,6 +112,9 @@ namespace CalneLia.Connectors
 
                 });
 
+                var outputTask = process.StandardOutput.ReadToEndAsync();
+                var errorTask = process.StandardError.ReadToEndAsync();
+
                 WaitWindow.DialogModal("Ouverture de Moyens de paiement 100 en cours...");
                 // The wait dialog is shown before this blocking wait and closed after it, so the
                 // UI thread is held until the child process exits.
@@ -120,7 +123,8 @@ namespace CalneLia.Connectors
 
                 //-----------------------------
                 // on lit toutes les informations envoyées sur la sortie standard
-                var message = process.StandardOutput.ReadToEnd();
+                var message = outputTask.Result;
+                errorTask.Wait();
 
                 // on affiche un message s'il y a un problème
                 if (!string.IsNullOrEmpty(message))
