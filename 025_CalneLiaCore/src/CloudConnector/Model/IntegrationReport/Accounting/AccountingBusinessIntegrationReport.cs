@@ -32,11 +32,10 @@ namespace CalneLia.Core.CloudConnector.Model.IntegrationReport.Accounting
                 {
                     return IntegrationStatus.Rejected;
                 }
-                // Unanimity of journal, trading account and lettering ignores AccountReport; for
-                // example all three NotProcessed gives Integrated even if accounts were rejected.
-                if (JournalReport.Status == TradingAccountReport.Status && JournalReport.Status == LetteringReport.Status)
+                // Unanimity of journal, trading account, lettering and account reports.
+                if (JournalReport.Status == TradingAccountReport.Status && JournalReport.Status == LetteringReport.Status && JournalReport.Status == AccountReport.Status)
                 {
-                    // Nothing processed in these three is treated as a success rather than as
+                    // Nothing processed in these four is treated as a success rather than as
                     // NotProcessed.
                     return JournalReport.Status == IntegrationStatus.NotProcessed ? IntegrationStatus.Integrated : JournalReport.Status;
                 }
