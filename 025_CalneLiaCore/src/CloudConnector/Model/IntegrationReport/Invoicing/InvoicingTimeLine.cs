@@ -45,14 +45,12 @@ namespace CalneLia.Core.CloudConnector.Model.IntegrationReport.Invoicing
         public string ActivityName { get; set; }
 
         /// <summary>
-        /// Lists property names of every type in the executing assembly; no values from this
-        /// instance are written.
+        /// Lists each property name of this time line with its value.
         /// </summary>
         public override string ToString()
         {
             StringBuilder values = new StringBuilder();
-            Assembly assembly = Assembly.GetExecutingAssembly();
-            Type[] types = assembly.GetTypes();
+            Type[] types = { GetType() };
 
             foreach (var type in types)
             {
@@ -61,8 +59,8 @@ namespace CalneLia.Core.CloudConnector.Model.IntegrationReport.Invoicing
                 {
                     values.Append(info.Name);
                     values.Append(": ");
-                    // Appends the name again when this type has that property, otherwise nothing.
-                    values.Append(GetType().GetProperty(info.Name)?.Name);
+                    // Appends the value of that property on this instance.
+                    values.Append(info.GetValue(this));
                     values.Append(Environment.NewLine);
                 }
             }
