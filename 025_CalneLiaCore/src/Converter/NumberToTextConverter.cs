@@ -357,6 +357,12 @@ namespace CalneLia.Core.Converter
                     ? string.Empty
                     : currencyCodeISO;
 
+                // A Money amount read with its two rounded decimals takes its whole part from the
+                // same rounded text, so 1.999 reads as 2.
+                if (numberWithDecimalPart && !lengthDecimalPart.HasValue &&
+                    typeNumberToConvert == EnumTypeNumberConverter.Money && MoneyPrecision > 0)
+                    numberToConvert = double.Parse(PrintMoney(numberToConvert));
+
                 ConvertWholePart(numberToConvert, sbResult, myCurrencyCode, currencyName, oneSpace, withNameCurrency,
                     addPlurielOnCurrencyName);
 
@@ -627,7 +633,7 @@ namespace CalneLia.Core.Converter
                         // nombre entre 70 et 79
                         else if (numberToConvertInString.Substring(i - 2, 1) == numberStringSeven)
                         {
-                            sbConvert.Clear().Append(AddTermEtBeforeOnLesDizaines(LesDizaines, 6, lenghtNumberToConvert, i, numberToConvertInString, oneSpace) + oneSpace + Dizaines[ip] + oneSpace);
+                            sbConvert.Clear().Append(AddTermEtBeforeOnLesDizaines(LesDizaines, 6, lenghtNumberToConvert, i - 1, numberToConvertInString, oneSpace) + oneSpace + Dizaines[ip] + oneSpace);
                             i = i - 1;
                         }
                         // pour les unites non-nulles
@@ -662,7 +668,7 @@ namespace CalneLia.Core.Converter
                             if(index == 2 || index == 3)
                             {
                                 // on se place au début de la phrase obtenue
-                                if (lenghtDelta == lenghtNumberToConvert - 1)
+                                if (lenghtDelta == lenghtNumberToConvert && ip == 1)
                                     sbConvert.Insert(0, termNumberUnitesUn + oneSpace);
                             }
                         }
