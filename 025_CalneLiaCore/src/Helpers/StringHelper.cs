@@ -12,7 +12,7 @@ namespace CalneLia.Core.Helpers
             {
                 int atIndex = input.IndexOf('@');
                 // An '@' at position 0 takes the branch without '@'. Example: "@x" gives "@x***".
-                if(atIndex > 0)
+                if(atIndex > 0 && atIndex < input.Length - 1)
                 {
                     string firstChunk = input.Substring(0, atIndex);
                     string secondChunk = input.Substring(atIndex + 1);
