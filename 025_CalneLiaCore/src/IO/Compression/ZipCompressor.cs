@@ -119,7 +119,7 @@ namespace CalneLia.Core.IO.Compression
         }
         private void CreateArchiveFromFile(string file, string outputFile, CompressorOptions options)
         {
-            var baseDirectory = !string.IsNullOrEmpty(options.WorkingDirectory) ? options.WorkingDirectory : System.IO.Path.GetDirectoryName(file);
+            var baseDirectory = !string.IsNullOrEmpty(options.WorkingDirectory) ? options.WorkingDirectory : System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(file));
             using (var zipArchive = System.IO.Compression.ZipFile.Open(outputFile, System.IO.Compression.ZipArchiveMode.Create))
             {
                 var fileInfo = new System.IO.FileInfo(file);
