@@ -94,7 +94,7 @@ namespace CalneLia.Core.Log
             ThreadContext.Properties["logFile"] = fileNameLog;
 
             // configure and assign the logger to the repository
-            XmlConfigurator.Configure(fileConfig);
+            XmlConfigurator.Configure(logRepository, fileConfig);
 
             this.logger4Net = LogManager.GetLogger(repositoryName, name);
         }
@@ -287,6 +287,11 @@ namespace CalneLia.Core.Log
             var resultProps = new Dictionary<string, object>();
             foreach (PropertyInfo propertyInfo in o.GetType().GetProperties())
             {
+                if (propertyInfo.GetIndexParameters().Length > 0)
+                {
+                    continue;
+                }
+
                 var displayName = propertyInfo.Name;
 
                 var value = propertyInfo.GetValue(o, null);
