@@ -452,12 +452,16 @@ namespace CalneLia.Core.Net.Http
                     switch (result.StatusCode)
                     {
                         // A 200 means the server ignored the range, so the partial file is deleted
-                        // and the whole file is downloaded again with a fresh request; the result
-                        // of that second download is thrown away.
+                        // and the whole file is downloaded again with a fresh request; a failed
+                        // second download is returned as the result.
                         case ((int)HttpStatusCode.OK):
                             {
                                 File.Delete(outputFile);
-                                GetDataFile(url, outputFile); 
+                                HttpResult fullResult = GetDataFile(url, outputFile);
+                                if (fullResult.Status != HttpResultStatus.Success)
+                                {
+                                    return fullResult;
+                                }
                                 break;
                             }
                         // Only a 206 appends to the file; any other success status leaves it as it
