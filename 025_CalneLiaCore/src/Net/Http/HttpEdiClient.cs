@@ -468,10 +468,14 @@ namespace CalneLia.Core.Net.Http
                         case 200:
                             // On 200 the partial file is discarded and the whole file is fetched
                             // again through the two-argument overload, which needs a token or
-                            // AuthorizationHeader; that inner call's status and errors are not
-                            // passed back, so this result keeps the 200 and reports success.
+                            // AuthorizationHeader; when that inner call does not succeed with 200,
+                            // its result is returned instead of this one.
                             File.Delete(outputFile);
-                            GetDataFile(url, outputFile);
+                            var fullResult = GetDataFile(url, outputFile);
+                            if (fullResult.Status != HttpResultStatus.Success || fullResult.StatusCode != 200)
+                            {
+                                return fullResult;
+                            }
                             break;
                     }
                 }
