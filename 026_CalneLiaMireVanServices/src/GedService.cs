@@ -760,10 +760,9 @@ namespace CalneLia.MireVan.Services
 
 		private bool IncludeArchiveFileForCompany(IFileInfo fileInfo, string companyCode)
 		{
-			// The lower-cased full path is searched for the company code as given, so a code with
-			// capital letters never matches. The code also matches as a substring anywhere in the
-			// path.
-			return fileInfo.FullName.ToLowerInvariant().IndexOf(companyCode, 0, StringComparison.InvariantCulture) != -1;
+			// The lower-cased full path is searched for the lower-cased company code. The code
+			// also matches as a substring anywhere in the path.
+			return fileInfo.FullName.ToLowerInvariant().IndexOf(companyCode.ToLowerInvariant(), 0, StringComparison.InvariantCulture) != -1;
 		}
 
 		private bool IsApplicationArchiveDirectory(IDirectoryInfo directoryInfo)
@@ -1082,8 +1081,8 @@ namespace CalneLia.MireVan.Services
 					var fileId = GetLinkUpFileId(item);
 					var siren = item.Values?["Siren"] as string;
 					var emailCollaborator = item.Values?["Email"] as string;
-					// Other LinkUp errors are swallowed, so the method can return without having
-					// written the file.
+					// Other LinkUp errors are passed on to the caller, so the method never returns
+					// without having written the file.
 					LinkUpService.DownloadDocument(emailCollaborator, siren, fileId, fileInfoSaveAs.FullName, out string mimeType);
 				}
 				catch (LinkUpServiceException ex) when (ex.HttpStatusCode == 404)
@@ -1092,6 +1091,7 @@ namespace CalneLia.MireVan.Services
 				}
 				catch (LinkUpServiceException)
 				{
+					throw;
 				}
 			}
 			else
