@@ -64,7 +64,7 @@ namespace CalneLia.MireVan.Services.Mappers
                     .ForMember(dest => dest.Group,
                         opt => opt.MapFrom(src => (src.ExternalId == null || src.ExternalId.Length == 0) || !src.ExternalId.Contains('\\')
                             ? string.Empty
-                            : src.ExternalId.Substring(1, src.ExternalId.LastIndexOf('\\') - 1)))
+                            : src.ExternalId.Substring(1, Math.Max(0, src.ExternalId.LastIndexOf('\\') - 1))))
                     .ForMember(dest => dest.LogicalPath,
                         opt => opt.MapFrom(src => src.ExternalId == null || src.ExternalId.Length == 0
                             ? string.Empty
