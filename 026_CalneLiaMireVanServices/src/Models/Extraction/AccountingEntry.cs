@@ -90,7 +90,8 @@ namespace CalneLia.MireVan.Services.Models.Extraction
                 // = -50 gives Sens 1 and Credit 50. Zero keeps the current Sens.
                 if (value < 0 && Sens != 1 || value > 0 && Sens != 0)
                     Sens = value < 0 ? 1 : 0;
-                Amount = Math.Abs(value);
+                if (value != 0 || Sens == 0)
+                    Amount = Math.Abs(value);
             }
         }
 
@@ -105,7 +106,8 @@ namespace CalneLia.MireVan.Services.Models.Extraction
                 // A mirror of Debit: Credit = -50 gives Sens 0 and Debit 50.
                 if (value < 0 && Sens != 0 || value > 0 && Sens != 1)
                     Sens = value < 0 ? 0 : 1;
-                Amount = Math.Abs(value);
+                if (value != 0 || Sens == 1)
+                    Amount = Math.Abs(value);
             }
         }
         double Amount;
