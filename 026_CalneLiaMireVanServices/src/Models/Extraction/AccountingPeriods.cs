@@ -95,13 +95,13 @@ namespace CalneLia.MireVan.Services.Models.Extraction
 				case "P": // Période
 					return string.Format("{0}{1}{2}{3}", this.StartDate.Month.ToString("00"), this.StartDate.Year.ToString("0000"), this.EndDate.Month.ToString("00"), this.EndDate.Year.ToString("0000"));
 				case "DS":
-					// The "00" custom format does not truncate a year; 2023 still prints as
-					// "2023", so the short forms hold four-digit years.
-					return string.Format("{0}{1}", this.StartDate.Month.ToString("00"), this.StartDate.Year.ToString("00"));
+					// The "00" custom format does not truncate a year; 2023 would still print as
+					// "2023", so the short forms keep only the last two digits of the year.
+					return string.Format("{0}{1}", this.StartDate.Month.ToString("00"), (this.StartDate.Year % 100).ToString("00"));
 				case "FS":
-					return string.Format("{0}{1}", this.EndDate.Month.ToString("00"), this.EndDate.Year.ToString("00"));
+					return string.Format("{0}{1}", this.EndDate.Month.ToString("00"), (this.EndDate.Year % 100).ToString("00"));
 				case "PS":
-					return string.Format("{0}{1}{2}{3}", this.StartDate.Month.ToString("00"), this.StartDate.Year.ToString("00"), this.EndDate.Month.ToString("00"), this.EndDate.Year.ToString("00"));
+					return string.Format("{0}{1}{2}{3}", this.StartDate.Month.ToString("00"), (this.StartDate.Year % 100).ToString("00"), this.EndDate.Month.ToString("00"), (this.EndDate.Year % 100).ToString("00"));
 				default:
 					return this.ToString();
 			}
