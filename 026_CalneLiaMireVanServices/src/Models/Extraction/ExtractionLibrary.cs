@@ -781,10 +781,9 @@ namespace CalneLia.MireVan.Services.Models.Extraction
 
 		public bool IsApplicationExtractedLockedSemiLocked()
 		{
-			return this.State == ApplicationState.None
+			return this.State == ApplicationState.Extracted
 				|| this.State == ApplicationState.Locked
-				|| this.State == ApplicationState.SemiLocked
-				|| this.State == ApplicationState.ExistanteEtNonExtractible;
+				|| this.State == ApplicationState.SemiLocked;
 		}
 
 		public bool IsApplicationCheckedToBeExtracted()
