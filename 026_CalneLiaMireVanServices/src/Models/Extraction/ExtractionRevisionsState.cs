@@ -60,7 +60,7 @@ namespace CalneLia.MireVan.Services.Models.Extraction
         {
             bool lLastRev = false;
 
-            ExtractionCyclesOneRevisionState lStateRevision = GetLastRevision();
+            ExtractionCyclesOneRevisionState lStateRevision = IsRevisionExists() ? GetLastRevision() : null;
             // This comparison is case-sensitive, unlike the lookup in GetLastRevision, so two
             // paths that differ only in case are not treated as the same revision here.
             if (lStateRevision != null && lStateRevision.PathRevision == stateRev.PathRevision)
