@@ -33,7 +33,12 @@ namespace CalneLia.MireVan.Services.Reports
 
             // When the fields list is absent, the site's company list is initialised and closed to
             // populate it.
-            if (siteVariables == null || siteVariables.Valeurs["fieldsList"] == null)
+            if (siteVariables == null)
+            {
+                return dicoColumnList;
+            }
+
+            if (siteVariables.Valeurs["fieldsList"] == null)
             {
                 // The argument is today's day count since 1 January 1901, e.g. 2 January 1901
                 // gives 1.
