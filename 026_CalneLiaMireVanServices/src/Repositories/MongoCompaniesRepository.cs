@@ -50,12 +50,12 @@ namespace CalneLia.MireVan.Services.Repositories
             // Transform to company models
             var mongoCompanies = Mapper.Map(companies);
 
-            // If there's no database companies, returns null
+            // If there's no database companies, returns an empty list
             if (mongoCompanies == null)
             {
-                // Callers of FindBy and related methods get a null reference error here, because
-                // they call AsQueryable on this result.
-                return null;
+                // Callers of FindBy and related methods call AsQueryable on this result,
+                // so an empty list is returned rather than null.
+                return new List<Company>();
             }
 
             // Filter all companies existing in SOS database
