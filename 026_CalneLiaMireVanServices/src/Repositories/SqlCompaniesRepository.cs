@@ -55,11 +55,13 @@ namespace CalneLia.MireVan.Services.Repositories
 
         public List<Company> FindOrderedBy<TKey>(System.Linq.Expressions.Expression<Func<Company, bool>> predicate, System.Linq.Expressions.Expression<Func<Company, TKey>> orderByExpression)
         {
-            return Context.viewDossiersEdmx01.Where(d => d.dosCabinetEntite != 1 && SosCompaniesRepository.Exists(d.dosRepertoireLogiqueDossier))
+            return Context.viewDossiersEdmx01.Where(d => d.dosCabinetEntite != 1)
                           .UseAsDataSource(Mapper.GetInternalMapper())
                           .For<Company>()
                           .Where(predicate)
                           .OrderBy(orderByExpression)
+                          .ToList()
+                          .Where(c => SosCompaniesRepository.Exists(c.LogicalPath))
                           .ToList();
         }
 
@@ -68,10 +70,12 @@ namespace CalneLia.MireVan.Services.Repositories
         /// </summary>
         public Company GetFirstOrDefault(System.Linq.Expressions.Expression<Func<Company, bool>> predicate)
         {
-            var queryToExecute = Context.viewDossiersEdmx01.Where(d => d.dosCabinetEntite != 1 && SosCompaniesRepository.Exists(d.dosRepertoireLogiqueDossier))
+            var queryToExecute = Context.viewDossiersEdmx01.Where(d => d.dosCabinetEntite != 1)
                                         .UseAsDataSource(Mapper.GetInternalMapper())
                                         .For<Company>()
-                                        .FirstOrDefault(predicate);
+                                        .Where(predicate)
+                                        .ToList()
+                                        .FirstOrDefault(c => SosCompaniesRepository.Exists(c.LogicalPath));
 
             return queryToExecute;
         }
