@@ -104,7 +104,7 @@ namespace CalneLia.SfaConnector.FolderManagement
 
             var company = contactsService.GetCompanyByErmClientId(ermClientId);
             var ermCompany = await GetErmClientByIdAsync(tenantId, ermClientId, cancellationToken).ConfigureAwait(false);
-            if (ermCompany != null)
+            if (ermCompany != null && company != null)
             {
                 company = await SyncFolderWithSfaIfRequiredAsync(ermClientId, ermCompany, company, cancellationToken, now).ConfigureAwait(false);
             }
@@ -136,8 +136,8 @@ namespace CalneLia.SfaConnector.FolderManagement
             if (syncContext.NeedUpdate(ermClientId, lastModifiedDate))
             {
                 // company is dereferenced here, so this path needs an existing local folder.
-                // GetOrCreateFolderByErmClientIdAsync always passes one, but
-                // InboundSyncFolderAsync passes whatever the lookup returned, which may be null.
+                // GetOrCreateFolderByErmClientIdAsync and InboundSyncFolderAsync only call this
+                // when the lookup found one.
                 company = await sfaContactUpdater.UpdateContactFromErmClientAsync(ermCompany, company.InstitutionId, false, cancellationToken).ConfigureAwait(false);
             }
 
