@@ -80,14 +80,14 @@ namespace CalneLia.SfaConnector.Forms
                 }
                 else if (this.View.ConfirmFinish())
                 {
-                    // The callback is raised with true before activation has run, and activation
-                    // here gets no cancellation token, so the wizard's token source cannot stop
-                    // it.
-                    OnSfaActivatedAction?.Invoke(true);
-
+                    // The callback is raised with the activation result once activation has run,
+                    // and activation here gets no cancellation token, so the wizard's token source
+                    // cannot stop it.
                     this.View.SetCurrentWizardPage(SfaActivationWizardPage.MigrationCompletePage);
 
-                    await sfaActivator.ActivateAccountAsync(default(CancellationToken)).ConfigureAwait(false);
+                    var isActivated = await sfaActivator.ActivateAccountAsync(default(CancellationToken)).ConfigureAwait(false);
+
+                    OnSfaActivatedAction?.Invoke(isActivated);
                 }
             }
         }
