@@ -206,10 +206,10 @@ namespace CalneLia.SfaConnector.Ledger
             }
             catch (Exception e)
             {
-                // A failed lookup is logged and swallowed, so the entry still produces a line. The
-                // third-party event is still emitted, but it carries only the id, the collective
-                // account code and Lettrable, and its Code is null.
+                // A failed or cancelled lookup is logged and rethrown, so no third-party event is
+                // emitted and no line is built with a missing account code.
                 logger.Error($"Error occurred while getting customer by id {thridPartyEntity.Id}", e);
+                throw;
             }
 
             var thirdPartyAccountUpdateEvent = new ThirdPartyAccountUpdateEvent
@@ -263,6 +263,7 @@ namespace CalneLia.SfaConnector.Ledger
             catch (Exception e)
             {
                 logger.Error($"Error occurred while getting supplier by id {thridPartyEntity.Id}", e);
+                throw;
             }
 
             var thirdPartyAccountUpdateEvent = new ThirdPartyAccountUpdateEvent
@@ -310,6 +311,7 @@ namespace CalneLia.SfaConnector.Ledger
             catch (Exception e)
             {
                 logger.Error($"Error occurred while getting employee by id {thridPartyEntity.Id}", e);
+                throw;
             }
 
             var thirdPartyAccountUpdateEvent = new ThirdPartyAccountUpdateEvent
