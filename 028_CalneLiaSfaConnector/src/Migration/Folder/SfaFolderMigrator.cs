@@ -125,10 +125,11 @@ namespace CalneLia.SfaConnector.Migration.Folder
 							companyErmId,
 							cancellationToken,
 							"AdditionalRegistrationNumbers,Addresses,Dimensions,EmailAddresses,PhoneNumbers,Relationships").ConfigureAwait(false);
-						// A stored id with no matching client is logged and skipped without
-						// counting as processed or failed.
+						// A stored id with no matching client is logged, counted as failed and
+						// skipped.
 						if (ermClientResponse == null)
 						{
+							migrationProgressTracker.IncrementFailed(MigrationData.Folders, company.Code);
 							logger.Error($"Could not find Erm Client for company {company.IdEtablissement}/{company.Code}, skipping company.");
 							return false;
 						}
