@@ -51,11 +51,12 @@ namespace Sage.Components.ExcelWrapper
                     // have moved since construction.
                     InitializeCell(Row, Column);
 
-                    if (_cell.CellType == CellType.Formula || _cell.CellType == CellType.String)
+                    var cellType = _cell.CellType == CellType.Formula ? _cell.CachedFormulaResultType : _cell.CellType;
+                    if (cellType == CellType.String)
                         return _cell.StringCellValue;
-                    if (_cell.CellType == CellType.Boolean)
+                    if (cellType == CellType.Boolean)
                         return _cell.BooleanCellValue.ToString();
-                    if (_cell.CellType == CellType.Numeric)
+                    if (cellType == CellType.Numeric)
                         return _cell.NumericCellValue.ToString();
 
                     // Blank and error cells read as empty text, the same result as any exception
