@@ -397,6 +397,8 @@ namespace Sage.Components.ExcelWrapper
 
             font.FontHeightInPoints = (short)style.FontSize;
 
+            font.Color = (short)style.ForeColor;
+
             cs.SetFont(font);
 
             cs.FillBackgroundColor = (short)style.BackColor;
@@ -405,7 +407,7 @@ namespace Sage.Components.ExcelWrapper
             // colour.
             if (style.BackColor != ExcelColor.White) cs.FillPattern = FillPattern.SolidForeground;
 
-            cs.FillForegroundColor = (short)style.ForeColor;
+            cs.FillForegroundColor = (short)style.BackColor;
 
             // Each call adds a new style, even for an equal ExcelStyle.
             return cs.Index;
