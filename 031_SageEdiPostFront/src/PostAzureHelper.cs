@@ -68,7 +68,7 @@ namespace Sage.EdiPostFront
         /// </summary>
         private string GetPathDeclaration()
         {
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlPost + "/api/EdiAuthorizations");
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlPost + "api/EdiAuthorizations");
             httpWebRequest.Proxy = _manager.Proxy;
             // The Bearer prefix is inside the JSON token field, e.g. TokenSSO = "Bearer abc".
             string data = JsonConvert.SerializeObject(new EdiAuthorizationCredential() { TokenSSO = BearerPrefix + _manager.OAuthHelper.AccessToken, TypeFlux = _typeFlux, CodeOctave = _manager.CustomerCode });
@@ -140,7 +140,7 @@ namespace Sage.EdiPostFront
         /// </summary>
         private bool GetIsAuthorized()
         {
-            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlPost + "/api/EdiAuthorizations/IsAuthorized");
+            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(UrlPost + "api/EdiAuthorizations/IsAuthorized");
             httpWebRequest.Proxy = _manager.Proxy;
             string data = JsonConvert.SerializeObject(new EdiAuthorizationCredential() { TokenSSO = BearerPrefix + _manager.OAuthHelper.AccessToken, TypeFlux = _typeFlux, CodeOctave = _manager.CustomerCode });
             httpWebRequest.Method = "GET";
