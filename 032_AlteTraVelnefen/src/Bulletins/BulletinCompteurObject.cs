@@ -394,17 +394,16 @@ namespace AlteTra.Velnefen.Bulletins
 					{
 						if (jourPeriode == null)
 						{
-							// The arrays are sized from the first event that gets spread. A later
-							// event whose maxPeriode is larger would index past the end.
-							jourPeriode = new decimal[maxPeriode + 1];
+							// The arrays get one slot per period, indexed by IndicePeriode.
+							jourPeriode = new decimal[lstprofil.FirstElement.Periodes.Count];
 						}
 						if (hPeriode == null)
 						{
-							hPeriode = new decimal[maxPeriode + 1];
+							hPeriode = new decimal[lstprofil.FirstElement.Periodes.Count];
 						}
 						if (montPeriode == null)
 						{
-							montPeriode = new decimal[maxPeriode + 1];
+							montPeriode = new decimal[lstprofil.FirstElement.Periodes.Count];
 						}
 						decimal modifValeurJours = evenem.NbJours;
 						decimal modifValeurHeures = evenem.NbHeures;
@@ -464,8 +463,8 @@ namespace AlteTra.Velnefen.Bulletins
 											hPeriode[periode.IndicePeriode] += raffect;
 											modifValeurHeures -= raffect;
 											raffect = modifValeurMontant * periode.ResteAPrendreTotal / valeurRestante;
-											ValeurPriseMontant += modifValeurMontant;
-											montPeriode[periode.IndicePeriode] += modifValeurMontant;
+											ValeurPriseMontant += raffect;
+											montPeriode[periode.IndicePeriode] += raffect;
 											modifValeurMontant -= raffect;
 											break;
 										case ValorisationCompteurEnum.Heures:
@@ -473,12 +472,12 @@ namespace AlteTra.Velnefen.Bulletins
 											hPeriode[periode.IndicePeriode] += periode.ResteAPrendreTotal;
 											modifValeurHeures -= periode.ResteAPrendreTotal;
 											raffect = modifValeurJours * periode.ResteAPrendreTotal / valeurRestante;
-											ValeurPriseJours += modifValeurJours;
-											jourPeriode[periode.IndicePeriode] += modifValeurJours;
+											ValeurPriseJours += raffect;
+											jourPeriode[periode.IndicePeriode] += raffect;
 											modifValeurJours -= raffect;
 											raffect = modifValeurMontant * periode.ResteAPrendreTotal / valeurRestante;
-											ValeurPriseMontant += modifValeurMontant;
-											montPeriode[periode.IndicePeriode] += modifValeurMontant;
+											ValeurPriseMontant += raffect;
+											montPeriode[periode.IndicePeriode] += raffect;
 											modifValeurMontant -= raffect;
 											break;
 										case ValorisationCompteurEnum.Montant:
@@ -486,12 +485,12 @@ namespace AlteTra.Velnefen.Bulletins
 											montPeriode[periode.IndicePeriode] += periode.ResteAPrendreTotal;
 											modifValeurMontant -= periode.ResteAPrendreTotal;
 											raffect = modifValeurJours * periode.ResteAPrendreTotal / valeurRestante;
-											ValeurPriseJours += modifValeurJours;
-											jourPeriode[periode.IndicePeriode] += modifValeurJours;
+											ValeurPriseJours += raffect;
+											jourPeriode[periode.IndicePeriode] += raffect;
 											modifValeurJours -= raffect;
 											raffect = modifValeurHeures * periode.ResteAPrendreTotal / valeurRestante;
-											ValeurPriseHeures += modifValeurHeures;
-											hPeriode[periode.IndicePeriode] += modifValeurHeures;
+											ValeurPriseHeures += raffect;
+											hPeriode[periode.IndicePeriode] += raffect;
 											modifValeurHeures -= raffect;
 											break;
 									}
