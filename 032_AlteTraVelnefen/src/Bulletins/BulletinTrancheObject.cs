@@ -196,10 +196,8 @@ namespace AlteTra.Velnefen.Bulletins
 		internal void Calcule(ITranche tranche)
 		{
 
-			// A null script also passes this test, because null != 0 under lifted comparison. It
-			// then goes to evaluation as a direct script. Only an empty string falls back to the
-			// ratio product.
-			if (tranche.Plafond?.Length != 0)
+			// A null or empty script falls back to the ratio product.
+			if (!string.IsNullOrEmpty(tranche.Plafond))
 			{
 				Plafond = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.Plafond, ScriptEngineHelper.TypeScriptEnum.Regle, CodeTranche, Bulletin);
 			}
@@ -212,7 +210,7 @@ namespace AlteTra.Velnefen.Bulletins
 			}
 
 			// The same null and empty rule as the ceiling applies here.
-			if (tranche.Plancher?.Length != 0)
+			if (!string.IsNullOrEmpty(tranche.Plancher))
 			{
 				Plancher = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.Plancher, ScriptEngineHelper.TypeScriptEnum.Regle, CodeTranche, Bulletin);
 			}

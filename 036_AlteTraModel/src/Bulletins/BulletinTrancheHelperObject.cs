@@ -59,9 +59,9 @@ namespace AlteTra.Model.Bulletins
 
     internal void Calcule(ITranche tranche)
     {
-      // An empty ceiling formula means the ceiling is the reference times the ceiling ratio; for
-      // example, a reference of 3000 and a ratio of 4 give 12000.
-      if (tranche.Plafond != "")
+      // A null or empty ceiling formula means the ceiling is the reference times the ceiling
+      // ratio; for example, a reference of 3000 and a ratio of 4 give 12000.
+      if (!string.IsNullOrEmpty(tranche.Plafond))
       {
         BulletinTranche.Plafond = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.Plafond, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, (IPaieTransactable)BulletinTranche.Bulletin);
       }
@@ -70,7 +70,7 @@ namespace AlteTra.Model.Bulletins
         BulletinTranche.Plafond = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.RapportReference, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, (IPaieTransactable)BulletinTranche.Bulletin) * ScriptEngineHelper.EvalueScriptAsDecimal(tranche.RapportPlafond, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, (IPaieTransactable)BulletinTranche.Bulletin);
       }
       // The floor works the same way, using the floor ratio with the same reference.
-      if (tranche.Plancher != "")
+      if (!string.IsNullOrEmpty(tranche.Plancher))
       {
         BulletinTranche.Plancher = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.Plancher, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, (IPaieTransactable)BulletinTranche.Bulletin);
       }
