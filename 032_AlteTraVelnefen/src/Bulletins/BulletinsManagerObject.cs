@@ -1354,7 +1354,8 @@ namespace AlteTra.Velnefen.Bulletins
 				"ChangementMois", bulletinsAValider.Count.ToString() + "bulletin(s)/" + dateDeDebutMois.ToString() + "/" + archivage.ToString(), "Bouton"))
 			{
 				telemetryInsights.SetContextUuid(this.MainManager.DisplayName);
-				UbiErrorContainer errs = new UbiErrorContainer();
+				UbiErrorContainer errs = errorContainer ?? (errorContainer = new UbiErrorContainer());
+				int nbErreursInitiales = errs.ErrorCount;
 				using (UbiTransactionScope trans = new UbiTransactionScope(this.MainManager))
 				{
 					// Valide tous les bulletins
@@ -1422,14 +1423,13 @@ namespace AlteTra.Velnefen.Bulletins
 						}
 					}
 					// The second argument is true here but false for the later historique commit.
-					// Errors go into the local errs container, not into the caller's
-					// errorContainer.
+					// Errors go into errs, which is the caller's errorContainer.
 					trans.Commit(errs, true);
 				}
 				// When TrackingEntityChange is set, only the tracking and book-entry path runs.
 				// The counting and CreateEtablissementOrganismeHistorique run only when it is null
 				// and the commit had no errors.
-				if (errs.ErrorCount == 0 && MainManagerObject.TrackingEntityChange != null)
+				if (errs.ErrorCount == nbErreursInitiales && MainManagerObject.TrackingEntityChange != null)
 				{
 					MainManagerObject.TrackingEntityChange.TrackPayrollPeriod(societe, EventTrackingType.Modified);
 					// dateDeDebutMois was captured before the month changed, so book entries are
@@ -1437,7 +1437,7 @@ namespace AlteTra.Velnefen.Bulletins
 					ComptabiliteHelper.SendBookEntries(this.MainManager, dateDeDebutMois);
 
 				}	
-				else if (errs.ErrorCount == 0)
+				else if (errs.ErrorCount == nbErreursInitiales)
 				{
 					// Recuperation du nbr de Bulletins sur la période
 					SaveNbBulletinsAndNbSalariesForOctave();
