@@ -85,9 +85,9 @@ namespace AlteTra.Velnefen.Commun
             ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)itemZoomGenerique).Code = (string)null;
             ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)itemZoomGenerique).Libelle = "";
             ((System.Collections.Generic.ICollection<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique>)list).Add(itemZoomGenerique);
-            // A null table from RecupereTable, for example an unknown table number, makes this
-            // loop throw, so chaine must name an existing table.
-            foreach (AlteTra.CalculsDADSU.Cahier.SxxLigneTable valeur in (System.Collections.Generic.List<AlteTra.CalculsDADSU.Cahier.SxxLigneTable>)sxxTable.Valeurs)
+            // A null table from RecupereTable, for example an unknown table number, leaves only
+            // the blank entry in the list.
+            foreach (AlteTra.CalculsDADSU.Cahier.SxxLigneTable valeur in (System.Collections.Generic.List<AlteTra.CalculsDADSU.Cahier.SxxLigneTable>)sxxTable?.Valeurs ?? new System.Collections.Generic.List<AlteTra.CalculsDADSU.Cahier.SxxLigneTable>())
             {
                 AlteTra.Model.Main.PaieOutils.ItemZoomGenerique item = new AlteTra.Model.Main.PaieOutils.ItemZoomGenerique();
                 ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)item).Code = valeur.Code;
