@@ -146,7 +146,7 @@ namespace AlteTra.Velnefen.Commun
             // LastPasswordsHistorySize after the add; with size 3 and entries A;B;C, adding D
             // gives B;C;D. With a size of 0 or less the loop never runs and the history grows
             // without bound.
-            while (lLastPasswords.Count >= LastPasswordsHistorySize)
+            while (LastPasswordsHistorySize > 0 && lLastPasswords.Count >= LastPasswordsHistorySize)
                 lLastPasswords = lLastPasswords.Skip(1).ToList(); // On retire le mot de passe le plus ancien
 
             lLastPasswords.Add(lastPassword); // On ajoute le mot de passe actuel
