@@ -69,7 +69,7 @@ namespace AlteTra.Velnefen.DBHelpers
 			// The Guid is generated once while the script is built, so every row inserted by this
 			// select shares the same InstanceId; with one company and one settings row, a single
 			// row is inserted.
-			sbInsert.AppendLine(@" select '" + UbiGuid.ToString26(Guid.NewGuid()) + @"'," + 0 + @", S.InstanceId, P.MoisConges, P.PaiementMode, P.PaiementJour, P.CalculDecalageDesactive from Societe S, ParametresGeneraux P");
+			sbInsert.AppendLine(@" select ''" + UbiGuid.ToString26(Guid.NewGuid()) + @"''," + 0 + @", S.InstanceId, P.MoisConges, P.PaiementMode, P.PaiementJour, P.CalculDecalageDesactive from Societe S, ParametresGeneraux P");
 
 			// Chooses between the insert and the update depending on whether SocieteParametres
 			// already holds rows, so existing parameter rows are updated rather than duplicated.
@@ -82,7 +82,7 @@ namespace AlteTra.Velnefen.DBHelpers
 			StringBuilder sb = new StringBuilder();
 			// Run through exec so the statement is compiled only when the column check passes; a
 			// direct reference to a missing RaisonSociale column would make the whole batch fail.
-			sb.AppendLine(@"exec('update Etablissement set RaisonSociale = S.RaisonSociale from Societe S')");	  
+			sb.AppendLine(@"exec(''update Etablissement set RaisonSociale = S.RaisonSociale from Societe S'')");	  
 			return SQLServerHelper.AddIfExistsColumns("Societe", new string[] { "RaisonSociale" }, sb).ToString();
 
 		}
