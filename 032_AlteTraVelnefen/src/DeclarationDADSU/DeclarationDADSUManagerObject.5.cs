@@ -140,8 +140,9 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                         }
                         periodesActivitesIsoles.Add(salariePeriodeActivite);
                     }
-                    // Isolated changes never open or close a chained period, and they do not
+                    // Isolated changes never open or close a chained period, but they do
                     // update oldMotifFin.
+                    oldMotifFin = salarieChangementSituationDADSU.Motif;
                     continue;
                 }
                 bool debut = true;
@@ -248,7 +249,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
                 }
                 // Only the isolated-motif test reads this value. It holds the code of the last
-                // non-isolated change.
+                // change handled.
                 oldMotifFin = salarieChangementSituationDADSU.Motif;
             }
             // A period still open at the end takes the exit date only if it starts before it.
