@@ -423,10 +423,10 @@ namespace AlteTra.Velnefen.DeclarationDADSU
          if (periodeActiviteEnCours != null)
          {
 
-            // salariePoste is dereferenced here without a null check. A period still open at the
+            // salariePoste may be null here. A period still open at the
             // end is closed at the exit date only when that date is after its start; otherwise its
             // end stays as it was.
-            if (salariePoste.DateSortie != null && periodeActiviteEnCours.DateDebut < salariePoste.DateSortie)
+            if (salariePoste != null && salariePoste.DateSortie != null && periodeActiviteEnCours.DateDebut < salariePoste.DateSortie)
             {
                //Débordement - date de sortie
                periodeActiviteEnCours.DateFin = salariePoste.DateSortie;
