@@ -226,9 +226,9 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
                     CtrlMtDadsuLigne ligne = new CtrlMtDadsuLigne(this);
                     foreach (string colKey in _idColumns)
                     {
-                        // Per-person rows always filter against the first requested establishment,
-                        // so the result depends on the order of Etablissements.
-                        CtrlMtDadsuLigneMontant montant = ProcessAncetreCumul(_colonnes[colKey], anc, Etablissements[0]);
+                        // Per-person rows filter against the first requested establishment the
+                        // employee belongs to.
+                        CtrlMtDadsuLigneMontant montant = ProcessAncetreCumul(_colonnes[colKey], anc, GetEtablissementAncetre(anc));
                         if (montant != null)
                             ligne.AddMontant(montant);
                     }
@@ -397,6 +397,20 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
         #endregion
 
         #region Outils
+        private FEtablissement GetEtablissementAncetre(FAncetre ancetre)
+        {
+            FSalarie salarie = ancetre as FSalarie;
+            if (salarie != null)
+            {
+                foreach (FEtablissement etab in Etablissements)
+                {
+                    if (SalarieAppartientALEtablissement(salarie, etab))
+                        return etab;
+                }
+            }
+            return Etablissements[0];
+        }
+
         private List<FAncetre> GetSalarieFiltres(FEtablissement etablissement)
         {
             List<FAncetre> listeOut = new List<FAncetre>();
