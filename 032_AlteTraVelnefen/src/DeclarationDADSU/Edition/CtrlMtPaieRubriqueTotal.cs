@@ -12,10 +12,12 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
     public sealed class CtrlMtPaieRubriqueTotal : PaieSerializableObject, ICtrlMtPaieRubriqueTotal
     {
         /// <summary>
-        /// This is the CtrlMtPaieRubrique factory, not the nested Factory below, so instances are
-        /// passed to the base with the rubric-line model.
+        /// This is the CtrlMtPaieRubrique factory, not the nested Factory below; instances are
+        /// passed to the base with the nested Factory model.
         /// </summary>
         public static readonly CtrlMtPaieRubrique.Factory FACTORY = new CtrlMtPaieRubrique.Factory();
+
+        private static readonly Factory TOTAL_FACTORY = new Factory();
 
         public EditionManagerObject ManagerObject { get; }
         private DADSUPaieManager DadsuManager { get; }
@@ -37,7 +39,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
             Total = montant;
         }
 
-        private CtrlMtPaieRubriqueTotal(object parent, UbiMainManager mainManager, bool generatedConstructor) : base(FACTORY, parent, mainManager)
+        private CtrlMtPaieRubriqueTotal(object parent, UbiMainManager mainManager, bool generatedConstructor) : base(TOTAL_FACTORY, parent, mainManager)
         {
         }
 
