@@ -138,8 +138,8 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		private string GetRubriqueValeur(string numeroRubrique, bool rechercheDsDernierePeriodeActivite)
 		{
 			RubriqueDonnee rubriqueDonne = GetRubriqueDonnee(numeroRubrique, rechercheDsDernierePeriodeActivite);
-			// A missing rubrique yields "-", never null or empty, so callers testing
-			// string.IsNullOrEmpty on this result never take their fallback branch.
+			// A missing rubrique yields "-", never null or empty, so properties with a fallback
+			// read GetRubriqueDonnee instead.
 			return rubriqueDonne != null ? rubriqueDonne.Valeur : "-";
 		}
 
@@ -177,7 +177,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		{
 			get
 			{
-				var prenom = GetRubriqueValeur("S30.G01.00.003");
+				var prenom = GetRubriqueDonnee("S30.G01.00.003")?.Valeur;
 				if (!string.IsNullOrEmpty(prenom))
 					return prenom;
 				prenom = GetRubriqueValeur("S30.G01.00.005");
@@ -237,7 +237,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		{
 			get
 			{
-				var dernierLieuDeTravail = GetRubriqueValeur("S40.G05.00.060.010", true);
+				var dernierLieuDeTravail = GetRubriqueDonnee("S40.G05.00.060.010", true)?.Valeur;
 				if (string.IsNullOrEmpty(dernierLieuDeTravail))
 					dernierLieuDeTravail = GetRubriqueValeur("S80.G01.00.003.010");
 				return dernierLieuDeTravail;
@@ -252,13 +252,13 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		{
 			get
 			{
-				var dateNotification = GetRubriqueValeur("S48.G55.00.003");
+				var dateNotification = GetRubriqueDonnee("S48.G55.00.003")?.Valeur;
 				if (!string.IsNullOrEmpty(dateNotification))
 					return FormatDate(dateNotification);
-				dateNotification = GetRubriqueValeur("S48.G55.00.004");
+				dateNotification = GetRubriqueDonnee("S48.G55.00.004")?.Valeur;
 				if (!string.IsNullOrEmpty(dateNotification))
 					return FormatDate(dateNotification);
-				dateNotification = GetRubriqueValeur("S48.G55.00.015");
+				dateNotification = GetRubriqueDonnee("S48.G55.00.015")?.Valeur;
 				if (!string.IsNullOrEmpty(dateNotification))
 					return FormatDate(dateNotification);
 				dateNotification = GetRubriqueValeur("S48.G55.00.002.002");

@@ -263,16 +263,15 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         {
             get
             {
-                // GetRubriqueValeur returns "-" when the item is missing, not an empty string, so
-                // the first fallback only applies when the item exists with an empty value.
-                string retour = GetRubriqueValeur("S30.G01.00.003");
+                // A missing or empty first given name falls back to the next item.
+                string retour = GetRubriqueDonnee("S30.G01.00.003")?.Valeur;
                 if (!String.IsNullOrEmpty(retour))
                     return retour;
                 retour = GetRubriqueValeur("S30.G01.00.005");
                 if (!String.IsNullOrEmpty(retour))
                     return retour;
-                // This is only reached when both values exist and are empty, because a missing
-                // item yields "-".
+                // This is only reached when the second item exists and is empty, because a
+                // missing second item yields "-".
                 return "";
             }
         }
@@ -314,9 +313,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         {
             get
             {
-                // When the item is missing, "-" is returned, which is not empty, so the
-                // establishment fallback only runs when the item exists with an empty value.
-                string lieu = GetRubriqueValeur("S40.G05.00.060.010", true);
+                // A missing or empty item falls back to the establishment value.
+                string lieu = GetRubriqueDonnee("S40.G05.00.060.010", true)?.Valeur;
                 if (String.IsNullOrEmpty(lieu))
                 {
                     lieu = GetRubriqueValeurDernierEtablissement("S80.G01.00.003.010");
@@ -329,16 +327,15 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
         {
             get
             {
-                // The candidates are tried in this fixed order and the first non-empty one wins. A
-                // missing item gives "-", which is non-empty and stops the search with "-" passed
-                // to FormatDate.
-                string retour = GetRubriqueValeur("S48.G55.00.003");
+                // The candidates are tried in this fixed order and the first non-empty one wins; a
+                // missing item moves on to the next candidate.
+                string retour = GetRubriqueDonnee("S48.G55.00.003")?.Valeur;
                 if (!String.IsNullOrEmpty(retour))
                     return FormatDate(retour);
-                retour = GetRubriqueValeur("S48.G55.00.004");
+                retour = GetRubriqueDonnee("S48.G55.00.004")?.Valeur;
                 if (!String.IsNullOrEmpty(retour))
                     return FormatDate(retour);
-                retour = GetRubriqueValeur("S48.G55.00.015");
+                retour = GetRubriqueDonnee("S48.G55.00.015")?.Valeur;
                 if (!String.IsNullOrEmpty(retour))
                     return FormatDate(retour);
                 retour = GetRubriqueValeur("S48.G55.00.002.002");
