@@ -121,13 +121,13 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 							codePopulation = codePopulation ?? string.Empty;
 							PeriodiciteDUCSEnum periodiciteDUCS = PeriodiciteDUCSEnum.Mensuelle;
 							// The DUCS group settings take priority over the body's own DUCS
-							// settings. The else branch assumes OrganismeDUCS is set.
+							// settings, which are used only when present.
 							if (association.Organisme.GroupesOrganismesDUCS != null)
 							{
 								etablissementContratExterne.ModePaiement = association.Organisme.GroupesOrganismesDUCS.ModePaiement;
 								periodiciteDUCS = association.Organisme.GroupesOrganismesDUCS.Periodicite;
 							}
-							else
+							else if (association.Organisme.OrganismeDUCS != null)
 							{
 								etablissementContratExterne.ModePaiement = association.Organisme.OrganismeDUCS.ModePaiement;
 								periodiciteDUCS = association.Organisme.OrganismeDUCS.Periodicite;
@@ -690,6 +690,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 			foreach (ISalariePosteContratSocial spContratSocial in salariePoste.SalariePosteContratsSociaux)
 			{
+				listHistoValeurs.Clear();
 				SalarieDADSUObject.valeursContrat precValeurs = new SalarieDADSUObject.valeursContrat();
 				precValeurs.CodeOptionInitial = null;
 				precValeurs.CodePopulationInitial = null;
