@@ -505,11 +505,11 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                         //Si le décalage de la paie actuelle ne correspond pas au décalage de la paie Precedent.
                         if (decalagePrec != decalageBulletin)
                         {
-                            modSalarieDadsuRubrique = MainManager.DeclarationDADSUManager.GetSalarieDADSURubriqueBySK(Salarie.SalarieDADSU.InstanceId, "DECALAGE_PAIE", bulletinPrec.DateFin);
+                            modSalarieDadsuRubrique = bulletinPrec == null ? null : MainManager.DeclarationDADSUManager.GetSalarieDADSURubriqueBySK(Salarie.SalarieDADSU.InstanceId, "DECALAGE_PAIE", bulletinPrec.DateFin);
                             //On met la rubrique en fonction du décalage. 
                             if (decalageBulletin)
                             {
-                                if (modSalarieDadsuRubrique == null)
+                                if (modSalarieDadsuRubrique == null && bulletinPrec != null)
                                 {
                                     // valeurRetour still holds the value from before this change,
                                     // so the closed row records the old state. It must be written
@@ -520,7 +520,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                             }
                             else
                             {
-                                if (modSalarieDadsuRubrique == null)
+                                if (modSalarieDadsuRubrique == null && bulletinPrec != null)
                                 {
                                     this.CreationSalarieDadsuRubrique(bulletinPrec.DateFin, valeurRetour);
                                 }
