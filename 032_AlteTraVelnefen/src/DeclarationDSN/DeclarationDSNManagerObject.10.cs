@@ -93,7 +93,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
                   // Suppression physique des lignes DSN dans la DsnPaie
                   DSNPaieManager dsnPaieManager = new DSNPaieManager(dsn, infosLogicielPaie);
 
-                  if (null != dsnPaieManager.Dsn && dsn is IDSNMensuelle)
+                  if (null != dsnPaieManager.Dsn && dsn is IDSNMensuelle && !EstDsnReferenceRepriseHistorique(dsn))
                   {
                     IDSNMensuelle dsnMensuelle = (IDSNMensuelle)dsn;
                     // The establishments filled in here are those in payment delegation. After the
@@ -103,8 +103,8 @@ namespace AlteTra.Velnefen.DeclarationDSN
                     etablissementsId.Add(dsnMensuelle.IdEtablissement);
                   }
 
-                  // A monthly declaration's payroll lines are already purged above, before this
-                  // test. A declaration used to build the history-recovery declarations is not
+                  // A monthly declaration's payroll lines are purged above only when it was not
+                  // used for history recovery. A declaration used to build the history-recovery declarations is not
                   // deleted itself and only produces an error.
                   if (!EstDsnReferenceRepriseHistorique(dsn))
                   {
