@@ -524,7 +524,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 					result = x.DateReference.CompareTo(y.DateReference);
 				else if (x.DateReference != null)
 					result = -1;
-				else
+				else if (y.DateReference != null)
 					result = 1;
 			}
 			return result;

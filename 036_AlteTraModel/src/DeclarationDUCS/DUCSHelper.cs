@@ -1568,7 +1568,7 @@ namespace AlteTra.Model.DeclarationDUCS
                             {
                                 n = 1;
                             }
-                            else
+                            else if (y.DateReference != null)
                             {
                                 n = -1;
                             }
