@@ -136,10 +136,10 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                     declaration.EntiteRegrpt1.CodePostal = etablissementDeclarant.Adresse.CodePostal;
                 }
 
-                if (declaration.EntiteRegrpt2 != null)
+                if (declaration.EntiteRegrpt2 != null && contactGroupe != null)
                 {
-                    // contactGroupe is used without a null check. A declaring establishment with
-                    // no DUCS contact throws here when EntiteRegrpt2 or EntiteRegrpt3 exists.
+                    // When the declaring establishment has no DUCS contact, the contact records
+                    // are left at their defaults.
                     declaration.EntiteRegrpt2.ServiceCollaborateur = contactGroupe.Nom;
                     declaration.EntiteRegrpt2.NumeroTelephone = contactGroupe.Adresse.Telephone1;
                     declaration.EntiteRegrpt2.NumeroFax = contactGroupe.Adresse.Fax;
@@ -149,7 +149,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                     declaration.EntiteRegrpt2.NumeroReference4 = string.Empty;
                 }
 
-                if (declaration.EntiteRegrpt3 != null)
+                if (declaration.EntiteRegrpt3 != null && contactGroupe != null)
                     declaration.EntiteRegrpt3.AdresseMelIntervenant = contactGroupe.Adresse.Email;
             }
             else if (declaration.EntiteRegrpt1 != null)
@@ -722,10 +722,12 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                                         elemCotCotisation.QualifiantMontant2 = "926";
                                     break;
                                 default:
-                                    // In the non-AdsReSocial branch, a negative Montant2 gets no
-                                    // qualifier, and its absolute value is written anyway.
+                                    // In the non-AdsReSocial branch, the sign chooses 941 or 951,
+                                    // as for the first amount.
                                     if (elemLignesCotisations.MontantMonetaire2 >= 0)
                                         elemCotCotisation.QualifiantMontant2 = "941";
+                                    else
+                                        elemCotCotisation.QualifiantMontant2 = "951";
                                     break;
                             }
                         }
