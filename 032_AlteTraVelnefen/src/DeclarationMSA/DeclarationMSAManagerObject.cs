@@ -1979,7 +1979,12 @@ namespace AlteTra.Velnefen.DeclarationMSA
                                     // The information message states whether it was archived.
                                     if (AlteTra.Model.Declarations.DeclarationsHelper.GetDeclarationAArchiver(dtsMSA.Statut == AlteTra.Model.DeclarationMSA.StatutMSA.Envoyee, autorisationArchivage, dtsMSA.DateFin))
                                     {
-                                        ArchiverMSA(dtsMSA.InstanceId, infosLogicielPaie);
+                                        var erreursArchivage = ArchiverMSA(dtsMSA.InstanceId, infosLogicielPaie);
+                                        if (erreursArchivage.ErrorCount > 0)
+                                        {
+                                            errorContainer.AddError($"La déclaration \"{dtsMSA.Libelle}\" n'a pas pu être archivée, elle n'a pas été supprimée.");
+                                            continue;
+                                        }
                                         AddDeletedStatementInformation(errorContainer, dtsMSA, true);
                                     }
                                     else
@@ -2337,8 +2342,9 @@ namespace AlteTra.Velnefen.DeclarationMSA
                         idMsaDupliquee = idMsaDupl.Value;
                 }
             }
-            catch (Exception)
+            catch (Exception exc)
             {
+                errorContainer.AddError(exc.Message);
             }
             return errorContainer;
         }
