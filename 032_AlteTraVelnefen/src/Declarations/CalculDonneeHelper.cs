@@ -147,9 +147,8 @@ namespace AlteTra.Velnefen.Declarations
                 foreach (IBulletin bulletin in bulletins)
                 {
                     IBulletinDonneeExterne bulletinDonneeExterne = null;
-                    // This cast succeeds only if the helper itself implements ICalculDADSU.
-                    // Otherwise external values are never read and this branch returns zero.
-                    ICalculDADSU cadDADSU = this as ICalculDADSU;
+                    // External values are read only when the calculation implements ICalculDADSU.
+                    ICalculDADSU cadDADSU = CalculDonnee as ICalculDADSU;
                     if (cadDADSU != null)
                     {
                         bulletinDonneeExterne = bulletin.GetFromBulletinCumulsDADSUExternes(CalculDonnee.Code, nature);
@@ -323,7 +322,7 @@ namespace AlteTra.Velnefen.Declarations
                 foreach (IBulletin bulletin in bulletins)
                 {
                     IBulletinDonneeExterne bulletinDonneeExterne = null;
-                    ICalculDADSU cadDADSU = this as ICalculDADSU;
+                    ICalculDADSU cadDADSU = CalculDonnee as ICalculDADSU;
                     if (cadDADSU != null)
                     {
                         bulletinDonneeExterne = bulletin.GetFromBulletinCumulsDADSUExternes(CalculDonnee.Code, nature);
@@ -355,7 +354,7 @@ namespace AlteTra.Velnefen.Declarations
                         {
                             // optimisation :
                             // on ne recherche le cumul que pour les rubriques que l'on veut sur les bulletins
-                            // et on enleve chaque rubrique de dateLis, quel que soit resultat de KeepRubrique
+                            // et on enleve chaque rubrique de dateLis des qu'elle est retenue
 
                             DeclarationsHelper.ElementCalculDonnee element = liste2.Find(delegate (DeclarationsHelper.ElementCalculDonnee item) { return item.AssociationCalculDonneeRubrique.IdRubrique == bulletinRubrique.IdRubrique; });
                             if (element != null)
@@ -372,16 +371,16 @@ namespace AlteTra.Velnefen.Declarations
                                         {
                                             valeur -= GetValeurBulletinRubrique(bulletinRubrique, element.ElementRubrique);
                                         }
+                                        liste2.Remove(element);
                                     }
 
                                 }
 
 
 
-                                // The element is removed even when the commune filter or the
-                                // contract rejects the line. A second payslip line for the same
-                                // rubrique on the same payslip is then never counted.
-                                liste2.Remove(element);
+                                // The element is removed only once a line has been counted, so a
+                                // line rejected by the commune filter or the contract leaves it
+                                // for a later line of the same rubrique.
 
                             }
 
