@@ -331,8 +331,8 @@ namespace AlteTra.Velnefen.Dossier
         /// <returns> l'instance SocieteProfil ou null si l'instance n'existe pas.</returns>
         public ISocieteProfil GetSocieteProfilBySK(Guid societeId)
         {
-            // This reads through the primary key index, using the company id as its value.
-            return (ISocieteProfil)GetInstanceFromIndex(Model.SocieteProfilModel.PrimaryKey, societeId);
+            // This reads through the company index, using the company id as its value.
+            return (ISocieteProfil)GetInstanceFromIndex(Model.SocieteProfilModel.IdxSocieteIndex, societeId);
         }
 
         /// <summary>
