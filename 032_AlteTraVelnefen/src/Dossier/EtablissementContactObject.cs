@@ -53,13 +53,20 @@ namespace AlteTra.Velnefen.Dossier
 			}
 			set
 			{
-				// Setting any value, true or false, assigns this contact as the declarations
-				// contact; with no declarations record the set is ignored.
+				// Setting true assigns this contact as the declarations contact, setting false
+				// unmarks it if it is the one marked; with no declarations record the set is ignored.
 				if (Etablissement.EtablissementDeclarations != null)
 				{
 					// Only one id is stored, so marking this contact replaces whichever contact
 					// was marked before.
-					Etablissement.EtablissementDeclarations.IdContactDUCSs = InstanceId;
+					if (value)
+					{
+						Etablissement.EtablissementDeclarations.IdContactDUCSs = InstanceId;
+					}
+					else if (EstContactDUCSImplementation)
+					{
+						Etablissement.EtablissementDeclarations.IdContactDUCSs = null;
+					}
 				}
 			}
 		}
