@@ -75,6 +75,14 @@ namespace AlteTra.Velnefen.EtatsDePaie {
 	      _listSalarie.Add(bulletinRubrique.Bulletin.SalariePoste.InstanceId, null);
       }
 
+      public void AjouteSalaries(EtatChargeLigneEdition autre) {
+        foreach (object key in autre._listSalarie.Keys) {
+          if (!_listSalarie.Contains(key)) {
+            _listSalarie.Add(key, null);
+          }
+        }
+      }
+
       public void UpdateListeSalarie(IBulletinRubrique bulletinRubrique) {
         Guid instanceIdSalPoste = bulletinRubrique.Bulletin.SalariePoste.InstanceId;
         // Adding an existing key to a Hashtable throws, hence the Contains check; a second payslip
@@ -161,8 +169,8 @@ namespace AlteTra.Velnefen.EtatsDePaie {
     /// <summary>
     /// Expects the list sorted by CodeDUCS then Base so equal keys are adjacent; merges each run
     /// into its first item, summing rates and amounts. Example: two rows with the same code and
-    /// base 1000, rates 2 and 3, become one row at rate 5. The first item is mutated in place and
-    /// the other items are dropped, so their employee sets are not merged.
+    /// base 1000, rates 2 and 3, become one row at rate 5. The first item is mutated in place, takes
+    /// the employee sets of the other items, and those items are dropped.
     /// </summary>
     private List<EtatChargeLigneEdition> CumulRubriquesDucsBase(List<EtatChargeLigneEdition> listRubriques) {
       var result = new List<EtatChargeLigneEdition>();
@@ -171,9 +179,8 @@ namespace AlteTra.Velnefen.EtatsDePaie {
         if (ligneDucs == null) {
           ligneDucs = item;
         } else {
-          // CodeDUCS is dereferenced without a null check, so a null code on the running row
-          // throws here.
-          if (ligneDucs.EtatChargeRubrique.CodeDUCS.CompareTo(item.EtatChargeRubrique.CodeDUCS) != 0 ||
+          // Null CodeDUCS values compare equal to each other and lower than any other code.
+          if (String.Compare(ligneDucs.EtatChargeRubrique.CodeDUCS, item.EtatChargeRubrique.CodeDUCS) != 0 ||
               ligneDucs.EtatChargeRubrique.Base.CompareTo(item.EtatChargeRubrique.Base) != 0) {
             result.Add(ligneDucs);
             ligneDucs = item;
@@ -184,6 +191,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
             ligneDucs.EtatChargeRubrique.MontantGlobal += item.EtatChargeRubrique.MontantGlobal;
             ligneDucs.EtatChargeRubrique.MontantPatronal += item.EtatChargeRubrique.MontantPatronal;
             ligneDucs.EtatChargeRubrique.MontantSalarial += item.EtatChargeRubrique.MontantSalarial;
+            ligneDucs.AjouteSalaries(item);
           }
         }
       }
@@ -197,6 +205,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
 		/// Second pass after the base merge: expects a sort by CodeDUCS then TauxGlobal, and adds
 		/// bases and amounts of adjacent rows with equal global rate, leaving rates unchanged.
 		/// Example: bases 1000 and 500 at rate 5 give base 1500 at rate 5.
+		/// The kept row also takes the employee sets of the merged rows.
 		/// </summary>
 		private List<EtatChargeLigneEdition> CumulRubriquesDucsTaux(List<EtatChargeLigneEdition> listRubriques) {
       var result = new List<EtatChargeLigneEdition>();
@@ -205,7 +214,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
         if (ligneDucs == null) {
           ligneDucs = item;
         } else {
-          if (ligneDucs.EtatChargeRubrique.CodeDUCS.CompareTo(item.EtatChargeRubrique.CodeDUCS) != 0 ||
+          if (String.Compare(ligneDucs.EtatChargeRubrique.CodeDUCS, item.EtatChargeRubrique.CodeDUCS) != 0 ||
               ligneDucs.EtatChargeRubrique.TauxGlobal.CompareTo(item.EtatChargeRubrique.TauxGlobal) != 0) {
             result.Add(ligneDucs);
             ligneDucs = item;
@@ -214,6 +223,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
             ligneDucs.EtatChargeRubrique.MontantGlobal += item.EtatChargeRubrique.MontantGlobal;
             ligneDucs.EtatChargeRubrique.MontantSalarial += item.EtatChargeRubrique.MontantSalarial;
             ligneDucs.EtatChargeRubrique.MontantPatronal += item.EtatChargeRubrique.MontantPatronal;
+            ligneDucs.AjouteSalaries(item);
           }
         }
       }
@@ -225,7 +235,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
 
     private static int CompareRubriqueCodeDucsBase(EtatChargeLigneEdition x, EtatChargeLigneEdition y) {
       int result = 0;
-      result = x.EtatChargeRubrique.CodeDUCS.CompareTo(y.EtatChargeRubrique.CodeDUCS);
+      result = String.Compare(x.EtatChargeRubrique.CodeDUCS, y.EtatChargeRubrique.CodeDUCS);
       if (result == 0) {
         result = x.EtatChargeRubrique.Base.CompareTo(y.EtatChargeRubrique.Base);
       }
@@ -234,7 +244,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
 
     private static int CompareRubriqueCodeDucsTaux(EtatChargeLigneEdition x, EtatChargeLigneEdition y) {
       int result = 0;
-      result = x.EtatChargeRubrique.CodeDUCS.CompareTo(y.EtatChargeRubrique.CodeDUCS);
+      result = String.Compare(x.EtatChargeRubrique.CodeDUCS, y.EtatChargeRubrique.CodeDUCS);
       if (result == 0) {
         result = x.EtatChargeRubrique.TauxGlobal.CompareTo(y.EtatChargeRubrique.TauxGlobal);
       }
