@@ -382,8 +382,8 @@ namespace AlteTra.Velnefen.EtatsDePaie
             set
             {
                 // The value is converted by the domain declared for MontantTaxeDue on FACTORY,
-                // using MainManager. The result is cast back to Decimal before storage.
-                _montantTaxeDue = (Decimal)FACTORY.MontantTaxeDueProperty.Domain.ConvertValue(MainManager, value);
+                // using MainManager. The result is cast back to a nullable Decimal before storage.
+                _montantTaxeDue = (Decimal?)FACTORY.MontantTaxeDueProperty.Domain.ConvertValue(MainManager, value);
             }
         }
 
