@@ -100,11 +100,10 @@ namespace AlteTra.Velnefen.EtatsDePaie
 			}
 			set
 			{
-				// The converted value is wrapped in a new Nullable, so after any assignment
-				// through this setter the property always has a value. Null can only come from the
-				// field's default before the first assignment. The domain result must unbox as
+				// The converted value is unboxed as a nullable decimal, so a null domain result
+				// clears the property. A non-null domain result must unbox as
 				// decimal for the cast to succeed.
-				_tauxAccidentTravail = new System.Nullable<decimal>(((decimal)(FACTORY.TauxAccidentTravailProperty.Domain.ConvertValue(MainManager, value))));
+				_tauxAccidentTravail = ((System.Nullable<decimal>)(FACTORY.TauxAccidentTravailProperty.Domain.ConvertValue(MainManager, value)));
 			}
 		}
 		
