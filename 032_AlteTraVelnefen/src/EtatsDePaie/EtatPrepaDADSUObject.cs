@@ -184,7 +184,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
 					if (dateFinSansPrd != null && sphist.NomPropriete == CstSalariePoste.DateEntree)
 					{
 						UbiDate dateEntreeHist = (UbiDate)sphist.ValeurStockee;
-						if (dateEntreeHist != null && dateEntreeHist.IsBetween(dateDebutSansPrd, dateFinSansPrd))
+						if (dateEntreeHist != null && dateEntreeHist.IsBetween(dateFinSansPrd, dateFinPrd))
 						{
 							periodesSansAbsences.Add(new Periode(dateDebutSansPrd, dateFinSansPrd));
 							dateDebutSansPrd = dateEntreeHist;
@@ -308,7 +308,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
 			IEtablissement etab = MainManager.DossierManager.GetEtablissementBySK(etatPrepaDadsuEntete.CodeEtablissement);
 
 			// The header's dates are set only here, after AjouteEtablissement has already built
-			// its evaluation context from them.
+			// its evaluation context from the requested period.
 			etatPrepaDadsuEntete.DebutPeriode = DebutPeriode;
 			etatPrepaDadsuEntete.FinPeriode = FinPeriode;
 
@@ -422,9 +422,9 @@ namespace AlteTra.Velnefen.EtatsDePaie
 		private IEtatPrepaDADSUEntete AjouteEtablissement(IEtablissement etab, IEtablissement etabPrincipal)
 		{
 			IEtatPrepaDADSUEntete etatPrepaDadsuEntete = PaieDtos.EtatsDePaie.NewEtatPrepaDADSUEntete(this, MainManager);			
-			// The context is built from the header's own dates before they are set. The dates only
+			// The context is built from the requested period. The header's dates only
 			// receive the period once InitialiseEditionUnEtablissement runs.
-			DADSUEvaluationContext dadsuCtx = new DADSUEvaluationContext(etab, etatPrepaDadsuEntete.DebutPeriode, etatPrepaDadsuEntete.FinPeriode);
+			DADSUEvaluationContext dadsuCtx = new DADSUEvaluationContext(etab, DebutPeriode, FinPeriode);
 
 			etatPrepaDadsuEntete.InstanceId = etab.InstanceId;
 			etatPrepaDadsuEntete.CodeEtablissement = etab.Code;
@@ -448,7 +448,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
 			etatPrepaDadsuEntete.VilleDeclarant = etabPrincipal.Adresse.Ville;		
 			etatPrepaDadsuEntete.SiretDeclarant = etabPrincipal.Siret;
 			
-			if (etab.EtablissementContacts != null) 
+			if (etab.EtablissementContacts != null && etab.EtablissementContacts.FirstElement != null) 
 			{
 				// Only the first contact is shown.
 				etatPrepaDadsuEntete.PersonneAContacter = string.Format("{0} {1} {2}", etab.EtablissementContacts.FirstElement.Civilite, etab.EtablissementContacts.FirstElement.Prenom, etab.EtablissementContacts.FirstElement.Nom);
