@@ -188,7 +188,7 @@ namespace AlteTra.Velnefen.ImportPaie
         {
           // A transmitted declaration is not edited. If the imported end date differs, an
           // intercalary copy is returned in its place and is the one filled.
-          if ((dsij.Statut == StatutDSIJ.Trs) && (DateFin != dsij.DateFin))
+          if ((dsij.Statut == StatutDSIJ.Trs) && (DateFin != dsij.DateFin) && (Action != ActionImportEnum.Creer))
           {
             return MainManager.DeclarationDSIJManager.DupliquerDSIJ(dsij.InstanceId, TypeActionDSIJ.Intercalaire);
           }
