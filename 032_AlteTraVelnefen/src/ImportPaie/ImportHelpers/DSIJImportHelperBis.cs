@@ -37,10 +37,10 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 			: base(elementsParent, mainManager) { }
 
 		/// <summary>
-		/// A row is importable only when the employee code resolves and a start date, imported or
-		/// derived, exists.
+		/// A row is importable only when the employee code resolves, a start date, imported or
+		/// derived, exists and a stoppage type is given.
 		/// </summary>
-		protected override bool VerifiePrimaryKey() { return ImportHelper.GetPKSalarie(this._codeSalarie, MainManager) != null && this._dateDebut != null; }
+		protected override bool VerifiePrimaryKey() { return ImportHelper.GetPKSalarie(this._codeSalarie, MainManager) != null && this._dateDebut != null && FindValueAsEnum("TypeArret").HasValue; }
 
 		protected override IPaieTransactable CreatePaieObject(IPaieTransactable parent)
 		{
