@@ -1625,9 +1625,10 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     {
                         if (((UbiException)ex).ErrorContainer.ErrorCount == 0)
                             errorContainer.AddError(ex.Message);
-                        // From here on, errorContainer refers to the exception's own container.
-                        // Later errors go there, not into the caller's container.
-                        errorContainer = ((UbiException)ex).ErrorContainer;
+                        // The errors of the exception's own container are copied into the
+                        // caller's container.
+                        else
+                            errorContainer.CopyFrom(((UbiException)ex).ErrorContainer);
                     }
                     else
                     {
