@@ -135,6 +135,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     ISalarieFinContratDSN lSalarieFinContratDSN = PaieQueriesHelper.GetSalarieFinContratDSNByContratTravail(lSalarieContratTravailDSN.InstanceId, MainManager, true);
                     if (lSalarieFinContratDSN != null) lSalarieFinContratDSN.Delete();
                     lSalarieContratTravailDSN.Delete();
+                    lSalarieContratTravailDSN = null;
                 }
                 else lSalarieContratTravailDSN = null;
             }
