@@ -312,9 +312,11 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     ((UbiTransactable)historiquePosteParametre).Delete();
                 }
             }
-            // The CICE purge uses poste.SalariePosteCICE directly, with no check for a missing
+            // The CICE purge uses poste.SalariePosteCICE and stops when the position has no
             // CICE record.
             ISalariePosteCICE posteCICE = poste.SalariePosteCICE;
+            if (posteCICE == null)
+                return;
             //HISTORIQUES SALARIEPOSTECICE
             foreach (ISalariePosteCICEHistorique historiquePosteCICE in posteCICE.SalariePosteCICEHistoriques)
             {
