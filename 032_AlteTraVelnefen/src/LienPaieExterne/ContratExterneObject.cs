@@ -640,7 +640,9 @@ namespace AlteTra.Velnefen.LienPaieExterne
 			}
 
 			// Last resort is the fund's own setting. Only these four fields have one, and
-			// CaisseExterne is not checked for null here.
+			// without a linked fund there is no such setting.
+			if (this.CaisseExterne == null)
+				return null;
 			if (infoDemandee == CstContratExterne.CodeDelegataireGestion)
 			{
 				return this.CaisseExterne.CodeDelegataireGestion;
