@@ -22,7 +22,14 @@ namespace AlteTra.Velnefen.Main
             string adresseExpediteur = SctConfiguration.GetStringValue("Paie.Orchestra.AdresseNePasRepondre");
             string adresseDestinataire = SctConfiguration.GetStringValue("Paie.Octave.AdresseMailNotification");
             // Mail is always sent under the Ciel brand here.
-            PaieOrchestraMail.SendMail(adresseDestinataire, adresseExpediteur, objet, message, null, TypeMarque.Ciel);
+            try
+            {
+                PaieOrchestraMail.SendMail(adresseDestinataire, adresseExpediteur, objet, message, null, TypeMarque.Ciel);
+            }
+            catch (Exception)
+            {
+                exceptionCatchee = true;
+            }
         }
 
         /// <summary>
