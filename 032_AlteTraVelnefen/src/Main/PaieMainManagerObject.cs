@@ -498,11 +498,11 @@ namespace AlteTra.Velnefen.Main
                 }
                 else
                 {
-                    // The schema and the table are joined before bracketing, so the dialect
-                    // receives the whole string. For example, schema "pay" and table "T" give
-                    // BracketName("pay.T").
-                    return Cache.ConnectionInfo.Dialect.BracketName(Cache.ConnectionInfo.SchemaName
-                        + "." + tableName);
+                    // The schema and the table are bracketed separately, then joined with a dot.
+                    // For example, schema "pay" and table "T" give
+                    // BracketName("pay") + "." + BracketName("T").
+                    return Cache.ConnectionInfo.Dialect.BracketName(Cache.ConnectionInfo.SchemaName)
+                        + "." + Cache.ConnectionInfo.Dialect.BracketName(tableName);
                 }
             }
             else
