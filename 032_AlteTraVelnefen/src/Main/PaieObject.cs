@@ -261,7 +261,7 @@ namespace AlteTra.Velnefen.Main {
                 else
                     value = PaieUbiquisHelper.EnumToInt32((Enum)value);
             }
-            return oldValue;
+            return value;
         }
         /// <summary>
         /// Convertit le UbiVariant en object après lecture en base
