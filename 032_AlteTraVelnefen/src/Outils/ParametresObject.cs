@@ -1790,8 +1790,8 @@ namespace AlteTra.Velnefen.Outils
           return cc.Code + "/" + ((PaieObject)cc).DisplayNameFromForeignTable;
 
         // When the key resolves to no agreement, the site's main agreement is shown instead. This
-        // cast only succeeds for employee-position settings.
-        var ccetab = ((ISalariePosteParametres)this).SalariePoste.Etablissement?.EtablissementParametres?.ConventionCollectivePrincipale;
+        // fallback only applies to employee-position settings.
+        var ccetab = (this as ISalariePosteParametres)?.SalariePoste?.Etablissement?.EtablissementParametres?.ConventionCollectivePrincipale;
         if (ccetab != null)
           return ccetab.Code + "/" + ((PaieObject)ccetab).DisplayNameFromForeignTable;
       }
