@@ -696,7 +696,10 @@ namespace AlteTra.Velnefen.Paiements
 
                     // Runs for every dated row, whether or not it was a transfer, so the next
                     // sub-period starts the day after this row ends.
-                    finPeriode = sph.DateFinValidite.AddDays(1);
+                    if (sph.DateFinValidite != null)
+                    {
+                        finPeriode = sph.DateFinValidite.AddDays(1);
+                    }
                 }
             }
 
@@ -756,8 +759,8 @@ namespace AlteTra.Velnefen.Paiements
                     decimal montantVirement;
                     bool virementPresent = false;
                     // These flags only pick the messages added when no transfer is made. The two
-                    // bank-setup flags are never set to true in this method, so the transfer test
-                    // below always sees them as false.
+                    // bank-setup flags record that an employee with a positive amount was skipped
+                    // because an account was not valid for the chosen format.
                     bool aucunVirementPossible = false;
                     bool pbParametrageBanqueEtablissement = false;
                     bool pbParametrageBanqueSalarie = false;
@@ -865,7 +868,14 @@ namespace AlteTra.Velnefen.Paiements
                                     // Only employees with a positive net amount get a payment
                                     // line. A zero or negative total is skipped without a message
                                     // for that employee.
-                                    if (!pbParametrageBanqueSalarie && !pbParametrageBanqueEtablissement && montantVirement > 0)
+                                    bool banqueEtablissementValide = ParametrageBanqueValide(banque, cfonb);
+                                    bool banqueSalarieValide = ParametrageSalarieBanqueValide(salarie.SalarieBanquePrincipale, cfonb);
+                                    if (montantVirement > 0)
+                                    {
+                                        pbParametrageBanqueEtablissement |= !banqueEtablissementValide;
+                                        pbParametrageBanqueSalarie |= !banqueSalarieValide;
+                                    }
+                                    if (banqueSalarieValide && banqueEtablissementValide && montantVirement > 0)
                                     {
                                         virementPresent = true;
                                         // Payments are grouped by the paying account: one emitter
