@@ -447,7 +447,7 @@ namespace AlteTra.Velnefen.PlanPaie
         }
         else
         {
-          cumulVariableEntete.ListeVariablesAdditionnees.Add(cumulVariable);
+          cumulVariableEntete.ListeVariablesSoustraites.Add(cumulVariable);
         }
       }
 
