@@ -796,9 +796,15 @@ namespace AlteTra.Velnefen.PlanPaie
         {
             if (PaieVariablesThread.TypeTraitement == TypeTraitementEnum.FROMUI)
             {
-                // Value requires a non-null argument. A null DureeDePrise coming from the user
-                // interface throws InvalidOperationException.
-                setterDelegate(valueToSet.Value);
+                // A null DureeDePrise coming from the user interface clears the entity column.
+                if (valueToSet.HasValue)
+                {
+                    setterDelegate(valueToSet.Value);
+                }
+                else
+                {
+                    DureeDePriseDataAccess = null;
+                }
             }
             else
             {
@@ -896,8 +902,15 @@ namespace AlteTra.Velnefen.PlanPaie
         {
             if (PaieVariablesThread.TypeTraitement == TypeTraitementEnum.FROMUI)
             {
-                // Value requires a non-null DelaiDePrise. Null throws InvalidOperationException.
-                setterDelegate(valueToSet.Value);
+                // A null DelaiDePrise coming from the user interface clears the entity column.
+                if (valueToSet.HasValue)
+                {
+                    setterDelegate(valueToSet.Value);
+                }
+                else
+                {
+                    DelaiDePriseDataAccess = null;
+                }
             }
             else
             {
@@ -966,8 +979,8 @@ namespace AlteTra.Velnefen.PlanPaie
         {
             if (PaieVariablesThread.TypeTraitement == TypeTraitementEnum.FROMUI)
             {
-                // Value requires a non-null month. Null throws InvalidOperationException.
-                setterDelegate(valueToSet.Value);
+                // A null month boxes to a null Enum, which clears the entity column.
+                setterDelegate(valueToSet);
             }
             else
             {
