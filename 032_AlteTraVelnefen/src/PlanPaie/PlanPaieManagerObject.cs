@@ -2679,12 +2679,12 @@ namespace AlteTra.Velnefen.PlanPaie
 
             foreach (IVariable variable in GetAllVariables())
             {
-                // This is break, not continue: the first variable without a value ends the loop.
-                // Variables after it in the list get no lines in the script.
-                if (variable.Valeur == null) break;
-                // The same applies to a value without a domain descriptor. Generation stops at
-                // that variable.
-                if (variable.Valeur.DomainDescriptor == null) break;
+                // A variable without a value is skipped. Variables after it in the list still
+                // get their lines in the script.
+                if (variable.Valeur == null) continue;
+                // The same applies to a value without a domain descriptor. That variable is
+                // skipped.
+                if (variable.Valeur.DomainDescriptor == null) continue;
 
                 // For a decimal variable with alias X and unique alias U, this writes X :=
                 // Evalue.ValeurVariable("U").AsDecimal. For a domain type not handled by
