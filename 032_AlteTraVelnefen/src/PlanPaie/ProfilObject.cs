@@ -1184,7 +1184,10 @@ namespace AlteTra.Velnefen.PlanPaie
 			UbiList<IProfilModele> profilsModeles = PaieUbiList.PlanPaie.NewProfilModeleCollection();
 			foreach (IProfil profil in ChercheProfilsLies(null, typesProfil))
 			{
-				profilsModeles.Add((IProfilModele)profil);
+				if (profil is IProfilModele)
+				{
+					profilsModeles.Add((IProfilModele)profil);
+				}
 			}
 			return profilsModeles;
 		}
@@ -1651,8 +1654,8 @@ namespace AlteTra.Velnefen.PlanPaie
 		}
 
 		/// <summary>
-		/// The component list is cached per theme in the data context. A cached list is returned as
-		/// stored for any groupes argument. On any exception the error is logged and null is
+		/// The unfiltered component list is cached per theme in the data context, and the cache is
+		/// only used when no groups are given. On any exception the error is logged and null is
 		/// returned.
 		/// </summary>
 		private UbiList<ComposanteVariableReelle> GetListeComposanteVariableReelleByTheme(string themeParam, string[] groupes)
@@ -1662,7 +1665,7 @@ namespace AlteTra.Velnefen.PlanPaie
 				IThemeVariable theme = MainManager.PlanPaieManager.GetThemeVariableBySK(themeParam);
 				PaieDataContexte dataContexte = PaieDataContextes.GetPaieDataContexte(MainManager);
 				object listeEnCache = null;
-				if (dataContexte != null)
+				if (dataContexte != null && (groupes == null || groupes.Length == 0))
 				{
 					listeEnCache = dataContexte.GetListeVariableReelleByTheme(theme);
 				}
@@ -1682,7 +1685,7 @@ namespace AlteTra.Velnefen.PlanPaie
 							}
 						}
 					}
-					if (dataContexte != null)
+					if (dataContexte != null && (groupes == null || groupes.Length == 0))
 					{
 						dataContexte.SetComposanteVariableReelleByTheme(theme, composantes);
 					}
