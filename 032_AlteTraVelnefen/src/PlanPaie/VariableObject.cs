@@ -502,9 +502,8 @@ namespace AlteTra.Velnefen.PlanPaie
 
         internal bool AliasValide(UbiErrorContainer errorContainer)
         {
-            // The alias must start with an upper-case letter. Alias[0] assumes that the alias is
-            // not empty.
-            if (!Char.IsUpper(Alias[0]))
+            // The alias must start with an upper-case letter. An empty alias is invalid.
+            if (string.IsNullOrEmpty(Alias) || !Char.IsUpper(Alias[0]))
             {
                 errorContainer.AddError(this, string.Empty, MsgErreursVelnefen.AliasVariableInvalide);
                 return false;
