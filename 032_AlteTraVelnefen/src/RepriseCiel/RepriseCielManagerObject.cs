@@ -386,7 +386,7 @@ namespace AlteTra.Velnefen.RepriseCiel
                         if (column.ColumnName == field)
                         {
                             //recupère String
-                            return (string)table.Rows[0].ItemArray[i];
+                            return table.Rows[0].ItemArray[i] is System.DBNull ? "" : (string)table.Rows[0].ItemArray[i];
                         }
                         i++;
                     }
@@ -1014,6 +1014,7 @@ namespace AlteTra.Velnefen.RepriseCiel
                                 {
                                     salarie.SalariePoste.Emploi = (string)cffEmploi.GetFieldValueString("EmploiTable");
                                 }
+                                cffEmploi.Close();
                             }
                             salarie.SalariePoste.Qualification = (string)cff.GetFieldValueString("Qualification");
                             salarie.SalariePoste.DateAnciennete = cff.GetFieldValueLDate("DateAnciennete");
@@ -1207,6 +1208,7 @@ namespace AlteTra.Velnefen.RepriseCiel
                                     salarieBanque.NoCompte = rib.GetFieldValueString("NumCompte");
                                     salarieBanque.CleRIB = rib.GetFieldValueString("CleRIB");
                                 }
+                                rib.Close();
                             }
 
                             // Analytique
@@ -1217,6 +1219,7 @@ namespace AlteTra.Velnefen.RepriseCiel
                                 {
                                     salarie.SalariePoste.CodeCompteAnalytique = cffAnalytique.GetFieldValueString("AnalytiqueTable");
                                 }
+                                cffAnalytique.Close();
                             }
 
 
@@ -1277,6 +1280,7 @@ namespace AlteTra.Velnefen.RepriseCiel
                                         etablissementBanque.NoCompte = banquePayeur.GetFieldValueString("NumCompte");
                                         etablissementBanque.CleRIB = banquePayeur.GetFieldValueString("CleRIB");
                                     }
+                                    banquePayeur.Close();
                                 }
 
                                 // Titres restauration
@@ -1300,6 +1304,7 @@ namespace AlteTra.Velnefen.RepriseCiel
                                     salarie.Adresse.Telephone1 = adresse.GetFieldValueString("Telephone");
                                     salarie.Adresse.Telephone2 = adresse.GetFieldValueString("Telephone2");
                                 }
+                                adresse.Close();
                             }
 
                             // Archive effectif
@@ -1320,6 +1325,7 @@ namespace AlteTra.Velnefen.RepriseCiel
                                 {
                                     salarie.Archive = true;
                                 }
+                                bulletin.Close();
                             }
 
                             // Variables sur le contrat
@@ -1449,6 +1455,10 @@ namespace AlteTra.Velnefen.RepriseCiel
                 _effectif3112 = s.Count;
 
                 cff.Close();
+            }
+            if (_dateDernierBulletin == null)
+            {
+                _dateDernierBulletin = new UbiDate(2009, 12, 31);
             }
         }
 
