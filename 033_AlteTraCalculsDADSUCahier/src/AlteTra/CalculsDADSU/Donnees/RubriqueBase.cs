@@ -1716,7 +1716,7 @@ namespace AlteTra.CalculsDADSU.Donnees
             if (group != null)
             {
                 List<RubriqueGroupe> groups = new List<RubriqueGroupe>();
-                foreach (RubriqueGroupe grp in group.Parent.GroupesEnfantsDuplicationOuSauvegarde.FindAll(grp => grp.Numero == group.Numero && !group.EstVide))
+                foreach (RubriqueGroupe grp in group.Parent.GroupesEnfantsDuplicationOuSauvegarde.FindAll(grp => grp.Numero == group.Numero && !grp.EstVide))
                 {
                     if (grp != group)
                     {
@@ -1826,7 +1826,7 @@ namespace AlteTra.CalculsDADSU.Donnees
             foreach (RubriqueGroupe rub in rubs)
             {
                 RubriqueDonnee rubriqueTrouvee = rub._findDonneeDescendant(this.Numero, message, rubriquesFiltrees, action);
-                if (rubriqueTrouvee != this)
+                if (rubriqueTrouvee != null && rubriqueTrouvee != this)
                 {
                     result.Add(rubriqueTrouvee);
                 }
