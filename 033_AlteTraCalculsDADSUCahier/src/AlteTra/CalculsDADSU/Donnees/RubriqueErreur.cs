@@ -91,7 +91,7 @@ namespace AlteTra.CalculsDADSU.Donnees
 
         /// <summary>
         /// Placeholders are escaped in RTF as \{n\} and replaced by plain text substitution instead
-        /// of String.Format, which RTF braces would break. A null argument throws on ToString.
+        /// of String.Format, which RTF braces would break. A null argument becomes empty text.
         /// </summary>
         private void _makeMessageErreurRtf(RubriqueBase rubrique, params object[] args)
         {
@@ -105,7 +105,7 @@ namespace AlteTra.CalculsDADSU.Donnees
                 {
                     foreach (object item in args)
                     {
-                        this.MessageErreurRtf = _formatArgument(this.MessageErreurRtf, i++, item.ToString());
+                        this.MessageErreurRtf = _formatArgument(this.MessageErreurRtf, i++, Convert.ToString(item));
                     }
                 }
             }
