@@ -2430,6 +2430,8 @@ namespace AlteTra.CalculsDADSU.Main
 			_listeSalaries.Clear();
 			_listeSalariesPeriodesActivite.Clear();
 			_listeSalariesPeriodesInactivite.Clear();
+			_listeContratsOrganismes.Clear();
+			_listeHonorairesV08R10.Clear();
 		}
 
 		public void _resetAffichageGroupe_Arbre(MessageDADSU_Cahier message, bool erreursSeules, RubriqueGroupe groupe)
@@ -2464,7 +2466,8 @@ namespace AlteTra.CalculsDADSU.Main
 		/// <summary>
 		/// Fills the display lists of a group from its children for the message. Data is kept
 		/// unless errors-only mode is on and it has no error. A child group is kept only if
-		/// something under it is kept. In tree mode the flat list returned stays empty. The group
+		/// something under it is kept. In flat mode the list returned holds the kept data and each
+		/// kept child group followed by everything kept under it; in tree mode it stays empty. The group
 		/// is unloaded afterwards unless garderDetail asks to keep it.
 		/// </summary>
 		private ListeRubriquesBases _getEnfantsAffichage(MessageDADSU_Cahier message, RubriqueGroupe groupe, bool erreursSeules, bool garderDetail, bool garderGroupes, bool arbre)
@@ -2490,11 +2493,14 @@ namespace AlteTra.CalculsDADSU.Main
 					RubriqueGroupe groupeR = rubrique as RubriqueGroupe;
 					if(groupeR != null)
 					{
-						_getEnfantsAffichage(message, groupeR, erreursSeules, garderDetail, garderGroupes, arbre);
-						if (!arbre)
-							listeRubriques.AddRange((groupeR.EnfantsAffichage));
+						ListeRubriquesBases enfants = _getEnfantsAffichage(message, groupeR, erreursSeules, garderDetail, garderGroupes, arbre);
 						if(groupeR.EnfantsAffichage.Count > 0)
 						{
+							if (!arbre)
+							{
+								listeRubriques.Add(rubrique);
+								listeRubriques.AddRange(enfants);
+							}
 							groupe.EnfantsAffichage.Add(rubrique);
 							groupe.GroupesEnfantsAffichage.Add(rubrique);
 						}
