@@ -834,7 +834,7 @@ namespace AlteTra.Outils
 					int nbChar = key.Length >= 9 ? 9 : key.Length;
 					modulo = int.Parse(key.Substring(0, nbChar)) % 97;
 					key = modulo.ToString() + key.Remove(0, nbChar);
-					remainingLength -= maxChar;
+					remainingLength = key.Length - modulo.ToString().Length;
 					maxChar -= modulo.ToString().Length;
 				}
 
