@@ -167,7 +167,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 				if (!String.IsNullOrEmpty(valeur))
 				{
 					FSalariePeriodeActivite f = rubrique.Dadsu.FindSalariePeriodeActivite(rubrique);
-					if (f.CodeTravailFrontalierOuEtranger == "02")
+					if (f != null && f.CodeTravailFrontalierOuEtranger == "02")
 					{
 						rubriqueErreur = CreateRubriqueErreur(rubrique);
 						return false;
