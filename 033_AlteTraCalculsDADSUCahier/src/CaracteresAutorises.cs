@@ -104,8 +104,8 @@ namespace AlteTra.CalculsDADSU.Cahier
                     _instance._addRange(58, 58);
                     //eq '='
                     _instance._addRange(61, 61);
-                    //de '_' à 'j' alors <=> [95, 106]
-                    _instance._addRange(95, 106);
+                    //de '_' à '`' alors <=> [95, 96]
+                    _instance._addRange(95, 96);
                     //eq '«', '°', '»'
                     _instance._addRange(171, 171);
                     _instance._addRange(176, 176);
