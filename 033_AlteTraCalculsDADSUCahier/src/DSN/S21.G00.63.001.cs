@@ -231,11 +231,10 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                     {
                         int quotite = 0;
                         var tmp = contrat.UniteMesureQuotiteTravail;
-                        // A work-time unit code above 21 returns false without setting
-                        // rubriqueErreur.
+                        // A work-time unit code above 21 skips the check.
                         if (tmp != null && int.TryParse(tmp, out quotite) && quotite>21)
                         {
-                            return false;
+                            return true;
                         }
                         else if (valeur == _preavisNonEffectue)
                         {
