@@ -58,9 +58,12 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         {
             // Only a sibling nature of payment equal to "100" adds the new value to TauxAT.
             RubriqueDonnee natureVersement = rubrique.Parent.FindDonneeDescendant("S21.G00.23.001", Main.MessageDADSU_Cahier.Aucun, null, Action.AffichageOuLecture);
-            // Each change appends, so editing the value twice adds both values.
+            // Each change replaces the previous value in TauxAT.
             if (natureVersement != null && natureVersement.Valeur == "100")
+            {
+                rubrique.Dsn.TauxAT.Remove(oldValeur);
                 rubrique.Dsn.TauxAT.Add(newValeur);
+            }
         }
     }
 
