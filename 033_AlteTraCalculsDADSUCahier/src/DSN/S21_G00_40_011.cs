@@ -193,12 +193,11 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                             {
                                 // Matches the contract by its number (S21.G00.40.009).
                                 // FirstOrDefault returns null when no contract matches, and the
-                                // filter on the next line reads contratEncours.Numero before any
-                                // null test.
+                                // filter on the next line then compares against a null number.
                                 FDSNContrat contratEncours = salarie.Contrats.Where(c=>c.Numero == numeroContrat).FirstOrDefault();
                                 List<RubriqueGroupe> listeGroupeRemuneration =
                                     groupPere.FindGroupesDescendants("S21.G00.51", message, rubriquesFiltrees, action).Where(g => g.FindValeurDonneeDescendant_AsString("S21.G00.51.010", message,
-                                    InitRubriquesFiltrees(rubrique), action) == contratEncours.Numero).ToList();
+                                    InitRubriquesFiltrees(rubrique), action) == contratEncours?.Numero).ToList();
 
                                 //Recherche l'existence d'un groupe activité dans la période de la déclaration.
                                 if (!IsExistGroupeActiviteDansPeriodeDeclaration(rubrique, message, action, rubriquesFiltrees, listeGroupeRemuneration) && contratEncours != null)
