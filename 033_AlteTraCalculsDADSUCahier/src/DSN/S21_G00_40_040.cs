@@ -192,7 +192,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                         Donnees.RubriqueDonnee rubNSIRETRAT = group.FindDonneeDescendant("S21.G00.41.024", message, InitRubriquesFiltrees(rubrique), action);
                         // The first group whose S21.G00.41.024 equals the value stops the loop
                         // with an error. Later groups are not examined.
-                        if (rubNSIRETRAT.Valeur == valeur)
+                        if ((rubNSIRETRAT != null) && (rubNSIRETRAT.Valeur == valeur))
                         {
                             rubriqueErreur = CreateRubriqueErreur(rubrique);
                             return false;
