@@ -299,8 +299,8 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 FDSNContrat fsdnContrat = rubrique.Dsn.FindContratFromRemunerationEtPrime(rubrique.FindAncetre("S21.G00.51"), message, action, rubriquesFiltrees);
                 if (fsdnContrat != null)
                 {
-                  // A working-time unit code that parses to a number above 21 returns false
-                  // without creating an error object. A non-numeric code goes on to the date
+                  // A working-time unit code that parses to a number above 21 skips the
+                  // warning and passes. A non-numeric code goes on to the date
                   // check.
                   int intUniteMesureQuotiteTravail = 0;
                   if (
@@ -308,7 +308,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                       int.TryParse(fsdnContrat.UniteMesureQuotiteTravail, out intUniteMesureQuotiteTravail) &&
                       intUniteMesureQuotiteTravail > 21
                      )
-                    return false;
+                    return true;
 
                   DateTime? dtDebutContrat = DADSUDateHelper.StringToNullableDateTime(fsdnContrat.DateDebut);
                   // The comparison is strict. A start on the same day as the contract start
