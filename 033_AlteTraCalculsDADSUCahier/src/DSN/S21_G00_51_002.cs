@@ -346,15 +346,14 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
               FDSNContrat fsdnContrat = rubrique.Dsn.FindContratFromRemunerationEtPrime(rubrique.FindAncetre("S21.G00.51"), message, action, rubriquesFiltrees);
               if (fsdnContrat != null)
               {
-                // A working-time unit code that parses to a number above 21 returns false without
-                // creating an error object.
+                // A working-time unit code that parses to a number above 21 skips the check.
                 int intUniteMesureQuotiteTravail = 0;
                 if (
                     fsdnContrat.UniteMesureQuotiteTravail != null &&
                     int.TryParse(fsdnContrat.UniteMesureQuotiteTravail, out intUniteMesureQuotiteTravail) &&
                     intUniteMesureQuotiteTravail > 21
                    )
-                  return false;
+                  return true;
 
 
                 // If the start date item is missing, dtDebutPeriodePaie stays null. The null then
@@ -520,14 +519,13 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
               if (fsdnContrat != null && fsdnContrat.FinContrat!=null)
               {
                 int intUniteMesureQuotiteTravail = 0;
-                // A working-time unit code that parses to a number above 21 returns false without
-                // creating an error object.
+                // A working-time unit code that parses to a number above 21 skips the check.
                 if (
                     fsdnContrat.UniteMesureQuotiteTravail != null &&
                     int.TryParse(fsdnContrat.UniteMesureQuotiteTravail, out intUniteMesureQuotiteTravail) &&
                     intUniteMesureQuotiteTravail > 21
                    )
-                  return false;
+                  return true;
 
 
                 DateTime? dtFinContrat = DADSUDateHelper.StringToNullableDateTime(fsdnContrat.FinContrat.DateFinContrat);
