@@ -362,7 +362,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                     if (c.UniteMesureQuotiteTravail != null && int.TryParse(c.UniteMesureQuotiteTravail, out quotite) && quotite > 21)
                                     {
                                         // Si le contrat n'est pas temps complet on n'applique pas ce controle
-                                        return false;
+                                        return true;
                                     }
 
                                     if (_estDansPeriodeDeclaration(rubrique, message, rubriques, action))
@@ -393,7 +393,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                                         if (typeHeure == "01")
                                                         {
                                                             // Durée du travail rémunéré
-                                                            var heuresEqTP = recupBulletinItem.FindValeurDonneeSoeur_AsDecimal("S21.G00.53.002", message, rubriques, action);
+                                                            var heuresEqTP = recupBulletinItem.FindValeurDonneeDescendant_AsDecimal("S21.G00.53.002", message, rubriques, action);
                                                             // Missing hours count as zero.
                                                             dureeTravailRemunZeroNull = !heuresEqTP.HasValue || heuresEqTP.Value == 0;
                                                         }
@@ -401,7 +401,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                                         if (typeHeure == "02")
                                                         {
                                                             // Durée des absences non rémunérées
-                                                            var heuresEqTP = recupBulletinItem.FindValeurDonneeSoeur_AsDecimal("S21.G00.53.002", message, rubriques, action);
+                                                            var heuresEqTP = recupBulletinItem.FindValeurDonneeDescendant_AsDecimal("S21.G00.53.002", message, rubriques, action);
                                                             dureeAbsencesNonRemunZeroNull = !heuresEqTP.HasValue || heuresEqTP.Value == 0;
                                                         }
 
