@@ -124,10 +124,9 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             #endregion
 
             /// <summary>
-            /// This list is narrower than the field's own list: "014" is absent, so "0" with type
-            /// "014" fails this check.
+            /// This list matches the field's own list, so "0" with type "014" passes this check.
             /// </summary>
-            private static readonly List<string> _TypesRenumeration = new List<string> { "011", "012", "013" };
+            private static readonly List<string> _TypesRenumeration = new List<string> { "011", "012", "013", "014" };
         }
         #endregion
     }
