@@ -673,7 +673,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                         // unit that is not numeric, or that is missing, does not
                                         // stop it.
                                         if( iUniteMesureQuotiteTravail > 21)
-                                            return false;
+                                            return true;
                                     }
                                 }
                                 if (_valeurs_52001_ATester.Contains(valeur))
@@ -756,7 +756,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                     if (int.TryParse(strUniteMesureQuotiteTravail, out iUniteMesureQuotiteTravail))
                                     {
                                         if (iUniteMesureQuotiteTravail > 21)
-                                            return false;
+                                            return true;
                                     }
                                 }
                                 if (_valeurs_52001_2_ATester.Contains(valeur))

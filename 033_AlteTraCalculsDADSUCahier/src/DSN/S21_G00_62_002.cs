@@ -383,13 +383,11 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                         if (fdsnMasse != null)
                         {
                             int quotite = 0;
-                            // A measure unit that parses as a number above 21 makes the control
-                            // fail without setting rubriqueErreur, so the caller gets false with
-                            // no error item built here. A non-numeric or null unit skips this
-                            // test.
+                            // A measure unit that parses as a number above 21 skips the control.
+                            // A non-numeric or null unit goes on to the checks below.
                             if (fdsnMasse.UniteMesureQuotiteTravail != null && Int32.TryParse(fdsnMasse.UniteMesureQuotiteTravail, out quotite) && quotite > 21)
                             {
-                                return false;
+                                return true;
                             }
 
                             if (valeur == _finCDD)
@@ -482,11 +480,11 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                         if (fdsnMasse != null)
                         {
                             int quotite = 0;
-                            // This uses the same unit test as SIM-11: above 21 it returns false
-                            // with no error item built.
+                            // This uses the same unit test as SIM-11: above 21 the control is
+                            // skipped.
                             if (fdsnMasse.UniteMesureQuotiteTravail != null && Int32.TryParse(fdsnMasse.UniteMesureQuotiteTravail, out quotite) && quotite > 21)
                             {
-                                return false;
+                                return true;
                             }
 
                             if (valeur == _demission)
