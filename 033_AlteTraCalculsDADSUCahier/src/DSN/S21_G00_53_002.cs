@@ -188,7 +188,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                     rubriquesFiltrees, action);
                 DateTime? finRemuneration = bloc51.FindValeurDonneeDescendant_AsDateTime("S21.G00.51.002", message,
                     rubriquesFiltrees, action);
-                if (debutRemuneration.HasValue && finContrat.HasValue
+                if (debutRemuneration.HasValue && finRemuneration.HasValue && debutContrat.HasValue && finContrat.HasValue
                     && _estDansPeriode(debutRemuneration.Value, finRemuneration.Value, debutContrat.Value, finContrat.Value))
                 {
                     return true;
@@ -236,7 +236,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                     rubriquesFiltrees, action);
                 DateTime? finRemuneration = bloc51.FindValeurDonneeDescendant_AsDateTime("S21.G00.51.002", message,
                     rubriquesFiltrees, action);
-                if (debutRemuneration.HasValue)
+                if (debutRemuneration.HasValue && finRemuneration.HasValue)
                 {
                     if (_estDansPeriode(debutRemuneration.Value, finRemuneration.Value, debutPeriode, finPeriode))
                     {
@@ -314,7 +314,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                             // does not.
                             if ((uniteQuotite != null) && int.TryParse(uniteQuotite, out uniteMesure) && (uniteMesure > 21))
                             {
-                                return false;
+                                return true;
                             }
                             Decimal? quantite = DADSUDecimalHelper.StringToNullableDecimal(valeur);
                             // For unpaid absence (type "02"), a positive duration needs either a
