@@ -150,7 +150,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 
             /// <summary>
             /// Returns true when the S21.G00.51 start and end dates overlap the declaration period,
-            /// or when no start date exists. A start date without an end date makes Value throw.
+            /// or when no start date exists. A start date without an end date is treated as open-ended.
             /// </summary>
             private bool _estDansPeriodeDeclaration(RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, Action action)
             {
@@ -165,7 +165,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 if (blocDebutDate.HasValue)
                 {
                     DateTime debut = blocDebutDate.Value;
-                    DateTime fin = blocFinDate.Value;
+                    DateTime fin = blocFinDate ?? DateTime.MaxValue;
 
                     // Overlap test with inclusive bounds: a block from 1 to 10 March overlaps a
                     // period from 10 to 31 March and is kept.
@@ -197,7 +197,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                 if (panFDSNCon != null)
                                 {
                                     // If the quotity unit does not parse, it stays 0 and the check
-                                    // goes on, so only a parsed value above 21 returns false.
+                                    // goes on, so only a parsed value above 21 passes without checks.
                                     int quotiteTravail = 0;
 
                                     string uniteMesureQuotieteTravail = panFDSNCon.UniteMesureQuotiteTravail;
@@ -205,10 +205,8 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                         && int.TryParse(uniteMesureQuotieteTravail, out quotiteTravail)
                                         && quotiteTravail > 21)
                                     {
-                                        // Returns false without setting rubriqueErreur; what the
-                                        // base does with a false result and no error is not set
-                                        // here.
-                                        return false;
+                                        // Quotity above 21: the warning does not apply.
+                                        return true;
                                     }
 
                                     // Si le bloc est DANS la période de la déclaration, on contrôle l'autre cas
