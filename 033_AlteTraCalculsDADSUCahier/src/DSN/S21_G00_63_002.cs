@@ -370,7 +370,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                         }
 
                         // préd utile si NTT
-                        datePredFinVersement = DADSUDateHelper.StringToNullableDateTime(dateDebutVersementX);
+                        datePredFinVersement = DADSUDateHelper.StringToNullableDateTime(dateFinVersement);
                         if (PaieOutils.CompareNullableProperty(dateDebutVersement, datePredFinVersement) < 0)
                         {
                             datePredFinVersement = null;
