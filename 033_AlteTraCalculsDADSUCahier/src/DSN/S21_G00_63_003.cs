@@ -178,8 +178,8 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 
             /// <summary>
             /// This check runs in every version. It compares this start date with the sibling end
-            /// date 63.002 and flags a start that comes before it, so the start must not be earlier
-            /// than the end.
+            /// date 63.002 and flags a start that comes after it, so the start must not be later
+            /// than the end. An empty end date passes.
             /// </summary>
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, Action sheetAction, bool pourEclatement)
             {
@@ -190,7 +190,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 
                 List<RubriqueBase> lstRubriquesFiltrees = InitRubriquesFiltrees(rubrique);
                 string dateFinPeriode = rubrique.FindValeurDonneeSoeur_AsString(RubriqueId.S21_G00_63_002, message, lstRubriquesFiltrees, sheetAction);
-                if (DADSUDateHelper.CompareStringDateTime(valeur, dateFinPeriode) < 0)
+                if (!string.IsNullOrEmpty(dateFinPeriode) && DADSUDateHelper.CompareStringDateTime(valeur, dateFinPeriode) > 0)
                 {
                     rubriqueErreur = CreateRubriqueErreur(rubrique);
                     return false;
