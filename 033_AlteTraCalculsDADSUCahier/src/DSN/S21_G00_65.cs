@@ -42,12 +42,12 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         public S21_G00_65_001(SxxGroupe parent, XmlElement element) : base(parent, element) { }
 
         /// <summary>
-        /// The lookup uses the element S21_G00_65_001 as the ancestor, not the group S21_G00_65. If
+        /// The lookup uses the group S21_G00_65 as the ancestor. If
         /// no such ancestor exists, nothing is stored.
         /// </summary>
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
-            RubriqueGroupe unGroupe = rubrique.FindAncetre(XmlElements.S21_G00_65_001);
+            RubriqueGroupe unGroupe = rubrique.FindAncetre(XmlElements.S21_G00_65);
             if (unGroupe != null)
             {
                 unGroupe.MemoriseValeur(rubrique);
@@ -75,7 +75,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
-            RubriqueGroupe unGroupe = rubrique.FindAncetre(XmlElements.S21_G00_65_001);
+            RubriqueGroupe unGroupe = rubrique.FindAncetre(XmlElements.S21_G00_65);
             if (unGroupe != null)
             {
                 unGroupe.MemoriseValeur(rubrique);
@@ -142,7 +142,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
-            RubriqueGroupe unGroupe = rubrique.FindAncetre(XmlElements.S21_G00_65_001);
+            RubriqueGroupe unGroupe = rubrique.FindAncetre(XmlElements.S21_G00_65);
             if (unGroupe != null)
             {
                 unGroupe.MemoriseValeur(rubrique);
