@@ -227,10 +227,9 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                             {
                                                 //On cherche si le contrat a des cotisations pour le régime de retraite 787 avec un code remunération 02 XOR 03 XOR 11 XOR 63 XOR 64
                                                 string codeRemuneration = fMecanismeRetraite.FindValeurDonneeDescendant_AsString("S21.G00.78.001", message, lstRubriquesEvaluationEnCours, action);
-                                                // A null code raises an exception here, since
-                                                // Contains() rejects a null argument; S21.G00.81.001
-                                                // is checked for empty below, but this code is not.
-                                                if (_codes78AControler.Contains(codeRemuneration))
+                                                // As for S21.G00.81.001 below, an empty code is
+                                                // skipped before Contains() is called.
+                                                if (!(string.IsNullOrEmpty(codeRemuneration)) && _codes78AControler.Contains(codeRemuneration))
                                                 {
                                                     //on cherche maintenant le montant cotisation de l'individu pour ce code remuneration
                                                     List<RubriqueGroupe> lstRubriquesCotisationRetraite = fMecanismeRetraite.FindGroupesDescendants("S21.G00.81", message, lstRubriquesEvaluationEnCours, action);
