@@ -296,9 +296,8 @@ namespace AlteTra.CalculsDADSU.Cahier
             {
                 get
                 {
-                    // This control shares Indice 1 with CCH11, so the two are told apart only by
-                    // their class.
-                    return 1;
+                    // This control is reported under Indice 4, following CCH13.
+                    return 4;
                 }
             }
 
