@@ -259,8 +259,9 @@ namespace AlteTra.CalculsDADSU.Cahier
                         // declaration period ends. A period running from December 2 to December 20
                         // of that year passes. A period starting in November fails, and so does
                         // one in December of another year.
-                        if ( ( dateDebutSPA.Value.Month != 12 ) || ( dateFinSPA.Value.Month != 12 ) ||
-                            ( dateDebutSPA.Value.Year != declaration.Groupe.FinPeriode.Value.Year ) || ( dateFinSPA.Value.Year != declaration.Groupe.FinPeriode.Value.Year ) )
+                        if ( dateDebutSPA.HasValue && dateFinSPA.HasValue && declaration.Groupe.FinPeriode.HasValue &&
+                            ( ( dateDebutSPA.Value.Month != 12 ) || ( dateFinSPA.Value.Month != 12 ) ||
+                            ( dateDebutSPA.Value.Year != declaration.Groupe.FinPeriode.Value.Year ) || ( dateFinSPA.Value.Year != declaration.Groupe.FinPeriode.Value.Year ) ) )
                         {
                             rubriqueErreur = CreateRubriqueErreur( rubrique );
                             return false;
