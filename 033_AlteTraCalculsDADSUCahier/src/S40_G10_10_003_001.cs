@@ -44,7 +44,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                         // When a later date has no attachment end date to fall back on, it is an
                         // error.
                         if (declaration != null && !string.IsNullOrEmpty(declaration.DateFinRattachement))
-                            if (DADSUDateHelper.CompareStringDateTime(declaration.DateFinRattachement, valeur) <= 0)
+                            if (DADSUDateHelper.CompareStringDateTime(declaration.DateFinRattachement, valeur) >= 0)
                                 return true;
                             else
                             {

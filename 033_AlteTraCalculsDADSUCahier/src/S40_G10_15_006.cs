@@ -60,7 +60,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                     }
 
                     // A later date passes only if the declaration's end-of-attachment date is
-                    // filled and is on or before this value. When no declaration is found, the
+                    // filled and is on or after this value. When no declaration is found, the
                     // date fails.
                     FDeclaration d = rubrique.Dadsu.FindDeclaration(rubrique);
                     if (d != null)
@@ -68,9 +68,9 @@ namespace AlteTra.CalculsDADSU.Cahier
                         // verif 2
                         if (!string.IsNullOrEmpty(d.DateFinRattachement))
                         {
-                            // A result of zero or less is taken to mean the declaration date is no
-                            // later than the value, so equal dates pass.
-                            if (DADSUDateHelper.CompareStringDateTime(d.DateFinRattachement, valeur) <= 0)
+                            // A result of zero or more means the declaration date is no earlier
+                            // than the value, so equal dates pass.
+                            if (DADSUDateHelper.CompareStringDateTime(d.DateFinRattachement, valeur) >= 0)
                             {
                                 return true;
                             }
