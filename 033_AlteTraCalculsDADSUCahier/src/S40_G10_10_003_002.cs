@@ -40,7 +40,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                         // With no declaration or no attachment end date, any date past FinPeriode
                         // fails.
                         if (declaration != null && !string.IsNullOrEmpty(declaration.DateFinRattachement))
-                            if (DADSUDateHelper.CompareStringDateTime(declaration.DateFinRattachement, valeur) <= 0)
+                            if (DADSUDateHelper.CompareStringDateTime(declaration.DateFinRattachement, valeur) >= 0)
                                 return true;
                             else
                             {
