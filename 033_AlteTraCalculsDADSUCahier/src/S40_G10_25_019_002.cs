@@ -116,12 +116,12 @@ namespace AlteTra.CalculsDADSU.Cahier
             }
 
             /// <summary>
-            /// The SIREN is read from field S40.G10.24.019.001. The NIC logic itself lives in
+            /// The SIREN is read from field S40.G10.25.019.001. The NIC logic itself lives in
             /// SxxControleNic.
             /// </summary>
             protected override string NumeroRubriqueSiren
             {
-                get { return "S40.G10.24.019.001"; }
+                get { return "S40.G10.25.019.001"; }
             }
         }
 
