@@ -40,9 +40,9 @@ namespace AlteTra.CalculsDADSU.Cahier
 											  , Action action
 											  , bool pourEclatement)
 			{
-				// This check runs only for version V01X07 exactly. Every other version accepts the
+				// This check runs from version V01X07 onward. Earlier versions accept the
 				// value unchanged.
-				if (rubrique.Dadsu.Version != VersionDADSU_Cahier.V01X07)
+				if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V01X07)
 					return DONNEE_VALIDE;
 
 				if (!string.IsNullOrEmpty(valeur))
