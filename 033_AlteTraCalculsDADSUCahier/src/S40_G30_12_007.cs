@@ -95,8 +95,8 @@ namespace AlteTra.CalculsDADSU.Cahier
                     InitRubriquesFiltrees(rubrique),
                     action
                 ) == "02");
-                // Here the test is ==, unlike the sibling items 090 and 091 which use !=. So blank
-                // with the sibling at 02 passes, and filled with the sibling at 02 fails.
+                // Same test as the sibling items 090 and 091: blank with the sibling at 02 fails,
+                // and filled without 02 also fails.
                 if (string.IsNullOrEmpty(valeur) == pasEmploiInterruptif)
                 {
                     rubriqueErreur = CreateRubriqueErreur(rubrique);
