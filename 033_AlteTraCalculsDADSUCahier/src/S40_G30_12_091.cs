@@ -93,7 +93,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 ) == "02");
                 // The value must be filled exactly when the sibling is 02. Blank with 02 fails,
                 // and filled without 02 also fails.
-                if (string.IsNullOrEmpty(valeur) != pasEmploiInterruptif)
+                if (string.IsNullOrEmpty(valeur) == pasEmploiInterruptif)
                 {
                     rubriqueErreur = CreateRubriqueErreur(rubrique);
                     return false;
