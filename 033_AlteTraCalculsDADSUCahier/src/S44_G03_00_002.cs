@@ -22,7 +22,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			if ((salarie != null) && (salarie.CodePopulation == "10"))
 			{
 				RubriqueGroupe groupeParent = salarie.Groupe;
-				if ((groupeParent != null) && (groupeParent.FindValeurDonneeDescendant_AsString("S40.G10.05.013.004", message, rubriquesFiltrees, action) == "08") && (groupeParent.FindValeurDonneeDescendant_AsString("S40.G20.00.018.004", message, rubriquesFiltrees, action) == "300") && (groupeParent.FindValeurDonneeSoeur_AsString("S44.G03.00.001", message, rubriquesFiltrees, action) == "01"))
+				if ((groupeParent != null) && (groupeParent.FindValeurDonneeDescendant_AsString("S40.G10.05.013.004", message, rubriquesFiltrees, action) == "08") && (groupeParent.FindValeurDonneeDescendant_AsString("S40.G20.00.018.004", message, rubriquesFiltrees, action) == "300") && (rubrique.FindValeurDonneeSoeur_AsString("S44.G03.00.001", message, rubriquesFiltrees, action) == "01"))
 				{
 					return true;
 				}
