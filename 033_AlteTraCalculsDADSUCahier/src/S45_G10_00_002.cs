@@ -58,17 +58,22 @@ namespace AlteTra.CalculsDADSU.Cahier
                         SxxBase.InitRubriquesFiltrees(rubrique), action);
                     if (dadsuDateEntree.HasValue == true)
                     {
-                        // Reads the two characters at positions 5 and 6 of the number, so a
-                        // non-empty value shorter than 7 characters would throw here.
+                        // Reads the two characters at positions 5 and 6 of the number; a
+                        // non-empty value shorter than 7 characters is reported as an error.
+                        if (valeur.Length < 7)
+                        {
+                            rubriqueErreur = CreateRubriqueErreur(rubrique);
+                            return false;
+                        }
                         string commune = valeur.Substring(5, 2);
 
                         // Each code is rejected according to the year of the sister entry date:
-                        // "2A" always, "2B" from 1976, "20" before 1976, "96" before 1968.
-                        // Example: "2B" with an entry year of 1975 passes.
-                        if (commune == "2A" ||
-                            (commune == "2B" && (dadsuDateEntree.Value.Year >= 1976)) ||
-                            (commune == "20" && (dadsuDateEntree.Value.Year < 1976)) ||
-                            (commune == "96" && (dadsuDateEntree.Value.Year < 1968)))
+                        // "2A" and "2B" before 1976, "20" from 1976, "96" from 1968.
+                        // Example: "2B" with an entry year of 1976 passes.
+                        if ((commune == "2A" && (dadsuDateEntree.Value.Year < 1976)) ||
+                            (commune == "2B" && (dadsuDateEntree.Value.Year < 1976)) ||
+                            (commune == "20" && (dadsuDateEntree.Value.Year >= 1976)) ||
+                            (commune == "96" && (dadsuDateEntree.Value.Year >= 1968)))
                         {
                             rubriqueErreur = CreateRubriqueErreur(rubrique);
                             return false;
