@@ -137,10 +137,10 @@ public class S48_G55_00_001 : SxxDonnee
             {
                 if (valeur == "01")
                 {
-                    if (rubrique.FindGroupesDescendants("S48.G55.10", message, InitRubriquesFiltrees(rubrique), action).Count == 1 &&
-                        String.IsNullOrEmpty(rubrique.FindValeurDonneeSoeur_AsString("S48.G55.00.002.002", message, InitRubriquesFiltrees(rubrique), action)) &&
+                    if (rubrique.Parent.FindGroupesDescendants("S48.G55.10", message, InitRubriquesFiltrees(rubrique), action).Count == 1 ||
+                        !(String.IsNullOrEmpty(rubrique.FindValeurDonneeSoeur_AsString("S48.G55.00.002.002", message, InitRubriquesFiltrees(rubrique), action)) &&
                         String.IsNullOrEmpty(rubrique.FindValeurDonneeSoeur_AsString("S48.G55.00.003", message, InitRubriquesFiltrees(rubrique), action)) &&
-                        String.IsNullOrEmpty(rubrique.FindValeurDonneeSoeur_AsString("S48.G55.00.004", message, InitRubriquesFiltrees(rubrique), action)))
+                        String.IsNullOrEmpty(rubrique.FindValeurDonneeSoeur_AsString("S48.G55.00.004", message, InitRubriquesFiltrees(rubrique), action))))
                     {
                         return true;
                     }
