@@ -207,8 +207,9 @@ namespace AlteTra.CalculsDADSU.Cahier
                     DateTime? dateDebut = rubriqueGroupeS60.FindValeurDonneeDescendant_AsDateTime("S60.G05.00.002", message, InitRubriquesFiltrees(rubrique), action);
                     DateTime? dateFin = rubriqueGroupeS60.FindValeurDonneeDescendant_AsDateTime("S60.G05.00.003", message, InitRubriquesFiltrees(rubrique), action);
 
-                    // Start and end dates are read with .Value, so both dates of the inactivity
-                    // must be filled whenever one of the flags is set.
+                    // Start and end dates are read with .Value, so the count only runs when both
+                    // dates of the inactivity are filled.
+                    if (!dateDebut.HasValue || !dateFin.HasValue) { return true; }
                     int nbInactivites = ((S30_G01_00)rubriqueGroupeS30.RubriqueCahierTechnique).FindInactivitesPourPeriode(
                             rubriqueGroupeS30,
                             dateDebut.Value,
