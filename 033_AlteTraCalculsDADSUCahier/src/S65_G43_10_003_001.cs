@@ -81,9 +81,9 @@ namespace AlteTra.CalculsDADSU.Cahier
                         String s6543_G10_006 = rubrique.FindValeurDonneeSoeur_AsString(SxxTools.NODE_PATH_S65_G43_10_006, message, SxxBase.InitRubriquesFiltrees(rubrique), action);
                         decimal? nombre = DADSUDecimalHelper.StringToNullableDecimal(valeur);
 
-                        // A null number passes unless S65.G43.10.006 is "03", because null != 0 is
-                        // true while null == 0 is false; zero always fails.
-                        if ((s6543_G10_006 == "03" && nombre != 0) ||
+                        // A null number always passes, because null == 0 is false; zero always fails,
+                        // and with S65.G43.10.006 "03" any non-empty value fails.
+                        if ((s6543_G10_006 == "03" && nombre.HasValue) ||
                             nombre == 0)
                         {
                             rubriqueErreur = CreateRubriqueErreur(rubrique);
