@@ -23,7 +23,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         /// </summary>
         protected override bool EstObligatoireConditionnel(Donnees.RubriqueBase rubrique, Main.MessageDADSU_Cahier message, System.Collections.Generic.List<Donnees.RubriqueBase> rubriquesFiltrees, SxxBase.Action action, bool pourEclatement)
         {
-            return !string.IsNullOrEmpty(rubrique.FindValeurDonneeSoeur_AsString("S65.G47.00.001.002", message, rubriquesFiltrees, action));
+            return !string.IsNullOrEmpty(rubrique.FindValeurDonneeSoeur_AsString("S65.G47.00.003.001", message, rubriquesFiltrees, action));
         }
     }
 }
