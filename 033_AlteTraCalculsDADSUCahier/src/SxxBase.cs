@@ -1711,7 +1711,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 {
                     value = value.Substring(0, limiteCodeDebut.Value);
                 }
-                else if (limiteCodeFin != null)
+                else if (limiteCodeFin != null && limiteCodeFin.Value <= value.Length)
                 {
                     value = value.Substring(value.Length - limiteCodeFin.Value, limiteCodeFin.Value);
                 }
