@@ -634,10 +634,9 @@ namespace AlteTra.CalculsDADSU.Cahier
         public const string Rubrique_BeneficiaireHonoraires_Code_Postal = "S70.G10.00.004.010";
         public const string Rubrique_BeneficiaireHonoraires_Localite = "S70.G10.00.004.012";
         /// <summary>
-        /// Written with underscores, unlike every other code here ("S70_G10_00_004_013"). A lookup
-        /// comparing it to dotted codes will not match them.
+        /// Dotted like every other code here ("S70.G10.00.004.013").
         /// </summary>
-        public const string Rubrique_BeneficiaireHonoraires_CodePays = "S70_G10_00_004_013";
+        public const string Rubrique_BeneficiaireHonoraires_CodePays = "S70.G10.00.004.013";
         public const string Rubrique_BeneficiaireHonoraires_CodeDistributionEtranger = "S70.G10.00.004.016";
         public const string Rubrique_BeneficiaireHonoraires_Destinataire = "S70.G10.00.004.017";
         public const string Rubrique_BeneficiaireHonoraires_CodeTauxReduitDispenseRetenueSource = "S70.G10.00.011";
