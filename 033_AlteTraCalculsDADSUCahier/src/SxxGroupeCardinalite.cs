@@ -108,8 +108,8 @@ namespace AlteTra.CalculsDADSU.Cahier
   	#region Méthodes
 
 		/// <summary>
-		/// Per-code cardinalities are kept only when they differ. If every code resolves to the
-		/// same instance, the single message and periodicity cardinality is used instead.
+		/// Per-code cardinalities are kept only when they differ. If every code resolves to the same
+		/// instance as the message and periodicity level, that single cardinality is used instead.
 		/// </summary>
 		internal SxxGroupePeriodeCardinalite CreateSxxGroupePeriodeCardinalite(MessageDADSU_Cahier message, PeriodiciteDADSU_Cahier periodicite, string codesPopulationAutorises)
 		{
@@ -136,7 +136,8 @@ namespace AlteTra.CalculsDADSU.Cahier
 					cPreviousCardinalite = cardinaliteCodePopulation;
 				}
 
-				if (!CodePopulationCardinaliteHomogene)
+				if ((!CodePopulationCardinaliteHomogene)
+					|| (!object.ReferenceEquals(cPreviousCardinalite, _findCardinalite(message, periodicite))))
 					grp.CardinaliteCodesPopulationAutorises = cCardinaliteCodePopulation;
 			}
 
