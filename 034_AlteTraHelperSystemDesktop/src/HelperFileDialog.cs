@@ -97,7 +97,7 @@ namespace AlteTra.HelperSystem.Desktop
             if (!string.IsNullOrEmpty(parametrageFichier.Filter))
             {
                 //recuperer les extensions a partir du filter
-                string pattern = @"\|\*\.[^;|]+";
+                string pattern = @"[|;]\*\.[^;|]+";
                 List<string> listeExtension = new List<string>();
                 foreach (Match match in Regex.Matches(parametrageFichier.Filter, pattern))
                 {
