@@ -105,17 +105,17 @@ namespace AlteTra.Model.Bulletins
                     {
                         if ((periodeJoursMax == null))
                         {
-                            // Arrays are sized from the first event's period index only; a later
-                            // event matching a later period would fall outside them.
-                            periodeJoursMax = new decimal[(indexPeriode + 1)];
+                            // Arrays are sized to the full period list, so any event's period
+                            // index fits in them.
+                            periodeJoursMax = new decimal[prisePossible.FirstElement.Periodes.Count];
                         }
                         if ((periodeHeuresMax == null))
                         {
-                            periodeHeuresMax = new decimal[(indexPeriode + 1)];
+                            periodeHeuresMax = new decimal[prisePossible.FirstElement.Periodes.Count];
                         }
                         if ((periodeMontantMax == null))
                         {
-                            periodeMontantMax = new decimal[(indexPeriode + 1)];
+                            periodeMontantMax = new decimal[prisePossible.FirstElement.Periodes.Count];
                         }
                         decimal nbJours = evenement.NbJours;
                         decimal nbHeures = evenement.NbHeures;
