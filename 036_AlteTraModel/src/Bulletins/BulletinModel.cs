@@ -450,7 +450,7 @@ namespace AlteTra.Model.Bulletins
                 // MoisConges is shifted down by one, so every month test below compares against
                 // the month before the configured leave month; with MoisConges = 6 the tests use
                 // 5. With MoisConges = 1 the value is 0, which no Month matches, so the equality
-                // branches never fire and the UbiDate built below gets month 0.
+                // branches never fire and the UbiDate built below uses December of the same year.
                 var moisConges =(Int16)mainMana.DossierManager.SocieteParametres.MoisConges - 1;
                 using (var transaction = new UBI.Meta.UbiTransactionScope(mainMana))
                 {
@@ -485,6 +485,7 @@ namespace AlteTra.Model.Bulletins
                         }
 
                         // Modification des bulletins de reprise du salarié dont le flag n'a plus de raison d'être (correctif bug MK6-2387)
+                        var bulletinsASupprimer = new List<IBulletin>();
                         foreach (var bulletin in poste.Bulletins)
                         {
                             if (bulletin.Type == TypeBulletinEnum.RepriseCPEnCours)
@@ -520,20 +521,27 @@ namespace AlteTra.Model.Bulletins
                                     // moisConges = 5 the new DateFin is 31 May 2021. EndOfMonth is
                                     // taken on the first of that month, so month length and leap
                                     // years are handled by UbiDate.
-                                    bulletin.DateFin = new UBI.DateTime.UbiDate(bulletin.DateFin.Year + 1, moisConges, 1).EndOfMonth;
+                                    bulletin.DateFin = moisConges == 0
+                                        ? new UBI.DateTime.UbiDate(bulletin.DateFin.Year, 12, 1).EndOfMonth
+                                        : new UBI.DateTime.UbiDate(bulletin.DateFin.Year + 1, moisConges, 1).EndOfMonth;
                                 }
                                 else if(bulletin.DateFin.Month == moisConges) 
                                 {
-                                    // The payslip is deleted here, yet the lines after this branch
-                                    // still assign its DatePaiement and log it, so those run on
-                                    // the deleted object.
-                                    bulletin.Delete();
+                                    // The payslip is set aside and deleted once the loop over the
+                                    // position's payslips ends; the lines after this branch are
+                                    // skipped for it.
+                                    bulletinsASupprimer.Add(bulletin);
+                                    continue;
                                 }
                                 
                                 // Recalcul de la date de paiement
                                 bulletin.DatePaiement = MP.CalculeDatePaiement(bulletin.BulletinParametres, bulletin.DateFin);
                                 PaieLogMigration.Add(string.Format("Bulletin reprise obtenu, date début : {0}, date fin : {1}, type reprise : {2}", bulletin.DateDebut, bulletin.DateFin, bulletin.Type));
                             }
+                        }
+                        foreach (var bulletin in bulletinsASupprimer)
+                        {
+                            bulletin.Delete();
                         }
                     }
                     // Changes made in the loop are committed only here; an exception inside the
