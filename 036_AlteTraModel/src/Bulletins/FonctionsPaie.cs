@@ -198,9 +198,9 @@ namespace AlteTra.Model.Bulletins
         /// <returns>La chaîne passée en paramètre en majuscule.</returns>
         public string Majuscule(string chaine)
         {
-            // Convert.ToString turns a null string into an empty string, so ToUpper does not
-            // throw. The conversion uses the current culture's casing rules.
-            return Convert.ToString(chaine).ToUpper();
+            // A null string gives an empty string, so ToUpper does not throw. The conversion
+            // uses the current culture's casing rules.
+            return (chaine ?? string.Empty).ToUpper();
         }
 
         /// <summary>
