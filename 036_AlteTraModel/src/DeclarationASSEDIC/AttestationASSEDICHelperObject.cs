@@ -161,7 +161,7 @@ namespace AlteTra.Model.DeclarationASSEDIC
 				}
 				// Keeps only the first two characters of the postal code, e.g. "75012" becomes
 				// "75".
-				if (AttestationASSEDIC.SalDepartementLieuTravail.Length > 2) {
+				if (AttestationASSEDIC.SalDepartementLieuTravail != null && AttestationASSEDIC.SalDepartementLieuTravail.Length > 2) {
 					AttestationASSEDIC.SalDepartementLieuTravail = AttestationASSEDIC.SalDepartementLieuTravail.Remove(2);
 				}
 				AttestationASSEDIC.SalDateDernierJourTravaille = salarie.SalariePoste.DateSortie;
