@@ -1209,12 +1209,12 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
 									continue;
 								}
 
-								// The open-start period is pinned to the start of the year only if
-								// a closed period ends at or after the year end and before this
-								// one's end.
-								if (periodes.Exists(
+								// The open-start period is pinned to the start of the year only
+								// when no other period ends inside the year before this one's end,
+								// so it cannot overlap an earlier contract.
+								if (!periodes.Exists(
 							    	delegate(Periode item2) {
-										return (item2.FinPeriode != null && item2.FinPeriode >= finExerciceSalarie && item2.FinPeriode < periode.FinPeriode );
+										return (item2.FinPeriode != null && item2.FinPeriode >= debutExerciceSalarie && item2.FinPeriode < periode.FinPeriode );
 							    	}))
 								{
 									if (periode.FinPeriode > finExerciceSalarie)
