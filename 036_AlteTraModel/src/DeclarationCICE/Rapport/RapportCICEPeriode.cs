@@ -513,7 +513,8 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
         }
 
         /// <summary>
-        /// Percentage of presence and same-period identifier are not copied, whatever the action.
+        /// Percentage of presence and same-period identifier are copied only when duplicating for
+        /// editing and when applying an edit.
         /// </summary>
         private void CopieInfos(RapportCICEPeriode source, ActionCopie action)
         {
@@ -522,6 +523,11 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
             _dateDebut = source._dateDebut;
             _dateFin = source._dateFin;
             _exclu = source._exclu;
+            if (action == ActionCopie.DupliqueInfosPourSaisie || action == ActionCopie.AppliqueInfosSaisie)
+            {
+                _pourcentagePresence = source._pourcentagePresence;
+                _identifiantMemePeriode = source._identifiantMemePeriode;
+            }
         }
 
         private void InitialiseInfosVides()
