@@ -377,9 +377,9 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 if (salariePeriodeActiviteSuivante == null && (UbiValue)dadsuStockee.AEDDateFinContrat != (UbiValue)null)
                 {
                     dateFin = dadsuStockee.AEDDateFinContrat.EndOfMonth;
-                    // In attestation mode the fiscal end is reset to the period's own DateFin, not
-                    // to the extended month-end value held in dateFin.
-                    salariePeriodeActiviteEnCours.DateFinFiscal = salariePeriodeActiviteEnCours.DateFin;
+                    // In attestation mode the fiscal end is set to the extended month-end value
+                    // held in dateFin.
+                    salariePeriodeActiviteEnCours.DateFinFiscal = dateFin;
                 }
             }
             else
