@@ -520,7 +520,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
       private void _sauvegardeEtablissementComplement(RubriqueGroupePaie groupeEtablissement, FEtablissement fEtablissement)
       {
-         // IdObjetPaie must be set here: .Value is read without a null check.
+         // Without a linked payroll object there is no send flag to store.
+         if (groupeEtablissement.IdObjetPaie == null) return;
          IEtablissement etablissement = PaieQueriesHelper.GetEtablissement(groupeEtablissement.IdObjetPaie.Value, MainManager);
          if (etablissement == null) return;
 
