@@ -271,9 +271,11 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             Int32 nbLignesPourEnvoi = args.NbLignesPourEnvoi;
             // The count is copied into a local because a property cannot be passed by reference,
             // then written back so the next root group continues from the same total.
-            args.SbFlux.Append(_getFlux(MessageInitial, groupe, ref nbLignesPourEnvoi));
+            args.SbFlux.Append(_getFlux(_messageGenereFlux, groupe, ref nbLignesPourEnvoi));
             args.NbLignesPourEnvoi = nbLignesPourEnvoi;
         }
+
+        private MessageDADSU_Cahier _messageGenereFlux;
 
         public override String GetFluxEnvoi(MessageDADSU_Cahier message, FiltreRubrique filtre, Boolean reel)
         {
@@ -292,6 +294,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 EnvoiReel = reel;
 
                 ChangeMessage(message);
+                _messageGenereFlux = message;
                 GenereFluxArgs args = new GenereFluxArgs();
                 // Each root group is read and appended to the stream in reading order, so the
                 // order of sections in the output follows the order of reading.
@@ -564,8 +567,10 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
                 return args.DADSUCopie.InstanceId;
             }
-            catch
+            catch(Exception ex)
             {
+                UbiLog.Exception(new UbiException(ex, "Annulation - Duplication"));
+                errorContainer.AddError(ex.Message);
                 return null;
             }
             finally
