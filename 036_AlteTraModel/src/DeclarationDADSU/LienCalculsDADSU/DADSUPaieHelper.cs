@@ -1632,7 +1632,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 // at the first value that lasts up to the period end.
                 requetesPenibilite.Sort(delegate(ValeurDADSU item1, ValeurDADSU item2)
                 {
-                    return item2.DateFinValidite == null ? 1 : item1.DateFinValidite == null ? -1 : AlteTra.Model.Main.PaieOutils.CompareNullableProperty(item1.DateFinValidite, item2.DateFinValidite);
+                    return item1.DateFinValidite == null ? (item2.DateFinValidite == null ? 0 : 1) : item2.DateFinValidite == null ? -1 : AlteTra.Model.Main.PaieOutils.CompareNullableProperty(item1.DateFinValidite, item2.DateFinValidite);
                 }
                 );
 
