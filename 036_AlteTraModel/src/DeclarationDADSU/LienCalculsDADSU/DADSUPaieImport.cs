@@ -635,9 +635,9 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             {
                 using (UbiTransactionScope xSc = new UbiTransactionScope(MainManager))
                 {
-                    // For every establishment and employee in the file a new declaration link is
-                    // created marked not declared, even when a link already exists, so the result
-                    // is true whenever any exist.
+                    // For every establishment and employee in the file a declaration link marked
+                    // not declared is created only when none exists yet, so the result is true
+                    // only when something was added.
                     IEtablissementDADSU etablissementDADSU = MainManager.DeclarationDADSUManager.
                         GetEtablissementDADSUBySK(etablissement.InstanceId);
 
@@ -650,11 +650,15 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
                     if (null != etablissementDADSU)
                     {
-                        IDADSUEtablissement dadsuEtablissement = MainManager.DeclarationDADSUManager.CreateDADSUEtablissement();
-                        dadsuEtablissement.IdDADSU = DadsuStockee.InstanceId;
-                        dadsuEtablissement.IdEtablissementDADSU = etablissementDADSU.InstanceId;
-                        dadsuEtablissement.Declare = DeclareEnum.Non;
-                        ajoute = true;
+                        IDADSUEtablissement dadsuEtablissement = DadsuStockee.GetFromDADSUEtablissements(etablissementDADSU.InstanceId);
+                        if (dadsuEtablissement == null)
+                        {
+                            dadsuEtablissement = MainManager.DeclarationDADSUManager.CreateDADSUEtablissement();
+                            dadsuEtablissement.IdDADSU = DadsuStockee.InstanceId;
+                            dadsuEtablissement.IdEtablissementDADSU = etablissementDADSU.InstanceId;
+                            dadsuEtablissement.Declare = DeclareEnum.Non;
+                            ajoute = true;
+                        }
                     }
 
                     xSc.Commit();
@@ -676,11 +680,15 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
                     if (null != salarieDADSU)
                     {
-                        IDADSUSalarie dadsuSalarie = MainManager.DeclarationDADSUManager.CreateDADSUSalarie();
-                        dadsuSalarie.IdDADSU = DadsuStockee.InstanceId;
-                        dadsuSalarie.IdSalarieDADSU = salarieDADSU.InstanceId;
-                        dadsuSalarie.Declare = DeclareEnum.Non;
-                        ajoute = true;
+                        IDADSUSalarie dadsuSalarie = DadsuStockee.GetFromDADSUSalaries(salarieDADSU.InstanceId);
+                        if (dadsuSalarie == null)
+                        {
+                            dadsuSalarie = MainManager.DeclarationDADSUManager.CreateDADSUSalarie();
+                            dadsuSalarie.IdDADSU = DadsuStockee.InstanceId;
+                            dadsuSalarie.IdSalarieDADSU = salarieDADSU.InstanceId;
+                            dadsuSalarie.Declare = DeclareEnum.Non;
+                            ajoute = true;
+                        }
                     }
 
                     xSc.Commit();
@@ -1713,7 +1721,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
             //Gérer chacune des périodes d'Inactivite
             IDADSUSalariePeriodeInactivite periode = dadsuSalarie.GetFromDADSUSalariePeriodesInactivite(
-                    fin, debut, fInactivite.Motif);
+                    fin, debut, GetCodeInactivite(fInactivite.Motif));
             if (periode == null)
             {
                 using (UbiTransactionScope xSc = new UbiTransactionScope(MainManager))
