@@ -291,15 +291,14 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         }
 
         /// <summary>
-        /// The establishment is dereferenced without a null check; it is null whenever the paying
-        /// establishment was not found.
+        /// The establishment may be null whenever the paying establishment was not found.
         /// </summary>
         private IHonoraireDADSU _honoraireExiste(IBeneficiaireDADSU beneficiaire, IEtablissementDADSU etablissement, UbiDate dateHonoraire)
         {
             foreach (IHonoraireDADSU honoraire in beneficiaire.HonorairesDADSU)
             {
                 if (honoraire.IdBeneficiaireDADSU == beneficiaire.InstanceId &&
-                    honoraire.IdEtablissementDADSU == etablissement.InstanceId &&
+                    honoraire.IdEtablissementDADSU == etablissement?.InstanceId &&
                     honoraire.Date == dateHonoraire)
                 {
                     return honoraire;
