@@ -527,7 +527,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 rubriqueGroupeEnCours.ForceValeur("S40.G01.00.001", DADSUDateHelper.NullableDateTimeToString(debutPeriode));
                 rubriqueGroupeEnCours.ForceValeur("S40.G01.00.003", DADSUDateHelper.NullableDateTimeToString(finPeriode));
                 
-                IDADSUSalariePeriodeActivite periodeActivite = (IDADSUSalariePeriodeActivite)CurrentObjetPaie(SourceDADSU_Cahier.SalariePeriodeActivite, idObjetPaie, UbiDate.FromNullableDateTime(debutPeriode), UbiDate.FromNullableDateTime(finPeriode));
+                IDADSUSalariePeriodeActivite periodeActivite = CurrentObjetPaie(SourceDADSU_Cahier.SalariePeriodeActivite, idObjetPaie, UbiDate.FromNullableDateTime(debutPeriode), UbiDate.FromNullableDateTime(finPeriode)) as IDADSUSalariePeriodeActivite;
                 if (periodeActivite != null)
                 {
                     rubriqueGroupeEnCours.ForceValeur("S40.G01.00.002.001", periodeActivite.MotifDebut);
