@@ -668,7 +668,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         {
           // Comme il s'agit d'un groupe, la clé est en fait celle de la donnée parente, en considérant que les doublons n'ont pas 
           //   de valeur, on peut mettre dans la liste des rubriques définitives, le premier groupe et supprimer le ou les suivants
-          groupe = _instancieRubriqueGroupePaie(noeud, parent, parent.IdObjetPaie, parent.DebutPeriode, parent.DebutPeriode, null);
+          groupe = _instancieRubriqueGroupePaie(noeud, parent, parent.IdObjetPaie, parent.DebutPeriode, parent.FinPeriode, null);
         }
         else
         {
