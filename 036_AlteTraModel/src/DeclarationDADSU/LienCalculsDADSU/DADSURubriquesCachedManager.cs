@@ -487,6 +487,10 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             else if (mode == DADSUMode.Recalcul && rubriquesSupprimees.Count > 0)
             {
                 DeleteDADSURows(dadsu, ref errorContainer);
+                foreach (DADSUGroupeCached dgc in dadsuGroupesCached)
+                {
+                    dgc.InstanceId = null;
+                }
                 foreach (DADSURubriqueCached drc in dadsuRubriquesCached)
                 {
                     drc.InstanceId = null;
