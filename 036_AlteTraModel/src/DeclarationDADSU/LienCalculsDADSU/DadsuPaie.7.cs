@@ -340,7 +340,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
                     totalEnvoiGroupe = _actualiseGroupe(
                         numeroGroupeCached,
-                        SourceDADSU_Cahier.Declaration,
+                        SourceDADSU_Cahier.Envoi,
                         noeudTotalEnvoi,
                         groupeEmetteur,
                         null,
