@@ -472,9 +472,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 return (value == null || DADSUDateHelper.IsDateStringValid(value)) && rubriqueCahierTechnique.SaveObjectToPaie(this, (object)DADSUPaieDateHelper.StringToUbiDate(value));
             if (valeurPaie == typeof(UbiString))
                 return rubriqueCahierTechnique.SaveObjectToPaie(this, (object)value);
-            // This branch runs only when the declared type is exactly System.Enum, unlike the
-            // reading side, which accepts any enum type.
-            if (valeurPaie == typeof(Enum))
+            // Like the reading side, this branch accepts any enum type.
+            if (typeof(Enum).IsAssignableFrom(valeurPaie))
                 return rubriqueCahierTechnique.SaveObjectToPaie(this, PaieUbiquisHelper.StringToEnum(valeurPaie, value));
             if (valeurPaie == typeof(Decimal))
                 return rubriqueCahierTechnique.SaveObjectToPaie(this, (object)value);
