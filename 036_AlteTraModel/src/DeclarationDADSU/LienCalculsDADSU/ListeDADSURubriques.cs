@@ -37,9 +37,19 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
         /// <summary>
         /// Cle is compared with a null-aware comparison, the other fields with ==. GetHashCode is
-        /// not overridden, so a Dictionary keyed on this type looks keys up by reference: Find only
-        /// hits the same instance, and a fresh key never matches.
+        /// built from Numero and IdObjetPaie only, so equal keys always share a hash.
         /// </summary>
+        public override int GetHashCode()
+        {
+            return (Numero != null ? Numero.GetHashCode() : 0) ^ IdObjetPaie.GetHashCode();
+        }
+
+        public override bool Equals(object obj)
+        {
+            KeyRubriqueBase other = obj as KeyRubriqueBase;
+            return other != null && Equals(other);
+        }
+
         public bool Equals(KeyRubriqueBase other)
         {
             if (Numero == other.Numero && IdObjetPaie == other.IdObjetPaie && DebutPeriode == other.DebutPeriode && FinPeriode == other.FinPeriode && PaieOutils.CompareNullableProperty(Cle, other.Cle) == 0)
