@@ -222,7 +222,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
         }
         #endregion
 
-        public Base_2380Duration_Mois() : base() { }
+        public Base_2380Duration_Mois() : base(DonneeDuree.TypeDureeEnum.Mois, null, null) { }
         public Base_2380Duration_Mois(string nom, TesteValeurDelegate testeValeur) : base(DonneeDuree.TypeDureeEnum.Mois, nom, testeValeur) { }
     }
 
@@ -314,7 +314,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
         }
         #endregion
 
-        public Base_2380Duration_HeuresMinutes() : base() { }
+        public Base_2380Duration_HeuresMinutes() : base(DonneeDuree.TypeDureeEnum.HeuresMinutes, null, null) { }
         public Base_2380Duration_HeuresMinutes(string nom, TesteValeurDelegate testeValeur) : base(DonneeDuree.TypeDureeEnum.HeuresMinutes, nom, testeValeur) { }
     }
 }
