@@ -98,6 +98,7 @@ public abstract class Class_JustificatifDeDroits : Class_Base
 			// period and Fin.
 			if (SetValue(ref _periode, (value.HasValue ? new decimal?((int)value.GetValueOrDefault()) : ((decimal?)null)), "Periode"))
 			{
+				_remplitPeriodes();
 				_setDebut();
 			}
 		}
