@@ -341,13 +341,12 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
         /// </summary>
         public override string MessageChampObligatoire(string propertyName)
         {
-            // Reads Debut.Value and Fin.Value without checks, so both dates must be set before a
-            // missing amount is reported.
+            // A date that is not set is shown empty in the missing-amount message.
             if (propertyName == "Montant")
             {
                 return string.Format(" - Salaire du {0} au {1} : le montant est obligatoire.",
-                    Debut.Value.ToShortDateString(), 
-                    Fin.Value.ToShortDateString());
+                    Debut.HasValue ? Debut.Value.ToShortDateString() : null,
+                    Fin.HasValue ? Fin.Value.ToShortDateString() : null);
             }
             else
             {
