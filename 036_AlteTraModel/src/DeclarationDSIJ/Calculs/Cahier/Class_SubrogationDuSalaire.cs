@@ -71,7 +71,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
 					{
 						if (!Debut.HasValue)
 							Debut = _attestationSalaire.ContexteSalarie.ArretDeTravail.Debut;
-						if (!Fin.HasValue)
+						if (!Fin.HasValue && Debut.HasValue)
 							Fin = Debut.Value.AddDays(89);
 						MaintienSalaire = "INT";
 					}
