@@ -342,9 +342,11 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
 
                     if (infoDsij.Dsij.IdDSIJPrecedente != null)
                     {
-                        // The previous entry comes from the complete list; when no declaration
-                        // matches, the link is set to null.
-                        InfoDSIJ finded = completeInfos._findByIdDSIJ(infoDsij.Dsij.IdDSIJPrecedente.Value);
+                        // The previous entry comes from the filtered list, else from the complete
+                        // list; when no declaration matches, the link is set to null.
+                        InfoDSIJ finded = _innerListe._findByIdDSIJ(infoDsij.Dsij.IdDSIJPrecedente.Value);
+                        if (finded == null)
+                            finded = completeInfos._findByIdDSIJ(infoDsij.Dsij.IdDSIJPrecedente.Value);
                         infoDsij.InfoDSIJPrecedente = finded;
                     }
                     Add(infoDsij);
