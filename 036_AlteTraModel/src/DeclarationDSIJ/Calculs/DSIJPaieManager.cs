@@ -588,7 +588,12 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
 
                 // gestionService keeps its value from the previous establishment when the issuer
                 // is neither a third party declarant nor an establishment; on the first pass it
-                // would still be null here.
+                // is still null, so the missing setup is reported and the establishment skipped.
+                if (gestionService == null)
+                {
+                    errorContainer.AddError("Vous devez d'abord compléter le paramétrage des déclarations pour renseigner qui est Emetteur et qui est Employeur.");
+                    continue;
+                }
                 gestionService.ModeTest = modeTest;
 
                 IEtablissementDeclarations etabDeclarations = employeur.EtablissementDeclarations;
