@@ -51,6 +51,28 @@ public class ControlesDsnTests
     }
 
     [Fact]
+    public void LesElementsDeDepartNeSontAdmisQuePourUnePeriodeInterruptive()
+    {
+        var dsn = new DsnLue("");
+        // S21_G00_06 sert de groupe neutre : seul le numéro S40.G30.11 compte ici.
+        var periode = new S21_G00_06(null, Rubrique("S40.G30.11", "G"));
+        var formatType = Rubrique("S40.G30.11.001", "D");
+        formatType.SetAttribute("LongueurMax", "2");
+        var formatDepart = Rubrique("S40.G30.11.006", "D");
+        formatDepart.SetAttribute("LongueurMax", "2");
+        var type = new SxxDonnee(periode, formatType);
+        var depart = new S40_G30_11_006(periode, formatDepart);
+        var groupe = new RubriqueGroupe(dsn, null, periode, null, null);
+        var typePeriode = new Saisie(groupe, type, "02");
+        var donnee = new Saisie(groupe, depart, "01");
+
+        Assert.Equal(0, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
+        typePeriode.Valeur = "01";
+        Assert.Equal(1, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
+        Assert.Equal("S40.G30.11.006.CCH-11", donnee.CodeErreur);
+    }
+
+    [Fact]
     public void UneRubriqueObligatoireVideEstSignalee()
     {
         var dsn = new DsnLue("");
@@ -90,5 +112,24 @@ public class ControlesDsnTests
         Assert.Equal("201710", norme.ValeurCalculee(donnee));
         dsn.VersionDSN = VersionDSN_Cahier.P25V01;
         Assert.Equal("P25V01", norme.ValeurCalculee(donnee));
+    }
+
+    [Fact]
+    public void UnGroupeCousinSansLaRubriqueNEmpechePasLeControle()
+    {
+        var dsn = new DsnLue("");
+        var encadrement = new S65_G43_05(null, Rubrique("S65.G43.05", "G"));
+        var etablissement = new S65_G43_07(encadrement, Rubrique("S65.G43.07", "G"));
+        var format = Rubrique("S65.G43.07.001", "D");
+        format.SetAttribute("LongueurMin", "2");
+        format.SetAttribute("LongueurMax", "2");
+        var numero = new S65_G43_07_001(etablissement, format);
+        var ancetre = new RubriqueGroupe(dsn, null, encadrement, null, null);
+        var donnee = new Saisie(new RubriqueGroupe(dsn, ancetre, etablissement, null, null), numero, "A1");
+        // un second établissement, sans S65.G43.07.001
+        new RubriqueGroupe(dsn, ancetre, etablissement, null, null);
+
+        Assert.Equal(0, dsn.ValiderGroupe(ancetre, null, null, MessageDADSU_Cahier.Aucun));
+        Assert.Null(donnee.CodeErreur);
     }
 }

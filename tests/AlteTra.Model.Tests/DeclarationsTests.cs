@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Xml;
 using System.Xml.Serialization;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
@@ -42,6 +43,16 @@ namespace AlteTra.Model.Tests
         }
 
         [Fact]
+        public void DsijSubrogationRequestWithoutStoppageStartLeavesItsDatesEmpty()
+        {
+            var subrogation = new AttestationDeSalaire().SubrogationDuSalaire;
+            subrogation.UI_DemandeSubrogation = true;
+            Assert.Null(subrogation.Debut);
+            Assert.Null(subrogation.Fin);
+            Assert.True(subrogation.UI_MaintienIntegral);
+        }
+
+        [Fact]
         public void CiceMonthOfPayslipDateAndMonthNameLookup()
         {
             Assert.Equal(3, RapportCICEHelper.GetMoisDate(2015, new UbiDate(2015, 3, 31)));
@@ -50,6 +61,17 @@ namespace AlteTra.Model.Tests
             decimal? total = null;
             RapportCICEHelper.AjouteDecimal(ref total, 0m);
             Assert.Null(total);
+        }
+
+        [Fact]
+        public void DsijRightsPeriodChangedAfterItsEndRebuildsTheMonthlyPeriods()
+        {
+            var contexte = new AttestationDeSalaire().ContexteSalarie;
+            var justificatif = contexte.JustificatifsDeDroits[0];
+            justificatif.Fin = new DateTime(2024, 6, 15);
+            justificatif.Periode = 3;
+            Assert.Equal(3, contexte.Revenu.PeriodesTheoriques.Count);
+            Assert.Equal(new DateTime(2024, 4, 1), contexte.Revenu.PeriodesTheoriques[2].Debut);
         }
 
         [Fact]
@@ -66,6 +88,26 @@ namespace AlteTra.Model.Tests
             Assert.True(DSNPaieHelper.NatureParentAutorise(VersionDSN.P02V01, "S21.G00.81.001"));
             Assert.False(DSNPaieHelper.NatureParentAutorise(VersionDSN.P02V01, "S21.G00.40.001"));
             Assert.False(DSNPaieHelper.NatureParentAutorise(VersionDSN.PHASE1V1, "S21.G00.79.001"));
+        }
+
+        [Fact]
+        public void PickListOfAnUnknownTableHoldsOnlyTheBlankChoice()
+        {
+            var liste = AlteTra.Velnefen.Commun.CahierTechniqueHelper.GetItemZoomGeneriqueByChaine(null, "S99.G99.99.999");
+
+            Assert.Null(Assert.Single(liste).Code);
+        }
+
+        [Fact]
+        public void DsijHourMinuteDurationBuiltEmptyIsWrittenInHoursAndMinutes()
+        {
+            var duree = new Base_2380Duration_HeuresMinutes { Valeur = 7m };
+            var sb = new StringBuilder();
+            using (var writer = XmlWriter.Create(sb, new XmlWriterSettings { ConformanceLevel = ConformanceLevel.Fragment }))
+            {
+                ((IXmlSerializable)duree).WriteXml(writer);
+            }
+            Assert.Equal("P0YT7H0M", sb.ToString());
         }
     }
 }

@@ -103,6 +103,53 @@ namespace AlteTra.Velnefen.Tests
 		}
 
 		[Fact]
+		public void EstablishmentWithoutBankAccountIsReportedAndGetsNoTransfer()
+		{
+			IPaieMainManager mainManager = CompanyFileTests._open(CompanyFileTests._newDatabase());
+			UbiDate debut = new UbiDate(2024, 1, 1), fin = new UbiDate(2024, 1, 31);
+			IEtablissement etablissement;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				// The establishment has no main bank account; its employee, paid by transfer, has 1500 of net pay.
+				ISociete societe = mainManager.DossierManager.CreateSociete();
+				societe.Code = "SOC";
+				mainManager.DossierManager.CreateSocieteParametres().IdSociete = societe.InstanceId;
+				mainManager.DossierManager.CreateSocieteProfil().IdSociete = societe.InstanceId;
+				etablissement = CompanyFileTests._newEtablissement(mainManager, "E01");
+				IPays france = mainManager.InfosGlobalesManager.CreatePays();
+				france.Code = "FR";
+				france.CodeISO2 = "FR";
+				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
+				salarie.Code = "S001";
+				salarie.Nom = "MARTIN";
+				_iban(salarie.SalarieBanquePrincipale, france, "FR7610107001011234567890129", "BREDFRPPXXX");
+				ISalariePoste poste = salarie.SalariePoste;
+				poste.Etablissement = etablissement;
+				poste.EtablissementTauxAT = etablissement.PremierTauxAT;
+				poste.DateEntree = debut;
+				poste.SalariePosteParametres.ModePaiement = ModePaiementEnum.VIR;
+				mainManager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = poste.InstanceId;
+				ICumul net = mainManager.PlanPaieManager.CreateCumul();
+				net.Code = CstDonnees.Instance.Cumul.NetAPayer;
+				IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+				bulletin.IdSalariePoste = poste.InstanceId;
+				bulletin.DateDebut = debut;
+				bulletin.DateFin = fin;
+				IBulletinCumul bulletinCumul = mainManager.BulletinsManager.CreateBulletinCumul();
+				bulletinCumul.IdBulletin = bulletin.InstanceId;
+				bulletinCumul.IdCumul = net.InstanceId;
+				bulletinCumul.Valeur = 1500m;
+				scope.Commit();
+			}
+
+			UbiErrorContainer errors = new UbiErrorContainer();
+			IPaiement paiement = mainManager.PaiementsManager.GenerePaiement(debut, fin, new List<Guid> { etablissement.InstanceId }, null, false, ref errors);
+
+			Assert.Empty(paiement.PaiementsEmetteur);
+			Assert.Contains("RIB etablissement", errors.ToException().Message);
+		}
+
+		[Fact]
 		public void NoEmployeeGivesNoTransferBatch()
 		{
 			IPaieMainManager mainManager = CompanyFileTests._open(CompanyFileTests._newDatabase());

@@ -1,5 +1,7 @@
 using System;
 using System.Linq.Expressions;
+using CalneLia.Core.CloudConnector;
+using CalneLia.Core.CloudConnector.Model.IntegrationReport.Accounting;
 using CalneLia.Core.Converter;
 using CalneLia.Core.OData;
 using Xunit;
@@ -27,11 +29,31 @@ namespace CalneLia.Core.Tests
         }
 
         [Fact]
+        public void RoundMillionsSeventyOneAndRoundedCentsAreWrittenInFrenchWords()
+        {
+            var converter = new NumberToTextConverter(2);
+
+            Assert.Equal("Un million cinq cent mille", converter.DoubleToText(1500000, null, null, null, EnumTypeNumberConverter.Integer, null, false, false, false));
+            Assert.Equal("Dix millions", converter.DoubleToText(10000000, null, null, null, EnumTypeNumberConverter.Integer, null, false, false, false));
+            Assert.Equal("Soixante et onze", converter.DoubleToText(71, null, null, null, EnumTypeNumberConverter.Integer, null, false, false, false));
+            Assert.Equal("Deux euros", converter.DoubleToText(1.999, "EUR", "euro", null, EnumTypeNumberConverter.Money, null, true, true, true));
+        }
+
+        [Fact]
         public void PredicateIsTranslatedToODataFilter()
         {
             Expression<Func<Folder, bool>> predicate = f => f.Name.StartsWith("O'N") && f.Year >= 2024 || !f.Archived;
 
             Assert.Equal("((startswith(Name,'O''N') and Year ge 2024) or Archived eq false)", predicate.ToODataFilter());
+        }
+
+        [Fact]
+        public void AccountingSyncWhoseOnlyWorkWasRejectedAccountsIsRejected()
+        {
+            var report = new AccountingBusinessIntegrationReport { PeriodReport = { PeriodFound = true } };
+            report.AccountReport.Counters.RejectedCount = 2;
+
+            Assert.Equal(IntegrationStatus.Rejected, report.Status);
         }
     }
 }

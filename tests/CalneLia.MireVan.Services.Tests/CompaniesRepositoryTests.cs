@@ -2,9 +2,12 @@ using System;
 using System.IO;
 using System.IO.Abstractions;
 using System.Linq;
+using CalneLia.Core.Model.Contact;
+using CalneLia.MireVan.Services.Mappers;
 using CalneLia.MireVan.Services.Models;
 using CalneLia.MireVan.Services.Repositories;
 using CalneLia.MireVan.Services.Serializers;
+using Moq;
 using Xunit;
 
 namespace CalneLia.MireVan.Services.Tests
@@ -26,6 +29,18 @@ namespace CalneLia.MireVan.Services.Tests
             var prospect = reread.FindBy(c => c.Type == "Prospect").Single();
             Assert.Equal("Martin", prospect.Name);
             Assert.Equal("73282932000074", reread.GetFirstOrDefault(c => c.Code == "DUPONT").Siret);
+        }
+
+        [Fact]
+        public void A_contacts_company_at_the_root_is_mapped_with_no_group()
+        {
+            var role = Mock.Of<ICompanyRole>(r => r.ExternalId == "\\DUPONT");
+
+            var company = new MongoCompanyMapper().Map(role);
+
+            Assert.Equal("DUPONT", company.Code);
+            Assert.Equal(string.Empty, company.Group);
+            Assert.Equal("DUPONT", company.LogicalPath);
         }
     }
 }
