@@ -295,7 +295,8 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 						isSelectiveCollectionMode = true;
 				}
 
-				if (this._revenu.GetTypeFormulaire == TypeFormulaireDSIJ.AT && this._ligneRevenu.TypeRevenu == TypeSalaireDSIJ.RegularisationCotisations)
+				if (this._revenu.GetTypeFormulaire == TypeFormulaireDSIJ.AT && this._ligneRevenu.TypeRevenu == TypeSalaireDSIJ.RegularisationCotisations
+						&& !this._ligneRevenu.AIgnorer)
 				{
 					Class_RappelDeSalaire rappel = new Class_RappelDeSalaire(this._revenu);
 					rappel.Debut = UbiDate.ToNullableDateTime(this._ligneRevenu.Debut);
@@ -416,6 +417,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 			revenu.Echeance = UbiDate.FromNullableDateTime(rappel.Echeance);
 			revenu.Montant = rappel.Montant.HasValue ? rappel.Montant.Value : 0;
 			revenu.Cotisations = rappel.Cotisations.HasValue ? rappel.Cotisations.Value : 0;
+			revenu.AIgnorer = false;
 		}
 
 		bool _updateSalaire(IDSIJRevenu revenu, ListeSalaires salaires)
