@@ -530,7 +530,10 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 		/// </summary>
 		private void _setNomVoie_Paie(Object valeur)
 		{
-			this._medecinTravailDSIJ.NomVoie = (String)valeur;
+			if (this._medecinTravailDSIJ != null)
+				this._medecinTravailDSIJ.NomVoie = (String)valeur;
+			else
+				this._setNomVoie_DSIJ(valeur);
 		}
 
 		#endregion
@@ -567,7 +570,10 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 		/// </summary>
 		private void _setMentionDistribution_Paie(Object valeur)
 		{
-			this._medecinTravailDSIJ.MentionDistribution = (String)valeur;
+			if (this._medecinTravailDSIJ != null)
+				this._medecinTravailDSIJ.MentionDistribution = (String)valeur;
+			else
+				this._setMentionDistribution_DSIJ(valeur);
 		}
 
 		#endregion
@@ -604,7 +610,10 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 		/// </summary>
 		private void _setCodePostal_Paie(Object valeur)
 		{
-			this._medecinTravailDSIJ.CodePostal = (String)valeur;
+			if (this._medecinTravailDSIJ != null)
+				this._medecinTravailDSIJ.CodePostal = (String)valeur;
+			else
+				this._setCodePostal_DSIJ(valeur);
 		}
 
 		#endregion
@@ -641,7 +650,10 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 		/// </summary>
 		private void _setVille_Paie(Object valeur)
 		{
-			this._medecinTravailDSIJ.Ville = (String)valeur;
+			if (this._medecinTravailDSIJ != null)
+				this._medecinTravailDSIJ.Ville = (String)valeur;
+			else
+				this._setVille_DSIJ(valeur);
 		}
 
 		#endregion
@@ -678,7 +690,10 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 		/// </summary>
 		private void _setNomPays_Paie(Object valeur)
 		{
-			this._medecinTravailDSIJ.NomPays = (String)valeur;
+			if (this._medecinTravailDSIJ != null)
+				this._medecinTravailDSIJ.NomPays = (String)valeur;
+			else
+				this._setNomPays_DSIJ(valeur);
 		}
 
 		#endregion
@@ -715,7 +730,10 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 		/// </summary>
 		private void _setCivilite_Paie(Object valeur)
 		{
-			this._medecinTravailDSIJ.Civilite = (String)valeur;
+			if (this._medecinTravailDSIJ != null)
+				this._medecinTravailDSIJ.Civilite = (String)valeur;
+			else
+				this._setCivilite_DSIJ(valeur);
 		}
 
 		#endregion
@@ -752,7 +770,10 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 		/// </summary>
 		private void _setNomFamille_Paie(Object valeur)
 		{
-			this._medecinTravailDSIJ.NomFamille = (String)valeur;
+			if (this._medecinTravailDSIJ != null)
+				this._medecinTravailDSIJ.NomFamille = (String)valeur;
+			else
+				this._setNomFamille_DSIJ(valeur);
 		}
 
 		#endregion
@@ -789,7 +810,10 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 		/// </summary>
 		private void _setPrenom_Paie(Object valeur)
 		{
-			this._medecinTravailDSIJ.Prenom = (String)valeur;
+			if (this._medecinTravailDSIJ != null)
+				this._medecinTravailDSIJ.Prenom = (String)valeur;
+			else
+				this._setPrenom_DSIJ(valeur);
 		}
 
 		#endregion
@@ -861,9 +885,10 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 				AlteTra.Model.DeclarationDSIJ.TypeFormulaireDSIJ.AT)
 			{
 				//
-				// Si l'objet paie n'existe pas on le crée.
+				// Si l'objet paie n'existe pas on le crée. Without a DSIJ establishment none can be
+				// made, and the _Paie setters then store the values in the declaration.
 				//
-				if (this._medecinTravailDSIJ == null)
+				if (this._medecinTravailDSIJ == null && this._etablissementDSIJ != null)
 				{
 					this._medecinTravailDSIJ = ((AlteTra.Model.Main.IPaieTransactable)DSIJStockee).MainManager.DeclarationDSIJManager.CreateMedecinTravailDSIJ();
 					this._medecinTravailDSIJ.IdEtablissementDSIJ = ((Valdera.Kernel.Meta.IUbiInstanceIdHolder)this._etablissementDSIJ).InstanceId;
