@@ -272,10 +272,9 @@ namespace AlteTra.Model.DeclarationDSN
                 }
                 else
                 {
-                    // CodeSalarie is filled only when detail is shown and a salarié is attached,
-                    // so without detail every non-DGFIP versement is treated as an establishment
+                    // A non-DGFIP versement with no salarié attached is treated as an establishment
                     // contribution.
-                    if (CodeSalarie == null)
+                    if (versementOpsDSN.IdSalarie == null)
                     {
                         natureVersement = NatureVersementEnum.CotisationEtablissement;
 
@@ -305,10 +304,9 @@ namespace AlteTra.Model.DeclarationDSN
                     }
                 }
 
-                // dsnMensuelle is dereferenced here without the null check used above, so a
-                // versement whose origin DSN is not found fails at this point rather than leaving
-                // the label empty.
-                LibelleCotisation = RecupererLibelleCotisation(natureVersement, versementOpsDSN.CodeCotisation, dsnMensuelle.Version, versementOpsDSN.IdSalarie, versementOpsDSN.IdCotisationEtablissementDSN, versementOpsDSN.IdEtablissementDeclarant);
+                // A versement whose origin DSN is not found leaves the label empty.
+                if (dsnMensuelle != null)
+                    LibelleCotisation = RecupererLibelleCotisation(natureVersement, versementOpsDSN.CodeCotisation, dsnMensuelle.Version, versementOpsDSN.IdSalarie, versementOpsDSN.IdCotisationEtablissementDSN, versementOpsDSN.IdEtablissementDeclarant);
                 IEtablissement lEtablissement = GetEtablissementCached(IdEtablissementPayeur, mainManager);
                 if (lEtablissement != null)
                 {
@@ -354,11 +352,12 @@ namespace AlteTra.Model.DeclarationDSN
                         if (!listDSNAncetresGroupesParPeriode.Contains(dsnMensuelle2.InstanceId))
                         {                            
                             listDSNAncetresGroupesParPeriode.Add(dsnMensuelle2.InstanceId);    
-                            IDSNGroupeEtablissement groupeEtablissement = dsnAncetrePayeur.DSNGroupesEtablissements[0];
+                            IDSNAncetre dsnAncetreRetenu = versementOpsDSN.DSNAncetrePayeurs.First(d => ((IDSNMensuelle)d).InstanceId == dsnMensuelle2.InstanceId);
+                            IDSNGroupeEtablissement groupeEtablissement = dsnAncetreRetenu.DSNGroupesEtablissements[0];
                             var listeGroupesDeclaration = groupeEtablissement.DSNGroupes.Where(g => g.Numero == "S21.G00.20");
                             foreach (IDSNGroupe groupeVersement in listeGroupesDeclaration)
                             {
-                                if (VersementOpsDSNHelper.EstGroupeProvientVersement(versementOpsDSN, groupeVersement, dsnAncetrePayeur))
+                                if (VersementOpsDSNHelper.EstGroupeProvientVersement(versementOpsDSN, groupeVersement, dsnAncetreRetenu))
                                 {
                                     // For bodies other than OC the amount is read from the
                                     // declaration group itself; for OC it is the sum of its
@@ -378,7 +377,7 @@ namespace AlteTra.Model.DeclarationDSN
 
                                         foreach (IDSNGroupe groupeComposantVersement in listeGroupesVersements)
                                         {
-                                            if (VersementOpsDSNHelper.EstGroupeComposantProvientVersement(versementOpsDSN, groupeComposantVersement, dsnAncetrePayeur))
+                                            if (VersementOpsDSNHelper.EstGroupeComposantProvientVersement(versementOpsDSN, groupeComposantVersement, dsnAncetreRetenu))
                                             {
                                                 count++;
                                                 MontantVersement += GetMontantGroupe(groupeComposantVersement, "S21.G00.55.001");
@@ -455,6 +454,17 @@ namespace AlteTra.Model.DeclarationDSN
                 NumeroDeclaration = vueVersement.NumeroDeclaration;
                 Fraction = vueVersement.Fraction;
                 TypePopulation = vueVersement.TypePopulation;
+                mainManager = vueVersement.mainManager;
+                IdEtablissementPayeur = vueVersement.IdEtablissementPayeur;
+                IdDSNGroupeAncetreOrigine = vueVersement.IdDSNGroupeAncetreOrigine;
+                CodeCotisation = vueVersement.CodeCotisation;
+                IdCotisationEtablissementDSN = vueVersement.IdCotisationEtablissementDSN;
+                IdEtablissementDeclarant = vueVersement.IdEtablissementDeclarant;
+                MontantCotisationEtablissement = vueVersement.MontantCotisationEtablissement;
+                LibelleCotisation = vueVersement.LibelleCotisation;
+                EtablissementDeclarant = vueVersement.EtablissementDeclarant;
+                MontantVersement = vueVersement.MontantVersement;
+                MontantVersementIsCumul = vueVersement.MontantVersementIsCumul;
             }
 
             /// <summary>
