@@ -154,10 +154,12 @@ namespace AlteTra.Model.DeclarationDSN
 						return PaieQueriesHelper.GetVersementsOpsDSN(dateDebut, dateFin, predicatSQLListeEnumCochesSurSelecteurMultiPeriodes,
 													   mainManager, false)
 							.Where(x =>
-								   TypeVersement ==
-								   GetTypeVersementPourOrganismeEtRegime(x.TypeOrganisme,
-									   PaieQueriesHelper.GetDSNMensuelle(x.IdDsnOrigine, mainManager, false).Regime)
-							).ToList();
+							{
+								IDSNMensuelle dsnOrigine = PaieQueriesHelper.GetDSNMensuelle(x.IdDsnOrigine, mainManager, false);
+								return dsnOrigine != null &&
+									   TypeVersement ==
+									   GetTypeVersementPourOrganismeEtRegime(x.TypeOrganisme, dsnOrigine.Regime);
+							}).ToList();
 					default:
 						return new List<IVersementOpsDSN>();
 				}
