@@ -622,7 +622,7 @@ namespace AlteTra.Model.DeclarationDSN
 								}
 							}
 						}
-						guid = bulletin.IdSalariePoste;
+						guid = flag ? bulletin.IdSalariePoste : (Guid?)null;
 					}
 					// This runs for every payslip, including those reusing the cached group,
 					// because the flag is reset to true on each iteration.
