@@ -546,7 +546,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     // Cas Prévoyance IAssociationEtablissementOrganisme
                     foreach (var etablissementOrganisme in entreprise.AssociationsEtablissementOrganisme.Where(
                                                                                                         x => x.IdEtablissementPayeurDSN.HasValue 
-                                                                                                            && x.TypeOrganisme != TypeOrganismeEnum.Prevoyance))
+                                                                                                            && x.TypeOrganisme == TypeOrganismeEnum.Prevoyance))
                     {
                         var index = creationsDSNs.FindIndex(x => x._idObjectPaie == etablissementOrganisme.IdEtablissementPayeurDSN);
                         // A creation already at the end is not moved. This keeps the list
