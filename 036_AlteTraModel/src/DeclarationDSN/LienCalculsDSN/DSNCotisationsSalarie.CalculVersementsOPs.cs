@@ -104,8 +104,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 entiteAffectation = _getEntiteAffectation(caisse.TypeOrganisme, groupeCotisation.CodeNature, correspondancesEntiteAffectation);
 
             var resultat = new List<IVersementOpsDSN>();
+            string entiteAffectationResolue = entiteAffectation;
             foreach (Tuple<string, decimal> montantParEntiteAffectationOP in montantsParEntiteAffectationOP)
             {
+                entiteAffectation = entiteAffectationResolue;
                 // For Ircantec the assignment entity stays as resolved above, even when it is
                 // empty.
                 if (String.IsNullOrEmpty(entiteAffectation) && typeOrganisme != TypeOrganismeEnum.Ircantec)
