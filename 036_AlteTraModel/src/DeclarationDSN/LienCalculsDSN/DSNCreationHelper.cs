@@ -43,6 +43,9 @@ public static class DSNCreationHelper
         // The format gives digits only, so the parse succeeds. numeroOrdre stays 0 only if parsing
         // fails.
         long.TryParse(temp, out long numeroOrdre);
+        // Never start at or below a number this process already handed out.
+        if (numeroOrdre <= _dernierNumeroOrdre)
+            numeroOrdre = _dernierNumeroOrdre + 1;
         for (int i = 0; i < 30; i++)
         {
             if (numeroOrdre != _dernierNumeroOrdre)
