@@ -1005,7 +1005,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                             {
                                 if (p.IdsCaissesUrssaf != null)
                                 {
-                                    p.IdsCaissesUrssaf.Find(id => id == p.BulletinRubriqueDUCS.IdCaisse.Value);
+                                    if (!p.IdsCaissesUrssaf.Contains(p.BulletinRubriqueDUCS.IdCaisse.Value))
+                                    {
+                                        echeanceExigibilite = EcheanceExigibiliteDSNEnum.Automatique;
+                                    }
                                 }
                                 else
                                 {
