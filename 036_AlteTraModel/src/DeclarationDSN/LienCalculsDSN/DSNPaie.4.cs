@@ -471,7 +471,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     if (toutEtablissement && activeContactDeclara.Value) {
 
                         // Si contact declare coché alors tout les types contact déclare est cochée d'office.
-                        string[] typesContactDeclares = isToutTypeContactDeclare ? dernierTypesContactDeclares : typeContactDeclare.Split(',');
+                        string[] typesContactDeclares = isToutTypeContactDeclare ? dernierTypesContactDeclares : (typeContactDeclare ?? string.Empty).Split(',');
 
                         //Vérification que le type contact declare est sélectionné sinon pas de ventilation pour ce type.
                         if (!string.IsNullOrEmpty(typeContactDeclare) | isToutTypeContactDeclare) {
