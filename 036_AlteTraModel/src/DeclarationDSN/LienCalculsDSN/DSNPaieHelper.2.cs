@@ -483,9 +483,9 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 return TypeEcheanceDeclarationEtablissement.UneSeule;
             }
 
-            // Unlike the list-based reader, an existing rubric with an empty value is not
-            // defaulted here. It goes straight to Convert.ToInt16.
-            return (TypeEcheanceDeclarationEtablissement)Convert.ToInt16((string)variable.Valeur);
+            // Like the list-based reader, an existing rubric with an empty value is defaulted
+            // to UneSeule.
+            return _getTypeEcheanceDeclaration((string)variable.Valeur);
         }
 
         /// <summary>
