@@ -160,7 +160,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             // All filings are included here, whatever their status, and only the last of each
             // cancelled-and-replaced series is kept.
             UbiList<IDSNMensuelle> dsnsList = GetDSNsMensuellesLastAnnuleEtRemplace(PaieQueriesHelper.GetDSNMensuelles(DeclarationsHelper.FiltreEnum.Toutes, finPeriodeDeclare.AddMonths(-nbDsnMensuelleNecessaire).BegOfMonth, finPeriodeDeclare.AddMonths(-1).EndOfMonth, mainManager).SortedBy("-" + CstDSNAncetre.Date));
-            return dsnsList.ToList();
+            return dsnsList.ToList().FindAll(dsn => dsn.IdEtablissement == idEtablissement);
         }
 
         /// <summary>
