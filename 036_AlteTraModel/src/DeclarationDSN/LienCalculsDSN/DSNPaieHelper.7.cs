@@ -44,7 +44,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
             // Only the last current contract period is checked for a dormant period. An empty list
             // returns false before anything else is read.
-            if (dsnPaie.PeriodesContratsTravailSalarieEnCours.Count == 0
+            if (dsnPaie.PeriodesContratsTravailSalarieEnCours == null
+                || dsnPaie.PeriodesContratsTravailSalarieEnCours.Count == 0
                 || !dsnPaie.PeriodesContratsTravailSalarieEnCours[dsnPaie.PeriodesContratsTravailSalarieEnCours.Count - 1].ExistePeriodeSommeil())
             {
                 return false;
