@@ -1100,13 +1100,12 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                                 }
                                 composantCached.Montant = 0;
 
-                                // A component is added only when no component of the reference
-                                // payment has the same population, assignment code and recomputed
-                                // period; a component whose period is unchanged is therefore left
-                                // out.
-                                if (versementenNeant.ComposantsVersement.Find(composantNeant => composantNeant.TypePopulation == composantCached.TypePopulation
+                                // A component is added only when no component already added to
+                                // the nil payment has the same population, assignment code and
+                                // recomputed period.
+                                if (!versementInNeant.Composants.Any(composantNeant => composantNeant.TypePopulation == composantCached.TypePopulation
                                                                                                && composantNeant.CodeAffectation == composantCached.CodeAffectation
-                                                                                               && composantNeant.PeriodeAffectation == composantCached.PeriodeAffectation) == null)
+                                                                                               && composantNeant.PeriodeAffectation == composantCached.PeriodeAffectation))
                                 {                                    
                                         versementInNeant.Composants.Add(composantCached);
                                 }
@@ -2107,8 +2106,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             {
                 GenerationHonorairesBeneficiaire(null, 0, groupeDeclaration, allGroupeCachedHonorairesBeneficiaire, noeudHonorairesBeneficiaire,
                                                  groupesCachedActualisation, rubriquesCachedActualisation, errorContainer);
-                CleanGroupesGenerePaie(allGroupeCachedHonorairesBeneficiaire, errorContainer);
             }
+            CleanGroupesGenerePaie(allGroupeCachedHonorairesBeneficiaire, errorContainer);
 
         }
 
