@@ -374,10 +374,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     ref basePlafonnee1, ref mtsSalarialPatronalPlafonnes1, ref montantSalarialPlafonne1, ref montantSalarialDeplafonne1,
                     ref montantPatronalPlafonne1, ref montantPatronalDeplafonne1, ref tauxAT1, ref codeInsee, ref cumulAssiette1);
 
-                // This is assigned on every child. Because codeInsee is reset to null at the end
-                // of each pass, a later child without CodeInsee clears the value taken from an
-                // earlier one.
-                parametragesCTP.CodeINSEE = codeInsee;
+                // This is assigned only from a child that carries a CodeInsee, so a later child
+                // without one keeps the value taken from an earlier one.
+                if (codeInsee != null)
+                    parametragesCTP.CodeINSEE = codeInsee;
 
                 if (parametrageCodeCTP.Name == "CodeCTP1")
                 {
@@ -427,6 +427,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 montantSalarialDeplafonne1 = false;
                 montantPatronalDeplafonne1 = false;
                 tauxAT1 = false;
+                cumulAssiette1 = false;
                 codeInsee = null;
             }
             return parametragesCTP;
