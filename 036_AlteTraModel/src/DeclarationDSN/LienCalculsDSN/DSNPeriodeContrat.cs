@@ -171,9 +171,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             FinPeriodeContrat = periodeOriginal.FinPeriodeContrat;
             DebutPeriodeDeclaree = periodeOriginal.DebutPeriodeDeclaree;
             FinPeriodeDeclaree = periodeOriginal.FinPeriodeDeclaree;
-            // DansEtablissement, Absences, attached payslips, dormant periods and the hiring date
-            // are not copied. Because the hiring date is lost, a later MajDatesPeriodesFusionnees
-            // on the copy clears the contract start.
+            _dateEmbauche = periodeOriginal._dateEmbauche;
+            // DansEtablissement, Absences, attached payslips and dormant periods are not copied.
             DansEtablissement = false;
 
 
