@@ -155,7 +155,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
         /// Picks the largest unit with a non-zero count when unite is null, e.g. 5 months gives
         /// Month 5; a forced unit returns even a zero count.
         /// </summary>
-        private UbiDuration _calculeAnciennete(UbiDuration.UnitEnum unite)
+        private UbiDuration _calculeAnciennete(UbiDuration.UnitEnum? unite)
         {
             var salariePoste = DsnPaie.GetSalariePoste();
             if (salariePoste != null)
