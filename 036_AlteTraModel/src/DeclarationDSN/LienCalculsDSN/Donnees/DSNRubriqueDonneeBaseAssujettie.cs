@@ -216,10 +216,9 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             if (dsnPaie.PeriodeEstEnDecalagePaieAutoriseSurDSN)
             {
                 // With an unknown due date, a payment month later than the end month also counts
-                // as shifted. This compares months only, so December paid in January does not
-                // match.
+                // as shifted. This compares year and month, so December paid in January matches.
                 if (dsnPaie.EcheanceExigibiliteSalarieEnCours == EcheanceExigibiliteDSNEnum.Echeance15_AvecDecalage ||
-                    (dsnPaie.EcheanceExigibiliteSalarieEnCours == EcheanceExigibiliteDSNEnum.Inconnue && keyBulletin.DateFin.Month < keyBulletin.DatePaiement.Month))
+                    (dsnPaie.EcheanceExigibiliteSalarieEnCours == EcheanceExigibiliteDSNEnum.Inconnue && keyBulletin.DateFin.BegOfMonth < keyBulletin.DatePaiement.BegOfMonth))
                 {
                     // Under shifted pay, the attachment period is the payslip period moved one
                     // month later, then recaled on the hire date or the planned end date.
@@ -281,7 +280,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                         // contract end. The start is the first of that month, framed by the
                         // contract start. If there is no planned end, the date stays null and the
                         // payslip dates are used.
-                        if (contratTravail.DateFinPrevisionnelle != null)
+                        if (contratTravail?.DateFinPrevisionnelle != null)
                         {
                             dateChoisie = debut
                                               ? dsnPaie.CadrerDateSurDateDebutContratTravail(contratTravail.DateFinPrevisionnelle.BegOfMonth, contratTravail)
@@ -411,10 +410,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                     UbiDate dateRattachement = GetDateRattachementPourBulletinComplementaire(dsnPaie, false, keyBulletin, dateDebutActiviteSalarie, dateFinActiviteSalarie, contratTravail);
                     if (dateRattachement != null)
                     {
-                        // The start is recomputed without forceKeyBulletin, so it uses the current
-                        // payslip. If the start falls after the computed end, the start is
+                        // The start is recomputed for the same payslip. If the start falls after
+                        // the computed end, the start is
                         // returned as the end so the period is not reversed.
-                        DateTime? dateDebutRattachement = DADSUDateHelper.StringToNullableDateTime(GetDateDebutPeriodeRattachementFromDate(dsnPaie, debutPeriodeBaseAssujetti));
+                        DateTime? dateDebutRattachement = DADSUDateHelper.StringToNullableDateTime(GetDateDebutPeriodeRattachementFromDate(dsnPaie, debutPeriodeBaseAssujetti, forceKeyBulletin));
                         string dateFinRattachement = DADSUDateHelper.NullableDateTimeToString(UbiDate.ToNullableDateTime(dateRattachement));
                         DateTime? dateRattachementFinNullable = DADSUDateHelper.StringToNullableDateTime(dateFinRattachement);
 
@@ -525,7 +524,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                         valeurRetour = GetReferenceContratTravail();
 
                         // restore le contrat courant au cas où
-                        if (contratTravailEnCours != null)
+                        if (keyBulletin != null && keyBulletin.Rattachement)
                         {
                             DsnPaie.ContratTravailEnCours = contratTravailEnCours;
                         }
