@@ -282,7 +282,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		/// <returns></returns>
 		// ReSharper disable once InconsistentNaming
 		private string GetBeneficiaireHonoraireMontantTVADroitsAuteurs() =>
-			NullableDecimalToString(((DSNPaiePhase3)DsnPaie)?.GetSelectionHonoraire()?.TVADroitsAuteurs);
+			NullableDecimalToString((DsnPaie as DSNPaiePhase3)?.GetSelectionHonoraire()?.TVADroitsAuteurs);
 
 		/// <summary>
 		/// Retrouve le millesime de rattachement.
