@@ -71,7 +71,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             // When the section number has no payslip mapping, the field name stays null and
             // GetFromPaie defers entirely to the base class.
             DsnPaie.CorrespondancesBulletinDSNPaie.TryGetValue(Numero, out _nomDonneePaie);
-            AssociationsRubriqueVariable.TryGetValue(_nomDonneePaie, out _nomDonneeDADSUFixe);
+            if (_nomDonneePaie != null)
+            {
+                AssociationsRubriqueVariable.TryGetValue(_nomDonneePaie, out _nomDonneeDADSUFixe);
+            }
         }
 
         /// <summary>
