@@ -40,7 +40,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
             // Lookup keys are payroll field names, so an unmapped field leaves the fixed variable
             // name null.
-            AssociationsRubriqueVariable.TryGetValue(_nomDonneePaie, out _nomDonneeDADSUFixe);
+            if (_nomDonneePaie != null)
+                AssociationsRubriqueVariable.TryGetValue(_nomDonneePaie, out _nomDonneeDADSUFixe);
             // Names ending in "%%" are prefixes for notice variables that carry a per-employee
             // suffix. The marker is removed here, but the notice getters build their own names
             // from a literal prefix.
@@ -51,9 +52,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
         }
 
         /// <summary>
-        /// This static field is shared by every instance and thread. It is written just before it
-        /// is read in the same call, so two concurrent salary-reference calculations could
-        /// overwrite each other's value.
+        /// This static field is shared by every instance and thread. The salary-reference
+        /// calculation keeps its period sum in a local variable, so calculations do not share it.
         /// </summary>
         private static string salaireReferenceValeurSommeString = null;
 
@@ -316,8 +316,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
         public const string Champ_QuotiteTravailReference = "ContratTravail_QuotiteTravailReference";
         public const string Champ_DureeAbsenceNonRemuneree = "Bulletin_DureeAbsenceNonRemuneree";
         /// <summary>
-        /// These static fields are shared like salaireReferenceValeurSommeString. They hold the
-        /// period sum that the quotient fallbacks read within the same call.
+        /// These static fields are shared like salaireReferenceValeurSommeString. The quotient
+        /// fallbacks keep their period sums in local variables.
         /// </summary>
         private static System.Nullable<decimal> _quotiteTravailSalarieValeurSommeDecimal = null;
         private static string _quotiteTravailSalarieValeurSommeString = null;
@@ -758,13 +758,14 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		private static string _getSalaireReferenceAtDate(DSNPaie dsnPaie, UbiDate dateReference, DSNRubriqueDonneeContratTravail rubrique, ref bool valeurFinale)
 		{
 			System.Nullable<decimal> salaireReferenceValeurSommeDecimal;
+			string salaireReferenceValeurSomme = null;
 			if (rubrique != null)
 			{
 				var origineValeur = rubrique.OrigineValeur;
 				// The period sum is read before the version check, so it is always refreshed even
 				// when the value is then dropped. OrigineValeur is saved and put back because
 				// GetValeurSomme may change it.
-				salaireReferenceValeurSommeString = rubrique.GetValeurSomme(null, out salaireReferenceValeurSommeDecimal);
+				salaireReferenceValeurSomme = rubrique.GetValeurSomme(null, out salaireReferenceValeurSommeDecimal);
 				rubrique.OrigineValeur = origineValeur;
 			}
 			// From the first DSN version on, only apprentices declare a reference salary. For
@@ -783,9 +784,9 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 				// "1500.00", with origin Somme.
 				if ((salaireReferenceValeurDecimal == null) || (salaireReferenceValeurDecimal == decimal.Zero))
 				{
-					if (!string.IsNullOrEmpty(salaireReferenceValeurSommeString))
+					if (!string.IsNullOrEmpty(salaireReferenceValeurSomme))
 					{
-						retour = salaireReferenceValeurSommeString;
+						retour = salaireReferenceValeurSomme;
 						if (rubrique != null)
 							rubrique.OrigineValeur = OrigineValeurDADSU.Somme;
 					}
@@ -2067,12 +2068,12 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 				{
 					// From P4, a DSN break motive resolved at the period end takes precedence and
 					// is sent as it is, because ProcessCodePaie is turned off. The value returned
-					// is the stored field, not the resolved one.
+					// is the resolved one.
 					string motifRuptureDSN = DSNPaieHelper.GetMotifRuptureDSNContratTravail(contratTravail, FinPeriode);
 					if (motifRuptureDSN != null)
 					{
 						ProcessCodePaie = false;
-						return contratTravail.MotifRuptureDSN;
+						return motifRuptureDSN;
 					}
 				}
 				return contratTravail.MotifRupture;
@@ -2346,10 +2347,12 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
 		private static string _getQuotiteTravailSalarieAtDate(DSNPaie dsnPaie, UbiDate dateReference, DSNRubriqueDonneeContratTravail rubrique)
 		{
+			System.Nullable<decimal> quotiteTravailSalarieValeurSommeDecimal = null;
+			string quotiteTravailSalarieValeurSommeString = null;
 			if (rubrique != null)
 			{
 				var origineValeur = rubrique.OrigineValeur;
-				_quotiteTravailSalarieValeurSommeString = rubrique.GetValeurSomme(null, out _quotiteTravailSalarieValeurSommeDecimal);
+				quotiteTravailSalarieValeurSommeString = rubrique.GetValeurSomme(null, out quotiteTravailSalarieValeurSommeDecimal);
 				rubrique.OrigineValeur = origineValeur;
 			}
 			// 1 - Priorité 1 : Donnée Paie
@@ -2358,11 +2361,11 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			if ((res == null) || (res == decimal.Zero))
 			{
 				// 2 - Priorité 2 : Somme des bulletins de la période de regul ou de la période mensuelle
-				if (_quotiteTravailSalarieValeurSommeDecimal != null && _quotiteTravailSalarieValeurSommeDecimal != decimal.Zero)
+				if (quotiteTravailSalarieValeurSommeDecimal != null && quotiteTravailSalarieValeurSommeDecimal != decimal.Zero)
 				{
 					if (rubrique != null)
 						rubrique.OrigineValeur = OrigineValeurDADSU.Somme;
-					return _quotiteTravailSalarieValeurSommeString;
+					return quotiteTravailSalarieValeurSommeString;
 				}
 				else if (dsnPaie.CalculQuotiteAutorise())
 				{
@@ -2407,10 +2410,12 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
 		private static string _getQuotiteTravailReferenceAtDate(DSNPaie dsnPaie, UbiDate dateReference, DSNRubriqueDonneeContratTravail rubrique)
 		{
+			System.Nullable<decimal> quotiteTravailReferenceValeurSommeDecimal = null;
+			string quotiteTravailReferenceValeurSommeString = null;
 			if (rubrique != null)
 			{
 				var origineValeur = rubrique.OrigineValeur;
-				_quotiteTravailReferenceValeurSommeString = rubrique.GetValeurSomme(null, out _quotiteTravailReferenceValeurSommeDecimal);
+				quotiteTravailReferenceValeurSommeString = rubrique.GetValeurSomme(null, out quotiteTravailReferenceValeurSommeDecimal);
 				rubrique.OrigineValeur = origineValeur;
 			}
 			// 1 - Priorité 1 : Donnée Paie
@@ -2419,11 +2424,11 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 			if ((res == null) || (res == decimal.Zero))
 			{
 				// 2 - Priorité 2 : Somme des bulletins de la période de regul ou de la période mensuelle
-				if (_quotiteTravailReferenceValeurSommeDecimal != null && _quotiteTravailReferenceValeurSommeDecimal != decimal.Zero)
+				if (quotiteTravailReferenceValeurSommeDecimal != null && quotiteTravailReferenceValeurSommeDecimal != decimal.Zero)
 				{
 					if (rubrique != null)
 						rubrique.OrigineValeur = OrigineValeurDADSU.Somme;
-					return _quotiteTravailReferenceValeurSommeString;
+					return quotiteTravailReferenceValeurSommeString;
 				}
 				else if (dsnPaie.CalculQuotiteAutorise())
 				{
