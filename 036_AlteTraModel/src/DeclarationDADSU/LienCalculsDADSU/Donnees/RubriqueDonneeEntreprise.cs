@@ -36,14 +36,15 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 
         /// <summary>
         /// _nomDonneePaie comes from the item number. If the number is unmapped it stays null, and
-        /// TryGetValue with a null key throws ArgumentNullException.
+        /// the fixed variable lookup is skipped, since TryGetValue throws on a null key.
         /// </summary>
         public RubriqueDonneeEntreprise(RubriqueGroupe parent, SxxBase rubriqueCahierTechnique, DADSURubriqueCached rubriqueCached)
             : base(parent, rubriqueCahierTechnique, rubriqueCached)
         {
 
             (Dadsu as DADSUPaie).CorrespondancesEntrepriseDADSUPaie.TryGetValue(Numero, out _nomDonneePaie);
-            AssociationsRubriqueVariable.TryGetValue(_nomDonneePaie, out _nomDonneeDADSUFixe);
+            if (_nomDonneePaie != null)
+                AssociationsRubriqueVariable.TryGetValue(_nomDonneePaie, out _nomDonneeDADSUFixe);
         }
 
         private string GetSIREN()

@@ -67,9 +67,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             // A rubric number with no entry leaves _nomDonneePaie null, and GetFromPaie then falls
             // back to the base class behaviour.
             _dsnPaie.CorrespondancesEntrepriseDSNPaie.TryGetValue(Numero, out _nomDonneePaie);
-            // Dictionary.TryGetValue throws on a null key, so a rubric number with no
-            // correspondence fails here before any fallback is reached.
-            AssociationsRubriqueVariable.TryGetValue(_nomDonneePaie, out _nomDonneeDADSUFixe);
+            // Dictionary.TryGetValue throws on a null key, so the lookup is skipped when the
+            // rubric number has no correspondence.
+            if (_nomDonneePaie != null)
+                AssociationsRubriqueVariable.TryGetValue(_nomDonneePaie, out _nomDonneeDADSUFixe);
         }
 
         private string _getSiren()
