@@ -76,7 +76,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             {
                 return
                     // Valeur de compléments AT-MP, il faut que la cas complexe n°6 soit envoyée
-                    (Numero == "S21.G00.81.003" && Valeur != ValeurInitiale && "0;0.0;0.00".Contains(Valeur)) ||
+                    (Numero == "S21.G00.81.003" && Valeur != ValeurInitiale && !string.IsNullOrEmpty(Valeur) && "0;0.0;0.00".Contains(Valeur)) ||
 
                     // Pourcentage détermination AT/MP (86)	S21.G00.44.002	Si la cause est :
                     // - Rechute (001),
