@@ -357,13 +357,20 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             if (salarie != null)
             {
                 string prevNumeroSS = _getPrevNumeroSSDansPeriode(DsnPaie.HistoriquesSalarieEnCours);
-                // Unlike GetNoSSAtDate, the default here is salarie.NoSS and the value is not
-                // truncated. The placeholder comparison therefore matches only a 13-character
-                // value.
+                // Unlike GetNoSSAtDate, the default here is salarie.NoSS. Both values are truncated
+                // to 13 characters, so a placeholder stored with its key still matches.
                 string noSS = (string)GetFromPaieAtDate_AvecHistoriques(salarie, DsnPaie.HistoriquesSalarieEnCours
                                                                         , CstSalarie.NoSS
                                                                         , FinPeriode
                                                                         , salarie.NoSS);
+                if (noSS != null && noSS.Length > 13)
+                {
+                    noSS = noSS.Substring(0, 13);
+                }
+                if (prevNumeroSS != null && prevNumeroSS.Length > 13)
+                {
+                    prevNumeroSS = prevNumeroSS.Substring(0, 13);
+                }
                 // A temporary technical number is sent only when the NIR at period end, or the NIR
                 // replaced during the period, is one of the two placeholders. In every other case
                 // the result stays null.
@@ -526,6 +533,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
         private static string _getDateNaissanceAtDate(DSNPaie dsnPaie, UbiDate dateReference, DSNRubriqueDonneeSalarie rubrique)
         {
             var salarie = dsnPaie.GetSalarie();
+            if (salarie == null)
+                return null;
 
             UbiDate dateNaissance = (UbiDate)GetFromPaieAtDate_AvecHistoriques(salarie, dsnPaie.HistoriquesSalarieEnCours
                                                                               , CstSalarie.DateNaissance
@@ -1114,7 +1123,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             DsnPaie.CorrespondancesSalarieDSNPaie.TryGetValue(Numero, out _nomDonneePaie);
             // Runs after _nomDonneePaie is set because it uses that name as the key.
             // _nomDonneeDADSUFixe stays null for fields that have no fixed association.
-            AssociationsRubriqueVariable.TryGetValue(_nomDonneePaie,out _nomDonneeDADSUFixe);
+            if (_nomDonneePaie != null)
+                AssociationsRubriqueVariable.TryGetValue(_nomDonneePaie,out _nomDonneeDADSUFixe);
         }
         #endregion
 
