@@ -797,6 +797,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
 				AlteTra.Model.Dossier.IEtablissement etablissementOrigine = GetEtablissement(etablissementsCached, versementOps.IdEtablissementOrigine, dsn.MainManager);
 				AlteTra.Model.Dossier.IEtablissement etablissementPayeur = GetEtablissement(etablissementsCached, versementOps.IdEtablissementPayeur, dsn.MainManager);
+				if (etablissementPayeur == null)
+				{
+					continue;
+				}
 
 				// Recherche d'abord les organisme dans les etablissements.
 				InfosOps organismeOps = GetEtablissementInfosOps(etablissementsInfosOpsCached, etablissementPayeur, versementOps, UbiDate.FromNullableDateTime(((AlteTra.CalculsDADSU.Main.DADSUBase)dsn).FinPeriode), dsn.DSNVersion, dsn.DsnStockeeMensuelle.Regime);
