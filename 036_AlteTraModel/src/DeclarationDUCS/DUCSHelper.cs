@@ -1172,7 +1172,7 @@ namespace AlteTra.Model.DeclarationDUCS
                                                                                         ListeTypesOrganisme typesOrganisme, bool enDsn)
         {
             ListeOrganismesEtEtablissements listeOrganismesEtEtablissements = new ListeOrganismesEtEtablissements();
-            foreach (IEtablissement etab in DUCSHelper.GetListeEtablissementsDUCS(mainManager))
+            foreach (IEtablissement etab in mainManager.DossierManager.GetAllEtablissements())
             {
                 IEtablissementDUCS etabDUCS = GetEtablissementDUCS(etab, false);
                 if (etabDUCS == null || !etabDUCS.NonDeclare || enDsn)
@@ -1689,7 +1689,7 @@ namespace AlteTra.Model.DeclarationDUCS
 
         /// <summary>
         /// Adds one payslip line to the generation declaration of its body and establishment. The
-        /// declaration is created on demand from the selection entry, and exceptions are swallowed.
+        /// declaration is created on demand from the selection entry, and exceptions are passed on.
         /// </summary>
         private static void MajListeCotisationPourDeclaration(ListDeclarationCotisationsDUCS listDeclarations,
                                                               IPaieMainManager paieMainManager,
@@ -1752,7 +1752,7 @@ namespace AlteTra.Model.DeclarationDUCS
                                                     false);
                     }
                 }
-                catch { }
+                catch { throw; }
             }
         }
 
@@ -2267,8 +2267,8 @@ namespace AlteTra.Model.DeclarationDUCS
         {
             /// <summary>
             /// Finds or creates the entry for the body, or for the group when the body is null. The
-            /// first non-zero amount is kept. Because the establishment is added with no duplicate
-            /// check, adding it twice lists it twice.
+            /// first non-zero amount is kept. An establishment already listed in the entry is not
+            /// added again.
             /// </summary>
             public ListeEtablissementsParOrganisme Add(IOrganisme organisme, IGroupeOrganismesDUCS grOrganisme,
                                                         IEtablissement etablissement,
@@ -2309,7 +2309,10 @@ namespace AlteTra.Model.DeclarationDUCS
                 {
                     item.TauxProBTP = tauxProBTP;
                 }
-                item.Etablissements.Add(etablissement);
+                if (item.FindByIdEtablissement(etablissement.InstanceId) == null)
+                {
+                    item.Etablissements.Add(etablissement);
+                }
                 item.Etablissements.Sort(delegate(IEtablissement et1, IEtablissement et2)
                 {
                     return et1.RaisonSociale.CompareTo(et2.RaisonSociale);
@@ -2337,15 +2340,14 @@ namespace AlteTra.Model.DeclarationDUCS
 
                 if (ducs != null && ducs.DateFin != null && ducs.DatePaiement != null)
                 {
-                    // Dictionary.Add throws when the same establishment is added twice to one
-                    // entry.
-                    item.DelaisPaiementEtablissement.Add(
-                        etablissement.InstanceId, (ducs.DatePaiement - ducs.DateFin).Value);
+                    // The indexer keeps one delay when the same establishment is added twice to
+                    // one entry.
+                    item.DelaisPaiementEtablissement[etablissement.InstanceId] =
+                        (ducs.DatePaiement - ducs.DateFin).Value;
                 }
                 if (datePaiement != null)
                 {
-                    item.DatesPaiementEtablissement.Add(
-                        etablissement.InstanceId, datePaiement);
+                    item.DatesPaiementEtablissement[etablissement.InstanceId] = datePaiement;
                 }
                 return item;
             }
