@@ -1294,9 +1294,9 @@ namespace AlteTra.Model.DeclarationMSA
         /// <returns>0 Si x est égal à y, 1 si x supèrieur à y, et -1 si x inférieur à y.</returns>
         public static int CompareRemunerations(DeclarationDtsMsaBase x, DeclarationDtsMsaBase y)
         {
-            // Assumes same-article items are PE31; two PE32 items with equal codes make the casts
-            // yield null and throw. Never returns 0, and returns 1 when either date is missing.
-            if (x.CodeArticle == y.CodeArticle)
+            // Two PE31 or two PE32 items are ordered by start date. Never returns 0, and returns 1
+            // when either date is missing.
+            if (x is DeclarationDtsMsaRemuneration31 && y is DeclarationDtsMsaRemuneration31)
             {
                 DateTime? xDate = (x as DeclarationDtsMsaRemuneration31).DateDebutPeriode;
                 DateTime? yDate = (y as DeclarationDtsMsaRemuneration31).DateDebutPeriode;
@@ -1326,13 +1326,13 @@ namespace AlteTra.Model.DeclarationMSA
                 DateTime? yDate = (y as DeclarationDtsMsaRemuneration32).DateDebutPeriode;
 
                 // A PE31 with the same date as a PE32, or both without a date, sorts first; a date
-                // present on only one side throws on .Value.
+                // present on only one side is ordered by the null-tolerant comparison.
                 if (xDate.HasValue == yDate.HasValue && (!xDate.HasValue || (xDate.GetValueOrDefault() == yDate.GetValueOrDefault())))
                 {
                     return -1;
                 }
 
-                return ((x as DeclarationDtsMsaRemuneration31).DateDebutPeriode).Value.CompareTo((y as DeclarationDtsMsaRemuneration32).DateDebutPeriode.Value);
+                return PaieOutils.CompareNullableProperty(xDate, yDate);
             }
             else
             {
@@ -1344,7 +1344,7 @@ namespace AlteTra.Model.DeclarationMSA
                     return 1;
                 }
 
-                return ((x as DeclarationDtsMsaRemuneration32).DateDebutPeriode).Value.CompareTo((y as DeclarationDtsMsaRemuneration31).DateDebutPeriode.Value);
+                return PaieOutils.CompareNullableProperty(yDate, xDate);
             }
         }
 
