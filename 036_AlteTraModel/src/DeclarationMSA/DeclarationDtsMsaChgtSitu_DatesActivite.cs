@@ -139,9 +139,8 @@ namespace AlteTra.Model.DeclarationMSA
                 ligneDecSituDatesActivite.MotifRuptureContratTravail = this.MotifRuptureContratTravail;
             if (avecValeursInitiales)
             { 
-                // The test is on the current reason while the initial value is copied, so an
-                // initial reason is not saved when the current one is null.
-                if (this.MotifRuptureContratTravail != null)
+                // The test is on the initial reason, which is the value copied here.
+                if (this.MotifRuptureContratTravailInitiale != null)
                     ligneDecSituDatesActivite.MotifRuptureContratTravailInitial = this.MotifRuptureContratTravailInitiale;
             }
         }
