@@ -179,8 +179,8 @@ namespace AlteTra.Model.DeclarationMSA
             // The field list is assigned by reference, so the clone and the source share one
             // ListeChampsDTSMSA.
             element.ListeChampsDTSMSA = this.ListeChampsDTSMSA;
-            element.TypeElementUI = this.TypeElement;
-            element.TypeElementInitial = this.TypeElementInitial;
+            element.TypeElementUI = this.CodeCalculMSA;
+            element.TypeElementInitial = this.CodeCalculMSAInitial;
             element.ValeurElement = this.ValeurElement;
             element.ValeurElementInitiale = this.ValeurElementInitiale;
 
