@@ -15,7 +15,7 @@ namespace AlteTra.Model.DeclarationMSA
         /// </summary>
         public int CompareTo(object other)
         {
-            return PaieOutils.CompareNullableProperty(Code, other as DeclarationDtsMsaEtablissement);
+            return PaieOutils.CompareNullableProperty(Code, (other as DeclarationDtsMsaEtablissement)?.Code);
         }
 
         public override string CodeArticle
