@@ -444,16 +444,16 @@ namespace AlteTra.Model.DeclarationMSA
 			: base(declaration, ligneDeclaration, msaSalarie)
 		{
 			// A line may be built without an employee. In that case it is not registered in any
-			// employee's list and no management unit is passed up.
+			// employee's list and no management unit is copied.
 			if (msaSalarie != null)
 			{
 				// Registers this line with its employee so the employee knows about its risk
 				// factor lines without any other bookkeeping.
 				msaSalarie.FacteursRisquesPenibilite.Add(this);
-				// Copies this line's management unit, current and initial, into the employee's
-				// field. At this point the line's own values are still the ones the field started
-				// with, because nothing has been loaded yet.
-				msaSalarie.ChampsUniteGestionMSA.InitValeurs(UniteGestionMSA, UniteGestionMSAInitiale);
+				// Copies the management unit, current and initial, of a line loaded from storage
+				// into the employee's field. A new line has no unit yet and leaves the employee's.
+				if (ligneDeclaration != null)
+					msaSalarie.ChampsUniteGestionMSA.InitValeurs(UniteGestionMSA, UniteGestionMSAInitiale);
 			}
             // All ten code fields check against the same reference table, so every slot accepts
             // the same set of codes. A declaration is required here even when the employee is
