@@ -454,9 +454,8 @@ namespace AlteTra.Model.DeclarationMSA
         }
 
         /// <summary>
-        /// The out values for the initial copy are filled from the current fields of the line, not
-        /// from its Initial fields. Callers therefore receive the same value twice for each
-        /// element.
+        /// The out values for the initial copy are filled from the Initial fields of the line, so
+        /// callers receive the current and the initial value of each element.
         /// </summary>
         static private bool GetAllValeurElementPE31(ILigneMSARemunerationSalaires1 ligne,
                                                    int indice,
@@ -485,41 +484,41 @@ namespace AlteTra.Model.DeclarationMSA
                             typeElement = ligne.TypeElementCalcul1;
                             valeurElement = ligne.ValeurElementCalcul1;
                             libelleElement = ligne.LibelleElementCalcul1;
-                            typeElementInitial = ligne.TypeElementCalcul1;
-                            valeurElementInitiale = ligne.ValeurElementCalcul1;
-                            libelleElementInitial = ligne.LibelleElementCalcul1;
+                            typeElementInitial = ligne.TypeElementCalcul1Initial;
+                            valeurElementInitiale = ligne.ValeurElementCalcul1Initiale;
+                            libelleElementInitial = ligne.LibelleElementCalcul1Initial;
                             break;
                         case 2:
                             typeElement = ligne.TypeElementCalcul2;
                             valeurElement = ligne.ValeurElementCalcul2;
                             libelleElement = ligne.LibelleElementCalcul2;
-                            typeElementInitial = ligne.TypeElementCalcul2;
-                            valeurElementInitiale = ligne.ValeurElementCalcul2;
-                            libelleElementInitial = ligne.LibelleElementCalcul2;
+                            typeElementInitial = ligne.TypeElementCalcul2Initial;
+                            valeurElementInitiale = ligne.ValeurElementCalcul2Initiale;
+                            libelleElementInitial = ligne.LibelleElementCalcul2Initial;
                             break;
                         case 3:
                             typeElement = ligne.TypeElementCalcul3;
                             valeurElement = ligne.ValeurElementCalcul3;
                             libelleElement = ligne.LibelleElementCalcul3;
-                            typeElementInitial = ligne.TypeElementCalcul3;
-                            valeurElementInitiale = ligne.ValeurElementCalcul3;
-                            libelleElementInitial = ligne.LibelleElementCalcul3;
+                            typeElementInitial = ligne.TypeElementCalcul3Initial;
+                            valeurElementInitiale = ligne.ValeurElementCalcul3Initiale;
+                            libelleElementInitial = ligne.LibelleElementCalcul3Initial;
                             break;
                         case 4:
                             typeElement = ligne.TypeElementCalcul4;
                             valeurElement = ligne.ValeurElementCalcul4;
                             libelleElement = ligne.LibelleElementCalcul4;
-                            typeElementInitial = ligne.TypeElementCalcul4;
-                            valeurElementInitiale = ligne.ValeurElementCalcul4;
-                            libelleElementInitial = ligne.LibelleElementCalcul4;
+                            typeElementInitial = ligne.TypeElementCalcul4Initial;
+                            valeurElementInitiale = ligne.ValeurElementCalcul4Initiale;
+                            libelleElementInitial = ligne.LibelleElementCalcul4Initial;
                             break;
                         case 5:
                             typeElement = ligne.TypeElementCalcul5;
                             valeurElement = ligne.ValeurElementCalcul5;
                             libelleElement = ligne.LibelleElementCalcul5;
-                            typeElementInitial = ligne.TypeElementCalcul5;
-                            valeurElementInitiale = ligne.ValeurElementCalcul5;
-                            libelleElementInitial = ligne.LibelleElementCalcul5;
+                            typeElementInitial = ligne.TypeElementCalcul5Initial;
+                            valeurElementInitiale = ligne.ValeurElementCalcul5Initiale;
+                            libelleElementInitial = ligne.LibelleElementCalcul5Initial;
                             break;
                     }
                     Return = true;
