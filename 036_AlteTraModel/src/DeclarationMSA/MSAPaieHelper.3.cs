@@ -423,7 +423,7 @@ namespace AlteTra.Model.DeclarationMSA
                 // The exemption top is only meaningful when the calculation has elements. A zero
                 // result means the exemption is suspended ("O"); any non-zero result, including a
                 // negative one, gives "N".
-                if (calMSAExoZRRZRU.GetListeElements().Count > 0)
+                if (calMSAExoZRRZRU != null && calMSAExoZRRZRU.GetListeElements().Count > 0)
                 {
                     var valeurMSAExoZRRZRU = GetValeurUneVariable(salarie, dateDebut, dateFin, calMSAExoZRRZRU, null, bulletinsRubriquesEnCours, bulletinsVariablesEnCours);
                     if (valeurMSAExoZRRZRU == decimal.Zero)
