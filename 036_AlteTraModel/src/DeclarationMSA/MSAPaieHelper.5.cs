@@ -493,12 +493,10 @@ namespace AlteTra.Model.DeclarationMSA
 
                                             if (ligneEltsContratTrav != null)
                                             {
-                                                // The value is parsed as a whole number, so "151.67"
-                                                // fails to parse and 0 is declared; the
-                                                // SAL_HORAIRE_CONTRACTUEL branch below stores hours
-                                                // with the ×100 scale instead.
+                                                // Hours are stored multiplied by 100, as in the
+                                                // SAL_HORAIRE_CONTRACTUEL branch below.
                                                 int NbHeureCont = 0;
-                                                int.TryParse(valHorContractuel.Valeur, out NbHeureCont);
+                                                NbHeureCont = Convert.ToInt32(ConvertitEnDecimal(valHorContractuel.Valeur) * intPourcentagePasTotal);
                                                 ligneEltsContratTrav.NombreHeureConvention = NbHeureCont;
                                                 ligneEltsContratTrav.NombreHeureConventionInitial = ligneEltsContratTrav.NombreHeureConvention;
                                             }
@@ -1016,15 +1014,11 @@ namespace AlteTra.Model.DeclarationMSA
 
                                     if (ligneEltsContratTrav != null)
                                     {
-                                        // Only a non-null line reaches here in practice: the else
-                                        // branch dereferences a null line and would throw.
+                                        // The seasonal flag is set only when a contract line
+                                        // exists for the change date.
                                         ligneEltsContratTrav.SalarieSaisonnier = "O";
+                                        ligneEltsContratTrav.SalarieSaisonnierInitial = ligneEltsContratTrav.SalarieSaisonnier;
                                     }
-                                    else
-                                    {
-                                        ligneEltsContratTrav.SalarieSaisonnier = "N";
-                                    }
-                                    ligneEltsContratTrav.SalarieSaisonnierInitial = ligneEltsContratTrav.SalarieSaisonnier;
                                 }
                                 else if (changementDonnee.valeur == "08")
                                 {
@@ -1218,7 +1212,7 @@ namespace AlteTra.Model.DeclarationMSA
                                     }
                                 }
                             }
-                            if (PaieOutils.CompareNullableProperty(decBull.DateDebut, dateDebutSituationPeriode) > 0)
+                            if (PaieOutils.CompareNullableProperty(decBull.DateDebut, dateDebutSituationPeriode) < 0)
                             {
                                 dateDebutSituationPeriode = decBull.DateDebut;
                             }
