@@ -275,12 +275,12 @@ namespace AlteTra.Model.DeclarationMSA
                         }
 
                         // listesMsaSalaries is the same list as msa.MSASalaries, so both lookups
-                        // search the same collection. An employee already present is added to the
-                        // result again without being re-examined.
+                        // search the same collection. An employee already present keeps its line
+                        // and the user's Declare choice, and is not re-examined.
                         IMSASalarie msaSalarie = listesMsaSalaries.SuchThat(CstMSASalarie.ScriptEgalIdSalarie(salarie.InstanceId)).FirstElement;
                         // Because the employee is searched across all establishments, an employee
                         // who has periods in two establishments is declared under the first one
-                        // matched only. Each later match adds the same line to the result again.
+                        // matched only, and appears once in the result.
                         IMSASalarie msaSalarieDeclare = msa.MSASalaries.SuchThat(CstMSASalarie.ScriptEgalIdSalarie(salarie.InstanceId)).FirstElement;
 
                         if (msaSalarieDeclare == null)
@@ -300,7 +300,7 @@ namespace AlteTra.Model.DeclarationMSA
                                 listesDeclarees.Add(msaSalarieDeclare);
                             }
                         }
-                        else
+                        else if (!listesDeclarees.Contains(msaSalarieDeclare))
                         {
                             listesDeclarees.Add(msaSalarieDeclare);
                         }
@@ -389,9 +389,9 @@ namespace AlteTra.Model.DeclarationMSA
             //Dans le cadre du planet on n'affiche que les varibles qui commencent par "MSA"
             foreach (ICalculMSA calc in mainManager.DeclarationMSAManager.GetAllCalculMSAs())
             {
-                // Codes shorter than four characters make Substring throw. Only codes with the
+                // Codes shorter than four characters are skipped. Only codes with the
                 // exact, case-sensitive prefix "MSA_" are kept.
-                if (calc.Code.Substring(0, "MSA_".Length) == "MSA_")
+                if (calc.Code.StartsWith("MSA_", StringComparison.Ordinal))
                 {
                     calculsMSA.Add(calc);
                 }
@@ -726,7 +726,7 @@ namespace AlteTra.Model.DeclarationMSA
                     if (!found && !find)
                     {
                         // Rétablissement de critère voulu par le client suite à la création des TD 2013
-                        if (!EstUserCalculAssiette(calcul.Code) || !CalculRemunerationPredefiniExiste(allCalculsMSA, calcul.Code))
+                        if (!EstUserCalculAssiette(calcul.Code) || !CalculAssiettePredefiniExiste(allCalculsMSA, calcul.Code))
                         {
                             calculsMSA.Add(calcul);
                         }
