@@ -143,6 +143,7 @@ namespace AlteTra.Model.DeclarationMSA
                 }
 
                 laListeChgmtSituationFiltree.Add(iChmgt);
+                iChmgtPrec = iChmgt;
             }
 
             PeriodeSalarieDTSMSA periodeOuverte = null;
