@@ -159,7 +159,7 @@ namespace AlteTra.Model.DeclarationMSA
 
             List<ILigneMSAFacteurRisquePenibilite> sameLigneAncetre = msaLignesPrecedentesPE33.FindAll(delegate(ILigneMSAFacteurRisquePenibilite item) { return ((ILigneMSAAncetre)item).IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
             List<DeclarationDtsMsaRisquesFacteursPenibilite> filles = ligneEnteteSalarie.FacteursRisquesPenibilite.FindAll(delegate(DeclarationDtsMsaRisquesFacteursPenibilite item) { return item.CodeArticle == "PE33"; });
-            listeLignesTraitees.AddRange(UpdateLignes(msaLignesPrecedentesPE33, filles, 1, mainManager));
+            listeLignesTraitees.AddRange(UpdateLignes(sameLigneAncetre, filles, 1, mainManager));
 
             return listeLignesTraitees;
         }
@@ -546,7 +546,7 @@ namespace AlteTra.Model.DeclarationMSA
                 // Invariant separators are tried first, so "1.5" reads as 1.5 whatever the current
                 // culture. The current culture is the fallback. Null or unparsable text returns
                 // null.
-                if (Decimal.TryParse(valeur, NumberStyles.Any, NumberFormatInfo.InvariantInfo, out res))
+                if (Decimal.TryParse(valeur, NumberStyles.Any & ~NumberStyles.AllowThousands, NumberFormatInfo.InvariantInfo, out res))
                     retour = res;
                 else if (Decimal.TryParse(valeur, out res))
                     retour = res;
