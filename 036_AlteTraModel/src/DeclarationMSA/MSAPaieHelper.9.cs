@@ -25,9 +25,9 @@ namespace AlteTra.Model.DeclarationMSA
 				valeur = ArrondiMontantEuro(valeur.Value);
 				montant = valeur.ToString();
 				if (montant.IndexOf(',') >= 0)
-					montant = montant.Substring(0, montant.IndexOf(',') - 1);
+					montant = montant.Substring(0, montant.IndexOf(','));
 				if (montant.IndexOf('.') >= 0)
-					montant = montant.Substring(0, montant.IndexOf('.') - 1);
+					montant = montant.Substring(0, montant.IndexOf('.'));
 			}
 			return montant;
 		}
@@ -350,6 +350,8 @@ namespace AlteTra.Model.DeclarationMSA
 			if (declaration != null)
 			{
 				DeclarationDtsMsaEtablissement etablissementRattache = declaration.FindEtablissement(salarie);
+				if (etablissementRattache == null)
+					return null;
 				// "PE21" builds an activity-dates change and "PE22" builds a contract suspension.
 				// Any other code returns null.
 				if (codeArticle == "PE21")
@@ -418,6 +420,8 @@ namespace AlteTra.Model.DeclarationMSA
 			if (declaration != null)
 			{
 				DeclarationDtsMsaEtablissement etablissementRattache = declaration.FindEtablissement(salarie);
+				if (etablissementRattache == null)
+					return null;
 				// "PE23" builds contract elements and "PE24" builds complementary elements. Any
 				// other code returns null. Both use only an effective date.
 				if (codeArticle == "PE23")
