@@ -80,9 +80,8 @@ namespace AlteTra.Model.DeclarationMSA
                     msaSalarieDuplicate.Code = msaSalarieModele.Code;
                     msaSalarieDuplicate.Prenom = msaSalarieModele.Prenom;
                     msaSalarieDuplicate.Nom = msaSalarieModele.Nom;
-                    // The establishment reference is carried over as it stands in the model, not
-                    // translated through the establishment map.
-                    msaSalarieDuplicate.IdMSAEtablissement = msaSalarieModele.IdMSAEtablissement;
+                    // The establishment reference is translated through the establishment map.
+                    msaSalarieDuplicate.IdMSAEtablissement = GetIdEntite(lstDictionaryMSAEtablissement, msaSalarieModele.IdMSAEtablissement).Value;
                     msaSalarieDuplicate.IdSalarie = msaSalarieModele.IdSalarie;
                     msaSalarieDuplicate.Declare = msaSalarieModele.Declare;
 
@@ -346,9 +345,8 @@ namespace AlteTra.Model.DeclarationMSA
                     }
                     else if ((ligneSituationRemunerationSalaires2 = ligneAncetre as ILigneMSARemunerationSalaires2) != null)
                     {
-                        // This branch takes the existing model line itself as the target instead
-                        // of a newly created line.
-                        ILigneMSARemunerationSalaires2 ligneRemunerationSalairesDupliquee = ligneAncetre as ILigneMSARemunerationSalaires2;
+                        // This branch creates a new line as the target, like the other branches.
+                        ILigneMSARemunerationSalaires2 ligneRemunerationSalairesDupliquee = mainManager.DeclarationMSAManager.CreateLigneMSARemunerationSalaires2();
                         ligneRemunerationSalairesDupliquee.IdMSAEntite = GetIdEntite(lstDictionaryMSASalarie, ligneSituationRemunerationSalaires2.IdMSAEntite);
                         ligneRemunerationSalairesDupliquee.IdMSA = msaDuplicate.InstanceId;
                         ligneRemunerationSalairesDupliquee.IdentifiantEntreprise = ligneSituationRemunerationSalaires2.IdentifiantEntreprise;
