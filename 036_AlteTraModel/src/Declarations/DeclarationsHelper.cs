@@ -1310,11 +1310,11 @@ namespace AlteTra.Model.Declarations
                 }
                 else
                 {
-                    // Among versions with an end date, the one ending on or after the date with
-                    // the latest end wins, regardless of its start date.
+                    // Among versions with an end date, one covering the date (no start or a start
+                    // on or before it, and an end on or after it) wins, the latest end first.
                     if (version.DateFin != null) // alimente les dates de fin qui sont >= à la date de référence
                     {
-                        if (version.DateFin >= dateDemandee)
+                        if (version.DateFin >= dateDemandee && (version.DateDebut == null || version.DateDebut <= dateDemandee))
                         {
                             if (elementProfilVariableVersion == null)
                             {
