@@ -74,9 +74,9 @@ namespace AlteTra.Model.EtatsDePaie
             // The new header is created with this helper as its owner.
             IEtatFillonTepaEntete etablissementFillonTepaEntete = PaieDtos.EtatsDePaie.NewEtatFillonTepaEntete(this, MainManager);
 
-            // The rates are evaluated against the site, over the period held by the new header at
-            // this point. InitialiseEditionUnEtablissement sets that period later.
-            FillonTepaEvaluationContext etabEvaluationContext = new FillonTepaEvaluationContext(etab, etablissementFillonTepaEntete.DebutPeriode, etablissementFillonTepaEntete.FinPeriode);
+            // The rates are evaluated against the site, over the report period.
+            // InitialiseEditionUnEtablissement sets the header period later.
+            FillonTepaEvaluationContext etabEvaluationContext = new FillonTepaEvaluationContext(etab, EtatFillonTepa.DebutPeriode, EtatFillonTepa.FinPeriode);
 
 
             // The header reuses the site's InstanceId, so each header is tied to exactly one site.
