@@ -30,12 +30,12 @@ namespace AlteTra.Model.EtatsDePaie
 		{
 			IEtatPrepaDADSUEntete nvEtatPrepaDadsuEntete = PaieDtos.EtatsDePaie.NewEtatPrepaDADSUEntete(this,
 				MainManager);
-			// This context is built before the period is set on the header, so it gets whatever
-			// DebutPeriode and FinPeriode the new header holds at this point.
+			// This context is built before the period is set on the header, so it takes the
+			// report period directly.
 			// InitialiseEditionUnEtablissement assigns the real report period afterwards.
 			DADSUEvaluationContext evaluationContext =
-				new DADSUEvaluationContext(etab, nvEtatPrepaDadsuEntete.DebutPeriode,
-					nvEtatPrepaDadsuEntete.FinPeriode);
+				new DADSUEvaluationContext(etab, EtatPrepaDADSU.DebutPeriode,
+					EtatPrepaDADSU.FinPeriode);
 			nvEtatPrepaDadsuEntete.InstanceId = etab.InstanceId;
 			nvEtatPrepaDadsuEntete.CodeEtablissement = etab.Code;
 			nvEtatPrepaDadsuEntete.NomEtablissement = etab.RaisonSociale;
