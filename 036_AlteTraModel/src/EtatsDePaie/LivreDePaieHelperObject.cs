@@ -182,7 +182,7 @@ namespace AlteTra.Model.EtatsDePaie
             // Per-establishment build. Collect every non-zero employee and pay item amount, then
             // lay the amounts out four employees per report row. Each pay item ends with a totals
             // column, and the rows are sorted last.
-            var listSalarie = this.LivreDePaie.MainManager.SalariesManager.GetListeSalaries(TraitementsEnum.LivreDePaie, etatLivreDePaieEntete.DebutPeriode, etatLivreDePaieEntete.FinPeriode, etatLivreDePaieEntete.CodeEtablissement);
+            var listSalarie = this.LivreDePaie.MainManager.SalariesManager.GetListeSalaries(TraitementsEnum.LivreDePaie, this.LivreDePaie.DebutPeriode, this.LivreDePaie.FinPeriode, etatLivreDePaieEntete.CodeEtablissement);
             var listRubrique = this.LivreDePaie.MainManager.PlanPaieManager.GetAllRubriques();
             List<EtatLivreDePaieLigneTemp> listEtatLivreDePaieLigneTemp = new List<EtatLivreDePaieLigneTemp>();
             List<SalarieLivrePaie> listSalarieLivrePaie = new List<SalarieLivrePaie>();
