@@ -25,9 +25,9 @@ namespace AlteTra.Model.Main
 
         public static Decimal NombreJoursCalendaire(IEvenement evenement, IParametres parametres, UbiDate dateDebut, UbiDate dateFin)
         {
-            // Calendar days are counted with the Ouvrables calendar, then any half days of the
+            // Calendar days count every day of the range, then any half days of the
             // event are removed.
-            return CalculNombreJoursAvecPriseEnCompteDemiJourne(evenement, NbJours(TypeJourEnum.Ouvrables, parametres, UbiDate.ToNullableDateTime(dateDebut), UbiDate.ToNullableDateTime(dateFin)));
+            return CalculNombreJoursAvecPriseEnCompteDemiJourne(evenement, NbJours(dateDebut, dateFin));
         }
 
         public static Decimal NombreJoursOuvres(IEvenement evenement, IParametres parametres, UbiDate dateDebut, UbiDate dateFin)
