@@ -277,10 +277,10 @@ namespace AlteTra.Model.Main
         {
             SbfSqlParametrizedStatement subQuery = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
 
-            // The "exists" condition has no correlation to the beneficiary table. So if the
-            // establishment has any fee at all, every beneficiary matches; if it has none, none
-            // do.
-            subQuery.Text = "exists(select * from " + mainManager.GetFullTableName(CstHonoraireDADSU.TableName) + " where " + CstHonoraireDADSU.EntiteModel.IdEtablissementDADSUProperty.ColumnName + " = " + subQuery.AddParameter(PaieModel.Instance.DefaultDialect, CstHonoraireDADSU.EntiteModel.IdEtablissementDADSUProperty, etablissementDADSU.InstanceId) + ")";
+            // The "exists" condition is correlated to the beneficiary table, so a beneficiary
+            // matches only when it has at least one fee from this establishment.
+            subQuery.Text = "exists(select * from " + mainManager.GetFullTableName(CstHonoraireDADSU.TableName) + " where " + CstHonoraireDADSU.EntiteModel.IdEtablissementDADSUProperty.ColumnName + " = " + subQuery.AddParameter(PaieModel.Instance.DefaultDialect, CstHonoraireDADSU.EntiteModel.IdEtablissementDADSUProperty, etablissementDADSU.InstanceId)
+                + " and " + mainManager.GetFullTableName(CstHonoraireDADSU.TableName) + "." + CstHonoraireDADSU.IdBeneficiaireDADSU + " = " + mainManager.GetFullTableName(CstBeneficiaireDADSU.TableName) + ".InstanceId" + ")";
 
             return mainManager.GetAllQuery<IBeneficiaireDADSU>(CstBeneficiaireDADSU.InstanceName, whereClause: subQuery, orderBy: CstBeneficiaireDADSU.Code);
         }
