@@ -361,10 +361,11 @@ namespace AlteTra.Model.Main
         {
             SbfSqlParametrizedStatement sql = SbfSqlParametrizedStatement.Create((SbfBaseMainManager)mainManager);
             // Combines the parametrised salaried-post filter with the same no-later-DateFin test.
-            // The test inside the subquery is not filtered by salaried post.
-            sql.Text = string.Format("{0} and not exists (select * from {1} A where A.DateFin > {1}.DateFin)",
+            // The test inside the subquery is limited to slips of the same salaried post.
+            sql.Text = string.Format("{0} and not exists (select * from {1} A where A.DateFin > {1}.DateFin and A.{2} = {1}.{2})",
                                      AddParameterSql(sql, SqlOperator.Equal, CstBulletin.EntiteModel.IdSalariePosteProperty, salariePoste.InstanceId),
-                                     mainManager.GetFullTableName(CstBulletin.TableName));
+                                     mainManager.GetFullTableName(CstBulletin.TableName),
+                                     CstBulletin.IdSalariePoste);
             return (IBulletin)mainManager.GetFirstQuery(CstBulletin.InstanceName, null, sql);
         }
         #endregion
