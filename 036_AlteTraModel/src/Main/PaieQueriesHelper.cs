@@ -532,7 +532,7 @@ namespace AlteTra.Model.Main
                                     "where b." + CstBulletin.DateDebut + " >= " + "@P0" + " and " +
                                     "b." + CstBulletin.DateFin + " <= " + "@P1" + " and " +
                                     "br." + CstBulletinRubrique.DateDebutRattachement + 
-                                    " is not null group by b.InstanceId";
+                                    " is not null";
 
                 var prmDate1 = command.CreateParameter();
                 prmDate1.ParameterName = "@P0";
@@ -547,9 +547,7 @@ namespace AlteTra.Model.Main
                 connection.Dialect.PutDate(dateFin, prmDate2);
                 command.Parameters.Add(prmDate2);
 
-                // ExecuteScalar returns the first row only. With the group by, that is the count
-                // for a single payslip, and with no matching payslip it returns null, which
-                // Convert.ToInt32 turns into 0.
+                // ExecuteScalar returns the single count row, which is 0 when no payslip matches.
                 return Convert.ToInt32(command.ExecuteScalar());
             }
         }
