@@ -2171,7 +2171,7 @@ namespace AlteTra.Model.Outils
         {
             foreach (ISalariePosteContratSocial salariePosteContratSocial in salarie.SalariePoste.SalariePosteContratsSociaux)
             {
-                if (!string.IsNullOrEmpty(salariePosteContratSocial.Reference))
+                if (!string.IsNullOrEmpty(salariePosteContratSocial.Reference) && salariePosteContratSocial.Reference.Length >= 2)
                 {
                     char charParamDebut = char.Parse(salariePosteContratSocial.Reference.Substring(0, 1));
                     char charParamFin = char.Parse(salariePosteContratSocial.Reference.Substring(salariePosteContratSocial.Reference.Length - 1, 1));
@@ -2185,8 +2185,8 @@ namespace AlteTra.Model.Outils
                     salariePosteContratSocial.Reference = iban;
                 }
 
-                // Only this code is checked for a minimum length of two before the ends are split
-                // apart.
+                // Like the other codes, this code is checked for a minimum length of two before the
+                // ends are split apart.
                 if (!string.IsNullOrEmpty(salariePosteContratSocial.CodeOptionRetenue) && salariePosteContratSocial.CodeOptionRetenue.Length >= 2)
                 {
                     char charParamDebut = char.Parse(salariePosteContratSocial.CodeOptionRetenue.Substring(0, 1));
@@ -2201,7 +2201,7 @@ namespace AlteTra.Model.Outils
                     salariePosteContratSocial.CodeOptionRetenue = iban;
                 }
 
-                if (!string.IsNullOrEmpty(salariePosteContratSocial.CodePopulationRattachement))
+                if (!string.IsNullOrEmpty(salariePosteContratSocial.CodePopulationRattachement) && salariePosteContratSocial.CodePopulationRattachement.Length >= 2)
                 {
                     char charParamDebut = char.Parse(salariePosteContratSocial.CodePopulationRattachement.Substring(0, 1));
                     char charParamFin = char.Parse(salariePosteContratSocial.CodePopulationRattachement.Substring(salariePosteContratSocial.CodePopulationRattachement.Length - 1, 1));
@@ -2215,7 +2215,7 @@ namespace AlteTra.Model.Outils
                     salariePosteContratSocial.CodePopulationRattachement = iban;
                 }
 
-                if (!string.IsNullOrEmpty(salariePosteContratSocial.CodeDelegataireDeGestion))
+                if (!string.IsNullOrEmpty(salariePosteContratSocial.CodeDelegataireDeGestion) && salariePosteContratSocial.CodeDelegataireDeGestion.Length >= 2)
                 {
                     char charParamDebut = char.Parse(salariePosteContratSocial.CodeDelegataireDeGestion.Substring(0, 1));
                     char charParamFin = char.Parse(salariePosteContratSocial.CodeDelegataireDeGestion.Substring(salariePosteContratSocial.CodeDelegataireDeGestion.Length - 1, 1));
@@ -2278,9 +2278,10 @@ namespace AlteTra.Model.Outils
 
             if (salarie.DateNaissance != null)
             {
-                // The birth date moves forward exactly one year. This is done before the NIR is
-                // rebuilt, because the NIR takes its year digits from the new date.
-                salarie.DateNaissance = new UbiDate(salarie.DateNaissance.Year + 1, salarie.DateNaissance.Month, salarie.DateNaissance.Day);
+                // The birth date moves forward one year, with 29 February becoming 28 February. This
+                // is done before the NIR is rebuilt, because the NIR takes its year digits from the
+                // new date.
+                salarie.DateNaissance = new UbiDate(salarie.DateNaissance.Year + 1, salarie.DateNaissance.Month, Math.Min(salarie.DateNaissance.Day, System.DateTime.DaysInMonth(salarie.DateNaissance.Year + 1, salarie.DateNaissance.Month)));
                 string anneeNaissance = salarie.DateNaissance.Year.ToString();
                 // Numbers made of all 9s after the sex digit, in 13 or 14 characters, are left as
                 // they are. They are also left unchanged when the NIR or NoSSNumero is empty.
