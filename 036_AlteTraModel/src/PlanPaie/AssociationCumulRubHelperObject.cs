@@ -76,6 +76,8 @@ namespace AlteTra.Model.PlanPaie
       }
 
       // cas ou l'association(cumul-rub) existe mais n'a pas de version associé a la période.
+      if (AssociationCumulRub.VersionEnCours == null)
+        return (ElementEnum)getterDelegate();
       return AssociationCumulRub.VersionEnCours.Element;
     }
 
@@ -119,6 +121,8 @@ namespace AlteTra.Model.PlanPaie
       }
 
       // cas ou l'association(cumul-rub) existe mais n'a pas de version associé a la période.
+      if (AssociationCumulRub.VersionEnCours == null)
+        return (AjoutEnum)getterDelegate();
       return AssociationCumulRub.VersionEnCours.Sens;
     }
 
