@@ -69,7 +69,7 @@ namespace AlteTra.Model.PlanPaie
 		{
 			// When the entity itself is being accessed, the raw stored value is read through the
 			// delegate instead of the current version.
-			if(AccedeEntite())
+			if(AccedeEntite() || AssociationCumulSousCumul.VersionEnCours == null)
 			{
 				return (AjoutEnum) getterDelegate();
 			}

@@ -46,7 +46,7 @@ namespace AlteTra.Model.PlanPaie
 
         public AjoutEnum GetSens(EnumGetterDelegate getterDelegate)
         {
-            if (AccedeEntite())
+            if (AccedeEntite() || AssociationCumulVariable.VersionEnCours == null)
             {
                 return (AjoutEnum)getterDelegate();
             }

@@ -55,8 +55,8 @@ namespace AlteTra.Model.PlanPaie
         #region Surcharges des Propriétés
         public AjoutEnum GetSens(EnumGetterDelegate getterDelegate)
         {
-            // Outside direct entity access, the direction is read from the current version.
-            if (AccedeEntite())
+            // Outside direct entity access, the direction is read from the current version when there is one.
+            if (AccedeEntite() || AssociationCumulVariableSousCumulVariable.VersionEnCours == null)
             {
                 return (AjoutEnum)getterDelegate();
             }
