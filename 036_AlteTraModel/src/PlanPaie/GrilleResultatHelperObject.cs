@@ -57,7 +57,7 @@ namespace AlteTra.Model.PlanPaie
 				Duplique(
 					grilleResultatSource,
 					GrilleResultat,
-					null,
+					excludeProperties,
 					true
 				);
 			}
