@@ -921,7 +921,7 @@ namespace AlteTra.Model.PlanPaie
             else
             {
                 UbiList<IProfil> Retour = PaieUbiList.PlanPaie.NewProfilCollection();
-                foreach (IAssociationProfilRub Assoc in Rubrique.ElementsProfilRub)
+                foreach (IElementProfilRub Assoc in Rubrique.ElementsProfilRub)
                 {
                     if (Assoc.VersionEnCours != null)
                     {
