@@ -477,7 +477,7 @@ namespace AlteTra.Model.Salaries
                 this.Salarie.SalarieBanquePrincipale.GenereMessageIncomplet(ref sb, ref enTeteBanque, "Attention : les coordonnées bancaires du salarié sont érronées :", false);
 
                 if (_erreurTauxAT())
-                    _addMessageIncomplet(sb, ref enTete, " - Veuillez renseigner le Taux AT du code risque " + Salarie.SalariePoste.EtablissementTauxAT.CodeRisque + " dans les paramètres de votre établissement");
+                    _addMessageIncomplet(sb, ref enTete, " - Veuillez renseigner le Taux AT du code risque " + (Salarie.SalariePoste.EtablissementTauxAT == null ? null : (object)Salarie.SalariePoste.EtablissementTauxAT.CodeRisque) + " dans les paramètres de votre établissement");
                 if (this._erreurContratApprenti())
                     _addMessageIncomplet(sb, ref enTete, " - Le contrat particulier du salarié doit être Apprenti");
                 if (this._erreurContratCIE2011())
