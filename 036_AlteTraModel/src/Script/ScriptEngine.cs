@@ -176,7 +176,14 @@ namespace AlteTra.Model.Script
                 UbiLog.Info("COMPILATION", "Background compilation started");
                 // Passing a null result means diagnostics have nowhere to go, and only logging and
                 // exceptions are seen.
-                CompileAllScripts(null);
+                try
+                {
+                    CompileAllScripts(null);
+                }
+                catch (Exception e)
+                {
+                    UbiLog.Exception(e);
+                }
                 UbiLog.Info("COMPILATION", "Background compilation over");
             });
             t.Name = "Background compilation (" + ((UbiBaseObject)(object)_manager.MainManager).Cache.DisplayName + ")";
@@ -198,6 +205,7 @@ namespace AlteTra.Model.Script
                     return; // alrady done
 
                 DateTime start = DateTime.Now;
+                long tick = _currentTick;
 
                 // Modules are built into a local dictionary and swapped in only after they have
                 // all compiled. If compilation throws, the previous _modules and tick stay as they
@@ -216,7 +224,7 @@ namespace AlteTra.Model.Script
                 _modules = modules;
                 // Marks this tick as done. An InvalidateCompilation during compilation raises
                 // _currentTick again, so the next call recompiles.
-                _compiledTick = _currentTick;
+                _compiledTick = tick;
 
                 UbiLog.Info("COMPILATION", string.Format("Compilation over ({0}), {1} scripts compiled in {2}", _currentTick, count, DateTime.Now - start));
 
