@@ -107,6 +107,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 				// are cleared.
 				if (!string.IsNullOrEmpty(login))
 				{
+					PaieOrchestraSettingsHelper.SetAuthentificationNT(false);
 					SctConfiguration.SetStringValue(UbiConfigurationKeys.CacheDatabaseLogin, login);
 					SctConfiguration.SetSecureStringValue(UbiConfigurationKeys.CacheDatabaseSecurePassword, declaration);
 				}
