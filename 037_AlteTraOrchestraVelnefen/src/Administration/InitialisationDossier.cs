@@ -427,13 +427,15 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                         // transfer errors.
                         errorContainer = new UbiErrorContainer();
 
-                        // Commit errors are also only logged, and the Id is still returned.
-                        transactionScope.Commit(errorContainer, true /* purgeCaches */);
+                        // Commit errors are logged; a failed commit is raised, so no Id is returned.
+                        bool committed = transactionScope.Commit(errorContainer, true /* purgeCaches */);
                         if (errorContainer.ErrorCount > 0)
                         {
                             UbiLog.Debug(String.Format("InitialisationDossier._nouvelleSociete(): {0} errors occured while Commit() - creating new Dossier {1}", errorContainer.ErrorCount, nomDossier));
                             LogErrors(errorContainer);
                         }
+                        if (!committed)
+                            throw new UbiException(String.Format("{0} errors occured while Commit() - creating new Dossier {1}", errorContainer.ErrorCount, nomDossier));
                     }
                     return ((baseSociete != null)
                         ? (Guid?)baseSociete.InstanceId
