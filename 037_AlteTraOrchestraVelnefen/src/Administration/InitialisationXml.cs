@@ -26,11 +26,10 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                 // Récupération du chemin de l'assembly pour situer le dossier contenant
                 // les fichiers XML à charger
                 string strAssemblyLocation = 
-                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + @"\Resources\";
+                    Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\Administration\Resources\";
 
-                // The path is relative to the process's current directory; strAssemblyLocation is
-                // not used.
-                foreach (string filename in Directory.GetFiles("Administration\\Resources"))
+                // The path is taken from the assembly folder, not the process's current directory.
+                foreach (string filename in Directory.GetFiles(strAssemblyLocation))
                 {
                     XmlDocument xmlDocument = new XmlDocument();
                     xmlDocument.Load(filename);
