@@ -101,15 +101,15 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                     foreach (DataColumn dc in dt.Columns)
                     {
                         if (dc.ColumnName == "MAIL")
-                            mail = (string)dt.Rows[0].ItemArray[i];
+                            mail = dt.Rows[0].ItemArray[i] as string ?? "";
                         if (dc.ColumnName == "MOT_DE_PASSE")
-                            mdp = (string)dt.Rows[0].ItemArray[i];
+                            mdp = dt.Rows[0].ItemArray[i] as string ?? "";
                         if (dc.ColumnName == "NOM")
-                            nom = (string)dt.Rows[0].ItemArray[i];
+                            nom = dt.Rows[0].ItemArray[i] as string ?? "";
                         if (dc.ColumnName == "PRENOM")
-                            prenom = (string)dt.Rows[0].ItemArray[i];
+                            prenom = dt.Rows[0].ItemArray[i] as string ?? "";
                         if (dc.ColumnName == "TELEPHONE")
-                            telephone = (string)dt.Rows[0].ItemArray[i];
+                            telephone = dt.Rows[0].ItemArray[i] as string ?? "";
                         ++i;
                     }
                     // Trimming comes before the emptiness test, so a mail made only of spaces
