@@ -77,7 +77,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
         /// <summary>
         /// Returns null when the backup folder cannot be ensured. The name is NomBase, then an
-        /// underscore, then the date and time in yyyy-MM-dd_hh'h'mm form, with a .zip extension.
+        /// underscore, then the date and time in yyyy-MM-dd_HH'h'mm form, with a .zip extension.
         /// </summary>
         public static string GetDefaultBackupName(IBaseSociete baseSociete, UbiErrorContainer errorContainer)
         {
@@ -86,7 +86,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
             {
                 return null;
             }
-            return backupDir + "\\" + baseSociete.NomBase + "_" + DateTime.Now.ToString("yyyy-MM-dd_hh\\hmm") + ".zip";
+            return backupDir + "\\" + baseSociete.NomBase + "_" + DateTime.Now.ToString("yyyy-MM-dd_HH\\hmm") + ".zip";
         }
 
         /// <summary>
@@ -223,6 +223,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                 catch (Exception e)
                 {
                     errorContainer.AddError("Restauration impossible : " + e.Message);
+                    return null;
                 }
                 return fileNameAutorisee;
             }
