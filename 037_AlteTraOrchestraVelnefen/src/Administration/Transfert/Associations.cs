@@ -499,8 +499,10 @@ sealed class TransfertAssociationProfilRubrique : TransfertObjet<IAssociationPro
 
     protected override IAssociationProfilRub RechercheBySK(IAssociationProfilRub source)
     {
-        // The lookup uses source.IdProfil, not the id CopieSK writes, so for a default-association
-        // profile the key searched can differ from the key the copy is stored under.
+        // The lookup uses the same profile id CopieSK writes, so for a default-association profile
+        // the key searched is the key the copy is stored under.
+        if (source.Profil.TypeProfil == TypeProfilEnum.Commun)
+            return Context.TargetMainManager.PlanPaieManager.GetAssociationProfilRubBySK(Context.TargetMainManager.PlanPaieManager.ProfilCommun.InstanceId, source.IdRubrique);
         return Context.TargetMainManager.PlanPaieManager.GetAssociationProfilRubBySK(source.IdProfil, source.IdRubrique);
     }
 
