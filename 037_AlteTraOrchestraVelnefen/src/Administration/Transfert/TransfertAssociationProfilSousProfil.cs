@@ -97,8 +97,11 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
     protected override IAssociationProfilSousProfil RechercheBySK(IAssociationProfilSousProfil source)
     {
-      // The lookup uses the source profile id, not the common-profile id substituted in CopieSK.
-      return Context.TargetMainManager.PlanPaieManager.GetAssociationProfilSousProfilBySK(source.IdProfil, source.IdSousProfil);
+      // The lookup uses the same profile id as CopieSK, mapping the common profile to the target's.
+      var idProfil = source.Profil.TypeProfil == TypeProfilEnum.Commun
+        ? Context.TargetMainManager.PlanPaieManager.ProfilCommun.InstanceId
+        : source.IdProfil;
+      return Context.TargetMainManager.PlanPaieManager.GetAssociationProfilSousProfilBySK(idProfil, source.IdSousProfil);
     }
 
     protected override void RenameSK(IAssociationProfilSousProfil doublon, bool sage)
