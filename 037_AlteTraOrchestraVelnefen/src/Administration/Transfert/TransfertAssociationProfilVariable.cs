@@ -92,9 +92,10 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
     protected override IAssociationProfilVariable RechercheBySK(IAssociationProfilVariable source)
     {
-      // Searches with the source profile id even for the common profile, whose id CopieSK
-      // replaces.
-      return Context.TargetMainManager.PlanPaieManager.GetAssociationProfilVariableBySK(source.IdProfil, source.IdVariable);
+      // The common profile is searched under the target's common profile id, as set by CopieSK.
+      return Context.TargetMainManager.PlanPaieManager.GetAssociationProfilVariableBySK(
+        source.Profil.TypeProfil == TypeProfilEnum.Commun ? Context.TargetMainManager.PlanPaieManager.ProfilCommun.InstanceId : source.IdProfil,
+        source.IdVariable);
     }
 
     protected override void RenameSK(IAssociationProfilVariable doublon, bool sage)
