@@ -24,6 +24,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
     /// </summary>
     public static class TransfertDonnees
     {
+        [ThreadStatic] // Pour etre thread-safe
         private static TypeTraitementEnum _oldTypeTraitement;
 
         [ThreadStatic] // Pour etre thread-safe
@@ -116,7 +117,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
             }
             // A destination on the new payslip model refuses a plan coming from the reference
             // base.
-            if (mainManagerDest.UseNewPayslipModel && mainManagerSource.IsBaseDeReference())
+            if (mainManagerDest.UseNewPayslipModel && mainManagerSource != null && mainManagerSource.IsBaseDeReference())
             {
                 string s = "La base de destination est en plan de paie V2.";
                 errorContainer.AddError(s);
