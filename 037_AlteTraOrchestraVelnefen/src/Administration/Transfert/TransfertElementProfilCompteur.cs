@@ -81,8 +81,11 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         protected override IElementProfilCompteur RechercheBySK(IElementProfilCompteur source)
         {
-            // The search uses the source's profile id, so a common-profile row is matched by the
-            // source common profile id.
+            // The search maps the common profile to the target base's common profile id, as CopieSK does.
+            if (source.Profil.TypeProfil == TypeProfilEnum.Commun)
+            {
+                return Context.TargetMainManager.PlanPaieManager.GetElementProfilCompteurBySK(Context.TargetMainManager.PlanPaieManager.ProfilCommun.InstanceId, source.IdCompteur);
+            }
             return Context.TargetMainManager.PlanPaieManager.GetElementProfilCompteurBySK(source.IdProfil, source.IdCompteur);
         }
 
