@@ -99,11 +99,13 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
         }
 
         /// <summary>
-        /// Looks up by source.IdProfil, which for an exceptional profile differs from the common
-        /// profile id that CopieSK writes.
+        /// Looks up by the same profile id that CopieSK writes: the target's common profile for a
+        /// common one.
         /// </summary>
         protected override IElementProfilRub RechercheBySK(IElementProfilRub source)
         {
+            if (source.Profil.TypeProfil == TypeProfilEnum.Commun)
+                return Context.TargetMainManager.PlanPaieManager.GetElementProfilRubBySK(Context.TargetMainManager.PlanPaieManager.ProfilCommun.InstanceId, source.IdRubrique);
             return Context.TargetMainManager.PlanPaieManager.GetElementProfilRubBySK(source.IdProfil, source.IdRubrique);
         }
 

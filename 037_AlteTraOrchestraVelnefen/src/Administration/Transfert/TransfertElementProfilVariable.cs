@@ -87,8 +87,10 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         protected override IElementProfilVariable RechercheBySK(IElementProfilVariable source)
         {
-            // Searches with the source profile id, not the common profile id substituted in
-            // CopieSK.
+            // Searches with the same profile id as set in CopieSK: the common profile for an
+            // common one.
+            if (source.Profil.TypeProfil == TypeProfilEnum.Commun)
+                return Context.TargetMainManager.PlanPaieManager.GetElementProfilVariableBySK(Context.TargetMainManager.PlanPaieManager.ProfilCommun.InstanceId, source.IdVariable);
             return Context.TargetMainManager.PlanPaieManager.GetElementProfilVariableBySK(source.IdProfil, source.IdVariable);
         }
 
