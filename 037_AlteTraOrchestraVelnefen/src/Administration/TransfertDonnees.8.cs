@@ -147,13 +147,12 @@ namespace AlteTra.Orchestra.Velnefen.Administration
             }
 
             /// <summary>
-            /// Matching by secondary key uses (IdProfil, IdRubrique) taken from the source; for
-            /// Standard profiles this is the source profile id, not the common profile id that
-            /// CopieSK writes into the destination.
+            /// Matching by secondary key uses (IdProfil, IdRubrique) as CopieSK writes them: for
+            /// Standard profiles the destination's common profile id.
             /// </summary>
             protected override IElementProfilRub RechercheBySK(IElementProfilRub source)
             {
-                return DestinationMainManager.PlanPaieManager.GetElementProfilRubBySK(source.IdProfil, source.IdRubrique);
+                return DestinationMainManager.PlanPaieManager.GetElementProfilRubBySK(((IProfil)source.Profil).TypeProfil == TypeProfilEnum.Standard ? ((IUbiInstanceIdHolder)DestinationMainManager.PlanPaieManager.ProfilCommun).InstanceId : source.IdProfil, source.IdRubrique);
             }
 
             /// <summary>
@@ -472,9 +471,8 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
             protected override IElementProfilVariable RechercheBySK(IElementProfilVariable source)
             {
-                // Lookup by secondary key is on (IdProfil, IdVariable) as held by the source
-                // object.
-                return DestinationMainManager.PlanPaieManager.GetElementProfilVariableBySK(source.IdProfil, source.IdVariable);
+                // Lookup by secondary key is on (IdProfil, IdVariable) as CopieSK writes them.
+                return DestinationMainManager.PlanPaieManager.GetElementProfilVariableBySK(((IProfil)source.Profil).TypeProfil == TypeProfilEnum.Standard ? ((IUbiInstanceIdHolder)DestinationMainManager.PlanPaieManager.ProfilCommun).InstanceId : source.IdProfil, source.IdVariable);
             }
 
             /// <summary>
@@ -766,9 +764,8 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
             protected override IElementProfilCompteur RechercheBySK(IElementProfilCompteur source)
             {
-                // Lookup by secondary key is on (IdProfil, IdCompteur) as held by the source
-                // object.
-                return DestinationMainManager.PlanPaieManager.GetElementProfilCompteurBySK(source.IdProfil, source.IdCompteur);
+                // Lookup by secondary key is on (IdProfil, IdCompteur) as CopieSK writes them.
+                return DestinationMainManager.PlanPaieManager.GetElementProfilCompteurBySK(((IProfil)source.Profil).TypeProfil == TypeProfilEnum.Standard ? ((IUbiInstanceIdHolder)DestinationMainManager.PlanPaieManager.ProfilCommun).InstanceId : source.IdProfil, source.IdCompteur);
             }
 
             /// <summary>

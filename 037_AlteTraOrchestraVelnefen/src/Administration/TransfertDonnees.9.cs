@@ -116,7 +116,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
             protected override IParametrageProfilRubrique RechercheBySK(IParametrageProfilRubrique source)
             {
-                return DestinationMainManager.PlanPaieManager.GetParametrageProfilRubriqueBySK(source.IdProfil, source.IdRubrique);
+                return DestinationMainManager.PlanPaieManager.GetParametrageProfilRubriqueBySK(source.Profil.TypeProfil == TypeProfil.Commun ? DestinationMainManager.PlanPaieManager.ProfilCommun.InstanceId : source.IdProfil, source.IdRubrique);
             }
 
             #endregion
@@ -244,7 +244,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
             protected override IParametrageProfilVariable RechercheBySK(IParametrageProfilVariable source)
             {
-                return DestinationMainManager.PlanPaieManager.GetParametrageProfilVariableBySK(source.IdProfil, source.IdVariable);
+                return DestinationMainManager.PlanPaieManager.GetParametrageProfilVariableBySK(source.Profil.TypeProfil == TypeProfil.Commun ? DestinationMainManager.PlanPaieManager.ProfilCommun.InstanceId : source.IdProfil, source.IdVariable);
             }
 
             #endregion
