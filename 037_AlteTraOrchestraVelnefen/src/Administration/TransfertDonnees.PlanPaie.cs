@@ -94,11 +94,16 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 			}
 
 			/// <summary>
-			/// Searches by the source ids as they are, so an external profile's link is looked up
-			/// under the source profile id, not under the common profile id that CopieSK writes.
+			/// Searches by the same ids that CopieSK writes, so an external profile's link is looked
+			/// up under the common profile id.
 			/// </summary>
 			protected override IAssociationProfilSousProfil RechercheBySK(IAssociationProfilSousProfil source)
 			{
+				if (source.Profil.TypeProfil == AlteTra.Model.PlanPaie.TypeProfilEnum.Externe)
+				{
+					return DestinationMainManager.PlanPaieManager.GetAssociationProfilSousProfilBySK(DestinationMainManager.PlanPaieManager.ProfilCommun.InstanceId, source.IdSousProfil);
+				}
+
 				return DestinationMainManager.PlanPaieManager.GetAssociationProfilSousProfilBySK(source.IdProfil, source.IdSousProfil);
 			}
 
@@ -350,6 +355,11 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
 			protected override IAssociationProfilRub RechercheBySK(IAssociationProfilRub source)
 			{
+				if (source.Profil.TypeProfil == AlteTra.Model.PlanPaie.TypeProfilEnum.Externe)
+				{
+					return DestinationMainManager.PlanPaieManager.GetAssociationProfilRubBySK(DestinationMainManager.PlanPaieManager.ProfilCommun.InstanceId, source.IdRubrique);
+				}
+
 				return DestinationMainManager.PlanPaieManager.GetAssociationProfilRubBySK(source.IdProfil, source.IdRubrique);
 			}
 
@@ -597,6 +607,11 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
 			protected override IAssociationProfilVariable RechercheBySK(IAssociationProfilVariable source)
 			{
+				if (source.Profil.TypeProfil == AlteTra.Model.PlanPaie.TypeProfilEnum.Externe)
+				{
+					return DestinationMainManager.PlanPaieManager.GetAssociationProfilVariableBySK(DestinationMainManager.PlanPaieManager.ProfilCommun.InstanceId, source.IdVariable);
+				}
+
 				return DestinationMainManager.PlanPaieManager.GetAssociationProfilVariableBySK(source.IdProfil, source.IdVariable);
 			}
 
