@@ -27,9 +27,9 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
     /// <summary>
     /// Saved from the thread's current processing type before a transfer and written back in the
-    /// finally block. It is a shared static, not ThreadStatic, so two transfers running at once can
-    /// overwrite each other's saved value.
+    /// finally block. It is ThreadStatic, so each thread keeps its own saved value.
     /// </summary>
+    [ThreadStatic]
     private static AlteTra.Model.Main.TypeTraitementEnum _oldTypeTraitement
                         = AlteTra.Model.Main.TypeTraitementEnum.Aucun;
     /// <summary>
