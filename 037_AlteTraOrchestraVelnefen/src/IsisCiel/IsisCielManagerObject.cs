@@ -746,6 +746,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 			foreach (IIsisFacturation facturation in facturationsCalculees)
 			{
