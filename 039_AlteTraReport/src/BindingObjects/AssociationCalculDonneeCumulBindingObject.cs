@@ -28,16 +28,14 @@ namespace AlteTra.Report.BindingObjects
 
 		public string LabelCumul
 		{
-			// Throws when no accumulator is linked, because SingleItem is read from an empty link,
-			// unlike Code which guards the instance.
-			get { return Cumul.SingleItem.Label; }
+			// Empty when no accumulator is linked, like Code.
+			get { return Cumul.SingleItem?.Label ?? ""; }
 		}
 
 		public string Code
 		{
-			// Guards only the association; a bound association with a null Cumul still throws
-			// here.
-			get { return AssociationCalculDonneeCumulInstance == null ? "" : AssociationCalculDonneeCumulInstance.Cumul.Code; }
+			// Empty when no association is bound or its Cumul is null.
+			get { return AssociationCalculDonneeCumulInstance?.Cumul?.Code ?? ""; }
 		}
 
 		#region Business properties

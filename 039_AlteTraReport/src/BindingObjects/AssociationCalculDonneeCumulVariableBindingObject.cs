@@ -28,16 +28,14 @@ namespace AlteTra.Report.BindingObjects
 
 		public string LabelCumulVariable
 		{
-			// Throws when no variable accumulator is linked, since SingleItem is read from an
-			// empty link without a guard.
-			get { return CumulVariable.SingleItem.Label; }
+			// Empty when no variable accumulator is linked, like Code.
+			get { return CumulVariable.SingleItem?.Label ?? ""; }
 		}
 
 		public string Code
 		{
-			// Guards only the association itself; a null CumulVariable on a bound association
-			// still throws.
-			get { return AssociationCalculDonneeCumulVariableInstance == null ? "" : AssociationCalculDonneeCumulVariableInstance.CumulVariable.Code; }
+			// Empty when no association is bound or its CumulVariable is null.
+			get { return AssociationCalculDonneeCumulVariableInstance?.CumulVariable?.Code ?? ""; }
 		}
 
 		#region Business properties

@@ -38,10 +38,10 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public string LabelRubrique
         {
-            // Unlike CodeRubrique, this getter has no null guard on the business object. It reads
+            // Like CodeRubrique, this getter returns an empty string when no rubrique is bound. It reads
             // the label through the Rubrique link, so it depends on that link holding exactly the
             // item that SingleItem expects.
-            get { return Rubrique.SingleItem.Label; }
+            get { return AssociationCalculDonneeRubriqueInstance?.Rubrique == null ? "" : Rubrique.SingleItem.Label; }
         }
 
         /// <summary>
@@ -57,9 +57,8 @@ namespace AlteTra.Report.BindingObjects
                 {
                     return "";
                 }
-                 // A null guard covers only the association itself. A bound association whose
-                 // Rubrique is null is still dereferenced here.
-                 return AssociationCalculDonneeRubriqueInstance.Rubrique.Code;
+                 // A bound association whose Rubrique is null also gives an empty string.
+                 return AssociationCalculDonneeRubriqueInstance.Rubrique?.Code ?? "";
             }
         }
 

@@ -38,9 +38,8 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public string LabelVariable
         {
-            // There is no null guard here. The label is read via the Variable link's SingleItem,
-            // unlike Code below.
-            get { return Variable.SingleItem.Label; }
+            // Like Code below, an empty string is returned when no variable is linked.
+            get { return Variable.SingleItem?.Label ?? ""; }
         }
 
         /// <summary>
@@ -55,9 +54,8 @@ namespace AlteTra.Report.BindingObjects
                 {
                     return "";
                 }
-                 // The variable itself is not null-checked and must be set when the association is
-                 // bound.
-                 return AssociationCalculDonneeVariableInstance.Variable.Code;
+                 // A bound association whose Variable is null also gives an empty string.
+                 return AssociationCalculDonneeVariableInstance.Variable?.Code ?? "";
             }
         }
 
