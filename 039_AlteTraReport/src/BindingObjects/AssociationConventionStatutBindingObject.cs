@@ -29,20 +29,20 @@ namespace AlteTra.Report.BindingObjects
 		#endregion
 
 		/// <summary>
-		/// Throws when there is no linked agreement. It assumes SingleItem is non-null; the link
+		/// Empty when there is no linked agreement; the link
 		/// list is empty when the agreement reference is null.
 		/// </summary>
 		public string LabelConvention
 		{
-			get { return ConventionCollective.SingleItem.Libelle; }
+			get { return ConventionCollective.SingleItem?.Libelle ?? ""; }
 		}
 
 		/// <summary>
-		/// The same precondition as LabelConvention, applied to the status link.
+		/// The same behaviour as LabelConvention, applied to the status link.
 		/// </summary>
 		public string LabelStatut
 		{
-			get { return StatutConventionnel.SingleItem.Libelle; }
+			get { return StatutConventionnel.SingleItem?.Libelle ?? ""; }
 		}
 
         #region Properties
