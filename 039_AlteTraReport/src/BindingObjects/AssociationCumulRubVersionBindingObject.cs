@@ -29,9 +29,8 @@ namespace AlteTra.Report.BindingObjects
 		#region Singleton attribute accessors
 		public string CodeCumul
 		{
-			// Assumes exactly one linked association; with none, SingleItem is read from an empty
-			// link property, unlike the other getters, which fall back to defaults.
-			get { return AssociationCumulRub.SingleItem.CodeCumul; }
+			// Null when no association is linked.
+			get { return AssociationCumulRub.SingleItem?.CodeCumul; }
 		}
 		#endregion
 

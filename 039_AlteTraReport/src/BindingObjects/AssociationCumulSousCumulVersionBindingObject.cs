@@ -29,9 +29,8 @@ namespace AlteTra.Report.BindingObjects
 		#region Singleton attribute accessors
 		public string CodeCumul
 		{
-			// Needs exactly one linked association; when the version or its association is
-			// missing, SingleItem is read from an empty link property.
-			get { return AssociationCumulSousCumul.SingleItem.CodeCumul; }
+			// Null when the version or its association is missing.
+			get { return AssociationCumulSousCumul.SingleItem?.CodeCumul; }
 		}
 		#endregion
 

@@ -22,7 +22,7 @@ namespace AlteTra.Report.BindingObjects
         }
 
         /// <inheritdoc />
-        public string CodeCumulVariable => AssociationCumulVariableSousCumulVariable.SingleItem.CodeCumulVariable;
+        public string CodeCumulVariable => AssociationCumulVariableSousCumulVariable.SingleItem?.CodeCumulVariable;
 
         /// <summary>Instance IAssociationCumulVariableSousCumulVariableVersion.</summary>
         public IAssociationCumulVariableSousCumulVariableVersion AssociationCumulVariableSousCumulVariableVersionInstance => Transactable as IAssociationCumulVariableSousCumulVariableVersion;

@@ -22,7 +22,7 @@ namespace AlteTra.Report.BindingObjects
         }
 
         /// <inheritdoc />
-        public string CodeCumulVariable => AssociationCumulVariable.SingleItem.CodeCumulVariable;
+        public string CodeCumulVariable => AssociationCumulVariable.SingleItem?.CodeCumulVariable;
 
         /// <summary>Instance IAssociationCumulVariableVersion.</summary>
         public IAssociationCumulVariableVersion AssociationCumulVariableVersionInstance => Transactable as IAssociationCumulVariableVersion;
