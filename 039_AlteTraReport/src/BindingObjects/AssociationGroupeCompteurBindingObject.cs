@@ -22,13 +22,13 @@ namespace AlteTra.Report.BindingObjects
         }
 
         /// <inheritdoc />
-        public string LabelCompteur => Compteur.SingleItem.Libelle;
+        public string LabelCompteur => Compteur.SingleItem?.Libelle;
         /// <inheritdoc />
-        public string CodeCompteur => Compteur.SingleItem.Code;
+        public string CodeCompteur => Compteur.SingleItem?.Code;
         /// <inheritdoc />
-        public string LabelGroupe => Groupe.SingleItem.Libelle;
+        public string LabelGroupe => Groupe.SingleItem?.Libelle;
         /// <inheritdoc />
-        public string CodeGroupe => Groupe.SingleItem.Code;
+        public string CodeGroupe => Groupe.SingleItem?.Code;
 
         /// <summary>Instance IAssociationGroupeCompteur.</summary>
         public IAssociationGroupeCompteur AssociationGroupeCompteurInstance => Transactable as IAssociationGroupeCompteur;

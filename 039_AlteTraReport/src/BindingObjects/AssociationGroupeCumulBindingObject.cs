@@ -33,7 +33,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // The label is read through the Cumul link property, so each read builds a new
                 // link and a new binding object around the business cumul.
-                return Cumul.SingleItem.Libelle;
+                return Cumul.SingleItem?.Libelle;
             }
         }
 
@@ -46,7 +46,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Reads through the same link as LabelCumul, so both always describe the same
                 // cumul.
-                return Cumul.SingleItem.Code;
+                return Cumul.SingleItem?.Code;
             }
         }
 
@@ -59,7 +59,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Goes through the Groupe link, which is rebuilt on every read, so the value
                 // follows the group currently held by the business object.
-                return Groupe.SingleItem.Libelle;
+                return Groupe.SingleItem?.Libelle;
             }
         }
 
@@ -70,7 +70,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return Groupe.SingleItem.Code;
+                return Groupe.SingleItem?.Code;
             }
         }
         #endregion Propriétés d'aires

@@ -32,7 +32,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 // Read through the Rubrique link, which is rebuilt on every read.
-                return Rubrique.SingleItem.Code;
+                return Rubrique.SingleItem?.Code;
             }
         }
 
@@ -45,7 +45,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Uses Label, not Libelle as the group properties do, because it comes from
                 // RubriqueBindingObject.
-                return Rubrique.SingleItem.Label;
+                return Rubrique.SingleItem?.Label;
             }
         }
 
@@ -57,7 +57,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 // Read through the Groupe link, rebuilt on every read.
-                return Groupe.SingleItem.Code;
+                return Groupe.SingleItem?.Code;
             }
         }
 
@@ -68,7 +68,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return Groupe.SingleItem.Libelle;
+                return Groupe.SingleItem?.Libelle;
             }
         }
         #endregion Propriétés d'aires

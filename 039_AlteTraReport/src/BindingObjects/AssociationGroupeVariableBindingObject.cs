@@ -36,9 +36,8 @@ namespace AlteTra.Report.BindingObjects
         {
             get 
 			{ 
-			    // Reads through the Variable link; with no entity or no linked variable,
-			    // SingleItem may have nothing to return.
-			    return Variable.SingleItem.Alias;
+			    // Reads through the Variable link; null with no entity or no linked variable.
+			    return Variable.SingleItem?.Alias;
 			}
         }
 
@@ -51,7 +50,7 @@ namespace AlteTra.Report.BindingObjects
             get 
 			{ 
 			    // Same dependency on a linked variable as AliasVariable.
-			    return Variable.SingleItem.Label;
+			    return Variable.SingleItem?.Label;
 			}
         }
 
@@ -63,10 +62,8 @@ namespace AlteTra.Report.BindingObjects
         {
             get 
 			{ 
-			    // Variable always returns a link property, so the null test never takes the
-			    // fallback; with no linked variable the result depends on what SingleItem does on
-			    // an empty link.
-			    return Variable != null ? Variable.SingleItem.Niveau : (TypeProfilEnum)0;
+			    // With no linked variable the fallback is returned.
+			    return Variable.SingleItem?.Niveau ?? (TypeProfilEnum)0;
 			}
         }
 
@@ -78,8 +75,8 @@ namespace AlteTra.Report.BindingObjects
         {
             get 
 			{ 
-			    // Reads Libelle, not Label, from the group; it depends on a group being linked.
-			    return Groupe.SingleItem.Libelle;
+			    // Reads Libelle, not Label, from the group; null when no group is linked.
+			    return Groupe.SingleItem?.Libelle;
 			}
         }
 
