@@ -123,6 +123,10 @@ namespace AlteTra.Report.BindingObjects
                 // start date of its position's current payslip. A Bulletin profile gives the start
                 // date of its own payslip. Any other type gives an empty string. The casts below
                 // rely on Transactable implementing the interface that matches the type tested.
+                if (ProfilDemandeur.SingleItem == null)
+                {
+                    return "";
+                }
                 if (ProfilDemandeur.SingleItem.TypeProfil == TypeProfilEnum.Salarie)
                 {
                     // A position with no current payslip yields "" rather than a date, so the
@@ -398,7 +402,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 // This is an empty collection when no requesting profile is set.
-                // DateEffetPourProfilSalarieOuBulletin reads its SingleItem without a null test.
+                // DateEffetPourProfilSalarieOuBulletin then returns an empty string.
                 UbiDataBindingLinkProperty<ProfilBindingObject> result = new UbiDataBindingLinkProperty<ProfilBindingObject>();
                 AlteTra.Model.PlanPaie.IProfil item = CompteurReelDtoInstance?.ProfilDemandeur;
                 if (item != null)
