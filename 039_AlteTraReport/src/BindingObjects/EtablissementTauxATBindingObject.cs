@@ -32,7 +32,7 @@ namespace AlteTra.Report.BindingObjects
                 // the current establishment.
                 EtablissementBindingObject etablissement = Etablissement.SingleItem;
                 return (etablissement != null 
-                    && etablissement.TauxAT.Count > 2
+                    && etablissement.TauxAT.Count > 1
                     && etablissement.IdPremierTauxAT != InstanceId);
             }
         }
