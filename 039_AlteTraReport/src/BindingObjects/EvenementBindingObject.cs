@@ -42,10 +42,15 @@ namespace AlteTra.Report.BindingObjects
                 // Each NatureEvenement read rebuilds the link, so this line may build it twice.
                 string natEvenement = this.NatureEvenement.SingleItem == null ? "Absence" : NatureEvenement.SingleItem.Libelle;
                 // Nullable comparison: equal dates, including both null, give the single-day form.
-                if (this.DateDebut != this.DateFin)
+                if (this.DateDebut.HasValue && !this.DateFin.HasValue)
+                {
+                    // Ongoing event with no end date yet, "Maladie, depuis le 03/02/2020."
+                    return natEvenement + ", depuis le " + this.DateDebut.Value.ToShortDateString() + ".";
+                }
+                else if (this.DateDebut != this.DateFin)
                 {
                     // Example: "Maladie, du 03/02/2020 au 07/02/2020." using the current culture's
-                    // short date format. Throws if only one of the two dates is null.
+                    // short date format. Throws if only the start date is null.
                     return natEvenement + ", du " + this.DateDebut.Value.ToShortDateString() + " au " + this.DateFin.Value.ToShortDateString() + ".";
                 }
                 else
