@@ -601,7 +601,7 @@ namespace AlteTra.Report.BindingObjects
         #region PaiementDernierBulletinStocke
         public bool? PaiementDernierBulletinStocke 
         { 
-            get { return ParametresInstance?.PaiementDernierBulletinStocke ?? default(bool); } 
+            get { return ParametresInstance?.PaiementDernierBulletinStocke; } 
             set { ParametresInstance.PaiementDernierBulletinStocke = value; } 
         }
         #endregion
