@@ -146,7 +146,7 @@ namespace AlteTra.Report.BindingObjects
 					return null;
 				}
 				
-				return ProfilOrigine.SingleItem.Libelle;
+				return ProfilOrigine.SingleItem?.Libelle;
 			}
 		}
 
