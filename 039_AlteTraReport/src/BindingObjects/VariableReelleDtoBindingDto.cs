@@ -98,15 +98,14 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                // Also reads SingleItem without a null check, so a DTO with no requesting profile
-                // throws here instead of returning an empty string.
-                if (ProfilDemandeur.SingleItem.TypeProfil == TypeProfilEnum.Salarie)
+                // A DTO with no requesting profile falls through to the empty string below.
+                if (ProfilDemandeur.SingleItem?.TypeProfil == TypeProfilEnum.Salarie)
                 {
                     // The cast assumes a Salarie profile's Transactable is an ISalariePosteProfil;
                     // an empty string is returned when no payslip is in progress for the position.
                     return ((ISalariePosteProfil)ProfilDemandeur.SingleItem.Transactable).SalariePoste.BulletinEnCours == null ? "" : UbiDate.ToEditString(((ISalariePosteProfil)ProfilDemandeur.SingleItem.Transactable).SalariePoste.BulletinEnCours.DateDebut);
                 }
-                else if (ProfilDemandeur.SingleItem.TypeProfil == TypeProfilEnum.Bulletin)
+                else if (ProfilDemandeur.SingleItem?.TypeProfil == TypeProfilEnum.Bulletin)
                 {
                     // Same assumption for Bulletin profiles: the Transactable must be an
                     // IBulletinProfil, otherwise the cast throws.
