@@ -115,12 +115,13 @@ namespace AlteTra.Report.ReportHelpers.Bulletins
 								items.Add(item);
 							}
 						}
-						// The same row object is reused, so when an element has both a pay item
-						// and a variable, the variable overwrites it and the row is added twice.
+						// The variable gets its own row object, so an element with both a pay item
+						// and a variable yields one row for each.
 						if (varDto != null && varDto.ValeurOrigine != null)
 						{
 							if (varDto.ValeurOrigine.TypeProfil == TypeProfilEnum.SalariePoste || varDto.ValeurOrigine.TypeProfil == TypeProfilEnum.Salarie)
 							{
+								item = new EditionSalariesPrepaPaie { CodeSalarie = sal.Code, NomSalarie = sal.Nom, PrenomSalarie = sal.Prenom };
 								item.Groupe = varDto.GroupeOrigine.Libelle;
 								item.LigneReel = varDto.Variable.Libelle;
 
