@@ -158,7 +158,10 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 				string civilite = fSalarie.Civilite;
 				string libCivilite = null;
 				// An unknown or missing title code leaves the title null rather than failing.
-				_civilites.TryGetValue(civilite, out libCivilite);
+				if (civilite != null)
+				{
+					_civilites.TryGetValue(civilite, out libCivilite);
+				}
 				string nom = fSalarie.Nom;
 				string prenom = fSalarie.Prenom;
 				foreach (RubriqueGroupe item2 in groupeLu.GroupesEnfantsMessageEnCoursEvaluation)
