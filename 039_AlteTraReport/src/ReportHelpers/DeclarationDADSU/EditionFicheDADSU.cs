@@ -1007,7 +1007,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 					int row = 0;
 					// In simple mode the data list may be null when the group has no entry in
 					// _listeRubriques, which can happen with PrepareListesOld.
-					foreach (RubriqueDonneeEdition donnee in listeRubriquesEdition)
+					foreach (RubriqueDonneeEdition donnee in listeRubriquesEdition ?? new List<RubriqueDonneeEdition>())
 						this.EcritLigneGroupeSimple(typeExport, ref conteneurCsv, donnee, ++row, listeRubriquesEdition.Count);
 				}
 
