@@ -187,21 +187,24 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 foreach (var rubriqueBase in listeRubriqueBase)
                 {
                     Dictionary<string, RubriqueBase> ligne;
-                    // Row i may already exist from an earlier key item, yet the row is appended
-                    // again, so the same dictionary can appear more than once in the list.
+                    // Row i may already exist from an earlier key item; only a new row is
+                    // appended to the list.
                     if (listeLignes.Count > i)
                         ligne = listeLignes[i];
                     else
+                    {
                         ligne = new Dictionary<string, RubriqueBase>();
+                        listeLignes.Add(ligne);
+                    }
                     // Assumes key items are RubriqueDonnee; a different type gives null and fails
                     // on .Parent.
                     var rubriqueDonnee = rubriqueBase as RubriqueDonnee;
                     if (!ligne.ContainsKey(keyValuePair.Key))
                     {
                         ligne.Add(keyValuePair.Key, rubriqueDonnee);
-                        ligne.Add("Parent",rubriqueDonnee.Parent);
+                        if (!ligne.ContainsKey("Parent"))
+                            ligne.Add("Parent",rubriqueDonnee.Parent);
                     }
-                    listeLignes.Add(ligne);
                     i++;
                 }
             }
