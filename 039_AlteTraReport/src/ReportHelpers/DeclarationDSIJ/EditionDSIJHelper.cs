@@ -550,7 +550,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSIJ
         /// <returns></returns>
         public static byte[] EditionRDLC_S3202(TypeArretDSIJ typeArret, AttestationDeSalaire attestation, IPaieMainManager paieMainManager)
         {
-            AttestationDeSalaireDSIJ _AttestationDeSalaire = _fillInfosEdition(TypeArretDSIJ.Adoption, attestation, 0); 
+            AttestationDeSalaireDSIJ _AttestationDeSalaire = _fillInfosEdition(typeArret, attestation, 0); 
             return (new EditionAttestionSalaireS3202(new List<AttestationDeSalaireDSIJ>() { _AttestationDeSalaire }) ).PrintToPdf(paieMainManager);
         }
 
