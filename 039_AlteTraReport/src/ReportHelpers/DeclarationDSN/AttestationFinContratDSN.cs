@@ -210,7 +210,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         /// <param name="dsnCahierTechnique"></param>
         public void TraiteAutresDonnees(DSNCahierTechnique dsnCahierTechnique)
         {
-            var paieMainManager = _dsnPaieManager.Dsn.DSNStockee.MainManager;
+            var paieMainManager = _dsnPaieManager?.Dsn?.DSNStockee?.MainManager;
             if (_dsnPaieManager?.Dsn is not null && _dsnPaieManager.Dsn.DSNStockee is not null)
             {
                 var groupes = _dsnPaieManager.Dsn.DSNStockee.DSNGroupesEtablissements;
@@ -219,7 +219,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     EmployeurRaisonSociale = groupes[0].RaisonSocialeEtablissement;
                 }
             }
-            if (_dsnPaieManager?.Dsn?.DsnStockeeSignalementFinContrat is not null)
+            if (paieMainManager is not null && _dsnPaieManager?.Dsn?.DsnStockeeSignalementFinContrat is not null)
             {
                 var signalementFinContrat = (IDSNFinContrat)_dsnPaieManager.Dsn.DsnStockeeSignalementFinContrat;
                 var salarie = paieMainManager.SalariesManager.GetSalarieByPK(signalementFinContrat.IdSalarie);
