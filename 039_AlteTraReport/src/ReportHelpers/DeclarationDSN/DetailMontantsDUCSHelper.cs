@@ -238,6 +238,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             Rubrique rubrique = null;
             Bordereau bordereau = null;
             CotisationAgregee cotisationAgregee = null;
+            bool salarieSorti = false;
 
             foreach (LigneDucs ligneDuc in ducs)
             {
@@ -255,16 +256,22 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 }
                 else if (salarie == null || !salarie.Code.Equals(ligneDuc.CodeSalarie))
                 {
+                    salarieSorti = false;
                     salarie = _salariesDeclarationEnCours.Find(ligneDuc.CodeSalarie);
                     if (salarie == null)
                     {
                         ISalarie salarieSortie = salariesSortisOuEnSommeil.GetSalarieDansListeSalariesSortis(ligneDuc.CodeSalarie);
                         if (salarieSortie != null)
                         {
+                            salarieSorti = true;
                             salarie = new Salarie(salarieSortie.Code, salarieSortie.Nom, salarieSortie.Prenom);
                             UpdatePeriodesRattachement(dsnMensuelle, salariesSortisOuEnSommeil.GetDecalageSalarieSortiOuEnSommeil(salarie.Code), out debutPeriodeRattachement, out finPeriodeRattachement);
                         }
                     }
+                }
+                else if (salarieSorti)
+                {
+                    UpdatePeriodesRattachement(dsnMensuelle, salariesSortisOuEnSommeil.GetDecalageSalarieSortiOuEnSommeil(salarie.Code), out debutPeriodeRattachement, out finPeriodeRattachement);
                 }
 
                 if (salarie != null)
