@@ -500,9 +500,9 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             RaisonSociale = raisonSocial;
             // Establishment rows never carry an employee code.
             CodeSalarie = null;
-            // NomRubrique is trimmed before the test, so a null name throws here. The employee
+            // NomRubrique is trimmed before the test, so a null or blank name is left out. The employee
             // constructor does not trim.
-            NomRubriqueAvecEnumere = NumeroRubrique + (!string.IsNullOrEmpty(NomRubrique.Trim()) ? " - " + NomRubrique : string.Empty) + (!string.IsNullOrEmpty(enumere) ? " " + enumere : string.Empty);
+            NomRubriqueAvecEnumere = NumeroRubrique + (!string.IsNullOrEmpty(NomRubrique?.Trim()) ? " - " + NomRubrique : string.Empty) + (!string.IsNullOrEmpty(enumere) ? " " + enumere : string.Empty);
             _listeDates = new List<DateTime>();
             DateTime? date1 = DADSUDateHelper.StringToNullableDateTime(date);
             if (date1 != null)
