@@ -725,7 +725,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 			float totalWidth = 0;
 			for (int i = 0; i < widths.Length; i++)
 				totalWidth += widths[i];
-			table.TotalWidth = totalWidth;
+			table.TotalWidth = Math.Min(totalWidth, 538);
 			table.LockedWidth = true;
 			table.SetWidths(widths);
 		}

@@ -695,8 +695,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         }
 
         /// <summary>
-        /// A nature code column of 42 points, a label column of 198, then 70 per amount. For
-        /// example, 5 amounts give 42 + 198 + 350 = 590.
+        /// A nature code column of 42 points, a label column of 198, then 70 per amount, scaled
+        /// down to the 538-point printable width when wider (5 amounts give 590).
         /// </summary>
         private void SetWithsNature(iTextSharp.text.pdf.PdfPTable table, int nbMontants)
         {
@@ -713,7 +713,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             {
                 totalWidth += widths[j];
             }
-            table.TotalWidth = totalWidth;
+            table.TotalWidth = Math.Min(totalWidth, 538);
             table.LockedWidth = true;
 
             table.SetWidths(widths);

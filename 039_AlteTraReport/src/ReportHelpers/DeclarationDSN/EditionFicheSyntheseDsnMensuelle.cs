@@ -702,7 +702,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             float total = 0f;
             for (int grp = 0; grp < widths.Length; grp++)
                 total += widths[grp];
-            table.TotalWidth = total;
+            table.TotalWidth = Math.Min(total, 538f);
             // Locking the width makes the table use the computed total instead of a percentage of
             // the page.
             table.LockedWidth = true;
