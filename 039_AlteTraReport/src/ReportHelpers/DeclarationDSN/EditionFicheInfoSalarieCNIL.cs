@@ -102,14 +102,16 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                                 _dsnPaie = DSNPaieManager.Dsn;
                                 _dsnPaieManager = DSNPaieManager;
 
-                                // If one load is cancelled, every later declaration still runs,
-                                // but the report gets no parameters or data source.
+                                // If one load is cancelled, no later declaration runs and the
+                                // report gets no parameters or data source.
                                 Cancelled = !DSNPaieManager.ChargementClient_PourEdition<DSNPaie.LectureCallBackArgs>(infosLogicielPaie.MarqueLogicielPaie, null, asyncProgress);
 
-                                if (!Cancelled)
+                                if (Cancelled)
                                 {
-                                    InitDonneesEdition();
+                                    break;
                                 }
+
+                                InitDonneesEdition();
 
                                 // Clearing the parameter keeps the next iteration creating a new
                                 // manager instead of reusing this one.
@@ -214,8 +216,13 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             if (tabEtablissements != null && tabEtablissements.Count > 0)
             {
                 // The address comes only from the first establishment. Fields that are missing
-                // here keep the values left by a previously processed declaration.
+                // here are left empty.
                 _raisonSociale = tabEtablissements[0].Label;
+                _complement = null;
+                _numeroVoie = null;
+                _bureauDistributeur = null;
+                _codePostal = null;
+                _ville = null;
 
                 ListeRubriquesDonnees donneesEtablissement = tabEtablissements[0].Groupe.DonneesEnfantsMessageEnCoursEvaluation;
 

@@ -302,7 +302,12 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         private void InitEditionEtablissement(RubriqueGroupe groupeEtablissement)
         {
             // Only the address items of the establishment are read; other items are ignored.
-            // Values left from an earlier declaration stay until they are overwritten.
+            // Items missing here are left empty.
+            _complement = null;
+            _numeroVoie = null;
+            _bureauDistributeur = null;
+            _codePostal = null;
+            _ville = null;
             foreach (RubriqueDonnee item in groupeEtablissement.DonneesEnfantsMessageEnCoursEvaluation)
             {
                 if (item.Numero == "S21.G00.11.006")
