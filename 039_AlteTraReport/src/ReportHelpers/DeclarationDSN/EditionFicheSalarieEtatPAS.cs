@@ -82,8 +82,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             if (DSNPaieManager == null)
             {
                 var dsnMensuelles = mainManager.DeclarationDSNManager.GetAllDSNMensuelles();
-                // Built from all monthly declarations of every year; this gives the month whose
-                // payslips are used for the exempt bonus amount.
+                // Built from the monthly declarations of the statement year; this gives the month
+                // whose payslips are used for the exempt bonus amount.
                 _datesDernieresDSNs = GetDatesDernieresDsnParEtablissement(dsnMensuelles);
 
                 // Three years are loaded here; IsDSNToProcess later narrows this to December N-1,
@@ -96,9 +96,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     return;
                 }
 
-                // This sorts a new list made by ToList, so dsnSemestrielles keeps its original
-                // order and the loop below runs in that order.
-                dsnSemestrielles.ToList().Sort((dsn1, dsn2) => dsn1.Date.CompareTo(dsn2.Date));
+                // Sorted by date so the loop below runs in date order.
+                dsnSemestrielles.Sort((dsn1, dsn2) => dsn1.Date.CompareTo(dsn2.Date));
 
                 listeDSNs = new List<Guid>();
 
@@ -181,6 +180,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 if (_dsnPaie.DSNStockee != null && !DSNPaieHelper.EstDSNNeantOuAnnuleRemplaceDSNOrigineNeant(_dsnPaie.DSNStockee, _paieMainManager) && _dsnPaie.DSNStockee.Nature == NatureDSN.DSN)
                 {
                     _dateDSN = _dsnPaie.DSNStockee.Date;
+                    var etablissementDsn = mainManager.DossierManager.GetEtablissementByPK(((IDSNMensuelle)_dsnPaie.DSNStockee).IdEtablissement);
+                    _raisonSociale = etablissementDsn?.RaisonSociale ?? string.Empty;
                     InitDonneesEdition();
                 }
             }
@@ -251,7 +252,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         }
 
         /// <summary>
-        /// Récupération de la date de la dernière DSN mensuelle par établissement.
+        /// Récupération de la date de la dernière DSN mensuelle de l'année de l'état par établissement.
         /// </summary>
         /// <returns>Dictionnaire chaque clé est un guid d'établissement et en valeur la date de sa dernière DSN.</returns>
         private Dictionary<Guid, UbiDate> GetDatesDernieresDsnParEtablissement(Valdera.Kernel.Collections.UbiList<IDSNMensuelle> dsnMensuelles)
@@ -260,6 +261,9 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
             foreach (var dsnMensuelle in dsnMensuelles)
             {
+                if (dsnMensuelle.Date.Year != _anneeEtat)
+                    continue;
+
                 if (datesDernieresDSNs.ContainsKey(dsnMensuelle.IdEtablissement))
                 {
                     if (datesDernieresDSNs[dsnMensuelle.IdEtablissement] < dsnMensuelle.Date)
