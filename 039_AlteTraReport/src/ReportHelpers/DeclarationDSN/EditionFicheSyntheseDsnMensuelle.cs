@@ -120,7 +120,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             // The result holds only the keys of dictio1; where dictio2 has the same key, its value
             // replaces the one from dictio1. For example, dictio1 {A:100, B:50} and dictio2 {B:70,
             // C:10} give {A:100, B:70}. C is not kept because it is missing from dictio1.
-            Dictionary<string, decimal> DictioFusion = new Dictionary<string, decimal>();
+            Dictionary<string, decimal> DictioFusion = new Dictionary<string, decimal>(dictio1);
 
             foreach (KeyValuePair<string, decimal> item2 in dictio2)
             {
@@ -337,7 +337,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             // The parameter names must match those declared in the report definition.
             AddParametre("Titre", _titre);
             AddParametre("TitreVue", "Etablissement");
-            AddParametre("Societe", entete.EtabLissementPrincipal);
+            AddParametre("Societe", entete != null ? entete.EtabLissementPrincipal : NomSociete());
             AddParametre("NomEditeur", EditionDADSUHelper.GetNomEditeurLogiciel(_infosLogicielPaie));
         }
 
