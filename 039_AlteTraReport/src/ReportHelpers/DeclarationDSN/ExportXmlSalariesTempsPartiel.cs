@@ -76,6 +76,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         private const string cspEnum61Correspondance = "05";
 
         private Dictionary<Guid, string> _prefixeEtablissement = new Dictionary<Guid, string>();
+        private HashSet<Guid> _etablissementsEnErreur = new HashSet<Guid>();
 
         public ExportXmlSalariesTempsPartiel(IPaieMainManager currentManager)
         {
@@ -346,6 +347,11 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
                 if (!aExporter)
                 {
+                    if (!etablissementSansSalarieAExporter)
+                    {
+                        _etablissementsEnErreur.Add(dsn.IdEtablissement);
+                        etablissementsAGenerer[dsn.IdEtablissement] = false;
+                    }
                     if (etab != null)
                     {
                         if (etablissementSansSalarieAExporter)
@@ -361,9 +367,10 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 else
                 {
                     // It is reached only when every employee passed. Marking the establishment
-                    // here is what keeps its files from being removed in DoExport. etab comes from
-                    // a lookup and is used without a null check.
-                    etablissementsAGenerer[etab.InstanceId] = true;
+                    // here, unless another of its declarations was rejected, is what keeps its
+                    // files from being removed in DoExport. etab comes from a lookup and is used
+                    // without a null check.
+                    etablissementsAGenerer[etab.InstanceId] = !_etablissementsEnErreur.Contains(etab.InstanceId);
 
                     if (sb.Length > 0) errorsContainer.AddInformation(sb.ToString());
 
@@ -437,6 +444,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             bool genererFichiers = false;
 
             _codeRubriquePaie = codeRubriquePaie;
+            _etablissementsEnErreur.Clear();
 
             #region Gestion Path de Sortie
             _pathFilePartiel = pathFilePartiel;
