@@ -727,9 +727,9 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             DatesDebutBordereaux[indice] = bordereauEncours.DateDebut;
             DatesFinBordereaux[indice] = bordereauEncours.DateFin;
 
-            // This uses plain lifted addition without ?? 0, unlike the current totals below.
-            MontantsAssietteTotalInitial = MontantsAssietteTotalInitial != null ? MontantsAssietteTotalInitial + montantAssietteInitiale : montantAssietteInitiale;
-            MontantscotisationTotalInitial = MontantscotisationTotalInitial != null ? MontantscotisationTotalInitial + montantCotisationInitiale : montantCotisationInitiale;
+            // Like the current totals below, a null initial amount adds nothing once a total exists.
+            MontantsAssietteTotalInitial = MontantsAssietteTotalInitial != null ? MontantsAssietteTotalInitial + (montantAssietteInitiale ?? 0) : montantAssietteInitiale;
+            MontantscotisationTotalInitial = MontantscotisationTotalInitial != null ? MontantscotisationTotalInitial + (montantCotisationInitiale ?? 0) : montantCotisationInitiale;
             
             // A null amount adds nothing once a total exists. While the total is still null, it
             // takes the incoming value, which may itself be null.
