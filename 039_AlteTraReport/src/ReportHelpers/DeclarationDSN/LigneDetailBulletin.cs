@@ -1222,7 +1222,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 // The running total starts from the first amount recorded and then accumulates.
                 // Repeated calls for the same month add to it again, just as they do to the month
                 // itself.
-                MontantsAssietteTotal = MontantsAssietteTotal == null ? montant : MontantsAssietteTotal + montant;
+                MontantsAssietteTotal = MontantsAssietteTotal == null ? montant : MontantsAssietteTotal + (montant ?? 0);
                 // The dates are overwritten rather than merged, so the last call for a given month
                 // sets that month's pay slip dates.
                 _DatesDebuts[indice] = dateDebut;
@@ -1238,7 +1238,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 decimal? montant = montantAssiette ?? montantCotisation;
 
                 AddMontantCotisationMois(indice, montant);
-                MontantscotisationTotal = MontantscotisationTotal == null ? montant : MontantscotisationTotal + montant;
+                MontantscotisationTotal = MontantscotisationTotal == null ? montant : MontantscotisationTotal + (montant ?? 0);
                 _DatesDebuts[indice] = dateDebut;
                 _DatesFins[indice] = dateFin;
                 return;
@@ -1249,9 +1249,9 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             AddMontantAssietteMois(indice, montantAssiette);
             AddMontantCotisationMois(indice, montantCotisation);
 
-            MontantsAssietteTotal = MontantsAssietteTotal == null ? montantAssiette : MontantsAssietteTotal + montantAssiette;
+            MontantsAssietteTotal = MontantsAssietteTotal == null ? montantAssiette : MontantsAssietteTotal + (montantAssiette ?? 0);
 
-            MontantscotisationTotal = MontantscotisationTotal == null ? montantCotisation : MontantscotisationTotal + montantCotisation;
+            MontantscotisationTotal = MontantscotisationTotal == null ? montantCotisation : MontantscotisationTotal + (montantCotisation ?? 0);
             // The dates are written here as well, whatever the amounts were, so a month can carry
             // dates without any amount.
             _DatesDebuts[indice] = dateDebut;
