@@ -107,7 +107,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         #endregion
 
         /// <summary>
-        /// _listArret is created only here and is shared by every edition built by this instance.
+        /// _listArret is created here and again at each recount, so each edition keeps its own list.
         /// </summary>
         public SyntheseDsnMensuelleChargement()
         {
@@ -768,13 +768,20 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 // here.
                 _currentEtabPrincipal = etablissementPrincipal.RaisonSociale;
 
+                if (etab != null)
+                {
+                    _currentCodeEtab = etab.Code;
+                    _currentRaisonSociale = etab.RaisonSociale;
+                }
+
+                _currentMontantCtp671 = null;
+                _currentMontantCtp801 = null;
+
                 // recup des valeurs dans la future méthode
                 GetReductionFillon(groupeLu);
 
                 if (etab != null)
                 {
-                    _currentCodeEtab = etab.Code;
-                    _currentRaisonSociale = etab.RaisonSociale;
                     UpdateValSynthese(
                         _currentEtabPrincipal,
                         _currentRaisonSociale,
@@ -1153,8 +1160,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             {
                 // Every S21.G00.30 group starts a full recount over the whole declaration loaded
                 // in _dsnPaieManager, not just over this group. With N such groups the counts are
-                // computed N times and come out the same each time, while _listArret is appended
-                // to on every pass.
+                // computed N times and come out the same each time, while _listArret is rebuilt
+                // on every pass.
                 calcul();
             }
 
@@ -1220,6 +1227,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         {
             // All counters go back to zero first, because each run recomputes everything from the
             // full lists of the declaration.
+            _listArret = new List<ValTabArret>();
             _nbSuspensions = 0;
             _nbENtréeDuMois = 0;
             _nbCdi = 0;
@@ -1466,7 +1474,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                 }
             }
             // calcul total
-            _nbTotalContratParNature = _nbSuspensions + _nbENtréeDuMois + _nbCdi + _nbCdd + _nbContratMission + _nbContratApprentissage + _nbCdi_DroitPublic + _nbCdd_DroitPublic + _nbCdi_Intermittent + _nbCdi_Interimaire + _nbConventionDeStage + _nbContratAppuiAuProjetEntreprise + _nbNominatioFonctionPublique + _nbContratEngagementEducatif + _nbContratDeSoutienAideParLeTravail + _nbMandatSocial + _nbMandatElu + _nbVolontariatServiceCivique + _nbAutreNatureDeContrat + _nbSansContratConventionMandat;
+            _nbTotalContratParNature = _nbCdi + _nbCdd + _nbContratMission + _nbContratApprentissage + _nbCdi_DroitPublic + _nbCdd_DroitPublic + _nbCdi_Intermittent + _nbCdi_Interimaire + _nbConventionDeStage + _nbContratAppuiAuProjetEntreprise + _nbNominatioFonctionPublique + _nbContratEngagementEducatif + _nbContratDeSoutienAideParLeTravail + _nbMandatSocial + _nbMandatElu + _nbVolontariatServiceCivique + _nbAutreNatureDeContrat + _nbSansContratConventionMandat;
             // For example, 1 contract with intitule 61 and 2 with intitule 99 give a total of 3.
             _nbTotalDispositifs = _nbContratInitiativeEmploi + _nbContratAccompagnementDansEmploi + _nbContratAccesEmploi + _nbEmploiAvenirSecteurMarchand + _nbEmploiAvenirSecteurNonMarchand + _nbContratDeProfessionnalisation + _nbContratApEntMoins11Salaries + _nbContratApEntNonInscriteAuRepertoire + _nbCddSenior + _nbCddInsertion + _nbContratDeGeneration + _nbContratApprentissageSecteurPublic + _nbCdiInterimaire + _nbNonConcernes;
             // The recount is pushed into the current edition immediately, keyed by the
