@@ -493,9 +493,10 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         this._montants.Add(montant);
                         continue;
                     }
-                    // This is lifted decimal? addition, so if either side is null the result for
-                    // that month is null, and GetMontant then reads it as 0.
-                    this._montants[position] = this._montants[position] + montant;
+                    // A null on one side counts as 0; the month stays null only when both sides
+                    // are null, and GetMontant then reads it as 0.
+                    if (this._montants[position].HasValue || montant.HasValue)
+                        this._montants[position] = (this._montants[position] ?? 0) + (montant ?? 0);
                 }
             }
 
