@@ -203,9 +203,9 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         }
                         else
                         {
-                            // This flag is written at the original month index, not at the
-                            // end-of-quarter index used for the amounts.
-                            IsMontantCumuls[indice] = true;
+                            // This flag is written at the end-of-quarter index used for the
+                            // amounts.
+                            IsMontantCumuls[indiceFinTrimestre] = true;
                         }
 
                         break;
