@@ -202,8 +202,16 @@ namespace AlteTra.Report.ReportHelpers.Dossier
             ligneExterne = DossierDtos.Editions.NewRapportMigrationExterne(this, mainManager);
 
             ligneExterne.Nom = "Organisme / autres caisses";
-            ligneExterne.Valeur = GetValeur(monEtablissement.AffiliationSecuriteSociale.Organisme.RaisonSociale);
-            ligneExterne.QuoiFaire = GetQuoiFaire(monEtablissement.AffiliationSecuriteSociale.Organisme.RaisonSociale);
+            if (monEtablissement.AffiliationSecuriteSociale != null && monEtablissement.AffiliationSecuriteSociale.Organisme != null)
+            {
+                ligneExterne.Valeur = GetValeur(monEtablissement.AffiliationSecuriteSociale.Organisme.RaisonSociale);
+                ligneExterne.QuoiFaire = GetQuoiFaire(monEtablissement.AffiliationSecuriteSociale.Organisme.RaisonSociale);
+            }
+            else
+            {
+                ligneExterne.Valeur = GetValeur("");
+                ligneExterne.QuoiFaire = GetQuoiFaire("");
+            }
             ligneExterne.OuAller = cstOngletDossierOrganismes;
 
             ligneBindmigration = new RapportMigrationExterneBindingDto(ligneExterne);
