@@ -114,8 +114,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
 
         public ConventionCollectiveBindingObject ConventionCollective
         {
-            // Null when the establishment has no parameters; the constructor still dereferences
-            // the result without this guard.
+            // Null when the establishment has no parameters; callers check for null before use.
             get { return _etablissementParametres?.ConventionCollectivePrincipale.SingleItem; }
         }
 
@@ -198,7 +197,9 @@ namespace AlteTra.Report.ReportHelpers.Dossier
                     ResumeSalaries.Add(new ResumeDossierSalarie(salarie, mainManager, _detaille));
                 }
 
-                IEnumerable<IRubriqueReelleDto> lesRubriques = profil.FrontChercheRubriquesReellesPourConvention((IConventionCollective)ConventionCollective.Transactable);
+                IEnumerable<IRubriqueReelleDto> lesRubriques = ConventionCollective != null
+                    ? profil.FrontChercheRubriquesReellesPourConvention((IConventionCollective)ConventionCollective.Transactable)
+                    : new List<IRubriqueReelleDto>();
                 foreach (IRubriqueReelleDto rubriqueReelleDto in lesRubriques)
                 {
                     // Rates computed in DSN or DSN-specific mode are left out of the organisation
