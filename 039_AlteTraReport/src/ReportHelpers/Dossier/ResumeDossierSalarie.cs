@@ -74,13 +74,17 @@ namespace AlteTra.Report.ReportHelpers.Dossier
                     if (Salarie.DateNaissance.HasValue)
                     {
                         // Characters 2-3 are compared with the birth year modulo 100; for example,
-                        // born 1985 expects "85". A non-numeric or too-short number makes Convert
-                        // or Substring throw.
-                        if (Salarie.DateNaissance.Value.Year % 100 != Convert.ToInt16(Salarie.NoSS.Substring(1, 2)))
+                        // born 1985 expects "85". A non-numeric or too-short number is reported
+                        // as an inconsistency.
+                        short anneeNoSS;
+                        short moisNoSS;
+                        if (Salarie.NoSS.Length < 3 || !short.TryParse(Salarie.NoSS.Substring(1, 2), out anneeNoSS)
+                            || Salarie.DateNaissance.Value.Year % 100 != anneeNoSS)
                             stb.AppendLine("No SS : incohérence 2e et 3e caractères et Année de naissance");
                         // Characters 4-5 must equal the birth month; for example, March expects
                         // "03", which parses to 3.
-                        if (Salarie.DateNaissance.Value.Month != Convert.ToInt16(Salarie.NoSS.Substring(3, 2)))
+                        if (Salarie.NoSS.Length < 5 || !short.TryParse(Salarie.NoSS.Substring(3, 2), out moisNoSS)
+                            || Salarie.DateNaissance.Value.Month != moisNoSS)
                             stb.AppendLine("No SS : incohérence 4e et 5e caractères et Mois de naissance");
                     }
                 }
