@@ -27,8 +27,8 @@ namespace AlteTra.Report.ReportHelpers.Main
         {
             _listeNonImprimees = new StringBuilder();
 
-            // Always set to true, whatever the dejaBloque argument is.
-            DejaBloque = true;
+            // Set from the dejaBloque argument.
+            DejaBloque = dejaBloque;
         }
 
         public bool Cancelled { get; protected set; }
