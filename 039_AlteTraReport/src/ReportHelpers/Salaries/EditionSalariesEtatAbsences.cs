@@ -75,9 +75,10 @@ namespace AlteTra.Report.ReportHelpers.Salaries
                 foreach (var evenement in salarie.SalariePoste.Evenements)
                 {
                     // An event is kept when its start or its end falls inside the period, bounds
-                    // included. An event that begins before the period and ends after it has
-                    // neither, so it is left out.
-                    if ((evenement.DateDebut >= dateDebut && evenement.DateDebut <= dateFin) || (evenement.DateFin >= dateDebut && evenement.DateFin <= dateFin))
+                    // included. An event that begins before the period and ends after it is
+                    // kept as well.
+                    if ((evenement.DateDebut >= dateDebut && evenement.DateDebut <= dateFin) || (evenement.DateFin >= dateDebut && evenement.DateFin <= dateFin)
+                        || (evenement.DateDebut <= dateDebut && evenement.DateFin >= dateFin))
                     {
                         var infoSalariesEvt = new SalarieListeEvenements
                         {
