@@ -133,8 +133,8 @@ namespace AlteTra.Service.ControlDsn.Authentification
                 timeStampData = timeStampData.Replace(" ", "E");
 
                 var data = Encoding.UTF8.GetBytes(this._certificate.SerialNumber + timeStampData);
-                var signData = Convert.ToBase64String(((RSACryptoServiceProvider)_certificate.PrivateKey)
-                   .SignData(data, CryptoConfig.MapNameToOID("SHA256")));
+                var signData = Convert.ToBase64String(_certificate.GetRSAPrivateKey()
+                   .SignData(data, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1));
 
                 var dataVersionControle = Encoding.UTF8.GetBytes(this._certificateIdentifier + " " + timeStampToken + " " + signData);
 
