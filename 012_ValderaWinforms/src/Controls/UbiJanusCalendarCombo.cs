@@ -161,9 +161,9 @@ namespace Valdera.Winforms.Controls
             }
             set 
             {
-                // Convert.ToDateTime turns a null string into DateTime.MinValue rather than a null
-                // date, and throws FormatException on text it cannot parse.
-                this.BindableValue = Convert.ToDateTime(value);
+                // A null string clears the date; Convert.ToDateTime throws FormatException on text it
+                // cannot parse.
+                this.BindableValue = value != null ? (object)Convert.ToDateTime(value) : null;
             }
         }
 

@@ -134,9 +134,9 @@ namespace AlteTra.Winforms.Controls
             // A null date reads as null rather than a string. Otherwise the value is formatted
             // with the current culture's short date pattern, so the text differs between cultures.
             get { return !IsNullDate ? ((DateTime)BindableValue).ToShortDateString() : null; }
-            // Convert.ToDateTime turns a null string into DateTime.MinValue rather than a null
-            // date, and throws FormatException on text it cannot parse.
-            set { BindableValue = Convert.ToDateTime(value); }
+            // A null string clears the date; Convert.ToDateTime throws FormatException on text it
+            // cannot parse.
+            set { BindableValue = value != null ? (object)Convert.ToDateTime(value) : null; }
         }
 
         /// <summary>
