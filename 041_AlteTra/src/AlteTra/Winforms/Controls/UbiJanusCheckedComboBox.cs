@@ -257,6 +257,7 @@ namespace AlteTra.Winforms.Controls
                     return null;
 
                 List<object> lEnumObjects = new List<object>();
+                if (CheckedValues != null)
                 foreach ( var lObject in CheckedValues)
                 {
                     lEnumObjects.Add(lObject);
