@@ -68,10 +68,10 @@ namespace Valdera.Desktop.Design
         /// </returns>
         public override bool GetPaintValueSupported(ITypeDescriptorContext context)
         {
-            // Throws UbiException when the grid is not an IUbiFileEditorProperties. Throws
-            // NullReferenceException if the returned settings or their Filter are null.
-            return (_getIUbiFileEditorProperties(context, null)).GetFileEditorProperties(context.PropertyDescriptor.Name, context.Instance)
-                .Filter.Equals(IMG_FILES_FILTER);
+            // Throws UbiException when the grid is not an IUbiFileEditorProperties. Null
+            // settings or a null Filter show no marker.
+            UbiFileEditorProperties fep = (_getIUbiFileEditorProperties(context, null)).GetFileEditorProperties(context.PropertyDescriptor.Name, context.Instance);
+            return fep != null && IMG_FILES_FILTER.Equals(fep.Filter);
         }
 
         [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
