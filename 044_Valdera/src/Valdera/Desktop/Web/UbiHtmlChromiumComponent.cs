@@ -108,13 +108,13 @@ namespace Valdera.Desktop.Web {
     }
 
     /// <summary>
-    /// Cef.Initialize must run once, before the first ChromiumWebBrowser is created. The debugging
-    /// port and the fr-FR locale are fixed. The log file applies only when debug logging is
+    /// Cef.Initialize must run once, before the first ChromiumWebBrowser is created. The fr-FR
+    /// locale is fixed. The debugging port and the log file apply only when debug logging is
     /// enabled.
     /// </summary>
     public static void Init(bool debugLogEnabled, string pathToLogFile, bool useSubProcesses) {
       var settings = new CefSettings {
-        RemoteDebuggingPort = 8088,
+        RemoteDebuggingPort = debugLogEnabled ? 8088 : 0,
         Locale = "fr-FR"
       };
 
