@@ -90,8 +90,11 @@ namespace Valdera.Desktop.Web
 			}
 
 			System.Runtime.InteropServices.ComTypes.IStream? stream;
+			byte[] docBytes = System.Text.Encoding.UTF8.GetBytes("\uFEFF" + sDocument + "\0");
+			IntPtr hDoc = Marshal.AllocHGlobal(docBytes.Length);
+			Marshal.Copy(docBytes, 0, hDoc, docBytes.Length);
 			CreateStreamOnHGlobal(
-				Marshal.StringToHGlobalAnsi(sDocument),
+				hDoc,
 				fDeleteOnRelease: true,
 				out stream);
 			if (stream == null)
@@ -106,8 +109,8 @@ namespace Valdera.Desktop.Web
 			long lStreamSize = Marshal.ReadInt64(pcb);
 			Marshal.FreeHGlobal(pcb);
 
-			if (lStreamSize != sDocument.Length + 1)
-				stream.SetSize(sDocument.Length + 1);
+			if (lStreamSize != docBytes.Length)
+				stream.SetSize(docBytes.Length);
 
 			stream.Seek(0, 0 /*STREAM_SEEK_SET*/, IntPtr.Zero);
 
@@ -441,6 +444,7 @@ namespace Valdera.Desktop.Web
 				this._disconnectFromWebBrowser();
 				this._disconnectFromWebDocument();
 			}
+			base.Dispose(disposing);
 		}
 
 		public void ConnectToWebBrowser() { _connectToWebBrowser(); }
@@ -702,7 +706,7 @@ namespace Valdera.Desktop.Web
 			if (lpMsg.wParam == (uint)Keys.Menu)
 				throw new COMException("", (int)HRESULT.S_OK);
 
-			if (lpMsg.wParam == (uint)Keys.F)
+			if (lpMsg.wParam == (uint)Keys.F && (Control.ModifierKeys & Keys.Control) == Keys.Control)
 				throw new COMException("", (int)HRESULT.S_OK);
 
 			if (lpMsg.wParam == (uint)Keys.F5)
@@ -1016,11 +1020,11 @@ namespace Valdera.Desktop.Web
 		private const uint URLZONE_INTERNET = 0x03;
 		private const uint URLZONE_UNTRUSTED = 0x04;
 		private const uint URLZONE_ESC_FLAG = 0x100;
+		private const int INET_E_DEFAULT_ACTION = unchecked((int)0x800C0011);
 
 		void MsHtmlInterop.IInternetSecurityManager.GetSecurityId(string pwszUrl, out byte pbSecurityId, ref uint pcbSecurityId, uint dwReserved)
 		{
-			pbSecurityId = 1;
-			pcbSecurityId = 1;
+			throw new COMException("", INET_E_DEFAULT_ACTION);
 		}
 
 		void MsHtmlInterop.IInternetSecurityManager.GetSecuritySite(out MsHtmlInterop.IInternetSecurityMgrSite? ppSite)
