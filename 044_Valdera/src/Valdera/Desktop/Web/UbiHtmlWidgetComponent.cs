@@ -50,8 +50,8 @@ namespace Valdera.Desktop.Web {
       _splitContainer.Panel1.Controls.Add(userControl);
 
       Load += UbiHtmlWidgetComponent_Load;
-      if (_componentMode == UbiHtmlComponentMode.IE) {
-        _htmlComponent.LoadUrl("https://www.html5test.com");
+      if (_componentMode == UbiHtmlComponentMode.IE && !string.IsNullOrEmpty(url)) {
+        _htmlComponent.LoadUrl(url);
       }
       _htmlComponent.KeyEvent += _htmlComponent_KeyEvent;
       // The address and status bar starts hidden, and F11 toggles it.
