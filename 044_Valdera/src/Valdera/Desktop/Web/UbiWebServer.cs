@@ -21,6 +21,7 @@ namespace Valdera.Desktop.Web
         private NameValueCollection _getArgs;
         private byte[] _responseBuffer;
         private int _responseOffset;
+        private bool _errorSent;
         private readonly byte[] _lineBuffer;
 
 //Server variables.
@@ -75,6 +76,7 @@ namespace Valdera.Desktop.Web
             if (_runningThread != null)
                 try
                 {
+                    _serverSock?.Close();
                     _runningThread.Abort();
                 }
                 finally
@@ -104,11 +106,12 @@ namespace Valdera.Desktop.Web
                         {
                             // reinit local vars
                             currentCommand = "";
-                            _acceptConnection();
-                            currentCommand = _getCommand();
-                            currentCommand = HttpUtility.UrlDecode(currentCommand);
                             _responseBuffer = new byte[MAX_RESPONSE_LENGTH];
                             _responseOffset = 0;
+                            _errorSent = false;
+                            SetHtmlContentType();
+                            _acceptConnection();
+                            currentCommand = _getCommand();
                             if (currentCommand.StartsWith("GET"))
                                 _doGet(_commandArg(currentCommand));
                             else if (currentCommand.StartsWith("POST"))
@@ -201,11 +204,9 @@ namespace Valdera.Desktop.Web
                 while (lengthRead < iLen)
                 {
                     int readSize = (iLen - lengthRead) > maxBufferSize ? maxBufferSize : (iLen - lengthRead);
-                    int n = -1;
-                    if(_ns.DataAvailable)
-                        n = _ns.Read(readBuffer, 0, readSize);
+                    int n = _ns.Read(readBuffer, 0, readSize);
 
-                    if (n == -1)
+                    if (n <= 0)
                         break;
 
                     string stringPacket = Encoding.UTF8.GetString(readBuffer, 0, n);
@@ -261,11 +262,9 @@ namespace Valdera.Desktop.Web
                 while (lengthRead < iLen)
                 {
                     int readSize = (iLen - lengthRead) > maxBufferSize ? maxBufferSize : (iLen - lengthRead);
-                    int n = -1;
-                    if(_ns.DataAvailable)
-                        n = _ns.Read(readBuffer, 0, readSize);
+                    int n = _ns.Read(readBuffer, 0, readSize);
 
-                    if (n == -1)
+                    if (n <= 0)
                         break;
 
                     string stringPacket = Encoding.UTF8.GetString(readBuffer, 0, n);
@@ -324,7 +323,14 @@ namespace Valdera.Desktop.Web
             _ns = new NetworkStream(connection, FileAccess.ReadWrite, true);
             var remoteEndPoint = (IPEndPoint)connection.RemoteEndPoint;
             CurrentAddress = remoteEndPoint.Address;
-            HostName = Dns.GetHostByAddress(CurrentAddress).HostName;
+            try
+            {
+                HostName = Dns.GetHostByAddress(CurrentAddress).HostName;
+            }
+            catch (SocketException)
+            {
+                HostName = CurrentAddress.ToString();
+            }
             return connection;
         }
 
@@ -438,7 +444,7 @@ namespace Valdera.Desktop.Web
                 {
                     ret.Append(c);
                 }
-            return ret.ToString();
+            return HttpUtility.UrlDecode(ret.ToString());
         }
 
         private NameValueCollection _urlArgs(string command)
@@ -459,7 +465,7 @@ namespace Valdera.Desktop.Web
                     attrName = varName.Substring(0, iValPos);
                     value = varName.Substring(iValPos + 1);
                 }
-                nv[attrName] = value;
+                nv[HttpUtility.UrlDecode(attrName)] = HttpUtility.UrlDecode(value);
             }
             return nv;
         }
@@ -521,10 +527,14 @@ namespace Valdera.Desktop.Web
             SendStringUnbuffered(string.Format("Server:{0}\r\n", serverID));
             SendStringUnbuffered("Content-Type: text/html; charset=utf-8\r\n");
             SendStringUnbuffered("Connection: close\r\n");
+            SendStringUnbuffered("Content-length: 0\r\n");
+            SendStringUnbuffered("\r\n");
+            _errorSent = true;
         }
 
         public void SendOk()
         {
+            if (_errorSent) return;
             SendStringUnbuffered("HTTP/1.1 200 OK\r\n");
             SendStringUnbuffered(string.Format("Date:{0}\r\n", DateTime.Now));
             SendStringUnbuffered(string.Format("Server:{0}\r\n", serverID));
