@@ -239,23 +239,22 @@ namespace Valdera.Kernel.Collections {
 		public void CopyTo(object[] array) {
 			SbfCollectionHelper.CheckThreading(this, _isReadOnly, false);
 			if (_data != null) {
-				System.Array.Copy(_data, 0, array, 0, Math.Min(_data.Length, array.Length));
+				System.Array.Copy(_data, 0, array, 0, Math.Min(_count, array.Length));
 			}
 		}
 
 		public void CopyTo(object[] array, int index) {
 			SbfCollectionHelper.CheckThreading(this, _isReadOnly, false);
 			if (_data != null) {
-				// The copy length is limited by the backing array length, not by Count, so slots
-				// past Count are copied too, up to the room left in the target.
-				System.Array.Copy(_data, 0, array, index, Math.Min(_data.Length, array.Length - index));
+				// The copy length is limited by Count, and by the room left in the target.
+				System.Array.Copy(_data, 0, array, index, Math.Min(_count, array.Length - index));
 			}
 		}
 
 		public void CopyTo(Array array, int index) {
 			SbfCollectionHelper.CheckThreading(this, _isReadOnly, false);
 			if (_data != null) {
-				System.Array.Copy(_data, 0, array, index, Math.Min(_data.Length, array.Length - index));
+				System.Array.Copy(_data, 0, array, index, _count);
 			}
 		}
 		/// <summary>
