@@ -75,7 +75,7 @@ namespace Valdera.Kernel.Collections {
 				throw new UbiException("invalid call UbiBitSet.LastIndex: bitset contains is extended with " + val.ToString() + " values towards infinity");
 			}
 			int i = (_ints.Length * BitsPerInt) - 1;
-			while (i >= 0 && !this[i]) --i;
+			while (i >= 0 && this[i] != val) --i;
 			return i;
 		}
 
@@ -169,7 +169,7 @@ namespace Valdera.Kernel.Collections {
 			}
 			int count = 0;
 			for (int i = 0; i < _ints.Length - 1; i++) {
-				count += BitCount(_ints[i]);
+				count += BitCount(val ? _ints[i] : ~_ints[i]);
 			}
 			return count;
 		}
