@@ -471,8 +471,8 @@ namespace Valdera.Kernel.Collections
 	        	// The copy is bounded by both this collection's count and the room left in the
 	        	// destination.
 	        	int len = Math.Min(_count, array.Length - index);
-	        	int from = index;
-	        	int to = 0;
+	        	int from = 0;
+	        	int to = index;
 	        		        	
 	        	while (len > 0)
 	        	{
@@ -1033,7 +1033,7 @@ namespace Valdera.Kernel.Collections
 						if (isString)
 						{
 							string rowString = ignoreCase ? rowValue.ToString().ToUpper() : rowValue.ToString();
-							cmp = rowString.CompareTo(upperCase);
+							cmp = upperCase.CompareTo(rowString);
 						}
 						else
 						{
@@ -1934,8 +1934,9 @@ namespace Valdera.Kernel.Collections
             }
             
             object[] tmp;
-            // If nothing was dropped, the result shares this collection's backing array.
-            if (j != _count)
+            // If nothing was dropped and the array has no spare capacity, the result shares this
+            // collection's backing array.
+            if (j != _contents.Length)
             {
                 tmp = new object[j];
                 Array.Copy(contents, 0, tmp, 0, j);
