@@ -152,6 +152,8 @@ namespace Valdera.Kernel.Collections
     {
       base.OnDeserialization(sender);
       this._threadId = UbiCurrentThread.ThreadId;
+      if (this._syncRoot == null)
+        this._syncRoot = (object)this;
     }
 
     public long OwnerThreadId => this._threadId;
