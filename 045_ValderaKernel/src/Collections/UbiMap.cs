@@ -199,7 +199,11 @@ namespace Valdera.Kernel.Collections
 
       public virtual IEnumerator GetEnumerator() => this._hash.GetEnumerator();
 
-      public void Remove(object key) => this._hash.Remove(UbiMap.In(key));
+      public void Remove(object key)
+      {
+        this.Unalias();
+        this._hash.Remove(UbiMap.In(key));
+      }
 
       public object Lookup(object key) => UbiMap.Out(this._hash[UbiMap.In(key)]);
 
@@ -236,7 +240,7 @@ namespace Valdera.Kernel.Collections
             // An index equal to Count passes this check and then fails on the array write.
             if (index > this._hash.Count)
               throw UbiCore.InternalError("bad index in UbiMap.StringArray: " + index);
-            stringArray[index] = (string)obj;
+            stringArray[index] = (string)UbiMap.Out(obj);
           }
           return stringArray;
         }
@@ -290,9 +294,13 @@ namespace Valdera.Kernel.Collections
       }
 
       /// <summary>
-      /// Clear does not call Unalias, so it empties a table that earlier snapshots share.
+      /// Clear calls Unalias first, so earlier snapshots keep their entries.
       /// </summary>
-      public virtual void Clear() => this._hash.Clear();
+      public virtual void Clear()
+      {
+        this.Unalias();
+        this._hash.Clear();
+      }
 
       public override string ToString()
       {
