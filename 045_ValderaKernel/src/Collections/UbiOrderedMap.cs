@@ -49,6 +49,7 @@ namespace Valdera.Kernel.Collections
       {
         // Looks up the value before removing the key, because it is needed to find the entry in
         // the vector.
+        this.Unalias();
         this._vector.Remove(this.Lookup(key));
         base.Remove(key);
       }
@@ -106,10 +107,11 @@ namespace Valdera.Kernel.Collections
       }
 
       /// <summary>
-      /// Like the base Clear, this does not Unalias, so it clears structures that snapshots share.
+      /// This calls Unalias first, so it does not clear structures that snapshots share.
       /// </summary>
       public override void Clear()
       {
+        this.Unalias();
         this._vector.Clear();
         base.Clear();
       }
