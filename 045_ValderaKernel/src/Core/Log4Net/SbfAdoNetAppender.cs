@@ -182,9 +182,10 @@ namespace Valdera.Kernel.Core.Log4Net
     private string CreateSqlCommand(LoggingEvent loggingEvent)
     {
       string sqlCommand = CommandText;
+      var replacements = new List<(int Index, int Length, string Value)>();
       foreach (var parameter in _parameters)
       {
-        var index = sqlCommand.IndexOf(parameter.Name);
+        var index = CommandText.IndexOf(parameter.Name);
         if (index != -1)
         {
           string value;
@@ -206,8 +207,13 @@ namespace Valdera.Kernel.Core.Log4Net
             value = parameter.SqlDomain.FormatSqlValue(_dialect, v);
           }
 
-          sqlCommand = sqlCommand.Substring(0, index) + value + sqlCommand.Substring(index + parameter.Name.Length);
+          replacements.Add((index, parameter.Name.Length, value));
         }
+      }
+      replacements.Sort((a, b) => b.Index.CompareTo(a.Index));
+      foreach (var replacement in replacements)
+      {
+        sqlCommand = sqlCommand.Substring(0, replacement.Index) + replacement.Value + sqlCommand.Substring(replacement.Index + replacement.Length);
       }
       return sqlCommand;
     }
