@@ -32,7 +32,7 @@ namespace Valdera.Kernel.Core.Log4Net
 		{
 			// The property is boxed as a char by the logger wrapper; any other type or a missing
 			// property yields null, which never equals 'D'.
-			bool condition = (loggingEvent.Properties["eventtype"] as char?) == 'D';
+			bool condition = (GetPropertyIgnoreCase(loggingEvent, "eventtype") as char?) == 'D';
 
 			// With Allow true only data events pass; with Allow false every event except data
 			// events passes, so one filter class serves both appenders.
@@ -41,6 +41,18 @@ namespace Valdera.Kernel.Core.Log4Net
 				return FilterDecision.Accept;
 			}
 			return FilterDecision.Deny;
+		}
+
+		private static object GetPropertyIgnoreCase(LoggingEvent loggingEvent, string key)
+		{
+			foreach (string name in loggingEvent.Properties.GetKeys())
+			{
+				if (string.Equals(name, key, System.StringComparison.OrdinalIgnoreCase))
+				{
+					return loggingEvent.Properties[name];
+				}
+			}
+			return null;
 		}
 		#endregion // FilterSkeleton
 
