@@ -54,7 +54,7 @@ namespace Valdera.Kernel.Core.Log4Net
 
           entry.AddInfo(key, value);
 
-          index = limit + option.Length;
+          index = Math.Min(limit + option.Length, line.Length);
           key = null;
         }
         else
