@@ -113,7 +113,7 @@ namespace Valdera.Kernel.Core.SageUpdate
 
     public void AsyncDownloadUpdates(AllDownloadsCompletedCallbackDef allDownloadsCompletedCallbackDef)
     {
-      AsyncDownloadUpdates(allDownloadsCompletedCallbackDef, _availableUpdates);
+      AsyncDownloadUpdates(allDownloadsCompletedCallbackDef, AvailableUpdates);
     }
 
     public void AsyncDownloadUpdates(AllDownloadsCompletedCallbackDef allDownloadsCompletedCallbackDef, params SbfSageUpdateSoftware[] updates)
@@ -122,6 +122,7 @@ namespace Valdera.Kernel.Core.SageUpdate
       {
         throw new UbiException("Download folder was not provided !! ");
       }
+      Initialize();
       _updateClient.DownloadDir = _downloadFolder;
 
       _successfullDownloads.Clear();
