@@ -73,7 +73,7 @@ namespace Valdera.Kernel.Core
 				_stopwatch.Start();
 				_startTime		= System.DateTime.UtcNow.Ticks;
 
-				_frequencyFactor	= 100000000L / Stopwatch.Frequency;
+				_frequencyFactor	= (double)TimeSpan.TicksPerSecond / Stopwatch.Frequency;
 			}
 
 			private long GetTicks()
