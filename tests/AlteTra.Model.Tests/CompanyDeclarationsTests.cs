@@ -2,9 +2,13 @@ using System;
 using System.Security;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
+using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.DeclarationDUCS;
 using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
+using AlteTra.Model.Outils;
+using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
@@ -118,6 +122,110 @@ namespace AlteTra.Model.Tests
 
 			Assert.Equal(5.5m, ListeInfosTauxCICE.GetValeurExercice(2016, mainManager));
 			Assert.Equal(7.00m, ListeInfosTauxCICE.GetValeurExercice(2017, mainManager));
+		}
+
+		[Fact]
+		public void DucsSelectionAddingAnEstablishmentTwiceListsItOnceWithItsPaymentDate()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			IOrganisme urssaf;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				urssaf = mainManager.DossierManager.CreateOrganisme();
+				urssaf.Code = "URS";
+				urssaf.RaisonSociale = "URSSAF DU VAL";
+				urssaf.TypeOrganisme = TypeOrganismeEnum.Urssaf;
+				scope.Commit();
+			}
+			IEtablissement etablissement = mainManager.DossierManager.Societe.EtablissementPrincipal;
+			var selection = new DUCSHelper.ListeOrganismesEtEtablissements();
+
+			selection.Add(urssaf, etablissement, new UbiDate(2024, 5, 15), 0, 0, 0);
+			DUCSHelper.ListeEtablissementsParOrganisme entree = selection.Add(urssaf, etablissement, new UbiDate(2024, 5, 15), 0, 0, 0);
+
+			Assert.Single(selection);
+			Assert.Single(entree.Etablissements);
+			Assert.Equal(new UbiDate(2024, 5, 15), entree.DatesPaiementEtablissement[etablissement.InstanceId]);
+		}
+
+		[Fact]
+		public void DadsuBeneficiariesOfAnEstablishmentAreOnlyThoseItPaidFeesTo()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			IEtablissementDADSU etablissementDADSU;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				IEtablissement autreEtablissement = mainManager.DossierManager.CreateEtablissement();
+				autreEtablissement.Code = "E02";
+				autreEtablissement.RaisonSociale = "CAVE DU VAL";
+				etablissementDADSU = _newEtablissementDADSU(mainManager, mainManager.DossierManager.Societe.EtablissementPrincipal);
+				IEtablissementDADSU autreEtablissementDADSU = _newEtablissementDADSU(mainManager, autreEtablissement);
+				_newHonoraire(mainManager, etablissementDADSU, _newBeneficiaire(mainManager, "B01", "NOTAIRE"));
+				_newHonoraire(mainManager, autreEtablissementDADSU, _newBeneficiaire(mainManager, "B02", "AVOCAT"));
+				scope.Commit();
+			}
+
+			var beneficiaires = PaieQueriesHelper.GetEtablissementDADSUBeneficiaires(etablissementDADSU, mainManager);
+
+			Assert.Equal("B01", Assert.Single(beneficiaires).Code);
+		}
+
+		private static IEtablissementDADSU _newEtablissementDADSU(IPaieMainManager mainManager, IEtablissement etablissement)
+		{
+			IEtablissementDADSU etablissementDADSU = mainManager.DeclarationDADSUManager.CreateEtablissementDADSU();
+			etablissementDADSU.IdEtablissement = etablissement.InstanceId;
+			return etablissementDADSU;
+		}
+
+		private static IBeneficiaireDADSU _newBeneficiaire(IPaieMainManager mainManager, string code, string nom)
+		{
+			IBeneficiaireDADSU beneficiaire = mainManager.DeclarationDADSUManager.CreateBeneficiaireDADSU();
+			beneficiaire.Code = code;
+			beneficiaire.Nom = nom;
+			beneficiaire.Activite = "CONSEIL";
+			return beneficiaire;
+		}
+
+		private static void _newHonoraire(IPaieMainManager mainManager, IEtablissementDADSU etablissementDADSU, IBeneficiaireDADSU beneficiaire)
+		{
+			IHonoraireDADSU honoraire = mainManager.DeclarationDADSUManager.CreateHonoraireDADSU();
+			honoraire.IdEtablissementDADSU = etablissementDADSU.InstanceId;
+			honoraire.IdBeneficiaireDADSU = beneficiaire.InstanceId;
+			honoraire.Date = new UbiDate(2024, 3, 15);
+		}
+
+		[Fact]
+		public void AnonymisationMovesABirthdayOnTheTwentyNinthOfFebruaryToTheTwentyEighth()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			ISalarie salarie;
+			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			{
+				mainManager.DossierManager.Societe.AnneePaie = 2024;
+				IEtablissement etablissement = mainManager.DossierManager.Societe.EtablissementPrincipal;
+				mainManager.DossierManager.CreateEtablissementAdresse().IdEtablissement = etablissement.InstanceId;
+				IEtablissementBanque banque = mainManager.DossierManager.CreateEtablissementBanque();
+				banque.IdEtablissement = etablissement.InstanceId;
+				etablissement.IdBanquePrincipale = banque.InstanceId;
+				mainManager.DossierManager.CreateEtablissementParametres().Etablissement = etablissement;
+				_newEtablissementDADSU(mainManager, etablissement);
+				salarie = mainManager.SalariesManager.CreateSalarie();
+				salarie.Code = "S001";
+				salarie.Nom = "MARTIN";
+				salarie.DateNaissance = new UbiDate(1996, 2, 29);
+				ISalariePoste poste = salarie.SalariePoste;
+				poste.DateEntree = new UbiDate(2020, 1, 1);
+				poste.Etablissement = etablissement;
+				poste.EtablissementTauxAT = mainManager.DossierManager.CreateEtablissementTauxAT();
+				poste.EtablissementTauxAT.Etablissement = etablissement;
+				poste.EtablissementTauxAT.CodeRisque = "251ZA";
+				mainManager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = poste.InstanceId;
+				scope.Commit();
+			}
+
+			new AnonymisationHelper(mainManager).TraitementAnonymisation("SOCIETE ANONYME");
+
+			Assert.Equal(new UbiDate(1997, 2, 28), mainManager.SalariesManager.GetSalarieByPK(salarie.InstanceId).DateNaissance);
 		}
 	}
 }

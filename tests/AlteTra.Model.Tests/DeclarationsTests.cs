@@ -83,11 +83,42 @@ namespace AlteTra.Model.Tests
         }
 
         [Fact]
+        public void DtsMsaDecimalWrittenWithACommaUnderAFrenchCultureKeepsItsCents()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+            try
+            {
+                Assert.Equal(151.67m, MSAPaieHelper.ConvertitEnDecimal("151,67"));
+                Assert.Equal(151.67m, MSAPaieHelper.ConvertitEnDecimal("151.67"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void DsnNatureOnAParentBlockOnlyForContributionBlocksFromP02V01()
         {
             Assert.True(DSNPaieHelper.NatureParentAutorise(VersionDSN.P02V01, "S21.G00.81.001"));
             Assert.False(DSNPaieHelper.NatureParentAutorise(VersionDSN.P02V01, "S21.G00.40.001"));
             Assert.False(DSNPaieHelper.NatureParentAutorise(VersionDSN.PHASE1V1, "S21.G00.79.001"));
+        }
+
+        [Fact]
+        public void DsnSecondCtpCodeWithoutBaseCumulationDoesNotTakeTheFirstCodesOne()
+        {
+            var document = new XmlDocument();
+            document.LoadXml("<?xml version=\"1.0\" encoding=\"utf-8\"?><ParametrageCTP><Composant><CodeCTP>"
+                + "<CodeCTP1 Code=\"100\"><CumulAssiette>1</CumulAssiette></CodeCTP1>"
+                + "<CodeCTP2 Code=\"260\"><ElementDeplafonne>0</ElementDeplafonne></CodeCTP2>"
+                + "</CodeCTP></Composant></ParametrageCTP>");
+
+            var parametrage = new DSNParametrageInterneCTP(document).FindCodeCTP("260");
+
+            Assert.True(parametrage.GetCumulAssiette("100"));
+            Assert.False(parametrage.GetCumulAssiette("260"));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using AlteTra.Model.Main;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.InfosGlobales;
+using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Salaries;
 using AlteTra.Orchestra.Model.Administration;
 using AlteTra.Orchestra.Model.Autorisations;
@@ -186,6 +187,56 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 
 			Assert.Equal(0, errors.GetErrorCount(UbiError.SeverityEnum.Error));
 			Assert.Equal("France", _openFile(target).InfosGlobalesManager.GetPaysBySK("FR").Libelle);
+		}
+
+		[Fact]
+		public void PayItemOfTheCommonProfileInBothFilesIsLinkedOnceAfterAPlanUpdate()
+		{
+			PaieOrchestraMainManagerObject store = _open(_newDatabase());
+			IBaseSociete source = _recordCompany(store), target = _recordCompany(store);
+			foreach (IBaseSociete company in new[] { source, target })
+			{
+				IPaieMainManager file = _openFile(company);
+				using (var scope = new UbiTransactionScope((UbiMainManager)file))
+				{
+					ISociete societe = file.DossierManager.CreateSociete();
+					societe.Code = "DOSSIER";
+					societe.SocieteProfil = file.DossierManager.CreateSocieteProfil();
+					societe.SocieteProfil.Societe = societe;
+					societe.SocieteParametres = file.DossierManager.CreateSocieteParametres();
+					societe.SocieteParametres.Societe = societe;
+					file.PlanPaieManager.CreateProfilCommun().TypeProfil = TypeProfilEnum.Commun;
+					if (company == source)
+					{
+						IRubrique rubrique = file.PlanPaieManager.CreateRubrique();
+						rubrique.Code = "1000";
+						rubrique.Libelle = "Salaire de base";
+					}
+					scope.Commit();
+				}
+			}
+			var errors = new UbiErrorContainer();
+			store.AdministrationManager.TransfertPlanDePaie(TypeApplication.Paie, source.InstanceId, target.InstanceId, TypeTransfert.Initialisation, ref errors, "Test", null, null);
+			// Each file then puts the pay item on its own common profile.
+			foreach (IBaseSociete company in new[] { source, target })
+			{
+				IPaieMainManager file = company.PaieMainManager;
+				using (var scope = new UbiTransactionScope((UbiMainManager)file))
+				{
+					IAssociationProfilRub link = file.PlanPaieManager.CreateAssociationProfilRub();
+					link.IdProfil = file.PlanPaieManager.ProfilCommun.InstanceId;
+					link.IdRubrique = file.PlanPaieManager.GetRubriqueBySK("1000").InstanceId;
+					scope.Commit();
+				}
+			}
+			errors = new UbiErrorContainer();
+
+			store.AdministrationManager.TransfertPlanDePaie(TypeApplication.Paie, source.InstanceId, target.InstanceId, TypeTransfert.Initialisation, ref errors, "Test", null, null);
+
+			Assert.Equal(0, errors.GetErrorCount(UbiError.SeverityEnum.Error));
+			IPaieMainManager updated = _openFile(target);
+			IAssociationProfilRub kept = Assert.Single(updated.PlanPaieManager.ProfilCommun.AssociationsProfilRub);
+			Assert.Equal(Assert.Single(source.PaieMainManager.PlanPaieManager.ProfilCommun.AssociationsProfilRub).InstanceId, kept.InstanceId);
 		}
 
 		[Fact]

@@ -47,5 +47,19 @@ namespace AlteTra.Report.Tests
             Assert.Contains(montant, s6202);
             Assert.Contains("DUPONT", s3202);
         }
+
+        /// <summary>
+        /// The S3202 certificate prints the stop type the send page asks for, as S3201 and S6202 do.
+        /// </summary>
+        [Fact]
+        public void LAttestationS3202ImprimeLeTypeDArretDemande()
+        {
+            var attestation = new AttestationDeSalaire();
+            attestation.ContexteSalarie.Pphysique.Nom.Famille = "DUPONT";
+
+            string s3202 = EditionsDossierTests.PdfText(EditionDSIJHelper.EditionRDLC_S3202(TypeArretDSIJ.AttestationSalaireMaladie, attestation, null));
+
+            Assert.Contains("Maladie", s3202);
+        }
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using System.Reflection;
 using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -187,6 +189,58 @@ namespace AlteTra.Report.Tests
 
 			Assert.Contains("MARTIN", texte);
 			Assert.Contains(1234.56m.ToString(CultureInfo.CurrentCulture), texte);
+		}
+
+		/// <summary>
+		/// The monthly DSN summary of an establishment whose employees have no 7800111 amount: the SS gross and the
+		/// capped SS gross are the sums of their 7800103 and 7800102 amounts. A selection that loads no establishment
+		/// still gives its (empty) edition.
+		/// </summary>
+		[Fact]
+		public void LaSyntheseDSNMensuelleTotaliseLesBrutsSansMontant7800111()
+		{
+			var logiciel = new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra");
+			// (the establishment's figures as the loading fills them, the others left empty)
+			ConstructorInfo constructeur = typeof(EditionSyntheseDSNMensuelle).GetConstructors().Single();
+			var entete = (EditionSyntheseDSNMensuelle)constructeur.Invoke(new object[constructeur.GetParameters().Length]);
+			entete.DateMoisEnCours = new DateTime(2024, 1, 31).ToString(CultureInfo.CurrentCulture);
+			entete.Dictio7800103 = new Dictionary<string, decimal> { { "S001", 2000m }, { "S002", 1500m } };
+			entete.Dictio7800102 = new Dictionary<string, decimal> { { "S001", 2000m }, { "S002", 1200m } };
+			entete.Dictio7800111 = new Dictionary<string, decimal>();
+			entete.Dictio50002 = new Dictionary<string, decimal>();
+			entete.Dictio50004 = new Dictionary<string, decimal>();
+
+			EditionFicheSyntheseDsnMensuelle.EditionSyntheseDsnMensuelleHelper.SetLocalReport(0, null, "Synthèse de janvier", new SyntheseDsnMensuelleParametreFiltre(),
+				null, null, null, new List<EditionSyntheseDSNMensuelle> { entete }, EditionDADSUHelper.TypeExport.Pdf, logiciel, false);
+			ValTab ligne = Assert.Single(entete.ListeDonnees);
+			Assert.Equal(3500m, decimal.Parse(ligne.BrutSS));
+			Assert.Equal(3200m, decimal.Parse(ligne.BrutSSPlafonnee));
+
+			var vide = EditionFicheSyntheseDsnMensuelle.EditionSyntheseDsnMensuelleHelper.SetLocalReport(0, null, "Synthèse de janvier", new SyntheseDsnMensuelleParametreFiltre(),
+				null, null, null, new List<EditionSyntheseDSNMensuelle>(), EditionDADSUHelper.TypeExport.Pdf, logiciel, false);
+			Assert.False(vide.Cancelled);
+		}
+
+		/// <summary>
+		/// The DUCS amounts detail over a quarter: a month that declares no base, or no initial amount, keeps the totals of
+		/// the months before it, on the payslip detail line as on the aggregated contribution line.
+		/// </summary>
+		[Fact]
+		public void LeDetailDesMontantsDUCSGardeSesTotauxQuandUnMoisNeDeclarePasUnMontant()
+		{
+			var detail = new LigneDetailBulletin(null, null);
+			detail.SetMontants(2000m, 150m, new UbiDate(2024, 1, 1), new UbiDate(2024, 1, 31), 0, 0, new UbiDate(2024, 1, 1), null);
+			detail.SetMontants(null, 20m, new UbiDate(2024, 2, 1), new UbiDate(2024, 2, 29), 1, 0, new UbiDate(2024, 2, 1), null);
+			Assert.Equal(2000m, detail.MontantsAssietteTotal);
+			Assert.Equal(170m, detail.MontantscotisationTotal);
+
+			var bordereau = new Bordereau("73282932000074", new UbiDate(2024, 1, 1), new UbiDate(2024, 3, 31), "URSSAF");
+			var ligne = new LigneCotisationAgregee(null, "11", bordereau, null, new UbiDate(2024, 1, 1));
+			ligne.SetMontants(2000m, 150m, 2000m, 150m, 0, 0, new UbiDate(2024, 1, 1), bordereau, "100", false);
+			ligne.SetMontants(2100m, 160m, null, null, 1, 0, new UbiDate(2024, 2, 1), bordereau, "100", false);
+			Assert.Equal(4100m, ligne.MontantsAssietteTotal);
+			Assert.Equal(2000m, ligne.MontantsAssietteTotalInitial);
+			Assert.Equal(150m, ligne.MontantscotisationTotalInitial);
 		}
 
 		/// <summary>
