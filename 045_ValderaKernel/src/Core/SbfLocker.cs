@@ -181,15 +181,9 @@ namespace Valdera.Kernel.Core
 
             this._sbfLocalLogLock = SbfLogLock.AddLock(String.Format("sbfLocker;threadId:{0};{1};managedThreadId:{2}{3};locksync:{4};UserLockId:{5}", this._threadId, this._threadIdName, this._managedThreadId, this._managedThreadIdName, name, this.UserLockId), true);
 
-            // User locks are added to this list before Monitor.Enter, so while a thread waits the
-            // entry still counts as in use and the id mapping is kept for it.
-            if (!String.IsNullOrEmpty(this.UserLockId))
-            {
-                lock (SbfLocker._acquiredLocalUserLocks)
-                {
-                    SbfLocker._acquiredLocalUserLocks.Add(this._localSyncObject);
-                }
-            }
+            // User locks are added to the in-use list by CreateUserLock, under the same lock as
+            // the id lookup and before Monitor.Enter, so while a thread waits the entry still
+            // counts as in use and the id mapping is kept for it.
 
             // With lock-level checking on, each thread keeps a stack of the leveled locks it has
             // requested; the release path pops in the same order.
@@ -396,16 +390,22 @@ namespace Valdera.Kernel.Core
                 _syncRootById.TryGetValue(id, out syncObject);
             }
 
-            if (syncObject == null)
+            lock (_acquiredLocalUserLocks)
             {
-                lock (_localUserLocksById)
+                if (syncObject == null)
                 {
-                    if (!_localUserLocksById.TryGetValue(id, out syncObject))
+                    lock (_localUserLocksById)
                     {
-                        syncObject = new UbiLock("user lock # " + id);
-                        _localUserLocksById[id] = syncObject;
+                        if (!_localUserLocksById.TryGetValue(id, out syncObject))
+                        {
+                            syncObject = new UbiLock("user lock # " + id);
+                            _localUserLocksById[id] = syncObject;
+                        }
                     }
                 }
+
+                if (!String.IsNullOrEmpty(id))
+                    _acquiredLocalUserLocks.Add(syncObject);
             }
 
             UserAppFabricLockable infosForDistributable = null;
