@@ -35,6 +35,7 @@ namespace Valdera.Kernel.Core
         {
             _dictionaryLock = new ConcurrentDictionary<Guid, SbfLogLockItem>();
             _threadLog = new Thread(new ThreadStart(Run));
+            _threadLog.IsBackground = true;
             _threadLog.Start();
         }
 
