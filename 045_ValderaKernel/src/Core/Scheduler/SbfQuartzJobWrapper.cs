@@ -25,9 +25,10 @@ namespace Valdera.Kernel.Core.Scheduler
          SbfTaskScheduler.TaskStarted<TaskType>();
          // A fresh instance is built on every firing, so task fields never carry over between
          // runs; only the job data map persists.
-         TaskType theTask = new TaskType();
+         TaskType theTask = null;
          try
          {
+            theTask = new TaskType();
             UbiCurrentThread.Name = theTask.Name;
 
             UbiLog.Info(SbfTaskScheduler.LoggerName, "Task", "Task " + theTask.Name + " launched");
@@ -35,7 +36,7 @@ namespace Valdera.Kernel.Core.Scheduler
          }
          catch (System.Exception exc)
          {
-            UbiLog.Error(SbfTaskScheduler.LoggerName, "Task", "Task " + theTask.Name + " failed, reason = " + UbiException.GetFullMessage(exc));
+            UbiLog.Error(SbfTaskScheduler.LoggerName, "Task", "Task " + (theTask?.Name ?? typeof(TaskType).Name) + " failed, reason = " + UbiException.GetFullMessage(exc));
             UbiLog.Exception(exc);
             // Rethrown after logging so Quartz itself also sees the failure.
             throw;
