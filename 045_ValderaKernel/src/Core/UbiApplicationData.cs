@@ -173,22 +173,21 @@ namespace Valdera.Kernel.Core {
         }
 
         public static void RemoveSettingsStartWidth(string key) {
-            // This works on the field directly, so CommonSettings or CommonFolder must have been
-            // read before it is called.
-            _commonSettings.RemoveSettingsStartWidth(key);
+            // This goes through CommonSettings, so the common store is created on demand.
+            CommonSettings.RemoveSettingsStartWidth(key);
         }
         public static Version GetCommonVersionSetting(string key, Version def) {
             return CommonSettings.GetVersionValue(key, def);
         }
 
         public static void SetCommonVersionSetting(string key, Version val) {
-            // This works on the field directly, so the common store must already exist.
-            _commonSettings.SetVersionValue(key, val);
+            // This goes through CommonSettings, so the common store is created on demand.
+            CommonSettings.SetVersionValue(key, val);
         }
 
         public static void SetCommonBooleanSetting(string key, bool val) {
-            // This works on the field directly, so the common store must already exist.
-            _commonSettings.SetBooleanValue(key, val);
+            // This goes through CommonSettings, so the common store is created on demand.
+            CommonSettings.SetBooleanValue(key, val);
         }
 
         public static int GetCommonIntSetting(string key, int def) {
@@ -196,8 +195,8 @@ namespace Valdera.Kernel.Core {
         }
 
         public static void SetCommonIntSetting(string key, int val) {
-            // This works on the field directly, so the common store must already exist.
-            _commonSettings.SetIntValue(key, val);
+            // This goes through CommonSettings, so the common store is created on demand.
+            CommonSettings.SetIntValue(key, val);
         }
 
         internal static string GetUserStringSetting(string key) {
@@ -239,8 +238,8 @@ namespace Valdera.Kernel.Core {
         }
 
         public static void RemoveCommonSettings(string key) {
-            // This works on the field directly, so the common store must already exist.
-            _commonSettings.RemoveSettings(key);
+            // This goes through CommonSettings, so the common store is created on demand.
+            CommonSettings.RemoveSettings(key);
         }
 
 
@@ -251,8 +250,8 @@ namespace Valdera.Kernel.Core {
 
         public static int AllocateCommonCounter(string key) {
             // Counters come from the shared store, so every user of the common folder draws from
-            // the same sequence. The store must exist before this is called.
-            return _commonSettings.AllocateCounter(key);
+            // the same sequence. The store is created on demand if needed.
+            return CommonSettings.AllocateCounter(key);
         }
     }
 }
