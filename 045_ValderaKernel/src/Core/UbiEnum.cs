@@ -608,6 +608,10 @@ namespace Valdera.Kernel.Core
 
             public override string SoapFormat(object val)
             {
+                if (_sqlType == null)
+                {
+                    return FormatValue(val);
+                }
                 return ((UbiEnum)val).SqlValue.ToString();
             }
 
