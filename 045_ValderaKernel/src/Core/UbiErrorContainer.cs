@@ -94,7 +94,7 @@ namespace Valdera.Kernel.Core
 			// identical global messages can accumulate.
 			if (obj != null || !string.IsNullOrEmpty(property))
 			{
-				var replaced = Lookup(obj, property);
+				var replaced = Lookup(obj, property ?? string.Empty);
 				// A new entry of equal or lower severity is discarded; a higher one is added
 				// alongside the old, and Lookup then returns the higher one.
 				if (replaced != null && replaced.Severity.I >= severity.I)
