@@ -36,9 +36,9 @@ namespace Valdera.Kernel.Core
         /// </summary>
         public static int GetDecimalPrecision(double val)
         {
-            int f = 1;
+            double f = 1;
             for (int prec = 0; prec < 100; prec++, f *= 10)
-                if (Math.Abs(val * f - (long)Math.Round(val * f)) / f < 1e-12)
+                if (Math.Abs(val * f - Math.Round(val * f)) / f < 1e-12)
                     return prec;
             return 100;
         }
@@ -191,7 +191,7 @@ namespace Valdera.Kernel.Core
                 }
                 // The bounds are the type's own extremes, so only values beyond them, such as
                 // infinities, fail.
-                if ((CompareValues(val, min) < 0) || (CompareValues(val, max) > 0))
+                if (min != null && max != null && ((CompareValues(val, min) < 0) || (CompareValues(val, max) > 0)))
                 {
                     errors.Add(new UbiError(UbiError.SeverityEnum.Error, instance, fieldName, UbiCoreStringsBase.InvalidNumberFormat + ": " + (((min != null) ? min.ToString() : null) + ";" + ((max != null) ? max.ToString() : null))));
                 }
