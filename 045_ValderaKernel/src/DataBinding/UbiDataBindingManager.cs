@@ -117,8 +117,9 @@ namespace Valdera.Kernel.DataBinding
         {
             //si le suchthat est identique a celui d'avant et si _rowCountRequest,
             //on renvoi le count calculé
-            if (((suchThat == null) && (_suchThatRequest == null)) ||
-                string.Equals(suchThat, _suchThatRequest, StringComparison.CurrentCultureIgnoreCase))
+            if ((_rowCountRequest != -1) &&
+                (((suchThat == null) && (_suchThatRequest == null)) ||
+                string.Equals(suchThat, _suchThatRequest, StringComparison.CurrentCultureIgnoreCase)))
                 return _rowCountRequest;
             //si le suchthat est vide, on renvoit le count des objets de la classe
             if (string.IsNullOrEmpty(suchThat))
