@@ -420,17 +420,16 @@ namespace Valdera.Kernel.DataBinding {
             }
             else if (typeof(UbiDate).IsAssignableFrom(propertyType))
             {
-                // A null value throws on Length, since only string input is expected for dates and
-                // times.
-                typedValue = valueString.Length == 0
+                // A null or empty value gives null. Other input is converted to a date-time.
+                typedValue = value == null || valueString?.Length == 0
                                  ? null
-                                 : new UbiDate(Convert.ToDateTime(valueString));
+                                 : new UbiDate(Convert.ToDateTime(value));
             }
             else if (typeof(UbiTime).IsAssignableFrom(propertyType))
             {
-                typedValue = valueString.Length == 0
+                typedValue = value == null || valueString?.Length == 0
                                  ? null
-                                 : new UbiTime(Convert.ToDateTime(valueString));
+                                 : new UbiTime(Convert.ToDateTime(value));
             }
             else if (UbiType.IsNumericNullable(propertyType) && valueString != null &&
                      string.IsNullOrEmpty(valueString))
@@ -499,7 +498,7 @@ namespace Valdera.Kernel.DataBinding {
                 else if (value is System.DateTime)
                 {
                     // cas d'une date passée alors qu'elle doit en être pas une
-                    typedValue = new UbiVariant(previousVariant.DomainDescriptor, typedValue);
+                    typedValue = previousVariant == null ? null : new UbiVariant(previousVariant.DomainDescriptor, typedValue);
                 }
             }
             else if (propertyType == typeof(string) && typedValue == null)
@@ -580,7 +579,7 @@ namespace Valdera.Kernel.DataBinding {
         /// <summary>
         /// Writes each name/value pair onto obj, converting through the property's domain when one
         /// is known. Unknown or read-only properties are skipped. Once any conversion error occurs,
-        /// that write and all later writes are skipped.
+        /// a UbiException is thrown and that write and all later writes are skipped.
         /// </summary>
         internal static void FillBusinessObject(IDictionary values, object obj)
         {
@@ -616,6 +615,8 @@ namespace Valdera.Kernel.DataBinding {
                         }
 
                         typedValue = GetTypedValue(entry.Value, propertyType, domain, previousVariant, errorContainer);
+                        if (errorContainer.ErrorCount > 0)
+                            throw new UbiException("Invalid value for property : " + entry.Key);
 
                     }
 
