@@ -49,8 +49,8 @@ namespace Valdera.Kernel.DateTime
 
         public void RemoveBetween(System.DateTime startDay, System.DateTime endDay)
         {
-            // The end day is removed as well, the same as in RemoveRange.
-            UbiBitSet range = new UbiBitSet(Index(startDay), (endDay- startDay).Days + 1);
+            // The end day is excluded here, the same as in NewBetween and DaysBetween.
+            UbiBitSet range = new UbiBitSet(Index(startDay), (endDay- startDay).Days);
             _map = _map.Minus(range);
         }
 
