@@ -80,7 +80,7 @@ namespace Valdera.Kernel.DateTime
 
 		public string ToSqlString()
 		{
-			return ToDateTime().ToString("yyyy-MMM-dd", CultureInfo.InvariantCulture);
+			return ToDateTime().ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>Format date per UTC spec for http headers:
@@ -667,7 +667,7 @@ namespace Valdera.Kernel.DateTime
 				{
 					// Parsed as UTC at midnight; UbiDate keeps only the date fields, so the stated
 					// kind does not shift the day.
-					return new UbiDate(System.DateTime.ParseExact(str, _sdataFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal));
+					return new UbiDate(System.DateTime.ParseExact(str, _sdataFormat, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal));
 				}
 				return null;
 			}
