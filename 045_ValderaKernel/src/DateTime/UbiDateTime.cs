@@ -128,7 +128,7 @@ namespace Valdera.Kernel.DateTime
 			millis -= weeks * MillisPerWeek;
 
 			long days = (millis / MillisPerDay) % 7;
-			millis -= weeks * MillisPerDay;
+			millis -= days * MillisPerDay;
 
 			long hours = (millis / MillisPerHour) % 24;
 			millis -= hours * MillisPerHour;
@@ -414,7 +414,7 @@ namespace Valdera.Kernel.DateTime
 					if (unit.StartsWith ("months") || unit.StartsWith ("M") || unit.StartsWith (DurationUnitName (UnitEnum.Month, false)))
 						millis += MillisPerMonth * val;
 
-					if (unit.StartsWith ("weeks") || unit.StartsWith ("w", StringComparison.InvariantCultureIgnoreCase)
+					else if (unit.StartsWith ("weeks") || unit.StartsWith ("w", StringComparison.InvariantCultureIgnoreCase)
 					    || unit.StartsWith (DurationUnitName (UnitEnum.Week, false)))
 						millis += MillisPerWeek * val;
 					else if (unit.StartsWith ("day") || unit.StartsWith ("d", StringComparison.InvariantCultureIgnoreCase)
@@ -423,14 +423,14 @@ namespace Valdera.Kernel.DateTime
 					else if (unit.StartsWith ("hour") || unit.StartsWith ("h", StringComparison.InvariantCultureIgnoreCase)
 					         || unit.StartsWith (DurationUnitName (UnitEnum.Hour, false)))
 						millis += MillisPerHour * val;
+					else if (unit.StartsWith ("milliseconds") || unit.StartsWith ("z")
+					         || unit.StartsWith (DurationUnitName (UnitEnum.Millisecond, false)))
+						millis += val;
 					else if (unit.StartsWith ("minute") || unit.StartsWith ("m") || unit.StartsWith (DurationUnitName (UnitEnum.Minute, false)))
 						millis += MillisPerMinute * val;
 					else if (unit.StartsWith ("seconds") || unit.StartsWith ("s", StringComparison.InvariantCultureIgnoreCase)
 					         || unit.StartsWith (DurationUnitName (UnitEnum.Second, false)))
 						millis += MillisPerSecond * val;
-					else if (unit.StartsWith ("milliseconds") || unit.StartsWith ("z")
-					         || unit.StartsWith (DurationUnitName (UnitEnum.Millisecond, false)))
-						millis += val;
 				}
 
 				return new UbiDuration (millis, UnitEnum.Millisecond);
