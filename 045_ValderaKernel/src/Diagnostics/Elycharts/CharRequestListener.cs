@@ -48,6 +48,8 @@ namespace Valdera.Kernel.Diagnostics.Elycharts
 
       public void CallBack(IAsyncResult ar)
       {
+         try
+         {
          // Call EndGetContext to complete the asynchronous operation.
          HttpListenerContext context = _ls.EndGetContext(ar);
          HttpListenerRequest request = context.Request;
@@ -98,9 +100,22 @@ namespace Valdera.Kernel.Diagnostics.Elycharts
             // You must close the output stream.
             output.Close();
          }
-         // Re-arming the listener here handles one request at a time. An exception earlier in this
-         // method stops all further requests.
-         _ls.BeginGetContext(CallBack, this);
+         }
+         catch (Exception)
+         {
+            // The listener was stopped or the request could not be served.
+         }
+         // Re-arming the listener here handles one request at a time.
+         if (_ls.IsListening)
+         {
+            try
+            {
+               _ls.BeginGetContext(CallBack, this);
+            }
+            catch (Exception)
+            {
+            }
+         }
       }
 
       private ElyChart GetElyChart(SbfDiagnosticsChartObject chart)
@@ -165,6 +180,8 @@ namespace Valdera.Kernel.Diagnostics.Elycharts
             }
             //Finally flush the response
             response.OutputStream.Flush();
+            response.OutputStream.Close();
+            response.Close();
          }
       }
 
