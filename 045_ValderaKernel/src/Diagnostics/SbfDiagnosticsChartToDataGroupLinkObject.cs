@@ -98,10 +98,10 @@ namespace Valdera.Kernel.Diagnostics
 				this.ChartIdProperty = new UbiProperty(this, "ChartId", "ChartId", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 				this.DataGroupIdProperty = new UbiProperty(this, "DataGroupId", "DataGroupId", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 				// ChartId : Cross-ref
-				this.LinkToChartProperty = new UbiProperty(this, "LinkToChart", new UbiDomainThunk("Valdera.Kernel.Dialognostics.SbfDiagnosticsChartObject"), "SbfDiagnosticsChart.IdxPrimaryKey(ChartId)", UbiProperty.Flags.Mandatory | UbiProperty.Flags.ReadOnly);
+				this.LinkToChartProperty = new UbiProperty(this, "LinkToChart", new UbiDomainThunk("Valdera.Kernel.Diagnostics.SbfDiagnosticsChartObject"), "SbfDiagnosticsChart.IdxPrimaryKey(ChartId)", UbiProperty.Flags.Mandatory | UbiProperty.Flags.ReadOnly);
 			
 				// DataGroupId : Cross-ref
-				this.LinkToDataGroupProperty = new UbiProperty(this, "LinkToDataGroup", new UbiDomainThunk("Valdera.Kernel.Dialognostics.SbfDiagnosticsDataGroupObject"), "SbfDiagnosticsDataGroup.IdxPrimaryKey(DataGroupId)", UbiProperty.Flags.Mandatory | UbiProperty.Flags.ReadOnly);
+				this.LinkToDataGroupProperty = new UbiProperty(this, "LinkToDataGroup", new UbiDomainThunk("Valdera.Kernel.Diagnostics.SbfDiagnosticsDataGroupObject"), "SbfDiagnosticsDataGroup.IdxPrimaryKey(DataGroupId)", UbiProperty.Flags.Mandatory | UbiProperty.Flags.ReadOnly);
 
 				// Keyed group first, then chart, so the data group's "ByDataGroup(InstanceId,*)"
 				// path finds all links of one group by prefix.
