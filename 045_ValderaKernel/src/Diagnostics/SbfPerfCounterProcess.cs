@@ -257,6 +257,7 @@ namespace Valdera.Kernel.Diagnostics
                 }
             }
 
+            _averageTime.IncrementBy((milliSeconds * Stopwatch.Frequency) / 1000L, instanceName);
             _averageTimeBase.Increment(instanceName);
             for (int iAgregat = 0; iAgregat < UbiBasePerfMonitor.MAX_AGREGAT; iAgregat++)
             {
