@@ -125,6 +125,8 @@ namespace Valdera.Kernel.Diagnostics
         
         internal void IncrementBy(long val, string instanceName)
         {
+            if (_perfCounter == null)
+                return;
             lock (_lock)
             {
                 try
@@ -146,6 +148,8 @@ namespace Valdera.Kernel.Diagnostics
         
         internal void Decrement(string instanceName)
         {
+            if (_perfCounter == null)
+                return;
             lock (_lock)
             {
                 try
@@ -166,13 +170,16 @@ namespace Valdera.Kernel.Diagnostics
         }
         
         /// <summary>
-        /// Not locked, so a concurrent write can move InstanceName between setting and reading. A
+        /// Locked, so a concurrent write cannot move InstanceName between setting and reading. A
         /// null or empty name reads the total.
         /// </summary>
         internal long GetRawValue(string instanceName)
         {
-            _perfCounter.InstanceName = string.IsNullOrEmpty(instanceName) ? UbiBasePerfMonitor.TOTAL_INSTANCE_NAME : instanceName;
-            return _perfCounter.RawValue;
+            lock (_lock)
+            {
+                _perfCounter.InstanceName = string.IsNullOrEmpty(instanceName) ? UbiBasePerfMonitor.TOTAL_INSTANCE_NAME : instanceName;
+                return _perfCounter.RawValue;
+            }
         }
         
         internal void SetRawValue(long val, string instanceName)
@@ -186,6 +193,8 @@ namespace Valdera.Kernel.Diagnostics
         /// </summary>
         internal void SetRawValue(long val, string instanceName, bool bypassFilter)
         {
+            if (_perfCounter == null)
+                return;
             
             lock (_lock)
             {
