@@ -29,8 +29,11 @@ namespace Valdera.Kernel.Diagnostics
             : this(sectionCategory, $"Commit {scope.ModifiedObjectsCount} objets")
         { }
 
+        private readonly string _sectionCategory;
+
         public SbfProcessLogTracer(string sectionCategory, string sectionName, object[] sectionArgs, bool useMemory)
         {
+            _sectionCategory = sectionCategory;
             // The section is entered on construction and left on Dispose. Use inside a using block
             // so that enter and leave stay paired even when an exception is thrown.
             SbfTraceMonitor.EnterSection(sectionCategory, sectionName, sectionArgs, useMemory);
@@ -41,8 +44,8 @@ namespace Valdera.Kernel.Diagnostics
         public void Dispose()
         {
             // Set SectionResult before disposal so that it is passed on when the section is left.
-            // Leaving always uses the default category, whatever category was entered.
-            SbfTraceMonitor.LeaveSection(SbfTraceMonitor.DEFAULT_SECTION, SectionResult);
+            // Leaving uses the same category that was entered.
+            SbfTraceMonitor.LeaveSection(_sectionCategory, SectionResult);
         }
 
     }
