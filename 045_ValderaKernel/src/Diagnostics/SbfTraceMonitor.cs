@@ -203,7 +203,8 @@ namespace Valdera.Kernel.Diagnostics
             foreach (SbfTraceOutput output in _output.Values)
             {
                 output.WriteHeader(_maxLevel);
-                _flush(_traceRootNode, _maxLevel, output);
+                if (_traceRootNode != null)
+                    _flush(_traceRootNode, _maxLevel, output);
                 output.Flush();
             }
         }
