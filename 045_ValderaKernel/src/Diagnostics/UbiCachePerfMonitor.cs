@@ -210,13 +210,16 @@ namespace Valdera.Kernel.Diagnostics
 				UbiLog.Info("COUNTERS", "Performance counters created in " + timer.LastStepDurationInMillis + " ms");
 				
 				// The registered types are enumerated from SctServiceContainer but resolved
-				// through SbfServiceContainer; a null result is skipped by
-				// CreateCountersForMonitor.
+				// through SbfServiceContainer; a null result is skipped.
 				foreach(Type monitorType in SctServiceContainer.Instance.RegisteredTypes)
 				{
 					if(typeof(ISbfMonitor).IsAssignableFrom(monitorType))
 					{
 						ISbfMonitor monitor = (ISbfMonitor)SbfServiceContainer.Instance.GetService(monitorType);
+						if(monitor == null)
+						{
+							continue;
+						}
 						
 						CreateCountersForMonitor(monitor);
 						
