@@ -116,7 +116,7 @@ namespace Valdera.Kernel.Domains
             public const int Length_I = 7;
             public const int Positive_I = 8;
             public const int Uppercase_I = 9;
-            public const int Type_I = 9;
+            public const int Type_I = 10;
 
             private ValidationTypeEnum(int i, string sqlValue) : base(i, sqlValue)
             {
