@@ -92,6 +92,7 @@ namespace Valdera.Kernel.Drawing
 				g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
 				g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 				g.DrawImage(newImage, 0, 0, newWidth, newHeight);
+				g.Dispose();
 
 				//release resources
 				newImage.Dispose();
@@ -102,6 +103,7 @@ namespace Valdera.Kernel.Drawing
 				encParams.Param[0] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long)2);
 				encParams.Param[1] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)100);
 				outBmp.Save(destFile, currentEncoder, encParams);
+				outBmp.Dispose();
 			}
 			catch (Exception e)
 			{
@@ -169,6 +171,7 @@ namespace Valdera.Kernel.Drawing
 				g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
 				g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 				g.DrawImage(newImage, 0, 0, width, height);
+				g.Dispose();
 
 				//release resources
 				newImage.Dispose();
@@ -179,6 +182,7 @@ namespace Valdera.Kernel.Drawing
 				encParams.Param[0] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Compression, (long)2);
 				encParams.Param[1] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)100);
 				outBmp.Save(destFile, currentEncoder, encParams);
+				outBmp.Dispose();
 			}
 			catch (Exception e)
 			{
@@ -244,6 +248,7 @@ namespace Valdera.Kernel.Drawing
 				g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
 				g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 				g.DrawImage(image, 0, 0, width, height);
+				g.Dispose();
 
 				System.Drawing.Imaging.ImageCodecInfo[] codecInfo = System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders();
 				// The encoder is picked by its index in GetImageEncoders, so these choices depend
@@ -277,6 +282,7 @@ namespace Valdera.Kernel.Drawing
 				image = null;
 
 				outBmp.Save(stream, currentEncoder, encParams);
+				outBmp.Dispose();
 			}
 			catch (Exception e)
 			{
@@ -317,9 +323,9 @@ namespace Valdera.Kernel.Drawing
 			// A null or empty array gives null instead of an exception.
 			if(bytes == null || bytes.Length==0) return null;
 
-			// GDI+ normally expects the source stream to stay open for the image's lifetime, and
-			// here it is disposed once the image is returned.
-			using (var ms = new System.IO.MemoryStream(bytes))
+			// GDI+ normally expects the source stream to stay open for the image's lifetime, so
+			// it is not disposed here.
+			var ms = new System.IO.MemoryStream(bytes);
 			{
 				return System.Drawing.Image.FromStream(ms);
 			}
