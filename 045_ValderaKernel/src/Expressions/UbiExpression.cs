@@ -125,10 +125,9 @@ namespace Valdera.Kernel.Expressions {
 		}
 		///<summary>sets the value denoted by the expression</summary>
 		public void SetValue(UbiEvaluationContext evalContext, object thisObj, object val, bool isInitialAssign){
-			// Passes only the three-argument SetValue, so isInitialAssign never reaches an
-			// override of the four-argument protected SetValue.
+			// Passes isInitialAssign on to the four-argument protected SetValue.
 			using(SbfContext context = SbfContext.FromExpressionContext(evalContext)){
-				SetValue(context, thisObj, val);
+				SetValue(context, thisObj, val, isInitialAssign);
 			}
 		}
 		
