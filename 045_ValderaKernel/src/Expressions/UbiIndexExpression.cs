@@ -43,7 +43,7 @@ namespace Valdera.Kernel.Expressions
 			{
 				for (int i = 0; i < Args.Length; ++i)
 				{
-					UbiDomain thisDom = Args [i].ThisDomain;
+					UbiDomain thisDom = Args [i]?.ThisDomain;
 					if (thisDom != null)
 						return thisDom;
 				}
