@@ -53,7 +53,7 @@ namespace Valdera.Kernel.Expressions
 				return null;
 			// StartsWith, EndsWith and Contains on string-domain targets go through the domain so
 			// comparisons honour accent-insensitive filtering.
-			if (Method.DeclaringType == typeof (string) && Target.Domain is Core.UbiString.Domain)
+			if (Method.DeclaringType == typeof (string) && Target != null && Target.Domain is Core.UbiString.Domain)
 			{
 				string strTarget = (string) obj;
 				Core.UbiString.Domain strDomain = (Core.UbiString.Domain) Target.Domain;
