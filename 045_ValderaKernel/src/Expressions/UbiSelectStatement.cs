@@ -71,7 +71,7 @@ namespace Valdera.Kernel.Expressions
 			string res = "@select " + Select.Format(exact);
 			for (int i = 0; i < CaseValues.Length; i++)
 			{
-				res += " @case " + CaseActions[i].Domain.FormatConstant(CaseValues[i]) + " " + CaseActions[i].Format(exact);
+				res += " @case " + CaseValues[i].Format(exact) + " " + CaseActions[i].Format(exact);
 			}
 			if (DefaultAction != null)
 			{
