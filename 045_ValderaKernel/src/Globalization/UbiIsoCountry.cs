@@ -114,6 +114,7 @@ namespace Valdera.Kernel.Globalization
                 // after a refresh or a failure.
                 _countryList = (List<UbiIsoCountry>) ser.Deserialize(file);
             }
+            _euroCountryList.Clear();
 
             foreach (UbiIsoCountry c in _countryList) 
             {
