@@ -601,6 +601,9 @@ namespace Valdera.Kernel.Http
 			IsDownloadAgent = false; 
 			IsVirusChecker = false; 
 			HasPngSupport = true;
+			NavigatorBrand = null;
+			NavigatorVersion = null;
+			OperatingSystemName = null;
 		}
 		
 		private void UpdateState()
