@@ -380,6 +380,7 @@ namespace Valdera.Kernel.Http
 			{
 				context.Response.Write("code injection detect");
 				context.Response.Write("Aborting");
+				context.ApplicationInstance.CompleteRequest();
 				return true;
 			}
 			return false;
