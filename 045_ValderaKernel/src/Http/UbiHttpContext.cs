@@ -384,7 +384,7 @@ namespace Valdera.Kernel.Http
 				{
 					session = UbiHttpApplication.GetSession("default");
 				}
-				if (session != null)
+				if (session != null && _session != null)
 				{
 					_session[_SESSION_KEY] = session;
 					if (siteName != null)
@@ -419,9 +419,11 @@ namespace Valdera.Kernel.Http
 				}
 				// And recopy the spider context, so that the login knows that it is
 				// a special login to check for this session
-				_session[SPIDER_CONTEXT_KEY] = siteName;
+				if (_session != null)
+					_session[SPIDER_CONTEXT_KEY] = siteName;
 			}
-			_session[_SESSION_KEY] = session;
+			if (_session != null)
+				_session[_SESSION_KEY] = session;
 			return session;
 		}
 
