@@ -161,7 +161,10 @@ namespace Valdera.Kernel.IO
 			// checked above.
 			while (true)
 			{
-				if (pathWithoutParent.StartsWith(rootDirectory.FullName, StringComparison.InvariantCultureIgnoreCase))
+				if (pathWithoutParent.StartsWith(rootDirectory.FullName, StringComparison.InvariantCultureIgnoreCase) &&
+					(pathWithoutParent.Length == rootDirectory.FullName.Length ||
+					 rootDirectory.FullName.EndsWith(Path.DirectorySeparatorChar.ToString()) ||
+					 pathWithoutParent[rootDirectory.FullName.Length] == Path.DirectorySeparatorChar))
 				{
 					// Example: root c:\a\b and path c:\a\c\f.txt. After one climb the root is c:\a
 					// and parentPath is "..\". The remainder is "\c\f.txt", its leading separator
@@ -826,13 +829,13 @@ namespace Valdera.Kernel.IO
 				// bytes), then cnt = 6000 for the remainder.
 				for (int i = 0; i < endOffset / bufferLength; i++)
 				{
-					fileStream.Read(buffer, 0, buffer.Length);
-					UbiCrc32.Update(buffer, 0, bufferLength);
+					cnt = fileStream.Read(buffer, 0, buffer.Length);
+					UbiCrc32.Update(buffer, 0, cnt);
 				}
 				cnt = (int)(endOffset - (endOffset / bufferLength) * bufferLength);
 				if (cnt > 0)
 				{
-					fileStream.Read(buffer, 0, buffer.Length);
+					cnt = fileStream.Read(buffer, 0, cnt);
 					UbiCrc32.Update(buffer, 0, cnt);
 				}
 				return (int)UbiCrc32.Value;
