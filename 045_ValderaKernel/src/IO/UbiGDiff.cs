@@ -527,8 +527,8 @@ namespace Valdera.Kernel.IO
 			public void WriteBlock(long offset, int len) 
 			{
 				// The smallest encoding that fits is chosen. Offsets up to 0xFFFF take two bytes
-				// and offsets up to 0xFFFFFFFF take four bytes, written through an int cast that
-				// keeps the low 32 bits.
+				// and offsets up to 0x7FFFFFFF take four bytes, so the signed four-byte value read
+				// back is never negative.
 				if (offset <= 0xFFFFL) 
 				{
 					if (len <= 0xFF) 
@@ -550,7 +550,7 @@ namespace Valdera.Kernel.IO
 						_writeInt(len);
 					}
 				}
-				else if (offset <= 0xFFFFFFFFL) 
+				else if (offset <= 0x7FFFFFFFL) 
 				{
 					if (len <= 0xFF) 
 					{
@@ -699,17 +699,33 @@ namespace Valdera.Kernel.IO
 			}
 
 
+			private void _readDiffs(int count) 
+			{
+				int done = 0;
+				while (done < count) 
+				{
+					int n = _diffs.Read(_dataBuf, done, count - done);
+					if (n <= 0) 
+					{
+						Array.Clear(_dataBuf, done, count - done);
+						break;
+					}
+					done += n;
+				}
+			}
+
+
 			private void _processData(int len) 
 			{
 				_checkLength(len);
 				int left = len;
 				while (left > BUF_SIZE) 
 				{
-					_diffs.Read(_dataBuf, 0, BUF_SIZE);
+					_readDiffs(BUF_SIZE);
 					_dst.Write(_dataBuf, 0, BUF_SIZE);
 					left -= BUF_SIZE;
 				}
-				_diffs.Read(_dataBuf, 0, left);
+				_readDiffs(left);
 				_dst.Write(_dataBuf, 0, left);
 			}
 
