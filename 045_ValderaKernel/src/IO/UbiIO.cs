@@ -67,6 +67,7 @@ namespace Valdera.Kernel.IO
 								else
 								{
 									var dstFileName = GetEntryPath(dstDirName, fileName);
+									Directory.CreateDirectory(Path.GetDirectoryName(dstFileName));
 									if (File.Exists(dstFileName))
 									{
 										// Clears ReadOnly first so that an existing read-only file
