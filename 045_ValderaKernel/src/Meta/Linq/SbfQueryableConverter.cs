@@ -81,7 +81,7 @@ namespace Valdera.Kernel.Meta.Linq {
 				}
 				if(aPropNames.Count == 1) {
 					UbiProperty aProp = GetProperty(aPropNames[0], aFactory);
-					if(!IsValidDomain(aProp.Domain))
+					if(aProp == null || !IsValidDomain(aProp.Domain))
 						return null;
 					return aProp.Expression;
 				}
@@ -89,6 +89,8 @@ namespace Valdera.Kernel.Meta.Linq {
 				// The chain is rebuilt outward from the property nearest the parameter. Each loop
 				// pass adds one property get, down to index 0, the member originally accessed.
 				UbiProperty aLeftProp = GetProperty(aPropNames[aPropNames.Count - 1], aFactory);
+				if(aLeftProp == null)
+					return null;
 
 				UbiExpression aGetter = aLeftProp.Expression;
 				UbiExpressionCompiler aCompiler = aFactory.ExpressionCompiler;
@@ -522,9 +524,9 @@ namespace Valdera.Kernel.Meta.Linq {
 			if(!Eval(call.Expression, mainFactory, out result))
 				return false;
 			if(result is System.Delegate) {
-				// Invokes the delegate's method with no target, so only delegates that need no
-				// target can be run this way.
-				result = ((System.Delegate)result).Method.Invoke(null, args);
+				// Invokes the delegate together with its own target, so closures and instance
+				// methods can be run this way.
+				result = ((System.Delegate)result).DynamicInvoke(args);
 				return true;
 			}
 			return false;
@@ -543,12 +545,12 @@ namespace Valdera.Kernel.Meta.Linq {
 				// root. A name that matches neither a property nor a field is skipped, and the
 				// current value is kept.
 				for(int i = propNames.Count - 1; i >= 0; i--) {
-					PropertyInfo aPropInfo = result.GetType().GetProperty(propNames[i]);
+					PropertyInfo aPropInfo = result.GetType().GetProperty(propNames[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
 					if(aPropInfo != null) {
 						result = aPropInfo.GetValue(result, null);
 						continue;
 					}
-					FieldInfo aField = result.GetType().GetField(propNames[i]);
+					FieldInfo aField = result.GetType().GetField(propNames[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
 					if(aField != null)
 						result = aField.GetValue(result);
 				}
@@ -629,7 +631,7 @@ namespace Valdera.Kernel.Meta.Linq {
 				aCallee = call.Arguments[0];
 			}
 
-			if(!Eval(call.Arguments, aSkipArg, mainFactory, out args))
+			if(!Eval(call.Arguments, call.Method.IsStatic ? 0 : aSkipArg, mainFactory, out args))
 				return false;
 
 			object callee = null;
