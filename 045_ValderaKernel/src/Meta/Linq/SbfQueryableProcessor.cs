@@ -439,7 +439,7 @@ namespace Valdera.Kernel.Meta.Linq {
                     //Do we have to do client computation
                     if (dataList != null) {
                         //Sort the data
-                        dataList.Sort(new DataComparer(sortUsedPropPos, usedProps, ctx.SortBits));
+                        dataList.Sort(new DataComparer(sortUsedPropPos, usedProps, ctx.ReverseSort ? ~ctx.SortBits : ctx.SortBits));
                         //Build result list according to data
                         int maxcount;
                         // For example, with 10 rows, Skip 3 and Take 5: startcount is 3, maxcount
@@ -570,7 +570,7 @@ namespace Valdera.Kernel.Meta.Linq {
                     }
                     if (ctx.RemainingExpression != null) {
                         //Special case
-                        UbiCollection res = (UbiCollection)ctx.Result;
+                        IEnumerable res = (IEnumerable)ctx.Result;
                         IQueryable resultToQuery = ((IEnumerable)res).AsQueryable();
                         //Create a new LinqExpress with the remainingExpression replaced by the solved expression
                         LinqReplaceExpression lre = new LinqReplaceExpression();
@@ -702,7 +702,7 @@ namespace Valdera.Kernel.Meta.Linq {
                         ctx.SortExpressions.Add(index.Properties[i].Expression);
                     }
                     if (!index.UseAscendingSortOrder) {
-                        sortBits = -1;
+                        ctx.SortBits = sortBits = -1;
                     }
                 }
                 //Reverse the order
@@ -1034,7 +1034,7 @@ namespace Valdera.Kernel.Meta.Linq {
             return false;
         }
         /// <summary>
-        /// A Skip after an earlier Skip overwrites the start position instead of adding to it.
+        /// A Skip after an earlier Skip adds to the start position, and a Skip after a Take reduces the limit.
         /// </summary>
         protected bool ConvertSkip(PContext ctx) {
             if (ctx.CurrentExpression.Arguments.Count != 2) {
@@ -1042,7 +1042,11 @@ namespace Valdera.Kernel.Meta.Linq {
             }
             int? res = ReadIntValue(ctx.Provider, ctx.CurrentExpression.Arguments[1]);
             if (res != null) {
-                ctx.QueryContext.SetStartResultPos(res.Value);
+                int start = ctx.QueryContext.StartResultPos;
+                ctx.QueryContext.SetStartResultPos(start > 0 ? start + res.Value : res.Value);
+                if (ctx.QueryContext.MaxResultCount >= 0) {
+                    ctx.QueryContext.SetMaxResultCount(Math.Max(0, ctx.QueryContext.MaxResultCount - res.Value));
+                }
                 return true;
             }
             return false;
