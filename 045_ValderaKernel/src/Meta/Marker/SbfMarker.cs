@@ -129,9 +129,9 @@ namespace Valdera.Kernel.Meta.Marker
 				for (int i = 0; i < PropertyContainer.Properties.Length; i++)
 				{
 					UbiProperty curPropKey = PropertyContainer.Properties[i];
-					// The operands are reversed here (object first, marker second), unlike the
-					// marker-to-marker path, so the sign is the object's view of the order.
-					int curResult = curPropKey.Domain.CompareValues(o.GetPropertyValue(curPropKey), Values[i]);
+					// The marker comes first and the object second, as in the marker-to-marker
+					// path, so the sign is the marker's view of the order.
+					int curResult = curPropKey.Domain.CompareValues(Values[i], o.GetPropertyValue(curPropKey));
 					if (curResult != 0) return curResult;
 				}
 				return 0;
