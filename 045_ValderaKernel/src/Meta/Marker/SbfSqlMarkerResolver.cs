@@ -259,8 +259,8 @@ namespace Valdera.Kernel.Meta.Marker
 					}
 					else
 					{
-						// Resolving everything fetches all remaining rows from index on.
-						_queryContext.SetMaxResultCount(sharedList.Count - index);
+						// Resolving everything fetches all remaining rows from the marker's position on.
+						_queryContext.SetMaxResultCount(sharedList.Count - pos);
 					}
 
 					if (_requestInfos.Count == 1)
