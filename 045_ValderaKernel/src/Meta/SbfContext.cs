@@ -15,6 +15,7 @@ namespace Valdera.Kernel.Meta
         private UbiEvaluationContext _expressionContext = null;
         private UbiMainManager _mainManager = null;
         private SbfQueryContext _queryContext = null;
+        private bool _queryContextBorrowed = false;
         private bool _readOnly = false;
         private bool _scopeResolved = false;
         private UbiTransactionScope _realCurrentScope = null;
@@ -84,6 +85,7 @@ namespace Valdera.Kernel.Meta
         {
             SbfContext ctx = new SbfContext((UbiMainManager)queryContext.MainManager, null);
             ctx._queryContext = queryContext;
+            ctx._queryContextBorrowed = true;
 
             return ctx;
         }
@@ -318,11 +320,19 @@ namespace Valdera.Kernel.Meta
             _realCurrentScope = null;
             _expressionContext = null;
 
-            // The query context object is kept and only reset, so the next user of this pooled
-            // context reuses it.
+            // An owned query context object is kept and only reset, so the next user of this pooled
+            // context reuses it. A borrowed one is detached and left untouched.
             if (_queryContext != null)
             {
-                _queryContext.Clear();
+                if (_queryContextBorrowed)
+                {
+                    _queryContext = null;
+                    _queryContextBorrowed = false;
+                }
+                else
+                {
+                    _queryContext.Clear();
+                }
             }
 
             return this;
