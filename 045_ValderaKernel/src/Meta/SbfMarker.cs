@@ -55,7 +55,7 @@ namespace Valdera.Kernel.Meta
             for (int i = 0; i < this.UniqueIndex.Properties.Length; i++)
             {
                 UbiProperty prop = this.UniqueIndex.Properties[i];
-                int comparison = prop.Domain.CompareValues(o.GetPropertyValue(prop), this.Values[i]);
+                int comparison = prop.Domain.CompareValues(this.Values[i], o.GetPropertyValue(prop));
                 if (comparison != 0)
                     return comparison;
             }
