@@ -35,16 +35,18 @@ namespace Valdera.Kernel.Meta
         internal UbiCollection Get(string key)
         {
             ListLink.NodeLink refNode = null;
+            UbiCollectionReference colRef = null;
             using (new SbfLocker(_resultsSyncLock))
             {
                 if (! _dico.TryGetValue(key, out refNode))
                 {
                     return null;
                 }
+                colRef = refNode.Value;
             }
-            // Resolved outside the lock, so another thread may remove or replace the entry in the
-            // meantime.
-            UbiCollection col = refNode.Value.GetCollection(true);
+            // The reference is read under the lock; the collection is resolved outside it, so
+            // another thread may remove or replace the entry in the meantime.
+            UbiCollection col = colRef.GetCollection(true);
             if (col == null || col.IsDetached)
             {
                 // La collection a été décrochée du cache. Donc l'instance a été detachée
