@@ -789,6 +789,7 @@ namespace Valdera.Kernel.Meta
                 && _sqlWhereClause == null                                          // si pas de WhereClause SQL
                 && string.IsNullOrEmpty(_distinctOnExpressionAsString)              // si pas de distinct
                 && (_valuesForIndex == null || _valuesForIndex.Length == 0)         // si pas de filtre sur l'index
+                && (_filterValuesForIndex == null || _filterValuesForIndex.Length == 0) // si pas de filtre sur les valeurs d'index
                 )
             {
                 // On peut donc obtenir le nombre à partir de la ClassMap (en memoire ou lu depuis la bdd^).
