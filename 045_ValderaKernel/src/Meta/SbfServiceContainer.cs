@@ -4,6 +4,7 @@ using Sage.Common.Tools.Plugins;
 using Sage.Common.Tools.Services;
 using System.Collections.Generic;
 using System.Data.Common;
+using System.Runtime.CompilerServices;
 using Valdera.Kernel;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.Core.MonitorService;
@@ -28,10 +29,11 @@ namespace Valdera.Kernel.Meta
     /// <summary>
     /// Initializes the dedicated service container to main managers.
     /// </summary>
+    [MethodImpl(MethodImplOptions.Synchronized)]
     public static void InitSbfServiceContainer()
     {
-      // The check and the assignment below are not locked, so two threads calling this at the same
-      // time can both pass here and build separate containers.
+      // The check and the assignment below run under the same lock as Instance, so only one
+      // container is built and it is handed out only once fully registered.
       if (_serviceContainer != null)
         return; // the container is already set
 
@@ -100,6 +102,7 @@ namespace Valdera.Kernel.Meta
     /// </summary>
     public static ISctServiceContainer Instance
     {
+      [MethodImpl(MethodImplOptions.Synchronized)]
       get
       {
         // Getting the instance builds the container on first use, so callers never need to call
