@@ -48,7 +48,7 @@ namespace Valdera.Kernel.Meta
                 LayerProperty = new UbiProperty(this, "Layer", "Layer", UbiInteger.ByteDomain);
                 // Resolves the parent through the folder primary key, using the parent id stored
                 // in InstanceIdParentFolder.
-                ParentFolderProperty = new UbiProperty(this, "ParentFolder", UbiBaseObject.DefaultDomain, "StorageFolder.IdxPrimaryKey(InstanceIdParentFolderProperty)", UbiProperty.Flags.Mandatory);
+                ParentFolderProperty = new UbiProperty(this, "ParentFolder", UbiBaseObject.DefaultDomain, "UbiStorageFolder.IdxPrimaryKey(InstanceIdParentFolder)", UbiProperty.Flags.Mandatory);
 
                 MakePrimaryKey("IdxPrimaryKey", InstanceIdProperty);
 

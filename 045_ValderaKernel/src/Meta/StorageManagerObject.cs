@@ -65,7 +65,7 @@ namespace Valdera.Kernel.Meta
             {
                 StorageFolderFactory = new StorageFolderObject.Factory(this);
                 StorageEntryFactory = new StorageEntryObject.Factory(this);
-                ColStorageEntryProperty = new UbiProperty(this, "StorageEntry", UbiCollection.DefaultDomain, "StorageEntry.IdxPrimaryKey(*)");
+                ColStorageEntryProperty = new UbiProperty(this, "StorageEntry", UbiCollection.DefaultDomain, "UbiStorageEntry.IdxPrimaryKey(*)");
             }
 
             public override UbiBaseObject NewInstance(UbiMainManager mainMng)
