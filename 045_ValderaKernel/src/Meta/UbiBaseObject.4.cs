@@ -367,7 +367,7 @@ namespace Valdera.Kernel.Meta
             continue;
           }
 
-          if (property.IsFlatIndex)
+          if (!property.IsFlatIndex)
           {
             colIndex += property.SqlColumnCount;
           }
@@ -693,8 +693,8 @@ namespace Valdera.Kernel.Meta
           retrievalFactory = valueAsUbiObject != null ? valueAsUbiObject.GetFactory() : propertyDomainAsFactory;
 
           // The target tick comes from the class map of the actual value's factory, which may be a
-          // subclass of the declared domain. Here cache is dereferenced without a null check.
-          targetTransactionTick = cache.GetClassMap(retrievalFactory).TransactionTick;
+          // subclass of the declared domain.
+          targetTransactionTick = cache != null ? cache.GetClassMap(retrievalFactory).TransactionTick : 0;
         }
         else
         {
@@ -706,7 +706,7 @@ namespace Valdera.Kernel.Meta
         // factory patcher on the target disables caching for the whole query.
         if (context.QueryContext.QueryTarget != SbfQueryContext.QueryTargetEnum.Database)
         {
-          if (cache.HasFactoryPatcher(retrievalFactory))
+          if (cache != null && cache.HasFactoryPatcher(retrievalFactory))
           {
             context.QueryContext.SetCanResultsBeCached(false);
           }
