@@ -485,7 +485,10 @@ partial class UbiBaseObject
 						if ( p.Domain is UbiBaseObject.Factory )
 					{
 						UbiBaseObject subObj = (UbiBaseObject) Instance.GetPropertyValue( p );
-						subObj.VelnefenContext.MarkDeleted( context, builder );
+						if ( subObj != null )
+						{
+							subObj.VelnefenContext.MarkDeleted( context, builder );
+						}
 					}
 				}
 			}
