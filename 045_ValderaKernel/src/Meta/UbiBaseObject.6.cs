@@ -782,10 +782,9 @@ namespace Valdera.Kernel.Meta
                 sb.Append(" WHERE ");
 
                 // When the class has a primary key only the key columns go into the WHERE clause.
-                // Without one, PrimaryKey != null evaluates PrimaryKey itself, which throws, so a
-                // class with no key cannot build a DELETE here.
+                // Without one, all columns are used.
                 string vs = SqlGetColumnAssignments(queryContext, dialect, cache, velnefenInstance, " AND ",
-                                                    PrimaryKey != null, null);
+                                                    GetPrimaryKey() != null, null);
                 System.Diagnostics.Debug.Assert(vs != null && vs.Length > 0);
 
                 sb.Append(vs);
@@ -1046,19 +1045,19 @@ namespace Valdera.Kernel.Meta
                     if (i > 0)
                         s += ",";
 
-                    s += p.Property.ColumnName;
+                    s += fkData[i].ColumnName;
                 }
 
                 s += ") REFERENCES " + cache.GetTableName(this, true) + "(";
 
-                // fkData must hold at least i properties; fewer would throw
-                // IndexOutOfRangeException here.
+                // fkData must hold at least as many properties as there are arguments; fewer
+                // would throw IndexOutOfRangeException in the loop above.
                 for (int j = 0; j < i; j++)
                 {
                     if (j > 0)
                         s += ",";
 
-                    s += fkData[j].ColumnName;
+                    s += ((Valdera.Kernel.Expressions.UbiPropertyExpression)args[j]).Property.ColumnName;
                 }
 
                 s += ") ON DELETE CASCADE";
