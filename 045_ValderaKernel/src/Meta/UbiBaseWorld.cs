@@ -287,9 +287,17 @@ namespace Valdera.Kernel.Meta
         //The kind of table you are loading seems has changed. Please recreate it. The table is : FORM$PAGING
         public UbiBaseObject.Factory LookupFactoryByExternalName(string externalName)
         {
+            return LookupFactoryByExternalName(externalName, new List<UbiBaseWorld>());
+        }
+
+        private UbiBaseObject.Factory LookupFactoryByExternalName(string externalName, List<UbiBaseWorld> processedWorlds)
+        {
+            if (processedWorlds.Contains(this))
+                return null;
+
+            processedWorlds.Add(this);
             // Only this world's own domains are scanned linearly. After that, module worlds and
-            // then imported worlds are searched recursively with no visited set, so a cycle
-            // between worlds could recurse indefinitely.
+            // then imported worlds are searched recursively, each world at most once per lookup.
             foreach (UbiDomain domain in _domains)
             {
                 UbiBaseObject.Factory factory = domain as UbiBaseObject.Factory;
@@ -301,13 +309,13 @@ namespace Valdera.Kernel.Meta
             }
             foreach (UbiBaseWorld world in _modulesWorlds)
             {
-                UbiBaseObject.Factory factory = world.LookupFactoryByExternalName(externalName);
+                UbiBaseObject.Factory factory = world.LookupFactoryByExternalName(externalName, processedWorlds);
                 if (factory != null)
                     return factory;
             }
             foreach (UbiBaseWorld world in _importedWorlds)
             {
-                UbiBaseObject.Factory factory = world.LookupFactoryByExternalName(externalName);
+                UbiBaseObject.Factory factory = world.LookupFactoryByExternalName(externalName, processedWorlds);
                 if (factory != null)
                     return factory;
             }
@@ -396,7 +404,7 @@ namespace Valdera.Kernel.Meta
             if (name.EndsWith("Collection"))
             {
                 UbiDomain interf = LookupDomain(name.Substring(0, name.Length - "Collection".Length) + "Interface",
-                    processedWorlds);
+                    new List<UbiBaseWorld>());
                 if (interf != null)
                 {
                     return UbiCollection.MakeDomain(interf);
