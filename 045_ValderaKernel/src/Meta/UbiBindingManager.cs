@@ -34,6 +34,7 @@ namespace Valdera.Kernel.Meta {
         string key = (string)bindable.BindingKey;
         if (key != null) {
           _bindings.Remove(key);
+          bindable.BindingKey = null;
         }
       }
     }
