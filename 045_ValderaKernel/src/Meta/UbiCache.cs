@@ -682,9 +682,9 @@ namespace Valdera.Kernel.Meta
 
             if (cnx == null)
             {
-                using (cnx = AllocDbConnection())
+                using (UbiSqlConnection localCnx = AllocDbConnection())
                 {
-                    Sql.SbfSqlSchemaUpgrader.ConfigureTable(cnx, this, World.SequenceManagerFactory.SequenceFactory, false, null, offLineCommandsLauncher, onLineCommandsLauncher);
+                    Sql.SbfSqlSchemaUpgrader.ConfigureTable(localCnx, this, World.SequenceManagerFactory.SequenceFactory, false, null, offLineCommandsLauncher, onLineCommandsLauncher);
                 }
 
             }
