@@ -56,10 +56,14 @@ namespace Valdera.Kernel.Meta {
     }
 
     /// <summary>
-    /// Returns the live key collection without taking the lock.
+    /// Returns a snapshot of the keys, copied under the lock.
     /// </summary>
     public ICollection<String> RegisteredKeys {
-      get { return _mainManagers.Keys; }
+      get {
+        lock (_mainManagers) {
+          return new List<String>(_mainManagers.Keys);
+        }
+      }
     }
   }
 }
