@@ -294,8 +294,8 @@ namespace Valdera.Kernel.Meta
 
       /// <summary>
       /// Checks every property and method, collects the cache parameter properties, then freezes
-      /// the lookup tables. Any parent object property found ends in an exception after the loop,
-      /// even when its domain is a valid entity class.
+      /// the lookup tables. Parent object properties whose domain is an entity class are collected
+      /// into the parent object list.
       /// </summary>
       public override void Verify()
       {
@@ -326,9 +326,6 @@ namespace Valdera.Kernel.Meta
                }
                this._cacheParameterProperties = (UbiProperty[])UbiArrayReflect.Append(_cacheParameterProperties, properties[i]);
             }
-         }
-         if (ppo != null) {
-            throw new UbiException("class " + this.Name + " has an unexpected parent object property: " + ppo.Name);
          }
          for (int j = 0; j < _methods.Length; j++) {
             _methods[j].Verify();
