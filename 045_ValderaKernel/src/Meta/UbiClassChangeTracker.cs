@@ -54,12 +54,11 @@ namespace Valdera.Kernel.Meta
       }
       /// <summary>
       /// Marks the slot for a record's hash code as changed and moves it to the front. Abs is taken
-      /// before the modulo so negative hash codes map into range; Abs of int.MinValue throws
-      /// OverflowException.
+      /// after the modulo so negative hash codes, int.MinValue included, map into range.
       /// </summary>
       internal void Track(int hashCode, long tick)
       {
-         int index = System.Math.Abs(hashCode) % _entries.Length;
+         int index = System.Math.Abs(hashCode % _entries.Length);
          Entry entry = _entries[index];
          if (entry != null) {
             entry.Unlink();

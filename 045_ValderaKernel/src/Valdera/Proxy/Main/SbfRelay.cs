@@ -1904,7 +1904,7 @@ namespace Valdera.Proxy.Main
 
 			internal bool IsValid(int hash, long tick)
 			{
-				int index = Math.Abs(hash) % _ticks.Length;
+				int index = Math.Abs(hash % _ticks.Length);
 				return _ticks[index] <= tick;
 			}
 		}
