@@ -656,6 +656,10 @@ namespace Valdera.Kernel.Meta
 
             // The tick must advance before the row count is updated, because UpdateRowCount stamps
             // the count with _transactionTick.
+            lock (this)
+            {
+                if (bulkOperation || _rowCountTick != _transactionTick) _rowCountTick = -1;
+            }
             UnsyncFinishCommit(tick);
             UpdateRowCount(deltaRowCount);
 
@@ -1439,7 +1443,10 @@ namespace Valdera.Kernel.Meta
                 else
                 {
                     UbiLog.Info(UbiLog.LogDomains.PatchFromDistributedCache, "DISTRIBUTED_PATCH", "Classmap " + Factory.Name + " is patching WITHOUT distributed lock");
-                    PatchFromDistributedCacheIfNeededEvenWhenLocked(forceResynchronization, true);
+                    using (new SbfLocker(DbSyncRoot, false))
+                    {
+                        PatchFromDistributedCacheIfNeededEvenWhenLocked(forceResynchronization, true);
+                    }
                 }
             }
             catch(Exception e)
