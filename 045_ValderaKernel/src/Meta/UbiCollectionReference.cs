@@ -113,7 +113,8 @@ namespace Valdera.Kernel.Meta
 			{
 				// A null _next marks an entry as already unlinked, so a second Remove leaves
 				// _totalCost and the neighbours unchanged.
-				_fromVelnefenObject = null;
+				if (unregisterInCache)
+					_fromVelnefenObject = null;
 				_strongRef = null;
 				_totalCost -= _cost;
 				_next._prev = _prev;
@@ -218,8 +219,11 @@ namespace Valdera.Kernel.Meta
 						{
 							// Passes false because the entry is only moved within the list and
 							// must stay registered in the cache.
-							Remove(false);
-							Add(result);
+							if (_next != null)
+							{
+								Remove(false);
+								Add(result);
+							}
 						}
 					}
 				}
