@@ -17,8 +17,7 @@ namespace Valdera.Kernel.Meta
     public sealed class UbiDomainDescriptorObject : UbiBaseObject, IUbiDomainDescriptor
     {
         /// <summary>
-        /// Lazily built from DomainType and Options; the Options setter clears it, but the
-        /// DomainType setter does not, so a change of type alone keeps the old domain.
+        /// Lazily built from DomainType and Options; the setters of both clear it.
         /// </summary>
         private UbiDomain _domainForRawValue;
 
@@ -69,6 +68,7 @@ namespace Valdera.Kernel.Meta
             set
             {
                 SetIntPropertyValue(Model().DomainTypeProperty, (int)value);
+                this._domainForRawValue = null;
             }
         }
 
