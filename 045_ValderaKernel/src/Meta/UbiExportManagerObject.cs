@@ -265,17 +265,18 @@ namespace Valdera.Kernel.Meta
             UbiErrorContainer errors, bool lookForConfigNode, List<XmlNode> pendingNodes, bool useSecondaryKeys)
         {
             List<UbiBaseObject> collection = new List<UbiBaseObject>();
+            List<XmlNode> levelPendingNodes = new List<XmlNode>();
             UbiBaseObject instance;
             foreach (XmlNode childNode in rootNode.ChildNodes)
             {
                 instance = ImportNode(context, childNode, rootViewConfig, lookForConfigNode, allowCreations, errors,
-                    pendingNodes, useSecondaryKeys);
+                    levelPendingNodes, useSecondaryKeys);
                 if (instance != null)
                     collection.Add(instance);
             }
             // Pending nodes are processed after all direct children, so the instances they refer
             // to already exist.
-            foreach (XmlNode pendingNode in pendingNodes)
+            foreach (XmlNode pendingNode in levelPendingNodes)
             {
                 instance = ImportNode(context, pendingNode, rootViewConfig, lookForConfigNode, allowCreations, errors,
                     null, useSecondaryKeys);
