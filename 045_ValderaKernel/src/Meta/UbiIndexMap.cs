@@ -380,7 +380,10 @@ namespace Valdera.Kernel.Meta
             {
                 UbiCollectionReference colRef = (UbiCollectionReference) _collectionRefs[i++];
                 UbiCollection col = colRef.GetCollection(false);
-                count += col.Count;
+                if (col != null)
+                {
+                    count += col.Count;
+                }
             }
             return count;
         }
@@ -2045,7 +2048,7 @@ namespace Valdera.Kernel.Meta
         {
             if (SbfCacheConfigContainer.VerifySynchronization)
             {
-                CheckLockIsAcquired();
+                CheckLockIsNotAcquired();
                 _classMap.CheckLockIsAcquired();
                 _classMap.Cache.CheckLockIsNotAcquired();
             }
@@ -2142,7 +2145,7 @@ namespace Valdera.Kernel.Meta
 
             // An unlimited query with an empty key would read the whole table, so the class map's
             // threshold check runs first.
-            if (queryContext.MaxResultCount < 0 && values.Length == 0)
+            if (queryContext.MaxResultCount < 0 && (values == null || values.Length == 0))
             {
                 _classMap.CheckQueryThreshold();
             }
