@@ -472,9 +472,9 @@ namespace Valdera.Kernel.Meta {
 						string key = @"Entity_" + Name + "_Method_" + method.Name;
 						if (_methodExecutePermission == null)
 							_methodExecutePermission = new Dictionary<string, UbiPermission>();
-						// Dictionary.Add throws on a duplicate key, so two attributed methods with
-						// the same name (overloads) would fail here.
-						_methodExecutePermission.Add(key, UbiPermission.Make(key, UbiPermissionOperation.Execute));
+						// Overloads with the same name share one permission under the same key.
+						if (!_methodExecutePermission.ContainsKey(key))
+							_methodExecutePermission.Add(key, UbiPermission.Make(key, UbiPermissionOperation.Execute));
 					}
 				}
 			}
