@@ -182,8 +182,11 @@ namespace Valdera.Kernel.Meta {
         UbiLockManager.Lock otherLock = obj.VelnefenContext.Lock;
         if (otherLock != null) {
           if (otherLock._owner.Equals(owner)) {
-            // The record is already held by this owner, so nothing changes. Unlock is also skipped
-            // on this path.
+            // The record is already held by this owner, so only a manual Unlock changes anything.
+            if (lockOperation == OperationEnum.Unlock
+              && (lck._mode == ModeEnum.ManualMultiple || lck._mode == ModeEnum.ManualSingle)) {
+              otherLock.ResetObject(obj);
+            }
             return null;
           }
           /* note: shared locks not implemented */
