@@ -36,7 +36,10 @@ namespace Valdera.Kernel.Meta {
 		/// </summary>
 		public void DeleteTransact(UbiBaseObject velnefenInstance) {
 			using (UbiTransactionScope scope = new UbiTransactionScope(velnefenInstance.MainManager)) {
-				Delete(velnefenInstance, null);
+				UbiErrorContainer deleteEc = new UbiErrorContainer();
+				if (!Delete(velnefenInstance, deleteEc)) {
+					throw deleteEc.ToException();
+				}
 				UbiErrorContainer ec = new UbiErrorContainer();
 				scope.Commit(ec, false);
 				if (!ec.IsAccepted(false)) {
