@@ -1242,7 +1242,7 @@ namespace Valdera.Kernel.Meta {
         //------------------------------------------------------------
         //
         public void SetXmlBuilderValue(UbiBaseWorld world, XmlElement elt, UbiBaseObject baseObj) {
-            object val = _domain.ReadXmlValue(world, null, elt, Name, IsXmlElement);
+            object val = _domain.ReadXmlValue(world, null, elt, _columnName != null ? _columnName : Name, IsXmlElement);
             //
             if (val == null && _domain.IgnoreXmlNull()) {
                 return;
