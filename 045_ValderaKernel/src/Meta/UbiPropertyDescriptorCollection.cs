@@ -26,6 +26,7 @@ namespace Valdera.Kernel.Meta {
         name = name.Substring(index + 1); // the child object
 
         PropertyDescriptor childDesc = base.Find(childName, ignoreCase);
+        if (childDesc == null) return null;
         // The child's type must map to a UbiClass, or the cast throws.
         var childClass = (UbiClass)UbiDomain.ForType(childDesc.PropertyType);
         object instance = null;
