@@ -1598,11 +1598,10 @@ namespace Valdera.Kernel.Meta
                 }
             }
             // If the pending changes push the result past a positive count, the list is cut back
-            // to the number of filtered cached rows, with a minimum of one. For example, with nb
-            // of 3, it is truncated at 3.
-            if (count > 0 && filtered.Count > objects.Count)
+            // to count.
+            if (count > 0 && filtered.Count > count)
             {
-                filtered.TruncateAt(Math.Max(1, nb));
+                filtered.TruncateAt(count);
             }
             if (context != null)
             {
