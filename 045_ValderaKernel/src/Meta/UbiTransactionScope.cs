@@ -457,22 +457,25 @@ namespace Valdera.Kernel.Meta
             UbiMainManager realManager = ((SbfBaseMainManager)mainManager).DataLayerBoundMainManager;
             if (realManager == null)
             {
-                return null;
+                realManager = mainManager;
             }
 
-            // GetScope reads the dictionary without taking the lock that writers hold.
-            if (_scopesByManagerKey.Count == 0)
+            // GetScope reads the dictionary under the same lock that writers hold.
+            lock (_scopesByManagerKey)
             {
-                return null;
-            }
+                if (_scopesByManagerKey.Count == 0)
+                {
+                    return null;
+                }
 
-            UbiTransactionScope scope;
-            if (!_scopesByManagerKey.TryGetValue(GetManagerKey(realManager), out scope))
-            {
-                return null;
-            }
+                UbiTransactionScope scope;
+                if (!_scopesByManagerKey.TryGetValue(GetManagerKey(realManager), out scope))
+                {
+                    return null;
+                }
 
-            return scope;
+                return scope;
+            }
         }
 
         internal static bool IsInvolvedInTransaction(UbiMainManager mainManager)
@@ -704,7 +707,7 @@ namespace Valdera.Kernel.Meta
             UbiTransactionScope scope = GetScope(this.MainManager);
             if (scope != this)
             {
-                for (; scope != null; scope = scope._parentScope)
+                for (; scope != null && scope != this; scope = scope._parentScope)
                 {
                     if (scope.IsIsolated)
                     {
