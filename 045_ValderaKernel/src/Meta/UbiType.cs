@@ -398,7 +398,7 @@ namespace Valdera.Kernel.Meta
 		{
 			// if not nullable type, returns the passed type
 			// else returns the generic type
-			if (IsNullable(type) == false)
+			if (IsNullable(type) == false || type.IsValueType == false)
 				return type;
 			else
 				return type.GetGenericArguments()[0];
@@ -423,13 +423,13 @@ namespace Valdera.Kernel.Meta
 			if (type.Equals(typeof(System.String)))
 				return UbiType.String;
 			// DateTime
-			if (type.Equals(typeof(System.DateTime)))
+			if (type.Equals(typeof(System.DateTime)) || type.Equals(typeof(System.DateTime?)))
 				return UbiType.Timestamp;
 			// Byte[]
 			if (type.Equals(typeof(System.Byte[])))
 				return UbiType.ByteArray;
 			// Boolean
-			if (type.Equals(typeof(System.Boolean)))
+			if (IsBool(type))
 				return UbiType.Boolean;
 			else
 				throw new Valdera.Kernel.Core.UbiException("Could not determine the UbiType of type '" + type.FullName);
