@@ -10,8 +10,8 @@ namespace Valdera.Kernel.Quantities {
 
         public static class UnitEnum {
             /// <summary>
-            /// The unit id doubles as the index into Units, so GetUnitById depends on the two
-            /// staying aligned.
+            /// GetUnitById matches the unit id first and falls back to the index into Units when
+            /// no unit has that id.
             /// </summary>
             public static readonly UbiUnit Unknown = new UbiUnit(
                 typeof(UbiMemorySize), 0, decimal.One, "?",
@@ -80,6 +80,8 @@ namespace Valdera.Kernel.Quantities {
         }
 
         public static UbiUnit GetUnitById(int id) {
+            foreach (var unit in UnitEnum.Units)
+                if (unit.Id == id) return unit;
             return UnitEnum.Units[id];
         }
         public UbiMemorySize ConvertedTo(UbiUnit unit) {
@@ -289,8 +291,8 @@ namespace Valdera.Kernel.Quantities {
             return n == s.Length ? s : s.Substring(0, n);
         }
         public override string ToString() {
-            // The stored precision is negated, so the default -6 becomes 6 fixed decimals here.
-            return Format(_decimalValue, -_formatPrecision) + " " + UnitSymbol;
+            // The stored precision is used as is, so the default -6 trims trailing zeros here.
+            return Format(_decimalValue, _formatPrecision) + " " + UnitSymbol;
         }
         public string ToString(int precision) {
             return Format(_decimalValue, precision) + " " + UnitSymbol;
@@ -345,7 +347,7 @@ namespace Valdera.Kernel.Quantities {
                 // Precision is the count of characters after the last dot before the parse
                 // position. For example, "1.25 KB" gives 2 and "3 KB" gives 0.
                 var dotPos = str.LastIndexOf('.', actualPos.Index);
-                var prec = dotPos < 0 ? 0 : (actualPos.Index - dotPos);
+                var prec = dotPos < 0 ? 0 : (actualPos.Index - dotPos - 1);
                 UbiString.ParseSpaces(str, actualPos);
                 var symbol = UbiString.ParseWord(str, actualPos);
                 // Symbols match without regard to case, and an unknown symbol throws.
