@@ -32,7 +32,7 @@ namespace Valdera.Kernel.Reflection
     public static Assembly LoadAssemblyWithoutLock(string assemblyPath)
     {
       byte[] assemblyData = new byte[0];
-      using (FileStream assemblyFileStream = new FileStream(assemblyPath, FileMode.Open))
+      using (FileStream assemblyFileStream = new FileStream(assemblyPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
       {
         // Reads in 50000-byte chunks, regrowing the buffer each time by copying, which makes large
         // files quadratic in copying cost.
