@@ -596,7 +596,10 @@ namespace Valdera.Kernel.Remoting
             get
             {
                 SbfBaseMainManager mainManager = null;
-                _mainManagerObjectByThreadId.TryGetValue(UbiCurrentThread.ThreadId, out mainManager);
+                lock (_mainManagerObjectByThreadId)
+                {
+                    _mainManagerObjectByThreadId.TryGetValue(UbiCurrentThread.ThreadId, out mainManager);
+                }
                 return mainManager;
             }
             private set
@@ -777,7 +780,10 @@ namespace Valdera.Kernel.Remoting
 			var mainManager = MainManager;
 			if (mainManager == null)
 			{
-				mainManager = _mainManagerObjectByThreadId.Values.FirstOrDefault();
+				lock (_mainManagerObjectByThreadId)
+				{
+					mainManager = _mainManagerObjectByThreadId.Values.FirstOrDefault();
+				}
 			}
 			SetContext(context, delegate { return mainManager; });
 		}
@@ -1023,6 +1029,13 @@ namespace Valdera.Kernel.Remoting
 				}
 				if (firstAction == UbiRemoteBuilderData.ActionEnum.Create || firstAction == UbiRemoteBuilderData.ActionEnum.Update)
 				{
+					if (firstAction == UbiRemoteBuilderData.ActionEnum.Update)
+					{
+						using (var context = SbfContext.FromScope(scope))
+						{
+							firstVelnefenInstance = (UbiBaseObject)((UbiCacheMappingContext)scope.Builder.MappingContext).Clone(context, firstVelnefenInstance, true);
+						}
+					}
 					firstVelnefenInstance.VelnefenContext.SetRemoteData(this, data[0]);
 					keyMap[data[0].Key] = firstVelnefenInstance;
 				}
@@ -1419,6 +1432,10 @@ namespace Valdera.Kernel.Remoting
 							{
 								// ignored
 							}
+						}
+						if (_port == -1)
+						{
+							throw new UbiException("No port available in range " + _rangePortStart + "-" + _rangePortEnd);
 						}
 					}
 					else
