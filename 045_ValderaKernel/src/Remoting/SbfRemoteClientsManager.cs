@@ -463,58 +463,64 @@ public class SbfRemoteClientsManager
             {
                 lock (_monitorLock)
                 {
-                    // A one-second timed wait lets a stop request be seen even if no pulse comes.
-                    // A pulse sent while this thread is outside Wait is lost, and the queued
-                    // factory then waits for the next pulse.
-                    if (!Monitor.Wait(_monitorLock, 1000))
-                    {
-                        continue; // Period elapsed
-                    }
-
-                    List<UbiBaseObject.Factory> updated;
+                    bool isQueueEmpty;
 
                     lock (_updatedFactories)
                     {
-                        // The snapshot lets PushUpdatedFactory keep queueing while notifications
-                        // are sent.
-                        updated = new List<UbiBaseObject.Factory>(_updatedFactories);
+                        isQueueEmpty = _updatedFactories.Count == 0;
                     }
 
-                    foreach (UbiBaseObject.Factory updatedFactory in updated)
+                    // A one-second timed wait lets a stop request be seen even if no pulse comes.
+                    // The thread only waits when the queue is empty, so a factory queued while it
+                    // is busy is handled on the next pass.
+                    if (isQueueEmpty)
                     {
-                        List<SbfClientObserversManager.CallBack> factoryObserversCallbacks = _manager.GetAliveFactoryObserversCallbacks(updatedFactory);
+                        Monitor.Wait(_monitorLock, 1000);
+                    }
+                }
 
-                        if (factoryObserversCallbacks != null)
+                List<UbiBaseObject.Factory> updated;
+
+                lock (_updatedFactories)
+                {
+                    // The snapshot lets PushUpdatedFactory keep queueing while notifications
+                    // are sent.
+                    updated = new List<UbiBaseObject.Factory>(_updatedFactories);
+                }
+
+                foreach (UbiBaseObject.Factory updatedFactory in updated)
+                {
+                    lock (_updatedFactories)
+                    {
+                        // The factory leaves the queue before its observers are called, so a
+                        // change pushed meanwhile is queued again and notified on a later pass.
+                        _updatedFactories.Remove(updatedFactory);
+                    }
+
+                    List<SbfClientObserversManager.CallBack> factoryObserversCallbacks = _manager.GetAliveFactoryObserversCallbacks(updatedFactory);
+
+                    if (factoryObserversCallbacks != null)
+                    {
+                        List<SbfClientObserversManager.CallBack> callToMake = 
+                            new List<SbfClientObserversManager.CallBack>(factoryObserversCallbacks);
+
+                        if (callToMake != null)
                         {
-                            List<SbfClientObserversManager.CallBack> callToMake = 
-                                new List<SbfClientObserversManager.CallBack>(factoryObserversCallbacks);
+                            List<SbfClientObserversManager.CallBack> aliveClients = 
+                                new List<SbfClientObserversManager.CallBack>(callToMake);
 
-                            if (callToMake != null)
+                            foreach (SbfClientObserversManager.CallBack client in aliveClients)
                             {
-                                List<SbfClientObserversManager.CallBack> aliveClients = 
-                                    new List<SbfClientObserversManager.CallBack>(callToMake);
-
-                                foreach (SbfClientObserversManager.CallBack client in aliveClients)
+                                try
                                 {
-                                    try
-                                    {
-                                        // Each call is remote and one client failing must not stop
-                                        // the rest from being notified.
-                                        client.ModifiedFactoryNotification(updatedFactory.Name);
-                                    }
-                                    catch
-                                    {
-                                        // Silently ignored (may be due to connection problem)
-                                    }
+                                    // Each call is remote and one client failing must not stop
+                                    // the rest from being notified.
+                                    client.ModifiedFactoryNotification(updatedFactory.Name);
                                 }
-                            }
-
-                            lock (_updatedFactories)
-                            {
-                                // The factory leaves the queue only when observers existed. With
-                                // none, it stays queued, and later pushes of it are skipped as
-                                // duplicates.
-                                _updatedFactories.Remove(updatedFactory);
+                                catch
+                                {
+                                    // Silently ignored (may be due to connection problem)
+                                }
                             }
                         }
                     }
