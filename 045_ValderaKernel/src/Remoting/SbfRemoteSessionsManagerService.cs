@@ -117,9 +117,12 @@ internal sealed class SbfRemoteSessionsManagerService : ISbfRemoteSessionsManage
     {
         PurgeObsoleteClientIds();
 
-        // The live list is returned, not a copy, so enumerating it while sessions open or close
-        // can throw.
-        return _clientIds;
+        // A copy is returned, not the live list, so callers can enumerate it while sessions open
+        // or close.
+        lock (_clientIds)
+        {
+            return new List<Guid>(_clientIds);
+        }
     }
 
     public IPAddress GetClientIPAddress(Guid clientId)
