@@ -97,6 +97,8 @@ namespace Valdera.Kernel.Remoting
           if (_propertyBitsToPreload == null)
             _propertyBitsToPreload = UbiBitSet.Empty;
           _propertyBitsToPreload = _propertyBitsToPreload.Union(property.ValueOffset);
+          if (queryCount == SbfProxyConfigContainer.RelayAutoPreloadPropertiesThreshold + 1)
+            _preloadedRange = null;
           numberOfPropertiesThatExceedThreshold++;
         }
         _queryCountByProperty[property] = queryCount;
