@@ -113,9 +113,13 @@ namespace Valdera.Kernel.Security
 
         public UbiPermission Minus(UbiPermission permission)
         {
-            if (this == None || permission == None)
+            if (this == None)
             {
                 return None;
+            }
+            if (permission == None)
+            {
+                return this;
             }
             // Only Unrestricted is tested on the right; Unrestricted on the left reaches the bit
             // operation with no region.
