@@ -22,7 +22,7 @@ namespace Valdera.Kernel.Sql.Drivers
 	{
 		#region Members
 
-		private static SbfSqlDriversManager _instance;
+		private static volatile SbfSqlDriversManager _instance;
 		private static readonly object _lockForInit = new object();
 		/// <summary>
 		/// File names passed to the plug-in helper as bad-image-format files before scanning, so
@@ -56,8 +56,9 @@ namespace Valdera.Kernel.Sql.Drivers
 					{
 						if (_instance == null)
 						{
-							_instance = new SbfSqlDriversManager();
-							_instance.Initialize();
+							SbfSqlDriversManager instance = new SbfSqlDriversManager();
+							instance.Initialize();
+							_instance = instance;
 						}
 					}
 
