@@ -461,6 +461,7 @@ namespace Valdera.Kernel.Sql
 					// and max 10 become a page of 5 rows.
 					if (maxResultCount != -1 && res.Count < startPos + maxResultCount)
 					{
+						startPos = Math.Min(startPos, res.Count);
 						maxResultCount = res.Count - startPos;
 					}
 					if (maxResultCount >= 0)
@@ -2021,6 +2022,10 @@ namespace Valdera.Kernel.Sql
 			{
 				throw new UbiException("Invalid query : some extra factories are provided but SQL 'where' clause is missing");
 			}
+			else
+			{
+				query.SetSqlWhereClause(oldSqlFilter?.Clone());
+			}
 
 			if (posInValues != -1)
 			{
@@ -2057,14 +2062,13 @@ namespace Valdera.Kernel.Sql
 			AddIndexValuesSqlCondition(query, ref pos);
 		}
 		/// <summary>
-		/// A negative pos first adds the ValuesForIndex equality and starts the batching of
-		/// FilterValuesForIndex at 0.
+		/// A negative pos only adds the ValuesForIndex equality and sets pos to 0, where later
+		/// calls start the batching of FilterValuesForIndex.
 		/// </summary>
 		private static void AddIndexValuesSqlCondition(SbfQueryContext query, ref int pos)
 		{
 			if (pos < 0)
 			{
-				query.SetFilterValuesForIndex(null);
 				if (query.ValuesForIndex.Length != 0)
 				{
 					if (query.SqlWhereClauseWithParam == null)
@@ -2073,6 +2077,7 @@ namespace Valdera.Kernel.Sql
 					query.SqlWhereClauseWithParam.Text = SqlCombineConditions(query.SqlWhereClauseWithParam.Text, condStr);
 				}
 				pos = 0;
+				return;
 			}
 
 			object[] indexValues = query.FilterValuesForIndex;
@@ -2247,7 +2252,7 @@ namespace Valdera.Kernel.Sql
 				{
 					infos.Filters.OrignalExpression = ne;
 				}
-				else
+				else if (ne != null)
 				{
 					// Called after BuildFilters, so the index condition is ANDed to both the
 					// original and the SQL-side filter directly rather than re-parsed.
@@ -2258,7 +2263,7 @@ namespace Valdera.Kernel.Sql
 				{
 					infos.Filters.SqlWhere = ne;
 				}
-				else
+				else if (ne != null)
 				{
 					infos.Filters.SqlWhere = new UbiBinaryExpression(UbiOperator.AndOperator, infos.Filters.SqlWhere, ne);
 				}
