@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using System.Security;
+using System.Security.Cryptography;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
@@ -378,9 +380,33 @@ namespace Valdera.Kernel.Sql
         public string PoolKey
         {
             // Connections are pooled under this key, so instances that share dialect, server,
-            // database, login, password and schema share a pool. SecureString.ToString gives the
-            // type name, not the password.
-            get { return $"{Dialect.Name}/{_dbServer}/{_dbName}/{Login}/{Password?.ToString()}/{SchemaName}"; }
+            // database, login, password and schema share a pool. The password enters the key as a
+            // digest of its characters, not as text.
+            get { return $"{Dialect.Name}/{_dbServer}/{_dbName}/{Login}/{PasswordDigest(Password)}/{SchemaName}"; }
+        }
+
+        private static string PasswordDigest(SecureString password)
+        {
+            if (password == null) return null;
+            IntPtr ptr = Marshal.SecureStringToGlobalAllocUnicode(password);
+            try
+            {
+                byte[] bytes = new byte[password.Length * 2];
+                Marshal.Copy(ptr, bytes, 0, bytes.Length);
+                try
+                {
+                    using (SHA256 sha = SHA256.Create())
+                        return Convert.ToBase64String(sha.ComputeHash(bytes));
+                }
+                finally
+                {
+                    Array.Clear(bytes, 0, bytes.Length);
+                }
+            }
+            finally
+            {
+                Marshal.ZeroFreeGlobalAllocUnicode(ptr);
+            }
         }
     }
 }
