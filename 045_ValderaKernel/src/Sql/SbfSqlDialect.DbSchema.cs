@@ -353,10 +353,10 @@ namespace Valdera.Kernel.Sql
                         Domain = IsNullable.Value ? UbiTimestamp.DefaultDomain : UbiTimestamp.NotNullableDomain;
                         break;
                     case UbiType.Real:
-                        // The nullable and default domains are chosen the other way round from the
+                        // The nullable and default domains are chosen the same way as for the
                         // other types here.
                         if (UbiType.IsTypeDouble(DataType))
-                            Domain = IsNullable.Value ? UbiDouble.DefaultDomain : UbiDouble.NullableDomain;
+                            Domain = IsNullable.Value ? UbiDouble.NullableDomain : UbiDouble.DefaultDomain;
                         else
                             if (UbiType.IsTypeDecimal(DataType))
                                 Domain = UbiDecimal.Domain.Make(DecimalPrecision.Value, DecimalScale.Value, IsNullable.Value);
