@@ -1281,7 +1281,7 @@ namespace Valdera.Kernel.Sql
 
         /// <summary>
         /// Null gives NULL and an empty array gives '', otherwise the hex form from AsHex. PutBytes
-        /// binds this text and not the raw bytes.
+        /// binds the raw bytes and not this text.
         /// </summary>
         public virtual string FormatBytes(byte[] bytes)
         {
@@ -1302,7 +1302,7 @@ namespace Valdera.Kernel.Sql
             if (val == null)
                 parameter.Value = DBNull.Value;
             else
-                parameter.Value = FormatBytes(val);
+                parameter.Value = val;
         }
 
         public virtual bool NeedsTimestampGmtConversion => false;
@@ -1385,7 +1385,7 @@ namespace Valdera.Kernel.Sql
             if (document == null)
                 parameter.Value = DBNull.Value;
             else
-                parameter.Value = FormatXmlDocument(document, false);
+                parameter.Value = document.DocumentElement == null ? "" : document.DocumentElement.OuterXml;
         }
 
         public virtual string FormatXmlDocument(object document)

@@ -684,7 +684,7 @@ namespace Valdera.Kernel.Sql
         /// <summary>
         /// Anything that is not an XmlDocument is written as NULL. A document without a root
         /// element gives an empty value. With quotes the root's XML is fully quoted; without them
-        /// it is only escaped, for use as a parameter value.
+        /// it is left as is, for use as a parameter value.
         /// </summary>
         protected string FormatXmlDocument(object document, bool addQuotes)
         {
@@ -704,7 +704,7 @@ namespace Valdera.Kernel.Sql
                 else if (addQuotes)
                     return UbiString.Quote(e.OuterXml);
                 else
-                    return UbiString.SqlEscape(e.OuterXml);               
+                    return e.OuterXml;
             }
         }
 		
