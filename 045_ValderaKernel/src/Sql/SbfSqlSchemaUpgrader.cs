@@ -141,7 +141,7 @@ namespace Valdera.Kernel.Sql
                                 // reason.
                                 if (!cache.World.CompatibleTableFix || property.BelongsToPrimaryKey) // on ne corrige pas les colonnes autres que PK pour préserver le schéma via la moulinette ORA
                                 {
-                                    if (!connection.Dialect.ForceNullableFlag(property))
+                                    if (!connection.Dialect.ForceNullableFlag(property) && !fixedColumns.ContainsKey(column))
                                     {
                                         removedNullableFixedColumns.Add(new ColumnFullDefinition(property, column));
 
