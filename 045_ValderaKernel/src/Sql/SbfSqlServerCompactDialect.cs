@@ -331,7 +331,7 @@ namespace Valdera.Kernel.Sql
 
                 // A URL that already names a data source is returned unchanged; otherwise a
                 // Database entry is turned into a full data source URL.
-                if (url.ToUpper().Contains("DATASOURCE"))
+                if (url.ToUpper().Contains("DATASOURCE") || url.ToUpper().Contains("DATA SOURCE"))
                     return url;
                 url = url.Replace("SqlCompact:", "");
                 string[] components = url.Split(new[] { ';' });
