@@ -1027,7 +1027,7 @@ namespace Valdera.Kernel.Sql
                                 }
                                 else
                                 {
-                                    UbiLog.Warning("READ_DB_SCHEMA", "Could not retrieve default value for column '" + columnSchema.Table.Name +
+                                    UbiLog.Warning("READ_DB_SCHEMA", "Could not retrieve default value for column '" + currentTableSchema.Name +
                                         "'.'" + columnSchema.Name + "', constraintId = " + defaultConstraintId.ToString());
                                 }
                             }
