@@ -581,14 +581,14 @@ namespace Valdera.Kernel.Sql
         /// <summary>
         /// When FilterSqlExceptionLog is set, the text is cut right after the first WHERE, SET or
         /// VALUES keyword, so logged values are hidden. For example, "UPDATE T SET a=1 WHERE id=2"
-        /// becomes "UPDATE T SET...". The greedy ".+" means the last such keyword on the line is
+        /// becomes "UPDATE T SET...". The lazy ".+?" means the first such keyword on the line is
         /// used. Text that does not match is returned as it is.
         /// </summary>
         public static string HideSqlQueryValues(string msg)
         {
             if (SbfCacheConfigContainer.FilterSqlExceptionLog)
             {
-                Regex regex = new Regex(@"(^|\s)(INSERT|UPDATE|SELECT|DELETE)(\s.+)(WHERE|SET|VALUES)", RegexOptions.IgnoreCase);
+                Regex regex = new Regex(@"(^|\s)(INSERT|UPDATE|SELECT|DELETE)(\s.+?)(WHERE|SET|VALUES)", RegexOptions.IgnoreCase);
                 Match match = regex.Match(msg);
 
                 if (match.Success)
