@@ -552,7 +552,7 @@ namespace Valdera.Kernel.Sql
 			if (val == null) 
 				parameter.Value = (object)DBNull.Value;
 			else 
-				parameter.Value = (object)FormatBytes(val);
+				parameter.Value = (object)val;
 		}
 		
 		public override bool NeedsTimestampGmtConversion 
@@ -1436,7 +1436,7 @@ namespace Valdera.Kernel.Sql
 				{
 					if (UbiType.IsTypeDouble(DataType))
 					{
-						Domain = IsNullable.Value ? Core.UbiDouble.DefaultDomain : Core.UbiDouble.NullableDomain;
+						Domain = IsNullable.Value ? Core.UbiDouble.NullableDomain : Core.UbiDouble.DefaultDomain;
 					}
 					else if (UbiType.IsTypeDecimal(DataType))
 					{
