@@ -339,7 +339,7 @@ namespace Valdera.Kernel.Sql
                 string databaseUrl = base.Url;
                 if (string.IsNullOrEmpty(databaseUrl))
                     return this._databaseURL;
-                else if (databaseUrl.ToUpper().Contains("DATASOURCE"))
+                else if (databaseUrl.ToUpper().Contains("DATASOURCE") || databaseUrl.ToUpper().Contains("DATA SOURCE"))
                     return databaseUrl;
                 else
                 {
