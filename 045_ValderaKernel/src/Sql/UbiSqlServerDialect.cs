@@ -208,7 +208,7 @@ namespace Valdera.Kernel.Sql
 							if(defaultConstraintById.TryGetValue(defaultConstraintId, out defaultConstraintName))
 								sColumn.NameOfDefaultConstraint = defaultConstraintName;
 							else
-								UbiLog.Warning("READ_DB_SCHEMA", "Could not retrieve default value for column '" + sColumn.Table.Name + "'.'" + sColumn.Name + "', constraintId = " + defaultConstraintId);
+								UbiLog.Warning("READ_DB_SCHEMA", "Could not retrieve default value for column '" + sTable.Name + "'.'" + sColumn.Name + "', constraintId = " + defaultConstraintId);
 						}
 						sColumn.IsNullable = rsl.GetInt(3) != 0;
 						sTable.AddColumn(sColumn);
@@ -352,7 +352,8 @@ namespace Valdera.Kernel.Sql
 						// An index named like its table, one whose name starts with "_WA_", and
 						// indid 255 are skipped: these are the rows for the table itself,
 						// auto-created statistics and text/image storage, not user indexes.
-						if(indexName.Equals(sTable.Name))
+						if(indexName.Equals(sTable.Name)
+							|| (!string.IsNullOrEmpty(schemaName) && (schemaName + "." + indexName).Equals(sTable.Name)))
 							continue;
 						if(indexName.StartsWith("_WA_"))
 							continue;
