@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Security;
@@ -105,9 +106,10 @@ namespace Valdera.Kernel.Threading
                     }
                     else
                     {
-                        // Only the name key is replaced here, so the id key keeps pointing to the
-                        // previous status.
+                        // Both the name key and the id key are replaced here, so neither keeps
+                        // pointing to the previous status.
                         _statusHash[threadName] = pg;
+                        _statusHash[threadId.ToString()] = pg;
                     }
                 }
             }
@@ -379,8 +381,7 @@ namespace Valdera.Kernel.Threading
                     pg.Percentage = jobProgressInPercents.Value;
                 }
 
-                // This compares against 100, which is the value the Completed status itself sets,
-                // while callers normally pass fractions from 0 to 1.
+                // This compares against 100, while callers normally pass fractions from 0 to 1.
                 if (pg.Percentage >= 100.0)
                 {
                     pg.JobStatus = UbiProgressThreadStatus.JobStatusEnum.Completed;
@@ -564,11 +565,11 @@ namespace Valdera.Kernel.Threading
             set
             {
                 _jobstatus = value;
-                // Setting Completed forces the percentage to 100 and not to 1, which is the scale
-                // the Percentage doc describes.
+                // Setting Completed forces the percentage to 1, which is the scale the Percentage
+                // doc describes.
                 if (JobStatus == JobStatusEnum.Completed)
                 {
-                    _percentage = 100.0;
+                    _percentage = 1.0;
                 }
             }
         }
@@ -712,13 +713,13 @@ namespace Valdera.Kernel.Threading
         public string GetJsonState()
         {
             // Percentage is multiplied by 100 for display, so a status completed through JobStatus
-            // reports 10000. The keys are not quoted and the name is not escaped, and the key
+            // reports 100. The keys are not quoted and the name is not escaped, and the key
             // "finsihed" is spelled as shown.
             return "{threadName:\"" + ThreadName + "\"," +
             "finsihed:" + (this.IsFinished ? "true" : "false") + "," +
             "failed:" + (this.JobStatus == JobStatusEnum.Failed ? "true" : "false") + "," +
             "canceled:" + (this.JobStatus == JobStatusEnum.Canceled ? "true" : "false") + "," +
-            "percentage:" + ((this.Percentage) * 100).ToString() + "}";
+            "percentage:" + ((this.Percentage) * 100).ToString(CultureInfo.InvariantCulture) + "}";
 
         }
 
