@@ -14,6 +14,7 @@ namespace Valdera.Kernel.Util
         private UbiCustomizableManager()
         {
             this._availableProperties = new UbiArrayList();
+            this._pow = 1 << 20;
         }
 
         public static UbiCustomizableManager Instance
