@@ -118,7 +118,8 @@ namespace Valdera.Kernel.Util {
 			// key stays open at a time.
 			extensionSubKey.Close();
 			subKey = UbiRegistry.CreateKey(extensionKey, this._shortName);
-			subKey.SetValue("", this._fullName);
+			if (this._fullName != null)
+				subKey.SetValue("", this._fullName);
 			// icon
 			if (this._iconPath != null && this._iconPath.Length > 0) {
 				// The icon is only written when SetIcon gave a non-empty path; the index is
