@@ -275,7 +275,7 @@ namespace Valdera.Kernel.Util
 
             if (System.IO.File.Exists(logFileName))
             {
-                using (TextReader rd = File.OpenText(logFileName))
+                using (TextReader rd = new StreamReader(new FileStream(logFileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                 {
                     String line;
                     while ((line = rd.ReadLine()) != null)
