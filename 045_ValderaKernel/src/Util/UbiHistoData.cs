@@ -22,6 +22,7 @@ public abstract class UbiHistoData : UbiObject {
     internal double _min;
     internal double _max;
     internal double _sum;
+    internal long _slice; // absolute slice number since _millis0 this cell belongs to
 
     internal Cell (int rangeCount) {
       _hits = new int [rangeCount];
@@ -34,6 +35,7 @@ public abstract class UbiHistoData : UbiObject {
       _min = cell._min;
       _max = cell._max;
       _sum = cell._sum;
+      _slice = cell._slice;
     }
 
     internal Cell Snapshot {
@@ -149,10 +151,12 @@ public abstract class UbiHistoData : UbiObject {
   public void AddValue (double val) {
     long now = (System.DateTime.Now.Ticks - 621355968000000000L) / TimeSpan.TicksPerMillisecond;
     // slices wrap around the ring, so a cell is reused once the whole run has passed
-    int slice = (int) ((now - _millis0) / _millisPerSlice) % (_periodCount * _slicesPerPeriod);
-    if (slice != _lastSlice) {
+    long absSlice = (now - _millis0) / _millisPerSlice;
+    int slice = (int) (absSlice % (_periodCount * _slicesPerPeriod));
+    if (slice != _lastSlice || _cells [slice]._slice != absSlice) {
       // entering a new slice resets its cell, dropping data from the previous lap
       _cells [slice] = new Cell (_rangeCount);
+      _cells [slice]._slice = absSlice;
       _lastSlice = slice;
     }
     int range = GetRange (val);
@@ -172,8 +176,10 @@ public abstract class UbiHistoData : UbiObject {
     else if (millis < _millis1 - (long) _periodCount * _slicesPerPeriod * _millisPerSlice)
       return _emptyCell;
     else {
-      int slice = (int) ((millis - _millis0) / _millisPerSlice) % (_periodCount * _slicesPerPeriod);
-      return _cells [slice];
+      long absSlice = (millis - _millis0) / _millisPerSlice;
+      int slice = (int) (absSlice % (_periodCount * _slicesPerPeriod));
+      // a cell still holding data of an earlier lap is reported as empty
+      return _cells [slice]._slice == absSlice ? _cells [slice] : _emptyCell;
     }
   }
 }
