@@ -228,7 +228,7 @@ namespace Valdera.Kernel.Util
 			if(entry.Children==null)
 				return null;
 
-			DirectoryEntry vDirectoryEntry = entry.Children.Find(searchName, "IIsWebVirtualDir");
+			DirectoryEntry vDirectoryEntry = _findEntry(entry, searchName, "IIsWebVirtualDir");
 			if(vDirectoryEntry!=null)
 				return vDirectoryEntry;
 
