@@ -567,6 +567,10 @@ namespace Valdera.Proxy.Main
 			{
 				PerformanceCounter.EndOperation();
 			}
+			if (service == _remoteRef)
+			{
+				return;
+			}
 			lock(_servicePool.SyncRoot)
 			{
 				_servicePool.Push(service);
@@ -627,6 +631,10 @@ namespace Valdera.Proxy.Main
 			}
 			int cacheIndex = GetCacheIndex(key);
 			instance = _cachedProxyInstances[cacheIndex];
+			if (instance != null && !instance.RemoteKey.Equals(key))
+			{
+				return null;
+			}
 			return instance;
 		}
 
