@@ -428,6 +428,7 @@ namespace Valdera.Proxy.Main
                     // this context's instance. A delete overrides the local state.
                     info.Instance.Context.CopyContextValues(nestedInfo.Instance.Context);
                     if (nestedInfo.State == StateEnum.Deleted || nestedInfo.State == StateEnum.Forgotten) { info.State = nestedInfo.State; }
+                    else if (info.State == StateEnum.UpToDate) { info.State = StateEnum.Modified; }
                 }
                 else
                 {
