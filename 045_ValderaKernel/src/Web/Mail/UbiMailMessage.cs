@@ -298,7 +298,7 @@ namespace Valdera.Kernel.Web.Mail
                 {
                     UbiLog.Exception(e);
                 }
-                return _emailMessage.RenderEml();
+                return Message.RenderEml();
             }
         }
 
@@ -520,7 +520,7 @@ namespace Valdera.Kernel.Web.Mail
                         }
                         else
                         {
-                            txtAdr = txtAdr + "," + adresse;
+                            txtAdr = txtAdr + ";" + adresse;
                         }
                     }
                 }
@@ -557,12 +557,16 @@ namespace Valdera.Kernel.Web.Mail
                     // Creation du builder
                     var builder = new MailBuilder();
                     builder.CreateFromEml(RawEmail);
-                    builder.From.Add(new MailBox(From, From));
-                    builder.To.Add(new MailBox(To, To));
+                    SetAdresses(builder.From, From);
+                    SetAdresses(builder.To, To);
                     if (!string.IsNullOrEmpty(Cc))
-                        builder.Cc.Add(new MailBox(Cc, Cc));
+                        SetAdresses(builder.Cc, Cc);
                     if (!string.IsNullOrEmpty(Bcc))
-                        builder.Bcc.Add(new MailBox(Bcc, Bcc));
+                        SetAdresses(builder.Bcc, Bcc);
+                    if (HtmlEncoding)
+                        builder.Html = Body;
+                    else
+                        builder.Text = Body;
 
                     subject = Subject;
                     builder.Subject = subject;
