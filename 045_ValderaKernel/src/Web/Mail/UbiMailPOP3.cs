@@ -283,6 +283,7 @@ namespace Valdera.Kernel.Web.Mail
         {
             private readonly UbiMailPOP3 _mailPop3;
             private readonly int _delay;
+            private readonly HashSet<string> _handledUids = new HashSet<string>();
 
             public UbiMailPop3Fetcher(UbiMailPOP3 mailPop3, int delay) :
                 base("Pop3Fetcher")
@@ -305,9 +306,11 @@ namespace Valdera.Kernel.Web.Mail
             {
                 if (_mailPop3._ubiMailHandler != null)
                 {
-                    for (int i = 1; i <= _mailPop3.MailCount; i++)
+                    foreach (string uid in _mailPop3.GetAll())
                     {
-                        UbiMailMessage mailMessage = _mailPop3.GetMail(i);
+                        if (!_handledUids.Add(uid))
+                            continue;
+                        UbiMailMessage mailMessage = _mailPop3.GetMessageByUID(uid);
                         _mailPop3._ubiMailHandler(mailMessage);
                     }
                 }
