@@ -59,7 +59,7 @@ namespace Valdera.Kernel.Web
                 string tag = "";
                 if (tagPos == -1)
                 {
-                    tagPos = pos;
+                    tagPos = HTML.Length;
                     tagBegin = HTML.Length;
                     tagEnd = tagBegin;
                 }
@@ -259,7 +259,7 @@ namespace Valdera.Kernel.Web
                 _wellKnowEntities["&agrave;"] = "à";
                 _wellKnowEntities["&ugrave;"] = "ù";
                 _wellKnowEntities["&ccedil;"] = "ç";
-                _wellKnowEntities["&ecirc;"] = "è";
+                _wellKnowEntities["&ecirc;"] = "ê";
                 _wellKnowEntities["&ocirc;"] = "ô";
                 _wellKnowEntities["&acirc;"] = "â";
                 _wellKnowEntities["&ucirc;"] = "û";
@@ -711,6 +711,10 @@ namespace Valdera.Kernel.Web
                                     else if (patchUrlDelegate != null)
                                     {
                                         dstBuf.Append(patchUrlDelegate(context, url, true));
+                                    }
+                                    else
+                                    {
+                                        dstBuf.Append(url);
                                     }
                                 }
 
