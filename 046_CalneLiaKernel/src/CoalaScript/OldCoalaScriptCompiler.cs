@@ -368,9 +368,8 @@ namespace CalneLia.Kernel.CoalaScript
                     resFG.Code = fgs.Code;
                     function.Formule = resFG;
 
-                    // The error test is made on the previous formula fgs, not on the newly
-                    // compiled resFG.
-                    if (fgs.IsInError())
+                    // The error test is made on the newly compiled formula resFG.
+                    if (resFG.IsInError())
                     {
                         function.DevientNonCompilee();
                     }
