@@ -423,7 +423,7 @@ public class VariableEnumeree : Variable
   {
     ObjetGOO obj;
     var v = (AttributesView)aView;
-    if (v.ValuesDict is ObjetGOO) {
+    if (v.ValuesDict is ObjetGOO && v.Model != null) {
       obj = (ObjetGOO)(v.ValuesDict);
     } else if (v.Model == null) { obj = null; } else { obj = (ObjetGOO)(v.Model.ObjetGetSelection ()); }
     return GetChampsForModel_objet_ (v.Model, obj);
@@ -717,10 +717,10 @@ public class VariableEnumeree : Variable
     var newChamps = new CoalaCollection();
     string typeChamp = null;
     foreach (XMLElementNode child in anXMLElement.Children ()) {
-      // An ItemString child makes champs the literal name "ItemString" rather than its text, and
+      // An ItemString child makes champs its text, the name of a site list, and
       // drops the Item list; an Item child after it would hit a null list.
       if (child.Name () == "ItemString") {
-        typeChamp = child.Name ();
+        typeChamp = (string)(child.GetChildren().First());
         newChamps = null;
       }
 
@@ -904,9 +904,9 @@ public class VariableEnumeree : Variable
             if (tag != null) {
               var ind = IndexPourValeur_ (tag);
               if (ind > 0) {
-                // Casts champs to a collection, so this step assumes a literal list, not a
-                // site-list name.
-                var str = (string)(((CoalaCollection)champs).At_ (ind));
+                // Reads the entry from the resolved list, so a literal list and a site-list name
+                // both apply.
+                var str = (string)(GetChamps ().At_ (ind));
                 if (str != tag) {
                   hist.At_put_ (i * 2 + 1, str);
                 }
@@ -920,7 +920,7 @@ public class VariableEnumeree : Variable
         if (tag != null) {
           var ind = IndexPourValeur_ (tag);
           if (ind > 0) {
-            var str = (string)(((CoalaCollection)champs).At_ (ind));
+            var str = (string)(GetChamps ().At_ (ind));
             if (str != tag) {
               ass.Value = str;
             }
