@@ -7,7 +7,7 @@ namespace CalneLia.Kernel.Core.CoalaType
 {
     public class PropertyComparer<T> : IComparer<T>
     {
-        private readonly IComparer comparer;
+        private IComparer comparer;
         private PropertyDescriptor propertyDescriptor;
         private int reverse;
 
@@ -40,6 +40,15 @@ namespace CalneLia.Kernel.Core.CoalaType
 
         private void SetPropertyDescriptor(PropertyDescriptor descriptor)
         {
+            if (descriptor.PropertyType != this.propertyDescriptor.PropertyType)
+            {
+                Type comparerForPropertyType = typeof(Comparer<>).MakeGenericType(new Type[] { descriptor.PropertyType });
+                comparer = (IComparer)comparerForPropertyType.InvokeMember(
+                                   "Default",
+                                    System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.GetProperty |
+                                    System.Reflection.BindingFlags.Public,
+                                    null, null, null);
+            }
             this.propertyDescriptor = descriptor;
         }
 

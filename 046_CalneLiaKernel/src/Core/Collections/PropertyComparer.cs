@@ -16,7 +16,7 @@ public class PropertyComparer<T>: IComparer<T>
 	/// <summary>
 	/// Non-generic, because the property type is only known at run time.
 	/// </summary>
-	private readonly IComparer comparer;
+	private IComparer comparer;
 	private PropertyDescriptor propertyDescriptor;
 	private int reverse;
 
@@ -53,6 +53,15 @@ public class PropertyComparer<T>: IComparer<T>
 
 	private void SetPropertyDescriptor(PropertyDescriptor descriptor)
 	{
+		if (descriptor.PropertyType != this.propertyDescriptor.PropertyType)
+		{
+			var comparerForPropertyType = typeof(Comparer<>).MakeGenericType(descriptor.PropertyType);
+			this.comparer = (IComparer)comparerForPropertyType.InvokeMember("Default",
+			                                                                BindingFlags.Static | BindingFlags.Public | BindingFlags.GetProperty,
+			                                                                null,
+			                                                                null,
+			                                                                null);
+		}
 		this.propertyDescriptor = descriptor;
 	}
 
@@ -68,8 +77,7 @@ public class PropertyComparer<T>: IComparer<T>
 	/// <param name="direction"></param>
 	public void SetPropertyAndDirection(PropertyDescriptor descriptor, ListSortDirection direction)
 	{
-		// The comparer stays the one built for the constructor's property type, so the new
-		// property's values must be accepted by that comparer.
+		// The comparer is rebuilt when the new property has another type.
 		this.SetPropertyDescriptor(descriptor);
 		this.SetListSortDirection(direction);
 	}
