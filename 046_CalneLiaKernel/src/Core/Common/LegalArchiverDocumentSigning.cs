@@ -131,9 +131,14 @@ namespace CalneLia.Kernel.Core.Common
                     throw new Exception("Une erreur est survenue lors de de l'envoi du document " + fileToSign + "." + Environment.NewLine + "Merci de réessayer ou de contacter votre interlocuteur habituel si le problème persiste. ");
                 }
             }
+            else
+            {
+                logger.Error("Empty upload link returned by upload info");
+                throw new Exception("Une erreur est survenue lors de la récupération d'un lien temporaire." + Environment.NewLine + "Merci de réessayer ou de contacter votre interlocuteur habituel si le problème persiste.");
+            }
 
-            // The source file is deleted only when every step has succeeded or the upload link was
-            // empty. Any exception before this point leaves the file in place.
+            // The source file is deleted only when every step has succeeded.
+            // Any exception before this point leaves the file in place.
             File.Delete(fileToSign);
 
             logger.Debug("=======================Ending Signing Document========================");
