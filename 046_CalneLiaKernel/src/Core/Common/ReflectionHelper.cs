@@ -24,8 +24,7 @@ public static class ReflectionHelper
             return PerformString(context, StkMethodName, (string)arguments.FirstOrDefault());
         }
 
-        var methodName = ReflectionHelper.StkSymbolToCsharp(StkMethodName, false);
-        return Perform(obj, methodName, arguments);
+        return Perform(obj, StkMethodName, arguments);
     }
 
     /// <summary>
