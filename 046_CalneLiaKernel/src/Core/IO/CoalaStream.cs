@@ -235,7 +235,7 @@ public abstract class CoalaStream : IDisposable
 			{
 				result = result * 10 + c - 48;
 			}
-			else
+			else if (c != -1)
 			{
 				Skip_(-1);
 			}
