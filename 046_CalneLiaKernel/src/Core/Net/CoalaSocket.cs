@@ -16,9 +16,8 @@ namespace CalneLia.Kernel.Core.Net
         private string server;
 
         /// <summary>
-        /// Any string with three dots counts as an address literal and goes to IPAddress.Parse. A
-        /// host name with three dots takes this path too and ends in the catch below, returning
-        /// null.
+        /// A string with three dots that also parses as an address goes to IPAddress.Parse. A
+        /// host name with three dots is resolved through DNS like any other host name.
         /// </summary>
         private static readonly Regex IpRegularExpression = new Regex(@".*\..*\..*\..*");
 
@@ -53,7 +52,7 @@ namespace CalneLia.Kernel.Core.Net
                 IPEndPoint hostEntry;
                 IPAddress ipAddress = null;
                 int localPort = port;
-                if (IpRegularExpression.IsMatch(server))
+                if (IpRegularExpression.IsMatch(server) && IPAddress.TryParse(server, out ipAddress))
                 {
                     ipAddress = IPAddress.Parse(server);
                 }
