@@ -73,7 +73,7 @@ namespace CalneLia.Kernel.Core.Xml
         {
             // Imports a deep copy into this document, so later changes to the source node are not
             // reflected here.
-            element.AppendChild(document.ImportNode(aChild.nativeXmlElement(), true));
+            element.AppendChild((document ?? element.OwnerDocument).ImportNode(aChild.nativeXmlElement(), true));
         }
 
         /// <summary>
@@ -141,13 +141,12 @@ namespace CalneLia.Kernel.Core.Xml
         public XMLElementNode GetChildNamed_(string aName)
         {
             var nodeName = aName;
-            // The cast in this loop requires every child node to be an element. A text child
-            // throws InvalidCastException.
-            foreach (XmlElement aChild in element.ChildNodes)
+            // Only element children are checked. Text and other nodes are skipped.
+            foreach (XmlNode aChild in element.ChildNodes)
             {
-                if (aChild.Name == nodeName)
+                if (aChild is XmlElement && aChild.Name == nodeName)
                 {
-                    return new XMLElementNode(aChild);
+                    return new XMLElementNode((XmlElement) aChild);
                 }
             }
 
@@ -183,7 +182,7 @@ namespace CalneLia.Kernel.Core.Xml
                 }
                 else if (!(aChild is XmlSignificantWhitespace))
                 {
-                    children.Add((aChild as XmlText).Data);
+                    children.Add(((XmlNode) aChild).Value);
                 }
             }
 
