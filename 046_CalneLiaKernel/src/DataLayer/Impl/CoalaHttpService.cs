@@ -149,7 +149,7 @@ namespace CalneLia.Kernel.DataLayer.Impl
         {
             Logger?.Debug("DownloadPatch(" + version + ", " + number + ")");
 
-            string uri = $"{ServerUrl}/sdata/patch/versions('{version}')/patchs('{number}')'";
+            string uri = $"{ServerUrl}/sdata/patch/versions('{version}')/patchs('{number}')";
             HttpResult ret = HttpClient.GetData(uri);
             if (ret.Status != HttpResultStatus.OK)
             {
