@@ -354,7 +354,7 @@ namespace CalneLia.Kernel.Gui.Controls.CloudConnector
         {
             get
             {
-                return wCheckUserConditions.Checked && wCheckCGU.Checked;
+                return WCheckUserAllConditions.Checked;
             }
         }
 
@@ -375,9 +375,6 @@ namespace CalneLia.Kernel.Gui.Controls.CloudConnector
         {
             get
             {
-                // Reading this property overwrites the box from data consent, wCheckCGU and
-                // Application.Private only, so Application must already be set.
-                wCheckUserAllConditions.Checked = ( wCheckUserConditions.Checked && wCheckCGU.Checked && Application.Private ) || ( wCheckUserConditions.Checked && !Application.Private );
                 return wCheckUserAllConditions;
             }
         }
