@@ -37,7 +37,7 @@ namespace CalneLia.Kernel.Gui.Controls
 
             // "?" is stored for the blank entry or an out-of-range index. The single | evaluates
             // both tests, which has no side effect here.
-            if (selIndex == 0 | selIndex > listeChamps.Count)
+            if (selIndex <= 0 | selIndex > listeChamps.Count)
                 value = "?";
             else
                 value = (string)listeChamps.At_(selIndex);
