@@ -76,16 +76,16 @@ namespace CalneLia.Kernel.Gui.Editors
                     // the cast above.
                     if (action && ek.KeyCode != Keys.Decimal)
                     {
-                        // The filter grows with the key name, so the list narrows with each letter
-                        // typed.
-                        filter += ek.KeyCode.ToString();
+                        // The filter grows with the typed character, so the list narrows with each
+                        // letter typed.
+                        filter += KeyText(ek.KeyCode);
                         fillList();
                         // When opened with Ctrl+Space the caret sits one position past the filter
                         // start, so the insert point is moved back once; the flag is then cleared
                         // so later keys use the caret as is.
                         int t = richText.SelectionStart - (WithCtrlSpace ? 1 : 0);
                         WithCtrlSpace = false;
-                        string s = ek.KeyCode.ToString() ?? "";
+                        string s = KeyText(ek.KeyCode) ?? "";
                         // The key code always names the upper-case letter, so the case is rebuilt
                         // from Caps Lock only; Shift is not considered.
                         if (Control.IsKeyLocked(Keys.CapsLock))
@@ -169,11 +169,23 @@ namespace CalneLia.Kernel.Gui.Editors
         {            
             int t = richText.SelectionStart;
             int n = filter.Length + (withCtrlSpace ? 1 : 0);
-            richText.Text = richText.Text.Remove(t - n, filter.Length);
-            int a = t - filter.Length;
+            richText.Text = richText.Text.Remove(t - n, n);
+            int a = t - n;
             string s = selection + (isFunctionCompletion ? "{" : "");
             richText.Text = richText.Text.Insert(a, s);
             richText.SelectionStart = a + s.Length;
+        }
+        private static string KeyText(Keys key)
+        {
+            if (key >= Keys.D0 && key <= Keys.D9)
+            {
+                return ((char)('0' + (key - Keys.D0))).ToString();
+            }
+            if (key >= Keys.NumPad0 && key <= Keys.NumPad9)
+            {
+                return ((char)('0' + (key - Keys.NumPad0))).ToString();
+            }
+            return key.ToString();
         }
         private void ResizeWindow()
         {
