@@ -213,9 +213,9 @@ namespace CalneLia.Kernel.Gui.Editors
       // its own copies of the values it started with.
       if (this.valeurs is ObjetGOO valeurs)
       {
-        // Count is read before the null check below, so an ObjetGOO whose Valeurs is null throws
-        // here instead of producing an empty copy.
-        this.copyValeurs = new CoalaDictionary(valeurs.Valeurs.Count);
+        // Count is read only when Valeurs is set, so an ObjetGOO whose Valeurs is null gets an
+        // empty copy.
+        this.copyValeurs = new CoalaDictionary(valeurs.Valeurs?.Count ?? 0);
         if (valeurs.Valeurs != null)
         {
           // A single association is reused for every entry; only its key and value are read within
@@ -288,7 +288,7 @@ namespace CalneLia.Kernel.Gui.Editors
       this.horloge = hlg;
       if (this.valeurs is ObjetGOO valeurs)
       {
-        this.copyValeurs = new CoalaDictionary(valeurs.Valeurs.Count);
+        this.copyValeurs = new CoalaDictionary(valeurs.Valeurs?.Count ?? 0);
         // Returning early here leaves copyValeurs empty.
         if (valeurs.Valeurs == null)
           return;
