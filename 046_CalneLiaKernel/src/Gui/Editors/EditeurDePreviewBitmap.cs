@@ -207,11 +207,8 @@ public class EditeurDePreviewBitmap : EditeurDePreview
 			picture.Image.Dispose();
 			picture.Image = null;
 		}
-		using (MemoryStream stream = new MemoryStream(data))
-		{
-			// The stream is disposed right after FromStream returns.
-			picture.Image = Image.FromStream(stream);
-		}
+		// The stream stays open for the lifetime of the image, as GDI+ requires.
+		picture.Image = Image.FromStream(new MemoryStream(data));
 		// The buttons are enabled again after every reload, based on the current page within
 		// 1..lastPage.
 		previousPageButton.Enabled = numeroPage > 1;
@@ -226,7 +223,7 @@ public class EditeurDePreviewBitmap : EditeurDePreview
 	{
 		Window.SetTitle("Aperçu");
 		numeroPage = 1;
-		int num = fichier.IndexOf('/', "http://".Length);
+		int num = fichier.IndexOf('/', fichier.IndexOf("://", StringComparison.Ordinal) + "://".Length);
 		rootUrl = fichier.Substring(0, num);
 		// With this identifier the metadata request is skipped and a single page is assumed.
 		if (fichier.Contains("(00000000000000000000000000000000)"))
