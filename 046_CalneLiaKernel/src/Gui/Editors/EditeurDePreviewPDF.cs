@@ -313,7 +313,7 @@ namespace CalneLia.Kernel.Gui.Editors
                                 {
                                     oldFiles.ForEach(f => File.Delete(f));
                                 }
-                                catch (IOException)
+                                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                                 {
                                     CoalaCommonDialog.MessageInfo_(
                                         "Le fichier n'est pas accessible. Veuillez renouveler votre opération ultérieurement.",
@@ -335,6 +335,8 @@ namespace CalneLia.Kernel.Gui.Editors
                         // this point.
                         selectedFile.CopyFile_vers_controleEcrasement_(selectedFile.ToString(), fileDest, true);
                         pdfDocument = SiteCoala.siteCoalaClass._LeSite().DocumentsService.GetDocument(fileDest);
+                        numeroPage = 1;
+                        lastPage = pdfDocument?.PageCount ?? -1;
                         UpdatePicture();
 
                         if (Objet != null)
@@ -395,8 +397,11 @@ namespace CalneLia.Kernel.Gui.Editors
                 }
                 else if (!init)
                 {
-                    Demarrer();
-                    UpdatePicture();
+                    Window.Invoke((MethodInvoker)(() =>
+                    {
+                        Demarrer();
+                        UpdatePicture();
+                    }));
                     init = true;
                 }
                 else
@@ -482,6 +487,10 @@ namespace CalneLia.Kernel.Gui.Editors
                 {
                     // A document supplied through IDocumentFile takes priority over loading one
                     // from the file path.
+                    if (pdfDocument != null && pdfDocument != IDocumentFile)
+                    {
+                        pdfDocument.ClearDocument();
+                    }
                     pdfDocument = IDocumentFile ?? SiteCoala.siteCoalaClass._LeSite().DocumentsService.GetDocument(fichier);
                     if (pdfDocument == null)
                     {
@@ -521,6 +530,8 @@ namespace CalneLia.Kernel.Gui.Editors
             {
                 widgetNavigateur.Dispose();
             }
+            pdfDocument?.ClearDocument();
+            pdfDocument = null;
         }
 
 		override public string IniString()
