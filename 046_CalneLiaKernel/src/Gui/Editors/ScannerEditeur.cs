@@ -275,13 +275,13 @@ namespace CalneLia.Kernel.Gui.Editors
         public override void Imprimer()
         {
             var document = new PrintDocument();
-            var piece = _Piece;
-            // Assumes the path contains a backslash; the directory part is searched for files
-            // whose names start with the document name.
+            var piece = NomPiece();
+            // Assumes the path contains a backslash; the directory part is searched for the file
+            // of the current page.
             var separateur = piece.LastIndexOf("\\");
             var repertoire = piece.Substring(0, separateur);
             var nom = piece.Substring(separateur + 1);
-            FileInfo[] fichiers = new DirectoryInfo(repertoire).GetFiles(nom + "*");
+            FileInfo[] fichiers = new DirectoryInfo(repertoire).GetFiles(nom);
 
             if (fichiers != null && fichiers.Length != 0)
             {
