@@ -235,13 +235,10 @@ public class Editor : Module
                 {
                     case EditeurCoala eCoala:
                     {
-                        // An EditeurCoala is removed only when Fermer returns 1. With any other
-                        // result it stays first in the list and the while loop does not advance.
-                        if (eCoala.Fermer() == 1)
-                        {
-                            subEditors.RemoveIfPresent_eq_(m, "==");
-                        }
-
+                        // An EditeurCoala leaves the list after its Fermer call, whatever Fermer
+                        // returns, so the while loop always advances.
+                        eCoala.Fermer();
+                        subEditors.RemoveIfPresent_eq_(m, "==");
                         break;
                     }
                     case Editor eCoala:

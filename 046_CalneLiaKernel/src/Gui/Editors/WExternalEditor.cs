@@ -78,17 +78,15 @@ namespace CalneLia.Kernel.Gui.Editors
 
             if (subEditors != null)
             {
-                // The loop ends only when every child leaves the list; a Coala editor whose Fermer
-                // does not return 1 stays first, so the loop keeps retrying it.
+                // The loop ends only when every child leaves the list; a Coala editor leaves it
+                // after its Fermer call, whatever Fermer returns.
                 while (!subEditors.IsEmpty())
                 {
                     var _module = (Module)subEditors.First();
                     if (_module is EditeurCoala _coala)
                     {
-                        if (_coala.Fermer() == 1)
-                        {
-                            subEditors.RemoveIfPresent_eq_(_module, "==");
-                        }
+                        _coala.Fermer();
+                        subEditors.RemoveIfPresent_eq_(_module, "==");
                     }
                     else if (_module is Editor _editor)
                     {
