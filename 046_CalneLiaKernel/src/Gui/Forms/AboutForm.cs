@@ -108,6 +108,7 @@ namespace CalneLia.Kernel.Gui.Forms
 			Uri link = new Uri(file);
 
 			LinkLabel.Link l = new LinkLabel.Link();
+			l.Length = this.linkLabel1.Text.Length;
 			l.LinkData = link.ToString();
 
 			this.linkLabel1.Links.Add(l);
