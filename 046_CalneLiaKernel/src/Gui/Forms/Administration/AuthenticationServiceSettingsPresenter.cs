@@ -172,10 +172,13 @@ namespace CalneLia.Kernel.Gui.Forms.Administration
         public bool CreateCompany()
         {
             List<string> entityIds = coalaService.GetEntitiesId();
-            // Takes the first entity; an empty entity list makes entity null and the next line
-            // throws.
+            // Takes the first entity; an empty entity list, or no company for it, returns false.
             IEntityRole entity = contactsService.GetEntities(entityIds).FirstOrDefault();
+            if (entity is null)
+                return false;
             ICompanyRole? company = contactsService.GetCompanyByInstitutionId(entity.InstitutionId);
+            if (company is null)
+                return false;
 
             CompanyInfosStorage compInfos = new CompanyInfosStorage(contactsService, company); 
             CompanyInfos storedInfos = compInfos.ReadCluster();
