@@ -51,7 +51,7 @@ namespace CalneLia.Kernel.Gui.Forms.Administration
                 retVal += "Working Set Memory   : " + (System.Environment.WorkingSet / 1024).ToString() + "kb" + System.Environment.NewLine + System.Environment.NewLine;
                 // Add the product version
                 System.Version v = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
-                retVal += GetProductName() + " Version : " + v.Major.ToString() + "." + v.Minor.ToString() + "." + v.Revision.ToString() + "." + v.Build.ToString() + System.Environment.NewLine;
+                retVal += GetProductName() + " Version : " + v.Major.ToString() + "." + v.Minor.ToString() + "." + v.Build.ToString() + "." + v.Revision.ToString() + System.Environment.NewLine;
             }
             // Add the exception message
             retVal += "Exception thrown: " + System.Environment.NewLine;
