@@ -247,7 +247,7 @@ namespace CalneLia.Kernel.Gui.Forms.CloudConnector
             // the DescriptionColumnText cell, not from the displayed one.
             if (e.ColumnIndex == (sender as WGrid).Columns["DescriptionColumn"]?.Index)
             {
-                string txt = (sender as WGrid).Rows[e.RowIndex].Cells["DescriptionColumnText"].Value?.ToString();
+                string txt = (sender as WGrid).Rows[e.RowIndex].Cells["DescriptionColumnText"].Value?.ToString() ?? string.Empty;
                 e.ToolTipText = TransformText(txt);
             }
             if (e.ColumnIndex == (sender as WGrid).Columns["NameColumn"]?.Index)
