@@ -106,7 +106,7 @@ namespace CalneLia.Kernel.Gui.Forms
                 // Runs back on the UI thread, so the wait dialog is closed before the result
                 // message appears.
                 View.CloseWaitDialog();
-                if ((bool)e.Result)
+                if (e.Error == null && (bool)e.Result)
                 {
                     View.NotifyUserServiceRestarts();
                 }
