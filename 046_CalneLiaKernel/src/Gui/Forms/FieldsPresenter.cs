@@ -96,7 +96,9 @@ namespace CalneLia.Kernel.Gui.Forms
                 if (groupProperty.Properties != null)
                 {
                     var groupPropertyHost = p as IPropertiesHost;
-                    foreach (var child in groupProperty.Properties)
+                    var children = new List<Property>(groupProperty.Properties);
+                    groupProperty.Properties.Clear();
+                    foreach (var child in children)
                         AddPropertyCore(child, groupPropertyHost);
                 }
             }
