@@ -17,6 +17,7 @@ namespace CalneLia.Kernel.Gui.Forms
 
         private readonly PasswordPolicyManager manager;
         private readonly MongoDbService service;
+        private PasswordError shownNewPasswordErrors;
 
         #endregion Private variables
 
@@ -41,12 +42,14 @@ namespace CalneLia.Kernel.Gui.Forms
         {
             var isValid = manager.CheckNewSystemPasswordCompliance(password, out PasswordError errorValue);
 
-            // Each flag in errorValue is sent to the view. When the password is valid, the same
-            // flags are sent with false so their messages are cleared.
-            foreach (var error in errorValue.GetIndividualFlags().Cast<PasswordError>())
+            // Each flag in errorValue, and each flag shown by the previous check, is sent to the view.
+            // Flags not present in the current result are sent with false so their messages are cleared.
+            foreach (var error in (errorValue | shownNewPasswordErrors).GetIndividualFlags().Cast<PasswordError>())
             {
-                View.DisplayError(error, !isValid);
+                View.DisplayError(error, !isValid && errorValue.HasFlag(error));
             }
+
+            shownNewPasswordErrors = isValid ? default(PasswordError) : errorValue;
 
             return isValid;
         }

@@ -15,6 +15,7 @@ namespace CalneLia.Kernel.Gui.Forms
 
         private readonly PasswordPolicyManager manager;
         private readonly Kernel.Model.Site.Collaborateur currentCollaborateur;
+        private PasswordError shownNewPasswordErrors;
 
         #endregion Private variables
 
@@ -42,18 +43,20 @@ namespace CalneLia.Kernel.Gui.Forms
             var isValid = manager.CheckNewPasswordCompliance(currentCollaborateur, password, out PasswordError errorValue);
 
             // On success a single PasswordError.None call clears the view. On failure each set
-            // flag is shown on its own.
+            // flag is shown on its own, and a flag shown by the previous check but no longer set
+            // is hidden.
             if (isValid)
             {
                 View.DisplayError(PasswordError.None, false);
             }
             else
             {
-                foreach (var error in errorValue.GetIndividualFlags().Cast<PasswordError>())
+                foreach (var error in (errorValue | shownNewPasswordErrors).GetIndividualFlags().Cast<PasswordError>())
                 {
-                    View.DisplayError(error, !isValid);
+                    View.DisplayError(error, errorValue.HasFlag(error));
                 }
             }
+            shownNewPasswordErrors = errorValue;
             return isValid;
         }
 

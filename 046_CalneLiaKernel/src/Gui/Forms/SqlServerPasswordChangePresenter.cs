@@ -17,6 +17,7 @@ namespace CalneLia.Kernel.Gui.Forms
 
         private readonly PasswordPolicyManager passwordPolicymanager;
         private readonly ILogger logger;
+        private PasswordError shownNewPasswordErrors;
 
         #endregion
 
@@ -50,11 +51,14 @@ namespace CalneLia.Kernel.Gui.Forms
             PasswordError error;
             var result = this.passwordPolicymanager.CheckNewSystemPasswordCompliance(this.GetPasswordPolicy(), password, out error);
 
-            // Each set flag is sent separately, and all of them take the same overall !result.
-            foreach (PasswordError pe in error.GetIndividualFlags())
+            // Each set flag, and each flag shown by the previous check, is sent separately; a flag
+            // no longer set is sent with false so its message is cleared.
+            foreach (PasswordError pe in (error | this.shownNewPasswordErrors).GetIndividualFlags())
             {
-                this.View.DisplayError(pe, !result);
+                this.View.DisplayError(pe, !result && error.HasFlag(pe));
             }
+
+            this.shownNewPasswordErrors = result ? PasswordError.None : error;
 
             return result;
         }
