@@ -262,10 +262,17 @@ namespace CalneLia.Kernel.Gui.Forms
             {
                 var collaborateurConnecte = SiteCoala.siteCoalaClass._CollaborateurConnecte();
                 var text = newNoteContent.Text;
+                if (!editing)
+                {
+                    return;
+                }
                 // Creates the note and releases the lock before resetting the box; the placeholder
                 // written afterwards does not take the lock again.
                 NotesService.Create(notes.Dossier, collaborateurConnecte, text);
-                NotesService.UnlockNotes(notes.Dossier);
+                if (NotesService.HoldLock(notes.Dossier))
+                {
+                    NotesService.UnlockNotes(notes.Dossier);
+                }
                 newNoteContent.Text = newNoteDefaultValue;
                 newNoteContent.BackColor = inactiveBackColor;
                 notesPanel.Focus();
