@@ -444,6 +444,7 @@ namespace CalneLia.Kernel.Gui.Forms.Telemetrie
                 // avoids adding it twice.
                 if (!lstAppli.Contains(new Tuple<TelemetryWizardModule, bool>(TelemetryWizardModule.CoalaClient, true)))
                 {
+                    RemoveModuleFromLst(TelemetryWizardModule.CoalaClient);
                     lstAppli.Add(new Tuple<TelemetryWizardModule, bool>(TelemetryWizardModule.CoalaClient,
                         coalaClientCheckBox.Checked));
                 }
@@ -457,6 +458,7 @@ namespace CalneLia.Kernel.Gui.Forms.Telemetrie
             {
                 if (!lstAppli.Contains(new Tuple<TelemetryWizardModule, bool>(TelemetryWizardModule.CoalaHttp, true)))
                 {
+                    RemoveModuleFromLst(TelemetryWizardModule.CoalaHttp);
                     lstAppli.Add(new Tuple<TelemetryWizardModule, bool>(TelemetryWizardModule.CoalaHttp,
                         coalaHttpCheckBox.Checked));
                 }
@@ -470,6 +472,7 @@ namespace CalneLia.Kernel.Gui.Forms.Telemetrie
             {
                 if (!lstAppli.Contains(new Tuple<TelemetryWizardModule, bool>(TelemetryWizardModule.NetLocker, true)))
                 {
+                    RemoveModuleFromLst(TelemetryWizardModule.NetLocker);
                     lstAppli.Add(new Tuple<TelemetryWizardModule, bool>(TelemetryWizardModule.NetLocker,
                         netLockerCheckBox.Checked));
                 }
@@ -498,6 +501,7 @@ namespace CalneLia.Kernel.Gui.Forms.Telemetrie
             processingPage.FinishEnabled = true;
             processingPage.FinishVisible = true;
             processingPage.CancelVisible = false;
+            thanksPage.Description = allStepSucess ? rm.GetString("Thanks_AllInOrder") : rm.GetString("Thanks_Problem");
             processingPage.Refresh();
 
             // Forces the cursor to End, so a second validation of the activation page runs no
