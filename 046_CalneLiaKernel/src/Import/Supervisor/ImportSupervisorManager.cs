@@ -171,6 +171,13 @@ namespace CalneLia.Kernel.Import.Supervisor {
             return value.Replace("'", "''");
         }
 
+        /// <summary>
+        /// Doubles quotes and URL-encodes a route literal value; null is sent empty.
+        /// </summary>
+        private static string EscapeRouteValue(string value) {
+            return Uri.EscapeDataString((value ?? "").Replace("'", "''"));
+        }
+
         public ArrayList GetImportedBatchesTypes() {
             ArrayList types = new ArrayList();
             // "Tous" always comes first, so the list offers an all-types choice even when the
@@ -205,7 +212,7 @@ namespace CalneLia.Kernel.Import.Supervisor {
                     fullPathFolder = System.Web.HttpUtility.UrlEncode(importBatch.FullPathFolder);
                 }
                 string url = ConfigurerCoala.configurerCoalaClass.GetHttpServerRootUrl() + "/sdata/coala/imports('" +
-                                 importBatch.Type + "')/states('" + importBatch.State + "')/batches('" + importBatch.FileName + "')/fullpathfolders('" + fullPathFolder + "')/log";
+                                 EscapeRouteValue(importBatch.Type) + "')/states('" + EscapeRouteValue(importBatch.State) + "')/batches('" + EscapeRouteValue(importBatch.FileName) + "')/fullpathfolders('" + fullPathFolder + "')/log";
                 string xmlResult = GetCoalaHTTPRequest(url);
                 if (!string.IsNullOrEmpty(xmlResult)) {
                     XElement runnerResultXml = XElement.Parse(xmlResult);
