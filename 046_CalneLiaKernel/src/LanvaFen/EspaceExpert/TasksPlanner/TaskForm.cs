@@ -570,7 +570,7 @@ namespace LanvaFen.EspaceExpert.TasksPlanner
             var x = 0;
             if (Int32.TryParse(tb_heure.Text, out x))
             {
-                if (x <= 24 && x >= 0)
+                if (x <= 23 && x >= 0)
                 {
                     CalculateTime();
                     return;
@@ -587,7 +587,7 @@ namespace LanvaFen.EspaceExpert.TasksPlanner
             var x = 0;
             if (Int32.TryParse(tb_minutes.Text, out x))
             {
-                if (x <= 60 && x >= 0)
+                if (x <= 59 && x >= 0)
                 {
                     CalculateTime();
                     return;
