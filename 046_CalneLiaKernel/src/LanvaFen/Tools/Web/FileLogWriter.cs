@@ -9,7 +9,7 @@ namespace LanvaFen.Tools.Web
     /// </summary>
     public sealed class FileLogWriter : ILogWriter
     {
-        private readonly TextWriter writer;
+        private TextWriter writer;
         private readonly object logLocker = new object();
 
         public FileLogWriter(string file)
@@ -61,10 +61,17 @@ namespace LanvaFen.Tools.Web
 
                         if (info.Exists && info.Length > 10485760)
                         {
-                            // The writer keeps the handle opened in the constructor; if that
-                            // handle blocks the move, the exception is swallowed and the line is
-                            // dropped.
-                            MoveLogFile(LogFile, 0, 1);
+                            // The writer's handle is closed so the file can be moved, then a
+                            // new writer is opened on a fresh file.
+                            writer.Close();
+                            try
+                            {
+                                MoveLogFile(LogFile, 0, 1);
+                            }
+                            finally
+                            {
+                                writer = File.AppendText(LogFile);
+                            }
                         }
 
                         writer.WriteLine(text.ToString());
