@@ -88,10 +88,10 @@ namespace CalneLia.Kernel.Model.Accounting {
                     if (num3 > num2) {
                         // Suffixes of up to 6 characters get a blank buffer from slot num3 + 1 of
                         // the literal collection, so slot 4 holds 3 spaces for a 3-character
-                        // suffix; longer suffixes get an empty buffer.
+                        // suffix; longer suffixes get a new blank buffer of num3 characters.
                         string text = (num3 <= 6)
                             ? (string)coalaCollection.At_(num3 + 1)
-                            : string.Empty;
+                            : new string(' ', num3);
                         char[] array = text.ToCharArray();
                         // Copies the characters after the underscore into the buffer. For
                         // "Compte_VT", length is 7, num3 is 2, and the buffer becomes "VT".
