@@ -193,7 +193,7 @@ public class EtatDeComptabilite : Etat
 
     public override bool GeneratePdfIn_au_(CoalaFilename? aFilename, int dte)
 	{
-		var exercice = ((ExerciceComptable)Comptabilite!);
+		var exercice = Comptabilite as ExerciceComptable;
 		if (exercice == null)
 		{
 			return false;
@@ -231,7 +231,7 @@ public class EtatDeComptabilite : Etat
 	public override string GetUriAu_(int uneDate)
 	{
 		
-		var dossier = ((ExerciceComptable)Comptabilite!);
+		var dossier = Comptabilite as ExerciceComptable;
 		if (dossier == null)
 		{
 			return String.Empty;
