@@ -39,7 +39,7 @@ namespace CalneLia.Kernel.Model.Accounting
                 while (response != null && !String.IsNullOrEmpty(response.Next))
                 {
                     pageIndex++;
-                    response = DataService.Get(Endpoints.LedgerAccounts, string.Format("?page={0}&items_per_page=200", pageIndex)) as IAccountsResponse;
+                    response = DataService.Get(Endpoints.LedgerAccounts, string.Format("?attributes=all&page={0}&items_per_page=200", pageIndex)) as IAccountsResponse;
                     if (response != null)
                     {
                         foreach (ILedgerAccount cpt in response.Items)
