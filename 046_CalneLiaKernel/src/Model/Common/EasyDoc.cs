@@ -176,7 +176,7 @@ namespace CalneLia.Kernel.Model.Common
 						if (firstFlag) firstFlag = false; else workStream.NextPut_(c);
 						c = rs.Next();
 					}
-					while (c != '>' && c != CoalaCharacter.Cr);
+					while (c != '>' && c != CoalaCharacter.Cr && c != -1);
 					varName = workStream.Contents();
 					object varValue = variables.At_(varName);
 
@@ -281,7 +281,7 @@ namespace CalneLia.Kernel.Model.Common
 			string lineArgs = ReadFunctionArgs_(rs);
 			CoalaFilename filename = new CoalaFilename(lineArgs);
 			CoalaStream stream;
-			if (lineArgs[0] == CoalaFilename.Separator())
+			if (lineArgs.Length > 0 && lineArgs[0] == CoalaFilename.Separator())
 			{
 				stream = (new CoalaFilename(lineArgs))._ReadStream();
 				if (stream != null)
@@ -366,11 +366,11 @@ namespace CalneLia.Kernel.Model.Common
 			do
 			{
 				c = rs.Next();
-				argsWs.NextPut_(c);
 				if (c == '(') parenthesisLevel++;
 				else if (c == ')') parenthesisLevel--;
+				if (parenthesisLevel != 0 && c != -1) argsWs.NextPut_(c);
 			}
-			while (c != ')' || parenthesisLevel != 1);
+			while ((c != ')' || parenthesisLevel != 0) && c != -1);
 			// The contents are taken before Reset because the same stream is reused for the
 			// expanded result.
 			string args = argsWs.Contents();
