@@ -392,6 +392,9 @@ namespace CalneLia.Kernel.Model.Common
             case "espaceX":
                EspaceX = (int)value;
                break;
+            case "couleurs":
+               Couleurs = (CoalaCollection)value;
+               break;
             // "metafile" is write-only: assigning a file name exports the chart instead of storing
             // the value.
             case "metafile":
