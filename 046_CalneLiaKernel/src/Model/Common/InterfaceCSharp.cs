@@ -204,8 +204,9 @@ namespace CalneLia.Kernel.Model.Common
       }
       public CoalaCollection _FieldsOf_(string aClassName)
       {
+         _InitGateway();
          var result = new CoalaCollection();
-         // Unlike _ClassesNames, this does not initialize the gateway first.
+         // Like _ClassesNames, this initializes the gateway first.
          for (int index = 0; index < _gateway.GetFieldsNumber(aClassName); index++)
          {
             result.Add(_gateway.GetFieldName(aClassName, index));
@@ -214,6 +215,7 @@ namespace CalneLia.Kernel.Model.Common
       }
       public CoalaCollection _MethodsOf_(string aClassName)
       {
+         _InitGateway();
          var result = new CoalaCollection();
          for (int index = 0; index < _gateway.GetMethodsNumber(aClassName); index++)
          {
