@@ -34,13 +34,14 @@ namespace CalneLia.Kernel.Model.Common {
 
 		/// <summary>
 		/// One association object is reused for every entry; only its Value is passed to
-		/// LinkObject_, and the result is not put back into Formules.
+		/// LinkObject_, and the results are put back into Formules once the pass is done.
 		/// </summary>
 		public override void Link_(ISosSerializer sos) {
 			base.Link_(sos);
 			CoalaAssociation ieAsso = null;
 			ieAsso = new CoalaAssociation();
 			CoalaDictionary dictionnaire;
+			List<CoalaAssociation> liees = new List<CoalaAssociation>();
 			System.Collections.IDictionaryEnumerator enumerateur;
 			dictionnaire = Formules;
 			enumerateur = dictionnaire.GetEnumerator();
@@ -50,6 +51,10 @@ namespace CalneLia.Kernel.Model.Common {
 				ieAsso.associationType = dictionnaire.GetTypeOf(enumerateur.Key);
 				ieAsso.Value = enumerateur.Value;
 				assoCourante.Value = sos.LinkObject_(assoCourante.Value);
+				liees.Add(new CoalaAssociation { key = ieAsso.key, associationType = ieAsso.associationType, Value = assoCourante.Value });
+			}
+			foreach (CoalaAssociation liee in liees) {
+				dictionnaire.AtPut(liee.Key, liee.Value);
 			}
 		}
 
