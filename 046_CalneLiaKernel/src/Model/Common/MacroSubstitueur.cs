@@ -117,6 +117,8 @@ namespace CalneLia.Kernel.Model.Common {
 			}
 			else if (c == null)
 				c = InterpreteGOO.interpreteGOOClass._TheInterpreter().Contexte;
+			if (c == null)
+				return;
 			// Copies from position 1 to p - 1, so "client.nom" gives "client" as the name.
 			p = CoalaString.IndexOf(vari, '.');
 			nom = CoalaString.CopyFromTo(vari, 1, p - 1);
