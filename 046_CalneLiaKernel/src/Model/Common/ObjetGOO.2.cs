@@ -41,11 +41,11 @@ namespace CalneLia.Kernel.Model.Common
                 EditeurGOO.editeurGOOClass._CheckError();
                 return null!;
             }
-            // The flag is cleared only on the normal return path below, so an exception thrown by
-            // the interpreter leaves the formula marked as running and any later call reports a
-            // cycle.
+            // The flag is cleared in the finally block below, so an exception thrown by the
+            // interpreter does not leave the formula marked as running.
             uneFormule.EnExecution = true;
             string tsResult;
+            try {
             // With no running interpreter a fresh one is built with its own context bound to this
             // object and today's date; otherwise the formula is called inside the active
             // interpreter so it shares that execution state.
@@ -62,7 +62,9 @@ namespace CalneLia.Kernel.Model.Common
                 InterpreteGOO.interpreteGOOClass._TheInterpreter().ResultatOn_dans_(tnFluxSortie);
                 tsResult = tnFluxSortie.Contents();
             }
-            uneFormule.EnExecution = false;
+            } finally {
+                uneFormule.EnExecution = false;
+            }
             return tsResult;
         }
 

@@ -1082,6 +1082,8 @@ set
                 return null;
             }
             uneFormule.EnExecution = true;
+            try
+            {
             CoalaCollection temp2 = Litteral_ExecuterFormule_au__3;
             using (Sage.Expert.Kernel.Interpreteur.InterpreteGOO interprete = (Sage.Expert.Kernel.Interpreteur.InterpreteGOO)Sage.Expert.Kernel.Interpreteur.InterpreteGOO.interpreteGOOClass.NewInstance())
             {
@@ -1104,9 +1106,12 @@ set
                     ErrorHelper.Erreur.Reset();
                 }
 
-                // The flag is cleared only on the normal path, after the errors have been shown.
-                uneFormule.EnExecution = false;
                 return result;
+            }
+            }
+            finally
+            {
+                uneFormule.EnExecution = false;
             }
         }
 
@@ -1133,6 +1138,8 @@ set
             }
 
             uneFormule.EnExecution = true;
+            try
+            {
             CoalaCollection temp = Litteral_ExecuterFormule_au_resultatDans__1;
             Sage.Expert.Kernel.Interpreteur.InterpreteGOO interprete = (Sage.Expert.Kernel.Interpreteur.InterpreteGOO)Sage.Expert.Kernel.Interpreteur.InterpreteGOO.interpreteGOOClass.NewInstance();
             temp.At_put_(1, interprete);
@@ -1145,8 +1152,11 @@ set
                 EditeurGlobalContext._Show(ErrorHelper.Erreur.Contents());
                 ErrorHelper.Erreur.Reset();
             }
-
-            uneFormule.EnExecution = false;
+            }
+            finally
+            {
+                uneFormule.EnExecution = false;
+            }
             // True means the formula was run, not that it produced a value; check lst.Type for
             // that.
             return true;
