@@ -365,7 +365,7 @@ set
         public bool VerrouAffectation { 
 get
             {
-                return !verrouAffectation && verrouAffectation;
+                return verrouAffectation;
             }
 set
             {
