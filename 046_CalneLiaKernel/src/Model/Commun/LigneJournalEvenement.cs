@@ -360,9 +360,9 @@ namespace CalneLia.Kernel.Model.Commun
         {
             if (uneVar == "collaborateur")
             {
-                // The setter symbol for the collaborator is the getter name, as in
-                // GetSymbolFor_type_.
-                return "getCollaborateur";
+                // The setter symbol for the collaborator is its own name, handled by
+                // SetPerformedValue.
+                return "collaborateur";
             }
             if (uneVar == "dateEvenement")
             {
