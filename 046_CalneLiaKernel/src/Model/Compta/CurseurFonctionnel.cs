@@ -31,8 +31,7 @@ namespace CalneLia.Kernel.Model.Compta
 		/// </summary>
 		public override void ExecuterRubriqueVirtuelle(Rubrique rub, int uneDate, ValueStack stackValues)
         {
-            // Every exception, including those from the base call, is swallowed, and the caller
-            // gets no signal that it failed.
+            // Every exception, including those from the base call, is passed on to the caller.
             try
             {
 				if (rub.Nom == OpenCursorEditor) {
@@ -45,6 +44,7 @@ namespace CalneLia.Kernel.Model.Compta
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }

@@ -24,8 +24,7 @@ namespace CalneLia.Kernel.Model.Site
 
 		public override void ExecuterRubriqueVirtuelle(Rubrique rub, int uneDate, ValueStack stackValues)
 		{
-			// Every exception, base-class ones included, is swallowed, so a failing script call
-			// opens nothing and reports nothing.
+			// Every exception, base-class ones included, is passed on to the caller.
 			try
 			{
 				string nom = rub.Nom;
@@ -69,6 +68,7 @@ namespace CalneLia.Kernel.Model.Site
 			}
 			catch (Exception)
 			{
+				throw;
 			}
 		}
 	}
