@@ -156,9 +156,9 @@ namespace CalneLia.Kernel.Model.Contact
 
 		public string InformationsContact
 		{
-			// Throws when NumInterneOPS, RaisonSociale or FullName is missing, since TrimEnd is
-			// called on null. Each field is right-trimmed and padded to 10, 20 and 20 characters.
-			get { return (NumInterneOPS.TrimEnd(' ').PadRight(10, ' ') + "\t\t|\t" + RaisonSociale.TrimEnd(' ').PadRight(20, ' ') + "\t\t|\t" + FullName.TrimEnd(' ').PadRight(20, ' ')); }
+			// A missing NumInterneOPS, RaisonSociale or FullName is treated as an empty string.
+			// Each field is right-trimmed and padded to 10, 20 and 20 characters.
+			get { return ((NumInterneOPS ?? string.Empty).TrimEnd(' ').PadRight(10, ' ') + "\t\t|\t" + (RaisonSociale ?? string.Empty).TrimEnd(' ').PadRight(20, ' ') + "\t\t|\t" + (FullName ?? string.Empty).TrimEnd(' ').PadRight(20, ' ')); }
 			// The setter writes a separate "InformationsContact" key that the getter never reads,
 			// so a value set here is not what is read back.
 			set { SetProperty("InformationsContact", value); }
