@@ -95,8 +95,7 @@ namespace CalneLia.Kernel.Model.Contact
 		{
 			// An absent key reads null; a non-integer value throws on conversion.
 			get { return (int?)GetIntProperty(orgIdKeyName); }
-			// Setting null writes a JSON null token, and the getter then tries to convert that
-			// token to an int.
+			// Setting null writes a JSON null token, which the getter reads back as null.
 			set { SetProperty(orgIdKeyName, value); }
 		}
 

@@ -138,7 +138,7 @@ namespace CalneLia.Kernel.Model.Contact
 		{
 			JToken value = GetProperty(property);
 			if (value != null)
-				return (int)value;
+				return (int?)value;
 			return null;
 		}
 
