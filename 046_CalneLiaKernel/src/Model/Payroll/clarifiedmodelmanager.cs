@@ -420,13 +420,13 @@ namespace CalneLia.Kernel.Model.Payroll
             }
         }
         /// <summary>
-        /// Despite the name, the value is read as a boolean and stored as a boolean, unlike
+        /// The value is read as a string and stored as a string, unlike
         /// modifierAttributBooléen which stores 1 or 0.
         /// </summary>
         private void modifierAttributChaine(Rubrique rub, DateTime uneDate, ValueStack stackValues) {
             var date = uneDate.AddMonths(-1).AddDays(1);
             var parms = RecupererArgumentsRubrique(rub, stackValues);
-            var value = parms.PopBool();
+            var value = parms.PopString();
             var attrName = parms.PopString();
             var target = parms.Pop();
             var risqueCible = target as Risk;
