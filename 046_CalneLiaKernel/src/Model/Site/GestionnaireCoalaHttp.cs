@@ -165,6 +165,10 @@ namespace CalneLia.Kernel.Model.Site
 			result.NoAffichageFormFrm = NoAffichageFormFrm;
 			result.NoMsgBoxOnErrorFrm = NoMsgBoxOnErrorFrm;
 			result.TraitementFromPlanificateurFrm = TraitementFromPlanificateurFrm;
+			result.TypeActionFrm = TypeActionFrm;
+			result.ActionExpDossCoa = ActionExpDossCoa;
+			result.ActionMP100 = ActionMP100;
+			result.ArgumentApp = ArgumentApp;
 
 			result.PathCoalaRacineCoalaExeFrm = CalneLia.Kernel.Core.Common.EnvironementHelper.GetExecDirectory();
 			result.PathCoalaRacineCoalaPortable = ConfigurerCoala.configurerCoalaClass._RepertoireSiteLocal();
