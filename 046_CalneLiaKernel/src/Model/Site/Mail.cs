@@ -182,6 +182,10 @@ public sealed class Mail : ObjetLangageGOO
             case "heure":
                 Heure = (string)value;
                 return;
+
+            case "aEteSupprimeDuServeur":
+                AEteSupprimeDuServeur = (int)value == 1;
+                return;
         }
         if (typeCoala == -30005 || typeCoala == -30008 || typeCoala == -30022 || typeCoala == -30032 || typeCoala == -30033)
             SetValueFor_withLong_type_date_noFuture_touch_(symbol, (int)value, typeCoala, date, noFuture, touch);
