@@ -20,7 +20,7 @@ namespace Sage.Expert.Kernel.Import.Compta
 		/// AExporter peut être positionné à faux en dehors de COALA si le journal n'est pas ré-ouvert.
 		/// </summary>
 		[System.ComponentModel.DefaultValue(true)]
-		public bool AExporter { get; set; }
+		public bool AExporter { get; set; } = true;
 
 		public Journal(PlanDeJournaux planDeJournaux)
 		{
