@@ -715,6 +715,8 @@ namespace Sage.Expert.Kernel.Service.Http
                 CoalaStream fichierEcriture = ObjetGOO.FichierEcriture;
                 ValueStack s = new ValueStack();
                 ObjetGOO.FichierEcriture = writeStreamBuffer;
+                try
+                {
 
                 // modeIni selects the plain-text generator (DonneesFinancieres.txt). Otherwise the
                 // XML generator is used (GescapExport.xml).
@@ -731,6 +733,11 @@ namespace Sage.Expert.Kernel.Service.Http
                     exercice.ExecuterRubriqueDeNom_au_valeurs_types_("genererFichierDonneesFinancieresXml", exercice.DateFinExercice, s);
                     ObjetGOO.FichierEcriture = fichierEcriture;
                     return Message200Atom(writeStreamBuffer.Contents());
+                }
+                }
+                finally
+                {
+                    ObjetGOO.FichierEcriture = fichierEcriture;
                 }
             }
         }
@@ -781,6 +788,8 @@ namespace Sage.Expert.Kernel.Service.Http
 
                             int i = 0;
                             FileInfo file;
+                            using (MutexHelper.LockExt(() => { return new { Method = "CoalaHTTP.FichierTempPDF" }; }))
+                            {
                             // This scans httppdf0.pdf, httppdf1.pdf, … and stops at the first name
                             // that does not exist. If 0 and 1 exist, the PDF goes to httppdf2.pdf.
                             while ((file = new FileInfo(fileName + i + ".pdf")).Exists)
@@ -799,6 +808,8 @@ namespace Sage.Expert.Kernel.Service.Http
                                     }
                                 }
                                 i++;
+                            }
+                            File.Create(file.FullName).Dispose();
                             }
 
                             bool doitETreCalcule = false;
