@@ -227,6 +227,7 @@ namespace Sage.Expert.Kernel.Service.Http
                     {
                         int expectedLength = 0; // nombre de caractères attendus dans la requête
                         byte[] responseByte = new byte[32768];
+                        Decoder decoder = Encoding.UTF8.GetDecoder();
                         NetworkStream networkStream = client.GetStream();
                         StringBuilder requestStringBuilder = new StringBuilder();
 
@@ -240,7 +241,7 @@ namespace Sage.Expert.Kernel.Service.Http
                         {
                             int lectureCourante = networkStream.Read(responseByte, 0, 32768);
                             lectureTotale += lectureCourante;
-                            string lecture = Encoding.UTF8.GetString(responseByte, 0, lectureCourante);
+                            string lecture = DecodeChunk(decoder, responseByte, lectureCourante);
                             isIndy = isIndy || lecture.Contains("Indy Library");
 
                             // récupérer le nombre de caractères attendus dans la requête.
@@ -263,7 +264,7 @@ namespace Sage.Expert.Kernel.Service.Http
                             {
                                 int lectureCourante = networkStream.Read(responseByte, 0, 32768);
                                 lectureTotale += lectureCourante;
-                                string lecture = Encoding.UTF8.GetString(responseByte, 0, lectureCourante);
+                                string lecture = DecodeChunk(decoder, responseByte, lectureCourante);
                                 requestStringBuilder.Append(lecture);
                             }
                         }
@@ -279,12 +280,14 @@ namespace Sage.Expert.Kernel.Service.Http
                                 loop--;
                                 Thread.Sleep(1);
                             }
+                            if (!networkStream.DataAvailable)
+                                break;
                             int lectureCourante = networkStream.Read(responseByte, 0, 32768);
                             if (lectureCourante <= 0)
                                 break;
 
-                            string lecture = Encoding.UTF8.GetString(responseByte, 0, lectureCourante);
-                            lengthReceived += System.Text.Encoding.UTF8.GetByteCount(lecture);
+                            string lecture = DecodeChunk(decoder, responseByte, lectureCourante);
+                            lengthReceived += lectureCourante;
                             request.Body += lecture.Replace("\r\n", "\r");
                         }
 
@@ -331,6 +334,13 @@ namespace Sage.Expert.Kernel.Service.Http
         private static byte[] EncodeReply(string reply)
         {
             return Encoding.UTF8.GetBytes(reply.Replace("\r", "\r\n"));
+        }
+
+        private static string DecodeChunk(Decoder decoder, byte[] bytes, int count)
+        {
+            char[] chars = new char[decoder.GetCharCount(bytes, 0, count)];
+            decoder.GetChars(bytes, 0, count, chars, 0);
+            return new string(chars);
         }
 
         public static byte[] ProceedHTTPRequest(CoalaHTTPRequest req, bool avecLog)
