@@ -50,6 +50,7 @@ namespace Sage.Expert.Kernel.Service.Http
                         // trying httppdf0.pdf, httppdf1.pdf and so on. Along the way it removes
                         // leftover files older than a day; a failed delete is ignored so that one
                         // locked file does not abort the request.
+                        using var verrouFichierTemp = MutexHelper.LockExt(() => new { Method = "CoalaHTTP.FichierTempPDF" });
                         int i = 0;
                         FileInfo fileInfo;
                         while ((fileInfo = new FileInfo(nomFichierTempPDF + i + ".pdf")).Exists)
