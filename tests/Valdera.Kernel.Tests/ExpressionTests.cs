@@ -22,5 +22,14 @@ namespace Valdera.Kernel.Tests
 
             Assert.Contains("Erreur de syntaxe dans l'expression", error.Message);
         }
+
+        [Fact]
+        public void FormatsTheCaseValuesOfASelectStatement()
+        {
+            var compiler = new UbiJavaExpressionCompiler();
+            UbiExpression statement = compiler.ParseExpression(new UbiCompilationContext(), "@select 2 @case 1 {} @case 2 {}", null);
+
+            Assert.Equal("@select 2 @case 1 {} @case 2 {}", statement.Format(true));
+        }
     }
 }

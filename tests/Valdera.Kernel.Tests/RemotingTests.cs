@@ -39,5 +39,25 @@ namespace Valdera.Kernel.Tests
                 ChannelServices.UnregisterChannel(ChannelServices.GetChannel("tcp-server-" + port));
             }
         }
+
+        [Fact]
+        public void RegistrationOnARangeOfBusyPortsFails()
+        {
+            var listener = new TcpListener(IPAddress.Any, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            bool loop = SbfRemotingConfigContainer.RegistrationLoopIfFail;
+            SbfRemotingConfigContainer.RegistrationLoopIfFail = false;
+            try
+            {
+                Assert.Equal(SbfRemoteAgent.RegistrationStateEnum.Failed,
+                    SbfRemoteAgent.Register(typeof(PayrollRemoteAgent), port + "-" + (port + 1), "BusyPayrollAgent"));
+            }
+            finally
+            {
+                SbfRemotingConfigContainer.RegistrationLoopIfFail = loop;
+                listener.Stop();
+            }
+        }
     }
 }
