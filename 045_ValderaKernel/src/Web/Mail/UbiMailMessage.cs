@@ -282,22 +282,6 @@ namespace Valdera.Kernel.Web.Mail
         {
             get
             {
-                try
-                {
-                    // Test if one attachment is missing in a multipart message 
-                    lock (Attachments)
-                    {
-                        foreach (UbiMailAttachment attachment in Attachments)
-                        {
-                            if (_emailMessage.Attachments[attachment.ContentId] == null)
-                                return Message.RenderEml();
-                        }
-                    }
-                }
-                catch (ArgumentNullException e)
-                {
-                    UbiLog.Exception(e);
-                }
                 return Message.RenderEml();
             }
         }
