@@ -88,12 +88,13 @@ namespace Sage.EdiPostFront
             OpenAccountLoginStaticResult result = OpenAccountLoginStaticResult.Nothing;
             _thread = Invoke(() =>
             {
-                _webBrowserWindow = CreateWebBrowserWindows(url, null);
+                var window = CreateWebBrowserWindows(url, null);
+                _webBrowserWindow = window;
 
-                _webBrowserWindow.ShowDialog();
+                window.ShowDialog();
                 // The result is read on the window thread before the flag is cleared, so the
                 // waiting loop sees the final value.
-                result = _webBrowserWindow.Result;
+                result = window.Result;
 
                 shown = false;
             });
