@@ -200,10 +200,11 @@ namespace Sage.EdiPostFront
 					{
 						if (!HandleUserInfos(userInteraction))
 						{
-							// Failing registration signs the user out, but LastException stays
-							// null, so ConnectAsync still reports success.
+							// Failing registration signs the user out and records an error, so
+							// ConnectAsync reports failure.
 							await DisconnectAsync()
 								.ConfigureAwait(continueOnCapturedContext);
+							_manager.LastException = _manager.LastException ?? new InvalidOperationException("Utilisateur non enregistré sur Edi Online.");
 						}
 					}
 					else if (UserInfo?.CodeOctave != null)
