@@ -130,7 +130,7 @@ namespace Sage.EdiPostFront.PasModel.PasResultCrm
         {
             get
             {
-                IPasResultCrm[] result = Data.ToArray();
+                IPasResultCrm[] result = Data?.ToArray() ?? new IPasResultCrm[0];
                 return result;
             }
         }
