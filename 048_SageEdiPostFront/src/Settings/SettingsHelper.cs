@@ -40,28 +40,42 @@ namespace Sage.EdiPostFront.Settings
         static void OnChanged(object sender, FileSystemEventArgs e)
         {
             // Watcher events arrive on a thread-pool thread, and a write often raises several
-            // events in a row. The file can be read while still locked, and an exception here is
-            // not caught.
+            // events in a row. The file can be read while still locked; a failed read leaves
+            // ExtraSettings null until a later event reloads it.
             if (e.ChangeType != WatcherChangeTypes.Changed)
             {
                 return;
             }
-            LoadExtraSettings();
+            ReloadExtraSettings();
         }
 
         private static void OnCreated(object sender, FileSystemEventArgs e)
         {
-            LoadExtraSettings();
+            ReloadExtraSettings();
         }
         
         private static void OnDeleted(object sender, FileSystemEventArgs e)
         {
-            LoadExtraSettings();
+            ReloadExtraSettings();
         }
         
         private static void OnRenamed(object sender, RenamedEventArgs e)
         {
-            LoadExtraSettings();
+            ReloadExtraSettings();
+        }
+
+        private static void ReloadExtraSettings()
+        {
+            try
+            {
+                LoadExtraSettings();
+            }
+            catch (IOException)
+            {
+            }
+            catch (JsonException)
+            {
+            }
         }
         
         public static FileInfo ExtraSettingsFileInfo()
