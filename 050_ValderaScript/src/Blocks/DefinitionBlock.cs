@@ -91,8 +91,8 @@ namespace Valdera.Script.Blocks
 
 
         /// <summary>
-        /// Requires Compile to have run first. The cache is keyed by text alone, so the first
-        /// call's private-access flag decides what is cached for that text.
+        /// Requires Compile to have run first. The cache is keyed by text and by the
+        /// private-access flag, so each flag value has its own cached expression.
         /// </summary>
         public Expression CompileExpression(string text, ExpressionParser parser, bool allowAccessToPrivateMembers)
         {
@@ -100,7 +100,8 @@ namespace Valdera.Script.Blocks
 
             lock (this._expressions)
             {
-                if (!this._expressions.TryGetValue(text, out var compiled))
+                var key = (allowAccessToPrivateMembers ? "+" : "-") + text;
+                if (!this._expressions.TryGetValue(key, out var compiled))
                 {
                     var parsed = parser.ParseExpression(text);
 
@@ -115,7 +116,7 @@ namespace Valdera.Script.Blocks
                     {
                         this._hidePrivateMembers = false;
                     }
-                    this._expressions[text] = compiled;
+                    this._expressions[key] = compiled;
                 }
 
                 return compiled;
