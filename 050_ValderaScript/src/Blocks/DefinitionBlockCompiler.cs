@@ -164,6 +164,8 @@ namespace Valdera.Script.Blocks
         {
             foreach (var function in block.Functions)
             {
+                if (!ReferenceEquals(block, _block) && Definition.ConsiderAsPrivate(function.Name)) continue;
+
                 if (allDefinitions.ContainsKey(function.Name))
                 {
                     _error(function, "duplicate definition, previous definition in: " + block.Name);
@@ -269,7 +271,7 @@ namespace Valdera.Script.Blocks
                 }
                 if (blockName.StartsWith(libPrefix))
                 {
-                    return new DefinitionBlockExpression(parseNode, null, blockName);
+                    return new DefinitionBlockExpression(parseNode, null, name);
                 }
             }
 
@@ -301,7 +303,7 @@ namespace Valdera.Script.Blocks
                     }
                 }
 
-                if (!Definition.ConsiderAsPrivate(memberName) )
+                if (_block != null && !Definition.ConsiderAsPrivate(memberName) )
                 {
                     foreach (var importedBlock in _block.ImportedBlocks)
                     {
@@ -407,7 +409,7 @@ namespace Valdera.Script.Blocks
         /// </summary>
         internal override Expression CompileMethodCallExpression(MethodCallExpression expression)
         {
-            if (expression.Target == null)
+            if (expression.Target == null && _block != null)
             {
                 var compiled = _compileFunctionCall(_block, expression);
 
@@ -431,7 +433,7 @@ namespace Valdera.Script.Blocks
                     }
                 }
             }
-            else if (expression.Target is DefinitionBlockExpression dbExpr)
+            else if (expression.Target is DefinitionBlockExpression dbExpr && dbExpr.Block != null)
             {
                 var compiled = _compileFunctionCall(dbExpr.Block, expression);
 
