@@ -29,7 +29,7 @@ namespace Valdera.Script.Blocks
         /// </summary>
         public override Expression CompileType(TypeCompiler compiler)
         {
-            throw CompilationException(compiler.CompilationContext, "Invalid use of block name " + Block.Name);
+            throw CompilationException(compiler.CompilationContext, "Invalid use of block name " + (Block?.Name ?? Namespace));
         }
 
         public override object GetValue(EvaluationContext context)
