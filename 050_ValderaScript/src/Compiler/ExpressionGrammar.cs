@@ -328,7 +328,7 @@ namespace Valdera.Script.Compiler
             MemberExpression member = (MemberExpression)CompileChild(context, parseNode, 0);
             // A call with no argument node gets an empty array. Otherwise the arguments sit inside
             // the parenthesis node, one level down.
-            Expression[] parameters = (parseNode.ChildNodes.Count == 1) ? new Expression[0] : _compileComma(context, parseNode.ChildNodes[1].ChildNodes[0]);
+            Expression[] parameters = (parseNode.ChildNodes.Count == 1 || parseNode.ChildNodes[1].ChildCount == 0) ? new Expression[0] : _compileComma(context, parseNode.ChildNodes[1].ChildNodes[0]);
 
             return new MethodCallExpression(parseNode, member.Target, member.MemberName, parameters, null, null);
         }
@@ -495,7 +495,14 @@ namespace Valdera.Script.Compiler
         CompileNode _compileSort(CompilationContext context, ParseNode parseNode)
         {
             Expression source = CompileChild(context, parseNode, 0);
-            Expression[] criterias = CompileChildren(context, parseNode, 1);
+            ParseNode criteriaNode = parseNode.ChildNodes[1];
+            if (criteriaNode.Signature == _parenSignature)
+                criteriaNode = criteriaNode.ChildCount == 0 ? null : criteriaNode.ChildNodes[0];
+            Expression[] criterias = _compileComma(context, criteriaNode);
+            // A criterion given without a direction sorts in ascending order.
+            for (int i = 0; i < criterias.Length; ++i)
+                if (criterias[i] != null && !(criterias[i] is SortCriteriaExpression))
+                    criterias[i] = new SortCriteriaExpression(criterias[i].ParseNode, criterias[i], SortDirection.Ascending);
 
             return new SortExpression(parseNode, source, criterias, null);
         }
