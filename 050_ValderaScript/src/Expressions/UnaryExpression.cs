@@ -99,9 +99,8 @@ namespace Valdera.Script.Expressions
             }
             else if (arg.Type.Type.IsArray)
             {
-                // The cast to object[] assumes a reference element type; an array of value types
-                // would fail this cast.
-                del = delegate (object val) { return val == null || ((object[])val).Length == 0; };
+                // The cast to Array accepts arrays of any element type.
+                del = delegate (object val) { return val == null || ((Array)val).Length == 0; };
             }
             else if (typeof(ICollection).IsAssignableFrom(arg.Type.Type))
             {
