@@ -117,7 +117,7 @@ namespace Valdera.Script.Parser
 
         private int _skipDigits(int i)
         {
-            for (; i < LineText.Length; ++i)
+            for (i = Math.Min(i, LineText.Length); i < LineText.Length; ++i)
             {
                 char ch = LineText[i];
                 if (!char.IsDigit(ch))
@@ -309,12 +309,19 @@ namespace Valdera.Script.Parser
                 isDouble = true;
                 ++b;
 
-                if (LineText[b] == '+' || LineText[b] == '-')
+                if (b < LineText.Length && (LineText[b] == '+' || LineText[b] == '-'))
                     ++b;
 
                 b = _skipDigits(b);
 
                 sb.Append(LineText.Substring(j, b - j));
+            }
+
+            // An exponent letter with no digits after it is no number.
+            if (isDouble && !double.TryParse(sb.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+            {
+                _addError(i, b, ParserStrings.SyntaxError);
+                return LineText.Length;
             }
 
             if (isDouble)
