@@ -127,7 +127,7 @@ namespace Valdera.Security.Model.Core
          // true, so only ByProfile is marked differently in that position.
          this.IdxUserIndex = new UbiIndex(this, "IdxUser", new  UbiProperty[] { this.UserInstanceIdProperty }, false, true, "", true);
          // The field order user then context matches the order of the first two fields in the
-         // secondary key below and of the reverse key returned by GetIndirectionPKProperties.
+         // secondary key below.
          this.IdxUserAndContextIndex = new UbiIndex(this, "IdxUserAndContext", new  UbiProperty[] { this.UserInstanceIdProperty, this.SecurableContextSourceIdProperty }, false, true, "", true);
          //		
          // Keys	
@@ -169,7 +169,7 @@ namespace Valdera.Security.Model.Core
          }
          else
          {
-            // Pairs with the user and context fields returned by GetIndirectionPKProperties(true).
+            // Pairs with the single UserInstanceId returned by GetIndirectionPKProperties(true).
             return this.LinkToUserProperty;
          }
       }
@@ -186,13 +186,13 @@ namespace Valdera.Security.Model.Core
       /// </returns>
       public UbiProperty[] GetIndirectionPKProperties(bool reverse)
       {
-         // The reverse key has two fields, user and context, and the forward key has one, so
-         // callers must not assume both arrays are the same length.
+         // The reverse key holds the user field and the forward key holds the profile field,
+         // each matching the lookup of its link property.
          if (reverse)
          {
             // A fresh array is built on each call, so a caller that changes the returned array
             // does not alter later results.
-            return new  UbiProperty[] { this.UserInstanceIdProperty, this.SecurableContextSourceIdProperty };
+            return new  UbiProperty[] { this.UserInstanceIdProperty };
          }
          else
          {
