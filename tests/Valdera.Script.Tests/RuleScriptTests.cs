@@ -67,5 +67,52 @@ namespace Valdera.Script.Tests
             var error = Assert.Single(result.Diagnoses, d => d.Severity == Severity.Error);
             Assert.Equal("impossible d'ajouter Boolean à Int64", error.Message);
         }
+        [Fact]
+        public void CallsAndReferencesBetweenBlocksCompile()
+        {
+            var result = new CompilationResult(default(SourceLocation));
+            var blocks = _compile(result,
+                ("Commun.Taux", "_Base := 10\nTaux := _Base * 2"),
+                ("Commun.Plafond", "_Base := 100\nPlafond := _Base"),
+                ("Paie", "importer Commun\nUn := 1\nTotal := Un() + Taux + Plafond + Commun.Taux.Taux"));
+
+            // Private helpers of two imported blocks share a name; a call with empty parentheses.
+            Assert.DoesNotContain(result.Diagnoses, d => d.Severity == Severity.Error);
+            Assert.Equal(141L, blocks["Paie"].CompileExpression("Total", new ExpressionParser(), false).GetValue(new Contexte()));
+        }
+
+        [Fact]
+        public void SortTakesOneCriterionOrAList()
+        {
+            var result = new CompilationResult(default(SourceLocation));
+            var blocks = _compile(result, ("Paie", "Un := { 3, 1, 2 } triés par élément\nListe := { 3, 1, 2 } triés par (élément croissant, élément décroissant)"));
+
+            Assert.DoesNotContain(result.Diagnoses, d => d.Severity == Severity.Error);
+            foreach (var name in new[] { "Un", "Liste" })
+                Assert.Equal(new object[] { 1L, 2L, 3L }, ((System.Collections.IEnumerable)blocks["Paie"].CompileExpression(name, new ExpressionParser(), false).GetValue(new Contexte())).Cast<object>());
+        }
+
+        [Fact]
+        public void LiteralCutAtLineEndGetsADiagnosis()
+        {
+            foreach (var text in new[] { "Heure := 12:", "Jour := 12/", "Nombre := 1e" })
+            {
+                var result = new CompilationResult(default(SourceLocation));
+
+                _compile(result, ("Paie", text));
+
+                Assert.Contains(result.Diagnoses, d => d.Severity == Severity.Error && d.Begin.Line == 1);
+            }
+        }
+
+        [Fact]
+        public void PrivateMemberStaysHiddenAfterAPrivilegedCompilation()
+        {
+            var result = new CompilationResult(default(SourceLocation));
+            var paie = _compile(result, ("Paie", "_Secret := 7\nPublic := 1"))["Paie"];
+
+            Assert.Equal(7L, paie.CompileExpression("_Secret", new ExpressionParser(), true).GetValue(new Contexte()));
+            Assert.Throws<Helpers.CompilationException>(() => paie.CompileExpression("_Secret", new ExpressionParser(), false));
+        }
     }
 }
