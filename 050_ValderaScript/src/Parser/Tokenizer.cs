@@ -317,15 +317,16 @@ namespace Valdera.Script.Parser
                 sb.Append(LineText.Substring(j, b - j));
             }
 
-            // An exponent letter with no digits after it is no number.
-            if (isDouble && !double.TryParse(sb.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out _))
-            {
-                _addError(i, b, ParserStrings.SyntaxError);
-                return LineText.Length;
-            }
-
             if (isDouble)
-                _tokens.Add(new LiteralToken(this, i, b, double.Parse(sb.ToString(), CultureInfo.InvariantCulture)));
+            {
+                // An exponent letter with no digits after it is no number.
+                if (!double.TryParse(sb.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out var value))
+                {
+                    _addError(i, b, ParserStrings.SyntaxError);
+                    return LineText.Length;
+                }
+                _tokens.Add(new LiteralToken(this, i, b, value));
+            }
             else if (isDecimal)
                 _tokens.Add(new LiteralToken(this, i, b, decimal.Parse(sb.ToString(), CultureInfo.InvariantCulture)));
             else
