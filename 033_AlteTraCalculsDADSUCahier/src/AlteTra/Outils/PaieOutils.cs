@@ -251,12 +251,12 @@ namespace AlteTra.Outils
 			// Negative amounts and amounts above int.MaxValue are outside what this method
 			// handles.
 			int n = (int)chiffre;
-			int millions, centaines, dizaines, unites, n2;
+			int millions, centaines, dizaines, unites, reste;
 			bool prefixe = false;
 			bool et = false; ;
-			string s, s3;
+			string s, centimes;
 			s = "";
-			n2 = n;
+			reste = n;
 
 			// The number is read in groups of three digits from milliards down to units, with m
 			// dividing by 1000 each pass. For example 2 345 gives "deux mille" and then "trois
@@ -264,7 +264,7 @@ namespace AlteTra.Outils
 			int m = 1000000000;
 			while (m >= 1)
 			{
-				millions = n2 / m;
+				millions = reste / m;
 
 				if (millions != 0)
 				{
@@ -452,7 +452,7 @@ namespace AlteTra.Outils
 							break;
 					}
 				}
-				n2 = n2 - millions * m;
+				reste = reste - millions * m;
 				// These flags are reset for each group so that a tens value from one group does
 				// not change the next group.
 				prefixe = false;
@@ -469,7 +469,7 @@ namespace AlteTra.Outils
 			dizaines = (int)partieDecimale / 10;
 			unites = (int)partieDecimale - (dizaines * 10);
 			// Centimes
-			s3 = "";
+			centimes = "";
 			switch (dizaines)
 			{
 				case 0:
@@ -478,96 +478,96 @@ namespace AlteTra.Outils
 					prefixe = true;
 					break;
 				case 2:
-					s3 = s3 + "vingt ";
+					centimes = centimes + "vingt ";
 					break;
 				case 3:
-					s3 = s3 + "trente ";
+					centimes = centimes + "trente ";
 					break;
 				case 4:
-					s3 = s3 + "quarante ";
+					centimes = centimes + "quarante ";
 					break;
 				case 5:
-					s3 = s3 + "cinquante ";
+					centimes = centimes + "cinquante ";
 					break;
 				case 6:
-					s3 = s3 + "soixante ";
+					centimes = centimes + "soixante ";
 					break;
 				case 7:
 					prefixe = true;
 					et = true;
-					s3 = s3 + "soixante ";
+					centimes = centimes + "soixante ";
 					break;
 				case 8:
-					s3 = s3 + "quatre-vingt ";
+					centimes = centimes + "quatre-vingt ";
 					break;
 				case 9:
 					prefixe = true;
-					s3 = s3 + "quatre-vingt ";
+					centimes = centimes + "quatre-vingt ";
 					break;
 			}
 			switch (unites)
 			{
 				case 0:
 					if (prefixe == true)
-						s3 = s3 + "dix ";
+						centimes = centimes + "dix ";
 					break;
 				case 1:
 					if (et == true)
-						s3 = s3 + "et onze ";
+						centimes = centimes + "et onze ";
 					else if (prefixe == true)
-						s3 = s3 + "onze ";
+						centimes = centimes + "onze ";
 					else if ((dizaines == 1) || (dizaines == 0))
-						s3 = s3 + "un ";
+						centimes = centimes + "un ";
 					else
-						s3 = s3 + "et un ";
+						centimes = centimes + "et un ";
 					break;
 				case 2:
 					if (prefixe == true)
-						s3 = s3 + "douze ";
+						centimes = centimes + "douze ";
 					else
-						s3 = s3 + "deux ";
+						centimes = centimes + "deux ";
 					break;
 				case 3:
 					if (prefixe == true)
-						s3 = s3 + "treize ";
+						centimes = centimes + "treize ";
 					else
-						s3 = s3 + "trois ";
+						centimes = centimes + "trois ";
 					break;
 				case 4:
 					if (prefixe == true)
-						s3 = s3 + "quatorze ";
+						centimes = centimes + "quatorze ";
 					else
-						s3 = s3 + "quatre ";
+						centimes = centimes + "quatre ";
 					break;
 				case 5:
 					if (prefixe == true)
-						s3 = s3 + "quinze ";
+						centimes = centimes + "quinze ";
 					else
-						s3 = s3 + "cinq ";
+						centimes = centimes + "cinq ";
 					break;
 				case 6:
 					if (prefixe == true)
-						s3 = s3 + "seize ";
+						centimes = centimes + "seize ";
 					else
-						s3 = s3 + "six ";
+						centimes = centimes + "six ";
 					break;
 				case 7:
 					if (prefixe == true)
-						s3 = s3 + "dix-sept ";
+						centimes = centimes + "dix-sept ";
 					else
-						s3 = s3 + "sept ";
+						centimes = centimes + "sept ";
 					break;
 				case 8:
 					if (prefixe == true)
-						s3 = s3 + "dix-huit ";
+						centimes = centimes + "dix-huit ";
 					else
-						s3 = s3 + "huit ";
+						centimes = centimes + "huit ";
 					break;
 				case 9:
 					if (prefixe == true)
-						s3 = s3 + "dix-neuf ";
+						centimes = centimes + "dix-neuf ";
 					else
-						s3 = s3 + "neuf ";
+						centimes = centimes + "neuf ";
 					break;
 			}
 
@@ -578,12 +578,12 @@ namespace AlteTra.Outils
 				s = s.Remove(0, 3);
 			}
 
-			if (s3.Equals(""))
+			if (centimes.Equals(""))
 				return s + "euros";
 			else if (dizaines.Equals(0) && unites.Equals(1))
-				return s + "euros et " + s3 + "centime";
+				return s + "euros et " + centimes + "centime";
 			else
-				return s + "euros et " + s3 + "centimes";
+				return s + "euros et " + centimes + "centimes";
 		}
 		#endregion
 
