@@ -63,17 +63,17 @@ namespace AlteTra.Model.DeclarationDSN
 				}
 				// A null employee code counts as empty, but the establishment codes are compared
 				// without that guard. They stay empty only when the fill leaves them untouched.
-				string text = CodeSalarie ?? string.Empty;
-				string text2 = other.CodeSalarie ?? string.Empty;
-				int num = text.CompareTo(text2);
-				if (num != 0)
+				string codeSalarie = CodeSalarie ?? string.Empty;
+				string autreCodeSalarie = other.CodeSalarie ?? string.Empty;
+				int compareSalarie = codeSalarie.CompareTo(autreCodeSalarie);
+				if (compareSalarie != 0)
 				{
-					return num;
+					return compareSalarie;
 				}
-				int num2 = CodeEtablissement.CompareTo(other.CodeEtablissement);
-				if (num2 != 0)
+				int compareEtablissement = CodeEtablissement.CompareTo(other.CodeEtablissement);
+				if (compareEtablissement != 0)
 				{
-					return num2;
+					return compareEtablissement;
 				}
 				if ((UbiValue)DateDSN != (UbiValue)null && (UbiValue)other.DateDSN != (UbiValue)null)
 				{
@@ -125,11 +125,11 @@ namespace AlteTra.Model.DeclarationDSN
 			{
 				ListeVuesSalarieActionsDSN listeVuesSalarieActionsDSN = new ListeVuesSalarieActionsDSN();
 				List<ISalarieActionsDSN> allSalarieActionsDSNs = mainManager.DeclarationDSNManager.GetAllSalarieActionsDSNs();
-				foreach (ISalarieActionsDSN item in allSalarieActionsDSNs)
+				foreach (ISalarieActionsDSN salarieActions in allSalarieActionsDSNs)
 				{
-					if ((UbiValue)item.DateDSN == (UbiValue)null || (item.DateDSN >= dateDebutSelection && item.DateDSN <= dateFinSelection))
+					if ((UbiValue)salarieActions.DateDSN == (UbiValue)null || (salarieActions.DateDSN >= dateDebutSelection && salarieActions.DateDSN <= dateFinSelection))
 					{
-						listeVuesSalarieActionsDSN.AddAction(item, mainManager);
+						listeVuesSalarieActionsDSN.AddAction(salarieActions, mainManager);
 					}
 				}
 				listeVuesSalarieActionsDSN.Sort();
@@ -251,17 +251,17 @@ namespace AlteTra.Model.DeclarationDSN
 				{
 					return 0;
 				}
-				string text = CodeSalarie ?? string.Empty;
-				string text2 = other.CodeSalarie ?? string.Empty;
-				int num = text.CompareTo(text2);
-				if (num != 0)
+				string codeSalarie = CodeSalarie ?? string.Empty;
+				string autreCodeSalarie = other.CodeSalarie ?? string.Empty;
+				int compareSalarie = codeSalarie.CompareTo(autreCodeSalarie);
+				if (compareSalarie != 0)
 				{
-					return num;
+					return compareSalarie;
 				}
-				int num2 = CodeEtablissement.CompareTo(other.CodeEtablissement);
-				if (num2 != 0)
+				int compareEtablissement = CodeEtablissement.CompareTo(other.CodeEtablissement);
+				if (compareEtablissement != 0)
 				{
-					return num2;
+					return compareEtablissement;
 				}
 				if ((UbiValue)DateDSN != (UbiValue)null && (UbiValue)other.DateDSN != (UbiValue)null)
 				{
@@ -311,11 +311,11 @@ namespace AlteTra.Model.DeclarationDSN
 			{
 				ListeVuesSalarieOptionsDSN listeVuesSalarieOptionsDSN = new ListeVuesSalarieOptionsDSN();
 				List<ISalarieOptionsDSN> allSalarieOptionsDSNs = mainManager.DeclarationDSNManager.GetAllSalarieOptionsDSNs();
-				foreach (ISalarieOptionsDSN item in allSalarieOptionsDSNs)
+				foreach (ISalarieOptionsDSN salarieOptions in allSalarieOptionsDSNs)
 				{
-					if ((UbiValue)item.DateDSN == (UbiValue)null || (item.DateDSN >= dateDebutSelection && item.DateDSN <= dateFinSelection))
+					if ((UbiValue)salarieOptions.DateDSN == (UbiValue)null || (salarieOptions.DateDSN >= dateDebutSelection && salarieOptions.DateDSN <= dateFinSelection))
 					{
-						listeVuesSalarieOptionsDSN.AddOption(item, mainManager);
+						listeVuesSalarieOptionsDSN.AddOption(salarieOptions, mainManager);
 					}
 				}
 				listeVuesSalarieOptionsDSN.Sort();
@@ -425,17 +425,17 @@ namespace AlteTra.Model.DeclarationDSN
 				{
 					return 0;
 				}
-				string text = CodeSalarie ?? string.Empty;
-				string text2 = other.CodeSalarie ?? string.Empty;
-				int num = text.CompareTo(text2);
-				if (num != 0)
+				string codeSalarie = CodeSalarie ?? string.Empty;
+				string autreCodeSalarie = other.CodeSalarie ?? string.Empty;
+				int compareSalarie = codeSalarie.CompareTo(autreCodeSalarie);
+				if (compareSalarie != 0)
 				{
-					return num;
+					return compareSalarie;
 				}
-				int num2 = CodeEtablissement.CompareTo(other.CodeEtablissement);
-				if (num2 != 0)
+				int compareEtablissement = CodeEtablissement.CompareTo(other.CodeEtablissement);
+				if (compareEtablissement != 0)
 				{
-					return num2;
+					return compareEtablissement;
 				}
 				if ((UbiValue)DateDSN != (UbiValue)null && (UbiValue)other.DateDSN != (UbiValue)null)
 				{
@@ -484,11 +484,11 @@ namespace AlteTra.Model.DeclarationDSN
 			{
 				ListeVuesSalarieBonsSouscriptionsDSN listeVuesSalarieBonsSouscriptionsDSN = new ListeVuesSalarieBonsSouscriptionsDSN();
 				List<ISalarieBonsSouscriptionDSN> allSalarieBonsSouscriptionDSNs = mainManager.DeclarationDSNManager.GetAllSalarieBonsSouscriptionDSNs();
-				foreach (ISalarieBonsSouscriptionDSN item in allSalarieBonsSouscriptionDSNs)
+				foreach (ISalarieBonsSouscriptionDSN salarieBonsSouscription in allSalarieBonsSouscriptionDSNs)
 				{
-					if ((UbiValue)item.DateDSN == (UbiValue)null || (item.DateDSN >= dateDebutSelection && item.DateDSN <= dateFinSelection))
+					if ((UbiValue)salarieBonsSouscription.DateDSN == (UbiValue)null || (salarieBonsSouscription.DateDSN >= dateDebutSelection && salarieBonsSouscription.DateDSN <= dateFinSelection))
 					{
-						listeVuesSalarieBonsSouscriptionsDSN.AddBonSouscription(item, mainManager);
+						listeVuesSalarieBonsSouscriptionsDSN.AddBonSouscription(salarieBonsSouscription, mainManager);
 					}
 				}
 				listeVuesSalarieBonsSouscriptionsDSN.Sort();
@@ -547,15 +547,15 @@ namespace AlteTra.Model.DeclarationDSN
 			{
 				// A null employee code here throws, unlike the null-guarded comparison in the
 				// share views.
-				int num = CodeSalarie.CompareTo(other.CodeSalarie);
-				if (num != 0)
+				int compareSalarie = CodeSalarie.CompareTo(other.CodeSalarie);
+				if (compareSalarie != 0)
 				{
-					return num;
+					return compareSalarie;
 				}
-				int num2 = DateDebut.CompareTo(other.DateDebut);
-				if (num2 != 0)
+				int compareDateDebut = DateDebut.CompareTo(other.DateDebut);
+				if (compareDateDebut != 0)
 				{
-					return -1 * num2;
+					return -1 * compareDateDebut;
 				}
 				// The final tie-breaker puts the latest payment date first, with null dates
 				// handled by the helper.
@@ -591,19 +591,19 @@ namespace AlteTra.Model.DeclarationDSN
 				// equal IdSalariePoste values. Input ordered by position keeps the lookups to one
 				// per position.
 				IDSNGroupeSalarie iDSNGroupeSalarie = null;
-				Guid? guid = null;
+				Guid? idSalariePosteTrouve = null;
 				foreach (IBulletin bulletin in bulletins)
 				{
 					// The flag starts true so that a payslip with the same position as the
 					// previous one inherits a successful lookup. A failed lookup is not cached, so
 					// later payslips of the same position retry it after the first one is
 					// rejected.
-					bool flag = true;
+					bool bulletinRetenu = true;
 					// A null cache compared with a position id is unequal, so the first payslip
 					// always performs the lookup.
-					if (guid != bulletin.IdSalariePoste)
+					if (idSalariePosteTrouve != bulletin.IdSalariePoste)
 					{
-						flag = false;
+						bulletinRetenu = false;
 						iDSNGroupeSalarie = null;
 						ISalariePoste salariePoste = PaieQueriesHelper.GetSalariePoste(bulletin.IdSalariePoste, mainManager);
 						if (salariePoste != null)
@@ -618,19 +618,19 @@ namespace AlteTra.Model.DeclarationDSN
 									// stored declaration. The flag is still set to true, and the
 									// exclusion check then receives that null group.
 									iDSNGroupeSalarie = dSNStockee.GetFromDSNGroupesSalaries(salarieDADSU.InstanceId);
-									flag = true;
+									bulletinRetenu = true;
 								}
 							}
 						}
-						guid = flag ? bulletin.IdSalariePoste : (Guid?)null;
+						idSalariePosteTrouve = bulletinRetenu ? bulletin.IdSalariePoste : (Guid?)null;
 					}
 					// This runs for every payslip, including those reusing the cached group,
 					// because the flag is reset to true on each iteration.
-					if (flag && DSNPaieHelper.SalarieEstExcluDeclaration(dsnPaie.DSNStockee, iDSNGroupeSalarie))
+					if (bulletinRetenu && DSNPaieHelper.SalarieEstExcluDeclaration(dsnPaie.DSNStockee, iDSNGroupeSalarie))
 					{
-						flag = false;
+						bulletinRetenu = false;
 					}
-					if (flag)
+					if (bulletinRetenu)
 					{
 						// The establishment is taken at the payslip end date, not at the current
 						// date, so a payslip earned before a transfer counts for the establishment
@@ -638,14 +638,14 @@ namespace AlteTra.Model.DeclarationDSN
 						IEtablissement etablissementAtDate = bulletin.SalariePoste.GetEtablissementAtDate(bulletin.DateFin);
 						if (etablissementAtDate != null)
 						{
-							flag = ((IUbiInstanceIdHolder)etablissementAtDate).InstanceId.CompareTo(idEtablissement) == 0;
+							bulletinRetenu = ((IUbiInstanceIdHolder)etablissementAtDate).InstanceId.CompareTo(idEtablissement) == 0;
 						}
 						else
 						{
-							flag = false;
+							bulletinRetenu = false;
 						}
 					}
-					if (flag)
+					if (bulletinRetenu)
 					{
 						listeVuesBulletins.Add(new VueBulletin(bulletin, mainManager));
 					}
