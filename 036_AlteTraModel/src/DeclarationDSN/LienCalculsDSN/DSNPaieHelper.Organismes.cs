@@ -28,42 +28,42 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		{
 			// Capacity is the contract count only as a hint; one contract can yield several codes
 			// or none.
-			Dictionary<string, DSNPeriodeContrat.DSNContratCaisseRetraiteComplementaire> dictionary = new Dictionary<string, DSNPeriodeContrat.DSNContratCaisseRetraiteComplementaire>(contratsRetraiteComplementaire.Count);
-			foreach (DSNPeriodeContrat.DSNContratCaisseRetraiteComplementaire item in contratsRetraiteComplementaire)
+			Dictionary<string, DSNPeriodeContrat.DSNContratCaisseRetraiteComplementaire> contratsParCode = new Dictionary<string, DSNPeriodeContrat.DSNContratCaisseRetraiteComplementaire>(contratsRetraiteComplementaire.Count);
+			foreach (DSNPeriodeContrat.DSNContratCaisseRetraiteComplementaire contrat in contratsRetraiteComplementaire)
 			{
-				foreach (string item2 in GetCodesInstitutionRetraiteComplementairePourContrat(dsnPaie, item, dateDemandee))
+				foreach (string codeInstitution in GetCodesInstitutionRetraiteComplementairePourContrat(dsnPaie, contrat, dateDemandee))
 				{
 					// The first contract that yields a given code wins, so the order of
 					// contratsRetraiteComplementaire decides which contract a shared code maps to.
-					if (!dictionary.ContainsKey(item2))
+					if (!contratsParCode.ContainsKey(codeInstitution))
 					{
-						dictionary.Add(item2, item);
+						contratsParCode.Add(codeInstitution, contrat);
 					}
 				}
 			}
-			bool flag = false;
-			bool flag2 = false;
-			foreach (DSNPeriodeContrat.DSNContratCaisseRetraiteComplementaire value in dictionary.Values)
+			bool ircantecPresent = false;
+			bool cnraclPresent = false;
+			foreach (DSNPeriodeContrat.DSNContratCaisseRetraiteComplementaire contratRetenu in contratsParCode.Values)
 			{
-				if (value != null && value.CaisseExterne != null)
+				if (contratRetenu != null && contratRetenu.CaisseExterne != null)
 				{
-					if (value.CaisseExterne.TypeOrganisme == TypeOrganismeEnum.Ircantec)
+					if (contratRetenu.CaisseExterne.TypeOrganisme == TypeOrganismeEnum.Ircantec)
 					{
-						flag = true;
+						ircantecPresent = true;
 					}
-					if (value.CaisseExterne.TypeOrganisme == TypeOrganismeEnum.Cnracl)
+					if (contratRetenu.CaisseExterne.TypeOrganisme == TypeOrganismeEnum.Cnracl)
 					{
-						flag2 = true;
+						cnraclPresent = true;
 					}
 				}
 			}
 			// When both Ircantec and CNRACL bodies are present among the kept contracts, the
 			// "90000" entry is dropped from the result; with only one of them it stays.
-			if (flag2 && flag && dictionary.ContainsKey("90000"))
+			if (cnraclPresent && ircantecPresent && contratsParCode.ContainsKey("90000"))
 			{
-				dictionary.Remove("90000");
+				contratsParCode.Remove("90000");
 			}
-			return dictionary;
+			return contratsParCode;
 		}
 
 		/// <summary>
@@ -284,17 +284,17 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		/// </summary>
 		public static List<InfosOps> GetEtablissementInfosOps(IEtablissement etablissement, UbiDate dateReference, VersionDSN versionDsn, RegimeDeclarationDSN regime)
 		{
-			List<InfosOps> list = new List<InfosOps>();
+			List<InfosOps> listeInfosOps = new List<InfosOps>();
 			IPaieMainManager mainManager = etablissement.MainManager;
 			foreach (IEtablissementContratExterne etablissementContrat in PaieQueriesHelper.GetEtablissementContrats(etablissement, TypeDeclarationEnum.DSN, versionDsn, mainManager))
 			{
 				if (!etablissementContrat.Desactive)
 				{
 					ICaisseExterne salarieCaisseExterne = PaieQueriesHelper.GetSalarieCaisseExterne(etablissementContrat, mainManager);
-					UpdateListeInfosOps(list, salarieCaisseExterne, etablissementContrat, dateReference, versionDsn, regime);
+					UpdateListeInfosOps(listeInfosOps, salarieCaisseExterne, etablissementContrat, dateReference, versionDsn, regime);
 				}
 			}
-			return list;
+			return listeInfosOps;
 		}
 
 		/// <summary>
@@ -329,21 +329,21 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 			}
 			if (regime == RegimeDeclarationDSN.Generale || _typeOrganismeAvecIdOpsSiret(caisse.TypeOrganisme))
 			{
-				string text = GetContratCodeCaisseCIBTP(contrat, dateReference, null);
-				if (string.IsNullOrEmpty(text))
+				string idOps = GetContratCodeCaisseCIBTP(contrat, dateReference, null);
+				if (string.IsNullOrEmpty(idOps))
 				{
-					text = caisse.CodeCaisseCIBTP;
+					idOps = caisse.CodeCaisseCIBTP;
 				}
-				if (!string.IsNullOrEmpty(text))
+				if (!string.IsNullOrEmpty(idOps))
 				{
-					return text;
+					return idOps;
 				}
-				text = contrat.Siret;
-				if (string.IsNullOrEmpty(text))
+				idOps = contrat.Siret;
+				if (string.IsNullOrEmpty(idOps))
 				{
-					text = caisse.Siret;
+					idOps = caisse.Siret;
 				}
-				return text;
+				return idOps;
 			}
 			return GetContratCodeCaisseMSA(contrat, dateReference, null);
 		}
@@ -354,16 +354,16 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		/// </summary>
 		public static string GetCodeDelegataireGestion(RegimeDeclarationDSN regime, IEtablissementContratExterne contrat, UbiDate dateReference)
 		{
-			string text = string.Empty;
+			string codeDelegataire = string.Empty;
 			if (regime == RegimeDeclarationDSN.Agricole)
 			{
-				text = GetContratCodeCaisseMSA(contrat, dateReference, null);
+				codeDelegataire = GetContratCodeCaisseMSA(contrat, dateReference, null);
 			}
-			if (string.IsNullOrEmpty(text))
+			if (string.IsNullOrEmpty(codeDelegataire))
 			{
-				text = GetContratCodeDelegataireGestion(contrat, dateReference, null);
+				codeDelegataire = GetContratCodeDelegataireGestion(contrat, dateReference, null);
 			}
-			return text;
+			return codeDelegataire;
 		}
 
 		/// <summary>
@@ -472,24 +472,24 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		/// </summary>
 		public static Tuple<string, string> GetCodeCaisseContratPourSalarie(InfosOps infosOps, ISalarie salarie)
 		{
-			string item = null;
-			string item2 = null;
+			string codeCaisse = null;
+			string idContrat = null;
 			if (infosOps.PremierContrat != null && infosOps.PremiereCaisse != null)
 			{
-				item = infosOps.PremiereCaisse.Code;
-				item2 = infosOps.PremierContrat.IDContrat;
+				codeCaisse = infosOps.PremiereCaisse.Code;
+				idContrat = infosOps.PremierContrat.IDContrat;
 				foreach (InfosOps.InfoCoupleCaisseContrat couplesCaisseContrat in infosOps.CouplesCaisseContrat)
 				{
 					ISalarieContratExterne fromSalarieContratExternes = salarie.GetFromSalarieContratExternes(couplesCaisseContrat.Caisse.InstanceId, couplesCaisseContrat.IdContrat);
 					if (fromSalarieContratExternes != null && !fromSalarieContratExternes.Desactive && !fromSalarieContratExternes.NePasDeclarerDSN)
 					{
-						item = couplesCaisseContrat.Caisse.Code;
-						item2 = couplesCaisseContrat.Contrat.IDContrat;
+						codeCaisse = couplesCaisseContrat.Caisse.Code;
+						idContrat = couplesCaisseContrat.Contrat.IDContrat;
 						break;
 					}
 				}
 			}
-			return new Tuple<string, string>(item, item2);
+			return new Tuple<string, string>(codeCaisse, idContrat);
 		}
 
 		/// <summary>
@@ -498,19 +498,19 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		/// </summary>
 		public static Tuple<string, string> GetCodeCaisseContratPourEtablissement(InfosOps infosOps, IEtablissement etablissement)
 		{
-			string item = infosOps.PremiereCaisse.Code;
-			string item2 = infosOps.PremierContrat.IDContrat;
+			string codeCaisse = infosOps.PremiereCaisse.Code;
+			string idContrat = infosOps.PremierContrat.IDContrat;
 			foreach (InfosOps.InfoCoupleCaisseContrat couplesCaisseContrat in infosOps.CouplesCaisseContrat)
 			{
 				IEtablissementContratExterne fromEtablissementContratsExternes = etablissement.GetFromEtablissementContratsExternes(couplesCaisseContrat.Caisse.InstanceId, couplesCaisseContrat.IdContrat);
 				if (fromEtablissementContratsExternes != null && !fromEtablissementContratsExternes.Desactive && !fromEtablissementContratsExternes.NePasDeclarerDSN)
 				{
-					item = couplesCaisseContrat.Caisse.Code;
-					item2 = couplesCaisseContrat.Contrat.IDContrat;
+					codeCaisse = couplesCaisseContrat.Caisse.Code;
+					idContrat = couplesCaisseContrat.Contrat.IDContrat;
 					break;
 				}
 			}
-			return new Tuple<string, string>(item, item2);
+			return new Tuple<string, string>(codeCaisse, idContrat);
 		}
 
 		/// <summary>
@@ -572,10 +572,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		public static UbiList<ICotisationEtablissementDSN> GetCotisationsEtablissementWithCTP(Guid idEtablissement, UbiDate dateDeclaration, ChampDeclarationDSN champDeclaration, RegimeDeclarationDSN regime, int fraction, IPaieMainManager mainManager, bool pourModification)
 		{
 			UbiList<ICotisationEtablissementDSN> ubiCotis = new UbiList<ICotisationEtablissementDSN>();
-			List<ICotisationEtablissementDSN> list = PaieQueriesHelper.GetCotisationsEtablissement(idEtablissement, dateDeclaration, champDeclaration, regime, fraction, mainManager, false).ToList();
-			if (list != null && list.Count > 0)
+			List<ICotisationEtablissementDSN> cotisations = PaieQueriesHelper.GetCotisationsEtablissement(idEtablissement, dateDeclaration, champDeclaration, regime, fraction, mainManager, false).ToList();
+			if (cotisations != null && cotisations.Count > 0)
 			{
-				list.ForEach(delegate(ICotisationEtablissementDSN c)
+				cotisations.ForEach(delegate(ICotisationEtablissementDSN c)
 				{
 					// This assumes the body lookup never returns null for a contribution's body
 					// id.
@@ -596,25 +596,25 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		public static string MessageAlerteAnterioriteNecessaire(IDSNAncetre dsn, IPaieMainManager mainManager)
 		{
 			string result = null;
-			string empty = string.Empty;
+			string message = string.Empty;
 			if (dsn.Nature == NatureDSN.FinContrat || dsn.Nature == NatureDSN.FinContratUnique)
 			{
 				if (dsn.TypeDeclaration == TypeDeclarationDSN.Normale)
 				{
-					empty = "Attention, vous devez avoir l’historique nécessaire pour effectuer des signalements.";
+					message = "Attention, vous devez avoir l’historique nécessaire pour effectuer des signalements.";
 					ISalarieContratTravailDSN salarieContratTravailDSN = FindContratTravailCourantPourSignalement(dsn as IDSNSignalementAncetre, mainManager);
 					if (salarieContratTravailDSN != null)
 					{
 						// With no last day worked, the declaration date is the reference for
 						// counting history.
-						UbiDate ubiDate = salarieContratTravailDSN.DernierJourTravaille;
-						if (ubiDate == null)
+						UbiDate dateReference = salarieContratTravailDSN.DernierJourTravaille;
+						if (dateReference == null)
 						{
-							ubiDate = dsn.Date;
+							dateReference = dsn.Date;
 						}
-						if (!HistoriqueDsnMensuelleSuffisant(salarieContratTravailDSN, ubiDate, 12, mainManager))
+						if (!HistoriqueDsnMensuelleSuffisant(salarieContratTravailDSN, dateReference, 12, mainManager))
 						{
-							result = empty;
+							result = message;
 						}
 					}
 				}
@@ -622,22 +622,22 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 			else if (dsn.Nature == NatureDSN.ArretTravail && dsn.TypeDeclaration == TypeDeclarationDSN.Normale)
 			{
 				IDSNArretTravail dsnArretTravail = dsn as IDSNArretTravail;
-				empty = "Attention, vous devez avoir l’historique nécessaire pour effectuer des signalements.";
+				message = "Attention, vous devez avoir l’historique nécessaire pour effectuer des signalements.";
 				// Deleted leave records are included in the search as well.
 				ISalarieArretTravailDSN salarieArretTravailDSN = PaieQueriesHelper.GetSalarieArretTravailDSN(dsnArretTravail.IdSalarieEvenementDSN, mainManager);
 				if (salarieArretTravailDSN != null)
 				{
-					ISalarieContratTravailDSN salarieContratTravailDSN2 = FindContratTravailCourantPourSignalement(dsn as IDSNSignalementAncetre, mainManager);
-					if (salarieContratTravailDSN2 != null)
+					ISalarieContratTravailDSN salarieContratTravailDSN = FindContratTravailCourantPourSignalement(dsn as IDSNSignalementAncetre, mainManager);
+					if (salarieContratTravailDSN != null)
 					{
-						UbiDate ubiDate2 = salarieArretTravailDSN.DernierJourTravaille;
-						if (ubiDate2 == null)
+						UbiDate dateReference = salarieArretTravailDSN.DernierJourTravaille;
+						if (dateReference == null)
 						{
-							ubiDate2 = dsn.Date;
+							dateReference = dsn.Date;
 						}
-						if (!HistoriqueDsnMensuelleSuffisant(salarieContratTravailDSN2, ubiDate2, 3, mainManager))
+						if (!HistoriqueDsnMensuelleSuffisant(salarieContratTravailDSN, dateReference, 3, mainManager))
 						{
-							result = empty;
+							result = message;
 						}
 					}
 				}
