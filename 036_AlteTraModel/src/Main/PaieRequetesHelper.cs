@@ -60,11 +60,11 @@ namespace AlteTra.Model.Main
             // The subquery links the detail table to the payslip table by the payslip id and
             // filters it on the entity id. Its parameter is added before the status parameter
             // below.
-            string text = string.Format("select {1} from {0} where {0}.{2}={3}.{4} and {0}.{5}", tableName, "*", idBulletinName, mainManager.GetFullTableName(CstBulletin.TableName), "InstanceId", AddParameterSql(sqlParametrizedStatement, "=", property, idEntite));
-            string text1 = AddParameterSql(sqlParametrizedStatement, "=", CstBulletin.EntiteModel.StatutInterneProperty, "4");
+            string sousRequete = string.Format("select {1} from {0} where {0}.{2}={3}.{4} and {0}.{5}", tableName, "*", idBulletinName, mainManager.GetFullTableName(CstBulletin.TableName), "InstanceId", AddParameterSql(sqlParametrizedStatement, "=", property, idEntite));
+            string whereStatut = AddParameterSql(sqlParametrizedStatement, "=", CstBulletin.EntiteModel.StatutInterneProperty, "4");
             // Only payslips whose internal status parameter equals "4" and that have at least one
             // matching detail row are kept.
-            sqlParametrizedStatement.Text = text1 + " and exists (" + text + ")";
+            sqlParametrizedStatement.Text = whereStatut + " and exists (" + sousRequete + ")";
 
             if (useInstanceCache)
                 return (IBulletin)mainManager.GetFirstQueryInstanceCache(CstBulletin.InstanceName, null, sqlParametrizedStatement);
@@ -76,25 +76,25 @@ namespace AlteTra.Model.Main
         {
 
             // Both ids are required together; the first matching profile element is returned.
-            string text = WhereEqualGuid(CstElementProfilRub.IdProfil, idProfil) + " and " + WhereEqualGuid(CstElementProfilRub.IdRubrique, idRubrique);
+            string clauseWhere = WhereEqualGuid(CstElementProfilRub.IdProfil, idProfil) + " and " + WhereEqualGuid(CstElementProfilRub.IdRubrique, idRubrique);
 
 
             if (useInstanceCache)
-                return (IElementProfilRub)mainManager.GetFirstQueryInstanceCache(CstElementProfilRub.InstanceName, text);
+                return (IElementProfilRub)mainManager.GetFirstQueryInstanceCache(CstElementProfilRub.InstanceName, clauseWhere);
 
-            return (IElementProfilRub)mainManager.GetFirstQuery(CstElementProfilRub.InstanceName, text);
+            return (IElementProfilRub)mainManager.GetFirstQuery(CstElementProfilRub.InstanceName, clauseWhere);
         }
 
         public static IElementProfilVariable GetFirstElementProfilVariable(Guid idProfil, Guid idVariable, IPaieMainManager mainManager, bool useInstanceCache)
         {
 
-            string text = WhereEqualGuid(CstElementProfilVariable.IdProfil, idProfil) + " and " + WhereEqualGuid(CstElementProfilVariable.IdVariable, idVariable);
+            string clauseWhere = WhereEqualGuid(CstElementProfilVariable.IdProfil, idProfil) + " and " + WhereEqualGuid(CstElementProfilVariable.IdVariable, idVariable);
 
 
             if (useInstanceCache)
-                return (IElementProfilVariable)mainManager.GetFirstQueryInstanceCache(CstElementProfilVariable.InstanceName, text);
+                return (IElementProfilVariable)mainManager.GetFirstQueryInstanceCache(CstElementProfilVariable.InstanceName, clauseWhere);
 
-            return (IElementProfilVariable)mainManager.GetFirstQuery(CstElementProfilVariable.InstanceName, text);
+            return (IElementProfilVariable)mainManager.GetFirstQuery(CstElementProfilVariable.InstanceName, clauseWhere);
         }
 
         public static UbiList<IRubrique> GetRubriquesUtilisees(UbiDate debut, UbiDate fin, IPaieMainManager mainManager)
