@@ -1292,7 +1292,7 @@ namespace AlteTra.Model.Main
 			// throw an OverflowException.
 			int chiffreEntier = (int)chiffre;
 
-			bool tmp = false;
+			bool dizaineEnDix = false;
 			bool onze = false;
 			string montant = string.Empty;
 			int i, c, d; //c: [0-9], d: [00-99], i: [000-999]
@@ -1391,14 +1391,14 @@ namespace AlteTra.Model.Main
 							break;
 					}
 
-					// d is the tens digit of the group and c the units digit. tmp marks tens
+					// d is the tens digit of the group and c the units digit. dizaineEnDix marks tens
 					// written with the teen words (10, 70, 90), and onze marks 70, so that 71
 					// reads "soixante et onze".
 					d = (i - (i / CST_EN_LETTRE_100) * CST_EN_LETTRE_100) / CST_EN_LETTRE_10;
 					switch (d)
 					{
 						case 1:
-							tmp = true;
+							dizaineEnDix = true;
 							break;
 						case 2:
 							montant += "vingt ";
@@ -1416,7 +1416,7 @@ namespace AlteTra.Model.Main
 							montant += "soixante ";
 							break;
 						case 7:
-							tmp = true;
+							dizaineEnDix = true;
 							onze = true;
 							montant += "soixante ";
 							break;
@@ -1424,7 +1424,7 @@ namespace AlteTra.Model.Main
 							montant += "quatre-vingt ";
 							break;
 						case 9:
-							tmp = true;
+							dizaineEnDix = true;
 							montant += "quatre-vingt ";
 							break;
 					}
@@ -1433,7 +1433,7 @@ namespace AlteTra.Model.Main
 					switch (c)
 					{
 						case 0:
-							if (tmp)
+							if (dizaineEnDix)
 							{
 								montant += "dix ";
 							}
@@ -1443,7 +1443,7 @@ namespace AlteTra.Model.Main
 							{
 								montant += "et onze ";
 							}
-							else if (tmp)
+							else if (dizaineEnDix)
 							{
 								montant += "onze ";
 							}
@@ -1459,7 +1459,7 @@ namespace AlteTra.Model.Main
 							}
 							break;
 						case 2:
-							if (tmp)
+							if (dizaineEnDix)
 							{
 								montant += "douze ";
 							}
@@ -1469,7 +1469,7 @@ namespace AlteTra.Model.Main
 							}
 							break;
 						case 3:
-							if (tmp)
+							if (dizaineEnDix)
 							{
 								montant += "treize ";
 							}
@@ -1479,7 +1479,7 @@ namespace AlteTra.Model.Main
 							}
 							break;
 						case 4:
-							if (tmp)
+							if (dizaineEnDix)
 							{
 								montant += "quatorze ";
 							}
@@ -1489,7 +1489,7 @@ namespace AlteTra.Model.Main
 							}
 							break;
 						case 5:
-							if (tmp)
+							if (dizaineEnDix)
 							{
 								montant += "quinze ";
 							}
@@ -1499,7 +1499,7 @@ namespace AlteTra.Model.Main
 							}
 							break;
 						case 6:
-							if (tmp)
+							if (dizaineEnDix)
 							{
 								montant += "seize ";
 							}
@@ -1509,7 +1509,7 @@ namespace AlteTra.Model.Main
 							}
 							break;
 						case 7:
-							if (tmp)
+							if (dizaineEnDix)
 							{
 								montant += "dix-sept ";
 							}
@@ -1519,7 +1519,7 @@ namespace AlteTra.Model.Main
 							}
 							break;
 						case 8:
-							if (tmp)
+							if (dizaineEnDix)
 							{
 								montant += "dix-huit ";
 							}
@@ -1529,7 +1529,7 @@ namespace AlteTra.Model.Main
 							}
 							break;
 						case 9:
-							if (tmp)
+							if (dizaineEnDix)
 							{
 								montant += "dix-neuf ";
 							}
@@ -1568,10 +1568,10 @@ namespace AlteTra.Model.Main
 					}
 				}
 
-				// The group just written is removed. tmp and onze are reset so they do not carry
+				// The group just written is removed. dizaineEnDix and onze are reset so they do not carry
 				// into the next group.
 				chiffreEntier -= (chiffreEntier / div) * div;
-				tmp = false;
+				dizaineEnDix = false;
 				onze = false;
 			}
 
@@ -1592,7 +1592,7 @@ namespace AlteTra.Model.Main
 			switch (c)
 			{
 				case 1:
-					tmp = true;
+					dizaineEnDix = true;
 					break;
 				case 2:
 					centimes += "vingt ";
@@ -1610,7 +1610,7 @@ namespace AlteTra.Model.Main
 					centimes += "soixante ";
 					break;
 				case 7:
-					tmp = true;
+					dizaineEnDix = true;
 					onze = true;
 					centimes += "soixante ";
 					break;
@@ -1618,7 +1618,7 @@ namespace AlteTra.Model.Main
 					centimes += "quatre-vingt ";
 					break;
 				case 9:
-					tmp = true;
+					dizaineEnDix = true;
 					centimes += "quatre-vingt ";
 					break;
 			}
@@ -1626,7 +1626,7 @@ namespace AlteTra.Model.Main
 			switch (d)
 			{
 				case 0:
-					if (tmp)
+					if (dizaineEnDix)
 					{
 						centimes += "dix ";
 					}
@@ -1636,7 +1636,7 @@ namespace AlteTra.Model.Main
 					{
 						centimes += "et onze ";
 					}
-					else if (tmp)
+					else if (dizaineEnDix)
 					{
 						centimes += "onze ";
 					}
@@ -1650,7 +1650,7 @@ namespace AlteTra.Model.Main
 					}
 					break;
 				case 2:
-					if (tmp)
+					if (dizaineEnDix)
 					{
 						centimes += "douze ";
 					}
@@ -1660,7 +1660,7 @@ namespace AlteTra.Model.Main
 					}
 					break;
 				case 3:
-					if (tmp)
+					if (dizaineEnDix)
 					{
 						centimes += "treize ";
 					}
@@ -1670,7 +1670,7 @@ namespace AlteTra.Model.Main
 					}
 					break;
 				case 4:
-					if (tmp)
+					if (dizaineEnDix)
 					{
 						centimes += "quatorze ";
 					}
@@ -1680,7 +1680,7 @@ namespace AlteTra.Model.Main
 					}
 					break;
 				case 5:
-					if (tmp)
+					if (dizaineEnDix)
 					{
 						centimes += "quinze ";
 					}
@@ -1690,7 +1690,7 @@ namespace AlteTra.Model.Main
 					}
 					break;
 				case 6:
-					if (tmp)
+					if (dizaineEnDix)
 					{
 						centimes += "seize ";
 					}
@@ -1700,7 +1700,7 @@ namespace AlteTra.Model.Main
 					}
 					break;
 				case 7:
-					if (tmp)
+					if (dizaineEnDix)
 					{
 						centimes += "dix-sept ";
 					}
@@ -1710,7 +1710,7 @@ namespace AlteTra.Model.Main
 					}
 					break;
 				case 8:
-					if (tmp)
+					if (dizaineEnDix)
 					{
 						centimes += "dix-huit ";
 					}
@@ -1720,7 +1720,7 @@ namespace AlteTra.Model.Main
 					}
 					break;
 				case 9:
-					if (tmp)
+					if (dizaineEnDix)
 					{
 						centimes += "dix-neuf ";
 					}
@@ -2061,8 +2061,8 @@ namespace AlteTra.Model.Main
 					// Int32. Each remainder is put back in front of the remaining digits, and the
 					// loop ends when only the remainder is left.
 					int analyzeLength = valeurCalc.Length >= 9 ? 9 : valeurCalc.Length;
-					int tmp = Int32.Parse(valeurCalc.Substring(0, analyzeLength));
-					iban_mod = tmp % 97;
+					int tranche = Int32.Parse(valeurCalc.Substring(0, analyzeLength));
+					iban_mod = tranche % 97;
 
 					//On appel le mod avec le nouveau nombre en prefixe (sur 9 caracteres)
 					valeurCalc = iban_mod + valeurCalc.Remove(0, analyzeLength);
