@@ -191,7 +191,6 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 
         public override bool GroupeEstInterdit()
         {
-            // --- ISSUE #80766
             if (GroupeEstInterditPourSalarieEntreeDecembreDecalagePaie()) return true;
 
             return false;
@@ -258,7 +257,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         public override void StockeSuppression()
         {
             // --- Si la rubrique est anterieure à la cache, on a un identifiant assigné.
-            // --- issue #84127 : Dans ce cas, sa suppression est stockée pour que le mapping de colonnes soit construit
+            // --- Dans ce cas, sa suppression est stockée pour que le mapping de colonnes soit construit
             // --- dans le modèle
             if (InstanceId != null)
                 Dadsu.RubriquesSupprimees.Add((Guid)InstanceId);
