@@ -223,8 +223,7 @@ namespace AlteTra.Model.DeclarationDSN
 				StrCodeContexte = string.Empty;
 				DateLeveeOption = null;
 				DateAttribution = null;
-				decimal num = default(decimal);
-				FractionGainLeveeOption = num;
+				FractionGainLeveeOption = default(decimal);
 				NombreOptions = 0;
 				ValeurUnitaireAction = decimal.Zero;
 				PrixSouscriptionTitres = decimal.Zero;
@@ -399,8 +398,7 @@ namespace AlteTra.Model.DeclarationDSN
 				DateDSN = null;
 				StrDateDSN = string.Empty;
 				DateAcquisitionTitres = null;
-				decimal num = default(decimal);
-				FractionGain = num;
+				FractionGain = default(decimal);
 				NombreTitres = 0;
 				ValeurUnitaireTitres = decimal.Zero;
 				PrixAcquisitionTitres = decimal.Zero;
