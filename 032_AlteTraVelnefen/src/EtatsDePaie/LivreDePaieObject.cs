@@ -319,15 +319,15 @@ namespace AlteTra.Velnefen.EtatsDePaie
                 {
                     foreach (SalarieLivrePaie bulletinPaie in listSalarieLivrePaieTemp)
                     {
-                        EtatLivreDePaieLigneTemp etatLivreDePaie1 = this.ListEtatLivreDePaieContains(listEtatLivreDePaieLigneTemp, rubriqueLivrePaie, bulletinPaie.InstanceId);
+                        EtatLivreDePaieLigneTemp ligneSalarie = this.ListEtatLivreDePaieContains(listEtatLivreDePaieLigneTemp, rubriqueLivrePaie, bulletinPaie.InstanceId);
                         salarieMontantPatronalNormal = 0;
                         // Reset per employee so that an employee with no line for this pay item
                         // prints zeros rather than the previous employee's amounts.
                         salarieMontantSalarialNormal = 0;
-                        if (etatLivreDePaie1 != null)
+                        if (ligneSalarie != null)
                         {
-                            salarieMontantSalarialNormal = etatLivreDePaie1.MontantSalarial;
-                            salarieMontantPatronalNormal = etatLivreDePaie1.MontantPatronal;
+                            salarieMontantSalarialNormal = ligneSalarie.MontantSalarial;
+                            salarieMontantPatronalNormal = ligneSalarie.MontantPatronal;
                         }
                         indexSalarie = listSalarieLivrePaieTemp.IndexOf(bulletinPaie);
                         // Four employees share one report row: index 0, 4, 8... starts a new row
@@ -365,8 +365,8 @@ namespace AlteTra.Velnefen.EtatsDePaie
                         {
                             // Case 3 falls through to the column 4 assignments after the switch.
                             // Cases 1 and 2 fill their column and move on to the next employee.
-                            int num1 = indexSalarie % 4;
-                            switch (num1)
+                            int colonneSalarie = indexSalarie % 4;
+                            switch (colonneSalarie)
                             {
                                 case 1:
                                     etatLivreDePaie.NomSalarie2 = bulletinPaie.NomSalarie;
@@ -441,8 +441,8 @@ namespace AlteTra.Velnefen.EtatsDePaie
                         // free and takes the total. With index % 4 = 1, column 3 is blanked. With
                         // index % 4 = 3 the row is full, so a further row (NoLot = index / 4 + 2)
                         // is created to hold only the total.
-                        int num2 = indexSalarie % 4;
-                        switch (num2)
+                        int colonneDernierSalarie = indexSalarie % 4;
+                        switch (colonneDernierSalarie)
                         {
                             case 1:
                                 etatLivreDePaie.NomSalarie3 = string.Empty;
@@ -517,20 +517,20 @@ namespace AlteTra.Velnefen.EtatsDePaie
             }
             // An existing entry with the same code and direction is replaced by the new one, with
             // its headcount plus 1. This keeps one entry per code and direction.
-            RubriqueLivreDePaieTemp rubriqueLivreDePaieTemp1 = listRubriqueTemp.Where(x =>
+            RubriqueLivreDePaieTemp rubriqueExistante = listRubriqueTemp.Where(x =>
             {
                 if (x.CodeRubrique == rubriqueLivreDePaieTemp.CodeRubrique)
                 {
-                    SensEnum? sens1 = x.sens;
+                    SensEnum? sensExistant = x.sens;
                     SensEnum valueToCompare = sens;
-                    return sens1.GetValueOrDefault() == valueToCompare && sens1.HasValue;
+                    return sensExistant.GetValueOrDefault() == valueToCompare && sensExistant.HasValue;
                 }
                 return false;
             }).FirstOrDefault();
-            if (rubriqueLivreDePaieTemp1 != null)
+            if (rubriqueExistante != null)
             {
-                rubriqueLivreDePaieTemp.Effectif = rubriqueLivreDePaieTemp1.Effectif + 1L;
-                listRubriqueTemp.Remove(rubriqueLivreDePaieTemp1);
+                rubriqueLivreDePaieTemp.Effectif = rubriqueExistante.Effectif + 1L;
+                listRubriqueTemp.Remove(rubriqueExistante);
             }
             // This is added even if no line matched the direction, giving an entry with a null
             // code and a direction.
@@ -604,14 +604,14 @@ namespace AlteTra.Velnefen.EtatsDePaie
         /// </summary>
         private static int CompareRubrique(IEtatLivreDePaie x, IEtatLivreDePaie y)
         {
-            int num = x.NoLot.CompareTo(y.NoLot);
-            if (num == 0)
+            int comparaison = x.NoLot.CompareTo(y.NoLot);
+            if (comparaison == 0)
             {
-                num = x.TypeRubrique.CompareTo((object) y.TypeRubrique);
-                if (num == 0)
-                    num = x.CodeRubrique.CompareTo(y.CodeRubrique);
+                comparaison = x.TypeRubrique.CompareTo((object) y.TypeRubrique);
+                if (comparaison == 0)
+                    comparaison = x.CodeRubrique.CompareTo(y.CodeRubrique);
             }
-            return num;
+            return comparaison;
         }
 
         private void InitialiseEditionImplementation(List<IEtatLivreDePaieEntete> listEtatLivreDePaieEntete)

@@ -149,8 +149,8 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
         /// </summary>
         public override bool Equals(object obj)
         {
-            Grid obj2 = (Grid)obj;
-            return GridColumns.ToDebugString() == obj2.GridColumns.ToDebugString();
+            Grid otherGrid = (Grid)obj;
+            return GridColumns.ToDebugString() == otherGrid.GridColumns.ToDebugString();
         }
 
         /// <summary>

@@ -411,7 +411,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                 importHelper.TransfertPaie(Transactable);
             }
 
-            List<ISalarieAbsenceDADSU> list1 = new List<ISalarieAbsenceDADSU>();
+            List<ISalarieAbsenceDADSU> absencesTraitees = new List<ISalarieAbsenceDADSU>();
             foreach (ElementsImport paieSousObjetsElement in _elementsAbsence)
             {
                 SalarieAbsenceImportHelperBis importHelper =
@@ -423,7 +423,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                 // cannot protect an existing entry from the purge.
                 if (importHelper.Transactable != null)
                 {
-                    list1.Add(importHelper.Transactable as ISalarieAbsenceDADSU);
+                    absencesTraitees.Add(importHelper.Transactable as ISalarieAbsenceDADSU);
                 }
             }
 
@@ -431,11 +431,11 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             // and employment-contract purges are scoped to the DADSU part.
             if (_doPurge)
             {
-                SalarieAbsenceImportHelperBis.Purge(_debutPeriode, _finPeriode, salarie, list1);
+                SalarieAbsenceImportHelperBis.Purge(_debutPeriode, _finPeriode, salarie, absencesTraitees);
             }
-            list1.Clear();
+            absencesTraitees.Clear();
 
-            List<ISalarieArretTravailDSN> list2 = new List<ISalarieArretTravailDSN>();
+            List<ISalarieArretTravailDSN> arretsTravailTraites = new List<ISalarieArretTravailDSN>();
             foreach (ElementsImport paieSousObjetsElement in this._elementsArretTravail)
             {
                 SalarieArretTravailImportHelperBis importHelper =
@@ -443,15 +443,15 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
                 importHelper.TransfertPaie(this.Transactable);
                 if (importHelper.Transactable != null)
-                    list2.Add(importHelper.Transactable as ISalarieArretTravailDSN);
+                    arretsTravailTraites.Add(importHelper.Transactable as ISalarieArretTravailDSN);
             }
             if (_doPurge)
             {
-                SalarieArretTravailImportHelperBis.Purge(_debutPeriode, _finPeriode, dadsu, list2);
+                SalarieArretTravailImportHelperBis.Purge(_debutPeriode, _finPeriode, dadsu, arretsTravailTraites);
             }
-            list2.Clear();
+            arretsTravailTraites.Clear();
 
-            List<ISalarieChangementSituationDADSU> list3 = new List<ISalarieChangementSituationDADSU>();
+            List<ISalarieChangementSituationDADSU> changementsTraites = new List<ISalarieChangementSituationDADSU>();
             foreach (ElementsImport paieSousObjetsElement in this._elementsChangementSituation)
             {
                 SalarieChangementSituationImportHelperBis importHelper =
@@ -459,15 +459,15 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
                 importHelper.TransfertPaie(this.Transactable);
                 if (importHelper.Transactable != null)
-                    list3.Add(importHelper.Transactable as ISalarieChangementSituationDADSU);
+                    changementsTraites.Add(importHelper.Transactable as ISalarieChangementSituationDADSU);
             }
             if (_doPurge)
             {
-                SalarieChangementSituationImportHelperBis.Purge(_debutPeriode, _finPeriode, salarie, list3);
+                SalarieChangementSituationImportHelperBis.Purge(_debutPeriode, _finPeriode, salarie, changementsTraites);
             }
-            list3.Clear();
+            changementsTraites.Clear();
 
-            List<ISalarieChomageSansRuptureDSN> list4 = new List<ISalarieChomageSansRuptureDSN>();
+            List<ISalarieChomageSansRuptureDSN> chomagesTraites = new List<ISalarieChomageSansRuptureDSN>();
             foreach (ElementsImport paieSousObjetsElement in this._elementsChomage)
             {
                 SalarieChomageImportHelperBis importHelper =
@@ -475,16 +475,16 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
                 importHelper.TransfertPaie(this.Transactable);
                 if (importHelper.Transactable != null)
-                    list4.Add(importHelper.Transactable as ISalarieChomageSansRuptureDSN);
+                    chomagesTraites.Add(importHelper.Transactable as ISalarieChomageSansRuptureDSN);
             }
             if (_doPurge)
             {
-                SalarieChomageImportHelperBis.Purge(_debutPeriode, _finPeriode, dadsu, list4);
+                SalarieChomageImportHelperBis.Purge(_debutPeriode, _finPeriode, dadsu, chomagesTraites);
             }
-            list4.Clear();
+            chomagesTraites.Clear();
 
-            List<ISalarieContratExterne> list5 = new List<ISalarieContratExterne>();
-            List<IContratExterneEvenement> list6 = new List<IContratExterneEvenement>();
+            List<ISalarieContratExterne> contratsExternesTraites = new List<ISalarieContratExterne>();
+            List<IContratExterneEvenement> evenementsContratsTraites = new List<IContratExterneEvenement>();
 
             foreach (ElementsImport paieSousObjetsElement in this._elementsContrat)
             {
@@ -494,23 +494,23 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                 importHelper.TransfertPaie(this.Transactable);
                 if (importHelper.Transactable != null)
                 {
-                    list5.Add(importHelper.Transactable as ISalarieContratExterne);
+                    contratsExternesTraites.Add(importHelper.Transactable as ISalarieContratExterne);
                     // Contract events handled by the helper are kept as well, so the contract
                     // purge spares them along with the contracts.
                     if (importHelper.EvenementsTraites.Count > 0)
                     {
-                        list6.AddRange(importHelper.EvenementsTraites);
+                        evenementsContratsTraites.AddRange(importHelper.EvenementsTraites);
                     }
                 }
             }
             if (_doPurge)
             {
-                SalarieContratImportHelperBis.Purge(_debutPeriode, _finPeriode, salarie, list5, list6);
+                SalarieContratImportHelperBis.Purge(_debutPeriode, _finPeriode, salarie, contratsExternesTraites, evenementsContratsTraites);
             }
-            list6.Clear();
-            list5.Clear();
+            evenementsContratsTraites.Clear();
+            contratsExternesTraites.Clear();
 
-            List<ISalarieContratTravailDSN> list7 = new List<ISalarieContratTravailDSN>();
+            List<ISalarieContratTravailDSN> contratsTravailTraites = new List<ISalarieContratTravailDSN>();
             foreach (ElementsImport paieSousObjetsElement in this._elementsContratTravail)
             {
                 // The 1-based position of the element in the list is passed as its rank. IndexOf
@@ -520,19 +520,19 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
                 importHelper.TransfertPaie(this.Transactable);
                 if (importHelper.Transactable != null)
-                    list7.Add(importHelper.Transactable as ISalarieContratTravailDSN);
+                    contratsTravailTraites.Add(importHelper.Transactable as ISalarieContratTravailDSN);
             }
 
             if (_doPurge)
             {
-                SalarieContratTravailImportHelperBis.Purge(_debutPeriode, _finPeriode, dadsu, list7);
+                SalarieContratTravailImportHelperBis.Purge(_debutPeriode, _finPeriode, dadsu, contratsTravailTraites);
             }
-            list7.Clear();
+            contratsTravailTraites.Clear();
 
-            List<ISalarieHistorique> list8 = new List<ISalarieHistorique>();
-            List<ISalariePosteHistorique> list9 = new List<ISalariePosteHistorique>();
-            List<ISalariePosteParametresHistorique> list10 = new List<ISalariePosteParametresHistorique>();
-            List<ISalariePosteCICEHistorique> list11 = new List<ISalariePosteCICEHistorique>();
+            List<ISalarieHistorique> historiquesSalariesTraites = new List<ISalarieHistorique>();
+            List<ISalariePosteHistorique> historiquesPostesTraites = new List<ISalariePosteHistorique>();
+            List<ISalariePosteParametresHistorique> historiquesPostesParametresTraites = new List<ISalariePosteParametresHistorique>();
+            List<ISalariePosteCICEHistorique> historiquesPostesCICEsTraites = new List<ISalariePosteCICEHistorique>();
 
             // One history helper can yield any of four history types. Each result goes to the list
             // of its type so the purge can keep it, and results of any other type are ignored.
@@ -546,24 +546,24 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                 {
                     ISalarieHistorique salarieHistorique = importHelper.Transactable as ISalarieHistorique;
                     if (salarieHistorique != null)
-                        list8.Add(salarieHistorique);
+                        historiquesSalariesTraites.Add(salarieHistorique);
                     else
                     {
                         ISalariePosteHistorique posteHistorique = importHelper.Transactable as ISalariePosteHistorique;
                         if (posteHistorique != null)
-                            list9.Add(posteHistorique);
+                            historiquesPostesTraites.Add(posteHistorique);
                         else
                         {
                             ISalariePosteParametresHistorique parametresHistorique =
                                 importHelper.Transactable as ISalariePosteParametresHistorique;
                             if (parametresHistorique != null)
-                                list10.Add(parametresHistorique);
+                                historiquesPostesParametresTraites.Add(parametresHistorique);
                             else
                             {
                                 ISalariePosteCICEHistorique posteCICEHistorique =
                                     importHelper.Transactable as ISalariePosteCICEHistorique;
                                 if (posteCICEHistorique != null)
-                                    list11.Add(posteCICEHistorique);
+                                    historiquesPostesCICEsTraites.Add(posteCICEHistorique);
                             }
                         }
                     }
@@ -574,15 +574,15 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             {
                 SalarieHistoriqueImportHelperBis.Purge(
                     this._debutPeriode, this._finPeriode, salarie,
-                    list8,
-                    list9,
-                    list10,
-                    list11);
+                    historiquesSalariesTraites,
+                    historiquesPostesTraites,
+                    historiquesPostesParametresTraites,
+                    historiquesPostesCICEsTraites);
             }
-            list8.Clear();
-            list9.Clear();
-            list10.Clear();
-            list11.Clear();
+            historiquesSalariesTraites.Clear();
+            historiquesPostesTraites.Clear();
+            historiquesPostesParametresTraites.Clear();
+            historiquesPostesCICEsTraites.Clear();
 
             // Work places are imported but never purged.
             foreach (ElementsImport paieSousObjetsElement in this._elementsLieuTravail)
@@ -594,8 +594,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             }
 
 
-            List<ISalarieDADSURubrique> list12 = new List<ISalarieDADSURubrique>();
-            List<IElementProfilVariableVersion> list13 = new List<IElementProfilVariableVersion>();
+            List<ISalarieDADSURubrique> variablesDADSUTraitees = new List<ISalarieDADSURubrique>();
+            List<IElementProfilVariableVersion> elementsVariablesTraites = new List<IElementProfilVariableVersion>();
             foreach (ElementsImport elements in _elementsVariable)
             {
                 SalarieVariableImportHelperBis importHelper =
@@ -606,12 +606,12 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                 {
                     ISalarieDADSURubrique rubrique = importHelper.Transactable as ISalarieDADSURubrique;
                     if (rubrique != null)
-                        list12.Add(rubrique);
+                        variablesDADSUTraitees.Add(rubrique);
                     else
                     {
-                        IElementProfilVariableVersion rubrique2 = importHelper.Transactable as IElementProfilVariableVersion;
-                        if (rubrique2 != null)
-                            list13.Add(rubrique2);
+                        IElementProfilVariableVersion elementVariable = importHelper.Transactable as IElementProfilVariableVersion;
+                        if (elementVariable != null)
+                            elementsVariablesTraites.Add(elementVariable);
                     }
                 }
             }
@@ -621,7 +621,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             if (_doPurge)
             {
                 SalarieVariableImportHelperBis.Purge(
-                    _debutPeriode, _finPeriode, salarie, list12, list13);
+                    _debutPeriode, _finPeriode, salarie, variablesDADSUTraitees, elementsVariablesTraites);
             }
 
             // Payslips of the payslip period are purged last, after all other children have been
@@ -631,8 +631,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                 BulletinImportHelperBis.Purge(MainManager, salarie.SalariePoste,
                                               _debutPeriodeBulletin, _finPeriodeBulletin);
             }
-            list12.Clear();
-            list13.Clear();
+            variablesDADSUTraitees.Clear();
+            elementsVariablesTraites.Clear();
         }
 
         /// <summary>
