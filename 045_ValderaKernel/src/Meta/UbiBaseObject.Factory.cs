@@ -248,7 +248,7 @@ namespace Valdera.Kernel.Meta
 			}
 
 			/// <summary>
-			/// Should not be used. Method for compatiblities issues with a old transition version, see version issue #3095
+			/// Should not be used. Method for compatiblities issues with a old transition version
 			/// </summary>
 			public string RecoverFromSerialized(string s)
 			{
