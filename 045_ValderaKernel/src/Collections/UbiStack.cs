@@ -73,18 +73,18 @@ namespace Valdera.Kernel.Collections
     public int IndexOf(object obj)
     {
       SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
-      int num1 = -1;
-      int num2 = 0;
-      foreach (object obj1 in this._stack)
+      int index = -1;
+      int position = 0;
+      foreach (object element in this._stack)
       {
-        ++num2;
-        if (obj1.Equals(obj))
+        ++position;
+        if (element.Equals(obj))
         {
-          num1 = num2;
+          index = position;
           break;
         }
       }
-      return num1;
+      return index;
     }
 
     public object this[int i]

@@ -490,13 +490,13 @@ namespace Valdera.Kernel.Meta
 		private static UbiMemorySize GetTargetMemorySize()
 		{
 			string stringValue = SctConfiguration.GetStringValue(UbiConfigurationKeys.CacheTargetMemorySize);
-			double num = -1.0;
-			bool flag = false;
-			// With no configured value, flag is set and num stays -1, so the target comes from the
+			double percent = -1.0;
+			bool fromPhysicalMemory = false;
+			// With no configured value, fromPhysicalMemory is set and percent stays -1, so the target comes from the
 			// auto tiers.
 			if (string.IsNullOrEmpty(stringValue))
 			{
-				flag = true;
+				fromPhysicalMemory = true;
 				UbiLog.Info("CACHE", "_getTargetMemorySize : No value fixed from config file");
 			}
 			else
@@ -506,34 +506,34 @@ namespace Valdera.Kernel.Meta
 				// through double.Parse, which uses the current culture and throws if the text
 				// before '%' is not a number. Text without '%' is handed to UbiMemorySize.Parse
 				// instead.
-				int num2 = stringValue.IndexOf('%');
-				if (num2 >= 0)
+				int percentSign = stringValue.IndexOf('%');
+				if (percentSign >= 0)
 				{
-					stringValue = stringValue.Substring(0, num2).Trim();
-					num = double.Parse(stringValue);
-					flag = true;
+					stringValue = stringValue.Substring(0, percentSign).Trim();
+					percent = double.Parse(stringValue);
+					fromPhysicalMemory = true;
 				}
 			}
 			UbiMemorySize result;
 			string arg;
-			if (flag)
+			if (fromPhysicalMemory)
 			{
-				ulong num3 = UbiMemory.TotalPhysicalMemory / 1048576uL;
-				// num3 is unsigned, so this only catches 0, when the OS reported less than 1 MB.
+				ulong memoryMb = UbiMemory.TotalPhysicalMemory / 1048576uL;
+				// memoryMb is unsigned, so this only catches 0, when the OS reported less than 1 MB.
 				// The fallback size then drops any configured percentage and goes through the auto
 				// tiers. A server's 1024 MB lands in the 30% tier and gives 307 MB. A
 				// workstation's 256 MB stays at 256.
-				if (num3 <= 0)
+				if (memoryMb <= 0)
 				{
-					num3 = (ulong)(UbiEnvironment.IsServer ? 1024 : 256);
-					UbiLog.Info("CACHE", "_getTargetMemorySize : can't determine totalPhysicalMemory from OS, use fixed value instead : " + num3 + " MB");
-					num = -1.0;
+					memoryMb = (ulong)(UbiEnvironment.IsServer ? 1024 : 256);
+					UbiLog.Info("CACHE", "_getTargetMemorySize : can't determine totalPhysicalMemory from OS, use fixed value instead : " + memoryMb + " MB");
+					percent = -1.0;
 				}
 				else
 				{
-					UbiLog.Info("CACHE", "_getTargetMemorySize : totalPhysicalMemory on this computer : " + num3 + " MB");
+					UbiLog.Info("CACHE", "_getTargetMemorySize : totalPhysicalMemory on this computer : " + memoryMb + " MB");
 				}
-				if (num < 0.0)
+				if (percent < 0.0)
 				{
 					if (UbiEnvironment.IsServer)
 					{
@@ -541,31 +541,31 @@ namespace Valdera.Kernel.Meta
 						// under 5000 gives 40%, under 9000 gives 50%, under 16000 gives 60%, 16000
 						// to 26999 gives 70%, and 27000 or more gives 80%. For example, 8192 MB
 						// becomes 50%, which is a 4096 MB target.
-						num = ((num3 < 1000) ? 20.0 : ((num3 < 3000) ? 30.0 : ((num3 < 5000) ? 40.0 : ((num3 < 9000) ? 50.0 : ((num3 < 16000) ? 60.0 : ((num3 >= 27000) ? 80 : 70))))));
-						UbiLog.Info("CACHE", "_getTargetMemorySize (Server) : auto found a target percentage based on available memory segment : " + num + " %");
+						percent = ((memoryMb < 1000) ? 20.0 : ((memoryMb < 3000) ? 30.0 : ((memoryMb < 5000) ? 40.0 : ((memoryMb < 9000) ? 50.0 : ((memoryMb < 16000) ? 60.0 : ((memoryMb >= 27000) ? 80 : 70))))));
+						UbiLog.Info("CACHE", "_getTargetMemorySize (Server) : auto found a target percentage based on available memory segment : " + percent + " %");
 					}
 					else
 					{
-						// Workstations under 2000 MB get a flat 256 MB. Setting num to -1 skips
+						// Workstations under 2000 MB get a flat 256 MB. Setting percent to -1 skips
 						// the percentage scaling below, so 256 is used as is.
-						if (num3 < 2000)
+						if (memoryMb < 2000)
 						{
-							num3 = 256uL;
-							num = -1.0;
+							memoryMb = 256uL;
+							percent = -1.0;
 						}
-						else if (num3 < 3000)
+						else if (memoryMb < 3000)
 						{
-							num = 20.0;
+							percent = 20.0;
 						}
-						else if (num3 < 8000)
+						else if (memoryMb < 8000)
 						{
-							num = 30.0;
+							percent = 30.0;
 						}
 						else
 						{
-							num = 40.0;
+							percent = 40.0;
 						}
-						UbiLog.Info("CACHE", "_getTargetMemorySize (Workstation) : auto found a target percentage based on available memory segment : " + num + " %");
+						UbiLog.Info("CACHE", "_getTargetMemorySize (Workstation) : auto found a target percentage based on available memory segment : " + percent + " %");
 					}
 					arg = "(auto configuration)";
 				}
@@ -573,26 +573,26 @@ namespace Valdera.Kernel.Meta
 				{
 					arg = "(set by configuration)";
 				}
-				if (num > 0.0)
+				if (percent > 0.0)
 				{
 					// The cast truncates toward zero. For example, 3000 MB at 30% gives 900 MB,
 					// and 1023 MB at 20% gives 204 MB.
-					num3 = (ulong)((double)num3 * num / 100.0);
+					memoryMb = (ulong)((double)memoryMb * percent / 100.0);
 				}
 				// In a 32-bit process the target is capped at 1100 MB, whether it came from auto
 				// tiers or a configured percentage. An absolute size parsed from configuration
 				// does not pass through this cap.
 				if (IntPtr.Size == 4)
 				{
-					if (num3 > 1100)
+					if (memoryMb > 1100)
 					{
-						num3 = 1100uL;
-						UbiLog.Info("CACHE", "_getTargetMemorySize : (x86 process) the target memory size has been limited to " + num3 + " MB");
+						memoryMb = 1100uL;
+						UbiLog.Info("CACHE", "_getTargetMemorySize : (x86 process) the target memory size has been limited to " + memoryMb + " MB");
 					}
 				}
-				// The result here is always in megabytes, because num3 was converted from bytes
+				// The result here is always in megabytes, because memoryMb was converted from bytes
 				// above.
-				result = new UbiMemorySize(UbiMemorySize.UnitEnum.Megabyte, num3);
+				result = new UbiMemorySize(UbiMemorySize.UnitEnum.Megabyte, memoryMb);
 			}
 			else
 			{

@@ -401,17 +401,17 @@ namespace Valdera.Kernel.Meta {
 						if (coln.Count==0) {
 							errors.AddError(obj, (string)null, "The instance has been updated on another server but could not be refreshed from the database");
 						} else {
-							UbiBaseObject obj2 = (UbiBaseObject)coln[0];
+							UbiBaseObject dbInstance = (UbiBaseObject)coln[0];
 							foreach (UbiProperty up in updatedProperties) {
 								object origVal = obj.VelnefenContext.ReadBasicValue(up);
-								object newVal = obj2.VelnefenContext.ReadBasicValue(up);
+								object newVal = dbInstance.VelnefenContext.ReadBasicValue(up);
 								if (up.RawDomain.CompareValues(newVal, origVal)!=0) {
 									errors.AddError(obj, up, "The property '"+up+"' of the instance '"+obj+"' has already been updated by another server");
 									// The cached instance is refreshed with all candidate
 									// properties so a retry starts from current values. Only the
 									// first differing property is reported, because break ends the
 									// loop once the refresh is done.
-									obj.VelnefenContext.CurrentInCache.VelnefenContext.PatchFromDbInstance(obj2.VelnefenContext, updatedProperties.ToArray());
+									obj.VelnefenContext.CurrentInCache.VelnefenContext.PatchFromDbInstance(dbInstance.VelnefenContext, updatedProperties.ToArray());
 									string msg = "The instance '"+obj+"' has been refreshed from the database (tick was "+objMaxTick+", refreshed to "+localTick+")";
 									UbiLog.Info("DISTRIBUTED_CONFLICT", msg);
 									break;
