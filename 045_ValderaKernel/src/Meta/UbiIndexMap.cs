@@ -3105,8 +3105,8 @@ namespace Valdera.Kernel.Meta
                     }
                     else
                     {
-                        UbiBaseObject obj2 = (UbiBaseObject)obj;
-                        object[] keys = _index.GetObjectKeyValues(localContext, obj2);
+                        UbiBaseObject instance = (UbiBaseObject)obj;
+                        object[] keys = _index.GetObjectKeyValues(localContext, instance);
                         writer.WriteStartElement("Object");
                         writer.WriteAttributeString("pos", (i + 1).ToString());
                         writer.WriteAttributeString("values", BoundToString(keys));

@@ -97,10 +97,10 @@ namespace Valdera.Kernel.Meta
 						prop.IsReplicationExtra ||
 						!prop.IsEnabled ) continue;
 
-				object val1 = GetPropertyValue( prop );
-				object val2 = obj.GetPropertyValue( prop );
+				object ownValue = GetPropertyValue( prop );
+				object otherValue = obj.GetPropertyValue( prop );
 
-				if ( !prop.RawDomain.AreValuesEqual( val1, val2 ) ) return false;
+				if ( !prop.RawDomain.AreValuesEqual( ownValue, otherValue ) ) return false;
 			}
 			return true;
 		}

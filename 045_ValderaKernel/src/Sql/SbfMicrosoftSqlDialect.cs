@@ -178,13 +178,13 @@ namespace Valdera.Kernel.Sql
 		}
 		internal override void AddSqlCommandAddColumn(string tableName, UbiProperty property, IList<string> sqlCommands)
 		{
-			string text = BracketName(property.ColumnName);
-			string text2 = "ALTER TABLE " + BracketName(tableName) + " ADD " + text + " " + property.RawDomain.GetSqlTypeString(this);
+			string columnName = BracketName(property.ColumnName);
+			string command = "ALTER TABLE " + BracketName(tableName) + " ADD " + columnName + " " + property.RawDomain.GetSqlTypeString(this);
 			if (ForceNullableFlag(property))
 			{
-				text2 += " NULL";
+				command += " NULL";
 			}
-			sqlCommands.Add(text2);
+			sqlCommands.Add(command);
 		}
 		internal override void AddSqlCommandChangeColumnType(string tableName, UbiProperty property, ColumnSchema currentColumnSchema, IList<string> sqlCommands)
 		{
@@ -236,7 +236,7 @@ namespace Valdera.Kernel.Sql
 		}
 		public override bool ExistSchema(UbiSqlConnection cnx, string schemaName)
 		{
-			bool flag = true;
+			bool exists = true;
 			// A null or empty schema name counts as existing.
 			if (!string.IsNullOrEmpty(schemaName))
 			{
@@ -248,10 +248,10 @@ namespace Valdera.Kernel.Sql
 				string sql = "select * from [sys].[schemas] where name='" + schemaName.Replace("'", "''") + "'";
 				using(UbiSqlResultSet ubiSqlResultSet = cnx.ExecuteQuery(sql))
 				{
-					flag = ubiSqlResultSet.MoveNext();
+					exists = ubiSqlResultSet.MoveNext();
 				}
 			}
-			return flag;
+			return exists;
 		}
 		public override ICollection<string> GetAllSchemaNames(UbiSqlConnection cnx)
 		{
