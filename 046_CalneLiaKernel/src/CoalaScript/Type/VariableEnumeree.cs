@@ -114,18 +114,18 @@ public class VariableEnumeree : Variable
         stack.Clear ();
         stack.PushObject (str);
         ObjetGOO.Prim_LireCsv (stack, 1, CoalaDateTime.Aujourdhui ());
-        var val2 = stack.PopString ();
+        var field = stack.PopString ();
         if (ind == 1) {
-          val = val2;
+          val = field;
         }
         if (ind == 2) {
-          txt = val2;
+          txt = field;
         }
         if (ind == 3) {
-          start = val2;
+          start = field;
         }
         if (ind == 4) {
-          end = val2;
+          end = field;
         }
       }
     }
@@ -181,11 +181,11 @@ public class VariableEnumeree : Variable
       else if (txt != null) {
         str.NextPutAll_ (" " + txt);
       }
-      var str2 = str.Contents ();
-      if (str2.Length != 0) {
+      var entry = str.Contents ();
+      if (entry.Length != 0) {
         // Blank or separator-only lines add no entry, so empty lines in a file are skipped.
-        if (!CoalaString.NeContientQueDesSeparateurs (str2)) {
-          lst.Add (str2);
+        if (!CoalaString.NeContientQueDesSeparateurs (entry)) {
+          lst.Add (entry);
         }
       }
     }

@@ -57,22 +57,22 @@ public sealed class CoalaStamp : Coala
 			return methodSource;
 		}
 		CoalaWriteStream s = CoalaString.WriteStreamOn(string.Empty);
-		CoalaCollection coalaCollection = FindMarksIn_(methodSource);
+		CoalaCollection marks = FindMarksIn_(methodSource);
 		// Slot 2 holds the modification mark. When it is present, only its keyword-to-terminator
 		// span is replaced and no new line is added.
-		if (coalaCollection.At_(2) != null)
+		if (marks.At_(2) != null)
 		{
 			Keyword_timeAndUserOn_(2, s);
-			CoalaCollection coalaCollection2 = (CoalaCollection)coalaCollection.At_(2);
-			int start = (int)coalaCollection2.First();
-			int stop = (int)coalaCollection2.Last();
+			CoalaCollection modificationMark = (CoalaCollection)marks.At_(2);
+			int start = (int)modificationMark.First();
+			int stop = (int)modificationMark.Last();
 			return CoalaString.CopyReplaceFromTo(methodSource, start, stop, s.Contents());
 		}
 		s.NextPutAll_("--");
 		// A new method gets both the creation mark (keyword 1) and the modification mark (keyword
 		// 2). An existing method gets only the modification mark.
-		int num = ((!isNewMethod) ? 2 : 1);
-		for (int i = num; i <= 2; i++)
+		int firstKeyword = ((!isNewMethod) ? 2 : 1);
+		for (int i = firstKeyword; i <= 2; i++)
 		{
 			Keyword_timeAndUserOn_(i, s);
 			s.Space();
@@ -88,38 +88,38 @@ public sealed class CoalaStamp : Coala
 	/// </summary>
 	public CoalaCollection FindMarksIn_(string aString)
 	{
-		CoalaCollection coalaCollection = new CoalaCollection();
+		CoalaCollection marks = new CoalaCollection();
 		for (int i = 1; i <= 2; i++)
 		{
-			string aString2 = (string)_keywords.At_(i);
-			int num = CoalaString.IndexOfSubCollection_startingAt_(aString, aString2, 1);
-			CoalaCollection coalaCollection2;
-			if (num == 0)
+			string keyword = (string)_keywords.At_(i);
+			int keywordPos = CoalaString.IndexOfSubCollection_startingAt_(aString, keyword, 1);
+			CoalaCollection mark;
+			if (keywordPos == 0)
 			{
-				coalaCollection2 = null;
+				mark = null;
 			}
 			else
 			{
 				// The terminator search starts at the keyword, so it finds the terminator that
 				// closes this mark. A keyword with no terminator counts as absent.
-				int num2 = CoalaString.IndexOfSubCollection_startingAt_(aString, _end, num);
-				coalaCollection2 = ((num2 != 0) ? CoalaCollection.Array((object)num, (object)num2) : null);
+				int endPos = CoalaString.IndexOfSubCollection_startingAt_(aString, _end, keywordPos);
+				mark = ((endPos != 0) ? CoalaCollection.Array((object)keywordPos, (object)endPos) : null);
 			}
-			coalaCollection.Add((object)coalaCollection2);
+			marks.Add((object)mark);
 		}
-		return coalaCollection;
+		return marks;
 	}
 
 	public void Keyword_timeAndUserOn_(int i, CoalaWriteStream s)
 	{
-		int num = CoalaDateTime.Aujourdhui();
+		int today = CoalaDateTime.Aujourdhui();
 		int heure = DateHelper.SecondesDuJour();
 		string format = "hh:mm:ss";
 		format = CoalaDateTime.GarnirChaineAvecHeureMinuteSeconde_heure_(format, heure);
 		string aString = (string)_keywords.At_(i);
 		// Written as: keyword, date, time, user, then the terminator.
 		s.NextPutAll_(aString);
-		s.NextPutAll_(CoalaDateTime.PrintJourMoisAnnee(num));
+		s.NextPutAll_(CoalaDateTime.PrintJourMoisAnnee(today));
 		s.Space();
 		s.NextPutAll_(format);
 		s.Space();

@@ -328,13 +328,13 @@ namespace CalneLia.Kernel.Gui.Editors
     /// </summary>
     public int ElrivelHeight()
     {
-      int num1 = this.variables.NbLignes;
-      if (num1 < 5)
-        num1 = 5;
-      if (num1 > 30)
-        num1 = 30;
-      int num2 = num1 * ItemElrivel.itemElrivelClass._StandardHeight();
-      return num2 < WManager.Default.ScreenRectangle.Size.Y ? num1 * ItemElrivel.itemElrivelClass._StandardHeight() : WManager.Default.ScreenRectangle.Size.Y;
+      int rows = this.variables.NbLignes;
+      if (rows < 5)
+        rows = 5;
+      if (rows > 30)
+        rows = 30;
+      int height = rows * ItemElrivel.itemElrivelClass._StandardHeight();
+      return height < WManager.Default.ScreenRectangle.Size.Y ? rows * ItemElrivel.itemElrivelClass._StandardHeight() : WManager.Default.ScreenRectangle.Size.Y;
     }
 
     /// <summary>
@@ -345,18 +345,18 @@ namespace CalneLia.Kernel.Gui.Editors
     {
       this.hMin = this.ElrivelHeight() > this.hMin ? this.ElrivelHeight() : this.hMin;
       // Width is the larger of lMin and the attribute view's minimum width plus 20.
-      int num1 = 20 + AttributesView.attributesViewClass._MinWidth_(this.variables) > this.lMin ? 20 + AttributesView.attributesViewClass._MinWidth_(this.variables) : this.lMin;
-      int num2 = this.hMin + 95;
+      int width = 20 + AttributesView.attributesViewClass._MinWidth_(this.variables) > this.lMin ? 20 + AttributesView.attributesViewClass._MinWidth_(this.variables) : this.lMin;
+      int height = this.hMin + 95;
       Point size = WManager.Default.SmallestScreenRectangle.Size;
       int y;
-      if (num2 >= size.Y - 120)
+      if (height >= size.Y - 120)
       {
         size = WManager.Default.SmallestScreenRectangle.Size;
         y = size.Y - 120;
       }
       else
         y = this.hMin + 95;
-      return new Point(num1, y);
+      return new Point(width, y);
     }
 
     public override void AffichageDemandeParLangage_(bool reconstruire)

@@ -46,35 +46,35 @@ namespace CalneLia.Kernel.Model.Accounting {
         /// named by _NomClasseCoala, or to _Classe() when the line name starts with '_'.
         /// </summary>
         public GroupeDeClasses _ClassePourNomClasseLigne_(string unNomClasseLigne) {
-            int num = CoalaString.IndexOf(unNomClasseLigne, '_');
+            int underscorePos = CoalaString.IndexOf(unNomClasseLigne, '_');
             // IndexOf is compared against 0 and Length, which fits a 1-based result where 0 means
             // either no '_' or a leading one, and Length means a trailing '_'.
-            if (num == 0 || num == unNomClasseLigne.Length) {
+            if (underscorePos == 0 || underscorePos == unNomClasseLigne.Length) {
                 return this._Classe();
             }
             // The copy begins right after the first underscore, so "Ligne_VTE" yields "VTE".
-            string unNomClasseLigne2 = CoalaString.CopyFromTo(
-                unNomClasseLigne, num + 1, unNomClasseLigne.Length);
+            string lineSuffix = CoalaString.CopyFromTo(
+                unNomClasseLigne, underscorePos + 1, unNomClasseLigne.Length);
 
-            CoalaCollection coalaCollection =
+            CoalaCollection literal =
                 CompteClass.Litteral__ClassePourNomClasseLigne__1;
             // Slot 1 of the shared literal is filled lazily with one scratch collection that every
             // call then reuses.
-            if (coalaCollection.At_(1) == null) {
-                coalaCollection.At_put_(1, new CoalaCollection());
+            if (literal.At_(1) == null) {
+                literal.At_put_(1, new CoalaCollection());
             }
-            CoalaCollection coalaCollection2 = (CoalaCollection)coalaCollection.At_(1);
+            CoalaCollection subGroups = (CoalaCollection)literal.At_(1);
             GroupeDeClasses groupeDeClasses =
                 SiteCoala.siteCoalaClass._LeSite().ClasseDeNom_(
                     this._NomClasseCoala());
-            groupeDeClasses.TousSousGroupesDans_(coalaCollection2);
-            int num2 = 0;
-            GroupeDeClasses groupeDeClasses2 = null;
-            int count = coalaCollection2.Count;
+            groupeDeClasses.TousSousGroupesDans_(subGroups);
+            int bestSuffixLength = 0;
+            GroupeDeClasses bestGroup = null;
+            int count = subGroups.Count;
             for (int i = 0; i < count; i++) {
-                GroupeDeClasses groupeDeClasses3 =
-                    coalaCollection2[i] as GroupeDeClasses;
-                string nom = groupeDeClasses3.Nom;
+                GroupeDeClasses subGroup =
+                    subGroups[i] as GroupeDeClasses;
+                string nom = subGroup.Nom;
                 int length = nom.Length;
                 // Walk back from the end to the last '_'; length ends as the 1-based position of
                 // that underscore, or 0 when the name has none.
@@ -82,50 +82,50 @@ namespace CalneLia.Kernel.Model.Accounting {
                     length--;
                 }
                 if (length != 0) {
-                    int num3 = nom.Length - length;
+                    int suffixLength = nom.Length - length;
                     // Only a strictly longer suffix can replace the current best, so among
                     // suffixes of equal length the first match in collection order wins.
-                    if (num3 > num2) {
-                        // Suffixes of up to 6 characters get a blank buffer from slot num3 + 1 of
+                    if (suffixLength > bestSuffixLength) {
+                        // Suffixes of up to 6 characters get a blank buffer from slot suffixLength + 1 of
                         // the literal collection, so slot 4 holds 3 spaces for a 3-character
-                        // suffix; longer suffixes get a new blank buffer of num3 characters.
-                        string text = (num3 <= 6)
-                            ? (string)coalaCollection.At_(num3 + 1)
-                            : new string(' ', num3);
-                        char[] array = text.ToCharArray();
+                        // suffix; longer suffixes get a new blank buffer of suffixLength characters.
+                        string suffix = (suffixLength <= 6)
+                            ? (string)literal.At_(suffixLength + 1)
+                            : new string(' ', suffixLength);
+                        char[] array = suffix.ToCharArray();
                         // Copies the characters after the underscore into the buffer. For
-                        // "Compte_VT", length is 7, num3 is 2, and the buffer becomes "VT".
+                        // "Compte_VT", length is 7, suffixLength is 2, and the buffer becomes "VT".
                         for (int j = length + 1; j <= nom.Length; j++) {
                             array[j - length - 1] = nom[j - 1];
                         }
-                        text = new string(array);
-                        bool flag = true;
-                        if (text.Length > unNomClasseLigne2.Length) {
-                            flag = false;
+                        suffix = new string(array);
+                        bool matches = true;
+                        if (suffix.Length > lineSuffix.Length) {
+                            matches = false;
                         } else {
                             // The loop compares every character without stopping at the first
                             // mismatch; any mismatch clears the flag.
-                            for (int l = 1; l <= text.Length; l++) {
-                                if (unNomClasseLigne2[l - 1] !=
-                                    text[l - 1]) {
-                                    flag = false;
+                            for (int l = 1; l <= suffix.Length; l++) {
+                                if (lineSuffix[l - 1] !=
+                                    suffix[l - 1]) {
+                                    matches = false;
                                 }
                             }
                         }
-                        if (flag) {
-                            num2 = num3;
-                            groupeDeClasses2 = groupeDeClasses3;
+                        if (matches) {
+                            bestSuffixLength = suffixLength;
+                            bestGroup = subGroup;
                         }
                     }
                 }
             }
             // The scratch collection is emptied before returning so that the next call starts with
             // no sub-groups.
-            coalaCollection2.Clear();
-            if (groupeDeClasses2 == null) {
+            subGroups.Clear();
+            if (bestGroup == null) {
                 return groupeDeClasses;
             }
-            return groupeDeClasses2;
+            return bestGroup;
         }
 
         public override string _NomClasseCoala() {

@@ -29,17 +29,17 @@ return null;
 } else {
 								if (elementJson.IsObject()) {
 									if ((!(elementJson.Pairs.Contains("_id")))) {
-										CalneLia.Kernel.Model.Common.ObjetLangageGOO obj1 = (CalneLia.Kernel.Model.Common.ObjetLangageGOO)(CalneLia.Kernel.Model.Common.ObjetLangageGOO.objetLangageGOOClass.NewInstance());
-										obj1.Cluster = aCluster;
-										obj1.UpdateFromJSONObject_((JSONObject)(elementJson));
-										resultat.Add((object)obj1);
+										CalneLia.Kernel.Model.Common.ObjetLangageGOO objetLangage = (CalneLia.Kernel.Model.Common.ObjetLangageGOO)(CalneLia.Kernel.Model.Common.ObjetLangageGOO.objetLangageGOOClass.NewInstance());
+										objetLangage.Cluster = aCluster;
+										objetLangage.UpdateFromJSONObject_((JSONObject)(elementJson));
+										resultat.Add((object)objetLangage);
 } else {
-										CalneLia.Kernel.Model.Common.ObjetSData obj2 = (CalneLia.Kernel.Model.Common.ObjetSData)(CalneLia.Kernel.Model.Common.ObjetSData.objetSDataClass.NewInstance());
-										obj2.Cluster = aCluster;
-										obj2.UpdateFromJSONObject_((JSONObject)(elementJson));
-										resultat.Add((object)obj2);
+										CalneLia.Kernel.Model.Common.ObjetSData objetSData = (CalneLia.Kernel.Model.Common.ObjetSData)(CalneLia.Kernel.Model.Common.ObjetSData.objetSDataClass.NewInstance());
+										objetSData.Cluster = aCluster;
+										objetSData.UpdateFromJSONObject_((JSONObject)(elementJson));
+										resultat.Add((object)objetSData);
 										if (((aCluster == null) && (!(fileMode)))) {
-											obj2.AddIntoDatabase();
+											objetSData.AddIntoDatabase();
 };
 };
 };

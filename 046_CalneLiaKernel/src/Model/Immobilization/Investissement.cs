@@ -434,9 +434,9 @@ public class Investissement : ObjetLangageGOO
         {
             // Last day of depreciation: for a start of 1 Jan and 12 months, 1 Jan next year minus
             // one day.
-            int num2 = CoalaDateTime.DecalerNbMois(num, nbMoisAmortissementExos) - 1;
+            int finAmortissement = CoalaDateTime.DecalerNbMois(num, nbMoisAmortissementExos) - 1;
             SortedCollection sortedCollection =
-                _EspaceImmos().CalendrierDu_au_(num, num2);
+                _EspaceImmos().CalendrierDu_au_(num, finAmortissement);
 
             foreach (int item in sortedCollection)
             {
@@ -481,7 +481,7 @@ public class Investissement : ObjetLangageGOO
                 valeurs2.AtPut("debut", point.X);
                 valeurs2.AtPut("fin", point.Y);
                 valeurs2.AtPut("debutReel", num);
-                valeurs2.AtPut("finReel", num2);
+                valeurs2.AtPut("finReel", finAmortissement);
                 coalaCollection.Add(objetLangageGOO2);
             }
             else
@@ -495,9 +495,9 @@ public class Investissement : ObjetLangageGOO
                 objetLangageGOO3.Valeurs.AtPut("debut", point2.X);
 
                 // When the span ends before a year end, a last partial period runs from the day
-                // after the previous year end to num2, with fin set to the end of the year holding
-                // num2.
-                if (((ObjetLangageGOO)coalaCollection.Last()).Valeurs.AtInt_("finReel") != num2)
+                // after the previous year end to finAmortissement, with fin set to the end of the year holding
+                // finAmortissement.
+                if (((ObjetLangageGOO)coalaCollection.Last()).Valeurs.AtInt_("finReel") != finAmortissement)
                 {
                     ObjetLangageGOO objetLangageGOO4;
                     if (index <= 11)
@@ -515,10 +515,10 @@ public class Investissement : ObjetLangageGOO
                     valeurs3.AtPut("debut", num + 1);
                     valeurs3.AtPut(
                         "fin",
-                        _EspaceImmos().DatesExerciceReellesOuSupposeesPour_(num2).Y);
+                        _EspaceImmos().DatesExerciceReellesOuSupposeesPour_(finAmortissement).Y);
                     num = (int)((ObjetLangageGOO)coalaCollection.Last()).Valeurs.At_("fin");
                     valeurs3.AtPut("debutReel", num + 1);
-                    valeurs3.AtPut("finReel", num2);
+                    valeurs3.AtPut("finReel", finAmortissement);
                     coalaCollection.Add(objetLangageGOO4);
                 }
             }

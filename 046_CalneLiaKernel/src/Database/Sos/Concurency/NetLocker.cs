@@ -602,13 +602,13 @@ namespace CalneLia.Kernel.Database.Sos.Concurency
 			}
 
 			aPath = this.LogicalPath(aPath);
-			int num = aTime % 86400;
-			int hour = num / 3600;
-			int minute = num % 3600 / 60;
-			int second = num % 60;
-			int num2 = aTime / 86400;
+			int secondsOfDay = aTime % 86400;
+			int hour = secondsOfDay / 3600;
+			int minute = secondsOfDay % 3600 / 60;
+			int second = secondsOfDay % 60;
+			int day = aTime / 86400;
 			int[] tab = new int[3];
-			CoalaDateTime.JourMoisAnneeDans(num2, tab);
+			CoalaDateTime.JourMoisAnneeDans(day, tab);
 			DateTime when = new DateTime(tab[2], tab[1], tab[0], hour, minute, second);
 			string tmp = this.Service.LockAtTime(aPath, user, when, sessionID);
 
@@ -682,19 +682,19 @@ namespace CalneLia.Kernel.Database.Sos.Concurency
 		}
 		public void UnlockList_for_(List<string> aPathList, string user)
 		{
-			List<string> aPathList2 = aPathList.Select(path => this.LogicalPath(path)).ToList();
-			string text3 = string.Empty;
-			if (aPathList2.Count > 0)
+			List<string> logicalPaths = aPathList.Select(path => this.LogicalPath(path)).ToList();
+			string joinedPaths = string.Empty;
+			if (logicalPaths.Count > 0)
 			{
-				text3 = string.Join(",", aPathList2.ToArray());
+				joinedPaths = string.Join(",", logicalPaths.ToArray());
 			}
 
 			if (this.isRecordOptionActivated)
 			{
-				RecorderSettings.action = TraceRecords("UnlockList_for_", text3, user, 0);
+				RecorderSettings.action = TraceRecords("UnlockList_for_", joinedPaths, user, 0);
 			}
 
-			this.Service.UnlockSomeFor(aPathList2, user, sessionID);
+			this.Service.UnlockSomeFor(logicalPaths, user, sessionID);
 
 			if (this.isRecordOptionActivated)
 			{
@@ -708,11 +708,11 @@ namespace CalneLia.Kernel.Database.Sos.Concurency
 			for (IEnumerator enumerator = value.GetEnumerator(); enumerator.MoveNext();)
 			{
 				DictionaryEntry dictionaryEntry = (DictionaryEntry)enumerator.Current;
-				CoalaCollection value2 = CoalaString.SepareTokens(dictionaryEntry.Value as string);
+				CoalaCollection tokens = CoalaString.SepareTokens(dictionaryEntry.Value as string);
 				CoalaDictionary d = this.logicalsNames;
-				for (int i = 1; i <= value2.Count - 1; i++)
+				for (int i = 1; i <= tokens.Count - 1; i++)
 				{
-					string aString = value2.At_(i) as string;
+					string aString = tokens.At_(i) as string;
 					CoalaDictionary coalaDictionary = d.At_(aString) as CoalaDictionary;
 					if (coalaDictionary == null)
 					{
@@ -721,8 +721,8 @@ namespace CalneLia.Kernel.Database.Sos.Concurency
 					d = coalaDictionary;
 				}
 
-				string aString2 = (string)value2.Last();
-				d.AtPut(aString2, dictionaryEntry.Key);
+				string lastToken = (string)tokens.Last();
+				d.AtPut(lastToken, dictionaryEntry.Key);
 			}
 		}
 		public CoalaDictionary LogicalsNames()
@@ -747,7 +747,7 @@ namespace CalneLia.Kernel.Database.Sos.Concurency
 			{
 				while (!coalaExternalStream.AtEnd())
 				{
-					int num = 0;
+					int lockTime = 0;
 					string physFileName = coalaExternalStream.UpTo_('|');
 					CoalaReadStream coalaReadStream = CoalaString.ReadStreamOn(coalaExternalStream.UpTo_(CoalaCharacter.Cr));
 					string logFileName = coalaReadStream.UpTo_('|');
@@ -756,27 +756,27 @@ namespace CalneLia.Kernel.Database.Sos.Concurency
 					coalaReadStream = CoalaString.ReadStreamOn(coalaReadStream.UpToEnd());
 					if (!coalaReadStream.AtEnd())
 					{
-						int num2 = CoalaString.AsDateGOO(coalaReadStream.UpTo_('-'));
-						num = CoalaInteger.Parse(coalaReadStream.UpTo_(':'));
-						num = num * 60 + CoalaInteger.Parse(coalaReadStream.UpTo_(':'));
-						num = num * 60 + CoalaInteger.Parse(coalaReadStream.UpTo_(':'));
-						num += (num2 - 25202) * 60 * 60 * 24;
+						int lockDate = CoalaString.AsDateGOO(coalaReadStream.UpTo_('-'));
+						lockTime = CoalaInteger.Parse(coalaReadStream.UpTo_(':'));
+						lockTime = lockTime * 60 + CoalaInteger.Parse(coalaReadStream.UpTo_(':'));
+						lockTime = lockTime * 60 + CoalaInteger.Parse(coalaReadStream.UpTo_(':'));
+						lockTime += (lockDate - 25202) * 60 * 60 * 24;
 					}
-					string text = isLocal ? logFileName : physFileName;
-					if (text != string.Empty && text[0] == '\n')
+					string fileName = isLocal ? logFileName : physFileName;
+					if (fileName != string.Empty && fileName[0] == '\n')
 					{
-						text = CoalaString.CopyFromTo(text, 2, text.Length);
+						fileName = CoalaString.CopyFromTo(fileName, 2, fileName.Length);
 					}
-					if (text != string.Empty)
+					if (fileName != string.Empty)
 					{
-						string valueOfFailedLock = this.Lock_for_time_database_(text, user, num, db);
+						string valueOfFailedLock = this.Lock_for_time_database_(fileName, user, lockTime, db);
 						if (valueOfFailedLock != user)
 						{
 							if (result == null)
 							{
 								result = new CoalaCollection();
 							}
-							result.Add(new CoalaAssociation(text, valueOfFailedLock));
+							result.Add(new CoalaAssociation(fileName, valueOfFailedLock));
 						}
 					}
 				}

@@ -103,9 +103,9 @@ namespace Sage.Expert.Kernel.Service.Http
 				string propriete = match.Groups[3].Value;
 				if (propriete == "dateOpenRevision" || propriete == "dateOpenRevisionPrec")
 				{
-					int num = 0;
-					int.TryParse(req.Body, out num);
-				    return CoalaHTTP.ModifierExerciceComptable(req, dossier8, exercice8, propriete, num, avecLog);
+					int valeur = 0;
+					int.TryParse(req.Body, out valeur);
+				    return CoalaHTTP.ModifierExerciceComptable(req, dossier8, exercice8, propriete, valeur, avecLog);
 				}
 			    return Message404();
 			}
@@ -126,9 +126,9 @@ namespace Sage.Expert.Kernel.Service.Http
 				string dossier10 = match.Groups[1].Value;
 				string exercice10 = match.Groups[2].Value;
 				string etat2 = match.Groups[3].Value;
-				string num2 = match.Groups[4].Value;
+				string numeroPage = match.Groups[4].Value;
 				string attribut2 = match.Groups[5].Value;
-				return CoalaHTTP.SDataModifierAttributObjetPage(dossier10, exercice10, etat2, num2, attribut2, CoalaDateTime.Aujourdhui(), req.IfNoneMatch, req.Body.Trim());
+				return CoalaHTTP.SDataModifierAttributObjetPage(dossier10, exercice10, etat2, numeroPage, attribut2, CoalaDateTime.Aujourdhui(), req.IfNoneMatch, req.Body.Trim());
 			}
 			match = Regex.Match(req.Url, "^/sdata/coala/classes\\('(.*)'\\)/pages\\('(.*)'\\)/variables$");
 
@@ -186,12 +186,12 @@ namespace Sage.Expert.Kernel.Service.Http
 			}
 			ObjetGOO objetGOO = valueStack.Pop() as ObjetGOO;
 			int valueLongFor_date_ = objetGOO.GetValueLongFor_date_("codeStatut", -1);
-			string text = objetGOO.GetValueIdFor_date_("contenu", -1) as string;
+			string contenu = objetGOO.GetValueIdFor_date_("contenu", -1) as string;
 			if (valueLongFor_date_ == 404)
 			{
 				return CoalaHTTP.Message404();
 			}
-			return CoalaHTTP.MessageHttp(valueLongFor_date_, (string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(message)) ? message : text, objetGOO.GetValueIdFor_date_("typeContenu", -1) as string, objetGOO.GetValueIdFor_date_("etag", -1) as string);
+			return CoalaHTTP.MessageHttp(valueLongFor_date_, (string.IsNullOrEmpty(contenu) && !string.IsNullOrEmpty(message)) ? message : contenu, objetGOO.GetValueIdFor_date_("typeContenu", -1) as string, objetGOO.GetValueIdFor_date_("etag", -1) as string);
 			#endregion
 		}
 
@@ -263,9 +263,9 @@ namespace Sage.Expert.Kernel.Service.Http
 			{
 				string dossier6 = match.Groups[1].Value;
 				string exercice6 = match.Groups[2].Value;
-				string text = match.Groups[3].Value;
+				string piece = match.Groups[3].Value;
 				string yyyymmdd = match.Groups[4].Value;
-				return CoalaHTTP.SupprimerEcritures(req, dossier6, exercice6, text, yyyymmdd, avecLog);
+				return CoalaHTTP.SupprimerEcritures(req, dossier6, exercice6, piece, yyyymmdd, avecLog);
 			}
 			match = Regex.Match(req.Url, "^/Dossier\\('(.*)'\\)/Compta/Exercice\\('(.*)'\\)/Ligne\\('(.*)'\\)/\\$service/OuvrirDansJournal$");
 
@@ -273,8 +273,8 @@ namespace Sage.Expert.Kernel.Service.Http
 			{
 				string dossier7 = match.Groups[1].Value;
 				string exercice7 = match.Groups[2].Value;
-				string text2 = match.Groups[3].Value;
-				return CoalaHTTP.OpenLineInJournal(dossier7, exercice7, text2);
+				string uuid = match.Groups[3].Value;
+				return CoalaHTTP.OpenLineInJournal(dossier7, exercice7, uuid);
 			}
 			if (Regex.Match(req.Url, "^/ui-command").Success)
 			{
@@ -337,12 +337,12 @@ namespace Sage.Expert.Kernel.Service.Http
 			}
 			ObjetGOO objetGOO = valueStack.Pop() as ObjetGOO;
 			int valueLongFor_date_ = objetGOO.GetValueLongFor_date_("codeStatut", -1);
-			string text3 = objetGOO.GetValueIdFor_date_("contenu", -1) as string;
+			string contenu = objetGOO.GetValueIdFor_date_("contenu", -1) as string;
 			if (valueLongFor_date_ == 404)
 			{
 				return CoalaHTTP.Message404();
 			}
-			return CoalaHTTP.MessageHttp(valueLongFor_date_, (string.IsNullOrEmpty(text3) && !string.IsNullOrEmpty(message)) ? message : text3, objetGOO.GetValueIdFor_date_("typeContenu", -1) as string, objetGOO.GetValueIdFor_date_("etag", -1) as string);
+			return CoalaHTTP.MessageHttp(valueLongFor_date_, (string.IsNullOrEmpty(contenu) && !string.IsNullOrEmpty(message)) ? message : contenu, objetGOO.GetValueIdFor_date_("typeContenu", -1) as string, objetGOO.GetValueIdFor_date_("etag", -1) as string);
 			#endregion
 		}
 
@@ -396,12 +396,12 @@ namespace Sage.Expert.Kernel.Service.Http
 			}
 			ObjetGOO objetGOO = valueStack.Pop() as ObjetGOO;
 			int valueLongFor_date_ = objetGOO.GetValueLongFor_date_("codeStatut", -1);
-			string text = objetGOO.GetValueIdFor_date_("contenu", -1) as string;
+			string contenu = objetGOO.GetValueIdFor_date_("contenu", -1) as string;
 			if (valueLongFor_date_ == 404)
 			{
 				return CoalaHTTP.Message404();
 			}
-			return CoalaHTTP.MessageHttp(valueLongFor_date_, (string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(message)) ? message : text, objetGOO.GetValueIdFor_date_("typeContenu", -1) as string, objetGOO.GetValueIdFor_date_("etag", -1) as string);
+			return CoalaHTTP.MessageHttp(valueLongFor_date_, (string.IsNullOrEmpty(contenu) && !string.IsNullOrEmpty(message)) ? message : contenu, objetGOO.GetValueIdFor_date_("typeContenu", -1) as string, objetGOO.GetValueIdFor_date_("etag", -1) as string);
 
 			#endregion
 		}
@@ -458,24 +458,24 @@ namespace Sage.Expert.Kernel.Service.Http
 				}
 				else
 				{
-					int val = (int)c / 16;
-					int val2 = (int)c % 16;
+					int high = (int)c / 16;
+					int low = (int)c % 16;
 					stringBuilder.Append("%");
-					if (val < 10)
+					if (high < 10)
 					{
-						stringBuilder.Append((char)(48 + val));
+						stringBuilder.Append((char)(48 + high));
 					}
 					else
 					{
-						stringBuilder.Append((char)(65 + val - 10));
+						stringBuilder.Append((char)(65 + high - 10));
 					}
-					if (val2 < 10)
+					if (low < 10)
 					{
-						stringBuilder.Append((char)(48 + val2));
+						stringBuilder.Append((char)(48 + low));
 					}
 					else
 					{
-						stringBuilder.Append((char)(65 + val2 - 10));
+						stringBuilder.Append((char)(65 + low - 10));
 					}
 				}
 			}
@@ -498,8 +498,8 @@ namespace Sage.Expert.Kernel.Service.Http
 			using (MutexHelper.LockExt(() => new { @this = "ExerciceComptable.ModifierFourchettes" }))
 			{
 				comptabiliteGenerale = dossier.Comptabilite;
-				int num = CoalaString.AsDateGOO(1.ToString() + "/" + codeExercice.Substring(4, 2) + "/" + codeExercice.Substring(6, 2));
-				exerciceComptable = comptabiliteGenerale.ExerciceAu_(CoalaDateTime.DernierJourDuMois_(num));
+				int premierJourMois = CoalaString.AsDateGOO(1.ToString() + "/" + codeExercice.Substring(4, 2) + "/" + codeExercice.Substring(6, 2));
+				exerciceComptable = comptabiliteGenerale.ExerciceAu_(CoalaDateTime.DernierJourDuMois_(premierJourMois));
 				if (exerciceComptable == null)
 				{
 					return CoalaHTTP.Message404();
@@ -580,8 +580,8 @@ namespace Sage.Expert.Kernel.Service.Http
 			using (MutexHelper.LockExt(() => new { @this = "ExerciceComptable.ModifierInfosDeverrouillage" }))
 			{
 				comptabiliteGenerale = dossier.Comptabilite;
-				int num = CoalaString.AsDateGOO(1.ToString() + "/" + codeExercice.Substring(4, 2) + "/" + codeExercice.Substring(6, 2));
-				exerciceComptable = comptabiliteGenerale.ExerciceAu_(CoalaDateTime.DernierJourDuMois_(num));
+				int premierJourMois = CoalaString.AsDateGOO(1.ToString() + "/" + codeExercice.Substring(4, 2) + "/" + codeExercice.Substring(6, 2));
+				exerciceComptable = comptabiliteGenerale.ExerciceAu_(CoalaDateTime.DernierJourDuMois_(premierJourMois));
 				if (exerciceComptable == null)
 				{
 					return CoalaHTTP.Message404();
