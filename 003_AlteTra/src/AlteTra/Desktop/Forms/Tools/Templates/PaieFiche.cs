@@ -184,18 +184,18 @@ internal class PaieFiche : PaieFenetre
 	{
 		if (liste != null && liste.Length != 0)
 		{
-			PaieButton[] array = new PaieButton[liste.Length - 1];
-			int num = 0;
+			PaieButton[] nouvelleListe = new PaieButton[liste.Length - 1];
+			int index = 0;
 			for (int i = 0; i < liste.Length; i++)
 			{
 				PaieButton paieButton = liste[i];
 				if (paieButton != buttonToRemove)
 				{
-					array[num] = paieButton;
-					num++;
+					nouvelleListe[index] = paieButton;
+					index++;
 				}
 			}
-			return array;
+			return nouvelleListe;
 		}
 		return new PaieButton[0];
 	}
@@ -206,14 +206,14 @@ internal class PaieFiche : PaieFenetre
 	/// </summary>
 	public static void AlignLeft(PaiePanelNew container, PaieButton[] buttons, int left, int width)
 	{
-		int num = 5;
-		int num2 = left;
+		int spacing = 5;
+		int currentLeft = left;
 		for (int i = 0; i < buttons.Length; i++)
 		{
 			PaieButton paieButton = buttons[i];
 			((Control)(object)paieButton).Width = width;
-			((Control)(object)paieButton).Left = num2;
-			num2 = num2 + width + num;
+			((Control)(object)paieButton).Left = currentLeft;
+			currentLeft = currentLeft + width + spacing;
 			((Control)(object)paieButton).Top = (((Control)container).Height - ((Control)(object)paieButton).Height) / 2;
 			((Control)(object)paieButton).Anchor = (AnchorStyles.Top | AnchorStyles.Left);
 		}
@@ -249,9 +249,9 @@ internal class PaieFiche : PaieFenetre
 	private static void _alignRight(PaiePanelNew container, PaieButton[] buttons, PaieButton.PaieStyle? style, int? width, int? space, int? rightPadding)
 	{
 		int? num = space;
-		int num2 = ((!num.HasValue) ? 5 : num.GetValueOrDefault());
+		int spacing = ((!num.HasValue) ? 5 : num.GetValueOrDefault());
 		int? num3 = rightPadding;
-		int num4 = ((!num3.HasValue) ? 10 : num3.GetValueOrDefault());
+		int padding = ((!num3.HasValue) ? 10 : num3.GetValueOrDefault());
 		// Each button is centred vertically and anchored Top|Right, so the row follows the right
 		// edge when the form is resized.
 		for (int i = 0; i < buttons.Length; i++)
@@ -267,11 +267,11 @@ internal class PaieFiche : PaieFenetre
 			}
 			if (i == 0)
 			{
-				((Control)(object)paieButton).Left = ((Control)container).Width - ((Control)(object)paieButton).Width - num4;
+				((Control)(object)paieButton).Left = ((Control)container).Width - ((Control)(object)paieButton).Width - padding;
 			}
 			else
 			{
-				((Control)(object)paieButton).Left = ((Control)(object)buttons[i - 1]).Left - ((Control)(object)paieButton).Width - num2;
+				((Control)(object)paieButton).Left = ((Control)(object)buttons[i - 1]).Left - ((Control)(object)paieButton).Width - spacing;
 			}
 			((Control)(object)paieButton).Top = (((Control)container).Height - ((Control)(object)paieButton).Height) / 2;
 			((Control)(object)paieButton).Anchor = (AnchorStyles.Top | AnchorStyles.Right);
@@ -319,28 +319,28 @@ internal class PaieFiche : PaieFenetre
 	/// </summary>
 	private void _printDocument_PrintPage(object sender, PrintPageEventArgs ev)
 	{
-		float num = 0f;
-		float num2 = 0f;
-		int num3 = 0;
+		float linesPerPage = 0f;
+		float yPos = 0f;
+		int lineCount = 0;
 		float left = ev.MarginBounds.Left;
 		float top = ev.MarginBounds.Top;
 		string text = null;
-		num = (float)ev.MarginBounds.Height / _printFont.GetHeight(ev.Graphics);
+		linesPerPage = (float)ev.MarginBounds.Height / _printFont.GetHeight(ev.Graphics);
 		using StringReader stringReader = new StringReader(strText);
 		for (int skipped = 0; skipped < _printLineIndex && stringReader.ReadLine() != null; skipped++)
 		{
 		}
 		// The line-count test comes first, so a line is never read and then dropped once the page
 		// is full.
-		while ((float)num3 < num && (text = stringReader.ReadLine()) != null)
+		while ((float)lineCount < linesPerPage && (text = stringReader.ReadLine()) != null)
 		{
-			num2 = top + (float)num3 * _printFont.GetHeight(ev.Graphics);
-			ev.Graphics.DrawString(text, _printFont, Brushes.Black, left, num2, new StringFormat());
-			num3++;
+			yPos = top + (float)lineCount * _printFont.GetHeight(ev.Graphics);
+			ev.Graphics.DrawString(text, _printFont, Brushes.Black, left, yPos, new StringFormat());
+			lineCount++;
 		}
 		// The offset is kept across PrintPage calls so the next page resumes where this one
 		// stopped.
-		_printLineIndex += num3;
+		_printLineIndex += lineCount;
 		// More pages are requested only if this page filled up and unread text remains.
 		ev.HasMorePages = text != null && stringReader.Peek() != -1;
 	}
