@@ -248,10 +248,8 @@ internal class PaieFiche : PaieFenetre
 	/// </summary>
 	private static void _alignRight(PaiePanelNew container, PaieButton[] buttons, PaieButton.PaieStyle? style, int? width, int? space, int? rightPadding)
 	{
-		int? num = space;
-		int spacing = ((!num.HasValue) ? 5 : num.GetValueOrDefault());
-		int? num3 = rightPadding;
-		int padding = ((!num3.HasValue) ? 10 : num3.GetValueOrDefault());
+		int spacing = ((!space.HasValue) ? 5 : space.GetValueOrDefault());
+		int padding = ((!rightPadding.HasValue) ? 10 : rightPadding.GetValueOrDefault());
 		// Each button is centred vertically and anchored Top|Right, so the row follows the right
 		// edge when the form is resized.
 		for (int i = 0; i < buttons.Length; i++)
