@@ -171,13 +171,13 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 
 		private void _expandCollapse(bool expandRow)
 		{
-			GridEXRow[] array = this._listeErreurs.GetRows();
+			GridEXRow[] lignes = this._listeErreurs.GetRows();
 			if (this._listeErreurs.CurrentRow != null && this._listeErreurs.CurrentRow.DataRow != null)
 			{
 				this._listeErreurs.CurrentRow.Expanded = expandRow;
-				array = this._listeErreurs.CurrentRow.GetChildRows();
+				lignes = this._listeErreurs.CurrentRow.GetChildRows();
 			}
-			GridEXRow[] array2 = array;
+			GridEXRow[] array2 = lignes;
 			foreach (GridEXRow gridEXRow in array2)
 			{
 				gridEXRow.Expanded = expandRow;
