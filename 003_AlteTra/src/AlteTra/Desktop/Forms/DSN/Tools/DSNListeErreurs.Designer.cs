@@ -177,8 +177,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
 				this._listeErreurs.CurrentRow.Expanded = expandRow;
 				lignes = this._listeErreurs.CurrentRow.GetChildRows();
 			}
-			GridEXRow[] array2 = lignes;
-			foreach (GridEXRow gridEXRow in array2)
+			foreach (GridEXRow gridEXRow in lignes)
 			{
 				gridEXRow.Expanded = expandRow;
 			}
