@@ -28,9 +28,9 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public override UbiDataBindingObject NewBindingObject(UbiTransactable transactable)
         {
-            UbiDataBindingObject obj2 = ParametrageDeclarationEtablissementBindingObject.NewConcreteBindingObject((IParametrageDeclarationEtablissement) transactable);
-            obj2.SetBusinessObject(transactable);
-            return obj2;
+            UbiDataBindingObject bindingObject = ParametrageDeclarationEtablissementBindingObject.NewConcreteBindingObject((IParametrageDeclarationEtablissement) transactable);
+            bindingObject.SetBusinessObject(transactable);
+            return bindingObject;
         }
 
         public override UbiDataBindingObject NewEmptyBindingObject(UbiClass cls) => 
