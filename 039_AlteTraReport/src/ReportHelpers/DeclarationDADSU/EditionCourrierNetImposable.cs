@@ -38,7 +38,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 			_codeSalarieSup = codeSalarieSup;
 			// Older internal versions are not fed through the load callback, so the lists are
 			// built afterwards by walking from the sender group.
-			bool num = dadsu.VersionInterne < 2;
+			bool ancienneVersionInterne = dadsu.VersionInterne < 2;
 			if (dadsuPaieManager == null)
 			{
 				dadsuPaieManager = new DADSUPaieManager(dadsu, infosLogicielPaie);
@@ -47,7 +47,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 				// The load callback fills the list while loading; a false result marks the edition
 				// as cancelled and no data source is added.
 				Cancelled = !dadsuPaieManager.ChargementClient_PourEdition<DADSUPaie.LectureCallBackArgs>(infosLogicielPaie.MarqueLogicielPaie, dadsu.Message, EditionCallback, asyncProgress);
-				if (!Cancelled && num)
+				if (!Cancelled && ancienneVersionInterne)
 				{
 					PrepareListes();
 				}
@@ -104,11 +104,11 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 
 		private void AjouteInfosCourrier(RubriqueGroupe groupeLu)
 		{
-			string num = null;
-			string text = null;
-			string text2 = null;
-			string text3 = null;
-			string text4 = null;
+			string complement = null;
+			string numeroVoie = null;
+			string bureauDistributeur = null;
+			string codePostal = null;
+			string ville = null;
 			if (groupeLu.Numero == "S20.G01.00")
 			{
 				string empActiAdresseVilleNumActi = null;
@@ -120,31 +120,31 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 					}
 					else if (item.Numero == "S20.G01.00.009.001")
 					{
-						num = item.Valeur;
+						complement = item.Valeur;
 					}
 					else if (item.Numero == "S20.G01.00.009.006")
 					{
-						text = item.Valeur;
+						numeroVoie = item.Valeur;
 					}
 					else if (item.Numero == "S20.G01.00.009.009")
 					{
-						text2 = item.Valeur;
+						bureauDistributeur = item.Valeur;
 					}
 					else if (item.Numero == "S20.G01.00.009.010")
 					{
-						text3 = item.Valeur;
+						codePostal = item.Valeur;
 					}
 					else if (item.Numero == "S20.G01.00.009.012")
 					{
-						text4 = item.Valeur;
+						ville = item.Valeur;
 					}
 				}
 				// The company address is kept in fields and copied into every later employee
 				// entry, so the company group must be visited before the employee groups.
-				_adresseSociete = CourrierNetImposable.FormatteAdresse(empActiAdresseVilleNumActi, text, num, text2, text3, text4);
+				_adresseSociete = CourrierNetImposable.FormatteAdresse(empActiAdresseVilleNumActi, numeroVoie, complement, bureauDistributeur, codePostal, ville);
 				// The place line uses the company city, so it is only filled once the company
 				// group has been read; an employee read earlier gets null here.
-				_villeLe = text4 + ", le " + PaieOutils.DateCourte(DateTime.Now);
+				_villeLe = ville + ", le " + PaieOutils.DateCourte(DateTime.Now);
 			}
 			else if (groupeLu.Numero == "S30.G01.00")
 			{
@@ -164,62 +164,62 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 				}
 				string nom = fSalarie.Nom;
 				string prenom = fSalarie.Prenom;
-				foreach (RubriqueGroupe item2 in groupeLu.GroupesEnfantsMessageEnCoursEvaluation)
+				foreach (RubriqueGroupe groupeAdresse in groupeLu.GroupesEnfantsMessageEnCoursEvaluation)
 				{
-					if (!(item2.Numero == "S30.G01.00.008"))
+					if (!(groupeAdresse.Numero == "S30.G01.00.008"))
 					{
 						continue;
 					}
-					foreach (RubriqueDonnee item3 in item2.DonneesEnfantsMessageEnCoursEvaluation)
+					foreach (RubriqueDonnee donnee in groupeAdresse.DonneesEnfantsMessageEnCoursEvaluation)
 					{
-						if (item3.Numero == "S30.G01.00.008.001")
+						if (donnee.Numero == "S30.G01.00.008.001")
 						{
-							num = item3.Valeur;
+							complement = donnee.Valeur;
 						}
 						// This is a separate if, not an else-if, so the next chain still runs for
 						// the same item; the codes differ, so only one branch matches.
-						if (item3.Numero == "S30.G01.00.008.006")
+						if (donnee.Numero == "S30.G01.00.008.006")
 						{
-							text = item3.Valeur;
+							numeroVoie = donnee.Valeur;
 						}
-						else if (item3.Numero == "S30.G01.00.008.009")
+						else if (donnee.Numero == "S30.G01.00.008.009")
 						{
-							text2 = item3.Valeur;
+							bureauDistributeur = donnee.Valeur;
 						}
-						else if (item3.Numero == "S30.G01.00.008.010")
+						else if (donnee.Numero == "S30.G01.00.008.010")
 						{
-							text3 = item3.Valeur;
+							codePostal = donnee.Valeur;
 						}
-						else if (item3.Numero == "S30.G01.00.008.012")
+						else if (donnee.Numero == "S30.G01.00.008.012")
 						{
-							text4 = item3.Valeur;
+							ville = donnee.Valeur;
 						}
 					}
 				}
-				decimal num2 = 0m;
+				decimal netImposable = 0m;
 				foreach (FSalariePeriodeActivite periodesActivite in fSalarie.PeriodesActivite)
 				{
 					// Null pay values add nothing, so an employee whose periods all lack pay
 					// totals zero and gets no letter.
-					decimal? num3 = DADSUDecimalHelper.StringToNullableDecimal(periodesActivite.RevenusNet);
-					if (num3.HasValue)
+					decimal? revenuNet = DADSUDecimalHelper.StringToNullableDecimal(periodesActivite.RevenusNet);
+					if (revenuNet.HasValue)
 					{
-						num2 += num3.Value;
+						netImposable += revenuNet.Value;
 					}
 				}
 				// Only strictly positive totals produce a letter; zero or negative yearly net pay
 				// skips the employee.
-				if (num2 > 0m)
+				if (netImposable > 0m)
 				{
-					_salaries.Add(new CourrierNetImposable(_adresseSociete, _villeLe, code, libCivilite, nom, prenom, num, text, text2, text3, text4, DADSUDecimalHelper.DecimalToString(num2, 2), DADSUVersion.GetAnneeDADSUByCahierVersion(_dadsuPaie.Version)));
+					_salaries.Add(new CourrierNetImposable(_adresseSociete, _villeLe, code, libCivilite, nom, prenom, complement, numeroVoie, bureauDistributeur, codePostal, ville, DADSUDecimalHelper.DecimalToString(netImposable, 2), DADSUVersion.GetAnneeDADSUByCahierVersion(_dadsuPaie.Version)));
 				}
 				return;
 			}
 			// Any other group is walked recursively so company and employee groups nested at any
 			// depth are reached.
-			foreach (RubriqueGroupe item4 in groupeLu.GroupesEnfantsMessageEnCoursEvaluation)
+			foreach (RubriqueGroupe groupeEnfant in groupeLu.GroupesEnfantsMessageEnCoursEvaluation)
 			{
-				AjouteInfosCourrier(item4);
+				AjouteInfosCourrier(groupeEnfant);
 			}
 		}
 
