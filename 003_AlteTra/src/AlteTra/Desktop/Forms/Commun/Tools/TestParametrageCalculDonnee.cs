@@ -355,7 +355,6 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             _listeRubriques.ColumnAdd("DateFin", "Date fin", 80, true);
             _listeRubriques.ColumnAdd("ValeurCalculee", "Valeur", 80, true, true);
 
-            // Cf PAIE-28740
             if (ParametrageCalculDonnee.ShowPeriodicite(_calculDonnee.Code))
                 _listeRubriques.ColumnAdd("Periodicite", "Périodicité", 100, true);
 
@@ -484,7 +483,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     codeRubriquePaie = _rubriqueDsn.CodeRubriquePaie;
                     filtresPourCalcul = _rubriqueDsn.FiltresPourCalcul;
 
-                    // PAIE-83597 - Impossible de récupérer les groupes S21.G00.50 et S21.G00.51
+                    // Impossible de récupérer les groupes S21.G00.50 et S21.G00.51
 
                     DSNRubriqueGroupePaie groupe = null;
                     // The two cahier layouts keep the paie bulletin key in different ancestor
@@ -573,7 +572,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
 
                 if (salarie != null && debut != null && fin != null)
                 {
-                    // [PAIE-35019][AT-063] periodes des regularisations : probleme dans les bases brutes
+                    // periodes des regularisations : probleme dans les bases brutes
                     bool calculPeriodesRegularisation = _rubrique != null &&
                                                         _rubrique.Numero == "S40.G30.06.002.001" &&
                                                         _rubrique.GetCodeNatureGroupe() == "56";
@@ -655,7 +654,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                             // parameters are passed unchanged.
                             ParametresLignesCalcul parametresLignesCalcul = new ParametresLignesCalcul(_rubriqueDsn?.DsnStockee?.InstanceId);
 
-                            //[PAIE-35865/016] TGBUS-35010 : parametre pour les differentiels
+                            //parametre pour les differentiels
                             //On ne veut pas les bulletins de regularisation dans le cadre de la portabilite
                             if (_rubriqueDsn?.Parent?.Numero == "S21.G00.56")
                             {
@@ -665,7 +664,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                                 parametresLignesCalcul.NumeroOrdre = DSNGroupeCle.GetIndiceFromCleRegularisations(_rubriqueDsn?.Parent?.CleComplementaire);
                             }
                                 
-                            // [PAIE-51126] PAS RAU en aout par un cahier DSN d'une version inférieure à 27123
+                            // PAS RAU en aout par un cahier DSN d'une version inférieure à 27123
                             if (_rubriqueDsn?.Parent?.Numero == "S21.G00.81")
                             {
                                 parametresLignesCalcul.Groupe = DSNGroupeCle.GetGroupeFromCleCotisationIndividuelle(_rubriqueDsn?.Parent?.CleComplementaire);

@@ -492,7 +492,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 		#region Events
 		#region Cahier des charges
 		/// <summary>
-		/// [ID_INS-3961] : Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
+		/// Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
 		///                 [Bloc 5 Import/Export PO-T6.2] évolution onglet Cadre Droite.
 		/// </summary>
 		#endregion Cahier des charges
@@ -514,7 +514,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 		}
 
 		/// <summary>
-		/// [ID_INS-3961] : Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
+		/// Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
 		///                 [Bloc 5 Import/Export PO-T6.2] évolution onglet Cadre Droite.
 		/// </summary>
 		private void _gridAvailableProperties_DragOver(object sender, DragEventArgs e)
@@ -573,7 +573,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 
 		#region Informations bulles
 		/// <summary>
-		/// [ID_INS-3961] : Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
+		/// Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
 		///                 [Bloc 5 Import/Export PO-T6.2] évolution onglet Cadre Droite.
 		/// </summary>
 		private void _gridAvailableProperties_MouseHover(object sender, EventArgs e)
@@ -582,7 +582,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 		}
 
 		/// <summary>
-		/// [ID_INS-3961] : Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
+		/// Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
 		///                 [Bloc 5 Import/Export PO-T6.2] évolution onglet Cadre Droite.
 		/// </summary>
 		private void _gridAvailableProperties_MouseLeave(object sender, EventArgs e)
@@ -591,7 +591,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 		}
 
 		/// <summary>
-		/// [ID_INS-3961] : Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
+		/// Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
 		///                 [Bloc 5 Import/Export PO-T6.2] évolution onglet Cadre Droite.
 		/// </summary>
 		private void _gridAvailableProperties_DragDrop(object sender, DragEventArgs e)
@@ -661,7 +661,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 		}
 
 		/// <summary>
-		/// [ID_INS-3961] : Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
+		/// Module de paie - v540 UC Procédure opératoire 2017 PO_WEB_PAIE_PO-T6_2.
 		///                 [Bloc 5 Import/Export PO-T6.2] évolution onglet Cadre Droite.
 		/// </summary>
 		private void _gridAvailableProperties_SelectionChanged(object sender, EventArgs e)

@@ -431,7 +431,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
             CurrentBuilderImportModel.Settings.FillFrom(CommonStream.GetImportModel().Settings);
 
 
-            // CHO-3001 : liste des colonnes obligatoires qui ne varient pas
+            // liste des colonnes obligatoires qui ne varient pas
             var mandatoryColumnToApply = CommonStream.GetImportModel().MandatoryColumns;
 
             // Remplissage à partir du model d'import sauvegardé s'il y en a un

@@ -34,9 +34,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
 
         public static PaieForm formSelection { get; set; }
 
-        //PRSDUCSPM-112
         private PaieForm _formSelection, _owner;
-        //RQM-2719
         private readonly DSNPaieManager _dsnPaieManager;
         private readonly List<Guid> _listeDSNs;
         private readonly object _datas;
@@ -208,13 +206,11 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                 case DSNTypeRapportEnum.DetailMontantsDUCS:
                     titre = "Détail des cotisations Urssaf";
                     return _EditionDetailMontantsDUCS(form, titre, dsnPaieManager, mainManager, ref formSelection, ref parametres, ref fileNameToExport, ref typeExport, datas, reportViewer, out makeDatas);
-                //PRSDUCSPM-112
                 case DSNTypeRapportEnum.SyntheseMontantsDsn:
                     titre = "Synthèse des montants DSN";
                     // An empty title is passed on purpose: the builder then uses its own default
                     // title, which matches titre here.
                     return PaieAppelsAsynchronesHelper.Editions.Edite_Local("Chargement de l'édition ...", form, new MakeSyntheseMontants(dsnPaieManager, mainManager, listeDSNs, "", formSelection, reportViewer));
-                //PRSDUCSPM-112
                 case DSNTypeRapportEnum.VersementsOrganismes:
                     titre = "Versements par organisme";
                     return PaieAppelsAsynchronesHelper.Editions.Edite_Local("Chargement de l'édition ...", form, new MakeVersementsOrganismes(dsnPaieManager, mainManager, listeDSNs, "", formSelection, reportViewer));
@@ -361,7 +357,6 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                     return new DSNSelectionDetailMontantsDUCS(parent, dsnPaieManager, listeDSNs, (ParametresDetailMontantsDUCS)parametresSelection);
                 case DSNTypeRapportEnum.AnalyseMontants:
                     return new DSNSelectionAnalyseMontants(parent, dsnPaieManager, listeDSNs, (ParametresDetailMontantsDUCS) parametresSelection, dsnPASRAU);
-                //PRSDUCSPM-112
                 case DSNTypeRapportEnum.SyntheseMontantsDsn:
                     return new DSNSelectionSyntheseMontants(parent, listeDSNs, paieMainManager);
                 case DSNTypeRapportEnum.Versements:
@@ -498,7 +493,6 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                                     }
                                     else
                                     {
-                                        //PRSDUCSPM-112
                                         var formSelectionVersementNew = selection as DSNSelectionVersements;
                                         if (formSelectionVersementNew != null)
                                         {
@@ -643,7 +637,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             private readonly ReportViewer _reportViewer;
             private readonly DSNSelectionCotisationsURSSAF _formSelection;
 
-            //PRSDUCSPM-167 - Multiselection OK
+            //Multiselection OK
             protected override EditionInReportViewer Edite()
             {
                 EditionInReportViewer result = CotisationsUrssafDSNHelper.SetLocalReport(
@@ -690,7 +684,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             private readonly String _codeSalarieInf;
             private readonly String _codeSalarieSup;
 
-            //PRSDUCSPM-167 - Multiselection OK
+            //Multiselection OK
             protected override EditionInReportViewer Edite()
             {
                 return FicheInfoSalarieCNILDSNHelper.SetLocalReport((int)EditionDSNHelper.ModeAffichageEnum.PreparationEdition,
@@ -730,7 +724,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             private readonly Boolean _detailMensuel;
             private readonly bool _dsnPASRAU;
 
-            //PRSDUCSPM-167 - Multiselection OK
+            //Multiselection OK
             protected override EditionInReportViewer Edite()
             {
                 return EditionFicheSalarieEtatPASHelper.SetLocalReport((int)EditionDSNHelper.ModeAffichageEnum.PreparationEdition,
@@ -772,7 +766,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             private readonly DSNSelectionComparateurMontant _formSelection;
             private readonly ReportViewer _reportViewer;
 
-            //PRSDUCSPM-167 - Multiselection OK
+            //Multiselection OK
             protected override EditionInReportViewer Edite()
             {
                 EditionInReportViewer result = EditionComparateurDSNHelper.SetLocalReport(
@@ -815,7 +809,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             private readonly DSNSelectionControlesMetiers _formSelection;
             private readonly ReportViewer _reportViewer;
 
-            //PRSDUCSPM-167 - Multiselection OK
+            //Multiselection OK
             protected override EditionInReportViewer Edite()
             {
                 EditionInReportViewer result = EditionControlesMetiersDSNHelper.SetLocalReport(
@@ -951,7 +945,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
                 get { return _isCancelled; }
             }
 
-            //PRSDUCSPM-167 - Multiselection OK
+            //Multiselection OK
             protected override EditionInReportViewer Edite()
             {
                 if (_datas != null)
@@ -1015,7 +1009,6 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             }
         }
 
-        //PRSDUCSPM-112
         // ReSharper disable once InconsistentNaming
         private class MakeSyntheseMontants : PaieAppelsAsynchronesHelper.Editions.MakeEdition
         {
@@ -1026,7 +1019,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             private readonly DSNSelectionSyntheseMontants formSelection;
             private readonly ReportViewer reportViewer;
 
-            //PRSDUCSPM-167 - Multiselection OK
+            //Multiselection OK
             protected override EditionInReportViewer Edite()
             {
                 return SyntheseMontantsDSNHelper.SetLocalReport((int)EditionDSNHelper.ModeAffichageEnum.PreparationEdition,
@@ -1062,7 +1055,6 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
 
         }
 
-        //PRSDUCSPM-112
         // ReSharper disable once InconsistentNaming
         private class MakeVersementsOrganismes : PaieAppelsAsynchronesHelper.Editions.MakeEdition
         {
@@ -1073,7 +1065,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             private readonly DSNSelectionVersementOrganisme formSelection;
             private readonly ReportViewer reportViewer;
 
-            //PRSDUCSPM-167 - Multiselection OK
+            //Multiselection OK
             protected override EditionInReportViewer Edite()
             {
                 return EditionVersementsOrganismeDSNHelper.SetLocalReport((int)EditionDSNHelper.ModeAffichageEnum.PreparationEdition,
@@ -1107,7 +1099,6 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             }
 
         }
-        // PRSDUCSPM-113
         private class MakeVersementsCotisations : PaieAppelsAsynchronesHelper.Editions.MakeEdition
         {
             private readonly DSNPaieManager dsnPaieManager;
@@ -1118,7 +1109,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
             private readonly ReportViewer reportViewer;
             private readonly ListeVersementsCumul _versementsCumuls;
 
-            //PRSDUCSPM-167 - Multiselection OK
+            //Multiselection OK
             protected override EditionInReportViewer Edite()
             {
                 return EditionVersementsCotisationsDSNHelper.SetLocalReport((int)EditionDSNHelper.ModeAffichageEnum.PreparationEdition,
@@ -1167,7 +1158,7 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
 
             protected override IEnumerable MakeDatas()
             {
-                //mempool_reproductions DSN-351 Déclager le GC pour réduire consommation mémoire
+                //mempool_reproductions Déclager le GC pour réduire consommation mémoire
                 GC.Collect();
 
                 return new AnalyseMontantsDSNHelper().GetAnalyseDSNDatas(_paieManager, PaieDirectHelper.GetInfosLogicielPaie(), _getParamAnalyseMontant(_formSelection), ref _isCanceled);
@@ -1356,7 +1347,6 @@ namespace AlteTra.Desktop.Forms.DSN.Editions
 
             protected override EditionInReportViewer Edite()
             {
-                //PRSDUCSPM-113
                 DetailMontantsDUCSHelper dmdh = new DetailMontantsDUCSHelper();
                 EditionInReportViewer result;
                 // Without precomputed lines, they are loaded and every establishment found is

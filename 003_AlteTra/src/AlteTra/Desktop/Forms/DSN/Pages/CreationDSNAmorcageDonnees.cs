@@ -43,7 +43,6 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
     /// <summary>
     /// Type de signalement d'amorçage de données variables. -->
     /// </summary>
-    /// <since>S5-40136, S6-91977</since>
     internal partial class CreationDSNAmorcageDonnees : PaieUserControl, IPaieNamedWizardPage
     {
         #region Members
@@ -140,7 +139,6 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         /// <summary>
         /// Méthode permettant le remplissage de la liste des amorçages de données variables à créer
         /// </summary>
-        /// <since>S6-91977</since>
         private void _loadDataSource()
         {
             if (CurrentPaieMainManager != null)

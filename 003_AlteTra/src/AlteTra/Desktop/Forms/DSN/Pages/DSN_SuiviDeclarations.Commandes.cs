@@ -87,7 +87,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             bool changeTypeListe = nouveauTypeListe != typeGrilleCourant
                                    || EstGrilleVersementRetraite(typeGrilleCourant)
                                    || EstGrilleVersementOC(typeGrilleCourant);
-            // SSP-1596701 Par défaut, on filtre sur la grille des versements Retraite
+            // Par défaut, on filtre sur la grille des versements Retraite
             if (changeTypeListe && nouveauTypeListe == TypeGrille.Versement)
             {
                 // Selecting the generic payment list is redirected to the retirement payment list;
@@ -102,7 +102,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // Soit la nouvelle liste affichée a les mêmes paramétrages
 
             // Cas possible alors que le filtre du composant utilisateur courant est déjà sur l'onglet versement cotisation alors
-            // SSP-1596701 : 1/3 Reconstruire la liste en affichage l'onglet "Versement Retraite" avec les éléments spécifiques à la liste versements
+            // Reconstruire la liste en affichage l'onglet "Versement Retraite" avec les éléments spécifiques à la liste versements
             bool reconstruireListeComposants = EstGrilleVersementRetraite(nouveauTypeListe)
                                                || EstGrilleVersementOC(nouveauTypeListe)
                                                || EstGrilleVersementRetraite(nouveauTypeListe) != EstGrilleVersementRetraite(typeGrilleCourant)
@@ -114,7 +114,6 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // Payment lists filter on several periods; every other list uses a single period.
             AffichageMultiSelectionPeriodes = EstGrilleVersementRetraite(typeGrilleCourant) || EstGrilleVersementOC(typeGrilleCourant);
 
-            // SSP-1596701 : 2/3
             if ((typeGrilleCourant == TypeGrille.VersementRetraite && !changeTypeListe) // Onglet déjà affiché donc construire les éléments d'affichage
                 || reconstruireListeComposants // Repainter la liste avec les nouveaux éléments spécifiques
             )

@@ -289,7 +289,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             AddCommandAfter(this.RbGroupOutils, _btEvenementsDSN, btnVersements);
             AddCommandAfter(this.RbGroupOutils, btnVersements, btHonorairesMenu);
             AddCommandAfter(this.RbGroupOutils, btHonorairesMenu, _btnActionnariat);
-            // DARPROMAIN-487 Régularisation des cotisations et contributions - Gestion ancien/nouveau
+            // Régularisation des cotisations et contributions - Gestion ancien/nouveau
             AddCommandAfter(this.RbGroupOutils, _btnActionnariat, btnRegularisations);
             AddCommandAfter(this.RbGroupOutils, btnRegularisations, btConnexionEdi);
         }
@@ -334,7 +334,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             else
             {
                 this.Text = "Suivi des DSN";
-                //C3PAIDARPRODEV-6332 Masquer le bouton "Amorçage données variables" pour les marques ASP
+                //Masquer le bouton "Amorçage données variables" pour les marques ASP
                 if (PaieSettings.Marque == TypeMarque.CIELPAIE)
                 {
                     _btEvntAmorcageDonnees.Visible = false;

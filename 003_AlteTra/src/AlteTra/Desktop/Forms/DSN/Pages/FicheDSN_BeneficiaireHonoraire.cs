@@ -66,7 +66,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             : base(page)
         {
             InitializeComponent();
-            //DSN-120 Retraits des différentes pages qui ne servent plus
+            //Retraits des différentes pages qui ne servent plus
             PnPages.Visible = false;
         }
         /// <summary>

@@ -137,7 +137,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         protected override List<PaieButton> GetButtonsOfGroupe(RubriqueGroupe groupe)
         {
             List<PaieButton> colPaieButton = new List<PaieButton>();
-            // PATCH PAIE-27283 du 17/10/2020 : dans le cadre de la CCS "gestion des versements"
+            // Dans le cadre de la CCS "gestion des versements"
             // mettant en oeuvre l'ancien comportement, on ne gère pas les pages DSN
             if ((AssistantDsn.DsnStockee.Regime != RegimeDeclarationDSN.General)
                     || (AssistantDsn.DsnStockee.Version != VersionDSN.PHASE1V1))
@@ -165,7 +165,6 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         }
 
         /// <summary>
-        /// FIXED #PAIE-13591
         /// specifie que l'on filtre bien l'affichage des pages dans cette fenetre/onglet DSN 'fiche'
         /// </summary>
         protected override bool DoFiltreAffichagePages
@@ -200,7 +199,6 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             return false;
         }
 
-        // FIXED #PAIE-13591
         protected override bool ShowPages
         {
             get

@@ -182,8 +182,8 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
             }
             if (CstDesign.StyleDLS)
                 SetTopTriplet(5);
-            #region Cas départ de fin d'année (SOPA-136951)
-            //Pour simplifier le message dans SOPA-136777 je propose de le masquer 
+            #region Cas départ de fin d'année
+            //Pour simplifier le message je propose de le masquer 
             if (_dsnPASRAU)
             {
                 SetVisibiliteEnvoiWelviRix(false);

@@ -109,7 +109,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
         }
 
         /// <summary>
-        /// Affiche / masque le titre, le type de fond, etc... [PAYPLUS-4366] => Ne change pas la déscription
+        /// Affiche / masque le titre, le type de fond, etc... => Ne change pas la déscription
         /// </summary>
         private void _designTitre()
         {
@@ -130,7 +130,7 @@ namespace AlteTra.Desktop.Forms.Tools.Templates
                     _pnTitre.BkgImage = CstImages.Bkg_TitreFenetre;
                     _pnTitre.BkgImageAlignment = System.Drawing.ContentAlignment.TopRight;
 
-                    // [PAYPLUS-5198] => PE SB PMEiéme  [Payplus - BP-51995]
+                    // PE SB PMEiéme
                     if (AlteTra.Desktop.Main.PaieSettings.EstMarqueOptions_PMEi7
                         || AlteTra.Desktop.Main.PaieSettings.EstMarqueOptions_PE)
                     {
