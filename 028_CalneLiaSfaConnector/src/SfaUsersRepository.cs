@@ -61,7 +61,7 @@ namespace CalneLia.SfaConnector
             var orgServiceUser = await GetVelnoVelUser(auth0, userId, cancellationToken).ConfigureAwait(false);
             if (collaboratorRole != null)
             {
-                //[#AC-19625] : en mode dégardé les infos ll'utilisateur sont peut-être obselètes
+                //en mode dégardé les infos ll'utilisateur sont peut-être obselètes
                 //Donc on synchorize si la date de dernière synchro est infèrieur à celle de l'user retournée par SFA
 
                 SyncCollaboratorIfRequired(collaboratorRole, orgServiceUser);
@@ -84,7 +84,7 @@ namespace CalneLia.SfaConnector
             // just written. A null or empty argument leaves the stored e-mail as it is.
             if (collaboratorRole != null && !string.IsNullOrEmpty(email))
             {
-                //[#AC-20763] : MAJ le courriel lors des sync/connection d'un utilisateur.
+                //MAJ le courriel lors des sync/connection d'un utilisateur.
                 //Ou sinon on de retrouve pas le courriel en cas de changement de compte
                 contactsService.UpdateCollaboratorEmail(collaboratorRole, email);
             }
@@ -165,7 +165,7 @@ namespace CalneLia.SfaConnector
                 return;
             }
 
-            //correction AC-31530 : Les collab legacy connectés en connected BridgeWorkflow, ont OrgServiceUserId = Guid.Empty.
+            //Les collab legacy connectés en connected BridgeWorkflow, ont OrgServiceUserId = Guid.Empty.
             //On le force à renrégistrer avec le bon id SFA pour accéder à la facturation
             if (collaboratorRole.CollaboratorPerson.OrgServiceUserId == Guid.Empty)
             {

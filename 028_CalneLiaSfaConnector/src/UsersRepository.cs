@@ -64,7 +64,7 @@ namespace CalneLia.SfaConnector
             // e-mail.
             if (collaboratorRole != null && !string.IsNullOrEmpty(email))
             {
-                //[#AC-20763] : MAJ le courriel lors des sync/connection d'un utilisateur.
+                //MAJ le courriel lors des sync/connection d'un utilisateur.
                 //Ou sinon on de retrouve pas le courriel en cas de changement de compte
                 contactsService.UpdateCollaboratorEmail(collaboratorRole, email);
             }
