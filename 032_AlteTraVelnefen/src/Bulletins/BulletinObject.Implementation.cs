@@ -239,16 +239,15 @@ namespace AlteTra.Velnefen.Bulletins
                     BulletinParametres.EstExcluPAS = SalariePoste.EstExcluPAS;
 
                     // On ne conserve pas la périodicité de paie stockée
-                    //start PAIE-30032 : Rejet du calcul de la contribution sur bulletin de paie importé
+                    // Rejet du calcul de la contribution sur bulletin de paie importé
                     //en tant que variable de paie
                     BulletinParametres.PaiementPeriodiciteStockee = null;
-                    //end PAIE-30032
                     BulletinParametres.PaiementJoursStockes = null;
 
                     // Cela permet lors des initialistions des bulletins :
                     // - de forcer à recalculer la date de paiement sur les bulletins non validés,
                     // - de calculer la date de paiement sur les bulletins créés par import mensuel quand bien même la date de paiement a été importée
-                    //Start PAIE-21632 : Le décalage de paie du salarié n'est plus correct
+                    // Le décalage de paie du salarié n'est plus correct
                     DecalageDePaie = null;
                     // Cleared before the test below so a stale flag from a previous initialisation
                     // never survives when the new state does not apply.
@@ -269,7 +268,6 @@ namespace AlteTra.Velnefen.Bulletins
                     {
                         BulletinParametres.CalculDecalageDesactiveStocke = null;
                     }
-                    //End PAIE-21632
                 }
                 else
                 {
@@ -757,7 +755,7 @@ namespace AlteTra.Velnefen.Bulletins
                     // "Imprimé" with it; calculated yields null in both branches.
                     if (!ValideExpert)
                     {
-                        // Start PAIE-17899 : Un bulletin importé en mensuel n'ayant pas de statut issue de l'importe
+                        // Un bulletin importé en mensuel n'ayant pas de statut issue de l'importe
                         if (StatutInterne == StatutBulletinEnum.BulletinImprime
                             || StatutInterne == StatutBulletinEnum.BulletinEnvoye
                             || StatutInterne == StatutBulletinEnum.NonPaye)
@@ -771,7 +769,6 @@ namespace AlteTra.Velnefen.Bulletins
                         {
                             return "A valider par votre expert";
                         }
-                        // End PAIE-17899
 
                     }
                     else
@@ -782,7 +779,7 @@ namespace AlteTra.Velnefen.Bulletins
                         {
                             return "Imprimé";
                         }
-                        // Start PAIE-17899 : Un bulletin importé en mensuel n'ayant pas de statut issue de l'importe
+                        // Un bulletin importé en mensuel n'ayant pas de statut issue de l'importe
                         else if (StatutInterne != StatutBulletinEnum.BulletinImprime
                             && StatutInterne != StatutBulletinEnum.BulletinEnvoye
                             && StatutInterne != StatutBulletinEnum.NonPaye
@@ -790,7 +787,6 @@ namespace AlteTra.Velnefen.Bulletins
                         {
                             return "Validé";
                         }
-                        // End PAIE-17899
                     }
                 }
 
@@ -817,8 +813,7 @@ namespace AlteTra.Velnefen.Bulletins
                     foreach (IAssociationCumulRub acr in associationsCumulRub)
                     {
                         // On ne prend en compte lassociation que si elle est de la version du plan effectuée pour le bulletin
-                        // test pour bug PAIE-15101
-                        // since PAIE-15288 : il faut sommer la totalité des montant dossier qui se trouve dans les affectations du livret de paie
+                        // il faut sommer la totalité des montant dossier qui se trouve dans les affectations du livret de paie
                         if (acr.IsForCurrentPayslipVersion)
                         {
                             foreach (IBulletinRubrique br in GetBulletinRubriquesByRubrique(acr.IdRubrique))

@@ -132,7 +132,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 								etablissementContratExterne.ModePaiement = association.Organisme.OrganismeDUCS.ModePaiement;
 								periodiciteDUCS = association.Organisme.OrganismeDUCS.Periodicite;
 							}
-							//PCG-11200 DSN-13372 : Mode de paiement OC --> deduit Mode de paiement
+							//Mode de paiement OC --> deduit Mode de paiement
 							if (DSNPaieHelper.EstOrganismeOC(association.Organisme?.TypeOrganisme) && etablissementContratExterne.ModePaiement == ModePaiementDUCSEnum.Prelevement)
 							{
 								etablissementContratExterne.ModePaiement = ModePaiementDUCSEnum.ChequeMail;
@@ -182,7 +182,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 						{
 							//si l'association est liée à une caisses de retraite et dépend d'un etablissement non DUCS
 							//on reccupere l'etablissement DUCS et on se sert de l'instance id de l'etablissement pour creer l'association.								
-							/*| DADS-16466 : En DSN, on conserve le référencement en EtablissementContratExterne par etablissement Ducs : IPA */
+							/*| En DSN, on conserve le référencement en EtablissementContratExterne par etablissement Ducs : IPA */
 							IEtablissement etablissementDUCS = null;
 							// The first site that declares as VLU is taken as the DUCS site. If
 							// several sites qualify, list order decides which one is used.
@@ -236,7 +236,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 								etablissementContratExterne_OK = MainManager.LienPaieExterneManager.GetEtablissementContratExterneBySK(this.Salarie.SalariePoste.Etablissement.InstanceId, caisseExterne.InstanceId, association.Organisme.InstanceId.ToString());
 							}
 
-							//Dsn-2234 : Si l'etablissment DUCS n'est pas renseigner ou bien l'établissement n'est déclarant que en DUCS
+							//Si l'etablissment DUCS n'est pas renseigner ou bien l'établissement n'est déclarant que en DUCS
 							if (etablissementContratExterne_OK == null)
 							{
 								// A link on the employee's own site is created when there is no
@@ -319,7 +319,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 								ICaisseExterneParametrageVersement caisseExterneParametrageVersementDependant = MainManager.DeclarationDSNManager.GetCaisseExterneParametrageVersementBySK(caisseExterne.InstanceId, null);
 								if (caisseExterneParametrageVersementDependant == null)
 								{
-									//DSN-9164 Contrôle du mode synchro 
+									//Contrôle du mode synchro 
 									caisseExterneParametrageVersementDependant = MainManager.DeclarationDSNManager.GetCaisseExterneParametrageVersementBySK(caisseExterne.InstanceId, string.Empty);
 									if (caisseExterneParametrageVersementDependant == null)
 									{
@@ -347,7 +347,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 									var contratExterneparametrageVersement = MainManager.DeclarationDSNManager.GetContratExterneParametrageVersementBySK(etablissementContratExterne_OK.InstanceId, null);
 									if (contratExterneparametrageVersement == null)
 									{
-										//DSN-9164 Contrôle du mode synchro 
+										//Contrôle du mode synchro 
 										contratExterneparametrageVersement = MainManager.DeclarationDSNManager.GetContratExterneParametrageVersementBySK(etablissementContratExterne_OK.InstanceId, string.Empty);
 
 										if (contratExterneparametrageVersement == null)
@@ -902,7 +902,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 				}
 			}
 
-			//DSN-7680 : Calcul d'effectif sur la liste de cotisation établissement
+			//Calcul d'effectif sur la liste de cotisation établissement
 			if (enDsn && bDSNForcePhase3)
 			{
 				// Contributions are computed on the site at period end, falling back to the post's
