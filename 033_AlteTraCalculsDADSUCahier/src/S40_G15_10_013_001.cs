@@ -176,8 +176,8 @@ namespace AlteTra.CalculsDADSU.Cahier
                 {
                     // Uniquement si rubrique "Nature de l'emploi" = 10 or 50 or 22 or 30 or 32 : Dumoins fonctionnaire CNRACL, congé ou sécurité social
                     // (population = 14 si 10 ou 0501 != 35)
-                    // FO-03436 : Si 0921 = 30,22,32 --> population 14 --> TPRP non autorisé, mais Péri différé authorisé
-                    // FO-03561 : Si 0921 = 50 --> IRCANTEC --> TPRP non autorisé, mais Péri différé authorisé
+                    // Si 0921 = 30,22,32 --> population 14 --> TPRP non autorisé, mais Péri différé authorisé
+                    // Si 0921 = 50 --> IRCANTEC --> TPRP non autorisé, mais Péri différé authorisé
                     string natureEmploi = rubrique.FindValeurDonneeSoeur_AsString("S40.G15.10.013.001", message, SxxBase.InitRubriquesFiltrees(rubrique), action);
                     if (natureEmploi == "10" || natureEmploi == "50" || natureEmploi == "22" || natureEmploi == "30" || natureEmploi == "32")
                     {

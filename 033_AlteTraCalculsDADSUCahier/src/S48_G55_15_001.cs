@@ -74,7 +74,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			{
 				if(!string.IsNullOrEmpty(valeur))
 				{
-					//CDATA-54036 Dans la table des valeurs de la rubrique 'S48.G55.15.001' la valeur prend différente forme en fonction de la version
+					//Dans la table des valeurs de la rubrique 'S48.G55.15.001' la valeur prend différente forme en fonction de la version
 					Regex expression;
 					// Before V04 the accepted shape is "C" followed by at least three digits, for
 					// example "C123"; from V04 on it is exactly "RETC".
@@ -159,7 +159,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 					return true;
 				}
 
-				//CDATA-5255 on vérifie que la dispense d'affiliation ne peut être renseignée que si le code
+				//on vérifie que la dispense d'affiliation ne peut être renseignée que si le code
 				//	   adhésion est défini à "Affilié à un régime spécial"
 				if(valeur == "90000")
 				{

@@ -68,7 +68,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			{
 				if(valeur == "40" || valeur == "41")
 				{
-					//CDATA-52624 on applique le contrôle si NATURE != '134'
+					//on applique le contrôle si NATURE != '134'
 					RubriqueGroupe s49G00 = rubrique.FindAncetre("S40.G01.00");
 					// Without ancestor S40.G01.00 the check is skipped and the value passes.
 					if(s49G00 != null && s49G00.FindValeurDonneeDescendant_AsString("S40.G20.00.018.004", message, InitRubriquesFiltrees(rubrique), action) != "134")
@@ -127,7 +127,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			{
 				if(valeur == "42" || valeur == "43")
 				{
-					//CDATA-52623 on applique le contrôle si NATURE != '134'
+					//on applique le contrôle si NATURE != '134'
 					RubriqueGroupe s49G00 = rubrique.FindAncetre("S40.G01.00");
 					if(s49G00 != null && s49G00.FindValeurDonneeDescendant_AsString("S40.G20.00.018.002", message, InitRubriquesFiltrees(rubrique), action) != "134")
 					{
@@ -187,7 +187,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 				, Action action
 				, bool pourEclatement)
 			{
-				//CDATA-50069 on contrôle l'unicité de la valeur de la rubrique si elle est renseignée
+				//on contrôle l'unicité de la valeur de la rubrique si elle est renseignée
 				if(!string.IsNullOrEmpty(valeur))
 				{
 					RubriqueGroupe s48g50 = rubrique.FindAncetre("S40.G01.00");

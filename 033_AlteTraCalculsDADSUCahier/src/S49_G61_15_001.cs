@@ -92,7 +92,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 				, Action action
 				, bool pourEclatement)
 			{
-				//CDATA-50070 on 'facultativise' la détention des type + nature 'montant activité' si type de cotisation a valeur '01'
+				//on 'facultativise' la détention des type + nature 'montant activité' si type de cotisation a valeur '01'
 				if(valeur == "01")
 				{
 					RubriqueGroupe s49G05 = rubrique.FindAncetre("S49.G61.05");
@@ -154,7 +154,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 				, Action action
 				, bool pourEclatement)
 			{
-				//CDATA-50070 on 'facultativise' la détention des type + nature 'montant activité' si type de cotisation a valeur '02'
+				//on 'facultativise' la détention des type + nature 'montant activité' si type de cotisation a valeur '02'
 				if(valeur == "02")
 				{
 					RubriqueGroupe s49G05 = rubrique.FindAncetre("S49.G61.05");

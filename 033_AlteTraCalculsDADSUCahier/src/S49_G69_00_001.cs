@@ -92,7 +92,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 				, Action action
 				, bool pourEclatement)
 			{
-				//CDATA-50220 n'est pas valide si motif de recours à une rupture sans motif = 901 et nature de de contrat = 149 sans la rubrique S49.G69.00.001 != 01
+				//n'est pas valide si motif de recours à une rupture sans motif = 901 et nature de de contrat = 149 sans la rubrique S49.G69.00.001 != 01
 				if(valeur != "01")
 				{
 					FSalariePeriodeActivite salariePeriodeActivite = rubrique.Dadsu.FindSalariePeriodeActivite(rubrique);
@@ -148,7 +148,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 			   , Action action
 			   , bool pourEclatement )
 			{
-				//CDATA-50220 n'est pas valide si motif de recours à une rupture sans motif = 902  et nature de de contrat = 149 sans la rubrique S49.G69.00.001 != 01
+				//n'est pas valide si motif de recours à une rupture sans motif = 902  et nature de de contrat = 149 sans la rubrique S49.G69.00.001 != 01
 				if(valeur != "01")
 				{
 					FSalariePeriodeActivite salariePeriodeActivite = rubrique.Dadsu.FindSalariePeriodeActivite(rubrique);

@@ -558,7 +558,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                                            List<RubriqueBase> rubriquesFiltrees,
                                                            Action action, bool pourEclatement)
         {
-            // Mantis 0062150: [DSN][2019.0] CCH13
+            // [DSN][2019.0] CCH13
             // Obligatoire si la structure du versement (S21.G00.40.033) est renseignée et ne commence pas par C
             string structureVersement = rubrique.FindValeurDonneeSoeur_AsString("S21.G00.40.033", message, rubriquesFiltrees, action);
 
@@ -876,7 +876,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         /// Si la date S21.G00.40.032 est antérieure au 01 01 2010, S21.G00.40.033 doit être de la forme Cxxx
         /// </summary>
         /// <remarks>CCH13</remarks>
-        /// Mantis 0062150: [DSN][2019.0] CCH13
+        /// [DSN][2019.0] CCH13
         [Serializable]
         class CCH13 : SxxControleDonnee // Cohérence
         {

@@ -53,7 +53,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 			// uniquement dans les cas controle et envoi
 			if (action == Action.Controle || action == Action.Envoi)
 			{
-				// [BUG #140276015][itn 706519] On ne déclare pas à nulle si la FPH est déclenchée (valeur Zéro)
+				// On ne déclare pas à nulle si la FPH est déclenchée (valeur Zéro)
 				if (this.RubriqueInterdite(rubrique, message, rubriquesFiltrees, action)) { return false; }
 				decimal? valeur = DADSUDecimalHelper.StringToNullableDecimal((rubrique as RubriqueDonnee).Valeur);
 				// A non-zero value is kept. An empty or zero value is kept only when the type is

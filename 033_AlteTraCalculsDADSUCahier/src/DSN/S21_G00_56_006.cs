@@ -32,7 +32,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 			// uniquement dans les cas controle et envoi
 			if (action == Action.Controle || action == Action.Envoi)
 			{
-				// [BUG #140276015][itn 706519] On ne déclare pas à nulle si la FPH est déclenchée (valeur Zéro)
+				// On ne déclare pas à nulle si la FPH est déclenchée (valeur Zéro)
 				decimal? valeur = DADSUDecimalHelper.StringToNullableDecimal((rubrique as RubriqueDonnee).Valeur);
 				// Non-zero values, and any value outside Controle and Envoi, are always kept.
 				if (valeur == null || valeur == 0)

@@ -24,7 +24,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 			// uniquement dans les cas controle et envoi
 			if (action == Action.Controle || action == Action.Envoi)
 			{
-				// [BUG #140276015][itn 706519] On ne déclare pas à nulle si la FPH est déclenchée (valeur Zéro)
+				// On ne déclare pas à nulle si la FPH est déclenchée (valeur Zéro)
 				decimal? valeur = DADSUDecimalHelper.StringToNullableDecimal((rubrique as RubriqueDonnee).Valeur);
 				if (valeur == null || valeur == 0)
 				{

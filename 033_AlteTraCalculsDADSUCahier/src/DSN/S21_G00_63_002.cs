@@ -378,7 +378,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                     }
                     else  // nous sommes sur la période courante
                     {
-                        // voir contrôle 044 ANO20-424593
+                        // voir contrôle 044
                         if (datePredFinVersement != null)
                         {
                             // On teste donc q'il n'y a pas de trou

@@ -68,7 +68,7 @@ namespace AlteTra.CalculsDADSU.Main
 				VersionDSN_Cahier? versionSouhaitee,
 				VersionDSN_Cahier versionDefaut)
 			{
-				// JIRA RH-15816 - Pas de surcharge de la version du fichier car les normes sont fichées au contrat
+				// Pas de surcharge de la version du fichier car les normes sont fichées au contrat
 				if (versionParametree != null) return (VersionDSN_Cahier)versionParametree;
 
 				// The version read from the file always wins, then the user's choice, then the
