@@ -484,7 +484,7 @@ namespace AlteTra.Model.Bulletins
                             }
                         }
 
-                        // Modification des bulletins de reprise du salarié dont le flag n'a plus de raison d'être (correctif bug MK6-2387)
+                        // Modification des bulletins de reprise du salarié dont le flag n'a plus de raison d'être
                         var bulletinsASupprimer = new List<IBulletin>();
                         foreach (var bulletin in poste.Bulletins)
                         {

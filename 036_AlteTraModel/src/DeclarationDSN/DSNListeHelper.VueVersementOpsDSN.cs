@@ -529,7 +529,7 @@ namespace AlteTra.Model.DeclarationDSN
                 SupprimeXsl(FichierDSNTableauDeBordStyleSheetPASRAU);
             }
 
-            // CIACI - 52289 - Modif : ajout d'un argument pour calculer si OK l'autorisation d'archivage
+            // Modif : ajout d'un argument pour calculer si OK l'autorisation d'archivage
             /// <summary>
             /// Permet de remplir la liste des dsn remplacées d'une déclaration False car pas d'archivage (affichage CIACI).
             /// </summary>

@@ -247,7 +247,7 @@ namespace AlteTra.Model.DeclarationMSA
             DADSUCahierTechnique dadsuCahierTechniqueCourant = new DADSUCahierTechnique(DADSUVersion.CurrentCahierVersion);
             // The technical specification is loaded once here and reused for every employee and
             // establishment pair, rather than being loaded inside the loop.
-            dadsuCahierTechniqueCourant.LectureXMLs(null, 0); // spec 22733
+            dadsuCahierTechniqueCourant.LectureXMLs(null, 0);
 
             List<IMSAEtablissement> listEtablissement = new List<IMSAEtablissement>();
             // The progress total is the number of pairs. For example, 40 employees across 3
@@ -707,7 +707,7 @@ namespace AlteTra.Model.DeclarationMSA
 
             List<ICalculMSA> calculsMSA = new List<ICalculMSA>();
 
-            // spec 26207 - Selection des variables assiettes
+            // Selection des variables assiettes
             foreach (ICalculMSA calcul in allCalculsMSA)
             {
                 if (EstCalculAssiette(calcul.Code))
@@ -882,7 +882,7 @@ namespace AlteTra.Model.DeclarationMSA
         /// <returns>IEtablissement</returns>
         private static IEtablissement GetEtablissementPrincipal(IPaieMainManager mainManager, IMSA msa)
         {
-            // spec 26187 - Récupération de l'établissement paramétré dans le menu paramétrage
+            // Récupération de l'établissement paramétré dans le menu paramétrage
             IEtablissement etablissement = mainManager.DeclarationMSAManager.ParametrageMSAEmetteur.EtablissementFixe;
             
             // The issuer set in the settings takes priority. The company's main establishment is

@@ -71,7 +71,7 @@ namespace AlteTra.Model.DeclarationMSA
                 List<ChangementDonnee> listeChangementsVariables;
                 List<ChangementDonnee> listeChangementsPosteParametresHistorique;
 
-                // OPR-283 Déclaration MSA: PE40 est homogène pour tous les UG lié à un contrat, donc il sufit d'en prendre un
+                // Déclaration MSA: PE40 est homogène pour tous les UG lié à un contrat, donc il sufit d'en prendre un
                 foreach (ISalarieContratTravailDSN salarieContrat in salarieContratsTravail)
                 {
 #pragma warning disable S3358 // Lisibilité

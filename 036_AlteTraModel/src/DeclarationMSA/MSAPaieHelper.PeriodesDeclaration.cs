@@ -178,7 +178,7 @@ namespace AlteTra.Model.DeclarationMSA
                         avecInterruption = motif.AvecInterruptionDefaut.Value;
                     }
 
-                    // ARE-21067 - Export DADS-U - Prise en compte de la date d'arrêt de travail + DADSU n°095864
+                    // Export DADS-U - Prise en compte de la date d'arrêt de travail
                     // Si le motif est isolé ( période soumise à une interruption > 1 jour dont date de début calculée mais sans date de fin )
                     // on ne calcule pas de période
                     // mais on crée une période isolée dont la date de début est recalculée en fonction du motif de départ, calculé à la ligne suivante
@@ -650,7 +650,7 @@ namespace AlteTra.Model.DeclarationMSA
             return valeur;
         }
 
-        #region Méthodes privées alégées de EDI00148877 - Intégration de la DS MSA 1
+        #region Méthodes privées alégées - Intégration de la DS MSA 1
 
         private static void DeclareMsa(IMSA msa, IPaieMainManager mainManager, Boolean actualisation, UbiErrorContainer errorContainer, byte asyncProgress)
         {
@@ -767,7 +767,7 @@ namespace AlteTra.Model.DeclarationMSA
 
                             foreach (ILigneMSAEtablissement ligneMSAEtablissement in lstLignesMSAEtablissement)
                             {
-                                // ARE-46039 - Export DA106 - Prise en compte de tous les établissments
+                                // Export DA106 - Prise en compte de tous les établissments
                                 List<CalculValeurMSA> lstCalculs = lstCalculsEtablissements[ligneMSAEtablissement.Code];
                                 if (lstCalculs != null)
                                 {
@@ -785,7 +785,7 @@ namespace AlteTra.Model.DeclarationMSA
             }
         }
 
-        #region DA106 - Régularisation - ARE-46039 - Export DA106 - Optimisation des generations
+        #region DA106 - Régularisation - Export DA106 - Optimisation des generations
         private static UbiList<ILigneMSAEtablissement> GetLignesEtablissement(IPaieMainManager mainManager, Guid idMsa, string idEtablissement)
         {
             string ligneMSAEtablissementScript = CstLigneMSAEtablissement.ScriptEgalIdMsaEtIdentifiantEtablissement(idMsa, idEtablissement);

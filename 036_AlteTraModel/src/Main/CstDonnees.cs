@@ -108,8 +108,8 @@ namespace AlteTra.Model.Main
 		    /// </summary>
 		    public string NatureInformation { get; set; }
 		    /// <summary>
-		    /// flexi life cycle (#218430)
-            /// renommée le 12/01/2018 (#358454)
+		    /// flexi life cycle
+            /// renommée le 12/01/2018
 		    /// </summary>
 		    public string Salarie_Paie { get; set; }
 			/// <summary>
@@ -121,7 +121,7 @@ namespace AlteTra.Model.Main
 			public string Salaire { get; set; }
 
 
-			/* (#218430) flexi life cycle
+			/* flexi life cycle
 			 * Renommée le 23/03/2018 puisque flexi front HTML5 Optim-One
 			 */
 		    public string Front_Bulletin_Elements { get; set; }
@@ -488,7 +488,7 @@ namespace AlteTra.Model.Main
             public string JoursSup218 { get; set; }
 
             /// <summary>
-            /// (#361039) le 14/03/2018 - (#473148) Nombre de samedi dans le mois
+            /// Nombre de samedi dans le mois
             /// </summary>
             public string NombreSamedi { get; set; }
 		}
@@ -584,7 +584,7 @@ namespace AlteTra.Model.Main
 		}
 
 		/// <summary>
-		/// (#31333) Gère les constantes de scripts DSIJ
+		/// Gère les constantes de scripts DSIJ
 		/// </summary>
 		public class CstDsij
 		{

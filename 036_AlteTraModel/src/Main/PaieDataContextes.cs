@@ -41,7 +41,7 @@ namespace AlteTra.Model.Main
 		/// <returns>Le contexte Paie.</returns>
 		public static PaieDataContexte GetPaieDataContexte(IPaieMainManager paieMainManager)
 		{
-			if(!_active) return null;  // Ticket #58193
+			if(!_active) return null;
 
 			// The user lock makes the check and the create happen as one step, so one context is
 			// made per company DisplayName.
@@ -62,7 +62,7 @@ namespace AlteTra.Model.Main
 		}
 
 		/// <summary>
-		/// (#234758) (#234792) Invalide les données en mémoire pour la société en cours seulement (Evite que le verrou "_lockDataContexte" soit garde bien longtemps).
+		/// Invalide les données en mémoire pour la société en cours seulement (Evite que le verrou "_lockDataContexte" soit garde bien longtemps).
 		/// </summary>
 		/// <param name="paieMainManager">parametres Paie.</param>
 		public static void InvalidatePaieDataContext(IPaieMainManager paieMainManager)

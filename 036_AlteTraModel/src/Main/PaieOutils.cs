@@ -736,7 +736,7 @@ namespace AlteTra.Model.Main
 
 			private static void _setInfosAvancement(string avancement, int pourcentage)
 			{
-				// Reconversion de l'avancement a 100% vers 99% cf S5-119154
+				// Reconversion de l'avancement a 100% vers 99%
 				// Problème du P2P qui cherche l'état de traitement avant que les opérations suivantes soient terminées
 				if (pourcentage == 100)
 				{
@@ -1821,7 +1821,7 @@ namespace AlteTra.Model.Main
 
 		/// <summary>
 		/// Retourne true si le SIRET rempli est valide (ici : si contient(14))
-		/// S6-47041 - Tester "Siret" peut faire croire à une verification de la clé.
+		/// Tester "Siret" peut faire croire à une verification de la clé.
 		/// </summary>
 		public static bool IsSiretLengthValid(string siret)
 		{
@@ -1850,7 +1850,7 @@ namespace AlteTra.Model.Main
 		public static string GetSirenFromSiret(string siret)
 		{
 			// Dans la mesure du possible, on préfère valider la taille du Siret plutôt que de se passer un truc quelconque de 14 caractères.
-			// Donc étant donné qu'on à déjà eu le cas avec S6-47018, on validera si ça fait au moins 9 (Siren = 9 caractères).
+			// Donc étant donné qu'on à déjà eu le cas, on validera si ça fait au moins 9 (Siren = 9 caractères).
 			if (siret != null && siret.Length >= 9)
 			{
 				return siret.Substring(0, 9);

@@ -135,7 +135,7 @@ namespace AlteTra.Model.Main
                         listeBulletinsDansPeriode.RemoveAt(i);
                 }
                 
-                //Jira 1283 - Le bulletin ne doit pas concourir à la déclaration s'il l'a déjà fait d'une autre manière.
+                //Le bulletin ne doit pas concourir à la déclaration s'il l'a déjà fait d'une autre manière.
                 if (HelperSystemConfig.IsDsOnline)
                 {
                     // In DS online mode the merge runs only when the period query returned rows.

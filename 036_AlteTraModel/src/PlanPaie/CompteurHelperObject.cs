@@ -270,7 +270,7 @@ namespace AlteTra.Model.PlanPaie
                 {
                     dateDebutPeriode = dateSortieSalarie;
                 }
-                // PAIE-2980 : fin de la période d'acquisitions
+                // fin de la période d'acquisitions
                 UbiDate dateFinPeriode = PaieOutils.FinMoisPaie(MainManager);
                 if (bulletin != null)
                 {
@@ -281,7 +281,7 @@ namespace AlteTra.Model.PlanPaie
                 // Il y a eu un changement de périodes
                 if (dateSortieSalarie == null || dateSortieSalarie < dateDebutPeriode)
                 {
-                    // PAIE-2980 : Au lieu de fixer ce jour a date de paie - 1 an,
+                    // Au lieu de fixer ce jour a date de paie - 1 an,
                     //             on le positionne au dernier jour avant le début de la période 0
                     //             ex : si période 0 = 01/01 - 31/12/2009, dateFin = 31/12/2008
                     dateFinPeriode = dateDebutPeriode;
@@ -340,7 +340,6 @@ namespace AlteTra.Model.PlanPaie
                             dateFinPeriode = dateFinPeriode.AddDays(-1);
                             dateDebutPeriode = dateDebutPeriode.AddYears(-1);
 
-                            //CDACE-471
                             //Fix pb affichage des périodes associées à un compteur congés.
                             //cas d'un contrat de 4 ans et plus, on affiche en plus 2 campagnes de CP sur les 4 dernières années.
                             //Les 2 périodes ont forcement été validés par le client dans sa Doc.

@@ -39,7 +39,7 @@ namespace AlteTra.Model.PlanPaie {
 		protected ProfilModeleModel(UbiBaseWorld world, Type type, string name) : base(world, type, name, "ProfilModele") {
 			// ConditionAffectation has no MemberStored flag here, as in VariableModel. Keep both
 			// definitions consistent if either one changes.
-			ConditionAffectationProperty = new UbiProperty(this, "ConditionAffectation", UbiString.Domain.Make(1024, UbiString.Domain.CmpEnum.Text , UbiString.Domain.CharConstraintEnum.Alphanumeric , false, true)); // -> EBI-51817 : Condition bien affecté à la colonne de la ligne affectation du bulletin de paie
+			ConditionAffectationProperty = new UbiProperty(this, "ConditionAffectation", UbiString.Domain.Make(1024, UbiString.Domain.CmpEnum.Text , UbiString.Domain.CharConstraintEnum.Alphanumeric , false, true)); // Condition bien affecté à la colonne de la ligne affectation du bulletin de paie
 			CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Text , UbiString.Domain.CharConstraintEnum.Alphanumeric ), UbiProperty.Flags.MemberStored);
 			// Sub-profile links are found through the ByProfilModele index on
 			// IAssociationProfilSousProfil, keyed by this record's InstanceId.

@@ -194,7 +194,7 @@ namespace AlteTra.Model.PlanPaie {
 			FrontActiveeProperty.SetIsResult();
 			// Allows up to 1024 characters. The two extra arguments are the same as in
 			// ProfilModele's ConditionAffectation, so keep both definitions in step.
-			ConditionAffectationProperty = new UbiProperty(this, "ConditionAffectation", UbiString.Domain.Make(1024, UbiString.Domain.CmpEnum.Text , UbiString.Domain.CharConstraintEnum.Alphanumeric , false, true)); // -> EBI-51817 : Condition bien affecté à la colonne de la ligne affectation du bulletin de paie
+			ConditionAffectationProperty = new UbiProperty(this, "ConditionAffectation", UbiString.Domain.Make(1024, UbiString.Domain.CmpEnum.Text , UbiString.Domain.CharConstraintEnum.Alphanumeric , false, true)); // Condition bien affecté à la colonne de la ligne affectation du bulletin de paie
 			// The domain is referenced by name through a thunk, so this definition does not depend
 			// on IVariableVersion being constructed first. The name must match its registration
 			// key.
@@ -202,7 +202,7 @@ namespace AlteTra.Model.PlanPaie {
 			VersionEnCoursProperty.SetIsResult();
 			FrontFavoriProperty = new UbiProperty(this, "FrontFavori", UbiBoolean.DefaultDomain, UbiProperty.Flags.MemberStored);
 			FrontFavoriProperty.SetIsResult();
-			EstConditionAffectationProperty = new UbiProperty(this, "EstConditionAffectation", UbiBoolean.DefaultDomain, UbiProperty.Flags.MemberStored); // -> EBI-51453 : Affectation des modèles de bulletin (PG)
+			EstConditionAffectationProperty = new UbiProperty(this, "EstConditionAffectation", UbiBoolean.DefaultDomain, UbiProperty.Flags.MemberStored); // Affectation des modèles de bulletin
 			AideProperty = new UbiProperty(this, "Aide", UbiMemo.Domain.Make(true));
 			DesactiveeProperty = new UbiProperty(this, "Desactivee", UbiBoolean.DefaultDomain, UbiProperty.Flags.MemberStored);
 			CalculDecalageDesactiveProperty = new UbiProperty(this, "CalculDecalageDesactive", UbiBoolean.DefaultDomain, UbiProperty.Flags.MemberStored);

@@ -122,7 +122,6 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 						groupeMotifDebutFoundInPeriode = true;
 					}
 
-					// #135916
 					// Initialisation de l'import des contrats depuis les périodes d'activité.
 					// Non activé pour le moment car sinon il y a plus d'anomalies aux calculs des DADSU N4DS.
 					if (!EnImport && contratExterneEvenement.Date != null && contratExterneEvenement.Date < activite.DateFin)
@@ -247,7 +246,6 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 						dateFinEvenement = activite.DateFin;
 					}
 
-					// #232901
 					// Le cas de figure de contrat multiples avec un évènement en période sur l'un des contrats
 					// pouvait conduire à l'utilisation de salaire des autres contrats.
 
@@ -436,7 +434,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 				var pacalculDateDebut = _salariePeriodeActiviteEnCours.DateDebut;
 				var pacalculDateFin = _salariePeriodeActiviteEnCours.DateFin;
 
-				// FIXERREUR : #221571. Etend la date de fin si on est en dernière période des calculs.
+				// Etend la date de fin si on est en dernière période des calculs.
 				if (!periodesPersonnalisees)
 				{
 					_etendDatesDernierePeriodePourCalculs(DADSUStockee, _salariePeriodeActiviteEnCours, _salariePeriodeActiviteSuivante, _salarieDatesDebutPeriodesDADSUAvantFiltre,
@@ -504,7 +502,6 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
 				// Traitement Salarie Période d'activité
 				RubriqueGroupePaie periodesGroupesParentSalarie = null;
-				// #122265-9211-11_QC1355_SDI
 
 				if (Mode == DADSUMode.Recuperation)
 				{
@@ -534,7 +531,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 					pacalculDateFin, _salariePeriodeActiviteEnCours.DateDebutFiscal,
 					_salariePeriodeActiviteEnCours.DateFinFiscal);
 
-				// Bug #122629 code établissement et N°SIRET
+				// code établissement et N°SIRET
 				if (!_etablissementsADeclarer.Contains(_salarieEtablissementEnCours.InstanceId))
 					_etablissementsADeclarer.Add(_salarieEtablissementEnCours.InstanceId);
 
@@ -619,7 +616,6 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 				// Recherche l'absence correspondant à la période
 				_salarieAbsenceEnCours = _getAbsence(absences, _salariePeriodeInactiviteEnCours);
 
-				// #122265-9211-11_QC1355_SDI
 
 				if (Mode == DADSUMode.Recuperation)
 				{

@@ -111,7 +111,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 			// Groupe racine établissement
 			if (rubriqueGroupe.Numero == "S40.G01.00")
 			{
-				#region TED-1861 - DADS 2020 - Recalcul des montants des déclarations en contexte GTA
+				#region DADS 2020 - Recalcul des montants des déclarations en contexte GTA
 				// The sums must be cumulated here, after the children have been recalculated and
 				// before the establishment and NIC are cleared below, since both calls read them.
 				IDADSUSalariePeriodeActivite periodeActivite = PaieQueriesHelper.GetDADSUSalariePeriodeActivite(rubriqueGroupe.IdObjetPaie.Value, MainManager);

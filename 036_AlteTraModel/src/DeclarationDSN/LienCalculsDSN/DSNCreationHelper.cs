@@ -260,7 +260,6 @@ public static class DSNCreationHelper
         // On arbitre ce qu'on crée la normale ou la neant 
         TypeDeclarationDSN typeDeclarationDSN = ((infoEtablissment.TypeDsnMensuelle == TypeDeclarationDSNEtablissement.Neant) || (infoEtablissment.TypeDsnMensuelle == TypeDeclarationDSNEtablissement.NeantPASRAU)) ? TypeDeclarationDSN.Neant : TypeDeclarationDSN.Normale;
 
-        // Gestion des DSN due à Alerte #27823 et PP Alerte #8939
         int nbFractions = infoEtablissment.GetNombreFractions(regimeDeclarationDsn);
         // Local and PM keep separate first fractions. Each later fraction links to the first of
         // its own kind, while the order number is shared across both.
@@ -549,7 +548,6 @@ public static class DSNCreationHelper
 
     public static IDSNChomageSansRupture CreeSignalementChomage(VersionDSN_Cahier versionDsnCahier, ISalarieChomageSansRuptureDSN chomage, IPaieMainManager mainManager)
     {
-        // Alerte_25398 - Save. 
         return null;
     }
 
@@ -909,7 +907,6 @@ public static class DSNCreationHelper
 
     private static IDSNChomageSansRupture _dupliqueDSNChomage(IDSNChomageSansRupture dsnChomage, TypeDeclarationDSN type, VersionDSN_Cahier versionDsnDuplique, Dictionary<Guid, Guid> correspondanceIdObjectPaie, IPaieMainManager mainManager)
     {
-        // Alerte_25398 - Save
         return null;
     }
 

@@ -483,7 +483,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                         }
                     }
 
-                    // Cumul des assiettes param #28228
+                    // Cumul des assiettes param
                     paramRubrique.CumulAssiette2 = parametreInterne.GetCumulAssiette(paramRubrique.CodeCTP2);
                 }
             }
@@ -811,7 +811,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		private static string _getCodeCtp(ValeursBulletinRubrique bulletinRubriqueDUCS,
 											Dictionary<System.Guid, string> listeRubriquesCtp)
 		{
-            // Ticket : 27726 - DUCS - Codes CTP double - Codes CICE "001/002".
+            // DUCS - Codes CTP double - Codes CICE "001/002".
 		    if (!string.IsNullOrEmpty(bulletinRubriqueDUCS.CodeCtp))
 		    {
                 return bulletinRubriqueDUCS.CodeCtp;

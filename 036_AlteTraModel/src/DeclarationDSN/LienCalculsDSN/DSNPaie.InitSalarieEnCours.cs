@@ -404,7 +404,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 SalariePosteEnCours.GetPeriodesDansEtablissement(EtablissementEnCours, debutMinPeriode, finMaxPeriode
                     , historiquesBulletinNonVides);
 
-            // #94124 - on ajoute une période pour signaler la présence du salarié dans l'établissement ou pôle en cours
+            // on ajoute une période pour signaler la présence du salarié dans l'établissement ou pôle en cours
             // Des erreurs seront remontées par le signalement
             // D'où le fait de ne tester cette exception que si on est en dsn mensuelle
             if (periodesAvecIdEtablissement.Count == 0 

@@ -432,7 +432,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         #region Variables
         
         /// <summary>
-        /// TFS - 89089 : Option Cumul Heures Sup sur Bloc 51 autorisé à partir de la version N4DS04
+        /// Option Cumul Heures Sup sur Bloc 51 autorisé à partir de la version N4DS04
         /// Nous permet d'identifier la présence d'une valeur de nature cumul hs dans le Bloc 51
         /// </summary>
         public bool PresenceNatureCumulHSBloc51 { get; set; }
@@ -453,7 +453,6 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
         /// <summary>
         /// Indique si le cache pour les CalculDonneeRubrique est actif
-        /// Voir TFS 87708
         /// </summary>
         private static bool _isCalculDonneeRubriqueCached
         {
@@ -467,7 +466,6 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
         /// <summary>
         /// Indique si le cache pour les CalculDonneeRubrique de type natureParent est actif
-        /// Voir TFS 80550
         /// </summary>
         private static bool _isCalculDonneeRubriqueNatureParentCached
         {
@@ -758,13 +756,13 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
         /// <summary>
         /// Liste des contrats disons actif du salariés
-        /// Contrats en doubles voir le pb : TFS 12004
+        /// Contrats en doubles
         /// </summary>
         public List<DSNPeriodeContrat> PeriodesContratsTravailSalarieEnCours;
 
         /// <summary>
         /// Liste des contrats disons actif du salariés
-        /// Contrats en doubles voir le pb : TFS 12004
+        /// Contrats en doubles
         /// </summary>
         public List<DSNPeriodeContrat> ContratsTravailSalarieEnCours;
 
@@ -1035,25 +1033,25 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         #region Rattrapages sur la période précédente
 
         /// <summary>
-        /// TFS 87831 : Cahier des charges DSN rattrapage de paie période antérieure
+        /// Cahier des charges DSN rattrapage de paie période antérieure
         /// Permet de savoir si il faut rattraper des rappels sur salaire ou CAE sur la période précédente
         /// </summary>
         private bool _rattrapageConges { get; set; }
 
         /// <summary>
-        /// TFS 87831 : Cahier des charges DSN rattrapage de paie période antérieure
+        /// Cahier des charges DSN rattrapage de paie période antérieure
         /// Permet de savoir si il faut rattraper l'effectif sur la période en cours et est-il présent en période antérieure.
         /// </summary>
         private bool _rattrapageEffectif { get; set; }
 
         /// <summary>
-        /// TFS 87831 : Cahier des charges DSN rattrapage de paie période antérieure
+        /// Cahier des charges DSN rattrapage de paie période antérieure
         /// Permet de savoir si la période de la dsn est autorisé à effectuer le rattrapage pour les rappels sur salaire.
         /// </summary>
         public bool PeriodeEstEnRattrapageSalairePeriodeAnterieure { get; set; }
 
         /// <summary>
-        /// TFS 87831 : Cahier des charges DSN rattrapage de paie période antérieure
+        /// Cahier des charges DSN rattrapage de paie période antérieure
         /// Permet de savoir si la période de la dsn est autorisé à effectuer le rattrapage pour les CAE.
         /// </summary>
         public bool PeriodeEstEnRattrapageCAEPeriodeAnterieure { get; set; }

@@ -111,7 +111,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// <returns></returns>
         public static IDSNMensuelle DerniereDsnMensuelleRepriseDonnees(UbiDate finPeriodeDeclare, IDSNMensuelle dsnReference, IEtablissement etablissement, int nbDsnMensuelleNecessaire, IPaieMainManager mainManager)
         {
-            // MODIRS: DEV-03520:début - revue méthode pour utilisation du mois de reference au lieu du mois précédent uniquement
+            // revue méthode pour utilisation du mois de reference au lieu du mois précédent uniquement
             List<IDSNMensuelle> dsnsList = GetDSNsMensuellesLastAnnuleEtRemplace(PaieQueriesHelper.GetDSNMensuelles(DeclarationsHelper.FiltreEnum.Envoyees, finPeriodeDeclare.AddMonths(-nbDsnMensuelleNecessaire).BegOfMonth, finPeriodeDeclare.AddMonths(-1).EndOfMonth, mainManager).SortedBy("-" + CstDSNAncetre.Date)).ToList().FindAll(
                delegate(IDSNMensuelle dsn)
                {
@@ -144,7 +144,6 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             {
                 return null;
             }
-            // MODIRS: DEV-03520:fin
         }
 
         /// <summary>
@@ -386,11 +385,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                         && (dateFinDSNMensuelle == null || PaieOutils.CompareNullableProperty(dateFinDSNMensuelle, arret.DateFinPrevisionnelle) <= 0))
                     {
                         UbiDate pivotDate = dateFinDSNMensuelle != null ? dateFinDSNMensuelle : arret.DateDebut;
-                        // MODIRS: DEV-03864-DSN arrêt de travail- DNA-début : on ne prend en compte un arrêt que si la date de validité arrive bien dans la période de déclaration sélectionnée
+                        // on ne prend en compte un arrêt que si la date de validité arrive bien dans la période de déclaration sélectionnée
                         if ((pivotDate == null || pivotDate <= finPeriode)
                             // Si aucune date de validité n'est indiquée et que la date de fin prévisionnelle est avant la période de début, l'arrêt ne doit pas être pris en compte
                             && (arret.DateFinPrevisionnelle == null || arret.DateFinPrevisionnelle >= debutPeriode))
-                        // MODIRS: DEV-03864-DSN arrêt de travail- FIN : on ne prend en compte un arrêt que si la date de validité arrive bien dans la période de déclaration sélectionnée
                         {
                             arrets.Add(arret);
                         }

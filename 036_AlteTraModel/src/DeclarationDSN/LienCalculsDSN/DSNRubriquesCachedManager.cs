@@ -707,7 +707,6 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 }
 
                 //Lors du recalcul, on force le calcul à AnnuleRemplaceNeant suite à la demande
-                //UBK-12848
                 if (forcerTypeDSNAnnuleRemplaceNeant)
                 {
                     dsn.TypeDeclaration = TypeDeclarationDSN.AnnuleRemplaceNeant;

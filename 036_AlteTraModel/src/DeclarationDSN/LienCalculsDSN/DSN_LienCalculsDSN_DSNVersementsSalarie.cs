@@ -178,7 +178,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 }
             }
             else if ((short)dsnPaie.VersionDSN >= 9 && organisme == TypeOrganismeEnum.DGFIP)
-            { // #46023
+            {
                 if (!string.IsNullOrEmpty(codeCotisation))
                 {
                     if (codeCotisation == "077")
@@ -295,7 +295,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             // From DSN version 9, garnishment groups (S21.G00.98) are assigned to DGFIP_SATD and
             // all other groups to DGFIP_PAS. Below version 9 the entity stays null.
             if ((short)dsnPaie.VersionDSN >= 9)
-            { // #46023
+            {
                 if (groupeVersement?.Numero == "S21.G00.98")
                     entiteAffectation = "DGFIP_SATD";
                 else

@@ -98,9 +98,6 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 		/// </summary>
 		/// <param name="organisme">type organisme.</param>
 		/// <returns>Valeur booléenne indiquant si le type organisme ne supporte pas le SIRET de la sous-fraction.</returns>
-		/// <remarks>
-		/// Voir Eva1 #30375 - TD #142372.
-		/// </remarks>
 		public static bool TypeOrganismeSansSiretPayeur(TypeOrganismeEnum organisme)
 		{
 			switch (organisme)
@@ -169,7 +166,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
 			if (typeOrganisme == TypeOrganismeEnum.CRPNPAC)
 			{
-				// [8577] Guichet Unique : Mode de paiement Prélèvement non autorisé
+				// Guichet Unique : Mode de paiement Prélèvement non autorisé
 				return modePaiement == ModePaiementDUCSEnum.Virement || modePaiement == ModePaiementDUCSEnum.Cheque;
 			}
 
@@ -193,7 +190,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
 			if (typeOrganisme == TypeOrganismeEnum.Assedic)
 			{
-				// [NSS-260121] : l'ASSEDIC peut accepter Chèque, Virement ou Prélèvement
+				// l'ASSEDIC peut accepter Chèque, Virement ou Prélèvement
 				switch (modePaiement)
 				{
 					case ModePaiementDUCSEnum.Cheque:
@@ -301,7 +298,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 				return false;
 			}
 
-			// [NSS-07-133303] Problème déclaration URSSAF
+			// Problème déclaration URSSAF
 			if (dsn.DsnStockeeMensuelle.IdEtablissement != versementOps.IdEtablissementPayeur)
 			{
 				// The paying establishment differs from this declaration's establishment, so only
@@ -349,7 +346,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 			// VersementADeclarerUrssaf in GetVersementsOps.
 			if ((infoOps.TypeOrganisme == TypeOrganismeEnum.Urssaf) || (infoOps.TypeOrganisme == TypeOrganismeEnum.CCP))
 			{
-				// [NSS-07-135430] Problème sur la DSN timbre : l'ancien type par défaut TypeOrganismeEnum.URSSAF doit déclarer l'URSSAF (le nouveau Urssaf)
+				// Problème sur la DSN timbre : l'ancien type par défaut TypeOrganismeEnum.URSSAF doit déclarer l'URSSAF (le nouveau Urssaf)
 				return false;
 			}
 
@@ -364,7 +361,6 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 				}
 			}
 
-			// [SDD-142020]
 			if (infoOps.TypeOrganisme == TypeOrganismeEnum.DGFIP)
 			{
 				if (versementOps.CodeCotisation == EnumVersementDGFIP077 || versementOps.CodeCotisation == EnumVersementDGFIP901)
@@ -373,7 +369,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 				}
 			}
 
-			// [NSS-20-106841] Un versement issu d'un des contrats de type DGFIP_SATD ne doit pas être pris en compte dans la DSN.
+			// Un versement issu d'un des contrats de type DGFIP_SATD ne doit pas être pris en compte dans la DSN.
 			// De plus celui-ci est remplacé par le versement de type DGFIP_RAS qui, lui, ne doit pas être pris en compte dans certains cas. 
 			if (versementOps.EntiteAffectation == "DGFIP_SATD" || versementOps.EntiteAffectation == "DGFIP_RAS")
 			{
@@ -442,7 +438,6 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 					return true;
 				}
 
-				// [NSS-07-136647]
 				// Versements intermédiaires pour ops mensuelle : dsn mensuelle parent de la dsn du versement origine
 				// (dsn mensuelle de fin de période d'écheance) ET dans la période du dernier versement
 				if (!((versementOps.IdEtablissementPayeur == dsn.DsnStockeeMensuelle.IdEtablissement) && DateDeclarationDansPeriodeVersement(dsn.DsnStockeeMensuelle, versementOps) && dsnOrigine != null && dsnOrigine.Date == dsn.DsnStockeeMensuelle.Date))
@@ -789,7 +784,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 			versementsOps = FiltreVersementsPourAnnuleEtRemplace(dsn, versementsOps);
 			foreach (IVersementOpsDSN versementOps in versementsOps)
 			{
-				// [NSS-20-106841] Pour DGFIP SATD, Impots salaires (Teletrait) ne pas générer de versements DSN sur cotisations individuelles
+				// Pour DGFIP SATD, Impots salaires (Teletrait) ne pas générer de versements DSN sur cotisations individuelles
 				if (!versementOps.IdCotisationEtablissementDSN.HasValue && DSNPaieHelper.CotisationIndividuelleExclus(versementOps.CodeCotisation, exclusVersement))
 				{
 					continue;

@@ -19,7 +19,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier
 
 		protected override String ValeurPourFichierSpecifique(String valeur, RubriqueDonnee rubrique, MessageDADSU_Cahier message)
 		{
-			// TED-1483 - "Le programme produit un fichier DADS pré validable"
+			// Le programme produit un fichier DADS pré validable
 			if (rubrique.Dadsu.Version == VersionDADSU_Cahier.V01X07 && message == MessageDADSU_Cahier.LecteurDADSTransfertDADSUD)
 				return valeur;
 

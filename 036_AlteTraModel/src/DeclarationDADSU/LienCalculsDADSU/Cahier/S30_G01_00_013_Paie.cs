@@ -24,11 +24,11 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Cahier
 		/// </summary>
 		protected override String ValeurPourFichierSpecifique(String valeur, RubriqueDonnee rubrique, MessageDADSU_Cahier message)
 		{
-			// TED-1483 - "Le programme produit un fichier DADS pré validable"			
+			// Le programme produit un fichier DADS pré validable			
 			if (message == MessageDADSU_Cahier.LecteurDADSTransfertDADSUD)
 				return valeur;
 
-			// TED-1199 - "DADS-2019 : Finalisation - Cahier spécifique codification des codes pays"
+			// DADS-2019 : Finalisation - Cahier spécifique codification des codes pays
 			if (rubrique.Dadsu.Version >= VersionDADSU_Cahier.V01X12 && message == MessageDADSU_Cahier.Actualisation)
 			{
 				// Si le pays n'a pas été renseigné ou s'il vaut Fr, on retourne "01"

@@ -318,7 +318,6 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
         /// <returns></returns>
         private string _getPrevNumeroSSDansPeriode(UbiList<ISalarieHistorique> listeHistoriqueSalarie)
         {
-            // #40141
             string prevNumeroSS = null;
             // 1 recupere l'historique ou le numero SS a ete modifie sur la periode ( il existe une ligne d'historique)
             foreach (ISalarieHistorique historiqueNumeroSS in listeHistoriqueSalarie)
@@ -330,7 +329,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                     // il s'agit du numero SS on le compare avec la periode en cours 
                     // ce numero SS a ete cree avant la date de la fin de la periode 
                     //et le numero SS a fin de validite sauvgardessss dans la periode contenant SS en cours
-                    // #40550, la date de prise en compte sur 12/2021 ayant pour date d'application = 01/12/2021
+                    // la date de prise en compte sur 12/2021 ayant pour date d'application = 01/12/2021
                     if (historiqueNumeroSS.DateFinValidite.AddDays(1) >= DebutPeriode && historiqueNumeroSS.DateFinValidite.AddDays(1) <= FinPeriode)
                     {
                         // c'est l'historique recherche
@@ -894,7 +893,6 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
         /// </summary>
         private bool SalarieExcluPAS(string typeTauxExclusPAS)
         {
-            //Support #31508
             //A partir du moment ou l'on sait que le salarié est exclu du PAS alors on le sait que son taux PAS doit être à 0,00,
             //D'ou la levée de l'exception (on passe dans le if, if (typeTauxSalarieExclu == "1") { return "0.00";})
             return !string.IsNullOrEmpty(typeTauxExclusPAS) && typeTauxExclusPAS != "1";
@@ -964,7 +962,6 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
         private string GetRegularisationPASMoisErreur()
         {
-            // Support #34971 
             // => Mois de prélèvement/reversement ayant fait l'objet d'une erreur lors de l'envoi d'une régularisation de l'prélèvement/reversement tenant compte de taux distincts par salarié.
             //     Pour le mois de paie 102021, le prélèvement/reversement est effectué en novembre 2021 ce qui correspond à la fin de la période PAS. 
             //     Le mois d'erreur à déclarer est : novembre 2021 soit 112021.
@@ -992,15 +989,15 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             DSNPaie dsnPaie = this.Dsn as DSNPaie;
             if (dsnPaie != null)
             {
-                // #37043 SafeGuard, à conserver par précaution mais il ne devrait plus y avoir d'appel à cette méthode sur un bulletin hors-paie          
-                // #37312 l'evolution sur cette ca ne peut pas etre concerné pour la rubrique 1034
+                // SafeGuard, à conserver par précaution mais il ne devrait plus y avoir d'appel à cette méthode sur un bulletin hors-paie          
+                // l'evolution sur cette ca ne peut pas etre concerné pour la rubrique 1034
                 if (this.Numero == "S21.G00.50.014")
                 {
                     // Volume d'heures travaillées égal ou supérieur à la moitié d'un plein temps mensuel
                     return "100";
                 }
 
-                // #37312 Si c'est un calcul P3V2 existant alors pas de valeur (car ligne feuille de paie récupérée)
+                // Si c'est un calcul P3V2 existant alors pas de valeur (car ligne feuille de paie récupérée)
                 if (dsnPaie.GetCalculDSN(this.Numero) != null)
                 {
                     // When a DSN calculation exists for this number, no value is produced here, so
