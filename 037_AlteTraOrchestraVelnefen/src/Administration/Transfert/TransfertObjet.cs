@@ -140,7 +140,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
             if (transfert.TypeTransfertDemande == TypeTransfert.ExtractionDonneesCompilees)
             {
-                // OR CALC-30 : Nouvelle méthode pour l'extraction
+                // Nouvelle méthode pour l'extraction
                 MiseAJourExtraction(transfert);
             }
             else
@@ -242,7 +242,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
 
         /// <summary>
-        /// CALC-30 : Les données de chaque classe de transfert sont copiées dans un .txt (afin de permettre leur comparaison)
+        /// Les données de chaque classe de transfert sont copiées dans un .txt (afin de permettre leur comparaison)
         /// et dans un .xml (afin de permettre leur intégration dans la base de données)
         /// </summary>
         private void MiseAJourExtraction(Transfert transfert)
@@ -322,19 +322,19 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
                             {
                                 if (objSourceTransactable.GetPropertyValue(sourceProperty) == null)
                                 {
-                                    // CALC-30 : Dans ce cas de figure, et étant donné les FK, on récupère la valeur en tant que 'NULL'
+                                    // Dans ce cas de figure, et étant donné les FK, on récupère la valeur en tant que 'NULL'
                                     msg = sourceProperty.Name + " : NULL";
                                 }
                                 else
                                 {
-                                    // CALC-30 : Dans ce cas de figure, et étant donné les FK, on récupère la valeur en tant que String
+                                    // Dans ce cas de figure, et étant donné les FK, on récupère la valeur en tant que String
                                     strValue = this.ConvertFK((TObject)objSourceTransactable, sourceProperty.Name);
                                     msg = sourceProperty.Name + " : " + strValue;
                                 }
                             }
                             else
                             {
-                                // -- CALC-30 : Copier la valeur en tant que String afin de permettre la comparaison
+                                // Copier la valeur en tant que String afin de permettre la comparaison
                                 msg = sourceProperty.Name;
                                 object objPropertyValue = objSourceTransactable.GetPropertyValue(sourceProperty);
                                 // A null value is written as an empty value after the colon, while

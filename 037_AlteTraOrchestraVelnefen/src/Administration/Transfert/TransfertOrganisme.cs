@@ -94,11 +94,10 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 				destination.OrganismeDUCS.NonDeclare = source.OrganismeDUCS.NonDeclare;
 			}
 
-			//CALC-3855
             //Si tag sage est à true dans l'instance du modèle IPaieMainManager, celui-ci ne permet pas la création en masse des instances de OrganismeBanque.
             //En effet, la fonction Save vérifie si on peut passer le tag FlafSage à true. Or, si IsPaieManagerFlafSageFixed est à true, la fonction Save ne peut que renvoyer false, d'où le problème a la création.
             //Le changement du flagSage doit être fait insdépendament de l'execution du traitement et ne peut pas dépendre de la valeur de la fonction Save.
-            //(Pour CALC-3855, appel direct à la fonction de création d'un organisme banque et non dans la partie Copie commune à l'ORGANISME et à l'ORGANISME_BANQUE).
+            //(Appel direct à la fonction de création d'un organisme banque et non dans la partie Copie commune à l'ORGANISME et à l'ORGANISME_BANQUE).
             if (!destination.IsNew)
             {
                 // An existing target organism that has no bank record gets one, linked back to it,
@@ -110,7 +109,6 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
                     organismeBanque.Organisme = destination;
                 }
             }
-            //CALC-3855
             destination.SiretGroupe = source.SiretGroupe;
 		}
 
