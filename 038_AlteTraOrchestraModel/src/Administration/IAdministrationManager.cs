@@ -220,7 +220,6 @@ namespace AlteTra.Orchestra.Model.Administration
         /// </summary>
         void LogAccessUsingProxy(bool isGranted, string userCode, string folderCode, string comment);
 
-        //#55901
         bool DuplicationBase(IBaseSociete baseSociete, UbiErrorContainer errors, ref string newMotPasse, ref string pathAndNameDuplicateBase);
         #endregion
 
