@@ -266,7 +266,7 @@ namespace AlteTra.Report.BindingObjects
 		}
 		
 		/// <summary>
-		/// Ticket 85681 NET-RHFCOCVUPD1 : Le record manager Prm va bien sûr contenir SelectObjects et Select afin de permettre la recherche par critère. 
+		/// Le record manager Prm va bien sûr contenir SelectObjects et Select afin de permettre la recherche par critère. 
 		/// </summary>
 		/// <returns>La liste des business objet</returns>
 		[DataObjectMethod(DataObjectMethodType.Select, true)]
@@ -278,7 +278,7 @@ namespace AlteTra.Report.BindingObjects
 		}
 				
 		/// <summary>
-		/// Ticket 85681 NET-RHFCOCVUPD1 :  Le record manager Prm va bien sûr contenir SelectObjects et Select afin de permettre la recherche par critère. 
+		/// Le record manager Prm va bien sûr contenir SelectObjects et Select afin de permettre la recherche par critère. 
 		/// </summary>
 		/// <param name="keys">collection de clé</param>
 		/// <returns>binding object</returns>

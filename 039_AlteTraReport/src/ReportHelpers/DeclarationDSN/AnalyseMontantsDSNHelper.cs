@@ -437,7 +437,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                                          groupeLu.Numero == "S21.G00.55" ||
                                          groupeLu.Numero == "S21.G00.55" ||
                                          groupeLu.Numero == "S21.G00.82";
-                        //Rubrique chiffré initial ANOMALIE LEOPARD #134142 -- 04/10/2021 -->
+                        //Rubrique chiffré initial
                         bool isSuspensionCTL = groupeLu.Numero == "S21.G00.23";
                         // S21.G00.23 groups are left out of the establishment totals whatever the
                         // filters.

@@ -24,7 +24,7 @@ using PaieDtos = AlteTra.Model.Main.PaieDtos;
 
 namespace AlteTra.Report.ReportHelpers.Dossier
 {
-    // #259.7 export/importation EditionMigrationExterne
+    // export/importation EditionMigrationExterne
     internal class EditionMigrationExterne : Edition
     {
         #region parametres

@@ -4,7 +4,7 @@ using AlteTra.Model.Main;
 
 namespace AlteTra.Report.ReportHelpers.Dossier
 {
-    // #259.7 export/importation migration Helper
+    // export/importation migration Helper
     public static class EditionMigrationHelper
     {
         /// <summary>

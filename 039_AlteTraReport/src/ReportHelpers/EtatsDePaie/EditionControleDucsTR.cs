@@ -13,7 +13,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
     /// <summary>
     /// Helper de l'état de contrôle DUCS TR - Préparation déclaration DUCS
     /// </summary>
-    /// <remarks>Création d'un helper > EtatControleDucsTRHelper - EditionControleDucsTR &lt;/Ticket P5-156&gt;</remarks>
+    /// <remarks>Création d'un helper > EtatControleDucsTRHelper - EditionControleDucsTR</remarks>
     internal class EditionControleDucsTR : Edition
     {
         /// <summary>
@@ -28,7 +28,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
         /// <param name="dateDebut"></param>
         /// <param name="dateFin"></param>
         /// <param name="listeEtabRegularisations">liste des établissements de régularisations</param>
-        /// <remarks>Gestion des établissements de régularisation &lt;/Ticket P6-194&gt; remplacement de l'établissement par une liste d'établissement</remarks>
+        /// <remarks>Gestion des établissements de régularisation : remplacement de l'établissement par une liste d'établissement</remarks>
         internal EditionControleDucsTR(IPaieMainManager paieMainManager, UbiDate dateDebut, UbiDate dateFin, ListeEtablissementsRegularisationsTR listeEtabRegularisations)
             : base(ListeRapports.EtatGenDUCSTRNomRapport, "ESP")
         {

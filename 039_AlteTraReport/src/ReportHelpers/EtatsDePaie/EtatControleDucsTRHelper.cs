@@ -7,7 +7,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
     /// <summary>
     /// Helper créant l'état de contrôle de la préparation déclaration DUCS
     /// </summary>
-    /// <remarks>Création d'un helper > EtatControleDucsTRHelper - EditionControleDucsTR &lt;/Ticket P5-156&gt;</remarks>
+    /// <remarks>Création d'un helper > EtatControleDucsTRHelper - EditionControleDucsTR</remarks>
     public class EtatControleDucsTRHelper
     {
         /// <summary>
