@@ -214,7 +214,7 @@ namespace Valdera.Kernel.Sql
             	//Case 1&2 this.mainMng.GetObject(new UbiObjectDescriptor(typeof(long), (long)1)); with autonumber
             	//Case 3&4 this.mainMng.GetObject(new UbiObjectDescriptor(typeof(EUbid), new EUbid(1));
             	//Case OleDB&OfflineBest
-            	//In order not to corrupt heterogenous Data transferder between databases (124608)
+            	//In order not to corrupt heterogenous Data transferder between databases
             	//it is advisable to check if the column is an UbiId (IsUbiIdColumn)
                 return true;
             } else if (propType == typeof(bool)) return schemaType == typeof(short);
