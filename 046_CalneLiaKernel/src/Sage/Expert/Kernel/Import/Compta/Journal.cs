@@ -480,7 +480,7 @@ namespace Sage.Expert.Kernel.Import.Compta
 				// Import des écritures
 				ExportLignesComptablesVersGE(exerciceComptable, exerciceImport, sb);
 
-				// COALA-8368 : quand le destinataire est XPERT GE, marquer la date de début d'import
+				// quand le destinataire est XPERT GE, marquer la date de début d'import
 				if ((journalComptable != null) && (exerciceImport.AppliDestinataire == LogicielDestinataire.Xperts))
 					journalComptable.SetValueFor_withId_type_date_noFuture_touch_("dateScanBank",
 																				  DateTime.Today.ToString("dd/MM/yyyy"),
