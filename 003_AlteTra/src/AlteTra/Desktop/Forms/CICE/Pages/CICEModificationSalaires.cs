@@ -347,19 +347,19 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 
 		public bool DoActions()
 		{
-			Valdera.Kernel.DateTime.UbiDate ubiDate = _dpMoisInf.ValueAsUbiDate;
-			Valdera.Kernel.DateTime.UbiDate ubiDate2 = _dpMoisSup.ValueAsUbiDate;
+			Valdera.Kernel.DateTime.UbiDate dateMoisInf = _dpMoisInf.ValueAsUbiDate;
+			Valdera.Kernel.DateTime.UbiDate dateMoisSup = _dpMoisSup.ValueAsUbiDate;
 			ElementCICE? elementCICE = _cbElements.SelectedValue as ElementCICE?;
 			decimal? valeur = _getValeur();
 			// Every input is re-read from the controls rather than trusted from validation; any
 			// missing piece makes the dialog report no change, so nothing is applied with a
 			// partial set of inputs.
-			if (ubiDate != default(UbiValue) && ubiDate2 != default(UbiValue) && elementCICE.HasValue && valeur.HasValue)
+			if (dateMoisInf != default(UbiValue) && dateMoisSup != default(UbiValue) && elementCICE.HasValue && valeur.HasValue)
 			{
 				// Exactly one of the three mode flags is true because the radio buttons are
 				// exclusive. Both picked dates are turned into months of the report's fiscal year
 				// before the update.
-				return RapportCICEHelper.ModificationSalaires(_grilleSalaries.SalariesRapportCICECheckes, _rapport, RapportCICEHelper.GetMoisDate(_rapport.Exercice, ubiDate), RapportCICEHelper.GetMoisDate(_rapport.Exercice, ubiDate2), elementCICE.Value, _rbMultiplicationTaux.Checked, _rbAjoutValeur.Checked, _rbRemplacementValeur.Checked, valeur.Value);
+				return RapportCICEHelper.ModificationSalaires(_grilleSalaries.SalariesRapportCICECheckes, _rapport, RapportCICEHelper.GetMoisDate(_rapport.Exercice, dateMoisInf), RapportCICEHelper.GetMoisDate(_rapport.Exercice, dateMoisSup), elementCICE.Value, _rbMultiplicationTaux.Checked, _rbAjoutValeur.Checked, _rbRemplacementValeur.Checked, valeur.Value);
 			}
 			return false;
 		}

@@ -388,10 +388,10 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 				// Sorted by start date descending, then by end date descending for equal starts.
 				ubiDataBindingLinkProperty.Sort(delegate(SalarieAbsenceDADSUBindingObject item1, SalarieAbsenceDADSUBindingObject item2)
 				{
-					int num = PaieOutils.CompareNullableProperty(item2.DateDebut, item1.DateDebut);
-					if (num != 0)
+					int comparaisonDebut = PaieOutils.CompareNullableProperty(item2.DateDebut, item1.DateDebut);
+					if (comparaisonDebut != 0)
 					{
-						return num;
+						return comparaisonDebut;
 					}
 					return PaieOutils.CompareNullableProperty(item2.DateFin, item1.DateFin);
 				});

@@ -567,31 +567,31 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 			// variables, and the first bad row stops the search.
 			if (_calculDonneeRegularisation != null)
 			{
-				bool flag = false;
-				foreach (AssociationCalculDonneeRubriqueRegularisationBindingObject item in (List<AssociationCalculDonneeRubriqueRegularisationBindingObject>)_calculDonneeRegularisation.AssociationsCalculDonneeRubriqueRegularisation)
+				bool datesIncorrectes = false;
+				foreach (AssociationCalculDonneeRubriqueRegularisationBindingObject associationRubrique in (List<AssociationCalculDonneeRubriqueRegularisationBindingObject>)_calculDonneeRegularisation.AssociationsCalculDonneeRubriqueRegularisation)
 				{
-					DateTime? dateDebutRegularisation = item.DateDebutRegularisation;
-					DateTime? dateFinRegularisation = item.DateFinRegularisation;
+					DateTime? dateDebutRegularisation = associationRubrique.DateDebutRegularisation;
+					DateTime? dateFinRegularisation = associationRubrique.DateFinRegularisation;
 					if (dateDebutRegularisation.HasValue && dateFinRegularisation.HasValue && dateDebutRegularisation > dateFinRegularisation)
 					{
-						flag = true;
+						datesIncorrectes = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!datesIncorrectes)
 				{
-					foreach (AssociationCalculDonneeVariableRegularisationBindingObject item2 in (List<AssociationCalculDonneeVariableRegularisationBindingObject>)_calculDonneeRegularisation.AssociationsCalculDonneeVariableRegularisation)
+					foreach (AssociationCalculDonneeVariableRegularisationBindingObject associationVariable in (List<AssociationCalculDonneeVariableRegularisationBindingObject>)_calculDonneeRegularisation.AssociationsCalculDonneeVariableRegularisation)
 					{
-						DateTime? dateDebutRegularisation = item2.DateDebutRegularisation;
-						DateTime? dateFinRegularisation = item2.DateFinRegularisation;
+						DateTime? dateDebutRegularisation = associationVariable.DateDebutRegularisation;
+						DateTime? dateFinRegularisation = associationVariable.DateFinRegularisation;
 						if (dateDebutRegularisation.HasValue && dateFinRegularisation.HasValue && dateDebutRegularisation > dateFinRegularisation)
 						{
-							flag = true;
+							datesIncorrectes = true;
 							break;
 						}
 					}
 				}
-				if (flag)
+				if (datesIncorrectes)
 				{
 					PaieMessageBoxHelper.PaieMessageBoxAttention(base.PaieParentForm, "Ce paramétrage comporte des dates de période incorrectes.");
 					return false;
