@@ -259,15 +259,15 @@ namespace CalneLia.Kernel.Core.Gui.Forms
                 return true;
 
             System.Windows.Forms.TreeNode tmp = childNode;
-            bool flag = false;
+            bool isAncestor = false;
 
-            while (!flag && tmp != null)
+            while (!isAncestor && tmp != null)
             {
                 tmp = tmp.Parent;
-                flag = (tmp == parentNode);
+                isAncestor = (tmp == parentNode);
             }
 
-            return flag;
+            return isAncestor;
         }
 
         protected void PaintSelectedNodes()
