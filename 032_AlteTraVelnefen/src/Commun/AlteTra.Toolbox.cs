@@ -252,11 +252,11 @@ namespace AlteTra.Velnefen.Commun
             // A null input throws, and an empty input gives one empty entry.
             while (libelleConvention.Contains(";"))
             {
-                int num = libelleConvention.IndexOf(";");
-                list.Add(libelleConvention.Substring(0, num));
+                int positionSeparateur = libelleConvention.IndexOf(";");
+                list.Add(libelleConvention.Substring(0, positionSeparateur));
                 // Removes the piece and its ';', so a trailing ';' leaves an empty last entry, as
                 // in "A;" giving "A" and "".
-                libelleConvention = libelleConvention.Remove(0, num + 1);
+                libelleConvention = libelleConvention.Remove(0, positionSeparateur + 1);
             }
             list.Add(libelleConvention.Trim());
             return list;

@@ -45,21 +45,21 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 						List<AlteTra.Model.Dossier.IEtablissement> listeEtabVLU = AlteTra.Model.DeclarationDUCS.DUCSHelper.GetDeclaresVLU(etabVLU);
 						if (listeEtabVLU != null && listeEtabVLU.Count > 0)
 						{
-							foreach (AlteTra.Model.Dossier.IEtablissement item in listeEtabVLU)
+							foreach (AlteTra.Model.Dossier.IEtablissement etabDeclare in listeEtabVLU)
 							{
 								// Any existing declaration for a grouped site is deleted when it
 								// has the same TR flag and its period overlaps the new one. Two
 								// periods overlap when each starts on or before the other's end.
 								// For example, an existing March–June declaration is removed for a
 								// new January–March period.
-								foreach (IDUCS item1 in MainManager.DeclarationDUCSManager.GetAllDUCSs())
+								foreach (IDUCS ducsExistante in MainManager.DeclarationDUCSManager.GetAllDUCSs())
 								{
-									if (item.InstanceId.CompareTo(item1.IdEtablissement)==0
-										&& item1.EstTR == estTR
-										&& item1.DateDebut.CompareTo(dateFinPeriode) <= 0
-										&& item1.DateFin.CompareTo(dateDebutPeriode) >= 0)
+									if (etabDeclare.InstanceId.CompareTo(ducsExistante.IdEtablissement)==0
+										&& ducsExistante.EstTR == estTR
+										&& ducsExistante.DateDebut.CompareTo(dateFinPeriode) <= 0
+										&& ducsExistante.DateFin.CompareTo(dateDebutPeriode) >= 0)
 										{
-											item1.Delete();
+											ducsExistante.Delete();
 									}
 								}
 							}

@@ -611,8 +611,8 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                         elemCotCotisation.InstructionCodee = elemLignesCotisations.InstructionCodee;
                         // For AspNonSignePC the line number is 1-based. It is found with IndexOf,
                         // which gives the first position of an equal element.
-                        Int32 num = listeCotisationsEtablissement.IndexOf(elemLignesCotisations) + 1;
-                        elemCotCotisation.NumeroLigne = num.ToString();
+                        Int32 numeroLigne = listeCotisationsEtablissement.IndexOf(elemLignesCotisations) + 1;
+                        elemCotCotisation.NumeroLigne = numeroLigne.ToString();
                     }
                     else
                     {
