@@ -1454,11 +1454,11 @@ namespace AlteTra.CalculsDADSU.Cahier
                     }
                     // This assumes the entry ends with ']', since the closing character is dropped
                     // by length. For example, with "PME[AED]" and pos 3, the result is "AED".
-                    string value2 = element.Substring(pos + 1, element.Length - pos - 2);
-                    string[] elements2 = value2.Split(new[] { ';' });
-                    foreach (string element2 in elements2)
+                    string listeMessages = element.Substring(pos + 1, element.Length - pos - 2);
+                    string[] messagesMarque = listeMessages.Split(new[] { ';' });
+                    foreach (string messageMarque in messagesMarque)
                     {
-                        if ((element2 == "DADSU") && (message != Main.MessageDADSU_Cahier.AttestationEmployeur) || (element2 == "AED" && message == Main.MessageDADSU_Cahier.AttestationEmployeur))
+                        if ((messageMarque == "DADSU") && (message != Main.MessageDADSU_Cahier.AttestationEmployeur) || (messageMarque == "AED" && message == Main.MessageDADSU_Cahier.AttestationEmployeur))
                         {
                             return true;
                         }

@@ -60,9 +60,9 @@ namespace AlteTra.CalculsDADSU.Cahier
       {
         if (string.IsNullOrEmpty(valeur))
         {
-          SxxDonneeAdresse rubrique1 = (SxxDonneeAdresse) this.Rubrique;
-          bool flag = rubrique.Numero == "S30.G01.00.008.012" ? rubrique1.EstAdresseFrancaiseSuisseOuBelge(rubrique, message, SxxBase.InitRubriquesFiltrees(rubrique), action) : rubrique1.EstAdresseFrancaise(rubrique, message, SxxBase.InitRubriquesFiltrees(rubrique), action);
-          if (flag)
+          SxxDonneeAdresse donneeAdresse = (SxxDonneeAdresse) this.Rubrique;
+          bool localiteObligatoire = rubrique.Numero == "S30.G01.00.008.012" ? donneeAdresse.EstAdresseFrancaiseSuisseOuBelge(rubrique, message, SxxBase.InitRubriquesFiltrees(rubrique), action) : donneeAdresse.EstAdresseFrancaise(rubrique, message, SxxBase.InitRubriquesFiltrees(rubrique), action);
+          if (localiteObligatoire)
           {
             rubriqueErreur = this.CreateRubriqueErreur(rubrique, DADSUMessages.CodeErreurValeurObligatoire, DADSUMessages.ValeurObligatoire);
             return false;

@@ -26,9 +26,9 @@ namespace AlteTra.CalculsDADSU.Cahier
     protected override bool ValideChaineSpecifique(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message)
     {
       // The base first and last character checks run first, and their error is kept.
-      bool flag = base.ValideChaineSpecifique(valeur, ref rubriqueErreur, rubrique, message);
-      if (!flag)
-        return flag;
+      bool chaineValide = base.ValideChaineSpecifique(valeur, ref rubriqueErreur, rubrique, message);
+      if (!chaineValide)
+        return chaineValide;
       List<char> chList1 = new List<char>() { ' ', '-', '\'' };
       // With doubleNom, one "--" is allowed as the separator between two names. Any other pair of
       // spaces, hyphens or apostrophes is refused.

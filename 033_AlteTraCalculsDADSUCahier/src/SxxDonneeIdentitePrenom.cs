@@ -20,8 +20,8 @@ namespace AlteTra.CalculsDADSU.Cahier
     /// </summary>
     protected override bool ValideChaineSpecifique(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message)
     {
-      bool flag = base.ValideChaineSpecifique(valeur, ref rubriqueErreur, rubrique, message);
-      if (flag)
+      bool chaineValide = base.ValideChaineSpecifique(valeur, ref rubriqueErreur, rubrique, message);
+      if (chaineValide)
       {
         List<char> chList = new List<char>() { ' ', '-', '\'' };
         if (DADSUChaineHelper.DeuxCaracteresInterditsConsecutifs(valeur, chList, new string[0]))
@@ -30,7 +30,7 @@ namespace AlteTra.CalculsDADSU.Cahier
           return false;
         }
       }
-      return flag;
+      return chaineValide;
     }
   }
 }

@@ -1550,7 +1550,7 @@ namespace AlteTra.CalculsDADSU.Donnees
 
             foreach (RubriqueGroupe group in groupesEnfants)
             {
-                bool flag = true;
+                bool clesCorrespondent = true;
                 foreach (string key in primaryKeysValues.Keys)
                 {
                     string cle = primaryKeysValues[key];
@@ -1570,11 +1570,11 @@ namespace AlteTra.CalculsDADSU.Donnees
                     }
                     if (rub == null || string.Compare(cle, valeurGroupe) != 0)
                     {
-                        flag = false;
+                        clesCorrespondent = false;
                         break;
                     }
                 }
-                if (flag)
+                if (clesCorrespondent)
                 {
                     groupesTrouves.Add(group);
                 }
