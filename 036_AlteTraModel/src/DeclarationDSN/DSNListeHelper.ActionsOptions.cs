@@ -35,8 +35,7 @@ namespace AlteTra.Model.DeclarationDSN
 				StrCodeContexte = string.Empty;
 				DateAcquisitionDefinitive = null;
 				DateAttribution = null;
-				decimal num = default(decimal);
-				FractionGainAcquisitionFr = num;
+				FractionGainAcquisitionFr = default(decimal);
 				NombreActions = 0;
 				ValeurUnitaireAction = decimal.Zero;
 				IdentifiantNIR = string.Empty;

@@ -4745,17 +4745,17 @@ namespace AlteTra.Model.DeclarationDUCS
             private Hashtable InitialisationTableauCodes(int indiceOrganisme, Hashtable hashtable)
             {
                 Hashtable htCodesAssieteOrganisme = new Hashtable();
-                foreach (DictionaryEntry item in hashtable)
+                foreach (DictionaryEntry feuille in hashtable)
                 {
-                    DataTable table = (DataTable)item.Value;
+                    DataTable table = (DataTable)feuille.Value;
                     List<CodeGenerique> listeCodeGenerique = new List<CodeGenerique>();
-                    foreach (DataRow item2 in table.Rows)
+                    foreach (DataRow ligne in table.Rows)
                     {
-                        if (item2.IsNull(indiceOrganisme) == false)
+                        if (ligne.IsNull(indiceOrganisme) == false)
                         {
                             CodeGenerique unCodeGenerique = new CodeGenerique();
-                            unCodeGenerique.Code = item2.ItemArray[1].ToString();
-                            unCodeGenerique.Libelle = item2.ItemArray[0].ToString();
+                            unCodeGenerique.Code = ligne.ItemArray[1].ToString();
+                            unCodeGenerique.Libelle = ligne.ItemArray[0].ToString();
                             if (!String.IsNullOrEmpty(unCodeGenerique.Code))
                             {
                                 listeCodeGenerique.Add(unCodeGenerique);
@@ -4764,7 +4764,7 @@ namespace AlteTra.Model.DeclarationDUCS
                     }
                     if (listeCodeGenerique.Count != 0)
                     {
-                        string key = item.Key.ToString().Replace("$", "");
+                        string key = feuille.Key.ToString().Replace("$", "");
                         htCodesAssieteOrganisme.Add(key, listeCodeGenerique);
                     }
                 }
@@ -4810,19 +4810,19 @@ namespace AlteTra.Model.DeclarationDUCS
                 Hashtable hashtableAll = new Hashtable();
                 Hashtable hashtable = LoadExcelFile(fileNameXLS);
                 DataTable dataTable = new DataTable();
-                foreach (DictionaryEntry item in hashtable)
+                foreach (DictionaryEntry feuille in hashtable)
                 {
-                    dataTable = (DataTable)item.Value;
+                    dataTable = (DataTable)feuille.Value;
                     List<CodeGenerique> listeCodeGenerique = new List<CodeGenerique>();
-                    foreach (DataRow item2 in dataTable.Rows)
+                    foreach (DataRow ligne in dataTable.Rows)
                     {
                         // A DataRow holds DBNull, never null, so this test always passes. Empty
                         // codes are then dropped by the IsNullOrEmpty check.
-                        if (item2[1] != null)
+                        if (ligne[1] != null)
                         {
                             CodeGenerique unCodeGenerique = new CodeGenerique();
-                            unCodeGenerique.Code = item2[1].ToString();
-                            unCodeGenerique.Libelle = item2[0].ToString();
+                            unCodeGenerique.Code = ligne[1].ToString();
+                            unCodeGenerique.Libelle = ligne[0].ToString();
                             if (!String.IsNullOrEmpty(unCodeGenerique.Code))
                             {
                                 listeCodeGenerique.Add(unCodeGenerique);
@@ -4832,7 +4832,7 @@ namespace AlteTra.Model.DeclarationDUCS
 
                     if (listeCodeGenerique.Count != 0)
                     {
-                        hashtableAll.Add(item.Key.ToString().Replace("$", ""), listeCodeGenerique);
+                        hashtableAll.Add(feuille.Key.ToString().Replace("$", ""), listeCodeGenerique);
                     }
 
                 }
@@ -4933,19 +4933,19 @@ namespace AlteTra.Model.DeclarationDUCS
                     codeVoid.Libelle = "Aucun";
                     typeCodes.Add(codeVoid);
                 }
-                foreach (XmlNode item in noeuds)
+                foreach (XmlNode noeud in noeuds)
                 {
                     // Matches on the node's first attribute. On child nodes, the first attribute
                     // is the code and the second is the label.
-                    if (item.Attributes[0].Value == codeOrganisme)
+                    if (noeud.Attributes[0].Value == codeOrganisme)
                     {
-                        foreach (XmlNode item2 in item.ChildNodes)
+                        foreach (XmlNode noeudEnfant in noeud.ChildNodes)
                         {
-                            if (item2.Name == typeCode.ToString())
+                            if (noeudEnfant.Name == typeCode.ToString())
                             {
                                 CodeGenerique unCode = new CodeGenerique();
-                                unCode.Code = item2.Attributes[0].Value;
-                                unCode.Libelle = item2.Attributes[1].Value;
+                                unCode.Code = noeudEnfant.Attributes[0].Value;
+                                unCode.Libelle = noeudEnfant.Attributes[1].Value;
                                 typeCodes.Add(unCode);
                             }
                         }
@@ -4970,13 +4970,13 @@ namespace AlteTra.Model.DeclarationDUCS
                     codeVoid.Libelle = "Aucun";
                     typeCodes.Add(codeVoid);
                 }
-                foreach (XmlNode item in noeuds)
+                foreach (XmlNode noeud in noeuds)
                 {
-                    foreach (XmlNode item2 in item.ChildNodes)
+                    foreach (XmlNode noeudEnfant in noeud.ChildNodes)
                     {
                         CodeGenerique unCode = new CodeGenerique();
-                        unCode.Code = item2.Attributes[0].Value;
-                        unCode.Libelle = item2.Attributes[1].Value;
+                        unCode.Code = noeudEnfant.Attributes[0].Value;
+                        unCode.Libelle = noeudEnfant.Attributes[1].Value;
                         typeCodes.Add(unCode);
                     }
                 }

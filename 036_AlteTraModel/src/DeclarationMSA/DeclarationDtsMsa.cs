@@ -165,7 +165,7 @@ namespace AlteTra.Model.DeclarationMSA
         {
             // Returns true as soon as one salarie in the scope has a non-empty UniteGestionMSA
             // that differs from the reference unit; salaries with an empty unit never count.
-            bool flag = false;
+            bool uniteSpecifique = false;
             string uniteGestionMSA = string.Empty;
             // In LUCEA mode the reference unit is the header establishment's, and every
             // establishment is scanned whatever idEtablissement is;
@@ -190,19 +190,19 @@ namespace AlteTra.Model.DeclarationMSA
                     {
                         if (!string.IsNullOrEmpty(salarie.UniteGestionMSA) && salarie.UniteGestionMSA != uniteGestionMSA)
                         {
-                            flag = true;
+                            uniteSpecifique = true;
                             break;
                         }
                     }
 
-                    if (flag)
+                    if (uniteSpecifique)
                     {
                         break;
                     }
                 }
             }
 
-            return flag;
+            return uniteSpecifique;
         }
 
         /// <summary>
@@ -214,12 +214,12 @@ namespace AlteTra.Model.DeclarationMSA
             // A declaration counts as modified if any establishment has a modified salary total, a
             // modified assessment element, or a modified element on any PE31 remuneration; the
             // scan stops at the first hit.
-            bool flag = false;
+            bool elementModifie = false;
             foreach (DeclarationDtsMsaEtablissement etablissement in Entreprise.MSAEtablissements)
             {
                 if (etablissement.ChampsMontantTotalSalaires.EstModifie())
                 {
-                    flag = true;
+                    elementModifie = true;
                 }
                 else
                 {
@@ -227,12 +227,12 @@ namespace AlteTra.Model.DeclarationMSA
                     {
                         if (elementCalcul.ValeurModifiee)
                         {
-                            flag = true;
+                            elementModifie = true;
                             break;
                         }
                     }
 
-                    if (!flag)
+                    if (!elementModifie)
                     {
                         foreach (DeclarationDtsMsaSalarie salarie in etablissement.Salaries)
                         {
@@ -249,20 +249,20 @@ namespace AlteTra.Model.DeclarationMSA
                                         {
                                             if (elementCalcul.ValeurModifiee)
                                             {
-                                                flag = true;
+                                                elementModifie = true;
                                                 break;
                                             }
                                         }
                                     }
                                 }
 
-                                if (flag)
+                                if (elementModifie)
                                 {
                                     break;
                                 }
                             }
 
-                            if (flag)
+                            if (elementModifie)
                             {
                                 break;
                             }
@@ -270,13 +270,13 @@ namespace AlteTra.Model.DeclarationMSA
                     }
                 }
 
-                if (flag)
+                if (elementModifie)
                 {
                     break;
                 }
             }
 
-            return flag;
+            return elementModifie;
         }
 
         /// <summary>
@@ -367,7 +367,7 @@ namespace AlteTra.Model.DeclarationMSA
         /// <returns>Vrai si un élément de calcul est valorisé à l'indice donné pour l'article PE41.</returns>
         public bool GetValeurElementPE41(ILigneMSAEtablissement ligne, int indice, ref string typeElement, ref string typeElementInitial, ref string libelle, ref string libelleInitial, ref decimal? valeurElement, ref decimal? valeurElementInitiale)
         {
-            bool flag = false;
+            bool elementValorise = false;
             // Indices above 7 or null lines leave every ref argument unchanged and return false.
             // Index 0 or a negative index matches no case, yet the result is still computed from
             // the caller's incoming typeElement.
@@ -435,10 +435,10 @@ namespace AlteTra.Model.DeclarationMSA
 
                 // True means a type is set at this index; an empty type means the slot is unused
                 // even if a value is present.
-                flag = !string.IsNullOrEmpty(typeElement);
+                elementValorise = !string.IsNullOrEmpty(typeElement);
             }
 
-            return flag;
+            return elementValorise;
         }
 
         /// <summary>
@@ -511,7 +511,7 @@ namespace AlteTra.Model.DeclarationMSA
         /// <returns>Retourne un booléen.</returns>
         public bool SetValeurElementPE31(ILigneMSARemunerationSalaires1 ligne, int indice, string typeElement, string libelle, decimal? valeurElement)
         {
-            bool flag = false;
+            bool elementValorise = false;
             // Writes all three fields of the slot, so passing null clears it; indices above 5
             // write nothing and return false.
             if (ligne != null && indice <= 5)
@@ -546,10 +546,10 @@ namespace AlteTra.Model.DeclarationMSA
                 }
 
                 // The result reflects the new type: writing a null or empty type returns false.
-                flag = !string.IsNullOrEmpty(typeElement);
+                elementValorise = !string.IsNullOrEmpty(typeElement);
             }
 
-            return flag;
+            return elementValorise;
         }
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace AlteTra.Model.DeclarationMSA
         /// <returns>Le bool de GetValeurElementPE31.</returns>
         public bool GetValeurElementPE31(ILigneMSARemunerationSalaires1 ligne, int indice, ref string typeElement, ref string typeElementInitial, ref string libelle, ref string libelleInitial, ref decimal? valeurElement, ref decimal? valeurElementInitiale)
         {
-            bool flag = false;
+            bool elementValorise = false;
             // Same contract as the PE41 reader but with five slots; above 5 nothing is read.
             if (ligne != null && indice <= 5)
             {
@@ -614,10 +614,10 @@ namespace AlteTra.Model.DeclarationMSA
                         break;
                 }
 
-                flag = !string.IsNullOrEmpty(typeElement);
+                elementValorise = !string.IsNullOrEmpty(typeElement);
             }
 
-            return flag;
+            return elementValorise;
         }
 
         /// <summary>
@@ -1028,7 +1028,7 @@ namespace AlteTra.Model.DeclarationMSA
             // Progress counter starts at 1 so the last source line reports 100 percent; it
             // advances once per line of LignesMSAAncetre, whatever the line's kind, so the ratio
             // stays within 1..100 of the full list.
-            int num = 1;
+            int numeroLigne = 1;
             // The progress divisor; the percentage is only computed inside the salarie loop, which
             // runs only when at least one line exists, so this count is non-zero whenever it is
             // divided by.
@@ -1049,35 +1049,35 @@ namespace AlteTra.Model.DeclarationMSA
             listeEntrepriseEtablissements.Add(Entreprise);
 
             // #2 Recupère les établissement.
-            List<ILigneMSAAncetre>.Enumerator enumerator = listeLignesMSARestantes.GetEnumerator();
-            ILigneMSAAncetre item1;
-            while (enumerator.MoveNext())
+            List<ILigneMSAAncetre>.Enumerator enumeratorEtablissements = listeLignesMSARestantes.GetEnumerator();
+            ILigneMSAAncetre ligneSource;
+            while (enumeratorEtablissements.MoveNext())
             {
-                item1 = enumerator.Current;
-                ILigneMSAEtablissement ligneMsaEtablissement = item1 as ILigneMSAEtablissement;
+                ligneSource = enumeratorEtablissements.Current;
+                ILigneMSAEtablissement ligneMsaEtablissement = ligneSource as ILigneMSAEtablissement;
                 if (ligneMsaEtablissement != null)
                 {
-                    ligneDeclaration = item1;
+                    ligneDeclaration = ligneSource;
                     // Establishment lines are matched by IdMSAEntite; a second line for the same
                     // entity adds its calculation elements to the existing establishment instead
                     // of creating a duplicate.
                     DeclarationDtsMsaBase etablissement = listeEntrepriseEtablissements.Find(item => item.IdMSAEntite == ligneDeclaration.IdMSAEntite);
-                    bool flag = etablissement != null;
-                    if (flag)
+                    bool etablissementExistant = etablissement != null;
+                    if (etablissementExistant)
                     {
-                        (etablissement as DeclarationDtsMsaEtablissement).UpdateElementsCalculAssiette(item1 as ILigneMSAEtablissement);
+                        (etablissement as DeclarationDtsMsaEtablissement).UpdateElementsCalculAssiette(ligneSource as ILigneMSAEtablissement);
                     }
                     else
                     {
-                        DeclarationDtsMsaBase etablissement2 = new DeclarationDtsMsaEtablissement(this, ligneDeclaration);
-                        listeEntrepriseEtablissements.Add(etablissement2);
+                        DeclarationDtsMsaBase nouvelEtablissement = new DeclarationDtsMsaEtablissement(this, ligneDeclaration);
+                        listeEntrepriseEtablissements.Add(nouvelEtablissement);
 
                         // The establishment whose IdMSAEtablissement equals the declaration's
                         // company identifier becomes the LUCEA header establishment; if none
                         // matches, LigneMSAEtablissementEntreprise stays null.
-                        if (etablissement2.IdMSAEtablissement == Msa.IdentifiantEntreprise)
+                        if (nouvelEtablissement.IdMSAEtablissement == Msa.IdentifiantEntreprise)
                         {
-                            LigneMSAEtablissementEntreprise = etablissement2 as DeclarationDtsMsaEtablissement;
+                            LigneMSAEtablissementEntreprise = nouvelEtablissement as DeclarationDtsMsaEtablissement;
                         }
                     }
                 }
@@ -1104,17 +1104,17 @@ namespace AlteTra.Model.DeclarationMSA
             // Always true here because the entreprise is added unconditionally above.
             if (listeEntrepriseEtablissements.Count > 0)
             {
-                List<ILigneMSAAncetre>.Enumerator enumerator2 = listeLignesMSARestantes.GetEnumerator();
-                while (enumerator2.MoveNext())
+                List<ILigneMSAAncetre>.Enumerator enumeratorSalaries = listeLignesMSARestantes.GetEnumerator();
+                while (enumeratorSalaries.MoveNext())
                 {
-                    item1 = enumerator2.Current;
+                    ligneSource = enumeratorSalaries.Current;
                     // These three locals are reset for every line, so the "same salarie as before"
                     // test below is always true and each line looks its salarie and establishment
                     // up again.
                     DeclarationDtsMsaEtablissement currentEtablissement = null;
                     DeclarationDtsMsaSalarie currentSalarie = null;
                     DeclarationDtsMsaLigneSalarie currentLigne = null;
-                    ILigneMSASalarie ligneDeclarationSalarie = item1 as ILigneMSASalarie;
+                    ILigneMSASalarie ligneDeclarationSalarie = ligneSource as ILigneMSASalarie;
                     if (ligneDeclarationSalarie != null)
                     {
                         if (currentSalarie == null || currentSalarie.IdMSAEntite != ligneDeclarationSalarie.IdMSAEntite)
@@ -1141,49 +1141,49 @@ namespace AlteTra.Model.DeclarationMSA
                             continue;
                         }
 
-                        ILigneMSARemunerationSalaires1 remuneration31 = item1 as ILigneMSARemunerationSalaires1;
+                        ILigneMSARemunerationSalaires1 remuneration31 = ligneSource as ILigneMSARemunerationSalaires1;
                         if (remuneration31 != null)
                         {
                             // A PE31 line for the same establishment, same entity and same
                             // non-null end date as a PE31 already built is merged into it rather
                             // than becoming a new row; a null DateFinPeriode on the existing row
                             // never matches, so such lines always create their own row.
-                            DeclarationDtsMsaBase remuneration31que = listeChangementsSituationRemuneration.Find(item => item is DeclarationDtsMsaRemuneration31 && (item as DeclarationDtsMsaRemuneration31).IdMSAEtablissement == (item1 as ILigneMSARemunerationSalaires1).IdentifiantEtablissement && PaieOutils.CompareNullableProperty((item as DeclarationDtsMsaRemuneration31).IdMSAEntite, (item1 as ILigneMSARemunerationSalaires1).IdMSAEntite) == 0 && (item as DeclarationDtsMsaRemuneration31).DateFinPeriode.HasValue && (item as DeclarationDtsMsaRemuneration31).DateFinPeriode == remuneration31.DateFinPeriode.ToDateTime());
-                            bool flag = remuneration31que != null;
-                            if (flag)
+                            DeclarationDtsMsaBase remuneration31que = listeChangementsSituationRemuneration.Find(item => item is DeclarationDtsMsaRemuneration31 && (item as DeclarationDtsMsaRemuneration31).IdMSAEtablissement == (ligneSource as ILigneMSARemunerationSalaires1).IdentifiantEtablissement && PaieOutils.CompareNullableProperty((item as DeclarationDtsMsaRemuneration31).IdMSAEntite, (ligneSource as ILigneMSARemunerationSalaires1).IdMSAEntite) == 0 && (item as DeclarationDtsMsaRemuneration31).DateFinPeriode.HasValue && (item as DeclarationDtsMsaRemuneration31).DateFinPeriode == remuneration31.DateFinPeriode.ToDateTime());
+                            bool remuneration31Existante = remuneration31que != null;
+                            if (remuneration31Existante)
                             {
-                                (remuneration31que as DeclarationDtsMsaRemuneration31).UpdateElementsRemuneration(item1 as ILigneMSARemunerationSalaires1);
+                                (remuneration31que as DeclarationDtsMsaRemuneration31).UpdateElementsRemuneration(ligneSource as ILigneMSARemunerationSalaires1);
                             }
                             else
                             {
                                 // Only new objects reach currentLigne; the merge branch leaves it
                                 // null, so merged PE31 lines are not added twice to the flat list.
-                                currentLigne = new DeclarationDtsMsaRemuneration31(this, item1, currentSalarie);
+                                currentLigne = new DeclarationDtsMsaRemuneration31(this, ligneSource, currentSalarie);
                             }
                         }
-                        else if (item1 is ILigneMSARemunerationSalaires2)
+                        else if (ligneSource is ILigneMSARemunerationSalaires2)
                         {
-                            currentLigne = new DeclarationDtsMsaRemuneration32(this, item1, currentSalarie);
+                            currentLigne = new DeclarationDtsMsaRemuneration32(this, ligneSource, currentSalarie);
                         }
-                        else if (item1 is ILigneMSASituationDatesActivite)
+                        else if (ligneSource is ILigneMSASituationDatesActivite)
                         {
-                            currentLigne = new DeclarationDtsMsaChgtSitu_DatesActivite(this, item1, currentSalarie);
+                            currentLigne = new DeclarationDtsMsaChgtSitu_DatesActivite(this, ligneSource, currentSalarie);
                         }
-                        else if (item1 is ILigneMSASituationSuspensionContrat)
+                        else if (ligneSource is ILigneMSASituationSuspensionContrat)
                         {
-                            currentLigne = new DeclarationDtsMsaChgtSitu_SuspensionContrat(this, item1, currentSalarie);
+                            currentLigne = new DeclarationDtsMsaChgtSitu_SuspensionContrat(this, ligneSource, currentSalarie);
                         }
-                        else if (item1 is ILigneMSASituationEltsContrat)
+                        else if (ligneSource is ILigneMSASituationEltsContrat)
                         {
-                            currentLigne = new DeclarationDtsMsaChgtSitu_ElementsContrat(this, item1, currentSalarie);
+                            currentLigne = new DeclarationDtsMsaChgtSitu_ElementsContrat(this, ligneSource, currentSalarie);
                         }
-                        else if (item1 is ILigneMSASituationEltsComplementaires)
+                        else if (ligneSource is ILigneMSASituationEltsComplementaires)
                         {
-                            currentLigne = new DeclarationDtsMsaChgtSitu_ElementsComplementaires(this, item1, currentSalarie);
+                            currentLigne = new DeclarationDtsMsaChgtSitu_ElementsComplementaires(this, ligneSource, currentSalarie);
                         }
-                        else if (item1 is ILigneMSAFacteurRisquePenibilite)
+                        else if (ligneSource is ILigneMSAFacteurRisquePenibilite)
                         {
-                            currentLigne = new DeclarationDtsMsaRisquesFacteursPenibilite(this, item1, currentSalarie);
+                            currentLigne = new DeclarationDtsMsaRisquesFacteursPenibilite(this, ligneSource, currentSalarie);
                         }
 
                         // Line kinds not listed above (including a merged PE31) leave currentLigne
@@ -1200,7 +1200,7 @@ namespace AlteTra.Model.DeclarationMSA
                     {
                         // Integer division happens before the decimal cast, so the percentage is
                         // truncated; e.g. line 2 of 3 gives 200 / 3 = 66.
-                        int taux = (int)Math.Truncate((decimal)(num++ * 100 / tailleListeLignesMSA));
+                        int taux = (int)Math.Truncate((decimal)(numeroLigne++ * 100 / tailleListeLignesMSA));
                         PaieOutils.AffichageProgression.Progression_SetInfosAvancement(asyncProgress, "Chargement de la déclaration...", taux);
                     }
                 }

@@ -533,8 +533,7 @@ namespace AlteTra.Model.DeclarationMSA
 			list.Add(ChampsUniteGestionMSA);
 			// The record code is written as its own literal field, 4 characters wide, and it
 			// matches CodeArticle.
-			ChampsMSAString item = new ChampsMSAString("PE32", "PE32".Length);
-			list.Add(item);
+			list.Add(new ChampsMSAString("PE32", "PE32".Length));
 			list.Add(ChampsIdentifiantSalarie);
 			list.Add(ChampsNomSalarie);
 			list.Add(ChampsPrenomSalarie);
@@ -559,11 +558,9 @@ namespace AlteTra.Model.DeclarationMSA
 			list.Add(ChampsMontantRemunerationHS4);
 			// A 17-wide field built without a value, placed after the fourth entry and before the
 			// line end.
-			ChampsMSAString item2 = new ChampsMSAString(17);
-			list.Add(item2);
+			list.Add(new ChampsMSAString(17));
 			// CRLF ends the line, so each call produces exactly one output line.
-			ChampsMSAString item3 = new ChampsMSAString("\r\n", "\r\n".Length);
-			list.Add(item3);
+			list.Add(new ChampsMSAString("\r\n", "\r\n".Length));
 			// The caller's line counter goes up once per call, matching the single CRLF added
 			// above.
 			nbLignes++;

@@ -300,24 +300,24 @@ namespace AlteTra.Model.Dossier
             // Order matters: blocking items come first, then warnings, then the bank section, each
             // under its own heading.
             StringBuilder msg = new StringBuilder();
-            bool flag = false;
+            bool afficheIncomplet = false;
             bool afficheAv = false;
             bool afficheBk = false;
             if (string.IsNullOrEmpty(this.Etablissement.Siret))
             {
-                this._addMessageIncomplet(msg, ref flag, " - SIRET");
+                this._addMessageIncomplet(msg, ref afficheIncomplet, " - SIRET");
             }
             if ((this.Etablissement.Ape == null))
             {
-                this._addMessageIncomplet(msg, ref flag, " - Code APE");
+                this._addMessageIncomplet(msg, ref afficheIncomplet, " - Code APE");
             }
             if (this._erreurTauxAT())
             {
-                this._addMessageIncomplet(msg, ref flag, " - Veuillez renseigner le taux de la cotisation accident du travail");
+                this._addMessageIncomplet(msg, ref afficheIncomplet, " - Veuillez renseigner le taux de la cotisation accident du travail");
             }
             if (this._erreurURSSAFAutreCaisseVide())
             {
-                this._addMessageIncomplet(msg, ref flag, " - Organisme de recouvrement des cotisations de sécurité sociale manquant");
+                this._addMessageIncomplet(msg, ref afficheIncomplet, " - Organisme de recouvrement des cotisations de sécurité sociale manquant");
             }
             // Warnings are left out entirely for callers asking for the message without them.
             if (avecAvertissements)

@@ -56,8 +56,8 @@ namespace AlteTra.Model.EtatsDePaie
                 if (item.InstanceIdRubrique.CompareTo(instanceId) == 0)
                 {
                     // Séparation pour n'avoir pas d'EqualsFalse de l'intentelligence
-                    decimal item2 = item.EtatChargeRubrique.TauxPatronal;
-                    if (item2.CompareTo(tauxPatronal) == 0)
+                    decimal tauxPatronalLigne = item.EtatChargeRubrique.TauxPatronal;
+                    if (tauxPatronalLigne.CompareTo(tauxPatronal) == 0)
                     {
                         if (item.EtatChargeRubrique.TauxSalarial.CompareTo(tauxSalarial) == 0)
                         {

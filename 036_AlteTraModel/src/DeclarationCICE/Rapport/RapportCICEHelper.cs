@@ -2288,11 +2288,11 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
 						pere = trouves.Find(item => item.Element == infos.ElementPere);
 					}
 					
-					ElementCICEListe_Item item2 = new ElementCICEListe_Item(pere, element);
-					trouves.Add(item2);
+					ElementCICEListe_Item noeud = new ElementCICEListe_Item(pere, element);
+					trouves.Add(noeud);
 					if (pere == null)
 					{
-						arbres.Add(item2);
+						arbres.Add(noeud);
 					}
 				}
 				return arbres;

@@ -642,14 +642,14 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 {
                     foreach (FSalariePeriodeActivite periodeActivite in salarieByCode.PeriodesActivite)
                     {
-                        UbiDate ubiDate1 = new UbiDate(DADSUDateHelper.StringToDateTime(periodeActivite.DateDebut));
-                        UbiDate ubiDate2 = new UbiDate(DADSUDateHelper.StringToDateTime(periodeActivite.DateFin));
+                        UbiDate dateDebut = new UbiDate(DADSUDateHelper.StringToDateTime(periodeActivite.DateDebut));
+                        UbiDate dateFin = new UbiDate(DADSUDateHelper.StringToDateTime(periodeActivite.DateFin));
                         if (periode != null)
                         {
                             // A one-day period always starts a new span even when it is
                             // contiguous, so 01/04–01/04 after a span ending 31/03 is kept apart.
-                            if ((UbiValue)ubiDate1 == (UbiValue)periode.FinPeriode.AddDays(1) && (UbiValue)ubiDate1 != (UbiValue)ubiDate2)
-                                periode.FinPeriode = ubiDate2;
+                            if ((UbiValue)dateDebut == (UbiValue)periode.FinPeriode.AddDays(1) && (UbiValue)dateDebut != (UbiValue)dateFin)
+                                periode.FinPeriode = dateFin;
                             else
                             {
                                 periodeList.Add(periode);
@@ -659,8 +659,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                         if (periode == null)
                             periode = new Periode()
                             {
-                                DebutPeriode = ubiDate1,
-                                FinPeriode = ubiDate2
+                                DebutPeriode = dateDebut,
+                                FinPeriode = dateFin
                             };
                     }
                     if (periode != null)
@@ -725,19 +725,19 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
             // The employee must first pass the establishment's inclusion rule for this field, and
             // then also be marked as to be declared. A missing employee or missing declaration
             // record excludes the employee.
-            bool flag = RubriqueDonneeEtablissement.EstSalarieInclus(numero, salariePoste);
-            if (flag)
+            bool estInclus = RubriqueDonneeEtablissement.EstSalarieInclus(numero, salariePoste);
+            if (estInclus)
             {
-                flag = false;
+                estInclus = false;
                 AlteTra.Model.Salaries.ISalarie salarie = salariePoste.Salarie;
                 if (salarie != null)
                 {
                     ISalarieDADSU salarieDadsu = salarie.SalarieDADSU;
                     if (salarieDadsu != null && DADSUPaie_Old.SalarieEstADeclarer(dadsu.GetFromDADSUSalaries(((IUbiInstanceIdHolder)salarieDadsu).InstanceId), dadsu))
-                        flag = true;
+                        estInclus = true;
                 }
             }
-            return flag;
+            return estInclus;
         }
 
         private static string EvalueValeurAsString(
@@ -837,12 +837,12 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 valeur = this.GetValeurDADSUStockee(dadsuRubrique);
             if (valeur == null && this.DadsuPaie.EnImport)
             {
-                bool flag = false;
-                // The import sets flag when its answer is final. The answer is then returned as
+                bool valeurImportFinale = false;
+                // The import sets valeurImportFinale when its answer is final. The answer is then returned as
                 // is, with null included, and skips nature code, previous declaration, payroll and
                 // sum.
-                valeur = this.DadsuPaie.DadsuPaieImport.GetValeur(this, (this.Parent as RubriqueGroupePaie).GroupeV01Xnn, ref flag);
-                if (flag)
+                valeur = this.DadsuPaie.DadsuPaieImport.GetValeur(this, (this.Parent as RubriqueGroupePaie).GroupeV01Xnn, ref valeurImportFinale);
+                if (valeurImportFinale)
                     return valeur;
             }
             if (valeur == null)
@@ -932,7 +932,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           DADSURubriqueCached dadsuRubrique,
           bool forceRelecture)
         {
-            bool flag = false;
+            bool valeurRelueStockee = false;
             // A read-only load takes every value from the stored copy. When sending is not stored,
             // the current value falls back to the initial value if the current value is null.
             // Otherwise the sent value is used.
@@ -955,9 +955,9 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 if ((this.Dadsu.Mode != DADSUMode.Creation || !this.Initialisee || this.RelectureSystematique()) | forceRelecture)
                 {
                     this.ValeurInitiale = this.GetValeur(dadsuRubrique);
-                    // flag marks a freshly resolved value that will be stored. Only such a value,
+                    // valeurRelueStockee marks a freshly resolved value that will be stored. Only such a value,
                     // in an initial creation message, goes through the creation-time adjustment.
-                    flag = this.Dadsu.Mode != DADSUMode.ValeurNonStockee;
+                    valeurRelueStockee = this.Dadsu.Mode != DADSUMode.ValeurNonStockee;
                 }
                 else if (dadsuRubrique != null)
                 {
@@ -973,7 +973,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                     // only when there is no value to save.
                     if (this.GetValeurPourSauvegarde() == null)
                         this.Valeur = this.ValeurInitiale;
-                    if (flag && this.DadsuPaie.MessageInitial == MessageDADSU_Cahier.Creation)
+                    if (valeurRelueStockee && this.DadsuPaie.MessageInitial == MessageDADSU_Cahier.Creation)
                         this.Valeur = RubriqueDonneeSalarie.GetValeurAEDModifieeEnCreation(this.DadsuPaie, this.DadsuPaie.DADSUStockee, this.Numero, this.Valeur, this.ValeurInitiale);
                 }
             }
@@ -1045,9 +1045,9 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         {
             // Remembers whether the user had changed the value. If so, the reload keeps whatever
             // Load restored. If not, the value follows the new initial value.
-            bool flag = this.Valeur != this.ValeurInitiale;
+            bool valeurModifiee = this.Valeur != this.ValeurInitiale;
             this.Load(false, true);
-            if (flag)
+            if (valeurModifiee)
                 return;
             this.Valeur = this.ValeurInitiale;
         }
@@ -1183,8 +1183,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         {
             this.SaveValeur();
             // The first field of a group is never treated as empty, so the group keeps an anchor.
-            bool flag = this.GetOrdreDonnees() == 1;
-            if (!flag && DADSURubriqueCached.EstRubriqueVide(this))
+            bool premiereRubriqueDonneeGroupe = this.GetOrdreDonnees() == 1;
+            if (!premiereRubriqueDonneeGroupe && DADSURubriqueCached.EstRubriqueVide(this))
             {
                 if (!this.InstanceId.HasValue)
                     return;
@@ -1195,7 +1195,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 this._rubriqueCached = new DADSURubriqueCached(this);
                 // The new cached copy is kept only when it changed, anchors its group, or the mode
                 // does not store values. Otherwise it is dropped so nothing is written.
-                if (DADSURubriqueCached.EstRubriqueModifiee(this._rubriqueCached, !(this.Dadsu is DADSUPaie)) || this.KeepDADSUGroupe(flag) || this.Dadsu.Mode == DADSUMode.ValeurNonStockee)
+                if (DADSURubriqueCached.EstRubriqueModifiee(this._rubriqueCached, !(this.Dadsu is DADSUPaie)) || this.KeepDADSUGroupe(premiereRubriqueDonneeGroupe) || this.Dadsu.Mode == DADSUMode.ValeurNonStockee)
                     return;
                 this._rubriqueCached = (DADSURubriqueCached)null;
             }

@@ -356,7 +356,7 @@ public abstract class Class_JustificatifDeDroits : Class_Base
 			Cotisations = null;
 			UI_CotisationEnabled = false;
 		}
-		bool flag = false;
+		bool periodesModifiees = false;
 		// Real sick periods are resynced only when a start date exists and the period changed:
 		// those ending before Debut are dropped, those from the max list that end on or after
 		// Debut are added back without duplicates.
@@ -365,13 +365,13 @@ public abstract class Class_JustificatifDeDroits : Class_Base
 			return;
 		}
 		// Walks backwards so removing items does not skip any.
-		for (int num = _salarie.Revenu.PeriodesReelles_Maladie.Count - 1; num >= 0; num--)
+		for (int i = _salarie.Revenu.PeriodesReelles_Maladie.Count - 1; i >= 0; i--)
 		{
-			Package_Revenu.Periode periode = _salarie.Revenu.PeriodesReelles_Maladie[num];
+			Package_Revenu.Periode periode = _salarie.Revenu.PeriodesReelles_Maladie[i];
 			if (periode.Fin.Value < Debut.Value)
 			{
 				_salarie.Revenu.PeriodesReelles_Maladie.Remove(periode);
-				flag = true;
+				periodesModifiees = true;
 			}
 		}
 		foreach (Package_Revenu.Periode periodeMax in _salarie.Revenu.PeriodesReellesMax_Maladie)
@@ -379,10 +379,10 @@ public abstract class Class_JustificatifDeDroits : Class_Base
 			if (periodeMax.Fin.Value >= Debut.Value && !_salarie.Revenu.PeriodesReelles_Maladie.Exists((Package_Revenu.Periode item) => item.Equals(periodeMax)))
 			{
 				_salarie.Revenu.PeriodesReelles_Maladie.Add(new Package_Revenu.Periode(periodeMax.Debut, periodeMax.Fin));
-				flag = true;
+				periodesModifiees = true;
 			}
 		}
-		if (flag)
+		if (periodesModifiees)
 		{
 			UI_ReloadSalaires = true;
 		}

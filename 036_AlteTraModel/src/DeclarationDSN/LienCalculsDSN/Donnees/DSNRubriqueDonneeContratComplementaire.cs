@@ -240,8 +240,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 				ISalarie salarie = DsnPaie.GetSalarie();
 				if (salarie != null)
 				{
-					int num = (int)GetFromPaieAtDate_Salarie(salarie, CstSalarie.NbEnfantsACharge, FinPeriode, salarie.NbEnfantsACharge);
-					return IntToString(num);
+					int nbEnfants = (int)GetFromPaieAtDate_Salarie(salarie, CstSalarie.NbEnfantsACharge, FinPeriode, salarie.NbEnfantsACharge);
+					return IntToString(nbEnfants);
 				}
 			}
 			return null;
