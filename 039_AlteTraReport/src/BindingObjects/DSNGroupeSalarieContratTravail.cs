@@ -83,13 +83,13 @@ namespace AlteTra.Report.BindingObjects
                 var value = DSNGroupeSalarieContratTravailInstance == null ? null : DSNGroupeSalarieContratTravailInstance.DSNGroupeSalarieAbsences;
                 if (value != null)
                 {
-                    foreach (var item in value)
+                    foreach (var absence in value)
                     {
                         // Each absence gets its own binding object wrapping the same business
                         // record, so edits reach the record.
-                        var item2 = new DSNGroupeSalarieAbsenceBindingObject();
-                        item2.SetBusinessObject(item);
-                        result.Add(item2);
+                        var absenceBindingObject = new DSNGroupeSalarieAbsenceBindingObject();
+                        absenceBindingObject.SetBusinessObject(absence);
+                        result.Add(absenceBindingObject);
                     }
                 }
 
