@@ -77,15 +77,15 @@ namespace Valdera.Desktop.Forms
             }
             TreeNode parent = treeNode.Parent;
             // The first sibling gives -1 and is left where it is.
-            int num = treeNode.Index - 1;
-            if (num < 0)
+            int newIndex = treeNode.Index - 1;
+            if (newIndex < 0)
             {
                 return;
             }
             // Removing first shifts later indexes down by one, so inserting at Index - 1 lands the
             // node just before its old previous sibling.
             parent.Nodes.Remove(treeNode);
-            parent.Nodes.Insert(num, treeNode);
+            parent.Nodes.Insert(newIndex, treeNode);
             // Removal clears the selection, so the moved node is selected again.
             this.SelectedNode = treeNode;
         }
@@ -99,18 +99,18 @@ namespace Valdera.Desktop.Forms
                 return;
             }
             TreeNode parent = treeNode.Parent;
-            // For the last of three siblings (Index 2) num is 3, which equals Count and passes the
+            // For the last of three siblings (Index 2) newIndex is 3, which equals Count and passes the
             // check; after removal Count is 2, so inserting at 3 goes past the end of the
             // collection.
-            int num = treeNode.Index + 1;
-            if (num > parent.Nodes.Count)
+            int newIndex = treeNode.Index + 1;
+            if (newIndex > parent.Nodes.Count)
             {
                 return;
             }
             // After removal the former next sibling sits at the old index, so inserting at Index +
             // 1 places the node just after it.
             parent.Nodes.Remove(treeNode);
-            parent.Nodes.Insert(num, treeNode);
+            parent.Nodes.Insert(newIndex, treeNode);
             this.SelectedNode = treeNode;
         }
 
