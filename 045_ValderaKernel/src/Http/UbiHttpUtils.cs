@@ -272,12 +272,12 @@ namespace Valdera.Kernel.Http {
                     {
                         byte[] buffer = new byte[BUFF_SIZE];
                         int length = buffer.Length;
-                        int num;
+                        int bytesRead;
                         // Copies in chunks until Read returns 0. FileMode.Create truncates any
                         // existing file first.
-                        while ((num = stream.Read(buffer, 0, length)) > 0)
+                        while ((bytesRead = stream.Read(buffer, 0, length)) > 0)
                         {
-                            fileStream.Write(buffer, 0, num);
+                            fileStream.Write(buffer, 0, bytesRead);
                         }
                     }
                 }

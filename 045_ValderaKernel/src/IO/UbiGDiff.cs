@@ -385,13 +385,13 @@ namespace Valdera.Kernel.IO
 					int len = me._length;
 					while (len > 0) 
 					{
-						int num = fs.Read(buf, 0, Math.Min(len, buf.Length));
-						if (num < 0) num = 0;
+						int chunkLen = fs.Read(buf, 0, Math.Min(len, buf.Length));
+						if (chunkLen < 0) chunkLen = 0;
 						// Bytes that cannot be read are filled with zeros, so the output length
 						// always equals the merged length.
-						for (; num < Math.Min(len, buf.Length); num++) buf[num] = 0;
-						len -= num;
-						dstOutput.Write(buf, 0, num);
+						for (; chunkLen < Math.Min(len, buf.Length); chunkLen++) buf[chunkLen] = 0;
+						len -= chunkLen;
+						dstOutput.Write(buf, 0, chunkLen);
 					}
 				}
 			}
@@ -606,14 +606,14 @@ namespace Valdera.Kernel.IO
 					int len = length;
 					while (len > 0) 
 					{
-						int num = Math.Min(_mergeBuf.Length, len);
-						int tmp = fs.Read(_mergeBuf, 0, num);
+						int chunkLen = Math.Min(_mergeBuf.Length, len);
+						int tmp = fs.Read(_mergeBuf, 0, chunkLen);
 						// A short or failed read is padded with zeros, so the byte count promised
 						// by the DATA header is always written.
 						if (tmp <= 0) 
 						{
-							Array.Clear(_mergeBuf, 0, num);
-							tmp = num;
+							Array.Clear(_mergeBuf, 0, chunkLen);
+							tmp = chunkLen;
 						}
 						_os.Write(_mergeBuf, 0, tmp);
 						len -= tmp;

@@ -157,11 +157,11 @@ namespace Valdera.Kernel.Meta
                     msg.Append(" objects to validate from ");
                     msg.Append(byFactory.Count);
                     msg.Append(" factories (");
-                    int num = 0;
+                    int listedCount = 0;
 
                     foreach (KeyValuePair<UbiBaseObject.Factory, List<UbiBaseObject>> kv in byFactory)
                     {
-                        if (num > 0)
+                        if (listedCount > 0)
                         {
                             msg.Append(", ");
                         }
@@ -174,14 +174,14 @@ namespace Valdera.Kernel.Meta
                         // "A(2), B(1), C(4), ..." when five factories have changes.
                         if ((SbfCacheConfigContainer.DebugAction & SbfCacheConfigContainer.DebugActionEnum.ExtraLogs) == 0)
                         {
-                            if (++num >= 3)
+                            if (++listedCount >= 3)
                             {
                                 break;
                             }
                         }
                     }
 
-                    if (num < byFactory.Count)
+                    if (listedCount < byFactory.Count)
                     {
                         msg.Append(", ...");
                     }

@@ -69,14 +69,14 @@ public class UbiDecimalValidator : IUbiValidator
         var errorContainer = new UbiErrorContainer();
         // Parses the original value, not the proposed one, so the bounds apply to what the user
         // actually typed.
-        var num =
+        var parsedValue =
             (decimal)UbiDecimal.DefaultDomain.EditParse(null, null, value, errorContainer);
         if (!errorContainer.IsAccepted(false))
             return errorContainer.GlobalMessage;
         // Both bounds are inclusive.
-        if (MinValue.HasValue && num < MinValue.Value)
+        if (MinValue.HasValue && parsedValue < MinValue.Value)
             return UbiCoreStrings.NumberMustBeGreaterThanOrEqual(MinValue.Value);
-        if (MaxValue.HasValue && num > MaxValue.Value)
+        if (MaxValue.HasValue && parsedValue > MaxValue.Value)
             return UbiCoreStrings.NumberMustBeLowerThanOrEqual(MaxValue.Value);
         return null;
     }
