@@ -573,8 +573,8 @@ namespace CalneLia.Kernel.Database.Sos
                 return;
             }
 
-            int num = this.Numeros == null ? 0 : this.Numeros.AtInt_(unObjet);
-            if (this.Numeros == null || num == int.MinValue)
+            int numero = this.Numeros == null ? 0 : this.Numeros.AtInt_(unObjet);
+            if (this.Numeros == null || numero == int.MinValue)
             {
                 this.nbObjets++;
                 this.objets[unObjet] = this.nbObjets;
@@ -585,10 +585,10 @@ namespace CalneLia.Kernel.Database.Sos
             }
             else
             {
-                this.objets[unObjet] = num;
+                this.objets[unObjet] = numero;
                 if (this.InsureSameOrderForObjectsWhenMarquing)
                 {
-                    this.objetsOrderedByValues[num] = unObjet;
+                    this.objetsOrderedByValues[numero] = unObjet;
                 }
             }
 

@@ -29,13 +29,13 @@ namespace CalneLia.Kernel.Gui.Controls
 			{
 				return value;
 			}
-			double num = (double)value;
+			double valeur = (double)value;
 			// NaN and the Nil sentinel both display as blank.
-			if (double.IsNaN(num) || num == CoalaDouble.Nil)
+			if (double.IsNaN(valeur) || valeur == CoalaDouble.Nil)
 			{
 				return string.Empty;
 			}
-			return num.ToString("n", CoalaDoubleConverter.tauxFormat);
+			return valeur.ToString("n", CoalaDoubleConverter.tauxFormat);
 		}
 		
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

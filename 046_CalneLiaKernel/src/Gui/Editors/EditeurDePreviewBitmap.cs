@@ -223,8 +223,8 @@ public class EditeurDePreviewBitmap : EditeurDePreview
 	{
 		Window.SetTitle("Aperçu");
 		numeroPage = 1;
-		int num = fichier.IndexOf('/', fichier.IndexOf("://", StringComparison.Ordinal) + "://".Length);
-		rootUrl = fichier.Substring(0, num);
+		int positionChemin = fichier.IndexOf('/', fichier.IndexOf("://", StringComparison.Ordinal) + "://".Length);
+		rootUrl = fichier.Substring(0, positionChemin);
 		// With this identifier the metadata request is skipped and a single page is assumed.
 		if (fichier.Contains("(00000000000000000000000000000000)"))
 		{

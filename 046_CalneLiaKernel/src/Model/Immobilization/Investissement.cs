@@ -297,7 +297,7 @@ public class Investissement : ObjetLangageGOO
             existants.Add(item.Numero);
         }
 
-        int num = 1;
+        int numeroCandidat = 1;
         bool premier = true;
         do
         {
@@ -307,26 +307,26 @@ public class Investissement : ObjetLangageGOO
             }
             else
             {
-                num++;
+                numeroCandidat++;
             }
 
             Coala.WS.Reset();
-            if (num < 1000)
+            if (numeroCandidat < 1000)
             {
                 // 48 is the character code of '0'.
                 Coala.WS.NextPut_(48);
-                if (num < 100)
+                if (numeroCandidat < 100)
                 {
                     Coala.WS.NextPut_(48);
 
-                    if (num < 10)
+                    if (numeroCandidat < 10)
                     {
                         Coala.WS.NextPut_(48);
                     }
                 }
             }
 
-            Coala.WS.NextPutAll_(num.ToString());
+            Coala.WS.NextPutAll_(numeroCandidat.ToString());
         }
         while (existants.Includes_(Coala.WS.Contents()));
         numero = Coala.WS.Contents();
@@ -343,13 +343,13 @@ public class Investissement : ObjetLangageGOO
     /// </summary>
     public int DateDebut()
     {
-        int num = valeurs.AtInt_("DateDebutAmortissement");
-        if (num == int.MinValue)
+        int debut = valeurs.AtInt_("DateDebutAmortissement");
+        if (debut == int.MinValue)
         {
-            num = valeurs.AtInt_("DateEntree");
+            debut = valeurs.AtInt_("DateEntree");
         }
 
-        return num;
+        return debut;
     }
 
     /// <summary>

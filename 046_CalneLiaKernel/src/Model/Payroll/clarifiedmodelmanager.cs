@@ -458,9 +458,9 @@ namespace CalneLia.Kernel.Model.Payroll
             if (risqueCible != null || sousRisqueCible != null)
             {
                 //Pour modifier on forge un event
-                    var value2 = new CoalaDictionary();
-                    value2[attrName] = value;
-                    var modifierObjectEvent = date.NewEvent(EventCommandType.Modify, riskCode, new List<string>(){subRiskCode}, type, value2);
+                    var attributsModifies = new CoalaDictionary();
+                    attributsModifies[attrName] = value;
+                    var modifierObjectEvent = date.NewEvent(EventCommandType.Modify, riskCode, new List<string>(){subRiskCode}, type, attributsModifies);
                     superModele.AddEvent(modifierObjectEvent);
                     superModele.Touch();
             }
@@ -497,10 +497,10 @@ namespace CalneLia.Kernel.Model.Payroll
             if (risqueCible != null || sousRisqueCible != null)
             {
                 //Pour modifier on forge un event
-                    var value2 = new CoalaDictionary();
+                    var attributsModifies = new CoalaDictionary();
                     // The boolean is stored as 1 or 0.
-                    value2[attrName] = value? 1: 0;
-                    var modifierObjectEvent = date.NewEvent(EventCommandType.Modify, riskCode, new List<string>(){subRiskCode}, type, value2);
+                    attributsModifies[attrName] = value? 1: 0;
+                    var modifierObjectEvent = date.NewEvent(EventCommandType.Modify, riskCode, new List<string>(){subRiskCode}, type, attributsModifies);
                     superModele.AddEvent(modifierObjectEvent);
                     superModele.Touch();
             }
