@@ -41,13 +41,13 @@ public sealed class AttestationEmployeurImportBindingObject : DonneeImportBindin
 	{
 		// Dates are converted between UbiDate and nullable DateTime so controls can show an empty
 		// date.
-		get { return _attestationEmployeurImport == null ? (DateTime?) null : UbiDate.ToNullableDateTime(_attestationEmployeurImport.DateSortie); }
+		get { return _attestationEmployeurImport == null ? null : UbiDate.ToNullableDateTime(_attestationEmployeurImport.DateSortie); }
 		set { _attestationEmployeurImport.DateSortie = UbiDate.FromNullableDateTime(value); }
 	}
 
 	public DateTime? DateDebut
 	{
-		get { return _attestationEmployeurImport == null ? (DateTime?)null : UbiDate.ToNullableDateTime(_attestationEmployeurImport.DateDebut); }
+		get { return _attestationEmployeurImport == null ? null : UbiDate.ToNullableDateTime(_attestationEmployeurImport.DateDebut); }
 		set { _attestationEmployeurImport.DateDebut = UbiDate.FromNullableDateTime(value); }
 	}
 

@@ -434,7 +434,7 @@ namespace DeclarationsSociales
 						IsisDepassementBulletinsDetailBindingObject isisDepassementBulletinsDetailBdgObject = new IsisDepassementBulletinsDetailBindingObject();
 						// Each child wraps the existing business object rather than a copy, so
 						// edits through the child change the loaded detail.
-						isisDepassementBulletinsDetailBdgObject.SetBusinessObject((UbiTransactable)isisDepassementBulletinsDetail);
+						isisDepassementBulletinsDetailBdgObject.SetBusinessObject(isisDepassementBulletinsDetail);
 						result.Add(isisDepassementBulletinsDetailBdgObject);
 					}
 				}
@@ -464,7 +464,7 @@ namespace DeclarationsSociales
 					foreach (IIsisFacturation isisFacturation in ubiLinkValue)
 					{
 						IsisFacturationBindingObject isisFacturationBdgObject = new IsisFacturationBindingObject();
-						isisFacturationBdgObject.SetBusinessObject((UbiTransactable)isisFacturation);
+						isisFacturationBdgObject.SetBusinessObject(isisFacturation);
 						result.Add(isisFacturationBdgObject);
 					}
 				}
@@ -495,7 +495,7 @@ namespace DeclarationsSociales
 				if (ubiLinkValue != null)
 				{
 					IsisProduitBindingObject isisProduitBdgObject = new IsisProduitBindingObject();
-					isisProduitBdgObject.SetBusinessObject((UbiTransactable)ubiLinkValue);
+					isisProduitBdgObject.SetBusinessObject(ubiLinkValue);
 					result.Add(isisProduitBdgObject);
 				}
 				return result;
@@ -519,7 +519,7 @@ namespace DeclarationsSociales
 				if (ubiLinkValue != null)
 				{
 					IsisFacturationBindingObject isisFacturationBdgObject = new IsisFacturationBindingObject();
-					isisFacturationBdgObject.SetBusinessObject((UbiTransactable)ubiLinkValue);
+					isisFacturationBdgObject.SetBusinessObject(ubiLinkValue);
 					result.Add(isisFacturationBdgObject);
 				}
 				return result;

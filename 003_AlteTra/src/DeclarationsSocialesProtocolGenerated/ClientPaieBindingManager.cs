@@ -118,7 +118,7 @@ namespace DeclarationsSocialesProtocolGenerated
 			{
                 // With no instance this yields the enum value 0, whatever member that is, not an
                 // unset marker.
-                return ClientPaieInstance == null ? (TypeMarque) 0 : (TypeMarque) ClientPaieInstance.Marque;
+                return ClientPaieInstance == null ? 0 : ClientPaieInstance.Marque;
 			}
 			set 
 			{
@@ -222,7 +222,7 @@ namespace DeclarationsSocialesProtocolGenerated
 			{
 				// Unlike the string getters, a missing instance or missing value gives null rather
 				// than a default, so "no bis/ter" stays distinct from any member.
-				return (ClientPaieInstance == null || ClientPaieInstance.BisTer == null ? (BisTerEnum?) null : (BisTerEnum) ClientPaieInstance.BisTer);
+				return (ClientPaieInstance == null || ClientPaieInstance.BisTer == null ? null : (BisTerEnum) ClientPaieInstance.BisTer);
 			}
 			set 
 			{

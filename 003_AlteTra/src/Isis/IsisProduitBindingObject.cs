@@ -380,7 +380,7 @@ namespace Isis
               IsisFacturationBindingObject value = new IsisFacturationBindingObject();
               // The cast assumes every IIsisFacturation entry is a UbiTransactable; any other
               // implementation throws InvalidCastException.
-              value.SetBusinessObject((UbiTransactable)entry);
+              value.SetBusinessObject(entry);
               isisFacturations.Add(value);
             }
           }
@@ -410,7 +410,7 @@ namespace Isis
         if (this.IsisProduitInstance != null && this.IsisProduitInstance.ClientPaie != null)
         {
           ClientPaieBindingObject value = new ClientPaieBindingObject();
-          value.SetBusinessObject((UbiTransactable)this.IsisProduitInstance.ClientPaie);
+          value.SetBusinessObject(IsisProduitInstance.ClientPaie);
           clientPaies.Add(value);
         }
         return clientPaies;
@@ -434,7 +434,7 @@ namespace Isis
         if (this.IsisProduitInstance != null && this.IsisProduitInstance.MigrationControleur != null)
         {
           UtilisateurBindingObject value = new UtilisateurBindingObject();
-          value.SetBusinessObject((UbiTransactable)this.IsisProduitInstance.MigrationControleur);
+          value.SetBusinessObject(IsisProduitInstance.MigrationControleur);
           migrationControleurs.Add(value);
         }
         return migrationControleurs;
@@ -458,7 +458,7 @@ namespace Isis
         if (this.IsisProduitInstance != null && this.IsisProduitInstance.ClientCiel != null)
         {
           IsisClientCielBindingObject value = new IsisClientCielBindingObject();
-          value.SetBusinessObject((UbiTransactable)this.IsisProduitInstance.ClientCiel);
+          value.SetBusinessObject(IsisProduitInstance.ClientCiel);
           clientCiels.Add(value);
         }
         return clientCiels;

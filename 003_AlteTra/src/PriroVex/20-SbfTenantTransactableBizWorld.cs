@@ -59,7 +59,7 @@ namespace PriroVex
 
 		public Guid InstanceId
 		{
-			get { return SbfTenantInstance != null ? ((IUbiInstanceIdHolder)SbfTenantInstance).InstanceId : Guid.Empty; }
+			get { return SbfTenantInstance != null ? SbfTenantInstance.InstanceId : Guid.Empty; }
 		}
 
 		[System.ComponentModel.Browsable(false)]

@@ -95,7 +95,7 @@ namespace PriroVex
 				if (value != null)
 				{
 					SbfDbLocationBindingObject lbo = new SbfDbLocationBindingObject();
-					lbo.SetBusinessObject((UbiTransactable)value);
+					lbo.SetBusinessObject(value);
 					result.Add(lbo);
 				}
 				return result;
@@ -112,7 +112,7 @@ namespace PriroVex
 				return null;
 			}
 			Guid _InstanceId = (Guid)keys["InstanceId"];
-			return (UbiTransactable)PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbCacheLocation(_InstanceId);
+			return PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbCacheLocation(_InstanceId);
 		}
 
 		/// <summary>
@@ -132,7 +132,7 @@ namespace PriroVex
 
 		public override UbiTransactable CreateObject() 
 		{ 
-			return (UbiTransactable)PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.CreateSbfDbCacheLocation();
+			return PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.CreateSbfDbCacheLocation();
 		}
 	}
 
@@ -164,7 +164,7 @@ namespace PriroVex
 				return null;
 			}
 			Guid _InstanceId = (Guid)keys["InstanceId"];
-			return (UbiTransactable)PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbCacheLocation(_InstanceId);
+			return PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbCacheLocation(_InstanceId);
 		}
 
 		#endregion

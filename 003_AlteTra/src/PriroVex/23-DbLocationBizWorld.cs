@@ -71,7 +71,7 @@ namespace PriroVex
 		}
 		public LocationType Type
 		{
-			get { return SbfDbLocationInstance != null ? SbfDbLocationInstance.Type : (LocationType)0; }
+			get { return SbfDbLocationInstance != null ? SbfDbLocationInstance.Type : 0; }
 		}
 		public string TypeLocalizedLabel
 		{
@@ -102,7 +102,7 @@ namespace PriroVex
 				if (value != null)
 				{
 					SbfDbServerLocationBindingObject lbo = new SbfDbServerLocationBindingObject();
-					lbo.SetBusinessObject((UbiTransactable)value);
+					lbo.SetBusinessObject(value);
 					result.Add(lbo);
 				}
 				return result;
@@ -127,7 +127,7 @@ namespace PriroVex
 					foreach (ISbfDbCacheLocation link in value)
 					{
 						SbfDbCacheLocationBindingObject lbo = new SbfDbCacheLocationBindingObject();
-						lbo.SetBusinessObject((UbiTransactable)link);
+						lbo.SetBusinessObject(link);
 						result.Add(lbo);
 					}
 				}
@@ -145,7 +145,7 @@ namespace PriroVex
 				return null;
 			}
 			Guid _InstanceId = (Guid)keys["InstanceId"];
-			return (UbiTransactable)PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbLocation(_InstanceId);
+			return PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbLocation(_InstanceId);
 		}
 
 		/// <summary>
@@ -165,7 +165,7 @@ namespace PriroVex
 
 		public override UbiTransactable CreateObject() 
 		{ 
-			return (UbiTransactable)PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.CreateSbfDbLocation();
+			return PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.CreateSbfDbLocation();
 		}
 	}
 
@@ -197,7 +197,7 @@ namespace PriroVex
 				return null;
 			}
 			Guid _InstanceId = (Guid)keys["InstanceId"];
-			return (UbiTransactable)PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbLocation(_InstanceId);
+			return PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbLocation(_InstanceId);
 		}
 
 		#endregion

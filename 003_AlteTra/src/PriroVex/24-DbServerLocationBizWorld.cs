@@ -58,7 +58,7 @@ namespace PriroVex
 		}
 		public DialectType ServerType
 		{
-			get { return SbfDbServerLocationInstance != null ? SbfDbServerLocationInstance.ServerType : (DialectType)0; }
+			get { return SbfDbServerLocationInstance != null ? SbfDbServerLocationInstance.ServerType : 0; }
 			set { SbfDbServerLocationInstance.ServerType = value; }
 		}
 		public string ServerTypeLocalizedLabel
@@ -94,7 +94,7 @@ namespace PriroVex
 					foreach (ISbfDbLocation link in value)
 					{
 						SbfDbLocationBindingObject lbo = new SbfDbLocationBindingObject();
-						lbo.SetBusinessObject((UbiTransactable)link);
+						lbo.SetBusinessObject(link);
 						result.Add(lbo);
 					}
 				}
@@ -112,7 +112,7 @@ namespace PriroVex
 				return null;
 			}
 			Guid _InstanceId = (Guid)keys["InstanceId"];
-			return (UbiTransactable)PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbServerLocation(_InstanceId);
+			return PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbServerLocation(_InstanceId);
 		}
 
 		/// <summary>
@@ -132,7 +132,7 @@ namespace PriroVex
 
 		public override UbiTransactable CreateObject() 
 		{ 
-			return (UbiTransactable)PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.CreateSbfDbServerLocation();
+			return PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.CreateSbfDbServerLocation();
 		}
 	}
 
@@ -164,7 +164,7 @@ namespace PriroVex
 				return null;
 			}
 			Guid _InstanceId = (Guid)keys["InstanceId"];
-			return (UbiTransactable)PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbServerLocation(_InstanceId);
+			return PaieOrchestraMainManager.SbfTenantMainManager.CacheManager.GetSbfDbServerLocation(_InstanceId);
 		}
 
 		#endregion

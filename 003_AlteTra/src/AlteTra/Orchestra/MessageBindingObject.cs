@@ -92,7 +92,7 @@ namespace AlteTra.Orchestra
         {
             // Dates are converted between the UbiDate storage type and nullable DateTime; an
             // unbound message reads as null rather than as a default date.
-            get => MessageInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(MessageInstance.DateEnvoi);
+            get => MessageInstance == null ? null : UbiDate.ToNullableDateTime(MessageInstance.DateEnvoi);
             // A null value passes through FromNullableDateTime, so clearing the control also
             // clears the stored date.
             set => MessageInstance.DateEnvoi = UbiDate.FromNullableDateTime(value);
@@ -103,7 +103,7 @@ namespace AlteTra.Orchestra
         /// </summary>
         public DateTime? DateLecture
         {
-            get => MessageInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(MessageInstance.DateLecture);
+            get => MessageInstance == null ? null : UbiDate.ToNullableDateTime(MessageInstance.DateLecture);
             set => MessageInstance.DateLecture = UbiDate.FromNullableDateTime(value);
         }
 
@@ -112,7 +112,7 @@ namespace AlteTra.Orchestra
         /// </summary>
         public DateTime? DateTraitement
         {
-            get => MessageInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(MessageInstance.DateTraitement);
+            get => MessageInstance == null ? null : UbiDate.ToNullableDateTime(MessageInstance.DateTraitement);
             set => MessageInstance.DateTraitement = UbiDate.FromNullableDateTime(value);
         }
 
@@ -123,7 +123,7 @@ namespace AlteTra.Orchestra
         {
             // With no bound message the status reads as the enum value 0, which may not match any
             // named member.
-            get => MessageInstance?.Statut ?? (TypeStatutEnum)0;
+            get => MessageInstance?.Statut ?? 0;
             set => MessageInstance.Statut = value;
         }
 
@@ -154,7 +154,7 @@ namespace AlteTra.Orchestra
         /// </summary>
         public TypeDestinataireMsg TypeDestinataire
         {
-            get => MessageInstance?.TypeDestinataire ?? (TypeDestinataireMsg)0;
+            get => MessageInstance?.TypeDestinataire ?? 0;
             set => MessageInstance.TypeDestinataire = value;
         }
 
@@ -200,7 +200,7 @@ namespace AlteTra.Orchestra
         /// </summary>
         public TypeMessageEnum Type
         {
-            get => MessageInstance?.Type ?? (TypeMessageEnum)0;
+            get => MessageInstance?.Type ?? 0;
             set => MessageInstance.Type = value;
         }
 
@@ -239,7 +239,7 @@ namespace AlteTra.Orchestra
                 if(obj != null)
                 {
                     var dataBindingObject = new UtilisateurBindingObject();
-                    dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                    dataBindingObject.SetBusinessObject(obj);
 
                     uDataBindingLinkProperty.Add(dataBindingObject);
                 }
@@ -276,7 +276,7 @@ namespace AlteTra.Orchestra
                     foreach(IPieceJointe obj in uList)
                     {
                         var dataBindingObject = new PieceJointeBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -300,7 +300,7 @@ namespace AlteTra.Orchestra
                     foreach(IClientPaie obj in uList)
                     {
                         var dataBindingObject = new ClientPaieBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -332,7 +332,7 @@ namespace AlteTra.Orchestra
                     foreach(IAssociationClientPaieMessage obj in uList)
                     {
                         var dataBindingObject = new AssociationClientPaieMessageBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }

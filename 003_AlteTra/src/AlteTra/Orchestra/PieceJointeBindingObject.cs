@@ -146,7 +146,7 @@ namespace AlteTra.Orchestra
                 if(obj != null)
                 {
                     var dataBindingObject = new MessageBindingObject();
-                    dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                    dataBindingObject.SetBusinessObject(obj);
 
                     uDataBindingLinkProperty.Add(dataBindingObject);
                 }

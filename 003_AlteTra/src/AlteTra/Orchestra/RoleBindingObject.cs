@@ -96,7 +96,7 @@ namespace AlteTra.Orchestra
                         var dataBindingObject = new DroitBindingObject();
                         // The cast assumes every IDroit in the list derives from UbiTransactable;
                         // any other implementation throws InvalidCastException here.
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -137,7 +137,7 @@ namespace AlteTra.Orchestra
                     foreach(IAssociationRoleDroit obj in uList)
                     {
                         var dataBindingObject = new AssociationRoleDroitBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -161,7 +161,7 @@ namespace AlteTra.Orchestra
                     foreach(IRole obj in uList)
                     {
                         var dataBindingObject = new RoleBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -199,7 +199,7 @@ namespace AlteTra.Orchestra
                     foreach(IAssociationRoleSousRole obj in uList)
                     {
                         var dataBindingObject = new AssociationRoleSousRoleBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -221,7 +221,7 @@ namespace AlteTra.Orchestra
                     foreach(IUtilisateur obj in uList)
                     {
                         var dataBindingObject = new UtilisateurBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -256,7 +256,7 @@ namespace AlteTra.Orchestra
                     foreach(IAssociationUtilisateurRole obj in uList)
                     {
                         var dataBindingObject = new AssociationUtilisateurRoleBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -280,7 +280,7 @@ namespace AlteTra.Orchestra
                     foreach(IRole obj in uList)
                     {
                         var dataBindingObject = new RoleBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -315,7 +315,7 @@ namespace AlteTra.Orchestra
                     foreach(IAssociationRoleSousRole obj in uList)
                     {
                         var dataBindingObject = new AssociationRoleSousRoleBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)obj);
+                        dataBindingObject.SetBusinessObject(obj);
                         uDataBindingLinkProperty.Add(dataBindingObject);
                     }
                 }

@@ -26,7 +26,7 @@ namespace DeclarationsSociales.Sources
     {
       SbfAffinityBindingObject affinityBindingObject = new SbfAffinityBindingObject();
       affinityBindingObject.SetBusinessObject(transactable);
-      return (UbiDataBindingObject) affinityBindingObject;
+      return affinityBindingObject;
     }
 
     public override Type DataBindingObjectType
@@ -47,7 +47,7 @@ namespace DeclarationsSociales.Sources
     {
       // Every item coming from the base list is cast, so it must already be an affinity wrapper or
       // the cast throws.
-      return base.SelectObjects().ConvertAll<SbfAffinityBindingObject>((Converter<UbiDataBindingObject, SbfAffinityBindingObject>) (item => (SbfAffinityBindingObject) item));
+      return base.SelectObjects().ConvertAll<SbfAffinityBindingObject>(item => (SbfAffinityBindingObject)item);
     }
 
     [DataObjectMethod(DataObjectMethodType.Select, true)]

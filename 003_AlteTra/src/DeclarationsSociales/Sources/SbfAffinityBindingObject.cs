@@ -30,7 +30,7 @@ namespace DeclarationsSociales.Sources
     /// Null whenever the bound transactable is not an affinity, which every getter here treats as
     /// "nothing loaded".
     /// </summary>
-    public ISbfAffinity SbfAffinityInstance => this.Transactable is ISbfAffinity ? (ISbfAffinity) this.Transactable : (ISbfAffinity) null;
+    public ISbfAffinity SbfAffinityInstance => this.Transactable is ISbfAffinity ? (ISbfAffinity) this.Transactable : null;
 
     public Guid SourceEntityInstanceId
     {
@@ -67,8 +67,8 @@ namespace DeclarationsSociales.Sources
         if (linkToEntity != null)
         {
           SbfEntityBindingObject entityBindingObject = new SbfEntityBindingObject();
-          entityBindingObject.SetBusinessObject((UbiTransactable) linkToEntity);
-          ((List<SbfEntityBindingObject>) property).Add(entityBindingObject);
+          entityBindingObject.SetBusinessObject(linkToEntity);
+          property.Add(entityBindingObject);
         }
         return property;
       }
@@ -91,8 +91,8 @@ namespace DeclarationsSociales.Sources
         if (linkToHost != null)
         {
           SbfHostBindingObject sbfHostBindingObject = new SbfHostBindingObject();
-          sbfHostBindingObject.SetBusinessObject((UbiTransactable) linkToHost);
-          ((List<SbfHostBindingObject>) property).Add(sbfHostBindingObject);
+          sbfHostBindingObject.SetBusinessObject(linkToHost);
+          property.Add(sbfHostBindingObject);
         }
         return property;
       }
@@ -113,7 +113,7 @@ namespace DeclarationsSociales.Sources
     /// </summary>
     public override bool IsPrimaryKeyInValues(IDictionary values)
     {
-      return values.Contains((object) "InstanceId") && (Guid) values[(object) "InstanceId"] == this.InstanceId;
+      return values.Contains("InstanceId") && (Guid) values["InstanceId"] == this.InstanceId;
     }
 
     public override UbiTransactable CreateObject()

@@ -26,7 +26,7 @@ namespace DeclarationsSociales.Sources
     {
       SbfEntityBindingObject entityBindingObject = new SbfEntityBindingObject();
       entityBindingObject.SetBusinessObject(transactable);
-      return (UbiDataBindingObject) entityBindingObject;
+      return entityBindingObject;
     }
 
     public override Type DataBindingObjectType
@@ -40,9 +40,9 @@ namespace DeclarationsSociales.Sources
     /// </summary>
     public override UbiTransactable SelectObject(IDictionary keys)
     {
-      if (!keys.Contains((object) "InstanceId"))
-        return (UbiTransactable) null;
-      Guid key = (Guid) keys[(object) "InstanceId"];
+      if (!keys.Contains("InstanceId"))
+        return null;
+      Guid key = (Guid) keys["InstanceId"];
       return PaieOrchestraMainManager.SbfTenantMainManager.ApplicationManager.GetEntity(key);
     }
 
@@ -50,7 +50,7 @@ namespace DeclarationsSociales.Sources
     public List<SbfEntityBindingObject> SelectObjects()
     {
       // Casts each base item, relying on NewBindingObject having produced entity wrappers.
-      return base.SelectObjects().ConvertAll<SbfEntityBindingObject>((Converter<UbiDataBindingObject, SbfEntityBindingObject>) (item => (SbfEntityBindingObject) item));
+      return base.SelectObjects().ConvertAll<SbfEntityBindingObject>(item => (SbfEntityBindingObject)item);
     }
 
     [DataObjectMethod(DataObjectMethodType.Select, true)]

@@ -29,7 +29,7 @@ namespace DeclarationsSociales.Sources
     /// Null when the bound transactable is not an entity; getters then yield empty strings and
     /// empty lists.
     /// </summary>
-    public ISbfEntity SbfEntityInstance => this.Transactable is ISbfEntity ? (ISbfEntity) this.Transactable : (ISbfEntity) null;
+    public ISbfEntity SbfEntityInstance => this.Transactable is ISbfEntity ? (ISbfEntity) this.Transactable : null;
 
     [Browsable(true)]
     public string Name
@@ -51,8 +51,8 @@ namespace DeclarationsSociales.Sources
           foreach (ISbfHost ISbfHost in affinity)
           {
             SbfHostBindingObject hostBindingObject = new SbfHostBindingObject();
-            hostBindingObject.SetBusinessObject((UbiTransactable) ISbfHost);
-            ((List<SbfHostBindingObject>) property).Add(hostBindingObject);
+            hostBindingObject.SetBusinessObject(ISbfHost);
+            property.Add(hostBindingObject);
           }
         }
         return property;
@@ -84,8 +84,8 @@ namespace DeclarationsSociales.Sources
           foreach (ISbfAffinity ISbfAffinity in affinityLinks)
           {
             SbfAffinityBindingObject affinityBindingObject = new SbfAffinityBindingObject();
-            affinityBindingObject.SetBusinessObject((UbiTransactable) ISbfAffinity);
-            ((List<SbfAffinityBindingObject>) property).Add(affinityBindingObject);
+            affinityBindingObject.SetBusinessObject(ISbfAffinity);
+            property.Add(affinityBindingObject);
           }
         }
         return property;
@@ -103,8 +103,8 @@ namespace DeclarationsSociales.Sources
           foreach (ISbfHost ISbfHost in hosts)
           {
             SbfHostBindingObject hostBindingObject = new SbfHostBindingObject();
-            hostBindingObject.SetBusinessObject((UbiTransactable) ISbfHost);
-            ((List<SbfHostBindingObject>) property).Add(hostBindingObject);
+            hostBindingObject.SetBusinessObject(ISbfHost);
+            property.Add(hostBindingObject);
           }
         }
         return property;
@@ -133,8 +133,8 @@ namespace DeclarationsSociales.Sources
           foreach (ISbfTracking ISbfTracking in trackingLinks)
           {
             SbfTrackingBindingObject trackingBindingObject = new SbfTrackingBindingObject();
-            trackingBindingObject.SetBusinessObject((UbiTransactable) ISbfTracking);
-            ((List<SbfTrackingBindingObject>) property).Add(trackingBindingObject);
+            trackingBindingObject.SetBusinessObject(ISbfTracking);
+            property.Add(trackingBindingObject);
           }
         }
         return property;
@@ -147,9 +147,9 @@ namespace DeclarationsSociales.Sources
     /// </summary>
     public override UbiTransactable SelectObject(IDictionary keys)
     {
-      if (!keys.Contains((object) "InstanceId"))
-        return (UbiTransactable) null;
-      Guid key = (Guid) keys[(object) "InstanceId"];
+      if (!keys.Contains("InstanceId"))
+        return null;
+      Guid key = (Guid) keys["InstanceId"];
       return PaieOrchestraMainManager.SbfTenantMainManager.ApplicationManager.GetEntity(key);
     }
 
@@ -158,7 +158,7 @@ namespace DeclarationsSociales.Sources
     /// </summary>
     public override bool IsPrimaryKeyInValues(IDictionary values)
     {
-      return values.Contains((object) "InstanceId") && (Guid) values[(object) "InstanceId"] == this.InstanceId;
+      return values.Contains("InstanceId") && (Guid) values["InstanceId"] == this.InstanceId;
     }
 
     public override UbiTransactable CreateObject()

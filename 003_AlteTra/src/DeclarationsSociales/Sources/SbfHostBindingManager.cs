@@ -25,7 +25,7 @@ namespace DeclarationsSociales.Sources
     {
       SbfHostBindingObject hostBindingObject = new SbfHostBindingObject();
       hostBindingObject.SetBusinessObject(transactable);
-      return (UbiDataBindingObject) hostBindingObject;
+      return hostBindingObject;
     }
 
     public override Type DataBindingObjectType
@@ -38,9 +38,9 @@ namespace DeclarationsSociales.Sources
     /// </summary>
     public override UbiTransactable SelectObject(IDictionary keys)
     {
-      if (!keys.Contains((object) "InstanceId"))
-        return (UbiTransactable) null;
-      Guid key = (Guid) keys[(object) "InstanceId"];
+      if (!keys.Contains("InstanceId"))
+        return null;
+      Guid key = (Guid) keys["InstanceId"];
       return PaieOrchestraMainManager.SbfTenantMainManager.ApplicationManager.GetHost(key);
     }
 
@@ -48,7 +48,7 @@ namespace DeclarationsSociales.Sources
     public List<SbfHostBindingObject> SelectObjects()
     {
       // Every item must be a host wrapper, which NewBindingObject guarantees for items it builds.
-      return base.SelectObjects().ConvertAll<SbfHostBindingObject>((Converter<UbiDataBindingObject, SbfHostBindingObject>) (item => (SbfHostBindingObject) item));
+      return base.SelectObjects().ConvertAll<SbfHostBindingObject>(item => (SbfHostBindingObject)item);
     }
 
     [DataObjectMethod(DataObjectMethodType.Select, true)]

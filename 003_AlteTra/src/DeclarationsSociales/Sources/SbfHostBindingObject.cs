@@ -37,7 +37,7 @@ namespace DeclarationsSociales.Sources
     /// <summary>
     /// Null when the bound transactable is not a host; every getter below checks this first.
     /// </summary>
-    public ISbfHost SbfHostInstance => this.Transactable is ISbfHost ? (ISbfHost) this.Transactable : (ISbfHost) null;
+    public ISbfHost SbfHostInstance => this.Transactable is ISbfHost ? (ISbfHost) this.Transactable : null;
 
     [Browsable(true)]
     public string Name
@@ -142,8 +142,8 @@ namespace DeclarationsSociales.Sources
           foreach (ISbfEntity ISbfEntity in affinityEntities)
           {
             SbfEntityBindingObject entityBindingObject = new SbfEntityBindingObject();
-            entityBindingObject.SetBusinessObject((UbiTransactable) ISbfEntity);
-            ((List<SbfEntityBindingObject>) property).Add(entityBindingObject);
+            entityBindingObject.SetBusinessObject(ISbfEntity);
+            property.Add(entityBindingObject);
           }
         }
         return property;
@@ -173,8 +173,8 @@ namespace DeclarationsSociales.Sources
           foreach (ISbfAffinity ISbfAffinity in affinityLinks)
           {
             SbfAffinityBindingObject affinityBindingObject = new SbfAffinityBindingObject();
-            affinityBindingObject.SetBusinessObject((UbiTransactable) ISbfAffinity);
-            ((List<SbfAffinityBindingObject>) property).Add(affinityBindingObject);
+            affinityBindingObject.SetBusinessObject(ISbfAffinity);
+            property.Add(affinityBindingObject);
           }
         }
         return property;
@@ -193,8 +193,8 @@ namespace DeclarationsSociales.Sources
           foreach (ISbfEntity ISbfEntity in entities)
           {
             SbfEntityBindingObject entityBindingObject = new SbfEntityBindingObject();
-            entityBindingObject.SetBusinessObject((UbiTransactable) ISbfEntity);
-            ((List<SbfEntityBindingObject>) property).Add(entityBindingObject);
+            entityBindingObject.SetBusinessObject(ISbfEntity);
+            property.Add(entityBindingObject);
           }
         }
         return property;
@@ -223,8 +223,8 @@ namespace DeclarationsSociales.Sources
           foreach (ISbfTracking ISbfTracking in trackingLinks)
           {
             SbfTrackingBindingObject trackingBindingObject = new SbfTrackingBindingObject();
-            trackingBindingObject.SetBusinessObject((UbiTransactable) ISbfTracking);
-            ((List<SbfTrackingBindingObject>) property).Add(trackingBindingObject);
+            trackingBindingObject.SetBusinessObject(ISbfTracking);
+            property.Add(trackingBindingObject);
           }
         }
         return property;
@@ -236,15 +236,15 @@ namespace DeclarationsSociales.Sources
     /// </summary>
     public override UbiTransactable SelectObject(IDictionary keys)
     {
-      if (!keys.Contains((object) "InstanceId"))
-        return (UbiTransactable) null;
-      Guid key = (Guid) keys[(object) "InstanceId"];
+      if (!keys.Contains("InstanceId"))
+        return null;
+      Guid key = (Guid) keys["InstanceId"];
       return PaieOrchestraMainManager.SbfTenantMainManager.ApplicationManager.GetHost(key);
     }
 
     public override bool IsPrimaryKeyInValues(IDictionary values)
     {
-      return values.Contains((object) "InstanceId") && (Guid) values[(object) "InstanceId"] == this.InstanceId;
+      return values.Contains("InstanceId") && (Guid) values["InstanceId"] == this.InstanceId;
     }
 
     public override UbiTransactable CreateObject()

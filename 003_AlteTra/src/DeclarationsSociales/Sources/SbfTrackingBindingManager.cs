@@ -25,7 +25,7 @@ namespace DeclarationsSociales.Sources
     {
       SbfTrackingBindingObject trackingBindingObject = new SbfTrackingBindingObject();
       trackingBindingObject.SetBusinessObject(transactable);
-      return (UbiDataBindingObject) trackingBindingObject;
+      return trackingBindingObject;
     }
 
     public override Type DataBindingObjectType
@@ -45,7 +45,7 @@ namespace DeclarationsSociales.Sources
     public List<SbfTrackingBindingObject> SelectObjects()
     {
       // Each base item is cast, so all must be tracking wrappers.
-      return base.SelectObjects().ConvertAll<SbfTrackingBindingObject>((Converter<UbiDataBindingObject, SbfTrackingBindingObject>) (item => (SbfTrackingBindingObject) item));
+      return base.SelectObjects().ConvertAll<SbfTrackingBindingObject>(item => (SbfTrackingBindingObject)item);
     }
 
     [DataObjectMethod(DataObjectMethodType.Select, true)]

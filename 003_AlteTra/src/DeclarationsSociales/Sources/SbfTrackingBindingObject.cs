@@ -24,7 +24,7 @@ namespace DeclarationsSociales.Sources
     {
     }
 
-    public ISbfTracking SbfTrackingInstance => this.Transactable is ISbfTracking ? (ISbfTracking) this.Transactable : (ISbfTracking) null;
+    public ISbfTracking SbfTrackingInstance => this.Transactable is ISbfTracking ? (ISbfTracking) this.Transactable : null;
 
     public Guid EntityInstanceId
     {
@@ -61,8 +61,8 @@ namespace DeclarationsSociales.Sources
         if (linkToEntity != null)
         {
           SbfEntityBindingObject entityBindingObject = new SbfEntityBindingObject();
-          entityBindingObject.SetBusinessObject((UbiTransactable) linkToEntity);
-          ((List<SbfEntityBindingObject>) property).Add(entityBindingObject);
+          entityBindingObject.SetBusinessObject(linkToEntity);
+          property.Add(entityBindingObject);
         }
         return property;
       }
@@ -84,8 +84,8 @@ namespace DeclarationsSociales.Sources
         if (linkToHost != null)
         {
           SbfHostBindingObject sbfHostBindingObject = new SbfHostBindingObject();
-          sbfHostBindingObject.SetBusinessObject((UbiTransactable) linkToHost);
-          ((List<SbfHostBindingObject>) property).Add(sbfHostBindingObject);
+          sbfHostBindingObject.SetBusinessObject(linkToHost);
+          property.Add(sbfHostBindingObject);
         }
         return property;
       }
@@ -102,7 +102,7 @@ namespace DeclarationsSociales.Sources
     public override bool IsPrimaryKeyInValues(IDictionary values)
     {
       // The cast throws if the InstanceId entry is not a Guid.
-      return values.Contains((object) "InstanceId") && (Guid) values[(object) "InstanceId"] == this.InstanceId;
+      return values.Contains("InstanceId") && (Guid) values["InstanceId"] == this.InstanceId;
     }
 
     public override UbiTransactable CreateObject()

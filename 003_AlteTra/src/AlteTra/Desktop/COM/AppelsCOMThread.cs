@@ -395,7 +395,7 @@ namespace AlteTra.Desktop.COM
             try
             {
                 if (_form.InvokeRequired)
-                    return (DateTime)_form.Invoke((Delegate)_getDateMetier);
+                    return (DateTime)_form.Invoke(_getDateMetier);
                 return _getDateMetierMethod();
             }
             catch

@@ -303,7 +303,7 @@ namespace AlteTra.Desktop.COM
         /// </summary>
         private static Guid _setDateSynchronisation(IPaieMainManager paieMainManager, IInfosSynchronisation infosSynchro, Guid idDossier, DateTime? dateAppel)
         {
-            using (UbiTransactionScope transaction = new UbiTransactionScope((UbiMainManager)paieMainManager))
+            using (UbiTransactionScope transaction = new UbiTransactionScope(paieMainManager))
             {
                 // A missing record is created here; a sentinel id is never stored, so a new random
                 // id replaces it, while a real id is kept as is.

@@ -41,7 +41,7 @@ namespace AlteTra.Desktop.Main
     /// Tie of a server job to the caller's thread, passed as the managers' asyncProgress byte: Child
     /// makes the job a child of the thread the progress dialog follows, reporting its progress (1).
     /// </summary>
-    internal enum ThreadOperationCancelEnum : byte { Child = (byte)AsyncProgressEnum.AvecProgression }
+    internal enum ThreadOperationCancelEnum : byte { Child = AsyncProgressEnum.AvecProgression }
 
     /// <summary>
     /// Static entry points that start long jobs and show a modal progress dialog until each job

@@ -173,7 +173,7 @@ namespace AlteTra.Desktop.Main
                 																	infDos.DateDerniereSynchro.ToDateTime().Second);
                 // Throws when dateDerniereSynchro is null; a caller must pass it whenever the
                 // payroll file already holds synchronisation info.
-                DateTime scanSynchro = (DateTime)dateDerniereSynchro.Value;
+                DateTime scanSynchro = dateDerniereSynchro.Value;
                 DateTime scanDossiSynchro = new DateTime(scanSynchro.Year, dateDerniereSynchro.Value.Month, dateDerniereSynchro.Value.Day,
                                                                     dateDerniereSynchro.Value.Hour, dateDerniereSynchro.Value.Minute,
                                                                     dateDerniereSynchro.Value.Second);

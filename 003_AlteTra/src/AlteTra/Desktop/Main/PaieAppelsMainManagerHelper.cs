@@ -123,7 +123,7 @@ namespace AlteTra.Desktop.Main
                 using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
                 {
                     int blockCount = 0;
-                    long maxBlock = (int)Math.Ceiling((double)fs.Length / (double)intBlockSize);
+                    long maxBlock = (int)Math.Ceiling(fs.Length / (double)intBlockSize);
 
                     UbiLog.Debug(String.Format("Emission blockSize = {0}", intBlockSize));
                     UbiLog.Debug(String.Format("Emission blockCount =  {0}", maxBlock));

@@ -39,7 +39,7 @@ namespace AlteTra.Desktop.Main
         /// </summary>
         static PaieDesktopManager()
         {
-            AlteTra.Report.BindingObjects.PaieDataBindingManager.MainManagerCourant = () => (UbiMainManager)CurrentPaieMainManager;
+            AlteTra.Report.BindingObjects.PaieDataBindingManager.MainManagerCourant = () => CurrentPaieMainManager;
         }
 
         /// <summary>
@@ -667,7 +667,7 @@ namespace AlteTra.Desktop.Main
             if (mainManager != null)
             {
                 UbiErrorContainer errors = new UbiErrorContainer();
-                using (UbiTransactionScope transaction = new UbiTransactionScope((UbiMainManager)mainManager))
+                using (UbiTransactionScope transaction = new UbiTransactionScope(mainManager))
                 {
                     if (PaieSettings.VersionNormeDemandee != null && PaieSettings.VersionNormeDemandee != mainManager.DossierManager.Societe.VersionDSNSouhaitee)
                     {

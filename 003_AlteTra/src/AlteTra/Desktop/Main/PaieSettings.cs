@@ -361,7 +361,7 @@ namespace AlteTra.Desktop.Main
             {
                 using (UbiTransactionScope tr = new UbiTransactionScope(PaieDesktopManager.CurrentOrchestraMainManager))
                 {
-                    ((UbiTransactable)preference2delete).Delete();
+                    preference2delete.Delete();
                     tr.Commit(new UbiErrorContainer(), true);
                 }
             }

@@ -823,7 +823,7 @@ namespace AlteTra.Desktop.Forms.Tools
             {
                 PaieDataBindingObject item = this.SelectedItem as PaieDataBindingObject;
                 // Null when nothing is selected or the item is not a PaieDataBindingObject.
-                return item != null ? (Guid?)item.InstanceId : null;
+                return item != null ? item.InstanceId : null;
             }
         }
 

@@ -109,7 +109,7 @@ namespace AlteTra.Desktop.Forms.Tools
                         this.ValueItemDataMember = "Code";
 
                         // On ajoute la colonne de checkbox en 1er
-                        PaieGrille.AddSelectorColumn((Janus.Windows.GridEX.GridEX)DropDownList);
+                        PaieGrille.AddSelectorColumn(DropDownList);
 
                         // on set la datasource de l'checkedcombobox
                         DropDownDataSource = this._commonCheckAndCBList.ReloadDataSource(DataSourceExterne, _listeBindingSource, FiltreDataSourceMethod, Confidentialite);

@@ -133,7 +133,7 @@ namespace AlteTra.Desktop.Forms.Tools
 			btn.Margin = new Padding(
 				_actionFlowDirection == FlowDirection.RightToLeft ? space : 0,
 				0,
-				(int)_actionFlowDirection == (int)FlowDirection.LeftToRight ? space : 0,
+				_actionFlowDirection == (int)FlowDirection.LeftToRight ? space : 0,
 				0);
 			conteneur.Controls.Add(btn);
 			return btn;

@@ -182,7 +182,7 @@ namespace AlteTra.Desktop.Forms.Tools
             // given; that path assumes _threadId has a value and that _mainManager is a
             // UbiMainManager, otherwise it throws.
             return _makeTraitement == null ?
-                ((UbiMainManager)_mainManager).GetProgressStatus(_threadId.Value) :
+                _mainManager.GetProgressStatus(_threadId.Value) :
                 UbiProgressThread.GetProgressStatus(_makeTraitement.ThreadId);
         }
 
@@ -408,12 +408,12 @@ namespace AlteTra.Desktop.Forms.Tools
         {
             // Cancelling only records the request; the window stays open until polling sees a
             // finished status.
-            if (PaieMessageBoxHelper.PaieMessageBoxYesNo((PaieForm)null, "Confirmez-vous l'arrêt du traitement ?") == DialogResult.Yes)
+            if (PaieMessageBoxHelper.PaieMessageBoxYesNo(null, "Confirmez-vous l'arrêt du traitement ?") == DialogResult.Yes)
             {
                 // Le thread a pu être lancé par un bijoutier ou depuis le mbeanControler
                 if (_makeTraitement == null)
                 {
-                    ((UbiMainManager)_mainManager).CancelAsyncJob(_threadId.Value);
+                    _mainManager.CancelAsyncJob(_threadId.Value);
                 }
                 else
                 {

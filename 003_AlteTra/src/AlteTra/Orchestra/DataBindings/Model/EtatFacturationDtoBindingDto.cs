@@ -98,7 +98,7 @@ namespace AlteTra.Orchestra.DataBindings.Model
 				// The cast of 0 yields the first enum value only if that member is declared as 0;
 				// otherwise it is an unnamed value and its localized label is whatever
 				// GetEnumLabel gives for it.
-				return this.EtatFacturationDtoInstance?.TypeAbonnement ?? (TypeAbonnementEnum)0;
+				return this.EtatFacturationDtoInstance?.TypeAbonnement ?? 0;
 			}
 
 			set

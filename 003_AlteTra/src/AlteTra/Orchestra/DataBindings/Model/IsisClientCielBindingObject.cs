@@ -116,7 +116,7 @@ namespace AlteTra.Orchestra.DataBindings.Model
 			{
 				// The cast of 0 yields the first enum value only if that member is declared as 0;
 				// the localized label below is computed from this default too.
-				return this.IsisClientCielInstance?.FamilleClient ?? (FamilleEnum)0;
+				return this.IsisClientCielInstance?.FamilleClient ?? 0;
 			}
 
 			set
@@ -375,7 +375,7 @@ namespace AlteTra.Orchestra.DataBindings.Model
 			get
 			{
 				// Same zero default as FamilleClient; the localized label depends on it.
-				return this.IsisClientCielInstance?.TypeClient ?? (TypeClientEnum)0;
+				return this.IsisClientCielInstance?.TypeClient ?? 0;
 			}
 
 			set

@@ -88,7 +88,7 @@ internal class CICEFicheSalarie : PaieFicheModale
 	protected override string IsInTransactionMsg => "Vous avez des modifications en cours, voulez-vous les reporter ?";
 
 	private CICEFicheSalarie()
-		: this((RapportCICEListe<RapportCICESalarie>)null, (RapportCICE)null, (PaieForm)null)
+		: this(null, null, null)
 	{
 	}
 
@@ -201,7 +201,7 @@ internal class CICEFicheSalarie : PaieFicheModale
 		grille.BorderStyle = (BorderStyle)1;
 		grille.GroupByBoxVisible = false;
 		grille.SelectOnExpand = false;
-		grille.SelectionMode = (SelectionMode)0;
+		grille.SelectionMode = 0;
 	}
 
 	private void _initialiseGrilleElements()
@@ -247,7 +247,7 @@ internal class CICEFicheSalarie : PaieFicheModale
 		PaieGrille.AjouteColonne(_grillePeriodes, new object[2] { "Origine", false }, PaieGrille.ColProperty.Nom, PaieGrille.ColProperty.Affichable);
 		// Imported rows get the non-editable background, which matches the edit block in
 		// _periodeModifiable.
-		GridEXFormatCondition item = new GridEXFormatCondition(_grillePeriodes.RootTable.Columns["Origine"], (ConditionOperator)0, OrigineObjet.PaieExterne)
+		GridEXFormatCondition item = new GridEXFormatCondition(_grillePeriodes.RootTable.Columns["Origine"], 0, OrigineObjet.PaieExterne)
 		{
 			FormatStyle = 
 			{
@@ -312,7 +312,7 @@ internal class CICEFicheSalarie : PaieFicheModale
 	{
 		// Imported periods are read-only in the grid. Only record rows (RowType 0) are checked, so
 		// group or new rows still accept edits.
-		if (sender.CurrentRow != null && sender.CurrentRow.RowType == (RowType)0 && sender.CurrentRow.DataRow is RapportCICEPeriode periode && periode.Origine == OrigineObjet.PaieExterne)
+		if (sender.CurrentRow != null && sender.CurrentRow.RowType == 0 && sender.CurrentRow.DataRow is RapportCICEPeriode periode && periode.Origine == OrigineObjet.PaieExterne)
 		{
 			e.Cancel = true;
 		}
@@ -322,8 +322,8 @@ internal class CICEFicheSalarie : PaieFicheModale
 	{
 		return new List<PaieGrille.Action>
 		{
-			new PaieGrille.Action("Exclure", (Icon)null, "Exclure la ou les périodes sélectionnées", _exclurePeriodes, 50),
-			new PaieGrille.Action("Inclure", (Icon)null, "Inclure la ou les périodes sélectionnées", _inclurePeriodes, 50)
+			new PaieGrille.Action("Exclure", null, "Exclure la ou les périodes sélectionnées", _exclurePeriodes, 50),
+			new PaieGrille.Action("Inclure", null, "Inclure la ou les périodes sélectionnées", _inclurePeriodes, 50)
 		};
 	}
 
@@ -353,7 +353,7 @@ internal class CICEFicheSalarie : PaieFicheModale
 
 	private static void _periodeFormattingRow(object sender, RowLoadEventArgs e)
 	{
-		if (e.Row.RowType == (RowType)0)
+		if (e.Row.RowType == 0)
 		{
 			// Excluded periods are shown struck through. Otherwise the style is reset to null so
 			// the row does not keep a strikeout from before it was included again.
@@ -371,7 +371,7 @@ internal class CICEFicheSalarie : PaieFicheModale
 
 	private void _cbSalarieReference_ValueChanged(object sender, EventArgs e)
 	{
-		RapportCICEHelper.RecopieSalarieModele(_salarieSaisie, ((MultiColumnCombo)_cbSalarieReference).SelectedItem as RapportCICESalarie);
+		RapportCICEHelper.RecopieSalarieModele(_salarieSaisie, _cbSalarieReference.SelectedItem as RapportCICESalarie);
 		// RecopieSalarieModele changes the bound object directly, so bindings are refreshed to
 		// show the copied values.
 		BindingSource.ResetBindings(false);
@@ -381,7 +381,7 @@ internal class CICEFicheSalarie : PaieFicheModale
 	{
 		// The establishment object is stored, not just the code. The add-mode check tests this
 		// property for null.
-		_salarieSaisie.Etablissement = ((MultiColumnCombo)_cbCodeEtablissement).SelectedItem as RapportCICEEtablissement;
+		_salarieSaisie.Etablissement = _cbCodeEtablissement.SelectedItem as RapportCICEEtablissement;
 	}
 
 	protected override bool SpecificAllowClose()

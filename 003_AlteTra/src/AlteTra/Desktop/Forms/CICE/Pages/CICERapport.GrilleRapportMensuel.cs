@@ -170,7 +170,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
             // them. Columns added after this call would not get it.
             _initialiseLookColonnes(_grilleRapportMensuel);
 
-            ((Janus.Data.JanusCollectionBase)_grilleRapportMensuel.RootTable.Groups).Clear();
+            _grilleRapportMensuel.RootTable.Groups.Clear();
 
             // The root table's groups were cleared just before this. The period and BTP groups are
             // built here but are not added to the grid, so the grid starts ungrouped.

@@ -41,7 +41,7 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
          // With no instance yet, the lock is requested without an instance id. The same lock stays
          // held through creation, the first calculation and the load, and is released only in the
          // finally block.
-         AlteTra.Model.Declarations.DeclarationsHelper.Blocage blocage = AlteTra.Model.Declarations.DeclarationsHelper.Blocage.NewBlocagePosteClient(_typeBlocageCalculCICE, _cice == null ? (Guid?)null : _cice.InstanceId, CurrentPaieMainManager);
+         AlteTra.Model.Declarations.DeclarationsHelper.Blocage blocage = AlteTra.Model.Declarations.DeclarationsHelper.Blocage.NewBlocagePosteClient(_typeBlocageCalculCICE, _cice == null ? null : _cice.InstanceId, CurrentPaieMainManager);
          try
          {
             if (blocage.OK)

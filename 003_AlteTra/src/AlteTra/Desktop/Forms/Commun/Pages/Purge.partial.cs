@@ -35,7 +35,7 @@ namespace AlteTra.Desktop.Forms.Commun.Pages
 
         #region CONSTRUCTOR
         private Purge()
-            : this((AlteTra.Desktop.Forms.Tools.Controls.PaieForm)null)
+            : this(null)
         { }
 
 

@@ -56,7 +56,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             {
                 // Casts go through IPersonne to reach Code, Nom and Prenom, so the salarie must
                 // also implement IPersonne or this throws.
-                Titre = string.Format("{0} - {1} {2}", ((IPersonne)salarie).Code, ((IPersonne)salarie).Nom, ((IPersonne)salarie).Prenom);
+                Titre = string.Format("{0} - {1} {2}", salarie.Code, salarie.Nom, salarie.Prenom);
             }
 
             // Runs after Salarie is set, since the column layout depends on whether it is null.

@@ -666,7 +666,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     {
                         // Checked values are looked up by SK. Codes that no longer resolve are
                         // skipped without any message.
-                        monEtablissement = (IEtablissement)CurrentPaieMainManager.DossierManager.GetEtablissementBySK(i);
+                        monEtablissement = CurrentPaieMainManager.DossierManager.GetEtablissementBySK(i);
 
                         if (monEtablissement != null)
                         {
@@ -909,7 +909,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 td = CurrentPaieMainManager.DeclarationsManager.CreateTiersDeclarant();
             }
 
-            IFicheCoordonnees coordonnees = this as IFicheCoordonnees;
+            IFicheCoordonnees coordonnees = this;
             td.RaisonSociale = coordonnees.RaisonSociale;
             td.Siret = coordonnees.SIRET;
 
@@ -940,7 +940,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 contactDeclareCRM = CurrentPaieMainManager.DeclarationDSNManager.CreateAutreContactDeclareCRM();
             }
 
-            IFicheCoordonnees coordonnees = this as IFicheCoordonnees;
+            IFicheCoordonnees coordonnees = this;
 
             RemplitAutreContactDeclareCRM(contactDeclareCRM, coordonnees);
         }
@@ -974,7 +974,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 autreContactDeclareCRMLie = _autreContactDeclareCRM;
             }
 
-            IFicheCoordonnees coordonnees = this as IFicheCoordonnees;
+            IFicheCoordonnees coordonnees = this;
             //Si on a pas tout les contacts, on doit supprimer les Associations car il n'y en a plus.
             if (contactLie != null || autreContactDeclareCRMLie != null)
             {

@@ -244,7 +244,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _tbIBAN8.CharacterCasing = CharacterCasing.Upper;
             _tbIBAN8.Font = new System.Drawing.Font("Tahoma", 9F);
-            _tbIBAN8.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _tbIBAN8.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _tbIBAN8.Location = new System.Drawing.Point(426, 41);
             _tbIBAN8.MaxLength = 2;
             _tbIBAN8.Name = "_tbIBAN8";
@@ -256,7 +256,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _lbIBAN.AutoSize = true;
             _lbIBAN.Font = new System.Drawing.Font("Tahoma", 9F);
-            _lbIBAN.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _lbIBAN.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _lbIBAN.Location = new System.Drawing.Point(4, 46);
             _lbIBAN.Name = "_lbIBAN";
             _lbIBAN.Size = new System.Drawing.Size(34, 14);
@@ -267,7 +267,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _tbIBAN7.CharacterCasing = CharacterCasing.Upper;
             _tbIBAN7.Font = new System.Drawing.Font("Tahoma", 9F);
-            _tbIBAN7.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _tbIBAN7.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _tbIBAN7.Location = new System.Drawing.Point(381, 41);
             _tbIBAN7.MaxLength = 4;
             _tbIBAN7.Name = "_tbIBAN7";
@@ -280,7 +280,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _tbIBAN6.CharacterCasing = CharacterCasing.Upper;
             _tbIBAN6.Font = new System.Drawing.Font("Tahoma", 9F);
-            _tbIBAN6.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _tbIBAN6.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _tbIBAN6.Location = new System.Drawing.Point(337, 41);
             _tbIBAN6.MaxLength = 4;
             _tbIBAN6.Name = "_tbIBAN6";
@@ -293,7 +293,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _tbIBAN5.CharacterCasing = CharacterCasing.Upper;
             _tbIBAN5.Font = new System.Drawing.Font("Tahoma", 9F);
-            _tbIBAN5.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _tbIBAN5.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _tbIBAN5.Location = new System.Drawing.Point(293, 41);
             _tbIBAN5.MaxLength = 4;
             _tbIBAN5.Name = "_tbIBAN5";
@@ -306,7 +306,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _tbIBAN4.CharacterCasing = CharacterCasing.Upper;
             _tbIBAN4.Font = new System.Drawing.Font("Tahoma", 9F);
-            _tbIBAN4.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _tbIBAN4.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _tbIBAN4.Location = new System.Drawing.Point(249, 41);
             _tbIBAN4.MaxLength = 4;
             _tbIBAN4.Name = "_tbIBAN4";
@@ -319,7 +319,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _tbIBAN3.CharacterCasing = CharacterCasing.Upper;
             _tbIBAN3.Font = new System.Drawing.Font("Tahoma", 9F);
-            _tbIBAN3.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _tbIBAN3.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _tbIBAN3.Location = new System.Drawing.Point(205, 41);
             _tbIBAN3.MaxLength = 4;
             _tbIBAN3.Name = "_tbIBAN3";
@@ -332,7 +332,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _tbIBAN2.CharacterCasing = CharacterCasing.Upper;
             _tbIBAN2.Font = new System.Drawing.Font("Tahoma", 9F);
-            _tbIBAN2.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _tbIBAN2.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _tbIBAN2.Location = new System.Drawing.Point(161, 41);
             _tbIBAN2.MaxLength = 4;
             _tbIBAN2.Name = "_tbIBAN2";
@@ -345,7 +345,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _tbIBAN1.CharacterCasing = CharacterCasing.Upper;
             _tbIBAN1.Font = new System.Drawing.Font("Tahoma", 9F);
-            _tbIBAN1.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _tbIBAN1.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _tbIBAN1.Location = new System.Drawing.Point(117, 41);
             _tbIBAN1.MaxLength = 4;
             _tbIBAN1.Name = "_tbIBAN1";
@@ -358,7 +358,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _lbInfos1.AutoSize = true;
             _lbInfos1.Font = new System.Drawing.Font("Tahoma", 9F);
-            _lbInfos1.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _lbInfos1.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _lbInfos1.Location = new System.Drawing.Point(4, 16);
             _lbInfos1.Name = "_lbInfos1";
             _lbInfos1.Size = new System.Drawing.Size(322, 14);
@@ -369,7 +369,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // 
             _tbIBANPays.CharacterCasing = CharacterCasing.Upper;
             _tbIBANPays.Font = new System.Drawing.Font("Tahoma", 9F);
-            _tbIBANPays.ForeColor = System.Drawing.Color.FromArgb((Int32)(77), (Int32)(77), (Int32)(77));
+            _tbIBANPays.ForeColor = System.Drawing.Color.FromArgb(77, 77, 77);
             _tbIBANPays.Location = new System.Drawing.Point(73, 41);
             _tbIBANPays.MaxLength = 4;
             _tbIBANPays.Name = "_tbIBANPays";

@@ -417,7 +417,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             _etablissement = etablissement;
 
             // remplit bloc infos
-            IFicheIdentiteBancaire_Helper.RemplitIdentiteBancaireFromEtablissement(etablissement, (this as IFicheIdentiteBancaire));
+            IFicheIdentiteBancaire_Helper.RemplitIdentiteBancaireFromEtablissement(etablissement, this);
         }
 
         /// <summary>
@@ -428,7 +428,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             _resetInfos();
 
             // remplit bloc infos
-            IFicheIdentiteBancaire_Helper.RemplitIdentiteBancaireFromBanque(banque, (this as IFicheIdentiteBancaire));
+            IFicheIdentiteBancaire_Helper.RemplitIdentiteBancaireFromBanque(banque, this);
 
             // En mode création, on afiiche un libellé par defaut
             if (banque == null)

@@ -60,10 +60,10 @@ namespace AlteTra.Desktop.Forms.Commun.Tools {
         // The grid holds these snapshots rather than ISalarie instances, and handlers fetch the
         // employee again by IdSalarie. The casts assume every ISalarie also implements
         // IUbiInstanceIdHolder and IPersonne.
-        IdSalarie = (salarie as IUbiInstanceIdHolder).InstanceId;
-        Code = (salarie as IPersonne).Code;
-        Nom = (salarie as IPersonne).Nom;
-        Prenom = (salarie as IPersonne).Prenom;
+        IdSalarie = salarie.InstanceId;
+        Code = salarie.Code;
+        Nom = salarie.Nom;
+        Prenom = salarie.Prenom;
       }
     }
 
@@ -211,14 +211,14 @@ namespace AlteTra.Desktop.Forms.Commun.Tools {
         // deletion do not rebuild the grid while the selected rows are still being read; the
         // finally block switches it back on even when deletion throws.
         _desactiveRefresh();
-        using (UbiTransactionScope transa = new UbiTransactionScope(CurrentPaieMainManager as UbiMainManager)) {
+        using (UbiTransactionScope transa = new UbiTransactionScope(CurrentPaieMainManager)) {
           List<System.Guid> idSalaries = new List<System.Guid>();
           foreach (GridEXRow row in rows) {
             // Each row is resolved again by primary key; employees that no longer exist are
             // skipped, so idSalaries can be shorter than rows or empty.
             ISalarie salarie = CurrentPaieMainManager.SalariesManager.GetSalarieByPK(((row.DataRow as SalarieListe).IdSalarie));
             if (salarie != null) {
-              idSalaries.Add((salarie as IUbiInstanceIdHolder).InstanceId);
+              idSalaries.Add(salarie.InstanceId);
             }
           }
           PaieAppelsMainManagerHelper.Dossier.SupprimerSalaries(this, CurrentPaieMainManager, idSalaries);
@@ -366,7 +366,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools {
         }
         //MSA
         foreach(IMSA mSA in CurrentPaieMainManager.DeclarationMSAManager.GetAllMSAs()) {
-          if (mSA.MSASalaries.SuchThat(CstMSASalarie.ScriptEgalIdSalarie((salarie as IUbiInstanceIdHolder).InstanceId)).FirstElement!=null) {
+          if (mSA.MSASalaries.SuchThat(CstMSASalarie.ScriptEgalIdSalarie(salarie.InstanceId)).FirstElement!=null) {
             string libMSA = string.Format("MSA du {0}/{1}/{2} au {3}/{4}/{5}", mSA.DateDebut.Day.ToString().PadLeft(2, '0'), mSA.DateDebut.Month.ToString().PadLeft(2, '0'), mSA.DateDebut.Year, mSA.DateFin.Day.ToString().PadLeft(2, '0'), mSA.DateFin.Month.ToString().PadLeft(2, '0'), mSA.DateFin.Year);
             cts.AddInformation(libMSA);
           }

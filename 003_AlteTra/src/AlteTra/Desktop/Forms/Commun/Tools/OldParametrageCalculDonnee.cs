@@ -109,7 +109,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             // The association is looked up by rubrique id, not by its own id, because the grid row
             // only gives access to the rubrique.
             IAssociationCalculDonneeRubrique association = CalculDonnee.GetFromAssociationsCalculDonneeRubrique(idRubrique, null, null);
-            ((UbiTransactable)association).Delete();
+            association.Delete();
         }
 
         private void _ajouterCumul(Guid idCumul)
@@ -134,7 +134,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
             }
 
             IAssociationCalculDonneeCumul association = CalculDonnee.GetFromAssociationsCalculDonneeCumul(idCumul);
-            ((UbiTransactable)association).Delete();
+            association.Delete();
         }
 
         private List<RubriqueBindingObject> _listeRubriquesDisponibles()
@@ -148,7 +148,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 if (CalculDonnee.GetFromAssociationsCalculDonneeRubrique(rubrique.InstanceId, null, null) == null)
                 {
                     RubriqueBindingObject item = new RubriqueBindingObject();
-                    item.SetBusinessObject((UbiTransactable)rubrique);
+                    item.SetBusinessObject(rubrique);
                     listeRubriquesDisponibles.Add(item);
                 }
             }
@@ -198,7 +198,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 if (CalculDonnee.GetFromAssociationsCalculDonneeCumul(cumul.InstanceId) == null)
                 {
                     CumulBindingObject item = new CumulBindingObject();
-                    item.SetBusinessObject((UbiTransactable)cumul);
+                    item.SetBusinessObject(cumul);
                     listeCumulsDisponibles.Add(item);
                 }
             }

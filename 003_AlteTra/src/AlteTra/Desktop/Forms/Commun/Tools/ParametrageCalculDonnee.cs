@@ -604,7 +604,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                     {
                         createNewIfNone = new CalculCICEBindingObject();
                     }
-                    createNewIfNone.SetBusinessObject((UbiTransactable)calcul);
+                    createNewIfNone.SetBusinessObject(calcul);
                     editionMode = true;
                 }
                 else

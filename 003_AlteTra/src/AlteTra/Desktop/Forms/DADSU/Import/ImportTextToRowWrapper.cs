@@ -123,7 +123,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
             {
                 // The descriptor captures the FieldRowData object at this moment, but GetValue
                 // reads the dictionary again by name, so displayed values are always current.
-                properties[idx] = new StringPropertyDescriptor(keyvalue.Key, keyvalue.Value) as PropertyDescriptor;
+                properties[idx] = new StringPropertyDescriptor(keyvalue.Key, keyvalue.Value);
                 idx++;
             }
             // Retourne la collection des propriétés

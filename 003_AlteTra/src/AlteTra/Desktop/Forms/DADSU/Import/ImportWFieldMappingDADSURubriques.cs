@@ -609,7 +609,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
 		{
 			if (_gridAvailableProperties.CurrentRow == null || _gridAvailableProperties.CurrentRow.DataRow == null)
 			{
-				PaieMessageBoxHelper.PaieMessageBox((PaieForm)null, "Veuillez sélectionner un champ");
+				PaieMessageBoxHelper.PaieMessageBox(null, "Veuillez sélectionner un champ");
 				return;
 			}
 

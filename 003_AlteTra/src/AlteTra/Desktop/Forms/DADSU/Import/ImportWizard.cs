@@ -68,7 +68,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
     /// Initializes a new instance of the <see cref="ImportWizard"/> class.
     /// </summary>
     private ImportWizard()
-      : this(MainImportHelper.ClassToImport.UNKNOWN, (IPaieTransactable) null, (IBaseManager) null, null)
+      : this(MainImportHelper.ClassToImport.UNKNOWN, null, null, null)
     {
     }
 
@@ -78,7 +78,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
     /// <param name="classType2Import">Type d'objet à importer</param>
     /// <param name="owner">fenêtre parent de tous les enfants</param>
     private ImportWizard(MainImportHelper.ClassToImport classType2Import, PaieForm owner)
-      : this(classType2Import, (IPaieTransactable) null, null, owner)
+      : this(classType2Import, null, null, owner)
     {
     }
 

@@ -133,8 +133,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
     internal static List<ImportWizardHandler.FieldRowData> GetEmptyFieldValues(int lineNumber,
                                                                                ImportWizardHandler wizardHandler)
     {
-      DataTable dataTable = ((ImportOleDbStreamCommon)
-                      ((ExcelStreamCommon) wizardHandler.CommonStream)).GetDataTable(true);
+      DataTable dataTable = (
+                      (ExcelStreamCommon)wizardHandler.CommonStream).GetDataTable(true);
       // lineNumber is not range-checked; an index past the last row throws.
       DataRow data = dataTable.Rows[lineNumber];
       var field = new List<ImportWizardHandler.FieldRowData>();

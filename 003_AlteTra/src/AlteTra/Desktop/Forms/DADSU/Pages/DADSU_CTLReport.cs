@@ -444,8 +444,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             // 
             // _gridCTLReport
             // 
-            this._gridCTLReport.Actions = ((AlteTra.Desktop.Forms.Tools.PaieGrille.PaieAction)(((AlteTra.Desktop.Forms.Tools.PaieGrille.PaieAction.ExportExcel | AlteTra.Desktop.Forms.Tools.PaieGrille.PaieAction.ChoixColonnes)
-                        | AlteTra.Desktop.Forms.Tools.PaieGrille.PaieAction.Filtre)));
+            this._gridCTLReport.Actions = ((AlteTra.Desktop.Forms.Tools.PaieGrille.PaieAction.ExportExcel | AlteTra.Desktop.Forms.Tools.PaieGrille.PaieAction.ChoixColonnes)
+                        | AlteTra.Desktop.Forms.Tools.PaieGrille.PaieAction.Filtre);
             this._gridCTLReport.AllowEdit = Janus.Windows.GridEX.InheritableBoolean.False;
             this._gridCTLReport.AutoFit = false;
             this._gridCTLReport.BuiltInTextsData = ((string)(resources.GetObject("_gridCTLReport.BuiltInTextsData")));

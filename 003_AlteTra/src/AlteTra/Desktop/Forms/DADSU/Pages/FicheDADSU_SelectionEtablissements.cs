@@ -51,11 +51,11 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             _dadsuPaie = dadsuPaie;
             // The stored declaration is what gets edited and bound. The cast assumes the caller
             // passes a DADSUPaie_Old.
-            _dadsuStockee = ((DADSUPaie_Old)dadsuPaie).DADSUStockee;
+            _dadsuStockee = dadsuPaie.DADSUStockee;
 
             BindingSource.DataSourceType = typeof(DADSUBindingObject);
             var businessObject = new DADSUBindingObject();
-            businessObject.SetBusinessObject((UbiTransactable)_dadsuStockee);
+            businessObject.SetBusinessObject(_dadsuStockee);
             BindingSource.DataSource = businessObject;
 
             // Grid columns are set up before the data is loaded, so the first binding already uses
@@ -131,7 +131,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             foreach (IEtablissementDADSU etablissementDadsu in etablissementDadsus)
             {
                 var etablissementDADSUBO = new EtablissementDADSUBindingObject();
-                etablissementDADSUBO.SetBusinessObject((UbiTransactable)etablissementDadsu);
+                etablissementDADSUBO.SetBusinessObject(etablissementDadsu);
 
                 var etablissementDADSUEstInclus = _etablissementDADSUEstInclus(etablissementDadsu);
 

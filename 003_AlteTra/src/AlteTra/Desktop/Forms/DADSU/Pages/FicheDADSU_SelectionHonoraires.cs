@@ -45,7 +45,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
 			// The stored declaration comes from the DADSUPaie_Old cast; any other DADSUPaie
 			// subtype throws here.
-			this._dadsuStockee = ((DADSUPaie_Old)dadsuPaie).DADSUStockee;
+			this._dadsuStockee = dadsuPaie.DADSUStockee;
 
 			Width = CstDesign.InnerFormWidth;
 			Height = CstDesign.InnerFormHeight;

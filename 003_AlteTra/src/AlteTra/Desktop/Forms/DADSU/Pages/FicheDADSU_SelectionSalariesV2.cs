@@ -127,7 +127,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			if (_dadsuPaie == null)
 				_selectedDadsu = CurrentPaieMainManager.DeclarationDADSUManager.GetDADSUByPK(idDadsu.Value);
 			else
-				_selectedDadsu = ((DADSUPaie_Old)dadsuPaie).DADSUStockee;
+				_selectedDadsu = dadsuPaie.DADSUStockee;
 
 			// The Fraction column uses a custom combo editor. Picking a value there reassigns the
 			// employee at once through _getValueFromFieldRowEdit.
@@ -213,7 +213,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			// DataBinding de l'objet DADSU principal
 			BindingSource.DataSourceType = typeof (DADSUBindingObject);
 			var dadsuBindingObject = new DADSUBindingObject();
-			dadsuBindingObject.SetBusinessObject((UbiTransactable)MainDADSU);
+			dadsuBindingObject.SetBusinessObject(MainDADSU);
 			BindingSource.DataSource = dadsuBindingObject;
 		}
 

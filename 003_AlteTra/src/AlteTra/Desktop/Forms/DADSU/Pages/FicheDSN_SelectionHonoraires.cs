@@ -78,7 +78,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
 			BindingSource.DataSourceType = typeof (DSNAncetreBindingObject);
 			DSNAncetreBindingObject dsnAncetreBo = new DSNMensuelleBindingObject();
-			dsnAncetreBo.SetBusinessObject((UbiTransactable) _dsnStockee);
+			dsnAncetreBo.SetBusinessObject(_dsnStockee);
 			BindingSource.DataSource = dsnAncetreBo;
 
 			_initialiseListeHonorairesExclus();
@@ -163,7 +163,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			foreach (IHonoraireDADSU honoraireDadsu in PaieQueriesHelper.GetHonoraires(_dateDebut, _dateFin, CurrentPaieMainManager, true))
 			{
 				var honoraireDADSUBindingObject = new HonoraireDADSUBindingObject();
-				honoraireDADSUBindingObject.SetBusinessObject((UbiTransactable) honoraireDadsu);
+				honoraireDADSUBindingObject.SetBusinessObject(honoraireDadsu);
 
 				Boolean honoraireDsnInclue = _honoraireDadsuEstInclus(honoraireDadsu);
 				if (buildHonorairesInclus   && honoraireDsnInclue)  bindingObjects.Add(honoraireDADSUBindingObject);

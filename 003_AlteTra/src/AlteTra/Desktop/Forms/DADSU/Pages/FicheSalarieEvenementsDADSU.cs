@@ -353,7 +353,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 					if (!current.Exclu)
 					{
 						SalarieChangementSituationDADSUBindingObject salarieChangementSituationDADSUBindingObject = new SalarieChangementSituationDADSUBindingObject();
-						salarieChangementSituationDADSUBindingObject.SetBusinessObject((UbiTransactable)current);
+						salarieChangementSituationDADSUBindingObject.SetBusinessObject(current);
 						ubiDataBindingLinkProperty.Add(salarieChangementSituationDADSUBindingObject);
 					}
 				}
@@ -381,7 +381,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 					if (!current.Exclu)
 					{
 						SalarieAbsenceDADSUBindingObject salarieAbsenceDADSUBindingObject = new SalarieAbsenceDADSUBindingObject();
-						salarieAbsenceDADSUBindingObject.SetBusinessObject((UbiTransactable)current);
+						salarieAbsenceDADSUBindingObject.SetBusinessObject(current);
 						ubiDataBindingLinkProperty.Add(salarieAbsenceDADSUBindingObject);
 					}
 				}
@@ -414,7 +414,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 						if (!current2.Exclu && current2.Date != null)
 						{
 							ContratExterneEvenementBindingObject contratExterneEvenementBindingObject = new ContratExterneEvenementBindingObject();
-							contratExterneEvenementBindingObject.SetBusinessObject((UbiTransactable)current2);
+							contratExterneEvenementBindingObject.SetBusinessObject(current2);
 							ubiDataBindingLinkProperty.Add(contratExterneEvenementBindingObject);
 						}
 					}
@@ -480,7 +480,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 						// they can be restored. Rows of any other origin are left unchanged.
 						if (salarieChangementSituationDADSUInstance.Origine == OrigineObjet.Application)
 						{
-							((UbiTransactable)salarieChangementSituationDADSUInstance).Delete();
+							salarieChangementSituationDADSUInstance.Delete();
 						}
 						else
 						{
@@ -537,7 +537,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 						ISalarieAbsenceDADSU salarieAbsenceDADSUInstance = salarieAbsenceDADSUBindingObject.SalarieAbsenceDADSUInstance;
 						if (salarieAbsenceDADSUInstance.Origine == OrigineObjet.Application)
 						{
-							((UbiTransactable)salarieAbsenceDADSUInstance).Delete();
+							salarieAbsenceDADSUInstance.Delete();
 						}
 						else
 						{
@@ -576,7 +576,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 			foreach (IContratExterne current in this._getContratsPrevoyance())
 			{
 				SalarieContratExterneBindingObject salarieContratExterneBindingObject = new SalarieContratExterneBindingObject();
-				salarieContratExterneBindingObject.SetBusinessObject((UbiTransactable)current);
+				salarieContratExterneBindingObject.SetBusinessObject(current);
 				list.Add(salarieContratExterneBindingObject);
 			}
 			return list;
@@ -640,7 +640,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 						IContratExterneEvenement contratExterneEvenementInstance = contratExterneEvenementBindingObject.ContratExterneEvenementInstance;
 						if (contratExterneEvenementInstance.Origine == OrigineObjet.Application)
 						{
-							((UbiTransactable)contratExterneEvenementInstance).Delete();
+							contratExterneEvenementInstance.Delete();
 						}
 						else
 						{

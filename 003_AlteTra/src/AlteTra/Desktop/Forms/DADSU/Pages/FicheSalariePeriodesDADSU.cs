@@ -493,7 +493,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
             // Edits, deletions and creations run in one transaction scope, so they are committed
             // together. When no declaration employee is found, the scope is still committed with
             // no changes and true is returned.
-            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)_mainManager))
+            using (UbiTransactionScope scope = new UbiTransactionScope(_mainManager))
             {
                 IDADSUSalarie dadsuSalarie = _getDadsuSalarie();
                 if (dadsuSalarie != null)
@@ -559,7 +559,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                     //Suppression des activités non trouvées
                     foreach (var item in activitesStockees)
                     {
-                        ((UbiTransactable)item).Delete();
+                        item.Delete();
                     }
 
                     //Création des nouvelles variables
@@ -623,7 +623,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
         private bool _periodesInactivitesCommitTransaction()
         {
-            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)_mainManager))
+            using (UbiTransactionScope scope = new UbiTransactionScope(_mainManager))
             {
                 IDADSUSalarie dadsuSalarie = _getDadsuSalarie();
                 if (dadsuSalarie != null)
@@ -661,7 +661,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                     //Suppression des inactivités non trouvées
                     foreach (var item in inactivitesStockees)
                     {
-                        ((UbiTransactable)item).Delete();
+                        item.Delete();
                     }
 
                     //Création des nouvelles variables
@@ -768,7 +768,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                 this.BindingSource.Cancel();
 
                 // reinitialise PeriodesActivitesPersonnalisees
-                using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)_mainManager))
+                using (UbiTransactionScope scope = new UbiTransactionScope(_mainManager))
                 {
                     IDADSUSalarie dadsuSalarie = _getDadsuSalarie();
                     if (dadsuSalarie != null)

@@ -376,7 +376,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
                             // Retrouver le parent deuxième niveau (dans le cas des urssaf)
                             RubriqueGroupePaie parentNivc2 = (RubriqueGroupePaie)rubDonnee2Search.Parent;
                             SxxBase s39Ancetre = GridHelper.ParentWithMultipleCardinality(
-                                (SxxGroupe)((RubriqueGroupe)rubDonnee2Search.Parent).RubriqueCahierTechnique, _gridModel, _dadsuPaieManager.Dadsu);
+                                (SxxGroupe)rubDonnee2Search.Parent.RubriqueCahierTechnique, _gridModel, _dadsuPaieManager.Dadsu);
                             // With an ancestor of multiple cardinality and a full period on the
                             // parent, only the row of the same period gets the value. Otherwise
                             // every row of the ancestor does.

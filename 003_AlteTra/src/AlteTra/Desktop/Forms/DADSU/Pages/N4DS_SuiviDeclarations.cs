@@ -84,7 +84,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 		{
 			// This registers the declaration model factory so the grid can build proxies for DADSU
 			// rows.
-			grille.FactoriesRegisteredForProxies.Add((Valdera.Kernel.Meta.UbiBaseObject.Factory)CstDADSU.EntiteModel);
+			grille.FactoriesRegisteredForProxies.Add(CstDADSU.EntiteModel);
 		}
 
 		/// <summary>
@@ -478,7 +478,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 						{
 							// The null base declaration and null employee are cast so the call
 							// resolves to the intended constructor overload.
-							using (ListeSalarieSelection fiche = new ListeSalarieSelection((DADSUBase)null, dadsu, (ISalarie)null, "Salariés à actualiser", this))
+							using (ListeSalarieSelection fiche = new ListeSalarieSelection(null, dadsu, null, "Salariés à actualiser", this))
 							{
 								if (fiche.ShowDialog() == DialogResult.OK && fiche.HasSelection)
 								{
@@ -583,7 +583,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 							// Chargement de la déclaration depuis la dernière version
 							if (GetDADSUFromVue(vue, out var dadsu, this))
 							{
-								EditeurDADSU.AfficheModale(((Valdera.Kernel.Meta.IUbiInstanceIdHolder)dadsu).InstanceId, this.EcranMessage, this, blocage);
+								EditeurDADSU.AfficheModale(dadsu.InstanceId, this.EcranMessage, this, blocage);
 							}
 						}
 						else

@@ -338,7 +338,7 @@ internal class OldDADSU_SuiviDeclarations : PaieRibbonPage, AlteTra.Desktop.COM.
                     var l_dadsu = _getDADSUFromRow(l_row);
                     if (l_dadsu != null)
                     if (l_dadsu.Statut != AlteTra.Model.DeclarationDADSU.StatutDADSU.Envoyee)
-                        ((UbiTransactable)l_dadsu).Delete();
+                        l_dadsu.Delete();
                     if (l_dadsu != null)
                     if (l_dadsu.Statut == AlteTra.Model.DeclarationDADSU.StatutDADSU.Envoyee)
                         l_erreurs.Add(new UbiError(UbiError.SeverityEnum.Error, null, null, "La déclaration \"" + l_dadsu.Libelle + "\" est envoyée, elle ne peut être supprimée."));

@@ -497,7 +497,7 @@ Nous vous invitons \'e0 consulter le site {{\field{\*\fldinst{HYPERLINK http://w
                                     bool envoiReel = dadsu.TypeDeclaration == TypeDeclarationDADSU.DSNAvecIndicateurControle || _envoiReel;
 
                                     // Génération du flux.
-                                    string flux = _mainManager.DeclarationDADSUManager.GenererFlux(dadsu.InstanceId, null, PaieDirectHelper.GetInfosLogicielPaie(), envoiReel, (byte)0);
+                                    string flux = _mainManager.DeclarationDADSUManager.GenererFlux(dadsu.InstanceId, null, PaieDirectHelper.GetInfosLogicielPaie(), envoiReel, 0);
                                     // An empty flux is reported as "not generated" rather than as
                                     // a send failure.
                                     if (string.IsNullOrEmpty(flux))

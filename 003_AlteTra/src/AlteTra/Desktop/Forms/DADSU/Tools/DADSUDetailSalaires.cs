@@ -51,7 +51,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 					var bco = new BulletinCumulDADSUExterneBindingObject();
 					// The binding object wraps the business object, so the cast requires every
 					// total to be a UbiTransactable or it throws.
-					bco.SetBusinessObject((UbiTransactable)c);
+					bco.SetBusinessObject(c);
 					bulletinCumulDADSUExternes.Add(bco);
 				}
 			}

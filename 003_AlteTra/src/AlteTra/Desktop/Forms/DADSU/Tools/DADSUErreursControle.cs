@@ -15,7 +15,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         /// Parameterless constructor for the designer only; every dependency is null, so the report
         /// button cannot be used.
         /// </summary>
-        private DADSUErreursControle() : this(null as PaieForm, null as DADSUCTLHelper, null as IDADSU, null as Blocage)
+        private DADSUErreursControle() : this(null, null, null, null)
         {
         }
 

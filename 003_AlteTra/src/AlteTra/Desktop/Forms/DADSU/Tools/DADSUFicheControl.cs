@@ -112,7 +112,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         {
             InitializeComponent();
 
-            PaieButton btChoixRubriques = (PaieButton)_btChoixRubriques;
+            PaieButton btChoixRubriques = _btChoixRubriques;
 
             btChoixRubriques.Icon = CstIcons.DADSU_VueSimplifiee;
             btChoixRubriques.ToolTipText = "Choisir les rubriques affichées en vue simplifiée";

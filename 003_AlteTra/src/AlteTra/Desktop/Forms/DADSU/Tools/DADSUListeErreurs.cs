@@ -100,7 +100,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             // On récupère la liste de rubrique
             ListeRubriquesBases listeRubriques = PaieAppelsMainManagerHelper.DADSU.Controler(this, _dadsuPaieManager, out erreurs, out groupes);
 
-            ((Janus.Windows.GridEX.GridEX)_listeErreurs).DataSource = listeRubriques;
+            _listeErreurs.DataSource = listeRubriques;
             // The title gets the singular form for exactly one error and its own wording for zero.
             if (erreurs == 0)
             {
@@ -116,8 +116,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
                 Titre = string.Format("{0} erreurs", erreurs);
             }
 
-            ((Control)_listeErreurs).BindingContext = new BindingContext();
-            ((Janus.Windows.GridEX.GridEX)_listeErreurs).ExpandRecords();
+            _listeErreurs.BindingContext = new BindingContext();
+            _listeErreurs.ExpandRecords();
         }
 
 
@@ -172,7 +172,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 
             _listeErreurs.ColonneMemo = _estColonneMemo;
 
-            ((Janus.Windows.GridEX.GridEX)_listeErreurs).RowFormatStyle.LineAlignment = Janus.Windows.GridEX.TextAlignment.Center;
+            _listeErreurs.RowFormatStyle.LineAlignment = Janus.Windows.GridEX.TextAlignment.Center;
 
             // The employee and period columns come after the error column, so they sit to its
             // right.
@@ -185,9 +185,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             _listeErreurs.SetEmptyGridInfoText("Aucune erreur.");
 
             // Hiérarchie
-            ((Janus.Windows.GridEX.GridEX)_listeErreurs).RootTable.HierarchicalMode = Janus.Windows.GridEX.HierarchicalMode.SelfReference;
-            ((Janus.Windows.GridEX.GridEX)_listeErreurs).RootTable.SelfReferencingSettings.ChildListMember = "EnfantsAffichage";
-            ((Janus.Windows.GridEX.GridEX)_listeErreurs).RootTable.SelfReferencingSettings.AutoSizeColumnOnExpand = true;
+            _listeErreurs.RootTable.HierarchicalMode = Janus.Windows.GridEX.HierarchicalMode.SelfReference;
+            _listeErreurs.RootTable.SelfReferencingSettings.ChildListMember = "EnfantsAffichage";
+            _listeErreurs.RootTable.SelfReferencingSettings.AutoSizeColumnOnExpand = true;
 
             // AutoFit is turned off here, overriding the true set by the designer, so the fixed
             // widths above are kept.
@@ -204,9 +204,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             // Only data records are used; group or header rows leave this null and nothing is
             // synchronised.
             RubriqueBase rubriqueSelectionne = null; ;
-            if (((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow != null && ((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow.RowType == Janus.Windows.GridEX.RowType.Record)
+            if (_listeErreurs.CurrentRow != null && _listeErreurs.CurrentRow.RowType == Janus.Windows.GridEX.RowType.Record)
             {
-                rubriqueSelectionne = ((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow.DataRow as RubriqueBase;
+                rubriqueSelectionne = _listeErreurs.CurrentRow.DataRow as RubriqueBase;
             }
 
             // A missing owner window also prevents synchronisation.
@@ -258,10 +258,10 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         {
             // Both entries are enabled only when the current row has children, because expanding
             // or collapsing a leaf has no effect.
-            _tsmCollapseAll.Enabled = ((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow != null
-                && ((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow.Children > 0;
-            _tsmExpandAll.Enabled = ((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow != null
-                && ((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow.Children > 0;
+            _tsmCollapseAll.Enabled = _listeErreurs.CurrentRow != null
+                && _listeErreurs.CurrentRow.Children > 0;
+            _tsmExpandAll.Enabled = _listeErreurs.CurrentRow != null
+                && _listeErreurs.CurrentRow.Children > 0;
         }
 
         /// <summary>
@@ -271,14 +271,14 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
         private void _expandCollapse(bool expandRow)
         {
             // With no current data row, every row returned by GetRows is affected instead.
-            Janus.Windows.GridEX.GridEXRow[] rows = ((Janus.Windows.GridEX.GridEX)_listeErreurs).GetRows();
+            Janus.Windows.GridEX.GridEXRow[] rows = _listeErreurs.GetRows();
 
             // Modif pour cibler le groupe dans lequel on a fait l'action menu clique droit
-            if (((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow != null && ((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow.DataRow != null)
+            if (_listeErreurs.CurrentRow != null && _listeErreurs.CurrentRow.DataRow != null)
             {
-                ((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow.Expanded = expandRow;
+                _listeErreurs.CurrentRow.Expanded = expandRow;
                 // Only the direct children are changed; deeper levels keep their state.
-                rows = ((Janus.Windows.GridEX.GridEX)_listeErreurs).CurrentRow.GetChildRows();
+                rows = _listeErreurs.CurrentRow.GetChildRows();
             }
 
             foreach (Janus.Windows.GridEX.GridEXRow row in rows)

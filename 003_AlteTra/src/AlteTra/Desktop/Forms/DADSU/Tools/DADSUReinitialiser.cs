@@ -66,7 +66,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 
                 // The zone's parent is cast to RubriqueBase for its label, so this assumes the
                 // parent of an editable zone is a RubriqueBase.
-                _rbGroupeEnCours.Text = string.Format("Le groupe en cours \"{0}\"", ((RubriqueBase)ficheControl.CurrentZone.Rubrique.Parent).NumeroEtLabel);
+                _rbGroupeEnCours.Text = string.Format("Le groupe en cours \"{0}\"", ficheControl.CurrentZone.Rubrique.Parent.NumeroEtLabel);
                 _rubriqueGroupeEnCours = ficheControl.CurrentZone.Rubrique.Parent;
             }
             else

@@ -162,7 +162,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             {
                 // Each row's DataRow must implement both ICalculDADSU and ICalculDonnee, or the
                 // cast throws. Matching is on the exact Code string.
-                if (codesRubriquesParDefaut.Contains(((ICalculDonnee)((ICalculDADSU)row.DataRow)).Code))
+                if (codesRubriquesParDefaut.Contains(((ICalculDADSU)row.DataRow).Code))
                     row.CheckState = RowCheckState.Checked;
             }
 

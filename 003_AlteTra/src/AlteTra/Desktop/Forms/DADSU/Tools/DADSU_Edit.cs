@@ -556,7 +556,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             // combo 84.
             if (Rubrique.RubriqueCahierTechnique.LargeurZoneSaisie > 0)
             {
-                _cbListe.DropDownList.Columns["Code"].Width = (int)Rubrique.RubriqueCahierTechnique.LargeurZoneSaisie;
+                _cbListe.DropDownList.Columns["Code"].Width = Rubrique.RubriqueCahierTechnique.LargeurZoneSaisie;
             }
             else
             {
@@ -584,7 +584,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             {
                 if (Rubrique.RubriqueCahierTechnique.LargeurZoneSaisie > 0)
                 {
-                    _setSize(_cbListe, (int)Rubrique.RubriqueCahierTechnique.LargeurZoneSaisie + 14);
+                    _setSize(_cbListe, Rubrique.RubriqueCahierTechnique.LargeurZoneSaisie + 14);
                 }
                 else
                 {

@@ -237,7 +237,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             var edit = _getEdit();
             // Numero is read through RubriqueBase, the same cast used for LectureSeule in the
             // opening handler.
-            Clipboard.SetText(((RubriqueBase)edit.Rubrique).Numero);
+            Clipboard.SetText(edit.Rubrique.Numero);
         }
 
         /// <summary>
@@ -271,8 +271,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             // Reset and paste share one rule. They are hidden when the field is read-only, when
             // the edit has no FicheControl, or when that FicheControl is read-only. Copy, copy
             // number and the separator always stay visible.
-            _toolStripReinitialiser.Visible = !((RubriqueBase)edit.Rubrique).LectureSeule && edit.FicheControl != null && !edit.FicheControl.LectureSeule;
-            _toolStripColler.Visible = !((RubriqueBase)edit.Rubrique).LectureSeule && edit.FicheControl != null && !edit.FicheControl.LectureSeule;
+            _toolStripReinitialiser.Visible = !edit.Rubrique.LectureSeule && edit.FicheControl != null && !edit.FicheControl.LectureSeule;
+            _toolStripColler.Visible = !edit.Rubrique.LectureSeule && edit.FicheControl != null && !edit.FicheControl.LectureSeule;
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
         }
 
         private DSIJ_SuiviDeclarations()
-            : this((PaieForm)null)
+            : this(null)
         {
         }
 
@@ -112,7 +112,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
         protected override void CreerDeclaration()
         {
-            var dlgCreation = new DSIJ_CreationPopup((PaieForm)this);
+            var dlgCreation = new DSIJ_CreationPopup(this);
             if (dlgCreation.ShowDialog() == DialogResult.OK)
             {
                 Guid? idToSelect = null;
@@ -122,7 +122,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     // under it; the new declaration is selected only after the assistant closes
                     // normally.
                     DesactiveRefresh();
-                    using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, dlgCreation.IdDSIJ, (PaieForm)this))
+                    using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, dlgCreation.IdDSIJ, this))
                         // Closed by its constructor when the declaration cannot be loaded (its message shown).
                         if (!assistant.IsDisposed) assistant.ShowDialog();
                     idToSelect = dlgCreation.IdDSIJ;
@@ -163,15 +163,15 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             switch (dsijManager.AttestationDeSalaireManager.TypeFormulaire)
             {
                 case TypeFormulaireDSIJ.Maladie:
-                    ed = new EditionDSIJ((PaieForm)this, dsijManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS3201);
+                    ed = new EditionDSIJ(this, dsijManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS3201);
                     break;
 
                 case TypeFormulaireDSIJ.AT:
-                    ed = new EditionDSIJ((PaieForm)this, dsijManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS6202);
+                    ed = new EditionDSIJ(this, dsijManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS6202);
                     break;
 
                 case TypeFormulaireDSIJ.InterruptionSup6Mois:
-                    ed = new EditionDSIJ((PaieForm)this, dsijManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS3202);
+                    ed = new EditionDSIJ(this, dsijManager, EditionDSIJ.TypeAttestationDSIJ.AttestionSalaireS3202);
                     break;
             }
 
@@ -245,7 +245,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     var nouveau = DSIJPaieManager.Dupliquer(CurrentPaieMainManager, dsij.InstanceId, TypeActionDSIJ.Rectificative);
                     if (nouveau != null)
                     {
-                        using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, nouveau.InstanceId, (PaieForm)this))
+                        using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, nouveau.InstanceId, this))
                             if (!assistant.IsDisposed) assistant.ShowDialog();
                         idToSelect = nouveau.InstanceId;
                     }
@@ -272,7 +272,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                     var nouveau = DSIJPaieManager.Dupliquer(CurrentPaieMainManager, dsij.InstanceId, TypeActionDSIJ.Reprise);
                     if (nouveau != null)
                     {
-                        using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, nouveau.InstanceId, (PaieForm)this))
+                        using (var assistant = new AssistantDSIJ(PaieAssistantHelper.ModeOuvertureEnum.Modification, nouveau.InstanceId, this))
                             if (!assistant.IsDisposed) assistant.ShowDialog();
                         idToSelect = nouveau.InstanceId;
                     }

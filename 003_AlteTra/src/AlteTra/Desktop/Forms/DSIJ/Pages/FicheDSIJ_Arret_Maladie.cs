@@ -28,13 +28,13 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
             // The child and subrogation links take their objects directly, not through a data
             // member, so they do not follow later changes of BindingSource.
-            _linkEnfant.DataSource = ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Package_ContexteSalarie)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie).Enfant.Pphysique;
-            _linkSubrogation.DataSource = ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Package_AttestationDeSalaire)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire).SubrogationDuSalaire;
+            _linkEnfant.DataSource = DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.Enfant.Pphysique;
+            _linkSubrogation.DataSource = DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.SubrogationDuSalaire;
 
             // Maternity and paternity rows are chosen once, at load. This holds because the
             // type-of-absence combo is disabled after loading.
-            _pnLigneFormulaireMaternite.Visible = ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_ArretDeTravail)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail).UI_TypeArret == TypeArretDSIJ.AttestationSalaireMaternite;
-            _pnLigneFormulairePaternite.Visible = ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_ArretDeTravail)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail).UI_TypeArret == TypeArretDSIJ.AttestationSalairePaternite;
+            _pnLigneFormulaireMaternite.Visible = DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeArret == TypeArretDSIJ.AttestationSalaireMaternite;
+            _pnLigneFormulairePaternite.Visible = DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.ArretDeTravail.UI_TypeArret == TypeArretDSIJ.AttestationSalairePaternite;
 
             // Highlights the return-to-work panel only when creating a statement whose status is
             // A_telecharger.
@@ -78,10 +78,10 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
             // The request checkbox depends on whether subrogation is authorised. The dates and the
             // IBAN button below depend on whether it is actually requested.
-            _ckDemandeSubrogation.Enabled = !BindingSource.IsReadOnlyMode && ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_SubrogationDuSalaire)((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Package_AttestationDeSalaire)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire).SubrogationDuSalaire).UI_DemandeSubrogationAutorisee;
-            _dtDebutSubrogation.Enabled = !BindingSource.IsReadOnlyMode && ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_SubrogationDuSalaire)((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Package_AttestationDeSalaire)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire).SubrogationDuSalaire).UI_DemandeSubrogation;
-            _dtFinSubrogation.Enabled = !BindingSource.IsReadOnlyMode && ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_SubrogationDuSalaire)((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Package_AttestationDeSalaire)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire).SubrogationDuSalaire).UI_DemandeSubrogation;
-            _btIBAN.Enabled = !BindingSource.IsReadOnlyMode && ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_SubrogationDuSalaire)((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Package_AttestationDeSalaire)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire).SubrogationDuSalaire).UI_DemandeSubrogation;
+            _ckDemandeSubrogation.Enabled = !BindingSource.IsReadOnlyMode && DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.SubrogationDuSalaire.UI_DemandeSubrogationAutorisee;
+            _dtDebutSubrogation.Enabled = !BindingSource.IsReadOnlyMode && DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.SubrogationDuSalaire.UI_DemandeSubrogation;
+            _dtFinSubrogation.Enabled = !BindingSource.IsReadOnlyMode && DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.SubrogationDuSalaire.UI_DemandeSubrogation;
+            _btIBAN.Enabled = !BindingSource.IsReadOnlyMode && DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire.SubrogationDuSalaire.UI_DemandeSubrogation;
         }
 
         /// <summary>

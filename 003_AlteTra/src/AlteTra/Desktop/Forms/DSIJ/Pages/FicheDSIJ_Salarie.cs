@@ -55,8 +55,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             // The hiring-date row is shown only for work-accident forms. The cast assumes
             // ArretDeTravail is a Class_ArretDeTravail, and a null context or a different type
             // throws here.
-            _pnLigneEmploi_AT.Visible = ((AlteTra.Model.DeclarationDSIJ.Calculs.Cahier.Class_ArretDeTravail)DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire
-                .ContexteSalarie.ArretDeTravail).UI_TypeFormulaire == TypeFormulaireDSIJ.AT;
+            _pnLigneEmploi_AT.Visible = DSIJPaieManager.AttestationDeSalaireManager.AttestationDeSalaire
+                .ContexteSalarie.ArretDeTravail.UI_TypeFormulaire == TypeFormulaireDSIJ.AT;
         }
 
         #region component designer generated code

@@ -27,7 +27,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
             ((ISupportInitialize)ListeBindingSource).BeginInit();
             ((ISupportInitialize)Liste).BeginInit();
             base.SuspendLayout();
-            ((BindingSource)ListeBindingSource).DataSource = typeof(CalculDSIJBindingObject);
+            ListeBindingSource.DataSource = typeof(CalculDSIJBindingObject);
             gridEXLayout.LayoutString = componentResourceManager.GetString("Liste_DesignTimeLayout.LayoutString");
             Liste.DesignTimeLayout = gridEXLayout;
             base.AutoScaleDimensions = new SizeF(6f, 13f);

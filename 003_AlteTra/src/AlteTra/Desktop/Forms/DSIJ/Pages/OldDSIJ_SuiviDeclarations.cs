@@ -446,7 +446,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
                         // The sent-status test is made before Delete and again after it, so a
                         // declaration that was deleted is never also reported as refused.
                         if (infoDSIJ != null && infoDSIJ.Dsij.Statut != StatutDSIJ.Envoyee)
-                            ((UbiTransactable)infoDSIJ.Dsij).Delete();
+                            infoDSIJ.Dsij.Delete();
                         if (infoDSIJ != null && infoDSIJ.Dsij.Statut == StatutDSIJ.Envoyee)
                             errors.Add(new UbiError(UbiError.SeverityEnum.Error, null, null, String.Format("La déclaration \"{0}\" est envoyée, elle ne peut être supprimée.", infoDSIJ.Label)));
                     }

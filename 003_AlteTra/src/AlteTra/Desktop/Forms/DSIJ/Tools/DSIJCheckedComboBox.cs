@@ -20,15 +20,15 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
         /// <param name="nom"></param>
         public static new void LoadDataSource(PaieCheckedComboBox cb, DSIJPaieManager DSIJPaieManager, string nom)
         {
-            ((CheckedComboBox)cb).DropDownList.Columns.Add("Code");
-            ((CheckedComboBox)cb).DropDownList.Columns[0].Width = ((CheckedComboBox)cb).Width;
-            ((CheckedComboBox)cb).DropDownList.Columns[0].ShowRowSelector = true;
-            ((CheckedComboBox)cb).DropDownList.Columns.Add("Libelle");
-            ((CheckedComboBox)cb).DropDownList.Columns[1].Width = 300;
-            ((CheckedComboBox)cb).DropDownList.Columns["Libelle"].Caption = "Libellé";
-            ((CheckedComboBox)cb).DropDownValueMember = "Code";
-            ((CheckedComboBox)cb).DropDownDisplayMember = "Code";
-            ((CheckedComboBox)cb).ValueItemDataMember = "Code";
+            cb.DropDownList.Columns.Add("Code");
+            cb.DropDownList.Columns[0].Width = cb.Width;
+            cb.DropDownList.Columns[0].ShowRowSelector = true;
+            cb.DropDownList.Columns.Add("Libelle");
+            cb.DropDownList.Columns[1].Width = 300;
+            cb.DropDownList.Columns["Libelle"].Caption = "Libellé";
+            cb.DropDownValueMember = "Code";
+            cb.DropDownDisplayMember = "Code";
+            cb.ValueItemDataMember = "Code";
             // The name is looked up in the imported specification's tables; the columns above are
             // set up even when no table matches.
             Table table = DSIJPaieManager.ListeTables.FindTableByNom(nom);
@@ -36,7 +36,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
             // and shows no choices.
             if (null != table)
             {
-                ((CheckedComboBox)cb).DropDownDataSource = table.Valeurs;
+                cb.DropDownDataSource = table.Valeurs;
             }
 
         }

@@ -39,8 +39,8 @@ namespace AlteTra.Desktop.Forms.DSIJ.Tools
 
             // Periods are kept newest first, so the last item holds the earliest start and the
             // first item holds the latest end.
-            _dpDebut.BindableValue = Periodes.Count <= 0 ? (DateTime?)null : Periodes[Periodes.Count - 1].Debut;
-            _dpFin.BindableValue = Periodes.Count <= 0 ? (DateTime?)null : Periodes[0].Fin;
+            _dpDebut.BindableValue = Periodes.Count <= 0 ? null : Periodes[Periodes.Count - 1].Debut;
+            _dpFin.BindableValue = Periodes.Count <= 0 ? null : Periodes[0].Fin;
         }
 
         private void _genererPeriode(string frequence)

@@ -152,7 +152,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                             // row; one with several yields a row per match.
                             etablissementContratValeurBindingObjects = from ece in etablissementContratExternes
                                                                        join lien1 in jointure
-                                                                       on (IContratExterne)ece equals lien1.ce.ContratExterne into right
+                                                                       on ece equals lien1.ce.ContratExterne into right
                                                                        from r in right.DefaultIfEmpty()
                                                                        select new EtablissementContratValeur
                                                                        {

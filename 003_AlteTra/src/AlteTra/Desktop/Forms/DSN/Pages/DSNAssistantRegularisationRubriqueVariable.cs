@@ -138,7 +138,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 				if (calculDonnee != null)
 				{
 					_calculDonnee = new CalculDSNBindingObject();
-					_calculDonnee.SetBusinessObject((UbiTransactable)calculDonnee);
+					_calculDonnee.SetBusinessObject(calculDonnee);
 					if (!_updateCalculRegularisation)
 					{
 						// AlreadyCreate records on the shared parameters that a new regularisation
@@ -151,7 +151,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 					else
 					{
 						_calculDonneeRegularisation = new CalculDonneeRegularisationBindingObject();
-						_calculDonneeRegularisation.SetBusinessObject((UbiTransactable)calculDonneeRegularisation);
+						_calculDonneeRegularisation.SetBusinessObject(calculDonneeRegularisation);
 					}
 				}
 				else
@@ -392,13 +392,13 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 						IAssociationCalculDonneeVariableRegularisation associationCalculDonneeVariableRegularisation = element.AssociationCalculDonneeVariableRegularisation;
 						// PaieSage associations are deactivated instead of deleted, so the
 						// standard plan row is kept; rows of any other origin are deleted.
-						if (((IPaieTransactable)associationCalculDonneeVariableRegularisation).Origine == OrigineObjet.PaieExterne)
+						if (associationCalculDonneeVariableRegularisation.Origine == OrigineObjet.PaieExterne)
 						{
 							associationCalculDonneeVariableRegularisation.Desactive = true;
 						}
 						else
 						{
-							((UbiTransactable)associationCalculDonneeVariableRegularisation).Delete();
+							associationCalculDonneeVariableRegularisation.Delete();
 						}
 					}
 				}
@@ -462,13 +462,13 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 					if (element != null)
 					{
 						IAssociationCalculDonneeRubriqueRegularisation associationCalculDonneeRubriqueRegularisation = element.AssociationCalculDonneeRubriqueRegularisation;
-						if (((IPaieTransactable)associationCalculDonneeRubriqueRegularisation).Origine == OrigineObjet.PaieExterne)
+						if (associationCalculDonneeRubriqueRegularisation.Origine == OrigineObjet.PaieExterne)
 						{
 							associationCalculDonneeRubriqueRegularisation.Desactive = true;
 						}
 						else
 						{
-							((UbiTransactable)associationCalculDonneeRubriqueRegularisation).Delete();
+							associationCalculDonneeRubriqueRegularisation.Delete();
 						}
 					}
 				}

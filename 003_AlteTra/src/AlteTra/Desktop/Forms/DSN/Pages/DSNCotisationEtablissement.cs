@@ -227,9 +227,9 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 // Refresh des contrats externes
                 RefreshCotisationContrat(EstOrganismeComplementaire);
                 // Sélection systématique du premier contrat de la liste.
-                if (((GridEX)((MultiColumnCombo)CbCotisationContrat).DropDownList).RowCount > 0 && ((MultiColumnCombo)CbCotisationContrat).SelectedIndex == -1)
+                if (CbCotisationContrat.DropDownList.RowCount > 0 && CbCotisationContrat.SelectedIndex == -1)
                 {
-                    ((MultiColumnCombo)CbCotisationContrat).SelectedIndex = 0;
+                    CbCotisationContrat.SelectedIndex = 0;
                 }
                 // Cas particulier pour les caisses de la 4e DSN
                 if (OSelectedCaisseExterne.TypeOrganisme == TypeOrganismeEnum.CaisseProtocolaire4DSN)

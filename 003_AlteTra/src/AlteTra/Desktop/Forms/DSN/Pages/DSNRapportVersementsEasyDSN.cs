@@ -41,7 +41,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 		private PaieLabelNew paieLabelPeriodicite;
 
 		public DSNRapportVersementsEasyDSN()
-			: this((PaieForm)null, (ParametresVersements)null, (ListeVersementsCumul)null)
+			: this(null, null, null)
 		{
 		}
 

@@ -964,7 +964,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages {
             if (_grille.RootTable.Columns.Count > 0)
             {
                 // lors du réaffichage de la grille, il arrive que des cellules n'existent pas du tout
-                GridEXCell cell = (GridEXCell) _grille.CurrentRow.Cells[keyColonne];
+                GridEXCell cell = _grille.CurrentRow.Cells[keyColonne];
                 if (cell != null)
                 {
                     DADSU_Edit.SetFormat(_currentDADSUEdit.Rubrique, cell, _currentDADSUEdit.Rubrique.Valeur,

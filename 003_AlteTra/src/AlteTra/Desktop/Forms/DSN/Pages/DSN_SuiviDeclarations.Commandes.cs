@@ -517,7 +517,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     }
                     finally
                     {
-                        ActiveRefresh(true, (Guid?)null);
+                        ActiveRefresh(true, null);
                     }
                 }
             }
@@ -571,7 +571,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     }
                     finally
                     {
-                        ActiveRefresh(true, (Guid?)null);
+                        ActiveRefresh(true, null);
                     }
                 }
             }
@@ -614,7 +614,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     }
                     finally
                     {
-                        ActiveRefresh(true, (Guid?)null);
+                        ActiveRefresh(true, null);
                     }
                 }
             }

@@ -191,7 +191,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             _nbFractions = MainDSN.NombreFractions;
             BindingSource.DataSourceType = typeof(DSNMensuelleBindingObject);
             var bindingObject = new DSNMensuelleBindingObject();
-            bindingObject.SetBusinessObject((UbiTransactable)MainDSN);
+            bindingObject.SetBusinessObject(MainDSN);
             BindingSource.DataSource = bindingObject;
         }
 

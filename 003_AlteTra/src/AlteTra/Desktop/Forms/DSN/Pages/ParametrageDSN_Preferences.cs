@@ -109,7 +109,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         {
             InitializeComponent();
 
-            _cbEtablissementsDeclares.ParentForm = (UbiForm)PaieParentForm;
+            _cbEtablissementsDeclares.ParentForm = PaieParentForm;
 
             lbMessageActivationPhase.Visible = false;
 
@@ -437,7 +437,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                         // Index 0 is the "no version" entry and maps to null; any other entry is
                         // unboxed from the combo item's enum value.
                         Nullable<VersionPASRAU> versionSelectionneePASRAU = (_cbNormeDSNPASRAU.SelectedIndex > 0) ?
-                                                                            (VersionPASRAU?)(object)((UbiEnumDataSourceItem)_cbNormeDSNPASRAU.SelectedValue).Value : null;
+                                                                            (VersionPASRAU?)((UbiEnumDataSourceItem)_cbNormeDSNPASRAU.SelectedValue).Value : null;
 
                         // Assigned only when different, so an unchanged value does not mark the
                         // object as modified.
@@ -449,7 +449,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                     else
                     {
                         Nullable<VersionDSN> versionSelectionneeDSN = (_cbNormeDSNPASRAU.SelectedIndex > 0) ?
-                                                                      (VersionDSN?)(object)((UbiEnumDataSourceItem)_cbNormeDSNPASRAU.SelectedValue).Value : null;
+                                                                      (VersionDSN?)((UbiEnumDataSourceItem)_cbNormeDSNPASRAU.SelectedValue).Value : null;
 
                         if (versionSelectionneeDSN != societeBindingObject.DSNNormeCT)
                         {

@@ -301,7 +301,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         DropDownCommand btEditionEditionCotisationsURSSAF, DropDownCommand btEditionAnalyseMontantsDSN, DropDownCommand btEditionDetailCotisationsURSSAF, DropDownCommand btEditionSyntheseDsnMensuelle, RibbonGroup gpOutils,
         ButtonCommand btDSNVal, ButtonCommand btDSNFPOC, ButtonCommand btSelectionBulletins)
     {
-      IPaieMainManager mainManager = ((IPaieTransactable)dsn).MainManager;
+      IPaieMainManager mainManager = dsn.MainManager;
       bool estDSNNeantOuAnnuleRemplaceDSNOrigineNeant = DSNPaieHelper.EstDSNNeantOuAnnuleRemplaceDSNOrigineNeant(dsn, mainManager);
       // Cancel-and-replace and null declarations cannot have their data edited.
       gpDonnees.Enabled = (dsn.TypeDeclaration != TypeDeclarationDSN.AnnuleRemplace && !estDSNNeantOuAnnuleRemplaceDSNOrigineNeant);

@@ -205,7 +205,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 if (sActionDSN != null)
                 {
                     SalarieActionsDSNBindingObject result = new SalarieActionsDSNBindingObject();
-                    result.SetBusinessObject((UbiTransactable)sActionDSN);
+                    result.SetBusinessObject(sActionDSN);
                     return result;
                 }
             }
@@ -215,7 +215,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 if (sOptionDSN != null)
                 {
                     SalarieOptionsDSNBindingObject result = new SalarieOptionsDSNBindingObject();
-                    result.SetBusinessObject((UbiTransactable)sOptionDSN);
+                    result.SetBusinessObject(sOptionDSN);
                     return result;
                 }
             }
@@ -225,7 +225,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                 if (sBonSouscriptionDSN != null)
                 {
                     SalarieBonsSouscriptionDSNBindingObject result = new SalarieBonsSouscriptionDSNBindingObject();
-                    result.SetBusinessObject((UbiTransactable)sBonSouscriptionDSN);
+                    result.SetBusinessObject(sBonSouscriptionDSN);
                     return result;
                 }
             }

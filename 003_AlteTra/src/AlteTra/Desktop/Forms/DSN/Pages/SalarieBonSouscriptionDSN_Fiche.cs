@@ -23,7 +23,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
         public SalarieBonSouscriptionDSN_Fiche() : this(null) { }
 
         public SalarieBonSouscriptionDSN_Fiche(SalarieActionnariatDSN_Liste owner) : 
-                base((PaieForm)owner) 
+                base(owner) 
         {
             InitializeComponent();
             Titre = Title;

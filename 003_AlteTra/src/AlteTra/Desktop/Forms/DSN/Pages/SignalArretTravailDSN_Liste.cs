@@ -275,7 +275,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
       if (SalarieArret != null)
       {
         SalarieArretTravailDSNBindingObject salarieArretBinding = new SalarieArretTravailDSNBindingObject();
-        salarieArretBinding.SetBusinessObject((UbiTransactable)SalarieArret);
+        salarieArretBinding.SetBusinessObject(SalarieArret);
         return salarieArretBinding;
       }
       else
@@ -431,7 +431,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
 
         // All creations share one transaction scope, so they are committed together by the single
         // Commit call after the loop.
-        using (UbiTransactionScope Scope = new UbiTransactionScope((UbiMainManager)mainManager))
+        using (UbiTransactionScope Scope = new UbiTransactionScope(mainManager))
         {
           foreach (var row in rows)
           {

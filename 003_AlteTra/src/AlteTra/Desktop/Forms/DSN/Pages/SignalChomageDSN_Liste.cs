@@ -167,7 +167,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // reloaded only when the form closes with OK, so a cancel leaves the grid as it was.
             var detailsWindow = SignalChomageDSN_Fiche.OpenFormInInsertMode(typeof(SignalChomageDSN_Fiche), true, this, true);
 
-            if (((Form)detailsWindow).DialogResult == DialogResult.OK)
+            if (detailsWindow.DialogResult == DialogResult.OK)
             {
                 LoadDataSource();
             }
@@ -184,7 +184,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // that form closes with OK.
             var detailsWindow = SignalMultiChomageDSN_Fiche.OpenFormInInsertMode(typeof(SignalMultiChomageDSN_Fiche), true, this, true);
 
-            if (((Form)detailsWindow).DialogResult == DialogResult.OK)
+            if (detailsWindow.DialogResult == DialogResult.OK)
             {
                 LoadDataSource();
             }
@@ -376,7 +376,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
                            "Confirmez-vous l'exclusion de la ligne sélectionnée ?";
 
                 var result = PaieMessageBoxHelper.PaieMessageBoxYesNo(
-                    (PaieForm)this,
+                    this,
                     message,
                     PaieMessageBoxHelper.CaptionAttention,
                     MessageBoxIcon.Warning);

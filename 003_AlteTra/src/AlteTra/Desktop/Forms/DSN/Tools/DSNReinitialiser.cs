@@ -71,7 +71,7 @@ internal class DSNReinitialiser : PaieFicheModale
     /// dereferences at once, so it cannot build a usable dialog.
     /// </summary>
     private DSNReinitialiser()
-        : this((PaieForm)null, (DSNFicheControl)null)
+        : this(null, null)
     {
     }
 

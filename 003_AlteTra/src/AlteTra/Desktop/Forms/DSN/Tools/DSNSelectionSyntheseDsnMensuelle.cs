@@ -45,7 +45,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools {
 
     //-----------------------------------------------------------------
     private DSNSelectionSyntheseDsnMensuelle() : 
-      this((PaieForm)null, (IPaieMainManager)null, (DSNPaieManager)null, (List<Guid>)null, (ParametresDetailMontantsDUCS)null) { }
+      this(null, null, null, null, null) { }
     //-----------------------------------------------------------------
     public DSNSelectionSyntheseDsnMensuelle(PaieForm owner, IPaieMainManager mainManager, DSNPaieManager DSNPaieManager, List<Guid> listeDSNs, ParametresDetailMontantsDUCS parametres) :
       base(owner, EditionDADSUHelper.TypeExport.Aucun) {

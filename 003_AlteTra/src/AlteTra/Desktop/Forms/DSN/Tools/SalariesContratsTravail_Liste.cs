@@ -112,7 +112,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
             if (cttDSN != null)
             {
                 SalarieContratTravailDSNBindingObject result = new SalarieContratTravailDSNBindingObject();
-                result.SetBusinessObject((UbiTransactable)cttDSN);
+                result.SetBusinessObject(cttDSN);
                 return result;
             }
             return dataRow;
@@ -138,7 +138,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
             bool contratAvecFin = false;
             //ON POURRAIT GERER LA SUPPRESSION EN LOT MAIS POUR CELA IL FAUDRAIT VERIFIER SI LE CONTRAT ABOUTIT A UNE FIN DE CONTRAT
             //DONC INTERROGATION DE CHAQUE CONTRAT AU FINAL
-            using (UbiTransactionScope transaction = new UbiTransactionScope((UbiMainManager)CurrentPaieMainManager))
+            using (UbiTransactionScope transaction = new UbiTransactionScope(CurrentPaieMainManager))
             {
                 // Each contract is checked one by one because a contract with a recorded end must
                 // not be deleted; those are skipped and reported after the commit.
@@ -151,7 +151,7 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                     {
                         if (value.ContratFromVueAvecFinContrat(CurrentPaieMainManager) == false)
                         {
-                            ((UbiTransactable)cttDSN).Delete();
+                            cttDSN.Delete();
                         }
                         else
                         {

@@ -53,22 +53,22 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
         }
         public DateTime? DateDebut
         {
-            get { return _bulletinImport == null ? (DateTime?)null : _bulletinImport.DateDebut.ToNullableDateTime(); }
+            get { return _bulletinImport == null ? null : _bulletinImport.DateDebut.ToNullableDateTime(); }
             set { _bulletinImport.DateDebut = value.FromNullableDateTime(); }
         }
         public DateTime? DateFin
         {
-            get { return _bulletinImport == null ? (DateTime?)null : _bulletinImport.DateFin.ToNullableDateTime(); }
+            get { return _bulletinImport == null ? null : _bulletinImport.DateFin.ToNullableDateTime(); }
             set { _bulletinImport.DateFin = value.FromNullableDateTime(); }
         }
         public Int32? Numero
         {
-            get { return _bulletinImport == null ? (int?)null : _bulletinImport.Numero; }
+            get { return _bulletinImport == null ? null : _bulletinImport.Numero; }
             set { _bulletinImport.Numero = value; }
         }
         public DateTime? DatePaiement
         {
-            get { return _bulletinImport == null ? (DateTime?)null : _bulletinImport.DatePaiement.ToNullableDateTime(); }
+            get { return _bulletinImport == null ? null : _bulletinImport.DatePaiement.ToNullableDateTime(); }
             set { _bulletinImport.DatePaiement = value.FromNullableDateTime(); }
         }
         #endregion

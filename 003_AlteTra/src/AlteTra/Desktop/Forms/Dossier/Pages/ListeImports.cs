@@ -36,7 +36,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             ((ISupportInitialize)Liste).BeginInit();
             base.contextMenuStrip.SuspendLayout();
             base.SuspendLayout();
-            ((BindingSource)ListeBindingSource).DataSource = typeof(ImportBindingObject);
+            ListeBindingSource.DataSource = typeof(ImportBindingObject);
             gridEXLayout.LayoutString = componentResourceManager.GetString("Liste_DesignTimeLayout.LayoutString");
             Liste.DesignTimeLayout = gridEXLayout;
             base.contextMenuStrip.Items.AddRange(new ToolStripItem[2]

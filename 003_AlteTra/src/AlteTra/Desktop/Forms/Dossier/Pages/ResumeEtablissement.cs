@@ -80,8 +80,8 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             // the address boxes follow whichever establishment is current. This must run after
             // InitializeComponent, which sets that source's DataSource to a type.
             Ecran = typeof(FicheEtablissement);
-            ((BindingSource)_linkedAdresseBindingSource).DataSource = (object)ResumeBindingSource;
-            ((BindingSource)_linkedAdresseBindingSource).DataMember = "Adresse";
+            _linkedAdresseBindingSource.DataSource = ResumeBindingSource;
+            _linkedAdresseBindingSource.DataMember = "Adresse";
         }
 
         protected override void Dispose(bool disposing)
@@ -130,7 +130,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             ((ISupportInitialize)_linkedAdresseBindingSource).BeginInit();
             ((ISupportInitialize)_cbPays).BeginInit();
             SuspendLayout();
-            ((BindingSource)ResumeBindingSource).DataSource = typeof(EtablissementBindingObject);
+            ResumeBindingSource.DataSource = typeof(EtablissementBindingObject);
             ResumeBindingSource.DataSourceType = typeof(EtablissementBindingObject);
             labelTitre.DataBindings.Add(new Binding("Text", ResumeBindingSource, "Label", true));
             labelTitre.Size = new Size(200, 22);
@@ -203,7 +203,7 @@ namespace AlteTra.Desktop.Forms.Dossier.Pages
             _tbRaisonSociale.Size = new Size(297, 20);
             _tbRaisonSociale.TabIndex = 6;
             _linkedAdresseBindingSource.AllowNew = true;
-            ((BindingSource)_linkedAdresseBindingSource).DataSource = typeof(AdresseBindingObject);
+            _linkedAdresseBindingSource.DataSource = typeof(AdresseBindingObject);
             _linkedAdresseBindingSource.DataSourceType = typeof(AdresseBindingObject);
             _lbAdresseNumeroVoie.AutoSize = true;
             _lbAdresseNumeroVoie.Font = new Font("Tahoma", 8f);

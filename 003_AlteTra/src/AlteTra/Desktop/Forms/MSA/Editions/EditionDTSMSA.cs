@@ -429,7 +429,7 @@ namespace AlteTra.Desktop.Forms.MSA.Editions
                 {
                     // The file is written only when the amount check found data to print, so no
                     // empty workbook is created.
-                    if ((edition as EditionControleMontantDTSMSA).DonneesAImprimer)
+                    if (edition.DonneesAImprimer)
                         _sauveFichierExcel(_formSelection.FileName, edition);
                 }
                 return edition;

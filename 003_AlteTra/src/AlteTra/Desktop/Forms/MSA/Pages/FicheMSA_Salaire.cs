@@ -425,7 +425,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
                 // Nothing is added or removed when the declaration is locked.
                 if (_ouvreTransaction())
                 {
-                    DeclarationDtsMsaElementCalcul ligneRemun = this.Remuneration.ListeRemunerations.AddNew() as DeclarationDtsMsaElementCalcul;
+                    DeclarationDtsMsaElementCalcul ligneRemun = this.Remuneration.ListeRemunerations.AddNew();
 
                     ligneRemun.CodeCalculMSA          = "08";
                     // The initial code differs from the current code on purpose and is kept as

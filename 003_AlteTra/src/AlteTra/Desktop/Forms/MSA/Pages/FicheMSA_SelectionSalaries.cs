@@ -47,7 +47,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
             MSABindingObject msaBindingObject = new MSABindingObject();
             // Binds the form to the declaration's own business object. The included and excluded
             // lists each get their own binding objects.
-            msaBindingObject.SetBusinessObject((UbiTransactable)_msa);
+            msaBindingObject.SetBusinessObject(_msa);
             BindingSource.DataSource = msaBindingObject;
             _initialiseListeSalariesExclus();
             _initialiseListeSalariesInclus();
@@ -96,7 +96,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
             foreach (IMSASalarie msaSalarie in _declaration.Msa.MSASalaries)
             {
                 MSASalarieBindingObject msaSalarieBo = new MSASalarieBindingObject();
-                msaSalarieBo.SetBusinessObject((UbiTransactable)msaSalarie);
+                msaSalarieBo.SetBusinessObject(msaSalarie);
                 bool estSalarieInclus = _msaSalarieEstInclus(msaSalarie);
                 // Each employee lands in exactly one of the two lists. Declared and Mixte go to
                 // the included list, and every other value goes to the excluded list.

@@ -23,13 +23,13 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 		/// Parameterless constructor for the forms designer only; it passes a null owner through
 		/// the public constructor.
 		/// </summary>
-		private FicheParametrageCalculMSA() : this((PaieListe)null) { }
+		private FicheParametrageCalculMSA() : this(null) { }
 
 		/// <summary>
 		/// The owner list is passed to the base as a PaieForm; a null owner is accepted here
 		/// because the designer path supplies one.
 		/// </summary>
-		public FicheParametrageCalculMSA(PaieListe owner) : base((PaieForm)owner, typeof(CalculMSABindingObject))
+		public FicheParametrageCalculMSA(PaieListe owner) : base(owner, typeof(CalculMSABindingObject))
 		{
 			InitializeComponent();
 

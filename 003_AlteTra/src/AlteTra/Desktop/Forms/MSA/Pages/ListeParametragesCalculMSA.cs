@@ -23,7 +23,7 @@ namespace AlteTra.Desktop.Forms.MSA.Pages
 		/// <summary>
 		/// Parameterless constructor for the forms designer only; it forwards a null owner.
 		/// </summary>
-		private ListeParametragesCalculMSA() : this((PaieForm)null) { }
+		private ListeParametragesCalculMSA() : this(null) { }
 
 		public ListeParametragesCalculMSA(PaieForm owner) : base(owner, typeof(CalculMSABindingObject))
 		{

@@ -441,7 +441,7 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
                     // The handler was attached through the UIComboBox type, so it is detached
                     // through the same type.
                     PaieCBEnum ce = (PaieCBEnum)CtrlEdit;
-                    ((UIComboBox)ce).SelectedItemChanged -= new EventHandler(ctrlEdit_SelectedItemChanged);
+                    ce.SelectedItemChanged -= new EventHandler(ctrlEdit_SelectedItemChanged);
                     ((PaieCBEnum)CtrlEdit).Enter -= new EventHandler(ctrlEdit_Enter);
                 }
                 else if (CtrlEdit is PaieCBListe)
@@ -699,7 +699,7 @@ namespace AlteTra.Desktop.Forms.MSA.Tools
             : this(msaFicheControl, length, TypeCtrlEditMSA.Booleen, champs, libelleZone)
         {
             CtrlEdit = ctrlEdit;
-            ((UIComboBox)ctrlEdit).SelectedItemChanged += new EventHandler(ctrlEdit_SelectedItemChanged);
+            ctrlEdit.SelectedItemChanged += new EventHandler(ctrlEdit_SelectedItemChanged);
             ctrlEdit.Enter += new EventHandler(ctrlEdit_Enter);
             ValeurInitiale = (champs as ChampsMSAString).ValeurInitiale;
 

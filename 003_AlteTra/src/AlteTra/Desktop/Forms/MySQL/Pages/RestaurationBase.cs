@@ -141,7 +141,7 @@ namespace AlteTra.Desktop.Forms.MySQL.Pages
 
     private void _restaurationFichier(string nomFichier, string date, string heure)
     {
-      if (PaieMessageBoxHelper.PaieMessageBoxOkCancel((PaieForm)null, "Confirmez-vous la restauration de la sauvegarde du " + date + " à " + heure + " ?", "Restauration") == DialogResult.OK)
+      if (PaieMessageBoxHelper.PaieMessageBoxOkCancel(null, "Confirmez-vous la restauration de la sauvegarde du " + date + " à " + heure + " ?", "Restauration") == DialogResult.OK)
       {
         // On restaure le fichier
         UbiErrorContainer errorContainer = new UbiErrorContainer();

@@ -110,7 +110,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
         ((SxxBase)dataRow).Messages.Clear();
         if (_listeMessages.CheckedValues != null)
         {
-          foreach (object value in (object[])_listeMessages.CheckedValues)
+          foreach (object value in _listeMessages.CheckedValues)
           {
             ((SxxBase)dataRow).Messages.Add((MessageDADSU_Cahier)value);
           }
@@ -119,7 +119,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
         // no value of its own.
         if (((SxxBase)dataRow).Parent != null)
         {
-          if (((SxxBase)dataRow).MessagesXml == ((SxxBase)((SxxBase)dataRow).Parent).MessagesXml)
+          if (((SxxBase)dataRow).MessagesXml == ((SxxBase)dataRow).Parent.MessagesXml)
           {
             ((SxxBase)dataRow).MessagesXml = null;
           }
@@ -146,7 +146,7 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
     {
       if (dataRow != null && ((SxxBase)dataRow).Parent != null)
       {
-        _listeGroupes.Value = ((SxxBase)((SxxBase)dataRow).Parent).Numero;
+        _listeGroupes.Value = ((SxxBase)dataRow).Parent.Numero;
       }
       else
       {
@@ -1988,11 +1988,11 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
       // Pour une aide, on prend l'identifiant comme nom de fichier
       if (commandKey=="Aide")
       {
-        return string.Format(@"{0}\{1}.xml",repertoire, (object)row["Identifiant"]);
+        return string.Format(@"{0}\{1}.xml",repertoire, row["Identifiant"]);
       }
 
       // Erreurs...on met par catégorie
-      return string.Format(@"{0}\{1}.{2}-{3}.xml", repertoire, (object)row["category"], (object)row["type"], (object)row["id"]);
+      return string.Format(@"{0}\{1}.{2}-{3}.xml", repertoire, row["category"], row["type"], row["id"]);
     }
 
     private string _getTitre(DataRow row, string commandKey)
@@ -2000,11 +2000,11 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
       // Pour une aide, on utilise le nom complet Identifiant-Nom
       if (commandKey == "Aide")
       {
-        return string.Format(@"{0} - {1}", (object)row["Identifiant"], (object)row["Nom"]);
+        return string.Format(@"{0} - {1}", row["Identifiant"], row["Nom"]);
       }
 
       // Pour une erreur, on met la catégorie
-      return string.Format(@"{0}", (object)row["category"]);
+      return string.Format(@"{0}", row["category"]);
     }
 
     private string _getDescription(DataRow row, string commandKey)

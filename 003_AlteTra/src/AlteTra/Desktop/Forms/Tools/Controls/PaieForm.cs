@@ -98,7 +98,7 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
                     {
                         foreach (UbiBaseObject.Factory factory in grille.FactoriesRegisteredForProxies)
                         {
-                            SbfClientObserversManager observersManager = SbfClientObserversManager.GetObserversManager((UbiMainManager)CurrentPaieMainManager);
+                            SbfClientObserversManager observersManager = SbfClientObserversManager.GetObserversManager(CurrentPaieMainManager);
                             observersManager.RegisterObserver(factory, FactoryModifiedEventHandler);
                         }
                     }
@@ -131,7 +131,7 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
                         foreach (UbiBaseObject.Factory factory in grille.FactoriesRegisteredForProxies)
                         {
                             // Construction du manager comme cela au même moment de la création pour ne pas créer un contexte différent
-                            SbfClientObserversManager observersManager = SbfClientObserversManager.GetObserversManager((UbiMainManager)CurrentPaieMainManager);
+                            SbfClientObserversManager observersManager = SbfClientObserversManager.GetObserversManager(CurrentPaieMainManager);
                             observersManager.UnregisterObserver(factory, FactoryModifiedEventHandler);
                         }
                     }

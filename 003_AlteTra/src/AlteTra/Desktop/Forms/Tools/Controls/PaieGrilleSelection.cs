@@ -64,7 +64,7 @@ namespace AlteTra.Desktop.Forms.Tools.Controls
                     IPaieTransactable pt = (row.DataRow as IPaieTransactable);
                     if (pt != null)
                     {
-                        ((UbiTransactable)pt).Delete();
+                        pt.Delete();
                     }
                 }
                 utr.Commit();

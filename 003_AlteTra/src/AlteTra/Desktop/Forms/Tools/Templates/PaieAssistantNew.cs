@@ -66,7 +66,7 @@ internal class PaieAssistantNew : PaieFenetre, IPaieAssistant
 	}
 
 	private PaieAssistantNew()
-		: this(PaieAssistantHelper.ModeOuvertureEnum.Modification, (AlteTra.Desktop.Forms.Tools.Controls.PaieForm)null)
+		: this(PaieAssistantHelper.ModeOuvertureEnum.Modification, null)
 	{
 	}
 
@@ -139,60 +139,60 @@ internal class PaieAssistantNew : PaieFenetre, IPaieAssistant
 		this._btSuivant = new AlteTra.Desktop.Forms.Tools.PaieButton();
 		this._btEnregistrerQuitter = new AlteTra.Desktop.Forms.Tools.PaieButton();
 		this._btAnnuler = new AlteTra.Desktop.Forms.Tools.PaieButton();
-		((System.Windows.Forms.Control)this.PnContenu).SuspendLayout();
-		((System.Windows.Forms.Control)this.PnActions).SuspendLayout();
+		PnContenu.SuspendLayout();
+		PnActions.SuspendLayout();
 		base.SuspendLayout();
-		((Control)this.PnContenu).Controls.Add((Control)(object)this._multiPage);
-		((System.Windows.Forms.Control)this.PnContenu).Size = new System.Drawing.Size(680, 296);
-		((Control)this.PnActions).Controls.Add((Control)(object)this._btAnnuler);
-		((Control)this.PnActions).Controls.Add((Control)(object)this._btEnregistrerQuitter);
-		((Control)this.PnActions).Controls.Add((Control)(object)this._btSuivant);
-		((Control)this.PnActions).Controls.Add((Control)(object)this._btPrecedent);
-		((Control)this.PnActions).Location = new System.Drawing.Point(0, 296);
-		((System.Windows.Forms.Control)this.PnActions).Size = new System.Drawing.Size(680, 50);
+		PnContenu.Controls.Add((Control)(object)this._multiPage);
+		PnContenu.Size = new System.Drawing.Size(680, 296);
+		PnActions.Controls.Add((Control)(object)this._btAnnuler);
+		PnActions.Controls.Add((Control)(object)this._btEnregistrerQuitter);
+		PnActions.Controls.Add((Control)(object)this._btSuivant);
+		PnActions.Controls.Add((Control)(object)this._btPrecedent);
+		PnActions.Location = new System.Drawing.Point(0, 296);
+		PnActions.Size = new System.Drawing.Size(680, 50);
 		((Control)(object)this._multiPage).Dock = System.Windows.Forms.DockStyle.Fill;
 		((Control)(object)this._multiPage).Location = new System.Drawing.Point(0, 0);
 		((Control)(object)this._multiPage).Name = "_multiPage";
 		((Control)(object)this._multiPage).Size = new System.Drawing.Size(680, 296);
 		((Control)(object)this._multiPage).TabIndex = 0;
 		this._btPrecedent.EnabledByBindingSource = false;
-		((Control)this._btPrecedent).Location = new System.Drawing.Point(205, 15);
-		((Control)this._btPrecedent).Name = "_btPrecedent";
-		((Control)this._btPrecedent).Size = new System.Drawing.Size(100, 23);
-		((Control)this._btPrecedent).TabIndex = 0;
-		((Control)this._btPrecedent).Text = "Page précédente";
-		((Control)this._btPrecedent).Click += new System.EventHandler(_btPrecedent_Click);
+		_btPrecedent.Location = new System.Drawing.Point(205, 15);
+		_btPrecedent.Name = "_btPrecedent";
+		_btPrecedent.Size = new System.Drawing.Size(100, 23);
+		_btPrecedent.TabIndex = 0;
+		_btPrecedent.Text = "Page précédente";
+		_btPrecedent.Click += new System.EventHandler(_btPrecedent_Click);
 		this._btSuivant.EnabledByBindingSource = false;
-		((Control)this._btSuivant).Location = new System.Drawing.Point(311, 15);
-		((Control)this._btSuivant).Name = "_btSuivant";
-		((Control)this._btSuivant).Size = new System.Drawing.Size(100, 23);
-		((Control)this._btSuivant).TabIndex = 1;
-		((Control)this._btSuivant).Text = "Page suivante";
-		((Control)this._btSuivant).Click += new System.EventHandler(_btSuivant_Click);
+		_btSuivant.Location = new System.Drawing.Point(311, 15);
+		_btSuivant.Name = "_btSuivant";
+		_btSuivant.Size = new System.Drawing.Size(100, 23);
+		_btSuivant.TabIndex = 1;
+		_btSuivant.Text = "Page suivante";
+		_btSuivant.Click += new System.EventHandler(_btSuivant_Click);
 		((Control)this._btEnregistrerQuitter).Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		this._btEnregistrerQuitter.EnabledByBindingSource = false;
-		((Control)this._btEnregistrerQuitter).Location = new System.Drawing.Point(495, 15);
-		((Control)this._btEnregistrerQuitter).Name = "_btEnregistrerQuitter";
-		((Control)this._btEnregistrerQuitter).Size = new System.Drawing.Size(75, 23);
-		((Control)this._btEnregistrerQuitter).TabIndex = 2;
-		((Control)this._btEnregistrerQuitter).Text = "Enregistrer";
-		((Control)this._btEnregistrerQuitter).Click += new System.EventHandler(_btEnregistrerQuitter_Click);
+		_btEnregistrerQuitter.Location = new System.Drawing.Point(495, 15);
+		_btEnregistrerQuitter.Name = "_btEnregistrerQuitter";
+		_btEnregistrerQuitter.Size = new System.Drawing.Size(75, 23);
+		_btEnregistrerQuitter.TabIndex = 2;
+		_btEnregistrerQuitter.Text = "Enregistrer";
+		_btEnregistrerQuitter.Click += new System.EventHandler(_btEnregistrerQuitter_Click);
 		((Control)this._btAnnuler).Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		this._btAnnuler.EnabledByBindingSource = false;
-		((Control)this._btAnnuler).Location = new System.Drawing.Point(575, 15);
-		((Control)this._btAnnuler).Name = "_btAnnuler";
-		((Control)this._btAnnuler).Size = new System.Drawing.Size(75, 23);
-		((Control)this._btAnnuler).TabIndex = 3;
-		((Control)this._btAnnuler).Text = "Annuler";
-		((Control)this._btAnnuler).Click += new System.EventHandler(_btAnnuler_Click);
+		_btAnnuler.Location = new System.Drawing.Point(575, 15);
+		_btAnnuler.Name = "_btAnnuler";
+		_btAnnuler.Size = new System.Drawing.Size(75, 23);
+		_btAnnuler.TabIndex = 3;
+		_btAnnuler.Text = "Annuler";
+		_btAnnuler.Click += new System.EventHandler(_btAnnuler_Click);
 		base.AcceptButton = this._btEnregistrerQuitter;
 		base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 		base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		base.ClientSize = new System.Drawing.Size(680, 406);
 		base.Name = "PaieAssistantNew";
-		((Form)this).Text = "PaieAssistantNew";
-		((System.Windows.Forms.Control)this.PnContenu).ResumeLayout(false);
-		((System.Windows.Forms.Control)this.PnActions).ResumeLayout(false);
+		this.Text = "PaieAssistantNew";
+		PnContenu.ResumeLayout(false);
+		PnActions.ResumeLayout(false);
 		base.ResumeLayout(false);
 	}
 }

@@ -140,14 +140,14 @@ internal class PaieFiche : PaieFenetre
 		((Control)paieButton).Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		paieButton.CustomStyle = PaieButton.PaieStyle.Classic;
 		paieButton.DialogResult = DialogResult.None;
-		((Control)paieButton).Location = new Point(10, 10);
-		((Control)paieButton).Name = name;
-		((Control)paieButton).Size = new Size(75, 23);
+		paieButton.Location = new Point(10, 10);
+		paieButton.Name = name;
+		paieButton.Size = new Size(75, 23);
 		// Assumed to stop the button from being blocked by the form's close-permission check,
 		// matching _btAnnuler.
 		paieButton.SkipAllowCloseControl = true;
-		((Control)paieButton).TabIndex = tabIndex;
-		((Control)paieButton).Text = name;
+		paieButton.TabIndex = tabIndex;
+		paieButton.Text = name;
 		((Control)(object)base.PnActions).Controls.Add((Control)(object)paieButton);
 		return paieButton;
 	}
@@ -214,7 +214,7 @@ internal class PaieFiche : PaieFenetre
 			((Control)(object)paieButton).Width = width;
 			((Control)(object)paieButton).Left = currentLeft;
 			currentLeft = currentLeft + width + spacing;
-			((Control)(object)paieButton).Top = (((Control)container).Height - ((Control)(object)paieButton).Height) / 2;
+			((Control)(object)paieButton).Top = (container.Height - ((Control)(object)paieButton).Height) / 2;
 			((Control)(object)paieButton).Anchor = (AnchorStyles.Top | AnchorStyles.Left);
 		}
 	}
@@ -236,7 +236,7 @@ internal class PaieFiche : PaieFenetre
 		// A top of -1 means the label is centred vertically in the container.
 		if (top == -1)
 		{
-			((Control)(object)label).Top = (((Control)container).Height - ((Control)(object)label).Height) / 2;
+			((Control)(object)label).Top = (container.Height - ((Control)(object)label).Height) / 2;
 		}
 		((Control)(object)label).Anchor = (AnchorStyles.Top | AnchorStyles.Left);
 	}
@@ -265,13 +265,13 @@ internal class PaieFiche : PaieFenetre
 			}
 			if (i == 0)
 			{
-				((Control)(object)paieButton).Left = ((Control)container).Width - ((Control)(object)paieButton).Width - padding;
+				((Control)(object)paieButton).Left = container.Width - ((Control)(object)paieButton).Width - padding;
 			}
 			else
 			{
 				((Control)(object)paieButton).Left = ((Control)(object)buttons[i - 1]).Left - ((Control)(object)paieButton).Width - spacing;
 			}
-			((Control)(object)paieButton).Top = (((Control)container).Height - ((Control)(object)paieButton).Height) / 2;
+			((Control)(object)paieButton).Top = (container.Height - ((Control)(object)paieButton).Height) / 2;
 			((Control)(object)paieButton).Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		}
 	}
@@ -282,8 +282,8 @@ internal class PaieFiche : PaieFenetre
 	/// </summary>
 	public static void SetTabWidth(PaieTextBox editbox, int tabWidth)
 	{
-		SendMessage(((EditBase)editbox).TextBox.Handle, EM_SETTABSTOPS, 1, new int[1] { tabWidth * 4 });
-		((Control)editbox).Refresh();
+		SendMessage(editbox.TextBox.Handle, EM_SETTABSTOPS, 1, new int[1] { tabWidth * 4 });
+		editbox.Refresh();
 	}
 
 	public virtual string GetTextToPrint()
@@ -323,16 +323,16 @@ internal class PaieFiche : PaieFenetre
 		float left = ev.MarginBounds.Left;
 		float top = ev.MarginBounds.Top;
 		string text = null;
-		linesPerPage = (float)ev.MarginBounds.Height / _printFont.GetHeight(ev.Graphics);
+		linesPerPage = ev.MarginBounds.Height / _printFont.GetHeight(ev.Graphics);
 		using StringReader stringReader = new StringReader(strText);
 		for (int skipped = 0; skipped < _printLineIndex && stringReader.ReadLine() != null; skipped++)
 		{
 		}
 		// The line-count test comes first, so a line is never read and then dropped once the page
 		// is full.
-		while ((float)lineCount < linesPerPage && (text = stringReader.ReadLine()) != null)
+		while (lineCount < linesPerPage && (text = stringReader.ReadLine()) != null)
 		{
-			yPos = top + (float)lineCount * _printFont.GetHeight(ev.Graphics);
+			yPos = top + lineCount * _printFont.GetHeight(ev.Graphics);
 			ev.Graphics.DrawString(text, _printFont, Brushes.Black, left, yPos, new StringFormat());
 			lineCount++;
 		}
@@ -381,17 +381,17 @@ internal class PaieFiche : PaieFenetre
 		this._printDialog = new System.Windows.Forms.PrintDialog();
 		this._printDocument = new System.Drawing.Printing.PrintDocument();
 		this._btEnregistrer = new AlteTra.Desktop.Forms.Tools.PaieButton();
-		((System.Windows.Forms.Control)this.PnContenu).SuspendLayout();
-		((System.Windows.Forms.Control)this.PnActions).SuspendLayout();
+		PnContenu.SuspendLayout();
+		PnActions.SuspendLayout();
 		((ISupportInitialize)this.BindingSource).BeginInit();
 		base.SuspendLayout();
-		((Control)this.PnContenu).Controls.Add((Control)(object)this.PnFicheContainer);
-		((Control)this.PnActions).Controls.Add((Control)(object)this._btEnregistrer);
-		((Control)this.PnActions).Controls.Add((Control)(object)this.BtOK);
-		((Control)this.PnActions).Controls.Add((Control)(object)this._btImprimer);
-		((Control)this.PnActions).Controls.Add((Control)(object)this._btFermer);
-		((Control)this.PnActions).Controls.Add((Control)(object)this._btAnnuler);
-		((Control)this.PnActions).Controls.Add((Control)(object)this._btEnregistrerQuitter);
+		PnContenu.Controls.Add((Control)(object)this.PnFicheContainer);
+		PnActions.Controls.Add((Control)(object)this._btEnregistrer);
+		PnActions.Controls.Add((Control)(object)this.BtOK);
+		PnActions.Controls.Add((Control)(object)this._btImprimer);
+		PnActions.Controls.Add((Control)(object)this._btFermer);
+		PnActions.Controls.Add((Control)(object)this._btAnnuler);
+		PnActions.Controls.Add((Control)(object)this._btEnregistrerQuitter);
 		((Control)(object)this.PnFicheContainer).Dock = System.Windows.Forms.DockStyle.Fill;
 		((Control)(object)this.PnFicheContainer).Location = new System.Drawing.Point(0, 0);
 		((Control)(object)this.PnFicheContainer).Name = "PnFicheContainer";
@@ -407,65 +407,65 @@ internal class PaieFiche : PaieFenetre
 		((Control)this._btAnnuler).Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		this._btAnnuler.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.Classic;
 		this._btAnnuler.DialogResult = DialogResult.Cancel;
-		((Control)this._btAnnuler).Location = new System.Drawing.Point(555, 15);
-		((Control)this._btAnnuler).Name = "_btAnnuler";
-		((Control)this._btAnnuler).Size = new System.Drawing.Size(75, 23);
+		_btAnnuler.Location = new System.Drawing.Point(555, 15);
+		_btAnnuler.Name = "_btAnnuler";
+		_btAnnuler.Size = new System.Drawing.Size(75, 23);
 		this._btAnnuler.SkipAllowCloseControl = true;
-		((Control)this._btAnnuler).TabIndex = 3;
-		((Control)this._btAnnuler).Text = "_btAnnuler";
+		_btAnnuler.TabIndex = 3;
+		_btAnnuler.Text = "_btAnnuler";
 		this._btEnregistrerQuitter.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Enregistrer;
 		this._btEnregistrerQuitter.ActionBindingSource = this.BindingSource;
 		((Control)this._btEnregistrerQuitter).Anchor = (AnchorStyles.Top | AnchorStyles.Right);
 		this._btEnregistrerQuitter.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.Classic;
-		((Control)this._btEnregistrerQuitter).Location = new System.Drawing.Point(474, 15);
-		((Control)this._btEnregistrerQuitter).Name = "_btEnregistrerQuitter";
-		((Control)this._btEnregistrerQuitter).Size = new System.Drawing.Size(75, 23);
-		((Control)this._btEnregistrerQuitter).TabIndex = 2;
-		((Control)this._btEnregistrerQuitter).Text = "_btEnregistrerQuitter";
-		((Control)this._btEnregistrerQuitter).Click += new System.EventHandler(this._btEnregistrerQuitter_Click);
+		_btEnregistrerQuitter.Location = new System.Drawing.Point(474, 15);
+		_btEnregistrerQuitter.Name = "_btEnregistrerQuitter";
+		_btEnregistrerQuitter.Size = new System.Drawing.Size(75, 23);
+		_btEnregistrerQuitter.TabIndex = 2;
+		_btEnregistrerQuitter.Text = "_btEnregistrerQuitter";
+		_btEnregistrerQuitter.Click += new System.EventHandler(this._btEnregistrerQuitter_Click);
 		this._btFermer.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Retour;
 		this._btFermer.ActionBindingSource = this.BindingSource;
 		this._btFermer.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.Classic;
-		((Control)this._btFermer).Location = new System.Drawing.Point(393, 15);
-		((Control)this._btFermer).Name = "_btFermer";
-		((Control)this._btFermer).Size = new System.Drawing.Size(75, 23);
-		((Control)this._btFermer).TabIndex = 4;
-		((Control)this._btFermer).Text = "_btFermer";
+		_btFermer.Location = new System.Drawing.Point(393, 15);
+		_btFermer.Name = "_btFermer";
+		_btFermer.Size = new System.Drawing.Size(75, 23);
+		_btFermer.TabIndex = 4;
+		_btFermer.Text = "_btFermer";
 		this._btImprimer.ActionBindingSource = this.BindingSource;
 		this._btImprimer.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.Classic;
 		this._btImprimer.EnabledByBindingSource = false;
-		((Control)this._btImprimer).Location = new System.Drawing.Point(300, 14);
-		((Control)this._btImprimer).Name = "_btImprimer";
-		((Control)this._btImprimer).Size = new System.Drawing.Size(75, 23);
-		((Control)this._btImprimer).TabIndex = 5;
-		((Control)this._btImprimer).Text = "Imprimer";
-		((Control)this._btImprimer).Click += new System.EventHandler(this._btImprimer_Click);
+		_btImprimer.Location = new System.Drawing.Point(300, 14);
+		_btImprimer.Name = "_btImprimer";
+		_btImprimer.Size = new System.Drawing.Size(75, 23);
+		_btImprimer.TabIndex = 5;
+		_btImprimer.Text = "Imprimer";
+		_btImprimer.Click += new System.EventHandler(this._btImprimer_Click);
 		this.BtOK.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.OK;
 		this.BtOK.ActionBindingSource = this.BindingSource;
 		this.BtOK.CustomStyle = AlteTra.Desktop.Forms.Tools.PaieButton.PaieStyle.Classic;
-		((Control)this.BtOK).Location = new System.Drawing.Point(219, 14);
-		((Control)this.BtOK).Name = "BtOK";
-		((Control)this.BtOK).Size = new System.Drawing.Size(75, 23);
-		((Control)this.BtOK).TabIndex = 6;
-		((Control)this.BtOK).Text = "_btOK";
+		BtOK.Location = new System.Drawing.Point(219, 14);
+		BtOK.Name = "BtOK";
+		BtOK.Size = new System.Drawing.Size(75, 23);
+		BtOK.TabIndex = 6;
+		BtOK.Text = "_btOK";
 		this._printDialog.UseEXDialog = true;
 		this._btEnregistrer.Action = AlteTra.Winforms.Controls.UbiUIRulesHelper.UIAction.Suivant;
 		this._btEnregistrer.ActionBindingSource = this.BindingSource;
-		((Control)this._btEnregistrer).Location = new System.Drawing.Point(123, 15);
-		((Control)this._btEnregistrer).Name = "_btEnregistrer";
-		((Control)this._btEnregistrer).Size = new System.Drawing.Size(75, 23);
-		((Control)this._btEnregistrer).TabIndex = 7;
-		((Control)this._btEnregistrer).Text = "_btEnregistrer";
-		((Control)this._btEnregistrer).Click += new System.EventHandler(this._btEnregistrer_Click);
+		_btEnregistrer.Location = new System.Drawing.Point(123, 15);
+		_btEnregistrer.Name = "_btEnregistrer";
+		_btEnregistrer.Size = new System.Drawing.Size(75, 23);
+		_btEnregistrer.TabIndex = 7;
+		_btEnregistrer.Text = "_btEnregistrer";
+		_btEnregistrer.Click += new System.EventHandler(this._btEnregistrer_Click);
 		base.AcceptButton = this._btEnregistrerQuitter;
 		base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 		base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 		base.CancelButton = this._btAnnuler;
 		base.ClientSize = new System.Drawing.Size(674, 289);
 		base.Name = "PaieFiche";
-		((Form)this).Text = "PaieFiche";
-		((System.Windows.Forms.Control)this.PnContenu).ResumeLayout(false);
-		((System.Windows.Forms.Control)this.PnActions).ResumeLayout(false);
+		this.Text = "PaieFiche";
+		PnContenu.ResumeLayout(false);
+		PnActions.ResumeLayout(false);
 		((ISupportInitialize)this.BindingSource).EndInit();
 		base.ResumeLayout(false);
 	}

@@ -19,16 +19,16 @@ internal class PaieFicheModale : PaieFiche
 		: base(typeFiche, owner)
 	{
 		InitializeComponent();
-		((Form)this).ShowInTaskbar = false;
+		this.ShowInTaskbar = false;
 		// A minimised owner has no usable bounds to centre on, so the form centres on the screen
 		// instead.
-		if (owner != null && ((Form)owner).WindowState == FormWindowState.Minimized)
+		if (owner != null && owner.WindowState == FormWindowState.Minimized)
 		{
-			((Form)this).StartPosition = FormStartPosition.CenterScreen;
+			this.StartPosition = FormStartPosition.CenterScreen;
 		}
 		else
 		{
-			((Form)this).StartPosition = FormStartPosition.CenterParent;
+			this.StartPosition = FormStartPosition.CenterParent;
 		}
 	}
 
@@ -44,7 +44,7 @@ internal class PaieFicheModale : PaieFiche
 	private void InitializeComponent()
 	{
 		this.components = new System.ComponentModel.Container();
-		((ContainerControl)this).AutoScaleMode = AutoScaleMode.Font;
-		((Form)this).Text = "PaieFicheModale";
+		this.AutoScaleMode = AutoScaleMode.Font;
+		this.Text = "PaieFicheModale";
 	}
 }
