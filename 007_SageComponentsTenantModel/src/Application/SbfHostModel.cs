@@ -75,7 +75,7 @@ namespace Sage.Components.Tenant.Model.Application
 			ServerIdProperty = new UbiProperty(this, "ServerId", UbiInteger.Int64Domain, UbiProperty.Flags.Mandatory);
 
 			// Port number (to be used by Relay's Transfer agent, that stands in place of this Host during migration)
-			ProxyPortProperty = new UbiProperty(this, "ProxyPort", "ProxyPort", ((UbiInteger.Domain)UbiInteger.Int32Domain).BoundedBy(0, int.MaxValue), UbiProperty.Flags.Mandatory);
+			ProxyPortProperty = new UbiProperty(this, "ProxyPort", "ProxyPort", UbiInteger.Int32Domain.BoundedBy(0, int.MaxValue), UbiProperty.Flags.Mandatory);
 
 			// Links to Entities affined to this host
 			AffinityLinksProperty = new UbiProperty(this, "AffinityLinks", UbiCollection.DefaultDomain, "ISbfAffinity.ByHost(InstanceId,*)", UbiProperty.Flags.Vital);
