@@ -11,7 +11,7 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // The qualifier marks this shared level-1 intervener layout as the drafting third
             // party.
-            this.ListeProprietes[(Int32)(EnregDUCSCst.Intervenant1_QualifiantIntervenant)].Valeur = DUCSCst.AE1_QualifiantIntervenant_TiersRedacteur;
+            this.ListeProprietes[EnregDUCSCst.Intervenant1_QualifiantIntervenant].Valeur = DUCSCst.AE1_QualifiantIntervenant_TiersRedacteur;
                 
         }
     }

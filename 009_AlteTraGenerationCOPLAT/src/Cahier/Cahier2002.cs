@@ -13,128 +13,128 @@ namespace AlteTra.GenerationCOPLAT.Cahier
       [AttributeChampsLigneCOPLAT]
       public string QualifiantLigneCotisation
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantLigneCotisation].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantLigneCotisation].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_QualifiantLigneCotisation].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_QualifiantLigneCotisation].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string TypeCotisation
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_TypeCotisation].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_TypeCotisation].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_TypeCotisation].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_TypeCotisation].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantInstruction
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantInstruction].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantInstruction].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_QualifiantInstruction].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_QualifiantInstruction].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string InstructionCodee
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_InstructionCodee].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_InstructionCodee].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_InstructionCodee].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_InstructionCodee].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string NumeroLigne
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_NumeroLigne].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_NumeroLigne].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_NumeroLigne].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_NumeroLigne].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string DatePeriodeReferenceCotisation
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_DatePeriodeReferenceCotisation].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_DatePeriodeReferenceCotisation].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_DatePeriodeReferenceCotisation].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_DatePeriodeReferenceCotisation].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantFormatDatePeriode
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantFormatDatePeriode].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantFormatDatePeriode].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_QualifiantFormatDatePeriode].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_QualifiantFormatDatePeriode].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string PourcentageCotisation
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_PourcentageCotisation].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_PourcentageCotisation].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_PourcentageCotisation].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_PourcentageCotisation].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantMontant
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantMontant].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantMontant].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_QualifiantMontant].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_QualifiantMontant].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Montant
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_Montant].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_Montant].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_Montant].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_Montant].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Remplissage1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_Filler1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_Filler1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_Filler1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_Filler1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantMontant2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantMontant2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantMontant2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_QualifiantMontant2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_QualifiantMontant2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Montant2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_Montant2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_Montant2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_Montant2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_Montant2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Remplissage2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_Filler2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_Filler2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_Filler2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_Filler2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QuantiteAssociee1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_QuantiteAssociee1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_QuantiteAssociee1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_QuantiteAssociee1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_QuantiteAssociee1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QuantiteAssociee2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_QuantiteAssociee2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_QuantiteAssociee2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_QuantiteAssociee2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_QuantiteAssociee2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantReference1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantReference1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantReference1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_QualifiantReference1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_QualifiantReference1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string NumeroReference1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_NumeroReference1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_NumeroReference1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_NumeroReference1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_NumeroReference1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantReference2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantReference2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_QualifiantReference2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_QualifiantReference2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_QualifiantReference2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string NumeroReference2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_NumeroReference2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_NumeroReference2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_NumeroReference2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_NumeroReference2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Remplissage3
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Cotisation_Filler3].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Cotisation_Filler3].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Cotisation_Filler3].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Cotisation_Filler3].Valeur = value; }
       }
       #endregion
 
@@ -284,50 +284,50 @@ namespace AlteTra.GenerationCOPLAT.Cahier
       [AttributeChampsLigneCOPLAT]
       public string DatePeriode1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_DatePeriode1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_DatePeriode1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_DatePeriode1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_DatePeriode1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantFormatDatePeriode1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatDatePeriode1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatDatePeriode1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatDatePeriode1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatDatePeriode1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Montant1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_Montant1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_Montant1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_Montant1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_Montant1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantFormatMontant1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatMontant1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatMontant1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatMontant1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatMontant1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Montant2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_Montant2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_Montant2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_Montant2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_Montant2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantFormatMontant2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatMontant2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatMontant2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatMontant2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatMontant2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Montant3
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_Montant3].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_Montant3].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_Montant3].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_Montant3].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantFormatMontant3
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatMontant3].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatMontant3].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatMontant3].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatMontant3].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantTypeDatePeriode
@@ -337,40 +337,40 @@ namespace AlteTra.GenerationCOPLAT.Cahier
          get 
          { 
             if (((DUCSContexte)Contexte).Message == MessageDUCS_Cahier.Assedic)
-               return ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantTypeDatePeriode].Valeur;
+               return ListeProprietes[EnregDUCSCst.Unite3_QualifiantTypeDatePeriode].Valeur;
             return string.Empty;
          }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantTypeDatePeriode].Valeur = value; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_QualifiantTypeDatePeriode].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string DatePeriode2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_DatePeriode2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_DatePeriode2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_DatePeriode2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_DatePeriode2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantFormatDatePeriode2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatDatePeriode2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatDatePeriode2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatDatePeriode2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatDatePeriode2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Montant4
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_Montant4].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_Montant4].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_Montant4].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_Montant4].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string QualifiantFormatMontant4
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatMontant4].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_QualifiantFormatMontant4].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatMontant4].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_QualifiantFormatMontant4].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Remplissage1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Unite3_Filler1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Unite3_Filler1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Unite3_Filler1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Unite3_Filler1].Valeur = value; }
       }
       #endregion
    }
@@ -385,62 +385,62 @@ namespace AlteTra.GenerationCOPLAT.Cahier
       [AttributeChampsLigneCOPLAT]
       public virtual string QualifiantIntervenant
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Intervenant1_QualifiantIntervenant].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Intervenant1_QualifiantIntervenant].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Intervenant1_QualifiantIntervenant].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Intervenant1_QualifiantIntervenant].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public virtual string IdentificationIntervenant
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Intervenant1_IdentificationIntervenant].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Intervenant1_IdentificationIntervenant].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Intervenant1_IdentificationIntervenant].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Intervenant1_IdentificationIntervenant].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Remplissage1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Intervenant1_Filler1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Intervenant1_Filler1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Intervenant1_Filler1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Intervenant1_Filler1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public virtual string Nom1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Intervenant1_Nom1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Intervenant1_Nom1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Intervenant1_Nom1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Intervenant1_Nom1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public virtual string Nom2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Intervenant1_Nom2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Intervenant1_Nom2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Intervenant1_Nom2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Intervenant1_Nom2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public virtual string Adresse1
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Intervenant1_Adresse1].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Intervenant1_Adresse1].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Intervenant1_Adresse1].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Intervenant1_Adresse1].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public virtual string Adresse2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Intervenant1_Adresse2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Intervenant1_Adresse2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Intervenant1_Adresse2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Intervenant1_Adresse2].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public virtual string Localite
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Intervenant1_Localite].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Intervenant1_Localite].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Intervenant1_Localite].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Intervenant1_Localite].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public virtual string CodePostal
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Intervenant1_CodePostal].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Intervenant1_CodePostal].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Intervenant1_CodePostal].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Intervenant1_CodePostal].Valeur = value; }
       }
       [AttributeChampsLigneCOPLAT]
       public string Remplissage2
       {
-         get { return ListeProprietes[(int)EnregDUCSCst.Intervenant1_Filler2].Valeur; }
-         set { ListeProprietes[(int)EnregDUCSCst.Intervenant1_Filler2].Valeur = value; }
+         get { return ListeProprietes[EnregDUCSCst.Intervenant1_Filler2].Valeur; }
+         set { ListeProprietes[EnregDUCSCst.Intervenant1_Filler2].Valeur = value; }
       }
       #endregion
 
@@ -473,19 +473,19 @@ namespace AlteTra.GenerationCOPLAT.Cahier
       {
          // Set through ListeProprietes directly, not through the virtual properties, so overrides
          // in derived classes are not called while construction runs.
-         ListeProprietes[(int)EnregDUCSCst.Intervenant1_QualifiantIntervenant].Valeur = DUCSCst.FR1_QualifiantIntervenant;
+         ListeProprietes[EnregDUCSCst.Intervenant1_QualifiantIntervenant].Valeur = DUCSCst.FR1_QualifiantIntervenant;
          // Only the Assedic message puts the prefix in front of the sender identifier. Other
          // messages send the bare identifier.
          if (contexte.Message == MessageDUCS_Cahier.Assedic)
-            ListeProprietes[(int)EnregDUCSCst.Intervenant1_IdentificationIntervenant].Valeur = DUCSCst.FR1_PrefixeIdentificationIntervenant + DUCSCst.FR1_IdentificationIntervenant;
+            ListeProprietes[EnregDUCSCst.Intervenant1_IdentificationIntervenant].Valeur = DUCSCst.FR1_PrefixeIdentificationIntervenant + DUCSCst.FR1_IdentificationIntervenant;
          else
-            ListeProprietes[(int)EnregDUCSCst.Intervenant1_IdentificationIntervenant].Valeur = DUCSCst.FR1_IdentificationIntervenant;
-         ListeProprietes[(int)EnregDUCSCst.Intervenant1_Nom1].Valeur = DUCSCst.FR1_Nom1;
-         ListeProprietes[(int)EnregDUCSCst.Intervenant1_Nom2].Valeur = DUCSCst.FR1_Nom2;
-         ListeProprietes[(int)EnregDUCSCst.Intervenant1_Adresse1].Valeur = DUCSCst.FR1_Adresse1;
-         ListeProprietes[(int)EnregDUCSCst.Intervenant1_Adresse2].Valeur = DUCSCst.FR1_Adresse2;
-         ListeProprietes[(int)EnregDUCSCst.Intervenant1_Localite].Valeur = DUCSCst.FR1_Localite;
-         ListeProprietes[(int)EnregDUCSCst.Intervenant1_CodePostal].Valeur = DUCSCst.FR1_CodePostal;
+            ListeProprietes[EnregDUCSCst.Intervenant1_IdentificationIntervenant].Valeur = DUCSCst.FR1_IdentificationIntervenant;
+         ListeProprietes[EnregDUCSCst.Intervenant1_Nom1].Valeur = DUCSCst.FR1_Nom1;
+         ListeProprietes[EnregDUCSCst.Intervenant1_Nom2].Valeur = DUCSCst.FR1_Nom2;
+         ListeProprietes[EnregDUCSCst.Intervenant1_Adresse1].Valeur = DUCSCst.FR1_Adresse1;
+         ListeProprietes[EnregDUCSCst.Intervenant1_Adresse2].Valeur = DUCSCst.FR1_Adresse2;
+         ListeProprietes[EnregDUCSCst.Intervenant1_Localite].Valeur = DUCSCst.FR1_Localite;
+         ListeProprietes[EnregDUCSCst.Intervenant1_CodePostal].Valeur = DUCSCst.FR1_CodePostal;
       }
    }
 }

@@ -367,7 +367,7 @@ namespace AlteTra.GenerationCOPLAT.Cahier
             }
             // A message value other than Assedic, Retraite or Urssaf matches no case, so the
             // sender qualifier keeps whatever value the base record gives it.
-            switch (((DUCSContexte)contexte).Message)
+            switch (contexte.Message)
             {
                 case MessageDUCS_Cahier.Assedic:
                     QualifIdEmetteur = DUCSCst.DEB_QualifiantIdEmetteurAssedic;

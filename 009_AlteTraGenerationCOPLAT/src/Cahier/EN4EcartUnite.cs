@@ -12,11 +12,11 @@ namespace AlteTra.GenerationCOPLAT.Cahier
             // emptied, so the field is written blank.
             if (contexte.Message == MessageDUCS_Cahier.Assedic)
             {
-                this.ListeProprietes[(int)EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur = DUCSCst.EN4_EcartQualifiantEffectif;
+                this.ListeProprietes[EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur = DUCSCst.EN4_EcartQualifiantEffectif;
             }
             else
             {
-                this.ListeProprietes[(int)EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur = string.Empty;
+                this.ListeProprietes[EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur = string.Empty;
             }
 
         }

@@ -16,8 +16,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite1
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite1].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite1].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite1].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite1].Valeur = value; }
         }
 
         /// <summary>
@@ -26,8 +26,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite2
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite2].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite2].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite2].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite2].Valeur = value; }
         }
 
         /// <summary>
@@ -36,8 +36,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite3
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite3].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite3].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite3].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite3].Valeur = value; }
         }
 
         /// <summary>
@@ -46,8 +46,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite4
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite4].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite4].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite4].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite4].Valeur = value; }
         }
 
         /// <summary>
@@ -56,8 +56,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite5
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite5].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite5].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite5].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite5].Valeur = value; }
         }
 
         /// <summary>
@@ -66,8 +66,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite6
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite6].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite6].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite6].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite6].Valeur = value; }
         }
 
         /// <summary>
@@ -76,8 +76,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite7
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite7].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite7].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite7].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite7].Valeur = value; }
         }
 
         /// <summary>
@@ -86,8 +86,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite8
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite8].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite8].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite8].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite8].Valeur = value; }
         }
 
         /// <summary>
@@ -96,8 +96,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite9
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite9].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite9].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite9].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite9].Valeur = value; }
         }
 
         /// <summary>
@@ -106,8 +106,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite10
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite10].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite10].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite10].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite10].Valeur = value; }
         }
 
         /// <summary>
@@ -116,8 +116,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite11
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite11].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite11].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite11].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite11].Valeur = value; }
         }
 
         /// <summary>
@@ -126,8 +126,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite12
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite12].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite12].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite12].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite12].Valeur = value; }
         }
 
         /// <summary>
@@ -136,8 +136,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite13
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite13].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite13].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite13].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite13].Valeur = value; }
         }
 
         /// <summary>
@@ -146,8 +146,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite14
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite14].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite14].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite14].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite14].Valeur = value; }
         }
 
         /// <summary>
@@ -156,8 +156,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite15
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite15].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite15].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite15].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite15].Valeur = value; }
         }
 
         /// <summary>
@@ -166,8 +166,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Quantite16
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite16].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Intervenant4_Quantite16].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_Quantite16].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Intervenant4_Quantite16].Valeur = value; }
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public virtual string QualifiantEffectifs
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur; }
+            get { return ListeProprietes[EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur; }
         }
 
         /// <summary>
@@ -187,11 +187,11 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             get
             {
-                return ListeProprietes[(int)EnregDUCSCst.Intervenant4_Filler1].Valeur;
+                return ListeProprietes[EnregDUCSCst.Intervenant4_Filler1].Valeur;
             }
             set
             {
-                ListeProprietes[(int)EnregDUCSCst.Intervenant4_Filler1].Valeur = value;
+                ListeProprietes[EnregDUCSCst.Intervenant4_Filler1].Valeur = value;
             }
         }
 
@@ -248,11 +248,11 @@ namespace AlteTra.GenerationCOPLAT.Cahier
             // gets an empty qualifier, which formatting then pads to its 2 characters.
             if (((DUCSContexte)Contexte).Message == MessageDUCS_Cahier.Assedic)
             {
-                ListeProprietes[(int)EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur = DUCSCst.EN4_QualifiantEffectif;
+                ListeProprietes[EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur = DUCSCst.EN4_QualifiantEffectif;
             }
             else
             {
-                ListeProprietes[(int)EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur = string.Empty;
+                ListeProprietes[EnregDUCSCst.Intervenant4_QualifiantEffectifs].Valeur = string.Empty;
             }
 
         }

@@ -12,15 +12,15 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public String NombreTotalDeclaration
         {
-            get { return this.ListeProprietes[(Int32)(EnregDUCSCst.FinEnvoi_NombreTotalDeclaration)].Valeur; }
-            set { this.ListeProprietes[(Int32)(EnregDUCSCst.FinEnvoi_NombreTotalDeclaration)].Valeur = value; }
+            get { return this.ListeProprietes[EnregDUCSCst.FinEnvoi_NombreTotalDeclaration].Valeur; }
+            set { this.ListeProprietes[EnregDUCSCst.FinEnvoi_NombreTotalDeclaration].Valeur = value; }
         }
 
         [AttributeChampsLigneCOPLAT]
         public String Remplissage1
         {
-            get { return this.ListeProprietes[(Int32)(EnregDUCSCst.FinEnvoi_Filler1)].Valeur; }
-            set { this.ListeProprietes[(Int32)(EnregDUCSCst.FinEnvoi_Filler1)].Valeur = value; }
+            get { return this.ListeProprietes[EnregDUCSCst.FinEnvoi_Filler1].Valeur; }
+            set { this.ListeProprietes[EnregDUCSCst.FinEnvoi_Filler1].Valeur = value; }
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace AlteTra.GenerationCOPLAT.Cahier
             : base(contexte, DUCSCst.CodeEnrDestinataire1)
         {
             // The qualifier marks this shared level-1 intervener layout as the recipient variant.
-            this.ListeProprietes[(Int32)(EnregDUCSCst.Intervenant1_QualifiantIntervenant)].Valeur = DUCSCst.MR1_QualifiantIntervenant_Destinataire;
+            this.ListeProprietes[EnregDUCSCst.Intervenant1_QualifiantIntervenant].Valeur = DUCSCst.MR1_QualifiantIntervenant_Destinataire;
                 
         }
     }

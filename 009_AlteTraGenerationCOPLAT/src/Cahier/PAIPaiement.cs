@@ -16,8 +16,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // ModePaiement expects one of the DUCSCst.PAI_MODEPAIEMENT_* codes: "20", "30", "31"
             // or "Z10". The field is 3 wide, so "Z10" fills it exactly.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_ModePaiement].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_ModePaiement].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_ModePaiement].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_ModePaiement].Valeur = value; }
         }
 
         /// <summary>
@@ -28,8 +28,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // The value depends on the mode. PAI_QualifiantCpteBancaireChqVir ("BF") is used for
             // cheque or transfer, and PAI_QualifiantCpteBancaireTeleRegt ("OR") for télérèglement.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_QualifiantCompteBancaire].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_QualifiantCompteBancaire].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_QualifiantCompteBancaire].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_QualifiantCompteBancaire].Valeur = value; }
         }
 
         /// <summary>
@@ -40,8 +40,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         public string RIBNumeroCompteCle
         {
             // The account number and RIB key go together in this one 35-character field.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_RIBNumeroCompteCle].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_RIBNumeroCompteCle].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_RIBNumeroCompteCle].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_RIBNumeroCompteCle].Valeur = value; }
         }
 
         /// <summary>
@@ -51,8 +51,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         public string CodeBanque
         {
             // This field holds the bank code only. The branch code goes in CodeGuichet.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_CodeBanque].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_CodeBanque].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_CodeBanque].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_CodeBanque].Valeur = value; }
         }
 
         /// <summary>
@@ -63,8 +63,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // Use DUCSCst.PAI_QualifiantCodesBanquesEtGuichet ("25"). The same value also
             // qualifies the branch code.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_QualifiantCodesBanques].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_QualifiantCodesBanques].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_QualifiantCodesBanques].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_QualifiantCodesBanques].Valeur = value; }
         }
 
         /// <summary>
@@ -75,8 +75,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // Use DUCSCst.PAI_AgenceMaintenantceCodesBanquesEtGuichet ("108"). The branch code
             // uses the same value.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_AgenceMaintenanceCodesBanques].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_AgenceMaintenanceCodesBanques].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_AgenceMaintenanceCodesBanques].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_AgenceMaintenanceCodesBanques].Valeur = value; }
         }
 
         /// <summary>
@@ -86,8 +86,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         public string CodeGuichet
         {
             // This field holds the branch code only, up to 17 characters.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_CodeGuichet].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_CodeGuichet].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_CodeGuichet].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_CodeGuichet].Valeur = value; }
         }
 
         /// <summary>
@@ -97,8 +97,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         public string QualifiantCodesGuichet
         {
             // This qualifier takes the same "25" as QualifiantCodesBanques.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_QualifiantCodesGuichet].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_QualifiantCodesGuichet].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_QualifiantCodesGuichet].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_QualifiantCodesGuichet].Valeur = value; }
         }
 
         /// <summary>
@@ -108,8 +108,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         public string AgenceMaintenanceCodesGuichets
         {
             // This agency code takes the same "108" as AgenceMaintenanceCodesBanques.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_AgenceMaintenanceCodesGuichets].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_AgenceMaintenanceCodesGuichets].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_AgenceMaintenanceCodesGuichets].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_AgenceMaintenanceCodesGuichets].Valeur = value; }
         }
 
         /// <summary>
@@ -120,8 +120,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // The value is stored as text and formatted by the numeric formatting of the base
             // record, so it must not be longer than 18 characters.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_Montant].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_Montant].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_Montant].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_Montant].Valeur = value; }
         }
 
         /// <summary>
@@ -131,8 +131,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         public string CodeDevise
         {
             // Use DUCSCst.PAI_CodeDevise ("EUR"). The field is 3 wide.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_CodeDevise].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_CodeDevise].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_CodeDevise].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_CodeDevise].Valeur = value; }
         }
 
         /// <summary>
@@ -143,8 +143,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // Use DUCSCst.PAI_TypeReference ("PQ"), or PAI_TypeReferenceTeleRegt ("CR") when the
             // reference is the URSSAF account number.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_TypeReference].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_TypeReference].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_TypeReference].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_TypeReference].Valeur = value; }
         }
 
         /// <summary>
@@ -155,8 +155,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // This field is 35 wide. For URSSAF télérèglement it carries the company's URSSAF
             // account number.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_ReferenceRapprochement].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_ReferenceRapprochement].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_ReferenceRapprochement].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_ReferenceRapprochement].Valeur = value; }
         }
 
         /// <summary>
@@ -167,8 +167,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // Use DUCSCst.PAI_TypeDateAssocieeAuPaiementDatePaiement ("138"), which marks the date
             // as the payment date.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_TypeDateAssocieePaiement].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_TypeDateAssocieePaiement].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_TypeDateAssocieePaiement].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_TypeDateAssocieePaiement].Valeur = value; }
         }
 
         /// <summary>
@@ -179,8 +179,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // The value is kept as text. It must already be in the AAAAMMJJ form announced by
             // QualifiantFormatDate.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_DateAssocieePaiement].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_DateAssocieePaiement].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_DateAssocieePaiement].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_DateAssocieePaiement].Valeur = value; }
         }
 
         /// <summary>
@@ -191,8 +191,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // Nothing fills this field here. It is still declared with a width of 27, so it takes
             // up its place in the record.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_TitulaireComptePayeur].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_TitulaireComptePayeur].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_TitulaireComptePayeur].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_TitulaireComptePayeur].Valeur = value; }
         }
 
         /// <summary>
@@ -203,8 +203,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // Use DUCSCst.PAI_QualifiantFormatDatePeriode ("102") here. The value must agree with
             // the form of DateAssocieePaiement.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_QualifiantFormatDate].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_QualifiantFormatDate].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_QualifiantFormatDate].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_QualifiantFormatDate].Valeur = value; }
         }
 
         /// <summary>
@@ -215,8 +215,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         public string Remplissage1
         {
             // This reads the last field declared, Paiement_Filler1.
-            get { return ListeProprietes[(int)EnregDUCSCst.Paiement_Filler1].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Paiement_Filler1].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Paiement_Filler1].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Paiement_Filler1].Valeur = value; }
         }
         /// <summary>
         /// Constructeur.

@@ -16,8 +16,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string IdentificationLieu
         {
-            get { return ListeProprietes[(int)(int)EnregDUCSCst.Transport_IdentificationLieu].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Transport_IdentificationLieu].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Transport_IdentificationLieu].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Transport_IdentificationLieu].Valeur = value; }
         }
 
         /// <summary>
@@ -26,8 +26,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Taux1
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Transport_Taux1].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Transport_Taux1].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Transport_Taux1].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Transport_Taux1].Valeur = value; }
         }
 
         /// <summary>
@@ -36,8 +36,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Montant1
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Transport_Montant1].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Transport_Montant1].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Transport_Montant1].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Transport_Montant1].Valeur = value; }
         }
 
         /// <summary>
@@ -46,8 +46,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string QualifiantMontant1
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant1].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant1].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant1].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant1].Valeur = value; }
         }
 
 
@@ -57,8 +57,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Taux2
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Transport_Taux2].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Transport_Taux2].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Transport_Taux2].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Transport_Taux2].Valeur = value; }
         }
 
         /// <summary>
@@ -67,8 +67,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Montant2
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Transport_Montant2].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Transport_Montant2].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Transport_Montant2].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Transport_Montant2].Valeur = value; }
         }
 
         /// <summary>
@@ -77,8 +77,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string QualifiantMontant2
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant2].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant2].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant2].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant2].Valeur = value; }
         }
 
         /// <summary>
@@ -87,8 +87,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Taux3
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Transport_Taux3].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Transport_Taux3].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Transport_Taux3].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Transport_Taux3].Valeur = value; }
         }
 
         /// <summary>
@@ -97,8 +97,8 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         [AttributeChampsLigneCOPLAT]
         public string Montant3
         {
-            get { return ListeProprietes[(int)EnregDUCSCst.Transport_Montant3].Valeur; }
-            set { ListeProprietes[(int)EnregDUCSCst.Transport_Montant3].Valeur = value; }
+            get { return ListeProprietes[EnregDUCSCst.Transport_Montant3].Valeur; }
+            set { ListeProprietes[EnregDUCSCst.Transport_Montant3].Valeur = value; }
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             // Read-only from outside: the third qualifier is only set when the fields are
             // initialised, so it follows the starting value of Montant3.
-            get { return ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant3].Valeur; }
+            get { return ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant3].Valeur; }
         }
 
         /// <summary>
@@ -120,11 +120,11 @@ namespace AlteTra.GenerationCOPLAT.Cahier
         {
             get
             {
-                return ListeProprietes[(int)EnregDUCSCst.Transport_Filler1].Valeur;
+                return ListeProprietes[EnregDUCSCst.Transport_Filler1].Valeur;
             }
             set
             {
-                ListeProprietes[(int)EnregDUCSCst.Transport_Filler1].Valeur = value;
+                ListeProprietes[EnregDUCSCst.Transport_Filler1].Valeur = value;
             }
         }
 
@@ -214,29 +214,29 @@ namespace AlteTra.GenerationCOPLAT.Cahier
             // is >= 0.
             if (EnregBase.ConvertToDecimal(Montant1) >= 0)
             {
-                ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant1].Valeur = DUCSCst.TRS_QualifiantMontantPositif;
+                ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant1].Valeur = DUCSCst.TRS_QualifiantMontantPositif;
             }
             else
             {
-                ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant1].Valeur = DUCSCst.TRS_QualifiantMontantNegatif;
+                ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant1].Valeur = DUCSCst.TRS_QualifiantMontantNegatif;
             }
 
             if (EnregBase.ConvertToDecimal(Montant2) >= 0)
             {
-                ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant2].Valeur = DUCSCst.TRS_QualifiantMontantPositif;
+                ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant2].Valeur = DUCSCst.TRS_QualifiantMontantPositif;
             }
             else
             {
-                ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant2].Valeur = DUCSCst.TRS_QualifiantMontantNegatif;
+                ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant2].Valeur = DUCSCst.TRS_QualifiantMontantNegatif;
             }
 
             if (EnregBase.ConvertToDecimal(Montant3) >= 0)
             {
-                ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant3].Valeur = DUCSCst.TRS_QualifiantMontantPositif;
+                ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant3].Valeur = DUCSCst.TRS_QualifiantMontantPositif;
             }
             else
             {
-                ListeProprietes[(int)EnregDUCSCst.Transport_QualifiantMontant3].Valeur = DUCSCst.TRS_QualifiantMontantNegatif;
+                ListeProprietes[EnregDUCSCst.Transport_QualifiantMontant3].Valeur = DUCSCst.TRS_QualifiantMontantNegatif;
             }
         }
         #region constructeur

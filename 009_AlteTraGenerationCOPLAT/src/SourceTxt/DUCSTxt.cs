@@ -1245,7 +1245,7 @@ namespace AlteTra.GenerationCOPLAT.SourceTxt
 		{
 			if (PivotXml.ListeDeclarations != null && indiceDeclaration < PivotXml.ListeDeclarations.Count)
 			{
-				LigneDUCSDeclaration maDeclaration = (LigneDUCSDeclaration) PivotXml.ListeDeclarations [indiceDeclaration];
+				LigneDUCSDeclaration maDeclaration = PivotXml.ListeDeclarations[indiceDeclaration];
 				contexte.Message = _traduitTypeDeclaration (maDeclaration.Type);
 				return true;
 
@@ -1305,7 +1305,7 @@ namespace AlteTra.GenerationCOPLAT.SourceTxt
 			if (indiceDeclaration < PivotXml.ListeDeclarations.Count)
 			{
 
-				LigneDUCSDeclaration maDeclaration = (LigneDUCSDeclaration) PivotXml.ListeDeclarations [indiceDeclaration];
+				LigneDUCSDeclaration maDeclaration = PivotXml.ListeDeclarations[indiceDeclaration];
 
 	
 				// Software name, editor, version and test/real flag come from the single emitter
