@@ -163,7 +163,7 @@ namespace Valdera.Winforms.Controls
             {
                 // A null string clears the date; Convert.ToDateTime throws FormatException on text it
                 // cannot parse.
-                this.BindableValue = value != null ? (object)Convert.ToDateTime(value) : null;
+                this.BindableValue = value != null ? Convert.ToDateTime(value) : null;
             }
         }
 
@@ -180,7 +180,7 @@ namespace Valdera.Winforms.Controls
         /// </summary>
         [Category("Ubiquis Configuration"), 
         TypeConverter(typeof(ReferenceConverter)), 
-        DefaultValue((string)null), 
+        DefaultValue(null), 
         Description("Label associé à la zone de saisie.")]
         public UbiLabel Label
         {

@@ -104,7 +104,7 @@ namespace Valdera.Winforms.Controls
                 {
                     // This cast accepts any array of reference types, including string[] through
                     // array covariance. Any other value type here throws InvalidCastException.
-                    return UbiBoundControlHelper.EnumerableToString((object[]) CheckedValues);
+                    return UbiBoundControlHelper.EnumerableToString(CheckedValues);
                 }
                 return null;
             }
@@ -360,7 +360,7 @@ namespace Valdera.Winforms.Controls
                 List<object> o = new List<object>();
                 if (base.CheckedValues != null)
                 {
-                    foreach (object obj in (object[]) base.CheckedValues)
+                    foreach (object obj in CheckedValues)
                     {
                         o.Add(obj);
                     }

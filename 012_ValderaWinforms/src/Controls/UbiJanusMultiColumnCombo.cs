@@ -174,7 +174,7 @@ namespace Valdera.Winforms.Controls
         /// <summary>
         /// Représente le label associé à la droplist.
         /// </summary>
-        [Category("Ubiquis Configuration"), TypeConverter(typeof(ReferenceConverter)), DefaultValue((string)null), Description("Label associé à la zone de saisie.")]
+        [Category("Ubiquis Configuration"), TypeConverter(typeof(ReferenceConverter)), DefaultValue(null), Description("Label associé à la zone de saisie.")]
         public UbiLabel Label
         {
             get { return _label; }

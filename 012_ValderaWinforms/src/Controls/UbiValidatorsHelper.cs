@@ -187,7 +187,7 @@ namespace Valdera.Winforms.Controls {
                     if (element.ValidationType == UbiValidateElement.ValidationTypeEnum.Range && element.Type == UbiValidateElement.FieldTypeEnum.Integer) {
                         String[] values = element.Value.Split(';');
                         if (!String.IsNullOrEmpty(values[0]) && values.Length > 1 && !String.IsNullOrEmpty(values[1])) {
-                            validator = new UbiIntegerValidator((long)Int64.Parse(values[0]), (long)Int64.Parse(values[1]));
+                            validator = new UbiIntegerValidator(Int64.Parse(values[0]), Int64.Parse(values[1]));
                         }
                     }
 
