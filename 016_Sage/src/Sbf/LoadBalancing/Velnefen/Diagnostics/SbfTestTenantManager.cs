@@ -31,7 +31,7 @@ namespace Sbf.LoadBalancing.Velnefen.Diagnostics
 				// instantiate the cache container this will create the cache for this node
 				if ( !SbfIsAliveHelper.VerifyCacheContainerConfiguration(sender) ) { return; }
 
-				var mainManager = (SbfBaseMainManager) Valdera.Kernel.Diagnostics.SbfIsAliveHelper.GetCacheContainer().BaseMainManager;
+				var mainManager = SbfIsAliveHelper.GetCacheContainer().BaseMainManager;
 
 				if ( mainManager == null ) {
 					sender.Status       = enumStatus.Error;

@@ -90,7 +90,7 @@ namespace Sage.Components.Tenant.Velnefen.Application
 
     public ISbfHost GetHost(Guid instanceId)
     {
-      return (ISbfHost)GetInstanceFromPK((UbiBaseObject.Factory)Model.SbfHostModel, instanceId);
+      return (ISbfHost)GetInstanceFromPK(Model.SbfHostModel, instanceId);
     }
 
     public UbiList<ISbfEntity> GetAllEntitys()
@@ -105,7 +105,7 @@ namespace Sage.Components.Tenant.Velnefen.Application
 
     public ISbfEntity GetEntity(Guid instanceId)
     {
-      return (ISbfEntity)GetInstanceFromPK((UbiBaseObject.Factory)Model.SbfEntityModel, instanceId);
+      return (ISbfEntity)GetInstanceFromPK(Model.SbfEntityModel, instanceId);
     }
 
     public UbiList<ISbfEntity> GetEntitys(string suchThat, string distinctOn, string sortedBy)
@@ -163,22 +163,22 @@ namespace Sage.Components.Tenant.Velnefen.Application
 
     public ISbfHost CreateSbfHost()
     {
-      return (ISbfHost)CreateInstance((UbiBaseObject.Factory)Model.SbfHostModel);
+      return (ISbfHost)CreateInstance(Model.SbfHostModel);
     }
 
     public ISbfEntity CreateSbfEntity()
     {
-      return (ISbfEntity)CreateInstance((UbiBaseObject.Factory)Model.SbfEntityModel);
+      return (ISbfEntity)CreateInstance(Model.SbfEntityModel);
     }
 
     public ISbfAffinity CreateSbfAffinity()
     {
-      return (ISbfAffinity)CreateInstance((UbiBaseObject.Factory)Model.SbfAffinityModel);
+      return (ISbfAffinity)CreateInstance(Model.SbfAffinityModel);
     }
 
     public ISbfTracking CreateSbfTracking()
     {
-      return (ISbfTracking)CreateInstance((UbiBaseObject.Factory)Model.SbfTrackingModel);
+      return (ISbfTracking)CreateInstance(Model.SbfTrackingModel);
     }
     #endregion
 
@@ -617,7 +617,7 @@ namespace Sage.Components.Tenant.Velnefen.Application
         SbfEntityModel = new SbfEntityObject.Factory((SbfTenantModel)WorldObject);
         SbfAffinityModel = new SbfAffinityObject.Factory((SbfTenantModel)WorldObject);
         SbfTrackingModel = new SbfTrackingObject.Factory((SbfTenantModel)WorldObject);
-        CacheObjectViewModel = (CacheObjectViewModel)CacheObjectView.FACTORY;
+        CacheObjectViewModel = CacheObjectView.FACTORY;
       }
 
       public override UbiBaseObject NewInstance(UbiMainManager mainManager)

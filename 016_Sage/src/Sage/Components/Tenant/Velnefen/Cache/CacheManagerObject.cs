@@ -249,19 +249,19 @@ namespace Sage.Components.Tenant.Velnefen.Cache
       public new SbfDbLocationObject.Factory SbfDbLocationModel
       {
         get { return (SbfDbLocationObject.Factory)base.SbfDbLocationModel; }
-        private set { base.SbfDbLocationModel = (SbfDbLocationModel)value; }
+        private set { base.SbfDbLocationModel = value; }
       }
 
       public new SbfDbCacheLocationObject.Factory SbfDbCacheLocationModel
       {
         get { return (SbfDbCacheLocationObject.Factory)base.SbfDbCacheLocationModel; }
-        private set { base.SbfDbCacheLocationModel = (SbfDbCacheLocationModel)value; }
+        private set { base.SbfDbCacheLocationModel = value; }
       }
 
       public new SbfDbServerLocationObject.Factory SbfDbServerLocationModel
       {
         get { return (SbfDbServerLocationObject.Factory)base.SbfDbServerLocationModel; }
-        private set { base.SbfDbServerLocationModel = (SbfDbServerLocationModel)value; }
+        private set { base.SbfDbServerLocationModel = value; }
       }
 
       /// <summary>

@@ -383,7 +383,7 @@ namespace Sage.Components.Tenant.Velnefen.Cache
 								if (CachePoolContains(dbLoc) == false)
 								{
 									// si la base est dans le ratio critique                                
-									if ((spaceInfos.TotalSpace > 0) && ((int) ((double) (spaceInfos.TotalSpace - spaceInfos.UsedSpace) / (double) spaceInfos.TotalSpace * 100) < dbSpaceInfos.Ratio))
+									if ((spaceInfos.TotalSpace > 0) && ((int) ((spaceInfos.TotalSpace - spaceInfos.UsedSpace) / (double) spaceInfos.TotalSpace * 100) < dbSpaceInfos.Ratio))
 									{
                                         // voir si la strategie DbDefault pour tenter une extension de la base
 										if (dbSpaceInfos.DbLocation.IncrSize > 0)

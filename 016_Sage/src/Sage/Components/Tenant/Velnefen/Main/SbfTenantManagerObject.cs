@@ -17,7 +17,7 @@ namespace Sage.Components.Tenant.Velnefen.Main
     {
         private ISbfTenantMainManager _mainManager;
 
-        protected SbfTenantManagerObject(SbfTenantTransactableModel model, UbiMainManager mainManager) : base((UbiBaseObject.Factory)model, mainManager)
+        protected SbfTenantManagerObject(SbfTenantTransactableModel model, UbiMainManager mainManager) : base(model, mainManager)
         {
             // User constructor code
             ConstructorUserCode();
