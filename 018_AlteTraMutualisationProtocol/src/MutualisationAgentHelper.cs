@@ -89,7 +89,7 @@ namespace AlteTra.MutualisationAgent
 		public static Guid? GetIdDossierFromArgs(string[] args)
 		{
 			Guid id;
-			return Guid.TryParse(_getValue(args, _cleCOM), out id) ? id : (Guid?)null;
+			return Guid.TryParse(_getValue(args, _cleCOM), out id) ? id : null;
 		}
 
 		public static string GetMarqueFromArgs(string[] args)
