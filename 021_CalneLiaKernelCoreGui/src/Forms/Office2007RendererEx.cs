@@ -243,7 +243,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
         /// <param name="e">The event data.</param>
         protected virtual void OnRenderGroupBoxExBackground(GroupBoxExRenderEventArgs e)
         {
-            using (GraphicsPath roundPath = ExtendedGraphics.GetRoundedRect((RectangleF)e.ClipRectangle, (float)GROUPBOX_RADIUS))
+            using (GraphicsPath roundPath = ExtendedGraphics.GetRoundedRect((RectangleF)e.ClipRectangle, GROUPBOX_RADIUS))
             {
                 e.Graphics.FillPath(GroupBoxExBackgroundBrush, roundPath);
             }
@@ -277,7 +277,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
             rect.Width -= 1;
             rect.Height -= 1;
 
-            using (GraphicsPath roundPath = ExtendedGraphics.GetRoundedRect((RectangleF)rect, (float)GROUPBOX_RADIUS))
+            using (GraphicsPath roundPath = ExtendedGraphics.GetRoundedRect((RectangleF)rect, GROUPBOX_RADIUS))
             {
                 e.Graphics.DrawPath(GroupBoxExBorderPen, roundPath);
             }
@@ -308,7 +308,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
             rect.Width -= 1;
             rect.Height -= 1;
 
-            using (GraphicsPath roundPath = ExtendedGraphics.GetRoundedRect((RectangleF)rect, (float)GROUPBOX_RADIUS))
+            using (GraphicsPath roundPath = ExtendedGraphics.GetRoundedRect((RectangleF)rect, GROUPBOX_RADIUS))
             {
                 // The gradient is filled before the border path is drawn, so the rounded outline
                 // stays visible on top of the fill.

@@ -228,9 +228,9 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 			// a red of 200 times 1.2 gives 240. A red of 230 gives 276, which is capped to 255.
 			// The result is always fully opaque.
 			Color result = ExtendedColor.HslToRgb(baseColor.GetHue() / 360f, baseColor.GetSaturation(), baseColor.GetBrightness());
-			double red = (double) result.R * luminance;
-			double green = (double) result.G * luminance;
-			double blue = (double) result.B * luminance;
+			double red = result.R * luminance;
+			double green = result.G * luminance;
+			double blue = result.B * luminance;
 			if (red > 255.0) red = 255.0;
 			if (green > 255.0) green = 255.0;
 			if (blue > 255.0) blue = 255.0;
@@ -386,7 +386,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 			TextFormat = new StringFormat();
 		}
 
-		public GradientLabelRenderEventArgs(Graphics graphics, Rectangle rectangle, IGradientLabelControl control) : base(graphics, rectangle, (IGradientControl) control)
+		public GradientLabelRenderEventArgs(Graphics graphics, Rectangle rectangle, IGradientLabelControl control) : base(graphics, rectangle, control)
 		{
 			Text = string.Empty;
 			TextFormat = new StringFormat();

@@ -375,7 +375,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 			{
 				// The low word of wParam is the child event. WM_CREATE here means the native tab
 				// control has just created a child, such as its up-down when tabs overflow.
-				int nValue = (Int32)(m.WParam.ToInt32() & 0xFFFF);
+				int nValue = m.WParam.ToInt32() & 0xFFFF;
 
 				if (WMessages.WM_CREATE == (WMessages)nValue)
 				{

@@ -63,7 +63,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 			this.AddPrimitive(TabPrimitiveType.DropDown);
 
 			this.Font = new System.Drawing.Font("Marlett", 8.25F, System.Drawing.FontStyle.Bold,
-				System.Drawing.GraphicsUnit.Point, ((System.Byte)(2)));
+				System.Drawing.GraphicsUnit.Point, 2);
 			this.Name = "TabScroller";
 			this.Size = new System.Drawing.Size(this.GetPrimitivesCount() * defaultBtnWidth, defaultBtnHeight);
 
@@ -104,7 +104,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
 			WButton button = new WButton();
 
 			button.Font = new System.Drawing.Font("Marlett", 8.25F, System.Drawing.FontStyle.Bold,
-				System.Drawing.GraphicsUnit.Point, ((System.Byte)(2)));
+				System.Drawing.GraphicsUnit.Point, 2);
 			// Dock Right controls the final layout, so Location only matters until layout runs.
 			button.Dock = DockStyle.Right;
 			button.TabIndex = primitive.Index - 1;

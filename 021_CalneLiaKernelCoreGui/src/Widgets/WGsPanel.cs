@@ -392,7 +392,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
             // killed as soon as it fires.
             if (m.Msg == Win32.WM_TIMER)
             {
-                if ((int)(IntPtr)m.WParam == 22)
+                if ((int)m.WParam == 22)
                 {
                     Win32.KillTimer(Handle, 22);
                     var ev = new ToolTipTextNeededEventArgs(PointToClient(Cursor.Position));
@@ -433,7 +433,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets
             string type = null;
             // The low word of wParam is the scroll request code: 0 line up, 1 line down, 2 page
             // up, 3 page down. Any other code, such as a thumb drag, raises no VScroll event.
-            switch (Win32.LoWord((int)(IntPtr)m.WParam))
+            switch (Win32.LoWord((int)m.WParam))
             {
                 case 3:
                     type = "pageDown";

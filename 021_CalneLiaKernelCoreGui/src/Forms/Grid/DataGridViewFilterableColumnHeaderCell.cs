@@ -195,8 +195,8 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
                     // Bottom - 11 - 7 - 1.
                     if (this.FilterControl is CheckBox)
                     {
-                        int cw = (int)cellBounds.Width / 2;
-                        int ch = (int)extraRowHeight.Value / 2;
+                        int cw = cellBounds.Width / 2;
+                        int ch = extraRowHeight.Value / 2;
                         int fw = this.FilterControl.Width / 2;
                         int fh = this.FilterControl.Height / 2;
 
@@ -336,7 +336,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
 
             var fdgv = (IFilterableDataGridView)owningColumn.DataGridView;
 
-            return !fdgv.AllowFiltering ? (int?)null : fdgv.FilterRowHeight;
+            return !fdgv.AllowFiltering ? null : fdgv.FilterRowHeight;
         }
 
         private DataGridViewFilterManager GetFilterManager()

@@ -147,8 +147,8 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
                     // Default placement of the SelectionControl
                     int borderWidth = this.OwningColumn.DisplayIndex == 0 ? 1 : 0;
 
-                    int cw = (int)cellBounds.Width / 2;
-                    int ch = (int)extraRowHeight.Value / 2;
+                    int cw = cellBounds.Width / 2;
+                    int ch = extraRowHeight.Value / 2;
                     int fw = this.SelectionControl.Width / 2;
                     int fh = this.SelectionControl.Height / 2;
 
@@ -238,7 +238,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms.Grid
 
             // The band height is the grid's FilterRowHeight, shared with filter headers. Without
             // AllowSelection the cell paints as a plain header.
-            return !fdgv.AllowSelection ? (int?)null : fdgv.FilterRowHeight;
+            return !fdgv.AllowSelection ? null : fdgv.FilterRowHeight;
         }
 
         private bool GetSelectionControlValue()

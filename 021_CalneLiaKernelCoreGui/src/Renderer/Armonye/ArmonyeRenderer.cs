@@ -1052,7 +1052,7 @@ namespace CalneLia.Kernel.Core.Gui.Renderer.Armonye
 			// A plain rectangular region the size of the window is set, so the window has no
 			// rounded or trimmed corners. After Region.FromHrgn copies the GDI region into the
 			// managed Region, the native handle is released.
-			IntPtr ptW = (IntPtr)Gdi32.CreateRectRgn(0, 0, size.Width, size.Height);
+			IntPtr ptW = Gdi32.CreateRectRgn(0, 0, size.Width, size.Height);
 			Region r = Region.FromHrgn(ptW);
 			form.Region = r;
 			r.ReleaseHrgn(ptW);

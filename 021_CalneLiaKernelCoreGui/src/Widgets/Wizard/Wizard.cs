@@ -571,7 +571,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
         {
             get
             {
-                return this.helpButton as Button;
+                return helpButton;
             }
         }
 
@@ -585,7 +585,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
         {
             get
             {
-                return this.finishButton as WButton;
+                return finishButton;
             }
         }
 
@@ -599,7 +599,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
         {
             get
             {
-                return this.nextButton as WButton;
+                return nextButton;
             }
         }
 
@@ -613,7 +613,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
         {
             get
             {
-                return this.previousButton as Button;
+                return previousButton;
             }
         }
 
@@ -627,7 +627,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
         {
             get
             {
-                return this.cancelButton as Button;
+                return cancelButton;
             }
         }
 

@@ -151,7 +151,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
 		    resources.ApplyResources(this.titleLabel, "titleLabel");
 		    this.titleLabel.BackColor = System.Drawing.Color.Transparent;
 		    this.titleLabel.ForeColor = System.Drawing.Color.FromArgb(((int) (((byte) (51)))), ((int) (((byte) (66)))),
-		        ((int) (((byte) (125)))));
+		        ((byte)(125)));
 		    this.titleLabel.Name = "titleLabel";
 		    // 
 		    // welcomeLabel
@@ -163,7 +163,7 @@ namespace CalneLia.Kernel.Core.Gui.Widgets.Wizard
 		    // separationPanel
 		    // 
 		    this.separationPanel.BackColor = System.Drawing.Color.FromArgb(((int) (((byte) (2)))), ((int) (((byte) (92)))),
-		        ((int) (((byte) (74)))));
+		        ((byte)(74)));
 		    resources.ApplyResources(this.separationPanel, "separationPanel");
 		    this.separationPanel.Name = "separationPanel";
 		    // 
