@@ -104,7 +104,7 @@ namespace CalneLia.BusinessCloud.Organisation.Response
                 Origin = model.Origin,
                 BackOfficeId = model.BackOfficeId,
                 BackOfficeSource = model.BackOfficeSource,
-                Status = (ProductSubscriptionStatus)model.Status,
+                Status = model.Status,
                 Licenses = model.Licenses.Select(ProductLicenseModel.From).ToList(),
                 CreatedAt = model.CreatedAt,
                 CreatedBy = model.CreatedBy,

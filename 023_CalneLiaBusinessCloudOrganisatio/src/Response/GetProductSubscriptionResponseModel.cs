@@ -105,7 +105,7 @@ namespace CalneLia.BusinessCloud.Organisation.Response
                 Origin = model.Origin,
                 BackOfficeId = model.BackOfficeId,
                 BackOfficeSource = model.BackOfficeSource,
-                Status = (ProductSubscriptionStatus)model.Status,
+                Status = model.Status,
                 CreatedAt = model.CreatedAt,
                 CreatedBy = model.CreatedBy,
                 UpdatedAt = model.UpdatedAt,
