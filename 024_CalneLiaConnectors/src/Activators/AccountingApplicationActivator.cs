@@ -38,7 +38,7 @@ namespace CalneLia.Connectors.Activators
             // accountingPeriod context.
             if (contextName == ContextName)
             {
-                var options = await CloudConnectorService.GetApplicationsOptions(((ICompanyRole)accountancyPractice).CloudConnectorId, ApplicationId).ConfigureAwait(false);
+                var options = await CloudConnectorService.GetApplicationsOptions(accountancyPractice.CloudConnectorId, ApplicationId).ConfigureAwait(false);
                 var periodsCount = GetPeriodsCountFromOptions(options);
                 // A count of zero or below, read from the options, sends nothing.
                 if (periodsCount > 0)
