@@ -911,7 +911,7 @@ namespace CalneLia.MireVan.Services
 			var newDirectoryPath = FileSystem.Path.Combine(targetItem.Path, directoryName);
 			var newDirectoryInfo = FileSystem.DirectoryInfo.FromDirectoryName(newDirectoryPath);
 			newDirectoryInfo.Create();
-			((IFileSystemInfo)newDirectoryInfo).Refresh();
+			newDirectoryInfo.Refresh();
 			// The folder is always created, but the content is only copied when recurse is
 			// NotRecursed.
 			if (recurse == GedTreeRecurse.NotRecursed)
@@ -992,7 +992,7 @@ namespace CalneLia.MireVan.Services
 				throw new InvalidOperationException("Directory already exists : " + newDirectoryPath);
 			}
 			newDirectoryInfo.Create();
-			((IFileSystemInfo)newDirectoryInfo).Refresh();
+			newDirectoryInfo.Refresh();
 			var newGedItem = AddDirectoryItemTo(newDirectoryInfo, targetItem);
 			return newGedItem;
 		}

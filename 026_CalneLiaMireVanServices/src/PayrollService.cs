@@ -43,7 +43,7 @@ namespace CalneLia.MireVan.Services
         {
             // A period value other than 1 means calendar-year payroll, so 2024 gives "01241224"
             // (January to December of the same two-digit year).
-            if (((ObjetGOO)paye2).GetValueLongFor_date_("PayeDecalee", CoalaDateTime.Date2CoalaDate(date)) != 1)
+            if (paye2.GetValueLongFor_date_("PayeDecalee", CoalaDateTime.Date2CoalaDate(date)) != 1)
             {
                 return string.Format("01{0}12{0}", (date.Year % 100).ToString("D2"));
             }

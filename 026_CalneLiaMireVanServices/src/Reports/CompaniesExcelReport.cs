@@ -51,11 +51,11 @@ namespace CalneLia.MireVan.Services.Reports
             {
                 // Only VariableExportExcel entries flagged exported "1" become columns; a
                 // duplicate code would throw on Add.
-                if (collectionItem._Classe().Nom == "VariableExportExcel" && ((ObjetGOO)collectionItem).Valeurs["exported"].ToString() == "1")
+                if (collectionItem._Classe().Nom == "VariableExportExcel" && collectionItem.Valeurs["exported"].ToString() == "1")
                 {
-                    var title = ((ObjetGOO)collectionItem).Valeurs["title"]?.ToString();
-                    dicoColumnList.Add(((ObjetGOO)collectionItem).Valeurs["code"].ToString(),
-                        string.IsNullOrEmpty(title) ? ((ObjetGOO)collectionItem).Valeurs["code"].ToString() : title);
+                    var title = collectionItem.Valeurs["title"]?.ToString();
+                    dicoColumnList.Add(collectionItem.Valeurs["code"].ToString(),
+                        string.IsNullOrEmpty(title) ? collectionItem.Valeurs["code"].ToString() : title);
                 }
             }
 

@@ -57,7 +57,7 @@ namespace CalneLia.MireVan.Services.Repositories
                 if (string.IsNullOrEmpty(d.CheminLogique))
                 {
                     // Sos menu add the logical path when a company is loaded. So we compute it if there's no logical path. 
-                    d.CheminLogique = CoalaString.NomPhysiqueToNomLogique_(d.Chemin, (Hashtable)Site.siteCoalaClass._LeSite().Database._Locker.LogicalsNames());
+                    d.CheminLogique = CoalaString.NomPhysiqueToNomLogique_(d.Chemin, Site.siteCoalaClass._LeSite().Database._Locker.LogicalsNames());
                 }
                 // Duplicate paths collapse in the HashSet; the cache only answers membership.
                 LogicalPathCache.Add(d.CheminLogique);

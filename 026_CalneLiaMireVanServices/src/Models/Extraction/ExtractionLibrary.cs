@@ -99,10 +99,10 @@ namespace CalneLia.MireVan.Services.Models.Extraction
 				"grps\\dossiers");
 
 		public string GetCodeCollaboCurrent()
-			=> ((ObjetGOO)CalneLia.Kernel.Model.Site.SiteCoala.siteCoalaClass._CollaborateurConnecte()).Nom.ToLower();
+			=> CalneLia.Kernel.Model.Site.SiteCoala.siteCoalaClass._CollaborateurConnecte().Nom.ToLower();
 
 		public ILocker GetLocker()
-			=> ((ObjectEs)CalneLia.Kernel.Model.Site.SiteCoala.siteCoalaClass._LeSite()).Database._Locker;
+			=> CalneLia.Kernel.Model.Site.SiteCoala.siteCoalaClass._LeSite().Database._Locker;
 
 		public string AddAntislash(string path)
 		{
