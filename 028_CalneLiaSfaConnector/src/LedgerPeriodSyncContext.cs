@@ -151,11 +151,11 @@ namespace CalneLia.SfaConnector
                 // its code from the third-party payload.
                 if (updateEvent is IAccountingThirdPartyAccountUpdateEvent<IAccountingThirdPartyAccountPayload> tpae)
                 {
-                    return ((IUpdateEvent<IAccountingThirdPartyAccountPayload>)tpae).Payload?.Code;
+                    return tpae.Payload?.Code;
                 }
                 else if (updateEvent is IAccountingAccountUpdateEvent<IAccountingAccountPayload> ae)
                 {
-                    return ((IUpdateEvent<IAccountingAccountPayload>)ae).Payload?.Code;
+                    return ae.Payload?.Code;
                 }
             }
             return string.Empty;

@@ -245,7 +245,7 @@ namespace CalneLia.SfaConnector
                 //on connecte temporairement le nouveau collab pour forcer la recharge des contacts du cabinet
                 SiteCoala.siteCoalaClass._CollaborateurConnecte_(collaborateur);
 
-                ((Dossier)collaborateur._Cabinet).ReloadContacts();
+                collaborateur._Cabinet.ReloadContacts();
 
                 // This clears the temporary connection, so after creation no collaborator is
                 // connected.

@@ -123,7 +123,7 @@ namespace CalneLia.SfaConnector.Forms
 
             // When exactly one entity already carries an OrgServiceBusinessId, only that entity is
             // offered; with zero or several, every entity in the folder list is shown.
-            var existingEntities = entityList.Where(x => ((CompanyRole)x).OrgServiceBusinessId != Guid.Empty).ToList();
+            var existingEntities = entityList.Where(x => x.OrgServiceBusinessId != Guid.Empty).ToList();
             if (existingEntities.Count() == 1)
             {
                 entityList = existingEntities;
@@ -137,15 +137,15 @@ namespace CalneLia.SfaConnector.Forms
                 {
                     Id = entityRole.Id,
                     OctaveCode = octaveCode,
-                    Name = ((CompanyRole)entityRole).CompanyPerson?.Name,
-                    RegistrationNumber = ((CompanyRole)entityRole).CompanyPerson?.Siret,
+                    Name = entityRole.CompanyPerson?.Name,
+                    RegistrationNumber = entityRole.CompanyPerson?.Siret,
                     Address = new Models.Address
                     {
-                        HouseNumber = ((CompanyRole)entityRole).CompanyPerson?.AddressNumber,
-                        TypeOfRoad = ((CompanyRole)entityRole).CompanyPerson?.Address1,
-                        Address2 = ((CompanyRole)entityRole).CompanyPerson?.Address2,
-                        City = ((CompanyRole)entityRole).CompanyPerson?.City,
-                        PostCode = ((CompanyRole)entityRole).CompanyPerson?.ZipCode
+                        HouseNumber = entityRole.CompanyPerson?.AddressNumber,
+                        TypeOfRoad = entityRole.CompanyPerson?.Address1,
+                        Address2 = entityRole.CompanyPerson?.Address2,
+                        City = entityRole.CompanyPerson?.City,
+                        PostCode = entityRole.CompanyPerson?.ZipCode
                     },
                     Owner = new PracticeOwnerInfo
                     {

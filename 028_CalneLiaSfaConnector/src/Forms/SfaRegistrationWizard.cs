@@ -112,7 +112,7 @@ namespace CalneLia.SfaConnector.Forms
                 }
 
                 var path = field.Key.Split('.');
-                object source = path.Length == 1 ? practice : path[0] == "Address" ? (object)practice.Address : practice.Owner;
+                object source = path.Length == 1 ? practice : path[0] == "Address" ? practice.Address : practice.Owner;
                 field.Value.DataBindings.Add("Text", source, path.Last(), false, DataSourceUpdateMode.OnPropertyChanged);
             }
         }

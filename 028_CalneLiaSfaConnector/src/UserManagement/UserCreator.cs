@@ -93,7 +93,7 @@ namespace CalneLia.SfaConnector.UserManagement
 
                 EntiteDeFacturation? entity =
                     entities.FirstOrDefault(x =>
-                        ((ObjetGOO)x).Nom ==
+                        x.Nom ==
                         entityName); // Get the entity from settings, if not found return the first entity
                 // First() throws when the site has no billing entities.
                 return entity ?? entities.First();
@@ -129,8 +129,8 @@ namespace CalneLia.SfaConnector.UserManagement
                 {
                     { "_id", roleId },
                     { "type", "Collaborateur" },
-                    { "idEtablissement", ((Dossier)entity).GetContactId() },
-                    { "categorie", ((ObjetGOO)userProfile).Nom },
+                    { "idEtablissement", entity.GetContactId() },
+                    { "categorie", userProfile.Nom },
                     { "classe", "Role" },
                     { "nomClasse", "Role" }
                 };

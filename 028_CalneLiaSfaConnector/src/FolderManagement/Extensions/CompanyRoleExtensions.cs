@@ -365,7 +365,7 @@ namespace CalneLia.SfaConnector.FolderManagement.Extensions
                                                                                                                                                                                       DateTradingCommenced = DateTime.TryParse(companyRole.BusinessStartDate, out var tradingCommenced) ? tradingCommenced : (DateTime?)null
                                                                                                                                                                                     }
                                                                                                                                                                                   : null,
-                              OrgServiceBusinessId = companyRole.OrgServiceBusinessId == Guid.Empty ? (Guid?)null : companyRole.OrgServiceBusinessId,
+                              OrgServiceBusinessId = companyRole.OrgServiceBusinessId == Guid.Empty ? null : companyRole.OrgServiceBusinessId,
                           };
 
             return client;
