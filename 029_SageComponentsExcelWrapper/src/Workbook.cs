@@ -389,7 +389,7 @@ namespace Sage.Components.ExcelWrapper
             var font = _workBook.CreateFont();
             font.FontName = style.FontFace;
 
-            if (style.IsBold) font.Boldweight = (short)((int)(FontBoldWeight.Bold));
+            if (style.IsBold) font.Boldweight = (int)(FontBoldWeight.Bold);
 
             if (style.IsItalics) font.IsItalic = true;
 
