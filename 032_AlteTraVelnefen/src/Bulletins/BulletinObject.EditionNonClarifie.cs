@@ -350,7 +350,7 @@ public sealed partial class BulletinObject : PaieObject, IBulletin
 				// Each line is added first and then filled through LastElement. Nothing may be
 				// added to Corps between the Add and the last assignment, or the values would land
 				// on the wrong line.
-				edition.Corps.Add((IEditionBulletinLigne)((PaieSerializableObject.Factory)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel).CreateObject(this, MainManager));
+				edition.Corps.Add((IEditionBulletinLigne)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel.CreateObject(this, MainManager));
 				edition.Corps.LastElement.IdBulletin = InstanceId;
 				edition.Corps.LastElement.Code = bulletinRubrique.Rubrique.Code;
 				edition.Corps.LastElement.Libelle = bulletinRubrique.Libelle;
@@ -385,11 +385,11 @@ public sealed partial class BulletinObject : PaieObject, IBulletin
 		}
 
 		//Insertion ligne blanche
-		edition.Corps.Add((IEditionBulletinLigne)((PaieSerializableObject.Factory)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel).CreateObject(this, MainManager));
+		edition.Corps.Add((IEditionBulletinLigne)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel.CreateObject(this, MainManager));
 		edition.Corps.LastElement.IdBulletin = InstanceId;
 
 		//Insertion ligne Total Brut
-		edition.Corps.Add((IEditionBulletinLigne)((PaieSerializableObject.Factory)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel).CreateObject(this, MainManager));
+		edition.Corps.Add((IEditionBulletinLigne)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel.CreateObject(this, MainManager));
 		edition.Corps.LastElement.IdBulletin = InstanceId;
 		edition.Corps.LastElement.Code = "";
 		// The leading spaces indent the label on the printout. An empty Code marks this as a
@@ -401,7 +401,7 @@ public sealed partial class BulletinObject : PaieObject, IBulletin
 		edition.Corps.LastElement.PartPatronale = totalPartPatronalBrut;
 
 		//Insertion ligne blanche
-		edition.Corps.Add((IEditionBulletinLigne)((PaieSerializableObject.Factory)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel).CreateObject(this, MainManager));
+		edition.Corps.Add((IEditionBulletinLigne)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel.CreateObject(this, MainManager));
 
 		// The running totals are reset here so that the "Total Retenues" line covers only the
 		// deduction rubrics. Without the reset, the gross amounts would be counted twice.
@@ -419,7 +419,7 @@ public sealed partial class BulletinObject : PaieObject, IBulletin
 			if (!((bulletinRubrique.MontantGain != decimal.Zero) | (bulletinRubrique.MontantRetenue != decimal.Zero | (bulletinRubrique.MontantPatronal != decimal.Zero )| (bulletinRubrique.Rubrique.ForceAffichage))))
                 continue;
 			{
-				edition.Corps.Add((IEditionBulletinLigne)((PaieSerializableObject.Factory)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel).CreateObject(this, MainManager));
+				edition.Corps.Add((IEditionBulletinLigne)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel.CreateObject(this, MainManager));
 				edition.Corps.LastElement.IdBulletin = InstanceId;
 				edition.Corps.LastElement.Code = bulletinRubrique.Rubrique.Code;
 				edition.Corps.LastElement.Libelle = bulletinRubrique.Libelle;
@@ -457,11 +457,11 @@ public sealed partial class BulletinObject : PaieObject, IBulletin
 		}
 
 		//Insertion ligne blanche
-		edition.Corps.Add((IEditionBulletinLigne)((PaieSerializableObject.Factory)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel).CreateObject(this, MainManager));
+		edition.Corps.Add((IEditionBulletinLigne)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel.CreateObject(this, MainManager));
 		edition.Corps.LastElement.IdBulletin = InstanceId;
 
 		//Insertion ligne Total retenue
-		edition.Corps.Add((IEditionBulletinLigne)((PaieSerializableObject.Factory)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel).CreateObject(this, MainManager));
+		edition.Corps.Add((IEditionBulletinLigne)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel.CreateObject(this, MainManager));
 		edition.Corps.LastElement.IdBulletin = InstanceId;
 		edition.Corps.LastElement.Code = "";
 		// The label keeps the same indentation as the gross total so that the two subtotals line
@@ -473,7 +473,7 @@ public sealed partial class BulletinObject : PaieObject, IBulletin
 		edition.Corps.LastElement.PartPatronale = totalPartPatronalBrut;
 
 		//Insertion ligne blanche
-		edition.Corps.Add((IEditionBulletinLigne)((PaieSerializableObject.Factory)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel).CreateObject(this, MainManager));
+		edition.Corps.Add((IEditionBulletinLigne)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel.CreateObject(this, MainManager));
 
 		//Edition rubriques de frais
 		foreach (var bulletinRubrique in BulletinRubriques.SortedBy(CstBulletinRubrique.Ordre))
@@ -482,7 +482,7 @@ public sealed partial class BulletinObject : PaieObject, IBulletin
 			if (!((bulletinRubrique.MontantGain != decimal.Zero) | (bulletinRubrique.MontantRetenue != decimal.Zero) || (bulletinRubrique.Rubrique.ForceAffichage)))
                 continue;
 			{
-				edition.Corps.Add((IEditionBulletinLigne)((PaieSerializableObject.Factory)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel).CreateObject(this, MainManager));
+				edition.Corps.Add((IEditionBulletinLigne)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel.CreateObject(this, MainManager));
 				edition.Corps.LastElement.IdBulletin = InstanceId;
 				edition.Corps.LastElement.Code = bulletinRubrique.Rubrique.Code;
 				edition.Corps.LastElement.Libelle = bulletinRubrique.Libelle;
@@ -507,7 +507,7 @@ public sealed partial class BulletinObject : PaieObject, IBulletin
 			if (!((bulletinRubrique.MontantGain != decimal.Zero) | (bulletinRubrique.MontantRetenue != decimal.Zero) | (bulletinRubrique.Rubrique.ForceAffichage)))
                 continue;
 			{
-				edition.Corps.Add((IEditionBulletinLigne)((PaieSerializableObject.Factory)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel).CreateObject(this, MainManager));
+				edition.Corps.Add((IEditionBulletinLigne)PaieModel.Instance.BulletinsModel.EditionBulletinLigneModel.CreateObject(this, MainManager));
 				edition.Corps.LastElement.IdBulletin = InstanceId;
 				edition.Corps.LastElement.Code = bulletinRubrique.Rubrique.Code;
 				edition.Corps.LastElement.Libelle = bulletinRubrique.Libelle;

@@ -190,7 +190,7 @@ namespace AlteTra.Velnefen.Bulletins
         /// </summary>
         private bool EstRappelDeSalaire
         {
-            get { return (UbiValue)DateDebutRattachement != null; }
+            get { return DateDebutRattachement != null; }
         }
 
         private bool CalculeDatePaiement(UbiErrorContainer errorContainer)
@@ -349,7 +349,7 @@ namespace AlteTra.Velnefen.Bulletins
         public bool CalculePourNetAPayerSouhaite(decimal netAPayerSouhaite)
         {
             // The usage log is disposed even on the early return below.
-            using (new PaieLogUtilisation("CalculBulletinEnvers", (string)null))
+            using (new PaieLogUtilisation("CalculBulletinEnvers", null))
             {
 
                 if (!EstCalculable())

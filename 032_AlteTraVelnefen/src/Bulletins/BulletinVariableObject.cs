@@ -215,7 +215,7 @@ namespace AlteTra.Velnefen.Bulletins
             {
                 // Assigning through Valeur goes through ValeurImplementation's setter, which only
                 // stores the value and never triggers another calculation.
-                Valeur = ScriptEngineHelper.EvalueScriptAsVariant(_variableReelle.Valeur, ScriptEngineHelper.TypeScriptEnum.VBScript, CodeVariable, (IPaieTransactable) Bulletin);
+                Valeur = ScriptEngineHelper.EvalueScriptAsVariant(_variableReelle.Valeur, ScriptEngineHelper.TypeScriptEnum.VBScript, CodeVariable, Bulletin);
                 _dejaCalcule = true;
                 // This flag is set only while the first contribution of the payslip is in
                 // progress, so a variable triggered before the first contribution is worked out
@@ -268,7 +268,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             get
             {
-                ICalcul calcul = Variable as ICalcul;
+                ICalcul calcul = Variable;
                 // Null when the linked variable is not an ICalcul or is not set.
                 return calcul?.Code;
             }

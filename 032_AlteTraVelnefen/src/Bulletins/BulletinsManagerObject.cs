@@ -1144,7 +1144,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             // "Last" here is the last element of the unsorted collection. Use
             // GetLastBulletinByDate for the latest DateFin.
-            return this.GetAllBulletins().LastElement as IBulletin;
+            return GetAllBulletins().LastElement;
         }
         #endregion
 
@@ -1153,7 +1153,7 @@ namespace AlteTra.Velnefen.Bulletins
         {
             // Sorted by DateFin ascending, so the last element has the latest end date. Ties are
             // resolved by the query's order.
-            return this.GetBulletins(null, null, CstBulletin.DateFin).LastElement as IBulletin;
+            return GetBulletins(null, null, CstBulletin.DateFin).LastElement;
         }
         #endregion
         #region GetFirstBulletinValide
@@ -1291,7 +1291,7 @@ namespace AlteTra.Velnefen.Bulletins
 					UbiDate dtFin = sxAccess.DateFinContrat;
 
 					// Bulletins
-					foreach (IBulletin bulletin in CstBulletin.ScriptDansPeriodeTravail(((ISalariePoste)salariePoste).Bulletins, dtDebut, dtFin))
+					foreach (IBulletin bulletin in CstBulletin.ScriptDansPeriodeTravail(salariePoste.Bulletins, dtDebut, dtFin))
 					{
 						// Traitement : Bulletin - Valide - Dans la période
 						if (bulletin.EstBulletin() && (bulletin.StatutInterne == StatutBulletinEnum.Valide) && 
@@ -1307,7 +1307,7 @@ namespace AlteTra.Velnefen.Bulletins
 					// Salariés ayant un bulletin validé le mois précédent
 					dtDebut = PaieOutils.DebutMoisPaie(MainManager).AddMonths(-1);
 					dtFin = dtDebut.EndOfMonth;
-					foreach (IBulletin salarieRet in CstBulletin.ScriptDansPeriodeTravail(((ISalariePoste)salariePoste).Bulletins, dtDebut, dtFin))
+					foreach (IBulletin salarieRet in CstBulletin.ScriptDansPeriodeTravail(salariePoste.Bulletins, dtDebut, dtFin))
 					{
 						if (salarieRet.EstBulletin() && (salarieRet.StatutInterne == StatutBulletinEnum.Valide))
 						{
@@ -2112,32 +2112,32 @@ namespace AlteTra.Velnefen.Bulletins
             protected override void InitSubFactories()
             {
 				
-				BulletinModel = new BulletinObject.Factory((PaieModel)WorldObject);
+				BulletinModel = new BulletinObject.Factory(WorldObject);
 				
-				BulletinRubriqueModel = new BulletinRubriqueObject.Factory((PaieModel)WorldObject);
+				BulletinRubriqueModel = new BulletinRubriqueObject.Factory(WorldObject);
 				
-				BulletinCumulModel = new BulletinCumulObject.Factory((PaieModel)WorldObject);
+				BulletinCumulModel = new BulletinCumulObject.Factory(WorldObject);
 				
-				BulletinVariableModel = new BulletinVariableObject.Factory((PaieModel)WorldObject);
+				BulletinVariableModel = new BulletinVariableObject.Factory(WorldObject);
 				
-				BulletinCompteurModel = new BulletinCompteurObject.Factory((PaieModel)WorldObject);
+				BulletinCompteurModel = new BulletinCompteurObject.Factory(WorldObject);
 				
-				BulletinProfilModel = new BulletinProfilObject.Factory((PaieModel)WorldObject);
+				BulletinProfilModel = new BulletinProfilObject.Factory(WorldObject);
 				
-				BulletinTrancheModel = new BulletinTrancheObject.Factory((PaieModel)WorldObject);
+				BulletinTrancheModel = new BulletinTrancheObject.Factory(WorldObject);
 				
-				BulletinCumulVariableModel = new BulletinCumulVariableObject.Factory((PaieModel)WorldObject);
+				BulletinCumulVariableModel = new BulletinCumulVariableObject.Factory(WorldObject);
 				
-				BulletinParametresModel = new BulletinParametresObject.Factory((PaieModel)WorldObject);
+				BulletinParametresModel = new BulletinParametresObject.Factory(WorldObject);
 				
-				BulletinRubriquePourDeclarationModel = new BulletinRubriquePourDeclarationObject.Factory((PaieModel)WorldObject);
+				BulletinRubriquePourDeclarationModel = new BulletinRubriquePourDeclarationObject.Factory(WorldObject);
 				
-				BulletinRegularisationModel = new BulletinRegularisationObject.Factory((PaieModel)WorldObject);
+				BulletinRegularisationModel = new BulletinRegularisationObject.Factory(WorldObject);
 				
-				RegularisationModel = new RegularisationObject.Factory((PaieModel)WorldObject);
+				RegularisationModel = new RegularisationObject.Factory(WorldObject);
 				
-				EditionBulletinLigneModel = (EditionBulletinLigneModel)EditionBulletinLigne.FACTORY;
-				EditionBulletinModel = (EditionBulletinModel)EditionBulletin.FACTORY;
+				EditionBulletinLigneModel = EditionBulletinLigne.FACTORY;
+				EditionBulletinModel = EditionBulletin.FACTORY;
 				
             }
             #endregion

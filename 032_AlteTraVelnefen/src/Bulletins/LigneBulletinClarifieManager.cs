@@ -77,7 +77,7 @@ namespace AlteTra.Velnefen.Bulletins
 			                                           bulletinRubrique.TauxPatronal,
 			                                           bulletinRubrique.PartPatronale,
 			                                           TypeLigneBulletinClarifieEnum.SousRisque,
-			                                           (UbiValue)bulletinRubrique.DateDebutRattachement != null ));
+			                                           bulletinRubrique.DateDebutRattachement != null ));
 		}
 
 		public List<WrapperLigneBulletinClarifie> GetLignesRubriqueWithNoSousRisque()

@@ -43,29 +43,29 @@ namespace AlteTra.Velnefen.Commun
             // The table is read from the current DADS-U technical-table version each call, not
             // from a version tied to any payroll file.
             AlteTra.CalculsDADSU.VueCahierTechnique.DADSUCahierTechnique dadsuCahierTechnique = new AlteTra.CalculsDADSU.VueCahierTechnique.DADSUCahierTechnique(AlteTra.CalculsDADSU.Main.DADSUVersion.CurrentCahierVersion);
-            ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).LectureXMLs((string)null, (AlteTra.CalculsDADSU.Main.MessageDADSU_Cahier)0);
+            dadsuCahierTechnique.LectureXMLs(null, 0);
             AlteTra.Model.Main.PaieOutils.ItemZoomGenerique itemZoomGenerique = new AlteTra.Model.Main.PaieOutils.ItemZoomGenerique();
-            ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)itemZoomGenerique).Code = (string)null;
-            ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)itemZoomGenerique).Libelle = "";
+            itemZoomGenerique.Code = null;
+            itemZoomGenerique.Libelle = "";
             ((System.Collections.Generic.ICollection<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique>)list).Add(itemZoomGenerique);
             // If the deposit-reason table is absent, the null-conditional yields null and the
             // foreach throws, so this method expects the table to exist in the loaded version.
-            foreach (AlteTra.CalculsDADSU.Cahier.SxxLigneTable valeur in (System.Collections.Generic.List<AlteTra.CalculsDADSU.Cahier.SxxLigneTable>)((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).GetTableMotifDepot()?.Valeurs)
+            foreach (AlteTra.CalculsDADSU.Cahier.SxxLigneTable valeur in (System.Collections.Generic.List<AlteTra.CalculsDADSU.Cahier.SxxLigneTable>)dadsuCahierTechnique.GetTableMotifDepot()?.Valeurs)
             {
                 AlteTra.CalculsDADSU.Cahier.SxxLigneTable ligne = valeur;
                 // Exclusion compares codes case-insensitively. SingleOrDefault throws if the same
                 // code appears twice in codesAexclure (also when the two differ only by case), so
                 // callers must pass each excluded code once. A null exclusion list keeps every
                 // row.
-                if (codesAexclure == null || ((IEnumerable<string>)codesAexclure).Where<string>((Func<string, bool>)((string x) => string.Compare(x, ligne.Code, true) == 0)).SingleOrDefault<string>() == null)
+                if (codesAexclure == null || codesAexclure.Where<string>((string x) => string.Compare(x, ligne.Code, true) == 0).SingleOrDefault<string>() == null)
                 {
                     AlteTra.Model.Main.PaieOutils.ItemZoomGenerique item = new AlteTra.Model.Main.PaieOutils.ItemZoomGenerique();
-                    ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)item).Code = ligne.Code;
-                    ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)item).Libelle = ligne.Code + " - " + ligne.Libelle;
+                    item.Code = ligne.Code;
+                    item.Libelle = ligne.Code + " - " + ligne.Libelle;
                     ((System.Collections.Generic.ICollection<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique>)list).Add(item);
                 }
             }
-            return (System.Collections.Generic.IList<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique>)list;
+            return list;
         }
 
 
@@ -82,19 +82,19 @@ namespace AlteTra.Velnefen.Commun
             // The same leading empty entry as in GetMotifDepotDadsu, so both pick-lists begin with
             // a blank choice.
             AlteTra.Model.Main.PaieOutils.ItemZoomGenerique itemZoomGenerique = new AlteTra.Model.Main.PaieOutils.ItemZoomGenerique();
-            ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)itemZoomGenerique).Code = (string)null;
-            ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)itemZoomGenerique).Libelle = "";
+            itemZoomGenerique.Code = null;
+            itemZoomGenerique.Libelle = "";
             ((System.Collections.Generic.ICollection<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique>)list).Add(itemZoomGenerique);
             // A null table from RecupereTable, for example an unknown table number, leaves only
             // the blank entry in the list.
             foreach (AlteTra.CalculsDADSU.Cahier.SxxLigneTable valeur in (System.Collections.Generic.List<AlteTra.CalculsDADSU.Cahier.SxxLigneTable>)sxxTable?.Valeurs ?? new System.Collections.Generic.List<AlteTra.CalculsDADSU.Cahier.SxxLigneTable>())
             {
                 AlteTra.Model.Main.PaieOutils.ItemZoomGenerique item = new AlteTra.Model.Main.PaieOutils.ItemZoomGenerique();
-                ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)item).Code = valeur.Code;
-                ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)item).Libelle = valeur.Libelle;
+                item.Code = valeur.Code;
+                item.Libelle = valeur.Libelle;
                 ((System.Collections.Generic.ICollection<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique>)list).Add(item);
             }
-            return (System.Collections.Generic.IList<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique>)list;
+            return list;
         }
 
 
@@ -117,26 +117,26 @@ namespace AlteTra.Velnefen.Commun
                 if (dadsuCahierTechnique == null)
                 {
                     dadsuCahierTechnique = new AlteTra.CalculsDADSU.VueCahierTechnique.DADSUCahierTechnique(AlteTra.CalculsDADSU.Main.DADSUVersion.CurrentCahierVersion);
-                    ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).LectureXMLs((string)null, (AlteTra.CalculsDADSU.Main.MessageDADSU_Cahier)0);
+                    dadsuCahierTechnique.LectureXMLs(null, 0);
                 }
                 // The four named keys below map to dedicated getters. Any other string is taken as
                 // a table number as is.
                 switch (chaine)
                 {
                     case "CodePopulationEmploi_DS":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).GetTableCodePopulationEmploi();
+                        sxxTable = dadsuCahierTechnique.GetTableCodePopulationEmploi();
                         break;
                     case "SectionprudHomale_DS":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).GetTablePrudhommesSection();
+                        sxxTable = dadsuCahierTechnique.GetTablePrudhommesSection();
                         break;
                     case "MetierBTP_DS":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).GetTableCodeMetier();
+                        sxxTable = dadsuCahierTechnique.GetTableCodeMetier();
                         break;
                     case "QualificationBTP_DS":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).GetTableCodeClassificationQualification();
+                        sxxTable = dadsuCahierTechnique.GetTableCodeClassificationQualification();
                         break;
                     default:
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).GetTableByNumero(chaine);
+                        sxxTable = dadsuCahierTechnique.GetTableByNumero(chaine);
                         break;
                 }
             }
@@ -145,48 +145,48 @@ namespace AlteTra.Velnefen.Commun
                 if (dsnCahierTechnique == null)
                 {
                     dsnCahierTechnique = new AlteTra.CalculsDADSU.VueCahierTechnique.DSN.DSNCahierTechnique(AlteTra.Model.DeclarationDSN.LienCalculsDSN.DSNPaieHelper.GetVersionCahierFromPaieMainManager(paieMainManager));
-                    ((AlteTra.CalculsDADSU.Main.DSN.DSNBase)dsnCahierTechnique).LectureXMLs((string)null, (AlteTra.CalculsDADSU.Main.DSN.NatureDSN_Cahier)0);
+                    dsnCahierTechnique.LectureXMLs(null, 0);
                 }
                 // DSN keys are named aliases for fixed table numbers. Any other string falls
                 // through to the default case and is looked up as a table number directly.
                 switch (chaine)
                 {
                     case "CodeComplementPCS_ESE_DS":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dsnCahierTechnique).GetTableByNumero("S21.G00.40.005");
+                        sxxTable = dsnCahierTechnique.GetTableByNumero("S21.G00.40.005");
                         break;
                     case "StatutConventionnel_DS":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dsnCahierTechnique).GetTableByNumero("S21.G00.40.002");
+                        sxxTable = dsnCahierTechnique.GetTableByNumero("S21.G00.40.002");
                         break;
                     case "StatutCategoriel_DS":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dsnCahierTechnique).GetTableByNumero("S21.G00.40.003");
+                        sxxTable = dsnCahierTechnique.GetTableByNumero("S21.G00.40.003");
                         break;
                     case "Unite_DS":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dsnCahierTechnique).GetTableByNumero("S21.G00.40.011");
+                        sxxTable = dsnCahierTechnique.GetTableByNumero("S21.G00.40.011");
                         break;
                     case "MotifReprise_DS":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dsnCahierTechnique).GetTableByNumero("S21.G00.60.011");
+                        sxxTable = dsnCahierTechnique.GetTableByNumero("S21.G00.60.011");
                         break;
                     case "DSN_Code_Cotisation":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dsnCahierTechnique).GetTableByNumero("S21.G00.82.002");
+                        sxxTable = dsnCahierTechnique.GetTableByNumero("S21.G00.82.002");
                         break;
                     case "DSN_Unite_Mesure":
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dsnCahierTechnique).GetTableByNumero("S21.G00.53.003");
+                        sxxTable = dsnCahierTechnique.GetTableByNumero("S21.G00.53.003");
                         break;
                     // Both aliases share one rule. DSN versions 0 and 1 read table S21.G00.70.003,
                     // and every later version reads S21.G00.20.008.
                     case "CodeDelegataireDeGestion_DS":
                     case "CodeDelegataireDeGestionDSN_DS":
-                        if (((AlteTra.CalculsDADSU.Main.DSN.DSNBase)dsnCahierTechnique).VersionDSN == (AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier)0 || ((AlteTra.CalculsDADSU.Main.DSN.DSNBase)dsnCahierTechnique).VersionDSN == (AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier)1)
+                        if (dsnCahierTechnique.VersionDSN == 0 || dsnCahierTechnique.VersionDSN == (AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier)1)
                         {
-                            sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dsnCahierTechnique).GetTableByNumero("S21.G00.70.003");
+                            sxxTable = dsnCahierTechnique.GetTableByNumero("S21.G00.70.003");
                             // This break leaves the switch, so the later lookup runs only for
                             // versions other than 0 and 1.
                             break;
                         }
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dsnCahierTechnique).GetTableByNumero("S21.G00.20.008");
+                        sxxTable = dsnCahierTechnique.GetTableByNumero("S21.G00.20.008");
                         break;
                     default:
-                        sxxTable = ((AlteTra.CalculsDADSU.Main.DADSUBase)dsnCahierTechnique).GetTableByNumero(chaine);
+                        sxxTable = dsnCahierTechnique.GetTableByNumero(chaine);
                         break;
                 }
             }
@@ -205,7 +205,7 @@ namespace AlteTra.Velnefen.Commun
             // employee's convention. The && skips the qualification lookup when the trade list is
             // empty. Each lookup reloads the DADS-U tables, so a call can read them up to four
             // times.
-            return AlteTra.Velnefen.Commun.CahierTechniqueHelper.RecupeListeCodePourCiBTP(salarie, "MetierBTP_DS", AlteTra.Velnefen.Commun.CahierTechniqueHelper.RecupereTable("MetierBTP_DS", (AlteTra.Model.Main.IPaieMainManager)null)).Count > 0 && AlteTra.Velnefen.Commun.CahierTechniqueHelper.RecupeListeCodePourCiBTP(salarie, "QualificationBTP_DS", AlteTra.Velnefen.Commun.CahierTechniqueHelper.RecupereTable("QualificationBTP_DS", (AlteTra.Model.Main.IPaieMainManager)null)).Count > 0;
+            return AlteTra.Velnefen.Commun.CahierTechniqueHelper.RecupeListeCodePourCiBTP(salarie, "MetierBTP_DS", AlteTra.Velnefen.Commun.CahierTechniqueHelper.RecupereTable("MetierBTP_DS", null)).Count > 0 && AlteTra.Velnefen.Commun.CahierTechniqueHelper.RecupeListeCodePourCiBTP(salarie, "QualificationBTP_DS", AlteTra.Velnefen.Commun.CahierTechniqueHelper.RecupereTable("QualificationBTP_DS", null)).Count > 0;
         }
 
 
@@ -221,7 +221,7 @@ namespace AlteTra.Velnefen.Commun
             System.Collections.Generic.List<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique> list = new System.Collections.Generic.List<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique>();
             // The employee's position must not be null, and neither may its collective-agreement
             // code, because CorrespondanceConventionCode calls StartsWith on it.
-            string value = AlteTra.Velnefen.Commun.CahierTechniqueHelper.CorrespondanceConventionCode(((AlteTra.Model.Salaries.ISalariePoste)sal.SalariePoste).CodeConventionCollective, chaine);
+            string value = AlteTra.Velnefen.Commun.CahierTechniqueHelper.CorrespondanceConventionCode(sal.SalariePoste.CodeConventionCollective, chaine);
             foreach (AlteTra.CalculsDADSU.Cahier.SxxLigneTable valeur in (System.Collections.Generic.List<AlteTra.CalculsDADSU.Cahier.SxxLigneTable>)table.Valeurs)
             {
                 System.Collections.Generic.List<string> typesConvention = AlteTra.Velnefen.Commun.CahierTechniqueHelper.RecupereListeTypeConvention(valeur.TypeDeConvention);
@@ -231,12 +231,12 @@ namespace AlteTra.Velnefen.Commun
                 if (!string.IsNullOrEmpty(value) && typesConvention.Contains(value.Trim()))
                 {
                     AlteTra.Model.Main.PaieOutils.ItemZoomGenerique item = new AlteTra.Model.Main.PaieOutils.ItemZoomGenerique();
-                    ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)item).Code = valeur.Code;
-                    ((AlteTra.Model.Main.PaieOutils.ItemZoomGenerique)item).Libelle = valeur.Libelle;
+                    item.Code = valeur.Code;
+                    item.Libelle = valeur.Libelle;
                     ((System.Collections.Generic.ICollection<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique>)list).Add(item);
                 }
             }
-            return (System.Collections.Generic.IList<AlteTra.Model.Main.PaieOutils.ItemZoomGenerique>)list;
+            return list;
         }
 
 
@@ -283,18 +283,18 @@ namespace AlteTra.Velnefen.Commun
                 // The lookup always uses the current DADS-U version, whatever version the caller
                 // used to read its table.
                 dadsuCahierTechnique = new AlteTra.CalculsDADSU.VueCahierTechnique.DADSUCahierTechnique(AlteTra.CalculsDADSU.Main.DADSUVersion.CurrentCahierVersion);
-                ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).LectureXMLs((string)null, (AlteTra.CalculsDADSU.Main.MessageDADSU_Cahier)0);
+                dadsuCahierTechnique.LectureXMLs(null, 0);
             }
             AlteTra.CalculsDADSU.Cahier.SxxConventionCode sxxConventionCode = null;
             // Only the trade and qualification keys select a convention list. Any other chaine, or
             // an empty list, leaves the result null.
-            if (chaine == "MetierBTP_DS" && ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).ListeConventionsCodeMetier.Count > 0)
+            if (chaine == "MetierBTP_DS" && dadsuCahierTechnique.ListeConventionsCodeMetier.Count > 0)
             {
-                sxxConventionCode = ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).ListeConventionsCodeMetier.FindConventionCodeByCodeIDCC(codeConvention);
+                sxxConventionCode = dadsuCahierTechnique.ListeConventionsCodeMetier.FindConventionCodeByCodeIDCC(codeConvention);
             }
-            if (chaine == "QualificationBTP_DS" && ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).ListeConventionsClassificationQualification.Count > 0)
+            if (chaine == "QualificationBTP_DS" && dadsuCahierTechnique.ListeConventionsClassificationQualification.Count > 0)
             {
-                sxxConventionCode = ((AlteTra.CalculsDADSU.Main.DADSUBase)dadsuCahierTechnique).ListeConventionsClassificationQualification.FindConventionCodeByCodeIDCC(codeConvention);
+                sxxConventionCode = dadsuCahierTechnique.ListeConventionsClassificationQualification.FindConventionCodeByCodeIDCC(codeConvention);
             }
             if (sxxConventionCode != null)
             {

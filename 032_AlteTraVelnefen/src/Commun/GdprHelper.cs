@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.Commun
         {
             // The consent is added to the user and committed in one transaction; if the scope is
             // disposed before Commit, nothing is kept.
-            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)orchestraMainManager))
+            using (UbiTransactionScope scope = new UbiTransactionScope(orchestraMainManager))
             {
                 IConsentement consentement = orchestraMainManager.AdministrationManager.CreateConsentement();
                 consentement.DateConsentement = new UbiDate(DateTime.Now);
@@ -84,7 +84,7 @@ namespace AlteTra.Velnefen.Commun
         {
             // Refusals are stored too, with Accepte false, so the latest record holds the current
             // choice.
-            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)orchestraMainManager))
+            using (UbiTransactionScope scope = new UbiTransactionScope(orchestraMainManager))
             {
                 IConsentement consentement = orchestraMainManager.AdministrationManager.CreateConsentement();
                 consentement.DateConsentement = new UbiDate(DateTime.Now);

@@ -210,7 +210,7 @@ namespace AlteTra.Velnefen.Commun
         {
             if (user != null)
             {
-                UbiList<IBaseSociete> basesSocietes = ((IPaieOrchestraTransactable)user).MainManager.AdministrationManager.GetAllBasesSocieteByUtilisateur(user);
+                UbiList<IBaseSociete> basesSocietes = user.MainManager.AdministrationManager.GetAllBasesSocieteByUtilisateur(user);
                 if (basesSocietes.Count() > 0)
                 {
                     // True only when every company base linked to the user has a non-blank
@@ -228,7 +228,7 @@ namespace AlteTra.Velnefen.Commun
             // something to clear.
             if (isGranted && user.PasswordErrorCount > 0)
             {
-                using (UbiTransactionScope transaction = new UbiTransactionScope((UbiMainManager)((IPaieOrchestraTransactable)user).MainManager))
+                using (UbiTransactionScope transaction = new UbiTransactionScope(user.MainManager))
                 {
                     user.PasswordErrorCount = 0;
                     transaction.Commit();
@@ -237,7 +237,7 @@ namespace AlteTra.Velnefen.Commun
 
             else if (!isGranted)
             {
-                using (UbiTransactionScope transaction = new UbiTransactionScope((UbiMainManager)((IPaieOrchestraTransactable)user).MainManager))
+                using (UbiTransactionScope transaction = new UbiTransactionScope(user.MainManager))
                 {
                     user.PasswordErrorCount += 1;
 
@@ -260,7 +260,7 @@ namespace AlteTra.Velnefen.Commun
         public static void AskResetOfAllPasswords(IPaieOrchestraMainManager MainManager, bool reset)
         {
             var users = MainManager.AdministrationManager.GetAllUtilisateurs();
-            using (UbiTransactionScope transaction = new UbiTransactionScope((UbiMainManager)MainManager))
+            using (UbiTransactionScope transaction = new UbiTransactionScope(MainManager))
             {
                 foreach (IUtilisateur item in users)
                 {

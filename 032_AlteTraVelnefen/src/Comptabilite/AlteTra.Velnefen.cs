@@ -114,7 +114,7 @@ namespace AlteTra.Velnefen.Comptabilite
 			{
 				// The context is built once per factory and shared by every instance it creates;
 				// FactoryContext properties cast it back.
-				Context = (Valdera.Kernel.Meta.UbiBaseObject.Factory.FactoryContext) (new FactoryContext(this));
+				Context = new FactoryContext(this);
 			}
 
 			#region Generic implementation
@@ -239,7 +239,7 @@ namespace AlteTra.Velnefen.Comptabilite
 			// Constructeur
 			internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof (AssociationSalariePosteSectionAnalytiqueObject), "IAssociationSalariePosteSectionAnalytique")
 			{
-				Context = (Valdera.Kernel.Meta.UbiBaseObject.Factory.FactoryContext) (new FactoryContext(this));
+				Context = new FactoryContext(this);
 			}
 
 			#region Generic implementation

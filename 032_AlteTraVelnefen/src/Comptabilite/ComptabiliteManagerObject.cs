@@ -465,7 +465,7 @@ namespace AlteTra.Velnefen.Comptabilite {
     /// </summary>
     public override void ReleaseMemory() {
       base.ReleaseMemory();
-      ((UbiBaseObject)_editionsManager).ReleaseMemory();
+      _editionsManager.ReleaseMemory();
     }
     /// <summary>
     /// Hides the base Model so that the typed sub-factory properties of Factory can be used without
@@ -665,20 +665,20 @@ namespace AlteTra.Velnefen.Comptabilite {
       /// </summary>
       protected override void InitSubFactories() {
         
-        JournalModel = new JournalObject.Factory((PaieModel)WorldObject);
-        CompteGeneralModel = new CompteGeneralObject.Factory((PaieModel)WorldObject);
-        PieceModel = new PieceObject.Factory((PaieModel)WorldObject);
-        EcritureModel = new EcritureObject.Factory((PaieModel)WorldObject);
-        CompteAuxiliaireModel = new CompteAuxiliaireObject.Factory((PaieModel)WorldObject);
-        SchemaEcrituresModel = new SchemaEcrituresObject.Factory((PaieModel)WorldObject);
-        AssociationEcritureRubModel = new AssociationEcritureRubObject.Factory((PaieModel)WorldObject);
-        AssociationEcritureCumulModel = new AssociationEcritureCumulObject.Factory((PaieModel)WorldObject);
-        PassationPieceModel = new PassationPieceObject.Factory((PaieModel)WorldObject);
-        PassationEcritureModel = new PassationEcritureObject.Factory((PaieModel)WorldObject);
-        GenerationEcritureModel = new GenerationEcritureObject.Factory((PaieModel)WorldObject);
-        SectionAnalytiqueModel = new SectionAnalytiqueObject.Factory((PaieModel)WorldObject);
-        AssociationSalariePosteSectionAnalytiqueModel = new AssociationSalariePosteSectionAnalytiqueObject.Factory((PaieModel)WorldObject);
-        GacJournalModel = new GacJournalObject.Factory((PaieModel)WorldObject);
+        JournalModel = new JournalObject.Factory(WorldObject);
+        CompteGeneralModel = new CompteGeneralObject.Factory(WorldObject);
+        PieceModel = new PieceObject.Factory(WorldObject);
+        EcritureModel = new EcritureObject.Factory(WorldObject);
+        CompteAuxiliaireModel = new CompteAuxiliaireObject.Factory(WorldObject);
+        SchemaEcrituresModel = new SchemaEcrituresObject.Factory(WorldObject);
+        AssociationEcritureRubModel = new AssociationEcritureRubObject.Factory(WorldObject);
+        AssociationEcritureCumulModel = new AssociationEcritureCumulObject.Factory(WorldObject);
+        PassationPieceModel = new PassationPieceObject.Factory(WorldObject);
+        PassationEcritureModel = new PassationEcritureObject.Factory(WorldObject);
+        GenerationEcritureModel = new GenerationEcritureObject.Factory(WorldObject);
+        SectionAnalytiqueModel = new SectionAnalytiqueObject.Factory(WorldObject);
+        AssociationSalariePosteSectionAnalytiqueModel = new AssociationSalariePosteSectionAnalytiqueObject.Factory(WorldObject);
+        GacJournalModel = new GacJournalObject.Factory(WorldObject);
       }
     	
       /// <summary>

@@ -151,7 +151,7 @@ namespace AlteTra.Velnefen.Comptabilite
 
 		public IAssociationEcritureRub GetFromAssociationsEcritureRub(Guid idRubrique)
 		{
-			return (IAssociationEcritureRub) ((AlteTra.Model.Comptabilite.AssociationEcritureRubModel)World.ComptabiliteModel.AssociationEcritureRubModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idRubrique);
+			return (IAssociationEcritureRub)World.ComptabiliteModel.AssociationEcritureRubModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idRubrique);
 		}
 
 		public UbiList<AlteTra.Model.PlanPaie.ICumul> Cumuls
@@ -166,7 +166,7 @@ namespace AlteTra.Velnefen.Comptabilite
 
 		public IAssociationEcritureCumul GetFromAssociationsEcritureCumul(Guid idCumul)
 		{
-			return (IAssociationEcritureCumul) ((AlteTra.Model.Comptabilite.AssociationEcritureCumulModel)World.ComptabiliteModel.AssociationEcritureCumulModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumul);
+			return (IAssociationEcritureCumul)World.ComptabiliteModel.AssociationEcritureCumulModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumul);
 		}
 
 		public IPiece Piece

@@ -79,7 +79,7 @@ namespace AlteTra.Velnefen.Comptabilite
 
 		public IPassationPiece GetFromPassationPieces(Int64 numero)
 		{
-			return (IPassationPiece) ((AlteTra.Model.Comptabilite.PassationPieceModel)World.ComptabiliteModel.PassationPieceModel).IdxGenerationEcritureIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, numero);
+			return (IPassationPiece)World.ComptabiliteModel.PassationPieceModel.IdxGenerationEcritureIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, numero);
 		}
 
 		private new GenerationEcritureModel Model

@@ -92,7 +92,7 @@ namespace AlteTra.Velnefen.Comptabilite
 
 		public IPassationEcriture GetFromPassationEcritures(Int64 numero)
 		{
-			return (IPassationEcriture) ((AlteTra.Model.Comptabilite.PassationEcritureModel)World.ComptabiliteModel.PassationEcritureModel).IdxPassationPieceIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, numero);
+			return (IPassationEcriture)World.ComptabiliteModel.PassationEcritureModel.IdxPassationPieceIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, numero);
 		}
 
 		public IGenerationEcriture GenerationEcriture

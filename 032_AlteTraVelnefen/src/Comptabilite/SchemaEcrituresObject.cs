@@ -61,7 +61,7 @@ namespace AlteTra.Velnefen.Comptabilite
 
 		public IPiece GetFromPieces(Guid instanceId)
 		{
-			return (IPiece) ((AlteTra.Model.Comptabilite.PieceModel)World.ComptabiliteModel.PieceModel).IdxSchemaIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IPiece)World.ComptabiliteModel.PieceModel.IdxSchemaIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		private new SchemaEcrituresModel Model

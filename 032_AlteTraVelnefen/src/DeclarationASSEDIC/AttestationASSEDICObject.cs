@@ -822,7 +822,7 @@ namespace AlteTra.Velnefen.DeclarationASSEDIC
 
 		public IAttestationASSEDICPrime GetFromPrimes(int numero)
 		{
-			return (IAttestationASSEDICPrime) ((AlteTra.Model.DeclarationASSEDIC.AttestationASSEDICPrimeModel)World.DeclarationASSEDICModel.AttestationASSEDICPrimeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, numero);
+			return (IAttestationASSEDICPrime)World.DeclarationASSEDICModel.AttestationASSEDICPrimeModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, numero);
 		}
 
 		public UbiList<IAttestationASSEDICSalaire> Salaires
@@ -832,7 +832,7 @@ namespace AlteTra.Velnefen.DeclarationASSEDIC
 
 		public IAttestationASSEDICSalaire GetFromSalaires(int numero)
 		{
-			return (IAttestationASSEDICSalaire) ((AlteTra.Model.DeclarationASSEDIC.AttestationASSEDICSalaireModel)World.DeclarationASSEDICModel.AttestationASSEDICSalaireModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, numero);
+			return (IAttestationASSEDICSalaire)World.DeclarationASSEDICModel.AttestationASSEDICSalaireModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, numero);
 		}
 
 		public IOrganisme OrganismeRecouvrement

@@ -113,7 +113,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 
 		public ICICESalarie GetFromCICESalaries(Guid instanceId)
 		{
-			return (ICICESalarie) ((AlteTra.Model.DeclarationCICE.CICESalarieModel)World.DeclarationCICEModel.CICESalarieModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (ICICESalarie)World.DeclarationCICEModel.CICESalarieModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public UbiList<ICICEEtablissement> CICEEtablissements
@@ -123,7 +123,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 
 		public ICICEEtablissement GetFromCICEEtablissements(Guid instanceId)
 		{
-			return (ICICEEtablissement) ((AlteTra.Model.DeclarationCICE.CICEEtablissementModel)World.DeclarationCICEModel.CICEEtablissementModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (ICICEEtablissement)World.DeclarationCICEModel.CICEEtablissementModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		/// <summary>

@@ -35,7 +35,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 			/// <summary>
 			/// Registers this manager type under the name used by the model and relay.
 			/// </summary>
-			public Factory (PaieModel model): base ((PaieModel)model, typeof (DeclarationCICEManagerObject), "DeclarationCICEManager", "DeclarationCICEManager")
+			public Factory (PaieModel model): base (model, typeof (DeclarationCICEManagerObject), "DeclarationCICEManager", "DeclarationCICEManager")
 			{
 				ConstructorUserCode ();
 			}
@@ -50,7 +50,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 					return (CICEObject.Factory)base.CICEModel;
 				}
 				private set {
-					base.CICEModel = (CICEModel)value;
+					base.CICEModel = value;
 				}
 			}
 
@@ -60,7 +60,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 					return (CICESalarieObject.Factory)base.CICESalarieModel;
 				}
 				private set {
-					base.CICESalarieModel = (CICESalarieModel)value;
+					base.CICESalarieModel = value;
 				}
 			}
 
@@ -70,7 +70,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 					return (CICESalarieBulletinObject.Factory)base.CICESalarieBulletinModel;
 				}
 				private set {
-					base.CICESalarieBulletinModel = (CICESalarieBulletinModel)value;
+					base.CICESalarieBulletinModel = value;
 				}
 			}
 
@@ -80,7 +80,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 					return (CalculCICEObject.Factory)base.CalculCICEModel;
 				}
 				private set {
-					base.CalculCICEModel = (CalculCICEModel)value;
+					base.CalculCICEModel = value;
 				}
 			}
 
@@ -90,7 +90,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 					return (CICEEtablissementObject.Factory)base.CICEEtablissementModel;
 				}
 				private set {
-					base.CICEEtablissementModel = (CICEEtablissementModel)value;
+					base.CICEEtablissementModel = value;
 				}
 			}
 
@@ -100,7 +100,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 					return (CICESalariePeriodeObject.Factory)base.CICESalariePeriodeModel;
 				}
 				private set {
-					base.CICESalariePeriodeModel = (CICESalariePeriodeModel)value;
+					base.CICESalariePeriodeModel = value;
 				}
 			}
 
@@ -110,7 +110,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 					return (SalariePosteCICEObject.Factory)base.SalariePosteCICEModel;
 				}
 				private set {
-					base.SalariePosteCICEModel = (SalariePosteCICEModel)value;
+					base.SalariePosteCICEModel = value;
 				}
 			}
 
@@ -120,7 +120,7 @@ namespace AlteTra.Velnefen.DeclarationCICE
 					return (SalariePosteCICEHistoriqueObject.Factory)base.SalariePosteCICEHistoriqueModel;
 				}
 				private set {
-					base.SalariePosteCICEHistoriqueModel = (SalariePosteCICEHistoriqueModel)value;
+					base.SalariePosteCICEHistoriqueModel = value;
 				}
 			}
 
@@ -130,14 +130,14 @@ namespace AlteTra.Velnefen.DeclarationCICE
 			/// </summary>
 			protected override void InitSubFactories ()
 			{
-				CICEModel = new CICEObject.Factory ((PaieModel)WorldObject);
-				CICESalarieModel = new CICESalarieObject.Factory ((PaieModel)WorldObject);
-				CICESalarieBulletinModel = new CICESalarieBulletinObject.Factory ((PaieModel)WorldObject);
-				CalculCICEModel = new CalculCICEObject.Factory ((PaieModel)WorldObject);
-				CICEEtablissementModel = new CICEEtablissementObject.Factory ((PaieModel)WorldObject);
-				CICESalariePeriodeModel = new CICESalariePeriodeObject.Factory ((PaieModel)WorldObject);
-				SalariePosteCICEModel = new SalariePosteCICEObject.Factory ((PaieModel)WorldObject);
-				SalariePosteCICEHistoriqueModel = new SalariePosteCICEHistoriqueObject.Factory ((PaieModel)WorldObject);
+				CICEModel = new CICEObject.Factory (WorldObject);
+				CICESalarieModel = new CICESalarieObject.Factory (WorldObject);
+				CICESalarieBulletinModel = new CICESalarieBulletinObject.Factory (WorldObject);
+				CalculCICEModel = new CalculCICEObject.Factory (WorldObject);
+				CICEEtablissementModel = new CICEEtablissementObject.Factory (WorldObject);
+				CICESalariePeriodeModel = new CICESalariePeriodeObject.Factory (WorldObject);
+				SalariePosteCICEModel = new SalariePosteCICEObject.Factory (WorldObject);
+				SalariePosteCICEHistoriqueModel = new SalariePosteCICEHistoriqueObject.Factory (WorldObject);
 			}
 
 			/// <summary>

@@ -90,7 +90,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDADSUHonoraire GetFromDADSUHonoraires(Guid idBeneficiaireDADSU)
 		{
-			return (IDADSUHonoraire) ((AlteTra.Model.DeclarationDADSU.DADSUHonoraireModel)World.DeclarationDADSUModel.DADSUHonoraireModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idBeneficiaireDADSU);
+			return (IDADSUHonoraire)World.DeclarationDADSUModel.DADSUHonoraireModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idBeneficiaireDADSU);
 		}
 
 		private new DADSUEtablissementModel Model

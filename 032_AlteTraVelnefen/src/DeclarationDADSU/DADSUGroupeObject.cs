@@ -68,7 +68,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDADSURubrique GetFromDADSURubriques(Guid idGroupe, Guid idDADSU)
 		{
-			return (IDADSURubrique) ((AlteTra.Model.DeclarationDADSU.DADSURubriqueModel)World.DeclarationDADSUModel.DADSURubriqueModel).IdxGroupeIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupe, idDADSU);
+			return (IDADSURubrique)World.DeclarationDADSUModel.DADSURubriqueModel.IdxGroupeIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupe, idDADSU);
 		}
 
 		public IDADSU DADSU

@@ -15,7 +15,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU {
     public class DADSUGroupeSaisie : PaieSerializableObject, IDADSUGroupeSaisie
     {
         public DADSUGroupeSaisie(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -177,7 +177,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new DADSUGroupeSaisie(parent, ((UbiMainManager)(null)));
+                return new DADSUGroupeSaisie(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

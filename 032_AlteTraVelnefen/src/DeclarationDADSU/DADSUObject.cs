@@ -412,7 +412,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDADSUSalarie GetFromDADSUSalaries(Guid idSalarieDADSU)
 		{
-			return (IDADSUSalarie) ((AlteTra.Model.DeclarationDADSU.DADSUSalarieModel)World.DeclarationDADSUModel.DADSUSalarieModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idSalarieDADSU);
+			return (IDADSUSalarie)World.DeclarationDADSUModel.DADSUSalarieModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idSalarieDADSU);
 		}
 
 		public UbiList<IDADSUEtablissement> DADSUEtablissements
@@ -422,7 +422,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDADSUEtablissement GetFromDADSUEtablissements(Guid idEtablissementDADSU)
 		{
-			return (IDADSUEtablissement) ((AlteTra.Model.DeclarationDADSU.DADSUEtablissementModel)World.DeclarationDADSUModel.DADSUEtablissementModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idEtablissementDADSU);
+			return (IDADSUEtablissement)World.DeclarationDADSUModel.DADSUEtablissementModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idEtablissementDADSU);
 		}
 
 		public IDADSU DADSUSuivante
@@ -438,7 +438,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDADSU GetFromDADSUAutresFractions(Guid instanceId)
 		{
-			return (IDADSU) ((AlteTra.Model.DeclarationDADSU.DADSUModel)World.DeclarationDADSUModel.DADSUModel).IdxDADSUPremiereFractionIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IDADSU)World.DeclarationDADSUModel.DADSUModel.IdxDADSUPremiereFractionIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public UbiList<IDADSUGroupe> DADSUGroupes
@@ -453,7 +453,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDADSUHonoraireDeclare GetFromDADSUHonorairesDeclares(Guid idHonoraireDADSU)
 		{
-			return (IDADSUHonoraireDeclare) ((AlteTra.Model.DeclarationDADSU.DADSUHonoraireDeclareModel)World.DeclarationDADSUModel.DADSUHonoraireDeclareModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idHonoraireDADSU);
+			return (IDADSUHonoraireDeclare)World.DeclarationDADSUModel.DADSUHonoraireDeclareModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idHonoraireDADSU);
 		}
 
 		public IDADSU DADSUPrecedente

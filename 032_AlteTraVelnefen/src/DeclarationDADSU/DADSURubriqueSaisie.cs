@@ -15,7 +15,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU {
     public class DADSURubriqueSaisie : PaieSerializableObject, IDADSURubriqueSaisie
     {
         public DADSURubriqueSaisie(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -60,7 +60,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new DADSURubriqueSaisie(parent, ((UbiMainManager)(null)));
+                return new DADSURubriqueSaisie(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -76,7 +76,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDADSUSalarieContratOrganismePeriode GetFromDADSUSalarieContratOrganismePeriodes(Guid idDADSUSalarieContratOrganisme)
 		{
-			return (IDADSUSalarieContratOrganismePeriode) ((AlteTra.Model.DeclarationDADSU.DADSUSalarieContratOrganismePeriodeModel)World.DeclarationDADSUModel.DADSUSalarieContratOrganismePeriodeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idDADSUSalarieContratOrganisme);
+			return (IDADSUSalarieContratOrganismePeriode)World.DeclarationDADSUModel.DADSUSalarieContratOrganismePeriodeModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idDADSUSalarieContratOrganisme);
 		}
 
 		public IDADSUSalarie DADSUSalarie

@@ -14,7 +14,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU {
     public class DADSUTypeGroupeSaisie : PaieSerializableObject, IDADSUTypeGroupeSaisie
     {
         public DADSUTypeGroupeSaisie(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -43,7 +43,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new DADSUTypeGroupeSaisie(parent, ((UbiMainManager)(null)));
+                return new DADSUTypeGroupeSaisie(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

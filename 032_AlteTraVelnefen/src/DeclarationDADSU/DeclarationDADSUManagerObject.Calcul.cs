@@ -108,7 +108,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                     // giving two periods.
                     if (salarieChangementSituationDADSU.Motif == motif.CodeDebut || oldMotifFin != motif.CodeDebut)
                     {
-                        ISalariePeriodeActivite salariePeriodeActivite = (ISalariePeriodeActivite)((UbiSerializableObject.Factory)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel).CreateObject(this);
+                        ISalariePeriodeActivite salariePeriodeActivite = (ISalariePeriodeActivite)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel.CreateObject(this);
                         salariePeriodeActivite.MotifDebut = motif.CodeDebut;
                         salariePeriodeActivite.MotifFin = motif.CodeFin;
 
@@ -157,7 +157,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                     if (periodeTmp == null && periodeActivites.LastElement == null && salariePoste != null && salariePoste.DateEntree != null && salarieChangementSituationDADSU.DateChangement > salariePoste.DateEntree)
                     {
                         // cas 1 entree dans periode  , 2 entree en periode
-                        periodeTmp = (ISalariePeriodeActivite)((UbiSerializableObject.Factory)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel).CreateObject(this);
+                        periodeTmp = (ISalariePeriodeActivite)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel.CreateObject(this);
                         periodeTmp.DateDebut = salariePoste.DateEntree;
                     }
 
@@ -188,7 +188,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
                     if (periodeTmp == null)
                     {
-                        periodeTmp = (ISalariePeriodeActivite)((UbiSerializableObject.Factory)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel).CreateObject(this);
+                        periodeTmp = (ISalariePeriodeActivite)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel.CreateObject(this);
                         periodeTmp.DateDebut = salarieChangementSituationDADSU.DateChangement;
                         periodeTmp.MotifDebut = salarieChangementSituationDADSU.Motif;
                     }
@@ -201,7 +201,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                     if (periodeTmp == null)
                     {
                         // changement hors d'une periode
-                        periodeTmp = (ISalariePeriodeActivite)((UbiSerializableObject.Factory)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel).CreateObject(this);
+                        periodeTmp = (ISalariePeriodeActivite)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel.CreateObject(this);
                         ISalariePeriodeActivite last = periodeActivites.LastElement;
                         if (last != null)
                         {
@@ -239,7 +239,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                     // on the 20th.
                     if (!avecInterruption && motif != null && motif.Type != SxxMotif.TypeMotif.Fin)
                     {
-                        periodeTmp = (ISalariePeriodeActivite)((UbiSerializableObject.Factory)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel).CreateObject(this);
+                        periodeTmp = (ISalariePeriodeActivite)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel.CreateObject(this);
                         periodeTmp.DateDebut = salarieChangementSituationDADSU.DateChangement.AddDays(1);
                         if (motif != null && motif.Type == SxxMotif.TypeMotif.PostChangement)
                         {
@@ -266,7 +266,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             // null.
             if (periodeActivites.Count == 0)
             {
-                periodeTmp = (ISalariePeriodeActivite)((UbiSerializableObject.Factory)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel).CreateObject(this);
+                periodeTmp = (ISalariePeriodeActivite)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel.CreateObject(this);
                 periodeTmp.DateDebut = salariePoste != null ? salariePoste.DateEntree : null;
                 periodeTmp.DateFin = salariePoste != null ? salariePoste.DateSortie : null;
                 periodeActivites.Add(periodeTmp);
@@ -393,7 +393,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             // the 1st. If dateDebut is after dateFin, no period is built.
             for (UbiDate dateTmp = dateDebut; dateTmp <= dateFin; dateTmp = dateTmp.AddMonths(1).BegOfMonth)
             {
-                ISalariePeriodeActivite periodeTmp = (ISalariePeriodeActivite)((UbiSerializableObject.Factory)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel).CreateObject(this);
+                ISalariePeriodeActivite periodeTmp = (ISalariePeriodeActivite)PaieModel.Instance.DeclarationDADSUModel.SalariePeriodeActiviteModel.CreateObject(this);
                 periodeTmp.DateDebut = dateTmp;
                 periodeTmp.DateFin = dateTmp.EndOfMonth;
                 // Only the first period looks for a start motif, and only among changes dated
@@ -593,7 +593,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
         {
             DADSUPaieManager dadsuManager = new DADSUPaieManager(MainManager,idDADSU, infosLogicielPaie);
             if (dadsuManager.Dadsu == null) return null;
-            return ((DADSUPaie_Old)dadsuManager.Dadsu).AnnuleEtRemplace(infosLogicielPaie.MarqueLogicielPaie, ref errorContainer);
+            return dadsuManager.Dadsu.AnnuleEtRemplace(infosLogicielPaie.MarqueLogicielPaie, ref errorContainer);
         }
 
         #endregion
@@ -662,7 +662,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                     DADSUPaieManager dadsuManager = new DADSUPaieManager(MainManager, idDadsu, infosLogicielPaie);
                     if (dadsuManager.Dadsu != null)
                     {
-                        ((DADSUPaie_Old)dadsuManager.Dadsu).Regenerer_V08R10(dadsu, infosLogicielPaie.MarqueLogicielPaie, ref errorContainer);
+                        dadsuManager.Dadsu.Regenerer_V08R10(dadsu, infosLogicielPaie.MarqueLogicielPaie, ref errorContainer);
                     }
                 }
             }

@@ -169,7 +169,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
          public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
          {
-            return new DeclarationDADSUManagerObject((AlteTra.Model.DeclarationDADSU.DeclarationDADSUManagerModel)this, mainManager);
+            return new DeclarationDADSUManagerObject(this, mainManager);
          }
 
          private void ConstructorUserCode()

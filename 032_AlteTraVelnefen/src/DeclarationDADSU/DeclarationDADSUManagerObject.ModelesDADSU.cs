@@ -281,7 +281,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             UbiCore.Assert(dADSU != null);
             // Delete returns an object that is unboxed to Boolean. Any other return type throws
             // InvalidCastException here.
-            return (Boolean)this.Delete((UbiBaseObject)dADSU, errorContainer);
+            return this.Delete((UbiBaseObject)dADSU, errorContainer);
         }
         #endregion
         #region GetInstanceFromPrimaryIndex
@@ -421,7 +421,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             // The rubrique must be non-null and a UbiBaseObject. The result of the generic delete
             // is unboxed to Boolean.
             UbiCore.Assert(dADSURubrique != null);
-            return (Boolean)this.Delete((UbiBaseObject)dADSURubrique, errorContainer);
+            return this.Delete((UbiBaseObject)dADSURubrique, errorContainer);
         }
         #endregion
         #region GetInstancesFromIndex
@@ -547,7 +547,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             // The salarié rubrique must be non-null. The Boolean is unboxed from the generic
             // delete result.
             UbiCore.Assert(salarieDADSURubrique != null);
-            return (Boolean)this.Delete((UbiBaseObject)salarieDADSURubrique, errorContainer);
+            return this.Delete((UbiBaseObject)salarieDADSURubrique, errorContainer);
         }
         #endregion
         #endregion
@@ -644,7 +644,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             // The établissement rubrique must be non-null. The Boolean is unboxed from the generic
             // delete result.
             UbiCore.Assert(etablissementDADSURubrique != null);
-            return (Boolean)this.Delete((UbiBaseObject)etablissementDADSURubrique, errorContainer);
+            return this.Delete((UbiBaseObject)etablissementDADSURubrique, errorContainer);
         }
         #endregion
         #endregion
@@ -738,7 +738,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             // The calculation must be non-null. The Boolean is unboxed from the generic delete
             // result.
             UbiCore.Assert(calculDADSU != null);
-            return (Boolean)this.Delete((UbiBaseObject)calculDADSU, errorContainer);
+            return this.Delete((UbiBaseObject)calculDADSU, errorContainer);
         }
         #endregion
 

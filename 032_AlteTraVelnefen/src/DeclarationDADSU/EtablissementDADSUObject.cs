@@ -107,7 +107,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDSNGroupeEtablissement GetFromDSNGroupesEtablissements(Guid idDSN)
 		{
-			return (IDSNGroupeEtablissement) ((AlteTra.Model.DeclarationDSN.DSNGroupeEtablissementModel)World.DeclarationDSNModel.DSNGroupeEtablissementModel).ByEtablissementDADSUIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDSN);
+			return (IDSNGroupeEtablissement)World.DeclarationDSNModel.DSNGroupeEtablissementModel.ByEtablissementDADSUIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDSN);
 		}
 
 		public IHonoraireDADSU GetFromHonorairesDADSU(Guid idEtablissementDADSU)
@@ -117,7 +117,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDADSUEtablissement GetFromDADSUEtablissements(Guid idDADSU)
 		{
-			return (IDADSUEtablissement) ((AlteTra.Model.DeclarationDADSU.DADSUEtablissementModel)World.DeclarationDADSUModel.DADSUEtablissementModel).ByEtablissementDADSUIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDADSU);
+			return (IDADSUEtablissement)World.DeclarationDADSUModel.DADSUEtablissementModel.ByEtablissementDADSUIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDADSU);
 		}
 
 		private new EtablissementDADSUModel Model

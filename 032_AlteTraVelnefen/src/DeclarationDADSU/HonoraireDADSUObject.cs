@@ -116,7 +116,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDADSUHonoraireDeclare GetFromDADSUHonorairesDeclares(Guid idDADSU)
 		{
-			return (IDADSUHonoraireDeclare) ((AlteTra.Model.DeclarationDADSU.DADSUHonoraireDeclareModel)World.DeclarationDADSUModel.DADSUHonoraireDeclareModel).ByHonoraireDADSUIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDADSU);
+			return (IDADSUHonoraireDeclare)World.DeclarationDADSUModel.DADSUHonoraireDeclareModel.ByHonoraireDADSUIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDADSU);
 		}
 
 		private new HonoraireDADSUModel Model

@@ -171,7 +171,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 		/// </summary>
 		private static Decimal? Ajoute(Decimal? montant, Decimal? autre)
 		{
-			return montant.HasValue || autre.HasValue ? (montant ?? 0) + (autre ?? 0) : (Decimal?)null;
+			return montant.HasValue || autre.HasValue ? (montant ?? 0) + (autre ?? 0) : null;
 		}
 
 		public Decimal? TVADroitsAuteurs

@@ -132,7 +132,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             if(contratsDSNSalarie != null && contratsDSNSalarie.Count >0)
             {
                 // Recherche du contrat DSN similaire pour en faire un update
-                curContrat = contratsDSNSalarie.Where(c => (UbiValue)c.DateDebut == (UbiValue)contratEnCours_DateDebut).FirstOrDefault();
+                curContrat = contratsDSNSalarie.Where(c => c.DateDebut == contratEnCours_DateDebut).FirstOrDefault();
                 // The current job is recognised by an equal start date. A DSN contract with that
                 // start date is updated rather than duplicated.
                 if(curContrat != null)
@@ -175,7 +175,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                     // the same creation date, also recorded an exit date. An entry-date change
                     // without an exit is skipped.
                     var histoDateSortie = posteHistos.Where(h => h.NomPropriete == CstSalariePoste.DateSortie 
-                            && (UbiValue)h.DateCreation == (UbiValue)histoDateEntree.DateCreation).FirstOrDefault() ;
+                            && h.DateCreation == histoDateEntree.DateCreation).FirstOrDefault() ;
                     if(histoDateSortie != null)
                     {
                         // 'on vérifie l'autre valeur fin validité mais il y a toujours une date fin 
@@ -185,7 +185,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                     if(contratATraiter1 == true)
                     {
                         // Récupération des histo correspondant
-                        var histosDeLaDateEntree = posteHistos.Where(h => (UbiValue)h.DateFinValidite == (UbiValue)histoDateEntree.DateFinValidite).ToList();
+                        var histosDeLaDateEntree = posteHistos.Where(h => h.DateFinValidite == histoDateEntree.DateFinValidite).ToList();
 
                         // Récupération des informations nécessaires
                         UbiDate contrat_DateDebut       = (UbiDate)histosDeLaDateEntree
@@ -221,14 +221,14 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                         string circuitDerogatoire       = (circuitDerogatoireValeur ?? false) ? "01" : "02";                        
 
                         // Retour en arrière selon le contrat DSN
-                        var retour = contratsDSNSalarie.Where(c => (UbiValue)c.DateRupture == (UbiValue)contratRuptureDate || (UbiValue)c.DernierJourTravaille == (UbiValue)contratRuptureDate).FirstOrDefault();
+                        var retour = contratsDSNSalarie.Where(c => c.DateRupture == contratRuptureDate || c.DernierJourTravaille == contratRuptureDate).FirstOrDefault();
                         if (retour != null)
                         {
                             // A matched DSN contract with no rupture date but a last worked day
                             // means the declared end is that last day. The historised exit value
                             // is rewritten to it, and the local rupture date follows, so the
                             // update below uses the same date.
-                            if((UbiValue)retour.DateRupture == null && (UbiValue)retour.DernierJourTravaille != null)
+                            if(retour.DateRupture == null && retour.DernierJourTravaille != null)
                             {
                                 // La date de sortie historisée est différente de celle retournées par DSN
                                 // Il faut la mettre à jour en cas de rétro activité
@@ -297,12 +297,12 @@ namespace AlteTra.Velnefen.DeclarationDADSU
             {
                 // Each field is assigned only when it differs, so unchanged contracts receive no
                 // writes before the commit.
-                if ((UbiValue)contrat.DateDebut != (UbiValue)dateDebutContrat)
+                if (contrat.DateDebut != dateDebutContrat)
                 {
                     contrat.DateDebut = dateDebutContrat;
                 }
                 // The hiring date is kept equal to the contract start date, as in creation.
-                if ((UbiValue)contrat.DateEmbauche != (UbiValue)dateDebutContrat)
+                if (contrat.DateEmbauche != dateDebutContrat)
                 {
                     contrat.DateEmbauche = dateDebutContrat;
                 }
@@ -310,16 +310,16 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                 // Must be computed before DateRupture is overwritten. It is true when the contract
                 // had a rupture date and the new end date is empty, which clears the last worked
                 // day further down.
-                var rupturePossible = (UbiValue)contrat.DateRupture != null && (UbiValue)dateFinContrat == null;
+                var rupturePossible = contrat.DateRupture != null && dateFinContrat == null;
 
-                if ((UbiValue)contrat.DateRupture != (UbiValue)dateFinContrat)
+                if (contrat.DateRupture != dateFinContrat)
                 {
                     contrat.DateRupture = dateFinContrat;
                 }
                 
                 // The last worked day is only filled when it is still empty, so a value already
                 // stored is never replaced by a later call.
-                if ((UbiValue)contrat.DernierJourTravaille == null && (UbiValue)contrat.DernierJourTravaille != (UbiValue)dernierJourTravaille)
+                if (contrat.DernierJourTravaille == null && contrat.DernierJourTravaille != dernierJourTravaille)
                 {
                     contrat.DernierJourTravaille = dernierJourTravaille;                          
                 }
@@ -339,7 +339,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                 {
                     contrat.MotifRupture = motifRupture;
                 }
-                if((UbiValue)contrat.DateFinPrevisionnelle != (UbiValue)dateFinPrevisionnelle)
+                if(contrat.DateFinPrevisionnelle != dateFinPrevisionnelle)
                 {
                     contrat.DateFinPrevisionnelle = dateFinPrevisionnelle;
                 }

@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
         [Serializable]
         public sealed class Factory : SalarieDADSUModel
         {
-            internal Factory(AlteTra.Model.Main.PaieModel model) : base((UbiBaseWorld)model, typeof(SalarieDADSUObject), "ISalarieDADSU")
+            internal Factory(AlteTra.Model.Main.PaieModel model) : base(model, typeof(SalarieDADSUObject), "ISalarieDADSU")
             {
                 Context = new FactoryContext(this);
             }

@@ -232,12 +232,12 @@ namespace AlteTra.Velnefen.DeclarationDADSU
                 // A declaration contact is created only when none exists and the establishment has
                 // a contact. Its identity, email and phone are copied from the first establishment
                 // contact.
-                contactDeclaration = (IContactDeclaration)etablissement.EtablissementDeclarations.ContactDeclarations;
+                contactDeclaration = etablissement.EtablissementDeclarations.ContactDeclarations;
                 if (contactDeclaration == null && etablissementContact != null)
                 {
                     using (UbiTransactionScope uts = new UbiTransactionScope(MainManager))
                     {
-                        contactDeclaration = (IContactDeclaration)etablissement.MainManager.DeclarationsManager.CreateContactDeclaration();
+                        contactDeclaration = etablissement.MainManager.DeclarationsManager.CreateContactDeclaration();
                         etablissement.EtablissementDeclarations.IdContactDeclarations = contactDeclaration.InstanceId;
                         contactDeclaration.Civilite = etablissementContact.Civilite;
                         contactDeclaration.Prenom = etablissementContact.Prenom;

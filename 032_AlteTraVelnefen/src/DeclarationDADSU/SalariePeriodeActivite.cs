@@ -13,7 +13,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU {
     public class SalariePeriodeActivite : PaieSerializableObject, ISalariePeriodeActivite
     {
         public SalariePeriodeActivite(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -41,7 +41,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new SalariePeriodeActivite(parent, ((UbiMainManager)(null)));
+                return new SalariePeriodeActivite(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -13,7 +13,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU {
     public class SalariePeriodeInactivite : PaieSerializableObject, ISalariePeriodeInactivite
     {
         public SalariePeriodeInactivite(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -37,7 +37,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new SalariePeriodeInactivite(parent, ((UbiMainManager)(null)));
+                return new SalariePeriodeInactivite(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

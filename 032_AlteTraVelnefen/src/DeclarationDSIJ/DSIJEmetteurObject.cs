@@ -257,7 +257,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
 			/// <param name='model'>Le modèle associé à cette fabrique.</param>
 			internal Factory(AlteTra.Model.Main.PaieModel model)
 				:
-				base((UbiBaseWorld)model, typeof(DSIJEmetteurObject), @"IDSIJEmetteur")
+				base(model, typeof(DSIJEmetteurObject), @"IDSIJEmetteur")
 			{
 			// Must follow the base constructor, because the context takes this factory as its
 			// model.

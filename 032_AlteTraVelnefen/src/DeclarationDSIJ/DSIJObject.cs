@@ -22,7 +22,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ {
 		/// and manager.
 		/// </summary>
 		private DSIJObject(DSIJModel model, UbiMainManager mainMng)
-			: base (model, (UbiMainManager)mainMng) {
+			: base (model, mainMng) {
 			_constructorUserCode();
 		}
 		

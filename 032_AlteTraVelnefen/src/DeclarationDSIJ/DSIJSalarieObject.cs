@@ -180,7 +180,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public IDSIJ DSIJ
         {
             get { return (IDSIJ)GetPropertyValue(this._getModel().DSIJProperty); }
-            set { this.SetPropertyValue(this._getModel().DSIJProperty, (object)value); }
+            set { this.SetPropertyValue(this._getModel().DSIJProperty, value); }
         }
 
         /// <summary>

@@ -346,7 +346,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
 			/// <param name='model'>Le modèle associé à cette fabrique.</param>
 			internal Factory(AlteTra.Model.Main.PaieModel model)
 				:
-				base((UbiBaseWorld)model, typeof(DSIJSubrogationObject), @"IDSIJSubrogation")
+				base(model, typeof(DSIJSubrogationObject), @"IDSIJSubrogation")
 			{
 			// Must follow the base constructor, because the context takes this factory as its
 			// model.

@@ -149,7 +149,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 // A declaring third party set in the sender settings takes precedence over any
                 // establishment. The establishment lookup runs only when no third party is set.
                 // The cast is needed so that both branches of the conditional share one type.
-                return (tiersDeclarant != null) ? (IPaieTransactable)tiersDeclarant : 
+                return (tiersDeclarant != null) ? tiersDeclarant : 
                     parametrageDSIJEmetteur.GetDeclarationEtablissement(etablissement);
             }
         }
@@ -1366,7 +1366,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 // typed factory in the base model property.
                 private set
                 {
-                    base.DSIJModel = (DSIJModel)value;
+                    base.DSIJModel = value;
                 }
             }
             public DSIJSubrogationObject.Factory DSIJSubrogationModel
@@ -1377,7 +1377,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJSubrogationModel = (DSIJSubrogationModel)value;
+                    base.DSIJSubrogationModel = value;
                 }
             }
             public DSIJSalarieObject.Factory DSIJSalarieModel
@@ -1388,7 +1388,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJSalarieModel = (DSIJSalarieModel)value;
+                    base.DSIJSalarieModel = value;
                 }
             }
             public DSIJEmployeurObject.Factory DSIJEmployeurModel
@@ -1399,7 +1399,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJEmployeurModel = (DSIJEmployeurModel)value;
+                    base.DSIJEmployeurModel = value;
                 }
             }
             public DSIJArretObject.Factory DSIJArretModel
@@ -1410,7 +1410,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJArretModel = (DSIJArretModel)value;
+                    base.DSIJArretModel = value;
                 }
             }
             public DSIJRevenuObject.Factory DSIJRevenuModel
@@ -1421,7 +1421,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJRevenuModel = (DSIJRevenuModel)value;
+                    base.DSIJRevenuModel = value;
                 }
             }
             public DSIJEmetteurObject.Factory DSIJEmetteurModel
@@ -1432,7 +1432,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJEmetteurModel = (DSIJEmetteurModel)value;
+                    base.DSIJEmetteurModel = value;
                 }
             }
             public DSIJInterruptionActiviteObject.Factory DSIJInterruptionActiviteModel
@@ -1443,7 +1443,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJInterruptionActiviteModel = (DSIJInterruptionActiviteModel)value;
+                    base.DSIJInterruptionActiviteModel = value;
                 }
             }
             public DSIJJustificatifDroitsObject.Factory DSIJJustificatifDroitsModel
@@ -1454,7 +1454,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJJustificatifDroitsModel = (DSIJJustificatifDroitsModel)value;
+                    base.DSIJJustificatifDroitsModel = value;
                 }
             }
             public SalarieDSIJObject.Factory SalarieDSIJModel
@@ -1465,7 +1465,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.SalarieDSIJModel = (SalarieDSIJModel)value;
+                    base.SalarieDSIJModel = value;
                 }
             }
             public EtablissementDSIJObject.Factory EtablissementDSIJModel
@@ -1476,7 +1476,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.EtablissementDSIJModel = (EtablissementDSIJModel)value;
+                    base.EtablissementDSIJModel = value;
                 }
             }
             public ParametrageDSIJEmetteurObject.Factory ParametrageDSIJEmetteurModel
@@ -1487,7 +1487,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.ParametrageDSIJEmetteurModel = (ParametrageDSIJEmetteurModel)value;
+                    base.ParametrageDSIJEmetteurModel = value;
                 }
             }
             public ParametrageDSIJEmployeurObject.Factory ParametrageDSIJEmployeurModel
@@ -1498,7 +1498,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.ParametrageDSIJEmployeurModel = (ParametrageDSIJEmployeurModel)value;
+                    base.ParametrageDSIJEmployeurModel = value;
                 }
             }
             public ParametrageDSIJDestinataireReglementObject.Factory ParametrageDSIJDestinataireReglementModel
@@ -1509,7 +1509,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.ParametrageDSIJDestinataireReglementModel = (ParametrageDSIJDestinataireReglementModel)value;
+                    base.ParametrageDSIJDestinataireReglementModel = value;
                 }
             }
             public DSIJEtablissementAttacheObject.Factory DSIJEtablissementAttacheModel
@@ -1520,7 +1520,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJEtablissementAttacheModel = (DSIJEtablissementAttacheModel)value;
+                    base.DSIJEtablissementAttacheModel = value;
                 }
             }
             public DSIJMedecinTravailObject.Factory DSIJMedecinTravailModel
@@ -1531,7 +1531,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJMedecinTravailModel = (DSIJMedecinTravailModel)value;
+                    base.DSIJMedecinTravailModel = value;
                 }
             }
             public MedecinTravailDSIJObject.Factory MedecinTravailDSIJModel
@@ -1542,7 +1542,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.MedecinTravailDSIJModel = (MedecinTravailDSIJModel)value;
+                    base.MedecinTravailDSIJModel = value;
                 }
             }
             public DSIJInterruptionActivite_ATObject.Factory DSIJInterruptionActivite_ATModel
@@ -1553,7 +1553,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJInterruptionActivite_ATModel = (DSIJInterruptionActivite_ATModel)value;
+                    base.DSIJInterruptionActivite_ATModel = value;
                 }
             }
             public DSIJPieceJointeObject.Factory DSIJPieceJointeModel
@@ -1564,7 +1564,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.DSIJPieceJointeModel = (DSIJPieceJointeModel)value;
+                    base.DSIJPieceJointeModel = value;
                 }
             }
             public CalculDSIJObject.Factory CalculDSIJModel
@@ -1575,7 +1575,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
                 }
                 private set
                 {
-                    base.CalculDSIJModel = (CalculDSIJModel)value;
+                    base.CalculDSIJModel = value;
                 }
             }
 
@@ -1585,26 +1585,26 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
             /// </summary>
             protected override void InitSubFactories()
             {
-                this.DSIJModel = new DSIJObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJSubrogationModel = new DSIJSubrogationObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJSalarieModel = new DSIJSalarieObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJEmployeurModel = new DSIJEmployeurObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJArretModel = new DSIJArretObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJRevenuModel = new DSIJRevenuObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJEmetteurModel = new DSIJEmetteurObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJInterruptionActiviteModel = new DSIJInterruptionActiviteObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJJustificatifDroitsModel = new DSIJJustificatifDroitsObject.Factory((PaieModel) this.WorldObject);
-                this.SalarieDSIJModel = new SalarieDSIJObject.Factory((PaieModel) this.WorldObject);
-                this.EtablissementDSIJModel = new EtablissementDSIJObject.Factory((PaieModel) this.WorldObject);
-                this.ParametrageDSIJEmetteurModel = new ParametrageDSIJEmetteurObject.Factory((PaieModel) this.WorldObject);
-                this.ParametrageDSIJEmployeurModel = new ParametrageDSIJEmployeurObject.Factory((PaieModel) this.WorldObject);
-                this.ParametrageDSIJDestinataireReglementModel = new ParametrageDSIJDestinataireReglementObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJEtablissementAttacheModel = new DSIJEtablissementAttacheObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJMedecinTravailModel = new DSIJMedecinTravailObject.Factory((PaieModel) this.WorldObject);
-                this.MedecinTravailDSIJModel = new MedecinTravailDSIJObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJInterruptionActivite_ATModel = new DSIJInterruptionActivite_ATObject.Factory((PaieModel) this.WorldObject);
-                this.DSIJPieceJointeModel = new DSIJPieceJointeObject.Factory((PaieModel) this.WorldObject);
-                this.CalculDSIJModel = new CalculDSIJObject.Factory((PaieModel) this.WorldObject);
+                this.DSIJModel = new DSIJObject.Factory(WorldObject);
+                this.DSIJSubrogationModel = new DSIJSubrogationObject.Factory(WorldObject);
+                this.DSIJSalarieModel = new DSIJSalarieObject.Factory(WorldObject);
+                this.DSIJEmployeurModel = new DSIJEmployeurObject.Factory(WorldObject);
+                this.DSIJArretModel = new DSIJArretObject.Factory(WorldObject);
+                this.DSIJRevenuModel = new DSIJRevenuObject.Factory(WorldObject);
+                this.DSIJEmetteurModel = new DSIJEmetteurObject.Factory(WorldObject);
+                this.DSIJInterruptionActiviteModel = new DSIJInterruptionActiviteObject.Factory(WorldObject);
+                this.DSIJJustificatifDroitsModel = new DSIJJustificatifDroitsObject.Factory(WorldObject);
+                this.SalarieDSIJModel = new SalarieDSIJObject.Factory(WorldObject);
+                this.EtablissementDSIJModel = new EtablissementDSIJObject.Factory(WorldObject);
+                this.ParametrageDSIJEmetteurModel = new ParametrageDSIJEmetteurObject.Factory(WorldObject);
+                this.ParametrageDSIJEmployeurModel = new ParametrageDSIJEmployeurObject.Factory(WorldObject);
+                this.ParametrageDSIJDestinataireReglementModel = new ParametrageDSIJDestinataireReglementObject.Factory(WorldObject);
+                this.DSIJEtablissementAttacheModel = new DSIJEtablissementAttacheObject.Factory(WorldObject);
+                this.DSIJMedecinTravailModel = new DSIJMedecinTravailObject.Factory(WorldObject);
+                this.MedecinTravailDSIJModel = new MedecinTravailDSIJObject.Factory(WorldObject);
+                this.DSIJInterruptionActivite_ATModel = new DSIJInterruptionActivite_ATObject.Factory(WorldObject);
+                this.DSIJPieceJointeModel = new DSIJPieceJointeObject.Factory(WorldObject);
+                this.CalculDSIJModel = new CalculDSIJObject.Factory(WorldObject);
             }
 
             #endregion

@@ -104,7 +104,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public IContactDeclaration ContactDSIJ
         {
             get { return (IContactDeclaration)GetPropertyValue(this._getModel().ContactDSIJProperty); }
-            set { this.SetPropertyValue(this._getModel().ContactDSIJProperty, (object)value); }
+            set { this.SetPropertyValue(this._getModel().ContactDSIJProperty, value); }
         }
 
 
@@ -114,7 +114,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public IMedecinTravailDSIJ MedecinTravailDSIJ
         {
             get { return (IMedecinTravailDSIJ)GetPropertyValue(this._getModel().MedecinTravailDSIJProperty); }
-            set { this.SetPropertyValue(this._getModel().MedecinTravailDSIJProperty, (object)value); }
+            set { this.SetPropertyValue(this._getModel().MedecinTravailDSIJProperty, value); }
         }
 
 
@@ -124,7 +124,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
         public IEtablissementDeclarations EtablissementDeclarations
         {
             get { return (IEtablissementDeclarations)GetPropertyValue(this._getModel().EtablissementDeclarationsProperty); }
-            set { this.SetPropertyValue(this._getModel().EtablissementDeclarationsProperty, (object)value); }
+            set { this.SetPropertyValue(this._getModel().EtablissementDeclarationsProperty, value); }
         }
 
         /// <summary>

@@ -85,7 +85,7 @@ namespace AlteTra.Velnefen.DeclarationDSIJ
 			/// <param name='model'>Le modèle associé à cette fabrique.</param>
 			internal Factory(AlteTra.Model.Main.PaieModel model)
 				:
-				base((UbiBaseWorld)model, typeof(ParametrageDSIJDestinataireReglementObject), @"IParametrageDSIJDestinataireReglement")
+				base(model, typeof(ParametrageDSIJDestinataireReglementObject), @"IParametrageDSIJDestinataireReglement")
 			{
 				// The context is created after the base constructor and receives this factory as
 				// its model. _getFactoryContext depends on this assignment.

@@ -417,7 +417,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		/// </summary>
 		public  UbiList<AlteTra.Model.DeclarationDSN.IVersementOpsDSN> VersementOpsDSNPayes {
 			get {
-				return (UbiList<AlteTra.Model.DeclarationDSN.IVersementOpsDSN>)this.GetIndirectCollection(Model.AssociationsDSNAncetreProperty, true, (string)null, (string)null, (string)null);
+				return (UbiList<AlteTra.Model.DeclarationDSN.IVersementOpsDSN>)this.GetIndirectCollection(Model.AssociationsDSNAncetreProperty, true, null, null, null);
 			}
 		}
 		/// <summary>
@@ -427,7 +427,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 		public virtual  AlteTra.Model.DeclarationDSN.IAssociationVersementOpsDSNToDSNAncetre AddVersementOpsDSNPayes(AlteTra.Model.DeclarationDSN.IVersementOpsDSN versementOpsDSN) {
 			AlteTra.Model.DeclarationDSN.IAssociationVersementOpsDSNToDSNAncetre asso = MainManager.DeclarationDSNManager.CreateAssociationVersementOpsDSNToDSNAncetre();
 			asso.IdDSNAncetre = this.InstanceId;
-			asso.IdVersementOpsDSN = ((IUbiInstanceIdHolder) versementOpsDSN).InstanceId;
+			asso.IdVersementOpsDSN = versementOpsDSN.InstanceId;
 			return asso;
 		}
 

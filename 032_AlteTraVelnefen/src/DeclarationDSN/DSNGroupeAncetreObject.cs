@@ -174,7 +174,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
             // Looks up through the secondary key of the DSNRubrique model, scoped by this group's
             // InstanceId as parent; only the first match is returned, so duplicates on the key
             // would be silently hidden.
-            UbiIndex index = ((UbiBaseObject.Factory) World.DeclarationDSNModel.DSNRubriqueModel).SecondaryKey;
+            UbiIndex index = World.DeclarationDSNModel.DSNRubriqueModel.SecondaryKey;
             // The argument order must match the fields of the secondary key index: the parent id
             // first, then numero.
             return (IDSNRubrique) index.GetFirstThat(MainManagerObject,
@@ -213,7 +213,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
             // The DSNGroupe secondary key takes six values after the parent id, in exactly this
             // order; the caller-supplied instanceId is a key field distinct from this group's own
             // InstanceId passed first.
-            UbiIndex index = ((UbiBaseObject.Factory) World.DeclarationDSNModel.DSNGroupeModel).SecondaryKey;
+            UbiIndex index = World.DeclarationDSNModel.DSNGroupeModel.SecondaryKey;
             return (IDSNGroupe) index.GetFirstThat(MainManagerObject,
                             InstanceId,
                             numero,

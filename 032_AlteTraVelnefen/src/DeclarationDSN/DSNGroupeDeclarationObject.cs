@@ -87,7 +87,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 
 		public IAssociationDSNGroupeDeclarationDSNGroupeSalarie GetFromAssociationsDSNGroupeDeclarationDSNGroupeSalarie(System.Guid idDSNGroupeSalarie)
 		{
-			return (IAssociationDSNGroupeDeclarationDSNGroupeSalarie) ((AlteTra.Model.DeclarationDSN.AssociationDSNGroupeDeclarationDSNGroupeSalarieModel)World.DeclarationDSNModel.AssociationDSNGroupeDeclarationDSNGroupeSalarieModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idDSNGroupeSalarie);
+			return (IAssociationDSNGroupeDeclarationDSNGroupeSalarie)World.DeclarationDSNModel.AssociationDSNGroupeDeclarationDSNGroupeSalarieModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idDSNGroupeSalarie);
 		}
 
 		public IDSNAncetre DSN

@@ -15,7 +15,7 @@ namespace AlteTra.Velnefen.DeclarationDSN {
     public class DSNGroupeSaisie : PaieSerializableObject, IDSNGroupeSaisie
     {
         public DSNGroupeSaisie(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -177,7 +177,7 @@ namespace AlteTra.Velnefen.DeclarationDSN {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new DSNGroupeSaisie(parent, ((UbiMainManager)(null)));
+                return new DSNGroupeSaisie(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -79,7 +79,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 
 		public IDSNGroupeSalarieAbsence GetFromDSNGroupeSalarieAbsences(System.Guid instanceId)
 		{
-			return (IDSNGroupeSalarieAbsence) ((AlteTra.Model.DeclarationDSN.DSNGroupeSalarieAbsenceModel)World.DeclarationDSNModel.DSNGroupeSalarieAbsenceModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IDSNGroupeSalarieAbsence)World.DeclarationDSNModel.DSNGroupeSalarieAbsenceModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public IDSNGroupeSalarie DSNGroupeSalarie

@@ -143,7 +143,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         public IDSNGroupeSalarieContratTravail GetFromDSNGroupesSalarieContratTravail(
                 Guid instanceId)
         {
-            UbiIndex index = ((UbiBaseObject.Factory) World.DeclarationDSNModel.DSNGroupeSalarieContratTravailModel).SecondaryKey;
+            UbiIndex index = World.DeclarationDSNModel.DSNGroupeSalarieContratTravailModel.SecondaryKey;
             return (IDSNGroupeSalarieContratTravail) index.GetFirstThat(MainManagerObject,
                             InstanceId,
                             instanceId);

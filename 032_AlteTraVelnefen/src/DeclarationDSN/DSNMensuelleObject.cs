@@ -240,7 +240,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 
 		public IDSNMensuelle GetFromDSNAutresFractions(System.Guid instanceId)
 		{
-			return (IDSNMensuelle) ((AlteTra.Model.DeclarationDSN.DSNMensuelleModel)World.DeclarationDSNModel.DSNMensuelleModel).IdxDSNPremiereFractionIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IDSNMensuelle)World.DeclarationDSNModel.DSNMensuelleModel.IdxDSNPremiereFractionIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public IDSNMensuelle DSNPremiereFraction

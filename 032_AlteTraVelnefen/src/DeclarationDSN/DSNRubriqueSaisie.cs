@@ -15,7 +15,7 @@ namespace AlteTra.Velnefen.DeclarationDSN {
     public class DSNRubriqueSaisie : PaieSerializableObject, IDSNRubriqueSaisie
     {
         public DSNRubriqueSaisie(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -60,7 +60,7 @@ namespace AlteTra.Velnefen.DeclarationDSN {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new DSNRubriqueSaisie(parent, ((UbiMainManager)(null)));
+                return new DSNRubriqueSaisie(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

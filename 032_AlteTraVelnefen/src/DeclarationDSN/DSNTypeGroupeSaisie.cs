@@ -14,7 +14,7 @@ namespace AlteTra.Velnefen.DeclarationDSN {
     public class DSNTypeGroupeSaisie : PaieSerializableObject, IDSNTypeGroupeSaisie
     {
         public DSNTypeGroupeSaisie(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -43,7 +43,7 @@ namespace AlteTra.Velnefen.DeclarationDSN {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new DSNTypeGroupeSaisie(parent, ((UbiMainManager)(null)));
+                return new DSNTypeGroupeSaisie(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -536,7 +536,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The assertion runs before the cast, so a null heading is reported as an assertion
             // failure rather than being passed to Delete.
-            UbiCore.Assert((Object)dSNRubrique != null);
+            UbiCore.Assert(dSNRubrique != null);
             return Delete((UbiBaseObject)dSNRubrique, errorContainer);
         }
 

@@ -117,7 +117,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 
             public override Valdera.Kernel.Meta.UbiBaseObject NewInstance(Valdera.Kernel.Meta.UbiMainManager mainManager)
             {
-               return new DeclarationDSNManagerObject((DeclarationDSNManagerModel)this, mainManager);
+               return new DeclarationDSNManagerObject(this, mainManager);
             }
 
             private void ConstructorUserCode()

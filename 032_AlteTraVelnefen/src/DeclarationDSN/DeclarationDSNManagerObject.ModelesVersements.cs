@@ -38,7 +38,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The factory cast selects which model the primary key is resolved against. Passing
             // another model would search the wrong type's records.
-            return ((AlteTra.Model.DeclarationDSN.IIdentifiantEnvoi)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.IdentifiantEnvoiModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.IIdentifiantEnvoi)(this.GetInstanceFromPK(Model.IdentifiantEnvoiModel, instanceId)));
         }
         public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IIdentifiantEnvoi>
             GetIdentifiantEnvois(string suchThat, string distinctOn, 
@@ -93,7 +93,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The instance is looked up by primary key. The cast yields null when no record has
             // this id.
-            return ((AlteTra.Model.DeclarationDSN.ISalarieContratTravailDSNPenibilite)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.SalarieContratTravailDSNPenibiliteModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.ISalarieContratTravailDSNPenibilite)(this.GetInstanceFromPK(Model.SalarieContratTravailDSNPenibiliteModel, instanceId)));
         }
         public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ISalarieContratTravailDSNPenibilite>
             GetSalarieContratTravailDSNPenibilites(string suchThat, string distinctOn, string sortedBy)
@@ -112,7 +112,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
             // The secondary key is made of contract id, year and hardship factor in this order.
             // The argument order has to match the key's definition in the model, and the three
             // together find at most one record.
-            return ((AlteTra.Model.DeclarationDSN.ISalarieContratTravailDSNPenibilite)(this.GetInstanceFromIndex((((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.SalarieContratTravailDSNPenibiliteModel)).SecondaryKey), iDContratDSN, annee, facteurPenibilite)));
+            return ((AlteTra.Model.DeclarationDSN.ISalarieContratTravailDSNPenibilite)(this.GetInstanceFromIndex((Model.SalarieContratTravailDSNPenibiliteModel.SecondaryKey), iDContratDSN, annee, facteurPenibilite)));
         }
         #endregion
 
@@ -122,7 +122,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The instance is looked up by primary key. The cast yields null when no record has
             // this id.
-            return ((AlteTra.Model.DeclarationDSN.IParametrageVersement)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.ParametrageVersementModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.IParametrageVersement)(this.GetInstanceFromPK(Model.ParametrageVersementModel, instanceId)));
         }
         public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IParametrageVersement>
             GetAllParametrageVersements()
@@ -154,7 +154,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
             Valdera.Kernel.Core.UbiCore.Assert((parametrageVersement) != null);
             // The direct cast throws InvalidCastException if the object passed in is not a
             // UbiBaseObject.
-            return ((bool)(this.Delete(((Valdera.Kernel.Meta.UbiBaseObject)(parametrageVersement)), (errorContainer))));
+            return this.Delete(((Valdera.Kernel.Meta.UbiBaseObject)(parametrageVersement)), (errorContainer));
         }
         #endregion
 
@@ -164,14 +164,14 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The instance is looked up by primary key. The cast yields null when no record has
             // this id.
-            return ((AlteTra.Model.DeclarationDSN.ICaisseExterneParametrageVersement)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.CaisseExterneParametrageVersementModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.ICaisseExterneParametrageVersement)(this.GetInstanceFromPK(Model.CaisseExterneParametrageVersementModel, instanceId)));
         }
         public AlteTra.Model.DeclarationDSN.ICaisseExterneParametrageVersement
             GetCaisseExterneParametrageVersementBySK(System.Guid idCaisseExterne, string codePopulation)
         {
             // The secondary key is the external fund id followed by the population code. The
             // arguments must keep this order so they line up with the key columns.
-            return ((AlteTra.Model.DeclarationDSN.ICaisseExterneParametrageVersement)(this.GetInstanceFromIndex((((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.CaisseExterneParametrageVersementModel)).SecondaryKey), idCaisseExterne, codePopulation)));
+            return ((AlteTra.Model.DeclarationDSN.ICaisseExterneParametrageVersement)(this.GetInstanceFromIndex((Model.CaisseExterneParametrageVersementModel.SecondaryKey), idCaisseExterne, codePopulation)));
         }
         public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ICaisseExterneParametrageVersement>
             GetAllCaisseExterneParametrageVersements()
@@ -200,7 +200,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
             // A null argument is caught before the cast. Delete's result is returned as is, and
             // errors are reported through errorContainer rather than thrown from here.
             Valdera.Kernel.Core.UbiCore.Assert((caisseExterneParametrageVersement) != null);
-            return ((bool)(this.Delete(((Valdera.Kernel.Meta.UbiBaseObject)(caisseExterneParametrageVersement)), (errorContainer))));
+            return this.Delete(((Valdera.Kernel.Meta.UbiBaseObject)(caisseExterneParametrageVersement)), (errorContainer));
         }
         #endregion
 
@@ -210,14 +210,14 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The instance is looked up by primary key. The cast yields null when no record has
             // this id.
-            return ((AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.ContratExterneParametrageVersementModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement)(this.GetInstanceFromPK(Model.ContratExterneParametrageVersementModel, instanceId)));
         }
         public AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement
             GetContratExterneParametrageVersementBySK(System.Guid idContratExterne, string codePopulation)
         {
             // The secondary key is the external contract id followed by the population code, in
             // that order. This mirrors the fund lookup above but uses the contract model's key.
-            return ((AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement)(this.GetInstanceFromIndex((((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.ContratExterneParametrageVersementModel)).SecondaryKey), idContratExterne, codePopulation)));
+            return ((AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement)(this.GetInstanceFromIndex((Model.ContratExterneParametrageVersementModel.SecondaryKey), idContratExterne, codePopulation)));
         }
         public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement>
             GetAllContratExterneParametrageVersements()
@@ -246,7 +246,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
             // A null argument is caught before the cast. The caller checks the returned flag and
             // errorContainer to learn whether the external contract setting was removed.
             Valdera.Kernel.Core.UbiCore.Assert((contratExterneParametrageVersement) != null);
-            return ((bool)(this.Delete(((Valdera.Kernel.Meta.UbiBaseObject)(contratExterneParametrageVersement)), (errorContainer))));
+            return this.Delete(((Valdera.Kernel.Meta.UbiBaseObject)(contratExterneParametrageVersement)), (errorContainer));
         }
         #endregion
 
@@ -269,7 +269,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The instance is looked up by primary key. The cast yields null when no record has
             // this id.
-            return ((AlteTra.Model.DeclarationDSN.IVersementOpsDSN)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.VersementOpsDSNModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.IVersementOpsDSN)(this.GetInstanceFromPK(Model.VersementOpsDSNModel, instanceId)));
         }
         /// <summary>
         /// Payments of the period and checked periodicities whose monthly DSN is (or is not) a PASRAU
@@ -320,7 +320,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The instance is looked up by primary key. The cast yields null when no record has
             // this id.
-            return ((AlteTra.Model.DeclarationDSN.ICotisationEtablissementDSN)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.CotisationEtablissementDSNModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.ICotisationEtablissementDSN)(this.GetInstanceFromPK(Model.CotisationEtablissementDSNModel, instanceId)));
         }
         public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ICotisationEtablissementDSN>
             GetCotisationEtablissementDSNs(string suchThat, string distinctOn, string sortedBy)
@@ -367,7 +367,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The instance is looked up by primary key. The cast yields null when no record has
             // this id.
-            return ((AlteTra.Model.DeclarationDSN.IRapportControleDsn)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.RapportControleDsnModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.IRapportControleDsn)(this.GetInstanceFromPK(Model.RapportControleDsnModel, instanceId)));
         }
         public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IRapportControleDsn>
             GetRapportControleDsns(string suchThat, string distinctOn, string sortedBy)
@@ -407,7 +407,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The instance is looked up by primary key. The cast yields null when no record has
             // this id.
-            return ((AlteTra.Model.DeclarationDSN.ICotisationEtablissement)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.CotisationEtablissementModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.ICotisationEtablissement)(this.GetInstanceFromPK(Model.CotisationEtablissementModel, instanceId)));
         }
         public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ICotisationEtablissement>
             GetCotisationEtablissements(string suchThat, string distinctOn, string sortedBy)
@@ -425,7 +425,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
             // A null argument is caught before the cast. The returned flag and errorContainer
             // carry the outcome of the delete back to the caller.
             Valdera.Kernel.Core.UbiCore.Assert((cotisationEtablissement) != null);
-            return ((bool)(this.Delete(((Valdera.Kernel.Meta.UbiBaseObject)(cotisationEtablissement)), (errorContainer))));
+            return this.Delete(((Valdera.Kernel.Meta.UbiBaseObject)(cotisationEtablissement)), (errorContainer));
         }
         #endregion
 
@@ -448,7 +448,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The instance is looked up by primary key. The cast yields null when no record has
             // this id.
-            return ((AlteTra.Model.DeclarationDSN.ISalarieActionsDSN)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.SalarieActionsDSNModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.ISalarieActionsDSN)(this.GetInstanceFromPK(Model.SalarieActionsDSNModel, instanceId)));
         }
         public Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ISalarieActionsDSN>
             GetSalarieActionsDSNs(string suchThat, string distinctOn, string sortedBy)
@@ -482,7 +482,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
         {
             // The instance is looked up by primary key. The cast yields null when no record has
             // this id.
-            return ((AlteTra.Model.DeclarationDSN.ISalarieOptionsDSN)(this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.SalarieOptionsDSNModel), instanceId)));
+            return ((AlteTra.Model.DeclarationDSN.ISalarieOptionsDSN)(this.GetInstanceFromPK(Model.SalarieOptionsDSNModel, instanceId)));
         }
         #endregion
     }

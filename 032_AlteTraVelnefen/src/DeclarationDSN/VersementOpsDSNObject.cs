@@ -209,7 +209,7 @@ namespace AlteTra.Velnefen.DeclarationDSN
 
 		public IAssociationVersementOpsDSNToDSNAncetre GetFromAssociationsVersementOpsDSN(Guid idDSNAncetre)
 		{
-			return (IAssociationVersementOpsDSNToDSNAncetre) ((AlteTra.Model.DeclarationDSN.AssociationVersementOpsDSNToDSNAncetreModel)World.DeclarationDSNModel.AssociationVersementOpsDSNToDSNAncetreModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idDSNAncetre);
+			return (IAssociationVersementOpsDSNToDSNAncetre)World.DeclarationDSNModel.AssociationVersementOpsDSNToDSNAncetreModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idDSNAncetre);
 		}
 
 		public IDSNAncetre DSNAncetreDeclarant

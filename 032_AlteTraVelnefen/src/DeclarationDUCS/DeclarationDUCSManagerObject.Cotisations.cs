@@ -278,7 +278,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
             // match.
             foreach (DucsUniteDeclaree enfant in declaration.ListeUnitesDeclarees.ListeEnfants)
             {
-                if (((Intervenant1)enfant.EN1UniteDeclaree).IdentificationIntervenant.Trim() == siret.Trim())
+                if (enfant.EN1UniteDeclaree.IdentificationIntervenant.Trim() == siret.Trim())
                 {
                     result = enfant;
                     break;
@@ -300,7 +300,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
         {
             // The source establishment is looked up in the target declaration by its SIRET.
             // Cotisations are merged only into an establishment that already exists there.
-            DucsUniteDeclaree etabTrouve = this.TrouveEtablissement(((Intervenant1)etablissementSource.EN1UniteDeclaree).IdentificationIntervenant, declarationCible);
+            DucsUniteDeclaree etabTrouve = this.TrouveEtablissement(etablissementSource.EN1UniteDeclaree.IdentificationIntervenant, declarationCible);
             if (etabTrouve != null)
             {
                 if (etablissementSource.ListeCotisations.ListeEnfants != null)
@@ -424,11 +424,11 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                     {
                         // TAT lines are matched by place just like TRS lines, and are handled
                         // through the TRSTransport members.
-                        DucsComposite cotTrouveOrigine = this.TrouveTAT(etabTrouve.ListeTransportsTAT, ((TRSTransport)(TATTransport)enfantSrc.EnregistrementCoplat).IdentificationLieu);
+                        DucsComposite cotTrouveOrigine = this.TrouveTAT(etabTrouve.ListeTransportsTAT, ((TATTransport)enfantSrc.EnregistrementCoplat).IdentificationLieu);
                         if (cotTrouveOrigine != null)
                         {
-                            ((TRSTransport)(TATTransport)cotTrouveOrigine.EnregistrementCoplat).AddMontant((TRSTransport)enfantSrc.EnregistrementCoplat);
-                            ((TRSTransport)(TATTransport)cotTrouveOrigine.EnregistrementCoplat).AddMontant2((TRSTransport)enfantSrc.EnregistrementCoplat);
+                            ((TATTransport)cotTrouveOrigine.EnregistrementCoplat).AddMontant((TRSTransport)enfantSrc.EnregistrementCoplat);
+                            ((TATTransport)cotTrouveOrigine.EnregistrementCoplat).AddMontant2((TRSTransport)enfantSrc.EnregistrementCoplat);
                         }
                         else
                         {
@@ -512,7 +512,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                     declBRC.Declaration.TypeBordereau = "916";
                 }
 
-                ((Intervenant2)declBRC.Entreprise2).NumeroReference3 = salDeclEDI ? "1" : "0";
+                declBRC.Entreprise2.NumeroReference3 = salDeclEDI ? "1" : "0";
 
                 // The last two digits of the year followed by 62. For example, a start in 2024
                 // gives "2462". This assumes a four-digit year.
@@ -526,11 +526,11 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                     // from the company otherwise.
                     if (declBRC.EstPaiementGroupe)
                     {
-                        this.TrouveEffectifs(((Intervenant1)declBRC.EntiteRegrpt1).IdentificationIntervenant.Trim(), listeEtablissementsRegularisations, ref effectifGlobal, ref effectifMoyen);
+                        this.TrouveEffectifs(declBRC.EntiteRegrpt1.IdentificationIntervenant.Trim(), listeEtablissementsRegularisations, ref effectifGlobal, ref effectifMoyen);
                     }
                     else
                     {
-                        this.TrouveEffectifs(((Intervenant1)declBRC.Entreprise1).IdentificationIntervenant.Trim(), listeEtablissementsRegularisations, ref effectifGlobal, ref effectifMoyen);
+                        this.TrouveEffectifs(declBRC.Entreprise1.IdentificationIntervenant.Trim(), listeEtablissementsRegularisations, ref effectifGlobal, ref effectifMoyen);
                     }
 
                     // The headcounts are written only when a regularisation list is given.
@@ -542,7 +542,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                 foreach (DucsUniteDeclaree enfant in declBRC.ListeUnitesDeclarees.ListeEnfants)
                 {
                     // NUMERO REFERENCE 2 (ADRESSE)
-                    ((Intervenant2)enfant.EN2UniteDeclaree).NumeroReference2 = string.Empty;
+                    enfant.EN2UniteDeclaree.NumeroReference2 = string.Empty;
 
                     // REGULARISATION
                     if (listeEtablissementsRegularisations != null)
@@ -551,7 +551,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
                         // on its own in the third amount. For example, a first amount of 100.00
                         // with a regularisation of -20 gives 80.00, a third amount of -20 and
                         // qualifier 924; a value of 0 or more gives 923.
-                        decimal regulTrouve = this.TrouveRegularisation(((Intervenant1)enfant.EN1UniteDeclaree).IdentificationIntervenant, listeEtablissementsRegularisations);
+                        decimal regulTrouve = this.TrouveRegularisation(enfant.EN1UniteDeclaree.IdentificationIntervenant, listeEtablissementsRegularisations);
 
                         decimal totalACI = EnregBase.ConvertToDecimal(enfant.EN3UniteDeclaree.Montant1) + regulTrouve;
                         enfant.EN3UniteDeclaree.Montant1 = totalACI.ToString();

@@ -139,7 +139,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 			// end. With MA1, it is the fixed day in the following month, rolling December over to
 			// January of the next year. Any other periodicity returns the period end date itself.
 			if (periodicite == PeriodiciteMensuelleEnum.J)
-				datePaiement = new UbiDate(datePaiement.Year,datePaiement.Month,(int) nbJoursFixes);
+				datePaiement = new UbiDate(datePaiement.Year,datePaiement.Month, nbJoursFixes);
 			else if(periodicite == PeriodiciteMensuelleEnum.MA1)
 			{
 				int annee = datePaiement.Year;
@@ -151,7 +151,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 					moisSuivant = 1;
 					annee++;
 				}
-				datePaiement = new UbiDate(annee,moisSuivant,(int) nbJoursFixes);
+				datePaiement = new UbiDate(annee,moisSuivant, nbJoursFixes);
 			}
 			return datePaiement;
 		}
@@ -267,18 +267,18 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 						{
 							if (organisme.OrganismeBanque != null)
 							{
-								paiement.RIBNumeroCompteCle = ((IBanque)organisme.OrganismeBanque).NoCompte + ((IBanque)organisme.OrganismeBanque).CleRIB;
-								paiement.CodeBanque = ((IBanque)organisme.OrganismeBanque).CodeBanque;
-								paiement.CodeGuichet = ((IBanque)organisme.OrganismeBanque).CodeGuichet;
+								paiement.RIBNumeroCompteCle = organisme.OrganismeBanque.NoCompte + organisme.OrganismeBanque.CleRIB;
+								paiement.CodeBanque = organisme.OrganismeBanque.CodeBanque;
+								paiement.CodeGuichet = organisme.OrganismeBanque.CodeGuichet;
 							}
 						}
 						else
 						{
 							// Only the first bank of the site is used. The account field is the
 							// account number followed directly by the RIB key.
-							paiement.RIBNumeroCompteCle = ((IBanque)etablissementDeclarant.Banques[0]).NoCompte + ((IBanque)etablissementDeclarant.Banques[0]).CleRIB;
-							paiement.CodeBanque = ((IBanque)etablissementDeclarant.Banques[0]).CodeBanque;
-							paiement.CodeGuichet = ((IBanque)etablissementDeclarant.Banques[0]).CodeGuichet;
+							paiement.RIBNumeroCompteCle = etablissementDeclarant.Banques[0].NoCompte + etablissementDeclarant.Banques[0].CleRIB;
+							paiement.CodeBanque = etablissementDeclarant.Banques[0].CodeBanque;
+							paiement.CodeGuichet = etablissementDeclarant.Banques[0].CodeGuichet;
 						}
 					}
 				}
@@ -289,16 +289,16 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 					{
 						if (organisme.OrganismeBanque != null)
 						{
-							paiement.RIBNumeroCompteCle = ((IBanque)organisme.OrganismeBanque).NoCompte + ((IBanque)organisme.OrganismeBanque).CleRIB;
-							paiement.CodeBanque = ((IBanque)organisme.OrganismeBanque).CodeBanque;
-							paiement.CodeGuichet = ((IBanque)organisme.OrganismeBanque).CodeGuichet;
+							paiement.RIBNumeroCompteCle = organisme.OrganismeBanque.NoCompte + organisme.OrganismeBanque.CleRIB;
+							paiement.CodeBanque = organisme.OrganismeBanque.CodeBanque;
+							paiement.CodeGuichet = organisme.OrganismeBanque.CodeGuichet;
 						}
 					}
 					else
 					{
-						paiement.RIBNumeroCompteCle = ((IBanque)societe.EtablissementPrincipal.Banques[0]).NoCompte + ((IBanque)societe.EtablissementPrincipal.Banques[0]).CleRIB;
-						paiement.CodeBanque = ((IBanque)societe.EtablissementPrincipal.Banques[0]).CodeBanque;
-						paiement.CodeGuichet = ((IBanque)societe.EtablissementPrincipal.Banques[0]).CodeGuichet;
+						paiement.RIBNumeroCompteCle = societe.EtablissementPrincipal.Banques[0].NoCompte + societe.EtablissementPrincipal.Banques[0].CleRIB;
+						paiement.CodeBanque = societe.EtablissementPrincipal.Banques[0].CodeBanque;
+						paiement.CodeGuichet = societe.EtablissementPrincipal.Banques[0].CodeGuichet;
 					}
 				}
 				// The codes that follow are fixed qualifiers for the bank and branch codes.
@@ -384,12 +384,12 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 					{
 						if (etablissementDeclarant.Banques.Count > 0)
 						{
-							paiement.TitulaireComptePayeur = ((IBanque)etablissementDeclarant.Banques[0]).Titulaire;
+							paiement.TitulaireComptePayeur = etablissementDeclarant.Banques[0].Titulaire;
 						}
 					}
 					else if (societe.EtablissementPrincipal != null && societe.EtablissementPrincipal.Banques.Count > 0)
 					{
-						paiement.TitulaireComptePayeur = ((IBanque)societe.EtablissementPrincipal.Banques[0]).Titulaire;
+						paiement.TitulaireComptePayeur = societe.EtablissementPrincipal.Banques[0].Titulaire;
 					}
 				}
 				else
@@ -433,7 +433,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 						paiement.ReferenceRapprochement += etablissementDeclarant.Siret;
 						if (etablissementDeclarant.Banques.Count > 0)
 						{
-							paiement.TitulaireComptePayeur = ((IBanque)etablissementDeclarant.Banques[0]).Titulaire;
+							paiement.TitulaireComptePayeur = etablissementDeclarant.Banques[0].Titulaire;
 						}
 					}
 					else if (societe.EtablissementPrincipal != null)
@@ -441,7 +441,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 						paiement.ReferenceRapprochement += societe.EtablissementPrincipal.Siret;
 						if (societe.EtablissementPrincipal.Banques.Count > 0)
 						{
-							paiement.TitulaireComptePayeur = ((IBanque)societe.EtablissementPrincipal.Banques[0]).Titulaire;
+							paiement.TitulaireComptePayeur = societe.EtablissementPrincipal.Banques[0].Titulaire;
 						}
 					}
 				}
@@ -453,7 +453,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 				paiement.DateAssocieePaiement = FaitDate(datePaiement);
 				paiement.QualifiantFormatDate = "102";
 
-				((DucsComposite)declaration.ListePaiements).AjouteEnfant(paiement);
+				declaration.ListePaiements.AjouteEnfant(paiement);
 			}
 		}
 		/// <summary>

@@ -26,23 +26,23 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 			if (parametrageTiersRedacteur != null && parametrageTiersRedacteur.GetTiersDeclarant() != null && parametrageTiersRedacteur.UI_PrendreTiersDeclarant)
 			{
 				ITiersDeclarant tiersDeclarant = parametrageTiersRedacteur.GetTiersDeclarant();
-				declaration.TiersRedacteur1.IdentificationIntervenant = ((ISiretProvider)tiersDeclarant).Siret;
-				declaration.TiersRedacteur1.Nom1 = ((ITiers)tiersDeclarant).RaisonSociale;
+				declaration.TiersRedacteur1.IdentificationIntervenant = tiersDeclarant.Siret;
+				declaration.TiersRedacteur1.Nom1 = tiersDeclarant.RaisonSociale;
 				declaration.TiersRedacteur1.Nom2 = string.Empty;
-				declaration.TiersRedacteur1.Adresse1 = ((IAdresse)((ITiers)tiersDeclarant).Adresse).Adresse;
+				declaration.TiersRedacteur1.Adresse1 = tiersDeclarant.Adresse.Adresse;
 				declaration.TiersRedacteur1.Adresse2 = string.Empty;
-				declaration.TiersRedacteur1.Localite = ((IAdresse)((ITiers)tiersDeclarant).Adresse).Ville;
-				declaration.TiersRedacteur1.CodePostal = ((IAdresse)((ITiers)tiersDeclarant).Adresse).CodePostal;
+				declaration.TiersRedacteur1.Localite = tiersDeclarant.Adresse.Ville;
+				declaration.TiersRedacteur1.CodePostal = tiersDeclarant.Adresse.CodePostal;
 				// ContactDeclarations and its address are dereferenced without a null check, so a
 				// declarant third party needs a contact with an address.
-				declaration.TiersRedacteur2.ServiceCollaborateur = ((IPersonne)tiersDeclarant.ContactDeclarations).Nom;
-				declaration.TiersRedacteur2.NumeroTelephone = ((IAdresse)((IPersonne)tiersDeclarant.ContactDeclarations).Adresse).Telephone1;
-				declaration.TiersRedacteur2.NumeroFax = ((IAdresse)((IPersonne)tiersDeclarant.ContactDeclarations).Adresse).Fax;
+				declaration.TiersRedacteur2.ServiceCollaborateur = tiersDeclarant.ContactDeclarations.Nom;
+				declaration.TiersRedacteur2.NumeroTelephone = tiersDeclarant.ContactDeclarations.Adresse.Telephone1;
+				declaration.TiersRedacteur2.NumeroFax = tiersDeclarant.ContactDeclarations.Adresse.Fax;
 				declaration.TiersRedacteur2.NumeroReference1 = string.Empty;
 				declaration.TiersRedacteur2.NumeroReference2 = string.Empty;
 				declaration.TiersRedacteur2.NumeroReference3 = string.Empty;
 				declaration.TiersRedacteur2.NumeroReference4 = string.Empty;
-				declaration.TiersRedacteur3.AdresseMelIntervenant = ((IAdresse)((IPersonne)tiersDeclarant.ContactDeclarations).Adresse).Email;
+				declaration.TiersRedacteur3.AdresseMelIntervenant = tiersDeclarant.ContactDeclarations.Adresse.Email;
 			}
 			else
 			{
@@ -64,12 +64,12 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 				{
 					if (declaration.Destinataire3 != null)
 					{
-						declaration.Destinataire3.AdresseMelIntervenant = ((IAdresse)((ITiers)groupeOrganismes).Adresse).Email;
+						declaration.Destinataire3.AdresseMelIntervenant = groupeOrganismes.Adresse.Email;
 					}
 				}
 				else if (declaration.Destinataire3 != null)
 				{
-					declaration.Destinataire3.AdresseMelIntervenant = ((IAdresse)((ITiers)organisme).Adresse).Email;
+					declaration.Destinataire3.AdresseMelIntervenant = organisme.Adresse.Email;
 				}
 			}
 		}
@@ -85,13 +85,13 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 			declaration.Destinataire2.ServiceCollaborateur = string.Empty;
 			if (groupeOrganismes != null)
 			{
-				declaration.Destinataire2.NumeroTelephone = ((IAdresse)((ITiers)groupeOrganismes).Adresse).Telephone1;
-				declaration.Destinataire2.NumeroFax = ((IAdresse)((ITiers)groupeOrganismes).Adresse).Fax;
+				declaration.Destinataire2.NumeroTelephone = groupeOrganismes.Adresse.Telephone1;
+				declaration.Destinataire2.NumeroFax = groupeOrganismes.Adresse.Fax;
 			}
 			else
 			{
-				declaration.Destinataire2.NumeroTelephone = ((IAdresse)((ITiers)organisme).Adresse).Telephone1;
-				declaration.Destinataire2.NumeroFax = ((IAdresse)((ITiers)organisme).Adresse).Fax;
+				declaration.Destinataire2.NumeroTelephone = organisme.Adresse.Telephone1;
+				declaration.Destinataire2.NumeroFax = organisme.Adresse.Fax;
 			}
 			if (declaration.Contexte.Message == MessageDucsCahier.MessageDD2)
 			{
@@ -123,40 +123,40 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 			// casts and property reads throw.
 			if (groupeOrganismes != null)
 			{
-				declaration.Destinataire1.IdentificationIntervenant = ((ISiretProvider)groupeOrganismes).Siret;
+				declaration.Destinataire1.IdentificationIntervenant = groupeOrganismes.Siret;
 				// A company name longer than 35 characters is split across Nom1 and Nom2. For
 				// example, a 50-character name gives 35 characters in Nom1 and 15 in Nom2. When
 				// the name fits, Nom2 is not assigned and keeps its earlier value.
-				if (((ITiers)groupeOrganismes).RaisonSociale.Length > 35)
+				if (groupeOrganismes.RaisonSociale.Length > 35)
 				{
-					declaration.Destinataire1.Nom1 = ((ITiers)groupeOrganismes).RaisonSociale.Substring(0, 35);
-					declaration.Destinataire1.Nom2 = ((ITiers)groupeOrganismes).RaisonSociale.Substring(35, ((ITiers)groupeOrganismes).RaisonSociale.Length - 35);
+					declaration.Destinataire1.Nom1 = groupeOrganismes.RaisonSociale.Substring(0, 35);
+					declaration.Destinataire1.Nom2 = groupeOrganismes.RaisonSociale.Substring(35, groupeOrganismes.RaisonSociale.Length - 35);
 				}
 				else
 				{
-					declaration.Destinataire1.Nom1 = ((ITiers)groupeOrganismes).RaisonSociale;
+					declaration.Destinataire1.Nom1 = groupeOrganismes.RaisonSociale;
 				}
-				declaration.Destinataire1.Adresse1 = ((IAdresse)((ITiers)groupeOrganismes).Adresse).NumeroVoie;
-				declaration.Destinataire1.Adresse2 = ((IAdresse)((ITiers)groupeOrganismes).Adresse).Complement;
-				declaration.Destinataire1.Localite = ((IAdresse)((ITiers)groupeOrganismes).Adresse).Ville;
-				declaration.Destinataire1.CodePostal = ((IAdresse)((ITiers)groupeOrganismes).Adresse).CodePostal;
+				declaration.Destinataire1.Adresse1 = groupeOrganismes.Adresse.NumeroVoie;
+				declaration.Destinataire1.Adresse2 = groupeOrganismes.Adresse.Complement;
+				declaration.Destinataire1.Localite = groupeOrganismes.Adresse.Ville;
+				declaration.Destinataire1.CodePostal = groupeOrganismes.Adresse.CodePostal;
 			}
 			else
 			{
-				declaration.Destinataire1.IdentificationIntervenant = ((ISiretProvider)organisme).Siret;
-				if (((ITiers)organisme).RaisonSociale.Length > 35)
+				declaration.Destinataire1.IdentificationIntervenant = organisme.Siret;
+				if (organisme.RaisonSociale.Length > 35)
 				{
-					declaration.Destinataire1.Nom1 = ((ITiers)organisme).RaisonSociale.Substring(0, 35);
-					declaration.Destinataire1.Nom2 = ((ITiers)organisme).RaisonSociale.Substring(35, ((ITiers)organisme).RaisonSociale.Length - 35);
+					declaration.Destinataire1.Nom1 = organisme.RaisonSociale.Substring(0, 35);
+					declaration.Destinataire1.Nom2 = organisme.RaisonSociale.Substring(35, organisme.RaisonSociale.Length - 35);
 				}
 				else
 				{
-					declaration.Destinataire1.Nom1 = ((ITiers)organisme).RaisonSociale;
+					declaration.Destinataire1.Nom1 = organisme.RaisonSociale;
 				}
-				declaration.Destinataire1.Adresse1 = ((IAdresse)((ITiers)organisme).Adresse).NumeroVoie;
-				declaration.Destinataire1.Adresse2 = ((IAdresse)((ITiers)organisme).Adresse).Complement;
-				declaration.Destinataire1.Localite = ((IAdresse)((ITiers)organisme).Adresse).Ville;
-				declaration.Destinataire1.CodePostal = ((IAdresse)((ITiers)organisme).Adresse).CodePostal;
+				declaration.Destinataire1.Adresse1 = organisme.Adresse.NumeroVoie;
+				declaration.Destinataire1.Adresse2 = organisme.Adresse.Complement;
+				declaration.Destinataire1.Localite = organisme.Adresse.Ville;
+				declaration.Destinataire1.CodePostal = organisme.Adresse.CodePostal;
 			}
 		}
 
@@ -164,7 +164,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 		{
 			if (contactEtabPrincipal != null)
 			{
-				declaration.Entreprise3.AdresseMelIntervenant = ((IAdresse)((IPersonne)contactEtabPrincipal).Adresse).Email;
+				declaration.Entreprise3.AdresseMelIntervenant = contactEtabPrincipal.Adresse.Email;
 			}
 		}
 
@@ -178,9 +178,9 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 			// held before.
 			if (contactEtabPrincipal != null)
 			{
-				declaration.Entreprise2.ServiceCollaborateur = ((IPersonne)contactEtabPrincipal).Nom;
-				declaration.Entreprise2.NumeroTelephone = ((IAdresse)((IPersonne)contactEtabPrincipal).Adresse).Telephone1;
-				declaration.Entreprise2.NumeroFax = ((IAdresse)((IPersonne)contactEtabPrincipal).Adresse).Fax;
+				declaration.Entreprise2.ServiceCollaborateur = contactEtabPrincipal.Nom;
+				declaration.Entreprise2.NumeroTelephone = contactEtabPrincipal.Adresse.Telephone1;
+				declaration.Entreprise2.NumeroFax = contactEtabPrincipal.Adresse.Fax;
 			}
 			if (declaration.Contexte.Message == MessageDucsCahier.MessageDD2)
 			{
@@ -242,12 +242,12 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 		{
 			// The employer records always describe the principal establishment, whichever
 			// establishments are declared.
-			declaration.Entreprise1.IdentificationIntervenant = ((ISiretProvider)societe.EtablissementPrincipal).Siret;
+			declaration.Entreprise1.IdentificationIntervenant = societe.EtablissementPrincipal.Siret;
 			declaration.Entreprise1.Nom1 = societe.EtablissementPrincipal.RaisonSociale;
-			declaration.Entreprise1.Adresse1 = ((IAdresse)societe.EtablissementPrincipal.Adresse).NumeroVoie;
-			declaration.Entreprise1.Adresse2 = ((IAdresse)societe.EtablissementPrincipal.Adresse).Complement;
-			declaration.Entreprise1.Localite = ((IAdresse)societe.EtablissementPrincipal.Adresse).Ville;
-			declaration.Entreprise1.CodePostal = ((IAdresse)societe.EtablissementPrincipal.Adresse).CodePostal;
+			declaration.Entreprise1.Adresse1 = societe.EtablissementPrincipal.Adresse.NumeroVoie;
+			declaration.Entreprise1.Adresse2 = societe.EtablissementPrincipal.Adresse.Complement;
+			declaration.Entreprise1.Localite = societe.EtablissementPrincipal.Adresse.Ville;
+			declaration.Entreprise1.CodePostal = societe.EtablissementPrincipal.Adresse.CodePostal;
 		}
 
 		private static void GenereEnemteurs(DucsDeclaration declaration)
@@ -279,10 +279,10 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 			case MessageDucsCahier.MessageDD1:
 				// DD1 always uses the single body's SIRET, so organisme must not be null for this
 				// message. For any message other than DD0, DD1 or DD2, IdRecepteur is not set.
-				declaration.Declaration.IdRecepteur = ((ISiretProvider)organisme).Siret;
+				declaration.Declaration.IdRecepteur = organisme.Siret;
 				break;
 			case MessageDucsCahier.MessageDD2:
-				declaration.Declaration.IdRecepteur = ((groupeOrganismes != null) ? ((ISiretProvider)groupeOrganismes).Siret : ((ISiretProvider)organisme).Siret);
+				declaration.Declaration.IdRecepteur = ((groupeOrganismes != null) ? groupeOrganismes.Siret : organisme.Siret);
 				break;
 			case MessageDucsCahier.MessageDD0:
 				// DD0 has no body-specific receiver. A fixed receiver identifier is used, chosen

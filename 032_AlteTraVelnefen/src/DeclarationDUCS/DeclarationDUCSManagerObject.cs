@@ -29,21 +29,21 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 
 			protected override void InitSubFactories()
 			{
-				ParametrageDUCSRedacteurModel = new ParametrageDUCSRedacteurObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				DUCSModel = new DUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				CodeDUCSModel = new CodeDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				AssociationOrganismeRubriqueModel = new AssociationOrganismeRubriqueObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				OrganismeDUCSModel = new OrganismeDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				FormatCodeDUCSModel = new FormatCodeDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				SuffixeDUCSModel = new SuffixeDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				SuffixeFormatCodeDUCSModel = new SuffixeFormatCodeDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				SuffixeRubriqueDUCSModel = new SuffixeRubriqueDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				SuffixeBulletinRubriqueDUCSModel = new SuffixeBulletinRubriqueDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				EtablissementDUCSModel = new EtablissementDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				CodeDUCSChangementValeurModel = new CodeDUCSChangementValeurObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				CodeDUCSRetraiteChangementValeurModel = new CodeDUCSRetraiteChangementValeurObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				GroupeOrganismesDUCSModel = new GroupeOrganismesDUCSObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-				GroupeOrganismesDUCSBanqueModel = new GroupeOrganismesDUCSBanqueObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+				ParametrageDUCSRedacteurModel = new ParametrageDUCSRedacteurObject.Factory(WorldObject);
+				DUCSModel = new DUCSObject.Factory(WorldObject);
+				CodeDUCSModel = new CodeDUCSObject.Factory(WorldObject);
+				AssociationOrganismeRubriqueModel = new AssociationOrganismeRubriqueObject.Factory(WorldObject);
+				OrganismeDUCSModel = new OrganismeDUCSObject.Factory(WorldObject);
+				FormatCodeDUCSModel = new FormatCodeDUCSObject.Factory(WorldObject);
+				SuffixeDUCSModel = new SuffixeDUCSObject.Factory(WorldObject);
+				SuffixeFormatCodeDUCSModel = new SuffixeFormatCodeDUCSObject.Factory(WorldObject);
+				SuffixeRubriqueDUCSModel = new SuffixeRubriqueDUCSObject.Factory(WorldObject);
+				SuffixeBulletinRubriqueDUCSModel = new SuffixeBulletinRubriqueDUCSObject.Factory(WorldObject);
+				EtablissementDUCSModel = new EtablissementDUCSObject.Factory(WorldObject);
+				CodeDUCSChangementValeurModel = new CodeDUCSChangementValeurObject.Factory(WorldObject);
+				CodeDUCSRetraiteChangementValeurModel = new CodeDUCSRetraiteChangementValeurObject.Factory(WorldObject);
+				GroupeOrganismesDUCSModel = new GroupeOrganismesDUCSObject.Factory(WorldObject);
+				GroupeOrganismesDUCSBanqueModel = new GroupeOrganismesDUCSBanqueObject.Factory(WorldObject);
 			}
 
 			public override UbiBaseObject NewInstance(UbiMainManager mainManager)
@@ -71,7 +71,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 		{
 			// The editions manager is created with the same main manager as this one, so both
 			// share one context.
-			_editionsManager = (EditionsManagerObject)((UbiBaseObject.Factory)PaieWorld.Instance.DeclarationDUCSEditionsModel).NewInstance(mainManager);
+			_editionsManager = (EditionsManagerObject)PaieWorld.Instance.DeclarationDUCSEditionsModel.NewInstance(mainManager);
 			ConstructorUserCode();
 		}
 

@@ -161,22 +161,22 @@ namespace AlteTra.Velnefen.DeclarationMSA
             {
                 // Every sub-factory is built on the same world object cast to PaieModel. That cast
                 // fails if the world object is of another type.
-                MSAModel = new MSAObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSAAncetreModel = new LigneMSAAncetreObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSAEntrepriseModel = new LigneMSAEntrepriseObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSASituationDatesActiviteModel = new LigneMSASituationDatesActiviteObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSASituationSuspensionContratModel = new LigneMSASituationSuspensionContratObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSASituationEltsContratModel = new LigneMSASituationEltsContratObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSASituationEltsComplementairesModel = new LigneMSASituationEltsComplementairesObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSARemunerationSalaires1Model = new LigneMSARemunerationSalaires1Object.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSARemunerationSalaires2Model = new LigneMSARemunerationSalaires2Object.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSAEtablissementModel = new LigneMSAEtablissementObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                CalculMSAModel = new CalculMSAObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                ParametrageMSAEmetteurModel = new ParametrageMSAEmetteurObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                MSAEtablissementModel = new MSAEtablissementObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                MSASalarieModel = new MSASalarieObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSAFacteurRisquePenibiliteModel = new LigneMSAFacteurRisquePenibiliteObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
-                LigneMSASalarieModel = new LigneMSASalarieObject.Factory((AlteTra.Model.Main.PaieModel)WorldObject);
+                MSAModel = new MSAObject.Factory(WorldObject);
+                LigneMSAAncetreModel = new LigneMSAAncetreObject.Factory(WorldObject);
+                LigneMSAEntrepriseModel = new LigneMSAEntrepriseObject.Factory(WorldObject);
+                LigneMSASituationDatesActiviteModel = new LigneMSASituationDatesActiviteObject.Factory(WorldObject);
+                LigneMSASituationSuspensionContratModel = new LigneMSASituationSuspensionContratObject.Factory(WorldObject);
+                LigneMSASituationEltsContratModel = new LigneMSASituationEltsContratObject.Factory(WorldObject);
+                LigneMSASituationEltsComplementairesModel = new LigneMSASituationEltsComplementairesObject.Factory(WorldObject);
+                LigneMSARemunerationSalaires1Model = new LigneMSARemunerationSalaires1Object.Factory(WorldObject);
+                LigneMSARemunerationSalaires2Model = new LigneMSARemunerationSalaires2Object.Factory(WorldObject);
+                LigneMSAEtablissementModel = new LigneMSAEtablissementObject.Factory(WorldObject);
+                CalculMSAModel = new CalculMSAObject.Factory(WorldObject);
+                ParametrageMSAEmetteurModel = new ParametrageMSAEmetteurObject.Factory(WorldObject);
+                MSAEtablissementModel = new MSAEtablissementObject.Factory(WorldObject);
+                MSASalarieModel = new MSASalarieObject.Factory(WorldObject);
+                LigneMSAFacteurRisquePenibiliteModel = new LigneMSAFacteurRisquePenibiliteObject.Factory(WorldObject);
+                LigneMSASalarieModel = new LigneMSASalarieObject.Factory(WorldObject);
             }
             #endregion CONFIGURATION METHODS
 

@@ -152,7 +152,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 
 		public ILigneMSAAncetre GetFromLignesMSAAncetre(System.Guid instanceId)
 		{
-			return (ILigneMSAAncetre) ((AlteTra.Model.DeclarationMSA.LigneMSAAncetreModel)World.DeclarationMSAModel.LigneMSAAncetreModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (ILigneMSAAncetre)World.DeclarationMSAModel.LigneMSAAncetreModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public Valdera.Kernel.Collections.UbiList<IMSAEtablissement> MSAEtablissements
@@ -162,7 +162,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 
 		public IMSAEtablissement GetFromMSAEtablissements(System.Guid instanceId)
 		{
-			return (IMSAEtablissement) ((AlteTra.Model.DeclarationMSA.MSAEtablissementModel)World.DeclarationMSAModel.MSAEtablissementModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IMSAEtablissement)World.DeclarationMSAModel.MSAEtablissementModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public Valdera.Kernel.Collections.UbiList<IMSASalarie> MSASalaries
@@ -172,7 +172,7 @@ namespace AlteTra.Velnefen.DeclarationMSA
 
 		public IMSASalarie GetFromMSASalaries(System.Guid instanceId)
 		{
-			return (IMSASalarie) ((AlteTra.Model.DeclarationMSA.MSASalarieModel)World.DeclarationMSAModel.MSASalarieModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IMSASalarie)World.DeclarationMSAModel.MSASalarieModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		/// <summary>

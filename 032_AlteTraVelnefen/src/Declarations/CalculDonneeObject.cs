@@ -279,7 +279,7 @@ namespace AlteTra.Velnefen.Declarations
 
 		public IAssociationCalculDonneeCumul GetFromAssociationsCalculDonneeCumul(Guid idCumul)
 		{
-			return (IAssociationCalculDonneeCumul) ((AlteTra.Model.Declarations.AssociationCalculDonneeCumulModel)World.DeclarationsModel.AssociationCalculDonneeCumulModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumul);
+			return (IAssociationCalculDonneeCumul)World.DeclarationsModel.AssociationCalculDonneeCumulModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumul);
 		}
 
 		public UbiList<IAssociationCalculDonneeVariable> AssociationsCalculDonneeVariable
@@ -307,7 +307,7 @@ namespace AlteTra.Velnefen.Declarations
 
 		public IAssociationCalculDonneeCumulVariable GetFromAssociationsCalculDonneeCumulVariable(Guid idCumulVariable)
 		{
-			return (IAssociationCalculDonneeCumulVariable) ((AlteTra.Model.Declarations.AssociationCalculDonneeCumulVariableModel)World.DeclarationsModel.AssociationCalculDonneeCumulVariableModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumulVariable);
+			return (IAssociationCalculDonneeCumulVariable)World.DeclarationsModel.AssociationCalculDonneeCumulVariableModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumulVariable);
 		}
 
 		public UbiList<ICalculDonnee> SousCalculsDonnees
@@ -322,7 +322,7 @@ namespace AlteTra.Velnefen.Declarations
 
 		public IAssociationCalculDonneeSousCalculDonnee GetFromAssociationsCalculDonneeSousCalculDonnee(Guid idSousCalculDonnee)
 		{
-			return (IAssociationCalculDonneeSousCalculDonnee) ((AlteTra.Model.Declarations.AssociationCalculDonneeSousCalculDonneeModel)World.DeclarationsModel.AssociationCalculDonneeSousCalculDonneeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idSousCalculDonnee);
+			return (IAssociationCalculDonneeSousCalculDonnee)World.DeclarationsModel.AssociationCalculDonneeSousCalculDonneeModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idSousCalculDonnee);
 		}
 
 		public UbiList<ICalculDonneeRegularisation> CalculsDonneesRegularisation
@@ -332,7 +332,7 @@ namespace AlteTra.Velnefen.Declarations
 
 		public ICalculDonneeRegularisation GetFromCalculsDonneesRegularisation(UbiDate periodeRegularisation)
 		{
-			return (ICalculDonneeRegularisation) ((AlteTra.Model.Declarations.CalculDonneeRegularisationModel)World.DeclarationsModel.CalculDonneeRegularisationModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, periodeRegularisation);
+			return (ICalculDonneeRegularisation)World.DeclarationsModel.CalculDonneeRegularisationModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, periodeRegularisation);
 		}
 
 		public UbiList<ICalculDonnee> CalculsDonnees
@@ -347,7 +347,7 @@ namespace AlteTra.Velnefen.Declarations
 
 		public IAssociationCalculDonneeSousCalculDonnee GetFromAssociationsSousCalculDonneeCalculDonnee(Guid idCalculDonnee)
 		{
-			return (IAssociationCalculDonneeSousCalculDonnee) ((AlteTra.Model.Declarations.AssociationCalculDonneeSousCalculDonneeModel)World.DeclarationsModel.AssociationCalculDonneeSousCalculDonneeModel).ByCalculDonneeIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idCalculDonnee);
+			return (IAssociationCalculDonneeSousCalculDonnee)World.DeclarationsModel.AssociationCalculDonneeSousCalculDonneeModel.ByCalculDonneeIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idCalculDonnee);
 		}
 
 		private new CalculDonneeModel Model

@@ -75,7 +75,7 @@ namespace AlteTra.Velnefen.Declarations {
 		public IAssociationCalculDonneeRubriqueRegularisation AddRubrique(IRubrique rubrique) {
 			IAssociationCalculDonneeRubriqueRegularisation result = MainManager.DeclarationsManager.CreateAssociationCalculDonneeRubriqueRegularisation();
 			result.IdCalculDonneeRegularisation = InstanceId;
-			result.IdRubrique = ((IUbiInstanceIdHolder)rubrique).InstanceId;
+			result.IdRubrique = rubrique.InstanceId;
 			return result;
 		}
 		public UbiList<IAssociationCalculDonneeRubriqueRegularisation> AssociationsCalculDonneeRubriqueRegularisation {
@@ -109,7 +109,7 @@ namespace AlteTra.Velnefen.Declarations {
 		public IAssociationCalculDonneeVariableRegularisation AddVariable(IVariable variable) {
 			IAssociationCalculDonneeVariableRegularisation result = MainManager.DeclarationsManager.CreateAssociationCalculDonneeVariableRegularisation();
 			result.IdCalculDonneeRegularisation = InstanceId;
-			result.IdVariable = ((IUbiInstanceIdHolder)variable).InstanceId;
+			result.IdVariable = variable.InstanceId;
 			return result;
 		}
 		public UbiList<IAssociationCalculDonneeVariableRegularisation> AssociationsCalculDonneeVariableRegularisation {

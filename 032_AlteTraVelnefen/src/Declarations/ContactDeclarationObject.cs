@@ -194,10 +194,10 @@ namespace AlteTra.Velnefen.Declarations
 			// Looks up the association by the secondary key of the association model, matching
 			// this contact's instance id and the target establishment id; it returns the first
 			// match.
-			UbiIndex index = ((UbiBaseObject.Factory)this.World.DeclarationsModel.
-				AssociationContactDeclarationEtablissementModel).SecondaryKey;
+			UbiIndex index = World.DeclarationsModel.
+				AssociationContactDeclarationEtablissementModel.SecondaryKey;
 			return (IAssociationContactDeclarationEtablissement)index.GetFirstThat(
-				(UbiBaseObject)this.MainManagerObject,
+				MainManagerObject,
 				this.InstanceId,
 				targetEtablissementInstanceId);
 		}

@@ -294,28 +294,28 @@ namespace AlteTra.Velnefen.Declarations {
 			}
 
 			protected override void InitSubFactories() {
-                TiersDeclarantModel = new TiersDeclarantObject.Factory((PaieModel)WorldObject);
-                ContactDeclarationModel = new ContactDeclarationObject.Factory((PaieModel)WorldObject);
-                EtablissementDeclarationsModel = new EtablissementDeclarationsObject.Factory((PaieModel)WorldObject);
-                ParametrageDeclarationEtablissementModel = new ParametrageDeclarationEtablissementObject.Factory((PaieModel)WorldObject);
-                CalculDonneeModel = new CalculDonneeObject.Factory((PaieModel)WorldObject);
-                AssociationCalculDonneeRubriqueModel = new AssociationCalculDonneeRubriqueObject.Factory((PaieModel)WorldObject);
-                AssociationCalculDonneeCumulModel = new AssociationCalculDonneeCumulObject.Factory((PaieModel)WorldObject);
-                AssociationCalculDonneeVariableModel = new AssociationCalculDonneeVariableObject.Factory((PaieModel)WorldObject);
-                AssociationCalculDonneeCumulVariableModel = new AssociationCalculDonneeCumulVariableObject.Factory((PaieModel)WorldObject);
+                TiersDeclarantModel = new TiersDeclarantObject.Factory(WorldObject);
+                ContactDeclarationModel = new ContactDeclarationObject.Factory(WorldObject);
+                EtablissementDeclarationsModel = new EtablissementDeclarationsObject.Factory(WorldObject);
+                ParametrageDeclarationEtablissementModel = new ParametrageDeclarationEtablissementObject.Factory(WorldObject);
+                CalculDonneeModel = new CalculDonneeObject.Factory(WorldObject);
+                AssociationCalculDonneeRubriqueModel = new AssociationCalculDonneeRubriqueObject.Factory(WorldObject);
+                AssociationCalculDonneeCumulModel = new AssociationCalculDonneeCumulObject.Factory(WorldObject);
+                AssociationCalculDonneeVariableModel = new AssociationCalculDonneeVariableObject.Factory(WorldObject);
+                AssociationCalculDonneeCumulVariableModel = new AssociationCalculDonneeCumulVariableObject.Factory(WorldObject);
                 AssociationCalculDonneeSousCalculDonneeModel = new AssociationCalculDonneeSousCalculDonneeObject.Factory(
-                    (PaieModel)WorldObject);
-                CalculDonneeRegularisationModel = new CalculDonneeRegularisationObject.Factory((PaieModel)WorldObject);
+                    WorldObject);
+                CalculDonneeRegularisationModel = new CalculDonneeRegularisationObject.Factory(WorldObject);
                 AssociationCalculDonneeRubriqueRegularisationModel = new AssociationCalculDonneeRubriqueRegularisationObject.Factory(
-                    (PaieModel)WorldObject);
+                    WorldObject);
                 AssociationCalculDonneeVariableRegularisationModel = new AssociationCalculDonneeVariableRegularisationObject.Factory(
-                    (PaieModel)WorldObject);
+                    WorldObject);
                 AssociationContactDeclarationEtablissementModel = new AssociationContactDeclarationEtablissementObject.Factory(
-                    (PaieModel)WorldObject);
-                DeclarationArchiveModel = new DeclarationArchiveObject.Factory((PaieModel)WorldObject);
+                    WorldObject);
+                DeclarationArchiveModel = new DeclarationArchiveObject.Factory(WorldObject);
 
                 //Il s'agit d'une méta-relation, ça doit être placé ici
-                ElementCalculDonneeModel = (ElementCalculDonneeModel)ElementCalculDonnee.FACTORY;
+                ElementCalculDonneeModel = ElementCalculDonnee.FACTORY;
             }
 
             /// <summary>
@@ -697,7 +697,7 @@ namespace AlteTra.Velnefen.Declarations {
                         // sharing them would reuse another employee's payslips.
                         List<DeclarationsHelper.Periode> periodes = new List<DeclarationsHelper.Periode>();
                         decimal val = default(decimal);
-                        GetInfosCalculValeurSalarie((ICalculDonnee)calculDonnee, dadsu, salarie, salariePoste, dateDebut, dateFin,
+                        GetInfosCalculValeurSalarie(calculDonnee, dadsu, salarie, salariePoste, dateDebut, dateFin,
                             null,
                             (dadsu.Message != MessageDADSU.GroupeXXReprise),
                             nature, null, null, bulletinsCouvrentPeriode, ref bulletinsRubriques, ref bulletinsVariables,
@@ -1343,7 +1343,7 @@ namespace AlteTra.Velnefen.Declarations {
                         item.Numero == rubrique.Numero &&
                         item.DateFinValidite > rubrique.DateFinValidite)) {
                     rubriquesATraiter.Remove(rubrique);
-                    ((UbiTransactable)rubrique).Delete();
+                    rubrique.Delete();
                 } else {
                     i++;
                 }
@@ -1369,7 +1369,7 @@ namespace AlteTra.Velnefen.Declarations {
                 // goes on.
                 using (UbiTransactionScope ts = new UbiTransactionScope(this.MainManager)) {
                     foreach (IBulletin bulletin in PaieQueriesHelper.GetBulletinsAnterieurs(date, this.MainManager, true)) {
-                        ((UbiTransactable)bulletin).Delete();
+                        bulletin.Delete();
                     }
                     UbiErrorContainer internalErrorContainer = new UbiErrorContainer();
                     // Errors are written to a separate container and copied only when there are
@@ -1431,7 +1431,7 @@ namespace AlteTra.Velnefen.Declarations {
                 Progression_SetInfosAvancement(asyncProgress, "Suppression des absences ...", 1);
                 using (UbiTransactionScope ts = new UbiTransactionScope(this.MainManager)) {
                     foreach (ISalarieAbsenceDADSU absence in PaieQueriesHelper.GetSalariesAbsencesDADSUAnterieures(date, this.MainManager, true)) {
-                        ((UbiTransactable)absence).Delete();
+                        absence.Delete();
                     }
                     UbiErrorContainer internalErrorContainer = new UbiErrorContainer();
                     ts.Commit(internalErrorContainer, true);
@@ -1442,7 +1442,7 @@ namespace AlteTra.Velnefen.Declarations {
                 Progression_SetInfosAvancement(asyncProgress, "Suppression des honoraires ...", 1);
                 using (UbiTransactionScope ts = new UbiTransactionScope(this.MainManager)) {
                     foreach (IHonoraireDADSU honoraire in PaieQueriesHelper.GetHonorairesDADSUAnterieurs(date, this.MainManager, true)) {
-                        ((UbiTransactable)honoraire).Delete();
+                        honoraire.Delete();
                     }
                     UbiErrorContainer internalErrorContainer = new UbiErrorContainer();
                     ts.Commit(internalErrorContainer, true);
@@ -1759,7 +1759,7 @@ namespace AlteTra.Velnefen.Declarations {
                 List<IPaieTransactable> elementsAEffacer = DecouperLot(elementsASupprimer, tailleLot);
                 using (UbiTransactionScope ts = new UbiTransactionScope(this.MainManager)) {
                     foreach (IPaieTransactable element in elementsAEffacer) {
-                        ((UbiTransactable)element).Delete();
+                        element.Delete();
                         // The element is removed from the list before Commit. If the commit fails,
                         // the element is still not tried again, and the error is only recorded.
                         elementsASupprimer.Remove(element);

@@ -321,9 +321,9 @@ namespace AlteTra.Velnefen.Declarations
         {
             get
             {
-                if (AssociationCalculDonneeRubrique != null) return AssociationCalculDonneeRubrique.Origine != OrigineObjet.BaseFournie ? (bool?) null : !AssociationCalculDonneeRubrique.Desactive;
+                if (AssociationCalculDonneeRubrique != null) return AssociationCalculDonneeRubrique.Origine != OrigineObjet.BaseFournie ? null : !AssociationCalculDonneeRubrique.Desactive;
                 return AssociationCalculDonneeVariable != null
-                    ? AssociationCalculDonneeVariable.Origine != OrigineObjet.BaseFournie ? (bool?) null : !AssociationCalculDonneeVariable.Desactive
+                    ? AssociationCalculDonneeVariable.Origine != OrigineObjet.BaseFournie ? null : !AssociationCalculDonneeVariable.Desactive
                     : null;
             }
         }

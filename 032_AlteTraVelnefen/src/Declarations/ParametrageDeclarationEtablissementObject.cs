@@ -266,7 +266,7 @@ namespace AlteTra.Velnefen.Declarations {
 					IdTiersDeclarant = null;
 				} else {
 					ITiersDeclarant tiers = MainManager.DeclarationsManager.TiersDeclarant;
-					IdTiersDeclarant = tiers == null ? Guid.Empty : ((IUbiInstanceIdHolder)tiers).InstanceId;
+					IdTiersDeclarant = tiers == null ? Guid.Empty : tiers.InstanceId;
 				}
 			}
 		}

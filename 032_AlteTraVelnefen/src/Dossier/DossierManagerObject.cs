@@ -2025,36 +2025,36 @@ namespace AlteTra.Velnefen.Dossier
             protected override void InitSubFactories()
             {
                 // Modeles associes
-                SocieteModel = new SocieteObject.Factory((PaieModel)WorldObject);
-                OrganismeModel = new OrganismeObject.Factory((PaieModel)WorldObject);
-                EtablissementModel = new EtablissementObject.Factory((PaieModel)WorldObject);
-                EtablissementProfilModel = new EtablissementProfilObject.Factory((PaieModel)WorldObject);
-                SocieteProfilModel = new SocieteProfilObject.Factory((PaieModel)WorldObject);
-                EtablissementBanqueModel = new EtablissementBanqueObject.Factory((PaieModel)WorldObject);
-                EtablissementTauxATModel = new EtablissementTauxATObject.Factory((PaieModel)WorldObject);
-                EtablissementAdresseModel = new EtablissementAdresseObject.Factory((PaieModel)WorldObject);
-                AssociationEtablissementOrganismeModel = new AssociationEtablissementOrganismeObject.Factory((PaieModel)WorldObject);
-                EtablissementContactModel = new EtablissementContactObject.Factory((PaieModel)WorldObject);
-                LieuTravailModel = new LieuTravailObject.Factory((PaieModel)WorldObject);
-                SocieteParametresModel = new SocieteParametresObject.Factory((PaieModel)WorldObject);
-                EtablissementParametresModel = new EtablissementParametresObject.Factory((PaieModel)WorldObject);
-                OrganismeBanqueModel = new OrganismeBanqueObject.Factory((PaieModel)WorldObject);
-                EtablissementHistoriqueModel = new EtablissementHistoriqueObject.Factory((PaieModel)WorldObject);
-                EtablissementTauxATHistoriqueModel = new EtablissementTauxATHistoriqueObject.Factory((PaieModel)WorldObject);
-                EtablissementParametresHistoriqueModel = new EtablissementParametresHistoriqueObject.Factory((PaieModel)WorldObject);
-                EtablissementAdresseHistoriqueModel = new EtablissementAdresseHistoriqueObject.Factory((PaieModel)WorldObject);
-                DepartementModel = new DepartementObject.Factory((PaieModel)WorldObject);
-                ServiceModel = new ServiceObject.Factory((PaieModel)WorldObject);
-                ContratSocialModel = new ContratSocialObject.Factory((PaieModel)WorldObject);
-                DossierContratSocialModel = new DossierContratSocialObject.Factory((PaieModel)WorldObject);
-                AssociationDossierContratSocialRubriqueModel = new AssociationDossierContratSocialRubriqueObject.Factory((PaieModel)WorldObject);
-                ParametrageVersementContratSocialModel = new ParametrageVersementContratSocialObject.Factory((PaieModel)WorldObject);
-                MasterDataResourceFolderModel = new MasterDataResourceFolderObject.Factory((PaieModel)WorldObject);
-                AssociationEtablissementOrganismeHistoriqueModel = new AssociationEtablissementOrganismeHistoriqueObject.Factory((PaieModel)WorldObject);
-                GacIntegrationModel = new GacIntegrationObject.Factory((PaieModel)WorldObject);
-                IndicateursDossierModel = new IndicateursDossierObject.Factory((PaieModel)WorldObject);
-                CompteRenduMetierPasModel = new CompteRenduMetierPasObject.Factory((PaieModel)WorldObject);
-                MiseAJourModeleHistoriqueModel = new MiseAJourModeleHistoriqueObject.Factory((PaieModel)WorldObject);
+                SocieteModel = new SocieteObject.Factory(WorldObject);
+                OrganismeModel = new OrganismeObject.Factory(WorldObject);
+                EtablissementModel = new EtablissementObject.Factory(WorldObject);
+                EtablissementProfilModel = new EtablissementProfilObject.Factory(WorldObject);
+                SocieteProfilModel = new SocieteProfilObject.Factory(WorldObject);
+                EtablissementBanqueModel = new EtablissementBanqueObject.Factory(WorldObject);
+                EtablissementTauxATModel = new EtablissementTauxATObject.Factory(WorldObject);
+                EtablissementAdresseModel = new EtablissementAdresseObject.Factory(WorldObject);
+                AssociationEtablissementOrganismeModel = new AssociationEtablissementOrganismeObject.Factory(WorldObject);
+                EtablissementContactModel = new EtablissementContactObject.Factory(WorldObject);
+                LieuTravailModel = new LieuTravailObject.Factory(WorldObject);
+                SocieteParametresModel = new SocieteParametresObject.Factory(WorldObject);
+                EtablissementParametresModel = new EtablissementParametresObject.Factory(WorldObject);
+                OrganismeBanqueModel = new OrganismeBanqueObject.Factory(WorldObject);
+                EtablissementHistoriqueModel = new EtablissementHistoriqueObject.Factory(WorldObject);
+                EtablissementTauxATHistoriqueModel = new EtablissementTauxATHistoriqueObject.Factory(WorldObject);
+                EtablissementParametresHistoriqueModel = new EtablissementParametresHistoriqueObject.Factory(WorldObject);
+                EtablissementAdresseHistoriqueModel = new EtablissementAdresseHistoriqueObject.Factory(WorldObject);
+                DepartementModel = new DepartementObject.Factory(WorldObject);
+                ServiceModel = new ServiceObject.Factory(WorldObject);
+                ContratSocialModel = new ContratSocialObject.Factory(WorldObject);
+                DossierContratSocialModel = new DossierContratSocialObject.Factory(WorldObject);
+                AssociationDossierContratSocialRubriqueModel = new AssociationDossierContratSocialRubriqueObject.Factory(WorldObject);
+                ParametrageVersementContratSocialModel = new ParametrageVersementContratSocialObject.Factory(WorldObject);
+                MasterDataResourceFolderModel = new MasterDataResourceFolderObject.Factory(WorldObject);
+                AssociationEtablissementOrganismeHistoriqueModel = new AssociationEtablissementOrganismeHistoriqueObject.Factory(WorldObject);
+                GacIntegrationModel = new GacIntegrationObject.Factory(WorldObject);
+                IndicateursDossierModel = new IndicateursDossierObject.Factory(WorldObject);
+                CompteRenduMetierPasModel = new CompteRenduMetierPasObject.Factory(WorldObject);
+                MiseAJourModeleHistoriqueModel = new MiseAJourModeleHistoriqueObject.Factory(WorldObject);
             }
             /// <summary>
             /// Registers the manager type and its name with the base model before the user hook

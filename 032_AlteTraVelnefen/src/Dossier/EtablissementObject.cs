@@ -339,7 +339,7 @@ namespace AlteTra.Velnefen.Dossier
 
 		public IEtablissementBanque GetFromBanques(Guid instanceId)
 		{
-			return (IEtablissementBanque) ((AlteTra.Model.Dossier.EtablissementBanqueModel)World.DossierModel.EtablissementBanqueModel).IdxEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IEtablissementBanque)World.DossierModel.EtablissementBanqueModel.IdxEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public UbiList<IEtablissementTauxAT> TauxAT
@@ -373,7 +373,7 @@ namespace AlteTra.Velnefen.Dossier
 
 		public IAssociationEtablissementOrganisme GetFromAssociationsEtablissementOrganisme(Guid idOrganisme)
 		{
-			return (IAssociationEtablissementOrganisme) ((AlteTra.Model.Dossier.AssociationEtablissementOrganismeModel)World.DossierModel.AssociationEtablissementOrganismeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idOrganisme);
+			return (IAssociationEtablissementOrganisme)World.DossierModel.AssociationEtablissementOrganismeModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idOrganisme);
 		}
 
 		public IEtablissementAssedic EtablissementAssedic
@@ -413,7 +413,7 @@ namespace AlteTra.Velnefen.Dossier
 
 		public IEtablissementContact GetFromEtablissementContacts(Guid instanceId)
 		{
-			return (IEtablissementContact) ((AlteTra.Model.Dossier.EtablissementContactModel)World.DossierModel.EtablissementContactModel).IdxEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IEtablissementContact)World.DossierModel.EtablissementContactModel.IdxEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public IContratParticulier ContratParticulier
@@ -476,7 +476,7 @@ namespace AlteTra.Velnefen.Dossier
 
 		public IAssociationAutreContactDeclareCRMEtablissement GetFromAssociationAutreContactDeclareCRMEtablissement(Guid sourceAutreContactDeclareCRMInstanceId)
 		{
-			return (IAssociationAutreContactDeclareCRMEtablissement) ((AlteTra.Model.DeclarationDSN.AssociationAutreContactDeclareCRMEtablissementModel)World.DeclarationDSNModel.AssociationAutreContactDeclareCRMEtablissementModel).ByEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, sourceAutreContactDeclareCRMInstanceId);
+			return (IAssociationAutreContactDeclareCRMEtablissement)World.DeclarationDSNModel.AssociationAutreContactDeclareCRMEtablissementModel.ByEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, sourceAutreContactDeclareCRMInstanceId);
 		}
 
 		public UbiList<IAssociationContactDeclarationEtablissement> AssociationContactDeclarationEtablissement
@@ -486,7 +486,7 @@ namespace AlteTra.Velnefen.Dossier
 
 		public IAssociationContactDeclarationEtablissement GetFromAssociationContactDeclarationEtablissement(Guid sourceContactDeclarationInstanceId)
 		{
-			return (IAssociationContactDeclarationEtablissement) ((AlteTra.Model.Declarations.AssociationContactDeclarationEtablissementModel)World.DeclarationsModel.AssociationContactDeclarationEtablissementModel).ByEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, sourceContactDeclarationInstanceId);
+			return (IAssociationContactDeclarationEtablissement)World.DeclarationsModel.AssociationContactDeclarationEtablissementModel.ByEtablissementIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, sourceContactDeclarationInstanceId);
 		}
 
 		public string Siret

@@ -207,17 +207,17 @@ namespace AlteTra.Velnefen.Dossier
 
 		public IAssociationOrganismeRubrique GetFromAssociationsOrganismeRubrique(Guid idRubrique)
 		{
-			return (IAssociationOrganismeRubrique) ((AlteTra.Model.DeclarationDUCS.AssociationOrganismeRubriqueModel)World.DeclarationDUCSModel.AssociationOrganismeRubriqueModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idRubrique);
+			return (IAssociationOrganismeRubrique)World.DeclarationDUCSModel.AssociationOrganismeRubriqueModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idRubrique);
 		}
 
 		public IAssociationEtablissementOrganisme GetFromAssociationsEtablissementOrganisme(Guid idEtablissement)
 		{
-			return (IAssociationEtablissementOrganisme) ((AlteTra.Model.Dossier.AssociationEtablissementOrganismeModel)World.DossierModel.AssociationEtablissementOrganismeModel).ByOrganismeIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idEtablissement);
+			return (IAssociationEtablissementOrganisme)World.DossierModel.AssociationEtablissementOrganismeModel.ByOrganismeIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idEtablissement);
 		}
 
 		public IAssociationSalariePosteOrganisme GetFromAssociationsSalariePosteOrganisme(Guid idSalariePoste)
 		{
-			return (IAssociationSalariePosteOrganisme) ((AlteTra.Model.Salaries.AssociationSalariePosteOrganismeModel)World.SalariesModel.AssociationSalariePosteOrganismeModel).ByOrganismeIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idSalariePoste);
+			return (IAssociationSalariePosteOrganisme)World.SalariesModel.AssociationSalariePosteOrganismeModel.ByOrganismeIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idSalariePoste);
 		}
 
 		private new OrganismeModel Model

@@ -16,7 +16,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
     public class EtatChargesEntete : PaieSerializableObject, IEtatChargesEntete
     {
         public EtatChargesEntete(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -37,7 +37,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
 
         public UbiDate DateVersementSalaire { get; set; }
 
-        private readonly UbiList<IEtatChargesRubrique> _etatChargesRubrique = ((EtatChargesRubriqueModel)AlteTra.Velnefen.EtatsDePaie.EtatChargesRubrique.FACTORY).NewCollection();
+        private readonly UbiList<IEtatChargesRubrique> _etatChargesRubrique = EtatsDePaie.EtatChargesRubrique.FACTORY.NewCollection();
 
         public UbiList<IEtatChargesRubrique> EtatChargesRubrique
         {
@@ -60,7 +60,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new EtatChargesEntete(parent, ((UbiMainManager)(null)));
+                return new EtatChargesEntete(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -16,7 +16,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
     public class EtatFillonTepaEntete : PaieSerializableObject, IEtatFillonTepaEntete
     {
         public EtatFillonTepaEntete(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -53,7 +53,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new EtatFillonTepaEntete(parent, ((UbiMainManager)(null)));
+                return new EtatFillonTepaEntete(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

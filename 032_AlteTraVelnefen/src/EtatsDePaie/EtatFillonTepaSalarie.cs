@@ -16,7 +16,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
     public class EtatFillonTepaSalarie : PaieSerializableObject, IEtatFillonTepaSalarie
     {
         public EtatFillonTepaSalarie(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -99,7 +99,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new EtatFillonTepaSalarie(parent, ((UbiMainManager)(null)));
+                return new EtatFillonTepaSalarie(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -16,7 +16,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
     public class EtatLivreDePaieEntete : PaieSerializableObject, IEtatLivreDePaieEntete
     {
         public EtatLivreDePaieEntete(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -47,7 +47,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new EtatLivreDePaieEntete(parent, ((UbiMainManager)(null)));
+                return new EtatLivreDePaieEntete(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

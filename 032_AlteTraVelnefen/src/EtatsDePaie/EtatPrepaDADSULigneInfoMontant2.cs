@@ -73,7 +73,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
 		}
 		
 		public EtatPrepaDADSULigneInfoMontant2(object parent) : 
-				this(parent, (UbiMainManager)null)
+				this(parent, null)
 		{
 		}
 		

@@ -59,7 +59,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
 		}
 		
 		public EtatPrepaDADSULigneTAT(object parent) : 
-				this(parent, (UbiMainManager)null)
+				this(parent, null)
 		{
 		}
 		

@@ -101,7 +101,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
 		}
 		
 		public EtatPrepaDADSUTotalisation(object parent) : 
-				this(parent, (UbiMainManager)null)
+				this(parent, null)
 		{
 		}
 		

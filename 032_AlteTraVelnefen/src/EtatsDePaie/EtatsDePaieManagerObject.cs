@@ -73,7 +73,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
             }
             // The relay result is cast to the interface type; a result of another type would throw
             // here.
-            return (IEtatCharges)ProxyContext.Relay.GetSubRelay<Velnefen.Main.PaieRelay>().EtatsDePaieManagerGenereEtatCharges(debutPeriode, finPeriode, typeEtatCharges);
+            return ProxyContext.Relay.GetSubRelay<Velnefen.Main.PaieRelay>().EtatsDePaieManagerGenereEtatCharges(debutPeriode, finPeriode, typeEtatCharges);
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
             {
                 return GenereLivrePaieImplementation(debutPeriode, finPeriode);
             }
-            return (ILivreDePaie)ProxyContext.Relay.GetSubRelay<Velnefen.Main.PaieRelay>().EtatsDePaieManagerGenereLivrePaie(debutPeriode, finPeriode);
+            return ProxyContext.Relay.GetSubRelay<Velnefen.Main.PaieRelay>().EtatsDePaieManagerGenereLivrePaie(debutPeriode, finPeriode);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
             {
                 return GenereEtatPrepaDADSUImplementation(debutPeriode, finPeriode);
             }
-            return (IEtatPrepaDADSU)ProxyContext.Relay.GetSubRelay<Velnefen.Main.PaieRelay>().EtatsDePaieManagerGenereEtatPrepaDADSU(debutPeriode, finPeriode);
+            return ProxyContext.Relay.GetSubRelay<Velnefen.Main.PaieRelay>().EtatsDePaieManagerGenereEtatPrepaDADSU(debutPeriode, finPeriode);
         }
 
 
@@ -136,7 +136,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
             {
                 return GenereEtatFillonTepaImplementation(debutPeriode, finPeriode, typeEtatFillonTepa);
             }
-            return (IEtatFillonTepa)ProxyContext.Relay.GetSubRelay<Velnefen.Main.PaieRelay>().EtatsDePaieManagerGenereEtatFillonTepa(debutPeriode, finPeriode, typeEtatFillonTepa);
+            return ProxyContext.Relay.GetSubRelay<Velnefen.Main.PaieRelay>().EtatsDePaieManagerGenereEtatFillonTepa(debutPeriode, finPeriode, typeEtatFillonTepa);
         }
 
 
@@ -831,26 +831,26 @@ namespace AlteTra.Velnefen.EtatsDePaie
             {
                 // Each report factory is built from the same payroll model, so all four report
                 // kinds share it.
-                EtatChargesModel = new EtatChargesObject.Factory((PaieModel)WorldObject);
-                LivreDePaieModel = new LivreDePaieObject.Factory((PaieModel)WorldObject);
-                EtatPrepaDADSUModel = new EtatPrepaDADSUObject.Factory((PaieModel)WorldObject);
-                EtatFillonTepaModel = new EtatFillonTepaObject.Factory((PaieModel)WorldObject);
+                EtatChargesModel = new EtatChargesObject.Factory(WorldObject);
+                LivreDePaieModel = new LivreDePaieObject.Factory(WorldObject);
+                EtatPrepaDADSUModel = new EtatPrepaDADSUObject.Factory(WorldObject);
+                EtatFillonTepaModel = new EtatFillonTepaObject.Factory(WorldObject);
 
 
                 // Models of report lines and headers are taken from the shared FACTORY instances
                 // of their classes rather than created here.
-                EtatChargesRubriqueModel = (EtatChargesRubriqueModel)EtatChargesRubrique.FACTORY;
-                EtatChargesEnteteModel = (EtatChargesEnteteModel)EtatChargesEntete.FACTORY;
-                EtatLivreDePaieModel = (EtatLivreDePaieModel)EtatLivreDePaie.FACTORY;
-                EtatLivreDePaieEnteteModel = (EtatLivreDePaieEnteteModel)EtatLivreDePaieEntete.FACTORY;
-                EtatPrepaDADSUEnteteModel = (EtatPrepaDADSUEnteteModel)EtatPrepaDADSUEntete.FACTORY;
-                EtatPrepaDADSULigneInfoAdminModel = (EtatPrepaDADSULigneInfoAdminModel)EtatPrepaDADSULigneInfoAdmin.FACTORY;
-                EtatPrepaDADSULigneInfoMontant1Model = (EtatPrepaDADSULigneInfoMontant1Model)EtatPrepaDADSULigneInfoMontant1.FACTORY;
-                EtatPrepaDADSULigneInfoMontant2Model = (EtatPrepaDADSULigneInfoMontant2Model)EtatPrepaDADSULigneInfoMontant2.FACTORY;
-                EtatPrepaDADSULigneTATModel = (EtatPrepaDADSULigneTATModel)EtatPrepaDADSULigneTAT.FACTORY;
-                EtatPrepaDADSUTotalisationModel = (EtatPrepaDADSUTotalisationModel)EtatPrepaDADSUTotalisation.FACTORY;
-                EtatFillonTepaEnteteModel = (EtatFillonTepaEnteteModel)EtatFillonTepaEntete.FACTORY;
-                EtatFillonTepaSalarieModel = (EtatFillonTepaSalarieModel)EtatFillonTepaSalarie.FACTORY;
+                EtatChargesRubriqueModel = EtatChargesRubrique.FACTORY;
+                EtatChargesEnteteModel = EtatChargesEntete.FACTORY;
+                EtatLivreDePaieModel = EtatLivreDePaie.FACTORY;
+                EtatLivreDePaieEnteteModel = EtatLivreDePaieEntete.FACTORY;
+                EtatPrepaDADSUEnteteModel = EtatPrepaDADSUEntete.FACTORY;
+                EtatPrepaDADSULigneInfoAdminModel = EtatPrepaDADSULigneInfoAdmin.FACTORY;
+                EtatPrepaDADSULigneInfoMontant1Model = EtatPrepaDADSULigneInfoMontant1.FACTORY;
+                EtatPrepaDADSULigneInfoMontant2Model = EtatPrepaDADSULigneInfoMontant2.FACTORY;
+                EtatPrepaDADSULigneTATModel = EtatPrepaDADSULigneTAT.FACTORY;
+                EtatPrepaDADSUTotalisationModel = EtatPrepaDADSUTotalisation.FACTORY;
+                EtatFillonTepaEnteteModel = EtatFillonTepaEntete.FACTORY;
+                EtatFillonTepaSalarieModel = EtatFillonTepaSalarie.FACTORY;
 
             }
 

@@ -207,7 +207,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
                         if (listPeriodesTravail.LastOrDefault() != null)
                             valueFrom = listPeriodesTravail.LastOrDefault().FinPeriode.AddDays(1);
                         IBulletin lastPoste = this.MainManager.BulletinsManager.GetBulletins(CstBulletin.ScriptDansPeriodeTravail(valueFrom, this.FinPeriode), null, null)
-                            .Where<IBulletin>((Func<IBulletin, bool>) (x => x.IdSalariePoste == salariePoste.InstanceId && x.DateFinRattachement != (UbiDate) null))
+                            .Where<IBulletin>(x => x.IdSalariePoste == salariePoste.InstanceId && x.DateFinRattachement != null)
                             .LastOrDefault();
                         if (lastPoste != null && salariePoste.ExisteAuMoinsUnePeriodeDansEtablissement(etablissement, lastPoste.DateDebutRattachement, lastPoste.DateFinRattachement))
                             listPeriodesTravail.Add(new DeclarationsHelper.Periode() { DebutPeriode = lastPoste.DateDebut, FinPeriode = lastPoste.DateFin });
@@ -309,8 +309,8 @@ namespace AlteTra.Velnefen.EtatsDePaie
                         }
                         else
                         {
-                            CumulerMontantsRubriquesRegulees(listEtatLivreDePaieLigneTemp, listBulletinRubrique, salarie, rubrique, SensEnum.PlusALaCotisation, (EtatLivreDePaieLigneTemp) null);
-                            CumulerMontantsRubriquesRegulees(listEtatLivreDePaieLigneTemp, listBulletinRubrique, salarie, rubrique, SensEnum.MoinsALaCotisation, (EtatLivreDePaieLigneTemp) null);
+                            CumulerMontantsRubriquesRegulees(listEtatLivreDePaieLigneTemp, listBulletinRubrique, salarie, rubrique, SensEnum.PlusALaCotisation, null);
+                            CumulerMontantsRubriquesRegulees(listEtatLivreDePaieLigneTemp, listBulletinRubrique, salarie, rubrique, SensEnum.MoinsALaCotisation, null);
                         }
                     }
                 }
@@ -335,8 +335,8 @@ namespace AlteTra.Velnefen.EtatsDePaie
                         // / 4 + 1), column 2 (5 % 4 = 1).
                         if (indexSalarie % 4 == 0)
                         {
-                            etatLivreDePaie = PaieDtos.EtatsDePaie.NewEtatLivreDePaie((object) this, this.MainManager);
-                            etatLivreDePaie.NoLot = (long) (indexSalarie / 4 + 1);
+                            etatLivreDePaie = PaieDtos.EtatsDePaie.NewEtatLivreDePaie(this, this.MainManager);
+                            etatLivreDePaie.NoLot = indexSalarie / 4 + 1;
                             etatLivreDePaie.CodeRubrique = rubriqueLivrePaie.CodeRubrique;
                             etatLivreDePaie.TypeRubrique = rubriqueLivrePaie.TypeRubrique;
                             etatLivreDePaie.LibelleRubrique = rubriqueLivrePaie.LibelleRubrique;
@@ -450,8 +450,8 @@ namespace AlteTra.Velnefen.EtatsDePaie
                                 etatLivreDePaie.MontantPatronal3 = new decimal();
                                 break;
                             case 3:
-                                etatLivreDePaie = PaieDtos.EtatsDePaie.NewEtatLivreDePaie((object) this, this.MainManager);
-                                etatLivreDePaie.NoLot = (long) (indexSalarie / 4 + 2);
+                                etatLivreDePaie = PaieDtos.EtatsDePaie.NewEtatLivreDePaie(this, this.MainManager);
+                                etatLivreDePaie.NoLot = indexSalarie / 4 + 2;
                                 etatLivreDePaie.CodeRubrique = rubriqueLivrePaie.CodeRubrique;
                                 etatLivreDePaie.TypeRubrique = rubriqueLivrePaie.TypeRubrique;
                                 etatLivreDePaie.LibelleRubrique = rubriqueLivrePaie.LibelleRubrique;
@@ -607,7 +607,7 @@ namespace AlteTra.Velnefen.EtatsDePaie
             int comparaison = x.NoLot.CompareTo(y.NoLot);
             if (comparaison == 0)
             {
-                comparaison = x.TypeRubrique.CompareTo((object) y.TypeRubrique);
+                comparaison = x.TypeRubrique.CompareTo(y.TypeRubrique);
                 if (comparaison == 0)
                     comparaison = x.CodeRubrique.CompareTo(y.CodeRubrique);
             }

@@ -111,7 +111,7 @@ using AlteTra.Model.Outils;
 		public sealed class Factory : CaisseAdresseImportModel
 		{
 			internal Factory (AlteTra.Model.Main.PaieModel model)
-	    		: base((UbiBaseWorld)model,
+	    		: base(model,
 			        typeof(CaisseAdresseImportObject), "ICaisseAdresseImport")
 			{
 				this.Context = new CaisseAdresseImportObject.Factory.FactoryContext(this);

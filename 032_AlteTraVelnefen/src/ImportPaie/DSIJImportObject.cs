@@ -250,7 +250,7 @@ namespace AlteTra.Velnefen.ImportPaie
       {
         // The context is built once here. _getFactoryContext casts it back, so it must stay of
         // this FactoryContext type.
-        base.Context = (UbiBaseObject.Factory.FactoryContext) new DSIJImportObject.Factory.FactoryContext(this);
+        base.Context = new DSIJImportObject.Factory.FactoryContext(this);
       }
 
 

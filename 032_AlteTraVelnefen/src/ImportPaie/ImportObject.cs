@@ -86,7 +86,7 @@ public sealed class ImportObject : global::AlteTra.Velnefen.Main.PaieObject, glo
     {
       get
       {
-        return (int)_nbLignesImplementation;
+        return _nbLignesImplementation;
       }
     }
     
@@ -160,7 +160,7 @@ public sealed class ImportObject : global::AlteTra.Velnefen.Main.PaieObject, glo
       UbiIndex lIndex = World.ImportPaieModel.DonneeImportModel.IdxImportIndex;
       // Returns the first match in this main manager's scope; the order of the key array must
       // match the index definition.
-      return (IDonneeImport)lIndex.GetFirstThat((UbiBaseObject)this.MainManagerObject, new object[] { this.InstanceId, instanceId });
+      return (IDonneeImport)lIndex.GetFirstThat(MainManagerObject, new object[] { this.InstanceId, instanceId });
     }
 
 

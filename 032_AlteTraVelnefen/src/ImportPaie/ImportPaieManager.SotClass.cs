@@ -1881,38 +1881,38 @@ namespace AlteTra.Velnefen.ImportPaie
 			{
 				// A model added to the class needs a line here, or its typed property and creator
 				// get nothing usable.
-				DonneeImportModel = new DonneeImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				EtablissementImportModel = new EtablissementImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				SalarieImportModel = new SalarieImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				BulletinImportModel = new BulletinImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				ImportModel = new ImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				AdresseImportModel = new AdresseImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				SalarieAdresseImportModel = new SalarieAdresseImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				EtablissementAdresseImportModel = new EtablissementAdresseImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				BulletinRubriqueImportModel = new BulletinRubriqueImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				DSIJImportModel = new DSIJImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				BulletinDonneeExterneImportModel = new BulletinDonneeExterneImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				SalarieDonneeExterneImportModel = new SalarieDonneeExterneImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				EtablissementDonneeExterneImportModel = new EtablissementDonneeExterneImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				HistoriqueImportModel = new HistoriqueImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				SalarieHistoriqueImportModel = new SalarieHistoriqueImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				SalarieAbsenceImportModel = new SalarieAbsenceImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				CaisseImportModel = new CaisseImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				CaisseAdresseImportModel = new CaisseAdresseImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				ContratImportModel = new ContratImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				SalarieContratImportModel = new SalarieContratImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				EtablissementContratImportModel = new EtablissementContratImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				AttestationEmployeurImportModel = new AttestationEmployeurImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				LieuTravailImportModel = new LieuTravailImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				LieuTravailAdresseImportModel = new LieuTravailAdresseImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				ParametrageCalculImportModel = new ParametrageCalculImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				ParametrageCalculRubriqueImportModel = new ParametrageCalculRubriqueImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				EmetteurDADSUModel = new EmetteurDADSUObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				ParametrageCalculVariableImportModel = new ParametrageCalculVariableImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				BulletinVariableImportModel = new BulletinVariableImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				RubriqueImportModel = new RubriqueImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				VariableImportModel = new VariableImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
-				DADSUImportModel = new DADSUImportObject.Factory((AlteTra.Model.Main.PaieModel) WorldObject);
+				DonneeImportModel = new DonneeImportObject.Factory(WorldObject);
+				EtablissementImportModel = new EtablissementImportObject.Factory(WorldObject);
+				SalarieImportModel = new SalarieImportObject.Factory(WorldObject);
+				BulletinImportModel = new BulletinImportObject.Factory(WorldObject);
+				ImportModel = new ImportObject.Factory(WorldObject);
+				AdresseImportModel = new AdresseImportObject.Factory(WorldObject);
+				SalarieAdresseImportModel = new SalarieAdresseImportObject.Factory(WorldObject);
+				EtablissementAdresseImportModel = new EtablissementAdresseImportObject.Factory(WorldObject);
+				BulletinRubriqueImportModel = new BulletinRubriqueImportObject.Factory(WorldObject);
+				DSIJImportModel = new DSIJImportObject.Factory(WorldObject);
+				BulletinDonneeExterneImportModel = new BulletinDonneeExterneImportObject.Factory(WorldObject);
+				SalarieDonneeExterneImportModel = new SalarieDonneeExterneImportObject.Factory(WorldObject);
+				EtablissementDonneeExterneImportModel = new EtablissementDonneeExterneImportObject.Factory(WorldObject);
+				HistoriqueImportModel = new HistoriqueImportObject.Factory(WorldObject);
+				SalarieHistoriqueImportModel = new SalarieHistoriqueImportObject.Factory(WorldObject);
+				SalarieAbsenceImportModel = new SalarieAbsenceImportObject.Factory(WorldObject);
+				CaisseImportModel = new CaisseImportObject.Factory(WorldObject);
+				CaisseAdresseImportModel = new CaisseAdresseImportObject.Factory(WorldObject);
+				ContratImportModel = new ContratImportObject.Factory(WorldObject);
+				SalarieContratImportModel = new SalarieContratImportObject.Factory(WorldObject);
+				EtablissementContratImportModel = new EtablissementContratImportObject.Factory(WorldObject);
+				AttestationEmployeurImportModel = new AttestationEmployeurImportObject.Factory(WorldObject);
+				LieuTravailImportModel = new LieuTravailImportObject.Factory(WorldObject);
+				LieuTravailAdresseImportModel = new LieuTravailAdresseImportObject.Factory(WorldObject);
+				ParametrageCalculImportModel = new ParametrageCalculImportObject.Factory(WorldObject);
+				ParametrageCalculRubriqueImportModel = new ParametrageCalculRubriqueImportObject.Factory(WorldObject);
+				EmetteurDADSUModel = new EmetteurDADSUObject.Factory(WorldObject);
+				ParametrageCalculVariableImportModel = new ParametrageCalculVariableImportObject.Factory(WorldObject);
+				BulletinVariableImportModel = new BulletinVariableImportObject.Factory(WorldObject);
+				RubriqueImportModel = new RubriqueImportObject.Factory(WorldObject);
+				VariableImportModel = new VariableImportObject.Factory(WorldObject);
+				DADSUImportModel = new DADSUImportObject.Factory(WorldObject);
 			}
 
 			/// <summary>

@@ -176,7 +176,7 @@ using AlteTra.Model.Main;
 		public sealed class Factory : LieuTravailImportModel
 		{
 			internal Factory (AlteTra.Model.Main.PaieModel model)
-	    		: base((UbiBaseWorld)model,
+	    		: base(model,
 			        typeof(LieuTravailImportObject), "ILieuTravailImport")
 			{
 				this.Context = new LieuTravailImportObject.Factory.FactoryContext(this);

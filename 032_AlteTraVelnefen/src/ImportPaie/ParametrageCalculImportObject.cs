@@ -70,7 +70,7 @@ namespace AlteTra.Velnefen.ImportPaie
         public TypeDeclarationEnum TypeDeclaration
         {
             get { return (TypeDeclarationEnum)EnumPropertyValue(this._getModel().TypeDeclarationProperty); }
-            set { this.SetEnumPropertyValue(this._getModel().TypeDeclarationProperty, (object)value); }
+            set { this.SetEnumPropertyValue(this._getModel().TypeDeclarationProperty, value); }
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace AlteTra.Velnefen.ImportPaie
 
             IAssociationCalculDonneeVariable retour = MainManager.DeclarationsManager.CreateAssociationCalculDonneeVariable();
             // The parent must expose an instance id, otherwise this cast throws.
-            retour.IdCalculDonnee = ((IUbiInstanceIdHolder)parent).InstanceId;
+            retour.IdCalculDonnee = parent.InstanceId;
             // Throws if the variable code no longer resolves at this point.
             retour.IdVariable = (Guid)presultVariable;
 
@@ -138,7 +138,7 @@ namespace AlteTra.Velnefen.ImportPaie
         public AjoutEnum Sens
         {
             get { return (AjoutEnum)EnumPropertyValue(this._getModel().SensProperty); }
-            set { this.SetEnumPropertyValue(this._getModel().SensProperty, (object)value); }
+            set { this.SetEnumPropertyValue(this._getModel().SensProperty, value); }
         }
 
         ParametrageCalculVariableImportModel _getModel()

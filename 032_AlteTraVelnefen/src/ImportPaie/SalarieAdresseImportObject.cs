@@ -40,7 +40,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		{
 			ISalarie salarie = parent as ISalarie;
 			return salarie == null
-				? null : ((IPersonne)salarie).Adresse;
+				? null : salarie.Adresse;
 		}
 
 		private SalarieAdresseImportObject(SalarieAdresseImportModel model, UbiMainManager mainMng)

@@ -68,7 +68,7 @@ namespace AlteTra.Velnefen.ImportPaie
 		private Model.ImportPaie.SalarieContratImportModel _getModel() { return (Model.ImportPaie.SalarieContratImportModel) GetFactory(); }
 		
 		// Raccourci pour acc√©der au contexte de la factory
-		private Factory.FactoryContext _getFactoryContext() { return (Factory.FactoryContext)((UbiBaseObject.Factory.FactoryContext) GetFactory().Context); }
+		private Factory.FactoryContext _getFactoryContext() { return (Factory.FactoryContext)GetFactory().Context; }
 		
 		[Serializable]
 		public sealed class Factory: AlteTra.Model.ImportPaie.SalarieContratImportModel 

@@ -61,7 +61,7 @@ namespace AlteTra.Velnefen.InfosGlobales
             // The key order matters: the owning group's InstanceId comes first, then the requested
             // agreement id. An agreement is found only if it is indexed under this group. Only the
             // first match is returned.
-            return (IConventionCollective)index.GetFirstThat((UbiBaseObject)MainManagerObject, new object[] { InstanceId, instanceId });
+            return (IConventionCollective)index.GetFirstThat(MainManagerObject, new object[] { InstanceId, instanceId });
         }
 
         private GroupeConventionModel Model

@@ -1652,26 +1652,26 @@ namespace AlteTra.Velnefen.InfosGlobales {
 		/// returns whatever the base holds, and the cast assumes it was set here.
 		/// </summary>
 		protected override void InitSubFactories() {
-      ConventionCollectiveModel = new ConventionCollectiveObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      PaysModel = new PaysObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      JourFerieModel = new JourFerieObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      RegionModel = new RegionObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      SituationFamilialeModel = new SituationFamilialeObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      ConventionCollectiveProfilModel = new ConventionCollectiveProfilObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      RegionProfilModel = new RegionProfilObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      ContratModel = new ContratObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      EmploiModel = new EmploiObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      ContratParticulierModel = new ContratParticulierObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      MotifRuptureContratModel = new MotifRuptureContratObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      StatutConventionnelModel = new StatutConventionnelObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      ApeModel = new ApeObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      StatutConventionnelProfilModel = new StatutConventionnelProfilObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      AssociationConventionStatutModel = new AssociationConventionStatutObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      AssociationStatutRubriqueModel = new AssociationStatutRubriqueObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      GroupeConventionModel = new GroupeConventionObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      ControleParametrableModel = new ControleParametrableObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      CategorieModel = new CategorieObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
-      ParametresGenerauxModel = new ParametresGenerauxObject.Factory((AlteTra.Model.Main.PaieModel) base.WorldObject);
+      ConventionCollectiveModel = new ConventionCollectiveObject.Factory(WorldObject);
+      PaysModel = new PaysObject.Factory(WorldObject);
+      JourFerieModel = new JourFerieObject.Factory(WorldObject);
+      RegionModel = new RegionObject.Factory(WorldObject);
+      SituationFamilialeModel = new SituationFamilialeObject.Factory(WorldObject);
+      ConventionCollectiveProfilModel = new ConventionCollectiveProfilObject.Factory(WorldObject);
+      RegionProfilModel = new RegionProfilObject.Factory(WorldObject);
+      ContratModel = new ContratObject.Factory(WorldObject);
+      EmploiModel = new EmploiObject.Factory(WorldObject);
+      ContratParticulierModel = new ContratParticulierObject.Factory(WorldObject);
+      MotifRuptureContratModel = new MotifRuptureContratObject.Factory(WorldObject);
+      StatutConventionnelModel = new StatutConventionnelObject.Factory(WorldObject);
+      ApeModel = new ApeObject.Factory(WorldObject);
+      StatutConventionnelProfilModel = new StatutConventionnelProfilObject.Factory(WorldObject);
+      AssociationConventionStatutModel = new AssociationConventionStatutObject.Factory(WorldObject);
+      AssociationStatutRubriqueModel = new AssociationStatutRubriqueObject.Factory(WorldObject);
+      GroupeConventionModel = new GroupeConventionObject.Factory(WorldObject);
+      ControleParametrableModel = new ControleParametrableObject.Factory(WorldObject);
+      CategorieModel = new CategorieObject.Factory(WorldObject);
+      ParametresGenerauxModel = new ParametresGenerauxObject.Factory(WorldObject);
     }
     
     /// <summary>

@@ -62,7 +62,7 @@ namespace AlteTra.Velnefen.InfosGlobales
 
 		public object ValeurStockee
 		{
-			get { return (object) this.GetPropertyValue(this.Model.ValeurStockeeProperty); }
+			get { return this.GetPropertyValue(this.Model.ValeurStockeeProperty); }
 			set { this.SetPropertyValue(this.Model.ValeurStockeeProperty, value); }
 		}
 

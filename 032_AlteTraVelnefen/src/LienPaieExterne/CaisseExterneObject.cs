@@ -156,7 +156,7 @@ namespace AlteTra.Velnefen.LienPaieExterne {
             // The payment-settings lookup goes through the model's SecondaryKey index, cast to
             // UbiBaseObject.Factory to reach it, so the string argument is matched as a secondary
             // key together with this body's InstanceId.
-            UbiIndex index = ((UbiBaseObject.Factory)World.DeclarationDSNModel.CaisseExterneParametrageVersementModel).SecondaryKey;
+            UbiIndex index = World.DeclarationDSNModel.CaisseExterneParametrageVersementModel.SecondaryKey;
 			return (ICaisseExterneParametrageVersement) index.GetFirstThat(MainManagerObject, InstanceId, codePopulation);
         }
         #endregion

@@ -142,7 +142,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 		{
 			// The stored enum comes back boxed, so it is cast through Object before being narrowed
 			// to the enum type.
-			get { return (ModePaiementDUCSEnum)(Object)EnumPropertyValue(this.Model.ModePaiementProperty); }
+			get { return (ModePaiementDUCSEnum)EnumPropertyValue(this.Model.ModePaiementProperty); }
 			set { SetEnumPropertyValue(this.Model.ModePaiementProperty, value); }
 		}
 
@@ -178,7 +178,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 
 		public DecalagePaieCaisseEnum DecalagePaie
 		{
-			get { return (DecalagePaieCaisseEnum)(Object)EnumPropertyValue(this.Model.DecalagePaieProperty); }
+			get { return (DecalagePaieCaisseEnum)EnumPropertyValue(this.Model.DecalagePaieProperty); }
 			set { SetEnumPropertyValue(this.Model.DecalagePaieProperty, value); }
 		}
 
@@ -215,7 +215,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 		{
 			// Looks up a single event by contract, date and code through the secondary key; a null
 			// date is passed through to the key as is.
-			return (IContratExterneEvenement)(Object)World.LienPaieExterneModel.ContratExterneEvenementModel.SecondaryKey.GetFirstThat((UbiBaseObject)MainManagerObject, this.InstanceId, date, code);
+			return (IContratExterneEvenement)(Object)World.LienPaieExterneModel.ContratExterneEvenementModel.SecondaryKey.GetFirstThat(MainManagerObject, this.InstanceId, date, code);
 		}
 
 		public UbiList<IContratExterneBanque> ContratExterneBanques
@@ -225,7 +225,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 
 		public virtual IContratExterneBanque GetFromContratExterneBanques(Guid instanceId)
 		{
-			return (IContratExterneBanque)(Object)World.LienPaieExterneModel.ContratExterneBanqueModel.IdxContratExterneIndex.GetFirstThat((UbiBaseObject)MainManagerObject, this.InstanceId, instanceId);
+			return (IContratExterneBanque)(Object)World.LienPaieExterneModel.ContratExterneBanqueModel.IdxContratExterneIndex.GetFirstThat(MainManagerObject, this.InstanceId, instanceId);
 		}
 
         public UbiList<AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement> ContratExterneParametrageVersements
@@ -235,7 +235,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 
         public virtual AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement GetFromContratExterneParametrageVersements(String codePopulation)
         {
-            return (AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement)(Object)World.DeclarationDSNModel.ContratExterneParametrageVersementModel.SecondaryKey.GetFirstThat((UbiBaseObject)MainManagerObject, this.InstanceId, codePopulation);
+            return (AlteTra.Model.DeclarationDSN.IContratExterneParametrageVersement)(Object)World.DeclarationDSNModel.ContratExterneParametrageVersementModel.SecondaryKey.GetFirstThat(MainManagerObject, this.InstanceId, codePopulation);
         }
 
 		#endregion
@@ -244,7 +244,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 
 		public ICaisseExterne CaisseExterne
 		{
-			get { return (ICaisseExterne)(Object)GetPropertyValue(this.Model.CaisseExterneProperty); }
+			get { return (ICaisseExterne)GetPropertyValue(this.Model.CaisseExterneProperty); }
 			set { SetPropertyValue(this.Model.CaisseExterneProperty, value); }
 		}
 

@@ -50,7 +50,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 
 		public object ValeurStockee
 		{
-			get { return (object) this.GetPropertyValue(this.Model.ValeurStockeeProperty); }
+			get { return this.GetPropertyValue(this.Model.ValeurStockeeProperty); }
 			set { this.SetPropertyValue(this.Model.ValeurStockeeProperty, value); }
 		}
 

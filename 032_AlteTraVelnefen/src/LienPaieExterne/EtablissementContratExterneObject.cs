@@ -99,7 +99,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 
 		public IEtablissement Etablissement
 		{
-			get { return (IEtablissement)(Object)GetPropertyValue(this.Model.EtablissementProperty); }
+			get { return (IEtablissement)GetPropertyValue(this.Model.EtablissementProperty); }
 			set { SetPropertyValue(this.Model.EtablissementProperty, value); }
 		}
 
@@ -112,7 +112,7 @@ namespace AlteTra.Velnefen.LienPaieExterne
 		{
 			// Looks up by the contract identifier passed in, through the index of establishment
 			// contributions, not by this instance; the first match is returned.
-			return (ICotisationEtablissementDSN)(Object)World.DeclarationDSNModel.CotisationEtablissementDSNModel.ContratExterneIndex.GetFirstThat((UbiBaseObject)MainManagerObject, idContratExterne);
+			return (ICotisationEtablissementDSN)(Object)World.DeclarationDSNModel.CotisationEtablissementDSNModel.ContratExterneIndex.GetFirstThat(MainManagerObject, idContratExterne);
 		}
 
 		#endregion

@@ -29,22 +29,22 @@ namespace AlteTra.Velnefen.LienPaieExterne
 
 		public IContratExterneBanque GetContratExterneBanque(System.Guid instanceId)
 		{
-			return (IContratExterneBanque)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.ContratExterneBanqueModel), instanceId);
+			return (IContratExterneBanque)this.GetInstanceFromPK(Model.ContratExterneBanqueModel, instanceId);
 		}
 
 		public IContratExterneValeursTrancheDSN GetContratExterneValeursTrancheDSN(System.Guid instanceId)
 		{
-			return (IContratExterneValeursTrancheDSN)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.ContratExterneValeursTrancheDSNModel), instanceId);
+			return (IContratExterneValeursTrancheDSN)this.GetInstanceFromPK(Model.ContratExterneValeursTrancheDSNModel, instanceId);
 		}
 
 		public IEtablissementDonneeExterne GetEtablissementDonneeExterne(System.Guid instanceId)
 		{
-			return (IEtablissementDonneeExterne)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.EtablissementDonneeExterneModel), instanceId);
+			return (IEtablissementDonneeExterne)this.GetInstanceFromPK(Model.EtablissementDonneeExterneModel, instanceId);
 		}
 
 		public ISalarieDonneeExterne GetSalarieDonneeExterne(System.Guid instanceId)
 		{
-			return (ISalarieDonneeExterne)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.SalarieDonneeExterneModel), instanceId);
+			return (ISalarieDonneeExterne)this.GetInstanceFromPK(Model.SalarieDonneeExterneModel, instanceId);
 		}
 
 

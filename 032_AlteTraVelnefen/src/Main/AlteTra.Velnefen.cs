@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.Main
                 // This runs on success and on any exception, so a failed server call never leaves
                 // a service out of the pool. The cast back to UbiRemoteService must succeed for
                 // the release to happen.
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -48,7 +48,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -65,7 +65,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -83,7 +83,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -99,11 +99,11 @@ namespace AlteTra.Velnefen.Main
             {
                 // The first argument identifies the object the call acts on. The last one is
                 // resolved to a key by the relay helper.
-                remoteService.SalarieDADSUGenerePenibilitePourDS(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)salarieDADSUInstance).RemoteKey, dateDebut, dateFin, GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)salarieDADSU));
+                remoteService.SalarieDADSUGenerePenibilitePourDS(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)salarieDADSUInstance).RemoteKey, dateDebut, dateFin, GetRemoteKey(salarieDADSU));
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         public void SalarieDADSUGenereChangementStatutConventionnel(AlteTra.Model.DeclarationDADSU.ISalarieDADSU salarieDADSUInstance, Valdera.Kernel.DateTime.UbiDate dateValidite)
@@ -116,7 +116,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -133,7 +133,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -149,7 +149,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -168,7 +168,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -187,7 +187,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -204,7 +204,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -221,7 +221,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -238,7 +238,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -254,7 +254,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         public void EtatPrepaDADSUInitialiseEdition(AlteTra.Model.EtatsDePaie.IEtatPrepaDADSU etatPrepaDADSUInstance, System.Collections.Generic.List<AlteTra.Model.EtatsDePaie.IEtatPrepaDADSUEntete> listEtatPrepaDadsuEntete)
@@ -267,7 +267,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         public void EtatFillonTepaInitialiseEdition(AlteTra.Model.EtatsDePaie.IEtatFillonTepa etatFillonTepaInstance, System.Collections.Generic.List<AlteTra.Model.EtatsDePaie.IEtatFillonTepaEntete> listEtatFillonTepaEntete)
@@ -280,7 +280,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -299,7 +299,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -316,7 +316,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -333,7 +333,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -350,7 +350,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -367,7 +367,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -384,7 +384,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
 
@@ -404,7 +404,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -419,11 +419,11 @@ namespace AlteTra.Velnefen.Main
             {
                 // Unwrapping the argument and wrapping the result both happen while the service is
                 // borrowed.
-                return (AlteTra.Model.Dossier.IEtablissement)GetProxy(remoteService.ParametrageDeclarationEtablissementGetDeclarationEtablissement(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)parametrageDeclarationEtablissementInstance).RemoteKey, GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)etablissement)));
+                return (AlteTra.Model.Dossier.IEtablissement)GetProxy(remoteService.ParametrageDeclarationEtablissementGetDeclarationEtablissement(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)parametrageDeclarationEtablissementInstance).RemoteKey, GetRemoteKey(etablissement)));
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -439,7 +439,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -456,7 +456,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -473,7 +473,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -489,7 +489,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -505,7 +505,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -521,7 +521,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -538,7 +538,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -555,11 +555,11 @@ namespace AlteTra.Velnefen.Main
                 // Each CalculDonneeCalculeValeur overload must forward to the server overload with
                 // the same parameter list. Several strings and dates sit side by side, so a
                 // reordering would compile and send wrong values.
-                return remoteService.CalculDonneeCalculeValeur(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)calculDonneeInstance).RemoteKey, GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)salarie), GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)salariePoste), dateDebut, dateFin, codesNatureUnite, idContrat, bulletinsRubriques, bulletinsVariables, periodeRegularisation);
+                return remoteService.CalculDonneeCalculeValeur(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)calculDonneeInstance).RemoteKey, GetRemoteKey(salarie), GetRemoteKey(salariePoste), dateDebut, dateFin, codesNatureUnite, idContrat, bulletinsRubriques, bulletinsVariables, periodeRegularisation);
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -572,11 +572,11 @@ namespace AlteTra.Velnefen.Main
             AlteTra.Model.Main.IPaieRemoteService remoteService = AllocService();
             try
             {
-                return remoteService.CalculDonneeCalculeValeur(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)calculDonneeInstance).RemoteKey, GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)salarie), GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)salariePoste), dateDebut, dateFin, codesNatureUnite, idContrat, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, periodeRegularisation);
+                return remoteService.CalculDonneeCalculeValeur(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)calculDonneeInstance).RemoteKey, GetRemoteKey(salarie), GetRemoteKey(salariePoste), dateDebut, dateFin, codesNatureUnite, idContrat, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, periodeRegularisation);
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -589,11 +589,11 @@ namespace AlteTra.Velnefen.Main
             AlteTra.Model.Main.IPaieRemoteService remoteService = AllocService();
             try
             {
-                return remoteService.CalculDonneeCalculeValeur(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)calculDonneeInstance).RemoteKey, GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)salarie), GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)salariePoste), dateDebut, dateFin, codesNatureUnite, idContrat, codeRubriquePaie, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, periodeRegularisation);
+                return remoteService.CalculDonneeCalculeValeur(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)calculDonneeInstance).RemoteKey, GetRemoteKey(salarie), GetRemoteKey(salariePoste), dateDebut, dateFin, codesNatureUnite, idContrat, codeRubriquePaie, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, periodeRegularisation);
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         /// <summary>
@@ -609,11 +609,11 @@ namespace AlteTra.Velnefen.Main
             {
                 // The decimal result is evaluated before finally runs. The borrowed service is
                 // released after the value has arrived, and also when the call throws.
-                return remoteService.CalculDonneeCalculeValeur(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)calculDonneeInstance).RemoteKey, GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)salarie), GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)salariePoste), dateDebut, dateFin, codesNatureUnite, codeNatureParent, idContrat, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, filtres, periodeRegularisation);
+                return remoteService.CalculDonneeCalculeValeur(remotingContext, ((Valdera.Kernel.Meta.UbiBaseObject)calculDonneeInstance).RemoteKey, GetRemoteKey(salarie), GetRemoteKey(salariePoste), dateDebut, dateFin, codesNatureUnite, codeNatureParent, idContrat, bulletinsCouvrentPeriode, bulletinsRubriques, bulletinsVariables, filtres, periodeRegularisation);
             }
             finally
             {
-                FreeService((Valdera.Kernel.Remoting.UbiRemoteService)remoteService);
+                FreeService(remoteService);
             }
         }
         #endregion

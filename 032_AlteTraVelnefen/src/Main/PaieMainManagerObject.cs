@@ -553,7 +553,7 @@ namespace AlteTra.Velnefen.Main
                 {
                     // The cast is redundant given the property type. A null result is not cached,
                     // so the lookup is repeated on the next read.
-                    this._paieOrchestraBaseSociete = ((Orchestra.Model.Main.IPaieOrchestraMainManager) PaieOrchestraMainManager)?.AdministrationManager
+                    this._paieOrchestraBaseSociete = PaieOrchestraMainManager?.AdministrationManager
                         .GetBaseSocieteBySK(this.DisplayName);
                 }
                 else
@@ -563,7 +563,7 @@ namespace AlteTra.Velnefen.Main
                     {
                         // The Code of the stale instance is used, not DisplayName, so the refresh
                         // keeps the same company even if DisplayName differs.
-                        var temp = ((Orchestra.Model.Main.IPaieOrchestraMainManager)PaieOrchestraMainManager).AdministrationManager
+                        var temp = PaieOrchestraMainManager.AdministrationManager
                             .GetBaseSocieteBySK(this._paieOrchestraBaseSociete.Code);
                         this._paieOrchestraBaseSociete = temp;
                     }
@@ -859,7 +859,7 @@ namespace AlteTra.Velnefen.Main
             }
             // The relay result is cast back to the typed list. The cast throws if the relay
             // returns another list type.
-            return (Valdera.Kernel.Collections.UbiList<T>)ProxyContext.Relay.GetSubRelay<PaieRelay>().GetAllQueryInstanceCache<T>(table, whereExpression, whereClause, orderBy);
+            return ProxyContext.Relay.GetSubRelay<PaieRelay>().GetAllQueryInstanceCache<T>(table, whereExpression, whereClause, orderBy);
         }
 
         /// <summary>
@@ -872,7 +872,7 @@ namespace AlteTra.Velnefen.Main
             {
                 return GetAll<T>(this, table, whereExpression, whereClause, orderBy, false);
             }
-            return (Valdera.Kernel.Collections.UbiList<T>)ProxyContext.Relay.GetSubRelay<PaieRelay>().GetAllQuery<T>(table, whereExpression, whereClause, orderBy);
+            return ProxyContext.Relay.GetSubRelay<PaieRelay>().GetAllQuery<T>(table, whereExpression, whereClause, orderBy);
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace AlteTra.Velnefen.Main
 	public abstract class PaieManagerObject : UbiManagerObject
 	{
 		//Constructeur 
-		protected PaieManagerObject(PaieTransactableModel model, UbiMainManager mainManager) : base((UbiBaseObject.Factory)model, mainManager) 
+		protected PaieManagerObject(PaieTransactableModel model, UbiMainManager mainManager) : base(model, mainManager) 
 		{
 			ConstructorUserCode();
 		}
@@ -66,7 +66,7 @@ namespace AlteTra.Velnefen.Main
 		public abstract class Factory : UbiManagerObject.Factory
 		{
 			//Constructeur
-			protected Factory(PaieModel model, Type type, string name): base((UbiBaseWorld)model, type, name) 
+			protected Factory(PaieModel model, Type type, string name): base(model, type, name) 
 			{
 				ConstructorUserCode();
 			}

@@ -722,7 +722,7 @@ namespace AlteTra.Velnefen.Main {
         #region various
 
         public IPaieTransactable NewObjectWithSameInstanceId(UbiCache cache) {
-            UbiBaseObject obj = ((UbiBaseObject.Factory)this.PaieModel).NewInstance(cache.MainManager);
+            UbiBaseObject obj = PaieModel.NewInstance(cache.MainManager);
             obj.Init(cache, this.InstanceId);
             return (IPaieTransactable)obj;
         }
@@ -1276,7 +1276,7 @@ namespace AlteTra.Velnefen.Main {
                             // Non-versioned mapper objects are always false.
                             if(paieInstance.IsFromMapper) {
                                 if(this._typeRegle == ReglesPropriete.Modifiable || this._typeRegle == ReglesPropriete.Saisissable) {
-                                    PaieTransactableModel model = ((UbiClassInstance)paieInstance).GetFactory() as PaieTransactableModel;
+                                    PaieTransactableModel model = paieInstance.GetFactory() as PaieTransactableModel;
                                     bool isVersion = false;
                                     if(!model.ContainsPreferences || model.Preferences.Where(x => x.Name == propriete).FirstOrDefault() == null) {
                                         if(paieInstance is IEntitePeriodeVersions) {

@@ -27,11 +27,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService proxy = AllocService();
             try
             {
-                return (IDSIJ)GetProxy(proxy.DeclarationDSIJManagerNouvelleDSIJ(ctx, GetRemoteKey((UbiTransactable)salarie), dateDebut, dateFin));
+                return (IDSIJ)GetProxy(proxy.DeclarationDSIJManagerNouvelleDSIJ(ctx, GetRemoteKey(salarie), dateDebut, dateFin));
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -45,7 +45,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -59,7 +59,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -73,7 +73,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -87,7 +87,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -101,7 +101,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -111,11 +111,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService proxy = AllocService();
             try
             {
-                return (IPaieTransactable)GetProxy(proxy.DeclarationDSIJManagerGetEmetteurPourEtablissementDSIJ(ctx, GetRemoteKey((UbiTransactable)etablissement)));
+                return (IPaieTransactable)GetProxy(proxy.DeclarationDSIJManagerGetEmetteurPourEtablissementDSIJ(ctx, GetRemoteKey(etablissement)));
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -125,11 +125,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService proxy = AllocService();
             try
             {
-                return (IPaieTransactable)GetProxy(proxy.DeclarationDSIJManagerGetEmetteurPourSalarieDSIJ(ctx, GetRemoteKey((UbiTransactable)salarie)));
+                return (IPaieTransactable)GetProxy(proxy.DeclarationDSIJManagerGetEmetteurPourSalarieDSIJ(ctx, GetRemoteKey(salarie)));
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -139,11 +139,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService proxy = AllocService();
             try
             {
-                return (IEtablissement)GetProxy(proxy.DeclarationDSIJManagerGetEmployeurPourEtablissementDSIJ(ctx, GetRemoteKey((UbiTransactable)etablissement)));
+                return (IEtablissement)GetProxy(proxy.DeclarationDSIJManagerGetEmployeurPourEtablissementDSIJ(ctx, GetRemoteKey(etablissement)));
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -153,11 +153,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService proxy = AllocService();
             try
             {
-                return (IEtablissement)GetProxy(proxy.DeclarationDSIJManagerGetEmployeurPourSalarieDSIJ(ctx, GetRemoteKey((UbiTransactable)salarie)));
+                return (IEtablissement)GetProxy(proxy.DeclarationDSIJManagerGetEmployeurPourSalarieDSIJ(ctx, GetRemoteKey(salarie)));
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -167,11 +167,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService proxy = AllocService();
             try
             {
-                return (IEtablissement)GetProxy(proxy.DeclarationDSIJManagerGetSubrogePourEtablissementDSIJ(ctx, GetRemoteKey((UbiTransactable)etablissement)));
+                return (IEtablissement)GetProxy(proxy.DeclarationDSIJManagerGetSubrogePourEtablissementDSIJ(ctx, GetRemoteKey(etablissement)));
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -181,11 +181,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService proxy = AllocService();
             try
             {
-                return (IEtablissement)GetProxy(proxy.DeclarationDSIJManagerGetSubrogePourSalarieDSIJ(ctx, GetRemoteKey((UbiTransactable)salarie)));
+                return (IEtablissement)GetProxy(proxy.DeclarationDSIJManagerGetSubrogePourSalarieDSIJ(ctx, GetRemoteKey(salarie)));
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 

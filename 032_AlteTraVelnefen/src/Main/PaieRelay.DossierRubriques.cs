@@ -45,7 +45,7 @@ namespace AlteTra.Velnefen.Main
             UbiRemotingContext context = this.GetContext();
             // The service is allocated before the try block, so if allocation itself fails there
             // is nothing to release and the finally block never runs on an unassigned service.
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // Only the remote key of the instance goes over the wire, so the instance must
@@ -57,7 +57,7 @@ namespace AlteTra.Velnefen.Main
             {
                 // Freeing in the finally block returns the service on every path, including when
                 // the remote call throws, so a failed call never keeps a service allocated.
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -68,7 +68,7 @@ namespace AlteTra.Velnefen.Main
         public void SocieteInitialiseRapportMigrationInterne(ISociete societeInstance, ref UbiErrorContainer errors)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // The error container is passed by ref, so the caller's variable may be replaced
@@ -78,7 +78,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -89,14 +89,14 @@ namespace AlteTra.Velnefen.Main
         public bool SocieteDsnPhase3DejaEnvoyee(ISociete societeInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.SocieteDsnPhase3DejaEnvoyee(context, ((UbiBaseObject)societeInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -107,14 +107,14 @@ namespace AlteTra.Velnefen.Main
         public bool SocieteDsnDejaEnvoyee(ISociete societeInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.SocieteDsnDejaEnvoyee(context, ((UbiBaseObject)societeInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -125,35 +125,35 @@ namespace AlteTra.Velnefen.Main
         public string SocieteGetMessageIncomplet(ISociete societeInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.SocieteGetMessageIncomplet(context, ((UbiBaseObject)societeInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public string SocieteGetMessageIncompletHtml(ISociete societeInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.SocieteGetMessageIncompletHtml(context, ((UbiBaseObject)societeInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public UbiList<IAssociationOrganismeRubrique> OrganismeGetAssociationsOrganismeRubrique(IOrganisme organismeInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // GetCollection turns the raw remote result into client-side items. The detour
@@ -164,14 +164,14 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public IAssociationEtablissementOrganisme EtablissementGetAssociationEtablissementOrganismeByOrganisme(IEtablissement etablissementInstance, System.Guid idOrganisme)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // GetProxy wraps the returned remote reference in a local proxy, so callers get an
@@ -180,14 +180,14 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public IEtablissementContact EtablissementGetContactDeclaration(IEtablissement etablissementInstance, TypeDeclarationEnum typeDeclaration)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // The declaration type chooses which contact the service resolves. The result is
@@ -196,35 +196,35 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public string EtablissementGetMessageIncomplet(IEtablissement etablissementInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.EtablissementGetMessageIncomplet(context, ((UbiBaseObject)etablissementInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public string EtablissementGetMessageIncompletHtml(IEtablissement etablissementInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.EtablissementGetMessageIncompletHtml(context, ((UbiBaseObject)etablissementInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -235,14 +235,14 @@ namespace AlteTra.Velnefen.Main
         public string EtablissementGetMessageIncompletSansAvertissement(IEtablissement etablissementInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.EtablissementGetMessageIncompletSansAvertissement(context, ((UbiBaseObject)etablissementInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -253,14 +253,14 @@ namespace AlteTra.Velnefen.Main
         public bool EtablissementIsIncomplet(IEtablissement etablissementInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.EtablissementIsIncomplet(context, ((UbiBaseObject)etablissementInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -271,58 +271,58 @@ namespace AlteTra.Velnefen.Main
         public bool EtablissementIsIncompletParametrable(IEtablissement etablissementInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.EtablissementIsIncompletParametrable(context, ((UbiBaseObject)etablissementInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public bool DossierContratSocialRubriqueDejaAffectee(IDossierContratSocial dossierContratSocialInstance, ISalariePoste salariePoste)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // The poste argument goes through GetRemoteKey instead of a direct cast to
                 // UbiBaseObject, unlike the instance argument.
-                return wsPaie.DossierContratSocialRubriqueDejaAffectee(context, ((UbiBaseObject)dossierContratSocialInstance).RemoteKey, GetRemoteKey((UbiTransactable)salariePoste));
+                return wsPaie.DossierContratSocialRubriqueDejaAffectee(context, ((UbiBaseObject)dossierContratSocialInstance).RemoteKey, GetRemoteKey(salariePoste));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public string DossierContratSocialCheckModePaiementByEtablissement(IDossierContratSocial dossierContratSocialInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.DossierContratSocialCheckModePaiementByEtablissement(context, ((UbiBaseObject)dossierContratSocialInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public string CompteRenduMetierPasGetBilanAsString(ICompteRenduMetierPas compteRenduMetierPasInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.CompteRenduMetierPasGetBilanAsString(context, ((UbiBaseObject)compteRenduMetierPasInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -330,7 +330,7 @@ namespace AlteTra.Velnefen.Main
             IConventionCollective conventionCollectiveInstance, System.Guid idStatut)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // Lookups by id pass the Guid through unchanged. What the caller receives when no
@@ -339,7 +339,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -347,7 +347,7 @@ namespace AlteTra.Velnefen.Main
             IStatutConventionnel statutConventionnelInstance, System.Guid idConvention)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // Mirror of the convention-side lookup, starting from the status and filtering on
@@ -356,21 +356,21 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public UbiList<IRubriqueReelleDto> RubriqueChercheRubriquesReellesLiees(IRubrique rubriqueInstance, TypeProfilEnum typeProfil, TousProfilsEnum typeListe)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (UbiList<IRubriqueReelleDto>)(object)this.GetCollection(wsPaie.RubriqueChercheRubriquesReellesLiees(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, typeProfil, typeListe));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -381,35 +381,35 @@ namespace AlteTra.Velnefen.Main
         public void RubriqueRecopie(IRubrique rubriqueInstance, System.Guid idRubrique, bool totale)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 wsPaie.RubriqueRecopie(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, idRubrique, totale);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public IAssociationGroupeRubrique RubriqueGetAssociationGroupeRubriqueByGroupe(IRubrique rubriqueInstance, System.Guid idGroupe)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (IAssociationGroupeRubrique)this.GetProxy(wsPaie.RubriqueGetAssociationGroupeRubriqueByGroupe(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, idGroupe));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public void RubriqueInitialiseEdition(IRubrique rubriqueInstance, IListeRubriques etatRubriques)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // The report object is sent as a parameter rather than as a key, so it crosses the
@@ -418,7 +418,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -429,128 +429,128 @@ namespace AlteTra.Velnefen.Main
         public UbiList<IAssociationCumulRub> RubriqueGetAssociationsCumulRub(IRubrique rubriqueInstance, bool filtreVersion)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (UbiList<IAssociationCumulRub>)(object)this.GetCollection(wsPaie.RubriqueGetAssociationsCumulRub(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, filtreVersion));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public UbiList<IAssociationProfilRub> RubriqueGetAssociationsProfilRub(IRubrique rubriqueInstance, bool filtreVersion)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (UbiList<IAssociationProfilRub>)(object)this.GetCollection(wsPaie.RubriqueGetAssociationsProfilRub(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, filtreVersion));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public UbiList<IElementProfilRub> RubriqueGetElementsProfilRub(IRubrique rubriqueInstance, bool filtreVersion)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (UbiList<IElementProfilRub>)(object)this.GetCollection(wsPaie.RubriqueGetElementsProfilRub(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, filtreVersion));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public UbiList<ICumul> RubriqueGetCumuls(IRubrique rubriqueInstance, bool filtreVersion)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (UbiList<ICumul>)(object)this.GetCollection(wsPaie.RubriqueGetCumuls(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, filtreVersion));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public UbiList<IProfil> RubriqueGetProfils(IRubrique rubriqueInstance, bool filtreVersion)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (UbiList<IProfil>)(object)this.GetCollection(wsPaie.RubriqueGetProfils(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, filtreVersion));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public UbiList<IProfil> RubriqueGetProfilsModificateurs(IRubrique rubriqueInstance, bool filtreVersion)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (UbiList<IProfil>)(object)this.GetCollection(wsPaie.RubriqueGetProfilsModificateurs(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, filtreVersion));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public ICodeDUCS RubriqueGetCodeDUCS(IRubrique rubriqueInstance, IBulletin bulletin)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // The bulletin is passed as a key, so the code returned depends on the bulletin as
                 // well as on the pay item.
-                return (ICodeDUCS)this.GetProxy(wsPaie.RubriqueGetCodeDUCS(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, GetRemoteKey((UbiTransactable)bulletin)));
+                return (ICodeDUCS)this.GetProxy(wsPaie.RubriqueGetCodeDUCS(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, GetRemoteKey(bulletin)));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public IOrganisme RubriqueGetOrganisme(IRubrique rubriqueInstance, IBulletin bulletin)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
-                return (IOrganisme)this.GetProxy(wsPaie.RubriqueGetOrganisme(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, GetRemoteKey((UbiTransactable)bulletin)));
+                return (IOrganisme)this.GetProxy(wsPaie.RubriqueGetOrganisme(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, GetRemoteKey(bulletin)));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public string RubriqueGetCodeDUCSRetraite(IRubrique rubriqueInstance, IBulletin bulletin)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
-                return wsPaie.RubriqueGetCodeDUCSRetraite(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, GetRemoteKey((UbiTransactable)bulletin));
+                return wsPaie.RubriqueGetCodeDUCSRetraite(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, GetRemoteKey(bulletin));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -561,17 +561,17 @@ namespace AlteTra.Velnefen.Main
             ref string qualifiantAGFFAPEC)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // All seven codes are ref parameters. Their current values are sent to the server,
                 // and whatever the server writes back replaces them on the caller's variables. The
                 // bool result is returned separately from these outputs.
-                return wsPaie.RubriqueGetCodesRetraite(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, GetRemoteKey((UbiTransactable)bulletin), ref cpn, ref cpi, ref qualifiantAssiette, ref codeAssiette, ref qualifiantCotisation, ref codeCSC, ref qualifiantAGFFAPEC);
+                return wsPaie.RubriqueGetCodesRetraite(context, ((UbiBaseObject)rubriqueInstance).RemoteKey, GetRemoteKey(bulletin), ref cpn, ref cpi, ref qualifiantAssiette, ref codeAssiette, ref qualifiantCotisation, ref codeCSC, ref qualifiantAGFFAPEC);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -582,49 +582,49 @@ namespace AlteTra.Velnefen.Main
         public long RubriqueGetOrdreRubriqueCliente(IRubrique rubriqueInstance)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return wsPaie.RubriqueGetOrdreRubriqueCliente(context, ((UbiBaseObject)rubriqueInstance).RemoteKey);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public IAssociationCumulRub CumulGetAssociationCumulRubByRubrique(ICumul cumulInstance, System.Guid idRubrique)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (IAssociationCumulRub)this.GetProxy(wsPaie.CumulGetAssociationCumulRubByRubrique(context, ((UbiBaseObject)cumulInstance).RemoteKey, idRubrique));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public IAssociationCumulSousCumul CumulGetAssociationCumulSousCumulBySousCumul(ICumul cumulInstance, System.Guid idSousCumul)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (IAssociationCumulSousCumul)this.GetProxy(wsPaie.CumulGetAssociationCumulSousCumulBySousCumul(context, ((UbiBaseObject)cumulInstance).RemoteKey, idSousCumul));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public void CumulInitialiseEdition(ICumul cumulInstance, IListeCumulsRubriques cumulEntete)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // Same pattern as RubriqueInitialiseEdition: the header object is passed directly,
@@ -633,21 +633,21 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public UbiList<IAssociationCumulRub> CumulGetAssociationsCumulRub(ICumul cumulInstance, bool filtreVersion)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (UbiList<IAssociationCumulRub>)(object)this.GetCollection(wsPaie.CumulGetAssociationsCumulRub(context, ((UbiBaseObject)cumulInstance).RemoteKey, filtreVersion));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -658,28 +658,28 @@ namespace AlteTra.Velnefen.Main
         public UbiList<IAssociationCumulSousCumul> CumulGetAssociationsCumulSousCumul(ICumul cumulInstance, bool filtreVersion)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (UbiList<IAssociationCumulSousCumul>)(object)this.GetCollection(wsPaie.CumulGetAssociationsCumulSousCumul(context, ((UbiBaseObject)cumulInstance).RemoteKey, filtreVersion));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
         public UbiList<IAssociationCumulSousCumul> CumulGetAssociationsSousCumulCumul(ICumul cumulInstance, bool filtreVersion)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 return (UbiList<IAssociationCumulSousCumul>)(object)this.GetCollection(wsPaie.CumulGetAssociationsSousCumulCumul(context, ((UbiBaseObject)cumulInstance).RemoteKey, filtreVersion));
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
 
@@ -689,7 +689,7 @@ namespace AlteTra.Velnefen.Main
         public UbiList<IRubrique> CumulGetRubriquesAssociees(ICumul cumulInstance, bool filtreVersion)
         {
             UbiRemotingContext context = this.GetContext();
-            IPaieRemoteService wsPaie = (IPaieRemoteService)this.AllocService();
+            IPaieRemoteService wsPaie = this.AllocService();
             try
             {
                 // Returns the pay items linked to this total as proxies, through the same
@@ -698,7 +698,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)wsPaie);
+                this.FreeService(wsPaie);
             }
         }
     }

@@ -19,11 +19,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService remoteService = this.AllocService();
             try
             {
-                return remoteService.ImportPaieManagerRemplitDonneesImport(remotingContext, import == null ? null : GetRemoteKey((UbiTransactable)import), ref errorContainer, affichage);
+                return remoteService.ImportPaieManagerRemplitDonneesImport(remotingContext, import == null ? null : GetRemoteKey(import), ref errorContainer, affichage);
             }
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             }
         }
 
@@ -37,7 +37,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             }
         }
 
@@ -52,7 +52,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             }
         }
 
@@ -66,7 +66,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             }
         }
 
@@ -80,7 +80,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             }
         }
     }

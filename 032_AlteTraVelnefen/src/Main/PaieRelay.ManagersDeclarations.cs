@@ -46,7 +46,7 @@ namespace AlteTra.Velnefen.Main
             {
                 // Runs whether the remote call returns or throws, so every allocated service goes
                 // back exactly once per call.
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -79,7 +79,7 @@ namespace AlteTra.Velnefen.Main
             {
                 // This frees the service as soon as BeginInvoke returns. The remote call it
                 // started may still be running on the pool thread at that point.
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -98,7 +98,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -127,7 +127,7 @@ namespace AlteTra.Velnefen.Main
             {
                 // The service is freed right after BeginInvoke returns, not when the started call
                 // completes.
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -144,12 +144,12 @@ namespace AlteTra.Velnefen.Main
             {
                 // The result is returned as received. Unlike the entity getters, it is not wrapped
                 // through GetProxy.
-                DADSUPaieHelper.ValeurDADSU returnValue = remoteService.DeclarationDADSUManagerGetObjetPaieDADSURubrique(remotingContext, GetRemoteKey((UbiTransactable)objetPaie), numero, dateDemandee, valeursDejaLues);
+                DADSUPaieHelper.ValeurDADSU returnValue = remoteService.DeclarationDADSUManagerGetObjetPaieDADSURubrique(remotingContext, GetRemoteKey(objetPaie), numero, dateDemandee, valeursDejaLues);
                 return returnValue;
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -168,7 +168,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -186,7 +186,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -205,7 +205,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -219,12 +219,12 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService remoteService = this.AllocService();
             try
             {
-                List<ISalariePeriodeActivite> returnValue = remoteService.DeclarationDADSUManagerGetPeriodesActivitesSalarieDADSU(remotingContext, dadsuBase, GetRemoteKey((UbiTransactable)salarieDadsu));
+                List<ISalariePeriodeActivite> returnValue = remoteService.DeclarationDADSUManagerGetPeriodesActivitesSalarieDADSU(remotingContext, dadsuBase, GetRemoteKey(salarieDadsu));
                 return returnValue;
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -238,12 +238,12 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService remoteService = this.AllocService();
             try
             {
-                List<ISalariePeriodeActivite> returnValue = remoteService.DeclarationDADSUManagerGetPeriodesActivitesSalarieDADSU(remotingContext, dadsuBase, GetRemoteKey((UbiTransactable)salarieDadsu), dateDebut, dateFin, guidEtablissementsInclus);
+                List<ISalariePeriodeActivite> returnValue = remoteService.DeclarationDADSUManagerGetPeriodesActivitesSalarieDADSU(remotingContext, dadsuBase, GetRemoteKey(salarieDadsu), dateDebut, dateFin, guidEtablissementsInclus);
                 return returnValue;
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -257,12 +257,12 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService remoteService = this.AllocService();
             try
             {
-                List<ISalarie> returnValue = remoteService.DeclarationDADSUManagerGetSalariesDADSUFraction(remotingContext, guidEtablissementsInclus, fraction, GetRemoteKey((UbiTransactable)dadsu));
+                List<ISalarie> returnValue = remoteService.DeclarationDADSUManagerGetSalariesDADSUFraction(remotingContext, guidEtablissementsInclus, fraction, GetRemoteKey(dadsu));
                 return returnValue;
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -281,7 +281,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -299,7 +299,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -313,12 +313,12 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService remoteService = this.AllocService();
             try
             {
-                List<ISalariePeriodeActivite> returnValue = remoteService.DeclarationDADSUManagerGetPeriodesActivitesSalarieAED(remotingContext, dadsuBase, GetRemoteKey((UbiTransactable)salarieDadsu), dateDebut, dateFinContrat, dateDernierJourTravaille);
+                List<ISalariePeriodeActivite> returnValue = remoteService.DeclarationDADSUManagerGetPeriodesActivitesSalarieAED(remotingContext, dadsuBase, GetRemoteKey(salarieDadsu), dateDebut, dateFinContrat, dateDernierJourTravaille);
                 return returnValue;
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -337,7 +337,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -356,7 +356,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -383,7 +383,7 @@ namespace AlteTra.Velnefen.Main
             finally
             {
                 // The service is freed as soon as BeginInvoke returns.
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -400,7 +400,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
         #endregion
@@ -415,12 +415,12 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService remoteService = this.AllocService();
             try
             {
-                ISalarieDADSURubrique returnValue = (ISalarieDADSURubrique)this.GetProxy(remoteService.DeclarationDADSUManagerCreationOuArchivageSalarieDADSURubrique(remotingContext, GetRemoteKey((UbiTransactable)salarie), GetRemoteKey((UbiTransactable)sdr), val, date, numero, useDateFin));
+                ISalarieDADSURubrique returnValue = (ISalarieDADSURubrique)this.GetProxy(remoteService.DeclarationDADSUManagerCreationOuArchivageSalarieDADSURubrique(remotingContext, GetRemoteKey(salarie), GetRemoteKey(sdr), val, date, numero, useDateFin));
                 return returnValue;
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -434,11 +434,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService remoteService = this.AllocService();
             try
             {
-                remoteService.DeclarationDADSUManagerCreationOuArchivageEtablissementDasuRubrique(remotingContext, GetRemoteKey((UbiTransactable)etablissementDadsu), nomVariableDadsu, valeur, dateFin);
+                remoteService.DeclarationDADSUManagerCreationOuArchivageEtablissementDasuRubrique(remotingContext, GetRemoteKey(etablissementDadsu), nomVariableDadsu, valeur, dateFin);
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -459,7 +459,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
         #endregion
@@ -480,7 +480,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -497,7 +497,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -513,7 +513,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
         #endregion
@@ -533,7 +533,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -543,11 +543,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService remoteService = this.AllocService();
             try
             {
-                remoteService.PaiementsManagerGenereCFONB(remotingContext, GetRemoteKey((UbiTransactable)paiement));
+                remoteService.PaiementsManagerGenereCFONB(remotingContext, GetRemoteKey(paiement));
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -562,12 +562,12 @@ namespace AlteTra.Velnefen.Main
             {
                 // paiementEmetteur must derive from UbiTransactable, or the cast throws before any
                 // remote call is made.
-                byte[] returnValue = remoteService.PaiementsManagerGenereCFONBEmetteur(remotingContext, GetRemoteKey((UbiTransactable)paiementEmetteur));
+                byte[] returnValue = remoteService.PaiementsManagerGenereCFONBEmetteur(remotingContext, GetRemoteKey(paiementEmetteur));
                 return returnValue;
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -581,7 +581,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -591,11 +591,11 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService remoteService = this.AllocService();
             try
             {
-                remoteService.PaiementsManagerGenereSEPA(remotingContext, GetRemoteKey((UbiTransactable)paiement));
+                remoteService.PaiementsManagerGenereSEPA(remotingContext, GetRemoteKey(paiement));
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -608,12 +608,12 @@ namespace AlteTra.Velnefen.Main
             IPaieRemoteService remoteService = this.AllocService();
             try
             {
-                byte[] returnValue = remoteService.PaiementsManagerGenereSEPAEmetteur(remotingContext, GetRemoteKey((UbiTransactable)paiementEmetteur));
+                byte[] returnValue = remoteService.PaiementsManagerGenereSEPAEmetteur(remotingContext, GetRemoteKey(paiementEmetteur));
                 return returnValue;
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -628,7 +628,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -643,7 +643,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -657,7 +657,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -672,7 +672,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -687,7 +687,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -705,7 +705,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -722,7 +722,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -739,7 +739,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 
@@ -755,7 +755,7 @@ namespace AlteTra.Velnefen.Main
             } // try
             finally
             {
-                this.FreeService((UbiRemoteService)remoteService);
+                this.FreeService(remoteService);
             } // finally
         }
 

@@ -58,7 +58,7 @@ namespace AlteTra.Velnefen.Main
                 // InvalidCastException if AllocService ever returns an IPaieRemoteService of
                 // another type, and that exception then replaces any exception thrown by the
                 // remote call.
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -82,7 +82,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -103,7 +103,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -120,7 +120,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -139,7 +139,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -157,7 +157,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -175,7 +175,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -191,7 +191,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -207,7 +207,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -225,7 +225,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -244,7 +244,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -262,7 +262,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -280,7 +280,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -298,7 +298,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -316,7 +316,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -329,11 +329,11 @@ namespace AlteTra.Velnefen.Main
                 // Local entities are not sent over the wire. The establishment is cast to
                 // UbiTransactable and reduced to its remote key by GetRemoteKey. The cast throws
                 // InvalidCastException for any IEtablissement that is not a UbiTransactable.
-                return (IPaieTransactable)GetProxy(proxy.DeclarationDSNManagerGetIdentiteBancaireSpecifiqueIM(ctx, GetRemoteKey((UbiTransactable)etablissementSalarie)));
+                return (IPaieTransactable)GetProxy(proxy.DeclarationDSNManagerGetIdentiteBancaireSpecifiqueIM(ctx, GetRemoteKey(etablissementSalarie)));
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -345,11 +345,11 @@ namespace AlteTra.Velnefen.Main
             {
                 // Same key conversion as in DeclarationDSNManagerGetIdentiteBancaireSpecifiqueIM.
                 // The payment type is an enum and is sent by value.
-                return (IPaieTransactable)GetProxy(proxy.DeclarationDSNManagerGetIdentiteBancaireSpecifiqueByType(ctx, typePaiement, GetRemoteKey((UbiTransactable)etablissementSalarie)));
+                return (IPaieTransactable)GetProxy(proxy.DeclarationDSNManagerGetIdentiteBancaireSpecifiqueByType(ctx, typePaiement, GetRemoteKey(etablissementSalarie)));
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -367,7 +367,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -385,7 +385,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -406,7 +406,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -424,7 +424,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion
@@ -443,7 +443,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -461,7 +461,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion
@@ -481,7 +481,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -500,7 +500,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion
@@ -520,7 +520,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -539,7 +539,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion
@@ -559,7 +559,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -577,7 +577,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion
@@ -598,7 +598,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -616,7 +616,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion
@@ -636,7 +636,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -654,7 +654,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion
@@ -674,7 +674,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -692,7 +692,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion
@@ -712,7 +712,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -731,7 +731,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion
@@ -751,7 +751,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -769,7 +769,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion
@@ -788,7 +788,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -806,7 +806,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -824,7 +824,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -842,7 +842,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
 
@@ -861,7 +861,7 @@ namespace AlteTra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)proxy);
+                FreeService(proxy);
             }
         }
         #endregion

@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.Main
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
          // AllocService is called outside the try. If it throws, the finally block never runs,
          // which is correct because no service was obtained.
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // Only the RemoteKey of the cumul crosses the wire, so the instance must derive from
@@ -38,7 +38,7 @@ namespace AlteTra.Velnefen.Main
          {
             // Runs on success and on any exception thrown by the remote call or the casts. Every
             // path that got a service from AllocService returns it here.
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -52,7 +52,7 @@ namespace AlteTra.Velnefen.Main
          // This has the same shape as CumulGetSousCumulsAssocies. Only the remote operation
          // differs.
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // A null cumulInstance makes the RemoteKey read throw a NullReferenceException inside
@@ -61,7 +61,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -74,7 +74,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IVariableReelleDto> VariableChercheVariablesReellesLiees(AlteTra.Model.PlanPaie.IVariable variableInstance, AlteTra.Model.PlanPaie.TypeProfilEnum typeProfil, AlteTra.Model.PlanPaie.TousProfilsEnum typeListe)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // typeProfil and typeListe are passed through unchanged. Any filtering on profile
@@ -83,7 +83,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -95,7 +95,7 @@ namespace AlteTra.Velnefen.Main
       public AlteTra.Model.PlanPaie.IAssociationGroupeVariable VariableGetAssociationGroupeVariableByGroupe(AlteTra.Model.PlanPaie.IVariable variableInstance, System.Guid idGroupe)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // This returns a single object through GetProxy instead of a collection. Its result is
@@ -105,7 +105,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -116,7 +116,7 @@ namespace AlteTra.Velnefen.Main
       public void VariableRecopie(AlteTra.Model.PlanPaie.IVariable variableInstance, System.Guid idVariable)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // This is a void call with no result to convert. Its only effect is on the remote
@@ -125,7 +125,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -136,7 +136,7 @@ namespace AlteTra.Velnefen.Main
       public void VariableInitialiseEdition(AlteTra.Model.PlanPaie.IVariable variableInstance, AlteTra.Model.PlanPaie.Editions.IListeVariables etatVariable)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // etatVariable is handed to the service as it is. Whatever the service fills in or
@@ -145,7 +145,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -157,7 +157,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IAssociationCumulVariable> VariableGetAssociationsCumulVariable(AlteTra.Model.PlanPaie.IVariable variableInstance, Boolean filtreVersion)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // filtreVersion is forwarded as a plain Boolean. The relay applies no version
@@ -166,7 +166,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -178,7 +178,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IAssociationProfilVariable> VariableGetAssociationsProfilVariable(AlteTra.Model.PlanPaie.IVariable variableInstance, Boolean filtreVersion)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The result is cast to UbiList of IAssociationProfilVariable. A mismatch between the
@@ -188,7 +188,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -200,7 +200,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IElementProfilVariable> VariableGetElementsProfilVariable(AlteTra.Model.PlanPaie.IVariable variableInstance, Boolean filtreVersion)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The key of the variable is sent, while the element type returned is
@@ -209,7 +209,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -221,7 +221,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.ICumulVariable> VariableGetCumulVariables(AlteTra.Model.PlanPaie.IVariable variableInstance, Boolean filtreVersion)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // This is the same pattern as the other variable queries. Only the returned element
@@ -230,7 +230,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -242,7 +242,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IProfil> VariableGetProfils(AlteTra.Model.PlanPaie.IVariable variableInstance, Boolean filtreVersion)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // VariableGetProfils and VariableGetProfilsModificateurs share one signature and
@@ -252,7 +252,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -264,7 +264,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IProfil> VariableGetProfilsModificateurs(AlteTra.Model.PlanPaie.IVariable variableInstance, Boolean filtreVersion)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // This calls the remote operation of the same name. The result type IProfil matches
@@ -273,7 +273,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -284,7 +284,7 @@ namespace AlteTra.Velnefen.Main
       public void ProfilModeleInitialiseEdition(AlteTra.Model.PlanPaie.IProfilModele profilModeleInstance, AlteTra.Model.PlanPaie.Editions.IListeProfilsModeles etatProfilModele)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The key of the profil modèle is sent together with the report parameters. This is a
@@ -293,7 +293,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -306,7 +306,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.ICompteurReelDto> CompteurChercheCompteursReelsLies(AlteTra.Model.PlanPaie.ICompteur compteurInstance, AlteTra.Model.PlanPaie.TypeProfilEnum typeProfil, AlteTra.Model.PlanPaie.TousProfilsEnum typeListe)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // This mirrors VariableChercheVariablesReellesLiees for counters. typeProfil and
@@ -315,7 +315,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -327,7 +327,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IElementProfilCompteur> CompteurGetElementsProfilCompteur(AlteTra.Model.PlanPaie.ICompteur compteurInstance, Boolean filtreVersion)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The compteur key is what gets sent to the service.
@@ -335,7 +335,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -349,7 +349,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.ICompteurReelDto> ProfilChercheCompteursReelsByThemeGroupe(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Collections.Generic.List<System.String> themes, System.Collections.Generic.List<System.String> groupes, Valdera.Kernel.DateTime.UbiDate dateEffet)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The themes and groupes lists are passed as given. An empty or null list is
@@ -358,7 +358,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -372,7 +372,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IProfil> ProfilChercheProfilsLies(AlteTra.Model.PlanPaie.IProfil profilInstance, Valdera.Kernel.DateTime.UbiDate dateEffet)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // Which profiles count as linkable at dateEffet is decided remotely. The relay returns
@@ -381,7 +381,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -393,7 +393,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IProfilModele> ProfilChercheProfilsModelesDisponiblesSortedByCode(AlteTra.Model.PlanPaie.IProfil profilInstance, Valdera.Kernel.DateTime.UbiDate dateEffet)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The ordering by code that the name promises comes from the remote service. The relay
@@ -402,7 +402,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -414,7 +414,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IRubriqueReelleDto> ProfilChercheRubriquesReellesSortedByCode(AlteTra.Model.PlanPaie.IProfil profilInstance, Valdera.Kernel.DateTime.UbiDate dateEffet)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // This is sorted by code remotely. Its companion
@@ -424,7 +424,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -436,7 +436,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IRubriqueReelleDto> ProfilChercheRubriquesReellesSortedByOrdre(AlteTra.Model.PlanPaie.IProfil profilInstance, Valdera.Kernel.DateTime.UbiDate dateEffet)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // This is sorted by rank on the remote side. The relay passes the same arguments as
@@ -445,7 +445,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -457,7 +457,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IRubriqueReelleDto> ProfilChercheRubriquesDisponiblesSortedByCode(AlteTra.Model.PlanPaie.IProfil profilInstance, Valdera.Kernel.DateTime.UbiDate dateEffet)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // This differs from ProfilChercheRubriquesReellesSortedByCode only in the remote
@@ -466,7 +466,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -479,7 +479,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IVariableReelleDto> ProfilChercheVariablesReellesByCode(AlteTra.Model.PlanPaie.IProfil profilInstance, System.String aliasUnique, Valdera.Kernel.DateTime.UbiDate dateEffet)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // aliasUnique is forwarded as a string without trimming or validation.
@@ -487,7 +487,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -501,7 +501,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IVariableReelleDto> ProfilChercheVariablesReellesByNiveau(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Boolean toutes, AlteTra.Model.PlanPaie.TypeProfilEnum niveau, Valdera.Kernel.DateTime.UbiDate dateEffet)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // toutes switches between an exact level match and higher levels. The meaning lives
@@ -510,7 +510,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -524,7 +524,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IVariableReelleDto> ProfilChercheVariablesReellesByThemeGroupe(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Collections.Generic.List<System.String> themes, System.Collections.Generic.List<System.String> groupes, Valdera.Kernel.DateTime.UbiDate dateEffet)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // This is the variable counterpart of ProfilChercheCompteursReelsByThemeGroupe. The
@@ -533,7 +533,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -551,7 +551,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IElementReel> ProfilFrontChercheElementsReels(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Nullable<System.Guid> idElement, System.String[] themes, System.String[] groupes, System.Boolean valeurCalculee, System.Boolean favoris, Valdera.Kernel.DateTime.UbiDate dateEffet, System.Boolean avecParametrage)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // idElement is nullable. Null is sent as such and asks the service for every element
@@ -560,7 +560,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -575,7 +575,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IRubriqueReelleDto> ProfilFrontChercheRubriquesReelles(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Nullable<System.Guid> idRubrique, System.Boolean valeurCalculee, Valdera.Kernel.DateTime.UbiDate dateEffet, System.Boolean avecParametrage)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // A null idRubrique asks for every rubrique réelle linked to the profile at dateEffet.
@@ -584,7 +584,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -602,7 +602,7 @@ namespace AlteTra.Velnefen.Main
       public UbiList<AlteTra.Model.PlanPaie.IVariableReelleDto> ProfilFrontChercheVariablesReelles(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Nullable<System.Guid> idVariable, System.String[] themes, System.String[] groupes, System.Boolean valeurCalculee, System.Boolean favoris, Valdera.Kernel.DateTime.UbiDate dateEffet, System.Boolean avecParametrage)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // This has the same argument order as ProfilFrontChercheElementsReels. Care is needed
@@ -611,7 +611,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -624,7 +624,7 @@ namespace AlteTra.Velnefen.Main
       public Boolean ProfilEcritCompteurReel(AlteTra.Model.PlanPaie.IProfil profilInstance, AlteTra.Model.PlanPaie.ICompteurReelDto oldCompteurReel, AlteTra.Model.PlanPaie.ICompteurReelDto newCompteurReel)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // Both DTOs are sent as they are. A null oldCompteurReel selects deletion of
@@ -634,7 +634,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -647,7 +647,7 @@ namespace AlteTra.Velnefen.Main
       public Boolean ProfilEcritRubriqueReelle(AlteTra.Model.PlanPaie.IProfil profilInstance, AlteTra.Model.PlanPaie.IRubriqueReelleDto oldRubriqueReelle, AlteTra.Model.PlanPaie.IRubriqueReelleDto newRubriqueReelle)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The same write-or-delete rule applies: a null oldRubriqueReelle makes the service
@@ -656,7 +656,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -669,7 +669,7 @@ namespace AlteTra.Velnefen.Main
       public Boolean ProfilEcritVariableReelle(AlteTra.Model.PlanPaie.IProfil profilInstance, AlteTra.Model.PlanPaie.IVariableReelleDto oldVariableReelle, AlteTra.Model.PlanPaie.IVariableReelleDto newVariableReelle)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // A null oldVariableReelle turns this write into a deletion of newVariableReelle. The
@@ -678,7 +678,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -690,7 +690,7 @@ namespace AlteTra.Velnefen.Main
       public AlteTra.Model.PlanPaie.IAssociationProfilRub ProfilGetAssociationProfilRubriqueByRubrique(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Guid idRubrique)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // A single association is looked up by idRubrique and wrapped through GetProxy. A
@@ -700,7 +700,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -712,7 +712,7 @@ namespace AlteTra.Velnefen.Main
       public AlteTra.Model.PlanPaie.IAssociationProfilSousProfil ProfilGetAssociationProfilSousProfilBySousProfil(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Guid idSousProfil)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The lookup is by the id of the sub-profile, not by the id of the association.
@@ -720,7 +720,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -732,7 +732,7 @@ namespace AlteTra.Velnefen.Main
       public AlteTra.Model.PlanPaie.IAssociationProfilSousProfil ProfilGetAssociationProfilSousProfilByPriorite(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Int32 priorite)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The lookup is by priority. priorite is passed as an Int32 with no range check.
@@ -740,7 +740,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -752,7 +752,7 @@ namespace AlteTra.Velnefen.Main
       public AlteTra.Model.PlanPaie.IElementProfilCompteur ProfilGetElementProfilCompteurByCompteur(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Guid idCompteur)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The lookup is by counter id. The proxied result is cast to IElementProfilCompteur.
@@ -760,7 +760,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -772,7 +772,7 @@ namespace AlteTra.Velnefen.Main
       public AlteTra.Model.PlanPaie.IElementProfilRub ProfilGetElementProfilRubriqueByRubrique(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Guid idRubrique)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The lookup is by rubrique id. This returns the element, while
@@ -781,7 +781,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
       /// <summary>
@@ -793,7 +793,7 @@ namespace AlteTra.Velnefen.Main
       public AlteTra.Model.PlanPaie.IElementProfilVariable ProfilGetElementProfilVariableByVariable(AlteTra.Model.PlanPaie.IProfil profilInstance, System.Guid idVariable)
       {
          Valdera.Kernel.Remoting.UbiRemotingContext remotingContext = GetContext();
-         AlteTra.Model.Main.IPaieRemoteService theService = ((AlteTra.Model.Main.IPaieRemoteService)(AllocService()));
+         AlteTra.Model.Main.IPaieRemoteService theService = AllocService();
          try
          {
             // The lookup is by variable id. This returns the profile/variable element through
@@ -802,7 +802,7 @@ namespace AlteTra.Velnefen.Main
          }
          finally
          {
-            FreeService((Valdera.Kernel.Remoting.UbiRemoteService)theService);
+            FreeService(theService);
          }
       }
    }

@@ -43,7 +43,7 @@ namespace AlteTra.Velnefen.Main
                     // The cast to UbiTransactable is explicit, so a returned association that is
                     // not an UbiTransactable fails here instead of producing a key. A null
                     // association passes through the cast as null.
-                    return (SbfRemoteAgent.GetRemoteKey((UbiTransactable)groupeVariableInstance.GetAssociationGroupeCumulByOrdre(ordre)));
+                    return (SbfRemoteAgent.GetRemoteKey(groupeVariableInstance.GetAssociationGroupeCumulByOrdre(ordre)));
                 }
                 catch (Exception exception)
                 {
@@ -77,7 +77,7 @@ namespace AlteTra.Velnefen.Main
                     // The result is cast to UbiCollection before conversion, so the collection the
                     // model returns must be an UbiCollection. Any other collection type makes the
                     // call fail with InvalidCastException.
-                    return (((UbiCollection)groupeVariableInstance.GetAssociationsGroupeCumulByOrdre()).ToRemoteCollection());
+                    return (groupeVariableInstance.GetAssociationsGroupeCumulByOrdre().ToRemoteCollection());
                 }
                 catch (Exception exception)
                 {
@@ -107,7 +107,7 @@ namespace AlteTra.Velnefen.Main
                     // The group identifier is passed as given. An identifier matching no
                     // association yields whatever the model returns, and that result goes through
                     // the UbiTransactable cast.
-                    return (SbfRemoteAgent.GetRemoteKey((UbiTransactable)themeVariableInstance.GetAssociationThemeGroupeByGroupe(idGroupe)));
+                    return (SbfRemoteAgent.GetRemoteKey(themeVariableInstance.GetAssociationThemeGroupeByGroupe(idGroupe)));
 
                 }
                 catch (Exception exception)
@@ -135,7 +135,7 @@ namespace AlteTra.Velnefen.Main
                     IThemeVariable themeVariableInstance = (IThemeVariable)this.ResolveRemoteKey(themeVariableInstanceKey);
 
                     // The priority value is passed without any range check at this level.
-                    return (SbfRemoteAgent.GetRemoteKey((UbiTransactable)themeVariableInstance.GetAssociationThemeGroupeByPriorite(priorite)));
+                    return (SbfRemoteAgent.GetRemoteKey(themeVariableInstance.GetAssociationThemeGroupeByPriorite(priorite)));
                 }
                 catch (Exception exception)
                 {
@@ -281,7 +281,7 @@ namespace AlteTra.Velnefen.Main
 
                     // The lookup by variable identifier follows the same cast rule as the other
                     // single-association lookups.
-                    return (SbfRemoteAgent.GetRemoteKey((UbiTransactable)cumulVariableInstance.GetAssociationCumulVariableByVariable(idVariable)));
+                    return (SbfRemoteAgent.GetRemoteKey(cumulVariableInstance.GetAssociationCumulVariableByVariable(idVariable)));
                 }
                 catch (Exception exception)
                 {
@@ -310,7 +310,7 @@ namespace AlteTra.Velnefen.Main
                     ICumulVariable cumulVariableInstance = (ICumulVariable)this.ResolveRemoteKey(cumulVariableInstanceKey);
 
                     // The lookup by sub cumulative total identifier uses the same cast rule.
-                    return (SbfRemoteAgent.GetRemoteKey((UbiTransactable)cumulVariableInstance.GetAssociationCumulVariableSousCumulVariableBySousCumulVariable(idSousCumulVariable)));
+                    return (SbfRemoteAgent.GetRemoteKey(cumulVariableInstance.GetAssociationCumulVariableSousCumulVariableBySousCumulVariable(idSousCumulVariable)));
                 }
                 catch (Exception exception)
                 {
@@ -365,7 +365,7 @@ namespace AlteTra.Velnefen.Main
                     ICumulVariable cumulVariableInstance = (ICumulVariable)this.ResolveRemoteKey(cumulVariableInstanceKey);
                     // filtreVersion is forwarded unchanged. Whatever filtering it triggers happens
                     // in the model.
-                    return (((UbiCollection)cumulVariableInstance.GetAssociationsCumulVariable(filtreVersion)).ToRemoteCollection());
+                    return (cumulVariableInstance.GetAssociationsCumulVariable(filtreVersion).ToRemoteCollection());
                 }
                 catch (Exception exception)
                 {
@@ -395,7 +395,7 @@ namespace AlteTra.Velnefen.Main
 
                     // The direct associations to sub cumulative totals are converted the same way
                     // as the other collections. Each must be an UbiCollection.
-                    return (((UbiCollection)cumulVariableInstance.GetAssociationsCumulVariableSousCumulVariable(filtreVersion)).ToRemoteCollection());
+                    return (cumulVariableInstance.GetAssociationsCumulVariableSousCumulVariable(filtreVersion).ToRemoteCollection());
                 }
                 catch (Exception exception)
                 {
@@ -424,7 +424,7 @@ namespace AlteTra.Velnefen.Main
                     ICumulVariable cumulVariableInstance = (ICumulVariable)this.ResolveRemoteKey(cumulVariableInstanceKey);
                     // This returns the inverse associations, seen from the sub cumulative total
                     // side. Its filtreVersion is forwarded as is.
-                    return (((UbiCollection)cumulVariableInstance.GetAssociationsSousCumulVariableCumulVariable(filtreVersion)).ToRemoteCollection());
+                    return (cumulVariableInstance.GetAssociationsSousCumulVariableCumulVariable(filtreVersion).ToRemoteCollection());
                 }
                 catch (Exception exception)
                 {
@@ -454,7 +454,7 @@ namespace AlteTra.Velnefen.Main
 
                     // The associated sub cumulative totals go through the same UbiCollection cast
                     // and conversion.
-                    return (((UbiCollection)cumulVariableInstance.GetSousCumulVariablesAssocies(filtreVersion)).ToRemoteCollection());
+                    return (cumulVariableInstance.GetSousCumulVariablesAssocies(filtreVersion).ToRemoteCollection());
                 }
                 catch (Exception exception)
                 {
@@ -480,7 +480,7 @@ namespace AlteTra.Velnefen.Main
                     ICumulVariable cumulVariableInstance = (ICumulVariable)this.ResolveRemoteKey(cumulVariableInstanceKey);
                     // The associated variables are read with the caller's filtreVersion and
                     // converted to a remote collection.
-                    return (((UbiCollection)cumulVariableInstance.GetVariablesAssociees(filtreVersion)).ToRemoteCollection());
+                    return (cumulVariableInstance.GetVariablesAssociees(filtreVersion).ToRemoteCollection());
                 }
                 catch (Exception exception)
                 {
@@ -506,7 +506,7 @@ namespace AlteTra.Velnefen.Main
                     ICumulVariable cumulVariableInstance = (ICumulVariable)this.ResolveRemoteKey(cumulVariableInstanceKey);
                     // The cumulative totals are returned as a remote collection, with the same
                     // cast rule.
-                    return (((UbiCollection)cumulVariableInstance.GetCumulVariables(filtreVersion)).ToRemoteCollection());
+                    return (cumulVariableInstance.GetCumulVariables(filtreVersion).ToRemoteCollection());
                 }
                 catch (Exception exception)
                 {
@@ -534,7 +534,7 @@ namespace AlteTra.Velnefen.Main
                     IRisque risqueInstance = (IRisque)this.ResolveRemoteKey(risqueInstanceKey);
                     // Sub risks come back as a remote collection. The model result must be an
                     // UbiCollection.
-                    return (((UbiCollection)risqueInstance.GetSousRisques()).ToRemoteCollection());
+                    return (risqueInstance.GetSousRisques().ToRemoteCollection());
                 }
                 catch (Exception exception)
                 {
@@ -562,7 +562,7 @@ namespace AlteTra.Velnefen.Main
                     ISousRisque sousRisqueInstance = (ISousRisque)this.ResolveRemoteKey(sousRisqueInstanceKey);
                     // Rubriques linked to the sub risk are converted the same way as the other
                     // collections.
-                    return (((UbiCollection)sousRisqueInstance.GetRubriques()).ToRemoteCollection());
+                    return (sousRisqueInstance.GetRubriques().ToRemoteCollection());
                 }
                 catch (Exception exception)
                 {
@@ -756,7 +756,7 @@ namespace AlteTra.Velnefen.Main
                     // The object created by GenererDUE is returned only as a remote key, through
                     // the same UbiTransactable cast as the other lookups. A created object of
                     // another type makes the call fail after GenererDUE has already run.
-                    return (SbfRemoteAgent.GetRemoteKey((UbiTransactable)salarieInstance.GenererDUE()));
+                    return (SbfRemoteAgent.GetRemoteKey(salarieInstance.GenererDUE()));
 
                 }
                 catch (Exception exception)

@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.Main
             using (RemoteCall call = new RemoteCall(this, context, RemoteOperationEnum.RemoteMethod))
                 try
                 {
-                    return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDSIJManager.NouvelleDSIJ((ISalarie)ResolveRemoteKey(salarieKey), dateDebut, dateFin));
+                    return GetRemoteKey(MainManagerObject.DeclarationDSIJManager.NouvelleDSIJ((ISalarie)ResolveRemoteKey(salarieKey), dateDebut, dateFin));
                 }
                 catch (Exception e)
                 {
@@ -68,7 +68,7 @@ namespace AlteTra.Velnefen.Main
             using (RemoteCall call = new RemoteCall(this, context, RemoteOperationEnum.RemoteMethod))
                 try
                 {
-                    return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDSIJManager.DupliquerDSIJ(idDSIJ, action));
+                    return GetRemoteKey(MainManagerObject.DeclarationDSIJManager.DupliquerDSIJ(idDSIJ, action));
                 }
                 catch (Exception e)
                 {
@@ -110,7 +110,7 @@ namespace AlteTra.Velnefen.Main
             using (RemoteCall call = new RemoteCall(this, context, RemoteOperationEnum.ReadOnly))
                 try
                 {
-                    return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDSIJManager.GetEmetteurPourEtablissementDSIJ((IEtablissement)ResolveRemoteKey(etablissementKey)));
+                    return GetRemoteKey(MainManagerObject.DeclarationDSIJManager.GetEmetteurPourEtablissementDSIJ((IEtablissement)ResolveRemoteKey(etablissementKey)));
                 }
                 catch (Exception e)
                 {
@@ -124,7 +124,7 @@ namespace AlteTra.Velnefen.Main
             using (RemoteCall call = new RemoteCall(this, context, RemoteOperationEnum.ReadOnly))
                 try
                 {
-                    return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDSIJManager.GetEmetteurPourSalarieDSIJ((ISalarie)ResolveRemoteKey(salarieKey)));
+                    return GetRemoteKey(MainManagerObject.DeclarationDSIJManager.GetEmetteurPourSalarieDSIJ((ISalarie)ResolveRemoteKey(salarieKey)));
                 }
                 catch (Exception e)
                 {
@@ -138,7 +138,7 @@ namespace AlteTra.Velnefen.Main
             using (RemoteCall call = new RemoteCall(this, context, RemoteOperationEnum.ReadOnly))
                 try
                 {
-                    return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDSIJManager.GetEmployeurPourEtablissementDSIJ((IEtablissement)ResolveRemoteKey(etablissementKey)));
+                    return GetRemoteKey(MainManagerObject.DeclarationDSIJManager.GetEmployeurPourEtablissementDSIJ((IEtablissement)ResolveRemoteKey(etablissementKey)));
                 }
                 catch (Exception e)
                 {
@@ -152,7 +152,7 @@ namespace AlteTra.Velnefen.Main
             using (RemoteCall call = new RemoteCall(this, context, RemoteOperationEnum.ReadOnly))
                 try
                 {
-                    return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDSIJManager.GetEmployeurPourSalarieDSIJ((ISalarie)ResolveRemoteKey(salarieKey)));
+                    return GetRemoteKey(MainManagerObject.DeclarationDSIJManager.GetEmployeurPourSalarieDSIJ((ISalarie)ResolveRemoteKey(salarieKey)));
                 }
                 catch (Exception e)
                 {
@@ -166,7 +166,7 @@ namespace AlteTra.Velnefen.Main
             using (RemoteCall call = new RemoteCall(this, context, RemoteOperationEnum.ReadOnly))
                 try
                 {
-                    return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDSIJManager.GetSubrogePourEtablissementDSIJ((IEtablissement)ResolveRemoteKey(etablissementKey)));
+                    return GetRemoteKey(MainManagerObject.DeclarationDSIJManager.GetSubrogePourEtablissementDSIJ((IEtablissement)ResolveRemoteKey(etablissementKey)));
                 }
                 catch (Exception e)
                 {
@@ -180,7 +180,7 @@ namespace AlteTra.Velnefen.Main
             using (RemoteCall call = new RemoteCall(this, context, RemoteOperationEnum.ReadOnly))
                 try
                 {
-                    return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDSIJManager.GetSubrogePourSalarieDSIJ((ISalarie)ResolveRemoteKey(salarieKey)));
+                    return GetRemoteKey(MainManagerObject.DeclarationDSIJManager.GetSubrogePourSalarieDSIJ((ISalarie)ResolveRemoteKey(salarieKey)));
                 }
                 catch (Exception e)
                 {

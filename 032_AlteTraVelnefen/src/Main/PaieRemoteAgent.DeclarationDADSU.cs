@@ -307,7 +307,7 @@ namespace AlteTra.Velnefen.Main
           // That key is what the GenerationXML, GenerationTXT and GenerationDAT methods expect as
           // generationEcritureKey. The cast to UbiTransactable throws if the manager returns an
           // object of another type.
-          return GetRemoteKey((UbiTransactable)generationEcriture);
+          return GetRemoteKey(generationEcriture);
         }
         catch (Exception e)
         {
@@ -702,7 +702,7 @@ namespace AlteTra.Velnefen.Main
         {
           // The emitter object stays on the server, and only a remote key to it is returned. The
           // cast to UbiTransactable throws if the manager returns an object of another type.
-          return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDADSUManager.GetEmetteur());
+          return GetRemoteKey(MainManagerObject.DeclarationDADSUManager.GetEmetteur());
         }
         catch (Exception e)
         {
@@ -727,7 +727,7 @@ namespace AlteTra.Velnefen.Main
         {
           // The depositor is returned to the client as a remote key, following the same pattern as
           // for the emitter.
-          return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDADSUManager.GetDeposantDeclaration());
+          return GetRemoteKey(MainManagerObject.DeclarationDADSUManager.GetDeposantDeclaration());
         }
         catch (Exception e)
         {
@@ -752,7 +752,7 @@ namespace AlteTra.Velnefen.Main
         {
           // The declarant is returned to the client as a remote key, following the same pattern as
           // for the emitter.
-          return GetRemoteKey((UbiTransactable)MainManagerObject.DeclarationDADSUManager.GetDeclarantResultat());
+          return GetRemoteKey(MainManagerObject.DeclarationDADSUManager.GetDeclarantResultat());
         }
         catch (Exception e)
         {

@@ -42,7 +42,7 @@ namespace AlteTra.Velnefen.Main
 					// association type stops deriving from UbiTransactable, this cast throws
 					// InvalidCastException inside the try, and the client receives it as a
 					// remoting failure.
-					return GetRemoteKey((UbiTransactable)ecriture.GetAssociationEcritureCumulByCumul(idCumul));
+					return GetRemoteKey(ecriture.GetAssociationEcritureCumulByCumul(idCumul));
 				}
 				catch (Exception E)
 				{
@@ -78,7 +78,7 @@ namespace AlteTra.Velnefen.Main
 
 					// This mirrors the cumul lookup above: resolve the entry, fetch the
 					// association for the given rubrique, and return it as a key.
-					return GetRemoteKey((UbiTransactable)ecriture.GetAssociationEcritureRubByRubrique(idRubrique));
+					return GetRemoteKey(ecriture.GetAssociationEcritureRubByRubrique(idRubrique));
 				}
 				catch (Exception E)
 				{

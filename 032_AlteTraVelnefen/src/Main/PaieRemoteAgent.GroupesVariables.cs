@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.Main
 					// back a key rather than the object itself. If the profile returns an object
 					// of another type, the cast throws and the failure goes to the caller through
 					// the catch below.
-					return GetRemoteKey((UbiTransactable) profil.GetElementProfilVariableByVariable(idVariable));
+					return GetRemoteKey(profil.GetElementProfilVariableByVariable(idVariable));
 				}
 				catch (Exception exception)
 				{
@@ -66,7 +66,7 @@ namespace AlteTra.Velnefen.Main
 					// the profile returns a collection of any other type, the cast throws and the
 					// error reaches the caller through the catch. The same cast is used in every
 					// collection method below.
-					return ((UbiCollection) profil.GetAssociationsProfilRub(filtreVersion)).ToRemoteCollection();
+					return profil.GetAssociationsProfilRub(filtreVersion).ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -83,7 +83,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IProfil profil = (AlteTra.Model.PlanPaie.IProfil) ResolveRemoteKey(profilInstanceKey);
-					return ((UbiCollection) profil.GetAssociationsProfilSousProfil(filtreVersion)).ToRemoteCollection();
+					return profil.GetAssociationsProfilSousProfil(filtreVersion).ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -100,7 +100,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IProfil profil = (AlteTra.Model.PlanPaie.IProfil) ResolveRemoteKey(profilInstanceKey);
-					return ((UbiCollection) profil.GetAssociationsProfilVariable(filtreVersion)).ToRemoteCollection();
+					return profil.GetAssociationsProfilVariable(filtreVersion).ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -117,7 +117,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IProfil profil = (AlteTra.Model.PlanPaie.IProfil) ResolveRemoteKey(profilInstanceKey);
-					return ((UbiCollection) profil.GetElementsProfilRub(filtreVersion)).ToRemoteCollection();
+					return profil.GetElementsProfilRub(filtreVersion).ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -134,7 +134,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IProfil profil = (AlteTra.Model.PlanPaie.IProfil) ResolveRemoteKey(profilInstanceKey);
-					return ((UbiCollection) profil.GetElementsProfilVariable(filtreVersion)).ToRemoteCollection();
+					return profil.GetElementsProfilVariable(filtreVersion).ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -151,7 +151,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IProfil profil = (AlteTra.Model.PlanPaie.IProfil) ResolveRemoteKey(profilInstanceKey);
-					return ((UbiCollection) profil.GetRubriquesAssociees(filtreVersion)).ToRemoteCollection();
+					return profil.GetRubriquesAssociees(filtreVersion).ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -168,7 +168,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IProfil profil = (AlteTra.Model.PlanPaie.IProfil) ResolveRemoteKey(profilInstanceKey);
-					return ((UbiCollection) profil.GetRubriquesModifiees(filtreVersion)).ToRemoteCollection();
+					return profil.GetRubriquesModifiees(filtreVersion).ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -185,7 +185,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IProfil profil = (AlteTra.Model.PlanPaie.IProfil) ResolveRemoteKey(profilInstanceKey);
-					return ((UbiCollection) profil.GetSousProfilsAssocies(filtreVersion)).ToRemoteCollection();
+					return profil.GetSousProfilsAssocies(filtreVersion).ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -202,7 +202,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IProfil profil = (AlteTra.Model.PlanPaie.IProfil) ResolveRemoteKey(profilInstanceKey);
-					return ((UbiCollection) profil.GetVariablesAssociees(filtreVersion)).ToRemoteCollection();
+					return profil.GetVariablesAssociees(filtreVersion).ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -219,7 +219,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IProfil profil = (AlteTra.Model.PlanPaie.IProfil) ResolveRemoteKey(profilInstanceKey);
-					return ((UbiCollection) profil.GetVariablesModifiees(filtreVersion)).ToRemoteCollection();
+					return profil.GetVariablesModifiees(filtreVersion).ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -288,7 +288,7 @@ namespace AlteTra.Velnefen.Main
 					// A key for any object other than an IGroupeVariable makes this cast throw,
 					// and the failure is reported through the catch below.
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return GetRemoteKey((UbiTransactable) groupeVariable.GetAssociationGroupeVariableByVariable(idVariable));
+					return GetRemoteKey(groupeVariable.GetAssociationGroupeVariableByVariable(idVariable));
 				}
 				catch (Exception exception)
 				{
@@ -309,7 +309,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return GetRemoteKey((UbiTransactable) groupeVariable.GetAssociationGroupeVariableByOrdre(ordre));
+					return GetRemoteKey(groupeVariable.GetAssociationGroupeVariableByOrdre(ordre));
 				}
 				catch (Exception exception)
 				{
@@ -326,7 +326,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return GetRemoteKey((UbiTransactable) groupeVariable.GetAssociationThemeGroupeByTheme(idTheme));
+					return GetRemoteKey(groupeVariable.GetAssociationThemeGroupeByTheme(idTheme));
 				}
 				catch (Exception exception)
 				{
@@ -343,7 +343,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return GetRemoteKey((UbiTransactable) groupeVariable.GetAssociationGroupeRubriqueByRubrique(idRubrique));
+					return GetRemoteKey(groupeVariable.GetAssociationGroupeRubriqueByRubrique(idRubrique));
 				}
 				catch (Exception exception)
 				{
@@ -360,7 +360,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return GetRemoteKey((UbiTransactable) groupeVariable.GetAssociationGroupeRubriqueByOrdre(ordre));
+					return GetRemoteKey(groupeVariable.GetAssociationGroupeRubriqueByOrdre(ordre));
 				}
 				catch (Exception exception)
 				{
@@ -377,7 +377,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return GetRemoteKey((UbiTransactable) groupeVariable.GetAssociationGroupeCompteurByCompteur(idCompteur));
+					return GetRemoteKey(groupeVariable.GetAssociationGroupeCompteurByCompteur(idCompteur));
 				}
 				catch (Exception exception)
 				{
@@ -394,7 +394,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return GetRemoteKey((UbiTransactable) groupeVariable.GetAssociationGroupeCompteurByOrdre(ordre));
+					return GetRemoteKey(groupeVariable.GetAssociationGroupeCompteurByOrdre(ordre));
 				}
 				catch (Exception exception)
 				{
@@ -438,7 +438,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return ((UbiCollection) groupeVariable.GetAssociationsGroupeVariableByOrdre()).ToRemoteCollection();
+					return groupeVariable.GetAssociationsGroupeVariableByOrdre().ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -455,7 +455,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return ((UbiCollection) groupeVariable.GetAssociationsGroupeRubriqueByOrdre()).ToRemoteCollection();
+					return groupeVariable.GetAssociationsGroupeRubriqueByOrdre().ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -472,7 +472,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return ((UbiCollection) groupeVariable.GetAssociationsGroupeCompteurByOrdre()).ToRemoteCollection();
+					return groupeVariable.GetAssociationsGroupeCompteurByOrdre().ToRemoteCollection();
 				}
 				catch (Exception exception)
 				{
@@ -493,7 +493,7 @@ namespace AlteTra.Velnefen.Main
 				try
 				{
 					AlteTra.Model.PlanPaie.IGroupeVariable groupeVariable = (AlteTra.Model.PlanPaie.IGroupeVariable) ResolveRemoteKey(groupeVariableInstanceKey);
-					return GetRemoteKey((UbiTransactable) groupeVariable.GetAssociationGroupeCumulByCumul(idCumul));
+					return GetRemoteKey(groupeVariable.GetAssociationGroupeCumulByCumul(idCumul));
 				}
 				catch (Exception exception)
 				{

@@ -53,7 +53,7 @@ namespace AlteTra.Velnefen.Main
                 try
                 {
                     IImport import = MainManagerObject.ImportPaieManager.AjouteImport(fichierXML, ref errorContainer, affichage);
-                    return import == null ? null : GetRemoteKey((UbiTransactable)import);
+                    return import == null ? null : GetRemoteKey(import);
                 }
                 catch (Exception exception)
                 {

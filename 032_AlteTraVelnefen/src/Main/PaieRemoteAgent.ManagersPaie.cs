@@ -67,7 +67,7 @@ namespace AlteTra.Velnefen.Main
 
           // The returned object is cast to UbiTransactable so it can be turned into a remote key.
           // A result that is not a UbiTransactable throws InvalidCastException here.
-          return GetRemoteKey((UbiTransactable)parametrageDSNIdentiteBancaireInstance.GetAutreBanque());
+          return GetRemoteKey(parametrageDSNIdentiteBancaireInstance.GetAutreBanque());
         }
         catch (Exception ex) { remoteCall.Exception = ex; throw RemotingException(context, ex); }
       }
@@ -131,7 +131,7 @@ namespace AlteTra.Velnefen.Main
 
           // Same conversion as in the non-specific variant, but the other bank is looked up for
           // the given specific setting id.
-          return GetRemoteKey((UbiTransactable)parametrageDSNIdentiteBancaireSpecifiqueInstance.GetAutreBanque(idParametrageDSNIdentiteBancaireSpecifique));
+          return GetRemoteKey(parametrageDSNIdentiteBancaireSpecifiqueInstance.GetAutreBanque(idParametrageDSNIdentiteBancaireSpecifique));
         }
         catch (Exception ex) { remoteCall.Exception = ex; throw RemotingException(context, ex); }
       }
@@ -336,7 +336,7 @@ namespace AlteTra.Velnefen.Main
         {
           // The initial payroll plan goes back to the client as a remote key, using the same
           // UbiTransactable cast as the other key-returning methods.
-          return GetRemoteKey((UbiTransactable)MainManagerObject.PlanPaieManager.GetPlanPaieInitial());
+          return GetRemoteKey(MainManagerObject.PlanPaieManager.GetPlanPaieInitial());
         }
         catch (Exception ex) { remoteCall.Exception = ex; throw RemotingException(context, ex); }
       }
@@ -430,7 +430,7 @@ namespace AlteTra.Velnefen.Main
         {
           // The active employee filter is returned as a remote key, using the same UbiTransactable
           // cast as the other key-returning methods.
-          return GetRemoteKey((UbiTransactable)MainManagerObject.SalariesManager.GetFiltreSalariesActif());
+          return GetRemoteKey(MainManagerObject.SalariesManager.GetFiltreSalariesActif());
         }
         catch (Exception ex) { remoteCall.Exception = ex; throw RemotingException(context, ex); }
       }
@@ -462,7 +462,7 @@ namespace AlteTra.Velnefen.Main
         {
           // The latest payslip by date is returned as a remote key, using the same UbiTransactable
           // cast as the other key-returning methods.
-          return GetRemoteKey((UbiTransactable)MainManagerObject.BulletinsManager.GetLastBulletinByDate());
+          return GetRemoteKey(MainManagerObject.BulletinsManager.GetLastBulletinByDate());
         }
         catch (Exception ex) { remoteCall.Exception = ex; throw RemotingException(context, ex); }
       }

@@ -153,7 +153,7 @@ namespace AlteTra.Velnefen.Main
                 {
                     // ToRemoteCollection turns the server collection into a form that can be sent
                     // back to the client, rather than returning live server objects.
-                    var value = ((UbiCollection)((ISalariePoste)this.ResolveRemoteKey(salariePosteInstanceKey)).HistoriquesVariableByAliasUnique(aliasUnique)).ToRemoteCollection();
+                    var value = ((ISalariePoste)this.ResolveRemoteKey(salariePosteInstanceKey)).HistoriquesVariableByAliasUnique(aliasUnique).ToRemoteCollection();
                     return value;
                 }
                 catch (Exception exception)
@@ -361,7 +361,7 @@ namespace AlteTra.Velnefen.Main
                 {
                     // The establishment is cast to UbiTransactable so that a remote key can be
                     // built from it.
-                    var value = SbfRemoteAgent.GetRemoteKey((UbiTransactable)((ISalariePoste)this.ResolveRemoteKey(salariePosteInstanceKey)).GetEtablissementAtDate(dateDemandee));
+                    var value = SbfRemoteAgent.GetRemoteKey(((ISalariePoste)this.ResolveRemoteKey(salariePosteInstanceKey)).GetEtablissementAtDate(dateDemandee));
                     return value;
                 }
                 catch (Exception exception)

@@ -267,7 +267,7 @@ namespace AlteTra.Velnefen.Main {
 
 			// The result of this cast is not used; the method otherwise only runs the base
 			// implementation.
-			AlteTra.Model.Main.IPaieTransactable paieMainManager = ((AlteTra.Model.Main.IPaieMainManager)cache.MainManager).DossierManager.Societe as AlteTra.Model.Main.IPaieTransactable;
+			AlteTra.Model.Main.IPaieTransactable paieMainManager = ((Model.Main.IPaieMainManager)cache.MainManager).DossierManager.Societe;
 		}
 
 		public override AlteTra.Model.ProcessusPlanPaie.ProcessusPlanPaieManagerModel ProcessusPlanPaieModel { 
@@ -825,7 +825,7 @@ namespace AlteTra.Velnefen.Main {
 			// rebuilt rather than altered in place, so its type always follows GetTypeVariant.
 			if (vd != null && vd.DomainType != domainType)
 			{
-				((UbiTransactable)vd).Delete();
+				vd.Delete();
 				vd = null;
 			}
 			// A descriptor is rewritten only when it is missing or one of its three checked

@@ -185,7 +185,7 @@ namespace AlteTra.Velnefen.Main {
 					// The model result is cast to UbiTransactable before a remote key is built. An
 					// association that does not derive from it fails with InvalidCastException
 					// inside the try and is reported to the caller.
-					return GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)localEtablissementInstance.GetAssociationEtablissementOrganismeByOrganisme(idOrganisme));
+					return GetRemoteKey(localEtablissementInstance.GetAssociationEtablissementOrganismeByOrganisme(idOrganisme));
 				}
 				catch (System.Exception err)
 				{
@@ -204,7 +204,7 @@ namespace AlteTra.Velnefen.Main {
 					AlteTra.Model.Dossier.IEtablissement localEtablissementInstance = (AlteTra.Model.Dossier.IEtablissement)ResolveRemoteKey(etablissementInstanceKey);
 					// This uses the same cast-then-key pattern as the association lookups. The
 					// contact returned for the declaration type must be a UbiTransactable.
-					return GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)localEtablissementInstance.GetContactDeclaration(typeDeclaration));
+					return GetRemoteKey(localEtablissementInstance.GetContactDeclaration(typeDeclaration));
 				}
 				catch (System.Exception err)
 				{
@@ -376,7 +376,7 @@ namespace AlteTra.Velnefen.Main {
 					// This is the mirror of
 					// StatutConventionnelGetAssociationConventionStatutByConvention. The same
 					// association is looked up from the convention side, keyed by the status Guid.
-					return GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)localConventionCollectiveInstance.GetAssociationConventionStatutByStatut(idStatut));
+					return GetRemoteKey(localConventionCollectiveInstance.GetAssociationConventionStatutByStatut(idStatut));
 				}
 				catch (System.Exception err)
 				{
@@ -396,7 +396,7 @@ namespace AlteTra.Velnefen.Main {
 					// This is the mirror of
 					// ConventionCollectiveGetAssociationConventionStatutByStatut. The lookup
 					// starts from the status and is keyed by the convention Guid.
-					return GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)localStatutConventionnelInstance.GetAssociationConventionStatutByConvention(idConvention));
+					return GetRemoteKey(localStatutConventionnelInstance.GetAssociationConventionStatutByConvention(idConvention));
 				}
 				catch (System.Exception err)
 				{
@@ -509,7 +509,7 @@ namespace AlteTra.Velnefen.Main {
 					// The group association is found by the group Guid and returned as a remote
 					// key. This uses the same UbiTransactable cast as the other association
 					// lookups.
-					return GetRemoteKey((Valdera.Kernel.Meta.UbiTransactable)localRubriqueInstance.GetAssociationGroupeRubriqueByGroupe(idGroupe));
+					return GetRemoteKey(localRubriqueInstance.GetAssociationGroupeRubriqueByGroupe(idGroupe));
 				}
 				catch (System.Exception err)
 				{

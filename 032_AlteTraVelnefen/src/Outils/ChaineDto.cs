@@ -12,7 +12,7 @@ namespace AlteTra.Velnefen.Outils {
     public class ChaineDto : PaieSerializableObject, IChaineDto
     {
         public ChaineDto(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -30,7 +30,7 @@ namespace AlteTra.Velnefen.Outils {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new ChaineDto(parent, ((UbiMainManager)(null)));
+                return new ChaineDto(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

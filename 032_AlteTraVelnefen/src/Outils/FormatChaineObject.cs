@@ -88,7 +88,7 @@ namespace AlteTra.Velnefen.Outils {
 					if (car=='Z'){
 						restulatCar = 'A';
 					} else {
-						restulatCar = (char) (++car);
+						restulatCar = ++car;
 						resultat = true;
 					}
 				break;
@@ -130,7 +130,7 @@ namespace AlteTra.Velnefen.Outils {
 					// final pass replaces the non-digit to give "00".
 					if (prepareForCounter)
 						masque--;
-					if (chaine.Length > indexChaine && !Char.IsLetter((char)chaine[indexChaine])) {
+					if (chaine.Length > indexChaine && !Char.IsLetter(chaine[indexChaine])) {
 						chaine = chaine.Remove(indexChaine,1);
 						chaine = chaine.Insert(indexChaine,Char.ToString(masque));
 					}
@@ -140,7 +140,7 @@ namespace AlteTra.Velnefen.Outils {
 					masque = '0';
 					if (prepareForCounter)
 						masque--;
-					if (chaine.Length > indexChaine && !Char.IsDigit((char)chaine[indexChaine])) {
+					if (chaine.Length > indexChaine && !Char.IsDigit(chaine[indexChaine])) {
 						chaine = chaine.Remove(indexChaine,1);
 						chaine = chaine.Insert(indexChaine,Char.ToString(masque));
 					}

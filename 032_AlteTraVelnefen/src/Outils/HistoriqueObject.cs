@@ -51,7 +51,7 @@ namespace AlteTra.Velnefen.Outils
 
 		public object ValeurStockee
 		{
-			get { return (object) this.GetPropertyValue(this.Model.ValeurStockeeProperty); }
+			get { return this.GetPropertyValue(this.Model.ValeurStockeeProperty); }
 			set { this.SetPropertyValue(this.Model.ValeurStockeeProperty, value); }
 		}
 

@@ -17,17 +17,17 @@ namespace AlteTra.Velnefen.Outils
 	{
 		public ILogTracking GetLogTracking(System.Guid instanceId)
 		{
-			return (ILogTracking)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.LogTrackingModel), instanceId);
+			return (ILogTracking)this.GetInstanceFromPK(Model.LogTrackingModel, instanceId);
 		}
 
 		public INotification GetNotification(System.Guid instanceId)
 		{
-			return (INotification)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.NotificationModel), instanceId);
+			return (INotification)this.GetInstanceFromPK(Model.NotificationModel, instanceId);
 		}
 
 		public ITiersContact GetTiersContact(System.Guid instanceId)
 		{
-			return (ITiersContact)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.TiersContactModel), instanceId);
+			return (ITiersContact)this.GetInstanceFromPK(Model.TiersContactModel, instanceId);
 		}
 
 

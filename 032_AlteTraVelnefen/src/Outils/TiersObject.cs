@@ -68,7 +68,7 @@ namespace AlteTra.Velnefen.Outils
 
 		public ITiersContact GetFromTiersContacts(Guid instanceId)
 		{
-			return (ITiersContact) ((AlteTra.Model.Outils.TiersContactModel)World.OutilsModel.TiersContactModel).IdxTiersIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (ITiersContact)World.OutilsModel.TiersContactModel.IdxTiersIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public string Siret

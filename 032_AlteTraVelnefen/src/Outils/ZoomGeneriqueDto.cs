@@ -12,7 +12,7 @@ namespace AlteTra.Velnefen.Outils {
     public class ZoomGeneriqueDto : PaieSerializableObject, IZoomGeneriqueDto
     {
         public ZoomGeneriqueDto(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -32,7 +32,7 @@ namespace AlteTra.Velnefen.Outils {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new ZoomGeneriqueDto(parent, ((UbiMainManager)(null)));
+                return new ZoomGeneriqueDto(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -307,7 +307,7 @@ namespace AlteTra.Velnefen.Paiements
 
 		public IPaiementSalarie GetFromPaiementsSalarie(Guid idSalarie)
 		{
-			return (IPaiementSalarie) ((AlteTra.Model.Paiements.PaiementSalarieModel)World.PaiementsModel.PaiementSalarieModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idSalarie);
+			return (IPaiementSalarie)World.PaiementsModel.PaiementSalarieModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idSalarie);
 		}
 
 		public IPaiement Paiement

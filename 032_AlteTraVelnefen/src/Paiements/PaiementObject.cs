@@ -70,7 +70,7 @@ namespace AlteTra.Velnefen.Paiements
 
 		public IPaiementEmetteur GetFromPaiementsEmetteur(System.Guid instanceId)
 		{
-			return (IPaiementEmetteur) ((AlteTra.Model.Paiements.PaiementEmetteurModel)World.PaiementsModel.PaiementEmetteurModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IPaiementEmetteur)World.PaiementsModel.PaiementEmetteurModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		private new PaiementModel Model

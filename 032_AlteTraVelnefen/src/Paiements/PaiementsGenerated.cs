@@ -353,7 +353,7 @@ public class EditionEntetePaiement : AlteTra.Model.Main.PaieSerializableObject, 
 			{
 				// The cast to UbiMainManager picks the two-argument constructor; without it a null
 				// second argument would be ambiguous with other overloads.
-				return new EditionEntetePaiement(parent, (Valdera.Kernel.Meta.UbiMainManager)null);
+				return new EditionEntetePaiement(parent, null);
 			}
 			public override Valdera.Kernel.Meta.UbiSerializableObject CreateObject(object parent, Valdera.Kernel.Meta.UbiMainManager mainManager)
 			{
@@ -617,7 +617,7 @@ public class EditionLignePaiement : AlteTra.Model.Main.PaieSerializableObject, A
 			{
 				// The cast selects the constructor taking a manager, so the line is built with no
 				// main manager, like the header factory does.
-				return new EditionLignePaiement(parent, (Valdera.Kernel.Meta.UbiMainManager)null);
+				return new EditionLignePaiement(parent, null);
 			}
 			public override Valdera.Kernel.Meta.UbiSerializableObject CreateObject(object parent, Valdera.Kernel.Meta.UbiMainManager mainManager)
 			{

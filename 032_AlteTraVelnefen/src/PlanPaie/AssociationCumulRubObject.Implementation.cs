@@ -48,7 +48,7 @@ namespace AlteTra.Velnefen.PlanPaie {
             // While committing from the mapper, the value goes straight to the entity with no
             // version handling.
             if ((PaieVariablesThread.TypeTraitement == AlteTra.Model.Main.TypeTraitementEnum.CommitFromMapper)) {
-                setterDelegate(((System.Enum)(valueToSet)));
+                setterDelegate(valueToSet);
                 return;
             }
             // A mapper load that sets the value it already has creates no version when the current
@@ -68,13 +68,13 @@ namespace AlteTra.Velnefen.PlanPaie {
             // The entity copy is updated only when ModifieEntite allows it; otherwise only the
             // version carries the change.
             if (this.ModifieEntite()) {
-                setterDelegate(((System.Enum)(valueToSet)));
+                setterDelegate(valueToSet);
             }
         }
         private AlteTra.Model.PlanPaie.ElementEnum ElementImplementation {
             get {
                 return this.GetElement(delegate() {
-                    return ((System.Enum)(this.ElementDataAccess));
+                    return this.ElementDataAccess;
                 });
             }
             set {
@@ -92,7 +92,7 @@ namespace AlteTra.Velnefen.PlanPaie {
         private void SetSens(AlteTra.Model.Main.PaieHelperObject.EnumSetterDelegate setterDelegate, AlteTra.Model.PlanPaie.AjoutEnum valueToSet) {
             // Mapper commit writes the entity directly, skipping versions.
             if ((PaieVariablesThread.TypeTraitement == AlteTra.Model.Main.TypeTraitementEnum.CommitFromMapper)) {
-                setterDelegate(((System.Enum)(valueToSet)));
+                setterDelegate(valueToSet);
                 return;
             }
             // Mapper reload of the same value is ignored when the current version comes from the
@@ -109,13 +109,13 @@ namespace AlteTra.Velnefen.PlanPaie {
             this.UpdatePeriodeVersion();
             this.VersionEnCours.Sens = valueToSet;
             if (this.ModifieEntite()) {
-                setterDelegate(((System.Enum)(valueToSet)));
+                setterDelegate(valueToSet);
             }
         }
         private AlteTra.Model.PlanPaie.AjoutEnum SensImplementation {
             get {
                 return this.GetSens(delegate() {
-                    return ((System.Enum)(this.SensDataAccess));
+                    return this.SensDataAccess;
                 });
             }
             set {

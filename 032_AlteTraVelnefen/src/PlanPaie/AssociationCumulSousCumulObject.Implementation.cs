@@ -41,7 +41,7 @@ namespace AlteTra.Velnefen.PlanPaie {
         private void SetSens(AlteTra.Model.Main.PaieHelperObject.EnumSetterDelegate setterDelegate, AlteTra.Model.PlanPaie.AjoutEnum valueToSet) {
             // Mapper commit writes the entity directly, with no version handling.
             if ((PaieVariablesThread.TypeTraitement == AlteTra.Model.Main.TypeTraitementEnum.CommitFromMapper)) {
-                setterDelegate(((System.Enum)(valueToSet)));
+                setterDelegate(valueToSet);
                 return;
             }
             // Mapper reload of the same value is skipped when the current version comes from the
@@ -59,13 +59,13 @@ namespace AlteTra.Velnefen.PlanPaie {
             this.VersionEnCours.Sens = valueToSet;
             // The entity copy changes only when ModifieEntite allows it.
             if (this.ModifieEntite()) {
-                setterDelegate(((System.Enum)(valueToSet)));
+                setterDelegate(valueToSet);
             }
         }
         private AlteTra.Model.PlanPaie.AjoutEnum SensImplementation {
             get {
                 return this.GetSens(delegate() {
-                    return ((System.Enum)(this.SensDataAccess));
+                    return this.SensDataAccess;
                 });
             }
             set {

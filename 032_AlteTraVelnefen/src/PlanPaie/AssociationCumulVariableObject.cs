@@ -83,7 +83,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IAssociationCumulVariableVersion GetFromVersions(System.Guid idMiseAJourPlanPaieDebut)
 		{
-			return (IAssociationCumulVariableVersion) ((AlteTra.Model.PlanPaie.AssociationCumulVariableVersionModel)World.PlanPaieModel.AssociationCumulVariableVersionModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idMiseAJourPlanPaieDebut);
+			return (IAssociationCumulVariableVersion)World.PlanPaieModel.AssociationCumulVariableVersionModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idMiseAJourPlanPaieDebut);
 		}
 
 		public System.Guid IdCumulVariable

@@ -182,7 +182,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public ICompteur GetFromSousCompteurs(System.Guid instanceId)
 		{
-			return (ICompteur) ((AlteTra.Model.PlanPaie.CompteurModel)World.PlanPaieModel.CompteurModel).IdxCompteurPrincipalIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (ICompteur)World.PlanPaieModel.CompteurModel.IdxCompteurPrincipalIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public UbiList<ICompteurVersion> Versions
@@ -192,7 +192,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public ICompteurVersion GetFromVersions(System.Guid idMiseAJourPlanPaie)
 		{
-			return (ICompteurVersion) ((AlteTra.Model.PlanPaie.CompteurVersionModel)World.PlanPaieModel.CompteurVersionModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idMiseAJourPlanPaie);
+			return (ICompteurVersion)World.PlanPaieModel.CompteurVersionModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idMiseAJourPlanPaie);
 		}
 
 		public ICompteurVersion VersionEnCours
@@ -238,7 +238,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IElementProfilCompteur GetFromElementsProfilCompteur(System.Guid idProfil)
 		{
-			return (IElementProfilCompteur) ((AlteTra.Model.PlanPaie.ElementProfilCompteurModel)World.PlanPaieModel.ElementProfilCompteurModel).ByCompteurIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idProfil);
+			return (IElementProfilCompteur)World.PlanPaieModel.ElementProfilCompteurModel.ByCompteurIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idProfil);
 		}
 
 		public UbiList<IAssociationGroupeCompteur> AssociationsGroupeCompteur
@@ -248,7 +248,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IAssociationGroupeCompteur GetFromAssociationsGroupeCompteur(System.Guid idGroupeVariable)
 		{
-			return (IAssociationGroupeCompteur) ((AlteTra.Model.PlanPaie.AssociationGroupeCompteurModel)World.PlanPaieModel.AssociationGroupeCompteurModel).ByCompteurIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupeVariable);
+			return (IAssociationGroupeCompteur)World.PlanPaieModel.AssociationGroupeCompteurModel.ByCompteurIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupeVariable);
 		}
 
 		public ICompteurReelDto CreeCompteurReel(IProfil profil, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeCompteur associationGroupeCompteur)

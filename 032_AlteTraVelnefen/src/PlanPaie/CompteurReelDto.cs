@@ -14,7 +14,7 @@ namespace AlteTra.Velnefen.PlanPaie {
     public class CompteurReelDto : PaieSerializableObject, ICompteurReelDto
     {
         public CompteurReelDto(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -92,7 +92,7 @@ namespace AlteTra.Velnefen.PlanPaie {
 
         public Nullable<Guid> IdProfilDemandeur
         {
-            get { return ProfilDemandeur == null ? (Guid?)null : ProfilDemandeur.InstanceId; }
+            get { return ProfilDemandeur == null ? null : ProfilDemandeur.InstanceId; }
         }
         #endregion // Properties
 
@@ -108,7 +108,7 @@ namespace AlteTra.Velnefen.PlanPaie {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new CompteurReelDto(parent, ((UbiMainManager)(null)));
+                return new CompteurReelDto(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -144,7 +144,7 @@ namespace AlteTra.Velnefen.PlanPaie
 			// Uses the association model's secondary key with this accumulator's id and the
 			// rubrique id. It returns the first match, or whatever the index yields when none
 			// matches.
-			UbiIndex index =  ((UbiBaseObject.Factory)World.PlanPaieModel.AssociationCumulRubModel).SecondaryKey;
+			UbiIndex index = World.PlanPaieModel.AssociationCumulRubModel.SecondaryKey;
 			return (IAssociationCumulRub)index.GetFirstThat(MainManagerObject, InstanceId, idRubrique);
 		}
 
@@ -190,7 +190,7 @@ namespace AlteTra.Velnefen.PlanPaie
 		{
 			// Secondary key of the cumul/sub-cumul association, keyed by this instance as parent
 			// and the given sub-accumulator.
-			UbiIndex index =  ((UbiBaseObject.Factory)World.PlanPaieModel.AssociationCumulSousCumulModel).SecondaryKey;
+			UbiIndex index = World.PlanPaieModel.AssociationCumulSousCumulModel.SecondaryKey;
 			return (IAssociationCumulSousCumul)index.GetFirstThat(MainManagerObject, InstanceId, idSousCumul);
 		}
 

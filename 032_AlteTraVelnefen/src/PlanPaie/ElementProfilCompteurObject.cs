@@ -18,7 +18,7 @@ namespace AlteTra.Velnefen.PlanPaie
     [System.Serializable()]
     public sealed class ElementProfilCompteurObject : PaieObject, IElementProfilCompteur
     {
-        private bool IsCurrentVersionFromMapper() => PlanPaieHelper.IsCurrentVersionFromMapper((IEntitePeriodeVersions)this);
+        private bool IsCurrentVersionFromMapper() => PlanPaieHelper.IsCurrentVersionFromMapper(this);
 
         #region Membres
 

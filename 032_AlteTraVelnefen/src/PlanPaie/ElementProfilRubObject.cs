@@ -200,7 +200,7 @@ namespace AlteTra.Velnefen.PlanPaie
             // its start date, through the secondary key of the version model. It returns the first
             // match, so the update id and the date together are expected to pick out at most one
             // version.
-            var index = ((UbiBaseObject.Factory)World.PlanPaieModel.ElementProfilRubVersionModel).SecondaryKey;
+            var index = World.PlanPaieModel.ElementProfilRubVersionModel.SecondaryKey;
             return (IElementProfilRubVersion)index.GetFirstThat(MainManagerObject, InstanceId, idMiseAJourPlanPaieDebut, dateDebut);
         }
         #endregion

@@ -197,13 +197,13 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		IPeriodeVersion IEntitePeriodeVersions.VersionEnCours
 		{
-			get { return ((IElementProfilVariable)this).VersionEnCours; }
-			set { ((IElementProfilVariable)this).VersionEnCours = (IElementProfilVariableVersion)value; }
+			get { return this.VersionEnCours; }
+			set { this.VersionEnCours = (IElementProfilVariableVersion)value; }
 		}
 
 		UbiList<IPeriodeVersion> IEntitePeriodeVersions.Versions
 		{
-			get { return UbiList<IPeriodeVersion>.Convert((UbiCollection)((IElementProfilVariable)this).Versions); }
+			get { return UbiList<IPeriodeVersion>.Convert(Versions); }
 		}
 
         #endregion

@@ -16,7 +16,7 @@ namespace AlteTra.Velnefen.PlanPaie {
     public class ElementReel : PaieSerializableObject, IElementReel
     {
         public ElementReel(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -98,7 +98,7 @@ namespace AlteTra.Velnefen.PlanPaie {
 
         public Guid? IdElement
         {
-            get { return RubriqueReelle != null ? RubriqueReelle.IdRubrique : VariableReelle == null ? (Guid?)null : VariableReelle.IdVariable; }
+            get { return RubriqueReelle != null ? RubriqueReelle.IdRubrique : VariableReelle == null ? null : VariableReelle.IdVariable; }
         }
 
         public IGroupeVariable GroupeOrigine
@@ -144,7 +144,7 @@ namespace AlteTra.Velnefen.PlanPaie {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new ElementReel(parent, ((UbiMainManager)(null)));
+                return new ElementReel(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -81,7 +81,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public object ValeurStockee
 		{
-			get { return (object)this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurStockeeProperty); }
+			get { return this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurStockeeProperty); }
 			set { this.SetPropertyValue(((GrilleModel)this.GetFactory()).ValeurStockeeProperty, value); }
 		}
 
@@ -99,7 +99,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public object ValeurTesteeHorizontaleStockee
 		{
-			get { return (object)this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeHorizontaleStockeeProperty); }
+			get { return this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeHorizontaleStockeeProperty); }
 			set { this.SetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeHorizontaleStockeeProperty, value); }
 		}
 
@@ -117,7 +117,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public object ValeurTesteeVerticaleStockee
 		{
-			get { return (object)this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeVerticaleStockeeProperty); }
+			get { return this.GetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeVerticaleStockeeProperty); }
 			set { this.SetPropertyValue(((GrilleModel)this.GetFactory()).ValeurTesteeVerticaleStockeeProperty, value); }
 		}
 

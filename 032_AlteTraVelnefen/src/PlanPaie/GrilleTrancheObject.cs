@@ -65,7 +65,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public object ValeurTesteeStockee
 		{
-			get { return (object)this.GetPropertyValue(((GrilleTrancheModel)this.GetFactory()).ValeurTesteeStockeeProperty); }
+			get { return this.GetPropertyValue(((GrilleTrancheModel)this.GetFactory()).ValeurTesteeStockeeProperty); }
 			set { this.SetPropertyValue(((GrilleTrancheModel)this.GetFactory()).ValeurTesteeStockeeProperty, value); }
 		}
 

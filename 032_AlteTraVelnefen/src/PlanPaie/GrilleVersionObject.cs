@@ -69,7 +69,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public object ValeurStockee
 		{
-			get { return (object)this.GetPropertyValue(this.Model.ValeurStockeeProperty); }
+			get { return this.GetPropertyValue(this.Model.ValeurStockeeProperty); }
 			set { this.SetPropertyValue(this.Model.ValeurStockeeProperty, value); }
 		}
 

@@ -14,7 +14,7 @@ namespace AlteTra.Velnefen.PlanPaie {
     public class ListeCompteursReelsDto : PaieSerializableObject, IListeCompteursReelsDto
     {
         public ListeCompteursReelsDto(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -37,7 +37,7 @@ namespace AlteTra.Velnefen.PlanPaie {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new ListeCompteursReelsDto(parent, ((UbiMainManager)(null)));
+                return new ListeCompteursReelsDto(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

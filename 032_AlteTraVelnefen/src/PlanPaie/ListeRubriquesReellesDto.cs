@@ -14,7 +14,7 @@ namespace AlteTra.Velnefen.PlanPaie {
     public class ListeRubriquesReellesDto : PaieSerializableObject, IListeRubriquesReellesDto
     {
         public ListeRubriquesReellesDto(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -37,7 +37,7 @@ namespace AlteTra.Velnefen.PlanPaie {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new ListeRubriquesReellesDto(parent, ((UbiMainManager)(null)));
+                return new ListeRubriquesReellesDto(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

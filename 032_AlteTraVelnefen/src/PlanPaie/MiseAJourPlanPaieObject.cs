@@ -63,7 +63,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IRubriqueVersion GetFromRubriqueVersions(Guid instanceId)
 		{
-			return (IRubriqueVersion) ((AlteTra.Model.PlanPaie.RubriqueVersionModel)World.PlanPaieModel.RubriqueVersionModel).IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IRubriqueVersion)World.PlanPaieModel.RubriqueVersionModel.IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public UbiList<IVariableVersion> VariableVersions
@@ -73,7 +73,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IVariableVersion GetFromVariableVersions(Guid instanceId)
 		{
-			return (IVariableVersion) ((AlteTra.Model.PlanPaie.VariableVersionModel)World.PlanPaieModel.VariableVersionModel).IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IVariableVersion)World.PlanPaieModel.VariableVersionModel.IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public UbiList<ITrancheVersion> TrancheVersions
@@ -83,7 +83,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public ITrancheVersion GetFromTrancheVersions(Guid instanceId)
 		{
-			return (ITrancheVersion) ((AlteTra.Model.PlanPaie.TrancheVersionModel)World.PlanPaieModel.TrancheVersionModel).IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (ITrancheVersion)World.PlanPaieModel.TrancheVersionModel.IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public UbiList<ICompteurVersion> CompteurVersions
@@ -93,7 +93,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public ICompteurVersion GetFromCompteurVersions(Guid instanceId)
 		{
-			return (ICompteurVersion) ((AlteTra.Model.PlanPaie.CompteurVersionModel)World.PlanPaieModel.CompteurVersionModel).IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (ICompteurVersion)World.PlanPaieModel.CompteurVersionModel.IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public UbiList<IGrilleVersion> GrilleVersions
@@ -103,7 +103,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IGrilleVersion GetFromGrilleVersions(Guid instanceId)
 		{
-			return (IGrilleVersion) ((AlteTra.Model.PlanPaie.GrilleVersionModel)World.PlanPaieModel.GrilleVersionModel).IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IGrilleVersion)World.PlanPaieModel.GrilleVersionModel.IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public UbiList<IRisqueVersion> RisqueVersions
@@ -113,7 +113,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IRisqueVersion GetFromRisqueVersions(Guid instanceId)
 		{
-			return (IRisqueVersion) ((AlteTra.Model.PlanPaie.RisqueVersionModel)World.PlanPaieModel.RisqueVersionModel).IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IRisqueVersion)World.PlanPaieModel.RisqueVersionModel.IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public UbiList<ISousRisqueVersion> SousRisqueVersions
@@ -123,7 +123,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public ISousRisqueVersion GetFromSousRisqueVersions(Guid instanceId)
 		{
-			return (ISousRisqueVersion) ((AlteTra.Model.PlanPaie.SousRisqueVersionModel)World.PlanPaieModel.SousRisqueVersionModel).IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (ISousRisqueVersion)World.PlanPaieModel.SousRisqueVersionModel.IdxMiseAJourPlanPaieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		/// <summary>

@@ -170,7 +170,7 @@ namespace AlteTra.Velnefen.PlanPaie
       {
         // The context is set once here. _getFactoryContext casts it back, so it must stay of this
         // FactoryContext type.
-        base.Context = (UbiBaseObject.Factory.FactoryContext) new ParametrageProfilRubriqueObject.Factory.FactoryContext(this);
+        base.Context = new ParametrageProfilRubriqueObject.Factory.FactoryContext(this);
       }
 
 

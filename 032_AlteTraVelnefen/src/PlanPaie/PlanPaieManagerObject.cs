@@ -33,7 +33,7 @@ namespace AlteTra.Velnefen.PlanPaie
                 ConstructorUserCode();
             }
 
-            private new PaieModel WorldObject => (PaieModel)base.WorldObject;
+            private new PaieModel WorldObject => base.WorldObject;
 
             public new RubriqueObject.Factory RubriqueModel
             {

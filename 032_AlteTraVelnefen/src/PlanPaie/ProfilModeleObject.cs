@@ -251,7 +251,7 @@ namespace AlteTra.Velnefen.PlanPaie
                 // One listing line is created per associated pay item, through the editions
                 // factory, with this profile passed as the owner. With no associated pay items the
                 // listing gets the header fields and an empty ListeRubriques.
-                IListeProfilsModeles_Rubriques rubriqueListeEtat = (IListeProfilsModeles_Rubriques) ((UbiSerializableObject.Factory)PaieModel.Instance.PlanPaieEditionsModel.ListeProfilsModeles_RubriquesModel).CreateObject(this);
+                IListeProfilsModeles_Rubriques rubriqueListeEtat = (IListeProfilsModeles_Rubriques)PaieModel.Instance.PlanPaieEditionsModel.ListeProfilsModeles_RubriquesModel.CreateObject(this);
                 rubriqueListeEtat.Code = rubrique.Code;
                 rubriqueListeEtat.ConditionAffectation = rubrique.ConditionAffectation;
                 rubriqueListeEtat.ConditionApplication = rubrique.ConditionApplication;

@@ -802,7 +802,7 @@ namespace AlteTra.Velnefen.PlanPaie
 		public bool IsVariableAffectee(IVariable variable)
 		{
 			IPaieTransactable contexte = ScriptEngineHelper.GetContexteFromProfil(this);
-			return contexte == null || ScriptEngineHelper.EvalueScriptAsBoolean(variable.ConditionAffectation, true, ScriptEngineHelper.TypeScriptEnum.Standard, variable.Alias, contexte, "La condition d'affectation de la variable " + ((ICalcul)variable).Code + ", n'est pas valide.");
+			return contexte == null || ScriptEngineHelper.EvalueScriptAsBoolean(variable.ConditionAffectation, true, ScriptEngineHelper.TypeScriptEnum.Standard, variable.Alias, contexte, "La condition d'affectation de la variable " + variable.Code + ", n'est pas valide.");
 		}
 
 		public bool IsCompteurAffecte(ICompteur compteur)
@@ -1136,7 +1136,7 @@ namespace AlteTra.Velnefen.PlanPaie
 				{
 					if (PaieVariablesThread.ChercheProfilsLiesSalarie == null || PaieVariablesThread.IdSalariePosteProfil != InstanceId)
 					{
-						PaieVariablesThread.ChercheProfilsLiesSalarie = ChercheProfilsLies((UbiDate)null);
+						PaieVariablesThread.ChercheProfilsLiesSalarie = ChercheProfilsLies(null);
 					}
 					PaieVariablesThread.IdSalariePosteProfil = InstanceId;
 					return PaieVariablesThread.ChercheProfilsLiesSalarie;
@@ -1145,7 +1145,7 @@ namespace AlteTra.Velnefen.PlanPaie
 				{
 					if (PaieVariablesThread.ChercheProfilsLiesBulletin == null || PaieVariablesThread.IdBulletinProfil != InstanceId)
 					{
-						PaieVariablesThread.ChercheProfilsLiesBulletin = ChercheProfilsLies((UbiDate)null);
+						PaieVariablesThread.ChercheProfilsLiesBulletin = ChercheProfilsLies(null);
 					}
 					PaieVariablesThread.IdBulletinProfil = InstanceId;
 					return PaieVariablesThread.ChercheProfilsLiesBulletin;
@@ -1154,7 +1154,7 @@ namespace AlteTra.Velnefen.PlanPaie
 				{
 					if (PaieVariablesThread.ChercheProfilsLiesEtablissement == null || PaieVariablesThread.IdEtablissementProfil != InstanceId)
 					{
-						PaieVariablesThread.ChercheProfilsLiesEtablissement = ChercheProfilsLies((UbiDate)null);
+						PaieVariablesThread.ChercheProfilsLiesEtablissement = ChercheProfilsLies(null);
 					}
 					PaieVariablesThread.IdEtablissementProfil = InstanceId;
 					return PaieVariablesThread.ChercheProfilsLiesEtablissement;
@@ -1163,7 +1163,7 @@ namespace AlteTra.Velnefen.PlanPaie
 				{
 					if (PaieVariablesThread.ChercheProfilsLiesStatutConventionnel == null || PaieVariablesThread.IdStatutConventionnelProfil != InstanceId)
 					{
-						PaieVariablesThread.ChercheProfilsLiesStatutConventionnel = ChercheProfilsLies((UbiDate)null);
+						PaieVariablesThread.ChercheProfilsLiesStatutConventionnel = ChercheProfilsLies(null);
 					}
 					PaieVariablesThread.IdStatutConventionnelProfil = InstanceId;
 					return PaieVariablesThread.ChercheProfilsLiesStatutConventionnel;
@@ -1171,7 +1171,7 @@ namespace AlteTra.Velnefen.PlanPaie
 			}
 			// Outside the plan-paie context, or for other profile kinds, the list is resolved
 			// without a date change and without any filter.
-			return ChercheProfilsLies((UbiDate)null);
+			return ChercheProfilsLies(null);
 		}
 
 		/// <summary>
@@ -1259,7 +1259,7 @@ namespace AlteTra.Velnefen.PlanPaie
 					// The employee position's main collective agreement wins over the one guessed
 					// from the status further down. That guess only runs while
 					// conventionCollectiveProfil is still null.
-					IConventionCollective conventionCollective = ((IParametres)parametres).ConventionCollectivePrincipale;
+					IConventionCollective conventionCollective = parametres.ConventionCollectivePrincipale;
 					if (conventionCollective != null)
 					{
 						conventionCollectiveProfil = conventionCollective.ConventionCollectiveProfil;
@@ -2480,7 +2480,7 @@ namespace AlteTra.Velnefen.PlanPaie
 							IEtablissementParametres parametres = etablissement.EtablissementParametres;
 							if (parametres != null)
 							{
-								conventionCollective = ((IParametres)parametres).ConventionCollectivePrincipale;
+								conventionCollective = parametres.ConventionCollectivePrincipale;
 								if (conventionCollective != null)
 								{
 									codeConvention = conventionCollective.Code;

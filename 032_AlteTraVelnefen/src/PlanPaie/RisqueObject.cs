@@ -126,7 +126,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IRisqueVersion GetFromVersions(Guid idMiseAJourPlanPaie)
 		{
-			return (IRisqueVersion) ((AlteTra.Model.PlanPaie.RisqueVersionModel)World.PlanPaieModel.RisqueVersionModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idMiseAJourPlanPaie);
+			return (IRisqueVersion)World.PlanPaieModel.RisqueVersionModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idMiseAJourPlanPaie);
 		}
 
 		public UbiList<ISousRisqueVersion> SousRisqueVersions

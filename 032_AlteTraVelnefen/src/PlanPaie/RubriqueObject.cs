@@ -550,7 +550,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IRubriqueVersion GetFromVersions(Guid idMiseAJourPlanPaie)
 		{
-			return (IRubriqueVersion) ((AlteTra.Model.PlanPaie.RubriqueVersionModel)World.PlanPaieModel.RubriqueVersionModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idMiseAJourPlanPaie);
+			return (IRubriqueVersion)World.PlanPaieModel.RubriqueVersionModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idMiseAJourPlanPaie);
 		}
 
 		public ISuffixeRubriqueDUCS SuffixeRubriqueDUCS
@@ -583,7 +583,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IAssociationProfilRub GetFromAssociationsProfilRub(Guid idProfil)
 		{
-			return (IAssociationProfilRub) ((AlteTra.Model.PlanPaie.AssociationProfilRubModel)World.PlanPaieModel.AssociationProfilRubModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idProfil);
+			return (IAssociationProfilRub)World.PlanPaieModel.AssociationProfilRubModel.ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idProfil);
 		}
 
 		public UbiList<IProfil> ProfilsModificateurs
@@ -598,7 +598,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IElementProfilRub GetFromElementsProfilRub(Guid idProfil)
 		{
-			return (IElementProfilRub) ((AlteTra.Model.PlanPaie.ElementProfilRubModel)World.PlanPaieModel.ElementProfilRubModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idProfil);
+			return (IElementProfilRub)World.PlanPaieModel.ElementProfilRubModel.ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idProfil);
 		}
 
 		public UbiList<ICumul> Cumuls
@@ -613,7 +613,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IAssociationCumulRub GetFromAssociationsCumulRub(Guid idCumul)
 		{
-			return (IAssociationCumulRub) ((AlteTra.Model.PlanPaie.AssociationCumulRubModel)World.PlanPaieModel.AssociationCumulRubModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumul);
+			return (IAssociationCumulRub)World.PlanPaieModel.AssociationCumulRubModel.ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idCumul);
 		}
 
 		public UbiList<IEcriture> Ecritures
@@ -628,7 +628,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IAssociationEcritureRub GetFromAssociationsEcritureRub(Guid idEcriture)
 		{
-			return (IAssociationEcritureRub) ((AlteTra.Model.Comptabilite.AssociationEcritureRubModel)World.ComptabiliteModel.AssociationEcritureRubModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idEcriture);
+			return (IAssociationEcritureRub)World.ComptabiliteModel.AssociationEcritureRubModel.ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idEcriture);
 		}
 
 		public IAssociationStatutRubrique AddStatutsConventionnels(IStatutConventionnel statutConventionnel)
@@ -651,7 +651,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IAssociationStatutRubrique GetFromAssociationsStatutRubrique(Guid idStatutConventionnel)
 		{
-			return (IAssociationStatutRubrique) ((AlteTra.Model.InfosGlobales.AssociationStatutRubriqueModel)World.InfosGlobalesModel.AssociationStatutRubriqueModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idStatutConventionnel);
+			return (IAssociationStatutRubrique)World.InfosGlobalesModel.AssociationStatutRubriqueModel.ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idStatutConventionnel);
 		}
 
 		public UbiList<IAssociationGroupeRubrique> AssociationsGroupeRubrique
@@ -661,7 +661,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IAssociationGroupeRubrique GetFromAssociationsGroupeRubrique(Guid idGroupeVariable)
 		{
-			return (IAssociationGroupeRubrique) ((AlteTra.Model.PlanPaie.AssociationGroupeRubriqueModel)World.PlanPaieModel.AssociationGroupeRubriqueModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupeVariable);
+			return (IAssociationGroupeRubrique)World.PlanPaieModel.AssociationGroupeRubriqueModel.ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupeVariable);
 		}
 
 		public UbiList<IAssociationCalculDonneeRubrique> AssociationsCalculDonneeRubrique
@@ -689,7 +689,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IAssociationOrganismeRubrique GetFromAssociationsOrganismeRubrique(Guid idOrganisme)
 		{
-			return (IAssociationOrganismeRubrique) ((AlteTra.Model.DeclarationDUCS.AssociationOrganismeRubriqueModel)World.DeclarationDUCSModel.AssociationOrganismeRubriqueModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idOrganisme);
+			return (IAssociationOrganismeRubrique)World.DeclarationDUCSModel.AssociationOrganismeRubriqueModel.ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idOrganisme);
 		}
 
 		public IAssociationDossierContratSocialRubrique AddDossierContratsSociaux(IDossierContratSocial dossierContratSocial)
@@ -712,7 +712,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IAssociationDossierContratSocialRubrique GetFromAssociationsDossierContratSocialRubrique(Guid idDossierContratSocial)
 		{
-			return (IAssociationDossierContratSocialRubrique) ((AlteTra.Model.Dossier.AssociationDossierContratSocialRubriqueModel)World.DossierModel.AssociationDossierContratSocialRubriqueModel).ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDossierContratSocial);
+			return (IAssociationDossierContratSocialRubrique)World.DossierModel.AssociationDossierContratSocialRubriqueModel.ByRubriqueIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idDossierContratSocial);
 		}
 
 		public UbiList<IAssociationCalculDonneeRubriqueRegularisation> Links

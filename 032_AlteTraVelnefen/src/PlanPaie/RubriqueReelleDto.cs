@@ -15,7 +15,7 @@ namespace AlteTra.Velnefen.PlanPaie {
     public class RubriqueReelleDto : PaieSerializableObject, IRubriqueReelleDto
     {
         public RubriqueReelleDto(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -114,7 +114,7 @@ namespace AlteTra.Velnefen.PlanPaie {
 
         public Nullable<Guid> IdProfilDemandeur
         {
-            get { return ProfilDemandeur == null ? (Guid?)null : ProfilDemandeur.InstanceId; }
+            get { return ProfilDemandeur == null ? null : ProfilDemandeur.InstanceId; }
         }
 
         public string CodeGroupeOrigine
@@ -143,7 +143,7 @@ namespace AlteTra.Velnefen.PlanPaie {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new RubriqueReelleDto(parent, ((UbiMainManager)(null)));
+                return new RubriqueReelleDto(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -103,7 +103,7 @@ namespace AlteTra.Velnefen.PlanPaie
 		{
 		  // Looks up through the version secondary key (manager, sub-risk id, chart update id) and
 		  // returns the first match, or whatever GetFirstThat yields when none matches.
-		  UbiIndex idx = (UbiIndex)World.PlanPaieModel.SousRisqueVersionModel.SecondaryKey;
+		  UbiIndex idx = World.PlanPaieModel.SousRisqueVersionModel.SecondaryKey;
 		  return (ISousRisqueVersion)idx.GetFirstThat(MainManagerObject, InstanceId, idMiseAJourPlanPaie);
 		}//SousRisqueObject.GetFromVersions()
 
@@ -135,7 +135,7 @@ namespace AlteTra.Velnefen.PlanPaie
 		{
 		  // Returns the first pay item version indexed on this sub-risk id, not every linked
 		  // version.
-		  UbiIndex idx = (UbiIndex)World.PlanPaieModel.RubriqueVersionModel.IdxSousRisqueIndex;
+		  UbiIndex idx = World.PlanPaieModel.RubriqueVersionModel.IdxSousRisqueIndex;
 		  return (IRubriqueVersion)idx.GetFirstThat(MainManagerObject, idSousRisque);
 		}//SousRisqueObject.GetFromRubriqueVersions()
 

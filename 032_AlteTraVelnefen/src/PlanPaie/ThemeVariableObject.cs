@@ -73,7 +73,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		public IAssociationThemeGroupe GetFromAssociationsThemeGroupe(Guid idGroupeVariable)
 		{
-			return (IAssociationThemeGroupe) ((AlteTra.Model.PlanPaie.AssociationThemeGroupeModel)World.PlanPaieModel.AssociationThemeGroupeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupeVariable);
+			return (IAssociationThemeGroupe)World.PlanPaieModel.AssociationThemeGroupeModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idGroupeVariable);
 		}
 
 		public IAssociationThemeGroupe GetAssociationThemeGroupeByGroupe(Guid idGroupe)

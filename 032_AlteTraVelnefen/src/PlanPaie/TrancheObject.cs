@@ -423,13 +423,13 @@ namespace AlteTra.Velnefen.PlanPaie
 
 		IVersion IEntiteVersions.VersionEnCours
 		{
-			get { return ((ITranche)this).VersionEnCours; }
-			set { ((ITranche)this).VersionEnCours = (ITrancheVersion)value;	}
+			get { return this.VersionEnCours; }
+			set { this.VersionEnCours = (ITrancheVersion)value;	}
 		}
 
 		UbiList<IVersion> IEntiteVersions.Versions
 		{
-			get { return UbiList<IVersion>.Convert((UbiCollection)((ITranche)this).Versions); }
+			get { return UbiList<IVersion>.Convert(Versions); }
 		}
 
 		#endregion

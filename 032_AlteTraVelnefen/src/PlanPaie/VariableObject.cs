@@ -841,7 +841,7 @@ namespace AlteTra.Velnefen.PlanPaie
 
         internal IElementProfilVariable GetElementProfilVariable(IProfil profil, bool filtreVersion)
         {
-            IElementProfilVariable elementProfilVariable = (IElementProfilVariable)GetFromElementsProfilVariable(profil.InstanceId);
+            IElementProfilVariable elementProfilVariable = GetFromElementsProfilVariable(profil.InstanceId);
             if (elementProfilVariable != null)
             {
                 // Without the version filter, any element for the profile is returned. With the

@@ -16,7 +16,7 @@ namespace AlteTra.Velnefen.PlanPaie {
     public class VariableReelleDto : PaieSerializableObject, IVariableReelleDto
     {
         public VariableReelleDto(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -38,7 +38,7 @@ namespace AlteTra.Velnefen.PlanPaie {
         /// </summary>
         public string Code
         {
-            get { return _code ?? (Variable == null ? null : ((ICalcul)Variable).Code); }
+            get { return _code ?? (Variable == null ? null : Variable.Code); }
             set { _code = value; }
         }
 
@@ -128,7 +128,7 @@ namespace AlteTra.Velnefen.PlanPaie {
 
         public Nullable<Guid> IdProfilDemandeur
         {
-            get { return ProfilDemandeur == null ? (Guid?)null : ProfilDemandeur.InstanceId; }
+            get { return ProfilDemandeur == null ? null : ProfilDemandeur.InstanceId; }
         }
 
         public bool FrontFavori { get; set; }
@@ -182,7 +182,7 @@ namespace AlteTra.Velnefen.PlanPaie {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new VariableReelleDto(parent, ((UbiMainManager)(null)));
+                return new VariableReelleDto(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -112,7 +112,7 @@ namespace AlteTra.Velnefen.Plannings
 
 		public IEvenementValeur GetFromValeurs(Guid instanceId)
 		{
-			return (IEvenementValeur) ((AlteTra.Model.Plannings.EvenementValeurModel)World.PlanningsModel.EvenementValeurModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IEvenementValeur)World.PlanningsModel.EvenementValeurModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public Guid IdSalariePoste

@@ -181,7 +181,7 @@ namespace AlteTra.Velnefen.ProcessusPlanPaie
 			{
 				get { return (HistoriqueRubriqueObject.Factory)base.HistoriqueRubriqueModel; }
 				// The setter is private so the sub-model can only be set in InitSubFactories.
-				private set { base.HistoriqueRubriqueModel = (HistoriqueRubriqueModel)value; }
+				private set { base.HistoriqueRubriqueModel = value; }
 			}
 			
 			/// <summary>
@@ -190,7 +190,7 @@ namespace AlteTra.Velnefen.ProcessusPlanPaie
 			/// </summary>
 			protected override void InitSubFactories()
 			{
-				HistoriqueRubriqueModel = new HistoriqueRubriqueObject.Factory((PaieModel)base.WorldObject);
+				HistoriqueRubriqueModel = new HistoriqueRubriqueObject.Factory(WorldObject);
 			}
 			
 			public override UbiBaseObject NewInstance(UbiMainManager mainManager)

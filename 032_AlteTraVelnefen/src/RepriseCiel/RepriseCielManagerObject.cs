@@ -235,8 +235,8 @@ namespace AlteTra.Velnefen.RepriseCiel
 
             protected override void InitSubFactories()
             {
-                this.RepriseSalarieHistoriqueModel = new RepriseSalarieHistoriqueObject.Factory((PaieModel)this.WorldObject);
-                this.RepriseDossierHistoriqueModel = new RepriseDossierHistoriqueObject.Factory((PaieModel)this.WorldObject);
+                this.RepriseSalarieHistoriqueModel = new RepriseSalarieHistoriqueObject.Factory(WorldObject);
+                this.RepriseDossierHistoriqueModel = new RepriseDossierHistoriqueObject.Factory(WorldObject);
             }
 
             public RepriseSalarieHistoriqueObject.Factory RepriseSalarieHistoriqueModel
@@ -247,7 +247,7 @@ namespace AlteTra.Velnefen.RepriseCiel
                 }
                 private set
                 {
-                    base.RepriseSalarieHistoriqueModel = (RepriseSalarieHistoriqueModel)value;
+                    base.RepriseSalarieHistoriqueModel = value;
                 }
             }
 
@@ -259,7 +259,7 @@ namespace AlteTra.Velnefen.RepriseCiel
                 }
                 private set
                 {
-                    base.RepriseDossierHistoriqueModel = (RepriseDossierHistoriqueModel)value;
+                    base.RepriseDossierHistoriqueModel = value;
                 }
             }
 
@@ -1012,11 +1012,11 @@ namespace AlteTra.Velnefen.RepriseCiel
                             {
                                 if (cffEmploi.ReadRecord(cff.GetFieldValueLong("Emploi")))
                                 {
-                                    salarie.SalariePoste.Emploi = (string)cffEmploi.GetFieldValueString("EmploiTable");
+                                    salarie.SalariePoste.Emploi = cffEmploi.GetFieldValueString("EmploiTable");
                                 }
                                 cffEmploi.Close();
                             }
-                            salarie.SalariePoste.Qualification = (string)cff.GetFieldValueString("Qualification");
+                            salarie.SalariePoste.Qualification = cff.GetFieldValueString("Qualification");
                             salarie.SalariePoste.DateAnciennete = cff.GetFieldValueLDate("DateAnciennete");
 
                             SetElementModifieVariableByAliasUnique(salarie.SalariePoste.SalariePosteProfil, "ECHELON", cff.GetFieldValueString("Echelon"));
@@ -1160,7 +1160,7 @@ namespace AlteTra.Velnefen.RepriseCiel
                                 // and divided by a 5-day week that gives 7.00, rounded to 2
                                 // decimals. A zero day count is skipped to avoid dividing by zero.
                                 salarie.SalariePoste.SalariePosteParametres.NbHeuresTravailleesJour =
-                                    decimal.Round(horTotal * (decimal)12 / (decimal)52 / salarie.SalariePoste.SalariePosteParametres.NbJoursOuvresSemaine, 2);
+                                    decimal.Round(horTotal * 12 / 52 / salarie.SalariePoste.SalariePosteParametres.NbJoursOuvresSemaine, 2);
                             }
 
                             if (salarie.SalariePoste.TypeSalaire == TypeSalaireEnum.Mensuel)
@@ -1750,7 +1750,7 @@ namespace AlteTra.Velnefen.RepriseCiel
             // Every record created by the import sits in this one transaction. Commit happens only
             // when RecupCFF succeeded. On any other path the scope is disposed without a commit,
             // so a failed or cancelled import leaves nothing behind.
-            using (UbiTransactionScope trans = new UbiTransactionScope((UbiMainManager)this.MainManager))
+            using (UbiTransactionScope trans = new UbiTransactionScope(MainManager))
             {
                 bool b = true;
 

@@ -14,7 +14,7 @@ namespace AlteTra.Velnefen.Salaries {
     public class HistoriqueVariableDto : PaieSerializableObject, IHistoriqueVariableDto
     {
         public HistoriqueVariableDto(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -55,7 +55,7 @@ namespace AlteTra.Velnefen.Salaries {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new HistoriqueVariableDto(parent, ((UbiMainManager)(null)));
+                return new HistoriqueVariableDto(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -13,7 +13,7 @@ namespace AlteTra.Velnefen.Salaries {
     public class SalarieCompteurPeriodeDto : PaieSerializableObject, ISalarieCompteurPeriodeDto
     {
         public SalarieCompteurPeriodeDto(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -69,7 +69,7 @@ namespace AlteTra.Velnefen.Salaries {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new SalarieCompteurPeriodeDto(parent, ((UbiMainManager)(null)));
+                return new SalarieCompteurPeriodeDto(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

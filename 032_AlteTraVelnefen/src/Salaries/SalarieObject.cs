@@ -929,7 +929,7 @@ namespace AlteTra.Velnefen.Salaries
         {
             // Looks up a child among this employee's children, keyed by this employee's InstanceId
             // plus the child's id. It returns the first match from the index.
-            UbiIndex index = ((UbiBaseObject.Factory)World.SalariesModel.SalarieEnfantModel).SecondaryKey;
+            UbiIndex index = World.SalariesModel.SalarieEnfantModel.SecondaryKey;
 
             return (ISalarieEnfant)
               index.GetFirstThat(MainManagerObject,
@@ -1004,7 +1004,7 @@ namespace AlteTra.Velnefen.Salaries
         {
             // The piece-jointe secondary key is employee id, attachment type and numeric id, in
             // that order. The argument order must match the index.
-            UbiIndex index = ((UbiBaseObject.Factory)World.SalariesModel.SalariePieceJointeModel).SecondaryKey;
+            UbiIndex index = World.SalariesModel.SalariePieceJointeModel.SecondaryKey;
 
             return (ISalariePieceJointe)
               index.GetFirstThat(MainManagerObject,
@@ -1033,7 +1033,7 @@ namespace AlteTra.Velnefen.Salaries
         {
             // The history secondary key is employee id, property name and validity end date. A
             // null end date is passed through as part of the key.
-            UbiIndex index = ((UbiBaseObject.Factory)World.SalariesModel.SalarieHistoriqueModel).SecondaryKey;
+            UbiIndex index = World.SalariesModel.SalarieHistoriqueModel.SecondaryKey;
 
             return (ISalarieHistorique)
               index.GetFirstThat(MainManagerObject,
@@ -1073,7 +1073,7 @@ namespace AlteTra.Velnefen.Salaries
             // The key has five parts: employee id, year, period type, period number and order
             // number. The order must match the index definition.
             UbiIndex index =
-            ((UbiBaseObject.Factory)World.RepriseCielModel.RepriseSalarieHistoriqueModel).SecondaryKey;
+            World.RepriseCielModel.RepriseSalarieHistoriqueModel.SecondaryKey;
 
             return (IRepriseSalarieHistorique)
               index.GetFirstThat(MainManagerObject,
@@ -1117,7 +1117,7 @@ namespace AlteTra.Velnefen.Salaries
         public ISalarieContratExterne GetFromSalarieContratExternes(Guid idCaisseExterne, string iDContrat)
         {
             // The key is employee id, external fund id and contract id.
-            UbiIndex index = ((UbiBaseObject.Factory)World.LienPaieExterneModel.SalarieContratExterneModel).SecondaryKey;
+            UbiIndex index = World.LienPaieExterneModel.SalarieContratExterneModel.SecondaryKey;
 
             return (ISalarieContratExterne)
               index.GetFirstThat(MainManagerObject,

@@ -768,7 +768,7 @@ namespace AlteTra.Velnefen.Salaries
 
 		public IEvenement GetFromEvenements(Guid instanceId)
 		{
-			return (IEvenement) ((AlteTra.Model.Plannings.EvenementModel)World.PlanningsModel.EvenementModel).IdxSalarieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (IEvenement)World.PlanningsModel.EvenementModel.IdxSalarieIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public ILieuTravail LieuTravail
@@ -820,7 +820,7 @@ namespace AlteTra.Velnefen.Salaries
 
 		public IAssociationSalariePosteOrganisme GetFromAssociationsSalariePosteOrganisme(Guid idOrganisme)
 		{
-			return (IAssociationSalariePosteOrganisme) ((AlteTra.Model.Salaries.AssociationSalariePosteOrganismeModel)World.SalariesModel.AssociationSalariePosteOrganismeModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idOrganisme);
+			return (IAssociationSalariePosteOrganisme)World.SalariesModel.AssociationSalariePosteOrganismeModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idOrganisme);
 		}
 
 		public IDepartement Departement
@@ -842,7 +842,7 @@ namespace AlteTra.Velnefen.Salaries
 
 		public ISalariePosteContratSocial GetFromSalariePosteContratsSociaux(Guid instanceId)
 		{
-			return (ISalariePosteContratSocial) ((AlteTra.Model.Salaries.SalariePosteContratSocialModel)World.SalariesModel.SalariePosteContratSocialModel).SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
+			return (ISalariePosteContratSocial)World.SalariesModel.SalariePosteContratSocialModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, instanceId);
 		}
 
 		public ISalariePosteCICE SalariePosteCICE
@@ -875,7 +875,7 @@ namespace AlteTra.Velnefen.Salaries
 
 		public IAssociationSalariePosteSectionAnalytique GetFromAssociationSalariePosteSectionAnalytiques(Guid idSectionAnalytique)
 		{
-			return (IAssociationSalariePosteSectionAnalytique) ((AlteTra.Model.Comptabilite.AssociationSalariePosteSectionAnalytiqueModel)World.ComptabiliteModel.AssociationSalariePosteSectionAnalytiqueModel).BySalariePosteIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idSectionAnalytique);
+			return (IAssociationSalariePosteSectionAnalytique)World.ComptabiliteModel.AssociationSalariePosteSectionAnalytiqueModel.BySalariePosteIndex.GetFirstThat(this.MainManagerObject, this.InstanceId, idSectionAnalytique);
 		}
 
 		public Boolean FlagCalculEnCours
@@ -1047,7 +1047,7 @@ namespace AlteTra.Velnefen.Salaries
 		{
 			UbiList<IBulletinRubrique> resultat = new UbiList<IBulletinRubrique>();
 			foreach (IBulletinRubrique bulletinRubrique in LignesRubrique(typeDate, codeRubrique, uniquementValide, dateDebut, dateFin, idSalarie))
-				if ((UbiValue)bulletinRubrique.DateDebutRattachement != null)
+				if (bulletinRubrique.DateDebutRattachement != null)
 					resultat.Add(bulletinRubrique);
 			return resultat;
 		}
@@ -1056,7 +1056,7 @@ namespace AlteTra.Velnefen.Salaries
 		public bool EstRubriqueSansRegularisation(RechercheDate typeDate, ElementEnum element, String codeRubrique, bool uniquementValide, UbiDate dateDebut, UbiDate dateFin, Guid idSalarie)
 		{
 			foreach (IBulletinRubrique bulletinRubrique in LignesRubrique(typeDate, codeRubrique, uniquementValide, dateDebut, dateFin, idSalarie))
-				if ((UbiValue)bulletinRubrique.DateDebutRattachement == null)
+				if (bulletinRubrique.DateDebutRattachement == null)
 					return true;
 			return false;
 		}

@@ -12,7 +12,7 @@ namespace AlteTra.Velnefen.Salaries {
     public class SalarieValeurDto : PaieSerializableObject, ISalarieValeurDto
     {
         public SalarieValeurDto(object parent, UbiMainManager mainManager) :
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
 
@@ -32,7 +32,7 @@ namespace AlteTra.Velnefen.Salaries {
 
             public override UbiSerializableObject CreateObject(object parent)
             {
-                return new SalarieValeurDto(parent, ((UbiMainManager)(null)));
+                return new SalarieValeurDto(parent, null);
             }
 
             public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

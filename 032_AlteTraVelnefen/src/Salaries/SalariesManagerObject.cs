@@ -21,7 +21,7 @@ namespace AlteTra.Velnefen.Salaries
 	{
 		public IAssociationSalariePosteOrganisme GetAssociationSalariePosteOrganisme(System.Guid instanceId)
 		{
-			return (IAssociationSalariePosteOrganisme)this.GetInstanceFromPK((Valdera.Kernel.Meta.UbiBaseObject.Factory)(this.Model.AssociationSalariePosteOrganismeModel), instanceId);
+			return (IAssociationSalariePosteOrganisme)this.GetInstanceFromPK(Model.AssociationSalariePosteOrganismeModel, instanceId);
 		}
 
 

@@ -43,7 +43,7 @@ namespace AlteTra.Velnefen.Tracking
             {
                 // An abstract factory stands for all its subclasses, so an instance of any
                 // concrete subclass counts as tracked.
-                var subClass = ((UbiClass)Factory).GetAllSubclasses().FirstOrDefault(x => x == classOfPaieObject);
+                var subClass = Factory.GetAllSubclasses().FirstOrDefault(x => x == classOfPaieObject);
                 if (subClass != null)
                     return true;
             }

@@ -27,7 +27,7 @@ namespace AlteTra.Velnefen.Tracking
         {
             // Matches only when both the rubric number and the property name agree, so each
             // instance covers one property of one rubric.
-            if (paieObject is ISalarieDADSURubrique && ((IObjetPaieDADSURubrique)(ISalarieDADSURubrique)paieObject).Numero == Numero && PropertyName == property.Name)
+            if (paieObject is ISalarieDADSURubrique && ((ISalarieDADSURubrique)paieObject).Numero == Numero && PropertyName == property.Name)
             {
                 return true;
             }
@@ -38,7 +38,7 @@ namespace AlteTra.Velnefen.Tracking
         {
             // The cast assumes IsObject already matched; another object type here throws
             // InvalidCastException.
-            if (((IObjetPaieDADSURubrique)(ISalarieDADSURubrique)paieObject).Numero == Numero)
+            if (((ISalarieDADSURubrique)paieObject).Numero == Numero)
             {
                 return Label;
             }
@@ -48,7 +48,7 @@ namespace AlteTra.Velnefen.Tracking
 
         public object GetOldValue(IPaieTransactable paieObject, UbiProperty property, object value, UbiBaseObject.StateEnum transactionState)
         {
-            if (((IObjetPaieDADSURubrique)(ISalarieDADSURubrique)paieObject).Numero == Numero && PropertyName == property.Name)
+            if (((ISalarieDADSURubrique)paieObject).Numero == Numero && PropertyName == property.Name)
             {
                 // On create the old side is always not checked and the new side always checked, so
                 // every created rubric logs a change.
@@ -66,7 +66,7 @@ namespace AlteTra.Velnefen.Tracking
 
         public object GetNewValue(IPaieTransactable paieObject, UbiProperty property, object value, UbiBaseObject.StateEnum transactionState)
         {
-            if (((IObjetPaieDADSURubrique)(ISalarieDADSURubrique)paieObject).Numero == Numero && PropertyName == property.Name)
+            if (((ISalarieDADSURubrique)paieObject).Numero == Numero && PropertyName == property.Name)
             {
                 if (transactionState == UbiBaseObject.StateEnum.Create)
                     return LogInfo.Coche;

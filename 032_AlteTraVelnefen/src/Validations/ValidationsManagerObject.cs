@@ -197,7 +197,7 @@ namespace AlteTra.Velnefen.Validations
 			// The assert only guards debugging; Delete is still reached with whatever was passed.
 			UbiCore.Assert(validation != null);
 
-			return (bool) Delete((UbiBaseObject)validation, errorContainer);
+			return Delete((UbiBaseObject)validation, errorContainer);
 		}
 		#endregion
 
@@ -291,7 +291,7 @@ namespace AlteTra.Velnefen.Validations
 													{
 														TraitementValide = Traitement.Edition,
 														Libelle = infoEdition.Libelle,
-														Identification = ((IPersonne)salarie).Prenom + " " + ((IPersonne)salarie).Nom,
+														Identification = salarie.Prenom + " " + salarie.Nom,
 														StatutExpert = bul.ValideExpert,
 														StatutSage = bul.ValideSage
 													};
@@ -386,7 +386,7 @@ namespace AlteTra.Velnefen.Validations
 			protected override void InitSubFactories()
 			{
 				// Init sub factories
-				ValidationModel = new ValidationObject.Factory((PaieModel)WorldObject);
+				ValidationModel = new ValidationObject.Factory(WorldObject);
                 // The shared static factory of SaisieValidation is reused instead of creating one
                 // per manager.
                 SaisieValidationModel = SaisieValidation.FACTORY; 

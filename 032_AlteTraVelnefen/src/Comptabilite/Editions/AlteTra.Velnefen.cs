@@ -64,8 +64,8 @@ namespace AlteTra.Velnefen.Comptabilite.Editions
 			/// </summary>
 			protected override void InitSubFactories()
 			{
-				ListeJournalControleModel = (AlteTra.Model.Comptabilite.Editions.ListeJournalControleModel)AlteTra.Velnefen.Comptabilite.Editions.ListeJournalControle.FACTORY;
-				ListeJournalControle_EcrituresModel = (AlteTra.Model.Comptabilite.Editions.ListeJournalControle_EcrituresModel)AlteTra.Velnefen.Comptabilite.Editions.ListeJournalControle_Ecritures.FACTORY;
+				ListeJournalControleModel = ListeJournalControle.FACTORY;
+				ListeJournalControle_EcrituresModel = ListeJournalControle_Ecritures.FACTORY;
 			}
 	
 			#region Generic implementation

@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.Comptabilite.Editions {
             /// Builds the record with a null main manager.
             /// </summary>
             public ListeJournalControle( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -33,7 +33,7 @@ namespace AlteTra.Velnefen.Comptabilite.Editions {
             /// constructor.
             /// </summary>
             private ListeJournalControle(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -41,7 +41,7 @@ namespace AlteTra.Velnefen.Comptabilite.Editions {
             /// </summary>
             protected ListeJournalControle(
         ListeJournalControleModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -124,7 +124,7 @@ namespace AlteTra.Velnefen.Comptabilite.Editions {
             public override UbiSerializableObject CreateObject( object parent ) 
             {
                 // Passes a null main manager, matching the single-argument constructor.
-                return new ListeJournalControle(parent, ((UbiMainManager)(null)));
+                return new ListeJournalControle(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

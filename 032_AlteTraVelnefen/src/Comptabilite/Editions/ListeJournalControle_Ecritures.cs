@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.Comptabilite.Editions {
             /// Builds the record with a null main manager.
             /// </summary>
             public ListeJournalControle_Ecritures( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -33,7 +33,7 @@ namespace AlteTra.Velnefen.Comptabilite.Editions {
             /// constructor.
             /// </summary>
             private ListeJournalControle_Ecritures(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -41,7 +41,7 @@ namespace AlteTra.Velnefen.Comptabilite.Editions {
             /// </summary>
             protected ListeJournalControle_Ecritures(
         ListeJournalControle_EcrituresModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -222,7 +222,7 @@ namespace AlteTra.Velnefen.Comptabilite.Editions {
             public override UbiSerializableObject CreateObject( object parent ) 
             {
                 // Passes a null main manager, matching the single-argument constructor.
-                return new ListeJournalControle_Ecritures(parent, ((UbiMainManager)(null)));
+                return new ListeJournalControle_Ecritures(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

@@ -58,7 +58,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
       {
         return _sxxItem;
       }
-      _sxxItem = ((DADSUBase)_paieManager.Dadsu).ListeRubriquesCahierTechnique.FindByNumero(Numero);
+      _sxxItem = _paieManager.Dadsu.ListeRubriquesCahierTechnique.FindByNumero(Numero);
       return _sxxItem;
     }
 

@@ -24,7 +24,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 			_helper = parent as CtrlMtDadsuListHelper;
 		}
 
-		public CtrlMtDadsuLigne(CtrlMtDadsuListHelper helper) : this((object)helper, null)
+		public CtrlMtDadsuLigne(CtrlMtDadsuListHelper helper) : this(helper, null)
 		{
 		}
 
@@ -39,7 +39,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 
 		private bool Visible(int index) => Cellule(index) != null;
 
-		private double? Montant(int index) => Cellule(index) != null && Cellule(index).EstMontant ? Cellule(index).AmountValue : (double?)null;
+		private double? Montant(int index) => Cellule(index) != null && Cellule(index).EstMontant ? Cellule(index).AmountValue : null;
 
 		private string Titre(int index) => Cellule(index)?.Colonne.Titre;
 
@@ -48,7 +48,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		/// <summary>
 		/// Only a summed amount of a column declared totalisable is added to the totals.
 		/// </summary>
-		private bool? Totalisable(int index) => Cellule(index) == null ? (bool?)null : Cellule(index).EstMontant && Cellule(index).Colonne.Totalisable;
+		private bool? Totalisable(int index) => Cellule(index) == null ? null : Cellule(index).EstMontant && Cellule(index).Colonne.Totalisable;
 
 		private double? Total(int index) => Totalisable(index) == true ? Montant(index) : null;
 

@@ -168,7 +168,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 
         public void AddRubrique(string numeroRubrique, bool totalisable)
         {
-            AddRubrique(numeroRubrique, (string)null, totalisable);
+            AddRubrique(numeroRubrique, null, totalisable);
         }
 
         public void AddRubrique(string numeroRubrique)
@@ -494,7 +494,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
                     return true;
                 if (etab == null)
                 {
-                    if (((RubriqueBase)donneeEtabExact).Source == SourceDADSU_Cahier.VariablesComplementaires)
+                    if (donneeEtabExact.Source == SourceDADSU_Cahier.VariablesComplementaires)
                     {
                         // Rechercher sur le PeriodeActivite du Salarie
                         FSalariePeriodeActivite period1 = salarie.DernierePeriodeActivite;

@@ -23,7 +23,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 			_ligne = parent as CtrlMtPaieRubrique;
 		}
 
-		public CtrlMtPaieRubriqueValeurs(CtrlMtPaieRubrique ligne, ElementCalculDonnee calculDonnee) : this((object)ligne, (UbiMainManager)null)
+		public CtrlMtPaieRubriqueValeurs(CtrlMtPaieRubrique ligne, ElementCalculDonnee calculDonnee) : this(ligne, (UbiMainManager)null)
 		{
 			CalculDonnee = calculDonnee;
 		}

@@ -72,7 +72,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		{
 			CtrlMtDadsuListHelper liste = NewListe(etablissements, dadsuPaieManager, imprimerNumerosRubrique, cumul, "Bases Sécurité Sociale", CtrlMtDadsuListHelper.SourceType.Salarie);
 			// The Pôle Emploi gross amount moved from S48.G10.00.019 to S48.G10.00.018 in the later specifications.
-			AddRubriques(liste, "S40.G28.05.029.001", "S40.G28.05.030.001", "S40.G30.04.001", ((DADSUBase)dadsuPaieManager.Dadsu).ListeRubriquesCahierTechnique.FindByNumero("S48.G10.00.018") != null ? "S48.G10.00.018" : "S48.G10.00.019");
+			AddRubriques(liste, "S40.G28.05.029.001", "S40.G28.05.030.001", "S40.G30.04.001", dadsuPaieManager.Dadsu.ListeRubriquesCahierTechnique.FindByNumero("S48.G10.00.018") != null ? "S48.G10.00.018" : "S48.G10.00.019");
 			return liste;
 		}
 
@@ -209,7 +209,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		{
 			ListeElementsCalculDonnee rubriques = new ListeElementsCalculDonnee();
 			ListeElementsCalculDonnee variables = new ListeElementsCalculDonnee();
-			ICalculDonnee calcul = (ICalculDonnee)mainManager.DeclarationDADSUManager.GetCalculDADSUBySK(rubriqueDonneePaie.CodeCalculDADSU);
+			ICalculDonnee calcul = mainManager.DeclarationDADSUManager.GetCalculDADSUBySK(rubriqueDonneePaie.CodeCalculDADSU);
 			if (calcul != null && salarie != null)
 			{
 				ISalariePoste salariePoste = rubriqueDonneePaie.GetCurrentSalarie()?.SalariePoste;

@@ -33,7 +33,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		private readonly DADSUPaieManager _dadsuPaieManager;
 		private ListeRubriquesBases _listeRubriquesAPlat;
 
-		private FicheAEDControle(object parent, UbiMainManager mainManager, bool generatedConstructor) : base((Factory)FACTORY, parent, mainManager)
+		private FicheAEDControle(object parent, UbiMainManager mainManager, bool generatedConstructor) : base(FACTORY, parent, mainManager)
 		{
 		}
 		protected FicheAEDControle(FicheAEDControleModel factory, object parent, UbiMainManager mainManager) : base(factory, parent, mainManager)
@@ -56,7 +56,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 			// The first salarie of the stored declaration is taken and cached; this cast requires
 			// Dadsu to be a DADSUPaie_Old and _dadsuPaieManager to be set, which only happens when
 			// the parent passed to the constructor is a DADSUPaieManager.
-			get { return _dadsuSalarie ?? (_dadsuSalarie = ((DADSUPaie_Old) _dadsuPaieManager.Dadsu).DADSUStockee.DADSUSalaries.FirstElement); }
+			get { return _dadsuSalarie ?? (_dadsuSalarie = _dadsuPaieManager.Dadsu.DADSUStockee.DADSUSalaries.FirstElement); }
 		}
 
 		/// <summary>
@@ -201,7 +201,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		{
 			// Read from the stored salarie object rather than from a rubrique, so it does not get
 			// the "-" placeholder and is not passed through FormatDate.
-			get { return ((DADSUPaie_Old) _dadsuPaieManager.Dadsu).DADSUStockee.Salarie.DateNaissance.ToString(); }
+			get { return _dadsuPaieManager.Dadsu.DADSUStockee.Salarie.DateNaissance.ToString(); }
 		}
 		public string SalarieNomUsage
 		{
@@ -209,7 +209,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 		}
 		public string SalarieCivilite
 		{
-			get { return UbiCSharpEnum.GetLocalizedLabel(((IPersonne) ((DADSUPaie_Old) _dadsuPaieManager.Dadsu).DADSUStockee.Salarie).Civilite); }
+			get { return UbiCSharpEnum.GetLocalizedLabel(_dadsuPaieManager.Dadsu.DADSUStockee.Salarie.Civilite); }
 		}
 		public string EmployeurAdresse
 		{
@@ -336,7 +336,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU.Edition
 			get
 			{
 				// From Version_53 on, this value is not read and "???" is shown instead.
-				return ((DADSUBase) _dadsuPaieManager.Dadsu).Version < VersionDADSU_Cahier.V01X09
+				return _dadsuPaieManager.Dadsu.Version < VersionDADSU_Cahier.V01X09
 					? GetRubriqueValeur("S48.G55.00.007")
 					: "???";
 			}

@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS.Editions {
             /// Builds the record with a null main manager.
             /// </summary>
             public ListeRubriquesDucs( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -33,7 +33,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS.Editions {
             /// constructor.
             /// </summary>
             private ListeRubriquesDucs(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -41,7 +41,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS.Editions {
             /// </summary>
             protected ListeRubriquesDucs(
         ListeRubriquesDucsModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -348,7 +348,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS.Editions {
             public override UbiSerializableObject CreateObject( object parent ) 
             {
                 // Passes a null main manager, matching the single-argument constructor.
-                return new ListeRubriquesDucs(parent, ((UbiMainManager)(null)));
+                return new ListeRubriquesDucs(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS.Editions {
             /// Builds the record with a null main manager.
             /// </summary>
             public ListeRubriquesDucsRetraite( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -33,7 +33,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS.Editions {
             /// constructor.
             /// </summary>
             private ListeRubriquesDucsRetraite(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -41,7 +41,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS.Editions {
             /// </summary>
             protected ListeRubriquesDucsRetraite(
         ListeRubriquesDucsRetraiteModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -236,7 +236,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS.Editions {
             public override UbiSerializableObject CreateObject( object parent ) 
             {
                 // Passes a null main manager, matching the single-argument constructor.
-                return new ListeRubriquesDucsRetraite(parent, ((UbiMainManager)(null)));
+                return new ListeRubriquesDucsRetraite(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.Dossier.Editions {
             /// Builds the record with a null main manager.
             /// </summary>
             public RapportMigrationExterne( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -33,7 +33,7 @@ namespace AlteTra.Velnefen.Dossier.Editions {
             /// constructor.
             /// </summary>
             private RapportMigrationExterne(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -41,7 +41,7 @@ namespace AlteTra.Velnefen.Dossier.Editions {
             /// </summary>
             protected RapportMigrationExterne(
         RapportMigrationExterneModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -138,7 +138,7 @@ namespace AlteTra.Velnefen.Dossier.Editions {
             public override UbiSerializableObject CreateObject( object parent ) 
             {
                 // Passes a null main manager, matching the single-argument constructor.
-                return new RapportMigrationExterne(parent, ((UbiMainManager)(null)));
+                return new RapportMigrationExterne(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

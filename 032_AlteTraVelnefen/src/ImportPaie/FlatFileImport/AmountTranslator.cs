@@ -13,7 +13,7 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
         /// </summary>
         public object Translate(string value, UbiProperty property, ImportModel importModel)
         {
-            decimal? result = (decimal?)0;
+            decimal? result = 0;
             if (!string.IsNullOrEmpty(value))
             {
                 if(importModel.FormatDecimal == ",")

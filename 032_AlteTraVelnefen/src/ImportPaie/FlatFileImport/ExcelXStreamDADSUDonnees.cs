@@ -21,7 +21,7 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
         /// </summary>
         public override ImportModel GetImportModel()
         {
-            if ((object)ImportModel != null)
+            if (ImportModel != null)
             {
                 return ImportModel;
             }

@@ -60,12 +60,12 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
                 {
                     if (GroupLinkedToMultipleCardinality == null || (GroupLinkedToMultipleCardinality != sxxBaseCahierTechniq.Parent && sxxBaseCahierTechniq.Parent.Numero != "S40.G01.00"))
                     {
-                        GroupLinkedToMultipleCardinality = (SxxGroupe)sxxBaseCahierTechniq.Parent;
+                        GroupLinkedToMultipleCardinality = sxxBaseCahierTechniq.Parent;
                     }
                 }
                 else
                 {
-                    CheckParentsCardinality((SxxGroupe)sxxBaseCahierTechniq.Parent, dadsuBase);
+                    CheckParentsCardinality(sxxBaseCahierTechniq.Parent, dadsuBase);
                 }
             }
         }

@@ -119,7 +119,7 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
 
             // The nature is looked up by the number of the item's parent group, so the item must
             // have an SxxBase parent.
-            SxxRubriqueNature rubriqueNature = rubriquesNature.FindRubriqueNatureByNumeroGroupe(((SxxBase)rubrique.Parent).Numero);
+            SxxRubriqueNature rubriqueNature = rubriquesNature.FindRubriqueNatureByNumeroGroupe(rubrique.Parent.Numero);
 
             // A nature for the group is not enough: the item must also be one of that nature's
             // value items.
@@ -271,7 +271,7 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
         /// </summary>
         private static ImportColumn FindColumnWithinAvailableColumns(UbiList<ImportColumn> availableColumns, string expression)
         {
-            ImportColumn colonne = (ImportColumn)availableColumns.FirstElementSuchThat(expression);
+            ImportColumn colonne = availableColumns.FirstElementSuchThat(expression);
 
             if (colonne == null)
             {

@@ -217,7 +217,7 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
                     continue;
                 
                 ListeSxxRubriqueNature lis = dadsu.ListesRubriquesNature;
-                SxxRubriqueNature rubNature = lis.FindRubriqueNatureByNumeroGroupe(((SxxBase)elem.Parent).Numero);
+                SxxRubriqueNature rubNature = lis.FindRubriqueNatureByNumeroGroupe(elem.Parent.Numero);
                 if ((rubNature == null) || (rubNature.NumeroRubriqueNature != col.Property))
                     continue;
 
@@ -251,7 +251,7 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
             {
                 if (groupe.GetRubriquesCle(dadsu).Count > 0)
                     AddGroupeAjoutSuppression(column, groupe);
-                InitGroupeAjoutSuppressionColumn(dadsu, column, ((SxxBase)groupe).Parent);
+                InitGroupeAjoutSuppressionColumn(dadsu, column, groupe.Parent);
             }
         }
 

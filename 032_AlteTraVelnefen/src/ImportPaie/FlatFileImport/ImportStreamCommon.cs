@@ -62,7 +62,7 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
         /// </summary>
         public virtual ImportModel GetImportModel()
         {
-            if ((object)ImportModel == null)
+            if (ImportModel == null)
             {
                 // Colonnes et réglages de la ressource de configuration du type, s'il en a une.
                 using (Stream stream = typeof(ImportStreamCommon).Assembly.GetManifestResourceStream(ConfigFilename))
@@ -139,9 +139,9 @@ namespace AlteTra.Velnefen.ImportPaie.FlatFileImport
         {
             ImportModel model = GetImportModel();
             var manager = ImportHelper.MainManager.DeclarationDADSUManager;
-            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)ImportHelper.MainManager))
+            using (UbiTransactionScope scope = new UbiTransactionScope(ImportHelper.MainManager))
             {
-                object fiche = ImportType == MainImportHelper.ClassToImport.IHonoraireDADSU ? (object)manager.CreateHonoraireDADSU() : manager.CreateBeneficiaireDADSU();
+                object fiche = ImportType == MainImportHelper.ClassToImport.IHonoraireDADSU ? manager.CreateHonoraireDADSU() : manager.CreateBeneficiaireDADSU();
                 foreach (ImportColumn column in model.Columns)
                 {
                     object valeur = Translate(column, GetFieldValue(column, line, row), model);

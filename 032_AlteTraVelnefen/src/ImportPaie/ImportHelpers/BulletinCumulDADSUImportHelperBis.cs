@@ -53,7 +53,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
         {
             var bulletinCumulDADSUExterne = MainManager.LienPaieExterneManager.CreateBulletinCumulDADSUExterne();
             bulletinCumulDADSUExterne.Nature = SetString("Nature", bulletinCumulDADSUExterne.Nature);
-            bulletinCumulDADSUExterne.IdBulletin = ((IUbiInstanceIdHolder)parent).InstanceId;
+            bulletinCumulDADSUExterne.IdBulletin = parent.InstanceId;
             // The cumul line refers to its calculation by this code, the same one used for lookup
             // and creation in RemplitPaieObject.
             bulletinCumulDADSUExterne.Code = _codeCumul;
@@ -96,7 +96,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             IBulletinCumulDADSUExterne saisieCumulDADSU = (IBulletinCumulDADSUExterne)Transactable;
             // "Valeur" is read as a decimal and wrapped in a variant, built the same way as
             // payslip variable values.
-            saisieCumulDADSU.Valeur = new Valdera.Kernel.Core.UbiVariant((UbiMainManager)MainManager, 2L, FindValueAsDecimal("Valeur"));
+            saisieCumulDADSU.Valeur = new Valdera.Kernel.Core.UbiVariant(MainManager, 2L, FindValueAsDecimal("Valeur"));
         }
 
     }

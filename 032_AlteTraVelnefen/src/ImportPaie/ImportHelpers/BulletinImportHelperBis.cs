@@ -126,7 +126,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
         {
             if (ImportHelper.GetPKSalariePoste(_codeSalarie, MainManager) == null)
                 return false;
-            if ((UbiValue) _dateDebut == (UbiValue) null || (UbiValue) _dateFin == (UbiValue) null)
+            if (_dateDebut == null || _dateFin == null)
                 return false;
             return true;
         }

@@ -52,7 +52,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             var variableExist = ImportHelper.GetPKVariable(_aliasVariable, MainManager);
             var bulletinVariable = MainManager.BulletinsManager.CreateBulletinVariable();
 
-            bulletinVariable.IdBulletin = ((IUbiInstanceIdHolder)parent).InstanceId;
+            bulletinVariable.IdBulletin = parent.InstanceId;
             // Not null because VerifiePrimaryKey accepted the same alias.
             bulletinVariable.IdVariable = variableExist.Value;
 
@@ -80,7 +80,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
             // "Valeur" is read as a decimal and wrapped in a variant, built the same way as DADSU
             // cumul values.
-            bulletinVariable.Valeur = new Valdera.Kernel.Core.UbiVariant((UbiMainManager)MainManager, 2L, FindValueAsDecimal("Valeur"));
+            bulletinVariable.Valeur = new Valdera.Kernel.Core.UbiVariant(MainManager, 2L, FindValueAsDecimal("Valeur"));
             //'DADSU V1.1
             bulletinVariable.DateDebutRattachement = SetDate("DateDebutPeriodeRattachement", bulletinVariable.DateDebutRattachement);
             bulletinVariable.DateFinRattachement = SetDate("DateFinPeriodeRattachement", bulletinVariable.DateFinRattachement);

@@ -42,7 +42,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             var tiersAdresse = MainManager.OutilsManager.CreateTiersAdresse();
             // Linked to the collecting body through its instance id. The parent must implement
             // IUbiInstanceIdHolder or this cast throws.
-            tiersAdresse.IdTiers = ((IUbiInstanceIdHolder)parent).InstanceId;
+            tiersAdresse.IdTiers = parent.InstanceId;
             return tiersAdresse;
         }
 

@@ -33,7 +33,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 
         private UbiDate _dateEvenement
         {
-            get { return (UbiDate)FindValueAsDate("DateEvenement"); }
+            get { return FindValueAsDate("DateEvenement"); }
         }
 
         private string _codeEvenement

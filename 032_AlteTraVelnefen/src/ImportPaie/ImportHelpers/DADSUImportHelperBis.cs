@@ -49,7 +49,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
         protected override bool VerifiePrimaryKey()
         {
             // DateFin nulle ou DateDebut nulle
-            if ((UbiValue) _dateDebut == null || (UbiValue) _dateFin == null)
+            if (_dateDebut == null || _dateFin == null)
                 return false;
             else
                 return true;

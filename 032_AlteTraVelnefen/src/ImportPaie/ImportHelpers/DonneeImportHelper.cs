@@ -178,7 +178,7 @@ internal abstract class DonneeImportHelper
 				{
 					// Columns are matched to properties by exact column name; a column with no
 					// property of that name is ignored without error.
-					UbiProperty property = ((UbiDomain) Donnee.GetFactory()).GetPropertyByName(column.ColumnName);
+					UbiProperty property = Donnee.GetFactory().GetPropertyByName(column.ColumnName);
 					if (property != null)
 					{
 						// Numeric properties read as text are parsed by the domain; any parse

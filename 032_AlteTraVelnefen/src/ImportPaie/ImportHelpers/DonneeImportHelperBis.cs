@@ -1143,7 +1143,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers {
                     // Suppression :
                     Transactable = TrouvePaieObject(parent);
                     if (Transactable != null) {
-                        ((UbiTransactable)Transactable).Delete();
+                        Transactable.Delete();
                     }
                     break;
             }

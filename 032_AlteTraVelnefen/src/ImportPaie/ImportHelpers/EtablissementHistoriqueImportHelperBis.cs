@@ -138,7 +138,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     && etablissementHistorique.DateFinValidite.IsBetween(debut, fin)
                     && !historiquesEtablissementsTraites.Exists(item => item.InstanceId == etablissementHistorique.InstanceId))
                 {
-                    ((UbiTransactable)etablissementHistorique).Delete();
+                    etablissementHistorique.Delete();
                 }
             }
         }

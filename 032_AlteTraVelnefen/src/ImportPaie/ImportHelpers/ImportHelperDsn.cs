@@ -64,7 +64,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
       Guid? pkRubrique = ImportHelper.GetPKRubrique(_codeRubrique, MainManager);
 
       IBulletinRubrique bulletinrubrique = MainManager.BulletinsManager.CreateBulletinRubrique();
-      bulletinrubrique.IdBulletin = ((IUbiInstanceIdHolder)parent).InstanceId;
+      bulletinrubrique.IdBulletin = parent.InstanceId;
       bulletinrubrique.IdRubrique = pkRubrique.Value;
       // The order and direction come from lookup tables indexed by code. A code missing from these
       // tables fails at the cast even though the primary key check passed.
@@ -140,7 +140,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
         bulletinRubrique.DS_CodeInseeCommune = SetString("CodeINSEE", null);
         if (bulletinRubrique.SuffixeBulletinRubriqueDUCS != null)
         {
-          ((UbiTransactable)bulletinRubrique.SuffixeBulletinRubriqueDUCS).Delete();
+          bulletinRubrique.SuffixeBulletinRubriqueDUCS.Delete();
           bulletinRubrique.SuffixeBulletinRubriqueDUCS = null;
         }
       }

@@ -64,8 +64,8 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             bool bVal;
             // Detail flags stay null when the value cannot be read, so an absent value is kept
             // distinct from false.
-            caisseParamVersement.DetailEtablissements = SetValueAsBool(DetailEtablissementsKey, out bVal) ? (bool?)bVal : null;
-            caisseParamVersement.DetailMensuel = SetValueAsBool(DetailMensuelKey, out bVal) ? (bool?)bVal : null;
+            caisseParamVersement.DetailEtablissements = SetValueAsBool(DetailEtablissementsKey, out bVal) ? bVal : null;
+            caisseParamVersement.DetailMensuel = SetValueAsBool(DetailMensuelKey, out bVal) ? bVal : null;
             //'DADSU v2
             val = SetString(CodeEtablissementPayeurKey, string.Empty);
             // A non-empty payer code is handled by the subclass. An empty code clears the payer

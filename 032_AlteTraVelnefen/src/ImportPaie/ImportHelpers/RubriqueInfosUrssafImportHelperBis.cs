@@ -46,7 +46,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                 ISuffixeRubriqueDUCS suffixeDUCS = rubrique.SuffixeRubriqueDUCS;
                 if (suffixeDUCS != null)
                 {
-                    ((UbiTransactable)suffixeDUCS).Delete();
+                    suffixeDUCS.Delete();
                 }
 
             }
@@ -60,7 +60,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     ISuffixeBulletinRubriqueDUCS suffixeDUCS = bulletinRubrique.SuffixeBulletinRubriqueDUCS;
                     if (suffixeDUCS != null)
                     {
-                        ((UbiTransactable)suffixeDUCS).Delete();
+                        suffixeDUCS.Delete();
                     }
                 }
             }
@@ -131,7 +131,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                         // the deleted row.
                         if (bulletinRubrique.SuffixeBulletinRubriqueDUCS != null)
                         {
-                            ((UbiTransactable)bulletinRubrique.SuffixeBulletinRubriqueDUCS).Delete();
+                            bulletinRubrique.SuffixeBulletinRubriqueDUCS.Delete();
                             bulletinRubrique.SuffixeBulletinRubriqueDUCS = null;
                         }
 

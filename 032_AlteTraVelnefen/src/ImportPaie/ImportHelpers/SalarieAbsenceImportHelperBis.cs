@@ -135,7 +135,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     && absenceDADSU.DateValidite >= debut && absenceDADSU.DateValidite <= fin
                     && !absencesTraitees.Exists(item => item.InstanceId == absenceDADSU.InstanceId))
                 {
-                    ((UbiTransactable)absenceDADSU).Delete();
+                    absenceDADSU.Delete();
                 }
             }
         }

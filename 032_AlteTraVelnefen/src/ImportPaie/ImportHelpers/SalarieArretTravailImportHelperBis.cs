@@ -64,10 +64,10 @@ internal class SalarieArretTravailImportHelperBis : DonneeImportHelperBis
 		if (salarieDADSU == null)
 		{
 			salarieDADSU = MainManager.DeclarationDADSUManager.CreateSalarieDADSU();
-			salarieDADSU.IdSalarie = ((IUbiInstanceIdHolder)parent).InstanceId;
+			salarieDADSU.IdSalarie = parent.InstanceId;
 		}
 		ISalarieArretTravailDSN objet = MainManager.DeclarationDSNManager.CreateSalarieArretTravailDSN();
-		objet.IdSalarieDadsu = ((IUbiInstanceIdHolder)salarieDADSU).InstanceId;
+		objet.IdSalarieDadsu = salarieDADSU.InstanceId;
 		objet.IdUniqueArretTravail = GetIdUniqueArretTravail();
 		objet.IDArretTravail = _idArretTravail;
 		return objet;
@@ -106,7 +106,7 @@ internal class SalarieArretTravailImportHelperBis : DonneeImportHelperBis
 			if (paieObj != null)
 			{
 				ISalarieArretTravailDSN salarieArretTravailDSN = paieObj as ISalarieArretTravailDSN;
-				if (!string.IsNullOrEmpty(_codeUniqueArretTravail) && salarieArretTravailDSN != null && ((ISalarieEvenementDSN)salarieArretTravailDSN).SalarieDADSU.CodeSalarie != _matriculeSalarieEnCours)
+				if (!string.IsNullOrEmpty(_codeUniqueArretTravail) && salarieArretTravailDSN != null && salarieArretTravailDSN.SalarieDADSU.CodeSalarie != _matriculeSalarieEnCours)
 				{
 					paieObj = null;
 				}
@@ -122,7 +122,7 @@ internal class SalarieArretTravailImportHelperBis : DonneeImportHelperBis
 		salarieArretTravailDSN.DateDebut = SetDate("DateDebut", salarieArretTravailDSN.DateDebut);
 		salarieArretTravailDSN.DateValidite = SetDate("DateValidite", salarieArretTravailDSN.DateValidite);
 		salarieArretTravailDSN.DeclarerSurPeriodeArret = SetBool("DeclarerSurPeriodeArret", salarieArretTravailDSN.DeclarerSurPeriodeArret);
-		salarieArretTravailDSN.MotifArret = (MotifArretTravailDSN)SetEnum("MotifArret", (Enum?)salarieArretTravailDSN.MotifArret);
+		salarieArretTravailDSN.MotifArret = (MotifArretTravailDSN)SetEnum("MotifArret", salarieArretTravailDSN.MotifArret);
 		salarieArretTravailDSN.DernierJourTravaille = SetDate("DernierJourTravaille", salarieArretTravailDSN.DernierJourTravaille);
 		salarieArretTravailDSN.DateFinPrevisionnelle = SetDate("DateFinPrevisionnelle", salarieArretTravailDSN.DateFinPrevisionnelle);
 		salarieArretTravailDSN.DateReprise = SetDate("DateReprise", salarieArretTravailDSN.DateReprise);
@@ -159,9 +159,9 @@ internal class SalarieArretTravailImportHelperBis : DonneeImportHelperBis
 		if (_idArretTravailProlonge != null)
 		{
 			UbiList<ISalarieArretTravailDSN> salarieArretTravailDSNs = MainManager.DeclarationDSNManager.GetSalarieArretTravailDSNs(CstSalarieArretTravailDSN.ScriptEgalIDArretTravail(_idArretTravailProlonge), null, null);
-			if (salarieArretTravailDSNs != null && ((UbiCollection)salarieArretTravailDSNs).Count > 0)
+			if (salarieArretTravailDSNs != null && salarieArretTravailDSNs.Count > 0)
 			{
-				salarieArretTravailDSN.IdSalarieArretTravailDSNPrecedent = ((IUbiInstanceIdHolder)salarieArretTravailDSNs[0]).InstanceId;
+				salarieArretTravailDSN.IdSalarieArretTravailDSNPrecedent = salarieArretTravailDSNs[0].InstanceId;
 			}
 		}
 	}
@@ -179,7 +179,7 @@ internal class SalarieArretTravailImportHelperBis : DonneeImportHelperBis
 				continue;
 			}
 			ISalarieArretTravailDSN arretTravail = salarieSignalementsDSN as ISalarieArretTravailDSN;
-			if (arretTravail == null || arretsTravailTraites.Exists((ISalarieArretTravailDSN item) => ((IUbiInstanceIdHolder)item).InstanceId == ((IUbiInstanceIdHolder)arretTravail).InstanceId))
+			if (arretTravail == null || arretsTravailTraites.Exists((ISalarieArretTravailDSN item) => item.InstanceId == arretTravail.InstanceId))
 			{
 				continue;
 			}
@@ -217,29 +217,29 @@ internal class SalarieArretTravailImportHelperBis : DonneeImportHelperBis
 			{
 				continue;
 			}
-			IDSNArretTravail dnAT = PaieQueriesHelper.GetDSNArretTravail(NatureDSN.DADSN, ((IUbiInstanceIdHolder)arretTravail).InstanceId, ((IPaieTransactable)arretTravail).MainManager, true);
-			IDSNArretTravail dnatAT = PaieQueriesHelper.GetDSNArretTravail(NatureDSN.DADSNT, ((IUbiInstanceIdHolder)arretTravail).InstanceId, ((IPaieTransactable)arretTravail).MainManager, true);
+			IDSNArretTravail dnAT = PaieQueriesHelper.GetDSNArretTravail(NatureDSN.DADSN, arretTravail.InstanceId, arretTravail.MainManager, true);
+			IDSNArretTravail dnatAT = PaieQueriesHelper.GetDSNArretTravail(NatureDSN.DADSNT, arretTravail.InstanceId, arretTravail.MainManager, true);
 			// The record is deleted only when neither the DADSN nor the DADSNT declaration is
 			// sent, meaning the status is not Envoye and there is no send date. Unsent
 			// declarations are deleted first, then the stoppage itself.
-			if (dnAT == null || (((IDSNAncetre)dnAT).Statut != StatutDSN.Envoye && ((IDSNAncetre)dnAT).DateEnvoi == null))
+			if (dnAT == null || (dnAT.Statut != StatutDSN.Envoye && dnAT.DateEnvoi == null))
 			{
-				if (dnatAT == null || (((IDSNAncetre)dnatAT).Statut != StatutDSN.Envoye && ((IDSNAncetre)dnatAT).DateEnvoi == null))
+				if (dnatAT == null || (dnatAT.Statut != StatutDSN.Envoye && dnatAT.DateEnvoi == null))
 				{
 					if (dnAT != null)
 					{
-						((UbiTransactable)dnAT).Delete();
+						dnAT.Delete();
 					}
 					if (dnatAT != null)
 					{
-						((UbiTransactable)dnatAT).Delete();
+						dnatAT.Delete();
 					}
-					((UbiTransactable)arretTravail).Delete();
+					arretTravail.Delete();
 					// Skips the exclusion below, because the record is already deleted.
 					continue;
 				}
 			}
-			((ISalarieEvenementDSN)arretTravail).Exclu = true;
+			arretTravail.Exclu = true;
 		}
 	}
 }

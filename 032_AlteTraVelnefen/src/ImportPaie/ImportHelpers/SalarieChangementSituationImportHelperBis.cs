@@ -53,7 +53,7 @@ internal partial class SalarieChangementSituationImportHelperBis : DonneeImportH
 		if (salarieDADSU == null)
 		{
 			salarieDADSU = MainManager.DeclarationDADSUManager.CreateSalarieDADSU();
-			salarieDADSU.IdSalarie = ((IUbiInstanceIdHolder)salarie).InstanceId;
+			salarieDADSU.IdSalarie = salarie.InstanceId;
 		}
 		// A null DADSU reason is looked up as an empty string, while the MSA reason is passed as
 		// is.
@@ -61,7 +61,7 @@ internal partial class SalarieChangementSituationImportHelperBis : DonneeImportH
 		if (salarieChangementSituationDADSU == null)
 		{
 			salarieChangementSituationDADSU = MainManager.DeclarationDADSUManager.CreateSalarieChangementSituationDADSU();
-			salarieChangementSituationDADSU.IdSalarieDADSU = ((IUbiInstanceIdHolder)salarieDADSU).InstanceId;
+			salarieChangementSituationDADSU.IdSalarieDADSU = salarieDADSU.InstanceId;
 			salarieChangementSituationDADSU.DateChangement = _dateChangement;
 			salarieChangementSituationDADSU.Motif = _motifDADSU;
 			salarieChangementSituationDADSU.MotifMSA = _motifMSA;
@@ -86,9 +86,9 @@ internal partial class SalarieChangementSituationImportHelperBis : DonneeImportH
 	{
 		foreach (ISalarieChangementSituationDADSU changementDADSU in salarie.SalarieDADSU.SalarieChangementsSituationsDADSU)
 		{
-			if (changementDADSU.DateChangement != null && ((IPaieTransactable)changementDADSU).Origine != OrigineObjet.Manuel && changementDADSU.DateChangement >= debut && changementDADSU.DateChangement <= fin && !changementsTraites.Exists((ISalarieChangementSituationDADSU item) => ((IUbiInstanceIdHolder)item).InstanceId == ((IUbiInstanceIdHolder)changementDADSU).InstanceId))
+			if (changementDADSU.DateChangement != null && changementDADSU.Origine != OrigineObjet.Manuel && changementDADSU.DateChangement >= debut && changementDADSU.DateChangement <= fin && !changementsTraites.Exists((ISalarieChangementSituationDADSU item) => item.InstanceId == changementDADSU.InstanceId))
 			{
-				((UbiTransactable)changementDADSU).Delete();
+				changementDADSU.Delete();
 			}
 		}
 	}

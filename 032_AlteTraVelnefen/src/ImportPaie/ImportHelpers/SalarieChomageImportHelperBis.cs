@@ -51,10 +51,10 @@ internal class SalarieChomageImportHelperBis : DonneeImportHelperBis
 		if (salarieDADSU == null)
 		{
 			salarieDADSU = MainManager.DeclarationDADSUManager.CreateSalarieDADSU();
-			salarieDADSU.IdSalarie = ((IUbiInstanceIdHolder)parent).InstanceId;
+			salarieDADSU.IdSalarie = parent.InstanceId;
 		}
 		ISalarieChomageSansRuptureDSN objet = MainManager.DeclarationDSNManager.CreateSalarieChomageSansRuptureDSN();
-		objet.IdSalarieDadsu = ((IUbiInstanceIdHolder)salarieDADSU).InstanceId;
+		objet.IdSalarieDadsu = salarieDADSU.InstanceId;
 		objet.IDChomage = _idChomage;
 		return objet;
 	}
@@ -87,23 +87,23 @@ internal class SalarieChomageImportHelperBis : DonneeImportHelperBis
 				continue;
 			}
 			ISalarieChomageSansRuptureDSN chomage = salarieSignalementsDSN as ISalarieChomageSansRuptureDSN;
-			if (chomage != null && chomage.DateValidite != null && chomage.DateValidite >= debut && chomage.DateValidite <= fin && !chomagesTraites.Exists((ISalarieChomageSansRuptureDSN item) => ((IUbiInstanceIdHolder)item).InstanceId == ((IUbiInstanceIdHolder)chomage).InstanceId))
+			if (chomage != null && chomage.DateValidite != null && chomage.DateValidite >= debut && chomage.DateValidite <= fin && !chomagesTraites.Exists((ISalarieChomageSansRuptureDSN item) => item.InstanceId == chomage.InstanceId))
 			{
-				IDSNChomageSansRupture dnCSR = PaieQueriesHelper.GetDSNChomageSansRupture(((IUbiInstanceIdHolder)chomage).InstanceId, ((IPaieTransactable)chomage).MainManager, true);
+				IDSNChomageSansRupture dnCSR = PaieQueriesHelper.GetDSNChomageSansRupture(chomage.InstanceId, chomage.MainManager, true);
 				// An unsent declaration is deleted together with the period. If the declaration
 				// was sent (status Envoye or a send date set), the period is only excluded, so it
 				// stays in the sent history.
-				if (dnCSR == null || (((IDSNAncetre)dnCSR).Statut != StatutDSN.Envoye && ((IDSNAncetre)dnCSR).DateEnvoi == null))
+				if (dnCSR == null || (dnCSR.Statut != StatutDSN.Envoye && dnCSR.DateEnvoi == null))
 				{
 					if (dnCSR != null)
 					{
-						((UbiTransactable)dnCSR).Delete();
+						dnCSR.Delete();
 					}
-					((UbiTransactable)chomage).Delete();
+					chomage.Delete();
 				}
 				else
 				{
-					((ISalarieEvenementDSN)chomage).Exclu = true;
+					chomage.Exclu = true;
 				}
 			}
 		}

@@ -27,11 +27,11 @@ internal partial class SalarieContratImportHelperBis : ContratExterneImportHelpe
 		// contracts converted to their base interface.
 		foreach (ISalarieContratExterne contrat in salarie.SalarieContratExternes)
 		{
-			foreach (IContratExterneEvenement evenement in ((IContratExterne)contrat).ContratExterneEvenements)
+			foreach (IContratExterneEvenement evenement in contrat.ContratExterneEvenements)
 			{
-				if (!(evenement.Date == null) && ((IPaieTransactable)evenement).Origine != OrigineObjet.Manuel && evenement.Date >= debut && evenement.Date <= fin && !salarieContratsExternesEvenementsTraites.Exists((IContratExterneEvenement item) => ((IUbiInstanceIdHolder)item).InstanceId == ((IUbiInstanceIdHolder)evenement).InstanceId))
+				if (!(evenement.Date == null) && evenement.Origine != OrigineObjet.Manuel && evenement.Date >= debut && evenement.Date <= fin && !salarieContratsExternesEvenementsTraites.Exists((IContratExterneEvenement item) => item.InstanceId == evenement.InstanceId))
 				{
-					((UbiTransactable)evenement).Delete();
+					evenement.Delete();
 				}
 			}
 		}

@@ -129,7 +129,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             // An empty contract number is stored as an empty string rather than a null value.
             if (lAncienneValeur.NomPropriete == CstSalarieContratTravailDSN.NumeroContrat && lAncienneValeur.Valeur.Value == null)
             {
-                lAncienneValeur.Valeur = new UbiVariant((UbiMainManager)MainManager, 4L, string.Empty);
+                lAncienneValeur.Valeur = new UbiVariant(MainManager, 4L, string.Empty);
             }
         }
 
@@ -149,7 +149,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
 				{
 					if ((historiqueSalarieContratTravailDSN.DateFinValidite >= debut) && (historiqueSalarieContratTravailDSN.DateFinValidite <= fin))
 					{
-						if (!historiquesSalariesContratTravailDSNTraites.Exists(delegate(ISalarieContratTravailDSNHistorique item) { return ((IUbiInstanceIdHolder)item).InstanceId == ((IUbiInstanceIdHolder)historiqueSalarieContratTravailDSN).InstanceId; })) historiqueSalarieContratTravailDSN.Delete(); 
+						if (!historiquesSalariesContratTravailDSNTraites.Exists(delegate(ISalarieContratTravailDSNHistorique item) { return item.InstanceId == historiqueSalarieContratTravailDSN.InstanceId; })) historiqueSalarieContratTravailDSN.Delete(); 
 					}
 				}
 			}

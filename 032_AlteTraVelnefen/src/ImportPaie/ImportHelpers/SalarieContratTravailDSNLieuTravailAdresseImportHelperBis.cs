@@ -40,7 +40,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             var tiersAdresse = MainManager.OutilsManager.CreateTiersAdresse();
             // The address is linked to its parent through the parent's instance id. The parent
             // must implement IUbiInstanceIdHolder or this cast throws.
-            tiersAdresse.IdTiers = ((IUbiInstanceIdHolder)parent).InstanceId;
+            tiersAdresse.IdTiers = parent.InstanceId;
             return tiersAdresse;
         }
 

@@ -119,10 +119,10 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                 {
                     if ((PaieOutils.CompareNullableProperty(penibilite.Annee.Year, debutPeriode.Year) >= 0) && (PaieOutils.CompareNullableProperty(penibilite.Annee.Year, finPeriode.Year) <= 0))
                     {
-                        if (!penibilitesSalariesContratTravailDSNTraites.Exists(delegate(ISalarieContratTravailDSNPenibilite item) { return ((IUbiInstanceIdHolder)item).InstanceId == ((IUbiInstanceIdHolder)penibilite).InstanceId; })) penibilite.Delete();
+                        if (!penibilitesSalariesContratTravailDSNTraites.Exists(delegate(ISalarieContratTravailDSNPenibilite item) { return item.InstanceId == penibilite.InstanceId; })) penibilite.Delete();
                     }
                 }
-                else if (!penibilitesSalariesContratTravailDSNTraites.Exists(delegate(ISalarieContratTravailDSNPenibilite item3) { return ((IUbiInstanceIdHolder)item3).InstanceId == ((IUbiInstanceIdHolder)penibilite).InstanceId; })) penibilite.Delete();
+                else if (!penibilitesSalariesContratTravailDSNTraites.Exists(delegate(ISalarieContratTravailDSNPenibilite item3) { return item3.InstanceId == penibilite.InstanceId; })) penibilite.Delete();
             }
         }
 		#endregion

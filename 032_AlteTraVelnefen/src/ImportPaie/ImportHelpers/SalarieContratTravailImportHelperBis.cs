@@ -297,7 +297,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                 {
                     if (contratTravail.DateRupture == null || contratTravail.DateRupture >= debut)
                     {
-                        if (!contratsTravailTraites.Exists(delegate(ISalarieContratTravailDSN item) { return ((IUbiInstanceIdHolder)item).InstanceId == ((IUbiInstanceIdHolder)contratTravail).InstanceId; })) contratTravail.Delete();
+                        if (!contratsTravailTraites.Exists(delegate(ISalarieContratTravailDSN item) { return item.InstanceId == contratTravail.InstanceId; })) contratTravail.Delete();
                     }
                 }
 			}

@@ -82,25 +82,25 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             if (nomPaie == CstSalariePoste.IdEtablissement)
             {
                 Guid? pkEtablissement = ImportHelper.GetPKEtablissement(val, MainManager);
-                valeurPaie = pkEtablissement.HasValue ? (object)pkEtablissement.Value : null;
+                valeurPaie = pkEtablissement.HasValue ? pkEtablissement.Value : null;
                 return valeurPaie != null;
             }
             if (nomPaie == CstSalariePoste.IdStatutConventionnel)
             {
                 IStatutConventionnel st = GetStatutConventionnel(val, null, true);
-                valeurPaie = st != null ? (object)st.InstanceId : null;
+                valeurPaie = st != null ? st.InstanceId : null;
                 return true;
             }
             if (nomPaie == CstSalariePosteParametres.IdConventionCollectiveStockee)
             {
                 IConventionCollective cc = GetConventionCollective(val, true);
-                valeurPaie = cc != null ? (object)cc.InstanceId : null;
+                valeurPaie = cc != null ? cc.InstanceId : null;
                 return true;
             }
             if (nomPaie == CstSalariePoste.IdContrat)
             {
                 IContrat ct = GetContrat(val, true);
-                valeurPaie = ct != null ? (object)ct.InstanceId : null;
+                valeurPaie = ct != null ? ct.InstanceId : null;
                 return true;
             }
             // Birth and nationality countries both resolve through the same country-code lookup,
@@ -279,7 +279,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     && !historiquesSalariesTraites.Exists(item => item.InstanceId == historiqueSalarie.InstanceId)
                 )
                 {
-                    ((UbiTransactable)historiqueSalarie).Delete();
+                    historiqueSalarie.Delete();
                 }
             }
             // The same purge rule is repeated for the position, its parameters and its CICE
@@ -295,7 +295,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     && !historiquesPostesTraites.Exists(item => item.InstanceId == historiquePoste.InstanceId)
                 )
                 {
-                    ((UbiTransactable)historiquePoste).Delete();
+                    historiquePoste.Delete();
                 }
             }
             ISalariePosteParametres posteParametres = poste.SalariePosteParametres;
@@ -309,7 +309,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     && !historiquesPostesParametresTraites.Exists(item => item.InstanceId == historiquePosteParametre.InstanceId)
                 )
                 {
-                    ((UbiTransactable)historiquePosteParametre).Delete();
+                    historiquePosteParametre.Delete();
                 }
             }
             // The CICE purge uses poste.SalariePosteCICE and stops when the position has no
@@ -327,7 +327,7 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
                     && !historiquesPostesCICEsTraites.Exists(item => item.InstanceId == historiquePosteCICE.InstanceId)
                 )
                 {
-                    ((UbiTransactable)historiquePosteCICE).Delete();
+                    historiquePosteCICE.Delete();
                 }
             }
         }

@@ -107,19 +107,19 @@ namespace AlteTra.Velnefen.PlanPaie.Editions
 			{
 				// Each sub-model is the shared static FACTORY of its list class, so all managers
 				// use the same factory instance.
-				ListeGroupesModel = (ListeGroupesModel) ListeGroupes.FACTORY;
-				ListeGroupes_CompteursModel = (ListeGroupes_CompteursModel) ListeGroupes_Compteurs.FACTORY;
-				ListeGroupes_RubriquesModel = (ListeGroupes_RubriquesModel) ListeGroupes_Rubriques.FACTORY;
-				ListeGroupes_VariablesModel = (ListeGroupes_VariablesModel) ListeGroupes_Variables.FACTORY;
-				ListeCumulsRubriquesModel = (ListeCumulsRubriquesModel) ListeCumulsRubriques.FACTORY;
-				ListeCumulsVariablesModel = (ListeCumulsVariablesModel) ListeCumulsVariables.FACTORY;
-				ListeProfilsModeles_RubriquesModel = (ListeProfilsModeles_RubriquesModel) ListeProfilsModeles_Rubriques.FACTORY;
-				ListeProfilsModelesModel = (ListeProfilsModelesModel) ListeProfilsModeles.FACTORY;
-				ListeRubriquesModel = (ListeRubriquesModel) ListeRubriques.FACTORY;
-				ListeCumulsRubriques_RubriquesModel = (ListeCumulsRubriques_RubriquesModel) ListeCumulsRubriques_Rubriques.FACTORY;
-				ListeCumuls_SousCumulsModel = (ListeCumuls_SousCumulsModel) ListeCumuls_SousCumuls.FACTORY;
-				ListeCumulsVariables_VariablesModel = (ListeCumulsVariables_VariablesModel) ListeCumulsVariables_Variables.FACTORY;
-				ListeVariablesModel = (ListeVariablesModel) ListeVariables.FACTORY;
+				ListeGroupesModel = ListeGroupes.FACTORY;
+				ListeGroupes_CompteursModel = ListeGroupes_Compteurs.FACTORY;
+				ListeGroupes_RubriquesModel = ListeGroupes_Rubriques.FACTORY;
+				ListeGroupes_VariablesModel = ListeGroupes_Variables.FACTORY;
+				ListeCumulsRubriquesModel = ListeCumulsRubriques.FACTORY;
+				ListeCumulsVariablesModel = ListeCumulsVariables.FACTORY;
+				ListeProfilsModeles_RubriquesModel = ListeProfilsModeles_Rubriques.FACTORY;
+				ListeProfilsModelesModel = ListeProfilsModeles.FACTORY;
+				ListeRubriquesModel = ListeRubriques.FACTORY;
+				ListeCumulsRubriques_RubriquesModel = ListeCumulsRubriques_Rubriques.FACTORY;
+				ListeCumuls_SousCumulsModel = ListeCumuls_SousCumuls.FACTORY;
+				ListeCumulsVariables_VariablesModel = ListeCumulsVariables_Variables.FACTORY;
+				ListeVariablesModel = ListeVariables.FACTORY;
 			}//EditionsManagerObject.EditionsManagerObject.Factory.InitSubFactories()
 
 			/// <summary>

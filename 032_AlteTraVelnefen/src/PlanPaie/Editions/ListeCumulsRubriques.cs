@@ -23,7 +23,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
         {
         }
             public ListeCumulsRubriques( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// constructor.
             /// </summary>
             private ListeCumulsRubriques(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -39,7 +39,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// </summary>
             protected ListeCumulsRubriques(
         ListeCumulsRubriquesModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -215,7 +215,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
 
             public override UbiSerializableObject CreateObject( object parent ) 
             {
-                return new ListeCumulsRubriques(parent, ((UbiMainManager)(null)));
+                return new ListeCumulsRubriques(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

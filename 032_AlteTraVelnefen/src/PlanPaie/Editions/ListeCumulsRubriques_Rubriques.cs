@@ -23,7 +23,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
         {
         }
             public ListeCumulsRubriques_Rubriques( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// constructor.
             /// </summary>
             private ListeCumulsRubriques_Rubriques(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -40,7 +40,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// </summary>
             protected ListeCumulsRubriques_Rubriques(
         ListeCumulsRubriques_RubriquesModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -134,7 +134,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
 
             public override UbiSerializableObject CreateObject( object parent ) 
             {
-                return new ListeCumulsRubriques_Rubriques(parent, ((UbiMainManager)(null)));
+                return new ListeCumulsRubriques_Rubriques(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

@@ -26,7 +26,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// Passes a null main manager, so the object is built without one.
             /// </summary>
             public ListeGroupes_Compteurs( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -34,7 +34,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// public constructors and the factory's CreateObject methods take.
             /// </summary>
             private ListeGroupes_Compteurs(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -42,7 +42,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// </summary>
             protected ListeGroupes_Compteurs(
         ListeGroupes_CompteursModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -136,7 +136,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             {
                 // Without a main manager the record is created with a null one, the same as the
                 // single-argument constructor.
-                return new ListeGroupes_Compteurs(parent, ((UbiMainManager)(null)));
+                return new ListeGroupes_Compteurs(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// Builds the record with a null main manager.
             /// </summary>
             public ListeGroupes_Rubriques( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -33,7 +33,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// constructor.
             /// </summary>
             private ListeGroupes_Rubriques(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -41,7 +41,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// </summary>
             protected ListeGroupes_Rubriques(
         ListeGroupes_RubriquesModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -133,7 +133,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             public override UbiSerializableObject CreateObject( object parent ) 
             {
                 // Passes a null main manager, matching the single-argument constructor.
-                return new ListeGroupes_Rubriques(parent, ((UbiMainManager)(null)));
+                return new ListeGroupes_Rubriques(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

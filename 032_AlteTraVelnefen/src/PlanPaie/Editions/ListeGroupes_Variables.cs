@@ -25,14 +25,14 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// Builds the record with a null main manager.
             /// </summary>
             public ListeGroupes_Variables( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
             /// Always binds the static FACTORY. A different model needs the protected constructor.
             /// </summary>
             private ListeGroupes_Variables(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -40,7 +40,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// </summary>
             protected ListeGroupes_Variables(
         ListeGroupes_VariablesModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -135,7 +135,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
 
             public override UbiSerializableObject CreateObject( object parent ) 
             {
-                return new ListeGroupes_Variables(parent, ((UbiMainManager)(null)));
+                return new ListeGroupes_Variables(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

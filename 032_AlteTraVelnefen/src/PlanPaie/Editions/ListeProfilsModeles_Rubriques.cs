@@ -22,7 +22,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
         {
         }
             public ListeProfilsModeles_Rubriques( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -30,7 +30,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// constructor.
             /// </summary>
             private ListeProfilsModeles_Rubriques(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -38,7 +38,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// </summary>
             protected ListeProfilsModeles_Rubriques(
         ListeProfilsModeles_RubriquesModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -148,7 +148,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
 
             public override UbiSerializableObject CreateObject( object parent ) 
             {
-                return new ListeProfilsModeles_Rubriques(parent, ((UbiMainManager)(null)));
+                return new ListeProfilsModeles_Rubriques(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 

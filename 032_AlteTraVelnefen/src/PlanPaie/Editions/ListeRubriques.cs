@@ -23,7 +23,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
         {
         }
             public ListeRubriques( object parent ) : 
-            this(parent, ((UbiMainManager)(null)))
+            this(parent, null)
         {
         }
             /// <summary>
@@ -31,7 +31,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// constructor.
             /// </summary>
             private ListeRubriques(object parent, UbiMainManager mainManager, bool generatedConstructor ) : 
-            base(((PaieSerializableObject.Factory)(FACTORY)), parent, mainManager)
+            base(FACTORY, parent, mainManager)
         {
         }
             /// <summary>
@@ -39,7 +39,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
             /// </summary>
             protected ListeRubriques(
         ListeRubriquesModel factory, object parent, UbiMainManager mainManager) : 
-                base(((PaieSerializableObject.Factory)(factory)), parent, mainManager)
+                base(factory, parent, mainManager)
         {
         }
         
@@ -303,7 +303,7 @@ namespace AlteTra.Velnefen.PlanPaie.Editions {
 
             public override UbiSerializableObject CreateObject( object parent ) 
             {
-                return new ListeRubriques(parent, ((UbiMainManager)(null)));
+                return new ListeRubriques(parent, null);
             }
 
             public override UbiSerializableObject CreateObject( object parent, UbiMainManager mainManager ) 
