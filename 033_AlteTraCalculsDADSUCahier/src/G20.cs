@@ -32,7 +32,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         /// </summary>
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
-            RubriqueGroupe contratTravail = rubrique.FindAncetre("S40.G01.00") as RubriqueGroupe;
+            RubriqueGroupe contratTravail = rubrique.FindAncetre("S40.G01.00");
             if (contratTravail != null)
             {
                 contratTravail.MemoriseValeur(rubrique);
@@ -192,7 +192,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         }
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
-            RubriqueGroupe contratTravail = rubrique.FindAncetre("S40.G01.00") as RubriqueGroupe;
+            RubriqueGroupe contratTravail = rubrique.FindAncetre("S40.G01.00");
             if (contratTravail != null)
             {
                 contratTravail.MemoriseValeur(rubrique);

@@ -335,7 +335,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                     {
                         // The older branch also requires an enclosing S40.G01.00 contract before
                         // it checks anything. Without one, the value passes.
-                        RubriqueGroupe ctGR = rubrique.FindAncetre("S40.G01.00") as RubriqueGroupe;
+                        RubriqueGroupe ctGR = rubrique.FindAncetre("S40.G01.00");
                         if (ctGR != null)
                         {
                             FSalariePeriodeActivite spa = rubrique.Dadsu.FindSalariePeriodeActivite(rubrique);

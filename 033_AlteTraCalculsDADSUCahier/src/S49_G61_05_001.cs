@@ -76,9 +76,9 @@ namespace AlteTra.CalculsDADSU.Cahier
 						estVide = false;
 
 					if(!estVide.HasValue)
-						estVide = rubrique.Parent.RubriqueCahierTechnique.EstVide((RubriqueBase) rubrique.Parent, message, InitRubriquesFiltrees(rubrique), action);
+						estVide = rubrique.Parent.RubriqueCahierTechnique.EstVide(rubrique.Parent, message, InitRubriquesFiltrees(rubrique), action);
 
-					if(estVide == false && !rubrique.Parent.RubriqueCahierTechnique.EstObligatoire((RubriqueBase) rubrique.Parent, message, InitRubriquesFiltrees(rubrique), action))
+					if(estVide == false && !rubrique.Parent.RubriqueCahierTechnique.EstObligatoire(rubrique.Parent, message, InitRubriquesFiltrees(rubrique), action))
 					{
 						rubriqueErreur = CreateRubriqueErreur(rubrique);
 						return false;

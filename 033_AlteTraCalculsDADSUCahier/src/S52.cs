@@ -230,7 +230,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                     {
                         // With no S52.G01.00 ancestor the rule cannot be evaluated, and the value
                         // is accepted.
-                        RubriqueGroupe contrat = (RubriqueGroupe)rubrique.FindAncetre("S52.G01.00");
+                        RubriqueGroupe contrat = rubrique.FindAncetre("S52.G01.00");
                         if (contrat != null)
                         {
                             // Soit le contrat n'a pas de groupe S52.G01.05 duquel dépend S52.G01.05.001, soit la valeur du motif de suspension/rupture du contrat n'est ni 03, ni 04

@@ -131,7 +131,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                             {
                                 // Reference comparison excludes the period under test itself, so
                                 // two distinct periods with equal content are still compared.
-                                if (((object)fSalariePeriodeInactivite_tested != (object)fSalariePeriodeInactivite) &&
+                                if ((fSalariePeriodeInactivite_tested != fSalariePeriodeInactivite) &&
                                         (fSalariePeriodeInactivite.EstChevauchee(fSalariePeriodeInactivite_tested)) &&
                                         (fSalariePeriodeInactivite_tested.Motif == valeur))
                                 {
@@ -177,7 +177,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 // provident-maintenance periods.
                 if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V01X07)
                 {
-                    rubriqueGroupeS30 = (L.RubriqueGroupe)rubrique.FindAncetre("S30.G01.00");
+                    rubriqueGroupeS30 = rubrique.FindAncetre("S30.G01.00");
                     existeGroupeS42 = rubriqueGroupeS30.ExistsGroupeDescendant("S42.G05.05", message, InitRubriquesFiltrees(rubrique), action);
                     existeGroupeS43 = rubriqueGroupeS30.ExistsGroupeDescendantContenantValeur("S43.G05.05", "S43.G05.05.001.001", "01", message, InitRubriquesFiltrees(rubrique), action);
                     existeGroupeS47 = rubriqueGroupeS30.ExistsGroupeDescendant("S47.G05.05", message, InitRubriquesFiltrees(rubrique), action);
@@ -203,7 +203,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 }
                 if (existeGroupeS42 || existeGroupeS43 || existeGroupeS47)
                 {
-                    L.RubriqueGroupe rubriqueGroupeS60 = (L.RubriqueGroupe)rubrique.Parent;
+                    L.RubriqueGroupe rubriqueGroupeS60 = rubrique.Parent;
                     DateTime? dateDebut = rubriqueGroupeS60.FindValeurDonneeDescendant_AsDateTime("S60.G05.00.002", message, InitRubriquesFiltrees(rubrique), action);
                     DateTime? dateFin = rubriqueGroupeS60.FindValeurDonneeDescendant_AsDateTime("S60.G05.00.003", message, InitRubriquesFiltrees(rubrique), action);
 
@@ -301,7 +301,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         /// </summary>
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
-            RubriqueGroupe rubriqueGroupePeriodeInactivite = rubrique.FindAncetre("S60.G05.00") as RubriqueGroupe;
+            RubriqueGroupe rubriqueGroupePeriodeInactivite = rubrique.FindAncetre("S60.G05.00");
             rubriqueGroupePeriodeInactivite?.MemoriseValeur(rubrique);
         }
         #endregion

@@ -156,7 +156,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
-            RubriqueGroupe rubriqueGroupePeriodeInactivite = rubrique.FindAncetre("S60.G05.00") as RubriqueGroupe;
+            RubriqueGroupe rubriqueGroupePeriodeInactivite = rubrique.FindAncetre("S60.G05.00");
             rubriqueGroupePeriodeInactivite?.MemoriseValeur(rubrique);
         }
         #endregion

@@ -100,7 +100,7 @@ namespace AlteTra.CalculsDADSU.Cahier
                 {
                     if (rubrique.Dadsu.Version < VersionDADSU_Cahier.V01X07)
                     {
-                        L.RubriqueGroupe rubriqueGroupe = (L.RubriqueGroupe)rubrique.FindAncetre("S30.G01.00");
+                        L.RubriqueGroupe rubriqueGroupe = rubrique.FindAncetre("S30.G01.00");
                         if (rubriqueGroupe != null && rubriqueGroupe.ExistsGroupeDescendantContenantValeurs("S43.G05.05", "S43.G05.05.001.001", new string[] { "01", "02" }, message, InitRubriquesFiltrees(rubrique), action))
                         {
                             rubriqueErreur = CreateRubriqueErreur(rubrique);

@@ -21,7 +21,7 @@ namespace AlteTra.CalculsDADSU.Cahier
 		/// </summary>
 		public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
 		{
-			RubriqueGroupe groupe = (RubriqueGroupe)rubrique.FindAncetre("S80.G01.00");
+			RubriqueGroupe groupe = rubrique.FindAncetre("S80.G01.00");
 			// With no such ancestor, the change is not remembered anywhere and no error is raised.
 			if (groupe != null)
 				groupe.MemoriseValeur(rubrique);

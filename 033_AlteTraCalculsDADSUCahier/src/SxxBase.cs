@@ -1691,12 +1691,12 @@ namespace AlteTra.CalculsDADSU.Cahier
             int? limiteCodeDebut = null;
             if (rubrique.LimiteCodeDebut != null)
             {
-                limiteCodeDebut = (Int32)Convert.ToInt16(rubrique.LimiteCodeDebut);
+                limiteCodeDebut = Convert.ToInt16(rubrique.LimiteCodeDebut);
             }
             int? limiteCodeFin = null;
             if (rubrique.LimiteCodeFin != null)
             {
-                limiteCodeFin = (Int32)Convert.ToInt16(rubrique.LimiteCodeFin);
+                limiteCodeFin = Convert.ToInt16(rubrique.LimiteCodeFin);
             }
             if ((limiteCodeDebut != null) || (limiteCodeFin != null))
             {

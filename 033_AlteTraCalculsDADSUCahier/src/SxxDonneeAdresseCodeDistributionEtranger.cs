@@ -14,8 +14,8 @@ namespace AlteTra.CalculsDADSU.Cahier
     public SxxDonneeAdresseCodeDistributionEtranger(SxxGroupe parent, XmlElement element)
       : base(parent, element)
     {
-      this.Controles.Add((SxxControleDonnee) new SxxDonneeAdresseCodeDistributionEtranger.CCH01(this));
-      this.Controles.Add((SxxControleDonnee) new SxxDonneeAdresseCodeDistributionEtranger.CCH02(this));
+      this.Controles.Add(new SxxDonneeAdresseCodeDistributionEtranger.CCH01(this));
+      this.Controles.Add(new SxxDonneeAdresseCodeDistributionEtranger.CCH02(this));
     }
 
     [Serializable]

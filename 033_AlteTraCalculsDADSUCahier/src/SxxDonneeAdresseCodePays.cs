@@ -21,7 +21,7 @@ namespace AlteTra.CalculsDADSU.Cahier
     {
       // A French country code is written as null, so France is never stated explicitly in the
       // file.
-      return DADSUAdresseHelper.EstCodePaysFrance(valeur) ? (string) null : valeur;
+      return DADSUAdresseHelper.EstCodePaysFrance(valeur) ? null : valeur;
     }
 
     public override string ExpressionReguliere
@@ -30,7 +30,7 @@ namespace AlteTra.CalculsDADSU.Cahier
       {
         // The getter always returns null, whatever was set. The pattern check is therefore
         // disabled for this rubrique.
-        return (string) null;
+        return null;
       }
       set
       {

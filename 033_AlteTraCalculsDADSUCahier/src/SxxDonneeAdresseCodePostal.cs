@@ -15,8 +15,8 @@ namespace AlteTra.CalculsDADSU.Cahier
     public SxxDonneeAdresseCodePostal(SxxGroupe parent, XmlElement element)
       : base(parent, element)
     {
-      this.Controles.Add((SxxControleDonnee) new SxxDonneeAdresseCodePostal.CCH02(this));
-      this.Controles.Add((SxxControleDonnee) new SxxDonneeAdresseCodePostal.CCH05(this));
+      this.Controles.Add(new SxxDonneeAdresseCodePostal.CCH02(this));
+      this.Controles.Add(new SxxDonneeAdresseCodePostal.CCH05(this));
     }
 
     [Serializable]

@@ -16,7 +16,7 @@ namespace AlteTra.CalculsDADSU.Cahier
     public SxxDonneeAdresseLocalite(SxxGroupe parent, XmlElement element)
       : base(parent, element)
     {
-      this.Controles.Add((SxxControleDonnee) new SxxDonneeAdresseLocalite.CCH01(this));
+      this.Controles.Add(new SxxDonneeAdresseLocalite.CCH01(this));
     }
 
     protected override List<char> GetListeCaracteresAutorises()

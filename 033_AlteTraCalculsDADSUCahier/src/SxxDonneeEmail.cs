@@ -12,7 +12,7 @@ namespace AlteTra.CalculsDADSU.Cahier
     public SxxDonneeEmail(SxxGroupe parent, XmlElement element)
       : base(parent, element)
     {
-      this.Controles.Add((SxxControleDonnee) new SxxControleMail(this));
+      this.Controles.Add(new SxxControleMail(this));
     }
   }
 }

@@ -54,13 +54,13 @@ namespace AlteTra.CalculsDADSU.Cahier
       List<char> chList = new List<char>() { '-', ' ' };
       if (DADSUChaineHelper.PremierCaractereInterdit(valeur, chList))
       {
-        rubriqueErreur = new RubriqueErreur(rubrique, (string) null, DADSUMessages.CodeErreurIdentitePremierCaractereInvalide);
+        rubriqueErreur = new RubriqueErreur(rubrique, null, DADSUMessages.CodeErreurIdentitePremierCaractereInvalide);
         return false;
       }
       chList.Add('\'');
       if (DADSUChaineHelper.DernierCaractereInterdit(valeur, chList))
       {
-        rubriqueErreur = new RubriqueErreur(rubrique, (string) null, DADSUMessages.CodeErreurIdentiteDernierCaractereInvalide);
+        rubriqueErreur = new RubriqueErreur(rubrique, null, DADSUMessages.CodeErreurIdentiteDernierCaractereInvalide);
         return false;
       }
       return true;

@@ -36,20 +36,20 @@ namespace AlteTra.CalculsDADSU.Cahier
       {
         if (DADSUChaineHelper.DeuxCaracteresInterditsConsecutifs(valeur, chList1, new string[1]{ "--" }))
         {
-          rubriqueErreur = new RubriqueErreur(rubrique, (string) null, DADSUMessages.CodeErreurIdentiteNomCaracteresConsecutifsInvalide);
+          rubriqueErreur = new RubriqueErreur(rubrique, null, DADSUMessages.CodeErreurIdentiteNomCaracteresConsecutifsInvalide);
           return false;
         }
         // More than one "--" gives three or more parts. Example: "A--B--C" splits into 3 parts and
         // is rejected.
         if (valeur.Split(new string[1]{ "--" }, StringSplitOptions.None).Length > 2)
         {
-          rubriqueErreur = new RubriqueErreur(rubrique, (string) null, DADSUMessages.CodeErreurIdentiteNomCaracteresConsecutifsInvalide);
+          rubriqueErreur = new RubriqueErreur(rubrique, null, DADSUMessages.CodeErreurIdentiteNomCaracteresConsecutifsInvalide);
           return false;
         }
       }
       else if (DADSUChaineHelper.DeuxCaracteresInterditsConsecutifs(valeur, chList1, new string[0]))
       {
-        rubriqueErreur = new RubriqueErreur(rubrique, (string) null, DADSUMessages.CodeErreurIdentiteNomCaracteresConsecutifsInvalide);
+        rubriqueErreur = new RubriqueErreur(rubrique, null, DADSUMessages.CodeErreurIdentiteNomCaracteresConsecutifsInvalide);
         return false;
       }
       if (this.debutCiviliteInterdit)
@@ -59,7 +59,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         List<string> stringList = new List<string>() { "MR ", "MME ", "MLLE ", "MLE ", "MONSIEUR ", "MADAME ", "MADEMOISELLE " };
         if (DADSUChaineHelper.DebutChaineInterdit(valeur, stringList, true))
         {
-          rubriqueErreur = new RubriqueErreur(rubrique, (string) null, DADSUMessages.CodeErreurIdentiteNomDebutCiviliteInvalide);
+          rubriqueErreur = new RubriqueErreur(rubrique, null, DADSUMessages.CodeErreurIdentiteNomDebutCiviliteInvalide);
           return false;
         }
       }

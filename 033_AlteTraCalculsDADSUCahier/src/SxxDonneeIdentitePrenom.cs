@@ -26,7 +26,7 @@ namespace AlteTra.CalculsDADSU.Cahier
         List<char> chList = new List<char>() { ' ', '-', '\'' };
         if (DADSUChaineHelper.DeuxCaracteresInterditsConsecutifs(valeur, chList, new string[0]))
         {
-          rubriqueErreur = new RubriqueErreur(rubrique, (string) null, DADSUMessages.CodeErreurIdentiteNomCaracteresConsecutifsInvalide);
+          rubriqueErreur = new RubriqueErreur(rubrique, null, DADSUMessages.CodeErreurIdentiteNomCaracteresConsecutifsInvalide);
           return false;
         }
       }

@@ -29,7 +29,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         /// </summary>
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
-            RubriqueGroupe rubriqueP = (RubriqueGroupe)rubrique.FindAncetre("S21.G00.51");
+            RubriqueGroupe rubriqueP = rubrique.FindAncetre("S21.G00.51");
             if (rubriqueP != null)
                 rubriqueP.MemoriseValeur(rubrique);
         }

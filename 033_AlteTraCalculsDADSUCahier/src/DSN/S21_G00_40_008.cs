@@ -72,7 +72,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
 
                 // Runs only when VersionDSN, read as Int16, is not 0.
-                if ((Int16)rubrique.Dsn.VersionDSN != 0)
+                if (rubrique.Dsn.VersionDSN != 0)
                 {
                     // A missing sibling value cannot equal "01", so a value of "80" or "82"
                     // without a worker status fails.
@@ -126,7 +126,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 Boolean pourEclatement)
             {
 
-                if ((Int16)rubrique.Dsn.VersionDSN != 0)
+                if (rubrique.Dsn.VersionDSN != 0)
                 {
                     // A missing sibling value cannot equal "02", so a value of "70" or "71"
                     // without a worker status fails.
@@ -237,7 +237,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 Action action,
                 Boolean pourEclatement)
             {
-                if ((Int16)rubrique.Dsn.VersionDSN != 0)
+                if (rubrique.Dsn.VersionDSN != 0)
                 {
 
                     FDSNContrat contrat = rubrique.Dsn.FindContrat(rubrique);

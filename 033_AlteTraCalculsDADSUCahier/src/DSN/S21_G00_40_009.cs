@@ -53,7 +53,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         {
             // The item is mandatory only when VersionDSN is 0 and the message is Complete. In
             // every other case it is optional.
-            if (((Int16)rubrique.Dsn.VersionDSN == 0)
+            if ((rubrique.Dsn.VersionDSN == 0)
                 && (message == MessageDADSU_Cahier.Complete))
             {
                 // With no employee found the item is not mandatory.
@@ -174,7 +174,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
 
                 // Skipped for version 0 and for the IRC, IP and AttestationEmployeur messages.
-                if ((Int16)rubrique.Dsn.VersionDSN != 0
+                if (rubrique.Dsn.VersionDSN != 0
                     && message != MessageDADSU_Cahier.IRC
                     && message != MessageDADSU_Cahier.IP
                     && message != MessageDADSU_Cahier.AttestationEmployeur)
@@ -233,7 +233,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 Boolean pourEclatement)
             {
                 // Only the exact string "00000" is rejected. Other zero forms, such as "0", pass.
-                if ((Int16)rubrique.Dsn.VersionDSN != 0
+                if (rubrique.Dsn.VersionDSN != 0
                     && String.Compare(valeur, "00000") == 0)
                 {
                     FDSNSalarie fDSNSalarie = rubrique.Dsn.FindSalarie(rubrique);
@@ -274,7 +274,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 				Action action,
 				Boolean pourEclatement)
 			{
-				if ((Int16)rubrique.Dsn.VersionDSN != 0
+				if (rubrique.Dsn.VersionDSN != 0
 					&& String.Compare(valeur, "00000") == 0)
 				{
 

@@ -63,7 +63,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             FDSNContrat fDSNContrat = rubrique.Dsn.FindContrat(rubrique);
             if (fDSNContrat != null)
             {
-                if ((Int16)rubrique.Dsn.VersionDSN == 0) // phase 1
+                if (rubrique.Dsn.VersionDSN == 0) // phase 1
                 {
                     if (message == MessageDADSU_Cahier.Complete)
                     {
@@ -187,7 +187,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 
                 // Runs only for non-zero versions, the Complete message and a non-empty value.
                 if (!String.IsNullOrEmpty(valeur)
-                    && (Int16)rubrique.Dsn.VersionDSN != 0
+                    && rubrique.Dsn.VersionDSN != 0
                     && message == MessageDADSU_Cahier.Complete)
                 {
 

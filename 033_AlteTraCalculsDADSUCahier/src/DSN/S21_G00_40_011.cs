@@ -185,7 +185,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                         // S20.G00.05.005: Numéro interne de la déclaration : Obligatoire
                         !string.IsNullOrEmpty(groupeS20.FindValeurDonneeDescendant_AsString("S20.G00.05.005", message, InitRubriquesFiltrees(rubrique), action)))
                     {
-                        RubriqueGroupe groupPere = rubrique.FindAncetre("S21.G00.30") as RubriqueGroupe;
+                        RubriqueGroupe groupPere = rubrique.FindAncetre("S21.G00.30");
                         if (groupPere != null)
                         {
                             FDSNSalarie salarie = rubrique.Dsn.FindSalarie(rubrique);

@@ -32,7 +32,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         /// </summary>
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
-            var g = rubrique.FindAncetre("S21.G00.51") as RubriqueGroupe;
+            var g = rubrique.FindAncetre("S21.G00.51");
             if (g != null)
             {
                 g.MemoriseValeur(rubrique);
@@ -85,7 +85,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             /// </summary>
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, SxxBase.Action action, bool pourEclatement)
             {
-                var groupe = rubrique.FindAncetre("S21.G00.30") as RubriqueGroupe;
+                var groupe = rubrique.FindAncetre("S21.G00.30");
                 if (groupe != null)
                 {
                     List<RubriqueBase> rubriques = InitRubriquesFiltrees(rubrique);
@@ -167,7 +167,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             private decimal? _trouveEnumere51(string valEnumere, RubriqueBase rubrique, MessageDADSU_Cahier message, List<RubriqueBase> rubriquesFiltrees, SxxBase.Action action, RubriqueGroupe groupeFiltre)
             {
                 decimal? valTrouve = 0;
-                var groupe = rubrique.FindAncetre("S21.G00.50") as RubriqueGroupe;
+                var groupe = rubrique.FindAncetre("S21.G00.50");
                 if (groupe != null)
                 {
                     var lstGrp51 = groupe.GroupesEnfantsDuplicationOuSauvegarde.FindAll(item => item.Numero == "S21.G00.51");
@@ -228,7 +228,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                         if (montant002.HasValue)
                                         {
                                             // Il existe une occurrence de l’énumération 51 avec Type de la rémunération ou revenu [S21.G00.51.011]  = "001" (Mensuelle, versée en mois plein)
-                                            RubriqueGroupe groupeFiltre = rubrique.FindAncetre("S21.G00.51") as RubriqueGroupe;
+                                            RubriqueGroupe groupeFiltre = rubrique.FindAncetre("S21.G00.51");
                                             // The lookup gives 0 when no "001" group matches, so
                                             // any positive "002" amount with no "001" also warns.
                                             var montant001 = _trouveEnumere51("001", rubrique, message, rubriques, action, groupeFiltre);
@@ -371,7 +371,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                         // and any other type passes.
                                         if (valeur == "002")
                                         {
-                                            var grp51 = rubrique.FindAncetre("S21.G00.51") as RubriqueGroupe;
+                                            var grp51 = rubrique.FindAncetre("S21.G00.51");
                                             var remuEquivTempsPositif = _remuneration001MontantPositif(grp51, message, rubriques, action);
 
                                             // A null list skips the check, while an empty list
@@ -484,7 +484,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                 // check is skipped and passes.
                                 if (message == MessageDADSU_Cahier.AttestationEmployeur)
                                 {
-                                    var grdevesc = rubrique.FindAncetre("S20.G00.05") as RubriqueGroupe;
+                                    var grdevesc = rubrique.FindAncetre("S20.G00.05");
                                     if (grdevesc != null)
                                     {
                                         var typechamp = grdevesc.FindValeurDonneeDescendant_AsString("S20.G00.05.011", message, rubriques, action);

@@ -27,7 +27,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         #region Méthode(s) publique(s)
         public override void OnValeurChanged(RubriqueDonnee rubrique, string oldValeur, string newValeur)
         {
-            var g = rubrique.FindAncetre("S21.G00.51") as RubriqueGroupe;
+            var g = rubrique.FindAncetre("S21.G00.51");
             if (g != null)
             {
                 g.MemoriseValeur(rubrique);

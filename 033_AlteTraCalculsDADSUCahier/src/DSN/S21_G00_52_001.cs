@@ -69,7 +69,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             {
                 // The "as" cast yields null if the parent is not a RubriqueGroupe, and the foreach
                 // would then throw; callers are expected to pass items whose parent is a group.
-                foreach (RubriqueDonnee item in (rubrique.Parent as RubriqueGroupe).DonneesEnfantsDuplicationOuSauvegarde)
+                foreach (RubriqueDonnee item in rubrique.Parent.DonneesEnfantsDuplicationOuSauvegarde)
                 {
                     if (item.Numero == "S21.G00.52.001")
                     {
@@ -90,7 +90,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         /// </summary>
         public override void OnValeurChanged(RubriqueDonnee rubrique, String oldValeur, String newValeur)
         {
-            RubriqueGroupe Parent = rubrique.FindAncetre("S21.G00.52") as RubriqueGroupe;
+            RubriqueGroupe Parent = rubrique.FindAncetre("S21.G00.52");
             if (Parent != null)
             {
                 Parent.MemoriseValeur(rubrique);
@@ -678,7 +678,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                                 }
                                 if (_valeurs_52001_ATester.Contains(valeur))
                                 {
-                                    RubriqueGroupe groupe50 = rubrique.FindAncetre("S21.G00.50") as RubriqueGroupe;
+                                    RubriqueGroupe groupe50 = rubrique.FindAncetre("S21.G00.50");
                                     if (groupe50 != null)
                                     {
                                         List<RubriqueGroupe> groupes51 = groupe50.FindGroupesDescendants("S21.G00.51", message, rubriquesFiltrees, action);

@@ -23,7 +23,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         /// </summary>
         public override void OnValeurChanged(RubriqueDonnee rubrique, String oldValeur, String newValeur)
         {
-            RubriqueGroupe Parent = rubrique.FindAncetre("S21.G00.52") as RubriqueGroupe;
+            RubriqueGroupe Parent = rubrique.FindAncetre("S21.G00.52");
             if (Parent != null)
             {
                 Parent.MemoriseValeur(rubrique);

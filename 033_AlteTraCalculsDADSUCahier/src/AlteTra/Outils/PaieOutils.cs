@@ -151,7 +151,7 @@ namespace AlteTra.Outils
 		/// <returns></returns>
 		public static decimal? ArrondiNullableDecimales(decimal? valeur, int scale)
 		{
-			return valeur == null ? (decimal?)null : Math.Round((decimal)valeur, scale, MidpointRounding.AwayFromZero); 
+			return valeur == null ? null : Math.Round((decimal)valeur, scale, MidpointRounding.AwayFromZero); 
 		}
 		#endregion
 
@@ -821,7 +821,7 @@ namespace AlteTra.Outils
 					if (charTempIban >= '0' && charTempIban <= '9')
 						key += charTempIban.ToString();
 					else
-						key += ((int)charTempIban - 55).ToString();
+						key += (charTempIban - 55).ToString();
 				}
 
 				// Effectue un modulo 97

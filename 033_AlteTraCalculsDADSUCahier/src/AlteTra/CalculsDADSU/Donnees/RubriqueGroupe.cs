@@ -277,7 +277,7 @@ namespace AlteTra.CalculsDADSU.Donnees
             foreach (SxxGroupe groupeEnfant in RubriqueCahierTechnique.GroupesEnfants)
             {
                 SxxCardinalite card = groupeEnfant.GetCardinaliteAvecCodePopulation(Dadsu, this,
-                    message, (List<RubriqueBase>)rubriquesFiltrees, SxxGroupe.Action.Controle);
+                    message, rubriquesFiltrees, SxxGroupe.Action.Controle);
 
                 // A child group missing from the counter keeps the value 0, so an absent group is
                 // tested as zero occurrences.

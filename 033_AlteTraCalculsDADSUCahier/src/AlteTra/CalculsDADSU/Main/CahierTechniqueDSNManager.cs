@@ -132,7 +132,7 @@ namespace AlteTra.CalculsDADSU.Main
         {
             // Affectation de la dsn
             _dsn = new DSNCahierTechnique(Version);
-            ((DADSUBase)_dsn).LectureXMLs(null, MessageDADSU_Cahier.Aucun);
+            _dsn.LectureXMLs(null, MessageDADSU_Cahier.Aucun);
 
         }
 
@@ -144,7 +144,7 @@ namespace AlteTra.CalculsDADSU.Main
             // Affectation de la dsn
             _dsn = new DSNCahierTechnique(Version);
             _dsn.EstPASRAU = dsnPASRAU;
-            ((DADSUBase)_dsn).LectureXMLs(null, MessageDADSU_Cahier.Aucun);
+            _dsn.LectureXMLs(null, MessageDADSU_Cahier.Aucun);
 
         }
         /// <summary>

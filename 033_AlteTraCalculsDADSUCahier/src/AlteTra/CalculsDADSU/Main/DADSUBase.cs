@@ -846,7 +846,7 @@ namespace AlteTra.CalculsDADSU.Main
 		{
 			string numero = SxxBase.GetNumeroFromXml(element);
 			SxxBase rubrique = _instancieRubrique(numero, element, rubriqueParent);
-			if(rubrique != null && (MessageDADSU_Cahier)0 != message)
+			if(rubrique != null && 0 != message)
 			{
 				if(rubrique.FiltreMessageLectureXml(message))
 				{
