@@ -17,11 +17,11 @@ using System;using System.Collections.Generic;using System.Data;using System.Dia
     /// <param name="name"></param>
     protected CICEEtablissementModel(UbiBaseWorld world, Type type, String name) : base(world, type, name, "CICEEtablissement")    {          
         // ICICEEtablissementModel.Code
-        CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make((System.Int32)40, global::Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseInsensitive, global::Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Indexed)
+        CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make(40, global::Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseInsensitive, global::Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Indexed)
 ;                    // ICICEEtablissementModel.RaisonSociale
         // Company name holds at most 100 characters and compares case-insensitively; the two
         // trailing flags differ from Code's domain, which uses only the defaults.
-        RaisonSocialeProperty = new UbiProperty(this, "RaisonSociale", UbiString.Domain.Make((System.Int32)100, global::Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseInsensitive, global::Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true))
+        RaisonSocialeProperty = new UbiProperty(this, "RaisonSociale", UbiString.Domain.Make(100, global::Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseInsensitive, global::Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true))
 ;                        // ICICEEtablissementModel.IdEtablissement
         // Indexed link to the establishment this row describes; it is a bare Guid with no object
         // relation declared here.

@@ -19,7 +19,7 @@ namespace AlteTra.Model.Bulletins
     public sealed class BulletinCompteurHelperObject : PaieHelperObject
     {
         public BulletinCompteurHelperObject(IBulletinCompteur bulletinCompteur) : 
-                base(((IPaieTransactable)(bulletinCompteur)))
+                base(bulletinCompteur)
         {
         }
         /// <summary>

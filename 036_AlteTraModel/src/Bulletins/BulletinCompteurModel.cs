@@ -66,38 +66,38 @@ namespace AlteTra.Model.Bulletins {
         /// </summary>
         protected BulletinCompteurModel(UbiBaseWorld world, Type type, string name) : 
                 base(world, type, name, "BulletinCompteur") {
-            this.CodeCompteurProperty = new UbiProperty(((UbiClass)(this)), "CodeCompteur", UbiString.Domain.Make(((int)(40)), UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric), ((UbiProperty.Flags)(259)));
+            this.CodeCompteurProperty = new UbiProperty(this, "CodeCompteur", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric), ((UbiProperty.Flags)(259)));
             this.CodeCompteurProperty.SetIsResult();
             // Decimals use precision 10 and scale 2, so amounts hold up to 8 integer digits and 2
             // decimals, for example 12345678.99.
-            this.ValeurAcquiseSupplementaireProperty = new UbiProperty(((UbiClass)(this)), "ValeurAcquiseSupplementaire", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
-            this.ValeurAcquiseProperty = new UbiProperty(((UbiClass)(this)), "ValeurAcquise", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
+            this.ValeurAcquiseSupplementaireProperty = new UbiProperty(this, "ValeurAcquiseSupplementaire", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
+            this.ValeurAcquiseProperty = new UbiProperty(this, "ValeurAcquise", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
             // ValeurPrise takes flag value 3 instead of 1 like the other amounts, and is marked as
             // a result like the per-period arrays.
-            this.ValeurPriseProperty = new UbiProperty(((UbiClass)(this)), "ValeurPrise", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(3)));
+            this.ValeurPriseProperty = new UbiProperty(this, "ValeurPrise", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(3)));
             this.ValeurPriseProperty.SetIsResult();
-            this.IdBulletinProperty = new UbiProperty(((UbiClass)(this)), "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
-            this.IdCompteurProperty = new UbiProperty(((UbiClass)(this)), "IdCompteur", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.IdCompteurProperty = new UbiProperty(this, "IdCompteur", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
             // A per-period breakdown must fit in 100 characters once stored; a long array of
             // decimals can exceed that limit.
-            this.ValeurPriseJoursPeriodeStockeeProperty = new UbiProperty(((UbiClass)(this)), "ValeurPriseJoursPeriodeStockee", UbiString.Domain.Make(((int)(100)), UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric, false, true));
+            this.ValeurPriseJoursPeriodeStockeeProperty = new UbiProperty(this, "ValeurPriseJoursPeriodeStockee", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric, false, true));
             // Array properties are created after their stored string counterparts, matching the
             // order of the field declarations.
-            this.ValeurPriseJoursPeriodeProperty = new UbiProperty(((UbiClass)(this)), "ValeurPriseJoursPeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
+            this.ValeurPriseJoursPeriodeProperty = new UbiProperty(this, "ValeurPriseJoursPeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
             this.ValeurPriseJoursPeriodeProperty.SetIsResult();
-            this.ValeurPriseJoursProperty = new UbiProperty(((UbiClass)(this)), "ValeurPriseJours", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
-            this.ValeurPriseHeuresProperty = new UbiProperty(((UbiClass)(this)), "ValeurPriseHeures", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
-            this.ValeurPriseMontantProperty = new UbiProperty(((UbiClass)(this)), "ValeurPriseMontant", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
-            this.ValeurPriseHeuresPeriodeStockeeProperty = new UbiProperty(((UbiClass)(this)), "ValeurPriseHeuresPeriodeStockee", UbiString.Domain.Make(((int)(100)), UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric, false, true));
-            this.ValeurPriseMontantPeriodeStockeeProperty = new UbiProperty(((UbiClass)(this)), "ValeurPriseMontantPeriodeStockee", UbiString.Domain.Make(((int)(100)), UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric, false, true));
-            this.ValeurPriseHeuresPeriodeProperty = new UbiProperty(((UbiClass)(this)), "ValeurPriseHeuresPeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
+            this.ValeurPriseJoursProperty = new UbiProperty(this, "ValeurPriseJours", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
+            this.ValeurPriseHeuresProperty = new UbiProperty(this, "ValeurPriseHeures", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
+            this.ValeurPriseMontantProperty = new UbiProperty(this, "ValeurPriseMontant", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
+            this.ValeurPriseHeuresPeriodeStockeeProperty = new UbiProperty(this, "ValeurPriseHeuresPeriodeStockee", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric, false, true));
+            this.ValeurPriseMontantPeriodeStockeeProperty = new UbiProperty(this, "ValeurPriseMontantPeriodeStockee", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric, false, true));
+            this.ValeurPriseHeuresPeriodeProperty = new UbiProperty(this, "ValeurPriseHeuresPeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
             this.ValeurPriseHeuresPeriodeProperty.SetIsResult();
-            this.ValeurPriseMontantPeriodeProperty = new UbiProperty(((UbiClass)(this)), "ValeurPriseMontantPeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
+            this.ValeurPriseMontantPeriodeProperty = new UbiProperty(this, "ValeurPriseMontantPeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
             this.ValeurPriseMontantPeriodeProperty.SetIsResult();
-            this.ValeurPrisePeriodeProperty = new UbiProperty(((UbiClass)(this)), "ValeurPrisePeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
+            this.ValeurPrisePeriodeProperty = new UbiProperty(this, "ValeurPrisePeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
             this.ValeurPrisePeriodeProperty.SetIsResult();
-            this.CompteurProperty = new UbiProperty(((UbiClass)(this)), "Compteur", new UbiDomainThunk("AlteTra.Model.PlanPaie.ICompteur"), "ICompteur.IdxPrimaryKey(IdCompteur)", ((UbiProperty.Flags)(256)));
-            this.BulletinProperty = new UbiProperty(((UbiClass)(this)), "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(1)));
+            this.CompteurProperty = new UbiProperty(this, "Compteur", new UbiDomainThunk("AlteTra.Model.PlanPaie.ICompteur"), "ICompteur.IdxPrimaryKey(IdCompteur)", ((UbiProperty.Flags)(256)));
+            this.BulletinProperty = new UbiProperty(this, "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(1)));
             this.IsEntity = true;
             this.HasCreateService = true;
             this.HasDeleteService = true;
@@ -151,7 +151,7 @@ namespace AlteTra.Model.Bulletins {
         }
         
         public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
-            return new UbiList<IBulletinCompteur>(((UbiDomain)(this)), contents, sortExpressions, sortBits, restrictingValues, readOnly);
+            return new UbiList<IBulletinCompteur>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
         }
         
         protected override string GetDefaultRegistrationKey() {

@@ -955,13 +955,13 @@ namespace AlteTra.Model.Bulletins {
         // to rate precision. Every other trial is rounded to amount precision.
         if (enNetAPayerSouhaite) {
           if(Bulletin.SalariePoste.TypeSalaire == TypeSalaireEnum.Horaire || Bulletin.SalariePoste.TypeSalaire == TypeSalaireEnum.HoraireNonMensualise) {
-            netAPayerEssaye = PaieOutils.ArrondiDecimales(((IPaieTransactable)Bulletin).MainManager, TypeScaleEnum.Taux, netAPayerEssaye);
+            netAPayerEssaye = PaieOutils.ArrondiDecimales(Bulletin.MainManager, TypeScaleEnum.Taux, netAPayerEssaye);
           }
           else {
-            netAPayerEssaye = PaieOutils.ArrondiDecimales(((IPaieTransactable)Bulletin).MainManager, TypeScaleEnum.Montant, netAPayerEssaye);
+            netAPayerEssaye = PaieOutils.ArrondiDecimales(Bulletin.MainManager, TypeScaleEnum.Montant, netAPayerEssaye);
           }
         } else {
-          netAPayerEssaye = PaieOutils.ArrondiDecimales(((IPaieTransactable)Bulletin).MainManager, TypeScaleEnum.Montant, netAPayerEssaye);          
+          netAPayerEssaye = PaieOutils.ArrondiDecimales(Bulletin.MainManager, TypeScaleEnum.Montant, netAPayerEssaye);          
         }
         cptEssay = cptEssay + 1;
         netCalcule = _calculeIntermediaire(codeRubrique, netAPayerEssaye, ref modeSubrogation, false, rubriqueSubrogation, enNetAPayerSouhaite); 

@@ -31,13 +31,13 @@ namespace AlteTra.Model.Bulletins {
         
         protected BulletinProfilModel(UbiBaseWorld world, Type type, string name) : 
                 base(world, type, name, "BulletinProfil") {
-            this.IdBulletinProperty = new UbiProperty(((UbiClass)(this)), "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
             // Unlike the other payslip records, the link is typed to IBulletin through a domain
             // thunk, with flag value 257.
-            this.BulletinProperty = new UbiProperty(((UbiClass)(this)), "Bulletin", new UbiDomainThunk("AlteTra.Model.Bulletins.IBulletin"), "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(257)));
+            this.BulletinProperty = new UbiProperty(this, "Bulletin", new UbiDomainThunk("AlteTra.Model.Bulletins.IBulletin"), "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(257)));
             // IdxBulletin is built on IdBulletin alone with several flags set true, so the index
             // is keyed by payslip only.
-            this.IdxBulletinIndex = new UbiIndex(((UbiBaseObject.Factory)(this)), "IdxBulletin", new UbiProperty[1] {
+            this.IdxBulletinIndex = new UbiIndex(this, "IdxBulletin", new UbiProperty[1] {
                         this.IdBulletinProperty}, true, true, "", true);
             this.IdBulletinProperty.PropertyReferences = new UbiPropertyThunk[1] {
                     new UbiPropertyThunk(base.@WorldObject, "IPaieTransactable", "InstanceId")};
@@ -56,7 +56,7 @@ namespace AlteTra.Model.Bulletins {
         }
         
         public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
-            return new UbiList<IBulletinProfil>(((UbiDomain)(this)), contents, sortExpressions, sortBits, restrictingValues, readOnly);
+            return new UbiList<IBulletinProfil>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
         }
         
         protected override string GetDefaultRegistrationKey() {

@@ -63,20 +63,20 @@ namespace AlteTra.Model.Bulletins
       // ratio; for example, a reference of 3000 and a ratio of 4 give 12000.
       if (!string.IsNullOrEmpty(tranche.Plafond))
       {
-        BulletinTranche.Plafond = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.Plafond, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, (IPaieTransactable)BulletinTranche.Bulletin);
+        BulletinTranche.Plafond = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.Plafond, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, BulletinTranche.Bulletin);
       }
       else
       {
-        BulletinTranche.Plafond = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.RapportReference, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, (IPaieTransactable)BulletinTranche.Bulletin) * ScriptEngineHelper.EvalueScriptAsDecimal(tranche.RapportPlafond, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, (IPaieTransactable)BulletinTranche.Bulletin);
+        BulletinTranche.Plafond = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.RapportReference, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, BulletinTranche.Bulletin) * ScriptEngineHelper.EvalueScriptAsDecimal(tranche.RapportPlafond, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, BulletinTranche.Bulletin);
       }
       // The floor works the same way, using the floor ratio with the same reference.
       if (!string.IsNullOrEmpty(tranche.Plancher))
       {
-        BulletinTranche.Plancher = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.Plancher, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, (IPaieTransactable)BulletinTranche.Bulletin);
+        BulletinTranche.Plancher = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.Plancher, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, BulletinTranche.Bulletin);
       }
       else
       {
-        BulletinTranche.Plancher = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.RapportReference, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, (IPaieTransactable)BulletinTranche.Bulletin) * ScriptEngineHelper.EvalueScriptAsDecimal(tranche.RapportPlancher, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, (IPaieTransactable)BulletinTranche.Bulletin);
+        BulletinTranche.Plancher = ScriptEngineHelper.EvalueScriptAsDecimal(tranche.RapportReference, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, BulletinTranche.Bulletin) * ScriptEngineHelper.EvalueScriptAsDecimal(tranche.RapportPlancher, ScriptEngineHelper.TypeScriptEnum.Bulletin, BulletinTranche.CodeTranche, BulletinTranche.Bulletin);
       }
     }
     #endregion

@@ -39,17 +39,17 @@ namespace AlteTra.Model.Bulletins {
         
         protected BulletinTrancheModel(UbiBaseWorld world, Type type, string name) : 
                 base(world, type, name, "BulletinTranche") {
-            this.CodeTrancheProperty = new UbiProperty(((UbiClass)(this)), "CodeTranche", UbiString.Domain.Make(((int)(40)), UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric), ((UbiProperty.Flags)(259)));
+            this.CodeTrancheProperty = new UbiProperty(this, "CodeTranche", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric), ((UbiProperty.Flags)(259)));
             this.CodeTrancheProperty.SetIsResult();
             // Floor and ceiling use precision 20 and scale 5 under the DecimalMontant name, so
             // values reach 15 integer digits and 5 decimals, for example 123456789012345.12345.
-            this.PlancherProperty = new UbiProperty(((UbiClass)(this)), "Plancher", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1)));
-            this.PlafondProperty = new UbiProperty(((UbiClass)(this)), "Plafond", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1)));
-            this.IdBulletinProperty = new UbiProperty(((UbiClass)(this)), "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
-            this.IdTrancheProperty = new UbiProperty(((UbiClass)(this)), "IdTranche", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.PlancherProperty = new UbiProperty(this, "Plancher", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1)));
+            this.PlafondProperty = new UbiProperty(this, "Plafond", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1)));
+            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.IdTrancheProperty = new UbiProperty(this, "IdTranche", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
             // Resolved through the ITranche primary-key index using IdTranche.
-            this.TrancheProperty = new UbiProperty(((UbiClass)(this)), "Tranche", new UbiDomainThunk("AlteTra.Model.PlanPaie.ITranche"), "ITranche.IdxPrimaryKey(IdTranche)", ((UbiProperty.Flags)(256)));
-            this.BulletinProperty = new UbiProperty(((UbiClass)(this)), "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(1)));
+            this.TrancheProperty = new UbiProperty(this, "Tranche", new UbiDomainThunk("AlteTra.Model.PlanPaie.ITranche"), "ITranche.IdxPrimaryKey(IdTranche)", ((UbiProperty.Flags)(256)));
+            this.BulletinProperty = new UbiProperty(this, "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(1)));
             this.IsEntity = true;
             this.HasCreateService = true;
             this.HasDeleteService = true;
@@ -79,7 +79,7 @@ namespace AlteTra.Model.Bulletins {
         }
         
         public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
-            return new UbiList<IBulletinTranche>(((UbiDomain)(this)), contents, sortExpressions, sortBits, restrictingValues, readOnly);
+            return new UbiList<IBulletinTranche>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
         }
         
         protected override string GetDefaultRegistrationKey() {

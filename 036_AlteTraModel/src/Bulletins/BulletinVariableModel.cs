@@ -50,23 +50,23 @@ namespace AlteTra.Model.Bulletins {
         /// </summary>
         protected BulletinVariableModel(UbiBaseWorld world, Type type, string name) : 
                 base(world, type, name, "BulletinVariable") {
-            this.CodeVariableProperty = new UbiProperty(((UbiClass)(this)), "CodeVariable", UbiString.Domain.Make(((int)(40)), UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric), ((UbiProperty.Flags)(259)));
+            this.CodeVariableProperty = new UbiProperty(this, "CodeVariable", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric), ((UbiProperty.Flags)(259)));
             this.CodeVariableProperty.SetIsResult();
-            this.ValeurDomaineProperty = new UbiProperty(((UbiClass)(this)), "ValeurDomaine", UbiVariant.DomainDescriptorDomain);
-            this.ValeurStockeeProperty = new UbiProperty(((UbiClass)(this)), "ValeurStockee", UbiVariant.RawValueDomain.Make(8000));
+            this.ValeurDomaineProperty = new UbiProperty(this, "ValeurDomaine", UbiVariant.DomainDescriptorDomain);
+            this.ValeurStockeeProperty = new UbiProperty(this, "ValeurStockee", UbiVariant.RawValueDomain.Make(8000));
             // Valeur is composed from ValeurStockee (raw value, at most 8000) and ValeurDomaine
             // (the domain descriptor), so the stored raw value is read back under the type
             // recorded on the same row.
-            this.ValeurProperty = new UbiProperty(((UbiClass)(this)), "Valeur", UbiVariant.Domain.Make(((UbiClass)(this)), this.ValeurStockeeProperty, this.ValeurDomaineProperty), ((UbiProperty.Flags)(2)));
+            this.ValeurProperty = new UbiProperty(this, "Valeur", UbiVariant.Domain.Make(this, this.ValeurStockeeProperty, this.ValeurDomaineProperty), ((UbiProperty.Flags)(2)));
             this.ValeurProperty.SetIsResult();
-            this.IdBulletinProperty = new UbiProperty(((UbiClass)(this)), "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
-            this.IdVariableProperty = new UbiProperty(((UbiClass)(this)), "IdVariable", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
-            this.DateDebutRattachementProperty = new UbiProperty(((UbiClass)(this)), "DateDebutRattachement", UbiDate.DefaultDomain);
-            this.DateFinRattachementProperty = new UbiProperty(((UbiClass)(this)), "DateFinRattachement", UbiDate.DefaultDomain);
+            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.IdVariableProperty = new UbiProperty(this, "IdVariable", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.DateDebutRattachementProperty = new UbiProperty(this, "DateDebutRattachement", UbiDate.DefaultDomain);
+            this.DateFinRattachementProperty = new UbiProperty(this, "DateFinRattachement", UbiDate.DefaultDomain);
             // The link resolves through the IVariable primary-key index using IdVariable, so
             // changing IdVariable repoints the record to a different variable.
-            this.VariableProperty = new UbiProperty(((UbiClass)(this)), "Variable", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", ((UbiProperty.Flags)(256)));
-            this.BulletinProperty = new UbiProperty(((UbiClass)(this)), "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(1)));
+            this.VariableProperty = new UbiProperty(this, "Variable", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", ((UbiProperty.Flags)(256)));
+            this.BulletinProperty = new UbiProperty(this, "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(1)));
             this.IsEntity = true;
             this.HasCreateService = true;
             this.HasDeleteService = true;
@@ -115,7 +115,7 @@ namespace AlteTra.Model.Bulletins {
         }
         
         public override Valdera.Kernel.Collections.UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
-            return new UbiList<IBulletinVariable>(((UbiDomain)(this)), contents, sortExpressions, sortBits, restrictingValues, readOnly);
+            return new UbiList<IBulletinVariable>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
         }
         
         /// <summary>

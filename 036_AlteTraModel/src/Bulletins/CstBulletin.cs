@@ -256,7 +256,7 @@ namespace AlteTra.Model.Bulletins
 					// ending before 2017 that did not store the disabled flag; all others use the
 					// end date.
 					dateTest = bulletin.DateFin.Year < 2017
-						&& ((SPM.Outils.IParametres)bulletin.BulletinParametres).CalculDecalageDesactiveStocke == false
+						&& bulletin.BulletinParametres.CalculDecalageDesactiveStocke == false
 						? bulletin.DatePaiement
 						: bulletin.DateFin;
 				}

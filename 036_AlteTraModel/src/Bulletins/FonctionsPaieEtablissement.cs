@@ -39,7 +39,7 @@ namespace AlteTra.Model.Bulletins
                 return null;
             }
 
-            IVariable variable = ((IPaieTransactable)etablissement).MainManager.PlanPaieManager.GetVariableByAliasUnique(aliasUnique);
+            IVariable variable = etablissement.MainManager.PlanPaieManager.GetVariableByAliasUnique(aliasUnique);
             if (variable != null)
             {
                 return variable.GetValeurReelle(etablissement.EtablissementProfil, profilDemandeur, false);
@@ -68,7 +68,7 @@ namespace AlteTra.Model.Bulletins
             {
                 return null;
             }
-            return ((IEtablissementTauxAT)etablissement.TauxAT[indiceTaux]).GetValeurAtDate(propriete, dateFin);
+            return etablissement.TauxAT[indiceTaux].GetValeurAtDate(propriete, dateFin);
         }
 
         internal static object ValeurHistoriqueEtablissementParametres(IEtablissement etablissement, string propriete, UbiDate dateFin)

@@ -111,7 +111,7 @@ namespace AlteTra.Model.Bulletins
             {
                 // The cast assumes every ISalarie also implements IPaieTransactable; an instance
                 // that does not would throw InvalidCastException here.
-                IVariable variable = ((IPaieTransactable)salarie).MainManager.PlanPaieManager.GetVariableByAliasUnique(aliasUnique);
+                IVariable variable = salarie.MainManager.PlanPaieManager.GetVariableByAliasUnique(aliasUnique);
                 if (variable != null)
                 {
                     // A null result means either that no variable has this alias or that the

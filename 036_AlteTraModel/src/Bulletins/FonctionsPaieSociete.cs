@@ -88,7 +88,7 @@ namespace AlteTra.Model.Bulletins
             }
 
             // The cast assumes every ISociete implements IPaieTransactable.
-            IVariable variable = ((IPaieTransactable)societe).MainManager.PlanPaieManager.GetVariableByAliasUnique(aliasUnique);
+            IVariable variable = societe.MainManager.PlanPaieManager.GetVariableByAliasUnique(aliasUnique);
             if (variable != null)
             {
                 return variable.GetValeurReelle(societe.SocieteProfil, profilDemandeur, false);

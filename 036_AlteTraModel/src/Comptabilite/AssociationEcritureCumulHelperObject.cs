@@ -16,7 +16,7 @@ namespace AlteTra.Model.Comptabilite
     public sealed class AssociationEcritureCumulHelperObject : PaieHelperObject
     {
         public AssociationEcritureCumulHelperObject(IAssociationEcritureCumul associationEcritureCumul) : 
-                base(((IPaieTransactable)(associationEcritureCumul)))
+                base(associationEcritureCumul)
         {
         }
         public long NumeroEcriture

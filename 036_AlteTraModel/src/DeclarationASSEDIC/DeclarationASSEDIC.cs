@@ -81,10 +81,10 @@ namespace AlteTra.Model.DeclarationASSEDIC
 			// Montant shares the "DecimalMontant" domain with PrecompteAssedic and SalaireBrut.
 			// Read as precision 20 and scale 5, values go up to 15 integer digits, for example
 			// 123456789012345.12345.
-			MontantProperty = new UbiProperty(this, "Montant", UbiDecimal.Domain.Make(20, 5, (Boolean)false, "DecimalMontant"), UbiProperty.Flags.Total);
+			MontantProperty = new UbiProperty(this, "Montant", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), UbiProperty.Flags.Total);
 			// This is free text of at most 100 characters from the ISO Latin-1 set. Characters
 			// outside that set fall under the domain's constraint.
-			NaturePrimeIndemniteProperty = new UbiProperty(this, "NaturePrimeIndemnite", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
+			NaturePrimeIndemniteProperty = new UbiProperty(this, "NaturePrimeIndemnite", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
 			IdAttestationASSEDICProperty = new UbiProperty(this, "IdAttestationASSEDIC", UbiGuid.DefaultDomain, UbiProperty.Flags.Total);
 			// The reference is resolved through the primary-key index of IAttestationASSEDIC using
 			// the IdAttestationASSEDIC value. The name inside this string must stay identical to
@@ -242,15 +242,15 @@ namespace AlteTra.Model.DeclarationASSEDIC
 			DatePaieProperty = new UbiProperty(this, "DatePaie", UbiDate.DefaultDomain);
 			// Read as precision 10 and scale 2, hours worked go up to 99999999.99. Quarter hours
 			// such as 151.75 fit, but a third decimal does not.
-			HeuresTravailleesProperty = new UbiProperty(this, "HeuresTravaillees", UbiDecimal.Domain.Make(10, 2, (Boolean)false, (string)null), UbiProperty.Flags.Total);
+			HeuresTravailleesProperty = new UbiProperty(this, "HeuresTravaillees", UbiDecimal.Domain.Make(10, 2, false, null), UbiProperty.Flags.Total);
 			// Read as precision 5 and scale 2, unpaid days go up to 999.99, so half days like 2.50
 			// fit.
-			JoursNonPayesProperty = new UbiProperty(this, "JoursNonPayes", UbiDecimal.Domain.Make(5, 2, (Boolean)false, (string)null), UbiProperty.Flags.Total);
-			ObservationsProperty = new UbiProperty(this, "Observations", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
+			JoursNonPayesProperty = new UbiProperty(this, "JoursNonPayes", UbiDecimal.Domain.Make(5, 2, false, null), UbiProperty.Flags.Total);
+			ObservationsProperty = new UbiProperty(this, "Observations", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
 			// The withheld amount and gross salary use the same named domain as Montant on prime
 			// lines, so both kinds of line share one amount format.
-			PrecompteAssedicProperty = new UbiProperty(this, "PrecompteAssedic", UbiDecimal.Domain.Make(20, 5, (Boolean)false, "DecimalMontant"), UbiProperty.Flags.Total);
-			SalaireBrutProperty = new UbiProperty(this, "SalaireBrut", UbiDecimal.Domain.Make(20, 5, (Boolean)false, "DecimalMontant"), UbiProperty.Flags.Total);
+			PrecompteAssedicProperty = new UbiProperty(this, "PrecompteAssedic", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), UbiProperty.Flags.Total);
+			SalaireBrutProperty = new UbiProperty(this, "SalaireBrut", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), UbiProperty.Flags.Total);
 			IdAttestationASSEDICProperty = new UbiProperty(this, "IdAttestationASSEDIC", UbiGuid.DefaultDomain, UbiProperty.Flags.Total);
 			AttestationASSEDICProperty = new UbiProperty(this, "AttestationASSEDIC", UbiBaseObject.DefaultDomain, "IAttestationASSEDIC.IdxPrimaryKey(IdAttestationASSEDIC)", UbiProperty.Flags.Total);
 			// As for primes, the key pairs the attestation id with Numero, so salary lines of
@@ -440,37 +440,37 @@ namespace AlteTra.Model.DeclarationASSEDIC
 		{
 			// Unlike the other fields, this one is flagged Result and Optimizable rather than
 			// Total. Its 40-character limit is also narrower than the 100 used elsewhere.
-			OrganismeRecouvrementProperty = new UbiProperty(this, "OrganismeRecouvrement", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true), UbiProperty.Flags.Result | UbiProperty.Flags.Optimizable);
+			OrganismeRecouvrementProperty = new UbiProperty(this, "OrganismeRecouvrement", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true), UbiProperty.Flags.Result | UbiProperty.Flags.Optimizable);
 			// This repeats the result marking on the property object itself, in addition to the
 			// flag passed above.
 			OrganismeRecouvrementProperty.SetIsResult();
-			NumeroAffiliationOrganismeProperty = new UbiProperty(this, "NumeroAffiliationOrganisme", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
-			NumeroAffiliationURSSAFProperty = new UbiProperty(this, "NumeroAffiliationURSSAF", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
+			NumeroAffiliationOrganismeProperty = new UbiProperty(this, "NumeroAffiliationOrganisme", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
+			NumeroAffiliationURSSAFProperty = new UbiProperty(this, "NumeroAffiliationURSSAF", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
 			// This is a plain integer count, stored as Total like the other non-text fields.
 			NbSalaries3112Property = new UbiProperty(this, "NbSalaries3112", UbiInteger.Int32Domain, UbiProperty.Flags.Total);
 			EmployeurAutoAssuranceProperty = new UbiProperty(this, "EmployeurAutoAssurance", UbiBoolean.DefaultDomain, UbiProperty.Flags.Total);
 			ConventionDeGestionProperty = new UbiProperty(this, "ConventionDeGestion", UbiBoolean.DefaultDomain, UbiProperty.Flags.Total);
-			NumeroConventionDeGestionProperty = new UbiProperty(this, "NumeroConventionDeGestion", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
-			CodeAnalytiqueProperty = new UbiProperty(this, "CodeAnalytique", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
+			NumeroConventionDeGestionProperty = new UbiProperty(this, "NumeroConventionDeGestion", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
+			CodeAnalytiqueProperty = new UbiProperty(this, "CodeAnalytique", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
 			AdhesionRegimesParticuliersProperty = new UbiProperty(this, "AdhesionRegimesParticuliers", UbiBoolean.DefaultDomain, UbiProperty.Flags.Total);
 			AdhesionTitreRevocableProperty = new UbiProperty(this, "AdhesionTitreRevocable", UbiBoolean.DefaultDomain, UbiProperty.Flags.Total);
 			DateAdhesionProperty = new UbiProperty(this, "DateAdhesion", UbiDate.DefaultDomain);
 			// The allowed values come from TypeStatutSalarieEnum. Adding or renumbering its
 			// members changes what this column can hold.
 			StatutDuSalarieProperty = new UbiProperty(this, "StatutDuSalarie", UbiCSharpEnum.Domain.MakeDomain(typeof(TypeStatutSalarieEnum), false), UbiProperty.Flags.Total);
-			SignataireNomProperty = new UbiProperty(this, "SignataireNom", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
-			SignatairePrenomProperty = new UbiProperty(this, "SignatairePrenom", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
-			SignataireQualiteProperty = new UbiProperty(this, "SignataireQualite", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
-			FaitAProperty = new UbiProperty(this, "FaitA", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
-			PersonneAJoindreProperty = new UbiProperty(this, "PersonneAJoindre", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
-			TelephoneAJoindreProperty = new UbiProperty(this, "TelephoneAJoindre", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, (Boolean)false, (Boolean)true));
+			SignataireNomProperty = new UbiProperty(this, "SignataireNom", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
+			SignatairePrenomProperty = new UbiProperty(this, "SignatairePrenom", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
+			SignataireQualiteProperty = new UbiProperty(this, "SignataireQualite", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
+			FaitAProperty = new UbiProperty(this, "FaitA", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
+			PersonneAJoindreProperty = new UbiProperty(this, "PersonneAJoindre", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
+			TelephoneAJoindreProperty = new UbiProperty(this, "TelephoneAJoindre", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Like, UbiString.Domain.CharConstraintEnum.IsoLatin1, false, true));
 			IdEtablissementProperty = new UbiProperty(this, "IdEtablissement", UbiGuid.DefaultDomain, UbiProperty.Flags.Total);
 			// This is the only id here using the nullable Guid domain, so an establishment row can
 			// exist with no collecting body set. Code reading it must handle null.
 			IdOrganismeRecouvrementProperty = new UbiProperty(this, "IdOrganismeRecouvrement", UbiGuid.NullableDomain);
 			// The domain is given by interface name through a thunk and is resolved only when
 			// used. A wrong name in either string shows up at runtime, not at build time.
-			EtablissementProperty = new UbiProperty(this, "Etablissement", (UbiDomain)new UbiDomainThunk("AlteTra.Model.Dossier.IEtablissement"), "IEtablissement.IdxPrimaryKey(IdEtablissement)", UbiProperty.Flags.Writable | UbiProperty.Flags.Result);
+			EtablissementProperty = new UbiProperty(this, "Etablissement", new UbiDomainThunk("AlteTra.Model.Dossier.IEtablissement"), "IEtablissement.IdxPrimaryKey(IdEtablissement)", UbiProperty.Flags.Writable | UbiProperty.Flags.Result);
 			// This entity is keyed on the establishment id alone, unlike the attestation lines,
 			// which need an id and a number.
 			MakeSecondaryKey(new UbiProperty[] { IdEtablissementProperty }, true);

@@ -66,26 +66,26 @@ namespace AlteTra.Model.DeclarationDSIJ
 		{
 			// IdDSIJ is the required, non-zero Guid of the owning declaration. It is the only
 			// mandatory data field here, because every other field lacks flags and may be null.
-			this.IdDSIJProperty = new UbiProperty(this, "IdDSIJ", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
-							| UbiProperty.Flags.Not_0)));
+			this.IdDSIJProperty = new UbiProperty(this, "IdDSIJ", UbiGuid.DefaultDomain, ((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
+							| UbiProperty.Flags.Not_0);
 			// Siret is capped at 14 characters. Only its length is constrained:
 			// CharConstraintEnum.None means digits are not enforced.
-			this.SiretProperty = new UbiProperty(this, "Siret", UbiString.Domain.Make(((System.Int32)(14)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.EmailProperty = new UbiProperty(this, "Email", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.CiviliteProperty = new UbiProperty(this, "Civilite", UbiString.Domain.Make(((System.Int32)(15)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.NomUsageProperty = new UbiProperty(this, "NomUsage", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.PrenomProperty = new UbiProperty(this, "Prenom", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.NomFamilleProperty = new UbiProperty(this, "NomFamille", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.SiretProperty = new UbiProperty(this, "Siret", UbiString.Domain.Make(14, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.EmailProperty = new UbiProperty(this, "Email", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.CiviliteProperty = new UbiProperty(this, "Civilite", UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.NomUsageProperty = new UbiProperty(this, "NomUsage", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.PrenomProperty = new UbiProperty(this, "Prenom", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.NomFamilleProperty = new UbiProperty(this, "NomFamille", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// CodePostal allows 10 characters, enough for foreign postal codes as well as
 			// five-digit ones. Its format is not checked.
-			this.CodePostalProperty = new UbiProperty(this, "CodePostal", UbiString.Domain.Make(((System.Int32)(10)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.VilleProperty = new UbiProperty(this, "Ville", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.CodePostalProperty = new UbiProperty(this, "CodePostal", UbiString.Domain.Make(10, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.VilleProperty = new UbiProperty(this, "Ville", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// DSIJ is a navigation property found through IDSIJ.IdxPrimaryKey(IdDSIJ).
 			// Not_Serialized keeps the parent object out of this row's serialized form, so the
 			// link relies on IdDSIJ alone. The domain is a thunk naming the interface, so it is
 			// resolved lazily instead of needing IDSIJ's metadata already built.
-			this.DSIJProperty = new UbiProperty(this, "DSIJ", new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", ((UbiProperty.Flags)(((UbiProperty.Flags.Not_Serialized | UbiProperty.Flags.Disallow_Null)
-							| UbiProperty.Flags.Not_0))));
+			this.DSIJProperty = new UbiProperty(this, "DSIJ", new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", ((UbiProperty.Flags.Not_Serialized | UbiProperty.Flags.Disallow_Null)
+							| UbiProperty.Flags.Not_0));
 			// The unique key on IdDSIJ alone allows at most one sender per declaration. A second
 			// one for the same declaration violates the key.
 			this.MakeSecondaryKey(new UbiProperty[] {

@@ -86,32 +86,32 @@ namespace AlteTra.Model.DeclarationDSIJ
 		{
 			// IdDSIJ is the required, non-zero Guid of the owning declaration. All other data
 			// fields have no flags and may be null.
-			this.IdDSIJProperty = new UbiProperty(this, "IdDSIJ", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
-							| UbiProperty.Flags.Not_0)));
+			this.IdDSIJProperty = new UbiProperty(this, "IdDSIJ", UbiGuid.DefaultDomain, ((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
+							| UbiProperty.Flags.Not_0);
 			// Siret is limited to 14 characters with no character constraint, so non-digit text is
 			// not rejected here.
-			this.SiretProperty = new UbiProperty(this, "Siret", UbiString.Domain.Make(((System.Int32)(14)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.NomVoieProperty = new UbiProperty(this, "NomVoie", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.MentionDistributionProperty = new UbiProperty(this, "MentionDistribution", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.NomPaysProperty = new UbiProperty(this, "NomPays", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.SiretProperty = new UbiProperty(this, "Siret", UbiString.Domain.Make(14, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.NomVoieProperty = new UbiProperty(this, "NomVoie", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.MentionDistributionProperty = new UbiProperty(this, "MentionDistribution", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.NomPaysProperty = new UbiProperty(this, "NomPays", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// Telephone allows 100 characters of free text, and its format is not validated.
-			this.TelephoneProperty = new UbiProperty(this, "Telephone", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.RaisonSocialeProperty = new UbiProperty(this, "RaisonSociale", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.CiviliteProperty = new UbiProperty(this, "Civilite", UbiString.Domain.Make(((System.Int32)(15)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.NomUsageProperty = new UbiProperty(this, "NomUsage", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.PrenomProperty = new UbiProperty(this, "Prenom", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.NomFamilleProperty = new UbiProperty(this, "NomFamille", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.TelephoneProperty = new UbiProperty(this, "Telephone", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.RaisonSocialeProperty = new UbiProperty(this, "RaisonSociale", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.CiviliteProperty = new UbiProperty(this, "Civilite", UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.NomUsageProperty = new UbiProperty(this, "NomUsage", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.PrenomProperty = new UbiProperty(this, "Prenom", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.NomFamilleProperty = new UbiProperty(this, "NomFamille", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// TypePersonneMorale and Civilite are short 15-character codes stored as plain strings
 			// and are not tied to an enum.
-			this.TypePersonneMoraleProperty = new UbiProperty(this, "TypePersonneMorale", UbiString.Domain.Make(((System.Int32)(15)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.TypePersonneMoraleProperty = new UbiProperty(this, "TypePersonneMorale", UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// CodePostal is capped at 10 characters and its content is not checked.
-			this.CodePostalProperty = new UbiProperty(this, "CodePostal", UbiString.Domain.Make(((System.Int32)(10)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.VilleProperty = new UbiProperty(this, "Ville", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.CodePostalProperty = new UbiProperty(this, "CodePostal", UbiString.Domain.Make(10, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.VilleProperty = new UbiProperty(this, "Ville", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// This navigation to the parent declaration is resolved by primary-key lookup on
 			// IdDSIJ. It is marked Not_Serialized, so only the Guid travels with the row. The
 			// thunk names the interface and defers resolving its domain.
-			this.DSIJProperty = new UbiProperty(this, "DSIJ", new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", ((UbiProperty.Flags)(((UbiProperty.Flags.Not_Serialized | UbiProperty.Flags.Disallow_Null)
-							| UbiProperty.Flags.Not_0))));
+			this.DSIJProperty = new UbiProperty(this, "DSIJ", new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", ((UbiProperty.Flags.Not_Serialized | UbiProperty.Flags.Disallow_Null)
+							| UbiProperty.Flags.Not_0));
 			// The unique key on IdDSIJ alone means each declaration has at most one employer
 			// record.
 			this.MakeSecondaryKey(new UbiProperty[] {

@@ -46,7 +46,7 @@ public abstract class DSIJEtablissementAttacheModel : AlteTra.Model.Main.PaieTra
 		// Each string property is capped at the length given as the first argument, e.g. 15 for
 		// CodeRisque and 14 for Siret.
 		CodeRisqueProperty = new UbiProperty(this, "CodeRisque", UbiString.Domain.Make(15, UbiString.Domain.CmpEnum.ge, UbiString.Domain.CharConstraintEnum.nothing, isPassword: false, isNullable: true));
-		IdDSIJProperty = new UbiProperty((UbiClass)this, "IdDSIJ", (UbiDomain)UbiGuid.DefaultDomain, UbiProperty.Flags.isPart);
+		IdDSIJProperty = new UbiProperty(this, "IdDSIJ", UbiGuid.DefaultDomain, UbiProperty.Flags.isPart);
 		SiretProperty = new UbiProperty(this, "Siret", UbiString.Domain.Make(14, UbiString.Domain.CmpEnum.ge, UbiString.Domain.CharConstraintEnum.nothing, isPassword: false, isNullable: true));
 		NomVoieProperty = new UbiProperty(this, "NomVoie", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.ge, UbiString.Domain.CharConstraintEnum.nothing, isPassword: false, isNullable: true));
 		MentionDistributionProperty = new UbiProperty(this, "MentionDistribution", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.ge, UbiString.Domain.CharConstraintEnum.nothing, isPassword: false, isNullable: true));
@@ -55,7 +55,7 @@ public abstract class DSIJEtablissementAttacheModel : AlteTra.Model.Main.PaieTra
 		CodePostalProperty = new UbiProperty(this, "CodePostal", UbiString.Domain.Make(10, UbiString.Domain.CmpEnum.ge, UbiString.Domain.CharConstraintEnum.nothing, isPassword: false, isNullable: true));
 		VilleProperty = new UbiProperty(this, "Ville", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.ge, UbiString.Domain.CharConstraintEnum.nothing, isPassword: false, isNullable: true));
 		// DSIJ is resolved through IdDSIJ against the primary key of IDSIJ.
-		DSIJProperty = new UbiProperty((UbiClass)this, "DSIJ", (UbiDomain)new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", UbiProperty.Flags.isPartRef | UbiProperty.Flags.hasImplicitIndex);
+		DSIJProperty = new UbiProperty(this, "DSIJ", new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", UbiProperty.Flags.isPartRef | UbiProperty.Flags.hasImplicitIndex);
 		// IdDSIJ alone forms the secondary key, so each declaration has at most one attached
 		// establishment once set.
 		MakeSecondaryKey(new UbiProperty[1] { IdDSIJProperty });

@@ -15,7 +15,7 @@ namespace AlteTra.Model.DeclarationDSIJ
     public sealed class DSIJHelperObject : PaieHelperObject
     {
         public DSIJHelperObject(IDSIJ dSIJ) : 
-                base(((IPaieTransactable)(dSIJ)))
+                base(dSIJ)
         {
         }
         /// <summary>

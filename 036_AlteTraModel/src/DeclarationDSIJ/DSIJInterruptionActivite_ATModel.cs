@@ -67,25 +67,25 @@ namespace AlteTra.Model.DeclarationDSIJ
 		{
 			// IdDSIJ is the required Guid of the parent declaration. With Not_0, an all-zero Guid
 			// is refused.
-			this.IdDSIJProperty = new UbiProperty(this, "IdDSIJ", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
-							| UbiProperty.Flags.Not_0)));
+			this.IdDSIJProperty = new UbiProperty(this, "IdDSIJ", UbiGuid.DefaultDomain, ((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
+							| UbiProperty.Flags.Not_0);
 			// Debut and Fin are both required dates and, together with IdDSIJ, form the unique key
 			// below. Nothing here checks that Fin is not before Debut.
-			this.DebutProperty = new UbiProperty(this, "Debut", UbiDate.DefaultDomain, ((UbiProperty.Flags)(((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
-							| UbiProperty.Flags.Not_0)));
-			this.FinProperty = new UbiProperty(this, "Fin", UbiDate.DefaultDomain, ((UbiProperty.Flags)(((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
-							| UbiProperty.Flags.Not_0)));
-			this.MotifProperty = new UbiProperty(this, "Motif", UbiString.Domain.Make(((System.Int32)(15)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.MaintienSalaireProperty = new UbiProperty(this, "MaintienSalaire", UbiString.Domain.Make(((System.Int32)(15)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.DebutProperty = new UbiProperty(this, "Debut", UbiDate.DefaultDomain, ((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
+							| UbiProperty.Flags.Not_0);
+			this.FinProperty = new UbiProperty(this, "Fin", UbiDate.DefaultDomain, ((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
+							| UbiProperty.Flags.Not_0);
+			this.MotifProperty = new UbiProperty(this, "Motif", UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.MaintienSalaireProperty = new UbiProperty(this, "MaintienSalaire", UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// BrutPerdu and Cotisations are optional amounts with 20 digits, 5 of them decimals,
 			// so up to 15 integer digits. They use the "DecimalMontant" format.
-			this.BrutPerduProperty = new UbiProperty(this, "BrutPerdu", UbiDecimal.Domain.Make(((System.Int32)(20)), ((System.Int32)(5)), true, "DecimalMontant"));
-			this.CotisationsProperty = new UbiProperty(this, "Cotisations", UbiDecimal.Domain.Make(((System.Int32)(20)), ((System.Int32)(5)), true, "DecimalMontant"));
+			this.BrutPerduProperty = new UbiProperty(this, "BrutPerdu", UbiDecimal.Domain.Make(20, 5, true, "DecimalMontant"));
+			this.CotisationsProperty = new UbiProperty(this, "Cotisations", UbiDecimal.Domain.Make(20, 5, true, "DecimalMontant"));
 			// DSIJ resolves the parent through IDSIJ.IdxPrimaryKey using IdDSIJ. Unlike the sender
 			// and employer models, it uses UbiBaseObject.DefaultDomain and carries no
 			// Not_Serialized flag.
-			this.DSIJProperty = new UbiProperty(this, "DSIJ", UbiBaseObject.DefaultDomain, "IDSIJ.IdxPrimaryKey(IdDSIJ)", ((UbiProperty.Flags)(((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
-							| UbiProperty.Flags.Not_0)));
+			this.DSIJProperty = new UbiProperty(this, "DSIJ", UbiBaseObject.DefaultDomain, "IDSIJ.IdxPrimaryKey(IdDSIJ)", ((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
+							| UbiProperty.Flags.Not_0);
 			// The unique key on (IdDSIJ, Debut, Fin) stops the same interruption period from being
 			// stored twice in one declaration. Two periods with the same start but different ends
 			// are still allowed.

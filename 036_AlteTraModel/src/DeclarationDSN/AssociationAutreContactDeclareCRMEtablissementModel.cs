@@ -48,13 +48,13 @@ using IEtablissement=AlteTra.Model.Dossier.IEtablissement;
 		protected AssociationAutreContactDeclareCRMEtablissementModel(UbiBaseWorld world, System.Type type, string name)
 			: base(world, type, name, "AssociationAutreContactDeclareCRMEtablissement")
 		{
-			this.SourceAutreContactDeclareCRMInstanceIdProperty = new UbiProperty((UbiClass)this, "SourceAutreContactDeclareCRMInstanceId", UbiGuid.DefaultDomain, UbiProperty.Flags.None);
-			this.TargetEtablissementInstanceIdProperty = new UbiProperty((UbiClass)this, "TargetEtablissementInstanceId", UbiGuid.DefaultDomain, UbiProperty.Flags.None);
+			this.SourceAutreContactDeclareCRMInstanceIdProperty = new UbiProperty(this, "SourceAutreContactDeclareCRMInstanceId", UbiGuid.DefaultDomain, UbiProperty.Flags.None);
+			this.TargetEtablissementInstanceIdProperty = new UbiProperty(this, "TargetEtablissementInstanceId", UbiGuid.DefaultDomain, UbiProperty.Flags.None);
 			// Link to the establishment, resolved through its primary key from
 			// TargetEtablissementInstanceId.
-			this.LinkToEtablissementProperty = new UbiProperty((UbiClass)this, "LinkToEtablissement", new UbiDomainThunk("AlteTra.Model.Dossier.IEtablissement"), "IEtablissement.IdxPrimaryKey(TargetEtablissementInstanceId)", (UbiProperty.Flags)(0x00000001 | 0x00000100));
+			this.LinkToEtablissementProperty = new UbiProperty(this, "LinkToEtablissement", new UbiDomainThunk("AlteTra.Model.Dossier.IEtablissement"), "IEtablissement.IdxPrimaryKey(TargetEtablissementInstanceId)", (UbiProperty.Flags)(0x00000001 | 0x00000100));
 			// Link back to the contact, resolved from SourceAutreContactDeclareCRMInstanceId.
-			this.LinkToAutreContactDeclareCRMProperty = new UbiProperty((UbiClass)this, "LinkToAutreContactDeclareCRM", new UbiDomainThunk("AlteTra.Model.DeclarationDSN.IAutreContactDeclareCRM"), "IAutreContactDeclareCRM.IdxPrimaryKey(SourceAutreContactDeclareCRMInstanceId)", (UbiProperty.Flags)(0x00000001 | 0x00000100));
+			this.LinkToAutreContactDeclareCRMProperty = new UbiProperty(this, "LinkToAutreContactDeclareCRM", new UbiDomainThunk("AlteTra.Model.DeclarationDSN.IAutreContactDeclareCRM"), "IAutreContactDeclareCRM.IdxPrimaryKey(SourceAutreContactDeclareCRMInstanceId)", (UbiProperty.Flags)(0x00000001 | 0x00000100));
 			// Index ordered establishment first, then contact, for lookups starting from an
 			// establishment. It is the reverse order of the secondary key below.
 			this.ByEtablissementIndex = new UbiIndex(this, "ByEtablissement", new UbiProperty[]{ this.TargetEtablissementInstanceIdProperty, this.SourceAutreContactDeclareCRMInstanceIdProperty}, true, true, "", true);
@@ -116,7 +116,7 @@ using IEtablissement=AlteTra.Model.Dossier.IEtablissement;
 		/// <returns>une nouvelle collection</returns>
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{
-			return new UbiList<IAssociationAutreContactDeclareCRMEtablissement>((UbiDomain)this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new UbiList<IAssociationAutreContactDeclareCRMEtablissement>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 #endregion
 

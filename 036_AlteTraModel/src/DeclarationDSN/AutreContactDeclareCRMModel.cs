@@ -50,20 +50,20 @@ using IPersonne=AlteTra.Model.Outils.IPersonne;
 		{
 			// Defaults to true, so a new contact follows every establishment until narrowed
 			// through the association table.
-			this.ToutEtablissementProperty = new UbiProperty((UbiClass)this, "ToutEtablissement", "ToutEtablissement", UbiBoolean.DefaultDomain, UbiProperty.Flags.None);
+			this.ToutEtablissementProperty = new UbiProperty(this, "ToutEtablissement", "ToutEtablissement", UbiBoolean.DefaultDomain, UbiProperty.Flags.None);
 				this.ToutEtablissementProperty.DefaultValue = true;
-			this.ToutTypeContactDeclareProperty = new UbiProperty((UbiClass)this, "ToutTypeContactDeclare", "ToutTypeContactDeclare", UbiBoolean.DefaultDomain, UbiProperty.Flags.None);
+			this.ToutTypeContactDeclareProperty = new UbiProperty(this, "ToutTypeContactDeclare", "ToutTypeContactDeclare", UbiBoolean.DefaultDomain, UbiProperty.Flags.None);
 			// Defaults to true, so a newly created contact is active.
-			this.ActiveProperty = new UbiProperty((UbiClass)this, "Active", "Active", UbiBoolean.DefaultDomain, UbiProperty.Flags.None); 
+			this.ActiveProperty = new UbiProperty(this, "Active", "Active", UbiBoolean.DefaultDomain, UbiProperty.Flags.None); 
 				this.ActiveProperty.DefaultValue = true;
 			// Up to 100 characters, compared by ordinal value; holds type codes such as "01" set
 			// by the upgrade copy below.
-			this.TypesContactDeclareProperty = new UbiProperty((UbiClass)this, "TypesContactDeclare", "TypesContactDeclare", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.ByOrdinalComparison, UbiString.Domain.CharConstraintEnum.Any, false, true));
-			this.IdParametrageDSNContactDeclareProperty = new UbiProperty((UbiClass)this, "IdParametrageDSNContactDeclare", "IdParametrageDSNContactDeclare", UbiGuid.DefaultDomain, UbiProperty.Flags.None);
+			this.TypesContactDeclareProperty = new UbiProperty(this, "TypesContactDeclare", "TypesContactDeclare", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.ByOrdinalComparison, UbiString.Domain.CharConstraintEnum.Any, false, true));
+			this.IdParametrageDSNContactDeclareProperty = new UbiProperty(this, "IdParametrageDSNContactDeclare", "IdParametrageDSNContactDeclare", UbiGuid.DefaultDomain, UbiProperty.Flags.None);
 			// Independant collection of establishment links, found by this contact's InstanceId in
 			// the association's secondary key.
-			this.AssociationAutreContactDeclareCRMEtablissementProperty = new UbiProperty((UbiClass)this, "AssociationAutreContactDeclareCRMEtablissement", UbiCollection.DefaultDomain, "IAssociationAutreContactDeclareCRMEtablissement.IdxSecondaryKey(InstanceId,*)", UbiProperty.Flags.Independant);
-			this.ParametrageDSNContactDeclareProperty = new UbiProperty((UbiClass)this, "ParametrageDSNContactDeclare", UbiBaseObject.DefaultDomain, "IParametrageDSNContactDeclare.IdxPrimaryKey(IdParametrageDSNContactDeclare)", UbiProperty.Flags.None);
+			this.AssociationAutreContactDeclareCRMEtablissementProperty = new UbiProperty(this, "AssociationAutreContactDeclareCRMEtablissement", UbiCollection.DefaultDomain, "IAssociationAutreContactDeclareCRMEtablissement.IdxSecondaryKey(InstanceId,*)", UbiProperty.Flags.Independant);
+			this.ParametrageDSNContactDeclareProperty = new UbiProperty(this, "ParametrageDSNContactDeclare", UbiBaseObject.DefaultDomain, "IParametrageDSNContactDeclare.IdxPrimaryKey(IdParametrageDSNContactDeclare)", UbiProperty.Flags.None);
 			// Non-unique index, since several contacts can share one contact-declaration setting.
 			this.IdxParametrageDSNContactDeclareIndex = new UbiIndex(this, "IdxParametrageDSNContactDeclare", new UbiProperty[]{ this.IdParametrageDSNContactDeclareProperty}, false, false, "", true);
 			this.IdParametrageDSNContactDeclareProperty.PropertyReferences = new UbiPropertyThunk[] { new UbiPropertyThunk(this.WorldObject, "IPaieTransactable", "InstanceId") };
@@ -96,7 +96,7 @@ using IPersonne=AlteTra.Model.Outils.IPersonne;
 		/// <returns>une nouvelle collection</returns>
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{
-			return new UbiList<IAutreContactDeclareCRM>((UbiDomain)this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new UbiList<IAutreContactDeclareCRM>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 #endregion
 
@@ -188,7 +188,7 @@ using IPersonne=AlteTra.Model.Outils.IPersonne;
 			if (fromInfo.VelnefenMetaModelVersion < 102)
 			{
 				// Copie des données de l'autre contact de déclaration vers le contact de déclaration crm
-				using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)mainManager))
+				using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
 				{
 					// Récupération du paramétrage contact déclare
 					IParametrageDSNContactDeclare parametrageContactDeclare = mainManager.DeclarationDSNManager.ParametrageDSNContactDeclare;

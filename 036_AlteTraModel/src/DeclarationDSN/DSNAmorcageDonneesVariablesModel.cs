@@ -80,7 +80,7 @@ using IEtablissement=AlteTra.Model.Dossier.IEtablissement;
 		/// <returns>une nouvelle collection</returns>
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{
-			return new UbiList<IDSNAmorcageDonneesVariables>((UbiDomain)this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new UbiList<IDSNAmorcageDonneesVariables>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 #endregion
 

@@ -123,7 +123,7 @@ namespace AlteTra.Model.DeclarationDSN
 			// declarations can share the same previous declaration while the key stays distinct.
 			// IdDSNPrecedente is nullable, so declarations without a predecessor also appear in
 			// this index.
-			IdxDSNPrecedenteIndex = new Valdera.Kernel.Meta.UbiIndex(this, "IdxDSNPrecedente", new Valdera.Kernel.Meta.UbiProperty[] { ((Valdera.Kernel.Meta.UbiProperty)(IdDSNPrecedenteProperty)), ((Valdera.Kernel.Meta.UbiProperty)(InstanceIdProperty)) }, true, true, "", true);
+			IdxDSNPrecedenteIndex = new Valdera.Kernel.Meta.UbiIndex(this, "IdxDSNPrecedente", new Valdera.Kernel.Meta.UbiProperty[] { IdDSNPrecedenteProperty, InstanceIdProperty }, true, true, "", true);
 			#endregion
 			#region Class attributes
 			this.IsEntity = true;

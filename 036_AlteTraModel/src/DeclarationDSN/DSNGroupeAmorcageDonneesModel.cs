@@ -79,7 +79,7 @@ using AlteTra.Model.Dossier;
 		/// <returns>une nouvelle collection</returns>
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{
-			return new UbiList<IDSNGroupeAmorcageDonnees>((UbiDomain)this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new UbiList<IDSNGroupeAmorcageDonnees>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 #endregion
 

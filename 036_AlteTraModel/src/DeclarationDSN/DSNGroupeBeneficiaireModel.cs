@@ -48,15 +48,15 @@ using AlteTra.Model.Main;
 		{
 			// These properties are created before the secondary key and the thunk below, which
 			// refer to them by field, so they must be assigned first.
-			this.IdDSNProperty = new UbiProperty((UbiClass)this, "IdDSN", UbiGuid.DefaultDomain, UbiProperty.Flags.None);
-			this.IdBeneficiaireDADSUProperty = new UbiProperty((UbiClass)this, "IdBeneficiaireDADSU", UbiGuid.DefaultDomain, UbiProperty.Flags.None);
-			this.MillesimeProperty = new UbiProperty((UbiClass)this, "Millesime", UbiInteger.Int32Domain.MakeNullable());
+			this.IdDSNProperty = new UbiProperty(this, "IdDSN", UbiGuid.DefaultDomain, UbiProperty.Flags.None);
+			this.IdBeneficiaireDADSUProperty = new UbiProperty(this, "IdBeneficiaireDADSU", UbiGuid.DefaultDomain, UbiProperty.Flags.None);
+			this.MillesimeProperty = new UbiProperty(this, "Millesime", UbiInteger.Int32Domain.MakeNullable());
 			// Independant collection of fee selections, reached through the selection table's
 			// secondary key starting with this group's InstanceId.
-			this.DSNSelectionHonorairesProperty = new UbiProperty((UbiClass)this, "DSNSelectionHonoraires", UbiCollection.DefaultDomain, "IDSNSelectionHonoraire.IdxSecondaryKey(InstanceId,*)", UbiProperty.Flags.Independant);
+			this.DSNSelectionHonorairesProperty = new UbiProperty(this, "DSNSelectionHonoraires", UbiCollection.DefaultDomain, "IDSNSelectionHonoraire.IdxSecondaryKey(InstanceId,*)", UbiProperty.Flags.Independant);
 			// Navigation to the parent declaration, resolved by looking up IdDSN in the ancestor's
 			// primary key.
-			this.DSNAncetreProperty = new UbiProperty((UbiClass)this, "DSNAncetre", UbiBaseObject.DefaultDomain, "IDSNAncetre.IdxPrimaryKey(IdDSN)", UbiProperty.Flags.None);
+			this.DSNAncetreProperty = new UbiProperty(this, "DSNAncetre", UbiBaseObject.DefaultDomain, "IDSNAncetre.IdxPrimaryKey(IdDSN)", UbiProperty.Flags.None);
 			// Unique key over declaration, beneficiary and Millesime: one group per beneficiary
 			// per declaration and year. Millesime is nullable, so rows without a year still take
 			// part in the key.
@@ -96,7 +96,7 @@ using AlteTra.Model.Main;
 		/// <returns>une nouvelle collection</returns>
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{
-			return new UbiList<IDSNGroupeBeneficiaire>((UbiDomain)this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new UbiList<IDSNGroupeBeneficiaire>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 #endregion
 

@@ -74,7 +74,7 @@ namespace AlteTra.Model.DeclarationDSN
 				{
 					return compareEtablissement;
 				}
-				if ((UbiValue)DateDSN != (UbiValue)null && (UbiValue)other.DateDSN != (UbiValue)null)
+				if (DateDSN != null && other.DateDSN != null)
 				{
 					// Negated so that later declaration months sort first. For example, a row
 					// dated March comes before one dated February for the same employee.
@@ -126,7 +126,7 @@ namespace AlteTra.Model.DeclarationDSN
 				List<ISalarieActionsDSN> allSalarieActionsDSNs = mainManager.DeclarationDSNManager.GetAllSalarieActionsDSNs();
 				foreach (ISalarieActionsDSN salarieActions in allSalarieActionsDSNs)
 				{
-					if ((UbiValue)salarieActions.DateDSN == (UbiValue)null || (salarieActions.DateDSN >= dateDebutSelection && salarieActions.DateDSN <= dateFinSelection))
+					if (salarieActions.DateDSN == null || (salarieActions.DateDSN >= dateDebutSelection && salarieActions.DateDSN <= dateFinSelection))
 					{
 						listeVuesSalarieActionsDSN.AddAction(salarieActions, mainManager);
 					}
@@ -261,7 +261,7 @@ namespace AlteTra.Model.DeclarationDSN
 				{
 					return compareEtablissement;
 				}
-				if ((UbiValue)DateDSN != (UbiValue)null && (UbiValue)other.DateDSN != (UbiValue)null)
+				if (DateDSN != null && other.DateDSN != null)
 				{
 					return -1 * DateDSN.CompareTo(other.DateDSN);
 				}
@@ -311,7 +311,7 @@ namespace AlteTra.Model.DeclarationDSN
 				List<ISalarieOptionsDSN> allSalarieOptionsDSNs = mainManager.DeclarationDSNManager.GetAllSalarieOptionsDSNs();
 				foreach (ISalarieOptionsDSN salarieOptions in allSalarieOptionsDSNs)
 				{
-					if ((UbiValue)salarieOptions.DateDSN == (UbiValue)null || (salarieOptions.DateDSN >= dateDebutSelection && salarieOptions.DateDSN <= dateFinSelection))
+					if (salarieOptions.DateDSN == null || (salarieOptions.DateDSN >= dateDebutSelection && salarieOptions.DateDSN <= dateFinSelection))
 					{
 						listeVuesSalarieOptionsDSN.AddOption(salarieOptions, mainManager);
 					}
@@ -434,7 +434,7 @@ namespace AlteTra.Model.DeclarationDSN
 				{
 					return compareEtablissement;
 				}
-				if ((UbiValue)DateDSN != (UbiValue)null && (UbiValue)other.DateDSN != (UbiValue)null)
+				if (DateDSN != null && other.DateDSN != null)
 				{
 					return -1 * DateDSN.CompareTo(other.DateDSN);
 				}
@@ -483,7 +483,7 @@ namespace AlteTra.Model.DeclarationDSN
 				List<ISalarieBonsSouscriptionDSN> allSalarieBonsSouscriptionDSNs = mainManager.DeclarationDSNManager.GetAllSalarieBonsSouscriptionDSNs();
 				foreach (ISalarieBonsSouscriptionDSN salarieBonsSouscription in allSalarieBonsSouscriptionDSNs)
 				{
-					if ((UbiValue)salarieBonsSouscription.DateDSN == (UbiValue)null || (salarieBonsSouscription.DateDSN >= dateDebutSelection && salarieBonsSouscription.DateDSN <= dateFinSelection))
+					if (salarieBonsSouscription.DateDSN == null || (salarieBonsSouscription.DateDSN >= dateDebutSelection && salarieBonsSouscription.DateDSN <= dateFinSelection))
 					{
 						listeVuesSalarieBonsSouscriptionsDSN.AddBonSouscription(salarieBonsSouscription, mainManager);
 					}
@@ -619,7 +619,7 @@ namespace AlteTra.Model.DeclarationDSN
 								}
 							}
 						}
-						idSalariePosteTrouve = bulletinRetenu ? bulletin.IdSalariePoste : (Guid?)null;
+						idSalariePosteTrouve = bulletinRetenu ? bulletin.IdSalariePoste : null;
 					}
 					// This runs for every payslip, including those reusing the cached group,
 					// because the flag is reset to true on each iteration.
@@ -635,7 +635,7 @@ namespace AlteTra.Model.DeclarationDSN
 						IEtablissement etablissementAtDate = bulletin.SalariePoste.GetEtablissementAtDate(bulletin.DateFin);
 						if (etablissementAtDate != null)
 						{
-							bulletinRetenu = ((IUbiInstanceIdHolder)etablissementAtDate).InstanceId.CompareTo(idEtablissement) == 0;
+							bulletinRetenu = etablissementAtDate.InstanceId.CompareTo(idEtablissement) == 0;
 						}
 						else
 						{
@@ -686,7 +686,7 @@ namespace AlteTra.Model.DeclarationDSN
 			public static ListeVuesBulletins RemplitListeBulletinsADeclarer(DSNPaie dsnPaie, IPaieMainManager mainManager)
 			{
 				Guid? idSalariePoste = _findIdSalariePostePourSignalement(dsnPaie, mainManager);
-				UbiList<IBulletin> salariesBulletinsAvecDateDeclaration = PaieQueriesHelper.GetSalariesBulletinsAvecDateDeclaration(idSalariePoste, UbiDate.FromNullableDateTime(((DADSUBase)dsnPaie).DebutPeriode), UbiDate.FromNullableDateTime(((DADSUBase)dsnPaie).FinPeriode), mainManager, false);
+				UbiList<IBulletin> salariesBulletinsAvecDateDeclaration = PaieQueriesHelper.GetSalariesBulletinsAvecDateDeclaration(idSalariePoste, UbiDate.FromNullableDateTime(dsnPaie.DebutPeriode), UbiDate.FromNullableDateTime(dsnPaie.FinPeriode), mainManager, false);
 				return _remplitListeBulletins(dsnPaie, salariesBulletinsAvecDateDeclaration, mainManager);
 			}
 		}

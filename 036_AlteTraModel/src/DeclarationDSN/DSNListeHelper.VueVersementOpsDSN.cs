@@ -289,7 +289,7 @@ namespace AlteTra.Model.DeclarationDSN
                                 // The regime is read from the monthly declaration with the same id
                                 // as the ancestor, and the cast assumes that lookup returns a
                                 // monthly declaration.
-                                var regimeDeclaration = ((IDSNMensuelle)mainManager.DeclarationDSNManager.GetDSNMensuelleByPK(versementOpsDSN.IdDsnOrigine)).Regime;
+                                var regimeDeclaration = mainManager.DeclarationDSNManager.GetDSNMensuelleByPK(versementOpsDSN.IdDsnOrigine).Regime;
                                 var listeGroupes = groupeEtablissement.DSNGroupes.Where(g =>
                                     g.Numero == "S21.G00.82");
                                 foreach (IDSNGroupe groupe in listeGroupes)
@@ -408,7 +408,7 @@ namespace AlteTra.Model.DeclarationDSN
             {
                 // The field is assumed to exist in the group; a missing field fails here rather
                 // than yielding zero.
-                IDSNRubrique rubriqueDetailMontant = ((IDSNGroupeAncetre)groupeVersement).GetFromDSNRubriques(numeroRubriqueMontant);
+                IDSNRubrique rubriqueDetailMontant = groupeVersement.GetFromDSNRubriques(numeroRubriqueMontant);
                 string montant = rubriqueDetailMontant.Valeur;
 
                 if (string.IsNullOrEmpty(montant))

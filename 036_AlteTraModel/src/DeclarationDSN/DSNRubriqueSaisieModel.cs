@@ -36,24 +36,24 @@ namespace AlteTra.Model.DeclarationDSN {
 		protected DSNRubriqueSaisieModel(string name, System.Type type) : base(name, type) {
 			// The numeric flag values are passed unchanged to the property constructor. Numero and
 			// RubriqueDSN share 259, while the other labels share 258.
-			NumeroProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "Numero", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)259L);
+			NumeroProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Numero", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)259L);
 			NumeroProperty.SetIsResult();
-			LibelleProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
+			LibelleProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
 			LibelleProperty.SetIsResult();
 			/// <summary>
 			/// Property defined to be able to sort (can't be store with a custom domain becaue of the index on it)
 			/// </summary>
-			ValeurDomaineProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "ValeurDomaine", Valdera.Kernel.Core.UbiVariant.DomainDescriptorDomain);
+			ValeurDomaineProperty = new Valdera.Kernel.Meta.UbiProperty(this, "ValeurDomaine", Valdera.Kernel.Core.UbiVariant.DomainDescriptorDomain);
 			// Holds the raw value, capped at 8000 by its domain. Valeur reads it through the
 			// domain held in ValeurDomaine.
-			ValeurStockeeProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "ValeurStockee", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Core.UbiVariant.RawValueDomain.Make(8000));
+			ValeurStockeeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "ValeurStockee", Valdera.Kernel.Core.UbiVariant.RawValueDomain.Make(8000));
 			// Valeur combines the stored raw value with the domain descriptor. Both of those
 			// properties must already exist when this line runs, so this order has to stay.
-			ValeurProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "Valeur", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Core.UbiVariant.Domain.Make((Valdera.Kernel.Meta.UbiClass)(this), ValeurStockeeProperty, ValeurDomaineProperty), (Valdera.Kernel.Meta.UbiProperty.Flags)2L);
+			ValeurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Valeur", Valdera.Kernel.Core.UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), (Valdera.Kernel.Meta.UbiProperty.Flags)2L);
 			ValeurProperty.SetIsResult();
-			LibelleTableProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "LibelleTable", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
+			LibelleTableProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LibelleTable", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
 			LibelleTableProperty.SetIsResult();
-			RubriqueDSNProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "RubriqueDSN", Valdera.Kernel.Meta.UbiDomain.ForType(typeof(AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees.DSNRubriqueDonneePaie)), (Valdera.Kernel.Meta.UbiProperty.Flags)259L);
+			RubriqueDSNProperty = new Valdera.Kernel.Meta.UbiProperty(this, "RubriqueDSN", Valdera.Kernel.Meta.UbiDomain.ForType(typeof(AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees.DSNRubriqueDonneePaie)), (Valdera.Kernel.Meta.UbiProperty.Flags)259L);
 			RubriqueDSNProperty.SetIsResult();
 			ConstructorUserCode();
 		}
@@ -69,7 +69,7 @@ namespace AlteTra.Model.DeclarationDSN {
 		}
 
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection (object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
-			return new Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IDSNRubriqueSaisie> ((Valdera.Kernel.Meta.UbiDomain)(this), contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IDSNRubriqueSaisie> (this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 
 		protected override string GetDefaultRegistrationKey() {

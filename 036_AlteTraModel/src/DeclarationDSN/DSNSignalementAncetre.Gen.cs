@@ -30,7 +30,7 @@ namespace AlteTra.Model.DeclarationDSN
 			// Unique key on Nature, Date, TypeDeclaration, NumeroOrdre and IdSalarieEvenementDSN.
 			// Two reports for the same event with the same nature, date, type and order number are
 			// rejected. To file a new one, NumeroOrdre must differ.
-			MakeSecondaryKey(new Valdera.Kernel.Meta.UbiProperty[] { ((Valdera.Kernel.Meta.UbiProperty)(NatureProperty)), ((Valdera.Kernel.Meta.UbiProperty)(DateProperty)), ((Valdera.Kernel.Meta.UbiProperty)(TypeDeclarationProperty)), ((Valdera.Kernel.Meta.UbiProperty)(NumeroOrdreProperty)), ((Valdera.Kernel.Meta.UbiProperty)(IdSalarieEvenementDSNProperty)) }, true);
+			MakeSecondaryKey(new Valdera.Kernel.Meta.UbiProperty[] { NatureProperty, DateProperty, TypeDeclarationProperty, NumeroOrdreProperty, IdSalarieEvenementDSNProperty }, true);
 			#endregion
 			#region Class attributes
     		// This sets a separate table name, overriding the DSNAncetre name set by the base

@@ -26,16 +26,16 @@ namespace AlteTra.Model.DeclarationDSN {
 		protected DSNTypeGroupeSaisieModel(string name, System.Type type) : base(name, type) {
 			// The display type uses the TypeAffichageGroupeDADSU enum from the DADSU module, so
 			// changing that enum changes this property too.
-			TypeAffichageGroupeProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "TypeAffichageGroupe", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDADSU.TypeAffichageGroupeDADSU), false), (Valdera.Kernel.Meta.UbiProperty.Flags)3L);
+			TypeAffichageGroupeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeAffichageGroupe", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDADSU.TypeAffichageGroupeDADSU), false), (Valdera.Kernel.Meta.UbiProperty.Flags)3L);
 			TypeAffichageGroupeProperty.SetIsResult();
 			// The thunk resolves the group type by name, which lets this model load before
 			// IDSNGroupeSaisie is defined. The string must match that registration key exactly.
-			GroupesProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "Groupes", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Collections.UbiCollection.MakeDomain ((Valdera.Kernel.Meta.UbiDomain) new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.DeclarationDSN.IDSNGroupeSaisie")), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
+			GroupesProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Groupes", Valdera.Kernel.Collections.UbiCollection.MakeDomain(new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.DeclarationDSN.IDSNGroupeSaisie")), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
 			GroupesProperty.SetIsResult();
 			// Numero is 100 characters here, but only 40 on the entry item.
-			NumeroProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "Numero", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
+			NumeroProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Numero", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
 			NumeroProperty.SetIsResult();
-			LibelleProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
+			LibelleProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
 			LibelleProperty.SetIsResult();
 			ConstructorUserCode();
 		}
@@ -49,7 +49,7 @@ namespace AlteTra.Model.DeclarationDSN {
 		}
 
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection (object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
-			return new Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IDSNTypeGroupeSaisie> ((Valdera.Kernel.Meta.UbiDomain)(this), contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IDSNTypeGroupeSaisie> (this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 
 		protected override string GetDefaultRegistrationKey() {

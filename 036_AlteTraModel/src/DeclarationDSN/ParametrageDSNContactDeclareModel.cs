@@ -21,16 +21,16 @@ namespace AlteTra.Model.DeclarationDSN {
 
 
 		protected ParametrageDSNContactDeclareModel (Valdera.Kernel.Meta.UbiBaseWorld world, System.Type type, string name) : base (world, type, name, "ParametrageDSNContactDeclare") {
-			PrendreEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "PrendreEmetteur", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			IdAutreContactDeclareProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "IdAutreContactDeclare", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Core.UbiGuid.NullableDomain);
+			PrendreEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "PrendreEmetteur", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			IdAutreContactDeclareProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdAutreContactDeclare", Valdera.Kernel.Core.UbiGuid.NullableDomain);
 			// This UI flag is registered as a result property with flags 3, unlike
 			// PrendreEmetteur, which has flags 1 and no SetIsResult call.
-			UI_PrendreAutreContactDeclareProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "UI_PrendreAutreContactDeclare", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)3L);
+			UI_PrendreAutreContactDeclareProperty = new Valdera.Kernel.Meta.UbiProperty(this, "UI_PrendreAutreContactDeclare", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)3L);
 			UI_PrendreAutreContactDeclareProperty.SetIsResult();
 			// The collection is filled through the IdxParametrageDSNContactDeclare index on
 			// IAutreContactDeclareCRM, keyed by this record's InstanceId. Renaming that index
 			// breaks the link.
-			AutresContactsDeclaresCRMProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "AutresContactsDeclaresCRM", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IAutreContactDeclareCRM.IdxParametrageDSNContactDeclare(InstanceId)");
+			AutresContactsDeclaresCRMProperty = new Valdera.Kernel.Meta.UbiProperty(this, "AutresContactsDeclaresCRM", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IAutreContactDeclareCRM.IdxParametrageDSNContactDeclare(InstanceId)");
 			TableName = "ParametrageDSNContactDeclare";
 			// Factory patching is turned off for this model.
 			CanHaveFactoryPatcher = false;
@@ -46,7 +46,7 @@ namespace AlteTra.Model.DeclarationDSN {
 		}
 
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection (object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
-			return new Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IParametrageDSNContactDeclare> ((Valdera.Kernel.Meta.UbiDomain)(this), contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.IParametrageDSNContactDeclare> (this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 
 		protected override string GetDefaultRegistrationKey() {

@@ -49,9 +49,9 @@ using IEtablissement=AlteTra.Model.Dossier.IEtablissement;
 		{
 			// Nature of the seeding, stored as the NatureAmorcageDonneesDSN enum; the false
 			// argument is passed to MakeDomain as given.
-			this.NatureAmorcageProperty = new UbiProperty((UbiClass)this, "NatureAmorcage", UbiCSharpEnum.Domain.MakeDomain(typeof(NatureAmorcageDonneesDSN), false), UbiProperty.Flags.None);
+			this.NatureAmorcageProperty = new UbiProperty(this, "NatureAmorcage", UbiCSharpEnum.Domain.MakeDomain(typeof(NatureAmorcageDonneesDSN), false), UbiProperty.Flags.None);
 			// Date of the event being seeded, as a date with no time part.
-			this.DateEvenementProperty = new UbiProperty((UbiClass)this, "DateEvenement", UbiDate.DefaultDomain, UbiProperty.Flags.None);
+			this.DateEvenementProperty = new UbiProperty(this, "DateEvenement", UbiDate.DefaultDomain, UbiProperty.Flags.None);
 			// Inherited employee-event fields share this table with the two added above.
 			this.TableName = "SalarieAmorcageDonneesVariablesDSN";
 			this.CanHaveFactoryPatcher = false;
@@ -84,7 +84,7 @@ using IEtablissement=AlteTra.Model.Dossier.IEtablissement;
 		/// <returns>une nouvelle collection</returns>
 		public override UbiCollection NewCollection(object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
 		{
-			return new UbiList<ISalarieAmorcageDonneesVariablesDSN>((UbiDomain)this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new UbiList<ISalarieAmorcageDonneesVariablesDSN>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 #endregion
 

@@ -47,7 +47,7 @@ namespace AlteTra.Model.DeclarationDSN
             this.MotifArretProperty = new UbiProperty(this, "MotifArret", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDSN.MotifArretTravailDSN), false), ((long)(UbiProperty.Flags.PropertyNotNull)));
             // The resume motive is free text capped at 40 characters, while IDArretTravail allows
             // 100.
-            this.MotifRepriseProperty = new UbiProperty(this, "MotifReprise", Valdera.Kernel.Core.UbiString.Domain.Make(((System.Int32)(40)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Contains, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.ContraintAucun, false, true));
+            this.MotifRepriseProperty = new UbiProperty(this, "MotifReprise", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Contains, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.ContraintAucun, false, true));
             this.DateFinPrevisionnelleProperty = new UbiProperty(this, "DateFinPrevisionnelle", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, ((long)(UbiProperty.Flags.PropertyNotNull)));
             this.SubrogationProperty = new UbiProperty(this, "Subrogation", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, ((long)(UbiProperty.Flags.PropertyNotNull)));
             this.DateRepriseProperty = new UbiProperty(this, "DateReprise", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);

@@ -31,7 +31,7 @@ namespace AlteTra.Model.DeclarationDSN
             // mandatory; only DateFin may stay null, for a period with no end yet.
             this.DernierJourTravailleProperty = new UbiProperty(this, "DernierJourTravaille", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, ((long)(UbiProperty.Flags.PropertyNotNull)));
             // Identifier stored as text of at most 100 characters.
-            this.IDChomageProperty = new UbiProperty(this, "IDChomage", Valdera.Kernel.Core.UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Contains, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.ContraintAucun, false, true));
+            this.IDChomageProperty = new UbiProperty(this, "IDChomage", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Contains, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.ContraintAucun, false, true));
             this.DateValiditeProperty = new UbiProperty(this, "DateValidite", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, ((long)(UbiProperty.Flags.PropertyNotNull)));
             this.DateDebutProperty = new UbiProperty(this, "DateDebut", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, ((long)(UbiProperty.Flags.PropertyNotNull)));
             // The only date here without the NotNull flag.

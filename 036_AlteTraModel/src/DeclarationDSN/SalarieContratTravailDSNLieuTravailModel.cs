@@ -21,12 +21,12 @@ namespace AlteTra.Model.DeclarationDSN {
 		protected SalarieContratTravailDSNLieuTravailModel (Valdera.Kernel.Meta.UbiBaseWorld world, System.Type type, string name) : base (world, type, name, "SalarieContratTravailDSNLieuTravail") {
 			// CodeAPE is a 40-character result property, kept alongside the IdAPE link rather than
 			// derived from it.
-			CodeAPEProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "CodeAPE", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
+			CodeAPEProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeAPE", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
 			CodeAPEProperty.SetIsResult();
-			IdAPEProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "IdAPE", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Core.UbiGuid.NullableDomain);
+			IdAPEProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdAPE", Valdera.Kernel.Core.UbiGuid.NullableDomain);
 			// Resolved through IApe.IdxPrimaryKey using IdAPE. Because the Guid domain is
 			// nullable, a workplace may have no APE.
-			ApeProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "Ape", (Valdera.Kernel.Meta.UbiDomain) new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.InfosGlobales.IApe"), "IApe.IdxPrimaryKey(IdAPE)", (Valdera.Kernel.Meta.UbiProperty.Flags)256L);
+			ApeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Ape", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.InfosGlobales.IApe"), "IApe.IdxPrimaryKey(IdAPE)", (Valdera.Kernel.Meta.UbiProperty.Flags)256L);
 			// Declares that IdAPE refers to IPaieTransactable.InstanceId.
 			IdAPEProperty.PropertyReferences = new Valdera.Kernel.Meta.UbiPropertyThunk[] {new Valdera.Kernel.Meta.UbiPropertyThunk(WorldObject, "IPaieTransactable", "InstanceId")};
 			TableName = "SalarieContratTravailDSNLieuTravail";
@@ -43,7 +43,7 @@ namespace AlteTra.Model.DeclarationDSN {
 		}
 
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection (object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
-			return new Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ISalarieContratTravailDSNLieuTravail> ((Valdera.Kernel.Meta.UbiDomain)(this), contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ISalarieContratTravailDSNLieuTravail> (this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 
 		protected override string GetDefaultRegistrationKey() {

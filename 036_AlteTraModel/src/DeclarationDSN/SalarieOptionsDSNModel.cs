@@ -35,25 +35,25 @@ namespace AlteTra.Model.DeclarationDSN {
 
 
 		protected SalarieOptionsDSNModel (Valdera.Kernel.Meta.UbiBaseWorld world, System.Type type, string name) : base (world, type, name, "SalarieOptionsDSN") {
-			DateLeveeOptionProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "DateLeveeOption", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
-			DateAttributionProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "DateAttribution", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
+			DateLeveeOptionProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateLeveeOption", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
+			DateAttributionProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateAttribution", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
 			// DateDSN carries flag 1, like the other required-looking fields. The option and grant
 			// dates have no flags.
-			DateDSNProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "DateDSN", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.DateTime.UbiDate.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			DateDSNProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateDSN", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
 			// Precision 20 with 5 decimals. The third argument is true only here, while the unit
 			// value and subscription price pass false.
-			FractionGainLeveeOptionProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "FractionGainLeveeOption", Valdera.Kernel.Core.UbiDecimal.Domain.Make(20, 5, true, "DecimalMontant"));
+			FractionGainLeveeOptionProperty = new Valdera.Kernel.Meta.UbiProperty(this, "FractionGainLeveeOption", Valdera.Kernel.Core.UbiDecimal.Domain.Make(20, 5, true, "DecimalMontant"));
 			// NombreOptions is a 32-bit integer, so counts above 2147483647 cannot be stored.
-			NombreOptionsProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "NombreOptions", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			ValeurUnitaireActionProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "ValeurUnitaireAction", Valdera.Kernel.Core.UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			PrixSouscriptionTitresProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "PrixSouscriptionTitres", Valdera.Kernel.Core.UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			NombreOptionsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NombreOptions", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			ValeurUnitaireActionProperty = new Valdera.Kernel.Meta.UbiProperty(this, "ValeurUnitaireAction", Valdera.Kernel.Core.UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			PrixSouscriptionTitresProperty = new Valdera.Kernel.Meta.UbiProperty(this, "PrixSouscriptionTitres", Valdera.Kernel.Core.UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
 			// NIR is limited to 15 characters, and the alternative NTT identifier to 40.
-			IdentifiantNIRProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "IdentifiantNIR", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			IdentifiantNTTProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "IdentifiantNTT", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			MatriculeSalarieProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "MatriculeSalarie", Valdera.Kernel.Core.UbiString.Domain.Make(20, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			IdentifiantNIRProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdentifiantNIR", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			IdentifiantNTTProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdentifiantNTT", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			MatriculeSalarieProperty = new Valdera.Kernel.Meta.UbiProperty(this, "MatriculeSalarie", Valdera.Kernel.Core.UbiString.Domain.Make(20, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
 			// The context code is stored as an OptionCodeContexte enum value, so reordering that
 			// enum changes what already-stored values mean.
-			CodeContexteProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)(this), "CodeContexte", "CodeContexte", (Valdera.Kernel.Meta.UbiDomain) Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(OptionCodeContexte), false), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			CodeContexteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeContexte", "CodeContexte", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(OptionCodeContexte), false), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
 			TableName = "SalarieOptionsDSN";
 			CanHaveFactoryPatcher = false;
 			ConstructorUserCode ();
@@ -68,7 +68,7 @@ namespace AlteTra.Model.DeclarationDSN {
 		}
 
 		public override Valdera.Kernel.Collections.UbiCollection NewCollection (object[] contents, Valdera.Kernel.Expressions.UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly) {
-			return new Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ISalarieOptionsDSN> ((Valdera.Kernel.Meta.UbiDomain)(this), contents, sortExpressions, sortBits, restrictingValues, readOnly);
+			return new Valdera.Kernel.Collections.UbiList<AlteTra.Model.DeclarationDSN.ISalarieOptionsDSN> (this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
 		}
 
 		protected override string GetDefaultRegistrationKey() {

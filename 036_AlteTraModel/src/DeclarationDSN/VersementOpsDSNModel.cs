@@ -67,7 +67,7 @@ namespace AlteTra.Model.DeclarationDSN
 			// back-filled on every existing payment.
 			if (fromInfo.VelnefenMetaModelVersion < 88)
 			{
-				using (var ts = new Valdera.Kernel.Meta.UbiTransactionScope((Valdera.Kernel.Meta.UbiMainManager)mm))
+				using (var ts = new Valdera.Kernel.Meta.UbiTransactionScope(mm))
 				{
 					foreach (var versementOps in mm.DeclarationDSNManager.GetAllVersementOpsDSNs())
 					{
@@ -103,7 +103,7 @@ namespace AlteTra.Model.DeclarationDSN
 			// establishment, no contribution link and a zero amount.
 			if (fromInfo.VelnefenMetaModelVersion < 97)
 			{
-                using (var ts = new Valdera.Kernel.Meta.UbiTransactionScope((Valdera.Kernel.Meta.UbiMainManager)mm))
+                using (var ts = new Valdera.Kernel.Meta.UbiTransactionScope(mm))
 				{
 					foreach (var versementOps in PaieQueriesHelper.GetAllVersementsOpsCotisationsEtablissementSalarie(mm, false))
                     {
@@ -113,7 +113,7 @@ namespace AlteTra.Model.DeclarationDSN
 							// contribution link, or a linked payment with an amount, is kept.
 							if (versementOps.IdCotisationEtablissementDSN == null && versementOps.Montant == 0)
 							{
-								((Valdera.Kernel.Meta.UbiTransactable)versementOps).Delete();
+								versementOps.Delete();
 							}
 						}
 					}

@@ -38,31 +38,31 @@ namespace AlteTra.Model.DeclarationDUCS
     {
       // Both IDs are constant after creation, so an existing link can't be moved to another pair.
       // A different pairing needs a new link.
-      this.IdOrganismeProperty = new UbiProperty(this, "IdOrganisme", UbiGuid.DefaultDomain, ((UbiProperty.Flags)UbiProperty.Flags.C_Const));
-      this.IdRubriqueProperty = new UbiProperty(this, "IdRubrique", UbiGuid.DefaultDomain, ((UbiProperty.Flags)UbiProperty.Flags.C_Const));
+      this.IdOrganismeProperty = new UbiProperty(this, "IdOrganisme", UbiGuid.DefaultDomain, UbiProperty.Flags.C_Const);
+      this.IdRubriqueProperty = new UbiProperty(this, "IdRubrique", UbiGuid.DefaultDomain, UbiProperty.Flags.C_Const);
       // The nullable domain lets a link exist without a declaration code. Such links still take
       // part in the IdxCodeDUCS index.
       this.IdCodeDUCSProperty = new UbiProperty(this, "IdCodeDUCS", UbiGuid.NullableDomain);
       // The body and pay item codes are calculated, constant and storable, so they are kept with
       // the row instead of being read through the lookups.
-      this.CodeOrganismeProperty = new UbiProperty(this, "CodeOrganisme", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), ((UbiString.Domain.CharConstraintEnum)0)), ((UbiProperty.Flags)(((UbiProperty.Flags.C_Const | UbiProperty.Flags.C_Calculated) 
-                        | UbiProperty.Flags.Const_Storable))));
+      this.CodeOrganismeProperty = new UbiProperty(this, "CodeOrganisme", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), 0), ((UbiProperty.Flags.C_Const | UbiProperty.Flags.C_Calculated)
+                        | UbiProperty.Flags.Const_Storable));
       this.CodeOrganismeProperty.SetIsResult();
-      this.CodeRubriqueProperty = new UbiProperty(this, "CodeRubrique", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), ((UbiString.Domain.CharConstraintEnum)0)), ((UbiProperty.Flags)(((UbiProperty.Flags.C_Const | UbiProperty.Flags.C_Calculated) 
-                        | UbiProperty.Flags.Const_Storable))));
+      this.CodeRubriqueProperty = new UbiProperty(this, "CodeRubrique", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), 0), ((UbiProperty.Flags.C_Const | UbiProperty.Flags.C_Calculated)
+                        | UbiProperty.Flags.Const_Storable));
       this.CodeRubriqueProperty.SetIsResult();
       // These settings share one 40-character string domain. The added false/true arguments set
       // them apart from the two code properties above.
-      this.CodePopulationNormeDUCSProperty = new UbiProperty(this, "CodePopulationNormeDUCS", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), ((UbiString.Domain.CharConstraintEnum)0), false, true));
-      this.CodePopulationInstitutionDUCSProperty = new UbiProperty(this, "CodePopulationInstitutionDUCS", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), ((UbiString.Domain.CharConstraintEnum)0), false, true));
-      this.CodeAssietteDUCSProperty = new UbiProperty(this, "CodeAssietteDUCS", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), ((UbiString.Domain.CharConstraintEnum)0), false, true));
-      this.CodeConditionSpecialeCotisationDUCSProperty = new UbiProperty(this, "CodeConditionSpecialeCotisationDUCS", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), ((UbiString.Domain.CharConstraintEnum)0), false, true));
-      this.QualifiantAssietteDUCSProperty = new UbiProperty(this, "QualifiantAssietteDUCS", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), ((UbiString.Domain.CharConstraintEnum)0), false, true));
-      this.CPNPrioritaireProperty = new UbiProperty(this, "CPNPrioritaire", UbiBoolean.DefaultDomain, ((UbiProperty.Flags)UbiProperty.Flags.C_Const));
+      this.CodePopulationNormeDUCSProperty = new UbiProperty(this, "CodePopulationNormeDUCS", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), 0, false, true));
+      this.CodePopulationInstitutionDUCSProperty = new UbiProperty(this, "CodePopulationInstitutionDUCS", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), 0, false, true));
+      this.CodeAssietteDUCSProperty = new UbiProperty(this, "CodeAssietteDUCS", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), 0, false, true));
+      this.CodeConditionSpecialeCotisationDUCSProperty = new UbiProperty(this, "CodeConditionSpecialeCotisationDUCS", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), 0, false, true));
+      this.QualifiantAssietteDUCSProperty = new UbiProperty(this, "QualifiantAssietteDUCS", UbiString.Domain.Make(40, ((UbiString.Domain.CmpEnum)2), 0, false, true));
+      this.CPNPrioritaireProperty = new UbiProperty(this, "CPNPrioritaire", UbiBoolean.DefaultDomain, UbiProperty.Flags.C_Const);
       // The linked pay item and body are resolved through each target's primary key index from the
       // stored IDs. Nothing is held separately here.
-      this.RubriqueProperty = new UbiProperty(this, "Rubrique", new UbiDomainThunk("AlteTra.Model.PlanPaie.IRubrique"), "IRubrique.IdxPrimaryKey(IdRubrique)", ((UbiProperty.Flags)UbiProperty.Flags.C_Calculated));
-      this.OrganismeProperty = new UbiProperty(this, "Organisme", new UbiDomainThunk("AlteTra.Model.Dossier.IOrganisme"), "IOrganisme.IdxPrimaryKey(IdOrganisme)", ((UbiProperty.Flags)UbiProperty.Flags.C_Calculated));
+      this.RubriqueProperty = new UbiProperty(this, "Rubrique", new UbiDomainThunk("AlteTra.Model.PlanPaie.IRubrique"), "IRubrique.IdxPrimaryKey(IdRubrique)", UbiProperty.Flags.C_Calculated);
+      this.OrganismeProperty = new UbiProperty(this, "Organisme", new UbiDomainThunk("AlteTra.Model.Dossier.IOrganisme"), "IOrganisme.IdxPrimaryKey(IdOrganisme)", UbiProperty.Flags.C_Calculated);
       // The declaration code is looked up the same way, but without the C_Calculated flag and with
       // the base object domain.
       this.CodeDUCSProperty = new UbiProperty(this, "CodeDUCS", UbiBaseObject.DefaultDomain, "ICodeDUCS.IdxPrimaryKey(IdCodeDUCS)");

@@ -235,7 +235,7 @@ namespace AlteTra.Model.DeclarationDUCS
         /// </summary>
         public static IEtablissement GetDeclarantVLU(IEtablissement etablissement)
         {
-            IEtablissement etabDeclarant = GetDeclarantVLU(((IPaieTransactable)etablissement).MainManager);
+            IEtablissement etabDeclarant = GetDeclarantVLU(etablissement.MainManager);
             if (etabDeclarant == null)
             {
                 return null;
@@ -254,7 +254,7 @@ namespace AlteTra.Model.DeclarationDUCS
         /// </summary>
         public static List<IEtablissement> GetDeclaresVLU(IEtablissement etablissement)
         {
-            IEtablissement etabDeclarant = GetDeclarantVLU(((IPaieTransactable)etablissement).MainManager);
+            IEtablissement etabDeclarant = GetDeclarantVLU(etablissement.MainManager);
             // Compares references, not InstanceId, so both sides must come from the same manager
             // instance.
             if ((etabDeclarant == null) || (etabDeclarant != etablissement))
@@ -263,7 +263,7 @@ namespace AlteTra.Model.DeclarationDUCS
             }
             List<IEtablissement> vlu = new List<IEtablissement>();
             
-            foreach (IEtablissement etab in ((IPaieTransactable)etablissement).MainManager.DossierManager.GetAllEtablissements())
+            foreach (IEtablissement etab in etablissement.MainManager.DossierManager.GetAllEtablissements())
                    
             {
                 IEtablissementDUCS etabDUCS = GetEtablissementDUCS(etab, false);
@@ -1031,8 +1031,8 @@ namespace AlteTra.Model.DeclarationDUCS
             if (etablissement != null)
             {
                 decimal valeur = EvalueValeurAsDecimal("EffectifAnneePrec",
-                    new DUCSEvaluationContext(etablissement, null, null, (decimal?)0,
-                        (decimal?)0, (decimal?)0),
+                    new DUCSEvaluationContext(etablissement, null, null, 0,
+                        0, 0),
                     "Etablissement = " + etablissement.Code);
                 // Convert.ToInt16 rounds half to even, and throws outside -32768..32767. For
                 // example, 12.5 gives 12.

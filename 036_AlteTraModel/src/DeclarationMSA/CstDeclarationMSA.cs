@@ -21,7 +21,7 @@ namespace AlteTra.Model.DeclarationMSA
             get
             {
                 // Callers must handle null, which is returned when the model world is not loaded.
-                return EntiteModel == null ? null : ((UbiDomain)EntiteModel).Name;
+                return EntiteModel == null ? null : EntiteModel.Name;
             }
         }
 

@@ -31,7 +31,7 @@ namespace AlteTra.Model.DeclarationMSA
         {
             get
             {
-                return EntiteModel == null ? null : ((UbiDomain)EntiteModel).Name;
+                return EntiteModel == null ? null : EntiteModel.Name;
             }
 
         }

@@ -248,17 +248,17 @@ namespace AlteTra.Model.DeclarationMSA
         public override void AjouteChampsListe()
         {
             base.AjouteChampsListe();
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsDateDebutPeriode);
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsDateFinPeriode);
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsIdMSAEtablissement);
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsMontantSMIC);
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsNbHeuresPeriode);
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsNbJoursTravaillesPeriode);
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsTopFillonBonifie);
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsTopNeutralisationPlafond);
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsPourcentageExonerationTO);
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsTopSuspensionExoneration);
-            this.ListeChampsDTSMSA.Add((ChampsMSABase)this.ChampsUniteGestionMSA);
+            this.ListeChampsDTSMSA.Add(ChampsDateDebutPeriode);
+            this.ListeChampsDTSMSA.Add(ChampsDateFinPeriode);
+            this.ListeChampsDTSMSA.Add(ChampsIdMSAEtablissement);
+            this.ListeChampsDTSMSA.Add(ChampsMontantSMIC);
+            this.ListeChampsDTSMSA.Add(ChampsNbHeuresPeriode);
+            this.ListeChampsDTSMSA.Add(ChampsNbJoursTravaillesPeriode);
+            this.ListeChampsDTSMSA.Add(ChampsTopFillonBonifie);
+            this.ListeChampsDTSMSA.Add(ChampsTopNeutralisationPlafond);
+            this.ListeChampsDTSMSA.Add(ChampsPourcentageExonerationTO);
+            this.ListeChampsDTSMSA.Add(ChampsTopSuspensionExoneration);
+            this.ListeChampsDTSMSA.Add(ChampsUniteGestionMSA);
         }
 
         /// <summary>
@@ -268,22 +268,22 @@ namespace AlteTra.Model.DeclarationMSA
         /// </summary>
         private void InitDebutLigne(List<ChampsMSABase> result)
         {
-            result.Add((ChampsMSABase)ChampsIdMSAEntreprise);
-            result.Add((ChampsMSABase)this.ChampsIdMSAEtablissement);
-            result.Add((ChampsMSABase)this.ChampsCodeActiviteProfessionnelle);
-            result.Add((ChampsMSABase)this.ChampsUniteGestionMSA);
-            result.Add((ChampsMSABase)new ChampsMSAString("PE31", "PE31".Length));
-            result.Add((ChampsMSABase)ChampsIdentifiantSalarie);
-            result.Add((ChampsMSABase)this.ChampsNomSalarie);
-            result.Add((ChampsMSABase)this.ChampsPrenomSalarie);
-            result.Add((ChampsMSABase)this.ChampsDateNaissance);
-            result.Add((ChampsMSABase)this.ChampsDateDebutPeriode);
-            result.Add((ChampsMSABase)this.ChampsDateFinPeriode);
-            result.Add((ChampsMSABase)this.ChampsTopNeutralisationPlafond);
-            result.Add((ChampsMSABase)this.ChampsPourcentageExonerationTO);
-            result.Add((ChampsMSABase)new ChampsMSAString(3));
-            result.Add((ChampsMSABase)ChampsNbJoursTravaillesPeriode);
-            result.Add((ChampsMSABase)ChampsNbHeuresPeriode);
+            result.Add(ChampsIdMSAEntreprise);
+            result.Add(ChampsIdMSAEtablissement);
+            result.Add(ChampsCodeActiviteProfessionnelle);
+            result.Add(ChampsUniteGestionMSA);
+            result.Add(new ChampsMSAString("PE31", "PE31".Length));
+            result.Add(ChampsIdentifiantSalarie);
+            result.Add(ChampsNomSalarie);
+            result.Add(ChampsPrenomSalarie);
+            result.Add(ChampsDateNaissance);
+            result.Add(ChampsDateDebutPeriode);
+            result.Add(ChampsDateFinPeriode);
+            result.Add(ChampsTopNeutralisationPlafond);
+            result.Add(ChampsPourcentageExonerationTO);
+            result.Add(new ChampsMSAString(3));
+            result.Add(ChampsNbJoursTravaillesPeriode);
+            result.Add(ChampsNbHeuresPeriode);
         }
 
         /// <summary>
@@ -291,13 +291,13 @@ namespace AlteTra.Model.DeclarationMSA
         /// </summary>
         private void InitFinLigne(List<ChampsMSABase> result)
         {
-            result.Add((ChampsMSABase)this.ChampsTopFillonBonifie);
-            result.Add((ChampsMSABase)new ChampsMSAString(5));
-            result.Add((ChampsMSABase)this.ChampsTopSuspensionExoneration);
-            result.Add((ChampsMSABase)new ChampsMSAString(7));
-            result.Add((ChampsMSABase)this.ChampsMontantSMIC);
-            result.Add((ChampsMSABase)new ChampsMSAString(8));
-            result.Add((ChampsMSABase)new ChampsMSAString("\r\n", "\r\n".Length));
+            result.Add(ChampsTopFillonBonifie);
+            result.Add(new ChampsMSAString(5));
+            result.Add(ChampsTopSuspensionExoneration);
+            result.Add(new ChampsMSAString(7));
+            result.Add(ChampsMontantSMIC);
+            result.Add(new ChampsMSAString(8));
+            result.Add(new ChampsMSAString("\r\n", "\r\n".Length));
         }
 
         protected override ILigneMSAAncetre GetNewObject(IPaieMainManager mainManager)
@@ -339,9 +339,9 @@ namespace AlteTra.Model.DeclarationMSA
                     InitDebutLigne(result);
                 }
                 premStop = false;
-                result.Add((ChampsMSABase)new ChampsMSAString(elem.TypeElement, 2));
+                result.Add(new ChampsMSAString(elem.TypeElement, 2));
                 // Each element's value occupies 6 characters, after a 2-character type.
-                result.Add((ChampsMSABase)new ChampsMSADecimal(elem.ValeurElement, 6));
+                result.Add(new ChampsMSADecimal(elem.ValeurElement, 6));
                 i++;
             }
 
@@ -350,16 +350,16 @@ namespace AlteTra.Model.DeclarationMSA
             if (i == 0)
             {
                 i = 1;
-                result.Add((ChampsMSABase)new ChampsMSAString(2));
-                result.Add((ChampsMSABase)new ChampsMSAString(6));
+                result.Add(new ChampsMSAString(2));
+                result.Add(new ChampsMSAString(6));
             }
 
             // Pads the last record with blank slots up to a multiple of five, so every record has
             // the same width.
             while (i % 5 != 0)
             {
-                result.Add((ChampsMSABase)new ChampsMSAString(2));
-                result.Add((ChampsMSABase)new ChampsMSAString(6));
+                result.Add(new ChampsMSAString(2));
+                result.Add(new ChampsMSAString(6));
                 i++;
             }
 

@@ -307,7 +307,7 @@ namespace AlteTra.Model.DeclarationMSA
                     }
                     String texte = String.Format("Traitement des enregistrements DTS-MSA : {0}/{1} ...", indice, nb);
                     
-                    GereProgression(texte, asyncProgress, (int)indice++, nb);
+                    GereProgression(texte, asyncProgress, indice++, nb);
                 }
             }
 

@@ -45,7 +45,7 @@ namespace AlteTra.Model.DeclarationMSA
 
             // Only stored lines that belong to this establishment's MSA entity are candidates for
             // reuse.
-            List<ILigneMSAEtablissement> sameLigneAncetre = msaLignesPrecedentesPE41.FindAll(delegate(ILigneMSAEtablissement item) { return ((ILigneMSAAncetre)item).IdMSAEntite == ligneEnteteEtablissement.IdMSAEntite; });
+            List<ILigneMSAEtablissement> sameLigneAncetre = msaLignesPrecedentesPE41.FindAll(delegate(ILigneMSAEtablissement item) { return item.IdMSAEntite == ligneEnteteEtablissement.IdMSAEntite; });
             List<DeclarationDtsMsaEtablissement> etablissementsFille = new List<DeclarationDtsMsaEtablissement>();
             etablissementsFille.Add(ligneEnteteEtablissement);
 
@@ -71,7 +71,7 @@ namespace AlteTra.Model.DeclarationMSA
 
             // Only the stored lines of this employee are reused. The declared changes are filtered
             // by article code, because one list holds PE21 to PE24.
-            List<ILigneMSASituationDatesActivite> sameLigneAncetre = msaLignesPrecedentesPE21.FindAll(delegate(ILigneMSASituationDatesActivite item) { return ((ILigneMSAAncetre)item).IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
+            List<ILigneMSASituationDatesActivite> sameLigneAncetre = msaLignesPrecedentesPE21.FindAll(delegate(ILigneMSASituationDatesActivite item) { return item.IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
             List<DeclarationDtsMsaChangementSituation> filles = ligneEnteteSalarie.ChangementsSituation.FindAll(delegate(DeclarationDtsMsaChangementSituation item) { return item.CodeArticle == "PE21"; });
             listeLignesTraitees.AddRange(UpdateLignes(sameLigneAncetre, filles, 1, mainManager));
 
@@ -82,7 +82,7 @@ namespace AlteTra.Model.DeclarationMSA
         {
             List<ILigneMSAAncetre> listeLignesTraitees = new List<ILigneMSAAncetre>();
 
-            List<ILigneMSASituationSuspensionContrat> sameLigneAncetre = msaLignesPrecedentesPE22.FindAll(delegate(ILigneMSASituationSuspensionContrat item) { return ((ILigneMSAAncetre)item).IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
+            List<ILigneMSASituationSuspensionContrat> sameLigneAncetre = msaLignesPrecedentesPE22.FindAll(delegate(ILigneMSASituationSuspensionContrat item) { return item.IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
             List<DeclarationDtsMsaChangementSituation> filles = ligneEnteteSalarie.ChangementsSituation.FindAll(delegate(DeclarationDtsMsaChangementSituation item) { return item.CodeArticle == "PE22"; });
             listeLignesTraitees.AddRange(UpdateLignes(sameLigneAncetre, filles, 1, mainManager));
 
@@ -93,7 +93,7 @@ namespace AlteTra.Model.DeclarationMSA
         {
             List<ILigneMSAAncetre> listeLignesTraitees = new List<ILigneMSAAncetre>();
 
-            List<ILigneMSASituationEltsContrat> sameLigneAncetre = msaLignesPrecedentesPE23.FindAll(delegate(ILigneMSASituationEltsContrat item) { return ((ILigneMSAAncetre)item).IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
+            List<ILigneMSASituationEltsContrat> sameLigneAncetre = msaLignesPrecedentesPE23.FindAll(delegate(ILigneMSASituationEltsContrat item) { return item.IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
             List<DeclarationDtsMsaChangementSituation> filles = ligneEnteteSalarie.ChangementsSituation.FindAll(delegate(DeclarationDtsMsaChangementSituation item) { return item.CodeArticle == "PE23"; });
             listeLignesTraitees.AddRange(UpdateLignes(sameLigneAncetre, filles, 1, mainManager));
 
@@ -104,7 +104,7 @@ namespace AlteTra.Model.DeclarationMSA
         {
             List<ILigneMSAAncetre> listeLignesTraitees = new List<ILigneMSAAncetre>();
 
-            List<ILigneMSASituationEltsComplementaires> sameLigneAncetre = msaLignesPrecedentesPE24.FindAll(delegate(ILigneMSASituationEltsComplementaires item) { return ((ILigneMSAAncetre)item).IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
+            List<ILigneMSASituationEltsComplementaires> sameLigneAncetre = msaLignesPrecedentesPE24.FindAll(delegate(ILigneMSASituationEltsComplementaires item) { return item.IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
             List<DeclarationDtsMsaChangementSituation> filles = ligneEnteteSalarie.ChangementsSituation.FindAll(delegate(DeclarationDtsMsaChangementSituation item) { return item.CodeArticle == "PE24"; });
             listeLignesTraitees.AddRange(UpdateLignes(sameLigneAncetre, filles, 1, mainManager));
 
@@ -115,7 +115,7 @@ namespace AlteTra.Model.DeclarationMSA
         {
             List<ILigneMSAAncetre> listeLignesTraitees = new List<ILigneMSAAncetre>();
 
-            List<ILigneMSARemunerationSalaires1> sameLigneAncetre = msaLignesPrecedentesPE31.FindAll(delegate(ILigneMSARemunerationSalaires1 item) { return ((ILigneMSAAncetre)item).IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
+            List<ILigneMSARemunerationSalaires1> sameLigneAncetre = msaLignesPrecedentesPE31.FindAll(delegate(ILigneMSARemunerationSalaires1 item) { return item.IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
             // Each PE31 remuneration is synced separately, because each needs its own number of
             // lines.
             List<DeclarationDtsMsaRemuneration> filles = ligneEnteteSalarie.Remunerations.FindAll(delegate(DeclarationDtsMsaRemuneration item) { return item.CodeArticle == "PE31"; });
@@ -145,7 +145,7 @@ namespace AlteTra.Model.DeclarationMSA
         {
             List<ILigneMSAAncetre> listeLignesTraitees = new List<ILigneMSAAncetre>();
 
-            List<ILigneMSARemunerationSalaires2> sameLigneAncetre = msaLignesPrecedentesPE32.FindAll(delegate(ILigneMSARemunerationSalaires2 item) { return ((ILigneMSAAncetre)item).IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
+            List<ILigneMSARemunerationSalaires2> sameLigneAncetre = msaLignesPrecedentesPE32.FindAll(delegate(ILigneMSARemunerationSalaires2 item) { return item.IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
             // The remuneration list mixes PE31 and PE32, so only PE32 entries are kept here.
             List<DeclarationDtsMsaRemuneration> filles = ligneEnteteSalarie.Remunerations.FindAll(delegate(DeclarationDtsMsaRemuneration item) { return item.CodeArticle == "PE32"; });
             listeLignesTraitees.AddRange(UpdateLignes(sameLigneAncetre, filles, 1, mainManager));
@@ -157,7 +157,7 @@ namespace AlteTra.Model.DeclarationMSA
         {
             List<ILigneMSAAncetre> listeLignesTraitees = new List<ILigneMSAAncetre>();
 
-            List<ILigneMSAFacteurRisquePenibilite> sameLigneAncetre = msaLignesPrecedentesPE33.FindAll(delegate(ILigneMSAFacteurRisquePenibilite item) { return ((ILigneMSAAncetre)item).IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
+            List<ILigneMSAFacteurRisquePenibilite> sameLigneAncetre = msaLignesPrecedentesPE33.FindAll(delegate(ILigneMSAFacteurRisquePenibilite item) { return item.IdMSAEntite == ligneEnteteSalarie.IdMSAEntite; });
             List<DeclarationDtsMsaRisquesFacteursPenibilite> filles = ligneEnteteSalarie.FacteursRisquesPenibilite.FindAll(delegate(DeclarationDtsMsaRisquesFacteursPenibilite item) { return item.CodeArticle == "PE33"; });
             listeLignesTraitees.AddRange(UpdateLignes(sameLigneAncetre, filles, 1, mainManager));
 
@@ -250,7 +250,7 @@ namespace AlteTra.Model.DeclarationMSA
             // All creations, updates and deletions below happen in one transaction. Commit is only
             // reached when both the company and the stored MSA are present. Otherwise nothing is
             // committed.
-            using (UbiTransactionScope ctx = new UbiTransactionScope((UbiMainManager)mainManager))
+            using (UbiTransactionScope ctx = new UbiTransactionScope(mainManager))
             {
 
                 if (declaration.Entreprise != null)
@@ -300,7 +300,7 @@ namespace AlteTra.Model.DeclarationMSA
                             // Declared and stored establishments are matched by instance id. An
                             // establishment without a stored counterpart is skipped, and its
                             // stored lines are later deleted.
-                            IMSAEtablissement corEtab = etablissements.Find(delegate(IMSAEtablissement item) { return ((IUbiInstanceIdHolder)item).InstanceId == ligneEnteteEtablissement.IdMSAEntite; });
+                            IMSAEtablissement corEtab = etablissements.Find(delegate(IMSAEtablissement item) { return item.InstanceId == ligneEnteteEtablissement.IdMSAEntite; });
                             if (corEtab != null)
                             {
                                 // 2 - LIGNE DE TYPE 41
@@ -317,7 +317,7 @@ namespace AlteTra.Model.DeclarationMSA
                                 {
                                     // Employees are matched the same way. An unmatched employee's
                                     // stored lines fall into the deletion pass.
-                                    IMSASalarie corsal = salaries.Find(delegate(IMSASalarie item) { return ((IUbiInstanceIdHolder)item).InstanceId == ligneEnteteSalarie.IdMSAEntite; });
+                                    IMSASalarie corsal = salaries.Find(delegate(IMSASalarie item) { return item.InstanceId == ligneEnteteSalarie.IdMSAEntite; });
                                     if (corsal != null)
                                     {
                                         //Met à jour les identifiants
@@ -353,7 +353,7 @@ namespace AlteTra.Model.DeclarationMSA
                             // employee that has no counterpart any more. It also covers lines of a
                             // type that GetLignesMsaParType does not sort.
                             if (!msaLignesTraitees.Remove(item))
-                                ((UbiTransactable)item).Delete();
+                                item.Delete();
                         }
                         ctx.Commit(errorContainer, true);
 
@@ -659,7 +659,7 @@ namespace AlteTra.Model.DeclarationMSA
             if (asyncProgress == 1)
             {
                 // The percentage is truncated, not rounded. For example, step 2 of 3 gives 66.
-                int pourcentage = (int)Math.Truncate(((decimal)(indice * 100) / (decimal)(indiceMax)));
+                int pourcentage = (int)Math.Truncate((indice * 100 / (decimal)(indiceMax)));
                 AfficheProgression(asyncProgress, message, pourcentage);
             }
             return true;

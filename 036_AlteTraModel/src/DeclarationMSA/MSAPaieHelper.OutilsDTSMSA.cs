@@ -146,7 +146,7 @@ namespace AlteTra.Model.DeclarationMSA
 			// Without a commit, the caller must own the transaction that persists these changes.
 			if (avecCommit)
 			{
-				using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)mainManager))
+				using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
 				{
 					FlagueEnvoiDTSMSA(dtsMSA, mainManager, envoiReel, errorContainer);
 					// The commit reports its problems through errorContainer.
@@ -186,7 +186,7 @@ namespace AlteTra.Model.DeclarationMSA
 			if (etablissement != null)
 				if (etablissement.EtablissementDeclarations.MSACodeActiviteProfessionnelle != code)
 				{
-					using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)mainManager))
+					using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
 					{
 						etablissement.EtablissementDeclarations.MSACodeActiviteProfessionnelle = code;
 						// This is set before Commit, so true only means a change was attempted.
@@ -208,7 +208,7 @@ namespace AlteTra.Model.DeclarationMSA
 				{
 					if (societe.MSACodeMSAEmission != code)
 					{
-						using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)mainManager))
+						using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
 						{
 							mainManager.DossierManager.Societe.MSACodeMSAEmission = code;
 							modifie = true;
@@ -236,7 +236,7 @@ namespace AlteTra.Model.DeclarationMSA
 			if (etablissement != null)
 				if (etablissement.EtablissementDeclarations.MSAUniteGestion != uniteMSA)
 				{
-					using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)mainManager))
+					using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
 					{
 						etablissement.EtablissementDeclarations.MSAUniteGestion = uniteMSA;
 						modifie = true;
@@ -382,7 +382,7 @@ namespace AlteTra.Model.DeclarationMSA
 					elementAAjouterTypeNormale.DateNaissance = salarie.DateNaissance;
 					elementAAjouterTypeNormale.DateNaissanceInitiale = salarie.DateNaissanceInitiale;
 
-					elementAAjouter = elementAAjouterTypeNormale as DeclarationDtsMsaChangementSituation;
+					elementAAjouter = elementAAjouterTypeNormale;
 				}
 				else if (codeArticle == "PE22")
 				{
@@ -409,7 +409,7 @@ namespace AlteTra.Model.DeclarationMSA
 					elementAAjouterTypeSupp.DateNaissance = salarie.DateNaissance;
 					elementAAjouterTypeSupp.DateNaissanceInitiale = salarie.DateNaissanceInitiale;
 
-					elementAAjouter = elementAAjouterTypeSupp as DeclarationDtsMsaChangementSituation;
+					elementAAjouter = elementAAjouterTypeSupp;
 				}
 			}
 			return elementAAjouter;
@@ -447,7 +447,7 @@ namespace AlteTra.Model.DeclarationMSA
 					elementAAjouterTypeNormale.DateNaissance = salarie.DateNaissance;
 					elementAAjouterTypeNormale.DateNaissanceInitiale = salarie.DateNaissanceInitiale;
 
-					elementAAjouter = elementAAjouterTypeNormale as DeclarationDtsMsaChangementSituation;
+					elementAAjouter = elementAAjouterTypeNormale;
 				}
 				else if (codeArticle == "PE24")
 				{
@@ -472,7 +472,7 @@ namespace AlteTra.Model.DeclarationMSA
 					elementAAjouterTypeSupp.DateNaissance = salarie.DateNaissance;
 					elementAAjouterTypeSupp.DateNaissanceInitiale = salarie.DateNaissanceInitiale;
 
-					elementAAjouter = elementAAjouterTypeSupp as DeclarationDtsMsaChangementSituation;
+					elementAAjouter = elementAAjouterTypeSupp;
 				}
 			}
 			return elementAAjouter;

@@ -114,7 +114,7 @@ namespace AlteTra.Model.DeclarationMSA
 
                 // An unknown reason code gives a null motif; the code below then treats that
                 // change as a period start.
-                SxxMotif motif = ((DADSUBase)dadsuCahierTechniqueCourant).ListeMotifs.FindMotifByCode(iChmgt.Motif);
+                SxxMotif motif = dadsuCahierTechniqueCourant.ListeMotifs.FindMotifByCode(iChmgt.Motif);
 
                 // Isolated reasons are always kept, even when they share a date with another
                 // change, because they produce their own separate period and never open or close
@@ -127,7 +127,7 @@ namespace AlteTra.Model.DeclarationMSA
 
                 if (iChmgtPrec != null && iChmgt.DateChangement == iChmgtPrec.DateChangement)
                 {
-                    SxxMotif motifPrec = ((DADSUBase)dadsuCahierTechniqueCourant).ListeMotifs.FindMotifByCode(iChmgtPrec.Motif);
+                    SxxMotif motifPrec = dadsuCahierTechniqueCourant.ListeMotifs.FindMotifByCode(iChmgtPrec.Motif);
 
                     // A change counts as a start when its code is the start code of its reason, or
                     // when its reason is unknown.
@@ -164,7 +164,7 @@ namespace AlteTra.Model.DeclarationMSA
                 // above.
                 if (!iChmgt.Exclu)
                 {
-                    SxxMotif motif = ((DADSUBase)dadsuCahierTechniqueCourant).ListeMotifs.FindMotifByCode(iChmgt.Motif);
+                    SxxMotif motif = dadsuCahierTechniqueCourant.ListeMotifs.FindMotifByCode(iChmgt.Motif);
 
                     // The change's own setting takes precedence. Without one, the reason's default
                     // applies, and with neither the value is false.
@@ -261,7 +261,7 @@ namespace AlteTra.Model.DeclarationMSA
                             // reason's end code, whatever reason follows.
                             if (!String.IsNullOrEmpty(periodeOuverte.MotifDebut))
                             {
-                                SxxMotif motifCloture = ((DADSUBase)dadsuCahierTechniqueCourant).ListeMotifs.FindMotifByCode(periodeOuverte.MotifDebut);
+                                SxxMotif motifCloture = dadsuCahierTechniqueCourant.ListeMotifs.FindMotifByCode(periodeOuverte.MotifDebut);
 
                                 if (motifCloture != null && motifCloture.Type == SxxMotif.TypeMotif.Performance)
                                 {
@@ -309,7 +309,7 @@ namespace AlteTra.Model.DeclarationMSA
                                 {
                                     // Otherwise the new period inherits the end code of an "Autre"
                                     // reason that closed the previous period.
-                                    SxxMotif motifPrec = ((DADSUBase)dadsuCahierTechniqueCourant).ListeMotifs.FindMotifByCode(periodePrec.MotifFin);
+                                    SxxMotif motifPrec = dadsuCahierTechniqueCourant.ListeMotifs.FindMotifByCode(periodePrec.MotifFin);
                                     if (motifPrec != null && motifPrec.Type == SxxMotif.TypeMotif.Autre)
                                     {
                                         periodeOuverte.MotifDebut = motifPrec.CodeFin;
@@ -396,7 +396,7 @@ namespace AlteTra.Model.DeclarationMSA
                             {
                                 if (periode.DateDebut == null || PaieOutils.CompareNullableProperty(periode.DateDebut, dateDebutSalarie) < 0)
                                 {
-                                    periode.MotifDebut = ((DADSUBase)dadsuCahierTechniqueCourant).GetMotifDebutDefaut();
+                                    periode.MotifDebut = dadsuCahierTechniqueCourant.GetMotifDebutDefaut();
                                     periode.DateDebut = dateDebutSalarie;
                                 }
                             }
@@ -405,7 +405,7 @@ namespace AlteTra.Model.DeclarationMSA
                             {
                                 if (periode.DateFin == null || PaieOutils.CompareNullableProperty(periode.DateFin, dateFinSalarie) > 0)
                                 {
-                                    periode.MotifFin = ((DADSUBase)dadsuCahierTechniqueCourant).GetMotifFinDefaut();
+                                    periode.MotifFin = dadsuCahierTechniqueCourant.GetMotifFinDefaut();
                                     periode.DateFin = dateFinSalarie;
                                 }
                             }
@@ -656,7 +656,7 @@ namespace AlteTra.Model.DeclarationMSA
         {
             // Everything below runs in one transaction and is saved only by the Commit at the end.
             // An exception before that leaves nothing written.
-            using (UbiTransactionScope transacMain = new UbiTransactionScope((UbiMainManager)mainManager))
+            using (UbiTransactionScope transacMain = new UbiTransactionScope(mainManager))
             {
                 int nbSalaries = PaieQueriesHelper.GetSalariesCount(mainManager);
                 // Progress is counted as ten steps per employee plus three fixed ones. With 40
@@ -717,7 +717,7 @@ namespace AlteTra.Model.DeclarationMSA
                                 // must be unique. Each establishment gets its own fresh set of
                                 // assessment totals.
                                 lstCalculsEtablissements.Add(ligneMSAEtablissement.Code,
-                                    GetCalculValeurMsas(GetCalculMSAAssiette(lstCalculsMSA, (List<DeclarationDtsMsaElementCalcul>)null)));
+                                    GetCalculValeurMsas(GetCalculMSAAssiette(lstCalculsMSA, null)));
                             }
                         }
 

@@ -23,7 +23,7 @@ namespace AlteTra.Model.DeclarationMSA
         {
             // Everything created below is persisted only by the Commit at the end of this block.
             // Leaving the block earlier through an exception skips that Commit.
-            using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+            using (var scope = new UbiTransactionScope(mainManager))
             {
                 // création du nouveau MSA
                 IMSA msaDuplicate = mainManager.DeclarationMSAManager.CreateMSA();

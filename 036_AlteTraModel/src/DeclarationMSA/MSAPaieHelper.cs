@@ -348,7 +348,7 @@ namespace AlteTra.Model.DeclarationMSA
             // Seed with the agreement in force at the end of the quarter, taking the principal
             // stored agreement when the history has none. Walking backwards then compares each
             // older value with what followed it.
-            object ccvIDHisto = (salariePoste as IPaieTransactable).GetValeurAtDate(CstSalariePosteParametres.IdConventionCollectiveStockee, msa.DateFin);
+            object ccvIDHisto = salariePoste.GetValeurAtDate(CstSalariePosteParametres.IdConventionCollectiveStockee, msa.DateFin);
             if (ccvIDHisto == null) ccvIDHisto = salariePoste.SalariePosteParametres.IdConventionCollectivePrincipaleStockee;
             DicoValeurs.Add(CstSalariePosteParametres.IdConventionCollectiveStockee, ccvIDHisto == null ? null : ccvIDHisto.ToString());
             // Sorting on the end date with a "-" prefix walks newest first, the same order the
@@ -406,13 +406,13 @@ namespace AlteTra.Model.DeclarationMSA
             Dictionary<string, string> DicoValeurs = new Dictionary<string, string>();
 
             //Initialisation avec les valeurs vides pour les valeurs qui ne font pas l'objet d'un changement de valeurs
-            object contratID = (salariePoste as IPaieTransactable).GetValeurAtDate(MSAConstantes.ProprietePE23_SalariePosteHistorique_IdContrat, msa.DateFin);
+            object contratID = salariePoste.GetValeurAtDate(MSAConstantes.ProprietePE23_SalariePosteHistorique_IdContrat, msa.DateFin);
             if (contratID == null) contratID = salariePoste.IdContrat;
             DicoValeurs.Add(MSAConstantes.ProprietePE23_SalariePosteHistorique_IdContrat, contratID == null ? null : contratID.ToString());
-            object Emploi = (salariePoste as IPaieTransactable).GetValeurAtDate(MSAConstantes.ProprietePE24_NomHistorique_Emploi, msa.DateFin);
+            object Emploi = salariePoste.GetValeurAtDate(MSAConstantes.ProprietePE24_NomHistorique_Emploi, msa.DateFin);
             if (Emploi == null) Emploi = salariePoste.Emploi;
             DicoValeurs.Add(MSAConstantes.ProprietePE24_NomHistorique_Emploi, Emploi == null ? null : Emploi.ToString());
-            object ccvCode = (salariePoste as IPaieTransactable).GetValeurAtDate("CodeConventionCollective", msa.DateFin);
+            object ccvCode = salariePoste.GetValeurAtDate("CodeConventionCollective", msa.DateFin);
             if (ccvCode == null) ccvCode = salariePoste.CodeConventionCollective;
             DicoValeurs.Add("CodeConventionCollective", ccvCode == null ? null : ccvCode.ToString());
             UbiList<ISalariePosteHistorique> historiquesTries = historiques.SortedBy("-" + CstSalariePosteHistorique.DateFinValidite);

@@ -44,14 +44,14 @@ namespace AlteTra.Model.Declarations
 	
 		protected AssociationCalculDonneeRubriqueRegularisationModel(UbiBaseWorld world, Type type, string name) : base(world, type, name, "AssociationCalculDonneeRubriqueRegularisation")
 		{
-			IdCalculDonneeRegularisationProperty = new UbiProperty(this, "IdCalculDonneeRegularisation", (UbiDomain) UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
-			IdRubriqueProperty = new UbiProperty(this, "IdRubrique", (UbiDomain) UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			IdCalculDonneeRegularisationProperty = new UbiProperty(this, "IdCalculDonneeRegularisation", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			IdRubriqueProperty = new UbiProperty(this, "IdRubrique", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Case-insensitive, up to 40 characters, so values differing only in case compare
 			// equal in the secondary key below.
 			NatureProperty = new UbiProperty(this, "Nature", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			UniteProperty = new UbiProperty(this, "Unite", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-			DesactiveProperty = new UbiProperty(this, "Desactive", (UbiDomain) UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
-			ElementProperty = new UbiProperty(this, "Element", (UbiDomain) UbiCSharpEnum.Domain.MakeDomain(typeof(TypeElementCalculDonneeEnum), false), UbiProperty.Flags.Mandatory);
+			DesactiveProperty = new UbiProperty(this, "Desactive", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+			ElementProperty = new UbiProperty(this, "Element", UbiCSharpEnum.Domain.MakeDomain(typeof(TypeElementCalculDonneeEnum), false), UbiProperty.Flags.Mandatory);
 			NatureParentProperty = new UbiProperty(this, "NatureParent", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			// Parent nature and group values marked as results are computed, while the Paie
 			// variants are not marked and stay editable.
@@ -60,22 +60,22 @@ namespace AlteTra.Model.Declarations
 			NatureParentDefautProperty.SetIsResult();
 			// Mandatory, so the origin of the parent nature must always be set even when the
 			// nature itself is empty.
-			NatureParentOrigineProperty = new UbiProperty(this, "NatureParentOrigine", (UbiDomain) UbiCSharpEnum.Domain.MakeDomain(typeof(OrigineNatureParent), false), UbiProperty.Flags.Mandatory | UbiProperty.Flags.NotTranslatable);
+			NatureParentOrigineProperty = new UbiProperty(this, "NatureParentOrigine", UbiCSharpEnum.Domain.MakeDomain(typeof(OrigineNatureParent), false), UbiProperty.Flags.Mandatory | UbiProperty.Flags.NotTranslatable);
 			NatureParentOrigineProperty.SetIsResult();
 			NatureParentPaieProperty = new UbiProperty(this, "NatureParentPaie", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			NatureParentSaisieProperty = new UbiProperty(this, "NatureParentSaisie", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			NatureParentSaisieProperty.SetIsResult();
 			// Both regularisation dates are mandatory, so every link bounds its period on each
 			// side.
-			DateDebutRegularisationProperty = new UbiProperty(this, "DateDebutRegularisation", (UbiDomain) UbiDate.DefaultDomain, UbiProperty.Flags.Mandatory);
-			DateFinRegularisationProperty = new UbiProperty(this, "DateFinRegularisation", (UbiDomain) UbiDate.DefaultDomain, UbiProperty.Flags.Mandatory);
-			SensProperty = new UbiProperty(this, "Sens", (UbiDomain) UbiCSharpEnum.Domain.MakeDomain(typeof(AjoutEnum), false), UbiProperty.Flags.Mandatory);
+			DateDebutRegularisationProperty = new UbiProperty(this, "DateDebutRegularisation", UbiDate.DefaultDomain, UbiProperty.Flags.Mandatory);
+			DateFinRegularisationProperty = new UbiProperty(this, "DateFinRegularisation", UbiDate.DefaultDomain, UbiProperty.Flags.Mandatory);
+			SensProperty = new UbiProperty(this, "Sens", UbiCSharpEnum.Domain.MakeDomain(typeof(AjoutEnum), false), UbiProperty.Flags.Mandatory);
 			GroupeProperty = new UbiProperty(this, "Groupe", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			GroupeProperty.SetIsResult();
 			GroupePaieProperty = new UbiProperty(this, "GroupePaie", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			GroupeSaisieProperty = new UbiProperty(this, "GroupeSaisie", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			GroupeSaisieProperty.SetIsResult();
-			OrigineGroupeDonneeProperty = new UbiProperty(this, "OrigineGroupeDonnee", (UbiDomain) UbiCSharpEnum.Domain.MakeDomain(typeof(OrigineGroupe), false), UbiProperty.Flags.Mandatory | UbiProperty.Flags.NotTranslatable);
+			OrigineGroupeDonneeProperty = new UbiProperty(this, "OrigineGroupeDonnee", UbiCSharpEnum.Domain.MakeDomain(typeof(OrigineGroupe), false), UbiProperty.Flags.Mandatory | UbiProperty.Flags.NotTranslatable);
 			OrigineGroupeDonneeProperty.SetIsResult();
 			// Resolved through IRubrique's primary key on IdRubrique; changing either one alone
 			// breaks the lookup.

@@ -39,13 +39,13 @@ namespace AlteTra.Model.Declarations
 	
 		protected AssociationCalculDonneeVariableRegularisationModel(UbiBaseWorld world, Type type, string name) : base(world, type, name, "AssociationCalculDonneeVariableRegularisation")
 		{
-			IdCalculDonneeRegularisationProperty = new UbiProperty(this, "IdCalculDonneeRegularisation", (UbiDomain) UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
-			IdVariableProperty = new UbiProperty(this, "IdVariable", (UbiDomain) UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			IdCalculDonneeRegularisationProperty = new UbiProperty(this, "IdCalculDonneeRegularisation", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			IdVariableProperty = new UbiProperty(this, "IdVariable", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Case-insensitive, up to 40 characters, and part of the secondary key, so keys
 			// differing only in case collide.
 			NatureProperty = new UbiProperty(this, "Nature", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			UniteProperty = new UbiProperty(this, "Unite", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-			DesactiveProperty = new UbiProperty(this, "Desactive", (UbiDomain) UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+			DesactiveProperty = new UbiProperty(this, "Desactive", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
 			NatureParentProperty = new UbiProperty(this, "NatureParent", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			// Result-marked values are computed; NatureParentPaie is not marked and stays
 			// editable.
@@ -53,15 +53,15 @@ namespace AlteTra.Model.Declarations
 			NatureParentDefautProperty = new UbiProperty(this, "NatureParentDefaut", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true), UbiProperty.Flags.NotTranslatable);
 			NatureParentDefautProperty.SetIsResult();
 			// Mandatory even when the parent nature strings are empty.
-			NatureParentOrigineProperty = new UbiProperty(this, "NatureParentOrigine", (UbiDomain) UbiCSharpEnum.Domain.MakeDomain(typeof(OrigineNatureParent), false), UbiProperty.Flags.Mandatory | UbiProperty.Flags.NotTranslatable);
+			NatureParentOrigineProperty = new UbiProperty(this, "NatureParentOrigine", UbiCSharpEnum.Domain.MakeDomain(typeof(OrigineNatureParent), false), UbiProperty.Flags.Mandatory | UbiProperty.Flags.NotTranslatable);
 			NatureParentOrigineProperty.SetIsResult();
 			NatureParentPaieProperty = new UbiProperty(this, "NatureParentPaie", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			NatureParentSaisieProperty = new UbiProperty(this, "NatureParentSaisie", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
 			NatureParentSaisieProperty.SetIsResult();
 			// Both bounds of the regularisation period are required.
-			DateDebutRegularisationProperty = new UbiProperty(this, "DateDebutRegularisation", (UbiDomain) UbiDate.DefaultDomain, UbiProperty.Flags.Mandatory);
-			DateFinRegularisationProperty = new UbiProperty(this, "DateFinRegularisation", (UbiDomain) UbiDate.DefaultDomain, UbiProperty.Flags.Mandatory);
-			SensProperty = new UbiProperty(this, "Sens", (UbiDomain) UbiCSharpEnum.Domain.MakeDomain(typeof(AjoutEnum), false), UbiProperty.Flags.Mandatory);
+			DateDebutRegularisationProperty = new UbiProperty(this, "DateDebutRegularisation", UbiDate.DefaultDomain, UbiProperty.Flags.Mandatory);
+			DateFinRegularisationProperty = new UbiProperty(this, "DateFinRegularisation", UbiDate.DefaultDomain, UbiProperty.Flags.Mandatory);
+			SensProperty = new UbiProperty(this, "Sens", UbiCSharpEnum.Domain.MakeDomain(typeof(AjoutEnum), false), UbiProperty.Flags.Mandatory);
 			// Resolved through IVariable's primary key on IdVariable; keep the two in step.
 			VariableProperty = new UbiProperty(this, "Variable", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", UbiProperty.Flags.Mandatory | UbiProperty.Flags.NotTranslatable);
 			CalculDonneeRegularisationProperty = new UbiProperty(this, "CalculDonneeRegularisation", new UbiDomainThunk("AlteTra.Model.Declarations.ICalculDonneeRegularisation"), "ICalculDonneeRegularisation.IdxPrimaryKey(IdCalculDonneeRegularisation)", UbiProperty.Flags.Mandatory | UbiProperty.Flags.NotTranslatable);

@@ -30,18 +30,18 @@ namespace AlteTra.Model.Declarations
 		{
 			// Target of the CalculDonnee reference below; mandatory so the primary-key lookup
 			// always has a key.
-			IdCalculDonneeProperty = new UbiProperty(this, "IdCalculDonnee", (UbiDomain) UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
-			PeriodeRegularisationProperty = new UbiProperty(this, "PeriodeRegularisation", (UbiDomain) UbiDate.DefaultDomain, UbiProperty.Flags.Mandatory);
+			IdCalculDonneeProperty = new UbiProperty(this, "IdCalculDonnee", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			PeriodeRegularisationProperty = new UbiProperty(this, "PeriodeRegularisation", UbiDate.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Derived result of up to 100 characters, so it is computed, not entered.
 			RubriqueDSNProperty = new UbiProperty(this, "RubriqueDSN", UbiString.Domain.Make(100), UbiProperty.Flags.Mandatory | UbiProperty.Flags.Derived | UbiProperty.Flags.NotTranslatable);
 			RubriqueDSNProperty.SetIsResult();
 			// Transient collection resolved through the association's secondary key, with this
 			// record's InstanceId as the first column and the other four left open.
-			AssociationsCalculDonneeRubriqueRegularisationProperty = new UbiProperty(this, "AssociationsCalculDonneeRubriqueRegularisation", (UbiDomain) UbiCollection.DefaultDomain, "IAssociationCalculDonneeRubriqueRegularisation.IdxSecondaryKey(InstanceId,*,*,*,*)", UbiProperty.Flags.Transient);
-			AssociationsCalculDonneeVariableRegularisationProperty = new UbiProperty(this, "AssociationsCalculDonneeVariableRegularisation", (UbiDomain) UbiCollection.DefaultDomain, "IAssociationCalculDonneeVariableRegularisation.IdxSecondaryKey(InstanceId,*,*,*,*)", UbiProperty.Flags.Transient);
+			AssociationsCalculDonneeRubriqueRegularisationProperty = new UbiProperty(this, "AssociationsCalculDonneeRubriqueRegularisation", UbiCollection.DefaultDomain, "IAssociationCalculDonneeRubriqueRegularisation.IdxSecondaryKey(InstanceId,*,*,*,*)", UbiProperty.Flags.Transient);
+			AssociationsCalculDonneeVariableRegularisationProperty = new UbiProperty(this, "AssociationsCalculDonneeVariableRegularisation", UbiCollection.DefaultDomain, "IAssociationCalculDonneeVariableRegularisation.IdxSecondaryKey(InstanceId,*,*,*,*)", UbiProperty.Flags.Transient);
 			// Resolved through the primary key of ICalculDonnee using IdCalculDonnee, so both must
 			// stay in step.
-			CalculDonneeProperty = new UbiProperty(this, "CalculDonnee", (UbiDomain) UbiBaseObject.DefaultDomain, "ICalculDonnee.IdxPrimaryKey(IdCalculDonnee)", UbiProperty.Flags.Mandatory);
+			CalculDonneeProperty = new UbiProperty(this, "CalculDonnee", UbiBaseObject.DefaultDomain, "ICalculDonnee.IdxPrimaryKey(IdCalculDonnee)", UbiProperty.Flags.Mandatory);
 			// Unique over (IdCalculDonnee, PeriodeRegularisation): one regularisation per computed
 			// data set and period, and a duplicate period for the same set is rejected.
 			MakeSecondaryKey(new UbiProperty[] {IdCalculDonneeProperty, PeriodeRegularisationProperty}, true);

@@ -136,7 +136,7 @@ namespace AlteTra.Model.Declarations
             {
                 // All contacts are updated inside one transaction. If the scope is left before the
                 // commit, none of the changes are kept.
-                using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)mainManager))
+                using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
                 {
                     UbiList<IContactDeclaration> contactDeclarations = mainManager.DeclarationsManager.GetAllContactDeclarations();
                     foreach (IContactDeclaration contactDeclaration in contactDeclarations)

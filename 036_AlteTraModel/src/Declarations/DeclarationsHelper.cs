@@ -344,7 +344,7 @@ namespace AlteTra.Model.Declarations
             }
             else
             {
-                var idEtablissement = dadsu.IdEtablissement as Guid?;
+                var idEtablissement = dadsu.IdEtablissement;
                 // When the header has no establishment, the first DADSU establishment is used; a
                 // null EtablissementDADSU leaves no ETAB tag.
                 if (!idEtablissement.HasValue && dadsu.DADSUEtablissements.Count > 0)

@@ -230,7 +230,7 @@ public abstract class ContratSocialModel : PaieTransactableModel {
 
 				// All contract updates share one transaction; an exception before Commit leaves
 				// none of them applied.
-				using (UbiTransactionScope ts = new UbiTransactionScope((UbiMainManager)mainManager)) {
+				using (UbiTransactionScope ts = new UbiTransactionScope(mainManager)) {
 					foreach (IContratSocial contratSocial in mainManager.DossierManager.GetAllContratSocials()) {
 						// Codes are upper-cased before comparison, so "ab1" is kept as "AB1" when
 						// "AB1" is in the table.

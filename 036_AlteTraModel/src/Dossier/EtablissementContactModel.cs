@@ -115,7 +115,7 @@ namespace AlteTra.Model.Dossier
 			// this step is skipped, so it runs once per database.
 			if (fromInfo.VelnefenMetaModelVersion < 61)
 			{
-				using (UbiTransactionScope tc = new UbiTransactionScope((UbiMainManager)paieMainManager))
+				using (UbiTransactionScope tc = new UbiTransactionScope(paieMainManager))
 				{
 					// All establishments are changed inside one transaction, so either every
 					// update is saved or none is.

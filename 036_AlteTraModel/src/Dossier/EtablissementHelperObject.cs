@@ -18,7 +18,7 @@ namespace AlteTra.Model.Dossier
     public sealed class EtablissementHelperObject : PaieHelperObject
     {
         public EtablissementHelperObject(IEtablissement etablissement) : 
-                base(((IPaieTransactable)(etablissement)))
+                base(etablissement)
         {
         }
         public string CodeRegion

@@ -257,7 +257,7 @@ namespace AlteTra.Model.Dossier
                 {
                     // The update is made in its own transaction scope and committed before the
                     // scope is disposed.
-                    using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+                    using (var scope = new UbiTransactionScope(mainManager))
                     {
                         organismeDGFIP.OrganismeDUCS.ModePaiement = AlteTra.Model.DeclarationDUCS.ModePaiementDUCSEnum.Telereglement;
                         scope.Commit();

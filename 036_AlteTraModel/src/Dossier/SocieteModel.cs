@@ -1210,7 +1210,7 @@ namespace AlteTra.Model.Dossier
 			// below the current one.
 			if (fromInfo.VelnefenMetaModelVersion < 96)
 			{
-				using (var tx = new UbiTransactionScope((UbiMainManager)manager))
+				using (var tx = new UbiTransactionScope(manager))
 				{
 					// Each step commits in its own transaction scope, so a failure in a later step
 					// does not undo the changes already committed here.
@@ -1224,7 +1224,7 @@ namespace AlteTra.Model.Dossier
 			// to DADSUForceAEDNormePrecedente in the constructor.
 			if (fromInfo.VelnefenMetaModelVersion < 111 && !manager.DossierManager.Societe.DADSUForceAEDNormePrecedente)
 			{
-				using (var tx = new UbiTransactionScope((UbiMainManager)manager))
+				using (var tx = new UbiTransactionScope(manager))
 				{
 					manager.DossierManager.Societe.DADSUForceAEDNormePrecedente = true;
 					tx.Commit();
@@ -1233,7 +1233,7 @@ namespace AlteTra.Model.Dossier
 
 			if (fromInfo.VelnefenMetaModelVersion < 124)
 			{
-				using (var tx = new UbiTransactionScope((UbiMainManager)manager))
+				using (var tx = new UbiTransactionScope(manager))
 				{
 					// Files saved before version 124 have their DSNNormeCT reset to null. The
 					// domain for this property is built as nullable, so null is a valid stored

@@ -116,7 +116,7 @@ namespace AlteTra.Model.Dossier
 				{
 					using (UbiTransactionScope tc = new UbiTransactionScope(cache.MainManager))
 					{
-						((IParametres)((IPaieMainManager)cache.MainManager).DossierManager.SocieteParametres).EntiteValide = true;
+						((IPaieMainManager)cache.MainManager).DossierManager.SocieteParametres.EntiteValide = true;
 						// Without Commit, disposing the scope drops the EntiteValide change.
 						tc.Commit();
 					}

@@ -57,26 +57,26 @@ namespace AlteTra.Model.ImportPaie
 			// CodeCumul holds at most 30 characters and compares case- and accent-insensitively.
 			// Its flags OR Not_0 in twice, which changes nothing, so the result is Disallow_Null
 			// plus Not_0: a value is required and must not be zero or empty.
-			this.CodeCumulProperty = new UbiProperty(this, "CodeCumul", UbiString.Domain.Make(((System.Int32)(30)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((UbiProperty.Flags)(((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
-							| UbiProperty.Flags.Not_0)));
+			this.CodeCumulProperty = new UbiProperty(this, "CodeCumul", UbiString.Domain.Make(30, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
+							| UbiProperty.Flags.Not_0);
 			// Valeur allows 30 digits in total, 5 of them after the decimal point, so the largest
 			// integer part has 25 digits. It uses the "DecimalVariable" format and carries the
 			// same required, non-zero flags.
-			this.ValeurProperty = new UbiProperty(this, "Valeur", UbiDecimal.Domain.Make(((System.Int32)(30)), ((System.Int32)(5)), false, "DecimalVariable"), ((UbiProperty.Flags)(((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
-							| UbiProperty.Flags.Not_0)));
+			this.ValeurProperty = new UbiProperty(this, "Valeur", UbiDecimal.Domain.Make(30, 5, false, "DecimalVariable"), ((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
+							| UbiProperty.Flags.Not_0);
 			// IdBulletinImport is a required Guid that links each amount to its imported payslip.
 			// With Not_0, an all-zero Guid is refused like a missing one.
-			this.IdBulletinImportProperty = new UbiProperty(this, "IdBulletinImport", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
-							| UbiProperty.Flags.Not_0)));
+			this.IdBulletinImportProperty = new UbiProperty(this, "IdBulletinImport", UbiGuid.DefaultDomain, ((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
+							| UbiProperty.Flags.Not_0);
 			// TypeCumul is restricted to the members of TypeCumulImportEnum. Adding or renaming a
 			// member changes which stored values are accepted.
-			this.TypeCumulProperty = new UbiProperty(this, "TypeCumul", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(TypeCumulImportEnum), false), ((UbiProperty.Flags)(((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
-							| UbiProperty.Flags.Not_0)));
+			this.TypeCumulProperty = new UbiProperty(this, "TypeCumul", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(TypeCumulImportEnum), false), ((UbiProperty.Flags.Disallow_Null | UbiProperty.Flags.Not_0))
+							| UbiProperty.Flags.Not_0);
 			// Nature, IDCaisse and IDContrat take no flags, so they may be left null. Their
 			// lengths are capped at 100, 15 and 15 characters.
-			this.NatureProperty = new UbiProperty(this, "Nature", UbiString.Domain.Make(((System.Int32)(100)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.IDCaisseProperty = new UbiProperty(this, "IDCaisse", UbiString.Domain.Make(((System.Int32)(15)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.IDContratProperty = new UbiProperty(this, "IDContrat", UbiString.Domain.Make(((System.Int32)(15)), Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.NatureProperty = new UbiProperty(this, "Nature", UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.IDCaisseProperty = new UbiProperty(this, "IDCaisse", UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
+			this.IDContratProperty = new UbiProperty(this, "IDContrat", UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseAndAccentInsensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// The storage table name is set after every property exists, so keep this order if
 			// properties are added.
 			this.TableName = "BulletinDonneeExterneImport";

@@ -78,7 +78,7 @@ namespace AlteTra.Model.InfosGlobales
             StatutCategorielProperty = new UbiProperty( this, "StatutCategoriel", Valdera.Kernel.Core.UbiString.Domain.Make( 40, CmpEnum.Smart, CharConstraintEnum.None, false, true ) );
             // Decimal with 10 digits and 2 decimals, for example 151.67; its comment describes it
             // as a unit value times the number of units worked in the month.
-            DureeMensuelleDeTravailProperty = new UbiProperty( this, "DureeMensuelleDeTravail", Valdera.Kernel.Core.UbiDecimal.Domain.Make( 10, 2, true, (string)null ) );
+            DureeMensuelleDeTravailProperty = new UbiProperty( this, "DureeMensuelleDeTravail", Valdera.Kernel.Core.UbiDecimal.Domain.Make( 10, 2, true, null) );
             UniteProperty = new UbiProperty( this, "Unite", Valdera.Kernel.Core.UbiString.Domain.Make( 40, CmpEnum.Smart, CharConstraintEnum.None, false, true ) );
             // Required flag telling whether the category is disabled.
             DesactiveProperty = new UbiProperty( this, "Desactive", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, /*dbFlags*/ ( UbiProperty.Flags.Required ) );

@@ -71,7 +71,7 @@ namespace AlteTra.Model.Main
 						// CreateObject as null. Every factory method in PaieDtos follows this
 						// pattern, so callers must pass a manager that derives from
 						// UbiMainManager.
-						return (AlteTra.Model.Dossier.Editions.IRapportMigrationExterne)_editionsManagerModel.RapportMigrationExterneModel.CreateObject(parent, (UbiMainManager)mainManager);
+						return (AlteTra.Model.Dossier.Editions.IRapportMigrationExterne)_editionsManagerModel.RapportMigrationExterneModel.CreateObject(parent, mainManager);
 					}
 				}
 				#endregion							
@@ -111,7 +111,7 @@ namespace AlteTra.Model.Main
 						// returns an object that does not implement IListeSalaries, the cast
 						// throws. A null result passes through as null. The mainManager cast
 						// follows the same rule as the other factories.
-						return (AlteTra.Model.Salaries.Editions.IListeSalaries)_editionsManagerModel.ListeSalariesModel.CreateObject(parent, (UbiMainManager)mainManager);
+						return (AlteTra.Model.Salaries.Editions.IListeSalaries)_editionsManagerModel.ListeSalariesModel.CreateObject(parent, mainManager);
 					}
 					///<summary>
 					///Creates and returns an instance of IListeSalariesValeurs.
@@ -121,7 +121,7 @@ namespace AlteTra.Model.Main
 						// Same pattern as NewListeSalaries, using the ListeSalariesValeurs model.
 						// The parent is passed through unchanged, and this method does not check
 						// its type.
-						return (AlteTra.Model.Salaries.Editions.IListeSalariesValeurs)_editionsManagerModel.ListeSalariesValeursModel.CreateObject(parent, (UbiMainManager)mainManager);
+						return (AlteTra.Model.Salaries.Editions.IListeSalariesValeurs)_editionsManagerModel.ListeSalariesValeursModel.CreateObject(parent, mainManager);
 					}
 				}
 				#endregion							
@@ -163,7 +163,7 @@ namespace AlteTra.Model.Main
                     {
 						// The casts on both the result and the manager can throw when the types do
 						// not match. A null result from CreateObject is returned as null.
-						return (AlteTra.Model.Comptabilite.Editions.IListeJournalControle)_editionsManagerModel.ListeJournalControleModel.CreateObject(parent, (UbiMainManager)mainManager);
+						return (AlteTra.Model.Comptabilite.Editions.IListeJournalControle)_editionsManagerModel.ListeJournalControleModel.CreateObject(parent, mainManager);
 					}
 					///<summary>
 					///Creates and returns an instance of IListeJournalControle_Ecritures.
@@ -173,7 +173,7 @@ namespace AlteTra.Model.Main
 						// The method name drops the underscore, but the model member and interface
 						// keep it (ListeJournalControle_Ecritures). Renaming either one must keep
 						// the two in step.
-						return (AlteTra.Model.Comptabilite.Editions.IListeJournalControle_Ecritures)_editionsManagerModel.ListeJournalControle_EcrituresModel.CreateObject(parent, (UbiMainManager)mainManager);
+						return (AlteTra.Model.Comptabilite.Editions.IListeJournalControle_Ecritures)_editionsManagerModel.ListeJournalControle_EcrituresModel.CreateObject(parent, mainManager);
 					}
 				}
 				#endregion							
@@ -203,7 +203,7 @@ namespace AlteTra.Model.Main
 				// Creates a single IRubriqueReelleDto. Its list counterpart,
 				// PaieUbiList.PlanPaie.NewRubriqueReelleCollection, uses the same
 				// RubriqueReelleDtoModel.
-				return (AlteTra.Model.PlanPaie.IRubriqueReelleDto)_planPaieManagerModel.RubriqueReelleDtoModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.PlanPaie.IRubriqueReelleDto)_planPaieManagerModel.RubriqueReelleDtoModel.CreateObject(parent, mainManager);
 			}
 				
 		}
@@ -230,7 +230,7 @@ namespace AlteTra.Model.Main
 				// Creates a payment line object. The header object comes from
 				// NewEditionEntetePaiement. This class does not link the two; any link has to come
 				// through the parent argument.
-				return (AlteTra.Model.Paiements.IEditionLignePaiement)_paiementsManagerModel.EditionLignePaiementModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.Paiements.IEditionLignePaiement)_paiementsManagerModel.EditionLignePaiementModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEditionEntetePaiement.
@@ -239,7 +239,7 @@ namespace AlteTra.Model.Main
             {
 				// The casts follow the same rules as the other factories. An incompatible manager
 				// or an unexpected model result throws.
-				return (AlteTra.Model.Paiements.IEditionEntetePaiement)_paiementsManagerModel.EditionEntetePaiementModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.Paiements.IEditionEntetePaiement)_paiementsManagerModel.EditionEntetePaiementModel.CreateObject(parent, mainManager);
 			}
 				
 		}
@@ -263,14 +263,14 @@ namespace AlteTra.Model.Main
     		/// </summary>
             public static AlteTra.Model.EtatsDePaie.IEtatChargesEntete NewEtatChargesEntete(Object parent, IPaieMainManager mainManager)
             {
-				return (AlteTra.Model.EtatsDePaie.IEtatChargesEntete)_etatsDePaieManagerModel.EtatChargesEnteteModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatChargesEntete)_etatsDePaieManagerModel.EtatChargesEnteteModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatChargesRubrique.
     		/// </summary>
             public static AlteTra.Model.EtatsDePaie.IEtatChargesRubrique NewEtatChargesRubrique(Object parent, IPaieMainManager mainManager)
             {
-				return (AlteTra.Model.EtatsDePaie.IEtatChargesRubrique)_etatsDePaieManagerModel.EtatChargesRubriqueModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatChargesRubrique)_etatsDePaieManagerModel.EtatChargesRubriqueModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatLivreDePaie.
@@ -279,14 +279,14 @@ namespace AlteTra.Model.Main
             {
 				// The payroll ledger object and its header are created separately, by this method
 				// and by NewEtatLivreDePaieEntete.
-				return (AlteTra.Model.EtatsDePaie.IEtatLivreDePaie)_etatsDePaieManagerModel.EtatLivreDePaieModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatLivreDePaie)_etatsDePaieManagerModel.EtatLivreDePaieModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatLivreDePaieEntete.
     		/// </summary>
             public static AlteTra.Model.EtatsDePaie.IEtatLivreDePaieEntete NewEtatLivreDePaieEntete(Object parent, IPaieMainManager mainManager)
             {
-				return (AlteTra.Model.EtatsDePaie.IEtatLivreDePaieEntete)_etatsDePaieManagerModel.EtatLivreDePaieEnteteModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatLivreDePaieEntete)_etatsDePaieManagerModel.EtatLivreDePaieEnteteModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatPrepaDADSUEntete.
@@ -296,28 +296,28 @@ namespace AlteTra.Model.Main
 				// The DADSU preparation statement is built from a header and several kinds of line
 				// objects (totals, TAT, administrative info, two amount types). Each one comes
 				// from its own model and its own factory method.
-				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSUEntete)_etatsDePaieManagerModel.EtatPrepaDADSUEnteteModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSUEntete)_etatsDePaieManagerModel.EtatPrepaDADSUEnteteModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatPrepaDADSUTotalisation.
     		/// </summary>
             public static AlteTra.Model.EtatsDePaie.IEtatPrepaDADSUTotalisation NewEtatPrepaDADSUTotalisation(Object parent, IPaieMainManager mainManager)
             {
-				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSUTotalisation)_etatsDePaieManagerModel.EtatPrepaDADSUTotalisationModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSUTotalisation)_etatsDePaieManagerModel.EtatPrepaDADSUTotalisationModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatPrepaDADSULigneTAT.
     		/// </summary>
             public static AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneTAT NewEtatPrepaDADSULigneTAT(Object parent, IPaieMainManager mainManager)
             {
-				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneTAT)_etatsDePaieManagerModel.EtatPrepaDADSULigneTATModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneTAT)_etatsDePaieManagerModel.EtatPrepaDADSULigneTATModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatPrepaDADSULigneInfoAdmin.
     		/// </summary>
             public static AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneInfoAdmin NewEtatPrepaDADSULigneInfoAdmin(Object parent, IPaieMainManager mainManager)
             {
-				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneInfoAdmin)_etatsDePaieManagerModel.EtatPrepaDADSULigneInfoAdminModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneInfoAdmin)_etatsDePaieManagerModel.EtatPrepaDADSULigneInfoAdminModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatPrepaDADSULigneInfoMontant1.
@@ -326,14 +326,14 @@ namespace AlteTra.Model.Main
             {
 				// Montant1 and Montant2 are separate interfaces with separate models. They are not
 				// two instances of one type, so one cannot stand in for the other.
-				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneInfoMontant1)_etatsDePaieManagerModel.EtatPrepaDADSULigneInfoMontant1Model.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneInfoMontant1)_etatsDePaieManagerModel.EtatPrepaDADSULigneInfoMontant1Model.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatPrepaDADSULigneInfoMontant2.
     		/// </summary>
             public static AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneInfoMontant2 NewEtatPrepaDADSULigneInfoMontant2(Object parent, IPaieMainManager mainManager)
             {
-				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneInfoMontant2)_etatsDePaieManagerModel.EtatPrepaDADSULigneInfoMontant2Model.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatPrepaDADSULigneInfoMontant2)_etatsDePaieManagerModel.EtatPrepaDADSULigneInfoMontant2Model.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatFillonTepaEntete.
@@ -342,14 +342,14 @@ namespace AlteTra.Model.Main
             {
 				// The header and per-employee objects for this statement come from separate
 				// models. The header factory does not create any employee objects.
-				return (AlteTra.Model.EtatsDePaie.IEtatFillonTepaEntete)_etatsDePaieManagerModel.EtatFillonTepaEnteteModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatFillonTepaEntete)_etatsDePaieManagerModel.EtatFillonTepaEnteteModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of IEtatFillonTepaSalarie.
     		/// </summary>
             public static AlteTra.Model.EtatsDePaie.IEtatFillonTepaSalarie NewEtatFillonTepaSalarie(Object parent, IPaieMainManager mainManager)
             {
-				return (AlteTra.Model.EtatsDePaie.IEtatFillonTepaSalarie)_etatsDePaieManagerModel.EtatFillonTepaSalarieModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.EtatsDePaie.IEtatFillonTepaSalarie)_etatsDePaieManagerModel.EtatFillonTepaSalarieModel.CreateObject(parent, mainManager);
 			}
 				
 		}
@@ -375,14 +375,14 @@ namespace AlteTra.Model.Main
             {
 				// Activity and inactivity periods are different interfaces from different models.
 				// This method creates only the activity kind.
-				return (AlteTra.Model.DeclarationDADSU.ISalariePeriodeActivite)_declarationDADSUManagerModel.SalariePeriodeActiviteModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.DeclarationDADSU.ISalariePeriodeActivite)_declarationDADSUManagerModel.SalariePeriodeActiviteModel.CreateObject(parent, mainManager);
 			}
     		///<summary>
     		///Creates and returns an instance of ISalariePeriodeInactivite.
     		/// </summary>
             public static AlteTra.Model.DeclarationDADSU.ISalariePeriodeInactivite NewSalariePeriodeInactivite(Object parent, IPaieMainManager mainManager)
             {
-				return (AlteTra.Model.DeclarationDADSU.ISalariePeriodeInactivite)_declarationDADSUManagerModel.SalariePeriodeInactiviteModel.CreateObject(parent, (UbiMainManager)mainManager);
+				return (AlteTra.Model.DeclarationDADSU.ISalariePeriodeInactivite)_declarationDADSUManagerModel.SalariePeriodeInactiviteModel.CreateObject(parent, mainManager);
 			}
 				
 		}

@@ -86,7 +86,7 @@ namespace AlteTra.Model.Main
         /// </summary>
         public static bool? ForceSansDecalagePaie(object entite, IPaieMainManager mainManager)
         {
-            return PaieVariablesThread.SansDecalageDePaie ? true : (bool?)null;
+            return PaieVariablesThread.SansDecalageDePaie ? true : null;
         }
 
         public static bool? ForceCumulRubriqueSansDecalagePaie(object cumul, IPaieMainManager mainManager)

@@ -743,7 +743,7 @@ namespace AlteTra.Model.Main
 					pourcentage = 99;
 				}
 
-				UbiProgressThread.UpdateProgressStatus((double)pourcentage, avancement);
+				UbiProgressThread.UpdateProgressStatus(pourcentage, avancement);
 			}
 
 			public static void Progression_SetAvancementInfini(byte asyncProgress, bool activeInfini)

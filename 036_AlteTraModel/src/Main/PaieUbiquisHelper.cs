@@ -82,13 +82,13 @@ namespace AlteTra.Model.Main
             // Null or empty text yields Guid.Empty rather than an exception.
             if (string.IsNullOrEmpty(value))
                 return Guid.Empty;
-            return (Guid) ((UbiDomain)Valdera.Kernel.Core.UbiGuid.DefaultDomain).ParseValue(value);
+            return (Guid)UbiGuid.DefaultDomain.ParseValue(value);
         }
 
         public static Guid? StringToNullableGuid(String value)
         {
             // Null and empty text are left to the nullable domain's parser.
-            return (Guid?) ((UbiDomain)Valdera.Kernel.Core.UbiGuid.NullableDomain).ParseValue(value);
+            return (Guid?)UbiGuid.NullableDomain.ParseValue(value);
         }
 
         public static String NullableGuidToString(Guid? value)

@@ -34,7 +34,7 @@ namespace AlteTra.Model.Outils
         {
             // The cast requires the injected manager to be a UbiMainManager. Any other
             // IPaieMainManager fails here before anything is changed.
-            using (UbiTransactionScope transactionScope = new UbiTransactionScope((UbiMainManager)_mainManager))
+            using (UbiTransactionScope transactionScope = new UbiTransactionScope(_mainManager))
             {
                 //Etablissement
                 TraitementEtablissement(raisonSociale);

@@ -67,48 +67,48 @@ namespace AlteTra.Model.Outils
                 base(world, type, name, externalName)
         {
             // Properties membres
-            this.NumeroProperty = new UbiProperty(((UbiClass)(this)), "Numero", UbiInteger.Int64Domain, UbiProperty.Flags.IsMandatory);
-            this.TitulaireProperty = new UbiProperty(((UbiClass)(this)), "Titulaire", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.BanqueProperty = new UbiProperty(((UbiClass)(this)), "Banque", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.CodeBanqueProperty = new UbiProperty(((UbiClass)(this)), "CodeBanque", UbiString.Domain.Make(5, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.CodeGuichetProperty = new UbiProperty(((UbiClass)(this)), "CodeGuichet", UbiString.Domain.Make(5, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.NumeroProperty = new UbiProperty(this, "Numero", UbiInteger.Int64Domain, UbiProperty.Flags.IsMandatory);
+            this.TitulaireProperty = new UbiProperty(this, "Titulaire", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.BanqueProperty = new UbiProperty(this, "Banque", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.CodeBanqueProperty = new UbiProperty(this, "CodeBanque", UbiString.Domain.Make(5, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.CodeGuichetProperty = new UbiProperty(this, "CodeGuichet", UbiString.Domain.Make(5, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
             // The CodeBanque, CodeGuichet, NoCompte and CleRIB lengths (5, 5, 11 and 2) add up to
             // 23 characters, and together they fill the national account fields alongside the IBAN
             // parts.
-            this.NoCompteProperty = new UbiProperty(((UbiClass)(this)), "NoCompte", UbiString.Domain.Make(11, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.CleRIBProperty = new UbiProperty(((UbiClass)(this)), "CleRIB", UbiString.Domain.Make(2, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.DomiciliationProperty = new UbiProperty(((UbiClass)(this)), "Domiciliation", UbiString.Domain.Make(24, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.IdPaysProperty = new UbiProperty(((UbiClass)(this)), "IdPays", UbiGuid.NullableDomain);
+            this.NoCompteProperty = new UbiProperty(this, "NoCompte", UbiString.Domain.Make(11, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.CleRIBProperty = new UbiProperty(this, "CleRIB", UbiString.Domain.Make(2, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.DomiciliationProperty = new UbiProperty(this, "Domiciliation", UbiString.Domain.Make(24, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.IdPaysProperty = new UbiProperty(this, "IdPays", UbiGuid.NullableDomain);
             // CodePays is a result property fetched automatically, so it is computed rather than
             // entered directly.
-            this.CodePaysProperty = new UbiProperty(((UbiClass)(this)), "CodePays", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true), ((UbiProperty.Flags)((UbiProperty.Flags.AllowPropertyAutoFetch | UbiProperty.Flags.IsPWFG))));
+            this.CodePaysProperty = new UbiProperty(this, "CodePays", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true), (UbiProperty.Flags.AllowPropertyAutoFetch | UbiProperty.Flags.IsPWFG));
             this.CodePaysProperty.SetIsResult();
-            this.CodeBICProperty = new UbiProperty(((UbiClass)(this)), "CodeBIC", UbiString.Domain.Make(11, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.SaisieIBANProperty = new UbiProperty(((UbiClass)(this)), "SaisieIBAN", UbiBoolean.DefaultDomain, UbiProperty.Flags.IsMandatory);
-            this.IBANCleProperty = new UbiProperty(((UbiClass)(this)), "IBANCle", UbiString.Domain.Make(2, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.CodeBICProperty = new UbiProperty(this, "CodeBIC", UbiString.Domain.Make(11, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.SaisieIBANProperty = new UbiProperty(this, "SaisieIBAN", UbiBoolean.DefaultDomain, UbiProperty.Flags.IsMandatory);
+            this.IBANCleProperty = new UbiProperty(this, "IBANCle", UbiString.Domain.Make(2, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
             // The IBAN entry parts are split into seven blocks of 4 and one block of 2; added to
             // the 2-character IBANCle, that makes 2 + 28 + 2 = 32 characters.
-            this.IBAN1Property = new UbiProperty(((UbiClass)(this)), "IBAN1", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.IBAN2Property = new UbiProperty(((UbiClass)(this)), "IBAN2", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.IBAN3Property = new UbiProperty(((UbiClass)(this)), "IBAN3", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.IBAN4Property = new UbiProperty(((UbiClass)(this)), "IBAN4", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.IBAN5Property = new UbiProperty(((UbiClass)(this)), "IBAN5", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.IBAN6Property = new UbiProperty(((UbiClass)(this)), "IBAN6", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.IBAN7Property = new UbiProperty(((UbiClass)(this)), "IBAN7", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.IBAN8Property = new UbiProperty(((UbiClass)(this)), "IBAN8", UbiString.Domain.Make(2, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.IBAN1Property = new UbiProperty(this, "IBAN1", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.IBAN2Property = new UbiProperty(this, "IBAN2", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.IBAN3Property = new UbiProperty(this, "IBAN3", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.IBAN4Property = new UbiProperty(this, "IBAN4", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.IBAN5Property = new UbiProperty(this, "IBAN5", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.IBAN6Property = new UbiProperty(this, "IBAN6", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.IBAN7Property = new UbiProperty(this, "IBAN7", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.IBAN8Property = new UbiProperty(this, "IBAN8", UbiString.Domain.Make(2, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
             // IBAN is a derived result property limited to 34 characters, the same width as
             // IBANStocke, so copying one into the other can never truncate the value.
-            this.IBANProperty = new UbiProperty(((UbiClass)(this)), "IBAN", UbiString.Domain.Make(34, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true), ((UbiProperty.Flags)((UbiProperty.Flags.AllowPropertyAutoFetch | UbiProperty.Flags.IsPWFG))));
+            this.IBANProperty = new UbiProperty(this, "IBAN", UbiString.Domain.Make(34, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true), (UbiProperty.Flags.AllowPropertyAutoFetch | UbiProperty.Flags.IsPWFG));
             this.IBANProperty.SetIsResult();
             // CodePaysISO2 is another derived result property, 2 characters long.
-            this.CodePaysISO2Property = new UbiProperty(((UbiClass)(this)), "CodePaysISO2", UbiString.Domain.Make(2, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true), ((UbiProperty.Flags)((UbiProperty.Flags.AllowPropertyAutoFetch | UbiProperty.Flags.IsPWFG))));
+            this.CodePaysISO2Property = new UbiProperty(this, "CodePaysISO2", UbiString.Domain.Make(2, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true), (UbiProperty.Flags.AllowPropertyAutoFetch | UbiProperty.Flags.IsPWFG));
             this.CodePaysISO2Property.SetIsResult();
-            this.NoEmetteurProperty = new UbiProperty(((UbiClass)(this)), "NoEmetteur", UbiString.Domain.Make(6, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.NoEmetteurProperty = new UbiProperty(this, "NoEmetteur", UbiString.Domain.Make(6, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
             // IBANStocke is a plain stored field, unlike IBAN, which is why the version-84 upgrade
             // copies the value into it.
-            this.IBANStockeProperty = new UbiProperty(((UbiClass)(this)), "IBANStocke", UbiString.Domain.Make(34, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.IBANStockeProperty = new UbiProperty(this, "IBANStocke", UbiString.Domain.Make(34, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
             // Properties de réference
-            this.PaysProperty = new UbiProperty(((UbiClass)(this)), "Pays", new UbiDomainThunk("AlteTra.Model.InfosGlobales.IPays"), "IPays.IdxPrimaryKey(IdPays)", UbiProperty.Flags.AllowPropertyAutoFetch);
+            this.PaysProperty = new UbiProperty(this, "Pays", new UbiDomainThunk("AlteTra.Model.InfosGlobales.IPays"), "IPays.IdxPrimaryKey(IdPays)", UbiProperty.Flags.AllowPropertyAutoFetch);
             // Assoctiation
             this.IdPaysProperty.PropertyReferences = new UbiPropertyThunk[] {
                         new UbiPropertyThunk(this.WorldObject, "IPaieTransactable", "InstanceId")};
@@ -214,7 +214,7 @@ namespace AlteTra.Model.Outils
             // default, overwriting any existing IdPays.
             if ((fromInfo.VelnefenMetaModelVersion < 61))
             {
-                using (UbiTransactionScope scope = new UbiTransactionScope(((UbiMainManager)(mainManager))))
+                using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
                 {
                     var banks = mainManager.OutilsManager.GetAllBanques();
                     foreach (IBanque bank in banks)
@@ -234,9 +234,9 @@ namespace AlteTra.Model.Outils
             if ((fromInfo.VelnefenMetaModelVersion < 84))
             {
                 Boolean hasChanged = false;
-                using (UbiTransactionScope scope = new UbiTransactionScope(((UbiMainManager)(mainManager))))
+                using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
                 {
-                    SbfQueryContext queryContext = new SbfQueryContext(((UbiMainManager)(mainManager)), base.Name);
+                    SbfQueryContext queryContext = new SbfQueryContext(mainManager, base.Name);
                     foreach (Object banque in queryContext.Query())
                     {
                         IBanque currentBanque = (banque as IBanque);

@@ -37,15 +37,15 @@ namespace AlteTra.Model.Outils
                 base(world, type, name, "FormatChaine")
         {
             // Properties membres
-            this.NomEntiteProperty = new UbiProperty(((UbiClass)(this)), "NomEntite", UbiString.Domain.Make(30, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.IsMandatory | UbiProperty.Flags.IsSpecificKey);
+            this.NomEntiteProperty = new UbiProperty(this, "NomEntite", UbiString.Domain.Make(30, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.IsMandatory | UbiProperty.Flags.IsSpecificKey);
             // NomEntite and NomPropriete are both mandatory and at most 30 characters, compared
             // case-insensitively, so two names differing only in case count as the same key part.
-            this.NomProprieteProperty = new UbiProperty(((UbiClass)(this)), "NomPropriete", UbiString.Domain.Make(30, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.IsMandatory | UbiProperty.Flags.IsSpecificKey);
-            this.IncrementationProperty = new UbiProperty(((UbiClass)(this)), "Incrementation", UbiBoolean.DefaultDomain, UbiProperty.Flags.IsMandatory);
+            this.NomProprieteProperty = new UbiProperty(this, "NomPropriete", UbiString.Domain.Make(30, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.IsMandatory | UbiProperty.Flags.IsSpecificKey);
+            this.IncrementationProperty = new UbiProperty(this, "Incrementation", UbiBoolean.DefaultDomain, UbiProperty.Flags.IsMandatory);
             // Formatage and DerniereValeur share the same 100-character, case-insensitive string
             // domain, so any value produced from the format must also fit within 100 characters.
-            this.FormatageProperty = new UbiProperty(((UbiClass)(this)), "Formatage", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.DerniereValeurProperty = new UbiProperty(((UbiClass)(this)), "DerniereValeur", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.FormatageProperty = new UbiProperty(this, "Formatage", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
+            this.DerniereValeurProperty = new UbiProperty(this, "DerniereValeur", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.CaseInsensitive, UbiString.Domain.CharConstraintEnum.None, false, true));
             this.IsEntity = true;
             this.HasCreateService = true;
             this.HasDeleteService = true;

@@ -36,8 +36,8 @@ namespace AlteTra.Model.Outils
 			: base(world, type, name, externalName)
 		{
 			// Property Declarations
-			this.IdObjetPaieProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdObjetPaie", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
-			this.NomProprieteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NomPropriete", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.IdObjetPaieProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdObjetPaie", Valdera.Kernel.Core.UbiGuid.DefaultDomain, UbiProperty.Flags.CanBeEmpty);
+			this.NomProprieteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NomPropriete", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.CanBeEmpty);
 			// ValeurDomaine records which domain the stored value belongs to, so Valeur can be
 			// read back with the right type.
 			this.ValeurDomaineProperty = new Valdera.Kernel.Meta.UbiProperty(this, "ValeurDomaine", Valdera.Kernel.Core.UbiVariant.DomainDescriptorDomain);
@@ -46,15 +46,15 @@ namespace AlteTra.Model.Outils
 			this.ValeurStockeeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "ValeurStockee", Valdera.Kernel.Core.UbiVariant.RawValueDomain.Make(8000));
 			// Valeur is built from ValeurStockee and ValeurDomaine, so both must be declared
 			// before it.
-			this.ValeurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Valeur", Valdera.Kernel.Core.UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.IsNullable));
-			this.DateFinValiditeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateFinValidite", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.ValeurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Valeur", Valdera.Kernel.Core.UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), UbiProperty.Flags.IsNullable);
+			this.DateFinValiditeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateFinValidite", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, UbiProperty.Flags.CanBeEmpty);
 			// The label is marked as a result and causes recompute, so it is derived rather than
 			// entered directly.
-			this.LibelleProprieteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LibellePropriete", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.IsNullable | Valdera.Kernel.Meta.UbiProperty.Flags.CausesRecompute));
+			this.LibelleProprieteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LibellePropriete", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), Valdera.Kernel.Meta.UbiProperty.Flags.IsNullable | Valdera.Kernel.Meta.UbiProperty.Flags.CausesRecompute);
 			this.LibelleProprieteProperty.SetIsResult();
 			// The start date is also a computed result, so the validity period is driven by the
 			// end date stored in the key below.
-			this.DateDebutValiditeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateDebutValidite", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.IsNullable | Valdera.Kernel.Meta.UbiProperty.Flags.CausesRecompute));
+			this.DateDebutValiditeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateDebutValidite", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.IsNullable | Valdera.Kernel.Meta.UbiProperty.Flags.CausesRecompute);
 			this.DateDebutValiditeProperty.SetIsResult();
 			// Storage Declarations
 			// Group Declarations

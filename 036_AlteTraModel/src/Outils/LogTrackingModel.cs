@@ -29,23 +29,23 @@ namespace AlteTra.Model.Outils
 			: base(world, type, name, "LogTracking")
 		{
 			// Property Declarations
-			this.NomEcranProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NomEcran", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
-			this.NomProprieteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NomPropriete", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.NomEcranProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NomEcran", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.CanBeEmpty);
+			this.NomProprieteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NomPropriete", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.CanBeEmpty);
 			// Old and new values are kept as text of at most 100 characters, whatever the original
 			// property type.
-			this.AncienneValeurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "AncienneValeur", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
-			this.NouvelleValeurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NouvelleValeur", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
-			this.IdUtilisateurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdUtilisateur", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.AncienneValeurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "AncienneValeur", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.CanBeEmpty);
+			this.NouvelleValeurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NouvelleValeur", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.CanBeEmpty);
+			this.IdUtilisateurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdUtilisateur", Valdera.Kernel.Core.UbiGuid.DefaultDomain, UbiProperty.Flags.CanBeEmpty);
 			// IdRootObjet and RootObjet identify the top-level object edited; SousObjet and
 			// IdSousObjet identify a nested object when the change is below the root.
-			this.IdRootObjetProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdRootObjet", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
-			this.RootObjetProperty = new Valdera.Kernel.Meta.UbiProperty(this, "RootObjet", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.IdRootObjetProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdRootObjet", Valdera.Kernel.Core.UbiGuid.DefaultDomain, UbiProperty.Flags.CanBeEmpty);
+			this.RootObjetProperty = new Valdera.Kernel.Meta.UbiProperty(this, "RootObjet", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.CanBeEmpty);
 			// Timestamp of the change; its domain does not allow null.
-			this.HorodatageProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Horodatage", Valdera.Kernel.DateTime.UbiTimestamp.NotNullableDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.HorodatageProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Horodatage", Valdera.Kernel.DateTime.UbiTimestamp.NotNullableDomain, UbiProperty.Flags.CanBeEmpty);
 			this.SousObjetProperty = new Valdera.Kernel.Meta.UbiProperty(this, "SousObjet", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// Nullable so entries made directly on the root object can leave it unset.
 			this.IdSousObjetProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdSousObjet", Valdera.Kernel.Core.UbiGuid.NullableDomain);
-			this.LibelleProprieteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LibellePropriete", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.LibelleProprieteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LibellePropriete", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.CanBeEmpty);
 			// Storage Declarations
 			// Group Declarations
 			this.IdxNomEcranIndex = new Valdera.Kernel.Meta.UbiIndex(this, "IdxNomEcran", new Valdera.Kernel.Meta.UbiProperty[] { NomEcranProperty }, false, true, "", true);

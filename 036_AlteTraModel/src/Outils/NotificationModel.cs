@@ -22,13 +22,13 @@ namespace AlteTra.Model.Outils
 		{
 			// Property Declarations
 			this.TitreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Titre", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.ContenuProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Contenu", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.ContenuProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Contenu", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.CanBeEmpty);
 			// Creation timestamp; its domain does not allow null.
-			this.HorodatageProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Horodatage", Valdera.Kernel.DateTime.UbiTimestamp.NotNullableDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.HorodatageProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Horodatage", Valdera.Kernel.DateTime.UbiTimestamp.NotNullableDomain, UbiProperty.Flags.CanBeEmpty);
 			// Read flag of the notification.
-			this.EstLueProperty = new Valdera.Kernel.Meta.UbiProperty(this, "EstLue", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.EstLueProperty = new Valdera.Kernel.Meta.UbiProperty(this, "EstLue", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, UbiProperty.Flags.CanBeEmpty);
 			// Type is restricted to the TypeNotificationEnum values.
-			this.TypeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Type", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(TypeNotificationEnum), false), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.TypeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Type", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(TypeNotificationEnum), false), UbiProperty.Flags.CanBeEmpty);
 			// Storage Declarations
 			// Group Declarations
 			// Side Declarations

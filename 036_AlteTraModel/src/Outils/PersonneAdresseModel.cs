@@ -34,12 +34,12 @@ namespace AlteTra.Model.Outils
                 base(world, type, name, "PersonneAdresse")
         {
             // Properties membres
-            this.IdPersonneProperty = new UbiProperty(((UbiClass)(this)), "IdPersonne", UbiGuid.DefaultDomain, UbiProperty.Flags.IsMandatory);
+            this.IdPersonneProperty = new UbiProperty(this, "IdPersonne", UbiGuid.DefaultDomain, UbiProperty.Flags.IsMandatory);
             // This is an inverse collection of address history rows, located through their
             // secondary key on this address's InstanceId.
-            this.SalarieAdresseHistoriquesProperty = new UbiProperty(((UbiClass)(this)), "SalarieAdresseHistoriques", UbiCollection.DefaultDomain, "ISalarieAdresseHistorique.IdxSecondaryKey(InstanceId,*,*)", UbiProperty.Flags.IsInverse);
+            this.SalarieAdresseHistoriquesProperty = new UbiProperty(this, "SalarieAdresseHistoriques", UbiCollection.DefaultDomain, "ISalarieAdresseHistorique.IdxSecondaryKey(InstanceId,*,*)", UbiProperty.Flags.IsInverse);
             // Properties de réference
-            this.PersonneProperty = new UbiProperty(((UbiClass)(this)), "Personne", new UbiDomainThunk("AlteTra.Model.Outils.IPersonne"), "IPersonne.IdxPrimaryKey(IdPersonne)", ((UbiProperty.Flags)((UbiProperty.Flags.IsMandatory | UbiProperty.Flags.AllowPropertyAutoFetch))));
+            this.PersonneProperty = new UbiProperty(this, "Personne", new UbiDomainThunk("AlteTra.Model.Outils.IPersonne"), "IPersonne.IdxPrimaryKey(IdPersonne)", (UbiProperty.Flags.IsMandatory | UbiProperty.Flags.AllowPropertyAutoFetch));
             // Index
             this.IdxPersonneIndex = new UbiIndex(this, "IdxPersonne", new UbiProperty[] {
                         this.IdPersonneProperty}, true, true, "", true);

@@ -42,7 +42,7 @@ namespace AlteTra.Model.Outils
 			AdresseProperty = new UbiProperty(this,"Adresse",new UbiDomainThunk("AlteTra.Model.Outils.IPersonneAdresse"),"IPersonneAdresse.IdxPersonne(InstanceId)",261);
 			// IdxByNom orders people by last name, then first name, then Code. Because Code is
 			// unique, each entry has a distinct key.
-			IdxByNomIndex = new UbiIndex((UbiBaseObject.Factory)this, "IdxByNom", new UbiProperty[]{NomProperty, PrenomProperty, CodeProperty}, true, true, "", true);
+			IdxByNomIndex = new UbiIndex(this, "IdxByNom", new UbiProperty[]{NomProperty, PrenomProperty, CodeProperty}, true, true, "", true);
 			
 			// Makes Code a secondary key, as for third parties.
 			MakeSecondaryKey(new UbiProperty[]{CodeProperty}, true);

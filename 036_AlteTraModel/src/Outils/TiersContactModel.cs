@@ -20,10 +20,10 @@ namespace AlteTra.Model.Outils
 			: base(world, type, name, "TiersContact")
 		{
 			// Property Declarations
-			this.IdTiersProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdTiers", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.IdTiersProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdTiers", Valdera.Kernel.Core.UbiGuid.DefaultDomain, UbiProperty.Flags.CanBeEmpty);
 			// Tiers is resolved through the third-party primary key from IdTiers, so it is empty
 			// when IdTiers is empty.
-			this.TiersProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Tiers", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "ITiers.IdxPrimaryKey(IdTiers)", (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.TiersProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Tiers", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "ITiers.IdxPrimaryKey(IdTiers)", UbiProperty.Flags.CanBeEmpty);
 			// Storage Declarations
 			// Group Declarations
 			this.IdxTiersIndex = new Valdera.Kernel.Meta.UbiIndex(this, "IdxTiers", new Valdera.Kernel.Meta.UbiProperty[] { IdTiersProperty, this.InstanceIdProperty }, true, true, "", true);

@@ -16,7 +16,7 @@ namespace AlteTra.Model.Outils
 			: base(name, type)
 		{
 			// Property Declarations
-			this.CodeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.CanBeEmpty));
+			this.CodeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.CanBeEmpty);
 			this.LibelleProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.IgCaseSensitive, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// Storage Declarations
 			// Group Declarations

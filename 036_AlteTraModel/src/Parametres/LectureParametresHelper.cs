@@ -60,7 +60,7 @@ namespace AlteTra.Model.Parametres
 				{
 					// Enum values are parsed through the kernel domain for that enum type rather
 					// than Enum.Parse.
-					proprieteValeur = ((UbiDomain)UbiCSharpEnum.Domain.MakeDomain(nomPropriete2.PropertyType))
+					proprieteValeur = UbiCSharpEnum.Domain.MakeDomain(nomPropriete2.PropertyType)
 						.ParseValue(value);
 				}
 				else

@@ -82,7 +82,7 @@ namespace AlteTra.Model.Parametres
 		{
 			// The numeric argument is the value's domain id; it matches the ids tested in
 			// IsADefaultValue (0 boolean, 2 decimal, 3 int, 4 string, 8 int64).
-			SetParameter(paieObject, key, new UbiVariant((UbiMainManager)paieObject.MainManager, 0L, value));
+			SetParameter(paieObject, key, new UbiVariant(paieObject.MainManager, 0L, value));
 		}
 
 		/// <summary>
@@ -93,7 +93,7 @@ namespace AlteTra.Model.Parametres
 		/// <param name="value">The value</param>
 		public static void SetStringValue(IPaieTransactable paieObject, string key, string value)
 		{
-			SetParameter(paieObject, key, new UbiVariant((UbiMainManager)paieObject.MainManager, 4L, value));
+			SetParameter(paieObject, key, new UbiVariant(paieObject.MainManager, 4L, value));
 		}
 
 		/// <summary>
@@ -104,7 +104,7 @@ namespace AlteTra.Model.Parametres
 		/// <param name="value">The value</param>
 		public static void SetIntValue(IPaieTransactable paieObject, string key, int value)
 		{
-			SetParameter(paieObject, key, new UbiVariant((UbiMainManager)paieObject.MainManager, 3L, value));
+			SetParameter(paieObject, key, new UbiVariant(paieObject.MainManager, 3L, value));
 		}
 
 		/// <summary>
@@ -115,7 +115,7 @@ namespace AlteTra.Model.Parametres
 		/// <param name="value">The value</param>
 		public static void SetInt64Value(IPaieTransactable paieObject, string key, long value)
 		{
-			SetParameter(paieObject, key, new UbiVariant((UbiMainManager)paieObject.MainManager, 8L, value));
+			SetParameter(paieObject, key, new UbiVariant(paieObject.MainManager, 8L, value));
 		}
 
 		/// <summary>
@@ -128,7 +128,7 @@ namespace AlteTra.Model.Parametres
 		{
 			// Guids are stored as strings in the string domain; null is kept as a null string,
 			// which GetGuidValue reads back as null.
-			SetParameter(paieObject, key, new UbiVariant((UbiMainManager)paieObject.MainManager, 4L, value == null ? (string)null : value.ToString()));
+			SetParameter(paieObject, key, new UbiVariant(paieObject.MainManager, 4L, value == null ? null : value.ToString()));
 		}
 
 		/// <summary>
@@ -141,7 +141,7 @@ namespace AlteTra.Model.Parametres
 		{
 			// Enums are stored as their Int32 value in the int domain, so renumbering enum members
 			// changes the meaning of stored settings.
-			SetParameter(paieObject, key, new UbiVariant((UbiMainManager)paieObject.MainManager, 3L, System.Convert.ToInt32(enumValue)));
+			SetParameter(paieObject, key, new UbiVariant(paieObject.MainManager, 3L, System.Convert.ToInt32(enumValue)));
 		}
 
 		/// <summary>

@@ -106,7 +106,7 @@ namespace AlteTra.Model.Parametres
 				var val = param.Valeur.AsString;
 				// An empty stored string means an explicit null Guid; any other text must parse as
 				// a Guid or the constructor throws.
-				return string.IsNullOrEmpty(val) ? (System.Guid?)null : new System.Guid(val);
+				return string.IsNullOrEmpty(val) ? null : new System.Guid(val);
 			}
 			return dataAccess;
 		}

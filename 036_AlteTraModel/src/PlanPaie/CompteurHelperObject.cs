@@ -133,7 +133,7 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         private ICompteurReelDto _getCompteurReel(IProfil profil, ref UbiList<IProfil> listeProfilsLies, ICompteurReelDto compteurReel, bool premierAppel)
         {
-            IElementProfilCompteur element = profil.GetElementProfilCompteurByCompteur(((IUbiInstanceIdHolder)Compteur).InstanceId);
+            IElementProfilCompteur element = profil.GetElementProfilCompteurByCompteur(Compteur.InstanceId);
 
             // On remplit le DTO
             if (element != null)

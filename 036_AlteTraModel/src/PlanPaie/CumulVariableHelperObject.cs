@@ -38,8 +38,8 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         public void InitialiseEdition(IListeCumulsVariables cumulVariableEntete)
         {
-            cumulVariableEntete.Code = ((ICalcul)CumulVariable).Code;
-            cumulVariableEntete.Libelle = ((ICalcul)CumulVariable).Libelle;
+            cumulVariableEntete.Code = CumulVariable.Code;
+            cumulVariableEntete.Libelle = CumulVariable.Libelle;
 
             IMiseAJourPlanPaie lPlanPaieEnCours = PaieVariablesThread.GetMiseAJourPlanPaieEnCours(MainManager);
             cumulVariableEntete.PlanPaie = lPlanPaieEnCours.Libelle;
@@ -49,7 +49,7 @@ namespace AlteTra.Model.PlanPaie
             {
                 ucv = (IListeCumulsVariables_Variables)PaieModel.Instance.PlanPaieEditionsModel.ListeCumulsVariables_VariablesModel.CreateObject(this);
                 ucv.Code = av.CodeVariable;
-                ucv.Libelle = ((ICalcul)av.Variable).Libelle;
+                ucv.Libelle = av.Variable.Libelle;
 
                 // Both branches add the variable to ListeVariablesAdditionnees.
                 if (av.Sens == AjoutEnum.Addition)
@@ -67,7 +67,7 @@ namespace AlteTra.Model.PlanPaie
             {
                 ucvscv = (IListeCumuls_SousCumuls)PaieModel.Instance.PlanPaieEditionsModel.ListeCumuls_SousCumulsModel.CreateObject(this);
                 ucvscv.Code = avscv.CodeSousCumulVariable;
-                ucvscv.Libelle = ((ICalcul)avscv.SousCumulVariable).Libelle;
+                ucvscv.Libelle = avscv.SousCumulVariable.Libelle;
 
                 // Sub-cumulatives are split by sign: added ones in one list, subtracted ones in
                 // the other.

@@ -15,7 +15,7 @@ namespace AlteTra.Model.PlanPaie
     public sealed class ElementProfilVariableVersionHelperObject : PaieHelperObject
     {
         public ElementProfilVariableVersionHelperObject(IElementProfilVariableVersion elementProfilVariableVersion) : 
-                base(((IPaieTransactable)(elementProfilVariableVersion)))
+                base(elementProfilVariableVersion)
         {
         }
         /// <summary>

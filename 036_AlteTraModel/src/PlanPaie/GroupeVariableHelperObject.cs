@@ -126,7 +126,7 @@ namespace AlteTra.Model.PlanPaie
                 etatGroupes_Variables = (IListeGroupes_Variables)PaieModel.Instance.PlanPaieEditionsModel.ListeGroupes_VariablesModel.CreateObject(this);
                 // The variable is cast to ICalcul to read its label, so the cast fails for any
                 // variable that does not implement it.
-                etatGroupes_Variables.Libelle = ((ICalcul)associationGroupeVariable.Variable).Libelle;
+                etatGroupes_Variables.Libelle = associationGroupeVariable.Variable.Libelle;
                 etatGroupes_Variables.Ordre = associationGroupeVariable.Ordre;
                 etatGroupes_Variables.Alias = associationGroupeVariable.Variable.Alias;
                 etatGroupeEntete.ListeVariablesAssociees.Add(etatGroupes_Variables);

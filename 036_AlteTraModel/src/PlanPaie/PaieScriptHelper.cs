@@ -108,23 +108,23 @@ namespace AlteTra.Model.PlanPaie
 			// parameters are used.
 			if(profil as ISocieteProfil != null)
 			{
-				IParametres parametres = (IParametres)(((ISocieteProfil)profil).Societe.SocieteParametres);
+				IParametres parametres = ((ISocieteProfil)profil).Societe.SocieteParametres;
 				return parametres.ConventionCollectivePrincipale;
 			}
 			if(profil as IEtablissementProfil != null)
 			{
-				IParametres parametres = (IParametres)(((IEtablissementProfil)profil).Etablissement.EtablissementParametres);
+				IParametres parametres = ((IEtablissementProfil)profil).Etablissement.EtablissementParametres;
 				return parametres.ConventionCollectivePrincipale;
 			}
 			if(profil as ISalariePosteProfil != null)
 			{
-				IParametres parametres = (IParametres)(((ISalariePosteProfil)profil).SalariePoste.SalariePosteParametres);
+				IParametres parametres = ((ISalariePosteProfil)profil).SalariePoste.SalariePosteParametres;
 				return parametres.ConventionCollectivePrincipale;
 			}
 			if(profil as IBulletinProfil != null)
 			{
 				// A payslip profile takes the convention from its employee post.
-				IParametres parametres = (IParametres)(((IBulletinProfil)profil).Bulletin.SalariePoste.SalariePosteParametres);
+				IParametres parametres = ((IBulletinProfil)profil).Bulletin.SalariePoste.SalariePosteParametres;
 				return parametres.ConventionCollectivePrincipale;
 			}
 			return null;

@@ -36,14 +36,14 @@ public abstract class ParametrageProfilRubriqueModel : AlteTra.Model.Main.PaieTr
 	protected ParametrageProfilRubriqueModel(UbiBaseWorld world, Type type, string name)
 		: base(world, type, name, "ParametrageProfilRubrique")
 	{
-		IdProfilProperty = new UbiProperty((UbiClass)this, "IdProfil", (UbiDomain)UbiGuid.DefaultDomain, UbiProperty.Flags.isPart);
-		IdRubriqueProperty = new UbiProperty((UbiClass)this, "IdRubrique", (UbiDomain)UbiGuid.DefaultDomain, UbiProperty.Flags.isPart);
-		FrontActiveeProperty = new UbiProperty((UbiClass)this, "FrontActivee", (UbiDomain)Valdera.Kernel.Core.UbiBoolean.NullableDomain);
-		FrontFavoriProperty = new UbiProperty((UbiClass)this, "FrontFavori", (UbiDomain)Valdera.Kernel.Core.UbiBoolean.NullableDomain);
+		IdProfilProperty = new UbiProperty(this, "IdProfil", UbiGuid.DefaultDomain, UbiProperty.Flags.isPart);
+		IdRubriqueProperty = new UbiProperty(this, "IdRubrique", UbiGuid.DefaultDomain, UbiProperty.Flags.isPart);
+		FrontActiveeProperty = new UbiProperty(this, "FrontActivee", UbiBoolean.NullableDomain);
+		FrontFavoriProperty = new UbiProperty(this, "FrontFavori", UbiBoolean.NullableDomain);
 		// TypeProfil is part of the record key along with the two ids.
-		TypeProfilProperty = new UbiProperty((UbiClass)this, "TypeProfil", UbiCSharpEnum.Domain.MakeDomain(typeof(TypeProfilEnum), false), UbiProperty.Flags.isPart);
-		RubriqueProperty = new UbiProperty((UbiClass)this, "Rubrique", (UbiDomain)new UbiDomainThunk("AlteTra.Model.PlanPaie.IRubrique"), "IRubrique.IdxPrimaryKey(IdRubrique)", UbiProperty.Flags.isPartRef | UbiProperty.Flags.hasImplicitIndex);
-		ProfilProperty = new UbiProperty((UbiClass)this, "Profil", (UbiDomain)new UbiDomainThunk("AlteTra.Model.PlanPaie.IProfil"), "IProfil.IdxPrimaryKey(IdProfil)", UbiProperty.Flags.isPartRef | UbiProperty.Flags.hasImplicitIndex);
+		TypeProfilProperty = new UbiProperty(this, "TypeProfil", UbiCSharpEnum.Domain.MakeDomain(typeof(TypeProfilEnum), false), UbiProperty.Flags.isPart);
+		RubriqueProperty = new UbiProperty(this, "Rubrique", new UbiDomainThunk("AlteTra.Model.PlanPaie.IRubrique"), "IRubrique.IdxPrimaryKey(IdRubrique)", UbiProperty.Flags.isPartRef | UbiProperty.Flags.hasImplicitIndex);
+		ProfilProperty = new UbiProperty(this, "Profil", new UbiDomainThunk("AlteTra.Model.PlanPaie.IProfil"), "IProfil.IdxPrimaryKey(IdProfil)", UbiProperty.Flags.isPartRef | UbiProperty.Flags.hasImplicitIndex);
 		// ByRubrique keys on the pay item then the profile, so one pay item has one setting per
 		// profile; the secondary key has the reverse order for lookups by profile.
 		ByRubriqueIndex = new UbiIndex(this, "ByRubrique", new UbiProperty[2] { IdRubriqueProperty, IdProfilProperty }, true, true, "", true);
@@ -57,7 +57,7 @@ public abstract class ParametrageProfilRubriqueModel : AlteTra.Model.Main.PaieTr
 	/// </summary>
 	public UbiProperty GetIndirectionProperty(bool reverse)
 	{
-		return ((!reverse) ? RubriqueProperty : ProfilProperty) as UbiProperty;
+		return (!reverse) ? RubriqueProperty : ProfilProperty;
 	}
 
 	public UbiProperty[] GetIndirectionPKProperties(bool reverse)

@@ -73,19 +73,19 @@ namespace AlteTra.Model.PlanPaie
 		protected ElementProfilCompteurModel(Valdera.Kernel.Meta.UbiBaseWorld world, System.Type type, string name) : base(world, type, name, "ElementProfilCompteur") {
 		
 			// @structure(ElementProfilCompteur) CodeProfil : string [ < 40 ] : persistent, nullable, key_part, source, result, 
-			this.CodeProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeProfil", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), ((Valdera.Kernel.Meta.UbiProperty.Flags)(((Valdera.Kernel.Meta.UbiProperty.Flags.Written | Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable) 
-						| Valdera.Kernel.Meta.UbiProperty.Flags.Resolved))));
+			this.CodeProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeProfil", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), ((Valdera.Kernel.Meta.UbiProperty.Flags.Written | Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable)
+						| Valdera.Kernel.Meta.UbiProperty.Flags.Resolved));
 			// SetIsResult is called after construction for each field declared as result in its
 			// structure line; dropping a call changes that field's status without any change to
 			// its declaration comment.
 			this.CodeProfilProperty.SetIsResult();
 		
 			// @structure(ElementProfilCompteur) TypeProfil : TypeProfilEnum : persistent, source, 
-			this.TypeProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeProfil", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.TypeProfilEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)((Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.SortKey))));
+			this.TypeProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeProfil", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.TypeProfilEnum), false), (Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.SortKey));
 		
 			// @structure(ElementProfilCompteur) CodeCompteur : string [ < 40 ] : persistent, nullable, key_part, source, result, 
-			this.CodeCompteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeCompteur", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), ((Valdera.Kernel.Meta.UbiProperty.Flags)(((Valdera.Kernel.Meta.UbiProperty.Flags.Written | Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable) 
-						| Valdera.Kernel.Meta.UbiProperty.Flags.Resolved))));
+			this.CodeCompteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeCompteur", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), ((Valdera.Kernel.Meta.UbiProperty.Flags.Written | Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable)
+						| Valdera.Kernel.Meta.UbiProperty.Flags.Resolved));
 			this.CodeCompteurProperty.SetIsResult();
 		
 			// @structure(ElementProfilCompteur) ValeurAcquise : string [ <= 1024 ] : persistent, nullable, multi_line, result, 
@@ -134,10 +134,10 @@ namespace AlteTra.Model.PlanPaie
 			this.MoisInitialisationProperty.SetIsResult();
 		
 			// @structure(ElementProfilCompteur) Compteur : ICompteur : dynamic, key_link, non_copyable, result, 
-			this.CompteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Compteur", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.ICompteur"), "ICompteur.IdxPrimaryKey(IdCompteur)", ((Valdera.Kernel.Meta.UbiProperty.Flags)((Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.Resolved))));
+			this.CompteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Compteur", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.ICompteur"), "ICompteur.IdxPrimaryKey(IdCompteur)", (Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.Resolved));
 		
 			// @structure(ElementProfilCompteur) Profil : IProfil : dynamic, key_link, non_copyable, result, 
-			this.ProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Profil", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.IProfil"), "IProfil.IdxPrimaryKey(IdProfil)", ((Valdera.Kernel.Meta.UbiProperty.Flags)((Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.Resolved))));
+			this.ProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Profil", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.IProfil"), "IProfil.IdxPrimaryKey(IdProfil)", (Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.Resolved));
 		
 			// @structure(ElementProfilCompteur) Versions : list of IElementProfilCompteurVersion : meta_transient, result, 
 			this.VersionsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Versions", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IElementProfilCompteurVersion.IdxSecondaryKey(InstanceId,*,*)", Valdera.Kernel.Meta.UbiProperty.Flags.Transient);
@@ -263,16 +263,16 @@ namespace AlteTra.Model.PlanPaie
 		protected AssociationProfilVariableModel(Valdera.Kernel.Meta.UbiBaseWorld world, System.Type type, string name) : base(world, type, name, "AssociationProfilVariable") {
 		
 			// @structure(AssociationProfilVariable) CodeProfil : string [ < 40 ] : persistent, nullable, key_part, source, result, 
-			this.CodeProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeProfil", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), ((Valdera.Kernel.Meta.UbiProperty.Flags)(((Valdera.Kernel.Meta.UbiProperty.Flags.Written | Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable) 
-						| Valdera.Kernel.Meta.UbiProperty.Flags.Resolved))));
+			this.CodeProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeProfil", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), ((Valdera.Kernel.Meta.UbiProperty.Flags.Written | Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable)
+						| Valdera.Kernel.Meta.UbiProperty.Flags.Resolved));
 			this.CodeProfilProperty.SetIsResult();
 		
 			// @structure(AssociationProfilVariable) TypeProfil : TypeProfilEnum : persistent, source, 
-			this.TypeProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeProfil", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.TypeProfilEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)((Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.SortKey))));
+			this.TypeProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeProfil", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.TypeProfilEnum), false), (Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.SortKey));
 		
 			// @structure(AssociationProfilVariable) CodeVariable : string [ < 40 ] : persistent, nullable, key_part, source, result, 
-			this.CodeVariableProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeVariable", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), ((Valdera.Kernel.Meta.UbiProperty.Flags)(((Valdera.Kernel.Meta.UbiProperty.Flags.Written | Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable) 
-						| Valdera.Kernel.Meta.UbiProperty.Flags.Resolved))));
+			this.CodeVariableProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeVariable", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), ((Valdera.Kernel.Meta.UbiProperty.Flags.Written | Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable)
+						| Valdera.Kernel.Meta.UbiProperty.Flags.Resolved));
 			this.CodeVariableProperty.SetIsResult();
 		
 			// @structure(AssociationProfilVariable) IdProfil : UbiGuid : meta_persistent, not_nullable, key_part, immutable, 
@@ -286,10 +286,10 @@ namespace AlteTra.Model.PlanPaie
 			this.VersionEnCoursProperty.SetIsResult();
 		
 			// @structure(AssociationProfilVariable) Variable : IVariable : dynamic, key_link, non_copyable, result, 
-			this.VariableProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Variable", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", ((Valdera.Kernel.Meta.UbiProperty.Flags)((Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.Resolved))));
+			this.VariableProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Variable", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", (Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.Resolved));
 		
 			// @structure(AssociationProfilVariable) Profil : IProfil : dynamic, key_link, non_copyable, 
-			this.ProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Profil", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.IProfil"), "IProfil.IdxPrimaryKey(IdProfil)", ((Valdera.Kernel.Meta.UbiProperty.Flags)((Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.Resolved))));
+			this.ProfilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Profil", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.IProfil"), "IProfil.IdxPrimaryKey(IdProfil)", (Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable | Valdera.Kernel.Meta.UbiProperty.Flags.Resolved));
 		
 			// @structure(AssociationProfilVariable) Versions : list of IAssociationProfilVariableVersion : meta_transient, result, 
 			this.VersionsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Versions", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IAssociationProfilVariableVersion.IdxSecondaryKey(InstanceId,*,*)", Valdera.Kernel.Meta.UbiProperty.Flags.Transient);
@@ -398,8 +398,8 @@ namespace AlteTra.Model.PlanPaie
 		protected GroupeVariableModel(Valdera.Kernel.Meta.UbiBaseWorld world, System.Type type, string name) : base(world, type, name, "GroupeVariable") {
 		
 			// @structure(GroupeVariable) Code : string [ < 40 ] : persistent, nullable, key_part, 
-			this.CodeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), ((Valdera.Kernel.Meta.UbiProperty.Flags)((Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable 
-						| Valdera.Kernel.Meta.UbiProperty.Flags.SortKey))));
+			this.CodeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), (Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable
+						| Valdera.Kernel.Meta.UbiProperty.Flags.SortKey));
 		
 			// @structure(GroupeVariable) Libelle : string [ <= 100 ] : persistent, nullable, multi_line, 
 			this.LibelleProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything, false, true));
@@ -496,8 +496,8 @@ namespace AlteTra.Model.PlanPaie
 		protected CalculModel(Valdera.Kernel.Meta.UbiBaseWorld world, System.Type type, string name, string externalName) : base(world, type, name, externalName) {
 		
 			// @structure(Calcul) Code : string [ < 40 ] : persistent, nullable, key_part, 
-			this.CodeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), ((Valdera.Kernel.Meta.UbiProperty.Flags)((Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable 
-						| Valdera.Kernel.Meta.UbiProperty.Flags.SortKey))));
+			this.CodeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything), (Valdera.Kernel.Meta.UbiProperty.Flags.NotNullable
+						| Valdera.Kernel.Meta.UbiProperty.Flags.SortKey));
 		
 			// @structure(Calcul) Libelle : string [ <= 100 ] : persistent, nullable, multi_line, 
 			this.LibelleProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.NonAccentuatedCI, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Everything, false, true));

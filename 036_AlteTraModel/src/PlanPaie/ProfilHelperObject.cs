@@ -307,7 +307,7 @@ namespace AlteTra.Model.PlanPaie {
 		/// </summary>
 		public void SetElementModifieVariableByAliasUnique(string aliasUnique, string valeur)
 		{
-			var mm = ((IPaieTransactable)Profil).MainManager;
+			var mm = Profil.MainManager;
 			IVariable variable = mm.PlanPaieManager.GetVariableByAliasUnique(aliasUnique);
 
 			if (variable != null)
@@ -629,8 +629,8 @@ namespace AlteTra.Model.PlanPaie {
 		/// </summary>
 		private void _setDateEffet(UbiDate dateEffet, ref UbiDate datePrecedente, ref IMiseAJourPlanPaie majPrecedente)
 		{
-			datePrecedente = PaieVariablesThread.GetDateEffetEnCours(((IPaieTransactable)Profil).MainManager);
-			majPrecedente = PaieVariablesThread.GetMiseAJourPlanPaieEnCours(((IPaieTransactable)Profil).MainManager);
+			datePrecedente = PaieVariablesThread.GetDateEffetEnCours(Profil.MainManager);
+			majPrecedente = PaieVariablesThread.GetMiseAJourPlanPaieEnCours(Profil.MainManager);
 
 			if (dateEffet != null && !EstProfilPlanPaie())
 			{
@@ -767,7 +767,7 @@ namespace AlteTra.Model.PlanPaie {
 
         internal UbiList<IProfil> ChercheProfilsLies()
         {
-            return this.ChercheProfilsLies((UbiDate)null);
+            return this.ChercheProfilsLies(null);
         }
 
         /// <summary>

@@ -134,7 +134,7 @@ namespace AlteTra.Model.PlanPaie
         
         public override UbiSerializableObject CreateObject(object parent)
         {
-            return this.CreateObject(parent, (UbiMainManager)null);
+            return this.CreateObject(parent, null);
         }
         
         public override UbiSerializableObject CreateObject(object parent, UbiMainManager mainManager)

@@ -14,7 +14,7 @@ namespace AlteTra.Model.PlanPaie
     public sealed class TrancheVersionHelperObject : PaieHelperObject
     {
         public TrancheVersionHelperObject(ITrancheVersion trancheVersion) : 
-                base(((IPaieTransactable)(trancheVersion)))
+                base(trancheVersion)
         {
         }
         /// <summary>

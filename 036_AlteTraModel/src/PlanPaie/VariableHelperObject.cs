@@ -58,7 +58,7 @@ namespace AlteTra.Model.PlanPaie
         /// <returns>Valeur Rΰlle de la Variable</returns>
         internal UbiVariant GetValeurReelle(IProfil profil, UbiHashtable profilsAIgnorer, bool avecParametrage)
         {
-            UbiList<IProfil> pl = profil.Helper.ChercheProfilsLies(profilsAIgnorer, (List<TypeProfilEnum>)null);
+            UbiList<IProfil> pl = profil.Helper.ChercheProfilsLies(profilsAIgnorer, null);
             IVariableReelleDto varDto = this.GetVariableReelle(profil, ref pl/*profilsParcourus*/, null, null, avecParametrage);
             IPaieTransactable paieTransactable = ScriptEngineHelper.GetContexteFromProfil(profil);
             if (paieTransactable != null)
@@ -117,7 +117,7 @@ namespace AlteTra.Model.PlanPaie
 
         internal IVariableReelleDto CreeVariableReelle(IProfil profil, IAssociationThemeGroupe associationThemeGroupe, IAssociationGroupeVariable associationGroupeVariable, bool avecParametrage)
         {
-            IVariableReelleDto variableReelle = (IVariableReelleDto)PaieModel.Instance.PlanPaieModel.VariableReelleDtoModel.CreateObject(this.Variable, ((IPaieTransactable)this.Variable).MainManager);
+            IVariableReelleDto variableReelle = (IVariableReelleDto)PaieModel.Instance.PlanPaieModel.VariableReelleDtoModel.CreateObject(this.Variable, Variable.MainManager);
             variableReelle.ProfilDemandeur = profil;
             if (avecParametrage == false)
             {
@@ -192,9 +192,9 @@ namespace AlteTra.Model.PlanPaie
 
         public UbiList<IVariableReelleDto> ChercheVariablesReellesLiees(TypeProfilEnum typeProfil, ProfilHelperObject.TousProfilsEnum typeListe)
         {
-            IListeVariablesReellesDto listeVariablesReelles = (IListeVariablesReellesDto)PaieModel.Instance.PlanPaieModel.ListeVariablesReellesDtoModel.CreateObject(null, ((IPaieTransactable)this.Variable).MainManager);
+            IListeVariablesReellesDto listeVariablesReelles = (IListeVariablesReellesDto)PaieModel.Instance.PlanPaieModel.ListeVariablesReellesDtoModel.CreateObject(null, Variable.MainManager);
             listeVariablesReelles.Liste.SetSortCriteria(CstVariableReelleDto.CodeProfilDemandeur);
-            foreach (IProfil p in ((IPaieTransactable)this.Variable).MainManager.PlanPaieManager.GetAllProfils().SuchThat(CstProfil.ScriptEgalTypeProfil(typeProfil)))
+            foreach (IProfil p in Variable.MainManager.PlanPaieManager.GetAllProfils().SuchThat(CstProfil.ScriptEgalTypeProfil(typeProfil)))
             {
                 // The current plan update is saved before a profile that is not a plan profile
                 // moves the thread to its own effective date, and it is restored below.
@@ -248,7 +248,7 @@ namespace AlteTra.Model.PlanPaie
         /// <param name="idVariable">id de la variable a recopier</param>
         public void Recopie(Guid idVariable)
         {
-            IVariable variableSource = ((IPaieTransactable)this.Variable).MainManager.PlanPaieManager.GetVariableByPK(idVariable);
+            IVariable variableSource = Variable.MainManager.PlanPaieManager.GetVariableByPK(idVariable);
             if (variableSource != null)
             {
                 List<string> listeAttributs = new List<string>();
@@ -289,7 +289,7 @@ namespace AlteTra.Model.PlanPaie
         /// </summary>
         public IVariableVersion VersionEnCours
         {
-            get { return (IVariableVersion)GetVersionEnCours(this.Variable, ((IPaieTransactable)this.Variable).MainManager); }
+            get { return (IVariableVersion)GetVersionEnCours(this.Variable, Variable.MainManager); }
             // Setting the version does not change the variable; it switches the thread's current
             // plan update to the one the version belongs to.
             set { PaieVariablesThread.SetMiseAJourPlanPaieEnCours(value.MiseAJourPlanPaie); }
@@ -356,7 +356,7 @@ namespace AlteTra.Model.PlanPaie
         public void InitialiseEdition(IListeVariables etatVariable)
         {
             etatVariable.Alias = this.Variable.Alias;
-            etatVariable.Libelle = ((ICalcul)this.Variable).Libelle;
+            etatVariable.Libelle = Variable.Libelle;
             etatVariable.Niveau = this.Variable.Niveau;
             // The stored value is wrapped in a new variant of the variable's domain, so the report
             // row has the right type and format.

@@ -172,10 +172,10 @@ namespace AlteTra.Model.PlanPaie {
 			DeclenchementCalculProperty = new UbiProperty(this, "DeclenchementCalcul", UbiCSharpEnum.Domain.MakeDomain( typeof(DeclenchementCalculEnum)), UbiProperty.Flags.MemberStored);
 			// NoCopy keeps Niveau out of record copies. The trailing note says it can only be set
 			// when the record is created.
-			NiveauProperty = new UbiProperty(this, "Niveau", UbiCSharpEnum.Domain.MakeDomain( typeof(TypeProfilEnum)), (UbiProperty.Flags) (UbiProperty.Flags.MemberStored | UbiProperty.Flags.NoCopy)); // -> EBI : 50529 - Ne peut être modifié qu'à la création du type
+			NiveauProperty = new UbiProperty(this, "Niveau", UbiCSharpEnum.Domain.MakeDomain( typeof(TypeProfilEnum)), UbiProperty.Flags.MemberStored | UbiProperty.Flags.NoCopy); // -> EBI : 50529 - Ne peut être modifié qu'à la création du type
 			// The domain descriptor is not flagged MemberStored and is marked NoCopy, so a copied
 			// record does not carry over the source's value type.
-			ValeurDomaineProperty = new UbiProperty(this, "ValeurDomaine", UbiVariant.DomainDescriptorDomain, (UbiProperty.Flags) (UbiProperty.Flags.NoCopy));
+			ValeurDomaineProperty = new UbiProperty(this, "ValeurDomaine", UbiVariant.DomainDescriptorDomain, UbiProperty.Flags.NoCopy);
 			// Raw value storage is capped at 8000. Larger serialized values cannot fit this
 			// domain.
 			ValeurStockeeProperty = new UbiProperty(this, "ValeurStockee", UbiVariant.RawValueDomain.Make(8000));
@@ -186,8 +186,8 @@ namespace AlteTra.Model.PlanPaie {
 			// Alias and AliasUnique are each limited to 80 alphanumeric characters and are NoCopy.
 			// A copy does not inherit them, so it cannot collide with the unique indexes declared
 			// below.
-			AliasProperty = new UbiProperty(this, "Alias", UbiString.Domain.Make(80, UbiString.Domain.CmpEnum.Text , UbiString.Domain.CharConstraintEnum.Alphanumeric ), (UbiProperty.Flags) (UbiProperty.Flags.MemberStored | UbiProperty.Flags.NoCopy)); // -> EBI : 50529 - Ne peut être modifié qu'à la création du type
-			AliasUniqueProperty = new UbiProperty(this, "AliasUnique", UbiString.Domain.Make(80, UbiString.Domain.CmpEnum.Text , UbiString.Domain.CharConstraintEnum.Alphanumeric ), (UbiProperty.Flags) (UbiProperty.Flags.MemberStored | UbiProperty.Flags.NoCopy)); // -> EBI : 50529 - Ne peut être modifié qu'à la création du type
+			AliasProperty = new UbiProperty(this, "Alias", UbiString.Domain.Make(80, UbiString.Domain.CmpEnum.Text , UbiString.Domain.CharConstraintEnum.Alphanumeric ), UbiProperty.Flags.MemberStored | UbiProperty.Flags.NoCopy); // -> EBI : 50529 - Ne peut être modifié qu'à la création du type
+			AliasUniqueProperty = new UbiProperty(this, "AliasUnique", UbiString.Domain.Make(80, UbiString.Domain.CmpEnum.Text , UbiString.Domain.CharConstraintEnum.Alphanumeric ), UbiProperty.Flags.MemberStored | UbiProperty.Flags.NoCopy); // -> EBI : 50529 - Ne peut être modifié qu'à la création du type
 			ValeurUniteProperty = new UbiProperty(this, "ValeurUnite", UbiCSharpEnum.Domain.MakeDomain( typeof(UniteEnum)), UbiProperty.Flags.MemberStored);
 			FrontSaisieElementsProperty = new UbiProperty(this, "FrontSaisieElements", UbiBoolean.DefaultDomain, UbiProperty.Flags.MemberStored);
 			FrontActiveeProperty = new UbiProperty(this, "FrontActivee", UbiBoolean.DefaultDomain, UbiProperty.Flags.MemberStored);
@@ -198,7 +198,7 @@ namespace AlteTra.Model.PlanPaie {
 			// The domain is referenced by name through a thunk, so this definition does not depend
 			// on IVariableVersion being constructed first. The name must match its registration
 			// key.
-			VersionEnCoursProperty = new UbiProperty(this, "VersionEnCours", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariableVersion"), (UbiProperty.Flags) UbiProperty.Flags.MemberComputed);
+			VersionEnCoursProperty = new UbiProperty(this, "VersionEnCours", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariableVersion"), UbiProperty.Flags.MemberComputed);
 			VersionEnCoursProperty.SetIsResult();
 			FrontFavoriProperty = new UbiProperty(this, "FrontFavori", UbiBoolean.DefaultDomain, UbiProperty.Flags.MemberStored);
 			FrontFavoriProperty.SetIsResult();

@@ -77,7 +77,7 @@ namespace AlteTra.Model.Plannings
                 // Throws if an event has no NatureEvenement.
                 if( evenement.NatureEvenement.InstanceId == natureIid )
                 {
-                    UbiDate dateValidite = (UbiDate)evenement.DateValidite;
+                    UbiDate dateValidite = evenement.DateValidite;
                     // Both bounds are inclusive; events without a validity date are skipped.
                     // Example: with a range from 1 to 31 March, an event valid on 31 March is
                     // kept.
@@ -114,7 +114,7 @@ namespace AlteTra.Model.Plannings
             var result = PaieUbiList.Plannings.NewEvenementCollection();
             foreach( IEvenement evenement in evenements )
             {
-                UbiDate dateValidite = (UbiDate)evenement.DateValidite;
+                UbiDate dateValidite = evenement.DateValidite;
                 // Inclusive on both ends; a null validity date excludes the event.
                 if( dateValidite != null && dateValidite >= dateDebut && dateValidite <= dateFin )
                 {

@@ -50,16 +50,16 @@ namespace AlteTra.Model.ProcessusPlanPaie
             IdRubriqueDestinationProperty = new UbiProperty(this, "IdRubriqueDestination", UbiGuid.NullableDomain);
 
             // Single-column index on the origin, used for lookups by the replaced pay item.
-            IdxOrigineIndex = new UbiIndex(this, "IdxOrigine", new[] { (UbiProperty)IdRubriqueOrigineProperty }, false, true, "", true);
+            IdxOrigineIndex = new UbiIndex(this, "IdxOrigine", new[] { IdRubriqueOrigineProperty }, false, true, "", true);
             // Single-column index on the destination, used to find which pay items were replaced
             // by a given one.
-            IdxDestinationIndex = new UbiIndex(this, "IdxDestination", new[] { (UbiProperty)IdRubriqueDestinationProperty }, false, true, "", true);
+            IdxDestinationIndex = new UbiIndex(this, "IdxDestination", new[] { IdRubriqueDestinationProperty }, false, true, "", true);
             // Only this index passes true as its first flag, unlike the two single-column indexes
             // above.
-            IdxOrigineDestinationIndex = new UbiIndex(this, "IdxOrigineDestination", new[] { (UbiProperty)IdRubriqueOrigineProperty, IdRubriqueDestinationProperty }, true, true, "", true);
+            IdxOrigineDestinationIndex = new UbiIndex(this, "IdxOrigineDestination", new[] { IdRubriqueOrigineProperty, IdRubriqueDestinationProperty }, true, true, "", true);
             // The secondary key is the origin and destination pair; the manager's collection
             // property resolves through IdxSecondaryKey(*,*), so it depends on this key existing.
-            MakeSecondaryKey(new[] { (UbiProperty)IdRubriqueOrigineProperty, IdRubriqueDestinationProperty }, true);
+            MakeSecondaryKey(new[] { IdRubriqueOrigineProperty, IdRubriqueDestinationProperty }, true);
             #endregion
 
             #region STANDARD CONSTRUCTION

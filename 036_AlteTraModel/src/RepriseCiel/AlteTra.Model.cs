@@ -44,7 +44,7 @@ namespace AlteTra.Model.RepriseCiel
 			this.PeriodeProperty = new Valdera.Kernel.Meta.UbiProperty( this, "Periode", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.RepriseCiel.TypeReprisePeriodeEnum), false), UbiProperty.Flags.MakeMandatory);
 			this.AnneePeriodeProperty = new Valdera.Kernel.Meta.UbiProperty( this, "AnneePeriode", Valdera.Kernel.Core.UbiInteger.Int32Domain, UbiProperty.Flags.MakeMandatory);
 			this.NumeroPeriodeProperty = new Valdera.Kernel.Meta.UbiProperty( this, "NumeroPeriode", Valdera.Kernel.Core.UbiInteger.Int32Domain, UbiProperty.Flags.MakeMandatory);
-			this.TypeMimeProperty = new Valdera.Kernel.Meta.UbiProperty( this, "TypeMime", UbiString.Domain.Make( 50, (UbiString.Domain.CmpEnum)2, (UbiString.Domain.CharConstraintEnum )0, false, true));
+			this.TypeMimeProperty = new Valdera.Kernel.Meta.UbiProperty( this, "TypeMime", UbiString.Domain.Make( 50, (UbiString.Domain.CmpEnum)2, 0, false, true));
 			// The byte array domain is bound to TypeMimeProperty, so TypeMime must already be
 			// built above. Moving this line before it would hand a null property to the domain.
 			this.FichierProperty = new Valdera.Kernel.Meta.UbiProperty( this, "Fichier", UbiByteArray.Domain.Make(true, TypeMimeProperty));
@@ -147,7 +147,7 @@ namespace AlteTra.Model.RepriseCiel
 			this.PeriodeProperty = new Valdera.Kernel.Meta.UbiProperty( this, "Periode", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.RepriseCiel.TypeReprisePeriodeEnum), false), UbiProperty.Flags.MakeMandatory);
 			this.AnneePeriodeProperty = new Valdera.Kernel.Meta.UbiProperty( this, "AnneePeriode", Valdera.Kernel.Core.UbiInteger.Int32Domain, UbiProperty.Flags.MakeMandatory);
 			this.NumeroPeriodeProperty = new Valdera.Kernel.Meta.UbiProperty( this, "NumeroPeriode", Valdera.Kernel.Core.UbiInteger.Int32Domain, UbiProperty.Flags.MakeMandatory);
-			this.TypeMimeProperty = new Valdera.Kernel.Meta.UbiProperty( this, "TypeMime", UbiString.Domain.Make( 50, (UbiString.Domain.CmpEnum)2, (UbiString.Domain.CharConstraintEnum )0, false, true));
+			this.TypeMimeProperty = new Valdera.Kernel.Meta.UbiProperty( this, "TypeMime", UbiString.Domain.Make( 50, (UbiString.Domain.CmpEnum)2, 0, false, true));
 			// Same rule as for the employee file: TypeMimeProperty must be assigned before the
 			// file domain that names it.
 			this.FichierProperty = new Valdera.Kernel.Meta.UbiProperty( this, "Fichier", UbiByteArray.Domain.Make(true, TypeMimeProperty));

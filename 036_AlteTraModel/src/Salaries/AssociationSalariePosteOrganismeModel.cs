@@ -31,21 +31,21 @@ namespace AlteTra.Model.Salaries
             base(world, type, name, "AssociationSalariePosteOrganisme")
         {
             /* construction of ubiquis properties */
-            this.IdSalariePosteProperty = new UbiProperty(this, "IdSalariePoste", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.IdSalariePosteProperty = new UbiProperty(this, "IdSalariePoste", Valdera.Kernel.Core.UbiGuid.DefaultDomain, UbiProperty.Flags.Required);
             // IdSalariePoste and IdOrganisme are the foreign keys. The two references below
             // resolve through them, by the primary key of each target.
-            this.IdOrganismeProperty = new UbiProperty(this, "IdOrganisme", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.IdOrganismeProperty = new UbiProperty(this, "IdOrganisme", Valdera.Kernel.Core.UbiGuid.DefaultDomain, UbiProperty.Flags.Required);
             // Exclus is required, so every link stores an explicit true or false.
-            this.ExclusProperty = new UbiProperty(this, "Exclus", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.ExclusProperty = new UbiProperty(this, "Exclus", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
             // The code is optional and at most 40 characters, compared in upper case ignoring
             // accents.
             this.CodePopulationNormeDUCSProperty = new UbiProperty(this, "CodePopulationNormeDUCS", Valdera.Kernel.Core.UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.UpperIgnoringAccent, UbiString.Domain.CharConstraintEnum.None, false, true));
 
             /* references construction */
-            this.OrganismeProperty = new UbiProperty(this, "Organisme", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.Dossier.IOrganisme"), "IOrganisme.IdxPrimaryKey(IdOrganisme)", (UbiProperty.Flags)(UbiProperty.Flags.Required | UbiProperty.Flags.Strong));
+            this.OrganismeProperty = new UbiProperty(this, "Organisme", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.Dossier.IOrganisme"), "IOrganisme.IdxPrimaryKey(IdOrganisme)", UbiProperty.Flags.Required | UbiProperty.Flags.Strong);
             // Both references are Required and Strong. Their index strings name the Id properties
             // above, so the Id fields and these references must be renamed together.
-            this.SalariePosteProperty = new UbiProperty(this, "SalariePoste", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.Salaries.ISalariePoste"), "ISalariePoste.IdxPrimaryKey(IdSalariePoste)", (UbiProperty.Flags)(UbiProperty.Flags.Required | UbiProperty.Flags.Strong));
+            this.SalariePosteProperty = new UbiProperty(this, "SalariePoste", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.Salaries.ISalariePoste"), "ISalariePoste.IdxPrimaryKey(IdSalariePoste)", UbiProperty.Flags.Required | UbiProperty.Flags.Strong);
 
             /* indexes module construction */
             this.ByOrganismeIndex = new UbiIndex(this, "ByOrganisme", new UbiProperty[] {IdOrganismeProperty, IdSalariePosteProperty}, true, true, "", true);

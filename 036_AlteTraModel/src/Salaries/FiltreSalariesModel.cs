@@ -31,21 +31,21 @@ namespace AlteTra.Model.Salaries
             base(world, type, name, "FiltreSalaries")
         {
             /* construction of ubiquis properties */
-            this.ActifProperty = new UbiProperty(this, "Actif", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.ActifProperty = new UbiProperty(this, "Actif", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
             // Each Tous* flag is required, so a filter stores an explicit true or false for every
             // criterion family.
-            this.TousEtablissementsProperty = new UbiProperty(this, "TousEtablissements", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
-            this.TousDepartementsProperty = new UbiProperty(this, "TousDepartements", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
-            this.TousServicesProperty = new UbiProperty(this, "TousServices", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
-            this.TousStatutsProperty = new UbiProperty(this, "TousStatuts", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
-            this.TousSalariesProperty = new UbiProperty(this, "TousSalaries", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.TousEtablissementsProperty = new UbiProperty(this, "TousEtablissements", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
+            this.TousDepartementsProperty = new UbiProperty(this, "TousDepartements", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
+            this.TousServicesProperty = new UbiProperty(this, "TousServices", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
+            this.TousStatutsProperty = new UbiProperty(this, "TousStatuts", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
+            this.TousSalariesProperty = new UbiProperty(this, "TousSalaries", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
             // The code is limited to 40 characters and compared in upper case ignoring accents.
             // The secondary key below makes it unique, so "ÉQUIPE" and "equipe" clash.
-            this.CodeProperty = new UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.UpperIgnoringAccent, UbiString.Domain.CharConstraintEnum.None), (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.CodeProperty = new UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.UpperIgnoringAccent, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Required);
             // The selections are contained and are loaded through the secondary key of
             // FiltreSalariesSelection, which starts with this filter's InstanceId. The other two
             // parts of that key are left as wildcards.
-            this.FiltreSalariesSelectionsProperty = new UbiProperty(this, "FiltreSalariesSelections", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IFiltreSalariesSelection.IdxSecondaryKey(InstanceId,*,*)", (UbiProperty.Flags)UbiProperty.Flags.Contained);
+            this.FiltreSalariesSelectionsProperty = new UbiProperty(this, "FiltreSalariesSelections", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IFiltreSalariesSelection.IdxSecondaryKey(InstanceId,*,*)", UbiProperty.Flags.Contained);
 
             /* references construction */
 

@@ -31,15 +31,15 @@ namespace AlteTra.Model.Salaries
             base(world, type, name, "FiltreSalariesSelection")
         {
             /* construction of ubiquis properties */
-            this.IdFiltreSalariesProperty = new UbiProperty(this, "IdFiltreSalaries", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.IdFiltreSalariesProperty = new UbiProperty(this, "IdFiltreSalaries", Valdera.Kernel.Core.UbiGuid.DefaultDomain, UbiProperty.Flags.Required);
             // IdCritere holds the id of the selected item, and its kind is given by TypeCritere.
-            this.IdCritereProperty = new UbiProperty(this, "IdCritere", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.IdCritereProperty = new UbiProperty(this, "IdCritere", Valdera.Kernel.Core.UbiGuid.DefaultDomain, UbiProperty.Flags.Required);
             // The enum domain is built from FiltreSalariesSelectionEnum, so adding or renaming a
             // member changes what is accepted here.
-            this.TypeCritereProperty = new UbiProperty(this, "TypeCritere", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.Salaries.FiltreSalariesSelectionEnum), false), (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.TypeCritereProperty = new UbiProperty(this, "TypeCritere", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.Salaries.FiltreSalariesSelectionEnum), false), UbiProperty.Flags.Required);
 
             /* references construction */
-            this.FiltreSalariesProperty = new UbiProperty(this, "FiltreSalaries", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "IFiltreSalaries.IdxPrimaryKey(IdFiltreSalaries)", (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.FiltreSalariesProperty = new UbiProperty(this, "FiltreSalaries", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "IFiltreSalaries.IdxPrimaryKey(IdFiltreSalaries)", UbiProperty.Flags.Required);
 
             // The key order (filter, type, criterion) must match the "(InstanceId,*,*)" lookup in
             // FiltreSalaries, with the filter first. The key also stops the same criterion from

@@ -29,10 +29,10 @@ namespace AlteTra.Model.Salaries
             base(name, type)
         {
             /* construction of ubiquis properties */
-            this.DateDebutProperty = new UbiProperty(this, "DateDebut", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.DateDebutProperty = new UbiProperty(this, "DateDebut", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, UbiProperty.Flags.Required);
             // Both dates are required, so every history entry has a closed range from DateDebut to
             // DateFin.
-            this.DateFinProperty = new UbiProperty(this, "DateFin", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.DateFinProperty = new UbiProperty(this, "DateFin", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, UbiProperty.Flags.Required);
             // This holds the descriptor of the domain for the stored value. Valeur uses it to read
             // the raw value back in its real type.
             this.ValeurDomaineProperty = new UbiProperty(this, "ValeurDomaine", Valdera.Kernel.Core.UbiVariant.DomainDescriptorDomain);
@@ -40,7 +40,7 @@ namespace AlteTra.Model.Salaries
             this.ValeurStockeeProperty = new UbiProperty(this, "ValeurStockee", Valdera.Kernel.Core.UbiVariant.RawValueDomain.Make(8000));
             // Valeur is built from the two properties above, so they must be constructed before
             // this line. AlwaysEvaluate means it is computed from them and not read directly.
-            this.ValeurProperty = new UbiProperty(this, "Valeur", Valdera.Kernel.Core.UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), (UbiProperty.Flags)UbiProperty.Flags.AlwaysEvaluate);
+            this.ValeurProperty = new UbiProperty(this, "Valeur", Valdera.Kernel.Core.UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), UbiProperty.Flags.AlwaysEvaluate);
 
             /* references construction */
 

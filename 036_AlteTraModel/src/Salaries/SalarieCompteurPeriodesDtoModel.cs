@@ -32,21 +32,21 @@ namespace AlteTra.Model.Salaries
             this.PeriodesProperty = new UbiProperty(this, "Periodes", UbiCollection.MakeDomain(new UbiDomainThunk("AlteTra.Model.Salaries.ISalarieCompteurPeriodeDto")));
             // Decimal with precision 10 and scale 2, so values carry two decimals, e.g. 12.50. The
             // property is required, so a record without this amount is not complete.
-            this.ResteAPrendreReelProperty = new UbiProperty(this, "ResteAPrendreReel", Valdera.Kernel.Core.UbiDecimal.Domain.Make(10, 2, false, null), (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.ResteAPrendreReelProperty = new UbiProperty(this, "ResteAPrendreReel", Valdera.Kernel.Core.UbiDecimal.Domain.Make(10, 2, false, null), UbiProperty.Flags.Required);
 
             /* references construction */
 
-            this.CompteurProperty = new UbiProperty(this, "Compteur", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.ICompteur"), (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.CompteurProperty = new UbiProperty(this, "Compteur", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.ICompteur"), UbiProperty.Flags.Required);
             // Compteur and Salarie are required references that are held by domain thunk only. No
             // index key is given for them, so nothing here ties them to IdCompteur or
             // CodeCompteur.
-            this.SalarieProperty = new UbiProperty(this, "Salarie", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.Salaries.ISalarie"), (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.SalarieProperty = new UbiProperty(this, "Salarie", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.Salaries.ISalarie"), UbiProperty.Flags.Required);
             // The counter is also carried as a plain Guid and a code, so the record holds them
             // without resolving the Compteur reference.
-            this.IdCompteurProperty = new UbiProperty(this, "IdCompteur", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.IdCompteurProperty = new UbiProperty(this, "IdCompteur", Valdera.Kernel.Core.UbiGuid.DefaultDomain, UbiProperty.Flags.Required);
             // The code is limited to 40 characters and is compared in upper case ignoring accents,
             // so "conge" and "CONGÉ" compare as equal.
-            this.CodeCompteurProperty = new UbiProperty(this, "CodeCompteur", Valdera.Kernel.Core.UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.UpperIgnoringAccent, UbiString.Domain.CharConstraintEnum.None), (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.CodeCompteurProperty = new UbiProperty(this, "CodeCompteur", Valdera.Kernel.Core.UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.UpperIgnoringAccent, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Required);
 
             /* class user code */
             ConstructorUserCode();

@@ -15,7 +15,7 @@ namespace AlteTra.Model.Salaries
     public sealed class SalarieHistoriqueHelperObject : HistoriqueHelperObject
     {
         public SalarieHistoriqueHelperObject(ISalarieHistorique salarieHistorique) : 
-                base(((IPaieTransactable)(salarieHistorique)))
+                base(salarieHistorique)
         {
         }
         /// <summary>

@@ -122,7 +122,7 @@ namespace AlteTra.Model.Salaries
             CDAPHDateFinProperty = new UbiProperty(this, "CDAPHDateFin", UbiDate.DefaultDomain);
             // The invalidity rate is a nullable decimal with precision 5 and scale 2, so it holds
             // at most three integer digits and two decimals, for example 80.00 or 999.99.
-            CDAPHTauxInvaliditeProperty = new UbiProperty(this, "CDAPHTauxInvalidite", UbiDecimal.Domain.Make(5, 2, true, (string)null));
+            CDAPHTauxInvaliditeProperty = new UbiProperty(this, "CDAPHTauxInvalidite", UbiDecimal.Domain.Make(5, 2, true, null));
             CDAPHCategorieProperty = new UbiProperty(this, "CDAPHCategorie", UbiString.Domain.Make(1, UbiString.Domain.CmpEnum.I, UbiString.Domain.CharConstraintEnum.None, false, true));
             PermisCategorie1Property = new UbiProperty(this, "PermisCategorie1", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.I, UbiString.Domain.CharConstraintEnum.None, false, true));
             PermisCategorie2Property = new UbiProperty(this, "PermisCategorie2", UbiString.Domain.Make(4, UbiString.Domain.CmpEnum.I, UbiString.Domain.CharConstraintEnum.None, false, true));

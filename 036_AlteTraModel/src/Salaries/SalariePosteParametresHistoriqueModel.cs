@@ -33,7 +33,7 @@ namespace AlteTra.Model.Salaries
             /* construction of ubiquis properties */
 
             /* references construction */
-            this.SalariePosteParametresProperty = new UbiProperty(this, "SalariePosteParametres", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "ISalariePosteParametres.IdxPrimaryKey(IdObjetPaie)", (UbiProperty.Flags)UbiProperty.Flags.Required);
+            this.SalariePosteParametresProperty = new UbiProperty(this, "SalariePosteParametres", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "ISalariePosteParametres.IdxPrimaryKey(IdObjetPaie)", UbiProperty.Flags.Required);
 
             /* ADO.NET binding */
             this.TableName = "SalariePosteParametresHistorique";

@@ -264,7 +264,7 @@ namespace AlteTra.Model.Script
             catch (Exception e)
             {
                 UbiLog.Exception(e);
-                errors.AddWarning((UbiPropertyContainer)moduleObj, property, "script not verified because some other scripts don't compile: " + e.Message);
+                errors.AddWarning(moduleObj, property, "script not verified because some other scripts don't compile: " + e.Message);
             }
 
             // parse current script
@@ -279,7 +279,7 @@ namespace AlteTra.Model.Script
             catch (Exception e)
             {
                 UbiLog.Exception(e);
-                errors.AddWarning((UbiPropertyContainer)moduleObj, property, e.Message);
+                errors.AddWarning(moduleObj, property, e.Message);
             }
 
             foreach (Diagnosis diagnosis in result.Diagnoses)
@@ -287,13 +287,13 @@ namespace AlteTra.Model.Script
                 switch (diagnosis.Severity)
                 {
                     case Severity.Error:
-                        errors.AddError((UbiPropertyContainer)moduleObj, property, diagnosis.Message);
+                        errors.AddError(moduleObj, property, diagnosis.Message);
                         break;
                     case Severity.Warning:
-                        errors.AddWarning((UbiPropertyContainer)moduleObj, property, diagnosis.Message);
+                        errors.AddWarning(moduleObj, property, diagnosis.Message);
                         break;
                     case Severity.Information:
-                        errors.AddInformation((UbiPropertyContainer)moduleObj, property, diagnosis.Message);
+                        errors.AddInformation(moduleObj, property, diagnosis.Message);
                         break;
                     default:
                         // Any new severity level must be mapped here. Otherwise the check throws.

@@ -27,7 +27,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
 
       // An empty or null year string gives a null Exercice; a year outside the Int16 range throws
       // an OverflowException.
-      Exercice = string.IsNullOrEmpty(exercice) ? null : (int?)Convert.ToInt16(exercice);
+      Exercice = string.IsNullOrEmpty(exercice) ? null : Convert.ToInt16(exercice);
       Valeur = DADSUDecimalHelper.StringToNullableDecimal(valeur);
     }
 

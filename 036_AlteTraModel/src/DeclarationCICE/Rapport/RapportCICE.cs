@@ -390,7 +390,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
             }
 
             // Zero is returned as null so an empty count shows as blank.
-            return nb == 0 ? null : (int?)nb;
+            return nb == 0 ? null : nb;
         }
 
         public int? NbSalariesEligibles_HorsBTP
@@ -418,7 +418,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
                 {
                     if (salarie.SalarieEligible) nb++;
                 }
-                return nb == 0 ? null : (int?)nb;
+                return nb == 0 ? null : nb;
             }
         }
 
@@ -431,7 +431,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
                 {
                     if (!salarie.SalarieEligible) nb++;
                 }
-                return nb == 0 ? null : (int?)nb;
+                return nb == 0 ? null : nb;
             }
         }
 

@@ -35,7 +35,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
 				string message = string.Format("Salarié {0}/{1} ...", encours, total);
 				// Percentage done, computed in decimal to avoid integer truncation. Example: 3 of
 				// 8 gives 37.5, then 37 after the int cast. Total must not be zero.
-				int progression = (int)((decimal)encours * 100 / (decimal)total);
+				int progression = (int)((decimal)encours * 100 / total);
 				if (PaieOutils.AffichageProgression.Progression_SetInfosAvancementAndStop(asyncProgress, message, progression))
 				{
 					return false;
@@ -557,7 +557,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
 
 		private static void CopieSalarie(ISalarie salarie, ISalariePoste salariePoste, ISalariePosteCICE salariePosteCICE, ISalarieDADSU salarieDADSU, ICICESalarie ciceSalarie, List<ICICEEtablissement> ciceEtablissements, IPaieMainManager mainManager, bool desactiveBTP, UbiDate debutExerciceSalarie, UbiDate finExerciceSalarie, List<ISalariePosteHistorique> historiques, List<ISalariePosteCICEHistorique> historiquesCICE, List<DADSUPaieHelper.ValeurDADSU> valeursDADSU)
 		{
-			ciceSalarie.IdSalarie = (Guid)salarie.InstanceId;
+			ciceSalarie.IdSalarie = salarie.InstanceId;
 			ciceSalarie.Code = salarie.Code;
 			ciceSalarie.Nom = salarie.Nom;
 			ciceSalarie.Prenom = salarie.Prenom;
@@ -1527,7 +1527,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
 			
 			ISalarieDADSU salarieDADSU = salarie.GetSalarieDADSU(mainManager);
 			// Recuperation des valeurs des donnees DADSU du salarie sur l'historique
-			List<DADSUPaieHelper.ValeurDADSU> valeursDADSUSalarie = DADSUPaieHelper.InitValeursDADSUSalarie(salarieDADSU, mainManager as IPaieMainManager);
+			List<DADSUPaieHelper.ValeurDADSU> valeursDADSUSalarie = DADSUPaieHelper.InitValeursDADSUSalarie(salarieDADSU, mainManager);
 			
 			// Historiques
 			List<ISalariePosteHistorique> historiques = new List<ISalariePosteHistorique>(salariePoste.GetSalariePosteHistoriques(mainManager));
@@ -1646,7 +1646,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
 		
 		private static void DeclareCice(ICICE cice, bool gestionMultiContrats, IPaieMainManager mainManager, bool actualisation, UbiErrorContainer errorContainer, byte asyncProgress)
 		{
-			using (UbiTransactionScope transactionScope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (UbiTransactionScope transactionScope = new UbiTransactionScope(mainManager))
 			{
 				// A full generation wipes previous establishments and employees. A refresh keeps
 				// them so manual edits can be matched again.
@@ -1692,7 +1692,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
 		
 		public static void SauvegarderCICE(RapportCICESauvegarde sauvegarde, ICICE cice, IPaieMainManager mainManager, UbiErrorContainer errorContainer, byte asyncProgress)
 		{
-			using (UbiTransactionScope transactionScope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (UbiTransactionScope transactionScope = new UbiTransactionScope(mainManager))
 			{
 				sauvegarde.Sauve(cice, mainManager, asyncProgress);
 				transactionScope.Commit(errorContainer, true);

@@ -57,7 +57,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
             foreach (T item in this)
             {
                 // Compares references, not Equals, so an equal but distinct copy is not found.
-                if ((object)item == (object)value)
+                if (item == value)
                 {
                     return true;
                 }

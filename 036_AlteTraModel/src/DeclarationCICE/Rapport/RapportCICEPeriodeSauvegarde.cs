@@ -41,10 +41,10 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
             if (ciceSalariePeriode == null)
             {
                 ciceSalariePeriode = ciceSalariePeriodes.Find(item => item.IdCICESalarie == ciceSalarie.InstanceId
-                                                                      && (UbiValue)item.DateDebut ==
-                                                                      (UbiValue)UbiDate.FromNullableDateTime(_dateDebut)
-                                                                      && (UbiValue)item.DateFin ==
-                                                                      (UbiValue)UbiDate.FromNullableDateTime(_dateFin));
+                                                                      && item.DateDebut ==
+                                                                      UbiDate.FromNullableDateTime(_dateDebut)
+                                                                      && item.DateFin ==
+                                                                      UbiDate.FromNullableDateTime(_dateFin));
             }
 
             if (ciceSalariePeriode == null)

@@ -185,7 +185,7 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
 
 				if (cicESalarie == null)
 				{
-					cicESalarie = (ICICESalarie)mainManager.DeclarationCICEManager.CreateCICESalarie();
+					cicESalarie = mainManager.DeclarationCICEManager.CreateCICESalarie();
 					cicESalarie.IdCICE = cice.InstanceId;
 				}
 				else

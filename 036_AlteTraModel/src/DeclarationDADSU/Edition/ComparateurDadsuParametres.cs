@@ -156,7 +156,7 @@ namespace AlteTra.Model.DeclarationDADSU.Edition
                 // On utilise la représentation de la vue DAS2
                 _versionDADSU = vueN4DS.Version;
                 _dadsuCahierTechnique = new DADSUCahierTechnique( DADSUPaieManager.VersionDADSUToVersionDADSU_Cahier( vueN4DS.Version ) );
-                _dadsuCahierTechnique.LectureXMLs( (string)null, DADSUPaieManager.MessageDADSUToMessageDADSU_Cahier( vueN4DS.Message ) );
+                _dadsuCahierTechnique.LectureXMLs(null, DADSUPaieManager.MessageDADSUToMessageDADSU_Cahier( vueN4DS.Message ) );
             }
         }
 

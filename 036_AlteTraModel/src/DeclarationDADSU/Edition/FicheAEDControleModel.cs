@@ -231,7 +231,7 @@ public override UbiSerializableObject CreateObject(object parent)
 {
 // This overload passes a null manager to the two-argument overload. Unless a derived class
 // overrides that overload too, this call also ends in the exception below.
-return CreateObject(parent, (UbiMainManager) null);
+return CreateObject(parent, null);
 }
 /// <param name="parent">Parent object</param>
 /// <param name="mainManager">Mainmanager object</param>

@@ -148,7 +148,7 @@ namespace AlteTra.Model.DeclarationDADSU.Edition
             {
                 // On utilise la représentation crée à partir de la vue DAS2
                 _dadsuCahierTechnique = new DADSUCahierTechnique( DADSUPaieManager.VersionDADSUToVersionDADSU_Cahier( vueN4DS.Version ) );
-                _dadsuCahierTechnique.LectureXMLs( (string)null, DADSUPaieManager.MessageDADSUToMessageDADSU_Cahier( vueN4DS.Message ) );
+                _dadsuCahierTechnique.LectureXMLs(null, DADSUPaieManager.MessageDADSUToMessageDADSU_Cahier( vueN4DS.Message ) );
             }
         }
 

@@ -99,7 +99,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             // The periods are sorted by DateFin, so "first" means the earliest end date. An
             // employee with no periods, or no employee being processed, gives null.
             var periodes = _dadsuSalarieEnCours.DADSUSalariePeriodesActivite.SortedBy(CstDADSUSalariePeriodeActivite.DateFin);
-            if ((object)periodes == null || periodes.Count == 0)
+            if (periodes == null || periodes.Count == 0)
                 return null;
             return periodes[0];
         }
@@ -109,7 +109,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             if (_dadsuSalarieEnCours == null)
                 return null;
             var periodes = _dadsuSalarieEnCours.DADSUSalariePeriodesActivite.SortedBy(CstDADSUSalariePeriodeActivite.DateFin);
-            if ((object)periodes == null || periodes.Count == 0)
+            if (periodes == null || periodes.Count == 0)
                 return null;
             // The last element after sorting is the period with the latest end date.
             return periodes[periodes.Count - 1];
@@ -242,7 +242,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
             _emetteurEnCours = MainManager.DeclarationDADSUManager.GetEmetteur();
             // A missing issuer leaves the group without an establishment id instead of failing.
-            Guid? idEtablissementEmetteur = _emetteurEnCours == null ? (Guid?)null : _emetteurEnCours.InstanceId;
+            Guid? idEtablissementEmetteur = _emetteurEnCours == null ? null : _emetteurEnCours.InstanceId;
 
             //récupération du groupe S20 déjà existant   
             _getDADSUGroupeEmetteurPrecedent();
@@ -293,7 +293,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             ListDADSURubriquesCached rubriqueCachedALimite = null;
             
             _etablissementDeclarantEnCours = MainManager.DeclarationDADSUManager.GetDeposantDeclaration();
-            Guid? idEtablissementDeclarant = _etablissementDeclarantEnCours == null ? (Guid?)null : _etablissementDeclarantEnCours.InstanceId;
+            Guid? idEtablissementDeclarant = _etablissementDeclarantEnCours == null ? null : _etablissementDeclarantEnCours.InstanceId;
             _etablissementDeclarantResultatEnCours = MainManager.DeclarationDADSUManager.GetDeclarantResultat();
             // The operations report recipient is the issuer.
             // GetCompteRenduExploitationTiers/Etablissement cast it to one of two types, so
@@ -374,7 +374,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             // ending 14/03 gives 31/03.
             if (dadsuStockee.Message == MessageDADSU.AttestationEmployeur)
             { // En attestation on regarde aussi la date fin du contrat
-                if (salariePeriodeActiviteSuivante == null && (UbiValue)dadsuStockee.AEDDateFinContrat != (UbiValue)null)
+                if (salariePeriodeActiviteSuivante == null && dadsuStockee.AEDDateFinContrat != null)
                 {
                     dateFin = dadsuStockee.AEDDateFinContrat.EndOfMonth;
                     // In attestation mode the fiscal end is set to the extended month-end value
@@ -386,7 +386,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             { // Sinon on regarde dans les autres périodes
                 // Nothing changes when dateFin already falls on a month end, and DateFinFiscal is
                 // then left untouched as well.
-                if ((UbiValue)dateFin != (UbiValue)dateFin.EndOfMonth)
+                if (dateFin != dateFin.EndOfMonth)
                 {
                     UbiDate dateDebutPeriodeSuivante = null;
                     // Without raw start dates, the following period's start is the only cap, and
@@ -404,7 +404,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                         {
                             if (dateDebutPeriodeDADSU > dateFin)
                             {
-                                if ((UbiValue)dateDebutPeriodeSuivante == (UbiValue)null || dateDebutPeriodeSuivante > dateDebutPeriodeDADSU)
+                                if (dateDebutPeriodeSuivante == null || dateDebutPeriodeSuivante > dateDebutPeriodeDADSU)
                                 {
                                     dateDebutPeriodeSuivante = dateDebutPeriodeDADSU;
                                 }
@@ -416,7 +416,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                     // With dateFin 10/05 and the next start 20/05, the result is 19/05; with no
                     // start before 01/06, it is 31/05.
                     dateFin = dateFin.EndOfMonth;
-                    if ((UbiValue)dateDebutPeriodeSuivante != (UbiValue)null && dateFin >= dateDebutPeriodeSuivante)
+                    if (dateDebutPeriodeSuivante != null && dateFin >= dateDebutPeriodeSuivante)
                     {
                         dateFin = dateDebutPeriodeSuivante.AddDays(-1);
                     }
@@ -425,7 +425,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                     salariePeriodeActiviteEnCours.DateFinFiscal = salariePeriodeActiviteEnCours.DateFinFiscal.EndOfMonth;
                     // The fiscal end follows the same cap. It is computed from its own value, so
                     // it can differ from dateFin when the two did not start equal.
-                    if ((UbiValue)dateDebutPeriodeSuivante != (UbiValue)null && salariePeriodeActiviteEnCours.DateFinFiscal >= dateDebutPeriodeSuivante)
+                    if (dateDebutPeriodeSuivante != null && salariePeriodeActiviteEnCours.DateFinFiscal >= dateDebutPeriodeSuivante)
                     {
                         salariePeriodeActiviteEnCours.DateFinFiscal = dateDebutPeriodeSuivante.AddDays(-1);
                     }

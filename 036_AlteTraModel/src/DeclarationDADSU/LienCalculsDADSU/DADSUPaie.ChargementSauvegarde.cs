@@ -33,7 +33,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
          // The employee's values that were not changed are read again from payroll through the current employee, as the
          // generation and the amounts' recalculation set it (none was set: reading an employee failed).
          _salarieEnCours = rubriqueGroupeSalarie?.IdObjetPaie == null ? null : PaieQueriesHelper.GetSalarie(rubriqueGroupeSalarie.IdObjetPaie.Value, MainManager);
-         RubriqueGroupePaie groupeSalarie = (RubriqueGroupePaie)_litGroupe(action, null, SourceDADSU_Cahier.Salarie, noeudSalarie, groupeDeclaration, rubriquesCached, null, null,
+         RubriqueGroupePaie groupeSalarie = _litGroupe(action, null, SourceDADSU_Cahier.Salarie, noeudSalarie, groupeDeclaration, rubriquesCached, null, null,
             rubriqueGroupeSalarie);
          _salarieEnCours = null;
 
@@ -98,7 +98,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
          // non-null whenever the read group below is non-null.
          DADSURubriqueCached rubriqueCachedEtablissement = _getRubriqueGroupeHonorairesPourLecture(rubriquesCachedHonorairesEtablissement, groupeDeclaration.InstanceId);
 
-         RubriqueGroupePaie groupeHonorairesEtablissement = (RubriqueGroupePaie)_litGroupe(action, null, SourceDADSU_Cahier.Honoraires, noeudHonoraires, groupeDeclaration, rubriquesCachedHonorairesEtablissement, null, null,
+         RubriqueGroupePaie groupeHonorairesEtablissement = _litGroupe(action, null, SourceDADSU_Cahier.Honoraires, noeudHonoraires, groupeDeclaration, rubriquesCachedHonorairesEtablissement, null, null,
             _getRubriqueGroupeHonorairesPourLecture(rubriquesCachedHonorairesEtablissement, groupeDeclaration.InstanceId));
 
          if (groupeHonorairesEtablissement == null) return;
@@ -179,7 +179,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
          // Its values not changed are read again from payroll through the current establishment, as for the employee.
          _etablissementEnCours = paieEtablissement;
-         RubriqueGroupePaie groupeEtablissement = (RubriqueGroupePaie)_litGroupe(action, null, SourceDADSU_Cahier.Etablissement, noeudEtablissement, groupeDeclaration, rubriquesCachedEtablissement, null, null,
+         RubriqueGroupePaie groupeEtablissement = _litGroupe(action, null, SourceDADSU_Cahier.Etablissement, noeudEtablissement, groupeDeclaration, rubriquesCachedEtablissement, null, null,
             rubriqueCachedEtablissement);
          _etablissementEnCours = null;
 
@@ -224,7 +224,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
          SxxGroupe groupeChampsTotalEnvoi = _getNoeudTotalEnvoi();
 
          // The totals hang under the issuer group, not the declaration.
-         RubriqueGroupePaie groupeTotalEnvoi = (RubriqueGroupePaie)_litGroupe(action, null, SourceDADSU_Cahier.TotalEnvoi, groupeChampsTotalEnvoi, groupeEmetteur, rubriquesCachedTotalEnvoi, null, null,
+         RubriqueGroupePaie groupeTotalEnvoi = _litGroupe(action, null, SourceDADSU_Cahier.TotalEnvoi, groupeChampsTotalEnvoi, groupeEmetteur, rubriquesCachedTotalEnvoi, null, null,
             _getRubriqueGroupeTotalEnvoiPourLecture(rubriquesCachedTotalEnvoi, groupeEmetteur.InstanceId));
 
          if (groupeTotalEnvoi == null) return;

@@ -43,7 +43,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
             if (avecCommit)
             {
-                using (UbiTransactionScope ubiTrans = new UbiTransactionScope((UbiMainManager)MainManager))
+                using (UbiTransactionScope ubiTrans = new UbiTransactionScope(MainManager))
                 {
                     // The send total is saved last, under the sender group, after all other
                     // sections.
@@ -184,7 +184,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             {
                 // The status change and the header item update are committed together in one
                 // transaction.
-                using (UbiTransactionScope ubiTrans = new Valdera.Kernel.Meta.UbiTransactionScope((UbiMainManager)mainManager))
+                using (UbiTransactionScope ubiTrans = new Valdera.Kernel.Meta.UbiTransactionScope(mainManager))
                 {
                     _flagueEnvoiDADSUHorsCommit(dadsu, mainManager, modeReel, errorContainer);
                     ubiTrans.Commit(errorContainer, true);
@@ -468,7 +468,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
             // A parent is always copied before its children, because the copy of a group is
             // recorded just after it is created and before its children are walked.
-            Guid? instanceIdDADSUParent = groupe.IdParent.HasValue ? dadsuParents[groupe.IdParent.Value] : (Guid?)null ;
+            Guid? instanceIdDADSUParent = groupe.IdParent.HasValue ? dadsuParents[groupe.IdParent.Value] : null;
 
             Guid instanceIdGroupeCopie = _dupliqueDADSURubriqueGroupe(groupe, dadsuCopie, instanceIdDADSUGroupe,
                                                                 instanceIdDADSUObjetPaie, instanceIdDADSUParent);
@@ -510,7 +510,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             Dictionary<Guid, Guid> instanceIdDADSUGroupes = args.CorrespondancesIdDADSUGroupes;
             Dictionary<Guid, Guid> instanceIdDADSUParents = args.CorrespondancesIdDADSUParents;
             // Each root group and its subtree are committed in their own transaction.
-            using (UbiTransactionScope ubiTrans = new UbiTransactionScope((UbiMainManager)MainManager))
+            using (UbiTransactionScope ubiTrans = new UbiTransactionScope(MainManager))
             {
                 _annuleRemplaceGroupe(groupeCached, groupe as RubriqueGroupePaie, dadsuCopie, instanceIdDADSUObjets,
                                       instanceIdDADSUGroupes, instanceIdDADSUParents);
@@ -526,7 +526,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             Dictionary<Guid, Guid> instanceIdDADSUObjets = DupliqueDADSUObjets(dadsuCopie);
 
             Dictionary<Guid, Guid> instanceIdDADSUGroupes = new Dictionary<Guid, Guid>();
-            using (UbiTransactionScope ubiTrans = new UbiTransactionScope((UbiMainManager)MainManager))
+            using (UbiTransactionScope ubiTrans = new UbiTransactionScope(MainManager))
             {
                 List<IDADSUGroupe> dadsuGroupes = PaieQueriesHelper.GetDADSUGroupes(DADSUStockee, MainManager);
                 foreach(IDADSUGroupe dadsuGroupe in dadsuGroupes)

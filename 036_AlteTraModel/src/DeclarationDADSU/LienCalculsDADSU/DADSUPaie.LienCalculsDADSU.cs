@@ -233,7 +233,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 			{
 				// The finally block resets the progress display and turns validations back on,
 				// even after an early return or an exception.
-				this.SetProgression((byte) asyncProgress);
+				this.SetProgression(asyncProgress);
 				this.DoValidations = false;
 
 				// Declarations stored with an internal version below 2 are migrated first; if the

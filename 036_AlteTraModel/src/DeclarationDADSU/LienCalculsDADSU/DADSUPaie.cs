@@ -633,7 +633,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         {
             if (noeud.Numero == "S30.G01.00")
             {
-                rubriqueGroupe.ForceValeur("S30.G01.00.019", ((IPersonne)this._salarieEnCours).Code);
+                rubriqueGroupe.ForceValeur("S30.G01.00.019", _salarieEnCours.Code);
             }
             else if (noeud.Numero == "S40.G01.00")
             {

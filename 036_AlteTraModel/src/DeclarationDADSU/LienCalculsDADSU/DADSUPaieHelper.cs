@@ -1786,7 +1786,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             // Supprime tous les anciens objets invalides
             foreach (IDADSUSalariePeriodeActivite obj in toDelete)
             {
-                ((UbiTransactable)obj).Delete();
+                obj.Delete();
             }
 
             // Applique les nouveaux
@@ -1834,7 +1834,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
             foreach (IDADSUSalariePeriodeInactivite obj in toDelete)
             {
-                ((UbiTransactable)obj).Delete();
+                obj.Delete();
             }
         }
 
@@ -1900,7 +1900,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             // Supprime tous les anciens objets invalides
             foreach (IDADSUSalarieContratOrganisme obj in toDelete)
             {
-                ((UbiTransactable)obj).Delete();
+                obj.Delete();
             }
 
             // Ajoute les objets DADSUSalarieContratOrganismePeriode corrects

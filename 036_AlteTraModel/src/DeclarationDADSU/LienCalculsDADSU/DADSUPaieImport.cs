@@ -978,8 +978,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                         if (
                             (activite.MotifDebut == fActivite.MotifDebut) &&
                             (activite.MotifFin == fActivite.MotifFin) &&
-                            ((UbiValue)activite.DateDebut == (UbiValue)UbiDate.FromNullableDateTime(DADSUDateHelper.StringToNullableDateTime(fActivite.DateDebut))) &&
-                            ((UbiValue)activite.DateFin == (UbiValue)UbiDate.FromNullableDateTime(DADSUDateHelper.StringToNullableDateTime(fActivite.DateFin)))
+                            (activite.DateDebut == UbiDate.FromNullableDateTime(DADSUDateHelper.StringToNullableDateTime(fActivite.DateDebut))) &&
+                            (activite.DateFin == UbiDate.FromNullableDateTime(DADSUDateHelper.StringToNullableDateTime(fActivite.DateFin)))
                         )
                         {
                             periodeActivite = fActivite;
@@ -1173,8 +1173,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                                         string codeInactivite = GetCodeInactivite(fActivite.Motif);
                                         if (
                                             (periode.Motif == codeInactivite) &&
-                                            ((UbiValue)periode.DateDebut == (UbiValue)UbiDate.FromNullableDateTime(DADSUDateHelper.StringToNullableDateTime(fActivite.DateDebut))) &&
-                                            ((UbiValue)periode.DateFin == (UbiValue)UbiDate.FromNullableDateTime(DADSUDateHelper.StringToNullableDateTime(fActivite.DateFin)))
+                                            (periode.DateDebut == UbiDate.FromNullableDateTime(DADSUDateHelper.StringToNullableDateTime(fActivite.DateDebut))) &&
+                                            (periode.DateFin == UbiDate.FromNullableDateTime(DADSUDateHelper.StringToNullableDateTime(fActivite.DateFin)))
                                         )
                                         {
                                             periodeInactivite = fActivite;

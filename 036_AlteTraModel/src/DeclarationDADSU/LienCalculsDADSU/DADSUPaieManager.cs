@@ -59,7 +59,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         private static MessageDADSU_Cahier? _messageDADSUNullableToMessageDADSU_CahierNullable(MessageDADSU? message)
         {
             // Keeps null as null; only a present value goes through the conversion.
-            return message.HasValue ? (MessageDADSU_Cahier)message.Value : (MessageDADSU_Cahier?)null;
+            return message.HasValue ? (MessageDADSU_Cahier)message.Value : null;
         }
         // ReSharper restore InconsistentNaming
 

@@ -228,7 +228,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             // for the same employee reuse the current state, even if the dates differ.
             if(_currentSalarieObjetPaie == null  || _currentSalarieObjetPaie.InstanceId != idSalarie)
             {
-                _currentSalarieObjetPaie = (ISalarie) MainManager.SalariesManager.GetSalarieByPK(idSalarie);
+                _currentSalarieObjetPaie = MainManager.SalariesManager.GetSalarieByPK(idSalarie);
                 // The final false argument is passed through as is. The state is built from the
                 // employee's current position record.
                 _initSalarieEnCours(_currentSalarieObjetPaie, _currentSalarieObjetPaie.SalariePoste, debut, fin, false);
@@ -502,11 +502,11 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             // per key.
             if (rubriqueNature == null)
             {
-                rubriqueGroupeEnCours = new RubriqueGroupePaie(this, _dadsuStockee, idObjetPaie, (RubriqueGroupe)parent, noeud, debutPeriode, finPeriode, cle);
+                rubriqueGroupeEnCours = new RubriqueGroupePaie(this, _dadsuStockee, idObjetPaie, parent, noeud, debutPeriode, finPeriode, cle);
             }
             else
             {
-                rubriqueGroupeEnCours = new RubriqueGroupeNaturePaie(this, _dadsuStockee, idObjetPaie, (RubriqueGroupe)parent, noeud, debutPeriode, finPeriode, cle);
+                rubriqueGroupeEnCours = new RubriqueGroupeNaturePaie(this, _dadsuStockee, idObjetPaie, parent, noeud, debutPeriode, finPeriode, cle);
             }
 
             // The employee group forces the employee's code into its identifier entry. The

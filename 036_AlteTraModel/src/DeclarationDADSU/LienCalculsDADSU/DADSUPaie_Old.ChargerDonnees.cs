@@ -86,14 +86,14 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             }
             else
                 if (ds != null)
-                    ((UbiTransactable)ds).Delete();
+                    ds.Delete();
         }
 
         private void _prepareGenerationLotSalaries(List<ISalarie> salaries, List<Guid> guidEtablissementsInclus,
             List<Guid> guidEtablissementsUtilises)
         {
             int i = 0;
-            using (UbiTransactionScope ts = new UbiTransactionScope((UbiMainManager)MainManager))
+            using (UbiTransactionScope ts = new UbiTransactionScope(MainManager))
             {
                 // Works on the front of the list and removes each employee once prepared, so the
                 // caller's list shrinks by at most _seuilDecoupage per call; the caller loops
@@ -124,7 +124,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 salaries = MainManager.DeclarationDADSUManager.GetSalariesDADSUFraction(guidEtablissementsInclus, i, _dadsuStockee);
             }
             // Salaries deja ajoutes (on supprime)
-            using (UbiTransactionScope ts = new UbiTransactionScope((UbiMainManager)MainManager))
+            using (UbiTransactionScope ts = new UbiTransactionScope(MainManager))
             {
                 // Removes previously declared employee rows whose employee is no longer in the
                 // list, so that a regeneration drops them.
@@ -134,7 +134,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                         ISalarie salarie = ds.SalarieDADSU.Salarie;
                         ISalarie aConserver = salaries.Find((item) => item == salarie);
                         if (aConserver == null)
-                            ((UbiTransactable)ds).Delete();
+                            ds.Delete();
                     }
                 ts.Commit();
             }
@@ -167,24 +167,24 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                 else
                 {
                     #region Create
-                    using (UbiTransactionScope ts = new UbiTransactionScope((UbiMainManager)MainManager))
+                    using (UbiTransactionScope ts = new UbiTransactionScope(MainManager))
                     {
                         if (Mode == DADSUMode.Generation_Standard)
                         {
                             // On supprime les etablissements deja ajoutes
                             foreach (IDADSUEtablissement dsa in _dadsuStockee.DADSUEtablissements)
                                 if (dsa.Declare == DeclareEnum.Oui)
-                                    ((UbiTransactable)dsa).Delete();
+                                    dsa.Delete();
                             foreach (IDADSUSalarie ds in _dadsuStockee.DADSUSalaries)
                                 if (ds.Declare == DeclareEnum.Oui)
-                                    ((UbiTransactable)ds).Delete();
+                                    ds.Delete();
                         }
                         ts.Commit();
                     }
 
                     List<Guid> guidEtablissementsInclus = null;
                     List<Guid> guidEtablissementsUtilises = new List<Guid>();
-                    using (UbiTransactionScope ts = new UbiTransactionScope((UbiMainManager)MainManager))
+                    using (UbiTransactionScope ts = new UbiTransactionScope(MainManager))
                     {
                         _prepareGenerationEtablissements(ref guidEtablissementsInclus);
                         ts.Commit();
@@ -194,7 +194,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                     if ((_dadsuStockee.TypeDeclaration != TypeDeclarationDADSU.Neant) && (_dadsuStockee.Message != MessageDADSU.HonorairesSeuls))
                         _prepareGenerationSalaries(guidEtablissementsInclus, guidEtablissementsUtilises);
 
-                    using (UbiTransactionScope ts = new UbiTransactionScope((UbiMainManager)MainManager))
+                    using (UbiTransactionScope ts = new UbiTransactionScope(MainManager))
                     {
                         if ((_dadsuStockee.TypeDeclaration != TypeDeclarationDADSU.Neant) &&
                             ((_dadsuStockee.Message == MessageDADSU.Complete) || (_dadsuStockee.Message == MessageDADSU.TDS) ||
@@ -203,7 +203,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                         ts.Commit();
                     }
 
-                    using (UbiTransactionScope ts = new UbiTransactionScope((UbiMainManager)MainManager))
+                    using (UbiTransactionScope ts = new UbiTransactionScope(MainManager))
                     {                    
                         // Unused establishments are cleaned only when the declaration is not
                         // restricted to one establishment.

@@ -217,7 +217,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
         protected IDADSU DubliqueDADSU(TypeDeclarationDADSU typeDeclarationDuplique)
         {
             IDADSU dadsuAR = null;
-            using (UbiTransactionScope uts = new UbiTransactionScope(MainManager as UbiMainManager))
+            using (UbiTransactionScope uts = new UbiTransactionScope(MainManager))
             {
                 // Null is passed so that no existing declaration is excluded, which places the
                 // copy after the stored declaration itself.
@@ -263,7 +263,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             // are dropped from the copy.
             List<Guid> listeIdsBenefHonoraires = PaieQueriesHelper.GetAllIdBeneficiairesDADSU(MainManager);
             //Etablissements, honoraires
-            using (UbiTransactionScope uts = new UbiTransactionScope(MainManager as UbiMainManager))
+            using (UbiTransactionScope uts = new UbiTransactionScope(MainManager))
             {
                 foreach (IDADSUEtablissement dadsuEtablissement in _dadsuStockee.DADSUEtablissements)
                 {
@@ -281,7 +281,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
                             dadsuHonoraires.IdBeneficiaireDADSU = dadsuHonorairesSource.IdBeneficiaireDADSU;
                             dadsuHonoraires.Declare = dadsuHonorairesSource.Declare;
 
-                            ((IHonoraireValeurDADSU)dadsuHonoraires).AddValeurs(dadsuHonorairesSource);
+                            dadsuHonoraires.AddValeurs(dadsuHonorairesSource);
 
                             dadsuObjets.Add(dadsuHonorairesSource.InstanceId, dadsuHonoraires.InstanceId);
                         }
@@ -293,7 +293,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
             //Honoraires déclarés
             List<Guid> listeIdsHonorairesDADSU = PaieQueriesHelper.GetAllIdHonorairesDADSU(MainManager);
-            using (UbiTransactionScope uts = new UbiTransactionScope(MainManager as UbiMainManager))
+            using (UbiTransactionScope uts = new UbiTransactionScope(MainManager))
             {
                 foreach (IDADSUHonoraireDeclare dadsuHonoraireDeclareSource in _dadsuStockee.DADSUHonorairesDeclares)
                 {
@@ -317,7 +317,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             {
                 // Each salarie is copied in its own transaction, so a failure part way leaves the
                 // salaries already committed in place.
-                using (UbiTransactionScope uts = new UbiTransactionScope(MainManager as UbiMainManager))
+                using (UbiTransactionScope uts = new UbiTransactionScope(MainManager))
                 {
                     IDADSUSalarie dadsuSalarie = dadsuAR.AddSalariesDADSU(dadsuSalarieSource.SalarieDADSU);
                     dadsuSalarie.Declare = dadsuSalarieSource.Declare;
@@ -401,7 +401,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             {
                 foreach (IDADSUGroupe dadsuGroupeEntete in _dadsuStockee.DADSUGroupes)
                 {
-                    using (UbiTransactionScope uts = new UbiTransactionScope(MainManager as UbiMainManager))
+                    using (UbiTransactionScope uts = new UbiTransactionScope(MainManager))
                     {
                         IDADSUGroupe dadsuGroupeARA = MainManager.DeclarationDADSUManager.CreateDADSUGroupe();
                         dadsuGroupeARA.IdDADSU = dadsuAR.InstanceId;
@@ -419,7 +419,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             }
             else
             {
-                using (UbiTransactionScope uts = new UbiTransactionScope(MainManager as UbiMainManager))
+                using (UbiTransactionScope uts = new UbiTransactionScope(MainManager))
                 {
                     foreach (IDADSURubrique dadsuRubrique in _dadsuStockee.DADSURubriques)
                     {

@@ -76,10 +76,10 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             {
                 // The cast to UbiValue makes the null test apply to the value itself; a null start
                 // always takes the payslip start.
-                if ((UbiValue)dateDebut == null || dateDebut > bulletin.DateDebut)
+                if (dateDebut == null || dateDebut > bulletin.DateDebut)
                 { dateDebut = bulletin.DateDebut; }
                 // Same rule for the end: null or an earlier end is replaced by the payslip end.
-                if ((UbiValue)dateFin == null || dateFin < bulletin.DateFin)
+                if (dateFin == null || dateFin < bulletin.DateFin)
                 { dateFin = bulletin.DateFin; }
             }
         }

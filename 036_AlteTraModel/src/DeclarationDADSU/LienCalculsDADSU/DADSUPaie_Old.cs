@@ -335,7 +335,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             // handler can move it forward by ref, so later data items land after the subgroup
             // occurrences it has inserted.
             int positionRubriqueEnfant = -1;
-            foreach (var enfant in (parent as RubriqueBase).RubriqueCahierTechnique.Enfants)
+            foreach (var enfant in parent.RubriqueCahierTechnique.Enfants)
             {
                 positionRubriqueEnfant++;
                 var donneeCahier = enfant as SxxDonnee;

@@ -44,7 +44,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
 
         public IPaieTransactable Employeur => MainManager.DeclarationDSIJManager.GetEmployeurPourSalarieDSIJ(Salarie);
 
-        private IPaieMainManager MainManager => ((IPaieTransactable)DSIJStockee).MainManager;
+        private IPaieMainManager MainManager => DSIJStockee.MainManager;
 
         /// <summary>
         /// Construit l'attestation : en-tête, émetteur et interlocuteur, puis le salarié avec ses

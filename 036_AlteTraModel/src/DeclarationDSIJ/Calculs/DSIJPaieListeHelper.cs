@@ -255,7 +255,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
             /// </summary>
             public void Delete()
             {
-                ((UbiTransactable)_dsij).Delete();
+                _dsij.Delete();
             }
 
         }

@@ -113,14 +113,14 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
 
             if ((null != dsijOrigine.DSIJArret) && (null == dsijDestination.DSIJArret))
             {
-                IDSIJArret arret = ((IPaieTransactable)dsijDestination).MainManager.DeclarationDSIJManager.CreateDSIJArret();
+                IDSIJArret arret = dsijDestination.MainManager.DeclarationDSIJManager.CreateDSIJArret();
                 arret.IdDSIJ = dsijDestination.InstanceId;
             }
             _dupliqueArret(dsijOrigine.DSIJArret, dsijDestination.DSIJArret);
 
             if ((null != dsijOrigine.DSIJSubrogation) && (null == dsijDestination.DSIJSubrogation))
             {
-                IDSIJSubrogation subrogation = ((IPaieTransactable)dsijDestination).MainManager.DeclarationDSIJManager.CreateDSIJSubrogation();
+                IDSIJSubrogation subrogation = dsijDestination.MainManager.DeclarationDSIJManager.CreateDSIJSubrogation();
                 subrogation.IdDSIJ = dsijDestination.InstanceId;
             }
             _dupliqueSubrogation(dsijOrigine.DSIJSubrogation, dsijDestination.DSIJSubrogation);
@@ -177,7 +177,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
             using (PaieLogTemps logTemps = PaieLogTemps.NewInstance("Duplication DSIJ", "Duplication"))
             {
                 IDSIJ dsijDestination = null;
-                using (UbiTransactionScope transactionScope = new UbiTransactionScope((UbiMainManager)paieMainManager))
+                using (UbiTransactionScope transactionScope = new UbiTransactionScope(paieMainManager))
                 {
                     dsijDestination = paieMainManager.DeclarationDSIJManager.CreateDSIJ();
                     // Its required parts (employee, emitter, employer, attached establishment; the stoppage is copied below), attached by its id.
@@ -307,7 +307,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs
         /// </summary>
         public void Sauver(bool flagEnvoi, ref UbiErrorContainer errorContainer)
         {
-            using (UbiTransactionScope transaction = new UbiTransactionScope((UbiMainManager)_paieMainManager))
+            using (UbiTransactionScope transaction = new UbiTransactionScope(_paieMainManager))
             {
                 using (PaieLogTemps logTemps = PaieLogTemps.NewInstance("Sauvegarde DSIJ", "Update and insert objects"))
                 {

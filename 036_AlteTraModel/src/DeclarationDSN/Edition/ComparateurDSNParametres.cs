@@ -197,11 +197,11 @@ namespace AlteTra.Model.DeclarationDSN.Edition
             ListeSxxBases sxxBasesCahier = null;
             if (_dsnPaieManager != null)
             {
-                sxxBasesCahier = ((DADSUBase)_dsnPaieManager.Dsn).ListeRubriquesCahierTechnique;
+                sxxBasesCahier = _dsnPaieManager.Dsn.ListeRubriquesCahierTechnique;
             }
             else if (_dsnCahierTechnique != null)
             {
-                sxxBasesCahier = ((DADSUBase)_dsnCahierTechnique).ListeRubriquesCahierTechnique;
+                sxxBasesCahier = _dsnCahierTechnique.ListeRubriquesCahierTechnique;
             }
             if (sxxBasesCahier != null)
             {

@@ -102,7 +102,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         public IDSNAncetre CreerDSN(IPaieMainManager mainManager, ref UbiErrorContainer errorContainer)
         {
             IDSNAncetre dsn = null;
-            using (UbiTransactionScope transactionScope = new UbiTransactionScope((UbiMainManager)mainManager))
+            using (UbiTransactionScope transactionScope = new UbiTransactionScope(mainManager))
             {
                 switch (_nature)
                 {
@@ -116,8 +116,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                             _date, _dateEcheance, _typeDeclaration, _champDeclaration, 
                             _idObjectPaie, 
                             _numeroFraction, _nombreFractions, 
-                            _premiereFraction == null ? (Int64?)null : _premiereFraction.numeroOrdreDsnCree,
-                            _premiereFraction == null ? (Guid?)null : _premiereFraction.InstanceIdDsnCree,
+                            _premiereFraction == null ? null : _premiereFraction.numeroOrdreDsnCree,
+                            _premiereFraction == null ? null : _premiereFraction.InstanceIdDsnCree,
                             _idDsnReference,
                             mainManager);
                         break;

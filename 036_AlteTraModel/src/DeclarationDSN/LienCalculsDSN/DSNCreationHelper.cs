@@ -171,7 +171,7 @@ public static class DSNCreationHelper
             versionDsnCahier = DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager, true);
         }
 
-        using UbiTransactionScope trans = new((UbiMainManager)mainManager);
+        using UbiTransactionScope trans = new(mainManager);
         // Création déclarations si besoin
         UbiList<IEtablissement> etablissements = mainManager.DossierManager.GetAllEtablissements();
         int nbreEtablissementTraites = 0;

@@ -197,7 +197,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             List<string> listeCodesFormatComplement = new List<string>();
             List<string> listeCodesType = new List<string>();
 
-            var tableCtp = ((DADSUBase)dsn).GetTableByNumero("S21.G00.23.001");
+            var tableCtp = dsn.GetTableByNumero("S21.G00.23.001");
             try
             {
                 var codesctp = dsn.GetXmlCodesTypes();

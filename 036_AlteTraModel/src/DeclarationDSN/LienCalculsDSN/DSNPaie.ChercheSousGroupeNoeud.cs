@@ -443,7 +443,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
     /// <returns></returns>
     protected DSNRubriqueGroupePaie AjouteGroupeAvecCle(DSNPaieParametres parametres, DateTime? debutPeriode, DateTime? finPeriode, ClesNatureUniteComplementaire cles, string codeRubriquePaie = null)
     {
-      return AjouteGroupeAvecCle((List<string>)null, parametres, debutPeriode, finPeriode, cles, codeRubriquePaie);
+      return AjouteGroupeAvecCle(null, parametres, debutPeriode, finPeriode, cles, codeRubriquePaie);
     }
 
     /// <summary>

@@ -110,7 +110,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// </summary>
         public void Enregistrer(ref UbiErrorContainer errorContainer)
         {
-            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)MainManager))
+            using (UbiTransactionScope scope = new UbiTransactionScope(MainManager))
             {
                 foreach (RubriqueBase racine in ListeRubriquesGenerees_Arbre)
                 {
@@ -299,7 +299,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         protected void UpdateDSNStockeeRegime(UbiErrorContainer errorContainer)
         {
             string regimeMaladie = DSNRubriqueDonneeContratTravail.GetRegime(this, DSNStockee.Date.EndOfMonth);
-            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)MainManager))
+            using (UbiTransactionScope scope = new UbiTransactionScope(MainManager))
             {
                 DSNStockee.Regime = regimeMaladie == CodeRegimeMaladieAgricole ? RegimeDeclarationDSN.Agricole : RegimeDeclarationDSN.General;
                 scope.Commit(errorContainer, true);

@@ -202,7 +202,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             DSNGroupeCached groupeCached = DSNPaieHelper.GetDSNGroupeCachedTotalEnvoi(groupesCached, true);
             ListDSNGroupesCached listeGroupes = null;
             ListDSNRubriquesCached listeRubriques = null;
-            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)MainManager))
+            using (UbiTransactionScope scope = new UbiTransactionScope(MainManager))
             {
                 DSNRubriqueGroupePaie groupe;
                 if (Mode == DADSUMode.Generation)
@@ -260,7 +260,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             UbiDate fin = new UbiDate(FinPeriode);
             foreach (ISalarie salarie in _getSalariesADeclarer(idSalaries))
             {
-                using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)MainManager))
+                using (UbiTransactionScope scope = new UbiTransactionScope(MainManager))
                 {
                     _dsnGroupeSalarieEnCours = _getOuCreeDSNGroupeSalarie(salarie);
                     SetCurrentSalarieFromId(salarie.InstanceId, debut, fin, true);

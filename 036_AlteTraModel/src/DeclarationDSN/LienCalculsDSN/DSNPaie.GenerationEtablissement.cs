@@ -212,7 +212,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             // only the values flagged for rate regularisation are kept. A line with no flagged
             // value keeps all its values rather than becoming empty. This replaces Valeurs on the
             // filtered line, which may be the same instance as the stored line.
-            if ((rubrique as AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees.DSNRubriqueDonneePaie)?.Numero == "S21.G00.81.007" &&
+            if (rubrique?.Numero == "S21.G00.81.007" &&
                 !String.IsNullOrEmpty(natureGroupe) && !String.IsNullOrEmpty(natureGroupeParent) &&
                 _codesRubriquesPaieRegularisationTauxCotisation.ContainsKey(natureGroupe + "-" + natureGroupeParent))
             {

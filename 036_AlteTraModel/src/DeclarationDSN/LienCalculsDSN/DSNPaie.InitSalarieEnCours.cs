@@ -54,7 +54,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             KeyPayslipCurrentKey = null;
             // Computed before the payslips are loaded, because the monthly branch uses this
             // due-date value to offset the period for PASRAU.
-            EcheanceExigibiliteSalarieEnCours = DSNPaieHelper.GetEcheanceExigibiliteSalarie((IEtablissement) null,  salarie, fin, MainManager);
+            EcheanceExigibiliteSalarieEnCours = DSNPaieHelper.GetEcheanceExigibiliteSalarie(null,  salarie, fin, MainManager);
 
             // Bulletins
             if ((Mode != DADSUMode.EnvoyeDSN) || (avecBulletins))

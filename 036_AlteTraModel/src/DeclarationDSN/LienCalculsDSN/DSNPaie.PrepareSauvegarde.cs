@@ -118,7 +118,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             {
                 // A null first key creates a group only if the parent does not already hold a
                 // child with this node's number. This prevents a duplicate keyless group.
-                if (listeCles[0] != null || !((List<RubriqueGroupe>)parent.GroupesEnfantsDuplicationOuSauvegarde).Exists((RubriqueGroupe item) => item.Numero == noeud.Numero))
+                if (listeCles[0] != null || !parent.GroupesEnfantsDuplicationOuSauvegarde.Exists((RubriqueGroupe item) => item.Numero == noeud.Numero))
                 {
                     retour.Add(_litGroupe(_actionLecture.Actualisation, sourceInitiale, noeud, parent, null, 
                         groupesCachedActualisation, rubriquesCachedActualisation, 
@@ -404,7 +404,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     // themselves deleted still reaches rubriqueGroupe.
                     for (DSNRubriqueGroupePaie r = rubGrpSup.ParentGroupeSupprime; 
                         r != null; 
-                         r = r.Parent != null ? r.Parent as DSNRubriqueGroupePaie: r.ParentGroupeSupprime as DSNRubriqueGroupePaie)
+                         r = r.Parent != null ? r.Parent as DSNRubriqueGroupePaie: r.ParentGroupeSupprime)
                     {
                         // The walk stops as soon as a step changes to a source that the ancestor
                         // would not save. A deleted group under a different source branch is
@@ -493,7 +493,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             ListDSNRubriquesCached rubriquesEnfantsCached = null;
             // The children save, the merge of URSSAF payments and the storing of payments share
             // one transaction, committed last.
-            using (UbiTransactionScope um = new UbiTransactionScope((UbiMainManager)MainManager))
+            using (UbiTransactionScope um = new UbiTransactionScope(MainManager))
             {
                 // The cached children are loaded only in Actualisation mode. In other modes they
                 // stay null, so no leftover cleanup happens.
@@ -564,7 +564,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 if (versementsOpsEtablissement.Count > 0)
                     foreach (IVersementOpsDSN vOp in versementsOpsEtablissement)
                     {
-                        ((UbiTransactable)vOp).Delete();
+                        vOp.Delete();
                     }
             }
 

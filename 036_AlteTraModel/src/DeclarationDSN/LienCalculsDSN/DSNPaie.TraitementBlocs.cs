@@ -608,7 +608,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// </summary>
         public static void FlagueEnvoiDSN(IDSNAncetre dsn, AlteTra.Model.Main.IPaieMainManager mainManager, bool envoiReel, UbiErrorContainer errorContainer)
         {
-            using (Valdera.Kernel.Meta.UbiTransactionScope scope = new Valdera.Kernel.Meta.UbiTransactionScope((Valdera.Kernel.Meta.UbiMainManager)mainManager))
+            using (Valdera.Kernel.Meta.UbiTransactionScope scope = new Valdera.Kernel.Meta.UbiTransactionScope(mainManager))
             {
                 dsn.FlagueStatut(envoiReel ? StatutDSN.Envoyee : StatutDSN.EnCours, true);
                 scope.Commit(errorContainer, true);

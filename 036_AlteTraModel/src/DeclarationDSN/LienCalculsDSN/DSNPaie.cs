@@ -510,7 +510,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             // does not also implement ICalculDonnee.
             if (this.ListeElementsRubriques == null)
             {
-                ListeElementsRubriques = ((CalculDonnee)calculDsn).GetListeElementsRubriques();
+                ListeElementsRubriques = calculDsn.GetListeElementsRubriques();
             }
             return ListeElementsRubriques;
         }

@@ -588,7 +588,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             // Every employee is processed inside one transaction that is committed only after the
             // whole loop. An exception in any employee leaves the scope without Commit, so no
             // contract from this run is kept.
-            using (var transaction = new UbiTransactionScope((UbiMainManager)mainManager))
+            using (var transaction = new UbiTransactionScope(mainManager))
             {
                 foreach (ISalarie salarie in mainManager.SalariesManager.GetAllSalaries())
                 {

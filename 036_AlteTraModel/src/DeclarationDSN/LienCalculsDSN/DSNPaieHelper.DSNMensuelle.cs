@@ -485,7 +485,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
             // Like the list-based reader, an existing rubric with an empty value is defaulted
             // to UneSeule.
-            return _getTypeEcheanceDeclaration((string)variable.Valeur);
+            return _getTypeEcheanceDeclaration(variable.Valeur);
         }
 
         /// <summary>

@@ -275,7 +275,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         {
             // Creating the settings row and setting both dates happen in a single transaction, so
             // partial settings are never committed.
-            using (var tran = new Valdera.Kernel.Meta.UbiTransactionScope((Valdera.Kernel.Meta.UbiMainManager)mainManager))
+            using (var tran = new Valdera.Kernel.Meta.UbiTransactionScope(mainManager))
             {
 
                 if (mainManager.DeclarationDSNManager.ParametrageDSNCVAE == null)
@@ -283,8 +283,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     mainManager.DeclarationDSNManager.CreateParametrageDSNCVAE();
                 }
                 // A null argument clears the stored date rather than leaving it unchanged.
-                mainManager.DeclarationDSNManager.ParametrageDSNCVAE.DateDebut = debut.HasValue ? new UbiDate(debut.Value) : (UbiDate)null;
-                mainManager.DeclarationDSNManager.ParametrageDSNCVAE.DateFin = fin.HasValue ? new UbiDate(fin.Value) : (UbiDate)null;
+                mainManager.DeclarationDSNManager.ParametrageDSNCVAE.DateDebut = debut.HasValue ? new UbiDate(debut.Value) : null;
+                mainManager.DeclarationDSNManager.ParametrageDSNCVAE.DateFin = fin.HasValue ? new UbiDate(fin.Value) : null;
 
                 tran.Commit();
             }

@@ -468,7 +468,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             public string TypeDsnMensuelleLabel
             {
                 get { return PaieUbiquisHelper.GetLabelFromEnum(_typeDsnMensuelle); }
-                set { _typeDsnMensuelle = (TypeDeclarationDSNEtablissement)PaieUbiquisHelper.GetEnumFromLabel(typeof (TypeDeclarationDSNEtablissement), value as string); }
+                set { _typeDsnMensuelle = (TypeDeclarationDSNEtablissement)PaieUbiquisHelper.GetEnumFromLabel(typeof (TypeDeclarationDSNEtablissement), value); }
             }
 
             /// <summary>
@@ -732,7 +732,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     // GetEtablissementDADSURubrique renvoie null quand la donnée n'est pas renseignée.
                     if (_valeurNbJoursAnnuel != null)
                     {
-                        ((UbiTransactable)_valeurNbJoursAnnuel).Delete();
+                        _valeurNbJoursAnnuel.Delete();
                     }
                 }
                 else
@@ -763,7 +763,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     // GetEtablissementDADSURubrique renvoie null quand la donnée n'est pas renseignée. 
                     if (_valeurTypeDSNMensuelle != null)
                     {
-                        ((UbiTransactable)_valeurTypeDSNMensuelle).Delete();
+                        _valeurTypeDSNMensuelle.Delete();
                     }
                 }
                 else
@@ -794,7 +794,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     // GetEtablissementDADSURubrique renvoie null quand la donnée n'est pas renseignée. 
                     if (_valeurTypeEcheanceDeclaration != null)
                     {
-                        ((UbiTransactable)_valeurTypeEcheanceDeclaration).Delete();
+                        _valeurTypeEcheanceDeclaration.Delete();
                     }
                 }
                 else
@@ -820,7 +820,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             {
                 // The CVAE flag is saved in its own transaction and committed only when the
                 // establishment is found by its code. An unknown code leaves nothing committed.
-                using (var tracePerfUbi = new UbiTransactionScope((UbiMainManager)mainManager))
+                using (var tracePerfUbi = new UbiTransactionScope(mainManager))
                 {
                     IEtablissement etab = mainManager.DossierManager.GetEtablissementBySK(_code);
 

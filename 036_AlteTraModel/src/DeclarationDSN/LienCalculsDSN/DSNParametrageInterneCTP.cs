@@ -259,7 +259,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     TypeElementCalculDonneeEnum typeDonnee = (TypeElementCalculDonneeEnum)type;
                     // Type 0 stands for a base. The other values are compared against named enum
                     // members, and an unlisted number sets no flag.
-                    if (((short)typeDonnee) == 0)
+                    if (typeDonnee == 0)
                         avecBase = true;
                     else if (typeDonnee == TypeElementCalculDonneeEnum.MontantSalarial)
                         avecMontantSalarial = true;

@@ -154,7 +154,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         public Guid IdDSNGroupeSalarieContratTravail { get; set; } = Guid.Empty;
 
         public DSNPeriodeContrat()
-            : this(null, null, null, (DateTime?)null, (DateTime?)null, (DateTime?)null, null)
+            : this(null, null, null, null, null, (DateTime?)null, null)
         {
         }
 
@@ -362,7 +362,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                             // The stored value is the current entry's number, not the previous
                             // one's.
                             historiqueNumeroContratPrecedent.DateFinValidite = salarieContratTravailDSNPrecedent != null && salarieContratTravailDSNPrecedent.DateDebut != null ? salarieContratTravailDSNPrecedent.DateDebut.AddDays(-1) : null;
-                            historiqueNumeroContratPrecedent.Valeur = new UbiVariant((UbiMainManager)mainManager, 4L, salarieContratTravailDSNPeriode.NumeroContrat);
+                            historiqueNumeroContratPrecedent.Valeur = new UbiVariant(mainManager, 4L, salarieContratTravailDSNPeriode.NumeroContrat);
                             salarieContratTravailDSN.SalarieContratTravailDSNHistoriques.Add(historiqueNumeroContratPrecedent);
                         }
                     }

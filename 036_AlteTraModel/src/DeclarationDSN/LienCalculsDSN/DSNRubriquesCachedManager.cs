@@ -102,7 +102,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
             #region Purge
             // All the deletions run in one transaction. They are only committed together at the
             // end, and any errors go to errorContainer.
-            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)mainManager))
+            using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
             {
                 _purgeDSNGroupeEnvoi(dsn);
                 _purgeDSNGroupesDeclarations(dsn);
@@ -692,7 +692,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                 return;
 
             #region Ajout et création transaction
-            using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)mainManager))
+            using (UbiTransactionScope scope = new UbiTransactionScope(mainManager))
             {
                 // Marks the declaration as initialised from calculation. The modification time is
                 // the machine's local time.

@@ -162,8 +162,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
         /// <summary>
         /// The declaration carries amounts without sign.
         /// </summary>
-        public decimal? MontantAssiettePourDSN => MontantAssietteSigne.HasValue ? Math.Abs(MontantAssietteSigne.Value) : (decimal?)null;
-        public decimal? MontantCotisationPourDSN => MontantCotisationSigne.HasValue ? Math.Abs(MontantCotisationSigne.Value) : (decimal?)null;
+        public decimal? MontantAssiettePourDSN => MontantAssietteSigne.HasValue ? Math.Abs(MontantAssietteSigne.Value) : null;
+        public decimal? MontantCotisationPourDSN => MontantCotisationSigne.HasValue ? Math.Abs(MontantCotisationSigne.Value) : null;
 
         /// <summary>
         /// Only codes whose descriptive shows a rate give one (AT or transport rate).

@@ -798,7 +798,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 				}
 
 				// Recherche d'abord les organisme dans les etablissements.
-				InfosOps organismeOps = GetEtablissementInfosOps(etablissementsInfosOpsCached, etablissementPayeur, versementOps, UbiDate.FromNullableDateTime(((AlteTra.CalculsDADSU.Main.DADSUBase)dsn).FinPeriode), dsn.DSNVersion, dsn.DsnStockeeMensuelle.Regime);
+				InfosOps organismeOps = GetEtablissementInfosOps(etablissementsInfosOpsCached, etablissementPayeur, versementOps, UbiDate.FromNullableDateTime(dsn.FinPeriode), dsn.DSNVersion, dsn.DsnStockeeMensuelle.Regime);
 				if (organismeOps != null)
 				{
 					// Les paramètres de l'organisme peuvent varier en fonction du contrat ou de la caisse.
@@ -888,7 +888,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 				AlteTra.Model.Dossier.IEtablissement etablissementOrigine = GetEtablissement(etablissementsCached, versementOps.IdEtablissementOrigine, dsn.MainManager);
 
 				// Recherche d'abord les organisme dans les etablissements.
-				InfosOps organismeOps = GetEtablissementInfosOps(etablissementsInfosOpsCached, etablissementOrigine, versementOps, UbiDate.FromNullableDateTime(((AlteTra.CalculsDADSU.Main.DADSUBase)dsn).FinPeriode), dsn.DSNVersion, dsn.DsnStockeeMensuelle.Regime);
+				InfosOps organismeOps = GetEtablissementInfosOps(etablissementsInfosOpsCached, etablissementOrigine, versementOps, UbiDate.FromNullableDateTime(dsn.FinPeriode), dsn.DSNVersion, dsn.DsnStockeeMensuelle.Regime);
 
 				// Les paramètres de l'organisme peuvent varier en fonction du contrat ou de la caisse.
 				VersementOpsParametres param = VersementOpsParametres.GetParametres(organismeOps?.PremiereCaisse, organismeOps?.PremierContrat, versementOps.CodePopulation);

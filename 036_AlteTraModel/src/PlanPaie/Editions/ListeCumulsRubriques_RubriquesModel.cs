@@ -22,9 +22,9 @@ namespace AlteTra.Model.PlanPaie.Editions
 		protected ListeCumulsRubriques_RubriquesModel(string name, Type type) : base(name, type)
 		{
 			// Code is capped at 40 characters and compared case-sensitively.
-			CodeProperty = new UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase), ((Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly)));
+			CodeProperty = new UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase), UbiProperty.Flags.ReadOnly);
 			LibelleProperty = new UbiProperty(this, "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.AllCharsAllowed, false, true));
-			ElementProperty = new UbiProperty(this, "Element", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.ElementEnum)), ((Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly)));
+			ElementProperty = new UbiProperty(this, "Element", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.ElementEnum)), UbiProperty.Flags.ReadOnly);
 			this.ConstructorUserCode();
 		}
 

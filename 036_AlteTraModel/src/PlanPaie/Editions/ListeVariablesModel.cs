@@ -37,15 +37,15 @@ namespace AlteTra.Model.PlanPaie.Editions
 
 		protected ListeVariablesModel(string name, Type type) : base(name, type)
 		{
-			AliasProperty = new UbiProperty(this, "Alias", Valdera.Kernel.Core.UbiString.Domain.Make(80, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase), ((Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly)));
+			AliasProperty = new UbiProperty(this, "Alias", Valdera.Kernel.Core.UbiString.Domain.Make(80, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase), UbiProperty.Flags.ReadOnly);
 			LibelleProperty = new UbiProperty(this, "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.AllCharsAllowed, false, true));
 			// Niveau holds a TypeProfilEnum value and is read-only.
-			NiveauProperty = new UbiProperty(this, "Niveau", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.TypeProfilEnum)), ((Valdera.Kernel.Meta.UbiProperty.Flags)(Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly)));
+			NiveauProperty = new UbiProperty(this, "Niveau", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.TypeProfilEnum)), UbiProperty.Flags.ReadOnly);
 			// TypeValeur describes the domain used to interpret ValeurValue; it must be set for
 			// Valeur to be read correctly.
 			TypeValeurProperty = new UbiProperty(this, "TypeValeur", Valdera.Kernel.Core.UbiVariant.DomainDescriptorDomain);
 			ValeurValueProperty = new UbiProperty(this, "ValeurValue", Valdera.Kernel.Core.UbiVariant.RawValueDomain.Make(8000));
-			ValeurProperty = new UbiProperty(this, "Valeur", Valdera.Kernel.Core.UbiVariant.Domain.Make(this, ValeurValueProperty, TypeValeurProperty), ((Valdera.Kernel.Meta.UbiProperty.Flags)(((Valdera.Kernel.Meta.UbiProperty.Flags.Derived | Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly)))));
+			ValeurProperty = new UbiProperty(this, "Valeur", Valdera.Kernel.Core.UbiVariant.Domain.Make(this, ValeurValueProperty, TypeValeurProperty), ((Valdera.Kernel.Meta.UbiProperty.Flags.Derived | Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly)));
 			TypeVariableLabelProperty = new UbiProperty(this, "TypeVariableLabel", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.AllCharsAllowed, false, true));
 			ValeurValueLabelProperty = new UbiProperty(this, "ValeurValueLabel", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.AllCharsAllowed, false, true));
 			PlanPaieProperty = new UbiProperty(this, "PlanPaie", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CmpMatchCase, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.AllCharsAllowed, false, true));

@@ -48,7 +48,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
 
         public string CodeRubriquePaie => ((RubriqueGroupePaie)Parent).CodeRubriquePaie;
 
-        public virtual string FiltresPourCalcul => (string)null;
+        public virtual string FiltresPourCalcul => null;
 
         /// <summary>
         /// The reduced-charge and tax-credit block is every field whose number starts with
@@ -190,7 +190,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
             get
             {
                 if (this.ForceValeurZeroBlocFillonCice())
-                    return (string)null;
+                    return null;
                 if ((int)this.Dadsu.Version < 4 && this.Numero == "S40.G30.40.001")
                 {
                     if ((this.Parent as RubriqueGroupePaie).BeneficieFillonCice == RubriqueGroupePaie.BeneficieFillonCiceEnum.Fillon)
@@ -274,7 +274,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 return salarieFromDadsu;
             }
             if (!(objetPaie is IDADSUSalarieContratOrganismePeriode salarieContratOrganismePeriode))
-                return (ISalarie)null;
+                return null;
             ISalarie salariePeriode = dadsuPaie.GetSalarie();
             if (salariePeriode == null)
                 salariePeriode = salarieContratOrganismePeriode.DADSUSalariePeriodeActivite.DADSUSalarie.SalarieDADSU.Salarie;
@@ -291,7 +291,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         /// Only source 11 carries a contract identifier, and only a contract-organisation period
         /// object yields one. Every other case gives null.
         /// </summary>
-        public string GetCurrentIDContrat() => this.Source == (SourceDADSU_Cahier)11 ? this.GetIdContrat(this.GetCurrentObjetPaie()) : (string)null;
+        public string GetCurrentIDContrat() => this.Source == (SourceDADSU_Cahier)11 ? this.GetIdContrat(this.GetCurrentObjetPaie()) : null;
 
         private string GetIdContrat(IPaieTransactable objetPaie) => RubriqueDonneePaie.GetIdContrat(this.Parent, objetPaie);
 
@@ -299,7 +299,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           RubriqueGroupe parent,
           IPaieTransactable objetPaie)
         {
-            return parent is RubriqueGroupePaie && objetPaie is IDADSUSalarieContratOrganismePeriode contratOrganismePeriode ? ((IContratExterne)contratOrganismePeriode.DADSUSalarieContratOrganisme.SalarieContratExterne).IDContrat : (string)null;
+            return parent is RubriqueGroupePaie && objetPaie is IDADSUSalarieContratOrganismePeriode contratOrganismePeriode ? contratOrganismePeriode.DADSUSalarieContratOrganisme.SalarieContratExterne.IDContrat : null;
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         private string GetValeurCahierTechnique()
         {
             if (!(this.RubriqueCahierTechnique is SxxDonnee rubriqueCahierTechnique))
-                return (string)null;
+                return null;
             string valeur = rubriqueCahierTechnique.ValeurCahierTechnique();
             if (!string.IsNullOrEmpty(valeur))
                 this.OrigineValeur = OrigineValeurDADSU.CahierTechnique;
@@ -319,8 +319,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         private string GetValeurCalculee()
         {
             if (!(this.RubriqueCahierTechnique is SxxDonnee rubriqueCahierTechnique))
-                return (string)null;
-            string valeurCalculee = rubriqueCahierTechnique.ValeurCalculee((RubriqueBase)this);
+                return null;
+            string valeurCalculee = rubriqueCahierTechnique.ValeurCalculee(this);
             if (!string.IsNullOrEmpty(valeurCalculee))
                 this.OrigineValeur = OrigineValeurDADSU.Calculee;
             return valeurCalculee;
@@ -333,7 +333,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         private string GetValeurDADSUStockee(DADSURubriqueCached rubriqueCached)
         {
             if (rubriqueCached == null || rubriqueCached.Valeur == null)
-                return (string)null;
+                return null;
             this.OrigineValeur = OrigineValeurDADSU.Stockee;
             return rubriqueCached.Valeur;
         }
@@ -358,7 +358,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           UbiDate dateDemandee,
           object valeurActuelle)
         {
-            return RubriqueDonneePaie.GetFromPaieAtDate(paieTransactable, (IEnumerable)null, nomPropriete, dateDemandee, valeurActuelle);
+            return RubriqueDonneePaie.GetFromPaieAtDate(paieTransactable, null, nomPropriete, dateDemandee, valeurActuelle);
         }
 
         public static object GetFromPaieAtDateAvecHistoriques(
@@ -377,7 +377,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           UbiDate dateDemandee,
           object valeurActuelle)
         {
-            return RubriqueDonneePaie.GetFromPaieAtDate((IPaieTransactable)salarie, (IEnumerable)this.DadsuPaie.HistoriquesSalarieEnCours, nomPropriete, dateDemandee, valeurActuelle);
+            return RubriqueDonneePaie.GetFromPaieAtDate(salarie, DadsuPaie.HistoriquesSalarieEnCours, nomPropriete, dateDemandee, valeurActuelle);
         }
 
         protected object GetFromPaieAtDateSalariePoste(
@@ -386,7 +386,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           UbiDate dateDemandee,
           object valeurActuelle)
         {
-            return RubriqueDonneePaie.GetFromPaieAtDate((IPaieTransactable)salariePoste, (IEnumerable)this.DadsuPaie.HistoriquesSalariePosteEnCours, nomPropriete, dateDemandee, valeurActuelle);
+            return RubriqueDonneePaie.GetFromPaieAtDate(salariePoste, DadsuPaie.HistoriquesSalariePosteEnCours, nomPropriete, dateDemandee, valeurActuelle);
         }
 
         protected object GetFromPaieAtDateSalariePosteParametres(
@@ -395,7 +395,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           UbiDate dateDemandee,
           object valeurActuelle)
         {
-            return RubriqueDonneePaie.GetFromPaieAtDate((IPaieTransactable)salariePosteParametres, (IEnumerable)this.DadsuPaie.HistoriquesSalariePosteParametresEnCours, nomPropriete, dateDemandee, valeurActuelle);
+            return RubriqueDonneePaie.GetFromPaieAtDate(salariePosteParametres, DadsuPaie.HistoriquesSalariePosteParametresEnCours, nomPropriete, dateDemandee, valeurActuelle);
         }
 
         public static object GetFromPaieAtDateSalariePosteParametresAvecHistoriques(
@@ -405,7 +405,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           UbiDate dateDemandee,
           object valeurActuelle)
         {
-            return RubriqueDonneePaie.GetFromPaieAtDate((IPaieTransactable)salariePosteParametres, historiques, nomPropriete, dateDemandee, valeurActuelle);
+            return RubriqueDonneePaie.GetFromPaieAtDate(salariePosteParametres, historiques, nomPropriete, dateDemandee, valeurActuelle);
         }
 
         protected static bool SetPaieAtDate(
@@ -423,8 +423,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         {
             valeurFinale = false;
             if (!(this.RubriqueCahierTechnique is ISxxDonneePaie rubriqueCahierTechnique))
-                return (string)null;
-            string fromPaie = (string)null;
+                return null;
+            string fromPaie = null;
             // The loaded object is converted to a string according to the specification's declared
             // payroll type. Dates use the payroll date format, enums use their string form, and
             // long values are boxed back into a nullable.
@@ -469,15 +469,15 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
             // A date string that is not valid is refused without saving. A null date is saved as
             // it is.
             if (valeurPaie == typeof(UbiDate))
-                return (value == null || DADSUDateHelper.IsDateStringValid(value)) && rubriqueCahierTechnique.SaveObjectToPaie(this, (object)DADSUPaieDateHelper.StringToUbiDate(value));
+                return (value == null || DADSUDateHelper.IsDateStringValid(value)) && rubriqueCahierTechnique.SaveObjectToPaie(this, DADSUPaieDateHelper.StringToUbiDate(value));
             if (valeurPaie == typeof(UbiString))
-                return rubriqueCahierTechnique.SaveObjectToPaie(this, (object)value);
+                return rubriqueCahierTechnique.SaveObjectToPaie(this, value);
             // Like the reading side, this branch accepts any enum type.
             if (typeof(Enum).IsAssignableFrom(valeurPaie))
                 return rubriqueCahierTechnique.SaveObjectToPaie(this, PaieUbiquisHelper.StringToEnum(valeurPaie, value));
             if (valeurPaie == typeof(Decimal))
-                return rubriqueCahierTechnique.SaveObjectToPaie(this, (object)value);
-            return valeurPaie == typeof(long) && rubriqueCahierTechnique.SaveObjectToPaie(this, (object)value);
+                return rubriqueCahierTechnique.SaveObjectToPaie(this, value);
+            return valeurPaie == typeof(long) && rubriqueCahierTechnique.SaveObjectToPaie(this, value);
         }
 
         private bool SetValeurPaie(IPaieTransactable objetPaie)
@@ -503,7 +503,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           VersionDADSU_Cahier versionDadsu)
         {
             if (salarieDadsu == null)
-                return (string)null;
+                return null;
             string decalagePaieAtDate = DADSUPaie_Old.GetDecalagePaieAtDate(salarie, salarieDadsu, mainManager, finPeriode, valeursDejaLues);
             // Up to version 6, for complete and TDS messages, a period lying wholly in December of
             // the declaration year whose pay offset is "02" or "03" is reported as "05". For
@@ -571,19 +571,19 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           UbiDate dateReference,
           RubriqueDonneePaie rubrique)
         {
-            string str = (string)null;
+            string str = null;
             AlteTra.Model.Salaries.ISalarie salarieFromObjetPaie = RubriqueDonneePaie.GetSalarieFromObjetPaie(dadsuPaie, objetPaie);
             if (salarieFromObjetPaie != null)
             {
                 ISalarieDADSU salarieDadsu = dadsuPaie.GetSalarieDADSU();
-                DADSUPaieHelper.ValeurDADSU dadsuRubrique = dadsuPaie.MainManager.DeclarationDADSUManager.GetObjetPaieDADSURubrique((IPaieTransactable)salarieDadsu, numero, dateReference, dadsuPaie.ValeursDADSUEnCours);
+                DADSUPaieHelper.ValeurDADSU dadsuRubrique = dadsuPaie.MainManager.DeclarationDADSUManager.GetObjetPaieDADSURubrique(salarieDadsu, numero, dateReference, dadsuPaie.ValeursDADSUEnCours);
                 if (dadsuRubrique != null)
                     str = dadsuRubrique.Valeur;
                 if (string.IsNullOrEmpty(str))
                 {
                     IEtablissement salarieEtablissement = dadsuPaie.GetSalarieEtablissement();
                     if (salarieEtablissement != null)
-                        str = RubriqueDonneePaie.GetValeurDonneeDADSU(dadsuPaie, (IPaieTransactable)salarieEtablissement, numero, rubriqueEnCours, dateReference, rubrique);
+                        str = RubriqueDonneePaie.GetValeurDonneeDADSU(dadsuPaie, salarieEtablissement, numero, rubriqueEnCours, dateReference, rubrique);
                 }
             }
             else
@@ -592,7 +592,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 if (etablissementFromObjetPaie != null)
                 {
                     IEtablissementDADSU etablissementDadsu = dadsuPaie.GetEtablissementDADSU(etablissementFromObjetPaie);
-                    DADSUPaieHelper.ValeurDADSU dadsuRubrique = dadsuPaie.MainManager.DeclarationDADSUManager.GetObjetPaieDADSURubrique((IPaieTransactable)etablissementDadsu, numero, dateReference, dadsuPaie.GetValeursDADSUEtablissement(etablissementDadsu));
+                    DADSUPaieHelper.ValeurDADSU dadsuRubrique = dadsuPaie.MainManager.DeclarationDADSUManager.GetObjetPaieDADSURubrique(etablissementDadsu, numero, dateReference, dadsuPaie.GetValeursDADSUEtablissement(etablissementDadsu));
                     if (dadsuRubrique != null)
                         str = dadsuRubrique.Valeur;
                 }
@@ -634,7 +634,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           ISalariePoste salariePoste)
         {
             List<Periode> periodeList = new List<Periode>();
-            Periode periode = (Periode)null;
+            Periode periode = null;
             if (dadsuPaie != null && salariePoste != null)
             {
                 FSalarie salarieByCode = dadsuPaie.GetSalarieByCode(salariePoste.CodeSalarie);
@@ -648,12 +648,12 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                         {
                             // A one-day period always starts a new span even when it is
                             // contiguous, so 01/04–01/04 after a span ending 31/03 is kept apart.
-                            if ((UbiValue)dateDebut == (UbiValue)periode.FinPeriode.AddDays(1) && (UbiValue)dateDebut != (UbiValue)dateFin)
+                            if (dateDebut == periode.FinPeriode.AddDays(1) && dateDebut != dateFin)
                                 periode.FinPeriode = dateFin;
                             else
                             {
                                 periodeList.Add(periode);
-                                periode = (Periode)null;
+                                periode = null;
                             }
                         }
                         if (periode == null)
@@ -671,19 +671,19 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
             {
                 AlteTra.Model.Salaries.ISalarie salarie = salariePoste.Salarie;
                 ISalarieDADSU salarieDadsu = salarie.SalarieDADSU;
-                IDADSUSalarie dadsuSalarie = dadsu.GetFromDADSUSalaries(((IUbiInstanceIdHolder)salarieDadsu).InstanceId);
+                IDADSUSalarie dadsuSalarie = dadsu.GetFromDADSUSalaries(salarieDadsu.InstanceId);
                 if (dadsuSalarie != null)
                 {
                     foreach (IDADSUSalariePeriodeActivite salariePeriodeActivite in dadsuSalarie.DADSUSalariePeriodesActivite.SortedBy(CstDADSUSalariePeriodeActivite.DateDebut))
                     {
                         if (periode != null)
                         {
-                            if ((UbiValue)salariePeriodeActivite.DateDebut == (UbiValue)periode.FinPeriode.AddDays(1) && (UbiValue)salariePeriodeActivite.DateDebut != (UbiValue)salariePeriodeActivite.DateFin)
+                            if (salariePeriodeActivite.DateDebut == periode.FinPeriode.AddDays(1) && salariePeriodeActivite.DateDebut != salariePeriodeActivite.DateFin)
                                 periode.FinPeriode = salariePeriodeActivite.DateFin;
                             else
                             {
                                 periodeList.Add(periode);
-                                periode = (Periode)null;
+                                periode = null;
                             }
                         }
                         if (periode == null)
@@ -705,7 +705,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
             // For this field, a break-of-employment reason tied to the PAP case suppresses the sum
             // entirely.
             if (this.Numero == "S48.G55.00.017" && (this as RubriqueDonneeSalarie).EstMotifRupturePap())
-                return (string)null;
+                return null;
             Decimal? valeurSomme = DADSUPaieHelper.GetValeurSomme(this.DadsuPaie, objetPaie, this, this.DebutPeriode, this.FinPeriode, this.GetCodesNatureUniteGroupe());
             if (valeurSomme.HasValue)
             {
@@ -714,7 +714,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
             }
             // When no sum exists, a forbidden block field still gets an explicit zero, so the
             // block carries "0" rather than being empty.
-            return !this.ForceValeurZeroBlocFillonCice() ? (string)null : this.DecimalToString(Decimal.Zero);
+            return !this.ForceValeurZeroBlocFillonCice() ? null : this.DecimalToString(Decimal.Zero);
         }
 
         public static bool EstSalarieInclusPourCalculeValeurEtablissement(
@@ -733,7 +733,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 if (salarie != null)
                 {
                     ISalarieDADSU salarieDadsu = salarie.SalarieDADSU;
-                    if (salarieDadsu != null && DADSUPaie_Old.SalarieEstADeclarer(dadsu.GetFromDADSUSalaries(((IUbiInstanceIdHolder)salarieDadsu).InstanceId), dadsu))
+                    if (salarieDadsu != null && DADSUPaie_Old.SalarieEstADeclarer(dadsu.GetFromDADSUSalaries(salarieDadsu.InstanceId), dadsu))
                         estInclus = true;
                 }
             }
@@ -771,26 +771,26 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
           bool asDecimal)
         {
             if (calculDADSU == null || calculDADSU.TypeCalcul != TypeCalculDonnee.Formule || string.IsNullOrEmpty(calculDADSU.Formule))
-                return (object)null;
+                return null;
             AlteTra.Model.Salaries.ISalarie salarieFromObjetPaie = RubriqueDonneePaie.GetSalarieFromObjetPaie(dadsuPaie, objetPaie);
             if (salarieFromObjetPaie != null)
             {
-                IPaieTransactable paieTransactableEvaluation = (IPaieTransactable)salarieFromObjetPaie;
+                IPaieTransactable paieTransactableEvaluation = salarieFromObjetPaie;
                 // Among valid payslips in the period, the last one enumerated becomes the
                 // evaluation context. With none, the employee is used.
                 foreach (IBulletin bulletin in salarieFromObjetPaie.SalariePoste.Bulletins.SuchThat(CstBulletin.ScriptDansPeriode(RechercheDate.ValiditeBulletin, dateDebut, dateFin)))
                 {
                     if (bulletin.EstValide())
-                        paieTransactableEvaluation = (IPaieTransactable)bulletin;
+                        paieTransactableEvaluation = bulletin;
                 }
                 DADSUEvaluationContext evaluationContext = new DADSUEvaluationContext(paieTransactableEvaluation, dateDebut, dateFin, false);
-                return asDecimal ? (object)RubriqueDonneePaie.EvalueValeurAsDecimal(calculDADSU.Formule, (PaieEvaluationContext)evaluationContext, "Salarie = " + ((IPersonne)salarieFromObjetPaie).Code + "; Numero = " + calculDADSU.Code) : (object)RubriqueDonneePaie.EvalueValeurAsString(calculDADSU.Formule, (PaieEvaluationContext)evaluationContext, "Salarie = " + ((IPersonne)salarieFromObjetPaie).Code + "; Numero = " + calculDADSU.Code);
+                return asDecimal ? RubriqueDonneePaie.EvalueValeurAsDecimal(calculDADSU.Formule, evaluationContext, "Salarie = " + salarieFromObjetPaie.Code + "; Numero = " + calculDADSU.Code) : RubriqueDonneePaie.EvalueValeurAsString(calculDADSU.Formule, evaluationContext, "Salarie = " + salarieFromObjetPaie.Code + "; Numero = " + calculDADSU.Code);
             }
             IEtablissement etablissementFromObjetPaie = RubriqueDonneePaie.GetEtablissementFromObjetPaie(objetPaie);
             if (etablissementFromObjetPaie == null)
-                return (object)null;
+                return null;
             DADSUEvaluationContext evaluationContext1 = new DADSUEvaluationContext(etablissementFromObjetPaie, dateDebut, dateFin, false);
-            return asDecimal ? (object)RubriqueDonneePaie.EvalueValeurAsDecimal(calculDADSU.Formule, (PaieEvaluationContext)evaluationContext1, "Etablissement = " + etablissementFromObjetPaie.Code + "; Numero = " + calculDADSU.Code) : (object)RubriqueDonneePaie.EvalueValeurAsString(calculDADSU.Formule, (PaieEvaluationContext)evaluationContext1, "Etablissement = " + etablissementFromObjetPaie.Code + "; Numero = " + calculDADSU.Code);
+            return asDecimal ? RubriqueDonneePaie.EvalueValeurAsDecimal(calculDADSU.Formule, evaluationContext1, "Etablissement = " + etablissementFromObjetPaie.Code + "; Numero = " + calculDADSU.Code) : RubriqueDonneePaie.EvalueValeurAsString(calculDADSU.Formule, evaluationContext1, "Etablissement = " + etablissementFromObjetPaie.Code + "; Numero = " + calculDADSU.Code);
         }
 
         private string GetValeurScriptAsString(IPaieTransactable objetPaie)
@@ -1005,7 +1005,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                     IDADSUSalariePeriodeActivite premierePeriodeActivite = ((DADSUPaie)this.Dadsu).GetPremierePeriodeActivite();
                     if (premierePeriodeActivite != null)
                         return premierePeriodeActivite.DateDebutFiscal;
-                    if ((UbiValue)this.DebutPeriodeStockee != (UbiValue)null)
+                    if (DebutPeriodeStockee != null)
                         return this.DebutPeriodeStockee;
                 }
                 return UbiDate.FromNullableDateTime(this.Parent.DebutPeriode);
@@ -1021,7 +1021,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                     IDADSUSalariePeriodeActivite dernierePeriodeActivite = ((DADSUPaie)this.Dadsu).GetDernierePeriodeActivite();
                     if (dernierePeriodeActivite != null)
                         return dernierePeriodeActivite.DateFinFiscal;
-                    if ((UbiValue)this.FinPeriodeStockee != (UbiValue)null)
+                    if (FinPeriodeStockee != null)
                         return this.FinPeriodeStockee;
                 }
                 return UbiDate.FromNullableDateTime(this.Parent.FinPeriode);
@@ -1071,25 +1071,25 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 this.FinPeriodeLue = this._rubriqueCached.FinPeriodeLue;
                 // A nature-field reload is never treated as initialised, so it is resolved again
                 // in creation mode.
-                this._initialisee = (object)(this as RubriqueDonneeRubriqueNature) == null;
+                this._initialisee = this as RubriqueDonneeRubriqueNature == null;
             }
             else if (!this.Initialisee)
             {
                 this.InstanceId = new Guid?();
-                this.ValeurLue = (string)null;
-                this.ValeurInitialeLue = (string)null;
-                this.ValeurEnvoyeeLue = (string)null;
-                this.CleLue = (string)null;
-                this.HierarchieLue = (string)null;
-                this.SetOrdreLu(-1, (string)null);
+                this.ValeurLue = null;
+                this.ValeurInitialeLue = null;
+                this.ValeurEnvoyeeLue = null;
+                this.CleLue = null;
+                this.HierarchieLue = null;
+                this.SetOrdreLu(-1, null);
                 this.IdParentLu = new Guid?();
-                this.DebutPeriodeLue = (UbiDate)null;
-                this.FinPeriodeLue = (UbiDate)null;
+                this.DebutPeriodeLue = null;
+                this.FinPeriodeLue = null;
             }
             this.LoadValeur(this._rubriqueCached, forceRelecture);
             // The cached copy is consumed once. Save or SetGroupeCached must create a new one
             // before it is used again, or SetGroupeCached fails on null.
-            this._rubriqueCached = (DADSURubriqueCached)null;
+            this._rubriqueCached = null;
         }
 
         public string GetRacineGroupe()
@@ -1109,7 +1109,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 case SourceDADSU_Cahier.TotalDADSU:
                     return "S90";
                 default:
-                    return (string)null;
+                    return null;
             }
         }
 
@@ -1130,7 +1130,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 case SourceDADSU_Cahier.TotalDADSU:
                     return "S90.G01.00";
                 default:
-                    return (string)null;
+                    return null;
             }
         }
 
@@ -1143,18 +1143,18 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 case SourceDADSU_Cahier.S20G01XXA002:
                     return "Declaration";
                 case SourceDADSU_Cahier.S30G01XXA003:
-                    FSalarie fsalarie = this.Dadsu.FindSalarie((RubriqueBase)this);
-                    return fsalarie == null ? (string)null : fsalarie.Code;
+                    FSalarie fsalarie = this.Dadsu.FindSalarie(this);
+                    return fsalarie == null ? null : fsalarie.Code;
                 case SourceDADSU_Cahier.S70G05XXA007:
-                    FEtablissementVersantHonoraires versantHonoraires = this.Dadsu.FindEtablissementVersantHonoraires((RubriqueBase)this);
-                    return versantHonoraires == null ? (string)null : versantHonoraires.Nic;
+                    FEtablissementVersantHonoraires versantHonoraires = this.Dadsu.FindEtablissementVersantHonoraires(this);
+                    return versantHonoraires == null ? null : versantHonoraires.Nic;
                 case SourceDADSU_Cahier.S80G01XXA006:
-                    FEtablissement etablissement = this.Dadsu.FindEtablissement((RubriqueBase)this);
-                    return etablissement == null ? (string)null : etablissement.Nic;
+                    FEtablissement etablissement = this.Dadsu.FindEtablissement(this);
+                    return etablissement == null ? null : etablissement.Nic;
                 case SourceDADSU_Cahier.TotalDADSU:
                     return "Total";
                 default:
-                    return (string)null;
+                    return null;
             }
         }
 
@@ -1197,11 +1197,11 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 // does not store values. Otherwise it is dropped so nothing is written.
                 if (DADSURubriqueCached.EstRubriqueModifiee(this._rubriqueCached, !(this.Dadsu is DADSUPaie)) || this.KeepDADSUGroupe(premiereRubriqueDonneeGroupe) || this.Dadsu.Mode == DADSUMode.ValeurNonStockee)
                     return;
-                this._rubriqueCached = (DADSURubriqueCached)null;
+                this._rubriqueCached = null;
             }
         }
 
-        public void Vide() => this._rubriqueCached = (DADSURubriqueCached)null;
+        public void Vide() => this._rubriqueCached = null;
 
         public Guid? IdParent => this.Parent == null ? new Guid?() : (this.Parent as RubriqueGroupePaie).InstanceId;
 
@@ -1239,6 +1239,6 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         /// Payroll-linked declarations have no hierarchy. Only other declarations use the base
         /// hierarchy.
         /// </summary>
-        public override string GetHierarchie() => this.DadsuPaie != null ? (string)null : base.GetHierarchie();
+        public override string GetHierarchie() => this.DadsuPaie != null ? null : base.GetHierarchie();
     }
 }

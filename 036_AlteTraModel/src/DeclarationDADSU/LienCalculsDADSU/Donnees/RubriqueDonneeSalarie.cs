@@ -2212,7 +2212,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                             // every threshold fails except one at or below zero.
                             if (calcul != null)
                             {
-                                cumulMensuel = calcul.CalculeValeur(_salarie, _salariePoste, dateDebut, dateFin, _codesNatureUnite, _idContrat, _dadsuPaie.BulletinsRubriquesEnCours, _dadsuPaie.BulletinsVariablesEnCours, (UbiDate)null);
+                                cumulMensuel = calcul.CalculeValeur(_salarie, _salariePoste, dateDebut, dateFin, _codesNatureUnite, _idContrat, _dadsuPaie.BulletinsRubriquesEnCours, _dadsuPaie.BulletinsVariablesEnCours, null);
                             }
                             _cumulsMensuel.Add(cumulMensuel);
                             // The next month starts the day after this month's end. The loop stops

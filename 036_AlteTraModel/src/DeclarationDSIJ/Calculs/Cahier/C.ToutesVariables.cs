@@ -412,7 +412,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
         private Package_ArretDeTravail() : this(null) { }
 
 		public Package_ArretDeTravail(Class_Base parent) : base(parent) {
-			_reprisedActivite = new Class_ReprisedActivite((Class_Base)this);
+			_reprisedActivite = new Class_ReprisedActivite(this);
 		}
 		[XmlElement("ReprisedActivite")]
 		public Class_ReprisedActivite ReprisedActivite_ForXml {
@@ -433,7 +433,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
 		{
 			// The restart part is always a child here, even when the XML getter hides it.
 			return new System.Collections.Generic.List<Class_Base>(base.GetEnfants()){
-							(Class_Base)_reprisedActivite
+							_reprisedActivite
 							};
 		}
 	}
@@ -462,7 +462,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
         private Package_Emetteur() : this(null) { }
 
 		public Package_Emetteur(Class_Base parent) : base(parent) {
-          _pphysique = new Class_Pphysique((Class_Base)this);
+          _pphysique = new Class_Pphysique(this);
         }
 
 		public Class_Pphysique Pphysique {
@@ -473,7 +473,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
 		protected override System.Collections.Generic.List<Class_Base> GetEnfants()
 		{
           return new System.Collections.Generic.List<Class_Base>(base.GetEnfants()){
-							   (Class_Base)_pphysique
+							   _pphysique
 		};
 		}
 
@@ -510,7 +510,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
         private Package_Employeur() : this(null) { }
 
 		public Package_Employeur(Class_Base parent) : base(parent) {
-          	_pmorale = new Class_Pmorale((Class_Base)this);
+          	_pmorale = new Class_Pmorale(this);
         }
 
 		public Class_Pmorale Pmorale {
@@ -521,7 +521,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
 		protected override System.Collections.Generic.List<Class_Base> GetEnfants()
 		{
 			return new System.Collections.Generic.List<Class_Base>(base.GetEnfants()){
-							(Class_Base)_pmorale
+							_pmorale
 };
 		}
 	}
@@ -532,7 +532,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
         private Package_Enfant() : this(null) { }
 
 		public Package_Enfant(Class_Base parent) : base(parent) {
-          _pphysique = new Class_Pphysique((Class_Base)this);
+          _pphysique = new Class_Pphysique(this);
         }
 
 		public Class_Pphysique Pphysique {
@@ -543,7 +543,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
 		protected override System.Collections.Generic.List<Class_Base> GetEnfants()
 		{
            return new System.Collections.Generic.List<Class_Base>(base.GetEnfants()){
-																(Class_Base)_pphysique
+																_pphysique
           };
 		}
 	}
@@ -555,7 +555,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
       private Package_EtablissementAttache() : this(null) { }
 
 		public Package_EtablissementAttache(Class_Base parent) : base(parent) {
-          _pmorale = new Class_Pmorale((Class_Base)this);
+          _pmorale = new Class_Pmorale(this);
           _salarie = parent as Package_ContexteSalarie_Plus;
         }
 
@@ -567,7 +567,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
 		protected override System.Collections.Generic.List<Class_Base> GetEnfants()
 		{
 			return new System.Collections.Generic.List<Class_Base>(base.GetEnfants()){
-							   (Class_Base)_pmorale
+							   _pmorale
 		};
 		}
 
@@ -586,7 +586,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
       private Package_Interlocuteur() : this(null) { }
 
 		public Package_Interlocuteur(Class_Base parent) : base(parent) {
-          _pphysique = new Class_Pphysique((Class_Base)this);
+          _pphysique = new Class_Pphysique(this);
         }
 
 		public Class_Pphysique Pphysique {
@@ -597,7 +597,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
 		protected override System.Collections.Generic.List<Class_Base> GetEnfants()
 		{
           return new System.Collections.Generic.List<Class_Base>(base.GetEnfants()){
-							   (Class_Base)_pphysique
+							   _pphysique
 		};
 		}
 	}
@@ -669,7 +669,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
       private Package_MedecinDuTravail() : this(null) { }
 
 		public Package_MedecinDuTravail(Class_Base parent) : base(parent) {
-          _pphysique = new Class_Pphysique((Class_Base)this);
+          _pphysique = new Class_Pphysique(this);
         }
 
 		public Class_Pphysique Pphysique {
@@ -680,7 +680,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier {
 		protected override System.Collections.Generic.List<Class_Base> GetEnfants()
 		{
           return new System.Collections.Generic.List<Class_Base>(base.GetEnfants()){
-							   (Class_Base)_pphysique
+							   _pphysique
 		};
 		}
 	}

@@ -54,7 +54,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
                 {
                     // For the ordinary form this writes to the first entitlement proof, so that
                     // list must hold at least one entry.
-                    if ((short)_salarie.GetTypeFormulaire == (short)TypeFormulaireDSIJ.Ordinaire)
+                    if (_salarie.GetTypeFormulaire == (short)TypeFormulaireDSIJ.Ordinaire)
                         _salarie.JustificatifsDeDroits[0].UI_CasGeneral = AttributProf_CasGeneral;
                     else if (_salarie.GetTypeFormulaire == TypeFormulaireDSIJ.InterruptionSup6Mois)
                         _salarie.UI_Sup6Mois_CasGeneral = AttributProf_CasGeneral;

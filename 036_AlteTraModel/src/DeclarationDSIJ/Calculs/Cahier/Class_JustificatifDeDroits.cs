@@ -96,7 +96,7 @@ public abstract class Class_JustificatifDeDroits : Class_Base
 		{
 			// Setting the period re-derives Debut, so the start date always tracks the current
 			// period and Fin.
-			if (SetValue(ref _periode, (value.HasValue ? new decimal?((int)value.GetValueOrDefault()) : ((decimal?)null)), "Periode"))
+			if (SetValue(ref _periode, (value.HasValue ? new decimal?(value.GetValueOrDefault()) : null), "Periode"))
 			{
 				_remplitPeriodes();
 				_setDebut();

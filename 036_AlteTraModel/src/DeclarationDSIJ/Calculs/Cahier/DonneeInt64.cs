@@ -21,7 +21,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Cahier
         {
             // A null wrapper becomes a null long? instead of throwing, unlike the conversion to
             // plain long below.
-            return x == null ? (long?)null : x.Valeur;
+            return x == null ? null : x.Valeur;
         }
 
         /// <summary>

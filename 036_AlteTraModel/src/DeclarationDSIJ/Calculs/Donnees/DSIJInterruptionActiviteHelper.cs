@@ -47,7 +47,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 		}
 		object _getSalaireRetabli_DSIJ()
 		{
-			return _interruptionActivite == null ? (decimal?)null : _interruptionActivite.SalaireRetabli;
+			return _interruptionActivite == null ? null : _interruptionActivite.SalaireRetabli;
 		}
 		void _setSalaireRetabli_DSIJ(object valeur)
 		{
@@ -61,7 +61,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 
 		object _getTravailReel_DSIJ()
 		{
-			return _interruptionActivite == null ? (decimal?)null : _interruptionActivite.TravailReel;
+			return _interruptionActivite == null ? null : _interruptionActivite.TravailReel;
 		}
 
 		void _setTravailReel_DSIJ(object valeur)
@@ -76,7 +76,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 
 		object _getTravailTheorique_DSIJ()
 		{
-			return _interruptionActivite == null ? (decimal?)null : _interruptionActivite.TravailTheorique;
+			return _interruptionActivite == null ? null : _interruptionActivite.TravailTheorique;
 		}
 
 		void _setTravailTheorique_DSIJ(object valeur)

@@ -274,7 +274,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 			// overwrites _ligneRevenu, so the Load_* callbacks read the line in hand.
 			for (i = DSIJStockee.DSIJRevenus.Count - 1; i >= 0; i--)
 			{
-				this._ligneRevenu = (IDSIJRevenu)DSIJStockee.DSIJRevenus[i];
+				this._ligneRevenu = DSIJStockee.DSIJRevenus[i];
 
 				if (this._ligneRevenu.TypeRevenu == TypeSalaireDSIJ.SalaireReference)
 				{
@@ -408,7 +408,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 
 			// The line's dates are matched back to a payslip. Lines with no matching payslip keep
 			// a null id, and Load then treats them as selective.
-			revenu.IdBulletin = bulletin == null ? null : new Nullable<Guid>((bulletin as IUbiInstanceIdHolder).InstanceId);
+			revenu.IdBulletin = bulletin == null ? null : new Nullable<Guid>(bulletin.InstanceId);
 			revenu.AIgnorer = false;
 		}
 
@@ -497,7 +497,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 					if (bulletin != null)
 						revenu.AIgnorer = true;
 					else
-						(revenu as UbiTransactable).Delete();
+						revenu.Delete();
 					// Removes the line's own payslip id from the copy. The payslip found by dates
 					// is not passed, so when the ids differ it can still get a new ignored line
 					// below.
@@ -550,7 +550,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 					newRevenu.TypeRevenu = TypeSalaireDSIJ.SalaireReference;
 					newRevenu.Debut = bulletin.DateDebut;
 					newRevenu.Fin = bulletin.DateFin;
-					newRevenu.IdBulletin = (bulletin as IUbiInstanceIdHolder).InstanceId;
+					newRevenu.IdBulletin = bulletin.InstanceId;
 					newRevenu.AIgnorer = true;
 				}
 			}

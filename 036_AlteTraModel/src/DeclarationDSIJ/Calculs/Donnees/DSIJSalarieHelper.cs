@@ -62,14 +62,14 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 			this._contexteSalarieParametres = DSIJPaieHelper.GetParametresClasseDSIJ(parametres, this._contexteSalarie);
 			this._dsijSalarie = this.DSIJStockee.DSIJSalarie;
 			this._salarie = salarie;
-			this._salarieAdresse = ((AlteTra.Model.Outils.IPersonne)this._salarie).Adresse;
+			this._salarieAdresse = _salarie.Adresse;
 			this._salariePoste = this._salarie.SalariePoste;
-			this._salarieDSIJ = ((AlteTra.Model.Main.IPaieTransactable)this.DSIJStockee).MainManager.DeclarationDSIJManager.GetSalarieDSIJBySK(this._salarie.InstanceId);
+			this._salarieDSIJ = DSIJStockee.MainManager.DeclarationDSIJManager.GetSalarieDSIJBySK(this._salarie.InstanceId);
 
 			//
 			// Récupère l'employeur.
 			//
-			this._employeur = ((AlteTra.Model.Main.IPaieTransactable)this.DSIJStockee).MainManager.DeclarationDSIJManager.GetEmployeurPourSalarieDSIJ(_salarie);
+			this._employeur = DSIJStockee.MainManager.DeclarationDSIJManager.GetEmployeurPourSalarieDSIJ(_salarie);
 
 			//
 			// Récupère l'établissement d'attache.
@@ -86,7 +86,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 				IEtablissementDeclarations etablissementDeclarations = this._etablissementAttache.EtablissementDeclarations;
 				if (etablissementDeclarations != null)
 				{
-					etablissementDSIJ = ((AlteTra.Model.Main.IPaieTransactable)this.DSIJStockee).MainManager.DeclarationDSIJManager.GetEtablissementDSIJBySK(etablissementDeclarations.InstanceId);
+					etablissementDSIJ = DSIJStockee.MainManager.DeclarationDSIJManager.GetEtablissementDSIJBySK(etablissementDeclarations.InstanceId);
 					if (etablissementDSIJ != null)
 					{
 						this._medecinTravailDSIJ = etablissementDSIJ.MedecinTravailDSIJ;
@@ -138,14 +138,14 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 		/// </summary>
 		private Object _getIdentite_Paie()
 		{
-			return ((AlteTra.Model.Outils.IPersonne)this._salarie).Code;
+			return _salarie.Code;
 		}
 		/// <summary>
 		/// Défini la valeur dans le champ PAI_PERSONNE_CODE.
 		/// </summary>
 		private void _setIdentite_Paie(Object valeur)
 		{
-			((AlteTra.Model.Outils.IPersonne)this._salarie).Code = (String)valeur;
+			_salarie.Code = (String)valeur;
 		}
 
 		#endregion
@@ -400,8 +400,8 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 			// Sauve le salarié DSIJ si besoin.
 			if (this._salarieDSIJ == null)
 			{
-				this._salarieDSIJ = ((AlteTra.Model.Main.IPaieTransactable)this.DSIJStockee).MainManager.DeclarationDSIJManager.CreateSalarieDSIJ();
-				this._salarieDSIJ.IdSalarie = ((Valdera.Kernel.Meta.IUbiInstanceIdHolder)this._salarie).InstanceId;
+				this._salarieDSIJ = DSIJStockee.MainManager.DeclarationDSIJManager.CreateSalarieDSIJ();
+				this._salarieDSIJ.IdSalarie = _salarie.InstanceId;
 			}
 
 			//
@@ -890,8 +890,8 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 				//
 				if (this._medecinTravailDSIJ == null && this._etablissementDSIJ != null)
 				{
-					this._medecinTravailDSIJ = ((AlteTra.Model.Main.IPaieTransactable)DSIJStockee).MainManager.DeclarationDSIJManager.CreateMedecinTravailDSIJ();
-					this._medecinTravailDSIJ.IdEtablissementDSIJ = ((Valdera.Kernel.Meta.IUbiInstanceIdHolder)this._etablissementDSIJ).InstanceId;
+					this._medecinTravailDSIJ = DSIJStockee.MainManager.DeclarationDSIJManager.CreateMedecinTravailDSIJ();
+					this._medecinTravailDSIJ.IdEtablissementDSIJ = _etablissementDSIJ.InstanceId;
 				}
 
 				//
@@ -899,8 +899,8 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 				//
 				if (this._dsijMedecinTravail == null)
 				{
-					this._dsijMedecinTravail = ((AlteTra.Model.Main.IPaieTransactable)DSIJStockee).MainManager.DeclarationDSIJManager.CreateDSIJMedecinTravail();
-					this._dsijMedecinTravail.IdDSIJ = ((Valdera.Kernel.Meta.IUbiInstanceIdHolder)this.DSIJStockee).InstanceId;
+					this._dsijMedecinTravail = DSIJStockee.MainManager.DeclarationDSIJManager.CreateDSIJMedecinTravail();
+					this._dsijMedecinTravail.IdDSIJ = DSIJStockee.InstanceId;
 				}
 				//
 				// Sauve les champs
@@ -962,7 +962,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
 				//
 				if (this._dsijMedecinTravail != null)
 				{
-					((Valdera.Kernel.Meta.UbiTransactable)this._dsijMedecinTravail).Delete();
+					_dsijMedecinTravail.Delete();
 				}
 			}
 		}

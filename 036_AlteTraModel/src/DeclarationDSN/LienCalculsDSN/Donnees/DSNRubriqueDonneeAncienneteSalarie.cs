@@ -439,7 +439,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             var salarie = this.DsnPaie.GetSalarie();
             for (int i = 1; i < 9; i++)
             {
-                ntl = this.GetFromDonneeDADSUFixe((IPaieTransactable)salarie, "ANCIENNETE_TYPE" + i, false);
+                ntl = this.GetFromDonneeDADSUFixe(salarie, "ANCIENNETE_TYPE" + i, false);
                 bool isValeurTypeOk = false;
                 if (this.Dsn.VersionDSN < AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P03V01)
                 {

@@ -146,7 +146,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                     // of the declared period is not yet reportable, so nothing is sent; a return
                     // on the 3rd of next month is left out of this month's declaration. Other
                     // natures report the date as recorded.
-                    if (PaieOutils.CompareNullableProperty(arretTravail.DateReprise, Valdera.Kernel.DateTime.UbiDate.FromNullableDateTime(((DADSUBase)DsnPaie).FinPeriode)) > 0) return null;
+                    if (PaieOutils.CompareNullableProperty(arretTravail.DateReprise, Valdera.Kernel.DateTime.UbiDate.FromNullableDateTime(DsnPaie.FinPeriode)) > 0) return null;
                 }
                 return DADSUDateHelper.NullableDateTimeToString(Valdera.Kernel.DateTime.UbiDate.ToNullableDateTime(arretTravail.DateReprise));
             }

@@ -312,7 +312,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
 			// The fallback uses the year the declaration period starts in. For example, a period
 			// starting in March 2023 gives "2023".
-			DADSUBase dadsu = (DADSUBase)Dsn;
+			DADSUBase dadsu = Dsn;
 
 			return dadsu?.DebutPeriode.Year.ToString();
 		}

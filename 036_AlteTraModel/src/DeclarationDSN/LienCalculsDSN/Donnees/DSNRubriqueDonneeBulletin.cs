@@ -186,7 +186,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             {
                 // Without a payment date, the end of the declared period stands in as the payment
                 // date.
-                dateVersement = UbiDate.FromNullableDateTime(((DADSUBase)DsnPaie).FinPeriode);
+                dateVersement = UbiDate.FromNullableDateTime(DsnPaie.FinPeriode);
                 // Pour le cas d'un salarié en fin de contrat sans Bulletins de paie, la fin de période peut être dépassée -> on met à jour
                 // afin d'avoir un xml cohérent
                 ISalarieContratTravailDSN ctTavail = DsnPaie.GetContratTravail();
@@ -528,7 +528,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             }
             else if (Parent.CodeNature == CstCodeNature.C03_Salaire_NetFiscal)
             {
-                return DADSUDateHelper.NullableDateTimeToString(((DADSUBase)DsnPaie).DebutPeriode);
+                return DADSUDateHelper.NullableDateTimeToString(DsnPaie.DebutPeriode);
             }
             return null;
         }
@@ -543,7 +543,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             }
             else if (Parent.CodeNature == CstCodeNature.C03_Salaire_NetFiscal)
             {
-                return DADSUDateHelper.NullableDateTimeToString(((DADSUBase)DsnPaie).FinPeriode);
+                return DADSUDateHelper.NullableDateTimeToString(DsnPaie.FinPeriode);
             }
             return null;
         }

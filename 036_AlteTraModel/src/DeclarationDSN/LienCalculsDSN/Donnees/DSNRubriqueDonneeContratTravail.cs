@@ -1154,8 +1154,8 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 					IEtablissement etab = dsnPaie.MainManager.DossierManager.GetEtablissementByPK(idEtablissement.Value);
 					// SIREN and NIC are read at the date and joined. A null part disappears in the
 					// join, and an unknown establishment id would throw on etab.Siren.
-					string siren = (string)GetFromPaieAtDate((IPaieTransactable)etab, CstEtablissement.Siren, dateReference, etab.Siren);
-					string nic = (string)GetFromPaieAtDate((IPaieTransactable)etab, CstEtablissement.Nic, dateReference, etab.Nic);
+					string siren = (string)GetFromPaieAtDate(etab, CstEtablissement.Siren, dateReference, etab.Siren);
+					string nic = (string)GetFromPaieAtDate(etab, CstEtablissement.Nic, dateReference, etab.Nic);
 					return siren + nic;
 				}
 			}
@@ -2098,7 +2098,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 				// Without a paid-leave fund value, the grandparent group is searched for any
 				// S21.G00.52.001 under S21.G00.50 whose value is 020. Either condition yields
 				// 99.99.
-				RubriqueGroupe parent = ((RubriqueBase)Parent).Parent;
+				RubriqueGroupe parent = Parent.Parent;
                 if (parent != null)        
                 {
                     var rubriques50 = parent.GroupesEnfantsDuplicationOuSauvegarde.FindAll(item => item.Numero == "S21.G00.50");
@@ -2954,7 +2954,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
         private string GetDateDSNMensuelleDonneesFCTU()
         {
-            if ((UbiValue)DsnPaie.DateMoisPrincipalFCTU != null)
+            if (DsnPaie.DateMoisPrincipalFCTU != null)
             {
                 // The FCTU main month is declared as the first day of that month.
                 return DADSUPaieDateHelper.UbiDateToString(DsnPaie.DateMoisPrincipalFCTU.BegOfMonth);

@@ -53,7 +53,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
             // not for these organisation types.
             TypeOrganismeEnum organismeEnCours = DsnPaie.GetTypeOrganismeEnCours();
 
-            if (((RubriqueBase)Parent).Dsn.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01 && Parent.CodeNature != "059")
+            if (Parent.Dsn.VersionDSN >= AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01 && Parent.CodeNature != "059")
             {
                 // Organisme de retraite complémentaire
                 if (DSNPaieHelper.EstOrganismeRetraite(organismeEnCours) && DsnPaie.DSNStockee.Regime != RegimeDeclarationDSN.Agricole)

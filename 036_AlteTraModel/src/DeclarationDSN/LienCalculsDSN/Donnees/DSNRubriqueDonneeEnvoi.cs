@@ -80,7 +80,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                     // even if the declaration is also empty.
                     if (_dsnPaie.DsnStockeeMensuelle.RepriseHistorique)
                         return "03";
-                    if (DSNPaieHelper.EstDSNNeantOuAnnuleRemplaceDSNOrigineNeant(_dsnPaie.DsnStockeeMensuelle, ((IPaieTransactable)_dsnPaie.DsnStockeeMensuelle).MainManager))
+                    if (DSNPaieHelper.EstDSNNeantOuAnnuleRemplaceDSNOrigineNeant(_dsnPaie.DsnStockeeMensuelle, _dsnPaie.DsnStockeeMensuelle.MainManager))
                         return "02";
                 }
             }

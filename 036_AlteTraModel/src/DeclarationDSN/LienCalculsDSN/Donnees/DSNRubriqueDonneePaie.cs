@@ -1063,7 +1063,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
                 IDSNRubrique rubrique = mainManager.DeclarationDSNManager.GetDSNRubriqueByPK(instanceId.Value);
 
                 if (rubrique != null)
-                    ((UbiTransactable)rubrique).Delete();
+                    rubrique.Delete();
             }
         }
 

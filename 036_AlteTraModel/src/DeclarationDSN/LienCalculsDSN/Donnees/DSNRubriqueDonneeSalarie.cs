@@ -635,7 +635,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 
             // Hack: Recherche de table de correspondance, utilisee par DSNRubriqueDonneePaie.GetValeurTable,
             //       qui correspond a la de la rubrique: S21.G00.30.015 - Pays de naissance (libellé)
-            SxxDonnee donneePaysNaissance = ((DADSUBase)DsnPaie).ListeRubriquesCahierTechnique.FindDonneeByNumero("S21.G00.30.015") as SxxDonnee;
+            SxxDonnee donneePaysNaissance = DsnPaie.ListeRubriquesCahierTechnique.FindDonneeByNumero("S21.G00.30.015") as SxxDonnee;
             // The label comes from the lookup table attached to rubrique S21.G00.30.015. It is
             // keyed by the ISO2 birth country code from _getPaysNaissance. If the rubrique or its
             // table is absent, the label is null.

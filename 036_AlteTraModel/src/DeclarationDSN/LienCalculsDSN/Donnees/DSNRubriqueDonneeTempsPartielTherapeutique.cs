@@ -100,7 +100,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 					{
 						foreach(DeclarationsHelper.Periode periodeSommeil in DsnPaie.PeriodeContratTravailSalarieEnCours?.PeriodesSommeil)
 						{
-							var intersectionPeriode = DsnPaie.IntersectionPeriodes(periodeSommeil.DebutPeriode, periodeSommeil.FinPeriode, new UbiDate(((DADSUBase)DsnPaie).DebutPeriode), new UbiDate(((DADSUBase)DsnPaie).FinPeriode));
+							var intersectionPeriode = DsnPaie.IntersectionPeriodes(periodeSommeil.DebutPeriode, periodeSommeil.FinPeriode, new UbiDate(DsnPaie.DebutPeriode), new UbiDate(DsnPaie.FinPeriode));
 							if(intersectionPeriode != null)
 							{
                                 // Only the overlap with the declaration period counts, again
@@ -124,7 +124,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 						// Daily rate times total days: 1000 over 20 days with 25 counted days
 						// gives 1250.
 						decimal montantDivise = montantDecimal.Value / numberOfDays;
-						montantDecimal = montantDivise * (decimal)nombreJours;
+						montantDecimal = montantDivise * nombreJours;
 					}
 					else
 					{

@@ -22,7 +22,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 		public DSNRubriqueGroupeNaturePaie(DSNPaie dsn, IDSNAncetre dsnStockee, Guid? idObjetPaie, RubriqueGroupe parent, SxxBase rubriqueCahierTechnique, DateTime? debutPeriode, DateTime? finPeriode, ClesNatureUniteComplementaire cles, string codeRubriquePaie, int ordre)
 			: base(dsn, dsnStockee, idObjetPaie, parent, rubriqueCahierTechnique, debutPeriode, finPeriode, cles, codeRubriquePaie, ordre)
 		{
-			SxxRubriqueNature = ((DADSUBase)base.DsnPaie).ListesRubriquesNature.FindRubriqueNatureByNumeroGroupe(base.Numero);
+			SxxRubriqueNature = DsnPaie.ListesRubriquesNature.FindRubriqueNatureByNumeroGroupe(base.Numero);
 		}
 
 		public SxxRubriqueNature SxxRubriqueNature { get; }
@@ -338,7 +338,7 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN.Donnees
 					}
 					// Reached only for a repeating group with no set or previously read amount; it
 					// is recorded as deleted before being reported as not to store.
-					RubriqueBase.StockeGroupesSupprimes(this, (DADSUBase)DsnPaie);
+					RubriqueBase.StockeGroupesSupprimes(this, DsnPaie);
 					return false;
 				}
 				return true;
