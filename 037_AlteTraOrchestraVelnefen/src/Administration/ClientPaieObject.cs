@@ -411,7 +411,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                 // The helper is obtained through the base class, which builds it via CreateHelper
                 // below; the cast holds because CreateHelper always returns a
                 // ClientPaieHelperObject.
-                return (ClientPaieHelperObject)GetHelper<ClientPaieHelperObject>();
+                return GetHelper<ClientPaieHelperObject>();
             }
         }
 

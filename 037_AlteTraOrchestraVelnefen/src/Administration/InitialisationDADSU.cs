@@ -28,7 +28,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
             // Both creation steps share one transaction, so the change-of-situation codes and the
             // absence codes are committed together.
-            using (UbiTransactionScope uts = new UbiTransactionScope((UbiMainManager)paieMainManager))
+            using (UbiTransactionScope uts = new UbiTransactionScope(paieMainManager))
             {
                 CreerMotifsChangementSituationDADSU(dadsuCahierTechnique, paieMainManager, errorContainer);
 				CreerMotifsAbsenceDADSU(dadsuCahierTechnique, paieMainManager, errorContainer);

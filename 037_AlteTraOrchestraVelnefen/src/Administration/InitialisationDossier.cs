@@ -141,7 +141,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
             try
             {
                 using (ITelemetryClient telemetryClient = TelemetryService.Instance.TrackEvent("CompanyProvisioning"))
-                using (var logUtiisationCreationDossier = new PaieLogUtilisation((UbiMainManager)mainManager,
+                using (var logUtiisationCreationDossier = new PaieLogUtilisation(mainManager,
                     null,
                     (mainManager.CurrentUser != null) ? AnonymisationHelper.MasqueEmail(mainManager.CurrentUser.Code) : "",
                     "InitialisationDossier", "", "Bouton"))
@@ -199,7 +199,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 
                     IClientSage clientSage = null;
                     IBaseSociete baseSociete = null;
-                    UbiMainManager ubiMainManager = (UbiMainManager)mainManager;
+                    UbiMainManager ubiMainManager = mainManager;
                     using (UbiTransactionScope transactionScope = new UbiTransactionScope(ubiMainManager))
                     {
                         if (utilisateur != null)
@@ -389,7 +389,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                         }
 
                         // Checks the new cache's schema before any data is transferred into it.
-                        PaieWorld.Instance.VerifyOnCacheInitialize(((UbiBaseObject)(SbfBaseMainManager)paieMainManager).Cache);
+                        PaieWorld.Instance.VerifyOnCacheInitialize(((SbfBaseMainManager)paieMainManager).Cache);
                         UbiErrorContainer errorContainer = new UbiErrorContainer();
                         if (application != TypeApplication.Social)
                         {
@@ -438,7 +438,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                             throw new UbiException(String.Format("{0} errors occured while Commit() - creating new Dossier {1}", errorContainer.ErrorCount, nomDossier));
                     }
                     return ((baseSociete != null)
-                        ? (Guid?)baseSociete.InstanceId
+                        ? baseSociete.InstanceId
                         : null);
                 }
             }

@@ -21,7 +21,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
         internal static void ChargeDonneesXml(TypeApplication application, IPaieMainManager paieMainManager, UbiErrorContainer errorContainer)
         {
             // Création d'un contexte transactionnel
-            using (UbiTransactionScope transaction = new UbiTransactionScope((UbiMainManager)paieMainManager))
+            using (UbiTransactionScope transaction = new UbiTransactionScope(paieMainManager))
             {
                 // Récupération du chemin de l'assembly pour situer le dossier contenant
                 // les fichiers XML à charger
@@ -33,7 +33,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                 {
                     XmlDocument xmlDocument = new XmlDocument();
                     xmlDocument.Load(filename);
-                    errorContainer = ((UbiMainManager)paieMainManager).ExportManager.ImportXmlDocument(xmlDocument, null, true, true, true);
+                    errorContainer = paieMainManager.ExportManager.ImportXmlDocument(xmlDocument, null, true, true, true);
                 }
                 transaction.Commit();
             }

@@ -28,7 +28,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
         /// </summary>
         internal static void DeleteBD(IBaseSociete baseSociete, UbiErrorContainer errorContainer)
         {
-            using (var connection = ((PaieOrchestraMainManagerObject)((IPaieOrchestraTransactable)baseSociete).MainManager).Cache.AllocDbConnection())
+            using (var connection = ((PaieOrchestraMainManagerObject)baseSociete.MainManager).Cache.AllocDbConnection())
             {
                 connection.ExecuteNonQuery(string.Format(@"DROP DATABASE IF EXISTS {0}", ProtegeIdentifiant(baseSociete.NomBase)));
             }

@@ -44,7 +44,7 @@ namespace AlteTra.Orchestra.Velnefen.Autorisations {
         /// inside one transaction scope and committed only after the last one is added.
         /// </summary>
         internal static void Remplit(IAutorisationsManager manager) {
-            using (UbiTransactionScope trans = new UbiTransactionScope((UbiMainManager)manager.MainManager)) {
+            using (UbiTransactionScope trans = new UbiTransactionScope(manager.MainManager)) {
                 string value = "000000";
                 string formatage = "000000";
 

@@ -47,8 +47,8 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 				IsisFacturationModel = new IsisFacturationObject.Factory((PaieOrchestraModel)WorldObject);
 				IsisDepassementBulletinsDetailModel = new IsisDepassementBulletinsDetailObject.Factory((PaieOrchestraModel)WorldObject);
 				
-				EtatFacturationDtoModel = (EtatFacturationDtoModel)EtatFacturationDto.FACTORY;
-				MigrationProduitDtoModel = (MigrationProduitDtoModel)MigrationProduitDto.FACTORY;
+				EtatFacturationDtoModel = EtatFacturationDto.FACTORY;
+				MigrationProduitDtoModel = MigrationProduitDto.FACTORY;
 			}
 			#endregion
 			
@@ -155,13 +155,13 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 		
 		public bool DeleteIsisProduit(IIsisProduit isisProduit, UbiErrorContainer errorContainer)
 		{
-			UbiCore.Assert((IIsisProduit)isisProduit != null);
+			UbiCore.Assert(isisProduit != null);
 			return Delete((UbiBaseObject)isisProduit, errorContainer);
 		}
 		
 		public IIsisProduit GetIsisProduitBySK(long iDProduit)
 		{
-			return (IIsisProduit)GetInstanceFromIndex(((UbiBaseObject.Factory)((IsisCielManagerModel)GetFactory()).IsisProduitModel).SecondaryKey, iDProduit);
+			return (IIsisProduit)GetInstanceFromIndex(((IsisCielManagerModel)GetFactory()).IsisProduitModel.SecondaryKey, iDProduit);
 		}
 		#endregion
 		#region IsisClientCiel
@@ -193,13 +193,13 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 		
 		public bool DeleteIsisClientCiel(IIsisClientCiel isisClientCiel, UbiErrorContainer errorContainer)
 		{
-			UbiCore.Assert((IIsisClientCiel)isisClientCiel != null);
+			UbiCore.Assert(isisClientCiel != null);
 			return Delete((UbiBaseObject)isisClientCiel, errorContainer);
 		}
 		
 		public IIsisClientCiel GetIsisClientCielBySK(long iDClient)
 		{
-			return (IIsisClientCiel)GetInstanceFromIndex(((UbiBaseObject.Factory)((IsisCielManagerModel)GetFactory()).IsisClientCielModel).SecondaryKey, iDClient);
+			return (IIsisClientCiel)GetInstanceFromIndex(((IsisCielManagerModel)GetFactory()).IsisClientCielModel.SecondaryKey, iDClient);
 		}
 		
 		public UbiList<IIsisClientCiel> GetIsisClientCielByIdxIsisClientByClientSage(Nullable<Guid> idClientSage)
@@ -254,13 +254,13 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 		
 		public bool DeleteIsisFacturation(IIsisFacturation isisFacturation, UbiErrorContainer errorContainer)
 		{
-			UbiCore.Assert((IIsisFacturation)isisFacturation != null);
+			UbiCore.Assert(isisFacturation != null);
 			return Delete((UbiBaseObject)isisFacturation, errorContainer);
 		}
 		
 		public IIsisFacturation GetIsisFacturationBySK(long iDClient, long iDProduit, int annee, int mois, CasFacturationEnum casFacturation, int noOrdre)
 		{
-			return (IIsisFacturation)GetInstanceFromIndex(((UbiBaseObject.Factory)((IsisCielManagerModel)GetFactory()).IsisFacturationModel).SecondaryKey, iDClient, iDProduit, annee, mois, casFacturation, noOrdre);
+			return (IIsisFacturation)GetInstanceFromIndex(((IsisCielManagerModel)GetFactory()).IsisFacturationModel.SecondaryKey, iDClient, iDProduit, annee, mois, casFacturation, noOrdre);
 		}
 		
 		public IIsisFacturation GetIsisFacturationByIdxFacturationPrincipale(Nullable<Guid> idFacturationPrincipale, Guid instanceId)
@@ -297,7 +297,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
 		
 		public bool DeleteIsisDepassementBulletinsDetail(IIsisDepassementBulletinsDetail isisDepassementBulletinsDetail, UbiErrorContainer errorContainer)
 		{
-			UbiCore.Assert((IIsisDepassementBulletinsDetail)isisDepassementBulletinsDetail != null);
+			UbiCore.Assert(isisDepassementBulletinsDetail != null);
 			return Delete((UbiBaseObject)isisDepassementBulletinsDetail, errorContainer);
 		}
 		#endregion

@@ -677,7 +677,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
                if (vSociete?.DatePremierePaieReelle != null)
                {
                   // transaction sur vPaieMainManager
-                  using (UbiTransactionScope vTransaction = new UbiTransactionScope((UbiMainManager)vPaieMainManager))
+                  using (UbiTransactionScope vTransaction = new UbiTransactionScope(vPaieMainManager))
                   {
                      UbiDate vDateTemp = new UbiDate(System.DateTime.Now);
                      // The first real payroll date becomes the first day of the next month. For
@@ -932,7 +932,7 @@ namespace AlteTra.Orchestra.Velnefen.IsisCiel
                         // The sent flag is set only after the send call returns. If sending
                         // throws, the flag stays false. If the commit fails after a successful
                         // send, the mail may be sent again on a later run.
-                        using (UbiTransactionScope vTransaction = new UbiTransactionScope((UbiMainManager)vMainManager))
+                        using (UbiTransactionScope vTransaction = new UbiTransactionScope(vMainManager))
                         {
                            vIsisProduit.MailMigrationEnvoye = true;
                            vTransaction.Commit();

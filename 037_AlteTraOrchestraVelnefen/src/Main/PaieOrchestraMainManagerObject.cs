@@ -78,7 +78,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
         }
         public override void InitMainManager()
         {
-            this._importedSbfTenantMainManagerObject = RegisterSubMainManager(delegate { return (SbfTenantMainManagerObject)((SbfTenantModel)World.SbfTenantWorld).MainManagerModel.NewInstance(this); });
+            this._importedSbfTenantMainManagerObject = RegisterSubMainManager(delegate { return (SbfTenantMainManagerObject)World.SbfTenantWorld.MainManagerModel.NewInstance(this); });
             _administrationManager = (AdministrationManagerObject)World.AdministrationModel.NewInstance(this);
             _validationsManager = (ValidationsManagerObject)World.ValidationsModel.NewInstance(this);
             _traitementsManager = (TraitementsManagerObject)World.TraitementsModel.NewInstance(this);
@@ -320,7 +320,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
 
         private void LogBaseSocieteInfo()
         {
-            string baseSocieteTablename = ((BaseSocieteModel)PaieOrchestraModel.Instance.AdministrationModel.BaseSocieteModel).GetTableName(this.Cache.ConnectionInfo);
+            string baseSocieteTablename = PaieOrchestraModel.Instance.AdministrationModel.BaseSocieteModel.GetTableName(this.Cache.ConnectionInfo);
             UbiLog.DataLog(SbfCacheProviderService.TenantLoggerName, "BaseSociete infos:", SbfCacheProviderService.TenantLogDomain);
 
             using (UbiSqlConnection sqlConn = SbfTenantCacheContainer.MainManager.Cache.AllocDbConnection())
@@ -343,7 +343,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
         {
             if (Layer == LayerEnum.Velnefen)
             {
-                string baseSocieteTablename = ((BaseSocieteModel)PaieOrchestraModel.Instance.AdministrationModel.BaseSocieteModel).GetTableName(this.Cache.ConnectionInfo);
+                string baseSocieteTablename = PaieOrchestraModel.Instance.AdministrationModel.BaseSocieteModel.GetTableName(this.Cache.ConnectionInfo);
                 if (SbfCacheConfigContainer.MultiCacheEnabled)
                 {
                     SbfTenantMainManagerObject.Initialize(PaieOrchestraCacheContainer.Container);
@@ -543,7 +543,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
                     relay.SetConnectionInfo(paieRemoteConfiguration.IpAddress, paieRemoteConfiguration.Port, paieRemoteConfiguration.ServiceName, baseSociete.Code, "login", "pwd");
                     relay.Connect();
 
-                    mm = (IPaieMainManager)relay.MainManager;
+                    mm = relay.MainManager;
                     _proxyLayerPaieManagersByCompanyPK[baseSociete.InstanceId] = mm;
                     _proxyLayerPaieManagersByCompanySK[baseSociete.Code] = mm;
 
@@ -604,7 +604,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
                     IPaieMainManager mainManager = GetPaieMainManager(baseSociete);
                     if (mainManager != null)
                     {
-                        return ((ISctServiceContainerProvider)mainManager).ServiceContainer.GetService<ISbfRemoteSessionsManagerService>().GetMainManagerSessionsCount();
+                        return mainManager.ServiceContainer.GetService<ISbfRemoteSessionsManagerService>().GetMainManagerSessionsCount();
                     }
                 }
             }

@@ -13,7 +13,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
     {
         private IPaieOrchestraMainManager _mainManager;
 
-        protected PaieOrchestraManagerObject(PaieOrchestraTransactableModel model, UbiMainManager mainManager) : base((UbiBaseObject.Factory)model, mainManager)
+        protected PaieOrchestraManagerObject(PaieOrchestraTransactableModel model, UbiMainManager mainManager) : base(model, mainManager)
         {
         }
 

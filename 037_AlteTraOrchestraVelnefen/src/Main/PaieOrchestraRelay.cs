@@ -57,7 +57,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             // The manager model is instantiated with this relay as its owner. The cast goes
             // through the payroll interface first so that the MainManager property can later cast
             // it back to IPaieOrchestraMainManager.
-            base.UbiMainManager = (UbiMainManager)(IPaieOrchestraMainManager)PaieOrchestraWorld.Instance.MainManagerModel.NewInstance(this, null);
+            base.UbiMainManager = (IPaieOrchestraMainManager)PaieOrchestraWorld.Instance.MainManagerModel.NewInstance(this, null);
         }
 
         #endregion
@@ -121,7 +121,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             {
                 // The cast is required because FreeService takes the base remote service type,
                 // while AllocService here returns the payroll interface.
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -144,7 +144,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -165,7 +165,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -183,7 +183,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -199,7 +199,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -212,7 +212,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -227,7 +227,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -240,7 +240,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -253,7 +253,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -266,7 +266,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -333,7 +333,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -352,7 +352,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -367,7 +367,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -381,7 +381,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -406,7 +406,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -423,7 +423,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -440,7 +440,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -457,7 +457,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -476,7 +476,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -494,7 +494,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -511,7 +511,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -525,7 +525,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -539,7 +539,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -553,7 +553,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -567,7 +567,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -585,7 +585,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -605,7 +605,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -623,11 +623,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             {
                 // GetRemoteKey takes the object as UbiTransactable. Unlike the casts to
                 // UbiBaseObject above, it goes through the base helper.
-                return (UbiList<IBaseSociete>)GetCollection(service.AdministrationManagerGetAllBasesSocieteByUtilisateur(context, GetRemoteKey((UbiTransactable)utilisateur)));
+                return (UbiList<IBaseSociete>)GetCollection(service.AdministrationManagerGetAllBasesSocieteByUtilisateur(context, GetRemoteKey(utilisateur)));
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -644,11 +644,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             try
             {
                 // The client code is sent as is. The current user is sent by remote key only.
-                return (UbiList<IBaseSociete>)GetCollection(service.AdministrationManagerGetAllBasesSocieteByClientISIS(context, codeClient, GetRemoteKey((UbiTransactable)currentUser)));
+                return (UbiList<IBaseSociete>)GetCollection(service.AdministrationManagerGetAllBasesSocieteByClientISIS(context, codeClient, GetRemoteKey(currentUser)));
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -663,11 +663,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                return (UbiList<IClientPaie>)GetCollection(service.AdministrationManagerGetAllClientsPaieByUtilisateur(context, GetRemoteKey((UbiTransactable)utilisateur)));
+                return (UbiList<IClientPaie>)GetCollection(service.AdministrationManagerGetAllClientsPaieByUtilisateur(context, GetRemoteKey(utilisateur)));
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -683,11 +683,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                return (UbiList<IUtilisateur>)GetCollection(service.AdministrationManagerGetAllUtilisateursByBaseSociete(context, GetRemoteKey((UbiTransactable)baseSociete)));
+                return (UbiList<IUtilisateur>)GetCollection(service.AdministrationManagerGetAllUtilisateursByBaseSociete(context, GetRemoteKey(baseSociete)));
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -703,11 +703,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                return (IUtilisateur)GetProxy(service.AdministrationManagerGetUtilisateurPrincipalByBaseSociete(context, GetRemoteKey((UbiTransactable)baseSociete)));
+                return (IUtilisateur)GetProxy(service.AdministrationManagerGetUtilisateurPrincipalByBaseSociete(context, GetRemoteKey(baseSociete)));
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -724,11 +724,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                return service.AdministrationManagerBaseSocieteAutorisee(context, GetRemoteKey((UbiTransactable)utilisateur), idSociete);
+                return service.AdministrationManagerBaseSocieteAutorisee(context, GetRemoteKey(utilisateur), idSociete);
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -750,7 +750,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -785,7 +785,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -815,7 +815,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -828,11 +828,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                return service.AdministrationManagerIsPaieCacheActive(context, GetRemoteKey((UbiTransactable)baseSociete));
+                return service.AdministrationManagerIsPaieCacheActive(context, GetRemoteKey(baseSociete));
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -842,11 +842,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                return service.AdministrationManagerCreationBaseDonnees(context, GetRemoteKey((UbiTransactable)baseSociete));
+                return service.AdministrationManagerCreationBaseDonnees(context, GetRemoteKey(baseSociete));
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -860,7 +860,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -883,7 +883,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -907,7 +907,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -926,7 +926,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -941,7 +941,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -951,11 +951,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                return service.AdministrationManagerGetListeSauvegardes(context, GetRemoteKey((UbiTransactable)baseSociete), ref errorContainer);
+                return service.AdministrationManagerGetListeSauvegardes(context, GetRemoteKey(baseSociete), ref errorContainer);
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -966,11 +966,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             try
             {
                 // The list of backup names is forwarded as given.
-                service.AdministrationManagerSupprimeSauvegardes(context, GetRemoteKey((UbiTransactable)baseSociete), ListeSauvegardes, ref errorContainer);
+                service.AdministrationManagerSupprimeSauvegardes(context, GetRemoteKey(baseSociete), ListeSauvegardes, ref errorContainer);
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -987,7 +987,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -999,12 +999,12 @@ namespace AlteTra.Orchestra.Velnefen.Main
             try
             {
                 // This overload restores into an existing base identified by its remote key.
-                service.AdministrationManagerRestaurationBaseDonnees(context, GetRemoteKey((UbiTransactable)baseSociete), fichierSauvegarde,
+                service.AdministrationManagerRestaurationBaseDonnees(context, GetRemoteKey(baseSociete), fichierSauvegarde,
                     idSynchroDemande, ref errorContainer);
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1022,7 +1022,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1032,11 +1032,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                service.AdministrationManagerSauvegardeBaseDonnees(context, GetRemoteKey((UbiTransactable)baseSociete), backupName, ref errorContainer);
+                service.AdministrationManagerSauvegardeBaseDonnees(context, GetRemoteKey(baseSociete), backupName, ref errorContainer);
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1046,11 +1046,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                service.AdministrationManagerSuppressionBaseDonnees(context, GetRemoteKey((UbiTransactable)baseSociete), ref errorContainer);
+                service.AdministrationManagerSuppressionBaseDonnees(context, GetRemoteKey(baseSociete), ref errorContainer);
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1060,11 +1060,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                return service.AdministrationManagerGetPaieIdSynchro(context, GetRemoteKey((UbiTransactable)baseSociete), ref errorContainer);
+                return service.AdministrationManagerGetPaieIdSynchro(context, GetRemoteKey(baseSociete), ref errorContainer);
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1079,7 +1079,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1089,11 +1089,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
             IPaieOrchestraRemoteService service = AllocService();
             try
             {
-                service.AdministrationManagerDisconnectFromPaieCache(context, GetRemoteKey((UbiTransactable)baseSociete));
+                service.AdministrationManagerDisconnectFromPaieCache(context, GetRemoteKey(baseSociete));
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
         
@@ -1113,7 +1113,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1134,11 +1134,11 @@ namespace AlteTra.Orchestra.Velnefen.Main
                 // errors is passed by value, not by ref, unlike the other calls in this region.
                 // Both the new password and the created path are ref and are written back by the
                 // server.
-                return service.AdministrationManagerDuplicationBase(context, GetRemoteKey((UbiTransactable)baseSociete), errors,ref newMotPasse,ref pathAndNameDuplicateBase);
+                return service.AdministrationManagerDuplicationBase(context, GetRemoteKey(baseSociete), errors,ref newMotPasse,ref pathAndNameDuplicateBase);
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1156,7 +1156,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1171,7 +1171,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1185,7 +1185,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1214,7 +1214,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1232,7 +1232,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 
@@ -1249,7 +1249,7 @@ namespace AlteTra.Orchestra.Velnefen.Main
             }
             finally
             {
-                FreeService((UbiRemoteService)service);
+                FreeService(service);
             }
         }
 

@@ -151,7 +151,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
             UbiProgressThread.UpdateProgressStatus(0, "");
 
             // Début de la transaction
-            using (var trans = new UbiTransactionScope((UbiMainManager)_transfertContext.TargetMainManager))
+            using (var trans = new UbiTransactionScope(_transfertContext.TargetMainManager))
             {
                 // Remplissage des tables de la société, du plan de paie,.....
 
@@ -426,7 +426,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
                 {
                     // The second shift has its own transaction; if it fails, the copy already
                     // committed stays in place.
-                    using (var trans = new UbiTransactionScope((UbiMainManager)_transfertContext.TargetMainManager))
+                    using (var trans = new UbiTransactionScope(_transfertContext.TargetMainManager))
                     {
                         // Starts from the numeroMaxRal value left by the first shift.
                         TransfertDonnees.DecaleRubriques(ref numeroMaxRal, _transfertContext.TargetMainManager);

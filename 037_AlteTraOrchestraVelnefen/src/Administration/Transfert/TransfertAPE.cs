@@ -64,7 +64,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         protected override IApe RechercheById(IApe source)
         {
-            return Context.TargetMainManager.InfosGlobalesManager.GetApeByPK(((IUbiInstanceIdHolder)source).InstanceId);
+            return Context.TargetMainManager.InfosGlobalesManager.GetApeByPK(source.InstanceId);
         }
 
         protected override IApe RechercheBySK(IApe source)

@@ -87,7 +87,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
  
         protected override IAssociationCalculDonneeCumul RechercheById(IAssociationCalculDonneeCumul source)
         {
-            return Context.TargetMainManager.DeclarationsManager.GetAssociationCalculDonneeCumulByPK(((IUbiInstanceIdHolder)source).InstanceId);
+            return Context.TargetMainManager.DeclarationsManager.GetAssociationCalculDonneeCumulByPK(source.InstanceId);
         }
 
         protected override IAssociationCalculDonneeCumul RechercheBySK(IAssociationCalculDonneeCumul source)

@@ -86,7 +86,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
  
         protected override IAssociationCalculDonneeCumulVariable RechercheById(IAssociationCalculDonneeCumulVariable source)
         {
-            return Context.TargetMainManager.DeclarationsManager.GetAssociationCalculDonneeCumulVariableByPK(((IUbiInstanceIdHolder)source).InstanceId);
+            return Context.TargetMainManager.DeclarationsManager.GetAssociationCalculDonneeCumulVariableByPK(source.InstanceId);
         }
 
         protected override IAssociationCalculDonneeCumulVariable RechercheBySK(IAssociationCalculDonneeCumulVariable source)

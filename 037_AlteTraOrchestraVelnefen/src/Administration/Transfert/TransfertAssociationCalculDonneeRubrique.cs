@@ -93,7 +93,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
  
         protected override IAssociationCalculDonneeRubrique RechercheById(IAssociationCalculDonneeRubrique source)
         {
-            return Context.TargetMainManager.DeclarationsManager.GetAssociationCalculDonneeRubriqueByPK(((IUbiInstanceIdHolder)source).InstanceId);
+            return Context.TargetMainManager.DeclarationsManager.GetAssociationCalculDonneeRubriqueByPK(source.InstanceId);
         }
 
         protected override IAssociationCalculDonneeRubrique RechercheBySK(IAssociationCalculDonneeRubrique source)

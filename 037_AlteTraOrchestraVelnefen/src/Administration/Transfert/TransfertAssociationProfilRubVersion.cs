@@ -46,7 +46,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
       IAssociationProfilRub association = objet.AssociationProfilRub;
       if (association.Profil != null)
       {
-        return association.CodeProfil + " - " + association.CodeRubrique + " - " + (objet as IPeriodeVersion).MiseAJourPlanPaieDebut.Libelle;
+        return association.CodeProfil + " - " + association.CodeRubrique + " - " + objet.MiseAJourPlanPaieDebut.Libelle;
       }
       return string.Empty;
     }
@@ -84,13 +84,13 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
         }
         else if (PaieModel.Instance.PlanPaieModel.AssociationProfilRubVersionModel.IdMiseAJourPlanPaieDebutProperty.Name == propertyName)
         {
-          return (source as IPeriodeVersion).MiseAJourPlanPaieDebut.Libelle;
+          return source.MiseAJourPlanPaieDebut.Libelle;
         }
         else if (PaieModel.Instance.PlanPaieModel.AssociationProfilRubVersionModel.IdMiseAJourPlanPaieFinProperty.Name == propertyName)
         {
           // A version with no end update has a null MiseAJourPlanPaieFin, so this branch relies on
           // the end being set.
-          return (source as IPeriodeVersion).MiseAJourPlanPaieFin.Libelle;
+          return source.MiseAJourPlanPaieFin.Libelle;
         }
         return base.ConvertFK(source, propertyName);
 

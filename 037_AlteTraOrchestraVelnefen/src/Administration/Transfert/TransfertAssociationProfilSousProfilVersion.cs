@@ -43,7 +43,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
     /// </summary>
     protected override string LibelleObjet(IAssociationProfilSousProfilVersion objet)
     {
-      return objet.AssociationProfilSousProfil.CodeProfil + " - " + objet.AssociationProfilSousProfil.CodeSousProfil + " - " + (objet as IPeriodeVersion).MiseAJourPlanPaieDebut.Libelle;
+      return objet.AssociationProfilSousProfil.CodeProfil + " - " + objet.AssociationProfilSousProfil.CodeSousProfil + " - " + objet.MiseAJourPlanPaieDebut.Libelle;
     }
 
     /// <summary>
@@ -78,12 +78,12 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
         }
         else if (PaieModel.Instance.PlanPaieModel.AssociationProfilSousProfilVersionModel.IdMiseAJourPlanPaieDebutProperty.Name == propertyName)
         {
-          return (source as IPeriodeVersion).MiseAJourPlanPaieDebut.Libelle;
+          return source.MiseAJourPlanPaieDebut.Libelle;
         }
         else if (PaieModel.Instance.PlanPaieModel.AssociationProfilSousProfilVersionModel.IdMiseAJourPlanPaieFinProperty.Name == propertyName)
         {
           // Relies on the version having an end update; without one MiseAJourPlanPaieFin is null.
-          return (source as IPeriodeVersion).MiseAJourPlanPaieFin.Libelle;
+          return source.MiseAJourPlanPaieFin.Libelle;
         }
         return base.ConvertFK(source, propertyName);
 

@@ -42,7 +42,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
     /// </summary>
     protected override string LibelleObjet(IAssociationProfilVariableVersion objet)
     {
-      return objet.AssociationProfilVariable.CodeProfil + " - " + objet.AssociationProfilVariable.CodeVariable + " - " + (objet as IPeriodeVersion).MiseAJourPlanPaieDebut.Libelle;
+      return objet.AssociationProfilVariable.CodeProfil + " - " + objet.AssociationProfilVariable.CodeVariable + " - " + objet.MiseAJourPlanPaieDebut.Libelle;
     }
 
     /// <summary>
@@ -76,12 +76,12 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
         }
         else if (PaieModel.Instance.PlanPaieModel.AssociationProfilVariableVersionModel.IdMiseAJourPlanPaieDebutProperty.Name == propertyName)
         {
-          return (source as IPeriodeVersion).MiseAJourPlanPaieDebut.Libelle;
+          return source.MiseAJourPlanPaieDebut.Libelle;
         }
         else if (PaieModel.Instance.PlanPaieModel.AssociationProfilVariableVersionModel.IdMiseAJourPlanPaieFinProperty.Name == propertyName)
         {
           // Assumes an end update exists; an open-ended version has a null MiseAJourPlanPaieFin.
-          return (source as IPeriodeVersion).MiseAJourPlanPaieFin.Libelle;
+          return source.MiseAJourPlanPaieFin.Libelle;
         }
         return base.ConvertFK(source, propertyName);
 

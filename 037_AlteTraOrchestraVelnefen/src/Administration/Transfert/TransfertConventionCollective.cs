@@ -111,7 +111,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 			nouveau.Desactivee = source.Desactivee;
 
 			// il doit déjà y avoir un profil dans IConventionCollective, on l'efface
-			((UbiTransactable)nouveau.ConventionCollectiveProfil).Delete();
+			nouveau.ConventionCollectiveProfil.Delete();
 			// on le remplace par la version de source
 			nouveau.ConventionCollectiveProfil = (IConventionCollectiveProfil)NewPaieObject((PaieObject)source.ConventionCollectiveProfil);
 

@@ -134,7 +134,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
                 // Saved here and restored in finally, so the thread-wide processing mode returns
                 // to its prior value after success or failure.
                 _oldTypeTraitement = PaieVariablesThread.TypeTraitement;
-                using (new PaieLogUtilisation((UbiMainManager)mainManagerDest, null, string.Empty, "TransfertDossier", string.Empty, origine))
+                using (new PaieLogUtilisation(mainManagerDest, null, string.Empty, "TransfertDossier", string.Empty, origine))
                 {
                     // The mode stays set for both the first pass and every duplicate pass below.
                     PaieVariablesThread.TypeTraitement = TypeTraitementEnum.PlanPaie;       // On passe en mode "Plan de paie"

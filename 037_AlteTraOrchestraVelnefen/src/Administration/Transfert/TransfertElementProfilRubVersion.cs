@@ -116,7 +116,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         protected override IElementProfilRubVersion Cree(IElementProfilRubVersion source)
         {
-            return (IElementProfilRubVersion)New((PaieObject)source);
+            return New((PaieObject)source);
         }
 
         /// <summary>

@@ -116,7 +116,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         protected override IElementProfilRub Cree(IElementProfilRub source)
         {
-            return (IElementProfilRub)New((PaieObject)source);
+            return New((PaieObject)source);
         }
 
         /// <summary>

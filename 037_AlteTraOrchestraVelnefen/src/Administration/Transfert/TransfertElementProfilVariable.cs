@@ -101,7 +101,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         protected override IElementProfilVariable Cree(IElementProfilVariable source)
         {
-            return (IElementProfilVariable)New((PaieObject)source);
+            return New((PaieObject)source);
         }
 
         /// <summary>

@@ -101,7 +101,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         protected override IElementProfilVariableVersion Cree(IElementProfilVariableVersion source)
         {
-            return (IElementProfilVariableVersion)New((PaieObject)source);
+            return New((PaieObject)source);
         }
 
         /// <summary>

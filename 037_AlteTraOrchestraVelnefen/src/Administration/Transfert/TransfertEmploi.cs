@@ -80,7 +80,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         protected override IEmploi Cree(IEmploi source)
         {
-            return (IEmploi)New((PaieObject)source);
+            return New((PaieObject)source);
         }
 
         protected override IEnumerable<IEmploi> GetListeObjets(IPaieMainManager mainManager)

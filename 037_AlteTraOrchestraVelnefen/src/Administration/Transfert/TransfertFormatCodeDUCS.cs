@@ -93,7 +93,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         protected override IFormatCodeDUCS Cree(IFormatCodeDUCS source)
         {
-            return (IFormatCodeDUCS)New((PaieObject)source);
+            return New((PaieObject)source);
         }
 
         /// <summary>

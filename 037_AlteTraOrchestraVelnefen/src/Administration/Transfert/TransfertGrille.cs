@@ -83,7 +83,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
         protected override IGrille Cree(IGrille source)
         {
-            return (IGrille)New((PaieObject)source);
+            return New((PaieObject)source);
         }
 
         /// <summary>

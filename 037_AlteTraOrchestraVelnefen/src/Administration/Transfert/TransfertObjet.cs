@@ -288,7 +288,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 
             foreach(TObject objetaTransfere in GetListeObjets(Context.SourceMainManager))
             {
-                IPaieTransactable objSourceTransactable = (IPaieTransactable)objetaTransfere;
+                IPaieTransactable objSourceTransactable = objetaTransfere;
 
                 // With no extraction date every object is exported; otherwise only objects created
                 // or changed on or after that date.

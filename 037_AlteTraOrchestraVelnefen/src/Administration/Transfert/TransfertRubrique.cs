@@ -109,11 +109,11 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
 						{
 							infosOrdre.RubriqueUtilisateur.Ordre = infosOrdre.RubriqueUtilisateur.Ordre + ecart;
 							// Logged as information, not as an error, so the transfer carries on.
-							Context.ErrorContainer.AddInformation((UbiPropertyContainer)null, string.Empty, string.Format("{0} : La rubrique {1} a été renumérotée, ancien numéro {2}, nouveau numéro {3}.", (object)this.LibelleClasse, (object)this.LibelleObjet(infosOrdre.RubriqueUtilisateur), (object)precedenteOrdre, (object)infosOrdre.RubriqueUtilisateur.Ordre));
+							Context.ErrorContainer.AddInformation(null, string.Empty, string.Format("{0} : La rubrique {1} a été renumérotée, ancien numéro {2}, nouveau numéro {3}.", LibelleClasse, this.LibelleObjet(infosOrdre.RubriqueUtilisateur), precedenteOrdre, infosOrdre.RubriqueUtilisateur.Ordre));
 						}
 					}
 					else
-						Context.ErrorContainer.AddInformation((UbiPropertyContainer)null, string.Empty, string.Format("{0} : La rubrique {1} avait un numéro d'ordre qui suivait la rubrique {2}. La rubrique {2} a été supprimée, vérifiez le numéro d'ordre pour le calcul.", (object)this.LibelleClasse, (object)this.LibelleObjet(infosOrdre.RubriqueUtilisateur), (object)infosOrdre.CodePrecedente));
+						Context.ErrorContainer.AddInformation(null, string.Empty, string.Format("{0} : La rubrique {1} avait un numéro d'ordre qui suivait la rubrique {2}. La rubrique {2} a été supprimée, vérifiez le numéro d'ordre pour le calcul.", LibelleClasse, this.LibelleObjet(infosOrdre.RubriqueUtilisateur), infosOrdre.CodePrecedente));
 				}
 
 				if (infosOrdre.RubriqueUtilisateur.Ordre > this.NumeroMax)

@@ -94,7 +94,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration.Transfert
             var statut = New(source);
             if (statut.StatutConventionnelProfil != null)
             {
-                ((UbiTransactable)statut.StatutConventionnelProfil).Delete();
+                statut.StatutConventionnelProfil.Delete();
             }
             // Cast to IStatutConventionnelProfil because NewPaieObject returns a general payroll
             // object.
