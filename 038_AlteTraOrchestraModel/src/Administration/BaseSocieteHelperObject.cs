@@ -60,7 +60,7 @@ namespace AlteTra.Orchestra.Model.Administration
                 // database is served by another host.
                 if (_paieMainManager == null)
                 {
-                    _paieMainManager = ((IPaieOrchestraTransactable)BaseSociete).MainManager.GetPaieMainManagerEvenIfNotInCurrentHost(BaseSociete);
+                    _paieMainManager = BaseSociete.MainManager.GetPaieMainManagerEvenIfNotInCurrentHost(BaseSociete);
                 }
 
                 return _paieMainManager;
@@ -375,7 +375,7 @@ namespace AlteTra.Orchestra.Model.Administration
         /// </summary>
         public int GetNombreBulletinsValidesDepuisPremierePaie()
         {
-            IPaieMainManager paieMainManager = ((IPaieOrchestraTransactable)BaseSociete).MainManager.GetPaieMainManager(BaseSociete.InstanceId);
+            IPaieMainManager paieMainManager = BaseSociete.MainManager.GetPaieMainManager(BaseSociete.InstanceId);
             ISociete societe = paieMainManager.DossierManager.Societe;
             if (societe == null)
             {
@@ -433,7 +433,7 @@ namespace AlteTra.Orchestra.Model.Administration
         {
             bool AvecDetailMois = IsClientEbat(BaseSociete);
 
-            IPaieMainManager paieMainManager = ((IPaieOrchestraTransactable)BaseSociete).MainManager.GetPaieMainManager(BaseSociete.InstanceId);
+            IPaieMainManager paieMainManager = BaseSociete.MainManager.GetPaieMainManager(BaseSociete.InstanceId);
             ISociete societe = paieMainManager.DossierManager.Societe;
 
             int[] retour = new int[12];
@@ -626,7 +626,7 @@ namespace AlteTra.Orchestra.Model.Administration
             {
                 // The flag is changed inside a transaction and committed before the billing log
                 // entry is written.
-                using (UbiTransactionScope services = new UbiTransactionScope(((IPaieOrchestraTransactable)BaseSociete).MainManager))
+                using (UbiTransactionScope services = new UbiTransactionScope(BaseSociete.MainManager))
                 {
                     isisProduit.DepassementBoiteConfirme = true;
                     services.Commit();
@@ -652,14 +652,14 @@ namespace AlteTra.Orchestra.Model.Administration
         /// </summary>
         public IUtilisateur GetUtilisateurPrincipal()
         {
-            IUtilisateur utilisateur = ((IPaieOrchestraTransactable)BaseSociete).MainManager.AdministrationManager.GetUtilisateurPrincipalByBaseSociete(BaseSociete);
+            IUtilisateur utilisateur = BaseSociete.MainManager.AdministrationManager.GetUtilisateurPrincipalByBaseSociete(BaseSociete);
             if (utilisateur != null)
             {
                 return utilisateur;
             }
 
             // Si pas d'utilisateur principal on prend le premier de la liste
-            foreach (IUtilisateur uti in ((IPaieOrchestraTransactable)BaseSociete).MainManager.AdministrationManager.GetAllUtilisateursByBaseSociete(BaseSociete))
+            foreach (IUtilisateur uti in BaseSociete.MainManager.AdministrationManager.GetAllUtilisateursByBaseSociete(BaseSociete))
             {
                 return uti;
             }

@@ -175,7 +175,7 @@ namespace AlteTra.Orchestra.Model.Administration
       this.IdSbfEntityProperty = new UbiProperty(this, "IdSbfEntity", UbiGuid.NullableDomain);
       // The Int64 domain is made nullable here, so IdProduitSI may hold no value while every Int32
       // property above cannot.
-      this.IdProduitSIProperty = new UbiProperty(this, "IdProduitSI", ((UbiDomain)UbiInteger.Int64Domain).MakeNullable(), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
+      this.IdProduitSIProperty = new UbiProperty(this, "IdProduitSI", UbiInteger.Int64Domain.MakeNullable(), UbiProperty.Flags.IsSpecial | UbiProperty.Flags.Transient);
       this.IdProduitSIProperty.SetIsResult();
       this.EtatActivationDSNProperty = new UbiProperty(this, "EtatActivationDSN", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Administration.EtatActivationDSNEnum), false), UbiProperty.Flags.Persistent);
       // TypeSGBD, DbSchemaName, NomBase and NomServeur are special results; the WithoutMulticache

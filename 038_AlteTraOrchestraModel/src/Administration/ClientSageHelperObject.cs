@@ -27,11 +27,11 @@ namespace AlteTra.Orchestra.Model.Administration
                 // A client with a master client reads the master's CIEL link, not its own.
                 if (ClientSage.ClientSageMaitre == null)
                 {
-                    return ((IPaieOrchestraTransactable)ClientSage).MainManager.IsisCielManager.GetIsisClientCielByIdxIsisClientByClientSage(ClientSage.InstanceId).FirstElement;
+                    return ClientSage.MainManager.IsisCielManager.GetIsisClientCielByIdxIsisClientByClientSage(ClientSage.InstanceId).FirstElement;
                 }
                 else
                 {
-                    return ((IPaieOrchestraTransactable)ClientSage).MainManager.IsisCielManager.GetIsisClientCielByIdxIsisClientByClientSage(ClientSage.ClientSageMaitre.InstanceId).FirstElement;
+                    return ClientSage.MainManager.IsisCielManager.GetIsisClientCielByIdxIsisClientByClientSage(ClientSage.ClientSageMaitre.InstanceId).FirstElement;
                 }
             }
             // Detaches the old record and attaches the new one by moving its IdClientSage. If the
@@ -80,7 +80,7 @@ namespace AlteTra.Orchestra.Model.Administration
                 }
                 else
                 {
-                    IsisClientCiel = ((IPaieOrchestraTransactable)ClientSage).MainManager.IsisCielManager.GetIsisClientCiel(value.Value);
+                    IsisClientCiel = ClientSage.MainManager.IsisCielManager.GetIsisClientCiel(value.Value);
                 }
             }
         }

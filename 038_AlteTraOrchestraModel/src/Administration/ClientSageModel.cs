@@ -120,18 +120,18 @@ namespace AlteTra.Orchestra.Model.Administration
             this.ReferenceISISProperty = new UbiProperty(this, "ReferenceISIS", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Insensitive, UbiString.Domain.CharConstraintEnum.NoConstraint, false, true));
             // This guid is nullable, so a firm may have no main user. In that case the
             // UtilisateurPrincipal link has nothing to resolve.
-            this.IdUtilisateurPrincipalProperty = new UbiProperty(this, "IdUtilisateurPrincipal", ((UbiDomain)(UbiGuid.NullableDomain)));
+            this.IdUtilisateurPrincipalProperty = new UbiProperty(this, "IdUtilisateurPrincipal", UbiGuid.NullableDomain);
             // This is a result property and is not a plain stored field. Its domain is named by
             // string, so the interface type is only resolved lazily.
-            this.IsisClientCielProperty = new UbiProperty(this, "IsisClientCiel", ((UbiDomain)(new UbiDomainThunk("AlteTra.Orchestra.Model.IsisCiel.IIsisClientCiel"))), UbiProperty.Flags.ResultFlags | UbiProperty.Flags.Transient);
+            this.IsisClientCielProperty = new UbiProperty(this, "IsisClientCiel", new UbiDomainThunk("AlteTra.Orchestra.Model.IsisCiel.IIsisClientCiel"), UbiProperty.Flags.ResultFlags | UbiProperty.Flags.Transient);
             this.IsisClientCielProperty.SetIsResult();
             // The id of the linked ISIS client is also a result, which lets it be shown without
             // resolving the full link object.
-            this.IdIsisClientCielProperty = new UbiProperty(this, "IdIsisClientCiel", ((UbiDomain)(UbiGuid.NullableDomain)), UbiProperty.Flags.ResultFlags);
+            this.IdIsisClientCielProperty = new UbiProperty(this, "IdIsisClientCiel", UbiGuid.NullableDomain, UbiProperty.Flags.ResultFlags);
             this.IdIsisClientCielProperty.SetIsResult();
             // This nullable guid makes a firm the child of another firm. It is null for a firm
             // that has no master.
-            this.IdClientSageMaitreProperty = new UbiProperty(this, "IdClientSageMaitre", ((UbiDomain)(UbiGuid.NullableDomain)));
+            this.IdClientSageMaitreProperty = new UbiProperty(this, "IdClientSageMaitre", UbiGuid.NullableDomain);
             // The LinkUp identifier is kept case-insensitive and allows up to 255 characters. The
             // IdxIdentifiantCabinetLinkUp index below is built on it so that a firm can be looked
             // up from that value.
@@ -140,10 +140,10 @@ namespace AlteTra.Orchestra.Model.Administration
             // This link is resolved through the IUtilisateur primary key using
             // IdUtilisateurPrincipal. Renaming that property means updating this expression string
             // as well.
-            this.UtilisateurPrincipalProperty = new UbiProperty(this, "UtilisateurPrincipal", ((UbiDomain)(new UbiDomainThunk("AlteTra.Orchestra.Model.Administration.IUtilisateur"))), "IUtilisateur.IdxPrimaryKey(IdUtilisateurPrincipal)", UbiProperty.Flags.Public);
+            this.UtilisateurPrincipalProperty = new UbiProperty(this, "UtilisateurPrincipal", new UbiDomainThunk("AlteTra.Orchestra.Model.Administration.IUtilisateur"), "IUtilisateur.IdxPrimaryKey(IdUtilisateurPrincipal)", UbiProperty.Flags.Public);
             // This is a self-reference to the master firm, looked up by IdClientSageMaitre through
             // the IClientSage primary key.
-            this.ClientSageMaitreProperty = new UbiProperty(this, "ClientSageMaitre", ((UbiDomain)(new UbiDomainThunk("AlteTra.Orchestra.Model.Administration.IClientSage"))), "IClientSage.IdxPrimaryKey(IdClientSageMaitre)", UbiProperty.Flags.Public);
+            this.ClientSageMaitreProperty = new UbiProperty(this, "ClientSageMaitre", new UbiDomainThunk("AlteTra.Orchestra.Model.Administration.IClientSage"), "IClientSage.IdxPrimaryKey(IdClientSageMaitre)", UbiProperty.Flags.Public);
             // The children are found through the IdClientMaitre index declared below, matching
             // their IdClientSageMaitre against this firm's InstanceId. The index name inside the
             // string has to match that declaration.
@@ -174,7 +174,7 @@ namespace AlteTra.Orchestra.Model.Administration
             // This numbers Code from the "ClientSage" sequence with the prefix "CS" and a 13-digit
             // zero-padded counter, so a generated code is 15 characters long, well inside the
             // 50-character limit.
-            this.AddSequence(new Valdera.Kernel.Meta.UbiSequenceObject.SequenceContext("ClientSage", "CS", ((string)(null)), "0000000000000", 0L, -1L, false), this.CodeProperty);
+            this.AddSequence(new Valdera.Kernel.Meta.UbiSequenceObject.SequenceContext("ClientSage", "CS", null, "0000000000000", 0L, -1L, false), this.CodeProperty);
             // This runs last, once every property, index and key has been declared.
             this.ConstructorUserCode();
         }

@@ -32,7 +32,7 @@ namespace AlteTra.Orchestra.Model.Administration
             // clear it.
             set
             {
-                IBaseSociete baseSocieteReference = ((IPaieOrchestraTransactable)ParametrageOrchestra).MainManager.AdministrationManager.GetBaseSocieteBySK(value);
+                IBaseSociete baseSocieteReference = ParametrageOrchestra.MainManager.AdministrationManager.GetBaseSocieteBySK(value);
                 if (baseSocieteReference != null)
                 {
                     ParametrageOrchestra.BaseSocieteReference = baseSocieteReference;

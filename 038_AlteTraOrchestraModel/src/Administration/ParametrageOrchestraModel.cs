@@ -83,26 +83,26 @@ namespace AlteTra.Orchestra.Model.Administration
             this.CodeBaseSocieteReferenceProperty = new UbiProperty(this, "CodeBaseSocieteReference", UbiString.Domain.Make(15, UbiString.Domain.CmpEnum.Insensitive, UbiString.Domain.CharConstraintEnum.NoConstraint, false, true), UbiProperty.Flags.ForeignKey);
             this.CodeBaseSocieteReferenceProperty.SetIsResult();
             // This nullable guid means that no reference company has to be set.
-            this.IdBaseSocieteReferenceProperty = new UbiProperty(this, "IdBaseSocieteReference", ((UbiDomain)(UbiGuid.NullableDomain)));
+            this.IdBaseSocieteReferenceProperty = new UbiProperty(this, "IdBaseSocieteReference", UbiGuid.NullableDomain);
             this.FileExtPJDemandeRappelHLProperty = new UbiProperty(this, "FileExtPJDemandeRappelHL", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Insensitive, UbiString.Domain.CharConstraintEnum.NoConstraint, false, true));
             // The alert text can hold up to 255 characters. It uses the NoComplement comparison,
             // unlike the case-insensitive fields of this class.
             this.AlerteHomePageProperty = new UbiProperty(this, "AlerteHomePage", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.NoComplement, UbiString.Domain.CharConstraintEnum.NoConstraint, false, true));
             // The three booleans and the interval are all required.
-            this.DesactivationFluxEDIProperty = new UbiProperty(this, "DesactivationFluxEDI", ((UbiDomain)(UbiBoolean.DefaultDomain)), UbiProperty.Flags.Required);
+            this.DesactivationFluxEDIProperty = new UbiProperty(this, "DesactivationFluxEDI", UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
             this.AlerteAssistanceHomePageProperty = new UbiProperty(this, "AlerteAssistanceHomePage", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.NoComplement, UbiString.Domain.CharConstraintEnum.NoConstraint, false, true));
-            this.ProposerActivationDSNProperty = new UbiProperty(this, "ProposerActivationDSN", ((UbiDomain)(UbiBoolean.DefaultDomain)), UbiProperty.Flags.Required);
+            this.ProposerActivationDSNProperty = new UbiProperty(this, "ProposerActivationDSN", UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
             // The value is a number of minutes. The default of 480 means one call every 8 hours.
-            this.IntervalleAppelWebServiceEdiProperty = new UbiProperty(this, "IntervalleAppelWebServiceEdi", ((UbiDomain)(UbiInteger.Int32Domain)), UbiProperty.Flags.Required);
+            this.IntervalleAppelWebServiceEdiProperty = new UbiProperty(this, "IntervalleAppelWebServiceEdi", UbiInteger.Int32Domain, UbiProperty.Flags.Required);
             this.IntervalleAppelWebServiceEdiProperty.DefaultValue = 480;
-            this.MajAutoNomenclaturesProperty = new UbiProperty(this, "MajAutoNomenclatures", ((UbiDomain)(UbiBoolean.DefaultDomain)), UbiProperty.Flags.Required);
+            this.MajAutoNomenclaturesProperty = new UbiProperty(this, "MajAutoNomenclatures", UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
             // This default applies when a row is created. Databases that already exist are handled
             // in UserDefinedSchemaPatch.
             this.MajAutoNomenclaturesProperty.DefaultValue = true;
-            this.AutoriserArchivageProperty = new UbiProperty(this, "AutoriserArchivage", ((UbiDomain)(UbiBoolean.DefaultDomain)), UbiProperty.Flags.Required);
+            this.AutoriserArchivageProperty = new UbiProperty(this, "AutoriserArchivage", UbiBoolean.DefaultDomain, UbiProperty.Flags.Required);
             // This link is resolved through the IBaseSociete primary key using
             // IdBaseSocieteReference.
-            this.BaseSocieteReferenceProperty = new UbiProperty(this, "BaseSocieteReference", ((UbiDomain)(new UbiDomainThunk("AlteTra.Orchestra.Model.Administration.IBaseSociete"))), "IBaseSociete.IdxPrimaryKey(IdBaseSocieteReference)", UbiProperty.Flags.Public);
+            this.BaseSocieteReferenceProperty = new UbiProperty(this, "BaseSocieteReference", new UbiDomainThunk("AlteTra.Orchestra.Model.Administration.IBaseSociete"), "IBaseSociete.IdxPrimaryKey(IdBaseSocieteReference)", UbiProperty.Flags.Public);
             this.IdBaseSocieteReferenceProperty.PropertyReferences = new UbiPropertyThunk[] {
                     new UbiPropertyThunk(base.WorldObject, "IPaieOrchestraTransactable", "InstanceId")};
             this.TableName = "ParametrageOrchestra";
@@ -168,7 +168,7 @@ namespace AlteTra.Orchestra.Model.Administration
             {
                 // The change is written inside its own transaction. If Commit is not reached, the
                 // scope ends without the setting being saved.
-                using (UbiTransactionScope transaction = new UbiTransactionScope(((UbiMainManager)(container))))
+                using (UbiTransactionScope transaction = new UbiTransactionScope(container))
                 {
                     container.AdministrationManager.ParametrageOrchestra.MajAutoNomenclatures = true;
                     transaction.Commit();

@@ -38,7 +38,7 @@ namespace AlteTra.Orchestra.Model.Administration
       {
         // The new hash and the forced-update flag are committed in one transaction, so the mail is
         // never sent for a password that was not saved.
-        using (UbiTransactionScope scope = new UbiTransactionScope((UbiMainManager)((IPaieOrchestraTransactable)Utilisateur).MainManager))
+        using (UbiTransactionScope scope = new UbiTransactionScope(Utilisateur.MainManager))
         {
           // The clear password is kept only in this local so it can go into the mail; only its
           // encrypted form is stored.

@@ -66,9 +66,9 @@ namespace AlteTra.Orchestra.Model.Administration
             this.CiviliteProperty = new UbiProperty(this, "Civilite", UbiCSharpEnum.Domain.MakeDomain(typeof(TypeCivilite), false));
             this.TelephoneProperty = new UbiProperty(this, "Telephone", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.CmpUpper, UbiString.Domain.CharConstraintEnum.None, false, true));
             this.EmailProperty = new UbiProperty(this, "Email", UbiString.Domain.Make(255, UbiString.Domain.CmpEnum.CmpUpper, UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.IdClientPaieProperty = new UbiProperty(this, "IdClientPaie", ((UbiDomain)(UbiGuid.NullableDomain)));
+            this.IdClientPaieProperty = new UbiProperty(this, "IdClientPaie", UbiGuid.NullableDomain);
             this.DateDerniereConnexionProperty = new UbiProperty(this, "DateDerniereConnexion", UbiDate.DefaultDomain);
-            this.IDProduitIsisInscriptionProperty = new UbiProperty(this, "IDProduitIsisInscription", ((UbiDomain)UbiInteger.Int64Domain).MakeNullable());
+            this.IDProduitIsisInscriptionProperty = new UbiProperty(this, "IDProduitIsisInscription", UbiInteger.Int64Domain.MakeNullable());
             this.SuspenduProperty = new UbiProperty(this, "Suspendu", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
             this.TypeClientProperty = new UbiProperty(this, "TypeClient", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.IsisCiel.TypeClientEnum), false));
             this.UtilisateurAccesRestreintProperty = new UbiProperty(this, "UtilisateurAccesRestreint", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
@@ -82,7 +82,7 @@ namespace AlteTra.Orchestra.Model.Administration
             this.ForcerMigrationProperty = new UbiProperty(this, "ForcerMigration", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
 
             // The payroll client, looked up by IdClientPaie through the IClientPaie primary key.
-            this.ClientPaieProperty = new UbiProperty(this, "ClientPaie", ((UbiDomain)(new UbiDomainThunk("AlteTra.Orchestra.Model.Administration.IClientPaie"))), "IClientPaie.IdxPrimaryKey(IdClientPaie)", UbiProperty.Flags.None);
+            this.ClientPaieProperty = new UbiProperty(this, "ClientPaie", new UbiDomainThunk("AlteTra.Orchestra.Model.Administration.IClientPaie"), "IClientPaie.IdxPrimaryKey(IdClientPaie)", UbiProperty.Flags.None);
             // The user's role links and Sage client links lead with the user id in their secondary keys.
             this.AssociationsUtilisateurRoleProperty = new UbiProperty(this, "AssociationsUtilisateurRole", UbiCollection.DefaultDomain, "IAssociationUtilisateurRole.IdxSecondaryKey(InstanceId,*)");
             this.AssociationsUtilsateurClientSageProperty = new UbiProperty(this, "AssociationsUtilsateurClientSage", UbiCollection.DefaultDomain, "IAssociationUtilisateurClientSage.IdxSecondaryKey(InstanceId,*)");

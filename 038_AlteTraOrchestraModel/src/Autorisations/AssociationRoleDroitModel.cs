@@ -76,7 +76,7 @@ namespace AlteTra.Orchestra.Model.Autorisations {
       /// Returns IAssociationRoleDroit lists for the typed cast.
       /// </summary>
       public override UbiCollection NewCollection(Object[] contents, UbiExpression[] sortExpressions, int sortBits, Object[] restrictingValues, bool readOnly) {
-         return new UbiList<IAssociationRoleDroit>((UbiDomain) this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+         return new UbiList<IAssociationRoleDroit>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
       }
       protected override String GetDefaultRegistrationKey() {  return "AlteTra.Orchestra.Model.Autorisations.IAssociationRoleDroit"; }
 

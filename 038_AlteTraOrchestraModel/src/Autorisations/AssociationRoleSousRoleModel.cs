@@ -65,7 +65,7 @@ namespace AlteTra.Orchestra.Model.Autorisations {
       /// Returns IAssociationRoleSousRole lists for the typed cast.
       /// </summary>
       public override UbiCollection NewCollection(Object[] contents, UbiExpression[] sortExpressions, int sortBits, Object[] restrictingValues, bool readOnly) {
-         return new UbiList<IAssociationRoleSousRole>((UbiDomain) this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+         return new UbiList<IAssociationRoleSousRole>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
       }
       protected override String GetDefaultRegistrationKey() {  return "AlteTra.Orchestra.Model.Autorisations.IAssociationRoleSousRole"; }
 

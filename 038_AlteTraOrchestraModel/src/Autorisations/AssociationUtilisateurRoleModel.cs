@@ -65,7 +65,7 @@ namespace AlteTra.Orchestra.Model.Autorisations {
       /// Returns IAssociationUtilisateurRole lists for the typed cast.
       /// </summary>
       public override UbiCollection NewCollection(Object[] contents, UbiExpression[] sortExpressions, int sortBits, Object[] restrictingValues, bool readOnly) {
-         return new UbiList<IAssociationUtilisateurRole>((UbiDomain) this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+         return new UbiList<IAssociationUtilisateurRole>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
       }
       protected override String GetDefaultRegistrationKey() {  return "AlteTra.Orchestra.Model.Autorisations.IAssociationUtilisateurRole"; }
 

@@ -47,7 +47,7 @@ namespace AlteTra.Orchestra.Model.Autorisations {
       /// result.
       /// </summary>
       public override UbiCollection NewCollection(Object[] contents, UbiExpression[] sortExpressions, int sortBits, Object[] restrictingValues, bool readOnly) {
-         return new UbiList<IDroit>((UbiDomain) this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+         return new UbiList<IDroit>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
       }
       protected override String GetDefaultRegistrationKey() {  return "AlteTra.Orchestra.Model.Autorisations.IDroit"; }
 

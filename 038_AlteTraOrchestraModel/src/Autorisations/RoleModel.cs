@@ -46,7 +46,7 @@ namespace AlteTra.Orchestra.Model.Autorisations {
       /// Returns IRole lists, so the typed NewCollection cast holds.
       /// </summary>
       public override UbiCollection NewCollection(Object[] contents, UbiExpression[] sortExpressions, int sortBits, Object[] restrictingValues, bool readOnly) {
-         return new UbiList<IRole>((UbiDomain) this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+         return new UbiList<IRole>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
       }
       protected override String GetDefaultRegistrationKey() {  return "AlteTra.Orchestra.Model.Autorisations.IRole"; }
 

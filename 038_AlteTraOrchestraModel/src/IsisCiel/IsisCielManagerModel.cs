@@ -73,13 +73,13 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
 		protected IsisCielManagerModel(UbiBaseWorld world, Type type, string name, string externalName)
 				: base(world, type, name, externalName) {
 			SetIsManager();
-			ColIsisProduitProperty = new UbiProperty((UbiClass)this, "isisProduits", UbiCollection.DefaultDomain, @"IIsisProduit.IdxSecondaryKey(*)");
-			ColIsisClientCielProperty = new UbiProperty((UbiClass)this, "isisClientCiels", UbiCollection.DefaultDomain, @"IIsisClientCiel.IdxSecondaryKey(*)");
+			ColIsisProduitProperty = new UbiProperty(this, "isisProduits", UbiCollection.DefaultDomain, @"IIsisProduit.IdxSecondaryKey(*)");
+			ColIsisClientCielProperty = new UbiProperty(this, "isisClientCiels", UbiCollection.DefaultDomain, @"IIsisClientCiel.IdxSecondaryKey(*)");
 			// Six wildcards, one per column of the IsisFacturation secondary key (client, product,
 			// year, month, case, order), so the collection holds every billing.
-			ColIsisFacturationProperty = new UbiProperty((UbiClass)this, "isisFacturations", UbiCollection.DefaultDomain, @"IIsisFacturation.IdxSecondaryKey(*,*,*,*,*,*)");
+			ColIsisFacturationProperty = new UbiProperty(this, "isisFacturations", UbiCollection.DefaultDomain, @"IIsisFacturation.IdxSecondaryKey(*,*,*,*,*,*)");
 			// Three wildcards match the detail key (billing, year, month).
-			ColIsisDepassementBulletinsDetailProperty = new UbiProperty((UbiClass)this, "isisDepassementBulletinsDetails", UbiCollection.DefaultDomain, @"IIsisDepassementBulletinsDetail.IdxSecondaryKey(*,*,*)");
+			ColIsisDepassementBulletinsDetailProperty = new UbiProperty(this, "isisDepassementBulletinsDetails", UbiCollection.DefaultDomain, @"IIsisDepassementBulletinsDetail.IdxSecondaryKey(*,*,*)");
 			InitSubFactories();
 		
 		}

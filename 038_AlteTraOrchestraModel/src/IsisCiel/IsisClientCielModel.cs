@@ -235,7 +235,7 @@ namespace AlteTra.Orchestra.Model.IsisCiel
 				// The scope is built on the cache's main manager, so it runs against that
 				// manager's store rather than through cnx or sqlCommands. The cast assumes that
 				// manager is a UbiMainManager; any other type throws here.
-				using (UbiTransactionScope txScope = new UbiTransactionScope((UbiMainManager)mainManager))
+				using (UbiTransactionScope txScope = new UbiTransactionScope(mainManager))
 				{
 					foreach (var o in mainManager.IsisCielManager.GetAllIsisClientCiels())
 					{

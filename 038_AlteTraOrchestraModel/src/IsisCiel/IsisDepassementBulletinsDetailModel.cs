@@ -30,12 +30,12 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
 				: base(world, type, name, @"IsisDepassementBulletinsDetail") {
 			// Required Guid of the owning billing. It must match that billing's InstanceId, which
 			// is what the billing's IsisDepassementBulletinsDetails collection searches on.
-			IdIsisFacturationProperty = new UbiProperty((UbiClass)this, "IdIsisFacturation", UbiGuid.DefaultDomain, UbiProperty.Flags.NoNull);
-			MoisProperty = new UbiProperty((UbiClass)this, "Mois", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			AnneeProperty = new UbiProperty((UbiClass)this, "Annee", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteProperty = new UbiProperty((UbiClass)this, "Quantite", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			IdIsisFacturationProperty = new UbiProperty(this, "IdIsisFacturation", UbiGuid.DefaultDomain, UbiProperty.Flags.NoNull);
+			MoisProperty = new UbiProperty(this, "Mois", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			AnneeProperty = new UbiProperty(this, "Annee", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteProperty = new UbiProperty(this, "Quantite", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
 			// NoNull means every detail must resolve to an existing billing.
-			IsisFacturationProperty = new UbiProperty((UbiClass)this, "IsisFacturation", UbiBaseObject.DefaultDomain, @"IIsisFacturation.IdxPrimaryKey(IdIsisFacturation)", UbiProperty.Flags.NoNull);
+			IsisFacturationProperty = new UbiProperty(this, "IsisFacturation", UbiBaseObject.DefaultDomain, @"IIsisFacturation.IdxPrimaryKey(IdIsisFacturation)", UbiProperty.Flags.NoNull);
 			// Unique on billing, year and month, so a billing can hold at most one overage row per
 			// month. Adding a second row for the same month breaks the key. The year comes before
 			// the month so the key sorts in date order.

@@ -61,57 +61,57 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
 				: base(world, type, name, @"IsisFacturation") {
 			// Client and product codes are limited to 15 characters. The numeric IDs next to them
 			// are stored separately, and only the IDs are part of the secondary key.
-			CodeClientProperty = new UbiProperty((UbiClass)this, "CodeClient", UbiString.Domain.Make(15, UbiString.Domain.CmpEnum.Size, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.NoNull);
-			IDClientProperty = new UbiProperty((UbiClass)this, "IDClient", UbiInteger.Int64Domain, UbiProperty.Flags.NoNull);
-			CodeProduitProperty = new UbiProperty((UbiClass)this, "CodeProduit", UbiString.Domain.Make(15, UbiString.Domain.CmpEnum.Size, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.NoNull);
-			IDProduitProperty = new UbiProperty((UbiClass)this, "IDProduit", UbiInteger.Int64Domain, UbiProperty.Flags.NoNull);
-			QuantiteProperty = new UbiProperty((UbiClass)this, "Quantite", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			MoisProperty = new UbiProperty((UbiClass)this, "Mois", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			AnneeProperty = new UbiProperty((UbiClass)this, "Annee", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			DateFinContratProperty = new UbiProperty((UbiClass)this, "DateFinContrat", UbiDate.DefaultDomain);
-			DateDemandeProperty = new UbiProperty((UbiClass)this, "DateDemande", UbiDate.DefaultDomain);
-			FacturationFaiteProperty = new UbiProperty((UbiClass)this, "FacturationFaite", UbiBoolean.DefaultDomain, UbiProperty.Flags.NoNull);
+			CodeClientProperty = new UbiProperty(this, "CodeClient", UbiString.Domain.Make(15, UbiString.Domain.CmpEnum.Size, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.NoNull);
+			IDClientProperty = new UbiProperty(this, "IDClient", UbiInteger.Int64Domain, UbiProperty.Flags.NoNull);
+			CodeProduitProperty = new UbiProperty(this, "CodeProduit", UbiString.Domain.Make(15, UbiString.Domain.CmpEnum.Size, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.NoNull);
+			IDProduitProperty = new UbiProperty(this, "IDProduit", UbiInteger.Int64Domain, UbiProperty.Flags.NoNull);
+			QuantiteProperty = new UbiProperty(this, "Quantite", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			MoisProperty = new UbiProperty(this, "Mois", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			AnneeProperty = new UbiProperty(this, "Annee", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			DateFinContratProperty = new UbiProperty(this, "DateFinContrat", UbiDate.DefaultDomain);
+			DateDemandeProperty = new UbiProperty(this, "DateDemande", UbiDate.DefaultDomain);
+			FacturationFaiteProperty = new UbiProperty(this, "FacturationFaite", UbiBoolean.DefaultDomain, UbiProperty.Flags.NoNull);
 			// Required link to the product. Its value must match the InstanceId of a transactable,
 			// as set by PropertyReferences below.
-			IdIsisProduitProperty = new UbiProperty((UbiClass)this, "IdIsisProduit", UbiGuid.DefaultDomain, UbiProperty.Flags.NoNull);
-			ActionProperty = new UbiProperty((UbiClass)this, "Action", UbiCSharpEnum.Domain.MakeDomain(typeof(ActionEnum), false), UbiProperty.Flags.NoNull);
-			CommentaireProperty = new UbiProperty((UbiClass)this, "Commentaire", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Minimal, UbiString.Domain.CharConstraintEnum.None, false, true));
-			NoOrdreProperty = new UbiProperty((UbiClass)this, "NoOrdre", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			IdIsisProduitProperty = new UbiProperty(this, "IdIsisProduit", UbiGuid.DefaultDomain, UbiProperty.Flags.NoNull);
+			ActionProperty = new UbiProperty(this, "Action", UbiCSharpEnum.Domain.MakeDomain(typeof(ActionEnum), false), UbiProperty.Flags.NoNull);
+			CommentaireProperty = new UbiProperty(this, "Commentaire", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Minimal, UbiString.Domain.CharConstraintEnum.None, false, true));
+			NoOrdreProperty = new UbiProperty(this, "NoOrdre", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
 			// QuantiteM1 to QuantiteM11 are eleven separate non-null integer columns, not a
 			// collection. Adding a month means adding a property and a column.
-			QuantiteM1Property = new UbiProperty((UbiClass)this, "QuantiteM1", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteM2Property = new UbiProperty((UbiClass)this, "QuantiteM2", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteM3Property = new UbiProperty((UbiClass)this, "QuantiteM3", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteM4Property = new UbiProperty((UbiClass)this, "QuantiteM4", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteM5Property = new UbiProperty((UbiClass)this, "QuantiteM5", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteM6Property = new UbiProperty((UbiClass)this, "QuantiteM6", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteM7Property = new UbiProperty((UbiClass)this, "QuantiteM7", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteM8Property = new UbiProperty((UbiClass)this, "QuantiteM8", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteM9Property = new UbiProperty((UbiClass)this, "QuantiteM9", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteM10Property = new UbiProperty((UbiClass)this, "QuantiteM10", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			QuantiteM11Property = new UbiProperty((UbiClass)this, "QuantiteM11", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			MoisDeFacturationProperty = new UbiProperty((UbiClass)this, "MoisDeFacturation", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			AnneeDeFacturationProperty = new UbiProperty((UbiClass)this, "AnneeDeFacturation", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
-			NePasFacturerProperty = new UbiProperty((UbiClass)this, "NePasFacturer", UbiBoolean.DefaultDomain, UbiProperty.Flags.NoNull);
-			CasFacturationProperty = new UbiProperty((UbiClass)this, "CasFacturation", UbiCSharpEnum.Domain.MakeDomain(typeof(CasFacturationEnum), false), UbiProperty.Flags.NoNull);
+			QuantiteM1Property = new UbiProperty(this, "QuantiteM1", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteM2Property = new UbiProperty(this, "QuantiteM2", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteM3Property = new UbiProperty(this, "QuantiteM3", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteM4Property = new UbiProperty(this, "QuantiteM4", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteM5Property = new UbiProperty(this, "QuantiteM5", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteM6Property = new UbiProperty(this, "QuantiteM6", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteM7Property = new UbiProperty(this, "QuantiteM7", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteM8Property = new UbiProperty(this, "QuantiteM8", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteM9Property = new UbiProperty(this, "QuantiteM9", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteM10Property = new UbiProperty(this, "QuantiteM10", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			QuantiteM11Property = new UbiProperty(this, "QuantiteM11", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			MoisDeFacturationProperty = new UbiProperty(this, "MoisDeFacturation", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			AnneeDeFacturationProperty = new UbiProperty(this, "AnneeDeFacturation", UbiInteger.Int32Domain, UbiProperty.Flags.NoNull);
+			NePasFacturerProperty = new UbiProperty(this, "NePasFacturer", UbiBoolean.DefaultDomain, UbiProperty.Flags.NoNull);
+			CasFacturationProperty = new UbiProperty(this, "CasFacturation", UbiCSharpEnum.Domain.MakeDomain(typeof(CasFacturationEnum), false), UbiProperty.Flags.NoNull);
 			// This is the only nullable Guid here. Null means the record is a main billing; a
 			// value points to the main record it belongs to.
-			IdFacturationPrincipaleProperty = new UbiProperty((UbiClass)this, "IdFacturationPrincipale", UbiGuid.NullableDomain);
+			IdFacturationPrincipaleProperty = new UbiProperty(this, "IdFacturationPrincipale", UbiGuid.NullableDomain);
 			// Overage details are found by this record's InstanceId through their secondary key;
 			// the two trailing wildcards match any year and month.
-			IsisDepassementBulletinsDetailsProperty = new UbiProperty((UbiClass)this, "IsisDepassementBulletinsDetails", UbiCollection.DefaultDomain, @"IIsisDepassementBulletinsDetail.IdxSecondaryKey(InstanceId,*,*)", UbiProperty.Flags.Collection);
+			IsisDepassementBulletinsDetailsProperty = new UbiProperty(this, "IsisDepassementBulletinsDetails", UbiCollection.DefaultDomain, @"IIsisDepassementBulletinsDetail.IdxSecondaryKey(InstanceId,*,*)", UbiProperty.Flags.Collection);
 			// Reverse side of IsisFacturationPrincipale: all billings whose
 			// IdFacturationPrincipale equals this InstanceId.
-			IsisFacturationsLieesProperty = new UbiProperty((UbiClass)this, "IsisFacturationsLiees", UbiCollection.DefaultDomain, @"IIsisFacturation.IdxFacturationPrincipale(InstanceId,*)", UbiProperty.Flags.Collection);
-			IsisProduitProperty = new UbiProperty((UbiClass)this, "IsisProduit", UbiBaseObject.DefaultDomain, @"IIsisProduit.IdxPrimaryKey(IdIsisProduit)", UbiProperty.Flags.NoNull);
+			IsisFacturationsLieesProperty = new UbiProperty(this, "IsisFacturationsLiees", UbiCollection.DefaultDomain, @"IIsisFacturation.IdxFacturationPrincipale(InstanceId,*)", UbiProperty.Flags.Collection);
+			IsisProduitProperty = new UbiProperty(this, "IsisProduit", UbiBaseObject.DefaultDomain, @"IIsisProduit.IdxPrimaryKey(IdIsisProduit)", UbiProperty.Flags.NoNull);
 			// Not NoNull, unlike IsisProduit, because IdFacturationPrincipale may be null.
-			IsisFacturationPrincipaleProperty = new UbiProperty((UbiClass)this, "IsisFacturationPrincipale", UbiBaseObject.DefaultDomain, @"IIsisFacturation.IdxPrimaryKey(IdFacturationPrincipale)");
+			IsisFacturationPrincipaleProperty = new UbiProperty(this, "IsisFacturationPrincipale", UbiBaseObject.DefaultDomain, @"IIsisFacturation.IdxPrimaryKey(IdFacturationPrincipale)");
 			// Pairs the foreign key with InstanceId, so lookups from the product side through this
 			// index also give a stable order.
-			IdxIsisProduitIndex = new UbiIndex((UbiBaseObject.Factory)this, "IdxIsisProduit", new UbiProperty[] {
+			IdxIsisProduitIndex = new UbiIndex(this, "IdxIsisProduit", new UbiProperty[] {
 						IdIsisProduitProperty, 
 						InstanceIdProperty}, true, true, "", true);
-			IdxFacturationPrincipaleIndex = new UbiIndex((UbiBaseObject.Factory)this, "IdxFacturationPrincipale", new UbiProperty[] {
+			IdxFacturationPrincipaleIndex = new UbiIndex(this, "IdxFacturationPrincipale", new UbiProperty[] {
 						IdFacturationPrincipaleProperty, 
 						InstanceIdProperty}, true, true, "", true);
 			IsEntity = true;
@@ -182,7 +182,7 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
 				// All updates share one transaction. If an exception is thrown before Commit,
 				// disposing the scope discards every change, so the database is never left half
 				// converted.
-				using (var transaction = new UbiTransactionScope((UbiMainManager)manager)) {
+				using (var transaction = new UbiTransactionScope(manager)) {
 					foreach (var fact in manager.IsisCielManager.GetAllIsisFacturations()) {
 						// Guid.Empty used to stand for "no main billing". Turning it into null
 						// keeps IsisFacturationPrincipale from trying to resolve a record that

@@ -25,14 +25,14 @@ namespace AlteTra.Orchestra.Model.Main
       public static IEtatFacturationDto NewEtatFacturationDto(object parent, IPaieOrchestraMainManager mainManager)
       {
         // The manager is cast to the concrete main manager type, so it must be one.
-        return (IEtatFacturationDto)IsisCielManagerModel.EtatFacturationDtoModel.CreateObject(parent, (UbiMainManager)mainManager);
+        return (IEtatFacturationDto)IsisCielManagerModel.EtatFacturationDtoModel.CreateObject(parent, mainManager);
       }
       #endregion      
 
       #region MigrationProduit
       public static IMigrationProduitDto NewMigrationProduitDto(object parent, IPaieOrchestraMainManager mainManager)
       {
-        return (IMigrationProduitDto)IsisCielManagerModel.MigrationProduitDtoModel.CreateObject(parent, (UbiMainManager)mainManager);
+        return (IMigrationProduitDto)IsisCielManagerModel.MigrationProduitDtoModel.CreateObject(parent, mainManager);
       }
       #endregion      
     }
