@@ -395,7 +395,7 @@ namespace AlteTra.Report.BindingObjects
 				if (child != null) 
 				{
 					var dro = new  PaysBindingObject();
-					dro.SetBusinessObject((UbiTransactable)child);
+					dro.SetBusinessObject(child);
 					list.Add(dro);
 				}
 				return list;
@@ -444,7 +444,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			// The argument must be a UbiClassInstance; otherwise the cast throws. Dispatch uses
 			// its factory class, not the declared type.
-			return NewConcreteAdresseBindingObject(((UbiClassInstance)adresse).GetFactory());
+			return NewConcreteAdresseBindingObject(adresse.GetFactory());
 		}
 	}
 }

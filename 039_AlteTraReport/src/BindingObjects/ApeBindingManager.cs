@@ -64,7 +64,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			// A straight downcast of each item, since the base builds them all through
 			// NewBindingObject.
-			return (List<ApeBindingObject>)base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, ApeBindingObject>(
+			return base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, ApeBindingObject>(
 				delegate(UbiDataBindingObject item)
 				{
 					return (ApeBindingObject)item;

@@ -63,7 +63,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			// Each base item is an AssociationConventionStatutBindingObject made by
 			// NewBindingObject.
-			return (List<AssociationConventionStatutBindingObject>)base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, AssociationConventionStatutBindingObject>(
+			return base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, AssociationConventionStatutBindingObject>(
 				delegate(UbiDataBindingObject item)
 				{
 					return (AssociationConventionStatutBindingObject)item;

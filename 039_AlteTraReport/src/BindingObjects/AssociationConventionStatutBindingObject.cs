@@ -93,7 +93,7 @@ namespace AlteTra.Report.BindingObjects
 			  if( AssociationConventionStatutInstance?.ConventionCollective != null)
 			  {
 				AlteTra.Report.BindingObjects.ConventionCollectiveBindingObject bo = new AlteTra.Report.BindingObjects.ConventionCollectiveBindingObject();
-				bo.SetBusinessObject((UbiTransactable)AssociationConventionStatutInstance?.ConventionCollective);
+				bo.SetBusinessObject(AssociationConventionStatutInstance?.ConventionCollective);
 				lp.Add(bo);
 			  }
 			  return lp;
@@ -115,7 +115,7 @@ namespace AlteTra.Report.BindingObjects
 			  if( AssociationConventionStatutInstance?.StatutConventionnel != null)
 			  {
 				AlteTra.Report.BindingObjects.StatutConventionnelBindingObject bo = new AlteTra.Report.BindingObjects.StatutConventionnelBindingObject();
-				bo.SetBusinessObject((UbiTransactable)AssociationConventionStatutInstance?.StatutConventionnel);
+				bo.SetBusinessObject(AssociationConventionStatutInstance?.StatutConventionnel);
 				lp.Add(bo);
 			  }
 			  return lp;

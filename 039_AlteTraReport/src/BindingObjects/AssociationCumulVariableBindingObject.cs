@@ -99,7 +99,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Without an entity the getter falls back to the enum value 0, whatever member that
             // is; the setter has no such guard and needs an entity to be set first.
-            get { return AssociationCumulVariableInstance !=null ? AssociationCumulVariableInstance.Sens : (AjoutEnum)0; }
+            get { return AssociationCumulVariableInstance !=null ? AssociationCumulVariableInstance.Sens : 0; }
             set { AssociationCumulVariableInstance.Sens = value; }
         }
         /// <summary>

@@ -73,7 +73,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // The getter falls back to enum value 0 when there is no entity; the setter writes
             // straight through and needs an entity.
-            get { return AssociationCumulVariableSousCumulVariableInstance !=null ? AssociationCumulVariableSousCumulVariableInstance.Sens : (AjoutEnum)0; }
+            get { return AssociationCumulVariableSousCumulVariableInstance !=null ? AssociationCumulVariableSousCumulVariableInstance.Sens : 0; }
             set { AssociationCumulVariableSousCumulVariableInstance.Sens = value; }
         }
         /// <summary>

@@ -49,7 +49,7 @@ namespace AlteTra.Report.BindingObjects
 		private DossierContratSocialBindingObject NewDossierContratSocial()
 		{
 			var dataBindingObject = new DossierContratSocialBindingObject();
-			((UbiDataBindingObject)dataBindingObject).SetBusinessObject(dataBindingObject.CreateObject());
+			dataBindingObject.SetBusinessObject(dataBindingObject.CreateObject());
 			return dataBindingObject;
 		}
 		
@@ -66,7 +66,7 @@ namespace AlteTra.Report.BindingObjects
                 if (entity != null)
                 {
                     var dataBindingObject = new DossierContratSocialBindingObject() ;
-                    ((UbiDataBindingObject)dataBindingObject).SetBusinessObject((UbiTransactable)entity);
+                    dataBindingObject.SetBusinessObject(entity);
                     
                     list.Add(dataBindingObject);
                 }
@@ -81,7 +81,7 @@ namespace AlteTra.Report.BindingObjects
 		private RubriqueBindingObject NewRubrique()
 		{
 			var dataBindingObject = new RubriqueBindingObject();
-			((UbiDataBindingObject)dataBindingObject).SetBusinessObject(dataBindingObject.CreateObject());
+			dataBindingObject.SetBusinessObject(dataBindingObject.CreateObject());
 			return dataBindingObject;
 		}
 		
@@ -94,7 +94,7 @@ namespace AlteTra.Report.BindingObjects
                 if (entity != null)
                 {
                     var dataBindingObject = new RubriqueBindingObject() ;
-                    ((UbiDataBindingObject)dataBindingObject).SetBusinessObject((UbiTransactable)entity);
+                    dataBindingObject.SetBusinessObject(entity);
                     
                     list.Add(dataBindingObject);
                 }

@@ -81,7 +81,7 @@ namespace AlteTra.Report.BindingObjects
                     var bindingObject = new EcritureBindingObject();
                     // The entry must derive from UbiTransactable; another implementation makes
                     // this cast throw.
-                    bindingObject.SetBusinessObject((UbiTransactable)item);
+                    bindingObject.SetBusinessObject(item);
                     list.Add(bindingObject);
                 }
                 return list;
@@ -109,7 +109,7 @@ namespace AlteTra.Report.BindingObjects
                 if (item != null)
                 {
                     var bindingObject = new CumulBindingObject();
-                    bindingObject.SetBusinessObject((UbiTransactable)item);
+                    bindingObject.SetBusinessObject(item);
                     list.Add(bindingObject);
                 }
                 return list;

@@ -84,7 +84,7 @@ namespace AlteTra.Report.BindingObjects
                 if (item != null)
                 {
                     var bindingObject = new EcritureBindingObject();
-                    bindingObject.SetBusinessObject((UbiTransactable)item);
+                    bindingObject.SetBusinessObject(item);
                     list.Add(bindingObject);
                 }
                 return list;
@@ -113,7 +113,7 @@ namespace AlteTra.Report.BindingObjects
                 if (item != null)
                 {
                     var bindingObject = new RubriqueBindingObject();
-                    bindingObject.SetBusinessObject((UbiTransactable)item);
+                    bindingObject.SetBusinessObject(item);
                     list.Add(bindingObject);
                 }
                 return list;

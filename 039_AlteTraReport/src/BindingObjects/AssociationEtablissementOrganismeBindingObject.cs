@@ -147,7 +147,7 @@ namespace AlteTra.Report.BindingObjects
 		private EtablissementBindingObject NewEtablissement()
 		{
 			var dataBindingObject = new EtablissementBindingObject();
-			((UbiDataBindingObject)dataBindingObject).SetBusinessObject(dataBindingObject.CreateObject());
+			dataBindingObject.SetBusinessObject(dataBindingObject.CreateObject());
 			return dataBindingObject;
 		}
 		
@@ -160,7 +160,7 @@ namespace AlteTra.Report.BindingObjects
                 if (entity != null)
                 {
                     var dataBindingObject = new EtablissementBindingObject() ;
-                    ((UbiDataBindingObject)dataBindingObject).SetBusinessObject((UbiTransactable)entity);
+                    dataBindingObject.SetBusinessObject(entity);
                     
                     list.Add(dataBindingObject);
                 }
@@ -176,7 +176,7 @@ namespace AlteTra.Report.BindingObjects
 		private OrganismeBindingObject NewOrganisme()
 		{
 			var dataBindingObject = new OrganismeBindingObject();
-			((UbiDataBindingObject)dataBindingObject).SetBusinessObject(dataBindingObject.CreateObject());
+			dataBindingObject.SetBusinessObject(dataBindingObject.CreateObject());
 			
 			IdOrganisme = dataBindingObject.InstanceId;
 			return dataBindingObject;
@@ -191,7 +191,7 @@ namespace AlteTra.Report.BindingObjects
                 if (entity != null)
                 {
                     var dataBindingObject = new OrganismeBindingObject() ;
-                    ((UbiDataBindingObject)dataBindingObject).SetBusinessObject((UbiTransactable)entity);
+                    dataBindingObject.SetBusinessObject(entity);
                     
                     list.Add(dataBindingObject);
                 }
@@ -206,7 +206,7 @@ namespace AlteTra.Report.BindingObjects
         private EtablissementBindingObject NewEtablissementPayeurDSN()
 		{
 			var dataBindingObject = new EtablissementBindingObject();
-			((UbiDataBindingObject)dataBindingObject).SetBusinessObject(dataBindingObject.CreateObject());			
+			dataBindingObject.SetBusinessObject(dataBindingObject.CreateObject());			
 			return dataBindingObject;
 		}
         
@@ -219,7 +219,7 @@ namespace AlteTra.Report.BindingObjects
                 if (entity != null)
                 {
                     var dataBindingObject = new EtablissementBindingObject() ;
-                    ((UbiDataBindingObject)dataBindingObject).SetBusinessObject((UbiTransactable)entity);
+                    dataBindingObject.SetBusinessObject(entity);
                     
                     list.Add(dataBindingObject);
                 }

@@ -58,7 +58,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 // A missing record yields null, not a default date, so a bound field stays empty.
-                return AssociationEtablissementOrganismeHistoriqueInstance == null ? (Nullable<DateTime>)null : AssociationEtablissementOrganismeHistoriqueInstance.DateDebut.ToNullableDateTime();
+                return AssociationEtablissementOrganismeHistoriqueInstance == null ? null : AssociationEtablissementOrganismeHistoriqueInstance.DateDebut.ToNullableDateTime();
             }
             set
             {
@@ -71,7 +71,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return AssociationEtablissementOrganismeHistoriqueInstance == null ? (Nullable<DateTime>)null : AssociationEtablissementOrganismeHistoriqueInstance.DateFinValidite.ToNullableDateTime();
+                return AssociationEtablissementOrganismeHistoriqueInstance == null ? null : AssociationEtablissementOrganismeHistoriqueInstance.DateFinValidite.ToNullableDateTime();
             }
             set
             {

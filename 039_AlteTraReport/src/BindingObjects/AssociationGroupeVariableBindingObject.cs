@@ -63,7 +63,7 @@ namespace AlteTra.Report.BindingObjects
             get 
 			{ 
 			    // With no linked variable the fallback is returned.
-			    return Variable.SingleItem?.Niveau ?? (TypeProfilEnum)0;
+			    return Variable.SingleItem?.Niveau ?? 0;
 			}
         }
 

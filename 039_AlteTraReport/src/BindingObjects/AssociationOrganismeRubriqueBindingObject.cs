@@ -76,7 +76,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public Guid? IdCodeDUCS
         {
-            get { return AssociationOrganismeRubriqueInstance?.IdCodeDUCS ?? (Guid?)null; }
+            get { return AssociationOrganismeRubriqueInstance?.IdCodeDUCS ?? null; }
             set { AssociationOrganismeRubriqueInstance.IdCodeDUCS = value; }
         }
 

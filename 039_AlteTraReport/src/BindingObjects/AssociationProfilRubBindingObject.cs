@@ -65,7 +65,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// The bound link is cast to the versioned-entity interface that the helper
 				// expects.
-				IMiseAJourPlanPaie miseAJourPlanpaie = PlanPaieHelper.GetCurrentVersionMiseAJourPlanPaie((IEntitePeriodeVersions)this.AssociationProfilRubInstance);
+				IMiseAJourPlanPaie miseAJourPlanpaie = PlanPaieHelper.GetCurrentVersionMiseAJourPlanPaie(AssociationProfilRubInstance);
 				if (miseAJourPlanpaie != null && miseAJourPlanpaie.Date != null)
 				{
 					return miseAJourPlanpaie.Date.ToEditString();

@@ -121,12 +121,12 @@ namespace AlteTra.Report.BindingObjects
                 // The period dates belong to IPeriodeVersion, so the instance is cast to it;
                 // UbiDate converts the kernel date to a nullable DateTime for binding.
                 return AssociationProfilRubVersionInstance != null ? 
-                    UbiDate.ToNullableDateTime(((IPeriodeVersion)AssociationProfilRubVersionInstance).DateDebut) : null;
+                    UbiDate.ToNullableDateTime(AssociationProfilRubVersionInstance.DateDebut) : null;
             }
             // Requires a bound object implementing IPeriodeVersion; the cast throws otherwise.
             set
             {
-                ((IPeriodeVersion)AssociationProfilRubVersionInstance).DateDebut = UbiDate.FromNullableDateTime(value);
+                AssociationProfilRubVersionInstance.DateDebut = UbiDate.FromNullableDateTime(value);
             }
         }
 
@@ -139,13 +139,13 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Null when unbound, otherwise the kernel end date converted for binding.
                 return AssociationProfilRubVersionInstance != null ?
-                    UbiDate.ToNullableDateTime(((IPeriodeVersion)AssociationProfilRubVersionInstance).DateFin) : null;
+                    UbiDate.ToNullableDateTime(AssociationProfilRubVersionInstance.DateFin) : null;
             }
             // A null value is passed to UbiDate to be converted back; the cast requires
             // IPeriodeVersion.
             set
             {
-                ((IPeriodeVersion)AssociationProfilRubVersionInstance).DateFin = UbiDate.FromNullableDateTime(value);
+                AssociationProfilRubVersionInstance.DateFin = UbiDate.FromNullableDateTime(value);
             }
         }
 
@@ -173,7 +173,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // The starting update is read through IPeriodeVersion, the same path as DateDebut.
                 UbiDataBindingLinkProperty<MiseAJourPlanPaieBindingObject> result = new UbiDataBindingLinkProperty<MiseAJourPlanPaieBindingObject>(NewMiseAJourPlanPaieDebut);
-                IMiseAJourPlanPaie miseAJourPlanPaie = AssociationProfilRubVersionInstance != null ? ((IPeriodeVersion)AssociationProfilRubVersionInstance).MiseAJourPlanPaieDebut : null;
+                IMiseAJourPlanPaie miseAJourPlanPaie = AssociationProfilRubVersionInstance != null ? AssociationProfilRubVersionInstance.MiseAJourPlanPaieDebut : null;
                 if (miseAJourPlanPaie != null)
                 {
                     MiseAJourPlanPaieBindingObject o = new MiseAJourPlanPaieBindingObject();
@@ -203,7 +203,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 UbiDataBindingLinkProperty<MiseAJourPlanPaieBindingObject> result = new UbiDataBindingLinkProperty<MiseAJourPlanPaieBindingObject>(NewMiseAJourPlanPaieFin);
                 // The ending update is read through IPeriodeVersion, the same path as DateFin.
-                IMiseAJourPlanPaie miseAJourPlanPaie = AssociationProfilRubVersionInstance != null ? ((IPeriodeVersion)AssociationProfilRubVersionInstance).MiseAJourPlanPaieFin : null;
+                IMiseAJourPlanPaie miseAJourPlanPaie = AssociationProfilRubVersionInstance != null ? AssociationProfilRubVersionInstance.MiseAJourPlanPaieFin : null;
                 if (miseAJourPlanPaie != null)
                 {
                     MiseAJourPlanPaieBindingObject o = new MiseAJourPlanPaieBindingObject();

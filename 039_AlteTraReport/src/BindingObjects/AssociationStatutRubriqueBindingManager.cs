@@ -63,7 +63,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			// Each item is downcast; a foreign item type from the base would throw
 			// InvalidCastException.
-			return (List<AssociationStatutRubriqueBindingObject>)base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, AssociationStatutRubriqueBindingObject>(
+			return base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, AssociationStatutRubriqueBindingObject>(
 				delegate(UbiDataBindingObject item)
 				{
 					return (AssociationStatutRubriqueBindingObject)item;

@@ -63,7 +63,7 @@ namespace AlteTra.Report.BindingObjects
 			  if( AssociationStatutRubriqueInstance?.StatutConventionnel != null)
 			  {
 				AlteTra.Report.BindingObjects.StatutConventionnelBindingObject bo = new AlteTra.Report.BindingObjects.StatutConventionnelBindingObject();
-				bo.SetBusinessObject((UbiTransactable)AssociationStatutRubriqueInstance?.StatutConventionnel);
+				bo.SetBusinessObject(AssociationStatutRubriqueInstance?.StatutConventionnel);
 				lp.Add(bo);
 			  }
 			  return lp;
@@ -87,7 +87,7 @@ namespace AlteTra.Report.BindingObjects
 			  if( AssociationStatutRubriqueInstance?.Rubrique != null)
 			  {
 				AlteTra.Report.BindingObjects.RubriqueBindingObject bo = new AlteTra.Report.BindingObjects.RubriqueBindingObject();
-				bo.SetBusinessObject((UbiTransactable)AssociationStatutRubriqueInstance?.Rubrique);
+				bo.SetBusinessObject(AssociationStatutRubriqueInstance?.Rubrique);
 				lp.Add(bo);
 			  }
 			  return lp;

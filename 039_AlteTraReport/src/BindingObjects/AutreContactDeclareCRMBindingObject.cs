@@ -120,7 +120,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Defaults to true without an instance, which agrees with the "Tous" default of
                 // ListeEtablissementsEditable.
-                return (bool)(this.AutreContactDeclareCRMInstance != null ? (object)this.AutreContactDeclareCRMInstance.ToutEtablissement : (object)true);
+                return (bool)(this.AutreContactDeclareCRMInstance != null ? AutreContactDeclareCRMInstance.ToutEtablissement : (object)true);
             }
             set { this.AutreContactDeclareCRMInstance.ToutEtablissement = value; }
         }
@@ -135,7 +135,7 @@ namespace AlteTra.Report.BindingObjects
                 // Defaults to false without an instance, unlike ToutEtablissement.
                 // TypesContactDeclareEditable then shows the empty TypesContactDeclare, not
                 // "Tous".
-                return (bool)(this.AutreContactDeclareCRMInstance != null ? (object)this.AutreContactDeclareCRMInstance.ToutTypeContactDeclare : (object)false);
+                return (bool)(this.AutreContactDeclareCRMInstance != null ? AutreContactDeclareCRMInstance.ToutTypeContactDeclare : (object)false);
             }
             set { this.AutreContactDeclareCRMInstance.ToutTypeContactDeclare = value; }
         }
@@ -147,7 +147,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (bool)(this.AutreContactDeclareCRMInstance != null ? (object)this.AutreContactDeclareCRMInstance.Active : (object)true);
+                return (bool)(this.AutreContactDeclareCRMInstance != null ? AutreContactDeclareCRMInstance.Active : (object)true);
             }
             set { this.AutreContactDeclareCRMInstance.Active = value; }
         }

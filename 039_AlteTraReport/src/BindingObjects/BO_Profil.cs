@@ -108,7 +108,7 @@ namespace AlteTra.Report.BindingObjects
 					{
 						ProfilModeleBindingObject bo = new ProfilModeleBindingObject();
 						// Each item must be a UbiTransactable, or this cast throws.
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -143,7 +143,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IAssociationProfilSousProfil item in coll)
 					{
 						AssociationProfilSousProfilBindingObject bo = new AssociationProfilSousProfilBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -165,7 +165,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IRubrique item in coll)
 					{
 						RubriqueBindingObject bo = new RubriqueBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -196,7 +196,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IAssociationProfilRub item in coll)
 					{
 						AssociationProfilRubBindingObject bo = new AssociationProfilRubBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -215,7 +215,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IRubrique item in coll)
 					{
 						RubriqueBindingObject bo = new RubriqueBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -246,7 +246,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IElementProfilRub item in coll)
 					{
 						ElementProfilRubBindingObject bo = new ElementProfilRubBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -268,7 +268,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IVariable item in coll)
 					{
 						VariableBindingObject bo = new VariableBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -299,7 +299,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IElementProfilVariable item in coll)
 					{
 						ElementProfilVariableBindingObject bo = new ElementProfilVariableBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -318,7 +318,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(ICompteur item in coll)
 					{
 						CompteurBindingObject bo = new CompteurBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -349,7 +349,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IElementProfilCompteur item in coll)
 					{
 						ElementProfilCompteurBindingObject bo = new ElementProfilCompteurBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -368,7 +368,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IVariable item in coll)
 					{
 						VariableBindingObject bo = new VariableBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -399,7 +399,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IAssociationProfilVariable item in coll)
 					{
 						AssociationProfilVariableBindingObject bo = new AssociationProfilVariableBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -463,7 +463,7 @@ namespace AlteTra.Report.BindingObjects
 		{
             // The profile must be a UbiClassInstance, or this cast throws. Its factory gives the
             // UbiClass that drives the interface tests above.
-            return NewConcreteProfilBindingObject(((UbiClassInstance)profil).GetFactory());
+            return NewConcreteProfilBindingObject(profil.GetFactory());
 		}
 	}
 	
@@ -559,7 +559,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			// Ignores the keys entirely and always returns the single common profile from the plan
 			// manager. This may be null when none exists.
-			return PaieMainManager.PlanPaieManager.ProfilCommun as UbiTransactable;
+			return PaieMainManager.PlanPaieManager.ProfilCommun;
 		}
 		
 		//------------------------------------------------------------------------------
@@ -599,7 +599,7 @@ namespace AlteTra.Report.BindingObjects
 				return null;
 
 			ProfilCommunBindingObject result = new ProfilCommunBindingObject();
-			result.SetBusinessObject((UbiTransactable)profCommun);
+			result.SetBusinessObject(profCommun);
 
 			return result;
 		}
@@ -630,7 +630,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			// Same rule as the binding object: any keys, including an empty dictionary, resolve to
 			// the one common profile.
-			return PaieMainManager.PlanPaieManager.ProfilCommun as UbiTransactable;
+			return PaieMainManager.PlanPaieManager.ProfilCommun;
 		}
 
 		#region DataObject Methods
@@ -719,7 +719,7 @@ namespace AlteTra.Report.BindingObjects
 						// used instead of a fixed class, so each entry is wrapped in the binding
 						// type that matches it.
 						ProfilBindingObject bo = ProfilBindingObject.NewConcreteBindingObject(item);
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}
@@ -758,7 +758,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IAssociationProfilSousProfil item in coll)
 					{
 						AssociationProfilSousProfilBindingObject bo = new AssociationProfilSousProfilBindingObject();
-						bo.SetBusinessObject((UbiTransactable)item);
+						bo.SetBusinessObject(item);
 						result.Add(bo);
 					}
 				}

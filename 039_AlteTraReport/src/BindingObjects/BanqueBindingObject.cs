@@ -474,7 +474,7 @@ namespace AlteTra.Report.BindingObjects
 				if (child != null) 
 				{
 					var dro = new  PaysBindingObject();
-					dro.SetBusinessObject((UbiTransactable)child);
+					dro.SetBusinessObject(child);
 					list.Add(dro);
 				}
 				return list;
@@ -535,7 +535,7 @@ namespace AlteTra.Report.BindingObjects
 		public static BanqueBindingObject NewConcreteBindingObject(IBanque banque)
 		{
 			// The argument must be a UbiClassInstance; dispatch uses its factory class.
-			return NewConcreteBanqueBindingObject(((UbiClassInstance)banque).GetFactory());
+			return NewConcreteBanqueBindingObject(banque.GetFactory());
 		}
 	}
 }

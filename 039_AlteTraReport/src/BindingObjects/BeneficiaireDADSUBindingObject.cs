@@ -27,7 +27,7 @@ namespace AlteTra.Report.BindingObjects {
 		      // bound, and a person with a null first or last name simply contributes an empty
 		      // part around the space.
 		      if (this.BeneficiaireDADSUInstance.IsPerson) return BeneficiaireDADSUInstance.Nom + " " + BeneficiaireDADSUInstance.Prenom;
-	        else return ((AlteTra.Model.Outils.ITiers)BeneficiaireDADSUInstance).RaisonSociale;
+	        else return BeneficiaireDADSUInstance.RaisonSociale;
 		        }
     }
 

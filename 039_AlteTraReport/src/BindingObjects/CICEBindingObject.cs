@@ -69,7 +69,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// The business object stores dates in the UbiDate type; the binding exposes them
 				// as nullable DateTime so report fields can show an empty date.
-				return CICEInstance != null ? UbiDate.ToNullableDateTime(CICEInstance.DernierMoisRealise) : (DateTime?)null;
+				return CICEInstance != null ? UbiDate.ToNullableDateTime(CICEInstance.DernierMoisRealise) : null;
 			}
 			set
 			{
@@ -80,7 +80,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return CICEInstance != null ? UbiDate.ToNullableDateTime(CICEInstance.MoisReferenceProjection) : (DateTime?)null;
+				return CICEInstance != null ? UbiDate.ToNullableDateTime(CICEInstance.MoisReferenceProjection) : null;
 			}
 			set
 			{
@@ -91,7 +91,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return CICEInstance != null ? UbiDate.ToNullableDateTime(CICEInstance.DateDerniereConsultation) : (DateTime?)null;
+				return CICEInstance != null ? UbiDate.ToNullableDateTime(CICEInstance.DateDerniereConsultation) : null;
 			}
 			set
 			{
@@ -104,7 +104,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// This one goes through UbiTime rather than UbiDate, since the value is a time of
 				// day and not a calendar date.
-				return CICEInstance != null ? UbiTime.ToNullableDateTime(CICEInstance.HeureDerniereConsultation) : (DateTime?)null;
+				return CICEInstance != null ? UbiTime.ToNullableDateTime(CICEInstance.HeureDerniereConsultation) : null;
 			}
 			set
 			{

@@ -57,7 +57,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// IdSalarie is nullable, unlike IdCICE and IdCICEEtablissement, which give
 				// Guid.Empty when nothing is bound.
-				return CICESalarieInstance != null ? CICESalarieInstance.IdSalarie : (Guid?)null;
+				return CICESalarieInstance != null ? CICESalarieInstance.IdSalarie : null;
 			}
 			set
 			{
@@ -179,7 +179,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// Converted from UbiDate to a nullable DateTime so an empty month shows as blank
 				// in reports.
-				return CICESalarieInstance != null ? UbiDate.ToNullableDateTime(CICESalarieInstance.DernierMoisPaie) : (DateTime?)null;
+				return CICESalarieInstance != null ? UbiDate.ToNullableDateTime(CICESalarieInstance.DernierMoisPaie) : null;
 			}
 			set
 			{
@@ -233,7 +233,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return CICESalarieInstance != null ? UbiDate.ToNullableDateTime(CICESalarieInstance.MoisReferenceProjection) : (DateTime?)null;
+                return CICESalarieInstance != null ? UbiDate.ToNullableDateTime(CICESalarieInstance.MoisReferenceProjection) : null;
             }
             set
             {

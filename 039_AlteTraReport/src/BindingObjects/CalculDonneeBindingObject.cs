@@ -145,7 +145,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IRubrique transObj in associations)
 					{
 						var biObj = new RubriqueBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -177,7 +177,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IAssociationCalculDonneeRubrique transObj in associations)
 					{
 						var biObj = new AssociationCalculDonneeRubriqueBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -195,7 +195,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (ICumul transObj in associations)
 					{
 						var biObj = new CumulBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -221,7 +221,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IAssociationCalculDonneeCumul transObj in associations)
 					{
 						var biObj = new AssociationCalculDonneeCumulBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -239,7 +239,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IVariable transObj in associations)
 					{
 						var biObj = new VariableBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -265,7 +265,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IAssociationCalculDonneeVariable transObj in associations)
 					{
 						var biObj = new AssociationCalculDonneeVariableBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -283,7 +283,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (ICumulVariable transObj in associations)
 					{
 						var biObj = new CumulVariableBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -309,7 +309,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IAssociationCalculDonneeCumulVariable transObj in associations)
 					{
 						var biObj = new AssociationCalculDonneeCumulVariableBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -329,7 +329,7 @@ namespace AlteTra.Report.BindingObjects
 						// Built through NewConcreteBindingObject because this class is abstract
 						// and each child may be of a different declaration kind.
 						var biObj = NewConcreteBindingObject(transObj);
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -356,7 +356,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IAssociationCalculDonneeSousCalculDonnee transObj in associations)
 					{
 						var biObj = new AssociationCalculDonneeSousCalculDonneeBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -382,7 +382,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (ICalculDonneeRegularisation transObj in associations)
                     {
                         var biObj = new CalculDonneeRegularisationBindingObject();
-                        biObj.SetBusinessObject((UbiTransactable)transObj);
+                        biObj.SetBusinessObject(transObj);
                         biObjs.Add(biObj);
                     }
                 }
@@ -402,7 +402,7 @@ namespace AlteTra.Report.BindingObjects
 						// Same reason as for the sub-calculations: the abstract type cannot be
 						// created directly, so the concrete subclass is picked per element.
 						var biObj = NewConcreteBindingObject(transObj);
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -438,7 +438,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IAssociationCalculDonneeSousCalculDonnee transObj in associations)
 					{
 						var biObj = new AssociationCalculDonneeSousCalculDonneeBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -505,7 +505,7 @@ namespace AlteTra.Report.BindingObjects
 		/// </summary>
 		public static CalculDonneeBindingObject NewConcreteBindingObject(ICalculDonnee calculDonnee)
 		{
-			return NewConcreteCalculDonneeBindingObject(((UbiClassInstance)calculDonnee).GetFactory());
+			return NewConcreteCalculDonneeBindingObject(calculDonnee.GetFactory());
 		}
 	}
 
@@ -521,7 +521,7 @@ namespace AlteTra.Report.BindingObjects
 		public override UbiDataBindingObject NewEmptyBindingObject(UbiClass cls)
 		{
 			// A kind's own manager asked for a new record with no class gives its kind's.
-			return cls == null ? NewBindingObject((UbiTransactable)null) : CalculDonneeBindingObject.NewConcreteCalculDonneeBindingObject(cls);
+			return cls == null ? NewBindingObject(null) : CalculDonneeBindingObject.NewConcreteCalculDonneeBindingObject(cls);
 		}
 		/// <summary>
 		/// The transactable must be an ICalculDonnee or the cast throws.

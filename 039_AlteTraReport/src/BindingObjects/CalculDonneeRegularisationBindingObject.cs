@@ -123,7 +123,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in entities)
                     {
                         var dataBindingObject = new RubriqueBindingObject() ;
-                        ((UbiDataBindingObject)dataBindingObject).SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         
                         list.Add(dataBindingObject);
                     }
@@ -140,7 +140,7 @@ namespace AlteTra.Report.BindingObjects
 		public AssociationCalculDonneeRubriqueRegularisationBindingObject NewAssociationsCalculDonneeRubriqueRegularisation()
 		{
 			var association = new AssociationCalculDonneeRubriqueRegularisationBindingObject();
-			((UbiDataBindingObject)association).SetBusinessObject(association.CreateObject());
+			association.SetBusinessObject(association.CreateObject());
 			
 			association.IdCalculDonneeRegularisation = InstanceId;
 			return association;
@@ -161,7 +161,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in entities)
                     {
                         var dataBindingObject = new AssociationCalculDonneeRubriqueRegularisationBindingObject() ;
-                        ((UbiDataBindingObject)dataBindingObject).SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         
                         list.Add(dataBindingObject);
                     }
@@ -181,7 +181,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in entities)
                     {
                         var dataBindingObject = new VariableBindingObject() ;
-                        ((UbiDataBindingObject)dataBindingObject).SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         
                         list.Add(dataBindingObject);
                     }
@@ -198,7 +198,7 @@ namespace AlteTra.Report.BindingObjects
 		public AssociationCalculDonneeVariableRegularisationBindingObject NewAssociationsCalculDonneeVariableRegularisation()
 		{
 			var association = new AssociationCalculDonneeVariableRegularisationBindingObject();
-			((UbiDataBindingObject)association).SetBusinessObject(association.CreateObject());
+			association.SetBusinessObject(association.CreateObject());
 			
 			association.IdCalculDonneeRegularisation = InstanceId;
 			return association;
@@ -217,7 +217,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in entities)
                     {
                         var dataBindingObject = new AssociationCalculDonneeVariableRegularisationBindingObject() ;
-                        ((UbiDataBindingObject)dataBindingObject).SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         
                         list.Add(dataBindingObject);
                     }
@@ -239,7 +239,7 @@ namespace AlteTra.Report.BindingObjects
                 if (entity != null)
                 {                    
                     var dataBindingObject = CalculDonneeBindingObject.NewConcreteBindingObject(entity);
-                    ((UbiDataBindingObject)dataBindingObject).SetBusinessObject((UbiTransactable)entity);
+                    dataBindingObject.SetBusinessObject(entity);
                                             
                     list.Add(dataBindingObject);
                 }

@@ -62,7 +62,7 @@ namespace AlteTra.Report.BindingObjects
 		public List<CategorieBindingObject> SelectObjects()
 		{
 			// Each base item is a CategorieBindingObject, so the downcast holds.
-			return (List<CategorieBindingObject>)base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, CategorieBindingObject>(
+			return base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, CategorieBindingObject>(
 				delegate(UbiDataBindingObject item)
 				{
 					return (CategorieBindingObject)item;

@@ -69,7 +69,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Null both when the instance is missing and when the value is unset, so callers
                 // cannot tell the two apart.
-                decimal? Value = this.ComplementOETHInstance != null ? ComplementOETHInstance.NombreBOETH : (decimal?)null;
+                decimal? Value = this.ComplementOETHInstance != null ? ComplementOETHInstance.NombreBOETH : null;
                 return Value;
             }
             set { this.ComplementOETHInstance.NombreBOETH = value; }
@@ -81,7 +81,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                long? Value = this.ComplementOETHInstance != null ? ComplementOETHInstance.AnneeRattachement : (long?)null;
+                long? Value = this.ComplementOETHInstance != null ? ComplementOETHInstance.AnneeRattachement : null;
                 return Value;
             }
             set { this.ComplementOETHInstance.AnneeRattachement = value; }

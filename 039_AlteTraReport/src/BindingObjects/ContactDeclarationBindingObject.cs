@@ -63,7 +63,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IEtablissement transObj in associations)
 					{
 						var biObj = new EtablissementBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}
@@ -99,7 +99,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IAssociationContactDeclarationEtablissement transObj in associations)
 					{
 						var biObj = new AssociationContactDeclarationEtablissementBindingObject();
-						biObj.SetBusinessObject((UbiTransactable)transObj);
+						biObj.SetBusinessObject(transObj);
 						biObjs.Add(biObj);
 					}
 				}

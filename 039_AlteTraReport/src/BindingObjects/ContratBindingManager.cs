@@ -62,7 +62,7 @@ namespace AlteTra.Report.BindingObjects
 		public List<ContratBindingObject> SelectObjects()
 		{
 			// Each item is a ContratBindingObject made by NewBindingObject.
-			return (List<ContratBindingObject>)base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, ContratBindingObject>(
+			return base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, ContratBindingObject>(
 				delegate(UbiDataBindingObject item)
 				{
 					return (ContratBindingObject)item;

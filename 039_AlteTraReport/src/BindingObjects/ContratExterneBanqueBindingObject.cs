@@ -129,7 +129,7 @@ namespace AlteTra.Report.BindingObjects
 					// The concrete binding type is picked from the child's runtime class, so a
 					// child of an unknown class throws.
 					var dro = ContratExterneBindingObject.NewConcreteBindingObject(child);
-					dro.SetBusinessObject((UbiTransactable)child);
+					dro.SetBusinessObject(child);
 					list.Add(dro);
 				}
 				return list;

@@ -88,31 +88,31 @@ namespace AlteTra.Report.BindingObjects
 			// The cast assumes every contract also implements ISiretProvider; a contract that does
 			// not throws InvalidCastException here even when the instance is non-null.
 			get { return ((ISiretProvider)ContratExterneInstance)?.SirenStocke ?? ""; }
-			set { ((ISiretProvider)ContratExterneInstance).SirenStocke = value; }
+			set { ContratExterneInstance.SirenStocke = value; }
 		}
 
 		public string NicStocke
 		{
 			get { return ((ISiretProvider)ContratExterneInstance)?.NicStocke ?? ""; }
-			set { ((ISiretProvider)ContratExterneInstance).NicStocke = value; }
+			set { ContratExterneInstance.NicStocke = value; }
 		}
 
 		public string Siret
 		{
 			get { return ((ISiretProvider)ContratExterneInstance)?.Siret ?? ""; }
-			set { ((ISiretProvider)ContratExterneInstance).Siret = value; }
+			set { ContratExterneInstance.Siret = value; }
 		}
 
 		public string Siren
 		{
 			get { return ((ISiretProvider)ContratExterneInstance)?.Siren ?? ""; }
-			set { ((ISiretProvider)ContratExterneInstance).Siren = value; }
+			set { ContratExterneInstance.Siren = value; }
 		}
 
 		public string Nic
 		{
 			get { return ((ISiretProvider)ContratExterneInstance)?.Nic ?? ""; }
-			set { ((ISiretProvider)ContratExterneInstance).Nic = value; }
+			set { ContratExterneInstance.Nic = value; }
 		}
 
 		public ModePaiementDUCSEnum ModePaiement
@@ -229,7 +229,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IContratExterneEvenement transactable in transactableList)
 					{
 						ContratExterneEvenementBindingObject dependentObject = new ContratExterneEvenementBindingObject();
-						dependentObject.SetBusinessObject((UbiTransactable)transactable);
+						dependentObject.SetBusinessObject(transactable);
 						dependsOn.Add(dependentObject);
 					}
 				}
@@ -260,7 +260,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IContratExterneBanque transactable in transactableList)
 					{
 						ContratExterneBanqueBindingObject dependentObject = new ContratExterneBanqueBindingObject();
-						dependentObject.SetBusinessObject((UbiTransactable)transactable);
+						dependentObject.SetBusinessObject(transactable);
 						dependsOn.Add(dependentObject);
 					}
 				}
@@ -291,7 +291,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IContratExterneParametrageVersement transactable in transactableList)
 					{
 						ContratExterneParametrageVersementBindingObject dependentObject = new ContratExterneParametrageVersementBindingObject();
-						dependentObject.SetBusinessObject((UbiTransactable)transactable);
+						dependentObject.SetBusinessObject(transactable);
 						dependsOn.Add(dependentObject);
 					}
 				}
@@ -322,7 +322,7 @@ namespace AlteTra.Report.BindingObjects
 				if (transactable != null)
 				{
 					CaisseExterneBindingObject dependentObject = new CaisseExterneBindingObject();
-					dependentObject.SetBusinessObject((UbiTransactable)transactable);
+					dependentObject.SetBusinessObject(transactable);
 					dependsOn.Add(dependentObject);
 				}
 
@@ -371,7 +371,7 @@ namespace AlteTra.Report.BindingObjects
 		/// </summary>
 		public static ContratExterneBindingObject NewConcreteBindingObject(IContratExterne contratExterne)
 		{
-			return NewConcreteContratExterneBindingObject(((UbiClassInstance)contratExterne).GetFactory());
+			return NewConcreteContratExterneBindingObject(contratExterne.GetFactory());
 		}
 
 		#endregion DataBindingManager

@@ -151,7 +151,7 @@ namespace AlteTra.Report.BindingObjects
 				if (transactable != null)
 				{
 					ContratExterneValeursBindingObject dependentObject = new ContratExterneValeursBindingObject();
-					dependentObject.SetBusinessObject((UbiTransactable)transactable);
+					dependentObject.SetBusinessObject(transactable);
 					dependsOn.Add(dependentObject);
 				}
 
@@ -173,7 +173,7 @@ namespace AlteTra.Report.BindingObjects
 				if (transactable != null)
 				{
 					ContratExterneBindingObject dependentObject = ContratExterneBindingObject.NewConcreteBindingObject(transactable);
-					dependentObject.SetBusinessObject((UbiTransactable)transactable);
+					dependentObject.SetBusinessObject(transactable);
 					dependsOn.Add(dependentObject);
 				}
 

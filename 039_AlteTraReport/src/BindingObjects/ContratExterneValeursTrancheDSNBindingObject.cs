@@ -108,7 +108,7 @@ namespace AlteTra.Report.BindingObjects
 					// Always a ContratExterneValeursBindingObject; no concrete type is resolved
 					// for the child.
 					var dro = new  ContratExterneValeursBindingObject();
-					dro.SetBusinessObject((UbiTransactable)child);
+					dro.SetBusinessObject(child);
 					list.Add(dro);
 				}
 				return list;

@@ -96,7 +96,7 @@ namespace AlteTra.Report.BindingObjects
                 {
                     // Uses the establishment's manager rather than this binding manager's, so the
                     // list comes from the same model the establishment belongs to.
-                    var paieMgr = ((AlteTra.Model.Main.IPaieTransactable)etablissement).MainManager;
+                    var paieMgr = etablissement.MainManager;
 
                     foreach (var cp in paieMgr.InfosGlobalesManager.GetAllContratParticuliers())
                     {

@@ -96,7 +96,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return ContratSocialInstance == null ? (Nullable<DateTime>)null : ContratSocialInstance.DateAffiliation.ToNullableDateTime();
+                return ContratSocialInstance == null ? null : ContratSocialInstance.DateAffiliation.ToNullableDateTime();
             }
             set
             {
@@ -108,7 +108,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return ContratSocialInstance == null ? (Nullable<DateTime>)null : ContratSocialInstance.DateAffiliationStockee.ToNullableDateTime();
+                return ContratSocialInstance == null ? null : ContratSocialInstance.DateAffiliationStockee.ToNullableDateTime();
             }
             set
             {
@@ -120,7 +120,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return ContratSocialInstance == null ? (Nullable<DateTime>)null : ContratSocialInstance.DateResiliation.ToNullableDateTime();
+                return ContratSocialInstance == null ? null : ContratSocialInstance.DateResiliation.ToNullableDateTime();
             }
             set
             {
@@ -132,7 +132,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return ContratSocialInstance == null ? (Nullable<DateTime>)null : ContratSocialInstance.DateResiliationStockee.ToNullableDateTime();
+                return ContratSocialInstance == null ? null : ContratSocialInstance.DateResiliationStockee.ToNullableDateTime();
             }
             set
             {
@@ -146,7 +146,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Kept nullable so "no record" and "no body" both read as null instead of
                 // Guid.Empty.
-                Nullable<Guid> tmpValue = ContratSocialInstance == null ? (Nullable<Guid>)null : ContratSocialInstance.IdOrganisme;
+                Nullable<Guid> tmpValue = ContratSocialInstance == null ? null : ContratSocialInstance.IdOrganisme;
                 return tmpValue;
             }
             set
@@ -207,7 +207,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                Nullable<Guid> tmpValue = ContratSocialInstance == null ? (Nullable<Guid>)null : ContratSocialInstance.IdOrganismeStocke;
+                Nullable<Guid> tmpValue = ContratSocialInstance == null ? null : ContratSocialInstance.IdOrganismeStocke;
                 return tmpValue;
             }
             set

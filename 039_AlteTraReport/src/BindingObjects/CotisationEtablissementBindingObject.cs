@@ -94,7 +94,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Null here means either no record or no social contract; the two cases cannot be told
             // apart.
-            get { return (CotisationEtablissementInstance != null) ? CotisationEtablissementInstance.IdContratSocial : (Guid?)null; }
+            get { return (CotisationEtablissementInstance != null) ? CotisationEtablissementInstance.IdContratSocial : null; }
             set { CotisationEtablissementInstance.IdContratSocial = value; }
         }
 
@@ -106,7 +106,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Dates are converted between UbiDate and DateTime?; no date gives null in both
             // directions.
-            get { return (CotisationEtablissementInstance != null) ? UbiDate.ToNullableDateTime(CotisationEtablissementInstance.DateDebutRattachement) : (DateTime?)null; }
+            get { return (CotisationEtablissementInstance != null) ? UbiDate.ToNullableDateTime(CotisationEtablissementInstance.DateDebutRattachement) : null; }
             set { CotisationEtablissementInstance.DateDebutRattachement = UbiDate.FromNullableDateTime(value); }
         }
 
@@ -117,7 +117,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // The end date can be null; nothing here checks that it comes after
             // DateDebutRattachement.
-            get { return (CotisationEtablissementInstance != null) ? UbiDate.ToNullableDateTime(CotisationEtablissementInstance.DateFinRattachement) : (DateTime?)null; }
+            get { return (CotisationEtablissementInstance != null) ? UbiDate.ToNullableDateTime(CotisationEtablissementInstance.DateFinRattachement) : null; }
             set { CotisationEtablissementInstance.DateFinRattachement = UbiDate.FromNullableDateTime(value); }
         }
 
@@ -161,7 +161,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public RegimeDeclarationDSN? Regime
         {
-            get { return (CotisationEtablissementInstance != null) ? CotisationEtablissementInstance.Regime : (RegimeDeclarationDSN?)null; }
+            get { return (CotisationEtablissementInstance != null) ? CotisationEtablissementInstance.Regime : null; }
             set { CotisationEtablissementInstance.Regime = value; }
         }
 
@@ -188,7 +188,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public Guid? IdDsnEnvoyee
         {
-            get { return (CotisationEtablissementInstance != null) ? CotisationEtablissementInstance.IdDsnEnvoyee : (Guid?)null; }
+            get { return (CotisationEtablissementInstance != null) ? CotisationEtablissementInstance.IdDsnEnvoyee : null; }
             set { CotisationEtablissementInstance.IdDsnEnvoyee = value; }
         }
 
@@ -217,7 +217,7 @@ namespace AlteTra.Report.BindingObjects
                 if (CotisationEtablissementInstance != null && CotisationEtablissementInstance.Etablissement != null)
                 {
                     EtablissementBindingObject parent = new EtablissementBindingObject();
-                    parent.SetBusinessObject((UbiTransactable)CotisationEtablissementInstance.Etablissement);
+                    parent.SetBusinessObject(CotisationEtablissementInstance.Etablissement);
                     result.Add(parent);
                 }
 
@@ -250,7 +250,7 @@ namespace AlteTra.Report.BindingObjects
                 if (CotisationEtablissementInstance != null && CotisationEtablissementInstance.Organisme != null)
                 {
                     OrganismeBindingObject parent = new OrganismeBindingObject();
-                    parent.SetBusinessObject((UbiTransactable)CotisationEtablissementInstance.Organisme);
+                    parent.SetBusinessObject(CotisationEtablissementInstance.Organisme);
                     result.Add(parent);
                 }
 
@@ -274,7 +274,7 @@ namespace AlteTra.Report.BindingObjects
                     // NewConcreteBindingObject picks the wrapper subtype from the contract; the
                     // record is then attached separately on the next line.
                     ContratSocialBindingObject parent = ContratSocialBindingObject.NewConcreteBindingObject(CotisationEtablissementInstance.ContratSocial);
-                    parent.SetBusinessObject((UbiTransactable)CotisationEtablissementInstance.ContratSocial);
+                    parent.SetBusinessObject(CotisationEtablissementInstance.ContratSocial);
                     result.Add(parent);
                 }
 

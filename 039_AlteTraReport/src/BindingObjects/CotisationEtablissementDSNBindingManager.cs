@@ -309,7 +309,7 @@ namespace AlteTra.Report.BindingObjects
                     CaisseExterneBindingObject bindingValue = new CaisseExterneBindingObject();
                     // The cast assumes the model returns a UbiTransactable behind the interface;
                     // any other implementation throws InvalidCastException here.
-                    bindingValue.SetBusinessObject((UbiTransactable)value);
+                    bindingValue.SetBusinessObject(value);
                     bindings.Add(bindingValue);
                 }
                 return bindings;
@@ -339,7 +339,7 @@ namespace AlteTra.Report.BindingObjects
                 if (value != null)
                 {
                     EtablissementBindingObject bindingValue = new EtablissementBindingObject();
-                    bindingValue.SetBusinessObject((UbiTransactable)value);
+                    bindingValue.SetBusinessObject(value);
                     bindings.Add(bindingValue);
                 }
                 return bindings;
@@ -370,7 +370,7 @@ namespace AlteTra.Report.BindingObjects
                 if (value != null)
                 {
                     EtablissementContratExterneBindingObject bindingValue = new EtablissementContratExterneBindingObject();
-                    bindingValue.SetBusinessObject((UbiTransactable)value);
+                    bindingValue.SetBusinessObject(value);
                     bindings.Add(bindingValue);
                 }
                 return bindings;

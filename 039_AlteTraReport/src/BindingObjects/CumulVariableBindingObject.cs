@@ -51,7 +51,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // With no record loaded the report sees TypeScaleEnum.Normal instead of failing. The
             // setter has no such guard and needs a loaded instance.
-            get { return (AlteTra.Model.PlanPaie.ICumulVariable)CumulVariableInstance == null ? default(TypeScaleEnum) : CumulVariableInstance.TypeCumul; }
+            get { return CumulVariableInstance == null ? default(TypeScaleEnum) : CumulVariableInstance.TypeCumul; }
             set { CumulVariableInstance.TypeCumul = value; }
         }
         /// <summary>
@@ -70,7 +70,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Boolean flags read as false when no record is loaded; writing still requires an
             // instance.
-            get { return (AlteTra.Model.PlanPaie.ICumulVariable)CumulVariableInstance == null ? false : CumulVariableInstance.RecalculAutorise; }
+            get { return CumulVariableInstance == null ? false : CumulVariableInstance.RecalculAutorise; }
             set { CumulVariableInstance.RecalculAutorise = value; }
         }
         /// <summary>
@@ -80,7 +80,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // NatureCumul.Net is the fallback reported for an empty wrapper, so a report cannot
             // tell a real Net accumulator from a missing one.
-            get { return (AlteTra.Model.PlanPaie.ICumulVariable)CumulVariableInstance == null ? default(NatureCumul) : CumulVariableInstance.NatureCumul; }
+            get { return CumulVariableInstance == null ? default(NatureCumul) : CumulVariableInstance.NatureCumul; }
             set { CumulVariableInstance.NatureCumul = value; }
         }
         /// <summary>
@@ -105,7 +105,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public bool NonStocke
         {
-            get { return (AlteTra.Model.PlanPaie.ICumulVariable)CumulVariableInstance == null ? false : CumulVariableInstance.NonStocke; }
+            get { return CumulVariableInstance == null ? false : CumulVariableInstance.NonStocke; }
             set { CumulVariableInstance.NonStocke = value; }
         }
         /// <summary>
@@ -113,7 +113,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public bool EstFiscal
         {
-            get { return (AlteTra.Model.PlanPaie.ICumulVariable)CumulVariableInstance == null ? false : CumulVariableInstance.EstFiscal; }
+            get { return CumulVariableInstance == null ? false : CumulVariableInstance.EstFiscal; }
             set { CumulVariableInstance.EstFiscal = value; }
         }
         /// <summary>

@@ -1093,7 +1093,7 @@ namespace AlteTra.Report.BindingObjects
                         DADSURubriqueBindingObject dataBindingObject = new DADSURubriqueBindingObject();
                         // The direct cast throws an InvalidCastException if a list item is not a
                         // UbiTransactable. The same holds for every link property below.
-                        dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         LinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -1131,7 +1131,7 @@ namespace AlteTra.Report.BindingObjects
                 if (item != null)
                 {
                     SalarieBindingObject dataBindingObject = new SalarieBindingObject();
-                    dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                    dataBindingObject.SetBusinessObject(item);
                     LinkProperty.Add(dataBindingObject);
                 }
                 return LinkProperty;
@@ -1159,7 +1159,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in items)
                     {
                         SalarieDADSUBindingObject dataBindingObject = new SalarieDADSUBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         LinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -1196,7 +1196,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in items)
                     {
                         DADSUSalarieBindingObject dataBindingObject = new DADSUSalarieBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         LinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -1223,7 +1223,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in items)
                     {
                         EtablissementDADSUBindingObject dataBindingObject = new EtablissementDADSUBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         LinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -1260,7 +1260,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in items)
                     {
                         DADSUEtablissementBindingObject dataBindingObject = new DADSUEtablissementBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         LinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -1298,7 +1298,7 @@ namespace AlteTra.Report.BindingObjects
                 if (item != null)
                 {
                     DADSUBindingObject dataBindingObject = new DADSUBindingObject();
-                    dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                    dataBindingObject.SetBusinessObject(item);
                     LinkProperty.Add(dataBindingObject);
                 }
                 return LinkProperty;
@@ -1336,7 +1336,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in items)
                     {
                         DADSUBindingObject dataBindingObject = new DADSUBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         LinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -1372,7 +1372,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in items)
                     {
                         DADSUGroupeBindingObject dataBindingObject = new DADSUGroupeBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         LinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -1399,7 +1399,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in items)
                     {
                         HonoraireDADSUBindingObject dataBindingObject = new HonoraireDADSUBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         LinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -1436,7 +1436,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (var item in items)
                     {
                         DADSUHonoraireDeclareBindingObject dataBindingObject = new DADSUHonoraireDeclareBindingObject();
-                        dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                        dataBindingObject.SetBusinessObject(item);
                         LinkProperty.Add(dataBindingObject);
                     }
                 }
@@ -1472,7 +1472,7 @@ namespace AlteTra.Report.BindingObjects
                 if (item != null)
                 {
                     DADSUBindingObject dataBindingObject = new DADSUBindingObject();
-                    dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                    dataBindingObject.SetBusinessObject(item);
                     LinkProperty.Add(dataBindingObject);
                 }
                 return LinkProperty;
@@ -1506,7 +1506,7 @@ namespace AlteTra.Report.BindingObjects
                 if (item != null)
                 {
                     DADSUBindingObject dataBindingObject = new DADSUBindingObject();
-                    dataBindingObject.SetBusinessObject((UbiTransactable)item);
+                    dataBindingObject.SetBusinessObject(item);
                     LinkProperty.Add(dataBindingObject);
                 }
                 return LinkProperty;

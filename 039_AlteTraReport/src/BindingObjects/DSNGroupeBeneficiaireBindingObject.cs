@@ -67,7 +67,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 // Null both when the instance is missing and when the year is unset.
-                int? Value = this.DSNGroupeBeneficiaireInstance != null ? this.DSNGroupeBeneficiaireInstance.Millesime : (int?)null;
+                int? Value = this.DSNGroupeBeneficiaireInstance != null ? this.DSNGroupeBeneficiaireInstance.Millesime : null;
                 return Value;
             }
             set { this.DSNGroupeBeneficiaireInstance.Millesime = value; }

@@ -76,7 +76,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Nullable, so the getter gives null when there is no record, and a declaration
                 // may have no establishment group.
-                return DSNGroupeDeclarationInstance == null ? (System.Guid?)null : DSNGroupeDeclarationInstance.IdDSNGroupeEtablissement;
+                return DSNGroupeDeclarationInstance == null ? null : DSNGroupeDeclarationInstance.IdDSNGroupeEtablissement;
             }
             set
             {

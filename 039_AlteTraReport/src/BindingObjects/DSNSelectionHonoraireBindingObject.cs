@@ -87,7 +87,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// Without a bound object the value is the enum member numbered zero, which
 				// DeclareLocalizedLabel then labels like any real value.
-				return DSNSelectionHonoraireInstance == null ? (DeclareEnum)0 : DSNSelectionHonoraireInstance.Declare;;
+				return DSNSelectionHonoraireInstance == null ? 0 : DSNSelectionHonoraireInstance.Declare;;
 			}
 			set
 			{
@@ -222,7 +222,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			UbiDataBindingObject concreteBindingObject = new DSNSelectionHonoraireBindingObject();
 			concreteBindingObject.SetBusinessObject(transactable);
-			return (UbiDataBindingObject)concreteBindingObject;
+			return concreteBindingObject;
 		}
 
 		public override System.Type DataBindingObjectType

@@ -74,7 +74,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // The stored value is a time of day; it is exposed as a nullable DateTime for the
             // report, and null when no DUE is bound.
-            get { return DUEInstance == null ? (System.DateTime?)null : UbiTime.ToNullableDateTime(DUEInstance.HeureEmbauche); }
+            get { return DUEInstance == null ? null : UbiTime.ToNullableDateTime(DUEInstance.HeureEmbauche); }
             // Setters here do not check DUEInstance, so assigning a value with no business object
             // bound throws NullReferenceException.
             set { DUEInstance.HeureEmbauche = UbiTime.FromNullableDateTime(value); }
@@ -119,7 +119,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Dates go through UbiDate conversion so that an unset date reaches the report as null
             // rather than a default DateTime.
-            get { return DUEInstance == null ? (System.DateTime?)null : UbiDate.ToNullableDateTime(DUEInstance.DateGeneration); }
+            get { return DUEInstance == null ? null : UbiDate.ToNullableDateTime(DUEInstance.DateGeneration); }
             set { DUEInstance.DateGeneration = UbiDate.FromNullableDateTime(value); }
         }
 
@@ -146,7 +146,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public System.DateTime? DateNaissance
         {
-            get { return DUEInstance == null ? (System.DateTime?)null : UbiDate.ToNullableDateTime(DUEInstance.DateNaissance); }
+            get { return DUEInstance == null ? null : UbiDate.ToNullableDateTime(DUEInstance.DateNaissance); }
             set { DUEInstance.DateNaissance = UbiDate.FromNullableDateTime(value); }
         }
 
@@ -165,7 +165,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public System.DateTime? DateEmbauche
         {
-            get { return DUEInstance == null ? (System.DateTime?)null : UbiDate.ToNullableDateTime(DUEInstance.DateEmbauche); }
+            get { return DUEInstance == null ? null : UbiDate.ToNullableDateTime(DUEInstance.DateEmbauche); }
             set { DUEInstance.DateEmbauche = UbiDate.FromNullableDateTime(value); }
         }
 
@@ -363,25 +363,25 @@ namespace AlteTra.Report.BindingObjects
 
         public Guid? IdPaysNaissance
         {
-            get { return DUEInstance == null ? (Guid?)null : DUEInstance.IdPaysNaissance; }
+            get { return DUEInstance == null ? null : DUEInstance.IdPaysNaissance; }
             set { DUEInstance.IdPaysNaissance = value; }
         }
 
         public Guid? IdPaysNationalite
         {
-            get { return DUEInstance == null ? (Guid?)null : DUEInstance.IdPaysNationalite; }
+            get { return DUEInstance == null ? null : DUEInstance.IdPaysNationalite; }
             set { DUEInstance.IdPaysNationalite = value; }
         }
 
         public Guid? IdURSSAFDestinataire
         {
-            get { return DUEInstance == null ? (Guid?)null : DUEInstance.IdURSSAFDestinataire; }
+            get { return DUEInstance == null ? null : DUEInstance.IdURSSAFDestinataire; }
             set { DUEInstance.IdURSSAFDestinataire = value; }
         }
 
         public Guid? IdEtablissementAPE
         {
-            get { return DUEInstance == null ? (Guid?)null : DUEInstance.IdEtablissementAPE; }
+            get { return DUEInstance == null ? null : DUEInstance.IdEtablissementAPE; }
             set { DUEInstance.IdEtablissementAPE = value; }
         }
 

@@ -285,7 +285,7 @@ namespace AlteTra.Report.BindingObjects
                     CalculDonneeRegularisationBindingObject link = new CalculDonneeRegularisationBindingObject();
                     // Wraps the linked business object in its own binding object so the screen can
                     // bind to its fields.
-                    link.SetBusinessObject((UbiTransactable)businessLink);
+                    link.SetBusinessObject(businessLink);
                     uiLink.Add(link);
                 }
 
@@ -319,7 +319,7 @@ namespace AlteTra.Report.BindingObjects
                 if (businessLink != null)
                 {
                     RubriqueBindingObject link = new RubriqueBindingObject();
-                    link.SetBusinessObject((UbiTransactable)businessLink);
+                    link.SetBusinessObject(businessLink);
                     uiLink.Add(link);
                 }
 
@@ -623,7 +623,7 @@ namespace AlteTra.Report.BindingObjects
                 if (businessLink != null)
                 {
                     CalculDonneeRegularisationBindingObject link = new CalculDonneeRegularisationBindingObject();
-                    link.SetBusinessObject((UbiTransactable)businessLink);
+                    link.SetBusinessObject(businessLink);
                     uiLink.Add(link);
                 }
 
@@ -657,7 +657,7 @@ namespace AlteTra.Report.BindingObjects
                 if (businessLink != null)
                 {
                     VariableBindingObject link = new VariableBindingObject();
-                    link.SetBusinessObject((UbiTransactable)businessLink);
+                    link.SetBusinessObject(businessLink);
                     uiLink.Add(link);
                 }
 
@@ -839,7 +839,7 @@ namespace AlteTra.Report.BindingObjects
                 if (businessLink != null)
                 {
                     ContactDeclarationBindingObject link = new ContactDeclarationBindingObject();
-                    link.SetBusinessObject((UbiTransactable)businessLink);
+                    link.SetBusinessObject(businessLink);
                     uiLink.Add(link);
                 }
 
@@ -873,7 +873,7 @@ namespace AlteTra.Report.BindingObjects
                 if (businessLink != null)
                 {
                     EtablissementBindingObject link = new EtablissementBindingObject();
-                    link.SetBusinessObject((UbiTransactable)businessLink);
+                    link.SetBusinessObject(businessLink);
                     uiLink.Add(link);
                 }
 

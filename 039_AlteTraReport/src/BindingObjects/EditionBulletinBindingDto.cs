@@ -303,7 +303,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // With no instance this gives null. Otherwise UbiDate does the conversion, so an unset
             // date in the model reaches the report as null rather than a placeholder date.
-            get { return EditionBulletinInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EditionBulletinInstance.PeriodeDebut); }
+            get { return EditionBulletinInstance == null ? null : UbiDate.ToNullableDateTime(EditionBulletinInstance.PeriodeDebut); }
             // The setter converts back through UbiDate. Like every setter here, it throws
             // NullReferenceException when no payslip is wrapped.
             set { EditionBulletinInstance.PeriodeDebut = UbiDate.FromNullableDateTime(value); }
@@ -314,7 +314,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public DateTime? PeriodeFin
         {
-            get { return EditionBulletinInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EditionBulletinInstance.PeriodeFin); }
+            get { return EditionBulletinInstance == null ? null : UbiDate.ToNullableDateTime(EditionBulletinInstance.PeriodeFin); }
             set { EditionBulletinInstance.PeriodeFin = UbiDate.FromNullableDateTime(value); }
         }
 
@@ -323,7 +323,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public DateTime? DatePaiement
         {
-            get { return EditionBulletinInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EditionBulletinInstance.DatePaiement); }
+            get { return EditionBulletinInstance == null ? null : UbiDate.ToNullableDateTime(EditionBulletinInstance.DatePaiement); }
             set { EditionBulletinInstance.DatePaiement = UbiDate.FromNullableDateTime(value); }
         }
 
@@ -496,7 +496,7 @@ namespace AlteTra.Report.BindingObjects
 
         public DateTime? SalarieDateAnciennete
         {
-            get { return EditionBulletinInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EditionBulletinInstance.SalarieDateAnciennete); }
+            get { return EditionBulletinInstance == null ? null : UbiDate.ToNullableDateTime(EditionBulletinInstance.SalarieDateAnciennete); }
             set { EditionBulletinInstance.SalarieDateAnciennete = UbiDate.FromNullableDateTime(value); }
         }
 
@@ -566,7 +566,7 @@ namespace AlteTra.Report.BindingObjects
 
         public DateTime? SalarieDateSortie
         {
-            get { return EditionBulletinInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EditionBulletinInstance.SalarieDateSortie); }
+            get { return EditionBulletinInstance == null ? null : UbiDate.ToNullableDateTime(EditionBulletinInstance.SalarieDateSortie); }
             set { EditionBulletinInstance.SalarieDateSortie = UbiDate.FromNullableDateTime(value); }
         }
 
@@ -777,13 +777,13 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public DateTime? RappelDebut
         {
-            get { return EditionBulletinInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EditionBulletinInstance.RappelDebut); }
+            get { return EditionBulletinInstance == null ? null : UbiDate.ToNullableDateTime(EditionBulletinInstance.RappelDebut); }
             set { EditionBulletinInstance.RappelDebut = UbiDate.FromNullableDateTime(value); }
         }
 
         public DateTime? RappelFin
         {
-            get { return EditionBulletinInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EditionBulletinInstance.RappelFin); }
+            get { return EditionBulletinInstance == null ? null : UbiDate.ToNullableDateTime(EditionBulletinInstance.RappelFin); }
             set { EditionBulletinInstance.RappelFin = UbiDate.FromNullableDateTime(value); }
         }
 

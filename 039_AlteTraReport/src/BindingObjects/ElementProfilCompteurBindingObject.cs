@@ -52,7 +52,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // TypeProfilEnum.Heures is reported when no record is loaded. The setter assumes an
             // instance and fails without one.
-            get { return (AlteTra.Model.PlanPaie.IElementProfilCompteur)ElementProfilCompteurInstance == null ? default(TypeProfilEnum) : ElementProfilCompteurInstance.TypeProfil; }
+            get { return ElementProfilCompteurInstance == null ? default(TypeProfilEnum) : ElementProfilCompteurInstance.TypeProfil; }
             set { ElementProfilCompteurInstance.TypeProfil = value; }
         }
         /// <summary>
@@ -108,7 +108,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Guid.Empty marks an unloaded wrapper for both identifiers, and a report cannot tell
             // it apart from an unset link.
-            get { return (AlteTra.Model.PlanPaie.IElementProfilCompteur)ElementProfilCompteurInstance == null ? Guid.Empty : ElementProfilCompteurInstance.IdProfil; }
+            get { return ElementProfilCompteurInstance == null ? Guid.Empty : ElementProfilCompteurInstance.IdProfil; }
             set { ElementProfilCompteurInstance.IdProfil = value; }
         }
         /// <summary>
@@ -116,7 +116,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public Guid IdCompteur
         {
-            get { return (AlteTra.Model.PlanPaie.IElementProfilCompteur)ElementProfilCompteurInstance == null ? Guid.Empty : ElementProfilCompteurInstance.IdCompteur; }
+            get { return ElementProfilCompteurInstance == null ? Guid.Empty : ElementProfilCompteurInstance.IdCompteur; }
             set { ElementProfilCompteurInstance.IdCompteur = value; }
         }
         /// <summary>
@@ -129,7 +129,7 @@ namespace AlteTra.Report.BindingObjects
                 // For an unloaded wrapper the result is null rather than 0, so reports see "no
                 // duration", not a zero duration. The HasValue check on the next line returns the
                 // same value either way.
-                int? v = (AlteTra.Model.PlanPaie.IElementProfilCompteur)ElementProfilCompteurInstance == null ? null : ElementProfilCompteurInstance.DureeDePrise;
+                int? v = ElementProfilCompteurInstance == null ? null : ElementProfilCompteurInstance.DureeDePrise;
                 return v.HasValue ? v : null;
             }
             set { ElementProfilCompteurInstance.DureeDePrise = value; }
@@ -164,7 +164,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                int? v = (AlteTra.Model.PlanPaie.IElementProfilCompteur)ElementProfilCompteurInstance == null ? null : ElementProfilCompteurInstance.DelaiDePrise;
+                int? v = ElementProfilCompteurInstance == null ? null : ElementProfilCompteurInstance.DelaiDePrise;
                 return v.HasValue ? v : null;
             }
             set { ElementProfilCompteurInstance.DelaiDePrise = value; }
@@ -178,7 +178,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Null both when no record is loaded and when the month is not set; the localized
                 // label below then gets null.
-                MoisEnum? v = (AlteTra.Model.PlanPaie.IElementProfilCompteur)ElementProfilCompteurInstance == null ? null : ElementProfilCompteurInstance.MoisInitialisation;
+                MoisEnum? v = ElementProfilCompteurInstance == null ? null : ElementProfilCompteurInstance.MoisInitialisation;
                 return v.HasValue ? v : null;
             }
             set { ElementProfilCompteurInstance.MoisInitialisation = value; }

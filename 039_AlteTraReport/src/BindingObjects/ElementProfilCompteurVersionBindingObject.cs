@@ -206,7 +206,7 @@ namespace AlteTra.Report.BindingObjects
 				{
 					var dataBindingObject = new MiseAJourPlanPaieBindingObject();
 					// The cast requires the model's linked object to be an UbiTransactable.
-					dataBindingObject.SetBusinessObject((UbiTransactable)instance);
+					dataBindingObject.SetBusinessObject(instance);
 					result.Add(dataBindingObject);
 				}
 
@@ -237,7 +237,7 @@ namespace AlteTra.Report.BindingObjects
 				if (instance != null)
 				{
 					var dataBindingObject = new MiseAJourPlanPaieBindingObject();
-					dataBindingObject.SetBusinessObject((UbiTransactable)instance);
+					dataBindingObject.SetBusinessObject(instance);
 					result.Add(dataBindingObject);
 				}
 
@@ -265,7 +265,7 @@ namespace AlteTra.Report.BindingObjects
 				if (instance != null)
 				{
 					var dataBindingObject = new ElementProfilCompteurBindingObject();
-					dataBindingObject.SetBusinessObject((UbiTransactable)instance);
+					dataBindingObject.SetBusinessObject(instance);
 					result.Add(dataBindingObject);
 				}
 

@@ -210,7 +210,7 @@ namespace AlteTra.Report.BindingObjects
 				if (instance != null)
 				{
 					var dataBindingObject = new MiseAJourPlanPaieBindingObject();
-					dataBindingObject.SetBusinessObject((UbiTransactable)instance);
+					dataBindingObject.SetBusinessObject(instance);
 					result.Add(dataBindingObject);
 				}
 
@@ -234,7 +234,7 @@ namespace AlteTra.Report.BindingObjects
 				if (instance != null)
 				{
 					var dataBindingObject = new MiseAJourPlanPaieBindingObject();
-					dataBindingObject.SetBusinessObject((UbiTransactable)instance);
+					dataBindingObject.SetBusinessObject(instance);
 					result.Add(dataBindingObject);
 				}
 
@@ -262,7 +262,7 @@ namespace AlteTra.Report.BindingObjects
 				if (instance != null)
 				{
 					var dataBindingObject = new ElementProfilRubBindingObject();
-					dataBindingObject.SetBusinessObject((UbiTransactable)instance);
+					dataBindingObject.SetBusinessObject(instance);
 					result.Add(dataBindingObject);
 				}
 

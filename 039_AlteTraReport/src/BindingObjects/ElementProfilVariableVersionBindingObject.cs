@@ -67,7 +67,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                System.Nullable<System.Guid> retour = ((ElementProfilVariableVersionInstance == null) ? (System.Nullable<System.Guid>)null : ElementProfilVariableVersionInstance.IdMiseAJourPlanPaieDebut);
+                System.Nullable<System.Guid> retour = ((ElementProfilVariableVersionInstance == null) ? null : ElementProfilVariableVersionInstance.IdMiseAJourPlanPaieDebut);
                 // Both branches return retour unchanged, so null in gives null out.
                 if (retour == null){ return null; } else {return retour;}
             }
@@ -79,7 +79,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                System.Nullable<System.Guid> retour = ((ElementProfilVariableVersionInstance == null) ? (System.Nullable<System.Guid>)null : ElementProfilVariableVersionInstance.IdMiseAJourPlanPaieFin);
+                System.Nullable<System.Guid> retour = ((ElementProfilVariableVersionInstance == null) ? null : ElementProfilVariableVersionInstance.IdMiseAJourPlanPaieFin);
                 if (retour == null){ return null; } else {return retour;}
             }
             set {
@@ -103,7 +103,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return ((ElementProfilVariableVersionInstance == null) ? (System.Nullable<System.Int64>)null : ElementProfilVariableVersionInstance.ValeurDomaine);
+                return ((ElementProfilVariableVersionInstance == null) ? null : ElementProfilVariableVersionInstance.ValeurDomaine);
             }
         }
 		public object ValeurStockee

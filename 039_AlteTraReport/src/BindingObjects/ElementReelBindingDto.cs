@@ -107,7 +107,7 @@ namespace AlteTra.Report.BindingObjects
                 UbiDataBindingLinkDTO<RubriqueReelleDtoBindingDto> returnValue = new UbiDataBindingLinkDTO<RubriqueReelleDtoBindingDto>();
                 var rubriqueReelle = (this.ElementReelInstance == null) ? null : this.ElementReelInstance.RubriqueReelle;
                 if (rubriqueReelle != null)
-                    returnValue.Add(new RubriqueReelleDtoBindingDto(rubriqueReelle as IRubriqueReelleDto));
+                    returnValue.Add(new RubriqueReelleDtoBindingDto(rubriqueReelle));
                 return returnValue;
             }
         }
@@ -119,7 +119,7 @@ namespace AlteTra.Report.BindingObjects
                 UbiDataBindingLinkDTO<VariableReelleDtoBindingDto> returnValue = new UbiDataBindingLinkDTO<VariableReelleDtoBindingDto>();
                 var  VariableReelle = (this.ElementReelInstance == null) ? null : this.ElementReelInstance.VariableReelle;
                 if (VariableReelle != null)
-                    returnValue.Add(new VariableReelleDtoBindingDto(VariableReelle as IVariableReelleDto));
+                    returnValue.Add(new VariableReelleDtoBindingDto(VariableReelle));
                 return returnValue;
             }
         }

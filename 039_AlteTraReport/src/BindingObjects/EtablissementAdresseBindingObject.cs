@@ -92,7 +92,7 @@ namespace AlteTra.Report.BindingObjects
                         EtablissementAdresseHistoriqueBindingObject child = new EtablissementAdresseHistoriqueBindingObject();
                         // The cast assumes every history item is also a UbiTransactable; an item
                         // that is not would throw InvalidCastException.
-                        child.SetBusinessObject((UbiTransactable)item);
+                        child.SetBusinessObject(item);
                         result.Add(child);
                     }
                 }
@@ -129,7 +129,7 @@ namespace AlteTra.Report.BindingObjects
                 if (EtablissementAdresseInstance != null && EtablissementAdresseInstance.Etablissement != null)
                 {
                     EtablissementBindingObject parent = new EtablissementBindingObject();
-                    parent.SetBusinessObject((UbiTransactable)EtablissementAdresseInstance.Etablissement);
+                    parent.SetBusinessObject(EtablissementAdresseInstance.Etablissement);
                     result.Add(parent);
                 }
 

@@ -70,7 +70,7 @@ namespace AlteTra.Report.BindingObjects
                 if (EtablissementBanqueInstance != null && EtablissementBanqueInstance.Etablissement != null)
                 {
                     EtablissementBindingObject parent = new EtablissementBindingObject();
-                    parent.SetBusinessObject((UbiTransactable)EtablissementBanqueInstance.Etablissement);
+                    parent.SetBusinessObject(EtablissementBanqueInstance.Etablissement);
                     result.Add(parent);
                 }
 

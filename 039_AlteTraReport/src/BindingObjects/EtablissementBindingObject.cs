@@ -434,7 +434,7 @@ namespace AlteTra.Report.BindingObjects
 					RegionBindingObject dataItem = new RegionBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((RegionBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -469,7 +469,7 @@ namespace AlteTra.Report.BindingObjects
 					EtablissementProfilBindingObject dataItem = new EtablissementProfilBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((EtablissementProfilBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -504,7 +504,7 @@ namespace AlteTra.Report.BindingObjects
 					ApeBindingObject dataItem = new ApeBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((ApeBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -540,7 +540,7 @@ namespace AlteTra.Report.BindingObjects
 						EtablissementBanqueBindingObject dataItem = new EtablissementBanqueBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((EtablissementBanqueBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -574,7 +574,7 @@ namespace AlteTra.Report.BindingObjects
 						EtablissementTauxATBindingObject dataItem = new EtablissementTauxATBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((EtablissementTauxATBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -607,7 +607,7 @@ namespace AlteTra.Report.BindingObjects
 					EtablissementAdresseBindingObject dataItem = new EtablissementAdresseBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((EtablissementAdresseBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -632,7 +632,7 @@ namespace AlteTra.Report.BindingObjects
 						OrganismeBindingObject dataItem = new OrganismeBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((OrganismeBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -666,7 +666,7 @@ namespace AlteTra.Report.BindingObjects
 						AssociationEtablissementOrganismeBindingObject dataItem = new AssociationEtablissementOrganismeBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((AssociationEtablissementOrganismeBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -699,7 +699,7 @@ namespace AlteTra.Report.BindingObjects
 					EtablissementAssedicBindingObject dataItem = new EtablissementAssedicBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((EtablissementAssedicBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -737,7 +737,7 @@ namespace AlteTra.Report.BindingObjects
 					EtablissementBanqueBindingObject dataItem = new EtablissementBanqueBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((EtablissementBanqueBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -774,7 +774,7 @@ namespace AlteTra.Report.BindingObjects
 					EtablissementTauxATBindingObject dataItem = new EtablissementTauxATBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((EtablissementTauxATBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -812,7 +812,7 @@ namespace AlteTra.Report.BindingObjects
 					AssociationEtablissementOrganismeBindingObject dataItem = new AssociationEtablissementOrganismeBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((AssociationEtablissementOrganismeBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -845,7 +845,7 @@ namespace AlteTra.Report.BindingObjects
 					EtablissementParametresBindingObject dataItem = new EtablissementParametresBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((EtablissementParametresBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -879,7 +879,7 @@ namespace AlteTra.Report.BindingObjects
 						EtablissementContactBindingObject dataItem = new EtablissementContactBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((EtablissementContactBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -913,7 +913,7 @@ namespace AlteTra.Report.BindingObjects
 					ContratParticulierBindingObject dataItem = new ContratParticulierBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((ContratParticulierBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -946,7 +946,7 @@ namespace AlteTra.Report.BindingObjects
 					EtablissementDeclarationsBindingObject dataItem = new EtablissementDeclarationsBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((EtablissementDeclarationsBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -979,7 +979,7 @@ namespace AlteTra.Report.BindingObjects
 					EtablissementDADSUBindingObject dataItem = new EtablissementDADSUBindingObject();
 
 					dataItem.SetBusinessObject(service);
-					list.Add((EtablissementDADSUBindingObject) dataItem);
+					list.Add(dataItem);
 				}
 
 				return list;
@@ -1013,7 +1013,7 @@ namespace AlteTra.Report.BindingObjects
 						EtablissementContratExterneBindingObject dataItem = new EtablissementContratExterneBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((EtablissementContratExterneBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -1052,7 +1052,7 @@ namespace AlteTra.Report.BindingObjects
 						EtablissementHistoriqueBindingObject dataItem = new EtablissementHistoriqueBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((EtablissementHistoriqueBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -1086,7 +1086,7 @@ namespace AlteTra.Report.BindingObjects
 						ComplementOETHBindingObject dataItem = new ComplementOETHBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((ComplementOETHBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -1120,7 +1120,7 @@ namespace AlteTra.Report.BindingObjects
 						CotisationEtablissementDSNBindingObject dataItem = new CotisationEtablissementDSNBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((CotisationEtablissementDSNBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -1154,7 +1154,7 @@ namespace AlteTra.Report.BindingObjects
 						ParametrageVersementContratSocialBindingObject dataItem = new ParametrageVersementContratSocialBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((ParametrageVersementContratSocialBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -1188,7 +1188,7 @@ namespace AlteTra.Report.BindingObjects
 						CotisationEtablissementBindingObject dataItem = new CotisationEtablissementBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((CotisationEtablissementBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -1222,7 +1222,7 @@ namespace AlteTra.Report.BindingObjects
 						AssociationEtablissementOrganismeHistoriqueBindingObject dataItem = new AssociationEtablissementOrganismeHistoriqueBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((AssociationEtablissementOrganismeHistoriqueBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -1247,7 +1247,7 @@ namespace AlteTra.Report.BindingObjects
 						AutreContactDeclareCRMBindingObject dataItem = new AutreContactDeclareCRMBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((AutreContactDeclareCRMBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -1283,7 +1283,7 @@ namespace AlteTra.Report.BindingObjects
 						AssociationAutreContactDeclareCRMEtablissementBindingObject dataItem = new AssociationAutreContactDeclareCRMEtablissementBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((AssociationAutreContactDeclareCRMEtablissementBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -1308,7 +1308,7 @@ namespace AlteTra.Report.BindingObjects
 						ContactDeclarationBindingObject dataItem = new ContactDeclarationBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((ContactDeclarationBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;
@@ -1344,7 +1344,7 @@ namespace AlteTra.Report.BindingObjects
 						AssociationContactDeclarationEtablissementBindingObject dataItem = new AssociationContactDeclarationEtablissementBindingObject();
 
 						dataItem.SetBusinessObject(item);
-						list.Add((AssociationContactDeclarationEtablissementBindingObject)dataItem);
+						list.Add(dataItem);
 					}
 				}
 				return list;

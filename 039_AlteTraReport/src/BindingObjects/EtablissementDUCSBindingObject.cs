@@ -139,7 +139,7 @@ namespace AlteTra.Report.BindingObjects
 					// Each read wraps the same model object in a fresh binding object, so state
 					// kept on an earlier wrapper is not seen here.
 					EtablissementDeclarationsBindingObject bindObj = new EtablissementDeclarationsBindingObject();
-					bindObj.SetBusinessObject((UbiTransactable)tmp);
+					bindObj.SetBusinessObject(tmp);
 					ret.Add(bindObj);
 				}
 				return ret;

@@ -28,7 +28,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Checks for a missing model first, so UbiDate only ever converts a real stored value.
             // A missing model yields null rather than a minimum date.
-            get => EtatLivreDePaieEnteteInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EtatLivreDePaieEnteteInstance.DebutPeriode);
+            get => EtatLivreDePaieEnteteInstance == null ? null : UbiDate.ToNullableDateTime(EtatLivreDePaieEnteteInstance.DebutPeriode);
             // Converts back through UbiDate before storing. This setter throws when no model is
             // held.
             set => EtatLivreDePaieEnteteInstance.DebutPeriode = UbiDate.FromNullableDateTime(value);
@@ -36,7 +36,7 @@ namespace AlteTra.Report.BindingObjects
 
         public DateTime? FinPeriode
         {
-            get => EtatLivreDePaieEnteteInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EtatLivreDePaieEnteteInstance.FinPeriode);
+            get => EtatLivreDePaieEnteteInstance == null ? null : UbiDate.ToNullableDateTime(EtatLivreDePaieEnteteInstance.FinPeriode);
             set => EtatLivreDePaieEnteteInstance.FinPeriode = UbiDate.FromNullableDateTime(value);
         }
 

@@ -35,13 +35,13 @@ namespace AlteTra.Report.BindingObjects
         {
             // Null when there is no model. Otherwise the stored value goes through UbiDate, so the
             // mapping from the model's date type to DateTime? is kept in one place.
-            get => EtatPrepaDADSUEnteteInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EtatPrepaDADSUEnteteInstance.DebutPeriode);
+            get => EtatPrepaDADSUEnteteInstance == null ? null : UbiDate.ToNullableDateTime(EtatPrepaDADSUEnteteInstance.DebutPeriode);
             set => EtatPrepaDADSUEnteteInstance.DebutPeriode = UbiDate.FromNullableDateTime(value);
         }
 
         public DateTime? FinPeriode
         {
-            get => EtatPrepaDADSUEnteteInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(EtatPrepaDADSUEnteteInstance.FinPeriode);
+            get => EtatPrepaDADSUEnteteInstance == null ? null : UbiDate.ToNullableDateTime(EtatPrepaDADSUEnteteInstance.FinPeriode);
             set => EtatPrepaDADSUEnteteInstance.FinPeriode = UbiDate.FromNullableDateTime(value);
         }
         

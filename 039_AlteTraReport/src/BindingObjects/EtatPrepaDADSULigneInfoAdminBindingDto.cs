@@ -72,7 +72,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // The null check keeps a missing model as an empty date instead of throwing; otherwise
             // UbiDate converts the model's date type to a nullable DateTime for the report.
-            get { return EtatPrepaDADSULigneInfoAdminInstance == null ? (System.DateTime?)null : UbiDate.ToNullableDateTime(EtatPrepaDADSULigneInfoAdminInstance.DebutPeriode); }
+            get { return EtatPrepaDADSULigneInfoAdminInstance == null ? null : UbiDate.ToNullableDateTime(EtatPrepaDADSULigneInfoAdminInstance.DebutPeriode); }
             // The inverse conversion, so a null DateTime written by the form goes back to the
             // model as an empty date rather than failing.
             set { EtatPrepaDADSULigneInfoAdminInstance.DebutPeriode = UbiDate.FromNullableDateTime(value); }
@@ -80,7 +80,7 @@ namespace AlteTra.Report.BindingObjects
 
         public System.DateTime? FinPeriode
         {
-            get { return EtatPrepaDADSULigneInfoAdminInstance == null ? (System.DateTime?)null : UbiDate.ToNullableDateTime(EtatPrepaDADSULigneInfoAdminInstance.FinPeriode); }
+            get { return EtatPrepaDADSULigneInfoAdminInstance == null ? null : UbiDate.ToNullableDateTime(EtatPrepaDADSULigneInfoAdminInstance.FinPeriode); }
             set { EtatPrepaDADSULigneInfoAdminInstance.FinPeriode = UbiDate.FromNullableDateTime(value); }
         }
 

@@ -175,7 +175,7 @@ namespace AlteTra.Report.BindingObjects
 						SuffixeFormatCodeDUCSBindingObject bindObj = new SuffixeFormatCodeDUCSBindingObject();
 						// Each item is cast to UbiTransactable; an item that is not one throws
 						// InvalidCastException.
-						bindObj.SetBusinessObject((UbiTransactable)tmp);
+						bindObj.SetBusinessObject(tmp);
 						ret.Add(bindObj);
 					}
 				}
@@ -217,7 +217,7 @@ namespace AlteTra.Report.BindingObjects
 				if (tmp != null)
 				{
 					SuffixeFormatCodeDUCSBindingObject bindObj = new SuffixeFormatCodeDUCSBindingObject();
-					bindObj.SetBusinessObject((UbiTransactable)tmp);
+					bindObj.SetBusinessObject(tmp);
 					ret.Add(bindObj);
 				}
 				return ret;
@@ -252,7 +252,7 @@ namespace AlteTra.Report.BindingObjects
 				if (tmp != null)
 				{
 					SuffixeFormatCodeDUCSBindingObject bindObj = new SuffixeFormatCodeDUCSBindingObject();
-					bindObj.SetBusinessObject((UbiTransactable)tmp);
+					bindObj.SetBusinessObject(tmp);
 					ret.Add(bindObj);
 				}
 				return ret;
@@ -287,7 +287,7 @@ namespace AlteTra.Report.BindingObjects
 				if (tmp != null)
 				{
 					SuffixeFormatCodeDUCSBindingObject bindObj = new SuffixeFormatCodeDUCSBindingObject();
-					bindObj.SetBusinessObject((UbiTransactable)tmp);
+					bindObj.SetBusinessObject(tmp);
 					ret.Add(bindObj);
 				}
 				return ret;
@@ -322,7 +322,7 @@ namespace AlteTra.Report.BindingObjects
 				if (tmp != null)
 				{
 					SuffixeFormatCodeDUCSBindingObject bindObj = new SuffixeFormatCodeDUCSBindingObject();
-					bindObj.SetBusinessObject((UbiTransactable)tmp);
+					bindObj.SetBusinessObject(tmp);
 					ret.Add(bindObj);
 				}
 				return ret;
@@ -367,7 +367,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (ICodeDUCS tmp in tmpList)
 					{
 						CodeDUCSBindingObject bindObj = new CodeDUCSBindingObject();
-						bindObj.SetBusinessObject((UbiTransactable)tmp);
+						bindObj.SetBusinessObject(tmp);
 						ret.Add(bindObj);
 					}
 				}

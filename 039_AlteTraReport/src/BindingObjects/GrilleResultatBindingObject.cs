@@ -44,7 +44,7 @@ namespace AlteTra.Report.BindingObjects
         public UbiVariant Valeur
         {
             // With no instance this yields a null variant, not an empty one.
-            get => GrilleResultatInstance?.Valeur ?? (UbiVariant) null;
+            get => GrilleResultatInstance?.Valeur ?? null;
             set { GrilleResultatInstance.Valeur = value; }
         }
 

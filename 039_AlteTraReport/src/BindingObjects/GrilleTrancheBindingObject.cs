@@ -47,7 +47,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // With no instance this falls back to the enum value zero, whichever member that is,
             // not to an "unset" state.
-            get => GrilleTrancheInstance?.Operateur ?? (TypeOperateurEnum)0;
+            get => GrilleTrancheInstance?.Operateur ?? 0;
             set { GrilleTrancheInstance.Operateur = value; }
         }
 
@@ -62,7 +62,7 @@ namespace AlteTra.Report.BindingObjects
 
         public UbiVariant ValeurTestee
         {
-            get => GrilleTrancheInstance?.ValeurTestee ?? (UbiVariant) null;
+            get => GrilleTrancheInstance?.ValeurTestee ?? null;
             set { GrilleTrancheInstance.ValeurTestee = value; }
         }
 

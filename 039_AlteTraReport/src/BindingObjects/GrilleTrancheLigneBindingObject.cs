@@ -47,7 +47,7 @@ namespace AlteTra.Report.BindingObjects
 
         public UbiVariant Valeur
         {
-            get => GrilleTrancheLigneInstance?.Valeur ?? (UbiVariant) null;
+            get => GrilleTrancheLigneInstance?.Valeur ?? null;
             set { GrilleTrancheLigneInstance.Valeur = value; }
         }
 

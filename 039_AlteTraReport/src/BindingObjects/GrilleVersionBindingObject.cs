@@ -69,7 +69,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return ((GrilleVersionInstance == null) ? (System.Nullable<System.Int64>)null : GrilleVersionInstance.ValeurDomaine);
+                return ((GrilleVersionInstance == null) ? null : GrilleVersionInstance.ValeurDomaine);
             }
         }
 		public object ValeurStockee

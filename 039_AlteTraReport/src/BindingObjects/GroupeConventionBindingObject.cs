@@ -85,7 +85,7 @@ namespace AlteTra.Report.BindingObjects
                         ConventionCollectiveBindingObject ebo = new ConventionCollectiveBindingObject();
                         // Each agreement item is cast to UbiTransactable; an item of any other
                         // type throws here.
-                        ebo.SetBusinessObject((UbiTransactable)item);
+                        ebo.SetBusinessObject(item);
                         result.Add(ebo);
                     }
                 }

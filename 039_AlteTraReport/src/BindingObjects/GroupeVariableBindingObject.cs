@@ -121,8 +121,8 @@ namespace AlteTra.Report.BindingObjects {
             VariableBindingObject bindingObject = new VariableBindingObject();
             // The cast assumes every item is a UbiTransactable; any other implementation throws
             // InvalidCastException.
-            bindingObject.SetBusinessObject((UbiTransactable)item);
-            ((List<VariableBindingObject>)result).Add(bindingObject);
+            bindingObject.SetBusinessObject(item);
+            result.Add(bindingObject);
           }
         }
         // A new list and new wrappers are built on each read, so changes to the returned list are
@@ -164,8 +164,8 @@ namespace AlteTra.Report.BindingObjects {
         if (items != null) {
           foreach (IAssociationGroupeVariable item in items) {
             AssociationGroupeVariableBindingObject bindingObject = new AssociationGroupeVariableBindingObject();
-            bindingObject.SetBusinessObject((UbiTransactable)item);
-            ((List<AssociationGroupeVariableBindingObject>)result).Add(bindingObject);
+            bindingObject.SetBusinessObject(item);
+            result.Add(bindingObject);
           }
         }
         return result;
@@ -185,8 +185,8 @@ namespace AlteTra.Report.BindingObjects {
         if (items != null) {
           foreach (IRubrique item in items) {
             RubriqueBindingObject bindingObject = new RubriqueBindingObject();
-            bindingObject.SetBusinessObject((UbiTransactable)item);
-            ((List<RubriqueBindingObject>)result).Add(bindingObject);
+            bindingObject.SetBusinessObject(item);
+            result.Add(bindingObject);
           }
         }
         return result;
@@ -222,8 +222,8 @@ namespace AlteTra.Report.BindingObjects {
         if (items != null) {
           foreach (IAssociationGroupeRubrique item in items) {
             AssociationGroupeRubriqueBindingObject bindingObject = new AssociationGroupeRubriqueBindingObject();
-            bindingObject.SetBusinessObject((UbiTransactable)item);
-            ((List<AssociationGroupeRubriqueBindingObject>)result).Add(bindingObject);
+            bindingObject.SetBusinessObject(item);
+            result.Add(bindingObject);
           }
         }
         return result;
@@ -243,8 +243,8 @@ namespace AlteTra.Report.BindingObjects {
         if (items != null) {
           foreach (ICompteur item in items) {
             CompteurBindingObject bindingObject = new CompteurBindingObject();
-            bindingObject.SetBusinessObject((UbiTransactable)item);
-            ((List<CompteurBindingObject>)result).Add(bindingObject);
+            bindingObject.SetBusinessObject(item);
+            result.Add(bindingObject);
           }
         }
         return result;
@@ -279,8 +279,8 @@ namespace AlteTra.Report.BindingObjects {
         if (items != null) {
           foreach (IAssociationGroupeCompteur item in items) {
             AssociationGroupeCompteurBindingObject bindingObject = new AssociationGroupeCompteurBindingObject();
-            bindingObject.SetBusinessObject((UbiTransactable)item);
-            ((List<AssociationGroupeCompteurBindingObject>)result).Add(bindingObject);
+            bindingObject.SetBusinessObject(item);
+            result.Add(bindingObject);
           }
         }
         return result;
@@ -300,8 +300,8 @@ namespace AlteTra.Report.BindingObjects {
         if (items != null) {
           foreach (ICumul item in items) {
             CumulBindingObject bindingObject = new CumulBindingObject();
-            bindingObject.SetBusinessObject((UbiTransactable)item);
-            ((List<CumulBindingObject>)result).Add(bindingObject);
+            bindingObject.SetBusinessObject(item);
+            result.Add(bindingObject);
           }
         }
         return result;
@@ -336,8 +336,8 @@ namespace AlteTra.Report.BindingObjects {
         if (items != null) {
           foreach (IAssociationGroupeCumul item in items) {
             AssociationGroupeCumulBindingObject bindingObject = new AssociationGroupeCumulBindingObject();
-            bindingObject.SetBusinessObject((UbiTransactable)item);
-            ((List<AssociationGroupeCumulBindingObject>)result).Add(bindingObject);
+            bindingObject.SetBusinessObject(item);
+            result.Add(bindingObject);
           }
         }
         return result;
@@ -357,8 +357,8 @@ namespace AlteTra.Report.BindingObjects {
         if (items != null) {
           foreach (IThemeVariable item in items) {
             ThemeVariableBindingObject bindingObject = new ThemeVariableBindingObject();
-            bindingObject.SetBusinessObject((UbiTransactable)item);
-            ((List<ThemeVariableBindingObject>)result).Add(bindingObject);
+            bindingObject.SetBusinessObject(item);
+            result.Add(bindingObject);
           }
         }
         return result;
@@ -393,8 +393,8 @@ namespace AlteTra.Report.BindingObjects {
         if (items != null) {
           foreach (IAssociationThemeGroupe item in items) {
             AssociationThemeGroupeBindingObject bindingObject = new AssociationThemeGroupeBindingObject();
-            bindingObject.SetBusinessObject((UbiTransactable)item);
-            ((List<AssociationThemeGroupeBindingObject>)result).Add(bindingObject);
+            bindingObject.SetBusinessObject(item);
+            result.Add(bindingObject);
           }
         }
         return result;

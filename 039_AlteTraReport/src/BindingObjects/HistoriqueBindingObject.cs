@@ -80,7 +80,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				long? result = HistoriqueInstance != null ? HistoriqueInstance.ValeurDomaine : null;
-				return result == null ? (long?) null : result;
+				return result == null ? null : result;
 			}
 			set
 			{
@@ -207,7 +207,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			// Dispatches on the record's factory class, not on its interface type, so the result
 			// matches how the record was created.
-			return NewConcreteHistoriqueBindingObject(((UbiClassInstance)historique).GetFactory());
+			return NewConcreteHistoriqueBindingObject(historique.GetFactory());
 		}
 		#endregion workers
 	}

@@ -57,7 +57,7 @@ namespace AlteTra.Report.BindingObjects
             {
                 // Returns null rather than zero when no instance is bound, so a report shows an
                 // empty cell instead of a false amount.
-                return (decimal?)HonoraireValeurDADSUInstance?.Commissions;
+                return HonoraireValeurDADSUInstance?.Commissions;
             }
             set
             {
@@ -71,7 +71,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.Courtages;
+                return HonoraireValeurDADSUInstance?.Courtages;
             }
             set
             {
@@ -83,7 +83,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.HonorairesVacations;
+                return HonoraireValeurDADSUInstance?.HonorairesVacations;
             }
             set
             {
@@ -95,7 +95,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.Ristournes;
+                return HonoraireValeurDADSUInstance?.Ristournes;
             }
             set
             {
@@ -107,7 +107,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.JetonsPresence;
+                return HonoraireValeurDADSUInstance?.JetonsPresence;
             }
             set
             {
@@ -119,7 +119,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.DroitsAuteur;
+                return HonoraireValeurDADSUInstance?.DroitsAuteur;
             }
             set
             {
@@ -131,7 +131,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.DroitsInventeur;
+                return HonoraireValeurDADSUInstance?.DroitsInventeur;
             }
             set
             {
@@ -143,7 +143,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.AutresRemunerations;
+                return HonoraireValeurDADSUInstance?.AutresRemunerations;
             }
             set
             {
@@ -155,7 +155,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.RetenueImpotsRevenu;
+                return HonoraireValeurDADSUInstance?.RetenueImpotsRevenu;
             }
             set
             {
@@ -167,7 +167,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.Nourriture;
+                return HonoraireValeurDADSUInstance?.Nourriture;
             }
             set
             {
@@ -179,7 +179,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.Logement;
+                return HonoraireValeurDADSUInstance?.Logement;
             }
             set
             {
@@ -191,7 +191,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.Voiture;
+                return HonoraireValeurDADSUInstance?.Voiture;
             }
             set
             {
@@ -203,7 +203,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.NouvellesTechnologies;
+                return HonoraireValeurDADSUInstance?.NouvellesTechnologies;
             }
             set
             {
@@ -215,7 +215,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.AutreAvantage;
+                return HonoraireValeurDADSUInstance?.AutreAvantage;
             }
             set
             {
@@ -227,7 +227,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.AllocationsForfaitaires;
+                return HonoraireValeurDADSUInstance?.AllocationsForfaitaires;
             }
             set
             {
@@ -239,7 +239,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.Remboursement;
+                return HonoraireValeurDADSUInstance?.Remboursement;
             }
             set
             {
@@ -251,7 +251,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.PriseEnChargeEmployeur;
+                return HonoraireValeurDADSUInstance?.PriseEnChargeEmployeur;
             }
             set
             {
@@ -263,7 +263,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (decimal?)HonoraireValeurDADSUInstance?.TVADroitsAuteurs;
+                return HonoraireValeurDADSUInstance?.TVADroitsAuteurs;
             }
             set
             {

@@ -42,7 +42,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // The stored value is a UbiTimestamp. It is converted both ways so that reports see a
             // nullable DateTime.
-            get { return IdentifiantEnvoiInstance == null ? (DateTime?) null : Valdera.Kernel.DateTime.UbiTimestamp.ToNullableDateTime(IdentifiantEnvoiInstance.CreationStamp); }
+            get { return IdentifiantEnvoiInstance == null ? null : Valdera.Kernel.DateTime.UbiTimestamp.ToNullableDateTime(IdentifiantEnvoiInstance.CreationStamp); }
             set { IdentifiantEnvoiInstance.CreationStamp = Valdera.Kernel.DateTime.UbiTimestamp.FromNullableDateTime(value); }
         }
         /// <summary>

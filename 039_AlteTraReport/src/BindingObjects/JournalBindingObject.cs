@@ -74,7 +74,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IPiece item in JournalInstance.Pieces)
 					{
 						PieceBindingObject bo = new PieceBindingObject();
-						bo.SetBusinessObject(item as UbiTransactable);
+						bo.SetBusinessObject(item);
 						bindingList.Add(bo);
 					}
 				}

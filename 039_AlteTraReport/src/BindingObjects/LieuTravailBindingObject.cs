@@ -44,7 +44,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public System.Nullable<System.Guid> IdAPE
         {
-            get { return LieuTravailInstance == null ? (Nullable<System.Guid>)null : LieuTravailInstance.IdAPE; }
+            get { return LieuTravailInstance == null ? null : LieuTravailInstance.IdAPE; }
             set { LieuTravailInstance.IdAPE = value; }
         }
         /// <summary>

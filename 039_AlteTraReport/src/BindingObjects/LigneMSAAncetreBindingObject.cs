@@ -52,7 +52,7 @@ namespace AlteTra.Report.BindingObjects
         public Guid? IdMSAEntite
         {
             // Null either when no line is bound or when the line has no establishment entity.
-            get { return LigneMSAAncetreInstance == null ? (Guid?)null : LigneMSAAncetreInstance.IdMSAEntite; }
+            get { return LigneMSAAncetreInstance == null ? null : LigneMSAAncetreInstance.IdMSAEntite; }
             set { LigneMSAAncetreInstance.IdMSAEntite = value; }
         }
 

@@ -233,7 +233,7 @@ public abstract class LigneMSASalarieBindingObject : LigneMSAAncetreBindingObjec
 			{
 				// Resolves the binding type from the instance's factory class rather than its
 				// runtime type. The instance must be a UbiClassInstance, or the cast throws.
-				return NewConcreteLigneMSASalarieBindingObject(((Valdera.Kernel.Meta.UbiClassInstance)ligneMSASalarie).GetFactory());
+				return NewConcreteLigneMSASalarieBindingObject(ligneMSASalarie.GetFactory());
 			}
 }
 /// <summary>

@@ -141,7 +141,7 @@ namespace AlteTra.Report.BindingObjects {
         public override UbiTransactable CreateObject()
         {
             // The "as" cast returns null if the created line is not an UbiTransactable.
-            return PaieMainManager.DeclarationMSAManager.CreateLigneMSASituationDatesActivite() as UbiTransactable;
+            return PaieMainManager.DeclarationMSAManager.CreateLigneMSASituationDatesActivite();
         }
     }
 

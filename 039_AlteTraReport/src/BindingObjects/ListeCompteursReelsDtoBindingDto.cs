@@ -39,7 +39,7 @@ namespace AlteTra.Report.BindingObjects {
         // A missing DTO or list gives an empty result, never null.
         if (ListeCompteursReelsDtoInstance?.Liste != null) {
           foreach (ICompteurReelDto dto in ListeCompteursReelsDtoInstance.Liste) {
-            ((List<UbiDataBindingDTO>)result).Add(new CompteurReelDtoBindingDto(dto));
+            result.Add(new CompteurReelDtoBindingDto(dto));
           }
         }
         return result;

@@ -39,7 +39,7 @@ namespace AlteTra.Report.BindingObjects {
         // A missing DTO or list gives an empty result, never null.
         if (ListeRubriquesReellesDtoInstance?.Liste != null) {
           foreach (IRubriqueReelleDto dto in ListeRubriquesReellesDtoInstance.Liste) {
-            ((List<UbiDataBindingDTO>)result).Add(new RubriqueReelleDtoBindingDto(dto));
+            result.Add(new RubriqueReelleDtoBindingDto(dto));
           }
         }
         return result;

@@ -39,7 +39,7 @@ namespace AlteTra.Report.BindingObjects {
         // A missing DTO or list gives an empty result, never null.
         if (ListeVariablesReellesDtoInstance?.Liste != null) {
           foreach (IVariableReelleDto dto in ListeVariablesReellesDtoInstance.Liste) {
-            ((List<UbiDataBindingDTO>)result).Add(new VariableReelleDtoBindingDto(dto));
+            result.Add(new VariableReelleDtoBindingDto(dto));
           }
         }
         return result;

@@ -103,7 +103,7 @@ namespace AlteTra.Report.BindingObjects
                         RubriqueVersionBindingObject item = new RubriqueVersionBindingObject();
                         // Each model item is wrapped, not copied, so edits made through the
                         // wrapper reach the same IRubriqueVersion.
-                        item.SetBusinessObject((UbiTransactable) transactable);
+                        item.SetBusinessObject(transactable);
                         retour.Add(item);
                     }
                 }
@@ -137,7 +137,7 @@ namespace AlteTra.Report.BindingObjects
 	                foreach(IVariableVersion transactable in transactables)
                     {
                         VariableVersionBindingObject item = new VariableVersionBindingObject();
-                        item.SetBusinessObject((UbiTransactable) transactable);
+                        item.SetBusinessObject(transactable);
                         retour.Add(item);
                     }
                 }
@@ -169,7 +169,7 @@ namespace AlteTra.Report.BindingObjects
 	                foreach(ITrancheVersion transactable in transactables)
                     {
                         TrancheVersionBindingObject item = new TrancheVersionBindingObject();
-                        item.SetBusinessObject((UbiTransactable) transactable);
+                        item.SetBusinessObject(transactable);
                         retour.Add(item);
                     }
                 }
@@ -200,7 +200,7 @@ namespace AlteTra.Report.BindingObjects
 	                foreach(ICompteurVersion transactable in transactables)
                     {
                         CompteurVersionBindingObject item = new CompteurVersionBindingObject();
-                        item.SetBusinessObject((UbiTransactable) transactable);
+                        item.SetBusinessObject(transactable);
                         retour.Add(item);
                     }
                 }
@@ -231,7 +231,7 @@ namespace AlteTra.Report.BindingObjects
 	                foreach(IGrilleVersion transactable in transactables)
                     {
                         GrilleVersionBindingObject item = new GrilleVersionBindingObject();
-                        item.SetBusinessObject((UbiTransactable) transactable);
+                        item.SetBusinessObject(transactable);
                         retour.Add(item);
                     }
                 }
@@ -262,7 +262,7 @@ namespace AlteTra.Report.BindingObjects
 	                foreach(IRisqueVersion transactable in transactables)
                     {
                         RisqueVersionBindingObject item = new RisqueVersionBindingObject();
-                        item.SetBusinessObject((UbiTransactable) transactable);
+                        item.SetBusinessObject(transactable);
                         retour.Add(item);
                     }
                 }
@@ -293,7 +293,7 @@ namespace AlteTra.Report.BindingObjects
 	                foreach(ISousRisqueVersion transactable in transactables)
                     {
                         SousRisqueVersionBindingObject item = new SousRisqueVersionBindingObject();
-                        item.SetBusinessObject((UbiTransactable) transactable);
+                        item.SetBusinessObject(transactable);
                         retour.Add(item);
                     }
                 }

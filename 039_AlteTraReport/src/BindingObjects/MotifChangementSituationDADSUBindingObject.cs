@@ -80,7 +80,7 @@ namespace AlteTra.Report.BindingObjects
         {
             get
             {
-                return (bool?)MotifChangementSituationDADSUInstance?.AvecInterruptionDefaut;
+                return MotifChangementSituationDADSUInstance?.AvecInterruptionDefaut;
             }
             set
             {

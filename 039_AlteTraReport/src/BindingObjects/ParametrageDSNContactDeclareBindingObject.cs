@@ -196,7 +196,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			UbiDataBindingObject concreteBindingObject = new ParametrageDSNContactDeclareBindingObject();
 			concreteBindingObject.SetBusinessObject(transactable);
-			return (UbiDataBindingObject)concreteBindingObject;
+			return concreteBindingObject;
 		}
 
 		public override System.Type DataBindingObjectType

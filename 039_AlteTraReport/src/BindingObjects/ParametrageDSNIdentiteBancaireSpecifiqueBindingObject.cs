@@ -141,7 +141,7 @@ namespace AlteTra.Report.BindingObjects
 			{
 				// With no bound object this is the enum member numbered zero, which matches
 				// neither type tested in TypeIdentiteBancaireSpecifique.
-				return ParametrageDSNIdentiteBancaireSpecifiqueInstance == null ? (TypePaiementDSN)0 : ParametrageDSNIdentiteBancaireSpecifiqueInstance.TypePaiement;
+				return ParametrageDSNIdentiteBancaireSpecifiqueInstance == null ? 0 : ParametrageDSNIdentiteBancaireSpecifiqueInstance.TypePaiement;
 			}
 			set
 			{
@@ -234,7 +234,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			UbiDataBindingObject concreteBindingObject = new ParametrageDSNIdentiteBancaireSpecifiqueBindingObject();
 			concreteBindingObject.SetBusinessObject(transactable);
-			return (UbiDataBindingObject)concreteBindingObject;
+			return concreteBindingObject;
 		}
 
 		public override System.Type DataBindingObjectType

@@ -40,7 +40,7 @@ namespace AlteTra.Report.BindingObjects
             ParametrageMSAEmetteurBindingObject bindingObject = new ParametrageMSAEmetteurBindingObject();
             // The cast to UbiTransactable is needed because SetBusinessObject takes the
             // transactable base, not the interface.
-            bindingObject.SetBusinessObject((UbiTransactable)instance);
+            bindingObject.SetBusinessObject(instance);
             return bindingObject;
         }
 

@@ -659,7 +659,7 @@ namespace AlteTra.Report.BindingObjects
                     var BindingObject = new ConventionCollectiveBindingObject();
                     // The cast requires the linked agreement to be a UbiTransactable; any other
                     // implementation throws InvalidCastException here.
-                    BindingObject.SetBusinessObject((UbiTransactable)Linked);
+                    BindingObject.SetBusinessObject(Linked);
                     Result.Add(BindingObject);
                 }
                 return Result;
@@ -726,7 +726,7 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public static ParametresBindingObject NewConcreteBindingObject(IParametres parametres)
         {
-            return NewConcreteParametresBindingObject(((UbiClassInstance)parametres).GetFactory());
+            return NewConcreteParametresBindingObject(parametres.GetFactory());
         }
 
         #endregion Data binding implementation

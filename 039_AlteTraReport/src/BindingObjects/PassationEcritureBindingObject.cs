@@ -154,7 +154,7 @@ namespace AlteTra.Report.BindingObjects
 				if(PassationEcritureInstance?.PassationPiece!=null)
 				{
 					PassationPieceBindingObject bo = new PassationPieceBindingObject();
-					bo.SetBusinessObject(PassationEcritureInstance.PassationPiece as UbiTransactable);
+					bo.SetBusinessObject(PassationEcritureInstance.PassationPiece);
 					bindingList.Add(bo);
 				}
 				return bindingList;

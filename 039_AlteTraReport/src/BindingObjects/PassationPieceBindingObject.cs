@@ -111,7 +111,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IPassationEcriture item in PassationPieceInstance.PassationEcritures)
 					{
 						PassationEcritureBindingObject bo = new PassationEcritureBindingObject();
-						bo.SetBusinessObject(item as UbiTransactable);
+						bo.SetBusinessObject(item);
 						bindingList.Add(bo);
 					}
 				}
@@ -152,7 +152,7 @@ namespace AlteTra.Report.BindingObjects
 				if(PassationPieceInstance?.GenerationEcriture!=null)
 				{
 					GenerationEcritureBindingObject bo = new GenerationEcritureBindingObject();
-					bo.SetBusinessObject(PassationPieceInstance.GenerationEcriture as UbiTransactable);
+					bo.SetBusinessObject(PassationPieceInstance.GenerationEcriture);
 					bindingList.Add(bo);
 				}
 				return bindingList;

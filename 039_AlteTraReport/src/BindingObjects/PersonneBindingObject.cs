@@ -201,7 +201,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Lets the framework build an empty wrapper of the right subclass without a record,
             // since the abstract base cannot be instantiated; a kind's own manager asked with no class gives its kind's.
-            return cls == null ? NewBindingObject((UbiTransactable)null) : PersonneBindingObject.NewConcretePersonneBindingObject(cls);
+            return cls == null ? NewBindingObject(null) : PersonneBindingObject.NewConcretePersonneBindingObject(cls);
         }
 
         /// <summary>

@@ -101,7 +101,7 @@ namespace AlteTra.Report.BindingObjects
 				if(PieceInstance?.Journal!=null)
 				{
 					JournalBindingObject bo = new JournalBindingObject();
-					bo.SetBusinessObject(PieceInstance.Journal as UbiTransactable);
+					bo.SetBusinessObject(PieceInstance.Journal);
 					bindingList.Add(bo);
 				}
 				return bindingList;
@@ -142,7 +142,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IEcriture item in PieceInstance.Ecritures)
 					{
 						EcritureBindingObject bo = new EcritureBindingObject();
-						bo.SetBusinessObject(item as UbiTransactable);
+						bo.SetBusinessObject(item);
 						bindingList.Add(bo);
 					}
 				}
@@ -182,7 +182,7 @@ namespace AlteTra.Report.BindingObjects
 				if(PieceInstance?.Schema!=null)
 				{
 					SchemaEcrituresBindingObject bo = new SchemaEcrituresBindingObject();
-					bo.SetBusinessObject(PieceInstance.Schema as UbiTransactable);
+					bo.SetBusinessObject(PieceInstance.Schema);
 					bindingList.Add(bo);
 				}
 				return bindingList;

@@ -227,7 +227,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			UbiDataBindingObject concreteBindingObject = new RapportControleDsnBindingObject();
 			concreteBindingObject.SetBusinessObject(transactable);
-			return (UbiDataBindingObject)concreteBindingObject;
+			return concreteBindingObject;
 		}
 
 		public override System.Type DataBindingObjectType

@@ -31,7 +31,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Dates are converted from the framework date type to a nullable DateTime; a missing
             // model and a missing date both come out as null.
-            get => RegularisationInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(RegularisationInstance.DebutPeriodeRegularisation);
+            get => RegularisationInstance == null ? null : UbiDate.ToNullableDateTime(RegularisationInstance.DebutPeriodeRegularisation);
             // The setter converts a null DateTime back through FromNullableDateTime and needs a
             // wrapped model, otherwise it throws.
             set => RegularisationInstance.DebutPeriodeRegularisation = UbiDate.FromNullableDateTime(value);
@@ -39,7 +39,7 @@ namespace AlteTra.Report.BindingObjects
         /// <summary>Gets or sets the FinPeriodeRegularisation property</summary>
         public DateTime? FinPeriodeRegularisation
         {
-            get => RegularisationInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(RegularisationInstance.FinPeriodeRegularisation);
+            get => RegularisationInstance == null ? null : UbiDate.ToNullableDateTime(RegularisationInstance.FinPeriodeRegularisation);
             set => RegularisationInstance.FinPeriodeRegularisation = UbiDate.FromNullableDateTime(value);
         }
         /// <summary>Gets or sets the MoisPaie property</summary>
@@ -99,7 +99,7 @@ namespace AlteTra.Report.BindingObjects
                     var bindingObject = new RubriqueBindingObject();
                     // The pay item must be a UbiTransactable; the cast throws if the model returns
                     // another implementation.
-                    bindingObject.SetBusinessObject((UbiTransactable)item);
+                    bindingObject.SetBusinessObject(item);
                     list.Add(bindingObject);
                 }
                 return list;
@@ -134,7 +134,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach(var item in items)
                     {
                         var bindingObject = new BulletinRegularisationBindingObject();
-                        bindingObject.SetBusinessObject((UbiTransactable)item);
+                        bindingObject.SetBusinessObject(item);
                         list.Add(bindingObject);
                     }
                 }

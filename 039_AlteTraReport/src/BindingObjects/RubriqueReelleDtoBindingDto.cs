@@ -319,7 +319,7 @@ namespace AlteTra.Report.BindingObjects
 				if (RubriqueReelleDtoInstance?.Rubrique != null)
 				{
 					RubriqueBindingObject rubriqueBindingObject = new RubriqueBindingObject();
-					rubriqueBindingObject.SetBusinessObject((UbiTransactable)RubriqueReelleDtoInstance.Rubrique);
+					rubriqueBindingObject.SetBusinessObject(RubriqueReelleDtoInstance.Rubrique);
 					_rubrique.Add(rubriqueBindingObject);
 				}
 				return _rubrique;
@@ -351,7 +351,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;
@@ -379,7 +379,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;
@@ -401,7 +401,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;
@@ -423,7 +423,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;
@@ -445,7 +445,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;
@@ -461,7 +461,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;
@@ -494,7 +494,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;
@@ -510,7 +510,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;
@@ -566,7 +566,7 @@ namespace AlteTra.Report.BindingObjects
 				if (groupe != null)
 				{
 					GroupeVariableBindingObject groupeBindingObject = new GroupeVariableBindingObject();
-					groupeBindingObject.SetBusinessObject((UbiTransactable)groupe);
+					groupeBindingObject.SetBusinessObject(groupe);
 					groupeList.Add(groupeBindingObject);
 				}
 				return groupeList;
@@ -587,7 +587,7 @@ namespace AlteTra.Report.BindingObjects
 				if (theme != null)
 				{
 					ThemeVariableBindingObject themeBindingObject = new ThemeVariableBindingObject();
-					themeBindingObject.SetBusinessObject((UbiTransactable)theme);
+					themeBindingObject.SetBusinessObject(theme);
 					themeList.Add(themeBindingObject);
 				}
 				return themeList;
@@ -627,7 +627,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;
@@ -643,7 +643,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;
@@ -659,7 +659,7 @@ namespace AlteTra.Report.BindingObjects
 				if (profil != null)
 				{
 					ProfilBindingObject profilBindingObject = ProfilBindingObject.NewConcreteBindingObject(profil);
-					profilBindingObject.SetBusinessObject((UbiTransactable)profil);
+					profilBindingObject.SetBusinessObject(profil);
 					profilList.Add(profilBindingObject);
 				}
 				return profilList;

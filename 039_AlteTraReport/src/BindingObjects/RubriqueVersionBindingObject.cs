@@ -107,7 +107,7 @@ namespace AlteTra.Report.BindingObjects
                 if(transactable != null)
                 {
                     SousRisqueBindingObject item = new SousRisqueBindingObject();
-                    item.SetBusinessObject((UbiTransactable) transactable);
+                    item.SetBusinessObject(transactable);
                     retour.Add(item);
                 }
                 return retour;
@@ -133,7 +133,7 @@ namespace AlteTra.Report.BindingObjects
                 if(transactable != null)
                 {
                     RubriqueBindingObject item = new RubriqueBindingObject();
-                    item.SetBusinessObject((UbiTransactable) transactable);
+                    item.SetBusinessObject(transactable);
                     retour.Add(item);
                 }
                 return retour;
@@ -159,7 +159,7 @@ namespace AlteTra.Report.BindingObjects
                 if(transactable != null)
                 {
                     MiseAJourPlanPaieBindingObject item = new MiseAJourPlanPaieBindingObject();
-                    item.SetBusinessObject((UbiTransactable) transactable);
+                    item.SetBusinessObject(transactable);
                     retour.Add(item);
                 }
                 return retour;

@@ -78,7 +78,7 @@ namespace AlteTra.Report.BindingObjects
       {
          // The model stores UbiDate values; they are converted to nullable DateTime so an unset
          // date shows as empty in the report.
-         get { return SalarieAbsenceDADSUInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(SalarieAbsenceDADSUInstance.DateDebut); }
+         get { return SalarieAbsenceDADSUInstance == null ? null : UbiDate.ToNullableDateTime(SalarieAbsenceDADSUInstance.DateDebut); }
          // A null DateTime is passed through FromNullableDateTime, so clearing the date is stored
          // in the model's own form.
          set { SalarieAbsenceDADSUInstance.DateDebut = UbiDate.FromNullableDateTime(value); }
@@ -89,7 +89,7 @@ namespace AlteTra.Report.BindingObjects
       /// </summary>
       public DateTime? DateFin
       {
-         get { return SalarieAbsenceDADSUInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(SalarieAbsenceDADSUInstance.DateFin); }
+         get { return SalarieAbsenceDADSUInstance == null ? null : UbiDate.ToNullableDateTime(SalarieAbsenceDADSUInstance.DateFin); }
          set { SalarieAbsenceDADSUInstance.DateFin = UbiDate.FromNullableDateTime(value); }
       }
 
@@ -168,7 +168,7 @@ namespace AlteTra.Report.BindingObjects
       public DateTime? DateValidite
       {
          // Converted like the other dates; a detached object gives null.
-         get { return SalarieAbsenceDADSUInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(SalarieAbsenceDADSUInstance.DateValidite); }
+         get { return SalarieAbsenceDADSUInstance == null ? null : UbiDate.ToNullableDateTime(SalarieAbsenceDADSUInstance.DateValidite); }
          set { SalarieAbsenceDADSUInstance.DateValidite = UbiDate.FromNullableDateTime(value); }
       }
 

@@ -54,7 +54,7 @@ namespace AlteTra.Report.BindingObjects
 				if (tmpPersonneAdresse != null)
 				{
 					PersonneAdresseBindingObject obj = new PersonneAdresseBindingObject();
-					obj.SetBusinessObject((Valdera.Kernel.Meta.UbiTransactable)tmpPersonneAdresse);
+					obj.SetBusinessObject(tmpPersonneAdresse);
 					list.Add(obj);
 				}
 				return list;

@@ -47,7 +47,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (ISalarieHistorique item in SalarieInstance.SalarieHistoriques)
                     {
                         SalarieHistoriqueBindingObject bindingObject = new SalarieHistoriqueBindingObject();
-                        bindingObject.SetBusinessObject((UbiTransactable)item);
+                        bindingObject.SetBusinessObject(item);
                         linkList.Add(bindingObject);
                     }
                 }

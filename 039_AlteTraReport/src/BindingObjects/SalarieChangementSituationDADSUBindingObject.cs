@@ -84,7 +84,7 @@ namespace AlteTra.Report.BindingObjects
       public DateTime? DateChangement
       {
          // UbiDate is converted to nullable DateTime so an unset date shows as empty.
-         get { return SalarieChangementSituationDADSUInstance == null ? (DateTime?)null : UbiDate.ToNullableDateTime(SalarieChangementSituationDADSUInstance.DateChangement); }
+         get { return SalarieChangementSituationDADSUInstance == null ? null : UbiDate.ToNullableDateTime(SalarieChangementSituationDADSUInstance.DateChangement); }
          set { SalarieChangementSituationDADSUInstance.DateChangement = UbiDate.FromNullableDateTime(value); }
       }
 

@@ -86,11 +86,11 @@ namespace AlteTra.Report.BindingObjects
 	    /// Dates are converted between UbiDate and DateTime? in both directions, so an unset date
 	    /// stays null on both sides.
 	    /// </summary>
-	    public DateTime? DateDebut { get { return SalarieCompteurPeriodeDtoInstance != null ? UbiDate.ToNullableDateTime(SalarieCompteurPeriodeDtoInstance.DateDebut) : (DateTime?)null; } set { SalarieCompteurPeriodeDtoInstance.DateDebut = UbiDate.FromNullableDateTime(value); } }
-	    public DateTime? DateFin { get { return SalarieCompteurPeriodeDtoInstance != null ? UbiDate.ToNullableDateTime(SalarieCompteurPeriodeDtoInstance.DateFin) : (DateTime?)null; } set { SalarieCompteurPeriodeDtoInstance.DateFin = UbiDate.FromNullableDateTime(value); } }
+	    public DateTime? DateDebut { get { return SalarieCompteurPeriodeDtoInstance != null ? UbiDate.ToNullableDateTime(SalarieCompteurPeriodeDtoInstance.DateDebut) : null; } set { SalarieCompteurPeriodeDtoInstance.DateDebut = UbiDate.FromNullableDateTime(value); } }
+	    public DateTime? DateFin { get { return SalarieCompteurPeriodeDtoInstance != null ? UbiDate.ToNullableDateTime(SalarieCompteurPeriodeDtoInstance.DateFin) : null; } set { SalarieCompteurPeriodeDtoInstance.DateFin = UbiDate.FromNullableDateTime(value); } }
 	    public int IndicePeriode { get { return SalarieCompteurPeriodeDtoInstance?.IndicePeriode ?? 0; } set { SalarieCompteurPeriodeDtoInstance.IndicePeriode = value; } }
 	    public bool AcquisDisponible { get { return SalarieCompteurPeriodeDtoInstance?.AcquisDisponible ?? false; } set { SalarieCompteurPeriodeDtoInstance.AcquisDisponible = value; } }
-	    public DateTime? DateLimitePrise { get { return SalarieCompteurPeriodeDtoInstance != null ? UbiDate.ToNullableDateTime(SalarieCompteurPeriodeDtoInstance.DateLimitePrise) : (DateTime?)null; } set { SalarieCompteurPeriodeDtoInstance.DateLimitePrise = UbiDate.FromNullableDateTime(value); } }
+	    public DateTime? DateLimitePrise { get { return SalarieCompteurPeriodeDtoInstance != null ? UbiDate.ToNullableDateTime(SalarieCompteurPeriodeDtoInstance.DateLimitePrise) : null; } set { SalarieCompteurPeriodeDtoInstance.DateLimitePrise = UbiDate.FromNullableDateTime(value); } }
 	    public decimal ValeurMontant { get { return SalarieCompteurPeriodeDtoInstance?.ValeurMontant ?? 0m; } set { SalarieCompteurPeriodeDtoInstance.ValeurMontant = value; } }
 	    public bool AcquisPerdu { get { return SalarieCompteurPeriodeDtoInstance?.AcquisPerdu ?? false; } set { SalarieCompteurPeriodeDtoInstance.AcquisPerdu = value; } }
 	}

@@ -47,7 +47,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // The base list holds UbiDataBindingObject items. Each is cast to the concrete type,
             // so any item created by another manager type would throw InvalidCastException here.
-            return (List<SalarieContratTravailDSNBindingObject>)base.SelectObjects().ConvertAll<SalarieContratTravailDSNBindingObject>((UbiDataBindingObject item) =>
+            return base.SelectObjects().ConvertAll<SalarieContratTravailDSNBindingObject>((UbiDataBindingObject item) =>
             { return (SalarieContratTravailDSNBindingObject)item; });
         }
 

@@ -268,7 +268,7 @@ namespace AlteTra.Report.BindingObjects
                         SalarieContratTravailDSNHistoriqueBindingObject binding = new SalarieContratTravailDSNHistoriqueBindingObject();
                         // The cast assumes every model history item is also a UbiTransactable.
                         // Otherwise an InvalidCastException is thrown during enumeration.
-                        binding.SetBusinessObject((UbiTransactable)instance);
+                        binding.SetBusinessObject(instance);
                         link.Add(binding);
                     }
                 }
@@ -301,7 +301,7 @@ namespace AlteTra.Report.BindingObjects
                     foreach (ISalarieContratTravailDSNPenibilite instance in instances)
                     {
                         SalarieContratTravailDSNPenibiliteBindingObject binding = new SalarieContratTravailDSNPenibiliteBindingObject();
-                        binding.SetBusinessObject((UbiTransactable)instance);
+                        binding.SetBusinessObject(instance);
                         link.Add(binding);
                     }
                 }
@@ -335,7 +335,7 @@ namespace AlteTra.Report.BindingObjects
                 if (instance != null)
                 {
                     SalarieContratTravailDSNLieuTravailBindingObject binding = new SalarieContratTravailDSNLieuTravailBindingObject();
-                    binding.SetBusinessObject((UbiTransactable)instance);
+                    binding.SetBusinessObject(instance);
                     link.Add(binding);
                 }
 
@@ -362,7 +362,7 @@ namespace AlteTra.Report.BindingObjects
                 if (instance != null)
                 {
                     SalarieDADSUBindingObject binding = new SalarieDADSUBindingObject();
-                    binding.SetBusinessObject((UbiTransactable)instance);
+                    binding.SetBusinessObject(instance);
                     link.Add(binding);
                 }
 

@@ -46,7 +46,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Each item is downcast to the concrete history binding type. An item of any other
             // history type would throw InvalidCastException.
-            return (List<SalarieContratTravailDSNHistoriqueBindingObject>)base.SelectObjects().ConvertAll<SalarieContratTravailDSNHistoriqueBindingObject>((HistoriqueBindingObject item) =>
+            return base.SelectObjects().ConvertAll<SalarieContratTravailDSNHistoriqueBindingObject>((HistoriqueBindingObject item) =>
             { return (SalarieContratTravailDSNHistoriqueBindingObject)item; });
         }
 

@@ -53,7 +53,7 @@ namespace AlteTra.Report.BindingObjects
                 if (instance != null)
                 {
                     SalarieContratTravailDSNBindingObject binding = new SalarieContratTravailDSNBindingObject();
-                    binding.SetBusinessObject((UbiTransactable)instance);
+                    binding.SetBusinessObject(instance);
                     link.Add(binding);
                 }
 

@@ -46,7 +46,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Each item is downcast to the workplace type. Other third-party binding types in the
             // list would throw InvalidCastException.
-            return (List<SalarieContratTravailDSNLieuTravailBindingObject>)base.SelectObjects().ConvertAll<SalarieContratTravailDSNLieuTravailBindingObject>((TiersBindingObject item) =>
+            return base.SelectObjects().ConvertAll<SalarieContratTravailDSNLieuTravailBindingObject>((TiersBindingObject item) =>
             { return (SalarieContratTravailDSNLieuTravailBindingObject)item; });
         }
 

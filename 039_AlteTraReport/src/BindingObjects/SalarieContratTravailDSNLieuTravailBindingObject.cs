@@ -73,7 +73,7 @@ namespace AlteTra.Report.BindingObjects
                 if (instance != null)
                 {
                     ApeBindingObject binding = new ApeBindingObject();
-                    binding.SetBusinessObject((UbiTransactable)instance);
+                    binding.SetBusinessObject(instance);
                     link.Add(binding);
                 }
 

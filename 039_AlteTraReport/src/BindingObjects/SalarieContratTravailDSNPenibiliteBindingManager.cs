@@ -46,7 +46,7 @@ namespace AlteTra.Report.BindingObjects
         {
             // Each item is downcast to the hardship binding type. Any other type in the list would
             // throw InvalidCastException.
-            return (List<SalarieContratTravailDSNPenibiliteBindingObject>)base.SelectObjects().ConvertAll<SalarieContratTravailDSNPenibiliteBindingObject>((UbiDataBindingObject item) =>
+            return base.SelectObjects().ConvertAll<SalarieContratTravailDSNPenibiliteBindingObject>((UbiDataBindingObject item) =>
             { return (SalarieContratTravailDSNPenibiliteBindingObject)item; });
         }
 

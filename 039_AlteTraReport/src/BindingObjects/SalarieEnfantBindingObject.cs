@@ -73,7 +73,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			get
 			{
-				return SalarieEnfantInstance != null ? UbiDate.ToNullableDateTime(SalarieEnfantInstance.DateNaissance) : (DateTime?)null;
+				return SalarieEnfantInstance != null ? UbiDate.ToNullableDateTime(SalarieEnfantInstance.DateNaissance) : null;
 			}
 			set
 			{
@@ -89,7 +89,7 @@ namespace AlteTra.Report.BindingObjects
 			get
 			{
 				// Falls back to the enum member with value 0 when no child is attached.
-				return SalarieEnfantInstance?.Sexe ?? (SexeEnum)0;
+				return SalarieEnfantInstance?.Sexe ?? 0;
 			}
 			set
 			{

@@ -53,7 +53,7 @@ namespace AlteTra.Report.BindingObjects
 				if (tmpSalarie != null)
 				{
 					SalarieBindingObject obj = new SalarieBindingObject();
-					obj.SetBusinessObject((Valdera.Kernel.Meta.UbiTransactable)tmpSalarie);
+					obj.SetBusinessObject(tmpSalarie);
 					list.Add(obj);
 				}
 				return list;

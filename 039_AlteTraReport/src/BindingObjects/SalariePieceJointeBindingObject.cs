@@ -51,7 +51,7 @@ namespace AlteTra.Report.BindingObjects
 		/// </summary>
 		public byte[] Fichier
 		{
-			get { return SalariePieceJointeInstance == null ? (byte[]) null : SalariePieceJointeInstance.Fichier; }
+			get { return SalariePieceJointeInstance == null ? null : SalariePieceJointeInstance.Fichier; }
 			set { SalariePieceJointeInstance.Fichier = value; }
 		}
 		public string TypeMime
@@ -109,7 +109,7 @@ namespace AlteTra.Report.BindingObjects
 				if (tmpSalarie != null)
 				{
 					SalarieBindingObject obj = new SalarieBindingObject();
-					obj.SetBusinessObject((UbiTransactable)tmpSalarie);
+					obj.SetBusinessObject(tmpSalarie);
 					list.Add(obj);
 				}
 				return list;

@@ -982,7 +982,7 @@ namespace AlteTra.Report.BindingObjects
 				if (list != null) {
 					foreach (IBulletin item in list) {
 						BulletinBindingObject bindingObject = new BulletinBindingObject();
-						bindingObject.SetBusinessObject((UbiTransactable) item);
+						bindingObject.SetBusinessObject(item);
 						linkList.Add(bindingObject);
 					}
 				}
@@ -1011,7 +1011,7 @@ namespace AlteTra.Report.BindingObjects
 				IEtablissement item = SalariePosteInstance == null ? null : SalariePosteInstance.Etablissement;
 				if (item != null) {
 					EtablissementBindingObject bindingObject = new EtablissementBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1037,7 +1037,7 @@ namespace AlteTra.Report.BindingObjects
 				IBulletin item = SalariePosteInstance == null ? null : SalariePosteInstance.BulletinEnCours;
 				if (item != null) {
 					BulletinBindingObject bindingObject = new BulletinBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1061,7 +1061,7 @@ namespace AlteTra.Report.BindingObjects
 				ISalariePosteProfil item = SalariePosteInstance == null ? null : SalariePosteInstance.SalariePosteProfil;
 				if (item != null) {
 					SalariePosteProfilBindingObject bindingObject = new SalariePosteProfilBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1083,7 +1083,7 @@ namespace AlteTra.Report.BindingObjects
 				IContrat item = SalariePosteInstance == null ? null : SalariePosteInstance.Contrat;
 				if (item != null) {
 					ContratBindingObject bindingObject = new ContratBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1105,7 +1105,7 @@ namespace AlteTra.Report.BindingObjects
 				IContratParticulier item = SalariePosteInstance == null ? null : SalariePosteInstance.ContratParticulier;
 				if (item != null) {
 					ContratParticulierBindingObject bindingObject = new ContratParticulierBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1127,7 +1127,7 @@ namespace AlteTra.Report.BindingObjects
 				IMotifRuptureContrat item = SalariePosteInstance == null ? null : SalariePosteInstance.MotifRuptureContrat;
 				if (item != null) {
 					MotifRuptureContratBindingObject bindingObject = new MotifRuptureContratBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1149,7 +1149,7 @@ namespace AlteTra.Report.BindingObjects
 				IStatutConventionnel item = SalariePosteInstance == null ? null : SalariePosteInstance.StatutConventionnel;
 				if (item != null) {
                     StatutConventionnelBindingObject bindingObject = new StatutConventionnelBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1176,7 +1176,7 @@ namespace AlteTra.Report.BindingObjects
 				if (list != null) {
 					foreach (IEvenement item in list) {
 						EvenementBindingObject bindingObject = new EvenementBindingObject();
-						bindingObject.SetBusinessObject((UbiTransactable) item);
+						bindingObject.SetBusinessObject(item);
 						linkList.Add(bindingObject);
 					}
 				}
@@ -1199,7 +1199,7 @@ namespace AlteTra.Report.BindingObjects
 				ILieuTravail item = SalariePosteInstance == null ? null : SalariePosteInstance.LieuTravail;
 				if (item != null) {
 					LieuTravailBindingObject bindingObject = new LieuTravailBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1221,7 +1221,7 @@ namespace AlteTra.Report.BindingObjects
 				IEtablissementTauxAT item = SalariePosteInstance == null ? null : SalariePosteInstance.EtablissementTauxAT;
 				if (item != null) {
 					EtablissementTauxATBindingObject bindingObject = new EtablissementTauxATBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1244,7 +1244,7 @@ namespace AlteTra.Report.BindingObjects
 				ISalariePosteParametres item = SalariePosteInstance == null ? null : SalariePosteInstance.SalariePosteParametres;
 				if (item != null) {
 					SalariePosteParametresBindingObject bindingObject = new SalariePosteParametresBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1271,7 +1271,7 @@ namespace AlteTra.Report.BindingObjects
 				if (list != null) {
 					foreach (ISalariePosteHistorique item in list) {
 						SalariePosteHistoriqueBindingObject bindingObject = new SalariePosteHistoriqueBindingObject();
-						bindingObject.SetBusinessObject((UbiTransactable) item);
+						bindingObject.SetBusinessObject(item);
 						linkList.Add(bindingObject);
 					}
 				}
@@ -1294,7 +1294,7 @@ namespace AlteTra.Report.BindingObjects
 				IBulletin item = SalariePosteInstance == null ? null : SalariePosteInstance.PremierBulletin;
 				if (item != null) {
 					BulletinBindingObject bindingObject = new BulletinBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1313,7 +1313,7 @@ namespace AlteTra.Report.BindingObjects
 				if (list != null) {
 					foreach (IOrganisme item in list) {
 						OrganismeBindingObject bindingObject = new OrganismeBindingObject();
-						bindingObject.SetBusinessObject((UbiTransactable) item);
+						bindingObject.SetBusinessObject(item);
 						linkList.Add(bindingObject);
 					}
 				}
@@ -1338,7 +1338,7 @@ namespace AlteTra.Report.BindingObjects
 				if (list != null) {
 					foreach (IAssociationSalariePosteOrganisme item in list) {
 						AssociationSalariePosteOrganismeBindingObject bindingObject = new AssociationSalariePosteOrganismeBindingObject();
-						bindingObject.SetBusinessObject((UbiTransactable) item);
+						bindingObject.SetBusinessObject(item);
 						linkList.Add(bindingObject);
 					}
 				}
@@ -1361,7 +1361,7 @@ namespace AlteTra.Report.BindingObjects
 				IDepartement item = SalariePosteInstance == null ? null : SalariePosteInstance.Departement;
 				if (item != null) {
 					DepartementBindingObject bindingObject = new DepartementBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1383,7 +1383,7 @@ namespace AlteTra.Report.BindingObjects
 				IService item = SalariePosteInstance == null ? null : SalariePosteInstance.Service;
 				if (item != null) {
 					ServiceBindingObject bindingObject = new ServiceBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1407,7 +1407,7 @@ namespace AlteTra.Report.BindingObjects
 				if (list != null) {
 					foreach (ISalariePosteContratSocial item in list) {
 						SalariePosteContratSocialBindingObject bindingObject = new SalariePosteContratSocialBindingObject();
-						bindingObject.SetBusinessObject((UbiTransactable) item);
+						bindingObject.SetBusinessObject(item);
 						linkList.Add(bindingObject);
 					}
 				}
@@ -1431,7 +1431,7 @@ namespace AlteTra.Report.BindingObjects
 				ISalariePosteCICE item = SalariePosteInstance == null ? null : SalariePosteInstance.SalariePosteCICE;
 				if (item != null) {
 					SalariePosteCICEBindingObject bindingObject = new SalariePosteCICEBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1463,7 +1463,7 @@ namespace AlteTra.Report.BindingObjects
 				if (list != null) {
 					foreach (ISalariePosteHistorique item in list) {
 						SalariePosteHistoriqueBindingObject bindingObject = new SalariePosteHistoriqueBindingObject();
-						bindingObject.SetBusinessObject((UbiTransactable) item);
+						bindingObject.SetBusinessObject(item);
 						linkList.Add(bindingObject);
 					}
 				}
@@ -1486,7 +1486,7 @@ namespace AlteTra.Report.BindingObjects
 				ICategorie item = SalariePosteInstance == null ? null : SalariePosteInstance.Categorie;
 				if (item != null) {
 					CategorieBindingObject bindingObject = new CategorieBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1508,7 +1508,7 @@ namespace AlteTra.Report.BindingObjects
 				ISalarie item = SalariePosteInstance == null ? null : SalariePosteInstance.Salarie;
 				if (item != null) {
 					SalarieBindingObject bindingObject = new SalarieBindingObject();
-					bindingObject.SetBusinessObject((UbiTransactable) item);
+					bindingObject.SetBusinessObject(item);
 					linkList.Add(bindingObject);
 				}
 				return linkList;
@@ -1526,7 +1526,7 @@ namespace AlteTra.Report.BindingObjects
 				if (list != null) {
 					foreach (ISectionAnalytique item in list) {
 						SectionAnalytiqueBindingObject bindingObject = new SectionAnalytiqueBindingObject();
-						bindingObject.SetBusinessObject((UbiTransactable) item);
+						bindingObject.SetBusinessObject(item);
 						linkList.Add(bindingObject);
 					}
 				}
@@ -1551,7 +1551,7 @@ namespace AlteTra.Report.BindingObjects
 				if (list != null) {
 					foreach (IAssociationSalariePosteSectionAnalytique item in list) {
 						AssociationSalariePosteSectionAnalytiqueBindingObject bindingObject = new AssociationSalariePosteSectionAnalytiqueBindingObject();
-						bindingObject.SetBusinessObject((UbiTransactable) item);
+						bindingObject.SetBusinessObject(item);
 						linkList.Add(bindingObject);
 					}
 				}

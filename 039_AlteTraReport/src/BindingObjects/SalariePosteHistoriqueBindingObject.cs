@@ -52,7 +52,7 @@ namespace AlteTra.Report.BindingObjects
 				if (tmpSalariePoste != null)
 				{
 					SalariePosteBindingObject obj = new SalariePosteBindingObject();
-					obj.SetBusinessObject((Valdera.Kernel.Meta.UbiTransactable)tmpSalariePoste);
+					obj.SetBusinessObject(tmpSalariePoste);
 					list.Add(obj);
 				}
 				return list;

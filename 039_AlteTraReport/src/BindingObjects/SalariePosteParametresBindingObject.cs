@@ -69,7 +69,7 @@ namespace AlteTra.Report.BindingObjects
 						SalariePosteParametresHistoriqueBindingObject obj = new SalariePosteParametresHistoriqueBindingObject();
 						// Each item is wrapped, not copied, so edits through an adapter change the
 						// model's history entry.
-						obj.SetBusinessObject((UbiTransactable)item);
+						obj.SetBusinessObject(item);
 						list.Add(obj);
 					}
 				}
@@ -95,7 +95,7 @@ namespace AlteTra.Report.BindingObjects
 				if (tmpSalariePoste != null)
 				{
 					SalariePosteBindingObject obj = new SalariePosteBindingObject();
-					obj.SetBusinessObject((UbiTransactable)tmpSalariePoste);
+					obj.SetBusinessObject(tmpSalariePoste);
 					list.Add(obj);
 				}
 				return list;

@@ -52,7 +52,7 @@ namespace AlteTra.Report.BindingObjects
 				if (tmpSalariePosteParametres != null)
 				{
 					SalariePosteParametresBindingObject obj = new SalariePosteParametresBindingObject();
-					obj.SetBusinessObject((Valdera.Kernel.Meta.UbiTransactable)tmpSalariePosteParametres);
+					obj.SetBusinessObject(tmpSalariePosteParametres);
 					list.Add(obj);
 				}
 				return list;

@@ -68,7 +68,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach(IPiece item in SchemaEcrituresInstance.Pieces)
 					{
 						PieceBindingObject bo = new PieceBindingObject();
-						bo.SetBusinessObject(item as UbiTransactable);
+						bo.SetBusinessObject(item);
 						bindingList.Add(bo);
 					}
 				}

@@ -37,7 +37,7 @@ namespace AlteTra.Report.BindingObjects
 			SocieteBindingObject so = new SocieteBindingObject();
 			// The cast lets the interface instance be attached as a transactable; a company that
 			// is not a UbiTransactable throws InvalidCastException here.
-			so.SetBusinessObject((UbiTransactable)societe);
+			so.SetBusinessObject(societe);
 			return so;
 		}
 
@@ -80,7 +80,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			// The base list holds only objects made by NewBindingObject, so each cast to
 			// SocieteBindingObject holds.
-			return (List<SocieteBindingObject>)base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, SocieteBindingObject>(
+			return base.SelectObjects().ConvertAll(new Converter<UbiDataBindingObject, SocieteBindingObject>(
 				delegate(UbiDataBindingObject item)
 				{
 					return (SocieteBindingObject)item;

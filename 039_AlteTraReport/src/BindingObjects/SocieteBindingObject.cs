@@ -357,7 +357,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 Nullable<System.DateTime> sdtReturnValue = null;
-                UbiDate udtTemp = SocieteInstance != null ? SocieteInstance.DatePremierePaieReelle : (UbiDate)null;
+                UbiDate udtTemp = SocieteInstance != null ? SocieteInstance.DatePremierePaieReelle : null;
                 // A missing company gives null, and a company with no date also gives null through
                 // ToNullableDateTime, so the report cannot tell these two cases apart.
                 sdtReturnValue = SocieteInstance != null ? UbiDate.ToNullableDateTime(udtTemp) : null;
@@ -376,7 +376,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 Nullable<System.DateTime> sdtReturnValue = null;
-                UbiDate udtTemp = SocieteInstance != null ? SocieteInstance.DateCreationDossier : (UbiDate)null;
+                UbiDate udtTemp = SocieteInstance != null ? SocieteInstance.DateCreationDossier : null;
                 sdtReturnValue = SocieteInstance != null ? UbiDate.ToNullableDateTime(udtTemp) : null;
                 return sdtReturnValue;
             }
@@ -524,7 +524,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 Nullable<System.DateTime> sdtReturnValue = null;
-                UbiDate udtTemp = SocieteInstance != null ? SocieteInstance.DateDebutReprise : (UbiDate)null;
+                UbiDate udtTemp = SocieteInstance != null ? SocieteInstance.DateDebutReprise : null;
                 sdtReturnValue = SocieteInstance != null ? UbiDate.ToNullableDateTime(udtTemp) : null;
                 return sdtReturnValue;
             }
@@ -539,7 +539,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 Nullable<System.DateTime> sdtReturnValue = null;
-                UbiDate udtTemp = SocieteInstance != null ? SocieteInstance.DateFinReprise : (UbiDate)null;
+                UbiDate udtTemp = SocieteInstance != null ? SocieteInstance.DateFinReprise : null;
                 sdtReturnValue = SocieteInstance != null ? UbiDate.ToNullableDateTime(udtTemp) : null;
                 return sdtReturnValue;
             }
@@ -1389,7 +1389,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 Nullable<System.DateTime> sdtReturnValue = null;
-                UbiTimestamp utsTemp = SocieteInstance != null ? SocieteInstance.DateDernierAppelCrm : (UbiTimestamp)null;
+                UbiTimestamp utsTemp = SocieteInstance != null ? SocieteInstance.DateDernierAppelCrm : null;
                 // This timestamp uses UbiTimestamp rather than UbiDate, so its time part is
                 // converted along with the date.
                 sdtReturnValue = SocieteInstance != null ? UbiTimestamp.ToNullableDateTime(utsTemp) : null;
@@ -1406,7 +1406,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 Nullable<System.DateTime> sdtReturnValue = null;
-                UbiTimestamp utsTemp = SocieteInstance != null ? SocieteInstance.DateDerniereConnexion : (UbiTimestamp)null;
+                UbiTimestamp utsTemp = SocieteInstance != null ? SocieteInstance.DateDerniereConnexion : null;
                 sdtReturnValue = SocieteInstance != null ? UbiTimestamp.ToNullableDateTime(utsTemp) : null;
                 return sdtReturnValue;
             }
@@ -1421,7 +1421,7 @@ namespace AlteTra.Report.BindingObjects
             get
             {
                 Nullable<System.DateTime> sdtReturnValue = null;
-                UbiTimestamp utsTemp = SocieteInstance != null ? SocieteInstance.DateConsentementEnvoiBulletinParMail : (UbiTimestamp)null;
+                UbiTimestamp utsTemp = SocieteInstance != null ? SocieteInstance.DateConsentementEnvoiBulletinParMail : null;
                 sdtReturnValue = SocieteInstance != null ? UbiTimestamp.ToNullableDateTime(utsTemp) : null;
                 return sdtReturnValue;
             }

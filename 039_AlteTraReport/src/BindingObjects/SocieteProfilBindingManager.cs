@@ -71,7 +71,7 @@ namespace AlteTra.Report.BindingObjects
 		{
 			// The converter runs from ProfilBindingObject, not UbiDataBindingObject, to match the
 			// element type of the profile base list.
-			return (List<SocieteProfilBindingObject>)base.SelectObjects().ConvertAll(new Converter<ProfilBindingObject, SocieteProfilBindingObject>(
+			return base.SelectObjects().ConvertAll(new Converter<ProfilBindingObject, SocieteProfilBindingObject>(
 				delegate(ProfilBindingObject item)
 				{
 					return (SocieteProfilBindingObject)item;

@@ -58,7 +58,7 @@ namespace AlteTra.Report.BindingObjects
 			  if( SocieteProfilInstance?.Societe != null)
 			  {
 				AlteTra.Report.BindingObjects.SocieteBindingObject bo = new AlteTra.Report.BindingObjects.SocieteBindingObject();
-				bo.SetBusinessObject((UbiTransactable)SocieteProfilInstance?.Societe);
+				bo.SetBusinessObject(SocieteProfilInstance?.Societe);
 				lp.Add(bo);
 			  }
 			  return lp;

@@ -172,7 +172,7 @@ using System.Diagnostics.CodeAnalysis;
 		{
 			// Assumes every ISuffixeDUCS is a UbiClassInstance. Anything else makes this cast
 			// throw.
-			return NewConcreteSuffixeDUCSBindingObject(((UbiClassInstance)suffixeDUCS).GetFactory());
+			return NewConcreteSuffixeDUCSBindingObject(suffixeDUCS.GetFactory());
 		}
 	}
 	

@@ -70,7 +70,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IGroupeVariable modelDataObject in modelDataObjectList)
 					{
 						GroupeVariableBindingObject newDataBindingObject = new GroupeVariableBindingObject();	
-						newDataBindingObject.SetBusinessObject((UbiTransactable)modelDataObject);	
+						newDataBindingObject.SetBusinessObject(modelDataObject);	
 						newDataBindingObjectList.Add(newDataBindingObject);
 					}
 				}
@@ -110,7 +110,7 @@ namespace AlteTra.Report.BindingObjects
 					foreach (IAssociationThemeGroupe modelDataObject in modelDataObjectList)
 					{
 						AssociationThemeGroupeBindingObject newDataBindingObject = new AssociationThemeGroupeBindingObject();	
-						newDataBindingObject.SetBusinessObject((UbiTransactable)modelDataObject);	
+						newDataBindingObject.SetBusinessObject(modelDataObject);	
 						newDataBindingObjectList.Add(newDataBindingObject);
 					}
 				}

@@ -57,19 +57,19 @@ namespace AlteTra.Report.BindingObjects
             get { return ((ISiretProvider) TiersInstance)?.Siret ?? ""; }
             // The setter throws NullReferenceException with no record and InvalidCastException if
             // the record lacks ISiretProvider.
-            set { ((ISiretProvider) TiersInstance).Siret = value; }
+            set { TiersInstance.Siret = value; }
         }
 
         public string Siren
         {
             get { return ((ISiretProvider) TiersInstance)?.Siren ?? ""; }
-            set { ((ISiretProvider) TiersInstance).Siren = value; }
+            set { TiersInstance.Siren = value; }
         }
 
         public string Nic
         {
             get { return ((ISiretProvider) TiersInstance)?.Nic ?? ""; }
-            set { ((ISiretProvider)TiersInstance).Nic = value; }
+            set { TiersInstance.Nic = value; }
         }
 
         /// <summary>
@@ -79,13 +79,13 @@ namespace AlteTra.Report.BindingObjects
         public string SirenStocke
         {
             get { return ((ISiretProvider) TiersInstance)?.SirenStocke ?? ""; }
-            set { ((ISiretProvider) TiersInstance).SirenStocke = value; }
+            set { TiersInstance.SirenStocke = value; }
         }
 
         public string NicStocke
         {
             get { return ((ISiretProvider) TiersInstance)?.NicStocke ?? ""; }
-            set { ((ISiretProvider) TiersInstance).NicStocke = value; }
+            set { TiersInstance.NicStocke = value; }
         }
 
         public string CodeInseeCommune

@@ -87,7 +87,7 @@ namespace AlteTra.Report.BindingObjects
                 if(transactable != null)
                 {
                     TrancheBindingObject item = new TrancheBindingObject();
-                    item.SetBusinessObject((UbiTransactable) transactable);
+                    item.SetBusinessObject(transactable);
                     retour.Add(item);
                 }
                 return retour;
@@ -113,7 +113,7 @@ namespace AlteTra.Report.BindingObjects
                 if(transactable != null)
                 {
                     MiseAJourPlanPaieBindingObject item = new MiseAJourPlanPaieBindingObject();
-                    item.SetBusinessObject((UbiTransactable) transactable);
+                    item.SetBusinessObject(transactable);
                     retour.Add(item);
                 }
                 return retour;

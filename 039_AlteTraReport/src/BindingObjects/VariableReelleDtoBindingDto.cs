@@ -203,7 +203,7 @@ namespace AlteTra.Report.BindingObjects
                     // The factory picks the concrete binding type from the profile's kind before
                     // the business object is attached.
                     ProfilBindingObject locBinding = ProfilBindingObject.NewConcreteBindingObject(locProfil);
-                    locBinding.SetBusinessObject((UbiTransactable)locProfil);
+                    locBinding.SetBusinessObject(locProfil);
                     locLinks.Add(locBinding);
                 }
                 return locLinks;
@@ -222,7 +222,7 @@ namespace AlteTra.Report.BindingObjects
                 if (locProfil != null)
                 {
                     ProfilBindingObject locBinding = ProfilBindingObject.NewConcreteBindingObject(locProfil);
-                    locBinding.SetBusinessObject((UbiTransactable)locProfil);
+                    locBinding.SetBusinessObject(locProfil);
                     locLinks.Add(locBinding);
                 }
                 return locLinks;
@@ -241,7 +241,7 @@ namespace AlteTra.Report.BindingObjects
                 if (locTheme != null)
                 {
                     ThemeVariableBindingObject locBinding = new ThemeVariableBindingObject();
-                    locBinding.SetBusinessObject((UbiTransactable)locTheme);
+                    locBinding.SetBusinessObject(locTheme);
                     locLinks.Add(locBinding);
                 }
                 return locLinks;
@@ -260,7 +260,7 @@ namespace AlteTra.Report.BindingObjects
                 if (locGroupe != null)
                 {
                     GroupeVariableBindingObject locBinding = new GroupeVariableBindingObject();
-                    locBinding.SetBusinessObject((UbiTransactable)locGroupe);
+                    locBinding.SetBusinessObject(locGroupe);
                     locLinks.Add(locBinding);
                 }
                 return locLinks;
@@ -403,7 +403,7 @@ namespace AlteTra.Report.BindingObjects
                 if (locProfil != null)
                 {
                     ProfilBindingObject locBinding = ProfilBindingObject.NewConcreteBindingObject(locProfil);
-                    locBinding.SetBusinessObject((UbiTransactable)locProfil);
+                    locBinding.SetBusinessObject(locProfil);
                     locLinks.Add(locBinding);
                 }
                 return locLinks;
@@ -422,7 +422,7 @@ namespace AlteTra.Report.BindingObjects
                 if (locProfil != null)
                 {
                     ProfilBindingObject locBinding = ProfilBindingObject.NewConcreteBindingObject(locProfil);
-                    locBinding.SetBusinessObject((UbiTransactable)locProfil);
+                    locBinding.SetBusinessObject(locProfil);
                     locLinks.Add(locBinding);
                 }
                 return locLinks;

@@ -76,7 +76,7 @@ namespace AlteTra.Report.ReportHelpers.Bulletins
 					foreach (IElementReel res in sal.SalariePoste.BulletinEnCours.BulletinProfil.FrontChercheElementsReels(
 						null,
 						backElements
-						, (string[])null, true, false,
+						, null, true, false,
 						sal.SalariePoste.SalariePosteProfil.RecupereDateEffet(true),
 						true))
 					{

@@ -64,7 +64,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 (parametres.ChangePageParValeur ? ListeRapports.DADSU_ComparateurDadsu_FichierAvecSautPage : ListeRapports.DADSU_ComparateurDadsu_Fichier), infosLogicielPaie, dejaBloque)
         {
             _infosLogicielPaie = infosLogicielPaie;
-            _paieMainManager = ((IPaieTransactable)dadsu).MainManager;
+            _paieMainManager = dadsu.MainManager;
             _dadsuPaieManager = dadsuPaieManager;
             _dadsu = dadsu;
             _parametres = parametres;

@@ -239,7 +239,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             // fractions gives "Fraction 2/3", and a single fraction gives an empty suffix.
             string message = dadsu.NombreFractions > 1 ? string.Format("Fraction {0}/{1}", dadsu.NumeroFraction.ToString(), dadsu.NombreFractions) : "";
             // Dates are formatted as dd/MM/yyyy using the current culture's separators.
-            AddParametre("Periode", "Du " + ((UbiConvertibleValue)dadsu.DateDebut).ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo) + " au " + ((UbiConvertibleValue)dadsu.DateFin).ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo) + " " + message);
+            AddParametre("Periode", "Du " + dadsu.DateDebut.ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo) + " au " + dadsu.DateFin.ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo) + " " + message);
             AddParametre("Nature", EditionDADSUHelper.GetMessageDADSU(dadsu));
 
             // Boolean options are passed as "True"/"False" strings; the report definition has to

@@ -219,7 +219,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 			: base(localReport, ListeRapports.DADSU_Fiche_Fichier, infosLogicielPaie, dejaBloque)
 		{
 			DADSUBindingObject dadsuBindingObject = new DADSUBindingObject();
-			dadsuBindingObject.SetBusinessObject((UbiTransactable)dadsu);
+			dadsuBindingObject.SetBusinessObject(dadsu);
 
 			if (dadsuPaieManager == null)
 			{
@@ -293,7 +293,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 				return;
 
 			DADSUBindingObject dadsuBindingObject = new DADSUBindingObject();
-			dadsuBindingObject.SetBusinessObject((UbiTransactable)dadsu);
+			dadsuBindingObject.SetBusinessObject(dadsu);
 
 			this.Report.DataSources.Add(new ReportDataSource("DADSUBindingObject", dadsuBindingObject));
 			this.Report.DataSources.Add(new ReportDataSource("RubriqueGroupeEdition", _listeGroupes));

@@ -51,7 +51,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
             // type.
             EditionSyntheseDADSU report = new EditionSyntheseDADSU(
                 0, null, false, paieMainManager, dadsuPaieManager, infosLogicielPaie,
-                ((DADSUPaie_Old)dadsuPaieManager.Dadsu).DADSUStockee, param);
+                dadsuPaieManager.Dadsu.DADSUStockee, param);
 
             return report.PrintToPdf(paieMainManager);
         }

@@ -36,7 +36,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
                 {
                     // The cast requires Dadsu to be a DADSUPaie_Old. Any other implementation
                     // throws InvalidCastException.
-                    _DADSUSalarie = ((DADSUPaie_Old)_dadsuPaieManager.Dadsu).DADSUStockee.DADSUSalaries.FirstElement;
+                    _DADSUSalarie = _dadsuPaieManager.Dadsu.DADSUStockee.DADSUSalaries.FirstElement;
                 }
                 return _DADSUSalarie;
             }
@@ -243,16 +243,16 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDADSU
 
 
 
-        public string DeclarationSalarieCode => ((DADSUPaie_Old)_dadsuPaieManager.Dadsu).DADSUStockee.Salarie.Code;
+        public string DeclarationSalarieCode => _dadsuPaieManager.Dadsu.DADSUStockee.Salarie.Code;
 
-        public string DeclarationSalarieNom => ((DADSUPaie_Old)_dadsuPaieManager.Dadsu).DADSUStockee.Salarie.Nom;
+        public string DeclarationSalarieNom => _dadsuPaieManager.Dadsu.DADSUStockee.Salarie.Nom;
 
-        public string DeclarationSalariePrenom => ((DADSUPaie_Old)_dadsuPaieManager.Dadsu).DADSUStockee.Salarie.Prenom;
+        public string DeclarationSalariePrenom => _dadsuPaieManager.Dadsu.DADSUStockee.Salarie.Prenom;
 
         /// <summary>
         /// Builds "Du dd/MM/yyyy au dd/MM/yyyy" from the stored declaration's start and end dates.
         /// </summary>
-        public string DeclarationPeriode => ("Du " + ((DADSUPaie_Old)_dadsuPaieManager.Dadsu).DADSUStockee.DateDebut.ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo) + " au " + ((DADSUPaie_Old)_dadsuPaieManager.Dadsu).DADSUStockee.DateFin.ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo));
+        public string DeclarationPeriode => ("Du " + _dadsuPaieManager.Dadsu.DADSUStockee.DateDebut.ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo) + " au " + _dadsuPaieManager.Dadsu.DADSUStockee.DateFin.ToString("dd/MM/yyyy", DateTimeFormatInfo.CurrentInfo));
 
 
         public string EmployeurRaisonSociale => GetRubriqueValeurDernierEtablissement("S80.G01.00.002");

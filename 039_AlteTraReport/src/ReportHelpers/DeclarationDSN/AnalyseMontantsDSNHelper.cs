@@ -418,7 +418,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                             // For S44, the code comes from the sibling S21.G00.44.001 rather than
                             // from the value's own nature. If that sibling is missing, the code
                             // and the label are null.
-                            var CodeType = (DSNRubriqueDonneePaie)((List<RubriqueBase>)groupeLu.EnfantsMessageEnCoursEvaluation).Find(x => x.Numero == "S21.G00.44.001");
+                            var CodeType = (DSNRubriqueDonneePaie)groupeLu.EnfantsMessageEnCoursEvaluation.Find(x => x.Numero == "S21.G00.44.001");
                             code = CodeType?.Valeur;
                             this._type = GetTypeIntitule(code, CodeType?.LibelleTable);
                         }

@@ -221,7 +221,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             }
             if (paieMainManager is not null && _dsnPaieManager?.Dsn?.DsnStockeeSignalementFinContrat is not null)
             {
-                var signalementFinContrat = (IDSNFinContrat)_dsnPaieManager.Dsn.DsnStockeeSignalementFinContrat;
+                var signalementFinContrat = _dsnPaieManager.Dsn.DsnStockeeSignalementFinContrat;
                 var salarie = paieMainManager.SalariesManager.GetSalarieByPK(signalementFinContrat.IdSalarie);
                 var poste = salarie?.SalariePoste;
                 if (poste is not null)

@@ -50,7 +50,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             decimal? retour = (montant1 ?? 0) + (montant2 ?? 0) + (montant3 ?? 0) + (montant4 ?? 0) +
                               (montant5 ?? 0) + (montant6 ?? 0) + (montant7 ?? 0) + (montant8 ?? 0) +
                               (montant9 ?? 0) + (montant10 ?? 0) + (montant11 ?? 0) + (montant12 ?? 0);
-            return retour == 0 ? (decimal?)null : retour;
+            return retour == 0 ? null : retour;
         }
 
         #region tableau de montants par mois

@@ -170,7 +170,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             ListeSxxBases exportTechniquePaie = null;
             if (_dsnPaieManager != null)
             {
-                exportTechniquePaie = ((DSNBase)_dsnPaieManager.Dsn).ListeRubriquesCahierTechnique;
+                exportTechniquePaie = _dsnPaieManager.Dsn.ListeRubriquesCahierTechnique;
             }
             else
             {
@@ -289,7 +289,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         _listeDSNsNonBloquees.Add(dsn.InstanceId, GetLibelleDeclaration(dsn));
                         // A declaration that is not initialised is regenerated first. It is then
                         // read again, because regeneration changes the stored dump.
-                        if (!(dsn as IDSNAncetre).Initialisee)
+                        if (!dsn.Initialisee)
                         {
                             var errorsRegenere = _paieMainManager.DeclarationDSNManager.RegenererDSN(id, _infosLogicielPaie, 0);
                             dsn = _paieMainManager.DeclarationDSNManager.GetDSNAncetreByPK(id); //le dump a ete modifie, relecture

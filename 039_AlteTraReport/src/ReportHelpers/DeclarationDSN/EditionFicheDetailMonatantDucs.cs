@@ -201,7 +201,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     // A null declaration date means nothing was declared that month. The amounts
                     // are then left null and the slip dates blank, rather than reading values for
                     // that index.
-                    if ((UbiDate)ligneCotisationAgregee.DatesDeclarations[indice] != null)
+                    if (ligneCotisationAgregee.DatesDeclarations[indice] != null)
                     {
                         ligneCotisation.AssietteAgregeeDeclaration = LigneCotisationAgregee.GetMontant(indice, ligneCotisationAgregee.MontantsAssiettes);
                         ligneCotisation.CotisationAgregeeDeclaration = LigneCotisationAgregee.GetMontant(indice, ligneCotisationAgregee.MontantsCotisations);

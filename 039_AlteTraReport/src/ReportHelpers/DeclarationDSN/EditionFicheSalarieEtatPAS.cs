@@ -532,7 +532,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     }
                 }
 
-                foreach (RubriqueDonnee rubrique in ((FAncetre)salarie).Groupe.DonneesEnfantsMessageEnCoursEvaluation)
+                foreach (RubriqueDonnee rubrique in salarie.Groupe.DonneesEnfantsMessageEnCoursEvaluation)
                 {
                     if (rubrique.Numero == "S21.G00.30.008")
                         complement = rubrique.Valeur;
@@ -566,14 +566,14 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
                 foreach (FDSNPaie paie in salarie.Paies)
                 {
-                    RubriqueDonnee rubriqueRNF = ((FAncetre)paie).Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.50.002");
+                    RubriqueDonnee rubriqueRNF = paie.Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.50.002");
                     if (rubriqueRNF != null)
                     {
                         // ValeurInitiale holds the declared value, which is summed as net taxable
                         // pay.
                         montantCumulRNF += DADSUDecimalHelper.StringToDecimal(rubriqueRNF.ValeurInitiale);
                     }
-                    RubriqueDonnee rubriqueMontantPAS = ((FAncetre)paie).Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.50.009");
+                    RubriqueDonnee rubriqueMontantPAS = paie.Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.50.009");
                     if (rubriqueMontantPAS != null)
                     {
                         montantCumulePrelevement += DADSUDecimalHelper.StringToDecimal(rubriqueMontantPAS.ValeurInitiale);
@@ -615,10 +615,10 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                     {
                         foreach (FDSNRegularisation fDSNRegularisation in paie.RegularisationsPAS)
                         {
-                            RubriqueDonnee rubriqueMontantRenumeration = ((FAncetre)fDSNRegularisation).Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.56.003");
+                            RubriqueDonnee rubriqueMontantRenumeration = fDSNRegularisation.Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.56.003");
                             if (rubriqueMontantRenumeration != null)
                             {
-                                RubriqueDonnee rubriqueTypeRenumeration = ((FAncetre)fDSNRegularisation).Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.56.002");
+                                RubriqueDonnee rubriqueTypeRenumeration = fDSNRegularisation.Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.56.002");
                                 // Only type 01 corrections are added to net taxable pay. The part
                                 // whose month (MMYYYY, year at index 2) falls in N-1 is also kept
                                 // apart; for example 122023 counts for a 2024 statement.
@@ -626,7 +626,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                                 {
                                     montantCumulRNF += DADSUDecimalHelper.StringToDecimal(rubriqueMontantRenumeration.ValeurInitiale);
 
-                                    RubriqueDonnee rubriqueDateMoisRemunere = ((FAncetre)fDSNRegularisation).Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.56.001");
+                                    RubriqueDonnee rubriqueDateMoisRemunere = fDSNRegularisation.Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.56.001");
                                     if (rubriqueDateMoisRemunere != null && rubriqueDateMoisRemunere.Valeur.Length == 6)
                                     {
                                         int anneeRemunere = 0;
@@ -636,7 +636,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                                 }
                             }
 
-                            RubriqueDonnee rubriqueMontantPASRegularisation = ((FAncetre)fDSNRegularisation).Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.56.007");
+                            RubriqueDonnee rubriqueMontantPASRegularisation = fDSNRegularisation.Groupe.DonneesEnfantsMessageEnCoursEvaluation.ToList().Find(rubrique => rubrique.Numero == "S21.G00.56.007");
                             if (rubriqueMontantPASRegularisation != null)
                             {
                                 // Tax on a correction is added to the tax withheld whatever its
@@ -747,7 +747,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             // salarié(e)
             else if (groupeLu.Numero == "S21.G00.30")
             {
-                InitEditionSalarie(((RubriqueBase)groupeLu).Dsn.FindSalarie(groupeLu));
+                InitEditionSalarie(groupeLu.Dsn.FindSalarie(groupeLu));
             }
         }
 

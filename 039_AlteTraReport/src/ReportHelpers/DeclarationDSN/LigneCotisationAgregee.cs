@@ -155,7 +155,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             // A zero sum is reported as null. A period whose months cancel out, such as +100 and
             // -100, therefore shows blank, like a period with no data. The Modifiee flags compare
             // these nullable results, so zero and "nothing" are treated the same there.
-            return somme == 0 ? (decimal?) null : somme;
+            return somme == 0 ? null : somme;
         }
         #region Mois
         /// <summary>
@@ -701,8 +701,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         {
             // Integer division maps the month slot to its period. For example, slot 14 gives
             // quarter 4 and half-year 2, and slot 35 gives quarter 11 and half-year 5.
-            var indiceTrimestre = (int)indice / 3;
-            var indiceSemestre = (int)indice / 6;
+            var indiceTrimestre = indice / 3;
+            var indiceSemestre = indice / 6;
             // Only a correction bordereau sets the markers, so a later ordinary bordereau for the
             // same period leaves an earlier true in place.
             if (isBordereauRegul)
@@ -743,7 +743,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         /// </summary>
         public static int Semester(UbiDate date)
         {
-            return (int)System.Math.DivRem(date.Month - 1, 6, out int resultat) + 1;
+            return System.Math.DivRem(date.Month - 1, 6, out int resultat) + 1;
         }
 
         /// <summary>
@@ -754,8 +754,8 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
         /// </summary>
         internal void setNbrSalarie(int indice, int indiceAnneeEncours, UbiDate dateDeclarationEncours, Salarie salarie)
         {
-            var indiceTrimestre = (int)indice / 3;
-            var indiceSemestre = (int)indice / 6;
+            var indiceTrimestre = indice / 3;
+            var indiceSemestre = indice / 6;
             // The first employee of a period creates its list. Without this, the count property
             // would stay null instead of 1.
             if (_nbrSalaiesByMonth[indice] == null)

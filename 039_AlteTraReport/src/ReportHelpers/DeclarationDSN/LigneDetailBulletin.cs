@@ -101,7 +101,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
 
             // This also turns amounts that cancel out into null, so a caller cannot tell "no data"
             // from "net zero".
-            return @somme == 0 ? (decimal?)null : @somme;
+            return @somme == 0 ? null : @somme;
         }
         #endregion Methodes statiques
 

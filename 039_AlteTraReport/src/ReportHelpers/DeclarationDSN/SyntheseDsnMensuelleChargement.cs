@@ -1616,7 +1616,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         // divisor counts all of them, the percentage can stay below 100.
                         int iPercent = (int)Math.Truncate((decimal)((increment * 100) / _dsnMensuelles.Count));
                         // gestion de l'avancement / annulation
-                        if (Model.Main.PaieOutils.AffichageProgression.Progression_SetInfosAvancementAndStop((byte)1, strProgression, iPercent))
+                        if (Model.Main.PaieOutils.AffichageProgression.Progression_SetInfosAvancementAndStop(1, strProgression, iPercent))
                         {
                             // Cancelling stops the declaration loop. The editions built so far are
                             // still returned, and the establishment list is still cleared.

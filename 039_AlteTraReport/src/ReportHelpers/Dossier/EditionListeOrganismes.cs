@@ -28,7 +28,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
 				var organismeBindingObject = new OrganismeBindingObject();
 				// The binding object is given the underlying transactable object, so each body
 				// returned here is cast to that type.
-				organismeBindingObject.SetBusinessObject((Valdera.Kernel.Meta.UbiTransactable)orga);
+				organismeBindingObject.SetBusinessObject(orga);
 				_listOrganismesEdition.Add(organismeBindingObject);
 			}
 

@@ -157,7 +157,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
             foreach (IEtablissement etablissement in mainManager.DossierManager.GetAllEtablissements())
             {
                 EtablissementBindingObject ebo = new EtablissementBindingObject();
-		ebo.SetBusinessObject((Valdera.Kernel.Meta.UbiTransactable)etablissement);
+		ebo.SetBusinessObject(etablissement);
                 _listEtablissementsEdition.Add(ebo);
             }
 

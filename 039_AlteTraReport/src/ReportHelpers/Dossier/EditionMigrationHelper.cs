@@ -29,7 +29,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
         /// </summary>
         public static byte[] EditionExterne(IPaieMainManager mainManager)
         {
-            using (Valdera.Kernel.Meta.UbiTransactionScope uts = new Valdera.Kernel.Meta.UbiTransactionScope((Valdera.Kernel.Meta.UbiMainManager)mainManager))
+            using (Valdera.Kernel.Meta.UbiTransactionScope uts = new Valdera.Kernel.Meta.UbiTransactionScope(mainManager))
             {
                 mainManager.DossierManager.Societe.RapportMigrationExterne = GetEditionExternePdf(mainManager);
                 uts.Commit();

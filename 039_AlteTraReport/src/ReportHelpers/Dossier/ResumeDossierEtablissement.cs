@@ -184,7 +184,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
             IEtablissement etablissement = societe?.EtablissementPrincipal;
             if (etablissement != null)
             {
-                EtablissementPrincipal.SetBusinessObject((UbiTransactable)etablissement);
+                EtablissementPrincipal.SetBusinessObject(etablissement);
                 IEtablissementProfil profil = etablissement.EtablissementProfil;
 
                 // Loads every employee, not just those of this establishment; each gets a binding
@@ -192,7 +192,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
                 foreach (ISalarie salarie in mainManager.SalariesManager.GetAllSalaries())
                 {
                     SalarieBindingObject salarieBindingObject = new SalarieBindingObject();
-                    salarieBindingObject.SetBusinessObject((UbiTransactable)salarie);
+                    salarieBindingObject.SetBusinessObject(salarie);
                     Salaries.Add(salarieBindingObject);
                     ResumeSalaries.Add(new ResumeDossierSalarie(salarie, mainManager, _detaille));
                 }

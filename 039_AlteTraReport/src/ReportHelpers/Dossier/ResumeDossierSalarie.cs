@@ -246,7 +246,7 @@ namespace AlteTra.Report.ReportHelpers.Dossier
             _mainManager = mainManager;
 
             Salarie = new SalarieBindingObject();
-            Salarie.SetBusinessObject((UbiTransactable)salarie);
+            Salarie.SetBusinessObject(salarie);
             // The profile comes from the employee's position and is also where locally changed
             // values are compared.
             _profil = salarie.SalariePoste.SalariePosteProfil;

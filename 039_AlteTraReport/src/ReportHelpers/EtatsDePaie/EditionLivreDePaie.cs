@@ -170,7 +170,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
                 List<EtatLivreDePaieBindingDto> listEtatLivreDePaieBindingDto = new List<EtatLivreDePaieBindingDto>();
 
                 // Entete
-                String codeEtablissement = (String)e.Parameters[0].Values[0];
+                String codeEtablissement = e.Parameters[0].Values[0];
                 // If no header has this code, the loop below throws on the null result.
                 IEtatLivreDePaieEntete livreDePaieEntete = FindEntete(codeEtablissement);
 

@@ -126,7 +126,7 @@ namespace AlteTra.Report.ReportHelpers.Main
 
             using (var metric = TelemetryService.Instance.TrackEvent("Report"))
             {
-                using (new PaieLogUtilisation((UbiMainManager)_mainManager, null, "", "Report PrintPdf",
+                using (new PaieLogUtilisation(_mainManager, null, "", "Report PrintPdf",
                            extension, ""))
                 {
                     metric.SetProperty("Type", extension);
@@ -139,7 +139,7 @@ namespace AlteTra.Report.ReportHelpers.Main
 
                     if (_mainManager != null)
                     {
-                        metric.SetContextUuid(((UbiMainManager)_mainManager).DisplayName);
+                        metric.SetContextUuid(_mainManager.DisplayName);
                     }
 
                     string mimeType;
@@ -257,7 +257,7 @@ namespace AlteTra.Report.ReportHelpers.Main
 
                 if (_mainManager != null)
                 {
-                    metric.SetContextUuid(((UbiMainManager)_mainManager).DisplayName);
+                    metric.SetContextUuid(_mainManager.DisplayName);
                 }
 
                 if (Definition != null)

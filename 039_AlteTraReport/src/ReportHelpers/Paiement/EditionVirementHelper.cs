@@ -51,7 +51,7 @@ namespace AlteTra.Report.ReportHelpers.Paiement
             // The PDF is assigned inside a committed transaction so it is saved with the payment;
             // an exception before Commit leaves the emitter without a new slip.
             using (var ubiTransactionScope =
-                new UbiTransactionScope((UbiMainManager)paiementEmetteur.MainManager))
+                new UbiTransactionScope(paiementEmetteur.MainManager))
             {
                 paiementEmetteur.EditionBordereau = GetEditionPdf(gridListPaiements, paiementEmetteur);
                 ubiTransactionScope.Commit();

@@ -114,7 +114,7 @@ namespace AlteTra.Report.ReportHelpers.Salaries
         {
             var list = new List<PersonneAdresseBindingObject>();
             var core = new PersonneAdresseBindingObject();
-            core.SetBusinessObject(((IPersonne)salarie).Adresse);
+            core.SetBusinessObject(salarie.Adresse);
             list.Add(core);
             return list;
         }
