@@ -136,7 +136,7 @@ namespace AlteTra.Winforms.Controls
             get { return !IsNullDate ? ((DateTime)BindableValue).ToShortDateString() : null; }
             // A null string clears the date; Convert.ToDateTime throws FormatException on text it
             // cannot parse.
-            set { BindableValue = value != null ? (object)Convert.ToDateTime(value) : null; }
+            set { BindableValue = value != null ? Convert.ToDateTime(value) : null; }
         }
 
         /// <summary>
@@ -144,7 +144,7 @@ namespace AlteTra.Winforms.Controls
         /// </summary>
         [TypeConverter(typeof(ReferenceConverter))]
         [Category("Ubiquis Configuration")]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         [Description("Label associé à la zone de saisie.")]
         public UbiLabel Label { get; set; }
 

@@ -136,7 +136,7 @@ namespace AlteTra.Winforms.Controls
         /// </summary>
         [TypeConverter(typeof(ReferenceConverter))]
         [Category("Ubiquis Configuration")]
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         [Description("Label associé à la zone de saisie.")]
         public UbiLabel Label { get; set; }
 
