@@ -591,7 +591,7 @@ namespace Valdera.Desktop.Web
 				&&
 				riid == _IID_SecurityManager)
 			{
-				ppserviceinterface = Marshal.GetComInterfaceForObject(this as MsHtmlInterop.IInternetSecurityManager, typeof(MsHtmlInterop.IInternetSecurityManager));
+				ppserviceinterface = Marshal.GetComInterfaceForObject(this, typeof(MsHtmlInterop.IInternetSecurityManager));
 			}
 
 			if (ppserviceinterface != IntPtr.Zero)
@@ -1039,7 +1039,7 @@ namespace Valdera.Desktop.Web
 
 		void MsHtmlInterop.IInternetSecurityManager.MapUrlToZone(string pwszUrl, out uint pdwZone, uint dwFlags)
 		{
-			pdwZone = (uint)(URLZONE_TRUSTED);
+			pdwZone = URLZONE_TRUSTED;
 		}
 
 		void MsHtmlInterop.IInternetSecurityManager.

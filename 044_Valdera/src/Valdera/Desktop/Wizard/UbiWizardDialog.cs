@@ -70,7 +70,7 @@ namespace Valdera.Desktop.Wizard {
     }
 
     public void SetPages(IEnumerable pages, string firstPageName) {
-      SetPages(pages, (IUbiWizardPage)_lookupNamedPage(pages, firstPageName));
+      SetPages(pages, _lookupNamedPage(pages, firstPageName));
     }
 
     /// <summary>
