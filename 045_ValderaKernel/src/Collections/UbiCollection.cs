@@ -79,7 +79,7 @@ namespace Valdera.Kernel.Collections
 			}
 			else
 			{
-				_contents = (object[])contents;
+				_contents = contents;
 				_count = contents == null ? 0 : contents.Length;
 			}
 			
@@ -555,7 +555,7 @@ namespace Valdera.Kernel.Collections
 		public int Add(object element)
 		{
 			CheckThreading(true);
-			return Add((SbfContext)null, element, false);
+			return Add(null, element, false);
 		}
 
 

@@ -92,7 +92,7 @@ namespace Valdera.Kernel.Collections
         ? this._readRawValue
           ? this._collection.GetRawValueAt(this._offset)
           : this._collection[this._offset]
-        : (object)null;
+        : null;
 
     public int Count => this._collection.Count;
 

@@ -26,7 +26,7 @@ namespace Valdera.Kernel.Collections
       // Strings are upper-cased, so keys match without regard to case. The upper-casing follows
       // the current culture.
       if (val is string str)
-        return (object)str.ToUpper();
+        return str.ToUpper();
       // Null is replaced by a placeholder, so null parts still hash and compare alike.
       return val == null ? UbiObject.NullPlaceholder : val;
     }
@@ -40,7 +40,7 @@ namespace Valdera.Kernel.Collections
       object[] values1 = new object[values.Length];
       for (int index = 0; index < values.Length; ++index)
         values1[index] = UbiHashKey.Normalize(values[index]);
-      return (object)new UbiHashKey(values1);
+      return new UbiHashKey(values1);
     }
 
     internal static object BuildLocalKey(UbiBaseObject.Factory factory, object[] valuesOfPK)
@@ -50,8 +50,8 @@ namespace Valdera.Kernel.Collections
         return valuesOfPK[0];
       object[] values = new object[valuesOfPK.Length + 1];
       // The factory name goes first, so equal primary keys of different types do not collide.
-      values[0] = (object)factory.Name;
-      Array.Copy((Array)valuesOfPK, 0, (Array)values, 1, valuesOfPK.Length);
+      values[0] = factory.Name;
+      Array.Copy(valuesOfPK, 0, values, 1, valuesOfPK.Length);
       return UbiHashKey.Make(values);
     }
   }

@@ -24,7 +24,7 @@ namespace Valdera.Kernel.Collections
 
     public UbiHashtable()
     {
-      this._syncRoot = (object)this;
+      this._syncRoot = this;
       this._threadId = UbiCurrentThread.ThreadId;
     }
 
@@ -40,7 +40,7 @@ namespace Valdera.Kernel.Collections
     public UbiHashtable(int capacity)
       : base(capacity)
     {
-      this._syncRoot = (object)this;
+      this._syncRoot = this;
       this._threadId = UbiCurrentThread.ThreadId;
     }
 
@@ -61,18 +61,18 @@ namespace Valdera.Kernel.Collections
     /// <summary>
     /// Swaps in a separate lock object, so locking does not use the table itself or a shared root.
     /// </summary>
-    public void FixSyncRoot() => this._syncRoot = (object)new UbiLock();
+    public void FixSyncRoot() => this._syncRoot = new UbiLock();
 
     public override object this[object key]
     {
       get
       {
-        SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this, this._isReadOnly, false);
+        SbfCollectionHelper.CheckThreading(this, this._isReadOnly, false);
         return base[key];
       }
       set
       {
-        SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this, this._isReadOnly, true);
+        SbfCollectionHelper.CheckThreading(this, this._isReadOnly, true);
         base[key] = value;
       }
     }
@@ -81,7 +81,7 @@ namespace Valdera.Kernel.Collections
     {
       get
       {
-        SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this, this._isReadOnly, false);
+        SbfCollectionHelper.CheckThreading(this, this._isReadOnly, false);
         return base.Keys;
       }
     }
@@ -90,7 +90,7 @@ namespace Valdera.Kernel.Collections
     {
       get
       {
-        SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this, this._isReadOnly, false);
+        SbfCollectionHelper.CheckThreading(this, this._isReadOnly, false);
         return base.Values;
       }
     }
@@ -99,7 +99,7 @@ namespace Valdera.Kernel.Collections
     {
       if (table == null)
         return;
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this, this._isReadOnly, true);
+      SbfCollectionHelper.CheckThreading(this, this._isReadOnly, true);
       // Every entry goes through the checked indexer, so a read-only or cross-thread target fails
       // on the first key.
       foreach (object key in (IEnumerable)table.Keys)
@@ -108,30 +108,30 @@ namespace Valdera.Kernel.Collections
 
     public override object Clone()
     {
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this, this._isReadOnly, false);
+      SbfCollectionHelper.CheckThreading(this, this._isReadOnly, false);
       // The copy is a new writable table owned by the calling thread. Read-only state, sync root
       // and checking mode are not carried over.
       UbiHashtable ht = new UbiHashtable();
       foreach (object key in (IEnumerable)this.Keys)
         ht[key] = this[key];
-      return (object)ht;
+      return ht;
     }
 
     public override void Remove(object key)
     {
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this, this._isReadOnly, true);
+      SbfCollectionHelper.CheckThreading(this, this._isReadOnly, true);
       base.Remove(key);
     }
 
     public override void Clear()
     {
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this, this._isReadOnly, true);
+      SbfCollectionHelper.CheckThreading(this, this._isReadOnly, true);
       base.Clear();
     }
 
     public override bool Contains(object key)
     {
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this, this._isReadOnly, false);
+      SbfCollectionHelper.CheckThreading(this, this._isReadOnly, false);
       return base.Contains(key);
     }
 
@@ -153,7 +153,7 @@ namespace Valdera.Kernel.Collections
       base.OnDeserialization(sender);
       this._threadId = UbiCurrentThread.ThreadId;
       if (this._syncRoot == null)
-        this._syncRoot = (object)this;
+        this._syncRoot = this;
     }
 
     public long OwnerThreadId => this._threadId;

@@ -36,7 +36,7 @@ namespace Valdera.Kernel.Collections
     }
 
     public UbiList(UbiDomain eltDomain, object[] contents, bool readOnly)
-      : base(eltDomain, contents, UbiExpression.EmptyArray, 0, (object[])null, readOnly)
+      : base(eltDomain, contents, UbiExpression.EmptyArray, 0, null, readOnly)
     {
     }
 
@@ -49,7 +49,7 @@ namespace Valdera.Kernel.Collections
     public static implicit operator List<T>(UbiList<T> list) => list == null ? null : new List<T>(list);
 
     public UbiList()
-      : base(UbiDomain.ForType(typeof(T)), (object[])null, UbiExpression.EmptyArray, 0, (object[])null, false)
+      : base(UbiDomain.ForType(typeof(T)), null, UbiExpression.EmptyArray, 0, null, false)
     {
     }
 
@@ -68,30 +68,30 @@ namespace Valdera.Kernel.Collections
     public new T this[int index]
     {
       get => (T)base[index];
-      set => base[index] = (object)value;
+      set => base[index] = value;
     }
 
     /// <summary>
     /// The base enumerator is wrapped so that callers get T items without casting themselves.
     /// </summary>
-    public new IEnumerator<T> GetEnumerator() => (IEnumerator<T>)new UbiList<T>.EnumeratorWrapper(base.GetEnumerator());
+    public new IEnumerator<T> GetEnumerator() => new UbiList<T>.EnumeratorWrapper(base.GetEnumerator());
 
-    public void Insert(int index, T element) => base.Insert(index, (object)element);
+    public void Insert(int index, T element) => base.Insert(index, element);
 
-    public void CopyTo(T[] array, int arrayIndex) => base.CopyTo((Array)array, arrayIndex);
+    public void CopyTo(T[] array, int arrayIndex) => base.CopyTo(array, arrayIndex);
 
     /// <summary>
     /// Always returns true, whether or not the element was present.
     /// </summary>
     public bool Remove(T element)
     {
-      base.Remove((object)element);
+      base.Remove(element);
       return true;
     }
 
     public new UbiList<T> Freeze() => (UbiList<T>)base.Freeze();
 
-    public void Add(T element) => base.Add((object)element);
+    public void Add(T element) => base.Add(element);
 
     public new T UniqueElement => (T)base.UniqueElement;
 
@@ -99,9 +99,9 @@ namespace Valdera.Kernel.Collections
 
     public new T LastElement => (T)base.LastElement;
 
-    public bool Contains(T element) => base.Contains((object)element);
+    public bool Contains(T element) => base.Contains(element);
 
-    public int IndexOf(T element) => base.IndexOf((object)element);
+    public int IndexOf(T element) => base.IndexOf(element);
 
     public new T GetObjectAtKey(object[] key) => (T)base.GetObjectAtKey(key);
 
@@ -114,7 +114,7 @@ namespace Valdera.Kernel.Collections
 
     public T FindObjectAtValue(params object[] values) => (T)base.FindObjectAtKey(values);
 
-    public T LookupObject(T element) => (T)base.LookupObject((object)element);
+    public T LookupObject(T element) => (T)base.LookupObject(element);
 
     public new UbiList<T> Sorted(UbiExpression[] expressions, int sortBits) => (UbiList<T>)base.Sorted(expressions, sortBits);
 
@@ -164,7 +164,7 @@ namespace Valdera.Kernel.Collections
     /// Overridden so that base operations such as Sorted and SuchThat create UbiList&lt;T&gt;. This
     /// makes the casts in the typed wrappers hold.
     /// </summary>
-    protected override UbiCollection NewCollection() => (UbiCollection)new UbiList<T>(this.ElementDomain, (UbiCollection)null);
+    protected override UbiCollection NewCollection() => new UbiList<T>(this.ElementDomain, null);
 
     protected override UbiCollection NewCollection(
       object[] contents,
@@ -173,7 +173,7 @@ namespace Valdera.Kernel.Collections
       object[] restrictingValues,
       bool readOnly)
     {
-      return (UbiCollection)new UbiList<T>(this.ElementDomain, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+      return new UbiList<T>(this.ElementDomain, contents, sortExpressions, sortBits, restrictingValues, readOnly);
     }
 
     private class EnumeratorWrapper : IEnumerator<T>, IDisposable, IEnumerator

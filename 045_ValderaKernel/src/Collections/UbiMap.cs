@@ -30,7 +30,7 @@ namespace Valdera.Kernel.Collections
 
     private static object In(object obj) => obj != null ? obj : UbiMap._NULL_OBJ;
 
-    private static object Out(object obj) => obj != UbiMap._NULL_OBJ ? obj : (object)null;
+    private static object Out(object obj) => obj != UbiMap._NULL_OBJ ? obj : null;
 
     /// <summary>
     /// A missing key and a key stored with a null value both give null here.
@@ -54,11 +54,11 @@ namespace Valdera.Kernel.Collections
     {
       StringBuilder stringBuilder = new StringBuilder();
       foreach (object key in (IEnumerable)this._hash.Keys)
-        stringBuilder.Append("key:" + (object)key + "  ==> " + this._hash[key]?.ToString() + " \n");
+        stringBuilder.Append("key:" + key + "  ==> " + this._hash[key]?.ToString() + " \n");
       return stringBuilder.ToString();
     }
 
-    public UbiDomain GetDomain() => (UbiDomain)this._domain;
+    public UbiDomain GetDomain() => _domain;
 
     public UbiDomain KeyDomain => this._domain.KeyDomain;
 
@@ -126,7 +126,7 @@ namespace Valdera.Kernel.Collections
         UbiDomain keyDomain,
         UbiDomain valueDomain,
         bool isBuilder)
-        : base((byte)19, !isBuilder ? typeof(UbiMap) : typeof(UbiMap.Builder), key, false)
+        : base(19, !isBuilder ? typeof(UbiMap) : typeof(UbiMap.Builder), key, false)
       {
         this._keyDomain = keyDomain;
         this._valueDomain = valueDomain;
@@ -306,7 +306,7 @@ namespace Valdera.Kernel.Collections
       {
         StringBuilder stringBuilder = new StringBuilder();
         foreach (object key in (IEnumerable)this._hash.Keys)
-          stringBuilder.Append("key:" + (object)key + "  ==> " + this._hash[key]?.ToString() + " \n");
+          stringBuilder.Append("key:" + key + "  ==> " + this._hash[key]?.ToString() + " \n");
         return stringBuilder.ToString();
       }
 

@@ -23,7 +23,7 @@ namespace Valdera.Kernel.Collections
     /// <summary>
     /// Only the upper bound is checked. A negative index falls through to the list.
     /// </summary>
-    public object this[int index] => index < this._vector.Count ? this._vector[index] : throw new UbiException("item index is invalid in UbiOrderedMap: value=" + (object)index + "  max=" + (object)this._vector.Count);
+    public object this[int index] => index < this._vector.Count ? this._vector[index] : throw new UbiException("item index is invalid in UbiOrderedMap: value=" + index + "  max=" + _vector.Count);
 
     public new IEnumerator GetEnumerator() => this._vector.GetEnumerator();
 
@@ -43,7 +43,7 @@ namespace Valdera.Kernel.Collections
         this._vector = new UbiArrayList(syncRoot);
       }
 
-      public object this[int index] => index < this._vector.Count ? this._vector[index] : throw new UbiException("item index is invalid in UbiOrderedMap: value=" + (object)index + "  max=" + (object)this._vector.Count);
+      public object this[int index] => index < this._vector.Count ? this._vector[index] : throw new UbiException("item index is invalid in UbiOrderedMap: value=" + index + "  max=" + _vector.Count);
 
       public void Remove(string key)
       {
@@ -102,7 +102,7 @@ namespace Valdera.Kernel.Collections
         get
         {
           this._aliased = true;
-          return (UbiMap)new UbiOrderedMap(this._domain, this._hash, this._vector);
+          return new UbiOrderedMap(this._domain, this._hash, this._vector);
         }
       }
 
@@ -133,7 +133,7 @@ namespace Valdera.Kernel.Collections
       {
       }
 
-      public override UbiMap.Builder NewBuilder() => (UbiMap.Builder)new UbiOrderedMap.Builder((UbiMap.Domain)this);
+      public override UbiMap.Builder NewBuilder() => new UbiOrderedMap.Builder(this);
     }
   }
 }

@@ -13,7 +13,7 @@ namespace Valdera.Kernel.Collections
 
     public UbiStack()
     {
-      this.SyncRoot = (object)this;
+      this.SyncRoot = this;
       this._stack = new Stack();
       this.OwnerThreadId = UbiCurrentThread.ThreadId;
     }
@@ -21,7 +21,7 @@ namespace Valdera.Kernel.Collections
     public UbiStack(object syncRoot)
     {
       // Sets SyncRoot twice, because only the last assignment takes effect.
-      this.SyncRoot = (object)this;
+      this.SyncRoot = this;
       this._stack = new Stack();
       this.OwnerThreadId = UbiCurrentThread.ThreadId;
       this.SyncRoot = syncRoot;
@@ -29,38 +29,38 @@ namespace Valdera.Kernel.Collections
 
     private UbiStack(Stack stack)
     {
-      this.SyncRoot = (object)this;
+      this.SyncRoot = this;
       this._stack = (Stack)stack.Clone();
       this.OwnerThreadId = UbiCurrentThread.ThreadId;
     }
 
     public UbiStack Clone()
     {
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      SbfCollectionHelper.CheckThreading(this);
       return new UbiStack(this._stack);
     }
 
     public void Push(object obj)
     {
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      SbfCollectionHelper.CheckThreading(this);
       this._stack.Push(obj);
     }
 
     public object Pop()
     {
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      SbfCollectionHelper.CheckThreading(this);
       return this._stack.Pop();
     }
 
     public object Peek()
     {
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      SbfCollectionHelper.CheckThreading(this);
       return this._stack.Peek();
     }
 
     public void Clear()
     {
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      SbfCollectionHelper.CheckThreading(this);
       this._stack.Clear();
     }
 
@@ -72,7 +72,7 @@ namespace Valdera.Kernel.Collections
     /// </summary>
     public int IndexOf(object obj)
     {
-      SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+      SbfCollectionHelper.CheckThreading(this);
       int index = -1;
       int position = 0;
       foreach (object element in this._stack)
@@ -91,7 +91,7 @@ namespace Valdera.Kernel.Collections
     {
       get
       {
-        SbfCollectionHelper.CheckThreading((ISbfCollectionThreadSafe)this);
+        SbfCollectionHelper.CheckThreading(this);
         // ToArray lists the top first, so index 0 here is the bottom of the stack and Count-1 is
         // the top.
         return this._stack.ToArray()[this._stack.Count - (i + 1)];

@@ -184,7 +184,7 @@ namespace Valdera.Kernel.Core
 				var instance = (IUbiDomainDescriptor)Model().DomainDescriptorFactory.NewInstance(UbiMainManager);
 				((UbiBaseObject)instance).Init(ctx.Cache, builder);
 				// A null builder skips registration, but the cache is still reset.
-				builder?.Add((UbiTransactable)instance);
+				builder?.Add(instance);
 				ResetCache();
 				return instance;
 			}

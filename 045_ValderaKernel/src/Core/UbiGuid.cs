@@ -247,7 +247,7 @@ namespace Valdera.Kernel.Core {
             long cur;
             var cs = str26.ToCharArray();
             for (int i = 0; i < 24; i += 8) {
-                cur = ((long)_base32inv[cs[i + 0]] << 35) + ((long)_base32inv[cs[i + 1]] << 30) + ((long)_base32inv[cs[i + 2]] << 25) + ((long)_base32inv[cs[i + 3]] << 20) + ((long)_base32inv[cs[i + 4]] << 15) + ((long)_base32inv[cs[i + 5]] << 10) + ((long)_base32inv[cs[i + 6]] << 5) + ((long)_base32inv[cs[i + 7]]);
+                cur = ((long)_base32inv[cs[i + 0]] << 35) + ((long)_base32inv[cs[i + 1]] << 30) + ((long)_base32inv[cs[i + 2]] << 25) + ((long)_base32inv[cs[i + 3]] << 20) + ((long)_base32inv[cs[i + 4]] << 15) + ((long)_base32inv[cs[i + 5]] << 10) + ((long)_base32inv[cs[i + 6]] << 5) + _base32inv[cs[i + 7]];
                 guidBytes[byteIndex + 0] = (byte)((cur >> 32) & 0xff);
                 guidBytes[byteIndex + 1] = (byte)((cur >> 24) & 0xff);
                 guidBytes[byteIndex + 2] = (byte)((cur >> 16) & 0xff);
@@ -255,7 +255,7 @@ namespace Valdera.Kernel.Core {
                 guidBytes[byteIndex + 4] = (byte)((cur >> 0) & 0xff);
                 byteIndex += 5;
             }
-            cur = ((long)_base32inv[cs[24]] << 5) + ((long)_base32inv[cs[25]]);
+            cur = ((long)_base32inv[cs[24]] << 5) + _base32inv[cs[25]];
             guidBytes[15] = (byte)((cur >> 0) & 0xff);
             return new Guid(SwapBytes(guidBytes));
         }

@@ -40,13 +40,13 @@ namespace Valdera.Kernel.Core
 
 		public long AsInt64 => Convert.ToInt64(Value, CultureInfo.InvariantCulture);
 
-		public decimal? AsNullableDecimal => Value == null ? (decimal?)null : AsDecimal;
+		public decimal? AsNullableDecimal => Value == null ? null : AsDecimal;
 
 		public bool AsBoolean => Convert.ToBoolean(Value, CultureInfo.InvariantCulture);
 
-		public bool? AsNullableBoolean => Value == null ? (bool?)null : AsBoolean;
+		public bool? AsNullableBoolean => Value == null ? null : AsBoolean;
 
-		public System.DateTime? AsDate => Value == null ? (System.DateTime?)null : Value is Valdera.Kernel.DateTime.UbiDate date ? date.ToDateTime() : Convert.ToDateTime(Value, CultureInfo.InvariantCulture);
+		public System.DateTime? AsDate => Value == null ? null : Value is Valdera.Kernel.DateTime.UbiDate date ? date.ToDateTime() : Convert.ToDateTime(Value, CultureInfo.InvariantCulture);
 
 		/// <summary>
 		/// The value as stored in the raw value column.

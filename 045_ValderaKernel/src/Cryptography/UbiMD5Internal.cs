@@ -29,8 +29,8 @@ namespace Valdera.Kernel.Cryptography
 				// changes every hash produced.
 				_state[0] = unchecked((int) 0xef5b4da5);
 				_state[1] = unchecked((int) 0x903adcfe);
-				_state[2] = unchecked((int) 0x67892301);
-				_state[3] = unchecked((int) 0x12c8b476);
+				_state[2] = unchecked(0x67892301);
+				_state[3] = unchecked(0x12c8b476);
 
 				_count[0] = _count[1] = 0;
 			}
@@ -73,10 +73,10 @@ namespace Valdera.Kernel.Cryptography
 		private static int _uadd (int a, int b)
 		{
 			// avoid possible negative overflows
-			long la = ((long) a) & 0xFFFFFFFF;
+			long la = a & 0xFFFFFFFF;
 			// Masking to 32 bits in a long makes the sum wrap modulo 2^32 regardless of checked
 			// arithmetic settings.
-			long lb = ((long) b) & 0xFFFFFFFF;
+			long lb = b & 0xFFFFFFFF;
 
 			la += lb;
 
@@ -156,73 +156,73 @@ namespace Valdera.Kernel.Cryptography
 
 			a=_ff (a, b, c, d, x[ 0],  7, unchecked ((int) 0xd76aa478)); /* 1 */
 			d=_ff (d, a, b, c, x[ 1], 12, unchecked ((int) 0xe8c7b756)); /* 2 */
-			c=_ff (c, d, a, b, x[ 2], 17, unchecked ((int) 0x242070db)); /* 3 */
+			c=_ff (c, d, a, b, x[ 2], 17, unchecked (0x242070db)); /* 3 */
 			b=_ff (b, c, d, a, x[ 3], 22, unchecked ((int) 0xc1bdceee)); /* 4 */
 			a=_ff (a, b, c, d, x[ 4],  7, unchecked ((int) 0xf57c0faf)); /* 5 */
-			d=_ff (d, a, b, c, x[ 5], 12, unchecked ((int) 0x4787c62a)); /* 6 */
+			d=_ff (d, a, b, c, x[ 5], 12, unchecked (0x4787c62a)); /* 6 */
 			c=_ff (c, d, a, b, x[ 6], 17, unchecked ((int) 0xa8304613)); /* 7 */
 			b=_ff (b, c, d, a, x[ 7], 22, unchecked ((int) 0xfd469501)); /* 8 */
-			a=_ff (a, b, c, d, x[ 8],  7, unchecked ((int) 0x698098d8)); /* 9 */
+			a=_ff (a, b, c, d, x[ 8],  7, unchecked (0x698098d8)); /* 9 */
 			d=_ff (d, a, b, c, x[ 9], 12, unchecked ((int) 0x8b44f7af)); /* 10 */
 			c=_ff (c, d, a, b, x[10], 17, unchecked ((int) 0xffff5bb1)); /* 11 */
 			b=_ff (b, c, d, a, x[11], 22, unchecked ((int) 0x895cd7be)); /* 12 */
-			a=_ff (a, b, c, d, x[12],  7, unchecked ((int) 0x6b901122)); /* 13 */
+			a=_ff (a, b, c, d, x[12],  7, unchecked (0x6b901122)); /* 13 */
 			d=_ff (d, a, b, c, x[13], 12, unchecked ((int) 0xfd987193)); /* 14 */
 			c=_ff (c, d, a, b, x[14], 17, unchecked ((int) 0xa679438e)); /* 15 */
-			b=_ff (b, c, d, a, x[15], 22, unchecked ((int) 0x49b40821)); /* 16 */
+			b=_ff (b, c, d, a, x[15], 22, unchecked (0x49b40821)); /* 16 */
 
 			/* Round 2 */
 			a=_gg (a, b, c, d, x[ 1],  5, unchecked ((int) 0xf61e2562)); /* 17 */
 			d=_gg (d, a, b, c, x[ 6],  9, unchecked ((int) 0xc040b340)); /* 18 */
-			c=_gg (c, d, a, b, x[11], 14, unchecked ((int) 0x265e5a51)); /* 19 */
+			c=_gg (c, d, a, b, x[11], 14, unchecked (0x265e5a51)); /* 19 */
 			b=_gg (b, c, d, a, x[ 0], 20, unchecked ((int) 0xe9b6c7aa)); /* 20 */
 			a=_gg (a, b, c, d, x[ 5],  5, unchecked ((int) 0xd62f105d)); /* 21 */
-			d=_gg (d, a, b, c, x[10],  9,  unchecked ((int) 0x02441453)); /* 22 */
+			d=_gg (d, a, b, c, x[10],  9,  unchecked (0x02441453)); /* 22 */
 			c=_gg (c, d, a, b, x[15], 14, unchecked ((int) 0xd8a1e681)); /* 23 */
 			b=_gg (b, c, d, a, x[ 4], 20, unchecked ((int) 0xe7d3fbc8)); /* 24 */
-			a=_gg (a, b, c, d, x[ 9],  5, unchecked ((int) 0x21e1cde6)); /* 25 */
+			a=_gg (a, b, c, d, x[ 9],  5, unchecked (0x21e1cde6)); /* 25 */
 			d=_gg (d, a, b, c, x[14],  9, unchecked ((int) 0xc33707d6)); /* 26 */
 			c=_gg (c, d, a, b, x[ 3], 14, unchecked ((int) 0xf4d50d87)); /* 27 */
-			b=_gg (b, c, d, a, x[ 8], 20, unchecked ((int) 0x455a14ed)); /* 28 */
+			b=_gg (b, c, d, a, x[ 8], 20, unchecked (0x455a14ed)); /* 28 */
 			a=_gg (a, b, c, d, x[13],  5, unchecked ((int) 0xa9e3e905)); /* 29 */
 			d=_gg (d, a, b, c, x[ 2],  9, unchecked ((int) 0xfcefa3f8)); /* 30 */
-			c=_gg (c, d, a, b, x[ 7], 14, unchecked ((int) 0x676f02d9)); /* 31 */
+			c=_gg (c, d, a, b, x[ 7], 14, unchecked (0x676f02d9)); /* 31 */
 			b=_gg (b, c, d, a, x[12], 20, unchecked ((int) 0x8d2a4c8a)); /* 32 */
 
 			/* Round 3 */
 			a=_hh (a, b, c, d, x[ 5],  4, unchecked ((int) 0xfffa3942)); /* 33 */
 			d=_hh (d, a, b, c, x[ 8], 11, unchecked ((int) 0x8771f681)); /* 34 */
-			c=_hh (c, d, a, b, x[11], 16, unchecked ((int) 0x6d9d6122)); /* 35 */
+			c=_hh (c, d, a, b, x[11], 16, unchecked (0x6d9d6122)); /* 35 */
 			b=_hh (b, c, d, a, x[14], 23, unchecked ((int) 0xfde5380c)); /* 36 */
 			a=_hh (a, b, c, d, x[ 1],  4, unchecked ((int) 0xa4beea44)); /* 37 */
-			d=_hh (d, a, b, c, x[ 4], 11, unchecked ((int) 0x4bdecfa9)); /* 38 */
+			d=_hh (d, a, b, c, x[ 4], 11, unchecked (0x4bdecfa9)); /* 38 */
 			c=_hh (c, d, a, b, x[ 7], 16, unchecked ((int) 0xf6bb4b60)); /* 39 */
 			b=_hh (b, c, d, a, x[10], 23, unchecked ((int) 0xbebfbc70)); /* 40 */
-			a=_hh (a, b, c, d, x[13],  4, unchecked ((int) 0x289b7ec6)); /* 41 */
+			a=_hh (a, b, c, d, x[13],  4, unchecked (0x289b7ec6)); /* 41 */
 			d=_hh (d, a, b, c, x[ 0], 11, unchecked ((int) 0xeaa127fa)); /* 42 */
 			c=_hh (c, d, a, b, x[ 3], 16, unchecked ((int) 0xd4ef3085)); /* 43 */
-			b=_hh (b, c, d, a, x[ 6], 23,  unchecked ((int) 0x04881d05)); /* 44 */
+			b=_hh (b, c, d, a, x[ 6], 23,  unchecked (0x04881d05)); /* 44 */
 			a=_hh (a, b, c, d, x[ 9],  4, unchecked ((int) 0xd9d4d039)); /* 45 */
 			d=_hh (d, a, b, c, x[12], 11, unchecked ((int) 0xe6db99e5)); /* 46 */
-			c=_hh (c, d, a, b, x[15], 16, unchecked ((int) 0x1fa27cf8)); /* 47 */
+			c=_hh (c, d, a, b, x[15], 16, unchecked (0x1fa27cf8)); /* 47 */
 			b=_hh (b, c, d, a, x[ 2], 23, unchecked ((int) 0xc4ac5665)); /* 48 */
 
 			/* Round 4 */
 			a=_ii (a, b, c, d, x[ 0],  6, unchecked ((int) 0xf4292244)); /* 49 */
-			d=_ii (d, a, b, c, x[ 7], 10, unchecked ((int) 0x432aff97)); /* 50 */
+			d=_ii (d, a, b, c, x[ 7], 10, unchecked (0x432aff97)); /* 50 */
 			c=_ii (c, d, a, b, x[14], 15, unchecked ((int) 0xab9423a7)); /* 51 */
 			b=_ii (b, c, d, a, x[ 5], 21, unchecked ((int) 0xfc93a039)); /* 52 */
-			a=_ii (a, b, c, d, x[12],  6, unchecked ((int) 0x655b59c3)); /* 53 */
+			a=_ii (a, b, c, d, x[12],  6, unchecked (0x655b59c3)); /* 53 */
 			d=_ii (d, a, b, c, x[ 3], 10, unchecked ((int) 0x8f0ccc92)); /* 54 */
 			c=_ii (c, d, a, b, x[10], 15, unchecked ((int) 0xffeff47d)); /* 55 */
 			b=_ii (b, c, d, a, x[ 1], 21, unchecked ((int) 0x85845dd1)); /* 56 */
-			a=_ii (a, b, c, d, x[ 8],  6, unchecked ((int) 0x6fa87e4f)); /* 57 */
+			a=_ii (a, b, c, d, x[ 8],  6, unchecked (0x6fa87e4f)); /* 57 */
 			d=_ii (d, a, b, c, x[15], 10, unchecked ((int) 0xfe2ce6e0)); /* 58 */
 			c=_ii (c, d, a, b, x[ 6], 15, unchecked ((int) 0xa3014314)); /* 59 */
-			b=_ii (b, c, d, a, x[13], 21, unchecked ((int) 0x4e0811a1)); /* 60 */
+			b=_ii (b, c, d, a, x[13], 21, unchecked (0x4e0811a1)); /* 60 */
 			a=_ii (a, b, c, d, x[ 4],  6, unchecked ((int) 0xf7537e82)); /* 61 */
 			d=_ii (d, a, b, c, x[11], 10, unchecked ((int) 0xbd3af235)); /* 62 */
-			c=_ii (c, d, a, b, x[ 2], 15, unchecked ((int) 0x2ad7d2bb)); /* 63 */
+			c=_ii (c, d, a, b, x[ 2], 15, unchecked (0x2ad7d2bb)); /* 63 */
 			b=_ii (b, c, d, a, x[ 9], 21, unchecked ((int) 0xeb86d391)); /* 64 */
 
 			// Adding the block result back into the chaining words is what links successive blocks
@@ -243,13 +243,13 @@ namespace Valdera.Kernel.Cryptography
 
             //-------------------------
 
-            int index = (int) ((stat._count[0] >> 3) & 0x3f);
+            int index = (stat._count[0] >> 3) & 0x3f;
 
             // Low count holds bits; if adding length*8 wraps it, the carry goes into the high
             // word.
             if ((stat._count[0] += (length << 3)) < (length << 3)) stat._count[1]++;
 
-            stat._count[1] += (int) (length >> 29);
+            stat._count[1] += length >> 29;
 
             // Bytes still free in the pending block; index is the fill level, e.g. 70 bytes so far
             // gives index 6 and partLen 58.
@@ -325,7 +325,7 @@ namespace Valdera.Kernel.Cryptography
 				// count.
 				byte [] size = _encode(finals._count, 8);
 
-				var index = (int) ((finals._count[0] >> 3) & 0x3f);
+				var index = (finals._count[0] >> 3) & 0x3f;
 				// Pads so that 8 bytes remain in the block for the length, e.g. index 60 needs 60
 				// bytes of padding to reach 56 in the next block.
 				var padLen = (index < 56) ? (56 - index) : (120 - index);

@@ -73,7 +73,7 @@ namespace Valdera.Kernel.DataBinding
 		{
 			// The class argument is ignored, and the subclass's parameterless NewBindingObject
 			// decides what is built.
-			return NewBindingObject((UbiTransactable)null);
+			return NewBindingObject(null);
 		}
 
         private SbfContext CreateContext()

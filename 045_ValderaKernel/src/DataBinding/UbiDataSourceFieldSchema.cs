@@ -266,9 +266,9 @@ namespace Valdera.Kernel.DataBinding {
                         UbiBaseObject baseObj = this._transactable as UbiBaseObject;
                         if (baseObj != null)
                         {
-                            if (_ubiProp.GetInstanceValue((UbiClassInstance)_transactable) != null
-                                && ((UbiVariant)_ubiProp.GetInstanceValue((UbiClassInstance)_transactable)).DomainDescriptor != null)
-                                return ((UbiVariant)_ubiProp.GetInstanceValue((UbiClassInstance)_transactable)).DomainDescriptor.DomainForRawValue.IsEditFormatNumeric;
+                            if (_ubiProp.GetInstanceValue(_transactable) != null
+                                && ((UbiVariant)_ubiProp.GetInstanceValue(_transactable)).DomainDescriptor != null)
+                                return ((UbiVariant)_ubiProp.GetInstanceValue(_transactable)).DomainDescriptor.DomainForRawValue.IsEditFormatNumeric;
                         }
                         else
                         {

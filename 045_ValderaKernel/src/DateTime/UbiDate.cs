@@ -586,7 +586,7 @@ namespace Valdera.Kernel.DateTime
 
 			public override object ToSqlValue(object val)
 			{
-				return val != null ? ((UbiDate)val).ToDateTime() : (object)null;
+				return val != null ? ((UbiDate)val).ToDateTime() : null;
 			}
 
 			public override object GetIndexNullValue(SbfSqlDialect dialect)
@@ -862,7 +862,7 @@ namespace Valdera.Kernel.DateTime
 
 		public static explicit operator System.DateTime? (UbiDate date)
 		{
-			return (date != null) ? (System.DateTime?)date.ToDateTime() : null;
+			return (date != null) ? date.ToDateTime() : null;
 		}
 
 		public static explicit operator UbiDate(System.DateTime? dt)

@@ -41,7 +41,7 @@ namespace Valdera.Kernel.DateTime
 			{
 				string ss = s.Substring (iend + 1);
 				// Seconds go through UbiInteger.Parse, so fractional seconds are not kept.
-				ts += (int)(UbiInteger.Parse (ss) * 1000);
+				ts += UbiInteger.Parse(ss) * 1000;
 			}
 
 			_millis = (int)ts;
@@ -88,7 +88,7 @@ namespace Valdera.Kernel.DateTime
 		{ get { return (int)(_millis / UbiDuration.MillisPerMinute) % 60; } }
 
 		public int Second
-		{ get { return (int)(_millis / 1000) % 60; } }
+		{ get { return _millis / 1000 % 60; } }
 
 		public int Millisecond
 		{
@@ -120,7 +120,7 @@ namespace Valdera.Kernel.DateTime
 		{
 			// The result falls on DateTime's minimum date, with the time taken from the
 			// milliseconds.
-			return (time==null) ? (System.DateTime?)null : new System.DateTime (time.Millis * 10000L);
+			return (time==null) ? null : new System.DateTime (time.Millis * 10000L);
 		}
 
 		public override bool Equals (object obj)

@@ -236,7 +236,7 @@ namespace Valdera.Kernel.DateTime
 
     public static System.DateTime? ToNullableDateTime(UbiTimestamp timestamp)
     {
-      return timestamp != null ? timestamp.ToDateTime() : (System.DateTime?)null;
+      return timestamp != null ? timestamp.ToDateTime() : null;
     }
 
     public static UbiTimestamp FromNullableDateTime(System.DateTime? date)
@@ -440,12 +440,12 @@ namespace Valdera.Kernel.DateTime
     public static bool operator ==(UbiTimestamp v1, System.DateTime? v2)
     {
       // A null DateTime? becomes a null timestamp before the comparison.
-      return (UbiValue)v1 == FromNullableDateTime(v2);
+      return v1 == FromNullableDateTime(v2);
     }
 
     public static bool operator !=(UbiTimestamp v1, System.DateTime? v2)
     {
-      return (UbiValue)v1 != FromNullableDateTime(v2);
+      return v1 != FromNullableDateTime(v2);
     }
 
     public static bool operator >=(UbiTimestamp v1, System.DateTime? v2)
@@ -472,7 +472,7 @@ namespace Valdera.Kernel.DateTime
 
     public static explicit operator System.DateTime?(UbiTimestamp ts)
     {
-      return ts != null ? ts.ToDateTime() : (System.DateTime?)null;
+      return ts != null ? ts.ToDateTime() : null;
     }
 
     public static explicit operator UbiTimestamp(System.DateTime? dt)

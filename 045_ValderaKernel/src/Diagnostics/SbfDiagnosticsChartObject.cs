@@ -52,7 +52,7 @@ namespace Valdera.Kernel.Diagnostics
 			{
 				// Walks the link rows in LinksToSbfDataGroup and returns the data-group end of
 				// each.
-				return (UbiList<SbfDiagnosticsDataGroupObject>)(UbiCollection)GetIndirectCollection(this.Model().LinksToSbfDataGroupProperty, false, null, null, null);
+				return (UbiList<SbfDiagnosticsDataGroupObject>)GetIndirectCollection(this.Model().LinksToSbfDataGroupProperty, false, null, null, null);
 			}
 		}
 

@@ -64,7 +64,7 @@ namespace Valdera.Kernel.Diagnostics
 		{
 			get
 			{
-				return (UbiList<SbfDiagnosticsChartObject>)(UbiCollection)GetIndirectCollection(this.Model().LinksToSbfChartProperty, true, null, null, null);
+				return (UbiList<SbfDiagnosticsChartObject>)GetIndirectCollection(this.Model().LinksToSbfChartProperty, true, null, null, null);
 			}
 		}
 

@@ -221,7 +221,7 @@ namespace Valdera.Kernel.Domains
 
                     EnumSqlTypeAttribute sqlTypeAttribute = _getSqlTypeAttribute();
 
-                    if (sqlTypeAttribute == (EnumSqlTypeAttribute)null)
+                    if (sqlTypeAttribute == null)
                         return null;
 
                     _resourceManagerHolder = sqlTypeAttribute.ResourceManagerHolder;
@@ -237,12 +237,12 @@ namespace Valdera.Kernel.Domains
                     _resourceManagerHasBeenSet = true;
 
                     Type rmHolder = _getResourceManagerHolder();
-                    if (rmHolder == (Type) null)
+                    if (rmHolder == null)
                         return null;
 
                     // Get the static ResourceManager property
                     PropertyInfo getRmProp = rmHolder.GetProperty("ResourceManager");
-                    if (getRmProp == (PropertyInfo) null)
+                    if (getRmProp == null)
                         return null;
 
                     // Evaluate it
@@ -415,11 +415,11 @@ namespace Valdera.Kernel.Domains
                 if (result == null)
                 {
                     Type rmHolder = _getResourceManagerHolder();
-                    if (rmHolder != (Type) null)
+                    if (rmHolder != null)
                     {
                         // Get the static property that matches the enum member
                         PropertyInfo getRmProp = rmHolder.GetProperty(_getNotNullableType().Name + memberName);
-                        if (getRmProp != (PropertyInfo) null)
+                        if (getRmProp != null)
                             result = getRmProp.GetValue(null, null) as string;
                     }
                 }
@@ -466,7 +466,7 @@ namespace Valdera.Kernel.Domains
             {
                 if (IsNullable)
                 {
-                    if (_notNullableType == (Type) null)
+                    if (_notNullableType == null)
                         _notNullableType = UbiType.GetNotNullableType(Type);
                     return _notNullableType;
                 }
@@ -508,7 +508,7 @@ namespace Valdera.Kernel.Domains
                 int stringLength = 0;
 
                 EnumSqlTypeAttribute attr =_getSqlTypeAttribute();
-                if (attr == (EnumSqlTypeAttribute)null)
+                if (attr == null)
                     sqlType = typeof (int);
                 else
                 {

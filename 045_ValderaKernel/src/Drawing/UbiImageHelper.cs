@@ -75,13 +75,13 @@ namespace Valdera.Kernel.Drawing
 
 				// Height follows the aspect ratio. Example: a 800x600 source with maxWidth 400
 				// gives a ratio of 2, so the height is 300.
-				newHeight = (int)System.Math.Round((double)newImage.Height / (double)((double)newImage.Width / (double)newWidth));
+				newHeight = (int)System.Math.Round(newImage.Height / (double)(newImage.Width / (double)newWidth));
 				// If the ratio-based height is too tall, width is recomputed from maxHeight, then
 				// height again from that width, so rounding keeps both values consistent.
 				if (newHeight > maxHeight)
 				{
-					newWidth = (int)System.Math.Round((double)newImage.Width / (double)((double)newImage.Height / (double)maxHeight));
-					newHeight = (int)System.Math.Round((double)newImage.Height / (double)((double)newImage.Width / (double)newWidth));
+					newWidth = (int)System.Math.Round(newImage.Width / (double)(newImage.Height / (double)maxHeight));
+					newHeight = (int)System.Math.Round(newImage.Height / (double)(newImage.Width / (double)newWidth));
 				}
 
 				System.Drawing.Image outBmp = new System.Drawing.Bitmap(newWidth, newHeight);
@@ -132,18 +132,18 @@ namespace Valdera.Kernel.Drawing
 				{
 					if (WidthActuel > HeightActuel)
 					{
-						ratio = (double)miniWidth / WidthActuel;
+						ratio = miniWidth / WidthActuel;
 						WidthActuel = miniWidth;
 						HeightActuel = HeightActuel * ratio;
 					}
 					else
 					{
-						ratio = (double)miniHeight / HeightActuel;
+						ratio = miniHeight / HeightActuel;
 						HeightActuel = miniHeight;
 						WidthActuel = WidthActuel * ratio;
 						if (WidthActuel > miniWidth)
 						{
-							ratio = (double)miniWidth / WidthActuel;
+							ratio = miniWidth / WidthActuel;
 							WidthActuel = miniWidth;
 							HeightActuel = HeightActuel * ratio;
 						}
@@ -153,7 +153,7 @@ namespace Valdera.Kernel.Drawing
 				{
 					// This branch can upscale. Example: a 100x50 source with height 200 becomes
 					// 400x200, which can exceed width.
-					ratio = (double)miniHeight / HeightActuel;
+					ratio = miniHeight / HeightActuel;
 					HeightActuel = miniHeight;
 					WidthActuel = WidthActuel * ratio;
 				}
@@ -231,13 +231,13 @@ namespace Valdera.Kernel.Drawing
 				{
 					// Example: a 600x900 source with width 300 gives a ratio of 2 and a height of
 					// 450.
-					float ratio = (float)image.Width / (float)width;
-					height = (int)((float)image.Height / ratio);
+					float ratio = image.Width / (float)width;
+					height = (int)(image.Height / ratio);
 				}
 				else
 				{
-					float ratio = (float)image.Height / (float)height;
-					width = (int)((float)image.Width / ratio);
+					float ratio = image.Height / (float)height;
+					width = (int)(image.Width / ratio);
 				}
 
 				System.Drawing.Image outBmp = new System.Drawing.Bitmap(width, height);

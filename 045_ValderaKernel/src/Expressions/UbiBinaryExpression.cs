@@ -112,7 +112,7 @@ namespace Valdera.Kernel.Expressions
 
 		/// <inheritdoc />
 		public override string Format(bool exact) {
-			return "(" + Arg1.Format(exact) + " " + ((object)Operator) + " " + Arg2.Format(exact) + ")";
+			return "(" + Arg1.Format(exact) + " " + Operator + " " + Arg2.Format(exact) + ")";
 		}
 
 		/// <summary>

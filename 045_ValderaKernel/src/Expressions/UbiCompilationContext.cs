@@ -30,7 +30,7 @@ namespace Valdera.Kernel.Expressions
 		/// </summary>
 		protected internal void AddError(string message) {
 			// The error is reported at LastValidPosition, the last position saved on this context.
-			AddError((Exception)null, message);
+			AddError(null, message);
 		}
 
 
@@ -44,7 +44,7 @@ namespace Valdera.Kernel.Expressions
 		/// Add a compilation error : this will stop the whole expression compilation
 		/// </summary>
 		protected internal void AddError(string message, UbiParsePosition position) {
-			AddError((Exception)null, message, position);
+			AddError(null, message, position);
 		}
 
 		/// <param ref="ex">

@@ -115,7 +115,7 @@ namespace Valdera.Kernel.Expressions
 			if (_extractFirstElementFromCollection)
 				context.QueryContext.SetMaxResultCount (1);
 			UbiCollection col = context.QueryContext.Query ();
-			return (_extractFirstElementFromCollection ? (object)col.FirstElement : (object)col);
+			return (_extractFirstElementFromCollection ? col.FirstElement : col);
 		}
 
 		public override UbiDomain Domain { get; }

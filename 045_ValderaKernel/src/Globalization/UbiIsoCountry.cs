@@ -406,7 +406,7 @@ namespace Valdera.Kernel.Globalization
         public static UbiArrayList GetEuroCountries(bool includeEuro) 
         {
             UbiIsoCountry[] c = _euroCountryList.ToArray();
-            UbiArrayList temp = new UbiArrayList((object[]) c, c.Length);
+            UbiArrayList temp = new UbiArrayList(c, c.Length);
             if (!includeEuro) 
             {
                 // Removes whatever sorts first in the raw list, which is not sorted by label at
@@ -420,7 +420,7 @@ namespace Valdera.Kernel.Globalization
         public static UbiArrayList GetAllCountries() 
         {
             UbiIsoCountry[] c = _countryList.ToArray();
-            UbiArrayList temp = new UbiArrayList( (object[]) c, c.Length);
+            UbiArrayList temp = new UbiArrayList(c, c.Length);
             temp.Sort();
             return temp;
          }

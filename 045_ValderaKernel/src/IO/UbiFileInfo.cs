@@ -214,13 +214,13 @@ namespace Valdera.Kernel.IO
 				// The numeric keys are the Title, Tags, Subject, Authors and PageCount values of
 				// PropertyInfoEnum.
 				if ((reader.Info.ContainsKey(titleKey)) && (!_properties.ContainsKey(21)))
-					_properties.Add(21, (string)reader.Info[titleKey]);
+					_properties.Add(21, reader.Info[titleKey]);
 				if ((reader.Info.ContainsKey(keywordKey)) && (!_properties.ContainsKey(18)))
-					_properties.Add(18, (string)reader.Info[keywordKey]);
+					_properties.Add(18, reader.Info[keywordKey]);
 				if ((reader.Info.ContainsKey(subjectKey)) && (!_properties.ContainsKey(22)))
-					_properties.Add(22, (string)reader.Info[subjectKey]);
+					_properties.Add(22, reader.Info[subjectKey]);
 				if ((reader.Info.ContainsKey(authorKey)) && (!_properties.ContainsKey(20)))
-					_properties.Add(20, (string)reader.Info[authorKey]);
+					_properties.Add(20, reader.Info[authorKey]);
 				if (!_properties.ContainsKey(148))
 					_properties.Add(148, reader.NumberOfPages.ToString());
 			}

@@ -482,7 +482,7 @@ namespace Valdera.Kernel.IO
 			public void Close() 
 			{
 				// Writes the same 0x00 end marker as WriteEndOfFile.
-				_writeByte((int)0x00);
+				_writeByte(0x00);
 				_os.Close();
 				_os = null;
 			}

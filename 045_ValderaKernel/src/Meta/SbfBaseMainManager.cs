@@ -402,7 +402,7 @@ namespace Valdera.Kernel.Meta
 
         public SbfQueryContext CreateQueryContext<InstanceType>() where InstanceType : UbiTransactable
         {
-            return ((SbfQueryContext)new SbfQueryContext(this)).SetMainFactory<InstanceType>();
+            return new SbfQueryContext(this).SetMainFactory<InstanceType>();
         }
 
         public int GetRowCount<InstanceType>() where InstanceType : UbiTransactable

@@ -577,7 +577,7 @@ namespace Valdera.Kernel.Meta
 				{
 					// The cast truncates toward zero. For example, 3000 MB at 30% gives 900 MB,
 					// and 1023 MB at 20% gives 204 MB.
-					memoryMb = (ulong)((double)memoryMb * percent / 100.0);
+					memoryMb = (ulong)(memoryMb * percent / 100.0);
 				}
 				// In a 32-bit process the target is capped at 1100 MB, whether it came from auto
 				// tiers or a configured percentage. An absolute size parsed from configuration

@@ -83,7 +83,7 @@ namespace Valdera.Kernel.Meta
         /// </summary>
         internal static SbfContext FromQueryContext(SbfQueryContext queryContext)
         {
-            SbfContext ctx = new SbfContext((UbiMainManager)queryContext.MainManager, null);
+            SbfContext ctx = new SbfContext(queryContext.MainManager, null);
             ctx._queryContext = queryContext;
             ctx._queryContextBorrowed = true;
 

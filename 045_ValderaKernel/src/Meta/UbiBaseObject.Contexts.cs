@@ -501,7 +501,7 @@ namespace Valdera.Kernel.Meta
         Factory viewDomain = (Factory)indirectionProperty.Domain;
         // For each link entity, the link entity is deleted before the object it points to through
         // the indirection property.
-        foreach (UbiBaseObject linkEntity in (UbiCollection)Instance.CollectionPropertyValue(collectionProperty))
+        foreach (UbiBaseObject linkEntity in Instance.CollectionPropertyValue(collectionProperty))
         {
           UbiBaseObject view = (UbiBaseObject)linkEntity.GetPropertyValue(indirectionProperty);
           linkEntity.Delete();
@@ -1026,7 +1026,7 @@ namespace Valdera.Kernel.Meta
         if (_primaryKeyValue == null)
         {
           Factory f = this.Factory;
-          _primaryKeyValue = f.PrimaryKey.GetObjectKey(context, (UbiKernelObject)this.Instance);
+          _primaryKeyValue = f.PrimaryKey.GetObjectKey(context, Instance);
         }
         return _primaryKeyValue;
       }

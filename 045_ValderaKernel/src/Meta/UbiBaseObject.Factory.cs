@@ -712,7 +712,7 @@ namespace Valdera.Kernel.Meta
 			/// <para>The collection is sorted on by the identity property (or properties).</para>
 			/// </summary>
 			public UbiCollection NewSortedCollection()
-				=> UbiCollection.ForDomain((UbiDomain)this, PrimaryKey.Expressions, 0);
+				=> UbiCollection.ForDomain(this, PrimaryKey.Expressions, 0);
 
 			/// <summary>
 			/// Chercher des instances de l'objet
@@ -721,8 +721,8 @@ namespace Valdera.Kernel.Meta
 			[Obsolete("use NewCollection() or NewSortedCollection instead")]
 			public override UbiCollection.Builder NewCollectionBuilder(bool sorted)
 				=> sorted
-					? new UbiCollection.Builder((UbiDomain)this, PrimaryKey.Expressions, 0)
-					: new UbiCollection.Builder((UbiDomain)this);
+					? new UbiCollection.Builder(this, PrimaryKey.Expressions, 0)
+					: new UbiCollection.Builder(this);
 
 			/// <summary>
 			/// Retourne les colonnes de la table
@@ -879,7 +879,7 @@ namespace Valdera.Kernel.Meta
 			{
 				if (StandsForValue)
 				{
-					var child = (XmlElement) UbiXml.SelectChildElement(elt, name);
+					var child = UbiXml.SelectChildElement(elt, name);
 					if(child == null) return null;
 					// For the abstract factory, the concrete type is taken from the name of the
 					// first child element under the property element.

@@ -80,7 +80,7 @@ namespace Valdera.Kernel.Meta
             //####################################################################
 
             protected Factory(string name, Type type)
-                : base((UbiBaseWorld)null, type, name)
+                : base(null, type, name)
             {
                 TableName = name;
                 _originalTableNames = new string[] { name };
@@ -1091,7 +1091,7 @@ namespace Valdera.Kernel.Meta
                 var obj = NewInstance(mainMng);
 
                 if (mainMng != null)
-                    obj.Init(cache, (UbiObjectBuilder)null);
+                    obj.Init(cache, null);
                 else
                     obj.Init(cache);
 

@@ -134,7 +134,7 @@ partial class UbiBaseObject
 		private void ExtractValuesFromRemoteKey( SbfRelay relay, UbiRemoteKey remoteKey )
 		{
 			// A null remote key leaves the proxy without key values.
-			if ( (UbiValue) remoteKey == (UbiValue) null )
+			if (remoteKey == null)
 			{
 				return;
 			}

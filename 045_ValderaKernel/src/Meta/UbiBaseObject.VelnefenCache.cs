@@ -233,7 +233,7 @@ partial class UbiBaseObject
 					&& ourException.ExtraData is UbiLockManager.ErrorInfo )
 				{
 					UbiLockManager.ErrorInfo lockInfo = (UbiLockManager.ErrorInfo) ourException.ExtraData;
-					if ( (UbiValue) lockInfo.Code == (UbiValue) UbiLockManager.ErrorCode.Conflict
+					if (lockInfo.Code == UbiLockManager.ErrorCode.Conflict
 						&& lockInfo.ConflictingObject != null )
 					{
 						errorContainer.AddError( lockInfo.ConflictingObject, "", ourException.Message );

@@ -235,7 +235,7 @@ namespace Valdera.Kernel.Meta
 		{
 			// A proxy needs a builder or a remote key unless its factory is a manager. Otherwise
 			// it would be an orphan with no way to load or save.
-			if (!GetFactory().IsManager && builder == null && ((UbiValue) remoteKey) == null)
+			if (!GetFactory().IsManager && builder == null && remoteKey == null)
 			{
 				throw new UbiException("Invalid attempt to create a proxy outside of builder: " + GetFactory().Name);
 			}

@@ -3538,7 +3538,7 @@ namespace Valdera.Kernel.Meta
             /// </summary>
             protected decimal GetUsedMemoryPercent(long usedMemory)
             { 
-                decimal right = ((decimal)usedMemory) / (decimal)SbfCacheConfigContainer.TargetMemorySize.ByteSize;
+                decimal right = usedMemory / (decimal)SbfCacheConfigContainer.TargetMemorySize.ByteSize;
                 decimal left  = 100M;
                 return left * right;
             }

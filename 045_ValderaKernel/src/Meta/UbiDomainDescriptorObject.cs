@@ -428,7 +428,7 @@ namespace Valdera.Kernel.Meta
         public bool Equals(IUbiDomainDescriptor domainDescriptor)
         {
             // Reference identity only; two descriptors with the same contents are not equal.
-            return (object)this == (object)domainDescriptor;
+            return this == domainDescriptor;
         }
 
         public string EditFormat(object val)

@@ -12,7 +12,7 @@ namespace Valdera.Kernel.Meta
     public sealed class UbiExportDictionaryEntryObject : UbiBaseObject, IUbiExportDictionaryEntry
     {
         private UbiExportDictionaryEntryObject(Factory factory, UbiMainManager mainMng)
-            : base((UbiBaseObject.Factory)factory, mainMng)
+            : base(factory, mainMng)
         {
         }
 

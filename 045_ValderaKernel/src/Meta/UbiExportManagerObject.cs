@@ -467,7 +467,7 @@ namespace Valdera.Kernel.Meta
                 {
                     if (!allowCreations)
                     {
-                        errors.AddInformation((UbiPropertyContainer) null, string.Empty,
+                        errors.AddInformation(null, string.Empty,
                             UbiMetaStrings.ExportManagerCreationsAreDisabled(actualTypeName, null));
                         return null;
                     }
@@ -490,7 +490,7 @@ namespace Valdera.Kernel.Meta
                     if (instanceToEdit == null)
                     {
                         instanceToEdit = factory.NewInstance(UbiMainManager);
-                        instanceToEdit.Init(cache, (UbiObjectBuilder) null);
+                        instanceToEdit.Init(cache, null);
                     }
 
                     importMode = ImportEditingMode.Create;

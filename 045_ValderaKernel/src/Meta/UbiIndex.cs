@@ -230,13 +230,13 @@ namespace Valdera.Kernel.Meta
 
         public object[] GetObjectKeyValues(SbfContext context, UbiBaseObject obj)
         {
-            return VelnefenGetObjectKeyValues(context, obj, (UbiProperty)null, null);
+            return VelnefenGetObjectKeyValues(context, obj, null, null);
         }
 
         internal object[] VelnefenGetObjectKeyValues(UbiTransactionScope scope, UbiBaseObject obj)
         {
             using var context = SbfContext.FromScope(scope);
-            return VelnefenGetObjectKeyValues(context, obj, (UbiProperty)null, null);
+            return VelnefenGetObjectKeyValues(context, obj, null, null);
         }
 
         internal object[] VelnefenGetObjectKeyValues(SbfContext context, UbiBaseObject velnefenInstance, UbiProperty propertyToForce, object valueToForce)
@@ -802,7 +802,7 @@ namespace Valdera.Kernel.Meta
                         ukey = (UbiRemoteKey)col.Values[0];
                     else
                         ukey = patchedKeysToAdd.Count > 0 ? patchedKeysToAdd[0] : null;
-                    return ukey == null ? null : (UbiBaseObject)mainManager.ProxyContext.Relay.GetProxy(ukey);
+                    return ukey == null ? null : mainManager.ProxyContext.Relay.GetProxy(ukey);
                 }
 
                 // Only the velnefen and proxy layers can resolve a single object. Azure is supported

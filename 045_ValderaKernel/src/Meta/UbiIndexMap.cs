@@ -466,7 +466,7 @@ namespace Valdera.Kernel.Meta
                 if (query.SqlWhereClauseWithParam != null 
                     && query.SqlWhereClauseWithParam.ContainsParameters)
                 {
-                    using (System.Data.IDbCommand command = (System.Data.IDbCommand) 
+                    using (System.Data.IDbCommand command =
                             query.SqlWhereClauseWithParam.CreateCommand(cnx, sqlQueryString))
                     {
                         cnx.QueryMarkersFromDatabase(_classMap.Cache, command, 
@@ -483,7 +483,7 @@ namespace Valdera.Kernel.Meta
             {
                 if (query.SqlWhereClauseWithParam != null)
                 {
-                    using (System.Data.IDbCommand command = (System.Data.IDbCommand) 
+                    using (System.Data.IDbCommand command =
                             query.SqlWhereClauseWithParam.CreateCommand(cnx, sqlQueryString))
                     {
                         cnx.Query(_classMap.Cache, command, resultCol, factory, propertiesToQuery);
@@ -2590,7 +2590,7 @@ namespace Valdera.Kernel.Meta
             {
                 // Example: 30 real objects in 100 scanned elements is 30%, below 60%, so the fetch
                 // is capped at QueryMinPageSize.
-                float ratio = ((float)(100 * totalCountFound)) / (float)iteratedCount;
+                float ratio = 100 * totalCountFound / (float)iteratedCount;
                 if (ratio < _percentResolvedMarkers)
                 {
                     // The query has not enough markers to continue querying markers

@@ -127,7 +127,7 @@ namespace Valdera.Kernel.Meta {
 
 			UbiBaseObject baseObject = (UbiBaseObject)val1;
 			
-			return (int)baseObject.GetFactory().CompareValues(val1, val2);
+			return baseObject.GetFactory().CompareValues(val1, val2);
 		}
 
 		public override string GetSqlTypeString(SbfSqlDialect dialect) {
@@ -294,7 +294,7 @@ namespace Valdera.Kernel.Meta {
 		/// IdentityProperties.
 		/// </summary>
 		public String FormatIdentity(object[] values) {
-			UbiProperty[] properties = (UbiProperty[])_identityProperties;
+			UbiProperty[] properties = _identityProperties;
 			if (properties.Length == 1) {
 				return FormatPropertyValue(properties[0], values[0]);
 			}

@@ -204,7 +204,7 @@ namespace Valdera.Kernel.Meta {
 				UbiLog.Exception (e);
 				if (errorContainer != null) {
 					errorContainer.GlobalMessage = UbiMetaStrings.ErrorEncounteredWhileDeletingObject (this);
-					errorContainer.AddError ((UbiPropertyContainer)this, "", Valdera.Kernel.Core.UbiException.GetFullMessage(e));
+					errorContainer.AddError (this, "", Valdera.Kernel.Core.UbiException.GetFullMessage(e));
 				}
 				return false;
 			}

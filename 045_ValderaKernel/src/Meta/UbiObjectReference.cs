@@ -56,7 +56,7 @@ namespace Valdera.Kernel.Meta {
 		internal bool IsValid {
 			get {
 				if (_sourceVelnefenContext.SupportsHistorization) {
-					if ((UbiValue) _historyValidityTime != _sourceVelnefenContext.Cache.HistoryValidityTime) {
+					if (_historyValidityTime != _sourceVelnefenContext.Cache.HistoryValidityTime) {
 						return false;
 					}
 				}

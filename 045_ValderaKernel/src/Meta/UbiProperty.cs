@@ -894,7 +894,7 @@ namespace Valdera.Kernel.Meta {
                     UbiProperty[] props = factory.Properties;
                     int tmpColIndex = colIndex;
                     for (int i = 0; i < props.Length; i++) {
-                        UbiProperty prop = (UbiProperty)props[i];
+                        UbiProperty prop = props[i];
                         object tmpVal = prop.GetInstanceValue((UbiClassInstance)val);
                         prop.PutSqlValue(dialect, tmpVal, preparedCommand, tmpColIndex);
                         // Nested multicolumn members may span several columns, so the parameter
@@ -945,7 +945,7 @@ namespace Valdera.Kernel.Meta {
                     UbiBaseObject result = (UbiBaseObject)factory.NewInstance();
                     int i = colIndex;
                     for (int k = 0; k < props.Length; k++) {
-                        UbiProperty prop = (UbiProperty)props[k];
+                        UbiProperty prop = props[k];
                         object val = prop.GetSqlValue(cache, dialect, rs, i);
                         // Advance by the member's column count so nested multicolumn members read
                         // from the right result-set positions, matching the order PutSqlValue

@@ -464,7 +464,7 @@ namespace Valdera.Kernel.Meta
 			}
 
 			protected Factory(string name, Type classType)
-				: base((UbiBaseWorld)null, classType, name)
+				: base(null, classType, name)
 			{
 				lock (_factories.SyncRoot)
 				{

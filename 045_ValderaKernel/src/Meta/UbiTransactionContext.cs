@@ -90,9 +90,9 @@ namespace Valdera.Kernel.Meta
             {
                 // Inside a scope the existing edit clone is looked up rather than created, so a
                 // null result falls back to the instance.
-                obj = (UbiBaseObject)(object)_builder.LookupEditClone(context, (UbiTransactable)velnefenInstance);
+                obj = (UbiBaseObject)(object)_builder.LookupEditClone(context, velnefenInstance);
             }
-            else if ((object)velnefenInstance.ObjectBuilder != _builder && !velnefenInstance.VelnefenContext.IsDirty)
+            else if (velnefenInstance.ObjectBuilder != _builder && !velnefenInstance.VelnefenContext.IsDirty)
             {
                 obj = (UbiBaseObject)(object)_builder.CloneForEdit(velnefenInstance);
             }

@@ -402,7 +402,7 @@ namespace Valdera.Kernel.Meta
                         originalInst = trInst;
                     }
 
-                    if (match((UbiTransactable)originalInst))
+                    if (match(originalInst))
                     {
                         instances.Add(originalInst);
                     }
@@ -415,7 +415,7 @@ namespace Valdera.Kernel.Meta
                 foreach (UbiRemoteKey remoteKey in proxyCtx.ModifiedObjects)
                 {
                     UbiProxyMappingContext.ObjectInfo info = proxyCtx.GetObjectInfo(remoteKey);
-                    if (info != null && info.Instance != null && match((UbiTransactable)info.Instance))
+                    if (info != null && info.Instance != null && match(info.Instance))
                     {
                         instances.Add(info.Instance);
                     }
@@ -782,10 +782,10 @@ namespace Valdera.Kernel.Meta
 
             public Serializable(SerializationInfo info, StreamingContext context)
             {
-                UbiCache cache = UbiCache.GetCacheByName((string)info.GetString("CacheId"));
+                UbiCache cache = UbiCache.GetCacheByName(info.GetString("CacheId"));
                 SbfBaseMainManager manager = (SbfBaseMainManager)cache.MainManager;
 
-                _scope = new UbiTransactionScope(manager, (bool)info.GetBoolean("Isolated"));
+                _scope = new UbiTransactionScope(manager, info.GetBoolean("Isolated"));
 
                 List<UbiBaseObject.Serializable> instAry = (List<UbiBaseObject.Serializable>)info.GetValue("Instances", typeof(List<UbiBaseObject.Serializable>));
                 foreach (UbiBaseObject.Serializable serializable in instAry)
@@ -817,7 +817,7 @@ namespace Valdera.Kernel.Meta
                     pos++;
                 }
 
-                info.AddValue("Instances", (object)instAry);
+                info.AddValue("Instances", instAry);
                 info.AddValue("ParentScope", scope.ParentScope);
             }
 

@@ -81,7 +81,7 @@ namespace Valdera.Kernel.Money
 			readonly UbiProperty	_formatPrecisionProperty;
 			UbiDecimal.Domain _decimalDomain;
 			public UbiAmountFactory(string name, Type type)
-				: this(name, type, (UbiDecimal.Domain)UbiDecimal.Domain.Make(20, 3))
+				: this(name, type, UbiDecimal.Domain.Make(20, 3))
 			{
 			}
 			protected UbiAmountFactory(string name, Type type, UbiDecimal.Domain decimalDomain)
@@ -973,7 +973,7 @@ namespace Valdera.Kernel.Money
 		/// <summary>
 		/// Represents a zero amount
 		/// </summary>
-		public static readonly UbiAmount Zero = new UbiAmount(0, (UbiCurrency)null, -1); 
+		public static readonly UbiAmount Zero = new UbiAmount(0, null, -1); 
 		#region UbiAmount Additions
 
 		/// <summary>

@@ -213,7 +213,7 @@ namespace Valdera.Kernel.Quantities {
         internal protected UbiPhysicalValue GenericConvertedTo(UbiUnit unit) {
             // Units are singletons, so an identity check is enough; the same instance comes back
             // without copying.
-            if ((object)unit == (object)_unit) return this;
+            if (unit == _unit) return this;
             // The value goes through base units first. For example, 2 MB to KB is 2 * 1048576 /
             // 1024 = 2048.
             return Make(unit, _decimalValue * _unit.Factor / unit.Factor, _formatPrecision);
@@ -311,7 +311,7 @@ namespace Valdera.Kernel.Quantities {
         public override bool Equals(object obj) {
             var physicalValue = obj as UbiPhysicalValue;
             return physicalValue != null && _decimalValue.Equals(physicalValue._decimalValue)
-                   && (object)_unit == (object)physicalValue._unit && GetType() == physicalValue.GetType();
+                   && _unit == physicalValue._unit && GetType() == physicalValue.GetType();
         }
         public override int GetHashCode() {
             return _decimalValue.GetHashCode() + _unit.Id;

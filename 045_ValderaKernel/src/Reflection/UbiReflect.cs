@@ -55,7 +55,7 @@ namespace Valdera.Kernel.Reflection
 
     private static object Out(object obj)
     {
-      return obj == _nullObj ? (object) null : obj;
+      return obj == _nullObj ? null : obj;
     }
 
     /// <summary>

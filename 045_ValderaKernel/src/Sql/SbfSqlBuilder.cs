@@ -2716,7 +2716,7 @@ namespace Valdera.Kernel.Sql
 
 			if (queryProperties == null)
 			{
-				queryProperties = (UbiProperty[])query.MainFactory.Properties;
+				queryProperties = query.MainFactory.Properties;
 			}
 			if (maxResultCount < 0)
 			{

@@ -393,7 +393,7 @@ namespace Valdera.Kernel.Sql
             {
                 foreach (ColumnSchema col in _columns)
                 {
-                    if ((object)col == (object)column)
+                    if (col == column)
                         return true;
                 }
                 return false;

@@ -102,7 +102,7 @@ namespace Valdera.Kernel.Sql
 		public override void PutBoolean(object val, IDbDataParameter parameter)
 		{
 			if (val == null) 
-				parameter.Value = (object)DBNull.Value;
+				parameter.Value = DBNull.Value;
 			else 
 				parameter.Value = val;
 		}
@@ -269,13 +269,13 @@ namespace Valdera.Kernel.Sql
 		{
 			if (guid == null) 
 			{
-				parameter.Value = (object)DBNull.Value;
+				parameter.Value = DBNull.Value;
 			}
 			else 
 			{     
 				// The value is converted by ToDbGuid here too, so parameters and SQL literals stay
 				// in the same encoding.
-				parameter.Value = (object) ToDbGuid((Guid) guid);
+				parameter.Value = ToDbGuid((Guid)guid);
 			}
 		}
 
@@ -404,9 +404,9 @@ namespace Valdera.Kernel.Sql
 		public override void PutString(String val, IDbDataParameter parameter) 
 		{
 			if (val == null) 
-				parameter.Value = (object)DBNull.Value;
+				parameter.Value = DBNull.Value;
 			else 
-				parameter.Value = (object)val;
+				parameter.Value = val;
 		}
 		
 		public override String GetRealTypeString(Type javaType) 
@@ -474,7 +474,7 @@ namespace Valdera.Kernel.Sql
 		
 		public override string FormatDate(UbiDate date) 
 		{
-			if (date == (UbiDate)null)
+			if (date == null)
 				return "NULL";
 			else 
 				return "'" + date.SqlFormat("-") + "'";
@@ -487,15 +487,15 @@ namespace Valdera.Kernel.Sql
 
 		public override void PutDate(UbiDate val, IDbDataParameter parameter) 
 		{
-			if (val == (UbiDate)null) 
-				parameter.Value = (object)DBNull.Value;
+			if (val == null) 
+				parameter.Value = DBNull.Value;
 			else
 				parameter.Value = val.ToDateTime();
 		}
 
 		public override string FormatDuration(UbiDuration duration)
 		{
-			if (duration == (UbiDuration)null) 
+			if (duration == null) 
 				return "NULL";
 			else
 				return "" + duration.Millis;
@@ -511,8 +511,8 @@ namespace Valdera.Kernel.Sql
 		
 		public override void PutDuration(UbiDuration val, IDbDataParameter parameter) 
 		{
-			if (val == (UbiDuration)null)
-				parameter.Value = (object)DBNull.Value;
+			if (val == null)
+				parameter.Value = DBNull.Value;
 			else 
 				parameter.Value = val.Millis;
 		}
@@ -550,9 +550,9 @@ namespace Valdera.Kernel.Sql
 		public override void PutBytes(byte[] val, IDbDataParameter parameter) 
 		{
 			if (val == null) 
-				parameter.Value = (object)DBNull.Value;
+				parameter.Value = DBNull.Value;
 			else 
-				parameter.Value = (object)val;
+				parameter.Value = val;
 		}
 		
 		public override bool NeedsTimestampGmtConversion 
@@ -614,7 +614,7 @@ namespace Valdera.Kernel.Sql
 		public override void PutTimestamp(UbiTimestamp val, IDbDataParameter parameter) 
 		{
 			if (val == (UbiTimestamp)null) 
-				parameter.Value = (object)DBNull.Value;
+				parameter.Value = DBNull.Value;
 			else
 				parameter.Value = val.ToDateTime(NeedsTimestampGmtConversion);
 		}
@@ -641,8 +641,8 @@ namespace Valdera.Kernel.Sql
 		
 		public override void PutTime(UbiTime time, IDbDataParameter parameter) 
 		{
-			if (time == (UbiTime)null) 
-				parameter.Value = (object)DBNull.Value;
+			if (time == null) 
+				parameter.Value = DBNull.Value;
 			else 
 				parameter.Value = time.ToTimeSpan().TotalMilliseconds;
 		}
@@ -671,9 +671,9 @@ namespace Valdera.Kernel.Sql
 		public override void PutXmlDocument(XmlDocument document, IDbDataParameter parameter) 
 		{
 			if (document == null) 
-				parameter.Value = (object)DBNull.Value;
+				parameter.Value = DBNull.Value;
 			else 
-				parameter.Value = (object) FormatXmlDocument(document, false);
+				parameter.Value = FormatXmlDocument(document, false);
 		}	
 		
 		public override String FormatXmlDocument(object document) 

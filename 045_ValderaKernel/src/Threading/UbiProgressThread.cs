@@ -99,7 +99,7 @@ namespace Valdera.Kernel.Threading
                 {
                     // The job already running under this name wins: nothing is replaced and false
                     // is returned.
-                    if ((((UbiProgressThreadStatus)_statusHash[threadName]).JobStatus) ==
+                    if ((_statusHash[threadName].JobStatus) ==
                     UbiProgressThreadStatus.JobStatusEnum.InProgress)
                     {
                         oneThreadIsInProgress = false;

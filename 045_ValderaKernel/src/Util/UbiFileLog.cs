@@ -18,7 +18,7 @@ namespace Valdera.Kernel.Util
         /// </summary>
         private readonly String _dirPrefix;
         private readonly String _fileName;
-        private UbiDate _today = (UbiDate)null;
+        private UbiDate _today = null;
         private TextWriter _wr = null;
         private FileStream _fs = null;
         private String _currentFilePath = null;
@@ -95,7 +95,7 @@ namespace Valdera.Kernel.Util
             String currentMonth = newToday.Format("yyyy-MM");
             // The month folder is created only on the first call or when the date changes, which
             // avoids touching the disk on every write.
-            if (_today == (UbiDate)null || !_today.Equals(newToday))
+            if (_today == null || !_today.Equals(newToday))
             {
                 Directory.CreateDirectory(_dirPrefix + currentMonth);
                 _today = newToday;

@@ -145,7 +145,7 @@ namespace Valdera {
                     internal UbiSequenceObject CreateObject(
                         UbiCache cache, SequenceContext context, long initialValue) {
                         UbiSequenceObject sequence = (UbiSequenceObject)
-                            NewInstance((UbiMainManager)cache.RootObject);
+                            NewInstance(cache.RootObject);
                         sequence.Init(cache, null);
                         sequence.Name = context.Name;
                         sequence.Value = initialValue;

@@ -476,7 +476,7 @@ namespace Valdera.Kernel.Meta.Linq {
         /// <param name="bFromContext">Initialize the query from current added operations determine in the UbiContext</param>
         /// <returns>The new SbfQueryContext</returns>
         protected SbfQueryContext CreateQueryContext(SbfQueryProvider provider, bool bFromContext) {
-            SbfQueryContext qctx = bFromContext ? SbfContext.FromMainManager((UbiMainManager)provider.MainManager).QueryContext : new SbfQueryContext((UbiMainManager)provider.MainManager);
+            SbfQueryContext qctx = bFromContext ? SbfContext.FromMainManager(provider.MainManager).QueryContext : new SbfQueryContext(provider.MainManager);
             qctx.SetMainFactory(provider.MainFactory);
             qctx.SetQueryTarget(provider.QueryTarget);
             qctx.SetUseAccentInsensitiveInFilter(provider.UseAccentInsensitiveInFilter);
@@ -571,7 +571,7 @@ namespace Valdera.Kernel.Meta.Linq {
                     if (ctx.RemainingExpression != null) {
                         //Special case
                         IEnumerable res = (IEnumerable)ctx.Result;
-                        IQueryable resultToQuery = ((IEnumerable)res).AsQueryable();
+                        IQueryable resultToQuery = res.AsQueryable();
                         //Create a new LinqExpress with the remainingExpression replaced by the solved expression
                         LinqReplaceExpression lre = new LinqReplaceExpression();
                         // Identity is compared by reference in LinqReplaceExpression, so only the

@@ -402,7 +402,7 @@ namespace Valdera.Kernel.Meta.Marker
 			UbiCollection builder = qry.MainFactory.NewCollection();
 			// The where clause is cloned because the parameterised statement is changed later in
 			// ResolveMarker.
-			qry.SetSqlWhereClause(requestInfos.SqlWhereClause == null ? null : (SbfSqlParametrizedStatement)requestInfos.SqlWhereClause.Clone());
+			qry.SetSqlWhereClause(requestInfos.SqlWhereClause == null ? null : requestInfos.SqlWhereClause.Clone());
 			qry.SetSqlOrderByClause(requestInfos.SqlOrderByClause);
 			// The factory is switched to this request's class, so with several requests each loads
 			// markers of its own class.
@@ -468,12 +468,12 @@ namespace Valdera.Kernel.Meta.Marker
 			UbiCollection newEltCollection;
 			query.SetMainFactory(rInfos.Factory);
 			query.SetSqlOrderByClause(rInfos.SqlOrderByClause);
-			query.SetSqlWhereClause(rInfos.SqlWhereClause == null ? null : (SbfSqlParametrizedStatement)rInfos.SqlWhereClause.Clone());
+			query.SetSqlWhereClause(rInfos.SqlWhereClause == null ? null : rInfos.SqlWhereClause.Clone());
 			int[] compareOps = new int[_properties.Length];
 
 			// Bit i of _sortBits set means descending on property i, so the predicate uses <=;
 			// otherwise >=. This selects rows from the marker's position onward in sort order.
-			for (int i = 0; i < compareOps.Length; i++) compareOps[i] = (_sortBits & ((int)1 << i))==0 ? UbiOperator.GreaterOrEqual : UbiOperator.LessOrEqual;
+			for (int i = 0; i < compareOps.Length; i++) compareOps[i] = (_sortBits & (1 << i))==0 ? UbiOperator.GreaterOrEqual : UbiOperator.LessOrEqual;
 
 			// Add the where clause that corresponds to the position (filtered by the _query.SqlWhereClause)
 			SbfSqlParametrizedStatement positionPredicate = UbiIndex.GetSqlPositionPredicate(_cache, query.SqlWhereClauseWithParam, _properties, _dialect, marker.Values, compareOps, rInfos.SqlTableAlias);

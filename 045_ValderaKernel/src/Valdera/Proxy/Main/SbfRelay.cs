@@ -783,7 +783,7 @@ namespace Valdera.Proxy.Main
 		{
             var factory = FindProxyFactory(keys.DomainName);
 			var remoteKeys = keys.Values;
-			var proxyCol = (UbiCollection) factory.NewCollection();
+			var proxyCol = factory.NewCollection();
 			keys.IssuedCollection = proxyCol;
 			for (int k = 0; k < count; k++)
             {
@@ -828,7 +828,7 @@ namespace Valdera.Proxy.Main
 		{
 			UbiDomain factory = ProxyWorld.FindDomainByRemoteName(remoteCol.DomainName);
 			var remoteKeys = remoteCol.Values;
-			var proxyCol = (UbiCollection) factory.NewCollection();
+			var proxyCol = factory.NewCollection();
 			remoteCol.IssuedCollection = proxyCol;
 			for (int i = 0; i < remoteKeys.Length; i++)
 			{
@@ -1292,7 +1292,7 @@ namespace Valdera.Proxy.Main
         public UbiTransactable GetIdentity(UbiIndex primaryKey, object[] values)
         {
             UbiCore.Assert(primaryKey.IsPrimaryKey);
-            return GetIdentity((UbiInterface)primaryKey.DeclaringClass, values);
+            return GetIdentity(primaryKey.DeclaringClass, values);
         }
 
         public UbiTransactable GetIdentity(UbiInterface interf, string key)
@@ -1428,7 +1428,7 @@ namespace Valdera.Proxy.Main
 				return DataLayerBoundRelay.NeedsRefresh(proxyInstance, forceRelation);
 			}
 
-			var context = (UbiBaseObject.ProxyContextClass) proxyInstance.ProxyContext;
+			var context = proxyInstance.ProxyContext;
 			if (context.MappingContext == null && context.ScopeToUse != null && context.IsNew)
 			{
 				return false;

@@ -79,7 +79,7 @@ namespace Valdera.Proxy.Main
         {
             UbiBaseObject.Factory factory = _relay.FindProxyFactory(interf.Name);
             UbiBaseObject instance = factory.NewInstance(_relay.UbiMainManager);
-            instance.Init(_relay, (UbiRemoteKey)null, Builder);
+            instance.Init(_relay, null, Builder);
             return instance;
         }
 
@@ -166,7 +166,7 @@ namespace Valdera.Proxy.Main
 
             UbiTransactionScope scope = UbiTransactionScope.GetScope(proxyClone.MainManager);
 
-            var objClone = (UbiBaseObject)proxyClone.GetFactory().NewInstance(this, proxyClone);
+            var objClone = proxyClone.GetFactory().NewInstance(this, proxyClone);
 
             // A fresh clone is UpToDate; it only joins the modified lists once Update, Delete or
             // AutoAddUpdate marks it.
@@ -355,12 +355,12 @@ namespace Valdera.Proxy.Main
             }
             catch (UbiException e)
             {
-                errorContainer.AddError((UbiPropertyContainer)(e.ExtraData as UbiBaseObject ?? PrimaryObject), (string)null, UbiException.GetFullMessage(e));
+                errorContainer.AddError(e.ExtraData as UbiBaseObject ?? PrimaryObject, (string)null, UbiException.GetFullMessage(e));
                 return null;
             }
             catch (Exception e)
             {
-                errorContainer.AddError((UbiPropertyContainer)PrimaryObject, (string)null, UbiException.GetFullMessage(e));
+                errorContainer.AddError(PrimaryObject, (string)null, UbiException.GetFullMessage(e));
                 return null;
             }
 
