@@ -55,7 +55,7 @@ namespace CalneLia.Kernel.Core
             {
                 if (type == -30008)
                 {
-                    return (int)0;
+                    return 0;
                 }
                 else
                 {

@@ -119,43 +119,43 @@ namespace CalneLia.Kernel.Core.CoalaType
             if (code == 0) return;
             if (code == ObjectConstantes.SMONEY)
             {
-                if ((double)Value == CoalaDouble.Nil) ws.NextPut_((int)'?');
+                if ((double)Value == CoalaDouble.Nil) ws.NextPut_('?');
                 else CoalaDouble.PrintMoneyOn_format_((double)Value, ws, formatMonnaie);
                 return;
             }
             if (SymbolsPoolUtilities.EstTypeDouble(code) && code != ObjectConstantes.SMONEY)
             {
-                if ((double)Value == CoalaDouble.Nil) ws.NextPut_((int)'?');
+                if ((double)Value == CoalaDouble.Nil) ws.NextPut_('?');
                 else ws.PrintReelOn_format_((double)Value, formatReel);
                 return;
             }
             if (code == ObjectConstantes.SINTEGER ||
                 code == ObjectConstantes.SFICHIERINDEX)
             {
-                if ((int)Value == int.MinValue) ws.NextPut_((int)'?');
+                if ((int)Value == int.MinValue) ws.NextPut_('?');
                  else ws.NextPutAll_(Value.ToString());
                  return;
             }
             if (code == ObjectConstantes.SDATETIME)
             {
-                if ((int)Value == int.MinValue) ws.NextPut_((int)'?');
+                if ((int)Value == int.MinValue) ws.NextPut_('?');
                 else ws.NextPutAll_(CoalaDateTime.PrintJourMoisAnnee((int)Value));
                 return;
             }
             if (code == ObjectConstantes.SDURATION)
             {
-                if ((int)Value == int.MinValue) ws.NextPut_((int)'?');
+                if ((int)Value == int.MinValue) ws.NextPut_('?');
                 else ws.NextPutAll_(CoalaDateTime.PrintHeureMinute((int)Value));
                 return;
             }
             if (code == ObjectConstantes.SOBJECT || code == ObjectConstantes.STEXT)
             {
-                if (Value == null) ws.NextPut_((int)'?');
+                if (Value == null) ws.NextPut_('?');
                 else  ws.NextPutAll_(Value.ToString());
                 return;
             }
             // Type codes not handled above print '?'.
-            ws.NextPut_((int)'?');
+            ws.NextPut_('?');
         }
         public object GetObjectKey()
         {
@@ -175,46 +175,46 @@ namespace CalneLia.Kernel.Core.CoalaType
             if (code == 0) return;
             if (code == ObjectConstantes.SMONEY)
             {
-                if ((double)Value == CoalaDouble.Nil) ws.NextPut_((int)'?');
+                if ((double)Value == CoalaDouble.Nil) ws.NextPut_('?');
                 else
                     CoalaDouble.DotPrintOn_((double)Value, ws);
                 return;
             }
             if (SymbolsPoolUtilities.EstTypeDouble(code) && code != ObjectConstantes.SMONEY)
             {
-                if ((double)Value == CoalaDouble.Nil) ws.NextPut_((int)'?');
+                if ((double)Value == CoalaDouble.Nil) ws.NextPut_('?');
                 else CoalaDouble.DotPrintOn_((double)Value, ws);
                 return;
             }
             if (code == ObjectConstantes.SINTEGER ||
                 code == ObjectConstantes.SFICHIERINDEX)
             {
-                if ((int)Value == int.MinValue) ws.NextPut_((int)'?');
+                if ((int)Value == int.MinValue) ws.NextPut_('?');
                  else ws.NextPutAll_(Value.ToString());
                  return;
             }
             if (code == ObjectConstantes.SDATETIME)
             {
-                if ((int)Value == int.MinValue) ws.NextPut_((int)'?');
+                if ((int)Value == int.MinValue) ws.NextPut_('?');
                 else ws.NextPutAll_(CoalaDateTime.PrintJourMoisAnnee((int)Value));
                 return;
             }
             if (code == ObjectConstantes.SDURATION)
             {
-                if ((int)Value == int.MinValue) ws.NextPut_((int)'?');
+                if ((int)Value == int.MinValue) ws.NextPut_('?');
                 else ws.NextPutAll_(CoalaDateTime.PrintHeureMinute((int)Value));
                 return;
             }
             if (code == ObjectConstantes.SOBJECT || code == ObjectConstantes.STEXT)
             {
                 if (Value == null) 
-                    ws.NextPut_((int)'?');
+                    ws.NextPut_('?');
                 else 
                     ws.NextPutAll_(Value.ToString().Replace("'", "''"));
                 
                  return;
             }
-            ws.NextPut_((int)'?');
+            ws.NextPut_('?');
         }
         /// <summary>
         /// Any value that is neither an int nor a double gives "O_IX", including null.

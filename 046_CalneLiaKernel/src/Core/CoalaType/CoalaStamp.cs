@@ -103,9 +103,9 @@ public sealed class CoalaStamp : Coala
 				// The terminator search starts at the keyword, so it finds the terminator that
 				// closes this mark. A keyword with no terminator counts as absent.
 				int endPos = CoalaString.IndexOfSubCollection_startingAt_(aString, _end, keywordPos);
-				mark = ((endPos != 0) ? CoalaCollection.Array((object)keywordPos, (object)endPos) : null);
+				mark = ((endPos != 0) ? CoalaCollection.Array(keywordPos, endPos) : null);
 			}
-			marks.Add((object)mark);
+			marks.Add(mark);
 		}
 		return marks;
 	}

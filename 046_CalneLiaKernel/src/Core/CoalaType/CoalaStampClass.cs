@@ -46,7 +46,7 @@ public sealed class CoalaStampClass : CoalaClass
 		// Order matters: position 1 is creation and position 2 is modification, which is how the
 		// stamp indexes them.
 		Litteral__Initialize_1 = new CoalaCollection();
-		Litteral__Initialize_1.Add((object)"Création : ");
-		Litteral__Initialize_1.Add((object)"Modification : ");
+		Litteral__Initialize_1.Add("Création : ");
+		Litteral__Initialize_1.Add("Modification : ");
 	}
 }

@@ -114,7 +114,7 @@ public abstract class CoalaStream : IDisposable
 					isDigit = CoalaString.IsDigit(c);
 					if (isDigit)
 					{
-						fraction = fraction * 10.0 + (double)digit;
+						fraction = fraction * 10.0 + digit;
 						divisor *= 10.0;
 					}
 				}

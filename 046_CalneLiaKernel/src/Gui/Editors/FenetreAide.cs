@@ -42,9 +42,9 @@ public sealed class FenetreAide : EditeurGOO, IFenetreAide
   public override void CloseNotifyFrom_(object aController)
   {
     if (this == EditeurGlobalContext.Aide)
-      EditeurGlobalContext.Aide = (FenetreAide) null;
+      EditeurGlobalContext.Aide = null;
     if (this == EditeurGlobalContext.FenetreMessage)
-      EditeurGlobalContext.FenetreMessage = (FenetreAide) null;
+      EditeurGlobalContext.FenetreMessage = null;
     base.CloseNotifyFrom_(aController);
   }
 
@@ -62,7 +62,7 @@ public sealed class FenetreAide : EditeurGOO, IFenetreAide
 
   public override void InitWidgets() => base.InitWidgets();
 
-  public override void CreateTopView() => this.Window = (MessagesForm) new CalneLia.Kernel.Gui.Forms.MessagesForm();
+  public override void CreateTopView() => this.Window = new CalneLia.Kernel.Gui.Forms.MessagesForm();
 
   public override CoalaAssociation McMenu()
   {
@@ -85,7 +85,7 @@ public sealed class FenetreAide : EditeurGOO, IFenetreAide
     return MakeAssociation_value_(aList, bList);
   }
 
-  public override object ObjetEdite() => (object) this.label;
+  public override object ObjetEdite() => label;
 
   public override void TopViewLabelOn_(CoalaWriteStream s)
   {
@@ -203,38 +203,38 @@ public sealed class FenetreAide : EditeurGOO, IFenetreAide
   {
     this.RichTextBox.Text = this.AideGetText();
     WContextMenu textBoxContextMenu = this.MessagesForm.RichTextBoxContextMenu;
-    textBoxContextMenu.AddMenuItem("Copier").Click += (EventHandler) ((s, e) => this.CopySelection());
+    textBoxContextMenu.AddMenuItem("Copier").Click += (s, e) => this.CopySelection();
     textBoxContextMenu.AddSeparator();
-    textBoxContextMenu.AddMenuItem("Effacer").Click += (EventHandler) ((s, e) => this.EffacerContenu());
+    textBoxContextMenu.AddMenuItem("Effacer").Click += (s, e) => this.EffacerContenu();
   }
 
   static FenetreAide()
   {
     FenetreAide.fenetreAideClass = new FenetreAideClass();
     CoalaCollection coalaCollection1 = new CoalaCollection();
-    coalaCollection1.Add((object) "Fichier");
-    coalaCollection1.Add((object) "Traitement");
-    coalaCollection1.Add((object) "Aide");
+    coalaCollection1.Add("Fichier");
+    coalaCollection1.Add("Traitement");
+    coalaCollection1.Add("Aide");
     FenetreAide.Litteral_McMenu_1 = coalaCollection1;
     CoalaCollection coalaCollection2 = new CoalaCollection();
-    coalaCollection2.Add((object) "menuFichier");
-    coalaCollection2.Add((object) "menuTraitements");
-    coalaCollection2.Add((object) "menuHelp");
+    coalaCollection2.Add("menuFichier");
+    coalaCollection2.Add("menuTraitements");
+    coalaCollection2.Add("menuHelp");
     FenetreAide.Litteral_McMenu_2 = coalaCollection2;
     CoalaCollection coalaCollection3 = new CoalaCollection();
-    coalaCollection3.Add((object) "Fichier");
-    coalaCollection3.Add((object) "Aide");
+    coalaCollection3.Add("Fichier");
+    coalaCollection3.Add("Aide");
     FenetreAide.Litteral_McMenu_3 = coalaCollection3;
     CoalaCollection coalaCollection4 = new CoalaCollection();
-    coalaCollection4.Add((object) "menuFichier");
-    coalaCollection4.Add((object) "menuHelp");
+    coalaCollection4.Add("menuFichier");
+    coalaCollection4.Add("menuHelp");
     FenetreAide.Litteral_McMenu_4 = coalaCollection4;
     // Update names this window handles; each maps to MajAide_depuis_ or MajMessage_depuis_.
     CoalaCollection coalaCollection5 = new CoalaCollection();
-    coalaCollection5.Add((object) "majAide:depuis:");
-    coalaCollection5.Add((object) "majMessage:depuis:");
+    coalaCollection5.Add("majAide:depuis:");
+    coalaCollection5.Add("majMessage:depuis:");
     FenetreAide.Litteral_HandledUpd_1 = coalaCollection5;
   }
 
-  public override CoalaClass ThisClass => (CoalaClass) FenetreAide.fenetreAideClass;
+  public override CoalaClass ThisClass => fenetreAideClass;
 }

@@ -9,5 +9,5 @@ public sealed class FenetreAideClass : EditeurGOOClass
   /// <summary>
   /// Each call makes a fresh window; nothing here reuses an open one.
   /// </summary>
-  public override object NewInstance() => (object) new FenetreAide();
+  public override object NewInstance() => new FenetreAide();
 }

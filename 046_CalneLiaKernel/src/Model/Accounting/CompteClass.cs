@@ -150,7 +150,7 @@ namespace CalneLia.Kernel.Model.Accounting {
             if (groupeDeClasses == null) {
                 return tiroir;
             }
-            tiroir = (Tiroir)tiroir.ConcatenerAvec_(groupeDeClasses.Variables);
+            tiroir = tiroir.ConcatenerAvec_(groupeDeClasses.Variables);
             // A fresh collection is used here, unlike the shared scratch collection in
             // _ClassePourNomClasseLigne_.
             CoalaCollection coalaCollection = new CoalaCollection();
@@ -159,7 +159,7 @@ namespace CalneLia.Kernel.Model.Accounting {
             for (int i = 0; i < count; i++) {
                 GroupeDeClasses groupeDeClasses2 =
                     coalaCollection[i] as GroupeDeClasses;
-                tiroir = (Tiroir)tiroir.ConcatenerAvec_(
+                tiroir = tiroir.ConcatenerAvec_(
                     groupeDeClasses2.Variables);
             }
             return tiroir;

@@ -314,7 +314,7 @@ namespace CalneLia.Kernel.Model.Common
 		public void FctReadFileFrom_on_(CoalaStream rs, CoalaStream ws)
 		{
 			CoalaFilename filename = new CoalaFilename(ReadFunctionArgs_(rs));
-			if ((object)filename != (object)lastFileName)
+			if (filename != lastFileName)
 			{
 				lastFileName = filename;
 				CoalaStream stream = filename._ReadStream();
@@ -524,7 +524,7 @@ namespace CalneLia.Kernel.Model.Common
 		{
 			EasyDoc docHandler = (EasyDoc)NewInstance();
 			docHandler.Format_(formatDirectory);
-			return (EasyDoc)(docHandler);
+			return docHandler;
 		}
 
 		public override object NewInstance()

@@ -16,7 +16,7 @@ namespace CalneLia.Kernel.Model.Common
                 Marshal.ThrowExceptionForHR(CLASS_E_NOAGGREGATION);
             }
 
-            if ((riid == new Guid((string)OleServer.guidInterface)) || (riid == new Guid("00000000-0000-0000-C000-000000000046")))
+            if ((riid == new Guid(OleServer.guidInterface)) || (riid == new Guid("00000000-0000-0000-C000-000000000046")))
             {
                 ppvObject = Marshal.GetComInterfaceForObject(new InterfaceImplementation(), typeof(IManagedInterface));
             }

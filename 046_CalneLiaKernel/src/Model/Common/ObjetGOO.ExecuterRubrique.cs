@@ -52,7 +52,7 @@ namespace CalneLia.Kernel.Model.Common
             if (InterpreteGOO.interpreteGOOClass._TheInterpreter() == null) {
                 InterpreteGOO vvtLocal1 = (InterpreteGOO) InterpreteGOO.interpreteGOOClass.NewInstance();
                 ContexteExecution vvtLocalContexteExecution2 = ContexteExecution.contexteExecutionClass._NextContext();
-                vvtLocalContexteExecution2.Objet = (ObjetGOO)this;
+                vvtLocalContexteExecution2.Objet = this;
                 vvtLocalContexteExecution2.DateCourante = CoalaDateTime.Aujourdhui();
                 tsResult = null!;
                 vvtLocal1.Interprete_in_resultatDans_on_(uneFormule , vvtLocalContexteExecution2 , out ValueStack.TypeVal isOutResult , tnFluxSortie);
@@ -79,7 +79,7 @@ namespace CalneLia.Kernel.Model.Common
             // saved and restored so nested rule calls see their own object once the inner call
             // ends.
             ObjetGOO vvFormerContext = ObjetGOO.ObjetExecute;
-            ObjetGOO.ObjetExecute = (ObjetGOO)this;
+            ObjetGOO.ObjetExecute = this;
             ValueStack.TypeVal vvtResultat = BasicCalculerRubrique_arguments_types_au_resultatDans_(rub , args , uneDate);
             ObjetGOO.ObjetExecute = vvFormerContext;
             // A -30008 result holding 0, or any value other than 1, yields false.
@@ -151,7 +151,7 @@ namespace CalneLia.Kernel.Model.Common
                     CoalaProfiler.coalaProfilerClass._TheProfiler().StartMethod_fromClass_(nomRub , virtuelle.ClassName());
                 InterpreteGOO.interpreteGOOClass._LastFunctionCalled_(nomRub);
                 ObjetGOO vvFormerContext = ObjetGOO.ObjetExecute;
-                ObjetGOO.ObjetExecute = (ObjetGOO)this;
+                ObjetGOO.ObjetExecute = this;
                 this.BasicCalculerRubrique_au_(virtuelle , uneDate);
                 ObjetGOO.ObjetExecute = vvFormerContext;
                 if (CoalaProfiler.coalaProfilerClass._IsEnabled())

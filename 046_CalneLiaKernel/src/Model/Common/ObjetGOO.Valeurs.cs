@@ -86,7 +86,7 @@ namespace CalneLia.Kernel.Model.Common
             foreach (Newtonsoft.Json.Linq.JProperty p in Newtonsoft.Json.Linq.JObject.Parse(texte).Properties())
             {
                 Newtonsoft.Json.Linq.JValue v = p.Value as Newtonsoft.Json.Linq.JValue;
-                objet.Valeurs[p.Name] = v == null ? p.Value.ToString() : v.Value is long l ? (object)(int)l : v.Value is bool b ? (object)(b ? 1 : 0) : v.Value;
+                objet.Valeurs[p.Name] = v == null ? p.Value.ToString() : v.Value is long l ? (int)l : v.Value is bool b ? b ? 1 : 0 : v.Value;
             }
             stack.PushObject(objet);
         }

@@ -757,11 +757,11 @@ set
             // Type -30007 is read as a string, -30022 and -30005 as int, and -30006 and -30021 as
             // double. The casts fail if the value's runtime type differs.
             if (type == -30007)
-                association = new CoalaAssociation((object)nomVar, (object)(string)valeur);
+                association = new CoalaAssociation(nomVar, (string)valeur);
             else if (type == -30022 || type == -30005)
-                association = new CoalaAssociation((object)nomVar, (object)(int)valeur);
+                association = new CoalaAssociation(nomVar, (int)valeur);
             else if (type == -30006 || type == -30021)
-                association = new CoalaAssociation((object)nomVar, (object)(double)valeur);
+                association = new CoalaAssociation(nomVar, (double)valeur);
             else
                 return null;
 

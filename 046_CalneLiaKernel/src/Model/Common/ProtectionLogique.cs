@@ -125,13 +125,13 @@ namespace CalneLia.Kernel.Model.Common
 
             for (int index = 1, limit = tmp1.Length; index <= limit; index++)
             {
-                int tmp7 = (int)tmp1[index - 1];
+                int tmp7 = tmp1[index - 1];
                 tmp3 = tmp3 + tmp7;
             }
 
             for (int index = 1, limit = tmp2.Length; index <= limit; index++)
             {
-                int tmp8 = (int)tmp2[index - 1];
+                int tmp8 = tmp2[index - 1];
                 tmp3 = tmp3 + tmp8;
             }
 
@@ -284,7 +284,7 @@ namespace CalneLia.Kernel.Model.Common
             CoalaReadStream tmp1 = CoalaString.ReadStreamOn(str);
             int tmp4 = this.ReadCodageFrom_(tmp1);
             int tmp3 = this.ReadCodageFrom_(tmp1);
-            heure = (int)(tmp4 / 4093);
+            heure = tmp4 / 4093;
             heure = MathHelper.Modulo(heure, 997);
             tmp3 = tmp3 ^ 477218589;
             tmp3 = tmp3 - heure * heure;

@@ -84,7 +84,7 @@ namespace CalneLia.Kernel.Model.Commun
         {
             get
             {
-                return datePeriode == 0 ? (DateTime?)null : CoalaDateTime.CoalaDate2Date(datePeriode);
+                return datePeriode == 0 ? null : CoalaDateTime.CoalaDate2Date(datePeriode);
             }
             set
             {

@@ -142,7 +142,7 @@ namespace CalneLia.Kernel.Model.Contact
 		{
 			// Reads false when the key is absent; a present non-boolean value throws on
 			// conversion.
-			get { return (bool)GetBooleanProperty(linkUpEnabledKeyName); }
+			get { return GetBooleanProperty(linkUpEnabledKeyName); }
 			set { SetProperty(linkUpEnabledKeyName, value); }
 		}
 

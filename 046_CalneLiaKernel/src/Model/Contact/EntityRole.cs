@@ -54,7 +54,7 @@ namespace CalneLia.Kernel.Model.Contact
 		public bool CloudConnectorServiceEnabled
 		{
 			// An absent key reads false; the cast only restates the bool type.
-			get { return (bool)GetBooleanProperty(cloudConnectorServiceEnabledKeyName); }
+			get { return GetBooleanProperty(cloudConnectorServiceEnabledKeyName); }
 			set { SetProperty(cloudConnectorServiceEnabledKeyName, value); }
 		}
 
@@ -68,7 +68,7 @@ namespace CalneLia.Kernel.Model.Contact
 		{
 			// Follows the same reading rule as CloudConnectorServiceEnabled: an absent key reads
 			// false.
-			get { return (bool)GetBooleanProperty(linkUpServiceEnabledKeyName); }
+			get { return GetBooleanProperty(linkUpServiceEnabledKeyName); }
 			set { SetProperty(linkUpServiceEnabledKeyName, value); }
 		}
 
@@ -94,7 +94,7 @@ namespace CalneLia.Kernel.Model.Contact
 		public int? IdEtablissementLinkUp
 		{
 			// An absent key reads null; a non-integer value throws on conversion.
-			get { return (int?)GetIntProperty(orgIdKeyName); }
+			get { return GetIntProperty(orgIdKeyName); }
 			// Setting null writes a JSON null token, which the getter reads back as null.
 			set { SetProperty(orgIdKeyName, value); }
 		}

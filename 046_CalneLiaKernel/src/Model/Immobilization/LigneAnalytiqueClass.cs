@@ -102,7 +102,7 @@ namespace CalneLia.Kernel.Model.Immobilization
             // Slot 1 must exist and hold null so that At_(1) reports "not built yet" on the first
             // call. Without this entry the lazy check in _VariablesSpecifiques has no slot to
             // read.
-            Litteral__VariablesSpecifiques_1.Add((object)null);
+            Litteral__VariablesSpecifiques_1.Add(null);
             Litteral__VariablesSpecifiques_2 = new CoalaCollection();
             // These symbols become the choice list of the "monnaie" variable, in this order: franc
             // first, euro second.

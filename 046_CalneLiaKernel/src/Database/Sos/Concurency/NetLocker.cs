@@ -453,7 +453,7 @@ namespace CalneLia.Kernel.Database.Sos.Concurency
 			if (aLocker != null && aLocker != string.Empty)
 				user = aLocker;
 			else
-				user = (string)RecorderSettings.field.GetValue(null) == null ? "anonymous" : (string)RecorderSettings.field.GetValue(null) as string;
+				user = (string)RecorderSettings.field.GetValue(null) == null ? "anonymous" : (string)RecorderSettings.field.GetValue(null);
 
 			aPath = aPath == null ? string.Empty : aPath;
 

@@ -297,7 +297,7 @@ namespace Sage.Expert.Kernel.Service.Http
                 return Message404();
             }
             List<GroupeDeClasses> donneAFabriquer = new List<GroupeDeClasses>();
-            for (GroupeDeClasses gr = groupe; gr is not null; gr = gr.SuperGroupe as GroupeDeClasses)
+            for (GroupeDeClasses gr = groupe; gr is not null; gr = gr.SuperGroupe)
             {
                 donneAFabriquer.Add(gr);
             }
@@ -372,7 +372,7 @@ namespace Sage.Expert.Kernel.Service.Http
             for (
                 GroupeDeClasses gr = groupe;
                 gr is not null;
-                gr = gr.SuperGroupe as GroupeDeClasses
+                gr = gr.SuperGroupe
                 )
             {
                 donneAFabriquer.Add(gr);

@@ -635,12 +635,12 @@ namespace Sage.Expert.Kernel.Service.Http
                 {
                     if (o is EtatDeComptabilite)
                     {
-                        if ((o as ObjetGOO)._Classe() != null )
+                        if (o._Classe() != null )
                         {
                             // The class checked for an "Imprimer" function is the first of
                             // Classes[0] and Classes[1] that is a Classe.
-                            if (((((o as ObjetGOO)._Classe().Classes[0]) as Classe) ??
-                                 (((o as ObjetGOO)._Classe().Classes[1]) as Classe)).
+                            if ((((o._Classe().Classes[0]) as Classe) ??
+                                 ((o._Classe().Classes[1]) as Classe)).
                                     FonctionDeNom_("Imprimer") != null)
                             {
                                 // A statement is listed only if it is PDF-capable. It must also be

@@ -458,8 +458,8 @@ namespace Sage.Expert.Kernel.Service.Http
 				}
 				else
 				{
-					int high = (int)c / 16;
-					int low = (int)c % 16;
+					int high = c / 16;
+					int low = c % 16;
 					stringBuilder.Append("%");
 					if (high < 10)
 					{
