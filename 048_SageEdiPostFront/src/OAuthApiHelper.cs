@@ -102,7 +102,7 @@ namespace Sage.EdiPostFront
 
         string IOAuthApiHelper.GetUrlConnectToEdiOnlineDsnWithFilter(int DsnFilter, string StartDate, string EndDate, string Siret)
         {
-            return GetUrlConnectToEdiOnlineDsnWithFilter((long)DsnFilter, StartDate, EndDate, Siret);
+            return GetUrlConnectToEdiOnlineDsnWithFilter(DsnFilter, StartDate, EndDate, Siret);
         }
 
         IClientUserInfos IOAuthApiHelper.GetClientUserInfos()
