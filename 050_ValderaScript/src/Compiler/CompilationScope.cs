@@ -26,7 +26,7 @@ namespace Valdera.Script.Compiler
         internal void AddDeclaration(string name, Expression exp)
         {
             if (_declarations.ContainsKey(name))
-                throw exp.CompilationException((CompilationContext)null, "duplicate name in scope: " + name);
+                throw exp.CompilationException(null, "duplicate name in scope: " + name);
             _declarations[name] = exp;
         }
         /// <summary>

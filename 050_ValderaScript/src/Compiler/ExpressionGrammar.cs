@@ -552,19 +552,19 @@ namespace Valdera.Script.Compiler
         CompileNode _compileTheQuantifier(CompilationContext context, ParseNode parseNode)
         {
             Expression source = CompileChild(context, parseNode, 0);
-            return new QuantifiedExpression(parseNode, source, Quantifier.The, (Expression)null);
+            return new QuantifiedExpression(parseNode, source, Quantifier.The, null);
         }
 
         CompileNode _compileEveryQuantifier(CompilationContext context, ParseNode parseNode)
         {
             Expression source = CompileChild(context, parseNode, 0);
-            return new QuantifiedExpression(parseNode, source, Quantifier.Every, (Expression)null);
+            return new QuantifiedExpression(parseNode, source, Quantifier.Every, null);
         }
 
         CompileNode _compileNoQuantifier(CompilationContext context, ParseNode parseNode)
         {
             Expression source = CompileChild(context, parseNode, 0);
-            return new QuantifiedExpression(parseNode, source, Quantifier.No, (Expression)null);
+            return new QuantifiedExpression(parseNode, source, Quantifier.No, null);
         }
 
         CompileNode _compileAtLeastQuantifier(CompilationContext context, ParseNode parseNode)
@@ -594,7 +594,7 @@ namespace Valdera.Script.Compiler
         CompileNode _compileQuantifiedConversion(CompilationContext context, ParseNode parseNode)
         {
             Expression source = CompileChild(context, parseNode, 0);
-            return new QuantifiedExpression(parseNode, source, Quantifier.None, (Expression)null);
+            return new QuantifiedExpression(parseNode, source, Quantifier.None, null);
         }
 
         CompileNode _compileSatisfyCondition(CompilationContext context, ParseNode parseNode)

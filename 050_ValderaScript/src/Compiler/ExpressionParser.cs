@@ -16,7 +16,7 @@ namespace Valdera.Script.Compiler
         {
             // A fresh context is built for every call, so nothing compiled by one parse is seen by
             // the next.
-            CompilationContext ctx = new CompilationContext((string)null);
+            CompilationContext ctx = new CompilationContext(null);
             var node = this._grammar.Parse(ctx, text);
             // Text that does not parse, or parses to a node without a signature, yields null
             // instead of throwing.

@@ -203,7 +203,7 @@ namespace Valdera.Script.Compiler
             if (type.IsEnum && from == typeof(long))
                 eval = val => val == null ? null : Enum.ToObject(type, val);
             else if (from.IsEnum && type == typeof(long))
-                eval = val => val == null ? null : (object)Convert.ToInt64(val, CultureInfo.InvariantCulture);
+                eval = val => val == null ? null : Convert.ToInt64(val, CultureInfo.InvariantCulture);
             else
             {
                 var op = new[] { from, type }.SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.Static))

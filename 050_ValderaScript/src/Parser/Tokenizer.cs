@@ -252,7 +252,7 @@ namespace Valdera.Script.Parser
             {
                 DateTime dt = DateTime.ParseExact(text, "t", _culture);
                 // With a date the literal holds a DateTime; alone it holds a TimeSpan.
-                _tokens.Add(new LiteralToken(this, i, j, date != null ? (DateTime?)date + dt.TimeOfDay : (object)dt.TimeOfDay));
+                _tokens.Add(new LiteralToken(this, i, j, date != null ? date + dt.TimeOfDay : dt.TimeOfDay));
                 return j;
             }
             catch (Exception ex)
