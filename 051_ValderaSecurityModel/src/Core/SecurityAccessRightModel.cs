@@ -53,19 +53,19 @@ namespace Valdera.Security.Model.Core
         protected SecurityAccessRightModel(UbiBaseWorld world, Type type, string name, string externalName)
             : base(world, type, name, externalName)
         {
-            IsBuiltInProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)this, "IsBuiltIn", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-            NameProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)this, "Name", Valdera.Kernel.Core.UbiString.Domain.Make(150, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, (Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum)0), (Valdera.Kernel.Meta.UbiProperty.Flags)129L);
+            IsBuiltInProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IsBuiltIn", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+            NameProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Name", Valdera.Kernel.Core.UbiString.Domain.Make(150, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0), (Valdera.Kernel.Meta.UbiProperty.Flags)129L);
             // The domain is derived from the UbiPermission type. SetIsResult is called on the new
             // instance, so it must come after the assignment.
-            PermissionProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)this, "Permission", Kernel.Meta.UbiDomain.ForType(typeof(Valdera.Kernel.Security.UbiPermission)), (Valdera.Kernel.Meta.UbiProperty.Flags)387L);
+            PermissionProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Permission", Kernel.Meta.UbiDomain.ForType(typeof(Valdera.Kernel.Security.UbiPermission)), (Valdera.Kernel.Meta.UbiProperty.Flags)387L);
             PermissionProperty.SetIsResult();
             // Both link collections are resolved from strings that use the link class's
             // ByAccessRight with this InstanceId and a wildcard second component. Renaming those
             // classes or members is not caught at compile time.
-            LinksToUsersProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)this, "LinksToUsers", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityUserToAccessRightLink.ByAccessRight(InstanceId,*)", (Valdera.Kernel.Meta.UbiProperty.Flags)4L);
-            LinksToRolesProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)this, "LinksToRoles", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityRoleToAccessRightLink.ByAccessRight(InstanceId,*)", (Valdera.Kernel.Meta.UbiProperty.Flags)4L);
+            LinksToUsersProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LinksToUsers", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityUserToAccessRightLink.ByAccessRight(InstanceId,*)", (Valdera.Kernel.Meta.UbiProperty.Flags)4L);
+            LinksToRolesProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LinksToRoles", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityRoleToAccessRightLink.ByAccessRight(InstanceId,*)", (Valdera.Kernel.Meta.UbiProperty.Flags)4L);
             // Ace passes no flags value, unlike the two link collections.
-            AceProperty = new Valdera.Kernel.Meta.UbiProperty((Valdera.Kernel.Meta.UbiClass)this, "Ace", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityAce.IdxByACR(InstanceId)");
+            AceProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Ace", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityAce.IdxByACR(InstanceId)");
             // Name is the secondary key, so NameProperty must exist before this call.
             MakeSecondaryKey(new Valdera.Kernel.Meta.UbiProperty[1] 
       { NameProperty }, true);

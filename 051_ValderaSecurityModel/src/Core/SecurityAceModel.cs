@@ -193,7 +193,7 @@ namespace Valdera.Security.Model.Core
       public override UbiCollection NewCollection(Object[] contents, UbiExpression[] sortExpressions, int sortBits, object[] restrictingValues, bool readOnly)
       {
          // This model is passed as the list's domain, so the contents are typed as SecurityAce.
-         return new UbiList<SecurityAce>((UbiDomain) this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+         return new UbiList<SecurityAce>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
       }
       
       /// <summary>

@@ -243,7 +243,7 @@ namespace Valdera.Security.Model.Core
       {
          // Passes this model as the domain of the list, so items in the collection are typed by
          // this meta object.
-         return new UbiList<SecurityUserToProfileLink>((UbiDomain) this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
+         return new UbiList<SecurityUserToProfileLink>(this, contents, sortExpressions, sortBits, restrictingValues, readOnly);
       }
       
       /// <summary>
