@@ -120,7 +120,7 @@ namespace DeclarationsSocialesAddin
             {
                 // The zero value of the enum, which is the same as default(TypeProfilEnum).
                 if (_parametrageProfilVariable == null)
-                    return (TypeProfilEnum)0;
+                    return TypeProfilEnum.Aucun;
                 return _parametrageProfilVariable.TypeProfil;
             }
         }

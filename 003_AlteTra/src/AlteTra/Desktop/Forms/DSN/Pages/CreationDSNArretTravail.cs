@@ -292,7 +292,7 @@ namespace AlteTra.Desktop.Forms.DSN.Pages
             // BindingSource
             // 
             this.BindingSource.AllowNew = true;
-            this.BindingSource.DataSourceProfile = (UbiBindingSource.DataSourceProfileEnum)1;
+            this.BindingSource.DataSourceProfile = UbiBindingSource.DataSourceProfileEnum.MainDataSource;
             this.BindingSource.DataSourceType = null;
             this.BindingSource.ParentContainer = this;
             // 
