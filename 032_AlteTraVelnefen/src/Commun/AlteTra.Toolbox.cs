@@ -176,7 +176,7 @@ namespace AlteTra.Velnefen.Commun
                     // and every later version reads S21.G00.20.008.
                     case "CodeDelegataireDeGestion_DS":
                     case "CodeDelegataireDeGestionDSN_DS":
-                        if (dsnCahierTechnique.VersionDSN == 0 || dsnCahierTechnique.VersionDSN == (AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier)1)
+                        if (dsnCahierTechnique.VersionDSN == 0 || dsnCahierTechnique.VersionDSN == AlteTra.CalculsDADSU.Main.DSN.VersionDSN_Cahier.P02V01)
                         {
                             sxxTable = dsnCahierTechnique.GetTableByNumero("S21.G00.70.003");
                             // This break leaves the switch, so the later lookup runs only for
