@@ -70,14 +70,14 @@ namespace AlteTra.Model.Bulletins {
             this.CodeCompteurProperty.SetIsResult();
             // Decimals use precision 10 and scale 2, so amounts hold up to 8 integer digits and 2
             // decimals, for example 12345678.99.
-            this.ValeurAcquiseSupplementaireProperty = new UbiProperty(this, "ValeurAcquiseSupplementaire", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
-            this.ValeurAcquiseProperty = new UbiProperty(this, "ValeurAcquise", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
+            this.ValeurAcquiseSupplementaireProperty = new UbiProperty(this, "ValeurAcquiseSupplementaire", UbiDecimal.Domain.Make(10, 2, false, null), (UbiProperty.Flags.Mandatory));
+            this.ValeurAcquiseProperty = new UbiProperty(this, "ValeurAcquise", UbiDecimal.Domain.Make(10, 2, false, null), (UbiProperty.Flags.Mandatory));
             // ValeurPrise takes flag value 3 instead of 1 like the other amounts, and is marked as
             // a result like the per-period arrays.
             this.ValeurPriseProperty = new UbiProperty(this, "ValeurPrise", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(3)));
             this.ValeurPriseProperty.SetIsResult();
-            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
-            this.IdCompteurProperty = new UbiProperty(this, "IdCompteur", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
+            this.IdCompteurProperty = new UbiProperty(this, "IdCompteur", UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
             // A per-period breakdown must fit in 100 characters once stored; a long array of
             // decimals can exceed that limit.
             this.ValeurPriseJoursPeriodeStockeeProperty = new UbiProperty(this, "ValeurPriseJoursPeriodeStockee", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric, false, true));
@@ -85,9 +85,9 @@ namespace AlteTra.Model.Bulletins {
             // order of the field declarations.
             this.ValeurPriseJoursPeriodeProperty = new UbiProperty(this, "ValeurPriseJoursPeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
             this.ValeurPriseJoursPeriodeProperty.SetIsResult();
-            this.ValeurPriseJoursProperty = new UbiProperty(this, "ValeurPriseJours", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
-            this.ValeurPriseHeuresProperty = new UbiProperty(this, "ValeurPriseHeures", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
-            this.ValeurPriseMontantProperty = new UbiProperty(this, "ValeurPriseMontant", UbiDecimal.Domain.Make(10, 2, false, null), ((UbiProperty.Flags)(1)));
+            this.ValeurPriseJoursProperty = new UbiProperty(this, "ValeurPriseJours", UbiDecimal.Domain.Make(10, 2, false, null), (UbiProperty.Flags.Mandatory));
+            this.ValeurPriseHeuresProperty = new UbiProperty(this, "ValeurPriseHeures", UbiDecimal.Domain.Make(10, 2, false, null), (UbiProperty.Flags.Mandatory));
+            this.ValeurPriseMontantProperty = new UbiProperty(this, "ValeurPriseMontant", UbiDecimal.Domain.Make(10, 2, false, null), (UbiProperty.Flags.Mandatory));
             this.ValeurPriseHeuresPeriodeStockeeProperty = new UbiProperty(this, "ValeurPriseHeuresPeriodeStockee", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric, false, true));
             this.ValeurPriseMontantPeriodeStockeeProperty = new UbiProperty(this, "ValeurPriseMontantPeriodeStockee", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Case, UbiString.Domain.CharConstraintEnum.AlphaNumeric, false, true));
             this.ValeurPriseHeuresPeriodeProperty = new UbiProperty(this, "ValeurPriseHeuresPeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
@@ -96,8 +96,8 @@ namespace AlteTra.Model.Bulletins {
             this.ValeurPriseMontantPeriodeProperty.SetIsResult();
             this.ValeurPrisePeriodeProperty = new UbiProperty(this, "ValeurPrisePeriode", UbiDomain.ForType(typeof(decimal[])), ((UbiProperty.Flags)(3)));
             this.ValeurPrisePeriodeProperty.SetIsResult();
-            this.CompteurProperty = new UbiProperty(this, "Compteur", new UbiDomainThunk("AlteTra.Model.PlanPaie.ICompteur"), "ICompteur.IdxPrimaryKey(IdCompteur)", ((UbiProperty.Flags)(256)));
-            this.BulletinProperty = new UbiProperty(this, "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(1)));
+            this.CompteurProperty = new UbiProperty(this, "Compteur", new UbiDomainThunk("AlteTra.Model.PlanPaie.ICompteur"), "ICompteur.IdxPrimaryKey(IdCompteur)", (UbiProperty.Flags.ReadOnly));
+            this.BulletinProperty = new UbiProperty(this, "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", (UbiProperty.Flags.Mandatory));
             this.IsEntity = true;
             this.HasCreateService = true;
             this.HasDeleteService = true;

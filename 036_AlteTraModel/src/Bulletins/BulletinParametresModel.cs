@@ -23,8 +23,8 @@ namespace AlteTra.Model.Bulletins
 
 		protected BulletinParametresModel (UbiBaseWorld world, Type type, System.String name) : base (world, type, name, "BulletinParametres")
 		{
-			IdBulletinProperty = new UbiProperty (this,/*parentClass*/"IdBulletin", UbiGuid.DefaultDomain, (UbiProperty.Flags) 1L);
-			EstExcluPASProperty = new UbiProperty (this,/*parentClass*/"EstExcluPAS", UbiBoolean.DefaultDomain, (UbiProperty.Flags) 1L);
+			IdBulletinProperty = new UbiProperty (this,/*parentClass*/"IdBulletin", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			EstExcluPASProperty = new UbiProperty (this,/*parentClass*/"EstExcluPAS", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Navigation to the owning payslip, resolved through IBulletin.IdxPrimaryKey using
 			// this entity's IdBulletin value; flags 0x101 differ from the plain stored columns,
 			// which use 1.

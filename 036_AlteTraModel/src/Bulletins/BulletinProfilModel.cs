@@ -31,7 +31,7 @@ namespace AlteTra.Model.Bulletins {
         
         protected BulletinProfilModel(UbiBaseWorld world, Type type, string name) : 
                 base(world, type, name, "BulletinProfil") {
-            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
             // Unlike the other payslip records, the link is typed to IBulletin through a domain
             // thunk, with flag value 257.
             this.BulletinProperty = new UbiProperty(this, "Bulletin", new UbiDomainThunk("AlteTra.Model.Bulletins.IBulletin"), "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(257)));

@@ -43,13 +43,13 @@ namespace AlteTra.Model.Bulletins {
             this.CodeTrancheProperty.SetIsResult();
             // Floor and ceiling use precision 20 and scale 5 under the DecimalMontant name, so
             // values reach 15 integer digits and 5 decimals, for example 123456789012345.12345.
-            this.PlancherProperty = new UbiProperty(this, "Plancher", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1)));
-            this.PlafondProperty = new UbiProperty(this, "Plafond", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1)));
-            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
-            this.IdTrancheProperty = new UbiProperty(this, "IdTranche", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.PlancherProperty = new UbiProperty(this, "Plancher", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            this.PlafondProperty = new UbiProperty(this, "Plafond", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
+            this.IdTrancheProperty = new UbiProperty(this, "IdTranche", UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
             // Resolved through the ITranche primary-key index using IdTranche.
-            this.TrancheProperty = new UbiProperty(this, "Tranche", new UbiDomainThunk("AlteTra.Model.PlanPaie.ITranche"), "ITranche.IdxPrimaryKey(IdTranche)", ((UbiProperty.Flags)(256)));
-            this.BulletinProperty = new UbiProperty(this, "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(1)));
+            this.TrancheProperty = new UbiProperty(this, "Tranche", new UbiDomainThunk("AlteTra.Model.PlanPaie.ITranche"), "ITranche.IdxPrimaryKey(IdTranche)", (UbiProperty.Flags.ReadOnly));
+            this.BulletinProperty = new UbiProperty(this, "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", (UbiProperty.Flags.Mandatory));
             this.IsEntity = true;
             this.HasCreateService = true;
             this.HasDeleteService = true;

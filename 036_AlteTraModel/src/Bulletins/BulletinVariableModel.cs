@@ -57,16 +57,16 @@ namespace AlteTra.Model.Bulletins {
             // Valeur is composed from ValeurStockee (raw value, at most 8000) and ValeurDomaine
             // (the domain descriptor), so the stored raw value is read back under the type
             // recorded on the same row.
-            this.ValeurProperty = new UbiProperty(this, "Valeur", UbiVariant.Domain.Make(this, this.ValeurStockeeProperty, this.ValeurDomaineProperty), ((UbiProperty.Flags)(2)));
+            this.ValeurProperty = new UbiProperty(this, "Valeur", UbiVariant.Domain.Make(this, this.ValeurStockeeProperty, this.ValeurDomaineProperty), (UbiProperty.Flags.Volatile));
             this.ValeurProperty.SetIsResult();
-            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
-            this.IdVariableProperty = new UbiProperty(this, "IdVariable", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.IdBulletinProperty = new UbiProperty(this, "IdBulletin", UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
+            this.IdVariableProperty = new UbiProperty(this, "IdVariable", UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
             this.DateDebutRattachementProperty = new UbiProperty(this, "DateDebutRattachement", UbiDate.DefaultDomain);
             this.DateFinRattachementProperty = new UbiProperty(this, "DateFinRattachement", UbiDate.DefaultDomain);
             // The link resolves through the IVariable primary-key index using IdVariable, so
             // changing IdVariable repoints the record to a different variable.
-            this.VariableProperty = new UbiProperty(this, "Variable", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", ((UbiProperty.Flags)(256)));
-            this.BulletinProperty = new UbiProperty(this, "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", ((UbiProperty.Flags)(1)));
+            this.VariableProperty = new UbiProperty(this, "Variable", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", (UbiProperty.Flags.ReadOnly));
+            this.BulletinProperty = new UbiProperty(this, "Bulletin", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletin)", (UbiProperty.Flags.Mandatory));
             this.IsEntity = true;
             this.HasCreateService = true;
             this.HasDeleteService = true;

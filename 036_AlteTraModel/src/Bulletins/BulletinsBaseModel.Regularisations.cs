@@ -151,7 +151,7 @@ namespace AlteTra.Model.Bulletins
     {
 
       // Initialize metadata:
-      this.IdBulletinCorrectifProperty = new UbiProperty(this, "IdBulletinCorrectif", UbiGuid.DefaultDomain, (UbiProperty.Flags)0x1);
+      this.IdBulletinCorrectifProperty = new UbiProperty(this, "IdBulletinCorrectif", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
       // This is the only id without a flag argument, and it gets the nullable Guid domain. A
       // correction line may therefore point at no faulty payslip line, and the matching navigation
       // property is also built without flags.
@@ -159,28 +159,28 @@ namespace AlteTra.Model.Bulletins
       // Base, salaried rate and employer rate share the named domains DecimalBase and DecimalTaux
       // with the Rnf, RnfIjss and TauxPas fields below. Changing a Make argument here changes only
       // this property, not the other users of the same domain name.
-      this.BaseProperty = new UbiProperty(this, "Base", UbiDecimal.Domain.Make(20,5,false,"DecimalBase"), (UbiProperty.Flags)0x1);
-      this.TauxSalarialProperty = new UbiProperty(this, "TauxSalarial", UbiDecimal.Domain.Make(10,5,false,"DecimalTaux"), (UbiProperty.Flags)0x1);
-      this.TauxPatronalProperty = new UbiProperty(this, "TauxPatronal", UbiDecimal.Domain.Make(10,5,false,"DecimalTaux"), (UbiProperty.Flags)0x1);
-      this.IdRegularisationProperty = new UbiProperty(this, "IdRegularisation", UbiGuid.DefaultDomain, (UbiProperty.Flags)0x1);
-      this.IdBulletinEnErreurProperty = new UbiProperty(this, "IdBulletinEnErreur", UbiGuid.DefaultDomain, (UbiProperty.Flags)0x1);
+      this.BaseProperty = new UbiProperty(this, "Base", UbiDecimal.Domain.Make(20,5,false,"DecimalBase"), UbiProperty.Flags.Mandatory);
+      this.TauxSalarialProperty = new UbiProperty(this, "TauxSalarial", UbiDecimal.Domain.Make(10,5,false,"DecimalTaux"), UbiProperty.Flags.Mandatory);
+      this.TauxPatronalProperty = new UbiProperty(this, "TauxPatronal", UbiDecimal.Domain.Make(10,5,false,"DecimalTaux"), UbiProperty.Flags.Mandatory);
+      this.IdRegularisationProperty = new UbiProperty(this, "IdRegularisation", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+      this.IdBulletinEnErreurProperty = new UbiProperty(this, "IdBulletinEnErreur", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
       // The two amounts use the DecimalMontant domain, not DecimalBase. Keep them apart from the
       // base so that amount and base can be stored with different settings.
-      this.ValeurSalarialeProperty = new UbiProperty(this, "ValeurSalariale", UbiDecimal.Domain.Make(20,5,false,"DecimalMontant"), (UbiProperty.Flags)0x1);
-      this.ValeurPatronaleProperty = new UbiProperty(this, "ValeurPatronale", UbiDecimal.Domain.Make(20,5,false,"DecimalMontant"), (UbiProperty.Flags)0x1);
+      this.ValeurSalarialeProperty = new UbiProperty(this, "ValeurSalariale", UbiDecimal.Domain.Make(20,5,false,"DecimalMontant"), UbiProperty.Flags.Mandatory);
+      this.ValeurPatronaleProperty = new UbiProperty(this, "ValeurPatronale", UbiDecimal.Domain.Make(20,5,false,"DecimalMontant"), UbiProperty.Flags.Mandatory);
       // From here on the overload also takes a second name ("Rnf", "RnfIjss", "TauxPas"), as the
       // header's bracketed names show. Keep that string equal to the property name unless the
       // mapping is meant to change.
-      this.RnfProperty = new UbiProperty(this, "Rnf", "Rnf", UbiDecimal.Domain.Make(20,5,false,"DecimalBase"), (UbiProperty.Flags)0x1);
-      this.RnfIjssProperty = new UbiProperty(this, "RnfIjss", "RnfIjss", UbiDecimal.Domain.Make(20,5,false,"DecimalBase"), (UbiProperty.Flags)0x1);
-      this.TauxPasProperty = new UbiProperty(this, "TauxPas", "TauxPas", UbiDecimal.Domain.Make(10,5,false,"DecimalTaux"), (UbiProperty.Flags)0x1);
+      this.RnfProperty = new UbiProperty(this, "Rnf", "Rnf", UbiDecimal.Domain.Make(20,5,false,"DecimalBase"), UbiProperty.Flags.Mandatory);
+      this.RnfIjssProperty = new UbiProperty(this, "RnfIjss", "RnfIjss", UbiDecimal.Domain.Make(20,5,false,"DecimalBase"), UbiProperty.Flags.Mandatory);
+      this.TauxPasProperty = new UbiProperty(this, "TauxPas", "TauxPas", UbiDecimal.Domain.Make(10,5,false,"DecimalTaux"), UbiProperty.Flags.Mandatory);
       // Navigation properties are resolved through the primary-key index of the target type, keyed
       // by the id property defined above. Renaming an id property means updating the expression
       // string here too, because the string is not checked at compile time.
-      this.BulletinEnErreurProperty = new UbiProperty(this, "BulletinEnErreur", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletinEnErreur)", (UbiProperty.Flags)0x1);
-      this.BulletinCorrectifProperty = new UbiProperty(this, "BulletinCorrectif", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletinCorrectif)", (UbiProperty.Flags)0x1);
+      this.BulletinEnErreurProperty = new UbiProperty(this, "BulletinEnErreur", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletinEnErreur)", UbiProperty.Flags.Mandatory);
+      this.BulletinCorrectifProperty = new UbiProperty(this, "BulletinCorrectif", UbiBaseObject.DefaultDomain, "IBulletin.IdxPrimaryKey(IdBulletinCorrectif)", UbiProperty.Flags.Mandatory);
       this.BulletinRubriqueEnErreurProperty = new UbiProperty(this, "BulletinRubriqueEnErreur", UbiBaseObject.DefaultDomain, "IBulletinRubrique.IdxPrimaryKey(IdBulletinRubriqueEnErreur)");
-      this.RegularisationProperty = new UbiProperty(this, "Regularisation", UbiBaseObject.DefaultDomain, "IRegularisation.IdxPrimaryKey(IdRegularisation)", (UbiProperty.Flags)0x1);
+      this.RegularisationProperty = new UbiProperty(this, "Regularisation", UbiBaseObject.DefaultDomain, "IRegularisation.IdxPrimaryKey(IdRegularisation)", UbiProperty.Flags.Mandatory);
       // One non-unique lookup index per foreign id, all built with the same argument pattern.
       // IdxRegularisation is the index the parent correction's BulletinRegularisations collection
       // resolves through ("IBulletinRegularisation.IdxRegularisation(InstanceId)"). Renaming or
@@ -371,12 +371,12 @@ namespace AlteTra.Model.Bulletins
       this.FinPeriodeRegularisationProperty = new UbiProperty(this, "FinPeriodeRegularisation", UbiDate.DefaultDomain, (UbiProperty.Flags)0x81);
       // The pay month uses MoisEnum from the pay-plan namespace, and the year is held on 16 bits.
       // A year outside the Int16 range cannot be stored.
-      this.MoisPaieProperty = new UbiProperty(this, "MoisPaie", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.MoisEnum),false), (UbiProperty.Flags)0x1);
-      this.AnneePaieProperty = new UbiProperty(this, "AnneePaie", UbiInteger.Int16Domain, (UbiProperty.Flags)0x1);
+      this.MoisPaieProperty = new UbiProperty(this, "MoisPaie", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.MoisEnum),false), UbiProperty.Flags.Mandatory);
+      this.AnneePaieProperty = new UbiProperty(this, "AnneePaie", UbiInteger.Int16Domain, UbiProperty.Flags.Mandatory);
       this.IdRubriqueProperty = new UbiProperty(this, "IdRubrique", UbiGuid.DefaultDomain, (UbiProperty.Flags)0x81);
       // The second name starts with a lower-case letter ("estRegularisationPas"), unlike the
       // property name. That is the spelling the header gives, so keep it as it stands.
-      this.EstRegularisationPasProperty = new UbiProperty(this, "EstRegularisationPas", "estRegularisationPas", UbiBoolean.DefaultDomain, (UbiProperty.Flags)0x1);
+      this.EstRegularisationPasProperty = new UbiProperty(this, "EstRegularisationPas", "estRegularisationPas", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
       // The domain is given as a thunk naming IRubrique by string, so this model does not need the
       // pay-plan type loaded when it is built. The header gives this link the Identity and
       // Aggregate attributes and the Cascade setting.
@@ -384,7 +384,7 @@ namespace AlteTra.Model.Bulletins
       // The lines are not held by this table. They are found by looking up the correction's own
       // InstanceId in BulletinRegularisation's IdxRegularisation index, so the index name and the
       // id property must stay in step with that model.
-      this.BulletinRegularisationsProperty = new UbiProperty(this, "BulletinRegularisations", UbiCollection.DefaultDomain, "IBulletinRegularisation.IdxRegularisation(InstanceId)", (UbiProperty.Flags)0x4);
+      this.BulletinRegularisationsProperty = new UbiProperty(this, "BulletinRegularisations", UbiCollection.DefaultDomain, "IBulletinRegularisation.IdxRegularisation(InstanceId)", UbiProperty.Flags.Vital);
       this.IdxRubriqueIndex = new UbiIndex(this, "IdxRubrique", new UbiProperty[1]{this.IdRubriqueProperty}, false, true, "", true);
 
       // Initialize property references:

@@ -95,7 +95,7 @@ namespace AlteTra.Model.DeclarationDSIJ
             this.FinProperty = new UbiProperty(this, "Fin", global::Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
             // Siret is capped at 14 printable characters, the length of a French SIRET.
             this.SiretProperty = new UbiProperty(this, "Siret", Valdera.Kernel.Core.UbiString.Domain.Make(14, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable, false, true));
-            this.IdDSIJProperty = new UbiProperty(this, "IdDSIJ", Valdera.Kernel.Core.UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1L)));
+            this.IdDSIJProperty = new UbiProperty(this, "IdDSIJ", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
             this.MaintienSalaireProperty = new UbiProperty(this, "MaintienSalaire", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable, false, true));
             // IBAN1 through IBAN7 each hold at most 4 characters, so seven chunks give up to 28
             // characters. IBAN8 holds 2 more.
@@ -110,10 +110,10 @@ namespace AlteTra.Model.DeclarationDSIJ
             // property right after its creation.
             this.IBANProperty = new UbiProperty(this, "IBAN", Valdera.Kernel.Core.UbiString.Domain.Make(34, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable, false, true), ((UbiProperty.Flags)(258L)));
             this.IBANProperty.SetIsResult();
-            this.IBAN8Property = new UbiProperty(this, "IBAN8", Valdera.Kernel.Core.UbiString.Domain.Make(2, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), ((UbiProperty.Flags)(1L)));
+            this.IBAN8Property = new UbiProperty(this, "IBAN8", Valdera.Kernel.Core.UbiString.Domain.Make(2, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), (UbiProperty.Flags.Mandatory));
             // IBANPaysChk holds up to 4 characters, enough for the country code plus the two check
             // digits.
-            this.IBANPaysChkProperty = new UbiProperty(this, "IBANPaysChk", Valdera.Kernel.Core.UbiString.Domain.Make(4, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), ((UbiProperty.Flags)(1L)));
+            this.IBANPaysChkProperty = new UbiProperty(this, "IBANPaysChk", Valdera.Kernel.Core.UbiString.Domain.Make(4, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), (UbiProperty.Flags.Mandatory));
             // DSIJ is resolved through IdDSIJ against the primary index of IDSIJ. The thunk defers
             // type lookup until IDSIJ is registered.
             this.DSIJProperty = new UbiProperty(this, "DSIJ", new UbiDomainThunk("AlteTra.Model.DeclarationDSIJ.IDSIJ"), "IDSIJ.IdxPrimaryKey(IdDSIJ)", ((UbiProperty.Flags)(257L)));

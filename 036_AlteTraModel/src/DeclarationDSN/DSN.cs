@@ -20,7 +20,7 @@ namespace AlteTra.Model.DeclarationDSN {
 			IdContactDeclarationProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdContactDeclaration", Valdera.Kernel.Core.UbiGuid.NullableDomain);
 			// Resolved through IContactDeclaration.IdxPrimaryKey using IdContactDeclaration.
 			// Because the Guid domain is nullable, the link may be empty.
-			ContactDeclarationProperty = new Valdera.Kernel.Meta.UbiProperty(this, "ContactDeclaration", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.Declarations.IContactDeclaration"), "IContactDeclaration.IdxPrimaryKey(IdContactDeclaration)", (Valdera.Kernel.Meta.UbiProperty.Flags)256L);
+			ContactDeclarationProperty = new Valdera.Kernel.Meta.UbiProperty(this, "ContactDeclaration", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.Declarations.IContactDeclaration"), "IContactDeclaration.IdxPrimaryKey(IdContactDeclaration)", Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly);
 			// Declares that the Guid refers to IPaieTransactable.InstanceId.
 			IdContactDeclarationProperty.PropertyReferences = new Valdera.Kernel.Meta.UbiPropertyThunk[] {new Valdera.Kernel.Meta.UbiPropertyThunk(WorldObject, "IPaieTransactable", "InstanceId")};
 			TableName = "AutreContactDeclare";
@@ -70,14 +70,14 @@ namespace AlteTra.Model.DeclarationDSN {
 
 
 		protected IdentifiantEnvoiModel (Valdera.Kernel.Meta.UbiBaseWorld world, System.Type type, string name) : base (world, type, name, "IdentifiantEnvoi") {
-			IdentifiantProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Identifiant", "Identifiant", Valdera.Kernel.Core.UbiString.Domain.Make(64, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			IdentifiantProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Identifiant", "Identifiant", Valdera.Kernel.Core.UbiString.Domain.Make(64, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
 			// Uses the default Guid domain, not the nullable one, so every send identifier must
 			// point to a DSN.
-			InstanceIdDSNProperty = new Valdera.Kernel.Meta.UbiProperty(this, "InstanceIdDSN", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			CreationStampProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CreationStamp", "CreationStamp", Valdera.Kernel.DateTime.UbiTimestamp.NotNullableDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			InstanceIdDSNProperty = new Valdera.Kernel.Meta.UbiProperty(this, "InstanceIdDSN", Valdera.Kernel.Core.UbiGuid.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
+			CreationStampProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CreationStamp", "CreationStamp", Valdera.Kernel.DateTime.UbiTimestamp.NotNullableDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
 			// The ancestor is resolved through IDSNAncetre.IdxPrimaryKey on InstanceIdDSN, so it
 			// stays valid only while that property keeps its name.
-			DSNAncetreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DSNAncetre", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "IDSNAncetre.IdxPrimaryKey(InstanceIdDSN)", (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			DSNAncetreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DSNAncetre", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "IDSNAncetre.IdxPrimaryKey(InstanceIdDSN)", Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
 			// The index is built on InstanceIdDSN only. Its boolean arguments are passed unchanged
 			// to UbiIndex.
 			IdxInstanceIdDSNAncetreIndex = new Valdera.Kernel.Meta.UbiIndex (this, "IdxInstanceIdDSNAncetre", new Valdera.Kernel.Meta.UbiProperty[] {InstanceIdDSNProperty}, false, true, "", true);

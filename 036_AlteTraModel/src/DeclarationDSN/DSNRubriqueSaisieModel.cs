@@ -49,7 +49,7 @@ namespace AlteTra.Model.DeclarationDSN {
 			ValeurStockeeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "ValeurStockee", Valdera.Kernel.Core.UbiVariant.RawValueDomain.Make(8000));
 			// Valeur combines the stored raw value with the domain descriptor. Both of those
 			// properties must already exist when this line runs, so this order has to stay.
-			ValeurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Valeur", Valdera.Kernel.Core.UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), (Valdera.Kernel.Meta.UbiProperty.Flags)2L);
+			ValeurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Valeur", Valdera.Kernel.Core.UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), Valdera.Kernel.Meta.UbiProperty.Flags.Volatile);
 			ValeurProperty.SetIsResult();
 			LibelleTableProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LibelleTable", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Equality, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)258L);
 			LibelleTableProperty.SetIsResult();

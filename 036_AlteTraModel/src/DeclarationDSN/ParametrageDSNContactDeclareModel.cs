@@ -21,7 +21,7 @@ namespace AlteTra.Model.DeclarationDSN {
 
 
 		protected ParametrageDSNContactDeclareModel (Valdera.Kernel.Meta.UbiBaseWorld world, System.Type type, string name) : base (world, type, name, "ParametrageDSNContactDeclare") {
-			PrendreEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "PrendreEmetteur", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			PrendreEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "PrendreEmetteur", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
 			IdAutreContactDeclareProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdAutreContactDeclare", Valdera.Kernel.Core.UbiGuid.NullableDomain);
 			// This UI flag is registered as a result property with flags 3, unlike
 			// PrendreEmetteur, which has flags 1 and no SetIsResult call.

@@ -26,7 +26,7 @@ namespace AlteTra.Model.DeclarationDSN {
 			IdAPEProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdAPE", Valdera.Kernel.Core.UbiGuid.NullableDomain);
 			// Resolved through IApe.IdxPrimaryKey using IdAPE. Because the Guid domain is
 			// nullable, a workplace may have no APE.
-			ApeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Ape", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.InfosGlobales.IApe"), "IApe.IdxPrimaryKey(IdAPE)", (Valdera.Kernel.Meta.UbiProperty.Flags)256L);
+			ApeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Ape", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.InfosGlobales.IApe"), "IApe.IdxPrimaryKey(IdAPE)", Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly);
 			// Declares that IdAPE refers to IPaieTransactable.InstanceId.
 			IdAPEProperty.PropertyReferences = new Valdera.Kernel.Meta.UbiPropertyThunk[] {new Valdera.Kernel.Meta.UbiPropertyThunk(WorldObject, "IPaieTransactable", "InstanceId")};
 			TableName = "SalarieContratTravailDSNLieuTravail";

@@ -42,12 +42,12 @@ namespace AlteTra.Model.DeclarationDUCS
 		{
 			// Code is limited to 40 alphanumeric characters and is the secondary key set further
 			// down.
-			this.CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Less, UbiString.Domain.CharConstraintEnum.AlphanumericString), (UbiProperty.Flags)1L);
+			this.CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Less, UbiString.Domain.CharConstraintEnum.AlphanumericString), UbiProperty.Flags.Mandatory);
 			this.LibelleProperty = new UbiProperty(this, "Libelle", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Less, UbiString.Domain.CharConstraintEnum.AlphanumericString, false, true));
-			this.IdSuffixeMontantProperty = new UbiProperty(this, "IdSuffixeMontant", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
-			this.IdSuffixeMontant2Property = new UbiProperty(this, "IdSuffixeMontant2", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
-			this.IdSuffixePourcentageCotisationProperty = new UbiProperty(this, "IdSuffixePourcentageCotisation", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
-			this.IdSuffixeQuantite2Property = new UbiProperty(this, "IdSuffixeQuantite2", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+			this.IdSuffixeMontantProperty = new UbiProperty(this, "IdSuffixeMontant", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.IdSuffixeMontant2Property = new UbiProperty(this, "IdSuffixeMontant2", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.IdSuffixePourcentageCotisationProperty = new UbiProperty(this, "IdSuffixePourcentageCotisation", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.IdSuffixeQuantite2Property = new UbiProperty(this, "IdSuffixeQuantite2", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Lists every ISuffixeFormatCodeDUCS whose secondary key starts with this format's
 			// InstanceId. That matches the IdFormatCodeDUCS-first key declared in
 			// SuffixeFormatCodeDUCSModel.

@@ -30,13 +30,13 @@ namespace AlteTra.Model.DeclarationDUCS
 		{
 			// Periodicite and ModePaiement take their values from C# enums. Changing an enum
 			// member changes the set of values these properties accept.
-			this.PeriodiciteProperty = new UbiProperty(this, "Periodicite", UbiCSharpEnum.Domain.MakeDomain(typeof(PeriodiciteDUCSEnum), false), (UbiProperty.Flags)1L);
+			this.PeriodiciteProperty = new UbiProperty(this, "Periodicite", UbiCSharpEnum.Domain.MakeDomain(typeof(PeriodiciteDUCSEnum), false), UbiProperty.Flags.Mandatory);
 			this.PeriodiciteProperty.SetIsResult();
-			this.ModePaiementProperty = new UbiProperty(this, "ModePaiement", UbiCSharpEnum.Domain.MakeDomain(typeof(ModePaiementDUCSEnum), false), (UbiProperty.Flags)1L);
+			this.ModePaiementProperty = new UbiProperty(this, "ModePaiement", UbiCSharpEnum.Domain.MakeDomain(typeof(ModePaiementDUCSEnum), false), UbiProperty.Flags.Mandatory);
 			this.ModePaiementProperty.SetIsResult();
-			this.IdOrganismeProperty = new UbiProperty(this, "IdOrganisme", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
-			this.NonDeclareProperty = new UbiProperty(this, "NonDeclare", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
-			this.InactifProperty = new UbiProperty(this, "Inactif", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
+			this.IdOrganismeProperty = new UbiProperty(this, "IdOrganisme", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.NonDeclareProperty = new UbiProperty(this, "NonDeclare", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.InactifProperty = new UbiProperty(this, "Inactif", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Resolves the linked IOrganisme by looking up IdOrganisme in that type's primary-key
 			// index. It must stay consistent with IdOrganismeProperty declared above.
 			this.OrganismeProperty = new UbiProperty(this, "Organisme", new UbiDomainThunk("AlteTra.Model.Dossier.IOrganisme"), "IOrganisme.IdxPrimaryKey(IdOrganisme)", (UbiProperty.Flags)257L);

@@ -43,14 +43,14 @@ namespace AlteTra.Model.DeclarationDUCS
 		/// </summary>
 		protected SuffixeDUCSModel(UbiBaseWorld world, Type type, string name, string externalName) : base(world, type, name, externalName)
 		{
-			this.TauxATProperty = new UbiProperty(this, "TauxAT", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
-			this.BaseProperty = new UbiProperty(this, "Base", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
-			this.BasePlafonneeProperty = new UbiProperty(this, "BasePlafonnee", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
-			this.BaseDeplafonneeProperty = new UbiProperty(this, "BaseDeplafonnee", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
-			this.MontantSalarialProperty = new UbiProperty(this, "MontantSalarial", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
-			this.MontantPatronalProperty = new UbiProperty(this, "MontantPatronal", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
-			this.MtsSalarialPatronalPlafonnesProperty = new UbiProperty(this, "MtsSalarialPatronalPlafonnes", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
-			this.MtsSalarialPatronalDeplafonnesProperty = new UbiProperty(this, "MtsSalarialPatronalDeplafonnes", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
+			this.TauxATProperty = new UbiProperty(this, "TauxAT", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.BaseProperty = new UbiProperty(this, "Base", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.BasePlafonneeProperty = new UbiProperty(this, "BasePlafonnee", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.BaseDeplafonneeProperty = new UbiProperty(this, "BaseDeplafonnee", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.MontantSalarialProperty = new UbiProperty(this, "MontantSalarial", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.MontantPatronalProperty = new UbiProperty(this, "MontantPatronal", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.MtsSalarialPatronalPlafonnesProperty = new UbiProperty(this, "MtsSalarialPatronalPlafonnes", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+			this.MtsSalarialPatronalDeplafonnesProperty = new UbiProperty(this, "MtsSalarialPatronalDeplafonnes", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Set after the flags so it overrides any table name the base constructor assigned.
 			// Derived constructors assign their own table name afterwards.
 			this.TableName = "SuffixeDUCS";

@@ -23,9 +23,9 @@ namespace AlteTra.Model.DeclarationDUCS
 
 		protected SuffixeFormatCodeDUCSModel(UbiBaseWorld world, Type type, string name) : base(world, type, name, "SuffixeFormatCodeDUCS")
 		{
-			this.IdFormatCodeDUCSProperty = new UbiProperty(this, "IdFormatCodeDUCS", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+			this.IdFormatCodeDUCSProperty = new UbiProperty(this, "IdFormatCodeDUCS", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Resolves the owning IFormatCodeDUCS through the IdFormatCodeDUCS value.
-			this.FormatCodeDUCSProperty = new UbiProperty(this, "FormatCodeDUCS", UbiBaseObject.DefaultDomain, "IFormatCodeDUCS.IdxPrimaryKey(IdFormatCodeDUCS)", (UbiProperty.Flags)1L);
+			this.FormatCodeDUCSProperty = new UbiProperty(this, "FormatCodeDUCS", UbiBaseObject.DefaultDomain, "IFormatCodeDUCS.IdxPrimaryKey(IdFormatCodeDUCS)", UbiProperty.Flags.Mandatory);
 		
 			// The key is IdFormatCodeDUCS followed by InstanceId, so one format can own several
 			// suffix rows. Keeping IdFormatCodeDUCS first is what lets FormatCodeDUCS query them

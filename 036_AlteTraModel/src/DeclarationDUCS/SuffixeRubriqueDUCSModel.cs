@@ -22,10 +22,10 @@ namespace AlteTra.Model.DeclarationDUCS
 
 		protected SuffixeRubriqueDUCSModel(UbiBaseWorld world, Type type, string name) : base(world, type, name, "SuffixeRubriqueDUCS")
 		{
-			this.IdRubriqueProperty = new UbiProperty(this, "IdRubrique", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+			this.IdRubriqueProperty = new UbiProperty(this, "IdRubrique", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// Resolves the IRubrique whose primary key equals IdRubrique. The lookup string names
 			// IdRubrique, so both must be renamed together.
-			this.RubriqueProperty = new UbiProperty(this, "Rubrique", new UbiDomainThunk("AlteTra.Model.PlanPaie.IRubrique"), "IRubrique.IdxPrimaryKey(IdRubrique)", (UbiProperty.Flags)256L);
+			this.RubriqueProperty = new UbiProperty(this, "Rubrique", new UbiDomainThunk("AlteTra.Model.PlanPaie.IRubrique"), "IRubrique.IdxPrimaryKey(IdRubrique)", UbiProperty.Flags.ReadOnly);
 		
 			// IdRubrique is a secondary key on its own. This allows at most one flag row per pay
 			// item, assuming the boolean marks the key as unique.

@@ -30,9 +30,9 @@ namespace AlteTra.Model.Declarations
 			 Type type,
 			 string name) : base(world, type, name, "AssociationCalculDonneeCumul")
 		{
-			this.IdCalculDonneeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdCalculDonnee", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			this.IdCumulProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdCumul", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			this.SensProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Sens", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.AjoutEnum), false), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			this.IdCalculDonneeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdCalculDonnee", Valdera.Kernel.Core.UbiGuid.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
+			this.IdCumulProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdCumul", Valdera.Kernel.Core.UbiGuid.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
+			this.SensProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Sens", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.AjoutEnum), false), Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
 			this.CumulProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Cumul", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.PlanPaie.ICumul"), "ICumul.IdxPrimaryKey(IdCumul)", (Valdera.Kernel.Meta.UbiProperty.Flags)257L);
 			this.CalculDonneeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CalculDonnee", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.Declarations.ICalculDonnee"), "ICalculDonnee.IdxPrimaryKey(IdCalculDonnee)", (Valdera.Kernel.Meta.UbiProperty.Flags)257L);
 			// Lookup by total, then figure. With no nature or unit column, a total can link to a

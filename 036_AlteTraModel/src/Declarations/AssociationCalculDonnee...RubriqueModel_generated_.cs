@@ -46,12 +46,12 @@ namespace AlteTra.Model.Declarations
 			 Type type,
 			 string name) : base(world, type, name, "AssociationCalculDonneeRubrique")
 		{
-			this.IdCalculDonneeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdCalculDonnee", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			this.IdRubriqueProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdRubrique", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			this.SensProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Sens", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.AjoutEnum), false), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			this.ElementProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Element", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.Declarations.TypeElementCalculDonneeEnum), false), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			this.IdCalculDonneeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdCalculDonnee", Valdera.Kernel.Core.UbiGuid.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
+			this.IdRubriqueProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdRubrique", Valdera.Kernel.Core.UbiGuid.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
+			this.SensProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Sens", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.AjoutEnum), false), Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
+			this.ElementProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Element", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.Declarations.TypeElementCalculDonneeEnum), false), Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
 			this.NatureProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Nature", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.DesactiveProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Desactive", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			this.DesactiveProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Desactive", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
 			this.UniteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Unite", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			this.NatureParentPaieProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NatureParentPaie", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			this.NatureParentSaisieProperty = (new Valdera.Kernel.Meta.UbiProperty(this, "NatureParentSaisie", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true)));
@@ -63,7 +63,7 @@ namespace AlteTra.Model.Declarations
 			// Unlike its neighbours this one carries flag 256 as well as being a result; the
 			// origin property that follows carries 257, that is this bit plus the 1 used by the
 			// key columns.
-			this.NatureParentDefautProperty = (new Valdera.Kernel.Meta.UbiProperty(this, "NatureParentDefaut", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)256L));
+			this.NatureParentDefautProperty = (new Valdera.Kernel.Meta.UbiProperty(this, "NatureParentDefaut", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly));
 			this.NatureParentDefautProperty.SetIsResult();
 			this.NatureParentOrigineProperty = (new Valdera.Kernel.Meta.UbiProperty(this, "NatureParentOrigine", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.Declarations.OrigineNatureParent), false), (Valdera.Kernel.Meta.UbiProperty.Flags)257L));
 			this.NatureParentOrigineProperty.SetIsResult();
@@ -71,7 +71,7 @@ namespace AlteTra.Model.Declarations
 			// validity start and end dates are declared without flag 1.
 			this.DateDebutValiditeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateDebutValidite", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
 			this.DateFinValiditeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateFinValidite", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
-			this.ZeroSignificatifProperty = new Valdera.Kernel.Meta.UbiProperty(this, "ZeroSignificatif", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			this.ZeroSignificatifProperty = new Valdera.Kernel.Meta.UbiProperty(this, "ZeroSignificatif", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
 			this.GroupePaieProperty = new Valdera.Kernel.Meta.UbiProperty(this, "GroupePaie", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			this.GroupeSaisieProperty = (new Valdera.Kernel.Meta.UbiProperty(this, "GroupeSaisie", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true)));
 			this.GroupeSaisieProperty.SetIsResult();

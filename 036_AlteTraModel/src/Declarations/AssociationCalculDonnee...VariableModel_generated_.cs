@@ -40,11 +40,11 @@ namespace AlteTra.Model.Declarations
 			 Type type,
 			 string name) : base(world, type, name, "AssociationCalculDonneeVariable")
 		{
-			this.IdCalculDonneeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdCalculDonnee", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			this.IdVariableProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdVariable", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-			this.SensProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Sens", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.AjoutEnum), false), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			this.IdCalculDonneeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdCalculDonnee", Valdera.Kernel.Core.UbiGuid.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
+			this.IdVariableProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdVariable", Valdera.Kernel.Core.UbiGuid.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
+			this.SensProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Sens", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.AjoutEnum), false), Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
 			this.NatureProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Nature", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-			this.DesactiveProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Desactive", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+			this.DesactiveProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Desactive", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
 			this.UniteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Unite", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
 			// Here the declaration order differs from the pay-item model, with NatureParent first,
 			// but the flags and result marking are the same.
@@ -56,7 +56,7 @@ namespace AlteTra.Model.Declarations
 			this.NatureParentSaisieProperty.SetIsResult();
 			// Carries flag 256 like its pay-item counterpart; the origin property that follows
 			// carries 257.
-			this.NatureParentDefautProperty = (new Valdera.Kernel.Meta.UbiProperty(this, "NatureParentDefaut", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), (Valdera.Kernel.Meta.UbiProperty.Flags)256L));
+			this.NatureParentDefautProperty = (new Valdera.Kernel.Meta.UbiProperty(this, "NatureParentDefaut", Valdera.Kernel.Core.UbiString.Domain.Make(40, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.None, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true), Valdera.Kernel.Meta.UbiProperty.Flags.ReadOnly));
 			this.NatureParentDefautProperty.SetIsResult();
 			this.NatureParentOrigineProperty = (new Valdera.Kernel.Meta.UbiProperty(this, "NatureParentOrigine", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.Declarations.OrigineNatureParent), false), (Valdera.Kernel.Meta.UbiProperty.Flags)257L));
 			this.NatureParentOrigineProperty.SetIsResult();

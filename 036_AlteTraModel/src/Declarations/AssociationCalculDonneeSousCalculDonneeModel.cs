@@ -31,15 +31,15 @@ namespace AlteTra.Model.Declarations
         protected AssociationCalculDonneeSousCalculDonneeModel(UbiBaseWorld world, Type type, string name)
             : base(world, type, name, "AssociationCalculDonneeSousCalculDonnee")
         {
-            IdCalculDonneeProperty = new UbiProperty(this, "IdCalculDonnee", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
-            IdSousCalculDonneeProperty = new UbiProperty(this, "IdSousCalculDonnee", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
-            SensProperty = new UbiProperty(this, "Sens", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.AjoutEnum), false), (UbiProperty.Flags)1L);
+            IdCalculDonneeProperty = new UbiProperty(this, "IdCalculDonnee", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            IdSousCalculDonneeProperty = new UbiProperty(this, "IdSousCalculDonnee", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            SensProperty = new UbiProperty(this, "Sens", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.PlanPaie.AjoutEnum), false), UbiProperty.Flags.Mandatory);
             NatureProperty = new UbiProperty(this, "Nature", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.None, UbiString.Domain.CharConstraintEnum.None, false, true));
             UniteProperty = new UbiProperty(this, "Unite", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.None, UbiString.Domain.CharConstraintEnum.None, false, true));
             NatureParentProperty = new UbiProperty(this, "NatureParent", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.None, UbiString.Domain.CharConstraintEnum.None, false, true));
             NatureParentPaieProperty = new UbiProperty(this, "NatureParentPaie", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.None, UbiString.Domain.CharConstraintEnum.None, false, true));
             NatureParentSaisieProperty = new UbiProperty(this, "NatureParentSaisie", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.None, UbiString.Domain.CharConstraintEnum.None, false, true));
-            NatureParentDefautProperty = new UbiProperty(this, "NatureParentDefaut", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.None, UbiString.Domain.CharConstraintEnum.None, false, true), (UbiProperty.Flags)256L);
+            NatureParentDefautProperty = new UbiProperty(this, "NatureParentDefaut", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.None, UbiString.Domain.CharConstraintEnum.None, false, true), UbiProperty.Flags.ReadOnly);
             NatureParentOrigineProperty = new UbiProperty(this, "NatureParentOrigine", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(OrigineNatureParent), false), (UbiProperty.Flags)257L);
             CalculDonneeProperty = new UbiProperty(this, "CalculDonnee", new UbiDomainThunk("AlteTra.Model.Declarations.ICalculDonnee"), "ICalculDonnee.IdxPrimaryKey(IdCalculDonnee)", (UbiProperty.Flags)257L);
             SousCalculDonneeProperty = new UbiProperty(this, "SousCalculDonnee", new UbiDomainThunk("AlteTra.Model.Declarations.ICalculDonnee"), "ICalculDonnee.IdxPrimaryKey(IdSousCalculDonnee)", (UbiProperty.Flags)257L);

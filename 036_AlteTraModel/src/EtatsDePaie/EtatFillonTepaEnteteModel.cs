@@ -82,24 +82,24 @@ namespace AlteTra.Model.EtatsDePaie
             // to that hook can rely on every property field being set. The cast flag value 1L is
             // repeated on most properties, so any change to it should be weighed against every
             // field that shares it.
-            DebutPeriodeProperty = new UbiProperty(this, "DebutPeriode", UbiDate.DefaultDomain, ((UbiProperty.Flags)(1L)));
-            FinPeriodeProperty = new UbiProperty(this, "FinPeriode", UbiDate.DefaultDomain, ((UbiProperty.Flags)(1L)));
+            DebutPeriodeProperty = new UbiProperty(this, "DebutPeriode", UbiDate.DefaultDomain, (UbiProperty.Flags.Mandatory));
+            FinPeriodeProperty = new UbiProperty(this, "FinPeriode", UbiDate.DefaultDomain, (UbiProperty.Flags.Mandatory));
             // CodeEtablissement is declared with no flag argument, unlike the two period dates and
             // InstanceId. It shares its string domain arguments with RaisonSocialeEtablissement,
             // except for the length of 40 rather than 100.
             CodeEtablissementProperty = new UbiProperty(this, "CodeEtablissement", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Min, UbiString.Domain.CharConstraintEnum.Ordinary, false, true));
             RaisonSocialeEtablissementProperty = new UbiProperty(this, "RaisonSocialeEtablissement", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Min, UbiString.Domain.CharConstraintEnum.Ordinary, false, true));
-            InstanceIdProperty = new UbiProperty(this, "InstanceId", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1L)));
+            InstanceIdProperty = new UbiProperty(this, "InstanceId", UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
             // The domain is built from the closed generic List of IEtatFillonTepaSalarie, so the
             // per-employee lines hang off this header through that exact type. Changing the
             // element interface here changes the type this property is registered with.
-            ListeDonneesSalarieProperty = new UbiProperty(this, "ListeDonneesSalarie", UbiDomain.ForType(typeof(System.Collections.Generic.List<IEtatFillonTepaSalarie>)), ((UbiProperty.Flags)(1L)));
+            ListeDonneesSalarieProperty = new UbiProperty(this, "ListeDonneesSalarie", UbiDomain.ForType(typeof(System.Collections.Generic.List<IEtatFillonTepaSalarie>)), (UbiProperty.Flags.Mandatory));
             // The three rate fields share the domain arguments (10, 5) and the "DecimalTaux" name,
             // the same as CoefficientFillon on the employee line. Keep them in step if one rate
             // format changes.
-            TxHsStructProperty = new UbiProperty(this, "TxHsStruct", UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux"), ((UbiProperty.Flags)(1L)));
-            TxHsStructSecondTxProperty = new UbiProperty(this, "TxHsStructSecondTx", UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux"), ((UbiProperty.Flags)(1L)));
-            TxhrsSupAutreProperty = new UbiProperty(this, "TxhrsSupAutre", UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux"), ((UbiProperty.Flags)(1L)));
+            TxHsStructProperty = new UbiProperty(this, "TxHsStruct", UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux"), (UbiProperty.Flags.Mandatory));
+            TxHsStructSecondTxProperty = new UbiProperty(this, "TxHsStructSecondTx", UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux"), (UbiProperty.Flags.Mandatory));
+            TxhrsSupAutreProperty = new UbiProperty(this, "TxhrsSupAutre", UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux"), (UbiProperty.Flags.Mandatory));
             // This call comes last so that it runs against a fully built model.
             this.ConstructorUserCode();
         }

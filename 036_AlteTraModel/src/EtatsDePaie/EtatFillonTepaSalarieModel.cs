@@ -197,53 +197,53 @@ namespace AlteTra.Model.EtatsDePaie
             // three-argument Make. Nom and Prenom use the five-argument form with false and true
             // and a length of 100. The 40-character length matches CodeEtablissement on the
             // header.
-            CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Min, UbiString.Domain.CharConstraintEnum.Ordinary), ((UbiProperty.Flags)(1L)));
+            CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Min, UbiString.Domain.CharConstraintEnum.Ordinary), (UbiProperty.Flags.Mandatory));
             NomProperty = new UbiProperty(this, "Nom", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Min, UbiString.Domain.CharConstraintEnum.Ordinary, false, true));
             PrenomProperty = new UbiProperty(this, "Prenom", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Min, UbiString.Domain.CharConstraintEnum.Ordinary, false, true));
             // The count fields NbHS, NbHSMensualisees, NbHSPonctuelles and NbHC use the domain
             // arguments (10, 2) with no domain name. Each paired Montant field uses (20, 5) with
             // "DecimalMontant".
-            NbHSProperty = new UbiProperty(this, "NbHS", UbiDecimal.Domain.Make(10, 2, false), ((UbiProperty.Flags)(1L)));
-            MontantHSProperty = new UbiProperty(this, "MontantHS", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            NbHSMensualiseesProperty = new UbiProperty(this, "NbHSMensualisees", UbiDecimal.Domain.Make(10, 2, false), ((UbiProperty.Flags)(1L)));
-            MontantHSMensualiseesProperty = new UbiProperty(this, "MontantHSMensualisees", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            NbHSPonctuellesProperty = new UbiProperty(this, "NbHSPonctuelles", UbiDecimal.Domain.Make(10, 2, false), ((UbiProperty.Flags)(1L)));
-            MontantHSPonctuellesProperty = new UbiProperty(this, "MontantHSPonctuelles", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            NbHCProperty = new UbiProperty(this, "NbHC", UbiDecimal.Domain.Make(10, 2, false), ((UbiProperty.Flags)(1L)));
-            MontantHCProperty = new UbiProperty(this, "MontantHC", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
+            NbHSProperty = new UbiProperty(this, "NbHS", UbiDecimal.Domain.Make(10, 2, false), (UbiProperty.Flags.Mandatory));
+            MontantHSProperty = new UbiProperty(this, "MontantHS", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            NbHSMensualiseesProperty = new UbiProperty(this, "NbHSMensualisees", UbiDecimal.Domain.Make(10, 2, false), (UbiProperty.Flags.Mandatory));
+            MontantHSMensualiseesProperty = new UbiProperty(this, "MontantHSMensualisees", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            NbHSPonctuellesProperty = new UbiProperty(this, "NbHSPonctuelles", UbiDecimal.Domain.Make(10, 2, false), (UbiProperty.Flags.Mandatory));
+            MontantHSPonctuellesProperty = new UbiProperty(this, "MontantHSPonctuelles", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            NbHCProperty = new UbiProperty(this, "NbHC", UbiDecimal.Domain.Make(10, 2, false), (UbiProperty.Flags.Mandatory));
+            MontantHCProperty = new UbiProperty(this, "MontantHC", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
             // CoefficientFillon uses the same (10, 5) "DecimalTaux" domain as the header's rate
             // fields. MontantFillon and Remuneration use the amount domain.
-            CoefficientFillonProperty = new UbiProperty(this, "CoefficientFillon", UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux"), ((UbiProperty.Flags)(1L)));
-            MontantFillonProperty = new UbiProperty(this, "MontantFillon", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            RemunerationProperty = new UbiProperty(this, "Remuneration", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
+            CoefficientFillonProperty = new UbiProperty(this, "CoefficientFillon", UbiDecimal.Domain.Make(10, 5, false, "DecimalTaux"), (UbiProperty.Flags.Mandatory));
+            MontantFillonProperty = new UbiProperty(this, "MontantFillon", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            RemunerationProperty = new UbiProperty(this, "Remuneration", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
             // From here on, the hour counts split by rate use the (20, 5) "DecimalMontant" domain,
             // not the (10, 2) domain of NbHS above. Examples are NbHS110 through NbHSAutre,
             // NbHC100, NbHCMajorees and NbJoursAuDelaForfait. A count such as NbHS110 therefore
             // takes the same format as an amount, so a formatting change to "DecimalMontant" also
             // reaches these counts.
-            NbHS110Property = new UbiProperty(this, "NbHS110", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            NbHS115Property = new UbiProperty(this, "NbHS115", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            NbHS125Property = new UbiProperty(this, "NbHS125", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            NbHS150Property = new UbiProperty(this, "NbHS150", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            NbHS200Property = new UbiProperty(this, "NbHS200", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            NbHSAutreProperty = new UbiProperty(this, "NbHSAutre", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            NbHC100Property = new UbiProperty(this, "NbHC100", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            NbHCMajoreesProperty = new UbiProperty(this, "NbHCMajorees", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
+            NbHS110Property = new UbiProperty(this, "NbHS110", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            NbHS115Property = new UbiProperty(this, "NbHS115", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            NbHS125Property = new UbiProperty(this, "NbHS125", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            NbHS150Property = new UbiProperty(this, "NbHS150", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            NbHS200Property = new UbiProperty(this, "NbHS200", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            NbHSAutreProperty = new UbiProperty(this, "NbHSAutre", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            NbHC100Property = new UbiProperty(this, "NbHC100", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            NbHCMajoreesProperty = new UbiProperty(this, "NbHCMajorees", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
             // NbJoursAuDelaForfait counts days, not hours, yet it is declared with the same amount
             // domain as its MontantJoursAuDelaForfait pair below.
-            NbJoursAuDelaForfaitProperty = new UbiProperty(this, "NbJoursAuDelaForfait", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
+            NbJoursAuDelaForfaitProperty = new UbiProperty(this, "NbJoursAuDelaForfait", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
             // Each Montant field in this block pairs by suffix with an Nb field above, 110 with
             // 110 through to JoursAuDelaForfait. Both sides use the identical (20, 5)
             // "DecimalMontant" domain.
-            MontantHS110Property = new UbiProperty(this, "MontantHS110", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            MontantHS115Property = new UbiProperty(this, "MontantHS115", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            MontantHS125Property = new UbiProperty(this, "MontantHS125", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            MontantHS150Property = new UbiProperty(this, "MontantHS150", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            MontantHS200Property = new UbiProperty(this, "MontantHS200", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            MontantHSAutreProperty = new UbiProperty(this, "MontantHSAutre", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            MontantHC100Property = new UbiProperty(this, "MontantHC100", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            MontantHCMajoreesProperty = new UbiProperty(this, "MontantHCMajorees", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
-            MontantJoursAuDelaForfaitProperty = new UbiProperty(this, "MontantJoursAuDelaForfait", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), ((UbiProperty.Flags)(1L)));
+            MontantHS110Property = new UbiProperty(this, "MontantHS110", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            MontantHS115Property = new UbiProperty(this, "MontantHS115", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            MontantHS125Property = new UbiProperty(this, "MontantHS125", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            MontantHS150Property = new UbiProperty(this, "MontantHS150", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            MontantHS200Property = new UbiProperty(this, "MontantHS200", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            MontantHSAutreProperty = new UbiProperty(this, "MontantHSAutre", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            MontantHC100Property = new UbiProperty(this, "MontantHC100", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            MontantHCMajoreesProperty = new UbiProperty(this, "MontantHCMajorees", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
+            MontantJoursAuDelaForfaitProperty = new UbiProperty(this, "MontantJoursAuDelaForfait", UbiDecimal.Domain.Make(20, 5, false, "DecimalMontant"), (UbiProperty.Flags.Mandatory));
             // This runs only after all thirty-two properties have been assigned.
             this.ConstructorUserCode();
         }

@@ -44,9 +44,9 @@ namespace AlteTra.Model.ImportPaie
         {
             // CodeSalarie is capped at 15 printable characters, the same width as in the address
             // import.
-            this.CodeSalarieProperty = new UbiProperty(this, "CodeSalarie", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), ((UbiProperty.Flags)(1L)));
-            this.DateSortieProperty = new UbiProperty(this, "DateSortie", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, ((UbiProperty.Flags)(1L)));
-            this.DateDebutProperty = new UbiProperty(this, "DateDebut", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, ((UbiProperty.Flags)(1L)));
+            this.CodeSalarieProperty = new UbiProperty(this, "CodeSalarie", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), (UbiProperty.Flags.Mandatory));
+            this.DateSortieProperty = new UbiProperty(this, "DateSortie", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, (UbiProperty.Flags.Mandatory));
+            this.DateDebutProperty = new UbiProperty(this, "DateDebut", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, (UbiProperty.Flags.Mandatory));
             this.TableName = "AttestationEmployeurImport";
             this._constructorUserCode();
         }

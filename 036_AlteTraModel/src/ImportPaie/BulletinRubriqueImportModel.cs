@@ -81,7 +81,7 @@ namespace AlteTra.Model.ImportPaie
 												UbiString.Domain.CmpEnum.PreciseCmp,
 												UbiString.Domain.CharConstraintEnum.Unrestricted,
 												false, true),
-												(UbiProperty.Flags)256);
+												UbiProperty.Flags.ReadOnly);
 			// The base uses its own decimal domain; rates use 10 digits and values 20, all with 5
 			// decimals.
 			BaseProperty = new UbiProperty(this, "Base", UbiDecimal.Domain.Make(20, 5, true, "DecimalBase"));

@@ -53,8 +53,8 @@ namespace AlteTra.Model.ImportPaie
         {
             // IDContrat and IDCaisse hold at most 15 printable characters each. NumeroAffiliation
             // holds up to 100 and is created without flags.
-            this.IDContratProperty = new UbiProperty(this, "IDContrat", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), ((UbiProperty.Flags)(1L)));
-            this.IDCaisseProperty = new UbiProperty(this, "IDCaisse", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), ((UbiProperty.Flags)(1L)));
+            this.IDContratProperty = new UbiProperty(this, "IDContrat", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), (UbiProperty.Flags.Mandatory));
+            this.IDCaisseProperty = new UbiProperty(this, "IDCaisse", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), (UbiProperty.Flags.Mandatory));
             this.NumeroAffiliationProperty = new UbiProperty(this, "NumeroAffiliation", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable, false, true));
             this.TableName = "ContratImport";
             this._constructorUserCode();

@@ -48,9 +48,9 @@ namespace AlteTra.Model.ImportPaie
                 base(world, type, name, "ParametrageCalculImport")
         {
             // Code holds at most 30 printable characters.
-            this.CodeProperty = new UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(30, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), ((UbiProperty.Flags)(1L)));
+            this.CodeProperty = new UbiProperty(this, "Code", Valdera.Kernel.Core.UbiString.Domain.Make(30, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable), (UbiProperty.Flags.Mandatory));
             // TypeDeclaration only accepts values of TypeDeclarationEnum.
-            this.TypeDeclarationProperty = new UbiProperty(this, "TypeDeclaration", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(TypeDeclarationEnum), false), ((UbiProperty.Flags)(1L)));
+            this.TypeDeclarationProperty = new UbiProperty(this, "TypeDeclaration", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(TypeDeclarationEnum), false), (UbiProperty.Flags.Mandatory));
             // Libelle holds at most 100 printable characters. Unlike Code and TypeDeclaration, it
             // is created without a flags argument.
             this.LibelleProperty = new UbiProperty(this, "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Max, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.Printable, false, true));

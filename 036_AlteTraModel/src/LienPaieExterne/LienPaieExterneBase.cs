@@ -661,7 +661,7 @@ namespace AlteTra.Model.LienPaieExterne
                 this,
                 "IdSalarie",
                 UbiGuid.DefaultDomain,
-                (UbiProperty.Flags)1);
+                UbiProperty.Flags.Mandatory);
             MakeSecondaryKey(new UbiProperty[] {IdSalarieProperty, CodeProperty}, true);
             TableName = "SalarieDonneeExterne";
 

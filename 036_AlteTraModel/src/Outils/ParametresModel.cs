@@ -245,7 +245,7 @@ namespace AlteTra.Model.Outils
             // Unlike most result properties here, the convention id uses flag value 2 rather than
             // 3, and its domain is already nullable. A missing convention is therefore a valid
             // computed value.
-            this.IdConventionCollectivePrincipaleProperty = new UbiProperty(this, "IdConventionCollectivePrincipale", UbiGuid.NullableDomain, ((UbiProperty.Flags)(2L)));
+            this.IdConventionCollectivePrincipaleProperty = new UbiProperty(this, "IdConventionCollectivePrincipale", UbiGuid.NullableDomain, (UbiProperty.Flags.Volatile));
             this.IdConventionCollectivePrincipaleProperty.SetIsResult();
             this.IdConventionCollectivePrincipaleStockeeProperty = new UbiProperty(this, "IdConventionCollectivePrincipaleStockee", UbiGuid.NullableDomain);
             // DecalagePaie and the two weekly day counts have no stored override. They are
@@ -258,13 +258,13 @@ namespace AlteTra.Model.Outils
             this.NbJoursOuvrablesSemaineProperty.SetIsResult();
             // EntiteValide has flag value 1 and is never passed to SetIsResult, unlike the paired
             // settings.
-            this.EntiteValideProperty = new UbiProperty(this, "EntiteValide", UbiBoolean.DefaultDomain, ((UbiProperty.Flags)(1L)));
+            this.EntiteValideProperty = new UbiProperty(this, "EntiteValide", UbiBoolean.DefaultDomain, (UbiProperty.Flags.Mandatory));
             this.FormatCongesBulletinProperty = new UbiProperty(this, "FormatCongesBulletin", UbiCSharpEnum.Domain.MakeDomain(typeof(FormatCongesBulletinEnum), false), ((UbiProperty.Flags)(3L)));
             this.FormatCongesBulletinProperty.SetIsResult();
             this.FormatCongesBulletinStockeProperty = new UbiProperty(this, "FormatCongesBulletinStocke", UbiCSharpEnum.Domain.MakeDomain(typeof(FormatCongesBulletinEnum), true));
             // The UrssafDUCS send flag, the retirement DUCS flags and the DSN deadline follow the
             // EntiteValide pattern: flag value 1, no SetIsResult, and no stored override.
-            this.EnvoiDUCSUrssafProperty = new UbiProperty(this, "EnvoiDUCSUrssaf", UbiBoolean.DefaultDomain, ((UbiProperty.Flags)(1L)));
+            this.EnvoiDUCSUrssafProperty = new UbiProperty(this, "EnvoiDUCSUrssaf", UbiBoolean.DefaultDomain, (UbiProperty.Flags.Mandatory));
             this.ControleETAOrganismeSSProperty = new UbiProperty(this, "ControleETAOrganismeSS", UbiBoolean.DefaultDomain, ((UbiProperty.Flags)(3L)));
             this.ControleETAOrganismeSSProperty.SetIsResult();
             this.ControleETANoAffiliationProperty = new UbiProperty(this, "ControleETANoAffiliation", UbiBoolean.DefaultDomain, ((UbiProperty.Flags)(3L)));
@@ -292,12 +292,12 @@ namespace AlteTra.Model.Outils
             this.ControleSALContratParticulierApprentisStockeProperty = new UbiProperty(this, "ControleSALContratParticulierApprentisStocke", UbiBoolean.NullableDomain);
             this.ControleSALContratParticulierCIEStockeProperty = new UbiProperty(this, "ControleSALContratParticulierCIEStocke", UbiBoolean.NullableDomain);
             this.ControleSALProfilApprentisStockeProperty = new UbiProperty(this, "ControleSALProfilApprentisStocke", UbiBoolean.NullableDomain);
-            this.AccesDUCSRetraiteProperty = new UbiProperty(this, "AccesDUCSRetraite", UbiBoolean.DefaultDomain, ((UbiProperty.Flags)(1L)));
-            this.EnvoiDUCSRetraiteProperty = new UbiProperty(this, "EnvoiDUCSRetraite", UbiBoolean.DefaultDomain, ((UbiProperty.Flags)(1L)));
+            this.AccesDUCSRetraiteProperty = new UbiProperty(this, "AccesDUCSRetraite", UbiBoolean.DefaultDomain, (UbiProperty.Flags.Mandatory));
+            this.EnvoiDUCSRetraiteProperty = new UbiProperty(this, "EnvoiDUCSRetraite", UbiBoolean.DefaultDomain, (UbiProperty.Flags.Mandatory));
             // The OPCA name is a string of at most 100 characters, with the same string domain on
             // the result and the override. Unlike most result properties, the result uses flag
             // value 2 rather than 3.
-            this.DIFOrganismeOPCAProperty = new UbiProperty(this, "DIFOrganismeOPCA", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Indiff, UbiString.Domain.CharConstraintEnum.None, false, true), ((UbiProperty.Flags)(2L)));
+            this.DIFOrganismeOPCAProperty = new UbiProperty(this, "DIFOrganismeOPCA", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Indiff, UbiString.Domain.CharConstraintEnum.None, false, true), (UbiProperty.Flags.Volatile));
             this.DIFOrganismeOPCAProperty.SetIsResult();
             this.DIFOrganismeOPCAStockeProperty = new UbiProperty(this, "DIFOrganismeOPCAStocke", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Indiff, UbiString.Domain.CharConstraintEnum.None, false, true));
             this.PaiementDernierBulletinProperty = new UbiProperty(this, "PaiementDernierBulletin", UbiBoolean.DefaultDomain, ((UbiProperty.Flags)(3L)));
@@ -308,7 +308,7 @@ namespace AlteTra.Model.Outils
             // class.
             this.PaiementDernierBulletinStockeProperty.DefaultValue = false;
             // The DSN deadline has no override, so its value comes only from this result property.
-            this.EcheanceExigibiliteDSNProperty = new UbiProperty(this, "EcheanceExigibiliteDSN", UbiCSharpEnum.Domain.MakeDomain(typeof(EcheanceExigibiliteDSNEnum), false), ((UbiProperty.Flags)(1L)));
+            this.EcheanceExigibiliteDSNProperty = new UbiProperty(this, "EcheanceExigibiliteDSN", UbiCSharpEnum.Domain.MakeDomain(typeof(EcheanceExigibiliteDSNEnum), false), (UbiProperty.Flags.Mandatory));
             // The mail override is declared before its result, the reverse of the other pairs. The
             // order has no effect on the pairing.
             this.EnvoiBulletinParMailStockeProperty = new UbiProperty(this, "EnvoiBulletinParMailStocke", UbiBoolean.NullableDomain);
@@ -318,7 +318,7 @@ namespace AlteTra.Model.Outils
             // of IConventionCollective, using the value of IdConventionCollectivePrincipale.
             // Renaming either that property or the index breaks this expression string, and the
             // compiler will not catch it.
-            this.ConventionCollectivePrincipaleProperty = new UbiProperty(this, "ConventionCollectivePrincipale", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.InfosGlobales.IConventionCollective"), "IConventionCollective.IdxPrimaryKey(IdConventionCollectivePrincipale)", ((UbiProperty.Flags)(256L)));
+            this.ConventionCollectivePrincipaleProperty = new UbiProperty(this, "ConventionCollectivePrincipale", new Valdera.Kernel.Meta.UbiDomainThunk("AlteTra.Model.InfosGlobales.IConventionCollective"), "IConventionCollective.IdxPrimaryKey(IdConventionCollectivePrincipale)", (UbiProperty.Flags.ReadOnly));
             // Ties the computed convention id to InstanceId of IPaieTransactable. The thunk is
             // resolved by name, so renaming InstanceId or the IPaieTransactable type must be
             // mirrored here.

@@ -69,15 +69,15 @@ namespace AlteTra.Model.Paiements
         {
             // The base constructor has already received "Paiement" as its fourth argument. The
             // table name is set separately after the properties and the index.
-            DateDebutProperty = new UbiProperty(this, "DateDebut", UbiDate.DefaultDomain, ((UbiProperty.Flags)(1L)));
-            DateFinProperty = new UbiProperty(this, "DateFin", UbiDate.DefaultDomain, ((UbiProperty.Flags)(1L)));
-            TypePaiementProperty = new UbiProperty(this, "TypePaiement", UbiCSharpEnum.Domain.MakeDomain(typeof(TypePaiementEnum), false), ((UbiProperty.Flags)(1L)));
-            DateExecutionProperty = new UbiProperty(this, "DateExecution", UbiDate.DefaultDomain, ((UbiProperty.Flags)(1L)));
+            DateDebutProperty = new UbiProperty(this, "DateDebut", UbiDate.DefaultDomain, (UbiProperty.Flags.Mandatory));
+            DateFinProperty = new UbiProperty(this, "DateFin", UbiDate.DefaultDomain, (UbiProperty.Flags.Mandatory));
+            TypePaiementProperty = new UbiProperty(this, "TypePaiement", UbiCSharpEnum.Domain.MakeDomain(typeof(TypePaiementEnum), false), (UbiProperty.Flags.Mandatory));
+            DateExecutionProperty = new UbiProperty(this, "DateExecution", UbiDate.DefaultDomain, (UbiProperty.Flags.Mandatory));
             // Unlike the other properties, this collection carries flag 4L and an index expression
             // on IPaiementEmetteur.IdxSecondaryKey. The collection is filled through that index
             // keyed on InstanceId with the rest left open, so renaming that index or its first
             // column breaks this link.
-            PaiementsEmetteurProperty = new UbiProperty(this, "PaiementsEmetteur", UbiCollection.DefaultDomain, "IPaiementEmetteur.IdxSecondaryKey(InstanceId,*)", ((UbiProperty.Flags)(4L)));
+            PaiementsEmetteurProperty = new UbiProperty(this, "PaiementsEmetteur", UbiCollection.DefaultDomain, "IPaiementEmetteur.IdxSecondaryKey(InstanceId,*)", (UbiProperty.Flags.Vital));
             // The index lists DateFin before DateDebut, so lookups and ordering go by end date
             // first and then by start date. Both properties must already exist here, which is why
             // the index follows their creation. Swapping the order changes how the index sorts.

@@ -53,9 +53,9 @@ namespace AlteTra.Model.PlanPaie {
       //
       // Construction des UbiProperties
       //
-      IdGroupeVariableProperty = new UbiProperty(this,"IdGroupeVariable", UbiGuid.DefaultDomain, (UbiProperty.Flags)1);
-      IdCumulProperty = new UbiProperty(this,"IdCumul", UbiGuid.DefaultDomain, (UbiProperty.Flags)1);
-      OrdreProperty = new UbiProperty(this,"Ordre", UbiInteger.Int32Domain, (UbiProperty.Flags)1);
+      IdGroupeVariableProperty = new UbiProperty(this,"IdGroupeVariable", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+      IdCumulProperty = new UbiProperty(this,"IdCumul", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+      OrdreProperty = new UbiProperty(this,"Ordre", UbiInteger.Int32Domain, UbiProperty.Flags.Mandatory);
       // Flags 0x101 combine the 0x100 navigation flag with flag 1, so both ends of the association
       // carry both.
       CumulProperty = new UbiProperty(this,"Cumul", new UbiDomainThunk("AlteTra.Model.PlanPaie.ICumul"), "ICumul.IdxPrimaryKey(IdCumul)", (UbiProperty.Flags)0x101);

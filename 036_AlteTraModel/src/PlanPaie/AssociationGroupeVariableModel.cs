@@ -44,9 +44,9 @@ namespace AlteTra.Model.PlanPaie
             CodeVariableProperty.SetIsResult();
             // Ordre is a plain Int32 with no range or uniqueness set here, so two variables in one
             // group may share the same order value; any sorting must allow for ties.
-            OrdreProperty = new UbiProperty(this, "Ordre", UbiInteger.Int32Domain, (UbiProperty.Flags)1L);
-            IdGroupeVariableProperty = new UbiProperty(this, "IdGroupeVariable", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
-            IdVariableProperty = new UbiProperty(this, "IdVariable", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+            OrdreProperty = new UbiProperty(this, "Ordre", UbiInteger.Int32Domain, UbiProperty.Flags.Mandatory);
+            IdGroupeVariableProperty = new UbiProperty(this, "IdGroupeVariable", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            IdVariableProperty = new UbiProperty(this, "IdVariable", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
             // The targets are named by string thunks, so the referenced model need not be built
             // first; each string must match the target's registration key.
             VariableProperty = new UbiProperty(this, "Variable", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", (UbiProperty.Flags)257L);

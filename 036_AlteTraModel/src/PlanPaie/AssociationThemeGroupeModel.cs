@@ -44,9 +44,9 @@ namespace AlteTra.Model.PlanPaie
             CodeGroupeProperty.SetIsResult();
             // Priorite is a plain Int32 with no range set here, so zero, negative and duplicate
             // priorities within a theme are all accepted by this model.
-            PrioriteProperty = new UbiProperty(this, "Priorite", UbiInteger.Int32Domain, (UbiProperty.Flags)1L);
-            IdThemeVariableProperty = new UbiProperty(this, "IdThemeVariable", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
-            IdGroupeVariableProperty = new UbiProperty(this, "IdGroupeVariable", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+            PrioriteProperty = new UbiProperty(this, "Priorite", UbiInteger.Int32Domain, UbiProperty.Flags.Mandatory);
+            IdThemeVariableProperty = new UbiProperty(this, "IdThemeVariable", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+            IdGroupeVariableProperty = new UbiProperty(this, "IdGroupeVariable", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
             // The targets are named by string thunks, so the referenced model need not exist yet
             // when this one is built; each string must match the target's registration key
             // exactly.

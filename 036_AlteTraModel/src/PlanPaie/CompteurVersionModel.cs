@@ -42,16 +42,16 @@ namespace AlteTra.Model.PlanPaie {
 			//
 			// Create properties and set permissions.
 			//
-			IdMiseAJourPlanPaieProperty = new UbiProperty(this, "IdMiseAJourPlanPaie", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+			IdMiseAJourPlanPaieProperty = new UbiProperty(this, "IdMiseAJourPlanPaie", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// The four counter values are stored as strings of at most 1024 characters, not as
 			// numbers.
 			ValeurAcquiseProperty = new UbiProperty(this, "ValeurAcquise", UbiString.Domain.Make(1024));
 			ValeurAcquiseSupplementaireProperty = new UbiProperty(this, "ValeurAcquiseSupplementaire", UbiString.Domain.Make(1024));
 			ValeurPriseProperty = new UbiProperty(this, "ValeurPrise", UbiString.Domain.Make(1024));
 			ValeurPriseSupplementaireProperty = new UbiProperty(this, "ValeurPriseSupplementaire", UbiString.Domain.Make(1024));
-			IdCompteurProperty = new UbiProperty(this, "IdCompteur", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
-			CompteurProperty = new UbiProperty(this, "Compteur", UbiBaseObject.DefaultDomain, "ICompteur.IdxPrimaryKey(IdCompteur)", (UbiProperty.Flags)1L);
-			MiseAJourPlanPaieProperty = new UbiProperty(this, "MiseAJourPlanPaie", UbiBaseObject.DefaultDomain, "IMiseAJourPlanPaie.IdxPrimaryKey(IdMiseAJourPlanPaie)", (UbiProperty.Flags)1L);
+			IdCompteurProperty = new UbiProperty(this, "IdCompteur", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			CompteurProperty = new UbiProperty(this, "Compteur", UbiBaseObject.DefaultDomain, "ICompteur.IdxPrimaryKey(IdCompteur)", UbiProperty.Flags.Mandatory);
+			MiseAJourPlanPaieProperty = new UbiProperty(this, "MiseAJourPlanPaie", UbiBaseObject.DefaultDomain, "IMiseAJourPlanPaie.IdxPrimaryKey(IdMiseAJourPlanPaie)", UbiProperty.Flags.Mandatory);
 
 			//
 			// Create indexes.

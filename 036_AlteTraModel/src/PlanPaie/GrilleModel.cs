@@ -58,27 +58,27 @@ namespace AlteTra.Model.PlanPaie
         /// <summary>Construction de UbiGrille.</summary>
         protected GrilleModel(UbiBaseWorld world, System.Type type, String name) : base(world, type, name, "Grille")
         {
-            CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Char, UbiString.Domain.CharConstraintEnum.None), (UbiProperty.Flags)1L);
+            CodeProperty = new UbiProperty(this, "Code", UbiString.Domain.Make(40, UbiString.Domain.CmpEnum.Char, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
             LibelleProperty = new UbiProperty(this, "Libelle", UbiString.Domain.Make(100, UbiString.Domain.CmpEnum.Char, UbiString.Domain.CharConstraintEnum.None, false, true));
-            ValeurDomaineProperty = new UbiProperty(this, "ValeurDomaine", UbiVariant.DomainDescriptorDomain, (UbiProperty.Flags)128L);
+            ValeurDomaineProperty = new UbiProperty(this, "ValeurDomaine", UbiVariant.DomainDescriptorDomain, UbiProperty.Flags.EditMandatory);
             // The raw stored value is capped at 8000; larger values do not fit this column.
             ValeurStockeeProperty = new UbiProperty(this, "ValeurStockee", UbiVariant.RawValueDomain.Make(8000));
             // Valeur is built from ValeurStockee, the raw bytes, and ValeurDomaine, which says how
             // to read them. The two must be written together, or the raw value is read with the
             // wrong domain.
-            ValeurProperty = new UbiProperty(this, "Valeur", UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), (UbiProperty.Flags)2L);
+            ValeurProperty = new UbiProperty(this, "Valeur", UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), UbiProperty.Flags.Volatile);
             ValeurProperty.SetIsResult();
             // VersionEnCours is a result-only reference, not a stored column. The versions
             // themselves live in the Versions collection, and this points at one of them.
-            VersionEnCoursProperty = new UbiProperty(this, "VersionEnCours", new UbiDomainThunk("AlteTra.Model.PlanPaie.IGrilleVersion"), (UbiProperty.Flags)2L);
+            VersionEnCoursProperty = new UbiProperty(this, "VersionEnCours", new UbiDomainThunk("AlteTra.Model.PlanPaie.IGrilleVersion"), UbiProperty.Flags.Volatile);
             VersionEnCoursProperty.SetIsResult();
             // The horizontal tested value follows the same domain, raw and value pattern as
             // Valeur, but all three parts are result-only, so none of them is stored on the grid.
-            ValeurTesteeHorizontaleDomaineProperty = new UbiProperty(this, "ValeurTesteeHorizontaleDomaine", UbiVariant.DomainDescriptorDomain, (UbiProperty.Flags)2L);
+            ValeurTesteeHorizontaleDomaineProperty = new UbiProperty(this, "ValeurTesteeHorizontaleDomaine", UbiVariant.DomainDescriptorDomain, UbiProperty.Flags.Volatile);
             ValeurTesteeHorizontaleDomaineProperty.SetIsResult();
-            ValeurTesteeHorizontaleStockeeProperty = new UbiProperty(this, "ValeurTesteeHorizontaleStockee", UbiVariant.RawValueDomain.Make(8000), (UbiProperty.Flags)2L);
+            ValeurTesteeHorizontaleStockeeProperty = new UbiProperty(this, "ValeurTesteeHorizontaleStockee", UbiVariant.RawValueDomain.Make(8000), UbiProperty.Flags.Volatile);
             ValeurTesteeHorizontaleStockeeProperty.SetIsResult();
-            ValeurTesteeHorizontaleProperty = new UbiProperty(this, "ValeurTesteeHorizontale", UbiVariant.Domain.Make(this, ValeurTesteeHorizontaleStockeeProperty, ValeurTesteeHorizontaleDomaineProperty), (UbiProperty.Flags)2L);
+            ValeurTesteeHorizontaleProperty = new UbiProperty(this, "ValeurTesteeHorizontale", UbiVariant.Domain.Make(this, ValeurTesteeHorizontaleStockeeProperty, ValeurTesteeHorizontaleDomaineProperty), UbiProperty.Flags.Volatile);
             ValeurTesteeHorizontaleProperty.SetIsResult();
             // Both operators take their values from TypeOperateurEnum and are result-only. The
             // false argument is passed to MakeDomain as it stands.
@@ -88,11 +88,11 @@ namespace AlteTra.Model.PlanPaie
             OperateurVerticalProperty.SetIsResult();
             // The vertical tested value mirrors the horizontal one: domain, raw value capped at
             // 8000, and the combined value, all result-only.
-            ValeurTesteeVerticaleDomaineProperty = new UbiProperty(this, "ValeurTesteeVerticaleDomaine", UbiVariant.DomainDescriptorDomain, (UbiProperty.Flags)2L);
+            ValeurTesteeVerticaleDomaineProperty = new UbiProperty(this, "ValeurTesteeVerticaleDomaine", UbiVariant.DomainDescriptorDomain, UbiProperty.Flags.Volatile);
             ValeurTesteeVerticaleDomaineProperty.SetIsResult();
-            ValeurTesteeVerticaleStockeeProperty = new UbiProperty(this, "ValeurTesteeVerticaleStockee", UbiVariant.RawValueDomain.Make(8000), (UbiProperty.Flags)2L);
+            ValeurTesteeVerticaleStockeeProperty = new UbiProperty(this, "ValeurTesteeVerticaleStockee", UbiVariant.RawValueDomain.Make(8000), UbiProperty.Flags.Volatile);
             ValeurTesteeVerticaleStockeeProperty.SetIsResult();
-            ValeurTesteeVerticaleProperty = new UbiProperty(this, "ValeurTesteeVerticale", UbiVariant.Domain.Make(this, ValeurTesteeVerticaleStockeeProperty, ValeurTesteeVerticaleDomaineProperty), (UbiProperty.Flags)2L);
+            ValeurTesteeVerticaleProperty = new UbiProperty(this, "ValeurTesteeVerticale", UbiVariant.Domain.Make(this, ValeurTesteeVerticaleStockeeProperty, ValeurTesteeVerticaleDomaineProperty), UbiProperty.Flags.Volatile);
             ValeurTesteeVerticaleProperty.SetIsResult();
             // The horizontal and vertical bands point at an IGrilleTranche through a thunk. They
             // are result-only and are not stored as keys on the grid.
@@ -102,10 +102,10 @@ namespace AlteTra.Model.PlanPaie
             GrilleTrancheVerticaleProperty.SetIsResult();
             DescriptionProperty = new UbiProperty(this, "Description", UbiMemo.Domain.Make(true));
             // EstFiscal is a plain Boolean with no null allowed in its domain here.
-            EstFiscalProperty = new UbiProperty(this, "EstFiscal", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1L);
+            EstFiscalProperty = new UbiProperty(this, "EstFiscal", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
             // Versions is a composition found through IGrilleVersion's secondary key led by
             // InstanceId, so a version's first key column must hold its grid's id.
-            VersionsProperty = new UbiProperty(this, "Versions", UbiCollection.DefaultDomain, "IGrilleVersion.IdxSecondaryKey(InstanceId,*)", (UbiProperty.Flags)4L);
+            VersionsProperty = new UbiProperty(this, "Versions", UbiCollection.DefaultDomain, "IGrilleVersion.IdxSecondaryKey(InstanceId,*)", UbiProperty.Flags.Vital);
             // Code alone forms a unique secondary key, so two grids cannot share a code.
             this.MakeSecondaryKey(new UbiProperty[] { this.CodeProperty }, true);
             this.TableName = "Grille";

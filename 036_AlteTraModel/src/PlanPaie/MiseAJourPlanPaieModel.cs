@@ -42,20 +42,20 @@ namespace AlteTra.Model.PlanPaie {
 			//
 			// Create properties and set permissions.
 			//
-			DateProperty = new UbiProperty(this, "Date", UbiDate.DefaultDomain, (UbiProperty.Flags)128L);
+			DateProperty = new UbiProperty(this, "Date", UbiDate.DefaultDomain, UbiProperty.Flags.EditMandatory);
 			// The label is limited to 100 characters.
 			LibelleProperty = new UbiProperty(this, "Libelle", UbiString.Domain.Make(100));
 			DescriptionProperty = new UbiProperty(this, "Description", UbiMemo.Domain.Make(true));
 			// Each collection lists the child versions through that child's IdxMiseAJourPlanPaie
 			// index, taking this InstanceId as the first key column. If a child index is renamed
 			// or reordered, these expressions must change with it.
-			RubriqueVersionsProperty = new UbiProperty(this, "RubriqueVersions", UbiCollection.DefaultDomain, "IRubriqueVersion.IdxMiseAJourPlanPaie(InstanceId,*)", (UbiProperty.Flags)4L);
-			VariableVersionsProperty = new UbiProperty(this, "VariableVersions", UbiCollection.DefaultDomain, "IVariableVersion.IdxMiseAJourPlanPaie(InstanceId,*)", (UbiProperty.Flags)4L);
-			TrancheVersionsProperty = new UbiProperty(this, "TrancheVersions", UbiCollection.DefaultDomain, "ITrancheVersion.IdxMiseAJourPlanPaie(InstanceId,*)", (UbiProperty.Flags)4L);
-			CompteurVersionsProperty = new UbiProperty(this, "CompteurVersions", UbiCollection.DefaultDomain, "ICompteurVersion.IdxMiseAJourPlanPaie(InstanceId,*)", (UbiProperty.Flags)4L);
-			GrilleVersionsProperty = new UbiProperty(this, "GrilleVersions", UbiCollection.DefaultDomain, "IGrilleVersion.IdxMiseAJourPlanPaie(InstanceId,*)", (UbiProperty.Flags)4L);
-			RisqueVersionsProperty = new UbiProperty(this, "RisqueVersions", UbiCollection.DefaultDomain, "IRisqueVersion.IdxMiseAJourPlanPaie(InstanceId,*)", (UbiProperty.Flags)4L);
-			SousRisqueVersionsProperty = new UbiProperty(this, "SousRisqueVersions", UbiCollection.DefaultDomain, "ISousRisqueVersion.IdxMiseAJourPlanPaie(InstanceId,*)", (UbiProperty.Flags)4L);
+			RubriqueVersionsProperty = new UbiProperty(this, "RubriqueVersions", UbiCollection.DefaultDomain, "IRubriqueVersion.IdxMiseAJourPlanPaie(InstanceId,*)", UbiProperty.Flags.Vital);
+			VariableVersionsProperty = new UbiProperty(this, "VariableVersions", UbiCollection.DefaultDomain, "IVariableVersion.IdxMiseAJourPlanPaie(InstanceId,*)", UbiProperty.Flags.Vital);
+			TrancheVersionsProperty = new UbiProperty(this, "TrancheVersions", UbiCollection.DefaultDomain, "ITrancheVersion.IdxMiseAJourPlanPaie(InstanceId,*)", UbiProperty.Flags.Vital);
+			CompteurVersionsProperty = new UbiProperty(this, "CompteurVersions", UbiCollection.DefaultDomain, "ICompteurVersion.IdxMiseAJourPlanPaie(InstanceId,*)", UbiProperty.Flags.Vital);
+			GrilleVersionsProperty = new UbiProperty(this, "GrilleVersions", UbiCollection.DefaultDomain, "IGrilleVersion.IdxMiseAJourPlanPaie(InstanceId,*)", UbiProperty.Flags.Vital);
+			RisqueVersionsProperty = new UbiProperty(this, "RisqueVersions", UbiCollection.DefaultDomain, "IRisqueVersion.IdxMiseAJourPlanPaie(InstanceId,*)", UbiProperty.Flags.Vital);
+			SousRisqueVersionsProperty = new UbiProperty(this, "SousRisqueVersions", UbiCollection.DefaultDomain, "ISousRisqueVersion.IdxMiseAJourPlanPaie(InstanceId,*)", UbiProperty.Flags.Vital);
 
 			//
 			// Create the keys of the class.

@@ -63,23 +63,23 @@ namespace AlteTra.Model.PlanPaie {
       //
       // Construction des UbiProperties
       //
-      IdModeleSaisieProperty = new UbiProperty(this,"IdModeleSaisie", UbiGuid.DefaultDomain, (UbiProperty.Flags)1);
+      IdModeleSaisieProperty = new UbiProperty(this,"IdModeleSaisie", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
       // OrdreColonne shares the Flags value 1 with IdModeleSaisie, and it is part of the secondary
       // key built below, so its value matters to uniqueness.
-      OrdreColonneProperty = new UbiProperty(this,"OrdreColonne", UbiInteger.Int32Domain, (UbiProperty.Flags)1);
+      OrdreColonneProperty = new UbiProperty(this,"OrdreColonne", UbiInteger.Int32Domain, UbiProperty.Flags.Mandatory);
       // Variable and rubrique ids use the nullable Guid domain, so a column can be left without a
       // variable or a rubrique; the other ids here use the default Guid domain.
       IdVariableProperty = new UbiProperty(this,"IdVariable", UbiGuid.NullableDomain);
       IdRubriqueProperty = new UbiProperty(this,"IdRubrique", UbiGuid.NullableDomain);
-      DesactiveUtilisateurProperty = new UbiProperty(this,"DesactiveUtilisateur", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1);
+      DesactiveUtilisateurProperty = new UbiProperty(this,"DesactiveUtilisateur", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
       // This navigation resolves through IVariable's primary key using IdVariable. It is built
       // with flag 0x100, unlike the ModeleSaisieGrille link, which uses flag 1.
-      VariableProperty = new UbiProperty(this,"Variable", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", (UbiProperty.Flags)0x100);
-      RubriqueProperty = new UbiProperty(this,"Rubrique", new UbiDomainThunk("AlteTra.Model.PlanPaie.IRubrique"), "IRubrique.IdxPrimaryKey(IdRubrique)", (UbiProperty.Flags)0x100);
+      VariableProperty = new UbiProperty(this,"Variable", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", UbiProperty.Flags.ReadOnly);
+      RubriqueProperty = new UbiProperty(this,"Rubrique", new UbiDomainThunk("AlteTra.Model.PlanPaie.IRubrique"), "IRubrique.IdxPrimaryKey(IdRubrique)", UbiProperty.Flags.ReadOnly);
       // The parent grid is reached through IModeleSaisieGrille's primary key using IdModeleSaisie.
       // Renaming that property would break the string expression, which the compiler does not
       // check.
-      ModeleSaisieGrilleProperty = new UbiProperty(this,"ModeleSaisieGrille", UbiBaseObject.DefaultDomain, "IModeleSaisieGrille.IdxPrimaryKey(IdModeleSaisie)", (UbiProperty.Flags)1);
+      ModeleSaisieGrilleProperty = new UbiProperty(this,"ModeleSaisieGrille", UbiBaseObject.DefaultDomain, "IModeleSaisieGrille.IdxPrimaryKey(IdModeleSaisie)", UbiProperty.Flags.Mandatory);
       // The unique secondary key is (IdModeleSaisie, OrdreColonne, InstanceId). Because InstanceId
       // is included, two rows of the same grid with the same OrdreColonne only collide if they
       // also share an InstanceId.

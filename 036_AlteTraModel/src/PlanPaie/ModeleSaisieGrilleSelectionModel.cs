@@ -43,12 +43,12 @@ namespace AlteTra.Model.PlanPaie {
       //
       // Construction des UbiProperties
       //
-      IdCritereProperty = new UbiProperty(this,"IdCritere", UbiGuid.DefaultDomain, (UbiProperty.Flags)1);
+      IdCritereProperty = new UbiProperty(this,"IdCritere", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
       // TypeCritere is restricted to the ModeleSaisieGrilleSelectionEnum values. Reordering or
       // renumbering that enum changes what already-stored criteria mean.
-      TypeCritereProperty = new UbiProperty(this,"TypeCritere", UbiCSharpEnum.Domain.MakeDomain(typeof(ModeleSaisieGrilleSelectionEnum), false), (UbiProperty.Flags)1);
-      IdModeleSaisieProperty = new UbiProperty(this,"IdModeleSaisie", UbiGuid.DefaultDomain, (UbiProperty.Flags)1);
-      ModeleSaisieGrilleProperty = new UbiProperty(this,"ModeleSaisieGrille", UbiBaseObject.DefaultDomain, "IModeleSaisieGrille.IdxPrimaryKey(IdModeleSaisie)", (UbiProperty.Flags)1);
+      TypeCritereProperty = new UbiProperty(this,"TypeCritere", UbiCSharpEnum.Domain.MakeDomain(typeof(ModeleSaisieGrilleSelectionEnum), false), UbiProperty.Flags.Mandatory);
+      IdModeleSaisieProperty = new UbiProperty(this,"IdModeleSaisie", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+      ModeleSaisieGrilleProperty = new UbiProperty(this,"ModeleSaisieGrille", UbiBaseObject.DefaultDomain, "IModeleSaisieGrille.IdxPrimaryKey(IdModeleSaisie)", UbiProperty.Flags.Mandatory);
       // The unique key is (IdModeleSaisie, TypeCritere, IdCritere), so the same criterion can be
       // attached to one grid at most once per criterion type.
       MakeSecondaryKey(new UbiProperty[] {IdModeleSaisieProperty, TypeCritereProperty, IdCritereProperty}, true);

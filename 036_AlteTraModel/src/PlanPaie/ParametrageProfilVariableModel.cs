@@ -37,11 +37,11 @@ namespace AlteTra.Model.PlanPaie {
         
         protected ParametrageProfilVariableModel(UbiBaseWorld world, System.Type type, string name) : 
                 base(world, type, name, "ParametrageProfilVariable") {
-            this.IdProfilProperty = new UbiProperty(this, "IdProfil", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
-            this.IdVariableProperty = new UbiProperty(this, "IdVariable", UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
+            this.IdProfilProperty = new UbiProperty(this, "IdProfil", UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
+            this.IdVariableProperty = new UbiProperty(this, "IdVariable", UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
             this.FrontActiveeProperty = new UbiProperty(this, "FrontActivee", UbiBoolean.NullableDomain);
             this.FrontFavoriProperty = new UbiProperty(this, "FrontFavori", UbiBoolean.NullableDomain);
-            this.TypeProfilProperty = new UbiProperty(this, "TypeProfil", UbiCSharpEnum.Domain.MakeDomain(typeof(TypeProfilEnum), false), ((UbiProperty.Flags)(1)));
+            this.TypeProfilProperty = new UbiProperty(this, "TypeProfil", UbiCSharpEnum.Domain.MakeDomain(typeof(TypeProfilEnum), false), (UbiProperty.Flags.Mandatory));
             // Navigation to the variable, resolved by looking up IdVariable in the IVariable
             // primary-key index, so IdVariable must hold an existing variable's key.
             this.VariableProperty = new UbiProperty(this, "Variable", new UbiDomainThunk("AlteTra.Model.PlanPaie.IVariable"), "IVariable.IdxPrimaryKey(IdVariable)", ((UbiProperty.Flags)(257)));

@@ -81,26 +81,26 @@ namespace AlteTra.Model.PlanPaie {
       CodeProperty = new UbiProperty(this,"Code", "Code", UbiString.Domain.Make(0x100, UbiString.Domain.CmpEnum.Default, UbiString.Domain.CharConstraintEnum.None), (UbiProperty.Flags)129);
       // Code and Libelle both pass a second name alongside the property name; here the two names
       // are the same. Libelle's string domain takes 0x808 where Code's takes 0x100.
-      LibelleProperty = new UbiProperty(this,"Libelle", "Libelle", UbiString.Domain.Make(0x808, UbiString.Domain.CmpEnum.Default, UbiString.Domain.CharConstraintEnum.None), (UbiProperty.Flags)1);
+      LibelleProperty = new UbiProperty(this,"Libelle", "Libelle", UbiString.Domain.Make(0x808, UbiString.Domain.CmpEnum.Default, UbiString.Domain.CharConstraintEnum.None), UbiProperty.Flags.Mandatory);
       // SetIsResult is applied to each display and printing flag and to VersionEnCours. These
       // fields are the same as the ones on RisqueVersion, which store them per version.
-      AffichageDetailCadreProperty = new UbiProperty(this,"AffichageDetailCadre", "AffichageDetailCadre", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1); AffichageDetailCadreProperty.SetIsResult();
-      AffichageDetailNonCadreProperty = new UbiProperty(this,"AffichageDetailNonCadre", "AffichageDetailNonCadre", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1); AffichageDetailNonCadreProperty.SetIsResult();
-      ImpressionBaseProperty = new UbiProperty(this,"ImpressionBase", "ImpressionBase", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1); ImpressionBaseProperty.SetIsResult();
+      AffichageDetailCadreProperty = new UbiProperty(this,"AffichageDetailCadre", "AffichageDetailCadre", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory); AffichageDetailCadreProperty.SetIsResult();
+      AffichageDetailNonCadreProperty = new UbiProperty(this,"AffichageDetailNonCadre", "AffichageDetailNonCadre", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory); AffichageDetailNonCadreProperty.SetIsResult();
+      ImpressionBaseProperty = new UbiProperty(this,"ImpressionBase", "ImpressionBase", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory); ImpressionBaseProperty.SetIsResult();
       // The second name for this property is "ImpressionTaux", not the property name.
       // RisqueVersion uses the same mapping, and the two must stay identical.
-      ImpressionTauxSalarialProperty = new UbiProperty(this,"ImpressionTauxSalarial", "ImpressionTaux", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1); ImpressionTauxSalarialProperty.SetIsResult();
+      ImpressionTauxSalarialProperty = new UbiProperty(this,"ImpressionTauxSalarial", "ImpressionTaux", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory); ImpressionTauxSalarialProperty.SetIsResult();
       // VersionEnCours uses flag 2, unlike the stored fields, and points to a single
       // IRisqueVersion.
-      VersionEnCoursProperty = new UbiProperty(this,"VersionEnCours", new UbiDomainThunk("AlteTra.Model.PlanPaie.IRisqueVersion"), (UbiProperty.Flags)2); VersionEnCoursProperty.SetIsResult();
-      ImpressionTauxPatronalProperty = new UbiProperty(this,"ImpressionTauxPatronal", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1); ImpressionTauxPatronalProperty.SetIsResult();
-      EstFiscalProperty = new UbiProperty(this,"EstFiscal", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1);
+      VersionEnCoursProperty = new UbiProperty(this,"VersionEnCours", new UbiDomainThunk("AlteTra.Model.PlanPaie.IRisqueVersion"), UbiProperty.Flags.Volatile); VersionEnCoursProperty.SetIsResult();
+      ImpressionTauxPatronalProperty = new UbiProperty(this,"ImpressionTauxPatronal", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory); ImpressionTauxPatronalProperty.SetIsResult();
+      EstFiscalProperty = new UbiProperty(this,"EstFiscal", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
       // Versions collects IRisqueVersion rows through their secondary key, with this risk's
       // InstanceId as the first column (IdRisque) and a wildcard for IdMiseAJourPlanPaie.
-      VersionsProperty = new UbiProperty(this,"Versions", UbiCollection.DefaultDomain, "IRisqueVersion.IdxSecondaryKey(InstanceId,*)", (UbiProperty.Flags)4);
+      VersionsProperty = new UbiProperty(this,"Versions", UbiCollection.DefaultDomain, "IRisqueVersion.IdxSecondaryKey(InstanceId,*)", UbiProperty.Flags.Vital);
       // Sub-risk versions are found through ISousRisqueVersion's IdxRisque index, using this
       // risk's InstanceId.
-      SousRisqueVersionsProperty = new UbiProperty(this,"SousRisqueVersions", UbiCollection.DefaultDomain, "ISousRisqueVersion.IdxRisque(InstanceId)", (UbiProperty.Flags)4);
+      SousRisqueVersionsProperty = new UbiProperty(this,"SousRisqueVersions", UbiCollection.DefaultDomain, "ISousRisqueVersion.IdxRisque(InstanceId)", UbiProperty.Flags.Vital);
       // Code is the unique secondary key, so no two risks can share a code.
       MakeSecondaryKey(new UbiProperty[] {CodeProperty}, true);
       TableName = "Risque";

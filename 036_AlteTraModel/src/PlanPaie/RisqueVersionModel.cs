@@ -73,19 +73,19 @@ namespace AlteTra.Model.PlanPaie {
       //
       // Construction des UbiProperties
       //
-      IdRisqueProperty = new UbiProperty(this,"IdRisque", "IdRisque", UbiGuid.DefaultDomain, (UbiProperty.Flags)1);
+      IdRisqueProperty = new UbiProperty(this,"IdRisque", "IdRisque", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
       // Together with IdRisque, this identifies one version of a risk per plan update, through the
       // secondary key below.
-      IdMiseAJourPlanPaieProperty = new UbiProperty(this,"IdMiseAJourPlanPaie", "IdMiseAJourPlanPaie", UbiGuid.DefaultDomain, (UbiProperty.Flags)1);
-      AffichageDetailCadreProperty = new UbiProperty(this,"AffichageDetailCadre", "AffichageDetailCadre", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1);
-      AffichageDetailNonCadreProperty = new UbiProperty(this,"AffichageDetailNonCadre", "AffichageDetailNonCadre", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1);
-      ImpressionBaseProperty = new UbiProperty(this,"ImpressionBase", "ImpressionBase", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1);
+      IdMiseAJourPlanPaieProperty = new UbiProperty(this,"IdMiseAJourPlanPaie", "IdMiseAJourPlanPaie", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+      AffichageDetailCadreProperty = new UbiProperty(this,"AffichageDetailCadre", "AffichageDetailCadre", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+      AffichageDetailNonCadreProperty = new UbiProperty(this,"AffichageDetailNonCadre", "AffichageDetailNonCadre", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+      ImpressionBaseProperty = new UbiProperty(this,"ImpressionBase", "ImpressionBase", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
       // The second name for this property is "ImpressionTaux", the same as on Risque. Renaming it
       // on one model only would make the two disagree.
-      ImpressionTauxSalarialProperty = new UbiProperty(this,"ImpressionTauxSalarial", "ImpressionTaux", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1);
-      ImpressionTauxPatronalProperty = new UbiProperty(this,"ImpressionTauxPatronal", UbiBoolean.DefaultDomain, (UbiProperty.Flags)1);
-      MiseAJourPlanPaieProperty = new UbiProperty(this,"MiseAJourPlanPaie", UbiBaseObject.DefaultDomain, "IMiseAJourPlanPaie.IdxPrimaryKey(IdMiseAJourPlanPaie)", (UbiProperty.Flags)1);
-      RisqueProperty = new UbiProperty(this,"Risque", UbiBaseObject.DefaultDomain, "IRisque.IdxPrimaryKey(IdRisque)", (UbiProperty.Flags)1);
+      ImpressionTauxSalarialProperty = new UbiProperty(this,"ImpressionTauxSalarial", "ImpressionTaux", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+      ImpressionTauxPatronalProperty = new UbiProperty(this,"ImpressionTauxPatronal", UbiBoolean.DefaultDomain, UbiProperty.Flags.Mandatory);
+      MiseAJourPlanPaieProperty = new UbiProperty(this,"MiseAJourPlanPaie", UbiBaseObject.DefaultDomain, "IMiseAJourPlanPaie.IdxPrimaryKey(IdMiseAJourPlanPaie)", UbiProperty.Flags.Mandatory);
+      RisqueProperty = new UbiProperty(this,"Risque", UbiBaseObject.DefaultDomain, "IRisque.IdxPrimaryKey(IdRisque)", UbiProperty.Flags.Mandatory);
       // IdxMiseAJourPlanPaie lets lookups start from the plan update. Including InstanceId makes
       // each entry distinct even when many risks share one update.
       IdxMiseAJourPlanPaieIndex = new UbiIndex(this, "IdxMiseAJourPlanPaie", new UbiProperty[] {IdMiseAJourPlanPaieProperty, InstanceIdProperty}, true, true, "", true);

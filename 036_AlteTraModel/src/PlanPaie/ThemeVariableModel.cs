@@ -31,7 +31,7 @@ namespace AlteTra.Model.PlanPaie
             // The linked associations are found through the association's secondary key, which
             // starts with InstanceId, so IdThemeVariable must stay the first key column in
             // AssociationThemeGroupeModel.
-            AssociationsThemeGroupeProperty = new UbiProperty(this, "AssociationsThemeGroupe", UbiCollection.DefaultDomain, "IAssociationThemeGroupe.IdxSecondaryKey(InstanceId,*)", (UbiProperty.Flags)4L);
+            AssociationsThemeGroupeProperty = new UbiProperty(this, "AssociationsThemeGroupe", UbiCollection.DefaultDomain, "IAssociationThemeGroupe.IdxSecondaryKey(InstanceId,*)", UbiProperty.Flags.Vital);
             // Code alone forms a unique secondary key, so no two themes can share a code, and any
             // lookup by code expects at most one match.
             this.MakeSecondaryKey(new UbiProperty[] { this.CodeProperty }, true);

@@ -42,15 +42,15 @@ namespace AlteTra.Model.PlanPaie {
 			//
 			// Create properties and set permissions.
 			//
-			IdTrancheProperty = new UbiProperty(this, "IdTranche", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
-			IdMiseAJourPlanPaieProperty = new UbiProperty(this, "IdMiseAJourPlanPaie", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+			IdTrancheProperty = new UbiProperty(this, "IdTranche", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
+			IdMiseAJourPlanPaieProperty = new UbiProperty(this, "IdMiseAJourPlanPaie", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// The floor, ceiling and reference ratio are strings of at most 1024 characters, not
 			// numbers.
 			PlancherProperty = new UbiProperty(this, "Plancher", UbiString.Domain.Make(1024));
 			PlafondProperty = new UbiProperty(this, "Plafond", UbiString.Domain.Make(1024));
 			RapportReferenceProperty = new UbiProperty(this, "RapportReference", UbiString.Domain.Make(1024));
-			TrancheProperty = new UbiProperty(this, "Tranche", UbiBaseObject.DefaultDomain, "ITranche.IdxPrimaryKey(IdTranche)", (UbiProperty.Flags)1L);
-			MiseAJourPlanPaieProperty = new UbiProperty(this, "MiseAJourPlanPaie", UbiBaseObject.DefaultDomain, "IMiseAJourPlanPaie.IdxPrimaryKey(IdMiseAJourPlanPaie)", (UbiProperty.Flags)1L);
+			TrancheProperty = new UbiProperty(this, "Tranche", UbiBaseObject.DefaultDomain, "ITranche.IdxPrimaryKey(IdTranche)", UbiProperty.Flags.Mandatory);
+			MiseAJourPlanPaieProperty = new UbiProperty(this, "MiseAJourPlanPaie", UbiBaseObject.DefaultDomain, "IMiseAJourPlanPaie.IdxPrimaryKey(IdMiseAJourPlanPaie)", UbiProperty.Flags.Mandatory);
 
 			//
 			// Create indexes.

@@ -41,19 +41,19 @@ namespace AlteTra.Model.PlanPaie {
 			//
 			// Create properties and set permissions.
 			//
-			IdVariableProperty = new UbiProperty(this, "IdVariable", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+			IdVariableProperty = new UbiProperty(this, "IdVariable", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			// This holds the InstanceId of the owning update; the property name keeps its own
 			// spelling, and the index and the reference expression below depend on it.
-			IdMiseAJourPlanPlaieProperty = new UbiProperty(this, "IdMiseAJourPlanPlaie", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+			IdMiseAJourPlanPlaieProperty = new UbiProperty(this, "IdMiseAJourPlanPlaie", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
 			ValeurDomaineProperty = new UbiProperty(this, "ValeurDomaine", UbiVariant.DomainDescriptorDomain, (UbiProperty.Flags)258L);
 			ValeurDomaineProperty.SetIsResult();
 			// The stored raw value is capped at 8000, and Valeur below reads through it.
 			ValeurStockeeProperty = new UbiProperty(this, "ValeurStockee", UbiVariant.RawValueDomain.Make(8000));
 			// This typed value is built from ValeurStockee and ValeurDomaine, so both must be
 			// declared before it.
-			ValeurProperty = new UbiProperty(this, "Valeur", UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), (UbiProperty.Flags)2L);
-			VariableProperty = new UbiProperty(this, "Variable", UbiBaseObject.DefaultDomain, "IVariable.IdxPrimaryKey(IdVariable)", (UbiProperty.Flags)1L);
-			MiseAJourPlanPaieProperty = new UbiProperty(this, "MiseAJourPlanPaie", UbiBaseObject.DefaultDomain, "IMiseAJourPlanPaie.IdxPrimaryKey(IdMiseAJourPlanPlaie)", (UbiProperty.Flags)1L);
+			ValeurProperty = new UbiProperty(this, "Valeur", UbiVariant.Domain.Make(this, ValeurStockeeProperty, ValeurDomaineProperty), UbiProperty.Flags.Volatile);
+			VariableProperty = new UbiProperty(this, "Variable", UbiBaseObject.DefaultDomain, "IVariable.IdxPrimaryKey(IdVariable)", UbiProperty.Flags.Mandatory);
+			MiseAJourPlanPaieProperty = new UbiProperty(this, "MiseAJourPlanPaie", UbiBaseObject.DefaultDomain, "IMiseAJourPlanPaie.IdxPrimaryKey(IdMiseAJourPlanPlaie)", UbiProperty.Flags.Mandatory);
 
 			//
 			// Create indexes.

@@ -291,7 +291,7 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         /// Only source 11 carries a contract identifier, and only a contract-organisation period
         /// object yields one. Every other case gives null.
         /// </summary>
-        public string GetCurrentIDContrat() => this.Source == (SourceDADSU_Cahier)11 ? this.GetIdContrat(this.GetCurrentObjetPaie()) : null;
+        public string GetCurrentIDContrat() => this.Source == SourceDADSU_Cahier.SalarieContratPeriode ? this.GetIdContrat(this.GetCurrentObjetPaie()) : null;
 
         private string GetIdContrat(IPaieTransactable objetPaie) => RubriqueDonneePaie.GetIdContrat(this.Parent, objetPaie);
 
