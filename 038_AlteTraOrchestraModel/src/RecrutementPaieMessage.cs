@@ -32,26 +32,26 @@ namespace AlteTra.Orchestra.Model.Exploitation {
       this.CodeEmetteurProperty.SetIsResult();
       this.ObjetProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Objet", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
       this.TexteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Texte", Valdera.Kernel.Core.UbiMemo.Domain.Make(true));
-      this.DateEnvoiProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateEnvoi", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.DateEnvoiProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateEnvoi", Valdera.Kernel.DateTime.UbiDate.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
       this.DateLectureProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateLecture", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
       this.DateTraitementProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateTraitement", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
-      this.StatutProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Statut", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeStatutEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.IdProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Id", Valdera.Kernel.Core.UbiInteger.Int64Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.TypeDestinataireProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeDestinataire", "TypeDestinataire", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeDestinataireMsg), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.IdEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdEmetteur", Valdera.Kernel.Core.UbiGuid.DefaultDomain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.StatutProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Statut", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeStatutEnum), false), (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.IdProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Id", Valdera.Kernel.Core.UbiInteger.Int64Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.TypeDestinataireProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeDestinataire", "TypeDestinataire", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeDestinataireMsg), false), (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.IdEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IdEmetteur", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
       this.IntituleEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IntituleEmetteur", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((Valdera.Kernel.Meta.UbiProperty.Flags)(259L)));
       this.IntituleEmetteurProperty.SetIsResult();
       this.TelephoneEmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TelephoneEmetteur", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-      this.TypeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Type", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeMessageEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.TypeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Type", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.Exploitation.TypeMessageEnum), false), (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
       // Emetteur is resolved through IUtilisateur.IdxPrimaryKey using IdEmetteur, so it depends on
       // IdEmetteurProperty being assigned first.
-      this.EmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Emetteur", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "IUtilisateur.IdxPrimaryKey(IdEmetteur)", ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.EmetteurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Emetteur", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "IUtilisateur.IdxPrimaryKey(IdEmetteur)", (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
       // Attachments are found through IPieceJointe.IdxMessage keyed on this message's InstanceId,
       // with the wildcard allowing any trailing key part.
       this.PiecesJointesProperty = new Valdera.Kernel.Meta.UbiProperty(this, "PiecesJointes", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IPieceJointe.IdxMessage(InstanceId,*)");
       // The payroll-client links use the ByMessage index with flag value 4L, unlike the attachment
       // collection, which is created without flags.
-      this.AssociationsClientPaieMessageProperty = new Valdera.Kernel.Meta.UbiProperty(this, "AssociationsClientPaieMessage", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IAssociationClientPaieMessage.ByMessage(InstanceId,*)", ((Valdera.Kernel.Meta.UbiProperty.Flags)(4L)));
+      this.AssociationsClientPaieMessageProperty = new Valdera.Kernel.Meta.UbiProperty(this, "AssociationsClientPaieMessage", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IAssociationClientPaieMessage.ByMessage(InstanceId,*)", (Valdera.Kernel.Meta.UbiProperty.Flags.Vital));
       // IdxEmetteur pairs IdEmetteur with InstanceId, so two messages from the same sender still
       // get distinct index keys.
       this.IdxEmetteurIndex = new Valdera.Kernel.Meta.UbiIndex(this, "IdxEmetteur", new Valdera.Kernel.Meta.UbiProperty[] {

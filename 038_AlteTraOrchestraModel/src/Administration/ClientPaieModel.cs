@@ -66,20 +66,20 @@ namespace AlteTra.Orchestra.Model.Administration
             this.CodeClientSageProperty.SetIsResult();
             this.LibelleProperty = new UbiProperty(this, "Libelle", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
             this.RaisonSocialeProperty = new UbiProperty(this, "RaisonSociale", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.MarqueProperty = new UbiProperty(this, "Marque", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(TypeMarque), false), ((UbiProperty.Flags)(1)));
+            this.MarqueProperty = new UbiProperty(this, "Marque", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(TypeMarque), false), (UbiProperty.Flags.Mandatory));
             this.AdresseProperty = new UbiProperty(this, "Adresse", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
             this.ComplementProperty = new UbiProperty(this, "Complement", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-            this.CodePostalProperty = new UbiProperty(this, "CodePostal", Valdera.Kernel.Core.UbiString.Domain.Make(10, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((UbiProperty.Flags)(1)));
-            this.VilleProperty = new UbiProperty(this, "Ville", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((UbiProperty.Flags)(1)));
+            this.CodePostalProperty = new UbiProperty(this, "CodePostal", Valdera.Kernel.Core.UbiString.Domain.Make(10, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (UbiProperty.Flags.Mandatory));
+            this.VilleProperty = new UbiProperty(this, "Ville", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (UbiProperty.Flags.Mandatory));
             this.NumeroProperty = new UbiProperty(this, "Numero", Valdera.Kernel.Core.UbiString.Domain.Make(4, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
             this.BisTerProperty = new UbiProperty(this, "BisTer", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(BisTerEnum), true));
-            this.IdClientSageProperty = new UbiProperty(this, "IdClientSage", Valdera.Kernel.Core.UbiGuid.DefaultDomain, ((UbiProperty.Flags)(1)));
-            this.NumeroVoieProperty = new UbiProperty(this, "NumeroVoie", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((UbiProperty.Flags)(1)));
+            this.IdClientSageProperty = new UbiProperty(this, "IdClientSage", Valdera.Kernel.Core.UbiGuid.DefaultDomain, (UbiProperty.Flags.Mandatory));
+            this.NumeroVoieProperty = new UbiProperty(this, "NumeroVoie", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.CaseMatters, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (UbiProperty.Flags.Mandatory));
             this.ConnexionInterditeProperty = new UbiProperty(this, "ConnexionInterdite", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, ((UbiProperty.Flags)(259)));
             this.ConnexionInterditeProperty.SetIsResult();
             this.BasesSocietesProperty = new UbiProperty(this, "BasesSocietes", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IBaseSociete.IdxClientPaie(InstanceId,*)");
-            this.ClientSageProperty = new UbiProperty(this, "ClientSage", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "IClientSage.IdxPrimaryKey(IdClientSage)", ((UbiProperty.Flags)(1)));
-            this.AssociationsClientPaieMessageProperty = new UbiProperty(this, "AssociationsClientPaieMessage", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IAssociationClientPaieMessage.IdxSecondaryKey(InstanceId,*)", ((UbiProperty.Flags)(4)));
+            this.ClientSageProperty = new UbiProperty(this, "ClientSage", Valdera.Kernel.Meta.UbiBaseObject.DefaultDomain, "IClientSage.IdxPrimaryKey(IdClientSage)", (UbiProperty.Flags.Mandatory));
+            this.AssociationsClientPaieMessageProperty = new UbiProperty(this, "AssociationsClientPaieMessage", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IAssociationClientPaieMessage.IdxSecondaryKey(InstanceId,*)", (UbiProperty.Flags.Vital));
             this.UtilisateursProperty = new UbiProperty(this, "Utilisateurs", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IUtilisateur.IdxClientPaie(InstanceId,*)");
             this.IsisProduitsProperty = new UbiProperty(this, "IsisProduits", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "IIsisProduit.IdxClientPaie(InstanceId)");
             this.IdxClientSageIndex = new UbiIndex(this, "IdxClientSage", new UbiProperty[] {

@@ -37,13 +37,13 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
       // CodeClient is limited to 15 characters and compared as ASCII with spaces, unlike the other
       // strings here, which compare with accents. MigrationProduitDtoModel declares CodeClient
       // with the same domain, so a change to one should be made to both.
-      this.CodeClientProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeClient", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.AsciiWithSpace, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.CodeClientProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeClient", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.AsciiWithSpace, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
       // IDProduit uses the Int64 domain while the month counts and NbSalariesActifs use Int32.
-      this.IDProduitProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IDProduit", Valdera.Kernel.Core.UbiInteger.Int64Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.TypeAbonnementProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeAbonnement", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.IsisCiel.TypeAbonnementEnum), false), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.IDProduitProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IDProduit", Valdera.Kernel.Core.UbiInteger.Int64Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.TypeAbonnementProperty = new Valdera.Kernel.Meta.UbiProperty(this, "TypeAbonnement", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Orchestra.Model.IsisCiel.TypeAbonnementEnum), false), (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
       this.DateEcheanceProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateEcheance", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
       this.DatePremierePaieProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DatePremierePaie", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
-      this.NbSalariesActifsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NbSalariesActifs", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.NbSalariesActifsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NbSalariesActifs", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
       // RaisonSociale and PeriodeEnCours share a 100-character domain compared with accents, built
       // with the extra arguments false and true.
       this.RaisonSocialeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "RaisonSociale", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
@@ -51,26 +51,26 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
       // January to December of the current year, then January to March of the following year.
       // Fifteen Int32 properties are declared, one per month, and a new month needs its own field,
       // constructor line and property name.
-      this.OctobrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "OctobrePrecedente", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.NovembrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NovembrePrecedente", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.DecembrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DecembrePrecedente", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.JanvierProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Janvier", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.FevrierProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Fevrier", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.MarsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Mars", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.AvrilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Avril", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.MaiProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Mai", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.JuinProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Juin", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.JuilletProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Juillet", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.AoutProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Aout", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.SeptembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Septembre", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.OctobreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Octobre", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.NovembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Novembre", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.DecembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Decembre", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.JanvierSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "JanvierSuivante", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.FevrierSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "FevrierSuivante", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.MarsSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "MarsSuivante", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.OctobrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "OctobrePrecedente", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.NovembrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "NovembrePrecedente", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.DecembrePrecedenteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DecembrePrecedente", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.JanvierProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Janvier", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.FevrierProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Fevrier", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.MarsProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Mars", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.AvrilProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Avril", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.MaiProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Mai", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.JuinProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Juin", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.JuilletProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Juillet", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.AoutProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Aout", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.SeptembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Septembre", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.OctobreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Octobre", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.NovembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Novembre", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.DecembreProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Decembre", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.JanvierSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "JanvierSuivante", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.FevrierSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "FevrierSuivante", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.MarsSuivanteProperty = new Valdera.Kernel.Meta.UbiProperty(this, "MarsSuivante", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
       this.PeriodeEnCoursProperty = new Valdera.Kernel.Meta.UbiProperty(this, "PeriodeEnCours", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
-      this.QuantiteIsisProperty = new Valdera.Kernel.Meta.UbiProperty(this, "QuantiteIsis", Valdera.Kernel.Core.UbiInteger.Int32Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.QuantiteIsisProperty = new Valdera.Kernel.Meta.UbiProperty(this, "QuantiteIsis", Valdera.Kernel.Core.UbiInteger.Int32Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
       // Runs after every property has been assigned, so code placed in ConstructorUserCode can
       // read any property field.
       this.ConstructorUserCode();
@@ -123,8 +123,8 @@ namespace AlteTra.Orchestra.Model.IsisCiel {
     /// </summary>
     protected MigrationProduitDtoModel(string name, System.Type type) : 
         base(name, type) {
-      this.IDProduitProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IDProduit", Valdera.Kernel.Core.UbiInteger.Int64Domain, ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
-      this.CodeClientProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeClient", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.AsciiWithSpace, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), ((Valdera.Kernel.Meta.UbiProperty.Flags)(1L)));
+      this.IDProduitProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IDProduit", Valdera.Kernel.Core.UbiInteger.Int64Domain, (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
+      this.CodeClientProperty = new Valdera.Kernel.Meta.UbiProperty(this, "CodeClient", Valdera.Kernel.Core.UbiString.Domain.Make(15, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.AsciiWithSpace, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None), (Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory));
       this.RaisonSocialeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "RaisonSociale", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
       this.DateCreationProperty = new Valdera.Kernel.Meta.UbiProperty(this, "DateCreation", Valdera.Kernel.DateTime.UbiDate.DefaultDomain);
       this.ControleurProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Controleur", Valdera.Kernel.Core.UbiString.Domain.Make(100, Valdera.Kernel.Core.UbiString.Domain.CmpEnum.Accent, Valdera.Kernel.Core.UbiString.Domain.CharConstraintEnum.None, false, true));
