@@ -53,7 +53,7 @@ namespace Valdera.Security.Model.Core
         protected SecurityAccessRightModel(UbiBaseWorld world, Type type, string name, string externalName)
             : base(world, type, name, externalName)
         {
-            IsBuiltInProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IsBuiltIn", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+            IsBuiltInProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IsBuiltIn", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
             NameProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Name", Valdera.Kernel.Core.UbiString.Domain.Make(150, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0), (Valdera.Kernel.Meta.UbiProperty.Flags)129L);
             // The domain is derived from the UbiPermission type. SetIsResult is called on the new
             // instance, so it must come after the assignment.
@@ -62,8 +62,8 @@ namespace Valdera.Security.Model.Core
             // Both link collections are resolved from strings that use the link class's
             // ByAccessRight with this InstanceId and a wildcard second component. Renaming those
             // classes or members is not caught at compile time.
-            LinksToUsersProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LinksToUsers", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityUserToAccessRightLink.ByAccessRight(InstanceId,*)", (Valdera.Kernel.Meta.UbiProperty.Flags)4L);
-            LinksToRolesProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LinksToRoles", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityRoleToAccessRightLink.ByAccessRight(InstanceId,*)", (Valdera.Kernel.Meta.UbiProperty.Flags)4L);
+            LinksToUsersProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LinksToUsers", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityUserToAccessRightLink.ByAccessRight(InstanceId,*)", Valdera.Kernel.Meta.UbiProperty.Flags.Vital);
+            LinksToRolesProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LinksToRoles", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityRoleToAccessRightLink.ByAccessRight(InstanceId,*)", Valdera.Kernel.Meta.UbiProperty.Flags.Vital);
             // Ace passes no flags value, unlike the two link collections.
             AceProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Ace", Valdera.Kernel.Collections.UbiCollection.DefaultDomain, "SecurityAce.IdxByACR(InstanceId)");
             // Name is the secondary key, so NameProperty must exist before this call.

@@ -105,22 +105,22 @@ namespace Valdera.Security.Model.Core
          //
          // Initialize all base Properties
          //		
-         this.InstanceIdACLProperty = new UbiProperty(this, "InstanceIdACL", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+         this.InstanceIdACLProperty = new UbiProperty(this, "InstanceIdACL", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
          // InstanceIdACT is the stored key that the SecEntity lookup below reads and that IdxByACT
          // indexes.
-         this.InstanceIdACTProperty = new UbiProperty(this, "InstanceIdACT", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+         this.InstanceIdACTProperty = new UbiProperty(this, "InstanceIdACT", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
          // InstanceIdACR is the stored key that the AccessRight lookup below reads and that
          // IdxByACR indexes.
-         this.InstanceIdACRProperty = new UbiProperty(this, "InstanceIdACR", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+         this.InstanceIdACRProperty = new UbiProperty(this, "InstanceIdACR", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
          // FactoryACT is stored at 100 characters at most and compared without regard to case.
-         this.FactoryACTProperty = new UbiProperty(this, "FactoryACT", UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.CMP_NoCase,UbiString.Domain.CharConstraintEnum.NO_LIMIT), (UbiProperty.Flags)1L);
+         this.FactoryACTProperty = new UbiProperty(this, "FactoryACT", UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.CMP_NoCase,UbiString.Domain.CharConstraintEnum.NO_LIMIT), UbiProperty.Flags.Mandatory);
          // SecEntity resolves through SecuritySecEntity.IdxPrimaryKey using InstanceIdACT; the
          // name inside the parentheses must stay in step with the property above.
-         this.SecEntityProperty = new UbiProperty(this, "SecEntity", UbiBaseObject.DefaultDomain, "SecuritySecEntity.IdxPrimaryKey(InstanceIdACT)", (UbiProperty.Flags)1L);
+         this.SecEntityProperty = new UbiProperty(this, "SecEntity", UbiBaseObject.DefaultDomain, "SecuritySecEntity.IdxPrimaryKey(InstanceIdACT)", UbiProperty.Flags.Mandatory);
          // AccessRight resolves through SecurityAccessRight.IdxPrimaryKey using InstanceIdACR.
-         this.AccessRightProperty = new UbiProperty(this, "AccessRight", UbiBaseObject.DefaultDomain, "SecurityAccessRight.IdxPrimaryKey(InstanceIdACR)", (UbiProperty.Flags)1L);
+         this.AccessRightProperty = new UbiProperty(this, "AccessRight", UbiBaseObject.DefaultDomain, "SecurityAccessRight.IdxPrimaryKey(InstanceIdACR)", UbiProperty.Flags.Mandatory);
          // Acl resolves through SecurityAcl.IdxPrimaryKey using InstanceIdACL.
-         this.AclProperty = new UbiProperty(this, "Acl", UbiBaseObject.DefaultDomain, "SecurityAcl.IdxPrimaryKey(InstanceIdACL)", (UbiProperty.Flags)1L);
+         this.AclProperty = new UbiProperty(this, "Acl", UbiBaseObject.DefaultDomain, "SecurityAcl.IdxPrimaryKey(InstanceIdACL)", UbiProperty.Flags.Mandatory);
          //
          // Setup the Meta Data class properties
          //

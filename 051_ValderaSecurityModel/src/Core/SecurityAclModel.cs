@@ -52,7 +52,7 @@ namespace Valdera.Security.Model.Core
          this.AceProperty = new UbiProperty(this, "Ace", UbiCollection.DefaultDomain, "SecurityAce.IdxByAcl(InstanceId)");
          // AclTarget holds a single object, not a collection, looked up in SecurityAclTarget
          // through its IdxByAcl index using this ACL's InstanceId.
-         this.AclTargetProperty = new UbiProperty(this, "AclTarget", UbiBaseObject.DefaultDomain, "SecurityAclTarget.IdxByAcl(InstanceId)", (UbiProperty.Flags)1L);
+         this.AclTargetProperty = new UbiProperty(this, "AclTarget", UbiBaseObject.DefaultDomain, "SecurityAclTarget.IdxByAcl(InstanceId)", UbiProperty.Flags.Mandatory);
          //
          // Physical Storage Mapping Options
          //

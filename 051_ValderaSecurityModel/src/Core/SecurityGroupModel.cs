@@ -49,7 +49,7 @@ namespace Valdera.Security.Model.Core
          //
          // Initialize all base Properties
          //		
-         this.NameProperty = new UbiProperty(this, "Name", UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.CMP_NoCase,UbiString.Domain.CharConstraintEnum.NO_LIMIT), (UbiProperty.Flags)1L);
+         this.NameProperty = new UbiProperty(this, "Name", UbiString.Domain.Make(100,UbiString.Domain.CmpEnum.CMP_NoCase,UbiString.Domain.CharConstraintEnum.NO_LIMIT), UbiProperty.Flags.Mandatory);
          // Member has no stored field; it is a collection found through
          // SecurityGroupMember.IdxByGroup using this group's InstanceId, so the group members live
          // in the SecurityGroupMember table.

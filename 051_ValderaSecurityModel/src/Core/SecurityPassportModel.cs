@@ -92,7 +92,7 @@ namespace Valdera.Security.Model.Core
             // These readonly fields can only be assigned in the constructor. Every property must
             // exist before the indexes and the secondary key below are built, or their arrays
             // would hold null.
-            IsBuiltInProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IsBuiltIn", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+            IsBuiltInProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IsBuiltIn", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
             // Email, LoginCode, FirstName and LastName share the same 150-character string domain
             // and the same flags value. Changing one of them alone makes them differ.
             EmailProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Email", Valdera.Kernel.Core.UbiString.Domain.Make(150, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0), (Valdera.Kernel.Meta.UbiProperty.Flags)129L);
@@ -104,18 +104,18 @@ namespace Valdera.Security.Model.Core
             // arguments and pass no flags value, unlike the neighbouring string properties.
             WindowsAccountProperty = new Valdera.Kernel.Meta.UbiProperty(this, "WindowsAccount", Valdera.Kernel.Core.UbiString.Domain.Make(150, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0, false, true));
             LastNameProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LastName", Valdera.Kernel.Core.UbiString.Domain.Make(150, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0), (Valdera.Kernel.Meta.UbiProperty.Flags)129L);
-            IsLockedProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IsLocked", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+            IsLockedProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IsLocked", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
             PhoneNumberProperty = new Valdera.Kernel.Meta.UbiProperty(this, "PhoneNumber", Valdera.Kernel.Core.UbiString.Domain.Make(30, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0, false, true));
             // PasswordCompat is a separate 40-character string property. It does not share the
             // UbiPassword domain used by Password.
-            PasswordCompatProperty = new Valdera.Kernel.Meta.UbiProperty(this, "PasswordCompat", Valdera.Kernel.Core.UbiString.Domain.Make(40, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-            IsEnabledProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IsEnabled", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+            PasswordCompatProperty = new Valdera.Kernel.Meta.UbiProperty(this, "PasswordCompat", Valdera.Kernel.Core.UbiString.Domain.Make(40, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0), Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
+            IsEnabledProperty = new Valdera.Kernel.Meta.UbiProperty(this, "IsEnabled", Valdera.Kernel.Core.UbiBoolean.DefaultDomain, Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
             // SageId uses the nullable Guid domain, so a passport may have no value here.
             // BySageIdIndex below covers this property.
             SageIdProperty = new Valdera.Kernel.Meta.UbiProperty(this, "SageId", Valdera.Kernel.Core.UbiGuid.NullableDomain);
             LastIPProperty = new Valdera.Kernel.Meta.UbiProperty(this, "LastIP", Valdera.Kernel.Core.UbiString.Domain.Make(40, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0, false, true));
-            CivilityProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Civility", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(Valdera.Security.Model.Core.SecurityCivilityType), false), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
-            ThemeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Theme", Valdera.Kernel.Core.UbiString.Domain.Make(100, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0), (Valdera.Kernel.Meta.UbiProperty.Flags)1L);
+            CivilityProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Civility", Valdera.Kernel.Domains.UbiCSharpEnum.Domain.MakeDomain(typeof(Valdera.Security.Model.Core.SecurityCivilityType), false), Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
+            ThemeProperty = new Valdera.Kernel.Meta.UbiProperty(this, "Theme", Valdera.Kernel.Core.UbiString.Domain.Make(100, (Valdera.Kernel.Core.UbiString.Domain.CmpEnum)2, 0), Valdera.Kernel.Meta.UbiProperty.Flags.Mandatory);
             // The target class and the lookup are given only as strings. Renaming SecurityUser,
             // its namespace or its ByPassportId member is not caught at compile time.
             UserProperty = new Valdera.Kernel.Meta.UbiProperty(this, "User", new UbiDomainThunk("Valdera.Security.Model.Core.SecurityUser"), "SecurityUser.ByPassportId(InstanceId)", (Valdera.Kernel.Meta.UbiProperty.Flags)257L);

@@ -98,14 +98,14 @@ namespace Valdera.Security.Model.Core
          //
          // Initialize all base Properties
          //		
-         this.UserInstanceIdProperty = new UbiProperty(this, "UserInstanceId", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+         this.UserInstanceIdProperty = new UbiProperty(this, "UserInstanceId", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
          // ProfileInstanceId and UserInstanceId carry the same flag value as UserInstanceId; the
          // lookups declared below read these two fields by name, so renaming either field means
          // changing the lookup strings too.
-         this.ProfileInstanceIdProperty = new UbiProperty(this, "ProfileInstanceId", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+         this.ProfileInstanceIdProperty = new UbiProperty(this, "ProfileInstanceId", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
          // SecurableContextSourceId is the third part of the secondary key declared below, so the
          // same user and profile can be linked once per context.
-         this.SecurableContextSourceIdProperty = new UbiProperty(this, "SecurableContextSourceId", UbiGuid.DefaultDomain, (UbiProperty.Flags)1L);
+         this.SecurableContextSourceIdProperty = new UbiProperty(this, "SecurableContextSourceId", UbiGuid.DefaultDomain, UbiProperty.Flags.Mandatory);
          // The lookup string resolves LinkToProfile through SecurityProfile.IdxPrimaryKey using
          // ProfileInstanceId; the field name inside the parentheses must match the property
          // declared above, or the lookup has nothing to read.
@@ -115,7 +115,7 @@ namespace Valdera.Security.Model.Core
          this.LinkToUserProperty = new UbiProperty(this, "LinkToUser", new UbiDomainThunk("Valdera.Security.Model.Core.SecurityUser"), "SecurityUser.IdxPrimaryKey(UserInstanceId)", (UbiProperty.Flags)257L);
          // SecurableContext uses flag value 256 where the two links above use 257, so it differs
          // from them in the low bit that the plain stored fields set with value 1.
-         this.SecurableContextProperty = new UbiProperty(this, "SecurableContext", new UbiDomainThunk("Valdera.Security.Model.Core.SecuritySecurableContextSource"), "SecuritySecurableContextSource.IdxPrimaryKey(SecurableContextSourceId)", (UbiProperty.Flags)256L);
+         this.SecurableContextProperty = new UbiProperty(this, "SecurableContext", new UbiDomainThunk("Valdera.Security.Model.Core.SecuritySecurableContextSource"), "SecuritySecurableContextSource.IdxPrimaryKey(SecurableContextSourceId)", UbiProperty.Flags.ReadOnly);
          //
          // Setup the Meta Data class properties
          //
