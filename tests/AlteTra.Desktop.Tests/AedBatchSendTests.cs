@@ -27,7 +27,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
 			IDADSU aed;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// An attestation as its creation dialog makes it.
 				aed = mainManager.DeclarationDADSUManager.CreateDADSU();
@@ -66,7 +66,7 @@ namespace AlteTra.Desktop.Tests
 							{
 								envoi.Tag = "";
 								offertEnFichier = _champ<Control>(envoi, "_rbFichier").Visible;
-								envoi.BeginInvoke((Action)envoi.BtOK.PerformClick);
+								envoi.BeginInvoke(envoi.BtOK.PerformClick);
 							}
 							else if (form.Modal && !(form is PaieProgressBarAsync) && (!(form is DADSUEnvoi) || chrono.Elapsed.TotalSeconds > 20))
 							{
@@ -93,7 +93,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
 			IDADSU aed;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				aed = mainManager.DeclarationDADSUManager.CreateDADSU();
 				aed.Message = MessageDADSU.AED;

@@ -20,7 +20,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
 			IDADSU aed;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// (the DADS-U sender is the one the company file makes at its opening: a new one takes the main establishment)
 				// An attestation as its creation dialog makes it.

@@ -69,7 +69,7 @@ namespace AlteTra.Desktop.Tests
 		public void CiceAndDtsMsaTrackingListsGiveTheirMonthsAndEmitter()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ICICE cice = mainManager.DeclarationCICEManager.CreateCICE();
 				cice.Exercice = 2026;
@@ -97,7 +97,7 @@ namespace AlteTra.Desktop.Tests
 		public void DsijSettingsListShowsTheCompanysCalculation()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ICalculDSIJ calcul = mainManager.DeclarationDSIJManager.CreateCalculDSIJ();
 				calcul.Code = "DSIJ1";

@@ -55,7 +55,7 @@ namespace AlteTra.Desktop.Tests
 		/// </summary>
 		private static void _fillCompany(IPaieMainManager mainManager)
 		{
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.Societe ?? mainManager.DossierManager.CreateSociete();
 				societe.Code = "S01";
@@ -94,7 +94,7 @@ namespace AlteTra.Desktop.Tests
 		public void PurgeRemovesThePayslipsOfThePeriodAndKeepsTheRest()
 		{
 			IPaieMainManager mainManager = _newStoreCompany(out IBaseSociete company);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISalarie salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
 				foreach (int annee in new[] { 2015, DateTime.Today.Year - 1 })
@@ -126,7 +126,7 @@ namespace AlteTra.Desktop.Tests
 		public void ConnectionWindowListsTheStoreCompaniesAndOpensTheOneChosen()
 		{
 			_newStoreCompany(out IBaseSociete company);
-			PaieDesktopManager.SetCurrentPaieMainManager((IPaieMainManager)null);
+			PaieDesktopManager.SetCurrentPaieMainManager(null);
 
 			using (var connexion = new Connexion(null))
 			{
@@ -143,7 +143,7 @@ namespace AlteTra.Desktop.Tests
 		public void MySqlMenuDeletesTheCompanyDatabasesTicked()
 		{
 			_newStoreCompany(out IBaseSociete company);
-			PaieDesktopManager.SetCurrentPaieMainManager((IPaieMainManager)null);
+			PaieDesktopManager.SetCurrentPaieMainManager(null);
 
 			// The "MySQL" menu's deletion window: its grid lists the store's companies, the company ticked is deleted.
 			using (var suppression = new SuppressionBases(null))
@@ -183,7 +183,7 @@ namespace AlteTra.Desktop.Tests
 		public void DossierHomeTilesOpenTheListsOfTheCompanysRows()
 		{
 			IPaieMainManager mainManager = _newCompany();
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISalarie salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
 				IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
@@ -286,7 +286,7 @@ namespace AlteTra.Desktop.Tests
 
 		private static IPaieMainManager _reopen(IPaieMainManager mainManager)
 		{
-			var cache = new UbiCache(((UbiMainManager)mainManager).Cache.ConnectionInfo, PaieWorld.Instance);
+			var cache = new UbiCache(mainManager.Cache.ConnectionInfo, PaieWorld.Instance);
 			cache.BeforeCacheInitialized();
 			cache.InitializeTables();
 			cache.CacheInitialized();
@@ -355,7 +355,7 @@ namespace AlteTra.Desktop.Tests
 			IPaieOrchestraMainManager store = PaieDesktopManager.CurrentOrchestraMainManager;
 			string name = "cfw_" + Guid.NewGuid().ToString("N");
 			dialect.CreateDataBase(server, name, admin, adminPassword);
-			using (var scope = new UbiTransactionScope((UbiMainManager)store))
+			using (var scope = new UbiTransactionScope(store))
 			{
 				// The store's settings (its settings window): declarations may be archived and deleted.
 				(store.AdministrationManager.ParametrageOrchestra ?? store.AdministrationManager.CreateParametrageOrchestra()).AutoriserArchivage = true;
@@ -411,7 +411,7 @@ namespace AlteTra.Desktop.Tests
 		public void MySqlMenuBacksUpTheCompanyAndRestoresIt()
 		{
 			IPaieMainManager mainManager = _newStoreCompany(out IBaseSociete company);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				_newSalarie(mainManager, "S001", "MARTIN", null);
 				scope.Commit();
@@ -426,7 +426,7 @@ namespace AlteTra.Desktop.Tests
 					Application.DoEvents();
 				}
 			});
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				mainManager.SalariesManager.GetSalarieBySK("S001").Nom = "DUPONT";
 				scope.Commit();
@@ -456,7 +456,7 @@ namespace AlteTra.Desktop.Tests
 		public void DeletionOfEmployeesRemovesThoseWhoLeftByTheDate()
 		{
 			IPaieMainManager mainManager = _newCompany();
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				_newSalarie(mainManager, "S001", "MARTIN", new UbiDate(2022, 6, 30));
 				_newSalarie(mainManager, "S002", "LEROY", new UbiDate(2024, 6, 30));

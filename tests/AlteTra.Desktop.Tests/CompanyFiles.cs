@@ -61,7 +61,7 @@ namespace AlteTra.Desktop.Tests
 			// (a new store's settings are not looked for first: the empty list read would stay cached after the creation)
 			if (nouveauMagasin || magasin.AdministrationManager.ParametrageOrchestra == null)
 			{
-				using (var scope = new UbiTransactionScope((UbiMainManager)magasin))
+				using (var scope = new UbiTransactionScope(magasin))
 				{
 					magasin.AdministrationManager.CreateParametrageOrchestra();
 					scope.Commit();

@@ -46,7 +46,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = CompanyFiles.New("dadsu4_");
 			salarie = null;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.CreateSociete();
 				societe.Code = "S01";
@@ -201,7 +201,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
 			IDADSU dadsu;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				dadsu = mainManager.DeclarationDADSUManager.CreateDADSU();
 				dadsu.Message = MessageDADSU.Complete;
@@ -237,7 +237,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
 			IDADSU dadsu;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// Each employee's payslips of the year's last two months, as the payroll gives them.
 				foreach (ISalarie paye in mainManager.SalariesManager.GetAllSalaries())
@@ -275,7 +275,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
 			// The employee's contract start, as his DADS-U values give it.
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISalarieDADSU salarieDADSU = salarie.GetSalarieDADSU(mainManager) ?? mainManager.DeclarationDADSUManager.CreateSalarieDADSU();
 				salarieDADSU.IdSalarie = salarie.InstanceId;

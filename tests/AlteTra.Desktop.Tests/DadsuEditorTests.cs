@@ -34,7 +34,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
 			IDADSU aed;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// An attestation as its creation dialog makes it: a contract from January to June.
 				aed = mainManager.DeclarationDADSUManager.CreateDADSU();
@@ -66,7 +66,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
 			IDADSU dadsu;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				foreach (ISalarie paye in mainManager.SalariesManager.GetAllSalaries())
 				{

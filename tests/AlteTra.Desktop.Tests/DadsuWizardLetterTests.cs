@@ -40,7 +40,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			mainManager = _newCompany(out ISalarie salarie);
 			IDADSU dadsu;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				IRubrique netImposable = mainManager.PlanPaieManager.CreateRubrique();
 				netImposable.Code = "NETIMP";
@@ -120,7 +120,7 @@ namespace AlteTra.Desktop.Tests
 		public void LaListeDesParametresDADSUMontreLeCalculEnregistre()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ICalculDADSU calcul = mainManager.DeclarationDADSUManager.CreateCalculDADSU();
 				calcul.Code = "S40.G40.00.063.001";

@@ -57,7 +57,7 @@ namespace AlteTra.Desktop.Tests
 		private static IPaieMainManager _newCompany(out ISalarie salarie)
 		{
 			IPaieMainManager mainManager = CompanyFiles.New("dmc4_");
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.Societe ?? mainManager.DossierManager.CreateSociete();
 				societe.Code = "S01";
@@ -122,7 +122,7 @@ namespace AlteTra.Desktop.Tests
 		private static IDSIJ _arretAvecSalaires(out IPaieMainManager mainManager, string nomContact = "DURAND")
 		{
 			mainManager = _newCompany(out ISalarie salarie);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmployeur().PrendreEtablissementSalarie = true;
 				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmetteur().PrendreEtablissementPrincipal = true;
@@ -196,7 +196,7 @@ namespace AlteTra.Desktop.Tests
 		public void DsijWizardOfAWorkAccidentHasTheWorkAccidentPages()
 		{
 			IDSIJ dsij = _arretAvecSalaires(out IPaieMainManager mainManager);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				dsij.TypeArret = TypeArretDSIJ.AccidentTravail;
 				scope.Commit();
@@ -244,7 +244,7 @@ namespace AlteTra.Desktop.Tests
 		public void DsijEnrolmentNamesTheEmployerSetInTheSettings()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// The DSIJ settings: each employee's establishment is the employer, the main establishment emits.
 				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmployeur().PrendreEtablissementSalarie = true;
@@ -265,7 +265,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
 			IMSA msa;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// As CreationMSA records it: its quarter, the issuing establishment, its order number.
 				msa = mainManager.DeclarationMSAManager.CreateMSA();
@@ -312,7 +312,7 @@ namespace AlteTra.Desktop.Tests
 			using (var fenetre = new AlteTra.Desktop.Forms.Dossier.Pages.ImportPaie(false, null))
 				AlteTra.Desktop.Forms.Dossier.Pages.ImportPaie.ImporterNew(mainManager, fenetre, import);
 			IMSA msa;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				msa = mainManager.DeclarationMSAManager.CreateMSA();
 				msa.DateDebut = new UbiDate(2024, 4, 1);
@@ -433,7 +433,7 @@ namespace AlteTra.Desktop.Tests
 		public void DsijEnrolmentWizardOpensOnTheCompanysEmitterSetting()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmetteur().PrendreEtablissementPrincipal = true;
 				scope.Commit();
@@ -535,7 +535,7 @@ namespace AlteTra.Desktop.Tests
 						{
 							PaieButton enregistrer = ((IPaieAssistant)form).BtEnregistrer;
 							lignes = enregistrer.Visible && enregistrer.Enabled ? _champ<ListBox>(form, "_listeLignes").Items.Count : -1;
-							form.BeginInvoke((Action)enregistrer.PerformClick);
+							form.BeginInvoke(enregistrer.PerformClick);
 						}
 						else if (tours == 10)
 						{
@@ -557,7 +557,7 @@ namespace AlteTra.Desktop.Tests
 		public void CiceReportSumsTheEligiblePayOfTheYear()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// A year's payslips; the CICE calculations (gross, hours, pay) each sum a payroll cumul of them.
 				var bulletins = Enumerable.Range(1, 12).Select(mois =>

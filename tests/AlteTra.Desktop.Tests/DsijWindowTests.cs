@@ -66,12 +66,12 @@ namespace AlteTra.Desktop.Tests
 			{
 				fenetre.Show();
 				// « Paramétrage »: its wizard, the employee's establishment as employer, the main one as emitter, « Enregistrer ».
-				var textes = _dialogues(() => fenetre.BtParametrageDeclarations.PerformClick(), d => d is AssistantInscriptionDSIJ assistant && d.BeginInvoke((Action)(() =>
+				var textes = _dialogues(() => fenetre.BtParametrageDeclarations.PerformClick(), d => d is AssistantInscriptionDSIJ assistant && d.BeginInvoke(() =>
 				{
 					_champ<PaieRadioButton>(_page<InscriptionDSIJ_Employeur>(assistant), "_rbEmployeur_EtablissementSalarie").Checked = true;
 					_champ<PaieRadioButton>(_page<InscriptionDSIJ_Employeur>(assistant), "_rbEmetteur_EtablissementPrincipal").Checked = true;
 					((IPaieAssistant)assistant).BtEnregistrerQuitter.PerformClick();
-				})) != null);
+				}) != null);
 				Assert.Empty(textes);
 			}
 
@@ -94,7 +94,7 @@ namespace AlteTra.Desktop.Tests
 				Assert.True(fenetre._grilleDeclarations.MoveTo(Assert.Single(fenetre._grilleDeclarations.GetDataRows())));
 				AssistantDSIJ ouvert = null;
 				Assert.Empty(_dialogues(() => fenetre.BtModifier.PerformClick(), d => d is AssistantDSIJ assistant
-					&& (ouvert = assistant).BeginInvoke((Action)((IPaieAssistant)assistant).BtEnregistrerQuitter.PerformClick) != null));
+					&& (ouvert = assistant).BeginInvoke(((IPaieAssistant)assistant).BtEnregistrerQuitter.PerformClick) != null));
 				Assert.True(ouvert?.ModeOuverture == PaieAssistantHelper.ModeOuvertureEnum.Modification);
 			}
 		}
@@ -109,7 +109,7 @@ namespace AlteTra.Desktop.Tests
 				fenetre.Show();
 				Assert.True(fenetre._grilleDeclarations.MoveTo(Assert.Single(fenetre._grilleDeclarations.GetDataRows())));
 				// « Modifier », « Salaires »: the amount typed in the latest period's cell, then « Enregistrer ».
-				Assert.Empty(_dialogues(() => fenetre.BtModifier.PerformClick(), d => d is AssistantDSIJ assistant && assistant.BeginInvoke((Action)(() =>
+				Assert.Empty(_dialogues(() => fenetre.BtModifier.PerformClick(), d => d is AssistantDSIJ assistant && assistant.BeginInvoke(() =>
 				{
 					PaieAssistantHelper.BtSuivantClick(assistant);
 					PaieAssistantHelper.BtSuivantClick(assistant);
@@ -122,13 +122,13 @@ namespace AlteTra.Desktop.Tests
 						cellule.DataBindings[0].WriteValue();
 					}
 					((IPaieAssistant)assistant).BtEnregistrerQuitter.PerformClick();
-				})) != null));
+				}) != null));
 			}
 
 			// Read again from the file, the period holds it, and the declaration sends it.
 			var errors = new Valdera.Kernel.Core.UbiErrorContainer();
 			var manager = _reopen(mainManager).DeclarationDSIJManager.ChargerDSIJ(dsij.InstanceId, ref errors);
-			Assert.Equal(2500m, ((Package_Salaire)manager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.Revenu.Salaires[0]).Montant);
+			Assert.Equal(2500m, manager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.Revenu.Salaires[0].Montant);
 		}
 
 		[Fact]
@@ -142,13 +142,13 @@ namespace AlteTra.Desktop.Tests
 				FicheDSIJ_Envoi envoi = _page<FicheDSIJ_Envoi>(assistant);
 				var carte = _champ<FicheCoordonnees_Visu>(envoi, "_coordonneesEmetteur");
 				// The emitter card's « Modifier ... »: its establishment dialog, « Nom et prénom » and email typed, « Valider ».
-				Assert.Empty(_dialogues(() => _champ<PaieButton>(carte, "_btModifier").PerformClick(), d => d is FicheCoordonnees_Saisie saisie && saisie.BeginInvoke((Action)(() =>
+				Assert.Empty(_dialogues(() => _champ<PaieButton>(carte, "_btModifier").PerformClick(), d => d is FicheCoordonnees_Saisie saisie && saisie.BeginInvoke(() =>
 				{
 					_champ<PaieTextBox>(saisie, "_tbNom").Text = "DURAND";
 					_champ<PaieTextBox>(saisie, "_tbPrenom").Text = "Jean";
 					_champ<PaieTextBox>(saisie, "_tbEmail").Text = "jean.durand@example.org";
 					_champ<PaieButton>(saisie, "_btEnregistrerQuitter", typeof(PaieFiche)).PerformClick();
-				})) != null));
+				}) != null));
 
 				Assert.Contains("Jean DURAND", _champ<Control>(carte, "_lbResponsable").Text);
 				// « Contrôler »: the declaration passes.
@@ -167,7 +167,7 @@ namespace AlteTra.Desktop.Tests
 				fenetre.Show();
 				Assert.True(fenetre._grilleDeclarations.MoveTo(Assert.Single(fenetre._grilleDeclarations.GetDataRows())));
 				// « Modifier », on « Envoi » the send menu's « Envoi en mode normal », then « Annuler ».
-				Assert.Empty(_dialogues(() => fenetre.BtModifier.PerformClick(), d => d is AssistantDSIJ assistant && assistant.BeginInvoke((Action)(() =>
+				Assert.Empty(_dialogues(() => fenetre.BtModifier.PerformClick(), d => d is AssistantDSIJ assistant && assistant.BeginInvoke(() =>
 				{
 					PaieAssistantHelper.SelectPage(assistant, "Envoi");
 					FicheDSIJ_Envoi envoi = _page<FicheDSIJ_Envoi>(assistant);
@@ -177,7 +177,7 @@ namespace AlteTra.Desktop.Tests
 					liste.Items.Cast<ToolStripItem>().Single(i => i.Text == "Envoi en mode normal").PerformClick();
 					liste.Close();
 					((IPaieAssistant)assistant).BtAnnuler.PerformClick();
-				})) != null));
+				}) != null));
 
 				Assert.Equal(Eai.Services.Declarations.Protocol.DeclarationTypeEnum.EdiIjss, Eai.Services.Declarations.Adaptor.DeclarationAdaptor.Outbox.Skip(avant).Single().Type);
 				// Listed again, sent: it may be rectified.
@@ -215,13 +215,13 @@ namespace AlteTra.Desktop.Tests
 			{
 				fenetre.Show();
 				// « Nouvelle déclaration »: the employee and the stoppage's period, OK; no DSIJ settings.
-				var textes = _dialogues(() => fenetre.BtCreer.PerformClick(), d => d is DSIJ_CreationPopup creation && d.BeginInvoke((Action)(() =>
+				var textes = _dialogues(() => fenetre.BtCreer.PerformClick(), d => d is DSIJ_CreationPopup creation && d.BeginInvoke(() =>
 				{
 					_champ<ComboBox>(creation, "_cbSalarie").SelectedIndex = 0;
 					_champ<PaieCBDate>(creation, "_dpDateDebut").ValueAsUbiDate = new UbiDate(2024, 3, 4);
 					_champ<PaieCBDate>(creation, "_dpDateFin").ValueAsUbiDate = new UbiDate(2024, 3, 15);
 					creation.BtOK.PerformClick();
-				})) != null);
+				}) != null);
 
 				Assert.Contains("compléter le paramétrage", Assert.Single(textes));
 				Assert.True(fenetre.Enabled && fenetre.BtCreer.Enabled);

@@ -73,7 +73,7 @@ namespace AlteTra.Desktop.Tests
 						foreach (DSN_CTLReport rapport in Application.OpenForms.OfType<DSN_CTLReport>().Where(r => r.Visible).ToList())
 						{
 							bloquantes = ((Control)typeof(DSN_CTLReport).GetField("_labelErreursBloquantes", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(rapport)).Text;
-							rapport.BeginInvoke((Action)rapport.Close);
+							rapport.BeginInvoke(rapport.Close);
 						}
 					};
 					minuterie.Start();
@@ -94,7 +94,7 @@ namespace AlteTra.Desktop.Tests
 		public void UnHonoraireSaisiPourUnBeneficiaireEstListeAvecLui()
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// A beneficiary and his fee of the DADS-U year, as their entry sheets save them.
 				IBeneficiaireDADSU beneficiaire = mainManager.DeclarationDADSUManager.CreateBeneficiaireDADSU();
@@ -135,7 +135,7 @@ namespace AlteTra.Desktop.Tests
 			{
 				// (closed a tick later: closed before its modal loop runs, Mono disposes it)
 				foreach (Form dialogue in aFermer.Where(f => !f.IsDisposed && f.Visible).ToList())
-					dialogue.BeginInvoke((Action)dialogue.Close);
+					dialogue.BeginInvoke(dialogue.Close);
 				aFermer.Clear();
 				vus.RemoveAll(f => !f.Visible);
 				foreach (Form dialogue in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !vus.Contains(f) && !(f is PaieProgressBarAsync)).ToList())
@@ -168,7 +168,7 @@ namespace AlteTra.Desktop.Tests
 				{
 					// (the selection shows again once the grid is closed: then cancelled)
 					if (d is Forms.DSN.Tools.DSNSelectionAnalyseMontants selection)
-						return selection.BeginInvoke(selections++ == 0 ? (Action)selection.BtOK.PerformClick : () => selection.DialogResult = DialogResult.Cancel) != null;
+						return selection.BeginInvoke(selections++ == 0 ? selection.BtOK.PerformClick : () => selection.DialogResult = DialogResult.Cancel) != null;
 					if (d is Forms.Commun.Tools.DSNRapportAnalyseMontant)
 						periode = ((Control)d.GetType().GetField("_lbPeriode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d)).Text;
 					return false;

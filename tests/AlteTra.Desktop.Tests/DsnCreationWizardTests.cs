@@ -35,7 +35,7 @@ namespace AlteTra.Desktop.Tests
 				var erreurs = new List<string>();
 				// The window's « Nouvelle déclaration »: the wizard is looked at, « Suivant », then « Terminer » on the monthly page;
 				// the entry wizard that then opens on the new declaration is closed.
-				var textes = _formulairesLus(() => fenetre.BtCreer.PerformClick(), d => d is CreationN4DS_DSN a && (assistant = a).BeginInvoke((Action)(() =>
+				var textes = _formulairesLus(() => fenetre.BtCreer.PerformClick(), d => d is CreationN4DS_DSN a && (assistant = a).BeginInvoke(() =>
 				{
 					try
 					{
@@ -62,7 +62,7 @@ namespace AlteTra.Desktop.Tests
 						Assert.True(a.DialogResult == DialogResult.OK, "the wizard stays open");
 					}
 					catch (Exception e) { erreurs.Add(e.ToString()); a.ButtonCancel.PerformClick(); }
-				})) != null);
+				}) != null);
 				Assert.True(erreurs.Count == 0, string.Join("\n", erreurs));
 				Assert.Equal(DialogResult.OK, assistant.DialogResult);
 				Assert.Contains(textes, t => t.StartsWith("AssistantDSN"));

@@ -41,7 +41,7 @@ namespace AlteTra.Desktop.Tests
 							listes[onglet] = ((PaieGrille)_champ(d, "_listeGauche")).GetRows()
 								.Select(r => string.Join("|", r.Cells.Cast<Janus.Windows.GridEX.GridEXCell>().Select(c => c.Value))).ToList();
 						}
-						d.BeginInvoke((Action)d.Close);
+						d.BeginInvoke(d.Close);
 					}
 					return true;
 				});
@@ -52,7 +52,7 @@ namespace AlteTra.Desktop.Tests
 		public void LesListesEnvoiEtEtablissementDeLaSaisieDSNMontrentLEmetteurEtLEtablissement()
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// the DSN emitter settings: the main establishment emits
 				(mainManager.DeclarationDSNManager.ParametrageDSNEmetteur ?? mainManager.DeclarationDSNManager.CreateParametrageDSNEmetteur()).PrendreEtablissementPrincipal = true;
@@ -71,14 +71,14 @@ namespace AlteTra.Desktop.Tests
 					if (d is Forms.DSN.Tools.DSNErreursControle controle)
 					{
 						controle.CkContinuer.Checked = true;
-						controle.BeginInvoke((Action)controle.BtOK.PerformClick);
+						controle.BeginInvoke(controle.BtOK.PerformClick);
 					}
 					if (d is Forms.DSN.Tools.DSNEnvoi envoi && !Application.OpenForms.Cast<Form>().Any(f => f.Modal && f != envoi))
 					{
 						((RadioButton)_champ(envoi, "_rbFichier")).Checked = true;
 						((Control)_champ(envoi, "_tbFichier")).Text = fichier;
 						((CheckBox)_champ(envoi, "_ckControler")).Checked = false;
-						envoi.BeginInvoke((Action)envoi.BtOK.PerformClick);
+						envoi.BeginInvoke(envoi.BtOK.PerformClick);
 					}
 					return d is Forms.DSN.Tools.DSNErreursControle || d is Forms.DSN.Tools.DSNEnvoi;
 				});

@@ -34,7 +34,7 @@ namespace AlteTra.Desktop.Tests
 		private static void _newCompanyFile(Action<IPaieMainManager, ISalarie> evenement)
 		{
 			IPaieMainManager mainManager = CompanyFiles.New("evt5_");
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.CreateSociete();
 				societe.Code = "SOC";

@@ -42,18 +42,18 @@ namespace AlteTra.Desktop.Tests
 						if (d is DSN_GridSelectionSalarie selection && !choisi)
 						{
 							choisi = true;
-							selection.BeginInvoke((Action)(() =>
+							selection.BeginInvoke(() =>
 							{
 								foreach (string nom in new[] { "_cbSalariesDe", "_cbSalariesA" })
 									((Janus.Windows.GridEX.EditControls.MultiColumnCombo)_champ(selection, nom)).Value = "MAR";
 								selection.BtOK.PerformClick();
-							}));
+							});
 							return true;
 						}
 						if (!(d is DSN_GridEdition) || valeurs != null) return false;
 						valeurs = ((IEnumerable)_champ(_champ(d, "_grille"), "_lignes")).Cast<object>()
 							.Select(l => l.GetType().GetMethod("GetValeurColonne").Invoke(l, new object[] { 0 })).ToList();
-						d.BeginInvoke((Action)d.Close);
+						d.BeginInvoke(d.Close);
 						return true;
 					});
 				}

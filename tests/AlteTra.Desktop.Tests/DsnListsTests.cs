@@ -26,7 +26,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
 			ISalarie salarie = mainManager.SalariesManager.GetAllSalaries().First(s => s.Nom == "MARTIN");
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// A shares line as the shares sheet saves it.
 				ISalarieActionsDSN action = mainManager.DeclarationDSNManager.CreateSalarieActionsDSN();
@@ -54,7 +54,7 @@ namespace AlteTra.Desktop.Tests
 			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
 			{
 				Guid id = Assert.Single(_creeDSNMensuelle(fenetre, mainManager, etablissement));
-				using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+				using (var scope = new UbiTransactionScope(mainManager))
 				{
 					// The send identifier the filing returns, as the send saves it.
 					IIdentifiantEnvoi envoi = mainManager.DeclarationDSNManager.CreateIdentifiantEnvoi();

@@ -29,7 +29,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
 			IBulletinRubrique ligne;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				(mainManager.DeclarationDSNManager.ParametrageDSNEmetteur ?? mainManager.DeclarationDSNManager.CreateParametrageDSNEmetteur()).PrendreEtablissementPrincipal = true;
 				// The establishment's supplementary pension fund and its contract, declared in the DSN, paid by online payment.

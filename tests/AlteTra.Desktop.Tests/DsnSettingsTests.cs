@@ -43,14 +43,14 @@ namespace AlteTra.Desktop.Tests
 				using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
 					// (the wizard is modal: answered out of the timer's tick, once; no other box)
 					Assert.Single(_dialoguesFermes(() => typeof(Forms.Declarations.Pages.Ancetre_SuiviDeclarations).GetMethod("_btParametrageDeclarations_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fenetre, new object[] { null, null }),
-						d => d is AssistantParametrageDSN assistant && !vu && (vu = true) && d.BeginInvoke((Action)(() =>
+						d => d is AssistantParametrageDSN assistant && !vu && (vu = true) && d.BeginInvoke(() =>
 						{
 							// the preferences page shown, as the Next button shows it; the box checked, « Enregistrer »
 							for (int suivant = 0; suivant < 3 && !_pageDe<ParametrageDSN_Preferences>(assistant).Visible; suivant++)
 								PaieAssistantHelper.BtSuivantClick(assistant);
 							((PaieCheckBox)typeof(ParametrageDSN_Preferences).GetField("_ckActiveMontantTPT", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_pageDe<ParametrageDSN_Preferences>(assistant))).Checked = true;
 							((IPaieAssistant)assistant).BtEnregistrerQuitter.PerformClick();
-						})) != null));
+						}) != null));
 			}
 			finally { Application.ThreadException -= Program.Application_ThreadException; }
 			// read back from a new cache of the company file
@@ -69,12 +69,12 @@ namespace AlteTra.Desktop.Tests
 				{
 					bool vu = false;
 					// (the dialog is modal: its page is filled and its Finish clicked out of the timer's tick, once; no other box)
-					Assert.Single(_dialoguesFermes(() => Assert.Equal(DialogResult.OK, dialogue.ShowDialog(fenetre)), d => d == dialogue && !vu && (vu = true) && d.BeginInvoke((Action)(() =>
+					Assert.Single(_dialoguesFermes(() => Assert.Equal(DialogResult.OK, dialogue.ShowDialog(fenetre)), d => d == dialogue && !vu && (vu = true) && d.BeginInvoke(() =>
 					{
 						var page = _pageDe<CreationDSNRepriseHistorique>(dialogue);
 						((PaieTextBox)typeof(CreationDSNRepriseHistorique).GetField("_tbNombreDeclarations", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page)).Text = "2";
 						dialogue.ButtonFinish.PerformClick();
-					})) != null));
+					}) != null));
 					List<Guid> ids = null;
 					Assert.Empty(_dialoguesFermes(() => ids = SaisieDSNHelper.CreationDSNs(fenetre, mainManager, dialogue.ParametresHandler.Parametres)));
 					// the two months before the reference declaration's, as takeovers

@@ -55,7 +55,7 @@ namespace AlteTra.Desktop.Tests
 						if (!(d is DSN_GridEdition) || valeurs != null) return false;
 						valeurs = ((IEnumerable)_champ(_champ(d, "_grille"), "_lignes")).Cast<object>()
 							.Select(l => l.GetType().GetMethod("GetValeurColonne").Invoke(l, new object[] { 0 })).ToList();
-						d.BeginInvoke((Action)d.Close);
+						d.BeginInvoke(d.Close);
 						return true;
 					}));
 				}
@@ -87,9 +87,9 @@ namespace AlteTra.Desktop.Tests
 						if (salaries == null)
 						{
 							salaries = ((IEnumerable)_champ(d, "_listeSalaries")).Cast<FDSNSalarie>().Select(s => s.NIR).ToList();
-							d.BeginInvoke((Action)d.Close);
+							d.BeginInvoke(d.Close);
 						}
-						else d.BeginInvoke((Action)d.Dispose);
+						else d.BeginInvoke(d.Dispose);
 						return true;
 					});
 				}
@@ -147,7 +147,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
 			ICalculDSN cotisation;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// a DSN calculation of a contribution amount, which the wizard offers to regularise
 				cotisation = mainManager.DeclarationDSNManager.CreateCalculDSN();
@@ -161,7 +161,7 @@ namespace AlteTra.Desktop.Tests
 			{
 				int etape = 0;
 				DialogResult resultat = DialogResult.None;
-				List<string> textes = _dialoguesFermes(() => resultat = assistant.ShowDialog(fenetre), d => d == assistant && d.BeginInvoke((Action)(() =>
+				List<string> textes = _dialoguesFermes(() => resultat = assistant.ShowDialog(fenetre), d => d == assistant && d.BeginInvoke(() =>
 				{
 					if (etape++ == 0)
 					{
@@ -170,7 +170,7 @@ namespace AlteTra.Desktop.Tests
 					}
 					else if (etape == 2) ((Button)_champ(assistant, "_buttonFinish")).PerformClick();
 					else assistant.Close();
-				})) != null);
+				}) != null);
 				Assert.True(resultat == DialogResult.OK, string.Join(" | ", textes));
 				// the regularisation of the rubric for the declared month (last month by default) is saved
 				Assert.NotNull(mainManager.DeclarationsManager.GetCalculDonneeRegularisationBySK(cotisation.InstanceId, assistant.ParametresHandler.Parametres.PeriodeDeclaration));

@@ -42,7 +42,7 @@ namespace AlteTra.Desktop.Tests
 		private static IPaieMainManager _newCompanyFile(out IEtablissement etablissement)
 		{
 			IPaieMainManager mainManager = CompanyFiles.New("dsnw_");
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.CreateSociete();
 				societe.Code = "SOC";
@@ -84,7 +84,7 @@ namespace AlteTra.Desktop.Tests
 		/// </summary>
 		private static IPaieMainManager _reopen(IPaieMainManager mainManager)
 		{
-			var cache = new UbiCache(((UbiMainManager)mainManager).Cache.ConnectionInfo, PaieWorld.Instance);
+			var cache = new UbiCache(mainManager.Cache.ConnectionInfo, PaieWorld.Instance);
 			cache.BeforeCacheInitialized();
 			cache.InitializeTables();
 			cache.CacheInitialized();
@@ -289,7 +289,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
 			ISalarie salarie = mainManager.SalariesManager.GetAllSalaries().First(s => s.Nom == "MARTIN");
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// A contract on the employee's declaration record, as the contract sheet saves it.
 				ISalarieContratTravailDSN contrat = mainManager.DeclarationDSNManager.CreateSalarieContratTravailDSN();
@@ -315,7 +315,7 @@ namespace AlteTra.Desktop.Tests
 		public void LEnvoiDansUnFichierEcritLaDeclarationGeneree()
 		{
 			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// The DSN emitter settings, as their window saves them: the main establishment emits.
 				(mainManager.DeclarationDSNManager.ParametrageDSNEmetteur ?? mainManager.DeclarationDSNManager.CreateParametrageDSNEmetteur()).PrendreEtablissementPrincipal = true;
@@ -363,7 +363,7 @@ namespace AlteTra.Desktop.Tests
 					if (d is Forms.DSN.Tools.DSNErreursControle controle)
 					{
 						controle.CkContinuer.Checked = true;
-						controle.BeginInvoke((Action)controle.BtOK.PerformClick);
+						controle.BeginInvoke(controle.BtOK.PerformClick);
 					}
 					if (d is Forms.DSN.Tools.DSNEnvoi dialogue)
 					{
@@ -372,14 +372,14 @@ namespace AlteTra.Desktop.Tests
 						champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_tbFichier", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 						if (Application.OpenForms.Cast<Form>().Any(f => f.Modal && f != dialogue) || refus++ == 0)
 						{
-							if (refus == 1) { ((Control)champ.GetValue(dialogue)).Text = ""; dialogue.BeginInvoke((Action)dialogue.BtOK.PerformClick); }
+							if (refus == 1) { ((Control)champ.GetValue(dialogue)).Text = ""; dialogue.BeginInvoke(dialogue.BtOK.PerformClick); }
 							return true;
 						}
 						((Control)champ.GetValue(dialogue)).Text = fichier;
 						champ = typeof(Forms.DSN.Tools.DSNEnvoi).GetField("_ckControler", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 						((CheckBox)champ.GetValue(dialogue)).Checked = false;
 						// (clicked once this tick is over: the send runs its own dialogs)
-						dialogue.BeginInvoke((Action)dialogue.BtOK.PerformClick);
+						dialogue.BeginInvoke(dialogue.BtOK.PerformClick);
 					}
 					if (!(d is Forms.DSN.Tools.DSNErreursControle || d is Forms.DSN.Tools.DSNEnvoi)) autres.Add(d.Text);
 					return d is Forms.DSN.Tools.DSNErreursControle || d is Forms.DSN.Tools.DSNEnvoi;
@@ -432,7 +432,7 @@ namespace AlteTra.Desktop.Tests
 							titre = d.Text;
 							foreach (PaieButton bouton in new[] { assistant.BtEnregistrer, assistant.BtEnregistrerQuitter, assistant.BtAnnuler })
 								boutons.Add(bouton.Visible && bouton.Enabled ? bouton.Bounds : System.Drawing.Rectangle.Empty);
-							d.BeginInvoke((Action)assistant.BtEnregistrerQuitter.PerformClick);
+							d.BeginInvoke(assistant.BtEnregistrerQuitter.PerformClick);
 						}
 						else if (++attente == 20) d.Close();
 						return true;

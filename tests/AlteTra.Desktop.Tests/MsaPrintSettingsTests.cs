@@ -26,7 +26,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
 			var vues = new ListeVuesMSA();
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				IMSA msa = mainManager.DeclarationMSAManager.CreateMSA();
 				msa.DateDebut = new UbiDate(2024, 4, 1);

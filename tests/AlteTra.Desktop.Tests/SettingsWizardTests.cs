@@ -19,7 +19,7 @@ namespace AlteTra.Desktop.Tests
 	{
 		private static IPaieMainManager _reopen(IPaieMainManager mainManager)
 		{
-			var cache = new UbiCache(((UbiMainManager)mainManager).Cache.ConnectionInfo, PaieWorld.Instance);
+			var cache = new UbiCache(mainManager.Cache.ConnectionInfo, PaieWorld.Instance);
 			cache.BeforeCacheInitialized();
 			cache.InitializeTables();
 			cache.CacheInitialized();

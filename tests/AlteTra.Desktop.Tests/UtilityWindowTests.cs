@@ -94,7 +94,7 @@ namespace AlteTra.Desktop.Tests
 							}
 							((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = fichier;
 							var ouvrir = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-							form.BeginInvoke((Action)ouvrir.PerformClick);
+							form.BeginInvoke(ouvrir.PerformClick);
 						}
 					}
 				};
@@ -116,7 +116,7 @@ namespace AlteTra.Desktop.Tests
 		public void ArchivedDeclarationsWindowListsTheArchivesAndDeletesThem()
 		{
 			IPaieMainManager mainManager = _newCompany();
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				IDeclarationArchive archive = mainManager.DeclarationsManager.CreateDeclarationArchive();
 				archive.Description = "DSN mensuelle";
@@ -157,7 +157,7 @@ namespace AlteTra.Desktop.Tests
 		public void EmployeesDeletionWindowKeepsAnEmployeeADsnDeclares()
 		{
 			IPaieMainManager mainManager = _newCompany();
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				_newSalarie(mainManager, "S001", "MARTIN", new UbiDate(2022, 6, 30));
 				ISalarie declare = _newSalarie(mainManager, "S002", "LEROY", new UbiDate(2022, 6, 30));
@@ -185,7 +185,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany();
 			ISalarie salarie;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
 				IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
@@ -213,7 +213,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany();
 			IEtablissementContratExterne contrat;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ICaisseExterne caisse = mainManager.LienPaieExterneManager.CreateCaisseExterne();
 				caisse.Code = "URS13";
@@ -257,7 +257,7 @@ namespace AlteTra.Desktop.Tests
 		public void RawImportLinksTheStatusesOfTheFileToTheirAgreements()
 		{
 			IPaieMainManager mainManager = _newCompany();
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				var convention = mainManager.InfosGlobalesManager.CreateConventionCollective();
 				convention.Code = "CC1";
@@ -292,7 +292,7 @@ namespace AlteTra.Desktop.Tests
 			IPaieMainManager mainManager = _newCompany();
 			ISalarie salarie;
 			ISalarieContratExterne contrat;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
 				ICaisseExterne caisse = mainManager.LienPaieExterneManager.CreateCaisseExterne();
@@ -368,7 +368,7 @@ namespace AlteTra.Desktop.Tests
 		public void WorkContractsDeletionRemovesTheContractsNoDsnReferences()
 		{
 			IPaieMainManager mainManager = _newCompany();
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISalarie salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
 				var contrat = mainManager.DeclarationDSNManager.CreateSalarieContratTravailDSN();
@@ -395,7 +395,7 @@ namespace AlteTra.Desktop.Tests
 		{
 			IPaieMainManager mainManager = _newCompany();
 			IEtablissementContratExterne numerote = null;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ICaisseExterne caisse = mainManager.LienPaieExterneManager.CreateCaisseExterne();
 				caisse.Code = "PREV1";

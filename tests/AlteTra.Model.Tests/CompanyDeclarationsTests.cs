@@ -42,7 +42,7 @@ namespace AlteTra.Model.Tests
 			cache.InitializeTables();
 			cache.CacheInitialized();
 			IPaieMainManager mainManager = (IPaieMainManager)cache.RootObject;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.Societe ?? mainManager.DossierManager.CreateSociete();
 				societe.Code = "S01";
@@ -70,7 +70,7 @@ namespace AlteTra.Model.Tests
 		{
 			IPaieMainManager mainManager = _newCompany();
 			IMSA msa;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				msa = mainManager.DeclarationMSAManager.CreateMSA();
 				msa.DateDebut = new UbiDate(2024, 4, 1);
@@ -92,7 +92,7 @@ namespace AlteTra.Model.Tests
 		{
 			IPaieMainManager mainManager = _newCompany();
 			ICICE cice;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				cice = mainManager.DeclarationCICEManager.CreateCICE();
 				cice.Exercice = 2016;
@@ -111,7 +111,7 @@ namespace AlteTra.Model.Tests
 		public void CiceRateSavedInTheCompanyOverridesTheBuiltInRateOfItsYear()
 		{
 			IPaieMainManager mainManager = _newCompany();
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				var taux = new ListeInfosTauxCICE(mainManager);
 				taux.Load(-1);
@@ -129,7 +129,7 @@ namespace AlteTra.Model.Tests
 		{
 			IPaieMainManager mainManager = _newCompany();
 			IOrganisme urssaf;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				urssaf = mainManager.DossierManager.CreateOrganisme();
 				urssaf.Code = "URS";
@@ -153,7 +153,7 @@ namespace AlteTra.Model.Tests
 		{
 			IPaieMainManager mainManager = _newCompany();
 			IEtablissementDADSU etablissementDADSU;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				IEtablissement autreEtablissement = mainManager.DossierManager.CreateEtablissement();
 				autreEtablissement.Code = "E02";
@@ -199,7 +199,7 @@ namespace AlteTra.Model.Tests
 		{
 			IPaieMainManager mainManager = _newCompany();
 			ISalarie salarie;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				mainManager.DossierManager.Societe.AnneePaie = 2024;
 				IEtablissement etablissement = mainManager.DossierManager.Societe.EtablissementPrincipal;

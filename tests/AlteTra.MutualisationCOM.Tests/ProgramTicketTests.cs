@@ -54,7 +54,7 @@ namespace AlteTra.MutualisationCOM.Tests
 						&& f.GetType().Name != "DSN_SuiviDeclarations" && f.GetType().Name != "PaieProgressBarAsync"))
 					{
 						dialogue.Tag = "lu";
-						dialogue.BeginInvoke((Action)(() =>
+						dialogue.BeginInvoke(() =>
 						{
 							object message = (dialogue.GetType().GetField("_lbMessage", Tous) ?? dialogue.GetType().GetField("msgbox_text", Tous))?.GetValue(dialogue);
 							lock (_dialogues)
@@ -66,7 +66,7 @@ namespace AlteTra.MutualisationCOM.Tests
 							}
 							else
 								dialogue.Close();
-						}));
+						});
 					}
 				}
 				catch (InvalidOperationException)
@@ -95,11 +95,11 @@ namespace AlteTra.MutualisationCOM.Tests
 		public static void CreeUneDSN()
 		{
 			var fenetre = Application.OpenForms.OfType<DSN_SuiviDeclarations>().Single();
-			fenetre.Invoke((Action)(() =>
+			fenetre.Invoke(() =>
 			{
 				IPaieMainManager mainManager = PaieDesktopManager.CurrentPaieMainManager;
 				IEtablissement etablissement;
-				using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+				using (var scope = new UbiTransactionScope(mainManager))
 				{
 					etablissement = mainManager.DossierManager.CreateEtablissement();
 					etablissement.Code = "ETAB";
@@ -113,7 +113,7 @@ namespace AlteTra.MutualisationCOM.Tests
 				var parametres = new CreationDSNParametres(DSNPaieHelper.GetVersionCahierFromPaieMainManager(mainManager), NatureDSN.DSNMensuelle, false);
 				parametres.AddEtablissementDSNMensuelle(etablissement, CreationDSNParametres.ChampDeclarationDSNEnum.Totale, mainManager);
 				AppDomain.CurrentDomain.SetData("dsn", SaisieDSNHelper.CreationDSNs(fenetre, mainManager, parametres).Single());
-			}));
+			});
 		}
 
 		/// <summary>
@@ -123,8 +123,8 @@ namespace AlteTra.MutualisationCOM.Tests
 		{
 			var fenetre = Application.OpenForms.OfType<DSN_SuiviDeclarations>().Single();
 			var source = typeof(DSN_SuiviDeclarations).GetMethod("GetDataSource", Tous);
-			fenetre.Invoke((Action)(() => AppDomain.CurrentDomain.SetData("liste",
-				((IEnumerable<DSNListeHelper.VueDSN>)source.Invoke(fenetre, new object[] { DeclarationsHelper.FiltreEnum.Toutes })).Select(v => v.IdDeclarationSuivi).ToArray())));
+			fenetre.Invoke(() => AppDomain.CurrentDomain.SetData("liste",
+				((IEnumerable<DSNListeHelper.VueDSN>)source.Invoke(fenetre, new object[] { DeclarationsHelper.FiltreEnum.Toutes })).Select(v => v.IdDeclarationSuivi).ToArray()));
 		}
 
 		/// <summary>
@@ -134,7 +134,7 @@ namespace AlteTra.MutualisationCOM.Tests
 		{
 			_utilisateur?.Dispose();
 			foreach (Form fenetre in Application.OpenForms.Cast<Form>().ToArray())
-				fenetre.BeginInvoke((Action)fenetre.Close);
+				fenetre.BeginInvoke(fenetre.Close);
 			_programme?.Join(10000);
 		}
 	}

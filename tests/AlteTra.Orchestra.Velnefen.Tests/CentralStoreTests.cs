@@ -132,7 +132,7 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 			PaieOrchestraMainManagerObject store = _open(_newDatabase());
 			IBaseSociete company = _recordCompany(store);
 			IPaieMainManager file = company.PaieMainManager;
-			using (var scope = new UbiTransactionScope((UbiMainManager)file))
+			using (var scope = new UbiTransactionScope(file))
 			{
 				IPays pays = file.InfosGlobalesManager.CreatePays();
 				pays.Code = "FR";
@@ -141,7 +141,7 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 			}
 			var errors = new UbiErrorContainer();
 			store.AdministrationManager.SauvegardeBaseDonnees(company, null, ref errors);
-			using (var scope = new UbiTransactionScope((UbiMainManager)file))
+			using (var scope = new UbiTransactionScope(file))
 			{
 				file.InfosGlobalesManager.GetPaysBySK("FR").Libelle = "Francia";
 				scope.Commit();
@@ -163,7 +163,7 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 			{
 				// Each company file holds its company, as a file made by the program does.
 				IPaieMainManager file = _openFile(company);
-				using (var scope = new UbiTransactionScope((UbiMainManager)file))
+				using (var scope = new UbiTransactionScope(file))
 				{
 					ISociete societe = file.DossierManager.CreateSociete();
 					societe.Code = "DOSSIER";
@@ -197,7 +197,7 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 			foreach (IBaseSociete company in new[] { source, target })
 			{
 				IPaieMainManager file = _openFile(company);
-				using (var scope = new UbiTransactionScope((UbiMainManager)file))
+				using (var scope = new UbiTransactionScope(file))
 				{
 					ISociete societe = file.DossierManager.CreateSociete();
 					societe.Code = "DOSSIER";
@@ -221,7 +221,7 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 			foreach (IBaseSociete company in new[] { source, target })
 			{
 				IPaieMainManager file = company.PaieMainManager;
-				using (var scope = new UbiTransactionScope((UbiMainManager)file))
+				using (var scope = new UbiTransactionScope(file))
 				{
 					IAssociationProfilRub link = file.PlanPaieManager.CreateAssociationProfilRub();
 					link.IdProfil = file.PlanPaieManager.ProfilCommun.InstanceId;
@@ -257,7 +257,7 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 			PaieOrchestraMainManagerObject store = _open(_newDatabase());
 			IBaseSociete company = _recordCompany(store);
 			IPaieMainManager file = _openFile(company);
-			using (var scope = new UbiTransactionScope((UbiMainManager)file))
+			using (var scope = new UbiTransactionScope(file))
 			{
 				ISociete societe = file.DossierManager.CreateSociete();
 				societe.Code = "DOSSIER";

@@ -52,7 +52,7 @@ namespace AlteTra.Report.Tests
 			string url = _dialect.CreateDataBase(SctConfiguration.GetStringValue("Paie.Orchestra.ServerName", null), "rapport_" + Guid.NewGuid().ToString("N"),
 				SctConfiguration.GetStringValue("Paie.Orchestra.AdminLogin", null), adminPassword);
 			IPaieMainManager mainManager = _open(url);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.CreateSociete();
 				societe.AnneePaie = 2024;
@@ -95,7 +95,7 @@ namespace AlteTra.Report.Tests
 
 		private static IDSNMensuelle NewDsn(IPaieMainManager mainManager)
 		{
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				IDSNMensuelle dsn = mainManager.DeclarationDSNManager.CreateDSNMensuelle();
 				dsn.Nature = NatureDSN.DSNMensuelle;
@@ -251,7 +251,7 @@ namespace AlteTra.Report.Tests
 		{
 			IPaieMainManager mainManager = NewCompany();
 			IDADSU dadsu;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				dadsu = mainManager.DeclarationDADSUManager.CreateDADSU();
 				dadsu.DateDebut = new UbiDate(2024, 1, 1);
@@ -291,7 +291,7 @@ namespace AlteTra.Report.Tests
 			});
 			IMSA msa;
 			IEtablissement emetteur = mainManager.DossierManager.Societe.EtablissementPrincipal;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				msa = mainManager.DeclarationMSAManager.CreateMSA();
 				msa.DateDebut = new UbiDate(2024, 4, 1);
@@ -359,7 +359,7 @@ namespace AlteTra.Report.Tests
 				manager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = salarie.SalariePoste.InstanceId;
 			});
 			ICICE cice;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				cice = mainManager.DeclarationCICEManager.CreateCICE();
 				cice.Exercice = 2016;
@@ -384,7 +384,7 @@ namespace AlteTra.Report.Tests
 		public void LaListeDesRubriquesImprimeChaqueRubrique()
 		{
 			IPaieMainManager mainManager = NewCompany();
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				IRubrique rubrique = mainManager.PlanPaieManager.CreateRubrique();
 				rubrique.Code = "R100";

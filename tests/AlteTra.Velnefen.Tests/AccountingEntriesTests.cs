@@ -23,7 +23,7 @@ namespace AlteTra.Velnefen.Tests
 			IPaieMainManager mainManager = CompanyFileTests._open(url);
 			UbiDate debut = new UbiDate(2024, 1, 1), fin = new UbiDate(2024, 1, 31);
 			ISchemaEcritures schema;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// An employee whose January payslip gives 1500 of net pay (the payslip as the calculation leaves it).
 				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();

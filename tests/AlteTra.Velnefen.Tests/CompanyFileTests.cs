@@ -66,7 +66,7 @@ namespace AlteTra.Velnefen.Tests
 		{
 			string url = _newDatabase();
 			IPaieMainManager mainManager = _open(url);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
 				salarie.Code = "S001";
@@ -86,7 +86,7 @@ namespace AlteTra.Velnefen.Tests
 		public void EmployeesSocialSecurityNumberWithoutItsKeyIsRefused()
 		{
 			IPaieMainManager mainManager = _open(_newDatabase());
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
 				salarie.Code = "S001";
@@ -109,7 +109,7 @@ namespace AlteTra.Velnefen.Tests
 		{
 			string url = _newDatabase();
 			IPaieMainManager mainManager = _open(url);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.CreateSociete();
 				societe.Code = "ACME";
@@ -121,7 +121,7 @@ namespace AlteTra.Velnefen.Tests
 				scope.Commit();
 			}
 			// The DSN settings' "by user" button, on the company already stored.
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				mainManager.DossierManager.Societe.UI_DSNNetEntrepriseParUtilisateur = true;
 				scope.Commit();
@@ -135,7 +135,7 @@ namespace AlteTra.Velnefen.Tests
 		{
 			IPaieMainManager mainManager = _open(_newDatabase());
 			ISalarieArretTravailDSN arret;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
 				salarie.Code = "S001";
@@ -165,7 +165,7 @@ namespace AlteTra.Velnefen.Tests
 		{
 			IPaieMainManager mainManager = _open(_newDatabase());
 			IEtablissementDADSU etablissementDADSU;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// As the DADS-U load records each establishment of the declaration (DADSUPaieManager).
 				etablissementDADSU = mainManager.DeclarationDADSUManager.CreateEtablissementDADSU();
@@ -181,7 +181,7 @@ namespace AlteTra.Velnefen.Tests
 		{
 			IPaieMainManager mainManager = _open(_newDatabase());
 			IParametrageDSNIdentiteBancaireSpecifique parametrage;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				IAutreBanqueDSN autreBanque = mainManager.DeclarationDSNManager.CreateAutreBanqueDSN();
 				parametrage = mainManager.DeclarationDSNManager.CreateParametrageDSNIdentiteBancaireSpecifique();

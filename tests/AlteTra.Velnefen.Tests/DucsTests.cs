@@ -21,7 +21,7 @@ namespace AlteTra.Velnefen.Tests
 			IPaieMainManager mainManager = CompanyFileTests._open(url);
 			IEtablissement etablissement;
 			IOrganisme urssaf;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				etablissement = CompanyFileTests._newEtablissement(mainManager, "E01");
 				urssaf = mainManager.DossierManager.CreateOrganisme();

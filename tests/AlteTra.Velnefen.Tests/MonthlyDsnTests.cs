@@ -25,7 +25,7 @@ namespace AlteTra.Velnefen.Tests
 			string url = CompanyFileTests._newDatabase();
 			IPaieMainManager mainManager = CompanyFileTests._open(url);
 			IEtablissement etablissement;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				ISociete societe = mainManager.DossierManager.CreateSociete();
 				societe.Code = "SOC";

@@ -46,7 +46,7 @@ namespace AlteTra.Velnefen.Tests
 			IPaieMainManager mainManager = CompanyFileTests._open(url);
 			UbiDate debut = new UbiDate(2024, 1, 1), fin = new UbiDate(2024, 1, 31);
 			IEtablissement etablissement;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// The company (its settings: pay from every payslip of the period) and its establishment, paying from its main account.
 				ISociete societe = mainManager.DossierManager.CreateSociete();
@@ -108,7 +108,7 @@ namespace AlteTra.Velnefen.Tests
 			IPaieMainManager mainManager = CompanyFileTests._open(CompanyFileTests._newDatabase());
 			UbiDate debut = new UbiDate(2024, 1, 1), fin = new UbiDate(2024, 1, 31);
 			IEtablissement etablissement;
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				// The establishment has no main bank account; its employee, paid by transfer, has 1500 of net pay.
 				ISociete societe = mainManager.DossierManager.CreateSociete();

@@ -19,7 +19,7 @@ namespace AlteTra.Velnefen.Tests
 		{
 			string url = CompanyFileTests._newDatabase();
 			IPaieMainManager mainManager = CompanyFileTests._open(url);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				CompanyFileTests._newEtablissement(mainManager, "E01");
 				scope.Commit();
@@ -42,7 +42,7 @@ namespace AlteTra.Velnefen.Tests
 		{
 			string url = CompanyFileTests._newDatabase();
 			IPaieMainManager mainManager = CompanyFileTests._open(url);
-			using (var scope = new UbiTransactionScope((UbiMainManager)mainManager))
+			using (var scope = new UbiTransactionScope(mainManager))
 			{
 				CompanyFileTests._newEtablissement(mainManager, "E01");
 				scope.Commit();

@@ -103,7 +103,7 @@ namespace AlteTra.WinService.Tests
 			relay.Connect();
 
 			// The store's settings, made by the desktop, stored in the .sdf by the service.
-			using (var scope = new UbiTransactionScope((UbiMainManager)relay.MainManager))
+			using (var scope = new UbiTransactionScope(relay.MainManager))
 			{
 				relay.MainManager.AdministrationManager.CreateParametrageOrchestra();
 				scope.Commit();
