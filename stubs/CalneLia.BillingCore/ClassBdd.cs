@@ -155,7 +155,7 @@ namespace CalneLia.BillingCore.FileCopier
         /// </summary>
         public DateTime? vRechDateDebMois(DateTime? date)
         {
-            return date == null ? (DateTime?)null : new DateTime(date.Value.Year, date.Value.Month, 1);
+            return date == null ? null : new DateTime(date.Value.Year, date.Value.Month, 1);
         }
     }
 }

@@ -115,7 +115,7 @@ namespace Janus.Windows.CalendarCombo
         [Bindable(true)]
         public object BindableValue
         {
-            get { return _isNullDate ? null : (object)_value; }
+            get { return _isNullDate ? null : _value; }
             set
             {
                 if (value == null || value == DBNull.Value) IsNullDate = true;

@@ -261,7 +261,7 @@ namespace Janus.Windows.GridEX
                 columns.Add(c);
                 list.Items.Add(string.IsNullOrEmpty(c.Caption) ? c.Key : c.Caption, c.Visible);
             }
-            list.ItemCheck += (s, e) => { columns[e.Index].Visible = e.NewValue == CheckState.Checked; BeginInvoke((Action)Refetch); };
+            list.ItemCheck += (s, e) => { columns[e.Index].Visible = e.NewValue == CheckState.Checked; BeginInvoke(Refetch); };
             form.Controls.Add(list);
             form.Show(owner);
             _fieldChooser = form;
@@ -497,11 +497,11 @@ namespace Janus.Windows.GridEX
             if (_initializing || _columnsPending) return;
             if (!IsHandleCreated) { if (!_rebuilding) ReapplyColumns(); return; }
             _columnsPending = true;
-            BeginInvoke((Action)(() =>
+            BeginInvoke(() =>
             {
                 _columnsPending = false;
                 ReapplyColumns();
-            }));
+            });
         }
 
         private void ReapplyColumns()
@@ -913,7 +913,7 @@ namespace Janus.Windows.GridEX
             }
             switch (function)
             {
-                case AggregateFunction.Average: return n == 0 ? (object)null : sum / n;
+                case AggregateFunction.Average: return n == 0 ? null : sum / n;
                 case AggregateFunction.Min: return min;
                 case AggregateFunction.Max: return max;
                 default: return sum;
@@ -1071,7 +1071,7 @@ namespace Janus.Windows.GridEX
             }
             GridEXColumn tc = TableColumn(row, c);
             object value = tc == null ? null : row.Cells[tc].Value;
-            e.Value = _view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn ? (object)(value is bool b && b) : value;
+            e.Value = _view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn ? value is bool b && b : value;
         }
 
         private object GroupTotal(GridEXRow groupRow, GridEXColumn column)

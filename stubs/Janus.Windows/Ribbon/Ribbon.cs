@@ -265,7 +265,7 @@ namespace Janus.Windows.Ribbon
             if (_pending) return;
             if (!IsHandleCreated) { BuildNow(); return; }
             _pending = true;
-            BeginInvoke((Action)(() => { _pending = false; BuildNow(); }));
+            BeginInvoke(() => { _pending = false; BuildNow(); });
         }
 
         private void BuildNow()
