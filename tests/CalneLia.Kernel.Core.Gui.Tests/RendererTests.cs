@@ -31,5 +31,29 @@ namespace CalneLia.Kernel.Core.Gui.Tests
                 RendererManager.Renderer = null;
             }
         }
+
+        private class StatusBarRenderer : IStatusBarExRenderer
+        {
+            public StatusBarEx Initialised;
+            public void InitStatusBar(StatusBarEx statusBar) { Initialised = statusBar; }
+        }
+
+        [Fact]
+        public void StatusBarExIsHandedToTheRendererThatInitialisesIt()
+        {
+            var renderer = new StatusBarRenderer();
+            RendererManager.Renderer = renderer;
+            try
+            {
+                using (var statusBar = new StatusBarEx())
+                {
+                    Assert.Same(statusBar, renderer.Initialised);
+                }
+            }
+            finally
+            {
+                RendererManager.Renderer = null;
+            }
+        }
     }
 }

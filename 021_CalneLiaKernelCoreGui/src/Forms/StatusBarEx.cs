@@ -19,9 +19,7 @@ namespace CalneLia.Kernel.Core.Gui.Forms
             if (this.renderer != null)
             {
                 RendererManager.Controls.Add(this);
-                // The renderer receives this control cast to WStatusBar; the as cast yields null
-                // when StatusBarEx is not a WStatusBar.
-                renderer.InitStatusBar((object)this as WStatusBar);
+                renderer.InitStatusBar(this);
             }
         }
 
