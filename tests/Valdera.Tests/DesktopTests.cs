@@ -124,5 +124,16 @@ namespace Valdera.Tests
             var resources = new ComponentResourceManager(typeof(UbiHtmlComponent));
             Assert.Null(resources.GetObject("_axWebBrowser.OcxState"));
         }
+
+        [Fact]
+        public void HtmlComponentLeavesAPageZoneToTheBrowser()
+        {
+            // Made without its constructor, which stops under Mono (above); mapping a zone reads no field.
+            var manager = (MsHtmlInterop.IInternetSecurityManager)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(UbiHtmlComponent));
+            GC.SuppressFinalize(manager);
+
+            var error = Assert.Throws<System.Runtime.InteropServices.COMException>(() => manager.MapUrlToZone("http://www.example.com/", out _, 0));
+            Assert.Equal(unchecked((int)0x800C0011), error.ErrorCode);
+        }
     }
 }

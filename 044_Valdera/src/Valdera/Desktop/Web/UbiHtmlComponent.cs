@@ -1039,7 +1039,7 @@ namespace Valdera.Desktop.Web
 
 		void MsHtmlInterop.IInternetSecurityManager.MapUrlToZone(string pwszUrl, out uint pdwZone, uint dwFlags)
 		{
-			pdwZone = URLZONE_TRUSTED;
+			throw new COMException("", INET_E_DEFAULT_ACTION);
 		}
 
 		void MsHtmlInterop.IInternetSecurityManager.
@@ -1052,7 +1052,7 @@ namespace Valdera.Desktop.Web
 							 uint dwFlags,
 							 uint dwReserved)
 		{
-			pPolicy = 0; // URLPOLICY_ALLOW
+			throw new COMException("", INET_E_DEFAULT_ACTION);
 		}
 
 		void MsHtmlInterop.IInternetSecurityManager.
