@@ -2,6 +2,7 @@ using System;
 using System.Linq.Expressions;
 using CalneLia.Core.CloudConnector;
 using CalneLia.Core.CloudConnector.Model.IntegrationReport.Accounting;
+using CalneLia.Core.CloudConnector.Model.IntegrationReport.Invoicing;
 using CalneLia.Core.Converter;
 using CalneLia.Core.OData;
 using Xunit;
@@ -54,6 +55,13 @@ namespace CalneLia.Core.Tests
             report.AccountReport.Counters.RejectedCount = 2;
 
             Assert.Equal(IntegrationStatus.Rejected, report.Status);
+        }
+
+        [Fact]
+        public void TollAndQuantityInvoicingErrorsKeepTheirOwnMessages()
+        {
+            Assert.Equal("AssociatedTollLinesMustBeAlone", new InvoicingBusinessRuleException(InvoicingBusinessError.AssociatedTollLinesMustBeAlone).Message);
+            Assert.Equal("QuantityMustBeAssociatedToElapsedTime", new InvoicingBusinessRuleException(InvoicingBusinessError.QuantityMustBeAssociatedToElapsedTime).Message);
         }
     }
 }

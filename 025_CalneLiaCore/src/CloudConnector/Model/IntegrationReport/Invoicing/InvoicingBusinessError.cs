@@ -133,10 +133,9 @@ namespace CalneLia.Core.CloudConnector.Model.IntegrationReport.Invoicing
         AssociatedRestaurantLinesMustBeAlone = 1044,
 
         /// <summary>
-        /// Value is shared with AssociatedTravellingLinesMustBeAlone, so converting 1041 back to
-        /// this enum yields whichever name the runtime picks.
+        /// A quantity must be associated to an elapsed time line; the code after the line rules above.
         /// </summary>
-        QuantityMustBeAssociatedToElapsedTime = 1041,
+        QuantityMustBeAssociatedToElapsedTime = 1045,
 
         /// <summary>
         /// Highest code in the enum.
