@@ -1,9 +1,14 @@
 using System;
+using System.IO;
 using System.Linq.Expressions;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using CalneLia.Core.CloudConnector;
 using CalneLia.Core.CloudConnector.Model.IntegrationReport.Accounting;
 using CalneLia.Core.CloudConnector.Model.IntegrationReport.Invoicing;
 using CalneLia.Core.Converter;
+using CalneLia.Core.Net.Http;
 using CalneLia.Core.OData;
 using Xunit;
 
@@ -62,6 +67,36 @@ namespace CalneLia.Core.Tests
         {
             Assert.Equal("AssociatedTollLinesMustBeAlone", new InvoicingBusinessRuleException(InvoicingBusinessError.AssociatedTollLinesMustBeAlone).Message);
             Assert.Equal("QuantityMustBeAssociatedToElapsedTime", new InvoicingBusinessRuleException(InvoicingBusinessError.QuantityMustBeAssociatedToElapsedTime).Message);
+        }
+
+        [Fact]
+        public void EdiServiceCallSendsTheMultipartBodyItsHeaderDeclares()
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string url = $"http://127.0.0.1:{((IPEndPoint)port.LocalEndpoint).Port}/";
+            port.Stop();
+            string input = Path.GetTempFileName(), output = Path.GetTempFileName();
+            File.WriteAllText(input, "<requete/>");
+            string contentType = null, body = null;
+            using (var server = new HttpListener())
+            {
+                server.Prefixes.Add(url);
+                server.Start();
+                var serving = Task.Run(() =>
+                {
+                    var context = server.GetContext();
+                    contentType = context.Request.ContentType;
+                    body = new StreamReader(context.Request.InputStream).ReadToEnd();
+                    context.Response.Close();
+                });
+                Assert.Equal(HttpResultStatus.Success, new HttpEdiClient().CallService(url + "index.asp", "edi", "depot", input, output, null).Status);
+                serving.Wait();
+            }
+
+            string boundary = new System.Net.Mime.ContentType(contentType).Boundary;
+            Assert.StartsWith("--" + boundary, body);
+            Assert.EndsWith("--" + boundary + "--", body);
         }
     }
 }

@@ -118,8 +118,8 @@ namespace CalneLia.Core.Net.Http
                 }
 
                 // Every part starts and ends with the Boundary string exactly as it is written
-                // here, so the header and the body separators must stay identical.
-                request.ContentType = "multipart/form-data, boundary=" + Boundary;
+                // here, so the header declares the boundary without its leading "--".
+                request.ContentType = "multipart/form-data; boundary=" + Boundary.Substring(2);
                 requestStream = request.GetRequestStream();
                 StringBuilder sb = new StringBuilder();
 
@@ -136,7 +136,7 @@ namespace CalneLia.Core.Net.Http
                 sb.Append(File.ReadAllText(inputFile));
                 sb.AppendLine();
                 // When there is no attachment, this boundary is the last thing in the body.
-                sb.Append(Boundary);
+                sb.Append(string.IsNullOrEmpty(attachmentFile) ? Boundary + "--" : Boundary);
                 byte[] bytes = Encoding.UTF8.GetBytes(sb.ToString());
 
                 // write the data to our request
@@ -167,7 +167,7 @@ namespace CalneLia.Core.Net.Http
 
                     sb = new StringBuilder();
                     sb.AppendLine();
-                    sb.Append(Boundary);
+                    sb.Append(Boundary + "--");
 
                     // End boundary
                     bytes = Encoding.UTF8.GetBytes(sb.ToString());
@@ -234,7 +234,7 @@ namespace CalneLia.Core.Net.Http
                     request.Headers.Add(HttpRequestHeader.Authorization, AuthorizationHeader);
                 }
 
-                request.ContentType = "multipart/form-data, boundary=" + Boundary;
+                request.ContentType = "multipart/form-data; boundary=" + Boundary.Substring(2);
                 Stream requestStream = request.GetRequestStream();
                 StringBuilder sb = new StringBuilder();
 
@@ -248,7 +248,7 @@ namespace CalneLia.Core.Net.Http
                 sb.AppendLine();
                 sb.Append(File.ReadAllText(inputFile));
                 sb.AppendLine();
-                sb.Append(Boundary);
+                sb.Append(string.IsNullOrEmpty(attachmentFile) ? Boundary + "--" : Boundary);
                 byte[] bytes = Encoding.UTF8.GetBytes(sb.ToString());
 
                 // write the data to our request
@@ -277,7 +277,7 @@ namespace CalneLia.Core.Net.Http
 
                     sb = new StringBuilder();
                     sb.AppendLine();
-                    sb.Append(Boundary);
+                    sb.Append(Boundary + "--");
 
                     // End boundary
                     bytes = Encoding.UTF8.GetBytes(sb.ToString());

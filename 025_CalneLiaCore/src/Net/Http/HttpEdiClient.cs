@@ -113,8 +113,8 @@ namespace CalneLia.Core.Net.Http
                 }
 
                 // Boundary already begins with "--", so it is written as the delimiter line as is
-                // and the header carries the same text as the boundary value.
-                httpWebRequest.ContentType = "multipart/form-data, boundary=" + Boundary;
+                // and the header declares the boundary without those two dashes.
+                httpWebRequest.ContentType = "multipart/form-data; boundary=" + Boundary.Substring(2);
                 requestStream = httpWebRequest.GetRequestStream();
 
                 StringBuilder s = new StringBuilder();
@@ -132,9 +132,8 @@ namespace CalneLia.Core.Net.Http
                 // may differ from those on disk.
                 s.Append(File.ReadAllText(inputFile));
                 s.AppendLine();
-                // The closing delimiter has no trailing "--"; each part is ended only by the next
-                // delimiter line.
-                s.Append(Boundary);
+                // Without an attachment this delimiter closes the body, so it takes the trailing "--".
+                s.Append(string.IsNullOrEmpty(attachmentFile) ? Boundary + "--" : Boundary);
 
                 byte[] bArr = Encoding.UTF8.GetBytes(s.ToString());
                 requestStream.Write(bArr, 0, bArr.Length);
@@ -164,7 +163,7 @@ namespace CalneLia.Core.Net.Http
 
                     s = new StringBuilder();
                     s.AppendLine();
-                    s.Append(Boundary);
+                    s.Append(Boundary + "--");
 
                     bArr = Encoding.UTF8.GetBytes(s.ToString());
                     requestStream.Write(bArr, 0, bArr.Length);
@@ -209,8 +208,8 @@ namespace CalneLia.Core.Net.Http
         }
 
         /// <summary>
-        /// Used both as the delimiter text in the body and as the boundary value in the
-        /// Content-Type header; the two must stay identical.
+        /// CallService writes it as the delimiter line and declares it without its leading "--";
+        /// PostDataFile declares it as is, and its form writes "--" before it.
         /// </summary>
         private const string Boundary = "--AaB03x";
 
@@ -249,7 +248,7 @@ namespace CalneLia.Core.Net.Http
                     httpWebRequest.UserAgent = Version;
                 }
 
-                httpWebRequest.ContentType = "multipart/form-data, boundary=" + Boundary;
+                httpWebRequest.ContentType = "multipart/form-data; boundary=" + Boundary;
 
 
                 using (var multipartFormDataContent = new MultipartFormDataContent(Boundary))
@@ -276,11 +275,11 @@ namespace CalneLia.Core.Net.Http
                         }
                     }
 
-                    // The boundary is put back unquoted and after a comma, matching the header set
+                    // The boundary is put back unquoted and after a semicolon, matching the header set
                     // on the request at line 230, which is the one actually sent since the form is
                     // serialized to bytes.
                     multipartFormDataContent.Headers.Remove("Content-Type");
-                    multipartFormDataContent.Headers.TryAddWithoutValidation("Content-Type", "multipart/form-data, boundary=" + Boundary);
+                    multipartFormDataContent.Headers.TryAddWithoutValidation("Content-Type", "multipart/form-data; boundary=" + Boundary);
 
                     // The whole form, attachment included, is built in memory before writing, so
                     // the request holds twice the attachment size at its peak.
