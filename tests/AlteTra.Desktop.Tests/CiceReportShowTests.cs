@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using AlteTra.Desktop.Forms.CICE.Pages;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
+using AlteTra.Model.DeclarationCICE;
+using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.Salaries;
 using Xunit;
 
@@ -92,6 +94,30 @@ namespace AlteTra.Desktop.Tests
 					TextFormatFlags.TextBoxControl | TextFormatFlags.WordBreak).Height, "titre " + titre.Bounds);
 				Assert.Equal("Réalisé\r\nBrut", enTete);
 				Assert.True(hauteurEnTete >= lignesEnTete, hauteurEnTete + " < " + lignesEnTete);
+			}
+		}
+
+		[Fact]
+		public void CiceDetailOfAMonthShowsTheReportsPayAndSmic()
+		{
+			_newCompany(out ISalarie salarie);
+			using (CICERapport fenetre = _rapportCICE(2016))
+			{
+				// March as the Simulation tab's entry gives it: pay 2600, SMIC 1000; then its detail window.
+				RapportCICESalarie rapportSalarie = _champ<RapportCICE>(fenetre, "_rapport").SalariesInclusRapport.Single();
+				rapportSalarie.SetValeurSaisieMois(3, ElementCICE.Remuneration, 2600m);
+				rapportSalarie.SetValeurSaisieMois(3, ElementCICE.SMICSalarie, 1000m);
+				rapportSalarie.ForceRecalculs();
+				ConstructorInfo constructeur = typeof(CICEDetailCalcul).GetConstructor(BindingFlags.NonPublic | BindingFlags.Instance, null,
+					new[] { typeof(RapportCICESalarie), typeof(int), typeof(PaieForm) }, null);
+				using (var detail = (CICEDetailCalcul)constructeur.Invoke(new object[] { rapportSalarie, 3, fenetre }))
+				{
+					detail.Show();
+					Assert.StartsWith("2600", _champ<PaieLabelNew>(detail, "_lbRemuneration").Text);
+					Assert.Equal(">", _champ<PaieLabelNew>(detail, "_lbFormuleEligibilite_3").Text);
+					Assert.StartsWith("2,5 x 1000", _champ<PaieLabelNew>(detail, "_lbFormuleEligibilite_4").Text);
+					detail.Close();
+				}
 			}
 		}
 	}

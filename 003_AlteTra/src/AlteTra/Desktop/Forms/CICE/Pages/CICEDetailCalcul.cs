@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Valdera.Kernel.DateTime;
 using Janus.Windows.GridEX;
 using Janus.Windows.UI.Dock;
+using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
@@ -48,6 +49,12 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 			_rapportCICESalarie = rapportCICESalarie;
 
 			_mois = mois;
+
+			// The month's figures, from the report's lines; a missing rate counts as 1, as in the report's own calculation.
+			_remuneration = _getDecimalValue(_getValeurMois(ElementCICE.Remuneration), 0);
+			_remunerationMois = _getDecimalValue(_getValeurMois(ElementCICE.RemunerationMois), 0);
+			_tauxAbattement = _getDecimalValue(_getValeurMois(ElementCICE.TauxAbattement), 1);
+			_smic = _getDecimalValue(_getValeurMois(ElementCICE.SMICSalarie), 0);
 
 			Text = "Détail du calcul";
 
@@ -251,6 +258,16 @@ namespace AlteTra.Desktop.Forms.CICE.Pages
 		/// instead of failing.
 		/// </summary>
 		private decimal _getDecimalValue(decimal? value, decimal defaultValue) { return (value.HasValue) ? value.Value : defaultValue; }
+
+		/// <summary>
+		/// The element's value for the window's month, read on the line of the report's included period that holds the
+		/// month; null when there is none.
+		/// </summary>
+		private decimal? _getValeurMois(ElementCICE element)
+		{
+			RapportCICELigne ligne = _rapportCICESalarie.LignesIncluesRapport.Find(item => item.Element == element && _rapportCICESalarie.EstPeriodePourMois(item.Periode, _mois));
+			return (ligne != null) ? ligne.GetValeurMois(_mois) : null;
+		}
 
 		private void _btCalculette_Click(Object sender, EventArgs e)
 		{
