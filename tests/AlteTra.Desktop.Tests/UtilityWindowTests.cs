@@ -12,6 +12,7 @@ using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Bulletins;
+using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.LienPaieExterne;
@@ -433,6 +434,50 @@ namespace AlteTra.Desktop.Tests
 				var erreur = Assert.Throws<InvalidOperationException>(() => new PaieWaitingHelper(fenetre, "Chargement", () => throw new InvalidOperationException("Base absente")).Execute());
 				Assert.Equal("Base absente", erreur.Message);
 			}
+		}
+
+		[Fact]
+		public void EmployeeDeclarationsListTheCiceThatHoldsHimOnly()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				ISalarie salarie = _newSalarie(mainManager, "S001", "MARTIN", null);
+				foreach (int exercice in new[] { 2015, 2016 })
+				{
+					ICICE cice = mainManager.DeclarationCICEManager.CreateCICE();
+					cice.Exercice = exercice;
+					cice.Titre = "CICE " + exercice;
+				}
+				// He is in 2016's report only.
+				ICICESalarie ciceSalarie = mainManager.DeclarationCICEManager.CreateCICESalarie();
+				ciceSalarie.IdCICE = mainManager.DeclarationCICEManager.GetAllCICEs().Single(c => c.Exercice == 2016).InstanceId;
+				ciceSalarie.IdSalarie = salarie.InstanceId;
+				ciceSalarie.Code = salarie.Code;
+				scope.Commit();
+			}
+
+			// The maintenance window's employee, its context menu's « Déclarations du salarié »: the page lists his declarations.
+			string texte = null;
+			using (var fenetre = (Maintenance)Activator.CreateInstance(typeof(Maintenance), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { null }, null))
+			using (var timer = new Timer { Interval = 300 })
+			{
+				fenetre.Show();
+				_field<PaieGrille>(fenetre, "_grilleMaintenance").MoveFirst();
+				timer.Tick += (sender, e) =>
+				{
+					foreach (PaieErreursPage page in Application.OpenForms.OfType<PaieErreursPage>().Where(f => f.DialogResult == DialogResult.None).ToList())
+					{
+						texte = _field<PaieTextBox>(page, "_tbErreurs").Text;
+						page.DialogResult = DialogResult.OK;
+					}
+				};
+				timer.Start();
+				typeof(Maintenance).GetMethod("_declSalarieItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fenetre, new object[] { null, EventArgs.Empty });
+			}
+
+			Assert.Contains("Exercice : 2016", texte);
+			Assert.DoesNotContain("Exercice : 2015", texte);
 		}
 	}
 }

@@ -373,7 +373,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools {
         }
         //CICE
         foreach (ICICE cICE in CurrentPaieMainManager.DeclarationCICEManager.GetAllCICEs()) {
-          if (PaieQueriesHelper.SalarieEstDansUnRapportCICE(salarie, CurrentPaieMainManager)) {
+          if (cICE.CICESalaries.SuchThat(CstCICESalarie.ScriptEgalIdSalarie(salarie.InstanceId)).FirstElement != null) {
             string libCICE = string.Format("CICE {0} Exercice : {1}", cICE.Label, cICE.Exercice);
             cts.AddInformation(libCICE);
           }
