@@ -53,8 +53,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
                 if (_calculDonnee == null)
                 {
                     // The association lists are read from this business object, so it is cached on
-                    // first use. After the current record changes, the cached value still points
-                    // to the first record shown.
+                    // first use, until the current record changes.
                     _calculDonnee = (ICalculDonnee)((CalculDonneeBindingObject)FicheBindingSource.Current).Transactable;
                 }
 
@@ -278,6 +277,7 @@ namespace AlteTra.Desktop.Forms.Commun.Tools
         /// </summary>
         private void FicheBindingSource_CurrentChanged(object sender, EventArgs e)
         {
+            _calculDonnee = null;
             _listeElements.DataSource = ((CalculDonneeBindingObject)FicheBindingSource.Current)?.Elements;
         }
 
