@@ -197,6 +197,32 @@ namespace AlteTra.Desktop.Tests
 			}
 		}
 		[Fact]
+		public void LAncienSuiviDesDADSUNeListePlusLesEnvoyeesQuandEnvoyeesEstDecoche()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				// A declaration of 2019 sent, one of 2020 in progress.
+				foreach (int annee in new[] { 2019, 2020 })
+				{
+					IDADSU dadsu = mainManager.DeclarationDADSUManager.CreateDADSU();
+					dadsu.Message = MessageDADSU.Complete;
+					dadsu.DateDebut = new UbiDate(annee, 1, 1);
+					dadsu.DateFin = new UbiDate(annee, 12, 31);
+					dadsu.Statut = annee == 2019 ? StatutDADSU.Envoyee : StatutDADSU.EnCours;
+				}
+				scope.Commit();
+			}
+			using (var suivi = new OldDADSU_SuiviDeclarations(MessageDADSU.Complete, null))
+			{
+				// The user unticks « Envoyées »: the list keeps the declaration in progress only.
+				_champ<CheckBox>(suivi, "_ckEnvoyees").Checked = false;
+				var liste = (System.Collections.IEnumerable)_champ<BindingSource>(suivi, "_listeDADSUs").DataSource;
+				Assert.Equal(StatutDADSU.EnCours, Assert.Single(liste.Cast<IDADSU>()).Statut);
+			}
+		}
+
+		[Fact]
 		public void UneDADSUGenereeEstMarqueeGenereeEtGardeSesGroupesEmetteurEntrepriseEtTotal()
 		{
 			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);

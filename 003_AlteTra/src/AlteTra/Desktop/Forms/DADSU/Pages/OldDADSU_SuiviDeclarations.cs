@@ -168,12 +168,15 @@ internal class OldDADSU_SuiviDeclarations : PaieRibbonPage, AlteTra.Desktop.COM.
 
     void _remplitListe(Guid? currentIdDADSU)
     {
-        if (CurrentPaieMainManager != null)
+        // Both boxes ticked list every declaration, one box those of its status, none of them nothing.
+        DeclarationsHelper.FiltreEnum filtre = _ckEnCours.Checked ? (_ckEnvoyees.Checked ? DeclarationsHelper.FiltreEnum.Toutes : DeclarationsHelper.FiltreEnum.Encours)
+                                                                  : (_ckEnvoyees.Checked ? DeclarationsHelper.FiltreEnum.Envoyees : DeclarationsHelper.FiltreEnum.Aucune);
+        if (CurrentPaieMainManager != null && filtre != DeclarationsHelper.FiltreEnum.Aucune)
         {
             if (_ecranMessage == AlteTra.Model.DeclarationDADSU.MessageDADSU.AttestationEmployeur)
-                _listeDADSUs.DataSource = CurrentPaieMainManager.DeclarationDADSUManager.GetDADSUs(AlteTra.Model.DeclarationDADSU.CstDADSU.ScriptEgalAttestationEmployeur(AlteTra.Model.Declarations.DeclarationsHelper.FiltreEnum.Toutes), null, null);
+                _listeDADSUs.DataSource = CurrentPaieMainManager.DeclarationDADSUManager.GetDADSUs(AlteTra.Model.DeclarationDADSU.CstDADSU.ScriptEgalAttestationEmployeur(filtre), null, null);
             else
-                _listeDADSUs.DataSource = CurrentPaieMainManager.DeclarationDADSUManager.GetDADSUs(AlteTra.Model.DeclarationDADSU.CstDADSU.ScriptEgalDADSU(AlteTra.Model.Declarations.DeclarationsHelper.FiltreEnum.Toutes), null, null);
+                _listeDADSUs.DataSource = CurrentPaieMainManager.DeclarationDADSUManager.GetDADSUs(AlteTra.Model.DeclarationDADSU.CstDADSU.ScriptEgalDADSU(filtre), null, null);
         }
         else
         {
