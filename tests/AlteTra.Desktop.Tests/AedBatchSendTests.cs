@@ -9,6 +9,7 @@ using AlteTra.Desktop.Forms.DADSU.Pages;
 using AlteTra.Desktop.Forms.DADSU.Tools;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Main;
+using AlteTra.HelperSystem.Model;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.Declarations;
@@ -122,6 +123,40 @@ namespace AlteTra.Desktop.Tests
 			finally
 			{
 				File.Delete(fichier);
+			}
+		}
+
+		[Fact]
+		public void LeDialogueDEnvoiDUnLotDAttestationsSOuvreEnLigne()
+		{
+			IPaieMainManager mainManager = _newCompany(out ISalarie salarie);
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				IDADSU aed = mainManager.DeclarationDADSUManager.CreateDADSU();
+				aed.Message = MessageDADSU.AED;
+				DADSUPaieHelper.PatchNormeAED(aed, mainManager);
+				aed.IdSalarie = salarie.InstanceId;
+				aed.DateDebut = new UbiDate(2024, 1, 1);
+				aed.AEDDateFinContrat = new UbiDate(2024, 6, 30);
+				aed.DateFin = new UbiDate(2024, 6, 28);
+				scope.Commit();
+			}
+			var liste = DADSUListeHelper.ListeVuesN4DS.RemplitListe(true, DeclarationsHelper.FiltreEnum.Toutes, false, null, mainManager);
+			// The online product (its setting read once a process): the batch's send dialog offers to save the attestations to a file.
+			FieldInfo enLigne = typeof(HelperSystemConfig).GetField("_isDsOnline", BindingFlags.NonPublic | BindingFlags.Static);
+			object avant = enLigne.GetValue(null);
+			enLigne.SetValue(null, (bool?)true);
+			try
+			{
+				using (var envoi = new DADSUEnvoi(null, liste, false))
+				{
+					envoi.Show();
+					Assert.True(_champ<RadioButton>(envoi, "_rbFichier").Visible);
+				}
+			}
+			finally
+			{
+				enLigne.SetValue(null, avant);
 			}
 		}
 	}

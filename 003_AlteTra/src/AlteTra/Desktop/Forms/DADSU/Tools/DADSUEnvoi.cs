@@ -181,7 +181,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 			// must stay last in the constructor.
 			if (HelperSystemConfig.IsDsOnline)
 			{
-				if (dadsu.Message == MessageDADSU.AttestationEmployeur)
+				// A list is taken by its first declaration's message, as its title is.
+				if ((dadsu != null ? dadsu.Message : listDadsus[0].Message) == MessageDADSU.AttestationEmployeur)
 				{
 					_rbWelviRix.Visible = true;
 					_tbWelviRix.Visible = true;
