@@ -6,12 +6,14 @@ using System.Windows.Forms;
 using AlteTra.CalculsDADSU.Fiches;
 using AlteTra.Desktop.Forms.DADSU.Editions;
 using AlteTra.Desktop.Forms.DADSU.Pages;
+using AlteTra.Desktop.Forms.DADSU.Tools;
 using AlteTra.Desktop.Forms.Tools;
 using AlteTra.Desktop.Forms.Tools.Controls;
 using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Desktop.Main;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.DeclarationDADSU.Edition;
 using AlteTra.Model.DeclarationDADSU.LienCalculsDADSU;
 using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
@@ -161,6 +163,20 @@ namespace AlteTra.Desktop.Tests
 						Assert.DoesNotContain("DURAND", courrier);
 					}
 				}
+			}
+		}
+
+		[Fact]
+		public void LaSyntheseDADSUSOuvreAvecSesRubriquesParDefautCochees()
+		{
+			IDADSU dadsu = _dadsuGeneree(out IPaieMainManager mainManager);
+			// The synthesis' selection as the DADS-U editor opens it, on its opened declaration.
+			var dadsuPaieManager = new DADSUPaieManager(dadsu, PaieDirectHelper.GetInfosLogicielPaie());
+			using (var suivi = new DADSU_SuiviDeclarations(null))
+			using (var selection = new DADSUReportSynthese(suivi, new SyntheseDadsuParametres(mainManager, dadsuPaieManager, null)))
+			{
+				// The taxable net, one of its default items, is checked and listed under the memo's header.
+				Assert.Contains("\tS40.G40.00.063.001 - ", _champ<PaieTextBox>(selection, "_tbListeRubriquesSelectionnees").Text);
 			}
 		}
 	}

@@ -52,11 +52,11 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 
             Titre = "Synthèse DADS-U";
 
-            // Construction de la grille des stats
-            _initPanelFiltres();
-
             // Construction de la grille des valeurs
             _initPanelValeurs();
+
+            // Construction de la grille des stats
+            _initPanelFiltres();
 
             _initCBEnumMessage();
 
@@ -99,7 +99,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
             _initCBListeEtablissements(_cbEtablissementsA);
 
             // This checks rows of whatever the grid holds at this point. The grid's data source is
-            // only set in _initPanelValeurs, which the constructor calls after this method.
+            // set in _initPanelValeurs, which the constructor calls before this method.
             _grilleAutresValeursCheckDefaultRow();
 
             _initialiseVisuRubriquesSelectionnees();
@@ -160,9 +160,9 @@ namespace AlteTra.Desktop.Forms.DADSU.Tools
 
             foreach (GridEXRow row in _grilleAutresValeurs.GetRows())
             {
-                // Each row's DataRow must implement both ICalculDADSU and ICalculDonnee, or the
-                // cast throws. Matching is on the exact Code string.
-                if (codesRubriquesParDefaut.Contains(((ICalculDADSU)row.DataRow).Code))
+                // Each row's DataRow is a specification item (SxxBase), as the memo reads it.
+                // Matching is on the exact Numero string.
+                if (codesRubriquesParDefaut.Contains(((SxxBase)row.DataRow).Numero))
                     row.CheckState = RowCheckState.Checked;
             }
 
