@@ -156,5 +156,18 @@ namespace AlteTra.Desktop.Tests
 				Assert.Equal(new[] { "OK", "Annuler" }, boutons);
 			}
 		}
+
+		[Fact]
+		public void LaListeINDesPeriodicitesCocheesNOuvrePasSurUneVirgule()
+		{
+			_newCompanyFile(out _);
+			using (var fenetre = new DSN_SuiviDeclarations(NatureDSN.DSNMensuelle, false, null))
+			{
+				// The payments tabs' condition on the checked periodicities, the first label not in the reference table.
+				var predicat = typeof(Forms.Declarations.Pages.Ancetre_SuiviDeclarations).GetMethod("PredicatSQLListeEnumPeriodiciteSurSelecteurMultiPeriodes", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+					.Invoke(fenetre, new object[] { new object[] { "Bimestrielle", "Trimestrielle" } });
+				Assert.Equal("(" + (short)PeriodiciteEnum.Trimestrielle + ")", predicat);
+			}
+		}
 	}
 }

@@ -451,8 +451,7 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
 
       if (periodesCheckedValues != null && periodesCheckedValues.Length > 0)
       {
-        // i counts every label, matched or not. So if the first label is unknown, the second match
-        // still gets a leading ", ", e.g. ", 3".
+        // i counts the matched labels, so an unknown label adds no comma.
         int i = 1;
         foreach (string cleTexteCourant in periodesCheckedValues)
         {
@@ -466,8 +465,8 @@ namespace AlteTra.Desktop.Forms.Declarations.Pages
             {
               predicat += ((short)enumPeriode);
             }
+            i++;
           } // fin de if recherche du périodicité dans le tablo des références
-          i++;
         }//fin du foreach
         if (predicat != System.String.Empty)
           predicat = "(" + predicat + ")";
