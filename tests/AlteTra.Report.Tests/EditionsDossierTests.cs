@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.DeclarationDSIJ;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.Edition;
 using AlteTra.Model.DeclarationMSA;
@@ -397,6 +398,17 @@ namespace AlteTra.Report.Tests
 
 			Assert.Contains("R100", texte);
 			Assert.Contains("Salaire de base", texte);
+		}
+
+		[Fact]
+		public void LeGestionnaireDuParametrageEmployeurDSIJNeListeQueCeParametrage()
+		{
+			// A company file with its DSIJ employer settings, beside the DSN, DADS-U... settings a new file has.
+			IPaieMainManager mainManager = NewCompany((m, societe) => m.DeclarationDSIJManager.CreateParametrageDSIJEmployeur());
+			var gestionnaire = new BindingObjects.ParametrageDSIJEmployeurBindingManager();
+			gestionnaire.SetMainManager((UbiMainManager)mainManager);
+
+			Assert.IsAssignableFrom<IParametrageDSIJEmployeur>(Assert.Single(gestionnaire.AllObjects()));
 		}
 	}
 }

@@ -19,12 +19,11 @@ namespace AlteTra.Report.BindingObjects
         }
                 
         /// <summary>
-        /// Lists all establishment declaration settings, not only the employer daily-allowance one,
-        /// so the elements may be of other types.
+        /// Lists the employer daily-allowance settings only (the records of this manager's factory).
         /// </summary>
         public override UbiCollection AllObjects()
         {
-            return PaieMainManager.DeclarationsManager.GetAllParametrageDeclarationEtablissements();
+            return base.AllObjects();
         }
         
 
@@ -60,8 +59,8 @@ namespace AlteTra.Report.BindingObjects
         
         public override UbiCollection ObjectsSuchThat(string suchThat, string sortExpression)
         {
-            // Filters the general establishment settings; the middle argument is always empty.
-            return PaieMainManager.DeclarationsManager.GetParametrageDeclarationEtablissements(suchThat, string.Empty, sortExpression);
+            // Filters the employer daily-allowance settings only.
+            return base.ObjectsSuchThat(suchThat, sortExpression);
         }
         
         public override UbiTransactable SelectObject(System.Collections.IDictionary keys)
