@@ -4,6 +4,7 @@ using System.Xml;
 using AlteTra.CalculsDADSU.Cahier;
 using AlteTra.CalculsDADSU.Cahier.DSN;
 using AlteTra.CalculsDADSU.Donnees;
+using AlteTra.CalculsDADSU.Fiches.DSN;
 using AlteTra.CalculsDADSU.Main;
 using AlteTra.CalculsDADSU.Main.DSN;
 using AlteTra.CalculsDADSU.SourceTxt.DSN;
@@ -131,5 +132,21 @@ public class ControlesDsnTests
 
         Assert.Equal(0, dsn.ValiderGroupe(ancetre, null, null, MessageDADSU_Cahier.Aucun));
         Assert.Null(donnee.CodeErreur);
+    }
+
+    [Fact]
+    public void LeDernierContratEstCeluiQuiCommenceLePlusTard()
+    {
+        var dsn = new DsnLue("");
+        var salarie = new RubriqueGroupe(dsn, null, new S21_G00_30(null, Rubrique("S21.G00.30", "G")), null, null);
+        // S65_G43_05 sert de groupe contrat neutre : la date de début est posée avant la fiche.
+        var contrat = new S65_G43_05(null, Rubrique("S21.G00.40", "G"));
+        RubriqueGroupe ancien = new RubriqueGroupe(dsn, salarie, contrat, null, null), recent = new RubriqueGroupe(dsn, salarie, contrat, null, null);
+        ancien.ForceValeur("S21.G00.40.001", "01012020");
+        recent.ForceValeur("S21.G00.40.001", "01062023");
+        new FDSNContrat(dsn, ancien);
+        new FDSNContrat(dsn, recent);
+
+        Assert.Same(recent, dsn.FindSalarie(salarie).DernierContrat.Groupe);
     }
 }

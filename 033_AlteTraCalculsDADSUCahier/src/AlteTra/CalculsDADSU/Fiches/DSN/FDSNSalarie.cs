@@ -174,10 +174,9 @@ namespace AlteTra.CalculsDADSU.Fiches.DSN
         {
             Contrats.Add(contrat);
 
-            // Keeps the contract whose start date compares lower, so despite the name
-            // DernierContrat ends up as the earliest-starting contract added, not the most recent
-            // one. On equal dates the first added wins.
-            if (DernierContrat == null || DADSUDateHelper.CompareStringDateTime(DernierContrat.DateDebut, contrat.DateDebut) > 0)
+            // Keeps the contract whose start date compares higher, so DernierContrat is the
+            // latest-starting contract added. On equal dates the first added wins.
+            if (DernierContrat == null || DADSUDateHelper.CompareStringDateTime(DernierContrat.DateDebut, contrat.DateDebut) < 0)
             {
                 DernierContrat = contrat;
             }
