@@ -149,4 +149,24 @@ public class ControlesDsnTests
 
         Assert.Same(recent, dsn.FindSalarie(salarie).DernierContrat.Groupe);
     }
+
+    [Fact]
+    public void UneDateDeVersementAvantLeMoisDeclareEstSignalee()
+    {
+        var dsn = new DsnLue("") { VersionDSN = VersionDSN_Cahier.P25V01 };
+        var declaration = new S65_G43_05(null, Rubrique("S20.G00.05", "G"));
+        var formatMois = Rubrique("S20.G00.05.005", "D");
+        formatMois.SetAttribute("LongueurMax", "8");
+        var moisDeclare = new SxxDonnee(declaration, formatMois);
+        var versement = new S65_G43_05(declaration, Rubrique("S21.G00.50", "G"));
+        var format = Rubrique("S21.G00.50.001", "D");
+        format.SetAttribute("LongueurMax", "8");
+        var dateVersement = new S21_G00_50_001(versement, format);
+        var groupe = new RubriqueGroupe(dsn, null, declaration, null, null);
+        new Saisie(groupe, moisDeclare, "01022024");
+        var donnee = new Saisie(new RubriqueGroupe(dsn, groupe, versement, null, null), dateVersement, "15012024");
+
+        Assert.Equal(1, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
+        Assert.Equal("S21.G00.50.001.CCH-12", donnee.CodeErreur);
+    }
 }

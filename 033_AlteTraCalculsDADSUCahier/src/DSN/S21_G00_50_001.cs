@@ -14,6 +14,9 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
         public S21_G00_50_001(SxxGroupe parent, XmlElement element)
             : base(parent, element)
         {
+            Controles.Add(new CCH11(this));
+            Controles.Add(new CCH12(this));
+            Controles.Add(new CCH13(this));
         }
 
         /// <summary>
