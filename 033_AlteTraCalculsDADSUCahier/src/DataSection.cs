@@ -127,14 +127,14 @@ namespace AlteTra.CalculsDADSU.Cahier
 
 			/// <summary>
 			/// A non-numeric value always passes. Otherwise it fails when it exceeds the sister
-			/// value found under the code S40.G15.10.025.003. An absent sister value makes it pass.
+			/// value found under the code S40.G15.10.025.002. An absent sister value makes it pass.
 			/// </summary>
 			protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, Action action, bool pourEclatement)
 			{
 				decimal valeurDecimal;
 				if (Decimal.TryParse(valeur, out valeurDecimal))
 				{
-					decimal? cotisationCalculee = rubrique.FindValeurDonneeSoeur_AsDecimal("S40.G15.10.025.003", message, null, action);
+					decimal? cotisationCalculee = rubrique.FindValeurDonneeSoeur_AsDecimal("S40.G15.10.025.002", message, null, action);
 					// si cotisation calculé
 					if (cotisationCalculee.HasValue)
 					{

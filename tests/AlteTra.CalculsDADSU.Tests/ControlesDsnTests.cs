@@ -169,4 +169,23 @@ public class ControlesDsnTests
         Assert.Equal(1, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
         Assert.Equal("S21.G00.50.001.CCH-12", donnee.CodeErreur);
     }
+
+    [Fact]
+    public void DesHeuresAuDelaDesHeuresSoumisesARetenueSontSignalees()
+    {
+        var dsn = new DsnLue("");
+        var temps = new S65_G43_05(null, Rubrique("S40.G15.10", "G"));
+        var formatRetenue = Rubrique("S40.G15.10.025.002", "D");
+        formatRetenue.SetAttribute("LongueurMax", "4");
+        var format = Rubrique("S40.G15.10.025.003", "D");
+        format.SetAttribute("LongueurMax", "4");
+        var retenue = new SxxDonnee(temps, formatRetenue);
+        var heures = new S40_G15_10_025_003(temps, format);
+        var groupe = new RubriqueGroupe(dsn, null, temps, null, null);
+        new Saisie(groupe, retenue, "30");
+        var donnee = new Saisie(groupe, heures, "35");
+
+        Assert.Equal(1, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
+        Assert.Equal("S40.G15.10.025.003.CCH-11", donnee.CodeErreur);
+    }
 }
