@@ -1,4 +1,5 @@
 using System.IO;
+using AlteTra.Model.Bulletins;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.ImportPaie.ImportHelpers;
@@ -54,6 +55,25 @@ namespace AlteTra.Velnefen.Tests
 			ISalarie salarie = Assert.Single(CompanyFileTests._open(url).SalariesManager.GetAllSalaries());
 			Assert.Equal("DUPONT", salarie.Nom);
 			Assert.Equal("E01", salarie.SalariePoste.Etablissement.Code);
+		}
+
+		[Fact]
+		public void PayslipsDsijTotalIsImported()
+		{
+			string url = CompanyFileTests._newDatabase();
+			IPaieMainManager mainManager = CompanyFileTests._open(url);
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				CompanyFileTests._newEtablissement(mainManager, "E01");
+				scope.Commit();
+			}
+
+			_import(mainManager, "<Paie><Salarie><Code>S002</Code><Nom>DURAND</Nom><CodeEtablissement>E01</CodeEtablissement><DateEntree>2024-01-01</DateEntree></Salarie>"
+				+ "<Bulletin><CodeSalarie>S002</CodeSalarie><DateDebut>2024-01-01</DateDebut><DateFin>2024-01-31</DateFin>"
+				+ "<CumulsDSIJ><CumulDSIJ><CodeCumul>IJ01</CodeCumul><Valeur>150</Valeur></CumulDSIJ></CumulsDSIJ></Bulletin></Paie>");
+
+			IBulletin bulletin = Assert.Single(CompanyFileTests._open(url).BulletinsManager.GetAllBulletins());
+			Assert.Equal("IJ01", Assert.Single(bulletin.BulletinCumulsDSIJExternes).Code);
 		}
 
 		private static void _import(IPaieMainManager mainManager, string contenu)

@@ -318,6 +318,10 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             {
                 _elementsCumulDADSU.Add(elements);
             }
+            else if (elements.Name == "CumulDSIJ" && EstDoublon(elements, _keysCumulDSIJ, "CODECUMUL"))
+            {
+                _elementsCumulDSIJ.Add(elements);
+            }
             else if(elements.Name == "Rubrique")
             {
                 _elementsRubrique.Add(elements);
@@ -354,6 +358,11 @@ namespace AlteTra.Velnefen.ImportPaie.ImportHelpers
             foreach (ElementsImport element in _elementsCumulDADSU)
             {
                 using (BulletinCumulDADSUImportHelperBis importHelper = new BulletinCumulDADSUImportHelperBis(element, MainManager))
+                    importHelper.TransfertPaie(Transactable);
+            }
+            foreach (ElementsImport element in _elementsCumulDSIJ)
+            {
+                using (BulletinCumulDSIJImportHelperBis importHelper = new BulletinCumulDSIJImportHelperBis(element, MainManager))
                     importHelper.TransfertPaie(Transactable);
             }
             // The counter is fresh for each payslip, so numbering restarts for every payslip.
