@@ -306,10 +306,9 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 				TATTransport tatTransport = new TATTransport(declaration.Contexte);
 				tatTransport.IdentificationLieu = ligneCotisationTAT.CodeINSEECommune;
 				tatTransport.Taux1 = Math.Abs(PaieOutils.ArrondiDecimales(MainManager, TypeScaleEnum.Pourcentage, ligneCotisationTAT.PourcentageCotisation)).ToString();
-				// The amount is rounded with the Pourcentage scale, not a currency scale, and
 				// Math.Abs drops the sign, so a negative MontantGlobal is written as a positive
 				// amount.
-				tatTransport.Montant1 = Math.Abs(PaieOutils.ArrondiDecimales(MainManager, TypeScaleEnum.Pourcentage, ligneCotisationTAT.EtatChargeRubrique.MontantGlobal)).ToString();
+				tatTransport.Montant1 = Math.Abs(PaieOutils.ArrondiDecimales(MainManager, TypeScaleEnum.Montant, ligneCotisationTAT.EtatChargeRubrique.MontantGlobal)).ToString();
 				// Multiplying by 0m subtracts nothing, so tauxEmployeur always equals
 				// PourcentageCotisation and Taux2 ends up the same as Taux1 after rounding and
 				// Math.Abs.
@@ -336,7 +335,7 @@ namespace AlteTra.Velnefen.DeclarationDUCS
 				TRSTransport transport = new TRSTransport(declaration.Contexte);
 				transport.IdentificationLieu = ligneCotisationTRS.CodeINSEECommune;
 				transport.Taux1 =Math.Abs( PaieOutils.ArrondiDecimales(MainManager, TypeScaleEnum.Pourcentage, ligneCotisationTRS.PourcentageCotisation)).ToString();
-				transport.Montant1 = Math.Abs(PaieOutils.ArrondiDecimales(MainManager, TypeScaleEnum.Pourcentage, ligneCotisationTRS.EtatChargeRubrique.MontantGlobal)).ToString();
+				transport.Montant1 = Math.Abs(PaieOutils.ArrondiDecimales(MainManager, TypeScaleEnum.Montant, ligneCotisationTRS.EtatChargeRubrique.MontantGlobal)).ToString();
 				// As in the TAT lines, tauxEmployeur here always equals PourcentageCotisation, so
 				// Taux1, Taux2 and Taux3 all hold the same rounded absolute value.
 				decimal tauxEmployeur = ligneCotisationTRS.PourcentageCotisation - ligneCotisationTRS.PourcentageCotisation * 0m;
