@@ -54,6 +54,15 @@ namespace CalneLia.Core.Tests
         }
 
         [Fact]
+        public void CapturedVariableIsTranslatedToItsValue()
+        {
+            string name = "Dupont";
+            Expression<Func<Folder, bool>> predicate = f => f.Name == name;
+
+            Assert.Equal("Name eq 'Dupont'", predicate.ToODataFilter());
+        }
+
+        [Fact]
         public void AccountingSyncWhoseOnlyWorkWasRejectedAccountsIsRejected()
         {
             var report = new AccountingBusinessIntegrationReport { PeriodReport = { PeriodFound = true } };

@@ -1,5 +1,6 @@
 using System;
 using System.Linq.Expressions;
+using System.Reflection;
 using System.Text;
 
 namespace CalneLia.Core.OData
@@ -140,6 +141,13 @@ namespace CalneLia.Core.OData
 
             void VisitNonNullable()
             {
+                // A captured local variable is a field of the closure object: its value is written.
+                if (node.Expression is ConstantExpression closure && node.Member is FieldInfo field)
+                {
+                    VisitConstant(Expression.Constant(field.GetValue(closure.Value), node.Type));
+                    return;
+                }
+
                 var expression = node.Member.DeclaringType;
 
                 if (expression != null && expression != typeof(object))
