@@ -2,6 +2,7 @@ using System;
 using System.Security;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.DeclarationDSN;
+using AlteTra.Model.Declarations;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
@@ -128,6 +129,21 @@ namespace AlteTra.Velnefen.Tests
 			}
 
 			Assert.False(_open(url).DossierManager.Societe.DSNNetEntrepriseParDossier);
+		}
+
+		[Fact]
+		public void ContactsAddedTypeJoinsItsTypes()
+		{
+			IPaieMainManager mainManager = _open(_newDatabase());
+			using (new UbiTransactionScope(mainManager))
+			{
+				IContactDeclaration contact = mainManager.DeclarationsManager.CreateContactDeclaration();
+				contact.TypesContactDeclare = "01";
+
+				contact.AddTypeContactDeclare("02");
+
+				Assert.Equal("01,02", contact.TypesContactDeclare);
+			}
 		}
 
 		[Fact]

@@ -59,19 +59,12 @@ namespace AlteTra.Velnefen.Declarations
 		private void AddTypeContactDeclareImplementation(
 			string typeContactDeclare)
 		{
-			// Starts from an empty list when no collection is stored yet, so the first added type
-			// creates the collection.
-			var types = new UbiList<string>();
-			if (this.CollectionPropertyValue(this.Model.TypesContactDeclareProperty) != null)
-			{
-				types = (UbiList<string>)this.CollectionPropertyValue(this.Model.TypesContactDeclareProperty);
-			}
+			// The types are stored as one comma-separated string; with none stored yet, the first
+			// added type is the whole value.
+			string types = this.TypesContactDeclare;
 
 			// Duplicates are not checked; adding the same type twice stores it twice.
-			types.Add(typeContactDeclare);
-			// Writes the list back through SetPropertyValue so the change goes through the
-			// property setter, even when the stored list was modified in place.
-			this.SetPropertyValue(this.Model.TypesContactDeclareProperty, types);
+			this.TypesContactDeclare = string.IsNullOrEmpty(types) ? typeContactDeclare : types + "," + typeContactDeclare;
 		}
 
 		private ContactDeclarationObject(
