@@ -140,18 +140,18 @@ namespace CalneLia.MireVan.Services.Models.Extraction
         }
 
         /// <summary>
-        /// The result is inverted from what the name says: it returns false as soon as one revision
-        /// is in state app, and true when none is, including when the list is empty.
+        /// Returns true as soon as one revision is in state app, and false when none is, including
+        /// when the list is empty.
         /// </summary>
         public bool AtLeastOneState(ApplicationState app)
         {
-            bool lState = true;
+            bool lState = false;
 
             foreach (ExtractionCyclesOneRevisionState lExtractCycStateRev in Revisions)
             {
                 if (lExtractCycStateRev.State == app)
                 {
-                    lState = false;
+                    lState = true;
                     break;
                 }
             }
