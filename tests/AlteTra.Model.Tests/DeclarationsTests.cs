@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
@@ -9,6 +12,7 @@ using AlteTra.Model.DeclarationDSIJ.Calculs.Tools;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.DeclarationMSA;
+using static AlteTra.Model.Declarations.DeclarationsHelper;
 using Valdera.Kernel.DateTime;
 using Xunit;
 
@@ -139,6 +143,18 @@ namespace AlteTra.Model.Tests
                 ((IXmlSerializable)duree).WriteXml(writer);
             }
             Assert.Equal("P0YT7H0M", sb.ToString());
+        }
+
+        [Fact]
+        public void DsnEmptyIncludedContractListGivesALineWithNoValues()
+        {
+            var ligne = new LigneBulletinRubrique(null, new List<ValeursBulletinRubrique> { new ValeursBulletinRubrique { IDContrat = "C1" } });
+            var filtre = typeof(DSNPaie).GetMethod("FindAllBulletinRubriquesPourIDCaisses", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            var resultat = (LigneBulletinRubrique)filtre.Invoke(FormatterServices.GetUninitializedObject(typeof(DSNPaiePhase3)),
+                new object[] { ligne, new List<string>(), new List<string> { "C2" }, null });
+
+            Assert.Empty(resultat.Valeurs);
         }
     }
 }

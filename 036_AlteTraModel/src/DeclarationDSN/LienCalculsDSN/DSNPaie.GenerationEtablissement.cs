@@ -251,6 +251,10 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
                     else
                         bulletinRubriquesIDContratInclus.Valeurs.AddRange(valeursBulletinRubriques);
                 }
+                if (bulletinRubriquesIDContratInclus == null)
+                {
+                    bulletinRubriquesIDContratInclus = new LigneBulletinRubrique(bulletinRubriques.Key, new List<ValeursBulletinRubrique>());
+                }
             }
             else
             {
