@@ -103,6 +103,19 @@ namespace AlteTra.Model.Tests
         }
 
         [Fact]
+        public void DtsMsaCalculationCloneResetsItsOwnFields()
+        {
+            var source = new DeclarationDtsMsaElementCalcul();
+            source.SetValeurs("01", "01", "Assiette", "Assiette", 10m, 5m);
+
+            var clone = source.Clone();
+            clone.Reinitialise();
+
+            Assert.Equal(5m, clone.ValeurElement);
+            Assert.Equal(10m, source.ValeurElement);
+        }
+
+        [Fact]
         public void DsnNatureOnAParentBlockOnlyForContributionBlocksFromP02V01()
         {
             Assert.True(DSNPaieHelper.NatureParentAutorise(VersionDSN.P02V01, "S21.G00.81.001"));

@@ -176,9 +176,6 @@ namespace AlteTra.Model.DeclarationMSA
             element.CodeCalculMSAInitial = this.CodeCalculMSAInitial;
             element.LibelleCalcul = this.LibelleCalcul;
             element.LibelleCalculInitial = this.LibelleCalculInitial;
-            // The field list is assigned by reference, so the clone and the source share one
-            // ListeChampsDTSMSA.
-            element.ListeChampsDTSMSA = this.ListeChampsDTSMSA;
             element.TypeElementUI = this.CodeCalculMSA;
             element.TypeElementInitial = this.CodeCalculMSAInitial;
             element.ValeurElement = this.ValeurElement;
