@@ -124,6 +124,15 @@ namespace AlteTra.Model.Tests
         }
 
         [Fact]
+        public void DsnPeriodWithoutPayslipHasNoPayslipForAPaymentDate()
+        {
+            var liste = new DSNPeriodeContrat().GetBulletinsPoutDatePaiement(new UbiDate(2024, 3, 31), out UbiDate debut, out UbiDate fin);
+
+            Assert.Empty(liste);
+            Assert.Null(debut);
+        }
+
+        [Fact]
         public void DsnSecondCtpCodeWithoutBaseCumulationDoesNotTakeTheFirstCodesOne()
         {
             var document = new XmlDocument();

@@ -589,15 +589,14 @@ namespace AlteTra.Model.DeclarationDSN.LienCalculsDSN
 
         /// <summary>
         /// Returns the plain payslips paid on datePaiement, and through the out parameters the
-        /// earliest start and latest end among them. Both are null when none match. It needs
-        /// _listeBulletins to be created first, because it reads the field directly, not Bulletins.
+        /// earliest start and latest end among them. Both are null when none match.
         /// </summary>
         public List<KeyBulletin> GetBulletinsPoutDatePaiement(UbiDate datePaiement, out UbiDate debutPeriodeBulletin, out UbiDate finPeriodeBulletin)
         {
             var resultat = new List<KeyBulletin>();
             debutPeriodeBulletin = null;
             finPeriodeBulletin = null;
-            foreach (KeyBulletin keyBulletin in _listeBulletins)
+            foreach (KeyBulletin keyBulletin in Bulletins)
             {
                 if (keyBulletin.DatePaiement == datePaiement)
                 {
