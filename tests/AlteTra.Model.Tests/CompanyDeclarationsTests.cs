@@ -12,6 +12,7 @@ using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
 using Sage.Common.Tools.Configuration;
+using Valdera.Kernel.Core;
 using Valdera.Kernel.DateTime;
 using Valdera.Kernel.Meta;
 using Valdera.Kernel.Sql;
@@ -105,6 +106,40 @@ namespace AlteTra.Model.Tests
 			Assert.Equal(6.00m, rapport.TauxCICE_HorsBTP);
 			Assert.Equal(new UbiDate(2015, 12, 31), rapport.DernierMoisRealise);
 			Assert.Empty(rapport.SalariesInclusRapport);
+		}
+
+		[Fact]
+		public void CiceReportSavedKeepsTheStoredValuesOfElementsItDoesNotShow()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			ICICE cice;
+			ICICESalarieBulletin projection;
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				cice = mainManager.DeclarationCICEManager.CreateCICE();
+				cice.Exercice = 2016;
+				scope.Commit();
+			}
+			Assert.Equal(0, mainManager.DeclarationCICEManager.GenererCICE(cice.InstanceId, false, 0).ErrorCount);
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				ICICESalarie salarie = mainManager.DeclarationCICEManager.CreateCICESalarie();
+				salarie.IdCICE = cice.InstanceId;
+				salarie.IdCICEEtablissement = cice.CICEEtablissements.FirstElement.InstanceId;
+				salarie.Code = "S01";
+				salarie.Nom = "MARTIN";
+				projection = mainManager.DeclarationCICEManager.CreateCICESalarieBulletin();
+				projection.IdCICESalarie = salarie.InstanceId;
+				projection.TypeValeur = TypeValeurCICE.Projection;
+				projection.Ex2012Brut = 1500m;
+				scope.Commit();
+			}
+
+			RapportCICE rapport = RapportCICEHelper.ChargerCICE(mainManager.DeclarationCICEManager.GetCICEByPK(cice.InstanceId), mainManager, 0);
+			RapportCICEHelper.SauvegarderCICE(RapportCICEHelper.GetInfosSauvegarde(rapport), cice, mainManager, new UbiErrorContainer(), 0);
+
+			// Ex2012Brut is not an element of a 2016 report.
+			Assert.Equal(1500m, mainManager.DeclarationCICEManager.GetCICESalarieBulletinByPK(projection.InstanceId).Ex2012Brut);
 		}
 
 		[Fact]

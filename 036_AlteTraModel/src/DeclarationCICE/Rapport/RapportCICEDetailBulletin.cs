@@ -87,13 +87,14 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
 
         private void Charge(ICICESalarieBulletin ciceSalarieBulletin)
         {
-            // The array covers every ElementCICE, but only active elements are read from the
-            // stored row. The others stay null, as do all values when there is no stored row.
+            // The array covers every ElementCICE and every one is read from the stored row, so
+            // a save writes back the values of elements the report does not show. All values
+            // stay null when there is no stored row.
             this._valeursElements = new Nullable<decimal>[PaieUbiquisHelper.GetCountEnum(typeof(ElementCICE))];
             if (ciceSalarieBulletin != null)
             {
                 // Pour les colonnes additionnelles on importe les valeurs des éléments CICE paramétrés dans les moyens de paiements
-                foreach (ElementCICE element in this._rapport.ElementsCICEActifs)
+                foreach (ElementCICE element in PaieUbiquisHelper.GetListEnum(typeof(ElementCICE)))
                 {
                     this._valeursElements[(int)element] = RapportCICEHelper.GetValeurLigne(ciceSalarieBulletin, element);
                 }
