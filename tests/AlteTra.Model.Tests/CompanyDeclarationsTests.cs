@@ -109,6 +109,28 @@ namespace AlteTra.Model.Tests
 		}
 
 		[Fact]
+		public void CiceEmployeeAddedByEntryThenMarkedExcludedIsDeletedFromTheIncludedList()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			ICICE cice;
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				cice = mainManager.DeclarationCICEManager.CreateCICE();
+				cice.Exercice = 2016;
+				scope.Commit();
+			}
+			Assert.Equal(0, mainManager.DeclarationCICEManager.GenererCICE(cice.InstanceId, false, 0).ErrorCount);
+			RapportCICE rapport = RapportCICEHelper.ChargerCICE(mainManager.DeclarationCICEManager.GetCICEByPK(cice.InstanceId), mainManager, 0);
+			RapportCICEHelper.AjouteSalaries(RapportCICEHelper.CreeSalarieVide(rapport), 1, rapport);
+			RapportCICESalarie ajoute = Assert.Single(rapport.SalariesInclusRapport);
+			ajoute.ExclusionCICE = true;
+
+			Assert.True(RapportCICEHelper.SupprimeSalaries(new RapportCICEListe<RapportCICESalarie>(new[] { ajoute }), rapport));
+
+			Assert.Empty(rapport.SalariesInclusRapport);
+		}
+
+		[Fact]
 		public void CiceReportSavedKeepsTheStoredValuesOfElementsItDoesNotShow()
 		{
 			IPaieMainManager mainManager = _newCompany();

@@ -649,14 +649,13 @@ namespace AlteTra.Model.DeclarationCICE.Rapport
             this._salariesInclusRapport.Add(salarie);
         }
         /// <summary>
-        /// The list to remove from is chosen by ExclusionCICE; _salaries is always updated.
+        /// The employee is removed from whichever list holds it, whatever its ExclusionCICE;
+        /// _salaries is always updated.
         /// </summary>
         internal void Supprime(RapportCICESalarie salarie)
         {
-            if (salarie.ExclusionCICE)
+            if (!this._salariesInclusRapport.Remove(salarie))
                 this._salariesExclusRapport.Remove(salarie);
-            else
-                this._salariesInclusRapport.Remove(salarie);
             this._salaries.Remove(salarie);
         }
         internal RapportCICESalarie CreeSalarieVide()
