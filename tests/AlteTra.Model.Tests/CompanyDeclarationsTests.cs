@@ -227,6 +227,25 @@ namespace AlteTra.Model.Tests
 			Assert.Equal("B01", Assert.Single(beneficiaires).Code);
 		}
 
+		[Fact]
+		public void DadsuContractListsThePeriodsLinkedToIt()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				IDADSUSalarieContratOrganisme contrat = mainManager.DeclarationDADSUManager.CreateDADSUSalarieContratOrganisme();
+				contrat.IdDADSUSalarie = Guid.NewGuid();
+				contrat.IdSalarieContratExterne = Guid.NewGuid();
+				contrat.DateDebut = new UbiDate(2024, 1, 1);
+				IDADSUSalarieContratOrganismePeriode periode = mainManager.DeclarationDADSUManager.CreateDADSUSalarieContratOrganismePeriode();
+				periode.IdDADSUSalariePeriodeActivite = Guid.NewGuid();
+				periode.IdDADSUSalarieContratOrganisme = contrat.InstanceId;
+
+				Assert.Same(periode, Assert.Single(contrat.DADSUSalarieContratOrganismePeriodes));
+				Assert.Same(periode, contrat.GetFromDADSUSalarieContratOrganismePeriodes(periode.IdDADSUSalariePeriodeActivite));
+			}
+		}
+
 		private static IEtablissementDADSU _newEtablissementDADSU(IPaieMainManager mainManager, IEtablissement etablissement)
 		{
 			IEtablissementDADSU etablissementDADSU = mainManager.DeclarationDADSUManager.CreateEtablissementDADSU();

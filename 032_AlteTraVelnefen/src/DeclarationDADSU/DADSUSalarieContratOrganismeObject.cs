@@ -76,7 +76,7 @@ namespace AlteTra.Velnefen.DeclarationDADSU
 
 		public IDADSUSalarieContratOrganismePeriode GetFromDADSUSalarieContratOrganismePeriodes(Guid idDADSUSalarieContratOrganisme)
 		{
-			return (IDADSUSalarieContratOrganismePeriode)World.DeclarationDADSUModel.DADSUSalarieContratOrganismePeriodeModel.SecondaryKey.GetFirstThat(this.MainManagerObject, this.InstanceId, idDADSUSalarieContratOrganisme);
+			return (IDADSUSalarieContratOrganismePeriode)World.DeclarationDADSUModel.DADSUSalarieContratOrganismePeriodeModel.SecondaryKey.GetFirstThat(this.MainManagerObject, idDADSUSalarieContratOrganisme, this.InstanceId);
 		}
 
 		public IDADSUSalarie DADSUSalarie

@@ -70,9 +70,9 @@ namespace AlteTra.Model.DeclarationDADSU
 			DeclareProperty = new UbiProperty(this, "Declare", UbiCSharpEnum.Domain.MakeDomain(typeof(AlteTra.Model.DeclarationDADSU.DeclareEnum), false), UbiProperty.Flags.PropertyMandatory);
 			IdDADSUSalarieProperty = new UbiProperty(this, "IdDADSUSalarie", UbiGuid.DefaultDomain, UbiProperty.Flags.PropertyMandatory);
 			IdSalarieContratExterneProperty = new UbiProperty(this, "IdSalarieContratExterne", UbiGuid.DefaultDomain, UbiProperty.Flags.PropertyMandatory);
-			// Owned periods match on this contract's InstanceId as the first key part. Because
-			// they are owned, they belong to this record and not to the employee.
-			DADSUSalarieContratOrganismePeriodesProperty = new UbiProperty(this, "DADSUSalarieContratOrganismePeriodes", UbiCollection.DefaultDomain, "IDADSUSalarieContratOrganismePeriode.IdxSecondaryKey(InstanceId,*)", UbiProperty.Flags.PropertyOwned);
+			// Owned periods match on this contract's InstanceId as the first part of IdxContrat.
+			// Because they are owned, they belong to this record and not to the employee.
+			DADSUSalarieContratOrganismePeriodesProperty = new UbiProperty(this, "DADSUSalarieContratOrganismePeriodes", UbiCollection.DefaultDomain, "IDADSUSalarieContratOrganismePeriode.IdxContrat(InstanceId,*)", UbiProperty.Flags.PropertyOwned);
 			DADSUSalarieProperty = new UbiProperty(this, "DADSUSalarie", UbiBaseObject.DefaultDomain, "IDADSUSalarie.IdxPrimaryKey(IdDADSUSalarie)", UbiProperty.Flags.PropertyMandatory);
 			// Mandatory link to the external contract, resolved from IdSalarieContratExterne.
 			SalarieContratExterneProperty = new UbiProperty(this, "SalarieContratExterne", UbiBaseObject.DefaultDomain, "ISalarieContratExterne.IdxPrimaryKey(IdSalarieContratExterne)", UbiProperty.Flags.PropertyMandatory);

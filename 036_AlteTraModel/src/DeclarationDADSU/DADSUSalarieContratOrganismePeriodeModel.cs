@@ -34,6 +34,10 @@ namespace AlteTra.Model.DeclarationDADSU
 		/// Declaration for property DADSUSalariePeriodeActivite
 		/// </summary>
 		public readonly UbiProperty DADSUSalariePeriodeActiviteProperty;
+		/// <summary>
+		/// Index by contract, behind the contract's DADSUSalarieContratOrganismePeriodes
+		/// </summary>
+		public readonly UbiIndex IdxContratIndex;
 		#endregion
 
 		#region Constructor
@@ -59,9 +63,10 @@ namespace AlteTra.Model.DeclarationDADSU
 
 			#region Initialization of object
 			// Secondary key (activity period, contract): an activity period is tied to a given
-			// contract at most once. The activity period comes first, even though the parent
-			// contract's collection looks records up by InstanceId.
+			// contract at most once. The activity period comes first; the parent contract's
+			// collection looks records up by its InstanceId through IdxContrat.
 			MakeSecondaryKey(new UbiProperty[]{ IdDADSUSalariePeriodeActiviteProperty, IdDADSUSalarieContratOrganismeProperty }, true);
+			IdxContratIndex = new UbiIndex(this, "IdxContrat", new UbiProperty[]{ IdDADSUSalarieContratOrganismeProperty, InstanceIdProperty }, true, false, string.Empty, true);
 			// Both id columns are declared to refer to an IPaieTransactable InstanceId.
 			IdDADSUSalariePeriodeActiviteProperty.PropertyReferences = new UbiPropertyThunk[]{ new UbiPropertyThunk(WorldObject, "IPaieTransactable", "InstanceId"), };
 			IdDADSUSalarieContratOrganismeProperty.PropertyReferences = new UbiPropertyThunk[]{ new UbiPropertyThunk(WorldObject, "IPaieTransactable", "InstanceId"), };
