@@ -271,6 +271,29 @@ namespace AlteTra.Model.Tests
 		}
 
 		[Fact]
+		public void DefaultSocialSecurityBodyTypeIsTheEmployeesOwnWhenHeExcludesNone()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				IEtablissement etablissement = mainManager.DossierManager.Societe.EtablissementPrincipal;
+				IOrganisme msa = mainManager.DossierManager.CreateOrganisme();
+				msa.Code = "MSA";
+				msa.TypeOrganisme = TypeOrganismeEnum.MSA;
+				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
+				salarie.Code = "S001";
+				salarie.SalariePoste.Etablissement = etablissement;
+				IAssociationSalariePosteOrganisme association = mainManager.SalariesManager.CreateAssociationSalariePosteOrganisme();
+				association.IdSalariePoste = salarie.SalariePoste.InstanceId;
+				association.IdOrganisme = msa.InstanceId;
+
+				var fonctions = new AlteTra.Model.Bulletins.FonctionsPaie(salarie, null, salarie, etablissement, mainManager.DossierManager.Societe, null, null, null, null, null, null);
+
+				Assert.Equal("MSA", fonctions.TypeOrganismeSecuParDefaut());
+			}
+		}
+
+		[Fact]
 		public void AnonymisationMovesABirthdayOnTheTwentyNinthOfFebruaryToTheTwentyEighth()
 		{
 			IPaieMainManager mainManager = _newCompany();

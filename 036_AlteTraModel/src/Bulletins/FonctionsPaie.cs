@@ -343,9 +343,9 @@ namespace AlteTra.Model.Bulletins
         /// <returns>le premier organisme secu par défaut trouvé sur le salarié</returns>
         private IOrganisme GetOrganismeSecuParDefaut(ISalarie salarie)
         {
-            // When the salarié has no excluded association at all, the method returns null at
+            // When the salarié has no non-excluded association at all, the method returns null at
             // once. The caller then falls back to the établissement default.
-            if (!salarie.SalariePoste.AssociationsSalariePosteOrganisme.Any(x => x.Exclus)) { return null; }
+            if (!salarie.SalariePoste.AssociationsSalariePosteOrganisme.Any(x => !x.Exclus)) { return null; }
 
             // Associations are scanned in collection order, and the first non-excluded
             // social-security organisme is returned.
