@@ -3,6 +3,8 @@ using System.Security;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.DeclarationDADSU;
+using AlteTra.Model.DeclarationDSIJ;
+using AlteTra.Model.DeclarationDSIJ.Calculs;
 using AlteTra.Model.DeclarationDUCS;
 using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Dossier;
@@ -291,6 +293,35 @@ namespace AlteTra.Model.Tests
 
 				Assert.Equal("MSA", fonctions.TypeOrganismeSecuParDefaut());
 			}
+		}
+
+		[Fact]
+		public void DsijOfAnEmployeeTakesHerCivilityFromThePayroll()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			ISalarie salarie;
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmployeur().PrendreEtablissementSalarie = true;
+				mainManager.DeclarationDSIJManager.CreateParametrageDSIJEmetteur().PrendreEtablissementPrincipal = true;
+				salarie = mainManager.SalariesManager.CreateSalarie();
+				salarie.Code = "S001";
+				salarie.Nom = "MARTIN";
+				salarie.Civilite = CiviliteEnum.Mme;
+				salarie.SalariePoste.Etablissement = mainManager.DossierManager.Societe.EtablissementPrincipal;
+				salarie.SalariePoste.DateEntree = new UbiDate(2015, 1, 1);
+				salarie.SalariePoste.EtablissementTauxAT = mainManager.DossierManager.CreateEtablissementTauxAT();
+				salarie.SalariePoste.EtablissementTauxAT.Etablissement = salarie.SalariePoste.Etablissement;
+				mainManager.DeclarationCICEManager.CreateSalariePosteCICE().IdSalariePoste = salarie.SalariePoste.InstanceId;
+				scope.Commit();
+			}
+			IDSIJ dsij = mainManager.DeclarationDSIJManager.NouvelleDSIJ(salarie, new UbiDate(2024, 3, 4), new UbiDate(2024, 3, 15));
+			var errors = new UbiErrorContainer();
+
+			DSIJPaieManager manager = mainManager.DeclarationDSIJManager.ChargerDSIJ(dsij.InstanceId, ref errors);
+
+			// "02" is Madame in the DSIJ civility table.
+			Assert.Equal("02", manager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.Pphysique.Nom.Civilite);
 		}
 
 		[Fact]

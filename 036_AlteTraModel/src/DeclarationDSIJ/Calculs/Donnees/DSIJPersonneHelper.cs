@@ -206,7 +206,8 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
         /// </summary>
         public override void Load()
         {
-            // Civility is not loaded or saved here; only the three name fields take part.
+            // Civility and the three name fields take part.
+            _pphysique.Nom.Civilite = Load_AsString(_pphysique.Nom.Civilite, _getCivilite_Paie, _getCivilite_DSIJ);
             _pphysique.Nom.Famille = Load_AsString(_pphysique.Nom.Famille, _getNomNaissance_Paie, _getNomNaissance_DSIJ);
             _pphysique.Nom.Prenom = Load_AsString(_pphysique.Nom.Prenom, _getPrenom_Paie, _getPrenom_DSIJ);
             // Usage name is read from the payroll Nom, not from the birth name.
@@ -220,6 +221,7 @@ namespace AlteTra.Model.DeclarationDSIJ.Calculs.Donnees
         {
             // Save receives both getters, presumably to compare the payroll and declaration values
             // before writing either side.
+            Save(_pphysique.Nom.Civilite, _getCivilite_Paie, _getCivilite_DSIJ, _setCivilite_Paie, _setCivilite_DSIJ);
             Save(_pphysique.Nom.Famille, _getNomNaissance_Paie, _getNomNaissance_DSIJ, _setNomNaissance_Paie, _setNomNaissance_DSIJ);
             Save(_pphysique.Nom.Prenom, _getPrenom_Paie, _getPrenom_DSIJ, _setPrenom_Paie, _setPrenom_DSIJ);
             Save(_pphysique.Nom.Usage, _getNomUsage_Paie, _getNomUsage_DSIJ, _setNomUsage_Paie, _setNomUsage_DSIJ);
