@@ -1,5 +1,6 @@
 using System;
 using System.Security;
+using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationCICE;
 using AlteTra.Model.DeclarationCICE.Rapport;
 using AlteTra.Model.DeclarationDADSU;
@@ -10,6 +11,7 @@ using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
+using AlteTra.Model.Plannings;
 using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.Main;
 using Sage.Common.Tools.Base;
@@ -322,6 +324,31 @@ namespace AlteTra.Model.Tests
 
 			// "02" is Madame in the DSIJ civility table.
 			Assert.Equal("02", manager.AttestationDeSalaireManager.AttestationDeSalaire.ContexteSalarie.Pphysique.Nom.Civilite);
+		}
+
+		[Fact]
+		public void PayslipListsAMorningHalfDayAsAm()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
+				salarie.Code = "S001";
+				salarie.SalariePoste.Etablissement = mainManager.DossierManager.Societe.EtablissementPrincipal;
+				INatureEvenement nature = mainManager.PlanningsManager.CreateNatureEvenement();
+				nature.Code = "CP";
+				IEvenement evenement = mainManager.PlanningsManager.CreateEvenement();
+				evenement.IdSalariePoste = salarie.SalariePoste.InstanceId;
+				evenement.IdNatureEvenement = nature.InstanceId;
+				evenement.DateDebut = evenement.DateFin = evenement.DateValidite = new UbiDate(2024, 3, 4);
+				evenement.Matin = true;
+				IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+				bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
+				bulletin.DateDebut = new UbiDate(2024, 3, 1);
+				bulletin.DateFin = new UbiDate(2024, 3, 31);
+
+				Assert.Equal("Le " + new UbiDate(2024, 3, 4) + " AM", bulletin.AfficheEvenements("CP", TypeCommentaireBulletinEnum.Modele1));
+			}
 		}
 
 		[Fact]

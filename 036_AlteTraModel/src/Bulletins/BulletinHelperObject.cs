@@ -1906,7 +1906,7 @@ namespace AlteTra.Model.Bulletins {
         if(modele == TypeCommentaireBulletinEnum.Modele2) {
           return " matin";
         } else {
-          return " PM";
+          return " AM";
         }
       } else {
         return null;
@@ -1919,7 +1919,7 @@ namespace AlteTra.Model.Bulletins {
         if(modele == TypeCommentaireBulletinEnum.Modele2) {
           return " après-midi";
         } else {
-          return " AM";
+          return " PM";
         }
       } else {
         return null;
