@@ -7,12 +7,13 @@ using System.Threading;
 using AlteTra.MutualisationAgent;
 using AlteTra.MutualisationProtocol;
 using AlteTra.MutualisationRemoting;
+using AlteTra.MutualisationCOM.Tests;
 using MutualisationCOM;
 using Xunit;
 
 namespace AlteTra.Desktop.Tests
 {
-	public class ProgramStartTests
+	public class ProgramStartTests : IClassFixture<PortCOM>
 	{
 		/// <summary>
 		/// As the payroll application's COM component starts it: the program beside the component, with the COM

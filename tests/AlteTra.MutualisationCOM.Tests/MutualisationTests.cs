@@ -41,7 +41,7 @@ namespace AlteTra.MutualisationCOM.Tests
 		public int GetAnneeDADSUMax() { return 0; }
 	}
 
-	public partial class MutualisationTests
+	public partial class MutualisationTests : IClassFixture<PortCOM>
 	{
 		[Fact]
 		public void TheProgramReadsBackTheArgumentsThatStartIt()
