@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using System.Reflection;
 using System.Xml;
 using Valdera.Kernel.Sql;
 using Valdera.Kernel.Threading;
@@ -29,6 +30,19 @@ namespace Valdera.Kernel.Tests
             Assert.Equal("<etablissement>l'atelier</etablissement>", xmlParameter.Value);
             new PayrollDialect().PutXmlDocument(document, xmlParameter);
             Assert.Equal("<etablissement>l'atelier</etablissement>", xmlParameter.Value);
+        }
+
+        [Fact]
+        public void AFromClauseOverSubTablesTakesTheNoLockHintWhenNoLockIsWanted()
+        {
+            var tables = new[] { "Salarie", "Contrat" };
+            MethodInfo ubi = typeof(UbiSqlDialect).GetMethod("GetSqlFromClause", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string[]), typeof(bool) }, null);
+            Assert.Contains("(nolock)", (string)ubi.Invoke(UbiSqlServerDialect.Instance, new object[] { tables, false }));
+            Assert.DoesNotContain("nolock", (string)ubi.Invoke(UbiSqlServerDialect.Instance, new object[] { tables, true }));
+
+            MethodInfo sbf = typeof(SbfSqlDialect).GetMethod("GetSqlFromClause", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(bool), typeof(string[]), typeof(bool) }, null);
+            Assert.Contains("with(nolock)", (string)sbf.Invoke(SbfSqlServerDialect.Instance, new object[] { false, tables, false }));
+            Assert.DoesNotContain("nolock", (string)sbf.Invoke(SbfSqlServerDialect.Instance, new object[] { true, tables, false }));
         }
 
         [Fact]

@@ -117,7 +117,7 @@ namespace Valdera.Kernel.Sql
 		}
 		internal override string GetSqlFromClause(bool useDistributedCache, string[] subTablesNames, bool withlock)
 		{
-            // The distributed cache always reads without locks, whatever the caller passed.
+            // The distributed cache always reads with locks, whatever the caller passed.
             if (useDistributedCache)
             {
 				withlock = true;
@@ -138,7 +138,7 @@ namespace Valdera.Kernel.Sql
                 deb.Append(" ");
                 deb.Append(GetTableAlias(subTablesName));
             }
-            if (withlock)
+            if (!withlock)
 			{
                 // The hint is added once after the whole table list.
                 deb.Append( " with(nolock)");

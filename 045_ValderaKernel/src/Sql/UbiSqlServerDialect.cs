@@ -551,8 +551,7 @@ namespace Valdera.Kernel.Sql
 
 		internal override string GetSqlFromClause(string tableName, bool withlock)
 		{
-			// "(nolock)" is added when withlock is false; the array overload below adds it when
-			// withlock is true.
+			// "(nolock)" is added when withlock is false, as in the array overload below.
 			return "FROM " + tableName + (withlock? "": " (nolock)");
 		}
 		
@@ -567,7 +566,7 @@ namespace Valdera.Kernel.Sql
 				// that alias.
 				sqlFrom += "["+ subTableName + "] " + GetTableAlias(subTableName);
 			}
-			if(withlock)
+			if(!withlock)
 				sqlFrom += " (nolock)";
 			return "FROM " + sqlFrom;
 		}
