@@ -46,6 +46,17 @@ namespace Valdera.Kernel.Tests
         }
 
         [Fact]
+        public void TheNoLockHintOfAFromClauseFollowsEachSubTable()
+        {
+            var tables = new[] { "Salarie", "Contrat" };
+            MethodInfo ubi = typeof(UbiSqlDialect).GetMethod("GetSqlFromClause", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string[]), typeof(bool) }, null);
+            Assert.Equal("FROM [Salarie] sql_Salarie (nolock), [Contrat] sql_Contrat (nolock)", ubi.Invoke(UbiSqlServerDialect.Instance, new object[] { tables, false }));
+
+            MethodInfo sbf = typeof(SbfSqlDialect).GetMethod("GetSqlFromClause", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(bool), typeof(string[]), typeof(bool) }, null);
+            Assert.Equal("[Salarie] sql_Salarie with(nolock), [Contrat] sql_Contrat with(nolock)", sbf.Invoke(SbfSqlServerDialect.Instance, new object[] { false, tables, false }));
+        }
+
+        [Fact]
         public void ARestartedJobProgressesThroughItsId()
         {
             string name = "bulletins-" + Guid.NewGuid();

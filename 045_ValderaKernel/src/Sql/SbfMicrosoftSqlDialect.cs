@@ -137,12 +137,12 @@ namespace Valdera.Kernel.Sql
                 deb.Append(BracketName(subTablesName));
                 deb.Append(" ");
                 deb.Append(GetTableAlias(subTablesName));
+                if (!withlock)
+                {
+                    // The hint follows each table: it applies only to the table before it.
+                    deb.Append( " with(nolock)");
+                }
             }
-            if (!withlock)
-			{
-                // The hint is added once after the whole table list.
-                deb.Append( " with(nolock)");
-			}
 			return deb.ToString();
 		}
 		protected internal override bool ForceNullableFlag(UbiProperty property)

@@ -565,9 +565,9 @@ namespace Valdera.Kernel.Sql
 				// Each sub-table is followed by its alias so column references elsewhere can use
 				// that alias.
 				sqlFrom += "["+ subTableName + "] " + GetTableAlias(subTableName);
+				if(!withlock)
+					sqlFrom += " (nolock)";
 			}
-			if(!withlock)
-				sqlFrom += " (nolock)";
 			return "FROM " + sqlFrom;
 		}
 
