@@ -11,6 +11,7 @@ using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
+using AlteTra.Model.PlanPaie;
 using AlteTra.Model.Plannings;
 using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.Main;
@@ -294,6 +295,30 @@ namespace AlteTra.Model.Tests
 				var fonctions = new AlteTra.Model.Bulletins.FonctionsPaie(salarie, null, salarie, etablissement, mainManager.DossierManager.Societe, null, null, null, null, null, null);
 
 				Assert.Equal("MSA", fonctions.TypeOrganismeSecuParDefaut());
+			}
+		}
+
+		[Fact]
+		public void CumulativeListingPutsASubtractedVariableAmongTheSubtractedOnes()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				PaieVariablesThread.SetMiseAJourPlanPaieEnCours(mainManager.PlanPaieManager.CreateMiseAJourPlanPaie());
+				ICumulVariable cumul = mainManager.PlanPaieManager.CreateCumulVariable();
+				IVariable variable = mainManager.PlanPaieManager.CreateVariable();
+				IAssociationCumulVariable association = mainManager.PlanPaieManager.CreateAssociationCumulVariable();
+				association.IdCumulVariable = cumul.InstanceId;
+				association.IdVariable = variable.InstanceId;
+				association.Sens = AjoutEnum.Soustraction;
+				association.VersionEnCours = (IAssociationCumulVariableVersion)association.CreatePeriodeVersion();
+				var liste = (AlteTra.Model.PlanPaie.Editions.IListeCumulsVariables)PaieModel.Instance.PlanPaieEditionsModel.ListeCumulsVariablesModel.CreateObject(cumul);
+
+				new CumulVariableHelperObject(cumul).InitialiseEdition(liste);
+				PaieVariablesThread.SetMiseAJourPlanPaieEnCours(null);
+
+				Assert.Empty(liste.ListeVariablesAdditionnees);
+				Assert.Single(liste.ListeVariablesSoustraites);
 			}
 		}
 

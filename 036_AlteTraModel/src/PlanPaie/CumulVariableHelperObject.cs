@@ -51,14 +51,15 @@ namespace AlteTra.Model.PlanPaie
                 ucv.Code = av.CodeVariable;
                 ucv.Libelle = av.Variable.Libelle;
 
-                // Both branches add the variable to ListeVariablesAdditionnees.
+                // Variables are split by sign: added ones in one list, subtracted ones in the
+                // other.
                 if (av.Sens == AjoutEnum.Addition)
                 {
                     cumulVariableEntete.ListeVariablesAdditionnees.Add(ucv);
                 }
                 else
                 {
-                    cumulVariableEntete.ListeVariablesAdditionnees.Add(ucv);
+                    cumulVariableEntete.ListeVariablesSoustraites.Add(ucv);
                 }
             }
 
