@@ -12,6 +12,7 @@ using AlteTra.Model.DeclarationDSIJ.Calculs.Tools;
 using AlteTra.Model.DeclarationDSN;
 using AlteTra.Model.DeclarationDSN.LienCalculsDSN;
 using AlteTra.Model.DeclarationMSA;
+using AlteTra.Model.PlanPaie;
 using static AlteTra.Model.Declarations.DeclarationsHelper;
 using Valdera.Kernel.DateTime;
 using Xunit;
@@ -76,6 +77,15 @@ namespace AlteTra.Model.Tests
             justificatif.Periode = 3;
             Assert.Equal(3, contexte.Revenu.PeriodesTheoriques.Count);
             Assert.Equal(new DateTime(2024, 4, 1), contexte.Revenu.PeriodesTheoriques[2].Debut);
+        }
+
+        [Fact]
+        public void ConventionSwitchKeepsBracketsOfAWrittenValue()
+        {
+            string script = PaieScriptHelper.EcritSwitch(null, PaieScriptHelper.SwitchCodeConvention, "CC018", "=Taux[1]");
+            script = PaieScriptHelper.EcritSwitch(script, PaieScriptHelper.SwitchCodeConvention, "CC000", "0");
+
+            Assert.Equal("=Taux[1]", PaieScriptHelper.FiltreScript(script, null, PaieScriptHelper.SwitchCodeConvention, "CC018"));
         }
 
         [Fact]

@@ -48,8 +48,8 @@ namespace AlteTra.Model.PlanPaie
 		/// <returns>le texte formatté avec des chevrons</returns>
 		private static string _formatCrochetsToXml(string texte)
 		{
-			// Every bracket is converted, including any inside key values, so bracketed text
-			// within a value also turns into markup.
+			// Every bracket is converted; brackets of key values are written as character
+			// references, so only markup is bracketed.
 			string chaine = texte.Replace('[', '<');
 			chaine = chaine.Replace(']', '>');
 			return chaine;
@@ -62,7 +62,7 @@ namespace AlteTra.Model.PlanPaie
 		/// <returns>le texte formatté avec des crochets</returns>
 		private static string _formatXmlToCrochets(string texte)
 		{
-			string chaine = texte.Replace('<', '[');
+			string chaine = texte.Replace("[", "&#91;").Replace("]", "&#93;").Replace('<', '[');
 			chaine = chaine.Replace('>', ']');
 			return chaine;
 		}
