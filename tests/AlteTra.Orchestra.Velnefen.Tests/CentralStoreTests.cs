@@ -155,6 +155,20 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 		}
 
 		[Fact]
+		public void BackupOfAnotherCompanyFileRestoredWithoutATargetIsRefused()
+		{
+			PaieOrchestraMainManagerObject store = _open(_newDatabase());
+			string folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "altetra-orchestra-tests", Guid.NewGuid().ToString("N"))).FullName;
+			System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "dupont.bak"), "dossier");
+			Valdera.Kernel.IO.UbiIO.CreateZipFile(folder, "dupont.bak", System.IO.Path.Combine(folder, "dupont.zip"));
+			var errors = new UbiErrorContainer();
+
+			store.AdministrationManager.RestaurationBaseDonnees(TypeSGBD.SqlServerCE, System.IO.Path.Combine(folder, "dupont.zip"), Guid.NewGuid(), TypeMarque.Sage, ref errors);
+
+			Assert.Contains("ne correspond pas au dossier de paie en cours", errors.ToException().Message);
+		}
+
+		[Fact]
 		public void PayrollPlanIsCopiedToAnotherCompanyFile()
 		{
 			PaieOrchestraMainManagerObject store = _open(_newDatabase());

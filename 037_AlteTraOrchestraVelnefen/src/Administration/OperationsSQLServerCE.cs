@@ -207,7 +207,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
 				// Before anything is written to the live location, the synchronisation id of the
 				// restored file is checked against the requested one. If the check fails, the
 				// restore is abandoned.
-				if (!AdministrationDossiers.VerifieIdSynchro(tmpRestoreFile, idSynchroDemande, baseSociete.TypeSGBD, errorContainer, out statutConnexion, username))
+				if (!AdministrationDossiers.VerifieIdSynchro(tmpRestoreFile, idSynchroDemande, baseSociete != null ? baseSociete.TypeSGBD : TypeSGBD.SqlServerCE, errorContainer, out statutConnexion, username))
                     return null;
 
                 if (fileNameAutorisee == null)
