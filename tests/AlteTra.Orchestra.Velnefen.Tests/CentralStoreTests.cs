@@ -319,6 +319,29 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 		}
 
 		[Fact]
+		public void CielClientLinkedThroughAClientWithAMasterIsTheMastersLink()
+		{
+			PaieOrchestraMainManagerObject store = _open(_newDatabase());
+			IClientSage master, child;
+			IIsisClientCiel ciel;
+			using (var scope = new UbiTransactionScope(store))
+			{
+				master = store.AdministrationManager.CreateClientSage();
+				child = store.AdministrationManager.CreateClientSage();
+				child.ClientSageMaitre = master;
+				ciel = store.IsisCielManager.CreateIsisClientCiel();
+				ciel.IDClient = 1;
+				ciel.CodeClient = "C001";
+				ciel.CodeClientISIS = "C001";
+				child.IsisClientCiel = ciel;
+				scope.Commit();
+			}
+
+			Assert.Equal(ciel.InstanceId, master.IdIsisClientCiel);
+			Assert.Equal(ciel.InstanceId, child.IdIsisClientCiel);
+		}
+
+		[Fact]
 		public void RightGrantedToARoleIsFoundForItsEntity()
 		{
 			string url = _newDatabase();

@@ -35,8 +35,8 @@ namespace AlteTra.Orchestra.Model.Administration
                 }
             }
             // Detaches the old record and attaches the new one by moving its IdClientSage. If the
-            // id is unchanged, nothing is written. It always writes this client's own id, even
-            // when the getter read through the master.
+            // id is unchanged, nothing is written. Like the getter, it writes the master's id when
+            // the client has a master.
             set
             {
                 IIsisClientCiel oldIsisClientCiel = IsisClientCiel;
@@ -51,7 +51,7 @@ namespace AlteTra.Orchestra.Model.Administration
                 {
                     if (oldIsisClientCiel == null || oldIsisClientCiel.InstanceId != value.InstanceId)
                     {
-                        value.IdClientSage = ClientSage.InstanceId;
+                        value.IdClientSage = (ClientSage.ClientSageMaitre ?? ClientSage).InstanceId;
                     }
                 }
             }
