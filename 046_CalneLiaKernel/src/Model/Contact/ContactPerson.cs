@@ -238,12 +238,12 @@ namespace CalneLia.Kernel.Model.Contact
 			get
 			{
 				double? timestamp = Timestamp;
-				// A missing timestamp returns DateTime.MinValue, the same as a timestamp of 0.
+				// A missing timestamp returns DateTime.MinValue.
 				if (!timestamp.HasValue)
 					return DateTime.MinValue;
-				// The timestamp is counted in milliseconds from DateTime.MinValue, not from the
-				// Unix epoch; for example, 86400000 gives 2 January of year 1.
-				DateTime origin = DateTime.MinValue;
+				// The timestamp is counted in milliseconds from the Unix epoch (UTC); for example,
+				// 86400000 gives 2 January 1970.
+				DateTime origin = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 				return origin.AddMilliseconds(timestamp.Value);
 			}
 		}

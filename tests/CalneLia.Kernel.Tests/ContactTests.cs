@@ -1,0 +1,18 @@
+using System;
+using CalneLia.Kernel.Model.Contact;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace CalneLia.Kernel.Tests
+{
+    public class ContactTests
+    {
+        [Fact]
+        public void APersonIsUpdatedAtItsUnixMillisecondTimestamp()
+        {
+            var person = new ContactPerson(JObject.Parse("{ \"_timestamp\": 1704067200000 }"));
+
+            Assert.Equal(new DateTime(2024, 1, 1), person.UpdatedAt);
+        }
+    }
+}
