@@ -14,5 +14,13 @@ namespace CalneLia.Kernel.Tests
 
             Assert.Equal(new DateTime(2024, 1, 1), person.UpdatedAt);
         }
+
+        [Fact]
+        public void ARoleIsUpdatedAtItsUnixMillisecondTimestamp()
+        {
+            var role = new ContactRole(JObject.Parse("{ \"_timestamp\": 1704067200000 }"));
+
+            Assert.Equal(new DateTime(2024, 1, 1), role.UpdatedAt);
+        }
     }
 }

@@ -147,8 +147,8 @@ namespace CalneLia.Kernel.Model.Contact
 				double? timestamp = Timestamp;
 				if (!timestamp.HasValue)
 					return DateTime.MinValue;
-				DateTime origin = DateTime.MinValue;
-				// Uses the same MinValue origin as ContactPerson, so both kinds of record give the
+				DateTime origin = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+				// Uses the same Unix epoch origin as ContactPerson, so both kinds of record give the
 				// same UpdatedAt for the same timestamp.
 				return origin.AddMilliseconds(timestamp.Value);
 			}
