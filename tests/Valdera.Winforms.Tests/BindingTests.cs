@@ -86,5 +86,23 @@ namespace Valdera.Winforms.Tests
                 summary.Close();
             }
         }
+
+        [Fact]
+        public void AButtonThatAsksToSaveFirstDoesNotActWhenTheAnswerIsNo()
+        {
+            var source = new UbiBindingSource(new Container());
+            using (var form = new UbiForm { Updates = true, ShowInTaskbar = false })
+            using (var timer = new Timer { Interval = 100 })
+            {
+                var bouton = new UbiButton { Action = UbiUIRulesHelper.UIAction.Edit, ActionBindingSource = source, NeedToCommitBeforeAction = true, NeedToCommitBeforeActionMessage = "Enregistrer d'abord ?" };
+                form.Controls.Add(bouton);
+                form.Show();
+                timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.DialogResult = DialogResult.No);
+                timer.Start();
+                bouton.PerformClick();
+
+                Assert.NotEqual(UbiDataBindingManager.EditMode.Edit, source.EditMode);
+            }
+        }
     }
 }

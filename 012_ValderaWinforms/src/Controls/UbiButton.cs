@@ -88,12 +88,34 @@ namespace Valdera.Winforms.Controls {
         #region Fonctions Surchargées
 
         /// <summary>
-        /// The standard action runs first and the Click event is raised last, so handlers see the
-        /// data source already saved, cancelled or moved and the form possibly closed.
+        /// The commit prompt comes first, then the standard action, and the Click event is raised
+        /// last, so handlers see the data source already saved, cancelled or moved and the form
+        /// possibly closed.
         /// </summary>
         protected override void OnClick(EventArgs e)
         {
             UbiForm ubiForm = ((IUbiControl)this).ParentForm;
+            // This check runs before the action: answering No or a failed commit suppresses both
+            // the action and the Click event.
+            if (this.NeedToCommitBeforeAction)
+            {
+                // An empty message disables the prompt even when NeedToCommitBeforeAction is true.
+                if (!string.IsNullOrEmpty(this.NeedToCommitBeforeActionMessage))
+                {
+                    if (ubiForm != null && ubiForm.IsInTransaction)
+                    {
+                        if (MessageBox.Show(this.NeedToCommitBeforeActionMessage, "", MessageBoxButtons.YesNo) == DialogResult.No)
+                        {
+                            return;
+                        }
+
+                        if (!ubiForm.CommitTransaction())
+                        {
+                            return;
+                        }
+                    }
+                }
+            }
             switch (this.Action)
             {
                 case UbiUIRulesHelper.UIAction.Cancel:
@@ -185,28 +207,6 @@ namespace Valdera.Winforms.Controls {
                     break;
             }
 
-            // This check runs after the action, so it only decides whether the Click event is
-            // raised. Answering No or a failed commit suppresses the event, not the action already
-            // done.
-            if (this.NeedToCommitBeforeAction)
-            {
-                // An empty message disables the prompt even when NeedToCommitBeforeAction is true.
-                if (!string.IsNullOrEmpty(this.NeedToCommitBeforeActionMessage))
-                {
-                    if (ubiForm != null && ubiForm.IsInTransaction)
-                    {
-                        if (MessageBox.Show(this.NeedToCommitBeforeActionMessage, "", MessageBoxButtons.YesNo) == DialogResult.No)
-                        {
-                            return;
-                        }
-
-                        if (!ubiForm.CommitTransaction())
-                        {
-                            return;
-                        }
-                    }
-                }
-            }
             base.OnClick(e);
         }
 

@@ -69,6 +69,15 @@ namespace AlteTra.Winforms.Controls
         {
             UbiForm ubiForm = ((IUbiControl)this).ParentForm;
 
+            // Analyse si un commit dans la base de donnée est nécessaire avant l'action
+            if (NeedToCommitBeforeAction && !string.IsNullOrEmpty(NeedToCommitBeforeActionMessage))
+                if (ubiForm != null)
+                    if (ubiForm.IsInTransaction)
+                    {
+                        if (System.Windows.Forms.MessageBox.Show(NeedToCommitBeforeActionMessage, "", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No) return;
+                        if (!ubiForm.CommitTransaction()) return;
+                    }
+
             // Exécution des différentes actions possibles suivant le ubiAction choisi
             switch (Action)
             {
@@ -146,15 +155,6 @@ namespace AlteTra.Winforms.Controls
                     }
                     break;
             }
-
-            // Analyse si un commit dans la base de donnée est nécessaire avant l'action
-            if (NeedToCommitBeforeAction && !string.IsNullOrEmpty(NeedToCommitBeforeActionMessage))
-                if (ubiForm != null)
-                    if (ubiForm.IsInTransaction)
-                    {
-                        if (System.Windows.Forms.MessageBox.Show(NeedToCommitBeforeActionMessage, "", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No) return;
-                        if (!ubiForm.CommitTransaction()) return;
-                    }
 
             base.OnClick(e);
         }
