@@ -252,11 +252,11 @@ namespace Valdera.Kernel.Diagnostics.Elycharts
         public ElyFeatures Features { get => _features; set => _features = value; }
 
         /// <summary>
-        /// Slot order in Margins is bottom, right, top, left (indices 0 to 3).
+        /// Slot order in Margins is top, right, bottom, left (indices 0 to 3).
         /// </summary>
         public void SetBottomMargin(int margin)
         {
-            Margins[0] = margin;
+            Margins[2] = margin;
         }
 
         public void SetRightMargin(int margin)
@@ -266,7 +266,7 @@ namespace Valdera.Kernel.Diagnostics.Elycharts
 
         public void SetTopMargin(int margin)
         {
-            Margins[2] = margin;
+            Margins[0] = margin;
         }
 
         public void SetLeftMargin(int margin)
