@@ -1,3 +1,4 @@
+using System.Xml;
 using Valdera.Kernel.Collections;
 using Valdera.Kernel.Meta;
 using Xunit;
@@ -30,6 +31,17 @@ namespace Valdera.Kernel.Tests
             Assert.Null(factory);
             var salaries = paie.LookupDomain("ISalarieCollection") as UbiCollection.Domain;
             Assert.NotNull(salaries);
+        }
+
+        [Fact]
+        public void AColumnDescriptorReadsALengthPastTheShortRange()
+        {
+            var document = new XmlDocument();
+            document.LoadXml("<UbiColumnDescriptor TableName=\"Salarie\" FieldName=\"Commentaire\" FieldType=\"12\" FieldLength=\"65536\"/>");
+
+            var column = (UbiColumnDescriptor)UbiColumnDescriptor.FACTORY.CreateFromXmlElement(null, null, document.DocumentElement);
+
+            Assert.Equal(65536, column.FieldLength);
         }
     }
 }

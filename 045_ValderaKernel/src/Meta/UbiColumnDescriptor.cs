@@ -33,10 +33,9 @@ namespace Valdera.Kernel.Meta
             {
                 _tableNameProperty = new UbiProperty(this, "TableName", UbiString.DefaultDomain);
                 _fieldNameProperty = new UbiProperty(this, "FieldName", UbiString.DefaultDomain);
-                // Type and length use the 16-bit integer domain, so values outside that range
-                // cannot be held by these properties.
-                _fieldTypeProperty = new UbiProperty(this, "FieldType", UbiInteger.Int16Domain);
-                _fieldLengthProperty = new UbiProperty(this, "FieldLength", UbiInteger.Int16Domain);
+                // Type and length use the 32-bit integer domain, as their int properties do.
+                _fieldTypeProperty = new UbiProperty(this, "FieldType", UbiInteger.Int32Domain);
+                _fieldLengthProperty = new UbiProperty(this, "FieldLength", UbiInteger.Int32Domain);
             }
 
             /// <summary>
