@@ -24,6 +24,15 @@ namespace Valdera.Kernel.Tests
         }
 
         [Fact]
+        public void ACopiedAmountEqualsItsOriginal()
+        {
+            var amount = new UbiAmount(10.50m, (UbiCurrency)null);
+            var copy = new UbiAmount(amount);
+
+            Assert.Equal(amount, copy);
+        }
+
+        [Fact]
         public void DecimalValidatorProposesTheValueRoundedToTheScale()
         {
             string fixedValue;

@@ -293,8 +293,8 @@ namespace Valdera.Kernel.Money
 					amount.CurrencyCode);
 			else
 				_currency = new UbiIsoCurrency.LocaleDetails(amount.CurrencyCode); 
-			_doubleValue = amount.DoubleValue;
-			_decimalValue = amount.DecimalValue;
+			_doubleValue = amount._doubleValue;
+			_decimalValue = amount._decimalValue;
 			// A negative precision, as on Zero, is replaced by the currency's own precision.
 			if (amount.FormatPrecision < 0)
 			{
