@@ -410,5 +410,25 @@ namespace AlteTra.Report.Tests
 
 			Assert.IsAssignableFrom<IParametrageDSIJEmployeur>(Assert.Single(gestionnaire.AllObjects()));
 		}
+
+		[Fact]
+		public void LesGestionnairesDesParametragesEmetteurEtDestinataireDSIJNeListentQueLeurParametrage()
+		{
+			// Read first as the file opens (rows not loaded yet), then listed beside the other settings a new file has.
+			IPaieMainManager mainManager = NewCompany((m, societe) =>
+			{
+				m.DeclarationDSIJManager.CreateParametrageDSIJEmetteur();
+				m.DeclarationDSIJManager.CreateParametrageDSIJDestinataireReglement();
+			});
+			var emetteurs = new BindingObjects.ParametrageDSIJEmetteurBindingManager();
+			emetteurs.SetMainManager((UbiMainManager)mainManager);
+			var destinataires = new BindingObjects.ParametrageDSIJDestinataireReglementBindingManager();
+			destinataires.SetMainManager((UbiMainManager)mainManager);
+
+			Assert.Single(emetteurs.SelectObjects());
+			Assert.Single(destinataires.SelectObjects());
+			Assert.IsAssignableFrom<IParametrageDSIJEmetteur>(Assert.Single(emetteurs.AllObjects()));
+			Assert.IsAssignableFrom<IParametrageDSIJDestinataireReglement>(Assert.Single(destinataires.AllObjects()));
+		}
 	}
 }

@@ -27,9 +27,8 @@ namespace AlteTra.Report.BindingObjects
         /// </summary>
         public override UbiCollection AllObjects()
         {
-            // Returns every ParametrageDeclarationEtablissement from DeclarationsManager, not only
-            // the DSIJ ones.
-            return PaieMainManager.DeclarationsManager.GetAllParametrageDeclarationEtablissements();
+            // Lists the DSIJ payment recipient settings only (the records of this manager's factory).
+            return base.AllObjects();
         }
         
         /// <summary>
@@ -81,9 +80,8 @@ namespace AlteTra.Report.BindingObjects
         /// <returns>la liste des objets métier vérifiant le critère de sélection demandé triés du premier au dernier selon l'expression de tri</returns>
         public override UbiCollection ObjectsSuchThat(string suchThat, string sortExpression)
         {
-            // Queries ParametrageDeclarationEtablissement through DeclarationsManager, so results
-            // are not limited to this type.
-            return PaieMainManager.DeclarationsManager.GetParametrageDeclarationEtablissements(suchThat, string.Empty, sortExpression);
+            // Filters the DSIJ payment recipient settings only.
+            return base.ObjectsSuchThat(suchThat, sortExpression);
         }
  
         /// <summary>
@@ -129,8 +127,7 @@ namespace AlteTra.Report.BindingObjects
         [DataObjectMethod(DataObjectMethodType.Select, true)]
         public List<ParametrageDSIJDestinataireReglementBindingObject> SelectObjectsSuchThat(System.Collections.IDictionary values, string sortExpression)
         {
-            // The items come from the parent-type query, so any item of a sibling type makes the
-            // cast throw.
+            // The items come from this manager's own query, so each one is of this type.
             return base.SelectObjectsSuchThat(values, sortExpression).ConvertAll<ParametrageDSIJDestinataireReglementBindingObject>(delegate(UbiDataBindingObject item) { return (ParametrageDSIJDestinataireReglementBindingObject)item; });
         }
         #endregion

@@ -14,8 +14,7 @@ namespace AlteTra.Report.BindingObjects
 
 	/// <summary>
 	/// Binding manager that exposes the single issuer settings object to report data sources. It
-	/// inherits from the establishment-settings manager, so list queries go through the
-	/// establishment-settings lookups.
+	/// inherits from the establishment-settings manager; list queries read the issuer settings only.
 	/// </summary>
 	public class ParametrageDSIJEmetteurBindingManager : ParametrageDeclarationEtablissementBindingManager
 	{
@@ -25,11 +24,11 @@ namespace AlteTra.Report.BindingObjects
 		}
         
 		/// <summary>
-		/// Retourne la collection de tous les objets de type ParametrageDeclarationEtablissement.
+		/// Retourne la collection de tous les objets de type ParametrageDSIJEmetteur.
 		/// </summary>
 		public override UbiCollection AllObjects()
 		{
-			return PaieMainManager.DeclarationsManager.GetAllParametrageDeclarationEtablissements();
+			return base.AllObjects();
 		}
 		
 		/// <summary>
@@ -73,7 +72,7 @@ namespace AlteTra.Report.BindingObjects
 
 		public override Valdera.Kernel.Collections.UbiCollection ObjectsSuchThat(string suchThat, string sortExpression)
 		{
-			return PaieMainManager.DeclarationsManager.GetParametrageDeclarationEtablissements(suchThat, string.Empty, sortExpression);
+			return base.ObjectsSuchThat(suchThat, sortExpression);
 		}
 
 		/// <summary>

@@ -75,6 +75,18 @@ namespace AlteTra.Report.BindingObjects
             {
                 return new ParametrageDSNIdentiteBancaireSpecifiqueBindingObject();
             }
+            if (typeof(AlteTra.Model.DeclarationDSIJ.IParametrageDSIJEmetteur).IsAssignableFrom(cls.Type))
+            {
+                return new ParametrageDSIJEmetteurBindingObject();
+            }
+            if (typeof(AlteTra.Model.DeclarationDSIJ.IParametrageDSIJEmployeur).IsAssignableFrom(cls.Type))
+            {
+                return new ParametrageDSIJEmployeurBindingObject();
+            }
+            if (typeof(AlteTra.Model.DeclarationDSIJ.IParametrageDSIJDestinataireReglement).IsAssignableFrom(cls.Type))
+            {
+                return new ParametrageDSIJDestinataireReglementBindingObject();
+            }
             // The MSA check is negated so that the final fallback returns the MSA adapter and
             // anything else throws.
             if (!typeof(AlteTra.Model.DeclarationMSA.IParametrageMSAEmetteur).IsAssignableFrom(cls.Type))

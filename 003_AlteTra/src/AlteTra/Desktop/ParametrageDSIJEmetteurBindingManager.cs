@@ -24,9 +24,8 @@ namespace AlteTra.Desktop
         #region Implémentations abstraites
         public override UbiCollection AllObjects()
         {
-            // Returns all establishment declaration settings, not only the DSIJ sender one, so
-            // items may be of other types.
-            return PaieMainManager.DeclarationsManager.GetAllParametrageDeclarationEtablissements();
+            // Lists the DSIJ sender settings only (the records of this manager's factory).
+            return base.AllObjects();
         }
 
         /// <summary>
@@ -65,9 +64,8 @@ namespace AlteTra.Desktop
 
         public override UbiCollection ObjectsSuchThat(string suchThat, string sortExpression)
         {
-            // Filters over every establishment declaration setting with an empty second argument,
-            // not only DSIJ senders.
-            return PaieMainManager.DeclarationsManager.GetParametrageDeclarationEtablissements(suchThat, String.Empty, sortExpression);
+            // Filters the DSIJ sender settings only.
+            return base.ObjectsSuchThat(suchThat, sortExpression);
         }
 
         #endregion

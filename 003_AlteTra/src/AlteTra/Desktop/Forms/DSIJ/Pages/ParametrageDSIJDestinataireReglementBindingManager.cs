@@ -13,8 +13,8 @@ using AlteTra.Model.DeclarationDSIJ;
 namespace AlteTra.Desktop.Forms.DSIJ.Pages
 {
     /// <summary>
-    /// The list queries (AllObjects, ObjectsSuchThat) go through DeclarationsManager establishment
-    /// settings. Single lookups read the DSIJ manager's setting.
+    /// The list queries (AllObjects, ObjectsSuchThat) read the payment recipient settings only.
+    /// Single lookups read the DSIJ manager's setting.
     /// </summary>
     public class ParametrageDSIJDestinataireReglementBindingManager : ParametrageDeclarationEtablissementBindingManager
     {
@@ -22,7 +22,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
         public override UbiCollection AllObjects()
         {
-            return PaieMainManager.DeclarationsManager.GetAllParametrageDeclarationEtablissements();
+            return base.AllObjects();
         }
         
         /// <summary>
@@ -59,7 +59,7 @@ namespace AlteTra.Desktop.Forms.DSIJ.Pages
 
         public override UbiCollection ObjectsSuchThat(string suchThat, string sortExpression)
         {
-            return PaieMainManager.DeclarationsManager.GetParametrageDeclarationEtablissements(suchThat, string.Empty, sortExpression);
+            return base.ObjectsSuchThat(suchThat, sortExpression);
         }
         public override UbiTransactable SelectObject(IDictionary keys)
         {
