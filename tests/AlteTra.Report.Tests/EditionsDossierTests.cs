@@ -175,6 +175,26 @@ namespace AlteTra.Report.Tests
 		}
 
 		/// <summary>
+		/// The payroll/DSN comparison with a page per value: the DSN definition, which takes the option as a parameter.
+		/// </summary>
+		[Fact]
+		public void LeComparatifDSNAvecSautDePageParValeurImprimeLaDeclaration()
+		{
+			IPaieMainManager mainManager = NewCompany((manager, societe) =>
+			{
+				societe.EtablissementPrincipal = manager.DossierManager.CreateEtablissement();
+				societe.EtablissementPrincipal.RaisonSociale = "ACME NORD";
+			});
+			var dsns = new List<Guid> { NewDsn(mainManager).InstanceId };
+			var parametres = new ComparateurDSNParametres(mainManager, null, dsns, false) { ChangePageParValeur = true };
+
+			string comparatif = PdfText(EditionComparateurDSNHelper.SetLocalReport(0, null, false, "Comparatif", new PaieOutils.InfosLogicielPaie("Paie", "AlteTra", "1.0", "AlteTra"),
+				null, mainManager, dsns, parametres, EditionDADSUHelper.TypeExport.Pdf).PrintToPdf());
+
+			Assert.Contains("ACME NORD", comparatif);
+		}
+
+		/// <summary>
 		/// The DSN amounts analysis preview as its window hands it the declared amounts: each employee's line with its
 		/// months' amounts under the year's group.
 		/// </summary>

@@ -55,7 +55,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
             DSNPaieManager dsnPaieManager, IPaieMainManager paieMainManager, List<Guid> listeDSNs, ComparateurDSNParametres parametres,
             EditionDADSUHelper.TypeExport typeExport) : base(localReport,
                 typeExport == EditionDADSUHelper.TypeExport.Xls ? ReportDesign.ListeRapports.DSN_ComparateurDsnExport_Fichier :
-                parametres.ChangePageParValeur ? ReportDesign.ListeRapports.DADSU_ComparateurDadsu_FichierAvecSautPage : ReportDesign.ListeRapports.DSN_ComparateurDsn_Fichier,
+                ReportDesign.ListeRapports.DSN_ComparateurDsn_Fichier,
                 infosLogicielPaie, dejaBloque)
         {
             _infosLogicielPaie = infosLogicielPaie;
