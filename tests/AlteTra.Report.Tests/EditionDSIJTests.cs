@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.IO;
+using System.Text.RegularExpressions;
 using AlteTra.Model.DeclarationDSIJ;
 using AlteTra.Model.DeclarationDSIJ.Calculs.Cahier;
 using AlteTra.Report.ReportHelpers.DeclarationDSIJ;
@@ -60,6 +61,19 @@ namespace AlteTra.Report.Tests
             string s3202 = EditionsDossierTests.PdfText(EditionDSIJHelper.EditionRDLC_S3202(TypeArretDSIJ.AttestationSalaireMaladie, attestation, null));
 
             Assert.Contains("Maladie", s3202);
+        }
+
+        /// <summary>
+        /// The S6202 certificate prints its salary recalls from the salary rows (as the reference salaries), and the
+        /// activity interruptions once.
+        /// </summary>
+        [Fact]
+        public void LAttestationS6202ImprimeSesRappelsDeSalaireDansLeurTableau()
+        {
+            string s6202 = EditionsDossierTests.PdfText(EditionDSIJHelper.EditionRDLC_S6202(TypeArretDSIJ.AttestationSalaireMaladie, new AttestationDeSalaire(), null));
+
+            Assert.Single(Regex.Matches(s6202, "AttestationDeSalaireDSIJ_InterruptionActivite"));
+            Assert.Equal(2, Regex.Matches(s6202, "AttestationDeSalaireDSIJ_Salaire").Count);
         }
     }
 }

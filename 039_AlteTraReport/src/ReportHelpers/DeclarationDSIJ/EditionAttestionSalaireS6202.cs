@@ -48,7 +48,7 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSIJ
             // it.
             Report.LoadSubreportDefinition(ListeRapports.S6202LignesSalaireRef, ListeRapports.GetReportDefinition(ListeRapports.S6202NomRapportLignesSalairesRef));
             Report.LoadSubreportDefinition(ListeRapports.S6202LignesInterruption, ListeRapports.GetReportDefinition(ListeRapports.S6202NomRapportLignesInterruptions));
-            Report.LoadSubreportDefinition(ListeRapports.S6202LignesRappelsSalaire, ListeRapports.GetReportDefinition(ListeRapports.S6202NomRapportLignesInterruptions));
+            Report.LoadSubreportDefinition(ListeRapports.S6202LignesRappelsSalaire, ListeRapports.GetReportDefinition(ListeRapports.S6202NomRapportLignesRappels));
             Report.SubreportProcessing += new SubreportProcessingEventHandler(_subReportProcessing);
         }
 
