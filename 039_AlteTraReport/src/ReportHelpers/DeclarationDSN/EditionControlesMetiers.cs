@@ -809,6 +809,10 @@ namespace AlteTra.Report.ReportHelpers.DeclarationDSN
                         if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
 							SalarieControleMetierDureeTravail(fSalarie, controle);
 						break;
+					case ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierContrats:
+                        if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
+							SalarieControleMetierContrat(fSalarie, controle);
+						break;
 					case ControlesMetiersDSNParametres.ControleMetierEnum.ControleMetierSalaries:
                         if (dsn.DSNNature == NatureDSN.DSNMensuelle || dsn.DSNNature == NatureDSN.RepriseHistorique)
 							SalarieControleMetierSalariePrepare(fSalarie, controle);
