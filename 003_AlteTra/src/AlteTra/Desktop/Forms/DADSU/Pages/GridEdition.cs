@@ -405,9 +405,6 @@ namespace AlteTra.Desktop.Forms.DADSU.Pages
 
                 _dataSource = _dataTable.ToDataSource();
                 _gridGeneric.DataSource = _dataSource;
-                // Reloading the data resets the unsaved flag, so changes made before a reload are
-                // no longer reported when closing.
-                _someValuesHaveChanged = false;
 
                 if (_gridGeneric.RootTable.Columns.Count > 0)
                 {
