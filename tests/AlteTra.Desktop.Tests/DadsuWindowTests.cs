@@ -1,7 +1,11 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using AlteTra.CalculsDADSU.Main;
 using AlteTra.Desktop.Forms.DADSU.Pages;
+using AlteTra.Desktop.Forms.Outils.Pages;
 using AlteTra.Model.DeclarationDADSU;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.Main;
@@ -39,6 +43,24 @@ namespace AlteTra.Desktop.Tests
 			Assert.True(DADSUCTLHelper.CTLActif(VersionDADSU.V01X16, MessageDADSU.Complete));
 			Assert.True(new DADSUCTLHelper().ControlerFlux("S10.G01.00.001.001,'12345'\r\n", VersionDADSU.V01X16, MessageDADSU.Complete));
 			Assert.False(new DADSUCTLHelper().ControlerFlux("S10.G01.00.001.001,'12345'\r\nS20 sans groupe\r\n", VersionDADSU.V01X16, MessageDADSU.Complete));
+		}
+
+		/// <summary>
+		/// The technical specification window's « Rubriques » spreadsheet import takes a rubric whose length cells are empty.
+		/// </summary>
+		[Fact]
+		public void TheSpecificationRubricsSheetImportsARubricWithEmptyLengths()
+		{
+			using (var cahier = new CahierTechniqueDADSU(null))
+			{
+				var feuille = new DataTable();
+				foreach (string colonne in new[] { "ID sous-groupe", "Nom sous-groupe", "Identifiant", "Nom", "Usage", "Nature", "Lg Min", "Lg Max", "Regexp", "Datatype" })
+					feuille.Columns.Add(colonne);
+				feuille.Rows.Add("S99.G99.99", "Groupe d'essai", "S99.G99.99.001", "Date d'essai", "O", "Date", "", "", "", "");
+				typeof(CahierTechniqueDADSU).GetMethod("_ajouteInfosRubriques", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cahier, new object[] { feuille });
+				var manager = (CahierTechniqueDADSUManager)typeof(CahierTechniqueDADSU).GetField("_cahierTechniqueDADSUManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cahier);
+				Assert.Equal("Date d'essai", manager.ListeBases.FindByNumero("S99.G99.99.001")?.Nom);
+			}
 		}
 	}
 }

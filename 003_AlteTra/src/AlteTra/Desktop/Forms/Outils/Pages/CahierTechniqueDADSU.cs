@@ -1606,10 +1606,10 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
               rubrique.Usage = SxxBase.GetUsageFromString(ligne.Usage);
               TypeNature? typeNature = SxxBase.GetNatureFromString(ligne.Nature);
               rubrique.NatureCahier = typeNature ?? TypeNature.Chaine;
-              // An empty or non-numeric length makes Convert throw, and the whole import stops in
-              // the catch.
-              rubrique.LongueurMin = Convert.ToInt32(ligne.LongueurMin);
-              rubrique.LongueurMax = Convert.ToInt32(ligne.LongueurMax);
+              // An empty length gives 0; a non-numeric one makes Convert throw, and the whole import
+              // stops in the catch.
+              rubrique.LongueurMin = string.IsNullOrEmpty(ligne.LongueurMin) ? 0 : Convert.ToInt32(ligne.LongueurMin);
+              rubrique.LongueurMax = string.IsNullOrEmpty(ligne.LongueurMax) ? 0 : Convert.ToInt32(ligne.LongueurMax);
               rubrique.ExpressionReguliere = string.IsNullOrEmpty(ligne.Regexp) ? null : ligne.Regexp;
 
               SxxTable tableAssociee = _cahierTechniqueDADSUManager.ListeTables.FindTableByNom(ligne.DataType);
@@ -2350,8 +2350,8 @@ namespace AlteTra.Desktop.Forms.Outils.Pages
             rubrique.Usage = SxxBase.GetUsageFromString(ligne.Usage);
             TypeNature? typeNature = SxxBase.GetNatureFromString(ligne.Nature);
             rubrique.NatureCahier = typeNature ?? TypeNature.Chaine;
-            rubrique.LongueurMin = Convert.ToInt32(ligne.LongueurMin);
-            rubrique.LongueurMax = Convert.ToInt32(ligne.LongueurMax);
+            rubrique.LongueurMin = string.IsNullOrEmpty(ligne.LongueurMin) ? 0 : Convert.ToInt32(ligne.LongueurMin);
+            rubrique.LongueurMax = string.IsNullOrEmpty(ligne.LongueurMax) ? 0 : Convert.ToInt32(ligne.LongueurMax);
             rubrique.ExpressionReguliere = string.IsNullOrEmpty(ligne.Regexp) ? null : ligne.Regexp;
 
             SxxTable tableAssociee = _cahierTechniqueDADSUManager.ListeTables.FindTableByNom(ligne.DataType);
