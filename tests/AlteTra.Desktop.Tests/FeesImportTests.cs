@@ -10,6 +10,7 @@ using AlteTra.Desktop.Forms.Tools.Templates;
 using AlteTra.Model.Dossier;
 using AlteTra.Model.Main;
 using AlteTra.Velnefen.ImportPaie.FlatFileImport;
+using Janus.Windows.GridEX;
 using Xunit;
 
 namespace AlteTra.Desktop.Tests
@@ -145,6 +146,39 @@ namespace AlteTra.Desktop.Tests
 			Assert.False(handler.DonneesImportees);
 			Assert.Contains(handler.ImportHelper.Logs, log => log.StartsWith("Ligne 2 : erreur"));
 			Assert.Empty(mainManager.DeclarationDADSUManager.GetAllHonoraireDADSUs());
+		}
+
+		[Fact]
+		public void UnLienDeplaceDansLaGrilleDeCorrespondanceNeRelieQuUneColonneDuFichier()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			string fichier = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+			File.WriteAllText(fichier, "Code;Nom;Personne physique;Profession;Autre\nAVOCAT;LEROY;O;AVOCAT;X\n");
+			var handler = new ImportWizardHandler(mainManager, null, null) { ClassObjToImport = MainImportHelper.ClassToImport.Beneficiaire };
+			try
+			{
+				handler.LoadFile(fichier);
+				handler.InitCurrentImportModel();
+				using (var fenetre = new Form())
+				{
+					// The wizard's mapping page, its file's headers matched with the beneficiary's columns.
+					var page = new ImportWFieldMapping(handler, null);
+					fenetre.Controls.Add(page);
+					fenetre.Show();
+					page.PageEnter(true);
+					var grille = (GridEX)_champ(page, "_gridSourceFile");
+					var source = (ImportWizardHandler.FieldRowData)grille.GetRow(0).DataRow;
+					ImportColumn code = source.MappedColumn;
+					Assert.NotNull(code);
+					// The first row's link dragged onto the last row (unlinked), as the grid's drop does.
+					typeof(ImportWFieldMapping).GetMethod("_mapColumnWithinGrid", BindingFlags.Instance | BindingFlags.NonPublic, null,
+						new[] { typeof(GridEXRow), typeof(ImportColumn), typeof(ImportWizardHandler.FieldRowData) }, null).Invoke(page, new object[] { grille.GetRow(4), code, source });
+					// the code is linked once, to the file's last column
+					Assert.Single(handler.CurrentBuilderImportModel.Columns.Cast<ImportColumn>(), c => c == code);
+					Assert.Equal(4, code.Position);
+				}
+			}
+			finally { File.Delete(fichier); }
 		}
 	}
 }

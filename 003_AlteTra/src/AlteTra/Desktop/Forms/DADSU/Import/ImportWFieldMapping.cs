@@ -907,8 +907,8 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
         /// <summary>
         /// Order matters here. The target row's old link is removed first. When the column comes
         /// from the available list, any other row already linked to it is also cleared, so one
-        /// column links to at most one row. When a link is moved inside the grid, only the source
-        /// row's cell text is blanked. The position, title key, check box and model rebuild follow.
+        /// column links to at most one row. When a link is moved inside the grid, the source row's
+        /// link and cell text are cleared. The position, title key, check box and model rebuild follow.
         /// </summary>
         private void _mapColumnWithinGrid(GridEXRow targetedRow, ImportColumn selectedColumn,
                                           ImportWizardHandler.FieldRowData fieldValueMovedInsideGrid)
@@ -932,6 +932,7 @@ namespace AlteTra.Desktop.Forms.DADSU.Import
                 {
                     if (row.DataRow != null && row.DataRow == fieldValueMovedInsideGrid)
                     {
+                        fieldValueMovedInsideGrid.MappedColumn = null;
                         row.Cells["MappedFrom"].Text = "";
                         break;
                     }
