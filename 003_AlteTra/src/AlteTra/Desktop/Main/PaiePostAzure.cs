@@ -198,7 +198,7 @@ namespace AlteTra.Desktop.Main
                     }
                 }
 
-                oAuthException = azureManager?.LastException;
+                oAuthException = oAuthException ?? azureManager?.LastException;
                 if (oAuthException != null)
                 {
                     // A cancelled sign-in or an identity web error means the user is not
@@ -289,7 +289,7 @@ namespace AlteTra.Desktop.Main
                     }
                 }
 
-                oAuthException = azureManager?.LastException;
+                oAuthException = oAuthException ?? azureManager?.LastException;
                 if (oAuthException != null)
                 {
                     if (oAuthException?.InnerException is OAuthCancelledException || oAuthException?.InnerException is OAuthCloudIDWebException)
