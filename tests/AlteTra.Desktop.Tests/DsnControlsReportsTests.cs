@@ -178,5 +178,26 @@ namespace AlteTra.Desktop.Tests
 				Assert.EndsWith(" au " + _lignesOnglet(fenetre).Single().Date.EndOfMonth, periode);
 			}
 		}
+
+		[Fact]
+		public void LaSelectionDeLaSyntheseDesMontantsRetientLaCaisseUrssafCochee()
+		{
+			IPaieMainManager mainManager = _newCompanyFile(out IEtablissement etablissement);
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				// the company's URSSAF fund
+				var caisse = mainManager.LienPaieExterneManager.CreateCaisseExterne();
+				caisse.Code = "URSSAF";
+				caisse.TypeOrganisme = TypeOrganismeEnum.URSSAF;
+				scope.Commit();
+			}
+			// The amounts synthesis' selection, all its rows checked as it opens, validated.
+			using (var selection = new Forms.DSN.Tools.DSNSelectionSyntheseMontants(null, new List<Guid>(), mainManager))
+			{
+				selection.Show();
+				typeof(Forms.DSN.Tools.DSNSelectionSyntheseMontants).GetMethod("BtOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(selection, new object[] { null, EventArgs.Empty });
+				Assert.True(selection.Parametres.Urssaf);
+			}
+		}
 	}
 }

@@ -289,6 +289,10 @@ namespace AlteTra.Desktop.Forms.DSN.Tools
                         case TypeOrganismeEnum.Assedic:
                             libelle = PoleEmploi;
                             break;
+                        case TypeOrganismeEnum.URSSAF:
+                            // This value has several enum names, none of them the label.
+                            libelle = Urssaf;
+                            break;
                         default:
                             // The enum name becomes the label. It sets a flag only if it equals
                             // one of the label constants exactly, for example "CRPCEN" or "DGFIP".
