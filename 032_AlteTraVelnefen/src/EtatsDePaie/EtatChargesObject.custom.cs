@@ -342,7 +342,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
                   string libelleOrganisme = null;
                   IEtablissement objEtab = salariePoste.GetEtablissementAtDate(bulletin.DateFin);
                   // An establishment missing from hashtableMaster gives a null table; the next
-                  // indexer access throws and the catch below silently skips the line.
+                  // indexer access throws and the catch below passes the exception on.
                   hashInserted = (Hashtable)hashtableMaster[objEtab.Code];
                   IOrganisme orgaInBaseDeRubrique = rubrique.GetOrganisme(bulletin);
                   if ((orgaInBaseDeRubrique != null) && TestAutorisationRetraiteOk(orgaInBaseDeRubrique.TypeOrganisme, filtreUtilisateurActif)) {
@@ -475,6 +475,7 @@ namespace AlteTra.Velnefen.EtatsDePaie {
                     }
                   }
                 } catch {
+                  throw;
                 }
               }
             }
