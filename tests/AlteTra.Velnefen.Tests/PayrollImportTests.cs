@@ -1,5 +1,7 @@
 using System.IO;
+using System.Text;
 using AlteTra.Model.Bulletins;
+using AlteTra.Model.ImportPaie;
 using AlteTra.Model.Main;
 using AlteTra.Model.Salaries;
 using AlteTra.Velnefen.ImportPaie.ImportHelpers;
@@ -74,6 +76,19 @@ namespace AlteTra.Velnefen.Tests
 
 			IBulletin bulletin = Assert.Single(CompanyFileTests._open(url).BulletinsManager.GetAllBulletins());
 			Assert.Equal("IJ01", Assert.Single(bulletin.BulletinCumulsDSIJExternes).Code);
+		}
+
+		[Fact]
+		public void PayslipTotalThatIsNotANumberIsReported()
+		{
+			IPaieMainManager mainManager = CompanyFileTests._open(CompanyFileTests._newDatabase());
+			UbiErrorContainer errors = new UbiErrorContainer();
+
+			IImport import = mainManager.ImportPaieManager.AjouteImport(Encoding.UTF8.GetBytes("<Paie><Bulletin><CodeSalarie>S002</CodeSalarie>"
+				+ "<CumulsDSIJ><CumulDSIJ><CodeCumul>IJ01</CodeCumul><Valeur>15O</Valeur></CumulDSIJ></CumulsDSIJ></Bulletin></Paie>"), ref errors, null);
+
+			Assert.Null(import);
+			Assert.Contains("15O", errors.ToException().Message);
 		}
 
 		private static void _import(IPaieMainManager mainManager, string contenu)

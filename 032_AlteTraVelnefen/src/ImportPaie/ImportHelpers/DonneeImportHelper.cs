@@ -181,12 +181,14 @@ internal abstract class DonneeImportHelper
 					UbiProperty property = Donnee.GetFactory().GetPropertyByName(column.ColumnName);
 					if (property != null)
 					{
-						// Numeric properties read as text are parsed by the domain; any parse
-						// errors go into a new container that is then dropped, so they are not
-						// reported here.
+						// Numeric properties read as text are parsed by the domain; a parse
+						// error is thrown, so the reading of the file reports it.
 						if (UbiType.IsNumeric(property.DataType) && value is string)
 						{
-							property.SetInstanceValue(Donnee, property.Domain.EditParse(null, null, (string)value, new UbiErrorContainer()));
+							UbiErrorContainer erreurs = new UbiErrorContainer();
+							property.SetInstanceValue(Donnee, property.Domain.EditParse(Donnee, property.Name, (string)value, erreurs));
+							if (erreurs.ErrorCount > 0)
+								throw erreurs.ToException();
 						}
 						else
 						{
