@@ -266,6 +266,32 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 		}
 
 		[Fact]
+		public void InitialisationFileThatFailsToImportIsReported()
+		{
+			IPaieMainManager file = _openFile(_recordCompany(_open(_newDatabase())));
+			System.Reflection.Assembly assembly = typeof(PaieOrchestraMainManagerObject).Assembly;
+			string bin = System.IO.Path.GetDirectoryName(assembly.Location);
+			// The folder as the initialisation names it, beside the store's assembly: under Mono its backslashes are
+			// part of the name the files are listed from, and the files are read through a URI, with slashes.
+			string[] folders = { bin + @"\Administration\Resources\", System.IO.Path.Combine(bin, "Administration", "Resources") };
+			foreach (string folder in folders)
+				System.IO.File.WriteAllText(System.IO.Path.Combine(System.IO.Directory.CreateDirectory(folder).FullName, "parametrage.xml"), "<Parametrage><Inconnu /></Parametrage>");
+			var errors = new UbiErrorContainer();
+			try
+			{
+				assembly.GetType("AlteTra.Orchestra.Velnefen.Administration.InitialisationXml").GetMethod("ChargeDonneesXml", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+					.Invoke(null, new object[] { TypeApplication.Paie, file, errors });
+			}
+			finally
+			{
+				System.IO.Directory.Delete(folders[0], true);
+				System.IO.Directory.Delete(System.IO.Path.Combine(bin, "Administration"), true);
+			}
+
+			Assert.Equal(1, errors.GetErrorCount(UbiError.SeverityEnum.Error));
+		}
+
+		[Fact]
 		public void MonthlySubscriptionBillsTheEmployeesPaidInTheMonth()
 		{
 			PaieOrchestraMainManagerObject store = _open(_newDatabase());

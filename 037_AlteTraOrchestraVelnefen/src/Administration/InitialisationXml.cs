@@ -15,8 +15,8 @@ namespace AlteTra.Orchestra.Velnefen.Administration
     {
         #region Chargement du parametrage Orchestra
         /// <summary>
-        /// Imports every file in the resource folder in one transaction. Only the last file's error
-        /// container is kept, and it replaces the caller's reference only locally.
+        /// Imports every file in the resource folder in one transaction. Each file's errors are
+        /// added to the caller's container.
         /// </summary>
         internal static void ChargeDonneesXml(TypeApplication application, IPaieMainManager paieMainManager, UbiErrorContainer errorContainer)
         {
@@ -33,7 +33,7 @@ namespace AlteTra.Orchestra.Velnefen.Administration
                 {
                     XmlDocument xmlDocument = new XmlDocument();
                     xmlDocument.Load(filename);
-                    errorContainer = paieMainManager.ExportManager.ImportXmlDocument(xmlDocument, null, true, true, true);
+                    errorContainer.CopyFrom(paieMainManager.ExportManager.ImportXmlDocument(xmlDocument, null, true, true, true));
                 }
                 transaction.Commit();
             }
