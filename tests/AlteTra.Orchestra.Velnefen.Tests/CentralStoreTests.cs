@@ -292,6 +292,30 @@ namespace AlteTra.Orchestra.Velnefen.Tests
 		}
 
 		[Fact]
+		public void UserWhoRefusedTheCookiesIsNotAskedAgain()
+		{
+			PaieOrchestraMainManagerObject store = _open(_newDatabase());
+			IUtilisateur user;
+			using (var scope = new UbiTransactionScope(store))
+			{
+				user = store.AdministrationManager.CreateUtilisateur();
+				user.Code = "MARTIN";
+				scope.Commit();
+			}
+			AlteTra.Velnefen.Commun.GdprHelper.AddConsentementCookies(user, store, false);
+			System.Security.Principal.IPrincipal principal = System.Threading.Thread.CurrentPrincipal;
+			System.Threading.Thread.CurrentPrincipal = new System.Security.Principal.GenericPrincipal(new System.Security.Principal.GenericIdentity("MARTIN"), null);
+			try
+			{
+				Assert.False(AlteTra.Velnefen.Commun.SecurityPolicyHelper.AfficheCookies(store));
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentPrincipal = principal;
+			}
+		}
+
+		[Fact]
 		public void MonthlySubscriptionBillsTheEmployeesPaidInTheMonth()
 		{
 			PaieOrchestraMainManagerObject store = _open(_newDatabase());

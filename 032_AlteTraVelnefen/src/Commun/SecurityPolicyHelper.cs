@@ -80,7 +80,7 @@ namespace AlteTra.Velnefen.Commun
             IUtilisateur user = orchestraMainManager.CurrentUser;
             if (user != null)
             {
-                IConsentement consentement = GdprHelper.GetLastConsentement(user, orchestraMainManager, TypeConsentement.CONSENTEMENT_COOKIES);
+                IConsentement consentement = GdprHelper.GetLastConsentement(user, orchestraMainManager, TypeConsentement.GOOGLE_ANALYTICS);
                 if (consentement == null)
                 {
                     // A logged-in user with no cookie consent on record is always asked.
