@@ -339,7 +339,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
 
         /// <summary>
         /// Saves the groups first, then collects their cached rows and saves them in one call, and
-        /// only then empties them, because collecting reads the row values.
+        /// only then empties them, because collecting reads the row values. A save that reports an
+        /// error throws it, so nothing unsaved is emptied.
         /// </summary>
         private void _enregistrementPartiel(List<RubriqueGroupePaie> groupes, bool videRubriques)
         {
@@ -353,6 +354,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             foreach (RubriqueGroupePaie groupe in groupes)
                 lDADSUCached.AddRange(_getRubriquesCached(groupe, lDADSUGroupesCached));
             MainManager.DeclarationDADSUManager.SauvegarderDADSURubriquesCached(_dadsuStockee, lDADSUCached, lDADSUGroupesCached, new List<Guid>(), Mode, ref ubErr);
+            if (ubErr.GetErrorCount(UbiError.SeverityEnum.Error) > 0)
+                throw new UbiException(ubErr);
             if (videRubriques)
                 foreach (RubriqueGroupePaie groupe in groupes)
                     VideRubriquesGroupe(groupe);
