@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Security;
 using AlteTra.Model.Bulletins;
 using AlteTra.Model.DeclarationCICE;
@@ -9,6 +10,7 @@ using AlteTra.Model.DeclarationDSIJ.Calculs;
 using AlteTra.Model.DeclarationDUCS;
 using AlteTra.Model.DeclarationMSA;
 using AlteTra.Model.Dossier;
+using AlteTra.Model.EtatsDePaie;
 using AlteTra.Model.Main;
 using AlteTra.Model.Outils;
 using AlteTra.Model.PlanPaie;
@@ -408,6 +410,39 @@ namespace AlteTra.Model.Tests
 			new AnonymisationHelper(mainManager).TraitementAnonymisation("SOCIETE ANONYME");
 
 			Assert.Equal(new UbiDate(1997, 2, 28), mainManager.SalariesManager.GetSalarieByPK(salarie.InstanceId).DateNaissance);
+		}
+
+		[Fact]
+		public void ChargesStatementListsAContributionOfAnEstablishmentWithoutABodyOfItsType()
+		{
+			IPaieMainManager mainManager = _newCompany();
+			using (var scope = new UbiTransactionScope(mainManager))
+			{
+				IRubrique rubrique = mainManager.PlanPaieManager.CreateRubrique();
+				rubrique.Code = "MALADIE";
+				rubrique.TypeRubrique = TypeRubriqueEnum.Cotisation;
+				rubrique.TypeOrganisme = TypeOrganismeEnum.Urssaf;
+				ISalarie salarie = mainManager.SalariesManager.CreateSalarie();
+				salarie.Code = "S001";
+				salarie.SalariePoste.Etablissement = mainManager.DossierManager.Societe.EtablissementPrincipal;
+				IBulletin bulletin = mainManager.BulletinsManager.CreateBulletin();
+				bulletin.IdSalariePoste = salarie.SalariePoste.InstanceId;
+				bulletin.DateDebut = new UbiDate(2024, 3, 1);
+				bulletin.DateFin = new UbiDate(2024, 3, 31);
+				IBulletinRubrique ligne = mainManager.BulletinsManager.CreateBulletinRubrique();
+				ligne.IdBulletin = bulletin.InstanceId;
+				ligne.IdRubrique = rubrique.InstanceId;
+				ligne.Base = 2000m;
+				// The employer amount, as the payslip calculation leaves it on the line.
+				BulletinRubriqueModel modele = (BulletinRubriqueModel)((UbiBaseObject)ligne).GetFactory();
+				modele.MontantPatronalProperty.SetInstanceValue((UbiBaseObject)ligne, 140m);
+				var entetes = new Hashtable();
+
+				new EtatChargesHelperObject(mainManager.EtatsDePaieManager.GenereEtatCharges(bulletin.DateDebut, bulletin.DateFin, TypeEtatCharges.EtatCharges)).InitialiseEdition(entetes);
+
+				IEtatChargesEntete entete = Assert.IsAssignableFrom<IEtatChargesEntete>(entetes["E01"]);
+				Assert.Equal(140m, Assert.Single(entete.EtatChargesRubrique).MontantPatronal);
+			}
 		}
 	}
 }

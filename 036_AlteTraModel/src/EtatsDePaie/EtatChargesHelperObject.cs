@@ -145,8 +145,8 @@ namespace AlteTra.Model.EtatsDePaie
                     {
                         // Création du lien avec l'établissement, si il n'éxiste pas on met l'Urssaf
                         string codeOrganisme = string.Empty;
-                        // Any exception in this block drops the rubrique silently, for example an
-                        // employee with no establishment or an unknown organisme code.
+                        // Any exception in this block is passed on to the caller, for example for an
+                        // employee with no establishment.
                         try
                         {
                             string libelleOrganisme = null;
@@ -191,9 +191,8 @@ namespace AlteTra.Model.EtatsDePaie
                                 listOrganisme = (List<EtatChargeLigneEdition>)hashOrganismeUrssaf[codeOrganisme];
                                 if (null != listOrganisme)
                                 {
-                                    // organismeFound is dereferenced further down with no null
-                                    // check; a null result ends in the catch and the rubrique is
-                                    // skipped.
+                                    // A type placeholder code finds no organisme; the rubrique's
+                                    // own organisme type is then used further down.
                                     IOrganisme organismeFound = bulletinRubrique.MainManager.DossierManager.GetOrganismeBySK(codeOrganisme);
 
                                     // La première fois ou on rentre dans cet organisme on crée une ligne dans le tableau
@@ -226,7 +225,7 @@ namespace AlteTra.Model.EtatsDePaie
                                             etatChargesRubrique.Base = bulletinRubrique.Base;
 
                                             //centrage du champ CodeDUCS
-                                            if (organismeFound.TypeOrganisme == TypeOrganismeEnum.Urssaf)
+                                            if ((organismeFound != null ? organismeFound.TypeOrganisme : rubrique.TypeOrganisme) == TypeOrganismeEnum.Urssaf)
                                             {
                                                 // URSSAF lines take the DUCS code straight from the
                                                 // rubrique.
@@ -290,8 +289,7 @@ namespace AlteTra.Model.EtatsDePaie
                         }
                         catch
                         {
-                            /* Cette rubrique n'a pas été prise en compte par aucun organisme je ne la vois plus ...
-                             * c'est dommage mais bon ... */
+                            throw;
                         }
                     }
                 }
