@@ -230,8 +230,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
         private List<FicheIndividuelleLigneDirecte> GetFicheIndividuelleLignes(string requete, UbiSqlConnection ubiSqlConnection)
         {
             List<FicheIndividuelleLigneDirecte> FIL = new List<FicheIndividuelleLigneDirecte>();
-            // Any query failure is logged and an empty or partial list is returned. The employee
-            // then shows no lines and is left out of the sheet.
+            // Any query failure is logged and passed on to the caller.
             try
             {
                 using (UbiSqlResultSet resultSet = ubiSqlConnection.ExecuteQuery(requete))
@@ -254,6 +253,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
             catch (Exception ex)
             {
                 UbiLog.Exception(ex);
+                throw;
             }
             return FIL;
         }
@@ -329,7 +329,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
                 netImposable = 0;
                 netApayer = 0;
                 List<Guid> listeGuid = new List<Guid>();
-                // A null payslip list still leads to a query built with an empty IN list.
+                // Without any payslip there is no line and no query: an empty IN list is invalid.
                 if (_Bulletins != null)
                 {
                     foreach (IBulletin Bulletin in _Bulletins)
@@ -341,6 +341,7 @@ namespace AlteTra.Report.ReportHelpers.EtatsDePaie
                     }
 
                 }
+                if (listeGuid.Count == 0) return new List<LigneFicheIndividuelle>();
                 string requeteFicheIndividuelle = RequeteFicheIndividuelleLigne(listeGuid);
                 List<FicheIndividuelleLigneDirecte> FIL = GetFicheIndividuelleLignes(requeteFicheIndividuelle, this.UbiSqlConnectionFicheIndividuelle);
                 List<LigneFicheIndividuelle> listeLigneSalarie = new List<LigneFicheIndividuelle>();
