@@ -297,6 +297,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU
             FinPeriodeLue = rubrique.FinPeriodeLue;
             //Valeurs telles qu'elles existent dans le cache
             InfosComplementairesLues = rubrique.InfosComplementairesLues;
+            CleLue = rubrique.CleLue;
+            OrdreLu = rubrique.IndiceLu;
             _estGroupe = true;
         }
 

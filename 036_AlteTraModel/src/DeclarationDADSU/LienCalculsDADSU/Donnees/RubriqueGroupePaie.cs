@@ -279,6 +279,9 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
         public Guid? IdParentLu { get; private set; }
         public UbiDate DebutPeriodeLue { get; private set; }
         public UbiDate FinPeriodeLue { get; private set; }
+        public string CleLue { get; private set; }
+        // The order stored for a group is its index among the groups of its number.
+        public int IndiceLu { get; private set; }
 
         /// <summary>
         /// A null cache entry leaves the id and the read values untouched, so the group is handled
@@ -293,6 +296,8 @@ namespace AlteTra.Model.DeclarationDADSU.LienCalculsDADSU.Donnees
                 DebutPeriodeLue = rubriqueCached.DebutPeriodeLue;
                 FinPeriodeLue = rubriqueCached.FinPeriodeLue;
                 InfosComplementairesLues = rubriqueCached.InfosComplementairesLues;
+                CleLue = rubriqueCached.CleLue;
+                IndiceLu = rubriqueCached.OrdreLu;
             }
         }
         #endregion
