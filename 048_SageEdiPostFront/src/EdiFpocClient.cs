@@ -59,7 +59,7 @@ namespace Sage.EdiPostFront
             }
             catch (Exception e)
             {
-                Log.Error(e);
+                Log.Error(e, Manager);
                 return default(T);
             }
         }

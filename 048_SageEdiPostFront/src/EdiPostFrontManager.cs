@@ -97,11 +97,6 @@ namespace Sage.EdiPostFront
 
         public EdiPostFrontManager(EnvironmentConfigs environment, string scope, string clientId, string clientSecret, string customerCode, Dictionary<string, string> loginExtraParameters)
         {
-            // Subscribes to static events and never unsubscribes, so every manager created keeps
-            // receiving errors from all the others.
-            Log.onError += Log_onError;
-            Log.onWebError += Log_onWebError;
-
             Environment = environment;
             CustomerCode = customerCode;
 
@@ -118,7 +113,7 @@ namespace Sage.EdiPostFront
 
         public EdiPostFrontManager(enEnvironement environement, string scope, string clientId, string clientSecret, string customerCode, Dictionary<string, string> loginExtraParameters) : 
             this(Configs.EnvironmentConfigsFactory.CreateEnvironmentConfigs(environement), scope, clientId, clientSecret, customerCode, loginExtraParameters) { }
-        private void Log_onWebError(WebException e)
+        internal void Log_onWebError(WebException e)
         {
             LastException = e;
             // Zero means that no HTTP response came back, for example because of a network
@@ -126,7 +121,7 @@ namespace Sage.EdiPostFront
             LastHttpErrorCode = e.Response != null ? (int)((HttpWebResponse)e.Response).StatusCode : 0;
         }
 
-        private void Log_onError(string message)
+        internal void Log_onError(string message)
         {
             LastException = new Exception(message);
         }

@@ -14,24 +14,26 @@ namespace Sage.EdiPostFront
         public static event ErrorEventHandler onError = (message) => { };
         public static event WebErrorEventHandler onWebError = (e) => { };
 
-        public static void Error(string message)
+        public static void Error(string message, EdiPostFrontManager manager = null)
         {
             onError?.Invoke(message);
+            manager?.Log_onError(message);
         }
         /// <summary>
         /// Web errors go to the web event with their response attached; everything else is reported
-        /// as the full ToString text.
+        /// as the full ToString text. The manager given, the session's own, records it as its last error.
         /// </summary>
-        public static void Error(Exception e)
+        public static void Error(Exception e, EdiPostFrontManager manager = null)
         {
             var webEx = e as System.Net.WebException;
             if(webEx != null)
             {
                 onWebError?.Invoke(webEx);
+                manager?.Log_onWebError(webEx);
             }
             else
             {
-                Error(e.ToString());
+                Error(e.ToString(), manager);
             }
         }
     }

@@ -206,7 +206,7 @@ namespace Sage.EdiPostFront
             {
                 // Logs only the message, so WebException details do not reach the web error event
                 // and the HTTP code is not recorded.
-                Log.Error(e.Message);
+                Log.Error(e.Message, _oAuthHelper.Manager);
                 return default(T);
             }
         }

@@ -58,7 +58,7 @@ namespace Sage.EdiPostFront
 			}
 			catch (Exception e)
 			{
-				Log.Error(e);
+				Log.Error(e, _oAuthHelper.Manager);
 				return default(T);
 			}
 		}

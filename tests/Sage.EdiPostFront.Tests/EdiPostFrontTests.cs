@@ -51,5 +51,20 @@ namespace Sage.EdiPostFront.Tests
             Assert.False(string.IsNullOrEmpty(manager.OAuthHelper.AccessToken));
             Assert.NotEqual(expired, manager.OAuthHelper.AccessToken);
         }
+
+        [Fact]
+        public void A_failed_call_is_recorded_on_its_own_manager_only()
+        {
+            var other = EdiPostFrontManagerFactory.CreateCloudIdEdiPostFrontManager(enEnvironement.TEST, "other-client", "CUST02");
+            var manager = EdiPostFrontManagerFactory.CreateCloudIdEdiPostFrontManager(enEnvironement.TEST, "fpoc-client", "CUST01");
+
+            // The stand-in plays no FPOC service: the call fails with a 404.
+            manager.Environment.UrlFpoc = "http://127.0.0.1:18741/fpoc";
+            using (new EdiServicesStandIn())
+                Assert.Null(manager.EdiFpocClient.GetLastsForSiren("123456789"));
+
+            Assert.Equal(404, manager.LastHttpErrorCode);
+            Assert.Null(other.LastException);
+        }
     }
 }
