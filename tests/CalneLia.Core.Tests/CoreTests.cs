@@ -63,6 +63,14 @@ namespace CalneLia.Core.Tests
         }
 
         [Fact]
+        public void OrInsideAndKeepsItsParentheses()
+        {
+            Expression<Func<Folder, bool>> predicate = f => f.Year >= 2024 && (f.Archived || f.Name == "Dupont");
+
+            Assert.Equal("(Year ge 2024 and (Archived eq true or Name eq 'Dupont'))", predicate.ToODataFilter());
+        }
+
+        [Fact]
         public void AccountingSyncWhoseOnlyWorkWasRejectedAccountsIsRejected()
         {
             var report = new AccountingBusinessIntegrationReport { PeriodReport = { PeriodFound = true } };

@@ -28,8 +28,9 @@ namespace CalneLia.Core.OData
         protected override Expression VisitBinary(BinaryExpression node)
         {
             var hydratated = false;
-            // Only an "and" inside an "or" gets parentheses, e.g. "((A and B) or C)"; the outer
-            // pair is added whenever either side is wrapped.
+            // An "and" inside an "or" and an "or" inside an "and" get parentheses, e.g.
+            // "((A and B) or C)" and "(A and (B or C))"; the outer pair is added whenever either
+            // side is wrapped.
             var left = NeedsParentheses(node.Left, node.NodeType);
             var right = NeedsParentheses(node.Right, node.NodeType);
             if (left || right)
@@ -94,6 +95,8 @@ namespace CalneLia.Core.OData
         {
             var childOb = child as BinaryExpression;
             if (childOb != null && (parentNodeType == ExpressionType.OrElse) && (childOb.NodeType == ExpressionType.AndAlso))
+                return true;
+            if (childOb != null && (parentNodeType == ExpressionType.AndAlso) && (childOb.NodeType == ExpressionType.OrElse))
                 return true;
 
             return false;
