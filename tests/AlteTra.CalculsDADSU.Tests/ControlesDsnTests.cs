@@ -171,6 +171,25 @@ public class ControlesDsnTests
     }
 
     [Fact]
+    public void UneFinDeContratAvantSonDebutEstSignalee()
+    {
+        var dsn = new DsnLue("");
+        var contrat = new S65_G43_05(null, Rubrique("S21.G00.40", "G"));
+        var formatDebut = Rubrique("S21.G00.40.001", "D");
+        formatDebut.SetAttribute("LongueurMax", "8");
+        var format = Rubrique("S21.G00.40.010", "D");
+        format.SetAttribute("LongueurMax", "8");
+        var debut = new SxxDonnee(contrat, formatDebut);
+        var fin = new S21_G00_40_010(contrat, format);
+        var groupe = new RubriqueGroupe(dsn, null, contrat, null, null);
+        new Saisie(groupe, debut, "10032024");
+        var donnee = new Saisie(groupe, fin, "01032024");
+
+        Assert.Equal(1, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
+        Assert.Equal("S21.G00.40.010.CCH-11", donnee.CodeErreur);
+    }
+
+    [Fact]
     public void DesHeuresAuDelaDesHeuresSoumisesARetenueSontSignalees()
     {
         var dsn = new DsnLue("");

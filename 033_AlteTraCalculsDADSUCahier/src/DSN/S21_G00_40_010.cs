@@ -24,7 +24,10 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
 
         #region Constructeurs
         public S21_G00_40_010(SxxGroupe parent, XmlElement element) : base(parent, element)
-		{}
+		{
+            Controles.Add(new CCH11(this));
+            Controles.Add(new CCH13(this));
+		}
 		#endregion
 
 		#region OnValeurChanged
