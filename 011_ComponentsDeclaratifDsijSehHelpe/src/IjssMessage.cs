@@ -36,12 +36,10 @@ namespace Components.Declaratif.Dsij.SehHelper
             get
             {
                 if (String.IsNullOrEmpty (this._entete.Temps)) { return DateTime.Now; }
-                // Temps is parsed with the current culture, the same culture Convert.ToString uses
-                // in the setter; reading a message written under another culture may fail or
-                // misread the date.
-                return Convert.ToDateTime (this._entete.Temps);
+                // Temps is written and read as dd/MM/yyyy HH:mm:ss whatever the current culture.
+                return DateTime.ParseExact (this._entete.Temps, "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
-            set { this._entete.Temps = Convert.ToString (value); }
+            set { this._entete.Temps = value.ToString ("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture); }
         }
         #region Read
         /// <summary>Convertit les données d'un répertoire en instance <see cref="IjssMessage"/>.  L'instance <see cref="IjssMessage"/> n'est pas stockée sur le disque.</summary>

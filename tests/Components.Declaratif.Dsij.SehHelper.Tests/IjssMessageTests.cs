@@ -36,6 +36,25 @@ namespace Components.Declaratif.Dsij.SehHelper.Tests
         }
 
         [Fact]
+        public void Time_WrittenUnderOneCultureAndReadUnderAnother_GivesBackTheSameDate()
+        {
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            IjssMessage m = new IjssMessage(Path.GetTempPath());
+            DateTime time = new DateTime(2024, 3, 5, 14, 7, 9);
+            try
+            {
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                m.Time = time;
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+                Assert.Equal(time, m.Time);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void Declaration_SetToAnEarlierAttachment_ReplacesTheDeclarationOnly()
         {
             IjssMessage m = new IjssMessage(Path.GetTempPath());
