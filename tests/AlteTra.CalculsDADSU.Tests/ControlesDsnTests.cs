@@ -190,6 +190,27 @@ public class ControlesDsnTests
     }
 
     [Fact]
+    public void LeDepartementDeNaissanceEstControleSelonLAnneeAvecSonSiecle()
+    {
+        var dsn = new DsnLue("");
+        var individu = new S65_G43_05(null, Rubrique("S21.G00.30", "G"));
+        var formatNaissance = Rubrique("S21.G00.30.006", "D");
+        formatNaissance.SetAttribute("LongueurMax", "8");
+        var format = Rubrique("S21.G00.30.014", "D");
+        format.SetAttribute("LongueurMax", "2");
+        var naissance = new SxxDonnee(individu, formatNaissance);
+        var departement = new S21_G00_30_014(individu, format);
+        var groupe = new RubriqueGroupe(dsn, null, individu, null, null);
+        new Saisie(groupe, naissance, "15062001");
+        var donnee = new Saisie(groupe, departement, "20");
+
+        Assert.Equal(1, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
+        Assert.Equal("Departement.CCH-11", donnee.CodeErreur);
+        donnee.Valeur = "2A";
+        Assert.Equal(0, dsn.ValiderGroupe(groupe, null, null, MessageDADSU_Cahier.Aucun));
+    }
+
+    [Fact]
     public void DesHeuresAuDelaDesHeuresSoumisesARetenueSontSignalees()
     {
         var dsn = new DsnLue("");

@@ -16,6 +16,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN {
 		//------------------------------------------------------------------
 		public SxxDonneeAdresseDSNDepartement(SxxGroupe parent, System.Xml.XmlElement element, string rubriqueDateNaissance) : base(parent, element) {
 			_rubriqueDateNaissance = rubriqueDateNaissance;
+			Controles.Add(new CCH11(this));
 		}
 
 		//------------------------------------------------------------------
@@ -33,18 +34,17 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN {
 			// accepted whatever the year.
 			if (string.Compare("2A", departement, true) == 0
 				|| string.Compare("2B", departement, true) == 0) {
-					// The year is compared as two digits, so 76 stands for 1976; passing a
-					// four-digit year would shift every result.
-					if (anneeNaissance < 76) {
+					// The year is compared with its century, so 2001 is later than 1976.
+					if (anneeNaissance < 1976) {
 						return false; // Avant 1976
 					}
 			} else if (string.Compare("20", departement, true) == 0) {
-					if (anneeNaissance >= 76) {
+					if (anneeNaissance >= 1976) {
 						return false; // A partir de 1976
 					}
 			} else if (string.Compare("96", departement, true) == 0) {
-					// Code 96 is accepted only for years before 68.
-					if (anneeNaissance >= 68) {
+					// Code 96 is accepted only for years before 1968.
+					if (anneeNaissance >= 1968) {
 						return false; // A partir de 1968
 					}
 			}
@@ -69,12 +69,13 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN {
 					// caller passed.
 					string dateNaissanceStr = rubrique.FindValeurDonneeSoeur_AsString(rct._rubriqueDateNaissance, message, InitRubriquesFiltrees(rubrique), Action.Controle);
 
-					// With no birth date the department is not checked, and the field passes.
+					// With no birth date, or one without a readable year (-1), the department is
+					// not checked, and the field passes.
 					if (!string.IsNullOrEmpty(dateNaissanceStr)) {
-						// The year is taken as two digits, which matches the thresholds in
+						// The year is taken with its century, which matches the thresholds in
 						// AnneeNaissanceEstValide.
-						int anneeNaissance = SxxDonneeDateNaissanceDSN.GetAnneeNaissance(dateNaissanceStr, false); 
-						if (!AnneeNaissanceEstValide(valeur, anneeNaissance)) {
+						int anneeNaissance = SxxDonneeDateNaissanceDSN.GetAnneeNaissance(dateNaissanceStr, true); 
+						if (anneeNaissance != -1 && !AnneeNaissanceEstValide(valeur, anneeNaissance)) {
 							rubriqueErreur = CreateRubriqueErreur(rubrique);
 							return false;
 						}
