@@ -420,7 +420,7 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
             internal CCH16(SxxDonnee rubrique) : base(rubrique) { }
 
             /// <summary>
-            /// In NEH the end date must be strictly before the contract end. Otherwise it must not
+            /// In NEH the end date must not be after the contract end. Otherwise it must not
             /// precede the contract start. Without a matching contract the value is accepted.
             /// </summary>
             protected override bool Validation(string valeur, ref RubriqueErreur rubriqueErreur, RubriqueBase rubrique, MessageDADSU_Cahier message, Action action, bool pourEclatement)
@@ -433,9 +433,9 @@ namespace AlteTra.CalculsDADSU.Cahier.DSN
                 if (rubrique.Dsn.VersionDSN == VersionDSN.Version_NEH)
                 {
                     FDSNFinContrat contrat = rubrique.Dsn.FindFinContrat(rubrique);
-                    // The NEH test uses >= 0, so an end date equal to DateFinContrat is an error.
+                    // An end date equal to DateFinContrat is allowed, because the test is > 0.
                     if ((contrat != null) &&
-                        (DADSUDateHelper.CompareStringDateTime(valeur, contrat.DateFinContrat) >= 0))
+                        (DADSUDateHelper.CompareStringDateTime(valeur, contrat.DateFinContrat) > 0))
                     {
                         // rubrique en erreur
                         rubriqueErreur = CreateRubriqueErreur(rubrique);
