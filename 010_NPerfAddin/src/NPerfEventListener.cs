@@ -52,9 +52,9 @@ namespace NPerfAddin
 	    public void TestFinished(TestResult result)
 		{
             NPerfAddin.Log(InternalTraceLevel.Info, "TestFinished:" + result.Name, NPerfLoginCategory.Event);
-            // Results are matched by short name only, so two tests with the same name in different
-            // fixtures share one entry.
-            NPerfTestResult perftResult = NPerfAddin.NPerfResultHelper.GetResult(result.Name);
+            // Results are matched by full name, so two tests with the same name in different
+            // fixtures keep one entry each.
+            NPerfTestResult perftResult = NPerfAddin.NPerfResultHelper.GetResult(result.FullName);
             if (result.IsSuccess)
             {
                 perftResult.HasFailed = false;
@@ -78,7 +78,7 @@ namespace NPerfAddin
 		{
             // Creates the entry on first sight, so every started test appears in the report even
             // if it never finishes.
-            NPerfTestResult perftResult = NPerfAddin.NPerfResultHelper.GetResult(testName.Name);
+            NPerfTestResult perftResult = NPerfAddin.NPerfResultHelper.GetResult(testName.FullName);
             // Raw counter ticks, converted to time only when the test ends.
             perftResult.StartTime = NPerfTimeHelper.Value;
             NPerfAddin.Log(InternalTraceLevel.Info, "TestStarted:" + testName, NPerfLoginCategory.Event);

@@ -26,7 +26,7 @@ namespace NPerfAddin
             try
             {   
                 TestResult result = base.RunTest();
-                NPerfTestResult perfResult = NPerfAddin.NPerfResultHelper.GetResult(TestName.Name);
+                NPerfTestResult perfResult = NPerfAddin.NPerfResultHelper.GetResult(TestName.FullName);
                 // Measures here, before NUnit reports the test as finished, so the listener's
                 // later call keeps this value.
                 double t = perfResult.CalcEndTime(NPerfTimeHelper.Value);
